@@ -1,0 +1,27 @@
+using System;
+
+namespace Zallevia.Cloud.Interfaces
+{
+    /// <summary>
+    /// Licence record with its activation details.
+    /// </summary>
+    public class License
+    {
+        public string Id { get; set; }
+
+        public string Name { get; set; }
+
+        public string ContainerTypeId { get; set; }
+
+        public string ProductKey { get; set; }
+
+        public string FirmId { get; set; }
+
+        public string ContainerSerialNumber { get; set; }
+
+        public Uri Url { get; set; }
+
+        public string ErrorText { get; set; }
+        public ActivationInformation ActivationInformation { get; set; }
+    }
+}

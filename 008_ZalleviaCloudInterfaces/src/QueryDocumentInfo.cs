@@ -1,0 +1,53 @@
+using System;
+using System.Globalization;
+
+namespace Zallevia.Cloud.Interfaces
+{
+    /// <summary>
+    /// Document query; the default has no language filter.
+    /// </summary>
+    public sealed class QueryDocumentInfo : QueryInfoBase
+    {
+        public QueryDocumentInfo()
+        {
+            PartNumber = string.Empty;
+            DocumentTypeId = Guid.Empty;
+            Language = null;
+            Id = Guid.Empty;
+        }
+
+        public QueryDocumentInfo(DocumentInfo model)
+        {
+            if (model == null)
+            {
+                throw new ArgumentNullException(nameof(model));
+            }
+            // Throws when ProductIdentifiers is empty, since index zero is read before the null
+            // check.
+            PartNumber = model.ProductIdentifiers[0]?.PartNumber;
+            DocumentTypeId = model.TypeId;
+            Language = model.Language;
+            Id = model.Id;
+        }
+
+        public string PartNumber { get; set; }
+
+        public Guid DocumentTypeId { get; set; }
+
+        public CultureInfo Language { get; set; }
+
+        /// <summary>
+        /// Builds a document with a single identifier carrying only the part number.
+        /// </summary>
+        public override ModelBase ToModel()
+        {
+            return new DocumentInfo
+            {
+                Id = Id,
+                Language = Language,
+                TypeId = DocumentTypeId,
+                ProductIdentifiers = { new ProductIdentifier {PartNumber =  PartNumber} }
+            };
+        }
+    }
+}

@@ -1,0 +1,614 @@
+using Zallevia.DialogService;
+using Zallevia.CustomWindow.Dialogs;
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using Microsoft.Win32;
+using Microsoft.WindowsAPICodePack.Dialogs;
+using Zallevia.Theme;
+
+namespace Zallevia.CustomWindow
+{
+    /// <summary>
+    /// Dialog service that shows each dialog either as an overlay inside the main window or as a
+    /// modal window, depending on how many windows are open.
+    /// </summary>
+    public class ZalleviaDialogService : IDialogService
+    {
+        #region Implementation of IDialogService
+        public virtual async Task ShowCustomDialogAsync(ICustomDialog customDialog)
+        {
+            Window activeWindow = null;
+            bool isMultiWindow = false;
+
+            // GetOwnerWindow reads Application.Windows, so it runs on the UI thread; the awaited
+            // operation ensures both captured values are set before the branch below.
+            await Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                activeWindow = GetOwnerWindow(out isMultiWindow);
+            }));
+
+            // With more than one window, or none, a separate modal window is used; with exactly
+            // one window the dialog is drawn as an overlay in that window.
+            if (isMultiWindow)
+            {
+                await ShowCustomDialogAsDialog(customDialog, activeWindow);
+            }
+            else
+            {
+                await ShowCustomDialogAsFullScreen(customDialog, activeWindow);
+            }
+        }
+
+        public virtual async Task<DialogResult> ShowOpenFileDialogAsync(IFileDialog fileDialog)
+        {
+            // The file pickers block inside the dispatcher call, so the returned task completes
+            // only after the user closes the picker.
+            return await Application.Current.Dispatcher.InvokeAsync(() =>
+            {
+                Window activeWindow = GetOwnerWindow(out _);
+
+                // Create the dialog
+                OpenFileDialog dialog = new OpenFileDialog();
+                dialog.FileName = fileDialog.FileName;
+                dialog.DefaultExt = fileDialog.DefaultExt;
+                dialog.Filter = fileDialog.Filter;
+                dialog.AddExtension = fileDialog.AddExtension;
+                dialog.CheckFileExists = fileDialog.CheckFileExists;
+                dialog.CheckPathExists = fileDialog.CheckPathExists;
+                dialog.DefaultExt = fileDialog.DefaultExt;
+                dialog.InitialDirectory = fileDialog.InitialDirectory;
+                dialog.Multiselect = fileDialog.Multiselect;
+                dialog.Title = fileDialog.Title;
+
+                DialogResult dialogResult;
+
+                // Open the dialog
+                if (dialog.ShowDialog(activeWindow) == true)
+                {
+                    // Results are written back into the caller's object; on cancel both fields are
+                    // reset to null, so earlier values never survive a cancelled dialog.
+                    fileDialog.FileName = dialog.FileName;
+                    fileDialog.FileNames = dialog.FileNames;
+
+                    dialogResult = DialogResult.Ok;
+                }
+                else
+                {
+                    fileDialog.FileName = null;
+                    fileDialog.FileNames = null;
+
+                    dialogResult = DialogResult.Cancel;
+                }
+
+                return dialogResult;
+            });
+        }
+
+        public virtual async Task<DialogResult> ShowSaveFileDialogAsync(IFileDialog fileDialog)
+        {
+            return await Application.Current.Dispatcher.InvokeAsync(() =>
+            {
+                Window activeWindow = GetOwnerWindow(out _);
+
+                // Create the dialog
+                SaveFileDialog dialog = new SaveFileDialog();
+                dialog.FileName = fileDialog.FileName;
+                dialog.DefaultExt = fileDialog.DefaultExt;
+                dialog.Filter = fileDialog.Filter;
+                dialog.AddExtension = fileDialog.AddExtension;
+                dialog.CheckFileExists = fileDialog.CheckFileExists;
+                dialog.CheckPathExists = fileDialog.CheckPathExists;
+                dialog.DefaultExt = fileDialog.DefaultExt;
+                dialog.InitialDirectory = fileDialog.InitialDirectory;
+                dialog.Title = fileDialog.Title;
+
+                DialogResult dialogResult;
+
+                // Open the dialog
+                if (dialog.ShowDialog(activeWindow) == true)
+                {
+                    fileDialog.FileName = dialog.FileName;
+                    fileDialog.FileNames = dialog.FileNames;
+
+                    dialogResult = DialogResult.Ok;
+                }
+                else
+                {
+                    fileDialog.FileName = null;
+                    fileDialog.FileNames = null;
+
+                    dialogResult = DialogResult.Cancel;
+                }
+
+                return dialogResult;
+            });
+        }
+
+        public virtual async Task<DialogResult> ShowFolderBrowserDialogAsync(IFolderBrowserDialog folderBrowserDialog)
+        {
+            return await Application.Current.Dispatcher.InvokeAsync(() =>
+            {
+                // Starts as Cancel so any picker result not matched by the switch reports Cancel.
+                DialogResult dialogResult = DialogResult.Cancel;
+                Window activeWindow = GetOwnerWindow(out _);
+
+                // Create the dialog
+                CommonOpenFileDialog dialog = new CommonOpenFileDialog();
+                dialog.IsFolderPicker = true;
+                dialog.Title = folderBrowserDialog.Title;
+                dialog.InitialDirectory = folderBrowserDialog.InitialDirectory;
+
+                // Open the dialog
+                switch (dialog.ShowDialog(activeWindow))
+                {
+                    case CommonFileDialogResult.Cancel:
+                        dialogResult = DialogResult.Cancel;
+                        break;
+
+                    case CommonFileDialogResult.None:
+                        dialogResult = DialogResult.None;
+                        break;
+
+                    case CommonFileDialogResult.Ok:
+                        // Only Ok writes SelectedPath; on Cancel or None the caller's previous
+                        // value is left unchanged.
+                        folderBrowserDialog.SelectedPath = dialog.FileName;
+                        dialogResult = DialogResult.Ok;
+                        break;
+                }
+
+                return dialogResult;
+            });
+        }
+
+        public virtual async Task ShowProgressDialogAsync(IProgressDialog progressDialog)
+        {
+            Window activeWindow = null;
+            bool isMultiWindow = false;
+
+            await Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                activeWindow = GetOwnerWindow(out isMultiWindow);
+            }));
+
+            if (isMultiWindow)
+            {
+                await ShowProgressDialogAsDialog(progressDialog, activeWindow);
+            }
+            else
+            {
+                await ShowProgressDialogAsFullScreen(progressDialog, activeWindow);
+            }
+        }
+
+        public virtual async Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, params DialogButton[] buttons)
+        {
+            Window activeWindow = null;
+            bool isMultiWindow = false;
+
+            await Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                activeWindow = GetOwnerWindow(out isMultiWindow);
+            }));
+
+            if (isMultiWindow)
+            {
+                return await ShowMessageDialogAsDialog(message, caption, buttons, icon, activeWindow);
+            }
+            else
+            {
+                return await ShowMessageDialogAsFullScreen(message, caption, buttons, icon, activeWindow);
+            }
+        }
+        #endregion
+
+        #region Helper methods
+        /// <summary>
+        /// The Completed event can fire on any thread and at any time, so the flag and lock decide
+        /// between closing the window and never opening it.
+        /// </summary>
+        private Task ShowProgressDialogAsDialog(IProgressDialog progressDialog, Window activeWindow)
+        {
+            ZalleviaDialogWindow dialogWindow = null;
+            ProgressDialog dlg = null;
+
+            // Create thread safe locking mechanisme, since the access is from multiple threads 
+            bool flag = false;
+            object flagLock = new object();
+
+            // Subscribe completed event
+            EventHandler eventHandler = null;
+            eventHandler = (sender, args) =>
+            {
+                // Thread safe locking mechanisme
+                lock (flagLock)
+                {
+                    // Set under the lock so the worker below sees completion and skips opening the
+                    // window if the event wins the race.
+                    flag = true;
+
+                    Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                    {
+                        // Does nothing if the window has not been created yet; the flag then stops
+                        // it from being created at all.
+                        if (dlg != null)
+                        {
+                            if (dialogWindow != null)
+                            {
+                                // Close current dialog
+                                dialogWindow.Close();
+                                HideGrayScreenOverlay();
+                            }
+                        }
+                    }));
+
+                    // Unsubscribe completed event
+                    progressDialog.Completed -= eventHandler;
+                }
+            };
+            progressDialog.Completed += eventHandler;
+
+            // The unlocked check is a cheap early exit; the second check under the lock covers
+            // completion that happens between the two.
+            return Task.Run(() =>
+            {
+                // Check if the procedure is cpmpleted, can be completed within the running window
+                if (progressDialog.HasCompleted)
+                {
+                    // Unsubscribe completed event
+                    progressDialog.Completed -= eventHandler;
+                    return;
+                }
+
+                // Thread safe locking mechanisme
+                lock (flagLock)
+                {
+                    // Check if the procedure is cpmpleted, can be completed within the running window
+                    if (flag || progressDialog.HasCompleted)
+                    {
+                        // Unsubscribe completed event
+                        progressDialog.Completed -= eventHandler;
+                        return;
+                    }
+
+                    Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                    {
+                        // Create dialog window
+                        dialogWindow = new ZalleviaDialogWindow(false)
+                        {
+                            Owner = activeWindow,
+                            DataContext = progressDialog
+                        };
+
+                        // Create progress bar user control
+                        dlg = new ProgressDialog();
+
+                        // Gray screen overlay
+                        this.ShowGrayScreenOverlay();
+
+                        // Show message dialog
+                        dialogWindow.Content = dlg;
+
+                        // ShowDialog blocks the dispatcher callback, but the worker task has
+                        // already returned, so the task finishes before the window closes.
+                        dialogWindow.ShowDialog();
+                    }));
+                }
+            });
+        }
+
+        private Task ShowProgressDialogAsFullScreen(IProgressDialog progressDialog, Window activeWindow)
+        {
+            // The overlay path needs the main window type; any other single window raises an
+            // exception here.
+            if (!(activeWindow is ZalleviaMainWindow window))
+            {
+                throw new Exception("Cannot find the main window instance");
+            }
+
+            ProgressDialog dlg = null;
+
+            // Create thread safe locking mechanisme, since the access is from multiple threads 
+            bool flag = false;
+            object flagLock = new object();
+
+            // Subscribe completed event
+            EventHandler eventHandler = null;
+            eventHandler = (sender, args) =>
+            {
+                // Thread safe locking mechanisme
+                lock (flagLock)
+                {
+                    flag = true;
+
+                    window.Dispatcher.BeginInvoke(new Action(() =>
+                      {
+                          // Only the overlay bound to the progress object that raised the event is
+                          // removed.
+                          if (dlg != null && dlg.DataContext.Equals(sender))
+                          {
+                              // Renove dialog from main window
+                              window.RemoveFullScreenOverlay(dlg);
+                          }
+                      }));
+
+                    // Unsubscribe completed event
+                    progressDialog.Completed -= eventHandler;
+                }
+            };
+            progressDialog.Completed += eventHandler;
+
+            return Task.Run(() =>
+            {
+                // Check if the procedure is cpmpleted, can be completed within the running window
+                if (progressDialog.HasCompleted)
+                {
+                    // Unsubscribe completed event
+                    progressDialog.Completed -= eventHandler;
+                    return;
+                }
+
+                // Thread safe locking mechanisme
+                lock (flagLock)
+                {
+                    // Check if the procedure is cpmpleted, can be completed within the running window
+                    if (flag || progressDialog.HasCompleted)
+                    {
+                        // Unsubscribe completed event
+                        progressDialog.Completed -= eventHandler;
+                        return;
+                    }
+
+                     window.Dispatcher.BeginInvoke(new Action(
+                        () =>
+                        {
+                            // Create progress bar user control
+                            dlg = new ProgressDialog()
+                            {
+                                DataContext = progressDialog
+                            };
+
+                            // Show dialog in main window
+                            window.AddFullScreenOverlay(dlg);
+                        }));
+                }
+            });
+        }
+
+        /// <summary>
+        /// Runs on a worker thread that blocks on the reset event until the dialog signals it, then
+        /// removes the overlay on the UI thread.
+        /// </summary>
+        private Task ShowCustomDialogAsFullScreen(ICustomDialog customDialog, Window activeWindow)
+        {
+            // A direct cast: a single window that is not ZalleviaMainWindow throws
+            // InvalidCastException.
+            ZalleviaMainWindow window = (ZalleviaMainWindow)activeWindow;
+
+            return Task.Run(() =>
+            {
+                ManualResetEvent mre = new ManualResetEvent(false);
+                CustomDialog dlg = null;
+
+                // Create the dialog user control in the main window
+                activeWindow.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    dlg = new CustomDialog(customDialog, true, mre);
+                    window.AddFullScreenOverlay(dlg);
+                }));
+
+                // Wait until the dialog is closed
+                mre.WaitOne();
+                mre.Dispose();
+
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    window.RemoveFullScreenOverlay(dlg);
+                }));
+            });
+        }
+
+        private Task ShowCustomDialogAsDialog(ICustomDialog customDialog, Window activeWindow)
+        {
+            return Task.Run(() =>
+            {
+                CustomDialog dlg = null;
+                ZalleviaDialogWindow dialogWindow = null;
+
+                ManualResetEvent mre = new ManualResetEvent(false);
+
+                // Closing the window by other means also releases the wait; the null-conditional
+                // skips Set once the event has been disposed and cleared.
+                EventHandler eventHandler = (sender, args) => { mre?.Set(); };
+
+                // Show the custom dialog
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    dialogWindow = new ZalleviaDialogWindow(true)
+                    {
+                        Owner = activeWindow
+                    };
+
+                    // Gets the same reset event, so either the dialog content or the window
+                    // closing can end the wait.
+                    dlg = new CustomDialog(customDialog, false, mre); ;
+
+                    this.ShowGrayScreenOverlay();
+
+                    dialogWindow.Content = dlg;
+                    dialogWindow.Closed += eventHandler;
+
+                    dialogWindow.ShowDialog();
+                }));
+
+                // Wait until the dialog is closed
+                mre.WaitOne();
+                mre.Dispose();
+                // Cleared after Dispose so a later Closed event does not call Set on a disposed
+                // handle.
+                mre = null;
+
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    // Unhooked before Close so closing the window does not signal the event again.
+                    dialogWindow.Closed -= eventHandler;
+                    dialogWindow.Close();
+                    this.HideGrayScreenOverlay();
+                }));
+            });
+        }
+
+        private Task<int> ShowMessageDialogAsFullScreen(string message, string caption, DialogButton[] buttons, DialogIcon icon, Window activeWindow)
+        {
+            ZalleviaMainWindow window = (ZalleviaMainWindow)activeWindow;
+
+            return Task.Run(() =>
+            {
+                ManualResetEvent mre = new ManualResetEvent(false);
+                MessageDialog dlg = null;
+
+                activeWindow.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    // Create message dialog
+                    dlg = new MessageDialog(message, caption, buttons, icon, mre);
+                    window.AddFullScreenOverlay(dlg);
+                }));
+
+                // Wait until the dialog is closed
+                mre.WaitOne();
+                mre.Dispose();
+
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    window.RemoveFullScreenOverlay(dlg);
+                }));
+
+                // dlg is read after WaitOne, by which point the UI callback has created it and the
+                // dialog has set its result.
+                return dlg.Result;
+            });
+        }
+
+        private Task<int> ShowMessageDialogAsDialog(string message, string caption, DialogButton[] buttons, DialogIcon icon, Window activeWindow)
+        {
+            return Task.Run(() =>
+            {
+                MessageDialog dlg = null;
+                ZalleviaDialogWindow dialogWindow = null;
+
+                ManualResetEvent mre = new ManualResetEvent(false);
+
+                EventHandler eventHandler = (sender, args) => { mre?.Set(); };
+
+                // Show the message dialog
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    dialogWindow = new ZalleviaDialogWindow(false)
+                    {
+                        Owner = activeWindow
+                    };
+
+                    dlg = new MessageDialog(message, caption, buttons, icon, mre);
+
+                    this.ShowGrayScreenOverlay();
+
+                    dialogWindow.Content = dlg;
+                    dialogWindow.Closed += eventHandler;
+
+                    dialogWindow.ShowDialog();
+                }));
+
+                // Wait until the dialog is closed
+                mre.WaitOne();
+                mre.Dispose();
+                mre = null;
+
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    dialogWindow.Closed -= eventHandler;
+                    dialogWindow.Close();
+                    this.HideGrayScreenOverlay();
+                }));
+
+                // The result is returned while the close is still queued on the dispatcher.
+                return dlg.Result;
+            });
+        }
+
+        private void ShowGrayScreenOverlay()
+        {
+            foreach (Window window in Application.Current.Windows)
+            {
+                // Dims every main window but leaves dialog windows unchanged.
+                if (window is ZalleviaMainWindow grayScreenOverlayWindow && grayScreenOverlayWindow.GetType() != typeof(ZalleviaDialogWindow))
+                {
+                    grayScreenOverlayWindow.SetValue(ZalleviaProperties.HostedContentVisibilityProperty, Visibility.Hidden);
+
+                    grayScreenOverlayWindow.ShowFullScreenOverlay = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Keeps the overlay while any dialog window is still open, so nested dialogs do not un-dim
+        /// the main window early.
+        /// </summary>
+        private void HideGrayScreenOverlay()
+        {
+            // Another dialog window is still open
+            if (Application.Current?.Windows.OfType<ZalleviaDialogWindow>().FirstOrDefault() != null)
+            {
+                return;
+            }
+
+            if (Application.Current?.Windows != null)
+            {
+                foreach (Window window in Application.Current.Windows)
+                {
+                    if (window is ZalleviaMainWindow grayScreenOverlayWindow && grayScreenOverlayWindow.GetType() != typeof(ZalleviaDialogWindow))
+                    {
+                        // ClearValue restores the inherited or styled visibility rather than
+                        // forcing Visible.
+                        grayScreenOverlayWindow.ClearValue(ZalleviaProperties.HostedContentVisibilityProperty);
+
+                        grayScreenOverlayWindow.ShowFullScreenOverlay = false;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns current owner window.
+        /// </summary>
+        /// <returns>Current owner window.</returns>
+        private Window GetOwnerWindow(out bool isMultiWindow)
+        {
+            // More than one window counts as multi-window even when none is active; the code then
+            // falls through and returns the first window.
+            if (Application.Current.Windows.Count > 1)
+            {
+                isMultiWindow = true;
+                // SingleOrDefault throws if more than one window reports IsActive.
+                Window window = Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive);
+                if (window != null)
+                {
+                    return window;
+                }
+            }
+
+            if (Application.Current.Windows.Count > 0)
+            {
+                isMultiWindow = false;
+                return Application.Current.Windows[0];
+            }
+
+            // With no windows the owner is null and the modal-window path is chosen.
+            isMultiWindow = true;
+            return null;
+        }
+        #endregion
+    }
+}

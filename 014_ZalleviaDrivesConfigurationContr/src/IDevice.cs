@@ -1,0 +1,9 @@
+namespace Zallevia.Drives.Configuration.Contract
+{
+    public interface IDevice
+    {
+        string IdentCode { get; }
+
+        string PartNumber { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Zallevia.Drives.Configuration.Contract
+{
+    public interface IIdentcodeCharacteristic
+    {
+        string Name { get; set; }
+
+        string Value { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zallevia.Drives.Configuration.Contract
+{
+    public interface IMaximumCurrentCharacteristic : ICharacteristic
+    {
+        double CurrentSquaredTimesTime { get; set; }
+    }
+}

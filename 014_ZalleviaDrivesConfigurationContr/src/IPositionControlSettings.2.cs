@@ -1,0 +1,9 @@
+namespace Zallevia.Drives.Configuration.Contract
+{
+	public interface IPositionControlSettings
+	{
+		double Gain { get; }
+		double MaximumCorrectionVelocity { get; }
+		double DeadRange { get; }
+	}
+}

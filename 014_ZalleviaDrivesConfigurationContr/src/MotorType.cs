@@ -1,0 +1,14 @@
+namespace Zallevia.Drives.Configuration.Contract
+{
+	public enum MotorType
+	{
+		Unkown,
+		Stepper,
+		Servo,
+		BrushedDC,
+		Linear,
+		CommutedDC,
+		CommutedMaxonDC
+
+	}
+}

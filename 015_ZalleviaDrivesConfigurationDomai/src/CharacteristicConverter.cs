@@ -1,0 +1,25 @@
+using System;
+using Zallevia.Drives.Configuration.Interfaces;
+using Newtonsoft.Json;
+
+namespace Zallevia.Drives.Configuration.Domain
+{
+    public class CharacteristicConverter : JsonConverter
+    {
+        public override bool CanConvert(Type objectType)
+        {
+            return objectType == typeof(ICharacteristic);
+        }
+
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue,
+            JsonSerializer serializer)
+        {
+            return serializer.Deserialize(reader, typeof (Characteristic));
+        }
+
+        public override void WriteJson(JsonWriter writer, object? value, JsonSerializer serializer)
+        {
+            serializer.Serialize(writer, value);
+        }
+    }
+}

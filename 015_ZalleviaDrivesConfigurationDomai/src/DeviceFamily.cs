@@ -1,0 +1,14 @@
+using Zallevia.Drives.Configuration.Interfaces;
+
+namespace Zallevia.Drives.Configuration.Domain
+{
+    public class DeviceFamily : IDeviceFamily
+    {
+        public DeviceFamily(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; private set; }
+    }
+}

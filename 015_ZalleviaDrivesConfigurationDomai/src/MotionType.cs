@@ -1,0 +1,13 @@
+using Zallevia.Drives.Configuration.Interfaces;
+using JetBrains.Annotations;
+
+namespace Zallevia.Drives.Configuration.Domain
+{
+    [UsedImplicitly]
+    public class MotionType : DatabaseEnumEntry
+    {
+        public MotionType(int id, string translationKey) : base(id, translationKey)
+        {
+        }
+    }
+}

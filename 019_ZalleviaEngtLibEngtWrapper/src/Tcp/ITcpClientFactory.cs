@@ -1,0 +1,15 @@
+using System.Net.Sockets;
+
+namespace Zallevia.Engt.LibEngtWrapper.Tcp
+{
+    internal interface ITcpClientFactory
+    {
+        ITcpClient CreateTcpClient();
+
+        /// <summary>
+        /// Wraps an existing TcpClient, for example an accepted connection, instead of creating a
+        /// new one.
+        /// </summary>
+        ITcpClient CreateTcpClient(TcpClient client);
+    }
+}

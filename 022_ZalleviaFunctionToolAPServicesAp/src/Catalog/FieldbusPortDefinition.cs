@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.FieldbusPortDefinition;
+using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.PortDefinition;
+
+namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
+{
+    /// <summary>
+    /// Plain settable carrier for a fieldbus type, its role and its ports; there is no validation.
+    /// </summary>
+    public class FieldbusPortDefinition : IFieldbusPortDefinition
+    {
+        public FieldbusType Type { get; set; }
+        public FieldbusRole Role { get; set; }
+        public IReadOnlyList<IPortDefinition> Ports { get; set; }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using System.Drawing;
+
+namespace Zallevia.Icons.ControlIcons
+{
+	/// <summary>
+	/// Interaction logic for About.xaml
+	/// </summary>
+	[ToolboxBitmapAttribute(typeof(About), "ControlIcons/About.png")]
+	public partial class About : UserControl
+	{
+		/// <summary>
+		/// The Image named AboutIcon exists only after InitializeComponent, so the size handler is
+		/// attached after it; the XAML shows the medium picture until the first size change.
+		/// </summary>
+		public About()
+		{
+			this.InitializeComponent();
+			this.AboutIcon.SizeChanged += new SizeChangedEventHandler(this.Image_SizeChanged);
+		}
+				
+		
+		private void Image_SizeChanged(object sender, EventArgs e)
+		{
+			// Widths below 32 take the small picture: 16 gives small, while 32 or 48 gives medium.
+			if (AboutIcon.ActualWidth < 32)
+			{
+				AboutIcon.Source = About.ImageSourceSmall;
+			}
+			else
+			{
+				AboutIcon.Source = About.ImageSourceLarge;
+			}
+		}
+				
+		private static ImageSource _imageSourceSmall;
+		private static ImageSource _imageSourceLarge;
+		
+		public static ImageSource ImageSourceSmall 
+		{ 
+			// Each read builds a new BitmapImage from the pack URI; the field keeps only the
+			// latest one.
+			get 
+			{
+				_imageSourceSmall = new BitmapImage(new Uri("pack://application:,,,/Zallevia.Icons;component/png/ControlIcons/About_small.png"));
+	
+				return _imageSourceSmall; 
+			} 
+		}
+		
+		public static ImageSource ImageSourceLarge 
+		{ 
+			get 
+			{
+				_imageSourceLarge = new BitmapImage(new Uri("pack://application:,,,/Zallevia.Icons;component/png/ControlIcons/About_medium.png"));
+
+				return _imageSourceLarge; 
+			} 
+		}
+	}
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using System.Windows.Media.Imaging;
+
+namespace Zallevia.Icons
+{
+    ///<summary>
+    /// UsbExtension class is a markup class used to show BitmapImage instead of Usb.
+    ///</summary>
+    public class UsbExtension : MarkupExtension
+    {
+        private IconSize imageFlavor;
+        public bool withArg;
+
+        ///<summary>
+        /// GetImage property sets the size of the icon.
+        ///</summary>
+        public IconSize GetImage
+        {
+            get
+            {
+                return imageFlavor;
+            }
+            set
+            {
+                imageFlavor = value;
+                withArg = true;
+            }
+        }
+
+        ///<summary>
+        /// UsbExtension() is a constructor that leaves the icon size unset.
+        ///</summary>
+        public UsbExtension()
+        {
+
+        }
+
+        ///<summary>
+        /// UsbExtension(IconSize imageType) is a constructor used to sets and gets value for IconSize enum
+        /// which in return set the small or the large size of the icon.
+        ///</summary>
+        public UsbExtension(IconSize imageType)
+        {
+            GetImage = imageType;
+        }
+
+        ///<summary>
+        /// ProvideValue() method returns an object that is set as the value of the target property for this
+        /// markup extension.
+        ///</summary>
+        public override object ProvideValue(IServiceProvider serviceProvider)
+        {
+            if (withArg)
+            {
+                string fileName = "pack://application:,,,/Zallevia.Icons;component/png/Usb_medium.png";
+                if (GetImage == IconSize.Small)
+                {
+                    fileName = "pack://application:,,,/Zallevia.Icons;component/png/Usb_small.png";
+                }
+                BitmapImage provideBitmapImage = new BitmapImage();
+                provideBitmapImage.BeginInit();
+                provideBitmapImage.UriSource = new Uri(fileName);
+                provideBitmapImage.EndInit();
+                return provideBitmapImage;
+            }
+            else
+            {
+                return new Usb();
+            }
+        }
+    } //end of class UsbExtension
+} //end of namespace Zallevia.Icons

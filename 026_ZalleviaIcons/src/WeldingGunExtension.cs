@@ -1,0 +1,74 @@
+using System;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using System.Windows.Media.Imaging;
+
+namespace Zallevia.Icons
+{
+    ///<summary>
+    /// WeldingGunExtension class is a markup class used to show BitmapImage instead of WeldingGun.
+    ///</summary>
+    public class WeldingGunExtension : MarkupExtension
+    {
+        private IconSize imageFlavor;
+        public bool withArg;
+
+        ///<summary>
+        /// GetImage property sets the size of the icon.
+        ///</summary>
+        public IconSize GetImage
+        {
+            get
+            {
+                return imageFlavor;
+            }
+            set
+            {
+                imageFlavor = value;
+                withArg = true;
+            }
+        }
+
+        ///<summary>
+        /// WeldingGunExtension() is a constructor that leaves the icon size unset.
+        ///</summary>
+        public WeldingGunExtension()
+        {
+
+        }
+
+        ///<summary>
+        /// WeldingGunExtension(IconSize imageType) is a constructor used to sets and gets value for IconSize enum
+        /// which in return set the small or the large size of the icon.
+        ///</summary>
+        public WeldingGunExtension(IconSize imageType)
+        {
+            GetImage = imageType;
+        }
+
+        ///<summary>
+        /// ProvideValue() method returns an object that is set as the value of the target property for this
+        /// markup extension.
+        ///</summary>
+        public override object ProvideValue(IServiceProvider serviceProvider)
+        {
+            if (withArg)
+            {
+                string fileName = "pack://application:,,,/Zallevia.Icons;component/png/WeldingGun_medium.png";
+                if (GetImage == IconSize.Small)
+                {
+                    fileName = "pack://application:,,,/Zallevia.Icons;component/png/WeldingGun_small.png";
+                }
+                BitmapImage provideBitmapImage = new BitmapImage();
+                provideBitmapImage.BeginInit();
+                provideBitmapImage.UriSource = new Uri(fileName);
+                provideBitmapImage.EndInit();
+                return provideBitmapImage;
+            }
+            else
+            {
+                return new WeldingGun();
+            }
+        }
+    } //end of class WeldingGunExtension
+} //end of namespace Zallevia.Icons

@@ -1,0 +1,11 @@
+namespace Zallevia.InteractiveGraphics.AxisSlider
+{
+    /// <summary>
+    /// Degree is the first member, so an unset mode reads as Degree.
+    /// </summary>
+    public enum RotativeMode
+    {
+        Degree,
+        Revolutions
+    }
+}

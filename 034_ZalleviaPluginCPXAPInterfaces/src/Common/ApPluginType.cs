@@ -1,0 +1,53 @@
+using System.ComponentModel;
+
+namespace Zallevia.Plugin.CPX_AP.Interfaces.Common
+{
+    
+    /// <summary>
+    /// Plugin variants; each Description attribute carries the matching ProductFamily name, so the
+    /// two must be kept in step.
+    /// </summary>
+    public enum ApPluginType
+    {
+        /// <summary>
+        /// This plugin type can be used to create a plugin instance without a device class.
+        /// </summary>
+        [Description("Undefined")]
+        Undefined = 0,
+
+        /// <summary>
+        /// Instantiate a plugin for CPX-AP-I.
+        /// </summary>
+        [Description(ProductFamily.CpxApI)]
+        AP_I = 1,
+
+        /// <summary>
+        /// Instantiate a plugin for CPX-AP-A.
+        /// </summary>
+        [Description(ProductFamily.CpxApA)]
+        AP_A = 2,
+
+        /// <summary>
+        /// Instantiate a plugin for CPX-AP-E.
+        /// </summary>
+        [Description(ProductFamily.CpxApE)]
+        AP_E = 3,
+
+        /// <summary>
+        /// Instantiate a plugin for VTUX.
+        /// </summary>
+        [Description(ProductFamily.VTUX)]
+        VTUX = 4,
+        /// <summary>
+        /// Instantiate a plugin for VTOM.
+        /// </summary>
+        [Description(ProductFamily.VTOM)]
+        VTOM = 5,
+
+       /// <summary>
+        /// Instantiate a plugin for CPX-AP-L.
+        /// </summary>
+        [Description(ProductFamily.CpxApL)]
+        AP_L = 6
+    }
+}

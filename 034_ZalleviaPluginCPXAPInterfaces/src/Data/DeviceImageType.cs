@@ -1,0 +1,18 @@
+namespace Zallevia.Plugin.CPX_AP.Interfaces.Data
+{
+    /// <summary>
+    /// This enum describes the type of the device image.
+    /// </summary>
+    public enum DeviceImageType
+    {
+        /// <summary>
+        /// Do not use any image.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// XAML is returned to render the image.
+        /// </summary>
+        XamlMarkup = 1
+    }
+}

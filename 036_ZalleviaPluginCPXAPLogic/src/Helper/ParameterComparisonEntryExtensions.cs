@@ -1,0 +1,17 @@
+using Zallevia.Commissioning.PlugInEssentials.Interfaces.DataModel;
+
+namespace Zallevia.Plugin.CPX_AP.Logic.Helper
+{
+    internal static class ParameterComparisonEntryExtensions
+    {
+        /// <summary>
+        /// A mismatch is either absence from the highest priority definition or differing online
+        /// and project texts; two null texts count as equal.
+        /// </summary>
+        public static bool HasMismatch(this IParameterComparisonEntry parameterComparisonEntry)
+        {
+            return parameterComparisonEntry.IsNotInHighestPriorityDefinition ||
+                   !Equals(parameterComparisonEntry.OnlineValueText, parameterComparisonEntry.ProjectValueText);
+        }
+    }
+}

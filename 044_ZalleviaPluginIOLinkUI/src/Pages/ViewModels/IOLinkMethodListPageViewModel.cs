@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Linq;
+using Zallevia.Commissioning.Common.Interfaces.Messenger;
+using Zallevia.Commissioning.DataModel.UI.WPF.Wrappers;
+using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.MethodListPage;
+using Zallevia.Plugin.IOLink.Interfaces.Messenger;
+using Zallevia.Plugin.IOLink.UI.Pages.Views;
+using MessageArgs = Zallevia.Plugin.IOLink.Interfaces.Messenger.MessageArgs;
+
+namespace Zallevia.Plugin.IOLink.UI.Pages.ViewModels
+{
+    /// <summary>
+    /// Method list page that forwards method execution to the online logic over the messenger
+    /// instead of running it locally.
+    /// </summary>
+    public class IOLinkMethodListPageViewModel : MethodListPageViewModel
+    {
+        protected override bool ExecuteMethodAsync(MethodWrapper methodWrapper,
+           System.Action<(byte responseCode, IEnumerable<object> additional)> responseCallback)
+        {
+            // The result callback is empty and responseCallback is never invoked, so the page gets
+            // no response code; only the first parameter's container is sent, or null when the
+            // method has no parameters.
+            Messenger?.SendRequest<object>(
+                MessageTypes.OnlineFeatures.MethodExecutionRequest,
+                this,
+                new MessageArgs.RequestMessageWithDataArgs<object, MethodExecutionRequestData>(result => { },
+                    LoggingLevel.Debug,
+                    string.Empty,
+                    new MethodExecutionRequestData(methodWrapper.MethodDefinition,
+                        methodWrapper.Parameters.FirstOrDefault()?.Container)));
+            // Returns true whenever the call ends, including when Messenger is null and nothing
+            // was sent.
+            return true;
+        }
+    }
+}

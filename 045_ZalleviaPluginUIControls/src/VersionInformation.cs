@@ -1,0 +1,4 @@
+using System.Reflection;
+
+[assembly: AssemblyProduct("Zallevia.Plugin.UI.Controls")]
+[assembly: AssemblyVersion("0.0.0.0")]

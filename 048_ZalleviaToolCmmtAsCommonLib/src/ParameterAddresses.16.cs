@@ -1,0 +1,107 @@
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+
+namespace Zallevia.Tool.CmmtAs.CommonLib
+{
+    public static partial class ParameterAddresses
+    {
+        public static ParameterAddress P0_3246_1_0 { get { return new ParameterAddress("DiagnosisOptions", 0, 3246, 1, 0); } }
+        public static ParameterAddress P0_3247_0_0 { get { return new ParameterAddress("BOOL", 0, 3247, 0, 0); } }
+        public static ParameterAddress P0_3247_1_0 { get { return new ParameterAddress("BOOL", 0, 3247, 1, 0); } }
+        public static ParameterAddress P0_3248_0_0 { get { return new ParameterAddress("SINT64", 0, 3248, 0, 0); } }
+        public static ParameterAddress P0_3248_1_0 { get { return new ParameterAddress("SINT64", 0, 3248, 1, 0); } }
+        public static ParameterAddress P0_3249_0_0 { get { return new ParameterAddress("BOOL", 0, 3249, 0, 0); } }
+        public static ParameterAddress P0_3249_1_0 { get { return new ParameterAddress("BOOL", 0, 3249, 1, 0); } }
+        public static ParameterAddress P0_3250_0_0 { get { return new ParameterAddress("BOOL", 0, 3250, 0, 0); } }
+        public static ParameterAddress P0_3250_1_0 { get { return new ParameterAddress("BOOL", 0, 3250, 1, 0); } }
+        public static ParameterAddress P0_3251_0_0 { get { return new ParameterAddress("UINT08", 0, 3251, 0, 0); } }
+        public static ParameterAddress P0_3251_1_0 { get { return new ParameterAddress("UINT08", 0, 3251, 1, 0); } }
+        public static ParameterAddress P0_11600_0_0 { get { return new ParameterAddress("SINT64", 0, 11600, 0, 0); } }
+        public static ParameterAddress P0_11600_1_0 { get { return new ParameterAddress("SINT64", 0, 11600, 1, 0); } }
+        public static ParameterAddress P0_11601_0_0 { get { return new ParameterAddress("SINT64", 0, 11601, 0, 0); } }
+        public static ParameterAddress P0_11601_1_0 { get { return new ParameterAddress("SINT64", 0, 11601, 1, 0); } }
+        public static ParameterAddress P0_11602_0_0 { get { return new ParameterAddress("FLOAT32", 0, 11602, 0, 0); } }
+        public static ParameterAddress P0_11602_1_0 { get { return new ParameterAddress("FLOAT32", 0, 11602, 1, 0); } }
+        public static ParameterAddress P0_11603_0_0 { get { return new ParameterAddress("FLOAT32", 0, 11603, 0, 0); } }
+        public static ParameterAddress P0_11603_1_0 { get { return new ParameterAddress("FLOAT32", 0, 11603, 1, 0); } }
+        public static ParameterAddress P0_11604_0_0 { get { return new ParameterAddress("UINT32", 0, 11604, 0, 0); } }
+        public static ParameterAddress P0_11604_1_0 { get { return new ParameterAddress("UINT32", 0, 11604, 1, 0); } }
+        public static ParameterAddress P0_11605_0_0 { get { return new ParameterAddress("FLOAT32", 0, 11605, 0, 0); } }
+        public static ParameterAddress P0_11605_1_0 { get { return new ParameterAddress("FLOAT32", 0, 11605, 1, 0); } }
+        public static ParameterAddress P0_11606_0_0 { get { return new ParameterAddress("SINT32", 0, 11606, 0, 0); } }
+        public static ParameterAddress P0_11606_1_0 { get { return new ParameterAddress("SINT32", 0, 11606, 1, 0); } }
+        public static ParameterAddress P0_11607_0_0 { get { return new ParameterAddress("UINT32", 0, 11607, 0, 0); } }
+        public static ParameterAddress P0_11607_1_0 { get { return new ParameterAddress("UINT32", 0, 11607, 1, 0); } }
+        public static ParameterAddress P0_11608_0_0 { get { return new ParameterAddress("SINT64", 0, 11608, 0, 0); } }
+        public static ParameterAddress P0_11608_1_0 { get { return new ParameterAddress("SINT64", 0, 11608, 1, 0); } }
+        public static ParameterAddress P0_11609_0_0 { get { return new ParameterAddress("SINT32", 0, 11609, 0, 0); } }
+        public static ParameterAddress P0_11609_1_0 { get { return new ParameterAddress("SINT32", 0, 11609, 1, 0); } }
+        public static ParameterAddress P0_11610_0_0 { get { return new ParameterAddress("UINT32", 0, 11610, 0, 0); } }
+        public static ParameterAddress P0_11610_1_0 { get { return new ParameterAddress("UINT32", 0, 11610, 1, 0); } }
+        public static ParameterAddress P0_11611_0_0 { get { return new ParameterAddress("SINT64", 0, 11611, 0, 0); } }
+        public static ParameterAddress P0_11611_1_0 { get { return new ParameterAddress("SINT64", 0, 11611, 1, 0); } }
+        public static ParameterAddress P0_11612_0_0 { get { return new ParameterAddress("SINT32", 0, 11612, 0, 0); } }
+        public static ParameterAddress P0_11612_1_0 { get { return new ParameterAddress("SINT32", 0, 11612, 1, 0); } }
+        public static ParameterAddress P0_11613_0_0 { get { return new ParameterAddress("UINT32", 0, 11613, 0, 0); } }
+        public static ParameterAddress P0_11613_1_0 { get { return new ParameterAddress("UINT32", 0, 11613, 1, 0); } }
+        public static ParameterAddress P0_11614_0_0 { get { return new ParameterAddress("SINT64", 0, 11614, 0, 0); } }
+        public static ParameterAddress P0_11614_1_0 { get { return new ParameterAddress("SINT64", 0, 11614, 1, 0); } }
+        public static ParameterAddress P0_11615_0_0 { get { return new ParameterAddress("SINT64", 0, 11615, 0, 0); } }
+        public static ParameterAddress P0_11615_1_0 { get { return new ParameterAddress("SINT64", 0, 11615, 1, 0); } }
+        public static ParameterAddress P0_11616_0_0 { get { return new ParameterAddress("ENCC_EncoderTypes", 0, 11616, 0, 0); } }
+        public static ParameterAddress P0_11616_1_0 { get { return new ParameterAddress("ENCC_EncoderTypes", 0, 11616, 1, 0); } }
+        public static ParameterAddress P0_11617_0_0 { get { return new ParameterAddress("ENCC_EncoderTypes", 0, 11617, 0, 0); } }
+        public static ParameterAddress P0_11617_1_0 { get { return new ParameterAddress("ENCC_EncoderTypes", 0, 11617, 1, 0); } }
+        public static ParameterAddress P0_11618_0_0 { get { return new ParameterAddress("FLOAT32", 0, 11618, 0, 0); } }
+        public static ParameterAddress P0_11618_1_0 { get { return new ParameterAddress("FLOAT32", 0, 11618, 1, 0); } }
+        public static ParameterAddress P0_11619_0_0 { get { return new ParameterAddress("BOOL", 0, 11619, 0, 0); } }
+        public static ParameterAddress P0_11619_1_0 { get { return new ParameterAddress("BOOL", 0, 11619, 1, 0); } }
+        public static ParameterAddress P0_11620_0_0 { get { return new ParameterAddress("BOOL", 0, 11620, 0, 0); } }
+        public static ParameterAddress P0_11620_1_0 { get { return new ParameterAddress("BOOL", 0, 11620, 1, 0); } }
+        public static ParameterAddress P0_11621_0_0 { get { return new ParameterAddress("BOOL", 0, 11621, 0, 0); } }
+        public static ParameterAddress P0_11621_1_0 { get { return new ParameterAddress("BOOL", 0, 11621, 1, 0); } }
+        public static ParameterAddress P0_11622_0_0 { get { return new ParameterAddress("DiagnosisOptions", 0, 11622, 0, 0); } }
+        public static ParameterAddress P0_11622_1_0 { get { return new ParameterAddress("DiagnosisOptions", 0, 11622, 1, 0); } }
+        public static ParameterAddress P0_11623_0_0 { get { return new ParameterAddress("DiagnosisLevel", 0, 11623, 0, 0); } }
+        public static ParameterAddress P0_11623_1_0 { get { return new ParameterAddress("DiagnosisLevel", 0, 11623, 1, 0); } }
+        public static ParameterAddress P0_11624_0_0 { get { return new ParameterAddress("DiagnosisOptions", 0, 11624, 0, 0); } }
+        public static ParameterAddress P0_11624_1_0 { get { return new ParameterAddress("DiagnosisOptions", 0, 11624, 1, 0); } }
+        public static ParameterAddress P0_11625_0_0 { get { return new ParameterAddress("DiagnosisLevel", 0, 11625, 0, 0); } }
+        public static ParameterAddress P0_11625_1_0 { get { return new ParameterAddress("DiagnosisLevel", 0, 11625, 1, 0); } }
+        public static ParameterAddress P0_11626_0_0 { get { return new ParameterAddress("BOOL", 0, 11626, 0, 0); } }
+        public static ParameterAddress P0_11626_1_0 { get { return new ParameterAddress("BOOL", 0, 11626, 1, 0); } }
+        public static ParameterAddress P0_71500_0_0 { get { return new ParameterAddress("FLOAT32", 0, 71500, 0, 0); } }
+        public static ParameterAddress P0_71500_1_0 { get { return new ParameterAddress("FLOAT32", 0, 71500, 1, 0); } }
+        public static ParameterAddress P0_71501_0_0 { get { return new ParameterAddress("FLOAT32", 0, 71501, 0, 0); } }
+        public static ParameterAddress P0_71501_1_0 { get { return new ParameterAddress("FLOAT32", 0, 71501, 1, 0); } }
+        public static ParameterAddress P0_71502_0_0 { get { return new ParameterAddress("FLOAT32", 0, 71502, 0, 0); } }
+        public static ParameterAddress P0_71502_1_0 { get { return new ParameterAddress("FLOAT32", 0, 71502, 1, 0); } }
+        public static ParameterAddress P0_12008_0_0 { get { return new ParameterAddress("BOOL", 0, 12008, 0, 0); } }
+        public static ParameterAddress P0_12009_0_0 { get { return new ParameterAddress("UINT32", 0, 12009, 0, 0); } }
+        public static ParameterAddress P0_12010_0_0 { get { return new ParameterAddress("UINT32", 0, 12010, 0, 0); } }
+        public static ParameterAddress P0_12011_0_0 { get { return new ParameterAddress("UINT32", 0, 12011, 0, 0); } }
+        public static ParameterAddress P0_12012_0_0 { get { return new ParameterAddress("UINT16", 0, 12012, 0, 0); } }
+        public static ParameterAddress P0_12013_0_0 { get { return new ParameterAddress("UINT16", 0, 12013, 0, 0); } }
+        public static ParameterAddress P0_12014_0_0 { get { return new ParameterAddress("BOOL", 0, 12014, 0, 0); } }
+        public static ParameterAddress P0_12014_1_0 { get { return new ParameterAddress("BOOL", 0, 12014, 1, 0); } }
+        public static ParameterAddress P0_12015_0_0 { get { return new ParameterAddress("UINT32", 0, 12015, 0, 0); } }
+        public static ParameterAddress P0_12015_1_0 { get { return new ParameterAddress("UINT32", 0, 12015, 1, 0); } }
+        public static ParameterAddress P0_12016_0_0 { get { return new ParameterAddress("UINT32", 0, 12016, 0, 0); } }
+        public static ParameterAddress P0_12016_1_0 { get { return new ParameterAddress("UINT32", 0, 12016, 1, 0); } }
+        public static ParameterAddress P0_12017_0_0 { get { return new ParameterAddress("UINT16", 0, 12017, 0, 0); } }
+        public static ParameterAddress P0_12017_1_0 { get { return new ParameterAddress("UINT16", 0, 12017, 1, 0); } }
+        public static ParameterAddress P0_12000_0_0 { get { return new ParameterAddress("BOOL", 0, 12000, 0, 0); } }
+        public static ParameterAddress P0_12000_1_0 { get { return new ParameterAddress("BOOL", 0, 12000, 1, 0); } }
+        public static ParameterAddress P0_12001_0_0 { get { return new ParameterAddress("UINT32", 0, 12001, 0, 0); } }
+        public static ParameterAddress P0_12001_1_0 { get { return new ParameterAddress("UINT32", 0, 12001, 1, 0); } }
+        public static ParameterAddress P0_12002_0_0 { get { return new ParameterAddress("UINT32", 0, 12002, 0, 0); } }
+        public static ParameterAddress P0_12002_1_0 { get { return new ParameterAddress("UINT32", 0, 12002, 1, 0); } }
+        public static ParameterAddress P0_12003_0_0 { get { return new ParameterAddress("UINT32", 0, 12003, 0, 0); } }
+        public static ParameterAddress P0_12003_1_0 { get { return new ParameterAddress("UINT32", 0, 12003, 1, 0); } }
+        public static ParameterAddress P0_12004_0_0 { get { return new ParameterAddress("UINT32", 0, 12004, 0, 0); } }
+        public static ParameterAddress P0_12004_1_0 { get { return new ParameterAddress("UINT32", 0, 12004, 1, 0); } }
+        public static ParameterAddress P0_12005_0_0 { get { return new ParameterAddress("UINT32", 0, 12005, 0, 0); } }
+        public static ParameterAddress P0_12005_1_0 { get { return new ParameterAddress("UINT32", 0, 12005, 1, 0); } }
+        public static ParameterAddress P0_12006_0_0 { get { return new ParameterAddress("UINT32", 0, 12006, 0, 0); } }
+    }
+
+}

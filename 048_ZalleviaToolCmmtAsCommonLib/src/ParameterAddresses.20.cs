@@ -1,0 +1,111 @@
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+
+namespace Zallevia.Tool.CmmtAs.CommonLib
+{
+    /// <summary>
+    /// Provides predefined ParameterAddress instances within the application.
+    /// </summary>
+    public static partial class ParameterAddresses
+    {
+        public static ParameterAddress P0_11306_0_0 => new ParameterAddress("InputFunctionId", 0, 11306, 0, 0);
+        public static ParameterAddress P0_11307_0_0 => new ParameterAddress("InputFunctionId", 0, 11307, 0, 0);
+        public static ParameterAddress P0_11308_0_0 => new ParameterAddress("DiagnosisLevel", 0, 11308, 0, 0);
+        public static ParameterAddress P0_11309_0_0 => new ParameterAddress("DiagnosisOptions", 0, 11309, 0, 0);
+        public static ParameterAddress P0_160_0_0 => new ParameterAddress("UINT16", 0, 160, 0, 0);
+        public static ParameterAddress P0_161_0_0 => new ParameterAddress("UINT16", 0, 161, 0, 0);
+        public static ParameterAddress P0_162_0_0 => new ParameterAddress("UINT16", 0, 162, 0, 0);
+        public static ParameterAddress P0_163_0_0 => new ParameterAddress("UINT16", 0, 163, 0, 0);
+        public static ParameterAddress P0_164_0_0 => new ParameterAddress("UINT16", 0, 164, 0, 0);
+        public static ParameterAddress P0_165_0_0 => new ParameterAddress("UINT16", 0, 165, 0, 0);
+        public static ParameterAddress P0_166_0_0 => new ParameterAddress("UINT16", 0, 166, 0, 0);
+        public static ParameterAddress P0_167_0_0 => new ParameterAddress("UINT16", 0, 167, 0, 0);
+        public static ParameterAddress P0_970_0_0 => new ParameterAddress("UINT32", 0, 970, 0, 0);
+        public static ParameterAddress P0_971_0_0 => new ParameterAddress("UINT32", 0, 971, 0, 0);
+        public static ParameterAddress P0_972_0_0 => new ParameterAddress("UINT32", 0, 972, 0, 0);
+        public static ParameterAddress P0_9700_0_0 => new ParameterAddress("DiagnosisLevel", 0, 9700, 0, 0);
+        public static ParameterAddress P0_9701_0_0 => new ParameterAddress("DiagnosisOptions", 0, 9701, 0, 0);
+        public static ParameterAddress P0_9702_0_0 => new ParameterAddress("DiagnosisLevel", 0, 9702, 0, 0);
+        public static ParameterAddress P0_9703_0_0 => new ParameterAddress("DiagnosisOptions", 0, 9703, 0, 0);
+        public static ParameterAddress P0_324234_0_0 => new ParameterAddress("DiagnosisOptions", 0, 324234, 0, 0);
+        public static ParameterAddress P0_342435_0_0 => new ParameterAddress("DiagnosisLevel", 0, 342435, 0, 0);
+        public static ParameterAddress P0_526798_0_0 => new ParameterAddress("DiagnosisLevel", 0, 526798, 0, 0);
+        public static ParameterAddress P0_526900_0_0 => new ParameterAddress("DiagnosisOptions", 0, 526900, 0, 0);
+        public static ParameterAddress P0_526901_0_0 => new ParameterAddress("UINT32", 0, 526901, 0, 0);
+        public static ParameterAddress P0_526902_0_0 => new ParameterAddress("UINT32", 0, 526902, 0, 0);
+        public static ParameterAddress P0_526903_0_0 => new ParameterAddress("UINT32", 0, 526903, 0, 0);
+        public static ParameterAddress P0_526904_0_0 => new ParameterAddress("UINT32", 0, 526904, 0, 0);
+        public static ParameterAddress P0_526905_0_0 => new ParameterAddress("UINT32", 0, 526905, 0, 0);
+        public static ParameterAddress P0_526906_0_0 => new ParameterAddress("UINT32", 0, 526906, 0, 0);
+        public static ParameterAddress P0_526907_0_0 => new ParameterAddress("UINT32", 0, 526907, 0, 0);
+        public static ParameterAddress P0_526908_0_0 => new ParameterAddress("UINT32", 0, 526908, 0, 0);
+        public static ParameterAddress P0_526909_0_0 => new ParameterAddress("UINT32", 0, 526909, 0, 0);
+        public static ParameterAddress P0_526910_0_0 => new ParameterAddress("UINT32", 0, 526910, 0, 0);
+        public static ParameterAddress P0_526911_0_0 => new ParameterAddress("UINT32", 0, 526911, 0, 0);
+        public static ParameterAddress P0_526912_0_0 => new ParameterAddress("UINT32", 0, 526912, 0, 0);
+        public static ParameterAddress P0_526913_0_0 => new ParameterAddress("UINT32", 0, 526913, 0, 0);
+        public static ParameterAddress P0_526914_0_0 => new ParameterAddress("FLOAT32", 0, 526914, 0, 0);
+        public static ParameterAddress P0_5261798_0_0 => new ParameterAddress("DiagnosisLevel", 0, 5261798, 0, 0);
+        public static ParameterAddress P0_5261799_0_0 => new ParameterAddress("DiagnosisOptions", 0, 5261799, 0, 0);
+        public static ParameterAddress P0_70_0_0 => new ParameterAddress("UINT32", 0, 70, 0, 0);
+        public static ParameterAddress P0_71_0_0 => new ParameterAddress("CHAR", 0, 71, 0, 0);
+        public static ParameterAddress P0_71_0_1 => new ParameterAddress("CHAR", 0, 71, 0, 1);
+        public static ParameterAddress P0_71_0_2 => new ParameterAddress("CHAR", 0, 71, 0, 2);
+        public static ParameterAddress P0_71_0_3 => new ParameterAddress("CHAR", 0, 71, 0, 3);
+        public static ParameterAddress P0_71_0_4 => new ParameterAddress("CHAR", 0, 71, 0, 4);
+        public static ParameterAddress P0_71_0_5 => new ParameterAddress("CHAR", 0, 71, 0, 5);
+        public static ParameterAddress P0_71_0_6 => new ParameterAddress("CHAR", 0, 71, 0, 6);
+        public static ParameterAddress P0_71_0_7 => new ParameterAddress("CHAR", 0, 71, 0, 7);
+        public static ParameterAddress P0_71_0_8 => new ParameterAddress("CHAR", 0, 71, 0, 8);
+        public static ParameterAddress P0_71_0_9 => new ParameterAddress("CHAR", 0, 71, 0, 9);
+        public static ParameterAddress P0_71_0_10 => new ParameterAddress("CHAR", 0, 71, 0, 10);
+        public static ParameterAddress P0_71_0_11 => new ParameterAddress("CHAR", 0, 71, 0, 11);
+        public static ParameterAddress P0_71_0_12 => new ParameterAddress("CHAR", 0, 71, 0, 12);
+        public static ParameterAddress P0_71_0_13 => new ParameterAddress("CHAR", 0, 71, 0, 13);
+        public static ParameterAddress P0_71_0_14 => new ParameterAddress("CHAR", 0, 71, 0, 14);
+        public static ParameterAddress P0_71_0_15 => new ParameterAddress("CHAR", 0, 71, 0, 15);
+        public static ParameterAddress P0_71_0_16 => new ParameterAddress("CHAR", 0, 71, 0, 16);
+        public static ParameterAddress P0_71_0_17 => new ParameterAddress("CHAR", 0, 71, 0, 17);
+        public static ParameterAddress P0_71_0_18 => new ParameterAddress("CHAR", 0, 71, 0, 18);
+        public static ParameterAddress P0_71_0_19 => new ParameterAddress("CHAR", 0, 71, 0, 19);
+        public static ParameterAddress P0_71_0_20 => new ParameterAddress("CHAR", 0, 71, 0, 20);
+        public static ParameterAddress P0_71_0_21 => new ParameterAddress("CHAR", 0, 71, 0, 21);
+        public static ParameterAddress P0_71_0_22 => new ParameterAddress("CHAR", 0, 71, 0, 22);
+        public static ParameterAddress P0_71_0_23 => new ParameterAddress("CHAR", 0, 71, 0, 23);
+        public static ParameterAddress P0_71_0_24 => new ParameterAddress("CHAR", 0, 71, 0, 24);
+        public static ParameterAddress P0_71_0_25 => new ParameterAddress("CHAR", 0, 71, 0, 25);
+        public static ParameterAddress P0_71_0_26 => new ParameterAddress("CHAR", 0, 71, 0, 26);
+        public static ParameterAddress P0_71_0_27 => new ParameterAddress("CHAR", 0, 71, 0, 27);
+        public static ParameterAddress P0_71_0_28 => new ParameterAddress("CHAR", 0, 71, 0, 28);
+        public static ParameterAddress P0_71_0_29 => new ParameterAddress("CHAR", 0, 71, 0, 29);
+        public static ParameterAddress P0_71_0_30 => new ParameterAddress("CHAR", 0, 71, 0, 30);
+        public static ParameterAddress P0_71_0_31 => new ParameterAddress("CHAR", 0, 71, 0, 31);
+        public static ParameterAddress P0_71_0_32 => new ParameterAddress("CHAR", 0, 71, 0, 32);
+        public static ParameterAddress P0_71_0_33 => new ParameterAddress("CHAR", 0, 71, 0, 33);
+        public static ParameterAddress P0_71_0_34 => new ParameterAddress("CHAR", 0, 71, 0, 34);
+        public static ParameterAddress P0_71_0_35 => new ParameterAddress("CHAR", 0, 71, 0, 35);
+        public static ParameterAddress P0_71_0_36 => new ParameterAddress("CHAR", 0, 71, 0, 36);
+        public static ParameterAddress P0_71_0_37 => new ParameterAddress("CHAR", 0, 71, 0, 37);
+        public static ParameterAddress P0_71_0_38 => new ParameterAddress("CHAR", 0, 71, 0, 38);
+        public static ParameterAddress P0_71_0_39 => new ParameterAddress("CHAR", 0, 71, 0, 39);
+        public static ParameterAddress P0_71_0_40 => new ParameterAddress("CHAR", 0, 71, 0, 40);
+        public static ParameterAddress P0_71_0_41 => new ParameterAddress("CHAR", 0, 71, 0, 41);
+        public static ParameterAddress P0_71_0_42 => new ParameterAddress("CHAR", 0, 71, 0, 42);
+        public static ParameterAddress P0_71_0_43 => new ParameterAddress("CHAR", 0, 71, 0, 43);
+        public static ParameterAddress P0_71_0_44 => new ParameterAddress("CHAR", 0, 71, 0, 44);
+        public static ParameterAddress P0_71_0_45 => new ParameterAddress("CHAR", 0, 71, 0, 45);
+        public static ParameterAddress P0_71_0_46 => new ParameterAddress("CHAR", 0, 71, 0, 46);
+        public static ParameterAddress P0_71_0_47 => new ParameterAddress("CHAR", 0, 71, 0, 47);
+        public static ParameterAddress P0_71_0_48 => new ParameterAddress("CHAR", 0, 71, 0, 48);
+        public static ParameterAddress P0_71_0_49 => new ParameterAddress("CHAR", 0, 71, 0, 49);
+        public static ParameterAddress P0_72_0_0 => new ParameterAddress("CHAR", 0, 72, 0, 0);
+        public static ParameterAddress P0_72_0_1 => new ParameterAddress("CHAR", 0, 72, 0, 1);
+        public static ParameterAddress P0_72_0_2 => new ParameterAddress("CHAR", 0, 72, 0, 2);
+        public static ParameterAddress P0_72_0_3 => new ParameterAddress("CHAR", 0, 72, 0, 3);
+        public static ParameterAddress P0_72_0_4 => new ParameterAddress("CHAR", 0, 72, 0, 4);
+        public static ParameterAddress P0_72_0_5 => new ParameterAddress("CHAR", 0, 72, 0, 5);
+        public static ParameterAddress P0_72_0_6 => new ParameterAddress("CHAR", 0, 72, 0, 6);
+        public static ParameterAddress P0_72_0_7 => new ParameterAddress("CHAR", 0, 72, 0, 7);
+        public static ParameterAddress P0_72_0_8 => new ParameterAddress("CHAR", 0, 72, 0, 8);
+        public static ParameterAddress P0_72_0_9 => new ParameterAddress("CHAR", 0, 72, 0, 9);
+    }
+}

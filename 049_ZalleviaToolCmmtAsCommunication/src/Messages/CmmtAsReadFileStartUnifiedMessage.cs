@@ -1,0 +1,17 @@
+using Zallevia.Tool.Drives.CommunicationBase.Attributes;
+using Zallevia.Tool.Drives.CommunicationBase.Messages;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using Zallevia.Tool.CmmtAs.DeviceDescription;
+
+namespace Zallevia.Tool.CmmtAs.Communication.Messages
+{
+    [EssentialAddressesForMessage("M0.11241.0")]
+    public class CmmtAsReadFileStartUnifiedMessage : ReadFileStartUnifiedMessage
+    {
+        public CmmtAsReadFileStartUnifiedMessage(IMessenger messenger)
+            : base(messenger) { }
+
+        public override MethodAddress MethodAddress => MethodAddresses.M0_11241_0;
+    }
+}

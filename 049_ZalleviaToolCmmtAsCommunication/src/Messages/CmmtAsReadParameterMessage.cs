@@ -1,0 +1,17 @@
+using Zallevia.Tool.Drives.CommunicationBase.Attributes;
+using Zallevia.Tool.Drives.CommunicationBase.Messages;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using Zallevia.Tool.CmmtAs.DeviceDescription;
+
+namespace Zallevia.Tool.CmmtAs.Communication.Messages
+{
+    [EssentialAddressesForMessage("M0.1.0")]
+    public class CmmtAsReadParameterMessage : ReadParameterMessage
+    {
+        public CmmtAsReadParameterMessage(IMessenger messenger)
+            : base(messenger) { }
+
+        public override MethodAddress MethodAddress => MethodAddresses.M0_1_0;
+    }
+}

@@ -1,0 +1,18 @@
+using Zallevia.Tool.CmmtAs.DeviceDescription;
+using Zallevia.Tool.Drives.CommunicationBase.Attributes;
+using Zallevia.Tool.Drives.CommunicationBase.Messages;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+
+namespace Zallevia.Tool.CmmtAs.Communication.Messages
+{
+    [EssentialAddressesForMessage("M0.11244.0")]
+    public class CmmtAsWriteFileStartUnifiedMessage : WriteFileStartUnifiedMessage
+    {
+        public CmmtAsWriteFileStartUnifiedMessage(IMessenger messenger) : base(messenger)
+        {
+        }
+
+        public override MethodAddress MethodAddress => MethodAddresses.M0_11244_0;
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using Zallevia.Tool.Drives.Interfaces.DataModel;
+using Zallevia.Tool.Drives.LogicBase.FileHandlers.CopyPaste;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using Zallevia.Tool.CmmtAs.CommonLib;
+
+namespace Zallevia.Tool.CmmtAs.Logic.CopyPaste
+{
+    public class CmmtAsControllerCopyPasteCsvHandler : ControllerCopyPasteCsvHandler
+    {
+        public CmmtAsControllerCopyPasteCsvHandler(Action<string> reportDeviceNameForDataModelCreation, Func<IEnumerable<IToolParameter>> valueListCallback)
+            : base(reportDeviceNameForDataModelCreation, valueListCallback)
+        {
+        }
+
+        /// <summary>
+        /// Must match the NOC code address in CmmtAsDeviceCsvFileHandler, or copy-paste and saved
+        /// files would read different parameters.
+        /// </summary>
+        public override ParameterAddress NocCodeParameterAddress => ParameterAddresses.P0_71_0_0;
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using Zallevia.Tool.Drives.Interfaces.DataModel;
+using Zallevia.Tool.Drives.LogicBase.FileHandlers.CopyPaste;
+using Zallevia.Tool.XMLHandler.XMLInterpreter;
+using Zallevia.ToolData.Contract;
+
+namespace Zallevia.Tool.CmmtAs.Logic.CopyPaste
+{
+    /// <summary>
+    /// Builds the controller and internal copy-paste handlers itself, so callers supply only the
+    /// list callbacks.
+    /// </summary>
+    public class CmmtAsCsvCopyPasteToolData : CsvCopyPasteToolData
+    {
+        /// <summary>
+        /// The file name, data state, scope and target Guid go straight to the base class without
+        /// checks.
+        /// </summary>
+        public CmmtAsCsvCopyPasteToolData(string fileName, DataState toolDataTreeState, Action<string> reportDeviceNameForDataModelCreation, Func<IEnumerable<IToolParameter>> valueListCallback, Func<IEnumerable<IToolValue>> internalValueListCallback, DataScope dataScope, Guid targetGuid)
+            : base(fileName, toolDataTreeState, new CmmtAsControllerCopyPasteCsvHandler(reportDeviceNameForDataModelCreation, valueListCallback), new InternalCopyPasteCsvHandler(internalValueListCallback), dataScope, targetGuid) { }
+    }
+}

@@ -1,0 +1,38 @@
+using Zallevia.Tool.CmmtAs.DeviceDescription;
+using Zallevia.Tool.Drives.Interfaces.Logic;
+using Zallevia.Tool.Drives.LogicBase.Attributes;
+using Zallevia.Tool.Drives.LogicBase.Formulas;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+
+namespace Zallevia.Tool.CmmtAs.Logic.Formulas
+{
+    /// <inheritdoc cref="TeachSwLimitsFormula" />
+    [ToolParametersInput(ParameterAddresses.P1_128_0_0)]
+    [ToolParametersTarget(
+        ParameterAddresses.P1_4629_0_0,
+        ParameterAddresses.P1_4630_0_0,
+        ParameterAddresses.P1_4628_0_0)]
+    [InternalParametersInput]
+    [InternalParametersTarget]
+    public class CmmtAsTeachSwLimitsFormula : TeachSwLimitsFormula
+    {
+        /// <inheritdoc />
+        public CmmtAsTeachSwLimitsFormula(IMessenger messenger, ILogic logic, bool formulaIsDisabled)
+            : base(messenger, logic, formulaIsDisabled)
+        {
+        }
+
+        /// <inheritdoc />
+        public override ParameterAddress ActualPositionParameterAddress => ParameterAddresses.P1_128_0_0;
+
+        /// <inheritdoc />
+        public override ParameterAddress NegativeSwLimitParameterAddress => ParameterAddresses.P1_4629_0_0;
+
+        /// <inheritdoc />
+        public override ParameterAddress PositiveSwLimitParameterAddress => ParameterAddresses.P1_4630_0_0;
+
+        /// <inheritdoc />
+        public override ParameterAddress SwLimitsEnabledParameterAddress => ParameterAddresses.P1_4628_0_0;
+    }
+}

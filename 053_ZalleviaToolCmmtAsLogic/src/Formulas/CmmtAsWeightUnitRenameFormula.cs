@@ -1,0 +1,29 @@
+using Zallevia.Tool.Drives.Interfaces.DataModel;
+using Zallevia.Tool.Drives.Interfaces.Logic;
+using Zallevia.Tool.Drives.LogicBase.Attributes;
+using Zallevia.Tool.Drives.LogicBase.Formulas;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
+using Zallevia.Tool.CmmtAs.CommonLib;
+using Zallevia.Tool.CmmtAs.DeviceDescription;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase;
+using System;
+
+
+namespace Zallevia.Tool.CmmtAs.Logic.Formulas
+{
+    /// <summary>
+    /// Shared weight unit rename logic. The attribute alone binds it to the three internal targets
+    /// and the device parameter P1_1193.
+    /// </summary>
+    [InternalParametersInput()]
+    [InternalParametersTarget(InternalParameterAddresses.I43, InternalParameterAddresses.I44, InternalParameterAddresses.I45)]
+    [ToolParametersInput()]
+    [ToolParametersTarget(ParameterAddresses.P1_1193_0_0)]
+    public class CmmtAsWeightUnitRenameFormula : WeightUnitRenameFormula
+    {
+
+        public CmmtAsWeightUnitRenameFormula(IMessenger messenger, ILogic logic, Boolean formulaIsDisabled) : base(messenger, logic, formulaIsDisabled)
+        {
+        }
+    }
+}

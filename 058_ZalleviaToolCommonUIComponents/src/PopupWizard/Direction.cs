@@ -1,0 +1,11 @@
+namespace Zallevia.Tool.CommonUIComponents.PopupWizard
+{
+    /// <summary>
+    /// Horizontal direction of a wizard page transition.
+    /// </summary>
+    public enum Direction
+    {
+        LeftToRight,
+        RightToLeft
+    }
+}

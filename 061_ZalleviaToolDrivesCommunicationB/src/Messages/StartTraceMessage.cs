@@ -1,0 +1,53 @@
+using System.IO;
+
+using Zallevia.Tool.Drives.Interfaces.Communication;
+using Zallevia.Tool.Drives.Interfaces.Communication.BIN1._0.Messages;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
+
+using System;
+
+namespace Zallevia.Tool.Drives.CommunicationBase.Messages
+{
+    /// <summary>
+    /// Base for the trace start request. It sends no content and reads back only a return code.
+    /// </summary>
+    public abstract class StartTraceMessage : Message, IStartTraceMessage
+    {
+        public StartTraceMessage(IMessenger messenger)
+            : base(messenger)
+        {
+        }
+
+        public override Boolean BlockTransferCompatible => false;
+
+        public override Type[] RequestParameters => new Type[] { };
+
+        public override Type[] ResponseParameters => new[]
+                                                     {
+                                                         typeof(UInt16)
+                                                     };
+
+        public override String MethodName => "Start trace message";
+        /// <summary>
+        /// The request has no parameters, which is why the length is zero and GetContentBytes
+        /// writes nothing.
+        /// </summary>
+        public override uint MessageContentLength => 0;
+
+        public override uint BlockCount => 1;
+
+        protected override void ParseMessageContent(Byte[] messageContentResponse)
+        {
+            using var stream = new MemoryStream(messageContentResponse);
+            var binaryReader = new BinaryReader(stream, System.Text.Encoding.UTF8);
+
+            // The reply is only the UInt16 return code.
+            var returnCodeValue = binaryReader.ReadUInt16();
+            this.ReturnCode = (MethodReturnCode) returnCodeValue;
+        }
+
+        protected override void GetContentBytes(BinaryWriter writer)
+        {
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using Zallevia.Tool.Drives.Localisation;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces;
+using Zallevia.Tool.Drives.Interfaces.DataModel;
+
+namespace Zallevia.Tool.Drives.DataModelBase.ToolParameterValueContainer
+{
+    /// <summary>
+    /// Value holder for short parameters; parsing, formatting and sign checks all go through
+    /// Knowledge with the selected physical unit.
+    /// </summary>
+    public class ShortToolParameterValueContainer : GenericToolParameterValueContainer<short>
+    {
+        public ShortToolParameterValueContainer(IParameterInfo<short> parameter, PhysicalUnitDefinition selectedPhysicalUnitDefinition) :
+            base(parameter, selectedPhysicalUnitDefinition)
+        {
+        }
+
+
+
+        protected override bool HasIllegalSign(string text)
+        {
+            return Knowledge.HasIllegalSign(text, SelectedPhysicalUnitDefinition);
+        }
+
+        protected override bool TryParse(string text, ref short returnValue)
+        {
+            // Knowledge writes through out, so whatever returnValue held before is replaced even
+            // when parsing fails.
+            return Knowledge.TryParse(text, out returnValue, SelectedPhysicalUnitDefinition);
+        }
+
+        protected override string ValueToString(short value, bool exponentialAllowed, bool getFullValue = false)
+        {
+            return Knowledge.ValueToString(value, SelectedPhysicalUnitDefinition, exponentialAllowed, getFullValue);
+        }
+
+        protected override string ClearText(string value)
+        {
+            return Knowledge.ClearText(value, SelectedPhysicalUnitDefinition);
+        }
+    }
+
+}

@@ -1,0 +1,6 @@
+namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
+{
+    public class AxisClearedMessage
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
+{
+    /// <summary>
+    /// MountingKitClearedMessage
+    /// </summary>
+    public class MountingKitClearedMessage
+    {
+    }
+}

@@ -1,0 +1,48 @@
+namespace Zallevia.Tool.Drives.Interfaces.Communication.BIN1._0.Messages
+{
+    /// <summary>
+    /// Reads one block of a file, addressed by Offset and DataLength. Repeat with an advancing
+    /// Offset until FileSize bytes have been read.
+    /// </summary>
+    public interface IReadFileUnifiedMessage : IMessage
+    {
+        /// <summary>
+        /// Key for the header text of this message.
+        /// </summary>
+        string HeaderKey { get; }
+        /// <summary>
+        /// Log form of the header key.
+        /// </summary>
+        string HeaderLogKey { get; }
+        /// <summary>
+        /// The specific type of file.
+        /// </summary>
+        /// <remarks>
+        /// Specified as an index value implicitly evaluateable by the respective XML Instance Description.
+        /// </remarks>
+        ushort FileTypeIndex { get; set; }
+        /// <summary>
+        /// The targeted (fix compound) "instance" ("component") of the device.
+        /// </summary>
+        /// <remarks>
+        /// Depending on the definition of the MethodModel, it may also be named "axis", but is actually specifying an entity.
+        /// </remarks>
+        ushort Slot { get; set; }
+        /// <summary>
+        /// Requested Byte count in this content block.
+        /// </summary>
+        uint DataLength { get; set; }
+        /// <summary>
+        /// Byte index of first content byte [0 – n-1]
+        /// </summary>
+        uint Offset { get; set; }
+        /// <summary>
+        /// Byte count of input arguments in the answer content block. (for setting through the Tool)
+        /// </summary>
+        uint MaxLength { get; set; }
+        /// <summary>
+        /// The file data.
+        /// </summary>
+        byte[] Data { get; set; }
+    }
+}

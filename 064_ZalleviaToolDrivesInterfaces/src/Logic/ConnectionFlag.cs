@@ -1,0 +1,12 @@
+namespace Zallevia.Tool.Drives.Interfaces.Logic
+{
+    /// <summary>
+    /// Values are single bits so that write and read can be combined.
+    /// </summary>
+    public enum ConnectionFlag
+    {
+        None = 0x0000,
+        WriteData = 0x0001,
+        ReadData = 0x0002
+    }
+}

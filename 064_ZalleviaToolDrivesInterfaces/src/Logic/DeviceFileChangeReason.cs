@@ -1,0 +1,25 @@
+namespace Zallevia.Tool.Drives.Interfaces.Logic
+{
+    /// <summary>
+    /// Enthaelt welcher Grund zum wechseln der Datei geführt hat
+    /// </summary>
+    public enum DeviceFileChangeReason
+    {
+        /// <summary>
+        /// Wird geladen von der Disk
+        /// </summary>
+        LoadFromDisk,
+        /// <summary>
+        /// Es wird eine Connection aufgebaut
+        /// </summary>
+        ConnectingToDevice,
+        /// <summary>
+        /// Der NOC-Code hat sich geändert
+        /// </summary>
+        NocCodeChanged,
+        /// <summary>
+        /// Eine Kopie wurde geladen
+        /// </summary>
+        LoadFromCopy,
+    }
+}

@@ -1,0 +1,10 @@
+using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
+using Zallevia.Drives.Configuration.Interfaces;
+
+namespace Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents
+{
+    public interface IConnectionShaftConfigurationContainer : IMountingKitConfigurationContainer
+    {
+        IConfigValueContainer LengthConfigValueContainer { get; set; }
+    }
+}

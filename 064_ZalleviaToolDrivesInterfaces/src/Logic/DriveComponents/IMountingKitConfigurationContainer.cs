@@ -1,0 +1,19 @@
+using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
+using Zallevia.Drives.Configuration.Interfaces;
+
+
+namespace Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents
+{
+    /// <summary>
+    /// Holds the mounting kit, and a connection shaft container derives from it.
+    /// </summary>
+    public interface IMountingKitConfigurationContainer : IElectricDriveConfigurationContainer
+    {
+        IMountingKit MountingKit { get; set; } 
+        IMountingKitConfigurationContainer Clone();
+        IConfigValueContainer MountingKitInertiaContainer { get; }
+        string ClutchType { get; }
+        bool IsUserDefined { get; }
+        void FillWithDatabaseValues(IMountingKit mountingKit);
+    }
+}

@@ -1,0 +1,11 @@
+namespace Zallevia.Tool.Drives.Interfaces.Logic.ExtendedProcessData
+{
+    /// <summary>
+    /// Selects whether a call works on sent or received channels.
+    /// </summary>
+    public enum ProcessChannelType
+    {
+        SentData = 0,
+        ReceivedData = 1
+    }
+}

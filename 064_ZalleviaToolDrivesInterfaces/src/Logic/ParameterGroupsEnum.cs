@@ -1,0 +1,57 @@
+using System;
+
+namespace Zallevia.Tool.Drives.Interfaces.Logic
+{
+    /// <summary>
+    /// Enum values for Parameter group
+    /// PositionTrigger --> Outputs/Position Trigger
+    /// </summary>
+    public enum ParameterGroupsEnum
+    {
+        /// <summary>
+        /// Members are kept in alphabetical order, with All placed last.
+        /// </summary>
+        AnalogueIo,
+        Autotuning,
+        AutotuningWizard,
+        Axis,
+        AxisString,
+        ClosedLoop,
+        Common,
+        ControllerEncoder,
+        ControllerFieldbus,
+        ControllerFieldbusFhpp2,
+        ControlModuleHmi,
+        Custom,
+        DeviceSettings,
+        DiagnosisManagement,
+        DigitalIo,
+        DriveConfiguration,
+        DirectMode,
+        FeedForward,
+        FirmwareMaintenance,
+        Gearbox,
+        GpioStateDebug,
+        Homing,
+        JogMode,
+        Modulo,
+        MonitoringFunctions,
+        MostCommonTrace,
+        Motor,
+        MountingKit,
+        NotchFilter,
+        OpenLoop,
+        ParameterSetMaintenance,
+        PositionTrigger,
+        RecordTable,
+        Safety,
+        SoftMotion,
+        Summary,
+        SyncronousProcessing,
+        Trace,
+        /// <summary>
+        /// Stands for every group rather than a single one, so it stays last.
+        /// </summary>
+        All
+    }
+}

@@ -1,0 +1,63 @@
+using Zallevia.Tool.Drives.Interfaces.ToolService;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using System.Runtime.CompilerServices;
+using System.Windows;
+
+namespace Zallevia.Tool.Drives.Interfaces.Messenger
+{
+    /// <summary>
+    /// Load state of the XML data.
+    /// </summary>
+    public enum XmlState
+    {
+        NotLoaded,
+        Loaded,
+        Error
+    }
+
+    public enum CsvState
+    {
+        NotLoaded,
+        Loaded,
+        Error
+    }
+
+    /// <summary>
+    /// Answers a user can give in a yes/no/abort prompt.
+    /// </summary>
+    public enum ButtonState
+    {
+        No,
+        Yes,
+        Abort
+    }
+
+    /// <summary>
+    /// Buttons offered when the configuration is empty.
+    /// </summary>
+    public enum EmptyConfigurationButtons
+    {
+        Connect,
+        Detect,
+        Abort
+    }
+
+    /// <summary>
+    /// Choices offered when the sub device EEPROM contents differ.
+    /// </summary>
+    public enum SubDevicesEepromComparisonButtons
+    {
+        WriteToDevice,
+        Offline,
+        ReadFromDevice
+    }
+
+    public enum ComparisonSettings
+    {
+        None,
+        WriteToDeviceButtonEnabled
+    }
+
+
+}

@@ -1,0 +1,27 @@
+using Zallevia.Tool.Drives.Localisation;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
+
+namespace Zallevia.Tool.Drives.Interfaces.ToolService
+{
+    /// <summary>
+    /// Implemented by parts that get the messenger injected through the setter.
+    /// </summary>
+    public interface INeedMessenger
+    {
+        IMessenger Messenger { get; set; }
+    }
+
+    public interface INeedInitialise
+    {
+        void Initialise();
+    }
+
+    /// <summary>
+    /// Base contract for tool services; the injected members are set before Initialise.
+    /// </summary>
+    public interface IService : INeedMessenger, INeedInitialise
+    {
+        IHostServicesProvider HostServicesProvider { get; set; }
+        ITranslationContainer TranslationContainer { get; set; }
+    }
+}

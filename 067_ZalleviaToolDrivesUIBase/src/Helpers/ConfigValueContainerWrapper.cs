@@ -1,0 +1,33 @@
+using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
+using Zallevia.Tool.Drives.Localisation;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+
+namespace Zallevia.Tool.Drives.UIBase.Helpers
+{
+    public class ConfigValueContainerWrapper : ParameterValueBaseWrapper
+    {
+        public ConfigValueContainerWrapper(IConfigValueContainer container, ITranslationContainer translationContainer) : base(container, translationContainer)
+        {
+        }
+        public override bool IsNotWrittenToDeviceDirty => false;
+
+        public override uint? MaxStringLength => ((ICalculatable)Container)?.MaxStringLength;
+        public override string DataTypeText => ((IConfigValueContainer)Container)?.ParameterIdentifier?.ParameterAddress?.TypeString;
+
+        public override bool IsDisabled => false;
+
+        public override bool HasExternalMapping => false;
+        public override IEnumerable<IGrouping<string, IExternalParameterMappingDefinition>> ExternalMappings => null;
+
+        public ParameterIdentifier ParameterIdentifier => ((IConfigValueContainer)Container)?.ParameterIdentifier;
+        public IParameterInfo ParameterInfo => ((IConfigValueContainer)Container)?.ParameterInfo;
+
+        protected override void OnContainerPropertyChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs) { }
+
+        public override FullComponentPath ComponentPath => ParameterInfo?.FullComponentPath; 
+    }
+}

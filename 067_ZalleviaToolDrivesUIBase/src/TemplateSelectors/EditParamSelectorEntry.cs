@@ -1,0 +1,25 @@
+using System.Windows;
+
+namespace Zallevia.Tool.Drives.UIBase.TemplateSelectors
+{
+    /// <summary>
+    /// Holds the edit template for one movement kind in the record parameter editor.
+    /// </summary>
+    public class EditParamSelectorEntry : DependencyObject
+    {
+       
+        /// <summary>
+        /// The owner type given is RowSelectorEntry, so this property is registered under that type
+        /// rather than this one.
+        /// </summary>
+        public static readonly DependencyProperty EditDataTemplateProperty = 
+            DependencyProperty.Register(nameof(EditParamDataTemplate), typeof(DataTemplate), typeof(RowSelectorEntry),
+            new PropertyMetadata(null));
+      
+        public DataTemplate EditParamDataTemplate
+        {
+            get { return (DataTemplate)GetValue(EditDataTemplateProperty); }
+            set { SetValue(EditDataTemplateProperty, value); }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Zallevia.Tool.Drives.UIBase.TemplateSelectors
+{
+    /// <summary>
+    /// Shows a trace channel row either as a value row or as the add-channel row. Both entries must
+    /// be set before the first row is shown.
+    /// </summary>
+    public class TraceChannelRowTemplateSelector : DataTemplateSelector
+    {
+        private TemplateSelectorEntry _addSelectorEntry;
+        private TemplateSelectorEntry _valueTeSelectorEntry;
+
+        [Bindable(true)]
+        public TemplateSelectorEntry ValueSelectorEntry
+        {
+            get { return _valueTeSelectorEntry; }
+            set { _valueTeSelectorEntry = value; }
+        }
+
+        [Bindable(true)]
+        public TemplateSelectorEntry AddSelectorEntry
+        {
+            get { return _addSelectorEntry; }
+            set { _addSelectorEntry = value; }
+        }
+
+        public override DataTemplate SelectTemplate(object item, DependencyObject container)
+        {
+            // Any item that is not a TraceChannelRowWrapper, null included, gets the add-row
+            // template.
+            if (item is ViewModel.TraceChannelRowWrapper)
+            {
+                return ValueSelectorEntry.DataTemplate;
+            }
+            else
+            {
+                return AddSelectorEntry.DataTemplate;
+
+            }
+        }
+    }
+}

@@ -1,0 +1,59 @@
+namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
+{
+    using Zallevia.Tool.CommonUIComponents.Helpers;
+    using Zallevia.Tool.Drives.Interfaces;
+    using Zallevia.Tool.Drives.LogicBase.Data;
+    using Zallevia.Tool.Drives.LogicBase.Interfaces;
+    using Zallevia.Tool.Drives.LogicBase.Utilities;
+    using Zallevia.Tool.Drives.UIBase.Helpers;
+
+    /// <summary>
+    /// Provides the ViewModel of the pageFirmwareMaintenance.
+    /// </summary>
+    public abstract class FirmwareMaintenancePageViewModel : ParameterisationPageViewModel
+    {
+        /// <inheritdoc/>
+        protected override void OnlineStateChanged(bool onlineState)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void DeviceDataModelChanged()
+        {
+        }
+
+        /// <inheritdoc/>
+        protected override void InternalDataModelChanged()
+        {
+        }
+
+        /// <inheritdoc/>
+        protected override void ResumeAsync()
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void SuspendAsync()
+        {
+        }
+
+        /// <summary>
+        /// Empty override: group availability reports need no handling here.
+        /// </summary>
+        protected override void ReportGroupEssentialAttibuteValid(bool groupIsAvailable, string group)
+        {
+        }
+
+        /// <summary>
+        /// Empty override: single attribute reports need no handling here.
+        /// </summary>
+        protected override void ReportSingleEssentialAttibuteValid(bool propertyIsAvailable, string propertyName)
+        {
+        }
+
+        /// <inheritdoc/>
+        protected override void HandlePropertyChanges(string propertyName)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG;
+
+namespace Zallevia.Tool.Drives.UIBase.Views.DEBUG
+{
+    /// <summary>
+    /// Empty subclass of ConnectionQualityPageViewModel, kept as a separate design-time type.
+    /// </summary>
+    public class DesignerConnectionQualityPageViewModel : ConnectionQualityPageViewModel
+    {
+    }
+}

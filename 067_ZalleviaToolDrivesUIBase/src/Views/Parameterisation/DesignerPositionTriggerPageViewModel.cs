@@ -1,0 +1,13 @@
+using Zallevia.Tool.Drives.UIBase.Helpers;
+using Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation;
+
+namespace Zallevia.Tool.Drives.UIBase.Views.Parameterisation
+{
+    /// <summary>
+    /// Nothing is overridden; the base page is used as it is.
+    /// </summary>
+    class DesignerPositionTriggerPageViewModel : PositionTriggerPageViewModel
+    {
+
+    }
+}

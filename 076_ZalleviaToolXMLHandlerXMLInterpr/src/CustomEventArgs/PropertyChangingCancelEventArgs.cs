@@ -1,0 +1,24 @@
+namespace Zallevia.Tool.XMLHandler.XMLInterpreter.CustomEventArgs
+{
+    /// <summary>
+    /// Carries the old and new value so handlers can judge the change before vetoing it.
+    /// </summary>
+    public class PropertyChangingCancelEventArgs<T> : PropertyChangingEventArgs
+    {
+        public T OldValue { get; }
+        public T NewValue { get; }
+
+        public PropertyChangingCancelEventArgs(string propertyName, T oldValue, T newValue) : base(propertyName)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+            Cancel = false;
+        }
+
+        /// <summary>
+        /// Hides the base Cancel, so a handler holding the base type sets a different flag than one
+        /// holding this type.
+        /// </summary>
+        public new bool Cancel { get; set; }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Xml.Serialization;
+
+
+namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    public class DataInstancePhysicalUnitAlternativePhysicalUnitList
+    {
+
+        private DataInstancePhysicalUnitAlternativePhysicalUnitListAlternativePhysicalUnit[] alternativePhysicalUnitField;
+
+        [XmlElement("AlternativePhysicalUnit")]
+        public DataInstancePhysicalUnitAlternativePhysicalUnitListAlternativePhysicalUnit[] AlternativePhysicalUnit
+        {
+            get
+            {
+                return this.alternativePhysicalUnitField;
+            }
+            set
+            {
+                this.alternativePhysicalUnitField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using Zallevia.EditorSDK.Data.Entities;
+using Zallevia.EditorSDK.Data;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Calculator
+{
+    ///<summary>KC005835 / 2009-08-20:  Created.</summary>
+    public class MapToDisplayValueResistance : FunctionCalc
+    {
+        protected override int RequiredOperands
+        {
+            get { return 1; }
+        }
+
+        protected override int MaxOperands
+        {
+            get { return RequiredOperands; }
+        }
+
+        protected override string Operation
+        {
+            get { return "MapToDisplayValueResistance"; }
+        }
+
+        ///<summary>KC005835 / 2009-08-20:  Created.</summary>
+        public static double CalculateDisplayValue(long deviceValue)
+        {
+            // The device value has 8 fractional bits, so 512 shows as 2.0 and 128 as 0.5. The
+            // result is not rounded.
+            return deviceValue / 256.0;
+        }
+
+        ///<summary>KC005835 / 2009-08-20:  Created.</summary>
+        protected override Variant Calculate()
+        {
+            // The single operand carries the raw device value.
+            Int64 deviceValue = Operands[0].Var.Value.LongValue;
+
+            return CalculateDisplayValue(deviceValue);
+        }
+    }
+}

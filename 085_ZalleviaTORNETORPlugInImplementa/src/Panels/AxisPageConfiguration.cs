@@ -1,0 +1,18 @@
+using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels
+{
+    /// <summary>
+    /// Page configuration fixed to axis 0, matching AxisPage.AxisIndex.
+    /// </summary>
+    public class AxisPageConfiguration : PageConfiguration
+    {
+        public AxisPageConfiguration(RepositoryFactory repositoryFactory)
+            : base(repositoryFactory)
+        {
+            AxisIndex = 0;
+        }
+
+        public int AxisIndex { get; }
+    }
+}

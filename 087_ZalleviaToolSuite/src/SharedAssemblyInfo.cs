@@ -1,0 +1,3 @@
+using System.Reflection;
+
+[assembly: AssemblyVersion("2.4.0.442")]

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace Zallevia.ToolSuite.Tool.ToolViews
+{
+	public partial class ItemDetailView : UserControl
+	{
+		public ItemDetailView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace Zallevia.ToolSuite.ViewModels
+{
+    /// <summary>
+    /// Base class for the view model collections for the list panel.
+    /// </summary>
+    /// <seealso cref="System.Collections.ObjectModel.ObservableCollection{DocumentInfoViewModel}" />
+    public abstract class ViewModelCollectionBase : ObservableCollection<DocumentInfoViewModel>, INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Occurs when a property value changes.
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Raises the <see cref="PropertyChanged" /> event.
+        /// </summary>
+        /// <param name="propertyName">Name of the property.</param>
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System.ComponentModel.Composition;
+using System.Windows;
+using Zallevia.ToolSuite.Contract.User;
+using Zallevia.ToolSuite.Contract;
+using Zallevia.ToolSuite.Contract.Tool;
+using Zallevia.ToolSuite.Properties;
+using Zallevia.Shortcuts.PlugInSide;
+using Zallevia.Shortcuts.Contract;
+using Zallevia.CloudServices.Frontend.Contract;
+using Zallevia.Connection.Contract;
+using Zallevia.ToolSuite.ViewModels.SuiteWorkspace;
+using Zallevia.Common.Utilities;
+using Application = System.Windows.Application;
+using Zallevia.Theming.PlugInSide;
+using MessageBox = System.Windows.MessageBox;
+using Zallevia.ToolSuite.Commands;
+using Zallevia.ToolSuite.Contract.Command;
+using Zallevia.Common.Contract;
+using Zallevia.ToolManagement.Models;
+using System.Windows.Automation;
+using Zallevia.CoDeSys.Contract;
+using Zallevia.DeviceServices.Model;
+
+namespace Zallevia.ToolSuite.Views.SuiteWorkspace
+{
+    /// <summary>
+    /// Interaction logic for ScanRightSideBarView.xaml
+    /// </summary>
+    public partial class ScanRightSidebarView
+    {
+        /// <summary>
+        /// Only loads the XAML; the sidebar content comes from bindings.
+        /// </summary>
+        public ScanRightSidebarView()
+        {
+            InitializeComponent();
+        }
+    }
+}

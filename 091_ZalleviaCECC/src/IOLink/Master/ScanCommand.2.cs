@@ -1,0 +1,114 @@
+using _3S.CoDeSys.Core;
+using _3S.CoDeSys.Core.Commands;
+using _3S.CoDeSys.Core.Components;
+using _3S.CoDeSys.Core.Objects;
+using System;
+using System.Text;
+using System.Drawing;
+using Zallevia.CECC.IO_Link.Master;
+
+namespace Zallevia.CECC.IOLink.Master
+{
+    /// <summary>
+    /// Wraps the built-in scan devices command given by OriginalCommandGuid. Every member except
+    /// ExecuteBatch passes straight through to the original command.
+    /// </summary>
+    [TypeGuid("A7AFEB2C-E238-41D7-9F38-85364A07DB45")]
+    class ScanCommand : ICustomizedStandardCommand
+    {
+        // GUID of _3S/CODESYS ScanDevicesCommand
+        static readonly Guid GUID_SCANDEVICESCOMMAND = new Guid("{73B2CA6F-8B4E-45cb-9533-EAA108AAF7F7}");
+
+        /// <summary>
+        /// Only IStandardCommand2 accepts the context-menu flag, so other commands get the
+        /// parameterless overload.
+        /// </summary>
+        public string[] CreateBatchArguments(bool bInvokedByContextMenu, IStandardCommand originalCommand)
+        {
+            if (originalCommand is IStandardCommand2)
+                return ((IStandardCommand2)originalCommand).CreateBatchArguments(bInvokedByContextMenu);
+            else
+                return originalCommand.CreateBatchArguments();
+        }
+
+        public void AddedToUI(ICommand originalCommand)
+        {
+            originalCommand.AddedToUI();
+        }
+
+        public void ExecuteBatch(string[] arguments, ICommand originalCommand)
+        {
+            // Short-circuit: the question is asked only when DeviceCheck.IsIOLMaster() is true, so
+            // other devices scan without a prompt. Yes is the default answer, and any other answer
+            // cancels the scan.
+            if (DeviceCheck.IsIOLMaster() && SystemInstances.Engine.MessageService.Prompt(
+                  SystemInstances.Engine.ResourceManager.GetString(typeof(Strings), "ScanQuestion"),
+                  PromptChoice.YesNo, PromptResult.Yes) != PromptResult.Yes)
+            {
+                return;
+            }
+
+            // Reached for non-master devices or after the user confirms with Yes.
+            originalCommand.ExecuteBatch(arguments);
+        }
+
+        public string[] GetBatchCommand(ICommand originalCommand)
+        {
+            return originalCommand.BatchCommand;
+        }
+
+        public Guid GetCategory(ICommand originalCommand)
+        {
+            return originalCommand.Category;
+        }
+
+        public string GetDescription(ICommand originalCommand)
+        {
+            return originalCommand.Description;
+        }
+
+        public bool GetEnabled(ICommand originalCommand)
+        {
+            return originalCommand.Enabled;
+        }
+
+        public Icon GetLargeIcon(ICommand originalCommand)
+        {
+            return originalCommand.LargeIcon;
+        }
+
+        public string GetName(ICommand originalCommand)
+        {
+            return originalCommand.Name;
+        }
+
+        public Icon GetSmallIcon(ICommand originalCommand)
+        {
+            return originalCommand.SmallIcon;
+        }
+
+        public string GetToolTipText(ICommand originalCommand)
+        {
+            return originalCommand.ToolTipText;
+        }
+
+        public bool IsVisible(bool bContextMenu, ICommand originalCommand)
+        {
+            return originalCommand.IsVisible(bContextMenu);
+        }
+
+        public Guid OriginalCommandGuid
+        {
+            get
+            {
+                // This GUID ties the customization to the built-in scan devices command.
+                return GUID_SCANDEVICESCOMMAND;
+            }
+        }        
+
+        public void RemovedFromUI(ICommand originalCommand)
+        {
+            originalCommand.RemovedFromUI();
+        }        
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.Serialization;
+using Zallevia.Data;
+using Zallevia.System;
+using Zallevia.FirmwareInterfaces;
+
+namespace Zallevia.Firmware.Base
+{
+	[Serializable]
+	public class FirmwareCommunicatorException : Exception
+	{
+		public FirmwareCommunicatorException() : base("FirmwareCommunicator exception")
+		{
+		}
+
+		public FirmwareCommunicatorException(string message) : base(message)
+		{
+		}
+
+		public FirmwareCommunicatorException(string message, Exception innerException) : base(message, innerException)
+		{
+		}
+
+		protected FirmwareCommunicatorException(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+		}
+	}
+}

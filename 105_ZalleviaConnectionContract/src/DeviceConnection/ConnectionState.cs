@@ -1,0 +1,27 @@
+namespace Zallevia.Connection.Contract.DeviceConnection
+{
+    /// <summary>
+    /// Describes the current state of the connection.
+    /// </summary>
+    public enum ConnectionState
+    {
+        /// <summary>
+        /// Connection is closed but could be reopened.
+        /// </summary>
+        Disconnected,
+        /// <summary>
+        /// Connection is still being established or is operating.
+        /// </summary>
+        InProgress,
+        /// <summary>
+        /// Connection is open and operating.
+        /// </summary>
+        /// <remarks>Value of <see cref="IDeviceConnectionService.CanExecuteAcknowledgeErrors"/> could be true.</remarks>
+        Connected,
+        /// <summary>
+        /// Connection is troubled but not disconnected.
+        /// </summary>
+        /// <remarks>Value of <see cref="IDeviceConnectionService.CanExecuteAcknowledgeErrors"/> should be true.</remarks>
+        BadConnection
+    }
+}

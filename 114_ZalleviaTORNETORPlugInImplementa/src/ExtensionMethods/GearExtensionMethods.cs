@@ -1,0 +1,41 @@
+using System.Numerics;
+using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.Emca.ExtensionMethods
+{
+    /// <summary>
+    /// Adapts database gear records to the simulation's IGear interface.
+    /// </summary>
+    internal static class GearExtensionMethods
+    {
+        public static IGear Convert(this Gear gear)
+        {
+            return new ClosedLoopGear(gear);
+        }
+
+        internal class ClosedLoopGear : IGear
+        {
+            /// <summary>
+            /// Copies only the connections, the torsional stiffness and the motor inertia from the
+            /// gear record.
+            /// </summary>
+            public ClosedLoopGear(Gear gear)
+            {
+                MechanicalConnections = gear.MechanicalConnections;
+                TorsionalStiffness = gear.TorsionalStiffness;
+                MomentOfInertiaMotor = gear.MomentOfInertiaMotor;
+            }
+
+            public int? MechanicalConnections { get; }
+            public double? TorsionalStiffness { get; }
+            /// <summary>
+            /// Numerator, Denominator and Ratio are not assigned by the constructor.
+            /// </summary>
+            public BigInteger Numerator { get; }
+            public BigInteger Denominator { get; }
+            public double? MomentOfInertiaMotor { get; }
+            public double Ratio { get; }
+        }
+    }
+}

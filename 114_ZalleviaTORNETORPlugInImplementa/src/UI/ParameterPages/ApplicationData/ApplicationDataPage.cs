@@ -1,0 +1,29 @@
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.ApplicationData
+{
+  public partial class ApplicationDataPage : CmmoBaseTabableMainPage
+  {
+    public ApplicationDataPage()
+    {
+      InitializeComponent();
+    }
+
+    protected override void SetupHelp()
+    {
+      HelpInfo.HelpFile = "ApplicationData";
+    }
+
+    /// <summary>
+    /// The tabs are added after base setup, so the base page is ready to host them. Operation modes
+    /// appear first, environment second.
+    /// </summary>
+    protected override void InitSP()
+    {
+      base.InitSP();
+
+      AddTabPage(Translations.ParameterPageApplicationDataOperationModes.ID, typeof(OperationModePage));
+      AddTabPage(Translations.ParameterPageApplicationDataEnvironment.ID, typeof(EnvironmentPage));
+    }
+  }
+}

@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Zallevia.Common.Contract;
+using Zallevia.Common.Contract.Net;
+using Zallevia.Engp.Methods;
+using Zallevia.Engp.Methods.AP.ProcessData;
+using Zallevia.Engp.Parser.Interface;
+using Zallevia.Engp.Contract;
+
+namespace Zallevia.Engp.Workflows.AP.ProcessData
+{
+    /// <summary>
+    /// Gets the input process data of an AP node.
+    /// </summary>
+    public class GetApProcessDataInputWorkflow : EngpWorkflowBase<byte[]>
+    {
+        /// <summary>
+        /// Built once per type in the static constructor and shared by all instances as a read-only
+        /// list.
+        /// </summary>
+        private static readonly IReadOnlyCollection<MethodCategory> MethodCategories;
+
+        static GetApProcessDataInputWorkflow()
+        {
+            var methodCategories = new List<MethodCategory>
+            {
+                new MethodCategory(GetApProcessDataInputMethod20046.MethodDescription)
+            };
+
+            MethodCategories = methodCategories.AsReadOnly();
+        }
+
+        public GetApProcessDataInputWorkflow(IEngpPackageIdProvider packageIdProvider) : base(packageIdProvider) { }
+
+        /// <summary>
+        /// Gets the description.
+        /// </summary>
+        public override string Description => "Get AP Process Data Input";
+
+        /// <summary>
+        /// Gets the needed method categories.
+        /// </summary>
+        protected internal override IReadOnlyCollection<MethodCategory> NeededMethodCategories => MethodCategories;
+
+        /// <summary>
+        /// Executes the workflow.
+        /// </summary>
+        /// <param name="engpDevice">The engp device.</param>
+        /// <param name="innerMethodResults">The result of the executed inner methods</param>
+        /// <param name="target">(optional) Target object used by the workflow.</param>
+        /// <param name="ct">The cancellation token</param>
+        /// <returns></returns>
+        public override async Task<Result<byte[]>> InnerRunAsync(IEngpDevice engpDevice, List<IEngpMethodResult> innerMethodResults, EngpMethodTarget target = null, CancellationToken ct = default(CancellationToken))
+        {
+            // Device capabilities come from the device object itself, so no extra query is issued
+            // here.
+            var getApProcessDataResult = await this.GetApProcessDataInputAsync(engpDevice.SupportedMethods, engpDevice.SupportedEngpVersion, engpDevice.ComChannel, target, ct);
+            // The method result is recorded before it is unwrapped, so it stays traceable even
+            // when it failed.
+            innerMethodResults.Add(getApProcessDataResult);
+            // Only the input bytes are exposed. The return code is dropped. On failure, Successful
+            // is false and Data is null.
+            return new Result<byte[]>()
+            {
+                Successful = getApProcessDataResult?.Successful ?? false,
+                Message = getApProcessDataResult?.Message,
+                Data = getApProcessDataResult?.Successful == true
+                    ? getApProcessDataResult.Data.InputData
+                    : null
+            };
+        }
+
+        private async Task<IEngpMethodResult<GetApProcessDataInputResult>> GetApProcessDataInputAsync(uint[] deviceSupportedMethods, EngpVersion version, IComChannel comChannel, EngpMethodTarget target,
+            CancellationToken ct = default(CancellationToken))
+        {
+            // Method 20046 runs only if the device lists its id. Otherwise the result carries only
+            // the message and no data, and the caller treats it as unsuccessful.
+            if (deviceSupportedMethods.Contains(GetApProcessDataInputMethod20046.MethodDescription.MethodId))
+            {
+                var method = new GetApProcessDataInputMethod20046(this.PackageIdProvider, version);
+                var methodResult = await method.ExecuteAsync(comChannel, target, ct);
+                var result = new EngpMethodResult<GetApProcessDataInputResult>();
+                result.InitFrom(methodResult);
+                // Success is judged from the method's own outcome copied by InitFrom, not from
+                // whether data arrived.
+                result.Successful = result.IsMethodSuccessful();
+                // Data stays unset on failure, so callers must check Successful before reading
+                // InputData.
+                if (result.Successful)
+                {
+                    result.Data = new GetApProcessDataInputResult
+                    {
+                        ReturnCode = methodResult.Data.ReturnCode,
+                        InputData = methodResult.Data.InputData
+                    };
+                }
+
+                return result;
+            }
+
+            return new EngpMethodResult<GetApProcessDataInputResult>
+            {
+                Message = ExceptionMsg_EngpMethodSupportedButNotImplemented
+            };
+        }
+
+        /// <summary>
+        /// ReturnCode reads 0xFFFF until it is assigned, so an unset code looks like an error
+        /// value.
+        /// </summary>
+        private struct GetApProcessDataInputResult
+        {
+            private ushort? _returnCode;
+
+            /// <summary>
+            /// Gets or sets the return code.
+            /// </summary>
+            /// <value>Maximum integer value (0xFFFF) in case of error.</value>
+            public ushort ReturnCode { get => _returnCode ?? ushort.MaxValue; set => _returnCode = value; }
+
+            /// <summary>
+            /// Gets or sets the input data;
+            /// </summary>
+            public byte[] InputData { get; set; }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using Zallevia.Common.Contract;
+using Zallevia.Engp.Methods;
+
+namespace Zallevia.Engp.Workflows
+{
+    /// <summary>
+    /// The result of a workflow together with every method result collected while it ran.
+    /// </summary>
+    public interface IEngpWorkflowResult : IResult
+    {
+        IReadOnlyList<IEngpMethodResult> InnerResults { get; }
+
+        DateTime EndOfExecutionTime { get; }
+
+        IEngpMethodResult Error { get; }
+    }
+}

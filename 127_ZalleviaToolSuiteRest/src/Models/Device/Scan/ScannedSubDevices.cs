@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+
+namespace Zallevia.ToolSuite.Rest.Models.Device.Scan
+{
+    /// <summary>
+    /// provides a class for the scan subdevices icon.
+    /// It provides the masterdevice name and for each subdevice the subdevicename and subdeviceIP
+    /// In the optional case that there is no subdevice a message is sent to the frontend.
+    /// </summary>
+    public class ScannedSubDevices
+    {
+        /// <summary>
+        /// Per the class summary, Massage is used only to tell the front end there are no
+        /// subdevices.
+        /// </summary>
+        public string MasterDeviceName { get; set; }
+        public string MaserDeviceIp { get; set; }
+        public List<SubDeviceInfo> SubDeviceInfos { get; set; }
+        public string Massage { get; set; }
+    }
+    /// <summary>
+    /// contains the subdevivse iD and name 
+    /// </summary>
+    public class SubDeviceInfo
+    {
+        /// <summary>
+        /// One entry per subdevice, holding its name and IP.
+        /// </summary>
+        public string SubDeviceName { get; set; }
+        public string SubDeviceIP { get; set; }
+    }
+}

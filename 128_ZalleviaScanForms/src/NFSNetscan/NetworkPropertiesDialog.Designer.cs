@@ -1,0 +1,348 @@
+using System.ComponentModel;
+using Zallevia.EditorSDK.Forms;
+
+namespace Zallevia.Scan.Forms.NFSNetscan
+{
+    using System.Drawing;
+
+    partial class NetworkPropertiesDialog
+    {
+        private GroupBox groupBox1;
+        private Label labelIPAddressStatic;
+        private TextBox textboxIPAddressStatic;
+        private TextBox textboxNetmaskStatic;
+        private TextBox textboxGatewayStatic;
+        private Label labelSubnetmaskStatic;
+        private Label labelGatewayStatic;
+        private RadioButton radiobuttonStatic;
+        private RadioButton radiobuttonDynamic;
+        private System.ComponentModel.IContainer components = null;
+        private Label labelDevicename;
+        private Button buttonOK;
+        private Button buttonCancel;
+        private GroupBox groupboxRecentSettings;
+        private Label labelCurrentGateway;
+        private Label labelCurrentSubnetmask;
+        private Label labelCurrentIP;
+        private Label labelIPAddress;
+        private Label labelSubnetmask;
+        private Label labelGateway;
+        private RadioButton radioButtonDhcpServer;
+        private Label labelCurrentDevicename;
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(global::Zallevia.Scan.Forms.NFSNetscan.NetworkPropertiesDialog));
+            this.groupBox1 = new global::Zallevia.EditorSDK.Forms.GroupBox(this.components);
+            this.labelIPAddressStatic = new global::Zallevia.EditorSDK.Forms.Label();
+            this.textboxIPAddressStatic = new global::Zallevia.EditorSDK.Forms.TextBox();
+            this.textboxNetmaskStatic = new global::Zallevia.EditorSDK.Forms.TextBox();
+            this.textboxGatewayStatic = new global::Zallevia.EditorSDK.Forms.TextBox();
+            this.labelSubnetmaskStatic = new global::Zallevia.EditorSDK.Forms.Label();
+            this.labelGatewayStatic = new global::Zallevia.EditorSDK.Forms.Label();
+            this.radiobuttonStatic = new global::Zallevia.EditorSDK.Forms.RadioButton(this.components);
+            this.radiobuttonDynamic = new global::Zallevia.EditorSDK.Forms.RadioButton(this.components);
+            this.labelDevicename = new global::Zallevia.EditorSDK.Forms.Label();
+            this.buttonOK = new global::Zallevia.EditorSDK.Forms.Button();
+            this.buttonCancel = new global::Zallevia.EditorSDK.Forms.Button();
+            this.labelIPAddress = new global::Zallevia.EditorSDK.Forms.Label();
+            this.labelSubnetmask = new global::Zallevia.EditorSDK.Forms.Label();
+            this.labelGateway = new global::Zallevia.EditorSDK.Forms.Label();
+            this.groupboxRecentSettings = new global::Zallevia.EditorSDK.Forms.GroupBox(this.components);
+            this.labelCurrentGateway = new global::Zallevia.EditorSDK.Forms.Label();
+            this.labelCurrentSubnetmask = new global::Zallevia.EditorSDK.Forms.Label();
+            this.labelCurrentIP = new global::Zallevia.EditorSDK.Forms.Label();
+            this.radioButtonDhcpServer = new global::Zallevia.EditorSDK.Forms.RadioButton(this.components);
+            this.labelCurrentDevicename = new global::Zallevia.EditorSDK.Forms.Label();
+            this.groupBox1.SuspendLayout();
+            this.groupboxRecentSettings.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.ComponentsEnabled = true;
+            this.groupBox1.Controls.Add(this.labelIPAddressStatic);
+            this.groupBox1.Controls.Add(this.textboxIPAddressStatic);
+            this.groupBox1.Controls.Add(this.textboxNetmaskStatic);
+            this.groupBox1.Controls.Add(this.textboxGatewayStatic);
+            this.groupBox1.Controls.Add(this.labelSubnetmaskStatic);
+            this.groupBox1.Controls.Add(this.labelGatewayStatic);
+            this.groupBox1.Location = new System.Drawing.Point(20, 234);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(300, 112);
+            this.groupBox1.TabIndex = 3;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Translate = false;
+            this.groupBox1.TranslationKey = "";
+            // 
+            // labelIPAddressStatic
+            // 
+            this.labelIPAddressStatic.DisplayFormat.ReadOnly = false;
+            this.labelIPAddressStatic.Location = new System.Drawing.Point(13, 29);
+            this.labelIPAddressStatic.Name = "labelIPAddressStatic";
+            this.labelIPAddressStatic.Size = new System.Drawing.Size(127, 13);
+            this.labelIPAddressStatic.TabIndex = 10;
+            this.labelIPAddressStatic.Text = "IP-Address:";
+            this.labelIPAddressStatic.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelIPAddressStatic.TextVarLink = null;
+            this.labelIPAddressStatic.TranslationKey = "IPAddress";
+            // 
+            // textboxIPAddressStatic
+            // 
+            this.textboxIPAddressStatic.DisplayFormat.FormatString = "IP";
+            this.textboxIPAddressStatic.DisplayFormat.ReadOnly = false;
+            this.textboxIPAddressStatic.EditFormat.FormatString = "IP";
+            this.textboxIPAddressStatic.EditFormat.ReadOnly = false;
+            this.textboxIPAddressStatic.ImmediateVarUpdate = true;
+            this.textboxIPAddressStatic.Location = new System.Drawing.Point(160, 25);
+            this.textboxIPAddressStatic.Name = "textboxIPAddressStatic";
+            this.textboxIPAddressStatic.Size = new System.Drawing.Size(127, 21);
+            this.textboxIPAddressStatic.TabIndex = 0;
+            this.textboxIPAddressStatic.TabOnReturn = false;
+            this.textboxIPAddressStatic.ValueVarLink = null;
+            // 
+            // textboxNetmaskStatic
+            // 
+            this.textboxNetmaskStatic.DisplayFormat.FormatString = "IP";
+            this.textboxNetmaskStatic.DisplayFormat.ReadOnly = false;
+            this.textboxNetmaskStatic.EditFormat.FormatString = "IP";
+            this.textboxNetmaskStatic.EditFormat.ReadOnly = false;
+            this.textboxNetmaskStatic.ImmediateVarUpdate = true;
+            this.textboxNetmaskStatic.Location = new System.Drawing.Point(160, 53);
+            this.textboxNetmaskStatic.Name = "textboxNetmaskStatic";
+            this.textboxNetmaskStatic.Size = new System.Drawing.Size(127, 21);
+            this.textboxNetmaskStatic.TabIndex = 1;
+            this.textboxNetmaskStatic.TabOnReturn = false;
+            this.textboxNetmaskStatic.ValueVarLink = null;
+            // 
+            // textboxGatewayStatic
+            // 
+            this.textboxGatewayStatic.DisplayFormat.FormatString = "IP";
+            this.textboxGatewayStatic.DisplayFormat.ReadOnly = false;
+            this.textboxGatewayStatic.EditFormat.FormatString = "IP";
+            this.textboxGatewayStatic.EditFormat.ReadOnly = false;
+            this.textboxGatewayStatic.ImmediateVarUpdate = true;
+            this.textboxGatewayStatic.Location = new System.Drawing.Point(160, 81);
+            this.textboxGatewayStatic.Name = "textboxGatewayStatic";
+            this.textboxGatewayStatic.Size = new System.Drawing.Size(127, 21);
+            this.textboxGatewayStatic.TabIndex = 2;
+            this.textboxGatewayStatic.TabOnReturn = false;
+            this.textboxGatewayStatic.ValueVarLink = null;
+            // 
+            // labelSubnetmaskStatic
+            // 
+            this.labelSubnetmaskStatic.DisplayFormat.ReadOnly = false;
+            this.labelSubnetmaskStatic.Location = new System.Drawing.Point(13, 56);
+            this.labelSubnetmaskStatic.Name = "labelSubnetmaskStatic";
+            this.labelSubnetmaskStatic.Size = new System.Drawing.Size(127, 14);
+            this.labelSubnetmaskStatic.TabIndex = 7;
+            this.labelSubnetmaskStatic.Text = "Subnetmask:";
+            this.labelSubnetmaskStatic.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelSubnetmaskStatic.TextVarLink = null;
+            this.labelSubnetmaskStatic.TranslationKey = "Subnetmask";
+            // 
+            // labelGatewayStatic
+            // 
+            this.labelGatewayStatic.DisplayFormat.ReadOnly = false;
+            this.labelGatewayStatic.Location = new System.Drawing.Point(13, 82);
+            this.labelGatewayStatic.Name = "labelGatewayStatic";
+            this.labelGatewayStatic.Size = new System.Drawing.Size(127, 14);
+            this.labelGatewayStatic.TabIndex = 9;
+            this.labelGatewayStatic.Text = "Standardgateway:";
+            this.labelGatewayStatic.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelGatewayStatic.TextVarLink = null;
+            this.labelGatewayStatic.Translate = false;
+            // 
+            // radiobuttonStatic
+            // 
+            this.radiobuttonStatic.Location = new System.Drawing.Point(34, 226);
+            this.radiobuttonStatic.Name = "radiobuttonStatic";
+            this.radiobuttonStatic.Size = new System.Drawing.Size(206, 21);
+            this.radiobuttonStatic.TabIndex = 2;
+            this.radiobuttonStatic.Text = "Use the following IP-Address:";
+            this.radiobuttonStatic.TranslationKey = "IPStatic";
+            // 
+            // radiobuttonDynamic
+            // 
+            this.radiobuttonDynamic.Location = new System.Drawing.Point(34, 202);
+            this.radiobuttonDynamic.Name = "radiobuttonDynamic";
+            this.radiobuttonDynamic.Size = new System.Drawing.Size(206, 20);
+            this.radiobuttonDynamic.TabIndex = 1;
+            this.radiobuttonDynamic.Text = "Retrieve IP-Address automatically:";
+            this.radiobuttonDynamic.TranslationKey = "IPDynamic";
+            // 
+            // labelDevicename
+            // 
+            this.labelDevicename.DisplayFormat.ReadOnly = false;
+            this.labelDevicename.Location = new System.Drawing.Point(20, 16);
+            this.labelDevicename.Name = "labelDevicename";
+            this.labelDevicename.Size = new System.Drawing.Size(73, 14);
+            this.labelDevicename.TabIndex = 5;
+            this.labelDevicename.Text = "Devicename:";
+            this.labelDevicename.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelDevicename.TextVarLink = null;
+            this.labelDevicename.TranslationKey = "Devicename:";
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.buttonOK.Command = null;
+            this.buttonOK.Location = new System.Drawing.Point(184, 355);
+            this.buttonOK.MouseDownCommand = null;
+            this.buttonOK.MouseUpCommand = null;
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(67, 21);
+            this.buttonOK.TabIndex = 4;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.buttonCancel.Command = null;
+            this.buttonCancel.Location = new System.Drawing.Point(256, 355);
+            this.buttonCancel.MouseDownCommand = null;
+            this.buttonCancel.MouseUpCommand = null;
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(67, 21);
+            this.buttonCancel.TabIndex = 5;
+            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.TranslationKey = "Cancel";
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+            // 
+            // labelIPAddress
+            // 
+            this.labelIPAddress.DisplayFormat.ReadOnly = false;
+            this.labelIPAddress.Location = new System.Drawing.Point(33, 76);
+            this.labelIPAddress.Name = "labelIPAddress";
+            this.labelIPAddress.Size = new System.Drawing.Size(127, 14);
+            this.labelIPAddress.TabIndex = 7;
+            this.labelIPAddress.Text = "IP-Address:";
+            this.labelIPAddress.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelIPAddress.TextVarLink = null;
+            this.labelIPAddress.TranslationKey = "IPAddress";
+            // 
+            // labelSubnetmask
+            // 
+            this.labelSubnetmask.DisplayFormat.ReadOnly = false;
+            this.labelSubnetmask.Location = new System.Drawing.Point(33, 104);
+            this.labelSubnetmask.Name = "labelSubnetmask";
+            this.labelSubnetmask.Size = new System.Drawing.Size(127, 14);
+            this.labelSubnetmask.TabIndex = 8;
+            this.labelSubnetmask.Text = "Subnetmask:";
+            this.labelSubnetmask.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelSubnetmask.TextVarLink = null;
+            this.labelSubnetmask.TranslationKey = "Subnetmask";
+            // 
+            // labelGateway
+            // 
+            this.labelGateway.DisplayFormat.ReadOnly = false;
+            this.labelGateway.Location = new System.Drawing.Point(33, 132);
+            this.labelGateway.Name = "labelGateway";
+            this.labelGateway.Size = new System.Drawing.Size(127, 14);
+            this.labelGateway.TabIndex = 9;
+            this.labelGateway.Text = "Standardgateway:";
+            this.labelGateway.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelGateway.TextVarLink = null;
+            this.labelGateway.Translate = false;
+            // 
+            // groupboxRecentSettings
+            // 
+            this.groupboxRecentSettings.ComponentsEnabled = true;
+            this.groupboxRecentSettings.Controls.Add(this.labelCurrentGateway);
+            this.groupboxRecentSettings.Controls.Add(this.labelCurrentSubnetmask);
+            this.groupboxRecentSettings.Controls.Add(this.labelCurrentIP);
+            this.groupboxRecentSettings.Location = new System.Drawing.Point(20, 49);
+            this.groupboxRecentSettings.Name = "groupboxRecentSettings";
+            this.groupboxRecentSettings.Size = new System.Drawing.Size(300, 119);
+            this.groupboxRecentSettings.TabIndex = 6;
+            this.groupboxRecentSettings.TabStop = false;
+            this.groupboxRecentSettings.Text = "Current Network Settings:";
+            this.groupboxRecentSettings.TranslationKey = "RecentSettings";
+            // 
+            // labelCurrentGateway
+            // 
+            this.labelCurrentGateway.DisplayFormat.FormatString = "IP";
+            this.labelCurrentGateway.DisplayFormat.ReadOnly = false;
+            this.labelCurrentGateway.Location = new System.Drawing.Point(167, 83);
+            this.labelCurrentGateway.Name = "labelCurrentGateway";
+            this.labelCurrentGateway.Size = new System.Drawing.Size(120, 14);
+            this.labelCurrentGateway.TabIndex = 2;
+            this.labelCurrentGateway.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelCurrentGateway.TextVarLink = null;
+            this.labelCurrentGateway.Translate = false;
+            // 
+            // labelCurrentSubnetmask
+            // 
+            this.labelCurrentSubnetmask.DisplayFormat.FormatString = "IP";
+            this.labelCurrentSubnetmask.DisplayFormat.ReadOnly = false;
+            this.labelCurrentSubnetmask.Location = new System.Drawing.Point(167, 55);
+            this.labelCurrentSubnetmask.Name = "labelCurrentSubnetmask";
+            this.labelCurrentSubnetmask.Size = new System.Drawing.Size(120, 14);
+            this.labelCurrentSubnetmask.TabIndex = 1;
+            this.labelCurrentSubnetmask.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelCurrentSubnetmask.TextVarLink = null;
+            this.labelCurrentSubnetmask.Translate = false;
+            // 
+            // labelCurrentIP
+            // 
+            this.labelCurrentIP.DisplayFormat.FormatString = "IP";
+            this.labelCurrentIP.DisplayFormat.ReadOnly = false;
+            this.labelCurrentIP.Location = new System.Drawing.Point(167, 28);
+            this.labelCurrentIP.Name = "labelCurrentIP";
+            this.labelCurrentIP.Size = new System.Drawing.Size(120, 14);
+            this.labelCurrentIP.TabIndex = 0;
+            this.labelCurrentIP.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelCurrentIP.TextVarLink = null;
+            this.labelCurrentIP.Translate = false;
+            // 
+            // radioButtonDhcpServer
+            // 
+            this.radioButtonDhcpServer.Location = new System.Drawing.Point(34, 176);
+            this.radioButtonDhcpServer.Name = "radioButtonDhcpServer";
+            this.radioButtonDhcpServer.Size = new System.Drawing.Size(206, 20);
+            this.radioButtonDhcpServer.TabIndex = 10;
+            this.radioButtonDhcpServer.Text = "DHCP-Server";
+            this.radioButtonDhcpServer.TranslationKey = "IPDhcpServer";
+            // 
+            // labelCurrentDevicename
+            // 
+            this.labelCurrentDevicename.AutoSize = true;
+            this.labelCurrentDevicename.DisplayFormat.ReadOnly = false;
+            this.labelCurrentDevicename.Location = new System.Drawing.Point(99, 17);
+            this.labelCurrentDevicename.Name = "labelCurrentDevicename";
+            this.labelCurrentDevicename.Size = new System.Drawing.Size(0, 13);
+            this.labelCurrentDevicename.TabIndex = 11;
+            this.labelCurrentDevicename.TextVarLink = null;
+            // 
+            // NetworkPropertiesDialog
+            // 
+            this.AcceptButton = this.buttonCancel;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.CancelButton = this.buttonCancel;
+            this.ClientSize = new System.Drawing.Size(338, 386);
+            this.Controls.Add(this.labelCurrentDevicename);
+            this.Controls.Add(this.radioButtonDhcpServer);
+            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.buttonOK);
+            this.Controls.Add(this.labelDevicename);
+            this.Controls.Add(this.labelSubnetmask);
+            this.Controls.Add(this.labelGateway);
+            this.Controls.Add(this.labelIPAddress);
+            this.Controls.Add(this.groupboxRecentSettings);
+            this.Controls.Add(this.radiobuttonDynamic);
+            this.Controls.Add(this.radiobuttonStatic);
+            this.Controls.Add(this.groupBox1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "NetworkPropertiesDialog";
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.groupboxRecentSettings.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Zallevia.ComponentData.Contract;
+
+/// <summary>
+/// Flags enum: values must stay powers of two so they can be combined, with None meaning no
+/// attribute set.
+/// </summary>
+[Flags]
+public enum ConnectionAttributes
+{
+	None = 0,
+
+	Gateway = 1
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace Zallevia.ComponentData.Contract;
+
+/// <summary>
+/// Flags enum: OpenToolOnConnect | OpenToolOnDisconnect is 3; None keeps the tool closed for every
+/// event.
+/// </summary>
+[Flags]
+public enum ConnectorActions
+{
+	None = 0,
+
+	OpenToolOnConnect = 1,
+
+	OpenToolOnDisconnect = 2,
+
+	OpenToolOnParameterChanged = 4
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace Zallevia.ComponentData.Contract;
+
+/// <summary>
+/// Flags enum, so a connector can be both Gateway and Backplane (value 3); new members need the
+/// next free bit, 8.
+/// </summary>
+[Flags]
+public enum ConnectorAttributes
+{
+	None = 0,
+
+	Gateway = 1,
+
+	Backplane = 2,
+
+	SupportsAutoConnect = 4
+}

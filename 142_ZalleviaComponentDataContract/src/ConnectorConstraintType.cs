@@ -1,0 +1,16 @@
+namespace Zallevia.ComponentData.Contract;
+
+/// <summary>
+/// Selects which limit a connector constraint applies; None is zero, so an unset constraint imposes
+/// no limit.
+/// </summary>
+public enum ConnectorConstraintType
+{
+	None = 0,
+
+	MaxComponentConnections = 1,
+
+	MaxEngineeringComponentConnections = 2,
+
+	MaxConnections = 3
+}

@@ -1,0 +1,27 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using Zallevia.Common;
+using Zallevia.Common.Extensions;
+using Zallevia.Common.Net;
+using Zallevia.EditorSDK;
+using Zallevia.Scan.Communication;
+using Zallevia.Scan.Install;
+using Zallevia.Scan.Net;
+using IRestClient = Zallevia.Scan.Net.IRestClient;
+
+namespace Zallevia.Scan.Backup
+{
+    /// <summary>
+    /// Event data that carries a directory path when a directory changes.
+    /// </summary>
+    public class DirChangeArgs : EventArgs
+    {
+        public string Directory { get; private set; }
+
+        public DirChangeArgs(string dir)
+        {
+            this.Directory = dir;
+        }
+    }
+}

@@ -1,0 +1,168 @@
+using System.Collections.Generic;
+using Zallevia.Scan.Interfaces;
+using Zallevia.Scan.Protocol.Multicast;
+using System;
+using Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
+
+namespace Zallevia.Scan.GenericUnicast.Devices
+{
+
+    /// <summary>
+    /// Parent type for CTEU-EP bus modules; it matches on hardware type id "14" alone, and the
+    /// variants narrow the match by product.
+    /// </summary>
+    public class DeviceCTEU_EP_Base : DeviceBase
+    {
+        public const string ID = "{41CC46B8-FE53-4539-BD7B-D6A96498492C}";
+        private const string UniqueDeviceId = "14";
+        protected const string HARDWARE_TYPE_NAME = "CTEU-EP";
+
+        private readonly List<DeviceCTEU_EP_Base> _deviceTypeVariants = new List<DeviceCTEU_EP_Base>();
+
+        public DeviceCTEU_EP_Base(IScanHandler scanHandler, ICommandManager commandManager)
+            : base(commandManager, UniqueDeviceId, new Guid(ID), HARDWARE_TYPE_NAME, scanHandler, new List<ProductInfo>())
+
+        {
+            InitializeVariants(scanHandler, commandManager);
+        }
+
+        protected DeviceCTEU_EP_Base(IScanHandler scanHandler, ICommandManager commandManager, Guid id, string hardwareTypeName, List<ProductInfo> productInfos)
+            : base(commandManager, UniqueDeviceId, id, hardwareTypeName, scanHandler, productInfos)
+        {
+        }
+
+        /// <summary>
+        /// Order matters because the first matching variant wins.
+        /// </summary>
+        private void InitializeVariants(IScanHandler scanHandler, ICommandManager commandManager)
+        {
+            _deviceTypeVariants.Add(new DeviceCTEU_EP(scanHandler, commandManager));
+            _deviceTypeVariants.Add(new DeviceCTEU_EP_EX1C(scanHandler, commandManager));
+        }
+
+        /// <summary>
+        /// Uses a safe cast, so the wrong type or null gives false instead of throwing.
+        /// </summary>
+        public override bool IsDevice(ScanInformationVar device)
+        {
+            Zallevia.Scan.GenericMulticast.NetInformationVar netDevice = device as Zallevia.Scan.GenericMulticast.NetInformationVar;             // cast into GenericMulticast.NetInformationVar
+            return netDevice != null && (netDevice.HardwareTypeId == Convert.ToInt32(HardwareTypeId));
+        }
+
+
+       
+        /// <summary>
+        /// Rebuilds the variants when they are empty, for instances from the protected constructor;
+        /// it returns a copy.
+        /// </summary>
+        public override List<IDeviceType> GetDeviceTypeVariants()
+        {
+            if (_deviceTypeVariants.Count == 0) InitializeVariants(ScanHandler, CommandManager);
+            return new List<IDeviceType>(_deviceTypeVariants);
+        }
+
+        public override IDeviceType GetDeviceTypeVariant(ScanInformationVar device)
+        {
+            foreach (IDeviceType it in GetDeviceTypeVariants())
+            {
+                if (it.IsDevice(device))
+                    return it;
+            }
+            return this;
+        }
+
+        public override string ToString()
+        {
+            return HARDWARE_TYPE_NAME;
+        }
+
+        public override bool IsPhysicalDevice(ScanInformationVar device)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Upload, download and get-versions all depend on GetVersions support; unknown support
+        /// counts as allowed.
+        /// </summary>
+        public override bool IsFileUploadPossible(ScanInformationVar device)
+        {
+            bool retVal;
+            bool ret = IsCommandPossible(device, Command.GetVersions, out retVal);
+            return retVal == false || ret; // Falls das Kommando bei diesem Gerät nicht bekannt ist, dann sollte es Grundsätzlich ausführbar sein
+        }
+
+        public override bool IsFileDownloadPossible(ScanInformationVar device)
+        {
+            bool retVal;
+            bool ret = IsCommandPossible(device, Command.GetVersions, out retVal);
+            return retVal == false || ret; // Falls das Kommando bei diesem Gerät nicht bekannt ist, dann sollte es Grundsätzlich ausführbar sein
+        }
+
+        public override bool IsGetVersionsPossible(ScanInformationVar device)
+        {
+            bool retVal;
+            bool ret = IsCommandPossible(device, Command.GetVersions, out retVal);
+            return retVal == false || ret; // Falls das Kommando bei diesem Gerät nicht bekannt ist, dann sollte es Grundsätzlich ausführbar sein
+        }
+
+        public override bool IsIdentificationPossible(ScanInformationVar device)
+        {
+            bool retVal;
+            bool ret = IsCommandPossible(device, Command.Identify, out retVal);
+            return retVal == false || ret; // Falls das Kommando bei diesem Gerät nicht bekannt ist, dann sollte es Grundsätzlich ausführbar sein
+        }
+
+        public override bool IsRebootPossible(ScanInformationVar device)
+        {
+            return true;
+        }
+
+        public override bool IsHomePageLaunchPossible(ScanInformationVar device)
+        {
+            return true;
+        }
+
+        public override bool IsTelnetSessionPossible(ScanInformationVar device)
+        {
+            return false;
+        }
+
+        public override List<string> GetFirmwareFileExtensions(ScanInformationVar device)
+        {
+            return new List<string> { "ffwu" };
+        }
+
+        /// <summary>
+        /// Throws if no product entry matches; it assumes at least one entry exists.
+        /// </summary>
+        public override string GetDescription(ScanInformationVar device)
+        {
+            return GetProductInformations(device)[0].Description;
+        }
+
+        public override string GetProductFamilyName(ScanInformationVar device)
+        {
+            return "CTEU";
+        }
+
+        /// <summary>
+        /// Same assumption as GetDescription: the first product entry must exist.
+        /// </summary>
+        public override string GetPartNumber(ScanInformationVar device)
+        {
+            return GetProductInformations(device)[0].PartNumber;
+        }
+
+        protected override void AppendCategories(List<DeviceCategory> catList)
+        {
+            base.AppendCategories(catList);
+            catList.Add(DeviceCategory.Fieldbus);
+        }
+
+        public override bool SupportsInternetUpdate
+        {
+            get { return true; }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Zallevia.Scan.GenericUnicast.Services
+{
+    /// <summary>
+    /// Uses the base backup/restore behaviour unchanged.
+    /// </summary>
+    public class BackupServiceCECCX : BackupServiceBase
+    {
+        public BackupServiceCECCX(ScanInformationVar device)
+            : base(device)
+        {
+
+        }
+    }
+}

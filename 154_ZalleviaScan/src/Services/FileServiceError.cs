@@ -1,0 +1,18 @@
+namespace Zallevia.Scan.Services
+{
+    /// <summary>
+    /// Values start at UnknownError = 0, so a default value means unknown.
+    /// </summary>
+    public enum FileServiceError
+    {
+        UnknownError                   = 00,
+        TelnetNotConnected             = 01,
+        TelnetConnectionNotPossible    = 02,
+        ProcessNotStarted              = 03,
+        ProcessNotStopped              = 04,
+        ConfigFileNotFound             = 05, 
+        BootAppFileNotFound            = 06,
+        TimeOutOccured                 = 07,
+        DeviceStateWrong               = 08 
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Globalization;
+using Zallevia.Scan.Interfaces.Services;
+using Zallevia.Scan.Protocol.WAY;
+using Zallevia.Scan.Utilities;
+using Zallevia.Scan.Interfaces.Configuration;
+using System.Collections.Generic;
+
+namespace Zallevia.Scan.WhereAreYou.Devices
+{
+	/// <summary>
+	/// Zallevia CPX ethernetip device handler
+	/// </summary>
+    public class DeviceCPX_FB40 : DeviceCPX_FBxx
+    {
+        /// <summary>
+        /// Empty product list, so the driver substring test decides recognition.
+        /// </summary>
+        public DeviceCPX_FB40(IScanHandler scanHandler, ICommandManager commandManager)
+            : base(commandManager, "18", new Guid("{CED7BC45-F20A-4243-8137-EE2FBB55A358}"), "CPX-FB40", true, scanHandler, new List<ProductInfo>())
+		{
+        }
+
+        public override bool IsIPAddressSettingPossible(ScanInformationVar device)
+        {
+            return true;
+        }
+
+        //Identify CPX-FB40 module
+        public override bool IsDevice(WAYInfoV7 wayInfo)
+        {
+
+            // The driver text is upper-cased first, so the match ignores case.
+            return wayInfo.Driver.ToUpper(CultureInfo.InvariantCulture).IndexOf("CPX-FB40", StringComparison.InvariantCulture) != -1;
+		}
+
+		/// <summary>
+		/// Adds flag 2 to the options the base class reports.
+		/// </summary>
+		public override int IPAddressConfigPossibility(ScanInformationVar wayInfo)
+        {
+            return base.IPAddressConfigPossibility(wayInfo) | 2;
+		}
+
+		public override bool IsPhysicalDevice(ScanInformationVar device)
+		{
+			return true;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Zallevia.Engp.Factory.Interface
+{
+    public interface IEngpFrameCreator
+	{
+        byte[] CreateEngpFrame(byte[] engpHeaderData, byte[] methodData);
+	}
+}

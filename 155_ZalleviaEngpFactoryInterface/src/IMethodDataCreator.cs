@@ -1,0 +1,7 @@
+namespace Zallevia.Engp.Factory.Interface
+{
+    public interface IMethodDataCreator<TMethodData>
+	{
+        byte[] CreateData(TMethodData methodData);
+	}
+}

@@ -1,0 +1,11 @@
+namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
+{
+    /// <summary>
+    /// The numeric values are fixed because callers may store or pass them as integers.
+    /// </summary>
+    public enum ExecutionProtocol
+    {
+        Multicast = 0,
+        Udp = 1
+    }
+}

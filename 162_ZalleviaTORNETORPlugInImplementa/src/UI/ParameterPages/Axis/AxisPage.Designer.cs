@@ -1,0 +1,35 @@
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.Axis
+{
+    partial class AxisPage
+    {
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method to support the designer. Do not
+        /// change the contents of this method in the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // AxisPage
+            // 
+            this.HelpInfo.Bookmark = "";
+            this.HelpInfo.HelpFile = null;
+            this.Name = "AxisPage";
+            this.Size = new System.Drawing.Size(1500, 480);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}

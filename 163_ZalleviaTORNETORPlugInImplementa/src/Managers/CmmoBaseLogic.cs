@@ -1,0 +1,161 @@
+using System;
+
+using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
+using Zallevia.Common.Parameter;
+
+using System.Linq;
+using Zallevia.EditorSDK.Forms;
+using Zallevia.Common.Translation;
+using Zallevia.Common.SharedTypes;
+using Zallevia.TORNETOR.PlugInBase.Drives.UI;
+using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Calculators;
+using Zallevia.Common.Container;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
+{
+  /// <summary>
+  /// The logic of cmmotBase.
+  /// </summary>
+  public class CmmoBaseLogic : DrivesLogic
+  {
+    #region public static methods
+
+    /// <summary>
+    /// Validate if the chosen homing method target and input switch configuration are valid.
+    /// </summary>
+    /// <param name="input1Type">Input switch 1 configuration.</param>
+    /// <param name="input2Type">Input switch 2 configuration.</param>
+    /// <param name="homingTarget">Chosen target.</param>
+    /// <returns>Flag showing if the configuration is valid.</returns>
+    public static bool IsValidHomingMethod(
+      CMMOBaseVarsT.AxisOptionsInputTypesEnum input1Type,
+      CMMOBaseVarsT.AxisOptionsInputTypesEnum input2Type,
+      CMMOBaseVarsT.HomingMethodTargetsEnum homingTarget )
+    {
+      // True when either input is a negative limit switch, input 1 is a positive limit switch, or
+      // input 2 is a positive limit switch; the negated conjunction is De Morgan for the first
+      // three cases.
+      bool isLimitSwitchConfiguration =
+        !( ( input1Type != CMMOBaseVarsT.AxisOptionsInputTypesEnum.LimitSwitchNegative ) &&
+          ( input2Type != CMMOBaseVarsT.AxisOptionsInputTypesEnum.LimitSwitchNegative ) &&
+          ( input1Type != CMMOBaseVarsT.AxisOptionsInputTypesEnum.LimitSwitchPositive ) )
+        || ( input2Type == CMMOBaseVarsT.AxisOptionsInputTypesEnum.LimitSwitchPositive );
+      // A homing switch on either input is enough for the switch-based targets.
+      bool isHomingSwitchConfiguration =
+        ( input1Type == CMMOBaseVarsT.AxisOptionsInputTypesEnum.HomingSwitch )
+        || ( input2Type == CMMOBaseVarsT.AxisOptionsInputTypesEnum.HomingSwitch );
+
+      // Targets that need no switch, such as block or index-only homing, fall to the default case
+      // and are always accepted here.
+      switch ( homingTarget )
+      {
+        case CMMOBaseVarsT.HomingMethodTargetsEnum.LimitSwitchIndex:
+        case CMMOBaseVarsT.HomingMethodTargetsEnum.LimitSwitchWithoutIndex:
+          return isLimitSwitchConfiguration;
+        case CMMOBaseVarsT.HomingMethodTargetsEnum.HomingSwitchIndex:
+        case CMMOBaseVarsT.HomingMethodTargetsEnum.HomingSwitchWithoutIndex:
+          return isHomingSwitchConfiguration;
+        default:
+          return true;
+      }
+    }
+
+    /// <summary>
+    /// Validate if the chosen homing method target and motor operation mode are valid.
+    /// </summary>
+    /// <param name="motorOperationMode">Motor operation mode configuration.</param>
+    /// <param name="homingTarget">Chosen target.</param>
+    /// <returns>Flag showing if the configuration is valid.</returns>
+    public static bool IsValidHomingMethod(
+      CMMOBaseVarsT.MotorOperationModesEnum motorOperationMode,
+      CMMOBaseVarsT.HomingMethodTargetsEnum homingTarget )
+    {
+      // Only the Operated mode restricts targets; every other mode accepts all targets.
+      if ( motorOperationMode == CMMOBaseVarsT.MotorOperationModesEnum.Operated )
+      {
+        switch ( homingTarget )
+        {
+          // In Operated mode the index-based targets and block homing are rejected; the variants
+          // without index stay allowed.
+          case CMMOBaseVarsT.HomingMethodTargetsEnum.HomingSwitchIndex:
+            return false;
+          case CMMOBaseVarsT.HomingMethodTargetsEnum.LimitSwitchIndex:
+            return false;
+          case CMMOBaseVarsT.HomingMethodTargetsEnum.Block:
+            return false;
+        }
+      }
+
+      return true;
+    }
+
+    /// <summary>
+    /// Gets the description of the homing method depending on the chosen target type and direction.
+    /// </summary>
+    /// <param name="tar">Chosen target.</param>
+    /// <param name="dir">Chosen direction.</param>
+    /// <param name="translations">translations</param>
+    /// <returns>String containing the description of the homing method.</returns>
+    public static string GetCurrentHomingMethodDescription(
+      CMMOBaseVarsT.HomingMethodTargetsEnum tar,
+      CMMOBaseVarsT.HomingMethodDirectionsEnum dir,
+      CMMOBaseTranslationTable translations )
+    {
+      // The converter is disposable, so it is scoped to this lookup only.
+      using (ConvertToHomingMethod method = new ConvertToHomingMethod())
+      {
+        CMMOBaseVarsT.HomingMethodTargetsEnum homingTarget = tar;
+        CMMOBaseVarsT.HomingMethodDirectionsEnum homingDirection = dir;
+        // Target and direction together map to one homing method, whose translated text is
+        // returned.
+        CMMOBaseVarsT.HomingMethodsEnum homingMethod = method.GetHomingMethod( homingTarget, homingDirection );
+        return homingMethod.GetDescriptionText( translations );
+      }
+    }
+
+    /// <summary>
+    /// Gets the description of the axis input enum entry for a specific configuration id.
+    /// </summary>
+    /// <param name="configurationId">independent from CDivers firmware ID</param>
+    /// <param name="translationTable">Current language objects</param>
+    /// <returns>Returns the description of the enum entry</returns>
+    public static string GetAxisInputDescription( int configurationId, CMMOBaseTranslationTable translationTable )
+    {
+      // A throwaway variable instance is built only to reach its enum entry table; the "T" name is
+      // not used beyond this lookup.
+      string enumType = ( (Variable)new CMMOBaseVarsT.AxisOptionsInputSelectedTypeT( "T", new VariantFactory() ) ).EnumEntries.GetTranslatedText( configurationId, translationTable );
+      return ( enumType );
+    }
+
+    /// <summary>
+    /// Returns the switch configuration for the specified input and input special values.
+    /// </summary>
+    /// <param name="inputType">Axis input type</param>
+    /// <param name="inputTypeSpecial">Axis input type special</param>
+    /// <returns>Switch configuration</returns>
+    public static CMMOBaseVarsT.AxisOptionsInputSelectedTypeEnum GetAxisInputSwitchConfiguration( CMMOBaseVarsT.AxisOptionsInputTypesEnum inputType, CMMOBaseVarsT.AxisOptionsInputTypesSpecialEnum inputTypeSpecial )
+    {
+      // Ids of all entries matching both type and special value are summed, so an unmatched pair
+      // yields 0 and several matches combine their ids.
+      int id = 0;
+      var switchConfigurations = SwitchConfiguration.SwitchConfigurations;
+      foreach ( var item in switchConfigurations )
+      {
+        if ( item.AxisOptionInputType == inputType && item.AxisOptionInputTypeSpecial == inputTypeSpecial )
+        {
+          id += item.Id;
+        }
+      }
+
+      // The summed id is cast directly; a sum that names no enum member still produces a value of
+      // the enum type.
+      return ( CMMOBaseVarsT.AxisOptionsInputSelectedTypeEnum )id;
+    }
+
+    #endregion
+  }
+}

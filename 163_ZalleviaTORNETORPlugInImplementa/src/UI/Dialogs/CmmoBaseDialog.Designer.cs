@@ -1,0 +1,39 @@
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
+{
+    partial class CmmoBaseDialog
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.TooltipProvider = new Zallevia.EditorSDK.Forms.ToolTipProvider(this.components);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+        }
+
+        #endregion
+    }
+}

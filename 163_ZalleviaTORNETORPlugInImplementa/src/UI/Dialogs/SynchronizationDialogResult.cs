@@ -1,0 +1,13 @@
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
+{
+    /// <summary>
+    /// Values are implicit, so the order sets their numbers.
+    /// </summary>
+    public enum SynchronizationDialogResult
+    {
+        Upload,
+        Download,
+        Sync,
+        Cancel
+    }
+}

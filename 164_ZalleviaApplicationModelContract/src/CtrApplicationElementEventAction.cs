@@ -1,0 +1,10 @@
+namespace Zallevia.ApplicationModel.Contract
+{
+    public enum CtrApplicationElementEventAction
+    {
+        Added,
+        UpdatedParameter,
+        UpdatedName,
+        Removed
+    }
+}

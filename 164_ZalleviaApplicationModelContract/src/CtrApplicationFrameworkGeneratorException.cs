@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Zallevia.ApplicationModel.Contract
+{
+    /// <summary>
+    /// The serialization constructor does not restore ErrorCode, so a deserialized instance always
+    /// reports the default value Unknown.
+    /// </summary>
+    [Serializable]
+    public class CtrApplicationFrameworkGeneratorException : Exception
+    {
+        /// <summary>
+        /// The parameterless constructor leaves ErrorCode at its default, which is Unknown because
+        /// that member is 0.
+        /// </summary>
+        public CtrApplicationFrameworkGeneratorException()
+        {
+        }
+
+        public CtrApplicationFrameworkGeneratorException(string message)
+            : base(message)
+        {
+            this.ErrorCode = CtrApplicationFrameworkGeneratorErrorCode.Unknown;
+        }
+
+        public CtrApplicationFrameworkGeneratorException(string message, CtrApplicationFrameworkGeneratorErrorCode errorCode)
+            : base(message)
+        {
+            this.ErrorCode = errorCode;
+        }
+        protected CtrApplicationFrameworkGeneratorException(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+        }
+        /// <summary>
+        /// ErrorCode is get-only, so it can be set only through a constructor.
+        /// </summary>
+        public CtrApplicationFrameworkGeneratorErrorCode ErrorCode { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Zallevia.ApplicationModel.Contract
+{
+    public enum CtrMappingCodesysType
+    {
+        InheritedFromModelParameter,
+        SingleAxisReference
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Zallevia.ApplicationModel.Contract
+{
+    [Serializable]
+    public enum CtrParentNodeType
+    {
+        Application,
+        Device
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+
+namespace Zallevia.ToolSuite.Core.Managers.Configuration.Operators
+{
+    /// <summary>
+    /// Strict ordering over int or decimal only; strings and booleans have no order here.
+    /// </summary>
+    public class OpGreater : IOperator
+    {
+        public string Symbol { get; } = ">";
+
+        public bool IsRightAssociative { get; }
+
+        public int Precedence { get; } = 10;
+
+        public bool Evaluate(object op1, object op2)
+        {
+            var type = op1.GetType();
+
+            // Mixed types throw rather than being promoted, so 2 > 1.5m fails.
+            if (type != op2.GetType())
+            {
+                throw new ArgumentNullException("The operands must be of the same type.");
+            }
+
+            if (type == typeof(int))
+            {
+                return (int) op1 > (int) op2;
+            }
+
+            if (type == typeof(decimal))
+            {
+                return (decimal) op1 > (decimal) op2;
+            }
+
+            throw new ArgumentException(string.Format("Operands of type {0} are not supported by the operator {1}", type, this));
+        }
+    }
+}

@@ -1,0 +1,33 @@
+namespace Zallevia.ToolSuite.Core.Managers.OperationMode
+{
+    /// <summary>
+    /// Sets what the suite opens at startup.
+    /// </summary>
+    public enum StartupMode
+    {
+        /// <summary>
+        /// No startup mode chosen.
+        /// </summary>
+        Undefined = 0,
+        /// <summary>
+        /// Starts the Suite with the last project
+        /// </summary>
+        LastProject,
+        /// <summary>
+        /// Starts with an empty project
+        /// </summary>
+        NewProject,
+        /// <summary>
+        /// Starts with a scan for devices.
+        /// </summary>
+        Scan,
+        /// <summary>
+        /// Starts with an external project, e.g. given as a command line parameter. Currently MCF or MXF (SignalTool).
+        /// </summary>
+        ExternalProject,
+        /// <summary>
+        /// Starts with an external import file, e.g. given as a command line parameter. MSV (only SuiteMotionExport).
+        /// </summary>
+        ExternalImport
+    }
+}

@@ -1,0 +1,26 @@
+namespace Zallevia.CoDeSys.Contract
+{
+    /// <summary>
+    /// Lifecycle state; values are in startup order, followed by shutdown and error.
+    /// </summary>
+    public enum CoDeSysState
+    {
+        Undefined = 0,
+
+        Idle,
+
+        ComponentManagerInitializing,
+
+        ComponentManagerInitialized,
+
+        EngineInitializing,
+
+        EngineInitialized,
+
+        Ready,
+
+        EngineShutdown,
+
+        Error
+    }
+}

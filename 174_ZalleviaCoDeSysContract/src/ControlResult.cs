@@ -1,0 +1,22 @@
+namespace Zallevia.CoDeSys.Contract
+{
+    /// <summary>
+    /// Outcome codes for control operations; Ok is 0.
+    /// </summary>
+    public enum ControlResult
+    {
+        Ok,
+
+        CoDeSysNotFound,
+
+        NeedRestart,
+
+        InvalidProfile,
+
+        Error,
+
+        Recall,
+
+        Reinstall
+    }
+}

@@ -1,0 +1,14 @@
+namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationAccess
+{
+	public sealed class ConfigurationAccessFactory
+	{
+		private ConfigurationAccessFactory()
+		{
+		}
+
+		public static IConfigurationAccess CreateConfiguration()
+		{
+			return new RegexConfigurationAccess();
+		}
+	}
+}

@@ -1,0 +1,147 @@
+using System.Windows.Forms;
+
+using Zallevia.Common.Translation;
+using Zallevia.EditorSDK.Forms;
+
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers;
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Parameters;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
+{
+    /// <summary>
+    /// Page for path speed, acceleration and jerk limits, each bound to a value panel.
+    /// </summary>
+    public class PathLimitationsPanel : CmxrMainPage
+    {
+        Zallevia.EditorSDK.Forms.GroupBox groupBoxPathLimitationsBox;
+        ValuePanel valuePanelJerk;
+        ValuePanel valuePanelAcceleration;
+        ValuePanel valuePanelSpeed;
+        
+        private System.ComponentModel.IContainer components;
+
+        public PathLimitationsPanel()
+        {
+            InitializeComponent();
+
+            HelpInfo.HelpFile = this.GetType().Name;
+
+            // Unit types are set in the constructor, before InitSP binds the variables, so each
+            // panel knows its unit category when the value arrives.
+            this.valuePanelJerk.UnitType = "Jerk";
+            this.valuePanelAcceleration.UnitType = "Acceleration";
+            this.valuePanelSpeed.UnitType = "VelocityMillimeter";
+        }
+
+        protected override void InitSP()
+        {
+            base.InitSP();
+
+            // Each panel must bind to its matching parameter; swapping names would show a value
+            // under the wrong unit.
+            this.valuePanelJerk.ValueVar = Params.Cmxr.PathLimitations.Jerk.FullName;
+            this.valuePanelAcceleration.ValueVar = Params.Cmxr.PathLimitations.Acceleration.FullName;
+            this.valuePanelSpeed.ValueVar = Params.Cmxr.PathLimitations.Speed.FullName;
+
+            this.groupBoxPathLimitationsBox.TranslationKey = Translations.PathLimitationsName.ID;
+
+            this.valuePanelJerk.LabelTranslationKey = Translations.PathLimitationsJerk.ID;
+            this.valuePanelAcceleration.LabelTranslationKey = Translations.PathLimitationsAcceleration.ID;
+            this.valuePanelSpeed.LabelTranslationKey = Translations.PathLimitationsSpeed.ID;
+
+            // Help bookmarks reuse the label translation IDs, so a help topic must exist under
+            // each ID.
+            this.valuePanelJerk.HelpInfo.Bookmark = Translations.PathLimitationsJerk.ID;
+            this.valuePanelAcceleration.HelpInfo.Bookmark = Translations.PathLimitationsAcceleration.ID;
+            this.valuePanelSpeed.HelpInfo.Bookmark = Translations.PathLimitationsSpeed.ID;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.groupBoxPathLimitationsBox = new Zallevia.EditorSDK.Forms.GroupBox(this.components);
+            this.valuePanelJerk = new Zallevia.EditorSDK.Forms.ValuePanel();
+            this.valuePanelAcceleration = new Zallevia.EditorSDK.Forms.ValuePanel();
+            this.valuePanelSpeed = new Zallevia.EditorSDK.Forms.ValuePanel();
+            this.groupBoxPathLimitationsBox.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // groupBoxPathLimitationsBox
+            // 
+            this.groupBoxPathLimitationsBox.ComponentsEnabled = true;
+            this.groupBoxPathLimitationsBox.Controls.Add(this.valuePanelJerk);
+            this.groupBoxPathLimitationsBox.Controls.Add(this.valuePanelAcceleration);
+            this.groupBoxPathLimitationsBox.Controls.Add(this.valuePanelSpeed);
+            this.groupBoxPathLimitationsBox.Location = new System.Drawing.Point(8, 8);
+            this.groupBoxPathLimitationsBox.Name = "groupBoxPathLimitationsBox";
+            this.groupBoxPathLimitationsBox.Size = new System.Drawing.Size(408, 104);
+            this.groupBoxPathLimitationsBox.TabIndex = 0;
+            this.groupBoxPathLimitationsBox.TabStop = false;
+            this.groupBoxPathLimitationsBox.Text = "groupBoxPathLimitationsBox";
+            this.groupBoxPathLimitationsBox.TranslationKey = null;
+            // 
+            // valuePanelJerk
+            // 
+            this.valuePanelJerk.LabelText = "valuePanelJerk";
+            this.valuePanelJerk.LabelWidth = 144;
+            this.valuePanelJerk.LinkedVar = null;
+            this.valuePanelJerk.Location = new System.Drawing.Point(8, 72);
+            this.valuePanelJerk.Name = "valuePanelJerk";
+            this.valuePanelJerk.Size = new System.Drawing.Size(254, 24);
+            this.valuePanelJerk.TabIndex = 2;
+            this.valuePanelJerk.UnitWidth = 50;
+            this.valuePanelJerk.ValueText = "";
+            // 
+            // valuePanelAcceleration
+            // 
+            this.valuePanelAcceleration.LabelText = "valuePanelAcceleration";
+            this.valuePanelAcceleration.LabelWidth = 144;
+            this.valuePanelAcceleration.LinkedVar = null;
+            this.valuePanelAcceleration.Location = new System.Drawing.Point(8, 48);
+            this.valuePanelAcceleration.Name = "valuePanelAcceleration";
+            this.valuePanelAcceleration.Size = new System.Drawing.Size(254, 24);
+            this.valuePanelAcceleration.TabIndex = 1;
+            this.valuePanelAcceleration.UnitWidth = 50;
+            this.valuePanelAcceleration.ValueText = "";
+            // 
+            // valuePanelSpeed
+            // 
+            this.valuePanelSpeed.LabelText = "valuePanelSpeed";
+            this.valuePanelSpeed.LabelWidth = 144;
+            this.valuePanelSpeed.LinkedVar = null;
+            this.valuePanelSpeed.Location = new System.Drawing.Point(8, 24);
+            this.valuePanelSpeed.Name = "valuePanelSpeed";
+            this.valuePanelSpeed.Size = new System.Drawing.Size(254, 24);
+            this.valuePanelSpeed.TabIndex = 0;
+            this.valuePanelSpeed.UnitWidth = 50;
+            this.valuePanelSpeed.ValueText = "";
+            // 
+            // PathLimitationsPanel
+            // 
+            this.Controls.Add(this.groupBoxPathLimitationsBox);
+            this.HelpInfo.Bookmark = "";
+            this.HelpInfo.HelpFile = null;
+            this.Name = "PathLimitationsPanel";
+            this.Size = new System.Drawing.Size(1085, 569);
+            this.groupBoxPathLimitationsBox.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,130 @@
+using System;
+using System.Windows.Forms;
+using Zallevia.Common.Translation;
+using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Forms;
+using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.BasePanels;
+using Button = Zallevia.EditorSDK.Forms.Button;
+using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
+{
+	public class ReferenceSystemTablePanel : FtlSystemsTablePanel
+	{
+		/// <summary>
+		///     The buttonReset.
+		/// </summary>
+		private Button buttonReset;
+
+		/// <summary>
+		///     The stuff.
+		/// </summary>
+		private System.ComponentModel.IContainer components;
+
+		/// <summary>
+		///     Constructor.
+		/// </summary>
+		public ReferenceSystemTablePanel()
+		{
+			InitializeComponent();
+			// This runs after InitializeComponent, which sets HelpFile to null; in the other order
+			// the help file would be cleared.
+			HelpInfo.HelpFile = GetType().Name;
+		}
+
+		protected override void InitSP()
+		{
+			base.InitSP();
+
+			// Sets the header text shown for the system column of the shared table base.
+			SystemHeaderName = Translations.ReferenceSystemTableColumnReferenceSystem.ID;
+
+			// button translation
+			buttonReset.TranslationKey = Translations.ProgramTableButtonReset.ID;
+
+			// connect table with reference displacements varibale
+			ftlSystemTable.DataSource = Params.Cmxr.FtlSystems.ReferenceSystems.GetVar();
+
+			//Set HelpLink
+			buttonReset.HelpInfo.Bookmark = Translations.ProgramTableButtonReset.ID;
+		}
+
+		public override bool IsValid()
+		{
+			// Validity comes from the bound variable, not from the grid cells.
+			return Params.Cmxr.FtlSystems.ReferenceSystems.GetVar().Valid;
+		}
+
+		private void buttonReset_Click(object sender, EventArgs e)
+		{
+			DialogResult result = MessageBox.Show(this, ServiceProvider, Translations.ReferenceSystemsTableResetAcknowledgeText.ID, Translations.ReferenceSystemsTableResetAcknowledgeTitle.ID, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+
+			// The table is reset only on OK; Cancel or closing the dialog leaves it untouched.
+			if (result == DialogResult.OK)
+				ServiceProvider.SendCommand("ResetReferenceSystemsTable", CommandEventArgs.Empty);
+		}
+
+		#region Windows Form Designer generated code
+
+		/// <summary>
+		///     Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				if (components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			buttonReset = new Button();
+			((System.ComponentModel.ISupportInitialize) (ftlSystemTable)).BeginInit();
+			SuspendLayout();
+			// 
+			// ftlSystemTable
+			// 
+			ftlSystemTable.RowHeaderColumn.Caption = "ColumnHeader_Number";
+			ftlSystemTable.RowHeaderColumn.DataStyle.ToolTipText = null;
+			ftlSystemTable.RowHeaderColumn.HeaderStyle.ToolTipText = null;
+			ftlSystemTable.RowHeaderColumn.Translate = true;
+			ftlSystemTable.RowHeaderColumn.Width = 40;
+			ftlSystemTable.Size = new System.Drawing.Size(1226, 42);
+			// 
+			// buttonReset
+			// 
+			buttonReset.Command = null;
+			buttonReset.Location = new System.Drawing.Point(438, 29);
+			buttonReset.MouseDownCommand = null;
+			buttonReset.MouseUpCommand = null;
+			buttonReset.Name = "buttonReset";
+			buttonReset.Size = new System.Drawing.Size(80, 23);
+			buttonReset.TabIndex = 3;
+			buttonReset.Text = "buttonReset";
+			buttonReset.UseVisualStyleBackColor = true;
+			buttonReset.Click += buttonReset_Click;
+			// 
+			// ReferenceSystemTablePanel
+			// 
+			AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			AutoScaleMode = AutoScaleMode.Font;
+			Controls.Add(buttonReset);
+			HelpInfo.Bookmark = "";
+			HelpInfo.HelpFile = null;
+			Name = "ReferenceSystemTablePanel";
+			Size = new System.Drawing.Size(1247, 726);
+			Controls.SetChildIndex(buttonReset, 0);
+			Controls.SetChildIndex(ftlSystemTable, 0);
+			((System.ComponentModel.ISupportInitialize) (ftlSystemTable)).EndInit();
+			ResumeLayout(false);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,13 @@
+namespace Zallevia.TORNETOR.PlugInBase.Communication
+{
+    /// <summary>
+    /// Interface for generating Ethernet command prefix
+    /// </summary>
+    public interface IPrefixGenerator
+    {
+        /// <summary>
+        /// Generates ethernet prefix
+        /// </summary>
+        string GeneratePrefix();
+    }
+}

@@ -1,0 +1,7 @@
+namespace libFFWP.Image.Compatibility
+{
+	public interface IFFWPImageCompatibilityListEntry
+	{
+		void ConsolePrint();
+	}
+}

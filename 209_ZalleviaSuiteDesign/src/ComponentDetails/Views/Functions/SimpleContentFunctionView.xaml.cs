@@ -1,0 +1,19 @@
+using System.Windows.Controls;
+
+namespace Zallevia.Suite.Design.ComponentDetails.Views.Functions
+{
+    /// <summary>
+    /// Interaction logic for SimpleContentFunctionView.xaml
+    /// </summary>
+    public partial class SimpleContentFunctionView : UserControl
+    {
+        /// <summary>
+        /// Code-behind holds only InitializeComponent; behaviour comes from markup and the bound
+        /// view model.
+        /// </summary>
+        public SimpleContentFunctionView()
+        {
+            InitializeComponent();
+        }
+    }
+}

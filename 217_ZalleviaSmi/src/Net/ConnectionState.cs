@@ -1,0 +1,16 @@
+using System;
+
+namespace Zallevia.Smi.Net
+{
+    [Serializable]
+    public enum ConnectionState
+    {
+        Disconnected,
+
+        Disconnecting,
+
+        Connecting,
+
+        Connected
+    }
+}

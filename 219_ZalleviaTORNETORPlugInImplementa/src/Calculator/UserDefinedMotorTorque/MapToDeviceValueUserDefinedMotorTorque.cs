@@ -1,0 +1,52 @@
+using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.UserDefinedMotorTorque
+{
+    /// <summary>
+    /// Editor function converting a display torque to the device integer.
+    /// </summary>
+    public class MapToDeviceValueUserDefinedMotorTorque : MapUserDefinedMotorTorque 
+    {
+        public MapToDeviceValueUserDefinedMotorTorque(IEditorServiceProvider serviceProvider) : base(serviceProvider)
+        {
+        }
+
+        #region ServiceOperations
+
+        /// <summary>
+        /// Gets required operands to execute function 
+        /// </summary>
+        protected override int RequiredOperands
+        {
+            // Exactly one operand; MaxOperands equals it.
+            get { return 1; }
+        }
+        /// <summary>
+        /// Gets Max operands to execute function
+        /// </summary>
+        protected override int MaxOperands
+        {
+            get { return RequiredOperands; }
+        }
+        /// <summary>
+        /// Get opeartion name of the function
+        /// </summary>
+        protected override string Operation
+        {
+            get { return "MapToDeviceValueUserDefinedMotorTorque"; }
+        }
+
+        #endregion
+
+        protected override Variant  Calculate()
+        {
+            // Double input, so fractional torque is kept until the final truncation.
+            double value = Operands[0].Var.Value.DoubleValue;
+
+            return CalculateDeviceValue(ServiceProvider, value);
+        }
+
+    }
+}

@@ -1,0 +1,29 @@
+using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Data;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.Torque
+{
+    /// <summary>
+    /// Converts the torque device value to the display value.
+    /// </summary>
+    class MapToDisplayValueTorque : MapTorque
+    {
+        public MapToDisplayValueTorque(IEditorServiceProvider serviceProvider) : base(serviceProvider)
+        {
+        }
+
+        protected override int RequiredOperands { get { return 1; } }
+        protected override int MaxOperands { get { return RequiredOperands; } }
+        protected override string Operation { get { return "MapToDisplayValueTorque"; } }
+
+        /// <summary>
+        /// The operand is read as a long, and the result is rounded to the Torque edit precision.
+        /// </summary>
+        protected override Variant Calculate()
+        {
+            long deviceValue = Operands[0].Var.Value.LongValue;
+
+            return CalculateDisplayValue(ServiceProvider, deviceValue);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using Zallevia.Common.Util;
+using Zallevia.EditorSDK.Data;
+using Zallevia.EditorSDK;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Util;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.UserDefinedMotorInductance
+{
+    /// <summary>
+    /// Formula function that converts a displayed motor inductance to the device value.
+    /// </summary>
+    internal class MapToDeviceValueUserDefinedMotorInductance : MapUserDefinedMotorInductance
+    {
+        #region Constructors
+        public MapToDeviceValueUserDefinedMotorInductance(IEditorServiceProvider serviceProvider)
+            : base(serviceProvider)
+        {
+        }
+        #endregion
+
+        #region implements FunctionCalc
+        protected override int RequiredOperands
+        {
+            get { return 1; }
+        }
+
+        protected override int MaxOperands
+        {
+            get { return RequiredOperands; }
+        }
+
+        protected override string Operation
+        {
+            get { return "MapToDeviceValueUserDefinedMotorInductance"; }
+        }
+
+        protected override Variant Calculate()
+        {
+            // The operand is read as a double. The parameter factor is applied in the base class.
+            double displayValue = Operands[0].Var.Value.DoubleValue;
+            return CalculateDeviceValue(ServiceProvider, displayValue);
+        }
+        #endregion
+    }
+}

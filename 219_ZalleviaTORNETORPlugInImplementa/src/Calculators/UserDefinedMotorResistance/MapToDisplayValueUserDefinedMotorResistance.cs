@@ -1,0 +1,44 @@
+using Zallevia.Common.Util;
+using Zallevia.EditorSDK.Data;
+using Zallevia.EditorSDK;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Util;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.UserDefinedMotorResistance
+{
+    /// <summary>
+    /// Formula function that converts a device motor resistance to display units.
+    /// </summary>
+    internal class MapToDisplayValueUserDefinedMotorResistance : MapUserDefinedMotorResistance
+    {
+        #region Constructors
+        public MapToDisplayValueUserDefinedMotorResistance(IEditorServiceProvider serviceProvider)
+            : base(serviceProvider)
+        {
+        }
+        #endregion
+
+        #region implements FunctionCalc
+        protected override int RequiredOperands
+        {
+            get { return 1; }
+        }
+
+        protected override int MaxOperands
+        {
+            get { return RequiredOperands; }
+        }
+
+        protected override string Operation
+        {
+            get { return "MapToDisplayValueUserDefinedMotorResistance"; }
+        }
+
+        protected override Variant Calculate()
+        {
+            // The device value is read as a long to match the shared conversion.
+            long deviceValue = Operands[0].Var.Value.LongValue;
+            return (double) CalculateDisplayValue(ServiceProvider, deviceValue);
+        }
+        #endregion
+    }
+}

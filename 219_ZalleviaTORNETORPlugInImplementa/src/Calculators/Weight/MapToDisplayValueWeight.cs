@@ -1,0 +1,29 @@
+using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Data;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.Weight
+{
+    /// <summary>
+    /// Converts the weight device value to the display value.
+    /// </summary>
+    class MapToDisplayValueWeight : MapWeight
+    {
+        public MapToDisplayValueWeight(IEditorServiceProvider serviceProvider) : base(serviceProvider)
+        {
+        }
+
+        protected override int RequiredOperands { get { return 1; } }
+        protected override int MaxOperands { get { return RequiredOperands; } }
+        protected override string Operation { get { return "MapToDisplayValueWeight"; } }
+
+        /// <summary>
+        /// The operand is read as a long, and the result is rounded to the Weight edit precision.
+        /// </summary>
+        protected override Variant Calculate()
+        {
+            long deviceValue = Operands[0].Var.Value.LongValue;
+
+            return CalculateDisplayValue(ServiceProvider, deviceValue);
+        }
+    }
+}

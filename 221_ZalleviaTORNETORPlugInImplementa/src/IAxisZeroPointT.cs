@@ -1,0 +1,30 @@
+namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh
+{
+using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Data;
+using Zallevia.EditorSDK.Data.Types;
+using Zallevia.EditorSDK.Data.Conversion;
+using Zallevia.EditorSDK.Data.Expressions;
+using Zallevia.TORNETOR.PlugInBase.Config;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+public partial class CMXHVarsT : DrivesVarsT, ICMXHVarsT
+{
+public partial class CmmoBaseT : GenBaseComplexVar, ICmmoBaseT
+{
+public partial class RuntimeT : GenBaseComplexVar, IRuntimeT
+{
+public partial class LimitsT : GenBaseComplexVar, ILimitsT
+{
+public partial class PositionT : GenBaseComplexVar, IPositionT
+{
+	/// <summary>
+	/// Typed view of the axis zero-point range; GetVar returns the concrete variable for callers
+	/// needing more than bounds.
+	/// </summary>
+	public interface IAxisZeroPointT
+	{
+		TypePositionT Minimum { get; }
+		TypePositionT Maximum { get; }
+		AxisZeroPointT GetVar();
+	}
+}}}}}}

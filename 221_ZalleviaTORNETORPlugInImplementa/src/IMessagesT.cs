@@ -1,0 +1,30 @@
+namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh
+{
+using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Data;
+using Zallevia.EditorSDK.Data.Types;
+using Zallevia.EditorSDK.Data.Conversion;
+using Zallevia.EditorSDK.Data.Expressions;
+using Zallevia.TORNETOR.PlugInBase.Config;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+public partial class CMXHVarsT : DrivesVarsT, ICMXHVarsT
+{
+public partial class CmmoBaseT : GenBaseComplexVar, ICmmoBaseT
+{
+public partial class RuntimeT : GenBaseComplexVar, IRuntimeT
+{
+public partial class LimitsT : GenBaseComplexVar, ILimitsT
+{
+public partial class PositionT : GenBaseComplexVar, IPositionT
+{
+	/// <summary>
+	/// Typed view of the messages range; the trace range reads its maximum through the parent
+	/// chain, negating it for the minimum.
+	/// </summary>
+	public interface IMessagesT
+	{
+		TypePositionT Minimum { get; }
+		TypePositionT Maximum { get; }
+		MessagesT GetVar();
+	}
+}}}}}}

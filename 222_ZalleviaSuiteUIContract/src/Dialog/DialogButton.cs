@@ -1,0 +1,77 @@
+using System;
+using Zallevia.Plugin.Contract.Annotations;
+
+namespace Zallevia.SuiteUI.Contract.Dialog
+{
+    /// <summary>
+    /// Enumeration to describe a dialog icon.
+    /// </summary>
+    public enum DialogIcon
+    {
+        /// <summary>
+        /// No icon defined.
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// Error icon.
+        /// </summary>
+        Error,
+
+        /// <summary>
+        /// Question icon.
+        /// </summary>
+        Question,
+
+        /// <summary>
+        /// Warning icon.
+        /// </summary>
+        Warning,
+
+        /// <summary>
+        /// Information icon.
+        /// </summary>
+        Information
+    }
+
+    /// <summary>
+    /// Structure to describe a single dialog button and its behavior.
+    /// </summary>
+    [Serializable]
+    public struct DialogButton
+    {
+        /// <summary>
+        /// No check is made on these flags, so more than one button may be marked as default or as
+        /// cancel.
+        /// </summary>
+        public DialogButton(string label, int id, bool isDefault, bool isCancel)
+        {
+            Label = label;
+            Id = id;
+            IsDefault = isDefault;
+            IsCancel = isCancel;
+        }
+
+
+        /// <summary>
+        /// This creates a button that is neither the default nor the cancel button.
+        /// </summary>
+        public DialogButton(string label, int id)
+            : this(label, id, false, false)
+        {
+        }
+
+
+        public string Label { get; }
+
+        /// <summary>
+        /// ShowMessageDialogAsync returns this value as the id of the pressed button, so ids should
+        /// differ within one dialog.
+        /// </summary>
+        public int Id { get; }
+
+        public bool IsDefault { get; }
+
+        public bool IsCancel { get; }
+    }
+}

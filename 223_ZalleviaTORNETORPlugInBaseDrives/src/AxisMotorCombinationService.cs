@@ -1,0 +1,23 @@
+using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
+{
+    /// <summary>
+    /// Selects the voltage usage in the linear motor speed formula.
+    /// </summary>
+    public enum ControllerOperationMode : int
+    {
+        SinusoidalModulation,
+        Normal
+    }
+
+    /// <summary>
+    /// Selects which EMK model the servo speed formula uses.
+    /// </summary>
+    public enum MotorOperationMode : int
+    {
+        PreliminaryControl,
+        FieldWeakening,
+        Normal
+    }
+}

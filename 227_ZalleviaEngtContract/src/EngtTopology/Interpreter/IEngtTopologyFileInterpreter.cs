@@ -1,0 +1,12 @@
+using Zallevia.Engt.Contract.Dto;
+
+namespace Zallevia.Engt.Contract.EngtTopology.Interpreter
+{
+    /// <summary>
+    /// Reads one topology file's contents and returns the device it describes.
+    /// </summary>
+    public interface IEngtTopologyFileInterpreter
+    {
+        EngtDevice GetDevice();
+    }
+}

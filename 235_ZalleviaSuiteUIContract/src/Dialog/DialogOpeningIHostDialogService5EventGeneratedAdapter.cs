@@ -1,0 +1,34 @@
+using System;
+using System.AddIn.Pipeline;
+using Zallevia.Plugin.Contract.Services;
+
+namespace Zallevia.SuiteUI.Contract.Dialog
+{
+    /// <summary>
+    /// Hooks a version 5 DialogOpening remote object to a host event; the ContractHandle keeps that
+    /// remote object's lifetime alive while this adapter exists.
+    /// </summary>
+    public class DialogOpeningIHostDialogService5EventGeneratedAdapter
+    {
+        private readonly DialogOpeningIHostDialogService5EventGeneratedRemoteObject _wrappedObject;
+        private readonly ServiceTypeLibrary _serviceLibrary;
+        private ContractHandle _handle;
+
+        public DialogOpeningIHostDialogService5EventGeneratedAdapter(DialogOpeningIHostDialogService5EventGeneratedRemoteObject wrappedObject, ServiceTypeLibrary serviceLibrary)
+        {
+            _wrappedObject = wrappedObject;
+            _serviceLibrary = serviceLibrary;
+            if (wrappedObject != null)
+            {
+                _handle = new ContractHandle(wrappedObject);
+            }
+        }
+
+        public void Handler(object sender, EventArgs args)
+        {
+            // Throws NullReferenceException when built with a null remote object, because no guard
+            // is applied here.
+            _wrappedObject.Invoke(args);
+        }
+    }
+}

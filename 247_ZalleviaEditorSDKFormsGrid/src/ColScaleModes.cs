@@ -1,0 +1,25 @@
+namespace Zallevia.EditorSDK.Forms.Grid
+{
+    /// <summary>
+    /// Specifies the resize mode of a <link SDataGrid>.
+    /// </summary>
+    public enum ColScaleModes
+    {
+        /// <summary>
+        /// The width is fixed.
+        /// </summary>
+        None = 0,
+        /// <summary>
+        /// The width is percentage based.
+        /// </summary>
+        Percentage,
+        /// <summary>
+        /// The width is linear.
+        /// </summary>
+        Linear,
+        /// <summary>
+        /// The width of last column is adjusted.
+        /// </summary>
+        LastColumn
+    }
+}

@@ -1,0 +1,5 @@
+namespace Zallevia.EditorSDK.Forms.Grid
+{
+    public delegate void DataSourceEventHandler(
+        object sender, DataSourceEventArgs e);
+}

@@ -1,0 +1,18 @@
+namespace Zallevia.EditorSDK.Forms.Grid
+{
+    /// <summary>
+    /// Das Grid kennt verschiedene Kopfarten.
+    /// </summary>
+    public enum HeaderStyles
+    {
+        /// <summary>
+        /// Standard-Grid-Kopf.
+        /// </summary>
+        StandardHeader = 0,
+
+        /// <summary>
+        /// Standard-Flach.
+        /// </summary>
+        FlatHeader = 1
+    }
+}

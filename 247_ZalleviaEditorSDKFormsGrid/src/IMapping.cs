@@ -1,0 +1,15 @@
+namespace Zallevia.EditorSDK.Forms.Grid
+{
+    public interface IMapping
+    {
+        string VarMappingName
+        {
+            get;
+        }
+
+        string DisplayEnableMapping
+        {
+            get;
+        }
+    }
+}

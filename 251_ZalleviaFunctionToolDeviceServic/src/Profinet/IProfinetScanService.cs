@@ -1,0 +1,15 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Zallevia.Connection.Contract.Device;
+
+namespace Zallevia.FunctionTool.DeviceServices.Profinet
+{
+    /// <summary>
+    /// Calls deviceFoundHandler once for each device discovered on the given network adapter.
+    /// </summary>
+    internal interface IProfinetScanService
+    {
+        Task ScanDevicesAsync(string networkDeviceName, Action<IDevice> deviceFoundHandler, CancellationToken cancellationToken);
+    }
+}

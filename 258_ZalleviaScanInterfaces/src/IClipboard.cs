@@ -1,0 +1,10 @@
+namespace Zallevia.Scan.Interfaces
+{
+    public interface IClipboard
+    {
+        /// <summary>
+        /// Puts plain text on the clipboard.
+        /// </summary>
+        void SetText(string text);
+    }
+}

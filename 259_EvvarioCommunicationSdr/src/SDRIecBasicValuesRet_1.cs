@@ -1,0 +1,65 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+/// <summary>
+/// Representation of C++ structure tSDRIecBasicValuesRet_1    
+/// </summary>
+namespace Evvario.Communication.Sdr {
+    /// <summary>
+    /// Representation of C++ structure tSDRIecBasicValuesRet_1    
+    /// </summary>
+    public class SDRIecBasicValuesRet_1 : ISdrElem {
+
+
+            /// <summary>
+            /// At most 78 basic value results per message.
+            /// </summary>
+            public const Int32 cMaxLen_data = cSDRMaxIecBasicValuesClass.cSDRMaxIecBasicValues;
+
+            /// <summary>
+            /// Representation of C++ public member of type tSDRSvResult
+            /// </summary>
+            public SDRSvResult result;
+        
+            /// <summary>
+            /// Representation of C++ public member of type tsdrIecBasicValueRet_1[cSDRMaxIecBasicValues]
+            /// </summary>
+            public IList data;
+        
+        /// <summary>
+        /// Write elements of this structure to SdrWriter
+        /// </summary>
+        public void Write(SdrWriter aWriter) {
+            // The overall result precedes the list.
+            aWriter.WriteEnum(result);
+		    // Checked after the result is written. A failure leaves partial output.
+		    SdrBase.CheckVLength(data, cMaxLen_data);
+			// The count prefix precedes the per-value results.
+			aWriter.WriteUInt((UInt32) data.Count);	
+			foreach (SDRIecBasicValueRet_1 mdata in data) 
+			{
+				mdata.Write(aWriter);
+			}
+            }
+        
+        /// <summary>
+        /// Read elements of this structure from SdrReader
+        /// </summary>
+        public void Read(SdrReader aReader) {
+            // The overall result is read before the count.
+            result = (SDRSvResult) aReader.ReadEnum(typeof(SDRSvResult));
+			UInt32 length = aReader.ReadUInt();
+            // A length above 78 is rejected before allocation.
+            SdrBase.CheckLength(length, cMaxLen_data);
+			// Allocates exactly the checked number of entries.
+			data = new SDRIecBasicValueRet_1[length]; 
+			for (UInt32 i = 0; i < length; i++) 
+			{
+				((SDRIecBasicValueRet_1[])data)[i] = new SDRIecBasicValueRet_1();
+				((SDRIecBasicValueRet_1[])data)[i].Read(aReader);
+			}
+            }
+            
+    }
+
+}

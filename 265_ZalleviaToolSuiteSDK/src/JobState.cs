@@ -1,0 +1,11 @@
+namespace Zallevia.ToolSuite.SDK
+{
+    /// <summary>
+    /// Whether a job is idle or running.
+    /// </summary>
+    public enum JobState
+    {
+        Idle,
+        Run
+    }
+}

@@ -1,0 +1,9 @@
+namespace Zallevia.ToolSuite.SDK.Services
+{
+    /// <summary>
+    /// Represents the cache service.
+    /// </summary>
+    public class CacheService : ICacheService
+    {
+    }
+}

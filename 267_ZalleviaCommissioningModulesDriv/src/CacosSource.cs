@@ -1,0 +1,8 @@
+namespace Zallevia.Commissioning.Modules.Drives.Configuration.Interfaces
+{
+    public enum CacosSource
+    {
+        ISystem,
+        CSystem
+    }
+}

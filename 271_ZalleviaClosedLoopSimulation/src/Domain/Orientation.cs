@@ -1,0 +1,11 @@
+namespace Zallevia.ClosedLoopSimulation.Domain
+{
+    /// <summary>
+    /// Mounting orientation of the axis.
+    /// </summary>
+    public enum Orientation
+    {
+        Horizontal,
+        Vertical
+    }
+}

@@ -1,0 +1,11 @@
+namespace Zallevia.ClosedLoopSimulation
+{
+    /// <summary>
+    /// Selects whether the drive runs under closed-loop control or is operated without it.
+    /// </summary>
+    public enum OperatingMode
+    {
+        Controlled,
+        Operated
+    }
+}

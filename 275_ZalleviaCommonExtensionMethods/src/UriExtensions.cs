@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+
+namespace Zallevia.Common.ExtensionMethods
+{
+    public static class UriExtensions
+    {
+        /// <summary>
+        /// An instance Uri.ToString always takes precedence, so this extension only runs when
+        /// called as a static method.
+        /// </summary>
+        public static string ToString(this Uri uri)
+        {
+            return HttpUtility.UrlDecode(uri.ToString());
+        }
+
+        public static Uri ToUri(this string url)
+        {
+            // Encoding the whole string also encodes "://" and "/", so a full address no longer
+            // forms an absolute URI.
+            return new Uri(HttpUtility.UrlEncode(url));
+        }
+    }
+}

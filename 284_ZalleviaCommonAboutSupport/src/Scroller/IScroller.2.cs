@@ -1,0 +1,35 @@
+namespace Zallevia.Common.AboutSupport.Scroller
+{
+	public interface IScroller
+	{
+		int LineSpacing
+		{
+			get;
+			set;
+		}
+
+		int ScrollingTime
+		{
+			get;
+			set;
+		}
+
+		int TopPartSizePercent
+		{
+			get;
+			set;
+		}
+
+        bool Warp
+        {
+            get;
+            set;
+        }
+
+        int ScrollingStep
+        {
+            get;
+            set;
+        }
+	}
+}

@@ -1,0 +1,31 @@
+namespace PELTELOR.ElreVia.Refactoring
+{
+    #region using
+
+    using System;
+    using PELTELOR.ElreVia.Core.UI;
+    #endregion using
+
+    /// <summary>
+    /// Base for all refactoring event arguments; the operation is mandatory and the source project
+    /// is any int handle.
+    /// </summary>
+    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+	public abstract class AbstractRefactoringEventArgs : EventArgs
+	{
+        public IMultiRefactoringOperation Operation { get; private set; }
+
+        public int SourceProject { get; private set; }
+
+        protected AbstractRefactoringEventArgs(int sourceProject, IMultiRefactoringOperation operation)
+        {
+            // Every derived argument relies on Operation being non-null.
+            if (operation == null)
+            {
+                throw new ArgumentNullException("operation");
+            }
+            Operation = operation;
+            SourceProject = sourceProject;
+        }
+    }
+}

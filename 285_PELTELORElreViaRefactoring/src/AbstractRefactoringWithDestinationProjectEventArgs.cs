@@ -1,0 +1,24 @@
+namespace PELTELOR.ElreVia.Refactoring
+{
+    #region using
+
+    #endregion using
+
+    /// <summary>
+    /// Adds the destination project handle; it may equal the source project, and it is not checked.
+    /// </summary>
+    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+	public class AbstractRefactoringWithDestinationProjectEventArgs : AbstractRefactoringEventArgs
+	{
+        public int DestinationProject { get; private set; }
+
+        public AbstractRefactoringWithDestinationProjectEventArgs(
+            int sourceProject,
+            int destinationProject,
+            IMultiRefactoringOperation operation)
+            : base(sourceProject,operation)
+        {
+            DestinationProject = destinationProject;
+        }
+	}
+}

@@ -1,0 +1,19 @@
+namespace PELTELOR.ElreVia.Refactoring
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Declares contexts and operations by guid and name, and pairs of context guid and operation
+    /// guid.
+    /// </summary>
+    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+	public interface IAutomaticRefactoringOperationDefiner
+	{
+        IEnumerable<KeyValuePair<Guid, string>> DefinedContexts { get; }
+
+        IEnumerable<KeyValuePair<Guid, string>> DefinedOperations { get; }
+
+        IEnumerable<KeyValuePair<Guid, Guid>> AvailableOperations { get; }
+    }
+}

@@ -1,0 +1,24 @@
+namespace PELTELOR.ElreVia.Refactoring
+{
+    using System;
+    using PELTELOR.ElreVia.Core.LanguageModel;
+    using PELTELOR.ElreVia.VarDeclObject;
+
+    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+	public interface IRefactoringFactories3 : IRefactoringFactories2
+    {
+        /// <summary>
+        /// bAcknowledged set to true skips the confirmation for the removal.
+        /// </summary>
+        IRefactoringRemoveVariableOperation CreateRemoveVariableOperation(ISignature signature, IVariable variable, string stReason = null, bool bAcknowledged = false);
+
+        IRefactoringRemoveVariableOperation CreateRemoveVariableOperation(Guid signatureObjectGuid, string stVariable, string stReason = null, bool bAcknowledged = false);
+
+        /// <summary>
+        /// With no declaration given, the operation presumably gets it from its own configuration.
+        /// </summary>
+        IRefactoringAddVariableOperation CreateAddVariableOperation(Guid signatureObjectGuid, IVarDeclaration declaration = null, string stReason = null);
+
+        IRefactoringAddVariableOperation CreateAddVariableOperation(ISignature signature, IVarDeclaration declaration = null, string stReason = null);
+    }
+}

@@ -1,0 +1,23 @@
+namespace PELTELOR.ElreVia.Refactoring
+{
+    #region using
+
+    using System.Diagnostics.CodeAnalysis;
+    #endregion using
+
+    /// <summary>
+    /// Raised after the changes of an operation have been made permanent.
+    /// </summary>
+    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+	public class RefactoringCommittedEventArgs : AbstractRefactoringExecutionEventArgs
+	{
+        public RefactoringCommittedEventArgs(
+            int sourceProject,
+            int destinationProject,
+            IMultiRefactoringOperation operation,
+            ICrossRefCollection crossReferences)
+            : base(sourceProject, destinationProject, operation, crossReferences)
+        {
+        }
+	}
+}

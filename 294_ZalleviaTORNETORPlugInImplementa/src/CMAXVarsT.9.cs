@@ -1,0 +1,8 @@
+namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
+{
+    public partial class CMAXVarsT
+    { 
+
+
+    }
+}

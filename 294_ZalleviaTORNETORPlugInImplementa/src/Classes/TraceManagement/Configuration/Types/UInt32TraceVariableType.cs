@@ -1,0 +1,23 @@
+using System;
+using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.IO;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Configuration.Types
+{
+    public class UInt32TraceVariableType : TraceVariableType
+    {
+        public override string TypeName
+        {
+            get { return "uint32"; }
+        }
+
+        public override Type InternalType
+        {
+            get { return typeof(UInt32); }
+        }
+
+        public override double ReadValue(BigEndianBinaryReader reader)
+        {
+            return reader.ReadUInt32BE();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace Zallevia.DeviceServices.View.Views.SidebarFunctionViews
+{
+    public partial class SidebarLicenseListView : UserControl
+    {
+        public SidebarLicenseListView()
+        {
+            // Builds the control tree declared in the XAML; there is no code-behind logic beyond
+            // this.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace Zallevia.TORNETOR.PlugInBase.Communication.FedpRules
+{
+    /// <summary>
+    /// Service codes in the first header byte; each concrete Message maps to one of them.
+    /// </summary>
+    public enum ServiceId : byte
+    {
+        GetInformation = 0x00,
+        ActivateTimeoutMonitoring = 0x08,
+        DeactivateTimeoutMonitoring = 0x09,
+        ReadParameter = 0x10,
+        WriteParameter = 0x11,
+        StartBlockTransfer = 0x14,
+        EndBlockTransfer = 0x15,
+        ReadBlock = 0x12,
+        WriteBlock = 0x13,
+        ReadFile = 0x20,
+        WriteFile = 0x21,
+        ReadFirmwareFile = 0x30,
+        WriteFirmwareFile = 0x31,
+        ExecuteFirmwareUpdate = 0x38,
+        ReadTraceData = 0x40,
+    }
+}

@@ -1,0 +1,62 @@
+namespace Zallevia.CoDeSys.Contract.Scan
+{
+    using System.AddIn.Pipeline;
+    using Zallevia.Plugin.Hosting.HelperClasses;
+    using Zallevia.Plugin.Contract.Services;
+    using Zallevia.Plugin.Addin.ToHostClassExtensions;
+    using Zallevia.Plugin.Addin.Extensions;
+    using Zallevia.Plugin.Hosting.ObjectCreators.Interfaces;
+    using Zallevia.Plugin.Hosting.ObjectCreators.Factories;
+
+    /// <summary>
+    /// Provides typesafe methods for object creation of <seealso cref="Zallevia.CoDeSys.Contract.Scan.IAdditionalParameter"/>.
+    /// </summary>
+    public static class IAdditionalParameterObjectCreator0
+    {
+        /// <summary>
+        /// Creates an instance of the generated remote object, or returns null.
+        /// </summary>
+        /// <param name="originalObject">Original object for the remote object creation.</param>
+        /// <param name="serviceTypeLibrary">A reference to the service library.</param>
+        /// <returns>An instance of the generated remote object.</returns>
+        public static object CreateGeneratedRemoteObject(object originalObject, ServiceTypeLibrary serviceTypeLibrary)
+        {
+            if (originalObject == null)
+            {
+                return null;
+            }
+
+            var contractObject = originalObject as Zallevia.CoDeSys.Contract.Scan.IAdditionalParameter;
+            if (contractObject != null)
+            {
+                var generatedRemoteObject = new Zallevia.CoDeSys.Contract.Scan.IAdditionalParameterGeneratedRemoteObject(contractObject, serviceTypeLibrary);
+                return generatedRemoteObject.IsGeneratedPipeElementValid() ? generatedRemoteObject : null;
+            }
+
+            return null;
+        }
+
+/// <summary>
+        /// Creates an instance of the generated adapter, or returns null.
+        /// </summary>
+        /// <param name="originalObject">Original object for the adapter creation.</param>
+        /// <param name="serviceTypeLibrary">A reference to the service library.</param>
+        /// <returns>An instance of the generated adapter.</returns>
+        public static object CreateGeneratedAdapter(object originalObject, ServiceTypeLibrary serviceTypeLibrary)
+        {
+            if (originalObject == null)
+            {
+                return null;
+            }
+
+            var remoteObject = originalObject as Zallevia.CoDeSys.Contract.Scan.IAdditionalParameterGeneratedRemoteObject;
+            if (remoteObject != null)
+            {
+                var generatedAdapter = new Zallevia.CoDeSys.Contract.Scan.IAdditionalParameterGeneratedAdapter(remoteObject, serviceTypeLibrary);
+                return generatedAdapter.IsGeneratedPipeElementValid() ? generatedAdapter : null;
+            }
+
+            return null;
+        }
+    }
+}

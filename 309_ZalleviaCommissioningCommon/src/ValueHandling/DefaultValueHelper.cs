@@ -1,0 +1,15 @@
+namespace Zallevia.Commissioning.Common.ValueHandling
+{
+    public static class DefaultValueHelper
+    {
+        public static TType GetDefaultValueOf<TType>()
+        {
+            if (typeof(TType) == typeof(string))
+            {
+                return (TType) (object) string.Empty;
+            }
+
+            return default;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Zallevia.Commissioning.DataModel.Modules.Interfaces.IssueCorrection
+{
+    /// <summary>
+    /// The source of the value a correction writes back to the parameter.
+    /// </summary>
+    [SuppressMessage("Style", "IDE1006:Naming.Styles", Justification = "OrgModelManager must stay as it is for compatability reasons")]
+    public enum IssueCorrectionSolution
+    {
+        LastValidValue,
+        MinimumValue,
+        MaximumValue,
+        AdditionalMinimumValue,
+        AdditionalMaximumValue,
+        DefaultValue,
+        AdditionalDefaultValue,
+        /// <summary>
+        /// Kept as the last member; a correction with this value cannot fix the parameter
+        /// automatically.
+        /// </summary>
+        NoSolution
+    }
+}

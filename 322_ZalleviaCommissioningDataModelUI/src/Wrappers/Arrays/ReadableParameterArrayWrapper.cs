@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.Linq;
+using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
+using Zallevia.Commissioning.DataModel.UI.WPF.ExternalSourceResolver;
+
+namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers.Arrays
+{
+    public class ReadableParameterArrayWrapper : ParameterArrayWrapper
+    {
+        #region Constructor
+
+        public ReadableParameterArrayWrapper(IReadOnlyCollection<IParameter> parameters, IExternalSourcesResolver externalSourcesResolver, string nameOverride = null) : base(parameters, externalSourcesResolver, nameOverride)
+        {
+        }
+
+        public ReadableParameterArrayWrapper(IReadOnlyCollection<ReadableParameterWrapper> parameterWrappers, string nameOverride = null)
+            : base(parameterWrappers?.Cast<ParameterWrapper>().ToList(), nameOverride)
+        {
+        }
+        #endregion
+
+        #region Method
+
+        protected override ParameterWrapper CreateParameterWrapper(IParameter parameter, IExternalSourcesResolver externalSourcesResolver) => new ReadableParameterWrapper(parameter, externalSourcesResolver);
+
+        #endregion
+    }
+}

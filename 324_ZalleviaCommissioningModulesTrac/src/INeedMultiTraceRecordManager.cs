@@ -1,0 +1,13 @@
+using System;
+
+namespace Zallevia.Commissioning.Modules.Trace.Interfaces
+{
+    public interface INeedMultiTraceRecordManager
+    {
+        /// <summary>
+        /// Holds a factory in place of an instance, so the manager is fetched when it is first
+        /// needed.
+        /// </summary>
+        Func<IMultiTraceRecordManager> MultiTraceRecordManager { get; set; }
+    }
+}

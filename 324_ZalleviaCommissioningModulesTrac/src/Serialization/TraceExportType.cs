@@ -1,0 +1,12 @@
+namespace Zallevia.Commissioning.Modules.Trace.Interfaces.Serialization
+{
+    /// <summary>
+    /// Kinds of trace export.
+    /// </summary>
+    public enum TraceExportType
+    {
+        Full,
+        Copy,
+        Raw
+    }
+}

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+
+namespace Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems
+{
+  /// <summary>
+  /// Parameter translation holding name, description, short name and an optional sequence of bit
+  /// descriptions.
+  /// </summary>
+  public class ParameterTranslationItem
+  {
+    public ParameterTranslationItem(string identifier, string name, string description, string shortName, IEnumerable<ParameterBitDescriptionTranslationItem> parameterBitDescriptionTranslationItems)
+    {
+      Identifier = identifier;
+      Name = name;
+      Description = description;
+      ShortName = shortName;
+      ParameterBitDescriptionTranslationItems = parameterBitDescriptionTranslationItems;
+    }
+
+
+    public string Identifier { get; }
+    public string Name { get; }
+    public string Description { get; }
+    public string ShortName { get; }
+    public IEnumerable<ParameterBitDescriptionTranslationItem> ParameterBitDescriptionTranslationItems { get; }
+  }
+}

@@ -1,0 +1,77 @@
+using System;
+using Zallevia.Commissioning.Common;
+using Zallevia.ProductDefinition.Addresses;
+using Zallevia.ProductDefinition.Helpers;
+using Zallevia.ProductDefinition.Interfaces.Addresses;
+
+namespace Zallevia.ProductDefinition.IoddHandling.Addresses
+{
+    [Serializable]
+    public class IoddDiagnosisAddress : BaseAddress, IDiagnosisAddress
+    {
+        public IoddDiagnosisAddress(uint id)
+        {
+            Id = id;
+        }
+
+        public uint Id { get; }
+
+        public override string VisualAddressPrefix => "D";
+
+        public override uint SegmentCount => 1;
+
+        protected override int? CompareTo(BaseAddress obj)
+        {
+            if (!(obj is IoddDiagnosisAddress other))
+                return null;
+
+            if (Id < other.Id)
+                return -1;
+
+            if (Id > other.Id)
+                return 1;
+
+            return 0;
+        }
+
+        public override string this[int index] => GetSegmentAs<string>(index);
+
+        public override string this[string key] => GetSegmentAs<string>(key);
+
+        public override T GetSegmentAs<T>(int index)
+        {
+            switch (index) {
+                case 0:
+                    return Converter.Cast<T>(Id);
+                default:
+                    return default;
+            }
+        }
+
+        public override T GetSegmentAs<T>(string key)
+        {
+            switch (key) {
+                case nameof(Id):
+                    return Converter.Cast<T>(Id);
+                default:
+                    return default;
+            }
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (!(obj is IoddDiagnosisAddress other)) return false;
+            return Id.Equals(other.Id);
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(Id);
+        }
+
+        public override string ToString()
+        {
+            return $"{VisualAddressPrefix}{Id}";
+        }
+    }
+}
