@@ -97,7 +97,13 @@ namespace Zallevia.CPX.IniParser
 		CPX_FORMAT_MULTI_NONAME = 0x0041,
 
 		///<summary>Format is multi-parameter.</summary>
-		CPX_FORMAT_MULTI = 0x0042
+		CPX_FORMAT_MULTI = 0x0042,
+
+		///<summary>Names the property views use for the same formats: text list, bitcode, multi-parameter with and without name.</summary>
+		Text = CPX_FORMAT_TEXT,
+		BitfieldVertical = CPX_FORMAT_BITCODE,
+		Group = CPX_FORMAT_MULTI,
+		CommonGroup = CPX_FORMAT_MULTI_NONAME
 	}
 
 	///<summary>CPX valid ranges and values of parameters</summary>

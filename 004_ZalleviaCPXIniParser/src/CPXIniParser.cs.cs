@@ -450,7 +450,9 @@ namespace Zallevia.CPX.IniParser
                         shortName = temp.Substring(1, temp.IndexOf("\",") - 1);
                         channelShortName.Add("gb", this.GetChannelDescription(shortName.Trim()));
 
-                        temp = section.ReadKey(("Channels(" + i + ")"), "de", true);
+                        // Without a "de" entry (as for the default channel above) the "gb" entry is used.
+                        string deEntry = section.ReadKey(("Channels(" + i + ")"), "de", true);
+                        if (deEntry != "") temp = deEntry;
                         shortName = temp.Substring(1, temp.IndexOf("\",") - 1);
                         // The remainder starts after the quote, the name and the '",' (3
                         // characters). For '"AB", 1, 2, 3, 4' it is " 1, 2, 3, 4". The numeric

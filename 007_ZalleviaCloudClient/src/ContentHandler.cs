@@ -60,7 +60,7 @@ namespace Zallevia.Cloud.Client
                 {
                     serviceResult.Data = await res.Content.ReadAsStringAsync();
                     serviceResult.ResponseInfo = new HttpResponseInfo(downloadUrl, res.StatusCode,
-                        HttpRequestStatusType.Success);
+                        HttpRequestStatusType.Complete);
 
                     // A missing Content-Disposition header is only logged; the text is still
                     // returned.
@@ -92,11 +92,11 @@ namespace Zallevia.Cloud.Client
                     res.StatusCode = HttpStatusCode.InternalServerError;
 
                 serviceResult.ResponseInfo = new HttpResponseInfo(downloadUrl, HttpStatusCode.InternalServerError,
-                    HttpRequestStatusType.ExceptionOccurred)
+                    HttpRequestStatusType.Error)
                 {
                     Exception =
                         new HttpClientException($"The service request failed due to an exception: {ex}."),
-                    ResponseStatus = (int)HttpRequestStatusType.ExceptionOccurred
+                    ResponseStatus = (int)HttpRequestStatusType.Error
                 };
             }
             finally
@@ -221,7 +221,7 @@ namespace Zallevia.Cloud.Client
                 async Task ProcessResponse(HttpResponseMessage result)
                 {
                     serviceResult.ResponseInfo = new HttpResponseInfo(downloadUrl,
-                        result.StatusCode, HttpRequestStatusType.Success);
+                        result.StatusCode, HttpRequestStatusType.Complete);
 
                     // -1 means no Content-Length header, so progress reports carry an unknown
                     // total.
@@ -324,20 +324,20 @@ namespace Zallevia.Cloud.Client
                         Log.Error(msg);
 
                     serviceResult.ResponseInfo = new HttpResponseInfo(downloadUrl, HttpStatusCode.RequestTimeout,
-                        HttpRequestStatusType.TimedOutError)
+                        HttpRequestStatusType.Timeout)
                     {
                         Exception = new HttpClientException("The service request has timed out.",
                             new TimeoutException(msg, ex)),
-                        ResponseStatus = (int)HttpRequestStatusType.ExceptionOccurred
+                        ResponseStatus = (int)HttpRequestStatusType.Error
                     };
                 }
                 else
                 {
                     serviceResult.ResponseInfo = new HttpResponseInfo(downloadUrl, HttpStatusCode.InternalServerError,
-                        HttpRequestStatusType.Cancelled)
+                        HttpRequestStatusType.Abort)
                     {
                         Exception = new HttpClientException("The service request was canceled.", ex),
-                        ResponseStatus = (int)HttpRequestStatusType.Cancelled
+                        ResponseStatus = (int)HttpRequestStatusType.Abort
                     };
                 }
             }
@@ -348,10 +348,10 @@ namespace Zallevia.Cloud.Client
                         $"GetContentAsync(Uri, EventHandler<ServiceResult<DocumentInfo>>, EventHandler<ProgressEventArgs>, CultureInfo, int): void - ", ex);
 
                 serviceResult.ResponseInfo = new HttpResponseInfo(downloadUrl, HttpStatusCode.InternalServerError,
-                    HttpRequestStatusType.ExceptionOccurred)
+                    HttpRequestStatusType.Error)
                 {
                     Exception = new HttpClientException($"The service request failed due to an exception: {ex}."),
-                    ResponseStatus = (int)HttpRequestStatusType.ExceptionOccurred
+                    ResponseStatus = (int)HttpRequestStatusType.Error
                 };
             }
             finally
@@ -450,7 +450,7 @@ namespace Zallevia.Cloud.Client
                     ResponseInfo = new HttpResponseInfo
                     {
                         HttpRequestConfig = new HttpRequestConfig { Host = baseUrl },
-                        RequestStatus = HttpRequestStatusType.Success,
+                        RequestStatus = HttpRequestStatusType.Complete,
                         ResponseStatus = 201,
                         StatusText = "Created"
                     }

@@ -122,8 +122,8 @@ namespace Zallevia.Cloud.Client
 		{
 			if (Log.IsDebugEnabled)
 			{
-				Log.Debug($"{nameof(GetDocumentInfosByDocumentTypeAsync)}(string, Guid, {nameof(EventHandler)}<ServiceResult<IList<{nameof(DocumentInfo)}>>>, {nameof(EventHandler)}<{nameof(ProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Entered method.");
-				Log.Debug($"{nameof(GetDocumentInfosByDocumentTypeAsync)}(string, Guid, {nameof(EventHandler)}<ServiceResult<IList<{nameof(DocumentInfo)}>>>, {nameof(EventHandler)}<{nameof(ProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Trying to retrieve all document types for language '{language}'.");
+				Log.Debug($"{nameof(GetDocumentInfosByDocumentTypeAsync)}(string, Guid, {nameof(EventHandler)}<ServiceResult<IList<{nameof(DocumentInfo)}>>>, {nameof(EventHandler)}<{nameof(HttpProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Entered method.");
+				Log.Debug($"{nameof(GetDocumentInfosByDocumentTypeAsync)}(string, Guid, {nameof(EventHandler)}<ServiceResult<IList<{nameof(DocumentInfo)}>>>, {nameof(EventHandler)}<{nameof(HttpProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Trying to retrieve all document types for language '{language}'.");
 			}
 
 			// Tracks the separator for the next query parameter: the first appended parameter uses
@@ -159,7 +159,7 @@ namespace Zallevia.Cloud.Client
 
 			if (Log.IsDebugEnabled)
 			{
-				Log.Debug($"{nameof(GetDocumentInfosByDocumentTypeAsync)}(string, Guid, {nameof(EventHandler)}<ServiceResult<IList<{nameof(DocumentInfo)}>>>, {nameof(EventHandler)}<{nameof(ProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Using request URL '{relPath}'.");
+				Log.Debug($"{nameof(GetDocumentInfosByDocumentTypeAsync)}(string, Guid, {nameof(EventHandler)}<ServiceResult<IList<{nameof(DocumentInfo)}>>>, {nameof(EventHandler)}<{nameof(HttpProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Using request URL '{relPath}'.");
 			}
 
 
@@ -175,7 +175,7 @@ namespace Zallevia.Cloud.Client
 
 			if (Log.IsDebugEnabled)
 			{
-				Log.Debug($"{nameof(GetDocumentInfosByDocumentTypeAsync)}(string, Guid, {nameof(EventHandler)}<ServiceResult<IList<{nameof(DocumentInfo)}>>>, {nameof(EventHandler)}<{nameof(ProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Leaving method.");
+				Log.Debug($"{nameof(GetDocumentInfosByDocumentTypeAsync)}(string, Guid, {nameof(EventHandler)}<ServiceResult<IList<{nameof(DocumentInfo)}>>>, {nameof(EventHandler)}<{nameof(HttpProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Leaving method.");
 			}
 
 			return new ServiceResult<IList<DocumentInfo>>
@@ -198,7 +198,7 @@ namespace Zallevia.Cloud.Client
 		{
 			if (Log.IsDebugEnabled)
 			{
-				Log.Debug($"{nameof(GetContentUrlAsync)}(QueryDocumentInfo, {nameof(EventHandler)}<ServiceResult<ResourceInfo>>, {nameof(EventHandler)}<{nameof(ProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Entered method.");
+				Log.Debug($"{nameof(GetContentUrlAsync)}(QueryDocumentInfo, {nameof(EventHandler)}<ServiceResult<ResourceInfo>>, {nameof(EventHandler)}<{nameof(HttpProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Entered method.");
 			}
 
 			// The id is formatted with Guid.ToString(), which gives the hyphenated "D" form,
@@ -207,7 +207,7 @@ namespace Zallevia.Cloud.Client
 
 			if (Log.IsDebugEnabled)
 			{
-				Log.Debug($"{nameof(GetContentUrlAsync)}(QueryDocumentInfo, {nameof(EventHandler)}<ServiceResult<ResourceInfo>>, {nameof(EventHandler)}<{nameof(ProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Using request URL '{relPath}'.");
+				Log.Debug($"{nameof(GetContentUrlAsync)}(QueryDocumentInfo, {nameof(EventHandler)}<ServiceResult<ResourceInfo>>, {nameof(EventHandler)}<{nameof(HttpProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Using request URL '{relPath}'.");
 			}
 
 
@@ -216,7 +216,7 @@ namespace Zallevia.Cloud.Client
 
 			if (Log.IsDebugEnabled)
 			{
-				Log.Debug($"{nameof(GetContentUrlAsync)}(QueryDocumentInfo, {nameof(EventHandler)}<ServiceResult<IList<{nameof(DocumentInfo)}>>>, {nameof(EventHandler)}<{nameof(ProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Leaving method.");
+				Log.Debug($"{nameof(GetContentUrlAsync)}(QueryDocumentInfo, {nameof(EventHandler)}<ServiceResult<IList<{nameof(DocumentInfo)}>>>, {nameof(EventHandler)}<{nameof(HttpProgressEventArgs)}>, {nameof(CultureInfo)}, int): void - Leaving method.");
 			}
 
 			return new ServiceResult<ResourceInfo>

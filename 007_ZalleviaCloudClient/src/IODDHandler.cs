@@ -65,13 +65,13 @@ namespace Zallevia.Cloud.Client
                     // are matched in camel case.
                     serviceResult.Data = JsonConvert.DeserializeObject<SearchUpdateResponse>(await response.Content.ReadAsStringAsync(), _settings);
                     serviceResult.ResponseInfo =
-                        new HttpResponseInfo(uri, response.StatusCode, HttpRequestStatusType.Success);
+                        new HttpResponseInfo(uri, response.StatusCode, HttpRequestStatusType.Complete);
                 }
                 else
                 {
                     serviceResult.ResponseInfo = new HttpResponseInfo(
                         uri,
-                        response.StatusCode, HttpRequestStatusType.Failed);
+                        response.StatusCode, HttpRequestStatusType.Error);
                 }
             }
 
@@ -130,7 +130,7 @@ namespace Zallevia.Cloud.Client
                     // ResponseInfo records the first request's URI, while the status code comes
                     // from the redirected download.
                     serviceResult.ResponseInfo = new HttpResponseInfo(uri, response.StatusCode,
-                        HttpRequestStatusType.Success);
+                        HttpRequestStatusType.Complete);
 
                 }
                 else
@@ -138,7 +138,7 @@ namespace Zallevia.Cloud.Client
                     Log.Warn($"Fail to download file from location {fileLocation}");
                     serviceResult.ResponseInfo = new HttpResponseInfo(
                         uri,
-                        response.StatusCode, HttpRequestStatusType.Failed);
+                        response.StatusCode, HttpRequestStatusType.Error);
                 }
             }
 
@@ -171,14 +171,14 @@ namespace Zallevia.Cloud.Client
                 {
                     serviceResult.Data = JsonConvert.DeserializeObject<FreeTextSearchResponse>(await response.Content.ReadAsStringAsync(), _settings);
                     serviceResult.ResponseInfo =
-                        new HttpResponseInfo(uri, response.StatusCode, HttpRequestStatusType.Success);
+                        new HttpResponseInfo(uri, response.StatusCode, HttpRequestStatusType.Complete);
                 }
 
                 else
                 {
                     serviceResult.ResponseInfo = new HttpResponseInfo(
                         uri,
-                        response.StatusCode, HttpRequestStatusType.Failed);
+                        response.StatusCode, HttpRequestStatusType.Error);
                 }
 
               
@@ -215,14 +215,14 @@ namespace Zallevia.Cloud.Client
                 {
                     serviceResult.Data = JsonConvert.DeserializeObject<DeviceDescriptionWithVariantsDto>(await response.Content.ReadAsStringAsync(), _settings);
                     serviceResult.ResponseInfo =
-                        new HttpResponseInfo(uri, response.StatusCode, HttpRequestStatusType.Success);
+                        new HttpResponseInfo(uri, response.StatusCode, HttpRequestStatusType.Complete);
                 }
 
                 else
                 {
                     serviceResult.ResponseInfo = new HttpResponseInfo(
                         uri,
-                        response.StatusCode, HttpRequestStatusType.Failed);
+                        response.StatusCode, HttpRequestStatusType.Error);
                 }
             }
 

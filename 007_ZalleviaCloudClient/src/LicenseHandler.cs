@@ -60,7 +60,7 @@ namespace Zallevia.Cloud.Client
             // null for anything other than 200 signals a failure.
             return new ServiceResult<IList<Ticket>>()
             {
-                ResponseInfo = new HttpResponseInfo(BaseUri, relPath, statusCode, HttpRequestStatusType.Success),
+                ResponseInfo = new HttpResponseInfo(BaseUri, relPath, statusCode, HttpRequestStatusType.Complete),
                 Data = statusCode == HttpStatusCode.OK ? result : null
             };
         }
@@ -105,7 +105,7 @@ namespace Zallevia.Cloud.Client
 
             return new ServiceResult<License>()
             {
-                ResponseInfo = new HttpResponseInfo(BaseUri, relPath, statusCode, HttpRequestStatusType.Success),
+                ResponseInfo = new HttpResponseInfo(BaseUri, relPath, statusCode, HttpRequestStatusType.Complete),
                 Data = statusCode == HttpStatusCode.OK ? result : null
             };
         }

@@ -42,7 +42,7 @@ namespace Zallevia.Cloud.Interfaces
         /// <summary>
         /// Resolves the relative path against the base URI before delegating.
         /// </summary>
-        public HttpResponseInfo(Uri baseUri, string relativePath, HttpStatusCode statusCode, HttpRequestStatusType requestStatus)
+        public HttpResponseInfo(Uri baseUri, string relativePath, HttpStatusCode statusCode, HttpRequestStatusType requestStatus = HttpRequestStatusType.Complete)
             :this(new Uri(baseUri, relativePath),statusCode,requestStatus)
         {
         }

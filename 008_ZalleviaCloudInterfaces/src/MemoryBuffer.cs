@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Zallevia.ToolSuite.SDK.Data;
 
 namespace Zallevia.Cloud.Interfaces
 {

@@ -11,7 +11,8 @@ namespace Zallevia.Icons
     public enum IconSize
     {
         Small,
-        Large
+        Large,
+        small = Small // the name the older icon extensions use
     }
 
     ///<summary>

@@ -26,6 +26,9 @@ namespace Zallevia.LzCompression
         static extern int DecompressLZFile([In] byte[] inBuffer, IntPtr outBuffer, uint inBufferLength,
             ref uint outBufferMaxLength, StringBuilder msg);
 
+        // Name the caller (121 ReadApddWorkflow) uses, as in part 100.
+        public static byte[] DecompressLzX86(byte[] lzCompressedBytes) => DecompressLz(lzCompressedBytes);
+
         public static byte[] DecompressLz(byte[] lzCompressedBytes)
         {
             var decompressedBytes = new byte[0];

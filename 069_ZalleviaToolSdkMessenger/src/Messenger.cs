@@ -164,7 +164,7 @@ namespace Zallevia.Tool.Sdk.Messenger
                 {
                     EnqueueLogItem(
                         new LogItem(
-                            new MessageArgs(LoggingLevel.Info,
+                            new MessageArgs(LoggingLevel.Information,
                                 "Object allready registered(" + messageType + ", " + method.GetMethodInfo().Name + ")"),
                             memberName, filePath, lineNumber), nameof(Register));
                 }
@@ -243,7 +243,7 @@ namespace Zallevia.Tool.Sdk.Messenger
                 {
                     EnqueueLogItem(
                         new LogItem(
-                            new MessageArgs(LoggingLevel.Info,
+                            new MessageArgs(LoggingLevel.Information,
                                 "Object allready registered(" + messageType + ", " + method.GetMethodInfo().Name + ")"),
                             memberName, filePath, lineNumber), nameof(RegisterRequest));
                 }
@@ -279,7 +279,7 @@ namespace Zallevia.Tool.Sdk.Messenger
         {
             // args is dereferenced without a null check, so a null args throws here before any
             // handler runs.
-            if (args.LoggingLevel != LoggingLevel.Invalid)
+            if (args.LoggingLevel != LoggingLevel.None)
             {
                 lock (_loggingQueue)
                 {
@@ -325,7 +325,7 @@ namespace Zallevia.Tool.Sdk.Messenger
         {
             // With args null the comparison is true, so a log item with null args is still queued;
             // FormatedLogging then skips it because the message is empty.
-            if (args?.LoggingLevel != LoggingLevel.Invalid)
+            if (args?.LoggingLevel != LoggingLevel.None)
             {
                 lock (_loggingQueue)
                 {
@@ -420,7 +420,7 @@ namespace Zallevia.Tool.Sdk.Messenger
                         LoggerPrefix, parentName, messageToLog, lineNumber,
                         methodName, args.LoggingMessage));
                     break;
-                case LoggingLevel.Info:
+                case LoggingLevel.Information:
                     LogInformation(String.Format(CultureInfo.InvariantCulture,
                         LoggerPrefix, parentName, messageToLog, lineNumber,
                         methodName, args.LoggingMessage));
@@ -440,7 +440,7 @@ namespace Zallevia.Tool.Sdk.Messenger
                         LoggerPrefix, parentName, messageToLog, lineNumber,
                         methodName, args.LoggingMessage));
                     break;
-                case LoggingLevel.Invalid:
+                case LoggingLevel.None:
                     break;
                 // An unknown level throws on the worker thread, which ends the logging loop.
                 default:

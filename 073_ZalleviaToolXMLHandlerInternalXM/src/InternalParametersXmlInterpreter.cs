@@ -946,7 +946,7 @@ namespace Zallevia.Tool.XMLHandler.InternalXMLInterpreter
                     var keyDefaultValue = DefaultValueOfTypeDefinition(dictionary.KeyDataTypeDefinition);
                     if (internalFileParameter.Default != null)
                     {
-                        keyDefaultValue = ParseValue(internalDataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, dictionary.KeyDefaultText), objectDefault);
+                        keyDefaultValue = ParseValue(dictionary.KeyDataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, dictionary.KeyDefaultText), objectDefault);
                     }
                     // ReSharper disable once PossibleNullReferenceException
                     dictionaryListHead.ObjectKeyValue = keyDefaultValue;
@@ -956,7 +956,7 @@ namespace Zallevia.Tool.XMLHandler.InternalXMLInterpreter
                     var keyMinimumValue = MinValueOfTypeDefinition(dictionary.KeyDataTypeDefinition);
                     if (internalFileParameter.Minimum != null)
                     {
-                        keyMinimumValue = ParseValue(internalDataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, dictionary.KeyMinimumText), objectMinimum);
+                        keyMinimumValue = ParseValue(dictionary.KeyDataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, dictionary.KeyMinimumText), objectMinimum);
                     }
                     // ReSharper disable once PossibleNullReferenceException
                     minimumDictionaryListHead.ObjectKeyValue = keyMinimumValue;
@@ -964,7 +964,7 @@ namespace Zallevia.Tool.XMLHandler.InternalXMLInterpreter
                     var keyMaximumValue = MaxValueOfTypeDefinition(dictionary.KeyDataTypeDefinition);
                     if (internalFileParameter.Maximum != null)
                     {
-                        keyMaximumValue = ParseValue(internalDataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, dictionary.KeyMaximumText), objectMaximum);
+                        keyMaximumValue = ParseValue(dictionary.KeyDataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, dictionary.KeyMaximumText), objectMaximum);
                     }
                     // ReSharper disable once PossibleNullReferenceException
                     maximumDictionaryListHead.ObjectKeyValue = keyMaximumValue;

@@ -1,7 +1,7 @@
 using Zallevia.Tool.XMLHandler.XMLInterpreter.Interfaces;
-using Zallevia.Tool.XMLHandler.XMLInterpreter.Net45.XmlImporterActual;
-using Zallevia.Tool.XMLHandler.XMLInterpreter.Net45.XmlImporterXSD0_10;
-using Zallevia.Tool.XMLHandler.XMLInterpreter.Net45.XmlImporterXSD0_9;
+using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual;
+using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10;
+using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -20,8 +20,10 @@ namespace Zallevia.ToolLog4Net
 
         public DelegateAppender()
         {
-            _loggingEventmDataFieldInfo = typeof(LoggingEvent).GetField("m_data", BindingFlags.Instance | BindingFlags.NonPublic);
-            _loggingEventmMessageFieldInfo = typeof(LoggingEvent).GetField("m_message", BindingFlags.Instance | BindingFlags.NonPublic);
+            _loggingEventmDataFieldInfo = typeof(LoggingEvent).GetField("m_data", BindingFlags.Instance | BindingFlags.NonPublic)
+                ?? typeof(LoggingEvent).GetField("_data", BindingFlags.Instance | BindingFlags.NonPublic); // log4net 3.x name
+            _loggingEventmMessageFieldInfo = typeof(LoggingEvent).GetField("m_message", BindingFlags.Instance | BindingFlags.NonPublic)
+                ?? typeof(LoggingEvent).GetField("<MessageObject>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic); // log4net 3.x name
 
             // Every instance subscribes to the repository it finds at construction, which is how
             // registrations are handed on when the configuration is reloaded.

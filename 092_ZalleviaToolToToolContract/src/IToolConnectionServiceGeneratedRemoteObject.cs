@@ -2,7 +2,6 @@ using System;
 using System.AddIn;
 using System.AddIn.Contract;
 using System.AddIn.Pipeline;
-using System.AddIn.Pipeline.ComponentModel;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
@@ -11,12 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Lifetime;
 using Zallevia.Plugin.Annotations;
 using Zallevia.Plugin.Contract;
-using Zallevia.Plugin.Contract.HelperClasses;
-using Zallevia.Plugin.Contract.Service_Types;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.Plugin.Contract.System;
-using Zallevia.Plugin.Contract.Values;
-using Zallevia.Plugin.Contract.Visual_Activation;
 
 namespace Zallevia.ToolToTool.Contract
 {

@@ -199,7 +199,6 @@ namespace Zallevia.ToolToTool.Contract {
     /// Client-side event sink passed across the boundary; it calls the client's handler with the
     /// client-side parameter adapter as sender.
     /// </summary>
-    [System.AddIn.Pipeline.RemoteClassAttribute(typeof(ValueChangedIParameterEventGeneratedRemoteObject))]
     [System.SerializableAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.vendor.example/Zallevia/ToolToTool/ValueChangedIParameterEvent/")]
     [System.CLSCompliantAttribute(false)]
@@ -364,7 +363,6 @@ namespace Zallevia.ToolToTool.Contract {
     /// Host-side wrapper around a real IParameter, mirroring the parameter set wrapper for value
     /// reads, writes and ValueChanged.
     /// </summary>
-    [System.AddIn.Pipeline.RemoteClassAttribute(typeof(IParameterGeneratedAdapter))]
     [System.SerializableAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.vendor.example/Zallevia/ToolToTool/IParameter/")]
     [System.CLSCompliantAttribute(false)]
@@ -534,7 +532,6 @@ namespace Zallevia.ToolToTool.Contract {
     /// Host-side wrapper exposing the real ParameterChangedEventArgs; its setters write back to
     /// that object.
     /// </summary>
-    [System.AddIn.Pipeline.RemoteClassAttribute(typeof(ParameterChangedEventArgsGeneratedAdapter))]
     [System.SerializableAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.vendor.example/Zallevia/ToolToTool/ParameterChangedEventArgs/")]
     [System.CLSCompliantAttribute(false)]

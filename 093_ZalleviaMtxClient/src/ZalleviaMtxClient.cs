@@ -123,7 +123,7 @@ namespace Zallevia.MtxClient
         {
             switch (connectionParameters.ConnectionType)
             {
-                case ConnectionTypes.Network:
+                case ConnectionTypes.Udp:
                     _currentClientCommunication = new MtxUdpCommunication();
                     break;
                 case ConnectionTypes.Usb:
@@ -429,7 +429,7 @@ namespace Zallevia.MtxClient
 
             if (progress != null)
             {
-                progress.UpdateProgress(overallProgressBegin, 0, ProgressState.Running);
+                progress.UpdateProgress(overallProgressBegin, 0, ProgressState.WaitForConnection);
             }
 
             // Each attempt waits up to 500 ms for a reply, so timeOut * 2 attempts can take
@@ -468,7 +468,7 @@ namespace Zallevia.MtxClient
                         double wrappedProgress = (double)iteration / (double)maxIterations * 100;
                         progress.UpdateProgress(overallProgressBegin +
                                                 (overallProgressEnd - overallProgressBegin) * wrappedProgress / 100,
-                            wrappedProgress, ProgressState.Running);
+                            wrappedProgress, ProgressState.WaitForConnection);
                     }
                 }
             }

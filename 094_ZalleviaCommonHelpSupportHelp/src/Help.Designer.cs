@@ -73,6 +73,18 @@ namespace Zallevia.Common.HelpSupport.Help {
     public enum stHelpNavigator {
         
         Topic,
+        
+        AssociateIndex,
+        
+        Find,
+        
+        ForwardBackwardMenu,
+        
+        OtherMenu,
+        
+        TableOfContentsMenu,
+        
+        NoNavigator,
     }
     
     [global::System.Xml.Serialization.XmlTypeAttribute(Namespace="http://Zallevia.Common.HelpSupport.Help")]

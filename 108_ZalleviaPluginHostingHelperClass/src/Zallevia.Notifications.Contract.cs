@@ -8,6 +8,7 @@ using SWW = System.Windows;
 using Zallevia.Plugin.Hosting.HelperClasses;
 namespace Zallevia.Plugin.Hosting.HelperClasses
 {
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
 	/// <summary>
 	/// Add-in side view of a remote INotifyPropertyChanged. Each local handler gets its own remote
 	/// callback object, and the dictionary maps the handler to that object so remove can unregister
@@ -56,6 +57,8 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 			}
 		}
 	}
+#endif
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
 	/// <summary>
 	/// Callback object passed across the boundary. The remote side calls Invoke, and it forwards
 	/// the event to the local handler with the adapter as sender.
@@ -77,6 +80,8 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 			_eventHandler(_wrappedObject, args);
 		}
 	}
+#endif
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
 	/// <summary>
 	/// Host side counterpart. It turns each remote callback object into a local handler attached to
 	/// the real object.
@@ -111,6 +116,8 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 			_PropertyChangedINotifyPropertyChangedDictionary.Remove(eventGeneratedRemoteObject);
 		}
 	}
+#endif
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
 	/// <summary>
 	/// Derived class of PropertyChangedEventargs, which can be serialized.
 	/// </summary>
@@ -146,6 +153,7 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 			info.AddValue("props", PropertyName, typeof(string));
 		}
 	}
+#endif
 }
 namespace Zallevia.Notifications.Contract
 {

@@ -233,7 +233,7 @@ namespace Zallevia.Firmware.Adapter.Ffwu
         /// is DeviceFamilyNotFound when no product was mapped, even if the other head entries were
         /// read.
         /// </summary>
-        public override (AdapterFirmwareInfo firmwareInfo, ReaderResult ReaderResult) Read(Stream stream, string name, bool calculateCrc = true)
+        public override (AdapterFirmwareInfo, ReaderResult) Read(Stream stream, string name, bool calculateCrc = true)
         {
             var adapterInfo = new AdapterFirmwareInfo();
             var headDone = false;

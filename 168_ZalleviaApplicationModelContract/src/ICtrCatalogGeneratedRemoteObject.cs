@@ -10,7 +10,6 @@ namespace Zallevia.ApplicationModel.Contract
     using Zallevia.Plugin.Contract.Services;
     using Common.Contract;
     using Zallevia.Plugin.Hosting.HelperClasses;
-    using Zallevia.Plugin.Hosting.Helpers;
     using System.Windows.Media.Media3D;
     using System.Windows.Media.Animation;
     using Zallevia.Common.Contract;

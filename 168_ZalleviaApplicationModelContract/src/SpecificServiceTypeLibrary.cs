@@ -7,7 +7,6 @@ namespace Zallevia.ApplicationModel.Contract
     using System.AddIn.Pipeline;
     using Common.Contract;
     using Zallevia.Plugin.Hosting.HelperClasses;
-    using Zallevia.Plugin.Hosting.Helpers;
     using System.Windows.Media.Media3D;
     using System.Windows.Media.Animation;
     using Zallevia.Common.Contract;

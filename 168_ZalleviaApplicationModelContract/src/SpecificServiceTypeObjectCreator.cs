@@ -6,9 +6,7 @@ namespace Zallevia.ApplicationModel.Contract
     using System.Windows;
     using Zallevia.Plugin.Contract.Services;
     using Zallevia.Plugin.Hosting.HelperClasses;
-    using Zallevia.Plugin.Hosting.Helpers;
     using Zallevia.Common.Contract;
-    using Zallevia.Common.Contract.gGeneratedFiles;
     using System.Windows.Media.Media3D;
     using System.Windows.Media.Animation;
     using Zallevia.ApplicationModel.Contract;

@@ -1,5 +1,4 @@
 using Zallevia.Common.Contract.Net;
-using Zallevia.Common.Net;
 using Zallevia.Plugin.Contract.Services;
 using System;
 using System.AddIn.Contract;

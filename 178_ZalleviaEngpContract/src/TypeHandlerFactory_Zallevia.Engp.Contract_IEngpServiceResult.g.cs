@@ -1,8 +1,5 @@
 using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.Net;
-using Zallevia.Common.Contract.Net.Devices;
-using Zallevia.Common.Contract.Net.Lwip;
-using Zallevia.Common.Net;
 using Zallevia.Plugin.Contract.Services;
 using System;
 using System.AddIn.Contract;

@@ -3,10 +3,7 @@ using System.AddIn.Pipeline;
 using System.AddIn.Contract;
 using Zallevia.Plugin.Contract.Services;
 using Zallevia.Common.Contract.Net;
-using Zallevia.Common.Net;
 using Zallevia.Common.Contract;
-using Zallevia.Common.Contract.Net.Devices;
-using Zallevia.Common.Contract.Net.Lwip;
 using System.Linq;
 
 

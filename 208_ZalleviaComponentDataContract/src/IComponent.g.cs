@@ -9,10 +9,7 @@ using System.Linq;
 using System.Windows;
 using System.Xml.Serialization;
 using Zallevia.Common.Contract;
-using Zallevia.Common.Contract.g;
 using Zallevia.SuiteUI.Contract;
-using Zallevia.SuiteUI.Contract.Actions;
-using Zallevia.SuiteUI.Contract.Properties;
 using Zallevia.Plugin.Annotations;
 using Zallevia.ComponentData.Contract;
 

@@ -1,7 +1,6 @@
 namespace Zallevia.ComponentData.Contract
 {
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.ComponentData.Contract.Core;
 
     /// <summary>
     /// Handles only the version-2 connection list, so an object implementing just the older

@@ -1,7 +1,6 @@
 namespace Zallevia.ComponentData.Contract
 {
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.ComponentData.Contract.Core;
 
     /// <summary>
     /// Pairs a contract object with its remote object and back again; both directions return null

@@ -1,7 +1,6 @@
 namespace Zallevia.ComponentData.Contract
 {
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.ComponentData.Contract.Core;
 
     /// <summary>
     /// Pairs a component list with its remote object and back; null means no conversion was

@@ -6,7 +6,6 @@ using Zallevia.Common.Contract;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zallevia.Plugin.Attributes;
 using System.AddIn.Contract;
 
 namespace Zallevia.ComponentData.Contract

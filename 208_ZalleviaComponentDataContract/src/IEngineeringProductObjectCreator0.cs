@@ -1,7 +1,6 @@
 namespace Zallevia.ComponentData.Contract
 {
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.ComponentData.Contract.Core;
 
     /// <summary>
     /// Pairs a product with its remote object and back; callers must treat null as no conversion.

@@ -1,7 +1,6 @@
 namespace Zallevia.ComponentData.Contract
 {
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.ComponentData.Contract.Services;
 
     /// <summary>
     /// Pairs the deployment options service with its remote object and back; unlike the other

@@ -9,7 +9,6 @@ namespace Zallevia.ComponentData.Contract
     using System.Windows;
     using Zallevia.Common.Contract;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Contract.Services.Log;
     using Zallevia.Plugin.Hosting.HelperClasses;
     
     

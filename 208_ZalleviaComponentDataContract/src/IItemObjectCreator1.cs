@@ -1,7 +1,6 @@
 namespace Zallevia.ComponentData.Contract
 {
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.ComponentData.Contract.Core;
 
     /// <summary>
     /// Dispatches an item to the most specific remote object or adapter it matches, so callers get

@@ -6,7 +6,6 @@ namespace Zallevia.ComponentData.Contract
     using System.AddIn.Contract;
     using System.AddIn.Contract.Automation;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Contract.Services.Log;
     using Zallevia.Plugin.Hosting.HelperClasses;
     using System.Collections.Generic;
     using Zallevia.Plugin.Hosting;

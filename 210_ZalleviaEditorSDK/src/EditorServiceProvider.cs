@@ -4,7 +4,6 @@ using System.Collections;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Translation;
 using Zallevia.EditorSDK.Unit;
-using Zallevia.EditorSDK.VarDB;
 using Zallevia.EditorSDK.HelpSupport;
 
 namespace Zallevia.EditorSDK

@@ -152,7 +152,7 @@ namespace Zallevia.EditorSDK
 
             var.DefaultSaveData = true;
             if (para.SaveSpecified)
-                var.SaveMode = para.Save ? Variable.SaveModes.SaveAlways : Variable.SaveModes.DontSave;
+                var.SaveMode = para.Save ? Variable.SaveModes.Save : Variable.SaveModes.DontSave;
 
             return var;
         }

@@ -27,6 +27,7 @@ namespace Zallevia.Parameter.Views
         public static readonly DependencyProperty IsDirtyProperty;
         public static readonly DependencyProperty IsCriticalProperty;
         public static readonly DependencyProperty IsValidProperty;
+        public static readonly DependencyProperty IsSafetyParameterProperty;
 
         static ParameterProperties()
         {
@@ -66,6 +67,9 @@ namespace Zallevia.Parameter.Views
             // True by default, so a parameter counts as valid until explicitly marked invalid.
             IsValidProperty = DependencyProperty.RegisterAttached("IsValid", typeof (bool), typeof (ParameterProperties),
                 new FrameworkPropertyMetadata(true, FrameworkPropertyMetadataOptions.Inherits));
+            IsSafetyParameterProperty = DependencyProperty.RegisterAttached("IsSafetyParameter", typeof (bool),
+                typeof (ParameterProperties),
+                new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.Inherits));
         }
 
         public static bool GetIsParameterEnabled(DependencyObject obj)

@@ -117,7 +117,7 @@ namespace Zallevia.Firmware.Adapter.PCK
         /// <param name="stream">The data stream</param>
         /// <param name="name">The name of the file.</param>
         /// <param name="calculateCrc">If true, the CRC checksum will be calculated. (If overall performoance is important, it can be faster to skip)</param>
-        public override (AdapterFirmwareInfo FirmwareInfo, ReaderResult ReaderResult) Read(Stream stream, string name, bool calculateCrc = true)
+        public override (Reader.AdapterFirmwareInfo, ReaderResult) Read(Stream stream, string name, bool calculateCrc = true)
         {
             stream.Position = 0;
 

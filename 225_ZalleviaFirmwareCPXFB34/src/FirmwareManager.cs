@@ -11,7 +11,7 @@ namespace Zallevia.Firmware.CPX_FB34
         /// <summary>
         /// The constructor.
         /// </summary>
-        public FirmwareManager() : base(new CPXProfinetFirmwareWrapper(CPXProfinetFirmwareWrapper.ProfinetDeviceType.CpxFb34), new FirmwareFileManager())
+        public FirmwareManager() : base(new CPXProfinetFirmwareWrapper(CPXProfinetFirmwareWrapper.ProfinetDeviceType.CPX_FBx), new FirmwareFileManager())
         {
         }
         

@@ -12,7 +12,7 @@ namespace Zallevia.Firmware.CPX_FB35
         /// Constructs a new <see cref="FirmwareManager"/> object.
         /// </summary>
         public FirmwareManager()
-            : base(new CPXProfinetFirmwareWrapper(CPXProfinetFirmwareWrapper.ProfinetDeviceType.ProfinetSSL), new FirmwareFileManager())
+            : base(new CPXProfinetFirmwareWrapper(CPXProfinetFirmwareWrapper.ProfinetDeviceType.CPX_FBx), new FirmwareFileManager())
         {
 
         }

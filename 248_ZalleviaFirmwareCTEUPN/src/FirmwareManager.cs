@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Zallevia.Firmware.CPX.Devices.Profinet;
-using Zallevia.Firmware.CPX.Devices.Profinet.Base;
 using Zallevia.Firmware.CPX.Devices.Profinet.NativeWrappers;
 using Zallevia.FirmwareInterfaces;
 
@@ -15,7 +14,7 @@ namespace Zallevia.Firmware.CTEU_PN;
 public class FirmwareManager : CPX.Devices.Profinet.FirmwareManager
 {
    public FirmwareManager()
-       : base(new CPXProfinetFirmwareWrapper(CPXProfinetFirmwareWrapper.ProfinetDeviceType.CTEU), new FirmwareFileManager())
+       : base(new CPXProfinetFirmwareWrapper(CPXProfinetFirmwareWrapper.ProfinetDeviceType.CTEU_PN), new FirmwareFileManager())
    {
    }
 

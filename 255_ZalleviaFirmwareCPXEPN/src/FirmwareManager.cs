@@ -8,7 +8,7 @@ namespace Zallevia.Firmware.CPX_E_PN
         /// Selects the native wrapper for Profinet device type E and pairs it with this variant's
         /// own file manager.
         /// </summary>
-        public FirmwareManager() : base(new CPXProfinetFirmwareWrapper(CPXProfinetFirmwareWrapper.ProfinetDeviceType.E), new FirmwareFileManager())
+        public FirmwareManager() : base(new CPXProfinetFirmwareWrapper(CPXProfinetFirmwareWrapper.ProfinetDeviceType.CPX_E_PN), new FirmwareFileManager())
         {
         }
 

@@ -63,6 +63,15 @@ namespace Zallevia.ToolSuite.SDK
             PropertyChanged?.Invoke(this, args);
         }
 
+        /// <summary>
+        /// Raise <see cref="PropertyChanged"/> event for the named property (the form the
+        /// other BindableBase copy, 299_ZalleviaToolSuiteSDK/src/BindableBase.cs, offers).
+        /// </summary>
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            OnPropertyChanged(new PropertyChangedEventArgs(propertyName));
+        }
+
         #endregion
     }
 

@@ -3,7 +3,6 @@ namespace Zallevia.Plugin.Hosting
     using System.Collections.Generic;
     using AppDomainIsolation;
     using HostRuntime.Plugin;
-    using Portable.Helper.Serialize;
     using Portable.Native;
     using ProcessIsolation;
 
@@ -34,7 +33,10 @@ namespace Zallevia.Plugin.Hosting
         {
             // The order gives process isolation first and AppDomain isolation second to callers
             // that walk the list.
-            return new IPluginActivator[] { ProcessActivator.Instance, AppDomainActivator.Instance };
+            // Yielded one by one, so a caller that stops at the first match never creates the
+            // AppDomain activator (which needs WPF) when process isolation is asked for.
+            yield return ProcessActivator.Instance;
+            yield return AppDomainActivator.Instance;
         }
 
         public IPluginStartupInfo CreateStartupInfoInstance()

@@ -20,9 +20,9 @@ namespace Zallevia.Firmware.CPX
     {
       Add(containerVersionVar = new IntVar("ContainerVersion"));
       containerVersionVar.Value = containerVersion;
-      containerVersionVar.SaveMode = Variable.SaveModes.Always;
+      containerVersionVar.SaveMode = Variable.SaveModes.Save;
       Add(firmwareVars = new ArrayVar("Firmware", firmwareVar));
-      firmwareVars.SaveMode = Variable.SaveModes.Always;
+      firmwareVars.SaveMode = Variable.SaveModes.Save;
     }
 
     protected static int GetIntValue(string value)

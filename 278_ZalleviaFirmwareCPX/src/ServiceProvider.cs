@@ -15,7 +15,7 @@ namespace Zallevia.Firmware.CPX
   {
     private static readonly object syncRoot = new Object();
     private static volatile ServiceProvider sp;
-    private ServiceProvider() : base(null,
+    private ServiceProvider() : base((VariableCollection)null,
       new TranslationTable(
         Assembly.GetExecutingAssembly().GetManifestResourceStream(
           "Zallevia.Firmware.CPX.EmbeddedResources.Translation.xml"),

@@ -31,6 +31,16 @@ namespace Zallevia.Firmware.CPX
         /// <summary>
         /// Every command goes out with the fixed "!49" prefix in front of it.
         /// </summary>
+        // The socket is bound to the terminal in the constructor, as the serial connection opens
+        // its port there; nothing is left to open or close here.
+        public override void Open()
+        {
+        }
+
+        public override void Close()
+        {
+        }
+
         public override string PrepareSendCommand(string command)
         {
             return "!49" + command;

@@ -21,7 +21,7 @@ namespace Zallevia.MyPS.Simulation
             // The path is resolved against the current working directory, not the assembly
             // location. If reading or parsing fails, every later use of this class throws
             // TypeInitializationException.
-            string jsonContent = File.ReadAllText(Path.Combine(Directory.GetCurrentDirectory(), @"Data\product_items.json"));
+            string jsonContent = File.ReadAllText(Path.Combine(Directory.GetCurrentDirectory(), "Data", "product_items.json"));
 
             products = JsonConvert.DeserializeObject<IList<ProductInfo>>(jsonContent);
         }

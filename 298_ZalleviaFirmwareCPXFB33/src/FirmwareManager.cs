@@ -10,7 +10,7 @@ namespace Zallevia.Firmware.CPX_FB33
         /// so every update goes through that device type.
         /// </summary>
         public FirmwareManager() 
-        : base(new CPXProfinetFirmwareWrapper(CPXProfinetFirmwareWrapper.ProfinetDeviceType.CPXFB33), new FirmwareFileManager())
+        : base(new CPXProfinetFirmwareWrapper(CPXProfinetFirmwareWrapper.ProfinetDeviceType.CPX_FBx), new FirmwareFileManager())
         {
         }
 

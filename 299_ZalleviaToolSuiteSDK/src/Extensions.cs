@@ -58,12 +58,12 @@ namespace Zallevia.ToolSuite.SDK
         /// <returns></returns>
         public static IEnumerable<T> Safe<T>(this IEnumerable<T> source)
         {
-            return source ?? Enumerable.Empty<T>();
+            return source ?? System.Linq.Enumerable.Empty<T>();
         }
 
         public static IEnumerable Safe(this IEnumerable source)
         {
-            return source ?? Enumerable.Empty<object>();
+            return source ?? System.Linq.Enumerable.Empty<object>();
         }
 
         public static IEnumerable<T> Flatten<T>(this IEnumerable<T> source, Func<T, IEnumerable<T>> getChildren, Predicate<T> depthFilter = null)

@@ -16,8 +16,8 @@ namespace Zallevia.ToolSuite.SDK
         {
             // The static event is held in a WeakMulticastDelegate rather than a plain delegate
             // field, and every wrapper instance raises the same shared event.
-            add { WeakMulticastDelegate.Combine(ref _remoteLinkLost, value); }
-            remove { WeakMulticastDelegate.Remove(ref _remoteLinkLost, value); }
+            add { _remoteLinkLost = WeakMulticastDelegate.Combine(_remoteLinkLost, value); }
+            remove { _remoteLinkLost = WeakMulticastDelegate.Remove(_remoteLinkLost, value); }
         }
 
         /// <summary>

@@ -1,15 +1,6 @@
 using Zallevia.Plugin.Contract.Services;
 using System;
 using System.AddIn.Pipeline;
-using Zallevia.Plugin.Contract.Ui;
-using Zallevia.Plugin.Contract.Lifecycle;
-using Zallevia.Plugin.Contract.Modification;
-using Zallevia.Common.Contract.Localization;
-using Zallevia.Common.Contract.Ui.Shell.Commanding;
-using Zallevia.Common.Contract.Editor;
-using Zallevia.Common.Contract.Document;
-using Zallevia.Common.Contract.Ui.Shell.LayoutInfo;
-using Zallevia.Common.Contract.Ui.Shell;
 
 namespace Zallevia.CoDeSys.Contract
 {

@@ -1,8 +1,4 @@
 using System.AddIn.Pipeline;
-using Zallevia.Common.General.Store;
-using Zallevia.Common.General.Store.Generics;
-using Zallevia.Plugin.Contract.Attributes;
-using Zallevia.Plugin.Contract.General;
 using Zallevia.Plugin.Contract.Services;
 // ReSharper disable AccessToDisposedClosure
 // ReSharper disable PartialMethodWithSinglePart

@@ -10,11 +10,8 @@ namespace Zallevia.CoDeSys.Contract
 {
     using Zallevia.Common.Contract;
     using Zallevia.CoDeSys.Contract;
-    using Zallevia.Plugin.Annotations.AddIns;
     using Zallevia.Plugin.Contract;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Annotations.AddIns.Attributes;
-    using Zallevia.Plugin.Annotations.Environment;
     using System;
     using System.AddIn.Pipeline;
     using System.CodeDom.Compiler;

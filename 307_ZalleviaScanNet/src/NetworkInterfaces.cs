@@ -157,7 +157,7 @@ namespace Zallevia.Scan.Net
                         {
                             hasChanged = true;
                             UpNetworkInterfaces.Add(networkInterface.Id, networkInterface);
-                            NetworkLogger.Log(Data.MessageType.Info, "NetworkInterfaces",
+                            NetworkLogger.Log(Zallevia.Data.MessageType.Info, "NetworkInterfaces",
                                 "UpdateNetworkInterfaceAvailability", logString + " UP and newly added.");
                         }
                         else
@@ -167,7 +167,7 @@ namespace Zallevia.Scan.Net
                             // raise NetworkChanged.
                             UpNetworkInterfaces[networkInterface.Id] = networkInterface;
                             hasChanged = true;
-                            NetworkLogger.Log(Data.MessageType.Info, "NetworkInterfaces",
+                            NetworkLogger.Log(Zallevia.Data.MessageType.Info, "NetworkInterfaces",
                                 "UpdateNetworkInterfaceAvailability", logString + " UP and just updated.");
                         }
 
@@ -182,7 +182,7 @@ namespace Zallevia.Scan.Net
                         {
                             hasChanged = true;
                             DownNetworkInterfaces.Add(networkInterface.Id, networkInterface);
-                            NetworkLogger.Log(Data.MessageType.Info, "NetworkInterfaces",
+                            NetworkLogger.Log(Zallevia.Data.MessageType.Info, "NetworkInterfaces",
                                 "UpdateNetworkInterfaceAvailability", logString + " DOWN");
                         }
 
@@ -213,7 +213,7 @@ namespace Zallevia.Scan.Net
                         !ipAddressInfo.Address.Equals(IPAddress.Any) &&
                         !logList.ContainsKey(ipAsString) && !networkInterface.Name.ToUpperInvariant().Contains("BLUETOOTH"))
                     {
-                        NetworkLogger.Log(Data.MessageType.Info, "NetworkInterfaces",
+                        NetworkLogger.Log(Zallevia.Data.MessageType.Info, "NetworkInterfaces",
                             "UpdateUpIPAddresses",
                             "Added Interface: " + networkInterface.Name + " with IP: " + ipAsString);
 
@@ -222,7 +222,7 @@ namespace Zallevia.Scan.Net
                     }
                     else
                     {
-                        NetworkLogger.Log(Data.MessageType.Info, "NetworkInterfaces",
+                        NetworkLogger.Log(Zallevia.Data.MessageType.Info, "NetworkInterfaces",
                             "UpdateUpIPAddresses",
                             "Did NOT add Interface: " + networkInterface.Name + " with IP: " + ipAsString);
                     }

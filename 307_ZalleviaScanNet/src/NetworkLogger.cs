@@ -12,7 +12,7 @@ namespace Zallevia.Scan.Net
         /// Gets a <see cref="MessageHandler"/> instance. Used to add new
         /// log messages.
         /// </summary>
-        public static MessageHandler MessageHandler { get; private set; }
+        public static Zallevia.Data.MessageHandler MessageHandler { get; private set; }
 
         /// <summary>
         /// Initializes the network logger.
@@ -21,7 +21,7 @@ namespace Zallevia.Scan.Net
         {
             // The static constructor runs once per process, before the first use of Log, so this
             // handler and its header row exist before any entry is written.
-            MessageHandler = new MessageHandler("Network");
+            MessageHandler = new Zallevia.Data.MessageHandler("Network");
             MessageHandler.EnableDebugConsoleOutput = false;
 
             // Include column headers

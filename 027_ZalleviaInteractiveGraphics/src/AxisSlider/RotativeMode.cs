@@ -6,6 +6,7 @@ namespace Zallevia.InteractiveGraphics.AxisSlider
     public enum RotativeMode
     {
         Degree,
-        Revolutions
+        Revolutions,
+        Pointer = Degree // the name RotativeTickListConverter reads for the degree mode
     }
 }

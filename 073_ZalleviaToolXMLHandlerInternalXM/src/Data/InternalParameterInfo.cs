@@ -23,8 +23,8 @@ namespace Zallevia.Tool.XMLHandler.InternalXMLInterpreter.Data
         #region Public Constructors
 
         public InternalParameterInfo(InternalParameterAddress internalParameterAddress, string name, string description,
-            InternalDataTypeDefinition dataTypeDefinition, bool isUserReadable, bool isUserWritable, bool doNotPersist, IPhysicalQuantity physicalQuantity, TType @default, TType minimum,
-            TType maximum, uint maxStringLength = 0, IEnumerable<TType> possibilities = null)
+            InternalDataTypeDefinition dataTypeDefinition, bool isUserReadable, bool isUserWritable, bool doNotPersist, IPhysicalQuantity physicalQuantity, TType @default, TType minimum = default,
+            TType maximum = default, uint maxStringLength = 0, IEnumerable<TType> possibilities = null)
         {
             InternalParameterAddress = internalParameterAddress;
             XmlName = name;

@@ -1155,13 +1155,13 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
             }
             else if (type.Type == typeof(UnionDefinition))
             {
-                var definition = (UnionDefinition)type;
+                var unionDefinition = (UnionDefinition)type;
                 // A union parameter has no default and no bounds.
                 return new ParameterInfo<object>(type, textualComponentPath, componentData.Name, null, null, null,
                     physicalUnitDefinition, physicalQuantity, null, dataInstance.ToolGroupId,
                     componentData.IsReadable, componentData.IsWriteable, GetLowestReadRole(dataInstance),
                     GetLowestWriteRole(dataInstance), dataInstance.DataStorageId, componentData.Description,
-                    CreateParameterIdentifier(type, axisId, indexer, listIndexer, isListItem, null, definition, dataInstance),
+                    CreateParameterIdentifier(type, axisId, indexer, listIndexer, isListItem, null, unionDefinition, dataInstance),
                      new ComponentIdentifier(axisId, componentData.ComponentId, indexer),
                     GetReInitGroup(componentData), null, null, null, null, null, SourceEnum);
             }

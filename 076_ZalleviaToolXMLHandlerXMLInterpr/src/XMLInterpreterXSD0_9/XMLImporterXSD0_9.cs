@@ -1,7 +1,7 @@
 using System.IO;
 using System.Xml.Serialization;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase;
-using XMLImporterBase = Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase.XMLImporterBase;
+using XMLImporterBase = Zallevia.Tool.XMLHandler.XMLInterpreter.XMLImporterBase;
 
 namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
 {

@@ -7,6 +7,11 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
     {
         Default,
         Optional,
-        Firmware
+        Firmware,
+        DefaultDevice = Default,
+        OptionalDeviceXml = Optional,
+        FirmwareDevice = Firmware,
+        XmlDefinedInternal,
+        GSTV
     }
 }

@@ -75,9 +75,9 @@ namespace Zallevia.CmmpAs.BackupRestore.BackupRestore
                     list.Add(readEntry);
                 }
                 Progress.UpdateProgress(ProgressCountUploadparameterdatabase + overallProgress * index, subProgress * index++,
-                                        ProgressState.UploadBackupparameters);
+                                        ProgressState.UploadBackupParameters);
             }
-            Progress.UpdateProgress(100.0, 100.0, ProgressState.BackupFinished);
+            Progress.UpdateProgress(100.0, 100.0, ProgressState.FinishedBackupParameters);
             WriteFile(_backupFileName, list);
         }
 
@@ -94,7 +94,7 @@ namespace Zallevia.CmmpAs.BackupRestore.BackupRestore
 
                 if (objectEntry.StartsWith(DataBaseInfo.UserId))
                 {
-                    ReadObject(koTransfer, CommunicationTypes.ReadExpedited);
+                    ReadObject(koTransfer, CommunicationTypes.ReadValue);
                     return objectEntry + ":" + $"{koTransfer.Value:X8}";
                 }
                 else
@@ -233,18 +233,18 @@ namespace Zallevia.CmmpAs.BackupRestore.BackupRestore
                     DataBaseInfo.MtxParameterPointer.Value = i;
                     WriteObject(DataBaseInfo.MtxParameterPointer);
 
-                    ReadObject(DataBaseInfo.MtxParameterKoNr, CommunicationTypes.ReadExpedited);
+                    ReadObject(DataBaseInfo.MtxParameterKoNr, CommunicationTypes.ReadValue);
 
                     if (DataBaseInfo.IsValidKo(DataBaseInfo.MtxParameterKoNr.Value))
                     {
                         section.Parameters.Add(DataBaseInfo.MtxParameterKoNr.Value);
                     }
                     Progress.UpdateProgress(overallProgress * index, 0.0 + subProgress * index++,
-                                     ProgressState.UploadParameterdatabase);
+                                     ProgressState.UploadParameterDataBase);
                 }
             }
             Progress.UpdateProgress(ProgressCountUploadparameterdatabase, 100.0,
-                                     ProgressState.UploadParameterdatabase);
+                                     ProgressState.UploadParameterDataBase);
         }
 
         private void GetDataBaseRawLenghts()
@@ -253,7 +253,7 @@ namespace Zallevia.CmmpAs.BackupRestore.BackupRestore
             foreach (var section in DataBaseSections)
             {
                 SetParameterType(section.Type);
-                ReadObject(DataBaseInfo.MtxParameterPointer, CommunicationTypes.GetAttributes);
+                ReadObject(DataBaseInfo.MtxParameterPointer, CommunicationTypes.ReadMaximum);
                 // The section length comes from the pointer object's Maximum attribute, not from
                 // its value.
                 section.RawLength = DataBaseInfo.MtxParameterPointer.Maximum;

@@ -154,7 +154,7 @@ namespace Zallevia.CmmpAs.BackupRestore.BackupRestore
                 DataBaseInfo.MtxParameterType.Value = (int)section.Type;
                 WriteObject(DataBaseInfo.MtxParameterType);
 
-                ReadObject(DataBaseInfo.MtxParameterVersion, CommunicationTypes.ReadExpedited);
+                ReadObject(DataBaseInfo.MtxParameterVersion, CommunicationTypes.ReadValue);
                 section.Version = DataBaseInfo.MtxParameterVersion.Value;
 
             }
@@ -170,7 +170,7 @@ namespace Zallevia.CmmpAs.BackupRestore.BackupRestore
             var component = ushort.Parse(objectEntry.Substring(5, 1));
             var koObject = ushort.Parse(objectEntry.Substring(8, 4), NumberStyles.HexNumber);
 
-            MtxObject transfer = new MtxObject(koObject, component, DataTypes.Unsigned32, AccessTypes.Write);
+            MtxObject transfer = new MtxObject(koObject, component, DataTypes.UInt32, AccessTypes.WriteOnly);
 
             // Entries without a value part (length 12) give a transfer object whose Value is left
             // unset.

@@ -25,11 +25,11 @@ namespace Zallevia.CmmpAs.BackupRestore.BackupRestore
 
         public const int KoRs232 = 0x10010;
 
-        public static MtxObject MtxParameterType = new MtxObject(GetObject(KoPrmType), GetComponent(KoPrmType), DataTypes.Unsigned32);
-        public static MtxObject MtxParameterVersion = new MtxObject(GetObject(KoPrmVersion), GetComponent(KoPrmVersion), DataTypes.Unsigned32);
-        public static MtxObject MtxParameterPointer = new MtxObject(GetObject(KoPrmPtr), GetComponent(KoPrmPtr), DataTypes.Unsigned32);
-        public static MtxObject MtxParameterKoNr = new MtxObject(GetObject(KoPrmKoNr), GetComponent(KoPrmKoNr), DataTypes.Unsigned32);
-        public static MtxObject MtxRs232Command = new MtxObject(GetObject(KoRs232), GetComponent(KoRs232), DataTypes.Unsigned32);
+        public static MtxObject MtxParameterType = new MtxObject(GetObject(KoPrmType), GetComponent(KoPrmType), DataTypes.UInt32);
+        public static MtxObject MtxParameterVersion = new MtxObject(GetObject(KoPrmVersion), GetComponent(KoPrmVersion), DataTypes.UInt32);
+        public static MtxObject MtxParameterPointer = new MtxObject(GetObject(KoPrmPtr), GetComponent(KoPrmPtr), DataTypes.UInt32);
+        public static MtxObject MtxParameterKoNr = new MtxObject(GetObject(KoPrmKoNr), GetComponent(KoPrmKoNr), DataTypes.UInt32);
+        public static MtxObject MtxRs232Command = new MtxObject(GetObject(KoRs232), GetComponent(KoRs232), DataTypes.UInt32);
 
         public static int GetObject(long ko) { return (int)(ko & 0xFFFF); }
 

@@ -27,12 +27,12 @@ namespace Zallevia.CmmpAs.BackupRestore.BackupRestore
             // The restore occupies 0–60 of the overall progress, and the restart runs from 60 to
             // 100.
             DownloadParameter(ObjectEntries, 60);
-            Progress.UpdateProgress(60, 100.0, ProgressState.DownloadRestoreparameter);
+            Progress.UpdateProgress(60, 100.0, ProgressState.DownloadRestoreParameters);
             // Save must come before Restart, or the written values are not kept across the reset.
             Save();
-            Progress.UpdateProgress(60, 0, ProgressState.SaveData);
+            Progress.UpdateProgress(60, 0, ProgressState.RestartDevice);
             Restart(60, 100);
-            Progress.UpdateProgress(100, 100, ProgressState.RestoreFinished);
+            Progress.UpdateProgress(100, 100, ProgressState.FinishedRestoreParameters);
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace Zallevia.CmmpAs.BackupRestore.BackupRestore
                 try
                 {
                     WriteValueToDevice(objectEntry);
-                    Progress.UpdateProgress(overallProgress * index, subProgress * index++,ProgressState.DownloadRestoreparameter);
+                    Progress.UpdateProgress(overallProgress * index, subProgress * index++,ProgressState.DownloadRestoreParameters);
                 }
                 catch (Exception ex)
                 {

@@ -12,7 +12,7 @@ namespace Zallevia.MtxClient.Udp
     ///     The Udp implementation of the <see cref="IBaseCommunication"/> interface 
     ///     for the MTX Client.
     /// </summary>
-    public class MtxUdpCommunication : RawUdpCommunication
+    public class MtxUdpCommunication : RawUdpCommunication, IBaseCommunication
     {
         /// <summary>
         /// Serializes each package ID assignment with its matching request and reply, so concurrent

@@ -214,7 +214,7 @@ namespace Zallevia.CmmpAs.Firmwaredownload.Firmwaredownload {
                     // The wait stage maps onto 75..100 overall. For example, attempt 15 of 30
                     // gives subProgress 50 and overall 75 + 25 * 0.5 = 87.5.
                     var subProgress = i / (double)(timeOut) * 100;
-                    progress.UpdateProgress(ProgressCountStart + ProgressCountTransfer + ProgressCountFlash + ProgressCountWait * subProgress / 100, subProgress, ProgressState.Wait);
+                    progress.UpdateProgress(ProgressCountStart + ProgressCountTransfer + ProgressCountFlash + ProgressCountWait * subProgress / 100, subProgress, ProgressState.WaitForConnection);
                 }
             }
             return false;
@@ -238,12 +238,12 @@ namespace Zallevia.CmmpAs.Firmwaredownload.Firmwaredownload {
         /// <param name="progress">The IToolProgress object.</param>
         private void StartFirmwareDownload(string firmwareFile, IToolProgress progress) {
             progress = progress ?? this;
-            progress.UpdateProgress(0, 0, ProgressState.Start);
+            progress.UpdateProgress(0, 0, ProgressState.StartFirmwareDownload);
 
             /* Send to BOOT! command and wait for controller is in firmware update mode or first try has time out after 500 ms). */
             Client.IsDeviceResponding(500);
 
-            progress.UpdateProgress(ProgressCountStart / 2, ProgressCountFlash, ProgressState.Start);
+            progress.UpdateProgress(ProgressCountStart / 2, ProgressCountFlash, ProgressState.StartFirmwareDownload);
             // The file is read after the BOOT! handshake. A read failure is reported as a
             // FileNotFoundException, even when the file exists.
             ReadFirmwareFile(firmwareFile);
@@ -263,7 +263,7 @@ namespace Zallevia.CmmpAs.Firmwaredownload.Firmwaredownload {
                 // StartsWith before this point is reached.
                 throw new InvalidDataException(controllerAnswer);
             }
-            progress.UpdateProgress(ProgressCountStart, 100, ProgressState.Start);
+            progress.UpdateProgress(ProgressCountStart, 100, ProgressState.StartFirmwareDownload);
         }
 
         /// <summary>
@@ -273,7 +273,7 @@ namespace Zallevia.CmmpAs.Firmwaredownload.Firmwaredownload {
         private void TransferFirmwareData(IToolProgress progress) {
             var firmware = _firmwareRecords;
             progress = progress ?? this;
-            progress.UpdateProgress(ProgressCountStart, 0, ProgressState.Start);
+            progress.UpdateProgress(ProgressCountStart, 0, ProgressState.StartFirmwareDownload);
             var counter = 0;
             // Packets are sent one at a time, and each one waits up to 500 ms for its reply before
             // the next is sent.
@@ -285,7 +285,7 @@ namespace Zallevia.CmmpAs.Firmwaredownload.Firmwaredownload {
                 // For example, packet 10 of 40 gives subProgress 25 and overall 5 + 20 * 0.25 =
                 // 10.
                 var subProgress = (counter / (double)(firmware.Count)) * 100;
-                progress.UpdateProgress(ProgressCountStart + ProgressCountTransfer * subProgress / 100, subProgress, ProgressState.Transfer);
+                progress.UpdateProgress(ProgressCountStart + ProgressCountTransfer * subProgress / 100, subProgress, ProgressState.TransferFirmware);
             }
         }
 
@@ -294,20 +294,20 @@ namespace Zallevia.CmmpAs.Firmwaredownload.Firmwaredownload {
             // so the whole step can take about a minute.
             const int maxTimeout = 30; //30s max. timeout
             progress = progress ?? this;
-            progress.UpdateProgress(ProgressCountWait, 100, ProgressState.Flash);
+            progress.UpdateProgress(ProgressCountWait, 100, ProgressState.WriteToFlash);
             BaseCommunication.SendStringData(FirmwareDownloadEndCommand);
             var i = 0;
             while (i++ < maxTimeout) {
                 // The sleep runs unconditionally. The drive is not polled during these 30 seconds.
                 Thread.Sleep(1000);
                 var subProgress = i / (double)(maxTimeout) * 100;
-                progress.UpdateProgress(ProgressCountWait + ProgressCountFlash * subProgress / 100, subProgress, ProgressState.Flash);
+                progress.UpdateProgress(ProgressCountWait + ProgressCountFlash * subProgress / 100, subProgress, ProgressState.WriteToFlash);
             }
             var responding = IsDeviceResponding(maxTimeout, progress);
             if (!responding) {
                 throw new TimeoutException("The device is not responding!");
             }
-            progress.UpdateProgress(100, 100, ProgressState.Flash);
+            progress.UpdateProgress(100, 100, ProgressState.WriteToFlash);
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                 client.Get(requestInfo, delegate (object sender, IHttpResponseInfo info)
                  {
                      todo.ResponseInfo = info;
-                     if (info.RequestStatus == HttpRequestStatusType.Ok)
+                     if (info.RequestStatus == HttpRequestStatusType.Complete)
                      {
                          switch (info.ResponseStatus)
                          {
@@ -192,7 +192,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                 res = new CompletedRequestInfo { IsSuccess = true, SupportToken = blobReference };
                 // The 201 Created status is built here from a successful upload, not taken from a
                 // service response.
-                completedHandler?.Invoke(this, new ServiceResult<CompletedRequestInfo> { Data = res, ResponseInfo = new HttpResponseInfo { HttpRequestConfig = new HttpRequestConfig { Host = storageUri }, RequestStatus = HttpRequestStatusType.Ok, ResponseStatus = 201, StatusText = "Created" } });
+                completedHandler?.Invoke(this, new ServiceResult<CompletedRequestInfo> { Data = res, ResponseInfo = new HttpResponseInfo { HttpRequestConfig = new HttpRequestConfig { Host = storageUri }, RequestStatus = HttpRequestStatusType.Complete, ResponseStatus = 201, StatusText = "Created" } });
             }
             catch (Exception ex)
             {

@@ -52,12 +52,12 @@ namespace Zallevia.MyPS.ReSTClient.Services
       var serviceResult = new ServiceResult<int>{Data = -1};
       try
       {
-        var httpClient = new HttpClient(requestConfig, (sender, info) =>
+        var httpClient = new HttpClient.HttpClient(requestConfig, (sender, info) =>
           {
             serviceResult.ResponseInfo = info;
             // Only the transport status is checked here, not the HTTP status code. Any response
             // body that arrives is parsed as an int.
-            if (info.RequestStatus == HttpRequestStatusType.Success)
+            if (info.RequestStatus == HttpRequestStatusType.Complete)
             {
               // The body must be a bare JSON integer, for example 42. Any other shape makes
               // DeserializeObject throw inside the callback.
@@ -106,12 +106,12 @@ namespace Zallevia.MyPS.ReSTClient.Services
       var serviceResult = new ServiceResult<IList<DocumentTypeInfo>>();
       try
       {
-        var httpClient = new HttpClient(requestConfig,
+        var httpClient = new HttpClient.HttpClient(requestConfig,
           (sender, info) =>
           {
             serviceResult.ResponseInfo = info;
             // Like GetCountAsync, this checks only the transport status before parsing.
-            if (info.RequestStatus == HttpRequestStatusType.Success)
+            if (info.RequestStatus == HttpRequestStatusType.Complete)
             {
               var responseData = info.Data.ToString(GetContentEncoding(info.Response?.ContentType));
               IList<DocumentTypeInfo> data;
@@ -176,11 +176,11 @@ namespace Zallevia.MyPS.ReSTClient.Services
       var serviceResult = new ServiceResult<IList<DocumentTypeInfo>>();
       try
       {
-        var httpClient = new HttpClient(requestConfig,
+        var httpClient = new HttpClient.HttpClient(requestConfig,
           (sender, info) =>
           {
             serviceResult.ResponseInfo = info;
-            if (info.RequestStatus == HttpRequestStatusType.Success)
+            if (info.RequestStatus == HttpRequestStatusType.Complete)
             {
               var responseData = info.Data.ToString(GetContentEncoding(info.Response?.ContentType));
               IList<DocumentTypeInfo> data;

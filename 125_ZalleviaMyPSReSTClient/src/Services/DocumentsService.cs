@@ -64,7 +64,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
         // Unlike the other methods, the progress and error handlers are handed to HttpClient
         // directly rather than wrapped. Callers of this method therefore receive the HttpClient as
         // sender instead of this service.
-        var httpClient = new HttpClient(requestConfig,
+        var httpClient = new HttpClient.HttpClient(requestConfig,
           (sender, info) =>
           {
             if (Log.IsDebugEnabled)
@@ -73,7 +73,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
             serviceResult.ResponseInfo = info;
             // Data is filled only when the transport succeeded and the status is exactly 200. Any
             // other status, including other 2xx codes, leaves Data at null.
-            if (info.RequestStatus == HttpRequestStatusType.Success && info.ResponseStatus == HttpStatusCode.OK)
+            if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == (int)HttpStatusCode.OK)
             {
               // The body is decoded with the charset taken from the response Content-Type.
               // Response may be null here, in which case GetContentEncoding receives null.
@@ -133,10 +133,10 @@ namespace Zallevia.MyPS.ReSTClient.Services
       var serviceResult = new ServiceResult<IList<DocumentInfo>>();
       try
       {
-        var httpClient = new HttpClient(requestConfig, (sender, info) =>
+        var httpClient = new HttpClient.HttpClient(requestConfig, (sender, info) =>
         {
           serviceResult.ResponseInfo = info;
-          if (info.RequestStatus == HttpRequestStatusType.Success && info.ResponseStatus == HttpStatusCode.OK)
+          if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == (int)HttpStatusCode.OK)
           {
             var data = JsonConvert.DeserializeObject<IList<DocumentInfo>>(info.Data.ToString(GetContentEncoding(info.Response?.ContentType)));
             serviceResult.Data = data;
@@ -188,10 +188,10 @@ namespace Zallevia.MyPS.ReSTClient.Services
       var serviceResult = new ServiceResult<DocumentInfo>();
       try
       {
-        var httpClient = new HttpClient(requestConfig, (sender, info) =>
+        var httpClient = new HttpClient.HttpClient(requestConfig, (sender, info) =>
         {
           serviceResult.ResponseInfo = info;
-          if (info.RequestStatus == HttpRequestStatusType.Success && info.ResponseStatus == HttpStatusCode.OK)
+          if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == (int)HttpStatusCode.OK)
           {
             // This deserializes a single DocumentInfo object, not an array.
             var data = JsonConvert.DeserializeObject<DocumentInfo>(info.Data.ToString(GetContentEncoding(info.Response?.ContentType)));
@@ -240,7 +240,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
       var serviceResult = new ServiceResult<ResourceInfo>();
       try
       {
-        var httpClient = new HttpClient(requestConfig,
+        var httpClient = new HttpClient.HttpClient(requestConfig,
           (sender, info) =>
           {
             if (Log.IsDebugEnabled)
@@ -248,7 +248,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
 
             serviceResult.ResponseInfo = info;
             // As with the other document calls, Data stays null unless the status is exactly 200.
-            if (info.RequestStatus == HttpRequestStatusType.Success && info.ResponseStatus == HttpStatusCode.OK)
+            if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == (int)HttpStatusCode.OK)
             {
               var data = JsonConvert.DeserializeObject<ResourceInfo>(info.Data.ToString(GetContentEncoding(info.Response?.ContentType)));
               serviceResult.Data = data;

@@ -78,7 +78,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                     // Unlike the GET calls, this only checks RequestStatus and not ResponseStatus
                     // == 200. Any successful request status leads to an attempt to deserialize the
                     // body.
-                    if (info.RequestStatus == HttpRequestStatusType.Success)
+                    if (info.RequestStatus == HttpRequestStatusType.Complete)
                     {
                         // A body that fails to deserialize is reported through errorHandler, and
                         // the early return skips completedHandler. The caller sees exactly one of

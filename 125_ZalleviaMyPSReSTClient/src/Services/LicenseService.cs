@@ -84,7 +84,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                         // Data is deserialized only for a successful request with HTTP 200. Any
                         // other status, including other 2xx codes, leaves Data null while
                         // completedHandler still runs.
-                        if (info.RequestStatus == HttpRequestStatusType.Success && info.ResponseStatus == 200)
+                        if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == 200)
                         {
                             // There is no try/catch around deserialization here. A JSON error
                             // thrown inside the callback is not routed to errorHandler, and the
@@ -161,7 +161,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                         result.ResponseInfo = info;
                         // As with the list call, Data is filled only on Success with status 200.
                         // Otherwise the handler receives a result whose Data is null.
-                        if (info.RequestStatus == HttpRequestStatusType.Success && info.ResponseStatus == 200)
+                        if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == 200)
                         {
                             // The single ticket is deserialized without a try/catch. A malformed
                             // body surfaces as an exception from the completion callback rather
@@ -236,7 +236,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                         // A 200 response with a JSON null body deserializes to a null Data value.
                         // It is indistinguishable from a non-200 response by Data alone, so
                         // callers should check ResponseInfo.
-                        if (info.RequestStatus == HttpRequestStatusType.Success && info.ResponseStatus == 200)
+                        if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == 200)
                         {
                             var deserializedLicense =
                                 JsonConvert.DeserializeObject<List<License>>(
@@ -305,7 +305,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                             Log.Debug($"{nameof(GetWibuTicketLicenseAsync)}(string, string, EventHandler<ServiceResult<{nameof(License)}>>, EventHandler<{nameof(HttpProgressEventArgs)}>, EventHandler<{nameof(HttpErrorEventArgs)}>): void - HttpClient host = {config.Host}");
 
                         result.ResponseInfo = info;
-                        if (info.RequestStatus == HttpRequestStatusType.Success && info.ResponseStatus == 200)
+                        if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == 200)
                         {
                             var deserializedLicense =
                                 JsonConvert.DeserializeObject<License>(
@@ -369,7 +369,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                     result.ResponseInfo = info;
                     // Only RequestStatus is checked, as in the error report post. Any successful
                     // response body is parsed as a License.
-                    if (info.RequestStatus == HttpRequestStatusType.Success)
+                    if (info.RequestStatus == HttpRequestStatusType.Complete)
                     {
                         // Deserialization failures go to errorHandler and return before
                         // completedHandler. Exactly one of the two handlers runs for a received

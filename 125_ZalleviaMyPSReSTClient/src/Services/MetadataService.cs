@@ -64,7 +64,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                         // Version here is the type resolved from the imported namespaces. Data is
                         // set only for a successful request with status 200, and otherwise stays
                         // at its default.
-                        if (info.RequestStatus == HttpRequestStatusType.Success && info.ResponseStatus == 200)
+                        if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == 200)
                         {
                             // The body is deserialized without a try/catch. A parse error escapes
                             // the completion callback instead of reaching errorHandler.
@@ -129,7 +129,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                         // Data is filled only on Success with status 200. Any other status still
                         // reaches completedHandler, with Data null and the raw response in
                         // ResponseInfo.
-                        if (info.RequestStatus == HttpRequestStatusType.Success && info.ResponseStatus == 200)
+                        if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == 200)
                         {
                             var deserializedEndpoints =
                                 JsonConvert.DeserializeObject<IList<string>>(

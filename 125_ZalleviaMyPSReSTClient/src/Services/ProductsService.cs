@@ -85,7 +85,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                         // Only a completed request with HTTP 200 is parsed; any other status still
                         // reaches completedHandler, but with Data left at 0 and only ResponseInfo
                         // set.
-                        if (info.RequestStatus == HttpRequestStatusType.Completed && info.ResponseStatus == 200)
+                        if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == 200)
                         {
                             // Declared outside the try so the error report can carry the raw body
                             // when decoding succeeded but JSON parsing failed; it stays empty if
@@ -279,7 +279,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
                         document.ResponseInfo = info;
 
                         // Check for Success/Completed
-                        if (info.RequestStatus == HttpRequestStatusType.Completed && info.ResponseStatus == 200)
+                        if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == 200)
                         {
                             try
                             {

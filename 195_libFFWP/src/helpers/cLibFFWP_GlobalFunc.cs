@@ -7,32 +7,32 @@ namespace libFFWP.helpers {
     /// Stream read helpers; BitConverter uses machine byte order, which is little-endian on .NET
     /// Framework hosts.
     /// </summary>
-    class cLibFFWP_GlobalFunc {
-        public static byte Read8BitUnsigned( System.IO.Stream pData ) {
+    static class cLibFFWP_GlobalFunc {
+        public static byte Read8BitUnsigned( this System.IO.Stream pData ) {
             byte[] pBytes = new byte[1];
             pData.Read( pBytes, 0, 1 );
             return pBytes[0];
         }
 
-        public static UInt16 Read16BitUnsigned( System.IO.Stream pData ) {
+        public static UInt16 Read16BitUnsigned( this System.IO.Stream pData ) {
             byte[] pBytes = new byte[2];
             pData.Read( pBytes, 0, 2 );
             return System.BitConverter.ToUInt16( pBytes, 0 );
         }
 
-        public static UInt32 Read32BitUnsigned( System.IO.Stream pData ) {
+        public static UInt32 Read32BitUnsigned( this System.IO.Stream pData ) {
             byte[] pBytes = new byte[4];
             pData.Read( pBytes, 0, 4 );
             return System.BitConverter.ToUInt32( pBytes, 0 );
         }
 
-        public static Int16 Read16BitInteger( System.IO.Stream pData ) {
+        public static Int16 Read16BitInteger( this System.IO.Stream pData ) {
             byte[] pBytes = new byte[2];
             pData.Read( pBytes, 0, 2 );
             return System.BitConverter.ToInt16( pBytes, 0 );
         }
 
-        public static Int32 Read32BitInteger( System.IO.Stream pData ) {
+        public static Int32 Read32BitInteger( this System.IO.Stream pData ) {
             byte[] pBytes = new byte[4];
             pData.Read( pBytes, 0, 4 );
             return System.BitConverter.ToInt32( pBytes, 0 );
@@ -42,7 +42,7 @@ namespace libFFWP.helpers {
         /// Reads a 4-byte signed length followed by that many UTF-8 bytes, checked against the
         /// remaining data.
         /// </summary>
-        public static string ReadLengthStringField( System.IO.Stream pData ) {
+        public static string ReadLengthStringField( this System.IO.Stream pData ) {
             int iLen;
             byte[] pBytes = new byte[4];
             pData.Read( pBytes, 0, 4 );
@@ -56,20 +56,20 @@ namespace libFFWP.helpers {
         /// <summary>
         /// Reads exactly 4 bytes as UTF-8, used for preambles, block names and TLV types.
         /// </summary>
-        public static string Read4ByteString( System.IO.Stream pData ) {
+        public static string Read4ByteString( this System.IO.Stream pData ) {
             byte[] pBytes = new byte[4];
             pData.Read( pBytes, 0, 4 );
             return Encoding.UTF8.GetString( pBytes );
         }
 
-        public static string ReadNByteString( System.IO.Stream pData, int iLen ) {
+        public static string ReadNByteString( this System.IO.Stream pData, int iLen ) {
             CheckLength( pData, iLen );
             byte[] pBytes = new byte[iLen];
             pData.Read( pBytes, 0, iLen );
             return System.Text.Encoding.UTF8.GetString( pBytes );
         }
 
-        public static byte[] ReadNBytes( System.IO.Stream pData, int iLen ) {
+        public static byte[] ReadNBytes( this System.IO.Stream pData, int iLen ) {
             CheckLength( pData, iLen );
             byte[] pBytes = new byte[iLen];
             pData.Read( pBytes, 0, iLen );

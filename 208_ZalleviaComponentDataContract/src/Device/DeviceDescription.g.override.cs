@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Zallevia.Common.Contract;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.Plugin.Contract.Services.Threading;
 using Zallevia.Plugin.Hosting.HelperClasses;
 
 namespace Zallevia.ComponentData.Contract.Device{

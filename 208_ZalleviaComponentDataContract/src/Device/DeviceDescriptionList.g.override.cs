@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Zallevia.Common.Contract;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.Plugin.Contract.Services.Threading;
 
 namespace Zallevia.ComponentData.Contract.Device{
 

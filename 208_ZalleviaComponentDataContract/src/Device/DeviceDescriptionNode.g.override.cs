@@ -4,7 +4,6 @@ using System.Linq;
 using Zallevia.Common.Contract;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.Plugin.Contract.Services.Threading;
 
 namespace Zallevia.ComponentData.Contract.Device{
 

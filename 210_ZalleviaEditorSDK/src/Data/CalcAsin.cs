@@ -12,7 +12,7 @@ namespace Zallevia.EditorSDK.Data
     protected override Variant Calculate()
     {
       // Arguments outside -1..1 yield NaN rather than an exception; the result is in radians.
-      return new VariantDouble(Math.Asin(Op.Value));
+      return new VariantDouble(Math.Asin((double)Op.Value));
     }
 
     /// <summary></summary>

@@ -12,7 +12,7 @@ namespace Zallevia.EditorSDK.Data
     protected override Variant Calculate()
     {
       // Accepts any real argument and returns radians in the range -pi/2 to pi/2.
-      return new VariantDouble(Math.Atan(Op.Value));
+      return new VariantDouble(Math.Atan((double)Op.Value));
     }
 
     /// <summary></summary>

@@ -12,7 +12,7 @@ namespace Zallevia.EditorSDK.Data
     protected override Variant Calculate()
     {
       // The argument is taken in radians, as Math.Cos expects, and the result is always a double.
-      return new VariantDouble(Math.Cos(Op.Value));
+      return new VariantDouble(Math.Cos((double)Op.Value));
     }
 
     /// <summary></summary>

@@ -12,7 +12,7 @@ namespace Zallevia.EditorSDK.Data
     protected override Variant Calculate()
     {
       // The argument is taken in radians, as Math.Sin expects, and the result is always a double.
-      return new VariantDouble(Math.Sin(Op.Value));
+      return new VariantDouble(Math.Sin((double)Op.Value));
     }
 
     /// <summary></summary>

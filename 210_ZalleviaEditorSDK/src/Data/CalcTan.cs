@@ -12,7 +12,7 @@ namespace Zallevia.EditorSDK.Data
     protected override Variant Calculate()
     {
       // The argument is in radians; values near odd multiples of pi/2 give very large results.
-      return new VariantDouble(Math.Tan(Op.Value));
+      return new VariantDouble(Math.Tan((double)Op.Value));
     }
 
     /// <summary></summary>

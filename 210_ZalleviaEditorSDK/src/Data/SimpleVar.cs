@@ -283,20 +283,20 @@ namespace Zallevia.EditorSDK.Data
       get
       {
         if (flags[flagSaveFormatBin])
-          return stValueFormat.BIN;
+          return stValueFormat.Bin;
         if (flags[flagSaveFormatOct])
-          return stValueFormat.OCT;
+          return stValueFormat.Oct;
         if (flags[flagSaveFormatHex])
-          return stValueFormat.HEX;
-        return stValueFormat.DEC;
+          return stValueFormat.Hex;
+        return stValueFormat.Dec;
       }
       set
       {
         // All three flags are written on each set, so at most one is ever true; DEC is stored as
         // all three cleared.
-        flags[flagSaveFormatBin] = (value == stValueFormat.BIN);
-        flags[flagSaveFormatOct] = (value == stValueFormat.OCT);
-        flags[flagSaveFormatHex] = (value == stValueFormat.HEX);
+        flags[flagSaveFormatBin] = (value == stValueFormat.Bin);
+        flags[flagSaveFormatOct] = (value == stValueFormat.Oct);
+        flags[flagSaveFormatHex] = (value == stValueFormat.Hex);
       }
     }
 
@@ -371,11 +371,11 @@ namespace Zallevia.EditorSDK.Data
       {
         switch (SaveFormat)
         {
-          case stValueFormat.BIN:
+          case stValueFormat.Bin:
             return numbase.GetValueWithPrefix(2);
-          case stValueFormat.OCT:
+          case stValueFormat.Oct:
             return numbase.GetValueWithPrefix(8);
-          case stValueFormat.HEX:
+          case stValueFormat.Hex:
             return numbase.GetValueWithPrefix(16);
           default:
             return numbase.GetValueWithPrefix(10);

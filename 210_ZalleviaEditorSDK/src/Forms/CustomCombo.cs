@@ -209,7 +209,7 @@ namespace Zallevia.EditorSDK.Forms
 				dropDown = new DropDown(null, this, this.ParentForm);
 				dropDown.DropDownClosed += new EventHandler(this.dropDown_DropDownClosed);
 				dropDown.InnerControl = dropDownEditor;
-				dropDown.CmdKey += new CmdKeyEventHander(dropDown_CmdKeyProcessing);
+				dropDown.CmdKey += new DropDown.CmdKeyEventHander(dropDown_CmdKeyProcessing);
 			}
 
 			// Set UI props

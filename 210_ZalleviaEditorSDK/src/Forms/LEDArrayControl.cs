@@ -32,7 +32,7 @@ namespace Zallevia.EditorSDK.Forms
 
 		private IEditorServiceProvider serviceProvider;
         private string toolTipText;
-        private static ToolTip toolTip;
+        private static System.Windows.Forms.ToolTip toolTip;
 
         private Point ledLocation;
 
@@ -175,7 +175,7 @@ namespace Zallevia.EditorSDK.Forms
 
                 // The ToolTip is static and created lazily, so all instances share one component.
                 if( toolTip == null )
-                    toolTip = new ToolTip ();
+                    toolTip = new System.Windows.Forms.ToolTip ();
 
                 toolTip.SetToolTip( this, translatedToolTipText );
 

@@ -6,7 +6,7 @@ namespace Zallevia.EditorSDK.Forms
   /// <summary>
   /// Summary description for PopupMenu.
   /// </summary>
-  public class PopupMenu : Crownwood.DotNetMagic.Menus.PopupMenu, IEditorService, Zallevia.EditorSDK.Forms.ICommand
+  public class PopupMenu : Crownwood.DotNetMagic.Menus.PopupMenu, IEditorService, Zallevia.EditorSDK.ICommand
   {
      string  command;
      IEditorServiceProvider psp;

@@ -233,7 +233,7 @@ namespace Zallevia.EditorSDK.Forms
         /// <summary>
         /// Sets the associated <see cref="System.Windows.Forms.DataGrid"/> for this <see cref="Zallevia.EditorSDK.Forms.VarDataGridTextBoxColumn"/>.
         /// </summary>
-        protected override void SetDataGridInColumn(DataGrid value)
+        protected override void SetDataGridInColumn(System.Windows.Forms.DataGrid value)
         {
             Debug.WriteLine(string.Format("VarDataGridTextBoxColumn.SetDataGridInColumn()"));
 

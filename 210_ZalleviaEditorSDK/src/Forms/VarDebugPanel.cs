@@ -10,7 +10,6 @@ using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
 using Zallevia.Common;
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.Controls;
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;

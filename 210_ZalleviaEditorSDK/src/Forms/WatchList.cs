@@ -600,7 +600,7 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			public TraceListView()
 			{
-				DoubleBuffer = true;
+				DoubleBuffered = true;
 			}
 
 			public void CopyText()
@@ -652,7 +652,7 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			public WatchListView()
 			{
-				DoubleBuffer = true;
+				DoubleBuffered = true;
 			}
 			
 			#region WndProc()

@@ -11,5 +11,6 @@ namespace Zallevia.EditorSDK.HelpSupport
 		/// Name is the serialized XML value and must not change.
 		/// </summary>
 		Topic,
+		Button,
 	}
 }

@@ -10,6 +10,11 @@ namespace Zallevia.EditorSDK.Translation
 	/// </summary>
 	public class Translator : Zallevia.Common.Translation.Translator
 	{
+		/// <summary>Editor filter mask (see Label.ControlMode) of the Translate property: auto, static text, enum binding.</summary>
+		public const int EditorFilter = 1 | 2 | 32;
+		/// <summary>Editor filter mask of the translation key: auto and static text.</summary>
+		public const int EditorFilterKey = 1 | 2;
+
 		#region constructors -----------------------
 
 		/// <summary>

@@ -7,7 +7,6 @@ namespace Zallevia.EditorSDK.Unit
 	using System.Xml.Schema;
 	using System.Xml.Serialization;
 	using Zallevia.Common.Xml;
-	using Zallevia.EditorSDK.Expression;
 
 	#region class UnitTypeTable
     /// <summary>

@@ -5,7 +5,6 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Lifetime;
 using System.Windows;
 using Zallevia.SuiteUI.Contract.Dialog;
-using Zallevia.Plugin.Hosting.Serializable.EventArgs;
 
 // ReSharper disable InconsistentNaming
 namespace Zallevia.SuiteUI.Contract.Dialog

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.Plugin.Hosting.Serializable.EventArgs;
 using Zallevia.SuiteUI.Contract.Dialog;
 
 namespace Zallevia.SuiteUI.Contract.Dialog

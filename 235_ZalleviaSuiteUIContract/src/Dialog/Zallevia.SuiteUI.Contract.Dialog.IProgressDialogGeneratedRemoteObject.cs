@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.Remoting.Lifetime;
 using System.Windows;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.Plugin.Hosting.Serializable.EventArgs;
 using System.Reflection;
 using Zallevia.SuiteUI.Contract.Dialog;
 

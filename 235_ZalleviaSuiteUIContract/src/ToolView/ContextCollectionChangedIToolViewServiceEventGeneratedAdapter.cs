@@ -2,7 +2,6 @@ using System;
 using System.AddIn.Pipeline;
 using System.AddIn.Contract;
 using System.Windows;
-using Zallevia.ProgramEnvironment.Gadgets;
 namespace Zallevia.SuiteUI.Contract.ToolView
 {
     // This is the adapter class used by the host application side to work with the original interface.

@@ -7,7 +7,6 @@ using System.Runtime.Remoting;
 using System.Windows;
 using System.Resources;
 using System.Windows.Threading;
-using Zallevia.ProgramEnvironment.Gadgets;
 namespace Zallevia.SuiteUI.Contract.ToolView
 {
 }

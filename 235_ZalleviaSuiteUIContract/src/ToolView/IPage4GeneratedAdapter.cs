@@ -4,10 +4,8 @@ using System.AddIn.Pipeline;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
-using Zallevia.Plugin.Attributes;
 using Zallevia.Plugin.Contract.Services;
 using Zallevia.SuiteUI.Contract;
-using Zallevia.SuiteUI.Contract.Tool.State;
 using Zallevia.SuiteUI.Contract.ToolView;
 
 namespace Zallevia.SuiteUI.Contract.ToolView

@@ -6,10 +6,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Lifetime;
-using Zallevia.Plugin.Attributes;
 using Zallevia.Plugin.Contract.Services;
 using Zallevia.SuiteUI.Contract;
-using Zallevia.SuiteUI.Contract.Tool.State;
 using Zallevia.SuiteUI.Contract.ToolView;
 
 namespace Zallevia.SuiteUI.Contract.ToolView

@@ -5,7 +5,6 @@ namespace Zallevia.SuiteUI.Contract.ToolView
     using System;
     using System.AddIn.Pipeline;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Contract.HelperClasses;
     using Zallevia.Plugin.Hosting.HelperClasses;
     using MarkupConverter = Zallevia.Plugin.Contract.HelperClasses.MarkupConverter;
     using System.ComponentModel;

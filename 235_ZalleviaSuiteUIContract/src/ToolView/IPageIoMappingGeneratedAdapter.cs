@@ -6,7 +6,6 @@ namespace Zallevia.SuiteUI.Contract.ToolView
     using System.AddIn.Pipeline;
     using System.Linq.Expressions;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Contract.HelperClasses;
     using Zallevia.Plugin.Hosting.HelperClasses;
 
     /// <summary>
@@ -170,7 +169,7 @@ namespace Zallevia.SuiteUI.Contract.ToolView
             }
         }
 
-        public Zallevia.SuiteUI.Contract.PageStatus Status
+        public Zallevia.SuiteUI.Contract.ToolView.PageStatus Status
         {
             get
             {

@@ -5,9 +5,7 @@ namespace Zallevia.SuiteUI.Contract.ToolView
     using System;
     using System.AddIn.Pipeline;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Contract.HelperClasses;
     using Zallevia.Plugin.Hosting.HelperClasses;
-    using MarkupConverter = Zallevia.Plugin.Contract.HelperClasses.MarkupConverter;
     using System.ComponentModel;
     using System.Linq;
 

@@ -94,20 +94,20 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         }
 
 
-        public Zallevia.SuiteUI.Contract.IPage StartPage
+        public Zallevia.SuiteUI.Contract.ToolView.IPage StartPage
         {
             get
             {
-                return (Zallevia.SuiteUI.Contract.IPage)IPageObjectCreator0.CreateGeneratedAdapter(_remoteObject.StartPage, _serviceLibrary);
+                return (Zallevia.SuiteUI.Contract.ToolView.IPage)IPageObjectCreator0.CreateGeneratedAdapter(_remoteObject.StartPage, _serviceLibrary);
             }
         }
 
 
-        public Zallevia.SuiteUI.Contract.IPageNavigation PageNavigation
+        public Zallevia.SuiteUI.Contract.ToolView.IPageNavigation PageNavigation
         {
             get
             {
-                return (Zallevia.SuiteUI.Contract.IPageNavigation)IPageNavigationObjectCreator0.CreateGeneratedAdapter(_remoteObject.PageNavigation, _serviceLibrary);
+                return (Zallevia.SuiteUI.Contract.ToolView.IPageNavigation)IPageNavigationObjectCreator0.CreateGeneratedAdapter(_remoteObject.PageNavigation, _serviceLibrary);
             }
         }
 

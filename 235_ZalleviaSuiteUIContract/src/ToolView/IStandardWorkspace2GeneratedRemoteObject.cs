@@ -12,7 +12,6 @@ using System.Runtime.Remoting.Lifetime;
 using System.Windows;
 using System.Resources;
 using System.Windows.Threading;
-using Zallevia.ProgramEnvironment.Gadgets;
 namespace Zallevia.SuiteUI.Contract.ToolView
 {
 /// <summary>

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.ComponentModel;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.ProgramEnvironment.Gadgets;
 namespace Zallevia.SuiteUI.Contract.ToolView
 {
 /// <summary>

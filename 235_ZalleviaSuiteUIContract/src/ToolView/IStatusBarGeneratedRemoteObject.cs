@@ -13,7 +13,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Resources;
 using System.Windows.Threading;
-using Zallevia.ProgramEnvironment.Gadgets;
 namespace Zallevia.SuiteUI.Contract.ToolView
 {
 /// <summary>

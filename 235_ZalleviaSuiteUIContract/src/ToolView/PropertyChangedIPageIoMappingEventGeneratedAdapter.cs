@@ -5,7 +5,6 @@ namespace Zallevia.SuiteUI.Contract.ToolView
     using System.AddIn.Pipeline;
     using System.Linq.Expressions;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Contract.HelperClasses;
 
     /// <summary>
     /// Host-side bridge that forwards page change notifications to a remote listener in

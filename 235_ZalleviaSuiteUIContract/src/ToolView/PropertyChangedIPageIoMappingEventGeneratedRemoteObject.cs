@@ -4,7 +4,6 @@ namespace Zallevia.SuiteUI.Contract.ToolView
 
     using System;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Contract.HelperClasses;
     using Zallevia.Plugin.Hosting.HelperClasses;
     using System.ComponentModel;
 

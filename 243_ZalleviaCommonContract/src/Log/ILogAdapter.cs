@@ -396,6 +396,7 @@ namespace Zallevia.Common.Contract.Log
         }
     }
 
+#if false // repeat of ILogAdaptercreateMessageGeneratedAdapter12 in AddInViews.cs, which is built
     /// <summary>
     /// Counterpart of adapter 7, for the Info overload that also takes an exception.
     /// </summary>
@@ -425,6 +426,7 @@ namespace Zallevia.Common.Contract.Log
             return returnValue;
         }
     }
+#endif
 
     /// <summary>
     /// Remote message builder for Info with an exception. The delegate is run only when Invoke is

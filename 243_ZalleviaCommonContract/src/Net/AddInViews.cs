@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.AddIn.Pipeline;
 using System.Security.Permissions;
 using Zallevia.Plugin.Hosting.HelperClasses;
-using Zallevia.Plugin.Contract.PlattformParameters;
 
 namespace Zallevia.Common.Contract.Net
 { 

@@ -91,7 +91,7 @@ public class IIpConnectionServiceGeneratedRemoteObject : ContractBase, IGenerate
 		_cancellationTokenSourceDictionary.Add (cancellationSourceGuid, cancellationTokenSource);
 	}
 }
-var task = CrossBoundaryTaskExecuterGeneratedTypes.ExecuteTask (() => (((Zallevia.Common.Contract.IConnectionService<Zallevia.Common.Contract.Net.IIpConnection,System.Net.IPEndPoint>)_baseObject)).ConnectAsync (address, cancellationTokenSource.Token), completionSource, _serviceLibrary);
+var task = CrossBoundaryTaskExecuterGeneratedTypes.ExecuteTask (() => (((Zallevia.Common.Contract.Net.IConnectionService<Zallevia.Common.Contract.Net.IIpConnection,System.Net.IPEndPoint>)_baseObject)).ConnectAsync (address, cancellationTokenSource.Token), completionSource, _serviceLibrary);
 if (!alreadyCancelled) {
 task.ContinueWith ((System.Threading.Tasks.Task<Zallevia.Common.Contract.IResult<Zallevia.Common.Contract.Net.IIpConnection>> t) => {
 lock (_cancellationTokenSourceDictionary) {
@@ -102,11 +102,11 @@ _cancellationTokenSourceDictionary.Remove (cancellationSourceGuid);
 }
 public void DisconnectAsync (System.Guid connectionId, RemoteCompletionSource<Zallevia.Common.Contract.IResult> completionSource)
 {
-CrossBoundaryTaskExecuterGeneratedTypes.ExecuteTask (() => (((Zallevia.Common.Contract.IConnectionService<Zallevia.Common.Contract.Net.IIpConnection,System.Net.IPEndPoint>)_baseObject)).DisconnectAsync (connectionId), completionSource, _serviceLibrary);
+CrossBoundaryTaskExecuterGeneratedTypes.ExecuteTask (() => (((Zallevia.Common.Contract.Net.IConnectionService<Zallevia.Common.Contract.Net.IIpConnection,System.Net.IPEndPoint>)_baseObject)).DisconnectAsync (connectionId), completionSource, _serviceLibrary);
 }
 public Zallevia.Common.Contract.Net.ConnectionState GetState_1055172552 (System.Net.IPEndPoint address)
 {
-	return (((Zallevia.Common.Contract.IConnectionService<Zallevia.Common.Contract.Net.IIpConnection,System.Net.IPEndPoint>)_baseObject)).GetState (address);
+	return (((Zallevia.Common.Contract.Net.IConnectionService<Zallevia.Common.Contract.Net.IIpConnection,System.Net.IPEndPoint>)_baseObject)).GetState (address);
 }
 public object StateChanged {
 	get {
@@ -236,7 +236,7 @@ public static class IConnectionObjectCreator0 {
 			}
 			return adapter134743706;
 		}
-		var conversionTargetType1 = originalObject != null ? originalObject.GetType ().GetInterfaces ().FirstOrDefault (t => t.IsGenericType && t.GetGenericTypeDefinition () == typeof(Zallevia.Common.Contract.IConnection<>)) : null;
+		var conversionTargetType1 = originalObject != null ? originalObject.GetType ().GetInterfaces ().FirstOrDefault (t => t.IsGenericType && t.GetGenericTypeDefinition () == typeof(Zallevia.Common.Contract.Net.IConnection<>)) : null;
 		if (conversionTargetType1 != null) {
 			var adapterObject1 = serviceTypeLibrary.CreateRemoteObject (originalObject, conversionTargetType1) as Zallevia.Plugin.Contract.Services.IGeneratedTypesBase;
 			if (adapterObject1 != null) {
@@ -246,9 +246,9 @@ public static class IConnectionObjectCreator0 {
 				return adapterObject1;
 			}
 		}
-		var typedObject2 = originalObject as Zallevia.Common.Contract.IConnection;
+		var typedObject2 = originalObject as Zallevia.Common.Contract.Net.IConnection;
 		if (typedObject2 != null) {
-			var adapter3069189429 = new Zallevia.Common.Contract.IConnectionGeneratedRemoteObject (typedObject2, serviceTypeLibrary);
+			var adapter3069189429 = new Zallevia.Common.Contract.Net.IConnectionGeneratedRemoteObject (typedObject2, serviceTypeLibrary);
 			if (!adapter3069189429.IsGeneratedPipeElementValid ()) {
 				return null;
 			}
@@ -279,7 +279,7 @@ public static class IConnectionObjectCreator0 {
 		}
 		var typedObject2 = originalObject as IConnectionGeneratedRemoteObject;
 		if (typedObject2 != null) {
-			var adapter3069189429 = new Zallevia.Common.Contract.IConnectionGeneratedAdapter (typedObject2, serviceTypeLibrary);
+			var adapter3069189429 = new Zallevia.Common.Contract.Net.IConnectionGeneratedAdapter (typedObject2, serviceTypeLibrary);
 			if (!adapter3069189429.IsGeneratedPipeElementValid ()) {
 				return null;
 			}
@@ -301,9 +301,9 @@ public static class IConnectionObjectCreator1 {
 			}
 			return adapter134743706;
 		}
-		var typedObject1 = originalObject as Zallevia.Common.Contract.IConnection<TAddress>;
+		var typedObject1 = originalObject as Zallevia.Common.Contract.Net.IConnection<TAddress>;
 		if (typedObject1 != null) {
-			var adapter3097024798 = new Zallevia.Common.Contract.IConnectionGeneratedRemoteObject<TAddress> (typedObject1, serviceTypeLibrary);
+			var adapter3097024798 = new Zallevia.Common.Contract.Net.IConnectionGeneratedRemoteObject<TAddress> (typedObject1, serviceTypeLibrary);
 			if (!adapter3097024798.IsGeneratedPipeElementValid ()) {
 				return null;
 			}
@@ -325,7 +325,7 @@ public static class IConnectionObjectCreator1 {
 		}
 		var typedObject1 = originalObject as IConnectionGeneratedRemoteObject<TAddress>;
 		if (typedObject1 != null) {
-			var adapter3097024798 = new Zallevia.Common.Contract.IConnectionGeneratedAdapter<TAddress> (typedObject1, serviceTypeLibrary);
+			var adapter3097024798 = new Zallevia.Common.Contract.Net.IConnectionGeneratedAdapter<TAddress> (typedObject1, serviceTypeLibrary);
 			if (!adapter3097024798.IsGeneratedPipeElementValid ()) {
 				return null;
 			}
@@ -335,7 +335,7 @@ public static class IConnectionObjectCreator1 {
 	}
 }
 public static class IConnectionServiceObjectCreator2 {
-	public static object CreateGeneratedRemoteObject<TConnection,TAddress> (object originalObject, ServiceTypeLibrary serviceTypeLibrary) where TConnection : Zallevia.Common.Contract.IConnection<TAddress>
+	public static object CreateGeneratedRemoteObject<TConnection,TAddress> (object originalObject, ServiceTypeLibrary serviceTypeLibrary) where TConnection : Zallevia.Common.Contract.Net.IConnection<TAddress>
 	{
 		if (originalObject == null)
 		return null;
@@ -347,9 +347,9 @@ public static class IConnectionServiceObjectCreator2 {
 			}
 			return adapter3863173895_Input3468888131_Output1257185084;
 		}
-		var typedObject1 = originalObject as Zallevia.Common.Contract.IConnectionService<TConnection,TAddress>;
+		var typedObject1 = originalObject as Zallevia.Common.Contract.Net.IConnectionService<TConnection,TAddress>;
 		if (typedObject1 != null) {
-			var adapter394549504_Input3468887567_Output1257185084 = new Zallevia.Common.Contract.IConnectionServiceGeneratedRemoteObject<TConnection,TAddress> (typedObject1, serviceTypeLibrary);
+			var adapter394549504_Input3468887567_Output1257185084 = new Zallevia.Common.Contract.Net.IConnectionServiceGeneratedRemoteObject<TConnection,TAddress> (typedObject1, serviceTypeLibrary);
 			if (!adapter394549504_Input3468887567_Output1257185084.IsGeneratedPipeElementValid ()) {
 				return null;
 			}
@@ -357,7 +357,7 @@ public static class IConnectionServiceObjectCreator2 {
 		}
 		return null;
 	}
-	public static object CreateGeneratedAdapter<TConnection,TAddress> (object originalObject, ServiceTypeLibrary serviceTypeLibrary) where TConnection : Zallevia.Common.Contract.IConnection<TAddress>
+	public static object CreateGeneratedAdapter<TConnection,TAddress> (object originalObject, ServiceTypeLibrary serviceTypeLibrary) where TConnection : Zallevia.Common.Contract.Net.IConnection<TAddress>
 	{
 		if (originalObject == null)
 		return null;
@@ -371,7 +371,7 @@ public static class IConnectionServiceObjectCreator2 {
 		}
 		var typedObject1 = originalObject as IConnectionServiceGeneratedRemoteObject<TConnection,TAddress>;
 		if (typedObject1 != null) {
-			var adapter394549504_Input3468887567_Output1257185084 = new Zallevia.Common.Contract.IConnectionServiceGeneratedAdapter<TConnection,TAddress> (typedObject1, serviceTypeLibrary);
+			var adapter394549504_Input3468887567_Output1257185084 = new Zallevia.Common.Contract.Net.IConnectionServiceGeneratedAdapter<TConnection,TAddress> (typedObject1, serviceTypeLibrary);
 			if (!adapter394549504_Input3468887567_Output1257185084.IsGeneratedPipeElementValid ()) {
 				return null;
 			}

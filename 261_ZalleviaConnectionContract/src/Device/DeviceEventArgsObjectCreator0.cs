@@ -1,4 +1,4 @@
-namespace Zallevia.Connection.Contract.Device {
+namespace Zallevia.Connection.Contract.Scan {
     using System.Runtime.CompilerServices;
     using System.AddIn.Pipeline;
     using System.AddIn.Contract;
@@ -16,8 +16,8 @@ namespace Zallevia.Connection.Contract.Device {
             if ((originalObject == null)) {
                 return null;
             }
-            if ((originalObject is Zallevia.Connection.Contract.Device.DeviceEventArgs)) {
-                Zallevia.Connection.Contract.Device.DeviceEventArgsGeneratedRemoteObject generatedRemoteObject = new Zallevia.Connection.Contract.Device.DeviceEventArgsGeneratedRemoteObject(((Zallevia.Connection.Contract.Device.DeviceEventArgs)(originalObject)), serviceTypeLibrary);
+            if ((originalObject is Zallevia.Connection.Contract.Scan.DeviceEventArgs)) {
+                Zallevia.Connection.Contract.Scan.DeviceEventArgsGeneratedRemoteObject generatedRemoteObject = new Zallevia.Connection.Contract.Scan.DeviceEventArgsGeneratedRemoteObject(((Zallevia.Connection.Contract.Scan.DeviceEventArgs)(originalObject)), serviceTypeLibrary);
                 if (generatedRemoteObject.IsGeneratedPipeElementValid()) {
                     return generatedRemoteObject;
                 }
@@ -33,8 +33,8 @@ namespace Zallevia.Connection.Contract.Device {
                 return null;
             }
             // The adapter direction expects the remote object type, not DeviceEventArgs itself.
-            if ((originalObject is Zallevia.Connection.Contract.Device.DeviceEventArgsGeneratedRemoteObject)) {
-                Zallevia.Connection.Contract.Device.DeviceEventArgsGeneratedAdapter generatedAdapter = new Zallevia.Connection.Contract.Device.DeviceEventArgsGeneratedAdapter(((Zallevia.Connection.Contract.Device.DeviceEventArgsGeneratedRemoteObject)(originalObject)), serviceTypeLibrary);
+            if ((originalObject is Zallevia.Connection.Contract.Scan.DeviceEventArgsGeneratedRemoteObject)) {
+                Zallevia.Connection.Contract.Scan.DeviceEventArgsGeneratedAdapter generatedAdapter = new Zallevia.Connection.Contract.Scan.DeviceEventArgsGeneratedAdapter(((Zallevia.Connection.Contract.Scan.DeviceEventArgsGeneratedRemoteObject)(originalObject)), serviceTypeLibrary);
                 if (generatedAdapter.IsGeneratedPipeElementValid()) {
                     return generatedAdapter;
                 }

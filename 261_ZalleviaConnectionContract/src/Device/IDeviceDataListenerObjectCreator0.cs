@@ -1,4 +1,4 @@
-namespace Zallevia.Connection.Contract.Device {
+namespace Zallevia.Connection.Contract.Scan {
     using System.Runtime.CompilerServices;
     using System.AddIn.Pipeline;
     using System.AddIn.Contract;
@@ -17,8 +17,8 @@ namespace Zallevia.Connection.Contract.Device {
             if ((originalObject == null)) {
                 return null;
             }
-            if ((originalObject is Zallevia.Connection.Contract.Device.IDeviceDataListener)) {
-                Zallevia.Connection.Contract.Device.IDeviceDataListenerGeneratedRemoteObject generatedRemoteObject = new Zallevia.Connection.Contract.Device.IDeviceDataListenerGeneratedRemoteObject(((Zallevia.Connection.Contract.Device.IDeviceDataListener)(originalObject)), serviceTypeLibrary);
+            if ((originalObject is Zallevia.Connection.Contract.Scan.IDeviceDataListener)) {
+                Zallevia.Connection.Contract.Scan.IDeviceDataListenerGeneratedRemoteObject generatedRemoteObject = new Zallevia.Connection.Contract.Scan.IDeviceDataListenerGeneratedRemoteObject(((Zallevia.Connection.Contract.Scan.IDeviceDataListener)(originalObject)), serviceTypeLibrary);
                 if (generatedRemoteObject.IsGeneratedPipeElementValid()) {
                     return generatedRemoteObject;
                 }
@@ -35,8 +35,8 @@ namespace Zallevia.Connection.Contract.Device {
             }
             // Only a listener remote object is accepted here; a local listener passed in gives
             // null.
-            if ((originalObject is Zallevia.Connection.Contract.Device.IDeviceDataListenerGeneratedRemoteObject)) {
-                Zallevia.Connection.Contract.Device.IDeviceDataListenerGeneratedAdapter generatedAdapter = new Zallevia.Connection.Contract.Device.IDeviceDataListenerGeneratedAdapter(((Zallevia.Connection.Contract.Device.IDeviceDataListenerGeneratedRemoteObject)(originalObject)), serviceTypeLibrary);
+            if ((originalObject is Zallevia.Connection.Contract.Scan.IDeviceDataListenerGeneratedRemoteObject)) {
+                Zallevia.Connection.Contract.Scan.IDeviceDataListenerGeneratedAdapter generatedAdapter = new Zallevia.Connection.Contract.Scan.IDeviceDataListenerGeneratedAdapter(((Zallevia.Connection.Contract.Scan.IDeviceDataListenerGeneratedRemoteObject)(originalObject)), serviceTypeLibrary);
                 if (generatedAdapter.IsGeneratedPipeElementValid()) {
                     return generatedAdapter;
                 }

@@ -98,7 +98,7 @@ namespace Zallevia.Connection.Contract.Device {
             }
         }
         
-        public Zallevia.Connection.Contract.ConnectionString[] ConnectionStrings {
+        public Zallevia.Connection.Contract.Device.ConnectionString[] ConnectionStrings {
             get {
 				return _baseObject.ConnectionStrings;
             }
@@ -156,7 +156,7 @@ namespace Zallevia.Connection.Contract.Device {
 
 		#region Interface methods
 
-		public System.Threading.Tasks.Task<Zallevia.Connection.Contract.Device.IDevice> CreateDeviceAsync(System.Guid componentId, Zallevia.Connection.Contract.ConnectionString connectionString) {
+		public System.Threading.Tasks.Task<Zallevia.Connection.Contract.Device.IDevice> CreateDeviceAsync(System.Guid componentId, Zallevia.Connection.Contract.Device.ConnectionString connectionString) {
 			try {
             Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource<IDevice> completionSource = null;
             completionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<IDevice>(_serviceLibrary);
@@ -220,7 +220,7 @@ namespace Zallevia.Connection.Contract.Device {
 
 		#region Interface methods
 
-		public void CreateDeviceAsync(System.Guid componentId, Zallevia.Connection.Contract.ConnectionString connectionString, Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource<Zallevia.Connection.Contract.Device.IDevice> completionSource) {
+		public void CreateDeviceAsync(System.Guid componentId, Zallevia.Connection.Contract.Device.ConnectionString connectionString, Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource<Zallevia.Connection.Contract.Device.IDevice> completionSource) {
 		    Zallevia.Plugin.Hosting.HelperClasses.CrossBoundaryTaskExecuterGeneratedTypes.ExecuteTask((() => _baseObject.CreateDeviceAsync(componentId, connectionString)), completionSource, _serviceLibrary);		
 		}
 

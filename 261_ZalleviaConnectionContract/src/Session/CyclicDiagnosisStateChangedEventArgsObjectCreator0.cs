@@ -1,4 +1,4 @@
-namespace Zallevia.Connection.Contract.Session {
+namespace Zallevia.Connection.Contract.Scan {
     using System.Runtime.CompilerServices;
     using System.AddIn.Pipeline;
     using System.AddIn.Contract;
@@ -17,8 +17,8 @@ namespace Zallevia.Connection.Contract.Session {
             if ((originalObject == null)) {
                 return null;
             }
-            if ((originalObject is Zallevia.Connection.Contract.Session.CyclicDiagnosisStateChangedEventArgs)) {
-                Zallevia.Connection.Contract.Session.CyclicDiagnosisStateChangedEventArgsGeneratedRemoteObject generatedRemoteObject = new Zallevia.Connection.Contract.Session.CyclicDiagnosisStateChangedEventArgsGeneratedRemoteObject(((Zallevia.Connection.Contract.Session.CyclicDiagnosisStateChangedEventArgs)(originalObject)), serviceTypeLibrary);
+            if ((originalObject is Zallevia.Connection.Contract.Scan.CyclicDiagnosisStateChangedEventArgs)) {
+                Zallevia.Connection.Contract.Scan.CyclicDiagnosisStateChangedEventArgsGeneratedRemoteObject generatedRemoteObject = new Zallevia.Connection.Contract.Scan.CyclicDiagnosisStateChangedEventArgsGeneratedRemoteObject(((Zallevia.Connection.Contract.Scan.CyclicDiagnosisStateChangedEventArgs)(originalObject)), serviceTypeLibrary);
                 if (generatedRemoteObject.IsGeneratedPipeElementValid()) {
                     return generatedRemoteObject;
                 }
@@ -35,8 +35,8 @@ namespace Zallevia.Connection.Contract.Session {
             }
             // Only a remote object of this exact type is accepted; a plain event args instance
             // here yields null.
-            if ((originalObject is Zallevia.Connection.Contract.Session.CyclicDiagnosisStateChangedEventArgsGeneratedRemoteObject)) {
-                Zallevia.Connection.Contract.Session.CyclicDiagnosisStateChangedEventArgsGeneratedAdapter generatedAdapter = new Zallevia.Connection.Contract.Session.CyclicDiagnosisStateChangedEventArgsGeneratedAdapter(((Zallevia.Connection.Contract.Session.CyclicDiagnosisStateChangedEventArgsGeneratedRemoteObject)(originalObject)), serviceTypeLibrary);
+            if ((originalObject is Zallevia.Connection.Contract.Scan.CyclicDiagnosisStateChangedEventArgsGeneratedRemoteObject)) {
+                Zallevia.Connection.Contract.Scan.CyclicDiagnosisStateChangedEventArgsGeneratedAdapter generatedAdapter = new Zallevia.Connection.Contract.Scan.CyclicDiagnosisStateChangedEventArgsGeneratedAdapter(((Zallevia.Connection.Contract.Scan.CyclicDiagnosisStateChangedEventArgsGeneratedRemoteObject)(originalObject)), serviceTypeLibrary);
                 if (generatedAdapter.IsGeneratedPipeElementValid()) {
                     return generatedAdapter;
                 }

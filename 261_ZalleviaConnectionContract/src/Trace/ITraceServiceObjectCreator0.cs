@@ -1,4 +1,3 @@
-using Zallevia.Common.Contract.AddInView0;
 using Zallevia.Plugin.Contract;
 using Zallevia.Plugin.Contract.Services;
 using System.AddIn.Pipeline;

@@ -109,7 +109,7 @@ namespace Zallevia.ToolSuite.SDK.Xml
             if (Items != null)
             {
                 foreach (var item in Items)
-                    metaData.Items.Add(item.CreateObject());
+                    metaData.AddItem(item.CreateObject());
             }
         }
     }

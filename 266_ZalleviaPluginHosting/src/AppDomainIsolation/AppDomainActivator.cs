@@ -25,7 +25,7 @@ namespace Zallevia.Plugin.Hosting.AppDomainIsolation
 
     public bool IsIsolationTypeSupported(IsolationType isolationType)
     {
-      return isolationType == IsolationType.AppDomainWithKeyHandling || isolationType == IsolationType.AppDomainWithNewThread;
+      return isolationType == IsolationType.AppDomain || isolationType == IsolationType.AppDomainWithOwnMainThread;
     }
 
     public TPluginInterface ActivatePlugin<TPluginInterface>(IPluginStartupInfo startupInfo, IErrorReporter errorReporter, IAssemblyLoader assemblyLoader, string currentCultureString, string currentUiCultureString, Func<TPluginInterface, TPluginInterface> wrapperCreator)
@@ -51,7 +51,7 @@ namespace Zallevia.Plugin.Hosting.AppDomainIsolation
       var remotePluginLoaderUri = new Uri(typeof(AppDomainPluginLoader).Assembly.CodeBase);
       // Passes true only for AppDomainWithNewThread, which gives the loader its own STA thread.
       AppDomainPluginLoader pluginLoader = DispatcherService.Invoke(() =>
-        (AppDomainPluginLoader)appDomain.CreateInstanceFromAndUnwrap(remotePluginLoaderUri.LocalPath, typeof(AppDomainPluginLoader).FullName, false, System.Reflection.BindingFlags.CreateInstance | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new object[] { startupInfo.IsolationType == IsolationType.AppDomainWithNewThread }, CultureInfo.CurrentCulture, null)
+        (AppDomainPluginLoader)appDomain.CreateInstanceFromAndUnwrap(remotePluginLoaderUri.LocalPath, typeof(AppDomainPluginLoader).FullName, false, System.Reflection.BindingFlags.CreateInstance | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new object[] { startupInfo.IsolationType == IsolationType.AppDomainWithOwnMainThread }, CultureInfo.CurrentCulture, null)
       );
       pluginLoader.Init(currentCultureString, currentUiCultureString);
 

@@ -1,6 +1,6 @@
 namespace Zallevia.Common.AboutSupport.Scroller
 {
-	public interface IScroller
+	public partial interface IScroller
 	{
 		int LineSpacing
 		{

@@ -2,7 +2,7 @@ using System.Drawing;
 
 namespace Zallevia.Common.AboutSupport.Scroller
 {
-    internal interface IScroller
+    public partial interface IScroller
     {
         bool IsScrolling { get; }
         void AddDisplayText(string text, string fontName, float fontSize, FontStyle fontStyle, Brush textColor);

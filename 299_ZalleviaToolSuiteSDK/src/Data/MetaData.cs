@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 namespace Zallevia.ToolSuite.SDK.Data
 {
-    public sealed class MetaData : NotificationObject
+    public sealed class MetaData : Zallevia.ToolSuite.SDK.NotificationObject
     {
         private readonly MultiDictionary<string, MetaDataItem> _itemsByName;
         private readonly ObservableCollection<MetaDataItem> _items;

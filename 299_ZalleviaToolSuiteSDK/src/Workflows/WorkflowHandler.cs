@@ -9,16 +9,22 @@ namespace Zallevia.ToolSuite.SDK.Workflows
     /// </summary>
     /// <typeparam name="THandler">Specifies the handler type for optional validations, data conversions, notifications) around the main routine.</typeparam>
     /// <typeparam name="TResult">Specifies the type of the result value.</typeparam>
-    public abstract class Workflow<THandler, TResult> : Workflow<THandler>, IWorkflow<TResult> where THandler : class, IWorkflowHandler
+    public abstract class Workflow<THandler, TResult> : Workflow<TResult>, IWorkflow<TResult> where THandler : class, IWorkflowHandler
     {
         /// <summary>
         /// The handler defaults to null, so a derived workflow may be built without one; how a null
         /// handler is treated is left to the base class.
         /// </summary>
-        protected Workflow(THandler handler = null) : base(handler)
+        protected Workflow(THandler handler = null)
         {
-            // nothing to do
+            // Workflow<THandler> is declared nowhere (Workflow<TResult> holds that name): the handler is kept here.
+            Handler = handler;
         }
+
+        /// <summary>
+        /// Gets the handler given at construction.
+        /// </summary>
+        protected THandler Handler { get; }
 
         /// <summary>
         /// Gets or sets the result value.

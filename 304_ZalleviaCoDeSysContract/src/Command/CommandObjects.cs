@@ -7,11 +7,9 @@ using System.ComponentModel;
 using Zallevia.Plugin.Contract.Services;
 using Zallevia.CoDeSys.Contract;
 using Zallevia.CoDeSys.Contract.Command;
-using Zallevia.CoDeSys.Contract.Services;
 using System.Runtime.Remoting.Lifetime;
 using System.Reflection;
 using System.Linq.Expressions;
-using Zallevia.CoDeSys.Contract.Solution;
 using Zallevia.Plugin.Hosting.HelperClasses;
 using System.Windows;
 

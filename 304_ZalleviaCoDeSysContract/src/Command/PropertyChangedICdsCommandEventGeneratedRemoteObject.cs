@@ -1,9 +1,6 @@
 using System;
 using System.AddIn.Pipeline;
 using System.ComponentModel;
-using Zallevia.Common.General.Store;
-using Zallevia.Plugin.Contract.Attributes;
-using Zallevia.Plugin.Contract.General;
 using Zallevia.Plugin.Contract.Services;
 using Zallevia.Plugin.Hosting.HelperClasses;
 

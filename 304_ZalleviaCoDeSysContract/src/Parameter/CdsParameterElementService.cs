@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Zallevia.CoDeSys.Contract;
 using Zallevia.CoDeSys.Contract.Parameter;
-using Zallevia.CoDeSys.Contract.Services;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.Plugin.Contract.Services.ILMerge;
 using System.Windows;
 namespace Zallevia.CoDeSys.Contract.Parameter
 {

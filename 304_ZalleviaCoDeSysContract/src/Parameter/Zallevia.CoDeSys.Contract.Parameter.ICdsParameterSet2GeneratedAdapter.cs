@@ -3,7 +3,6 @@ using System.AddIn.Contract;
 using System.AddIn.Pipeline;
 using System.Collections.Generic;
 using System.Security.Principal;
-using Zallevia.Annotations.ContractAnnotations;
 using Zallevia.Common;
 
 namespace Zallevia.CoDeSys.Contract.Parameter

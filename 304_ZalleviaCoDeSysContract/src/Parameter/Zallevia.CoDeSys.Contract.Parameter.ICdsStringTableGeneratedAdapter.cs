@@ -2,7 +2,6 @@ using System;
 using System.AddIn.Contract;
 using System.AddIn.Pipeline;
 using System.Security.Principal;
-using Zallevia.Annotations.ContractAnnotations;
 using Zallevia.Common;
 
 namespace Zallevia.CoDeSys.Contract.Parameter

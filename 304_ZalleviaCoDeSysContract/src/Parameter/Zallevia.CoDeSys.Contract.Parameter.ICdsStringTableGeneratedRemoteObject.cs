@@ -3,7 +3,6 @@ using System.AddIn.Pipeline;
 using System.Linq;
 using System.Security.Principal;
 using System.AddIn.Contract;
-using Zallevia.Annotations.ContractAnnotations;
 
 namespace Zallevia.CoDeSys.Contract.Parameter
 {

@@ -8,7 +8,6 @@ using Zallevia.Plugin.Contract;
 using Zallevia.Plugin.Hosting;
 using WPF = System.Windows;
 using Zallevia.Plugin.Annotations;
-using Zallevia.Plugin.Contract.Diagnostics.Logging;
 using Zallevia.Plugin.Contract.Services;
 using Zallevia.Plugin.Hosting.HelperClasses;
 

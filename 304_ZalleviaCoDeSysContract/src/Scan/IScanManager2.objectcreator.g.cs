@@ -3,10 +3,6 @@ namespace Zallevia.CoDeSys.Contract.Scan
     using System.AddIn.Pipeline;
     using Zallevia.Plugin.Hosting.HelperClasses;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Addin.ToHostClassExtensions;
-    using Zallevia.Plugin.Addin.Extensions;
-    using Zallevia.Plugin.Hosting.ObjectCreators.Interfaces;
-    using Zallevia.Plugin.Hosting.ObjectCreators.Factories;
 
     /// <summary>
     /// Provides typesafe methods for object creation of <seealso cref="Zallevia.CoDeSys.Contract.Scan.IScanManager2"/>.

@@ -5,12 +5,7 @@ namespace Zallevia.CoDeSys.Contract.Scan
     using System.AddIn.Pipeline;
     using Zallevia.Plugin.Hosting.HelperClasses;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Addin.ToHostClassExtensions;
-    using Zallevia.Plugin.Addin.Extensions;
-    using Zallevia.Plugin.Hosting.ObjectCreators.Interfaces;
     using Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource;
-    using Zallevia.Plugin.Hosting.ObjectCreators.Factories;
-    using Zallevia.Plugin.Hosting.HelperClasses.Remoting;
 
     /// <summary>
     /// Generated adapter for the host-side <seealso cref="Zallevia.CoDeSys.Contract.Scan.IScanResult"/> contract.

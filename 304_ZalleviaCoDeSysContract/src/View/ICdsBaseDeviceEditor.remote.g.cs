@@ -4,12 +4,8 @@ namespace Zallevia.CoDeSys.Contract.View
     using System.AddIn.Pipeline;
     using System.Reflection;
     using System.Runtime.Remoting.Lifetime;
-    using Zallevia.Plugin.Hosting.HelperClasses.Remoting;
     using Zallevia.Plugin.Hosting.HelperClasses;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Addin.ToHostClassExtensions;
-    using Zallevia.Plugin.Addin.Extensions;
-    using Zallevia.Plugin.Hosting.ObjectCreators.Interfaces;
     using Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource;
     using Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource.Cancellation;
 

@@ -5,6 +5,7 @@ using Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase.Associations;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using RecordSetTransition = Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations.RecordSetTransition;
 
 namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual.Associations
 {

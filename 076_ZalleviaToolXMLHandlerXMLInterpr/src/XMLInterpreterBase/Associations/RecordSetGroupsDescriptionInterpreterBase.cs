@@ -16,10 +16,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase.Association
         public static readonly string Category = "Category";
         public static readonly string Value = "Value";
 
-        public static string AssociationName
-        {
-            get => "RecordSetTypeToGroupDescription";
-        }
+        public const string AssociationName = "RecordSetTypeToGroupDescription";
 
         /// <summary>
         /// Returns false when the target is not a RecordSetGroupsDescription or when the Id or Name

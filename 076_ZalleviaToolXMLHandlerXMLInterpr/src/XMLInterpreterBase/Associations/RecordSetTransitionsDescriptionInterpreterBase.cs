@@ -7,7 +7,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase.Association
 {
     public class RecordSetTransitionsDescriptionInterpreterBase
     {
-        public static string AssociationName => "RecordSetTransitionDescription";
+        public const string AssociationName = "RecordSetTransitionDescription";
 
         public static readonly string DataTypeName = nameof(DataTypeName);
         public static readonly string ParameterAddressSelectorValue = nameof(ParameterAddressSelectorValue);

@@ -8,7 +8,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase.Association
     public class RecordSetsDescriptionInterpreterBase
     {      
 
-        public static string AssociationName => "RecordSetTypeToMethodDescription";
+        public const string AssociationName = "RecordSetTypeToMethodDescription";
 
         public static readonly string DataTypeName = nameof(DataTypeName);
         public static readonly string Value = nameof(Value);

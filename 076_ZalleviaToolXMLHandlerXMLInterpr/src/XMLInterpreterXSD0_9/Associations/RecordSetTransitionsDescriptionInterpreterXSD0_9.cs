@@ -140,7 +140,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9.Associati
                 // touching the outer loop.
                 if (isParameterOutOfEnum) continue;
 
-                recordSetTransitionDefinitions.Add(new RecordSetTransitionDefinition(recordSetTransitionNode.Id, enumType, recordSetTransitionEnumEntry, isParameterRS0, recordSetTransitionOptionalParameterInfoList, associationParameterAddressSelectors: null, fileSourceEnum));
+                recordSetTransitionDefinitions.Add(new RecordSetTransitionDefinition(recordSetTransitionNode.Id, enumType, recordSetTransitionEnumEntry, isParameterRS0, recordSetTransitionOptionalParameterInfoList, parameterAddressSelectorInfos: null, fileSourceEnum));
             }
 
             return new RecordSetTransitionsDescription(association.Id, recordSetTransitionDefinitions, fileSourceEnum);

@@ -2,7 +2,6 @@ using System;
 using System.AddIn.Contract;
 using System.AddIn.Pipeline;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.EngineeringData.Contract.CommonTypes;
 namespace Zallevia.EngineeringData.Contract
 {
     /*START OF GENERATED CLASS */

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Lifetime;
-using Zallevia.EngineeringData.Contract.CommonTypes;
 
 namespace Zallevia.EngineeringData.Contract
 {

@@ -1,7 +1,6 @@
 using System.AddIn.Contract;
 using System.AddIn.Pipeline;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.EngineeringData.Contract.CommonTypes;
 namespace Zallevia.EngineeringData.Contract
 {
     /*START OF GENERATED CLASS */

@@ -6,7 +6,6 @@ using Zallevia.Plugin.Hosting.HelperClasses;
 using System.Threading.Tasks;
 using System.Windows.Controls;
 using System.Runtime.Remoting.Lifetime;
-using Zallevia.EngineeringData.Contract.CommonTypes;
 using System.Collections.Generic;
 
 namespace Zallevia.EngineeringData.Contract

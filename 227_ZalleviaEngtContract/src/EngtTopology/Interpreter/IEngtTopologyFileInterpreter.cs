@@ -1,4 +1,3 @@
-using Zallevia.Engt.Contract.Dto;
 
 namespace Zallevia.Engt.Contract.EngtTopology.Interpreter
 {

@@ -764,7 +764,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
         public void GetDeviceNotificationsAsync(Zallevia.Plugin.Hosting.HelperClasses.IProgressGeneratedRemoteObject<int> progress, RemoteCompletionSource<Zallevia.Connection.Contract.Device.DeviceNotification[]> completionSource)
         {
-            CrossBoundaryTaskExecuterGeneratedTypes.ExecuteTask(() => _baseObject.GetDeviceNotificationsAsync(progress), completionSource, _serviceLibrary);
+            CrossBoundaryTaskExecuterGeneratedTypes.ExecuteTask(() => _baseObject.GetDeviceNotificationsAsync((IProgress<int>)(progress == null ? null : new IProgressGeneratedAdapter<int>(progress, _serviceLibrary))), completionSource, _serviceLibrary);
         }
         public void DeleteDiagnosisMemoryAsync(RemoteCompletionSource<bool> completionSource)
         {

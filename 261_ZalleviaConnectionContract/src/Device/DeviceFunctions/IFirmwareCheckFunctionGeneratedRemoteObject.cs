@@ -1,8 +1,6 @@
 namespace Zallevia.Connection.Contract.Device.DeviceFunctions{
 	using System;
 	using System.AddIn.Pipeline;
-	using System.AddIn.Pipeline.Collections;
-	using System.AddIn.Pipeline.Collections.Generic;
 	using System.Linq;
 	using Zallevia.Plugin.Contract.Services;
 	using System.AddIn.Contract;
@@ -11,7 +9,6 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions{
 	using System.Runtime.Remoting.Lifetime;
 	using Zallevia.Plugin.Hosting.HelperClasses;
 	using System.Collections.Generic;
-	using Zallevia.Plugin.Contract.Services.Annotations;
 	using System.Threading;
 
 
@@ -173,6 +170,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions{
     
     // Remote Event Adapter for Zallevia.Connection.Contract.Device.DeviceFunctions.IFirmwareCheckFunction: 
 
+#if false // repeat of the class in IFirmwareCheck.Generated.cs, which is built
 	public class CanExecuteChangedIFirmwareCheckFunctionEventGeneratedAdapter 
 	{
 		private readonly CanExecuteChangedIFirmwareCheckFunctionEventGeneratedRemoteObject _wrappedObject;
@@ -196,5 +194,6 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions{
 			_wrappedObject.Invoke(args);
 		}
 	}
+#endif
     
 }

@@ -1,8 +1,6 @@
 namespace Zallevia.Connection.Contract.Device.DeviceFunctions{
 	using System;
 	using System.AddIn.Pipeline;
-	using System.AddIn.Pipeline.Collections;
-	using System.AddIn.Pipeline.Collections.Generic;
 	using System.Linq;
 	using Zallevia.Plugin.Contract.Services;
 	using Zallevia.Plugin.Hosting.HelperClasses;

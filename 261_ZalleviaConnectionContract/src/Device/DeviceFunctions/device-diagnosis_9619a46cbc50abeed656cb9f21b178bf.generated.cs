@@ -1,4 +1,3 @@
-using Zallevia.Common.Contract.Services;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
 using Zallevia.Plugin.Contract.Services;
 using Zallevia.Plugin.Hosting.HelperClasses;

@@ -129,7 +129,7 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
             CurrentFWVar.ClearReleaseNotes();
             CurrentFWVar.ClearModuleCodes();
             var fc = new FirmwareContainer(0, CurrentFWVar);
-            fc.LoadData(file.CreateStream(), null, Uri.Empty);
+            fc.LoadData(file.CreateStream(), null, Zallevia.Common.Xml.Uri.Empty);
             CurrentFWVar = (FirmwareVar)fc.FirmwareVars[0];
         }
 
@@ -143,7 +143,7 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
             CurrentFWVar.ClearReleaseNotes();
             CurrentFWVar.ClearModuleCodes();
             var fc = new FirmwareContainer(0, CurrentFWVar);
-            fc.LoadData(stream, null, Uri.Empty);
+            fc.LoadData(stream, null, Zallevia.Common.Xml.Uri.Empty);
             CurrentFWVar = (FirmwareVar)fc.FirmwareVars[0];
         }
 
@@ -210,7 +210,7 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
 
                 var fileContainer = new FirmwareContainer(0, new FirmwareVar());
                 fileContainer.AddFirmwareVar(CurrentFWVar);
-                fileContainer.SaveCompactData(OutputFilenameVar.Value);
+                fileContainer.SaveData(OutputFilenameVar.Value);
             }
             catch (Exception ex)
             {

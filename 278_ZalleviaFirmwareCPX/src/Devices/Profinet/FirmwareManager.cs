@@ -65,8 +65,8 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
                 _sp = value;
                 if (_sp == null) return;
                 var myTable = _sp.TransTable;
-                foreach (TranslationItem item in Zallevia.Firmware.CPX.ServiceProvider.Singleton.TransTable)
-                    if (!myTable.Contains(item.ID)) myTable.Add(item);
+                foreach (string id in Zallevia.Firmware.CPX.ServiceProvider.Singleton.TransTable.Keys)
+                    if (!myTable.Contains(id)) myTable.Add(Zallevia.Firmware.CPX.ServiceProvider.Singleton.TransTable[id]);
             }
         }
 
@@ -89,11 +89,11 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
                 foreach (var lang in transTable.Languages)
                 {
                     if (string.Compare(lang, value, StringComparison.OrdinalIgnoreCase) != 0) continue;
-                    transTable.SetLanguage(lang);
+                    transTable.CurrentLanguageName = lang;
                     return;
                 }
 
-                transTable.SetLanguage(transTable.DefaultLanguageName);
+                transTable.CurrentLanguage = 0;
             }
         }
 

@@ -8,7 +8,12 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
     {
         Idle,
         Connected,
-        Downloading
+        Downloading,
+
+        /// <summary>
+        /// No device connection.
+        /// </summary>
+        Invalid
     }
     #endregion
 }

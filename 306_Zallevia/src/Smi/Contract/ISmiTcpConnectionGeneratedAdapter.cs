@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.IO;
 using Zallevia.Common.Contract.Net;
-using Zallevia.Common.Contract.Pneumatics;
-using Zallevia.Common.Contract.Pneumatics.Modules;
 using Zallevia.Plugin.Contract.Services;
 using Zallevia.Plugin.Hosting.HelperClasses;
 // Auto-generated file, edits will be discarded

@@ -74,6 +74,7 @@ namespace Zallevia.Documents.Contract.ToolService
         }
     }
 
+#if false // repeat of the class in ItemDetailServiceWrappers.cs, which is built
     /// <summary>
     /// Service-side contract for IItemDetailService4; it exposes all content entry versions and the
     /// members of earlier versions through casts on one base object.
@@ -247,4 +248,5 @@ namespace Zallevia.Documents.Contract.ToolService
             }
         }
     }
+#endif
 }

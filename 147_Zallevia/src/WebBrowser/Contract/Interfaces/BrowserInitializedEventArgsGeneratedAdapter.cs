@@ -2,7 +2,6 @@ using System;
 using System.AddIn.Pipeline;
 using System.AddIn.Contract;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.Plugin.Contract.Dtos;
 
 namespace Zallevia.WebBrowser.Contract.Interfaces
 {

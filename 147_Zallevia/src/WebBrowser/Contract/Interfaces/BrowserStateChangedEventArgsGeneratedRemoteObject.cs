@@ -1,7 +1,6 @@
 using System;
 using System.AddIn.Pipeline;
 using Zallevia.Plugin.Contract.Services;
-using Zallevia.Plugin.Contract.Dtos;
 using Zallevia.Plugin.Annotations;
 using System.Linq;
 using System.Reflection;

@@ -2,7 +2,6 @@
 
 namespace Zallevia.Engt.Contract.Communication
 {
-    using Plugin.Contract.Helpers.GeneratedTypesContractMarker;
 	using System.AddIn.Pipeline;
    	using Plugin.Contract.Services;
 	using System.Runtime.Remoting.Lifetime;

@@ -2,7 +2,6 @@
 
 namespace Zallevia.Engt.Contract.Communication
 {
-    using Plugin.Contract.Helpers.GeneratedTypesContractMarker;
     using System;
 	using System.AddIn;
 	using System.AddIn.Pipeline;

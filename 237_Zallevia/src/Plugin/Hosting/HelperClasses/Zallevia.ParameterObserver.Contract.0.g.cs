@@ -14,6 +14,7 @@ using Zallevia.Plugin.Contract.Services;
 using Zallevia.ParameterObserver.Contract;
 
 namespace Zallevia.Plugin.Hosting.HelperClasses {
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     public class INotifyPropertyChangedGeneratedAdapter : INotifyPropertyChanged {
         ContractHandle _handle;
         ServiceTypeLibrary _serviceLibrary;
@@ -56,7 +57,9 @@ namespace Zallevia.Plugin.Hosting.HelperClasses {
         }
 
     }
+#endif
 
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     [Serializable]
     public class SerializeablePropertyChangedEventArgs 
         : PropertyChangedEventArgs, System.Runtime.Serialization.ISerializable 
@@ -94,7 +97,9 @@ namespace Zallevia.Plugin.Hosting.HelperClasses {
             info.AddValue("props", PropertyName, typeof(string));
         }
     }
+#endif
 
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     public class PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject 
         : ContractBase
     {
@@ -120,6 +125,8 @@ namespace Zallevia.Plugin.Hosting.HelperClasses {
             _eventHandler(_wrappedObject, args);
         }
     }
+#endif
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     public class INotifyPropertyChangedGeneratedRemoteObject : ContractBase
     {
         private System.ComponentModel.INotifyPropertyChanged _baseObject;
@@ -155,6 +162,7 @@ namespace Zallevia.Plugin.Hosting.HelperClasses {
 
        
     }
+#endif
     
     
 }

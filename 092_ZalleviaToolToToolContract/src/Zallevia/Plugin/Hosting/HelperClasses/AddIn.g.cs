@@ -3,6 +3,7 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
     using System;
     
     
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     public class INotifyPropertyChangedGeneratedAdapter : System.ComponentModel.INotifyPropertyChanged
     {
         
@@ -47,7 +48,9 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
             }
         }
     }
+#endif
     
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     public class PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject : System.AddIn.Pipeline.ContractBase
     {
         
@@ -71,7 +74,9 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
             _eventHandler(_wrappedObject, args);
         }
     }
+#endif
     
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     public class INotifyPropertyChangedGeneratedRemoteObject : System.AddIn.Pipeline.ContractBase
     {
         
@@ -105,10 +110,12 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
             _PropertyChangedINotifyPropertyChangedDictionary.Remove(eventGeneratedRemoteObject);
         }
     }
+#endif
     
     //
     // Arguments for property changed event
     //
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     [System.Serializable]
     public class SerializeablePropertyChangedEventArgs : System.ComponentModel.PropertyChangedEventArgs, System.Runtime.Serialization.ISerializable
     {
@@ -141,6 +148,7 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
             info.AddValue("props", PropertyName, typeof(string));
         }
     }
+#endif
 }
 
 namespace Zallevia.ToolToTool.Contract
@@ -201,11 +209,11 @@ namespace Zallevia.ToolToTool.Contract
                 return ((Zallevia.ToolToTool.Contract.IToolConnector)(IToolConnectorObjectCreator0.CreateGeneratedAdapter(_remoteObject.TargetConnector, _serviceLibrary)));
             }
         }
-        public Zallevia.Plugin.Contract.Interaction.IParameterSet ParameterSet
+        public Zallevia.ToolToTool.Contract.IParameterSet ParameterSet
         {
             get
             {
-                return ((Zallevia.Plugin.Contract.Interaction.IParameterSet)(IParameterSetObjectCreator0.CreateGeneratedAdapter(_remoteObject.ParameterSet, _serviceLibrary)));
+                return ((Zallevia.ToolToTool.Contract.IParameterSet)(IParameterSetObjectCreator0.CreateGeneratedAdapter(_remoteObject.ParameterSet, _serviceLibrary)));
             }
         }
         
@@ -464,11 +472,11 @@ namespace Zallevia.ToolToTool.Contract
                 return _remoteObject.ToolTip;
             }
         }
-        public Zallevia.Plugin.Contract.Interaction.IParameterSet ParameterSet
+        public Zallevia.ToolToTool.Contract.IParameterSet ParameterSet
         {
             get
             {
-                return ((Zallevia.Plugin.Contract.Interaction.IParameterSet)(IParameterSetObjectCreator0.CreateGeneratedAdapter(_remoteObject.ParameterSet, _serviceLibrary)));
+                return ((Zallevia.ToolToTool.Contract.IParameterSet)(IParameterSetObjectCreator0.CreateGeneratedAdapter(_remoteObject.ParameterSet, _serviceLibrary)));
             }
         }
         public Zallevia.ToolToTool.Contract.ConnectorRole Role

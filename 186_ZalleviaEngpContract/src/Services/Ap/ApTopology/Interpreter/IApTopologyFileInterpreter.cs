@@ -19,6 +19,6 @@ namespace Zallevia.Engp.Contract.Services.Ap.ApTopology.Interpreter
 		///     Interprets a "apTopology.bin" and returns an AP system <see cref="ApTopology" />.
 		/// </summary>
 		/// <returns>The <see cref="ApTopology" />.</returns>
-		ApTopology GetTopology();
+		ApTopologyService.ApTopology GetTopology();
 	}
 }

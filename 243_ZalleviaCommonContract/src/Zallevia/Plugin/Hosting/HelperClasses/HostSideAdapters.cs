@@ -10,6 +10,7 @@ using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows;
 namespace Zallevia.Plugin.Hosting.HelperClasses {
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
      public class INotifyPropertyChangedGeneratedAdapter : System.ComponentModel.INotifyPropertyChanged { private System.AddIn.Pipeline.ContractHandle _handle; private Zallevia.Plugin.Contract.Services.ServiceTypeLibrary _serviceLibrary; private INotifyPropertyChangedGeneratedRemoteObject _remoteObject; private System.Collections.Generic.Dictionary<System.ComponentModel.PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject> _PropertyChangedINotifyPropertyChangedDictionary = new System.Collections.Generic.Dictionary<System.ComponentModel.PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject>();
 public INotifyPropertyChangedGeneratedAdapter(INotifyPropertyChangedGeneratedRemoteObject remoteObject, Zallevia.Plugin.Contract.Services.ServiceTypeLibrary serviceLibrary) { _remoteObject = remoteObject; _serviceLibrary = serviceLibrary; _handle = new System.AddIn.Pipeline.ContractHandle(remoteObject);
 }
@@ -67,6 +68,7 @@ public override String PropertyName {get { return _propertyName; }}
 public void GetObjectData(SerializationInfo info, StreamingContext context) { info.AddValue("props", PropertyName, typeof(string));
 }
 }
+#endif
 }
 
 namespace Zallevia.Common.Contract {

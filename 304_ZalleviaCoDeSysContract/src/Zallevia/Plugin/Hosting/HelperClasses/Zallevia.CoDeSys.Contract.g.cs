@@ -1,6 +1,5 @@
 using Zallevia.CoDeSys.Contract.View;
 using Zallevia.CoDeSys.Contract;
-using Zallevia.Plugin.Contract.Fault;
 using Zallevia.Plugin.Contract.Services;
 using Zallevia.Plugin.Contract;
 using Zallevia.Plugin.Hosting.HelperClasses;
@@ -16,6 +15,7 @@ using System;
 
 namespace Zallevia.Plugin.Hosting.HelperClasses
 {
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     public class INotifyPropertyChangedGeneratedAdapter : System.ComponentModel.INotifyPropertyChanged
     {
         private ContractHandle _handle;
@@ -56,7 +56,9 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
             }
         }
     }
+#endif
     
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     public class PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject : ContractBase
     {
         private ContractHandle _handle;
@@ -76,7 +78,9 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
             _eventHandler.Invoke(_wrappedObject, args);
         }
     }
+#endif
     
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     public class INotifyPropertyChangedGeneratedRemoteObject : ContractBase
     {
         System.ComponentModel.INotifyPropertyChanged _baseObject;
@@ -110,7 +114,9 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         }
 
     }
+#endif
     
+#if false // repeat of the INotifyPropertyChanged helpers that 147 declares with their event adapter
     [Serializable]
     public class SerializeablePropertyChangedEventArgs : System.ComponentModel.PropertyChangedEventArgs, ISerializable
     {
@@ -143,6 +149,7 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
             info.AddValue("props", PropertyName, typeof(string));
         }
     }
+#endif
 }
 namespace Zallevia.CoDeSys.Contract
 {

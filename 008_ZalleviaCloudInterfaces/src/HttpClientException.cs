@@ -1,0 +1,15 @@
+using System;
+
+namespace Zallevia.Cloud.Interfaces
+{
+    /// <summary>
+    /// Failure of a cloud request (error status, time-out, cancellation or transport error).
+    /// Written from its callers (007 ContentHandler, 171): the checkout had no declaration here.
+    /// </summary>
+    public sealed class HttpClientException : Exception
+    {
+        public HttpClientException(string message) : base(message) { }
+
+        public HttpClientException(string message, Exception innerException) : base(message, innerException) { }
+    }
+}

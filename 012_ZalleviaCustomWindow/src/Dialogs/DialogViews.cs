@@ -1,0 +1,121 @@
+using System;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Data;
+using Zallevia.DialogService;
+
+namespace Zallevia.CustomWindow.Dialogs
+{
+    // MessageDialog, CustomDialog and ProgressDialog are declared nowhere in the checkout (their
+    // .xaml is missing too); written from ZalleviaDialogService, which shows them in a dialog
+    // window or over the main window and waits on the given event until they are done.
+
+    /// <summary>
+    /// Shows caption, message and one button per <see cref="DialogButton"/>; a click stores the
+    /// button's id in <see cref="Result"/> and sets the wait handle.
+    /// </summary>
+    public class MessageDialog : UserControl
+    {
+        private readonly ManualResetEvent _done;
+
+        public MessageDialog(string message, string caption, DialogButton[] buttons, DialogIcon icon, ManualResetEvent done)
+        {
+            _done = done;
+            Icon = icon;
+            var panel = new StackPanel { Margin = new Thickness(16) };
+            panel.Children.Add(new TextBlock { Text = caption ?? string.Empty, FontWeight = FontWeights.Bold, Margin = new Thickness(0, 0, 0, 8) });
+            panel.Children.Add(new TextBlock { Text = message ?? string.Empty, TextWrapping = TextWrapping.Wrap });
+            var buttonRow = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right, Margin = new Thickness(0, 12, 0, 0) };
+            foreach (var dialogButton in buttons ?? new DialogButton[0])
+            {
+                var button = new Button
+                {
+                    Content = dialogButton.Label,
+                    IsDefault = dialogButton.IsDefault,
+                    IsCancel = dialogButton.IsCancel,
+                    MinWidth = 80,
+                    Margin = new Thickness(8, 0, 0, 0),
+                    DataContext = dialogButton
+                };
+                button.Click += (s, e) => Close(dialogButton.Id);
+                buttonRow.Children.Add(button);
+            }
+            panel.Children.Add(buttonRow);
+            Content = panel;
+        }
+
+        public DialogIcon Icon { get; }
+
+        /// <summary>
+        /// Id of the pressed button (<see cref="DialogResult.None"/> until one is pressed).
+        /// </summary>
+        public int Result { get; private set; }
+
+        private void Close(int id)
+        {
+            Result = id;
+            _done?.Set();
+        }
+    }
+
+    /// <summary>
+    /// Shows the caption and content of an <see cref="ICustomDialog"/> until it asks to close.
+    /// </summary>
+    public class CustomDialog : UserControl
+    {
+        private readonly ICustomDialog _customDialog;
+        private readonly ManualResetEvent _done;
+
+        public CustomDialog(ICustomDialog customDialog, bool isFullScreen, ManualResetEvent done)
+        {
+            _customDialog = customDialog ?? throw new ArgumentNullException(nameof(customDialog));
+            _done = done;
+            IsFullScreen = isFullScreen;
+            DataContext = customDialog;
+            var panel = new DockPanel { Margin = new Thickness(16) };
+            var header = new TextBlock { Text = customDialog.Caption ?? string.Empty, FontWeight = FontWeights.Bold, Margin = new Thickness(0, 0, 0, 8) };
+            DockPanel.SetDock(header, Dock.Top);
+            panel.Children.Add(header);
+            panel.Children.Add(new ContentPresenter { Content = customDialog.Content });
+            Content = panel;
+            customDialog.ClosingRequired += OnClosingRequired;
+        }
+
+        public bool IsFullScreen { get; }
+
+        private void OnClosingRequired(object sender, EventArgs e)
+        {
+            _customDialog.ClosingRequired -= OnClosingRequired;
+            _done?.Set();
+        }
+    }
+
+    /// <summary>
+    /// Shows caption, message, progress bar and (when available) a cancel button of the
+    /// <see cref="IProgressDialog"/> set as DataContext.
+    /// </summary>
+    public class ProgressDialog : UserControl
+    {
+        public ProgressDialog()
+        {
+            var panel = new StackPanel { Margin = new Thickness(16), MinWidth = 300 };
+            var caption = new TextBlock { FontWeight = FontWeights.Bold, Margin = new Thickness(0, 0, 0, 8) };
+            caption.SetBinding(TextBlock.TextProperty, new Binding(nameof(IProgressDialog.Caption)));
+            var message = new TextBlock { TextWrapping = TextWrapping.Wrap };
+            message.SetBinding(TextBlock.TextProperty, new Binding(nameof(IProgressDialog.Message)));
+            var bar = new ProgressBar { Height = 12, Minimum = 0, Maximum = 100, Margin = new Thickness(0, 8, 0, 0) };
+            bar.SetBinding(RangeBase.ValueProperty, new Binding(nameof(IProgressDialog.ProgressPercent)));
+            bar.SetBinding(UIElement.VisibilityProperty, new Binding(nameof(IProgressDialog.IsProgressVisible)) { Converter = new BooleanToVisibilityConverter() });
+            var cancel = new Button { Content = "Cancel", HorizontalAlignment = HorizontalAlignment.Right, MinWidth = 80, Margin = new Thickness(0, 12, 0, 0) };
+            cancel.SetBinding(Button.CommandProperty, new Binding(nameof(IProgressDialog.CancelCommand)));
+            cancel.SetBinding(UIElement.VisibilityProperty, new Binding(nameof(IProgressDialog.IsCancelCommandVisible)) { Converter = new BooleanToVisibilityConverter() });
+            panel.Children.Add(caption);
+            panel.Children.Add(message);
+            panel.Children.Add(bar);
+            panel.Children.Add(cancel);
+            Content = panel;
+        }
+    }
+}

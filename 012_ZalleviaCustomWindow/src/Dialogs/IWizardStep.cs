@@ -1,0 +1,34 @@
+using System;
+using System.ComponentModel;
+using System.Threading.Tasks;
+using Zallevia.DialogService;
+
+namespace Zallevia.CustomWindow.Dialogs;
+
+// Declared nowhere in the checkout; written from WizardStepBase (which implements it) and
+// WizardViewModel (which drives the steps).
+
+/// <summary>
+/// One page of a <see cref="WizardViewModel"/>: its view, title and icon, the text of the
+/// forward button and the checks and hooks run when the wizard enters or leaves it.
+/// </summary>
+public interface IWizardStep : INotifyPropertyChanged, IDisposable
+{
+    DialogIcon Icon { get; }
+
+    string Title { get; }
+
+    string PrimaryButtonText { get; set; }
+
+    object View { get; }
+
+    bool CanLeaveForward();
+
+    bool CanLeaveBackward();
+
+    Task<bool> OnLeavingAsync(bool forward);
+
+    Task OnEnteringAsync();
+
+    Task OnCancelAsync();
+}

@@ -1,0 +1,83 @@
+using System;
+
+namespace Zallevia.DialogService
+{
+    // The dialog service contract is declared nowhere in the checkout. Written from its users:
+    // ZalleviaDialogService (012), LazyProgressDialog/DialogButtons (209) and the suite's view
+    // models; the shape follows the plug-in host dialog contract (SuiteUI.Contract.Dialog).
+
+    /// <summary>
+    /// The answer of a dialog. Message dialogs return the <see cref="DialogButton.Id"/> of the
+    /// pressed button, which is one of these values for the predefined buttons.
+    /// </summary>
+    public enum DialogResult
+    {
+        None,
+        Cancel,
+        No,
+        Ok,
+        Yes,
+        Login,
+        Details,
+        Custom,
+        TokenCopy
+    }
+
+    /// <summary>
+    /// The symbol shown beside a message.
+    /// </summary>
+    public enum DialogIcon
+    {
+        None,
+        Error,
+        Question,
+        Warning,
+        Information,
+        Exclamation,
+        Critical,
+        Success
+    }
+
+    /// <summary>
+    /// How a custom dialog is laid out.
+    /// </summary>
+    public enum DialogStyle
+    {
+        Default,
+        NotSizeRestricted
+    }
+
+    /// <summary>
+    /// A button of a message dialog: its label, the id returned when it is pressed and whether it
+    /// is the default (Enter) or the cancel (Escape) button.
+    /// </summary>
+    [Serializable]
+    public class DialogButton
+    {
+        public DialogButton(string label, int id, bool isDefault, bool isCancel)
+        {
+            Label = label;
+            Id = id;
+            IsDefault = isDefault;
+            IsCancel = isCancel;
+        }
+
+        public DialogButton(string label, int id)
+            : this(label, id, false, false)
+        {
+        }
+
+        public DialogButton(string label, DialogResult result, bool isDefault, bool isCancel)
+            : this(label, (int)result, isDefault, isCancel)
+        {
+        }
+
+        public string Label { get; }
+
+        public int Id { get; }
+
+        public bool IsDefault { get; }
+
+        public bool IsCancel { get; }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Zallevia.Tool.Sdk.Messenger
+{
+    // Declared nowhere in the checkout; written from the calls in Messenger.cs and from the
+    // implementing loggers of the tools (e.g. Zallevia.Tool.Drives.ExternalLogger).
+
+    /// <summary>
+    /// The host's logger that the messenger forwards its log items to.
+    /// </summary>
+    public interface IExternalLogger
+    {
+        void Debug(string text);
+
+        void Info(string text);
+
+        void Warn(string text);
+
+        void Error(string text);
+
+        void Fatal(string text);
+    }
+}

@@ -1,0 +1,128 @@
+using System;
+
+namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
+{
+    /// <summary>
+    /// Address of an internal parameter: its type name and id.
+    /// </summary>
+    public class InternalParameterAddress : IEquatable<InternalParameterAddress>
+    {
+        public InternalParameterAddress(string typeName, uint id)
+        {
+            TypeName = typeName;
+            Id = id;
+        }
+
+        public string TypeName { get; }
+        public uint Id { get; }
+
+        public bool Equals(InternalParameterAddress other) => other != null && other.Id == Id && other.TypeName == TypeName;
+        public override bool Equals(object obj) => Equals(obj as InternalParameterAddress);
+        public override int GetHashCode() => (int)Id ^ (TypeName?.GetHashCode() ?? 0);
+        public override string ToString() => $"{TypeName}:{Id}";
+    }
+
+    /// <summary>
+    /// Address of a device parameter: type name, axis, data id, instance and array index.
+    /// </summary>
+    public class ParameterAddress : IEquatable<ParameterAddress>
+    {
+        public ParameterAddress(string typeName, ushort axis, uint dataId, ushort instance, ushort arrayIndex)
+        {
+            TypeName = typeName;
+            Axis = axis;
+            DataId = dataId;
+            Instance = instance;
+            ArrayIndex = arrayIndex;
+        }
+
+        public string TypeName { get; }
+        public ushort Axis { get; }
+        public uint DataId { get; }
+        public ushort Instance { get; }
+        public ushort ArrayIndex { get; }
+
+        public bool Equals(ParameterAddress other) => other != null && other.Axis == Axis && other.DataId == DataId && other.Instance == Instance && other.ArrayIndex == ArrayIndex && other.TypeName == TypeName;
+        public override bool Equals(object obj) => Equals(obj as ParameterAddress);
+        public override int GetHashCode() => (int)DataId ^ (Axis << 24) ^ (Instance << 16) ^ ArrayIndex;
+        public override string ToString() => $"{Axis}.{DataId}.{Instance}.{ArrayIndex}";
+    }
+
+    /// <summary>
+    /// Where a component sits: parent component id and name, component id and name, and instance index.
+    /// </summary>
+    public class FullComponentPath
+    {
+        public FullComponentPath(uint parentComponentId, string parentComponentName, uint componentId, string componentName, uint index)
+        {
+            ParentComponentId = parentComponentId;
+            ParentComponentName = parentComponentName;
+            ComponentId = componentId;
+            ComponentName = componentName;
+            Index = index;
+        }
+
+        public uint ParentComponentId { get; }
+        public string ParentComponentName { get; }
+        public uint ComponentId { get; }
+        public string ComponentName { get; }
+        public uint Index { get; }
+
+        public override string ToString() => $"{ParentComponentName}/{ComponentName}[{Index}]";
+    }
+
+    public class MethodIdentifier : IEquatable<MethodIdentifier>
+    {
+        public MethodIdentifier(uint axis, uint id, uint instance)
+        {
+            Axis = axis;
+            Id = id;
+            Instance = instance;
+        }
+
+        public uint Axis { get; }
+        public uint Id { get; }
+        public uint Instance { get; }
+
+        public bool Equals(MethodIdentifier other) => other != null && other.Axis == Axis && other.Id == Id && other.Instance == Instance;
+        public override bool Equals(object obj) => Equals(obj as MethodIdentifier);
+        public override int GetHashCode() => (int)(Id ^ (Axis << 24) ^ (Instance << 16));
+    }
+
+    public class ComponentIdentifier : IEquatable<ComponentIdentifier>
+    {
+        public ComponentIdentifier(uint axis, uint componentId, uint instance)
+        {
+            Axis = axis;
+            ComponentId = componentId;
+            Instance = instance;
+        }
+
+        public uint Axis { get; }
+        public uint ComponentId { get; }
+        public uint Instance { get; }
+
+        public bool Equals(ComponentIdentifier other) => other != null && other.Axis == Axis && other.ComponentId == ComponentId && other.Instance == Instance;
+        public override bool Equals(object obj) => Equals(obj as ComponentIdentifier);
+        public override int GetHashCode() => (int)(ComponentId ^ (Axis << 24) ^ (Instance << 16));
+    }
+
+    /// <summary>
+    /// An unsigned fraction (numerator / denominator), e.g. a gearbox ratio.
+    /// </summary>
+    public class Ufraction
+    {
+        public Ufraction(uint numerator, uint denominator)
+        {
+            Numerator = numerator;
+            Denominator = denominator;
+        }
+
+        public uint Numerator { get; set; }
+        public uint Denominator { get; set; }
+
+        public float ToFloat() => Denominator == 0 ? float.NaN : (float)Numerator / Denominator;
+
+        public override string ToString() => $"{Numerator}/{Denominator}";
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+
+namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces
+{
+    /// <summary>
+    /// A device parameter read from the device files.
+    /// </summary>
+    public interface IParameterInfo
+    {
+        Type ValueType { get; }
+
+        IDataTypeDefinition DataTypeDefinition { get; }
+
+        ParameterAddress ParameterAddress { get; }
+
+        string XmlName { get; }
+
+        string NameTranslation { get; }
+
+        string XmlDescription { get; }
+
+        string DescriptionTranslation { get; }
+
+        IPhysicalQuantity PhysicalQuantity { get; }
+
+        ParameterIdentifier ParameterIdentifier { get; }
+
+        /// <summary>
+        /// True when the parameter belongs to a safety group.
+        /// </summary>
+        bool IsSafetyParameter { get; }
+
+        /// <summary>
+        /// True when the parameter carries the CRC of a safety group.
+        /// </summary>
+        bool IsSafetyCrc { get; }
+
+        void SetTranslationItem(ParameterTranslationItem translationItem);
+    }
+
+    /// <summary>
+    /// A diagnosis message of a device file.
+    /// </summary>
+    public interface IDiagnosisDefinition
+    {
+        uint Id { get; }
+
+        string XmlName { get; }
+
+        string XmlDescription { get; }
+
+        string NameTranslation { get; }
+
+        string DescriptionTranslation { get; }
+
+        string PathNumeric { get; }
+
+        DiagnosisIdentifier DiagnosisIdentifier { get; }
+
+        uint DiagLogSettingsId { get; }
+
+        uint ErrorReactionId { get; }
+
+        IEnumerable<IMethodVarDefinition> InputParameters { get; }
+
+        void SetTranslationItem(DiagnosisTranslationItem translationItem);
+    }
+
+    /// <summary>
+    /// An input or output variable of a method.
+    /// </summary>
+    public interface IMethodVarDefinition
+    {
+        uint Id { get; }
+
+        string XmlName { get; }
+
+        string NameTranslation { get; }
+
+        IDataTypeDefinition DataTypeDefinition { get; }
+
+        Type ValueType { get; }
+
+        bool IsArray { get; }
+
+        /// <summary>
+        /// True when the array size is bound to the value of another data item (ArrayBindingDataName).
+        /// </summary>
+        bool IsArrayBinding { get; }
+
+        string ArrayBindingDataName { get; }
+
+        uint? ArraySize { get; }
+    }
+
+    public interface IExternalDataTypeMappingDefinition
+    {
+        string SourceName { get; }
+
+        string DataTypeName { get; }
+
+        IDataTypeDefinition Parent { get; }
+    }
+
+    public interface IExternalParameterMappingDefinition
+    {
+        string SourceName { get; }
+
+        uint ExternalId { get; }
+
+        uint ExternalSubId { get; }
+
+        string IdString { get; }
+
+        string IdStringFormat { get; }
+
+        IExternalDataTypeMappingDefinition DataTypeMappingDefinition { get; }
+    }
+}

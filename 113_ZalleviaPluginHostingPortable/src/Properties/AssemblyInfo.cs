@@ -1,0 +1,5 @@
+using System.Runtime.CompilerServices;
+
+// The native services (assembly loading, activators, startup info) are implemented by the
+// Windows hosting assembly.
+[assembly: InternalsVisibleTo("Zallevia.Plugin.Hosting")]

@@ -1,0 +1,22 @@
+// Zallevia.MyPS.Model is not in the checkout: these types are written from their callers (parts 125, 281, 291, 087, 150).
+using System;
+using Zallevia.MyPS.HttpClient;
+
+namespace Zallevia.MyPS.Model.Common
+{
+    /// <summary>
+    /// Result of a service call: the data read from the answer and the HTTP response it came with.
+    /// </summary>
+    public class ServiceResult<TResult> : IDisposable
+    {
+        public TResult Data { get; set; }
+
+        public IHttpResponseInfo ResponseInfo { get; set; }
+
+        public void Dispose()
+        {
+            (Data as IDisposable)?.Dispose();
+            ResponseInfo?.Dispose();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// Zallevia.MyPS.Model is not in the checkout: these types are written from their callers (parts 125, 281, 291, 087, 150).
+using System;
+
+namespace Zallevia.MyPS.Model.Exceptions
+{
+    /// <summary>
+    /// Base of the MyPS exceptions.
+    /// </summary>
+    public abstract class ExceptionBase : Exception
+    {
+        protected ExceptionBase(string message) : base(message) { }
+
+        protected ExceptionBase(string message, Exception innerException) : base(message, innerException) { }
+    }
+}

@@ -1,0 +1,18 @@
+// Zallevia.MyPS.Model is not in the checkout: these types are written from their callers (parts 125, 281, 291, 087, 150).
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Zallevia.MyPS.Model.ResponseModels;
+
+namespace Zallevia.MyPS.Model.PageableResponseModels
+{
+    public sealed class PageableProductInfoList : PageableResponseBase
+    {
+        public PageableProductInfoList()
+        {
+            ProductInfos = new List<ProductInfo>();
+        }
+
+        [JsonProperty("productInfos")]
+        public IList<ProductInfo> ProductInfos { get; set; }
+    }
+}

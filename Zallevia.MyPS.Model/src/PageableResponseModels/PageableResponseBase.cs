@@ -1,0 +1,21 @@
+// Zallevia.MyPS.Model is not in the checkout: these types are written from their callers (parts 125, 281, 291, 087, 150).
+using System;
+using Newtonsoft.Json;
+
+namespace Zallevia.MyPS.Model.PageableResponseModels
+{
+    /// <summary>
+    /// One page of a longer answer: where it starts, how many items it holds and how many there are.
+    /// </summary>
+    public abstract class PageableResponseBase
+    {
+        [JsonProperty("offset")]
+        public int Offset { get; set; }
+
+        [JsonProperty("count")]
+        public int Count { get; set; }
+
+        [JsonProperty("total")]
+        public int Total { get; set; }
+    }
+}

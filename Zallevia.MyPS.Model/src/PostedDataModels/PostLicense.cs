@@ -1,0 +1,17 @@
+// Zallevia.MyPS.Model is not in the checkout: these types are written from their callers (parts 125, 281, 291, 087, 150).
+using Zallevia.MyPS.Model.ResponseModels.WibuLicensing;
+
+namespace Zallevia.MyPS.Model.PostedDataModels
+{
+    /// <summary>
+    /// Activation request of one licence of a ticket for a CodeMeter container.
+    /// </summary>
+    public class PostLicense
+    {
+        public string Id { get; set; }
+
+        public string ContainerSerialNumber { get; set; }
+
+        public ActivationInformation ActivationInformation { get; set; }
+    }
+}

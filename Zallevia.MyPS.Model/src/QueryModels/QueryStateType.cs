@@ -1,0 +1,14 @@
+// Zallevia.MyPS.Model is not in the checkout: these types are written from their callers (parts 125, 281, 291, 087, 150).
+namespace Zallevia.MyPS.Model.QueryModels
+{
+    /// <summary>
+    /// Product state asked for in a query; Unknown leaves the state out.
+    /// </summary>
+    public enum QueryStateType
+    {
+        Unknown = -1,
+        Deleted = 0,
+        Active = 1,
+        Expired = 3
+    }
+}

@@ -1,0 +1,10 @@
+// Zallevia.MyPS.Model is not in the checkout: these types are written from their callers (parts 125, 281, 291, 087, 150).
+namespace Zallevia.MyPS.Model.ResponseModels
+{
+    /// <summary>
+    /// Service configuration handed to IConfigurator.SetConfig.
+    /// </summary>
+    public sealed class ServiceConfigurationInfo : ResponseInfoBase
+    {
+    }
+}

@@ -1,0 +1,21 @@
+// Zallevia.MyPS.Model is not in the checkout: these types are written from their callers (parts 125, 281, 291, 087, 150).
+namespace Zallevia.MyPS.Model.ResponseModels.WibuLicensing
+{
+    /// <summary>
+    /// One licence of a Wibu ticket.
+    /// </summary>
+    public class License
+    {
+        public string Id { get; set; }
+
+        public string Name { get; set; }
+
+        public string ProductKey { get; set; }
+
+        public string ContainerSerialNumber { get; set; }
+
+        public string ErrorText { get; set; }
+
+        public ActivationInformation ActivationInformation { get; set; }
+    }
+}

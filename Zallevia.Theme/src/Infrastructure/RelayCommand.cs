@@ -1,0 +1,43 @@
+using System;
+using System.Windows.Input;
+
+namespace Zallevia.Theme.Infrastructure
+{
+    // Declared nowhere in the checkout; written from its ~430 callers (view models of 012, 087,
+    // 209, ...): new RelayCommand(execute[, canExecute]), RaiseCanExecuteChanged().
+
+    /// <summary>
+    /// A command that runs a delegate; it can run while the optional predicate allows it.
+    /// </summary>
+    public class RelayCommand : ICommand
+    {
+        private readonly Action<object> _execute;
+        private readonly Predicate<object> _canExecute;
+
+        public RelayCommand(Action<object> execute, Predicate<object> canExecute = null)
+        {
+            _execute = execute ?? throw new ArgumentNullException(nameof(execute));
+            _canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter)
+        {
+            return _canExecute == null || _canExecute(parameter);
+        }
+
+        public void Execute(object parameter)
+        {
+            _execute(parameter);
+        }
+
+        /// <summary>
+        /// Tells bound controls to ask <see cref="CanExecute"/> again.
+        /// </summary>
+        public void RaiseCanExecuteChanged()
+        {
+            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}

@@ -1,0 +1,440 @@
+// Stand-in for a CMMP-AS servo drive on its MTX/UDP service port (8802): answers the MTX object
+// commands (OR/OW/ON/OX/OI), the CAN object commands (?IIIISS / =IIIISS:V), BOOT?, SAVE!, RESET!
+// and the firmware download commands FWDS/FWDT/FWDE/FWDC from a small state of its own.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+
+namespace CmmpAsDriveStandIn
+{
+    /// <summary>
+    /// A CMMP-AS drive: identity objects, a parameter database of four sections (base parameters,
+    /// position set, cam header, cam data), parameter values that live in RAM until SAVE! and are
+    /// reloaded from the saved copy by RESET!, and a boot loader that takes S-record firmware.
+    /// </summary>
+    public class CmmpAsDrive : IDisposable
+    {
+        public const int DefaultPort = 8802;
+
+        // Parameter database objects (component 1).
+        private const int KoPrmType = 0x10020;
+        private const int KoPrmVersion = 0x10021;
+        private const int KoPrmPtr = 0x10022;
+        private const int KoPrmKoNr = 0x10023;
+        private const int KoRs232 = 0x10010;
+        // Position set record selector.
+        private const int KoPositionSelect = 0x0555;
+
+        private readonly object _lock = new object();
+        private readonly UdpClient _udp;
+        private readonly Thread _thread;
+        private volatile bool _running = true;
+
+        // RAM values, the saved copy and the limits of every known object (key: component << 16 | index).
+        private Dictionary<long, long> _values = new Dictionary<long, long>();
+        private Dictionary<long, long> _saved = new Dictionary<long, long>();
+        private readonly Dictionary<long, long> _maximum = new Dictionary<long, long>();
+        // Objects whose value depends on a selector object (array cells, position set records).
+        private readonly Dictionary<long, long> _selectorOf = new Dictionary<long, long>();
+        private readonly Dictionary<int, List<long>> _database = new Dictionary<int, List<long>>();
+        private readonly Dictionary<int, long> _databaseVersion = new Dictionary<int, long>();
+        private readonly Dictionary<string, string> _canStrings = new Dictionary<string, string>();
+
+        private string _state = "APPLICATION";
+        private DateTime _bootedAt = DateTime.MinValue;
+        private string _downloadS0;
+        private readonly List<string> _downloadRecords = new List<string>();
+
+        public CmmpAsDrive(IPAddress address, int port = DefaultPort)
+        {
+            SetUp();
+            _udp = new UdpClient(new IPEndPoint(address, port));
+            Port = ((IPEndPoint)_udp.Client.LocalEndPoint).Port;
+            _thread = new Thread(Serve) { IsBackground = true, Name = "CMMP-AS stand-in" };
+            _thread.Start();
+        }
+
+        public int Port { get; }
+
+        /// <summary>Number of datagrams answered or taken.</summary>
+        public int Requests { get; private set; }
+
+        /// <summary>Firmware version as the drive reports it (objects 734, 733, 732).</summary>
+        public string FirmwareVersion
+        {
+            get
+            {
+                lock (_lock)
+                {
+                    long v = Get(734), c = Get(733), r = Get(732);
+                    return string.Format(CultureInfo.InvariantCulture, "{0}.{1}.{2}.{3}.{4}", v >> 16, v & 0xFFFF, c, r >> 16, r & 0xFFFF);
+                }
+            }
+        }
+
+        /// <summary>Number of S-records taken by the last firmware download.</summary>
+        public int FlashedRecords { get; private set; }
+
+        public long GetValue(int component, int index, long selector = -1)
+        {
+            lock (_lock)
+                return Get(Key(component, index), selector);
+        }
+
+        public void SetValue(int component, int index, long value, long selector = -1)
+        {
+            lock (_lock)
+                _values[Slot(Key(component, index), selector)] = value;
+        }
+
+        private void SetUp()
+        {
+            // Identity: device type 0x2005 (CMMP-AS family 0x10), order number, hardware 3.2, firmware 4.0.1501.1.2.
+            _values[781] = 0x2005;
+            _values[728] = 1501325;
+            _values[730] = 0x00030002;
+            _values[734] = 0x00040000;
+            _values[733] = 1501;
+            _values[732] = 0x00010002;
+            _canStrings["100800"] = "CMMP-AS-C2-3A-M3";
+            _values[Key(0, 0x1018) << 8 | 2] = 0x2005;
+
+            // Base parameters: three plain objects, one array object (selector 0x0200, cells 0x0201/0x0202, two cells from index 0).
+            _database[0x10] = new List<long> { 0x0100, 0x0101, 0x00010102, 0x10000200, 0x03010000, 0x0201, 0x0202 };
+            // Position set: two objects per record, record chosen by 0x0555.
+            _database[0x80] = new List<long> { 0x0300, 0x0301 };
+            _database[0x90] = new List<long> { 0x0400 };
+            _database[0xA0] = new List<long>();
+            _databaseVersion[0x10] = 0x00010003;
+            _databaseVersion[0x80] = 0x00010001;
+            _databaseVersion[0x90] = 0x00020000;
+            _databaseVersion[0xA0] = 0x00020000;
+            _selectorOf[0x0201] = 0x0200;
+            _selectorOf[0x0202] = 0x0200;
+            _selectorOf[0x0300] = KoPositionSelect;
+            _selectorOf[0x0301] = KoPositionSelect;
+
+            _values[0x0100] = 1000;
+            _values[0x0101] = 2000;
+            _values[0x00010102] = 3;
+            _values[0x0400] = 0x40;
+            _values[0x0200] = 0;
+            _values[KoPositionSelect] = 0;
+            _saved = new Dictionary<long, long>(_values);
+        }
+
+        private static long Key(int component, int index)
+        {
+            return ((long)component << 16) | (uint)index;
+        }
+
+        private long Slot(long key, long selector = -1)
+        {
+            if (!_selectorOf.TryGetValue(key, out var selectorKey))
+                return key;
+            if (selector < 0)
+                selector = _values.TryGetValue(selectorKey, out var s) ? s : 0;
+            return key | ((selector + 1) << 32);
+        }
+
+        private long Get(long key, long selector = -1)
+        {
+            return _values.TryGetValue(Slot(key, selector), out var value) ? value : 0;
+        }
+
+        private void Serve()
+        {
+            while (_running)
+            {
+                IPEndPoint remote = null;
+                byte[] datagram;
+                try
+                {
+                    datagram = _udp.Receive(ref remote);
+                }
+                catch (SocketException)
+                {
+                    continue;
+                }
+                catch (ObjectDisposedException)
+                {
+                    return;
+                }
+
+                var text = Encoding.ASCII.GetString(datagram);
+                // Header: four hex digits package id, "MTX", five spaces, "0000", four spaces; command up to CR.
+                var match = Regex.Match(text, @"^(?<Id>[0-9a-fA-F]{4})MTX {5}[0-9a-fA-F ]{4} {4}(?<Command>[^\r]*)");
+                if (!match.Success)
+                    continue;
+                string answer;
+                lock (_lock)
+                {
+                    Requests++;
+                    answer = Execute(match.Groups["Command"].Value);
+                }
+                // Package id FFFF marks a command that wants no answer.
+                if (answer == null || match.Groups["Id"].Value.ToUpperInvariant() == "FFFF")
+                    continue;
+                var reply = Encoding.ASCII.GetBytes(match.Groups["Id"].Value + "MTX     0000    " + answer + "\r");
+                try
+                {
+                    _udp.Send(reply, reply.Length, remote);
+                }
+                catch (ObjectDisposedException)
+                {
+                    return;
+                }
+            }
+        }
+
+        private string Execute(string command)
+        {
+            if (_state == "RESTARTING")
+            {
+                // A restarting drive does not answer for a moment.
+                if (DateTime.Now - _bootedAt < TimeSpan.FromMilliseconds(300))
+                    return null;
+                _state = "APPLICATION";
+            }
+
+            if (command == "BOOT?")
+                return _state == "BOOT" ? "BOOTLOADER" : _state;
+            if (command == "SAVE!")
+            {
+                _saved = new Dictionary<long, long>(_values);
+                return "DONE";
+            }
+            if (command == "RESET!")
+            {
+                Restart();
+                return null;
+            }
+            if (command.StartsWith("FWD", StringComparison.Ordinal))
+                return FirmwareDownload(command);
+            if (command.StartsWith("?", StringComparison.Ordinal) || command.StartsWith("=", StringComparison.Ordinal))
+                return CanObject(command);
+            if (command.Length > 2 && command[0] == 'O')
+                return MtxObject(command);
+            return "ERR!";
+        }
+
+        private void Restart()
+        {
+            _values = new Dictionary<long, long>(_saved);
+            _state = "RESTARTING";
+            _bootedAt = DateTime.Now;
+        }
+
+        private string MtxObject(string command)
+        {
+            var prefix = command.Substring(0, 2);
+            var parts = command.Substring(3).Split(':');
+            int component = 0;
+            int i = 0;
+            if (parts.Length > 1 && parts[0].Length < 4)
+                component = int.Parse(parts[i++], CultureInfo.InvariantCulture);
+            var index = int.Parse(parts[i++], NumberStyles.AllowHexSpecifier);
+            var key = Key(component, index);
+
+            switch (prefix)
+            {
+                case "OW":
+                    var value = long.Parse(parts[i], NumberStyles.AllowHexSpecifier);
+                    return Write(key, value, prefix);
+                case "OR":
+                case "OI":
+                    if (!Known(key))
+                        return Error(prefix, 0x0004);
+                    return Answer(index, Read(key));
+                case "ON":
+                    return Known(key) ? Answer(index, 0) : Error(prefix, 0x0004);
+                case "OX":
+                    if (!Known(key))
+                        return Error(prefix, 0x0004);
+                    return Answer(index, Maximum(key));
+                default:
+                    return "ERR!";
+            }
+        }
+
+        private bool Known(long key)
+        {
+            return key == KoPrmKoNr || key == KoPrmVersion || key == KoPrmPtr || _values.ContainsKey(Slot(key))
+                   || _selectorOf.ContainsKey(key) || _database.Values.Any(list => list.Any(ko => (ko & 0x00FFFFFF) == key));
+        }
+
+        private long Maximum(long key)
+        {
+            if (key == KoPrmPtr)
+            {
+                // The pointer runs over the selected section: 0 .. count - 1 (an empty section still has entry 0).
+                var section = SelectedSection();
+                return Math.Max(0, section.Count - 1);
+            }
+            return _maximum.TryGetValue(key, out var max) ? max : 0xFFFFFFFF;
+        }
+
+        private List<long> SelectedSection()
+        {
+            var type = (int)Get(KoPrmType);
+            return _database.TryGetValue(type, out var list) ? list : new List<long>();
+        }
+
+        private long Read(long key)
+        {
+            if (key == KoPrmVersion)
+                return _databaseVersion.TryGetValue((int)Get(KoPrmType), out var version) ? version : 0;
+            if (key == KoPrmKoNr)
+            {
+                var section = SelectedSection();
+                var pointer = (int)Get(KoPrmPtr);
+                // Past the end: an entry marked invalid (bit 31).
+                return pointer < section.Count ? section[pointer] : 0x80000000;
+            }
+            return Get(key);
+        }
+
+        private string Write(long key, long value, string prefix)
+        {
+            if (key == KoPrmType && !_database.ContainsKey((int)value))
+                return Error(prefix, 0x0006);
+            if (key == KoPrmPtr && value > Maximum(KoPrmPtr))
+                return Error(prefix, 0x0006);
+            if (key == KoRs232 && value != 7)
+                return Error(prefix, 0x0006);
+            _values[Slot(key)] = value;
+            return "OK!";
+        }
+
+        private static string Answer(int index, long value)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "{0:X4}:{1:X8}", index, value & 0xFFFFFFFF);
+        }
+
+        private static string Error(string prefix, int code)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "{0}:{1:X8}", prefix, code);
+        }
+
+        private string CanObject(string command)
+        {
+            var address = command.Substring(1, 6).ToUpperInvariant();
+            var index = int.Parse(address.Substring(0, 4), NumberStyles.AllowHexSpecifier);
+            var sub = int.Parse(address.Substring(4, 2), NumberStyles.AllowHexSpecifier);
+            if (_canStrings.TryGetValue(address, out var text))
+                return "=" + address + ":" + text;
+            var key = Key(0, index) << 8 | (uint)sub;
+            if (command[0] == '=')
+            {
+                var valueText = command.Substring(8);
+                _values[key] = long.Parse(valueText, NumberStyles.AllowHexSpecifier);
+                return "=" + address + ":" + valueText;
+            }
+            return _values.TryGetValue(key, out var value) ? "=" + address + ":" + (value & 0xFFFFFFFF).ToString("X8", CultureInfo.InvariantCulture) : "ERR!";
+        }
+
+        private string FirmwareDownload(string command)
+        {
+            var colon = command.IndexOf(':');
+            var name = colon < 0 ? command : command.Substring(0, colon);
+            var data = colon < 0 ? string.Empty : command.Substring(colon + 1);
+            switch (name)
+            {
+                case "FWDS":
+                    if (!data.StartsWith("S0", StringComparison.Ordinal) || !RecordIsValid(data))
+                        return "FWDERR:0001";
+                    _state = "BOOT";
+                    _downloadS0 = data;
+                    _downloadRecords.Clear();
+                    return "OK!";
+                case "FWDT":
+                    if (_state != "BOOT")
+                        return "FWDERR:0002";
+                    // Records come as <4 hex digits length><record>, several per packet.
+                    var position = 0;
+                    while (position < data.Length)
+                    {
+                        var length = int.Parse(data.Substring(position, 4), NumberStyles.AllowHexSpecifier);
+                        var record = data.Substring(position + 4, length);
+                        if (!RecordIsValid(record))
+                            return "FWDERR:0003";
+                        _downloadRecords.Add(record);
+                        position += 4 + length;
+                    }
+                    return "OK!";
+                case "FWDE":
+                    if (_state != "BOOT")
+                        return "FWDERR:0002";
+                    // "Flashing": the new firmware identity comes from the S0 header fields.
+                    _values[734] = long.Parse(_downloadS0.Substring(52, 8), NumberStyles.AllowHexSpecifier);
+                    _values[733] = long.Parse(_downloadS0.Substring(60, 8), NumberStyles.AllowHexSpecifier);
+                    _values[732] = long.Parse(_downloadS0.Substring(68, 8), NumberStyles.AllowHexSpecifier);
+                    _saved[734] = _values[734];
+                    _saved[733] = _values[733];
+                    _saved[732] = _values[732];
+                    FlashedRecords = _downloadRecords.Count;
+                    Restart();
+                    return "OK!";
+                case "FWDC":
+                    _downloadRecords.Clear();
+                    _state = "SERVICE";
+                    return "OK!";
+                default:
+                    return "FWDERR:00FF";
+            }
+        }
+
+        /// <summary>
+        /// An S-record: "S" type digit, hex byte pairs, last pair the ones' complement of the sum of the others.
+        /// </summary>
+        private static bool RecordIsValid(string record)
+        {
+            if (record.Length < 6 || record[0] != 'S' || record.Length % 2 != 0)
+                return false;
+            var sum = 0;
+            for (var i = 2; i < record.Length - 2; i += 2)
+            {
+                if (!int.TryParse(record.Substring(i, 2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out var b))
+                    return false;
+                sum += b;
+            }
+            return int.TryParse(record.Substring(record.Length - 2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out var checksum)
+                   && checksum == (~sum & 0xFF);
+        }
+
+        public void Dispose()
+        {
+            _running = false;
+            _udp.Close();
+        }
+    }
+
+    public static class Program
+    {
+        /// <summary>
+        /// Usage: CmmpAsDriveStandIn.exe [address=127.0.0.1] [port=8802]; runs until Enter is pressed.
+        /// </summary>
+        public static int Main(string[] args)
+        {
+            var address = IPAddress.Parse(args.Length > 0 ? args[0] : "127.0.0.1");
+            if (!IPAddress.IsLoopback(address))
+            {
+                Console.Error.WriteLine("The stand-in listens on loopback addresses only.");
+                return 1;
+            }
+            var port = args.Length > 1 ? int.Parse(args[1], CultureInfo.InvariantCulture) : CmmpAsDrive.DefaultPort;
+            using (var drive = new CmmpAsDrive(address, port))
+            {
+                Console.WriteLine($"CMMP-AS stand-in listening on {address}:{drive.Port} (UDP). Press Enter to stop.");
+                Console.ReadLine();
+            }
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,56 @@
+// Stand-in for a CPX terminal (device): console start of the UDP CI service.
+using System;
+using System.Threading;
+
+namespace CpxTerminalStandIn
+{
+    public static class Program
+    {
+        /// <summary>
+        /// CpxTerminalStandIn.exe --address 127.0.0.1 [--port 991] [--error module:number]...
+        /// The address is required and must be a loopback address.
+        /// </summary>
+        public static int Main(string[] args)
+        {
+            string address = null;
+            int port = UdpTerminalServer.CiPort;
+            var terminal = CpxTerminal.CreateDefault();
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                switch (args[i])
+                {
+                    case "--address": address = args[i + 1]; break;
+                    case "--port": port = int.Parse(args[i + 1]); break;
+                    case "--error":
+                        var p = args[i + 1].Split(':');
+                        terminal.SetModuleError(int.Parse(p[0]), int.Parse(p[1]));
+                        break;
+                    default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+                }
+            }
+            if (address == null)
+            {
+                Console.Error.WriteLine("usage: CpxTerminalStandIn --address <loopback address> [--port 991] [--error module:number]");
+                return 2;
+            }
+            UdpTerminalServer server;
+            try
+            {
+                server = new UdpTerminalServer(terminal, address, port);
+            }
+            catch (Exception e) when (e is ArgumentException || e is FormatException || e is System.Net.Sockets.SocketException)
+            {
+                Console.Error.WriteLine(e.Message);
+                return 2;
+            }
+            using (server)
+            {
+                Console.WriteLine("CPX terminal stand-in: {0} modules, CI over UDP on {1}. Ctrl+C stops.", terminal.Modules.Count, server.LocalEndPoint);
+                var done = new ManualResetEvent(false);
+                Console.CancelKeyPress += (s, e) => { e.Cancel = true; done.Set(); };
+                done.WaitOne();
+            }
+            return 0;
+        }
+    }
+}

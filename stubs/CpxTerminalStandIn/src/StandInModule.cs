@@ -1,0 +1,103 @@
+// Stand-in for a CPX terminal (device): one module of the terminal with its own small state.
+using System.Collections.Generic;
+
+namespace CpxTerminalStandIn
+{
+    /// <summary>Describes one parameter field (PC/PS/PI/PJ descriptions): text, type, byte, bit, length.</summary>
+    public class FieldSpec
+    {
+        public int TextNumber;
+        public int ParameterType;
+        public int ByteNumber;
+        public int BitNumber;
+        public int BitLength;
+
+        public FieldSpec(int textNumber, int parameterType, int byteNumber, int bitNumber, int bitLength)
+        {
+            TextNumber = textNumber;
+            ParameterType = parameterType;
+            ByteNumber = byteNumber;
+            BitNumber = bitNumber;
+            BitLength = bitLength;
+        }
+    }
+
+    /// <summary>A CP bus member that can hang on a CPI module line.</summary>
+    public class CpBusMember
+    {
+        public uint TypeCode;
+        public uint SerialNumber;
+        public uint ZalleviaSerialNumber;
+        public uint InputBytes;
+        public uint OutputBytes;
+    }
+
+    /// <summary>One module of the stand-in terminal.</summary>
+    public class StandInModule
+    {
+        public int Code;
+        public int Subcode;
+        public string ShortText;
+        public string LongText;
+        public int InputCount, InputWidth, InputFormat;
+        public int OutputCount, OutputWidth, OutputFormat;
+        public byte[] Serial = new byte[4];
+        public int Revision = 1;
+        public byte[] ParameterBytes = new byte[8];
+        public byte[] ReadOnlyBytes = new byte[4];
+        public List<FieldSpec> Parameters = new List<FieldSpec>();
+        public List<FieldSpec> ReadOnlyParameters = new List<FieldSpec>();
+        public bool HasConditionCounters;
+        public bool IsCpi;
+        public bool Is2CI2DO;
+        /// <summary>Index of an output module whose outputs are wired back to these inputs (-1: none).</summary>
+        public int WiredFrom = -1;
+
+        // run-time state
+        public ulong[] Inputs;
+        public ulong[] PlcOutputs;
+        public ulong[] LastOutputs;
+        public ulong?[] ForcedInputs;
+        public ulong?[] ForcedOutputs;
+        public ulong?[] FailSafeValues;
+        public ulong?[] IdleValues;
+        public ulong[] ConditionCounters;
+        public int ModuleErrorNumber;
+        public int[] InputErrors;
+        public int[] OutputErrors;
+        public Dictionary<long, uint> Objects = new Dictionary<long, uint>();
+        public List<CpBusMember> ConnectedCpMembers = new List<CpBusMember>();
+        public CpBusMember[] TaughtCpMembers = new CpBusMember[16];
+        public Dictionary<char, uint> CpMessageIds = new Dictionary<char, uint>();
+        public Dictionary<uint, byte> CpEeprom = new Dictionary<uint, byte>();
+        public bool CpTestMode;
+
+        public StandInModule(int code, int subcode, string shortText, string longText,
+            int inputCount, int inputWidth, int outputCount, int outputWidth)
+        {
+            Code = code;
+            Subcode = subcode;
+            ShortText = shortText;
+            LongText = longText;
+            InputCount = inputCount;
+            InputWidth = inputWidth;
+            OutputCount = outputCount;
+            OutputWidth = outputWidth;
+            ResetRuntime();
+        }
+
+        public void ResetRuntime()
+        {
+            Inputs = Inputs ?? new ulong[InputCount];
+            PlcOutputs = new ulong[OutputCount];
+            LastOutputs = new ulong[OutputCount];
+            ForcedInputs = new ulong?[InputCount];
+            ForcedOutputs = new ulong?[OutputCount];
+            FailSafeValues = FailSafeValues ?? new ulong?[OutputCount];
+            IdleValues = IdleValues ?? new ulong?[OutputCount];
+            ConditionCounters = ConditionCounters ?? new ulong[OutputCount];
+            InputErrors = InputErrors ?? new int[InputCount];
+            OutputErrors = OutputErrors ?? new int[OutputCount];
+        }
+    }
+}

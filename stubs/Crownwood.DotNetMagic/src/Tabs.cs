@@ -1,0 +1,76 @@
+// Stand-in for Crownwood.DotNetMagic (Controls: TabControl, TabPage): built on the WinForms TabControl,
+// written from the callers.
+using System.Windows.Forms;
+using Crownwood.DotNetMagic.Common;
+
+namespace Crownwood.DotNetMagic.Controls
+{
+    /// <summary>A page of a TabControl.</summary>
+    public class TabPage : System.Windows.Forms.TabPage
+    {
+        public TabPage() { }
+        public TabPage(string title) : base(title) { }
+
+        public string Title
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+    }
+
+    /// <summary>Pages of a TabControl; kept in step with the WinForms pages.</summary>
+    public class TabPageCollection : CollectionWithEvents
+    {
+        private readonly TabControl owner;
+
+        internal TabPageCollection(TabControl owner) { this.owner = owner; }
+
+        public TabPage this[int index] { get { return (TabPage)List[index]; } }
+
+        public int Add(TabPage page) { return List.Add(page); }
+        public void Insert(int index, TabPage page) { List.Insert(index, page); }
+        public void Remove(TabPage page) { List.Remove(page); }
+        public bool Contains(TabPage page) { return List.Contains(page); }
+        public int IndexOf(TabPage page) { return List.IndexOf(page); }
+
+        protected override void OnInsertComplete(int index, object value)
+        {
+            if (index >= owner.BaseTabPages.Count) owner.BaseTabPages.Add((TabPage)value);
+            else owner.BaseTabPages.Insert(index, (TabPage)value);
+            base.OnInsertComplete(index, value);
+        }
+
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            owner.BaseTabPages.Remove((TabPage)value);
+            base.OnRemoveComplete(index, value);
+        }
+
+        protected override void OnClearComplete()
+        {
+            owner.BaseTabPages.Clear();
+            base.OnClearComplete();
+        }
+    }
+
+    /// <summary>Tab control whose pages collection reports changes.</summary>
+    public class TabControl : System.Windows.Forms.TabControl
+    {
+        private readonly Crownwood.DotNetMagic.Controls.TabPageCollection tabPages;
+
+        public TabControl()
+        {
+            tabPages = new Crownwood.DotNetMagic.Controls.TabPageCollection(this);
+        }
+
+        internal System.Windows.Forms.TabControl.TabPageCollection BaseTabPages { get { return base.TabPages; } }
+
+        public new Crownwood.DotNetMagic.Controls.TabPageCollection TabPages { get { return tabPages; } }
+
+        public new TabPage SelectedTab
+        {
+            get { return base.SelectedTab as TabPage; }
+            set { base.SelectedTab = value; }
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Data;
+using Zallevia.EditorSDK.Unit;
+
+namespace EditorSdk.Tests
+{
+    public class EditorSdkFormsTests
+    {
+        static EditorServiceProvider Provider()
+        {
+            EditorServiceProvider sp = new EditorServiceProvider();
+            SimpleVar speed = new SimpleVar(typeof(int), "Speed");
+            speed.Value = (Variant)7;
+            sp.GlobalVariables.Add(speed);
+            ComplexVar axis = new ComplexVar("Axis");
+            axis.Add(new SimpleVar(typeof(double), "Pos"));
+            sp.GlobalVariables.Add(axis);
+            return sp;
+        }
+
+        [Fact]
+        public void ControlsFollowTheirVariables()
+        {
+            EditorServiceProvider sp = Provider();
+            using (Form form = new Form())
+            {
+                Zallevia.EditorSDK.Forms.Label label = new Zallevia.EditorSDK.Forms.Label();
+                label.TextVar = "Speed";
+                Zallevia.EditorSDK.Forms.TextBox box = new Zallevia.EditorSDK.Forms.TextBox();
+                box.ValueVar = "Speed";
+                form.Controls.Add(label);
+                form.Controls.Add(box);
+                label.ServiceProvider = sp;
+                box.ServiceProvider = sp;
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal("7", label.Text);
+                Assert.Equal("7", box.Text);
+
+                sp.GlobalVariables["Speed"].Value = (Variant)12;
+                Application.DoEvents();
+                Assert.Equal("12", label.Text);
+                Assert.Equal("12", box.Text);
+            }
+        }
+
+        [Fact]
+        public void DebugTreeListsVariables()
+        {
+            EditorServiceProvider sp = Provider();
+            using (Form form = new Form())
+            {
+                Zallevia.EditorSDK.Forms.VarDebugTree tree = new Zallevia.EditorSDK.Forms.VarDebugTree();
+                form.Controls.Add(tree);
+                tree.ServiceProvider = sp;
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(2, tree.Nodes.Count);
+                Assert.Single(tree.Nodes[1].Nodes);
+                sp.GlobalVariables.Add(new SimpleVar(typeof(string), "Name"));
+                Assert.Equal(3, tree.Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void TranslatedTextsFillInVariables()
+        {
+            string xml = "<TranslationTable xmlns='http://Zallevia.Common.Translation'><Language ID='EN'/><Language ID='DE'/>" +
+                "<Item ID='SpeedMsg'><Translation Language='EN' Content='Speed is {0}'/><Translation Language='DE' Content='Tempo ist {0}'/>" +
+                "<Parameter Index='0' Ref='{Speed}'/></Item></TranslationTable>";
+            Zallevia.EditorSDK.Translation.TranslationTable table = new Zallevia.EditorSDK.Translation.TranslationTable(
+                new MemoryStream(Encoding.UTF8.GetBytes(xml)), Zallevia.Common.Xml.Uri.Empty);
+            EditorServiceProvider sp = new EditorServiceProvider((VariableCollection)null, table, null);
+            SimpleVar speed = new SimpleVar(typeof(int), "Speed");
+            speed.Value = (Variant)3;
+            sp.GlobalVariables.Add(speed);
+            table.ServiceProvider = sp;
+            Assert.Equal("Speed is 3", table.Translate("SpeedMsg"));
+            speed.Value = (Variant)4;
+            table.CurrentLanguage = 1;
+            Assert.Equal("Tempo ist 4", table.Translate("SpeedMsg"));
+        }
+
+        [Fact]
+        public void UnitTypesSwitchUnits()
+        {
+            string xml = "<UnitTypeTable xmlns='http://Zallevia.TORNETOR.PlugInBase.Unit'>" +
+                "<UnitType Name='Length'><UnitItem Text='mm' FactorExpression='1' DisplayFormat='CD2'/><UnitItem Text='inch' FactorExpression='1/25.4' DisplayFormat='CD4'/></UnitType>" +
+                "<UnitTypeRef Type='Length' Name='Position'/></UnitTypeTable>";
+            UnitTypeTable table = new UnitTypeTable(new MemoryStream(Encoding.UTF8.GetBytes(xml)), Zallevia.Common.Xml.Uri.Empty);
+            EditorServiceProvider sp = new EditorServiceProvider((VariableCollection)null, null, table);
+            UnitType length = table["Length"];
+            int changes = 0;
+            length.UnitChanged += delegate { changes++; };
+            Assert.Equal("mm", length.UnitItem.Text);
+            table.CurrentUnit = 1;
+            Assert.Equal("inch", length.UnitItem.Text);
+            Assert.Equal(1 / 25.4, length.UnitItem.Factor, 6);
+            Assert.Equal("inch", table["Position"].UnitItem.Text);
+            Assert.Equal(1, changes);
+        }
+    }
+}

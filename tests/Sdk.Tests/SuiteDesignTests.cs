@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Xunit;
+using Zallevia.DialogService;
+using Zallevia.Suite.Design;
+
+namespace Sdk.Tests
+{
+    public class LazyProgressDialogTests
+    {
+        private class RecordingDialogService : IDialogService
+        {
+            public readonly List<IProgressDialog> Shown = new List<IProgressDialog>();
+            public Task ShowProgressDialogAsync(IProgressDialog progressDialog)
+            {
+                lock (Shown) Shown.Add(progressDialog);
+                return Task.CompletedTask;
+            }
+            public Task ShowCustomDialogAsync(ICustomDialog customDialog) { throw new NotSupportedException(); }
+            public Task<DialogResult> ShowOpenFileDialogAsync(IFileDialog fileDialog) { throw new NotSupportedException(); }
+            public Task<DialogResult> ShowSaveFileDialogAsync(IFileDialog fileDialog) { throw new NotSupportedException(); }
+            public Task<DialogResult> ShowFolderBrowserDialogAsync(IFolderBrowserDialog folderBrowserDialog) { throw new NotSupportedException(); }
+            public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, params DialogButton[] buttons) { throw new NotSupportedException(); }
+        }
+
+        [Fact]
+        public async Task ShortOperationNeverShowsTheDialog()
+        {
+            var service = new RecordingDialogService();
+            var progress = new ProgressDialogViewModel();
+            var lazy = new LazyProgressDialog(service, progress, 400);
+            await lazy.UpdateAsync("Loading", "step 1", 10);
+            lazy.Dispose();
+            await Task.Delay(700);
+            Assert.Empty(service.Shown);
+            Assert.True(progress.HasCompleted);
+            Assert.Equal("step 1", progress.Message);
+        }
+
+        [Fact]
+        public async Task LongOperationShowsTheDialogAfterTheDelayUnlessSuspended()
+        {
+            var service = new RecordingDialogService();
+            var lazy = new LazyProgressDialog(service, 50);
+            await lazy.SuspendAsync();
+            await lazy.UpdateAsync("Copying", "file 1");
+            await lazy.WaitAsync();
+            Assert.Empty(service.Shown); // suspended: held back
+            Assert.False(lazy.IsProgressStarted);
+
+            await lazy.ResumeAsync();
+            Assert.Single(service.Shown);
+            Assert.True(lazy.IsProgressStarted);
+            Assert.Equal("Copying", service.Shown[0].Caption);
+
+            await lazy.UpdateMessageAsync("file 2");
+            Assert.Equal("file 2", service.Shown[0].Message);
+        }
+    }
+}
