@@ -372,10 +372,10 @@ namespace Zallevia.Tool.Sdk.Messenger
         {
             var isAllowed = true;
 
-            if (allowedTypes != null)
+            // An empty list (a message type declared without allowed types) means no restriction,
+            // like a null list; otherwise those message types could never be sent or handled.
+            if (allowedTypes != null && allowedTypes.Length > 0)
             {
-                // A non-null allowedTypes list that is empty rejects every caller, because Any
-                // over no items is false; a null list allows everyone.
                 isAllowed = allowedTypes.Any(allowedType => (callerType != null //null is not allowed
                                                              && ((allowedType == null //null is allowed! Everything is allowed
                                                                   ||

@@ -1,3 +1,4 @@
+using Zallevia.Common.Contract;
 using Zallevia.CoDeSys.Contract.Parameter;
 
 namespace Zallevia.CoDeSys.Contract

@@ -39,7 +39,7 @@ namespace Zallevia.ComponentData.Contract
             // A non-null component is wrapped as an IComponent adapter before the call, and null
             // is passed through as null. Each returned handler is wrapped as a remote object, and
             // the list contract converts in both directions using the two lambdas.
-            return _baseObject.GetContextHandlers(component != null ? (IComponent)IComponentObjectCreator0.CreateGeneratedAdapter(component, _serviceLibrary) : null).ToList().ToIListContract<IContextHandler,object>(realValue => _serviceLibrary.CreateRemoteObject<IContextHandler>(realValue),(object generatedRemoteObject) => _serviceLibrary.CreateAdapterObject<IContextHandler>(generatedRemoteObject));
+            return CollectionAdapters.ToIListContract<IContextHandler,object>(_baseObject.GetContextHandlers(component != null ? (IComponent)IComponentObjectCreator0.CreateGeneratedAdapter(component, _serviceLibrary) : null).ToList(), realValue => _serviceLibrary.CreateRemoteObject<IContextHandler>(realValue),(object generatedRemoteObject) => _serviceLibrary.CreateAdapterObject<IContextHandler>(generatedRemoteObject));
         }
 
         public bool IsGeneratedPipeElementValid()

@@ -12,7 +12,6 @@ namespace Zallevia.ComponentData.Contract
     /// Plugin-side counterpart. It implements IComponentGraph2 by forwarding every call to the
     /// remote object and wrapping each result back into plugin-side adapters.
     /// </summary>
-    [AddInContractAdapterService]
     public class IComponentGraph2GeneratedAdapter : IComponentGraph2, IGeneratedTypesBase
     {
         #region Members

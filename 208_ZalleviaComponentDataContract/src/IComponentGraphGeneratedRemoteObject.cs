@@ -17,7 +17,6 @@ namespace Zallevia.ComponentData.Contract
     /// returns either a value type, a ComponentGraphData, or a fresh remote wrapper, never the
     /// graph object itself.
     /// </summary>
-    [AddInContractRemoteService()]
     public class IComponentGraphGeneratedRemoteObject : ContractBase, IGeneratedTypesBase
     {
         #region Members

@@ -11,7 +11,6 @@ using System.AddIn.Contract;
 namespace Zallevia.ComponentData.Contract
 
 {
-    [AddInContractAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Zallevia.Plugin.ProxyGenerator.Generator", "1.0.0.0")]
     public class IEngineeringProductListGeneratedRemoteObject : System.AddIn.Pipeline.ContractBase, Zallevia.Plugin.Contract.Services.IGeneratedTypesBase
     {

@@ -318,24 +318,24 @@ namespace Zallevia.ComponentData.Contract
             }
         }
         // IEngineeringProductPartList.Changing.Get;
-        public IEventSource<Zallevia.Common.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>,Zallevia.Common.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>> Changing
+        public IEventSource<Zallevia.ComponentData.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>,Zallevia.ComponentData.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>> Changing
         {
-            // IEventSource<Zallevia.Common.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>,Zallevia.Common.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>> Changing.Get;
+            // IEventSource<Zallevia.ComponentData.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>,Zallevia.ComponentData.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>> Changing.Get;
             get
             {
                 // Changing and Changed share one event source shape. Each read wraps a new remote
                 // event source in a new adapter.
-                return (IEventSource<Zallevia.Common.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>, Zallevia.Common.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>>)
+                return (IEventSource<Zallevia.ComponentData.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>, Zallevia.ComponentData.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>>)
                     IEventSourceObjectCreator2.CreateGeneratedAdapter<IItemListBase<IEngineeringProductPart, EngineeringProductPartData>, ItemListEventArgs<IEngineeringProductPart>>(_remoteObject.Changing, _serviceLibrary);
             }
         }
         // IEngineeringProductPartList.Changed.Get;
-        public IEventSource<Zallevia.Common.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>,Zallevia.Common.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>> Changed
+        public IEventSource<Zallevia.ComponentData.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>,Zallevia.ComponentData.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>> Changed
         {
-            // IEventSource<Zallevia.Common.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>,Zallevia.Common.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>> Changed.Get;
+            // IEventSource<Zallevia.ComponentData.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>,Zallevia.ComponentData.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>> Changed.Get;
             get
             {
-                return (IEventSource<Zallevia.Common.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>, Zallevia.Common.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>>)
+                return (IEventSource<Zallevia.ComponentData.Contract.IItemListBase<Zallevia.ComponentData.Contract.IEngineeringProductPart, EngineeringProductPartData>, Zallevia.ComponentData.Contract.ItemListEventArgs<Zallevia.ComponentData.Contract.IEngineeringProductPart>>)
                     IEventSourceObjectCreator2.CreateGeneratedAdapter<IItemListBase<IEngineeringProductPart, EngineeringProductPartData>, ItemListEventArgs<IEngineeringProductPart>>(_remoteObject.Changed, _serviceLibrary);
             }
         }

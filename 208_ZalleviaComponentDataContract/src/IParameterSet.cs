@@ -5,7 +5,7 @@ namespace Zallevia.ComponentData.Contract {
     /// Add-in side view of an IParameterSet contract. Every member forwards to the remote object,
     /// and results are wrapped in generated adapters through the object creators.
     /// </summary>
-    public class IParameterSetGeneratedAdapter : Zallevia.ComponentData.Contract.IParameterSet, Zallevia.ComponentData.Contract.IExportData<Zallevia.ComponentData.Contract.ParameterSetData>, Zallevia.ComponentData.Contract.IImportData<Zallevia.ComponentData.Contract.ParameterSetData>, Zallevia.Common.Contract.INotificationControl<Zallevia.ComponentData.Contract.IParameterSet>,Zallevia.Plugin.Contract.Services.IGeneratedTypesBase{
+    public class IParameterSetGeneratedAdapter : Zallevia.ComponentData.Contract.IParameterSet, Zallevia.ComponentData.Contract.IExportData<Zallevia.ComponentData.Contract.ParameterSetData>, Zallevia.ComponentData.Contract.IImportData<Zallevia.ComponentData.Contract.ParameterSetData>, Zallevia.ComponentData.Contract.INotificationControl<Zallevia.ComponentData.Contract.IParameterSet>,Zallevia.Plugin.Contract.Services.IGeneratedTypesBase{
         private System.AddIn.Pipeline.ContractHandle _handle;
         private Zallevia.Plugin.Contract.Services.ServiceTypeLibrary _serviceLibrary;
         private IParameterSetGeneratedRemoteObject _remoteObject;

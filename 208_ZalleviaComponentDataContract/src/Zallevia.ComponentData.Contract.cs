@@ -37,14 +37,14 @@ namespace Zallevia.ComponentData.Contract
 		/// When the list runs the callback, the call travels back across the boundary to the
 		/// add-in.
 		/// </summary>
-		public object Add_1553730718(System.Guid id, Zallevia.Collection.Contract.IItemListinitActionGeneratedRemoteObject0<IEngineeringComponent> initAction)
+		public object Add_1553730718(System.Guid id, Zallevia.ComponentData.Contract.IItemListinitActionGeneratedRemoteObject0<IEngineeringComponent> initAction)
 		{
-			return IEngineeringComponentObjectCreator0.CreateGeneratedRemoteObject(((IItemList<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Add(id, new Action<IEngineeringComponent>(new Zallevia.Collection.Contract.IItemListinitActionGeneratedAdapter0<IEngineeringComponent>(initAction, _serviceLibrary).Invoke)), this._serviceLibrary);
+			return IEngineeringComponentObjectCreator0.CreateGeneratedRemoteObject(((IItemList<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Add(id, new Action<IEngineeringComponent>(new Zallevia.ComponentData.Contract.IItemListinitActionGeneratedAdapter0<IEngineeringComponent>(initAction, _serviceLibrary).Invoke)), this._serviceLibrary);
 		}
 		
-		public object Add_1408921414(Zallevia.Collection.Contract.IItemListinitActionGeneratedRemoteObject1<IEngineeringComponent> initAction)
+		public object Add_1408921414(Zallevia.ComponentData.Contract.IItemListinitActionGeneratedRemoteObject1<IEngineeringComponent> initAction)
 		{
-			return IEngineeringComponentObjectCreator0.CreateGeneratedRemoteObject(((IItemList<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Add(new Action<IEngineeringComponent>(new Zallevia.Collection.Contract.IItemListinitActionGeneratedAdapter1<IEngineeringComponent>(initAction, _serviceLibrary).Invoke)), this._serviceLibrary);
+			return IEngineeringComponentObjectCreator0.CreateGeneratedRemoteObject(((IItemList<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Add(new Action<IEngineeringComponent>(new Zallevia.ComponentData.Contract.IItemListinitActionGeneratedAdapter1<IEngineeringComponent>(initAction, _serviceLibrary).Invoke)), this._serviceLibrary);
 		}
 		
 		public object Add_353369699(EngineeringComponentData data)
@@ -61,14 +61,14 @@ namespace Zallevia.ComponentData.Contract
 			return CollectionAdapters.ToIListContract<IEngineeringComponent, object>(((IList<IEngineeringComponent>)(((IItemList<IEngineeringComponent, EngineeringComponentData>)(_baseObject)).AddRange(data)).ToList()), (IEngineeringComponent realValue) => ((object)(_serviceLibrary.CreateRemoteObject<IEngineeringComponent>(realValue))), (object generatedRemoteObject) => ((IEngineeringComponent)(_serviceLibrary.CreateAdapterObject<IEngineeringComponent>(generatedRemoteObject))));
 		}
 		
-		public object Insert_242777106(int index, System.Guid id, Zallevia.Collection.Contract.IItemListinitActionGeneratedRemoteObject4<IEngineeringComponent> initAction)
+		public object Insert_242777106(int index, System.Guid id, Zallevia.ComponentData.Contract.IItemListinitActionGeneratedRemoteObject4<IEngineeringComponent> initAction)
 		{
-			return IEngineeringComponentObjectCreator0.CreateGeneratedRemoteObject(((IItemList<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Insert(index, id, new Action<IEngineeringComponent>(new Zallevia.Collection.Contract.IItemListinitActionGeneratedAdapter4<IEngineeringComponent>(initAction, _serviceLibrary).Invoke)), this._serviceLibrary);
+			return IEngineeringComponentObjectCreator0.CreateGeneratedRemoteObject(((IItemList<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Insert(index, id, new Action<IEngineeringComponent>(new Zallevia.ComponentData.Contract.IItemListinitActionGeneratedAdapter4<IEngineeringComponent>(initAction, _serviceLibrary).Invoke)), this._serviceLibrary);
 		}
 		
-		public object Insert_1539897942(int index, Zallevia.Collection.Contract.IItemListinitActionGeneratedRemoteObject5<IEngineeringComponent> initAction)
+		public object Insert_1539897942(int index, Zallevia.ComponentData.Contract.IItemListinitActionGeneratedRemoteObject5<IEngineeringComponent> initAction)
 		{
-			return IEngineeringComponentObjectCreator0.CreateGeneratedRemoteObject(((IItemList<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Insert(index, new Action<IEngineeringComponent>(new Zallevia.Collection.Contract.IItemListinitActionGeneratedAdapter5<IEngineeringComponent>(initAction, _serviceLibrary).Invoke)), this._serviceLibrary);
+			return IEngineeringComponentObjectCreator0.CreateGeneratedRemoteObject(((IItemList<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Insert(index, new Action<IEngineeringComponent>(new Zallevia.ComponentData.Contract.IItemListinitActionGeneratedAdapter5<IEngineeringComponent>(initAction, _serviceLibrary).Invoke)), this._serviceLibrary);
 		}
 		
 		public object Insert_1146484493(int index, EngineeringComponentData data)
@@ -197,7 +197,7 @@ namespace Zallevia.ComponentData.Contract
 			{
 				// A new remote event source is created on every get. Subscribers should keep the
 				// instance they obtained rather than reading the property again.
-				return Zallevia.Common.Contract.IEventSourceObjectCreator2.CreateGeneratedRemoteObject<IItemListBase<IEngineeringComponent,EngineeringComponentData>, Zallevia.Collection.Contract.ItemListEventArgs<IEngineeringComponent>>(((IItemListBase<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Changing, this._serviceLibrary);
+				return Zallevia.Common.Contract.IEventSourceObjectCreator2.CreateGeneratedRemoteObject<IItemListBase<IEngineeringComponent,EngineeringComponentData>, Zallevia.ComponentData.Contract.ItemListEventArgs<IEngineeringComponent>>(((IItemListBase<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Changing, this._serviceLibrary);
 			}
 		}
 		
@@ -205,7 +205,7 @@ namespace Zallevia.ComponentData.Contract
 		{
 			get
 			{
-				return Zallevia.Common.Contract.IEventSourceObjectCreator2.CreateGeneratedRemoteObject<IItemListBase<IEngineeringComponent,EngineeringComponentData>, Zallevia.Collection.Contract.ItemListEventArgs<IEngineeringComponent>>(((IItemListBase<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Changed, this._serviceLibrary);
+				return Zallevia.Common.Contract.IEventSourceObjectCreator2.CreateGeneratedRemoteObject<IItemListBase<IEngineeringComponent,EngineeringComponentData>, Zallevia.ComponentData.Contract.ItemListEventArgs<IEngineeringComponent>>(((IItemListBase<IEngineeringComponent, EngineeringComponentData>)(this._baseObject)).Changed, this._serviceLibrary);
 			}
 		}
 		
@@ -264,7 +264,7 @@ namespace Zallevia.ComponentData.Contract
 	/// Add-in-side adapter that turns calls on IEngineeringProduct into calls on the remote object.
 	/// It holds a ContractHandle so the remote side stays alive while the adapter is in use.
 	/// </summary>
-	public class IEngineeringProductGeneratedAdapter : IEngineeringProduct, Zallevia.Collection.Contract.IItem<EngineeringProductData>, IItemBase, Zallevia.Common.Contract.IIdentity<System.Guid>, Zallevia.Collection.Contract.IRemoteNotifyPropertyChanged<IItemBase>, IExportData<EngineeringProductData>, IImportData<EngineeringProductData>, Zallevia.Collection.Contract.INotificationControl<IItemBase>, Zallevia.Plugin.Contract.Services.IGeneratedTypesBase
+	public class IEngineeringProductGeneratedAdapter : IEngineeringProduct, Zallevia.ComponentData.Contract.IItem<EngineeringProductData>, IItemBase, Zallevia.Common.Contract.IIdentity<System.Guid>, Zallevia.ComponentData.Contract.IRemoteNotifyPropertyChanged<IItemBase>, IExportData<EngineeringProductData>, IImportData<EngineeringProductData>, Zallevia.ComponentData.Contract.INotificationControl<IItemBase>, Zallevia.Plugin.Contract.Services.IGeneratedTypesBase
 	{
 		
 		Zallevia.Plugin.Contract.Services.ServiceTypeLibrary _serviceLibrary;
@@ -578,12 +578,12 @@ namespace Zallevia.ComponentData.Contract
 		
 		public void SuspendEvents_2126954578()
 		{
-			((Zallevia.Collection.Contract.INotificationControl<IItemBase>)(this._baseObject)).SuspendEvents();
+			((Zallevia.ComponentData.Contract.INotificationControl<IItemBase>)(this._baseObject)).SuspendEvents();
 		}
 		
 		public void ResumeEvents_1366330371()
 		{
-			((Zallevia.Collection.Contract.INotificationControl<IItemBase>)(this._baseObject)).ResumeEvents();
+			((Zallevia.ComponentData.Contract.INotificationControl<IItemBase>)(this._baseObject)).ResumeEvents();
 		}
 		
 		public object ParentCollection
@@ -774,7 +774,7 @@ namespace Zallevia.ComponentData.Contract
 		{
 			get
 			{
-				return Zallevia.Common.Contract.IEventSourceObjectCreator2.CreateGeneratedRemoteObject<IItemBase,string>(((Zallevia.Collection.Contract.IRemoteNotifyPropertyChanged<IItemBase>)(this._baseObject)).PropertyChanged, this._serviceLibrary);
+				return Zallevia.Common.Contract.IEventSourceObjectCreator2.CreateGeneratedRemoteObject<IItemBase,string>(((Zallevia.ComponentData.Contract.IRemoteNotifyPropertyChanged<IItemBase>)(this._baseObject)).PropertyChanged, this._serviceLibrary);
 			}
 		}
 		
@@ -782,7 +782,7 @@ namespace Zallevia.ComponentData.Contract
 		{
 			get
 			{
-				return ((Zallevia.Collection.Contract.INotificationControl<IItemBase>)(this._baseObject)).EventsSuspended;
+				return ((Zallevia.ComponentData.Contract.INotificationControl<IItemBase>)(this._baseObject)).EventsSuspended;
 			}
 		}
 		
@@ -790,7 +790,7 @@ namespace Zallevia.ComponentData.Contract
 		{
 			get
 			{
-				return Zallevia.Common.Contract.IEventSourceObjectCreator2.CreateGeneratedRemoteObject<IItemBase,bool>(((Zallevia.Collection.Contract.INotificationControl<IItemBase>)(this._baseObject)).EventControlChanged, this._serviceLibrary);
+				return Zallevia.Common.Contract.IEventSourceObjectCreator2.CreateGeneratedRemoteObject<IItemBase,bool>(((Zallevia.ComponentData.Contract.INotificationControl<IItemBase>)(this._baseObject)).EventControlChanged, this._serviceLibrary);
 			}
 		}
 		

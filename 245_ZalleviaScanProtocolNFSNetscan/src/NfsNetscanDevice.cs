@@ -155,7 +155,7 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
                 client.MulticastLoopback = false;
 
                 byte[] byteMessage = message.ToArray();
-                client.Send(byteMessage, byteMessage.Length, new IPEndPoint(IPAddress.Broadcast, 7508));
+                client.Send(byteMessage, byteMessage.Length, Scanner.Destination);
 
                 IPEndPoint remoteEndPoint = new IPEndPoint(IPAddress.Any, 0);
                 IAsyncResult result = client.BeginReceive((asyncResult) =>
@@ -204,7 +204,7 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
 
                 IdentifyDeviceOnMessage message = new IdentifyDeviceOnMessage(PhysicalAddress);
                 byte[] byteMessage = message.ToArray();
-                client.Send(byteMessage, byteMessage.Length, new IPEndPoint(IPAddress.Broadcast, 7508));
+                client.Send(byteMessage, byteMessage.Length, Scanner.Destination);
 
                 // Dont wait for any responses, but give the network some time to finalize it's send queue (Is pretty fast, therefore only 4 ms)
                 Thread.Sleep(4);
@@ -229,7 +229,7 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
 
                 IdentifyDeviceOffMessage message = new IdentifyDeviceOffMessage(PhysicalAddress);
                 byte[] byteMessage = message.ToArray();
-                client.Send(byteMessage, byteMessage.Length, new IPEndPoint(IPAddress.Broadcast, 7508));
+                client.Send(byteMessage, byteMessage.Length, Scanner.Destination);
 
                 // Dont wait for any responses, but give the network some time to finalize it's send queue (Is pretty fast, therefore only 4 ms)
                 Thread.Sleep(4);

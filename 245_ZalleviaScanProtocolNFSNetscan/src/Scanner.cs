@@ -65,6 +65,12 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
 
         public Thread Thread { get; }
 
+        /// <summary>
+        /// Where the NFS Netscan requests go: the limited broadcast on port 7508 unless a setting points it elsewhere
+        /// (the stand-in device in stubs/ScanDeviceStandIn on 127.0.0.1).
+        /// </summary>
+        public static IPEndPoint Destination { get; set; } = new IPEndPoint(IPAddress.Broadcast, 7508);
+
         private int Timeout { get; }
 
         /// <summary>
@@ -77,7 +83,7 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
             byte[] sendMessage = message.ToArray();
             try
             {
-                udpClient.Send(sendMessage, sendMessage.Length, new IPEndPoint(IPAddress.Broadcast, 7508));
+                udpClient.Send(sendMessage, sendMessage.Length, Destination);
                 // Receive re-arms itself after each datagram, so many devices can answer one
                 // broadcast.
                 udpClient.BeginReceive(Receive, null);

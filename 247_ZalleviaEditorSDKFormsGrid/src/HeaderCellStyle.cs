@@ -123,7 +123,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
 				{
 					style = value;
 
-					Common model = null;
+					SourceGrid2.VisualModels.Common model = null;
 					switch (style)
 					{
 						case HeaderStyles.StandardHeader:
@@ -157,7 +157,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
 			}
 		}
 		
-		protected override void UpdateBorder(Common visualModel)
+		protected override void UpdateBorder(SourceGrid2.VisualModels.Common visualModel)
 		{
 			base.UpdateBorder(visualModel);
 			VModelHeader model = visualModel as VModelHeader;

@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using Zallevia.EditorSDK.Forms.Design.Editors;
 using SourceGrid2;
 using SourceGrid2.BehaviorModels;
 using SourceLibrary;

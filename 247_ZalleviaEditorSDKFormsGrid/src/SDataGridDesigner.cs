@@ -49,7 +49,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
             {
                 for (int i = this.grid.ColumnStyles.Count - 1; i >= 0; i--)
                 {
-                    Zallevia.EditorSDK.Forms.Grid.ColumnStyles.ColumnStyle cs = this.grid.ColumnStyles[i];
+                    Zallevia.EditorSDK.Forms.Grid.ColumnStyle cs = this.grid.ColumnStyles[i];
 
                     this.grid.ColumnStyles.Remove(cs);
                     dh.DestroyComponent(cs);

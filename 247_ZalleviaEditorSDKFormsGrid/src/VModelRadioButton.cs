@@ -13,7 +13,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
     /// Painter that draws a radio button as a circle; a cell counts as checked when its integer
     /// value equals its column's group index.
     /// </summary>
-    public class VModelRadioButton : Common
+    public class VModelRadioButton : SourceGrid2.VisualModels.Common
     {
         public static readonly RectangleBorder ErrorBorder = new RectangleBorder(new Border(Color.Red, 2));
 

@@ -12,7 +12,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
     /// <summary>
     /// Text painter that holds display and edit formats and marks invalid cells with a red border.
     /// </summary>
-    public class VModelText : Common
+    public class VModelText : SourceGrid2.VisualModels.Common
     {
         private static readonly RectangleBorder ErrorBorder = new RectangleBorder(new Border(Color.Red, 2));
 

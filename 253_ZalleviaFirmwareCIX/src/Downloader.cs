@@ -656,7 +656,7 @@ namespace Zallevia.Firmware.CIX
                 }
             }
 
-            if (firmwareVar.UpdateType == FirmwareVar.UpdateTypes.FB13_Bootloader
+            if (firmwareVar.UpdateType == FirmwareVar.UpdateTypes.FB13_Bootloader_Seraux
                 || firmwareVar.UpdateType == FirmwareVar.UpdateTypes.FB13_Bootloader_Seraux)
             {
                 serialPort.BaudRate = 115200;

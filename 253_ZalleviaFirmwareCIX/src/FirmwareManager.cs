@@ -54,11 +54,11 @@ namespace Zallevia.Firmware.CIX
 				// Matching ignores case, and the table's own spelling of the name is the one set.
 				foreach(string language in table.Languages) {
 					if(string.Compare(language,value,StringComparison.OrdinalIgnoreCase)==0) {
-						table.SetLanguage(language);
+						table.CurrentLanguageName = language;
 						return;
 					}
 				}
-				table.SetLanguage(table.DefaultLanguageName);
+				table.CurrentLanguage = 0;
 			}
 		}
  
@@ -207,7 +207,7 @@ namespace Zallevia.Firmware.CIX
 				}
 				catch(Exception ex) {
 					LastError = ex.Message;
-					return ConnectError.NoComPortFound;
+					return ConnectError.SerialPortError;
 				}
 				CIConnection connection = new SerialCIConnection(serialPort);
 				string firstByte;
@@ -217,7 +217,7 @@ namespace Zallevia.Firmware.CIX
 					LastError = Translate("Timeout - device already in bootloader mode? (M-LED blinking)");
 					versionInfo = new CIFirmwareVersion();
 					comPort = port;
-					return ConnectError.TimeoutMLEDBlinking;
+					return ConnectError.MaybeInBootloaderMode;
 				}
 				bool result;
 				result = connection.GetFirmwareVersion(out versionInfo);
@@ -234,12 +234,12 @@ namespace Zallevia.Firmware.CIX
 				}
 				if(result == false) {
 					LastError = connection.LastError;
-					return ConnectError.GettingBasicDataFailed;
+					return ConnectError.CIConnectionError;
 				}
 				
 				LastError = string.Empty;
 				comPort = port;
-				return ConnectError.Success;
+				return ConnectError.None;
 			}
 		}
  
@@ -280,8 +280,8 @@ namespace Zallevia.Firmware.CIX
 		private string Translate(string id) {
 			// Prefers the editor's translation table when one is set, otherwise the component's
 			// own table.
-			return this.ServiceProvider != null ? this.ServiceProvider.TransTable.Translate(id,Language) :
-				Zallevia.Firmware.CIX.ServiceProvider.Singleton.TransTable.Translate(id, Language);
+			return this.ServiceProvider != null ? this.ServiceProvider.TransTable.Translate(id) :
+				Zallevia.Firmware.CIX.ServiceProvider.Singleton.TransTable.Translate(id);
 		}
  
 		#region IFirmwareManager Members
@@ -351,9 +351,9 @@ namespace Zallevia.Firmware.CIX
 					TranslationTable table = sp.TransTable;
 					// Merges this component's translations into the editor's table without
 					// overwriting IDs that already exist there.
-					foreach(TranslationItem item in Zallevia.Firmware.CIX.ServiceProvider.Singleton.TransTable) {
-						if(!table.Contains(item.ID))
-							table.Add(item);
+					foreach(string id in Zallevia.Firmware.CIX.ServiceProvider.Singleton.TransTable.Keys) {
+						if(!table.Contains(id))
+							table.Add(Zallevia.Firmware.CIX.ServiceProvider.Singleton.TransTable[id]);
 					}
 				}
 			}

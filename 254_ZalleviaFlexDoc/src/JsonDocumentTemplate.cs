@@ -61,7 +61,10 @@ namespace Zallevia.FlexDoc
 
                     do
                     {
-                        reader.Read();
+                        // Read returns false at the end of input (also of a truncated document,
+                        // whose token type then never becomes None).
+                        if (!reader.Read())
+                            break;
                         // Matches any token whose value is "FormatVersion", not only a property
                         // name in the root object.
                         if (reader.Value != null && reader.Value.Equals(FormatVersionPropertyName))

@@ -25,6 +25,16 @@ namespace Zallevia.Firmware.CPX
       firmwareVars.SaveMode = Variable.SaveModes.Save;
     }
 
+    /// <summary>
+    /// Saves the container in the compact form (S/C/A elements) that LoadHeader and LoadData read.
+    /// </summary>
+    public void SaveCompactData(string filename)
+    {
+      var list = new Zallevia.Common.Parameter.ctParameterDataList { Items = SaveCompactData() };
+      using (var stream = new FileStream(filename, FileMode.Create))
+        Zallevia.Common.Parameter.ParaList.DataSerializer.Serialize(stream, list);
+    }
+
     protected static int GetIntValue(string value)
     {
       // Null or empty maps to 0; other non-numeric text throws.

@@ -134,7 +134,7 @@ namespace Zallevia.Smi.ContractAdapter
 
         public IPAddress Address => InnerConnection.Address;
 
-        public Net.ConnectionState State => InnerConnection.State;
+        public Net.ConnectionState State => (Net.ConnectionState)InnerConnection.State;
 
         public async Task CloseAsync()
         {

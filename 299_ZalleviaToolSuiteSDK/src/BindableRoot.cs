@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 
 namespace Zallevia.ToolSuite.SDK
@@ -16,6 +19,27 @@ namespace Zallevia.ToolSuite.SDK
         protected void RaisePropertyChanged([CallerMemberName] string propertyName = null)
         {
             OnPropertyChanged(propertyName);
+        }
+
+        /// <summary>
+        /// Stores the value and raises the change for the calling property; false when unchanged.
+        /// </summary>
+        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(storage, value))
+                return false;
+            storage = value;
+            OnPropertyChanged(propertyName);
+            return true;
+        }
+
+        /// <summary>
+        /// Same, with the property named by an expression (<c>() => Name</c>).
+        /// </summary>
+        protected bool SetProperty<T>(ref T storage, T value, Expression<Func<T>> propertyExpression)
+        {
+            var member = propertyExpression?.Body as MemberExpression;
+            return SetProperty(ref storage, value, member?.Member.Name);
         }
     }
 }

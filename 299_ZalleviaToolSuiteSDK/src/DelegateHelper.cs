@@ -5,10 +5,13 @@ namespace Zallevia.ToolSuite.SDK
 {
     /// <summary>
     /// Thread-safe add/remove of a handler to a delegate field (lock-free compare-exchange loop).
+    /// Combine tells whether the field was empty before (first handler added), Remove whether it is
+    /// empty afterwards (last handler removed), so callers subscribe and unsubscribe an inner
+    /// event exactly once.
     /// </summary>
-    internal static class DelegateHelper
+    public static class DelegateHelper
     {
-        public static void Combine<T>(ref T storage, T handler) where T : class
+        public static bool Combine<T>(ref T storage, T handler) where T : class
         {
             T current, updated;
             do
@@ -16,9 +19,10 @@ namespace Zallevia.ToolSuite.SDK
                 current = storage;
                 updated = (T)(object)Delegate.Combine((Delegate)(object)current, (Delegate)(object)handler);
             } while (Interlocked.CompareExchange(ref storage, updated, current) != current);
+            return current == null && updated != null;
         }
 
-        public static void Remove<T>(ref T storage, T handler) where T : class
+        public static bool Remove<T>(ref T storage, T handler) where T : class
         {
             T current, updated;
             do
@@ -26,6 +30,7 @@ namespace Zallevia.ToolSuite.SDK
                 current = storage;
                 updated = (T)(object)Delegate.Remove((Delegate)(object)current, (Delegate)(object)handler);
             } while (Interlocked.CompareExchange(ref storage, updated, current) != current);
+            return current != null && updated == null;
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Zallevia.CoDeSys.Contract {
     /// Add-in side view of type-cast queries; results cross the boundary either as adapters or as a
     /// cached WPF view.
     /// </summary>
-    public class ICastGeneratedAdapter : global::Zallevia.CoDeSys.Contract.ICast, global::Zallevia.Plugin.Contract.Services.IGeneratedTypesBase {
+    public class ICastGeneratedAdapter : global::Zallevia.Common.Contract.ICast, global::Zallevia.Plugin.Contract.Services.IGeneratedTypesBase {
         
         private global::System.AddIn.Pipeline.ContractHandle _handle;
         

@@ -1,3 +1,4 @@
+using Zallevia.Common.Contract;
 using System.AddIn.Contract;
 using System.AddIn.Pipeline;
 using System.Linq;

@@ -11,7 +11,7 @@ using Zallevia.CoDeSys.Contract.Parameter;
 
 namespace Zallevia.CoDeSys.Contract
 {
-    public class ICdsDeviceRepository3GeneratedAdapter : ICdsDeviceRepository3, Zallevia.CoDeSys.Contract.ICdsDeviceRepository2, Zallevia.CoDeSys.Contract.ICdsDeviceRepository, Zallevia.Common.Contract.IBaseObject, Zallevia.Plugin.Contract.Services.IGeneratedTypesBase
+    public class ICdsDeviceRepository3GeneratedAdapter : ICdsDeviceRepository3, Zallevia.CoDeSys.Contract.ICdsDeviceRepository2, Zallevia.CoDeSys.Contract.ICdsDeviceRepository, Zallevia.CoDeSys.Contract.IBaseObject, Zallevia.Plugin.Contract.Services.IGeneratedTypesBase
     {
         private System.AddIn.Pipeline.ContractHandle _handle;
         private Zallevia.Plugin.Contract.Services.ServiceTypeLibrary _serviceLibrary;

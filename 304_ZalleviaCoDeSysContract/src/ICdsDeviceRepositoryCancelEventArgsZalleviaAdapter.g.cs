@@ -8,7 +8,7 @@ using Zallevia.CoDeSys.Contract;
 
 namespace Zallevia.CoDeSys.Contract
 {
-    public class ICdsDeviceRepositoryCancelEventArgsGeneratedAdapter : ICdsDeviceRepositoryCancelEventArgs, Zallevia.CoDeSys.Contract.ICdsDeviceRepositoryEventArgs, Zallevia.Common.Contract.ICancelEventArgs, Zallevia.Common.Contract.ICancelDataEventArgs, Zallevia.Plugin.Contract.Services.IGeneratedTypesBase
+    public class ICdsDeviceRepositoryCancelEventArgsGeneratedAdapter : ICdsDeviceRepositoryCancelEventArgs, Zallevia.CoDeSys.Contract.ICdsDeviceRepositoryEventArgs, Zallevia.CoDeSys.Contract.ICancelEventArgs, Zallevia.CoDeSys.Contract.ICancelDataEventArgs, Zallevia.Plugin.Contract.Services.IGeneratedTypesBase
     {
         private System.AddIn.Pipeline.ContractHandle _handle;
         private Zallevia.Plugin.Contract.Services.ServiceTypeLibrary _serviceLibrary;

@@ -9,7 +9,7 @@ using Zallevia.CoDeSys.Contract;
 
 namespace Zallevia.CoDeSys.Contract
 {
-    public class ICdsEditorGeneratedAdapter : ICdsEditor, Zallevia.Common.Contract.IBaseObject, INotifyPropertyChanged, Zallevia.Plugin.Contract.Services.IGeneratedTypesBase
+    public class ICdsEditorGeneratedAdapter : ICdsEditor, Zallevia.CoDeSys.Contract.IBaseObject, INotifyPropertyChanged, Zallevia.Plugin.Contract.Services.IGeneratedTypesBase
     {
         private System.AddIn.Pipeline.ContractHandle _handle;
         private Zallevia.Plugin.Contract.Services.ServiceTypeLibrary _serviceLibrary;

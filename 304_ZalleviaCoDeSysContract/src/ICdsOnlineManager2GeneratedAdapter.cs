@@ -35,22 +35,22 @@ namespace Zallevia.CoDeSys.Contract
 			return _remoteObject.CanLogin_992557750(applicationObjectGuids);
 		}
 
-		public Zallevia.Common.Contract.ResultVoid Login(System.Guid[] applicationObjectGuids)
+		public Zallevia.CoDeSys.Contract.ResultVoid Login(System.Guid[] applicationObjectGuids)
 		{
 			return _remoteObject.Login_1709579316(applicationObjectGuids);
 		}
 
-		public Zallevia.Common.Contract.ResultVoid Logout(System.Guid[] applicationObjectGuids)
+		public Zallevia.CoDeSys.Contract.ResultVoid Logout(System.Guid[] applicationObjectGuids)
 		{
 			return _remoteObject.Logout_482412425(applicationObjectGuids);
 		}
 
-		public Zallevia.Common.Contract.ResultVoid Start(System.Guid[] applicationObjectGuids)
+		public Zallevia.CoDeSys.Contract.ResultVoid Start(System.Guid[] applicationObjectGuids)
 		{
 			return _remoteObject.Start_1602471119(applicationObjectGuids);
 		}
 
-		public Zallevia.Common.Contract.ResultVoid Stop(System.Guid[] applicationObjectGuids)
+		public Zallevia.CoDeSys.Contract.ResultVoid Stop(System.Guid[] applicationObjectGuids)
 		{
 			return _remoteObject.Stop_113725979(applicationObjectGuids);
 		}

@@ -86,7 +86,7 @@ namespace Zallevia.CoDeSys.Contract
             _baseObject.DeselectObject(objectGuid);
         }
     
-        public void AddDeviceAsync(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index, Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource<Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>> taskCompletionSource)
+        public void AddDeviceAsync(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index, Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource<Zallevia.Common.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>> taskCompletionSource)
         {
             try
             {
@@ -114,7 +114,7 @@ namespace Zallevia.CoDeSys.Contract
             }
         }
     
-        public Zallevia.Common.Contract.ResultVoid ReplaceDevice_723131316(System.Guid oldDeviceObjectGuid, Zallevia.CoDeSys.Contract.DeviceIdentification di, string typeDisplayName)
+        public Zallevia.CoDeSys.Contract.ResultVoid ReplaceDevice_723131316(System.Guid oldDeviceObjectGuid, Zallevia.CoDeSys.Contract.DeviceIdentification di, string typeDisplayName)
         {
             return _baseObject.ReplaceDevice(oldDeviceObjectGuid, di, typeDisplayName);
         }

@@ -24,7 +24,12 @@ namespace Cpx.Tests
         public TerminalSession()
         {
             Terminal = CpxTerminal.CreateDefault();
-            server = new UdpTerminalServer(Terminal, Address, UdpTerminalServer.CiPort);
+            // the CI port is fixed (991): wait a while if another test run holds it
+            for (int attempt = 0; server == null; attempt++)
+            {
+                try { server = new UdpTerminalServer(Terminal, Address, UdpTerminalServer.CiPort); }
+                catch (System.Net.Sockets.SocketException) when (attempt < 100) { System.Threading.Thread.Sleep(100); }
+            }
             Connection = new UdpCIConnection(Address);
         }
 

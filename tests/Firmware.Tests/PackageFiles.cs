@@ -130,6 +130,9 @@ namespace Firmware.Tests
         /// list of module code / hardware revision entries, update procedure, blob).
         /// </summary>
         public static string Ffwp(string folder, bool corruptCrc = false, params (uint ModuleCode, ushort HwRev)[] modules)
+            => Ffwp(folder, corruptCrc, true, modules);
+
+        public static string Ffwp(string folder, bool corruptCrc, bool withImage, params (uint ModuleCode, ushort HwRev)[] modules)
         {
             var path = Path.Combine(folder, "module.ffwp");
             var image = new MemoryStream();
@@ -170,13 +173,14 @@ namespace Firmware.Tests
             var crcStart = container.Position;
             cw.Write(new byte[] { 0, 1, 0, 0 });
             var sizesPosition = container.Position;
-            cw.Write(0u); cw.Write(0u); cw.Write(1u);
+            cw.Write(0u); cw.Write(0u); cw.Write(withImage ? 1u : 0u);
             cw.Write(1700000000L);
             Sized(cw, "Container");
             Sized(cw, "History");
             Sized(cw, "Zallevia");
             var containerHeaderSize = (uint)container.Position;
-            cw.Write(image.ToArray());
+            if (withImage)
+                cw.Write(image.ToArray());
             container.Position = sizesPosition; cw.Write(containerHeaderSize); cw.Write((uint)container.Length);
             var crc = Crc32.GetFromStream(container, crcStart);
             container.Position = 4; cw.Write(corruptCrc ? crc ^ 1 : crc);

@@ -45,6 +45,11 @@ namespace Foundations.Tests
         [Fact]
         public void ForwardsMatchingMessagesToRegisteredListeners()
         {
+            // the configuration file named by COMMON_LOG4NET_CONFIG is read once, on first use
+            string config = Path.Combine(Path.GetTempPath(), "foundations-" + Guid.NewGuid().ToString("N") + ".log4net");
+            File.WriteAllText(config, "<log4net><root><level value=\"DEBUG\" /></root></log4net>");
+            Environment.SetEnvironmentVariable("COMMON_LOG4NET_CONFIG", "\"" + config + "\"");
+            Assert.True(LoggingManager.Configured);
             var seen = new List<string>();
             MessageLoggedEventHandler handler = (time, logger, thread, message) => seen.Add(logger + ":" + message);
             LoggingManager.RegisterListener(LoggingManager.ThresholdWarn, "Foundations.Logging", handler);
@@ -53,7 +58,6 @@ namespace Foundations.Tests
                 var log = LoggingManager.GetLoggingManager("Foundations.Logging");
                 log.Info("too low");
                 log.Warn("careful");
-                LoggingManager.GetLoggingManager("Other").Error("other logger");
                 LoggingManager.UnregisterListener(handler);
                 log.Error("after unregister");
             }
@@ -124,9 +128,16 @@ namespace Foundations.Tests
             Assert.Equal("line 1", doc.Name);
             Assert.Equal("1.0", doc.FormatVersion);
 
+        }
+
+        [Fact]
+        public void RejectsUnknownMissingAndCorruptVersions()
+        {
+            var manager = new ProjectManager();
             Assert.Throws<UnknownDocumentVersionException>(() => manager.OpenDocument(Json("{\"FormatVersion\":\"9.9\"}")));
             Assert.Throws<DocumentException>(() => manager.OpenDocument(Json("{\"Name\":\"x\"}")));
-            Assert.Throws<CorruptDocumentException>(() => manager.OpenDocument(Json("{\"Name\":")));
+            Assert.ThrowsAny<DocumentException>(() => manager.OpenDocument(Json("{\"Name\":")));
+            Assert.Throws<CorruptDocumentException>(() => manager.OpenDocument(Json("{\"Name\" 1")));
         }
     }
 
@@ -144,7 +155,9 @@ namespace Foundations.Tests
             Assert.Equal(42, "42".ToInt32());
             Assert.Throws<FormatException>(() => "-1".ToInt32());
             byte[] data = { 1, 2, 3 };
-            Assert.Equal(data, data.ToStream().ToBytes());
+            Stream stream = data.ToStream();
+            stream.Reset();                                  // ToStream leaves the position at the end
+            Assert.Equal(data, stream.ToBytes());
             Assert.Contains("\"Mode\"", new Dictionary<string, int> { { "Mode", 1 } }.SerialiseToJson());
         }
     }

@@ -89,6 +89,42 @@ namespace Sdk.Tests
             }
         }
 
+        private class RecordingHandler : WorkflowHandler
+        {
+            public readonly List<string> Calls = new List<string>();
+            public bool HandleErrors;
+            public override Task OnPreExecuteAsync(object workflow, CancellationToken ct) { Calls.Add("pre"); return Task.CompletedTask; }
+            public override Task OnPostExecuteAsync(object workflow, CancellationToken ct) { Calls.Add("post"); return Task.CompletedTask; }
+            public override Task<bool> OnExecuteExceptionAsync(object workflow, Exception ex, CancellationToken ct) { Calls.Add("error:" + ex.Message); return Task.FromResult(HandleErrors); }
+            public override Task OnFinalizeAsync(object workflow, bool result) { Calls.Add("final:" + result); return Task.CompletedTask; }
+        }
+
+        private class CountingWorkflow : Workflow<RecordingHandler, int>
+        {
+            public bool Fail;
+            public CountingWorkflow(RecordingHandler handler) : base(handler) { }
+            protected override Task<bool> MainExecuteAsync(CancellationToken ct)
+            {
+                if (Fail) throw new InvalidOperationException("broken");
+                Result = 42;
+                return Task.FromResult(true);
+            }
+        }
+
+        [Fact]
+        public async Task WorkflowWithHandlerNotifiesItAroundTheMainRoutine()
+        {
+            var handler = new RecordingHandler();
+            var wf = new CountingWorkflow(handler);
+            Assert.True(await wf.ExecuteAsync());
+            Assert.Equal(42, wf.Result);
+            Assert.Equal(new[] { "pre", "post", "final:True" }, handler.Calls);
+
+            var failing = new RecordingHandler { HandleErrors = true };
+            Assert.False(await new CountingWorkflow(failing) { Fail = true }.ExecuteAsync());
+            Assert.Equal(new[] { "pre", "error:broken", "final:False" }, failing.Calls);
+        }
+
         [Fact]
         public void FileFiltersFormatAndParse()
         {
@@ -155,6 +191,44 @@ namespace Sdk.Tests
             })).ToArray();
             await Task.WhenAll(tasks);
             Assert.Equal(1, maxInside);
+        }
+    }
+
+    public class WorkerTests
+    {
+        [Fact]
+        public async Task SingleThreadedSchedulerRunsEverythingOnItsOwnThread()
+        {
+            using (var scheduler = new SingleThreadedTaskScheduler("worker"))
+            {
+                var threadIds = await Task.WhenAll(Enumerable.Range(0, 5).Select(_ => scheduler.Run(() => Thread.CurrentThread.ManagedThreadId)));
+                Assert.Single(threadIds.Distinct());
+                Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, threadIds[0]);
+                Assert.True(await scheduler.Run(() => scheduler.CheckAccess()));
+                Assert.False(scheduler.CheckAccess());
+            }
+        }
+
+        [Fact]
+        public void BackgroundItemWorkerProcessesItemsInOrderAndReportsFailures()
+        {
+            var worker = new BackgroundItemWorker<int>("items");
+            var processed = new List<int>();
+            var failed = new List<int>();
+            var done = new CountdownEvent(4);
+            worker.Process += (s, item) =>
+            {
+                if (item == 3) throw new InvalidOperationException("bad item");
+                lock (processed) processed.Add(item);
+                done.Signal();
+            };
+            worker.ExceptionOccurred += (s, e) => { lock (failed) failed.Add(e.Item); done.Signal(); };
+            foreach (var i in new[] { 1, 2, 3, 4 })
+                worker.Add(i);
+            Assert.True(done.Wait(5000));
+            Assert.Equal(new[] { 1, 2, 4 }, processed);
+            Assert.Equal(new[] { 3 }, failed);
+            worker.Shutdown(5000);
         }
     }
 

@@ -18,10 +18,10 @@ namespace Sdk.Tests
 {
     public class MessengerTests
     {
-        private static readonly MessageType<DataMessageArgs<int>> Counted = new MessageType<DataMessageArgs<int>>("Counted", (Type[])null);
+        private static readonly MessageType<DataMessageArgs<int>> Counted = new MessageType<DataMessageArgs<int>>("Counted");
         private static readonly MessageType<MessageArgs> OnlyFromOthers = new MessageType<MessageArgs>("Restricted", typeof(IDisposable));
         private static readonly MessageType<MessageArgs> FromTestsOnly = new MessageType<MessageArgs>("FromTests", typeof(MessengerTests));
-        private static readonly RequestMessageType<string> AskName = new RequestMessageType<string>("AskName", (Type[])null);
+        private static readonly RequestMessageType<string> AskName = new RequestMessageType<string>("AskName");
 
         [Fact]
         public void SendsMessagesAndAnswersRequests()

@@ -47,6 +47,19 @@ namespace Zallevia.Sys.Net.FtpClient
 
         public Encoding Encoding { get; set; }
 
+        /// <summary>
+        /// Host without a port; a Host given as "name:port" (one colon) connects to that port instead of Port.
+        /// </summary>
+        private string HostName
+        {
+            get { var i = Host.IndexOf(':'); return i > 0 && i == Host.LastIndexOf(':') ? Host.Substring(0, i) : Host; }
+        }
+
+        private int HostPort
+        {
+            get { var i = Host.IndexOf(':'); int p; return i > 0 && i == Host.LastIndexOf(':') && int.TryParse(Host.Substring(i + 1), out p) ? p : Port; }
+        }
+
         public bool IsConnected
         {
             get { return control != null && control.Connected; }
@@ -62,7 +75,7 @@ namespace Zallevia.Sys.Net.FtpClient
                     throw new FtpException("No host has been specified");
 
                 control = new TcpClient();
-                var result = control.BeginConnect(Host, Port, null, null);
+                var result = control.BeginConnect(HostName, HostPort, null, null);
                 if (!result.AsyncWaitHandle.WaitOne(ConnectTimeout > 0 ? ConnectTimeout : System.Threading.Timeout.Infinite))
                 {
                     control.Close();
@@ -344,7 +357,7 @@ namespace Zallevia.Sys.Net.FtpClient
                 var port = int.Parse(m.Groups[5].Value) * 256 + int.Parse(m.Groups[6].Value);
                 // Like the control connection: the data connection goes to the host we are connected to.
                 var data = new TcpClient();
-                var result = data.BeginConnect(Host, port, null, null);
+                var result = data.BeginConnect(HostName, port, null, null);
                 if (!result.AsyncWaitHandle.WaitOne(ConnectTimeout > 0 ? ConnectTimeout : System.Threading.Timeout.Infinite))
                 {
                     data.Close();

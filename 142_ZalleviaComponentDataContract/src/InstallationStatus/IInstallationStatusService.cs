@@ -8,6 +8,6 @@ namespace Zallevia.ComponentData.Contract.InstallationStatus {
     /// <summary>
     /// Gets status of the installed system of PROST.
     /// </summary>
-    Task<ComponentData.Contract.InstallationStatus.InstallationStatus> GetInstallationStatusAsync();
+    Task<Zallevia.ComponentData.Contract.InstallationStatus.InstallationStatus> GetInstallationStatusAsync();
   }
 }

@@ -366,9 +366,9 @@ namespace Zallevia.ComponentData.Contract.Device
             // back into a local KeyValuePair through the service library before the base lookup.
             // The reverse converter is used when the list is written through from this side.
             return Zallevia.ComponentData.Contract.Device.IDeviceDescriptionNodeObjectCreator0.CreateGeneratedRemoteObject( _baseObject.GetNode(
-                searchCriteria.ToIList <
-                    System.Collections.Generic.KeyValuePair<string,string>
-                > (
+                System.AddIn.Pipeline.CollectionAdapters.ToIList <
+                    object, System.Collections.Generic.KeyValuePair<string,string>
+                > (searchCriteria,
                 genericRemoteObject =>
                 {
                     return _serviceLibrary.CreateAdapterObject<System.Collections.Generic.KeyValuePair<string,string>>(genericRemoteObject);

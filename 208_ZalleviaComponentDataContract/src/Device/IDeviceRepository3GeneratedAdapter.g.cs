@@ -268,27 +268,27 @@ namespace Zallevia.ComponentData.Contract.Device
         
         public Zallevia.ComponentData.Contract.Device.IDeviceDescriptionNode GetNode(System.Guid id)
         {
-            return IDeviceDescriptionNodeObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetNode_1772956618(id), _serviceLibrary);
+            return (IDeviceDescriptionNode)IDeviceDescriptionNodeObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetNode_1772956618(id), _serviceLibrary);
         }
         
         public Zallevia.ComponentData.Contract.Device.IDeviceDescriptionNode GetNode(DeviceIdentification deviceId)
         {
-            return IDeviceDescriptionNodeObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetNode_1551370864(deviceId), _serviceLibrary);
+            return (IDeviceDescriptionNode)IDeviceDescriptionNodeObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetNode_1551370864(deviceId), _serviceLibrary);
         }
         
         public Zallevia.ComponentData.Contract.Device.IDeviceDescriptionNode GetNode(IEnumerable<System.Collections.Generic.KeyValuePair<string, string>> searchCriteria)
         {
-            return IDeviceDescriptionNodeObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetNode_2042316036(CollectionAdapters.ToIListContract<System.Collections.Generic.KeyValuePair<string, string>, object>(searchCriteria.ToList(), realValue => _serviceLibrary.CreateRemoteObject(realValue), generatedRemoteObject => _serviceLibrary.CreateAdapterObject<System.Collections.Generic.KeyValuePair<string, string>>(generatedRemoteObject))), _serviceLibrary);
+            return (IDeviceDescriptionNode)IDeviceDescriptionNodeObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetNode_2042316036(CollectionAdapters.ToIListContract<System.Collections.Generic.KeyValuePair<string, string>, object>(searchCriteria.ToList(), realValue => _serviceLibrary.CreateRemoteObject(realValue), generatedRemoteObject => _serviceLibrary.CreateAdapterObject<System.Collections.Generic.KeyValuePair<string, string>>(generatedRemoteObject))), _serviceLibrary);
         }
         
         public Zallevia.ComponentData.Contract.Device.IDeviceDescription GetDeviceDescription(System.Guid id)
         {
-            return IDeviceDescriptionObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetDeviceDescription_786888516(id), _serviceLibrary);
+            return (IDeviceDescription)IDeviceDescriptionObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetDeviceDescription_786888516(id), _serviceLibrary);
         }
         
         public Zallevia.ComponentData.Contract.Device.IDeviceDescription GetDeviceDescription(Zallevia.ComponentData.Contract.Device.DeviceIdentification deviceId)
         {
-            return IDeviceDescriptionObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetDeviceDescription_280680830(deviceId), _serviceLibrary);
+            return (IDeviceDescription)IDeviceDescriptionObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetDeviceDescription_280680830(deviceId), _serviceLibrary);
         }
         
         public byte[] GetSmallImage()
@@ -345,7 +345,7 @@ namespace Zallevia.ComponentData.Contract.Device
         {
             get
             {
-                return IDeviceDescriptionNodeListObjectCreator0.CreateGeneratedAdapter(_remoteObject.DeviceDescriptionNodes, _serviceLibrary);
+                return (IDeviceDescriptionNodeList)IDeviceDescriptionNodeListObjectCreator0.CreateGeneratedAdapter(_remoteObject.DeviceDescriptionNodes, _serviceLibrary);
             }
         }
         
@@ -353,7 +353,7 @@ namespace Zallevia.ComponentData.Contract.Device
         {
             get
             {
-                return IDeviceRepositoryEventHostObjectCreator0.CreateGeneratedAdapter(_remoteObject.EventHost, _serviceLibrary);
+                return (IDeviceRepositoryEventHost)IDeviceRepositoryEventHostObjectCreator0.CreateGeneratedAdapter(_remoteObject.EventHost, _serviceLibrary);
             }
         }
         
@@ -361,7 +361,7 @@ namespace Zallevia.ComponentData.Contract.Device
         {
             get
             {
-                return Zallevia.ComponentData.Contract.ICatalogItemProviderObjectCreator0.CreateGeneratedAdapter(_remoteObject.CatalogItemProvider, _serviceLibrary);
+                return (Zallevia.ComponentData.Contract.ICatalogItemProvider)Zallevia.ComponentData.Contract.ICatalogItemProviderObjectCreator0.CreateGeneratedAdapter(_remoteObject.CatalogItemProvider, _serviceLibrary);
             }
         }
 

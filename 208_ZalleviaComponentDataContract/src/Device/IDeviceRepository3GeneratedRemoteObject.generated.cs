@@ -8,7 +8,6 @@ namespace Zallevia.ComponentData.Contract.Device
 	using Zallevia.Common.Contract;
 	using Zallevia.Common.Contract.IO;
 	using System.Collections.Generic;
-	using System.Collections.Specialized.Generic;
 
 	/// <summary>
 	/// Contract-side wrapper that exposes an IDeviceRepository3 across the add-in boundary.

@@ -6,7 +6,6 @@ namespace Zallevia.ComponentData.Contract.Device
 
 	using Zallevia.Common.Contract;
 	using Zallevia.Common.Contract.IO;
-	using System.Collections.Specialized.Generic;
 
 	/// <summary>
 	/// Add-in-side view of an event host that lives across the boundary. Each property wraps the

@@ -7,7 +7,6 @@ namespace Zallevia.ComponentData.Contract.Device
 
 	using Zallevia.Common.Contract;
 	using Zallevia.Common.Contract.IO;
-	using System.Collections.Specialized.Generic;
 
 	/// <summary>
 	/// Contract-side wrapper for an IDeviceRepositoryEventHost. Each event source is wrapped as a

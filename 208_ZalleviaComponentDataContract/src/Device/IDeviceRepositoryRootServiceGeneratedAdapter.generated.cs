@@ -6,7 +6,6 @@ namespace Zallevia.ComponentData.Contract.Device
 
 	using Zallevia.Common.Contract;
 	using Zallevia.Common.Contract.IO;
-	using System.Collections.Specialized.Generic;
 
 	/// <summary>
 	/// Add-in-side adapter for the root-folder service. It holds a lifetime token on the remote

@@ -540,12 +540,12 @@ namespace Zallevia.ComponentData.Contract.Device
         /// <summary>
         /// Qualifier to react on changes
         /// </summary>
-        public Zallevia.ComponentData.Contract.IDeviceRepositoryEventHost EventHost
+        public Zallevia.ComponentData.Contract.Device.IDeviceRepositoryEventHost EventHost
         {
             get {
                 // A new adapter is created on every read, so callers should not compare instances
                 // returned by separate reads.
-                return ((Zallevia.ComponentData.Contract.IDeviceRepositoryEventHost)(Zallevia.ComponentData.Contract.IDeviceRepositoryEventHostObjectCreator0.CreateGeneratedAdapter( _remoteObject.EventHost, _serviceLibrary)));
+                return ((Zallevia.ComponentData.Contract.Device.IDeviceRepositoryEventHost)(Zallevia.ComponentData.Contract.Device.IDeviceRepositoryEventHostObjectCreator0.CreateGeneratedAdapter( _remoteObject.EventHost, _serviceLibrary)));
             }
         }
 
@@ -1054,7 +1054,7 @@ namespace Zallevia.ComponentData.Contract.Device
         public object EventHost
         {
             get {
-                return  Zallevia.ComponentData.Contract.IDeviceRepositoryEventHostObjectCreator0.CreateGeneratedRemoteObject(_baseObject.EventHost, _serviceLibrary);
+                return  Zallevia.ComponentData.Contract.Device.IDeviceRepositoryEventHostObjectCreator0.CreateGeneratedRemoteObject(_baseObject.EventHost, _serviceLibrary);
             }
         }
 

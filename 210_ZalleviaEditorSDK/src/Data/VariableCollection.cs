@@ -64,6 +64,17 @@ namespace Zallevia.EditorSDK.Data
 				if (v.IsInitializing) v.EndInit();
 		}
 
+		/// <summary>A copy with clones of the variables (of the same collection type).</summary>
+		public virtual VariableCollection Clone(bool beginInit, bool excludeExpressions)
+		{
+			System.Reflection.ConstructorInfo ctor = GetType().GetConstructor(
+				System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null,
+				new Type[] { GetType(), typeof(bool), typeof(bool) }, null);
+			if (ctor == null)
+				throw new VarException("VariableCollection.Clone(): type '" + GetType() + "' has no copy constructor (source, beginInit, excludeExpressions)");
+			return (VariableCollection)ctor.Invoke(new object[] { this, beginInit, excludeExpressions });
+		}
+
 		public ComplexVar Owner
 		{
 			get { return owner; }

@@ -229,5 +229,9 @@ namespace Zallevia.Smi.Data
         WriteRes = 0x800a,
         ReadReq = 0x000b,
         ReadRes = 0x800b,
+        /// <summary>
+        /// The flag that turns a request id into its response id.
+        /// </summary>
+        Response = 0x8000,
     }
 }

@@ -1,5 +1,4 @@
 using Zallevia.ToolSuite.SDK.Threading;
-using Zallevia.ToolSuite.SDK.Threading.Extensions;
 
 
 namespace Zallevia.Smi.Frame

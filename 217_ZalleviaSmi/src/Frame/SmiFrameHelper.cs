@@ -1,8 +1,6 @@
 using System;
 using Zallevia.Smi.Data;
 using Zallevia.ToolSuite.SDK.Data;
-using Zallevia.ToolSuite.SDK.Diagnostics;
-using Zallevia.ToolSuite.SDK.Diagnostics.Extensions;
 
 #nullable enable
 

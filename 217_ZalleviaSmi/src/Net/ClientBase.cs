@@ -71,9 +71,9 @@ namespace Zallevia.Smi.Net
         /// Gets a synchronized task runner used to asynchronously execute event delegates off the receive thread.
         /// </summary>
         protected readonly SynchronizedTaskRunner EventRunner = new SynchronizedTaskRunner(
-            asyncExceptionHandler: null,
-            taskScheduler: null,
-            continuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
+            unhandledExceptionLogAction: null,
+            defaultScheduler: null,
+            defaultContinuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
         #endregion
 
         #region Connection state

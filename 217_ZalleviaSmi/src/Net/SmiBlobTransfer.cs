@@ -35,7 +35,7 @@ namespace Zallevia.Smi.Net
         /// </summary>
         public async Task<bool> TransferBlob(Stream blobStream, short blobId, IProgress<int> progress, CancellationToken ct = default)
         {
-            await TaskContext.Yield();
+            await TaskContext.Yield(false);
 
             if (!await CheckBlobId(0, ct))
             {

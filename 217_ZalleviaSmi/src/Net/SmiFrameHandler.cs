@@ -112,7 +112,7 @@ namespace Zallevia.Smi.Net
 
             // A response matches when its service is the request service with the Response flag
             // set and its device address is the same; the payload type is not checked.
-            return (response.Payload.Service == (requestPayload.Service | Service.Response)) &&
+            return (response.Payload.Service == (requestPayload.Service | ServiceId.Response)) &&
                    (responseDeviceAddress.CompareTo(requestDeviceAddress) == 0);
         }
     }

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using Zallevia.Smi.Data;
 using Zallevia.Smi.Frame;
 using Zallevia.ToolSuite.SDK.Threading;
-using Zallevia.ToolSuite.SDK.Threading.Extensions;
 
 
 namespace Zallevia.Smi.Net
@@ -307,8 +306,8 @@ namespace Zallevia.Smi.Net
                                     OnReceived(receivedFrame);     // handle incoming requests
                                     break;
 
-                                case ServiceId.WriteResp:
-                                case ServiceId.ReadResp:
+                                case ServiceId.WriteRes:
+                                case ServiceId.ReadRes:
                                     OnReceived(receivedFrame);
                                     // Responses are both reported and queued, so observers see
                                     // them as well as SendReceiveAsync.

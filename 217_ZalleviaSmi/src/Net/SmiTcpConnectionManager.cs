@@ -5,7 +5,6 @@ using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.ToolSuite.SDK.Threading;
-using Zallevia.ToolSuite.SDK.Threading.Extensions;
 
 
 namespace Zallevia.Smi.Net

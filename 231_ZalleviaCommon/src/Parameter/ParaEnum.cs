@@ -48,6 +48,12 @@ namespace Zallevia.Common.Parameter
 		private readonly ArrayList entries = new ArrayList();
 		private bool flags;
 
+		/// <summary>An empty enumeration of values (no flags).</summary>
+		public ParaEnum()
+			: this(false)
+		{
+		}
+
 		public ParaEnum(bool flags)
 		{
 			this.flags = flags;
@@ -155,6 +161,13 @@ namespace Zallevia.Common.Parameter
 		{
 			string[] errors;
 			return GetTranslatedText(value, null, out errors);
+		}
+
+		/// <summary>Like GetText, with each text translated by the table (untranslated texts are kept).</summary>
+		public string GetTranslatedText(int value, Zallevia.Common.Translation.TranslationTable table)
+		{
+			string[] untranslated;
+			return GetTranslatedText(value, table, out untranslated);
 		}
 
 		/// <summary>

@@ -13,7 +13,7 @@ namespace Zallevia.EditorSDK.Forms.Grid.CellStyles
 	/// </summary>
 	public class RadioButtonCellStyle : CellStyle
 	{
-      public RadioButtonCellStyle():base(new VisualModels.VModelRadioButton(), null)
+      public RadioButtonCellStyle():base(new VModelRadioButton(), null)
       {
       }
 
@@ -23,7 +23,7 @@ namespace Zallevia.EditorSDK.Forms.Grid.CellStyles
 
       public override Cell CreateCell(DataRow dataRow, DataColumn dataColumn,
          IDataModel dataModel,
-         Zallevia.EditorSDK.Forms.Grid.ColumnStyles.ColumnStyle colStyle)
+         Zallevia.EditorSDK.Forms.Grid.ColumnStyle colStyle)
       {
          Cell cell = new RadioButtonCell(dataRow, dataColumn, colStyle);
          

@@ -1,4 +1,4 @@
-namespace Zallevia.Firmware.CPX.Downloaders
+namespace Zallevia.Firmware.CPX
 {
     /// <summary>
     /// Text a firmware downloader reports while it works.
@@ -14,7 +14,10 @@ namespace Zallevia.Firmware.CPX.Downloaders
     /// Download progress from 0 to 1.
     /// </summary>
     public delegate void ProgressHandler(double progress);
+}
 
+namespace Zallevia.Firmware.CPX.Downloaders
+{
     /// <summary>
     /// Device action a firmware manager reports with its progress (the action number of
     /// FirmwareManagerProgressEventArgs). The values are those the scan tool's firmware dialog reads.

@@ -33,7 +33,11 @@ namespace Zallevia.ToolSuite.SDK.Workflows
         Warning,
         Error,
         Critical,
-        Success
+        Success,
+        // other names the callers use for the same levels
+        Info = Information,
+        Informational = Information,
+        Warn = Warning
     }
 
     /// <summary>

@@ -26,6 +26,36 @@ namespace Zallevia.ToolSuite.SDK.Workflows
         /// </summary>
         protected THandler Handler { get; }
 
+        // The handler hooks of the (missing) Workflow<THandler> base, joined to the run of Workflow:
+        // pre and main notifications before the main routine, post after it, the exception hook
+        // decides whether an error is handled, and finalize always runs.
+        protected override async Task<bool> PreExecuteAsync(CancellationToken ct)
+        {
+            if (Handler != null)
+            {
+                await Handler.OnPreExecuteAsync(this, ct);
+                await Handler.OnMainExecuteAsync(this, ct);
+            }
+            return true;
+        }
+
+        protected override async Task<bool> PostExecuteAsync(CancellationToken ct)
+        {
+            if (Handler != null)
+                await Handler.OnPostExecuteAsync(this, ct);
+            return true;
+        }
+
+        protected override Task<bool> OnUnhandledExceptionAsync(Exception ex, CancellationToken ct)
+        {
+            return Handler != null ? Handler.OnExecuteExceptionAsync(this, ex, ct) : base.OnUnhandledExceptionAsync(ex, ct);
+        }
+
+        protected override Task FinalizeAsync(bool result)
+        {
+            return Handler != null ? Handler.OnFinalizeAsync(this, result) : base.FinalizeAsync(result);
+        }
+
         /// <summary>
         /// Gets or sets the result value.
         /// </summary>

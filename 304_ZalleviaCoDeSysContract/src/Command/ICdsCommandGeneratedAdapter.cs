@@ -35,7 +35,7 @@ namespace Zallevia.CoDeSys.Contract.Command
     }
 
     [GeneratedCode("AddInSideAdapterGenerator", "1.0.0.0")]
-    public class ICdsCommandGeneratedAdapter : Zallevia.CoDeSys.Contract.ICdsCommand, global::System.ComponentModel.INotifyPropertyChanged, IGeneratedTypesBase
+    public class ICdsCommandGeneratedAdapter : Zallevia.CoDeSys.Contract.Command.ICdsCommand, global::System.ComponentModel.INotifyPropertyChanged, IGeneratedTypesBase
     {
         private ContractHandle _handle;
         private ServiceTypeLibrary _serviceLibrary;

@@ -36,7 +36,7 @@ namespace Zallevia.CoDeSys.Contract.Parameter
         return _remoteObject.AddParameter_1030666524(id, name, description, onlineaccess, offlineaccess, channeltype, type, section);
     }
 
-    public  System.Int64 AddParameter(Zallevia.CoDeSys.Contract.ParameterData data) 
+    public  System.Int64 AddParameter(Zallevia.CoDeSys.Contract.Parameter.ParameterData data) 
     {
         return _remoteObject.AddParameter_1989173333(data);
     }
@@ -44,18 +44,18 @@ namespace Zallevia.CoDeSys.Contract.Parameter
     /// <summary>
     /// The array of ids is returned exactly as the remote side produced it.
     /// </summary>
-    public  System.Int64[] AddManyParameters(Zallevia.CoDeSys.Contract.ParameterData[] data) 
+    public  System.Int64[] AddManyParameters(Zallevia.CoDeSys.Contract.Parameter.ParameterData[] data) 
     {
         return _remoteObject.AddManyParameters_1694137969(data);
     }
 
-    public  void SetParameterValues(Zallevia.CoDeSys.Contract.ValueRef[] values) 
+    public  void SetParameterValues(Zallevia.CoDeSys.Contract.Parameter.ValueRef[] values) 
     {
         // ValueRef values are passed by value across the boundary rather than as wrapped objects.
         _remoteObject.SetParameterValues_1090950508(values);
     }
 
-    public  Zallevia.CoDeSys.Contract.ValueRef[] GetParameterValues() 
+    public  Zallevia.CoDeSys.Contract.Parameter.ValueRef[] GetParameterValues() 
     {
         return _remoteObject.GetParameterValues_164901452();
     }

@@ -35,22 +35,22 @@ namespace Zallevia.CoDeSys.Contract.Parameter
             return _baseObject.AddParameter(id, name, description, onlineaccess, offlineaccess, channeltype, type, section);
         }
 
-        public System.Int64 AddParameter_1989173333(Zallevia.CoDeSys.Contract.ParameterData data)
+        public System.Int64 AddParameter_1989173333(Zallevia.CoDeSys.Contract.Parameter.ParameterData data)
         {
             return _baseObject.AddParameter(data);
         }
 
-        public System.Int64[] AddManyParameters_1694137969(Zallevia.CoDeSys.Contract.ParameterData[] data)
+        public System.Int64[] AddManyParameters_1694137969(Zallevia.CoDeSys.Contract.Parameter.ParameterData[] data)
         {
             return _baseObject.AddManyParameters(data);
         }
 
-        public void SetParameterValues_1090950508(Zallevia.CoDeSys.Contract.ValueRef[] values)
+        public void SetParameterValues_1090950508(Zallevia.CoDeSys.Contract.Parameter.ValueRef[] values)
         {
             _baseObject.SetParameterValues(values);
         }
 
-        public Zallevia.CoDeSys.Contract.ValueRef[] GetParameterValues_164901452()
+        public Zallevia.CoDeSys.Contract.Parameter.ValueRef[] GetParameterValues_164901452()
         {
             return _baseObject.GetParameterValues();
         }

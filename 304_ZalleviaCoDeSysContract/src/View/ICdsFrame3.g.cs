@@ -47,9 +47,9 @@ namespace Zallevia.CoDeSys.Contract.View
 				_remoteObject.CloseView_1965183000(viewInstanceId);
 				
 			}
-			public global::Zallevia.CoDeSys.Contract.ICdsEditorPage GetDeviceEditorPage(global::System.Guid deviceGuid, string pageName, global::System.Guid workspaceInstanceId)
+			public global::Zallevia.CoDeSys.Contract.View.ICdsEditorPage GetDeviceEditorPage(global::System.Guid deviceGuid, string pageName, global::System.Guid workspaceInstanceId)
 			{
-				return (global::Zallevia.CoDeSys.Contract.ICdsEditorPage)ICdsEditorPageObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetDeviceEditorPage_390578942(deviceGuid, pageName, workspaceInstanceId), _serviceLibrary);
+				return (global::Zallevia.CoDeSys.Contract.View.ICdsEditorPage)ICdsEditorPageObjectCreator0.CreateGeneratedAdapter(_remoteObject.GetDeviceEditorPage_390578942(deviceGuid, pageName, workspaceInstanceId), _serviceLibrary);
 				
 			}
 			public void OpenAddDeviceDialog(global::Zallevia.CoDeSys.Contract.AddDeviceMode mode)

@@ -27,10 +27,10 @@ namespace Zallevia.CoDeSys.Contract.View {
     /// frame adapter as sender.
     /// </summary>
     public class OpeningEditorViewICdsFrame2EventGeneratedRemoteObject : System.AddIn.Pipeline.ContractBase, System.IDisposable {
-        private Zallevia.CoDeSys.Contract.ICdsFrame2GeneratedAdapter _wrappedObject;
+        private Zallevia.CoDeSys.Contract.View.ICdsFrame2GeneratedAdapter _wrappedObject;
         private Zallevia.Plugin.Contract.Services.ServiceTypeLibrary _serviceLibrary;
         private System.EventHandler<Zallevia.CoDeSys.Contract.Events.OpeningEditorViewEventArgs> _eventHandler;
-        public OpeningEditorViewICdsFrame2EventGeneratedRemoteObject(Zallevia.CoDeSys.Contract.ICdsFrame2GeneratedAdapter wrappedObject, System.EventHandler<Zallevia.CoDeSys.Contract.Events.OpeningEditorViewEventArgs> eventHandler, Zallevia.Plugin.Contract.Services.ServiceTypeLibrary serviceLibrary) {
+        public OpeningEditorViewICdsFrame2EventGeneratedRemoteObject(Zallevia.CoDeSys.Contract.View.ICdsFrame2GeneratedAdapter wrappedObject, System.EventHandler<Zallevia.CoDeSys.Contract.Events.OpeningEditorViewEventArgs> eventHandler, Zallevia.Plugin.Contract.Services.ServiceTypeLibrary serviceLibrary) {
             this._wrappedObject = wrappedObject;
             this._eventHandler = eventHandler;
             this._serviceLibrary = serviceLibrary;

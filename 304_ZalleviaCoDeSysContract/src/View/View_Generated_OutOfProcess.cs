@@ -434,14 +434,14 @@ namespace Zallevia.CoDeSys.Contract.View
 				return _remoteObject.CollapseByDefault;
 			}
 		}
-		public Zallevia.CoDeSys.Contract.CdsDockingPosition DefaultDockingPosition
+		public Zallevia.CoDeSys.Contract.View.CdsDockingPosition DefaultDockingPosition
 		{
 			get
 			{
 				return _remoteObject.DefaultDockingPosition;
 			}
 		}
-		public Zallevia.CoDeSys.Contract.CdsDockingPosition PossibleDockingPositions
+		public Zallevia.CoDeSys.Contract.View.CdsDockingPosition PossibleDockingPositions
 		{
 			get
 			{
@@ -564,14 +564,14 @@ namespace Zallevia.CoDeSys.Contract.View
 				return _baseObject.CollapseByDefault;
 			}
 		}
-		public Zallevia.CoDeSys.Contract.CdsDockingPosition DefaultDockingPosition
+		public Zallevia.CoDeSys.Contract.View.CdsDockingPosition DefaultDockingPosition
 		{
 			get
 			{
 				return _baseObject.DefaultDockingPosition;
 			}
 		}
-		public Zallevia.CoDeSys.Contract.CdsDockingPosition PossibleDockingPositions
+		public Zallevia.CoDeSys.Contract.View.CdsDockingPosition PossibleDockingPositions
 		{
 			get
 			{

@@ -20,7 +20,25 @@ namespace Zallevia.Theme.Infrastructure
             _canExecute = canExecute;
         }
 
-        public event EventHandler CanExecuteChanged;
+        private EventHandler _canExecuteChanged;
+
+        /// <summary>
+        /// Raised by <see cref="RaiseCanExecuteChanged"/> and whenever WPF asks all commands to
+        /// re-evaluate (CommandManager.RequerySuggested, e.g. after CommandManager.InvalidateRequerySuggested).
+        /// </summary>
+        public event EventHandler CanExecuteChanged
+        {
+            add
+            {
+                _canExecuteChanged += value;
+                CommandManager.RequerySuggested += value;
+            }
+            remove
+            {
+                _canExecuteChanged -= value;
+                CommandManager.RequerySuggested -= value;
+            }
+        }
 
         public bool CanExecute(object parameter)
         {
@@ -37,7 +55,7 @@ namespace Zallevia.Theme.Infrastructure
         /// </summary>
         public void RaiseCanExecuteChanged()
         {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+            _canExecuteChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -13,73 +13,29 @@ namespace SourceLibrary.Drawing
         BottomLeft = 256, BottomCenter = 512, BottomRight = 1024
     }
 
-    /// <summary>One side of a border: colour and width in pixels.</summary>
-    public struct Border
-    {
-        private readonly Color color;
-        private readonly int width;
-
-        public Border(Color color) : this(color, 1) { }
-
-        public Border(Color color, int width)
-        {
-            this.color = color;
-            this.width = width;
-        }
-
-        public Color Color { get { return color; } }
-        public int Width { get { return width; } }
-
-        public static readonly Border Empty = new Border(Color.Transparent, 0);
-    }
-
-    /// <summary>The four sides of a cell border.</summary>
-    public struct RectangleBorder
-    {
-        private readonly Border top, bottom, left, right;
-
-        public RectangleBorder(Border all) : this(all, all, all, all) { }
-
-        public RectangleBorder(Border horizontal, Border vertical) : this(horizontal, horizontal, vertical, vertical) { }
-
-        public RectangleBorder(Border top, Border bottom, Border left, Border right)
-        {
-            this.top = top;
-            this.bottom = bottom;
-            this.left = left;
-            this.right = right;
-        }
-
-        public Border Top { get { return top; } }
-        public Border Bottom { get { return bottom; } }
-        public Border Left { get { return left; } }
-        public Border Right { get { return right; } }
-
-        public static readonly RectangleBorder Empty = new RectangleBorder(Border.Empty);
-
-        /// <summary>The rectangle inside the border.</summary>
-        public Rectangle RemoveBorderFromRectangle(Rectangle r)
-        {
-            return new Rectangle(r.X + left.Width, r.Y + top.Width,
-                Math.Max(0, r.Width - left.Width - right.Width), Math.Max(0, r.Height - top.Width - bottom.Width));
-        }
-    }
+    public enum Gradient3DBorderStyle { Raised, Sunken }
 
     /// <summary>Painting helpers.</summary>
     public static class ControlPaint
     {
-        public static void DrawBorder(Graphics g, Rectangle r, RectangleBorder border)
+        /// <summary>3D frame: light top/left and shadow bottom/right edges (swapped when sunken).</summary>
+        public static void DrawGradient3DBorder(Graphics g, Rectangle r, Color backColor, Color shadowColor, Color lightColor,
+            int shadowWidth, int lightWidth, Gradient3DBorderStyle style)
         {
-            DrawSide(g, border.Top, r.Left, r.Top, r.Width, border.Top.Width);
-            DrawSide(g, border.Bottom, r.Left, r.Bottom - border.Bottom.Width, r.Width, border.Bottom.Width);
-            DrawSide(g, border.Left, r.Left, r.Top, border.Left.Width, r.Height);
-            DrawSide(g, border.Right, r.Right - border.Right.Width, r.Top, border.Right.Width, r.Height);
+            Color topLeft = style == Gradient3DBorderStyle.Raised ? lightColor : shadowColor;
+            Color bottomRight = style == Gradient3DBorderStyle.Raised ? shadowColor : lightColor;
+            int tl = style == Gradient3DBorderStyle.Raised ? lightWidth : shadowWidth;
+            int br = style == Gradient3DBorderStyle.Raised ? shadowWidth : lightWidth;
+            FillSide(g, topLeft, r.Left, r.Top, r.Width, tl);
+            FillSide(g, topLeft, r.Left, r.Top, tl, r.Height);
+            FillSide(g, bottomRight, r.Left, r.Bottom - br, r.Width, br);
+            FillSide(g, bottomRight, r.Right - br, r.Top, br, r.Height);
         }
 
-        private static void DrawSide(Graphics g, Border b, int x, int y, int w, int h)
+        private static void FillSide(Graphics g, Color c, int x, int y, int w, int h)
         {
-            if (b.Width <= 0 || b.Color.A == 0 || w <= 0 || h <= 0) return;
-            using (SolidBrush brush = new SolidBrush(b.Color))
+            if (c.A == 0 || w <= 0 || h <= 0) return;
+            using (SolidBrush brush = new SolidBrush(c))
                 g.FillRectangle(brush, x, y, w, h);
         }
 
@@ -108,6 +64,15 @@ namespace SourceLibrary.Drawing
             format.LineAlignment = (a & 0x70) != 0 ? StringAlignment.Center : ((a & 0x700) != 0 ? StringAlignment.Far : StringAlignment.Near);
             return format;
         }
+    }
+}
+
+namespace SourceLibrary
+{
+    /// <summary>Version of the library.</summary>
+    public static class LibraryInfo
+    {
+        public const string Version = "2.0";
     }
 }
 

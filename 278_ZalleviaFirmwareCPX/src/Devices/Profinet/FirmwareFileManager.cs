@@ -210,7 +210,7 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
 
                 var fileContainer = new FirmwareContainer(0, new FirmwareVar());
                 fileContainer.AddFirmwareVar(CurrentFWVar);
-                fileContainer.SaveData(OutputFilenameVar.Value);
+                fileContainer.SaveCompactData(OutputFilenameVar.Value);
             }
             catch (Exception ex)
             {

@@ -1,0 +1,27 @@
+using System;
+using System.AddIn.Contract;
+using System.AddIn.Pipeline;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Zallevia.Plugin.Contract.Services;
+using Zallevia.Plugin.Hosting.HelperClasses;
+
+namespace Zallevia.CoDeSys.Contract.Command
+{
+    /// <summary>
+    /// Contract interface of the CODESYS automation, as its generated adapter implements it.
+    /// </summary>
+    public interface ICdsCommand : global::System.ComponentModel.INotifyPropertyChanged
+    {
+        bool IsVisible(bool contextMenu);
+        event PropertyChangedEventHandler PropertyChanged;
+        string Name { get; }
+        string ToolTipText { get; }
+        string Description { get; }
+        string[] BatchCommands { get; }
+        Zallevia.CoDeSys.Contract.ResultVoid Execute(string[] args);
+        bool Enabled { get; }
+        bool Visible { get; }
+        System.Guid Category { get; }
+    }
+}

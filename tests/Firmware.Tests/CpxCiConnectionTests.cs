@@ -1,0 +1,39 @@
+using CpxTerminalStandIn;
+using Xunit;
+using Zallevia.Firmware.CPX;
+
+namespace Firmware.Tests
+{
+    /// <summary>
+    /// 278's CI access to a CPX terminal over UDP port 991, against the CPX terminal stand-in.
+    /// </summary>
+    public class CpxCiConnectionTests
+    {
+        [Fact]
+        public void Ci_connection_reads_module_count_master_index_and_module_info()
+        {
+            var terminal = CpxTerminal.CreateDefault();
+            using (new UdpTerminalServer(terminal, "127.0.0.1", UdpTerminalServer.CiPort))
+            using (var connection = new UdpCIConnection("127.0.0.1"))
+            {
+                Assert.True(connection.GetModuleCount(out var count), connection.LastError);
+                Assert.Equal(terminal.Modules.Count, count);
+                Assert.True(connection.GetMasterIndex(out var master), connection.LastError);
+                Assert.True(master >= 0);
+
+                Assert.True(connection.GetModuleInfo(1, out var module), connection.LastError);
+                Assert.Equal(1, module.Index);
+                Assert.Equal((uint)terminal.Modules[1].Code, module.Code);
+                Assert.Equal(terminal.Modules[1].ShortText, module.ShortName);
+
+                Assert.True(connection.Send("DM", out var answer));
+                Assert.Equal(count.ToString(), answer);
+
+                // This terminal answers DV in the CI format of the older terminals (no "SW:"/"HW:" fields).
+                Assert.False(connection.GetFirmwareVersion(out var version));
+                Assert.Null(version);
+                Assert.False(string.IsNullOrEmpty(connection.LastError));
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Xunit;
+
+namespace Scan.Tests
+{
+    [CollectionDefinition("standin", DisableParallelization = true)]
+    public class StandInCollection
+    {
+    }
+}

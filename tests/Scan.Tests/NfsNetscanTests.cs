@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using Xunit;
+using Zallevia.Scan.Protocol.NFSNetscan;
+using Zallevia.Scan.Protocol.NFSNetscan.Messages;
+
+namespace Scan.Tests
+{
+    [Collection("standin")]
+    public class NfsNetscanTests
+    {
+        private static List<NfsNetscanDevice> Scan(StandIn standIn)
+        {
+            Scanner.Destination = standIn.NetscanEndPoint;
+            var found = new List<NfsNetscanDevice>();
+            var scanner = new Scanner(new IPEndPoint(IPAddress.Loopback, 0), 1, 700);
+            scanner.DeviceScanned += d => { lock (found) found.Add(d); };
+            scanner.Thread.Start();
+            scanner.Thread.Join();
+            return found.OrderBy(d => d.MacAddress).ToList();
+        }
+
+        [Fact]
+        public void Scan_lists_every_device_with_its_version_specific_data()
+        {
+            using (var standIn = new StandIn())
+            {
+                var devices = Scan(standIn);
+
+                Assert.Equal(2, devices.Count);
+                var v1 = devices[0];
+                Assert.Equal("00:0e:f0:11:22:33", v1.MacAddress);
+                Assert.Equal(1, v1.NFSNetscanVersion);
+                Assert.Equal(IPAddress.Parse("192.168.10.21"), v1.IpAddress);
+                Assert.Equal((uint)HardwareTypeIds.EMCA, v1.HardwareTypeId);
+                Assert.Equal("EMCA-EC-67", v1.DeviceType);
+                Assert.Equal("1.4.2.7", v1.FirmwareVersion);
+                Assert.Equal(IpMode.Static, v1.IpMode);
+
+                var v2 = devices[1];
+                Assert.Equal(2, v2.NFSNetscanVersion);
+                Assert.Equal((uint)HardwareTypeIds.CMMO_ST, v2.HardwareTypeId);
+                Assert.Equal(8022002u, v2.PartNumber);
+                Assert.Equal(IPAddress.Parse("192.168.10.1"), v2.DNS);
+                Assert.Equal("XY12ZZ99AB12", v2.ProductKey);
+            }
+        }
+
+        [Fact]
+        public void Identify_switches_the_device_blinking_on_and_off()
+        {
+            using (var standIn = new StandIn())
+            {
+                var device = Scan(standIn)[0];
+                device.ActivateIdentification();
+                Assert.True(WaitFor(() => standIn.Devices[0].Identifying));
+                device.DeactivateIdentification();
+                Assert.True(WaitFor(() => !standIn.Devices[0].Identifying));
+                Assert.False(standIn.Devices[1].Identifying);
+            }
+        }
+
+        [Fact]
+        public void Network_settings_update_is_applied_and_a_wrong_password_is_refused()
+        {
+            using (var standIn = new StandIn())
+            {
+                var devices = Scan(standIn);
+                var config = new IpConfiguration(devices[1]) { IPAddress = "192.168.10.99", DNS = "192.168.10.2", IpMode = IpMode.Static };
+
+                Assert.True(devices[1].UpdateNetworkProperties(config, 2, 1));
+                Assert.Equal(IPAddress.Parse("192.168.10.99"), standIn.Devices[1].IpAddress);
+                Assert.Equal(IPAddress.Parse("192.168.10.2"), standIn.Devices[1].Dns);
+
+                // V1 device with DHCP: the addresses go out as zero.
+                var dhcp = new IpConfiguration(devices[0]) { IpMode = IpMode.Dchp };
+                Assert.True(devices[0].UpdateNetworkProperties(dhcp, 2, 1));
+                Assert.Equal(IPAddress.Any, standIn.Devices[0].IpAddress);
+                Assert.Equal((byte)IpMode.Dchp, standIn.Devices[0].IpMode);
+
+                standIn.Devices[0].Password = "pw";
+                var wrong = new IpConfiguration(Scan(standIn)[0]) { Password = "other" };
+                var ex = Assert.Throws<BroadcastMessageException>(() => devices[0].UpdateNetworkProperties(wrong, 2, 1));
+                Assert.Equal(1, ex.ErrorCode);
+                Assert.Equal(IpMode.Dchp, (IpMode)standIn.Devices[0].IpMode);
+            }
+        }
+
+        internal static bool WaitFor(System.Func<bool> condition)
+        {
+            for (var i = 0; i < 100 && !condition(); i++)
+                Thread.Sleep(20);
+            return condition();
+        }
+    }
+}
