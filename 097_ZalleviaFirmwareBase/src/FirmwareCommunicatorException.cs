@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Zallevia.Data;
-using Zallevia.System;
 using Zallevia.FirmwareInterfaces;
 
 namespace Zallevia.Firmware.Base

@@ -42,7 +42,7 @@ namespace Zallevia.CoDeSys.Contract {
                 }
                 return generatedRemoteObject;
             }
-            Zallevia.CoDeSys.Contract.ICast ICast = (originalObject as Zallevia.CoDeSys.Contract.ICast);
+            Zallevia.Common.Contract.ICast ICast = (originalObject as Zallevia.Common.Contract.ICast);
             if ((ICast != null)) {
                 Zallevia.CoDeSys.Contract.ICastGeneratedRemoteObject generatedRemoteObject = new Zallevia.CoDeSys.Contract.ICastGeneratedRemoteObject(ICast, serviceTypeLibrary);
                 if ((generatedRemoteObject.IsGeneratedPipeElementValid() == false)) {

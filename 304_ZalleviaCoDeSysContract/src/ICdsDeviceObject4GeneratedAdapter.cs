@@ -39,10 +39,10 @@ public class ICdsDeviceObject4GeneratedAdapter : ICdsDeviceObject4, Zallevia.Plu
 		  return _remoteObject.GetConnectorInterfaces_1612541542();
 		}
 		
-		public Zallevia.Common.Contract.IResult<Zallevia.CoDeSys.Contract.Parameter.ICdsParameterSet> GetHostParameterSet(string connectorInterface) {
+		public Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.Parameter.ICdsParameterSet> GetHostParameterSet(string connectorInterface) {
 		// The cast assumes the creator returns an IResult over ICdsParameterSet for the remote
 		// object's result.
-		return (Zallevia.Common.Contract.IResult<Zallevia.CoDeSys.Contract.Parameter.ICdsParameterSet>) Zallevia.CoDeSys.Contract.IResultObjectCreator1.CreateGeneratedAdapter<Zallevia.CoDeSys.Contract.Parameter.ICdsParameterSet>(_remoteObject.GetHostParameterSet_1471994538(connectorInterface), _serviceLibrary);
+		return (Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.Parameter.ICdsParameterSet>) Zallevia.CoDeSys.Contract.IResultObjectCreator1.CreateGeneratedAdapter<Zallevia.CoDeSys.Contract.Parameter.ICdsParameterSet>(_remoteObject.GetHostParameterSet_1471994538(connectorInterface), _serviceLibrary);
 		}
 		
 		public Zallevia.CoDeSys.Contract.Result<Zallevia.CoDeSys.Contract.DeviceIdentification[]> GetAllowOnlyDevices(string connectorInterface, int? filterType, string filterId, string filterVersion) {

@@ -115,7 +115,7 @@ namespace Zallevia.CoDeSys.Contract
         
         public bool IsPLC_2116461834(String codesysDeviceIdentification)
         {
-            return ((ICdsDeviceRepository)_baseObject).IsPLC(codesysDeviceIdentification);
+            return ((ICdsDeviceRepository3)_baseObject).IsPLC(codesysDeviceIdentification);
         }
         #endregion 
         

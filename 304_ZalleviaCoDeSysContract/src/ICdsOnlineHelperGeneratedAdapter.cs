@@ -24,7 +24,7 @@ namespace Zallevia.CoDeSys.Contract
 		/// <summary>
 		/// Calling this after Destroy throws, because the remote object is then null.
 		/// </summary>
-		public Zallevia.Common.Contract.Result<bool> HasForcedValues(System.Guid applicationObjectGuid)
+		public Zallevia.CoDeSys.Contract.Result<bool> HasForcedValues(System.Guid applicationObjectGuid)
 		{
 			return _remoteObject.HasForcedValues_342930434(applicationObjectGuid);
 		}

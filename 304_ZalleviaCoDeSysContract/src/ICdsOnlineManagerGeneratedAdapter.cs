@@ -25,7 +25,7 @@ namespace Zallevia.CoDeSys.Contract
 		/// The Guid arrays are passed on unchanged; empty or null input is handled by the host
 		/// implementation.
 		/// </summary>
-		public Zallevia.Common.Contract.Result<bool> CanLogin(System.Guid[] applicationObjectGuids)
+		public Zallevia.CoDeSys.Contract.Result<bool> CanLogin(System.Guid[] applicationObjectGuids)
 		{
 			return _remoteObject.CanLogin_992557750(applicationObjectGuids);
 		}
@@ -50,12 +50,12 @@ namespace Zallevia.CoDeSys.Contract
 			return _remoteObject.Stop_113725979(applicationObjectGuids);
 		}
 
-		public Zallevia.Common.Contract.Result<bool> IsOnline(System.Guid applicationObjectGuid)
+		public Zallevia.CoDeSys.Contract.Result<bool> IsOnline(System.Guid applicationObjectGuid)
 		{
 			return _remoteObject.IsOnline_517277946(applicationObjectGuid);
 		}
 
-		public Zallevia.Common.Contract.Result<bool> SetIpAddress(System.Guid deviceObjectGuid, System.String ipAddress)
+		public Zallevia.CoDeSys.Contract.Result<bool> SetIpAddress(System.Guid deviceObjectGuid, System.String ipAddress)
 		{
 			return _remoteObject.SetIpAddress_1182878332(deviceObjectGuid, ipAddress);
 		}

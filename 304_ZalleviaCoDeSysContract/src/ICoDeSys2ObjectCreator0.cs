@@ -1,3 +1,4 @@
+using System.CodeDom.Compiler;
 using System.AddIn.Pipeline;
 using Zallevia.Plugin.Contract.Services;
 // ReSharper disable AccessToDisposedClosure

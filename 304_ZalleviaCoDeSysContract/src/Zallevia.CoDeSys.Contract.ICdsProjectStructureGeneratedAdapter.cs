@@ -70,9 +70,9 @@ namespace Zallevia.CoDeSys.Contract
             return CollectionAdapters.ToIList<object, Zallevia.CoDeSys.Contract.ICdsPSNode>(_remoteObject.GetTaskNodes_1820907431(parentObjectGuid), (generatedRemoteObject) => _serviceLibrary.CreateAdapterObject<Zallevia.CoDeSys.Contract.ICdsPSNode>(generatedRemoteObject), (adapter) => _serviceLibrary.CreateRemoteObject<Zallevia.CoDeSys.Contract.ICdsPSNode>(adapter));
         }
     
-        public Zallevia.Common.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode> AddDevice(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index)
+        public Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode> AddDevice(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index)
         {
-            return (Zallevia.Common.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>)IResultObjectCreator1.CreateGeneratedAdapter<Zallevia.CoDeSys.Contract.IDevicePSNode>(_remoteObject.AddDevice_1139311128(di, parentObjectGuid, name, typeDisplayName, index), _serviceLibrary);
+            return (Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>)IResultObjectCreator1.CreateGeneratedAdapter<Zallevia.CoDeSys.Contract.IDevicePSNode>(_remoteObject.AddDevice_1139311128(di, parentObjectGuid, name, typeDisplayName, index), _serviceLibrary);
         }
     
         public void SelectObject(System.Guid objectGuid, bool addToSelection)
@@ -85,12 +85,12 @@ namespace Zallevia.CoDeSys.Contract
             _remoteObject.DeselectObject_500679933(objectGuid);
         }
     
-        public System.Threading.Tasks.Task<Zallevia.Common.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>> AddDeviceAsync(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index)
+        public System.Threading.Tasks.Task<Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>> AddDeviceAsync(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index)
         {
             try
             {
-                Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource<Zallevia.Common.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>> taskCompletionSource = null;
-                taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<Zallevia.Common.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>>(_serviceLibrary);
+                Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource<Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>> taskCompletionSource = null;
+                taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>>(_serviceLibrary);
                 _remoteObject.AddDeviceAsync(di, parentObjectGuid, name, typeDisplayName, index, taskCompletionSource);
                 return taskCompletionSource.Task;
             }

@@ -86,7 +86,7 @@ namespace Zallevia.CoDeSys.Contract
             _baseObject.DeselectObject(objectGuid);
         }
     
-        public void AddDeviceAsync(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index, Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource<Zallevia.Common.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>> taskCompletionSource)
+        public void AddDeviceAsync(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index, Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource<Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>> taskCompletionSource)
         {
             try
             {
@@ -95,22 +95,22 @@ namespace Zallevia.CoDeSys.Contract
                     if (t.IsCanceled)
                         taskCompletionSource.SetCanceled();
                     else if (t.IsFaulted)
-                        taskCompletionSource.SetException(t.Exception);
+                        taskCompletionSource.SetException(t.Exception.InnerExceptions.ToArray());
                     else
-                        taskCompletionSource.SetResult(t.Result);
+                        taskCompletionSource.SetResult<Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>>(t.Result);
                 });
             }
             catch (TypeInitializationException)
             {
-                taskCompletionSource.SetException(new NotImplementedException());
+                taskCompletionSource.SetException(new Exception[] { new NotImplementedException() });
             }
             catch (MissingMethodException)
             {
-                taskCompletionSource.SetException(new NotImplementedException());
+                taskCompletionSource.SetException(new Exception[] { new NotImplementedException() });
             }
             catch (Exception ex)
             {
-                taskCompletionSource.SetException(ex);
+                taskCompletionSource.SetException(new[] { ex });
             }
         }
     

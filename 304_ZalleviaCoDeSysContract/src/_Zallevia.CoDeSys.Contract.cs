@@ -9,6 +9,7 @@ using System.Reflection;
 using Zallevia.Plugin.Contract.Services;
 namespace Zallevia.CoDeSys.Contract
 {
+#if false // repeat of the class in Zallevia.CoDeSys.Contract.ICdsProjectStructureGeneratedRemoteObject.cs, which is built
     public class @ICdsProjectStructureGeneratedRemoteObject : ContractBase
       , Zallevia.Plugin.Contract.Services.IGeneratedTypesBase
     {
@@ -184,6 +185,7 @@ namespace Zallevia.CoDeSys.Contract
             if (method != null) method.Invoke(lease, null);
         }
     }
+#endif
 
     /// <summary>
     /// Adaption class between the host add-in view and the add-in side contract

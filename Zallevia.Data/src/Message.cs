@@ -85,7 +85,17 @@ namespace Zallevia.Data
 
         public string Layer { get; }
 
-        public Queue<Message> MessageQueue { get; }
+        private Queue<Message> messageQueue;
+
+        /// <summary>
+        /// The queue messages go to; setting it (159's MulticastSocket hands its own queue over) replaces the queue,
+        /// a null value is ignored.
+        /// </summary>
+        public Queue<Message> MessageQueue
+        {
+            get { return messageQueue; }
+            set { if (value != null) messageQueue = value; }
+        }
 
         /// <summary>
         /// Also writes every message to the debug output.

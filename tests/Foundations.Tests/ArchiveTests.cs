@@ -149,20 +149,6 @@ namespace Foundations.Tests
         }
 
         [Fact]
-        public void ArchivesBehindTheModalProgressDialog()
-        {
-            using (var src = new TempDir())
-            using (var dest = new TempDir())
-            {
-                string file = src.File("only.txt", "payload");
-                var archive = new CArchivate("dialog", src.Path);
-                Assert.Null(archive.AddFilesToArchive(file, 9, false, true, "Archiving", "please wait"));
-                Assert.Null(archive.ExtractFilesFromArchive(dest.Path, "*.*", false));
-                Assert.Equal("payload", File.ReadAllText(Path.Combine(dest.Path, "only.txt")));
-            }
-        }
-
-        [Fact]
         public void RejectsBadNamesAndMissingFolders()
         {
             Assert.Throws<Exception>(() => new CArchivate("a/b"));

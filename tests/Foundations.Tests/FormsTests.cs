@@ -1,6 +1,9 @@
 using System;
 using System.Windows.Forms;
 using Xunit;
+using System.Drawing;
+using System.IO;
+using Zallevia.Common.HelpSupport.Help;
 using Zallevia.Common.ToolSupport.ErrorHandling;
 
 namespace Foundations.Tests
@@ -24,6 +27,51 @@ namespace Foundations.Tests
                 Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
                 Assert.False(dialog.InProgress);
             }
+        }
+    }
+
+    public class HelpSupportTests
+    {
+        private static Form HelpForm()
+        {
+            var form = new Form { Name = "MainForm" };
+            var panel = new Panel { Name = "panel1" };
+            panel.Controls.Add(new Button { Name = "btnOk" });
+            form.Controls.Add(panel);
+            form.Controls.Add(new TextBox { Name = "txtName" });
+            return form;
+        }
+
+        [Fact]
+        public void GeneratesHelpSkeletonAndAttachesHelpFromIt()
+        {
+            using (var tmp = new TempDir())
+            using (Form form = HelpForm())
+            {
+                string file = Path.Combine(tmp.Path, "help.xml");
+                var generator = new CXMLHelpGenerator();
+                generator.GenerateXmlStruct(form);
+                generator.WriteXmlHelpStructToFile(file);
+                string xml = File.ReadAllText(file);
+                Assert.Contains("ControlContainer=\"MainForm\"", xml);
+                Assert.Contains("ControlName=\"panel1.btnOk\"", xml);
+                Assert.Contains("Bookmark=\"Button_btnOk\"", xml);
+                Assert.Contains("TypeOfHelp=\"Static|Dynamic\"", xml);
+
+                // the author names the main help file, then the skeleton is read back by CHelp
+                File.WriteAllText(file, xml.Replace("[YOUR *.CHM HELP FILE NAME]", "manual"));
+                string shown = null;
+                using (var help = new CHelp(file, tmp.Path, "EN", CHelp.eTypeOfHelp.CHM, (CHelp.DelegateSetDynamicHelpPage)(page => shown = page)))
+                {
+                    help.AddHelpSupport((object)form);                // whole container, walked recursively
+                    help.AddHelpSupport(form.Controls["txtName"]);     // one control, found below its parent
+                    help.SetNationalLanguage("DE");
+                    Assert.Null(help.GetLastError());
+                }
+                Assert.Throws<Exception>(() => new CHelp(file, tmp.Path, "EN", CHelp.eTypeOfHelp.CHM, null));
+            }
+            Assert.Equal(@"C:\help\manual.Static.de", CHelp.HelpFile(@"C:\help", "manual", "DE", stTypeOfHelp.Static));
+            Assert.Throws<Exception>(() => CHelp.HelpFile("x", "manual", "DE", stTypeOfHelp.OnClick));
         }
     }
 }

@@ -11,6 +11,7 @@ using Zallevia.Scan.Net.Udp;
 
 namespace Scan.Tests
 {
+    [Collection("standin")]
     public class ScanNetTests
     {
         private static int FreeUdpPort()

@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using Zallevia.Data;
 using Zallevia.Common.Logging;
 using Zallevia.Common;
-using Zallevia.Data.IO;
 
 namespace Zallevia.Firmware.Base.Shell
 {

@@ -12,6 +12,8 @@ using Zallevia.Scan.Protocol.Multicast.Packet;
 using Zallevia.Scan.Protocol.Multicast.SegmentLayer;
 using Zallevia.Sys.Persistance;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
+using Message = Zallevia.Data.Message;
+using MessageHandler = Zallevia.Data.MessageHandler;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
@@ -27,7 +29,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
     {
         private SegmentHandler[] segmentHandlers;
         private IPAddress[] ipAddresses;
-        private IHeader sendHeader;
+        protected IHeader sendHeader;
         private uint hardwareType;
         private int ttl;
         private DataReader sendData;

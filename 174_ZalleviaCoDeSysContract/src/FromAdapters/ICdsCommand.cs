@@ -1,6 +1,7 @@
 using System;
 using System.AddIn.Contract;
 using System.AddIn.Pipeline;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Zallevia.Plugin.Contract.Services;
@@ -14,11 +15,13 @@ namespace Zallevia.CoDeSys.Contract.Command
     public interface ICdsCommand : global::System.ComponentModel.INotifyPropertyChanged
     {
         bool IsVisible(bool contextMenu);
+        T GetSmallIcon<T>();
         event PropertyChangedEventHandler PropertyChanged;
         string Name { get; }
         string ToolTipText { get; }
         string Description { get; }
         string[] BatchCommands { get; }
+        T GetLargeIcon<T>();
         Zallevia.CoDeSys.Contract.ResultVoid Execute(string[] args);
         bool Enabled { get; }
         bool Visible { get; }

@@ -24,6 +24,7 @@ namespace Zallevia.CoDeSys.Contract.Command
     {
         string[] CreateBatchArguments( int index);
         string[] CreateBatchArguments( int index,  bool invokedByContextMenu);
+        T[] GetSubCommandIcons<T>();
         string[] SubCommands { get; }
         int DefaultIndex { get; }
     }

@@ -18,7 +18,7 @@ namespace Zallevia.CoDeSys.Contract.Parameter
         void SetDownload(bool download);
         long Id { get; }
         bool Download { get; }
-        global::Zallevia.CoDeSys.Contract.Parameter.CdsChannelType ChannelType { get; }
+        global::Zallevia.CoDeSys.Contract.CdsChannelType ChannelType { get; }
         bool CanSetDownload { get; }
         string Value { get; set; }
         System.Guid InstanceGuid { get; }

@@ -24,10 +24,10 @@ namespace Zallevia.CoDeSys.Contract
         System.Collections.Generic.IEnumerable<Zallevia.CoDeSys.Contract.ICdsPSNode> GetPouNodes(System.Guid parentObjectGuid);
         System.Collections.Generic.IEnumerable<Zallevia.CoDeSys.Contract.ICdsPSNode> GetTaskConfigNodes(System.Guid parentObjectGuid);
         System.Collections.Generic.IEnumerable<Zallevia.CoDeSys.Contract.ICdsPSNode> GetTaskNodes(System.Guid parentObjectGuid);
-        Zallevia.Common.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode> AddDevice(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index);
+        Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode> AddDevice(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index);
         void SelectObject(System.Guid objectGuid, bool addToSelection);
         void DeselectObject(System.Guid objectGuid);
-        System.Threading.Tasks.Task<Zallevia.Common.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>> AddDeviceAsync(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index);
+        System.Threading.Tasks.Task<Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>> AddDeviceAsync(Zallevia.CoDeSys.Contract.DeviceIdentification di, System.Guid parentObjectGuid, string name, string typeDisplayName, int index);
         Zallevia.CoDeSys.Contract.ResultVoid ReplaceDevice(System.Guid oldDeviceObjectGuid, Zallevia.CoDeSys.Contract.DeviceIdentification di, string typeDisplayName);
         Zallevia.CoDeSys.Contract.ICdsPSNode AddPou(System.Guid deviceObjectGuid);
         void RemoveNodes(System.Guid[] objectGuids);

@@ -26,6 +26,8 @@ namespace Zallevia.CoDeSys.Contract.Command
         string[] CreateBatchArguments( bool invokedByContextMenu);
         bool IsVisible( bool contextMenu);
         Zallevia.CoDeSys.Contract.ResultVoid Execute( string[] args);
+        T GetLargeIcon<T>();
+        T GetSmallIcon<T>();
         event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         string Name { get; }
         string ToolTipText { get; }

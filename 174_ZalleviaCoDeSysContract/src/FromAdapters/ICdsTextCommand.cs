@@ -26,6 +26,8 @@ namespace Zallevia.CoDeSys.Contract.Command
         string[] CreateBatchArguments( string text,  bool invokedByContextMenu);
         bool IsVisible( bool contextMenu);
         Zallevia.CoDeSys.Contract.ResultVoid Execute( string[] args);
+        T GetLargeIcon<T>();
+        T GetSmallIcon<T>();
         event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         Zallevia.CoDeSys.Contract.Command.CdsDropDownListStyle DropDownListStyle { get; }
         string[] ListItems { get; }

@@ -21,6 +21,8 @@ namespace Zallevia.CoDeSys.Contract.Command
     public interface ICdsToggleCommand
     {
         Zallevia.CoDeSys.Contract.ResultVoid Execute(String[] args);
+        T GetLargeIcon<T>();
+        T GetSmallIcon<T>();
         event PropertyChangedEventHandler PropertyChanged;
         new Boolean Checked { get; }
         new Boolean RadioCheck { get; }

@@ -7,6 +7,7 @@ namespace Zallevia.CoDeSys.Contract
     /// </summary>
     public interface IGenericCoDeSys
     {
+        T GetInstance<T>();
         Zallevia.CoDeSys.Contract.CoDeSysState State { get; }
         Zallevia.Common.Contract.IEventSource<Zallevia.CoDeSys.Contract.ICoDeSys,string> ActionReported { get; }
     }

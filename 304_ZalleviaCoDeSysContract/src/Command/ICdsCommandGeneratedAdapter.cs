@@ -1,3 +1,4 @@
+using System.CodeDom.Compiler;
 using System;
 using System.AddIn.Contract;
 using System.AddIn.Pipeline;
@@ -5,9 +6,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Zallevia.Plugin.Contract.Services;
 using Zallevia.Plugin.Hosting.HelperClasses;
-using SPoint = Zallevia.Plugin.Hosting.HelperClasses.SerializeablePoint;
-using SRect = Zallevia.Plugin.Hosting.HelperClasses.SerializeableRectangle;
-using SSize = Zallevia.Plugin.Hosting.HelperClasses.SerializeableSize;
 
 
 namespace Zallevia.CoDeSys.Contract.Command

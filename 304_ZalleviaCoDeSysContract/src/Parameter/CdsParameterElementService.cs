@@ -921,7 +921,7 @@ namespace Zallevia.CoDeSys.Contract.Parameter
 			}
 		}
 
-		public global::Zallevia.CoDeSys.Contract.Parameter.CdsChannelType ChannelType
+		public global::Zallevia.CoDeSys.Contract.CdsChannelType ChannelType
 		{
 			get
 			{

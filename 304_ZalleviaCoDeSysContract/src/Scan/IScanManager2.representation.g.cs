@@ -6,7 +6,6 @@ namespace Zallevia.CoDeSys.Contract.Scan
     using System.Threading.Tasks;
     using Zallevia.Plugin.Hosting.HelperClasses;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource;
 
     /// <summary>
     /// Generated adapter for the host-side <seealso cref="Zallevia.CoDeSys.Contract.Scan.IScanManager2"/> contract.

@@ -7,8 +7,6 @@ namespace Zallevia.CoDeSys.Contract.Scan
     using System.Runtime.Remoting.Lifetime;
     using Zallevia.Plugin.Hosting.HelperClasses;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource;
-    using Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource.Cancellation;
 
     /// <summary>
     /// Generated remote object for the AddIn-side <seealso cref="Zallevia.CoDeSys.Contract.Scan.IScanResult"/> contract.

@@ -4,7 +4,6 @@ namespace Zallevia.CoDeSys.Contract.View
     using System.AddIn.Pipeline;
     using Zallevia.Plugin.Hosting.HelperClasses;
     using Zallevia.Plugin.Contract.Services;
-    using Zallevia.Plugin.Hosting.HelperClasses.RemoteCompletionSource;
 
     /// <summary>
     /// Generated adapter for the host-side <seealso cref="Zallevia.CoDeSys.Contract.View.IArchiveOptionsView"/> contract.

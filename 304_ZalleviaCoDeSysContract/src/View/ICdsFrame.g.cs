@@ -7,7 +7,6 @@ namespace Zallevia.CoDeSys.Contract.View
 	using System.Reflection;
 	using System.AddIn;
 	using System.AddIn.Pipeline;
-	using System.AddIn.HostSideAdapter;
 	using System.AddIn.Contract;
 	using Zallevia.Plugin.Contract.Services;
 	using Zallevia.Plugin.Hosting.HelperClasses;

@@ -6,7 +6,6 @@ namespace Zallevia.CoDeSys.Contract.View
 	using System.AddIn;
 	using System.AddIn.Pipeline;
 	using System.Threading.Tasks;
-	using System.AddIn.HostSideAdapter;
 	using System.AddIn.Contract;
 	using Zallevia.Plugin.Contract.Services;
 	using Zallevia.Plugin.Hosting.HelperClasses;

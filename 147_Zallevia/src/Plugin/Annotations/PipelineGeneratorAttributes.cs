@@ -56,3 +56,23 @@ namespace Zallevia.Plugin.Annotations
     {
     }
 }
+
+namespace Zallevia.Plugin.Annotations
+{
+    /// <summary>
+    /// Names the generator (tool and version) that wrote a pipeline type.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.All, Inherited = false)]
+    public sealed class GeneratedCodeAttribute : Attribute
+    {
+        public GeneratedCodeAttribute(string tool, string version)
+        {
+            Tool = tool;
+            Version = version;
+        }
+
+        public string Tool { get; }
+
+        public string Version { get; }
+    }
+}

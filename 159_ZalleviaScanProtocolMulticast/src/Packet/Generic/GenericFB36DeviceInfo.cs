@@ -22,12 +22,12 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
         /// <summary>
         /// The hw revision has to be in 0x0E to 0xFE range in order to be in the valid ZYNQ hardware revision range
         /// </summary>
-        public uint HWRevision => IsValid ? genericInformation[1] : 0xFF;
+        public uint HWRevision => IsValid ? genericInformation[1] : 0xFFu;
         
         /// <summary>
         /// Reads 0 whenever the marker byte is neither 0xAA nor 0xBB.
         /// </summary>
-        public uint SWRevision => IsValid ? genericInformation[2] : 0;
+        public uint SWRevision => IsValid ? genericInformation[2] : 0u;
         
         /// <summary>
         /// Identifies the MC variant of the CODESYS DCU. This is derived from the HW Revision (/ Hardware Generation) 

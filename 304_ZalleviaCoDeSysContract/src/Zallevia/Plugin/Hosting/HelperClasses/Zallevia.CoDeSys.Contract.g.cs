@@ -533,12 +533,12 @@ namespace Zallevia.CoDeSys.Contract
             return _remoteObject.GetBaudrate_272669349();
         }
         
-        public  global::Zallevia.CoDeSys.Contract.Result<global::Zallevia.Plugin.Contract.Fault.DeviceIdentification> GetDeviceIdentification()
+        public  global::Zallevia.CoDeSys.Contract.Result<global::Zallevia.CoDeSys.Contract.DeviceIdentification> GetDeviceIdentification()
         {
             return _remoteObject.GetDeviceIdentification_1384473491();
         }
         
-        public  global::Zallevia.CoDeSys.Contract.Result<global::Zallevia.Plugin.Contract.Fault.DeviceInfo> GetDeviceInfo()
+        public  global::Zallevia.CoDeSys.Contract.Result<global::Zallevia.CoDeSys.Contract.DeviceInfo> GetDeviceInfo()
         {
             return _remoteObject.GetDeviceInfo_775469589();
         }

@@ -1,0 +1,229 @@
+// Written by the scan helper: response records of the generic protocol that 159 (CommandList, DiagnosisDetailList, IHeader,
+// GenericFB36DeviceInfo/GenericVEMDDeviceInfo) and 148/154 use and no file declares. Layouts are little endian.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Text;
+
+namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
+{
+    /// <summary>
+    /// Device-specific information block of an upload; derived classes read their own fields from it.
+    /// </summary>
+    public class GenericDeviceInformation
+    {
+        protected readonly byte[] genericInformation;
+
+        public GenericDeviceInformation(byte[] genericInformation)
+        {
+            this.genericInformation = genericInformation;
+        }
+
+        public byte[] Data => genericInformation;
+    }
+
+    public class SupportedCommandsResponse
+    {
+        public SupportedCommandsResponse(int command, ushort commandVersion)
+        {
+            Command = command;
+            CommandVersion = commandVersion;
+        }
+
+        public int Command { get; private set; }
+
+        public ushort CommandVersion { get; private set; }
+    }
+
+    public enum DiagnosisClassification : byte
+    {
+        Information = 0,
+        Warning = 1,
+        Error = 2
+    }
+
+    /// <summary>
+    /// One diagnosis message: messageId u32, relatedMessageId u32, errorNumber u32, classification u8, active u8, reserved u16,
+    /// upTime u32, application char[32], message char[128] (ASCII, zero padded) = 180 bytes.
+    /// </summary>
+    public class DiagnosisDetailResponse
+    {
+        public const int RecordLength = 180;
+
+        public uint MessageId { get; set; }
+
+        public uint RelatedMessageId { get; set; }
+
+        public uint ErrorNumber { get; set; }
+
+        public DiagnosisClassification Classification { get; set; }
+
+        public bool Active { get; set; }
+
+        public uint UpTime { get; set; }
+
+        public string Application { get; set; }
+
+        public string DiagnoseMessage { get; set; }
+
+        public bool IsActiveError => Active && Classification == DiagnosisClassification.Error;
+
+        public bool IsActiveWarning => Active && Classification == DiagnosisClassification.Warning;
+
+        public bool IsActiveInformation => Active && Classification == DiagnosisClassification.Information;
+
+        public bool IsInActiveError => !Active && Classification == DiagnosisClassification.Error;
+
+        public bool IsInActiveWarning => !Active && Classification == DiagnosisClassification.Warning;
+
+        public bool IsInActiveInformation => !Active && Classification == DiagnosisClassification.Information;
+
+        public static DiagnosisDetailResponse Parse(byte[] data, int offset)
+        {
+            using (var r = new BinaryReader(new MemoryStream(data, offset, RecordLength)))
+            {
+                var d = new DiagnosisDetailResponse
+                {
+                    MessageId = r.ReadUInt32(),
+                    RelatedMessageId = r.ReadUInt32(),
+                    ErrorNumber = r.ReadUInt32(),
+                    Classification = (DiagnosisClassification)r.ReadByte(),
+                    Active = r.ReadByte() != 0
+                };
+                r.ReadUInt16();
+                d.UpTime = r.ReadUInt32();
+                d.Application = Encoding.ASCII.GetString(r.ReadBytes(32)).TrimEnd('\0');
+                d.DiagnoseMessage = Encoding.ASCII.GetString(r.ReadBytes(128)).TrimEnd('\0');
+                return d;
+            }
+        }
+
+        public byte[] ToArray()
+        {
+            var ms = new MemoryStream(RecordLength);
+            using (var w = new BinaryWriter(ms))
+            {
+                w.Write(MessageId);
+                w.Write(RelatedMessageId);
+                w.Write(ErrorNumber);
+                w.Write((byte)Classification);
+                w.Write((byte)(Active ? 1 : 0));
+                w.Write((ushort)0);
+                w.Write(UpTime);
+                w.Write(Fixed(Application, 32));
+                w.Write(Fixed(DiagnoseMessage, 128));
+            }
+            return ms.ToArray();
+        }
+
+        internal static byte[] Fixed(string text, int length)
+        {
+            var bytes = new byte[length];
+            var src = Encoding.ASCII.GetBytes(text ?? string.Empty);
+            Array.Copy(src, bytes, Math.Min(length, src.Length));
+            return bytes;
+        }
+    }
+
+    /// <summary>
+    /// Diagnosis overview: counts of active/inactive errors, warnings and information (u16 each) and the up time (u32).
+    /// </summary>
+    public class DiagnoseOverview
+    {
+        public ushort ActiveErrors { get; set; }
+        public ushort ActiveWarnings { get; set; }
+        public ushort ActiveInformation { get; set; }
+        public ushort InactiveErrors { get; set; }
+        public ushort InactiveWarnings { get; set; }
+        public ushort InactiveInformation { get; set; }
+        public uint UpTime { get; set; }
+
+        public static DiagnoseOverview Parse(byte[] data)
+        {
+            if (data == null || data.Length < 16)
+                return null;
+            using (var r = new BinaryReader(new MemoryStream(data)))
+                return new DiagnoseOverview
+                {
+                    ActiveErrors = r.ReadUInt16(), ActiveWarnings = r.ReadUInt16(), ActiveInformation = r.ReadUInt16(),
+                    InactiveErrors = r.ReadUInt16(), InactiveWarnings = r.ReadUInt16(), InactiveInformation = r.ReadUInt16(),
+                    UpTime = r.ReadUInt32()
+                };
+        }
+    }
+
+    /// <summary>
+    /// Network information of a device (answer to UploadNetInformation): mac[6], dhcp u8, reserved u8, ip[4], mask[4], gateway[4],
+    /// name char[32], orderCode char[32], serialNumber char[16], firmwareVersion char[16], genericInformation (rest).
+    /// </summary>
+    public class UploadNetInformation
+    {
+        public const int FixedLength = 6 + 2 + 12 + 32 + 32 + 16 + 16;
+
+        public uint HardwareTypeId { get; set; }
+        public byte[] MacAddress { get; set; } = new byte[6];
+        public bool Dhcp { get; set; }
+        public IPAddress IPAddress { get; set; } = IPAddress.Any;
+        public IPAddress SubnetMask { get; set; } = IPAddress.Any;
+        public IPAddress Gateway { get; set; } = IPAddress.Any;
+        public string Name { get; set; } = string.Empty;
+        public string DeviceType { get; private set; } = string.Empty;
+        public string OrderCode { get; set; } = string.Empty;
+        public string SerialNumber { get; set; } = string.Empty;
+        public string FirmwareVersion { get; set; } = string.Empty;
+        public byte[] GenericInformation { get; set; } = new byte[0];
+
+        public string Mac => BitConverter.ToString(MacAddress).Replace('-', ':');
+
+        public void SetDeviceType(string deviceType)
+        {
+            DeviceType = deviceType ?? string.Empty;
+        }
+
+        public static UploadNetInformation Parse(uint hardwareTypeId, byte[] data)
+        {
+            if (data == null || data.Length < FixedLength)
+                return null;
+            using (var r = new BinaryReader(new MemoryStream(data)))
+            {
+                var n = new UploadNetInformation { HardwareTypeId = hardwareTypeId, MacAddress = r.ReadBytes(6), Dhcp = r.ReadByte() != 0 };
+                r.ReadByte();
+                n.IPAddress = new IPAddress(r.ReadBytes(4));
+                n.SubnetMask = new IPAddress(r.ReadBytes(4));
+                n.Gateway = new IPAddress(r.ReadBytes(4));
+                n.Name = Encoding.ASCII.GetString(r.ReadBytes(32)).TrimEnd('\0');
+                n.OrderCode = Encoding.ASCII.GetString(r.ReadBytes(32)).TrimEnd('\0');
+                n.SerialNumber = Encoding.ASCII.GetString(r.ReadBytes(16)).TrimEnd('\0');
+                n.FirmwareVersion = Encoding.ASCII.GetString(r.ReadBytes(16)).TrimEnd('\0');
+                n.GenericInformation = r.ReadBytes(data.Length - FixedLength);
+                return n;
+            }
+        }
+
+        public byte[] ToArray()
+        {
+            var ms = new MemoryStream();
+            using (var w = new BinaryWriter(ms))
+            {
+                w.Write(MacAddress, 0, 6);
+                w.Write((byte)(Dhcp ? 1 : 0));
+                w.Write((byte)0);
+                w.Write(IPAddress.GetAddressBytes());
+                w.Write(SubnetMask.GetAddressBytes());
+                w.Write(Gateway.GetAddressBytes());
+                w.Write(DiagnosisDetailResponse.Fixed(Name, 32));
+                w.Write(DiagnosisDetailResponse.Fixed(OrderCode, 32));
+                w.Write(DiagnosisDetailResponse.Fixed(SerialNumber, 16));
+                w.Write(DiagnosisDetailResponse.Fixed(FirmwareVersion, 16));
+                w.Write(GenericInformation ?? new byte[0]);
+            }
+            return ms.ToArray();
+        }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", Name, Mac, IPAddress, FirmwareVersion);
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Forms.Trace.Model;
+using Zallevia.EditorSDK.Forms.Trace.View;
+
+namespace EditorSdk.Tests
+{
+    public class EditorSdkTraceTests
+    {
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        [Fact]
+        public void TimeAxisFollowsSpanZoomAndUnit()
+        {
+            EditorServiceProvider sp = new EditorServiceProvider();
+            DataAgent agent = new DataAgent();
+            SignalData signal = new SignalData("Speed");
+            for (int i = 0; i <= 20; i++) signal.Points.Add(i * 0.1, i * i);
+            agent.Add(signal);
+            TraceView view = new TraceView(sp);
+
+            Type type = typeof(Diagram).Assembly.GetType("Zallevia.EditorSDK.Forms.Trace.View.TimeDiagram");
+            Diagram time = (Diagram)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new object[] { "Trace", "Time", agent, view, sp }, null);
+            using (Form form = new Form())
+            {
+                time.Dock = DockStyle.Fill;
+                form.Controls.Add(time);
+                form.Show();
+                Call(time, "registerBaseChangedEvent");
+                Call(time, "setSpan", 0.0, 1.0);
+                Application.DoEvents();
+                Assert.Equal(0.0, time.Pane.XAxis.Min, 6);
+                Assert.Equal(1.0, time.Pane.XAxis.Max, 6);
+
+                Call(time, "horizontalZoom", -1, 0.0);   // zoom out: 10 % more on each side
+                Assert.Equal(-0.1, time.Pane.XAxis.Min, 6);
+                Assert.Equal(1.1, time.Pane.XAxis.Max, 6);
+                Assert.Equal(2.0, agent.XMaxValue(view.PhysicalSet.TypeSet.Time.DefaultPhysicalUnitSI), 6);
+                Assert.Equal(2000.0, agent.XRangeValueAbs((Zallevia.EditorSDK.Forms.Trace.PhysicalUnit)view.PhysicalSet.UnitSet.UnitTable["Millisecond"]), 6);
+                Assert.Contains("[s]", time.Pane.XAxis.Title);
+            }
+        }
+    }
+}

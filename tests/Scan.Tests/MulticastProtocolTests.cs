@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using ScanDeviceStandIn;
+using Xunit;
+using Zallevia.Data;
+using Zallevia.Scan.Net.Command;
+using Zallevia.Scan.Protocol.Multicast;
+using Zallevia.Scan.Protocol.Multicast.CommandLayer;
+using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
+using Zallevia.Sys.Persistance;
+
+namespace Scan.Tests
+{
+    /// <summary>
+    /// The generic protocol stand-in on a loopback port; the protocol port setting (FGMC.Port) points the commands at it.
+    /// </summary>
+    public sealed class FgmcStandIn : IDisposable
+    {
+        public FgmcStandIn()
+        {
+            int port;
+            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            if (!Settings.Contains("FGMC.Port"))
+                Settings.Add(new Setting("FGMC.Port", typeof(int), false) { DefaultValue = port });
+            Devices = FgmcDevice.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fgmc-devices.txt"));
+            Responder = new FgmcResponder(Devices, Settings.Get("FGMC.Port").GetIntValue());
+        }
+
+        public List<FgmcDevice> Devices { get; }
+
+        public FgmcResponder Responder { get; }
+
+        public void Dispose() => Responder.Dispose();
+    }
+
+    [Collection("standin")]
+    public class MulticastProtocolTests : IClassFixture<FgmcStandIn>
+    {
+        private readonly FgmcStandIn standIn;
+
+        public MulticastProtocolTests(FgmcStandIn standIn)
+        {
+            this.standIn = standIn;
+        }
+
+        private static GenericCommand Run(ProtocolDefinitions.Command cmd, byte[] mac, byte[] data = null, int timeout = 1500)
+        {
+            var command = new GenericCommand((int)cmd, 1) { Timeout = timeout, Retry = 1 };
+            command.SendHeader = new Header(0u, mac, command.Cmd, command.Version);
+            command.PrePrepareExecute(ExecutionProtocol.Udp, "127.0.0.1", false);
+            if (data != null)
+                command.SendData = new StreamDataReader(new MemoryStream(data), "data");
+            command.ExecuteSync();
+            return command;
+        }
+
+        [Fact]
+        public void Scan_uploads_the_net_information_of_every_device()
+        {
+            var command = Run(ProtocolDefinitions.Command.UploadNetInformation, null, timeout: 600);
+
+            var infos = command.ReceivedData.Select(d => (UploadNetInformation)d.Header.GetUploadNetInformation(d.Data)).OrderBy(i => i.Name).ToList();
+            Assert.Equal(new[] { "CMXX-1", "CPX-CEC-2" }, infos.Select(i => i.Name));
+            Assert.Equal("00:0E:F0:AA:00:01", infos[0].Mac);
+            Assert.Equal(IPAddress.Parse("192.168.20.11"), infos[0].IPAddress);
+            Assert.True(infos[1].Dhcp);
+            Assert.True(new GenericFB36DeviceInfo(infos[0].GenericInformation).IsValid);
+            Assert.Equal(2u, command.ReceivedData.Single(d => d.Header.HardwareTypeId == 2).Header.HardwareTypeId);
+        }
+
+        [Fact]
+        public void Directed_commands_finish_on_the_device_answer_and_change_its_state()
+        {
+            var device = standIn.Devices[0];
+            var identify = Run(ProtocolDefinitions.Command.Identify, device.Mac, new byte[] { 1 });
+            Assert.Equal(CommandState.Successfull, identify.State);
+            Assert.True(device.Identifying);
+            Assert.False(standIn.Devices[1].Identifying);
+
+            var net = new UploadNetInformation { MacAddress = device.Mac, IPAddress = IPAddress.Parse("192.168.20.99"), SubnetMask = IPAddress.Parse("255.255.0.0"), Gateway = IPAddress.Parse("192.168.20.254"), Name = "renamed" };
+            var reboots = device.Reboots;
+            Assert.Equal(CommandState.Successfull, Run(ProtocolDefinitions.Command.DownloadNetInformationWithReboot, device.Mac, net.ToArray()).State);
+            Assert.Equal(IPAddress.Parse("192.168.20.99"), device.Ip);
+            Assert.Equal("renamed", device.Name);
+            Assert.Equal(reboots + 1, device.Reboots);
+
+            var versions = new ModuleVersions();
+            var answer = Run(ProtocolDefinitions.Command.GetVersions, device.Mac).ReceivedData.Single();
+            answer.Header.GetModuleVersion(answer.Data, versions);
+            Assert.Equal("V1.0.3", versions["Bootloader"]);
+
+            var commands = new CommandList();
+            answer = Run(ProtocolDefinitions.Command.GetSupportedCommands, device.Mac).ReceivedData.Single();
+            answer.Header.GetSupportedCommands(answer.Data, commands);
+            Assert.True(commands.Supports(ProtocolDefinitions.Command.SetEnvVar, 1));
+            Assert.False(commands.Supports(ProtocolDefinitions.Command.FirmwareDownload, 1));
+        }
+
+        [Fact]
+        public void Diagnosis_details_and_clear()
+        {
+            var device = standIn.Devices[1];
+            var details = new DiagnosisDetailList();
+            var answer = Run(ProtocolDefinitions.Command.DiagnoseDetail, device.Mac).ReceivedData.Single();
+            answer.Header.GetDiagnosisDetail(answer.Data, details);
+            Assert.Equal(2, details.Count);
+            Assert.True(details[0].IsActiveError);
+            Assert.Equal("Module missing", details[0].DiagnoseMessage);
+            Assert.True(details[1].IsInActiveWarning);
+
+            Run(ProtocolDefinitions.Command.DiagnoseClear, device.Mac);
+            answer = Run(ProtocolDefinitions.Command.DiagnoseOverview, device.Mac).ReceivedData.Single();
+            var overview = (DiagnoseOverview)answer.Header.GetDiagnoseOverview(answer.Data);
+            Assert.Equal(1, overview.ActiveErrors);
+            Assert.Equal(0, overview.InactiveWarnings);
+        }
+
+        [Fact]
+        public void Large_answers_are_joined_from_segments_and_device_errors_end_as_error_response()
+        {
+            var device = standIn.Devices[0];
+            var big = Enumerable.Range(0, 5000).Select(i => (byte)(i * 7)).ToArray();
+            device.Files["/log/big.bin"] = big;
+            var read = Run(ProtocolDefinitions.Command.ReadFile, device.Mac, Encoding.ASCII.GetBytes("/log/big.bin"));
+            Assert.Equal(CommandState.Successfull, read.State);
+            Assert.Equal(big, read.ReceivedData.Single().Header.GetReadFileData(read.ReceivedData.Single().Data));
+
+            var missing = Run(ProtocolDefinitions.Command.ReadFile, device.Mac, Encoding.ASCII.GetBytes("/nope"));
+            Assert.Equal(CommandState.ErrorResponse, missing.State);
+            Assert.Equal("File not found: /nope", missing.ReceivedErrors.Single().Error.ErrorDescription);
+            Assert.Equal(3u, missing.ReceivedErrors.Single().Error.ErrorCode);
+
+            var unknownDevice = Run(ProtocolDefinitions.Command.Identify, new byte[] { 0, 0x0e, 0xf0, 9, 9, 9 }, timeout: 300);
+            Assert.Equal(CommandState.Timeout, unknownDevice.State);
+            Assert.Empty(unknownDevice.ReceivedData);
+        }
+    }
+}
