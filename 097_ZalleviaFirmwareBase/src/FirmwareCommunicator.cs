@@ -374,7 +374,7 @@ namespace Zallevia.Firmware.Base
                     // Not rethrown here; the while loop tries again until the retry count is used
                     // up.
                     error = exception;
-                    TraceMessage(MessageType.ERROR, "Reading the device info caused an error.", null, ProtocolDefinitions.Error.ERRCODE_OBJ_PARSE_ERROR, exception);
+                    TraceMessage(MessageType.ERROR, "Reading the device info caused an error.", null, ProtocolDefinitions.Error.CommandCausedAnError, exception);
                 }
             }
 
@@ -548,7 +548,7 @@ namespace Zallevia.Firmware.Base
                 catch (Exception exception)
                 {
                     error = exception;
-                    TraceMessage(MessageType.ERROR, "Loading the flashtable list caused an error", data, ProtocolDefinitions.Error.ERRCODE_OBJ_PARSE_ERROR, exception);
+                    TraceMessage(MessageType.ERROR, "Loading the flashtable list caused an error", data, ProtocolDefinitions.Error.CommandCausedAnError, exception);
                 }
             }
 
@@ -1081,7 +1081,7 @@ namespace Zallevia.Firmware.Base
                             runLength -= blockSize;
                             // offset has already advanced at this point, so the address traced is
                             // the end of the chunk just written, not its start.
-                            this.TraceMessage(MessageType.INFORMATION, String.Format("mem_write -b 0X{0:X8} -l 0X{1:X8} [UDP-Block:{2}]", startAddress + offset, blockSize, udpBlockCount++), null, ProtocolDefinitions.Error.ERRCODE_OBJ_PARSE_ERROR, null);
+                            this.TraceMessage(MessageType.INFORMATION, String.Format("mem_write -b 0X{0:X8} -l 0X{1:X8} [UDP-Block:{2}]", startAddress + offset, blockSize, udpBlockCount++), null, ProtocolDefinitions.Error.CommandCausedAnError, null);
                         }
                         else
                             exception = new FirmwareCommunicatorException("The data reply is wrong (expected: 'OK', received:" + stringReceivedData + ")");
@@ -1989,7 +1989,7 @@ namespace Zallevia.Firmware.Base
                             {
                                 // Reconnect errors are only traced, not thrown. The main download
                                 // still goes ahead afterwards.
-                                this.TraceMessage(MessageType.ERROR, "Connecting to the device caused an error", null, ProtocolDefinitions.Error.ERRCODE_OBJ_PARSE_ERROR, exception);
+                                this.TraceMessage(MessageType.ERROR, "Connecting to the device caused an error", null, ProtocolDefinitions.Error.CommandCausedAnError, exception);
                                 this.shell.Disconnect();
                             }
                             finally
@@ -2051,7 +2051,7 @@ namespace Zallevia.Firmware.Base
                     MessageType.ERROR, 
                     "Downloading the firmware.", 
                     null, 
-                    ProtocolDefinitions.Error.ERRCODE_OBJ_PARSE_ERROR, 
+                    ProtocolDefinitions.Error.CommandCausedAnError, 
                     exception);
             }
             finally
@@ -2112,7 +2112,7 @@ namespace Zallevia.Firmware.Base
                     MessageType.ERROR, 
                     "Connecting to the device caused an error", 
                     null, 
-                    ProtocolDefinitions.Error.ERRCODE_OBJ_PARSE_ERROR, 
+                    ProtocolDefinitions.Error.CommandCausedAnError, 
                     exception);
 
                 // Connection failures are only traced and the shell disconnected. The caller
@@ -2166,7 +2166,7 @@ namespace Zallevia.Firmware.Base
                         String.Format("FirmwareCommunicator.cs (1481)Event delegation caused an error.({0})\nStacktrace:\n{1}",
                         exception.Message,
                         exception.StackTrace),
-                        (int)ProtocolDefinitions.Error.ERRCODE_OBJ_PARSE_ERROR,
+                        (int)ProtocolDefinitions.Error.CommandCausedAnError,
                         exception);
                 }
             }
@@ -2207,7 +2207,7 @@ namespace Zallevia.Firmware.Base
                         String.Format("FirmwareCommunicator.cs (1510)Event delegation caused an error.({0})\nStacktrace:\n{1}",
                         exception.Message,
                         exception.StackTrace),
-                        (int)ProtocolDefinitions.Error.ERRCODE_OBJ_PARSE_ERROR,
+                        (int)ProtocolDefinitions.Error.CommandCausedAnError,
                         exception);
                 }
             }

@@ -19,7 +19,7 @@ namespace Zallevia.Firmware.CPXCEC
                     return "?";
                 // The block is looked up by the enum member's name as a string, so renaming
                 // Configure changes the key used here.
-                ZalleviaConfig0 zalleviaConfig0 = deviceDataBlocks[Enum.GetName(typeof (FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.Configure)] as ZalleviaConfig0;
+                ZalleviaConfig0 zalleviaConfig0 = deviceDataBlocks[Enum.GetName(typeof (FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_0)] as ZalleviaConfig0;
                 // The "as" cast yields null when the stored block is not an ZalleviaConfig0, which
                 // falls back to "?" instead of throwing.
                 return zalleviaConfig0 != null ? zalleviaConfig0.FirmwareVersion : "?";
@@ -32,7 +32,7 @@ namespace Zallevia.Firmware.CPXCEC
             {
                 if (deviceDataBlocks == null || deviceDataBlocks.Count == 0)
                     return "?";
-                ZalleviaConfig0 zalleviaConfig0 = deviceDataBlocks[Enum.GetName(typeof (FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.Configure)] as ZalleviaConfig0;
+                ZalleviaConfig0 zalleviaConfig0 = deviceDataBlocks[Enum.GetName(typeof (FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_0)] as ZalleviaConfig0;
                 return zalleviaConfig0 != null ? zalleviaConfig0.HostName : "?";
             }
         }
@@ -43,7 +43,7 @@ namespace Zallevia.Firmware.CPXCEC
             {
                 if (deviceDataBlocks == null || deviceDataBlocks.Count == 0)
                     return "?";
-                ZalleviaConfig0 zalleviaConfig0 = deviceDataBlocks[Enum.GetName(typeof (FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.Configure)] as ZalleviaConfig0;
+                ZalleviaConfig0 zalleviaConfig0 = deviceDataBlocks[Enum.GetName(typeof (FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_0)] as ZalleviaConfig0;
                 return zalleviaConfig0 != null ? zalleviaConfig0.MACAddress : "?";
             }
         }

@@ -42,8 +42,8 @@ namespace Syritia.CommonRemoting
         /// <summary>
         /// Initializes a new instance of the <see cref="CommonRemotingProvider"/> class.
         /// </summary>
-        public CommonRemotingProvider(RemotingVersion remotingVersion = RemotingVersion.Unknown)
-            : this(RemotingCompabilityModes.All, remotingVersion)
+        public CommonRemotingProvider(RemotingVersion remotingVersion = RemotingVersion.None)
+            : this(RemotingCompabilityModes.Default, remotingVersion)
         {
         }
 
@@ -281,7 +281,7 @@ namespace Syritia.CommonRemoting
             // From Remoting4 on, lookups go through the provider named on the type's attribute, so
             // the type must carry RscServiceAttribute or RemotingServiceAttribute or an
             // InvalidOperationException follows.
-            if (this.currentRemotingVersion >= RemotingVersion.Remoting4)
+            if (this.currentRemotingVersion >= RemotingVersion.Version4)
             {
                 string serviceProviderName = CommonRemotingProvider.GetServiceProviderName(serviceType);
                 return this.GetService(serviceProviderName, serviceType);
@@ -360,7 +360,7 @@ namespace Syritia.CommonRemoting
 
             // Before Remoting3 only the "Eclr" provider exists, so any other name yields null
             // rather than an error.
-            if (this.currentRemotingVersion < RemotingVersion.Remoting3)
+            if (this.currentRemotingVersion < RemotingVersion.Version3)
             {
                 if (serviceProviderName != CommonRemotingProvider.eclrServiceProviderName)
                 {
@@ -374,7 +374,7 @@ namespace Syritia.CommonRemoting
             {
                 // Remoting3 and Remoting4 resolve the provider to a handle first; later versions
                 // send the provider name with each lookup.
-                if (this.currentRemotingVersion <= RemotingVersion.Remoting4)
+                if (this.currentRemotingVersion <= RemotingVersion.Version4)
                 {
                     int serviceProviderHandle = this.GetServiceProvider(serviceProviderName);
                     // Zero or negative means the provider is unknown.
@@ -629,9 +629,9 @@ namespace Syritia.CommonRemoting
             object[] remoting1Attributes = serviceType.GetCustomAttributes(typeof(Remoting1ServiceAttribute), true);
             if (remoting1Attributes != null && remoting1Attributes.Length != 0)
             {
-                return RemotingVersion.Remoting1;
+                return RemotingVersion.Version1;
             }
-            return RemotingVersion.Remoting2;
+            return RemotingVersion.Version2;
         }
 
         private object GetServiceInternal(string serviceProviderName, Type serviceType)
@@ -719,8 +719,8 @@ namespace Syritia.CommonRemoting
         {
             // With no version given, Remoting4 is proposed and the device answers with the version
             // it will use.
-            RemotingVersion remotingVersion = RemotingVersion.Remoting4;
-            if (this.currentRemotingVersion != RemotingVersion.Unknown)
+            RemotingVersion remotingVersion = RemotingVersion.Version4;
+            if (this.currentRemotingVersion != RemotingVersion.None)
             {
                 remotingVersion = this.currentRemotingVersion;
             }
@@ -749,7 +749,7 @@ namespace Syritia.CommonRemoting
             {
                 if (throwException)
                 {
-                    throw new CommonRemotingFatalException(CommonRemotingError.CommonRemotingConnectionFailed);
+                    throw new CommonRemotingFatalException(CommonRemotingError.InvalidProtocolVersion);
                 }
                 return false;
             }
@@ -766,11 +766,11 @@ namespace Syritia.CommonRemoting
 
         private bool IsRemotingVersionSupported(RemotingVersion remotingVersion)
         {
-            if (remotingVersion == RemotingVersion.Remoting4)
+            if (remotingVersion == RemotingVersion.Version4)
             {
                 return true;
             }
-            else if (remotingVersion > RemotingVersion.Remoting4)
+            else if (remotingVersion > RemotingVersion.Version4)
             {
                 // not known
                 return false;
@@ -786,7 +786,7 @@ namespace Syritia.CommonRemoting
         {
             // Versions before Remoting3 have no disconnect command, so only the local transport is
             // closed.
-            if (this.currentRemotingVersion < RemotingVersion.Remoting3)
+            if (this.currentRemotingVersion < RemotingVersion.Version3)
             {
                 // not supported
                 return;
@@ -805,7 +805,7 @@ namespace Syritia.CommonRemoting
 
         private void ClearConnectionData()
         {
-            this.currentRemotingVersion = RemotingVersion.Unknown;
+            this.currentRemotingVersion = RemotingVersion.None;
             this.serviceProviderHandles.Clear();
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Syritia.CommonRemoting.Internal;
 using System.ComponentModel.Composition;
-using Syritia.CommonRemoting.Commons;
 
 namespace Syritia.CommonRemoting
 {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Syritia.CommonRemoting.Internal;
-using Syritia.CommonRemoting.Commons;
 
 namespace Syritia.CommonRemoting
 {
@@ -31,7 +30,7 @@ namespace Syritia.CommonRemoting
         public object ReadObject()
         {
             // The Null marshal type means no string encoding is forced for the value.
-            return RemotingFormatter1.DeSerializeValue(typeof(object), SyritiaMarshalType.Null, this.binReader);
+            return RemotingFormatter1.DeSerializeValue(typeof(object), SyritiaMarshalType.None, this.binReader);
         }
 
         public object ReadObjectUtf8()
@@ -56,52 +55,52 @@ namespace Syritia.CommonRemoting
 
         public byte ReadByte()
         {
-            return (byte)RemotingFormatter1.DeSerializeValue(typeof(byte), SyritiaMarshalType.Null, this.binReader);
+            return (byte)RemotingFormatter1.DeSerializeValue(typeof(byte), SyritiaMarshalType.None, this.binReader);
         }
 
         public sbyte ReadSByte()
         {
-            return (sbyte)RemotingFormatter1.DeSerializeValue(typeof(sbyte), SyritiaMarshalType.Null, this.binReader);
+            return (sbyte)RemotingFormatter1.DeSerializeValue(typeof(sbyte), SyritiaMarshalType.None, this.binReader);
         }
 
         public short ReadInt16()
         {
-            return (short)RemotingFormatter1.DeSerializeValue(typeof(short), SyritiaMarshalType.Null, this.binReader);
+            return (short)RemotingFormatter1.DeSerializeValue(typeof(short), SyritiaMarshalType.None, this.binReader);
         }
 
         public ushort ReadUInt16()
         {
-            return (ushort)RemotingFormatter1.DeSerializeValue(typeof(ushort), SyritiaMarshalType.Null, this.binReader);
+            return (ushort)RemotingFormatter1.DeSerializeValue(typeof(ushort), SyritiaMarshalType.None, this.binReader);
         }
 
         public int ReadInt32()
         {
-            return (int)RemotingFormatter1.DeSerializeValue(typeof(int), SyritiaMarshalType.Null, this.binReader);
+            return (int)RemotingFormatter1.DeSerializeValue(typeof(int), SyritiaMarshalType.None, this.binReader);
         }
 
         public uint ReadUInt32()
         {
-            return (uint)RemotingFormatter1.DeSerializeValue(typeof(uint), SyritiaMarshalType.Null, this.binReader);
+            return (uint)RemotingFormatter1.DeSerializeValue(typeof(uint), SyritiaMarshalType.None, this.binReader);
         }
 
         public long ReadInt64()
         {
-            return (long)RemotingFormatter1.DeSerializeValue(typeof(long), SyritiaMarshalType.Null, this.binReader);
+            return (long)RemotingFormatter1.DeSerializeValue(typeof(long), SyritiaMarshalType.None, this.binReader);
         }
 
         public ulong ReadUInt64()
         {
-            return (ulong)RemotingFormatter1.DeSerializeValue(typeof(ulong), SyritiaMarshalType.Null, this.binReader);
+            return (ulong)RemotingFormatter1.DeSerializeValue(typeof(ulong), SyritiaMarshalType.None, this.binReader);
         }
 
         public float ReadSingle()
         {
-            return (float)RemotingFormatter1.DeSerializeValue(typeof(float), SyritiaMarshalType.Null, this.binReader);
+            return (float)RemotingFormatter1.DeSerializeValue(typeof(float), SyritiaMarshalType.None, this.binReader);
         }
 
         public double ReadDouble()
         {
-            return (double)RemotingFormatter1.DeSerializeValue(typeof(double), SyritiaMarshalType.Null, this.binReader);
+            return (double)RemotingFormatter1.DeSerializeValue(typeof(double), SyritiaMarshalType.None, this.binReader);
         }
 
         protected virtual void Dispose(bool disposing)

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using Syritia.CommonRemoting.Internal;
-using Arp.Base.Rsc.Commons.Types;
 
 namespace Syritia.CommonRemoting
 {
@@ -31,7 +30,7 @@ namespace Syritia.CommonRemoting
         {
             // Declared type object makes the formatter pick the encoding from the runtime type of
             // the value; strings inside the graph are written as Unicode.
-            RemotingFormatter1.SerializeValue(typeof(object), value, SyritiaMarshalType.UnicodeString, binWriter);
+            RemotingFormatter1.SerializeValue(typeof(object), value, SyritiaMarshalType.Utf16String, binWriter);
         }
 
         /// <summary>
@@ -80,7 +79,7 @@ namespace Syritia.CommonRemoting
         {
             // Numeric writers pass UnicodeString only because the parameter is required; it has no
             // effect on the bytes written for a number.
-            RemotingFormatter1.SerializeValue(typeof(byte), value, SyritiaMarshalType.UnicodeString, binWriter);
+            RemotingFormatter1.SerializeValue(typeof(byte), value, SyritiaMarshalType.Utf16String, binWriter);
         }
 
         /// <summary>
@@ -89,7 +88,7 @@ namespace Syritia.CommonRemoting
         /// <param name="value"></param>
         public void WriteSByte(sbyte value)
         {
-            RemotingFormatter1.SerializeValue(typeof(sbyte), value, SyritiaMarshalType.UnicodeString, binWriter);
+            RemotingFormatter1.SerializeValue(typeof(sbyte), value, SyritiaMarshalType.Utf16String, binWriter);
         }
 
         /// <summary>
@@ -98,7 +97,7 @@ namespace Syritia.CommonRemoting
         /// <param name="value"></param>
         public void WriteInt16(short value)
         {
-            RemotingFormatter1.SerializeValue(typeof(short), value, SyritiaMarshalType.UnicodeString, binWriter);
+            RemotingFormatter1.SerializeValue(typeof(short), value, SyritiaMarshalType.Utf16String, binWriter);
         }
 
         /// <summary>
@@ -107,7 +106,7 @@ namespace Syritia.CommonRemoting
         /// <param name="value"></param>
         public void WriteUInt16(ushort value)
         {
-            RemotingFormatter1.SerializeValue(typeof(ushort), value, SyritiaMarshalType.UnicodeString, binWriter);
+            RemotingFormatter1.SerializeValue(typeof(ushort), value, SyritiaMarshalType.Utf16String, binWriter);
         }
 
         /// <summary>
@@ -116,7 +115,7 @@ namespace Syritia.CommonRemoting
         /// <param name="value"></param>
         public void WriteInt32(int value)
         {
-            RemotingFormatter1.SerializeValue(typeof(int), value, SyritiaMarshalType.UnicodeString, binWriter);
+            RemotingFormatter1.SerializeValue(typeof(int), value, SyritiaMarshalType.Utf16String, binWriter);
         }
 
         /// <summary>
@@ -125,7 +124,7 @@ namespace Syritia.CommonRemoting
         /// <param name="value"></param>
         public void WriteUInt32(uint value)
         {
-            RemotingFormatter1.SerializeValue(typeof(uint), value, SyritiaMarshalType.UnicodeString, binWriter);
+            RemotingFormatter1.SerializeValue(typeof(uint), value, SyritiaMarshalType.Utf16String, binWriter);
         }
 
         /// <summary>
@@ -134,7 +133,7 @@ namespace Syritia.CommonRemoting
         /// <param name="value"></param>
         public void WriteInt64(long value)
         {
-            RemotingFormatter1.SerializeValue(typeof(long), value, SyritiaMarshalType.UnicodeString, binWriter);
+            RemotingFormatter1.SerializeValue(typeof(long), value, SyritiaMarshalType.Utf16String, binWriter);
         }
 
         /// <summary>
@@ -143,7 +142,7 @@ namespace Syritia.CommonRemoting
         /// <param name="value"></param>
         public void WriteUInt64(ulong value)
         {
-            RemotingFormatter1.SerializeValue(typeof(ulong), value, SyritiaMarshalType.UnicodeString, binWriter);
+            RemotingFormatter1.SerializeValue(typeof(ulong), value, SyritiaMarshalType.Utf16String, binWriter);
         }
 
         /// <summary>
@@ -152,7 +151,7 @@ namespace Syritia.CommonRemoting
         /// <param name="value"></param>
         public void WriteSingle(float value)
         {
-            RemotingFormatter1.SerializeValue(typeof(float), value, SyritiaMarshalType.UnicodeString, binWriter);
+            RemotingFormatter1.SerializeValue(typeof(float), value, SyritiaMarshalType.Utf16String, binWriter);
         }
 
         /// <summary>
@@ -161,7 +160,7 @@ namespace Syritia.CommonRemoting
         /// <param name="value"></param>
         public void WriteDouble(double value)
         {
-            RemotingFormatter1.SerializeValue(typeof(double), value, SyritiaMarshalType.UnicodeString, binWriter);
+            RemotingFormatter1.SerializeValue(typeof(double), value, SyritiaMarshalType.Utf16String, binWriter);
         }
 
         /// <summary>

@@ -39,6 +39,6 @@ namespace Zallevia.Firmware.CMXX
         private ZalleviaConfig0 Config0 =>
             deviceDataBlocks == null || deviceDataBlocks.Count == 0 ? null :
             deviceDataBlocks[Enum.GetName(typeof(Zallevia.Firmware.Base.FlashTableList.FlashBlocks),
-                Zallevia.Firmware.Base.FlashTableList.FlashBlocks.FESTOCFG0)] as ZalleviaConfig0;
+                Zallevia.Firmware.Base.FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_0)] as ZalleviaConfig0;
     }
 }

@@ -33,7 +33,7 @@ namespace Zallevia.Data
         /// <summary>
         /// Each byte in the given format, joined by the separator (e.g. "X2", " " gives "0A FF 10").
         /// </summary>
-        public static string ToString(byte[] data, string format, string separator)
+        public static string ToString(this byte[] data, string format, string separator)
         {
             if (data == null)
                 return string.Empty;
@@ -60,6 +60,36 @@ namespace Zallevia.Data
             Array.Clear(destination, 0, destination.Length);
             var bytes = Encoding.ASCII.GetBytes(text ?? string.Empty);
             Array.Copy(bytes, destination, Math.Min(bytes.Length, destination.Length));
+        }
+    }
+
+    /// <summary>
+    /// CRC-32 with Gary S. Brown's table (polynomial 0xEDB88320, start and final value 0xFFFFFFFF),
+    /// as the firmware shell protocol appends it to data packets.
+    /// </summary>
+    public static class GarySBrownCRC
+    {
+        private static readonly uint[] Table = CreateTable();
+
+        private static uint[] CreateTable()
+        {
+            var table = new uint[256];
+            for (uint n = 0; n < 256; n++)
+            {
+                var c = n;
+                for (var k = 0; k < 8; k++)
+                    c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
+                table[n] = c;
+            }
+            return table;
+        }
+
+        public static uint Get32BitCRC(byte[] data)
+        {
+            var crc = 0xFFFFFFFFu;
+            foreach (var b in data)
+                crc = Table[(crc ^ b) & 0xFF] ^ (crc >> 8);
+            return crc ^ 0xFFFFFFFFu;
         }
     }
 }

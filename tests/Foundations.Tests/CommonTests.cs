@@ -141,6 +141,26 @@ namespace Foundations.Tests
         }
     }
 
+    public class DeviceSettings : XmlDocumentSerializer<DeviceSettings>
+    {
+        public string Name;
+        public int Port;
+    }
+
+    public class XmlDocumentSerializerTests
+    {
+        [Fact]
+        public void SerializesItselfToXmlAndBack()
+        {
+            System.Xml.Linq.XDocument doc = new DeviceSettings { Name = "cpx", Port = 991 }.Serialize();
+            Assert.Equal("DeviceSettings", doc.Root.Name.LocalName);
+            DeviceSettings back = new DeviceSettings().Deserialize(doc);
+            Assert.Equal("cpx", back.Name);
+            Assert.Equal(991, back.Port);
+            Assert.Throws<InvalidXmlDocumentException>(() => new DeviceSettings().Deserialize(new System.Xml.Linq.XDocument()));
+        }
+    }
+
     public class ExtensionMethodTests
     {
         public enum Mode { Off, On }

@@ -88,6 +88,34 @@ namespace Scan.Tests
             }
         }
 
+        [Fact]
+        public void MultiScanner_scans_from_every_local_adapter_and_finishes_once()
+        {
+            using (var standIn = new StandIn())
+            {
+                Scanner.Destination = standIn.NetscanEndPoint;
+                var multi = new MultiScanner();
+                var found = new List<NfsNetscanDevice>();
+                var finished = 0;
+                multi.DeviceScanned += d => { lock (found) found.Add(d); };
+                multi.ScanFinished += (s, e) => Interlocked.Increment(ref finished);
+                multi.Scan(600, 1);
+                Assert.True(multi.Scanning);
+                Assert.True(WaitFor(() => finished == 1));
+                multi.Cancel();
+                Assert.False(multi.Scanning);
+                // Every up Ethernet/wireless adapter address sends one request; each is answered by both devices.
+                var adapters = System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()
+                    .Where(n => n.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up &&
+                                (n.NetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Ethernet ||
+                                 n.NetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Wireless80211))
+                    .SelectMany(n => n.GetIPProperties().UnicastAddresses)
+                    .Count(a => a.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
+                Assert.Equal(2 * adapters, found.Count);
+                Assert.Equal(adapters, standIn.Netscan.RequestCount);
+            }
+        }
+
         internal static bool WaitFor(System.Func<bool> condition)
         {
             for (var i = 0; i < 100 && !condition(); i++)

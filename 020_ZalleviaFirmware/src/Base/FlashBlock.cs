@@ -6,7 +6,7 @@ namespace Zallevia.Firmware.Base
 	using System.Globalization;
 	using Zallevia.Scan.Protocol.Multicast;
 	using Zallevia.Firmware.Base.Serialization;
-	using Zallevia.Scan.Protocol.Multicast.FirmwareInterfaces;
+	using Zallevia.FirmwareInterfaces;
 
 	#region FlashBlock
 

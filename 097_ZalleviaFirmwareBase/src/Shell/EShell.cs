@@ -213,7 +213,7 @@ namespace Zallevia.Firmware.Base.Shell
             }
             catch (Exception ex)
             {
-                TraceMessage(MessageType.Error, "Exception when trying to connect to a device", null, ProtocolDefinitions.Error.Unknown, ex);
+                TraceMessage(MessageType.Error, "Exception when trying to connect to a device", null, ProtocolDefinitions.Error.Other, ex);
                 connectionEstablished = false;
                 OnShellInformation(ItemTypes.Error, progressItem, "Not connected to any device.", 1.0, true);
             }
@@ -223,7 +223,7 @@ namespace Zallevia.Firmware.Base.Shell
 
         public void Disconnect()
         {
-            TraceMessage(MessageType.Debug, "Disconnecting called.", null, ProtocolDefinitions.Error.Unknown, null);
+            TraceMessage(MessageType.Debug, "Disconnecting called.", null, ProtocolDefinitions.Error.Other, null);
             _abortConnection = true;
             // "DC" is only sent when a device id is known and a connection exists. Without a
             // chosen socket, MulticastSend sends nothing.
@@ -303,13 +303,13 @@ namespace Zallevia.Firmware.Base.Shell
 
                     TraceMessage(MessageType.Debug, 
                         $"Sending data via 'DI' to the deviceId={ConvertHelper.ToString(deviceId, "X2", " ")} (command= {command}, timeout={timeout}, length={data.Length})", 
-                        data, ProtocolDefinitions.Error.OK, null);
+                        data, ProtocolDefinitions.Error.Ok, null);
 
                     SendPacket(new Packet("DI", deviceId, data));
                 }
                 catch (Exception ex)
                 {
-                    TraceMessage(MessageType.Error, "Exception when sending the data packet 'DI' to the deviceId=" + deviceId, null, ProtocolDefinitions.Error.Unknown, ex);
+                    TraceMessage(MessageType.Error, "Exception when sending the data packet 'DI' to the deviceId=" + deviceId, null, ProtocolDefinitions.Error.Other, ex);
                     exception = ex;
                 }
 
@@ -337,7 +337,7 @@ namespace Zallevia.Firmware.Base.Shell
                                 if (receivedData == null)
                                 {
                                     exception = new EShellException("CRC check failed");
-                                    TraceMessage(MessageType.Error, "Exception occured (CRC check failed - deviceId=" + deviceId + ")", null, ProtocolDefinitions.Error.Unknown, exception);
+                                    TraceMessage(MessageType.Error, "Exception occured (CRC check failed - deviceId=" + deviceId + ")", null, ProtocolDefinitions.Error.Other, exception);
                                 }
                             }
                         }
@@ -345,7 +345,7 @@ namespace Zallevia.Firmware.Base.Shell
                     else
                     {
                         exception = new EShellException("SendPacket (wait replies) failed");
-                        TraceMessage(MessageType.Error, "Exception occured (wait replies failed - deviceId=" + deviceId + ")", null, ProtocolDefinitions.Error.Unknown, exception);
+                        TraceMessage(MessageType.Error, "Exception occured (wait replies failed - deviceId=" + deviceId + ")", null, ProtocolDefinitions.Error.Other, exception);
                     }
                     timer.Enabled = false;
                 }
@@ -414,7 +414,7 @@ namespace Zallevia.Firmware.Base.Shell
                 }
                 catch (Exception ex)
                 {
-                    TraceMessage(MessageType.Error, "MulticastSocket creation failed.", null, ProtocolDefinitions.Error.Unknown, ex);
+                    TraceMessage(MessageType.Error, "MulticastSocket creation failed.", null, ProtocolDefinitions.Error.Other, ex);
                 }
             }
             connectorSockets = tempList.ToArray();
@@ -583,7 +583,7 @@ namespace Zallevia.Firmware.Base.Shell
             if (localCrc == remoteCrc)
                 return result;
 
-            TraceMessage(MessageType.Error, "CRC check failed.", null, ProtocolDefinitions.Error.Unknown, null);
+            TraceMessage(MessageType.Error, "CRC check failed.", null, ProtocolDefinitions.Error.Other, null);
 
             return null;
         }
@@ -593,7 +593,7 @@ namespace Zallevia.Firmware.Base.Shell
             if (packet != null)
             {
                 MulticastSend(packet.GetData());
-                TraceMessage(MessageType.Debug, $"Send '{packet.Command}' to deviceId={Packet.GetDeviceId(packet.DeviceId)}", packet.Data, ProtocolDefinitions.Error.OK, null);
+                TraceMessage(MessageType.Debug, $"Send '{packet.Command}' to deviceId={Packet.GetDeviceId(packet.DeviceId)}", packet.Data, ProtocolDefinitions.Error.Ok, null);
             }
         }
 
@@ -607,11 +607,11 @@ namespace Zallevia.Firmware.Base.Shell
             var isSameDeviceCheck = Packet.IsDeviceIdNull(deviceId) || packet.IsSameDeviceId(deviceId) || packet.IsSameDeviceIdSwapped(deviceId);
             if (!isSameDeviceCheck)
             {
-                TraceMessage(MessageType.Warning, $"Network input from unknown deviceId={packet.GetDeviceId()}, therefore packet discarded.", null, ProtocolDefinitions.Error.OK, null);
+                TraceMessage(MessageType.Warning, $"Network input from unknown deviceId={packet.GetDeviceId()}, therefore packet discarded.", null, ProtocolDefinitions.Error.Ok, null);
                 return;
             }
 
-            TraceMessage(MessageType.Debug, $"Network input from deviceId={packet.GetDeviceId()} received.", null, ProtocolDefinitions.Error.OK, null);
+            TraceMessage(MessageType.Debug, $"Network input from deviceId={packet.GetDeviceId()} received.", null, ProtocolDefinitions.Error.Ok, null);
 
             switch (m_eState)
             {
@@ -632,12 +632,12 @@ namespace Zallevia.Firmware.Base.Shell
             logger.Info("State IDLE");
             if (packet.Command == "BQ")
             {
-                TraceMessage(MessageType.Debug, $"EShell in state IDLE received 'BQ' (boot request) from deviceId={packet.GetDeviceId()}.", null, ProtocolDefinitions.Error.OK, null);
+                TraceMessage(MessageType.Debug, $"EShell in state IDLE received 'BQ' (boot request) from deviceId={packet.GetDeviceId()}.", null, ProtocolDefinitions.Error.Ok, null);
                 HandleCommand_BQ(socket, packet);
             }
             else if (packet.Command == "BC")
             {
-                TraceMessage(MessageType.Debug, $"EShell in state IDLE received 'BC', therefore reconnect successful of {packet.GetDeviceId()} and state set to READY", null, ProtocolDefinitions.Error.OK, null);
+                TraceMessage(MessageType.Debug, $"EShell in state IDLE received 'BC', therefore reconnect successful of {packet.GetDeviceId()} and state set to READY", null, ProtocolDefinitions.Error.Ok, null);
                 // Called in IDLE for a reconnecting device that answers "BC" without a new boot
                 // request.
                 packet.SetDeviceId(deviceId);
@@ -650,7 +650,7 @@ namespace Zallevia.Firmware.Base.Shell
             logger.Info("State BOOT");
             if (packet.Command == "BQ")
             {
-                TraceMessage(MessageType.Debug, $"EShell in state BOOT received 'BQ' (boot request) from deviceId={packet.GetDeviceId()}.", null, ProtocolDefinitions.Error.OK, null);
+                TraceMessage(MessageType.Debug, $"EShell in state BOOT received 'BQ' (boot request) from deviceId={packet.GetDeviceId()}.", null, ProtocolDefinitions.Error.Ok, null);
                 HandleCommand_BQ(socket, packet);
             }
             else if (packet.Command == "BC" && packet.IsSameDeviceId(deviceId))
@@ -658,12 +658,12 @@ namespace Zallevia.Firmware.Base.Shell
                 // Marks that the device is starting up. Unexpected "DO" output is then logged as
                 // debug rather than as a warning, until a prompt completes a response.
                 redBootStartUpSequence = true;
-                TraceMessage(MessageType.Debug, $"EShell in state BOOT received 'BC' (therefore the acknowledge) from deviceId={packet.GetDeviceId()}", null, ProtocolDefinitions.Error.OK, null);
+                TraceMessage(MessageType.Debug, $"EShell in state BOOT received 'BC' (therefore the acknowledge) from deviceId={packet.GetDeviceId()}", null, ProtocolDefinitions.Error.Ok, null);
                 m_eState = eState.READY;
             }
             else
             {
-                TraceMessage(MessageType.Debug, $"EShell in state BOOT received '{packet.Command}' from an unknown deviceId={packet.GetDeviceId()}, therefore packet discarded.", null, ProtocolDefinitions.Error.Unknown, null);
+                TraceMessage(MessageType.Debug, $"EShell in state BOOT received '{packet.Command}' from an unknown deviceId={packet.GetDeviceId()}, therefore packet discarded.", null, ProtocolDefinitions.Error.Other, null);
             }
         }
 
@@ -672,19 +672,19 @@ namespace Zallevia.Firmware.Base.Shell
             logger.Info("State READY");
             if (packet.Command == "DO" && packet.IsSameDeviceId(deviceId))
             {
-                TraceMessage(MessageType.Debug, $"EShell in state READY received 'DO' (device sends data) from deviceId={packet.GetDeviceId()}.", null, ProtocolDefinitions.Error.OK, null);
+                TraceMessage(MessageType.Debug, $"EShell in state READY received 'DO' (device sends data) from deviceId={packet.GetDeviceId()}.", null, ProtocolDefinitions.Error.Ok, null);
                 HandleCommand_DO(packet);
             }
             else if (packet.Command == "DC" && packet.IsSameDeviceId(deviceId))
             {
-                TraceMessage(MessageType.Debug, $"EShell in state READY received 'DC' (disconnect) from deviceId={packet.GetDeviceId()}, therefore set state to IDLE.", null, ProtocolDefinitions.Error.OK, null);
+                TraceMessage(MessageType.Debug, $"EShell in state READY received 'DC' (disconnect) from deviceId={packet.GetDeviceId()}, therefore set state to IDLE.", null, ProtocolDefinitions.Error.Ok, null);
                 m_eState = eState.IDLE;
             }
         }
 
         private void HandleCommand_BQ(MulticastSocket socket, Packet packet)
         {
-            TraceMessage(MessageType.Debug, $"Received BQ Boot request from deviceId={packet.GetDeviceId()}", null, ProtocolDefinitions.Error.OK, null);
+            TraceMessage(MessageType.Debug, $"Received BQ Boot request from deviceId={packet.GetDeviceId()}", null, ProtocolDefinitions.Error.Ok, null);
             OnPacketReveived(packet);
 
             Debug.WriteLine($"BQ Boot request from deviceId={packet.GetDeviceId()} accepted (EShell ID:{ConvertHelper.ToString(deviceId, "X2", " ")}.");
@@ -693,7 +693,7 @@ namespace Zallevia.Firmware.Base.Shell
             if (Packet.IsDeviceIdNull(deviceId))
             {
                 DeviceID = packet.DeviceId;
-                TraceMessage(MessageType.Debug, $"Setting the EShell deviceId to {packet.GetDeviceId()}", null,ProtocolDefinitions.Error.OK, null);
+                TraceMessage(MessageType.Debug, $"Setting the EShell deviceId to {packet.GetDeviceId()}", null,ProtocolDefinitions.Error.Ok, null);
             }
 
             // to connect to EXM all 8 bytes are checked for receiving packet. In case of fost5 disconnect 
@@ -716,11 +716,11 @@ namespace Zallevia.Firmware.Base.Shell
                 SendPacket(new Packet("BY", deviceId));
                 // BOOT waits for the device's "BC" acknowledgement before moving to READY.
                 m_eState = eState.BOOT;
-                TraceMessage(MessageType.Debug, $"BQ Boot request from deviceId={packet.GetDeviceId()} accepted.", null, ProtocolDefinitions.Error.OK, null);
+                TraceMessage(MessageType.Debug, $"BQ Boot request from deviceId={packet.GetDeviceId()} accepted.", null, ProtocolDefinitions.Error.Ok, null);
             }
             else
             {
-                TraceMessage(MessageType.Warning, $"BQ Boot request received from an unkown deviceId={packet.GetDeviceId()}, therefore discarded.", null, ProtocolDefinitions.Error.Unknown, null);
+                TraceMessage(MessageType.Warning, $"BQ Boot request received from an unkown deviceId={packet.GetDeviceId()}, therefore discarded.", null, ProtocolDefinitions.Error.Other, null);
             }
         }
 
@@ -802,7 +802,7 @@ namespace Zallevia.Firmware.Base.Shell
         {
             if (responseExpected)
             {
-                TraceMessage(MessageType.Debug, $"Received DO Data from deviceId={packet.GetDeviceId()} with size = {packet.Data.Length}", packet.Data, ProtocolDefinitions.Error.Unknown, null);
+                TraceMessage(MessageType.Debug, $"Received DO Data from deviceId={packet.GetDeviceId()} with size = {packet.Data.Length}", packet.Data, ProtocolDefinitions.Error.Other, null);
                 OnPacketReveived(packet);
 
                 // The filtered text is discarded here; the raw packet bytes, debug markers
@@ -888,7 +888,7 @@ namespace Zallevia.Firmware.Base.Shell
                             message = $"Unexpected 'DO' Data from deviceId={packet.GetDeviceId()}";
                         }
 
-                        TraceMessage(messageType, message, packet.Data, ProtocolDefinitions.Error.Unexpected, null);
+                        TraceMessage(messageType, message, packet.Data, ProtocolDefinitions.Error.Other, null);
                     }
                 }
 
@@ -921,7 +921,7 @@ namespace Zallevia.Firmware.Base.Shell
                     {
                         // messageHandler is only created by the constructors that take a queue.
                         // Without one, this line would throw inside the handler.
-                        messageHandler.AddMessage(MessageType.Error, "Handling the network input caused an exception.", (int)ProtocolDefinitions.Error.Unknown, ex);
+                        messageHandler.AddMessage(MessageType.Error, "Handling the network input caused an exception.", (int)ProtocolDefinitions.Error.Other, ex);
                     }
                 }
                 finally
@@ -943,7 +943,7 @@ namespace Zallevia.Firmware.Base.Shell
                 }
                 catch (Exception ex)
                 {
-                    messageHandler.AddMessage(MessageType.Warning, "The event delegation 'ShellInformation' caused an error", (int)ProtocolDefinitions.Error.Unknown, ex);
+                    messageHandler.AddMessage(MessageType.Warning, "The event delegation 'ShellInformation' caused an error", (int)ProtocolDefinitions.Error.Other, ex);
                 }
                 // A handler cancels the operation by setting Cancel. Connect stops its wait loop
                 // when that happens.
@@ -962,7 +962,7 @@ namespace Zallevia.Firmware.Base.Shell
                 }
                 catch (Exception ex)
                 {
-                    messageHandler.AddMessage(MessageType.Warning, "The event delegation 'OnPacketReveived' caused an error", (int)ProtocolDefinitions.Error.Unknown, ex);
+                    messageHandler.AddMessage(MessageType.Warning, "The event delegation 'OnPacketReveived' caused an error", (int)ProtocolDefinitions.Error.Other, ex);
                 }
             }
         }

@@ -165,7 +165,7 @@ namespace Syritia.CommonRemoting.Internal
         // Protocol V4_0 and earlier have no combined lookup, so the provider handle is fetched
         // first and then passed into the service lookup; later versions resolve both handles in
         // one round trip.
-        if (this.remotingStream.RemotingVersion <= RemotingVersion.V4_0)
+        if (this.remotingStream.RemotingVersion <= RemotingVersion.Version4)
         {
           serviceProviderHandle = GetServiceProviderHandle(serviceProviderName);
           serviceHandle = GetServiceHandle(ref serviceProviderHandle, serviceName);

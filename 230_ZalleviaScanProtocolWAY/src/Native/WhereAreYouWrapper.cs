@@ -121,8 +121,8 @@ namespace Zallevia.Scan.Protocol.WAY.Native
 
             for (var i = 0; i < nFound; i++)
             {
-                // ToInt32 truncates the address, so this holds only in a 32-bit process.
-                var pData = new IntPtr(pDevices.ToInt32() + (i * size));
+                // The record address is computed in 64 bits so this also holds in a 64-bit process.
+                var pData = new IntPtr(pDevices.ToInt64() + (i * size));
                 if (devices[i] == null)
                     devices[i] = new WAYInfoV7();
                 Marshal.PtrToStructure(pData, devices[i]);

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Arp.Base.Rsc.Commons.Types;
 using Syritia.CommonRemoting;
 
 namespace Syritia.CommonRemoting.Internal
@@ -51,7 +50,7 @@ namespace Syritia.CommonRemoting.Internal
                     result = RemotingFormatter1.DeserializeMessage(this.remotingStream, callMessage);
                     // The response must end with a datagram end tag, or the stream is out of step.
                     if (!this.remotingStream.ReadDatagramEnd())
-                        throw new CommonRemotingFatalException(CommonRemotingError.RESERVED_INTERNAL_ERROR_RW_FORMAT_OF_RECEIVED_INCOMPLETE,
+                        throw new CommonRemotingFatalException(CommonRemotingError.ProtocolViolation,
                                                                "Protocol violation - missing datagram end tag in response");
                 }
                 else

@@ -53,7 +53,7 @@ namespace Syritia.CommonRemoting.Internal
                     {
                         // check if Server has send SYRITIA_COM_ERROR_CONNECTION_TO_SERVER_CLOSED_CLIENTSIDE
 
-                        if (ex.CommunicationError != (long)CommonRemotingError.ConnectionToServerClosedClientside)
+                        if (ex.CommunicationError != (long)CommonRemotingError.ConnectionClosed)
                             throw;
 
                         response = null;

@@ -274,7 +274,7 @@ namespace Syritia.CommonRemoting.Internal
                         }
                         else
                         {
-                            returnMsg = new ReturnMessage(new CommonRemotingFatalException(CommonRemotingError.ConnectionAlreadyClosed, "Communication error - Connection already closed."), message as IMethodCallMessage);
+                            returnMsg = new ReturnMessage(new CommonRemotingFatalException(CommonRemotingError.ConnectionClosed, "Communication error - Connection already closed."), message as IMethodCallMessage);
                         }
                     }
 

@@ -39,6 +39,8 @@ namespace CpxProfinetNodeStandIn
             DeviceType = deviceType;
             Profile = profile;
             _listener = new TcpListener(IPAddress.Loopback, port);
+            // Nodes are started one after another on the same port (tests); closed connections may still linger.
+            _listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             _listener.Start();
             Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
             _thread = new Thread(Accept) { IsBackground = true, Name = "CPX PROFINET stand-in" };

@@ -1,0 +1,14 @@
+using Syritia.CommonRemoting;
+using System;
+using System.IO;
+
+namespace Syritia.CommonRemoting.Internal
+{
+    /// <summary>
+    /// The contract ClientFormatter1Sink implements (written from it and its callers).
+    /// </summary>
+    internal interface IClientFormatterSink
+    {
+        ResponseMessage SyncedProcessMessage(CallMessage callMessage, short methodHandle, short serviceHandle, short serviceProviderHandle);
+    }
+}

@@ -1,0 +1,18 @@
+using Syritia.CommonRemoting.Internal;
+using System;
+using System.ComponentModel.Composition;
+using System.IO;
+
+namespace Syritia.CommonRemoting
+{
+    /// <summary>
+    /// The contract RemotingAdapterFactory implements (written from it and its callers).
+    /// </summary>
+    public interface IRemotingAdapterFactory
+    {
+        IRemotingAdapter CreateRemotingAdapter();
+        IRemotingReader CreateRemotingReader(Stream stream);
+        IRemotingReader CreateRemotingReader(byte[] buffer);
+        IRemotingWriter CreateRemotingWriter(Stream stream);
+    }
+}

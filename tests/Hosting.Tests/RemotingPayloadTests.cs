@@ -1,0 +1,34 @@
+using System.IO;
+using Syritia.CommonRemoting;
+using Xunit;
+
+namespace Hosting.Tests
+{
+    /// <summary>
+    /// CommonRemoting payloads as a caller writes and reads them through the adapter factory.
+    /// </summary>
+    public class RemotingPayloadTests
+    {
+        [Fact]
+        public void WrittenPayload_ReadsBackInOrder()
+        {
+            var factory = new RemotingAdapterFactory();
+            var stream = new MemoryStream();
+            using (var writer = factory.CreateRemotingWriter(stream))
+            {
+                writer.WriteInt32(-42);
+                writer.WriteUtf8String("Level");
+                writer.WriteDouble(1.5);
+                writer.WriteUInt16(65535);
+            }
+
+            using (var reader = factory.CreateRemotingReader(stream.ToArray()))
+            {
+                Assert.Equal(-42, reader.ReadInt32());
+                Assert.Equal("Level", reader.ReadUtf8String());
+                Assert.Equal(1.5, reader.ReadDouble());
+                Assert.Equal(65535, reader.ReadUInt16());
+            }
+        }
+    }
+}

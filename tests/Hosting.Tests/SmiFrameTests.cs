@@ -1,0 +1,88 @@
+using System.Net;
+using System.Threading.Tasks;
+using SmiMasterStandIn;
+using Xunit;
+using Zallevia.Smi.Data;
+using Zallevia.Smi.Frame;
+using Zallevia.Smi.Net;
+
+namespace Hosting.Tests
+{
+    /// <summary>
+    /// The SMI frames the IO-Link master client exchanges: size-prefixed, big-endian, service id
+    /// after the device address, responses matched to their request.
+    /// </summary>
+    public class SmiFrameTests
+    {
+        private static SmiFrame ReadPortConfig(byte port)
+        {
+            return new SmiFrame
+            {
+                DeviceAddress = new DeviceAddress { Level0 = 1, Port = port },
+                Payload = new SmiReadReqPayload { Address = VarAddress.PortConfig(port) }
+            };
+        }
+
+        [Fact]
+        public void ReadRequest_IsFramedWithSizeAndServiceId_AndReadsBack()
+        {
+            var data = SmiFrameHandler.Default.ToFrameData(ReadPortConfig(3));
+
+            Assert.Equal(data.Length, data.GetUInt16(0));
+            Assert.Equal(ServiceId.ReadReq, data.GetServiceId());
+            var frame = SmiFrameHandler.Default.ToFrame(data);
+            Assert.Equal(3, frame.DeviceAddress.Port);
+            Assert.Equal(1u, frame.DeviceAddress.Level0);
+            var payload = Assert.IsType<SmiReadReqPayload>(frame.Payload);
+            Assert.Equal(VarAddress.PortConfig(3).Index, payload.Address.Index);
+            Assert.Equal(3, payload.Address.SubIndex);
+        }
+
+        [Fact]
+        public void Response_MatchesOnlyTheRequestOfTheSameDevice()
+        {
+            var request = ReadPortConfig(2);
+            var response = new SmiFrame { DeviceAddress = new DeviceAddress { Level0 = 1, Port = 2 }, Payload = new SmiReadResPayload { Data = new byte[] { 7 } } };
+            var otherPort = new SmiFrame { DeviceAddress = new DeviceAddress { Level0 = 1, Port = 4 }, Payload = new SmiReadResPayload() };
+
+            Assert.True(SmiFrameHandler.Default.CheckResponse(request, response));
+            Assert.False(SmiFrameHandler.Default.CheckResponse(request, otherPort));
+            Assert.False(SmiFrameHandler.Default.CheckResponse(request, request));
+        }
+    
+        [Fact]
+        public async Task Connection_WritesAndReadsPortConfigOfTheMaster()
+        {
+            using (var master = new SmiMaster(2001))
+            {
+                master.Start();
+                var manager = new SmiFrameTcpConnectionManager();
+                var connection = await manager.ConnectAsync(IPAddress.Loopback);
+                try
+                {
+                    var write = new SmiFrame
+                    {
+                        DeviceAddress = new DeviceAddress { Level0 = 1, Port = 2 },
+                        Payload = new SmiWriteReqPayload { Address = VarAddress.PortConfig(2), Data = new byte[] { 0x04, 0x10 } }
+                    };
+                    var written = await connection.SendReceiveAsync(write);
+                    var read = await connection.SendReceiveAsync(ReadPortConfig(2));
+                    var missing = await connection.SendReceiveAsync(ReadPortConfig(5));
+
+                    Assert.True(Assert.IsType<SmiWriteResPayload>(written.Payload).Successful);
+                    Assert.Equal(new byte[] { 0x04, 0x10 }, master.GetVariable(2, 0x4003, 2));
+                    var readPayload = Assert.IsType<SmiReadResPayload>(read.Payload);
+                    Assert.True(readPayload.Successful);
+                    Assert.Equal(new byte[] { 0x04, 0x10 }, readPayload.Data);
+                    var missingPayload = Assert.IsType<SmiReadResPayload>(missing.Payload);
+                    Assert.False(missingPayload.Successful);
+                    Assert.Equal(SmiMaster.IndexNotAvailable, missingPayload.Result.Value);
+                }
+                finally
+                {
+                    await connection.CloseAsync();
+                }
+            }
+        }
+    }
+}
