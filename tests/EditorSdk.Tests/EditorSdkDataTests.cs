@@ -91,7 +91,17 @@ namespace EditorSdk.Tests
             sp.UnregCommandHandler("Save", handler);
             sp.SendCommand("Save", new CommandEventArgs(null));
             sp.SendCommand("Open", new CommandEventArgs(null));
-            Assert.Equal(new object[] { "Save", "Open" }, got.ToArray());
+
+            // a menu entry and a button send their command through the provider
+            Zallevia.EditorSDK.Forms.MenuCommand menu = new Zallevia.EditorSDK.Forms.MenuCommand("Open");
+            menu.Command = "Open";
+            menu.ServiceProvider = sp;
+            menu.PerformClick();
+            Zallevia.EditorSDK.Forms.Button button = new Zallevia.EditorSDK.Forms.Button();
+            button.Command = "Open";
+            button.ServiceProvider = sp;
+            button.PerformClick();
+            Assert.Equal(new object[] { "Save", "Open", "Open", "Open" }, got.ToArray());
         }
     }
 }

@@ -86,6 +86,31 @@ namespace EditorSdk.Tests
         }
 
         [Fact]
+        public void HelpStructureListsControlsWithBookmarks()
+        {
+            using (Form form = new Form())
+            {
+                form.Name = "SpeedPage";
+                Panel panel = new Panel();
+                panel.Name = "panel1";
+                Zallevia.EditorSDK.Forms.Button button = new Zallevia.EditorSDK.Forms.Button();
+                button.Name = "apply";
+                button.HelpInfo.Bookmark = "ApplySpeed";
+                panel.Controls.Add(button);
+                form.Controls.Add(panel);
+
+                Zallevia.EditorSDK.HelpSupport.XMLHelpGenerator generator = new Zallevia.EditorSDK.HelpSupport.XMLHelpGenerator("Drives");
+                generator.GenerateXmlStruct(form);
+                string file = Path.Combine(Path.GetTempPath(), "EditorSdkTests-help.xml");
+                generator.WriteXmlHelpStructToFile(file);
+                string xml = File.ReadAllText(file);
+                Assert.Contains("SpeedPage", xml);
+                Assert.Contains("panel1.apply", xml);
+                Assert.Contains("ApplySpeed", xml);
+            }
+        }
+
+        [Fact]
         public void UnitTypesSwitchUnits()
         {
             string xml = "<UnitTypeTable xmlns='http://Zallevia.TORNETOR.PlugInBase.Unit'>" +
