@@ -29,6 +29,8 @@ namespace Zallevia.Scan.DeviceTool
         FirmwareFileNotLoaded = -31,
         FirmwareDownloadError = -32,
         FirmwareFileNotFound = -33,
+        FirmwareDownloadNotUseable = -34,
+        FirmwareNotCompatible = -35,
 
         FileUpDownloadNotSupported = -40,
         FileUpDownloadNotEnabled = -41,

@@ -45,6 +45,11 @@ namespace EditorSdk.Tests
                 Application.DoEvents();
                 Assert.Equal("12", label.Text);
                 Assert.Equal("12", box.Text);
+
+                Zallevia.EditorSDK.Forms.LEDPictureBox led = new Zallevia.EditorSDK.Forms.LEDPictureBox();
+                form.Controls.Add(led);
+                led.LedStatus = Zallevia.EditorSDK.Forms.LedColorType.Green;
+                Assert.NotNull(led.Image);
             }
         }
 

@@ -13,7 +13,14 @@ namespace Firmware.Tests
         public void Ci_connection_reads_module_count_master_index_and_module_info()
         {
             var terminal = CpxTerminal.CreateDefault();
-            using (new UdpTerminalServer(terminal, "127.0.0.1", UdpTerminalServer.CiPort))
+            UdpTerminalServer server = null;
+            // The CI port is fixed (991); another test run may hold it for a moment.
+            for (var attempt = 0; server == null; attempt++)
+            {
+                try { server = new UdpTerminalServer(terminal, "127.0.0.1", UdpTerminalServer.CiPort); }
+                catch (System.Net.Sockets.SocketException) when (attempt < 100) { System.Threading.Thread.Sleep(100); }
+            }
+            using (server)
             using (var connection = new UdpCIConnection("127.0.0.1"))
             {
                 Assert.True(connection.GetModuleCount(out var count), connection.LastError);

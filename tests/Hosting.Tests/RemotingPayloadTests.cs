@@ -1,4 +1,6 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using Syritia.CommonRemoting;
 using Xunit;
 
@@ -28,6 +30,22 @@ namespace Hosting.Tests
                 Assert.Equal("Level", reader.ReadUtf8String());
                 Assert.Equal(1.5, reader.ReadDouble());
                 Assert.Equal(65535, reader.ReadUInt16());
+            }
+        }
+    
+        [Fact]
+        public void Connect_WithoutServer_FailsAndStaysDisconnected()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            using (var provider = new CommonRemotingProvider())
+            {
+                Assert.False(provider.Connect(new TcpCommunicationSettings(IPAddress.Loopback.ToString(), port), false));
+                Assert.False(provider.IsConnected);
+                Assert.ThrowsAny<CommonRemotingException>(() => provider.Connect(new TcpCommunicationSettings(IPAddress.Loopback.ToString(), port)));
             }
         }
     }
