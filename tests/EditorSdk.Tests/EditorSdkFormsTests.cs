@@ -72,6 +72,36 @@ namespace EditorSdk.Tests
         }
 
         [Fact]
+        public void WatchListShowsValueAndOldValue()
+        {
+            EditorServiceProvider sp = Provider();
+            using (Form form = new Form())
+            {
+                Zallevia.EditorSDK.Forms.WatchList watch = new Zallevia.EditorSDK.Forms.WatchList();
+                form.Controls.Add(watch);
+                form.Show();
+                watch.Add(sp.GlobalVariables["Speed"]);
+                watch.Add(sp.GlobalVariables["Axis"]);
+                ListView list = FindListView(watch);
+                Assert.Equal(2, list.Items.Count);
+                Assert.Equal("Axis.Pos", list.Items[1].Text);
+                sp.GlobalVariables["Speed"].Value = (Variant)9;
+                Assert.Contains("9", list.Items[0].SubItems[1].Text);
+                Assert.Contains("7", list.Items[0].SubItems[2].Text);
+            }
+        }
+
+        static ListView FindListView(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                ListView l = c.GetType().Name == "WatchListView" ? (ListView)c : FindListView(c);
+                if (l != null && l.GetType().Name == "WatchListView") return l;
+            }
+            return null;
+        }
+
+        [Fact]
         public void TranslatedTextsFillInVariables()
         {
             string xml = "<TranslationTable xmlns='http://Zallevia.Common.Translation'><Language ID='EN'/><Language ID='DE'/>" +
