@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Translation;
 using Zallevia.Scan.Communication;
 using Zallevia.Scan.CustomLogic;
@@ -12,7 +13,7 @@ namespace Zallevia.Scan
     /// <summary>
     /// Defines the interface for all device types
     /// </summary>
-    public interface IDeviceType
+    public partial interface IDeviceType
     {
         //Properties
 

@@ -118,7 +118,10 @@ namespace Qios.DevSuite.Components
         {
             DoubleBuffered = true;
             BlockSize = 1;
+            ColorScheme = new QColorScheme();
         }
+
+        public QColorScheme ColorScheme { get; private set; }
 
         public int Value { get { return value; } set { this.value = Math.Max(0, Math.Min(maxValue, value)); Invalidate(); } }
         public int BottomValue { get { return bottomValue; } set { bottomValue = Math.Max(0, value); Invalidate(); } }
@@ -134,7 +137,8 @@ namespace Qios.DevSuite.Components
             int from = r.Width * Math.Min(bottomValue, value) / maxValue;
             int to = r.Width * value / maxValue;
             if (to > from)
-                e.Graphics.FillRectangle(SystemBrushes.Highlight, r.X + from, r.Y, to - from, r.Height);
+                using (var brush = new SolidBrush(ColorScheme.ProgressBarColor1.GetColor(ColorScheme.CurrentTheme ?? "VistaBlack", SystemColors.Highlight)))
+                    e.Graphics.FillRectangle(brush, r.X + from, r.Y, to - from, r.Height);
             e.Graphics.DrawRectangle(SystemPens.ControlDark, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
         }
     }

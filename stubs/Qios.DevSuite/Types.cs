@@ -123,6 +123,8 @@ namespace Qios.DevSuite.Components
         public QColor CompositeScrollButtonDisabledBackground1 { get { return Get("CompositeScrollButtonDisabledBackground1"); } }
         public QColor CompositeScrollButtonDisabledBackground2 { get { return Get("CompositeScrollButtonDisabledBackground2"); } }
         public QColor CompositeScrollButtonDisabledBorder { get { return Get("CompositeScrollButtonDisabledBorder"); } }
+        public QColor ProgressBarColor1 { get { return Get("ProgressBarColor1"); } }
+        public QColor ProgressBarColor2 { get { return Get("ProgressBarColor2"); } }
     }
 
     /// <summary>

@@ -48,6 +48,8 @@ using Zallevia.Views;
 using Zallevia.Views.Application;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
+using Panel = System.Windows.Forms.Panel;
+using Message = System.Windows.Forms.Message;
 
 namespace Zallevia.Scan.DeviceTool.Forms
 {

@@ -41,6 +41,11 @@ namespace Zallevia.Scan.Services
     public interface IFtpService
     {
 		uint Timeout { get; set; }        
+        event System.EventHandler<FtpFileServiceBaseEventArgs> Progress;
+        bool Connected { get; }
+        bool FTPServerRunning { get; }
+        void StartFTPServer(string ipAddress, string user, string pwd);
+        void StopFTPServer();
         void UploadFiles(string ipAddress, string user, string pwd, List<ServiceFile> files, out List<ServiceFile> notUploadedFiles);
         void DownloadFiles(string ipAddress, string user, string pwd, List<ServiceFile> files, out List<ServiceFile> notDownloadedFiles);
     }

@@ -9,7 +9,7 @@ using Zallevia.Scan.GenericMulticast.Firmware;
 using Zallevia.Scan.GenericMulticast.Services;
 using Zallevia.Scan.GenericUnicast.Services;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
-using Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
+using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.Scan.Services;
 
 namespace Zallevia.Scan.GenericMulticast.Devices

@@ -6,7 +6,7 @@ using Zallevia.Common;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.GenericMulticast.Services;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
-using Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
+using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 
 namespace Zallevia.Scan.GenericMulticast.Devices
 {

@@ -4,7 +4,7 @@ using Zallevia.EditorSDK.Translation;
 using Zallevia.Scan.GenericUnicast.Services;
 using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Protocol.Multicast;
-using Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
+using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.Scan.Services;
 using System;
 using System.IO;

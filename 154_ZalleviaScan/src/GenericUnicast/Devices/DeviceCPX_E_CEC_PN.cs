@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Interfaces;
-using Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
+using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Translation;
 using Zallevia.Scan.Services;

@@ -6,7 +6,7 @@ using Zallevia.Scan.GenericUnicast.Interfaces;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol.Multicast.Discovery;
 using Zallevia.Scan.Protocol.Multicast.ExtendedProperties.Base;
-using Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
+using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 using Zallevia.Scan.Services;
 

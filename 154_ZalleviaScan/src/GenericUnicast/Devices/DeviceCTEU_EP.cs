@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Zallevia.Scan.GenericMulticast;
 using Zallevia.Scan.GenericUnicast.Interfaces;
 using Zallevia.Scan.Protocol.Multicast.Discovery;
-using Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
+using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol.Multicast.Packet.Identification;
 using Zallevia.Scan.Protocol.Multicast.ExtendedProperties;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Protocol.Multicast;
 using System;
-using Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
+using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 
 namespace Zallevia.Scan.GenericUnicast.Devices
 {

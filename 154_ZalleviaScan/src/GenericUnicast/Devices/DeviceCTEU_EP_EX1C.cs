@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Zallevia.Scan.Interfaces;
-using Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
+using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.RemoteMonitor;
 using IScanInformation = Zallevia.RemoteMonitor.IScanInformation;
 

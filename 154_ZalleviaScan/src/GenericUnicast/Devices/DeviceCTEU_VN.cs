@@ -4,7 +4,7 @@ using Zallevia.Scan.GenericUnicast.Interfaces;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol.Multicast.Discovery;
 using Zallevia.Scan.Protocol.Multicast.ExtendedProperties.Base;
-using Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
+using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using System;
 using System.Collections.Generic;
 

@@ -8,7 +8,7 @@ namespace Zallevia.Scan.GenericUnicast.Devices
     #region
 
     using Zallevia.Scan.Protocol.Multicast;
-    using Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
+    using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 
     #endregion
 
