@@ -64,6 +64,11 @@ namespace Zallevia.Scan.DeviceTool
 			Settings.Add(new Setting("AllowMultipleInstances", typeof(int)) { DefaultValue = 0 });
 			Settings.Add(new Setting("DeviceBlackList", typeof(string)) { DefaultValue = string.Empty });
 			Settings.Add(new Setting("FastScan", typeof(bool)) { DefaultValue = false });
+			// Where the NFS Netscan search is sent ("address:port"); empty keeps the protocol's broadcast.
+			Settings.Add(new Setting("NFSNetscanDestination", typeof(string)) { DefaultValue = string.Empty });
+			string[] destination = Settings.Get("NFSNetscanDestination").GetStringValue().Split(':');
+			if (destination.Length == 2)
+				Zallevia.Scan.Protocol.NFSNetscan.Scanner.Destination = new System.Net.IPEndPoint(System.Net.IPAddress.Parse(destination[0]), int.Parse(destination[1]));
 
 			BlackListHandling();
 		}
@@ -330,7 +335,8 @@ namespace Zallevia.Scan.DeviceTool
 					// Attaches to the console of the launching process so that parser errors,
 					// usage, version and command output reach that shell. This happens before
 					// parsing because Parse and Usage may already write there.
-					AttachConsole(AttachParentProcess);
+					if (Environment.OSVersion.Platform == PlatformID.Win32NT) // kernel32 exists on Windows only
+						AttachConsole(AttachParentProcess);
 
 					int retParse = DeviceToolCmdLineParser.Parse(GetRawCommandlineArgs(), out commandLineParametersArgs);
 					if (retParse != 0)
@@ -367,7 +373,8 @@ namespace Zallevia.Scan.DeviceTool
 						splashScreen.StartSplash();
 						// In GUI mode the console is released again, so the window no longer stays
 						// tied to the shell's console.
-						FreeConsole();
+						if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+							FreeConsole();
 					}
 					else
 						log4net.GlobalContext.Properties["LogFile"] = string.Format(Settings.Get("LogFileCommandLine").GetStringValue(), Process.GetCurrentProcess().Id);
@@ -416,12 +423,15 @@ namespace Zallevia.Scan.DeviceTool
 				// Creates a message-only window, since a parent of -3 is HWND_MESSAGE. Its caption
 				// carries the process id, which makes it findable per process by that exact name.
 				// The window is destroyed in WinFormsScan.
-				nativeSocketWindow = new NativeWindow();
-				nativeSocketWindow.CreateHandle(new CreateParams()
+				if (Environment.OSVersion.Platform == PlatformID.Win32NT) // message-only windows exist on Windows only
 				{
-					Caption = "ZalleviaWAYDLL.Socket.External." + Process.GetCurrentProcess().Id.ToString(),
-					Parent = (IntPtr)(-3),
-				});
+					nativeSocketWindow = new NativeWindow();
+					nativeSocketWindow.CreateHandle(new CreateParams()
+					{
+						Caption = "ZalleviaWAYDLL.Socket.External." + Process.GetCurrentProcess().Id.ToString(),
+						Parent = (IntPtr)(-3),
+					});
+				}
 
 				// The first two arguments are the inverse of each other. The GUI-only behaviour is
 				// enabled exactly when console mode is off.

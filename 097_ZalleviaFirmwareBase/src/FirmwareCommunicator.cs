@@ -13,6 +13,7 @@ using Zallevia.Firmware.Base.Packets;
 using Zallevia.Firmware.Base.Shell;
 using Zallevia.FirmwareInterfaces;
 using Zallevia.Scan.Protocol.Multicast;
+using Zallevia.Sys.Persistance;
 using Zallevia.Sys.Runtime.InteropServices;
 
 namespace Zallevia.Firmware.Base
@@ -1688,7 +1689,10 @@ namespace Zallevia.Firmware.Base
             if (this.shell != null && shell.Online == true)
                 this.shell.Disconnect();
             // Each call creates a new shell on the fixed multicast group and port.
-            this.shell = new EShell(localAdapters, IPAddress.Parse("239.255.1.1"), (UInt16)4386, 4, (Byte[])null, false, messageQueue);
+            // The group and port come from the settings "EShell.Address"/"EShell.Port" (defaults 239.255.1.1:4386).
+            if (!Settings.Contains("EShell.Address")) Settings.Add(new Setting("EShell.Address", typeof(String), false) { DefaultValue = "239.255.1.1" });
+            if (!Settings.Contains("EShell.Port")) Settings.Add(new Setting("EShell.Port", typeof(Int32), false) { DefaultValue = 4386 });
+            this.shell = new EShell(localAdapters, IPAddress.Parse(Settings.Get("EShell.Address").GetStringValue()), (UInt16)Settings.Get("EShell.Port").GetIntValue(), 4, (Byte[])null, false, messageQueue);
 
             // Hands the id kept before connecting over to the new shell, so it talks to that
             // device.

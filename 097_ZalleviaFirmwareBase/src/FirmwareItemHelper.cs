@@ -3,7 +3,7 @@ using Zallevia.FirmwareInterfaces;
 
 namespace Zallevia.Firmware.Base
 {
-	public class FirmwareItemHelper
+	public partial class FirmwareItemHelper
 	{
 		public static string GetSupportedApplicationTyes(IFirmwareItem firmwareItem)
 		{

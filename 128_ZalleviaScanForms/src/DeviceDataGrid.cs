@@ -22,7 +22,6 @@ namespace Zallevia.Scan.Forms
 
     using EmbeddedResources = Zallevia.Scan.EmbeddedResources.EmbeddedResources;
     using IEditorServiceProvider = Zallevia.EditorSDK.IEditorServiceProvider;
-    using Zallevia.Scan.ServiceProviderCommands;
 
     /// <summary>
     /// DataGrid for the Device View

@@ -12,7 +12,6 @@ using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Translation;
-using Zallevia.Scan.ServiceProviderCommands;
 using Zallevia.Sys.Persistance;
 
 using UserControl = Zallevia.EditorSDK.Forms.UserControl;

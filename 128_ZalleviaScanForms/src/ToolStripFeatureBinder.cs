@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Zallevia.Common.Exceptions;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 

@@ -1,7 +1,6 @@
 using System;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.EditorSDK.Forms.Dialogs;
 using Zallevia.Scan.Forms.View;
 using Zallevia.Scan.Interfaces;
 using System.Windows.Forms;

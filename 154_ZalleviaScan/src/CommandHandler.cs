@@ -5,7 +5,6 @@ using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Applications;
 using Zallevia.Scan.Properties;
-using Zallevia.Scan.ServiceProviderCommands;
 
 namespace Zallevia.Scan
 {

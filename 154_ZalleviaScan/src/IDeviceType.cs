@@ -3,10 +3,8 @@ using System.Drawing;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Translation;
 using Zallevia.Scan.Communication;
-using Zallevia.Scan.CustomLogic;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.Interfaces;
-using Zallevia.Scan.OPCUA.Models;
 
 namespace Zallevia.Scan
 {

@@ -1,4 +1,5 @@
 using System;
+using Zallevia.Scan.Firmware;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;

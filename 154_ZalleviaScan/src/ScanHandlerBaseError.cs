@@ -1,5 +1,4 @@
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.ExceptionsServices;
 
 
 namespace Zallevia.Scan

@@ -2,10 +2,8 @@ namespace Zallevia.Scan
 {
     using Zallevia.EditorSDK.Data;
     using Zallevia.Scan.Net.Utils;
-    using Zallevia.Scan.Net.Utils.IPUtils;
+    using static Zallevia.Scan.Net.Utils.IPUtils;
     using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
-    using Zallevia.Scan.Protocol.Multicast.Packet.Generic.Reader;
-    using Zallevia.Scan.Protocol.Multicast.Packet.Generic.Writer;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

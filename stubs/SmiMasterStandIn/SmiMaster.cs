@@ -15,7 +15,8 @@ namespace SmiMasterStandIn
     /// (0x800b): address, result (type u16, value u16), length u16, data. WriteReq (0x000a) carries
     /// length u16 + data and is answered with WriteRes (0x800a): address, result. Variables are
     /// kept per port, index and subindex; reading one never written gives result value 0x8011
-    /// (index not available).
+    /// (index not available). Writing a port configuration also sends a StateChanged event
+    /// (see PortStateChanged).
     /// </summary>
     public class SmiMaster : IDisposable
     {
@@ -107,6 +108,11 @@ namespace SmiMasterStandIn
                         if (response != null)
                         {
                             stream.Write(response, 0, response.Length);
+                            var stateChanged = PortStateChanged(body);
+                            if (stateChanged != null)
+                            {
+                                stream.Write(stateChanged, 0, stateChanged.Length);
+                            }
                         }
                     }
                 }
@@ -170,6 +176,32 @@ namespace SmiMasterStandIn
             var frame = output.ToArray();
             frame[0] = (byte)(frame.Length >> 8);
             frame[1] = (byte)frame.Length;
+            return frame;
+        }
+
+        /// <summary>
+        /// After a port configuration (0x4003) is written, the port takes the new mode and the
+        /// master reports it unsolicited: StateChanged (0x0003) with the port's address, the new
+        /// state (mode deactivated 0 -> Deactivated, IO-Link 1/2 -> NoDevice as no device is
+        /// attached, digital in 3 -> SioIn, digital out 4 -> SioOut) and the port qualifier
+        /// (0x10 port activated, unless deactivated).
+        /// </summary>
+        private static byte[] PortStateChanged(byte[] body)
+        {
+            var service = (ushort)((body[17] << 8) | body[18]);
+            var index = (ushort)((body[19] << 8) | body[20]);
+            if (service != 0x000a || index != 0x4003 || body.Length < 25)
+            {
+                return null;
+            }
+            var mode = body[24];
+            var state = mode == 0 ? (byte)0x01 : mode == 3 ? (byte)0x05 : mode == 4 ? (byte)0x06 : (byte)0x00;
+            var frame = new byte[23];
+            frame[1] = 23;
+            Array.Copy(body, 0, frame, 2, 17);
+            frame[20] = 0x03;
+            frame[21] = state;
+            frame[22] = mode == 0 ? (byte)0 : (byte)0x10;
             return frame;
         }
 

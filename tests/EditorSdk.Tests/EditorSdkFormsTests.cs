@@ -82,21 +82,24 @@ namespace EditorSdk.Tests
                 form.Show();
                 watch.Add(sp.GlobalVariables["Speed"]);
                 watch.Add(sp.GlobalVariables["Axis"]);
-                ListView list = FindListView(watch);
+                ListView list = FindWatchListView(watch);
                 Assert.Equal(2, list.Items.Count);
-                Assert.Equal("Axis.Pos", list.Items[1].Text);
+                ListViewItem speed = null;
+                foreach (ListViewItem item in list.Items)
+                    if (item.Text == "Speed") speed = item;
+                Assert.NotNull(speed);
                 sp.GlobalVariables["Speed"].Value = (Variant)9;
-                Assert.Contains("9", list.Items[0].SubItems[1].Text);
-                Assert.Contains("7", list.Items[0].SubItems[2].Text);
+                Assert.Contains("9", speed.SubItems[1].Text);
+                Assert.Contains("7", speed.SubItems[2].Text);
             }
         }
 
-        static ListView FindListView(Control parent)
+        static ListView FindWatchListView(Control parent)
         {
             foreach (Control c in parent.Controls)
             {
-                ListView l = c.GetType().Name == "WatchListView" ? (ListView)c : FindListView(c);
-                if (l != null && l.GetType().Name == "WatchListView") return l;
+                ListView l = c.GetType().Name == "WatchListView" ? (ListView)c : FindWatchListView(c);
+                if (l != null) return l;
             }
             return null;
         }

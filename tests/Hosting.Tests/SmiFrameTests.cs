@@ -84,5 +84,35 @@ namespace Hosting.Tests
                 }
             }
         }
+
+        [Fact]
+        public async Task Connection_ReportsThePortStateTheMasterSendsUnsolicited()
+        {
+            using (var master = new SmiMaster(2001))
+            {
+                master.Start();
+                var connection = await new SmiFrameTcpConnectionManager().ConnectAsync(IPAddress.Loopback);
+                try
+                {
+                    var unsolicited = new TaskCompletionSource<SmiFrame>();
+                    connection.Unsolicited += (sender, frame) => unsolicited.TrySetResult(frame);
+                    await connection.SendReceiveAsync(new SmiFrame
+                    {
+                        DeviceAddress = new DeviceAddress { Level0 = 1, Port = 3 },
+                        Payload = new SmiWriteReqPayload { Address = VarAddress.PortConfig(3), Data = new byte[] { (byte)PortMode.DigitalIn, 0 } }
+                    });
+
+                    Assert.Same(unsolicited.Task, await Task.WhenAny(unsolicited.Task, Task.Delay(5000)));
+                    var state = Assert.IsType<SmiStateChangedPayload>(unsolicited.Task.Result.Payload);
+                    Assert.Equal(3, unsolicited.Task.Result.DeviceAddress.Port);
+                    Assert.Equal(SmiState.SioIn, state.NewState);
+                    Assert.Equal(PortQualifierInfo.PortActivated, state.PQI);
+                }
+                finally
+                {
+                    await connection.CloseAsync();
+                }
+            }
+        }
     }
 }

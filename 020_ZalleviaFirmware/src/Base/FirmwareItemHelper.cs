@@ -6,9 +6,9 @@ namespace Zallevia.Firmware.Base
 
     using Zallevia.EditorSDK.Translation;
     using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
-    using Zallevia.Scan.Protocol.Multicast.FirmwareInterfaces;
+    using Zallevia.FirmwareInterfaces;
 
-    public class FirmwareItemHelper
+    public partial class FirmwareItemHelper
     {
         public FirmwareItemHelper()
         {

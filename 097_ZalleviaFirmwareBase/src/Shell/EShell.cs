@@ -427,7 +427,8 @@ namespace Zallevia.Firmware.Base.Shell
 
         private MulticastSocket CreateSocket(IPAddress boundAddress)
         {
-            var socket = new MulticastSocket(boundAddress, multicastAddress, multicastPort, 8000);
+            // A unicast address (not 224.0.0.0/4) makes a plain UDP socket that sends to that address.
+            var socket = new MulticastSocket(boundAddress, IsMulticastGroup ? multicastAddress : null, multicastPort, 8000);
             socket.TTL = multicastTTL;
             socket.DataReceived += MulticastSocket_DataReceived;
             socket.EnableDebugConsoleOutput = false;
@@ -452,12 +453,17 @@ namespace Zallevia.Firmware.Base.Shell
             }
         }
 
+        private bool IsMulticastGroup
+        {
+            get { return (multicastAddress.GetAddressBytes()[0] & 0xF0) == 0xE0; }
+        }
+
         private void MulticastSend(byte[] data)
         {
             if (data == null || data.Length == 0)
                 return;
             if (multicastSocket != null)
-                multicastSocket.SendTo(data, null);
+                multicastSocket.SendTo(data, IsMulticastGroup ? null : new IPEndPoint(multicastAddress, multicastPort));
         }
 
         #endregion

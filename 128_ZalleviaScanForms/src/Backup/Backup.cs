@@ -9,9 +9,7 @@ using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.BaseModels;
 using Zallevia.Scan.Backup;
 using Zallevia.Scan.Restore;
-using Zallevia.Scan.Forms.Backup.Panels;
 using Zallevia.EditorSDK;
-using Zallevia.Scan.Backup.Progress;
 using System.IO;
 
 namespace Zallevia.Scan.Forms.Backup

@@ -1,13 +1,10 @@
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.Scan;
-using Zallevia.Scan.EmbeddedResources;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.Forms.Utils;
 using Zallevia.Scan.Net.Utils;
-using Zallevia.Scan.ServiceProviderCommands;
 using Zallevia.Sys.Net;
-using Zallevia.Sys.Text;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -18,8 +15,6 @@ using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using System.Threading;
-using static Zallevia.Scan.Forms.ScanHandlerContainer;
-using static Zallevia.Scan.EmbeddedResources.EmbeddedResources;
 
 namespace Zallevia.Scan.Forms.DeviceGraphic
 {

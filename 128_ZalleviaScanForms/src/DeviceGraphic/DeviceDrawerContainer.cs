@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.Forms.Utils;
-using Zallevia.Scan.ServiceProviderCommands;
 
 namespace Zallevia.Scan.Forms.DeviceGraphic
 {

@@ -1,10 +1,8 @@
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Translation;
 using Zallevia.Scan.Diagnose;
-using Zallevia.Scan.Forms.Properties;
 using Zallevia.Scan.Forms.View;
 using Zallevia.Scan.Interfaces;
-using Zallevia.Scan.Language;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

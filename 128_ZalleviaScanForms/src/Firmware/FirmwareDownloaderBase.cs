@@ -12,12 +12,6 @@ using Zallevia.Scan.Firmware;
 using Zallevia.Scan.Communication;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.Designer;
-using Zallevia.EditorSDK.Validation;
-using Zallevia.EditorSDK.Commands;
-using Zallevia.EditorSDK.Serialization;
-using Zallevia.EditorSDK.Events;
-using Zallevia.EditorSDK.Clipboard;
 using Zallevia.EditorSDK.Forms;
 
 namespace Zallevia.Scan.Forms.Firmware

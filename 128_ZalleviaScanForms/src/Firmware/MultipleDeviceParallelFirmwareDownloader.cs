@@ -9,7 +9,6 @@ using Zallevia.EditorSDK.Forms;
 using Zallevia.Scan.Firmware;
 using Zallevia.Common;
 using Zallevia.Scan.Forms.Firmware.Panels;
-using Zallevia.Common.Exceptions;
 using Zallevia.Scan.Interfaces;
 using WeifenLuo.WinFormsUI.Docking;
 

@@ -10,7 +10,6 @@ using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.Scan.Firmware;
-using Zallevia.Scan.Forms.Backup.Panels;
 using Zallevia.Scan.Forms.Firmware.Panels;
 using Zallevia.Scan.Interfaces;
 using WeifenLuo.WinFormsUI.Docking;

@@ -1,7 +1,5 @@
 using System;
 using Zallevia.Common.Translation;
-using Zallevia.EditorSDK.Context;
-using Zallevia.EditorSDK.Data.ValueInterpretation;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Net.Utils;

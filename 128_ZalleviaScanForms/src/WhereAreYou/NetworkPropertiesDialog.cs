@@ -3,7 +3,6 @@ using System.Net;
 using System.Windows.Forms;
 
 using Zallevia.Common.Translation;
-using Zallevia.Common.Utils;
 using Zallevia.EditorSDK.Data;
 using Zallevia.Scan;
 using Zallevia.Scan.Interfaces;

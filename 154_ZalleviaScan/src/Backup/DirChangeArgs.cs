@@ -2,11 +2,8 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using Zallevia.Common;
-using Zallevia.Common.Extensions;
-using Zallevia.Common.Net;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Communication;
-using Zallevia.Scan.Install;
 using Zallevia.Scan.Net;
 using IRestClient = Zallevia.Scan.Net.IRestClient;
 

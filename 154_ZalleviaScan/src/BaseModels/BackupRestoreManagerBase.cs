@@ -1,7 +1,6 @@
 namespace Zallevia.Scan.BaseModels
 {
     using Zallevia.EditorSDK;
-    using Zallevia.Scan.Messaging.Services;
     using Zallevia.Scan.Interfaces;
     using Zallevia.Scan.ModelView;
     using Zallevia.Scan.Services;

@@ -1,4 +1,3 @@
-using Zallevia.Scan.FESF.Devices;
 
 namespace Zallevia.Scan.FESF
 {

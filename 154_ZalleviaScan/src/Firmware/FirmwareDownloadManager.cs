@@ -8,7 +8,6 @@ using System.Linq;
 namespace Zallevia.Scan.Firmware
 {
     using Zallevia.Scan.Interfaces;
-    using Zallevia.Scan.Protocol.Zallevia;
 
     /// <summary>
     /// Basic firmware download manager, which can be used by multiple devices.

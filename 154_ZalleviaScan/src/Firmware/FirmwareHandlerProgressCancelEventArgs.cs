@@ -1,7 +1,6 @@
 namespace Zallevia.Scan.Firmware
 {
     using Zallevia.Scan.Interfaces;
-    using Zallevia.Scan.Protocol.Zallevia;
 
     /// <summary>
     /// Event arguments for Firmwarehandler-Event.

@@ -4,7 +4,6 @@ using Zallevia.Data;
 namespace Zallevia.Scan.Firmware
 {
     using Zallevia.Scan.Interfaces;
-    using Zallevia.Scan.Protocol.Zallevia;
 
     /// <summary>
     /// Event arguments for Firmwarehandler-Event.

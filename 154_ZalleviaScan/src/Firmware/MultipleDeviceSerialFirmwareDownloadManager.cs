@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
-using Zallevia.Scan.FirmwareDownloader.DownloadProxies;
 
 
 namespace Zallevia.Scan.Firmware

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Zallevia.Data;
 using Zallevia.EditorSDK;
-using Zallevia.Scan.Messaging.Services;
 using System.Linq;
 
 namespace Zallevia.Scan.Firmware
@@ -10,7 +9,6 @@ namespace Zallevia.Scan.Firmware
     using BaseModels;
     using Zallevia.Scan.Communication;
     using Zallevia.Scan.Interfaces;
-    using Zallevia.Scan.Protocol.Zallevia;
     using Firmware;
     using ServiceProviderCommands;
     using Services;

@@ -1,4 +1,8 @@
 using System;
+using Zallevia.EditorSDK.Data;
+using Zallevia.Scan.GenericMulticast.Devices;
+using Zallevia.Sys.Persistance;
+using Zallevia.Scan.Firmware;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -12,12 +16,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Common.Translation;
 using Zallevia.Data;
-using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Events;
 using Zallevia.Scan.Backup;
-using Zallevia.Scan.GenericMulticast.Devices;
-using Zallevia.Scan.GenericMulticast.Properties;
-using Zallevia.Scan.GenericMulticast.Resources.Tracing;
 using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Net.Command;
 using Zallevia.Scan.Net.Utils;
@@ -31,10 +30,6 @@ using Zallevia.Scan.Restore;
 using Zallevia.Scan.Services;
 using Zallevia.Scan.Utils;
 using Zallevia.Sys;
-using Zallevia.Sys.Persistance;
-using Zallevia.Sys.Services;
-using Zallevia.ToolSuite.SDK.Caching;
-using Zallevia.ToolSuite.SDK.System;
 using Packet = Zallevia.Scan.Protocol.Multicast.Packet;
 
 namespace Zallevia.Scan.GenericMulticast

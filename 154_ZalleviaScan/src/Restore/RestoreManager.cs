@@ -1,7 +1,6 @@
 using Zallevia.Common.Translation;
 using Zallevia.Scan;
 using Zallevia.Scan.BaseModels;
-using Zallevia.Scan.Helper;
 using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Services;
 using Zallevia.Scan.Services.Reports;

@@ -1,4 +1,3 @@
-using Zallevia.Scan.SBOxMulticast.Devices;
 
 namespace Zallevia.Scan.SBOxMulticast
 {

@@ -7,7 +7,6 @@ namespace Zallevia.Scan.Services
     using Zallevia.EditorSDK;
     using Zallevia.Scan.Net.FTP;
     using Zallevia.Scan.Services;
-    using Zallevia.Scan.Core;
     using Zallevia.Scan.Forms;
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Zallevia.EditorSDK.Framework.Messages.Services;
 
 namespace Zallevia.Scan.Services
 {

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Zallevia.EditorSDK.Framework.Messages.Services;
 using Zallevia.Scan.Forms.Backup;
 using Zallevia.Scan.Forms.Restore;
 

@@ -15,14 +15,11 @@ using Zallevia.Scan.GenericMulticast;
 using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.TaltetoMulticast;
 using Zallevia.Scan.NFSNetscan;
-using Zallevia.Scan.Options;
 using Zallevia.Scan.SBOxMulticast;
 using Zallevia.Scan.WhereAreYou;
 using Zallevia.Sys;
 using Zallevia.Sys.Persistance;
-using Zallevia.Sys.Security;
 using System.Collections.ObjectModel;
-using Zallevia.EditorSDK.Communication.IP;
 
 namespace Zallevia.Scan.Wizard
 {

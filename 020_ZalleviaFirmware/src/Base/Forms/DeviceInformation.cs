@@ -1,6 +1,6 @@
 using Zallevia.EditorSDK.Forms;
 using Zallevia.Firmware.Base.Packets;
-using Zallevia.Scan.Protocol.Multicast.FirmwareInterfaces;
+using Zallevia.FirmwareInterfaces;
 using System;
 using System.ComponentModel;
 using System.Drawing;

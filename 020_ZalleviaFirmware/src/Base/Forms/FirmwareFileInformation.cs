@@ -2,7 +2,7 @@ using System;
 using Zallevia.EditorSDK.Forms;
 using System.Collections;
 using System.Collections.Generic;
-using Zallevia.Scan.Protocol.Multicast.FirmwareInterfaces;
+using Zallevia.FirmwareInterfaces;
 
 namespace Zallevia.Firmware.Base.Forms
 {

@@ -45,8 +45,8 @@ namespace Zallevia.Firmware.CECC.Forms
         // Both blocks are read by the name of their FlashBlocks member, and the results are cast
         // straight to FISConfig and Version, so a block of another type under that name makes the
         // cast throw.
-        FISConfig fisConfig = (FISConfig)communicator.GetDeviceDataBlock(FlashTableList.FlashBlocks.Configuration.ToString());
-        Version version = (Version)communicator.GetDeviceDataBlock(FlashTableList.FlashBlocks.Versions.ToString());
+        FISConfig fisConfig = (FISConfig)communicator.GetDeviceDataBlock(FlashTableList.FlashBlocks.FISConfig.ToString());
+        Version version = (Version)communicator.GetDeviceDataBlock(FlashTableList.FlashBlocks.Version.ToString());
 
         Helper.SetText(applicationType, Convert.ToString(fisConfig.ApplicationType));
         // Convert.ToString turns a null value into an empty string, so a missing revision shows as

@@ -3,7 +3,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.Scan.Protocol.Multicast.FirmwareInterfaces;
+using Zallevia.FirmwareInterfaces;
+using TextBox = System.Windows.Forms.TextBox;
 
 namespace Zallevia.Firmware.CECC.Forms
 {

@@ -107,7 +107,9 @@ namespace Zallevia.Firmware.CECC.Forms
             // Only the first entry of the hardware version list is split into CPU and I/O
             // revisions. An empty list throws here, so the helper must always add at least one
             // entry.
-            FirmwareItem.ExtractVersions((string)HardwareVersionsStrings[0], out HardWareCPUVersions, out HardWareIOVersions);
+            FirmwareItemHelper.ExtractVersions((string)HardwareVersionsStrings[0], out string hardWareCPUVersions, out string hardWareIOVersions);
+            HardWareCPUVersions = new[] { hardWareCPUVersions };
+            HardWareIOVersions = new[] { hardWareIOVersions };
 
 
             

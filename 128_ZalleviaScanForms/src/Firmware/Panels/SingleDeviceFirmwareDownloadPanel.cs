@@ -7,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Zallevia.Scan.Forms.GlacialListView;
-using Zallevia.Scan.Progress;
 
 namespace Zallevia.Scan.Forms.Firmware.Panels
 {

@@ -16,10 +16,7 @@ using Zallevia.Scan.Communication;
 using System.Diagnostics;
 using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Protocol;
-using Zallevia.Scan.Protocol.Ethernet;
-using Zallevia.Scan.Protocol.Ethernet.Path;
 using Zallevia.FirmwareInterfaces.CPX;
-using Zallevia.FirmwareInterfaces.IOLITE;
 using Zallevia.Scan.Net;
 using FirmwareLoadState = Zallevia.Scan.Firmware.FirmwareLoadState;
 

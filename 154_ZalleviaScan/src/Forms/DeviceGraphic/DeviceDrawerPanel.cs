@@ -6,11 +6,8 @@ using System.Net;
 using Zallevia.Scan.Utils;
 using Zallevia.Scan.Net.Utils;
 using Zallevia.Scan.Net;
-using Zallevia.Scan.EmbeddedResources;
 using System.IO;
 using System.Globalization;
-using Zallevia.Common.Net;
-using Zallevia.Scan.Instance;
 
 namespace Zallevia.Scan.Forms.DeviceGraphic {
 

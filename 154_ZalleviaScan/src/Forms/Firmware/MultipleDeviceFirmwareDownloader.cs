@@ -5,8 +5,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using Zallevia.Common.Diagnostics;
-using Zallevia.Common.Persistence;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;

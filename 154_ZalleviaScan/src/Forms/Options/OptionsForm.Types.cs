@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using System.ComponentModel;
 using Zallevia.Scan.Net;
-using Zallevia.Scan.Forms.Controls;
 using Zallevia.Scan.Protocol.NFSNetscan;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms.Grid;

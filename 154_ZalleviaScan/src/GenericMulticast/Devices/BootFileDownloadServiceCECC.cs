@@ -7,9 +7,6 @@ using Zallevia.EditorSDK;
 using Zallevia.Scan.Services;
 using Zallevia.Scan.Forms;
 using Zallevia.Scan.Net.FTP;
-using Zallevia.Scan.Services.Storage;
-using Zallevia.Scan.Data;
-using Zallevia.Scan.Picture;
 using Zallevia.Scan.GenericMulticast.Services;
 
 

@@ -2,20 +2,13 @@ using System;
 using System.Collections.Generic;
 using Zallevia.Data;
 using Zallevia.EditorSDK;
-using Zallevia.Scan.GenericMulticast.BackupRestore.CDPX;
 using Zallevia.Scan.GenericMulticast.Firmware.CDPX;
 using Zallevia.Scan.GenericMulticast.Services;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Services;
 using Zallevia.Scan.Protocol.Multicast.Packet;
-using Zallevia.Scan.Protocol.Multicast.Packet.NetDataArea;
-using Zallevia.Scan.Protocol.Net;
 using FirmwareHandler = Zallevia.Scan.GenericMulticast.Firmware.CDPX.FirmwareHandler;
 using Zallevia.Scan.Firmware;
-using Zallevia.Scan.GenericMulticast.Firmware.FWXX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWUX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWEX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWZX;
 
 namespace Zallevia.Scan.GenericMulticast.Devices
 {

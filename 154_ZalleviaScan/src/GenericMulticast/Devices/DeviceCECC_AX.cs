@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
-using Zallevia.ScanSDK;
 
 namespace Zallevia.Scan.GenericMulticast.Devices
 {

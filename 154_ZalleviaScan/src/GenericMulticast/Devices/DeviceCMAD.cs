@@ -5,8 +5,6 @@ using Zallevia.EditorSDK;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers;
-using Zallevia.Scan.GenericMulticast.Firmware.CMAD.Managers;
-using Zallevia.ScanSDK;
 using CMMT_AS_MP = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP;
 using CompatibilityManager = Zallevia.Scan.GenericMulticast.Firmware.CMAD.Managers.CompatibilityManager;
 

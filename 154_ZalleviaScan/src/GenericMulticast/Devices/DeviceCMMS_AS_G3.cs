@@ -2,21 +2,13 @@ using System;
 using System.Collections.Generic;
 using Zallevia.Data;
 using Zallevia.EditorSDK;
-using Zallevia.Scan.GenericMulticast.BackupRestore.CMXX;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.GenericMulticast.Firmware;
 using Zallevia.Scan.GenericMulticast.Services;
-using Zallevia.Scan.GenericMulticast.Services.Cm;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol.Multicast.Packet;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
-using Zallevia.Scan.Protocol.Multicast.Packet.NetDataArea;
-using Zallevia.Scan.Protocol.Multicast.Packet.Way;
 using Zallevia.Scan.Services;
-using Zallevia.Scan.GenericMulticast.Firmware.FWXX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWUX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWEX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWZX;
 
 namespace Zallevia.Scan.GenericMulticast.Devices
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Net.NetworkInformation;
-using Zallevia.Data.VirtualFilesystem.Package;
 using Zallevia.EditorSDK;
 using Zallevia.Firmware;
 using Zallevia.Scan.Firmware;
-using Zallevia.Scan.Firmware.Package;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS;
 using Zallevia.Scan.GenericMulticast.Services;
 using Zallevia.Scan.Interfaces;

@@ -3,7 +3,6 @@ namespace Zallevia.Scan.GenericMulticast.Devices
     using System;
     using System.Collections.Generic;
     using Zallevia.Scan.Firmware;
-    using Zallevia.Scan.GenericMulticast.Data;
 
     /// <summary>
     /// Implementation of the class for a DeviceCMMT_AS_MP

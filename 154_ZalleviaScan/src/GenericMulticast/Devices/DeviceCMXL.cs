@@ -2,7 +2,6 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 {
     using System.Collections.Generic;
     using Zallevia.Scan.Firmware;
-    using Zallevia.Scan.GenericMulticast.Data;
     using Zallevia.Scan.GenericMulticast.Firmware.CMXL;
 
     /// <summary>

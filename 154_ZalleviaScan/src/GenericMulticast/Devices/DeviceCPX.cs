@@ -2,24 +2,13 @@ using System;
 using System.Collections.Generic;
 using Zallevia.Data;
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.ServiceProvider;
 using Zallevia.EditorSDK.Translation;
 using Zallevia.Scan.Firmware;
-using Zallevia.Scan.GenericMulticast.BackupRestore;
-using Zallevia.Scan.GenericMulticast.BackupRestore.FBXX;
-using Zallevia.Scan.GenericMulticast.Firmware.FBXX;
-using Zallevia.Scan.GenericMulticast.Firmware.SBR;
 using Zallevia.Scan.GenericMulticast.Services;
-using Zallevia.Scan.GenericMulticast.Services.Cdp;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol.Multicast.Packet;
-using Zallevia.Scan.Protocol.Multicast.Packet.NetDataArea;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 using Zallevia.Scan.Services;
-using Zallevia.Scan.GenericMulticast.Firmware.FWXX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWUX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWEX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWZX;
 
 namespace Zallevia.Scan.GenericMulticast.Devices
 {

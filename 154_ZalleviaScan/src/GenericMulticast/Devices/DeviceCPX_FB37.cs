@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using Zallevia.Common;
 using Zallevia.Data;
 using Zallevia.EditorSDK;
-using Zallevia.Scan.GenericMulticast.Services.FB37;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol.Multicast.Packet;
-using Zallevia.Scan.Protocol.Multicast.Packet.NetDataArea;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 using Zallevia.Scan.Services;
-using Zallevia.Scan.GenericMulticast.Firmware.FWXX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWUX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWEX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWZX;
 using Zallevia.Scan.Firmware;
 
 namespace Zallevia.Scan.GenericMulticast.Devices

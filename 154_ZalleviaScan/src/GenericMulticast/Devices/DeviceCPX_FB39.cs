@@ -3,18 +3,11 @@ using System.Collections.Generic;
 using Zallevia.Common;
 using Zallevia.Data;
 using Zallevia.EditorSDK;
-using Zallevia.Scan.GenericMulticast.Services.FB39;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol.Multicast.Packet;
-using Zallevia.Scan.Protocol.Multicast.Packet.NetDataArea;
-using Zallevia.Scan.Protocol.Multicast.Packet.Sercos;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 using Zallevia.Scan.Services;
 using Zallevia.Scan.GenericMulticast.Firmware;
-using Zallevia.Scan.GenericMulticast.Firmware.FWXX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWUX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWEX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWZX;
 
 namespace Zallevia.Scan.GenericMulticast.Devices
 {

@@ -6,13 +6,8 @@ using Zallevia.EditorSDK.Translation;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol.Multicast.Packet;
-using Zallevia.Scan.Protocol.Multicast.Packet.NetDataArea;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 using Zallevia.Scan.Services;
-using Zallevia.Scan.GenericMulticast.Firmware.FWXX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWUX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWEX;
-using Zallevia.Scan.GenericMulticast.Firmware.FWZX;
 
 namespace Zallevia.Scan.GenericMulticast.Devices
 {

@@ -2,7 +2,6 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 {
     using System.Collections.Generic;
     using Zallevia.Scan.Firmware;
-    using Zallevia.Scan.GenericMulticast.Data;
 
     /// <summary>
     /// Implementation of the class for a DeviceDHOP

@@ -3,7 +3,6 @@ namespace Zallevia.Scan.GenericMulticast.Devices
     using System.Collections.Generic;
     using Zallevia.EditorSDK.Data;
     using Zallevia.Scan.Firmware;
-    using Zallevia.Scan.GenericMulticast.Data;
     using Zallevia.Scan.GenericMulticast.Firmware.PGVA;
     using Zallevia.Scan.Protocol.Multicast;
 

@@ -5,15 +5,10 @@ using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Translation;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.GenericMulticast.Services;
-using Zallevia.Scan.GenericMulticast.Services.Sbr;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
-using Zallevia.Scan.Protocol.Multicast.Packet.NetDataArea;
-using Zallevia.Scan.GenericMulticast.BackupRestore;
-using Zallevia.Scan.GenericMulticast.BackupRestore.FBXX;
 using Zallevia.Scan.GenericMulticast.Firmware;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Services;
-using Zallevia.Scan.GenericMulticast.Firmware.SBR;
 
 namespace Zallevia.Scan.GenericMulticast.Devices
 {

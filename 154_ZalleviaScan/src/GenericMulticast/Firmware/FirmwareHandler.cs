@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zallevia.Interfaces.GenericMulticast.Firmware;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.Net;
 using Zallevia.Common.Translation;

@@ -2,7 +2,6 @@ namespace Zallevia.Scan.GenericMulticast.Forms
 {
 	using Zallevia.Common.Translation;
 	using Zallevia.EditorSDK;
-	using Zallevia.EditorSDK.Commands;
 	using Zallevia.EditorSDK.Data;
     using Zallevia.EditorSDK.Forms;
     using Zallevia.Scan.Forms;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK;
 
 using Zallevia.Scan.Services;
-using Zallevia.WAY;
 
 namespace Zallevia.Scan.GenericMulticast.Services
 {

@@ -1,13 +1,8 @@
 using Zallevia.Scan.GenericUnicast.Firmware;
 using System;
 using System.Collections.Generic;
-using Zallevia.Scan.GenericUnicast.Interfaces;
-using Zallevia.Scan.Protocol.Multicast.Discovery;
 using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.Scan.Protocol.Multicast;
-using Zallevia.Scan.Protocol.Multicast.Packet.Identification;
-using Zallevia.Scan.Protocol.Multicast.ExtendedProperties.Base;
-using Zallevia.Scan.IO;
 using Zallevia.Scan.Services;
 using Zallevia.Scan.GenericMulticast;
 using Zallevia.Scan.GenericMulticast.Devices;

@@ -6,7 +6,6 @@ using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol;
 using Zallevia.Scan.Protocol.NFSNetscan;
 using Zallevia.Common;
-using Zallevia.Scan.Protocol.Multicast.Processing;
 using Zallevia.EditorSDK.Translation;
 using Zallevia.EditorSDK;
 

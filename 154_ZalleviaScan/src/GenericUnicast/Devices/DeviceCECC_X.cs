@@ -1,7 +1,5 @@
 using Zallevia.EditorSDK.Translation;
 using Zallevia.Scan.GenericMulticast;
-using Zallevia.Scan.GenericMulticast.Commands;
-using Zallevia.Scan.GenericMulticast.Web;
 using Zallevia.Scan.GenericUnicast.Services;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
@@ -9,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Zallevia.Scan.GenericUnicast.Devices.Images;
 using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Services;
 

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using Zallevia.Scan.GenericMulticast.Protocol.Packet.TALTETO;
 using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 using Zallevia.Scan.Protocol.Multicast;
 using System;
-using Zallevia.RemoteMonitor;
 using IScanInformation = Zallevia.RemoteMonitor.IScanInformation;
 
 namespace Zallevia.Scan.GenericUnicast.Devices

@@ -7,7 +7,6 @@ using Zallevia.EditorSDK.Translation;
 using Zallevia.Scan.Services;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
-using Zallevia.Scan.GenericMulticast.Protocol.Packet.TALTETO;
 
 namespace Zallevia.Scan.GenericUnicast.Devices
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Zallevia.Scan.CommandingTools;
 using Zallevia.Scan.GenericMulticast;
 using Zallevia.Scan.GenericUnicast;
 using Zallevia.Scan.Interfaces;

@@ -2,23 +2,16 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 
-using Zallevia.Common.Net;
 using Zallevia.Scan.GenericMulticast;
 
 using Zallevia.Scan.GenericUnicast.Firmware;
 using Zallevia.Scan.GenericUnicast.Services;
 using Zallevia.Scan.Firmware;
-using Zallevia.Scan.GenericMulticast.Values;
 using Zallevia.Scan.GenericMulticast.Services;
-using Zallevia.Scan.Protocol.Multicast.Messages;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Protocol.WAY;
-using Zallevia.Common.Generic;
-using Zallevia.Common.Request;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Translation;
-using Zallevia.EditorSDK.ExtensionAccessModel;
-using Zallevia.Interfaces.Scan;
 using Zallevia.Scan.Services;
 
 namespace Zallevia.Scan.GenericUnicast.Devices

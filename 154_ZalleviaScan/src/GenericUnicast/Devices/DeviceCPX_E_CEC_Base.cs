@@ -8,7 +8,6 @@ using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.Scan.Services;
 using System;
 using System.IO;
-using Zallevia.RemoteMonitor;
 
 namespace Zallevia.Scan.GenericUnicast.Devices
 {

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
-using Zallevia.Common.Files;
 using Zallevia.Common.Translation;
 using Zallevia.Scan.GenericMulticast;
-using Zallevia.Scan.GenericUnicast.Interfaces;
 using Zallevia.Scan.Protocol.Multicast;
-using Zallevia.Scan.Protocol.Multicast.Discovery;
-using Zallevia.Scan.Protocol.Multicast.ExtendedProperties.Base;
 using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 using Zallevia.Scan.Services;

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Zallevia.Scan.GenericMulticast;
-using Zallevia.Scan.GenericUnicast.Interfaces;
-using Zallevia.Scan.Protocol.Multicast.Discovery;
 using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.Scan.Protocol.Multicast;
-using Zallevia.Scan.Protocol.Multicast.Packet.Identification;
-using Zallevia.Scan.Protocol.Multicast.ExtendedProperties;
 using Zallevia.Scan.Services;
 
 namespace Zallevia.Scan.GenericUnicast.Devices

@@ -1,9 +1,6 @@
 using Zallevia.Scan.GenericMulticast;
 using Zallevia.Scan.GenericMulticast.Devices;
-using Zallevia.Scan.GenericUnicast.Interfaces;
 using Zallevia.Scan.Protocol.Multicast;
-using Zallevia.Scan.Protocol.Multicast.Discovery;
-using Zallevia.Scan.Protocol.Multicast.ExtendedProperties.Base;
 using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using System;
 using System.Collections.Generic;

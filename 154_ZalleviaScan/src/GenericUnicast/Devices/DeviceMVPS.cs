@@ -1,4 +1,3 @@
-using Zallevia.Scan.GenericMulticast.Commands;
 using System;
 using System.Collections.Generic;
 using Zallevia.Scan.Protocol.Multicast;

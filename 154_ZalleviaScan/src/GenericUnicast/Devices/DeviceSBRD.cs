@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Zallevia.Scan.GenericUnicast.Interfaces;
-using Zallevia.Scan.Protocol.Multicast.Discovery;
 using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.Scan.GenericMulticast.Devices;
 using Zallevia.Scan.Protocol.Multicast;
-using Zallevia.Scan.Protocol.Multicast.ExtendedProperties.Base;
 using Zallevia.Scan.Services;
-using Zallevia.Common.Files;
 
 namespace Zallevia.Scan.GenericUnicast.Devices
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Zallevia.Scan.GenericMulticast;
-using Zallevia.Scan.GenericMulticast.Commands;
 using Zallevia.Scan.Protocol.Multicast;
 
 namespace Zallevia.Scan.GenericUnicast.Devices

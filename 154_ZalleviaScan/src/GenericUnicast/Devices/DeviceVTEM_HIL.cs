@@ -1,11 +1,8 @@
 using System.Collections.Generic;
-using Zallevia.Scan.GenericUnicast.Interfaces;
-using Zallevia.Scan.Protocol.Multicast.Discovery;
 using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 using Zallevia.Scan.GenericMulticast.Devices;
 using Zallevia.Scan.Protocol.Multicast;
 using Zallevia.Scan.Services;
-using Zallevia.Common.Files;
 
 namespace Zallevia.Scan.GenericUnicast.Devices
 {

@@ -1,7 +1,5 @@
 using Zallevia.Scan.GenericUnicast.Devices.Xml;
-using Zallevia.Scan.GenericUnicast.Interfaces;
 using Zallevia.Scan.Protocol.Multicast;
-using Zallevia.Scan.Protocol.Multicast.Discovery;
 using System.Collections.Generic;
 
 namespace Zallevia.Scan.GenericUnicast.Devices

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using Zallevia.Scan.GenericUnicast.Firmware.Data;
-using Zallevia.Scan.GenericUnicast.OnlineWhitelists;
 using Zallevia.Scan.Interfaces;
 using FirmwareInterfaces = Zallevia.FirmwareInterfaces;
 

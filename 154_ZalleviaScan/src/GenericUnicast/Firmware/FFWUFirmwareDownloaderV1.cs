@@ -8,7 +8,6 @@ using FirmwareInterfaces = Zallevia.FirmwareInterfaces;
 using static System.Diagnostics.Debug;
 using System.Diagnostics;
 using System.Linq;
-using Zallevia.Scan.GenericUnicast.OnlineWhitelists;
 using Zallevia.Scan.Utils;
 
 namespace Zallevia.Scan.GenericUnicast.Firmware

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Zallevia.Data;
 using Zallevia.EditorSDK.Translation;
-using Zallevia.IO;
 using Zallevia.Scan.GenericMulticast;
 using Zallevia.Scan.GenericUnicast;
 using Zallevia.Scan.Net.Command;

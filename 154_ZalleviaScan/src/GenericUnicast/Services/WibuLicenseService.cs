@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Net;
 using System.Net.Security;
-using System.Web.Script.Serialization;
 using Zallevia.Scan.Services.LicenseService;
 using log4net;
 

@@ -2,9 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Web;
-using System.Web.Script.Serialization;
 using Zallevia.Scan.Services.LicenseService;
-using Zallevia.Scan.Types;
 using Zallevia.Sys.Net;
 using log4net;
 

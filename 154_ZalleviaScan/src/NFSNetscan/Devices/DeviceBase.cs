@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.WinForms;
 using Zallevia.Scan.Net.Data;
-using Zallevia.Scan.NFSNetscan.Net;
 using Zallevia.Scan.Utils;
 
 namespace Zallevia.Scan.NFSNetscan.Devices

@@ -1,12 +1,10 @@
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Firmware;
-using Zallevia.Scan.GenericMulticast.FeatureInterfaces;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP;
 using System;
 using System.Collections.Generic;
 using CmdListUInt8 = System.Collections.Generic.List<System.Byte>;
 using ResultMemberDictionaryType = System.Collections.Generic.Dictionary<Zallevia.Scan.FeatureInterfaces.IResultMember, Zallevia.Base.SequenceResult<object>[]>;
-using Zallevia.Scan.FeatureInterfaces;
 
 namespace Zallevia.Scan.NFSNetscan.Devices
 {

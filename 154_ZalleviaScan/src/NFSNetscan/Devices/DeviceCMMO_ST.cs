@@ -1,7 +1,5 @@
 using System;
-using Zallevia.Com;
 using Zallevia.Scan.Net.Data;
-using Zallevia.Scan.NFSNetscan.Net;
 
 namespace Zallevia.Scan.NFSNetscan.Devices
 {

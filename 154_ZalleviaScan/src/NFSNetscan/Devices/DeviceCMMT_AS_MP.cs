@@ -7,10 +7,7 @@ using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Enums;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Data;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums;
-using Zallevia.Scan.GenericMulticast.Utils;
 using Zallevia.Scan.Net.Data;
-using Zallevia.Scan.NFSNetscan.Firmware.Data;
-using Zallevia.Scan.NFSNetscan.Net;
 using Zallevia.Scan.Utils;
 using HardwareIdentCode;
 

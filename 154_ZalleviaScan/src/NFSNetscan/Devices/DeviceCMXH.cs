@@ -1,10 +1,5 @@
 using System;
-using Zallevia.Com;
 using Zallevia.Scan.Net.Data;
-using Zallevia.Scan.NFSNetscan.Firmware.NetCMD;
-using Zallevia.Scan.NFSNetscan.Firmware.NetCMD.Commands;
-using Zallevia.Scan.NFSNetscan.Firmware.NetCMD.Parameter;
-using Zallevia.Scan.NFSNetscan.Net;
 
 namespace Zallevia.Scan.NFSNetscan.Devices
 {

@@ -1,8 +1,6 @@
 using System;
-using Zallevia.Com;
 using Zallevia.Scan.GenericMulticast.Devices;
 using Zallevia.Scan.Net.Data;
-using Zallevia.Scan.NFSNetscan.Net;
 
 namespace Zallevia.Scan.NFSNetscan.Devices
 {

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP;
-using Zallevia.Scan.GenericMulticast.Utils;
 using Zallevia.Scan.Net.Data;
-using Zallevia.Scan.NFSNetscan.Firmware.Data;
-using Zallevia.Scan.NFSNetscan.Net;
 using Zallevia.Scan.Utils;
 
 namespace Zallevia.Scan.NFSNetscan.Devices

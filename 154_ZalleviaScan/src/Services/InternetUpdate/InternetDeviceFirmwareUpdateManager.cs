@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.Interfaces;
-using Zallevia.Scan.Services.InternetUpdate.Devices;
 using Zallevia.Sys.Persistance;
 
 namespace Zallevia.Scan.Services.InternetUpdate

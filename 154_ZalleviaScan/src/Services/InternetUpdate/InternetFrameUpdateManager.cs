@@ -2,7 +2,6 @@ using Zallevia.Common.Logging;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Interfaces;
-using Zallevia.Scan.Services.InternetUpdate.Frame;
 using System;
 using System.IO;
 using System.Reflection;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using Zallevia.Scan;
-using Zallevia.Scan.Events;
 using System.Windows.Forms;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK.Forms;

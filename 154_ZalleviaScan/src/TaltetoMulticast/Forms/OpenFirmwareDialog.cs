@@ -3,7 +3,6 @@ using System.IO;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Utils;
 using Zallevia.Scan.Forms;
-using Zallevia.Scan.Core;
 using Zallevia.Scan.TaltetoMulticast.Firmware;
 
 namespace Zallevia.Scan.TaltetoMulticast.Forms

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Zallevia.Scan.Firmware;
-using Zallevia.Scan.GenericMulticast.Common;
 using Zallevia.Scan.GenericMulticast.Firmware.CDPX;
 using Zallevia.Scan.Protocol.WAY;
 using System.Diagnostics.CodeAnalysis;

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Net.NetworkInformation;
 
-using Zallevia.Scan.WhereAreYou.Translation;
-using Zallevia.Scan.WhereAreYou.Interfaces;
 using WAYVersions = Zallevia.Scan.Protocol.WAY;
-using Zallevia.Scan.WhereAreYou.Gui;
 
 namespace Zallevia.Scan.WhereAreYou.Devices
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Zallevia.Scan.GenericUnicast.Device_Settings.Ethercat;
-using Zallevia.Scan.Interfaces.Configuration;
-using Zallevia.Scan.Interfaces.Services;
 using Zallevia.Scan.Protocol.WAY;
-using Zallevia.Scan.Utilities;
 
 namespace Zallevia.Scan.WhereAreYou.Devices
 {

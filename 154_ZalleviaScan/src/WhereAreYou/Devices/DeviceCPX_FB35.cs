@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Zallevia.Scan.Firmware;
-using Zallevia.Scan.Firmware.Common;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Zallevia.Scan.WhereAreYou.Devices

@@ -1,6 +1,4 @@
 using System;
-using Zallevia.Scan.Interfaces.Services;
-using Zallevia.Scan.Utilities;
 
 using System.Collections.Generic;
 

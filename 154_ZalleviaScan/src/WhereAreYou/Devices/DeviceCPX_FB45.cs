@@ -1,8 +1,6 @@
 using System;
-using Zallevia.Scan.Interfaces.Services;
 
 using System.Collections.Generic;
-using Zallevia.Scan.Utilities;
 
 namespace Zallevia.Scan.WhereAreYou.Devices
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Zallevia.Scan.Firmware;
-using Zallevia.Scan.Firmware.Common;
-using Zallevia.Scan.GenericMulticast.Firmware.Common;
 using Zallevia.Scan.WhereAreYou.Firmware.Devices.CPX_Profinet;
 using Zallevia.Scan.Protocol.WAY;
 using System.Globalization;

@@ -1,9 +1,6 @@
 using System;
 using System.Globalization;
-using Zallevia.Scan.Interfaces.Services;
 using Zallevia.Scan.Protocol.WAY;
-using Zallevia.Scan.Utilities;
-using Zallevia.Scan.Interfaces.Configuration;
 
 namespace Zallevia.Scan.WhereAreYou.Devices
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;using System.Globalization;
 using Zallevia.Scan.Firmware;
-using Zallevia.Scan.Firmware.Devices;
-using Zallevia.Scan.Interfaces.Services;
 using Zallevia.Scan.Protocol.WAY;
-using Zallevia.Scan.Utilities;
 
 namespace Zallevia.Scan.WhereAreYou.Devices
 {

@@ -1,17 +1,11 @@
 using Zallevia.Data;
-using Zallevia.Scan.DataStructures;
 using Zallevia.Scan.Firmware;
-using Zallevia.Scan.FirmwareService.Downloader;
 using Zallevia.Scan.GenericMulticast.Firmware;
 using Zallevia.Scan.GenericMulticast.Firmware.CDPX;
 using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.TaltetoMulticast.Firmware;
-using Zallevia.Scan.TaltetoMulticast.UDP.Connections;
-using Zallevia.Scan.TaltetoMulticast.UDP.Connections.Commands;
 using Zallevia.Scan.Net.FTP;
-using Zallevia.Sys.Helpers;
 using Zallevia.Sys.Persistance;
-using Zallevia.Sys.Tasks;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -4,7 +4,6 @@ using System.Linq;
 using Zallevia.Data;
 using Zallevia.Firmware.Adapter.Reader;
 using Zallevia.FirmwareAdapter;
-using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Extensions;
 
 namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums;
 using Zallevia.ToolSuite.SDK.Workflows;
-using Zallevia.ToolSuite.SDK.UserInteraction;
 using System;
 using Zallevia.Firmware.Adapter.Reader;
 

@@ -11,14 +11,11 @@ using Zallevia.Common.Translation;
 using Zallevia.Data;
 using Zallevia.Scan.Firmware;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums;
-using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Extensions;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Interfaces;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers;
-using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Structs;
 using Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices;
 using Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces;
 using Zallevia.Scan.Interfaces;
-using Zallevia.System;
 
 using Microsoft.Extensions.Caching.Memory;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers;

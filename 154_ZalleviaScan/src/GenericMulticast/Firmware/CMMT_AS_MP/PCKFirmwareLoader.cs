@@ -13,6 +13,7 @@ using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Interfaces;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers;
 using Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces;
 using Zallevia.Scan.Firmware;
+using IControllerInfo = Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces.IControllerInfo;
 
 namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP
 {

@@ -5,10 +5,9 @@ using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Data;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Interfaces;
-using Zallevia.Scan.GenericMulticast.Firmware.CACN;
-using Zallevia.Scan.GenericMulticast.Firmware.CAMF;
 using Zallevia.Scan.GenericMulticast.Firmware.EMCT;
 using Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces;
+using IControllerInfo = Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces.IControllerInfo;
 
 namespace Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices
 {

@@ -14,7 +14,6 @@ using Zallevia.Scan.Net;
 using dznet.Net;
 using log4net;
 using System.Net.NetworkInformation;
-using Zallevia.Scan.Net.Interface;
 using System.Globalization;
 
 namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA

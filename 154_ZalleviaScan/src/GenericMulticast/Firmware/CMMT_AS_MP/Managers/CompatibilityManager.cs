@@ -5,6 +5,7 @@ using Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
 using CompatibilityManagerReturnCode = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums.CompatibilityManagerReturnCode;
+using IControllerInfo = Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces.IControllerInfo;
 
 namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers
 {

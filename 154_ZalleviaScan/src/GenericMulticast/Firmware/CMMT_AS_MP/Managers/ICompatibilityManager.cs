@@ -1,6 +1,7 @@
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Interfaces;
 using Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces;
+using IControllerInfo = Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces.IControllerInfo;
 
 namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers
 {

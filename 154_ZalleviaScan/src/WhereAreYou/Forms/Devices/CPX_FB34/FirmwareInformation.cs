@@ -4,11 +4,8 @@ namespace Zallevia.Scan.WhereAreYou.Forms.Devices.CPX_FB34
 
     using Zallevia.EditorSDK;
     using Zallevia.EditorSDK.Forms;
-    using Zallevia.EditorSDK.Device;
     using Zallevia.EditorSDK.Data;
-    using Zallevia.EditorSDK.Data.DataTypes;
 
-    using Zallevia.EditorSDK.Help;
 
     /// <summary>
     /// EditorSDK form object.

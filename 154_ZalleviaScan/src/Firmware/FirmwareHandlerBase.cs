@@ -1,0 +1,387 @@
+using System;
+using System.Collections.Generic;
+using Zallevia.Data;
+using Zallevia.EditorSDK;
+using Zallevia.Scan.Communication;
+using Zallevia.ToolSuite.SDK.Workflows;
+
+namespace Zallevia.Scan.Firmware
+{
+    /// <summary>
+    /// Common part of the device specific firmware handlers: holds device, device type, firmware data and load state,
+    /// tracks the download state from the progress the handler reports (OnProgress) and runs load and download
+    /// around the handler's InnerLoadFirmware / InnerDownloadFirmware.
+    /// </summary>
+    public abstract class FirmwareHandlerBase : IFirmwareHandler
+    {
+        protected const string NoFirmwareLoaded = "No firmware loaded";
+
+        /// <summary>
+        /// Progress of a write to the device, from 0 to 1.
+        /// </summary>
+        public delegate void ProgressDelegate(double progress);
+
+        /// <summary>
+        /// An error of a write to the device, as text.
+        /// </summary>
+        public delegate void ErrorDelegate(string error);
+
+        private readonly List<string> userLogMessages = new List<string>();
+        private readonly ScanInformationVarList failedDevices = new ScanInformationVarList();
+        private ScanInformationVar device;
+        private IDeviceType deviceType;
+        private IMessageHandler messageHandler;
+
+        protected FirmwareHandlerBase(string firmwareFileExtension)
+        {
+            FirmwareFileExtension = firmwareFileExtension;
+            FirmwareFileLoadState = FirmwareLoadState.FirmwareFileNotLoaded;
+            State = DeviceActions.Idle;
+        }
+
+        public event EventHandler<FirmwareHandlerProgressEventArgs> Progress;
+
+        #region Properties
+
+        public virtual Guid ID
+        {
+            get { return GetType().GUID; }
+        }
+
+        public virtual IEditorServiceProvider ServiceProvider { get; set; }
+
+        public virtual IScanHandler ScanHandler { get; set; }
+
+        public string FirmwareFileExtension { get; private set; }
+
+        public DeviceActions State { get; protected set; }
+
+        public ScanInformationVarList FailedDevices
+        {
+            get { return failedDevices; }
+        }
+
+        public bool LastDevice { get; protected set; }
+
+        public bool StopMultipleDeviceFirmwareDownload { get; set; }
+
+        public string LateBindingPath { get; set; }
+
+        public bool Silent { get; set; }
+
+        public bool DownloadImmediatly { get; set; }
+
+        public bool ConsoleMode { get; set; }
+
+        public bool DisableFirmwareCheckOnDownload { get; set; }
+
+        /// <summary>
+        /// A firmware counts as loaded when the file was loaded (and, if checked, matched the device).
+        /// </summary>
+        public virtual bool IsFirmwareLoaded
+        {
+            get
+            {
+                return FirmwareFileLoadState == FirmwareLoadState.FirmwareFileLoaded ||
+                       FirmwareFileLoadState == FirmwareLoadState.FirmwareFileMatch;
+            }
+        }
+
+        public virtual bool IsConnected
+        {
+            get
+            {
+                switch (State)
+                {
+                    case DeviceActions.Connected:
+                    case DeviceActions.CheckOK:
+                    case DeviceActions.CheckNotOK:
+                    case DeviceActions.StartFirmwareDownload:
+                    case DeviceActions.FirmwareDownload:
+                        return true;
+                    default:
+                        return false;
+                }
+            }
+        }
+
+        public virtual bool IsConnecting
+        {
+            get { return State == DeviceActions.BeginConnection || State == DeviceActions.Connecting; }
+        }
+
+        public virtual bool IsDownloading
+        {
+            get { return State == DeviceActions.StartFirmwareDownload || State == DeviceActions.FirmwareDownload; }
+        }
+
+        public virtual bool AbortConnectingAllowed
+        {
+            get { return false; }
+        }
+
+        public virtual bool CanLoadHeaderOnly
+        {
+            get { return false; }
+        }
+
+        public FirmwareLoadState FirmwareFileLoadState { get; protected set; }
+
+        public string LastError { get; protected set; }
+
+        public DataReader Data { get; protected set; }
+
+        public virtual string BeforeConnectMessage
+        {
+            get { return string.Empty; }
+        }
+
+        public virtual string Version
+        {
+            get { return NoFirmwareLoaded; }
+        }
+
+        public virtual DateTime ReleaseDate
+        {
+            get { return DateTime.MinValue; }
+        }
+
+        public virtual string ShortReleaseDescription
+        {
+            get { return string.Empty; }
+        }
+
+        public virtual string LongReleaseDescription
+        {
+            get { return string.Empty; }
+        }
+
+        public ScanInformationVar Device
+        {
+            get { return device; }
+            set
+            {
+                device = value;
+                OnDeviceSet();
+            }
+        }
+
+        public IDeviceType DeviceType
+        {
+            get { return deviceType; }
+            set
+            {
+                deviceType = value;
+                OnDeviceTypeSet();
+            }
+        }
+
+        public InterfaceType ActiveInterfaceType { get; set; }
+
+        public Interface ActiveInterface { get; set; }
+
+        protected IMessageHandler MessageHandler
+        {
+            get { return messageHandler; }
+        }
+
+        #endregion
+
+        #region Methods
+
+        public void SetMessageHandler(IMessageHandler handler)
+        {
+            messageHandler = handler;
+        }
+
+        public List<string> GetUserLogMessages()
+        {
+            return new List<string>(userLogMessages);
+        }
+
+        protected void AddUserLogMessage(string message)
+        {
+            userLogMessages.Add(message);
+        }
+
+        public virtual bool IsValidFirmwareFile(string firmwareFile, out IFirmwareInformation firmwareInformation, out string error)
+        {
+            firmwareInformation = null;
+            error = null;
+            LoadFirmware(new FileDataReader(firmwareFile), CanLoadHeaderOnly);
+            if (!IsFirmwareLoaded)
+                error = LastError;
+            return IsFirmwareLoaded;
+        }
+
+        public virtual List<string> GetFirmwareFileExtensions()
+        {
+            return new List<string> { FirmwareFileExtension };
+        }
+
+        /// <summary>
+        /// Gives the release date and descriptions of the loaded firmware; false when none is loaded.
+        /// </summary>
+        public virtual bool TryGetFirmwareInformation(Dictionary<string, object> informations, out DateTime releaseDate,
+            out string shortReleaseInformation, out string longReleaseInformation, string language)
+        {
+            releaseDate = ReleaseDate;
+            shortReleaseInformation = ShortReleaseDescription;
+            longReleaseInformation = LongReleaseDescription;
+            if (informations != null && IsFirmwareLoaded)
+                informations["Version"] = Version;
+            return IsFirmwareLoaded;
+        }
+
+        public virtual Dictionary<string, object> GetDeviceInformation(string language)
+        {
+            return new Dictionary<string, object>();
+        }
+
+        public virtual bool IsFirmwareCompatible()
+        {
+            return IsFirmwareLoaded;
+        }
+
+        /// <summary>
+        /// Takes the firmware data, resets the last error and lets the handler read it.
+        /// </summary>
+        public void LoadFirmware(DataReader fwData, bool headerOnly)
+        {
+            if (Data != null && !ReferenceEquals(Data, fwData))
+                Data.Dispose();
+            Data = fwData;
+            LastError = null;
+            FirmwareFileLoadState = FirmwareLoadState.FirmwareFileNotLoaded;
+            try
+            {
+                InnerLoadFirmware(fwData, headerOnly);
+            }
+            catch (Exception exception)
+            {
+                LastError = exception.Message;
+                FirmwareFileLoadState = FirmwareLoadState.OtherLoadingError;
+            }
+        }
+
+        protected virtual void InnerLoadFirmware(DataReader fwData, bool headerOnly)
+        {
+            FirmwareFileLoadState = fwData != null && fwData.DataSourceExists
+                ? FirmwareLoadState.FirmwareFileLoaded
+                : FirmwareLoadState.FirmwareFileNotFound;
+        }
+
+        /// <summary>
+        /// Downloads the loaded firmware to the device; false (with LastError) when it fails.
+        /// </summary>
+        public virtual bool DownloadFirmware()
+        {
+            if (!IsFirmwareLoaded)
+            {
+                LastError = LastError ?? NoFirmwareLoaded;
+                return false;
+            }
+            try
+            {
+                return InnerDownloadFirmware();
+            }
+            catch (Exception exception)
+            {
+                LastError = exception.Message;
+                OnProgress(new FirmwareHandlerProgressEventArgs(Device, 0, 0, exception.Message, DeviceActions.ErrorDownloading));
+                return false;
+            }
+        }
+
+        protected virtual bool InnerDownloadFirmware()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Downloads the firmware to each device in turn; devices that fail are kept in FailedDevices and named in errors.
+        /// </summary>
+        public virtual bool DownloadFirmwareSerial(ScanInformationVarList devices, out string errors)
+        {
+            errors = string.Empty;
+            failedDevices.Clear();
+            for (int i = 0; i < devices.Count; i++)
+            {
+                if (StopMultipleDeviceFirmwareDownload)
+                    break;
+                LastDevice = i == devices.Count - 1;
+                Device = devices[i];
+                ConnectSync();
+                if (!IsConnected || !DownloadFirmware())
+                {
+                    failedDevices.Add(devices[i]);
+                    errors += devices[i].DeviceName + ": " + LastError + Environment.NewLine;
+                }
+                Disconnect();
+            }
+            return failedDevices.Count == 0;
+        }
+
+        public virtual void Connect()
+        {
+        }
+
+        public virtual void ConnectSync()
+        {
+            Connect();
+        }
+
+        public virtual void ConnectWithoutRebootSync()
+        {
+            ConnectSync();
+        }
+
+        public virtual void Disconnect()
+        {
+            State = DeviceActions.Idle;
+        }
+
+        public virtual bool BeforeDownload(bool showDownloadWarning)
+        {
+            return true;
+        }
+
+        protected virtual void OnDeviceSet()
+        {
+        }
+
+        protected virtual void OnDeviceTypeSet()
+        {
+        }
+
+        /// <summary>
+        /// Records the action as the handler's state and passes the progress on.
+        /// </summary>
+        protected virtual void OnProgress(FirmwareHandlerProgressEventArgs e)
+        {
+            State = e.Action;
+            if (e.Action == DeviceActions.ErrorDownloading && !string.IsNullOrEmpty(e.ActionMessage))
+                LastError = e.ActionMessage;
+            EventHandler<FirmwareHandlerProgressEventArgs> handler = Progress;
+            if (handler != null)
+                handler(this, e);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        public virtual void Dispose(bool disposing)
+        {
+            if (disposing && Data != null)
+            {
+                Data.Dispose();
+                Data = null;
+            }
+        }
+
+        #endregion
+    }
+}
