@@ -61,6 +61,24 @@ namespace Zallevia.Scan
         /// </summary>
         protected int Timeout { get; set; }
 
+        /// <summary>
+        /// True while a scan of this handler runs.
+        /// </summary>
+        public abstract bool InProgress { get; }
+
+        /// <summary>
+        /// The ScanInformationVar type this handler produces.
+        /// </summary>
+        public abstract Type GetSupportedScanInformation();
+
+        /// <summary>
+        /// Writes the network settings held by the variable to the device; handlers whose protocol can set them override it.
+        /// </summary>
+        public virtual void UpdateNetWorkProperties(ScanInformationVar scanInfoVar, int timeout, bool reboot = true)
+        {
+            throw new NotSupportedException(GetType().FullName + " cannot set network properties.");
+        }
+
         #region ICommandManager Members
 
         /// <summary>

@@ -46,6 +46,17 @@ namespace EditorSdk.Tests
                 Assert.Equal("12", label.Text);
                 Assert.Equal("12", box.Text);
 
+                SimpleVar on = new SimpleVar(typeof(bool), "On");
+                sp.GlobalVariables.Add(on);
+                Zallevia.EditorSDK.Forms.CheckBox check = new Zallevia.EditorSDK.Forms.CheckBox();
+                check.CheckedVar = "On";
+                form.Controls.Add(check);
+                check.ServiceProvider = sp;
+                on.Value = (Variant)true;
+                Assert.True(check.Checked);
+                check.Checked = false;
+                Assert.False(on.Value.BoolValue);
+
                 Zallevia.EditorSDK.Forms.LEDPictureBox led = new Zallevia.EditorSDK.Forms.LEDPictureBox();
                 form.Controls.Add(led);
                 led.LedStatus = Zallevia.EditorSDK.Forms.LedColorType.Green;
