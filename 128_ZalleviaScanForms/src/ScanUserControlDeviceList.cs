@@ -10,6 +10,7 @@ using Zallevia.Scan.Firmware;
 using Zallevia.Scan.Interfaces;
 using SourceGrid2;
 using Control = System.Windows.Forms.Control;
+using ColumnStyle = Zallevia.EditorSDK.Forms.Grid.ColumnStyle;
 
 namespace Zallevia.Scan.Forms
 {

@@ -40,6 +40,7 @@ using log4net;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 using Zallevia.Scan.Communication;
 using Interface = Zallevia.Scan.Communication.Interface;
+using Zallevia.Scan.ServiceProviderCommands;
 
 namespace Zallevia.Scan
 {

@@ -21,7 +21,7 @@ namespace EditorSdk.Tests
                 "<ParameterDefList xmlns='" + Ns + "'>" +
                 "<SimpleType Name='Speed' Type='int' Value='10'><Validator Expression='{this} &lt;= {Limits.Max}' Message='too fast'/></SimpleType>" +
                 "<SimpleType Name='Time' Type='double' Value='0'><Formula Expression='{Distance} / ToDouble({Speed})'/></SimpleType>" +
-                "<SimpleType Name='Distance' Type='double' Value='100'/>" +
+                "<SimpleType Name='Distance' Type='double' Value='100' Undo='true'/>" +
                 "<ComplexType Name='Limits'><SimpleType Name='Max' Type='int' Value='50'/></ComplexType>" +
                 "</ParameterDefList>", Encoding.UTF8);
             return new ParaManager(defs);
@@ -44,6 +44,24 @@ namespace EditorSdk.Tests
 
             vars["Limits.Max"].Value = (Variant)100;
             Assert.True(vars["Speed"].Valid);
+        }
+
+        [Fact]
+        public void ChangesCanBeUndoneAndRedone()
+        {
+            ParaManager pm = Manager();
+            Zallevia.Common.UndoSupport.UndoRedoManager undo = new Zallevia.Common.UndoSupport.UndoRedoManager();
+            pm.Variables.UndoManager = undo;
+            pm.Variables["Distance"].Value = (Variant)50.0;
+            pm.Variables["Speed"].Value = (Variant)20;   // not undoable (no Undo in its definition)
+            Assert.True(undo.CanUndo());
+            undo.Undo();
+            Assert.Equal(100.0, pm.Variables["Distance"].Value.DoubleValue, 6);
+            Assert.Equal(5.0, pm.Variables["Time"].Value.DoubleValue, 6);
+            undo.Redo();
+            Assert.Equal(50.0, pm.Variables["Distance"].Value.DoubleValue, 6);
+            Assert.False(undo.CanRedo());
+            Assert.Throws<Zallevia.Common.UndoSupport.UndoRedoManagerException>(() => undo.Redo());
         }
 
         [Fact]

@@ -160,6 +160,31 @@ namespace EditorSdk.Tests
         }
 
         [Fact]
+        public void TabControlAdvancesOnContinueCommand()
+        {
+            EditorServiceProvider sp = Provider();
+            using (Form form = new Form())
+            {
+                Zallevia.EditorSDK.Forms.TabControl tabs = new Zallevia.EditorSDK.Forms.TabControl();
+                form.Controls.Add(tabs);
+                tabs.ServiceProvider = sp;
+                tabs.ContinueCommand = "Next";
+                for (int i = 0; i < 3; i++)
+                    tabs.TabPages.Add(new Crownwood.DotNetMagic.Controls.TabPage("Page" + i));
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(3, tabs.TabCount);
+                tabs.SelectedIndex = 1;
+                sp.SendCommand("Next", new CommandEventArgs(null));
+                Assert.Equal("Page2", tabs.SelectedTab.Text);
+                sp.SendCommand("Next", new CommandEventArgs(null));
+                Assert.Equal(0, tabs.SelectedIndex);
+                tabs.TabPages.Remove(tabs.TabPages[0]);
+                Assert.Equal(2, tabs.TabCount);
+            }
+        }
+
+        [Fact]
         public void UnitTypesSwitchUnits()
         {
             string xml = "<UnitTypeTable xmlns='http://Zallevia.TORNETOR.PlugInBase.Unit'>" +

@@ -31,6 +31,13 @@ namespace EditorSdk.Tests
                 Assert.True(cell.DataModel.SetCellValue(cell, valuePos, 7));
                 Assert.Equal(7, records[0]["Value"].Value.IntValue);
 
+                // typing into the cell: the editor control appears over it and writes the variable on Enter
+                Assert.True(cell.StartEdit(valuePos, "8"));
+                Assert.True(cell.IsEditing(valuePos));
+                cell.EndEdit(false);
+                Assert.False(cell.IsEditing(valuePos));
+                Assert.Equal(8, records[0]["Value"].Value.IntValue);
+
                 records[1]["Value"].Value = (Variant)11;
                 Application.DoEvents();
                 Assert.Equal("11", grid.GetCell(2, 2).GetDisplayText(new SourceGrid2.Position(2, 2)));

@@ -15,6 +15,7 @@ using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using System.Threading;
+using IPAddress = System.Net.IPAddress;
 
 namespace Zallevia.Scan.Forms.DeviceGraphic
 {

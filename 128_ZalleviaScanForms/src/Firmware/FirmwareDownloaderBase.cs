@@ -13,6 +13,7 @@ using Zallevia.Scan.Communication;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
+using TextBox = System.Windows.Forms.TextBox;
 
 namespace Zallevia.Scan.Forms.Firmware
 {

@@ -3,6 +3,7 @@ namespace Zallevia.Scan.Forms.Utils
     using System;
     using System.Windows.Forms;
     using Zallevia.EditorSDK;
+    using Zallevia.Scan.ServiceProviderCommands;
 
     public class MenuHelper
     {

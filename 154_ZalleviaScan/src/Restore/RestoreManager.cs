@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
+using Zallevia.EditorSDK;
 
 namespace Zallevia.Scan.Restore
 {

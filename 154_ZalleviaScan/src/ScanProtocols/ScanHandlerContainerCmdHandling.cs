@@ -1,4 +1,3 @@
-using dznet.wpfclient;
 
 namespace Zallevia.Scan.ScanProtocols
 {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Threading;
-using System.Windows.Threading;
+using Zallevia.Scan.Interfaces;
 
 namespace Zallevia.Scan.Net.Utils
 {
@@ -59,7 +59,7 @@ namespace Zallevia.Scan.Net.Utils
         private const int CycleMilliseconds = 1000;
 
         private readonly ISynchronizeInvoke invoker;
-        private readonly Dispatcher dispatcher;
+        private readonly IDispatcher dispatcher;
         private readonly Dictionary<IConnectionCheckerInfo, int> devices = new Dictionary<IConnectionCheckerInfo, int>();
         private readonly object sync = new object();
         private Timer timer;
@@ -74,7 +74,7 @@ namespace Zallevia.Scan.Net.Utils
             Enable = true;
         }
 
-        public ConnectionChecker(Dispatcher dispatcher, int ttl)
+        public ConnectionChecker(IDispatcher dispatcher, int ttl)
         {
             this.dispatcher = dispatcher;
             Ttl = ttl > 0 ? ttl : 128;
@@ -244,7 +244,7 @@ namespace Zallevia.Scan.Net.Utils
         private void Invoke(Action action)
         {
             if (dispatcher != null)
-                dispatcher.BeginInvoke(action);
+                dispatcher.Invoke(action, true);
             else if (invoker != null && invoker.InvokeRequired)
                 invoker.BeginInvoke(action, null);
             else

@@ -8,6 +8,7 @@ using Zallevia.Scan.Net.Utils;
 using Zallevia.Scan.Net;
 using System.IO;
 using System.Globalization;
+using Zallevia.Scan.Firmware;
 
 namespace Zallevia.Scan.Forms.DeviceGraphic {
 

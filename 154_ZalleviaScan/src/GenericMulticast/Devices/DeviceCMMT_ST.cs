@@ -22,7 +22,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         /// Each ProductInfo number must also appear as a case in Image600x400 and
         /// GetDeviceTypeName, or that variant shows the Profinet picture and the "?" type name.
         /// </summary>
-        public DeviceCMMT_ST(Zallevia.Scan.Interfaces.IScanHandler scanHandler, Zallevia.Scan.Interfaces.ICommandManager commandManager) : base(commandManager, "33", new Guid("436ABC71-A53F-4749-BFFF-71B8847F3929"), "CMMT-ST", scanHandler, new List<ProductInfo> { new ProductInfo(new Guid("{B52D24C4-A6E9-4FE3-88E5-11876E4D552F}"), 8084004, "8084004", "CMMT-ST-C8-1C-PN-S0", "CMMT", "CMMT-ST Profinet"), new ProductInfo(new Guid("{EB8B9658-CA02-4B3C-B384-4CB39809D077}"), 8084005, "8084005", "CMMT-ST-C8-1C-EC-S0", "CMMT", "CMMT-ST EtherCat"), new ProductInfo(new Guid("{72507BA0-806C-444C-905F-434DF7943A4B}"), 8084006, "8084006", "CMMT-ST-C8-1C-EP-S0", "CMMT", "CMMT-ST Ethernet/IP") })
+        public DeviceCMMT_ST(IScanHandler scanHandler, ICommandManager commandManager) : base(commandManager, "33", new Guid("436ABC71-A53F-4749-BFFF-71B8847F3929"), "CMMT-ST", scanHandler, new List<ProductInfo> { new ProductInfo(new Guid("{B52D24C4-A6E9-4FE3-88E5-11876E4D552F}"), 8084004, "8084004", "CMMT-ST-C8-1C-PN-S0", "CMMT", "CMMT-ST Profinet"), new ProductInfo(new Guid("{EB8B9658-CA02-4B3C-B384-4CB39809D077}"), 8084005, "8084005", "CMMT-ST-C8-1C-EC-S0", "CMMT", "CMMT-ST EtherCat"), new ProductInfo(new Guid("{72507BA0-806C-444C-905F-434DF7943A4B}"), 8084006, "8084006", "CMMT-ST-C8-1C-EP-S0", "CMMT", "CMMT-ST Ethernet/IP") })
         {
             // Pictures are keyed by the member names of the Device enum, so renaming a member
             // stops its picture from being found.

@@ -9,7 +9,6 @@ using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Data;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums;
 using Zallevia.Scan.Net.Data;
 using Zallevia.Scan.Utils;
-using HardwareIdentCode;
 
 namespace Zallevia.Scan.NFSNetscan.Devices
 {

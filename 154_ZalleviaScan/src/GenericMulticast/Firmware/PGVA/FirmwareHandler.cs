@@ -11,7 +11,6 @@ using System.Text.RegularExpressions;
 using System.Linq;
 using Zallevia.Common.Translation;
 using Zallevia.Scan.Net;
-using dznet.Net;
 using log4net;
 using System.Net.NetworkInformation;
 using System.Globalization;
