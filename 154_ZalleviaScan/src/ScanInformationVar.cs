@@ -890,7 +890,7 @@ namespace Zallevia.Scan
         /// <summary>
         /// Launches the DiagnosisOverview changed event
         /// </summary>
-        protected void OnDiagnoseStateChanged(DiagnosisOverview overview)
+        protected void OnDiagnoseStateChanged(DiagnoseOverview overview)
         {
             // Stores the state before raising the event, so handlers read the new value.
             DiagnoseState = (int)DiagnosisOverview.GetDiagnoseState(overview);

@@ -190,7 +190,7 @@ namespace ScanDeviceStandIn
                         return new byte[0];
                     }
                 case 4: d.Reboots++; return new byte[0];
-                case 6: d.Identifying = payload.Length == 0 || payload[0] != 0; return new byte[0];
+                case 6: d.Identifying = payload.Length == 0 || payload[0] != 2; return new byte[0]; // 0 default, 1 on, 2 off
                 case 7: return Encoding.ASCII.GetBytes(d.FirmwareVersion + ";Firmware;V1.0.3;Bootloader;");
                 case 8:
                     {

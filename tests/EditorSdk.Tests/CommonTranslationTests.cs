@@ -17,6 +17,7 @@ namespace EditorSdk.Tests
             "<Language ID='EN' Description='English'/><Language ID='DE' Description='Deutsch'/>" +
             "<Item ID='Hello'><Translation Language='EN' Content='Hello'/><Translation Language='DE' Content='Hallo'/></Item>" +
             "<Item ID='Lines' Esc='true'><Translation Language='EN' Content='a\\nb'/></Item>" +
+            "<Item ID='Count'><Translation Language='EN' Content='{0} of {1}'/><Translation Language='DE' Content='{0} von {1}'/></Item>" +
             "</TranslationTable>";
 
         static TranslationTable Load()
@@ -44,6 +45,10 @@ namespace EditorSdk.Tests
             Assert.True(translator.TranslationError);
             Assert.Equal("Unknown", table.Translate("Unknown"));
             Assert.Throws<ArgumentOutOfRangeException>(() => table.CurrentLanguage = 2);
+            Assert.Equal("3 von 4", table.Translate("Count", 3, 4));
+            table.SetLanguage("EN");
+            Assert.Equal("Hello", table.Translate("Hello"));
+            Assert.Throws<ArgumentException>(() => table.SetLanguage("FR"));
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Zallevia.Scan.Forms.GlacialListView;
 using Zallevia.EditorSDK;
+using Zallevia.Common.Design.Editors;
 
 
 namespace Zallevia.Scan.Forms.Firmware

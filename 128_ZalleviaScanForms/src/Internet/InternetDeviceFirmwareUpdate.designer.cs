@@ -19,7 +19,7 @@ namespace Zallevia.Scan.Forms.Internet
       Progress,
     }
 
-    private readonly System.Collections.Generic.List<Scan.Firmware.IFileInformationBase> _failedFiles;
+    private readonly System.Collections.Generic.List<Scan.IFileInformationBase> _failedFiles;
 
     private bool _downloadInProgress;
 
@@ -76,7 +76,7 @@ namespace Zallevia.Scan.Forms.Internet
       this.FileExtensions = new System.Collections.Generic.List<string>();
       this.RecoverWindowSize();
       this.RestoreColumnWidth();
-      this._failedFiles = new System.Collections.Generic.List<Scan.Firmware.IFileInformationBase>();
+      this._failedFiles = new System.Collections.Generic.List<Scan.IFileInformationBase>();
       this.releaseNotes.BackColor = this.internetDeviceFirmwareList.BackColor;
       this.internetDeviceFirmwareList.AfterSelect += this.internetDeviceFirmwareList_AfterSelect;
       this.internetDeviceFirmwareList.FavoriteChanged += this.internetDeviceFirmwareList_FavoriteChanged;
@@ -506,9 +506,9 @@ namespace Zallevia.Scan.Forms.Internet
       return retval;
     }
 
-    public System.Collections.Generic.List<Scan.Firmware.IFileInformationBase> GetCheckedFirmwareFiles()
+    public System.Collections.Generic.List<Scan.IFileInformationBase> GetCheckedFirmwareFiles()
     {
-      var retval = new System.Collections.Generic.List<Scan.Firmware.IFileInformationBase>();
+      var retval = new System.Collections.Generic.List<Scan.IFileInformationBase>();
       foreach (TreeList.Node parentNode in this.internetDeviceFirmwareList.Nodes)
       {
         foreach (TreeList.Node node in parentNode.Nodes)
@@ -523,7 +523,7 @@ namespace Zallevia.Scan.Forms.Internet
       return retval;
     }
 
-    public void SetFileDownloadProgress(Scan.Firmware.IFileInformationBase firmwareFile, double progress)
+    public void SetFileDownloadProgress(Scan.IFileInformationBase firmwareFile, double progress)
     {
       foreach (TreeList.Node parentNode in this.internetDeviceFirmwareList.Nodes)
       {
@@ -554,7 +554,7 @@ namespace Zallevia.Scan.Forms.Internet
       this._downloadInProgress = true;
     }
 
-    public void SetFileDownloadFinished(Scan.Firmware.IFileInformationBase firmwareFile, bool succeded, bool finishedAll)
+    public void SetFileDownloadFinished(Scan.IFileInformationBase firmwareFile, bool succeded, bool finishedAll)
     {
       if (!succeded)
         this._failedFiles.Add(firmwareFile);

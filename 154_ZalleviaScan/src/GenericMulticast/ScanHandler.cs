@@ -34,6 +34,7 @@ using Packet = Zallevia.Scan.Protocol.Multicast.Packet;
 
 namespace Zallevia.Scan.GenericMulticast
 {
+    using Command = Zallevia.Scan.Protocol.Multicast.CommandLayer.Command;
     public class ScanHandler : ScanHandlerBase
     {
         #region nested class: IdentifyCommand
@@ -418,7 +419,7 @@ namespace Zallevia.Scan.GenericMulticast
 
             private readonly bool                                    updateDiagnoseState;
 
-            public  DiagnosisOverview                              Result { get; private set; }
+            public  DiagnoseOverview                               Result { get; private set; }
             #endregion
 
             #region constructor/destructor
@@ -449,7 +450,7 @@ namespace Zallevia.Scan.GenericMulticast
             {
                 base.OnCommandResponse(commandData);
 
-                Result = (DiagnosisOverview)commandData.Header.GetDiagnoseOverview(commandData.Data);
+                Result = (DiagnoseOverview)commandData.Header.GetDiagnoseOverview(commandData.Data);
                 if (Result != null)
                 {
                     MulticastLogger.Log(MessageType.Info, GetType().Name, MethodBase.GetCurrentMethod().Name, string.Format("Received a diagnose overview from {0}.", commandData.RemoteEndPoint));
@@ -1060,9 +1061,9 @@ namespace Zallevia.Scan.GenericMulticast
                 base.OnStop();
             }
 
-            protected override void Dispose(bool disposing)
+            public override void Dispose()
             {
-                base.Dispose(disposing);
+                base.Dispose();
             }
 
             protected override void OnFinished(CommandState state)

@@ -88,6 +88,17 @@ namespace Zallevia.Common.Parameter
 			get { return entries.Count; }
 		}
 
+		/// <summary>The texts of the entries, in order.</summary>
+		public string[] Texts
+		{
+			get
+			{
+				string[] texts = new string[entries.Count];
+				for (int i = 0; i < entries.Count; i++) texts[i] = ((ParaEnumEntry)entries[i]).Text;
+				return texts;
+			}
+		}
+
 		/// <summary>Entry at a position (0 .. Count-1).</summary>
 		public ParaEnumEntry this[int index]
 		{

@@ -110,6 +110,12 @@ namespace Zallevia.Common.Translation
 			}
 		}
 
+		/// <summary>Makes a language (by id, e.g. "EN") the current one.</summary>
+		public void SetLanguage(string language)
+		{
+			CurrentLanguageName = language;
+		}
+
 		public int Count
 		{
 			get { return items.Count; }
@@ -138,6 +144,14 @@ namespace Zallevia.Common.Translation
 			if (item == null) return key;
 			string text = item.TranslatedMsg;
 			return text != null ? text : key;
+		}
+
+		/// <summary>Text of a key with its {0}, {1}... placeholders filled from args.</summary>
+		public string Translate(string key, params object[] args)
+		{
+			string text = Translate(key);
+			if (args == null || args.Length == 0 || text == null) return text;
+			return string.Format(System.Globalization.CultureInfo.CurrentCulture, text, args);
 		}
 
 		public void Add(TranslationItem item)

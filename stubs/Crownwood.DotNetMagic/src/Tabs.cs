@@ -65,6 +65,44 @@ namespace Crownwood.DotNetMagic.Controls
 
         internal System.Windows.Forms.TabControl.TabPageCollection BaseTabPages { get { return base.TabPages; } }
 
+        protected override Control.ControlCollection CreateControlsInstance()
+        {
+            return new PageControlCollection(this);
+        }
+
+        /// <summary>
+        /// Child controls of the tab control: tab pages; other controls that helpers attach to it (such as
+        /// the icon window of an ErrorProvider set on a page) go onto the first page, as the WinForms tab
+        /// control takes pages only.
+        /// </summary>
+        private class PageControlCollection : System.Windows.Forms.TabControl.ControlCollection
+        {
+            private readonly TabControl owner;
+
+            public PageControlCollection(TabControl owner) : base(owner) { this.owner = owner; }
+
+            public override void Add(Control value)
+            {
+                if (value is System.Windows.Forms.TabPage)
+                    base.Add(value);
+                else if (owner.BaseTabPages.Count > 0)
+                    owner.BaseTabPages[0].Controls.Add(value);
+            }
+
+            public override void Remove(Control value)
+            {
+                if (value != null && !(value is System.Windows.Forms.TabPage) && value.Parent != null && value.Parent != owner)
+                    value.Parent.Controls.Remove(value);
+                else
+                    base.Remove(value);
+            }
+
+            public override void SetChildIndex(Control child, int newIndex)
+            {
+                if (child is System.Windows.Forms.TabPage || Contains(child)) base.SetChildIndex(child, newIndex);
+            }
+        }
+
         public new Crownwood.DotNetMagic.Controls.TabPageCollection TabPages { get { return tabPages; } }
 
         public new TabPage SelectedTab

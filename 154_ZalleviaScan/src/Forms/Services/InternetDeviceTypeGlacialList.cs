@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Forms.Firmware;
 using Zallevia.Scan.Forms.GlacialListView;
+using Zallevia.Common.Design.Editors;
 
 #endregion
 
