@@ -994,6 +994,16 @@ namespace Zallevia.Scan
         }
 
         /// <summary>
+        /// The first firmware file extension of the device, or an empty string.
+        /// </summary>
+        public virtual string GetFirmwareFileExtension(ScanInformationVar device)
+        {
+            List<string> extensions = GetFirmwareFileExtensions(device);
+            return extensions != null && extensions.Count > 0 ? extensions[0] : string.Empty;
+        }
+
+
+        /// <summary>
         /// Crates a firmware handler for device
         /// </summary>
         /// <param name="device">ScanInformationVar</param>

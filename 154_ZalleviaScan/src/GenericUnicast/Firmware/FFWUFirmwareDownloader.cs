@@ -22,6 +22,11 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
         protected const string DeviceEnvironmentApplicationId = "application.{0}.id";
 
         /// <summary>
+        /// Downloads the firmware set with SetFirmware to the device; false (with LastError) when it fails.
+        /// </summary>
+        public abstract bool DownloadFirmware();
+
+        /// <summary>
         /// Set only by SetInitialized, once device, firmware and scan handler are all present. It
         /// is never cleared again.
         /// </summary>

@@ -24,6 +24,11 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.EMCT.Data
 
         public string FirmwarePackageVersion { get; set; }
 
+        /// <summary>
+        /// The EMCT reports no safety function.
+        /// </summary>
+        public CMMT_AS_MP.Enums.ControllerSafetyType SafetyType => CMMT_AS_MP.Enums.ControllerSafetyType.Unknown;
+
         public bool IsCompatible(IInfoBase info)
         {
             if (info == null)

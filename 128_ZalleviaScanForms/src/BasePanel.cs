@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+
+namespace Zallevia.Scan.Forms
+{
+    /// <summary>
+    /// Base of the dockable panels of the download, backup and restore dialogs (hidden, not destroyed, when closed).
+    /// </summary>
+    public class BasePanel : DockContent
+    {
+        public BasePanel()
+        {
+            HideOnClose = true;
+            DockAreas = DockAreas.Document | DockAreas.DockBottom | DockAreas.DockLeft | DockAreas.DockRight | DockAreas.DockTop | DockAreas.Float;
+        }
+    }
+}
