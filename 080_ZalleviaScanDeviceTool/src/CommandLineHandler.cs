@@ -181,15 +181,15 @@ namespace Zallevia.Scan.DeviceTool
                 // UnknownError.
                 switch (fex.Error)
                 {
-                    case ScanHandlerContainerException.Errors.NoDeviceFound:
+                    case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, address);
                         return (int)CommandLineError.NoDeviceFound;
 
-                    case ScanHandlerContainerException.Errors.TestModeNotSupported:
+                    case ScanHandlerContainerException.Errors.TestModeSettingNotPossible:
                         WriteLineErrorMessage(CommandLineError.TestModeNotSupported, address);
                         return (int)CommandLineError.TestModeNotSupported;
 
-                    case ScanHandlerContainerException.Errors.TestModeNotEnabled:
+                    case ScanHandlerContainerException.Errors.TestModeSettingNotEnabled:
                         WriteLineErrorMessage(CommandLineError.TestModeNotEnabled, address);
                         return (int)CommandLineError.TestModeNotEnabled;
 
@@ -228,11 +228,11 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (fex.Error)
                 {
-                    case ScanHandlerContainerException.Errors.NoDeviceFound:
+                    case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, address);
                         return (int)CommandLineError.NoDeviceFound;
 
-                    case ScanHandlerContainerException.Errors.IdentifyNotSupported:
+                    case ScanHandlerContainerException.Errors.IdentifyNotPossible:
                         WriteLineErrorMessage(CommandLineError.IdentifyNotSupported, address);
                         return (int)CommandLineError.IdentifyNotSupported;
 
@@ -264,7 +264,7 @@ namespace Zallevia.Scan.DeviceTool
         {
             try
             {
-                DeviceType.DiagnoseSelection selection = DeviceType.DiagnoseSelection.None;
+                DeviceType.DiagnoseSelection selection = 0; // no selection
                 // Options are joined with '+', for example "Info+Error". Each token is checked
                 // case-insensitively with Contains, so "Infos" also selects Info.
                 string[] diagnoseOptions = options.Split('+');
@@ -293,11 +293,11 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (fex.Error)
                 {
-                    case ScanHandlerContainerException.Errors.NoDeviceFound:
+                    case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, address);
                         return (int)CommandLineError.NoDeviceFound;
 
-                    case ScanHandlerContainerException.Errors.DiagnoseNotSupported:
+                    case ScanHandlerContainerException.Errors.DiagnoseNotPossible:
                         WriteLineErrorMessage(CommandLineError.DiagnoseNotSupported, address);
                         return (int)CommandLineError.DiagnoseNotSupported;
 
@@ -347,19 +347,19 @@ namespace Zallevia.Scan.DeviceTool
                 // Matching here uses ToLower, which depends on the current culture. The Backup
                 // method compares with ToUpperInvariant instead.
                 if (backupOption.ToLower().Contains("RemData".ToLower()))
-                    backupSelection |= DeviceType.BackupSelection.RemaData;
+                    backupSelection |= DeviceType.BackupSelection.RemData;
                 else
                 if (backupOption.ToLower().Contains("BootApp".ToLower()))
-                    backupSelection |= DeviceType.BackupSelection.BootApplication;
+                    backupSelection |= DeviceType.BackupSelection.BootApp;
                 else
                 if (backupOption.ToLower().Contains("CfgFile".ToLower()))
-                    backupSelection |= DeviceType.BackupSelection.ConfigurationFile;
+                    backupSelection |= DeviceType.BackupSelection.ConfigFile;
                 else
                 if (backupOption.ToLower().Contains("Files".ToLower()))
                     backupSelection |= DeviceType.BackupSelection.Files;
                 else
                 if (backupOption.ToLower().Contains("WebVisu".ToLower()))
-                    backupSelection |= DeviceType.BackupSelection.WebVisualisation;
+                    backupSelection |= DeviceType.BackupSelection.WebVisu;
             }
             try
             {
@@ -373,11 +373,11 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (fex.Error)
                 {
-                    case ScanHandlerContainerException.Errors.NoDeviceFound:
+                    case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, address);
                         return (int)CommandLineError.NoDeviceFound;
 
-                    case ScanHandlerContainerException.Errors.SomeFilesNotUpDownloaded:
+                    case ScanHandlerContainerException.Errors.SomeFileNotUpDownloaded:
                         OutputNotUpDownloadedFiles(notRestoredFiles, true);
                         return (int)CommandLineError.SomeFilesNotUpDownloaded;
 
@@ -389,7 +389,7 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (bex.Error)
                 {
-                    case ScanHandlerBaseError.UnknownDeviceType:
+                    case ScanHandlerBaseError.WrongDeviceType:
                         WriteLineErrorMessage(CommandLineError.UnknownDeviceType, deviceType);
                         return (int)CommandLineError.UnknownDeviceType;
 
@@ -401,9 +401,9 @@ namespace Zallevia.Scan.DeviceTool
                         WriteLineErrorMessage(CommandLineError.BackupNotEnabled, deviceType);
                         return (int)CommandLineError.BackupNotEnabled;
 
-                    // OperationNotSupported prints the exception's own message but returns the
+                    // DeviceTypeMismatch prints the exception's own message but returns the
                     // same code as BackupNotSupported.
-                    case ScanHandlerBaseError.OperationNotSupported:
+                    case ScanHandlerBaseError.DeviceTypeMismatch:
                         Console.WriteLine(bex.Message);
                         return (int)CommandLineError.BackupNotSupported;
 
@@ -415,7 +415,7 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (sex.Error)
                 {
-                    case FileServiceError.TelnetConnectionNotEstablished:
+                    case FileServiceError.TelnetConnectionNotPossible:
                         Console.WriteLine();
                         // The low-level message is shown only when the exception asks for it. The
                         // generic telnet message is always printed after it, and it mentions the
@@ -428,10 +428,10 @@ namespace Zallevia.Scan.DeviceTool
                     // This case and FileListError return codes without printing anything. The
                     // codes differ from their names: ProcessCouldNotBeStarted and
                     // ProcessCouldNotBeStopped.
-                    case FileServiceError.FtpDaemonCouldNotBeStarted:
+                    case FileServiceError.ProcessNotStarted:
                         return (int)CommandLineError.ProcessCouldNotBeStarted;
 
-                    case FileServiceError.FileListError:
+                    case FileServiceError.ProcessNotStopped:
                         return (int)CommandLineError.ProcessCouldNotBeStopped;
 
                     default:
@@ -491,19 +491,19 @@ namespace Zallevia.Scan.DeviceTool
                 foreach (string backupOption in backupOptions)
                 {
                     if (backupOption.ToUpperInvariant().Contains("RemData".ToUpperInvariant()))
-                        backupSelection |= DeviceType.BackupSelection.RemaData;
+                        backupSelection |= DeviceType.BackupSelection.RemData;
                     else
                     if (backupOption.ToUpperInvariant().Contains("BootApp".ToUpperInvariant()))
-                        backupSelection |= DeviceType.BackupSelection.BootApplication;
+                        backupSelection |= DeviceType.BackupSelection.BootApp;
                     else
                     if (backupOption.ToUpperInvariant().Contains("CfgFile".ToUpperInvariant()))
-                        backupSelection |= DeviceType.BackupSelection.ConfigurationFile;
+                        backupSelection |= DeviceType.BackupSelection.ConfigFile;
                     else
                     if (backupOption.ToUpperInvariant().Contains("Files".ToUpperInvariant()))
                         backupSelection |= DeviceType.BackupSelection.Files;
                     else
                     if (backupOption.ToUpperInvariant().Contains("WebVisu".ToUpperInvariant()))
-                        backupSelection |= DeviceType.BackupSelection.WebVisualisation;
+                        backupSelection |= DeviceType.BackupSelection.WebVisu;
                 }
             }
             try
@@ -528,15 +528,15 @@ namespace Zallevia.Scan.DeviceTool
                     // This case only prints the message and then leaves the switch. Execution
                     // continues at ConsoleExceptionHandler, so the exception is printed as well
                     // and UnknownError or SocketException is returned.
-                    case ScanHandlerContainerException.Errors.ConnectionCouldNotBeEstablished:
+                    case ScanHandlerContainerException.Errors.DeviceConnectionNotPossible:
                         WriteLineErrorMessage(CommandLineError.ConnectionCouldNotBeEstablished, address);
                         break;
 
-                    case ScanHandlerContainerException.Errors.NoDeviceFound:
+                    case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, address);
                         return (int)CommandLineError.NoDeviceFound;
 
-                    case ScanHandlerContainerException.Errors.SomeFilesNotUpDownloaded:
+                    case ScanHandlerContainerException.Errors.SomeFileNotUpDownloaded:
                         OutputNotUpDownloadedFiles(notBackupedFiles, false);
                         return (int)CommandLineError.SomeFilesNotUpDownloaded;
 
@@ -552,7 +552,7 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (bex.Error)
                 {
-                    case ScanHandlerBaseError.UnknownDeviceType:
+                    case ScanHandlerBaseError.WrongDeviceType:
                         WriteLineErrorMessage(CommandLineError.UnknownDeviceType, deviceType);
                         return (int)CommandLineError.UnknownDeviceType;
 
@@ -572,26 +572,26 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (sex.Error)
                 {
-                    case FileServiceError.TelnetConnectionNotEstablished:
+                    case FileServiceError.TelnetConnectionNotPossible:
                         Console.WriteLine();
                         if (sex.ShowErrorMessage && !string.IsNullOrEmpty(sex.Message))
                             Console.WriteLine(sex.Message);
                         WriteLineErrorMessage(CommandLineError.TelnetConnectionNotEstablished, address, deviceType);
                         return (int)CommandLineError.TelnetConnectionNotEstablished;
 
-                    case FileServiceError.FtpDaemonCouldNotBeStarted:
+                    case FileServiceError.ProcessNotStarted:
                         return (int)CommandLineError.ProcessCouldNotBeStarted;
 
-                    case FileServiceError.FileListError:
+                    case FileServiceError.ProcessNotStopped:
                         return (int)CommandLineError.ProcessCouldNotBeStopped;
 
                     // A FileNotExisting error is reported as a failed connection, both in the text
                     // and in the returned code.
-                    case FileServiceError.FileNotExisting:
+                    case FileServiceError.ConfigFileNotFound:
                         WriteLineErrorMessage(CommandLineError.ConnectionCouldNotBeEstablished, address, deviceType);
                         return (int)CommandLineError.ConnectionCouldNotBeEstablished;
 
-                    case FileServiceError.MyException:
+                    case FileServiceError.UnknownError:
                         return (int)CommandLineError.UnknownError;
 
                     default:
@@ -662,11 +662,11 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (fex.Error)
                 {
-                    case ScanHandlerContainerException.Errors.NoDeviceFound:
+                    case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, address);
                         return (int)CommandLineError.NoDeviceFound;
 
-                    case ScanHandlerContainerException.Errors.SomeFilesNotUpDownloaded:
+                    case ScanHandlerContainerException.Errors.SomeFileNotUpDownloaded:
                         // notUpDownloadedFiles holds whatever the container wrote before throwing.
                         // The text says downloaded or uploaded depending on the direction.
                         OutputNotUpDownloadedFiles(notUpDownloadedFiles, download);
@@ -680,22 +680,22 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (bex.Error)
                 {
-                    case ScanHandlerBaseError.UnknownDeviceType:
+                    case ScanHandlerBaseError.WrongDeviceType:
                         WriteLineErrorMessage(CommandLineError.UnknownDeviceType, deviceType);
                         return (int)CommandLineError.UnknownDeviceType;
 
                     // The up and down variants are merged into one direction-free code, and
                     // nothing is printed for them.
-                    case ScanHandlerBaseError.FileUpNotSupported:
+                    case ScanHandlerBaseError.FileUploadNotSupported:
                         return (int)CommandLineError.FileUpDownloadNotSupported;
 
-                    case ScanHandlerBaseError.FileDownNotSupported:
+                    case ScanHandlerBaseError.FileDownloadNotSupported:
                         return (int)CommandLineError.FileUpDownloadNotSupported;
 
-                    case ScanHandlerBaseError.FileUpNotEnabled:
+                    case ScanHandlerBaseError.FileUploadNotEnabled:
                         return (int)CommandLineError.FileUpDownloadNotEnabled;
 
-                    case ScanHandlerBaseError.FileDownNotEnabled:
+                    case ScanHandlerBaseError.FileDownloadNotEnabled:
                         return (int)CommandLineError.FileUpDownloadNotEnabled;
 
                     default:
@@ -708,12 +708,12 @@ namespace Zallevia.Scan.DeviceTool
                 {
                     // Unlike Backup and Restore, this path never prints the exception's own
                     // message.
-                    case FileServiceError.TelnetConnectionNotEstablished:
+                    case FileServiceError.TelnetConnectionNotPossible:
                         Console.WriteLine();
                         WriteLineErrorMessage(CommandLineError.TelnetConnectionNotEstablished, address, deviceType);
                         return (int)CommandLineError.TelnetConnectionNotEstablished;
 
-                    case FileServiceError.FtpDaemonCouldNotBeStarted:
+                    case FileServiceError.ProcessNotStarted:
                         return (int)CommandLineError.FtpDaemonCouldNotBeStarted;
 
                     default:
@@ -799,12 +799,12 @@ namespace Zallevia.Scan.DeviceTool
                     case ScanHandlerContainerException.Errors.FirmwareDownloadNotEnabled:
                         return (int)CommandLineError.FirmwareDownloadNotUseable;
 
-                    case ScanHandlerContainerException.Errors.NoDeviceFound:
+                    case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         return (int)CommandLineError.NoDeviceFound;
 
                     // A failed connection is reported with the same code as a device that is not
                     // found.
-                    case ScanHandlerContainerException.Errors.ConnectionCouldNotBeEstablished:
+                    case ScanHandlerContainerException.Errors.DeviceConnectionNotPossible:
                         return (int)CommandLineError.NoDeviceFound;
 
                     case ScanHandlerContainerException.Errors.FirmwareFileCouldNotBeLoaded:
@@ -836,15 +836,15 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (comp.Compatibility)
                 {
-                    case ScanHandlerContainer.FirmwareCompatibilities.Compatible:
+                    case ScanHandlerContainer.FirmwareCompatibilities.IsCompatible:
                         Console.WriteLine("  ok : '" + Path.GetFileName(comp.FirmwareFile) + "'");
                         break;
 
-                    case ScanHandlerContainer.FirmwareCompatibilities.NotCompatible:
+                    case ScanHandlerContainer.FirmwareCompatibilities.IsInCompatible:
                         Console.WriteLine("  nok: '" + Path.GetFileName(comp.FirmwareFile) + "'");
                         break;
 
-                    case ScanHandlerContainer.FirmwareCompatibilities.NotReachable:
+                    case ScanHandlerContainer.FirmwareCompatibilities.CouldNotConnectToDevice:
                         Console.WriteLine("  nok: A connection to the device with the address " + address + " could not be established.");
                         break;
                 }
@@ -918,11 +918,11 @@ namespace Zallevia.Scan.DeviceTool
                 Console.WriteLine(fex.Message);
                 switch (fex.Error)
                 {
-                    case ScanHandlerContainerException.Errors.NoDeviceFound:
+                    case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, address);
                         return (int)CommandLineError.NoDeviceFound;
 
-                    case ScanHandlerContainerException.Errors.ConnectionCouldNotBeEstablished:
+                    case ScanHandlerContainerException.Errors.DeviceConnectionNotPossible:
                         // A failed connection returns NoDeviceFound, but only the container's
                         // message is printed.
                         return (int)CommandLineError.NoDeviceFound;
@@ -973,13 +973,13 @@ namespace Zallevia.Scan.DeviceTool
                 Console.WriteLine(fex.Message);
                 switch (fex.Error)
                 {
-                    case ScanHandlerContainerException.Errors.NoDeviceFound:
+                    case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         // There is no address in recovery mode, so the device type name is shown
                         // where the address would be.
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, deviceType);
                         return (int)CommandLineError.NoDeviceFound;
 
-                    case ScanHandlerContainerException.Errors.ConnectionCouldNotBeEstablished:
+                    case ScanHandlerContainerException.Errors.DeviceConnectionNotPossible:
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, deviceType);
                         return (int)CommandLineError.NoDeviceFound;
 
@@ -1029,17 +1029,17 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (fex.Error)
                 {
-                    case ScanHandlerContainerException.Errors.NoDeviceFound:
+                    case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, address);
                         return (int)CommandLineError.NoDeviceFound;
 
-                    case ScanHandlerContainerException.Errors.IpAddressSettingChangeNotPossible:
+                    case ScanHandlerContainerException.Errors.IPAddressSettingNotPossible:
                         return (int)CommandLineError.IpAddressSettingNotPossible;
 
-                    case ScanHandlerContainerException.Errors.IpAddressSettingChangeNotEnabled:
+                    case ScanHandlerContainerException.Errors.IPAddressSettingNotEnabled:
                         return (int)CommandLineError.IpAddressSettingNotEnabled;
 
-                    case ScanHandlerContainerException.Errors.IpAddressSettingFailed:
+                    case ScanHandlerContainerException.Errors.IPAddressSettingFailed:
                         return (int)CommandLineError.IpAddressSettingFailed;
 
                     default:
@@ -1110,11 +1110,11 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (fex.Error)
                 {
-                    case ScanHandlerContainerException.Errors.NoDeviceFound:
+                    case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, address);
                         return (int)CommandLineError.NoDeviceFound;
 
-                    case ScanHandlerContainerException.Errors.RebootNotSupported:
+                    case ScanHandlerContainerException.Errors.RebootNotPossible:
                         WriteLineErrorMessage(CommandLineError.RebootNotSupported, address);
                         return (int)CommandLineError.RebootNotSupported;
 

@@ -17,6 +17,7 @@ using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.ModelView;
 using Zallevia.Scan.DeviceTool.Forms;
 using Zallevia.Scan.DeviceTool.Properties;
+using ScanDialog = Zallevia.Scan.DeviceTool.Forms.ScanDialog;
 
 namespace Zallevia.Scan.DeviceTool
 {

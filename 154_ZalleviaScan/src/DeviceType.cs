@@ -994,6 +994,14 @@ namespace Zallevia.Scan
         }
 
         /// <summary>
+        /// Whether firmware may be downloaded to a compatible physical device over the connection in use; allowed unless a device type says otherwise.
+        /// </summary>
+        public virtual bool EnableFirmwareDownloadToCompatiblePhysicalDevice(ConnType currentConnType)
+        {
+            return true;
+        }
+
+        /// <summary>
         /// The first firmware file extension of the device, or an empty string.
         /// </summary>
         public virtual string GetFirmwareFileExtension(ScanInformationVar device)

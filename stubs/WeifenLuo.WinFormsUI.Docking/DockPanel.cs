@@ -180,6 +180,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         public DockAreas DockAreas { get; set; }
         public bool CloseButton { get; set; }
         public bool CloseButtonVisible { get; set; }
+        public bool AllowEndUserDocking { get; set; } = true;
         public string TabText { get; set; }
 
         internal string PersistString { get { return GetPersistString(); } }

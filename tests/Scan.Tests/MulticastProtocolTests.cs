@@ -103,6 +103,30 @@ namespace Scan.Tests
         }
 
         [Fact]
+        public void Network_settings_and_identify_records_of_the_scan_handler_reach_the_device()
+        {
+            // The generic scan handler sends a DownloadNetInformation made from the device's own answer and an
+            // Identify record, both through MarshalingDataReader.
+            var device = standIn.Devices[1];
+            var (name, ip, mask, dhcp) = (device.Name, device.Ip, device.Mask, device.Dhcp);
+            var answer = Run(ProtocolDefinitions.Command.UploadNetInformation, device.Mac).ReceivedData.Single();
+            var download = new DownloadNetInformation((UploadNetInformation)answer.Header.GetUploadNetInformation(answer.Data))
+            {
+                IPAddressType = Zallevia.Scan.Protocol.Multicast.Packet.IPAddressType.Static, IPv4StaticAddress = "10.1.2.3", IPv4StaticNetmask = "255.0.0.0", DeviceName = "cell-7"
+            };
+            Assert.Equal(CommandState.Successfull, Run(ProtocolDefinitions.Command.DownloadNetInformation, device.Mac, new MarshalingDataReader(download).ReadAll()).State);
+            Assert.False(device.Dhcp);
+            Assert.Equal(IPAddress.Parse("10.1.2.3"), device.Ip);
+            Assert.Equal("cell-7", device.Name);
+
+            Run(ProtocolDefinitions.Command.Identify, device.Mac, new MarshalingDataReader(new Identify(Identify.Identification.On)).ReadAll());
+            Assert.True(device.Identifying);
+            Run(ProtocolDefinitions.Command.Identify, device.Mac, new MarshalingDataReader(new Identify(Identify.Identification.Off)).ReadAll());
+            Assert.False(device.Identifying);
+            (device.Name, device.Ip, device.Mask, device.Dhcp) = (name, ip, mask, dhcp);
+        }
+
+        [Fact]
         public void Diagnosis_details_and_clear()
         {
             var device = standIn.Devices[1];

@@ -14,10 +14,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 
-using Zallevia.Common.Data;
-using Zallevia.Common.Extensions;
 using Zallevia.Common.Translation;
-using Zallevia.Drawing;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
@@ -25,7 +22,6 @@ using Zallevia.EditorSDK.HelpSupport;
 using Zallevia.EditorSDK.Translation;
 using Zallevia.EditorSDK.Unit;
 using Zallevia.Scan;
-using Zallevia.Scan.DeviceManagement;
 using Zallevia.Scan.DeviceTool.Forms.RibbonControls;
 using Zallevia.Scan.DeviceTool.Properties;
 using Zallevia.Scan.Firmware;
@@ -34,22 +30,16 @@ using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Model;
 using Zallevia.Scan.ModelView;
 using Zallevia.Scan.Net;
-using Zallevia.Scan.OnlineUpdate;
 using Zallevia.Scan.Services.InternetUpdate;
-using Zallevia.Scan.Services.InternetUpdate.Frame;
-using Zallevia.Scan.Services.InternetUpdate.LatestFrameVersion;
 using Zallevia.Scan.ServiceProviderCommands;
 using Zallevia.Scan.Wizard.Firmware;
 using Zallevia.Sys;
-using Zallevia.Sys.Buzzer;
-using Zallevia.Sys.Logging;
 using Zallevia.Sys.Persistance;
-using Zallevia.Views;
-using Zallevia.Views.Application;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using Panel = System.Windows.Forms.Panel;
 using Message = System.Windows.Forms.Message;
+using ToolTip = System.Windows.Forms.ToolTip;
 
 namespace Zallevia.Scan.DeviceTool.Forms
 {
@@ -843,7 +833,7 @@ namespace Zallevia.Scan.DeviceTool.Forms
 			base.OnClosing(e);
 		}
 
-		private void CommandHandler(string command, CommandEventArgs args)
+		private void CommandHandler(string command, Zallevia.EditorSDK.CommandEventArgs args)
 		{
 			switch (command)
 			{
@@ -877,12 +867,12 @@ namespace Zallevia.Scan.DeviceTool.Forms
 								// device type is used only when exactly one type was picked.
 								if (wizard.SelectedDevices != null && wizard.SelectedDevices.Count > 0)
 								{
-									ServiceProvider.SendCommand(Enum.GetName(typeof(ScanHandlerContainer.ServiceProviderCommand), ScanHandlerContainer.ServiceProviderCommand.Wizard), new CommandEventArgs(new CommandParameterScanInfoVariableList(wizard.SelectedDevices, false)));
+									ServiceProvider.SendCommand(Enum.GetName(typeof(ScanHandlerContainer.ServiceProviderCommand), ScanHandlerContainer.ServiceProviderCommand.ActionFirmwareDownload), new Zallevia.EditorSDK.CommandEventArgs(new CommandParameterScanInfoVariableList(wizard.SelectedDevices, false)));
 								}
 								else if (wizard.SelectedDeviceTypes != null && wizard.SelectedDeviceTypes.Count == 1)
 								{
 									CommandParameterFirmwareDownloadWithDeviceType parameter = new CommandParameterFirmwareDownloadWithDeviceType(wizard.SelectedDeviceTypes[0], wizard.SelectedInterface, wizard.SelectedInterfaceType, scanContainer.DisableFirmwareCheckOnDownload);
-									ServiceProvider.SendCommand(Enum.GetName(typeof(ScanHandlerContainer.ServiceProviderCommand), ScanHandlerContainer.ServiceProviderCommand.Wizard), new CommandEventArgs(parameter));
+									ServiceProvider.SendCommand(Enum.GetName(typeof(ScanHandlerContainer.ServiceProviderCommand), ScanHandlerContainer.ServiceProviderCommand.ActionFirmwareDownload), new Zallevia.EditorSDK.CommandEventArgs(parameter));
 								}
 							}
 						}
@@ -1186,7 +1176,7 @@ namespace Zallevia.Scan.DeviceTool.Forms
 			if (DeviceItem != null)
 			{
 				CommandParameterFirmwareDownloadWithDeviceType parameter = new CommandParameterFirmwareDownloadWithDeviceType(DeviceItem.DeviceType, null, null, scanContainer.DisableFirmwareCheckOnDownload);
-				serviceProvider.SendCommand(Enum.GetName(typeof(ScanHandlerContainer.ServiceProviderCommand), ScanHandlerContainer.ServiceProviderCommand.Wizard), new CommandEventArgs(parameter));
+				serviceProvider.SendCommand(Enum.GetName(typeof(ScanHandlerContainer.ServiceProviderCommand), ScanHandlerContainer.ServiceProviderCommand.ActionFirmwareDownload), new Zallevia.EditorSDK.CommandEventArgs(parameter));
 			}
 		}
 

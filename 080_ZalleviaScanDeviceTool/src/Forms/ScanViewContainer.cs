@@ -237,7 +237,7 @@ namespace Zallevia.Scan.DeviceTool.Forms {
     /// </summary>
     public void BeforeCommand(Commands command)
     {
-      if (command == Commands.ScanStart)
+      if (command == Commands.Scan)
       {        
         _scanning = true;
         deviceGraphic.Enabled = false;
@@ -250,7 +250,7 @@ namespace Zallevia.Scan.DeviceTool.Forms {
     /// </summary>
     public void AfterCommand(Commands command)
     {
-      if (command == Commands.ScanStart)
+      if (command == Commands.Scan)
       {
         _scanning = false;
         deviceGraphic.Enabled = true;

@@ -296,7 +296,7 @@ namespace Zallevia.Scan.Forms.Internet
         this.tt.Show(text, this.internetDeviceFirmwareList);
     }
 
-    private void internetDeviceFirmwareList_FavoriteChanged(Scan.ScanEngine.IDeviceType deviceType, bool isFavorite)
+    private void internetDeviceFirmwareList_FavoriteChanged(Scan.IDeviceType deviceType, bool isFavorite)
     {
       if (this.OnFavoriteChanged != null)
         this.OnFavoriteChanged(deviceType, isFavorite);

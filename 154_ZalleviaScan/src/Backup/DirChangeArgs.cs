@@ -5,7 +5,6 @@ using Zallevia.Common;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Communication;
 using Zallevia.Scan.Net;
-using IRestClient = Zallevia.Scan.Net.IRestClient;
 
 namespace Zallevia.Scan.Backup
 {

@@ -204,11 +204,15 @@ namespace Zallevia.Scan.Firmware
             userLogMessages.Add(message);
         }
 
+        /// <summary>
+        /// Loads the file (header only when the handler can) and describes it; false (with the error) when it is no firmware for the device.
+        /// </summary>
         public virtual bool IsValidFirmwareFile(string firmwareFile, out IFirmwareInformation firmwareInformation, out string error)
         {
-            firmwareInformation = null;
             error = null;
             LoadFirmware(new FileDataReader(firmwareFile), CanLoadHeaderOnly);
+            firmwareInformation = new FirmwareInformation(firmwareFile, Version, ReleaseDate, ShortReleaseDescription, LongReleaseDescription,
+                DeviceType, FirmwareFileLoadState, LastError);
             if (!IsFirmwareLoaded)
                 error = LastError;
             return IsFirmwareLoaded;

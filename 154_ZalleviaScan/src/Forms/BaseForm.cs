@@ -3,6 +3,8 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
+using Zallevia.EditorSDK;
+using Zallevia.Scan.Interfaces;
 
 namespace Zallevia.Scan.Forms
 {
@@ -84,6 +86,36 @@ namespace Zallevia.Scan.Forms
             // Uses the runtime type name, so each derived form gets its own keys. Forms with the
             // same class name in different namespaces share them.
             return string.Format("{0}.{1}", this.GetType().Name, post);
+        }
+        #endregion
+
+        #region View members
+        /// <summary>
+        /// The service provider of the dialog (the dialogs that are views take it from their model or caller).
+        /// </summary>
+        public virtual IEditorServiceProvider ServiceProvider { get; set; }
+
+        /// <summary>
+        /// The model the dialog shows, when it is a view.
+        /// </summary>
+        public IModel Model { get; protected set; }
+
+        /// <summary>
+        /// Shows the dialog modally over the owner window and gives its result as a view result.
+        /// </summary>
+        public DialogViewResult ShowDialog(object owner)
+        {
+            switch (ShowDialog(owner as IWin32Window))
+            {
+                case DialogResult.OK: return DialogViewResult.OK;
+                case DialogResult.Yes: return DialogViewResult.Yes;
+                case DialogResult.No: return DialogViewResult.No;
+                case DialogResult.Abort: return DialogViewResult.Abort;
+                case DialogResult.Retry: return DialogViewResult.Retry;
+                case DialogResult.Ignore: return DialogViewResult.Ignore;
+                case DialogResult.Cancel: return DialogViewResult.Cancel;
+                default: return DialogViewResult.None;
+            }
         }
         #endregion
 

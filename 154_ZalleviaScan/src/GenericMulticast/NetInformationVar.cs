@@ -113,6 +113,36 @@ namespace Zallevia.Scan.GenericMulticast
             set { this[DNSserverConst].Value = Variant.Parse(value, VariantFormat.IpFormat, typeof(int)); }
         }
 
+        /// <summary>
+        /// The fixed address the dialog edits (sent with the next net information download).
+        /// </summary>
+        public string StaticIpAddress
+        {
+            get { return this[StaticIpAddressConst].Value.ToString(VariantFormat.IpFormat); }
+            set { this[StaticIpAddressConst].Value = Variant.Parse(value, VariantFormat.IpFormat, typeof(int)); }
+        }
+
+        public string StaticSubnetmask
+        {
+            get { return this[StaticSubnetmaskConst].Value.ToString(VariantFormat.IpFormat); }
+            set { this[StaticSubnetmaskConst].Value = Variant.Parse(value, VariantFormat.IpFormat, typeof(int)); }
+        }
+
+        /// <summary>
+        /// The last diagnosis overview of the device; setting it updates the diagnosis state shown.
+        /// </summary>
+        public DiagnoseOverview DiagnosisOverview
+        {
+            get { return diagnosisOverview; }
+            set
+            {
+                diagnosisOverview = value;
+                OnDiagnoseStateChanged(value);
+            }
+        }
+
+        private DiagnoseOverview diagnosisOverview;
+
         public byte[] GenericDeviceInformation
         {
             get { return UploadNetInformation != null ? UploadNetInformation.GenericInformation : null; }

@@ -125,7 +125,7 @@ namespace Zallevia.Scan.SBOxMulticast
         {
             // Assumes packet data exists; an instance made from address and MAC only would throw
             // here.
-            UpDownLoadNetInformation.NetInformation.IPAddressType = dhcp ? IPAddressType.DHCP : IPAddressType.Static;
+            UpDownLoadNetInformation.NetInformation.IPAddressType = dhcp ? IPAddressType.Dynamic : IPAddressType.Static;
             UpDownLoadNetInformation.NetInformation.IPv4Address = ipAddress;
             UpDownLoadNetInformation.NetInformation.IPv4Netmask = subnetmask;
             UpDownLoadNetInformation.NetInformation.IPv4Gateway = gateway;
@@ -140,7 +140,7 @@ namespace Zallevia.Scan.SBOxMulticast
             result += "Serialnumber:\t" + (IsIncompleteFavorite ? "N/A" : SerialNumber) + "\r\n";
             result += "Partnumber:\t" + DeviceTypeAttached.GetPartNumber(this) + "\r\n";
             result += "Firmware:\t" + (IsIncompleteFavorite ? "N/A" : DisplayVersion) + "\r\n\r\n";
-            result += "DHCP:\t\t" + (IsIncompleteFavorite ? "N/A" : UpDownLoadNetInformation != null && UpDownLoadNetInformation.NetInformation != null ? UpDownLoadNetInformation.NetInformation.IPAddressType == IPAddressType.DHCP ? "yes" : "no" : "") + "\r\n";
+            result += "DHCP:\t\t" + (IsIncompleteFavorite ? "N/A" : UpDownLoadNetInformation != null && UpDownLoadNetInformation.NetInformation != null ? UpDownLoadNetInformation.NetInformation.IPAddressType == IPAddressType.Dynamic ? "yes" : "no" : "") + "\r\n";
             // The address and MAC still show for incomplete favorites when they are known, because
             // they may have been entered by hand.
             result += "IP Address:\t" + (IsIncompleteFavorite && IPAddress.Equals(System.Net.IPAddress.Any) ? "N/A" : IPAddress.ToString()) + "\r\n";

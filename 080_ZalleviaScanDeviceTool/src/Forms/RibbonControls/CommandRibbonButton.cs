@@ -66,7 +66,7 @@ namespace Zallevia.Scan.DeviceTool.Forms.RibbonControls
         return;
 
       base.OnItemActivated(e);
-      command.Execute(new CommandEventArgs(command.ScanInformationVarListParam));
+      command.Execute(new Zallevia.EditorSDK.CommandEventArgs(command.ScanInformationVarListParam));
     }
   }
 }

@@ -102,7 +102,7 @@ namespace Zallevia.Scan.DeviceTool.Forms.RibbonControls
                  ((ItemState == QItemStates.HotNormal) && (this.Items.Count == 0))))
             {
                 // Send the command using the service.
-                serviceProvider.SendCommand(this.Command, new CommandEventArgs(this));
+                serviceProvider.SendCommand(this.Command, new Zallevia.EditorSDK.CommandEventArgs(this));
             }
         }
 

@@ -3,7 +3,6 @@ using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 using Zallevia.Scan.Protocol.Multicast;
 using System;
-using IScanInformation = Zallevia.RemoteMonitor.IScanInformation;
 
 namespace Zallevia.Scan.GenericUnicast.Devices
 {

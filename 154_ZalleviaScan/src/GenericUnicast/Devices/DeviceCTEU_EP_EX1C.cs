@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Zallevia.Scan.Interfaces;
 using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
-using IScanInformation = Zallevia.RemoteMonitor.IScanInformation;
 
 namespace Zallevia.Scan.GenericUnicast.Devices
 {

@@ -4,7 +4,6 @@ using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP;
 using System;
 using System.Collections.Generic;
 using CmdListUInt8 = System.Collections.Generic.List<System.Byte>;
-using ResultMemberDictionaryType = System.Collections.Generic.Dictionary<Zallevia.Scan.FeatureInterfaces.IResultMember, Zallevia.Base.SequenceResult<object>[]>;
 
 namespace Zallevia.Scan.NFSNetscan.Devices
 {

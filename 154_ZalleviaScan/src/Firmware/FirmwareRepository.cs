@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Zallevia.Sys.Persistance;
+
+namespace Zallevia.Scan.Firmware
+{
+    /// <summary>
+    /// The local folder of firmware files (setting "FirmwareRepository", else "Zallevia/FirmwareRepository" in the local
+    /// application data). Lists the files in it the given firmware handler accepts and reports changes of the folder.
+    /// </summary>
+    public class FirmwareRepository : IDisposable
+    {
+        private readonly IFirmwareHandler firmwareHandler;
+        private FileSystemWatcher watcher;
+
+        public FirmwareRepository(IFirmwareHandler firmwareHandler)
+        {
+            this.firmwareHandler = firmwareHandler;
+            DirectoryInfo repository = GetRepository();
+            if (repository != null)
+            {
+                watcher = new FileSystemWatcher(repository.FullName) { IncludeSubdirectories = true };
+                watcher.Created += OnRepositoryChanged;
+                watcher.Deleted += OnRepositoryChanged;
+                watcher.Renamed += OnRepositoryChanged;
+                watcher.EnableRaisingEvents = true;
+            }
+        }
+
+        /// <summary>
+        /// Raised when files are added to, removed from or renamed in the repository.
+        /// </summary>
+        public event EventHandler RepositoryContentChanged;
+
+        /// <summary>
+        /// The path of the repository folder.
+        /// </summary>
+        public static string Directory
+        {
+            get
+            {
+                if (Settings.Contains(Definitions.KeyRepositoryPath))
+                {
+                    string configured = Settings.Get(Definitions.KeyRepositoryPath).GetStringValue();
+                    if (!string.IsNullOrEmpty(configured))
+                        return configured;
+                }
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Zallevia", "FirmwareRepository");
+            }
+        }
+
+        /// <summary>
+        /// The repository folder, created when missing; null when it cannot be created.
+        /// </summary>
+        public static DirectoryInfo GetRepository()
+        {
+            try
+            {
+                return System.IO.Directory.CreateDirectory(Directory);
+            }
+            catch (IOException)
+            {
+                return null;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The files of the repository (with the handler's extensions) that the handler accepts as firmware for its device.
+        /// </summary>
+        public List<IFirmwareInformation> GetFirmwareFiles()
+        {
+            List<IFirmwareInformation> files = new List<IFirmwareInformation>();
+            DirectoryInfo repository = GetRepository();
+            if (repository == null || firmwareHandler == null)
+                return files;
+            foreach (string extension in firmwareHandler.GetFirmwareFileExtensions())
+            {
+                string pattern = "*." + extension.TrimStart('.', '*');
+                foreach (FileInfo file in repository.GetFiles(pattern, SearchOption.AllDirectories))
+                {
+                    IFirmwareInformation information;
+                    string error;
+                    if (firmwareHandler.IsValidFirmwareFile(file.FullName, out information, out error) && information != null)
+                        files.Add(information);
+                }
+            }
+            return files;
+        }
+
+        public void Dispose()
+        {
+            if (watcher != null)
+            {
+                watcher.EnableRaisingEvents = false;
+                watcher.Dispose();
+                watcher = null;
+            }
+        }
+
+        private void OnRepositoryChanged(object sender, FileSystemEventArgs e)
+        {
+            EventHandler handler = RepositoryContentChanged;
+            if (handler != null)
+                handler(this, EventArgs.Empty);
+        }
+    }
+}
