@@ -1,3 +1,4 @@
+using Zallevia.Scan.ServiceProviderCommands;
 using System;
 using System.Collections;
 using System.Collections.Generic;

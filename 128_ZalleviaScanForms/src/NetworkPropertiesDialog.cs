@@ -26,6 +26,12 @@ namespace Zallevia.Scan.Forms
 
         public event EventHandler<DialogViewButtonEventArgs> ButtonClicked;
 
+        /// <summary>The dialog's model: the protocol's network properties manager (device in ScanInformationVar).</summary>
+        public new INetworkPropertiesModel Model
+        {
+            get { return (INetworkPropertiesModel)base.Model; }
+        }
+
         public bool EnableStandardGatewaySettings { get; set; }
 
         public bool EnableDNSServerSettings { get; set; }

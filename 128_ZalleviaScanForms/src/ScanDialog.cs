@@ -279,7 +279,7 @@ namespace Zallevia.Scan.Forms
                 if(scanImmediately)
                 {
                     this.Update();
-                    serviceProvider.SendCommand(Enum.GetName(typeof(ScanHandlerContainer.ServiceProviderCommand), ScanHandlerContainer.ServiceProviderCommand.SelectScanTypes), new CommandEventArgs(new Zallevia.Scan.ServiceProviderCommands.CommandParameterDeviceTypes(scanUserControl.SelectedDeviceTypesToScanFor)));
+                    serviceProvider.SendCommand(Enum.GetName(typeof(ScanHandlerContainer.ServiceProviderCommand), ScanHandlerContainer.ServiceProviderCommand.SelectScanTypes), new Zallevia.EditorSDK.CommandEventArgs(new Zallevia.Scan.ServiceProviderCommands.CommandParameterDeviceTypes(scanUserControl.SelectedDeviceTypesToScanFor)));
                 }
             }
         }

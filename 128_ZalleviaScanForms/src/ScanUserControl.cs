@@ -245,7 +245,7 @@ namespace Zallevia.Scan.Forms
                 // Register the default text only if the key is missing, so an existing translation
                 // is not overwritten.
                 if (transTable != null && !transTable.Contains(nothingScannedLabelKey))
-                    transTable.Add(new TranslationItem(nothingScannedLabelKey, "Kein Gerät gefunden - überprüfen Sie bitte die Ethernetverbindung und führen Sie den Scan erneut aus!"));
+                    transTable.Add(new Zallevia.EditorSDK.Translation.TranslationItem(new[] { "Kein Gerät gefunden - überprüfen Sie bitte die Ethernetverbindung und führen Sie den Scan erneut aus!" }, nothingScannedLabelKey));
                 // Create the property variable before assigning the base provider, because
                 // SetStandardDevicePropertiesText below writes to it.
                 InitializeVariables(value);
@@ -621,7 +621,7 @@ namespace Zallevia.Scan.Forms
             if (ServiceProvider == null) return;
             deviceTypesToScanFor = SelectedDeviceTypesToScanFor;
             ServiceProvider.SendCommand(Enum.GetName(typeof (ScanHandlerContainer.ServiceProviderCommand), ScanHandlerContainer.ServiceProviderCommand.ChangeDeviceTypesToScan),
-                                        new CommandEventArgs(new CommandParameterDeviceTypes(deviceTypesToScanFor)));
+                                        new Zallevia.EditorSDK.CommandEventArgs(new CommandParameterDeviceTypes(deviceTypesToScanFor)));
         }
         #endregion
 

@@ -5,6 +5,7 @@ using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Applications;
 using Zallevia.Scan.Properties;
+using Zallevia.Scan.ServiceProviderCommands;
 
 namespace Zallevia.Scan
 {

@@ -487,7 +487,7 @@ namespace Zallevia.Scan
         protected void DisplayMessage(string message, MsgBoxIcon icon)
         {
             // The message is shown with the active window's title and a single OK button.
-            SystemInstances.MessageService.DisplayMessage(message, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.Ok, icon);
+            SystemInstances.MessageService.DisplayMessage(message, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK, icon);
         }
 
         /// <summary>

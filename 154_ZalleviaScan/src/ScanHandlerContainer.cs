@@ -30,6 +30,7 @@ using Zallevia.Scan.GenericMulticast;
 using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Net.Utils;
 using Zallevia.Scan.Services;
+using Zallevia.Scan.Services.InternetUpdate;
 using Zallevia.Scan.Services.Reports;
 using Zallevia.Scan.Utils;
 using Zallevia.Sys;
@@ -477,7 +478,7 @@ namespace Zallevia.Scan
             this.scanControlViews.Remove(view);
         }
 
-        private ScanInformationVar? GetFirstScanInfoVarHandlerFromEventArgs(CommandEventArgs args, out IScanHandler? scanHandler)
+        private ScanInformationVar? GetFirstScanInfoVarHandlerFromEventArgs(Zallevia.EditorSDK.CommandEventArgs args, out IScanHandler? scanHandler)
         {
             scanHandler = null;
             // Commands that act on one device return null for any other parameter type or for a
@@ -493,7 +494,7 @@ namespace Zallevia.Scan
         }
 
         [SuppressMessage("ReSharper", "TooManyChainedReferences")]
-        private void CommandActionBootProjectDownload(CommandEventArgs args)
+        private void CommandActionBootProjectDownload(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out var scanHandler);
             if (scanInfoVar == null)
@@ -516,7 +517,7 @@ namespace Zallevia.Scan
                 scanHandler.BootProjectDownload(scanInfoVar, scanInfoVar.IsConnectable);
         }
 
-        private void CommandActionVersions(CommandEventArgs args)
+        private void CommandActionVersions(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out var scanHandler);
             if (scanInfoVar == null)
@@ -525,7 +526,7 @@ namespace Zallevia.Scan
         }
 
         [SuppressMessage("ReSharper", "TooManyChainedReferences")]
-        private void CommandActionIdentifyDefault(CommandEventArgs args)
+        private void CommandActionIdentifyDefault(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out var scanHandler);
             if (scanInfoVar == null)
@@ -534,7 +535,7 @@ namespace Zallevia.Scan
         }
 
         [SuppressMessage("ReSharper", "TooManyChainedReferences")]
-        private void CommandActionIdentifyOn(CommandEventArgs args)
+        private void CommandActionIdentifyOn(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out var scanHandler);
             if (scanInfoVar == null)
@@ -543,7 +544,7 @@ namespace Zallevia.Scan
         }
 
         [SuppressMessage("ReSharper", "TooManyChainedReferences")]
-        private void CommandActionIdentifyOff(CommandEventArgs args)
+        private void CommandActionIdentifyOff(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out var scanHandler);
             if (scanInfoVar == null)
@@ -551,7 +552,7 @@ namespace Zallevia.Scan
             scanHandler.Identify(scanInfoVar, 2);
         }
 
-        private void CommandActionBackup(CommandEventArgs args)
+        private void CommandActionBackup(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out var scanHandler);
             if (scanInfoVar == null)
@@ -571,7 +572,7 @@ namespace Zallevia.Scan
                 scanHandler.Backup(scanInfoVar, true);
         }
 
-        private void CommandActionRestore(CommandEventArgs args)
+        private void CommandActionRestore(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out var scanHandler);
             if (scanInfoVar == null)
@@ -592,7 +593,7 @@ namespace Zallevia.Scan
         }
 
         [SuppressMessage("ReSharper", "TooManyChainedReferences")]
-        private void CommandActionDiagnose(CommandEventArgs args)
+        private void CommandActionDiagnose(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out var scanHandler);
             if (scanInfoVar == null)
@@ -606,7 +607,7 @@ namespace Zallevia.Scan
         }
 
         [SuppressMessage("ReSharper", "TooManyChainedReferences")]
-        private void CommandActionDiagnoseClear(CommandEventArgs args)
+        private void CommandActionDiagnoseClear(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out var scanHandler);
             if (scanInfoVar == null)
@@ -614,7 +615,7 @@ namespace Zallevia.Scan
             scanHandler.DiagnoseClear(scanInfoVar);
         }
 
-        private void CommandActionReboot(CommandEventArgs args)
+        private void CommandActionReboot(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out var scanHandler);
             if (scanInfoVar == null)
@@ -627,7 +628,7 @@ namespace Zallevia.Scan
                 scanHandler.Reboot(scanInfoVar);
         }
 
-        private void CommandActionFirmwareDownload(CommandEventArgs args)
+        private void CommandActionFirmwareDownload(Zallevia.EditorSDK.CommandEventArgs args)
         {
             if (args.Parameter is CommandParameterFirmwareDownloadWithDeviceType cmdParamsDt)
             {
@@ -708,7 +709,7 @@ namespace Zallevia.Scan
             }
         }
 
-        private void CommandActionFirmwareDownloadWithBackup(CommandEventArgs args)
+        private void CommandActionFirmwareDownloadWithBackup(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out _);
             if (scanInfoVar == null)
@@ -726,14 +727,14 @@ namespace Zallevia.Scan
                 this.ShowFirmwareDownloadWithBackupDialog(scanInfoVar, null, true);
         }
 
-        private void CommandActionScan(CommandEventArgs args)
+        private void CommandActionScan(Zallevia.EditorSDK.CommandEventArgs args)
         {
             if (!(args.Parameter is CommandParameterDeviceTypes cmdParams))
                 return;
             this.Scan(new ReadOnlyCollection<IDeviceType>(cmdParams.DeviceTypes));
         }
 
-        private void CommandActionDeviceProperties(CommandEventArgs args)
+        private void CommandActionDeviceProperties(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out _);
             if (scanInfoVar == null)
@@ -744,7 +745,7 @@ namespace Zallevia.Scan
         }
 
         [SuppressMessage("ReSharper", "TooManyChainedReferences")]
-        private void CommandActionDeviceNetworkProperties(CommandEventArgs args)
+        private void CommandActionDeviceNetworkProperties(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out _);
             if (scanInfoVar == null)
@@ -752,7 +753,7 @@ namespace Zallevia.Scan
             this.SetIPAddress(scanInfoVar);
         }
 
-        private void CommandActionStartTelnetSession(CommandEventArgs args)
+        private void CommandActionStartTelnetSession(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out _);
             if (scanInfoVar == null)
@@ -769,7 +770,7 @@ namespace Zallevia.Scan
                 this.StartTelnet(scanInfoVar.IPAddress, true);
         }
 
-        private void CommandActionLaunchHomepage(CommandEventArgs args)
+        private void CommandActionLaunchHomepage(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out _);
             if (scanInfoVar == null)
@@ -786,7 +787,7 @@ namespace Zallevia.Scan
                 this.LaunchHomepage(scanInfoVar.IPAddress, true);
         }
 
-        private void CommandActionStartJALTANIX(CommandEventArgs args)
+        private void CommandActionStartJALTANIX(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out _);
             if (scanInfoVar == null)
@@ -803,7 +804,7 @@ namespace Zallevia.Scan
                 this.StartJALTANIX(scanInfoVar.IPAddress, scanInfoVar.DeviceName, true);
         }
 
-        private void CommandActionStartFMT(CommandEventArgs args)
+        private void CommandActionStartFMT(Zallevia.EditorSDK.CommandEventArgs args)
         {
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out _);
             if (scanInfoVar == null)
@@ -820,7 +821,7 @@ namespace Zallevia.Scan
                 this.StartFMT(scanInfoVar.IPAddress, scanInfoVar.DeviceName, true);
         }
 
-        private void CommandActionSetResetFavorite(CommandEventArgs args)
+        private void CommandActionSetResetFavorite(Zallevia.EditorSDK.CommandEventArgs args)
         {
             IScanHandler? scanHandler;
             var scanInfoVar = this.GetFirstScanInfoVarHandlerFromEventArgs(args, out scanHandler);
@@ -831,7 +832,7 @@ namespace Zallevia.Scan
             scanInfoVar.IsFavorite = !scanInfoVar.IsFavorite;
         }
 
-        private void CommandActionCopyIPAddresses(CommandEventArgs args)
+        private void CommandActionCopyIPAddresses(Zallevia.EditorSDK.CommandEventArgs args)
         {
             if (!(args.Parameter is CommandParameterScanInfoVariableList cmdParams))
                 return;
@@ -846,7 +847,7 @@ namespace Zallevia.Scan
         }
 
         private void
-            CommandAction(string command, CommandEventArgs args)
+            CommandAction(string command, Zallevia.EditorSDK.CommandEventArgs args)
         {
             // Commands are expected on the dispatcher thread. The checks are only active in debug
             // builds.
@@ -1227,7 +1228,7 @@ namespace Zallevia.Scan
             // so the cyclic diagnose restarts with the new active time.
             this.EnableCyclicDiagnose = false;
             this.diagnoseFeature.Enabled = Settings.Get("DiagnoseActive").GetIntValue() !=
-                                           (int) Definitions.EnumAlwaysAutomaticNever.Never;
+                                           (int) Definitions.EnumAlwaysAutomaticNever.AlwaysOff;
             this.EnableCyclicDiagnose = this.diagnoseFeature.Enabled;
         }
 
@@ -1239,7 +1240,7 @@ namespace Zallevia.Scan
             // so the new value is used.
             this.EnablePing = false;
             this.pingFeature.Enabled = Settings.Get("PingActive").GetIntValue() !=
-                                       (int) Definitions.EnumAlwaysAutomaticNever.Never;
+                                       (int) Definitions.EnumAlwaysAutomaticNever.AlwaysOff;
             this.connectionChecker.LifeSpan = Settings.Get("PingActive").GetIntValue() ==
                                               (int) Definitions.EnumAlwaysAutomaticNever.Automatic
                 ? Settings.Get("PingActiveTime").GetIntValue()
@@ -1841,13 +1842,13 @@ namespace Zallevia.Scan
             this.diagnoseFeature = new DiagnoseFeature(this.ServiceProvider, this)
             {
                 Enabled = Settings.Get("DiagnoseActive").GetIntValue() !=
-                          (int) Definitions.EnumAlwaysAutomaticNever.Never
+                          (int) Definitions.EnumAlwaysAutomaticNever.AlwaysOff
             };
             this.EnableCyclicDiagnose = this.diagnoseFeature.Enabled;
             this.pingFeature = new PingFeature(this.ServiceProvider, this)
             {
                 Enabled = Settings.Get("PingActive").GetIntValue() !=
-                          (int) Definitions.EnumAlwaysAutomaticNever.Never
+                          (int) Definitions.EnumAlwaysAutomaticNever.AlwaysOff
             };
             this.EnablePing = this.pingFeature.Enabled;
             features.Add(this.diagnoseFeature);

@@ -661,7 +661,7 @@ namespace Zallevia.Scan
             Add(new StringVar(ProtocolNameConst));
             // Runtime states such as connection, diagnosis, reachability and favorite use
             // SaveModes.Never, so they are not saved with the rest of the data.
-            Add(new IntVar(DeviceStateConst) { SaveMode = Variable.SaveModes.Never });
+            Add(new IntVar(DeviceStateConst) { SaveMode = Variable.SaveModes.DontSave });
             Add(new IntVar(AddressTypeConst));
             Add(new StringVar(DeviceNameConst));
             Add(new IntVar(AddressConst));
@@ -679,9 +679,9 @@ namespace Zallevia.Scan
             Add(CreateVersionVar(HWVersionConst));
             Add(new StringVar(DestinationIdConst));
             Add(new BoolVar(IncompleteFavoriteConst));
-            Add(new IntVar(DiagnoseStateConst) { SaveMode = Variable.SaveModes.Never });
-            Add(new BoolVar(UnicastReachableConst) { SaveMode = Variable.SaveModes.Never });
-            Add(new IntVar(FavoriteConst) { SaveMode = Variable.SaveModes.Never });
+            Add(new IntVar(DiagnoseStateConst) { SaveMode = Variable.SaveModes.DontSave });
+            Add(new BoolVar(UnicastReachableConst) { SaveMode = Variable.SaveModes.DontSave });
+            Add(new IntVar(FavoriteConst) { SaveMode = Variable.SaveModes.DontSave });
             // Sets the raw value to the offset itself, which decodes as "not favorite" without
             // raising FavoriteStateChanged.
             this[FavoriteConst].Value = FavoriteImageListOffset;

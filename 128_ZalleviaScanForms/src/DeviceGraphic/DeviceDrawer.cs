@@ -1,3 +1,5 @@
+using static Zallevia.Scan.EmbeddedResources.EmbeddedResources;
+using Zallevia.Scan.ServiceProviderCommands;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.Scan;
@@ -843,9 +845,9 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
                 // Both commands act on the whole current selection, not only the double-clicked
                 // device.
                 if (ViewDeviceProperties && device.DeviceTypeAttached.EnableIPAddressSetting && device.DeviceTypeAttached.IsIPAddressSettingPossible(device))
-                    ServiceProvider.SendCommand(Enum.GetName(typeof(ServiceProviderCommand), ServiceProviderCommand.SettingAddress), new CommandEventArgs(new CommandParameterScanInfoVariableList(SelectedDevices, false)));
+                    ServiceProvider.SendCommand(Enum.GetName(typeof(ServiceProviderCommand), ServiceProviderCommand.SettingAddress), new Zallevia.EditorSDK.CommandEventArgs(new CommandParameterScanInfoVariableList(SelectedDevices, false)));
                 else
-                    ServiceProvider.SendCommand(Enum.GetName(typeof(ServiceProviderCommand), ServiceProviderCommand.ViewProperties), new CommandEventArgs(new CommandParameterScanInfoVariableList(SelectedDevices, false)));
+                    ServiceProvider.SendCommand(Enum.GetName(typeof(ServiceProviderCommand), ServiceProviderCommand.ViewProperties), new Zallevia.EditorSDK.CommandEventArgs(new CommandParameterScanInfoVariableList(SelectedDevices, false)));
             }
 		}
 

@@ -16,6 +16,7 @@ using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using Zallevia.Common.Xml;
+using ToolStripButton = System.Windows.Forms.ToolStripButton;
 
 namespace Zallevia.Scan.Forms.Diagnose
 {
@@ -340,7 +341,7 @@ namespace Zallevia.Scan.Forms.Diagnose
     #region IDialogView Member
     DialogViewResult IDialogView.ShowDialog(object owner)
     {
-      return ShowDialog(owner as IWin32Window);
+      return (DialogViewResult)ShowDialog(owner as IWin32Window);
     }
     #endregion IDialogView Member
 

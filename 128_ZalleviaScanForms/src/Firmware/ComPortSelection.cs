@@ -152,7 +152,7 @@ namespace Zallevia.Scan.Forms.Firmware
         DialogStartPosition IComPortSelectionView.StartPosition
         {
             get { return this.StartPosition; }
-            set { this.StartPosition = value; }
+            set { this.StartPosition = (System.Windows.Forms.FormStartPosition)value; }
         }
 
         #endregion

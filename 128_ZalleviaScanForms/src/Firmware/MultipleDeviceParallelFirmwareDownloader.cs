@@ -78,7 +78,7 @@ namespace Zallevia.Scan.Forms.Firmware
                 
             }
             #endregion //main panel
-            this.StartPosition = startPosition;
+            this.StartPosition = (System.Windows.Forms.FormStartPosition)startPosition;
         }
 
         void Initialize(IEditorServiceProvider serviceProvider)
@@ -564,12 +564,12 @@ namespace Zallevia.Scan.Forms.Firmware
         {
             add
             {
-                this.Closed += value;
+                ((System.Windows.Forms.Form)this).Closed += value;
             }
 
             remove
             {
-                this.Closed -= value;
+                ((System.Windows.Forms.Form)this).Closed -= value;
             }
         }
 

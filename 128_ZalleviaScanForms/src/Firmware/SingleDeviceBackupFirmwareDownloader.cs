@@ -81,7 +81,7 @@ namespace Zallevia.Scan.Forms.Firmware
             // parameter and not the field.
             Initialize(serviceProvider, scanInformationVar);
             this.scanInformationVar = scanInformationVar;
-            StartPosition = startPosition;
+            StartPosition = (System.Windows.Forms.FormStartPosition)startPosition;
         }
 
         public void Initialize(IEditorServiceProvider serviceProvider, ScanInformationVar scanInformation)
@@ -576,11 +576,11 @@ namespace Zallevia.Scan.Forms.Firmware
         {
             add
             {
-                this.Closed += value;
+                ((System.Windows.Forms.Form)this).Closed += value;
             }
             remove
             {
-                this.Closed -= value;
+                ((System.Windows.Forms.Form)this).Closed -= value;
             }
         }
 

@@ -53,7 +53,7 @@ namespace Zallevia.Scan.Forms.Firmware
             InitializeComponent();
             _connect = connect;
             Initialize();
-            StartPosition = startPosition;
+            StartPosition = (System.Windows.Forms.FormStartPosition)startPosition;
         }
 
         public SingleDeviceFirmwareDownloader(IEditorServiceProvider serviceProvider)
@@ -607,8 +607,8 @@ namespace Zallevia.Scan.Forms.Firmware
 
         event EventHandler IDialogView.Closed
         {
-            add => Closed += value;
-            remove => Closed -= value;
+            add => ((System.Windows.Forms.Form)this).Closed += value;
+            remove => ((System.Windows.Forms.Form)this).Closed -= value;
         }
 
         bool IView.Enabled

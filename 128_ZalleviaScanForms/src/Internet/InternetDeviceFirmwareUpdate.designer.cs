@@ -1,3 +1,4 @@
+using Zallevia.Scan.Interfaces;
 using System;
 using System.ComponentModel;
 using System.Linq;

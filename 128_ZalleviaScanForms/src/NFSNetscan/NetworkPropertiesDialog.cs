@@ -80,12 +80,12 @@ namespace Zallevia.Scan.Forms.NFSNetscan
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            OnButtonClicked(sender, DialogViewButton.OkButton);
+            OnButtonClicked(sender, DialogViewButton.OK);
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)
         {
-            OnButtonClicked(sender, DialogViewButton.CancelButton);
+            OnButtonClicked(sender, DialogViewButton.Cancel);
         }
 
         /// <summary>

@@ -101,7 +101,7 @@ namespace Zallevia.Scan.Forms.SBOxMulticast
 			if (sender == button_Cancel)
 				OnButtonClicked(sender, DialogViewButton.Cancel);
 			else if (sender == button_OK)
-				OnButtonClicked(sender, DialogViewButton.Ok);
+				OnButtonClicked(sender, DialogViewButton.OK);
 		}
 
 		private void CheckedChanged(object sender, EventArgs e)

@@ -108,7 +108,7 @@ namespace Zallevia.Scan.Forms.TaltetoMulticast
 			// Static fields are copied even when DHCP is chosen; the Dhcp flag decides which
 			// values apply.
 			ScanInfoVar.IPConfiguration.Dhcp = radiobuttonDynamic.Checked;
-			OnButtonClicked(sender, DialogViewButton.Ok);
+			OnButtonClicked(sender, DialogViewButton.OK);
 		}
 
 		private void CheckedChanged(object sender, EventArgs e)

@@ -32,7 +32,7 @@ namespace Zallevia.Scan.Forms.View
 
         DialogViewResult IDialogView.ShowDialog(object owner)
         {
-            return ShowDialog(owner as IWin32Window) == DialogResult.OK ? DialogViewResult.Ok : DialogViewResult.Cancel;
+            return ShowDialog(owner as IWin32Window) == DialogResult.OK ? DialogViewResult.OK : DialogViewResult.Cancel;
         }
 
         void IDialogView.Close() => Close();

@@ -141,7 +141,7 @@ namespace Zallevia.Scan.Forms.WhereAreYou
       /// </summary>
       private void buttonOK_Click(object sender, System.EventArgs e)
       {
-         OnButtonClicked(sender, DialogViewButton.Ok);
+         OnButtonClicked(sender, DialogViewButton.OK);
       }
 
       /// <summary>

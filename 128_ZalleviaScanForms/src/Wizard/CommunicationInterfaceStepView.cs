@@ -41,11 +41,11 @@ namespace Zallevia.Scan.Forms.Wizard
         protected override IEnumerable<TranslationItem> GetTranslationItems()
         {
             var transItems = new List<TranslationItem>(base.GetTranslationItems());
-            transItems.Add(new TranslationItem("Please select the communication interface", "Bitte wählen Sie die Kommunikationsschnittstelle"));
-            transItems.Add(new TranslationItem("Interface type", "Schnittstellentyp"));
-            transItems.Add(new TranslationItem("Local interface", "Lokale Schnittstelle"));
-            transItems.Add(new TranslationItem("No local interfaces available.", "Keine lokalen Schnittstellen verfügbar."));
-            transItems.Add(new TranslationItem("The device does not support any interfaces.", "Das Gerät verfügt über keine Schnittstellen."));
+            transItems.Add(new TranslationItem(new[] { "Please select the communication interface", "Bitte wählen Sie die Kommunikationsschnittstelle" }, "Please select the communication interface"));
+            transItems.Add(new TranslationItem(new[] { "Interface type", "Schnittstellentyp" }, "Interface type"));
+            transItems.Add(new TranslationItem(new[] { "Local interface", "Lokale Schnittstelle" }, "Local interface"));
+            transItems.Add(new TranslationItem(new[] { "No local interfaces available.", "Keine lokalen Schnittstellen verfügbar." }, "No local interfaces available."));
+            transItems.Add(new TranslationItem(new[] { "The device does not support any interfaces.", "Das Gerät verfügt über keine Schnittstellen." }, "The device does not support any interfaces."));
             return transItems;
         }
 

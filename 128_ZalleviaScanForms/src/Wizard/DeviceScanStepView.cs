@@ -74,7 +74,7 @@ namespace Zallevia.Scan.Forms.Wizard
         protected override IEnumerable<Zallevia.EditorSDK.Translation.TranslationItem> GetTranslationItems()
         {
             List<TranslationItem> items = new List<TranslationItem>(base.GetTranslationItems());
-            items.Add(new TranslationItem("Please select the device to be updated!", "Bitte wählen Sie ein Gerät"));
+            items.Add(new TranslationItem(new[] { "Please select the device to be updated!", "Bitte wählen Sie ein Gerät" }, "Please select the device to be updated!"));
             return items;
         }
 

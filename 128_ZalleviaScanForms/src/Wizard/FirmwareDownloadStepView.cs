@@ -22,8 +22,8 @@ namespace Zallevia.Scan.Forms.Wizard
         {
             List<Zallevia.EditorSDK.Translation.TranslationItem> items =
                 new List<Zallevia.EditorSDK.Translation.TranslationItem>(base.GetTranslationItems());
-            items.Add(new Zallevia.EditorSDK.Translation.TranslationItem("Firmware Download", "Firmware Download"));
-            items.Add(new Zallevia.EditorSDK.Translation.TranslationItem("Selected devices", "Ausgewählte Geräte"));
+            items.Add(new Zallevia.EditorSDK.Translation.TranslationItem(new[] { "Firmware Download", "Firmware Download" }, "Firmware Download"));
+            items.Add(new Zallevia.EditorSDK.Translation.TranslationItem(new[] { "Selected devices", "Ausgewählte Geräte" }, "Selected devices"));
             return items;
         }
 

@@ -25,6 +25,74 @@ namespace Zallevia.Scan.EmbeddedResources
             }
         }
 
+        /// <summary>The coloured state circles of the device graphic (names of both list generations).</summary>
+        public enum Circles
+        {
+            grey, yellow, red, blue, turquoise, brightgreen,
+            Grey, GreyUnknown, Green, Yellow, Red, Transparent
+        }
+
+        /// <summary>The favourite mark of the device graphic.</summary>
+        public enum Favorite
+        {
+            favorite, favorite_empty
+        }
+
+        private static readonly Dictionary<string, Image> NamedCache = new Dictionary<string, Image>();
+
+        /// <summary>The circle image: embedded "Zallevia.Scan.EmbeddedResources.&lt;name&gt;.png" when present, else a drawn circle.</summary>
+        public static Image Get(Circles circle)
+        {
+            Color color;
+            switch (circle)
+            {
+                case Circles.yellow: case Circles.Yellow: color = Color.Gold; break;
+                case Circles.red: case Circles.Red: color = Color.Red; break;
+                case Circles.blue: color = Color.RoyalBlue; break;
+                case Circles.turquoise: color = Color.Turquoise; break;
+                case Circles.brightgreen: color = Color.LimeGreen; break;
+                case Circles.Green: color = Color.ForestGreen; break;
+                case Circles.Transparent: color = Color.Transparent; break;
+                case Circles.GreyUnknown: color = Color.Silver; break;
+                default: color = Color.Gray; break;
+            }
+            return GetNamed(circle.ToString(), color, false);
+        }
+
+        public static Image Get(Favorite favorite)
+        {
+            return GetNamed(favorite.ToString(), Color.Gold, favorite == Favorite.favorite_empty);
+        }
+
+        private static Image GetNamed(string name, Color color, bool outline)
+        {
+            lock (NamedCache)
+            {
+                Image image;
+                if (NamedCache.TryGetValue(name, out image))
+                    return image;
+                Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.Scan.EmbeddedResources." + name + ".png");
+                if (stream != null)
+                    image = Image.FromStream(stream);
+                else
+                {
+                    Bitmap bitmap = new Bitmap(16, 16);
+                    using (Graphics graphics = Graphics.FromImage(bitmap))
+                    {
+                        if (outline)
+                            using (Pen pen = new Pen(color, 1.5f))
+                                graphics.DrawEllipse(pen, 3, 3, 10, 10);
+                        else
+                            using (SolidBrush brush = new SolidBrush(color))
+                                graphics.FillEllipse(brush, 3, 3, 10, 10);
+                    }
+                    image = bitmap;
+                }
+                NamedCache[name] = image;
+                return image;
+            }
+        }
+
         private static Image Load(int index)
         {
             Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.Scan.EmbeddedResources.Image" + index + ".png");

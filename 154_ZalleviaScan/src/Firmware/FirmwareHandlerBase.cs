@@ -12,7 +12,7 @@ namespace Zallevia.Scan.Firmware
     /// tracks the download state from the progress the handler reports (OnProgress) and runs load and download
     /// around the handler's InnerLoadFirmware / InnerDownloadFirmware.
     /// </summary>
-    public abstract class FirmwareHandlerBase : IFirmwareHandler
+    public abstract partial class FirmwareHandlerBase : IFirmwareHandler
     {
         protected const string NoFirmwareLoaded = "No firmware loaded";
 
@@ -255,6 +255,7 @@ namespace Zallevia.Scan.Firmware
             if (Data != null && !ReferenceEquals(Data, fwData))
                 Data.Dispose();
             Data = fwData;
+            HeaderOnlyLoaded = headerOnly;
             LastError = null;
             FirmwareFileLoadState = FirmwareLoadState.FirmwareFileNotLoaded;
             try

@@ -92,6 +92,59 @@ namespace Zallevia.Scan.Firmware
             return files;
         }
 
+        /// <summary>
+        /// Takes a firmware file into the repository: the handler must accept it (else FirmwareRepositoryException with its
+        /// information and error); it is copied into the repository folder unless it is already there (exists: a file of that
+        /// name was there before; a failed copy throws FirmwareRepositoryException without information and error).
+        /// </summary>
+        public IFirmwareInformation RegisterFirmwareFile(string firmwareFile, out bool exists)
+        {
+            IFirmwareInformation information;
+            string error;
+            if (firmwareHandler == null || !firmwareHandler.IsValidFirmwareFile(firmwareFile, out information, out error) || information == null)
+                throw new FirmwareRepositoryException(firmwareFile, null, "No valid firmware file!");
+            if (information.FirmwareFileLoadState != FirmwareLoadState.FirmwareFileLoaded && information.FirmwareFileLoadState != FirmwareLoadState.FirmwareFileMatch)
+                throw new FirmwareRepositoryException(firmwareFile, information, error);
+            DirectoryInfo repository = GetRepository();
+            if (repository == null)
+                throw new FirmwareRepositoryException(firmwareFile, null, null);
+            string target = Path.Combine(repository.FullName, Path.GetFileName(firmwareFile));
+            exists = File.Exists(target);
+            if (!string.Equals(Path.GetFullPath(firmwareFile), Path.GetFullPath(target), StringComparison.OrdinalIgnoreCase))
+            {
+                try
+                {
+                    File.Copy(firmwareFile, target, true);
+                }
+                catch (Exception)
+                {
+                    throw new FirmwareRepositoryException(firmwareFile, null, null);
+                }
+            }
+            IFirmwareInformation registered;
+            return firmwareHandler.IsValidFirmwareFile(target, out registered, out error) && registered != null ? registered : information;
+        }
+
+        /// <summary>
+        /// The entry of the device type's last downloaded server control file with the version of the local file (its release
+        /// notes and date as published), or null.
+        /// </summary>
+        public static IFileInformationBase GetExistingFirmwareInformationFromTheControlFile(IDeviceType deviceType, IFileInformationBase localFile)
+        {
+            if (deviceType == null || localFile == null)
+                return null;
+            try
+            {
+                List<Services.InternetUpdate.IFileInformation> files =
+                    Services.InternetUpdate.FileUpdateService.GetFirmwareFilesFromControlFile(Services.InternetUpdate.DeviceManager.GetLocalControlFile(deviceType));
+                return files == null ? null : files.Find(f => string.Equals(f.Version, localFile.Version, StringComparison.OrdinalIgnoreCase));
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
         public void Dispose()
         {
             if (watcher != null)

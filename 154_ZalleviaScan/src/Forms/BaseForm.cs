@@ -105,7 +105,7 @@ namespace Zallevia.Scan.Forms
         /// </summary>
         public DialogViewResult ShowDialog(object owner)
         {
-            switch (ShowDialog(owner as IWin32Window))
+            switch (base.ShowDialog(owner as IWin32Window))
             {
                 case DialogResult.OK: return DialogViewResult.OK;
                 case DialogResult.Yes: return DialogViewResult.Yes;

@@ -183,7 +183,7 @@ namespace Zallevia.Scan.GenericMulticast
             Add(new IntVar(StaticSubnetmaskConst));
             Add(new IntVar(StaticGatewayConst));
             Add(new IntVar(StaticDNSserverConst));
-            Add(new StringVar(DevicePasswordConst) { SaveMode = Variable.SaveModes.Never });
+            Add(new StringVar(DevicePasswordConst) { SaveMode = Variable.SaveModes.DontSave });
             Add(new SupportedCmdsVar());
             base.Init();
         }

@@ -1927,7 +1927,7 @@ namespace Zallevia.Scan.GenericMulticast
             // save the network information if available
             if (scanInformationVar.IsScanned)
             {
-                scanInformationVar.SaveMode = Variable.SaveModes.Default;
+                scanInformationVar.SaveMode = Variable.SaveModes.Save;
                 scanInformationVar.Members.SaveData(Path.Combine(tempFolder, "ScanInformationVar.xml"));
             }
 

@@ -104,7 +104,7 @@ namespace Zallevia.Scan.Restore
                 {
                     // Read by the timer callback to tell whether the success message has already
                     // been dismissed.
-                    DialogViewResult userNotificationResult = DialogViewResult.Default;
+                    DialogViewResult userNotificationResult = DialogViewResult.None;
                     if (Model.ScanInformation.DeviceTypeAttached.IsRebootPossible(Model.ScanInformation))
                     {
                         waitingForReboot = true;
@@ -122,7 +122,7 @@ namespace Zallevia.Scan.Restore
                                 // If the user already closed the message, buttons are re-enabled
                                 // here; otherwise clearing waitingForReboot lets the finally block
                                 // enable them when the message returns.
-                                if (userNotificationResult != DialogViewResult.Default)
+                                if (userNotificationResult != DialogViewResult.None)
                                     restoreGui.SetButtonState(true);
                                 else
                                     waitingForReboot = false;

@@ -56,7 +56,7 @@ namespace Zallevia.Scan.TaltetoMulticast
         }
       }
 
-      OnDialogResult(DialogViewResult.Ok);
+      OnDialogResult(DialogViewResult.OK);
 
       return true;
     }

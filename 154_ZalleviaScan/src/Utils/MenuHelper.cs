@@ -90,10 +90,10 @@ namespace Zallevia.Scan.Utils
         {
             // Matches exact types only; a subclass of either type is ignored.
             if (sender.GetType() == typeof(Zallevia.Scan.Forms.MenuItem))                                                  
-               ((Zallevia.Scan.Forms.MenuItem) sender).Command.Execute(new CommandEventArgs(eventArgsParameters));
+               ((Zallevia.Scan.Forms.MenuItem) sender).Command.Execute(new Zallevia.EditorSDK.CommandEventArgs(eventArgsParameters));
             else             
             if (sender.GetType() == typeof(MenuCommand))
-                ServiceProvider.SendCommand(menuCommands[((MenuCommand)sender)], new CommandEventArgs(eventArgsParameters));                    
+                ServiceProvider.SendCommand(menuCommands[((MenuCommand)sender)], new Zallevia.EditorSDK.CommandEventArgs(eventArgsParameters));                    
         }
     }
 }

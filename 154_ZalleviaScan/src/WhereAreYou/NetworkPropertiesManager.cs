@@ -1,3 +1,4 @@
+using Zallevia.Scan.Interfaces;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Net.Utils;
 using System.Windows.Forms;

@@ -14,7 +14,12 @@ namespace Zallevia.Scan.Net.Command
         ErrorResponse,
         Timeout,
         Stopped,
-        Error
+        Error,
+        // The names 154's generic scan handler uses for the same states.
+        Success = Successfull,
+        Running = Busy,
+        Canceled = Stopped,
+        Successful = Successfull
     }
 
     public class CommandProgressEventArgs : EventArgs

@@ -120,7 +120,7 @@ namespace Zallevia.Scan.CIX.Firmware
                                                                   SystemInstances.ViewInfo.ActiveWindowText,
                                                                   MsgBoxButtons.OK,
                                                                   MsgBoxIcon.Exclamation,
-                                                                  MsgBoxDefaultButton.Default,
+                                                                  MsgBoxDefaultButton.Button1,
                                                                   DialogViewResult.Yes);
                     break;
                 case DeviceActions.FirmwareDownload:
@@ -283,7 +283,7 @@ namespace Zallevia.Scan.CIX.Firmware
                     {
                         SystemInstances.MessageService.DisplayMessage(Silent, string.Format(Translate("Invalid device '{0}'!"), deviceVersion.ProtocolName),
                                             SystemInstances.ViewInfo.ActiveWindowText,
-                                            MsgBoxButtons.OK, MsgBoxIcon.Exclamation, MsgBoxDefaultButton.Default, DialogViewResult.Yes);
+                                            MsgBoxButtons.OK, MsgBoxIcon.Exclamation, MsgBoxDefaultButton.Button1, DialogViewResult.Yes);
                     }
                     break;
                 // On a mismatch the user can still force the download; in console mode the default
@@ -292,7 +292,7 @@ namespace Zallevia.Scan.CIX.Firmware
                     if (!FirmwareManager.LastError.IsNullOrEmpty())
                         success = SystemInstances.MessageService.DisplayMessage(Silent, FirmwareManager.LastError,
                                                                 SystemInstances.ViewInfo.ActiveWindowText,
-                                                                MsgBoxButtons.YesNo, MsgBoxIcon.Exclamation, MsgBoxDefaultButton.Default,
+                                                                MsgBoxButtons.YesNo, MsgBoxIcon.Exclamation, MsgBoxDefaultButton.Button1,
                                                                 ConsoleMode ? DialogViewResult.Yes : DialogViewResult.No) == DialogViewResult.Yes;
 
                     if (success)
@@ -307,7 +307,7 @@ namespace Zallevia.Scan.CIX.Firmware
                 default:
                     SystemInstances.MessageService.DisplayMessage(Silent, FirmwareManager.LastError,
                                                 SystemInstances.ViewInfo.ActiveWindowText,
-                                                MsgBoxButtons.OK, MsgBoxIcon.Exclamation, MsgBoxDefaultButton.Default, DialogViewResult.OK);
+                                                MsgBoxButtons.OK, MsgBoxIcon.Exclamation, MsgBoxDefaultButton.Button1, DialogViewResult.OK);
                     break;
             }
 

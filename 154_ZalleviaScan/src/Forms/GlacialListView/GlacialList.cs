@@ -314,6 +314,44 @@ namespace Zallevia.Scan.Forms.GlacialListView
 
         public event HoverEventDelegate HoverEvent;
 
+        // Appearance and behaviour settings the designers of the lists set (SingleDeviceGlacialList and others).
+        public bool AllowColumnResize { get; set; }
+        public bool AllowMultiselect { get; set; }
+        public Color AlternateBackground { get; set; }
+        public bool AlternatingColors { get; set; }
+        public bool AutoSizeColumns { get; set; }
+        public int AutoSizeCorrection { get; set; }
+        public bool BackgroundStretchToFit { get; set; }
+        public GLControlStyles ControlStyle { get; set; }
+        public bool DisableScrollBars { get; set; }
+        public bool FullRowSelect { get; set; }
+        public Color GridColor { get; set; }
+        public GLGridLineStyles GridLineStyle { get; set; }
+        public GLGridLines GridLines { get; set; }
+        public GLGridTypes GridTypes { get; set; }
+        public bool HeaderVisible { get; set; }
+        public bool HeaderWordWrap { get; set; }
+        public bool HotColumnTracking { get; set; }
+        public bool HotItemTracking { get; set; }
+        public Color HotTrackingColor { get; set; }
+        public bool ItemWordWrap { get; set; }
+        public bool RestoreColumnSize { get; set; }
+        public bool Selectable { get; set; }
+        public Color SelectedTextColor { get; set; }
+        public Color SelectionColor { get; set; }
+        public string SettingsRelativePath { get; set; }
+        public bool ShowBorder { get; set; }
+        public bool ShowFocusRect { get; set; }
+        public SortTypes SortType { get; set; }
+        public Color SuperFlatHeaderColor { get; set; }
+
+        /// <summary>Seconds the mouse rests before a hover event.</summary>
+        public int HoverTime
+        {
+            get { return hover.Interval / 1000; }
+            set { hover.Interval = Math.Max(1, value) * 1000; }
+        }
+
         public event ChangedEventHandler ColumnChangedEvent;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

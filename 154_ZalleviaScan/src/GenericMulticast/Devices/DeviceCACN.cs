@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Zallevia.EditorSDK;
 using Zallevia.Scan.Firmware;
+using Zallevia.Scan.GenericMulticast.Firmware.CACN.Managers;
 
 namespace Zallevia.Scan.GenericMulticast.Devices
 {

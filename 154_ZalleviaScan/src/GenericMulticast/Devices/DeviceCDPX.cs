@@ -37,8 +37,8 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         protected override void AppendCategories(List<DeviceCategory> catList)
         {
             base.AppendCategories(catList);
-            catList.Add(Data.DeviceCategory.Controller);
-            catList.Add(Data.DeviceCategory.HMI);
+            catList.Add(DeviceCategory.Controller);
+            catList.Add(DeviceCategory.HMI);
         }
 
         public DeviceCDPX(IScanHandler scanHandler, ICommandManager commandManager)

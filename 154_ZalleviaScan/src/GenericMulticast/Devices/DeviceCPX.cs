@@ -30,7 +30,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         protected override void AppendCategories(List<DeviceCategory> catList)
         {
             base.AppendCategories(catList);
-            catList.Add(Data.DeviceCategory.CPX);
+            catList.Add(DeviceCategory.CPX);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         protected override void AppendCategories(List<DeviceCategory> catList)
         {
             base.AppendCategories(catList);
-            catList.Add(Data.DeviceCategory.Fieldbus);
+            catList.Add(DeviceCategory.Fieldbus);
         }
     }
 }

@@ -245,8 +245,8 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 				if (!Device.UnicastReachable)
 				{
 					SystemInstances.MessageService.DisplayMessage(Silent, Translate("FirmwareDownloadDeviceNotUnicastReachable",
-						string.Format("{0} ({1})", Device.DeviceName, Device.MAC)), "Firmware Download", MsgBoxButtons.Ok, MsgBoxIcon.Error,
-						MsgBoxDefaultButton.Button1, DialogViewResult.Ok);
+						string.Format("{0} ({1})", Device.DeviceName, Device.MAC)), "Firmware Download", MsgBoxButtons.OK, MsgBoxIcon.Error,
+						MsgBoxDefaultButton.Button1, DialogViewResult.OK);
 					return false;
 				}
 				else
@@ -832,7 +832,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 						new FirmwareHandlerProgressEventArgs(Device, 0, 0, msg, Scan.Firmware.DeviceActions.ErrorDownloading)
 						);
 					SystemInstances.MessageService.DisplayMessage(Silent, msg, "Error",
-						MsgBoxButtons.Ok, MsgBoxIcon.Error);
+						MsgBoxButtons.OK, MsgBoxIcon.Error);
 					GenericUnicastLogger.Log(MessageType.Error, this.GetType().Namespace,
 						MethodBase.GetCurrentMethod().Name, msg, null);
 					break;
@@ -853,7 +853,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 						new FirmwareHandlerProgressEventArgs(Device, 0, 0, msg, Scan.Firmware.DeviceActions.NotConnected)
 						);
 					SystemInstances.MessageService.DisplayMessage(Silent, Translate("NotConnected"),
-						"Information", MsgBoxButtons.Ok, MsgBoxIcon.Information);
+						"Information", MsgBoxButtons.OK, MsgBoxIcon.Information);
 					break;
 
 				case Zallevia.FirmwareInterfaces.ItemTypes.ErrorConnectedWrongDevice:
@@ -864,7 +864,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 						new FirmwareHandlerProgressEventArgs(Device, 0, 0, msg, Scan.Firmware.DeviceActions.CheckNotOK)
 						);
 					SystemInstances.MessageService.DisplayMessage(Silent, msg, "Information",
-						MsgBoxButtons.Ok, MsgBoxIcon.Information);
+						MsgBoxButtons.OK, MsgBoxIcon.Information);
 					break;
 
 				case Zallevia.FirmwareInterfaces.ItemTypes.DownloadSuccessful:
@@ -881,7 +881,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 
 					SystemInstances.MessageService.DisplayMessage(Silent,
 						Translate("DownloadSuccessfulWithParamReboot", Device.DisplayName()),
-						"Information", MsgBoxButtons.Ok, MsgBoxIcon.Information);
+						"Information", MsgBoxButtons.OK, MsgBoxIcon.Information);
 					OnProgress(
 						new FirmwareHandlerProgressEventArgs(Device, 0, 0, msg, Scan.Firmware.DeviceActions.EndFirmwareDownload)
 					);
@@ -897,7 +897,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 
 					SystemInstances.MessageService.DisplayMessage(Silent,
 						Translate("DownloadBootloaderSuccessfulWithParam", Device.DisplayName()),
-						"Information", MsgBoxButtons.Ok, MsgBoxIcon.Information);
+						"Information", MsgBoxButtons.OK, MsgBoxIcon.Information);
 					OnProgress(
 						new FirmwareHandlerProgressEventArgs(Device, 0, 0, msg, Scan.Firmware.DeviceActions.EndFirmwareDownload)
 					);
@@ -918,7 +918,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 					);
 
 					SystemInstances.MessageService.DisplayMessage(Silent, Translate("SuccessfullyConnected", Device != null ? Device.DisplayName() : string.Empty), "Information",
-						MsgBoxButtons.Ok, MsgBoxIcon.Information);
+						MsgBoxButtons.OK, MsgBoxIcon.Information);
 					break;
 
 				case Zallevia.FirmwareInterfaces.ItemTypes.DownloadingFirmware:
@@ -969,7 +969,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 
 					SystemInstances.MessageService.DisplayMessage(Silent,
 						Translate("DownloadSuccessfulWithParam", Device.DisplayName()),
-						"Information", MsgBoxButtons.Ok, MsgBoxIcon.Information);
+						"Information", MsgBoxButtons.OK, MsgBoxIcon.Information);
 					OnProgress(
 						new FirmwareHandlerProgressEventArgs(Device, 0, 0, msg, Scan.Firmware.DeviceActions.EndFirmwareDownload)
 					);
@@ -985,7 +985,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 					// shown as a warning.
 					SystemInstances.MessageService.DisplayMessage(
 						Silent, Translate("DownloadSuccessfulStartupTimeout", Device.DisplayName()) ?? string.Empty,
-						Translate("Warning"), MsgBoxButtons.Ok,
+						Translate("Warning"), MsgBoxButtons.OK,
 						MsgBoxIcon.Warning);
 					break;
 			}

@@ -1,4 +1,5 @@
 using System;
+using System.Web.Script.Serialization;
 using System.Collections.Specialized;
 using System.IO;
 using System.Net;

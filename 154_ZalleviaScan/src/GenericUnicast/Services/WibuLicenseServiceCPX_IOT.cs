@@ -1,4 +1,5 @@
 using System;
+using System.Web.Script.Serialization;
 using System.IO;
 using System.Net;
 using System.Web;
@@ -56,7 +57,7 @@ namespace Zallevia.Scan.GenericUnicast.Services
                 // GetTempFileName already returns a full path and creates an empty file. Combine
                 // then returns that path unchanged.
                 var tempFile = Path.Combine(Path.GetTempPath(), Path.GetTempFileName());
-                var succ = httpDownloader.Download(urlBuilder.Uri.AbsoluteUri, tempFile);
+                var succ = httpDownloader.Download(urlBuilder.Uri.AbsoluteUri, tempFile, true);
 
                 if (succ)
                 {
@@ -200,7 +201,7 @@ namespace Zallevia.Scan.GenericUnicast.Services
                 urlBuilder.Query = query.ToString();
                 var httpDownloader = new HttpDownloader();
                 var tempFile = Path.Combine(Path.GetTempPath(), Path.GetTempFileName());
-                var succ = httpDownloader.Download(urlBuilder.Uri.AbsoluteUri, tempFile);
+                var succ = httpDownloader.Download(urlBuilder.Uri.AbsoluteUri, tempFile, true);
 
                 WibuLicenseResponse response = null;
                 if (succ)
@@ -241,7 +242,7 @@ namespace Zallevia.Scan.GenericUnicast.Services
             var urlBuilder = new UriBuilder($"{ipAddress}/cgi-bin/support/wibu-version-command.lua");
             var httpDownloader = new HttpDownloader();
             var tempFile = Path.Combine(Path.GetTempPath(), Path.GetTempFileName());
-            var succ = httpDownloader.Download(urlBuilder.Uri.AbsoluteUri, tempFile);
+            var succ = httpDownloader.Download(urlBuilder.Uri.AbsoluteUri, tempFile, true);
 
             VersionClass response = null;
             if (succ)

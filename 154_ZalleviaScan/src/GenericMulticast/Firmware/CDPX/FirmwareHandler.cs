@@ -234,7 +234,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CDPX
             // State is reset first so a failed load never leaves an earlier package in use.
             firmware = null;
             Data = null;
-            if (!fwData.IsDataAvailableToRead())
+            if (!fwData.DataSourceExists)
             {
                 FirmwareFileLoadState = FirmwareLoadState.FirmwareFileNotFound;
                 LastError = (ServiceProvider == null)

@@ -187,7 +187,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP
 
       // Release fields are reset first, so a failed or missing load never shows the details of an
       // earlier package.
-      if (fwData == null || !fwData.IsDataAvailableToRead())
+      if (fwData == null || !fwData.DataSourceExists)
       {
         FirmwareFileLoadState = FirmwareLoadState.FirmwareFileNotFound;
         return;

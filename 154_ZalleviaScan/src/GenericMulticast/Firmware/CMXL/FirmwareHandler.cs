@@ -329,7 +329,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
                 SystemInstances.MessageService.DisplayMessage
                     (Silent || DownloadImmediatly,
                          text, SystemInstances.ViewInfo.ActiveWindowText,
-                         MsgBoxButtons.Ok, MsgBoxIcon.MessageBoxIcon, DialogViewResult.OK);
+                         MsgBoxButtons.OK, MsgBoxIcon.Information, DialogViewResult.OK);
                 OnProgress(
                     new FirmwareHandlerProgressEventArgs(Device, 0, 0,
                           ServiceProvider.TransTable.Translate("ConnectedWithDevice"),
@@ -344,7 +344,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
                           text,
                           DeviceActions.CheckNotOK));
                 SystemInstances.MessageService.DisplayMessage(Silent, text, SystemInstances.ViewInfo.ActiveWindowText,
-                                                                       MsgBoxButtons.Ok, MsgBoxIcon.MessageBoxIcon, DialogViewResult.OK);
+                                                                       MsgBoxButtons.OK, MsgBoxIcon.Information, DialogViewResult.OK);
             }
         }
 
@@ -388,7 +388,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
                                                  : "FirmwareDownloadRebootsDevice",
                                              Device.DeviceName + " (" + Device.MAC + ")"),
                                    SystemInstances.ViewInfo.ActiveWindowText,
-                                   MsgBoxButtons.YesNo, MsgBoxIcon.WarningIcon, MsgBoxDefaultButton.Button2,
+                                   MsgBoxButtons.YesNo, MsgBoxIcon.Warning, MsgBoxDefaultButton.Button2,
                                    ConsoleMode?DialogViewResult.Yes: DialogViewResult.No) == DialogViewResult.Yes;
             }
             // With no device there is nothing to warn about, so the download is allowed.

@@ -129,7 +129,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
             // Clears the header first so that a failed load reports FileLoaded as false.
             _firmwareHeader = null;
 
-            if (fwData == null || !fwData.IsDataAvailableToRead())
+            if (fwData == null || !fwData.DataSourceExists)
             {
                 // The same message is used whether the reader is null or has no data.
                 LastError = "FirmwareHeaderOnly not found.";

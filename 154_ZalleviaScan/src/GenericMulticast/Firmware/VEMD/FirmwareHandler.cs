@@ -90,7 +90,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
             _releaseDate = DateTime.MinValue;
             _version = "unknown version";
 
-            if (null == fwData || !fwData.IsDataAvailableToRead())
+            if (null == fwData || !fwData.DataSourceExists)
                 this.FirmwareFileLoadState = FirmwareLoadState.FirmwareFileNotFound;
             else
             {
@@ -224,7 +224,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
                     OnProgress(new FirmwareHandlerProgressEventArgs(Device, 0, 0, "ERROR: Connection error.", DeviceActions.CheckNotOK));
                     SystemInstances.MessageService.DisplayMessage(Silent,
                         "ERROR: Connection error.",
-                        SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OKOnly, MsgBoxIcon.Information);
+                        SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK, MsgBoxIcon.Information);
                 }
                 else
                 {
@@ -256,7 +256,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
                 // mode, so the download is not held up by a confirmation.
                 SystemInstances.MessageService.DisplayMessage(Silent || DownloadImmediatly,
                     message,
-                    SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OKOnly, MsgBoxIcon.Information);
+                    SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK, MsgBoxIcon.Information);
                 OnProgress(new FirmwareHandlerProgressEventArgs(Device, 0, 0, ServiceProvider.TransTable.Translate("ConnectedWithDevice"), DeviceActions.CheckOK));
             }
             else
@@ -265,7 +265,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
                 OnProgress(new FirmwareHandlerProgressEventArgs(Device, 0, 0, error, DeviceActions.CheckNotOK));
                 SystemInstances.MessageService.DisplayMessage(Silent,
                     error,
-                    SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OKOnly, MsgBoxIcon.Information);
+                    SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK, MsgBoxIcon.Information);
             }
         }
 
@@ -435,14 +435,14 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
             _updater.Disconnect();
             if (ConsoleMode) Console.WriteLine();
             SystemInstances.MessageService.DisplayMessage(Silent, ServiceProvider.TransTable.Translate("DownloadSuccessfulWithParamReboot", Device.DisplayName()), "Information",
-                MsgBoxButtons.OKOnly, MsgBoxIcon.Information, DialogViewResult.Yes);
+                MsgBoxButtons.OK, MsgBoxIcon.Information, DialogViewResult.Yes);
         }
 
         private void ConcludeFailingDownload(string errorMessage)
         {
             FirmwareDownloadWorkerProgressEvent(DeviceActions.ErrorDownloading, 1.0, 1.0, errorMessage);
             if (ConsoleMode) Console.WriteLine();
-            SystemInstances.MessageService.DisplayMessage(Silent, ServiceProvider.TransTable.Translate("DownloadFailedWithParam", errorMessage), "Error", MsgBoxButtons.OKOnly, MsgBoxIcon.Error, DialogViewResult.Yes);
+            SystemInstances.MessageService.DisplayMessage(Silent, ServiceProvider.TransTable.Translate("DownloadFailedWithParam", errorMessage), "Error", MsgBoxButtons.OK, MsgBoxIcon.Error, DialogViewResult.Yes);
         }
 
         /// <summary>

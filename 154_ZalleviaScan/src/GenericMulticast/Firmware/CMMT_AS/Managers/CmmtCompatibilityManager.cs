@@ -125,7 +125,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Managers
         {
             // Returns null, not a negative result, when input is missing. Callers must treat null
             // as "not checkable" rather than as "not updatable".
-            if (string.IsNullOrEmpty(controllerNocCode) || firmwareFile == null || !firmwareFile.IsDataAvailableToRead())
+            if (string.IsNullOrEmpty(controllerNocCode) || firmwareFile == null || !firmwareFile.DataSourceExists)
             {
                 _logHelper?.LogDebugInfo("Es fehlen Parameter für die Kompatibilitätsprüfung.","");
                 return null;
@@ -342,7 +342,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Managers
         {
             // Returns null when the file is missing or empty, the same signal CheckCompatibility
             // uses for unparsable input.
-            if (firmwareFile == null || !firmwareFile.IsDataAvailableToRead())
+            if (firmwareFile == null || !firmwareFile.DataSourceExists)
             {
                 return null;
             }

@@ -5,6 +5,10 @@ using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Text;
+using MethodReturnCode = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums.MethodReturnCode;
+using ControllerFileType = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums.ControllerFileType;
+using ControllerStateType = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums.ControllerStateType;
+using ControllerAckType = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums.ControllerAckType;
 
 namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers
 {
@@ -79,7 +83,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers
 
             var ackStateType = (ControllerAckType)(byte)System.Linq.Enumerable.First(System.Linq.Enumerable.Take(System.Linq.Enumerable.Skip(response, 9), 1));
             // A non-OK ACK rejects the packet before any of its ids are examined.
-            if (ackStateType != ControllerAckType.Ok)
+            if (ackStateType != ControllerAckType.NoError)
             {
                 ParserLogHelper?.LogDebugInfo("Invalid ACK code.", Enum.GetName(typeof(ControllerAckType), ackStateType));
                 return CommunicationManagerReturnCode.EngPHeaderAcknowledgeIncorrect;

@@ -375,7 +375,7 @@ namespace Zallevia.Scan.WhereAreYou.Firmware.Devices.CPX_Profinet
                                                                     SystemInstances.ViewInfo.ActiveWindowText,
                                                                     MsgBoxButtons.OKCancel,
                                                                     DeviceType.GetFirmwareDownloadMessageIcon(),
-                                                                    MsgBoxDefaultButton.Second,
+                                                                    MsgBoxDefaultButton.Button2,
                                                                     DialogViewResult.OK);
             if (res == DialogViewResult.OK)
             {
