@@ -1,3 +1,4 @@
+using static Zallevia.Scan.ScanHandlerContainer;
 using static Zallevia.Scan.EmbeddedResources.EmbeddedResources;
 using Zallevia.Scan.ServiceProviderCommands;
 using Zallevia.EditorSDK;

@@ -16,10 +16,10 @@ using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using Zallevia.Common.Xml;
-using ToolStripButton = System.Windows.Forms.ToolStripButton;
 
 namespace Zallevia.Scan.Forms.Diagnose
 {
+  using ToolStripButton = System.Windows.Forms.ToolStripButton;
   public class DiagnosisDialog : DialogView, IDiagnoseGui, IDialogView
   {
     private ContextMenu contextMenu;
@@ -516,7 +516,7 @@ namespace Zallevia.Scan.Forms.Diagnose
       this.diagErrorToolStripButton.Checked = true;
       this.diagErrorToolStripButton.CheckOnClick = true;
       this.diagErrorToolStripButton.CheckState = System.Windows.Forms.CheckState.Checked;
-      this.diagErrorToolStripButton.Image = global::Zallevia.Scan.Forms.Properties.Resources.Failed_16x16;
+      this.diagErrorToolStripButton.Image = global::Zallevia.Scan.Properties.Resources.Failed_16x16;
       this.diagErrorToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
       this.diagErrorToolStripButton.Name = "diagErrorToolStripButton";
       this.diagErrorToolStripButton.Size = new System.Drawing.Size(52, 20);
@@ -534,7 +534,7 @@ namespace Zallevia.Scan.Forms.Diagnose
       this.diagWarnToolStripButton.Checked = true;
       this.diagWarnToolStripButton.CheckOnClick = true;
       this.diagWarnToolStripButton.CheckState = System.Windows.Forms.CheckState.Checked;
-      this.diagWarnToolStripButton.Image = global::Zallevia.Scan.Forms.Properties.Resources.WarningYellow_16x16;
+      this.diagWarnToolStripButton.Image = global::Zallevia.Scan.Properties.Resources.WarningYellow_16x16;
       this.diagWarnToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
       this.diagWarnToolStripButton.Name = "diagWarnToolStripButton";
       this.diagWarnToolStripButton.Size = new System.Drawing.Size(72, 20);
@@ -552,7 +552,7 @@ namespace Zallevia.Scan.Forms.Diagnose
       this.diagInfoToolStripButton.Checked = true;
       this.diagInfoToolStripButton.CheckOnClick = true;
       this.diagInfoToolStripButton.CheckState = System.Windows.Forms.CheckState.Checked;
-      this.diagInfoToolStripButton.Image = global::Zallevia.Scan.Forms.Properties.Resources.Info_16x16;
+      this.diagInfoToolStripButton.Image = global::Zallevia.Scan.Properties.Resources.Info_16x16;
       this.diagInfoToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
       this.diagInfoToolStripButton.Name = "diagInfoToolStripButton";
       this.diagInfoToolStripButton.Size = new System.Drawing.Size(90, 20);

@@ -119,7 +119,7 @@ namespace Zallevia.Scan.GenericUnicast.Devices
             GenericIOTDeviceInformation genericIOTDeviceInformation = new GenericIOTDeviceInformation((device as NetInformationVar).GenericDeviceInformation);
             // The key reported by the device is used only when its validity is VALID; any other
             // status falls back to the base key.
-            return genericIOTDeviceInformation.IsProductKeyValid == ValidityStatus.VALID ? genericIOTDeviceInformation.ProductKey : base.GetProductKey(device);
+            return genericIOTDeviceInformation.IsProductKeyValid == ValidityStatus.Valid ? genericIOTDeviceInformation.ProductKey : base.GetProductKey(device);
         }
 
         public override string GetGenericDisplayString(ScanInformationVar device, bool console)

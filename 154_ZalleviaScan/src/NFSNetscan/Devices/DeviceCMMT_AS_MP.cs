@@ -9,6 +9,10 @@ using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Data;
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums;
 using Zallevia.Scan.Net.Data;
 using Zallevia.Scan.Utils;
+using SwitchingInAndOutputType = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Enums.SwitchingInAndOutputType;
+using MotorControllerType = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Enums.MotorControllerType;
+using CoolingMethodType = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Enums.CoolingMethodType;
+using BusprotocolAndControlType = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Enums.BusprotocolAndControlType;
 
 namespace Zallevia.Scan.NFSNetscan.Devices
 {

@@ -1,7 +1,7 @@
 // Written by the scan helper (scan154b): generic device information records of the CECC controllers that 154's DeviceCECC and
 // DeviceCECC_X read and no file declares. The CECC record follows the 12-byte layout of GenericCECCUploadDeviceInformation
 // (marker 0xAA, CPU/IO PCB revisions, password flag, FPGA version, hash). The CECC-X record's layout (marker, device byte,
-// product key status and text) is an assumption: no source or device documents it.
+// product key status and text) and the CPX-IOT record's are assumptions: no source or device documents them.
 using System;
 using System.Text;
 
@@ -46,44 +46,41 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
         }
     }
 
-    public class GenericCECC_XDeviceInformation : GenericDeviceInformation
+    /// <summary>
+    /// Product key part of a generic device information record (ASSUMED layout): marker 0xAA at byte 0, the device's product
+    /// key status (signed, ValidityStatus) at StatusOffset and the product key as ASCII up to the first 0 after it.
+    /// </summary>
+    public abstract class GenericProductKeyDeviceInformation : GenericDeviceInformation
     {
-        public enum DeviceType
+        private readonly int statusOffset;
+
+        protected GenericProductKeyDeviceInformation(byte[] genericInformation, int statusOffset) : base(genericInformation)
         {
-            CECC_X = 1,
-            MC11_X = 2
+            this.statusOffset = statusOffset;
         }
 
-        public GenericCECC_XDeviceInformation(byte[] genericInformation) : base(genericInformation)
-        {
-        }
+        public bool IsValid => genericInformation != null && genericInformation.Length > statusOffset && genericInformation[0] == 0xAA;
 
-        public bool IsValid => genericInformation != null && genericInformation.Length >= 3 && genericInformation[0] == 0xAA;
-
-        /// <summary>Byte 1: 2 = MC11-X, anything else the CECC-X.</summary>
-        public DeviceType Device => IsValid && genericInformation[1] == (byte)DeviceType.MC11_X ? DeviceType.MC11_X : DeviceType.CECC_X;
-
-        /// <summary>Byte 2 (signed): the device's product key status; a record too short to hold it is not readable.</summary>
         public ValidityStatus IsProductKeyValid
         {
             get
             {
                 if (!IsValid)
                     return ValidityStatus.NotReadable;
-                ValidityStatus status = (ValidityStatus)(sbyte)genericInformation[2];
+                ValidityStatus status = (ValidityStatus)(sbyte)genericInformation[statusOffset];
                 return Enum.IsDefined(typeof(ValidityStatus), status) ? status : ValidityStatus.OtherError;
             }
         }
 
-        /// <summary>Bytes 3..: the product key as ASCII, up to the first 0.</summary>
         public string ProductKey
         {
             get
             {
-                if (!IsValid || genericInformation.Length <= 3)
+                int start = statusOffset + 1;
+                if (!IsValid || genericInformation.Length <= start)
                     return string.Empty;
-                int end = Array.IndexOf(genericInformation, (byte)0, 3);
-                return Encoding.ASCII.GetString(genericInformation, 3, (end < 0 ? genericInformation.Length : end) - 3);
+                int end = Array.IndexOf(genericInformation, (byte)0, start);
+                return Encoding.ASCII.GetString(genericInformation, start, (end < 0 ? genericInformation.Length : end) - start);
             }
         }
 
@@ -102,6 +99,30 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
                 default:
                     return "\r\nProduct key:\terror";
             }
+        }
+    }
+
+    /// <summary>CECC-X / MC11-X record: byte 1 the device (2 = MC11-X), byte 2 the product key status, then the key.</summary>
+    public class GenericCECC_XDeviceInformation : GenericProductKeyDeviceInformation
+    {
+        public enum DeviceType
+        {
+            CECC_X = 1,
+            MC11_X = 2
+        }
+
+        public GenericCECC_XDeviceInformation(byte[] genericInformation) : base(genericInformation, 2)
+        {
+        }
+
+        public DeviceType Device => IsValid && genericInformation[1] == (byte)DeviceType.MC11_X ? DeviceType.MC11_X : DeviceType.CECC_X;
+    }
+
+    /// <summary>CPX-IOT record: byte 1 the product key status, then the key.</summary>
+    public class GenericIOTDeviceInformation : GenericProductKeyDeviceInformation
+    {
+        public GenericIOTDeviceInformation(byte[] genericInformation) : base(genericInformation, 1)
+        {
         }
     }
 }

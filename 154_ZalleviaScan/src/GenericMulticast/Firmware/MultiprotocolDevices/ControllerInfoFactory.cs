@@ -8,6 +8,10 @@ using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Interfaces;
 using Zallevia.Scan.GenericMulticast.Firmware.EMCT;
 using Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces;
 using IControllerInfo = Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces.IControllerInfo;
+using SwitchingInAndOutputType = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Enums.SwitchingInAndOutputType;
+using MotorControllerType = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Enums.MotorControllerType;
+using CoolingMethodType = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Enums.CoolingMethodType;
+using BusprotocolAndControlType = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Enums.BusprotocolAndControlType;
 
 namespace Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices
 {
