@@ -13,5 +13,10 @@ namespace Zallevia.Scan.Forms
             HideOnClose = true;
             DockAreas = DockAreas.Document | DockAreas.DockBottom | DockAreas.DockLeft | DockAreas.DockRight | DockAreas.DockTop | DockAreas.Float;
         }
+
+        /// <summary>
+        /// Translation and services of the dialog; DockPanelBase hands its provider to every docked panel.
+        /// </summary>
+        public virtual Zallevia.EditorSDK.IEditorServiceProvider ServiceProvider { get; set; }
     }
 }

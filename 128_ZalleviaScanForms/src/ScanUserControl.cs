@@ -13,6 +13,7 @@ using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Translation;
 using Zallevia.Sys.Persistance;
+using Zallevia.Scan.ServiceProviderCommands;
 
 using UserControl = Zallevia.EditorSDK.Forms.UserControl;
 

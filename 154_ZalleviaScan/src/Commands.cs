@@ -112,6 +112,10 @@ namespace Zallevia.Scan
         /// Restore check
         /// </summary>
         RestoreCheck = 20,
+
+        // Names the 128 scan views use (appended).
+        NoCommand = 21,
+        Reset = 22,
     }
 
     /// <summary>

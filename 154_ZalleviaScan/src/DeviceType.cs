@@ -775,6 +775,9 @@ namespace Zallevia.Scan
             Files = 0x8,
             WebVisu = 0x10,
             Components = 0x20,
+            Firmware = 0x40,
+            NameAndIP = 0x80,
+            NONE = None,
         }
 
         /// <summary>

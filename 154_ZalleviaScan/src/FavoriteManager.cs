@@ -69,7 +69,7 @@ namespace Zallevia.Scan
         /// <summary>
         /// Writes the favorites, each into the file of the scan handler that found it.
         /// </summary>
-        public void SaveFavorites(List<ScanInformationVar> favorites)
+        public void SaveFavorites(IEnumerable<ScanInformationVar> favorites)
         {
             Dictionary<string, StringBuilder> files = new Dictionary<string, StringBuilder>();
             foreach (ScanInformationVar favorite in favorites)

@@ -10,7 +10,7 @@ namespace Zallevia.Scan
         /// The first overload fills parameters into the text; the second picks the text for a
         /// language.
         /// </summary>
-        string Translate(string id, object[] parameters);
+        string Translate(string id, params object[] parameters);
         string Translate(string id, string language);
     }
 }

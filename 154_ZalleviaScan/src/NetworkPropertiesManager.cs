@@ -143,6 +143,32 @@ namespace Zallevia.Scan
             args.ResultHostMessage = args.IsHostnameValid ? string.Empty : translate("The device name is not a valid host name.");
         }
 
+        /// <summary>
+        /// The address/mask check of Validate for callers without a dialog (command line); message is empty when valid.
+        /// </summary>
+        public static bool IsIPAddressValid(string ipAddress, string subnetMask, IEditorServiceProvider serviceProvider, out string message)
+        {
+            bool valid = AddressValidation.IsValidIPAddress(ipAddress) &&
+                         (string.IsNullOrEmpty(subnetMask) || AddressValidation.IsValidSubnetMask(subnetMask));
+            message = valid ? string.Empty : Translate(serviceProvider, "The IP address or subnet mask is not valid.");
+            return valid;
+        }
+
+        /// <summary>
+        /// The host name check of Validate for callers without a dialog (command line); message is empty when valid.
+        /// </summary>
+        public static bool IsHostNameValid(string hostName, ScanInformationVar scanInformationVar, IEditorServiceProvider serviceProvider, out string message)
+        {
+            bool valid = string.IsNullOrEmpty(hostName) || AddressValidation.IsValidHostName(hostName);
+            message = valid ? string.Empty : Translate(serviceProvider, "The device name is not a valid host name.");
+            return valid;
+        }
+
+        private static string Translate(IEditorServiceProvider serviceProvider, string text)
+        {
+            return serviceProvider != null && serviceProvider.TransTable != null ? serviceProvider.TransTable.Translate(text) : text;
+        }
+
         private void StoreOldValues()
         {
             oldDeviceName = ScanInformationVar.DeviceName;

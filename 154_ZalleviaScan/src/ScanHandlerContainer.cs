@@ -740,7 +740,7 @@ namespace Zallevia.Scan
             if (scanInfoVar == null)
                 return;
             using (var deviceProperties =
-                (IDialogView) SystemInstances.ViewFactory.Create("DeviceProperties", this.serviceProvider, scanInfoVar, DialogStartPosition.ParentWindowCenter))
+                (IDialogView) SystemInstances.ViewFactory.Create("DeviceProperties", new object[] { this.serviceProvider, scanInfoVar, DialogStartPosition.ParentWindowCenter }))
                 deviceProperties.ShowDialog(SystemInstances.ViewInfo.ActiveWindow);
         }
 
@@ -942,7 +942,14 @@ namespace Zallevia.Scan
             ActionRestore, 
             ActionDiagnose,
             ActionDiagnoseClear,
-            ActionSetResetFavorite
+            ActionSetResetFavorite,
+
+            // Names the 128 views send for the same actions (registered and parsed by name like the others).
+            ChangeIpPropertiesOfDevice = ActionDeviceNetworkProperties,
+            SettingAddress = ActionDeviceNetworkProperties,
+            ViewDeviceInfo = ActionDeviceProperties,
+            ViewProperties = ActionDeviceProperties,
+            SelectScanTypes = ActionScan
         }
 
         private void StartFMT(IPAddress ip, string deviceName, bool connectable)
@@ -1804,7 +1811,7 @@ namespace Zallevia.Scan
                 File.Delete(backupFilePath);
                 // A bare file name with no directory is placed in the current working directory.
                 scanHandler.Backup(backupService, scanInformationVar, user, pwd, (uint)this.TimeOut, Path.GetFileName(backupFilePath),
-                    Path.GetDirectoryName(backupFilePath) == string.Empty ? Directory.GetCurrentDirectory() : Path.GetDirectoryName(backupFilePath),
+                    Path.GetDirectoryName(backupFilePath) == string.Empty ? System.IO.Directory.GetCurrentDirectory() : Path.GetDirectoryName(backupFilePath),
                     files, out unsavedFiles, selectedData, out availableData);
             }
             catch(Exception e)

@@ -69,7 +69,11 @@ namespace Zallevia.Scan.Interfaces
 
         WindowsDefaultBounds,
 
-        CenterParent
+        CenterParent,
+
+        // Names the scan handlers of Zallevia.Scan use for the same position.
+        ParentWindowCenter = CenterParent,
+        CenterActiveWnd = CenterParent
     }
 
     public interface IDialogView : IView, IEditorService, IDisposable

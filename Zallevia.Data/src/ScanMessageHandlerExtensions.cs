@@ -9,5 +9,13 @@ namespace Zallevia.Data
         {
             return handler.AddMessage(type, text, null, errorCode, exception);
         }
+
+        /// <summary>
+        /// The queued messages of one type, oldest first (154's ScanLogger reads the user messages).
+        /// </summary>
+        public static Message[] GetMessages(this MessageHandler handler, MessageType type)
+        {
+            return Array.FindAll(handler.GetMessages(), message => message.Type == type);
+        }
     }
 }

@@ -40,7 +40,7 @@ namespace Zallevia.Scan.Forms
         /// <summary>
         /// The checked parts.
         /// </summary>
-        public DeviceType.BackupSelection Selection
+        public int Selection
         {
             get
             {
@@ -50,7 +50,7 @@ namespace Zallevia.Scan.Forms
                     if (box.Value.Checked)
                         selection |= box.Key;
                 }
-                return selection;
+                return (int)selection;
             }
         }
 
@@ -71,7 +71,7 @@ namespace Zallevia.Scan.Forms
         {
             private readonly Label directory = new Label { Dock = DockStyle.Top, AutoEllipsis = true };
             private readonly Label progress = new Label { Dock = DockStyle.Bottom, AutoEllipsis = true };
-            private readonly ListView list = new ListView { Dock = DockStyle.Fill, View = View.List, CheckBoxes = true };
+            private readonly ListView list = new ListView { Dock = DockStyle.Fill, View = System.Windows.Forms.View.List, CheckBoxes = true };
             private string workingDirectory = "/";
 
             public FtpBrowserControl()

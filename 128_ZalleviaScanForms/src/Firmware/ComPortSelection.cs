@@ -151,7 +151,7 @@ namespace Zallevia.Scan.Forms.Firmware
 
         DialogStartPosition IComPortSelectionView.StartPosition
         {
-            get { return this.StartPosition; }
+            get { return (DialogStartPosition)this.StartPosition; }
             set { this.StartPosition = (System.Windows.Forms.FormStartPosition)value; }
         }
 

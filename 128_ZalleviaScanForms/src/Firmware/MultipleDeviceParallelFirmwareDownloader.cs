@@ -127,7 +127,7 @@ namespace Zallevia.Scan.Forms.Firmware
 
             if (serviceProvider != null)
             {
-                UserControl.SetServiceProvider(this, serviceProvider);
+                Zallevia.EditorSDK.Forms.UserControl.SetServiceProvider(this, serviceProvider);
             }
 
         }

@@ -31,6 +31,7 @@ namespace Zallevia.Scan.Forms.Firmware
             OK,
             Failed,
             Idle,
+            Finished = OK,
         };
 
         private IEditorServiceProvider serviceProvider;

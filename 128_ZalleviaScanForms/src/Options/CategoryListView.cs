@@ -15,7 +15,7 @@ namespace Zallevia.Scan.Forms.Options
         public CategoryListView()
         {
             LargeImageList = images;
-            View = View.LargeIcon;
+            View = System.Windows.Forms.View.LargeIcon;
         }
 
         public IEditorServiceProvider ServiceProvider { get; set; }

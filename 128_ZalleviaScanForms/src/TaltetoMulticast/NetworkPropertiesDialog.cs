@@ -27,7 +27,7 @@ namespace Zallevia.Scan.Forms.TaltetoMulticast
 
 		protected override void OnLoad(EventArgs e)
 		{
-			UserControl.SetServiceProvider(this, ServiceProvider);
+			Zallevia.EditorSDK.Forms.UserControl.SetServiceProvider(this, ServiceProvider);
 			// The setter enables or disables the static fields, sets both radio buttons and writes
 			// the mode back to the model, so it runs before the text fields are filled.
 			IPConfigStatus = ScanInfoVar.AddressType;

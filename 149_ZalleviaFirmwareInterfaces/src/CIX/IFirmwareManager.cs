@@ -14,7 +14,10 @@ namespace Zallevia.FirmwareInterfaces.CIX
         DownloadAlreadyRunning,
         SerialPortError,
         MaybeInBootloaderMode,
-        CIConnectionError
+        CIConnectionError,
+        // Names the CIX firmware handler of Zallevia.Scan tells apart.
+        NoError = None,
+        FirmwareMismatch
     }
     
     /// <summary>

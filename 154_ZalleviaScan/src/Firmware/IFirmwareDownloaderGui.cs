@@ -22,7 +22,12 @@ namespace Zallevia.Scan.Firmware
         StartFirmwareDownload,
         FirmwareDownload,
         ErrorDownloading,
-        EndFirmwareDownload
+        EndFirmwareDownload,
+        // Names the CDPX firmware handler reports.
+        DownloadSuccessful = EndFirmwareDownload,
+        DownloadNotSuccessful = ErrorDownloading,
+        Finished = EndFirmwareDownload,
+        NotFinished = ErrorDownloading
     }
 
     /// <summary>

@@ -30,6 +30,12 @@ namespace Zallevia.Scan.Firmware
         /// Undefined
         /// </summary>
         Undefinied,
+
+        // Names the 128 internet update dialog uses.
+        Online = UpdateAvailable,
+        LocalUpToDate = NoUpdateAvailable,
+        Local = LocalOnly,
+        OnlineNotRelevant = Undefinied + 1,
     }
 
     /// <summary>
@@ -55,7 +61,24 @@ namespace Zallevia.Scan.Firmware
         CommandExecutionError,         //Execution - probably wrong device
         EnvironmentVariableQueryFailed, //Query env var failed -> Try again? Security?
         EnvironmentVariableArgumentException, //Argument exception (No such var)
-        EnvironmentVariableParsingError
+        EnvironmentVariableParsingError,
+
+        // Names the firmware handlers and panels of other generations use (aliases where the meaning is the same).
+        OK = FirmwareFileMatch,
+        Ok = FirmwareFileMatch,
+        FirmwareOk = FirmwareFileMatch,
+        SameFirmwareVersionSameHardwareConfig = FirmwareFileMatch,
+        FirmwareFileLoadedCompatibleTypes = FirmwareFileMatch,
+        NotCompatible = FirmwareFileMismatch,
+        FirmwareNotPossibleWithCurrentConfiguration = FirmwareFileMismatch,
+        FirmwareFileLoadedIncompatibleTypes = FirmwareFileMismatch,
+        FileNotFitingTheDevice = FirmwareFileMismatch,
+        Loaded = FirmwareFileLoaded,
+        UnLoaded = FirmwareFileNotLoaded,
+        NeedsConversion = EnvironmentVariableParsingError + 1,
+        Warning,
+        Virgin,
+        Updated
     }
 
     /// <summary>

@@ -488,7 +488,7 @@ namespace Zallevia.Scan.Firmware
                     {
                         ConsoleMode = false,
                         Silent = false
-                    }.ShowHTMLReport(downloadParams);
+                    }.ShowHTMLReport(downloadParams, null, null);
                 }
                 else
                 {
@@ -496,7 +496,7 @@ namespace Zallevia.Scan.Firmware
                     {
                         ConsoleMode = false,
                         Silent = false
-                    }.ShowHTMLReport(downloadParams);
+                    }.ShowHTMLReport(downloadParams, null, null);
                 }
             }
             catch (Exception ex)

@@ -597,7 +597,7 @@ namespace Zallevia.Scan.Forms
             this.outputMessages.SmallImageList = this.messageImageList;
             this.outputMessages.TabIndex = 0;
             this.outputMessages.UseCompatibleStateImageBehavior = false; 
-            this.outputMessages.View = View.Details;
+            this.outputMessages.View = System.Windows.Forms.View.Details;
             // 
             // icon
             // 

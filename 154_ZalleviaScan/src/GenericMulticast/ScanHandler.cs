@@ -161,7 +161,7 @@ namespace Zallevia.Scan.GenericMulticast
                     if (moduleVersions.Count > 0)
                     {
                         var  fileVersionForm  =
-                            (IDialogView)SystemInstances.ViewFactory.Create("DeviceProperties", scanHandler.ServiceProvider.TransTable.Translate("VersionInfo"), moduleVersions, DialogStartPosition.CenterActiveWnd);
+                            (IDialogView)SystemInstances.ViewFactory.Create("DeviceProperties", new object[] { scanHandler.ServiceProvider.TransTable.Translate("VersionInfo"), moduleVersions, DialogStartPosition.CenterActiveWnd });
 
                         SystemInstances.Dispatcher.Invoke(new VoidMethodInvoker(() => fileVersionForm.ShowDialog( SystemInstances.ViewInfo.ActiveWindow)), SystemInstances.Dispatcher.InvokeRequired);
                     }

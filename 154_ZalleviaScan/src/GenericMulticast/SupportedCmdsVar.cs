@@ -5,6 +5,7 @@ using Zallevia.Scan.Protocol.Multicast;
 
 namespace Zallevia.Scan.GenericMulticast
 {
+    using Command = Zallevia.Scan.Protocol.Multicast.Command; // Zallevia.Scan.Command shadows the protocol's command list entry
     public class SupportedCmdsVar : ArrayVar
     {
         /// <summary>
@@ -69,7 +70,7 @@ namespace Zallevia.Scan.GenericMulticast
                             for (int i = 0; i < item.Count; i++)
                             {
                                 ushort ver = item.GetVersion(i);
-                                versions.AddNew("V" + ver).Value = ver;
+                                versions.AddNew("V" + ver).Value = (int)ver;
                             }
                         }
                     }

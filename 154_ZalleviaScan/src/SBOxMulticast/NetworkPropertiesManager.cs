@@ -54,10 +54,10 @@ namespace Zallevia.Scan.SBOxMulticast
             }
             // The address type is copied in both cases and must follow the branch above, because
             // the DHCP branch sets it last.
-            ScanInformationVar.UpDownLoadNetInformation.NetInformation.IPAddressType = ScanInformationVar.AddressType;
+            ScanInformationVar.UpDownLoadNetInformation.NetInformation.IPAddressType = (Zallevia.Scan.Protocol.Multicast.Packet.IPAddressType)ScanInformationVar.AddressType;
 
             using (ILoginView login = (ILoginView)SystemInstances
-                .ViewFactory.Create("Login", View.ServiceProvider))
+                .ViewFactory.Create("Login", new object[] { View.ServiceProvider }))
             {
                 // The password is stored and the dialog closed only when the login returns OK; the
                 // view is disabled first so it cannot be edited again.

@@ -58,7 +58,7 @@ namespace Zallevia.Scan.TaltetoMulticast
             // Deliver values to TaltetoInformationVar
             var info = new TaltetoInformationVar(o, deviceType) { ProtocolName = ProtocolName };
             info.PartNumber = deviceType.GetPartNumber(info);
-            info.DeviceTypeDisplayName = deviceType.GetDeviceTypeDisplayName();
+            info.DeviceTypeDisplayName = deviceType.GetDeviceTypeDisplayName(0);
 
             // Notify the devicelist about the new device.
             try

@@ -17,7 +17,7 @@ namespace Zallevia.Scan.TaltetoMulticast
 
     internal string Gateway
     {
-      get => this["Gateway"].Value.ToString((IFormatProvider) Zallevia.EditorSDK.Data.VariantFormat.IpFormat);
+      get => this["Gateway"].Value.ToString(Zallevia.EditorSDK.Data.VariantFormat.IpFormat);
       set => this["Gateway"].Value = Zallevia.EditorSDK.Data.Variant.Parse(value, (IFormatProvider) Zallevia.EditorSDK.Data.VariantFormat.IpFormat, typeof (int));
     }
 

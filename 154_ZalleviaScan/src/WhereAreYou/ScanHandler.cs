@@ -178,7 +178,7 @@ namespace Zallevia.Scan.WhereAreYou
                 // "WhereAreYouNetInfo00_0E_F0_01_02_03".
                 var where = new WAYInformationVar(e.Device, (DeviceBase)(deviceType), string.Format("WhereAreYouNetInfo{0}", e.Device.MACAddress.Replace(":", "_"))) { ProtocolName = ProtocolName };
 
-                where.DeviceTypeDisplayName = deviceType.GetDeviceTypeDisplayName();
+                where.DeviceTypeDisplayName = deviceType.GetDeviceTypeDisplayName(0);
                 where.PartNumber = deviceType.GetPartNumber(where);
 
                 // With nothing selected the empty string is compared, so a device only gets the

@@ -113,7 +113,7 @@ namespace Zallevia.Scan.WhereAreYou
             Subnetmask = subnetmask;
             // When the device reports DHCPConfig as its configuration possibility, the address
             // type is left unchanged and the dhcp flag is ignored.
-            if (DeviceTypeAttached.IPAddressConfigPossibility() != IPUtils.IPAddressConfig.DHCPConfig)
+            if ((IPUtils.IPAddressConfig)DeviceTypeAttached.IPAddressConfigPossibility(this) != IPUtils.IPAddressConfig.DHCPConfig)
                 AddressType = dhcp ? IPUtils.IPAddressConfig.DHCPConfig : IPUtils.IPAddressConfig.ManualConfig;
         }
 

@@ -19,7 +19,8 @@ namespace Zallevia.Scan.Net.Command
         Success = Successfull,
         Running = Busy,
         Canceled = Stopped,
-        Successful = Successfull
+        Successful = Successfull,
+        TimedOut = Timeout
     }
 
     public class CommandProgressEventArgs : EventArgs

@@ -106,6 +106,19 @@ namespace Zallevia.Scan.Net.Utils
             Start();
         }
 
+        /// <summary>The form the scan handler container calls: adds the device and starts the cycle.</summary>
+        public void Start(IConnectionCheckerInfo device, int timeout)
+        {
+            StartCheck(device, timeout);
+        }
+
+        /// <summary>Takes one device out of the cycle.</summary>
+        public void Stop(IConnectionCheckerInfo device)
+        {
+            lock (sync)
+                devices.Remove(device);
+        }
+
         public void Start()
         {
             lock (sync)

@@ -17,6 +17,7 @@ namespace Zallevia.Scan.Net.Utils
             STATIC = Static,
             Fixed = Static,
             ManualConfig = Static,
+            @static = Static,
             DHCP = 1,
             Dhcp = DHCP,
             DHCPConfig = DHCP,

@@ -518,7 +518,7 @@ namespace SourceGrid2
     }
     public delegate void ValidatingCellEventHandler(object sender, ValidatingCellEventArgs e);
 
-    public enum SelectionChangeEventType { Add, Remove, Clear }
+    public enum SelectionChangeEventType { Add, Remove, Clear, SelectionAdded = Add, SelectionRemoved = Remove }
 
     public class SelectionChangeEventArgs : EventArgs
     {

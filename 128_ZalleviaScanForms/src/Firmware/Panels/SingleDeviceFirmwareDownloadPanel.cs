@@ -233,7 +233,7 @@ namespace Zallevia.Scan.Forms.Firmware.Panels
                 RestoreDirectory = true
             };
 
-            if (openDialog.ShowDialog(this) == DialogViewResult.OK && OnFirmwareFileBrowse != null)
+            if ((DialogViewResult)openDialog.ShowDialog(this) == DialogViewResult.OK && OnFirmwareFileBrowse != null)
             {
                 var info = new FirmwareInformationEventArgs(openDialog.FileName);
                 OnFirmwareFileBrowse(this, info);

@@ -94,7 +94,7 @@ namespace Zallevia.Scan.FESF.Firmware
 				return false;
 			}
 
-			var dlg = new ComPortSelection(ServiceProvider, interfaceType);
+			var dlg = new ComPortSelection(ServiceProvider, interfaceType, DialogStartPosition.CenterParent);
 
 			var result = dlg.ShowDialog(SystemInstances.ViewInfo.ActiveWindow);
 

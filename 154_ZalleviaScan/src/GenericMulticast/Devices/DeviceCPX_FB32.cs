@@ -13,7 +13,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         public const string ID = "{49FE154A-9C28-4b54-A873-A2052B7DB46F}";
 
         public DeviceCPX_FB32(IScanHandler scanHandler, ICommandManager commandManager)
-            : base(commandManager, "3", new Guid(ID),"CPX-FB32",scanHandler)
+            : base(commandManager, "3", new Guid(ID),"CPX-FB32",scanHandler, new System.Collections.Generic.List<ProductInfo>())
         {
         }
 

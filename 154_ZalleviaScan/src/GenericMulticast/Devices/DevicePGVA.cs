@@ -140,7 +140,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
             // The NOC from the scan wins; the product list is consulted only when the base returns
             // UnknownProductKey.
             string NOC = base.GetNOC(device);
-            if (!this.UnknownProductKey.Equals(NOC))
+            if (!UnknownProductKey.Equals(NOC))
             {
                 return NOC;
             }

@@ -138,7 +138,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         public override string GetNOC(ScanInformationVar device)
         {
             string NOC = base.GetNOC(device);
-            if (!this.UnknownProductKey.Equals(NOC))
+            if (!UnknownProductKey.Equals(NOC))
             {
                 return NOC;
             }

@@ -30,7 +30,7 @@ namespace Zallevia.Scan.GenericUnicast.Devices
         /// Constructor setting device name and type identifier
         /// </summary>
         public DeviceCTEU_EIP(IScanHandler scanHandler, ICommandManager commandManager)
-            : base(commandManager, "14", new Guid(ID), "CTEU-EIP", scanHandler)
+            : base(commandManager, "14", new Guid(ID), "CTEU-EIP", scanHandler, new System.Collections.Generic.List<ProductInfo>())
         {
             // Add Device-Class specific images.
             AddImages(typeof(Device), "Zallevia.Scan.GenericUnicast.EmbeddedResources");

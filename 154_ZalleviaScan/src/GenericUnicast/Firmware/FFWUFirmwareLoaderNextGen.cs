@@ -1,6 +1,7 @@
 using System.Xml.Serialization;
 using Zallevia.Scan.GenericUnicast.Firmware.Data;
 using Zallevia.Scan.GenericUnicast.Firmware.Data.Proxy;
+using ApplicationProxy = Zallevia.Scan.GenericUnicast.Firmware.Data.Proxy.ApplicationProxy;
 
 namespace Zallevia.Scan.GenericUnicast.Firmware
 {

@@ -357,7 +357,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 			// Disabling the check forces a match, and the downloader is not consulted.
 			FirmwareFileLoadState = DisableFirmwareCheckOnDownload ? 
 				Scan.Firmware.FirmwareLoadState.FirmwareFileMatch : 
-				FirmwareDownloader.IsFirmwareCompatible(out error);
+				(Scan.Firmware.FirmwareLoadState)FirmwareDownloader.IsFirmwareCompatible(out error);
 
 			if (FirmwareFileLoadState != Scan.Firmware.FirmwareLoadState.FirmwareFileMatch)
 			{

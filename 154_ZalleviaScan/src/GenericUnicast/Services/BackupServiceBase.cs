@@ -126,7 +126,7 @@ namespace Zallevia.Scan.GenericUnicast.Services
                     ScanHandler.RestoreCommand restoreCommand = new ScanHandler.RestoreCommand((ScanHandler)scanHandler, (NetInformationVar)_device, new ArrayDataReader(File.ReadAllBytes(file.Path))) { Timeout = int.MaxValue };
                     restoreCommand.Progress += (sender, args) =>
                     {
-                        SetProgress(scanHandler.ServiceProvider.TransTable.Translate("Restore of component data '{0}'.", cmpName), args.Current);
+                        SetProgress(scanHandler.ServiceProvider.TransTable.Translate("Restore of component data '{0}'.", cmpName), args.Progress);
                     };
                     restoreCommand.ExecuteSync();
 
@@ -207,7 +207,7 @@ namespace Zallevia.Scan.GenericUnicast.Services
                 ScanHandler.BackupCommand cmdBackup = new ScanHandler.BackupCommand((ScanHandler)scanHandler, (NetInformationVar)_device, info) { Timeout = int.MaxValue };
                 cmdBackup.Progress += (sender, args) =>
                 {
-                    SetProgress(scanHandler.ServiceProvider.TransTable.Translate("Backup of component data '{0}'.", cmpName), args.Current);
+                    SetProgress(scanHandler.ServiceProvider.TransTable.Translate("Backup of component data '{0}'.", cmpName), args.Progress);
                 };
 
                 cmdBackup.ExecuteSync();

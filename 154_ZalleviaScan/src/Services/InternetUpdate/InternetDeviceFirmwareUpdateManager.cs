@@ -174,7 +174,11 @@ namespace Zallevia.Scan.Services.InternetUpdate
             Downloading,
             Skipped,
             Undefined,
-            OnlyLocal
+            OnlyLocal,
+            // Names the 128 internet update dialog uses.
+            Update = UpdateAvailable,
+            UpToDate = NoUpdateAvailable,
+            Exclude = OnlyLocal + 1
         }
 
         /// <summary>

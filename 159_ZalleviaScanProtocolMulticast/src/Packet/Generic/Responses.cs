@@ -139,6 +139,12 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
         public ushort InactiveInformation { get; set; }
         public uint UpTime { get; set; }
 
+        // The checks the scan handler and device types of Zallevia.Scan read (counts above zero).
+        public bool IsActiveErrorAvailable => ActiveErrors > 0;
+        public bool IsActiveWarningAvailable => ActiveWarnings > 0;
+        public bool IsActiveInformationAvailable => ActiveInformation > 0;
+        public bool IsMessageAvailable => ActiveErrors + ActiveWarnings + ActiveInformation + InactiveErrors + InactiveWarnings + InactiveInformation > 0;
+
         public static DiagnoseOverview Parse(byte[] data)
         {
             if (data == null || data.Length < 16)

@@ -11,7 +11,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware.Data
     /// </summary>
     public class Application : IDisposable
     {
-        protected ApplicationProxy ApplicationProxy { get; }
+        protected Proxy.ApplicationProxy ApplicationProxy { get; }
         private string _applicationDataFile;
         private int _applicationIndex;
 
@@ -19,7 +19,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware.Data
         public string SupportedIdentifiers { get { return ApplicationProxy?.SupportedIdentifiers; } }
         public string Version { get { return ApplicationProxy?.Version; } }
 
-        public Application(ApplicationProxy applicationProxy)
+        public Application(Proxy.ApplicationProxy applicationProxy)
         {
             ApplicationProxy = applicationProxy;
         }

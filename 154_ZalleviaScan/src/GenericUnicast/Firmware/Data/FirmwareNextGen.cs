@@ -51,7 +51,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware.Data
         private void InitializeWhitelistEnvironment()
         {
             if (FirmwareProxy.Environments == null) return;
-            foreach (EnvironmentProxy currentEnvironment in FirmwareProxy.Environments)
+            foreach (Proxy.EnvironmentProxy currentEnvironment in FirmwareProxy.Environments)
             {
                 Environment.Add(currentEnvironment.Key, currentEnvironment.Match);
             }
@@ -62,7 +62,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware.Data
         {
             // No applications leaves the list empty rather than null.
             if (firmwareProxy.ApplicationList == null || firmwareProxy.ApplicationList.Count == 0) return;
-            foreach (ApplicationProxy currentApplication in firmwareProxy.ApplicationList)
+            foreach (Proxy.ApplicationProxy currentApplication in firmwareProxy.ApplicationList)
             {
                 _applications.Add(new Application(currentApplication));
             }

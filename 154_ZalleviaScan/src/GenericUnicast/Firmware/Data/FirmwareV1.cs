@@ -27,7 +27,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware.Data
             if (firmwareProxy.Head == null) return;
             // A head without a whitelist element leaves Environments null, and the foreach then
             // throws.
-            foreach (EnvironmentProxy environment in firmwareProxy.Head.Environments)
+            foreach (Proxy.EnvironmentProxy environment in firmwareProxy.Head.Environments)
             {
                 GlobalEnvironment.Add(environment.Key, environment.Match);
             }
@@ -38,7 +38,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware.Data
             // An applications element with no application children leaves ApplicationList null,
             // and Count then throws.
             if (firmwareProxy.Applications == null || firmwareProxy.Applications.ApplicationList.Count == 0) return;
-            foreach (ApplicationProxy currentApplication in firmwareProxy.Applications.ApplicationList)
+            foreach (Proxy.ApplicationProxy currentApplication in firmwareProxy.Applications.ApplicationList)
             {
                 _applications.Add(new Application(currentApplication));
             }

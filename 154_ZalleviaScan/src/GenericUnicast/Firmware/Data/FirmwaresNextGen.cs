@@ -49,7 +49,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware.Data
         private void InitializeGlobalWhitelistEnvironment(FirmwaresProxy firmwaresProxy)
         {
             if (firmwaresProxy.Head == null) return;
-            foreach (EnvironmentProxy environment in firmwaresProxy.Head.Environments)
+            foreach (Proxy.EnvironmentProxy environment in firmwaresProxy.Head.Environments)
             {
                 GlobalEnvironment.Add(environment.Key, environment.Match);
             }

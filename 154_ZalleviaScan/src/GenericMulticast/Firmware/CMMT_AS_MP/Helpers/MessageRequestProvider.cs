@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using LogHelper = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Helpers.LogHelper;
+using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Helpers;
 
 namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers
 {

@@ -11,7 +11,7 @@ using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Interfaces;
 using Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices;
 using Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces;
 using IControllerInfo = Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces.IControllerInfo;
-using LogHelper = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Helpers.LogHelper;
+using LogHelper = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers.LogHelper;
 
 namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers
 {
