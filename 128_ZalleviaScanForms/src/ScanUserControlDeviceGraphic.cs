@@ -151,7 +151,7 @@ namespace Zallevia.Scan.Forms
         }
 
 
-        private void DeviceDrawerContainerOnDeviceMouseDown(object sender, ScanDeviceDrawerEventArgs e)
+        private void DeviceDrawerContainerOnDeviceMouseDown(object sender, Zallevia.Scan.Forms.DeviceGraphic.ScanDeviceDrawerEventArgs e)
         {
             if (e.Args.Button == MouseButtons.Left || e.Args.Button == MouseButtons.Right)
                 OnDeviceSelectionChanged(e.SelectedDevices);

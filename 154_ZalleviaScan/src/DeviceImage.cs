@@ -18,6 +18,9 @@ namespace Zallevia.Scan
 
         public Image Image { get; private set; }
 
+        /// <summary>File name of the picture (the CIX device types name theirs).</summary>
+        public string Name { get; set; }
+
         public void SetHotspot(InterfaceType interfaceType, Rectangle hotspot)
         {
             hotspots[interfaceType] = hotspot;

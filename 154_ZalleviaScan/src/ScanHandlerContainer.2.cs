@@ -14,7 +14,7 @@ namespace Zallevia.Scan
     /// <summary>
     /// List of scanhandlers (table). Every scanhandler is responsible for a special device type like NIO,NIOP etc.
     /// </summary>
-    public class ScanHandlerList : IEnumerable, IDisposable
+    public class ScanHandlerList : IEnumerable<IScanHandler>, IDisposable
     {
         /// <summary>
         /// Stores the different scanhandlers uniquely based on type. 
@@ -608,9 +608,15 @@ namespace Zallevia.Scan
         /// <summary>
         /// Returns an enumerator that iterates over the Scanhandlers
         /// </summary>
-        public IEnumerator GetEnumerator()
+        public IEnumerator<IScanHandler> GetEnumerator()
         {
             return hashtable.Values.GetEnumerator();
+        }
+
+        // The callers iterate with var and use the scan handler members.
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         #endregion functions

@@ -397,7 +397,7 @@ namespace Zallevia.Scan.Forms.Backup
             WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient6 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
             WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient7 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
             this.imageListFolders = new ImageList(this.components);
-            this.dockPanelBase = new Zallevia.Scan.Forms.Backup.DockPanelBase();
+            this.dockPanelBase = new Zallevia.Scan.Forms.DockPanelBase();
             this.SuspendLayout();
             // 
             // imageListFolders

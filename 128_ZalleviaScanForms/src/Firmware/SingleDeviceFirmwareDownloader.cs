@@ -512,7 +512,7 @@ namespace Zallevia.Scan.Forms.Firmware
             WeifenLuo.WinFormsUI.Docking.DockPanelGradient dockPanelGradient3 = new WeifenLuo.WinFormsUI.Docking.DockPanelGradient();
             WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient6 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
             WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient7 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
-            this.dockPanelBase = new Forms.Firmware.DockPanelBase();
+            this.dockPanelBase = new Zallevia.Scan.Forms.DockPanelBase();
             this.SuspendLayout();
             // 
             // deviceInfoPanel

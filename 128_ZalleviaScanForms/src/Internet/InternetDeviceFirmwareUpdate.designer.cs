@@ -106,14 +106,14 @@ namespace Zallevia.Scan.Forms.Internet
       }
 
       var extensionsCollection = string.Join(", ", filterExtensions.ToArray());
-      var ofd = new OpenFileDialog
+      var ofd = new System.Windows.Forms.OpenFileDialog
                 {
                   InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal),
                   Filter = $"firmware files ({extensionsCollection})|{extensionsCollection.Replace(" ", "").Replace(",", ";")}",
                   FilterIndex = 2,
                   RestoreDirectory = true
                 };
-      var result = ofd.ShowDialog(this);
+      var result = (Scan.Interfaces.DialogViewResult)ofd.ShowDialog(this);
       if (result == Scan.Interfaces.DialogViewResult.OK && this.OnFirmwareFileBrowse != null)
       {
         this.UpdateBrowsedRunning(true);

@@ -121,11 +121,11 @@ namespace Zallevia.Scan.Forms.Wizard
         private void UpdateDeviceTypeList()
         {
             var Selected = deviceTypeListBox.SelectedItem as string;
-            var cat = categoryComboBox.SelectedIndex >= 0 ? categories[categoryComboBox.SelectedIndex] : null;
+            var cat = categoryComboBox.SelectedIndex >= 0 ? categories[categoryComboBox.SelectedIndex] : (DeviceCategory?)null;
             List<string> cats = new List<string>();
             foreach (var item in ParentModel.GetDeviceTypes())
             {
-                if (cat == null || item.Categories.Contains(cat))
+                if (cat == null || item.Categories.Contains(cat.Value))
                     if (!cats.Contains(item.ToString()) && !(item.IsReserved))
                         cats.Add(item.ToString());
             }

@@ -25,5 +25,15 @@ namespace Zallevia.Scan.Firmware
         public string ErrorMessage { get; set; }
 
         public bool Exists { get; set; }
+
+        /// <summary>
+        /// The device type the file was registered for (set by the internet update manager, read by its dialog).
+        /// </summary>
+        public IDeviceType DeviceType { get; private set; }
+
+        public void SetDeviceType(IDeviceType deviceType)
+        {
+            DeviceType = deviceType;
+        }
     }
 }

@@ -46,7 +46,34 @@ namespace Zallevia.Scan.Firmware
                     if (!string.IsNullOrEmpty(configured))
                         return configured;
                 }
+                if (!string.IsNullOrEmpty(defaultDirectory))
+                    return defaultDirectory;
                 return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Zallevia", "FirmwareRepository");
+            }
+            // The scan handler container sets the default folder (under the common application data) used while none is configured.
+            set { defaultDirectory = value; }
+        }
+
+        private static string defaultDirectory;
+
+        /// <summary>
+        /// The given repository folder (the configured one when null), created when missing; null when it cannot be created.
+        /// </summary>
+        public static DirectoryInfo GetRepository(string directory)
+        {
+            if (directory == null)
+                return GetRepository();
+            try
+            {
+                return System.IO.Directory.CreateDirectory(directory);
+            }
+            catch (IOException)
+            {
+                return null;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return null;
             }
         }
 

@@ -100,6 +100,18 @@ namespace Zallevia.Scan.Forms
         /// </summary>
         public IModel Model { get; protected set; }
 
+        public BaseForm()
+        {
+        }
+
+        /// <summary>
+        /// The form as the view of a model (the 128 dialogs are created by the view factory with their model).
+        /// </summary>
+        public BaseForm(IModel model)
+        {
+            Model = model;
+        }
+
         /// <summary>
         /// Shows the dialog modally over the owner window and gives its result as a view result.
         /// </summary>

@@ -1573,7 +1573,7 @@ namespace Zallevia.Scan.GenericMulticast
             get => base.EnableDebugConsoleOutput;
             set
             {
-                Command.EnableDebugConsoleOutput = value;
+                Zallevia.Scan.Protocol.Multicast.CommandLayer.Command.EnableDebugConsoleOutput = value;
                 base.EnableDebugConsoleOutput = value;
             }
         }

@@ -43,7 +43,7 @@ namespace Zallevia.Scan.Utils
         {
             if (menuItems == null) return;
 
-            foreach (Zallevia.Scan.Forms.MenuItem mi in menuItems)
+            foreach (Zallevia.Scan.Forms.BaseMenuItem mi in menuItems)
             {
                 if (mi.Command != null)
                     mi.Click -= MenuItemClick;
@@ -55,7 +55,7 @@ namespace Zallevia.Scan.Utils
         {
             if (menuItems == null) return;
 
-            foreach (Zallevia.Scan.Forms.MenuItem mi in menuItems)
+            foreach (Zallevia.Scan.Forms.BaseMenuItem mi in menuItems)
             {
                 // Only items that have a Command are hooked, because MenuItemClick runs that
                 // Command.
@@ -89,8 +89,8 @@ namespace Zallevia.Scan.Utils
         private void MenuItemClick(object sender, System.EventArgs e)
         {
             // Matches exact types only; a subclass of either type is ignored.
-            if (sender.GetType() == typeof(Zallevia.Scan.Forms.MenuItem))                                                  
-               ((Zallevia.Scan.Forms.MenuItem) sender).Command.Execute(new Zallevia.EditorSDK.CommandEventArgs(eventArgsParameters));
+            if (sender.GetType() == typeof(Zallevia.Scan.Forms.BaseMenuItem))                                                  
+               ((Zallevia.Scan.Forms.BaseMenuItem) sender).Command.Execute(new Zallevia.EditorSDK.CommandEventArgs(eventArgsParameters));
             else             
             if (sender.GetType() == typeof(MenuCommand))
                 ServiceProvider.SendCommand(menuCommands[((MenuCommand)sender)], new Zallevia.EditorSDK.CommandEventArgs(eventArgsParameters));                    

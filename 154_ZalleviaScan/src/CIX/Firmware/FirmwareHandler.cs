@@ -169,7 +169,7 @@ namespace Zallevia.Scan.CIX.Firmware
             var loadedFile = Data as FileDataReader;
             // The last used file is reloaded, header only, when nothing is loaded yet or a
             // different file-backed source is loaded; other reader types are kept.
-            if (Data == null || loadedFile != null && fwFilePath != loadedFile.RootedFilePath)
+            if (Data == null || loadedFile != null && fwFilePath != loadedFile.Path)
                 this.LoadFirmware(new FileDataReader(fwFilePath), true);
         }
 

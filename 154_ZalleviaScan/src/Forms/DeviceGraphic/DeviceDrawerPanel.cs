@@ -408,7 +408,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic {
 
                 // Any failure, including a device with no attached type, falls back to a plain
                 // black outline, so painting goes on for the other devices.
-                graphics.DrawImage(device.DeviceTypeAttached.Image600x400(device), rect.X, rect.Y, rect.Width, rect.Height);
+                graphics.DrawImage(device.DeviceTypeAttached.Image600x400(device).Image, rect.X, rect.Y, rect.Width, rect.Height);
 
             } catch (Exception) {
 

@@ -31,11 +31,11 @@ namespace Zallevia.Scan.GenericUnicast.Devices
 		public DeviceCPX_AP_I_EC_M12_EX2(IScanHandler scanHandler, ICommandManager commandManager)
 		: base(
 			commandManager: commandManager,
-			applicationTypeString: "50",
-			hardwareTypeGuid: new Guid(ID),
+			hardwareTypeId: "50",
+			guid: new Guid(ID),
 			hardwareTypeName: HARDWARE_TYPE_NAME,
 			scanHandler: scanHandler,
-			productInformations: new List<ProductInfo>
+			productInfos: new List<ProductInfo>
 			{
 				new ProductInfo(new Guid("{EBE2F3F7-D5D0-40FB-8CBE-A136CCCC140B}"), 1, "99999999", HARDWARE_TYPE_NAME, ProductGroup, ProductGroupDescription),
 			})

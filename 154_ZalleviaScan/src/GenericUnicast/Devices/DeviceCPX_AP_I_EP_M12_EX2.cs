@@ -31,11 +31,11 @@ namespace Zallevia.Scan.GenericUnicast.Devices
 		public DeviceCPX_AP_I_EP_M12_EX2(IScanHandler scanHandler, ICommandManager commandManager)
 		: base(
 			commandManager: commandManager,
-			applicationTypeString: "51",
-			hardwareTypeGuid: new Guid(ID),
+			hardwareTypeId: "51",
+			guid: new Guid(ID),
 			hardwareTypeName: HARDWARE_TYPE_NAME,
 			scanHandler: scanHandler,
-			productInformations: new List<ProductInfo>
+			productInfos: new List<ProductInfo>
 			{
 				new ProductInfo(new Guid("{9B56203E-E09A-4E53-8C1F-9D427547640A}"), 1, "99999999", HARDWARE_TYPE_NAME, ProductGroup, ProductGroupDescription),
 			})

@@ -87,7 +87,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
                 throw;
             }
             // The caller gets ownership of the temp file path and must delete it.
-            return new DataObjectContainer(applicationFile, DataObjectContainer.DataTypes.FilePath);
+            return new DataObjectContainer(applicationFile, DataObjectContainer.DataTypes.RootedFilePath);
         }
 
         /// <summary>

@@ -248,7 +248,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP
                 // credentials. The logout result is not checked; only the login result decides the
                 // outcome.
                 CommunicationManagerReturnCode logoutReturnCode = CommunicationManager.Logout();
-                var loginReturnCode = CommunicationManager.Login(result.userName, result.password);
+                var loginReturnCode = CommunicationManager.Login(result.username, result.password);
 
                 if (loginReturnCode == CommunicationManagerReturnCode.Success)
                 {

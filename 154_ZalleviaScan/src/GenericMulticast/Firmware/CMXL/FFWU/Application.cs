@@ -20,6 +20,9 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL.FFWU
         [XmlAttribute("filename")]
         public string Filename { get; set; }
 
+        [XmlAttribute("version")]
+        public string Version { get; set; }
+
         [XmlAttribute("compressed")]
         public string Compressed { get; set; }
 
