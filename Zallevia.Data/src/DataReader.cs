@@ -44,6 +44,15 @@ namespace Zallevia.Data
             }
         }
 
+        /// <summary>
+        /// Size of the data in bytes.
+        /// </summary>
+        public long GetDataSize()
+        {
+            using (var stream = CreateStream())
+                return stream.Length;
+        }
+
         public void Dispose()
         {
             Dispose(true);

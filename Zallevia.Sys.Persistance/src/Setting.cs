@@ -178,6 +178,21 @@ namespace Zallevia.Sys.Persistance
                 StorageManager.StoreValue(this);
         }
 
+        private object backup;
+
+        /// <summary>
+        /// Keeps the current value, so Restore can put it back (e.g. when an options dialog is cancelled).
+        /// </summary>
+        public void Backup()
+        {
+            backup = Value;
+        }
+
+        public void Restore()
+        {
+            SetValue(backup);
+        }
+
         public object GetValue()
         {
             return Value;

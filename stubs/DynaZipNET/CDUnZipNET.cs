@@ -1,4 +1,4 @@
-// Stand-in for the DynaZip .NET unzip engine (CDUnZipNET): only the members CArchivate (part 240) uses.
+// Stand-in for the DynaZip .NET unzip engine (CDUnZipNET): only the members CArchivate (part 240) and ZipWrapper (part 154) use.
 // Setting ActionDZ runs the action at once (as the caller expects), built on SharpZipLib.
 using System;
 using System.IO;
@@ -8,9 +8,14 @@ using ICSharpCode.SharpZipLib.Zip;
 
 public class CDUnZipNET
 {
-    public enum DUZACTION { D_NOACTION = 0, D_UNZIP = 1, D_GETCOMMENT = 2, D_UNZIP_GETSTRING = 3 }
+    public enum DUZACTION { D_NOACTION = 0, D_UNZIP = 1, D_GETCOMMENT = 2, D_UNZIP_GETSTRING = 3, DUZA_UNZIP = D_UNZIP }
 
-    public enum UNZIPRESPONSE { UE_OK = 0, UE_SKIP = 1, UE_NOFILE = 9, UE_OPEN = 11, UE_BADPASSWORD = 82, UE_ERROR = 99 }
+    public enum UNZIPRESPONSE { UE_OK = 0, UE_SKIP = 1, UE_NOFILE = 9, UE_OPEN = 11, UE_BADPASSWORD = 82, UE_ERROR = 99,
+        // ZipWrapper (154) names: UZ_DPATH_MISSING is read where 240 reads UE_SKIP (not overwritten, quiet: success).
+        UZ_OK = UE_OK, UZ_DPATH_MISSING = UE_SKIP }
+
+    [Flags]
+    public enum UNZIPSUBOPTION { USO_NONE = 0 }
 
     public bool UseEncodedBinary { get; set; }
     public int WaitSeconds { get; set; }
@@ -42,7 +47,7 @@ public class CDUnZipNET
     public bool ConvertLFToCRLFFlag { get; set; }
     public bool DiagnosticFlag { get; set; }
     public bool RenameCallbackFlag { get; set; }
-    public int UnzipSubOptions { get; set; }
+    public UNZIPSUBOPTION UnzipSubOptions { get; set; }
     public int zi_attr { get; set; }
     public int zi_cMethod { get; set; }
     public int zi_cOption { get; set; }

@@ -1,4 +1,4 @@
-// Stand-in for the DynaZip .NET zip engine (CDZipNET): only the members CArchivate/Information (part 240) use.
+// Stand-in for the DynaZip .NET zip engine (CDZipNET): only the members CArchivate/Information (part 240) and ZipWrapper (part 154) use.
 // Setting ActionDZ runs the action at once (as the caller expects), built on SharpZipLib.
 using System;
 using System.Collections.Generic;
@@ -8,12 +8,16 @@ using ICSharpCode.SharpZipLib.Zip;
 
 public class CDZipNET
 {
-    public enum DZACTION { DZ_NOACTION = 0, DZ_ZIP = 1 }
+    public enum DZACTION { DZ_NOACTION = 0, DZ_ZIP = 1, DZA_ADD = DZ_ZIP }
 
     [Flags]
-    public enum ZIPSUBOPTION { SUB_NONE = 0, SUB_USEJAR = 1 }
+    // ZSO_ABSPATHS: the item list holds absolute paths; entries are stored relative to each item's folder either way.
+    public enum ZIPSUBOPTION { SUB_NONE = 0, SUB_USEJAR = 1, ZSO_ABSPATHS = 2 }
 
-    public enum ZIPRESPONSE { ZE_OK = 0, ZE_NONE = 12, ZE_OPEN = 18, ZE_CANCEL = 30, ZE_ERROR = 99 }
+    public enum ZIPRESPONSE { ZE_OK = 0, RE_OKAY = ZE_OK, ZE_NONE = 12, ZE_OPEN = 18, ZE_CANCEL = 30, ZE_ERROR = 99 }
+
+    /// <summary>Multi-volume archives are not made; the setting is kept.</summary>
+    public enum MULTIVOLCONTROL { MVC_NONE = 0, MVC_NOALLOWNOZIP = 1 }
 
     public delegate void OnZipMinorStatus(string ItemName, int Percent, ref int bCancel);
 
@@ -58,7 +62,7 @@ public class CDZipNET
     public byte[] MemoryBlock { get; set; }
     public int MemoryBlockSize { get; set; }
     public ZIPSUBOPTION ZipSubOptions { get; set; }
-    public int MultiVolumeControl { get; set; }
+    public MULTIVOLCONTROL MultiVolumeControl { get; set; }
     public bool MajorStatusFlag { get; set; }
     public bool MinorStatusFlag { get; set; }
     public bool MessageCallbackFlag { get; set; }

@@ -182,6 +182,18 @@ namespace WeifenLuo.WinFormsUI.Docking
         public bool CloseButtonVisible { get; set; }
         public bool AllowEndUserDocking { get; set; } = true;
         public string TabText { get; set; }
+        /// <summary>Closing by the user hides the content instead of disposing it (used by 128's panels).</summary>
+        public bool HideOnClose { get; set; }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (HideOnClose && e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+            base.OnFormClosing(e);
+        }
 
         internal string PersistString { get { return GetPersistString(); } }
 

@@ -237,7 +237,7 @@ namespace Zallevia.Scan.Forms.Backup
         {
             // When the device supports no backup selection, an empty selection is allowed and the
             // backup goes ahead.
-            if (BackupRestoreManager.ScanInformation.DeviceTypeAttached.SupportedBackupData(BackupRestoreManager.ScanInformation) != DeviceType.BackupSelection.None && optionPanel.Selection == BackupSelectionData.None)
+            if (BackupRestoreManager.ScanInformation.DeviceTypeAttached.SupportedBackupData(BackupRestoreManager.ScanInformation) != DeviceType.BackupSelection.None && optionPanel.Selection == (int)DeviceType.BackupSelection.None)
             {
                 SystemInstances.MessageService.DisplayMessage(ServiceProvider.TransTable.Translate("Please select which data to backup!"),
                                                                         ServiceProvider.TransTable.Translate("Nothing selected for backup."),

@@ -213,6 +213,14 @@ namespace Zallevia.Scan.Forms.Backup
             get { return Path.Combine(directory.Text, fileName.Text); }
         }
 
+        /// <summary>
+        /// Extension of the backup file, as the device type names it.
+        /// </summary>
+        public string BackupFileExtension
+        {
+            get { return ScanInformation.DeviceTypeAttached.BackupFileExtension(ScanInformation); }
+        }
+
         public string User
         {
             get { return user.Text; }

@@ -386,7 +386,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 		private IEnumerable<IPAddress> GetSortedIPNetworks()
 		{
             List<IPAddress> list = new List<IPAddress>(devices.Keys);
-            list.Sort(IPAddressExtensions.Compare);
+            list.Sort(Zallevia.Sys.Net.IPAddress.Compare);
             return list;
         }
 		private void DrawIPNetworks()

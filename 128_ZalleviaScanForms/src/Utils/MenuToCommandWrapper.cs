@@ -18,6 +18,7 @@ namespace Zallevia.Scan.Forms
         {
             Command = command;
             Enabled = command.Enabled;
+            Checked = command is ToogleCommand && ((ToogleCommand)command).Checked;
         }
 
         public Command Command { get; private set; }

@@ -1839,7 +1839,7 @@ namespace Zallevia.Scan.GenericMulticast
             if (File.Exists(infoVarPath))
             {
                 netInfo = new NetInformationVar();
-                netInfo.Members.LoadData(infoVarPath);
+                netInfo.Members.LoadData(infoVarPath, (System.Collections.ArrayList)null);
                 // A backup is rejected when hardware type id or device type differs from the
                 // target device.
                 if(scanInformationVar.HardwareTypeId != netInfo.HardwareTypeId)

@@ -104,7 +104,7 @@ namespace Zallevia.Scan.Wizard
             foreach (var listDictionaryPair in dictionary)
                 deviceTypeDictionary.Add(listDictionaryPair.Key, new ReadOnlyCollection<IDeviceType>(listDictionaryPair.Value));
 
-            CurrentStep = new DeviceTypeSelectionStep(this);
+            CurrentStep = new Zallevia.Scan.Wizard.Firmware.DeviceTypeSelectionStep(this);
         }
 
         #endregion

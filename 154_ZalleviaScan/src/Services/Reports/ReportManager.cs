@@ -10,6 +10,7 @@ using System.Web;
 using Zallevia.Sys.Persistance;
 using System.Diagnostics;
 using System.Reflection;
+using Zallevia.Scan.Firmware;
 
 namespace Zallevia.Scan.Services.Reports
 {

@@ -14,6 +14,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Interfaces
 
         bool IsMpController { get; }
 
+        ControllerSafetyType SafetyType { get; }
+
         MotorControllerType MotorController { get; }
 
         uint RatedCurrent { get; }
