@@ -548,6 +548,10 @@ namespace Zallevia.Scan.DeviceTool
 							ret = CommandLineHandler.GetProductInformations(scanHandlerContainer);
 
 						Context.ExitThread();
+						// Mono's message loop waits for the next window message and does not see ExitThread from this
+						// thread until one arrives; Exit posts the quit message that wakes it.
+						if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+							Application.Exit();
 					});
 					// The command runs on a thread-pool thread while the main STA thread pumps
 					// messages in Application.Run. The action ends the loop through

@@ -954,6 +954,19 @@ namespace Zallevia.Scan
         {
             return false;
         }
+        /// <summary>
+        /// Diagnosis state of a device as the scan handlers set it (same numbers as ProtocolConstants.DiagnoseOverviewImage).
+        /// </summary>
+        public enum eDiagState
+        {
+            eNotDiagSupported = ProtocolConstants.DiagnoseOverviewImage.DiagnoseNotSupported,
+            eWarningDiagState = ProtocolConstants.DiagnoseOverviewImage.DiagnoseWarning,
+            eErrorDiagState = ProtocolConstants.DiagnoseOverviewImage.DiagnoseError,
+            eInformationDiagState = ProtocolConstants.DiagnoseOverviewImage.DiagnoseInformation,
+            eUndefinedDiagState = ProtocolConstants.DiagnoseOverviewImage.DiagnoseUndefined,
+            eFinishedDiagState = ProtocolConstants.DiagnoseOverviewImage.DiagnoseFinished
+        }
+
         [Flags]
         public enum DiagnoseSelection
         {

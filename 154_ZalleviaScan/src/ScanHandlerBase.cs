@@ -465,6 +465,8 @@ namespace Zallevia.Scan
                 // DeviceType3 and is inserted at index 3. A non-numeric id throws in
                 // Convert.ToInt32.
                 string typeName = string.Format("DeviceType{0}", deviceType.HardwareTypeId);
+                // An id already taken (the placeholder's 0) or past the next free slot cannot be inserted and is left out.
+                if (protData.Contains(typeName) || Convert.ToInt64(deviceType.HardwareTypeId) > protData.Count) continue;
                 protData.Insert(Convert.ToInt32(deviceType.HardwareTypeId), new StringVar(typeName) { Value = deviceType.GetApplication() });
             }
 

@@ -949,7 +949,8 @@ namespace Zallevia.Scan
             SettingAddress = ActionDeviceNetworkProperties,
             ViewDeviceInfo = ActionDeviceProperties,
             ViewProperties = ActionDeviceProperties,
-            SelectScanTypes = ActionScan
+            SelectScanTypes = ActionScan,
+            ChangeDeviceTypesToScan = ActionScan
         }
 
         private void StartFMT(IPAddress ip, string deviceName, bool connectable)

@@ -174,6 +174,19 @@ namespace Zallevia.Scan
         public const string AdditionalCommunicationParametersConst      = "AdditionalCommunicationParam";
 
         /// <summary>
+        /// The values of DiagnoseState by the colour the device graphic shows (ProtocolConstants.DiagnoseOverviewImage).
+        /// </summary>
+        public static class DiagState
+        {
+            public const int green = (int)ProtocolConstants.DiagnoseOverviewImage.DiagnoseNotSupported;
+            public const int yellow = (int)ProtocolConstants.DiagnoseOverviewImage.DiagnoseWarning;
+            public const int red = (int)ProtocolConstants.DiagnoseOverviewImage.DiagnoseError;
+            public const int blue = (int)ProtocolConstants.DiagnoseOverviewImage.DiagnoseInformation;
+            public const int turquoise = (int)ProtocolConstants.DiagnoseOverviewImage.DiagnoseUndefined;
+            public const int brightgreen = (int)ProtocolConstants.DiagnoseOverviewImage.DiagnoseFinished;
+        }
+
+        /// <summary>
         /// Diagnosis State Enum Offset
         /// </summary>
         public const int DiagnoseImageListOffset = 9;

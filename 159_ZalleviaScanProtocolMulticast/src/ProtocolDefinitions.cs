@@ -29,7 +29,24 @@ namespace Zallevia.Scan.Protocol.Multicast
             GetDiagnoseDetailPacketIsWrong = 19,
             CommandCausedAnError = 20,
             CommandMismatch = 21,
-            Other = 22
+            Other = 22,
+
+            // Codes a device reports in its error record (CommandData.Error.ErrorCode): the wire values of Packet.Generic.Error.
+            CommandNotSupported = (int)Packet.Generic.Error.CommandUnknown,
+            CommandVersionNotSupported = (int)Packet.Generic.Error.CommandVersionNotSupported,
+            CommandFailed = (int)Packet.Generic.Error.CommandFailed,
+            DeviceInvalidState = (int)Packet.Generic.Error.InvalidState,
+            ReceivedDataCorrupt = (int)Packet.Generic.Error.NetInformationStructureCorrupt,
+            PasswordFileNotFound = (int)Packet.Generic.Error.PasswordFileNotFound,
+            PasswordNotFound = (int)Packet.Generic.Error.PasswordMismatch,
+            NetInformationUpdateFailed = (int)Packet.Generic.Error.UpdatingNetInformationNotPossible,
+            IdentifyFailed = (int)Packet.Generic.Error.IdentifyParseError,
+            NoBackupRestoreComponentsRegistered = (int)Packet.Generic.Error.BackupRestoreNoComponents,
+            RequestedComponentNotFound = (int)Packet.Generic.Error.BackupRestoreComponentMismatch,
+            BackupFailed = (int)Packet.Generic.Error.BackupStartTimeout,
+            BackupTimeout = (int)Packet.Generic.Error.BackupStopTimeout,
+            RestoreVersionMismatch = (int)Packet.Generic.Error.RestoreVersionMismatch,
+            RestoreFailed = (int)Packet.Generic.Error.RestoreScriptTimeout
         }
 
         /// <summary>
@@ -60,6 +77,38 @@ namespace Zallevia.Scan.Protocol.Multicast
             BackupRestoreInit = 20,
             BackupInfo = 21,
             RestoreCheck = 22,
+
+            // Other names the device types and the scan handler use for the commands above.
+            Scan = UploadNetInformation,
+            CommandGetEthernetInformations = UploadNetInformation,
+            SET_DEVICE_PARAMETER = DownloadNetInformation,
+            Reboot = ReBoot,
+            CommandRestart = ReBoot,
+            IDENTIFY = Identify,
+            IDENTIFICATION = Identify,
+            IDENTIFIED = Identify,
+            Identification = Identify,
+            LEDIdentification = Identify,
+            SERVICEIDENTIFICATION = Identify,
+            SetIdent = Identify,
+            GET_VERSIONS = GetVersions,
+            GETVERSIONS = GetVersions,
+            CommandGetVersions = GetVersions,
+            FileUpload = ReadFile,
+            DIAGNOSE = DiagnoseOverview,
+            DiagnosisOverview = DiagnoseOverview,
+            DiagnosisDetail = DiagnoseDetail,
+            LED_CONTROL = TestMode,
+            COMMAND_TEST_MODE = TestMode,
+            DiagnosisClear = DiagnoseClear,
+            GetEnvironmentVariable = GetEnvVar,
+
+            FirmwareUpdateV3 = 23, // wire number not given by the code
+            ConfigurationDownload = 24, // wire number not given by the code
+            COMMAND_APP_SPECIFIC = 25, // wire number not given by the code
+            COMMAND_READ_APP_TYPE = 26, // wire number not given by the code
+            GET_CHILD_DEVICES = 27, // wire number not given by the code
+            IdentificationPacket = 28, // wire number not given by the code
         }
     }
 }

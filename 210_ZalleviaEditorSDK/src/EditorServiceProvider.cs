@@ -72,6 +72,11 @@ namespace Zallevia.EditorSDK
             }
         }
 
+        public EditorServiceProvider(VariableCollection vars, TranslationTable trans)
+            : this(vars, trans, null)
+        {
+        }
+
         /// <summary>
         /// paraManager must not be null, since its Variables are read before this body runs.
         /// </summary>

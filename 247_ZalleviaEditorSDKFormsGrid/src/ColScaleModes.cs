@@ -20,6 +20,10 @@ namespace Zallevia.EditorSDK.Forms.Grid
         /// <summary>
         /// The width of last column is adjusted.
         /// </summary>
-        LastColumn
+        LastColumn,
+        /// <summary>
+        /// The columns are stretched to fill the width (same as Linear).
+        /// </summary>
+        Stretch = Linear
     }
 }

@@ -11,6 +11,6 @@ namespace Zallevia.Scan.Interfaces
         /// <summary>
         /// Returns object, so the created instance is not required to be an IView.
         /// </summary>
-        object Create(string viewName, object[] constructorParams);
+        object Create(string viewName, params object[] constructorParams);
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for devices of the generic multicast protocol ("FGMC" header, see 159 Packet/Generic/Header.cs): answers requests
-// sent to its UDP port on 127.0.0.1 for every device of its list the request addresses (broadcast, family broadcast or MAC).
+// sent to its UDP port on 127.0.0.1 for every device of its list the request addresses (broadcast, family broadcast or MAC);
+// the same packets also over TCP connections to that port number (ExecutionProtocol.Tcp), answered on the connection.
 // Each device keeps its own network data, identify flag, reboot count, environment variables, files and diagnosis messages.
 using System;
 using System.Collections.Generic;
@@ -69,6 +70,7 @@ namespace ScanDeviceStandIn
         private const int HeaderLength = 48;
         private const int MaxSegment = 1400;
         private readonly UdpClient udp;
+        private readonly TcpListener tcp;
         private readonly List<FgmcDevice> devices;
         private volatile bool stop;
 
@@ -78,9 +80,17 @@ namespace ScanDeviceStandIn
             udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
             Port = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
             new Thread(Run) { IsBackground = true, Name = "FgmcResponder" }.Start();
+            tcp = new TcpListener(IPAddress.Loopback, Port);
+            tcp.Start();
+            new Thread(Accept) { IsBackground = true, Name = "FgmcResponder.Tcp" }.Start();
         }
 
         public int Port { get; private set; }
+
+        /// <summary>
+        /// The SBOx devices answering "SBOX" requests on the same port (none when null).
+        /// </summary>
+        public SboxResponder Sbox { get; set; }
 
         private void Run()
         {
@@ -90,9 +100,14 @@ namespace ScanDeviceStandIn
                 {
                     var remote = new IPEndPoint(IPAddress.Any, 0);
                     var data = udp.Receive(ref remote);
+                    if (data.Length >= HeaderLength && Encoding.ASCII.GetString(data, 0, 4) == "SBOX" && Sbox != null)
+                    {
+                        Sbox.Handle(udp, data, remote);
+                        continue;
+                    }
                     if (data.Length < HeaderLength || Encoding.ASCII.GetString(data, 0, 4) != "FGMC")
                         continue;
-                    Handle(data, remote);
+                    Handle(data, bytes => udp.Send(bytes, bytes.Length, remote));
                 }
                 catch (SocketException) { }
                 catch (ObjectDisposedException) { return; }
@@ -100,7 +115,56 @@ namespace ScanDeviceStandIn
             }
         }
 
-        private void Handle(byte[] packet, IPEndPoint remote)
+        private void Accept()
+        {
+            while (!stop)
+            {
+                try
+                {
+                    var client = tcp.AcceptTcpClient();
+                    new Thread(() => Serve(client)) { IsBackground = true, Name = "FgmcResponder.Connection" }.Start();
+                }
+                catch (SocketException) { if (stop) return; }
+                catch (ObjectDisposedException) { return; }
+            }
+        }
+
+        /// <summary>
+        /// One TCP connection: each request is a header and the data length it gives; answers go back on the connection.
+        /// </summary>
+        private void Serve(TcpClient client)
+        {
+            using (client)
+            {
+                try
+                {
+                    var stream = client.GetStream();
+                    for (;;)
+                    {
+                        var header = ReadExactly(stream, HeaderLength);
+                        if (header == null || Encoding.ASCII.GetString(header, 0, 4) != "FGMC")
+                            return;
+                        var data = ReadExactly(stream, (int)BitConverter.ToUInt32(header, 40));
+                        if (data == null)
+                            return;
+                        Handle(header.Concat(data).ToArray(), bytes => { lock (client) stream.Write(bytes, 0, bytes.Length); });
+                    }
+                }
+                catch (IOException) { }
+                catch (ObjectDisposedException) { }
+            }
+        }
+
+        private static byte[] ReadExactly(Stream stream, int length)
+        {
+            var buffer = new byte[length];
+            for (int read = 0, n; read < length; read += n)
+                if ((n = stream.Read(buffer, read, length - read)) <= 0)
+                    return null;
+            return buffer;
+        }
+
+        private void Handle(byte[] packet, Action<byte[]> send)
         {
             var r = new BinaryReader(new MemoryStream(packet));
             r.ReadBytes(4);
@@ -128,7 +192,7 @@ namespace ScanDeviceStandIn
                 byte[] answer;
                 lock (devices)
                     answer = Execute(d, cmd, payload, ref error);
-                Reply(remote, id, d, cmd, version, error, answer);
+                Reply(send, id, d, cmd, version, error, answer);
             }
         }
 
@@ -256,7 +320,7 @@ namespace ScanDeviceStandIn
             }
         }
 
-        private void Reply(IPEndPoint remote, uint id, FgmcDevice d, short cmd, ushort version, short error, byte[] data)
+        private void Reply(Action<byte[]> send, uint id, FgmcDevice d, short cmd, ushort version, short error, byte[] data)
         {
             var count = Math.Max(1, (data.Length + MaxSegment - 1) / MaxSegment);
             for (int i = 0; i < count; i++)
@@ -280,7 +344,7 @@ namespace ScanDeviceStandIn
                 w.Write(0u);
                 w.Write(part);
                 var bytes = ms.ToArray();
-                udp.Send(bytes, bytes.Length, remote);
+                send(bytes);
             }
         }
 
@@ -288,6 +352,7 @@ namespace ScanDeviceStandIn
         {
             stop = true;
             udp.Close();
+            tcp.Stop();
         }
     }
 }

@@ -7,7 +7,7 @@ namespace ScanDeviceStandIn
     public static class Program
     {
         /// <summary>
-        /// ScanDeviceStandIn [--netscan-port N] [--ftp-port N] [--fgmc-port N] [--fgmc-devices FILE] [--way-port N] [--way-devices FILE] [--ftp-root DIR] [--user U] [--password P] [--devices FILE]
+        /// ScanDeviceStandIn [--netscan-port N] [--ftp-port N] [--fgmc-port N] [--fgmc-devices FILE] [--way-port N] [--way-devices FILE] [--sbox-devices FILE] [--ftp-root DIR] [--user U] [--password P] [--devices FILE]
         ///   [--shell-port N] (boot loader shell of the first FGMC device on 127.0.0.2:N, host 127.0.0.1:N; set EShell.Address=127.0.0.2, EShell.Port=N)
         /// </summary>
         public static int Main(string[] args)
@@ -18,6 +18,7 @@ namespace ScanDeviceStandIn
             string devicesFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt");
             string fgmcFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fgmc-devices.txt");
             string wayFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "way-devices.txt");
+            string sboxFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sbox-devices.txt");
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -32,6 +33,7 @@ namespace ScanDeviceStandIn
                     case "--fgmc-devices": fgmcFile = args[i + 1]; break;
                     case "--way-port": wayPort = int.Parse(args[i + 1]); break;
                     case "--way-devices": wayFile = args[i + 1]; break;
+                    case "--sbox-devices": sboxFile = args[i + 1]; break;
                     case "--shell-port": shellPort = int.Parse(args[i + 1]); break;
                     default: Console.Error.WriteLine("unknown option " + args[i]); return 1;
                 }
@@ -39,7 +41,7 @@ namespace ScanDeviceStandIn
             var devices = Device.Load(devicesFile);
             using (var netscan = new NfsNetscanResponder(devices, netscanPort))
             using (var ftp = new FtpServer(ftpRoot, ftpPort, user, password))
-            using (var fgmc = new FgmcResponder(FgmcDevice.Load(fgmcFile), fgmcPort))
+            using (var fgmc = new FgmcResponder(FgmcDevice.Load(fgmcFile), fgmcPort) { Sbox = new SboxResponder(SboxDevice.Load(sboxFile)) })
             using (var way = new WayResponder(WayDevice.Load(wayFile), wayPort))
             using (var shell = shellPort == 0 ? null : new FirmwareShellResponder(new FirmwareShellDevice(FgmcDevice.Load(fgmcFile)[0]),
                 new System.Net.IPEndPoint(System.Net.IPAddress.Parse("127.0.0.2"), shellPort), new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, shellPort)))
@@ -47,7 +49,7 @@ namespace ScanDeviceStandIn
                 if (shell != null)
                     Console.WriteLine("Boot loader shell of {0} on 127.0.0.2:{1} (EShell.Address=127.0.0.2, EShell.Port={1}, local adapter 127.0.0.1)", shell.Device.Device.Name, shellPort);
                 Console.WriteLine("WAY stand-in on 127.0.0.1:{0} (set WAY_STANDIN_ENDPOINT=127.0.0.1:{0} for the native search stand-in)", way.Port);
-                Console.WriteLine("Generic multicast protocol (FGMC) stand-in on 127.0.0.1:{0}", fgmc.Port);
+                Console.WriteLine("Generic multicast protocol (FGMC) stand-in on 127.0.0.1:{0}, SBOx devices on the same port ({1})", fgmc.Port, fgmc.Sbox.Devices.Count);
                 Console.WriteLine("NFS Netscan stand-in on 127.0.0.1:{0} ({1} devices), FTP on 127.0.0.1:{2} (root {3})", netscan.Port, devices.Count, ftp.Port, ftp.Root);
                 foreach (var d in devices)
                     Console.WriteLine("  " + d);

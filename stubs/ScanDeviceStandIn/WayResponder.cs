@@ -1,5 +1,5 @@
 // Stand-in for devices answering the "where are you" search as the native search library stand-in (stubs/ZalleviaWAY) asks it:
-// "WAY?" -> one "WAY!|mac|ip|mask|driver|kernel|project|cpu|hardware" per device; "SETIP|mac|ip|mask" changes that device.
+// "WAY?" -> one "WAY!|mac|ip|mask|driver|kernel|project|cpu|hardware" per device; "SETIP|mac or hardware id|ip|mask" changes that device.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -71,7 +71,9 @@ namespace ScanDeviceStandIn
                         WayDevice device;
                         lock (devices)
                         {
-                            device = devices.FirstOrDefault(d => string.Equals(d.Mac, f[1], StringComparison.OrdinalIgnoreCase));
+                            // addressed by MAC (with or without separators) or by the hardware id the device reports
+                            device = devices.FirstOrDefault(d => string.Equals(d.Mac.Replace(":", ""), f[1].Replace(":", "").Replace("-", ""), StringComparison.OrdinalIgnoreCase)
+                                || string.Equals(d.Fields[7], f[1], StringComparison.OrdinalIgnoreCase));
                             IPAddress ip, mask;
                             if (device != null && f.Length == 4 && IPAddress.TryParse(f[2], out ip) && IPAddress.TryParse(f[3], out mask))
                             {

@@ -164,5 +164,58 @@ namespace Scan.Tests
             Assert.Equal(CommandState.Timeout, unknownDevice.State);
             Assert.Empty(unknownDevice.ReceivedData);
         }
+
+        [Fact]
+        public void A_started_cyclic_command_repeats_until_its_life_span_has_passed()
+        {
+            var command = new GenericCommand((int)ProtocolDefinitions.Command.DiagnosisOverview, 1) { Timeout = 200, Retry = 1, AutoRestart = true, LifeSpan = 1 };
+            command.SendHeader = new Header(0u, new byte[16], command.Cmd, command.Version);
+            command.PrePrepareExecute(ExecutionProtocol.Udp, "127.0.0.1");
+            var answers = new List<int>();
+            var ended = new System.Threading.ManualResetEvent(false);
+            command.Finished += (sender, e) =>
+            {
+                answers.Add(command.ReceivedData.Length);
+                if (!command.AutoRestart) ended.Set();
+            };
+
+            command.Start();
+
+            Assert.True(ended.WaitOne(5000));
+            Assert.InRange(answers.Count, 2, 6);
+            Assert.All(answers, n => Assert.Equal(standIn.Devices.Count, n));
+        }
+
+        private static GenericCommand Tcp(ProtocolDefinitions.Command cmd, byte[] mac, string address, string data)
+        {
+            var command = new GenericCommand((int)cmd, 1) { Timeout = 1500, Retry = 1 };
+            command.SendHeader = new Header(0u, mac, command.Cmd, command.Version);
+            command.PrePrepareExecute(ExecutionProtocol.Tcp, address, false);
+            command.SendData = new StreamDataReader(new MemoryStream(Encoding.ASCII.GetBytes(data)), "data");
+            return command;
+        }
+
+        [Fact]
+        public void Tcp_commands_run_one_after_another_in_a_scheduler_and_an_unreachable_device_times_out()
+        {
+            var device = standIn.Devices[1];
+            var big = Enumerable.Range(0, 3000).Select(i => (byte)(i * 3)).ToArray();
+            device.Files["/log/tcp.bin"] = big;
+            var read = Tcp(ProtocolDefinitions.Command.ReadFile, device.Mac, "127.0.0.1", "/log/tcp.bin");
+            var env = Tcp(ProtocolDefinitions.Command.GetEnvironmentVariable, device.Mac, "127.0.0.1", "hostname");
+            var unreachable = Tcp(ProtocolDefinitions.Command.GetEnvironmentVariable, device.Mac, "127.0.0.3", "hostname");
+            var order = new List<int>();
+            var finished = new System.Threading.ManualResetEvent(false);
+            var scheduler = new CommandScheduler { Context = device };
+            scheduler.CommandFinished += (sender, command) => order.Add(((GenericCommand)command).Cmd * 10 + (int)command.State);
+            scheduler.Finished += (sender, e) => finished.Set();
+
+            scheduler.Execute(read, null, env, unreachable);
+
+            Assert.True(finished.WaitOne(10000));
+            Assert.Equal(new[] { 8 * 10 + (int)CommandState.Successfull, 16 * 10 + (int)CommandState.Successfull, 16 * 10 + (int)CommandState.Timeout }, order);
+            Assert.Equal(big, read.ReceivedData.Single().Data);
+            Assert.Equal(device.Name, Encoding.ASCII.GetString(env.ReceivedData.Single().Data));
+        }
     }
 }

@@ -151,6 +151,9 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
         /// </summary>
         private void HandleScrollbars()
         {
+            // user32 exists on Windows only; elsewhere (Mono) the bars stay as the window style made them.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             EnableScrollBar(Handle, SB_HORZ, (uint)(ClientSize.Width < deviceDrawer.Width ? ESB_ENABLE_BOTH : ESB_DISABLE_BOTH));
             EnableScrollBar(Handle, SB_VERT, (uint)(ClientSize.Height < deviceDrawer.Height ? ESB_ENABLE_BOTH : ESB_DISABLE_BOTH));
         }

@@ -69,9 +69,35 @@ namespace Zallevia.Scan.Forms.Options
             {
                 ComboBox combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Fill };
                 combo.Items.AddRange(Enum.GetNames(type));
+                TranslationEnumSetting translated = setting as TranslationEnumSetting;
+                if (translated != null)
+                {
+                    // The enum names are shown in the user's language.
+                    combo.FormattingEnabled = true;
+                    combo.Format += (sender, e) => e.Value = translated.Translate(Enum.Parse(type, (string)e.ListItem));
+                }
                 combo.SelectedItem = Convert.ToString(setting.GetValue());
                 combo.SelectedIndexChanged += (sender, e) => setting.SetValue(Enum.Parse(type, (string)combo.SelectedItem));
                 return combo;
+            }
+            OpenDirectorySetting directorySetting = setting as OpenDirectorySetting;
+            if (directorySetting != null)
+            {
+                // Directory settings: the path and a button that picks it with the setting's folder dialog.
+                TableLayoutPanel panel = new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Fill, AutoSize = true };
+                panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+                panel.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+                TextBox path = new TextBox { Text = directorySetting.GetStringValue(), Dock = DockStyle.Fill };
+                path.Validated += (sender, e) => directorySetting.SetValue(path.Text);
+                Button browse = new Button { Text = "...", Width = 30 };
+                browse.Click += (sender, e) =>
+                {
+                    if (directorySetting.ChooseDirectory(browse.FindForm()))
+                        path.Text = directorySetting.GetStringValue();
+                };
+                panel.Controls.Add(path, 0, 0);
+                panel.Controls.Add(browse, 1, 0);
+                return panel;
             }
             TextBox textBox = new TextBox { Text = setting.GetStringValue(), Dock = DockStyle.Fill };
             textBox.Validated += (sender, e) =>

@@ -25,7 +25,7 @@ namespace Zallevia.Scan.Communication
             {
                 List<Interface> result = new List<Interface>();
                 foreach (string portName in SerialPort.GetPortNames())
-                    result.Add(new Interface(portName, this));
+                    result.Add(new RS232Interface(portName, this));
                 return result;
             }
         }

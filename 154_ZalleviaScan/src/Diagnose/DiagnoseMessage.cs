@@ -25,10 +25,9 @@ namespace Zallevia.Scan.Diagnose
             Active = active;
             Application = application;
             Msg = msg;
-            if (active)
-                UptimeActive = upTime;
-            else
-                UptimeInactive = upTime;
+            // The up time at which the device reported the message; DiagnoseMessageList turns the report of a message that
+            // went inactive into the end time of the message it names.
+            UptimeActive = upTime;
         }
 
         public uint MessageId { get; private set; }

@@ -430,7 +430,14 @@ namespace Zallevia.Scan.Firmware
 
         protected IFirmwareInformation GetLoadedFirmwareFileState(IFirmwareHandler firmwareHandler)
         {
-            return firmwareHandler;
+            // The handler is no IFirmwareInformation itself: its loaded file is described the way IsValidFirmwareFile does.
+            DateTime releaseDate;
+            string shortReleaseInformation, longReleaseInformation;
+            firmwareHandler.TryGetFirmwareInformation(new Dictionary<string, object>(), out releaseDate, out shortReleaseInformation,
+                out longReleaseInformation, System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
+            var data = firmwareHandler.Data;
+            return new FirmwareInformation(data == null ? null : (data.Path ?? data.Name), firmwareHandler.Version, releaseDate,
+                shortReleaseInformation, longReleaseInformation, firmwareHandler.DeviceType, firmwareHandler.FirmwareFileLoadState, firmwareHandler.LastError);
         }
         #endregion
 

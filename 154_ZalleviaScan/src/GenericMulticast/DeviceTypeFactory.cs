@@ -7,13 +7,13 @@ namespace Zallevia.Scan.GenericMulticast
     /// (as the other protocols' factories do). Where two generations claim one hardware type id, the newer one that
     /// holds the variants is registered (DeviceCMMT_AS_Base, DeviceCMMT_ST_Base, DeviceHEPP_Base, which create
     /// their EC/EP/PN/MP variants themselves), not the single older class (DeviceCMMT_AS, DeviceCMMT_ST).
+    /// DeviceCPX_FB32 (reserved) shares hardware type id 3 with DeviceChbCN and is scanned by the WAY handler.
     /// </summary>
     internal class DeviceTypeFactory : Zallevia.Scan.DeviceTypeFactory
     {
         public DeviceTypeFactory(IScanHandler scanHandler, ICommandManager commandManager)
         {
             RegisterDeviceType(new DeviceFGMC(scanHandler, commandManager));
-            RegisterDeviceType(new DeviceCPX_FB32(scanHandler, commandManager));
             RegisterDeviceType(new DeviceCPX_FB36(scanHandler, commandManager));
             RegisterDeviceType(new DeviceCPX_FB37(scanHandler, commandManager));
             RegisterDeviceType(new DeviceCPX_FB39(scanHandler, commandManager));

@@ -87,6 +87,15 @@ namespace Zallevia.Scan.GenericMulticast
 
         public UploadNetInformation UploadNetInformation { get; private set; }
 
+        /// <summary>
+        /// Version of the net information the device answered with (0 for a device not scanned); above 1 the device takes
+        /// acknowledged (anycast) requests.
+        /// </summary>
+        public int ProtocolVersion
+        {
+            get { return UploadNetInformation != null ? UploadNetInformation.Version : 0; }
+        }
+
         public uint ApplicationType
         {
             get { return this[ApplicationTypeConst].Value.UIntValue; }

@@ -653,6 +653,11 @@ namespace Zallevia.Scan.GenericMulticast
 
             public bool ShowMessageOnTimeout { get; set; }
 
+            /// <summary>
+            ///     Gets or sets whether the progress of this command is reported as the scan handler's progress.
+            /// </summary>
+            public bool EnableProgress { get; set; }
+
             #endregion
 
             #region overrides
@@ -723,7 +728,8 @@ namespace Zallevia.Scan.GenericMulticast
             {
                 base.OnProgress(current, message);
 
-                scanHandler.OnProgress(new ProgressEventArgs(current, State == CommandState.Timeout));
+                if (EnableProgress)
+                    scanHandler.OnProgress(new ProgressEventArgs(current, State == CommandState.Timeout));
             }
 
             protected override void OnErrorResponse(CommandData commandData)
@@ -1516,7 +1522,7 @@ namespace Zallevia.Scan.GenericMulticast
             {
                 // Query for the diagnosis depends on the device type (e.g NetScan doesn't support the command)..
                 // GetDiagnosisOverview(set null)..UpdateDiagnoseIcon (img)..OnDiagnoseOverview(Enabled = this.Device.EnableCyclicDiagnose && !TestRunRunning) (if CDD is available)
-                if (diagnosisOverviewCommand == null) diagnosisOverviewCommand = new DiagnosisOverviewCommand(this) { DontRegisterInScanHandler = true };
+                if (diagnosisOverviewCommand == null) diagnosisOverviewCommand = new DiagnosisOverviewCommand(this) { DontRegisterInScanHandler = true, AutoRestart = true };
 
                 // When diagnosis is switched off in the settings, the cyclic command is stopped
                 // and the base flag cleared, but the code below still runs with the given value.
@@ -2359,6 +2365,38 @@ namespace Zallevia.Scan.GenericMulticast
                 // An empty destination id would make the reboot a broadcast and reboot every
                 // device.
                 Debug.Assert(device.DestinationId != null && device.DestinationId.Length != 0, "The destinationId given on reboot command must not be 0, since this will trigger a broadcast reboot!");
+            }
+
+            #endregion
+
+            #region Suspended
+
+            private bool suspended;
+            private bool executePending;
+
+            /// <summary>
+            ///   While suspended, Execute only keeps the request; it is sent when Suspended is cleared.
+            /// </summary>
+            public bool Suspended
+            {
+                get { return suspended; }
+                set
+                {
+                    suspended = value;
+                    if (!value && executePending)
+                    {
+                        executePending = false;
+                        base.Execute();
+                    }
+                }
+            }
+
+            public new void Execute()
+            {
+                if (suspended)
+                    executePending = true;
+                else
+                    base.Execute();
             }
 
             #endregion

@@ -9,7 +9,7 @@ using Zallevia.Scan.Net;
 
 namespace Zallevia.Scan.Model
 {
-    public class FavoriteDialogModel : ModelBase, IFavoriteDialog
+    public class FavoriteDialogModel : ModelBase, IFavoriteDialog, IDisposable
     {
         private IList<IDeviceType> _selectedDeviceTypes;
         private static readonly DeviceImage DefaultDeviceTypeImage = new DeviceImage(null);

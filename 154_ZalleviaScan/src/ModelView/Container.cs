@@ -9,7 +9,7 @@ namespace Zallevia.Scan.ModelView
   /// <summary>
   /// Model that holds child models and shows their views in its container view.
   /// </summary>
-  public class Container : ModelBase, IModelContainer
+  public class Container : ModelBase, IModelContainer, IDisposable
   {
     /// <summary>
     /// Data field.

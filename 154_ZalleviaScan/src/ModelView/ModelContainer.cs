@@ -8,7 +8,7 @@ namespace Zallevia.Scan.ModelView
   /// <summary>
   /// Model that holds child models and shows their views in its container view.
   /// </summary>
-  public class ModelContainer : ModelBase, IModelContainer
+  public class ModelContainer : ModelBase, IModelContainer, IDisposable
   {
     /// <summary>
     /// Data field.

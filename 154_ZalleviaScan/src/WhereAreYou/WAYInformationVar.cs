@@ -71,7 +71,7 @@ namespace Zallevia.Scan.WhereAreYou
             // always starts as manual.
             SerialNumber        = "-";
             AddressType         = IPUtils.IPAddressConfig.ManualConfig;
-            DeviceState         = wayInfo.Alive ? (int) ScanStatus.Alive : 0;
+            DeviceState         = wayInfo.Alive != 0 ? (int) ScanStatus.Alive : 0;
         }
 
         public WAYInformationVar(WAYInformationVar source, bool beginInit, bool excludeExpressions)

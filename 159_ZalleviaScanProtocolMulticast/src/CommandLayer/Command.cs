@@ -10,6 +10,7 @@ using Zallevia.Scan.Net;
 using Zallevia.Scan.Net.Command;
 using Zallevia.Scan.Protocol.Multicast.Packet;
 using Zallevia.Scan.Protocol.Multicast.SegmentLayer;
+using Zallevia.Scan.Protocol.Multicast.PacketLayer;
 using Zallevia.Sys.Persistance;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 using Message = Zallevia.Data.Message;
@@ -48,6 +49,10 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
         /// evicted or revalidated the way the multicast cache is.
         /// </summary>
         private static SegmentHandler udpSegmentHandler;
+        /// <summary>
+        /// TCP commands each get their own handler (one connection to the device), closed when the command stops.
+        /// </summary>
+        private SegmentHandler tcpSegmentHandler;
 
         private static readonly int multicastPort;
         private static readonly IPAddress multicastAddress;
@@ -62,6 +67,8 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
         private ExecutionProtocol protocol;
         private IPEndPoint nonMulticastDestination;
         private bool useAcks;
+        private DateTime startTime;
+        private bool lifeSpanEnded;
 
         /// <summary>
         /// The port is read once per process, so a later change to the FGMC.Port setting only takes
@@ -227,6 +234,16 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                     }
                     res.Add(udpSegmentHandler);
                     break;
+                case ExecutionProtocol.Tcp:
+                    if (tcpSegmentHandler == null)
+                    {
+                        // The connection is made from the adapter the device was found on, when one is given.
+                        tcpSegmentHandler = new ClientSegmentHandler(new TcpPacketHandler(addresses != null && tmpAddresses.Count == 1 ? tmpAddresses[0] : IPAddress.Any, Timeout));
+                        tcpSegmentHandler.EnableDebugConsoleOutput = EnableDebugConsoleOutput;
+                        tcpSegmentHandler.MessageQueue = messages;
+                    }
+                    res.Add(tcpSegmentHandler);
+                    break;
                 default:
                     // Any other protocol value is rejected, because Send has no branch for it.
                     throw new Exception("No valid protocol set for command.");
@@ -245,7 +262,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
         /// Without a destination IP, the requested protocol is ignored and multicast is forced.
         /// This keeps nonMulticastDestination set whenever protocol is Udp.
         /// </summary>
-        public void PrePrepareExecute(ExecutionProtocol protocol, string nonMultiCastIp, bool useAcks)
+        public void PrePrepareExecute(ExecutionProtocol protocol, string nonMultiCastIp, bool useAcks = false)
         {
             if (!string.IsNullOrEmpty(nonMultiCastIp))
             {
@@ -262,6 +279,29 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
         }
 
         public bool OmitArp {get;set;}
+
+        /// <summary>
+        /// Seconds a started command that restarts itself (AutoRestart) keeps running; 0 runs until Stop.
+        /// </summary>
+        public int LifeSpan { get; set; }
+
+        /// <summary>
+        /// Starts the command, also again after Stop; with AutoRestart it then repeats until Stop or until its LifeSpan
+        /// has passed.
+        /// </summary>
+        public void Start()
+        {
+            lock (SyncRoot)
+            {
+                startTime = DateTime.Now;
+                if (lifeSpanEnded)
+                {
+                    lifeSpanEnded = false;
+                    AutoRestart = true;
+                }
+            }
+            Execute();
+        }
 
         /// <summary>
         /// Prepares the execution.
@@ -296,7 +336,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 
             // For a direct UDP command 1, an ARP request is issued before sending. Its result code
             // and MAC are discarded, so only the side effect is used.
-            if (protocol == ExecutionProtocol.Udp && Cmd == 1 && !OmitArp)
+            if ((protocol == ExecutionProtocol.Udp || protocol == ExecutionProtocol.Tcp) && Cmd == 1 && !OmitArp)
             {
                 byte[] macAddr = new byte[6];
                 int addrLen = macAddr.Length;
@@ -639,6 +679,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                         h.SendToMultiCastGroup(sendHeader, SendData, useAcks, Timeout);
                         break;
                     case ExecutionProtocol.Udp:
+                    case ExecutionProtocol.Tcp:
                         h.SendTo(nonMulticastDestination, sendHeader, SendData, useAcks, Timeout);
                         break;
                 }
@@ -715,6 +756,20 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                     if (sendHeader != null) h.Finished(sendHeader);
 
                 DetachSegmentHandlerEvents();
+            }
+
+            // The connection of a TCP command ends with the command.
+            if (tcpSegmentHandler != null)
+            {
+                tcpSegmentHandler.Dispose();
+                tcpSegmentHandler = null;
+            }
+
+            // A started command that restarts itself ends when its life span has passed.
+            if (AutoRestart && LifeSpan > 0 && (DateTime.Now - startTime).TotalSeconds >= LifeSpan)
+            {
+                AutoRestart = false;
+                lifeSpanEnded = true;
             }
         }
         #endregion event Handling

@@ -6,6 +6,10 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
     public enum ExecutionProtocol
     {
         Multicast = 0,
-        Udp = 1
+        Udp = 1,
+        /// <summary>
+        /// Directed to the device's address over a TCP connection (same port and packets as UDP).
+        /// </summary>
+        Tcp = 2
     }
 }

@@ -235,7 +235,7 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet
         /// </summary>
         /// <param name="data"></param>
         /// <param name="diagnosisDetailList"></param>
-        void GetDiagnosisDetail(byte[] data, List<DiagnosisDetailResponse> diagnosisDetailList);
+        int GetDiagnosisDetail(byte[] data, List<DiagnosisDetailResponse> diagnosisDetailList);
 
         /// <summary>
         /// Gets firmware version from a particular byte data

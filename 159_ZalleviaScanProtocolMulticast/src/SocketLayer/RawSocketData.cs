@@ -10,6 +10,7 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
     public class RawSocketData
     {
         private readonly MulticastSocket _socket;
+        private readonly IPAddress _boundAddress;
 
         /// <summary>
         /// Gets the IP-Address this socket is bounded to.
@@ -17,7 +18,7 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
         public IPAddress IPAddressBounded
         {
             // A null owning socket gives a null address instead of throwing.
-            get { return _socket?.IPAddressBounded; }
+            get { return _socket != null ? _socket.IPAddressBounded : _boundAddress; }
         }
 
         /// <summary>
@@ -69,6 +70,15 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
 
             this.RemoteEndPoint = remoteEndPoint;
             PacketNumber = packetNumber;
+        }
+
+        /// <summary>
+        /// Data received on a socket that is no multicast socket (a TCP connection bound to boundAddress).
+        /// </summary>
+        public RawSocketData(IPAddress boundAddress, int packetNumber, byte[] data, int length, EndPoint remoteEndPoint)
+            : this((MulticastSocket)null, packetNumber, data, length, remoteEndPoint)
+        {
+            _boundAddress = boundAddress;
         }
     }
 }

@@ -132,6 +132,12 @@ namespace Zallevia.Common.Translation
 			get { return key == null ? null : (TranslationItem)items[key]; }
 		}
 
+		/// <summary>The items of the table (foreach over the table).</summary>
+		public IEnumerator GetEnumerator()
+		{
+			return items.Values.GetEnumerator();
+		}
+
 		public bool Contains(string key)
 		{
 			return key != null && items.ContainsKey(key);

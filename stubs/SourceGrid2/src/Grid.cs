@@ -156,6 +156,25 @@ namespace SourceGrid2
 
         public Position MouseDownPosition { get { return mouseDownPosition; } }
         public Position MouseCellPosition { get { return mouseCellPosition; } }
+
+        /// <summary>The cell under the mouse (null when none).</summary>
+        public ICellVirtual MouseCell { get { return GetCell(mouseCellPosition); } }
+
+        /// <summary>Shows the cells' tool tip texts while the mouse moves over them.</summary>
+        public bool GridToolTipActive { get { return toolTip.Active; } set { toolTip.Active = value; } }
+
+        /// <summary>With multi selection, Ctrl+click on a selected cell takes it out of the selection again.</summary>
+        public bool ExtendedCtrlKeySelection { get; set; }
+
+        /// <summary>Moves the focus to a real cell (keeping the selection) and scrolls it into view.</summary>
+        public void SetFocusCell(ICell cell)
+        {
+            if (cell == null) return;
+            Position position = new Position(cell.Row, cell.Column);
+            if (selection.Focus(position, false))
+                ShowCell(position);
+        }
+
         public Position EditPosition { get { return editPosition; } }
         public ICellVirtual EditCell { get { return editCell; } }
 
@@ -498,8 +517,17 @@ namespace SourceGrid2
                 {
                     bool extend = (ModifierKeys & Keys.Shift) == Keys.Shift && selection.EnableMultiSelection;
                     bool add = (ModifierKeys & Keys.Control) == Keys.Control && selection.EnableMultiSelection;
-                    selection.Focus(pos, !(extend || add));
-                    if (extend) selection.Add(new Range(selection.FocusPosition, pos));
+                    if (add && ExtendedCtrlKeySelection && selection.Contains(pos))
+                    {
+                        ArrayList selected = new ArrayList();
+                        foreach (Range r in selection) if (r.Contains(pos)) selected.Add(r);
+                        foreach (Range r in selected) selection.Remove(r);
+                    }
+                    else
+                    {
+                        selection.Focus(pos, !(extend || add));
+                        if (extend) selection.Add(new Range(selection.FocusPosition, pos));
+                    }
                 }
             }
             OnGridMouseDown(e);

@@ -18,7 +18,7 @@ namespace SourceGrid2.VisualModels
         SizeF Measure(Graphics graphics, ICellVirtual cell, Position cellPosition, SizeF maxLayoutArea);
         bool IsReadOnly { get; }
         Color BackColor { get; }
-        Color ForeColor { get; }
+        Color ForeColor { get; set; }
         Font Font { get; }
         ContentAlignment TextAlignment { get; }
         bool WordWrap { get; }

@@ -484,7 +484,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic {
                     // Grey means no diagnose. With diagnose on, green is the base, a warning turns
                     // it yellow, and an active error turns it red, overriding the warning.
                     stateImage = Zallevia.Scan.EmbeddedResources.EmbeddedResources.Get(EmbeddedResources.EmbeddedResources.Circles.Grey);
-                    if (device.DeviceTypeAttached != null && device.DeviceTypeAttached.IsDiagnoseAvailable(device) && device.DeviceTypeAttached.EnableDiagnose) {
+                    if (device.DeviceTypeAttached != null && device.DeviceTypeAttached.IsDiagnosePossible(device) && device.DeviceTypeAttached.EnableDiagnose) {
                         stateImage = Zallevia.Scan.EmbeddedResources.EmbeddedResources.Get(EmbeddedResources.EmbeddedResources.Circles.Green);
                         if (device.DeviceTypeAttached.IsDiagnoseWarningActive(device))
                             stateImage = Zallevia.Scan.EmbeddedResources.EmbeddedResources.Get(EmbeddedResources.EmbeddedResources.Circles.Yellow);

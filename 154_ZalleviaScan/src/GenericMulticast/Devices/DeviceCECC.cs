@@ -14,6 +14,8 @@ using Zallevia.Scan.Services;
 
 namespace Zallevia.Scan.GenericMulticast.Devices
 {
+    using Command = Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions.Command;
+
     /// <summary>
     /// Scan device type for the CECC family, which covers two hardware lines: the CAN-bus CECC
     /// served by the multicast firmware handler and the CECC-X served by the unicast handler. Most

@@ -10,6 +10,8 @@ using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 
 namespace Zallevia.Scan.GenericMulticast.Devices
 {
+	using Command = Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions.Command;
+
 	/// <summary>
 	/// Scan device type for the CPX-CEC controller family; maps the reported application type to
 	/// description, identcode and part number.

@@ -11,6 +11,8 @@ using System.IO;
 
 namespace Zallevia.Scan.GenericUnicast.Devices
 {
+    using Command = Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions.Command;
+
     /// <summary>
     /// Parent type for CPX-E-CEC controllers; the public constructor builds the PN and EP variants,
     /// and the protected one is used by those variants so they do not nest further.

@@ -6,6 +6,8 @@ using static Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions;
 
 namespace Zallevia.Scan.GenericUnicast.Devices
 {
+    using Command = Zallevia.Scan.Protocol.Multicast.ProtocolDefinitions.Command;
+
 
     /// <summary>
     /// Parent type for CTEU-EP bus modules; it matches on hardware type id "14" alone, and the

@@ -76,7 +76,7 @@ namespace Zallevia.Scan.GenericUnicast.Devices
             bool hasAttributeForCommand;
             // Reports whether the device advertises the identification command at all, and whether
             // it is enabled.
-            bool isCommand = IsCommandPossible(device, Command.SERVICEIDENTIFICATION, out hasAttributeForCommand);
+            bool isCommand = IsCommandPossible(device, ProtocolDefinitions.Command.SERVICEIDENTIFICATION, out hasAttributeForCommand);
 
             // A device that does not advertise the command is still treated as supporting
             // identification; only an explicit attribute can disable it.

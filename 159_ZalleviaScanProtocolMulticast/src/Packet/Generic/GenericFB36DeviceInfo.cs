@@ -9,7 +9,11 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
         {
             Legacy = 1,
             Zynq = 2,
-            Unknown = 3
+            Unknown = 3,
+            // Names Zallevia.Scan's DeviceCPX_FB36 uses for the two variants it tells apart by this value: the legacy
+            // fieldbus node (fb36f files, multicast download) and the Zynq generation (ffwu files, unicast download).
+            CPXFBEip = Legacy,
+            CPXMOEip = Zynq
         }
 
         /// <summary>

@@ -269,12 +269,17 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
                 commands.Add(new SupportedCommandsResponse(BitConverter.ToInt16(data, i), BitConverter.ToUInt16(data, i + 2)));
         }
 
-        public void GetDiagnosisDetail(byte[] data, List<DiagnosisDetailResponse> diagnosisDetailList)
+        /// <summary>
+        /// Adds the detail records of the data to the list; returns how many were read.
+        /// </summary>
+        public int GetDiagnosisDetail(byte[] data, List<DiagnosisDetailResponse> diagnosisDetailList)
         {
             if (data == null)
-                return;
-            for (int i = 0; i + DiagnosisDetailResponse.RecordLength <= data.Length; i += DiagnosisDetailResponse.RecordLength)
+                return 0;
+            var count = 0;
+            for (int i = 0; i + DiagnosisDetailResponse.RecordLength <= data.Length; i += DiagnosisDetailResponse.RecordLength, count++)
                 diagnosisDetailList.Add(DiagnosisDetailResponse.Parse(data, i));
+            return count;
         }
 
         public string GetFirmwareVersion(byte[] data)

@@ -167,9 +167,29 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
     {
         public const int FixedLength = 6 + 2 + 12 + 32 + 32 + 16 + 16;
 
+        public UploadNetInformation()
+        {
+        }
+
+        /// <summary>
+        /// The net information of a device known without a scan answer (address, device type, application type, name).
+        /// </summary>
+        public UploadNetInformation(IPAddress ipAddress, string deviceType, uint applicationType, string name)
+        {
+            IPAddress = ipAddress ?? IPAddress.Any;
+            SetDeviceType(deviceType);
+            HardwareTypeId = applicationType;
+            Name = name ?? string.Empty;
+        }
+
         public uint HardwareTypeId { get; set; }
         public byte[] MacAddress { get; set; } = new byte[6];
         public bool Dhcp { get; set; }
+        /// <summary>
+        /// Version of the net information the device sends (the byte after the DHCP flag); from 2 on the device also
+        /// answers a unicast scan.
+        /// </summary>
+        public byte Version { get; set; }
         public IPAddress IPAddress { get; set; } = IPAddress.Any;
         public IPAddress SubnetMask { get; set; } = IPAddress.Any;
         public IPAddress Gateway { get; set; } = IPAddress.Any;
@@ -194,7 +214,7 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
             using (var r = new BinaryReader(new MemoryStream(data)))
             {
                 var n = new UploadNetInformation { HardwareTypeId = hardwareTypeId, MacAddress = r.ReadBytes(6), Dhcp = r.ReadByte() != 0 };
-                r.ReadByte();
+                n.Version = r.ReadByte();
                 n.IPAddress = new IPAddress(r.ReadBytes(4));
                 n.SubnetMask = new IPAddress(r.ReadBytes(4));
                 n.Gateway = new IPAddress(r.ReadBytes(4));
@@ -214,7 +234,7 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
             {
                 w.Write(MacAddress, 0, 6);
                 w.Write((byte)(Dhcp ? 1 : 0));
-                w.Write((byte)0);
+                w.Write(Version);
                 w.Write(IPAddress.GetAddressBytes());
                 w.Write(SubnetMask.GetAddressBytes());
                 w.Write(Gateway.GetAddressBytes());

@@ -48,7 +48,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP
 		{
 			_compatibilityManager = compatibilityManager;
 			_manager = new Manager();
-			_manager.Initialize();
+			_manager.Initialize(null);
 		}
 
 		public string GetReleaseNotes(string twoLetterIsoLanguage)
@@ -56,7 +56,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP
 			var retVal = "Releasenotes could not be gathered";
 			try
 			{
-				var fwInfo = GetAdapterFirmwareInfo(Firmware);
+				var fwInfo = (Zallevia.Firmware.Adapter.PCK.AdapterFirmwareInfo)GetAdapterFirmwareInfo(Firmware);
 				// A null or blank language falls back to "en"; any other code is lower-cased
 				// before lookup.
 				retVal = fwInfo.GetReleaseNotes(string.IsNullOrWhiteSpace(twoLetterIsoLanguage) ? "en" : twoLetterIsoLanguage.ToLowerInvariant());

@@ -1,4 +1,5 @@
 using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Interfaces;
+using IControllerInfo = Zallevia.Scan.GenericMulticast.Firmware.MultiprotocolDevices.Interfaces.IControllerInfo;
 
 namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Data
 {

@@ -9,7 +9,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Interfaces
     {
         IFirmwareFileInfo FirmwareFileInfo { get; }
 
-        IControllerInfo ControllerInfo { get; }
+        MultiprotocolDevices.Interfaces.IControllerInfo ControllerInfo { get; }
 
         bool IsCompatible { get; }
     }

@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+using Zallevia.Scan;
+using Zallevia.Sys.Persistance;
+
+namespace Scan.Tests
+{
+    /// <summary>
+    /// Device types reserved for other projects (setting "DeviceBlackList", written by the scan device tool from the
+    /// BlackListItem entries) are reserved and hidden from the device type selection.
+    /// </summary>
+    public class DeviceTypeTests
+    {
+        [Fact]
+        public void A_device_type_on_the_black_list_is_reserved_and_hidden()
+        {
+            var listed = Guid.NewGuid();
+            var other = Guid.NewGuid();
+            if (!Settings.Contains(DeviceBlackList.SettingKey))
+                Settings.Add(new Setting(DeviceBlackList.SettingKey, typeof(string), false) { DefaultValue = string.Empty });
+            Settings.Get(DeviceBlackList.SettingKey).SetValue(Guid.NewGuid() + " CPX-A, " + listed.ToString("B").ToUpperInvariant() + " CPX-B");
+
+            var reserved = new DeviceType(null, "32", listed, "CPX-B", true, null, new List<ProductInfo>());
+            var free = new DeviceType(null, "33", other, "CPX-C", true, null, new List<ProductInfo>());
+
+            Assert.True(reserved.IsReserved);
+            Assert.False(reserved.IsVisible);
+            Assert.False(free.IsReserved);
+            Assert.True(free.IsVisible);
+        }
+    }
+}
