@@ -370,8 +370,13 @@ namespace Zallevia.Scan.DeviceTool
                         // the LogFile property.
                         log4net.GlobalContext.Properties["LogFile"] = Settings.Get("LogFile").GetStringValue();
 
-                        splashScreen = new Zallevia.Scan.DeviceTool.Forms.SplashScreen(Resources.SplashScreen_new, 250);
-						splashScreen.StartSplash();
+                        // The splash is a layered window drawn through user32/gdi32 on a second UI thread: Windows only (under Mono
+                        // it draws nothing and its thread races the main window in libgdiplus).
+                        if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        {
+                            splashScreen = new Zallevia.Scan.DeviceTool.Forms.SplashScreen(Resources.SplashScreen_new, 250);
+                            splashScreen.StartSplash();
+                        }
 						// In GUI mode the console is released again, so the window no longer stays
 						// tied to the shell's console.
 						if (Environment.OSVersion.Platform == PlatformID.Win32NT)

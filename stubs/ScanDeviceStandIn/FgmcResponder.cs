@@ -47,8 +47,8 @@ namespace ScanDeviceStandIn
                 };
                 d.EnvVars["hostname"] = d.Name;
                 d.Files["/etc/info.txt"] = Encoding.ASCII.GetBytes(d.Name + " " + d.FirmwareVersion);
-                d.Diagnosis.Add(new DiagMessage { Id = 1, ErrorNumber = 0x1001, Classification = 2, Active = true, UpTime = 120, Application = "Bus", Text = "Module missing" });
-                d.Diagnosis.Add(new DiagMessage { Id = 2, ErrorNumber = 0x2002, Classification = 1, Active = false, UpTime = 60, Application = "Power", Text = "Undervoltage" });
+                d.Diagnosis.Add(new DiagMessage { Id = 1, ErrorNumber = 0x1001, Classification = 4, Active = true, UpTime = 120, Application = "Bus", Text = "Module missing" });
+                d.Diagnosis.Add(new DiagMessage { Id = 2, ErrorNumber = 0x2002, Classification = 2, Active = false, UpTime = 60, Application = "Power", Text = "Undervoltage" });
                 list.Add(d);
             }
             return list;
@@ -271,7 +271,7 @@ namespace ScanDeviceStandIn
                         foreach (var c in new short[] { 1, 2, 3, 4, 6, 7, 8, 9, 10, 11, 12, 13, 14, 16, 17 })
                         {
                             w.Write(c);
-                            w.Write((ushort)1);
+                            w.Write((ushort)(c == 7 || c == 12 || c == 17 ? 1 : 0)); // version: GetVersions, DiagnoseDetail, SetEnvVar 1, others 0
                         }
                         return ms.ToArray();
                     }
@@ -280,7 +280,7 @@ namespace ScanDeviceStandIn
                         var ms = new MemoryStream();
                         var w = new BinaryWriter(ms);
                         foreach (var active in new[] { true, false })
-                            foreach (var cls in new byte[] { 2, 1, 0 })
+                            foreach (var cls in new byte[] { 4, 2, 1 })
                                 w.Write((ushort)d.Diagnosis.Count(m => m.Active == active && m.Classification == cls));
                         w.Write((uint)300);
                         return ms.ToArray();

@@ -7,12 +7,12 @@ namespace ScanDeviceStandIn
     public static class Program
     {
         /// <summary>
-        /// ScanDeviceStandIn [--netscan-port N] [--ftp-port N] [--fgmc-port N] [--fgmc-devices FILE] [--way-port N] [--way-devices FILE] [--sbox-devices FILE] [--ftp-root DIR] [--user U] [--password P] [--devices FILE]
+        /// ScanDeviceStandIn [--netscan-port N] [--ftp-port N] [--fgmc-port N] [--fgmc-devices FILE] [--way-port N] [--way-devices FILE] [--sbox-devices FILE] [--ftp-root DIR] [--telnet-port N] [--user U] [--password P] [--devices FILE]
         ///   [--shell-port N] (boot loader shell of the first FGMC device on 127.0.0.2:N, host 127.0.0.1:N; set EShell.Address=127.0.0.2, EShell.Port=N)
         /// </summary>
         public static int Main(string[] args)
         {
-            int netscanPort = 7508, ftpPort = 2121, fgmcPort = 10002, wayPort = 7509, shellPort = 0;
+            int netscanPort = 7508, ftpPort = 2121, fgmcPort = 10002, wayPort = 7509, shellPort = 0, telnetPort = 2323;
             string ftpRoot = Path.Combine(Path.GetTempPath(), "ScanDeviceStandIn-ftp");
             string user = "admin", password = "admin";
             string devicesFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt");
@@ -25,6 +25,7 @@ namespace ScanDeviceStandIn
                 {
                     case "--netscan-port": netscanPort = int.Parse(args[i + 1]); break;
                     case "--ftp-port": ftpPort = int.Parse(args[i + 1]); break;
+                    case "--telnet-port": telnetPort = int.Parse(args[i + 1]); break;
                     case "--ftp-root": ftpRoot = args[i + 1]; break;
                     case "--user": user = args[i + 1]; break;
                     case "--password": password = args[i + 1]; break;
@@ -41,6 +42,7 @@ namespace ScanDeviceStandIn
             var devices = Device.Load(devicesFile);
             using (var netscan = new NfsNetscanResponder(devices, netscanPort))
             using (var ftp = new FtpServer(ftpRoot, ftpPort, user, password))
+            using (var telnet = new TelnetShellResponder(ftpRoot, telnetPort, user, password))
             using (var fgmc = new FgmcResponder(FgmcDevice.Load(fgmcFile), fgmcPort) { Sbox = new SboxResponder(SboxDevice.Load(sboxFile)) })
             using (var way = new WayResponder(WayDevice.Load(wayFile), wayPort))
             using (var shell = shellPort == 0 ? null : new FirmwareShellResponder(new FirmwareShellDevice(FgmcDevice.Load(fgmcFile)[0]),
@@ -53,6 +55,7 @@ namespace ScanDeviceStandIn
                 Console.WriteLine("NFS Netscan stand-in on 127.0.0.1:{0} ({1} devices), FTP on 127.0.0.1:{2} (root {3})", netscan.Port, devices.Count, ftp.Port, ftp.Root);
                 foreach (var d in devices)
                     Console.WriteLine("  " + d);
+                Console.WriteLine("Telnet shell on 127.0.0.1:{0} over the FTP root (set FTP.Port={1}, Telnet.Port={0})", telnet.Port, ftp.Port);
                 Console.WriteLine("Press Enter to stop.");
                 if (Console.ReadLine() == null)
                     System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);

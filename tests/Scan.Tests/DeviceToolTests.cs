@@ -50,9 +50,10 @@ namespace Scan.Tests
         }
 
         [Fact]
-        public void ConsoleScanListsTheStandInDevicesOfEveryProtocol()
+        public void ConsoleScanOfEveryProtocolAndAddressSetting()
         {
-            // The settings live in the (Mono) registry: a private HOME holds NFSNetscanDestination and SBOx.ScanAddress.
+            // The settings live in the (Mono) registry: a private HOME holds NFSNetscanDestination and the
+            // FGMC/SBOx/Talteto scan addresses, so every scan stays on loopback.
             var home = Path.Combine(Path.GetTempPath(), "devicetool-home-" + Guid.NewGuid().ToString("N"));
             var keyDir = Path.Combine(home, ".mono", "registry", "CurrentUser", "software", "zallevia", "elrono");
             Directory.CreateDirectory(keyDir);
@@ -61,14 +62,18 @@ namespace Scan.Tests
             using (var probe = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
                 fgmcPort = ((System.Net.IPEndPoint)probe.Client.LocalEndPoint).Port;
             var wayDevices = ScanDeviceStandIn.WayDevice.Load(Path.Combine(dir, "way-devices.txt"));
+            var fgmcDevices = ScanDeviceStandIn.FgmcDevice.Load(Path.Combine(dir, "fgmc-devices.txt"));
+            fgmcDevices.ForEach(d => d.Ip = System.Net.IPAddress.Loopback);
             using (var standIn = new StandIn())
             using (var way = new ScanDeviceStandIn.WayResponder(wayDevices, 0))
-            using (var fgmc = new ScanDeviceStandIn.FgmcResponder(ScanDeviceStandIn.FgmcDevice.Load(Path.Combine(dir, "fgmc-devices.txt")), fgmcPort)
+            using (var fgmc = new ScanDeviceStandIn.FgmcResponder(fgmcDevices, fgmcPort)
                 { Sbox = new ScanDeviceStandIn.SboxResponder(ScanDeviceStandIn.SboxDevice.Load(Path.Combine(dir, "sbox-devices.txt"))) })
             {
                 File.WriteAllText(Path.Combine(keyDir, "values.xml"),
                     "<values>\n<value name=\"NFSNetscanDestination\" type=\"string\">127.0.0.1:" + standIn.Netscan.Port + "</value>\n" +
                     "<value name=\"SBOx.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
+                    "<value name=\"FGMC.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
+                    "<value name=\"Talteto.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
                     "<value name=\"FGMC.Port\" type=\"string\">" + fgmcPort + "</value>\n</values>\n");
                 int exit = Run("/ConsoleScan ALL /SearchTime 3", out string output,
                     new KeyValuePair<string, string>("HOME", home),

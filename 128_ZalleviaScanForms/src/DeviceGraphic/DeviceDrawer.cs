@@ -132,8 +132,13 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
         public DeviceDrawer()
             : base()
         {
-            HScroll = true;
-            VScroll = true;
+            // Mono's ScrollableControl shows forced bars over an empty canvas with Maximum -1 and then
+            // throws on its own Value = 0 at the next layout; the bars are forced on Windows only.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                HScroll = true;
+                VScroll = true;
+            }
             InitializeComponent();
 			DeviceRec = new Rectangle(OriginalDeviceRec.X, OriginalDeviceRec.Y, OriginalDeviceRec.Width, OriginalDeviceRec.Height);
 			Grid = new Rectangle(OriginGrid.X, OriginGrid.Y, OriginGrid.Width, OriginGrid.Height);

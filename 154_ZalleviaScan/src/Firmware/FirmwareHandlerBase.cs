@@ -310,19 +310,49 @@ namespace Zallevia.Scan.Firmware
         {
             errors = string.Empty;
             failedDevices.Clear();
-            for (int i = 0; i < devices.Count; i++)
+            // A started download runs until the handler reports its end (as the container's console download waits for it),
+            // so the next device is taken only after the previous one has finished.
+            bool succeeded = false;
+            var ended = new System.Threading.ManualResetEvent(false);
+            EventHandler<FirmwareHandlerProgressEventArgs> end = (sender, e) =>
             {
-                if (StopMultipleDeviceFirmwareDownload)
-                    break;
-                LastDevice = i == devices.Count - 1;
-                Device = devices[i];
-                ConnectSync();
-                if (!IsConnected || !DownloadFirmware())
+                if (e.Action == DeviceActions.EndFirmwareDownload || e.Action == DeviceActions.ErrorDownloading || e.Action == DeviceActions.Idle)
                 {
-                    failedDevices.Add(devices[i]);
-                    errors += devices[i].DeviceName + ": " + LastError + Environment.NewLine;
+                    succeeded = e.Action == DeviceActions.EndFirmwareDownload;
+                    ended.Set();
                 }
-                Disconnect();
+            };
+            try
+            {
+                for (int i = 0; i < devices.Count; i++)
+                {
+                    if (StopMultipleDeviceFirmwareDownload)
+                        break;
+                    LastDevice = i == devices.Count - 1;
+                    Device = devices[i];
+                    ConnectSync();
+                    bool started = false;
+                    if (IsConnected)
+                    {
+                        ended.Reset();
+                        Progress += end;
+                        started = DownloadFirmware();
+                        if (started)
+                            ended.WaitOne();
+                        Progress -= end;
+                    }
+                    if (!started || !succeeded)
+                    {
+                        failedDevices.Add(devices[i]);
+                        errors += devices[i].DeviceName + ": " + LastError + Environment.NewLine;
+                    }
+                    Disconnect();
+                }
+            }
+            finally
+            {
+                Progress -= end;
+                ended.Close();
             }
             return failedDevices.Count == 0;
         }

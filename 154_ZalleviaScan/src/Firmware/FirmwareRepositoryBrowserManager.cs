@@ -31,9 +31,9 @@ namespace Zallevia.Scan.Firmware
 
             // Initialize brwoser interface
             this.firmwareRepositoryBrowserGui.SetFirmwareInformation(firmwareHandler.GetFirmwareInformation());
-            this.firmwareRepositoryBrowserGui.SetFirmwareRepository(firmwareRepository.Repository);
+            this.firmwareRepositoryBrowserGui.SetFirmwareRepository(FirmwareRepository.Directory);
             this.firmwareRepositoryBrowserGui.SetFirmwareFileInformations(firmwareRepository.GetFirmwareFiles());
-            this.firmwareRepositoryBrowserGui.SetDeviceTypeImage(firmwareHandler.DeviceType.Image600x400(null));
+            this.firmwareRepositoryBrowserGui.SetDeviceTypeImage(firmwareHandler.DeviceType.Image600x400(null).Image);
             this.firmwareRepositoryBrowserGui.Title = String.Format("{0} - {1}", firmwareHandler.DeviceType, ((TranslationTable)serviceProvider.TransTable).Translate("Firmware repository browser"));
         }
 
@@ -53,7 +53,7 @@ namespace Zallevia.Scan.Firmware
         {
             // Assumes a selection exists whenever this event fires; the chosen file is loaded
             // straight into the handler.
-            firmwareHandler.LoadFirmware(this.firmwareRepositoryBrowserGui.SelectedFirmwareInformation.File, true);
+            firmwareHandler.LoadFirmware(new Zallevia.Data.FileDataReader(this.firmwareRepositoryBrowserGui.SelectedFirmwareInformation.File), true);
         }
 
         public void Dispose()

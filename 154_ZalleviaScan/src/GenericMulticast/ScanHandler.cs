@@ -673,7 +673,7 @@ namespace Zallevia.Scan.GenericMulticast
                         anycast = false;
                     PrePrepareExecute( protocol, device.Address, anycast);
                 }
-                else PrePrepareExecute(protocol, null);
+                else PrePrepareExecute(protocol, Zallevia.Sys.Persistance.Settings.Get(ScanAddressSetting).GetStringValue());
 
                 // Registered commands make InProgress true and are disposed by DisposeCommands;
                 // commands flagged DontRegisterInScanHandler, like the cyclic diagnosis command,
@@ -1509,9 +1509,14 @@ namespace Zallevia.Scan.GenericMulticast
         #endregion
         public const       int       Retries                          = 3;
         public const       int       Port                             = 10002;
+        /// <summary>
+        /// Setting with the address the undirected requests (scan, diagnosis overview) go to by UDP instead of the
+        /// multicast group (empty = multicast), as "SBOx.ScanAddress" for the SBOx handler (e.g. the device stand-in on 127.0.0.1).
+        /// </summary>
+        public const       string    ScanAddressSetting               = "FGMC.ScanAddress";
         private readonly   Dictionary<Variable, MccNetInformation>     netInformations;
         private            DiagnosisOverviewCommand                   diagnosisOverviewCommand;
-        private const      string                                     BackupRootFolder              = @"root\";
+        private static readonly string                                BackupRootFolder              = "root" + Path.DirectorySeparatorChar;
         private readonly   IDeviceEnvironmentCache                     _deviceEnvironmentVariableCache;
 
         #region properties
@@ -1661,6 +1666,12 @@ namespace Zallevia.Scan.GenericMulticast
 
                 netInformations.Add(scanInfo, mccNetInfo);
             }
+        }
+
+        static ScanHandler()
+        {
+            if (!Settings.Contains(ScanAddressSetting))
+                Settings.Add(new Setting(ScanAddressSetting, typeof(string)) { DefaultValue = string.Empty });
         }
 
         public ScanHandler()
@@ -1835,7 +1846,7 @@ namespace Zallevia.Scan.GenericMulticast
 
             // Each restore extracts into its own GUID folder under the temp path, deleted at the
             // end only when no exception occurred.
-            var tempPath    = Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid()}\\");
+            var tempPath    = Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid()}{Path.DirectorySeparatorChar}");
             var rootPath    = Path.Combine(tempPath, BackupRootFolder);
             Directory.CreateDirectory(rootPath);
             ZipWrapper.Extract(restoreFilePath, tempPath, "*.*", new ZipWrapper.Option { Overwrite = true, Recursive = true, Quiet = true});
@@ -1914,7 +1925,7 @@ namespace Zallevia.Scan.GenericMulticast
         {
             base.Backup(service, scanInformationVar, user, pwd, timeout, backupFileName, backupDirectory, files, out unsavedFiles, selectedData, out availableData);
 
-            var tempFolder = Path.Combine(Path.GetTempPath(), $@"{Guid.NewGuid()}\");
+            var tempFolder = Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid()}{Path.DirectorySeparatorChar}");
             var rootPath = Path.Combine(tempFolder, BackupRootFolder);
             Directory.CreateDirectory(rootPath);
 

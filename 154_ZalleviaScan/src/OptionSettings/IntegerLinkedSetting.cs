@@ -66,6 +66,16 @@ namespace Zallevia.Scan.OptionSettings
             propertyInfo.SetValue(_linkedObject, Value, null);
         }
 
+        /// <summary>
+        /// Settings.Add initializes the setting after its DefaultValue is set: a stored value reaches the object
+        /// through OnValueChanged, the default (nothing stored yet) is pushed here.
+        /// </summary>
+        public override void Initialize()
+        {
+            base.Initialize();
+            SetLinkedObjectValue();
+        }
+
         protected override void OnValueChanged(object value)
         {
             // The base runs first, so the linked property receives the value after the change has

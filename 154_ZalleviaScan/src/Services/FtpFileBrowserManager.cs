@@ -45,7 +45,7 @@ namespace Zallevia.Scan.Services
           this.ftpService.StartFTPServer(this.scanInformation.IPAddress.ToString(), user, pass);
         this.ftpBrowserGui.SetProgressText(string.Empty);
         this.ftpClient.Credentials = new NetworkCredential(user, pass);
-        this.ftpClient.Host = this.scanInformation.IPAddress.ToString();
+        this.ftpClient.Host = FtpPortSetting.Host(this.scanInformation.IPAddress.ToString());
         this.ftpClient.Connect();
         this.GetFilesAndDirectories();
       }

@@ -214,7 +214,7 @@ namespace Zallevia.Scan.Services
             OnProgress(new FtpFileServiceBaseEventArgs(this.currentAction.ToString(), CurrentStep, MaxSteps));
             // Timeout is in milliseconds and is passed on in whole seconds, so 2500 becomes 2 and
             // anything under 1000 becomes 0.
-            ftp.Connect(ipAddress, user, pwd, (int)(Timeout / 1000), true);
+            ftp.Connect(FtpPortSetting.Host(ipAddress), user, pwd, (int)(Timeout / 1000), true);
             // The handler is attached only for the duration of the connect. If Connect throws, it
             // stays attached.
             ftp.ConnectionProgress -= FtpConnectionProgress;

@@ -57,7 +57,7 @@ namespace Zallevia.Scan.Services
             AddMessage(MessageType.OK, "Telnet login ...", 0, null);
             try
             {
-                telnet.Login(hostname, user, pwd, prompts, this.Timeout);
+                telnet.Login(TelnetPortSetting.Host(hostname), user, pwd, prompts, this.Timeout);
             }
             catch (Exception ex)
             {

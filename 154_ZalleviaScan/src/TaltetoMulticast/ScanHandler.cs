@@ -26,9 +26,21 @@ namespace Zallevia.Scan.TaltetoMulticast
       ActionMulticastControlRestore = 2
     }
 
+    /// <summary>
+    /// Setting with the address the scan goes to instead of the wrapper's multicast group (empty = the group), as
+    /// "SBOx.ScanAddress" and "FGMC.ScanAddress" for the other multicast handlers (e.g. 127.0.0.1 for a stand-in).
+    /// </summary>
+    public const string ScanAddressSetting = "Talteto.ScanAddress";
+
     private readonly MulticastCommunicationWrapper taltetoWrapper;
-    private const string BackupRootFolder = @"root\";
-    private const string BackupFolder = @"fftbackup\";
+    private static readonly string BackupRootFolder = "root" + Path.DirectorySeparatorChar;
+    private static readonly string BackupFolder = "fftbackup" + Path.DirectorySeparatorChar;
+
+    static ScanHandler()
+    {
+      if (!Zallevia.Sys.Persistance.Settings.Contains(ScanAddressSetting))
+        Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting(ScanAddressSetting, typeof(string)) { DefaultValue = string.Empty });
+    }
 
     public ScanHandler() : base("TaltetoMulticast", 0)
     {
@@ -149,6 +161,10 @@ namespace Zallevia.Scan.TaltetoMulticast
       Messages.Clear();
 
       base.Scan(timeout);
+
+      string scanAddress = Zallevia.Sys.Persistance.Settings.Get(ScanAddressSetting).GetStringValue();
+      if (!string.IsNullOrEmpty(scanAddress))
+        MulticastCommunicationWrapper.ScanAddress = scanAddress;
 
       // The timeout is given in seconds and passed to the wrapper in milliseconds, e.g. 5 becomes
       // 5000.

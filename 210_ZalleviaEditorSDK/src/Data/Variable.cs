@@ -443,7 +443,8 @@ namespace Zallevia.EditorSDK.Data
 						parameters[2].ParameterType == typeof(bool))
 					{
 						copyCtor = ctor;
-						knownCopyConstructors.Add(type, copyCtor);
+						lock (knownCopyConstructors) // clones run on several threads (scan answers): two may find the same type missing
+							knownCopyConstructors[type] = copyCtor;
 					}
 				}
 			}

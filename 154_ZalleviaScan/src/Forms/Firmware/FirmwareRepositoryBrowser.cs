@@ -260,7 +260,7 @@ namespace Zallevia.Scan.Forms.Firmware
             this.SelectedFirmwareInformation = firmwareInformation;
             // The release notes pane always shows the notes of the current selection. The text is
             // set through the UI thread when needed.
-            SetText(this.releaseInformation, this.SelectedFirmwareInformation.ReleaseNotes);
+            SetText(this.releaseInformation, this.SelectedFirmwareInformation.LongReleaseNotes);
 
             if (this.SelectionChanged != null)
             {

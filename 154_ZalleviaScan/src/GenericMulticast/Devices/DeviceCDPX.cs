@@ -231,6 +231,15 @@ namespace Zallevia.Scan.GenericMulticast.Devices
             return new BackupServiceCDPX(serviceProvider, device.Subnetmask) { Timeout = timeout };
         }
 
+        /// <summary>
+        /// File up- and download (IsFileUploadPossible/IsFileDownloadPossible) go over the device's own FTP server, with the
+        /// plain FTP service the boot project download of this device type uses too (FtpServiceCDPX is not built).
+        /// </summary>
+        public override IFtpService FtpService(ScanInformationVar device, IEditorServiceProvider serviceProvider, uint timeout)
+        {
+            return new FtpFileServiceBase(serviceProvider) { Timeout = timeout };
+        }
+
         public override IBootFileDownloadService BootFileDownloadService(ScanInformationVar device, IEditorServiceProvider serviceProvider,
             uint timeout)
         {

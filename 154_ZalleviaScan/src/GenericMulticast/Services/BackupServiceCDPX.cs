@@ -49,7 +49,7 @@ namespace Zallevia.Scan.GenericMulticast.Services
                 var ftpClient = new Zallevia.Sys.Net.FtpClient.FtpClient
                 {
                     Credentials = new System.Net.NetworkCredential(user, pwd),
-                    Host = ipAddress,
+                    Host = FtpPortSetting.Host(ipAddress),
                     ConnectTimeout = (int)Timeout
                 };
                 ftpClient.Connect();

@@ -178,16 +178,18 @@ namespace Zallevia.Scan.GenericMulticast.Services
 
             foreach (var file in files)
             {
+                // Matched with Windows separators, as the local paths are built (a restore under Mono extracts with '/').
+                var path = file.Path.Replace('/', '\\');
                 // Matched by suffix so the same rule works whatever the backup root is.
-                if (file.Path.EndsWith(string.Format(@"\tmp\{0}", BackupFile)))
+                if (path.EndsWith(string.Format(@"\tmp\{0}", BackupFile)))
                 {
                     variableFiles.Add(file);
                 }
-                else if (file.Path.Contains(BootFileDownloadServiceCEC.CoDeSysProjectDir.Replace("/", @"\")))
+                else if (path.Contains(BootFileDownloadServiceCEC.CoDeSysProjectDir.Replace("/", @"\")))
                 {
                     bootAppFiles.Add(file);
                 }
-                else if (file.Path.Contains(ConfigFile))
+                else if (path.Contains(ConfigFile))
                 {
                     configFiles.Add(file);
                 }

@@ -48,7 +48,7 @@ namespace Zallevia.Scan.GenericUnicast.Services
 
 			IWibuLicense license = null;
 			JavaScriptSerializer serializer = new JavaScriptSerializer();
-			string ipAddress = _info.IPAddress.ToString();
+			string ipAddress = WibuLicensePortSetting.Host(_info.IPAddress.ToString());
 			if (version.Equals(new Version(1, 0)))
 			{
 				UriBuilder uriBuilder = new UriBuilder(_httpProtocol + "://" + ipAddress + "/cgi-bin/support/wibu-context-command2.lua");
@@ -84,7 +84,7 @@ namespace Zallevia.Scan.GenericUnicast.Services
 				throw new ArgumentException("Parameter version must not be null");
 			}
 
-			string ipAddress = _info.IPAddress.ToString();
+			string ipAddress = WibuLicensePortSetting.Host(_info.IPAddress.ToString());
 			if (version.Equals(new Version(1, 0)))
 			{
 				UriBuilder uri = new UriBuilder(_httpProtocol + "://" + ipAddress + "/cgi-bin/support/wibu-import-command.lua");
@@ -162,7 +162,7 @@ namespace Zallevia.Scan.GenericUnicast.Services
 			}
 
 			JavaScriptSerializer serializer = new JavaScriptSerializer();
-			string ipAddress = _info.IPAddress.ToString();
+			string ipAddress = WibuLicensePortSetting.Host(_info.IPAddress.ToString());
 			if (version.Equals(new Version(1, 0)))
 			{
 				UriBuilder uriBuilder = new UriBuilder(_httpProtocol + "://" + ipAddress + "/cgi-bin/support/wibu-check-command.lua");
@@ -236,7 +236,7 @@ namespace Zallevia.Scan.GenericUnicast.Services
 		public Version CheckLicenseVersion(string addressProtocol)
 		{
 			JavaScriptSerializer serializer = new JavaScriptSerializer();
-			string ipAddress = _info.IPAddress.ToString();
+			string ipAddress = WibuLicensePortSetting.Host(_info.IPAddress.ToString());
 			UriBuilder uriBuilder = new UriBuilder(addressProtocol + "://" + ipAddress + "/cgi-bin/support/wibu-version-command.lua");
 			Zallevia.Sys.Net.HttpDownloader httpDownloader = new Zallevia.Sys.Net.HttpDownloader();
 			string tempFileName = Path.Combine(Path.GetTempPath(), Path.GetTempFileName());

@@ -158,11 +158,22 @@ namespace Zallevia.Scan.Services.InternetUpdate
                 if (!online && firmwareFileLists.TryGetValue(deviceType, out lists))
                     return lists;
             }
-            List<IFileInformationBase> localFiles = GetLocalFiles(deviceType);
-            if (!online)
-                return new DeviceFirmwareFiles(localFiles, null, null);
-            List<IFileInformationBase> onlineFiles = null;
+            List<IFileInformationBase> localFiles = new List<IFileInformationBase>();
             Exception error = null;
+            // A device type whose firmware handler cannot be made (no extension, no firmware assembly beside the
+            // program) lists no local files and passes the error on, as the online errors are (the callers run on
+            // worker threads, where a throw ended the program).
+            try
+            {
+                localFiles = GetLocalFiles(deviceType);
+            }
+            catch (Exception e)
+            {
+                error = e;
+            }
+            if (!online)
+                return new DeviceFirmwareFiles(localFiles, null, error);
+            List<IFileInformationBase> onlineFiles = null;
             try
             {
                 onlineFiles = GetOnlineFiles(deviceType);
@@ -203,6 +214,8 @@ namespace Zallevia.Scan.Services.InternetUpdate
             string localControlFile = GetLocalControlFile(deviceType);
             try
             {
+                // The copy of an earlier check goes first: the control file download does not overwrite.
+                File.Delete(localControlFile);
                 new FileUpdateService().UploadControlFile(url, localControlFile);
             }
             catch (Exception e)

@@ -66,6 +66,8 @@ namespace Zallevia.Scan.Services.InternetUpdate
         {
             string localControlFile = Path.Combine(Path.GetTempPath(), "Frame." + ControlFileName);
             IFileUpdateService service = new FileUpdateService();
+            // The copy of an earlier check goes first: the control file download does not overwrite.
+            File.Delete(localControlFile);
             service.UploadControlFile(FrameControlFileUrl, localControlFile);
             service.DeSerializeControlFile(localControlFile);
             List<IFileInformation> files = service.GetFiles(FrameDirectory);

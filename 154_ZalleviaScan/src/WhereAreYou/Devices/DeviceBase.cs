@@ -22,11 +22,13 @@ namespace Zallevia.Scan.WhereAreYou.Devices
         }
 
         /// <summary>
-        /// True when the search answer comes from a device of this type; none by default.
+        /// True when the search answer comes from a device of this type: its driver text starts with the type's name
+        /// (DeviceCPX_Profinet adds its own checks on top of this one).
         /// </summary>
         public virtual bool IsDevice(WAYInfoV7 wayInfo)
         {
-            return false;
+            return wayInfo != null && wayInfo.Driver != null &&
+                   wayInfo.Driver.Trim().ToUpperInvariant().StartsWith(HardwareTypeName.ToUpperInvariant(), StringComparison.Ordinal);
         }
 
         /// <summary>

@@ -36,11 +36,12 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
         public ushort CommandVersion { get; private set; }
     }
 
+    /// <summary>The same bits as the scan library's diagnose selection (the scan device tool prints a class through it).</summary>
     public enum DiagnosisClassification : byte
     {
-        Information = 0,
-        Warning = 1,
-        Error = 2
+        Information = 1,
+        Warning = 2,
+        Error = 4
     }
 
     /// <summary>

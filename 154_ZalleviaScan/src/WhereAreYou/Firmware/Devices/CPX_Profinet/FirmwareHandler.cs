@@ -335,7 +335,10 @@ namespace Zallevia.Scan.WhereAreYou.Firmware.Devices.CPX_Profinet
             if (firmwareManager.LoadFirmware(fwData, headerOnly))
             {
                 Data = fwData;
-                FirmwareFileLoadState = FirmwareLoadState.FirmwareFileLoaded;
+                // A file loaded while the device is connected is checked against it at once, as Connect does for a file
+                // loaded before (the container's compatibility check connects first, then loads each file).
+                FirmwareFileLoadState = !firmwareManager.DeviceIsConnected ? FirmwareLoadState.FirmwareFileLoaded :
+                    IsFirmwareCompatible() ? FirmwareLoadState.Ok : FirmwareLoadState.FileNotFitingTheDevice;
             }
             else
             {
@@ -355,6 +358,9 @@ namespace Zallevia.Scan.WhereAreYou.Firmware.Devices.CPX_Profinet
         /// <returns>War der Firmwaredownload erfolgreich</returns>
         protected override bool InnerDownloadFirmware()
         {
+            // The image itself is needed now (the files are first loaded header only), as the other handlers do.
+            if (HeaderOnlyLoaded)
+                ReloadFirmware(false);
             if (!IsFirmwareCompatible())
             {
                 LastError = ServiceProvider.TransTable.Translate("NoSuitableFirmwareFound");
@@ -521,6 +527,9 @@ namespace Zallevia.Scan.WhereAreYou.Firmware.Devices.CPX_Profinet
                                                               MsgBoxButtons.OK,
                                                               iconType,
                                                               DialogViewResult.Cancel);
+                // The end of the download (the console download of the container waits for it), then the connection state.
+                OnProgress(new FirmwareHandlerProgressEventArgs(Device, 1, 1, messageText,
+                                                                e.Error == 0 ? DeviceActions.EndFirmwareDownload : DeviceActions.ErrorDownloading));
                 OnProgress(new FirmwareHandlerProgressEventArgs(Device,
                                                                 0,
                                                                 0,
