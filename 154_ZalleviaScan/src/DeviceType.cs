@@ -1133,12 +1133,12 @@ namespace Zallevia.Scan
 
         protected void AttachBaseFirmwareHandlerProperties(IFirmwareHandler handler, ScanInformationVar device)
         {
-            // The device type is always attached (the handlers create their device specific
-            // communicator/manager when it is set and read it during connect and download), then
-            // the scanned device when one is given.
-            handler.DeviceType = this;
+            // A scanned device takes precedence. The device type is attached only when no device
+            // is given, e.g. for compatibility checks.
             if (device != null)
                 handler.Device = device;
+            else
+                handler.DeviceType = this;
 
             if (ScanHandler != null)
                 handler.ScanHandler = ScanHandler;

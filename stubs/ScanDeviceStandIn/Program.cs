@@ -7,12 +7,12 @@ namespace ScanDeviceStandIn
     public static class Program
     {
         /// <summary>
-        /// ScanDeviceStandIn [--netscan-port N] [--ftp-port N] [--fgmc-port N] [--fgmc-devices FILE] [--way-port N] [--way-devices FILE] [--sbox-devices FILE] [--ftp-root DIR] [--telnet-port N] [--user U] [--password P] [--devices FILE]
+        /// ScanDeviceStandIn [--netscan-port N] [--ftp-port N] [--fgmc-port N] [--fgmc-devices FILE] [--way-port N] [--way-devices FILE] [--sbox-devices FILE] [--talteto-port N] [--ftp-root DIR] [--telnet-port N] [--user U] [--password P] [--devices FILE]
         ///   [--shell-port N] (boot loader shell of the first FGMC device on 127.0.0.2:N, host 127.0.0.1:N; set EShell.Address=127.0.0.2, EShell.Port=N)
         /// </summary>
         public static int Main(string[] args)
         {
-            int netscanPort = 7508, ftpPort = 2121, fgmcPort = 10002, wayPort = 7509, shellPort = 0, telnetPort = 2323;
+            int netscanPort = 7508, ftpPort = 2121, fgmcPort = 10002, wayPort = 7509, shellPort = 0, telnetPort = 2323, taltetoPort = 18400;
             string ftpRoot = Path.Combine(Path.GetTempPath(), "ScanDeviceStandIn-ftp");
             string user = "admin", password = "admin";
             string devicesFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt");
@@ -36,6 +36,7 @@ namespace ScanDeviceStandIn
                     case "--way-devices": wayFile = args[i + 1]; break;
                     case "--sbox-devices": sboxFile = args[i + 1]; break;
                     case "--shell-port": shellPort = int.Parse(args[i + 1]); break;
+                    case "--talteto-port": taltetoPort = int.Parse(args[i + 1]); break;
                     default: Console.Error.WriteLine("unknown option " + args[i]); return 1;
                 }
             }
@@ -45,11 +46,13 @@ namespace ScanDeviceStandIn
             using (var telnet = new TelnetShellResponder(ftpRoot, telnetPort, user, password))
             using (var fgmc = new FgmcResponder(FgmcDevice.Load(fgmcFile), fgmcPort) { Sbox = new SboxResponder(SboxDevice.Load(sboxFile)) })
             using (var way = new WayResponder(WayDevice.Load(wayFile), wayPort))
+            using (var talteto = new TaltetoResponder(TaltetoDevice.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "talteto-devices.txt")), taltetoPort))
             using (var shell = shellPort == 0 ? null : new FirmwareShellResponder(new FirmwareShellDevice(FgmcDevice.Load(fgmcFile)[0]),
                 new System.Net.IPEndPoint(System.Net.IPAddress.Parse("127.0.0.2"), shellPort), new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, shellPort)))
             {
                 if (shell != null)
                     Console.WriteLine("Boot loader shell of {0} on 127.0.0.2:{1} (EShell.Address=127.0.0.2, EShell.Port={1}, local adapter 127.0.0.1)", shell.Device.Device.Name, shellPort);
+                Console.WriteLine("Talteto multicast stand-in on 127.0.0.1:{0} ({1} devices; set Talteto.ScanAddress=127.0.0.1, Talteto.Port={0})", talteto.Port, talteto.Devices.Count);
                 Console.WriteLine("WAY stand-in on 127.0.0.1:{0} (set WAY_STANDIN_ENDPOINT=127.0.0.1:{0} for the native search stand-in)", way.Port);
                 Console.WriteLine("Generic multicast protocol (FGMC) stand-in on 127.0.0.1:{0}, SBOx devices on the same port ({1})", fgmc.Port, fgmc.Sbox.Devices.Count);
                 Console.WriteLine("NFS Netscan stand-in on 127.0.0.1:{0} ({1} devices), FTP on 127.0.0.1:{2} (root {3})", netscan.Port, devices.Count, ftp.Port, ftp.Root);

@@ -162,6 +162,9 @@ namespace Zallevia.Scan.Firmware
             set
             {
                 device = value;
+                // A scanned device brings the device type it was recognised as.
+                if (device != null && device.DeviceTypeAttached != null && deviceType != device.DeviceTypeAttached)
+                    DeviceType = device.DeviceTypeAttached;
                 OnDeviceSet();
             }
         }

@@ -32,6 +32,9 @@ namespace Zallevia.Scan.TaltetoMulticast
     /// </summary>
     public const string ScanAddressSetting = "Talteto.ScanAddress";
 
+    /// <summary>Setting with the UDP port of the scan and the device requests (default: the wrapper's port).</summary>
+    public const string PortSetting = "Talteto.Port";
+
     private readonly MulticastCommunicationWrapper taltetoWrapper;
     private static readonly string BackupRootFolder = "root" + Path.DirectorySeparatorChar;
     private static readonly string BackupFolder = "fftbackup" + Path.DirectorySeparatorChar;
@@ -40,6 +43,8 @@ namespace Zallevia.Scan.TaltetoMulticast
     {
       if (!Zallevia.Sys.Persistance.Settings.Contains(ScanAddressSetting))
         Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting(ScanAddressSetting, typeof(string)) { DefaultValue = string.Empty });
+      if (!Zallevia.Sys.Persistance.Settings.Contains(PortSetting))
+        Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting(PortSetting, typeof(int), false) { DefaultValue = MulticastCommunicationWrapper.Port });
     }
 
     public ScanHandler() : base("TaltetoMulticast", 0)
@@ -165,6 +170,7 @@ namespace Zallevia.Scan.TaltetoMulticast
       string scanAddress = Zallevia.Sys.Persistance.Settings.Get(ScanAddressSetting).GetStringValue();
       if (!string.IsNullOrEmpty(scanAddress))
         MulticastCommunicationWrapper.ScanAddress = scanAddress;
+      MulticastCommunicationWrapper.Port = Zallevia.Sys.Persistance.Settings.Get(PortSetting).GetIntValue();
 
       // The timeout is given in seconds and passed to the wrapper in milliseconds, e.g. 5 becomes
       // 5000.
