@@ -1,8 +1,9 @@
 // Stand-in for Talteto controllers answering the Talteto multicast scan protocol as 140 (MulticastCommunicationWrapper) speaks it:
 // UDP datagrams "TALTETO/1 <COMMAND> key=value;...". "SCAN" -> one "PLC cpu=..;device=..;package=..;serial=..;mac=..;ip=..;state=.."
 // per device; sent to a device's own address: "GETIP" -> "IP name=..;ip=..;subnet=..;gateway=..;dhcp=0/1", "SETIP name=..;ip=..;
-// subnet=..;gateway=..;dhcp=0/1" -> "OK" (or "ERROR ..." for a bad address), "REBOOT" -> "OK".
-// Every device lives on a loopback address (127.x.x.x) of its own; the responder listens on 127.0.0.1 and on each device address.
+// subnet=..;gateway=..;dhcp=0/1" -> "OK" (or "ERROR ..." for a bad or non-loopback address), "REBOOT" -> "OK" (a new address set by
+// SETIP takes effect then). Every device lives on a loopback address (127.x.x.x) of its own; the responder listens on 127.0.0.1
+// and on each device address.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,7 +18,7 @@ namespace ScanDeviceStandIn
     public class TaltetoDevice
     {
         public string Cpu, Device, Package, Serial, Mac, Name, State;
-        public IPAddress Ip, Subnet, Gateway;
+        public IPAddress Ip, Subnet, Gateway, NewIp;
         public bool Dhcp;
         public int Reboots;
 
@@ -60,14 +61,22 @@ namespace ScanDeviceStandIn
             this.devices = devices;
             var first = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
             Port = ((IPEndPoint)first.Client.LocalEndPoint).Port;
-            sockets.Add(first);
-            foreach (var ip in devices.Select(d => d.Ip).Where(a => !a.Equals(IPAddress.Loopback)).Distinct())
-                sockets.Add(new UdpClient(new IPEndPoint(ip, Port)));
-            foreach (var socket in sockets)
-            {
-                var s = socket;
-                new Thread(() => Run(s)) { IsBackground = true, Name = "TaltetoResponder" }.Start();
-            }
+            Listen(first);
+            foreach (var device in devices)
+                Bind(device.Ip);
+        }
+
+        private void Listen(UdpClient socket)
+        {
+            sockets.Add(socket);
+            new Thread(() => Run(socket)) { IsBackground = true, Name = "TaltetoResponder" }.Start();
+        }
+
+        /// <summary>Listens on a device address (loopback only) unless already listening there.</summary>
+        private void Bind(IPAddress ip)
+        {
+            if (sockets.Any(s => ((IPEndPoint)s.Client.LocalEndPoint).Address.Equals(ip))) return;
+            Listen(new UdpClient(new IPEndPoint(ip, Port)));
         }
 
         public int Port { get; private set; }
@@ -121,7 +130,7 @@ namespace ScanDeviceStandIn
                         {
                             case "GETIP":
                                 Send(udp, string.Format("IP name={0};ip={1};subnet={2};gateway={3};dhcp={4}",
-                                    device.Name, device.Ip, device.Subnet, device.Gateway, device.Dhcp ? 1 : 0), remote);
+                                    device.Name, device.NewIp ?? device.Ip, device.Subnet, device.Gateway, device.Dhcp ? 1 : 0), remote);
                                 break;
                             case "SETIP":
                                 IPAddress ip, subnet, gateway;
@@ -132,11 +141,16 @@ namespace ScanDeviceStandIn
                                     Send(udp, "ERROR invalid address", remote);
                                     break;
                                 }
+                                if (!dhcp && !IPAddress.IsLoopback(IPAddress.Parse(values["ip"])))
+                                {
+                                    Send(udp, "ERROR the stand-in only takes loopback addresses", remote);
+                                    break;
+                                }
                                 device.Dhcp = dhcp;
                                 if (values.ContainsKey("name") && values["name"].Length > 0) device.Name = values["name"];
                                 if (!dhcp)
                                 {
-                                    device.Ip = IPAddress.Parse(values["ip"]);
+                                    device.NewIp = IPAddress.Parse(values["ip"]);
                                     device.Subnet = IPAddress.Parse(values["subnet"]);
                                     device.Gateway = IPAddress.Parse(values["gateway"]);
                                 }
@@ -144,6 +158,12 @@ namespace ScanDeviceStandIn
                                 break;
                             case "REBOOT":
                                 device.Reboots++;
+                                if (device.NewIp != null)
+                                {
+                                    device.Ip = device.NewIp;
+                                    device.NewIp = null;
+                                    Bind(device.Ip);
+                                }
                                 Send(udp, "OK", remote);
                                 break;
                         }
@@ -157,7 +177,8 @@ namespace ScanDeviceStandIn
         public void Dispose()
         {
             stop = true;
-            foreach (var socket in sockets) socket.Close();
+            lock (devices)
+                foreach (var socket in sockets) socket.Close();
         }
     }
 }

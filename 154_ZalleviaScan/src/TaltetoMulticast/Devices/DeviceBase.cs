@@ -36,6 +36,12 @@ namespace Zallevia.Scan.TaltetoMulticast.Devices
             return IsIPAddressSettingPossible(null);
         }
 
+        /// <summary>The controllers take IP settings (ScanHandler.UpdateNetWorkProperties); types that do not (CMXR-C2) override this.</summary>
+        public override bool IsIPAddressSettingPossible(ScanInformationVar device)
+        {
+            return true;
+        }
+
         public override object CreateDevice(string address)
         {
             if (AddressValidation.IsValidIPAddress(address))

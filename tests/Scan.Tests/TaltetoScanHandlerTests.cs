@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ScanDeviceStandIn;
+using Xunit;
+using Zallevia.EditorSDK.Data;
+using Zallevia.Scan;
+using Zallevia.Scan.Net.Utils;
+using Zallevia.Sys.Persistance;
+using TaltetoInformationVar = Zallevia.Scan.TaltetoMulticast.TaltetoInformationVar;
+using TaltetoScanHandler = Zallevia.Scan.TaltetoMulticast.ScanHandler;
+
+namespace Scan.Tests
+{
+    /// <summary>
+    /// Part 154: the Talteto multicast scan handler in a ScanHandlerContainer against the stand-in's Talteto controllers (scan to the
+    /// setting Talteto.ScanAddress = 127.0.0.1 on the port of Talteto.Port; each controller on a loopback address of its own).
+    /// </summary>
+    [Collection("standin")]
+    public class TaltetoScanHandlerTests : IDisposable
+    {
+        private readonly TaltetoResponder responder =
+            new TaltetoResponder(TaltetoDevice.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "talteto-devices.txt")), 0);
+
+        public void Dispose() => responder.Dispose();
+
+        private void WithContainer(Action<ScanHandlerContainer> action)
+        {
+            var container = new ScanHandlerContainer(true, new ArrayVar("DeviceData", new ScanInformationVar(), true)) { ConsoleMode = true, SearchTime = 1 };
+            try
+            {
+                container.AddControl(new TaltetoScanHandler());
+                Settings.Get(TaltetoScanHandler.ScanAddressSetting).SetValue("127.0.0.1");
+                Settings.Get(TaltetoScanHandler.PortSetting).SetValue(responder.Port);
+                action(container);
+            }
+            finally
+            {
+                container.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ScanListsTheKnownControllersWithTypeAddressNameAndNetworkSettings()
+        {
+            WithContainer(container =>
+            {
+                container.Scan();
+                for (int i = 0; i < 100 && container.Scanning; i++) Thread.Sleep(100);
+                Assert.False(container.Scanning);
+
+                var devices = container.GetScannedDevices().OrderBy(d => d.Address).ToList();
+                // the CPX-E-CEC-C1 of the stand-in matches no Talteto device type and is not listed
+                Assert.Equal(new[] { "CECX-X-C1 127.0.0.1 CECX-X-C1 00:0E:F0:7A:00:01", "CMXR-C2 127.0.0.2 CMXR-C2 00:0E:F0:7A:00:02" },
+                    devices.Select(d => string.Join(" ", d.DeviceTypeAttached.HardwareTypeName, d.Address, d.DeviceName, d.MAC)));
+                Assert.Equal("553852", devices[0].DeviceTypeAttached.GetPartNumber(devices[0]));
+
+                // each controller's network settings are read from its own address
+                var controller = (TaltetoInformationVar)devices[0];
+                var robot = (TaltetoInformationVar)devices[1];
+                Assert.Equal(new[] { "cecx-line-1", "255.0.0.0", "127.0.0.254" }, new[] { controller.IPConfiguration.Name, controller.IPConfiguration.Subnet, controller.IPConfiguration.Gateway });
+                Assert.Equal(IPUtils.IPAddressConfig.Fixed, controller.AddressType);
+                Assert.Equal("cmxr-robot-2", robot.IPConfiguration.Name);
+                Assert.Equal(IPUtils.IPAddressConfig.DHCP, robot.AddressType);
+            });
+        }
+
+        [Fact]
+        public void NewNetworkSettingsTakeEffectAtTheRebootAndACmxrTakesNone()
+        {
+            WithContainer(container =>
+            {
+                var cecx = responder.Devices[0];
+                container.SetIPAddress(cecx.Mac, "127.0.0.6", "255.255.0.0", "127.0.0.1", null, false, true, null);
+                Assert.Equal(new[] { "255.255.0.0", "127.0.0.1" }, new[] { cecx.Subnet.ToString(), cecx.Gateway.ToString() });
+                // the reboot follows 2 s later; the controller then answers on its new address
+                for (int i = 0; i < 50 && cecx.Reboots == 0; i++) Thread.Sleep(100);
+                Assert.Equal(1, cecx.Reboots);
+                Assert.Equal("127.0.0.6", container.GetDeviceInformation(cecx.Mac).Address);
+
+                // a CMXR-C2 allows no IP setting: refused before anything is sent
+                var robot = responder.Devices[1];
+                var error = Assert.Throws<ScanHandlerContainerException>(() => container.SetIPAddress(robot.Mac, "127.0.0.7", "255.0.0.0", "127.0.0.1", null, false, true, null));
+                Assert.Equal(ScanHandlerContainerException.Errors.IPAddressSettingNotPossible, error.Error);
+                Assert.Equal(new object[] { "127.0.0.2", null, 0 }, new object[] { robot.Ip.ToString(), robot.NewIp, robot.Reboots });
+            });
+        }
+    }
+}
