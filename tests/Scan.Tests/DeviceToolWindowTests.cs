@@ -73,6 +73,9 @@ namespace Scan.Tests
             start.EnvironmentVariables["HOME"] = home;
             start.EnvironmentVariables["http_proxy"] = "http://127.0.0.1:9";
             start.EnvironmentVariables["WAY_STANDIN_ENDPOINT"] = "127.0.0.1:9";
+            // Mono's runtime now and then crashes natively (SIGSEGV while loading types on two threads, exit 134 with its
+            // "Native Crash Reporting"); only that case is started once more.
+            for (int attempt = 1; ; attempt++)
             using (var process = Process.Start(start))
             {
                 var stdout = process.StandardOutput.ReadToEndAsync();
@@ -89,8 +92,11 @@ namespace Scan.Tests
                 if (!exited)
                     process.Kill();
                 process.WaitForExit(10000);
+                if (exited && process.ExitCode == 134 && attempt < 3 && (stdout.Result + stderr.Result).Contains("Native Crash Reporting"))
+                    continue;
                 Assert.False(exited, "exit " + (exited ? process.ExitCode : 0) + ": " + stdout.Result + stderr.Result);
                 Assert.True(shown, "no ScanDialog window: " + stdout.Result + stderr.Result);
+                break;
             }
             Directory.Delete(home, true);
         }
