@@ -45,7 +45,10 @@ namespace Scan.Tests
                 Directory.CreateDirectory(keyDir);
                 File.WriteAllText(Path.Combine(keyDir, "values.xml"),
                     "<values>\n<value name=\"FTP.Port\" type=\"string\">" + standIn.Ftp.Port + "</value>\n" +
-                    "<value name=\"Telnet.Port\" type=\"string\">" + shell.Port + "</value>\n</values>\n");
+                    "<value name=\"Telnet.Port\" type=\"string\">" + shell.Port + "</value>\n" +
+                    "<value name=\"FGMC.ScanAddress\" type=\"string\">127.0.0.1</value>\n<value name=\"SBOx.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
+                    "<value name=\"Talteto.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
+                    "<value name=\"NFSNetscanDestination\" type=\"string\">127.0.0.1:9</value>\n</values>\n");
                 Directory.CreateDirectory(Path.Combine(standIn.FtpRoot, "PlcLogic", "Application"));
                 try
                 {

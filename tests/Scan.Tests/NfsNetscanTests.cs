@@ -33,7 +33,7 @@ namespace Scan.Tests
                 var v1 = devices[0];
                 Assert.Equal("00:0e:f0:11:22:33", v1.MacAddress);
                 Assert.Equal(1, v1.NFSNetscanVersion);
-                Assert.Equal(IPAddress.Parse("192.168.10.21"), v1.IpAddress);
+                Assert.Equal(IPAddress.Parse("127.0.0.21"), v1.IpAddress);
                 Assert.Equal((uint)HardwareTypeIds.EMCA, v1.HardwareTypeId);
                 Assert.Equal("EMCA-EC-67", v1.DeviceType);
                 Assert.Equal("1.4.2.7", v1.FirmwareVersion);
@@ -43,7 +43,7 @@ namespace Scan.Tests
                 Assert.Equal(2, v2.NFSNetscanVersion);
                 Assert.Equal((uint)HardwareTypeIds.CMMO_ST, v2.HardwareTypeId);
                 Assert.Equal(8022002u, v2.PartNumber);
-                Assert.Equal(IPAddress.Parse("192.168.10.1"), v2.DNS);
+                Assert.Equal(IPAddress.Parse("127.0.0.1"), v2.DNS);
                 Assert.Equal("XY12ZZ99AB12", v2.ProductKey);
             }
         }

@@ -66,7 +66,7 @@ namespace Scan.Tests
             Assert.True(WaitFor(Commands.Scan).Succeded);
             Assert.Equal(new[] { "SBO-C", "SBO-M" }, scanned.Select(d => d.DeviceTypeAttached.HardwareTypeName).OrderBy(n => n));
             var camera = (SBOxInformationVar)scanned.Single(d => d.MAC == "00:0E:F0:CC:00:03");
-            Assert.Equal("192.168.40.23", camera.Address);
+            Assert.Equal("127.0.0.43", camera.Address);
             Assert.Equal("sbo-cam-3", camera.DeviceName);
             Assert.Equal("SBOxMulticast", camera.ProtocolName);
 
@@ -74,7 +74,7 @@ namespace Scan.Tests
             camera.UpdateIP("192.168.41.7", "255.255.0.0", "192.168.41.1", null, false, "wrong");
             handler.UpdateNetWorkProperties(camera, 2, true);
             Assert.False(WaitFor(Commands.UpdateNetWorkProperties).Succeded);
-            Assert.Equal("192.168.40.23", devices[1].Ip.ToString());
+            Assert.Equal("127.0.0.43", devices[1].Ip.ToString());
 
             camera.UpdateIP("192.168.41.7", "255.255.0.0", "192.168.41.1", null, false, "secret");
             handler.UpdateNetWorkProperties(camera, 2, true);
@@ -82,7 +82,7 @@ namespace Scan.Tests
             Assert.Equal(new[] { "192.168.41.7", "255.255.0.0", "192.168.41.1" }, new[] { devices[1].Ip, devices[1].Mask, devices[1].Gateway }.Select(a => a.ToString()));
             Assert.False(devices[1].Dhcp);
             Assert.Equal(1, devices[1].Reboots);
-            Assert.Equal("192.168.40.21", devices[0].Ip.ToString()); // the directed request reached only that device
+            Assert.Equal("127.0.0.41", devices[0].Ip.ToString()); // the directed request reached only that device
         }
     }
 }

@@ -44,7 +44,7 @@ namespace Scan.Tests
                     Assert.False(way.Scanning);
                     Assert.Equal(2, found.Count);
                     Assert.Equal("CPX-E-CEC-C1-PN", found[0].Driver);
-                    Assert.Equal("192.168.30.5", found[0].IPAddress);
+                    Assert.Equal("127.0.0.5", found[0].IPAddress);
                     Assert.Equal("ARM926EJ-S", found[1].CPU);
 
                     way.SetDeviceIPAddress("00:0E:F0:BB:00:02", "192.168.30.77", "255.255.0.0");
