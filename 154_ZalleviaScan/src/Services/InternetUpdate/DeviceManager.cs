@@ -162,7 +162,7 @@ namespace Zallevia.Scan.Services.InternetUpdate
             Exception error = null;
             // A device type whose firmware handler cannot be made (no extension, no firmware assembly beside the
             // program) lists no local files and passes the error on, as the online errors are (the callers run on
-            // worker threads, where a throw ended the program).
+            // worker threads).
             try
             {
                 localFiles = GetLocalFiles(deviceType);

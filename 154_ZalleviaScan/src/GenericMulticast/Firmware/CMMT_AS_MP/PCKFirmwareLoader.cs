@@ -221,7 +221,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP
 			// incompatible.
 			var compatible = _compatibilityManager?.CheckCompatibility(deviceInfo, _firmwareFileInfo) ==  
 			                 CompatibilityManagerReturnCode.Success;
-			result = new CmmtMpCompatibilityResult(_firmwareFileInfo, deviceInfo, compatible);
+			result = new CompatibilityResult(_firmwareFileInfo, deviceInfo, compatible);
 			// The compatibility check runs a second time here; its return value is what the caller
 			// gets, while the result object holds the first check's value.
 			return _compatibilityManager?.CheckCompatibility(deviceInfo, _firmwareFileInfo) == 
