@@ -1,0 +1,10 @@
+namespace Arp.Io.ProfinetStack.Controller.Services.Internal
+{
+    /// <summary>
+    /// Written from its callers (NodeIdentityInfo2 wraps it); the checkout does not hold it. Its members are
+    /// the controller's and nothing here reads them.
+    /// </summary>
+    public struct NodeIdentityInfo
+    {
+    }
+}
