@@ -23,7 +23,7 @@ namespace Syritia.CommonRemoting
         bool Connect(TcpCommunicationSettings settings, bool throwException);
         void Connect(BindingCommunicationSettings settings);
         bool Connect(BindingCommunicationSettings settings, bool throwException);
-        void Connect(ICommunicationChannel communicationChannel, bool bufferStream);
+        void Connect(ICommunicationChannel communicationChannel, bool offlineConnection);
         bool Connect(ICommunicationChannel communicationChannel, bool bufferStream, bool throwException);
         void Disconnect();
         void Disconnect(bool disconnectRemote);

@@ -129,7 +129,7 @@ namespace Syritia.CommonRemoting.Internal
                     foreach (ParameterInfo parameterInfo in parameterInfos)
                     {
                         SyritiaMarshalType marshalType = RemotingFormatter.GetMarshalType(parameterInfo.GetCustomAttributes(false));
-                        if (parameterInfo.IsOut)
+                        if (parameterInfo.ParameterType.IsByRef)
                             outMarshallingTypes.Add(marshalType);
                         else
                             inMarshallingTypes.Add(marshalType);

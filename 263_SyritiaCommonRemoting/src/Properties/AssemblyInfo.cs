@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// Arp.System.Rsc opens its plain TCP link with the internal TcpCommunicationChannel.
+[assembly: InternalsVisibleTo("Arp.System.Rsc")]
