@@ -1,0 +1,21 @@
+using System;
+
+namespace Zallevia.PLCnext.Rsc.Exceptions
+{
+    /// <summary>
+    /// Raised when a controller session cannot be opened, reused or reconnected. Written from its
+    /// callers (ConnectionManager, Connection); the checkout does not hold it.
+    /// </summary>
+    [Serializable]
+    public class ConnectionException : Exception
+    {
+        public ConnectionException()
+        {
+        }
+
+        public ConnectionException(string message)
+            : base(message)
+        {
+        }
+    }
+}

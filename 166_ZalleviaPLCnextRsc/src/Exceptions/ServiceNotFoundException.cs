@@ -1,0 +1,17 @@
+using System;
+
+namespace Zallevia.PLCnext.Rsc.Exceptions
+{
+    /// <summary>
+    /// Raised when the controller does not offer a service a connection needs. Written from its
+    /// caller (Connection); the checkout does not hold it.
+    /// </summary>
+    [Serializable]
+    public class ServiceNotFoundException : Exception
+    {
+        public ServiceNotFoundException(string message)
+            : base(message)
+        {
+        }
+    }
+}

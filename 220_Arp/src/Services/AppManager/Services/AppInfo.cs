@@ -1,0 +1,19 @@
+namespace Arp.Services.AppManager.Services
+{
+    /// <summary>
+    /// Written from its callers (Zallevia.PLCnext.Rsc.Apps.AppInfo copies these fields); the
+    /// checkout does not hold it. One installed app as the controller lists it.
+    /// </summary>
+    public struct AppInfo
+    {
+        public string AppName;
+        public string AppIdentifier;
+        public string Version;
+        public string MinFirmwareVersion;
+        public string Manufacturer;
+        public string Target;
+        public AppLicenseType LicenseType;
+        public string LinkToAppPage;
+        public AdditionalAppInfo[] AdditionalInfo;
+    }
+}

@@ -1,0 +1,18 @@
+using Arp.Base.Rsc.Commons.Services;
+
+namespace Arp.System.Commons.Services.Io
+{
+    /// <summary>
+    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection makes sure the upload folders
+    /// exist); the checkout does not hold it.
+    /// </summary>
+    [RscService("Arp")]
+    public interface IDirectoryService
+    {
+        [RscMethod(1)]
+        bool Exists(string directoryPath);
+
+        [RscMethod(2)]
+        FileSystemError Create(string directoryPath);
+    }
+}
