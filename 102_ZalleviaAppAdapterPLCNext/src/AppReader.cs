@@ -21,7 +21,7 @@ namespace Zallevia.App.Adapter.PLCNext
             SupportedFileFormats.Add(_supportedAppPackageFileExtension);
         }
 
-        public override (AdapterAppInfo appInfo, ReaderResult result) Read(Stream stream, string name,
+        public override (AdapterAppInfo, ReaderResult) Read(Stream stream, string name,
             bool calculateCrc = true)
         {
             AdapterAppInfo adapterAppInfo;
