@@ -1,12 +1,16 @@
-// Stand-in for a controller's CommonRemoting service (TCP): answers connect, service lookup,
-// invoke and disconnect requests from a small variable store of its own. Loopback only.
+// Stand-in for a controller's CommonRemoting service (TCP, optionally TLS): answers connect,
+// service lookup, invoke and disconnect requests from a small variable store and a PLCnext
+// controller's state (PlcnextDevice) of its own. Loopback only.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using Arp.Base.Rsc.Commons.Services;
 
 namespace CommonRemotingControllerStandIn
 {
@@ -25,6 +29,10 @@ namespace CommonRemotingControllerStandIn
     /// order, reply holds the return value; a failing call is answered with Error (4): code u32,
     /// ANSI message, empty object array. Disconnect (9/10) ends the session. Once users are added,
     /// writing a variable needs a secure header carrying a session token this controller issued.
+    /// Providers: "Arp" (the variables, the login service and the PLCnext services of
+    /// <see cref="PlcnextDevice"/>) and "Security" (password authentication). Once users are added,
+    /// every PLCnext service call needs a session token too. With a <see cref="TlsEndpoint"/> every
+    /// connection starts with a TLS handshake and the requests run inside it.
     /// </summary>
     public class Controller : IDisposable
     {
@@ -39,19 +47,25 @@ namespace CommonRemotingControllerStandIn
             GetServiceExtConfirmation = 0x0c, GetServiceProviderRequest = 0x0d, GetServiceProviderConfirmation = 0x0e;
         private const byte TagI4 = 0x08, TagU4 = 0x09, TagUtf8String = 19, TagArray = 20, TagAnsiString = 26,
             TagObject = 28, TagEnd = 0xFF;
-        private const short ArpProviderHandle = 1, VariableServiceHandle = 1, SessionServiceHandle = 2;
+        private const short ArpProviderHandle = 1, SecurityProviderHandle = 2,
+            VariableServiceHandle = 1, SessionServiceHandle = 2;
 
         private readonly TcpListener _listener;
+        private readonly TlsEndpoint _tls;
         private readonly Dictionary<string, int> _variables = new Dictionary<string, int>();
-        private readonly Dictionary<string, string> _users = new Dictionary<string, string>();
-        private readonly List<uint> _sessionTokens = new List<uint>();
-        private readonly Random _random = new Random();
+        private readonly List<ServiceEntry> _services = new List<ServiceEntry>();
         private readonly object _syncRoot = new object();
 
-        public Controller(int port)
+        public Controller(int port, TlsEndpoint tls = null)
         {
             _listener = new TcpListener(IPAddress.Loopback, port);
+            _tls = tls;
+            AddServices(ArpProviderHandle, Device.ArpServices());
+            AddServices(SecurityProviderHandle, Device.SecurityServices());
         }
+
+        /// <summary>The PLCnext controller's state behind its services.</summary>
+        public PlcnextDevice Device { get; } = new PlcnextDevice();
 
         /// <summary>The port listened on (useful when started with port 0).</summary>
         public int Port
@@ -73,10 +87,7 @@ namespace CommonRemotingControllerStandIn
 
         public void AddUser(string name, string password)
         {
-            lock (_syncRoot)
-            {
-                _users[name] = password;
-            }
+            Device.AddUser(name, password);
         }
 
         public void Start()
@@ -118,7 +129,7 @@ namespace CommonRemotingControllerStandIn
             try
             {
                 using (client)
-                using (var stream = client.GetStream())
+                using (var stream = _tls == null ? client.GetStream() : _tls.Accept(client.GetStream()))
                 {
                     var reader = new BinaryReader(stream);
                     var writer = new BinaryWriter(stream);
@@ -150,11 +161,17 @@ namespace CommonRemotingControllerStandIn
                                 break;
                             case GetServiceProviderRequest:
                                 WriteHeader(reply, version, Flags(datagramming, tagging), GetServiceProviderConfirmation,
-                                    ReadName(payload) == ProviderName ? ArpProviderHandle : (short)0, 0, 0);
+                                    FindProvider(ReadName(payload)), 0, 0);
                                 break;
                             case GetServiceExtRequest:
                                 var providerHandle = payload.ReadInt16();
-                                var serviceHandle = providerHandle == ArpProviderHandle ? FindService(ReadName(payload)) : (short)0;
+                                var serviceName = ReadName(payload);
+                                var serviceHandle = providerHandle == ArpProviderHandle ? FindService(serviceName) : (short)0;
+                                if (serviceHandle == 0)
+                                {
+                                    var entry = _services.FirstOrDefault(e => e.Provider == providerHandle && e.Contract.FullName == serviceName);
+                                    serviceHandle = entry == null ? (short)0 : entry.Handle;
+                                }
                                 WriteHeader(reply, version, Flags(datagramming, tagging), GetServiceExtConfirmation, serviceHandle, 0, providerHandle);
                                 break;
                             case InvokeRequest:
@@ -182,6 +199,9 @@ namespace CommonRemotingControllerStandIn
             catch (ObjectDisposedException)
             {
             }
+            catch (SocketException)
+            {
+            }
         }
 
         private void Invoke(byte[] request, BinaryReader payload, BinaryWriter reply, byte version, bool datagramming, bool tagging)
@@ -189,6 +209,12 @@ namespace CommonRemotingControllerStandIn
             var serviceHandle = BitConverter.ToInt16(request, 8);
             var methodHandle = BitConverter.ToInt16(request, 10);
             var flags = Flags(datagramming, tagging);
+            var service = _services.FirstOrDefault(e => e.Handle == serviceHandle);
+            if (service != null)
+            {
+                InvokeService(service, request, payload, reply, version, flags, tagging);
+                return;
+            }
             var known = methodHandle == 1 || (serviceHandle == VariableServiceHandle && methodHandle == 2);
             var name = known && (serviceHandle == VariableServiceHandle || serviceHandle == SessionServiceHandle) ? ReadString(payload, tagging) : null;
             if (name == null)
@@ -201,37 +227,30 @@ namespace CommonRemotingControllerStandIn
             {
                 var password = ReadString(payload, tagging);
                 ReadEnd(payload, tagging);
-                uint token;
-                lock (_syncRoot)
+                var token = Device.CreateSession(name, password);
+                if (token == null)
                 {
-                    string expected;
-                    if (!_users.TryGetValue(name, out expected) || expected != password)
-                    {
-                        WriteError(reply, version, flags, tagging, AccessDeniedError, "wrong user name or password");
-                        return;
-                    }
-                    token = (uint)_random.Next(1, int.MaxValue);
-                    _sessionTokens.Add(token);
+                    WriteError(reply, version, flags, tagging, AccessDeniedError, "wrong user name or password");
+                    return;
                 }
                 WriteHeader(reply, version, flags, InvokeConfirmation, serviceHandle, methodHandle, ArpProviderHandle);
                 if (tagging)
                 {
                     reply.Write(TagU4);
                 }
-                reply.Write(token);
+                reply.Write(token.Value);
             }
             else if (methodHandle == 1)
             {
                 var value = ReadInt32(payload, tagging);
                 ReadEnd(payload, tagging);
+                if (!IsAuthenticated(request))
+                {
+                    WriteError(reply, version, flags, tagging, AccessDeniedError, "session not authenticated");
+                    return;
+                }
                 lock (_syncRoot)
                 {
-                    var secure = (request[1] & 0x08) != 0 && BitConverter.ToInt16(request, 4) == 4;
-                    if (_users.Count > 0 && !(secure && _sessionTokens.Contains(BitConverter.ToUInt32(request, 16))))
-                    {
-                        WriteError(reply, version, flags, tagging, AccessDeniedError, "session not authenticated");
-                        return;
-                    }
                     _variables[name] = value;
                 }
                 WriteHeader(reply, version, flags, InvokeConfirmation, serviceHandle, methodHandle, ArpProviderHandle);
@@ -256,6 +275,92 @@ namespace CommonRemotingControllerStandIn
             {
                 reply.Write(TagEnd);
             }
+        }
+
+        /// <summary>
+        /// Calls the method of a PLCnext service: arguments in parameter order (out and ref ones are
+        /// not sent), then the reply carries the out and ref values in order and the return value.
+        /// </summary>
+        private void InvokeService(ServiceEntry service, byte[] request, BinaryReader payload, BinaryWriter reply, byte version, byte flags, bool tagging)
+        {
+            var method = new[] { service.Contract }.Concat(service.Contract.GetInterfaces()).SelectMany(t => t.GetMethods())
+                .FirstOrDefault(m => m.GetCustomAttribute<RscMethodAttribute>()?.Index == BitConverter.ToInt16(request, 10));
+            var parameters = method == null ? new ParameterInfo[0] : method.GetParameters();
+            var implementation = method == null ? null
+                : service.Implementation.GetType().GetMethod(method.Name, parameters.Select(p => p.ParameterType).ToArray());
+            if (implementation == null)
+            {
+                WriteError(reply, version, flags, tagging, UnknownMethodError, "unknown service or method");
+                return;
+            }
+            if (service.Provider != SecurityProviderHandle && !IsAuthenticated(request))
+            {
+                WriteError(reply, version, flags, tagging, AccessDeniedError, "session not authenticated");
+                return;
+            }
+
+            var arguments = parameters.Select(p => p.ParameterType.IsByRef
+                ? (p.ParameterType.GetElementType().IsValueType ? Activator.CreateInstance(p.ParameterType.GetElementType()) : null)
+                : RscWire.Read(payload, p.ParameterType, tagging)).ToArray();
+            if (tagging)
+            {
+                RscWire.ReadEnd(payload);
+            }
+            var result = implementation.Invoke(service.Implementation, arguments);
+
+            WriteHeader(reply, version, flags, InvokeConfirmation, service.Handle, BitConverter.ToInt16(request, 10), service.Provider);
+            for (var i = 0; i < parameters.Length; i++)
+            {
+                if (parameters[i].ParameterType.IsByRef)
+                {
+                    RscWire.Write(reply, parameters[i].ParameterType.GetElementType(), arguments[i], tagging);
+                }
+            }
+            if (method.ReturnType != typeof(void))
+            {
+                RscWire.Write(reply, method.ReturnType, result, tagging);
+            }
+            if (tagging)
+            {
+                reply.Write(TagEnd);
+            }
+        }
+
+        /// <summary>
+        /// True when no users are set up, or the request's secure header carries a session token this
+        /// controller issued.
+        /// </summary>
+        private bool IsAuthenticated(byte[] request)
+        {
+            var secure = (request[1] & 0x08) != 0 && BitConverter.ToInt16(request, 4) == 4;
+            return !Device.HasUsers || (secure && Device.IsSessionToken(BitConverter.ToUInt32(request, 16)));
+        }
+
+        private short FindProvider(string name)
+        {
+            return name == ProviderName ? ArpProviderHandle : name == "Security" ? SecurityProviderHandle : (short)0;
+        }
+
+        private void AddServices(short provider, IEnumerable<KeyValuePair<Type, object>> services)
+        {
+            foreach (var service in services)
+            {
+                _services.Add(new ServiceEntry
+                {
+                    Provider = provider,
+                    Handle = (short)(SessionServiceHandle + 1 + _services.Count),
+                    Contract = service.Key,
+                    Implementation = service.Value,
+                });
+            }
+        }
+
+        private class ServiceEntry
+        {
+            public short Provider;
+            public short Handle;
+            public Type Contract;
+            public object Implementation;
         }
 
         private static short FindService(string name)
