@@ -40,6 +40,7 @@ namespace CommonRemotingControllerStandIn
         public const uint UnknownVariableError = 0x00010002;
         public const uint UnknownMethodError = 0x00010003;
         public const uint AccessDeniedError = 0x00010004;
+        public const uint ServiceFailedError = 0x00010005;
 
         private const ushort GetServiceRequest = 0x00, GetServiceConfirmation = 0x01, InvokeRequest = 0x02,
             InvokeConfirmation = 0x03, Error = 0x04, ConnectRequest = 0x07, ConnectConfirm = 0x08,
@@ -306,7 +307,16 @@ namespace CommonRemotingControllerStandIn
             {
                 RscWire.ReadEnd(payload);
             }
-            var result = implementation.Invoke(service.Implementation, arguments);
+            object result;
+            try
+            {
+                result = implementation.Invoke(service.Implementation, arguments);
+            }
+            catch (TargetInvocationException e)
+            {
+                WriteError(reply, version, flags, tagging, ServiceFailedError, e.InnerException.Message);
+                return;
+            }
 
             WriteHeader(reply, version, flags, InvokeConfirmation, service.Handle, BitConverter.ToInt16(request, 10), service.Provider);
             for (var i = 0; i < parameters.Length; i++)
