@@ -9,9 +9,9 @@ namespace Zallevia.Engt.Helper
         /// Compares by key set and per-key value; a null valueComparer falls back to the default
         /// comparer.
         /// </summary>
-        public static bool DictionaryEqual<TKey, TValue>(IDictionary<TKey, TValue> first,
+        public static bool DictionaryEqual<TKey, TValue>(this IDictionary<TKey, TValue> first,
             IDictionary<TKey, TValue> second,
-            IEqualityComparer<TValue> valueComparer)
+            IEqualityComparer<TValue> valueComparer = null)
         {
             // Same reference, including both null, counts as equal.
             if (first == second)
