@@ -21,11 +21,11 @@ namespace Zallevia.Engp.Parser.Methods.ParameterOperations
                 using (var memoryStream = new MemoryStream(responseMethodData))
                 using (var binaryReader = new BinaryReader(memoryStream, Encoding.ASCII))
                 {
-                    response.ParameterAttribute = binaryReader.ReadByte();
+                    response.ParameterAttributeId = binaryReader.ReadByte();
                     // This byte is read only to advance past it; its value is discarded.
                     binaryReader.ReadByte();
                     response.ParameterId = binaryReader.ReadUInt32();
-                    response.ParameterInstance = binaryReader.ReadUInt16();
+                    response.ParameterInstanceNo = binaryReader.ReadUInt16();
                     response.StatusCode = binaryReader.ReadByte();
                     var dataSize = binaryReader.ReadUInt16();
                     // The fixed header is 11 bytes: attribute 1, skipped byte 1, id 4, instance 2,
