@@ -15,7 +15,7 @@ namespace Zallevia.Engt.LibEngtWrapper
         /// <summary>
         /// Address of the device the bytes came from, in the library's technology-specific form.
         /// </summary>
-        public LibEngtDatatypes.EngtStructTechSpecificAddress SourceAddress;
+        public libENGTDll.LibEngtDatatypes.EngtStructTechSpecificAddress SourceAddress;
         public byte[] DataBytes = null;
         /// <summary>
         /// Number of valid bytes in DataBytes; being UInt16, it can express at most 65535.

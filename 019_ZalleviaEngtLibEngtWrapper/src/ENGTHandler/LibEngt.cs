@@ -121,7 +121,7 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
             {
                 response.EngtReturnCode = 2;
                 response.Successful = false;
-                response.Data = new EngtResponse { Bytes = null, PayloadType = EngtPayloadType.PayloadTypeUnknown };
+                response.Data = new EngtResponse { Bytes = null, PayloadType = EngtPayloadType.EngtStatus };
                 _logger.Error(() => "SendAsync - failed to retrieve original logic address of root gateway");
                 return response;
             }
@@ -206,7 +206,7 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
             {
                 response.EngtReturnCode = awaitableRequest.StatusCode;
                 response.Successful = false;
-                response.Data = new EngtResponse { Bytes = null, PayloadType = EngtPayloadType.PayloadTypeUnknown };
+                response.Data = new EngtResponse { Bytes = null, PayloadType = EngtPayloadType.EngtStatus };
 
                 _logger.Debug(() => $"SendAsync - failed request returned with engt return code: {response.EngtReturnCode}");
             }
@@ -249,15 +249,15 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
 
             if (ret == 0)
             {
-                ret = DllStaticAccess.engt_register_payload_handler(_libEngtdriver, (uint)EngtPayloadType.PayloadTypeEngp, _cbEngpPayloadHandler);
+                ret = DllStaticAccess.engt_register_payload_handler(_libEngtdriver, (ushort)EngtPayloadType.EngpRequest, _cbEngpPayloadHandler);
                 if (ret == 0)
                 {
-                    ret = DllStaticAccess.engt_register_payload_handler(_libEngtdriver, (uint)EngtPayloadType.PayloadTypeErrorResponse, _cbEngpPayloadHandler);
+                    ret = DllStaticAccess.engt_register_payload_handler(_libEngtdriver, (ushort)EngtPayloadType.EngpResponse, _cbEngpPayloadHandler);
                 }
 
                 if (ret == 0)
                 {
-                    ret = DllStaticAccess.engt_register_payload_handler(_libEngtdriver, (uint)EngtPayloadType.PayloadTypeUnknown, _cbEngpPayloadHandler);
+                    ret = DllStaticAccess.engt_register_payload_handler(_libEngtdriver, (ushort)EngtPayloadType.EngtStatus, _cbEngpPayloadHandler);
                 }
             }
 
@@ -556,7 +556,7 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
 
             Marshal.Copy(data.DataBytes, 0, dataPtr, (int)data.DataLength);
 
-            var processFrameReturnCode = DllStaticAccess.engt_process_frame(_libEngtdriver, sourceAddressPtr, dataPtr, (uint)data.DataLength);
+            var processFrameReturnCode = DllStaticAccess.engt_process_frame(_libEngtdriver, sourceAddressPtr, dataPtr, (ushort)data.DataLength);
             _logger.Debug(() => $"DataReceivedHandlerCb - process frame returned with code: {processFrameReturnCode}");
 
             Marshal.FreeCoTaskMem(sourceAddressPtr);
@@ -571,11 +571,11 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
             int returnCode;
             switch (cbEvent.RequestDataType)
             {
-                case EngtPayloadType.PayloadTypeEngp:
+                case EngtPayloadType.EngpRequest:
                     switch (cbEvent.ResponseDataType)
                     {
                         //Respond from client could carry a status code
-                        case EngtPayloadType.PayloadTypeUnknown:
+                        case EngtPayloadType.EngtStatus:
                             // A one-byte reply is the status itself. Otherwise the first two bytes
                             // are read as a ushort, and the reply must be at least 2 bytes long.
                             if (cbEvent.HandlerData.Length == 1)
@@ -587,7 +587,7 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
                             returnCode = BitConverter.ToUInt16(cbEvent.HandlerData, 0);
                             break;
                         // An error-response payload counts as return code 0 here.
-                        case EngtPayloadType.PayloadTypeErrorResponse:
+                        case EngtPayloadType.EngpResponse:
                             returnCode = 0;
                             break;
                         default:
@@ -704,7 +704,7 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
                             break;
                         }
                         _logger.Debug("ProcessQueue - before engt_send_request");
-                        ret = DllStaticAccess.engt_send_request(_libEngtdriver, pathPtr, (uint)EngtPayloadType.PayloadTypeEngp, payloadPtr, payloadLen, sessionPtr, LibEngtClientSessionTimeout);
+                        ret = DllStaticAccess.engt_send_request(_libEngtdriver, pathPtr, (ushort)EngtPayloadType.EngpRequest, payloadPtr, payloadLen, sessionPtr, LibEngtClientSessionTimeout);
                         sessionValue = Marshal.PtrToStructure<ushort>(sessionPtr);
                         _logger.Debug(() => $"ProcessQueue - engt_send_request returned with code: {ret}; session: {sessionValue:D5}");
                         if (ret == 0)

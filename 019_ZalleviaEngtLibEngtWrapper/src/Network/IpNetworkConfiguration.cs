@@ -36,7 +36,7 @@ namespace Zallevia.Engt.LibEngtWrapper.Network
         {
             this._syncRoot = new object();
             this._registeredEndPoints = new List<IPEndPoint>();
-            this.TechnologyType = TechnologyType.IP;
+            this.TechnologyType = TechnologyType.Socket;
         }
 
         #endregion

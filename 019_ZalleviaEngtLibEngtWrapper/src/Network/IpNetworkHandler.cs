@@ -43,7 +43,7 @@ namespace Zallevia.Engt.LibEngtWrapper.Network
 		INetworkConfiguration<IPEndPoint> _networkConfiguration;
 		public IpNetworkHandler(INetworkConfiguration<IPEndPoint> networkConfiguration)
 		{
-			TechnologyType = TechnologyType.TCP_IP;
+			TechnologyType = TechnologyType.Socket;
 			_connectRunner = new SynchronizedTaskRunner();
             _connections = new System.Collections.Generic.List<IpNetworkConnection>();
 			_connectionsLock = new FastReaderWriterLock();
@@ -145,7 +145,7 @@ namespace Zallevia.Engt.LibEngtWrapper.Network
 			try
 			{
 				connection.TcpConnectionClient.Send(dataBytes);
-				return EngtConsts.RET_VAL_NO_ERROR;
+				return (int)EngtUserErrorCodes.EngtUserStatusOk;
 			}
 			catch (Exception e)
 			{
@@ -202,7 +202,7 @@ namespace Zallevia.Engt.LibEngtWrapper.Network
 				myAddress = CreateEngtStructTechSpecificAddress(endPoint);
 
 				// MYSELF_ADDRESS_FOUND = OK as well, with state code 49169=SE_TECH_SCANNER_MYSELF_ADDRESS_FOUND
-				return EngtConsts.SE_TECH_SCANNER_MYSELF_ADDRESS_FOUND;
+				return (int)EngtUserErrorCodes.EngtUserStatusScanValidAddress;
 			}
 
 			// if no more addresses are reported, or scan pointer is out of bounds  
@@ -419,7 +419,7 @@ namespace Zallevia.Engt.LibEngtWrapper.Network
 			_stateChanged.Invoke(this, () => new IpConnectionStateChangedEventArgs(connection.Address, e.Old, e.New));
 
 			// remove IP address if connection is closed
-			if (e.New == ConnectionState.Closed)
+			if (e.New == ConnectionState.Disconnected)
 			{
 				// The handler is detached first so a closed connection raises no further state
 				// events into this class.

@@ -10,6 +10,6 @@ namespace Zallevia.Engt.LibEngtWrapper.Tcp
         /// Wraps an existing TcpClient, for example an accepted connection, instead of creating a
         /// new one.
         /// </summary>
-        ITcpClient CreateTcpClient(TcpClient client);
+        ITcpClient CreateTcpClient(System.Net.Sockets.TcpClient client);
     }
 }
