@@ -9,6 +9,12 @@ using Zallevia.Engp.Factory.Interface.Exceptions;
 using Zallevia.Engp.Methods.Exceptions;
 using Zallevia.Engp.Parser;
 using Zallevia.Engp.Parser.Interface;
+using EngpAck = Zallevia.Engp.Parser.Interface.EngpAck;
+using EngpHeader1_0 = Zallevia.Engp.Parser.Interface.EngpHeader1_0;
+using EngpState = Zallevia.Engp.Parser.Interface.EngpState;
+using EngpMethodAddress = Zallevia.Engp.Parser.Interface.EngpMethodAddress;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Parser.Interface.Exceptions;
 
 namespace Zallevia.Engp.Methods
@@ -65,7 +71,7 @@ namespace Zallevia.Engp.Methods
                 {
                     // Method id 0 is only used to measure the header; the length does not depend
                     // on which method is addressed.
-                    var header = this.CreateRequestHeader(new EngpMethodAddress(MethodId: 0u), out _);
+                    var header = this.CreateRequestHeader(new EngpMethodAddress(methodId: 0u), out _);
                     this._requestHeaderLength = (uint) header.Length;
                 }
 
@@ -323,9 +329,9 @@ namespace Zallevia.Engp.Methods
             {
                 VersionInfo = this.Version,
                 MethodDataLength = this.RequestPayloadLength,
-                AckCode = EngpAck.Ok,
+                AckCode = EngpAck.NoError,
                 BlockCount = this.RequestBlockCount,
-                State = EngpState.MethodRequest,
+                State = EngpState.Request,
                 PackageId = this.PackageIdProvider.GetNextPackageId(),
                 MethodAddress = methodAddress
             };

@@ -72,7 +72,7 @@ namespace Zallevia.Engp.Methods
         /// </summary>
         public static bool IsMethodSuccessful(this EngpMethodResult methodResult)
         {
-            return methodResult.AckCode == EngpAck.Ok && methodResult.MethodSpecificReturnCode == 0;
+            return methodResult.AckCode == EngpAck.NoError && methodResult.MethodSpecificReturnCode == 0;
         }
 
         public static Result<TResultData> ToResult<TResultData>(this IEngpMethodResult<TResultData> methodResult)
@@ -93,7 +93,7 @@ namespace Zallevia.Engp.Methods
         /// </summary>
         public static void InitFrom(ref EngpMethodResult toInit, EngpHeader1_0 header)
         {
-            toInit.Successful = header.AckCode == EngpAck.Ok;
+            toInit.Successful = header.AckCode == EngpAck.NoError;
             toInit.AckCode = header.AckCode;
             toInit.MethodAddress = header.MethodAddress;
         }
@@ -118,7 +118,7 @@ namespace Zallevia.Engp.Methods
         {
             var methodResult = new EngpMethodResult
             {
-                Successful = header.AckCode == EngpAck.Ok,
+                Successful = header.AckCode == EngpAck.NoError,
                 AckCode = header.AckCode,
                 MethodAddress = header.MethodAddress
             };

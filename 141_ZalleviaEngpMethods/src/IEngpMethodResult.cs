@@ -51,4 +51,11 @@ namespace Zallevia.Engp.Methods
         ComChannelError Error { get; }
         #endregion
     }
+
+    /// <summary>
+    /// Result of a method operation together with the data parsed from its response.
+    /// </summary>
+    public interface IEngpMethodResult<out TData> : IEngpMethodResult, IResult<TData>
+    {
+    }
 }

@@ -1,6 +1,7 @@
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Factory.Methods;
 using Zallevia.Engp.Parser.Interface;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Parser.Methods;
 
 namespace Zallevia.Engp.Methods.AP

@@ -4,6 +4,7 @@ using System.Text;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Factory.Interface.Exceptions;
 using Zallevia.Engp.Parser.Interface;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Parser.Interface.Exceptions;
 
 namespace Zallevia.Engp.Methods.Diag

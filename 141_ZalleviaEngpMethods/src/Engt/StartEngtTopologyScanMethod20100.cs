@@ -1,5 +1,6 @@
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Parser.Interface;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Parser.Methods;
 
 namespace Zallevia.Engp.Methods.Engt

@@ -3,6 +3,7 @@ namespace Zallevia.Engp.Methods.FileOperations
     using Zallevia.Engp.Contract;
     using Zallevia.Engp.Factory.Methods.FileOperations;
     using Zallevia.Engp.Parser.Interface;
+    using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
     using Zallevia.Engp.Parser.Methods.FileOperations;
 
     /// <summary>

@@ -2,6 +2,7 @@ namespace Zallevia.Engp.Methods.FileOperations
 {
     using Zallevia.Engp.Contract;
     using Zallevia.Engp.Parser.Interface;
+    using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
     using Zallevia.Engp.Parser.Methods;
 
     /// <summary>

@@ -1,6 +1,7 @@
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Factory.Methods.FileOperations;
 using Zallevia.Engp.Parser.Interface;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Parser.Methods.FileOperations;
 
 namespace Zallevia.Engp.Methods.FileOperations

@@ -7,6 +7,7 @@ namespace Zallevia.Engp.Methods.FirmwareUpdate
     using Zallevia.Engp.Contract;
     using Zallevia.Engp.Factory.Methods.FirmwareUpdate;
     using Zallevia.Engp.Parser.Interface;
+    using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
     using Zallevia.Engp.Parser.Methods.FirmwareUpdate;
 
     /// <summary>

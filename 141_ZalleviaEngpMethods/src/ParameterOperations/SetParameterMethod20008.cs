@@ -4,6 +4,7 @@ namespace Zallevia.Engp.Methods.ParameterOperations
     using Zallevia.Engp.Factory.Methods.ParameterOperations;
     using Zallevia.Engp.Methods.Exceptions;
     using Zallevia.Engp.Parser.Interface;
+    using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
     using Zallevia.Engp.Parser.Methods.ParameterOperations;
 
     /// <summary>

@@ -2,6 +2,8 @@ using System;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Parser;
 using Zallevia.Engp.Parser.Interface;
+using EngpHeader1_0 = Zallevia.Engp.Parser.Interface.EngpHeader1_0;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Parser.Methods;
 
 namespace Zallevia.Engp.Methods.Sys

@@ -2,6 +2,7 @@ using Zallevia.Common.Contract;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Parser;
 using Zallevia.Engp.Parser.Interface;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Parser.Methods;
 
 namespace Zallevia.Engp.Methods.Sys

@@ -1,6 +1,7 @@
 using System;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Parser.Interface;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Parser.Interface.Exceptions;
 
 namespace Zallevia.Engp.Methods.AP.Diagnosis

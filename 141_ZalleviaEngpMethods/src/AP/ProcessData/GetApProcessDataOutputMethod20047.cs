@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Parser.Interface;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Parser.Interface.Exceptions;
 using Zallevia.Engp.Parser.Methods;
 
