@@ -29,7 +29,8 @@ namespace Zallevia.Engp.Workflows
             {
                 Successful = methodResult.Successful,
                 Message = methodResult.Message,
-                MethodAddress = methodResult.MethodAddress,
+                MethodAddress = new EngpMethodAddress(methodResult.MethodAddress.MethodId, methodResult.MethodAddress.Target == null ? null
+                    : new EngpMethodTarget(methodResult.MethodAddress.Target.SubSystem, methodResult.MethodAddress.Target.InstanceNo)),
                 EngpReturnCode = (ushort)methodResult.AckCode,
             };
         }

@@ -10,6 +10,7 @@ using Zallevia.Common.Contract.Log;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Methods;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
 using Zallevia.ToolSuite.SDK;
 
 namespace Zallevia.Engp.Workflows

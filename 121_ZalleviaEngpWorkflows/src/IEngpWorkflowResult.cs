@@ -16,4 +16,11 @@ namespace Zallevia.Engp.Workflows
 
         IEngpMethodResult Error { get; }
     }
+
+    /// <summary>
+    /// The result of a workflow together with the data it produced.
+    /// </summary>
+    public interface IEngpWorkflowResult<out TData> : IEngpWorkflowResult, IResult<TData>
+    {
+    }
 }

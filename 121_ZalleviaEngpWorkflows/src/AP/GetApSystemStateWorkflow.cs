@@ -5,6 +5,8 @@ using Zallevia.Engp.Contract;
 using Zallevia.Engp.Methods;
 using Zallevia.Engp.Methods.AP;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;

@@ -10,6 +10,8 @@ using Zallevia.Engp.Contract;
 using Zallevia.Engp.Methods;
 using Zallevia.Engp.Methods.AP;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 
 namespace Zallevia.Engp.Workflows.AP
 {

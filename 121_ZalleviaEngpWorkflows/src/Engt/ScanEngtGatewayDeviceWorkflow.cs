@@ -5,6 +5,8 @@ using Zallevia.Engp.Contract;
 using Zallevia.Engp.Methods;
 using Zallevia.Engp.Methods.Engt;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Workflows.Engt.Interpreter;
 using Zallevia.Engp.Workflows.FileOperations;
 using Zallevia.Engt.Contract.EngtTopology;
@@ -91,7 +93,7 @@ namespace Zallevia.Engp.Workflows.Engt
 			}
 
 			ReadFileWorkflow readEngtTopologyFileWf = ReadFileWorkflowFactory.CreateReadFileWorkflow(PackageIdProvider,
-				topologyFileName, progressReport: readFileProgress);
+				topologyFileName, progress: readFileProgress);
 			IEngpWorkflowResult<byte[]> readTopologyFileResponseResult = await readEngtTopologyFileWf.ExecuteAsync(engpDevice, target, ct);
 
 			// Inner results are kept whether or not the read succeeded.

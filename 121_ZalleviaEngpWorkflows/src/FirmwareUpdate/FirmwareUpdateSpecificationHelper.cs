@@ -16,7 +16,7 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
             {
                 // SingleOrDefault throws if a gateway has more than one Engp interface, and yields
                 // null when it has none.
-                var engpNetworkInterface = device.Interfaces.SingleOrDefault(x => x.TechnologyType == TechnologyType.Engp);
+                var engpNetworkInterface = device.Interfaces.SingleOrDefault(x => x.TechnologyType == TechnologyType.Ap);
                 if (engpNetworkInterface == null)
                 {
                     throw new Exception("Failed to specify device to update address");

@@ -13,6 +13,8 @@ using Zallevia.Engp.Methods;
 using Zallevia.Engp.Methods.AP;
 using Zallevia.Engp.Methods.FirmwareUpdate;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Workflows.AP;
 using Zallevia.Engp.Workflows.FileOperations;
 using Zallevia.Engp.Workflows.Sys;
@@ -226,7 +228,7 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
             }
 
             //abort
-            if (triggerUpdateFirmwareResult.Data.FirmwareUpdateState == FirmwareUpdateState.Failed)
+            if (triggerUpdateFirmwareResult.Data.FirmwareUpdateState == FirmwareUpdateState.UpdateFailed)
             {
                 resultData.FirmwareUpdateState = triggerUpdateFirmwareResult.Data.FirmwareUpdateState;
                 return new Result<UpdateFirmwareResult>
@@ -262,7 +264,7 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
             innerMethodResults.AddRange(executeFirmwareUpdateResult.InnerResults);
             resultData.FirmwareUpdateState = executeFirmwareUpdateResult.Data;
             //abort
-            if (resultData.FirmwareUpdateState == FirmwareUpdateState.InProgress)
+            if (resultData.FirmwareUpdateState == FirmwareUpdateState.NoUpdate)
             {
                 return new Result<UpdateFirmwareResult>
                 {
@@ -294,13 +296,13 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
             }
 
             //abort
-            if (resultData.FirmwareUpdateState == FirmwareUpdateState.Failed)
+            if (resultData.FirmwareUpdateState == FirmwareUpdateState.UpdateFailed)
             {
                 return new Result<UpdateFirmwareResult> {Successful = false, Data = resultData};
             }
 
             //5. reboot
-            if (resultData.FirmwareUpdateState == FirmwareUpdateState.Finished)
+            if (resultData.FirmwareUpdateState == FirmwareUpdateState.UpdateFinished)
             {
                 RestartSystemWorkflow restartSystemWf =
                     RestartSystemWorkflowFactory.CreateRestartSystemWorkflow(PackageIdProvider);
@@ -338,13 +340,13 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
 
             // Finished counts as success even when some inner method calls failed along the way,
             // for example transfer requests that were retried.
-            if (data.FirmwareUpdateState == FirmwareUpdateState.Finished)
+            if (data.FirmwareUpdateState == FirmwareUpdateState.UpdateFinished)
             {
                 result.Successful = true; // ignore other, maybe unsuccessful, inner results
             }
             else
             {
-                if (data.FirmwareUpdateState != FirmwareUpdateState.Failed)
+                if (data.FirmwareUpdateState != FirmwareUpdateState.UpdateFailed)
                 {
                     _logger.Info(() =>
                         $"Firmware update ended with state: {data.FirmwareUpdateState}"); //no warning - currently nothing one can do about this either way
@@ -641,7 +643,7 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
             // timeout, and any successful request sets the count back to zero.
             var fails = 0;
             //default assign IN_PROGRESS
-            FirmwareUpdateState currentFirmwareUpdateState = FirmwareUpdateState.InProgress;
+            FirmwareUpdateState currentFirmwareUpdateState = FirmwareUpdateState.NoUpdate;
             try
             {
                 while (fails < 5)
@@ -708,14 +710,14 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
                             {
                                 // An exception in a single write is logged and swallowed. The loop
                                 // then checks the last known state, which can stop the transfer.
-                                _logger.Error(prepareErrMsg: () => e.Message, exception: e);
+                                _logger.Error(createMessage: () => e.Message, exception: e);
                             }
 
                             // Finished, Failed and InProgress all end the transfer here. Only
                             // other states keep the write loop running, so InProgress after a
                             // write means the device has taken the data and keeps updating on its
                             // own.
-                            if (currentFirmwareUpdateState is FirmwareUpdateState.Finished or FirmwareUpdateState.InProgress or FirmwareUpdateState.Failed)
+                            if (currentFirmwareUpdateState is FirmwareUpdateState.UpdateFinished or FirmwareUpdateState.NoUpdate or FirmwareUpdateState.UpdateFailed)
                             {
                                 //we escape yet another while so this method returns correctly (this makes only sure the outer while is also terminated)
                                 return result;
@@ -725,7 +727,7 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
                         // Reached when the device asked for no data or a write failed. The same
                         // end states stop the transfer; any other state starts a new data request
                         // after the delay.
-                        if (currentFirmwareUpdateState is FirmwareUpdateState.Finished or FirmwareUpdateState.InProgress or FirmwareUpdateState.Failed)
+                        if (currentFirmwareUpdateState is FirmwareUpdateState.UpdateFinished or FirmwareUpdateState.NoUpdate or FirmwareUpdateState.UpdateFailed)
                         {
                             //we escape yet another while so this method returns correctly
                             return result;

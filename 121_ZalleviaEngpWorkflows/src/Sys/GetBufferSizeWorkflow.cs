@@ -9,6 +9,7 @@ using Zallevia.Engp.Contract;
 using Zallevia.Engp.Methods.Sys;
 using System.Threading;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
 
 namespace Zallevia.Engp.Workflows.Sys
 {

@@ -6,6 +6,8 @@ using Zallevia.Engp.Contract;
 using Zallevia.Engp.Methods;
 using Zallevia.Engp.Methods.Sys;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using System.Threading;
 using System.Threading.Tasks;
 

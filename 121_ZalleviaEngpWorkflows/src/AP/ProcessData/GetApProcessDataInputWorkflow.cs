@@ -7,6 +7,8 @@ using Zallevia.Common.Contract.Net;
 using Zallevia.Engp.Methods;
 using Zallevia.Engp.Methods.AP.ProcessData;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using Zallevia.Engp.Contract;
 
 namespace Zallevia.Engp.Workflows.AP.ProcessData
@@ -65,7 +67,7 @@ namespace Zallevia.Engp.Workflows.AP.ProcessData
             return new Result<byte[]>()
             {
                 Successful = getApProcessDataResult?.Successful ?? false,
-                Message = getApProcessDataResult?.Message,
+                Message = getApProcessDataResult?.Message ?? default,
                 Data = getApProcessDataResult?.Successful == true
                     ? getApProcessDataResult.Data.InputData
                     : null

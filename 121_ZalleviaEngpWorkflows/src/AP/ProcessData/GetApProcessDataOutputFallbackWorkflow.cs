@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Zallevia.Common.Contract;
 using Zallevia.Engp.Methods;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Workflows.ParameterOperations;
 

@@ -8,6 +8,7 @@ using Zallevia.Common.Contract.Net;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Methods;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
 using Zallevia.Engp.Workflows.AP.Topology.Interpreter;
 using Zallevia.Engp.Workflows.FileOperations;
 

@@ -7,6 +7,7 @@ using Zallevia.Engp.Contract;
 using Zallevia.Engp.Methods;
 using Zallevia.Engp.Methods.AP.Diagnosis.ErrorLog;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
 using Zallevia.Engp.Workflows.ParameterOperations;
 
 namespace Zallevia.Engp.Workflows.AP.Diagnosis.ErrorLog

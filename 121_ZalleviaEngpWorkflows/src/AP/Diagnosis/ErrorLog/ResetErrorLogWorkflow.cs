@@ -6,6 +6,7 @@ using Zallevia.Common.Contract.Log;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Methods;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
 using Zallevia.Engp.Workflows.ParameterOperations;
 
 namespace Zallevia.Engp.Workflows.AP.Diagnosis.ErrorLog

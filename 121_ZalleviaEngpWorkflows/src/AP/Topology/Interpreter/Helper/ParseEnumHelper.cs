@@ -1,5 +1,4 @@
 using System;
-using Zallevia.Engp.Methods.AP.Topology;
 
 namespace Zallevia.Engp.Workflows.AP.Topology.Interpreter.Helper
 {

@@ -3,11 +3,11 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using Zallevia.Lorbenia.Factory.Methods.FirmwareUpdate;
+using Zallevia.Engp.Factory.Methods.FirmwareUpdate;
 
 #endregion
 
-namespace Zallevia.Lorbenia.Workflows.FirmwareUpdate
+namespace Zallevia.Engp.Workflows.FirmwareUpdate
 {
     /// <summary>
     /// Fixed package: streams and mappings are set only through the constructors, since no public

@@ -4,13 +4,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Zallevia.Lorbenia.Factory.Methods.FirmwareUpdate;
+using Zallevia.Engp.Factory.Methods.FirmwareUpdate;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Collections;
 
 #endregion
 
-namespace Zallevia.Lorbenia.Workflows.FirmwareUpdate
+namespace Zallevia.Engp.Workflows.FirmwareUpdate
 {
     public abstract class FirmwareUpdatePackageBase : IEnumerable<(Stream firmwareStream, FirmwareOffsetMapping[] mappings)>
     {

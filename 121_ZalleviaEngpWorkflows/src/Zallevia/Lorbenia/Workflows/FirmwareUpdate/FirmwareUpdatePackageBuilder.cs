@@ -3,11 +3,11 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Zallevia.Lorbenia.Factory.Methods.FirmwareUpdate;
+using Zallevia.Engp.Factory.Methods.FirmwareUpdate;
 
 #endregion
 
-namespace Zallevia.Lorbenia.Workflows.FirmwareUpdate
+namespace Zallevia.Engp.Workflows.FirmwareUpdate
 {
     /// <summary>
     /// Mutable counterpart of the package; later adds do not affect packages already built.
