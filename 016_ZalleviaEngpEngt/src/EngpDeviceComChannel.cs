@@ -11,7 +11,6 @@ using Zallevia.Engp.Engt.Helper;
 using Zallevia.Engp.Methods;
 using Zallevia.Engt.Contract;
 using Zallevia.Engt.Contract.Communication;
-using Zallevia.Engt.Contract.Enum;
 using Zallevia.Engt.Contract.EngtTopology;
 using Zallevia.ToolSuite.SDK.Threading;
 
@@ -59,7 +58,7 @@ namespace Zallevia.Engp.Engt
             var engtRequest = new EngtRequest
             {
                 Bytes = request,
-                PayloadType = EngtPayloadType.ENGP_FRAME
+                PayloadType = EngtPayloadType.EngpRequest
             };
 
             var cancelled = false;
@@ -74,7 +73,7 @@ namespace Zallevia.Engp.Engt
                 // A successful send can still carry an ENGT status frame instead of a response, so
                 // both cases count as failure.
                 if (!engtSendResult.Successful ||
-                    engtSendResult.Data.PayloadType == EngtPayloadType.ENGT_STATUS_FRAME)
+                    engtSendResult.Data.PayloadType == EngtPayloadType.EngtStatus)
                 {
                     _logger.Error(() =>
                         $"ENGT transmission failed with code: {engtSendResult.EngtReturnCode} and response payload type: {engtSendResult.Data.PayloadType}");
@@ -131,7 +130,7 @@ namespace Zallevia.Engp.Engt
                     // Only a response frame counts as success; any other payload type leaves
                     // Successful false with the transport message.
                     if (engtSendResult != null && engtSendResult.Successful &&
-                        engtSendResult.Data.PayloadType == EngtPayloadType.ENGP_RESPONSE_FRAME)
+                        engtSendResult.Data.PayloadType == EngtPayloadType.EngpResponse)
                     {
                         result.Successful = true;
                         result.Data = engtSendResult.Data.Bytes;
@@ -185,7 +184,7 @@ namespace Zallevia.Engp.Engt
         private static EngpEngtInternalTechError CreateEngpEngtInternalTechError(ushort statusCode,
             byte[] engtStatusFramePayload)
         {
-            var techType = TechnologyType.Undefined;
+            var techType = TechnologyType.None;
             byte[] payload = null;
 
             try
@@ -200,7 +199,7 @@ namespace Zallevia.Engp.Engt
                 var techTypeInt = reader.ReadUInt16();
                 techType = GetTechnologyType(techTypeInt);
 
-                if (techType == TechnologyType.Ethernet)
+                if (techType == TechnologyType.Socket)
                 {
                     payload = reader.ReadBytes(2);
                 }

@@ -10,7 +10,6 @@ using Zallevia.Engp.Workflows.AP;
 using Zallevia.Engp.Workflows.FileOperations;
 using Zallevia.Engp.Workflows.Sys;
 using Zallevia.Engt.Contract;
-using Zallevia.Engt.Contract.Enum;
 using Zallevia.Engt.Contract.EngtTopology;
 
 namespace Zallevia.Engp.Engt
@@ -70,7 +69,7 @@ namespace Zallevia.Engp.Engt
                             // Sys.GetBufferSize is required for every function of EngPOff in order to get
                             // device capabilities. Workflows handle this inherently
                             var getBufferSizeResult =
-                                await _getBufferSizeWorkflow.ExecuteAsync(engpDevice, cancellationToken: cancellationToken);
+                                await _getBufferSizeWorkflow.ExecuteAsync(engpDevice, ct: cancellationToken);
 
                             if (getBufferSizeResult.Successful &&
                                 getBufferSizeResult.Data.EngpVersion != engpDevice.SupportedEngpVersion)
@@ -88,7 +87,7 @@ namespace Zallevia.Engp.Engt
 
                         // Retrieve supported file services
                         var fileServiceTypeResult =
-                            await _getFileServiceTypeWorkflow.ExecuteAsync(engpDevice, cancellationToken: cancellationToken);
+                            await _getFileServiceTypeWorkflow.ExecuteAsync(engpDevice, ct: cancellationToken);
 
                         // Nothing is cached on this path, so the next call repeats discovery from
                         // the start.

@@ -8,7 +8,9 @@ using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.Log;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Parser.Interface;
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
 using Zallevia.Engp.Workflows;
+using IEngpDevice = Zallevia.Engp.Workflows.IEngpDevice;
 using Zallevia.Engp.Workflows.Engt;
 using Zallevia.Engt;
 using Zallevia.Engt.Contract;
@@ -656,7 +658,7 @@ namespace Zallevia.Engp.Engt
         {
             // Keeps devices that have at least one SocketType interface; the caller then requires
             // exactly one.
-            return devices.Where(d => d.Interfaces.Any(i => i.TechnologyType == TechnologyType.SocketType)).ToList();
+            return devices.Where(d => d.Interfaces.Any(i => i.TechnologyType == TechnologyType.Socket)).ToList();
         }
 
         private bool TryGetCurrentTopologyCreationData(IPEndPoint endPoint, out GatewayTopologyCreationData data)
@@ -765,7 +767,7 @@ namespace Zallevia.Engp.Engt
             var socketTypeGatewayDevices = FilterSocketTypeRootDevices(gwDevicesResult.Data);
             foreach (var gwDevice in socketTypeGatewayDevices)
             {
-                var socketTypeTechAddresses = gwDevice.Interfaces.Where(i => i.TechnologyType == TechnologyType.SocketType).Select(y => y.TechAddress).ToList();
+                var socketTypeTechAddresses = gwDevice.Interfaces.Where(i => i.TechnologyType == TechnologyType.Socket).Select(y => y.TechAddress).ToList();
                 // Only gateways with exactly one SocketType tech address are accepted. A count of
                 // zero cannot occur here, because the filter above requires at least one
                 // SocketType interface.

@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Engp.Contract;
+using IEngpDevice = Zallevia.Engp.Contract.IEngpDevice;
 using Zallevia.Engp.Engt.Contract.Services;
 using Zallevia.Engp.Workflows;
 using Zallevia.Engp.Workflows.Engt;
@@ -48,8 +49,23 @@ namespace Zallevia.Engp.Engt.Services
             // failure surfaces from the awaited call before wrapping.
             return EngpServiceResultExtHelper.CreateFrom(
                 await new ScanEngtGatewayDeviceWorkflow(_packageIdProvider, scanProgress)
-                    .ExecuteAsync(engpDevice, target, ct)
+                    .ExecuteAsync(ToWorkflowDevice(engpDevice),
+                        target == null ? null : new Parser.Interface.EngpMethodTarget(target.SubSystem, target.InstanceNo), ct)
             );
+        }
+
+        /// <summary>
+        /// The contract's device as the workflows read it: the same channel, methods, version and buffer size.
+        /// </summary>
+        private static Workflows.IEngpDevice ToWorkflowDevice(IEngpDevice engpDevice)
+        {
+            var version = engpDevice.SupportedEngpVersion;
+            return new EngpDevice(engpDevice.ComChannel, new EngpDeviceInfo
+            {
+                SupportedMethods = engpDevice.SupportedMethods,
+                SupportedEngpVersion = version == null ? null : new Parser.Interface.EngpVersion(version.Format, version.Major, version.Minor),
+                SupportedBufferSize = engpDevice.SupportedBufferSize
+            });
         }
     }
 }
