@@ -18,7 +18,7 @@ namespace Zallevia.Engp.Services
         public static EngpServiceResult CreateFrom(EngpHeader1_0 header)
         {
             // Success is true only for an Ok ack; the ack code itself becomes the return code.
-            return new EngpServiceResult {Successful = header.AckCode == EngpAck.Ok, EngpReturnCode = (ushort) header.AckCode, MethodAddress = header.MethodAddress};
+            return new EngpServiceResult {Successful = header.AckCode == EngpAck.NoError, EngpReturnCode = (ushort) header.AckCode, MethodAddress = header.MethodAddress};
         }
 
         /// <summary>

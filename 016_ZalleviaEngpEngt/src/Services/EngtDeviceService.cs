@@ -49,23 +49,8 @@ namespace Zallevia.Engp.Engt.Services
             // failure surfaces from the awaited call before wrapping.
             return EngpServiceResultExtHelper.CreateFrom(
                 await new ScanEngtGatewayDeviceWorkflow(_packageIdProvider, scanProgress)
-                    .ExecuteAsync(ToWorkflowDevice(engpDevice),
-                        target == null ? null : new Parser.Interface.EngpMethodTarget(target.SubSystem, target.InstanceNo), ct)
+                    .ExecuteAsync(engpDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct)
             );
-        }
-
-        /// <summary>
-        /// The contract's device as the workflows read it: the same channel, methods, version and buffer size.
-        /// </summary>
-        private static Workflows.IEngpDevice ToWorkflowDevice(IEngpDevice engpDevice)
-        {
-            var version = engpDevice.SupportedEngpVersion;
-            return new EngpDevice(engpDevice.ComChannel, new EngpDeviceInfo
-            {
-                SupportedMethods = engpDevice.SupportedMethods,
-                SupportedEngpVersion = version == null ? null : new Parser.Interface.EngpVersion(version.Format, version.Major, version.Minor),
-                SupportedBufferSize = engpDevice.SupportedBufferSize
-            });
         }
     }
 }

@@ -4,7 +4,8 @@ using System.Threading.Tasks;
 using Zallevia.Common.Contract.Log;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Contract.Services.Ap;
-using Zallevia.Engp.Services.Workflows.AP;
+using Zallevia.Engp.Engt;
+using Zallevia.Engp.Workflows.AP;
 
 namespace Zallevia.Engp.Services.Ap
 {
@@ -38,13 +39,13 @@ namespace Zallevia.Engp.Services.Ap
                 throw new ArgumentNullException(nameof(gatewayDevice));
             }
 
-            var innerWorkflow = new SetApSystemStateWorkflow(_packageIdProvider, state);
+            var innerWorkflow = new SetApSystemStateWorkflow(_packageIdProvider, (Methods.AP.ApSystemState)state);
 
             // Cancellation is left to the workflow; this method adds no catch, so workflow
             // exceptions reach the caller.
-            var innerResult =  await innerWorkflow.ExecuteAsync(gatewayDevice,target, ct);
+            var innerResult =  await innerWorkflow.ExecuteAsync(gatewayDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct);
 
-            return EngpServiceResultExtHelper.CreateFrom<ApSystemState>(innerResult);
+            return EngpServiceResultConversion.CreateFrom(innerResult, data => (ApSystemState)data);
         }
 
 
@@ -57,10 +58,10 @@ namespace Zallevia.Engp.Services.Ap
 
             var innerWorkflow = new GetApSystemStateWorkflow(_packageIdProvider);
 
-            var innerResult = await innerWorkflow.ExecuteAsync(gatewayDevice, target, ct);
+            var innerResult = await innerWorkflow.ExecuteAsync(gatewayDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct);
 
            
-            return  EngpServiceResultExtHelper.CreateFrom<ApSystemState>(innerResult);
+            return  EngpServiceResultConversion.CreateFrom(innerResult, data => (ApSystemState)data);
         }
     }
 }

@@ -3,7 +3,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Contract.Services.File;
-using Zallevia.Engp.Services.Workflows.FileOperations;
+using Zallevia.Engp.Engt;
+using Zallevia.Engp.Workflows;
+using Zallevia.Engp.Workflows.FileOperations;
+using IEngpDevice = Zallevia.Engp.Contract.IEngpDevice;
+using GetFileServiceTypeResult = Zallevia.Engp.Contract.Services.File.GetFileServiceTypeResult;
 using Zallevia.Plugin.Annotations;
 
 namespace Zallevia.Engp.Services.File
@@ -29,8 +33,9 @@ namespace Zallevia.Engp.Services.File
                 throw new ArgumentNullException(nameof(engpDevice));
             }
 
-            var workflowResult = await new GetFileServiceTypeWorkflow(_packageIdProvider).ExecuteAsync(engpDevice, target, ct);
-            return EngpServiceResultExtHelper.CreateFrom(workflowResult);
+            var workflowResult = await new GetFileServiceTypeWorkflow(_packageIdProvider).ExecuteAsync(engpDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct);
+            return EngpServiceResultConversion.CreateFrom(workflowResult,
+                data => new GetFileServiceTypeResult { ReturnCode = data.ReturnCode, FileServiceProfile = data.FileServiceProfile });
         }
 
         /// <summary>
@@ -44,7 +49,7 @@ namespace Zallevia.Engp.Services.File
                 throw new ArgumentNullException(nameof(engpDevice));
             }
 
-            var workflowResult = await new ReadFileWorkflow(_packageIdProvider, fileName, dataBlockSize, readFileProgress).ExecuteAsync(engpDevice, target, ct);
+            var workflowResult = await new ReadFileWorkflow(_packageIdProvider, fileName, dataBlockSize, readFileProgress).ExecuteAsync(engpDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct);
             return EngpServiceResultExtHelper.CreateFrom(workflowResult);
         }
     }

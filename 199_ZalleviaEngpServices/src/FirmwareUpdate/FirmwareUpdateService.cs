@@ -5,7 +5,10 @@ using System.Threading.Tasks;
 using Zallevia.Common.Contract.Log;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Contract.Services.FirmwareUpdate;
-using Zallevia.Engp.Services.Workflows.FirmwareUpdate;
+using System.Linq;
+using Zallevia.Engp.Engt;
+using UpdateFirmwareWorkflow = Zallevia.Engp.Workflows.FirmwareUpdate.UpdateFirmwareWorkflow;
+using WorkflowFirmwareUpdateProgress = Zallevia.Engp.Workflows.FirmwareUpdate.FirmwareUpdateProgress;
 using Zallevia.Plugin.Annotations;
 
 namespace Zallevia.Engp.Services.FirmwareUpdate
@@ -48,11 +51,15 @@ namespace Zallevia.Engp.Services.FirmwareUpdate
                 throw new ArgumentNullException(nameof(engpDevice));
             }
 
-            var workflowResult = await new UpdateFirmwareWorkflow(_packageIdProvider, zalleviaFirmwarePackage, disableFirmwareCheck, progress)
+            var workflowResult = await new UpdateFirmwareWorkflow(_packageIdProvider, zalleviaFirmwarePackage, disableFirmwareCheck, ToWorkflowProgress(progress))
             {
                 TimeoutMillis_FirmwareUpdateNoResponse = TimeoutMillis_FirmwareUpdateNoResponse
-            }.ExecuteAsync(engpDevice, target, ct);
-            return EngpServiceResultExtHelper.CreateFrom(workflowResult);
+            }.ExecuteAsync(engpDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct);
+            return EngpServiceResultConversion.CreateFrom(workflowResult, data => new UpdateFirmwareResult
+            {
+                FirmwareUpdateState = (FirmwareUpdateState)data.FirmwareUpdateState,
+                FirmwareUpdateLog = data.FirmwareUpdateLog
+            });
         }
 
         /// <summary>
@@ -66,11 +73,31 @@ namespace Zallevia.Engp.Services.FirmwareUpdate
                 throw new ArgumentNullException(nameof(engpDevice));
             }
 
-            var workflowResult = await new UpdateFirmwareWorkflow(_packageIdProvider, zalleviaFirmwarePackage, updateSpecification, disableFirmwareCheck, progress)
+            var workflowResult = await new UpdateFirmwareWorkflow(_packageIdProvider, zalleviaFirmwarePackage,
+                updateSpecification.Select(x => new Methods.FirmwareUpdate.FirmwareUpdateSpecificationByOffset { LogicAddress = x.LogicAddress, FFWPOffset = x.FFWPOffset }).ToArray(),
+                disableFirmwareCheck, ToWorkflowProgress(progress))
             {
                 TimeoutMillis_FirmwareUpdateNoResponse = TimeoutMillis_FirmwareUpdateNoResponse
-            }.ExecuteAsync(engpDevice, target, ct);
-            return EngpServiceResultExtHelper.CreateFrom(workflowResult);
+            }.ExecuteAsync(engpDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct);
+            return EngpServiceResultConversion.CreateFrom(workflowResult, data => new UpdateFirmwareResult
+            {
+                FirmwareUpdateState = (FirmwareUpdateState)data.FirmwareUpdateState,
+                FirmwareUpdateLog = data.FirmwareUpdateLog
+            });
+        }
+
+        /// <summary>
+        /// Passes the workflow's progress on in the contract's type.
+        /// </summary>
+        private static IProgress<WorkflowFirmwareUpdateProgress> ToWorkflowProgress(IProgress<FirmwareUpdateProgress> progress)
+        {
+            return progress == null ? null : new Progress<WorkflowFirmwareUpdateProgress>(p => progress.Report(new FirmwareUpdateProgress
+            {
+                FirmwareUpdateState = (FirmwareUpdateState)p.FirmwareUpdateState,
+                OverallProgress = p.OverallProgress,
+                SubProgress = p.SubProgress,
+                LogicAddress = p.LogicAddress
+            }));
         }
     }
 }

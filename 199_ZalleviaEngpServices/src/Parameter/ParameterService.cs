@@ -3,7 +3,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Contract.Services.Parameter;
-using Zallevia.Engp.Services.Workflows.ParameterOperations;
+using Zallevia.Engp.Engt;
+using Zallevia.Engp.Workflows;
+using Zallevia.Engp.Workflows.ParameterOperations;
+using IEngpDevice = Zallevia.Engp.Contract.IEngpDevice;
 using Zallevia.Plugin.Annotations;
 
 namespace Zallevia.Engp.Services.Parameter
@@ -33,7 +36,7 @@ namespace Zallevia.Engp.Services.Parameter
                 throw new ArgumentNullException(nameof(engpDevice));
             }
 
-            var workflowResult = await new ReadParameterValueWorkflow<TParameterValue>(_packageIdProvider, parameterId, parameterInstance).ExecuteAsync(engpDevice, target, ct);
+            var workflowResult = await new ReadParameterValueWorkflow<TParameterValue>(_packageIdProvider, parameterId, parameterInstance).ExecuteAsync(engpDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct);
             return EngpServiceResultExtHelper.CreateFrom(workflowResult);
         }
 
@@ -47,7 +50,7 @@ namespace Zallevia.Engp.Services.Parameter
                 throw new ArgumentNullException(nameof(engpDevice));
             }
 
-            var workflowResult = await new ReadParameterByteValueWorkflow(_packageIdProvider, parameterId, parameterInstance).ExecuteAsync(engpDevice, target, ct);
+            var workflowResult = await new ReadParameterValueBytesWorkflow(_packageIdProvider, parameterId, parameterInstance).ExecuteAsync(engpDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct);
             return EngpServiceResultExtHelper.CreateFrom(workflowResult);
         }
     }

@@ -4,7 +4,11 @@ using System.Threading.Tasks;
 using Zallevia.Common.Contract.Log;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Contract.Services.Sys;
-using Zallevia.Engp.Services.Workflows.Sys;
+using Zallevia.Engp.Engt;
+using Zallevia.Engp.Workflows;
+using Zallevia.Engp.Workflows.Sys;
+using IEngpDevice = Zallevia.Engp.Contract.IEngpDevice;
+using GetBufferSizeResult = Zallevia.Engp.Contract.Services.Sys.GetBufferSizeResult;
 using Zallevia.Plugin.Annotations;
 
 namespace Zallevia.Engp.Services.Sys
@@ -41,8 +45,13 @@ namespace Zallevia.Engp.Services.Sys
                 throw new ArgumentNullException(nameof(engpDevice));
             }
 
-            var workflowResult = await new GetBufferSizeWorkflow(_packageIdProvider).ExecuteAsync(engpDevice, target, ct);
-            return EngpServiceResultExtHelper.CreateFrom(workflowResult);
+            var workflowResult = await new GetBufferSizeWorkflow(_packageIdProvider).ExecuteAsync(engpDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct);
+            return EngpServiceResultConversion.CreateFrom(workflowResult, data => new GetBufferSizeResult
+            {
+                ReturnCode = data.ReturnCode,
+                BufferSize = data.BufferSize,
+                EngpVersion = data.EngpVersion == null ? null : new EngpVersion(data.EngpVersion.Format, data.EngpVersion.Major, data.EngpVersion.Minor)
+            });
         }
 
         /// <summary>
@@ -56,7 +65,7 @@ namespace Zallevia.Engp.Services.Sys
                 throw new ArgumentNullException(nameof(gatewayDevice));
             }
 
-            var workflowResult = await new RestartSystemWorkflow(_packageIdProvider).ExecuteAsync(gatewayDevice, target, ct);
+            var workflowResult = await new RestartSystemWorkflow(_packageIdProvider).ExecuteAsync(gatewayDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct);
             return EngpServiceResultExtHelper.CreateFrom(workflowResult);
         }
     }
