@@ -108,7 +108,8 @@ namespace Zallevia.Engp.Services.Ap.ApTopology.Interpreter
             {
                 // With duplicate ManKaIDs the links always go to the first match; an id not found
                 // in the list throws.
-                var tempNode = topologyNodes.First(x => x.ManKaID == item.ManKaID);
+                var index = topologyNodes.FindIndex(x => x.ManKaID == item.ManKaID);
+                var tempNode = topologyNodes[index];
 
                 if (item.RightNeighbor != null)
                 {
@@ -145,6 +146,9 @@ namespace Zallevia.Engp.Services.Ap.ApTopology.Interpreter
                         CableLengthInMillimeter = (uint)item.DownLinkDevice.CableLengthInMillimeter
                     };
                 }
+
+                // the node is a struct: the copy with its neighbours goes back into the list
+                topologyNodes[index] = tempNode;
             }
 
             return topologyNodes;
