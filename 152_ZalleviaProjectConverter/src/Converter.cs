@@ -410,7 +410,7 @@ namespace Zallevia.ProjectConverter
             var comp = newMaster.MainEngineeringComponent;
             // Only the first Output connector is followed. Devices with several outputs are
             // chained through that one only.
-            var outConnector = comp.Connectors.FirstOrDefault(c => c.Role == ConnectorRole.Output);
+            var outConnector = comp.Connectors.FirstOrDefault(c => c.Role == ConnectorRole.Out);
             // Connector comparison uses reference equality. It works because converted connections
             // hold the same ConnectorData instances as the components.
             var nextConnection = newProject.ComponentGraph.Connections.FirstOrDefault(c => c.SourceConnector == outConnector);
@@ -426,7 +426,7 @@ namespace Zallevia.ProjectConverter
                 }
 
                 comp = nextComponent.MainEngineeringComponent;
-                outConnector = comp?.Connectors.FirstOrDefault(c => c.Role == ConnectorRole.Output);
+                outConnector = comp?.Connectors.FirstOrDefault(c => c.Role == ConnectorRole.Out);
                 nextConnection = newProject.ComponentGraph.Connections.FirstOrDefault(c => c.SourceConnector == outConnector);
             }
 
@@ -434,7 +434,7 @@ namespace Zallevia.ProjectConverter
             // This may be null when the last device in the chain has no Output connector.
             convertedConnection.SourceConnector = outConnector;
 
-            var slaveInConnector = newSlave.MainEngineeringComponent.Connectors.FirstOrDefault(c => c.Role == ConnectorRole.Input);
+            var slaveInConnector = newSlave.MainEngineeringComponent.Connectors.FirstOrDefault(c => c.Role == ConnectorRole.In);
 
             convertedConnection.TargetConnector = slaveInConnector;
 
@@ -1012,11 +1012,11 @@ namespace Zallevia.ProjectConverter
 
                     if (oldConnector.Role == Import.Xml.ConnectorRole.Master)
                     {
-                        connector = newComp.MainEngineeringComponent?.Connectors.FirstOrDefault(conn => conn.Role == ConnectorRole.Output);
+                        connector = newComp.MainEngineeringComponent?.Connectors.FirstOrDefault(conn => conn.Role == ConnectorRole.Out);
                     }
                     else
                     {
-                        connector = newComp.MainEngineeringComponent?.Connectors.FirstOrDefault(conn => conn.Role == ConnectorRole.Input);
+                        connector = newComp.MainEngineeringComponent?.Connectors.FirstOrDefault(conn => conn.Role == ConnectorRole.In);
                     }
 
                     // When the new component has no matching connector, the old parameters are
@@ -1184,7 +1184,7 @@ namespace Zallevia.ProjectConverter
                     break;
 
                 case "Int":
-                    if (int.TryParse(oldParam.Name, out var intValue))
+                    if (int.TryParse(oldParam.Value, out var intValue))
                     {
                         newParam = new ParameterData<int>(oldParam.Name, intValue);
                         break;
@@ -1196,7 +1196,7 @@ namespace Zallevia.ProjectConverter
                     }
 
                 case "xs:unsignedInt":
-                    if (uint.TryParse(oldParam.Name, out var uintValue))
+                    if (uint.TryParse(oldParam.Value, out var uintValue))
                     {
                         newParam = new ParameterData<uint>(oldParam.Name, uintValue);
                         break;
@@ -1208,7 +1208,7 @@ namespace Zallevia.ProjectConverter
                     }
 
                 case "Bool":
-                    if (bool.TryParse(oldParam.Name, out var boolValue))
+                    if (bool.TryParse(oldParam.Value, out var boolValue))
                     {
                         newParam = new ParameterData<bool>(oldParam.Name, boolValue);
                         break;
@@ -1220,7 +1220,7 @@ namespace Zallevia.ProjectConverter
                     }
 
                 case "Double":
-                    if (double.TryParse(oldParam.Name, out var doubleValue))
+                    if (double.TryParse(oldParam.Value, out var doubleValue))
                     {
                         newParam = new ParameterData<double>(oldParam.Name, doubleValue);
                         break;
