@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Galdavel.Common.ChipTool
 {
@@ -85,6 +86,29 @@ namespace Galdavel.Common.ChipTool
             Module.mk(innerDDL);
         }
 
+        /// <summary>
+        /// The devices of the list in its current order.
+        /// </summary>
+        public unsafe DD[] GetItems()
+        {
+            var count = Module.DevDataListCount(innerDDL);
+            var items = new List<DD>(count);
+            for (var i = 0; i < count && Module.DevDataListGet(innerDDL, i, out var record) != 0; i++)
+            {
+                items.Add(new DD
+                {
+                    Snr = (int)record.Snr,
+                    Name = record.Name,
+                    Dhcp = record.Dhcp != 0,
+                    IP = record.IP,
+                    Netmask = record.Netmask,
+                    Gateway = record.Gateway
+                });
+            }
+
+            return items.ToArray();
+        }
+
         internal unsafe CDevDataList* InnerDDL
         {
             get
@@ -147,6 +171,26 @@ namespace Galdavel.Common.ChipTool
 
         private ChipFind()
         {
+        }
+
+        /// <summary>
+        /// Creates the native control the scan calls go to; true when it is there.
+        /// </summary>
+        public unsafe bool Init()
+        {
+            if (theInstance == null)
+                theInstance = Module.ChipControlCreate();
+            return theInstance != null;
+        }
+
+        /// <summary>
+        /// The devices the scan found, kept by the native control; null before Init.
+        /// </summary>
+        public unsafe DDL GetDeviceList()
+        {
+            if (theInstance == null)
+                return null;
+            return new DDL(Module.ChipControlDeviceList(theInstance));
         }
 
         /// <summary>
