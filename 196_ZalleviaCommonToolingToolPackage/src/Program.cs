@@ -241,7 +241,6 @@ namespace Zallevia.Common.Tooling.ToolPackager
         public static int AfterBootstrap(string[] args)
         {
             var errorOccured = false;
-            Progress progress;
             Mutex mutex = null;
 
             // creates the "parser" instance to extract info from the commandline
@@ -429,90 +428,7 @@ namespace Zallevia.Common.Tooling.ToolPackager
                 }
                 else if (parser.Object.Gui)
                 {
-                    var uninstall = IsUninstall(parser);
-                    progress = new Progress
-                    {
-                        ApplicationName = Translate(uninstall ? UnName : Name, parser.Object.Language),
-                        InstallTitle = Translate(uninstall ? UnName : Name, parser.Object.Language),
-                        Status =
-                      Translate(uninstall ? UnStatus : Status, parser.Object.Language),
-                        Message = Translate(uninstall ? UnMessage : Message, parser.Object.Language),
-                        ProgressVisible = false,
-                        CancelNotPossibleMessage =
-                      Translate(CloseNotPossibleMessage, parser.Object.Language),
-                        CancelNotPossibleCaption =
-                      Translate(CloseNotPossibleCaption, parser.Object.Language)
-                    };
-                    // Counts as failed until the runner reports success, so a crash inside the
-                    // task leaves the error flag set.
-                    errorOccured = true;
-                    // The runner works on a background thread while the WPF window owns this STA
-                    // thread; every window access from the task goes through the Dispatcher.
-                    var task = Task.Run(() =>
-                    {
-                        errorOccured =
-                      !new ApplicationRunner(parser.Object, Results)
-                        .Run(show => { progress.ShowProgress(show); },
-                            (type, name) =>
-                            {
-                                progress.Message =
-                                  string.Format(Translate(Section, parser.Object.Language), name,
-                                    type);
-                            },
-                            information =>
-                            {
-                                if (information != null)
-                                {
-                                    //tell ui thread to move to new Windowstate
-                                    progress.Dispatcher.Invoke(() =>
-                                    {
-                                        progress.Top = information.Top;
-                                        progress.Left = information.Left;
-
-                                        if (information.State != WindowState.Minimized)
-                                        {
-                                          progress.ShowInTaskbar = true;
-                                          progress.Visibility = Visibility.Visible;
-                                        }
-                                    });
-
-                                    //let it settle because we need additional events
-                                    Thread.Sleep(100);
-
-                                    progress.Dispatcher.Invoke(() =>
-                                    {
-                                        // Applied separately after the pause, so the window has
-                                        // handled the visibility change before the state changes.
-                                        progress.WindowState = information.State;
-                                    });
-                                }
-
-                                WindowStateInformation state = null;
-                                // Reports the current window placement back to the runner, read on
-                                // the UI thread.
-                                progress.Dispatcher.Invoke(() => { state = new WindowStateInformation(progress.Top, progress.Left, progress.WindowState); });
-
-                                return state;
-                            });
-
-                        // Closes the window only if it has not stopped on its own; CloseFromCode
-                        // lets this close pass where a user close is refused.
-                        if (!progress.Stopped)
-                        {
-                            //tell ui thread to close
-                            progress.Dispatcher.Invoke(() =>
-                            {
-                                progress.Stopped = true;
-                                progress.CloseFromCode = true;
-                                progress.Close();
-                            });
-                        }
-                    });
-                    var app = new Application();
-                    // Blocks until the window closes; the task is then awaited so errorOccured
-                    // holds the runner's final answer.
-                    app.Run(progress);
-                    task.Wait();
+                    errorOccured = RunWithProgressWindow(parser);
                 }
                 else
                 {
@@ -626,6 +542,101 @@ namespace Zallevia.Common.Tooling.ToolPackager
             }
 
             return errorOccured ? 1 : 0;
+        }
+
+        /// <summary>
+        /// Runs the install with the WPF progress window; kept apart from AfterBootstrap so that a run without -g
+        /// loads no WPF type.
+        /// </summary>
+        private static bool RunWithProgressWindow(PackagerParser parser)
+        {
+            bool errorOccured;
+            Progress progress;
+            var uninstall = IsUninstall(parser);
+            progress = new Progress
+            {
+                ApplicationName = Translate(uninstall ? UnName : Name, parser.Object.Language),
+                InstallTitle = Translate(uninstall ? UnName : Name, parser.Object.Language),
+                Status =
+              Translate(uninstall ? UnStatus : Status, parser.Object.Language),
+                Message = Translate(uninstall ? UnMessage : Message, parser.Object.Language),
+                ProgressVisible = false,
+                CancelNotPossibleMessage =
+              Translate(CloseNotPossibleMessage, parser.Object.Language),
+                CancelNotPossibleCaption =
+              Translate(CloseNotPossibleCaption, parser.Object.Language)
+            };
+            // Counts as failed until the runner reports success, so a crash inside the
+            // task leaves the error flag set.
+            errorOccured = true;
+            // The runner works on a background thread while the WPF window owns this STA
+            // thread; every window access from the task goes through the Dispatcher.
+            var task = Task.Run(() =>
+            {
+                errorOccured =
+              !new ApplicationRunner(parser.Object, Results)
+                .Run(show => { progress.ShowProgress(show); },
+                    (type, name) =>
+                    {
+                        progress.Message =
+                          string.Format(Translate(Section, parser.Object.Language), name,
+                            type);
+                    },
+                    information =>
+                    {
+                        if (information != null)
+                        {
+                            //tell ui thread to move to new Windowstate
+                            progress.Dispatcher.Invoke(() =>
+                            {
+                                progress.Top = information.Top;
+                                progress.Left = information.Left;
+
+                                if (information.State != WindowState.Minimized)
+                                {
+                                  progress.ShowInTaskbar = true;
+                                  progress.Visibility = Visibility.Visible;
+                                }
+                            });
+
+                            //let it settle because we need additional events
+                            Thread.Sleep(100);
+
+                            progress.Dispatcher.Invoke(() =>
+                            {
+                                // Applied separately after the pause, so the window has
+                                // handled the visibility change before the state changes.
+                                progress.WindowState = information.State;
+                            });
+                        }
+
+                        WindowStateInformation state = null;
+                        // Reports the current window placement back to the runner, read on
+                        // the UI thread.
+                        progress.Dispatcher.Invoke(() => { state = new WindowStateInformation(progress.Top, progress.Left, progress.WindowState); });
+
+                        return state;
+                    });
+
+                // Closes the window only if it has not stopped on its own; CloseFromCode
+                // lets this close pass where a user close is refused.
+                if (!progress.Stopped)
+                {
+                    //tell ui thread to close
+                    progress.Dispatcher.Invoke(() =>
+                    {
+                        progress.Stopped = true;
+                        progress.CloseFromCode = true;
+                        progress.Close();
+                    });
+                }
+            });
+            var app = new Application();
+            // Blocks until the window closes; the task is then awaited so errorOccured
+            // holds the runner's final answer.
+            app.Run(progress);
+            task.Wait();
+            return errorOccured;
         }
 
         /// <summary>
