@@ -1,6 +1,5 @@
 // Native C++ types of the ChipFind scanner that the module reaches only through pointers (the decompiled module
 // names them and never declares them). They are opaque here: the module's own code works on them by byte offsets.
-#pragma warning disable IDE1006
 internal struct CChipControl { }
 
 public struct CDevDataList { }

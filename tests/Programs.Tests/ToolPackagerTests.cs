@@ -151,5 +151,25 @@ namespace Programs.Tests
             Assert.Contains("No key", output);
             Assert.False(Directory.Exists(Path.Combine(work, "Later")));
         }
+
+        [Fact]
+        public void LaunchesTheGivenProgramWithItsUnescapedOptions()
+        {
+            // The suite restarts itself this way after an install: -l names the program, -t its options with
+            // backslash escapes; the packager starts it and does not wait for it.
+            var work = TempFolder("packager");
+            Directory.CreateDirectory(Path.Combine(work, "contracts"));
+            var whitelist = Path.Combine(work, "whitelist.txt");
+            var launch = Quote(Path.Combine(Folder, "WhitelistCreator.exe"));
+
+            Assert.Equal(0, Run(Exe, work, out _, "-d . -l", launch, "-t", Quote("\\-f \\\"" + Path.Combine(work, "contracts") + "\\\" -o " + whitelist)));
+
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!File.Exists(whitelist) && watch.Elapsed < System.TimeSpan.FromSeconds(30))
+            {
+                System.Threading.SpinWait.SpinUntil(() => File.Exists(whitelist), 200);
+            }
+            Assert.True(File.Exists(whitelist));
+        }
     }
 }
