@@ -117,9 +117,9 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
                             {
                                 worker.Key?.SuspendWorker(this.CheckSuspendStateReached);
 
-                                if (worker.Key != null && worker.Key.State == AsyncWorkerState.Start)
+                                if (worker.Key != null && worker.Key.State == AsyncWorkerState.Idle)
                                 {
-                                    // A worker still in Start may be blocked in Dequeue; the pulse
+                                    // An idle worker may be blocked in Dequeue; the pulse
                                     // makes it return so it can see the suspend request.
                                     this.AsyncJobQueue?.PulseAndReleaseDequeue();
                                 }
@@ -214,7 +214,7 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
                             {
                                 worker.Key?.ShutdownWorker(this.CheckShutdownStateReached);
 
-                                if (worker.Key != null && worker.Key.State == AsyncWorkerState.Start)
+                                if (worker.Key != null && worker.Key.State == AsyncWorkerState.Idle)
                                 {
                                     // Wakes workers blocked in Dequeue so they notice the shutdown
                                     // request.
@@ -333,7 +333,7 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
                 foreach (var worker in this.AsyncWorkerDictionary)
                 {
                     // A worker counts as running when it is neither shut down nor suspended.
-                    allWorkerRunning = allWorkerRunning && (worker.Key.State != AsyncWorkerState.Shutdown) &&
+                    allWorkerRunning = allWorkerRunning && (worker.Key.State != AsyncWorkerState.Terminated) &&
                                        !(worker.Key.State == AsyncWorkerState.Suspended);
                 }
 
@@ -360,7 +360,7 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
             {
                 foreach (var worker in this.AsyncWorkerDictionary)
                 {
-                    allWorkerShutdown = allWorkerShutdown && (worker.Key.State == AsyncWorkerState.Shutdown);
+                    allWorkerShutdown = allWorkerShutdown && (worker.Key.State == AsyncWorkerState.Terminated);
                 }
 
                 if (allWorkerShutdown)
@@ -388,7 +388,7 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
             foreach (var worker in this.AsyncWorkerShutdownDictionary)
             {
                 allObsoleteWorkersSuspended =
-                    allObsoleteWorkersSuspended && (worker.Key.State == AsyncWorkerState.Shutdown);
+                    allObsoleteWorkersSuspended && (worker.Key.State == AsyncWorkerState.Terminated);
             }
 
             if (allObsoleteWorkersSuspended)

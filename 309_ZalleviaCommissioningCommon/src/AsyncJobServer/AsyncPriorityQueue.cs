@@ -42,9 +42,9 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
                     this._asyncSortedDictionary.Add(priority, queueValue);
                 }
 
-                // Re-enqueuing resets the job to Idle, so a job that was aborted becomes runnable
+                // Re-enqueuing marks the job Queued, so a job that was aborted becomes runnable
                 // again.
-                value.State = AsyncJobState.Idle;
+                value.State = AsyncJobState.Queued;
                 value.EnqueueTime = DateTime.UtcNow;
                 queueValue?.Add(value);
             }
@@ -88,7 +88,7 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
             TValue value = default;
             lock (this._queueAccessLock)
             {
-                // Skips and discards non-Idle jobs such as aborted ones; if all are discarded, the
+                // Skips and discards jobs that are no longer Queued, such as aborted ones; if all are discarded, the
                 // last skipped job is returned.
                 while (this._asyncSortedDictionary.Count > 0)
                 {
@@ -108,7 +108,7 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
                         this._asyncSortedDictionary.Remove(topPriorityQueue.Key);
                     }
 
-                    if (value != null && value.State == AsyncJobState.Idle)
+                    if (value != null && value.State == AsyncJobState.Queued)
                     {
                         break;
                     }

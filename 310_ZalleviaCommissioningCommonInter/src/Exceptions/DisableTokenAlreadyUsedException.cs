@@ -1,0 +1,15 @@
+namespace Zallevia.Commissioning.Common.Interfaces.Exceptions
+{
+    using System;
+
+    // Declared nowhere in the checkout; thrown by Zallevia.Commissioning.Common.DisablableBase.Disable when a
+    // token is used a second time.
+
+    public class DisableTokenAlreadyUsedException : Exception
+    {
+        public DisableTokenAlreadyUsedException()
+            : base("The disable token has already been used.")
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Zallevia.Commissioning.Common.Interfaces.Messenger
+{
+    using TimeMeasurement;
+
+    // Declared nowhere in the checkout; written from Zallevia.Commissioning.Common.TimeMeasurement.TimeMeasureInformationManager,
+    // which registers for the time measure information that the modules send.
+
+    public static class CommonMessageTypeDefines
+    {
+        public static readonly IMessageType<DataMessageArgs<ITimeMeasureInformation>> SendTimeMeasureInformation =
+            new MessageType<DataMessageArgs<ITimeMeasureInformation>>(nameof(SendTimeMeasureInformation));
+    }
+}

@@ -1,0 +1,18 @@
+namespace Zallevia.Commissioning.Common.Interfaces.Messenger
+{
+    // Declared nowhere in the checkout; written from the calls in Zallevia.Commissioning.Common.Messenger.Messenger
+    // (text with caller information) and from the callers that log a plain text through IMessenger.Logger.
+
+    public interface IExternalLogger
+    {
+        void Debug(string text, string parentName = null, string methodName = null, string fileName = null, int lineNumber = 0);
+
+        void Info(string text, string parentName = null, string methodName = null, string fileName = null, int lineNumber = 0);
+
+        void Warn(string text, string parentName = null, string methodName = null, string fileName = null, int lineNumber = 0);
+
+        void Error(string text, string parentName = null, string methodName = null, string fileName = null, int lineNumber = 0);
+
+        void Fatal(string text, string parentName = null, string methodName = null, string fileName = null, int lineNumber = 0);
+    }
+}

@@ -1,0 +1,62 @@
+namespace Zallevia.Commissioning.Common.Interfaces.Messenger
+{
+    using System;
+
+    // Declared nowhere in the checkout; written from the messenger, which logs every message args it sends
+    // (LoggingLevel, LoggingMessage) and hands request args to the registered answering callbacks.
+
+    public enum LoggingLevel
+    {
+        Default,
+        Info,
+        Warning,
+        Error,
+        Fatal,
+        Silent
+    }
+
+    public interface IMessageArgs
+    {
+        LoggingLevel LoggingLevel { get; }
+
+        string LoggingMessage { get; }
+    }
+
+    public class MessageArgs : IMessageArgs
+    {
+        public MessageArgs(LoggingLevel loggingLevel = LoggingLevel.Silent, string loggingMessage = null)
+        {
+            LoggingLevel = loggingLevel;
+            LoggingMessage = loggingMessage;
+        }
+
+        public LoggingLevel LoggingLevel { get; }
+
+        public string LoggingMessage { get; }
+    }
+
+    public class DataMessageArgs<TData> : MessageArgs
+    {
+        public DataMessageArgs(TData data, LoggingLevel loggingLevel = LoggingLevel.Silent, string loggingMessage = null)
+            : base(loggingLevel, loggingMessage)
+        {
+            Data = data;
+        }
+
+        public TData Data { get; }
+    }
+
+    /// <summary>
+    /// A request: the receiver answers by calling <see cref="AnswerMethod"/>.
+    /// </summary>
+    public class RequestMessageArgs<TReturnType> : MessageArgs
+    {
+        public RequestMessageArgs(Action<TReturnType> answerMethod, LoggingLevel loggingLevel = LoggingLevel.Silent, string loggingMessage = null)
+            : base(loggingLevel, loggingMessage)
+        {
+            AnswerMethod = answerMethod;
+        }
+
+        public Action<TReturnType> AnswerMethod { get; }
+    }
+}

@@ -1,0 +1,27 @@
+namespace Zallevia.Commissioning.Common.Interfaces.Modules
+{
+    using System;
+    using Messenger;
+
+    // Declared nowhere in the checkout; written from its implementers (e.g. TimeMeasureInformationManager).
+
+    /// <summary>
+    /// A manager: a class that communicates through the messenger and is initialized after creation.
+    /// </summary>
+    public interface IManager : IDisposable, INeedMessenger, INeedInitialization
+    {
+        void SuspendNotifications();
+
+        void ResumeNotifications();
+    }
+
+    /// <summary>
+    /// Initialized after it was created (heavy work such as file access belongs into <see cref="Initialize"/>).
+    /// </summary>
+    public interface INeedInitialization
+    {
+        void Initialize();
+
+        bool IsInitialized { get; }
+    }
+}

@@ -1,0 +1,29 @@
+namespace Zallevia.Commissioning.Common.Interfaces.Telemetry
+{
+    using System.Collections.Generic;
+
+    // Declared nowhere in the checkout; written from Zallevia.Commissioning.Common.Telemetry.TelemetryProvider
+    // (the provider) and the host's tool telemetry it wraps (only the two calls it makes).
+
+    public interface ITelemetryProvider
+    {
+        void TrackEvent(string trackName, Dictionary<string, string> properties = null, Dictionary<string, double> metrics = null);
+
+        void TrackMetric(string metricName, double value, Dictionary<string, string> properties = null);
+
+        void AppendOrUpdateCachedTelemetryEvent(string trackName, Dictionary<string, string> properties = null, Dictionary<string, double> metrics = null);
+
+        double? GetMetricValueOfCachedTelemetryEvent(string trackName, string metricName);
+
+        bool AddOrUpdateMetricValueOfCachedTelemetryEvent(string trackName, string metricName, double value);
+
+        void CommitEvent(string trackName);
+    }
+
+    public interface IToolTelemetry
+    {
+        void TrackEvent(string trackName, Dictionary<string, string> properties = null, Dictionary<string, double> metrics = null);
+
+        void TrackMetric(string metricName, double value, Dictionary<string, string> properties = null);
+    }
+}
