@@ -1,0 +1,14 @@
+namespace Zallevia.ProductDefinition.Interfaces.PropertyDefinitions
+{
+    using System;
+
+    // Declared nowhere in the checkout; written from its implementers (the definitions of 333 and the parsers), which all compare
+    // themselves with another property definition.
+
+    /// <summary>
+    /// Base of every definition a product offers (parameters, methods, channels, data types, ...).
+    /// </summary>
+    public interface IPropertyDefinition : IEquatable<IPropertyDefinition>
+    {
+    }
+}
