@@ -10,6 +10,17 @@ namespace Zallevia.Commissioning.Common.Extensions
         /// <summary>
         /// The value of the key, or the default of the value type when the key or the dictionary is missing.
         /// </summary>
+        public static TValue GetValueOrDefault<TKey, TValue>(this IReadOnlyDictionary<TKey, TValue> dic, TKey key)
+        {
+            if (key == null || dic == null)
+                return default;
+
+            return dic.TryGetValue(key, out var value) ? value : default;
+        }
+
+        /// <summary>
+        /// The value of the key, or the default of the value type when the key or the dictionary is missing.
+        /// </summary>
         public static TValue GetValueOrDefault<TKey, TValue>(this Dictionary<TKey, TValue> dic, TKey key)
         {
             if (key == null || dic == null)

@@ -1,5 +1,6 @@
-// Declared nowhere in the checkout for this namespace; the same struct as Zallevia.Tool.Common.Interfaces.Types.LocalizedString,
-// which the commissioning and product definition code uses under Zallevia.Commissioning.Common.Interfaces.Types.
+// Declared nowhere in the checkout for this namespace; written after Zallevia.Tool.Common.Interfaces.Types.LocalizedString.
+// The commissioning and product definition code uses it as a class (it assigns and compares null) and reads its
+// translations as (language name, text) pairs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,7 +16,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.Types
     /// For details see the documentary for the value property.
     /// </summary>
     [Serializable]
-    public struct LocalizedString : IEquatable<LocalizedString>, ISerializable
+    public class LocalizedString : IEquatable<LocalizedString>, ISerializable
     {
         /// <summary>
         /// Only this name is treated specially during culture lookup: if it cannot be resolved, the
@@ -296,7 +297,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.Types
         /// <summary>
         /// Gets all translations as enumerable of tuple.
         /// </summary>
-        public IEnumerable<(CultureInfo culture, string value)> GetTranslations() => _translations?.Select(item => (item.Key, item.Value)) ?? Enumerable.Empty<(CultureInfo culture, string value)>();
+        public IEnumerable<(string language, string text)> GetTranslations() => _translations?.Select(item => (item.Key.Name, item.Value)) ?? Enumerable.Empty<(string language, string text)>();
 
         /// <summary>
         /// Create a not empty LocalizedString based on a string with localization information.
@@ -360,6 +361,9 @@ namespace Zallevia.Commissioning.Common.Interfaces.Types
         /// <returns>Retruns true if all values are equal; otherwise, false.</returns>
         public bool Equals(LocalizedString other)
         {
+            if (other is null)
+                return false;
+
             if (!string.Equals(DefaultValue, other.DefaultValue))
                 return false;
 
@@ -390,6 +394,9 @@ namespace Zallevia.Commissioning.Common.Interfaces.Types
         /// <returns>Retruns true if all values are equal; otherwise, false.</returns>
         public bool Equals(LocalizedString other, StringComparison comparison)
         {
+            if (other is null)
+                return false;
+
             if (!string.Equals(DefaultValue, other.DefaultValue, comparison))
                 return false;
 
@@ -439,7 +446,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.Types
         /// </summary>
         public static bool operator ==(LocalizedString obj1, LocalizedString obj2)
         {
-            // This calls object.Equals, which boxes both values and ends in the overridden Equals,
+            // object.Equals treats two nulls as equal and ends in the overridden Equals otherwise,
             // so the comparison is ordinal.
             return Equals(obj1, obj2);
         }
@@ -467,7 +474,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.Types
         /// </summary>
         public static explicit operator string(LocalizedString localizedText)
         {
-            return localizedText.ToString();
+            return localizedText?.ToString();
         }
     }
 }

@@ -15,7 +15,6 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinit
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 using Zallevia.ProductDefinition.Helpers;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ReadOutDefinition.AdditionalAttributes;
 
 namespace Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition
 {
