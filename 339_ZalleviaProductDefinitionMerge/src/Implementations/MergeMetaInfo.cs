@@ -4,7 +4,6 @@ using System.Linq;
 using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.Commissioning.Common.Localization;
 using Zallevia.ProductDefinition.Interfaces;
-using Zallevia.ProductDefinition.Interfaces.Components;
 using Zallevia.ProductDefinition.Merge.Interfaces.MergedDefinitions;
 
 namespace Zallevia.ProductDefinition.Merge.Implementations

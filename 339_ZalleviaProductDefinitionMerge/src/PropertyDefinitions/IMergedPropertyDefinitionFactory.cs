@@ -1,4 +1,3 @@
-using Zallevia.ProductDefinition.Interfaces.Target;
 using Zallevia.ProductDefinition.Merge.Interfaces;
 using Zallevia.ProductDefinition.Merge.Interfaces.MergedDefinitions;
 using System.Collections.Generic;

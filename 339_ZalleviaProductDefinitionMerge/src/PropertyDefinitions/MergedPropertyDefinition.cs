@@ -393,7 +393,7 @@ namespace Zallevia.ProductDefinition.Merge.PropertyDefinitions
         /// null means the first attribute is used.
         /// </summary>
         protected virtual IPropertyDefinitionAttribute? MergeAdditionalPropertyDefinitionAttribute(Type type,
-            IEnumerable<(Guid ProductDefinitionId, IPropertyDefinitionAttribute Attributes)>
+            IEnumerable<(Guid productDefinitionId, IPropertyDefinitionAttribute propertyDefinitionAttribute)>
                 propertyDefinitionAttributes, MergedObjectProvider mergedObjectProvider)
         {
             return null;
@@ -441,7 +441,7 @@ namespace Zallevia.ProductDefinition.Merge.PropertyDefinitions
 
                 // A parameter with no attributes contributes nothing here, instead of causing a
                 // null dereference.
-                IEnumerable<(Guid ProductDefinitionId, IPropertyDefinitionAttribute Attributes)>
+                IEnumerable<(Guid productDefinitionId, IPropertyDefinitionAttribute propertyDefinitionAttribute)>
                     mergeablePropertyDefinitionAttributes = toBeMergedDefinition.SelectMany(x =>
                         x.Item2?.AdditionalPropertyDefinitionAttributes?.Select(y => (x.Item1, y)) ?? Enumerable.Empty<(Guid ProductDefinitionId,IPropertyDefinitionAttribute)>());
                 var mergedPropertyDefinitionAttributes =

@@ -1,6 +1,5 @@
 using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.ProductDefinition.Exceptions;
-using Zallevia.ProductDefinition.ExtensionMethods;
 using Zallevia.ProductDefinition.Helpers;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;

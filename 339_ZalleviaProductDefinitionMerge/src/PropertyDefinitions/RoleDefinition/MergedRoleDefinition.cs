@@ -1,9 +1,9 @@
 namespace Zallevia.ProductDefinition.Merge.PropertyDefinitions.RoleDefinition
 {
     using System.Collections.Generic;
-    using ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
-    using ProductDefinition.Merge.Interfaces;
-    using ProductDefinition.Merge.Interfaces.MergedDefinitions;
+    using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
+    using Zallevia.ProductDefinition.Merge.Interfaces;
+    using Zallevia.ProductDefinition.Merge.Interfaces.MergedDefinitions;
 
     /// <summary>
     /// Merged role definition.

@@ -1,8 +1,8 @@
 namespace Zallevia.ProductDefinition.Merge.PropertyDefinitions.RoleDefinition
 {
     using System.Collections.Generic;
-    using ProductDefinition.Merge.Interfaces;
-    using ProductDefinition.Merge.Interfaces.MergedDefinitions;
+    using Zallevia.ProductDefinition.Merge.Interfaces;
+    using Zallevia.ProductDefinition.Merge.Interfaces.MergedDefinitions;
 
     /// <summary>
     /// Factory to create role merged definitions.

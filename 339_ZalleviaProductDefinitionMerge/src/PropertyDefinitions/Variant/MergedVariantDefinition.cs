@@ -3,11 +3,11 @@ namespace Zallevia.ProductDefinition.Merge.PropertyDefinitions.Variant
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using ProductDefinition.Interfaces.Addresses;
-    using ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
-    using ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
-    using ProductDefinition.Interfaces.PropertyDefinitions.VariantDefinition;
-    using ProductDefinition.Merge.Interfaces;
+    using Zallevia.ProductDefinition.Interfaces.Addresses;
+    using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
+    using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
+    using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.VariantDefinition;
+    using Zallevia.ProductDefinition.Merge.Interfaces;
 
     /// <summary>
     /// Merged variant definition.

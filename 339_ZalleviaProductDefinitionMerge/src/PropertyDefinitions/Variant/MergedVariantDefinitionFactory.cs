@@ -1,8 +1,8 @@
 namespace Zallevia.ProductDefinition.Merge.PropertyDefinitions.Variant
 {
     using System.Collections.Generic;
-    using ProductDefinition.Interfaces.ProductProperties;
-    using ProductDefinition.Merge.Interfaces;
+    using Zallevia.ProductDefinition.Interfaces.ProductProperties;
+    using Zallevia.ProductDefinition.Merge.Interfaces;
 
     /// <summary>
     /// Factory to create variant merged definitions.
@@ -31,7 +31,7 @@ namespace Zallevia.ProductDefinition.Merge.PropertyDefinitions.Variant
         /// </summary>
         /// <param name="propertyDefinitions">The property definitions.</param>
         /// <returns>Created merged definition.</returns>
-        public ProductDefinition.Merge.Interfaces.MergedDefinitions.IMergedPropertyDefinition Create(IEnumerable<MergeablePropertyDefinition> propertyDefinitions)
+        public Zallevia.ProductDefinition.Merge.Interfaces.MergedDefinitions.IMergedPropertyDefinition Create(IEnumerable<MergeablePropertyDefinition> propertyDefinitions)
         {
             // No conflict check happens here; MergedVariantDefinition reports no conflict for any
             // input.
