@@ -19,6 +19,8 @@ using Zallevia.ProductDefinition.Interfaces.ProductProperties;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DynamicParameterCreatorDefinition;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ReInitGroupDefinition;
 using Zallevia.ProductDefinition.InternalParametersHandling.InternalTranslationCsvInterpreter;
@@ -928,7 +930,7 @@ namespace Zallevia.ProductDefinition.InternalParametersHandling
 
 			if (typeString == "password")
 			{
-				return (typeof(string), new SpecialTypeFormatAttribute(SpecialTypeFormat.PassWord));
+				return (typeof(string), new SpecialTypeFormatAttribute(SpecialTypeFormat.Password));
 			}
 
 			return (null, null);

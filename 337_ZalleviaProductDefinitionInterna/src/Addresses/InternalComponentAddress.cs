@@ -39,6 +39,9 @@ namespace Zallevia.ProductDefinition.InternalParametersHandling.Addresses
         }
 
         /// <inheritdoc/>
+        public override string VisualAddressPrefix => string.Empty;
+
+        /// <inheritdoc/>
         public override uint SegmentCount
         {
             get => 1;

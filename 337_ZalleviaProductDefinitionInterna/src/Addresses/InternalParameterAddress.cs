@@ -36,6 +36,8 @@ namespace Zallevia.ProductDefinition.InternalParametersHandling.Addresses
 
         public override uint SegmentCount => 1;
 
+        public override string VisualAddressPrefix => "I";
+
         /// <summary>
         /// </summary>
         /// <param name="obj"></param>
