@@ -72,6 +72,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresse
         public ushort ChannelInstance { get; }
 
         /// <inheritdoc />
+        public override string VisualAddressPrefix => "C";
+
         public override uint SegmentCount => 3;
 
         /// <inheritdoc />

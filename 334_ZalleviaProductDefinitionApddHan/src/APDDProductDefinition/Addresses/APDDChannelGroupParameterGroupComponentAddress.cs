@@ -63,6 +63,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresse
         public LocalizedString ParameterGroupName { get; }
 
         /// <inheritdoc />
+        public override string VisualAddressPrefix => "C";
+
         public override uint SegmentCount => 2;
 
         /// <inheritdoc />

@@ -90,6 +90,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresse
         public LocalizedString ParameterGroupName { get; }
 
         /// <inheritdoc />
+        public override string VisualAddressPrefix => "C";
+
         public override uint SegmentCount => 4;
 
         /// <inheritdoc />

@@ -29,6 +29,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresse
         public uint Id { get; }
 
         /// <inheritdoc />
+        public override string VisualAddressPrefix => "D";
+
         public override uint SegmentCount => 1;
 
         /// <inheritdoc />

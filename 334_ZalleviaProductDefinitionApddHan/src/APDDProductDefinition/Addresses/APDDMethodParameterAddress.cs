@@ -29,6 +29,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresse
         /// <summary>
         /// Gets the number of segments in the address.
         /// </summary>
+        public override string VisualAddressPrefix => string.Empty;
+
         public override uint SegmentCount => 1;
 
         /// <summary>

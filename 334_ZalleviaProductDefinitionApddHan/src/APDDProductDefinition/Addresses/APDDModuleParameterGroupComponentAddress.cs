@@ -39,6 +39,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresse
         public LocalizedString Name { get; }
 
         /// <inheritdoc />
+        public override string VisualAddressPrefix => "C";
+
         public override uint SegmentCount => 1;
 
         /// <inheritdoc />

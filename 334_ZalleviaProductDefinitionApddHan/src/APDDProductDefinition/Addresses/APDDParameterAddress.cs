@@ -127,6 +127,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresse
         public override string this[string key] => GetSegmentAs<string>(key);
 
         /// <inheritdoc />
+        public override string VisualAddressPrefix => "P";
+
         public override uint SegmentCount => 3;
 
         /// <inheritdoc />

@@ -76,6 +76,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresse
         ///<inheritdoc />
         public override string this[string key] => this.GetSegmentAs<string>(key);
         ///<inheritdoc />
+        public override string VisualAddressPrefix => "P";
+
         public override uint SegmentCount => 2;
         ///<inheritdoc />
         public override T GetSegmentAs<T>(int index)

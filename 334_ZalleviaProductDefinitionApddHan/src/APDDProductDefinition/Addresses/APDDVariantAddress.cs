@@ -22,6 +22,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresse
         public uint ModuleCode { get; }
 
         /// <inheritdoc />
+        public override string VisualAddressPrefix => string.Empty;
+
         public override uint SegmentCount => 1;
 
         /// <inheritdoc />

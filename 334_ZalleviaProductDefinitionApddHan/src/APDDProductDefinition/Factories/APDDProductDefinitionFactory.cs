@@ -21,8 +21,6 @@ using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefi
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.PortDefinition;
-using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.PortDefinition.Helper;
-using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.ProcessDataDefinition;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.VariantDefinition;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.VariantDefinition.AdditionalAttributes;
 using Zallevia.ProductDefinition.Exceptions;
@@ -38,7 +36,6 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinit
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PortDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ProcessDataDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.VariantDefinition;
 using Zallevia.ProductDefinition.Interfaces.ProductMetaInfos;
@@ -450,9 +447,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Factorie
                                 physicalQuantityDefinitions.First(x => x.UnitDefinitions.Any(y =>
                                         Equals(y.Id, dataDefinition.PhysicalUnitId)
                                     )),
-                            language)
-                        ),
-                        apdd.Description.Language));
+                            language),
+                        apdd.Description.Language)));
             // Channel definitions are also built lazily for each variant. Channel data types of a
             // non-default size are appended to the shared list on each call.
             productDefinitionProperties.Add(
@@ -649,7 +645,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Factorie
                 (uint)enumDataTypeDefinition.Id,
                 localizedEnumName.ToString(),
                 enumEntries,
-                enumEntryBaseDataTypeDefinition);
+                enumEntryBaseDataTypeDefinition,
+                Array.Empty<IPropertyDefinitionAttribute>());
 
             foreach (var enumValue in enumDataTypeDefinition.EnumValues)
             {

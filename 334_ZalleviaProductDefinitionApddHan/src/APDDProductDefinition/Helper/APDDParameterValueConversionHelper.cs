@@ -30,7 +30,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Helper
         /// <summary>
         /// A reference has no literal value yet, so the fallback is used in its place.
         /// </summary>
-        public static object ConvertTo(IDataTypeDefinition dataTypeDefinition, object value, object fallbackValue)
+        public static object ConvertTo(IDataTypeDefinition dataTypeDefinition, object value, object fallbackValue = null)
         {
             if (IsParameterReference(value))
             {

@@ -9,7 +9,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Helper
         /// An optional "0x" prefix is removed before parsing, for example "0x1A" gives 26; a
         /// non-hex string throws FormatException.
         /// </summary>
-        public static uint ConvertDiagnosisId(string hexDiagnosisId)
+        public static uint ConvertDiagnosisId(this string hexDiagnosisId)
         {
             return uint.Parse(hexDiagnosisId.Replace("0x", ""), System.Globalization.NumberStyles.AllowHexSpecifier);
         }

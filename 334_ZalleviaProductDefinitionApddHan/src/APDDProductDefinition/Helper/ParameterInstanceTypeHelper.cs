@@ -48,6 +48,12 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Helper
             /// <summary> Describes additionally supported network protocols, separated by semicolons, in addition to CIP and CMMS</summary>
             SupportedNetworkProtocolsDefinitions = 10,
 
+            /// <summary>Cyclic instance; the functional description counts its instances in pairs.</summary>
+            Cyc = 11,
+
+            /// <summary>NAppl instance; the functional description counts its instances in pairs.</summary>
+            NAppl = 12,
+
             /// <summary>Describes the temperature sensor of a submodule.</summary>
             ApTemperatureSensor = 13,
 
@@ -63,8 +69,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Helper
 
         /// <summary>
         /// Converts a raw instance-type code to Type without throwing. Any code with no named
-        /// member maps to Unknown, so the gaps 11 and 12, and anything above 15, come back as
-        /// Unknown rather than as an unnamed cast value. Enum.IsDefined needs an argument of the
+        /// member maps to Unknown, so anything above 15 comes back as Unknown rather than as an
+        /// unnamed cast value. Enum.IsDefined needs an argument of the
         /// enum's underlying type, so instanceType has to stay uint; passing an int would throw
         /// ArgumentException. An input of uint.MaxValue is defined, since Unknown sits at that
         /// value, and it returns Unknown through the cast. That means callers cannot tell a raw

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Zallevia.ProductDefinition.ApddHandling.APDDParser.Generic;
-using Zallevia.ProductDefinition.APDD;
-using Zallevia.ProductDefinition.APDD.V14;
 using Zallevia.ProductDefinition.Exceptions;
-using Zallevia.ProductDefinition.Generated;
 using Newtonsoft.Json;
 
 namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14
@@ -67,7 +64,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14
                     .ToList<Generic.TraceElement>(),
                 CommunicationConfiguration = CreateGenericCommunicationConfiguration(
                     apdd.CommunicationConfiguration,
-                    (APDD.SharedTypes.ApPorts ports) => CreateGenericAPDDPorts(
+                    (ApPorts ports) => CreateGenericAPDDPorts(
                         ports,
                         CreateGenericAPDDPort),
                     CreateGenericOptionalFeatures,
@@ -442,7 +439,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14
         }
 
         internal static Generic.APDDPorts CreateGenericAPDDPorts(
-            APDD.SharedTypes.ApPorts apPorts,
+            ApPorts apPorts,
             Func<ApPort, Generic.APDDPort> createGenericAPDDPort)
         {
             // PortList and FieldbusList may both reference the same port objects; keying the
@@ -529,7 +526,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14
 
         internal static Generic.CommunicationConfiguration CreateGenericCommunicationConfiguration(
             CommunicationConfiguration communicationConfiguration,
-            Func<APDD.SharedTypes.ApPorts, Generic.APDDPorts> createGenericAPDDPorts,
+            Func<ApPorts, Generic.APDDPorts> createGenericAPDDPorts,
             Func<OptionalFeatures, Generic.OptionalFeatures> createGenericOptionalFeatures,
             Func<ProcessData, Generic.ProcessData> createGenericProcessData,
             Func<Watchdog, Generic.Watchdog> createGenericWatchdog)

@@ -1,10 +1,5 @@
 namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14 {
     using System.ComponentModel.DataAnnotations;
-    using Zallevia.ProductDefinition.APDevice;
-    using Zallevia.ProductDefinition.APDevice.Enumerations;
-    using Zallevia.ProductDefinition.APDevice.Primitives;
-    using Zallevia.ProductDefinition.APDevice.DataObject;
-    using Zallevia.ProductDefinition.APDevice.DataObject.Interfaces;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using System.Runtime.CompilerServices;

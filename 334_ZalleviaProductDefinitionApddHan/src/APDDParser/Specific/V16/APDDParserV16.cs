@@ -220,7 +220,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
             // Schema and file versions are narrowed to uint for the generic model. The other
             // fields are passed through unchanged.
             return new Generic.Description(
-                schemaVersion: (uint)description.ApddSchemaVersion,
+                apddSchemaVersion: (uint)description.ApddSchemaVersion,
                 fileVersion: (uint)description.FileVersion,
                 fileVersionDate: description.FileVersionDate,
                 generatedBy: description.GeneratedBy,
@@ -708,7 +708,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
             // A fieldbus port's ports are resolved through getAPDDPort, so they are the same
             // instances as the entries in the main port list, not copies.
             return fieldbusPorts.Select(x => new Generic.APDDFieldbusPort(
-                fieldbusPorts: x.FieldbusPortList.Select(getAPDDPort).ToList(),
+                fieldbusPortList: x.FieldbusPortList.Select(getAPDDPort).ToList(),
                 fieldbusType: x.FieldbusType,
                 role: x.Role
             ));
@@ -730,10 +730,10 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
             // PortList. A port missing from PortList raises KeyNotFoundException, and a null
             // PortList with a non-null FieldbusList throws NullReferenceException in the lookup.
             return new Generic.APDDPorts(
-                apddFieldbusPorts: CreateGenericAPDDFieldbusPort(
+                fieldbusList: CreateGenericAPDDFieldbusPort(
                                         apPorts.FieldbusList,
                                         apPort => apddPortsDict[apPort])?.ToList(),
-                apddPorts: apddPortsDict?.Values.ToList()
+                portList: apddPortsDict?.Values.ToList()
             );
         }
 
@@ -809,7 +809,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
             return new Generic.ProcessData(
                 crossCommunication: createGenericCrossCommunication(processData.CrossCommunication),
                 minimumCycleTime: processData.MinimumCycleTime,
-                synchronisation: createGenericSynchronization(processData.Synchronisation)
+                synchronization: createGenericSynchronization(processData.Synchronisation)
             );
         }
 
@@ -1047,7 +1047,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
             return new Generic.RequiredServiceDescription(
                 optional: requiredServiceDescription.Optional,
                 providingDevices: requiredServiceDescription.ProvidingDevices?.Select(createGenericProvidingDevice).ToList(),
-                serviceInstantiation: createGenericServiceInstantiation(requiredServiceDescription.ServiceId),
+                serviceId: createGenericServiceInstantiation(requiredServiceDescription.ServiceId),
                 versions: requiredServiceDescription.Versions
             );
         }
@@ -1067,8 +1067,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
             // are optional and stay null.
             return new Generic.Services(
                 baseInterface: createGenericBaseInterface(services.BaseInterface),
-                providedServices: services.ProvidedServiceList?.Select(createGenericServiceDescription).ToList(),
-                requiredServices: services.RequiredServicesList?.Select(createGenericRequiredServiceDescription).ToList(),
+                providedServiceList: services.ProvidedServiceList?.Select(createGenericServiceDescription).ToList(),
+                requiredServicesList: services.RequiredServicesList?.Select(createGenericRequiredServiceDescription).ToList(),
                 supportedEngpVersions: services.SupportedEngpVersions
             );
         }
@@ -1238,11 +1238,11 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
             VariantIdentification variantIdentification)
         {
             return new Generic.VariantIdentification(
-                alternativeConfiguratorCodesList: variantIdentification.AlternativeConfiguratorCodesList,
-                alternativeZalleviaPartNumbersDeviceList: variantIdentification.AlternativeZalleviaPartNumbersDeviceList,
-                alternativeOrderTextsList: variantIdentification.AlternativeOrderTextsList,
+                alternativeConfiguratorCodes: variantIdentification.AlternativeConfiguratorCodesList,
+                alternativePartNumbers: variantIdentification.AlternativeZalleviaPartNumbersDeviceList,
+                alternativeOrderTexts: variantIdentification.AlternativeOrderTextsList,
                 configuratorCode: variantIdentification.ConfiguratorCode,
-                zalleviaPartNumberDevice: variantIdentification.ZalleviaPartNumberDevice,
+                partNumber: variantIdentification.ZalleviaPartNumberDevice,
                 moduleClass: variantIdentification.ModuleClass,
                 moduleCode: (uint)variantIdentification.ModuleCode,
                 numberOfApNodes: variantIdentification.NumberOfApNodes,
@@ -1264,7 +1264,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
                 externalDeviceDescriptionList: variant.ExternalDeviceDescriptionList,
                 name: variant.Name,
                 parameterGroupIds: variant.ParameterGroupIds?.Select(x => (uint)x).ToList(),
-                profile: variant.Profile,
+                profiles: variant.Profile,
                 variantIdentification: createGenericVariantIdentification(variant.VariantIdentification)
             );
         }

@@ -1,5 +1,4 @@
 using Zallevia.Commissioning.Common;
-using Zallevia.Commissioning.Common.ValueConversion;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions;
 
 namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.PortDefinition
