@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Zallevia.Commissioning.Common.Interfaces.Types;
-using Zallevia.ProductDefinition.Interfaces.Helpers;
 using Zallevia.ProductDefinition.Interfaces.ProductProperties;
 using Zallevia.ProductDefinition.Merge.Interfaces.MergedDefinitions;
 using Zallevia.ProductDefinition.Merge.Merger;
