@@ -1,4 +1,3 @@
-using Zallevia.Common.Logger;
 using Zallevia.TORNETOR.PlugInBase.Communication.FedpRules;
 
 namespace Zallevia.TORNETOR.PlugInBase.Communication.MultiParameterFedpProtocol

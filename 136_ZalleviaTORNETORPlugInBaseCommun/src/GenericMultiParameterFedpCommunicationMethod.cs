@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
-using Zallevia.Common.Logger;
-using Zallevia.Common.Message;
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Communication.CommunicationObjectsInterface;
@@ -244,7 +242,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.MultiParameterFedpProtocol
                     {
                         if (!header) // parse header manual
                         {
-                            char c = P_Decoder.Dequeue();
+                            char c = (char)P_Decoder.Dequeue();
                             header_byte.Add((byte)c);
                             memoryStreamResponse.WriteByte((byte) c); 
 
@@ -269,7 +267,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.MultiParameterFedpProtocol
                         }
                         else // now we have the length to know which data shall follow
                         {
-                            char c = P_Decoder.Dequeue();
+                            char c = (char)P_Decoder.Dequeue();
                             memoryStreamResponse.WriteByte((byte)c); 
 
                             // Stops after exactly DataLength data bytes, so trailing bytes stay in

@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using Zallevia.Communication;
 using Zallevia.EditorSDK.Data;
 
 

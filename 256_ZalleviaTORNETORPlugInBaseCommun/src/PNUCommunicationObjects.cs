@@ -94,7 +94,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 			//Die Schemas der bekannten Typen muessen im XmlSchema hinzugefuegt werden ...				
 			knownSchemas.Add(pnuObjectTypeDefSchema);
 			PNUSerializer = 
-				new XmlSerializer(knownSchemas, typeof(pCtPNUObjects));
+				new XmlSerializer(knownSchemas, typeof(pCtPNUObjects), null);
 		}
 
 

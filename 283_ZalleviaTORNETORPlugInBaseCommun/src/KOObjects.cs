@@ -684,7 +684,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 
 			// get serializer for Tornetor Pnu information
 
-            KOSerializer = new Zallevia.Common.Xml.XmlSerializer(xsc, typeof(TKOObjects));
+            KOSerializer = new Zallevia.Common.Xml.XmlSerializer(xsc, typeof(TKOObjects), null);
 		}
 
 		#endregion // static members

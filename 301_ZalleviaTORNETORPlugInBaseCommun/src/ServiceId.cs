@@ -20,5 +20,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.FedpRules
         WriteFirmwareFile = 0x31,
         ExecuteFirmwareUpdate = 0x38,
         ReadTraceData = 0x40,
+
+        // Names the multi-parameter FEDP method (136) uses for the same services.
+        ReadSingleParameter = ReadParameter,
+        WriteSingleParameter = WriteParameter,
+        ReadMultiParameter = ReadBlock,
+        WriteMultiParameter = WriteBlock,
     }
 }

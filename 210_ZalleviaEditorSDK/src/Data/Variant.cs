@@ -336,6 +336,18 @@ namespace Zallevia.EditorSDK.Data
 			return new VariantUInt(value);
 		}
 
+		// byte and ushort convert to both int and uint, which makes an assignment of such a value ambiguous; the
+		// rule sets of the TORNETOR communication assign them directly (unsigned CANopen values).
+		public static implicit operator Variant(byte value)
+		{
+			return new VariantUInt(value);
+		}
+
+		public static implicit operator Variant(ushort value)
+		{
+			return new VariantUInt(value);
+		}
+
 		public static implicit operator Variant(ulong value)
 		{
 			return new VariantULong(value);

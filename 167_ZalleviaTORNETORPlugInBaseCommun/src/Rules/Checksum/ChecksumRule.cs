@@ -1,5 +1,4 @@
 using System;
-using Zallevia.EditorSDK.CIDesigner;
 using Zallevia.EditorSDK.Data;
 
 namespace Zallevia.TORNETOR.PlugInBase.Communication.Rules.Checksum

@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using Zallevia.EditorSDK.CIDesigner;
 using Zallevia.EditorSDK.Data;
 
 namespace Zallevia.TORNETOR.PlugInBase.Communication.Rules.FileTransfer

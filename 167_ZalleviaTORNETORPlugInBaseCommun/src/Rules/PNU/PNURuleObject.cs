@@ -1,6 +1,5 @@
 using System;
 using Zallevia.Common.Parameter;
-using Zallevia.TORNETOR.PlugInBase.Communication.Contract;
 using Zallevia.TORNETOR.PlugInBase.Communication.Parameters;
 
 namespace Zallevia.TORNETOR.PlugInBase.Communication.Rules.PNU

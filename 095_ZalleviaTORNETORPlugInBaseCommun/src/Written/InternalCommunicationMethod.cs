@@ -1,0 +1,76 @@
+// Written for this build from its callers (the generic methods of this assembly read P_Method.Id, ProgressCount,
+// ProgressCountSpecified and Items1; P_RootSequence walks the items): the first commit holds no declaration and no
+// channel file. This is the plainest form of a method of the XML channel file (see CommunicationChannelFile).
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace Zallevia.TORNETOR.PlugInBase.Communication
+{
+    /// <summary>Kind of an item of a method.</summary>
+    public enum InternalCommunicationItemType
+    {
+        /// <summary>No kind given: the item's rule runs once, nothing is sent.</summary>
+        Undefined,
+
+        /// <summary>A telegram: the rule builds the request, it is sent, the same rule decodes the answer.</summary>
+        ast,
+
+        /// <summary>A telegram the FEDP method may combine with the following items of the same rule.</summary>
+        Ctc,
+
+        /// <summary>A local step: the rule runs once and nothing is sent (stack rules, pauses).</summary>
+        local
+    }
+
+    /// <summary>One item of a method: a rule applied to a variable and a communication object.</summary>
+    public class InternalCommunicationItem
+    {
+        [XmlAttribute("Type"), DefaultValue(InternalCommunicationItemType.Undefined)]
+        public InternalCommunicationItemType ItemType { get; set; }
+
+        [XmlAttribute]
+        public string Rule { get; set; }
+
+        /// <summary>Expression over the global variables that gives or takes the value.</summary>
+        [XmlAttribute]
+        public string Variable { get; set; }
+
+        /// <summary>Name of the communication object (address).</summary>
+        [XmlAttribute]
+        public string Address { get; set; }
+
+        [XmlAttribute]
+        public string Argument0 { get; set; }
+
+        [XmlAttribute]
+        public string Argument1 { get; set; }
+
+        [XmlAttribute]
+        public string Argument2 { get; set; }
+    }
+
+    /// <summary>A method of the channel file: its name, the class that runs it, the rule set and its items.</summary>
+    public class InternalCommunicationMethod
+    {
+        [XmlAttribute]
+        public string Id { get; set; }
+
+        /// <summary>Name of the communication method class that runs this method (a class of this assembly).</summary>
+        [XmlAttribute("Class")]
+        public string MethodClass { get; set; }
+
+        /// <summary>Full name of the rule set class.</summary>
+        [XmlAttribute]
+        public string RuleSet { get; set; }
+
+        [XmlAttribute]
+        public int ProgressCount { get; set; }
+
+        [XmlIgnore]
+        public bool ProgressCountSpecified { get; set; }
+
+        [XmlElement("Item")]
+        public InternalCommunicationItem[] Items1 { get; set; }
+    }
+}
