@@ -6,7 +6,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoopOptimization
     /// <summary>
     /// Wrapper class performing callbacks to unmanaged code.
     /// </summary>
-    public class ClosedLoopOptimizationWrapper
+    public partial class ClosedLoopOptimizationWrapper
     {
         #region Construction and Destruction and the corresponding locks/variables
 

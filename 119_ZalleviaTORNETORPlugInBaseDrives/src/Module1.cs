@@ -1,4 +1,12 @@
 using System;
+// The native structures the routines work on have the layout of the ClosedLoopOptimization structures.
+using sAbtrieb = Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoopOptimization.Abtrieb;
+using sDrehzahl = Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoopOptimization.Drehzahl;
+using sLage = Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoopOptimization.Lage;
+using sMotor = Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoopOptimization.Motor;
+using sOmega = Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoopOptimization.Omega;
+using sStrom = Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoopOptimization.Strom;
+using sUmrichter = Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoopOptimization.Umrichter;
 
 internal class Module1
 {

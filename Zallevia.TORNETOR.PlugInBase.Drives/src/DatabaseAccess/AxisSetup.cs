@@ -1,0 +1,12 @@
+// Written for this build from its callers (the closed-loop simulation 170 takes the setup of the axis; its interface
+// imports this namespace): the first commit holds no declaration.
+namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data
+{
+    /// <summary>How the load is put on the axis.</summary>
+    public enum AxisSetup
+    {
+        Load,
+        Hanging,
+        Driven
+    }
+}

@@ -1,0 +1,164 @@
+// Written for this build from its callers (the closed-loop simulation 170, the limit calculations 223, the device broker
+// 288): the drive component records of the drives database. The first commit holds no declaration; only the values these
+// callers read are here (a value the database may lack is nullable).
+namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
+{
+    /// <summary>Motor kinds; the number is the motor type code the closed-loop optimiser takes (2, 3, 5, 6: three-phase).</summary>
+    public enum MotorType
+    {
+        DC = 1,
+        ServoMotor = 2,
+        SlottedServoMotor = 3,
+        StepperMotor = 4,
+        LinearMotor = 5,
+        DirectLinearDrive = 6
+    }
+
+    /// <summary>
+    /// Mechanical types of axes (Axis.MechanicalType), as the closed-loop model tells them apart: 2 driven through a
+    /// gear by a neighbouring axis or rotary table, 4 tooth belt, 5 stiff ball screw spindle, 6 drive over an effective
+    /// diameter (roller).
+    /// </summary>
+    public enum MechanicalType
+    {
+        Gear = 2,
+        ToothBeltElement = 4,
+        Spindle = 5,
+        Roller = 6
+    }
+
+    /// <summary>A motor of the drives database.</summary>
+    public class Motor
+    {
+        public int Id { get; set; }
+        public string TypeCode { get; set; }
+        public MotorType? MotorType { get; set; }
+        /// <summary>kgcm².</summary>
+        public double? RotorMomentOfInertia { get; set; }
+        public double? MotorResistor { get; set; }
+        public double? MotorInductor { get; set; }
+        public double? EMKConstant { get; set; }
+        public double? PreliminaryControlEMKConstant { get; set; }
+        public double? TorqueConstant { get; set; }
+        public double? MaximumTorque { get; set; }
+        public double? MaximumAcceleration { get; set; }
+        public double? MaximumRotationSpeed { get; set; }
+        public double? MaximumVelocity { get; set; }
+        public double? MaximumCurrentFieldWeakening { get; set; }
+        public double? FrictionTorque { get; set; }
+        public double? RotationSpeedDependentFriction { get; set; }
+        public int? PolePairs { get; set; }
+        /// <summary>ms.</summary>
+        public double? ComputingTimeMeasuringSystem { get; set; }
+    }
+
+    /// <summary>A motor controller of the drives database.</summary>
+    public class Controller
+    {
+        public int Id { get; set; }
+        public string TypeCode { get; set; }
+        public double? LoadVoltage { get; set; }
+        public double? EfficiencyLoadVoltage { get; set; }
+        public double? InternalResistance { get; set; }
+        /// <summary>µs.</summary>
+        public double? SamplingTimeCurrent { get; set; }
+        public double? DeadTimeControlLoop { get; set; }
+        public double? SamplingTimeVelocity { get; set; }
+        public double? SamplingTimePosition { get; set; }
+        public double? AmplificationMinimum { get; set; }
+        public double? AmplificationMaximum { get; set; }
+        public double? AmplificationIncrement { get; set; }
+        public double? TimeConstantMinimum { get; set; }
+        public double? TimeConstantMaximum { get; set; }
+        public double? TimeConstantIncrement { get; set; }
+        public double? ScalingFactorCurrent { get; set; }
+        public double? ScalingFactorRotation { get; set; }
+        public double? ScalingFactorPosition { get; set; }
+        public double? ConversionFactorSpeedController { get; set; }
+        public double? ConversionFactorPositionController { get; set; }
+        public double? ScalingFactorSpeedController { get; set; }
+        public double? ScalingFactorPositionController { get; set; }
+    }
+
+    /// <summary>An axis (mechanics) of the drives database.</summary>
+    public class Axis
+    {
+        public int Id { get; set; }
+        public string TypeCode { get; set; }
+        public bool Linear { get; set; }
+        public bool IsUserDefinedAxis { get; set; }
+        public int? MechanicalType { get; set; }
+        public int? Size { get; set; }
+        public int? AxisTypeID { get; set; }
+        public int? ForceTransferPrincipleID { get; set; }
+        public int? GuidanceID { get; set; }
+        public int? GuidanceConstructionID { get; set; }
+        /// <summary>Lengths in mm.</summary>
+        public double? NullLength { get; set; }
+        public double? NullLengthL06 { get; set; }
+        public double? NullLengthL13 { get; set; }
+        public double? NullLengthL14 { get; set; }
+        public double? MinimumLength { get; set; }
+        public double? RemainingStrokeCover { get; set; }
+        public double? RemainingStrokeMount { get; set; }
+        public double? EffectiveDiameter { get; set; }
+        public double? SpindlePitch { get; set; }
+        public double? FeedConstant { get; set; }
+        public double? ConnectionShaftLength { get; set; }
+        public double? DurationRatedForce { get; set; }
+        public double? MaximumAxialForce { get; set; }
+        public double? MaximumDriveTorqueShaft { get; set; }
+        public double? MaximumVelocity { get; set; }
+        public double? MaximumAcceleration { get; set; }
+        public double? GearReductionERMB { get; set; }
+        public double? StrokeDependingInertia { get; set; }
+        public double? MomentOfInertiaActuator { get; set; }
+        public double? MomentOfInertiaBSide { get; set; }
+        public double? MomentOfInertiaSpindle { get; set; }
+        public double? Stiffness { get; set; }
+        public double? ToothBeltConstant { get; set; }
+        public double? MassGuidance { get; set; }
+        public double? MassSpecific { get; set; }
+        public double? FrictionParameterZ1 { get; set; }
+        public double? FrictionParameterZ2 { get; set; }
+        public double? EModuleSteel { get; set; }
+        public double? MaterialDensity { get; set; }
+        public double? EulersBucklingLoad { get; set; }
+        public double? SafetyBucklingLoad { get; set; }
+        public double? EigenValueFlexuralVibration { get; set; }
+        public double? SafetyFactorFlexuralVibration { get; set; }
+        /// <summary>Closed-loop design margins of the axis.</summary>
+        public double? PhaseStabilitySpeedController { get; set; }
+        public double? PhaseNoiseTransmission { get; set; }
+        public double? NoiseTransmission { get; set; }
+        public double? PhaseStabilityPositionController { get; set; }
+        public double? GainMarginPositionControllerDraft { get; set; }
+    }
+
+    /// <summary>A clutch of the drives database.</summary>
+    public class Clutch
+    {
+        public int Id { get; set; }
+        public double TorsionalStiffness { get; set; }
+        /// <summary>kgmm².</summary>
+        public double MomentOfInertia { get; set; }
+        public double? TorsionalStiffnessPole { get; set; }
+        public double? MomentOfInertiaPole { get; set; }
+    }
+
+    /// <summary>A gear of the drives database.</summary>
+    public class Gear
+    {
+        public int Id { get; set; }
+        public int? MechanicalConnections { get; set; }
+        public double? TorsionalStiffness { get; set; }
+        public double? MomentOfInertiaMotor { get; set; }
+    }
+
+    /// <summary>A mounting kit (motor to axis); a connection shaft carries its own clutch.</summary>
+    public class MountingKit
+    {
+        public int Id { get; set; }
+        public Clutch Clutch { get; set; }
+    }
+}
