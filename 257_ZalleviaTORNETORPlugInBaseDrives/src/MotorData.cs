@@ -1,6 +1,6 @@
 namespace Zallevia.TORNETOR.PlugInBase.Drives.DataAccess
 {
-	public class MotorData
+	public partial class MotorData
 	{
 		private int motorNumber;
 		private string motorName;
