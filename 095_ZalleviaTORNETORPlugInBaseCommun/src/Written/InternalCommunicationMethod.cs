@@ -67,6 +67,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
         [XmlAttribute]
         public int ProgressCount { get; set; }
 
+        /// <summary>End signs (character codes) of the telegrams; -1 keeps the method's default.</summary>
+        [XmlAttribute, DefaultValue(-1)]
+        public int SendEndSign { get; set; } = -1;
+
+        [XmlAttribute, DefaultValue(-1)]
+        public int RecvEndSign { get; set; } = -1;
+
+        /// <summary>Timeouts in ms; 0 keeps the method's default.</summary>
+        [XmlAttribute, DefaultValue(0)]
+        public int SentTimeout { get; set; }
+
+        [XmlAttribute, DefaultValue(0)]
+        public int ReceivedTimeout { get; set; }
+
+        [XmlAttribute, DefaultValue(0)]
+        public int StreamReceiveTimeout { get; set; }
+
         [XmlIgnore]
         public bool ProgressCountSpecified { get; set; }
 

@@ -322,6 +322,57 @@ namespace CmmpAsDriveStandIn
             return string.Format(CultureInfo.InvariantCulture, "{0}:{1:X8}", prefix, code);
         }
 
+        /// <summary>
+        /// Answers one CAN object telegram of the parameter text channel (the serial PAR protocol, here over TCP):
+        /// "?IIIISS" reads, "=IIIISS:VALUE" writes. A telegram that ends in ":CS" (two hex digits, the byte sum of what
+        /// precedes them) is answered with ":CS" as well; one without it gets the two checksum digits appended directly
+        /// while the drive sends checksums (ChecksumAnswers), else none. A telegram with a wrong checksum gets "CHK-ERR".
+        /// </summary>
+        public string AnswerParTelegram(string telegram)
+        {
+            lock (_lock)
+            {
+                Requests++;
+                bool withColon = telegram.Length > 3 && telegram[telegram.Length - 3] == ':' &&
+                                 Regex.IsMatch(telegram.Substring(telegram.Length - 2), "^[0-9A-Fa-f]{2}$");
+                string payload = telegram;
+                if (withColon)
+                {
+                    payload = telegram.Substring(0, telegram.Length - 3);
+                    if (ByteSum(telegram.Substring(0, telegram.Length - 2)) != int.Parse(telegram.Substring(telegram.Length - 2), NumberStyles.AllowHexSpecifier))
+                        return "CHK-ERR";
+                }
+                if (payload.Length < 7 || (payload[0] != '?' && payload[0] != '=') ||
+                    !Regex.IsMatch(payload.Substring(1, 6), "^[0-9A-Fa-f]{6}$"))
+                    return "ERR!";
+                string answer;
+                try
+                {
+                    answer = CanObject(payload);
+                }
+                catch (FormatException)
+                {
+                    return "ERR!";
+                }
+                if (answer == "ERR!")
+                    return answer;
+                if (withColon)
+                    return answer + ":" + ByteSum(answer + ":").ToString("X2", CultureInfo.InvariantCulture);
+                return ChecksumAnswers ? answer + ByteSum(answer).ToString("X2", CultureInfo.InvariantCulture) : answer;
+            }
+        }
+
+        /// <summary>Whether answers to telegrams without a checksum carry one (the drive's checksum setting).</summary>
+        public bool ChecksumAnswers { get; set; } = true;
+
+        private static int ByteSum(string text)
+        {
+            int sum = 0;
+            foreach (char c in text)
+                sum = (sum + (byte)c) & 0xFF;
+            return sum;
+        }
+
         private string CanObject(string command)
         {
             var address = command.Substring(1, 6).ToUpperInvariant();
@@ -418,7 +469,8 @@ namespace CmmpAsDriveStandIn
     public static class Program
     {
         /// <summary>
-        /// Usage: CmmpAsDriveStandIn.exe [address=127.0.0.1] [port=8802]; runs until Enter is pressed.
+        /// Usage: CmmpAsDriveStandIn.exe [address=127.0.0.1] [port=8802] [parPort]; runs until Enter is pressed. With a
+        /// third argument the parameter text channel (CAN object telegrams, CR-terminated) listens on that TCP port.
         /// </summary>
         public static int Main(string[] args)
         {
@@ -430,8 +482,10 @@ namespace CmmpAsDriveStandIn
             }
             var port = args.Length > 1 ? int.Parse(args[1], CultureInfo.InvariantCulture) : CmmpAsDrive.DefaultPort;
             using (var drive = new CmmpAsDrive(address, port))
+            using (var par = args.Length > 2 ? new ParTextServer(drive, address, int.Parse(args[2], CultureInfo.InvariantCulture)) : null)
             {
-                Console.WriteLine($"CMMP-AS stand-in listening on {address}:{drive.Port} (UDP). Press Enter to stop.");
+                Console.WriteLine($"CMMP-AS stand-in listening on {address}:{drive.Port} (UDP)" +
+                                  (par != null ? $" and {address}:{par.Port} (TCP, parameter text channel)" : "") + ". Press Enter to stop.");
                 Console.ReadLine();
             }
             return 0;

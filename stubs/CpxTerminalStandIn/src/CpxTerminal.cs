@@ -158,7 +158,15 @@ namespace CpxTerminalStandIn
             if (cmd.StartsWith("DA")) { var n = Nums(cmd.Substring(2)); return Words(Modules[n[0]].LastOutputs[n[1]], Modules[n[0]].OutputWidth); }
             if (cmd.StartsWith("DO")) return Memory(int.Parse(cmd.Substring(2))).ToString();
             if (cmd.StartsWith("BT2=")) return Bt2(cmd.Substring(4));
-            if (cmd == "BR2") { var r = pendingBr2 ?? "1,no request"; pendingBr2 = null; return r; }
+            if (cmd == "BR2")
+            {
+                if (busyModule != null && busyModule.BusyPollsLeft > 0)
+                {
+                    busyModule.BusyPollsLeft--;
+                    return string.Format("0,{0},B05", Modules.IndexOf(busyModule));
+                }
+                var r = pendingBr2 ?? "1,no request"; pendingBr2 = null; return r;
+            }
             if (cmd.StartsWith("PG")) return ByteBlock(GlobalParameters, cmd.Substring(2), true);
             if (cmd.StartsWith("PK")) return ByteBlock(ConfigurationStatus(), cmd.Substring(2), false);
             if (cmd.StartsWith("PC")) return FieldBlock(GlobalParameters, GlobalConfigurationParameters, cmd.Substring(2), false, false);
@@ -446,10 +454,69 @@ namespace CpxTerminalStandIn
             int comma = rest.IndexOf(',');
             var m = Mod(rest.Substring(0, comma));
             string payload = rest.Substring(comma + 1);
+            if (m.IsCmax) return CmaxCommand(int.Parse(rest.Substring(0, comma)), m, payload);
             if (m.IsCpi) pendingBr2 = CpiService(m, payload);
             else if (m.Is2CI2DO) pendingBr2 = ObjectService(m, payload);
             else return Error;
             return pendingBr2 == null ? Error : "OK";
+        }
+
+        StandInModule busyModule;
+
+        static readonly System.Text.RegularExpressions.Regex PnuCommand =
+            new System.Text.RegularExpressions.Regex("^(?<type>\\d)PC(?<index>[0-9A-Fa-f]{2})(?<request>[68])(?<pnu>[0-9A-Fa-f]{3})(?<value>[0-9A-Fa-f]*)$");
+
+        /// <summary>
+        /// A CMAX command: "S" (status) leaves the pending answer, "C" (cancel) makes the module ready with no value,
+        /// "<type>PC<index>6<pnu>" reads and "<type>PC<index>8<pnu><value>" writes a parameter (answer R<index>5<pnu><value>,
+        /// or R<index>7<pnu><error code> for an unknown parameter); anything else ends in the error state E10.01.
+        /// </summary>
+        string CmaxCommand(int number, StandInModule m, string payload)
+        {
+            if (payload == "S") return "OK";
+            busyModule = m;
+            m.BusyPollsLeft = m.BusyPolls;
+            if (payload == "C")
+            {
+                m.BusyPollsLeft = 0;
+                pendingBr2 = string.Format("0,{0},R", number);
+                return "OK";
+            }
+            var match = PnuCommand.Match(payload);
+            if (!match.Success)
+            {
+                pendingBr2 = string.Format("0,{0},E10.01:Command not supported", number);
+                return "OK";
+            }
+            string index = match.Groups["index"].Value.ToUpperInvariant(), pnu = match.Groups["pnu"].Value.ToUpperInvariant();
+            int key = (int.Parse(pnu, NumberStyles.HexNumber) << 8) | int.Parse(index, NumberStyles.HexNumber);
+            uint value;
+            if (!m.PnuValues.TryGetValue(key, out value))
+            {
+                pendingBr2 = string.Format("0,{0},R{1}7{2}{3:X8}", number, index, pnu, 2);
+                return "OK";
+            }
+            if (match.Groups["request"].Value == "8")
+            {
+                value = uint.Parse(match.Groups["value"].Value, NumberStyles.HexNumber);
+                m.PnuValues[key] = value;
+            }
+            pendingBr2 = string.Format("0,{0},R{1}5{2}{3:X8}", number, index, pnu, value);
+            return "OK";
+        }
+
+        /// <summary>The default terminal with a CMAX axis controller module after its modules.</summary>
+        public static CpxTerminal CreateWithAxisController()
+        {
+            var t = CreateDefault();
+            var cmax = new StandInModule(240, 0, "CMAX", "Axis controller", 0, 0, 0, 0) { IsCmax = true };
+            cmax.PnuValues[(0x3FC << 8) | 0x00] = 1500;   // a setpoint
+            cmax.PnuValues[(0x0C8 << 8) | 0x01] = 0x0102;  // a firmware version word
+            var list = new List<StandInModule>(t.Modules) { cmax };
+            var withCmax = new CpxTerminal(list);
+            withCmax.GlobalConfigurationParameters.AddRange(t.GlobalConfigurationParameters);
+            withCmax.SystemParameterFields.AddRange(t.SystemParameterFields);
+            return withCmax;
         }
 
         static string CpiService(StandInModule m, string payload)

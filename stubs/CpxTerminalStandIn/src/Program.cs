@@ -7,18 +7,22 @@ namespace CpxTerminalStandIn
     public static class Program
     {
         /// <summary>
-        /// CpxTerminalStandIn.exe --address 127.0.0.1 [--port 991] [--error module:number]...
-        /// The address is required and must be a loopback address.
+        /// CpxTerminalStandIn.exe --address 127.0.0.1 [--port 991] [--error module:number]... [--console-port N] [--cmax]
+        /// The address is required and must be a loopback address. --console-port also serves the CI console over TCP;
+        /// --cmax adds an axis controller module (CMAX) after the default modules.
         /// </summary>
         public static int Main(string[] args)
         {
             string address = null;
             int port = UdpTerminalServer.CiPort;
-            var terminal = CpxTerminal.CreateDefault();
+            int consolePort = -1;
+            var terminal = Array.IndexOf(args, "--cmax") >= 0 ? CpxTerminal.CreateWithAxisController() : CpxTerminal.CreateDefault();
+            args = Array.FindAll(args, a => a != "--cmax");
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
                 {
+                    case "--console-port": consolePort = int.Parse(args[i + 1]); break;
                     case "--address": address = args[i + 1]; break;
                     case "--port": port = int.Parse(args[i + 1]); break;
                     case "--error":
@@ -34,9 +38,11 @@ namespace CpxTerminalStandIn
                 return 2;
             }
             UdpTerminalServer server;
+            TcpConsoleServer console = null;
             try
             {
                 server = new UdpTerminalServer(terminal, address, port);
+                if (consolePort >= 0) console = new TcpConsoleServer(terminal, address, consolePort);
             }
             catch (Exception e) when (e is ArgumentException || e is FormatException || e is System.Net.Sockets.SocketException)
             {
@@ -44,8 +50,10 @@ namespace CpxTerminalStandIn
                 return 2;
             }
             using (server)
+            using (console)
             {
-                Console.WriteLine("CPX terminal stand-in: {0} modules, CI over UDP on {1}. Ctrl+C stops.", terminal.Modules.Count, server.LocalEndPoint);
+                Console.WriteLine("CPX terminal stand-in: {0} modules, CI over UDP on {1}{2}. Ctrl+C stops.", terminal.Modules.Count, server.LocalEndPoint,
+                    console != null ? ", CI console over TCP on " + console.LocalEndPoint : "");
                 var done = new ManualResetEvent(false);
                 Console.CancelKeyPress += (s, e) => { e.Cancel = true; done.Set(); };
                 done.WaitOne();

@@ -72,6 +72,14 @@ namespace CpxTerminalStandIn
         public Dictionary<uint, byte> CpEeprom = new Dictionary<uint, byte>();
         public bool CpTestMode;
 
+        /// <summary>An axis controller module (CMAX): parameters by PNU and index, answered through BT2/BR2.</summary>
+        public bool IsCmax;
+        /// <summary>CMAX parameters, key PNU &lt;&lt; 8 | index.</summary>
+        public Dictionary<int, uint> PnuValues = new Dictionary<int, uint>();
+        /// <summary>Number of BR2 polls the CMAX module answers "busy" before its answer is ready.</summary>
+        public int BusyPolls;
+        public int BusyPollsLeft;
+
         public StandInModule(int code, int subcode, string shortText, string longText,
             int inputCount, int inputWidth, int outputCount, int outputWidth)
         {
