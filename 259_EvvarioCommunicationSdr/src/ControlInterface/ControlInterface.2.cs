@@ -8,7 +8,7 @@ namespace ControlInterface
     /// <summary>
     /// An attribute to make a PLC service type distinguishable.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method, AllowMultiple = true)]
     public sealed class ServiceAttribute : Attribute
     {
         private int mServiceNr;
@@ -21,6 +21,26 @@ namespace ControlInterface
         {
             mServiceNr = ServiceNr;
         }
+
+        /// <summary>
+        /// Constructs an attribute identifying a PLC service, with the call's name and its argument and result kinds for
+        /// the reader; the availability check uses the service number only.
+        /// </summary>
+        public ServiceAttribute(int ServiceNr, string name, ParamDataType argType, ParamDataType resultType) : this(ServiceNr)
+        {
+        }
+
+        /// <summary>
+        /// As above, for a service whose call is also written to the given medium.
+        /// </summary>
+        public ServiceAttribute(media medium, int ServiceNr, string name, ParamDataType argType, ParamDataType resultType) : this(ServiceNr)
+        {
+        }
+
+        /// <summary>
+        /// What the service does.
+        /// </summary>
+        public string Description { get; set; }
 
         /// <summary>
         /// Service number.
@@ -38,6 +58,27 @@ namespace ControlInterface
             }
         }
     };
+
+    /// <summary>
+    /// Kind of a service's argument or result (see ServiceAttribute).
+    /// </summary>
+    public enum ParamDataType
+    {
+        VoidParam,
+        BoolParam,
+        UIntParam,
+        EnumParam,
+        StringParam,
+        DateTimeParam
+    }
+
+    /// <summary>
+    /// Medium a service call is also written to (see ServiceAttribute).
+    /// </summary>
+    public enum media
+    {
+        eventLog
+    }
 
     /// <summary>
     /// Interface for communication madiator

@@ -138,9 +138,10 @@ namespace ControlInterface
 
             if (sCommonTCS == null)
             {
-                Type tcsType = Type.GetTypeFromProgID(cToolsCommSvcProgId);
-                sCommonTCS = (ToolsCommSvcDotNet.ICommunicationProvider)
-                    Activator.CreateInstance(tcsType);
+                Type tcsType = GetTcsType();
+                // Without the registered comm server the connection goes over the own socket provider.
+                sCommonTCS = tcsType != null ? (ToolsCommSvcDotNet.ICommunicationProvider)
+                    Activator.CreateInstance(tcsType) : new KLinkSocket();
             }
 
             tcs = sCommonTCS;
@@ -236,6 +237,21 @@ namespace ControlInterface
             return conn;
         }
         
+        /// <summary>
+        /// The type of the registered comm server, or null where none is registered or COM is missing (Mono).
+        /// </summary>
+        private static Type GetTcsType()
+        {
+            try
+            {
+                return Type.GetTypeFromProgID(cToolsCommSvcProgId);
+            }
+            catch (NotImplementedException)
+            {
+                return null;
+            }
+        }
+
         private void TcsReleasedFired(Connection connection,
             ToolsCommSvcDotNet.ICommunicationProvider tcs)
         {
