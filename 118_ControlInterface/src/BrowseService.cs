@@ -121,6 +121,12 @@ namespace ControlInterface
 			private IAttribute mAttribute;
 			private BrowseService.StatusCode mStatusCode;
 
+			internal BrowseAttributeResult(IAttribute Attribute, BrowseService.StatusCode StatusCode)
+			{
+				mAttribute = Attribute;
+				mStatusCode = StatusCode;
+			}
+
 			public IAttribute Attribute
 			{
 				get
@@ -152,11 +158,11 @@ namespace ControlInterface
 			{
 				// Only the internal Node type carries a node id, so other INode implementations
 				// are rejected here. The StartNode setter skips this check.
-				if (!(Node is ControlInterface.Internal.Node))
+				if (!(Node is Internal.Node))
 				{
 					throw new ArgumentException("Invalid type cast");
 				}
-				mNode = (ControlInterface.Internal.Node)Node;
+				mNode = (Internal.Node)Node;
 				mPath = Path;
 			}
 
@@ -332,7 +338,7 @@ namespace ControlInterface
 			SDRVarSvr_BrowseNode[] Nodes = null;
 			int NodesIndex = 0;
 			
-			VarSvr.varSvr_Browse(lParam, ref Result, lBase, mConnection.Station);
+			VarSvr.varSvr_Browse(lParam, out Result, lBase, mConnection.Station);
 
 			// Any result other than OK or PartsFailed returns an enumerator over null, which
 			// enumerates nothing.
@@ -351,7 +357,7 @@ namespace ControlInterface
 					lBNParams.continuationPoint = Result.continuationPoint;
 					lBNParams.maxNrOfNodesToReturn = lParam.maxNrOfNodesToReturn;
 
-					VarSvr.varSvr_BrowseNext(lBNParams, ref Result, lBase, mConnection.Station);
+					VarSvr.varSvr_BrowseNext(lBNParams, out Result, lBase, mConnection.Station);
 					// A failed follow-up page is not merged, and the loop then stops because the
 					// result is no longer OK or PartsFailed. The nodes gathered so far are still
 					// returned.
@@ -487,7 +493,7 @@ namespace ControlInterface
 
 			SDRVarSvr_ReadVals_Ret Result = new SDRVarSvr_ReadVals_Ret();
 
-			VarSvr.varSvr_ReadValues(lParams, ref Result, lBase, mConnection.Station);
+			VarSvr.varSvr_ReadValues(lParams, out Result, lBase, mConnection.Station);
 
 			if ((Result.masterResult == (int)BrowseServiceResult.OK)  ||(Result.masterResult == (int)BrowseServiceResult.PartsFailed))
 			{

@@ -7,7 +7,7 @@ namespace ControlInterface
     /// <summary>
     /// internal class.<br/>used for wrapping the C-interface
     /// </summary>
-    internal class PLCScanInterface
+    internal partial class PLCScanInterface
     {
         /// <summary>
         /// this function queries configuration data from a PLC

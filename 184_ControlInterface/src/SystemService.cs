@@ -19,7 +19,7 @@ namespace ControlInterface
 
 
 
-	public class SystemService : ServiceAvailability
+	public partial class SystemService : ServiceAvailability
 	{
 		public const string cFirmwareVersion = "FirmwareVersion";
 		public const string cCpuType         = "CpuType";
@@ -179,31 +179,31 @@ namespace ControlInterface
 			switch(property)
 			{
 					case SystemProperties.FirmwareVersion :
-						StdSvcInterface.StdSvcGetFirmwareVersion(new TSdrVoid(), ref strRes, SdrLayer, operatingModule);
+						StdSvcInterface.StdSvcGetFirmwareVersion(new TSdrVoid(), out strRes, SdrLayer, operatingModule);
 						break;
 
 					case SystemProperties.CpuType :
-						StdSvcInterface.StdSvcGetCPUType(new TSdrVoid(), ref strRes, SdrLayer, operatingModule);
+						StdSvcInterface.StdSvcGetCPUType(new TSdrVoid(), out strRes, SdrLayer, operatingModule);
 						break;
 
 					case SystemProperties.SystemName :
-						StdSvcInterface.StdSvcGetSystemName(new TSdrVoid(), ref strRes, SdrLayer, operatingModule);
+						StdSvcInterface.StdSvcGetSystemName(new TSdrVoid(), out strRes, SdrLayer, operatingModule);
 						break;
 
 					case SystemProperties.HardwareSerialNumber :
-						StdSvcInterface.StdSvcGetSerialNumber(new TSdrVoid(), ref strRes, SdrLayer, operatingModule);
+						StdSvcInterface.StdSvcGetSerialNumber(new TSdrVoid(), out strRes, SdrLayer, operatingModule);
 						break;
 
 					case SystemProperties.HardwareRevisionNumber :
-						StdSvcInterface.StdSvcGetHwRevisionNumber(new TSdrVoid(), ref revRes, SdrLayer, operatingModule);
+						StdSvcInterface.StdSvcGetHwRevisionNumber(new TSdrVoid(), out revRes, SdrLayer, operatingModule);
 						break;
 
 					case SystemProperties.SoftwareVersion :
-						StdSvcInterface.StdSvcGetSoftwareVersion(new TSdrVoid(), ref strRes, SdrLayer, operatingModule);
+						StdSvcInterface.StdSvcGetSoftwareVersion(new TSdrVoid(), out strRes, SdrLayer, operatingModule);
 						break;
 
 					case SystemProperties.OperatingHourmeter :
-						StdSvcInterface.StdSvcGetHoursCounter(new TSdrVoid(), ref hourRes, SdrLayer, operatingModule);
+						StdSvcInterface.StdSvcGetHoursCounter(new TSdrVoid(), out hourRes, SdrLayer, operatingModule);
 						break;
 			}
 			// Only one response variable is filled for each property. A response with a nonzero
@@ -237,7 +237,7 @@ namespace ControlInterface
 			DateTime result = cStartDate;
 			TStdSvcSysTimeResp timeResp = new TStdSvcSysTimeResp();
 
-			StdSvcInterface.StdSvcGetSystemTime(new TSdrVoid(), ref timeResp, new Evvario.Communication.Sdr.SdrBase(mConnection), mConnection.Station);
+			StdSvcInterface.StdSvcGetSystemTime(new TSdrVoid(), out timeResp, new Evvario.Communication.Sdr.SdrBase(mConnection), mConnection.Station);
 			if(timeResp.done)
 			{
 				result = result.AddSeconds(timeResp.sec);
@@ -270,7 +270,7 @@ namespace ControlInterface
 			timeReq.usec = (uint)(ticks/10%1000000);
 
 			bool result = false;
-			StdSvcInterface.StdSvcSetSystemTime(timeReq, ref result, new Evvario.Communication.Sdr.SdrBase(mConnection), mConnection.Station);
+			StdSvcInterface.StdSvcSetSystemTime(timeReq, out result, new Evvario.Communication.Sdr.SdrBase(mConnection), mConnection.Station);
 			return result;
 		}
 
@@ -285,7 +285,7 @@ namespace ControlInterface
 			ControlState result = ControlState.Error;
 			Evvario.Communication.Sdr.SdrBase SdrLayer = new Evvario.Communication.Sdr.SdrBase(mConnection);
 			Evvario.Communication.Sdr.TSysSmErrorInfo errInfo = default(Evvario.Communication.Sdr.TSysSmErrorInfo);
-			Evvario.Communication.Sdr.SysSm.SysSmGetLastError(new TSdrVoid(), ref errInfo, SdrLayer, mConnection.Station);
+			Evvario.Communication.Sdr.SysSm.SysSmGetLastError(new TSdrVoid(), out errInfo, SdrLayer, mConnection.Station);
 			Evvario.Communication.Sdr.TSysSmSystemState errSystemState = default(Evvario.Communication.Sdr.TSysSmSystemState);
 
 			// If the device reports a last error, the state is Error and the system state is not
@@ -294,33 +294,28 @@ namespace ControlInterface
 			{
 				return result;
 			}
-			Evvario.Communication.Sdr.SysSm.SysSmGetSystemState(new TSdrVoid(), ref errSystemState, SdrLayer, mConnection.Station);
-			// Transition states starting from act map to Stop, and those starting from idle map to
-			// Run. Any state not listed here also falls to Error.
+			Evvario.Communication.Sdr.SysSm.SysSmGetSystemState(new TSdrVoid(), out errSystemState, SdrLayer, mConnection.Station);
+			// The boot and init states map to Init, the stopped and halted ones to Stop and the
+			// running ones to Run. Any state not listed here also falls to Error.
 			switch(errSystemState)
 			{
-				case TSysSmSystemState.sysIllegal:
+				case TSysSmSystemState.eSysSm_SystemStateUnknown:
 					result = ControlState.Error;
 					break;
 
-				case TSysSmSystemState.sysInitSdram:
-				case TSysSmSystemState.sysSelfTest:
+				case TSysSmSystemState.eSysSm_SystemStateBoot:
+				case TSysSmSystemState.eSysSm_SystemStateInit:
 					result = ControlState.Init;
 					break;
 
-				case TSysSmSystemState.sysAct2act:
-				case TSysSmSystemState.sysAct2error:
-				case TSysSmSystemState.sysAct2wait:
-				case TSysSmSystemState.sysAct2idle:
-				case TSysSmSystemState.sysAct2standby:
-				case TSysSmSystemState.sysAct2restart:
-				case TSysSmSystemState.sysAct2shutdown:
-				case TSysSmSystemState.sysAct2reboot:
+				case TSysSmSystemState.eSysSm_SystemStateStop:
+				case TSysSmSystemState.eSysSm_SystemStateDebugStop:
+				case TSysSmSystemState.eSysSm_SystemStateHold:
 					result = ControlState.Stop;
 					break;
 
-				case TSysSmSystemState.sysIdle2act:
-				case TSysSmSystemState.sysIdle2error:
+				case TSysSmSystemState.eSysSm_SystemStateRun:
+				case TSysSmSystemState.eSysSm_SystemStateDebugRun:
 					result = ControlState.Run;
 					break;
 
@@ -344,7 +339,7 @@ namespace ControlInterface
 			{
 				// The enum value of action is passed to the device unchanged, so the ControlAction
 				// numbers must match the device command codes.
-				Evvario.Communication.Sdr.SysSm.SysSmSetSystemCmd(action, ref result, SdrLayer, mConnection.Station);
+				Evvario.Communication.Sdr.SysSm.SysSmSetSystemCmd((TSysSmSystemCmd)action, out result, SdrLayer, mConnection.Station);
 			} 
 			catch(System.Runtime.InteropServices.COMException exc)
 			{
@@ -368,6 +363,7 @@ namespace ControlInterface
 		/// <summary>
 		/// These values are sent as raw command codes by ExecuteAction and must not be renumbered.
 		/// </summary>
+		SystemStop = 7,
 		Restart = 13,
 		SoftRestart = 14,
 		ShutDown = 17,

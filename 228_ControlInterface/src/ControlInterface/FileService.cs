@@ -1,6 +1,6 @@
 namespace ControlInterface
 {
-    using ControlInterface.Internal;
+    using Internal;
     using Evvario.Communication;
     using Evvario.Communication.Sdr;
     using System;
@@ -11,7 +11,7 @@ namespace ControlInterface
     /// Entry point for file and folder operations on one connection. Most calls create a new link
     /// object per request and return the controller's result code cast to FileServiceResult.
     /// </summary>
-    public class FileService : ServiceAvailability
+    public partial class FileService : ServiceAvailability
     {
         private const string cServiceIdent = "FileService";
         private static readonly DateTime cStartDate = DateTime.Parse("1900-01-01 00:00:00");
@@ -38,7 +38,7 @@ namespace ControlInterface
             }
             TStdSvcGetEntriesResp pResp = new TStdSvcGetEntriesResp();
             StdSvcInterface.StdSvcGetEntries(oSendData, out pResp, sdrBase, this.mConnection.Station);
-            return new EntryEnumerator(pResp.allEntries);
+            return new EntryEnumerator((TStdSvcDirEntry[])pResp.allEntries);
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace ControlInterface
             // sends "/a/c.txt"; a path without '/' sends the new name alone.
             int num = path.LastIndexOf('/');
             oSendData.newName = (num > -1) ? (path.Substring(0, num + 1) + newName) : newName;
-            TStdSvcResultSet pResult = TStdSvcResultSet.eRES_OK;
+            TStdSvcResultSet pResult = TStdSvcResultSet.eStdSvc_OK;
             StdSvcInterface.StdSvcFileRename(oSendData, out pResult, new SdrBase(this.mConnection), this.mConnection.Station);
             return (FileServiceResult) pResult;
         }
@@ -92,7 +92,7 @@ namespace ControlInterface
         {
             TStdSvcPathName oSendData = new TStdSvcPathName();
             oSendData.path = path;
-            TStdSvcResultSet pResult = TStdSvcResultSet.eRES_OK;
+            TStdSvcResultSet pResult = TStdSvcResultSet.eStdSvc_OK;
             StdSvcInterface.StdSvcFileDelete(oSendData, out pResult, new SdrBase(this.mConnection), this.mConnection.Station);
             return (FileServiceResult) pResult;
         }
@@ -102,7 +102,7 @@ namespace ControlInterface
         {
             TStdSvcPathName oSendData = new TStdSvcPathName();
             oSendData.path = path;
-            TStdSvcResultSet pResult = TStdSvcResultSet.eRES_OK;
+            TStdSvcResultSet pResult = TStdSvcResultSet.eStdSvc_OK;
             StdSvcInterface.StdSvcCreateDir(oSendData, out pResult, new SdrBase(this.mConnection), this.mConnection.Station);
             return (FileServiceResult) pResult;
         }
@@ -114,7 +114,7 @@ namespace ControlInterface
             oSendData.path = path;
             int num = path.LastIndexOf('/');
             oSendData.newName = (num > -1) ? (path.Substring(0, num + 1) + newName) : newName;
-            TStdSvcResultSet pResult = TStdSvcResultSet.eRES_OK;
+            TStdSvcResultSet pResult = TStdSvcResultSet.eStdSvc_OK;
             StdSvcInterface.StdSvcRenameDir(oSendData, out pResult, new SdrBase(this.mConnection), this.mConnection.Station);
             return (FileServiceResult) pResult;
         }
@@ -139,9 +139,9 @@ namespace ControlInterface
             if (!recursive)
             {
                 StdSvcInterface.StdSvcGetEntries(oSendData, out pResp, sdrBase, this.mConnection.Station);
-                recursive = pResp.allEntries.Length == 0;
+                recursive = pResp.allEntries.Count == 0;
             }
-            TStdSvcResultSet pResult = TStdSvcResultSet.eRES_OK;
+            TStdSvcResultSet pResult = TStdSvcResultSet.eStdSvc_OK;
             if (recursive)
             {
                 StdSvcInterface.StdSvcDeleteDir(oSendData, out pResult, sdrBase, this.mConnection.Station);
@@ -162,9 +162,9 @@ namespace ControlInterface
             oSendData.path = path;
             TStdSvcGetAttribResp pResp = new TStdSvcGetAttribResp();
             StdSvcInterface.StdSvcGetAttribute(oSendData, out pResp, sdrBase, this.mConnection.Station);
-            if (pResp.result == TStdSvcResultSet.eRES_OK)
+            if (pResp.result == TStdSvcResultSet.eStdSvc_OK)
             {
-                directory = (pResp.entry.attr & 1) == 1;
+                directory = ((int)pResp.entry.attr & 1) == 1;
                 return true;
             }
             directory = false;
@@ -203,7 +203,7 @@ namespace ControlInterface
                 {
                     if ((this.mIndex >= 0) && (this.mIndex < this.mEntries.Length))
                     {
-                        return new FileService.DirectoryEntry(this.mEntries[this.mIndex].entryName, (this.mEntries[this.mIndex].attr & 1) == 1);
+                        return new FileService.DirectoryEntry(this.mEntries[this.mIndex].entryName, ((int)this.mEntries[this.mIndex].attr & 1) == 1);
                     }
                     throw new InvalidOperationException();
                 }

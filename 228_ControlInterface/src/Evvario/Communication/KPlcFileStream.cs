@@ -36,7 +36,7 @@ namespace Evvario.Communication
             this.mHdl = 0;
             Evvario.Communication.Sdr.TStdSvcResultSet pResult = new Evvario.Communication.Sdr.TStdSvcResultSet();
             Evvario.Communication.Sdr.StdSvcInterface.StdSvcFileClose(mHdl, out pResult, this.mSdrBase, this.mStation);
-            if (pResult != Evvario.Communication.Sdr.TStdSvcResultSet.eRES_OK)
+            if (pResult != Evvario.Communication.Sdr.TStdSvcResultSet.eStdSvc_OK)
             {
                 throw new TaltetoException(pResult);
             }
@@ -102,7 +102,7 @@ namespace Evvario.Communication
             Evvario.Communication.Sdr.StdSvcInterface.StdSvcFileOpen(pReq, out pResp, this.mSdrBase, this.mStation);
             switch (pResp.result)
             {
-                case Evvario.Communication.Sdr.TStdSvcResultSet.eRES_OK:
+                case Evvario.Communication.Sdr.TStdSvcResultSet.eStdSvc_OK:
                     this.mLen = (long)pResp.fileSize;
                     this.mPos = 0L;
                     this.mHdl = pResp.pHdl;
@@ -159,7 +159,7 @@ namespace Evvario.Communication
             while ((oSendData.dataSize > 0) && (this.mPos < this.mLen))
             {
                 Evvario.Communication.Sdr.StdSvcInterface.StdSvcFileRead(oSendData, out pResp, this.mSdrBase, this.mStation);
-                if ((pResp.result != Evvario.Communication.Sdr.TStdSvcResultSet.eRES_OK) && (pResp.result != Evvario.Communication.Sdr.TStdSvcResultSet.eStdSvc_FILE_EOF))
+                if ((pResp.result != Evvario.Communication.Sdr.TStdSvcResultSet.eStdSvc_OK) && (pResp.result != Evvario.Communication.Sdr.TStdSvcResultSet.eStdSvc_EOF))
                 {
                     throw new TaltetoException(pResp.result);
                 }
@@ -170,7 +170,7 @@ namespace Evvario.Communication
                 oSendData.dataSize -= (uint)pResp.data.Length;
                 // An end-of-file reply trims the known length to the current position, so the loop
                 // stops and later reads return 0.
-                if (pResp.result == Evvario.Communication.Sdr.TStdSvcResultSet.eStdSvc_FILE_EOF)
+                if (pResp.result == Evvario.Communication.Sdr.TStdSvcResultSet.eStdSvc_EOF)
                 {
                     this.mLen = this.mPos;
                 }
@@ -199,19 +199,19 @@ namespace Evvario.Communication
             switch (origin)
             {
                 case System.IO.SeekOrigin.Current:
-                    oSendData.origin = Evvario.Communication.Sdr.TStdSvcOrigin.FILE_POS_CURR;
+                    oSendData.origin = Evvario.Communication.Sdr.TStdSvcOrigin.eStdSvc_FILE_CUR;
                     break;
 
                 case System.IO.SeekOrigin.Begin:
-                    oSendData.origin = Evvario.Communication.Sdr.TStdSvcOrigin.FILE_POS_BEGIN;
+                    oSendData.origin = Evvario.Communication.Sdr.TStdSvcOrigin.eStdSvc_FILE_SET;
                     break;
 
                 case System.IO.SeekOrigin.End:
-                    oSendData.origin = Evvario.Communication.Sdr.TStdSvcOrigin.FILE_POS_END;
+                    oSendData.origin = Evvario.Communication.Sdr.TStdSvcOrigin.eStdSvc_FILE_END;
                     break;
             }
             Evvario.Communication.Sdr.StdSvcInterface.StdSvcFileSeek(oSendData, out pResp, this.mSdrBase, this.mStation);
-            if (pResp.result != Evvario.Communication.Sdr.TStdSvcResultSet.eRES_OK)
+            if (pResp.result != Evvario.Communication.Sdr.TStdSvcResultSet.eStdSvc_OK)
             {
                 throw new TaltetoException(pResp.result);
             }
@@ -264,7 +264,7 @@ namespace Evvario.Communication
                 oSendData.data = new byte[a];
                 Array.Copy(buffer, offset + num2, oSendData.data, 0, a);
                 Evvario.Communication.Sdr.StdSvcInterface.StdSvcFileWrite(oSendData, out pResp, this.mSdrBase, this.mStation);
-                if (pResp.result != Evvario.Communication.Sdr.TStdSvcResultSet.eRES_OK)
+                if (pResp.result != Evvario.Communication.Sdr.TStdSvcResultSet.eStdSvc_OK)
                 {
                     throw new TaltetoException(pResp.result);
                 }
