@@ -533,28 +533,28 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 			CryptoResult result;
 			switch (returnValue)
 			{
-				case TTCCompiler.ArchiveResult.COMPILER_NOT_INITIALIZED:
+				case TTCCompiler.ArchiveResult.ErrNoInit:
 					result = CryptoResult.CompilerNotInitialized;
 					break;
-				case TTCCompiler.ArchiveResult.OK:
+				case TTCCompiler.ArchiveResult.Ok:
 					result = CryptoResult.Ok;
 					break;
-				case TTCCompiler.ArchiveResult.GENERAL_ERROR:
+				case TTCCompiler.ArchiveResult.Error:
 					result = CryptoResult.GenericError;
 					break;
-				case TTCCompiler.ArchiveResult.PASSWORD_MISSING:
+				case TTCCompiler.ArchiveResult.ErrPwdMissing:
 					result = CryptoResult.PasswordMissing;
 					break;
-				case TTCCompiler.ArchiveResult.PASSWORD_WRONG:
+				case TTCCompiler.ArchiveResult.ErrPwdWrong:
 					result = CryptoResult.PasswordWrong;
 					break;
-				case TTCCompiler.ArchiveResult.OUTPUT_FOLDER_INVALID:
+				case TTCCompiler.ArchiveResult.ErrOutputFolder:
 					result = CryptoResult.OutputFolderInvalid;
 					break;
-				case TTCCompiler.ArchiveResult.INPUT_FOLDER_INVALID:
+				case TTCCompiler.ArchiveResult.ErrInputFolder:
 					result = CryptoResult.InputFolderInvalid;
 					break;
-				case TTCCompiler.ArchiveResult.INPUT_ARCHIVE_INVALID:
+				case TTCCompiler.ArchiveResult.ErrNoArv:
 					result = CryptoResult.InputArchiveInvalid;
 					break;
 				// Any archive value not listed above is reported as GenericError.

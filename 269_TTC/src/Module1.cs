@@ -8,9 +8,8 @@ internal class Module1 {
     /// Returns an int that TTCCompiler.Decrypt casts to ArchiveResult, so the native codes and the
     /// enum values must stay in step.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", 
+    [System.Runtime.InteropServices.DllImport("TtcCompiler.dll",
       CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, 
-      EntryPoint = "", 
       SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -24,9 +23,8 @@ internal class Module1 {
     /// The last three arguments are passed as 0, 0 and null by Encrypt; a change to their meaning
     /// on the native side needs a matching change there.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("",
+    [System.Runtime.InteropServices.DllImport("TtcCompiler.dll",
       CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, 
-      EntryPoint = "", 
       SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -43,9 +41,8 @@ internal class Module1 {
     /// Bool returns are marshalled as one byte (U1), so a non-zero byte reads as true; changing to
     /// the default four-byte BOOL would read stray bytes.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("",
+    [System.Runtime.InteropServices.DllImport("TtcCompiler.dll",
       CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, 
-      EntryPoint = "", 
       SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -55,9 +52,8 @@ internal class Module1 {
         int* p1
     );
 
-    [System.Runtime.InteropServices.DllImport("",
+    [System.Runtime.InteropServices.DllImport("TtcCompiler.dll",
       CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, 
-      EntryPoint = "", 
       SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -66,9 +62,8 @@ internal class Module1 {
         sbyte* p0
     );
 
-    [System.Runtime.InteropServices.DllImport("",
+    [System.Runtime.InteropServices.DllImport("TtcCompiler.dll",
       CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, 
-      EntryPoint = "", 
       SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -80,9 +75,8 @@ internal class Module1 {
     /// <summary>
     /// The second pointer may be null when no library folder is given.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("",
+    [System.Runtime.InteropServices.DllImport("TtcCompiler.dll",
       CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, 
-      EntryPoint = "", 
       SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -96,9 +90,8 @@ internal class Module1 {
     /// The returned pointer is copied into a managed string and never freed here, so the native
     /// side keeps ownership of that buffer.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("",
+    [System.Runtime.InteropServices.DllImport("TtcCompiler.dll",
       CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, 
-      EntryPoint = "", 
       SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace Zallevia.Libraries.TeachLanguageEditor.TTC
 {
-	public class TTCCompiler
+	public partial class TTCCompiler
 	{
 		/// <summary>
 		/// Values mirror the native result codes; an unknown code still casts without error and
