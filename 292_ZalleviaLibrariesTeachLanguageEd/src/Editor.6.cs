@@ -27,7 +27,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
             if (elem.Equals(globalVarsElement)) {
                 // A VARIABLE element takes the variable-editor member-dot lexem; any other element
                 // takes the program-editor one.
-                memLex =(element == LexemManager.Element.VARIABLE ? globalDotLexVar : globalDotLexProg);
+                memLex =(element == LexemManager.Element.VarElement ? globalDotLexVar : globalDotLexProg);
 
                 // This fills the same dictionaries again, so each global is registered both in
                 // plain form and behind the global member dot.
@@ -40,7 +40,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
                     // if scope is _GLOBAL -> program auch benutzen darf
                     if (editorState == EditorState.PROGRAM) {
                         // add a member-dot lexem which is either PROCESS in program editor, or VARIABLE in variable editor
-                        memLex = (element == LexemManager.Element.VARIABLE ? globalDotLexVar : globalDotLexProg);
+                        memLex = (element == LexemManager.Element.VarElement ? globalDotLexVar : globalDotLexProg);
 
                         // The dotted form of globally scoped project variables is added only while
                         // the editor is in program state; otherwise they are registered plain
@@ -51,7 +51,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
                     lexemManager.SetGlobalVarLexems(localVars.Keys, element);
                 } else {
                     // Project variables with any other scope use the project member dot.
-                    memLex = (element == LexemManager.Element.VARIABLE ? projectDotLexVar : projectDotLexProg);
+                    memLex = (element == LexemManager.Element.VarElement ? projectDotLexVar : projectDotLexProg);
 
                     extractVarElementLexems(elementBlock, memLex, localVars, blockTypes);
 

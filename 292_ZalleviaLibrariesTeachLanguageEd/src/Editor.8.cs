@@ -575,7 +575,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
 					string lineText		= control.CurrentLineText;
 					// The column accounts for tabs via charPosToColumn, so it can differ from the
 					// character position shown after it.
-					int column			= this.charPosToColumn(charPosition,lineText);
+					int column			= charPosToColumn(charPosition,lineText);
 					this.statusBarCursorPosPanel.Text = this.Translate("Editor_StatusBar_Line")+" "+control.CurrentLine+" - "+this.Translate("Editor_StatusBar_Column")+" "+column+" - "+this.Translate("Editor_StatusBar_Char")+" "+charPosition;
 				}
 			}

@@ -222,7 +222,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
             if(this.editorOpened && this.compiler != null && globalCompileCounter < 1) {
                 try {
                     this.globalCompileID =
-                        this.compiler.CompileGlobalDataFile("_global", CompilerPriority.BelowNormal, modified);
+                        this.compiler.CompileGlobalDataFile("_global", CompilerPriority.Normal, modified);
                     this.globalCompileCounter++;
                 }
                 catch {
@@ -245,7 +245,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
                     // three characters would make Substring throw outside this try block.
                     this.projectCompileID = this.compiler.CompileGlobalDataFile(
                         this.projectName.Substring(0, this.projectName.Length - 3),
-                        CompilerPriority.BelowNormal, modified
+                        CompilerPriority.Normal, modified
                     );
                     this.projectCompileCounter++;
                 }
@@ -275,7 +275,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
                             this.globalCompileID =
                                 this.compiler.CompileGlobalDataFile(
                                     this.projectName.Substring(0, this.projectName.Length - 3),
-                                    CompilerPriority.BelowNormal, modified
+                                    CompilerPriority.Normal, modified
                                 );
                             this.globalCompileCounter++;
                         }
@@ -290,7 +290,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
                             this.projectCompileID =
                                 this.compiler.CompileGlobalDataFile(
                                     this.projectName.Substring(0, this.projectName.Length - 3),
-                                    CompilerPriority.BelowNormal, modified
+                                    CompilerPriority.Normal, modified
                                 );
                             this.projectCompileCounter++;
                         }
@@ -310,7 +310,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
                                 this.compiler.CompileProgram(
                                     this.projectName.Substring(0, this.projectName.Length - 3),
                                     this.variableElement.FileName.Substring(0, this.variableElement.FileName.Length - 4),
-                                    CompilerPriority.BelowNormal, modified
+                                    CompilerPriority.Normal, modified
                                 );
                             this.programCompileCounter++;
                         }
@@ -338,7 +338,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
                         this.compiler.CompileProgram(
                             this.projectName.Substring(0, this.projectName.Length - 3),
                             this.programElement.FileName.Substring(0, this.programElement.FileName.Length - 4),
-                            CompilerPriority.BelowNormal, modified
+                            CompilerPriority.Normal, modified
                         );
                     this.programCompileCounter++;
                 }
@@ -386,7 +386,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
 
                 if(correctID) {
                     switch(args.Result) {
-                        case CompilationEventArgs.CompilationResult.UnresolvedErrors:
+                        case CompilationEventArgs.CompilationResult.GlobalDataFileError:
                             // Project names come back without extension, so ".tt" is appended
                             // before comparing. The comparison is case-insensitive. Results for
                             // another project are ignored.
@@ -408,19 +408,19 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
                                 this.variableElement.Errors.Clear();
                             }
                             break;
-                        case CompilationEventArgs.CompilationResult.ParseErrors:
+                        case CompilationEventArgs.CompilationResult.GlobalDataFileSuccess:
                             if((this.editorState == EditorState.GLOBALVARIABLES
                                 || this.editorState == EditorState.PROJECTVARIABLES) &&
                                 (args.ProjectName.ToLower()+".tt").Equals(this.variableElement.ProjectName.ToLower())) {
 
-                                // On parse errors only the old variable entries are cleared. No
-                                // new entries are collected in this branch.
+                                // A data file without errors only clears the old variable
+                                // entries. No new entries are collected in this branch.
                                 this.variableElement.Errors.Clear();
                             }
                             break;
-                        case CompilationEventArgs.CompilationResult.ParseWarnings:
-                            // Warnings apply only when both the project ("x" becomes "x.tt") and
-                            // the program ("y" becomes "y.tip") match the open program tab.
+                        case CompilationEventArgs.CompilationResult.ProgramError:
+                            // Program errors apply only when both the project ("x" becomes "x.tt")
+                            // and the program ("y" becomes "y.tip") match the open program tab.
                             if(this.editorState == EditorState.PROGRAM &&
                                 (args.ProjectName.ToLower()+".tt").Equals(this.programElement.ProjectName.ToLower()) &&
                                 (args.ProgramName.ToLower()+".tip").Equals(this.programElement.FileName.ToLower())) {
@@ -452,7 +452,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
                                 }
                             }
                             break;
-                        case CompilationEventArgs.CompilationResult.Success:
+                        case CompilationEventArgs.CompilationResult.ProgramSuccess:
                             if(this.editorState == EditorState.PROGRAM &&
                                 (args.ProjectName.ToLower()+".tt").Equals(this.programElement.ProjectName.ToLower()) &&
                                 (args.ProgramName.ToLower()+".tip").Equals(this.programElement.FileName.ToLower())) {

@@ -89,11 +89,11 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
         /// <summary>
         /// Occurs when [static help request].
         /// </summary>
-        event StaticHelpHandler OnStaticHelpRequest;
+        event Editor.StaticHelpHandler OnStaticHelpRequest;
 
         /// <summary>
         /// Occurs when [dynamic help request].
         /// </summary>
-        event DynamicHelpHandler OnDynamicHelpRequest;
+        event Editor.DynamicHelpHandler OnDynamicHelpRequest;
     }
 }

@@ -95,7 +95,7 @@ namespace Crownwood.DotNetMagic.Controls
 namespace Crownwood.DotNetMagic.Controls.Command
 {
     /// <summary>A button of a ToolControl.</summary>
-    public class ButtonCommand : CommandBase
+    public partial class ButtonCommand : CommandBase
     {
         private string text = string.Empty;
         private string tooltip = string.Empty;

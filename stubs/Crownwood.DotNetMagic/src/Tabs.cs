@@ -6,7 +6,7 @@ using Crownwood.DotNetMagic.Common;
 namespace Crownwood.DotNetMagic.Controls
 {
     /// <summary>A page of a TabControl.</summary>
-    public class TabPage : System.Windows.Forms.TabPage
+    public partial class TabPage : System.Windows.Forms.TabPage
     {
         public TabPage() { }
         public TabPage(string title) : base(title) { }
@@ -19,7 +19,7 @@ namespace Crownwood.DotNetMagic.Controls
     }
 
     /// <summary>Pages of a TabControl; kept in step with the WinForms pages.</summary>
-    public class TabPageCollection : CollectionWithEvents
+    public partial class TabPageCollection : CollectionWithEvents
     {
         private readonly TabControl owner;
 
@@ -54,7 +54,7 @@ namespace Crownwood.DotNetMagic.Controls
     }
 
     /// <summary>Tab control whose pages collection reports changes.</summary>
-    public class TabControl : System.Windows.Forms.TabControl
+    public partial class TabControl : System.Windows.Forms.TabControl
     {
         private readonly Crownwood.DotNetMagic.Controls.TabPageCollection tabPages;
 
