@@ -1,0 +1,42 @@
+namespace PELTELOR.ElreVia.Refactoring
+{
+    // Types the refactoring contracts name and the first commit does not hold; no caller in the
+    // checkout invokes or implements them, so they carry no members beyond what the names say.
+
+    /// <summary>
+    /// Handed to the execution arguments; a performer calls it to mark the refactoring as failed.
+    /// </summary>
+    [global::PELTELOR.ElreVia.Core.Components.ReleasedDelegateAttribute]
+    public delegate void MarkAsFailureCallback();
+
+    /// <summary>
+    /// Registered by a performer; called once the structural changes of the refactoring are made.
+    /// </summary>
+    [global::PELTELOR.ElreVia.Core.Components.ReleasedDelegateAttribute]
+    public delegate void StructuralRefactoringCallback();
+
+    /// <summary>
+    /// Kind of context a refactoring command is started in (IRefactoringCommandContext).
+    /// </summary>
+    public enum RefactoringContextType
+    {
+        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        None = 0,
+        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        Signature = 1,
+        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        Variable = 2
+    }
+
+    /// <summary>An object that performs refactorings on itself.</summary>
+    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    public interface ISupportExternalRefactoring
+    {
+    }
+
+    /// <summary>An embedded object that performs refactorings on itself.</summary>
+    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    public interface ISupportEmbeddedExternalRefactoring
+    {
+    }
+}
