@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml;
+using PELTELOR.ElreVia.Utilities;
 
 namespace PELTELOR.CoDeSys.Utilities
 {
@@ -220,7 +221,7 @@ namespace PELTELOR.CoDeSys.Utilities
 							// Attributes are matched by full type name rather than by type. This
 							// is because the plug-in's attribute types load from its own folder
 							// and are read through reflection.
-							case "PELTELOR.CoDeSys.Core.Components.PlugInGuidAttribute":
+							case "_3S.CoDeSys.Core.Components.PlugInGuidAttribute":
 								{
 									PropertyInfo propGuid = attribute.GetType().GetProperty("Guid");
 									MethodInfo mGG = propGuid != null ? propGuid.GetGetMethod() : null;
@@ -236,7 +237,7 @@ namespace PELTELOR.CoDeSys.Utilities
 									break;
 								}
 
-							case "PELTELOR.CoDeSys.Core.Components.PlugInKeyAttribute":
+							case "_3S.CoDeSys.Core.Components.PlugInKeyAttribute":
 								{
 									PropertyInfo propKey = attribute.GetType().GetProperty("Key");
 									PropertyInfo propFlags = attribute.GetType().GetProperty("Flags");
@@ -256,7 +257,7 @@ namespace PELTELOR.CoDeSys.Utilities
 								}
 								break;
 
-							case "PELTELOR.CoDeSys.Core.Licensing.LicenseProtectionAttribute":
+							case "_3S.CoDeSys.Core.Licensing.LicenseProtectionAttribute":
 								{
 									PropertyInfo propPid = attribute.GetType().GetProperty("Data");
 									MethodInfo mGD = propPid != null ? propPid.GetGetMethod() : null;
@@ -279,7 +280,7 @@ namespace PELTELOR.CoDeSys.Utilities
 								}
 								break;
 
-							case "PELTELOR.CoDeSys.Core.Components.LicenseAgreementResourceNameAttribute":
+							case "_3S.CoDeSys.Core.Components.LicenseAgreementResourceNameAttribute":
 								{
 									PropertyInfo propPid = attribute.GetType().GetProperty("ResourceName");
 									MethodInfo mGRN = propPid != null ? propPid.GetGetMethod() : null;
@@ -347,7 +348,7 @@ namespace PELTELOR.CoDeSys.Utilities
 							{
 								foreach (object attribute in attributes)
 								{
-									if (attribute.GetType().FullName == "PELTELOR.CoDeSys.Core.Components.PlugInGuidAttribute")
+									if (attribute.GetType().FullName == "_3S.CoDeSys.Core.Components.PlugInGuidAttribute")
 									{
 										log.AddReferenceCheckProblem(string.Format("Plug-in component '{0}' is directly referenced. This is not allowed!", interfaceComponent.FullName));
 									}
@@ -690,7 +691,7 @@ namespace PELTELOR.CoDeSys.Utilities
 				{
 					switch (attr.GetType().FullName)
 					{
-						case "PELTELOR.CoDeSys.Core.Components.TypeGuidAttribute":
+						case "_3S.CoDeSys.Core.Components.TypeGuidAttribute":
 							{
 								PropertyInfo propGuid = attr.GetType().GetProperty("Guid");
 								MethodInfo mG = propGuid != null ? propGuid.GetGetMethod() : null;
@@ -701,7 +702,7 @@ namespace PELTELOR.CoDeSys.Utilities
 							}
 							break;
 
-						case "PELTELOR.CoDeSys.Core.Components.SystemInterfaceAttribute":
+						case "_3S.CoDeSys.Core.Components.SystemInterfaceAttribute":
 							{
 								PropertyInfo propGuid = attr.GetType().GetProperty("SystemItf");
 								MethodInfo mG = propGuid != null ? propGuid.GetGetMethod() : null;
@@ -1017,7 +1018,7 @@ namespace PELTELOR.CoDeSys.Utilities
 			{
 				foreach (object attr in attrs)
 				{
-					if (attr.GetType().FullName == "PELTELOR.CoDeSys.Core.Components.ReleasedInterfaceAttribute")
+					if (attr.GetType().FullName == "_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute")
 					{
 						return true;
 					}
@@ -1034,7 +1035,7 @@ namespace PELTELOR.CoDeSys.Utilities
 			{
 				foreach (object attr in attrs)
 				{
-					if (attr.GetType().FullName == "PELTELOR.CoDeSys.Core.Components.ReleasedDelegateAttribute")
+					if (attr.GetType().FullName == "_3S.CoDeSys.Core.Components.ReleasedDelegateAttribute")
 					{
 						return true;
 					}
@@ -1051,7 +1052,7 @@ namespace PELTELOR.CoDeSys.Utilities
 			{
 				foreach (object attr in attrs)
 				{
-					if (attr.GetType().FullName == "PELTELOR.CoDeSys.Core.Components.ReleasedClassAttribute")
+					if (attr.GetType().FullName == "_3S.CoDeSys.Core.Components.ReleasedClassAttribute")
 					{
 						return true;
 					}
@@ -1068,7 +1069,7 @@ namespace PELTELOR.CoDeSys.Utilities
 			{
 				foreach (object attr in attrs)
 				{
-					if (attr.GetType().FullName == "PELTELOR.CoDeSys.Core.Components.ReleasedEnumMemberAttribute")
+					if (attr.GetType().FullName == "_3S.CoDeSys.Core.Components.ReleasedEnumMemberAttribute")
 					{
 						return true;
 					}
