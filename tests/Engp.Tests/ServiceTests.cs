@@ -7,6 +7,7 @@ using Zallevia.Common.Contract.Net;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Contract.Services.Ap;
 using Zallevia.Engp.Contract.Services.FirmwareUpdate;
+using Zallevia.Engp.Engt.Services;
 using Zallevia.Engp.Services.Ap;
 using Zallevia.Engp.Services.Ap.ApTopology;
 using Zallevia.Engp.Services.File;
@@ -63,6 +64,16 @@ namespace Engp.Tests
             Assert.Equal(ApSystem.FileServiceProfile, profile.Data.FileServiceProfile);
             Assert.True(file.Successful, file.Message.Value);
             Assert.Contains("\"ApAsicList\"", Encoding.UTF8.GetString(file.Data));
+        }
+
+        [Fact]
+        public async Task EngtDeviceServiceScansTheGatewayForItsModules()
+        {
+            var result = await new EngtDeviceService(Ids).ScanEngtGatewayDeviceAsync(await Device());
+
+            Assert.True(result.Successful, result.Message.Value);
+            Assert.True(result.Data.IsEngtGateway);
+            Assert.Equal(new ushort[] { 2, 3 }, result.Data.Interfaces.Single().Devices.Select(d => d.LogicAddress));
         }
 
         [Fact]
