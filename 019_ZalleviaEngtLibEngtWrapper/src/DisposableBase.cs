@@ -8,14 +8,14 @@ namespace Zallevia.Engt.LibEngtWrapper
     /// </summary>
     public abstract class DisposableBase : IDisposable
     {
-        public bool IsDisposed { get; private set; }
+        private bool _disposed;
 
         public void Dispose()
         {
-            if (IsDisposed)
+            if (_disposed)
                 return;
 
-            IsDisposed = true;
+            _disposed = true;
             DisposeManaged();
             GC.SuppressFinalize(this);
         }

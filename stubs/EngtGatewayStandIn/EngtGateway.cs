@@ -42,11 +42,6 @@ namespace EngtGatewayStandIn
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
 
-        /// <summary>
-        /// Count of ENGT requests answered so far.
-        /// </summary>
-        public int RequestCount { get; private set; }
-
         public void Start()
         {
             _listener.Start();
@@ -158,7 +153,6 @@ namespace EngtGatewayStandIn
 
         private byte[] HandleRequest(byte kind, ushort[] hops, ushort payloadType, byte[] payload, out ushort responseType)
         {
-            RequestCount++;
             responseType = PayloadEngtStatus;
             if (kind != 1 || hops.Length == 0)
             {

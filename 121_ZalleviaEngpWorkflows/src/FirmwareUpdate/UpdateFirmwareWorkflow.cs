@@ -642,7 +642,7 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
             // Counts consecutive failed data requests. Five in a row end the transfer with a
             // timeout, and any successful request sets the count back to zero.
             var fails = 0;
-            //default assign IN_PROGRESS
+            //default assign NoUpdate
             FirmwareUpdateState currentFirmwareUpdateState = FirmwareUpdateState.NoUpdate;
             try
             {
@@ -713,10 +713,9 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
                                 _logger.Error(createMessage: () => e.Message, exception: e);
                             }
 
-                            // Finished, Failed and InProgress all end the transfer here. Only
-                            // other states keep the write loop running, so InProgress after a
-                            // write means the device has taken the data and keeps updating on its
-                            // own.
+                            // UpdateFinished, UpdateFailed and NoUpdate all end the transfer here.
+                            // Only other states keep the write loop running; NoUpdate after a
+                            // write means the device left the update.
                             if (currentFirmwareUpdateState is FirmwareUpdateState.UpdateFinished or FirmwareUpdateState.NoUpdate or FirmwareUpdateState.UpdateFailed)
                             {
                                 //we escape yet another while so this method returns correctly (this makes only sure the outer while is also terminated)
