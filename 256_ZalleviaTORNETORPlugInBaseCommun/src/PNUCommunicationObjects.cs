@@ -152,6 +152,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 
         private void InitializeCache()
 		{
+			// The lookup table of GetPNUObjectByObjectId, keyed by "Index:SubIndex".
+			this.htPNUObjects_ByObjectID = new Hashtable();
+			foreach(Para p in this.PNUObjectParaList)
+			{
+				this.htPNUObjects_ByObjectID[PNUObjectId(p)] = p;
+			}
 		}
 
 		private void CheckFirmwareSection()

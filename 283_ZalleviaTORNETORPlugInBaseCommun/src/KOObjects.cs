@@ -341,9 +341,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 
         private void InitializeCache()
 		{
-            // no implicit statements here
-            // 
-            // all members are already initialized within the InitializeMembers();
+            // The lookup table of GetKOObjectByObjectId, keyed by "Index:SubIndex".
+            htKOObjects_ByObjectID = new Hashtable();
+            foreach (Zallevia.Common.Parameter.Para p in KOObjectParaList)
+            {
+                htKOObjects_ByObjectID[KOObjectId(p)] = p;
+            }
 		}
         
         // ---------------------------------------------------------------------------------------

@@ -31,7 +31,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.IdentcodeParser
             }
         }
 
-        /// <summary>The answer for a part number; null if the input is no part number (not only digits).</summary>
+        /// <summary>The answer for a part number; null if the input is no part number (not only digits) or none matches.</summary>
         public ParseResult QueryPartNumber(string partNumber)
         {
             string digits = (partNumber ?? string.Empty).Trim();
@@ -40,7 +40,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.IdentcodeParser
                 return null;
             }
             var matches = Devices().Where(d => d.GetAttribute("PartNumber").TrimStart('0') == digits.TrimStart('0')).ToList();
-            return Answer(matches, "part number " + digits);
+            return matches.Count == 0 ? null : Answer(matches, "part number " + digits);
         }
 
         /// <summary>The answer for an identcode; null if the input has no identcode form (no "-").</summary>
