@@ -1,0 +1,164 @@
+// Written for this build from its callers (the drive plug-ins of tornetor_a/b/c derive from it: CmmxBasePlugIn,
+// CmmoBasePlugIn, CmxrPlugin, CMAXPlugIn; the members are the ones they override or call through base): the first
+// commit holds no declaration.
+using System;
+using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
+using Zallevia.TORNETOR.PlugInBase.Drives.Defaults;
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives
+{
+    /// <summary>
+    /// A drive plug-in: the plug-in base with the drive workflow of upload, download, synchronisation, storing and going
+    /// online, each guarded by its check.
+    /// </summary>
+    public abstract class DrivesPlugin : PlugIn
+    {
+        public DrivesCommManager DrivesCommManager
+        {
+            get { return CommManager as DrivesCommManager; }
+        }
+
+        public DrivesGuiManager DrivesGuiManager
+        {
+            get { return GUIManager as DrivesGuiManager; }
+        }
+
+        public DrivesDataManager DrivesDataManager
+        {
+            get { return DataManager as DrivesDataManager; }
+        }
+
+        public DefaultsManager DefaultsManager { get; private set; }
+
+        protected virtual DefaultsManager CreateDefaultsManager()
+        {
+            return null;
+        }
+
+        protected override void AfterInitializePlugIn()
+        {
+            DefaultsManager = CreateDefaultsManager();
+            AddTreeViewImages();
+        }
+
+        /// <summary>Whether a synchronisation may be a plain upload.</summary>
+        protected virtual bool AllowUploadOnlySync
+        {
+            get { return false; }
+        }
+
+        protected virtual bool RemoveAllCyclicCallsBeforeStore
+        {
+            get { return false; }
+        }
+
+        protected virtual void AddTreeViewImages()
+        {
+        }
+
+        protected virtual bool CheckIfDownloadIsPossible()
+        {
+            return CommManager != null && CommManager.Online;
+        }
+
+        protected virtual bool CheckIfSyncIsPossible()
+        {
+            return CommManager != null && CommManager.Online;
+        }
+
+        protected virtual bool CheckIfStoreIsAllowed()
+        {
+            return CommManager != null && CommManager.Online;
+        }
+
+        protected virtual SyncAccessResult CheckSyncAccess()
+        {
+            return SyncAccessResult.Unrestricted;
+        }
+
+        protected virtual bool CheckIfTornetorControlIsActive()
+        {
+            return CommManager != null && CommManager.Online;
+        }
+
+        /// <summary>As CheckIfTornetorControlIsActive; the message (translation key) is written when control is not active.</summary>
+        protected bool CheckIfTornetorControlIsActive(string messageTranslationKey)
+        {
+            bool active = CheckIfTornetorControlIsActive();
+            if (!active) WriteToOutputWindow(OutputMessageType.Warning, messageTranslationKey);
+            return active;
+        }
+
+        /// <summary>Moves all the device's data into the plug-in (the adapters of the GUI manager).</summary>
+        protected virtual void Upload()
+        {
+            if (DrivesCommManager != null && DrivesCommManager.Upload(Adapters()))
+            {
+                AfterUploadToVariableCollectionClone();
+            }
+        }
+
+        protected virtual void AfterUploadToVariableCollectionClone()
+        {
+        }
+
+        /// <summary>Moves the plug-in's data into the device.</summary>
+        protected virtual void Download()
+        {
+            if (!CheckIfDownloadIsPossible()) return;
+            if (DrivesCommManager != null && DrivesCommManager.Download(Adapters()))
+            {
+                AfterDownload();
+            }
+        }
+
+        /// <summary>A download of the macro data; the base downloads everything.</summary>
+        protected virtual void DownloadMacro()
+        {
+            Download();
+        }
+
+        protected virtual void AfterDownload()
+        {
+        }
+
+        protected virtual void Sync()
+        {
+            if (CheckSyncAccess() == SyncAccessResult.Cancel || !CheckIfSyncIsPossible()) return;
+            if (DrivesCommManager != null && DrivesCommManager.Sync(Adapters()))
+            {
+                SyncPostUpload();
+            }
+        }
+
+        protected virtual void SyncPostUpload()
+        {
+        }
+
+        protected virtual void AskForStore()
+        {
+        }
+
+        /// <summary>Stores the data in the device (after asking the user, if wanted).</summary>
+        protected virtual void Store(bool askUser)
+        {
+            if (askUser) AskForStore();
+            if (CheckIfStoreIsAllowed() && DataManager != null)
+            {
+                DataManager.StoreChanges();
+            }
+        }
+
+        protected virtual void ToggleOnline()
+        {
+            if (CommManager == null) return;
+            if (CommManager.Online) CommManager.GoOffline();
+            else CommManager.GoOnline();
+        }
+
+        private CommunicationAdapter[] Adapters()
+        {
+            return DrivesGuiManager != null ? DrivesGuiManager.GetCommunicationAdapters() : new CommunicationAdapter[0];
+        }
+    }
+}
