@@ -1,0 +1,107 @@
+// Stand-in for the TORNETOR host program: the window and the steps the host takes with a plug-in.
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Windows.Forms;
+using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.PlugInBase;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+
+namespace TornetorHostExample
+{
+    /// <summary>Leads one plug-in through the host's steps and shows it in a window.</summary>
+    public class Host
+    {
+        private readonly PlugIn plugin;
+        private readonly HostOptions options;
+        private Form window;
+        private int exitCode;
+
+        public Host(PlugIn plugin, HostOptions options)
+        {
+            this.plugin = plugin;
+            this.options = options;
+        }
+
+        public int Run()
+        {
+            plugin.OutputMessage += (sender, e) => Console.WriteLine("output: {0}: {1}", e.Type, e.Message);
+            plugin.Initialize(null);
+            Console.WriteLine("initialized: " + plugin.GetType().FullName);
+            plugin.Open();
+            Console.WriteLine("opened");
+
+            if (options.ProjectFile != null && File.Exists(options.ProjectFile))
+            {
+                var errors = new ArrayList();
+                plugin.DataManager.GlobalVariables.LoadData(options.ProjectFile, errors);
+                Console.WriteLine("project loaded: {0} ({1} errors)", options.ProjectFile, errors.Count);
+            }
+            if (options.DeviceHost != null)
+            {
+                SetDeviceAddress();
+            }
+
+            window = new Form { Text = "TORNETOR host example - " + plugin.GetType().Name, Size = new Size(1024, 768) };
+            Control main = MainControl();
+            if (main != null)
+            {
+                main.Dock = DockStyle.Fill;
+                window.Controls.Add(main);
+                Console.WriteLine("window shows: " + main.GetType().FullName);
+            }
+            window.Shown += OnShown;
+            window.FormClosed += (sender, e) => CloseAndExit();
+            Application.Run(window);
+            return exitCode;
+        }
+
+        /// <summary>The plug-in's main control (a drive plug-in's MainControl), null if it has none.</summary>
+        private Control MainControl()
+        {
+            var drivesGui = plugin.GUIManager as DrivesGuiManager;
+            return drivesGui != null ? drivesGui.MainControl : null;
+        }
+
+        /// <summary>Writes the device address into the variables of the plug-in's interface settings.</summary>
+        private void SetDeviceAddress()
+        {
+            var comm = plugin.CommManager as DrivesCommManager;
+            if (comm == null) return;
+            VariableCollection variables = plugin.DataManager.GlobalVariables;
+            string settings = comm.ComSettingsVariableName;
+            byte[] octets = IPAddress.Parse(options.DeviceHost).GetAddressBytes();
+            uint ip = (uint)(octets[0] << 24 | octets[1] << 16 | octets[2] << 8 | octets[3]);
+            variables[settings + ".IP"].Value = ip;
+            variables[settings + ".Port"].Value = options.DevicePort;
+            Console.WriteLine("device: {0}:{1}", options.DeviceHost, options.DevicePort);
+        }
+
+        private void OnShown(object sender, EventArgs e)
+        {
+            if (options.Online)
+            {
+                bool online = plugin.CommManager != null && plugin.CommManager.GoOnline();
+                Console.WriteLine("online: " + online);
+                if (!online) exitCode = 1;
+            }
+            if (options.Exit)
+            {
+                window.BeginInvoke(new MethodInvoker(window.Close));
+            }
+        }
+
+        private void CloseAndExit()
+        {
+            if (plugin.CommManager != null && plugin.CommManager.Online)
+            {
+                plugin.CommManager.GoOffline();
+                Console.WriteLine("offline");
+            }
+            plugin.Exit();
+            Console.WriteLine("closed");
+        }
+    }
+}
