@@ -158,15 +158,21 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
 		public override Control CreateEditorControl()
 		{
-			System.Windows.Forms.ComboBox combo = new System.Windows.Forms.ComboBox();
+			Zallevia.EditorSDK.Forms.ComboBox combo = new Zallevia.EditorSDK.Forms.ComboBox();
 			combo.DropDownStyle = ComboBoxStyle.DropDownList;
 			combo.SelectionChangeCommitted += delegate { EndEdit(false); };
 			return combo;
 		}
 
+		/// <summary>The combo box that edits the cells of a panel (an editor combo box; derived models filter its items).</summary>
+		public virtual Zallevia.EditorSDK.Forms.ComboBox GetEditorComboBox(GridSubPanel panel)
+		{
+			return (Zallevia.EditorSDK.Forms.ComboBox)GetEditorControl(panel);
+		}
+
 		protected override void SetupEditControl(ICellVirtual cell, Position position, object startEditValue)
 		{
-			System.Windows.Forms.ComboBox combo = (System.Windows.Forms.ComboBox)GetEditorControl(cell.Grid.PanelAtPosition(position));
+			System.Windows.Forms.ComboBox combo = GetEditorComboBox(cell.Grid.PanelAtPosition(position));
 			combo.Items.Clear();
 			values = new ArrayList();
 			DataCell dataCell = cell as DataCell;
@@ -195,7 +201,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
 		public override object GetEditedValue()
 		{
-			System.Windows.Forms.ComboBox combo = (System.Windows.Forms.ComboBox)GetEditorControl(EditCell.Grid.PanelAtPosition(EditPosition));
+			System.Windows.Forms.ComboBox combo = GetEditorComboBox(EditCell.Grid.PanelAtPosition(EditPosition));
 			return combo.SelectedIndex >= 0 ? values[combo.SelectedIndex] : null;
 		}
 	}

@@ -1,6 +1,9 @@
 // Written for this build from their callers (the drive managers and the plug-ins' managers derive from them and override
-// their lifecycle members): the first commit holds no declaration.
+// their lifecycle members): the first commit holds no declaration. The data manager is the plug-in's editor service
+// provider (its variables, translations, units and commands): the managers and the plug-in's pages reach it as
+// ServiceProvider.
 using System;
+using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 
 namespace Zallevia.TORNETOR.PlugInBase
@@ -10,9 +13,10 @@ namespace Zallevia.TORNETOR.PlugInBase
     {
         public PlugIn Plugin { get; private set; }
 
-        public IServiceProvider ServiceProvider
+        /// <summary>The plug-in's editor service provider (its data manager).</summary>
+        public PlugInServiceProvider ServiceProvider
         {
-            get { return Plugin != null ? Plugin.ServiceProvider : null; }
+            get { return Plugin != null ? Plugin.DataManager : null; }
         }
 
         internal void Attach(PlugIn plugin)
@@ -48,11 +52,56 @@ namespace Zallevia.TORNETOR.PlugInBase
         }
     }
 
-    /// <summary>Holds the plug-in's variables (device parameters) and their calculator factory.</summary>
-    public abstract class DataManager : ManagerBase
+    /// <summary>
+    /// The editor service provider of a plug-in: the host's services and the plug-in's variables, translations and units;
+    /// the plug-in's controls get it as their ServiceProvider. The plug-in leads it through the same steps as its managers.
+    /// </summary>
+    public abstract class PlugInServiceProvider : EditorServiceProvider, IDisposable
     {
-        public VariableCollection GlobalVariables { get; private set; }
+        public PlugIn Plugin { get; private set; }
 
+        internal void Attach(PlugIn plugin)
+        {
+            Plugin = plugin;
+        }
+
+        protected internal virtual void Initialize()
+        {
+        }
+
+        protected internal virtual void OpenManager()
+        {
+        }
+
+        protected internal virtual void CloseManager()
+        {
+        }
+
+        public virtual bool IsValid()
+        {
+            return true;
+        }
+
+        /// <summary>The variant factory of the plug-in's variables.</summary>
+        public VariantFactory GetVariantFactory()
+        {
+            return VariantFactory;
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+    }
+
+    /// <summary>Holds the plug-in's variables (device parameters), their translations and calculator factory.</summary>
+    public abstract class DataManager : PlugInServiceProvider
+    {
         protected abstract VariableCollection CreateVariables();
 
         protected virtual CalculatorFactory GetCalcFactory()
@@ -60,10 +109,28 @@ namespace Zallevia.TORNETOR.PlugInBase
             return new CalculatorFactory();
         }
 
+        protected virtual Zallevia.EditorSDK.Translation.TranslationTable CreateTransTable()
+        {
+            return null;
+        }
+
         protected internal override void Initialize()
         {
             BeforeInit();
-            GlobalVariables = CreateVariables();
+            CalculatorFactory calcFactory = GetCalcFactory();
+            if (calcFactory != null) SetService(typeof(CalculatorFactory), calcFactory);
+            Zallevia.EditorSDK.Translation.TranslationTable translations = CreateTransTable();
+            if (translations != null)
+            {
+                SetService(typeof(Zallevia.EditorSDK.Translation.TranslationTable), translations);
+                translations.ServiceProvider = this;
+            }
+            VariableCollection variables = CreateVariables();
+            SetService(typeof(VariableCollection), variables);
+            // the variables attach their expressions and validators once the calculator factory is known
+            variables.BeginInit();
+            foreach (Variable variable in variables) variable.Init(CalcFactory);
+            variables.EndInit();
             Init();
             AfterInit();
         }
@@ -136,5 +203,9 @@ namespace Zallevia.TORNETOR.PlugInBase
     /// <summary>Printing of a plug-in's documents.</summary>
     public abstract class PrintManager : ManagerBase
     {
+        /// <summary>Prepares the values a printout shows (called before each print).</summary>
+        protected virtual void BeforePrint()
+        {
+        }
     }
 }

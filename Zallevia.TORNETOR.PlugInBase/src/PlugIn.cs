@@ -31,7 +31,8 @@ namespace Zallevia.TORNETOR.PlugInBase
     /// </summary>
     public abstract class PlugIn
     {
-        public IServiceProvider ServiceProvider { get; private set; }
+        /// <summary>The host's services, handed in by Initialize.</summary>
+        public IServiceProvider HostServiceProvider { get; private set; }
 
         public DataManager DataManager { get; private set; }
 
@@ -74,9 +75,10 @@ namespace Zallevia.TORNETOR.PlugInBase
         /// <summary>Creates the managers and initialises them (data first, then communication and GUI).</summary>
         public void Initialize(IServiceProvider serviceProvider)
         {
-            ServiceProvider = serviceProvider;
+            HostServiceProvider = serviceProvider;
             Logic = CreateLogic();
             DataManager = CreateDataManager();
+            DataManager.Attach(this);
             CommManager = CreateCommManager();
             GUIManager = CreateGuiManager();
             PrintManager = CreatePrintManager();
@@ -85,6 +87,7 @@ namespace Zallevia.TORNETOR.PlugInBase
             {
                 manager.Attach(this);
             }
+            DataManager.Initialize();
             foreach (ManagerBase manager in Managers())
             {
                 manager.Initialize();
@@ -94,6 +97,7 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         public void Open()
         {
+            DataManager.OpenManager();
             foreach (ManagerBase manager in Managers())
             {
                 manager.OpenManager();
@@ -109,6 +113,7 @@ namespace Zallevia.TORNETOR.PlugInBase
             {
                 manager.CloseManager();
             }
+            DataManager.CloseManager();
             IsOpen = false;
         }
 
@@ -120,7 +125,7 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         private System.Collections.Generic.IEnumerable<ManagerBase> Managers()
         {
-            ManagerBase[] fixedManagers = { DataManager, CommManager, GUIManager, PrintManager };
+            ManagerBase[] fixedManagers = { CommManager, GUIManager, PrintManager };
             foreach (ManagerBase manager in fixedManagers)
             {
                 if (manager != null) yield return manager;

@@ -1,9 +1,9 @@
-// Written for this build from its callers (the FEDP messages convert the fixed-size String16/32/64 fields with it): the
-// first commit holds no declaration.
+// Written for this build from its callers (the FEDP messages convert the fixed-size String16/32/64 fields with it; the
+// CMMO plug-ins check texts for the 7-bit ASCII code page with it): the first commit holds no declaration.
 using System;
 using System.Text;
 
-namespace Zallevia.TORNETOR.PlugInBase.Communication.FedpRules.Messages
+namespace Zallevia.TORNETOR.PlugInBase.Communication.FedpRules
 {
     /// <summary>FEDP strings are fixed-size ASCII fields, filled up with zero bytes.</summary>
     public static class StringConverter
@@ -22,6 +22,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.FedpRules.Messages
             byte[] bytes = Encoding.ASCII.GetBytes(text ?? string.Empty);
             Array.Copy(bytes, field, Math.Min(size, bytes.Length));
             return field;
+        }
+
+        /// <summary>Whether the text holds characters outside the 7-bit ASCII code page (which the fields cannot carry).</summary>
+        public static bool ContainsInvalidCharacters(string text)
+        {
+            foreach (char c in text ?? string.Empty)
+            {
+                if (c > 127) return true;
+            }
+            return false;
         }
     }
 }

@@ -161,4 +161,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public int Id { get; set; }
         public Clutch Clutch { get; set; }
     }
+
+    /// <summary>A drive system (a product family of motors, axes and controllers) of the drives database.</summary>
+    public class DriveSystem
+    {
+        public int Id { get; set; }
+    }
 }

@@ -13,6 +13,30 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         Cancel
     }
 
+}
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Manager
+{
+    /// <summary>State of a failed communication call.</summary>
+    public enum CommStatus
+    {
+        Error,
+        TimeOut,
+        CommunicationError,
+        CommunicationTimeout
+    }
+
+    /// <summary>A communication call failed; its error description.</summary>
+    public class CallErrorEventArgs : EventArgs
+    {
+        public CallErrorEventArgs(Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
+        {
+            Error = error;
+        }
+
+        public Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription Error { get; private set; }
+    }
+
     /// <summary>Errors of a drive, as the plug-ins map their device error codes (Nothing: no error).</summary>
     public enum DeviceError
     {
@@ -134,26 +158,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
 {
-    /// <summary>State of a failed communication call.</summary>
-    public enum CommStatus
-    {
-        Error,
-        TimeOut,
-        CommunicationError,
-        CommunicationTimeout
-    }
-
-    /// <summary>A communication call failed; its error description.</summary>
-    public class CallErrorEventArgs : EventArgs
-    {
-        public CallErrorEventArgs(Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
-        {
-            Error = error;
-        }
-
-        public Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription Error { get; private set; }
-    }
-
     /// <summary>The interface (port) reported an error.</summary>
     public class InterfaceErrorEventArgs : EventArgs
     {
@@ -190,18 +194,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Password
 {
-    /// <summary>The password algorithm of a device.</summary>
+    /// <summary>The password algorithm of a device (its implementers: the plug-ins' password algorithms).</summary>
     public interface IPassword
     {
-        bool Verify(string password);
-    }
-}
+        bool IsPasswordProtected();
 
-namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
-{
-    /// <summary>Default values of a drive plug-in's parameters.</summary>
-    public class DefaultsManager
-    {
+        bool VerifyPassword(string passwordToCheck);
+
+        bool ApplyNewPassword(string newPassword);
+
+        bool ChangePassword(string oldPassword, string newPassword);
     }
 }
 

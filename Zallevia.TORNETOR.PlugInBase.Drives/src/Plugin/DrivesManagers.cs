@@ -6,6 +6,7 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
+using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInBase.Drives.Password;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 
@@ -190,7 +191,14 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         /// <summary>Whether the device's last motion is complete.</summary>
         public virtual bool MotionComplete { get { return true; } }
 
-        protected virtual Zallevia.EditorSDK.Translation.TranslationTable CreateTransTable() { return null; }
+        /// <summary>The copy of the variables that uploads fill before they are compared with the originals.</summary>
+        public VariableCollection GlobalVariablesClone { get; private set; }
+
+        protected override void Init()
+        {
+            base.Init();
+            GlobalVariablesClone = CreateGlobalVariableClone(GlobalVariables);
+        }
 
         /// <summary>A copy of the variables for uploads (compared with the originals before they are taken).</summary>
         protected virtual VariableCollection CreateGlobalVariableClone(VariableCollection originalVariables)
@@ -201,10 +209,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual bool VerifyPassword(string password)
         {
             var algorithm = Plugin != null && Plugin.DrivesCommManager != null ? Plugin.DrivesCommManager.CreatePasswordAlgorithm() : null;
-            return algorithm == null || algorithm.Verify(password);
+            return algorithm == null || algorithm.VerifyPassword(password);
         }
 
         protected virtual DeviceError MapErrorCode() { return DeviceError.Nothing; }
+        protected virtual DrivesConstants.Enums.ModeOfOperationIndex MapModeOfOperationCode() { return DrivesConstants.Enums.ModeOfOperationIndex.None; }
         protected virtual DeviceError MapWarningCode() { return DeviceError.Nothing; }
         protected virtual bool BeforeDownload() { return true; }
         protected virtual bool BeforeSync() { return true; }

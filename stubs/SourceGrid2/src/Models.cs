@@ -688,8 +688,16 @@ namespace SourceGrid2.DataModels
 
         public override bool StartEdit(ICellVirtual cell, Position position, object startEditValue)
         {
-            if (!EnableEdit || cell.Grid == null) return false;
             if (IsEditing) EndEdit(false);
+            if (cell.Grid == null) return false;
+            InternalStartEdit(cell, position, startEditValue);
+            return IsEditing;
+        }
+
+        /// <summary>Shows the editor control over the cell (if editing is enabled) with the start value.</summary>
+        public virtual void InternalStartEdit(ICellVirtual cell, Position position, object startEditValue)
+        {
+            if (!EnableEdit || cell.Grid == null) return;
             GridSubPanel panel = cell.Grid.PanelAtPosition(position);
             Control c = GetEditorControl(panel);
             editCell = cell;
@@ -701,7 +709,6 @@ namespace SourceGrid2.DataModels
             c.Visible = true;
             c.BringToFront();
             c.Focus();
-            return true;
         }
 
         /// <summary>Puts the start value (or the cell's value) into the control.</summary>

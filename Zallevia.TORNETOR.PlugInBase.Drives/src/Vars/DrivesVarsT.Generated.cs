@@ -1,0 +1,1056 @@
+// Written for this build from its callers (the drive plug-ins read and set these variables): the Drives variable tree in
+// the form of the generated variable sets (typed interfaces over the members of complex variables). Only the called members.
+using System.Collections;
+using Zallevia.Common.Parameter;
+using Zallevia.EditorSDK.Data;
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives
+{
+    public partial class DrivesVarsT : VariableCollection, IDrivesVarsT
+    {
+        public interface IDrivesT
+        {
+            DrivesVarsT.DrivesT.IDeviceT Device { get; }
+            DrivesVarsT.DrivesT.IFHPPMonitorT FHPPMonitor { get; }
+            DrivesVarsT.DrivesT.IFHPPPlusEditorT FHPPPlusEditor { get; }
+            DrivesVarsT.DrivesT.IFHPPPlusMonitorT FHPPPlusMonitor { get; }
+            DrivesVarsT.DrivesT.IPluginT Plugin { get; }
+            DrivesT GetVar();
+        }
+
+        public interface IFHPPPlusMessageT
+        {
+            DrivesVarsT.FHPPPlusMessageT.IFHPPObjectsT FHPPObjects { get; }
+            FHPPPlusMessageT GetVar();
+        }
+
+        public interface IFHPPPlusMonitorMessageT
+        {
+            DrivesVarsT.FHPPPlusMonitorMessageT.IFHPPObjectsT FHPPObjects { get; }
+            FHPPPlusMonitorMessageT GetVar();
+        }
+
+        public interface IFHPPObjectT
+        {
+            IntVar Index { get; }
+            IntVar PNU { get; }
+            FHPPObjectT GetVar();
+        }
+
+        public partial class DrivesT : GenBaseComplexVar, DrivesVarsT.IDrivesT
+        {
+            public interface IDeviceT
+            {
+                DrivesVarsT.DrivesT.DeviceT.IDataT Data { get; }
+                DrivesVarsT.DrivesT.DeviceT.IStatusT Status { get; }
+                DeviceT GetVar();
+            }
+
+            public interface IFHPPMonitorT
+            {
+                BoolVar Enabled { get; }
+                FHPPMonitorT GetVar();
+            }
+
+            public interface IFHPPPlusEditorT
+            {
+                BoolVar ParameterChannelUsed { get; }
+                DrivesVarsT.IFHPPPlusMessageT Request { get; }
+                DrivesVarsT.IFHPPPlusMessageT Response { get; }
+                FHPPPlusEditorT GetVar();
+            }
+
+            public interface IFHPPPlusMonitorT
+            {
+                DrivesVarsT.IFHPPPlusMonitorMessageT Request { get; }
+                DrivesVarsT.IFHPPPlusMonitorMessageT Response { get; }
+                FHPPPlusMonitorT GetVar();
+            }
+
+            public interface IPluginT
+            {
+                DrivesVarsT.DrivesT.PluginT.IConfigurationT Configuration { get; }
+                DrivesVarsT.DrivesT.PluginT.IDataT Data { get; }
+                DrivesVarsT.DrivesT.PluginT.IStatusT Status { get; }
+                PluginT GetVar();
+            }
+
+            private DeviceT device;
+            private FHPPMonitorT fHPPMonitor;
+            private FHPPPlusEditorT fHPPPlusEditor;
+            private FHPPPlusMonitorT fHPPPlusMonitor;
+            private PluginT plugin;
+
+            public DrivesT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(device = new DeviceT("Device", varFactory));
+                Add(fHPPMonitor = new FHPPMonitorT("FHPPMonitor", varFactory));
+                Add(fHPPPlusEditor = new FHPPPlusEditorT("FHPPPlusEditor", varFactory));
+                Add(fHPPPlusMonitor = new FHPPPlusMonitorT("FHPPPlusMonitor", varFactory));
+                Add(plugin = new PluginT("Plugin", varFactory));
+                Fixed = true;
+            }
+
+            public DrivesT(DrivesT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected DrivesT(DrivesT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                device = (DeviceT)Members["Device"];
+                fHPPMonitor = (FHPPMonitorT)Members["FHPPMonitor"];
+                fHPPPlusEditor = (FHPPPlusEditorT)Members["FHPPPlusEditor"];
+                fHPPPlusMonitor = (FHPPPlusMonitorT)Members["FHPPPlusMonitor"];
+                plugin = (PluginT)Members["Plugin"];
+            }
+
+            DrivesVarsT.DrivesT.IDeviceT DrivesVarsT.IDrivesT.Device
+            {
+                get { return device; }
+            }
+
+            DrivesVarsT.DrivesT.IFHPPMonitorT DrivesVarsT.IDrivesT.FHPPMonitor
+            {
+                get { return fHPPMonitor; }
+            }
+
+            DrivesVarsT.DrivesT.IFHPPPlusEditorT DrivesVarsT.IDrivesT.FHPPPlusEditor
+            {
+                get { return fHPPPlusEditor; }
+            }
+
+            DrivesVarsT.DrivesT.IFHPPPlusMonitorT DrivesVarsT.IDrivesT.FHPPPlusMonitor
+            {
+                get { return fHPPPlusMonitor; }
+            }
+
+            DrivesVarsT.DrivesT.IPluginT DrivesVarsT.IDrivesT.Plugin
+            {
+                get { return plugin; }
+            }
+
+            DrivesT DrivesVarsT.IDrivesT.GetVar()
+            {
+                return this;
+            }
+
+            public partial class DeviceT : GenBaseComplexVar, DrivesVarsT.DrivesT.IDeviceT
+            {
+                public interface IDataT
+                {
+                    StringVar DeviceName { get; }
+                    IntVar ErrorCode { get; }
+                    IntVar WarningCode { get; }
+                    DataT GetVar();
+                }
+
+                public interface IStatusT
+                {
+                    BoolVar EnableOperation { get; }
+                    BoolVar Error { get; }
+                    BoolVar MotionComplete { get; }
+                    BoolVar Offline { get; }
+                    BoolVar Online { get; }
+                    BoolVar Ready { get; }
+                    BoolVar TORNETORControl { get; }
+                    BoolVar TORNETORControlAndEnableOperation { get; }
+                    StatusT GetVar();
+                }
+
+                private DataT data;
+                private StatusT status;
+
+                public DeviceT(string name, VariantFactory varFactory)
+                    : base(name)
+                {
+                    DefaultSaveData = true;
+                    Add(data = new DataT("Data", varFactory));
+                    Add(status = new StatusT("Status", varFactory));
+                    Fixed = true;
+                }
+
+                public DeviceT(DeviceT source)
+                    : base(source)
+                {
+                    SetFields();
+                }
+
+                protected DeviceT(DeviceT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                    SetFields();
+                }
+
+                private void SetFields()
+                {
+                    data = (DataT)Members["Data"];
+                    status = (StatusT)Members["Status"];
+                }
+
+                DrivesVarsT.DrivesT.DeviceT.IDataT DrivesVarsT.DrivesT.IDeviceT.Data
+                {
+                    get { return data; }
+                }
+
+                DrivesVarsT.DrivesT.DeviceT.IStatusT DrivesVarsT.DrivesT.IDeviceT.Status
+                {
+                    get { return status; }
+                }
+
+                DeviceT DrivesVarsT.DrivesT.IDeviceT.GetVar()
+                {
+                    return this;
+                }
+
+                public partial class DataT : GenBaseComplexVar, DrivesVarsT.DrivesT.DeviceT.IDataT
+                {
+                    private StringVar deviceName;
+                    private IntVar errorCode;
+                    private IntVar warningCode;
+
+                    public DataT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(deviceName = new StringVar("DeviceName"));
+                        deviceName.DefaultSaveData = true;
+                        Add(errorCode = new IntVar("ErrorCode"));
+                        errorCode.DefaultSaveData = true;
+                        Add(warningCode = new IntVar("WarningCode"));
+                        warningCode.DefaultSaveData = true;
+                        Fixed = true;
+                    }
+
+                    public DataT(DataT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected DataT(DataT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        deviceName = (StringVar)Members["DeviceName"];
+                        errorCode = (IntVar)Members["ErrorCode"];
+                        warningCode = (IntVar)Members["WarningCode"];
+                    }
+
+                    StringVar DrivesVarsT.DrivesT.DeviceT.IDataT.DeviceName
+                    {
+                        get { return deviceName; }
+                    }
+
+                    IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.ErrorCode
+                    {
+                        get { return errorCode; }
+                    }
+
+                    IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.WarningCode
+                    {
+                        get { return warningCode; }
+                    }
+
+                    DataT DrivesVarsT.DrivesT.DeviceT.IDataT.GetVar()
+                    {
+                        return this;
+                    }
+                }
+
+                public partial class StatusT : GenBaseComplexVar, DrivesVarsT.DrivesT.DeviceT.IStatusT
+                {
+                    private BoolVar enableOperation;
+                    private BoolVar error;
+                    private BoolVar motionComplete;
+                    private BoolVar offline;
+                    private BoolVar online;
+                    private BoolVar ready;
+                    private BoolVar tORNETORControl;
+                    private BoolVar tORNETORControlAndEnableOperation;
+
+                    public StatusT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(enableOperation = new BoolVar("EnableOperation"));
+                        enableOperation.DefaultSaveData = true;
+                        Add(error = new BoolVar("Error"));
+                        error.DefaultSaveData = true;
+                        Add(motionComplete = new BoolVar("MotionComplete"));
+                        motionComplete.DefaultSaveData = true;
+                        Add(offline = new BoolVar("Offline"));
+                        offline.DefaultSaveData = true;
+                        Add(online = new BoolVar("Online"));
+                        online.DefaultSaveData = true;
+                        Add(ready = new BoolVar("Ready"));
+                        ready.DefaultSaveData = true;
+                        Add(tORNETORControl = new BoolVar("TORNETORControl"));
+                        tORNETORControl.DefaultSaveData = true;
+                        Add(tORNETORControlAndEnableOperation = new BoolVar("TORNETORControlAndEnableOperation"));
+                        tORNETORControlAndEnableOperation.DefaultSaveData = true;
+                        Fixed = true;
+                    }
+
+                    public StatusT(StatusT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected StatusT(StatusT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        enableOperation = (BoolVar)Members["EnableOperation"];
+                        error = (BoolVar)Members["Error"];
+                        motionComplete = (BoolVar)Members["MotionComplete"];
+                        offline = (BoolVar)Members["Offline"];
+                        online = (BoolVar)Members["Online"];
+                        ready = (BoolVar)Members["Ready"];
+                        tORNETORControl = (BoolVar)Members["TORNETORControl"];
+                        tORNETORControlAndEnableOperation = (BoolVar)Members["TORNETORControlAndEnableOperation"];
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.EnableOperation
+                    {
+                        get { return enableOperation; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.Error
+                    {
+                        get { return error; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.MotionComplete
+                    {
+                        get { return motionComplete; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.Offline
+                    {
+                        get { return offline; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.Online
+                    {
+                        get { return online; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.Ready
+                    {
+                        get { return ready; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.TORNETORControl
+                    {
+                        get { return tORNETORControl; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.TORNETORControlAndEnableOperation
+                    {
+                        get { return tORNETORControlAndEnableOperation; }
+                    }
+
+                    StatusT DrivesVarsT.DrivesT.DeviceT.IStatusT.GetVar()
+                    {
+                        return this;
+                    }
+                }
+            }
+
+            public partial class FHPPMonitorT : GenBaseComplexVar, DrivesVarsT.DrivesT.IFHPPMonitorT
+            {
+                private BoolVar enabled;
+
+                public FHPPMonitorT(string name, VariantFactory varFactory)
+                    : base(name)
+                {
+                    DefaultSaveData = true;
+                    Add(enabled = new BoolVar("Enabled"));
+                    enabled.DefaultSaveData = true;
+                    Fixed = true;
+                }
+
+                public FHPPMonitorT(FHPPMonitorT source)
+                    : base(source)
+                {
+                    SetFields();
+                }
+
+                protected FHPPMonitorT(FHPPMonitorT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                    SetFields();
+                }
+
+                private void SetFields()
+                {
+                    enabled = (BoolVar)Members["Enabled"];
+                }
+
+                BoolVar DrivesVarsT.DrivesT.IFHPPMonitorT.Enabled
+                {
+                    get { return enabled; }
+                }
+
+                FHPPMonitorT DrivesVarsT.DrivesT.IFHPPMonitorT.GetVar()
+                {
+                    return this;
+                }
+            }
+
+            public partial class FHPPPlusEditorT : GenBaseComplexVar, DrivesVarsT.DrivesT.IFHPPPlusEditorT
+            {
+                private BoolVar parameterChannelUsed;
+                private FHPPPlusMessageT request;
+                private FHPPPlusMessageT response;
+
+                public FHPPPlusEditorT(string name, VariantFactory varFactory)
+                    : base(name)
+                {
+                    DefaultSaveData = true;
+                    Add(parameterChannelUsed = new BoolVar("ParameterChannelUsed"));
+                    parameterChannelUsed.DefaultSaveData = true;
+                    Add(request = new FHPPPlusMessageT("Request", varFactory));
+                    Add(response = new FHPPPlusMessageT("Response", varFactory));
+                    Fixed = true;
+                }
+
+                public FHPPPlusEditorT(FHPPPlusEditorT source)
+                    : base(source)
+                {
+                    SetFields();
+                }
+
+                protected FHPPPlusEditorT(FHPPPlusEditorT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                    SetFields();
+                }
+
+                private void SetFields()
+                {
+                    parameterChannelUsed = (BoolVar)Members["ParameterChannelUsed"];
+                    request = (FHPPPlusMessageT)Members["Request"];
+                    response = (FHPPPlusMessageT)Members["Response"];
+                }
+
+                BoolVar DrivesVarsT.DrivesT.IFHPPPlusEditorT.ParameterChannelUsed
+                {
+                    get { return parameterChannelUsed; }
+                }
+
+                DrivesVarsT.IFHPPPlusMessageT DrivesVarsT.DrivesT.IFHPPPlusEditorT.Request
+                {
+                    get { return request; }
+                }
+
+                DrivesVarsT.IFHPPPlusMessageT DrivesVarsT.DrivesT.IFHPPPlusEditorT.Response
+                {
+                    get { return response; }
+                }
+
+                FHPPPlusEditorT DrivesVarsT.DrivesT.IFHPPPlusEditorT.GetVar()
+                {
+                    return this;
+                }
+            }
+
+            public partial class FHPPPlusMonitorT : GenBaseComplexVar, DrivesVarsT.DrivesT.IFHPPPlusMonitorT
+            {
+                private FHPPPlusMonitorMessageT request;
+                private FHPPPlusMonitorMessageT response;
+
+                public FHPPPlusMonitorT(string name, VariantFactory varFactory)
+                    : base(name)
+                {
+                    DefaultSaveData = true;
+                    Add(request = new FHPPPlusMonitorMessageT("Request", varFactory));
+                    Add(response = new FHPPPlusMonitorMessageT("Response", varFactory));
+                    Fixed = true;
+                }
+
+                public FHPPPlusMonitorT(FHPPPlusMonitorT source)
+                    : base(source)
+                {
+                    SetFields();
+                }
+
+                protected FHPPPlusMonitorT(FHPPPlusMonitorT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                    SetFields();
+                }
+
+                private void SetFields()
+                {
+                    request = (FHPPPlusMonitorMessageT)Members["Request"];
+                    response = (FHPPPlusMonitorMessageT)Members["Response"];
+                }
+
+                DrivesVarsT.IFHPPPlusMonitorMessageT DrivesVarsT.DrivesT.IFHPPPlusMonitorT.Request
+                {
+                    get { return request; }
+                }
+
+                DrivesVarsT.IFHPPPlusMonitorMessageT DrivesVarsT.DrivesT.IFHPPPlusMonitorT.Response
+                {
+                    get { return response; }
+                }
+
+                FHPPPlusMonitorT DrivesVarsT.DrivesT.IFHPPPlusMonitorT.GetVar()
+                {
+                    return this;
+                }
+            }
+
+            public partial class PluginT : GenBaseComplexVar, DrivesVarsT.DrivesT.IPluginT
+            {
+                public interface IConfigurationT
+                {
+                    StringVar ActiveComport { get; }
+                    StringVar ActiveComportDescription { get; }
+                    BoolVar EnableOperationDesired { get; }
+                    BoolVar EthernetPortChangeSupported { get; }
+                    BoolVar EthernetScanSupported { get; }
+                    BoolVar UsesEthernet { get; }
+                    BoolVar UsesRS232 { get; }
+                    BoolVar UsesStandardPassword { get; }
+                    BoolVar UsesUSB { get; }
+                    ConfigurationT GetVar();
+                }
+
+                public interface IDataT
+                {
+                    StringVar MasterPassword { get; }
+                    StringVar TORNETORPassword { get; }
+                    DataT GetVar();
+                }
+
+                public interface IStatusT
+                {
+                    BoolVar LastUploadDownloadSyncStoreOperationSucceeded { get; }
+                    BoolVar WriteAccess { get; }
+                    StatusT GetVar();
+                }
+
+                private ConfigurationT configuration;
+                private DataT data;
+                private StatusT status;
+
+                public PluginT(string name, VariantFactory varFactory)
+                    : base(name)
+                {
+                    DefaultSaveData = true;
+                    Add(configuration = new ConfigurationT("Configuration", varFactory));
+                    Add(data = new DataT("Data", varFactory));
+                    Add(status = new StatusT("Status", varFactory));
+                    Fixed = true;
+                }
+
+                public PluginT(PluginT source)
+                    : base(source)
+                {
+                    SetFields();
+                }
+
+                protected PluginT(PluginT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                    SetFields();
+                }
+
+                private void SetFields()
+                {
+                    configuration = (ConfigurationT)Members["Configuration"];
+                    data = (DataT)Members["Data"];
+                    status = (StatusT)Members["Status"];
+                }
+
+                DrivesVarsT.DrivesT.PluginT.IConfigurationT DrivesVarsT.DrivesT.IPluginT.Configuration
+                {
+                    get { return configuration; }
+                }
+
+                DrivesVarsT.DrivesT.PluginT.IDataT DrivesVarsT.DrivesT.IPluginT.Data
+                {
+                    get { return data; }
+                }
+
+                DrivesVarsT.DrivesT.PluginT.IStatusT DrivesVarsT.DrivesT.IPluginT.Status
+                {
+                    get { return status; }
+                }
+
+                PluginT DrivesVarsT.DrivesT.IPluginT.GetVar()
+                {
+                    return this;
+                }
+
+                public partial class ConfigurationT : GenBaseComplexVar, DrivesVarsT.DrivesT.PluginT.IConfigurationT
+                {
+                    private StringVar activeComport;
+                    private StringVar activeComportDescription;
+                    private BoolVar enableOperationDesired;
+                    private BoolVar ethernetPortChangeSupported;
+                    private BoolVar ethernetScanSupported;
+                    private BoolVar usesEthernet;
+                    private BoolVar usesRS232;
+                    private BoolVar usesStandardPassword;
+                    private BoolVar usesUSB;
+
+                    public ConfigurationT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(activeComport = new StringVar("ActiveComport"));
+                        activeComport.DefaultSaveData = true;
+                        Add(activeComportDescription = new StringVar("ActiveComportDescription"));
+                        activeComportDescription.DefaultSaveData = true;
+                        Add(enableOperationDesired = new BoolVar("EnableOperationDesired"));
+                        enableOperationDesired.DefaultSaveData = true;
+                        Add(ethernetPortChangeSupported = new BoolVar("EthernetPortChangeSupported"));
+                        ethernetPortChangeSupported.DefaultSaveData = true;
+                        Add(ethernetScanSupported = new BoolVar("EthernetScanSupported"));
+                        ethernetScanSupported.DefaultSaveData = true;
+                        Add(usesEthernet = new BoolVar("UsesEthernet"));
+                        usesEthernet.DefaultSaveData = true;
+                        Add(usesRS232 = new BoolVar("UsesRS232"));
+                        usesRS232.DefaultSaveData = true;
+                        Add(usesStandardPassword = new BoolVar("UsesStandardPassword"));
+                        usesStandardPassword.DefaultSaveData = true;
+                        Add(usesUSB = new BoolVar("UsesUSB"));
+                        usesUSB.DefaultSaveData = true;
+                        Fixed = true;
+                    }
+
+                    public ConfigurationT(ConfigurationT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected ConfigurationT(ConfigurationT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        activeComport = (StringVar)Members["ActiveComport"];
+                        activeComportDescription = (StringVar)Members["ActiveComportDescription"];
+                        enableOperationDesired = (BoolVar)Members["EnableOperationDesired"];
+                        ethernetPortChangeSupported = (BoolVar)Members["EthernetPortChangeSupported"];
+                        ethernetScanSupported = (BoolVar)Members["EthernetScanSupported"];
+                        usesEthernet = (BoolVar)Members["UsesEthernet"];
+                        usesRS232 = (BoolVar)Members["UsesRS232"];
+                        usesStandardPassword = (BoolVar)Members["UsesStandardPassword"];
+                        usesUSB = (BoolVar)Members["UsesUSB"];
+                    }
+
+                    StringVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.ActiveComport
+                    {
+                        get { return activeComport; }
+                    }
+
+                    StringVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.ActiveComportDescription
+                    {
+                        get { return activeComportDescription; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.EnableOperationDesired
+                    {
+                        get { return enableOperationDesired; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.EthernetPortChangeSupported
+                    {
+                        get { return ethernetPortChangeSupported; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.EthernetScanSupported
+                    {
+                        get { return ethernetScanSupported; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.UsesEthernet
+                    {
+                        get { return usesEthernet; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.UsesRS232
+                    {
+                        get { return usesRS232; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.UsesStandardPassword
+                    {
+                        get { return usesStandardPassword; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.UsesUSB
+                    {
+                        get { return usesUSB; }
+                    }
+
+                    ConfigurationT DrivesVarsT.DrivesT.PluginT.IConfigurationT.GetVar()
+                    {
+                        return this;
+                    }
+                }
+
+                public partial class DataT : GenBaseComplexVar, DrivesVarsT.DrivesT.PluginT.IDataT
+                {
+                    private StringVar masterPassword;
+                    private StringVar tORNETORPassword;
+
+                    public DataT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(masterPassword = new StringVar("MasterPassword"));
+                        masterPassword.DefaultSaveData = true;
+                        Add(tORNETORPassword = new StringVar("TORNETORPassword"));
+                        tORNETORPassword.DefaultSaveData = true;
+                        Fixed = true;
+                    }
+
+                    public DataT(DataT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected DataT(DataT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        masterPassword = (StringVar)Members["MasterPassword"];
+                        tORNETORPassword = (StringVar)Members["TORNETORPassword"];
+                    }
+
+                    StringVar DrivesVarsT.DrivesT.PluginT.IDataT.MasterPassword
+                    {
+                        get { return masterPassword; }
+                    }
+
+                    StringVar DrivesVarsT.DrivesT.PluginT.IDataT.TORNETORPassword
+                    {
+                        get { return tORNETORPassword; }
+                    }
+
+                    DataT DrivesVarsT.DrivesT.PluginT.IDataT.GetVar()
+                    {
+                        return this;
+                    }
+                }
+
+                public partial class StatusT : GenBaseComplexVar, DrivesVarsT.DrivesT.PluginT.IStatusT
+                {
+                    private BoolVar lastUploadDownloadSyncStoreOperationSucceeded;
+                    private BoolVar writeAccess;
+
+                    public StatusT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(lastUploadDownloadSyncStoreOperationSucceeded = new BoolVar("LastUploadDownloadSyncStoreOperationSucceeded"));
+                        lastUploadDownloadSyncStoreOperationSucceeded.DefaultSaveData = true;
+                        Add(writeAccess = new BoolVar("WriteAccess"));
+                        writeAccess.DefaultSaveData = true;
+                        Fixed = true;
+                    }
+
+                    public StatusT(StatusT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected StatusT(StatusT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        lastUploadDownloadSyncStoreOperationSucceeded = (BoolVar)Members["LastUploadDownloadSyncStoreOperationSucceeded"];
+                        writeAccess = (BoolVar)Members["WriteAccess"];
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.LastUploadDownloadSyncStoreOperationSucceeded
+                    {
+                        get { return lastUploadDownloadSyncStoreOperationSucceeded; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.WriteAccess
+                    {
+                        get { return writeAccess; }
+                    }
+
+                    StatusT DrivesVarsT.DrivesT.PluginT.IStatusT.GetVar()
+                    {
+                        return this;
+                    }
+                }
+            }
+        }
+
+        public partial class FHPPPlusMessageT : GenBaseComplexVar, DrivesVarsT.IFHPPPlusMessageT
+        {
+            public interface IFHPPObjectsT : IEnumerable
+            {
+                DrivesVarsT.IFHPPObjectT this[int i] { get; }
+                int GetCount();
+                FHPPObjectsT GetVar();
+            }
+
+            private FHPPObjectsT fHPPObjects;
+
+            public FHPPPlusMessageT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(fHPPObjects = new FHPPObjectsT("FHPPObjects", varFactory));
+                Fixed = true;
+            }
+
+            public FHPPPlusMessageT(FHPPPlusMessageT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected FHPPPlusMessageT(FHPPPlusMessageT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                fHPPObjects = (FHPPObjectsT)Members["FHPPObjects"];
+            }
+
+            DrivesVarsT.FHPPPlusMessageT.IFHPPObjectsT DrivesVarsT.IFHPPPlusMessageT.FHPPObjects
+            {
+                get { return fHPPObjects; }
+            }
+
+            FHPPPlusMessageT DrivesVarsT.IFHPPPlusMessageT.GetVar()
+            {
+                return this;
+            }
+
+            public class FHPPObjectsT : GenBaseArrayVar, DrivesVarsT.FHPPPlusMessageT.IFHPPObjectsT
+            {
+                public FHPPObjectsT(string name, VariantFactory varFactory)
+                    : base(name, new FHPPObjectT("Item", varFactory))
+                {
+                    DefaultSaveData = true;
+                    TemplateMember.BeginInit();
+                    for (int i = 0; i < 16; i++)
+                    {
+                        Add(new FHPPObjectT("Item" + i, varFactory));
+                    }
+                }
+
+                public FHPPObjectsT(FHPPObjectsT source)
+                    : base(source)
+                {
+                }
+
+                protected FHPPObjectsT(FHPPObjectsT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                }
+
+                DrivesVarsT.IFHPPObjectT DrivesVarsT.FHPPPlusMessageT.IFHPPObjectsT.this[int i]
+                {
+                    get { return (DrivesVarsT.IFHPPObjectT)Members[i]; }
+                }
+
+                int DrivesVarsT.FHPPPlusMessageT.IFHPPObjectsT.GetCount()
+                {
+                    return Count;
+                }
+
+                FHPPObjectsT DrivesVarsT.FHPPPlusMessageT.IFHPPObjectsT.GetVar()
+                {
+                    return this;
+                }
+
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return Members.GetEnumerator();
+                }
+            }
+        }
+
+        public partial class FHPPPlusMonitorMessageT : GenBaseComplexVar, DrivesVarsT.IFHPPPlusMonitorMessageT
+        {
+            public interface IFHPPObjectsT : IEnumerable
+            {
+                DrivesVarsT.IFHPPObjectT this[int i] { get; }
+                int GetCount();
+                FHPPObjectsT GetVar();
+            }
+
+            private FHPPObjectsT fHPPObjects;
+
+            public FHPPPlusMonitorMessageT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(fHPPObjects = new FHPPObjectsT("FHPPObjects", varFactory));
+                Fixed = true;
+            }
+
+            public FHPPPlusMonitorMessageT(FHPPPlusMonitorMessageT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected FHPPPlusMonitorMessageT(FHPPPlusMonitorMessageT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                fHPPObjects = (FHPPObjectsT)Members["FHPPObjects"];
+            }
+
+            DrivesVarsT.FHPPPlusMonitorMessageT.IFHPPObjectsT DrivesVarsT.IFHPPPlusMonitorMessageT.FHPPObjects
+            {
+                get { return fHPPObjects; }
+            }
+
+            FHPPPlusMonitorMessageT DrivesVarsT.IFHPPPlusMonitorMessageT.GetVar()
+            {
+                return this;
+            }
+
+            public class FHPPObjectsT : GenBaseArrayVar, DrivesVarsT.FHPPPlusMonitorMessageT.IFHPPObjectsT
+            {
+                public FHPPObjectsT(string name, VariantFactory varFactory)
+                    : base(name, new FHPPObjectT("Item", varFactory))
+                {
+                    DefaultSaveData = true;
+                    TemplateMember.BeginInit();
+                    for (int i = 0; i < 16; i++)
+                    {
+                        Add(new FHPPObjectT("Item" + i, varFactory));
+                    }
+                }
+
+                public FHPPObjectsT(FHPPObjectsT source)
+                    : base(source)
+                {
+                }
+
+                protected FHPPObjectsT(FHPPObjectsT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                }
+
+                DrivesVarsT.IFHPPObjectT DrivesVarsT.FHPPPlusMonitorMessageT.IFHPPObjectsT.this[int i]
+                {
+                    get { return (DrivesVarsT.IFHPPObjectT)Members[i]; }
+                }
+
+                int DrivesVarsT.FHPPPlusMonitorMessageT.IFHPPObjectsT.GetCount()
+                {
+                    return Count;
+                }
+
+                FHPPObjectsT DrivesVarsT.FHPPPlusMonitorMessageT.IFHPPObjectsT.GetVar()
+                {
+                    return this;
+                }
+
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return Members.GetEnumerator();
+                }
+            }
+        }
+
+        public partial class FHPPObjectT : GenBaseComplexVar, DrivesVarsT.IFHPPObjectT
+        {
+            private IntVar index;
+            private IntVar pNU;
+
+            public FHPPObjectT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(index = new IntVar("Index"));
+                index.DefaultSaveData = true;
+                Add(pNU = new IntVar("PNU"));
+                pNU.DefaultSaveData = true;
+                Fixed = true;
+            }
+
+            public FHPPObjectT(FHPPObjectT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected FHPPObjectT(FHPPObjectT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                index = (IntVar)Members["Index"];
+                pNU = (IntVar)Members["PNU"];
+            }
+
+            IntVar DrivesVarsT.IFHPPObjectT.Index
+            {
+                get { return index; }
+            }
+
+            IntVar DrivesVarsT.IFHPPObjectT.PNU
+            {
+                get { return pNU; }
+            }
+
+            FHPPObjectT DrivesVarsT.IFHPPObjectT.GetVar()
+            {
+                return this;
+            }
+        }
+
+    }
+}
