@@ -55,10 +55,23 @@ namespace Zallevia.Plugin.Hosting
 
             if (constructorInfo != null)
             {
-                serviceTypeLibrary = (ServiceTypeLibrary)constructorInfo.Invoke(new[] { dispatcher, pipeElementResolver, GlobalViewCache.Instance });
+                serviceTypeLibrary = (ServiceTypeLibrary)constructorInfo.Invoke(new[] { dispatcher, pipeElementResolver, GetGlobalViewCache() });
             }
 
             return serviceTypeLibrary;
+        }
+
+        private static object GetGlobalViewCache()
+        {
+            try
+            {
+                return new Func<object>(() => GlobalViewCache.Instance)();
+            }
+            catch (Exception e) when (e is TypeLoadException || e is BadImageFormatException)
+            {
+                // Mono has no WPF and no System.AddIn: there are no views to cache.
+                return null;
+            }
         }
 
         #endregion Methods 

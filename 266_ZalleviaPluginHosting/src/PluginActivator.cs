@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows;
 using System.Windows.Threading;
 
@@ -16,7 +18,7 @@ namespace Zallevia.Plugin.Hosting
             this.SyncRoot = new object();
             // Without a WPF Application this falls back to the current thread's dispatcher, which
             // is null if that thread has none.
-            var dispatcher = Application.Current?.Dispatcher ?? Dispatcher.FromThread(System.Threading.Thread.CurrentThread);
+            var dispatcher = GetApplicationDispatcher() ?? Dispatcher.FromThread(System.Threading.Thread.CurrentThread);
             this.DispatcherService = new DispatcherService(dispatcher);
         }
 
@@ -25,5 +27,18 @@ namespace Zallevia.Plugin.Hosting
         protected object SyncRoot { get; }
 
         protected DispatcherService DispatcherService { get; }
+
+        private static Dispatcher GetApplicationDispatcher()
+        {
+            try
+            {
+                return new Func<Dispatcher>(() => Application.Current?.Dispatcher)();
+            }
+            catch (FileNotFoundException)
+            {
+                // Mono has no WPF (PresentationFramework), so there is no Application.
+                return null;
+            }
+        }
     }
 }

@@ -40,7 +40,7 @@ namespace Zallevia.Plugin.Hosting
             // the body still runs here on the calling thread.
             if (!_dispatcher.CheckAccess())
             {
-                _dispatcher.Invoke(() => { RegisterCallbacks(keyDown, keyUp); });
+                DispatcherService.InvokeOn(_dispatcher, () => { RegisterCallbacks(keyDown, keyUp); return true; });
             }
 
             var recurse = keyDown != null || keyUp != null;

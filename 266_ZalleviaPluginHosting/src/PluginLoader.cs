@@ -122,6 +122,30 @@ namespace Zallevia.Plugin.Hosting
             AppDomain.CurrentDomain.UnhandledException += this.OnUnhandledException;
         }
 
+        /// <summary>
+        /// Sets the process (or plug-in domain) cultures and prepares assembly resolution, as <see cref="Init"/>
+        /// does. Where the runtime has no private default-culture field to set (Mono), the public
+        /// process defaults are set instead and the rest of the preparation is done here.
+        /// </summary>
+        internal void InitProcess(string currentCultureString, string currentUiCultureString)
+        {
+            try
+            {
+                Init(currentCultureString, currentUiCultureString);
+            }
+            catch (CultureNotFoundException e) when (e.InnerException is TargetInvocationException || e.InnerException is MissingFieldException)
+            {
+                CultureInfo.DefaultThreadCurrentCulture = new CultureInfo(currentCultureString);
+                CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo(currentUiCultureString);
+                System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentUICulture = CultureInfo.DefaultThreadCurrentUICulture;
+                var runtimeAssemblyFile = new FileInfo(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
+                Resolver.Setup();
+                Resolver.AddSearchPath(runtimeAssemblyFile.Directory.FullName, 0);
+                AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
+            }
+        }
+
         public override object InitializeLifetimeService()
         {
             return null;
@@ -160,11 +184,11 @@ namespace Zallevia.Plugin.Hosting
                     var dispatcherConstructor = pluginType.GetConstructor(new[] { typeof(Dispatcher) });
                     if (dispatcherConstructor != null)
                     {
-                        localPlugin = this.UiDispatcher.Invoke(() => dispatcherConstructor.Invoke(new object[] { this.UiDispatcher }));
+                        localPlugin = DispatcherService.InvokeOn(this.UiDispatcher, () => dispatcherConstructor.Invoke(new object[] { this.UiDispatcher }));
                     }
                     else
                     {
-                        localPlugin = this.UiDispatcher.Invoke(() => Activator.CreateInstance(pluginType));
+                        localPlugin = DispatcherService.InvokeOn(this.UiDispatcher, () => Activator.CreateInstance(pluginType));
                     }
                 }
                 catch

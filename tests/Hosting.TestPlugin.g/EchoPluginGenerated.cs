@@ -4,7 +4,7 @@ using Zallevia.Plugin.Contract.Services;
 namespace Hosting.TestPlugin
 {
     /// <summary>Plug-in side: the plug-in object as it crosses the process boundary.</summary>
-    public class IEchoPluginGeneratedRemoteObject : MarshalByRefObject
+    internal class IEchoPluginGeneratedRemoteObject : MarshalByRefObject
     {
         private readonly IEchoPlugin _baseObject;
 
@@ -19,7 +19,7 @@ namespace Hosting.TestPlugin
     }
 
     /// <summary>Host side: the remote object seen as the plug-in interface.</summary>
-    public class IEchoPluginGeneratedAdapter : IEchoPlugin
+    internal class IEchoPluginGeneratedAdapter : IEchoPlugin
     {
         private readonly IEchoPluginGeneratedRemoteObject _remoteObject;
 

@@ -1,9 +1,17 @@
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 using Zallevia.Plugin.Contract.Metadata;
+
+[assembly: InternalsVisibleTo("Hosting.TestPlugin.g")]
+[assembly: InternalsVisibleTo("Hosting.Tests")]
 
 namespace Hosting.TestPlugin
 {
-    public interface IEchoPlugin
+    /// <summary>
+    /// Internal, as if it stood in a contract assembly: the loader takes every exported type of the
+    /// plug-in assembly that the interface is assignable from as an implementation.
+    /// </summary>
+    internal interface IEchoPlugin
     {
         /// <summary>Returns the text with the id of the process the plug-in runs in.</summary>
         string Echo(string text);
@@ -25,13 +33,5 @@ namespace Hosting.TestPlugin
             Version = "1.0";
             BusinessLogicAssemblyPath = "Hosting.TestPlugin.dll";
         }
-    }
-}
-
-namespace Hosting.TestPlugin
-{
-    /// <summary>A plug-in interface the plug-in assembly has no implementation of.</summary>
-    public interface IMissingPlugin
-    {
     }
 }

@@ -24,17 +24,24 @@ namespace Hosting.Tests
             return store.FindPlugins<TPlugin, EchoPluginManifest>(new Uri(BinDirectory), "Hosting.TestPlugin.dll", false).Single();
         }
 
-        [Fact]
-        public async Task ActivateInProcess_LoadRunsInThePluginProcess_AndItsFailureComesBackOverTheLink()
+        [Theory]
+        [InlineData(IsolationType.ProcessAny, false)]
+        [InlineData(IsolationType.AppDomain, true)]
+        public async Task Activate_LoadsThePlugin_AndItsMethodsAreCalledAcrossTheBoundary(IsolationType isolation, bool sameProcess)
         {
-            var monitor = FindTestPlugin<IMissingPlugin>().CreatePluginMonitor();
+            var monitor = FindTestPlugin<IEchoPlugin>().CreatePluginMonitor();
 
-            var error = await Assert.ThrowsAsync<PluginActivationException>(() => monitor.ActivateAsync(IsolationType.ProcessAny));
-
-            // The load error was raised in the plug-in process and carried back by remoting.
-            Assert.Contains("Server stack trace", error.InnerException.StackTrace);
-            Assert.Contains("PluginLoader.LoadPlugin", error.InnerException.StackTrace);
-            Assert.Null(monitor.Instance);
+            var plugin = await monitor.ActivateAsync(isolation);
+            try
+            {
+                var answer = plugin.Echo("hi").Split('@');
+                Assert.Equal("hi", answer[0]);
+                Assert.Equal(sameProcess, int.Parse(answer[1]) == System.Diagnostics.Process.GetCurrentProcess().Id);
+            }
+            finally
+            {
+                await monitor.DeactivateAsync();
+            }
         }
 
         [Fact]

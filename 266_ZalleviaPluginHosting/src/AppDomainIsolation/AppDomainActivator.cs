@@ -53,11 +53,11 @@ namespace Zallevia.Plugin.Hosting.AppDomainIsolation
       AppDomainPluginLoader pluginLoader = DispatcherService.Invoke(() =>
         (AppDomainPluginLoader)appDomain.CreateInstanceFromAndUnwrap(remotePluginLoaderUri.LocalPath, typeof(AppDomainPluginLoader).FullName, false, System.Reflection.BindingFlags.CreateInstance | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new object[] { startupInfo.IsolationType == IsolationType.AppDomainWithOwnMainThread }, CultureInfo.CurrentCulture, null)
       );
-      pluginLoader.Init(currentCultureString, currentUiCultureString);
+      pluginLoader.InitProcess(currentCultureString, currentUiCultureString);
 
       // Keys are forwarded to PluginKeyHandler only when the plug-in UI thread is not the host
-      // dispatcher thread.
-      if (pluginLoader.UiThreadId != DispatcherService.Thread.ManagedThreadId)
+      // dispatcher thread (without a dispatcher, the service runs everything on this thread).
+      if (pluginLoader.UiThreadId != (DispatcherService.Thread ?? System.Threading.Thread.CurrentThread).ManagedThreadId)
       {
         pluginLoader.GetKeyboardHook()?.RegisterCallbacks(PluginKeyHandler.Instance.OnKeyDown, PluginKeyHandler.Instance.OnKeyUp);
       }
