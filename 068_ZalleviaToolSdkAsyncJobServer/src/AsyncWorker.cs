@@ -269,9 +269,7 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                                         if ((asyncJob.MaxRetries - asyncJob.ActualRetry) > 0)
                                         {
                                             asyncJob?.ResetJob();
-                                            // continue goes back to the loop test with the job
-                                            // still Running, so it is not tried again; it is
-                                            // re-enqueued only if LoopJob is set.
+                                            asyncJob.State = AsyncJobState.Pending;
                                             continue;
                                         }
                                         // Giving up

@@ -84,12 +84,6 @@ namespace Sdk.Tests
             }
         }
 
-        private class RetryingJob : AsyncJob<int>
-        {
-            // a job that resets itself to Pending is executed again after a failure
-            public override void ResetJob() { State = AsyncJobState.Pending; }
-        }
-
         [Fact]
         public void FailingJobIsRetriedUpToMaxRetriesThenMarkedFailed()
         {
@@ -97,7 +91,7 @@ namespace Sdk.Tests
             {
                 var attempts = 0;
                 var errors = 0;
-                var job = new RetryingJob
+                var job = new AsyncJob<int>
                 {
                     MaxRetries = 3,
                     ExecuteMethod = j => { Interlocked.Increment(ref attempts); throw new InvalidOperationException("no device"); },
@@ -105,7 +99,7 @@ namespace Sdk.Tests
                     AnswerMethod = (j, r) => throw new Exception("never answered"),
                 };
                 server.AsyncJobQueue.Enqueue(QueuePriority.High, job);
-                Assert.True(SpinWait.SpinUntil(() => job.State == AsyncJobState.Failed || attempts >= 3 && job.State != AsyncJobState.Running, 10000));
+                Assert.True(SpinWait.SpinUntil(() => job.State == AsyncJobState.Failed, 10000));
                 Assert.Equal(3, attempts);
                 Assert.Equal(3, errors);
             }
