@@ -95,6 +95,7 @@ namespace Zallevia.Common.LoggingCore
             LoggerMatchFilter filter = new LoggerMatchFilter();
             filter.LoggerToMatch = matchFilter;
             appender.AddFilter(filter);
+            appender.AddFilter(new DenyAllFilter());
 
             // Registering the same handler twice adds two appenders and duplicate callbacks.
             hierarchy.Root.AddAppender(appender);

@@ -58,6 +58,7 @@ namespace Foundations.Tests
                 var log = LoggingManager.GetLoggingManager("Foundations.Logging");
                 log.Info("too low");
                 log.Warn("careful");
+                LoggingManager.GetLoggingManager("Foundations.Other").Warn("another logger");
                 LoggingManager.UnregisterListener(handler);
                 log.Error("after unregister");
             }
