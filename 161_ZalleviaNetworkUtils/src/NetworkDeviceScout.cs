@@ -24,7 +24,15 @@ namespace Zallevia.Network.Utils
 
                 // The link type is read while the device is open, so every listed adapter is
                 // opened once and closed again.
-                registeredDevice.Open();
+                try
+                {
+                    registeredDevice.Open();
+                }
+                catch (PcapException)
+                {
+                    // Only activated interfaces are listed: one that is down can't be activated.
+                    continue;
+                }
                 linkType = registeredDevice.LinkType.ToString();
                 registeredDevice.Close();
 

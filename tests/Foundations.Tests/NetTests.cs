@@ -106,6 +106,14 @@ namespace Foundations.Tests
             if (loopback != null)
                 Assert.Contains(IPAddress.Parse("127.255.255.255"), scout.GetMulticastAddresses(loopback.Id));
         }
+
+        [Fact]
+        public void ListsTheCaptureDevices()
+        {
+            var devices = new NetworkDeviceScout().GetNetworkDevices();
+
+            Assert.Contains(devices, d => d.Name == "lo" && d.CurrentLinkType != null);
+        }
     }
 
     internal static class ArrayExt
