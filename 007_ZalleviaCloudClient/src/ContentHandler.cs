@@ -433,13 +433,13 @@ namespace Zallevia.Cloud.Client
 
                     using (var progressStream = new ProgressStream(fs))
                     {
-                        progressStream.BytesWritten += (sender, args) =>
+                        progressStream.BytesRead += (sender, args) =>
                         {
-                            progress.Report(new HttpProgressEventArgs { CurrentBytes = args.StreamPosition,
+                            progress?.Report(new HttpProgressEventArgs { CurrentBytes = args.StreamPosition,
                                 TotalBytes = blobSize });
                         };
 
-                        await blob.UploadFromStreamAsync(fs, cancellationToken);
+                        await blob.UploadFromStreamAsync(progressStream, cancellationToken);
                     }
                 }
 

@@ -95,8 +95,10 @@ namespace Cloud.Tests
                 var bytes = Encoding.UTF8.GetBytes("minidump " + new string('x', 5000));
                 var file = new FileInfo(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dmp"));
                 File.WriteAllBytes(file.FullName, bytes);
-                var put = await content.PutContentAsync(file, report.Data.ResourceUrl);
+                var uploaded = new List<HttpProgressEventArgs>();
+                var put = await content.PutContentAsync(file, report.Data.ResourceUrl, new SyncProgress(uploaded.Add));
                 Assert.True(put.Data.IsSuccess);
+                Assert.Equal(bytes.Length, uploaded.Last().CurrentBytes);
                 var stored = _fx.Server.State.AzureBlobs["blobs/" + put.Data.SupportToken];
                 Assert.Equal(file.Name, stored.Metadata["label"]);
                 Assert.Equal(bytes.Length.ToString(), stored.Metadata["blobsize"]);

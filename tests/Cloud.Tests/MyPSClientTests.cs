@@ -113,8 +113,10 @@ namespace Cloud.Tests
             var upload = new Uri(_fx.BaseUri, "blobs/report-myps");
 
             var put = new Callback<ServiceResult<CompletedRequestInfo>>();
-            content.PutContentAsync(file, upload, put.Completed, null, put.Failed);
+            var uploaded = new List<HttpProgressEventArgs>();
+            content.PutContentAsync(file, upload, put.Completed, (sender, e) => uploaded.Add(e), put.Failed);
             Assert.Equal("report-myps", put.Result.Data.SupportToken);
+            Assert.Equal(9, uploaded[uploaded.Count - 1].CurrentBytes);
             Assert.Equal(file.Name, _fx.Server.State.AzureBlobs["blobs/report-myps"].Metadata["label"]);
 
             var target = new MemoryStream();

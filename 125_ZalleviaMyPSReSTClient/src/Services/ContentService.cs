@@ -181,13 +181,11 @@ namespace Zallevia.MyPS.ReSTClient.Services
                     blob.Metadata.Add("label", content.Name);
 
                     var progress = new ProgressStream(fileStream);
-                    progress.BytesWritten += (sender, args) =>
+                    progress.BytesRead += (sender, args) =>
                     {
                         progressHandler?.Invoke(sender, new HttpProgressEventArgs { CurrentBytes = args.StreamPosition, TotalBytes = blobSize });
                     };
-                    // This upload reads fileStream directly, so the BytesWritten handler above is
-                    // never hooked into the transfer.
-                    blob.UploadFromStream(fileStream);
+                    blob.UploadFromStream(progress);
                 }
                 res = new CompletedRequestInfo { IsSuccess = true, SupportToken = blobReference };
                 // The 201 Created status is built here from a successful upload, not taken from a

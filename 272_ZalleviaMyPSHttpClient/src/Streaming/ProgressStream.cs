@@ -4,7 +4,8 @@ namespace Zallevia.MyPS.HttpClient.Streaming
     using System.IO;
 
     /// <summary>
-    /// Wraps a stream and reports every read and write with the running byte count.
+    /// Wraps a stream and reports every read and write with the position reached (the running byte
+    /// count where the stream can't seek).
     /// Written from its callers (ContentService): the assembly used it without declaring it.
     /// </summary>
     public sealed class ProgressStream : Stream
@@ -97,7 +98,10 @@ namespace Zallevia.MyPS.HttpClient.Streaming
         private void report( ProgressStreamReportDelegate handler, int count )
         {
             this.bytesMoved += count;
-            handler?.Invoke( this, new ProgressStreamReportEventArgs( count, this.bytesMoved, this.totalLength() ) );
+            // A reader may go over a seekable stream more than once (the blob upload reads it for its
+            // checksum first): the position is then the stream's own.
+            var position = this.innerStream.CanSeek ? this.innerStream.Position : this.bytesMoved;
+            handler?.Invoke( this, new ProgressStreamReportEventArgs( count, position, this.totalLength() ) );
         }
 
         private long totalLength()
