@@ -315,6 +315,7 @@ namespace Zallevia.MyPS.HttpClient
 
             this.RequestConfig = config;
             this.RequestConfig.Method = HttpMethodType.Post;
+            this.RequestConfig.Data = data;
 
             if (completedHandler != null)
             {
@@ -360,6 +361,7 @@ namespace Zallevia.MyPS.HttpClient
 
             this.RequestConfig = config;
             this.RequestConfig.Method = HttpMethodType.Put;
+            this.RequestConfig.Data = data;
 
             if (completedHandler != null)
             {

@@ -102,6 +102,22 @@ namespace Cloud.Tests
         }
 
         [Fact]
+        public void HttpClient_PostAndPut_SendTheirData()
+        {
+            var post = new Callback<IHttpResponseInfo>();
+            var postConfig = new HttpRequestConfig { Host = _fx.BaseUri, PathComponents = { "system", "errors" } };
+            new HttpClient().Post("{\"label\":\"posted body\"}", postConfig, post.Completed, null, post.Failed);
+            Assert.Equal(201, post.Result.ResponseStatus);
+            Assert.Contains(_fx.Server.State.ErrorReports, r => r.Label == "posted body");
+
+            var put = new Callback<IHttpResponseInfo>();
+            var putConfig = new HttpRequestConfig { Host = _fx.BaseUri, PathComponents = { "blobs", "put-body" } };
+            new HttpClient().Put("put body", putConfig, put.Completed, null, put.Failed);
+            Assert.Equal(201, put.Result.ResponseStatus);
+            Assert.Equal("put body", Encoding.UTF8.GetString(_fx.Server.State.Blobs["put-body"]));
+        }
+
+        [Fact]
         public async System.Threading.Tasks.Task UploadedReportContent_CanBeReadBackFromBlobStorage()
         {
             var content = new ContentService(_fx.BaseUri)
