@@ -210,8 +210,10 @@ namespace CloudServicesStandIn
 
             reply.SetJson(new
             {
-                header = new { total = State.ErrorReports.Count },
-                items = State.ErrorReports.Select(r => new { id = r.Id, label = r.Label, hashcode = r.Hashcode })
+                offset = 0,
+                count = State.ErrorReports.Count,
+                total = State.ErrorReports.Count,
+                errorReportInfos = State.ErrorReports.Select(r => new { id = r.Id, label = r.Label, hashcode = r.Hashcode })
             });
         }
 

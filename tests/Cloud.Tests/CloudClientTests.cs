@@ -116,6 +116,20 @@ namespace Cloud.Tests
         }
 
         [Fact]
+        public async Task ErrorReports_AreListedWithTheirTotal()
+        {
+            using (var client = NewClient())
+            {
+                await client.ErrorReportsHandler.PostReportAsync(new PostErrorReportInfo { Label = "Listed crash", Hashcode = "h2" });
+
+                var all = await client.ErrorReportsHandler.GetAllReportsAsync();
+
+                Assert.Equal(_fx.Server.State.ErrorReports.Count.ToString(), all.Data.Total);
+                Assert.Contains(all.Data.ErrorReportInfos, r => r.Label == "Listed crash" && r.Hashcode == "h2");
+            }
+        }
+
+        [Fact]
         public async Task UnknownDocument_GivesNoDataAnd404()
         {
             using (var client = NewClient())
