@@ -89,9 +89,9 @@ namespace Zallevia.MyPS.Simulation
             // requested state.
             query = products.Where(p => p.ProductState == ProductState.Unknown || p.ProductState == filter.ProductState);
 
-            // An empty Guid, null or empty strings leave that criterion out, so the remaining
-            // filters narrow the result together.
-            if (!filter.TypeCode.Equals(Guid.Empty))
+            // Null or empty strings leave that criterion out, so the remaining filters narrow the
+            // result together.
+            if (!string.IsNullOrEmpty(filter.TypeCode))
             {
                 query = query.Where(p => p.TypeCode.Equals(filter.TypeCode));
             }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 using Zallevia.MyPS.Model.ResponseModels;
 using Zallevia.MyPS.Simulation;
@@ -38,6 +39,8 @@ namespace Cloud.Tests
             Assert.Equal("8022151", Assert.Single(terminals).PartNumber);
             var unknownState = ProductsDataProvider.GetProducts(new ProductInfo { TypeCode = "CPX-FB33", ProductGroup = "terminals", ProductState = ProductState.Expired });
             Assert.Equal("574173", Assert.Single(unknownState).PartNumber);
+            var group = ProductsDataProvider.GetProducts(new ProductInfo { ProductGroup = "Terminals", ProductState = ProductState.Active });
+            Assert.Equal(new[] { "8022151", "574173" }, group.Select(p => p.PartNumber));
 
             var copy = ProductsDataProvider.GetProducts();
             copy.Clear();
