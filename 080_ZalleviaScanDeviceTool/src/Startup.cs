@@ -477,7 +477,7 @@ namespace Zallevia.Scan.DeviceTool
 					Action<int> startupScanAction = new Action<int>((int i) =>
 					{
 						if (commandLineParametersArgs.ContainsKey(DeviceToolCmdLineParser.Args.SetIPAddress))
-							CommandLineHandler.SetIPAddress(scanHandlerContainer, ((DeviceToolCmdLineParser.SetIPAddressParam)commandLineParametersArgs[DeviceToolCmdLineParser.Args.SetIPAddress]).Address,
+							ret = CommandLineHandler.SetIPAddress(scanHandlerContainer, ((DeviceToolCmdLineParser.SetIPAddressParam)commandLineParametersArgs[DeviceToolCmdLineParser.Args.SetIPAddress]).Address,
 																				((DeviceToolCmdLineParser.SetIPAddressParam)commandLineParametersArgs[DeviceToolCmdLineParser.Args.SetIPAddress]).IPAddress,
 																				((DeviceToolCmdLineParser.SetIPAddressParam)commandLineParametersArgs[DeviceToolCmdLineParser.Args.SetIPAddress]).Subnetmask,
 																				((DeviceToolCmdLineParser.SetIPAddressParam)commandLineParametersArgs[DeviceToolCmdLineParser.Args.SetIPAddress]).Gateway,

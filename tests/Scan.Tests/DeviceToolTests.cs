@@ -88,6 +88,10 @@ namespace Scan.Tests
                     new KeyValuePair<string, string>("HOME", home),
                     new KeyValuePair<string, string>("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + way.Port)));
                 Assert.Equal("192.168.30.16", wayDevices[1].Ip);
+                // No device answers to this hardware id: the exit code tells so.
+                Assert.Equal((int)CommandLineError.NoDeviceFound & 0xFF, Run("/SetIPAddress 00:0E:F0:BB:00:99 192.168.30.17 255.255.255.0 /SearchTime 1", out output,
+                    new KeyValuePair<string, string>("HOME", home),
+                    new KeyValuePair<string, string>("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + way.Port)) & 0xFF);
             }
             Directory.Delete(home, true);
         }
