@@ -34,9 +34,12 @@ namespace Zallevia.Scan
 
         public string Description { get; private set; }
 
+        /// <summary>
+        /// Tab-separated "KEY:value" fields, as the command line's product list reads them.
+        /// </summary>
         public override string ToString()
         {
-            return OrderCode;
+            return "ID:" + Guid + "\tPARTNUMBER:" + PartNumber + "\tORDERCODE:" + OrderCode + "\tPRODUCTGROUP:" + ProductGroup + "\tDESCRIPTION:" + Description;
         }
     }
 }

@@ -50,6 +50,16 @@ namespace Scan.Tests
         }
 
         [Fact]
+        public void ProductInformationsListEveryProductWithItsFields()
+        {
+            Assert.Equal(0, Run("/GetProductInformations", out string output));
+
+            Assert.Contains("\"partNumber\":\"1912451\",", output);
+            Assert.Contains("\"orderCode\":\"CPX-FB36\",", output);
+            Assert.Contains("\"description\":\"Fieldbus node EtherNet/IP 2-Port\"", output);
+        }
+
+        [Fact]
         public void ConsoleScanOfEveryProtocolAndAddressSetting()
         {
             // The settings live in the (Mono) registry: a private HOME holds NFSNetscanDestination and the
