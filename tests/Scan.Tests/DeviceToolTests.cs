@@ -78,18 +78,20 @@ namespace Scan.Tests
             using (var way = new ScanDeviceStandIn.WayResponder(wayDevices, 0))
             using (var fgmc = new ScanDeviceStandIn.FgmcResponder(fgmcDevices, fgmcPort)
                 { Sbox = new ScanDeviceStandIn.SboxResponder(ScanDeviceStandIn.SboxDevice.Load(Path.Combine(dir, "sbox-devices.txt"))) })
+            using (var talteto = new ScanDeviceStandIn.TaltetoResponder(ScanDeviceStandIn.TaltetoDevice.Load(Path.Combine(dir, "talteto-devices.txt")), 0))
             {
                 File.WriteAllText(Path.Combine(keyDir, "values.xml"),
                     "<values>\n<value name=\"NFSNetscanDestination\" type=\"string\">127.0.0.1:" + standIn.Netscan.Port + "</value>\n" +
                     "<value name=\"SBOx.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
                     "<value name=\"FGMC.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
                     "<value name=\"Talteto.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
+                    "<value name=\"Talteto.Port\" type=\"string\">" + talteto.Port + "</value>\n" +
                     "<value name=\"FGMC.Port\" type=\"string\">" + fgmcPort + "</value>\n</values>\n");
                 int exit = Run("/ConsoleScan ALL /SearchTime 3", out string output,
                     new KeyValuePair<string, string>("HOME", home),
                     new KeyValuePair<string, string>("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + way.Port));
                 Assert.Equal(0, exit);
-                foreach (var mac in new[] { "00:0E:F0:BB:00:02", "00:0E:F0:CC:00:01", "00:0E:F0:CC:00:03", "00:0E:F0:11:22:33", "00:0E:F0:44:55:66" })
+                foreach (var mac in new[] { "00:0E:F0:BB:00:02", "00:0E:F0:CC:00:01", "00:0E:F0:CC:00:03", "00:0E:F0:11:22:33", "00:0E:F0:44:55:66", "00:0E:F0:7A:00:01" })
                     Assert.Contains(mac, output);
                 Assert.Contains("Scan finished.", output);
 

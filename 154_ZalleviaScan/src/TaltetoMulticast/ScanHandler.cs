@@ -44,7 +44,7 @@ namespace Zallevia.Scan.TaltetoMulticast
       if (!Zallevia.Sys.Persistance.Settings.Contains(ScanAddressSetting))
         Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting(ScanAddressSetting, typeof(string)) { DefaultValue = string.Empty });
       if (!Zallevia.Sys.Persistance.Settings.Contains(PortSetting))
-        Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting(PortSetting, typeof(int), false) { DefaultValue = MulticastCommunicationWrapper.Port });
+        Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting(PortSetting, typeof(int)) { DefaultValue = MulticastCommunicationWrapper.Port });
     }
 
     public ScanHandler() : base("TaltetoMulticast", 0)
