@@ -487,7 +487,7 @@ namespace ControlInterface.Internal
 			{
 				// A zero or negative count yields an empty array, so the caller never sees null
 				// from this method.
-				return (int[])(object)resp.mpServices;
+				return Array.ConvertAll((uint[])resp.mpServices, n => (int)n);
 			}
 			int [] result = new int[0];
 			return result;
