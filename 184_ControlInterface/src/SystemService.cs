@@ -240,7 +240,7 @@ namespace ControlInterface
 			StdSvcInterface.StdSvcGetSystemTime(new TSdrVoid(), out timeResp, new Evvario.Communication.Sdr.SdrBase(mConnection), mConnection.Station);
 			if(timeResp.done)
 			{
-				result = result.AddSeconds(timeResp.sec);
+				result = result.AddSeconds((uint)timeResp.sec);
 				// One microsecond is 10 ticks. This applies the inverse of the split done in
 				// SetSystemTime.
 				result = result.AddTicks(timeResp.usec*10);
@@ -262,8 +262,8 @@ namespace ControlInterface
 			// second is 10,000,000 ticks, so a time of 1900-01-01 00:00:01.5 gives 15,000,000
 			// ticks, which is 1 second and 500,000 microseconds.
 			long ticks = newTime.Ticks-cStartDate.Ticks;
-			// The seconds are cast to int, so times before the reference date give a negative
-			// value. The cast keeps values only up to about 68 years after 1900.
+			// The seconds go over the wire in 32 bits; the cast to int keeps their bit pattern,
+			// which GetSystemTime reads back unsigned (up to about 136 years after 1900).
 			timeReq.sec = (int)(ticks/10000000);
 			// Dividing by 10 turns ticks into microseconds, and the remainder keeps only the part
 			// below one second. Any fraction smaller than one microsecond is dropped.

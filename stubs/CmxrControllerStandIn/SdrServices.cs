@@ -109,7 +109,7 @@ namespace CmxrControllerStandIn
             On(151, false, (r, w) =>
             {
                 TStdSvcSysTimeRequ requ = Read<TStdSvcSysTimeRequ>(r);
-                state.SetClock(ControllerState.Epoch.AddSeconds(requ.sec).AddTicks(requ.usec * 10L));
+                state.SetClock(ControllerState.Epoch.AddSeconds((uint)requ.sec).AddTicks(requ.usec * 10L));
                 w.WriteBool(true);
             });
             StringProperty(152, "FirmwareVersion");
