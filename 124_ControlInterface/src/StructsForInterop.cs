@@ -160,13 +160,12 @@ namespace ControlInterface
     /// <summary>
     /// internal helper struct used for searching.<br/>internal class, thus public but undocumented!
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     internal struct SearchRequest
     {
         /// <summary>
         /// internal member for storing a struct's unique identifier.<br/>can be used to distinguish between (for example) SearchRequestV1 and SearchRequestV2
         /// </summary>
-        [FieldOffsetAttribute(0)]
         private uint mStructId;
 
         public uint StructId
@@ -177,7 +176,6 @@ namespace ControlInterface
         /// <summary>
         /// exposed member for progress output.<br/>shows how long the current search has been running (in seconds)
         /// </summary>
-        [FieldOffsetAttribute(4)]
         private uint mProgress;
 
         public uint Progress
@@ -188,7 +186,6 @@ namespace ControlInterface
         /// <summary>
         /// exposed member for storing the amount of PLCs found.<br/>use this private member together with the currect SearchRequestV1/2 type to iterate over mPLCsV1/2
         /// </summary>
-        [FieldOffsetAttribute(8)]
         private uint mFound;
 
         public uint Found
@@ -199,7 +196,6 @@ namespace ControlInterface
         /// <summary>
         /// exposed member for mMaxPLCs.<br/>sets the number of search results to find in a scan.<br/>256 is the highest accepted value.<br/>an attmpt to set this to a higher value will set it to 256
         /// </summary>
-        [FieldOffsetAttribute(12)]
         private uint mMaxPLCs;
 
         public uint MaxPLCs
@@ -213,7 +209,6 @@ namespace ControlInterface
         /// <summary>
         /// exposed member for setting the timeout for a search
         /// </summary>
-        [FieldOffsetAttribute(16)]
         private uint mTimeout;
 
         public uint Timeout
@@ -228,7 +223,6 @@ namespace ControlInterface
         /// interop member for storing the search key.<br/>can be used to search for specific PLCs.<br/>
         /// reducing the number of found PLCs with this filter will <i>not</i> increase the actual search time
         /// </summary>
-        [FieldOffsetAttribute(20)]
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = Consts.cMaxSearchKey)]
         private string mSearchKey;
 
@@ -241,16 +235,29 @@ namespace ControlInterface
         }
 
         /// <summary>
-        /// Both arrays start at the same offset, 20 + 64 = 84, just after the key buffer. They
-        /// overlay one native region, and StructId says which layout is valid.
+        /// The entries start just after the key buffer, at 20 + 64 = 84, in one native region read as v1 or
+        /// v2 entries (StructId says which layout is valid). It is kept as bytes the size of cMaxPLCs v2
+        /// entries, as array fields overlaid at offset 84 are not pointer-aligned in a 64-bit process.
         /// </summary>
-        [FieldOffsetAttribute(Consts.cMaxSearchKey + 20)]
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Consts.cMaxPLCs)]
-        private PlcInfo_v1[] mPLCsV1;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Consts.cMaxPLCs * 7 * Consts.cMaxStrLen)]
+        private byte[] mPLCs;
 
-        [FieldOffsetAttribute(Consts.cMaxSearchKey + 20)]
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Consts.cMaxPLCs)]
-        private PlcInfo_v2[] mPLCsV2;
+        /// <summary>
+        /// The entry at the index of the region read in the layout T.
+        /// </summary>
+        private T Entry<T>(int index)
+        {
+            GCHandle pin = GCHandle.Alloc(mPLCs, GCHandleType.Pinned);
+            try
+            {
+                IntPtr entry = new IntPtr(pin.AddrOfPinnedObject().ToInt64() + (long)index * Marshal.SizeOf(typeof(T)));
+                return (T)Marshal.PtrToStructure(entry, typeof(T));
+            }
+            finally
+            {
+                pin.Free();
+            }
+        }
 
         /// <summary>
         /// exposed member mPLCsV1.<br/>resizes the internal array to save up some space.<br/>this action does not change the contents of the array
@@ -264,7 +271,7 @@ namespace ControlInterface
                 PlcInfo_v1[] ret = new PlcInfo_v1[mFound];
                 for (int i = 0; i < mFound; ++i)
                 {
-                    ret[i] = mPLCsV1[i];
+                    ret[i] = Entry<PlcInfo_v1>(i);
                 }
                 return ret;
             }
@@ -281,7 +288,7 @@ namespace ControlInterface
                 PlcInfo_v2[] ret = new PlcInfo_v2[mFound];
                 for (int i = 0; i < mFound; ++i)
                 {
-                    ret[i] = mPLCsV2[i];
+                    ret[i] = Entry<PlcInfo_v2>(i);
                 }
                 return ret;
             }
@@ -309,10 +316,9 @@ namespace ControlInterface
             mTimeout = Timeout;
             mMaxPLCs = Consts.cMaxPLCs;
             mSearchKey = SearchKey;
-            // Both arrays are filled to full size so that the marshaller has cMaxPLCs elements to
-            // copy into the fixed-size native region.
-            mPLCsV1 = new PlcInfo_v1[Consts.cMaxPLCs];
-            mPLCsV2 = new PlcInfo_v2[Consts.cMaxPLCs];
+            // The region is filled to full size so that the marshaller has all its bytes to copy
+            // into the fixed-size native region.
+            mPLCs = new byte[Consts.cMaxPLCs * 7 * Consts.cMaxStrLen];
         }
     }
 }
