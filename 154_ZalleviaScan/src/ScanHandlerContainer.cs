@@ -2309,6 +2309,19 @@ namespace Zallevia.Scan
             }
         }
 
+        /// <summary>
+        /// Scans the device at the address and opens the firmware download dialog for it (the
+        /// CODESYS firmware download command).
+        /// </summary>
+        public void DownloadFirmware(string address, bool disableFirmwareCheck)
+        {
+            this.outputScanResultsToConsole = false;
+            var scanInformationVar = this.Scan(address, null, true)!;
+            if (!scanInformationVar.DeviceTypeAttached.IsFirmwareDownloadPossible(scanInformationVar))
+                throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.FirmwareDownloadNotSupported, string.Format("The device '{0}' with type '{1}' does not support a firmware download.", address, scanInformationVar.DeviceType));
+            this.ShowFirmwareDownloadDialog(new CommandParameterScanInfoVariableList(new List<ScanInformationVar> { scanInformationVar }, disableFirmwareCheck));
+        }
+
         public void DownloadFirmware(string address, string? deviceTypeName, string firmwareFile, bool disableFirmwareCheck, bool silent)
         {
             this.DownloadFirmware(address, deviceTypeName, firmwareFile, disableFirmwareCheck, silent, out _);

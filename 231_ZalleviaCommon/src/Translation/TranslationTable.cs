@@ -105,9 +105,15 @@ namespace Zallevia.Common.Translation
 			set
 			{
 				int index = languages.IndexOf(value);
-				if (index < 0) throw new ArgumentException("No such language in the translation table: " + value, "value");
+				if (index < 0) throw new TransException("No such language in the translation table: " + value, "value");
 				CurrentLanguage = index;
 			}
+		}
+
+		/// <summary>The table's first language, used when a wanted language is missing.</summary>
+		public string DefaultLanguageName
+		{
+			get { return languages.Count > 0 ? languages[0] : null; }
 		}
 
 		/// <summary>Makes a language (by id, e.g. "EN") the current one.</summary>

@@ -6,6 +6,8 @@ using _3S.CoDeSys.Core.Components;
 using _3S.CoDeSys.DeviceObject;
 using _3S.CoDeSys.ImplementationObject;
 using _3S.CoDeSys.VisualObject;
+using Zallevia.CoDeSys.Shared;
+using Zallevia.CoDeSys.Shared.ProjectWizard;
 
 namespace Zallevia.CoDeSys.Management.ProjectWizard
 {
@@ -20,6 +22,7 @@ namespace Zallevia.CoDeSys.Management.ProjectWizard
         private readonly Dictionary<DeviceIdAndType, DeviceDescriptionEntry> newestDevices;
         private readonly List<DeviceDescriptionEntry> allDevices;
         private readonly Option[] options;
+        private bool roboticsOptionEnabled;
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ComboBox deviceComboBox;
@@ -34,6 +37,12 @@ namespace Zallevia.CoDeSys.Management.ProjectWizard
         private System.Windows.Forms.CheckBox allVersionsCheckBox;
         private System.Windows.Forms.CheckBox webvisuCheckBox;
         private System.Windows.Forms.CheckBox cdpxIOCheckBox;
+        private System.Windows.Forms.CheckBox cdpxIO1CheckBox;
+        private System.Windows.Forms.CheckBox cdpxIO2CheckBox;
+        private System.Windows.Forms.CheckBox etherCatCheckBox;
+        private System.Windows.Forms.CheckBox canLocalDeviceCheckBox;
+        private System.Windows.Forms.CheckBox serialDeviceCheckBox;
+        private System.Windows.Forms.CheckBox roboticsCheckBox;
         #endregion
 
         #region Constructor
@@ -74,7 +83,13 @@ namespace Zallevia.CoDeSys.Management.ProjectWizard
                                       Control = cdpxIOCheckBox,
                                       Type = 5000,
                                       Id = "10A3 0001"
-                                  }
+                                  },
+                              // The devices the shared project wizard adds for these options.
+                              new Option { Control = cdpxIO1CheckBox, Type = 34001, Id = "10A3 1000" },
+                              new Option { Control = cdpxIO2CheckBox, Type = 34010, Id = "10A3 1001" },
+                              new Option { Control = etherCatCheckBox, Type = 64, Id = "103D 0001" },
+                              new Option { Control = canLocalDeviceCheckBox, Type = 17, Id = "0000 0011" },
+                              new Option { Control = serialDeviceCheckBox, Type = 33300, Id = "103D 2006" }
                           };
         }
 
@@ -132,6 +147,36 @@ namespace Zallevia.CoDeSys.Management.ProjectWizard
             get { return cdpxIOCheckBox.Enabled && cdpxIOCheckBox.Checked; }
         }
 
+        internal bool CDPXIODeviceOption1
+        {
+            get { return cdpxIO1CheckBox.Enabled && cdpxIO1CheckBox.Checked; }
+        }
+
+        internal bool CDPXIODeviceOption2
+        {
+            get { return cdpxIO2CheckBox.Enabled && cdpxIO2CheckBox.Checked; }
+        }
+
+        internal bool EtherCatOption
+        {
+            get { return etherCatCheckBox.Enabled && etherCatCheckBox.Checked; }
+        }
+
+        internal bool CANLocalDeviceOption
+        {
+            get { return canLocalDeviceCheckBox.Enabled && canLocalDeviceCheckBox.Checked; }
+        }
+
+        internal bool GeneralPurposeSerialDeviceOption
+        {
+            get { return serialDeviceCheckBox.Enabled && serialDeviceCheckBox.Checked; }
+        }
+
+        internal bool ZalleviaRoboticsOption
+        {
+            get { return roboticsCheckBox.Enabled && roboticsCheckBox.Checked; }
+        }
+
         #endregion
 
         #region Private Methods
@@ -174,6 +219,9 @@ namespace Zallevia.CoDeSys.Management.ProjectWizard
                 DeviceIdAndType dev = new DeviceIdAndType(item.DeviceDescription.DeviceIdentification.Id,
                                                           item.DeviceDescription.DeviceIdentification.Type);
 
+                if (Helper.SupportsRobotics(dev.Type, dev.Id) && Helper.IsRoboticFeatureAvailable())
+                    roboticsOptionEnabled = true;
+
                 if (DeviceCapability != null)
                 {
                     foreach (Option option in options)
@@ -197,7 +245,7 @@ namespace Zallevia.CoDeSys.Management.ProjectWizard
             }
             float currentTop = 95*dpi_ratio;
 
-            foreach (Option option in options)
+            foreach (Option option in AllOptions())
             {
                 if (!option.Enabled)
                     continue;
@@ -291,12 +339,38 @@ namespace Zallevia.CoDeSys.Management.ProjectWizard
                                       DeviceSupport.Supported;
             canOpenCheckbox.Checked = canOpenCheckbox.Enabled && canOpenCheckbox.Checked;
 
+            foreach (Option option in options)
+            {
+                CheckBox checkBox = option.Control as CheckBox;
+                if (checkBox == null || checkBox == ioLinkMasterCheckBox || checkBox == ioLinkDeviceCheckBox || checkBox == canOpenCheckbox)
+                    continue;
+                checkBox.Enabled = item != null && DeviceCapability != null &&
+                                   DeviceCapability.Supports(item.DeviceDescription, option.Type, option.Id) == DeviceSupport.Supported;
+                checkBox.Checked = checkBox.Enabled && checkBox.Checked;
+            }
+
+            roboticsCheckBox.Enabled = item != null &&
+                                       Helper.SupportsRobotics(item.DeviceDescription.DeviceIdentification.Type, item.DeviceDescription.DeviceIdentification.Id) &&
+                                       Helper.IsRoboticFeatureAvailable();
+            roboticsCheckBox.Checked = roboticsCheckBox.Enabled && roboticsCheckBox.Checked;
+
             okButton.Enabled = (deviceComboBox.SelectedItem != null && languageComboBox.SelectedItem != null);
         }
 
         #endregion
 
         #region Events overrides
+        /// <summary>
+        /// The options with the robotics option, which depends on the device and the installed
+        /// robotics feature, not on the device capability.
+        /// </summary>
+        private IEnumerable<Option> AllOptions()
+        {
+            foreach (Option option in options)
+                yield return option;
+            yield return new Option { Control = roboticsCheckBox, Enabled = roboticsOptionEnabled };
+        }
+
         private void _okButton_Click(object sender, EventArgs e)
         {
             DeviceDescriptionEntry device = deviceComboBox.SelectedItem as DeviceDescriptionEntry;
@@ -387,6 +461,12 @@ namespace Zallevia.CoDeSys.Management.ProjectWizard
             this.allVersionsCheckBox = new System.Windows.Forms.CheckBox();
             this.webvisuCheckBox = new System.Windows.Forms.CheckBox();
             this.cdpxIOCheckBox = new System.Windows.Forms.CheckBox();
+            this.cdpxIO1CheckBox = new System.Windows.Forms.CheckBox();
+            this.cdpxIO2CheckBox = new System.Windows.Forms.CheckBox();
+            this.etherCatCheckBox = new System.Windows.Forms.CheckBox();
+            this.canLocalDeviceCheckBox = new System.Windows.Forms.CheckBox();
+            this.serialDeviceCheckBox = new System.Windows.Forms.CheckBox();
+            this.roboticsCheckBox = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
             // 
             // deviceComboBox
@@ -467,6 +547,42 @@ namespace Zallevia.CoDeSys.Management.ProjectWizard
             this.cdpxIOCheckBox.Name = "cdpxIOCheckBox";
             this.cdpxIOCheckBox.UseVisualStyleBackColor = true;
             // 
+            // cdpxIO1CheckBox
+            // 
+            resources.ApplyResources(this.cdpxIO1CheckBox, "cdpxIO1CheckBox");
+            this.cdpxIO1CheckBox.Name = "cdpxIO1CheckBox";
+            this.cdpxIO1CheckBox.UseVisualStyleBackColor = true;
+            // 
+            // cdpxIO2CheckBox
+            // 
+            resources.ApplyResources(this.cdpxIO2CheckBox, "cdpxIO2CheckBox");
+            this.cdpxIO2CheckBox.Name = "cdpxIO2CheckBox";
+            this.cdpxIO2CheckBox.UseVisualStyleBackColor = true;
+            // 
+            // etherCatCheckBox
+            // 
+            resources.ApplyResources(this.etherCatCheckBox, "etherCatCheckBox");
+            this.etherCatCheckBox.Name = "etherCatCheckBox";
+            this.etherCatCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // canLocalDeviceCheckBox
+            // 
+            resources.ApplyResources(this.canLocalDeviceCheckBox, "canLocalDeviceCheckBox");
+            this.canLocalDeviceCheckBox.Name = "canLocalDeviceCheckBox";
+            this.canLocalDeviceCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // serialDeviceCheckBox
+            // 
+            resources.ApplyResources(this.serialDeviceCheckBox, "serialDeviceCheckBox");
+            this.serialDeviceCheckBox.Name = "serialDeviceCheckBox";
+            this.serialDeviceCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // roboticsCheckBox
+            // 
+            resources.ApplyResources(this.roboticsCheckBox, "roboticsCheckBox");
+            this.roboticsCheckBox.Name = "roboticsCheckBox";
+            this.roboticsCheckBox.UseVisualStyleBackColor = true;
+            // 
             // WizardForm
             // 
             this.AcceptButton = this.okButton;
@@ -474,6 +590,12 @@ namespace Zallevia.CoDeSys.Management.ProjectWizard
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.cancelButton;
             this.ControlBox = false;
+            this.Controls.Add(this.roboticsCheckBox);
+            this.Controls.Add(this.serialDeviceCheckBox);
+            this.Controls.Add(this.canLocalDeviceCheckBox);
+            this.Controls.Add(this.etherCatCheckBox);
+            this.Controls.Add(this.cdpxIO2CheckBox);
+            this.Controls.Add(this.cdpxIO1CheckBox);
             this.Controls.Add(this.cdpxIOCheckBox);
             this.Controls.Add(this.webvisuCheckBox);
             this.Controls.Add(this.allVersionsCheckBox);

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using _3S.CoDeSys.Core.Objects;
-using _3S.CoDeSys.Core.SystemInstances;
+using _3S.CoDeSys.Core;
 using _3S.CoDeSys.Core.Device;
 using _3S.CoDeSys.DeviceObject;
 using Zallevia.CoDeSys.Management;

@@ -10,6 +10,7 @@ using _3S.CoDeSys.PlcLogicObject;
 using _3S.CoDeSys.DeviceIdentification;
 using _3S.CoDeSys.LibManObject;
 using System.Windows.Forms;
+using Zallevia.CoDeSys.Management.ProjectWizard;
 
 namespace Zallevia.CoDeSys.Shared.ProjectWizard
 {

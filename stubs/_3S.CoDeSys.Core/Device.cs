@@ -1,0 +1,132 @@
+// Stand-in for the device model of the CODESYS SDK (_3S.CoDeSys.Core.Device, _3S.CoDeSys.DeviceObject): device
+// identifications and descriptions (the device repository), device objects with their connectors and parameters.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using _3S.CoDeSys.Core.Objects;
+
+namespace _3S.CoDeSys.Core.Device
+{
+    /// <summary>Type, id and version of a device.</summary>
+    public interface IDeviceIdentification
+    {
+        int Type { get; }
+        string Id { get; }
+        string Version { get; }
+    }
+
+    /// <summary>The identification of a module of a device.</summary>
+    public interface IModuleIdentification : IDeviceIdentification
+    {
+        string ModuleId { get; }
+    }
+}
+
+namespace _3S.CoDeSys.DeviceObject
+{
+    using _3S.CoDeSys.Core.Device;
+
+    /// <summary>General information of a device description.</summary>
+    public interface IDeviceInfo
+    {
+        string Name { get; }
+        string Vendor { get; }
+        string Description { get; }
+    }
+
+    public interface IDeviceInfo2 : IDeviceInfo
+    {
+        string DefaultInstanceName { get; }
+    }
+
+    /// <summary>A device description installed in the device repository.</summary>
+    public interface IDeviceDescription
+    {
+        IDeviceIdentification DeviceIdentification { get; }
+        IDeviceInfo DeviceInfo { get; }
+        bool AllowTopLevel { get; }
+        bool HideInCatalogue { get; }
+    }
+
+    /// <summary>The installed device descriptions.</summary>
+    public interface IDeviceRepository
+    {
+        IDeviceDescription[] GetAllDevices();
+    }
+
+    /// <summary>Chooses device descriptions (e.g. the devices a wizard offers).</summary>
+    public interface IDeviceCatalogueFilter
+    {
+        bool Match(IDeviceDescription description);
+    }
+
+    /// <summary>A device placed in a project.</summary>
+    public interface IDeviceObject : IObject
+    {
+        IDeviceIdentification DeviceIdentification { get; }
+        IConnectorCollection Connectors { get; }
+    }
+
+    public interface IDeviceObject5 : IDeviceObject
+    {
+    }
+
+    public interface IDeviceObject16 : IDeviceObject5
+    {
+    }
+
+    public enum ConnectorRole
+    {
+        ConnectorToParent,
+        ConnectorToDevice
+    }
+
+    /// <summary>The connectors of a device.</summary>
+    public interface IConnectorCollection : IEnumerable
+    {
+        int Count { get; }
+        IConnector this[int nIndex] { get; }
+    }
+
+    /// <summary>A connector of a device (towards its parent or its children).</summary>
+    public interface IConnector
+    {
+        int ConnectorId { get; }
+        ConnectorRole ConnectorRole { get; }
+        string Interface { get; }
+        int ModuleType { get; }
+        IParameterSet HostParameterSet { get; }
+        IDeviceObject GetHost();
+    }
+
+    public interface IConnector3 : IConnector
+    {
+    }
+
+    public interface IConnector5 : IConnector3
+    {
+    }
+
+    public interface IConnector8 : IConnector5
+    {
+        /// <summary>The only devices that may be placed on this connector (null or empty: any).</summary>
+        IDeviceIdentification[] AllowOnlyDevices { get; }
+    }
+
+    /// <summary>A parameter of a device or connector.</summary>
+    public interface IParameter
+    {
+        long Id { get; }
+        string Value { get; set; }
+    }
+
+    /// <summary>The parameters of a device or connector.</summary>
+    public interface IParameterSet : IEnumerable
+    {
+        IParameter GetParameter(long lParameterId);
+    }
+
+    public interface IParameterSet2 : IParameterSet
+    {
+    }
+}

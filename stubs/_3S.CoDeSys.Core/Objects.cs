@@ -1,0 +1,119 @@
+// Stand-in for the object model of the CODESYS SDK (_3S.CoDeSys.Core.Objects): objects placed in a project tree, their
+// meta data, the object manager (see Model.cs for the in-memory one) and object factories.
+using System;
+using System.Collections.Generic;
+
+namespace _3S.CoDeSys.Core.Objects
+{
+    /// <summary>An object of a project (device, application, POU, task...).</summary>
+    public interface IObject
+    {
+        /// <summary>The object's place in its project; null until it is added.</summary>
+        IMetaObject MetaObject { get; }
+    }
+
+    /// <summary>The light-weight description of an object placed in a project.</summary>
+    public interface IMetaObjectStub
+    {
+        int ProjectHandle { get; }
+        Guid ObjectGuid { get; }
+        Guid ParentObjectGuid { get; }
+        Guid[] SubObjectGuids { get; }
+        string Name { get; }
+        Type ObjectType { get; }
+    }
+
+    /// <summary>An object placed in a project, as read or modified.</summary>
+    public interface IMetaObject : IMetaObjectStub
+    {
+        IObject Object { get; }
+        bool IsToModify { get; }
+    }
+
+    /// <summary>Creates objects of one kind.</summary>
+    public interface IObjectFactory
+    {
+        Type ObjectType { get; }
+        string Name { get; }
+        string Description { get; }
+        bool AcceptsParentObject(IObject parentObject);
+        IObject Create();
+        IObject Create(params string[] stBatchArguments);
+        void ObjectCreated(int nProjectHandle, Guid guidObject);
+    }
+
+    /// <summary>The object factories the object manager knows.</summary>
+    public interface IObjectFactoryManager
+    {
+        IObjectFactory GetFactory(Guid factoryGuid);
+    }
+
+    /// <summary>Undo of the changes made to a project.</summary>
+    public interface IUndoManager
+    {
+    }
+
+    public class ObjectEventArgs : EventArgs
+    {
+        public ObjectEventArgs(int nProjectHandle, Guid objectGuid)
+        {
+            ProjectHandle = nProjectHandle;
+            ObjectGuid = objectGuid;
+        }
+
+        public int ProjectHandle { get; private set; }
+        public Guid ObjectGuid { get; private set; }
+    }
+
+    public delegate void ObjectEventHandler(object sender, ObjectEventArgs e);
+
+    public class ProjectSavingEventArgs : EventArgs
+    {
+        public ProjectSavingEventArgs(int nProjectHandle)
+        {
+            ProjectHandle = nProjectHandle;
+        }
+
+        public int ProjectHandle { get; private set; }
+    }
+
+    public delegate void ProjectSavingEventHandler(object sender, ProjectSavingEventArgs e);
+
+    /// <summary>Adds, reads, changes and removes the objects of the open projects.</summary>
+    public interface IObjectManager
+    {
+        Guid AddObject(int nProjectHandle, Guid parentObjectGuid, Guid objectGuid, IObject obj, string stName, int nIndex);
+        void RemoveObject(int nProjectHandle, Guid objectGuid);
+        void RenameObject(int nProjectHandle, Guid objectGuid, string stNewName);
+        bool ExistsObject(int nProjectHandle, Guid objectGuid);
+        Guid[] GetAllObjects(int nProjectHandle);
+        IMetaObjectStub GetMetaObjectStub(int nProjectHandle, Guid objectGuid);
+        IMetaObject GetObjectToRead(int nProjectHandle, Guid objectGuid);
+        IMetaObject GetObjectToModify(int nProjectHandle, Guid objectGuid);
+        void SetObject(IMetaObject metaObject, bool bEndModify, object context);
+        IUndoManager GetUndoManager(int nProjectHandle);
+        IObjectFactoryManager ObjectFactoryManager { get; }
+        event ObjectEventHandler ObjectAdded;
+        event ObjectEventHandler ObjectRemoved;
+        event ObjectEventHandler ObjectRenamed;
+        event ProjectSavingEventHandler ProjectSaving;
+    }
+
+    /// <summary>The project tree of one project.</summary>
+    public interface IProjectStructure
+    {
+        IEnumerable<IProjectStructureNode> GetAllNodes();
+    }
+
+    /// <summary>One node of a project tree.</summary>
+    public interface IProjectStructureNode
+    {
+        Type ObjectType { get; }
+        IObject GetObject(bool bToModify);
+    }
+
+    public interface IObjectManager8 : IObjectManager
+    {
+        IProjectStructure GetProjectStructure(int nProjectHandle);
+    }
+}

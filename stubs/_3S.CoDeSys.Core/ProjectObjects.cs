@@ -1,0 +1,120 @@
+// Stand-in for the project objects of the CODESYS SDK that the project wizards create: PLC logic and application
+// (_3S.CoDeSys.PlcLogicObject, .ApplicationObject), POUs with their declaration (_3S.CoDeSys.POUObject, .VarDeclObject),
+// task configuration and tasks (_3S.CoDeSys.TaskConfig), web visualisation (_3S.CoDeSys.VisualObject) and the package
+// manager (_3S.CoDeSys.PackageManagement).
+using System;
+using System.Collections.Generic;
+using _3S.CoDeSys.Core.Objects;
+
+namespace _3S.CoDeSys.PlcLogicObject
+{
+    /// <summary>The PLC logic of a programmable device, holding its applications.</summary>
+    public interface IPlcLogicObject : IObject
+    {
+    }
+}
+
+namespace _3S.CoDeSys.ApplicationObject
+{
+    /// <summary>An application.</summary>
+    public interface IApplicationObject : IObject
+    {
+    }
+}
+
+namespace _3S.CoDeSys.VarDeclObject
+{
+    /// <summary>A text document of an editor.</summary>
+    public interface ITextDocument
+    {
+        string Text { get; set; }
+    }
+
+    /// <summary>A declaration written as text.</summary>
+    public interface ITextVarDeclObject : IObject
+    {
+        ITextDocument TextDocument { get; }
+    }
+}
+
+namespace _3S.CoDeSys.POUObject
+{
+    /// <summary>A program organisation unit: declaration and implementation.</summary>
+    public interface IPOUObject : IObject
+    {
+        IObject Interface { get; }
+        IObject Implementation { get; set; }
+    }
+}
+
+namespace _3S.CoDeSys.TaskConfig
+{
+    public enum KindOfTask
+    {
+        Cyclic = 1,
+        Freewheeling = 2,
+        Event = 3,
+        ExternalEvent = 4,
+        Status = 5
+    }
+
+    /// <summary>The task configuration of an application.</summary>
+    public interface ITaskConfigObject : IObject
+    {
+    }
+
+    /// <summary>A POU called by a task.</summary>
+    public interface IPOUObjectRef
+    {
+        string Name { get; }
+    }
+
+    /// <summary>A task.</summary>
+    public interface ITaskObject : IObject
+    {
+        string Interval { get; set; }
+        KindOfTask KindOf { get; set; }
+        IList<IPOUObjectRef> POUs { get; }
+        IPOUObjectRef CreatePOU(string stName);
+    }
+}
+
+namespace _3S.CoDeSys.VisualObject
+{
+    /// <summary>A web visualisation.</summary>
+    public interface IWebVisualizationObject : IObject
+    {
+    }
+}
+
+namespace _3S.CoDeSys.PackageManagement
+{
+    /// <summary>A localised text.</summary>
+    public interface ILocalizedString
+    {
+        string NeutralString { get; }
+    }
+
+    /// <summary>A plug-in a package installed.</summary>
+    public interface IPluginInfo
+    {
+        Guid PluginGuid { get; }
+    }
+
+    /// <summary>An installed package.</summary>
+    public interface IPackageInstallationInfo
+    {
+        ILocalizedString Name { get; }
+    }
+
+    public interface IPackageInstallationInfo2 : IPackageInstallationInfo
+    {
+        IPluginInfo[] PluginInfos { get; }
+    }
+
+    /// <summary>The package manager.</summary>
+    public interface IPackageEngine6
+    {
+        IPackageInstallationInfo[] GetInstalledPackages();
+    }
+}
