@@ -14,7 +14,7 @@ using _3S.CoDeSys.Core.Components;
 using _3S.CoDeSys.Core.LanguageModel;
 using _3S.CoDeSys.Core.Messages;
 using _3S.CoDeSys.Core.Objects;
-using _3S.CoDeSys.Core.SystemInstances;
+using static _3S.CoDeSys.Core.SystemInstances;
 using _3S.CoDeSys.SymbolConfigObject;
 using _3S.CoDeSys.DeviceObject;
 using Zallevia.DeviceEditorHMI.DeviceEditor.Helper;

@@ -109,6 +109,8 @@ namespace _3S.CoDeSys.Core
     /// <summary>A node of the project tree (the device tree view).</summary>
     public interface ISVNode
     {
+        int ProjectHandle { get; }
+        Guid ObjectGuid { get; }
         IMetaObjectStub GetMetaObjectStub();
     }
 
@@ -135,6 +137,12 @@ namespace _3S.CoDeSys.Core
         void Warning(string stMessage);
         void Information(string stMessage);
         PromptResult Prompt(string stMessage, PromptChoice choice, PromptResult defaultResult);
+    }
+
+    /// <summary>The user cancelled an operation.</summary>
+    public class CancelledByUserException : Exception
+    {
+        public CancelledByUserException() : base("Cancelled by the user.") { }
     }
 
     /// <summary>Localised strings of the plug-ins, read from their Resources classes.</summary>

@@ -32,6 +32,7 @@ namespace _3S.CoDeSys.DeviceObject
         string Name { get; }
         string Vendor { get; }
         string Description { get; }
+        string OrderNumber { get; }
     }
 
     public interface IDeviceInfo2 : IDeviceInfo
@@ -54,6 +55,17 @@ namespace _3S.CoDeSys.DeviceObject
         IDeviceDescription[] GetAllDevices();
     }
 
+    /// <summary>Where a device description in the catalogue comes from.</summary>
+    public interface IRepositorySource
+    {
+    }
+
+    /// <summary>Decides which devices the device catalogue shows below an object.</summary>
+    public interface IDeviceCatalogueFactory
+    {
+        bool Match(IMetaObjectStub parent, IDeviceDescription description, IRepositorySource source, out bool bDoNotShowDevice);
+    }
+
     /// <summary>Chooses device descriptions (e.g. the devices a wizard offers).</summary>
     public interface IDeviceCatalogueFilter
     {
@@ -64,6 +76,7 @@ namespace _3S.CoDeSys.DeviceObject
     public interface IDeviceObject : IObject
     {
         IDeviceIdentification DeviceIdentification { get; }
+        IDeviceInfo DeviceInfo { get; }
         IConnectorCollection Connectors { get; }
     }
 
@@ -113,17 +126,39 @@ namespace _3S.CoDeSys.DeviceObject
         IDeviceIdentification[] AllowOnlyDevices { get; }
     }
 
+    /// <summary>A value of a parameter (the parameter itself, or an element of a structured one).</summary>
+    public interface IDataElement
+    {
+        string Value { get; set; }
+    }
+
     /// <summary>A parameter of a device or connector.</summary>
-    public interface IParameter
+    public interface IParameter : IDataElement
     {
         long Id { get; }
-        string Value { get; set; }
+    }
+
+    public enum AccessRight
+    {
+        None,
+        Read,
+        Write,
+        ReadWrite
+    }
+
+    public enum ChannelType
+    {
+        None,
+        Input,
+        Output
     }
 
     /// <summary>The parameters of a device or connector.</summary>
     public interface IParameterSet : IEnumerable
     {
         IParameter GetParameter(long lParameterId);
+        void RemoveParameter(long lParameterId);
+        IParameter AddParameter(long lParameterId, string stName, AccessRight onlineAccess, AccessRight offlineAccess, ChannelType channelType, string stType);
     }
 
     public interface IParameterSet2 : IParameterSet

@@ -16,7 +16,6 @@ namespace _3S.CoDeSys.DeviceEditor
         string PageIdentifier { get; }
         Control Control { get; }
         Icon Icon { get; }
-        bool HasOnlineMode { get; }
     }
 
     public interface IEditorPageAppearance
@@ -57,6 +56,13 @@ namespace _3S.CoDeSys.DeviceEditor
         /// <summary>How well the factory fits the connector (-1: not at all); the best fit is used.</summary>
         int GetMatch(IDeviceObject deviceObject, IConnector connector);
         IConnectorEditor Create(IDeviceObject deviceObject, IConnector connector, HideParameterDelegate paramFilter);
+    }
+
+    /// <summary>The device editor view: the editor of one device with its pages.</summary>
+    public interface IDeviceEditorFrame : _3S.CoDeSys.Core.Views.IView
+    {
+        Control Control { get; }
+        IDeviceObject GetDeviceObject(bool bToModify);
     }
 
     /// <summary>A device editor with several pages, one of them active.</summary>

@@ -36,12 +36,49 @@ namespace _3S.CoDeSys.Core.Online
         IOnlineApplication GetApplication(Guid applicationObjectGuid);
     }
 
+    public enum ApplicationState
+    {
+        Unknown,
+        Stop,
+        Running,
+        Exception
+    }
+
     /// <summary>The online state of an application.</summary>
     public interface IOnlineApplication
     {
         Guid ApplicationGuid { get; }
         bool IsLoggedIn { get; }
+        ApplicationState ApplicationState { get; }
+
+        /// <summary>Writes the download (boot application) of the compiled application.</summary>
+        void StreamDownloadCommand(BinaryWriter writer);
     }
+
+    /// <summary>An object of a project that is an application on a device.</summary>
+    public interface IOnlineApplicationObject : _3S.CoDeSys.Core.Objects.IObject
+    {
+        string Name { get; }
+        Guid ParentApplicationGuid { get; }
+    }
+
+    public interface IOnlineApplicationObject2 : IOnlineApplicationObject
+    {
+        string ApplicationName { get; }
+    }
+
+    public interface IOnlineApplicationObject4 : IOnlineApplicationObject2
+    {
+        Guid ApplicationGuid { get; }
+        bool CreateBootProjectWithParent(bool bDefault);
+    }
+
+    public class OnlineManagerException : Exception
+    {
+        public OnlineManagerException(string stMessage) : base(stMessage) { }
+    }
+
+
 
     /// <summary>A gateway of the communication settings.</summary>
     public interface IGateway
@@ -451,6 +488,43 @@ namespace _3S.CoDeSys.Core.Online
             public WaitHandle AsyncWaitHandle { get { return Inner.AsyncWaitHandle; } }
             public bool CompletedSynchronously { get { return false; } }
             public bool IsCompleted { get { return Inner.IsCompleted; } }
+        }
+    }
+}
+
+namespace _3S.CoDeSys.Core.Online.Adapter
+{
+    using _3S.CoDeSys.Core.TargetSettings;
+
+    /// <summary>Features a device's online layer offers.</summary>
+    public enum OnlineFeatureEnum
+    {
+        CreateBootProject,
+        CreateBootApplication = CreateBootProject,
+        OfflineMode,
+        SingleStep
+    }
+
+    /// <summary>Tells whether the device of the active application offers an online feature.</summary>
+    public static class OnlineFeatureHelper
+    {
+        /// <summary>
+        /// False without an active application; otherwise what the target settings of the application's device say under
+        /// "online\&lt;feature&gt;" (a feature the settings don't name is offered).
+        /// </summary>
+        public static bool CheckActiveApplication(OnlineFeatureEnum feature)
+        {
+            IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+            if (project == null || project.ActiveApplication == Guid.Empty)
+                return false;
+            _3S.CoDeSys.Core.Objects.IMetaObjectStub stub = SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, project.ActiveApplication);
+            while (stub != null && !typeof(_3S.CoDeSys.DeviceObject.IDeviceObject).IsAssignableFrom(stub.ObjectType))
+                stub = stub.ParentObjectGuid == Guid.Empty ? null : SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, stub.ParentObjectGuid);
+            if (stub == null)
+                return true;
+            _3S.CoDeSys.DeviceObject.IDeviceObject device = (_3S.CoDeSys.DeviceObject.IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, stub.ObjectGuid).Object;
+            ITargetSettings settings = SystemInstances.TargetSettingsMgr.Settings.GetTargetSettingsById(device.DeviceIdentification);
+            return settings == null || settings.GetIntValue("online\\" + feature, 1) != 0;
         }
     }
 }

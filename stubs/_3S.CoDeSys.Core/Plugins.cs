@@ -49,12 +49,48 @@ namespace _3S.CoDeSys.Core.Commands
         void ExecuteBatch(string[] arguments);
         void AddedToUI();
         void RemovedFromUI();
+        bool IsVisible(bool bContextMenu);
     }
 
-    /// <summary>A command shown in the menus and, when visible, in context menus.</summary>
+    /// <summary>A command of the menus, toolbars and context menus.</summary>
     public interface IStandardCommand : ICommand
     {
-        bool IsVisible(bool bContextMenu);
+    }
+
+    public interface IStandardCommand2 : IStandardCommand
+    {
+        string[] CreateBatchArguments(bool bInvokedByContextMenu);
+    }
+
+    /// <summary>
+    /// Changes the behaviour of one of the IDE's own commands (OriginalCommandGuid): the IDE calls these members with
+    /// the original command instead of the original's members.
+    /// </summary>
+    public interface ICustomizedStandardCommand
+    {
+        Guid OriginalCommandGuid { get; }
+        string[] CreateBatchArguments(bool bInvokedByContextMenu, IStandardCommand originalCommand);
+        void ExecuteBatch(string[] arguments, ICommand originalCommand);
+        string[] GetBatchCommand(ICommand originalCommand);
+        Guid GetCategory(ICommand originalCommand);
+        string GetName(ICommand originalCommand);
+        string GetDescription(ICommand originalCommand);
+        string GetToolTipText(ICommand originalCommand);
+        Icon GetSmallIcon(ICommand originalCommand);
+        Icon GetLargeIcon(ICommand originalCommand);
+        bool GetEnabled(ICommand originalCommand);
+        bool IsVisible(bool bContextMenu, ICommand originalCommand);
+        void AddedToUI(ICommand originalCommand);
+        void RemovedFromUI(ICommand originalCommand);
+    }
+
+    /// <summary>A command was started with more arguments than it takes.</summary>
+    public class BatchTooManyArgumentsException : Exception
+    {
+        public BatchTooManyArgumentsException(string[] batchCommand, int nArguments, int nMaxArguments)
+            : base(string.Format("'{0}' takes at most {1} arguments, {2} were given.", string.Join(" ", batchCommand), nMaxArguments, nArguments))
+        {
+        }
     }
 }
 

@@ -85,6 +85,17 @@ namespace _3S.CoDeSys.VisualObject
     public interface IWebVisualizationObject : IObject
     {
     }
+
+    /// <summary>The visualisation manager of an application.</summary>
+    public interface IVisualManagerObject : IObject
+    {
+    }
+
+    public interface IVisualManagerObject4 : IVisualManagerObject
+    {
+        /// <summary>Writes the files of the application's visualisations into the folder.</summary>
+        void CreateVisualizationFiles(string stFolder, bool bOnlyIfChanged);
+    }
 }
 
 namespace _3S.CoDeSys.PackageManagement

@@ -30,9 +30,25 @@ namespace _3S.CoDeSys.Core.TargetSettings
 
 namespace _3S.CoDeSys.Core.LanguageModel
 {
+    /// <summary>The result of compiling an application.</summary>
+    public interface ICompileContext
+    {
+        Guid ApplicationGuid { get; }
+    }
+
     /// <summary>The language model (compiler) of the projects.</summary>
     public interface ILanguageModelManager
     {
+        ICompileContext GetCompileContext(Guid applicationGuid);
+        ICompileContext GetPrecompileContext(Guid applicationGuid);
+        bool GenerateCode(Guid applicationGuid, bool bOnlyIfNeeded, bool bShowMessages);
+        bool IsUpToDate(Guid applicationGuid, out bool bForCreation);
+        void UpdateDownloadContext(Guid applicationGuid);
+    }
+
+    public interface ILanguageModelManager2 : ILanguageModelManager
+    {
+        ICompileContext GetReferenceContextIfAvailable(Guid applicationGuid);
     }
 }
 
@@ -157,5 +173,6 @@ namespace _3S.CoDeSys.Core.Views
     /// <summary>The open editors.</summary>
     public interface IEditorManager
     {
+        void SaveAllEditors(bool bCommit);
     }
 }

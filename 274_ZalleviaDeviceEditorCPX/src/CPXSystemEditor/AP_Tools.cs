@@ -1,5 +1,5 @@
 using _3S.CoDeSys.Core.Components;
-using _3S.CoDeSys.Core.SystemInstances;
+using static _3S.CoDeSys.Core.SystemInstances;
 using _3S.CoDeSys.Core.Views;
 using _3S.CoDeSys.Core.Objects;
 using _3S.CoDeSys.DeviceObject;

@@ -5,7 +5,7 @@ using _3S.CoDeSys.Core.Components;
 using _3S.CoDeSys.Core;
 using System;
 using System.Drawing;
-using _3S.CoDeSys.Core.SystemInstances;
+
 
 namespace Zallevia.CECC.IOLink.Device
 {

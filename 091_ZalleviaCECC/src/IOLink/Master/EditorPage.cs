@@ -8,7 +8,7 @@ using _3S.CoDeSys.Core.Objects;
 using _3S.CoDeSys.Core.Online;
 using _3S.CoDeSys.Core.SettingsStore;
 using _3S.CoDeSys.Core.SettingsStore.Attributes;
-using _3S.CoDeSys.Core.SystemInstances;
+using _3S.CoDeSys.Core;
 using _3S.CoDeSys.Core.SystemInterfaces;
 using _3S.CoDeSys.Core.Workspace;
 using _3S.CoDeSys.DeviceEditor;
@@ -112,7 +112,7 @@ namespace Zallevia.CECC.IOLink.Master
 
         private void parameterReadCallback(ParameterServiceResult result, object sender, byte[] values)
         {
-            if (result == ParameterServiceResult.OK)
+            if (result == ParameterServiceResult.ReadOk)
             {
                 PortConfig caller = (PortConfig)sender;
                 caller.SetValidationSerial(encodeString(values), false);

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using _3S.CoDeSys.Core.Online;
-using _3S.CoDeSys.Core.SystemInstances;
+using _3S.CoDeSys.Core;
 using _3S.CoDeSys.DeviceEditor;
 using _3S.CoDeSys.DeviceObject;
 using _3S.CoDeSys.Core.Objects;

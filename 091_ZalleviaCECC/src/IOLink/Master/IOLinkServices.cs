@@ -3,6 +3,7 @@ using System;
 
 namespace Zallevia.CECC.IOLink.Master
 {
+#if false // Repeat of IIOLinkService in ServiceInterfaces.cs (same members), which is built.
 	/// <summary>
 	/// interface for IO Link Services
 	/// </summary>
@@ -20,6 +21,7 @@ namespace Zallevia.CECC.IOLink.Master
 
 		IIOLinkServiceCallback Callback { get;}
 	}
+#endif
 
 	internal class ParServStoreService : IIOLinkService
 	{

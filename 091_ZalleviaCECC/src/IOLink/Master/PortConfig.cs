@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using _3S.CoDeSys.Core.SystemInstances;
+using _3S.CoDeSys.Core;
 using _3S.CoDeSys.Core.Messages;
 using _3S.CoDeSys.Core.Workspace;
 using _3S.CoDeSys.Core.Online;

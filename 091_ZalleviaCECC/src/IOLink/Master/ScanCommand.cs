@@ -4,7 +4,7 @@ using Zallevia.CECC.IO_Link.Master;
 using _3S.CoDeSys.Core;
 using _3S.CoDeSys.Core.Commands;
 using _3S.CoDeSys.Core.Components;
-using _3S.CoDeSys.Core.SystemInstances;
+using static _3S.CoDeSys.Core.SystemInstances;
 using _3S.CoDeSys.DeviceObject;
 
 namespace Zallevia.CECC.IOLink.Master

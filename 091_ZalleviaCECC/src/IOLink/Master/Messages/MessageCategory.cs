@@ -2,7 +2,7 @@ using System;
 using _3S.CoDeSys.Core;
 using _3S.CoDeSys.Core.Messages;
 using _3S.CoDeSys.Core.Components;
-using _3S.CoDeSys.Core.SystemInstances;
+using static _3S.CoDeSys.Core.SystemInstances;
 using _3S.CoDeSys.DeviceObject;
 using System.Drawing;
   
