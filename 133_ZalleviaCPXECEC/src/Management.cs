@@ -19,7 +19,7 @@ using Zallevia.CoDeSys.Management;
 using Zallevia.CPXECEC.Properties;
 using _3S.CoDeSys.Core.ComponentModel;
 using _3S.CoDeSys.ApplicationObject;
-using _3S.CoDeSys.Core.SystemInstances.ObjectMgr;
+
 using Zallevia.CoDeSys.Shared.ProjectWizard;
 
 namespace Zallevia.CPXECEC {
@@ -315,7 +315,7 @@ namespace Zallevia.CPXECEC {
         /// <param name="allNodes">project strcture</param>
         private void CreateMainTask(int projectHandle, IPSNode[] allNodes)
         {
-            IObjectFactory taskObjectFactory = ObjectFactoryManager.GetFactory(TASK_OBJECT_FACTORY_GUID);
+            IObjectFactory taskObjectFactory = SystemInstances.ObjectMgr.ObjectFactoryManager.GetFactory(TASK_OBJECT_FACTORY_GUID);
 
             // The device structure to search for tasks in!
             IPSNode taskConfigurationNode =

@@ -161,6 +161,12 @@ namespace _3S.CoDeSys.Core.Components
             return systemInstances.TryGetValue(stInterfaceName, out instance) ? instance : null;
         }
 
+        /// <summary>The first system instance that implements T.</summary>
+        public T FindSystemInstance<T>() where T : class
+        {
+            return systemInstances.Values.OfType<T>().FirstOrDefault();
+        }
+
         /// <summary>Called by the host once every system instance is set.</summary>
         public void OnAllSystemInstancesCreated()
         {

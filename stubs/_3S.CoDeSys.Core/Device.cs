@@ -86,6 +86,8 @@ namespace _3S.CoDeSys.DeviceObject
 
     public interface IDeviceObject16 : IDeviceObject5
     {
+        /// <summary>The task that drives the device's bus (an EtherCAT master's bus cycle task).</summary>
+        Guid GetBusTask(out long lBusTaskContainer);
     }
 
     public enum ConnectorRole

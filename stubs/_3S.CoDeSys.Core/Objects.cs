@@ -102,18 +102,33 @@ namespace _3S.CoDeSys.Core.Objects
     /// <summary>The project tree of one project.</summary>
     public interface IProjectStructure
     {
-        IEnumerable<IProjectStructureNode> GetAllNodes();
+        IPSNode[] GetAllNodes();
     }
 
     /// <summary>One node of a project tree.</summary>
-    public interface IProjectStructureNode
+    public interface IPSNode
     {
+        Guid ObjectGuid { get; }
         Type ObjectType { get; }
+        IPSNode ParentNode { get; }
+        string GetName(bool bWithParents);
         IObject GetObject(bool bToModify);
     }
 
     public interface IObjectManager8 : IObjectManager
     {
         IProjectStructure GetProjectStructure(int nProjectHandle);
+    }
+
+    public interface IObjectManager15 : IObjectManager8
+    {
+    }
+
+    public interface IObjectManager18 : IObjectManager15
+    {
+    }
+
+    public interface IObjectFactory3 : IObjectFactory
+    {
     }
 }

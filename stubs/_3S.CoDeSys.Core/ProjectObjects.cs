@@ -52,6 +52,7 @@ namespace _3S.CoDeSys.TaskConfig
     public enum KindOfTask
     {
         Cyclic = 1,
+        Cyclic_Interval = Cyclic,
         Freewheeling = 2,
         Event = 3,
         ExternalEvent = 4,
@@ -61,21 +62,42 @@ namespace _3S.CoDeSys.TaskConfig
     /// <summary>The task configuration of an application.</summary>
     public interface ITaskConfigObject : IObject
     {
+        ITaskObject[] Tasks { get; }
     }
 
     /// <summary>A POU called by a task.</summary>
-    public interface IPOUObjectRef
+    public interface IPouObject
     {
         string Name { get; }
+    }
+
+    /// <summary>The watchdog of a task.</summary>
+    public interface IWatchdog
+    {
+        bool Enabled { get; set; }
+        string Time { get; set; }
+        string TimeUnit { get; set; }
+        string Sensitivity { get; set; }
     }
 
     /// <summary>A task.</summary>
     public interface ITaskObject : IObject
     {
+        string Name { get; }
         string Interval { get; set; }
         KindOfTask KindOf { get; set; }
-        IList<IPOUObjectRef> POUs { get; }
-        IPOUObjectRef CreatePOU(string stName);
+        IList<IPouObject> POUs { get; }
+        IPouObject CreatePOU(string stName);
+    }
+
+    public interface ITaskObject3 : ITaskObject
+    {
+        string IntervalUnit { get; set; }
+        IWatchdog Watchdog { get; }
+        string Priority { get; set; }
+        bool Implicit { get; set; }
+        bool WithinSPSTimeSlicing { get; set; }
+        int Core { get; set; }
     }
 }
 
@@ -127,5 +149,15 @@ namespace _3S.CoDeSys.PackageManagement
     public interface IPackageEngine6
     {
         IPackageInstallationInfo[] GetInstalledPackages();
+    }
+}
+
+namespace Robotics
+{
+    using _3S.CoDeSys.Core.Objects;
+
+    /// <summary>The "Robotics and Motion" container of the robotics plug-in of the IDE (created by its object factory).</summary>
+    public interface IRobotContainerObject : IObject
+    {
     }
 }

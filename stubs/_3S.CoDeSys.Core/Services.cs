@@ -176,3 +176,49 @@ namespace _3S.CoDeSys.Core.Views
         void SaveAllEditors(bool bCommit);
     }
 }
+
+namespace _3S.CoDeSys.Core.LanguageModel
+{
+    public interface ILanguageModelManager22 : ILanguageModelManager2
+    {
+    }
+}
+
+namespace _3S.CoDeSys.Core.Online
+{
+    public interface IOnlineManager12 : IOnlineManager
+    {
+    }
+}
+
+namespace _3S.CoDeSys.Core.Views
+{
+    /// <summary>The toolbars of the frame.</summary>
+    public interface IToolbarConfiguration
+    {
+    }
+}
+
+namespace _3S.CoDeSys.ObjectManagerUtilities
+{
+    /// <summary>Helpers around the object manager.</summary>
+    public interface IObjectManagerUtilities3
+    {
+    }
+}
+
+namespace _3S.CoDeSys.TabularDeclarationEditor
+{
+    /// <summary>A declaration editor that switches between text and table.</summary>
+    public interface ISwitchableDeclarationEditor
+    {
+    }
+}
+
+namespace _3S.CoDeSys.ObjectCommands
+{
+    /// <summary>Adds objects to a project the way the "Add object" command does.</summary>
+    public interface IAddObjectService
+    {
+    }
+}
