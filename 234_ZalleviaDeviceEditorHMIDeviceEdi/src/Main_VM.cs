@@ -12,9 +12,9 @@ using _3S.CoDeSys.Core.Application;
 using System.Linq;
 using System.Security.AccessControl;
 using System.Runtime.Remoting.Services;
-using Zallevia.DeviceEditorHMI.ApplicationObject;
 using _3S.CoDeSys.Core.LanguageModel;
 using System.CodeDom;
+using Zallevia.DeviceEditorHMI.DeviceEditor.Settings;
 
 namespace Zallevia.DeviceEditorHMI.DeviceEditor
 {

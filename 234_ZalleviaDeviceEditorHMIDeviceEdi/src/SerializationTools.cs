@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
+using Zallevia.DeviceEditorHMI.DeviceEditor.Settings;
 
 namespace Zallevia.DeviceEditorHMI.DeviceEditor
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
-using Zallevia.DeviceEditorHMI.DeviceEditor.Helpers;
 using Zallevia.DeviceEditorHMI.DeviceEditor.Serialization;
 using Zallevia.DeviceEditorHMI.DeviceEditor.Settings;
 using Zallevia.DeviceEditorHMI.Messages;

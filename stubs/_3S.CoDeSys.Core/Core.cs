@@ -100,6 +100,8 @@ namespace _3S.CoDeSys.Core
     public interface IProject
     {
         int Handle { get; }
+        /// <summary>The project's id (for a library project: its library path).</summary>
+        string Id { get; }
         string Path { get; }
         Guid ActiveApplication { get; set; }
         ISVNode[] SelectedSVNodes { get; }

@@ -33,6 +33,7 @@ namespace _3S.CoDeSys.DeviceObject
         string Vendor { get; }
         string Description { get; }
         string OrderNumber { get; }
+        System.Drawing.Icon Icon { get; }
     }
 
     public interface IDeviceInfo2 : IDeviceInfo

@@ -21,6 +21,8 @@ namespace _3S.CoDeSys.Core.Objects
         Guid[] SubObjectGuids { get; }
         string Name { get; }
         Type ObjectType { get; }
+        /// <summary>The types of the objects embedded in the object.</summary>
+        Type[] EmbeddedObjectTypes { get; }
     }
 
     /// <summary>An object placed in a project, as read or modified.</summary>

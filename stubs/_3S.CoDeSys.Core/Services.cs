@@ -44,6 +44,9 @@ namespace _3S.CoDeSys.Core.LanguageModel
         bool GenerateCode(Guid applicationGuid, bool bOnlyIfNeeded, bool bShowMessages);
         bool IsUpToDate(Guid applicationGuid, out bool bForCreation);
         void UpdateDownloadContext(Guid applicationGuid);
+
+        /// <summary>The precompiled libraries.</summary>
+        IPreCompileContext9[] LibraryContexts { get; }
     }
 
     public interface ILanguageModelManager2 : ILanguageModelManager
@@ -162,11 +165,20 @@ namespace _3S.CoDeSys.Core.Views
 
     public delegate void ViewEventHandler(object sender, ViewEventArgs e);
 
+    /// <summary>The factories of the editor views.</summary>
+    public interface IViewFactoryManager
+    {
+        /// <summary>The view factory that opens objects of the type (with the embedded types) by default.</summary>
+        Guid GetDefaultEditorViewFactory(Type objectType, Type[] embeddedObjectTypes);
+    }
+
     /// <summary>The main window with its views.</summary>
     public interface IFrame
     {
         IView ActiveView { get; }
         IEditorView EditorViewInFront { get; }
+        IViewFactoryManager ViewFactoryManager { get; }
+        IEditorView OpenEditorView(IMetaObjectStub metaObjectStub, Guid viewFactoryGuid, string stViewParameters);
         event ViewEventHandler ViewOpened;
     }
 
@@ -179,7 +191,7 @@ namespace _3S.CoDeSys.Core.Views
 
 namespace _3S.CoDeSys.Core.LanguageModel
 {
-    public interface ILanguageModelManager22 : ILanguageModelManager2
+    public interface ILanguageModelManager22 : ILanguageModelManager20
     {
     }
 }
