@@ -26,9 +26,24 @@ namespace _3S.CoDeSys.DeviceObject
 {
     using _3S.CoDeSys.Core.Device;
 
+    /// <summary>A file a device description brings along (in the device repository).</summary>
+    public interface IRepositoryFileReference
+    {
+        string Name { get; }
+        System.IO.Stream OpenFileStream();
+    }
+
+    /// <summary>The files a device description brings along, by name.</summary>
+    public interface IRepositoryFileReferenceCollection
+    {
+        /// <summary>The file of that name, or null.</summary>
+        IRepositoryFileReference this[string stName] { get; }
+    }
+
     /// <summary>General information of a device description.</summary>
     public interface IDeviceInfo
     {
+        IRepositoryFileReferenceCollection AdditionalFiles { get; }
         string Name { get; }
         string Vendor { get; }
         string Description { get; }
