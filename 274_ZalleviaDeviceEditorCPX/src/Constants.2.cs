@@ -20,6 +20,17 @@ namespace Zallevia.DeviceEditorCPX
         /// </summary>
         public static readonly int MODULE_TYPE_DEVICE = 0x81B2;
 
+        /// <summary>
+        /// Parameter ids of a module's device object; the same ranges as the CODESYS interop
+        /// serializer's.
+        /// </summary>
+        public static readonly long CHANNEL_INDEX = 900;
+        public static readonly long PROCESSDATA_IN_MIN_ID = 1000;
+        public static readonly long PROCESSDATA_OUT_MIN_ID = 1500;
+        public static readonly long IO_MODULE_SIGNATURE = 19000;
+        public static readonly long INIT_CI_COMMAND_MIN_ID = 20000;
+        public static readonly long INIT_CI_COMMAND_MAX_ID = 20999;
+
 
         public static Tuple<int, int> CPX_E_4IOL = new Tuple<int, int>(0xae, 4);
         public static Tuple<int, int> CPX_E_2IOL = new Tuple<int, int>(0xae, 2);

@@ -12,8 +12,9 @@ using System.ComponentModel;
 using Zallevia.CustomControls;
 using _3S.CoDeSys.DeviceEditor;
 using Zallevia.CPX.CodesysInterop;
-using Zallevia.DeviceEditorCPX.Utilities;
 using Zallevia.CPX.CodesysInterop.Serialization;
+using AccessRight = Zallevia.CPX.CodesysInterop.Serialization.AccessRight;
+using ChannelType = Zallevia.CPX.CodesysInterop.Serialization.ChannelType;
 using _3S.CoDeSys.DeviceObject;
 using System.Windows.Forms;
 using Zallevia.DeviceEditorCPX.Messages;
@@ -463,6 +464,32 @@ namespace Zallevia.DeviceEditorCPX
                 idValue |= (ulong)(m.Subcode);
             }
             return "103D " + idValue.ToString();
+        }
+
+        /// <summary>
+        /// Module id of GetModuleId widened by the channel's input count, input width, output count
+        /// and output width in bits 56, 48, 40 and 32; a channel index of -1 leaves them zero. The
+        /// serializer of the CODESYS interop writes the same value.
+        /// </summary>
+        public static string GetModuleSignature(CPXIniModule m, int channelIndex)
+        {
+            ulong v = 0;
+            if (channelIndex != -1)
+            {
+                v |= ((ulong)m.Channels[channelIndex].InputCount) << 56;
+                v |= ((ulong)m.Channels[channelIndex].InputWidth) << 48;
+                v |= ((ulong)m.Channels[channelIndex].OutputCount) << 40;
+                v |= ((ulong)m.Channels[channelIndex].OutputWidth) << 32;
+            }
+            if (m.Code != -1)
+            {
+                v |= ((ulong)m.Code) << 16;
+            }
+            if (m.Subcode != -1)
+            {
+                v |= (ulong)m.Subcode;
+            }
+            return v.ToString();
         }
 
         /// <summary>

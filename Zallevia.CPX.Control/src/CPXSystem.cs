@@ -20,13 +20,13 @@ namespace Zallevia.CPX.Control
         public CPXSystem(CPXIniParser iniParser)
         {
             IniParser = iniParser;
-            Modules = new ObservableCollection<ModuleInstance>();
+            Modules = new ModuleList();
             // a removed module can no longer be the selected one
             Modules.CollectionChanged += (s, e) => { if (selectedModule != null && !Modules.Contains(selectedModule)) SelectedModule = null; };
         }
 
         public CPXIniParser IniParser { get; private set; }
-        public ObservableCollection<ModuleInstance> Modules { get; private set; }
+        public ModuleList Modules { get; private set; }
         public SystemSettings SystemSettings { get; set; }
         public event EventHandler SelectedModuleChanged;
 
@@ -42,10 +42,26 @@ namespace Zallevia.CPX.Control
         }
     }
 
+    /// <summary>The modules of a system in their order.</summary>
+    public class ModuleList : ObservableCollection<ModuleInstance>
+    {
+        /// <summary>Adds the modules at the end, in their order.</summary>
+        public void Add(IEnumerable<ModuleInstance> modules)
+        {
+            foreach (ModuleInstance module in modules)
+                Add(module);
+        }
+    }
+
     /// <summary>System and trace parameters of a terminal; the system parameters are those its bus master (CBus master) module lists.</summary>
     public class SystemSettings
     {
         private CPXIniModule cbusMaster;
+
+        /// <summary>Settings without bus master yet (no system parameters until CBusMaster is set).</summary>
+        public SystemSettings(CPXIniParser iniParser) : this(iniParser, null)
+        {
+        }
 
         public SystemSettings(CPXIniParser iniParser, CPXIniModule cbusMaster)
         {
@@ -60,6 +76,13 @@ namespace Zallevia.CPX.Control
         public ParameterList SystemParameters { get; private set; }
         public ParameterList TraceParameters { get; private set; }
         public event EventHandler CBusMasterChanged;
+
+        /// <summary>Sets the system and trace parameters back to the catalog's defaults.</summary>
+        public void ResetParameters()
+        {
+            foreach (ParameterInstance p in SystemParameters.Concat(TraceParameters))
+                p.Reset();
+        }
 
         public CPXIniModule CBusMaster
         {

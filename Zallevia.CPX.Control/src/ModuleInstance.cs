@@ -22,10 +22,10 @@ namespace Zallevia.CPX.Control
         {
             IniParser = iniParser;
             CPXIniModule = iniModule;
-            Parameters = (iniModule.ParamAddresses ?? new List<CPXIniParamAddress>())
-                .Select(a => new ParameterInstance(iniParser.Parameters, a, iniModule.ParamDefaults)).ToList();
-            ReadOnlyParameters = (iniModule.ReadOnlyParamAddresses ?? new List<CPXIniParamAddress>())
-                .Select(a => new ParameterInstance(iniParser.Parameters, a, null)).ToList();
+            Parameters = new ParameterList((iniModule.ParamAddresses ?? new List<CPXIniParamAddress>())
+                .Select(a => new ParameterInstance(iniParser.Parameters, a, iniModule.ParamDefaults)));
+            ReadOnlyParameters = new ParameterList((iniModule.ReadOnlyParamAddresses ?? new List<CPXIniParamAddress>())
+                .Select(a => new ParameterInstance(iniParser.Parameters, a, null)));
             ConditionCounters = new SelectableList<ulong>();
             Serial = "";
             Revision = "";
@@ -63,8 +63,8 @@ namespace Zallevia.CPX.Control
         }
 
         public ChannelSettings ChannelSettings { get; private set; }
-        public List<ParameterInstance> Parameters { get; private set; }
-        public List<ParameterInstance> ReadOnlyParameters { get; private set; }
+        public ParameterList Parameters { get; private set; }
+        public ParameterList ReadOnlyParameters { get; private set; }
         public string Serial { get; set; }
         public string Revision { get; set; }
         public Stream ImageStream { get; set; }
@@ -79,6 +79,13 @@ namespace Zallevia.CPX.Control
                 diagnosis = value;
                 if (DiagnosisChanged != null) DiagnosisChanged(this, EventArgs.Empty);
             }
+        }
+
+        /// <summary>Sets the parameters back to the catalog's defaults.</summary>
+        public void ResetParameters()
+        {
+            foreach (ParameterInstance p in Parameters)
+                p.Reset();
         }
 
         protected void OnParameterListChanged()

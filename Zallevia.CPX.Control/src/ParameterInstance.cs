@@ -15,6 +15,7 @@ namespace Zallevia.CPX.Control
     public class ParameterInstance
     {
         private long value;
+        private readonly long defaultValue;
 
         public ParameterInstance(CPXIniParameterCollection parameters, CPXIniParamAddress address, byte[] defaults)
             : this(parameters, address, defaults, 0)
@@ -38,6 +39,7 @@ namespace Zallevia.CPX.Control
                 value = (long)ReadBits(defaults, address.StartByte, address.StartBit, address.Length);
             else if (IniParamDesc != null)
                 value = IniParamDesc.Default;
+            defaultValue = value;
         }
 
         public CPXIniParamAddress IniParamAddress { get; private set; }
@@ -61,6 +63,14 @@ namespace Zallevia.CPX.Control
                 this.value = value;
                 if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
             }
+        }
+
+        /// <summary>Sets the value (and those of the group's members) back to the default it was made with.</summary>
+        public void Reset()
+        {
+            Value = defaultValue;
+            foreach (ParameterInstance p in SubParameters)
+                p.Reset();
         }
 
         public long MinValue

@@ -32,6 +32,24 @@ namespace _3S.CoDeSys.Core.Components
     {
     }
 
+    /// <summary>Makes a [TypeGuid] class a system instance of the named interface.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class SystemInterfaceAttribute : Attribute
+    {
+        public SystemInterfaceAttribute(string stSystemItf)
+        {
+            SystemItf = stSystemItf;
+        }
+
+        public string SystemItf { get; private set; }
+    }
+
+    /// <summary>A system instance that is told once all system instances exist.</summary>
+    public interface ISystemInstanceRequiresInitialization
+    {
+        void OnAllSystemInstancesAvailable();
+    }
+
     /// <summary>Hands out the single instances of the system services by interface name.</summary>
     public interface IInstanceFactory
     {

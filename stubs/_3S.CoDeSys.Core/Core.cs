@@ -67,6 +67,21 @@ namespace _3S.CoDeSys.Core
 
     public delegate void UIReadyEventHandler();
 
+    /// <summary>Runs the IDE's commands.</summary>
+    public interface ICommandManager
+    {
+    }
+
+    public interface ICommandManager12 : ICommandManager
+    {
+        void ExecuteCommand(Guid commandGuid, string[] arguments);
+    }
+
+    public interface IEngine9 : IEngine
+    {
+        ICommandManager CommandManager { get; }
+    }
+
     /// <summary>The engine: projects, frame, messages and resources.</summary>
     public interface IEngine
     {
@@ -105,15 +120,11 @@ namespace _3S.CoDeSys.Core
         string Path { get; }
         Guid ActiveApplication { get; set; }
         ISVNode[] SelectedSVNodes { get; }
+        void SelectSVNode(ISVNode node, bool bAddToSelection);
+        void SelectSVNodes(ISVNode[] nodes, bool bAddToSelection);
         void Close();
-    }
-
-    /// <summary>A node of the project tree (the device tree view).</summary>
-    public interface ISVNode
-    {
-        int ProjectHandle { get; }
-        Guid ObjectGuid { get; }
-        IMetaObjectStub GetMetaObjectStub();
+        /// <summary>Marks the project as changed (to be saved).</summary>
+        void SetDirty();
     }
 
     public enum PromptChoice

@@ -82,6 +82,72 @@ namespace _3S.CoDeSys.DeviceObject
         bool Match(IMetaObjectStub parent, IDeviceDescription description, IRepositorySource source, out bool bDoNotShowDevice);
     }
 
+    /// <summary>A category of the device catalogue.</summary>
+    public interface IDeviceCategory
+    {
+        int Category { get; }
+        Guid ParentDeviceCategory { get; }
+        string Name { get; }
+        string Description { get; }
+        System.Drawing.Icon SmallIcon { get; }
+        System.Drawing.Icon LargeIcon { get; }
+    }
+
+    /// <summary>Turns a file of another format into device descriptions (device repository, Install...).</summary>
+    public interface IDeviceDescriptionConverter
+    {
+        /// <summary>Reads the file; false when it is none of this converter's.</summary>
+        bool Import(System.IO.Stream stream, string stStreamName);
+
+        /// <summary>Writes the device description nIndex of the imported file; its name, or null after the last.</summary>
+        string GetDeviceDescription(int nIndex, System.IO.Stream writeStream);
+    }
+
+    public interface IDeviceDescriptionConverterFactory
+    {
+        string Name { get; }
+        string FileFilter { get; }
+        IDeviceDescriptionConverter Create();
+    }
+
+    public class DeviceEventArgs : EventArgs
+    {
+        public DeviceEventArgs(int nProjectHandle, Guid objectGuid, IDeviceIdentification deviceIdentification)
+        {
+            ProjectHandle = nProjectHandle;
+            ObjectGuid = objectGuid;
+            DeviceIdentification = deviceIdentification;
+        }
+
+        public int ProjectHandle { get; private set; }
+        public Guid ObjectGuid { get; private set; }
+        public IDeviceIdentification DeviceIdentification { get; private set; }
+    }
+
+    public delegate void DeviceEventHandler(object sender, DeviceEventArgs e);
+
+    /// <summary>Tells of changed devices.</summary>
+    public interface IDeviceManager
+    {
+        event DeviceEventHandler DeviceUpdated;
+    }
+
+    /// <summary>GUIDs of the IDE's commands and views the add-ins start.</summary>
+    public static class TypeGuids
+    {
+        public static class Commands
+        {
+            /// <summary>Update device (arguments: project handle, type, id, version, object GUID).</summary>
+            public static readonly Guid UpdateDevice = new Guid("{2B0F7A1E-6C41-4B8C-9D6E-5A3C0F1E7D21}");
+        }
+
+        public static class StructuredViews
+        {
+            /// <summary>The device tree.</summary>
+            public static readonly Guid Devices = new Guid("{2B0F7A1E-6C41-4B8C-9D6E-5A3C0F1E7D22}");
+        }
+    }
+
     /// <summary>Chooses device descriptions (e.g. the devices a wizard offers).</summary>
     public interface IDeviceCatalogueFilter
     {
@@ -98,6 +164,8 @@ namespace _3S.CoDeSys.DeviceObject
 
     public interface IDeviceObject5 : IDeviceObject
     {
+        /// <summary>The identification of the real device (also while the device is simulated).</summary>
+        IDeviceIdentification DeviceIdentificationNoSimulation { get; }
     }
 
     public interface IDeviceObject16 : IDeviceObject5
@@ -128,6 +196,8 @@ namespace _3S.CoDeSys.DeviceObject
         int ModuleType { get; }
         IParameterSet HostParameterSet { get; }
         IDeviceObject GetHost();
+        /// <summary>The device the connector belongs to (as GetHost).</summary>
+        IDeviceObject GetDeviceObject();
     }
 
     public interface IConnector3 : IConnector
@@ -154,6 +224,7 @@ namespace _3S.CoDeSys.DeviceObject
     public interface IParameter : IDataElement
     {
         long Id { get; }
+        ChannelType ChannelType { get; }
     }
 
     public enum AccessRight
@@ -168,7 +239,8 @@ namespace _3S.CoDeSys.DeviceObject
     {
         None,
         Input,
-        Output
+        Output,
+        OutputReadOnly
     }
 
     /// <summary>The parameters of a device or connector.</summary>
@@ -180,6 +252,13 @@ namespace _3S.CoDeSys.DeviceObject
     }
 
     public interface IParameterSet2 : IParameterSet
+    {
+        /// <summary>The localized texts the parameters' names and descriptions refer to.</summary>
+        StringTable StringTable { get; }
+    }
+
+    /// <summary>Localized texts of a parameter set by namespace and id.</summary>
+    public class StringTable
     {
     }
 }

@@ -50,6 +50,30 @@ namespace _3S.CoDeSys.DeviceEditor
         int ConnectorId { get; set; }
     }
 
+    public class ParameterEventArgs : System.EventArgs
+    {
+        public ParameterEventArgs(int nConnectorId, long lParameterId)
+        {
+            ConnectorId = nConnectorId;
+            ParameterId = lParameterId;
+        }
+
+        public int ConnectorId { get; private set; }
+        public long ParameterId { get; private set; }
+    }
+
+    public delegate void ParameterEventHandler(object sender, ParameterEventArgs e);
+
+    public delegate void ParameterChangedEventHandler(object sender, ParameterEventArgs e);
+
+    /// <summary>An editor frame that tells of added, removed and changed parameters.</summary>
+    public interface IParameterSetEditorFrame
+    {
+        event ParameterChangedEventHandler ParameterChanged;
+        event ParameterEventHandler ParameterAdded;
+        event ParameterEventHandler ParameterRemoved;
+    }
+
     /// <summary>Creates the editor of the connectors it matches best.</summary>
     public interface IConnectorEditorFactory
     {

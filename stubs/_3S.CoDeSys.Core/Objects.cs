@@ -101,10 +101,35 @@ namespace _3S.CoDeSys.Core.Objects
         event ProjectSavingEventHandler ProjectSaving;
     }
 
+    /// <summary>A node of a tree view of a project (e.g. the device tree).</summary>
+    public interface ISVNode
+    {
+        int ProjectHandle { get; }
+        Guid ObjectGuid { get; }
+        IMetaObjectStub GetMetaObjectStub();
+        /// <summary>The node above (null at the top).</summary>
+        ISVNode Parent { get; }
+    }
+
+    /// <summary>An object whose children keep an order.</summary>
+    public interface IOrderedSubObjects
+    {
+        /// <summary>The position of the child among the children, -1 when it is none of them.</summary>
+        int GetChildIndex(Guid childGuid);
+    }
+
+    /// <summary>A tree view of a project (e.g. the device tree).</summary>
+    public interface IStructuredView
+    {
+        ISVNode GetNode(Guid objectGuid);
+    }
+
     /// <summary>The project tree of one project.</summary>
     public interface IProjectStructure
     {
         IPSNode[] GetAllNodes();
+        /// <summary>The node of the object (searched below the top nodes too, when recursive), or null.</summary>
+        IPSNode FindNode(Guid objectGuid, bool bRecursive);
     }
 
     /// <summary>One node of a project tree.</summary>
@@ -115,6 +140,7 @@ namespace _3S.CoDeSys.Core.Objects
         IPSNode ParentNode { get; }
         string GetName(bool bWithParents);
         IObject GetObject(bool bToModify);
+        IPSNode[] GetNodes();
     }
 
     public interface IObjectManager8 : IObjectManager
@@ -124,6 +150,7 @@ namespace _3S.CoDeSys.Core.Objects
 
     public interface IObjectManager15 : IObjectManager8
     {
+        IStructuredView GetStructuredView(int nProjectHandle, Guid viewGuid);
     }
 
     public interface IObjectManager18 : IObjectManager15

@@ -84,6 +84,25 @@ namespace _3S.CoDeSys.Core.Commands
         void RemovedFromUI(ICommand originalCommand);
     }
 
+    /// <summary>A command that is checked or not (a switch).</summary>
+    public interface IToggleCommand : ICommand
+    {
+        bool Checked { get; }
+        bool RadioCheck { get; }
+    }
+
+    /// <summary>Changes the behaviour of one of the IDE's own toggle commands (see ICustomizedStandardCommand).</summary>
+    public interface ICustomizedToggleCommand
+    {
+        Guid OriginalCommandGuid { get; }
+        bool GetChecked(IToggleCommand originalCommand);
+        bool GetRadioCheck(IToggleCommand originalCommand);
+        string[] CreateBatchArguments(bool bInvokedByContextMenu, IToggleCommand originalCommand);
+        void ExecuteBatch(string[] arguments, ICommand originalCommand);
+        bool GetEnabled(ICommand originalCommand);
+        bool IsVisible(bool bContextMenu, ICommand originalCommand);
+    }
+
     /// <summary>A command was started with more arguments than it takes.</summary>
     public class BatchTooManyArgumentsException : Exception
     {

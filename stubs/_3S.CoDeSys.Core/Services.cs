@@ -137,6 +137,17 @@ namespace _3S.CoDeSys.Core.Options
 
 namespace _3S.CoDeSys.Core.Views
 {
+    [System.Flags]
+    public enum DockingPosition
+    {
+        None = 0,
+        Document = 1,
+        Left = 2,
+        Right = 4,
+        Top = 8,
+        Bottom = 16
+    }
+
     /// <summary>A view of the frame.</summary>
     public interface IView
     {
@@ -186,6 +197,10 @@ namespace _3S.CoDeSys.Core.Views
     public interface IEditorManager
     {
         void SaveAllEditors(bool bCommit);
+        /// <summary>The open editors of an object.</summary>
+        IEditorView[] GetEditors(int nProjectHandle, Guid objectGuid);
+        void SaveEditor(IEditorView editor, bool bCommit);
+        void CloseEditor(IEditorView editor);
     }
 }
 

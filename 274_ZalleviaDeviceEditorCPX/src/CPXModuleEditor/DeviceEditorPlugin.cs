@@ -163,7 +163,7 @@ namespace Zallevia.DeviceEditorCPX.CPXModuleEditor
 
             CIConnection = new ServiceCIConnection(ConnectorEditorFrame, ConnectorId);
             Communicator = new Communicator(System.IniParser, CIConnection);
-            Communicator.ErrorMessageEvent += new PostMessageEventHandler(Communicator_ErrorMessageEvent);
+            Communicator.ErrorMessageEvent += new ErrorMessageEventHandler(Communicator_ErrorMessageEvent);
             Load();
         }
 

@@ -45,7 +45,7 @@ namespace Zallevia.DeviceEditorCPX.CPXModuleEditor
                 SetIOParameter(ps, this.moduleInstance.Channel, this.moduleInstance.CPXIniModule.ClassID == 2);
                 
                 this.environment.SetParameterValue(Constants.CHANNEL_INDEX, newChannelIndex.ToString());
-                this.environment.SetParameterValue(Constants.IO_MODULE_SIGNATURE, IniConverter.IniConverter.GetModuleSignature(this.moduleInstance.CPXIniModule, newChannelIndex));
+                this.environment.SetParameterValue(Constants.IO_MODULE_SIGNATURE, IniConverter.GetModuleSignature(this.moduleInstance.CPXIniModule, newChannelIndex));
             }
         }
 
@@ -75,7 +75,7 @@ namespace Zallevia.DeviceEditorCPX.CPXModuleEditor
 
             parameterSet.RemoveParameter(Constants.IO_MODULE_SIGNATURE);
             IParameter param = parameterSet.AddParameter(Constants.IO_MODULE_SIGNATURE, "", AccessRight.None, AccessRight.None, ChannelType.None, "std:LWORD");
-            param.Value = IniConverter.IniConverter.GetModuleSignature(this.moduleInstance.CPXIniModule, this.moduleInstance.ChannelIndex);
+            param.Value = IniConverter.GetModuleSignature(this.moduleInstance.CPXIniModule, this.moduleInstance.ChannelIndex);
         }
 
         public void removeAllIOParameter(IParameterSet hostParameterSet)

@@ -9,6 +9,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using _3S.CoDeSys.Utilities;
+using Zallevia.CPX.Control;
+using Zallevia.DeviceEditorCPX.Resources;
 
 namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
 {
@@ -202,6 +204,39 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
                 Engine.MessageService.Error( ex.Message );
             }
             return newName + add;
+        }
+
+        /// <summary>
+        /// Places a device for the module as the last child of the parent: the newest installed description of the
+        /// module's id (type MODULE_TYPE_DEVICE), named after the module's type.
+        /// </summary>
+        public static void AddDevice( IDeviceObject parent, ModuleInstance module )
+        {
+            if ( Engine.Projects.PrimaryProject == null || Engine.Frame == null ) return;
+            try
+            {
+                AddDeviceActive = true;
+                int projectHandle = Engine.Projects.PrimaryProject.Handle;
+                string id = IniConverter.GetModuleId( module.CPXIniModule );
+                DeviceSignature signature = GetDeviceSignatures( Constants.MODULE_TYPE_DEVICE ).FirstOrDefault( d => d.Id == id );
+                if ( signature == null )
+                {
+                    Engine.MessageService.Error( PluginStrings.NoDeviceDescriptionFound + ": " + module.Type );
+                    return;
+                }
+                IObjectFactory factory = (IObjectFactory)ComponentManager.Singleton.CreateInstance( GUID_DEVICEOBJECTFACTORY );
+                IObject device = factory.Create( signature.Type, signature.Id, signature.Version );
+                Guid guid = ObjectMgr.AddObject( projectHandle, parent.MetaObject.ObjectGuid, Guid.NewGuid(), device, ValidatedName( module.Type ), -1 );
+                factory.ObjectCreated( projectHandle, guid );
+            }
+            catch ( Exception ex )
+            {
+                Engine.MessageService.Error( PluginStrings.CouldntAddDeviceToProject + ": " + ex.Message );
+            }
+            finally
+            {
+                AddDeviceActive = false;
+            }
         }
 
         public static void RemoveDevice( IDeviceObject device )

@@ -28,7 +28,7 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
       public SystemSettings SystemSettings;
       public Communicator Communicator;
       public IDeviceObject DeviceObject;
-      public CiConnectionService CIConnection;
+      public ServiceCIConnection CIConnection;
       private IConnector writableConnector;
 
       public CPXMasterEnvironment(IConnectorEditorFrame ConnectorEditorFrame, int ConnectorId, IDeviceObject deviceObject)
@@ -46,7 +46,7 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
          ScanSystem = new CPXSystem(iniStream, true);
          IniHelper.CleanUpParameters(ScanSystem.IniParser);
          iniStream.Close();
-         CIConnection = new CiConnectionService(ConnectorEditorFrame, ConnectorId);
+         CIConnection = new ServiceCIConnection(ConnectorEditorFrame, ConnectorId);
          Communicator = new Communicator(System.IniParser, CIConnection);
          Communicator.ErrorMessageEvent += Communicator_ErrorMessageEvent;
          Load();
@@ -135,6 +135,21 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
             CIConnection.Disconnect();
          }
          Mouse.OverrideCursor = null;
+      }
+
+      /// <summary>
+      ///   Writes the system and trace parameters back to the connector's host parameters (each removed, then added
+      ///   with its new value); the next edit asks for the writable connector again.
+      /// </summary>
+      public void Save()
+      {
+         IParameterSet parameterSet = ConnectorEditorFrame.GetConnector(ConnectorId, true).HostParameterSet;
+         writableConnector = null;
+         foreach (CpxCodesysSerializationParameter item in new CpxCodesysSerializationHelper().GetSystemParameters(SystemSettings))
+         {
+            parameterSet.RemoveParameter(item.ParameterId);
+            CPXModuleEditor.CPXModuleEnvironment.AddParameter(parameterSet, item);
+         }
       }
 
       public bool CBusSyncActive

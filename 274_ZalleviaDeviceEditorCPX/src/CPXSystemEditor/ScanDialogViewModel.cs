@@ -15,7 +15,7 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
    {
       private readonly CPXSystem _cpxSystemScan;
       private readonly IDeviceObject _cpxSystemDeviceObject;
-      private readonly CiConnectionService _ciConnectionService;
+      private readonly ServiceCIConnection _ciConnectionService;
 
       private bool _canScan;
       private bool _canApply;
@@ -26,7 +26,7 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
       private SystemViewGraphicViewModel _systemViewGraphicViewModel;
       private SystemViewTextViewModel _systemViewTextViewModel;
 
-      public ScanDialogViewModel(CPXSystem cpxSystem, CiConnectionService ciConnectionService, IDeviceObject cpxSystemDeviceObject)
+      public ScanDialogViewModel(CPXSystem cpxSystem, ServiceCIConnection ciConnectionService, IDeviceObject cpxSystemDeviceObject)
       {
          if (cpxSystem == null)
             throw new ArgumentNullException("cpxSystem");

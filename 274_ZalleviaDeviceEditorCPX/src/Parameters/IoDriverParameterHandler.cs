@@ -53,7 +53,7 @@ namespace Zallevia.DeviceEditorCPX.Parameters
 
             foreach (ParameterInstance p in m.Parameters)
             {
-                CommandsParameters.SetModuleParameterValue(conn, index, p.IniParamAddress.StartByte, p.IniParamAddress.StartBit, p.IniParamAddress.Length, p.Value);
+                CommandsParameters.SetModuleParameterValue(conn, index, p.IniParamAddress.StartByte, p.IniParamAddress.StartBit, p.IniParamAddress.Length, (ulong)p.Value);
             }
                         
             Flush((conn as DummyCIConnection).Commands);
@@ -67,7 +67,7 @@ namespace Zallevia.DeviceEditorCPX.Parameters
 
             foreach (ParameterInstance p in ss.SystemParameters)
             {
-                CommandsParameters.SetSystemParameterValue(conn, p.IniParamAddress.StartByte, p.IniParamAddress.StartBit, p.IniParamAddress.Length, p.Value);
+                CommandsParameters.SetSystemParameterValue(conn, p.IniParamAddress.StartByte, p.IniParamAddress.StartBit, p.IniParamAddress.Length, (ulong)p.Value);
             }
             CommandsTrace.SetTraceParameterBlock(conn, ss.TraceParameters.GetMemoryBlock());
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using _3S.CoDeSys.DeviceObject;
 using Zallevia.CPX.Control;
-using Zallevia.CPX.IniConverter;
 using Zallevia.CPX.IniParser;
 
 namespace Zallevia.DeviceEditorCPX.Parameters

@@ -57,6 +57,42 @@ namespace Zallevia.DeviceEditorCPX.Resources {
         }
         
         /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Die Module unter dem CPX-System werden durch die gescannten Module ersetzt. Fortfahren? ähnelt.
+        /// </summary>
+        public static string ApplyScanConfirmationDlgText {
+            get {
+                return ResourceManager.GetString("ApplyScanConfirmationDlgText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Scan übernehmen ähnelt.
+        /// </summary>
+        public static string ApplyScanConfirmationDlgTitle {
+            get {
+                return ResourceManager.GetString("ApplyScanConfirmationDlgTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Die gescannte Konfiguration stimmt mit der Konfiguration im Projekt überein. ähnelt.
+        /// </summary>
+        public static string ApplyScanSameConfigDlgText {
+            get {
+                return ResourceManager.GetString("ApplyScanSameConfigDlgText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Scan übernehmen ähnelt.
+        /// </summary>
+        public static string ApplyScanSameConfigDlgTitle {
+            get {
+                return ResourceManager.GetString("ApplyScanSameConfigDlgTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Cancel ähnelt.
         /// </summary>
         public static string Cancel {

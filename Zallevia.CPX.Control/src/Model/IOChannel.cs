@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using Zallevia.CPX.IniParser;
 using Zallevia.CPX.Control.Resources;
 
@@ -152,6 +153,19 @@ namespace Zallevia.CPX.Control.Model
                 IdleOChannels.Add(new IOChannel("O" + i, i, channel.OutputWidth, f));
                 FailSafeOChannels.Add(new IOChannel("O" + i, i, channel.OutputWidth, f));
             }
+            foreach (IOChannel c in ForceIChannels.Concat(ForceOChannels).Concat(IdleOChannels).Concat(FailSafeOChannels))
+            {
+                c.ValueChanged += OnChannelChanged;
+                c.IsActiveChanged += OnChannelChanged;
+            }
+        }
+
+        /// <summary>A value or active flag of one of the channels has changed.</summary>
+        public event EventHandler ChannelSettingsChanged;
+
+        private void OnChannelChanged(IOChannel channel)
+        {
+            if (ChannelSettingsChanged != null) ChannelSettingsChanged(this, EventArgs.Empty);
         }
 
         public List<IOChannel> ForceIChannels { get; private set; }

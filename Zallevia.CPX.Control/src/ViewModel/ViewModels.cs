@@ -64,6 +64,9 @@ namespace Zallevia.CPX.Control.ViewModel
 
         public CPXSystem CpxSystem { get; private set; }
         public bool IsReadOnly { get; set; }
+        public bool ShowDiagnosisColumn { get; set; } = true;
+        public bool ShowInputsColumn { get; set; } = true;
+        public bool ShowOutputsColumn { get; set; } = true;
 
         /// <summary>The grid style the view found in its resources (a System.Windows.Style).</summary>
         public object DataGridStyle
