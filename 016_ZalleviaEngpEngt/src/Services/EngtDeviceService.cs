@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Engp.Contract;
+using IEngpDevice = Zallevia.Engp.Contract.IEngpDevice;
 using Zallevia.Engp.Engt.Contract.Services;
 using Zallevia.Engp.Workflows;
 using Zallevia.Engp.Workflows.Engt;
@@ -48,7 +49,7 @@ namespace Zallevia.Engp.Engt.Services
             // failure surfaces from the awaited call before wrapping.
             return EngpServiceResultExtHelper.CreateFrom(
                 await new ScanEngtGatewayDeviceWorkflow(_packageIdProvider, scanProgress)
-                    .ExecuteAsync(engpDevice, target, ct)
+                    .ExecuteAsync(engpDevice.ToWorkflowDevice(), target.ToWorkflowTarget(), ct)
             );
         }
     }
