@@ -14,14 +14,4 @@ namespace Zallevia.Commissioning.Common.Interfaces.Modules
 
         void ResumeNotifications();
     }
-
-    /// <summary>
-    /// Initialized after it was created (heavy work such as file access belongs into <see cref="Initialize"/>).
-    /// </summary>
-    public interface INeedInitialization
-    {
-        void Initialize();
-
-        bool IsInitialized { get; }
-    }
 }

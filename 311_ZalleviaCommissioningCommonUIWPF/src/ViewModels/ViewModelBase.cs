@@ -6,8 +6,8 @@ namespace Zallevia.Commissioning.Common.UI.WPF.ViewModels
 {
     public abstract class ViewModelBase : DisposableBase, INotifyPropertyChanged
     {
-        public bool IsDebug => DebugConfiguration.DebugFeatureLevel == Interfaces.Helpers.DebugFeatureLevel.Debug;
-        public bool IsNotRelease => DebugConfiguration.DebugFeatureLevel != Interfaces.Helpers.DebugFeatureLevel.Release;
+        public bool IsDebug => DebugConfiguration.DebugFeatureLevel == DebugFeatureLevel.Debug;
+        public bool IsNotRelease => DebugConfiguration.DebugFeatureLevel != DebugFeatureLevel.Release;
 
         public event PropertyChangedEventHandler PropertyChanged;
 

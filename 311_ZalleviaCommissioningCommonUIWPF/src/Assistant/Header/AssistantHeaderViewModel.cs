@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Media.Imaging;
 
 using Zallevia.Commissioning.Common.UI.WPF.Assistant.Header;
-using Zallevia.Commissioning.Common.UI.WPF.Assistant.Page;
 using Zallevia.Commissioning.Common.UI.WPF.Helpers;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Assistant.Header

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using Zallevia.Commissioning.Common.Interfaces;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.Common.UI.WPF.AssistantOverlay;
 using Zallevia.Commissioning.Common.UI.WPF.Helpers;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;

@@ -1,0 +1,50 @@
+using System;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Input;
+
+namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
+{
+    // Declared nowhere in the checkout; written from the view models of this library and of the product definition viewer, which
+    // bind their buttons to it (execute with the command parameter, optional can-execute check) and ask it to
+    // re-evaluate its can-execute state.
+
+    public class RelayCommand : ICommand
+    {
+        private readonly Action<object> _execute;
+        private readonly Func<bool> _canExecute;
+
+        public RelayCommand(Action<object> execute, Func<bool> canExecute = null)
+        {
+            _execute = execute ?? throw new ArgumentNullException(nameof(execute));
+            _canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter) => _canExecute?.Invoke() ?? true;
+
+        public void Execute(object parameter)
+        {
+            if (CanExecute(parameter))
+            {
+                _execute(parameter);
+            }
+        }
+
+        /// <summary>
+        /// Raises <see cref="CanExecuteChanged"/> on the UI thread (directly when there is no application).
+        /// </summary>
+        public Task InvalidateCanExecuteAsync()
+        {
+            var dispatcher = Application.Current?.Dispatcher;
+            if (dispatcher == null || dispatcher.CheckAccess())
+            {
+                CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+                return Task.CompletedTask;
+            }
+
+            return dispatcher.InvokeAsync(() => CanExecuteChanged?.Invoke(this, EventArgs.Empty)).Task;
+        }
+    }
+}

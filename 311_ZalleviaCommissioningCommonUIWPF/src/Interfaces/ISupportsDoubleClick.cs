@@ -1,0 +1,12 @@
+using System.Windows.Input;
+
+namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces
+{
+    // Declared nowhere in the checkout; written from DoubleClickToDataContextExtension, which runs the data context's double-click
+    // command when a list view is double-clicked.
+
+    public interface ISupportsDoubleClick
+    {
+        ICommand DoubleClickCommand { get; }
+    }
+}

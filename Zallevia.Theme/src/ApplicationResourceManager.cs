@@ -1,0 +1,26 @@
+using System.Windows;
+
+namespace Zallevia.Theme
+{
+    // Declared nowhere in the checkout; written from the WPF controls that call it before InitializeComponent
+    // (commissioning assistant controls), so that their styles resolve also when the control is created outside
+    // the application's visual tree (for example in a plug-in host).
+
+    public static class ApplicationResourceManager
+    {
+        /// <summary>
+        /// Merges the running application's resources into the element's resources (once).
+        /// </summary>
+        public static void LoadApplicationResources(this FrameworkElement element)
+        {
+            var applicationResources = Application.Current?.Resources;
+            if (element == null || applicationResources == null ||
+                element.Resources.MergedDictionaries.Contains(applicationResources))
+            {
+                return;
+            }
+
+            element.Resources.MergedDictionaries.Add(applicationResources);
+        }
+    }
+}
