@@ -3,7 +3,6 @@ using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
 
 // TraceSource
-using Zallevia.Commissioning.Common.Interfaces.Trace;
 
 namespace Zallevia.ProductDefinition.IoddHandling
 {

@@ -1,6 +1,5 @@
 using System.IO;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
-using Zallevia.Commissioning.Common.Interfaces.Trace;
 
 namespace Zallevia.ProductDefinition.IoddHandling
 {

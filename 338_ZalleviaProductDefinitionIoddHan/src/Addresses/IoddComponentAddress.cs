@@ -1,9 +1,9 @@
 namespace Zallevia.ProductDefinition.IoddHandling.Addresses
 {
     using System;
-    using ProductDefinition.Addresses;
-    using ProductDefinition.Helpers;
-    using ProductDefinition.Interfaces.Addresses;
+    using Zallevia.ProductDefinition.Addresses;
+    using Zallevia.ProductDefinition.Helpers;
+    using Zallevia.ProductDefinition.Interfaces.Addresses;
     using HashCode = Commissioning.Common.HashCode;
     using LocalizedString = Commissioning.Common.Interfaces.Types.LocalizedString;
 
@@ -79,10 +79,10 @@ namespace Zallevia.ProductDefinition.IoddHandling.Addresses
             switch (index)
             {
                 case 0:
-                    return this.SystemId.Cast<T>();
+                    return Converter.Cast<T>(this.SystemId);
                 
                 case 1:
-                    return this.Id.Cast<T>();
+                    return Converter.Cast<T>(this.Id);
             }
 
             return default(T);
@@ -93,10 +93,10 @@ namespace Zallevia.ProductDefinition.IoddHandling.Addresses
             switch (key)
             {
                 case nameof(this.SystemId):
-                    return this.SystemId.Cast<T>();
+                    return Converter.Cast<T>(this.SystemId);
                 
                 case nameof(this.Id):
-                    return this.Id.Cast<T>();
+                    return Converter.Cast<T>(this.Id);
             }
 
             return default(T);

@@ -21,7 +21,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Addresses
         {
             ProcessDataItemType.Input => "In",
             ProcessDataItemType.Output => "Out",
-            ProcessDataItemType.InputOutput => "InOut",
+            ProcessDataItemType.Both => "InOut",
             _ => Type.ToString()
         };
 

@@ -52,7 +52,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Helper
             return ioddValue;
         }
 
-        public static bool StringTryParseTo(IDataTypeDefinition type, string text, out object? value)
+        public static bool StringTryParseTo(this IDataTypeDefinition type, string text, out object? value)
         {
             if (type.Type == typeof(bool))
             {

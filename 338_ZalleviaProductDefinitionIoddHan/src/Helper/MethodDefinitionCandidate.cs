@@ -1,4 +1,3 @@
-using Zallevia.ProductDefinition.Interfaces.ModelBuildingInternals.PropertyDefinitions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.IoddHandling.Addresses;

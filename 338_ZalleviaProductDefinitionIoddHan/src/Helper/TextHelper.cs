@@ -7,7 +7,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Helper
 {
     internal static class TextHelper
     {
-        public static LocalizedString? ResolveLocalizedText(string textId, ExternalTextCollectionT externalTextCollection)
+        public static LocalizedString? ResolveLocalizedText(this string textId, ExternalTextCollectionT externalTextCollection)
         {
             if (string.IsNullOrWhiteSpace(textId))
             {

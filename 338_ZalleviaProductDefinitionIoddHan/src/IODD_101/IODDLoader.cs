@@ -24,7 +24,6 @@ using StampT = Zallevia.ProductDefinition.IoddHandling.IODD_generic.StampT;
 using StampTChecker = Zallevia.ProductDefinition.IoddHandling.IODD_generic.StampTChecker;
 using TextRefT = Zallevia.ProductDefinition.IoddHandling.IODD_generic.TextRefT;
 
-using Zallevia.ProductDefinition.Iodd.Generic;
 
 
 using Zallevia.Commissioning.Common.Interfaces.Types;

@@ -51,7 +51,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_11
         /// </summary>
         /// <param name="source">The object which should copied.</param>
         /// <returns>copied object.</returns>
-        public static object NonGenericClone(object source)
+        public static object NonGenericClone(this object source)
         {
             // Every object except an STD_D_SystemCommand datatype is returned as the same
             // reference, not as a copy.

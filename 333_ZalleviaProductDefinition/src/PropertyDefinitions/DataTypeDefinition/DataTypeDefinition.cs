@@ -15,7 +15,7 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public DataTypeDefinition(uint id, LocalizedString name, Type type, uint bitCount, bool isSigned, IEnumerable<IPropertyDefinitionAttribute> additionalDataTypePropertyDefinitions)
+        public DataTypeDefinition(uint id, LocalizedString name, Type type, uint bitCount, bool isSigned, IEnumerable<IPropertyDefinitionAttribute> additionalDataTypePropertyDefinitions = null)
         {
             this.Id = id;
             this.Name = name;

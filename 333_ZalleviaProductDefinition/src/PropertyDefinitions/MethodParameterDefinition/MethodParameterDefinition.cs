@@ -23,7 +23,7 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.MethodParameterDefiniti
             IMethodParameterAddress address,
             LocalizedString name,
             LocalizedString description,
-            IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitions)
+            IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitions = null)
         {
             DataTypeDefinition = dataTypeDefinition;
             Address = address;

@@ -5,43 +5,31 @@ using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.Interpreters;
-using Zallevia.ProductDefinition.Interfaces.Interpreters.Default;
 using Zallevia.ProductDefinition.Interfaces.ProductMetaInfos;
 using Zallevia.ProductDefinition.Interfaces.ProductProperties;
-using Zallevia.ProductDefinition.Interfaces.Properties;
-using Zallevia.ProductDefinition.Interfaces.Properties.AdditionalAttributes;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.RecordDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.Datatypes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition.StaticDiagnosisDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ProcessDataDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.VariantDefinition;
 using Zallevia.ProductDefinition.IoddHandling.Addresses;
-using Zallevia.ProductDefinition.IoddHandling.DatatypeInterpreters;
-using Zallevia.ProductDefinition.IoddHandling.DatatypeInterpreters.InterpretedObject;
 using Zallevia.ProductDefinition.IoddHandling.Helper;
 using Zallevia.ProductDefinition.IoddHandling.IODD_101;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.DataType;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.DataTypeDefinition.RecordDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ErrorTypeDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.IdentificationDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.RoleDefinition;
 using Zallevia.ProductDefinition.IoddHandling.ProductMetaInfos;
 using Zallevia.ProductDefinition.IoddHandling.ProductPropertyDefinitions;
-using Zallevia.ProductDefinition.IoddHandling.XmlHandling;
 using Zallevia.ProductDefinition.ProductMetaInfos;
 using Zallevia.ProductDefinition.ProductProperties;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.RecordDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.Datatypes;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
@@ -130,52 +118,52 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                     this._dataTypeIdCounter++,
                     new LocalizedString("BooleanT"),
                     typeof(bool),
-                    dataTypeSize: 8,
-                    hasSign: false),
+                    bitCount: 8,
+                    isSigned: false),
                 new DataTypeDefinition(
                     this._dataTypeIdCounter++,
                     new LocalizedString("Float32T"),
                     typeof(float),
-                    dataTypeSize: 32,
-                    hasSign: true),
+                    bitCount: 32,
+                    isSigned: true),
                 new DataTypeDefinition(
                     this._dataTypeIdCounter++,
                     new LocalizedString("StringT"),
                     typeof(string),
-                    dataTypeSize: 8, // UTF8 is a variable length encoding (Max 6 bytes)
-                    hasSign: false,
-                    new[] { new StringEncodingDefinitionAttribute(dataEncoding: System.Text.Encoding.UTF8) }),
+                    bitCount: 8, // UTF8 is a variable length encoding (Max 6 bytes)
+                    isSigned: false,
+                    new[] { new StringEncodingDefinitionAttribute(encoding: System.Text.Encoding.UTF8) }),
                 new DataTypeDefinition(
                     this._dataTypeIdCounter++,
                     new LocalizedString("StringT"),
                     typeof(string),
-                    dataTypeSize: 8,
-                    hasSign: false,
-                    new[] { new StringEncodingDefinitionAttribute(dataEncoding: System.Text.Encoding.ASCII) }),
+                    bitCount: 8,
+                    isSigned: false,
+                    new[] { new StringEncodingDefinitionAttribute(encoding: System.Text.Encoding.ASCII) }),
                 new DataTypeDefinition(
                     this._dataTypeIdCounter++,
                     new LocalizedString("IntegerT"),
                     typeof(long),
-                    dataTypeSize: 64,
-                    hasSign: true),
+                    bitCount: 64,
+                    isSigned: true),
                 new DataTypeDefinition(
                     this._dataTypeIdCounter++,
                     new LocalizedString("IntegerT"),
                     typeof(int),
-                    dataTypeSize: 32,
-                    hasSign: true),
+                    bitCount: 32,
+                    isSigned: true),
                 new DataTypeDefinition(
                     this._dataTypeIdCounter++,
                     new LocalizedString("IntegerT"),
                     typeof(short),
-                    dataTypeSize: 16,
-                    hasSign: true),
+                    bitCount: 16,
+                    isSigned: true),
                 new DataTypeDefinition(
                     this._dataTypeIdCounter++,
                     new LocalizedString("IntegerT"),
                     typeof(sbyte),
-                    dataTypeSize: 8,
-                    hasSign: true),
+                    bitCount: 8,
+                    isSigned: true),
                 new DataTypeDefinition(
                     this._dataTypeIdCounter++,
                     new LocalizedString("UIntegerT"),
@@ -219,35 +207,35 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                 parsedDataTypes);
 
             // Add the product property role definitions
-            var roles = GetAllRoles()?.OrderBy(role => role.IoddRole).ToList();
+            var roles = GetAllRoles()?.OrderBy(role => role.Role).ToList();
             // GetAllRoles may give null, in which case the ?. chain passes null both into the
             // property and into roleLookup. The role lookup groups by IoddRole, so repeated roles
             // do not throw the way a dictionary key would.
             properties.Add(new ProductPropertyRoleDefinitions(roles));
             // The lookup is handed to the interpreted object provider, which is how values later
             // find their role by IoddRole.
-            var roleLookup = roles?.ToLookup(role => role.IoddRole);
+            var roleLookup = roles?.ToLookup(role => role.Role);
 
             // Add the product property physical quantities/unit definitions
-            var physicalQuantities = ParseAllPhysicalQuantities(this.ioddLoader.GetUnits())?.OrderBy(phyDef => phyDef.UnitId).ToList();
+            var physicalQuantities = ParseAllPhysicalQuantities(this.ioddLoader.GetUnits())?.OrderBy(phyDef => phyDef.Id).ToList();
             // Units come from the loader rather than the device file. They are ordered by UnitId
             // before being stored, and null is passed through in the same way as for roles.
             properties.Add(new ProductPropertyPhysicalQuantityDefinitions(physicalQuantities));
             // A lookup rather than a dictionary, so several physical quantities sharing one UnitId
             // are kept instead of throwing.
-            var physicalQuantityByUnitIdLookup = physicalQuantities?.ToLookup(phyDef => phyDef.UnitId);
+            var physicalQuantityByUnitIdLookup = physicalQuantities?.ToLookup(phyDef => phyDef.Id);
 
             // Add the product property variants
             var variants = ParseAllVariants(
                 this.ioDevice.ProfileBody.DeviceIdentity.DeviceVariantCollection.DeviceVariant,
                 this.ioDevice.CommNetworkProfile.TransportLayers.PhysicalLayer,
                 this.ioDevice.ExternalTextCollection,
-                GetExternalFile)?.OrderBy(variant => variant.VariantAddress).ToList();
+                GetExternalFile)?.OrderBy(variant => variant.Address).ToList();
             // The variants were ordered by VariantAddress, so the default variant is the one with
             // the lowest address. If variants is null, the default is null too, and the check
             // below then throws.
             properties.Add(
-                new ProductPropertyVariantDefinitions(variants, defaultVariant: variants?.FirstOrDefault()));
+                new ProductPropertyVariantDefinitions(variants, defaultVariantDefinition: variants?.FirstOrDefault()));
             // Checked only after the variant property has been added, but it still stops the build
             // before any parameter parsing. An IODD without DeviceVariant entries raises an
             // interpret exception instead of a parse exception. Lines further down call
@@ -296,9 +284,9 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             var methodDefinitions = ParseAllMethodDefinitions(
                 this._methodDefinitionCandidates,
                 this.ioDevice.ExternalTextCollection,
-                dataTypes.First(dataType => dataType is VoidDatatype),
+                dataTypes.First(dataType => dataType.Type == typeof(bool)),
                 parameterAddresses,
-                FindVariable).OrderBy(method => method.MethodAddress).ToList();
+                FindVariable).OrderBy(method => method.Address).ToList();
             // Method definitions can only be built after the parameters, because
             // ParseAllMethodDefinitions reads the candidates that AddMethodDefinitionCandidate
             // collected during parameter parsing. It also uses the addresses stored in
@@ -334,7 +322,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             // does not depend on which source an event came from.
             properties.Add(
                 new ProductPropertyDiagnosisDefinitions(
-                    allDiagnosisDefinitions.Distinct().OrderBy(diagnosis => diagnosis.DiagnosisAddress).ToList()));
+                    allDiagnosisDefinitions.Distinct().OrderBy(diagnosis => diagnosis.Address).ToList()));
 
             // Add the product property error type definitions
             var allStandardErrorTypeDefinitions = ParseAllErrorTypeDefinitions(
@@ -344,7 +332,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             // OrderBy give a duplicate-free list sorted by ErrorTypeAddress.
             properties.Add(
                 new ProductPropertyErrorTypeDefinitions(
-                    allStandardErrorTypeDefinitions.Distinct().OrderBy(errorType => errorType.ErrorTypeAddress).ToList()));
+                    allStandardErrorTypeDefinitions.Distinct().OrderBy(errorType => errorType.Address).ToList()));
 
             // Add the product property process data definitions finally to resolve correctly the attached
             // data types (the enum data types are the last data types added)
@@ -365,7 +353,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             // Parameters are sorted by address only at this point, after process data parsing has
             // used parameterAddresses. The order in which they were parsed therefore never reaches
             // the product definition.
-            parameterDefinitions = parameterDefinitions.OrderBy(parameter => parameter.ParameterAddress).ToList();
+            parameterDefinitions = parameterDefinitions.OrderBy(parameter => parameter.Address).ToList();
 
             // Data types are added after parameters and process data have been parsed. The list
             // therefore already holds every record, array, process data and enum type created
@@ -374,10 +362,10 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             properties.Add(new ProductPropertyParameterDefinitions(parameterDefinitions));
 
             // Complete the meta information
-            metaInfos.Add(new ProductMetaInfoPartNumbers(variants.Select(variant => variant.PartNumber)));
+            metaInfos.Add(new ProductMetaInfoPartNumbers(variants.Select(variant => ((IoddVariantAddress)variant.Address).ProductId)));
             // Part numbers and order codes keep the VariantAddress order of the sorted variant
             // list.
-            metaInfos.Add(new ProductMetaInfoOrderCodes(variants.Select(variant => variant.OrderCode)));
+            metaInfos.Add(new ProductMetaInfoOrderCodes(variants.Select(variant => ((IoddVariantAddress)variant.Address).ProductId)));
             // The release date and the feature flags below are copied straight from the document
             // info and the Features element. There is no null handling here, so a missing Features
             // or SupportedAccessLocks element ends the call with an exception.

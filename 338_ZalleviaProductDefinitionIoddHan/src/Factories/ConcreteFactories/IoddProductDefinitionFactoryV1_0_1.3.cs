@@ -3,30 +3,19 @@ using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Interpreters;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DeviceDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.ValueAliasDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.ValueConstraint;
 using Zallevia.Commissioning.Common.DataContainers;
-using Zallevia.Commissioning.Common.Interfaces.DataContainers;
 using Zallevia.Commissioning.Common.Interfaces.Types;
-using Zallevia.Commissioning.Common.ValueConstraint;
 using Zallevia.ProductDefinition.IoddHandling.Helper;
 using Zallevia.ProductDefinition.IoddHandling.IODD_101;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.CategoryDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ConnectionDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.IdentificationDefinition;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.Null;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.PhysicalQuantityDefinition;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.PLCVariableDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.RoleDefinition;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.VariableCollectionDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ValueRangeDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.ProductDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.PropertyGroupDefinition;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -171,16 +160,16 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories {
             // The connection name and display name stay empty; the bit rate name is passed as the
             // supported baud rate, and each connection covers exactly one variant.
             return new ConnectionDefinition(
-                connectionName: string.Empty,
-                connectionDisplayName: String.Empty,
-                new List<PropertyDefinitions.WireDefinition.WireDefinition>(),
-                null,
-                supportedBaudRate: connectionName,
-                maximumBaudRate: maxBaudRate,
-                supportedMsequenceType: ioLinkPhysicalLayerT.MSequenceCapability,
-                minimumCycleTime: ioLinkPhysicalLayerT.MinCycleTime,
-                supportsSio: ioLinkPhysicalLayerT.SioSupported,
-                supportedVariants: new List<Addresses.IoddVariantAddress> { new Addresses.IoddVariantAddress(productId) }
+                connectionType: string.Empty,
+                description: String.Empty,
+                wireDefinitions: new List<PropertyDefinitions.WireDefinition.WireDefinition>(),
+                connectionPngImage: null,
+                transmissionType: connectionName,
+                transmissionBitrate: maxBaudRate,
+                mSequenceCapability: ioLinkPhysicalLayerT.MSequenceCapability,
+                minCycleTime: ioLinkPhysicalLayerT.MinCycleTime,
+                sioSupported: ioLinkPhysicalLayerT.SioSupported,
+                supportedVariantAddresses: new List<Addresses.IoddVariantAddress> { new Addresses.IoddVariantAddress(productId) }
                 );
         }
 
@@ -271,7 +260,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories {
         /// Returns the cached entry when this id and subindex were seen before, so each type is
         /// built once and later references share the same definition and attributes.
         /// </summary>
-        private (DataTypeDefinitionKey dataTypeIdSubIndexKey, IDataTypeDefinition dataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> attributes)
+        private (DataTypeDefinitionKey dataTypeIdSubIndexKey, IDataTypeDefinition DataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> Attributes)
             GetOrCreateDataTypeDefinition( string dataTypeKey, byte? subIndex, SimpleDatatypeT simpleDataType, ExternalTextCollectionT externalTextCollection,
                 ICollection<IDataTypeDefinition>? dataTypeDefinitions,
             IDictionary<DataTypeDefinitionKey, (DataTypeDefinitionKey dataTypeIdSubIndexKey, IDataTypeDefinition dataTypeDefinition,

@@ -12,28 +12,20 @@ using Zallevia.ProductDefinition.Interfaces.Interpreters;
 using Zallevia.ProductDefinition.IoddHandling.Addresses;
 using Zallevia.ProductDefinition.IoddHandling.Helper;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
-using Zallevia.ProductDefinition.IoddHandling.Conditions;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.CommunicationPropertyDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ConnectionDefinition;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes.NumericLimitation;
-using Zallevia.ProductDefinition.PropertyDefinitions.CommunicationPropertyDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.VariantDefinition;
-using Zallevia.ProductDefinition.ProductDefinitions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
 using System.Text;
 using System.Xml.Serialization;
-using Zallevia.ProductDefinition.IoddHandling.Texts;
-using Zallevia.ProductDefinition.IoddHandling.Enums.Helpers;
 
 namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 {
@@ -46,7 +38,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             switch (simpleDataType)
             {
                 case IntegerT integerT:
-                    dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => x.Name.DefaultValue == "IntegerT" && x.BitLength == integerT.BitLength);
+                    dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => x.Name.DefaultValue == "IntegerT" && x.BitCount == integerT.BitLength);
                     if (dataTypeDefinition is null)
                     {
                         System.Type wantedType;
@@ -66,7 +58,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                     break;
 
                 case UIntegerT uIntegerT:
-                    dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => x.Name.DefaultValue == "UIntegerT" && x.BitLength == uIntegerT.BitLength);
+                    dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => x.Name.DefaultValue == "UIntegerT" && x.BitCount == uIntegerT.BitLength);
                     if (dataTypeDefinition is null)
                     {
                         System.Type wantedType;
@@ -87,14 +79,14 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
                 case StringT stringT:
                     var encoding = (int)stringT.Encoding == 0 ? Encoding.UTF8 : Encoding.ASCII;
-                    dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => x is StringDataTypeDefinition y && y.Encoding == encoding);
+                    dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => x.Name.DefaultValue == "StringT" && x.AdditionalPropertyDefinitionAttributes?.OfType<StringEncodingDefinitionAttribute>().Any(y => Equals(y.Encoding, encoding)) == true);
                     break;
 
                 case OctetStringT octetStringT:
-                    dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => x.Name.DefaultValue == "OctetStringT" && x.BitLength == octetStringT.FixedLength * 8);
+                    dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => x.Name.DefaultValue == "OctetStringT" && x.BitCount == octetStringT.FixedLength * 8);
                     if (dataTypeDefinition is null)
                     {
-                        dataTypeDefinition = new DataTypeDefinition(_dataTypeIdCounter++, new LocalizedString("OctetStringT"), typeof(byte[]), octetStringT.FixedLength * 8, false, null);
+                        dataTypeDefinition = new DataTypeDefinition(_dataTypeIdCounter++, new LocalizedString("OctetStringT"), typeof(byte[]), (uint)(octetStringT.FixedLength * 8), false, null);
 
                         dataTypeDefinitions.Add(dataTypeDefinition);
                     }
@@ -172,7 +164,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             {
                 if (singleProcessData.ProcessDataIn != null)
                 {
-                    var datatypeT = GetDataTypeT(singleProcessData.ProcessDataIn.Item, determineDataTypeT).datatypeT;
+                    var datatypeT = GetDataTypeT(singleProcessData.ProcessDataIn.Item, determineDataTypeT).DataTypeT;
 
                     var dataTypeKey = datatypeT.Id ?? GetDataTypeKey(singleProcessData, singleProcessData.ProcessDataIn);
 
@@ -187,7 +179,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
                 if (singleProcessData.ProcessDataOut != null)
                 {
-                    var datatypeT = GetDataTypeT(singleProcessData.ProcessDataOut.Item, determineDataTypeT).datatypeT;
+                    var datatypeT = GetDataTypeT(singleProcessData.ProcessDataOut.Item, determineDataTypeT).DataTypeT;
                     var dataTypeKey = datatypeT.Id ?? GetDataTypeKey(singleProcessData, singleProcessData.ProcessDataOut);
 
                     ParseDataType(determineDataTypeT, datatypeT, externalTextCollection, dataTypeDefinitions, dataTypeAttributesMapping, dataTypeKey);

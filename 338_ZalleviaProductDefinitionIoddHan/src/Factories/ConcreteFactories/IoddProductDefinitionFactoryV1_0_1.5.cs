@@ -9,14 +9,11 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
     using Addresses;
     using Helper;
     using Interfaces.Interpreters;
-    using Interfaces.Properties.Exceptions;
-    using Interfaces.PropertyDefinitions.DataGroupDefinition;
     using Interfaces.PropertyDefinitions.DataTypeDefinition;
     using Interfaces.PropertyDefinitions.ParameterDefinition;
     using Interfaces.PropertyDefinitions.AdditionalAttributes;
     using Interfaces.PropertyDefinitions.MethodDefinition;
     using IoddHandling.PropertyDefinitions.AdditionalAttributes;
-    using IoddHandling.Mapping;
     using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 
     /// <summary>
@@ -43,7 +40,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
         {
             // Resolves the variable's datatype, whether it is given inline or by reference, before
             // the dispatch on its kind.
-            var datatypeT = GetDataTypeT(variable.Item, determineDataTypeT).datatypeT;
+            var datatypeT = GetDataTypeT(variable.Item, determineDataTypeT).DataTypeT;
 
             if (datatypeT is RecordT recordT)
                 return CreateParameterDefinitions(variable, recordT, externalTextCollection, ioddInterpretedObjectProvider, determineDataTypeT, getUserInterfaceVariableClassification, addMethodDefinitionCandidate,
@@ -93,7 +90,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             foreach (var recordItem in recordT.RecordItem)
             {
                 // subindex based computation
-                var recordDatatypeT = GetDataTypeT(recordItem.Item, determineDataTypeT).datatypeT;
+                var recordDatatypeT = GetDataTypeT(recordItem.Item, determineDataTypeT).DataTypeT;
                 // Record items must resolve to a simple datatype. Nested records or arrays inside
                 // a record stop the whole interpretation with an exception rather than being
                 // skipped.
@@ -130,7 +127,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
         {
             var retVal = new List<IParameterDefinition>();
 
-            var arrayElement = GetDataTypeT(arrayT.Item, determineDataTypeT).datatypeT as SimpleDatatypeT;
+            var arrayElement = GetDataTypeT(arrayT.Item, determineDataTypeT).DataTypeT as SimpleDatatypeT;
 
             // One mapping entry is created for the element type and shared by every element.
             // Without an element Id, the key falls back to the variable's Id.

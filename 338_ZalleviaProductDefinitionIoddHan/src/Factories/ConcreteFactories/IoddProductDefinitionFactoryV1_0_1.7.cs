@@ -7,19 +7,9 @@ using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.Interpreters;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.BitArrayDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.BooleanArrayDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.BitArrayDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.BitSetDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.BooleanArrayDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.IntegerDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.NumericArrayDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.StringDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.StringSetDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ObservableAttribute;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
@@ -30,16 +20,7 @@ using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.RoleDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.PropertyDefinitions.BooleanArrayDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.BitArrayDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.BitSetDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.BooleanArrayDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.FloatingPointDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.IntegerDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.NumericArrayDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.StringDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.StringSetDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ValueAliasDefinition;
@@ -193,11 +174,11 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
             if (dataItemRef.OffsetSpecified)
             {
-                offset = dataItemRef.Offset;
+                offset = (double)dataItemRef.Offset;
             }
             if (dataItemRef.GradientSpecified)
             {
-                gain = dataItemRef.Gradient;
+                gain = (double)dataItemRef.Gradient;
             }
 
             // #issue 49903

@@ -2,60 +2,32 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Zallevia.Commissioning.Common.Interfaces.Types;
-using Zallevia.ProductDefinition.Attributes;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.Interpreters;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ComponentDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.ArrayDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.BitArrayDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.RecordDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.RecordDefinition.RecordItemDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.SingleValueDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ErrorTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MenuDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MenuDefinition.GroupMenu;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MenuDefinition.ListMenu;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MenuDefinition.MethodMenu;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PqaDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ProcessDataDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.UserInterfaceDefinition;
 using Zallevia.ProductDefinition.IoddHandling.Addresses;
 using Zallevia.ProductDefinition.IoddHandling.Helper;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
-using Zallevia.ProductDefinition.IoddHandling.Interfaces;
-using Zallevia.ProductDefinition.IoddHandling.IoddParameterAccessEncapsulation;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ConcreteConstantDefinitions;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.DataTypeDefinition.DataTypeArray;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.DataTypeDefinition.DataTypeRecord;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ErrorTypeDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.RoleDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.PropertyDefinitions.ComponentDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.BitArrayDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.RecordDefinition.RecordItemDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.SingleValueDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions;
-using Zallevia.ProductDefinition.PropertyDefinitions.MenuDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.MenuDefinition.GroupMenu;
-using Zallevia.ProductDefinition.PropertyDefinitions.MenuDefinition.MethodMenu;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.PqaDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ProcessDataDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.UserInterfaceDefinition;
 
 namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 {
@@ -65,9 +37,9 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
         {
             var parameterAdditionalAttributes = new List<IPropertyDefinitionAttribute>();
             // Handle spec of candidate range
-            if (methodDefinitionCandidate.DataTypeDefinitionInfos.AdditionalAttributes != null)
+            if (methodDefinitionCandidate.DataTypeDefinitionInfos.AdditionalPropertyDefinitionAttributes != null)
             {
-                parameterAdditionalAttributes.AddRange(methodDefinitionCandidate.DataTypeDefinitionInfos.AdditionalAttributes);
+                parameterAdditionalAttributes.AddRange(methodDefinitionCandidate.DataTypeDefinitionInfos.AdditionalPropertyDefinitionAttributes);
             }
 
             var v = methodDefinitionCandidate.Variable;
@@ -272,12 +244,12 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
             if (processDataT.ProcessDataIn != null)
             {
-                processDataItemDefinitionsIn = GetProcessDataItemDefinitions(ProcessDataItemType.In, processDataT.ProcessDataIn, processDataT, externalTextCollectionT, determineDataTypeT, dataTypeDefinitions, dataTypeAttributesMapping);
+                processDataItemDefinitionsIn = GetProcessDataItemDefinitions(ProcessDataItemType.Input, processDataT.ProcessDataIn, processDataT, externalTextCollectionT, determineDataTypeT, dataTypeDefinitions, dataTypeAttributesMapping);
             }
 
             if (processDataT.ProcessDataOut != null)
             {
-                processDataItemDefinitionsOut = GetProcessDataItemDefinitions(ProcessDataItemType.Out, processDataT.ProcessDataOut, processDataT, externalTextCollectionT, determineDataTypeT, dataTypeDefinitions, dataTypeAttributesMapping);
+                processDataItemDefinitionsOut = GetProcessDataItemDefinitions(ProcessDataItemType.Output, processDataT.ProcessDataOut, processDataT, externalTextCollectionT, determineDataTypeT, dataTypeDefinitions, dataTypeAttributesMapping);
             }
 
             if (processDataT.Condition != null)
@@ -294,7 +266,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                     throw new ProductDefinitionInterpretException("Cannot find parameter " + variableName + " for condition of process data item " + processDataT.Id + ".");
                 }
 
-                processDataAdditionalAttributes.Add(new ConditionDefinitionsAttribute(new ConditionDefinition(conditionAddress, processDataT.Condition.Value, processDataT.Condition.Value.GetType())));
+                processDataAdditionalAttributes.Add(new ConditionDefinitionsAttribute(new[] { new ConditionDefinition(conditionAddress, processDataT.Condition.Value, processDataT.Condition.Value.GetType()) }));
             }
 
             // As with methods, an empty attribute list is passed as null.

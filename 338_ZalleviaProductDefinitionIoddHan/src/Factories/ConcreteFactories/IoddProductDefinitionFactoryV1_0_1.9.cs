@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Zallevia.Commissioning.Common.Interfaces.Constants;
 using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.IoddHandling.Addresses;
@@ -9,13 +8,10 @@ using Zallevia.ProductDefinition.IoddHandling.IODD_101;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ControllerToDevice;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ErrorInfo;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.RoleDefinition;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Interpreters;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ConditionDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition;
@@ -23,17 +19,13 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ProcessDataDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ValueRanges;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.VariantDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.CommonDataTypes;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DisplayContentDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ProcessDataDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ValueAliasDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.ValueRangeDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.VariantDefinition;
 using IProcessDataItemAddress = Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ProcessDataDefinition.IProcessDataItemAddress;
 

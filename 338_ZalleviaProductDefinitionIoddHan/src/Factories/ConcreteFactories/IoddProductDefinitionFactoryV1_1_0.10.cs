@@ -1,48 +1,32 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zallevia.ProductDefinition.Interfaces.Exceptions;
 using Zallevia.ProductDefinition.Interfaces.Interpreters;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.IdentificationDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.VariantDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ValueAliasDefinitions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.Commissioning.Common.Interfaces.Types;
-using CommonTypes = Zallevia.ProductDefinition.Types;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.StringDefinition;
 using Zallevia.ProductDefinition.IoddHandling.Addresses;
 using Zallevia.ProductDefinition.IoddHandling.IODD_11;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
 using Zallevia.ProductDefinition.IoddHandling.Helper;
-using Zallevia.ProductDefinition.IoddHandling.Exceptions;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions;
 using CommonHelper = Zallevia.ProductDefinition.Helpers;
-using CommonHelperExtensions = Zallevia.ProductDefinition.Helpers.Extensions;
 using System.Numerics;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ArrayDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ErrorTypeDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.IdentificationDefinition;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.IoddVariant;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.LayoutParameterDefinition;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.RecordDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.RoleDefinition;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.UserInterfaceDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ValueAliasDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.Commissioning.Common.DataContainers;
-using Zallevia.Commissioning.Common.Interfaces.DataContainer;
-using Zallevia.ProductDefinition.PropertyDefinitions.StaticPropertyDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition;
-using Zallevia.ProductDefinition.IoddHandling.Addresses.FlagMethodAddress;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.UserInterfaceDefinition.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 
 namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
@@ -58,7 +42,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             IDictionary<DataTypeDefinitionKey, (DataTypeDefinitionKey, IDataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute>)> dataTypeAttributesMapping,
             RecordItemT recordItemT)
         {
-            var simpleDataType = (GetDataTypeT(recordItemT.Item, determineDataTypeT).basisDataType as SimpleDatatypeT);
+            var simpleDataType = (GetDataTypeT(recordItemT.Item, determineDataTypeT).dataType as SimpleDatatypeT);
 
             var recordKey = recordT.Id ?? dataTypeKey;
             var dataTypeDefinitionKey = new DataTypeDefinitionKey(recordKey, recordItemT.Subindex);

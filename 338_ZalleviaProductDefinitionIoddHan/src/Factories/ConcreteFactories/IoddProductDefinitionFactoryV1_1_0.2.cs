@@ -2,10 +2,6 @@ using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.DataContainers;
 using Zallevia.Commissioning.Common.Interfaces;
 using Zallevia.Commissioning.Common.Interfaces.Types;
-using Zallevia.ProductDefinition.ExtensionMethods;
-using Zallevia.ProductDefinition.Factories.ConcreteFactories.LogAnalyzers;
-using Zallevia.ProductDefinition.Helper;
-using Zallevia.ProductDefinition.Helpers.ProductDefinition;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Interpreters;
 using Zallevia.ProductDefinition.Interfaces.ProductMetaInfos;
@@ -13,12 +9,9 @@ using Zallevia.ProductDefinition.Interfaces.ProductProperties;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.IoddHandling.Exceptions;
-using Zallevia.ProductDefinition.IoddHandling.ExtensionMethods;
 using Zallevia.ProductDefinition.IoddHandling.Helper;
 using Zallevia.ProductDefinition.IoddHandling.IODD_11;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ErrorTypeDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition;
@@ -27,28 +20,21 @@ using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.Addresses;
 using Zallevia.ProductDefinition.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.VariantDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.RoleDefinition;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.ProductDefinition.Exceptions;
-using Zallevia.ProductDefinition.IoddHandling.ExtensionMethods.Interpretation;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ParameterDefinition;
-using Zallevia.ProductDefinition.Extensions;
 using Zallevia.ProductDefinition.IoddHandling.ProductPropertyDefinitions;
 using Zallevia.ProductDefinition.IoddHandling.ProductMetaInfos;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.EvaluationCondition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.IdentificationDefinition;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.VersionInfoDefinition;
 using Zallevia.ProductDefinition.Helpers;
-using Zallevia.ProductDefinition.Properties;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ProcessDataDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ProcessDataDefinition;
 using Zallevia.ProductDefinition.IoddHandling.Addresses;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.Helpers.String;
 using Zallevia.ProductDefinition.ProductMetaInfos;
 using Zallevia.ProductDefinition.ProductProperties;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
@@ -98,7 +84,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             var productIdentification = ParseProductIdentification(
                 ioDevice.ProfileBody.DeviceIdentity,
                 ioDevice.ExternalTextCollection,
-                id => ioDevice.GetDataFile(id));
+                id => GetDataFile(dataContainer, id));
             productProperties.Add(new ProductPropertyIdentificationDefinitions(productIdentification));
             // Keyed by DataTypeDefinitionKey so that a datatype referenced from several places
             // maps to a single definition. It is filled by ParseDataTypes and
@@ -132,13 +118,13 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             ParseDataTypes(
                 ioDevice.ProfileBody.DeviceFunction.DatatypeCollection.Datatype,
                 ioDevice.ExternalTextCollection,
-                refDt => ioDevice.GetDataType(refDt),
+                refDt => DetermineDataTypeT(refDt, ioDevice, ioddLoader),
                 dataTypeDefinitions,
                 dataTypeDefinitionLookup);
             ParseProcessDataTypes(
                 ioDevice.ProfileBody.DeviceFunction.ProcessDataCollection.ProcessData,
                 ioDevice.ExternalTextCollection,
-                refDt => ioDevice.GetDataType(refDt),
+                refDt => DetermineDataTypeT(refDt, ioDevice, ioddLoader),
                 dataTypeDefinitions,
                 dataTypeDefinitionLookup);
 
@@ -158,7 +144,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                 ioDevice.ProfileBody.DeviceIdentity.DeviceVariantCollection.DeviceVariant,
                 ioDevice.CommNetworkProfile.TransportLayers.PhysicalLayer,
                 ioDevice.ExternalTextCollection,
-                uri => ioDevice.GetDataFile(uri));
+                uri => GetDataFile(dataContainer, uri));
             // The variants are sorted by address, and FirstOrDefault after sorting makes the
             // variant with the lowest address the default. The property is added before the empty
             // check below, but the exception still stops the whole definition from being returned.
@@ -191,8 +177,8 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                 ioDevice.ProfileBody.DeviceFunction.VariableCollection,
                 ioDevice.ExternalTextCollection,
                 ioddInterpretedObjectProvider,
-                refDt => ioDevice.GetDataType(refDt),
-                varId => userInterfaceClassifier.GetUserInterfaceVariableClassification(varId),
+                refDt => DetermineDataTypeT(refDt, ioDevice, ioddLoader),
+                varId => userInterfaceClassifier.UserInterfaceVariableClassifications[varId],
                 methodDefinitionCandidates.Add,
                 dataTypeDefinitions,
                 dataTypeDefinitionLookup,
@@ -202,7 +188,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             var parsedMethodDefinitions = ParseAllMethodDefinitions(
                 methodDefinitionCandidates,
                 ioDevice.ExternalTextCollection,
-dataTypeDefinitions.First(x => x.TargetType == typeof(int)),
+dataTypeDefinitions.First(x => x.Type == typeof(int)),
                 ioddParameterAddressLookup,
                 varId => GetVariableById(varId));
             var methodDefinitions = parsedMethodDefinitions.OrderBy(x => x.Address).ToList();
@@ -243,7 +229,7 @@ dataTypeDefinitions.First(x => x.TargetType == typeof(int)),
                 ioDevice.ExternalTextCollection,
                 ioddInterpretedObjectProvider,
                 userInterfaceClassifier,
-                r => ioDevice.GetDataType(r),
+                r => DetermineDataTypeT(r, ioDevice, ioddLoader),
                 mutableDataTypeDefinitions,
                 dataTypeDefinitionLookup,
                 ioddParameterAddressLookup);
@@ -255,12 +241,12 @@ dataTypeDefinitions.First(x => x.TargetType == typeof(int)),
             parameterDefinitions = parameterDefinitions.OrderBy(x=>x.Address).ToList();
             productProperties.Add(new ProductPropertyDataTypeDefinitions(mutableDataTypeDefinitions));
             productProperties.Add(new ProductPropertyParameterDefinitions(parameterDefinitions));
-            // One part number and one order code are recorded per variant, in address order.
-            // Duplicates are kept.
+            // One part number and one order code, the IODD product id, are recorded per variant, in
+            // address order. Duplicates are kept.
             productMetaInfos
-                .Add(new ProductMetaInfoPartNumbers(productVariants.Select(x => x.PartNumber)));
+                .Add(new ProductMetaInfoPartNumbers(productVariants.Select(x => ((IoddVariantAddress)x.Address).ProductId)));
             productMetaInfos
-                .Add(new ProductMetaInfoOrderCodes(productVariants.Select(x => x.OrderCode)));
+                .Add(new ProductMetaInfoOrderCodes(productVariants.Select(x => ((IoddVariantAddress)x.Address).ProductId)));
             productMetaInfos.Add(new ProductMetaInfoReleaseDate(ioDevice.DocumentInfo.ReleaseDate));
             productMetaInfos.Add(new ProductMetaInfoBlockParameter(ioDevice.ProfileBody.DeviceFunction.Features.BlockParameter));
             productMetaInfos.Add(new ProductMetaInfoDataStorage(ioDevice.ProfileBody.DeviceFunction.Features.DataStorage));

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
 using Zallevia.Commissioning.Common.DataContainers;
-using Zallevia.Commissioning.Common.DataContainers.V1_0_0.DataContainers;
 using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces;
@@ -22,12 +21,7 @@ using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.Identification
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.RoleDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ValueRangeDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.PropertyDefinitions.ConcreteDataTypeDefinitions;
-using Zallevia.ProductDefinition.PropertyDefinitions.ConcretePhysicalQuantityDefinitions.SIUnits;
-using Zallevia.ProductDefinition.PropertyDefinitions.ProductProfileType;
 using Zallevia.ProductDefinition.PropertyDefinitions.ValueAliasDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.ValueEncodingDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.ValueScalarDefinition;
 
 public partial class IoddProductDefinitionFactoryV1_1_0 : IConcreteProductDefinitionFactory
 {
@@ -274,7 +268,7 @@ public partial class IoddProductDefinitionFactoryV1_1_0 : IConcreteProductDefini
         }
     }
 
-    private (DataTypeDefinitionKey, IDataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute>) GetOrCreateDataTypeDefinition(
+    private (DataTypeDefinitionKey Key, IDataTypeDefinition Definition, IEnumerable<IPropertyDefinitionAttribute> Attributes) GetOrCreateDataTypeDefinition(
         string dataTypeKey,
         byte? subIndex,
         SimpleDatatypeT simpleDataType,

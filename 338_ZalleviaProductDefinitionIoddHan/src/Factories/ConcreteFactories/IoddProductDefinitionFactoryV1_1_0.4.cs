@@ -124,7 +124,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                                _dataTypeIdCounter++,
                                "OctetStringT",
                                typeof(byte[]),
-                               octetStringT.FixedLength * 8,
+                               (uint)(octetStringT.FixedLength * 8),
                                false);
                         dataTypeDefinitions.Add(dataTypeDefinition);
                         return dataTypeDefinition;
@@ -248,7 +248,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                 // absent.
                 if (process.ProcessDataIn != null)
                 {
-                    var inputDataType = GetDataTypeT(process.ProcessDataIn.Item, determineDataTypeT).datatypeT;
+                    var inputDataType = GetDataTypeT(process.ProcessDataIn.Item, determineDataTypeT).dataType;
 
                     // Types without their own id get a key derived from the process data entry, so
                     // inline types still have a distinct key.
@@ -259,7 +259,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
                 if (process.ProcessDataOut != null)
                 {
-                    var outputDataType = GetDataTypeT(process.ProcessDataOut.Item, determineDataTypeT).datatypeT;
+                    var outputDataType = GetDataTypeT(process.ProcessDataOut.Item, determineDataTypeT).dataType;
 
                     string dataTypeKey = outputDataType.Id ?? GetDataTypeKey(process, process.ProcessDataOut);
 

@@ -14,7 +14,6 @@ using Zallevia.ProductDefinition.IoddHandling.Addresses;
 using Zallevia.ProductDefinition.IoddHandling.Helper;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 

@@ -151,12 +151,12 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
             if (dataItemRef.OffsetSpecified)
             {
-                offset = dataItemRef.Offset;
+                offset = (double)dataItemRef.Offset;
             }
 
             if (dataItemRef.GradientSpecified)
             {
-                gradient = dataItemRef.Gradient;
+                gradient = (double)dataItemRef.Gradient;
             }
 
             // Binary and hex display and float types get no decimal point shift. Scaling may still

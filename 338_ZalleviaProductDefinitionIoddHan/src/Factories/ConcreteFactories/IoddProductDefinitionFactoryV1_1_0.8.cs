@@ -28,8 +28,6 @@ using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition.Additio
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ProcessDataDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.Texts;
-using ValueType = Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ValueType;
 
 namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 {
@@ -43,9 +41,9 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
         {
             var methodDefinitionExtendedAttributes = new List<IPropertyDefinitionAttribute>();
 
-            if (methodDefinitionCandidate.DataTypeDefinitionInfos.ExtendedAttributes != null)
+            if (methodDefinitionCandidate.DataTypeDefinitionInfos.AdditionalPropertyDefinitionAttributes != null)
             {
-                methodDefinitionExtendedAttributes.AddRange(methodDefinitionCandidate.DataTypeDefinitionInfos.ExtendedAttributes);
+                methodDefinitionExtendedAttributes.AddRange(methodDefinitionCandidate.DataTypeDefinitionInfos.AdditionalPropertyDefinitionAttributes);
             }
 
             var extractedVariable = methodDefinitionCandidate.Variable;
@@ -265,8 +263,8 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                     throw new ProductDefinitionInterpretException("Cannot find parameter " + indexString + " for condition of process data item " + processDataT.Id + ".");
                 }
 
-                extendedAttributes.Add(new ConditionDefinitionsAttribute(new ConditionDefinition(ioddParameterAddress, processDataT.Condition.Value,
-                    processDataT.Condition.Value.GetType())));
+                extendedAttributes.Add(new ConditionDefinitionsAttribute(new[] { new ConditionDefinition(ioddParameterAddress, processDataT.Condition.Value,
+                    processDataT.Condition.Value.GetType()) }));
             }
 
             return new ProcessDataDefinition(addr, inputPdDefinitions, outputPdDefinitions, extendedAttributes.Any() ? extendedAttributes : null);

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ConnectionDefinition;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ConnectorPinLayoutDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 
 

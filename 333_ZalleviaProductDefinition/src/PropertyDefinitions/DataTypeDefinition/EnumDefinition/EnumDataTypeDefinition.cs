@@ -15,7 +15,7 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.Enum
     [DebuggerDisplay("{nameof(EnumDataTypeDefinition)} {Id}: {Name}")]
     internal class EnumDataTypeDefinition : DataTypeDefinition, IEnumDataTypeDefinition
     {
-        public EnumDataTypeDefinition(uint id, LocalizedString name, IEnumerable<EnumEntry> enumEntries, IDataTypeDefinition enumEntryBaseDataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitions)
+        public EnumDataTypeDefinition(uint id, LocalizedString name, IEnumerable<EnumEntry> enumEntries, IDataTypeDefinition enumEntryBaseDataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitions = null)
             : base(id, name, typeof(EnumEntry), enumEntryBaseDataTypeDefinition.BitCount, enumEntryBaseDataTypeDefinition.IsSigned, additionalPropertyDefinitions)
         {
             this.EnumEntries = enumEntries;

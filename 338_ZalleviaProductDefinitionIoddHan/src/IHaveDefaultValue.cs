@@ -1,0 +1,9 @@
+namespace Zallevia.ProductDefinition.IoddHandling
+{
+    // Declared nowhere in the checkout; written from DefaultedRecordItemT (IODD 1.1), a record item that carries a default value.
+
+    internal interface IHaveDefaultValue
+    {
+        string DefaultValue { get; set; }
+    }
+}
