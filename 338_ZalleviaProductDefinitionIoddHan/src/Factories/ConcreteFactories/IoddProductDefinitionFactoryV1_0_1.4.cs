@@ -270,9 +270,11 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
         {
             var address = new IoddVariantAddress(deviceVariantT.ProductId);
 
-            LocalizedString variantDefinitionName = deviceVariantT.ProductName is null ? (string)null : TextHelper.ResolveLocalizedText(deviceVariantT.ProductName.TextId, externalTextCollection);
+            // The 1.0.1 loader copies a variant's ProductName and ProductText into Name and Description (as the 1.1
+            // loader does), so they are read from there.
+            LocalizedString variantDefinitionName = deviceVariantT.Name is null ? (string)null : TextHelper.ResolveLocalizedText(deviceVariantT.Name.TextId, externalTextCollection);
 
-            LocalizedString variantDefinitionDescription = deviceVariantT.ProductText is null ? (string)null : TextHelper.ResolveLocalizedText(deviceVariantT.ProductText.TextId, externalTextCollection);
+            LocalizedString variantDefinitionDescription = deviceVariantT.Description is null ? (string)null : TextHelper.ResolveLocalizedText(deviceVariantT.Description.TextId, externalTextCollection);
 
             var variantDefinitionIcon = getImageBytes.Invoke(deviceVariantT.DeviceIcon);
             var variantDefinitionSymbol = getImageBytes.Invoke(deviceVariantT.DeviceSymbol);

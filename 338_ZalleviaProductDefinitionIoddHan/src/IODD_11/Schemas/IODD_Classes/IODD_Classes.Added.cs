@@ -746,12 +746,12 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_11.Schemas.IODD_Classes
     {
     }
 
-    [XmlType(Namespace = Ns.Iodd11)]
+    [XmlType("M12-4ConnectionT", Namespace = Ns.Iodd11)]
     public class M124ConnectionT : ConnectionT
     {
     }
 
-    [XmlType(Namespace = Ns.Iodd11)]
+    [XmlType("M12-5ConnectionT", Namespace = Ns.Iodd11)]
     public class M125ConnectionT : ConnectionT
     {
     }
