@@ -1,4 +1,4 @@
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using System;
 using System.Globalization;
 
@@ -142,5 +142,26 @@ namespace Zallevia.Drives.Configuration.Domain
         public int InternalMotorIdentificationId { get; set; }
         public int AxisImageId { get; set; }
         public bool InternalMotorPresent { get; set; }
-    }
+    
+        // Written for this build (IAxis members the first commit's class lacks).
+        public IAxis Clone()
+        {
+            return (IAxis)MemberwiseClone();
+        }
+
+        /// <summary>Compares the data the axis takes from the internal gear, mounting kit and motor tables.</summary>
+        public bool IsInternalDataSetEqualWith(IAxis other)
+        {
+            return other != null
+                && InternalGearPresent == other.InternalGearPresent
+                && InternalGearId == other.InternalGearId
+                && InternalGearNumerator == other.InternalGearNumerator
+                && InternalGearDenominator == other.InternalGearDenominator
+                && InternalGearRatio.Equals(other.InternalGearRatio)
+                && InternalMountingKitPresent == other.InternalMountingKitPresent
+                && InternalMountingKitId == other.InternalMountingKitId
+                && InternalMotorPresent == other.InternalMotorPresent
+                && InternalMotorIdentificationId == other.InternalMotorIdentificationId;
+        }
+}
 }

@@ -1,5 +1,10 @@
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
+using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace Zallevia.Drives.Configuration.Domain
 {
@@ -57,6 +62,45 @@ namespace Zallevia.Drives.Configuration.Domain
 
         public ICharacteristic RatedCurrentCharacteristic { get; set; }
 
-        public IList<IMaximumCurrentCharacteristic> MaximumCurrentCharacteristics { get; set; }
-    }
+        public List<IMaximumCurrentCharacteristic> MaximumCurrentCharacteristics { get; set; }
+    
+        // Written for this build: the IController members the first commit's class lacks.
+        public IController Clone()
+        {
+            var clone = (Controller)MemberwiseClone();
+            clone.MaximumCurrentCharacteristics = MaximumCurrentCharacteristics == null ? null : new List<IMaximumCurrentCharacteristic>(MaximumCurrentCharacteristics);
+            return clone;
+        }
+
+        public void ResetCurrentsToDefaults()
+        {
+            MaximumCurrent = MaximumCurrentDefault;
+            RatedCurrent = RatedCurrentDefault;
+        }
+
+        /// <summary>Sets RatedCurrent from the rated current characteristic at the PWM frequency.</summary>
+        public void CalculateRatedCurrent(double pwmFrequency)
+        {
+            if (RatedCurrentCharacteristic?.Formula != null)
+                RatedCurrent = EvaluateCharacteristic(RatedCurrentCharacteristic.Formula, pwmFrequency, 0);
+        }
+
+        /// <summary>Sets MaximumCurrent from the maximum current characteristic of the I²t time at the PWM frequency.</summary>
+        public void CalculateMaximumCurrent(double pwmFrequency, double currentSquaredTimesTime)
+        {
+            var characteristic = MaximumCurrentCharacteristics?.FirstOrDefault(c => c.CurrentSquaredTimesTime.Equals(currentSquaredTimesTime));
+            if (characteristic?.Formula != null)
+                MaximumCurrent = EvaluateCharacteristic(characteristic.Formula, pwmFrequency, currentSquaredTimesTime);
+        }
+
+        /// <summary>
+        /// A characteristic's formula is an arithmetic expression of PwmFrequency (and CurrentSquaredTimesTime).
+        /// </summary>
+        private static double EvaluateCharacteristic(string formula, double pwmFrequency, double currentSquaredTimesTime)
+        {
+            var expression = Regex.Replace(formula, "PwmFrequency", pwmFrequency.ToString("R", CultureInfo.InvariantCulture), RegexOptions.IgnoreCase);
+            expression = Regex.Replace(expression, "CurrentSquaredTimesTime", currentSquaredTimesTime.ToString("R", CultureInfo.InvariantCulture), RegexOptions.IgnoreCase);
+            return Convert.ToDouble(new DataTable().Compute(expression, null), CultureInfo.InvariantCulture);
+        }
+}
 }

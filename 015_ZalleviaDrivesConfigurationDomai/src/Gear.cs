@@ -1,6 +1,6 @@
 using System;
 using System.Numerics;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 
 namespace Zallevia.Drives.Configuration.Domain
 {
@@ -60,5 +60,11 @@ namespace Zallevia.Drives.Configuration.Domain
         public double? AlphaMax { get; set; }
         public double? TransitionToDynamicFriction { get; set; }
         public double? TorqueFriction { get; set; }
-    }
+    
+        // Written for this build (IGear member the first commit's class lacks).
+        public IGear Clone()
+        {
+            return (IGear)MemberwiseClone();
+        }
+}
 }

@@ -1,5 +1,5 @@
 using System;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Newtonsoft.Json;
 
 namespace Zallevia.Drives.Configuration.Domain

@@ -1,4 +1,4 @@
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 
 namespace Zallevia.Drives.Configuration.Domain
 {
@@ -102,5 +102,11 @@ namespace Zallevia.Drives.Configuration.Domain
         public bool? HasNikonEncoder { get; set; }
 
         public double? StandStillCurrent { get; set; }
-    }
+    
+        // Written for this build (IMotor member the first commit's class lacks).
+        public IMotor Clone()
+        {
+            return (IMotor)MemberwiseClone();
+        }
+}
 }

@@ -1,4 +1,4 @@
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 
 namespace Zallevia.Drives.Configuration.Domain
 {
@@ -18,5 +18,11 @@ namespace Zallevia.Drives.Configuration.Domain
         public bool Released { get; set; }
         public int? CacosId { get; set; }
         public int? MountingKitImageId { get; set; }
-    }
+    
+        // Written for this build (IMountingKit member the first commit's class lacks).
+        public IMountingKit Clone()
+        {
+            return (IMountingKit)MemberwiseClone();
+        }
+}
 }
