@@ -81,7 +81,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge
         /// Normalises integral input: drops an all-zero fraction and strips leading zeros while
         /// keeping the sign. Example "-007.00" becomes "-7"; "0" stays "0".
         /// </summary>
-        public static string ClearIntegralNumberText(string text, CultureInfo ci)
+        public static string ClearIntegralNumberText(this string text, CultureInfo ci)
         {
             if (string.IsNullOrWhiteSpace(text))
                 return text;
@@ -119,7 +119,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge
             return text;
         }
 
-        public static string ClearFloatingNumberText(string text, CultureInfo ci)
+        public static string ClearFloatingNumberText(this string text, CultureInfo ci)
         {
             if (string.IsNullOrWhiteSpace(text))
                 return text;
@@ -162,7 +162,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge
             return text;
         }
 
-        public static string ClearFloatingPointNumberInFragment(string text, CultureInfo ci = null)
+        public static string ClearFloatingPointNumberInFragment(this string text, CultureInfo ci = null)
         {
             ci = ci ?? CultureInfo.CurrentCulture;
             ci = ci.GetNonConflictingCultureInfoInNumberFormatInfo();
@@ -213,7 +213,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge
         /// Returns true only when non-empty text fails the pattern; empty text or an empty pattern
         /// never counts as illegal.
         /// </summary>
-        public static bool HasIllegalSignRegex(string text, string regex)
+        public static bool HasIllegalSignRegex(this string text, string regex)
         {
             if (string.IsNullOrWhiteSpace(text) || string.IsNullOrWhiteSpace(regex))
                 return false;

@@ -42,10 +42,39 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public ushort Instance { get; }
         public ushort ArrayIndex { get; }
 
+        // The names the drives parts (060 and up) read the same parts of the address under.
+        public string TypeString => TypeName;
+        public ushort AxisId => Axis;
+        public uint Id => DataId;
+        public ushort Indexer => Instance;
+        public ushort ListIndexer => ArrayIndex;
+
         public bool Equals(ParameterAddress other) => other != null && other.Axis == Axis && other.DataId == DataId && other.Instance == Instance && other.ArrayIndex == ArrayIndex && other.TypeName == TypeName;
         public override bool Equals(object obj) => Equals(obj as ParameterAddress);
         public override int GetHashCode() => (int)DataId ^ (Axis << 24) ^ (Instance << 16) ^ ArrayIndex;
         public override string ToString() => $"{Axis}.{DataId}.{Instance}.{ArrayIndex}";
+    }
+
+    /// <summary>
+    /// Address of a device method: axis, method id and instance (indexer); written "M{axis}.{id}.{indexer}".
+    /// </summary>
+    public class MethodAddress : IEquatable<MethodAddress>
+    {
+        public MethodAddress(ushort axisId, uint id, ushort indexer)
+        {
+            AxisId = axisId;
+            Id = id;
+            Indexer = indexer;
+        }
+
+        public ushort AxisId { get; }
+        public uint Id { get; }
+        public ushort Indexer { get; }
+
+        public bool Equals(MethodAddress other) => other != null && other.AxisId == AxisId && other.Id == Id && other.Indexer == Indexer;
+        public override bool Equals(object obj) => Equals(obj as MethodAddress);
+        public override int GetHashCode() => (int)Id ^ (AxisId << 24) ^ (Indexer << 16);
+        public override string ToString() => $"M{AxisId}.{Id}.{Indexer}";
     }
 
     /// <summary>

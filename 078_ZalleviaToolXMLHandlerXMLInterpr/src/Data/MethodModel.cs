@@ -75,6 +75,30 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         {
             SelectedUnitDefinition = unitDefinition;
         }
+
+        public IUserUnitConverter UserUnitConverter { get; private set; }
+
+        public System.Collections.IEnumerable LegalPossibilities => Possibilities;
+
+        public EnumDefinition EnumDefinition => DataTypeDefinition as EnumDefinition;
+
+        public event EventHandler SelectedUnitDefinitionChanged;
+
+        public event EventHandler SelectedUnitDefinitionChangedAndRecalculationRequest;
+
+        public void SetSelectedUnitDefinitionWithOutRecalculationRequest(PhysicalUnitDefinition unitDefinition, IUserUnitConverter userUnitConverter)
+        {
+            SelectedUnitDefinition = unitDefinition;
+            UserUnitConverter = userUnitConverter;
+            SelectedUnitDefinitionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void SetSelectedUnitDefinitionWithRecalculationRequest(PhysicalUnitDefinition unitDefinition, IUserUnitConverter userUnitConverter)
+        {
+            SelectedUnitDefinition = unitDefinition;
+            UserUnitConverter = userUnitConverter;
+            SelectedUnitDefinitionChangedAndRecalculationRequest?.Invoke(this, EventArgs.Empty);
+        }
     }
 
     /// <summary>

@@ -38,6 +38,39 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces
         bool IsSafetyCrc { get; }
 
         void SetTranslationItem(ParameterTranslationItem translationItem);
+
+        // Read by the drives value containers (060 and up).
+        System.Collections.IEnumerable LegalPossibilities { get; }
+
+        string ShortNameTranslation { get; }
+
+        bool IsReadable { get; }
+
+        bool IsWriteable { get; }
+
+        /// <summary>
+        /// The unit the file gives default, minimum and maximum in.
+        /// </summary>
+        PhysicalUnitDefinition PrimaryExtremaPhysicalUnitDefinition { get; }
+
+        /// <summary>
+        /// Byte length of a string parameter including its termination sign; null for other types.
+        /// </summary>
+        uint? MaxLengthWithTerminationSign { get; }
+    }
+
+    /// <summary>
+    /// A device parameter of value type TType: default and limits as the file gives them.
+    /// </summary>
+    public interface IParameterInfo<TType> : IParameterInfo
+    {
+        TType PrimaryDefault { get; }
+
+        TType PrimaryMinimum { get; }
+
+        TType PrimaryMaximum { get; }
+
+        IReadOnlyList<ValueExtremaPerUnit<TType>> AlternativeValueExtremaPerUnitList { get; }
     }
 
     /// <summary>
@@ -93,6 +126,32 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces
         string ArrayBindingDataName { get; }
 
         uint? ArraySize { get; }
+
+        // Read by the drives method variable containers (060, 064, 067).
+        string Name { get; }
+
+        string Description { get; }
+
+        IPhysicalQuantity PhysicalQuantity { get; }
+
+        System.Collections.IEnumerable LegalPossibilities { get; }
+
+        EnumDefinition EnumDefinition { get; }
+
+        /// <summary>The unit the variable is shown in now, and the converter that goes with it.</summary>
+        PhysicalUnitDefinition SelectedUnitDefinition { get; }
+
+        IUserUnitConverter UserUnitConverter { get; }
+
+        /// <summary>Raised when the unit changed and values keep their numbers.</summary>
+        event EventHandler SelectedUnitDefinitionChanged;
+
+        /// <summary>Raised when the unit changed and values are to be converted into it.</summary>
+        event EventHandler SelectedUnitDefinitionChangedAndRecalculationRequest;
+
+        void SetSelectedUnitDefinitionWithOutRecalculationRequest(PhysicalUnitDefinition unitDefinition, IUserUnitConverter userUnitConverter);
+
+        void SetSelectedUnitDefinitionWithRecalculationRequest(PhysicalUnitDefinition unitDefinition, IUserUnitConverter userUnitConverter);
     }
 
     public interface IExternalDataTypeMappingDefinition
