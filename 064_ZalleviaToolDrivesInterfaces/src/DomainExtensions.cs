@@ -1,7 +1,7 @@
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using System.Numerics;
-using Cfg = Zallevia.Drives.Configuration.Interfaces;
-using Sim = Zallevia.ClosedLoopSimulation.Interfaces;
+using Cfg = Zallevia.Drives.Configuration.Contract;
+using Sim = Zallevia.ClosedLoopSimulation.Contracts;
 
 namespace Zallevia.Tool.Drives.Interfaces
 {
@@ -85,12 +85,11 @@ namespace Zallevia.Tool.Drives.Interfaces
     }
 
     /// <summary>
-    /// Returns the same instance with no copy. This only compiles because an implicit conversion
-    /// between the two AxisSetup types must exist.
+    /// The simulation's AxisSetup with the same value (both enums list Standard, Guided, Synchronized in that order).
     /// </summary>
     public static Sim.AxisSetup Convert(this Cfg.AxisSetup axisSetup)
     {
-      return axisSetup;
+      return (Sim.AxisSetup)axisSetup;
     }
 
     public static Sim.IMountingKit Convert(this Cfg.IMountingKit mountingKit)
@@ -426,6 +425,7 @@ namespace Zallevia.Tool.Drives.Interfaces
         else
           this.EMKConstant = motorConfigurationContainer.Motor.EMKConstant;
         this.TypeCode = motorConfigurationContainer.MotorIdentCode.GetAs<string>();
+        this._maximumTorque = motorConfigurationContainer.Motor.MaximumTorque;
       }
 
       public Sim.MotorType? MotorType { get; }
@@ -443,6 +443,11 @@ namespace Zallevia.Tool.Drives.Interfaces
       public double? TorqueConstant { get; }
 
       public string TypeCode { get; }
+
+      // Member of the simulation's motor contract this copy lacked; the catalogue motor's value.
+      public double? MaximumTorque => _maximumTorque;
+
+      private readonly double? _maximumTorque;
     }
   }
 }

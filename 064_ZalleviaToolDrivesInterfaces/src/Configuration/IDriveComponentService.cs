@@ -3,7 +3,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Configuration
     using System.Collections.Generic;
     using System.Threading.Tasks;
 
-    using Zallevia.Drives.Configuration.Interfaces;
+    using Zallevia.Drives.Configuration.Contract;
     using Zallevia.Tool.Drives.Interfaces.Factories;
 
     /// <summary>

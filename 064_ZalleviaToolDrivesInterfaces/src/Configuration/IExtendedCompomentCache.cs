@@ -2,7 +2,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Configuration
 {
     using System.Collections.Generic;
 
-    using Zallevia.Drives.Configuration.Interfaces;
+    using Zallevia.Drives.Configuration.Contract;
 
     /// <summary>
     /// Cache of compatibility answers and component images keyed by numeric id.

@@ -92,7 +92,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         /// <param name="customAbtrieb"></param>
         /// <returns></returns>
         IDrivesClosedLoopData Simulate(double weight, float velocityActualValueFilter, ISimulationArgs simulationArgs,
-            Zallevia.ClosedLoopSimulation.Interfaces.ICustomAbtrieb customAbtrieb);
+            Zallevia.ClosedLoopSimulation.Contracts.ICustomAbtrieb customAbtrieb);
 
         /// <summary>
         /// Gibt die aktuellen Defaultdaten zurück
@@ -108,7 +108,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         /// <param name="stiffness"></param>
         /// <param name="transformationValue"></param>
         /// <returns></returns>
-        IDrivesClosedLoopData SimulateCustomAbtrieb(float velocityActualValueFilter, ISimulationArgs simulationArgs, Zallevia.ClosedLoopSimulation.Interfaces.Stiffness stiffness, int transformationValue);
+        IDrivesClosedLoopData SimulateCustomAbtrieb(float velocityActualValueFilter, ISimulationArgs simulationArgs, Zallevia.ClosedLoopSimulation.Contracts.Stiffness stiffness, int transformationValue);
 
         /// <summary>
         /// Gibt die tatsächliche Gesamtmasse zurück

@@ -1,4 +1,4 @@
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using System.Collections.Generic;
 
 namespace Zallevia.Tool.Drives.Interfaces.UserInterface

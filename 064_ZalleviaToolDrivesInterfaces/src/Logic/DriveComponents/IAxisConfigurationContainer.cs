@@ -1,6 +1,6 @@
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 
 
 namespace Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents

@@ -1,7 +1,7 @@
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using System;
 using System.Threading.Tasks;
 

@@ -1,5 +1,5 @@
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 
 namespace Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents
 {

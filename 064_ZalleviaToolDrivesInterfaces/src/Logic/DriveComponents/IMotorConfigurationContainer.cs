@@ -1,4 +1,4 @@
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Tool.Drives.CommonLibBase; 
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 
 
 namespace Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents

@@ -62,7 +62,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations
 
         public uint Id { get; }
         public uint ParameterId { get; }
-        public IDataTypeDefinition SelectedDataTypeDefinition { get; }
+        /// <summary>The data type the association variable has now; the type of its target parameter once one is chosen.</summary>
+        public IDataTypeDefinition SelectedDataTypeDefinition { get; set; }
         public string XmlName { get; }
         public string Name => _nameTranslationItem?.Value ?? XmlName;
         public uint NameId { get; }
@@ -99,6 +100,25 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations
         public void SetSelectedUnitDefinitionWithOutRecalculationRequest(PhysicalUnitDefinition unitDefinition)
         {
             SelectedUnitDefinition = unitDefinition;
+            SelectedUnitDefinitionChanged?.Invoke(this, System.EventArgs.Empty);
+        }
+
+        // The names the drives association variables (064) read the same values under, and the unit change they follow.
+        public uint TargetParameterId => ParameterId;
+        public IDataTypeDefinition DataTypeDefinition => SelectedDataTypeDefinition;
+        public System.Type ValueType => SelectedDataTypeDefinition?.Type;
+        public EnumDefinition EnumDefinition => SelectedDataTypeDefinition as EnumDefinition;
+        public ParameterAddress DefaultValueParameterAddress => DefaultParameterAddress;
+
+        public event System.EventHandler SelectedUnitDefinitionChanged;
+
+        public event System.EventHandler SelectedUnitDefinitionChangedAndRecalculationRequest;
+
+        public void SetSelectedUnitDefinitionWithRecalculationRequest(PhysicalUnitDefinition unitDefinition, IUserUnitConverter userUnitConverter)
+        {
+            SelectedUnitDefinition = unitDefinition;
+            UserUnitConverter = userUnitConverter;
+            SelectedUnitDefinitionChangedAndRecalculationRequest?.Invoke(this, System.EventArgs.Empty);
         }
     }
 

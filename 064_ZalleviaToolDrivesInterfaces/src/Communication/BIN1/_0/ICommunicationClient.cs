@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.CustomEventArgs;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific;

@@ -1,0 +1,67 @@
+// Written for this build from their callers (the drives tool 059, communication 061, data model 062, logic 066, UI 067,
+// drive configuration 063 and the CMMT-AS parts): the logic contract the tool parts reach the drive logic through, its
+// states and the delegate that hands it out. The first commit names them and holds their implementation (LogicBase, 066)
+// only; the members are those the callers use.
+namespace Zallevia.Tool.Drives.Interfaces.Logic
+{
+    /// <summary>The drive logic as the tool parts see it.</summary>
+    public interface ILogic
+    {
+    }
+
+    /// <summary>Hands out the logic of the tool (set by the tool when it creates its parts).</summary>
+    public delegate ILogic LogicRequestDelegate();
+
+    /// <summary>A manager of the logic; it is disposed with the logic.</summary>
+    public interface IManager : System.IDisposable
+    {
+    }
+
+    /// <summary>Where the logic stands towards its device.</summary>
+    public enum LogicOnlineState
+    {
+        Unknown,
+        NotInit,
+        Offline,
+        NotOnline,
+        NoOnlineMode,
+        Connecting,
+        IdentAsyncConnected,
+        Connected,
+        ConnectedOnlyRam,
+        Online,
+        OnlineEnabled,
+        OnlineVerbose,
+        OnlineParameterized,
+        OnlineNotParameterized,
+        OnlineAndPowerstageOn,
+        OnlineCommunicationError,
+        Live,
+        Ready,
+        DoingLOBalancing,
+        WriteReadOnly,
+        TransientConfiguration,
+        TransientConfigurationBackup,
+        Simulation,
+        Duplicate,
+        TakenOffline,
+        Restarting,
+        RestartingOff,
+        Disconnecting,
+        Disconnected
+    }
+
+    /// <summary>How well the connection to the device works.</summary>
+    public enum LogicConnectionQuality
+    {
+        Invalid,
+        Offline,
+        NotOnline,
+        Configured,
+        Good,
+        Ok,
+        NotOk,
+        NormallyNotOk,
+        Bad
+    }
+}
