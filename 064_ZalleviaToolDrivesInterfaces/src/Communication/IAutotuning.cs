@@ -1,6 +1,7 @@
 namespace Zallevia.Tool.Drives.Interfaces.Communication
 {
     using System.Collections.Generic;
+    using Zallevia.Tool.Sdk.Messenger.Interfaces;
     using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
     using Zallevia.Tool.Drives.Interfaces.ToolService;
     using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;

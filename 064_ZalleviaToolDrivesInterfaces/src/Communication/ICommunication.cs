@@ -1,6 +1,7 @@
 namespace Zallevia.Tool.Drives.Interfaces.Communication
 {
     using System;
+    using Zallevia.Tool.Sdk.Messenger.Interfaces;
     using System.Collections.Generic;
     using Zallevia.Tool.Drives.Interfaces.ToolService;
     using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;

@@ -1,6 +1,7 @@
 namespace Zallevia.Tool.Drives.Interfaces.Communication
 {
     using BIN1._0;
+    using Zallevia.Tool.Sdk.Messenger.Interfaces;
     using Zallevia.Tool.Drives.Interfaces.Communication.Results;
     using Zallevia.Tool.Drives.Interfaces.DataModel;
     using Zallevia.Tool.Drives.Interfaces.ToolService;

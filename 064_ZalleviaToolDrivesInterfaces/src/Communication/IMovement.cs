@@ -1,6 +1,7 @@
 namespace Zallevia.Tool.Drives.Interfaces.Communication
 {
     using System;
+    using Zallevia.Tool.Sdk.Messenger.Interfaces;
     using Zallevia.Tool.Drives.Interfaces.ToolService;
 
     /// <summary>

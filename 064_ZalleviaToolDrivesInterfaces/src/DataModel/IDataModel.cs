@@ -2,6 +2,7 @@ namespace Zallevia.Tool.Drives.Interfaces.DataModel
 {
     using System.Collections.Generic;
 
+    using Zallevia.Tool.Sdk.Messenger.Interfaces;
     using Zallevia.Plugin.Contract.Annotations;
     using Zallevia.Tool.Drives.CommonLibBase;
     using Zallevia.Tool.Drives.Interfaces.Factories;

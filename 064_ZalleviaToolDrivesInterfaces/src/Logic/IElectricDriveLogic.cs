@@ -2,6 +2,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
 {
     using System;
 
+    using Zallevia.Tool.Sdk.Messenger.Interfaces;
     using Zallevia.Tool.Drives.Interfaces.Communication;
     using Zallevia.Tool.Drives.Interfaces.Communication.Results;
     using Zallevia.Tool.Drives.Interfaces.Configuration;

@@ -3,6 +3,7 @@ using Zallevia.Tool.Sdk.Messenger.Interfaces;
 
 namespace Zallevia.Tool.Drives.Interfaces.ToolService
 {
+#if false // Repeats the messenger's own INeedMessenger (Zallevia.Tool.Sdk.Messenger.Interfaces, 070), which the same files import; that one is built.
     /// <summary>
     /// Implemented by parts that get the messenger injected through the setter.
     /// </summary>
@@ -10,6 +11,7 @@ namespace Zallevia.Tool.Drives.Interfaces.ToolService
     {
         IMessenger Messenger { get; set; }
     }
+#endif
 
     public interface INeedInitialise
     {

@@ -1,4 +1,5 @@
 using Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.Communication;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.ToolService;

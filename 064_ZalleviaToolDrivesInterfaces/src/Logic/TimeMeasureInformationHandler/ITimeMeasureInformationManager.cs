@@ -1,4 +1,5 @@
 using Zallevia.Notifications.Contract;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific;
 using Zallevia.Tool.Drives.Interfaces.Communication;
 using Zallevia.Tool.Drives.Interfaces.DataModel;

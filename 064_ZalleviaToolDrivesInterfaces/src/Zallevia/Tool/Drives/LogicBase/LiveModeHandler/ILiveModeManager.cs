@@ -1,4 +1,5 @@
 using System;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using System.Collections.Generic;
 
 using Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific;
