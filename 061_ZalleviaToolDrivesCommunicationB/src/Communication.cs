@@ -320,7 +320,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase
                 (Action<RequestMessageArgs<IDiagnosisMessageResult>>)HistoryDiagnosisMessagesRequestMethod);
         }
 
-        private void LogicConnectionStateChangedMethod(Interfaces.Messenger.MessageArgs.DataMessageArgs<Interfaces.Logic.LogicOnlineState> dataMessageArgs)
+        private void LogicConnectionStateChangedMethod(Sdk.Messenger.Interfaces.DataMessageArgs<Drives.Interfaces.Logic.LogicOnlineState> dataMessageArgs)
         {
             // On going online or being taken offline the current diagnosis is read once; the empty
             // callback discards the result.

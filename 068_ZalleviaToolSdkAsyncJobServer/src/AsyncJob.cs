@@ -12,7 +12,9 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
         Processed,
         Aborted,
         Failed,
-        Continued
+        Continued,
+        // Name the drives jobs (061) end a failed job with; written for this build.
+        Error = Failed,
     }
 
     /// <summary>

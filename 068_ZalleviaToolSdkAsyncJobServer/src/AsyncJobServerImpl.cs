@@ -14,7 +14,9 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
         Running,
         Suspended,
         Adjusting,
-        Shutdown
+        Shutdown,
+        // Name the drives client (061) reads a shut-down server under; written for this build.
+        Stopped = Shutdown,
     }
 
     public interface IAsyncJobServerStateMachine

@@ -36,6 +36,38 @@ namespace Zallevia.Tool.Sdk.Messenger.Interfaces
         /// <summary>
         /// <para>None</para>
         /// </summary>
-        None = 5
+        None = 5,
+        // Names the drives parts (059-067) log under, on the levels the messenger knows; written for this build.
+        Debug = Default,
+        DEBUG = Default,
+        Debugging = Default,
+        Trace = Default,
+        Tracing = Default,
+        Verbose = Default,
+        Transfer = Default,
+        Valuation = Default,
+        Profiling = Default,
+        Performance = Default,
+        MessageServer = Default,
+        Full = Default,
+        All = Default,
+        Data = Default,
+        gcLoggingLevel2 = Default,
+        Info = Information,
+        INFO = Information,
+        Informational = Information,
+        AdditionalInfo = Information,
+        KeyInformation = Information,
+        Important = Information,
+        Standard = Information,
+        Normal = Information,
+        High = Information,
+        Minimal = Information,
+        Presentation = Information,
+        BackgroundOperationStatus = Information,
+        Warn = Warning,
+        ErrorsOnly = Error,
+        Off = None,
+        Silent = None,
     }
 }

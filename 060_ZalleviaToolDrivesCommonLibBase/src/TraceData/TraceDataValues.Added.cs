@@ -21,7 +21,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.TraceData
         private readonly ITraceChannelResult _channel;
         private TType _value;
 
-        public DataValue(TType value, IDataTypeKnowledge<TType> knowledge, ITraceChannelResult channel)
+        public DataValue(TType value, IDataTypeKnowledge<TType> knowledge, ITraceChannelResult channel = null)
         {
             _value = value;
             _knowledge = knowledge;

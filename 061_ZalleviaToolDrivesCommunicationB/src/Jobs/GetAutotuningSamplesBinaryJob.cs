@@ -83,7 +83,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
             // On an empty queue this is null and a request is still sent for a null channel.
             var currentChannelId = _channelIds.FirstOrDefault();
             var traceChannelResult = new AutotuningChannelResult(currentChannelId);
-            traceChannelResult.Error = (ushort) MessageError.NoError;
+            traceChannelResult.Error = (byte) MessageError.NoError;
 
             var message =
                 (IGetAutotuningSamplesMessage) CreateMessage<TTypeGetAutotuningSamplesMessage>(_messenger, currentChannelId);
@@ -172,7 +172,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
                 traceResults.Add(
                     new AutotuningChannelResult(currrentChannelId)
                     {
-                        Error = (ushort) MessageError.NoError,
+                        Error = (byte) MessageError.NoError,
                     });
             }
 

@@ -4,7 +4,6 @@ using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.Data;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.CommonLibBase.TraceData;
-using Zallevia.Tool.Drives.CommunicationBase.Interfaces;
 using Zallevia.Tool.Drives.CommunicationBase.Messages;
 using Zallevia.Tool.Drives.Interfaces.Communication;
 using Zallevia.Tool.Drives.Interfaces.Communication.BIN1._0;

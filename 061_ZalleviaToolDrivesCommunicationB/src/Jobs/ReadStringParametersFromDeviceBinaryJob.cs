@@ -178,7 +178,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
                     {
                         StringFinished();
                     }
-                    foreach(var  c in receivedMessage.Values)
+                    foreach(char c in receivedMessage.Values)
                     {
                         if(c == '\0')
                         {

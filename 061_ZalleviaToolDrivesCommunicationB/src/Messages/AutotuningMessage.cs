@@ -56,7 +56,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
             // ElementAt(0) is safe here because the count check above has already guaranteed one
             // element.
             if (methodDefinition.InputParameters.ElementAt(0) == null ||
-                methodDefinition.InputParameters.ElementAt(0).ValueType != typeof(XMLInterpreterBase.Data.EnumEntry))
+                methodDefinition.InputParameters.ElementAt(0).ValueType != typeof(Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.EnumEntry))
             {
                 return false;
             }

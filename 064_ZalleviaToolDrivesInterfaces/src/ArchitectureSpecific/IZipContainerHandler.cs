@@ -21,5 +21,8 @@ namespace Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific
     {
         FileFormatNotSupported,
         FileNullOrEmpty,
+        // The errors the binary client (061) tells a device description apart by; written for this build.
+        UnzippedFileUnrecognizable = FileFormatNotSupported,
+        ZipFileEmpty = FileNullOrEmpty,
     }
 }

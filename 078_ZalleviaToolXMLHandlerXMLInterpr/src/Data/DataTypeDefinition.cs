@@ -165,6 +165,57 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
             }
         }
 
+        /// <summary>Writes an enum value as its index in the width and sign of its definition (1, 2, 4 or 8 bytes).</summary>
+        public static void AddToWriter(System.IO.BinaryWriter writer, int index, IEnumDefinition definition)
+        {
+            var signed = definition?.EnumValueSigned ?? false;
+            switch (definition?.EnumByteSize ?? 4)
+            {
+                case 1:
+                    if (signed) writer.Write((sbyte)index); else writer.Write((byte)index);
+                    break;
+                case 2:
+                    if (signed) writer.Write((short)index); else writer.Write((ushort)index);
+                    break;
+                case 8:
+                    if (signed) writer.Write((long)index); else writer.Write((ulong)(uint)index);
+                    break;
+                default:
+                    if (signed) writer.Write(index); else writer.Write((uint)index);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Reads an enum index in the width and sign of the definition at offset (little endian, as BinaryWriter writes it)
+        /// and returns the entry with that index; null when the bytes are too few or no entry has the index.
+        /// </summary>
+        public static EnumEntry ParseEnumEntryFromByteArray(byte[] bytes, int offset, IEnumDefinition definition)
+        {
+            if (bytes == null || definition == null)
+                return null;
+            var size = (int)definition.EnumByteSize;
+            if (size <= 0 || bytes.Length < offset + size)
+                return null;
+            long index;
+            switch (size)
+            {
+                case 1:
+                    index = definition.EnumValueSigned ? (sbyte)bytes[offset] : bytes[offset];
+                    break;
+                case 2:
+                    index = definition.EnumValueSigned ? BitConverter.ToInt16(bytes, offset) : BitConverter.ToUInt16(bytes, offset);
+                    break;
+                case 8:
+                    index = BitConverter.ToInt64(bytes, offset);
+                    break;
+                default:
+                    index = definition.EnumValueSigned ? BitConverter.ToInt32(bytes, offset) : BitConverter.ToUInt32(bytes, offset);
+                    break;
+            }
+            return System.Linq.Enumerable.FirstOrDefault(definition.EnumPossibilities ?? new List<EnumEntry>(), x => x.Index == index);
+        }
+
         public override bool Equals(object obj) => obj is EnumEntry other && other.Index == Index && other.XmlName == XmlName;
 
         public override int GetHashCode() => Index;

@@ -113,6 +113,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public uint Id { get; }
         public uint Instance { get; }
 
+        /// <summary>The method's address (axis, id, instance as indexer).</summary>
+        public MethodAddress MethodAddress => new MethodAddress((ushort)Axis, Id, (ushort)Instance);
+
         public bool Equals(MethodIdentifier other) => other != null && other.Axis == Axis && other.Id == Id && other.Instance == Instance;
         public override bool Equals(object obj) => Equals(obj as MethodIdentifier);
         public override int GetHashCode() => (int)(Id ^ (Axis << 24) ^ (Instance << 16));

@@ -9,7 +9,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
     public class ParameterIdentifier : IComparable<ParameterIdentifier>, IComparable, IEquatable<ParameterIdentifier>
     {
         public ParameterIdentifier(DataTypeDefinition dataTypeDefinition, ushort axisId, uint dataId, ushort indexer, ushort listIndexer,
-            EnumDefinition enumDefinition, UnionDefinition unionDefinition, ParameterArrayIdentifier parameterArrayIdentifier)
+            EnumDefinition enumDefinition = null, UnionDefinition unionDefinition = null, ParameterArrayIdentifier parameterArrayIdentifier = null)
         {
             DataTypeDefinition = dataTypeDefinition;
             AxisId = axisId;
@@ -35,6 +35,11 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public ParameterArrayIdentifier ParameterArrayIdentifier { get; }
 
         public bool IsListItem => ParameterArrayIdentifier != null;
+
+        // The names the drives parts (061 and up) read the value type and the data id under.
+        public Type Type => DataTypeDefinition?.Type;
+
+        public uint Id => DataId;
 
         public ParameterAddress ParameterAddress => new ParameterAddress(DataTypeDefinition?.XmlName, AxisId, DataId, Indexer, ListIndexer);
 

@@ -31,6 +31,11 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public ushort Size { get; }
         public EnumDefinition EnumDefinition { get; }
         public UnionDefinition UnionDefinition { get; }
+
+        // The names the drives parts (061 and up) read the element type, data id and list size under.
+        public Type Type => DataTypeDefinition?.Type;
+        public uint Id => DataId;
+        public ushort ArraySize => Size;
     }
 
     public class DiagnosisIdentifier : IEquatable<DiagnosisIdentifier>

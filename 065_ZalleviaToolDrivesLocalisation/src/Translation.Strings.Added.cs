@@ -1,0 +1,43 @@
+// Written for this build: strings the drives parts read from Translation that no designer part declares; their texts are
+// in Translation.resx, worded from the way the callers use them.
+namespace Zallevia.Tool.Drives.Localisation {
+
+    public partial class Translation {
+
+        public static string AckDiagnosisAxisMessageWrongAxisSelectorText {
+            get {
+                return ResourceManager.GetString("AckDiagnosisAxisMessageWrongAxisSelectorText", resourceCulture);
+            }
+        }
+
+        public static string AckDiagnosisAxisMessageWrongAxisSelectorExceptionText {
+            get {
+                return ResourceManager.GetString("AckDiagnosisAxisMessageWrongAxisSelectorExceptionText", resourceCulture);
+            }
+        }
+
+        public static string BufferSizeCalculatorParameterWrongDatatypeText {
+            get {
+                return ResourceManager.GetString("BufferSizeCalculatorParameterWrongDatatypeText", resourceCulture);
+            }
+        }
+
+        public static string BufferSizeCalculatorInvalidMessageTypeText {
+            get {
+                return ResourceManager.GetString("BufferSizeCalculatorInvalidMessageTypeText", resourceCulture);
+            }
+        }
+
+        public static string SynchronousBinaryClientSynchroniseTimeText {
+            get {
+                return ResourceManager.GetString("SynchronousBinaryClientSynchroniseTimeText", resourceCulture);
+            }
+        }
+
+        public static string SynchronousBinaryClientSynchroniseTimeFailedText {
+            get {
+                return ResourceManager.GetString("SynchronousBinaryClientSynchroniseTimeFailedText", resourceCulture);
+            }
+        }
+    }
+}
