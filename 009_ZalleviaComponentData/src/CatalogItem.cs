@@ -207,8 +207,8 @@ namespace Zallevia.ComponentData
 
         public bool IsHidden
         {
-            get { return Data.State == CatalogItemState.Hidden; }
-            set { Data.State = value ? CatalogItemState.Hidden : CatalogItemState.Default; }
+            get { return Data.State == CatalogItemState.ActiveHidden; }
+            set { Data.State = value ? CatalogItemState.ActiveHidden : CatalogItemState.Active; }
         }
 
         public Zallevia.Common.Contract.LocalizedIdentifier Vendor
@@ -293,7 +293,7 @@ namespace Zallevia.ComponentData
             header.DeviceTypes = DeviceTypes;
             header.Subcategories = Subcategories;
             header.SubCategoryPaths = SubCategoryPaths;
-            header.State = Data?.State ?? CatalogItemState.Default;
+            header.State = Data?.State ?? CatalogItemState.Active;
         }
     }
 }

@@ -6,6 +6,9 @@ using Zallevia.Common.Contract;
 
 namespace Zallevia.ComponentData
 {
+    // Inside this namespace the plain name would be the namespace Zallevia.ComponentData.
+    using ComponentData = Zallevia.ComponentData.Contract.ComponentData;
+
     /// <summary>
     /// Holds working and imported engineering components and product catalogs, the connections
     /// between connectors, and forwards connector list changes as events.
@@ -71,7 +74,7 @@ namespace Zallevia.ComponentData
                     break;
                 case ItemListChangeAction.Remove:
                 case ItemListChangeAction.Replace:
-                case ItemListChangeAction.Reset:
+                case ItemListChangeAction.Clear:
                     // For Remove, Replace and Reset, added events fire before removed events;
                     // newItems may be null here but oldItems must not be.
                     if (newItems != null)
@@ -104,7 +107,7 @@ namespace Zallevia.ComponentData
                     break;
                 case ItemListChangeAction.Remove:
                 case ItemListChangeAction.Replace:
-                case ItemListChangeAction.Reset:
+                case ItemListChangeAction.Clear:
 
                     // Connections that touch any outgoing connector are removed before the
                     // removing events fire, so no connection is left pointing at a removed
@@ -268,7 +271,7 @@ namespace Zallevia.ComponentData
         /// <summary>
         /// Depth-first: direct members are checked before recursing into each item's children.
         /// </summary>
-        private EngineeringComponent GetEngineeringComponent(Guid id, EngineeringComponentList items)
+        private EngineeringComponent GetEngineeringComponent(Guid id, ItemList<EngineeringComponent, IEngineeringComponent, EngineeringComponentData> items)
         {
             if (items.TryGetItem(id, out var ec))
             {
@@ -285,7 +288,7 @@ namespace Zallevia.ComponentData
             return null;
         }
 
-        private EngineeringProduct GetEngineeringProduct(Guid id, EngineeringProductList items)
+        private EngineeringProduct GetEngineeringProduct(Guid id, ItemList<EngineeringProduct, IEngineeringProduct, EngineeringProductData> items)
         {
             if (items.TryGetItem(id, out var ec))
             {

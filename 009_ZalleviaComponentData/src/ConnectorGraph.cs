@@ -64,7 +64,7 @@ namespace Zallevia.ComponentData
             // A connector with no owning component has no edges in any of the four sources, so the
             // result is empty rather than an error.
             if (component == null)
-                return Enumerable.Empty<Connection>();
+                return System.Linq.Enumerable.Empty<Connection>();
             // Out-edges come from four sources: component-graph edges leaving this connector,
             // connections of any nested engineering component, implied backplane links, and the
             // component's own connections.
@@ -211,7 +211,7 @@ namespace Zallevia.ComponentData
         {
             var component = v.Component;
             if (component == null)
-                return Enumerable.Empty<Connection>();
+                return System.Linq.Enumerable.Empty<Connection>();
             // Mirror of OutEdges, matching on the target connector instead of the source.
             return _componentGraph.InEdges(component)
                                   .Where(e => e.TargetConnector == v)
@@ -282,12 +282,12 @@ namespace Zallevia.ComponentData
             {
                 var left = ecList[i];
                 var right = ecList[i + 1];
-                var sourceConnectors = left.Connectors.Where(c => c.Attributes.HasFlag(ConnectorAttributes.BackplaneConnector) && c.Role == ConnectorRole.BackplanePlug);
+                var sourceConnectors = left.Connectors.Where(c => c.Attributes.HasFlag(ConnectorAttributes.Backplane) && c.Role == ConnectorRole.Out);
                 foreach (var sourceConnector in sourceConnectors)
                 {
                     // Only the first matching socket on the right module is used, so several plugs
                     // of one type on the left all link to that same socket.
-                    var targetConnector = right.Connectors.FirstOrDefault(c => c.Attributes.HasFlag(ConnectorAttributes.BackplaneConnector) && c.Role == ConnectorRole.BackplaneSocket && c.ConnectionType == sourceConnector.ConnectionType);
+                    var targetConnector = right.Connectors.FirstOrDefault(c => c.Attributes.HasFlag(ConnectorAttributes.Backplane) && c.Role == ConnectorRole.In && c.ConnectionType == sourceConnector.ConnectionType);
                     if (targetConnector != null)
                         yield return ConnectionFactory.Current.Create(sourceConnector, targetConnector);
                 }

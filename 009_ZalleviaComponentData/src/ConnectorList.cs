@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Zallevia.Common.Contract;
 using Zallevia.ComponentData.Contract;
 
 namespace Zallevia.ComponentData

@@ -190,7 +190,7 @@ namespace Zallevia.ComponentData
 		internal void OnConnectorsChanging(ItemListChangeAction action, Connector[] oldItems, Connector[] newItems)
 		{
 			//If a collection item is removed or overwritten, remove any connections where an old item is referenced
-			if (action == ItemListChangeAction.Remove || action == ItemListChangeAction.Overwrite || action == ItemListChangeAction.Move)
+			if (action == ItemListChangeAction.Remove || action == ItemListChangeAction.Replace || action == ItemListChangeAction.Move)
 			{
 				var removed = new HashSet<Connector>(oldItems);
 				// Iterates over a copy because Connections is changed inside the loop.

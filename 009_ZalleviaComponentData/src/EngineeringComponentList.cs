@@ -98,7 +98,7 @@ namespace Zallevia.ComponentData
 			switch (action)
 			{
 				case ItemListChangeAction.Add:
-				case ItemListChangeAction.Overwrite:
+				case ItemListChangeAction.Replace:
 				case ItemListChangeAction.Remove:
 					// Skips the event when no affected component has connectors.
 					if ((nullableOldConnectors != null && nullableOldConnectors.Length > 0) ||
@@ -140,7 +140,7 @@ namespace Zallevia.ComponentData
 			switch (action)
 			{
 				case ItemListChangeAction.Add:
-				case ItemListChangeAction.Overwrite:
+				case ItemListChangeAction.Replace:
 				case ItemListChangeAction.Remove:
 					if ((nullableOldConnectors != null && nullableOldConnectors.Length > 0) ||
 						(nullableNewConnectors != null && nullableNewConnectors.Length > 0))

@@ -11,5 +11,7 @@ public enum ConnectionAttributes
 {
 	None = 0,
 
-	Gateway = 1
+	Gateway = 1,
+
+	PanelEntryInternal = 2
 }

@@ -41,5 +41,19 @@ namespace Zallevia.ComponentData.Contract
                 _value = value;
             }
         }
+
+        /// <summary>
+        /// The value as the asked type: as it is when it has that type, else converted (invariant
+        /// culture).
+        /// </summary>
+        public override TValue GetValue<TValue>()
+        {
+            return _value is TValue value ? value : _value == null ? default(TValue) : (TValue)Convert.ChangeType(_value, typeof(TValue), System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        public override void SetValue<TValue>(TValue value)
+        {
+            Value = value is T typed ? typed : value == null ? default(T) : (T)Convert.ChangeType(value, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 }

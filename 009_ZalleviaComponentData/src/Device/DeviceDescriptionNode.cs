@@ -370,17 +370,17 @@ namespace Zallevia.ComponentData.Device
         protected virtual InstallationState GetInstallationState()
         {
             // A node with children ignores its own DeviceDescriptions when working out its state.
-            // Example: children in states NotLocal and Local give Local, while any LocalDependency
-            // child gives LocalDependency.
+            // Example: children in states Remote and Local give Local, while any Update
+            // child gives Update.
             if (Children.Count > 0)
             {
-                if (Children.All(c => c.State == InstallationState.NotLocal))
+                if (Children.All(c => c.State == InstallationState.Remote))
                 {
-                    return InstallationState.NotLocal;
+                    return InstallationState.Remote;
                 }
-                else if (Children.Any(c => c.State == InstallationState.LocalDependency))
+                else if (Children.Any(c => c.State == InstallationState.Update))
                 {
-                    return InstallationState.LocalDependency;
+                    return InstallationState.Update;
                 }
                 else
                 {
@@ -391,25 +391,25 @@ namespace Zallevia.ComponentData.Device
             {
                 var comparer = GetVersionComparer();
                 // The newest version, by the version comparer, decides the state. If it is local
-                // the state is Local. Otherwise the state is NotLocal if no version is local, or
-                // LocalDependency if only older ones are.
+                // the state is Local. Otherwise the state is Remote if no version is local, or
+                // Update if only older ones are.
                 if (DeviceDescriptions.OrderByDescending(dd => dd.DeviceIdentification.Version, comparer).First().IsLocal)
                 {
                     return InstallationState.Local;
                 }
                 else if (DeviceDescriptions.All(dd => !dd.IsLocal))
                 {
-                    return InstallationState.NotLocal;
+                    return InstallationState.Remote;
                 }
                 else
                 {
-                    return InstallationState.LocalDependency;
+                    return InstallationState.Update;
                 }
             }
             else
             {
-                // A node with no children and no descriptions counts as NotLocal.
-                return InstallationState.NotLocal;
+                // A node with no children and no descriptions counts as Remote.
+                return InstallationState.Remote;
             }
         }
 
