@@ -11,6 +11,10 @@ namespace Zallevia.Rockwell.Export
         None,
         In,
         Out,
-        Diagnosis
+        Diagnosis,
+        /// <summary>
+        /// The parameter (configuration) data of a module.
+        /// </summary>
+        Prm
     }
 }

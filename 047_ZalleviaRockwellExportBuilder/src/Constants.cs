@@ -69,6 +69,67 @@ namespace Zallevia.Rockwell.Export.Builder
             STATUS_ASM_GLOBAL_DIAG = 2,
         }
 
+        // The enums below are written into the L5X text by their names (ToString), the
+        // communication methods by their numbers.
+
+        public enum DataElementFormat
+        {
+            Decorated,
+            L5K,
+        }
+
+        public enum DataElementRadix
+        {
+            Decimal,
+            Hex,
+        }
+
+        public enum DataElementClass
+        {
+            User,
+        }
+
+        public enum DataElementFamily
+        {
+            NoFamily,
+        }
+
+        public enum ParameterDataType
+        {
+            NullType,
+            BIT,
+            BOOL,
+            SINT,
+        }
+
+        public enum DiagnosisCommentTypes
+        {
+            GLOBAL_STATUS,
+            MODULE,
+            DIAGNOSIS_STATE,
+        }
+
+        /// <summary>
+        /// Communication methods of the module's connections, by input/output size and diagnosis
+        /// assembly. The code does not give their numbers; these are this build's.
+        /// </summary>
+        public enum CommMethods
+        {
+            COMM_METHOD_INPUT_1BYTE_OUTPUT_1BYTE = 1,
+            COMM_METHOD_INPUT_OUTPUT_1BYTE,
+            COMM_METHOD_INPUT_OUTPUT_2BYTE,
+            COMM_METHOD_INPUT_OUTPUT_4BYTE,
+            COMM_METHOD_INPUT_1BYTE_MULTICAST_1BYTE_ASSEMBLY,
+            COMM_METHOD_INPUT_2BYTE_MULTICAST_2BYTE_ASSEMBLY,
+            COMM_METHOD_INPUT_4BYTE_MULTICAST_4BYTE_ASSEMBLY,
+            COMM_METHOD_INPUT_OUTPUT_1BYTE_MULTICAST_1BYTE_ASSEMBLY_GlOBAL_AND_MODULE_DIAG,
+            COMM_METHOD_INPUT_OUTPUT_2BYTE_MULTICAST_2BYTE_ASSEMBLY_GlOBAL_AND_MODULE_DIAG,
+            COMM_METHOD_INPUT_OUTPUT_4BYTE_MULTICAST_4BYTE_ASSEMBLY_GlOBAL_AND_MODULE_DIAG,
+            COMM_METHOD_INPUT_1BYTE_MULTICAST_1BYTE_ASSEMBLY_GlOBAL_AND_MODULE_DIAG,
+            COMM_METHOD_INPUT_2BYTE_MULTICAST_2BYTE_ASSEMBLY_GlOBAL_AND_MODULE_DIAG,
+            COMM_METHOD_INPUT_4BYTE_MULTICAST_4BYTE_ASSEMBLY_GlOBAL_AND_MODULE_DIAG,
+        }
+
 
         // Csharp contract record does not support variables, so we write the values directly
         private static readonly List<ArrayMemberElementExportData> _defaultByteArrayElements = new List<ArrayMemberElementExportData>()

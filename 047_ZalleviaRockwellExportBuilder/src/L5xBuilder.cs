@@ -791,7 +791,7 @@ namespace Zallevia.Rockwell.Export.Builder
         {
             var exportData = new List<DataTypeExportData>();
 
-            var inputs = this.GenerateMembers(padding, ChannelDirection.Input);
+            var inputs = this.GenerateMembers(padding, ChannelDirection.In);
             if (inputs.Count > 0)
             {
                 var inputDataType = new DataTypeExportData
@@ -808,7 +808,7 @@ namespace Zallevia.Rockwell.Export.Builder
                 exportData.Add(inputDataType);
             }
 
-            var outputs = this.GenerateMembers(padding, ChannelDirection.Output);
+            var outputs = this.GenerateMembers(padding, ChannelDirection.Out);
             if (outputs.Count > 0)
             {
                 var outputDataType = new DataTypeExportData
@@ -855,7 +855,7 @@ namespace Zallevia.Rockwell.Export.Builder
                                                NameAttr = "dt_module_status",
                                                FamilyAttr = Constants.DataElementFamily.NoFamily.ToString(),
                                                ClassAttr = Constants.DataElementClass.User.ToString(),
-                                               MemberExportDataXml = this.GenerateMembers(Constants.ModuleStatusMembers).ToList(),
+                                               MemberExportDataXml = GenerateMembers(Constants.ModuleStatusMembers).ToList(),
                                            };
                 exportData.Add(moduleStatusDataType);
 
@@ -874,7 +874,7 @@ namespace Zallevia.Rockwell.Export.Builder
                                          NameAttr = $"{GetDataTypeShortcut()}{Constants.MODULE_NAME}_status",
                                          FamilyAttr = Constants.DataElementFamily.NoFamily.ToString(),
                                          ClassAttr = Constants.DataElementClass.User.ToString(),
-                                         MemberExportDataXml = this.GenerateMembers(exportDataTypeMembers).ToList(),
+                                         MemberExportDataXml = GenerateMembers(exportDataTypeMembers).ToList(),
                                      };
 
             exportData.Add(diagnosisDataTypes);
@@ -1076,8 +1076,8 @@ namespace Zallevia.Rockwell.Export.Builder
             CalculatePadding(out int padding, out int commMethod, out noInputs, out noOutputs);
             communications.CommMethodAttr = commMethod.ToString(CultureInfo.InvariantCulture);
 
-            primaryInputConnectionSize = this.CalculatePrimaryConnectionLength(padding, ChannelDirection.Input);
-            primaryOutputConnectionSize = this.CalculatePrimaryConnectionLength(padding, ChannelDirection.Output);
+            primaryInputConnectionSize = this.CalculatePrimaryConnectionLength(padding, ChannelDirection.In);
+            primaryOutputConnectionSize = this.CalculatePrimaryConnectionLength(padding, ChannelDirection.Out);
 
             if (primaryInputConnectionSize > 500 || primaryOutputConnectionSize > 496)
             {
@@ -1117,7 +1117,7 @@ namespace Zallevia.Rockwell.Export.Builder
                 InputTagExportDataXml = new InputTagExportData
                                         {
                                             ExternalAccessAttr = "Read/Write",
-                                            DataExportDataXml = GetConnectionExportData(padding, primaryInputConnectionSize, ChannelDirection.Input),
+                                            DataExportDataXml = GetConnectionExportData(padding, primaryInputConnectionSize, ChannelDirection.In),
                                         },
                 OutputTagExportTagDataXml = noOutputs ? null : new OutputTagExportData
                                                                {
@@ -1129,7 +1129,7 @@ namespace Zallevia.Rockwell.Export.Builder
                                                                                                FormatAttr = Constants.DataElementFormat.L5K.ToString(),
                                                                                                Content = GenerateL5KData(padding, primaryOutputConnectionSize)
                                                                                            },
-                                                                                           GetConnectionExportData(padding, primaryOutputConnectionSize, ChannelDirection.Output)
+                                                                                           GetConnectionExportData(padding, primaryOutputConnectionSize, ChannelDirection.Out)
                                                                                        },
                                                                },
             };
@@ -1246,10 +1246,10 @@ namespace Zallevia.Rockwell.Export.Builder
 
             switch (direction)
             {
-                case ChannelDirection.Input:
+                case ChannelDirection.In:
                     dataType = "AB:ETHERNET_MODULE_{0}_{1}Bytes:I:0";
                     break;
-                case ChannelDirection.Output:
+                case ChannelDirection.Out:
                     dataType = "AB:ETHERNET_MODULE_{0}_{1}Bytes:O:0";
                     break;
                 case ChannelDirection.Prm:
@@ -1389,11 +1389,11 @@ namespace Zallevia.Rockwell.Export.Builder
                 {
                     foreach (var channel in module.Channels)
                     {
-                        if (channel.Direction == ChannelDirection.Input)
+                        if (channel.Direction == ChannelDirection.In)
                         {
                             DetermineNextBiggestPadding(ref inputs, channel);
                         }
-                        else if (channel.Direction == ChannelDirection.Output)
+                        else if (channel.Direction == ChannelDirection.Out)
                         {
                             DetermineNextBiggestPadding(ref outputs, channel);
                         }
