@@ -32,6 +32,7 @@ namespace CloudServicesStandIn
             Pim = new PimGraphQlApi(this);
             Iodd = new IoddApi(this);
             Azure = new AzureBlobApi(this);
+            Telemetry = new TelemetryApi(this);
         }
 
         public int Port { get; }
@@ -49,6 +50,16 @@ namespace CloudServicesStandIn
         internal IoddApi Iodd { get; }
 
         internal AzureBlobApi Azure { get; }
+
+        internal TelemetryApi Telemetry { get; }
+
+        /// <summary>Raised after a batch of telemetry items was stored in <see cref="ServiceState.TelemetryItems"/>.</summary>
+        public event EventHandler TelemetryReceived;
+
+        internal void RaiseTelemetryReceived()
+        {
+            TelemetryReceived?.Invoke(this, EventArgs.Empty);
+        }
 
         /// <summary>Number of requests answered so far.</summary>
         public int RequestCount { get; private set; }
@@ -157,6 +168,9 @@ namespace CloudServicesStandIn
                     break;
                 case "graphql":
                     Pim.Handle(request, reply);
+                    break;
+                case "telemetry":
+                    Telemetry.Handle(request.Shift(), reply);
                     break;
                 default:
                     Portal.Handle(request, reply);

@@ -25,6 +25,7 @@ namespace CloudServicesStandIn
                 Console.WriteLine("  licence portal:       " + server.BaseUri + "license/ (always refuses)");
                 Console.WriteLine("  Azure blob storage:   " + server.BaseUri + "azure (blob endpoint)");
                 Console.WriteLine("  PIM GraphQL:          " + server.BaseUri + "graphql");
+                Console.WriteLine("  telemetry ingestion:  " + server.BaseUri + "telemetry/ (connection string IngestionEndpoint)");
                 Console.WriteLine("Press Enter to stop.");
                 Console.ReadLine();
             }

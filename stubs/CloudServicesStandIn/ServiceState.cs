@@ -74,6 +74,9 @@ namespace CloudServicesStandIn
 
         public List<IoddItem> Iodds { get; } = new List<IoddItem>();
 
+        /// <summary>Telemetry items received by the ingestion endpoint, in arrival order.</summary>
+        public List<TelemetryItem> TelemetryItems { get; } = new List<TelemetryItem>();
+
         public void AddIodd(IoddItem iodd)
         {
             iodd.ReleaseDate = new DateTimeOffset(2021, 3, 1, 0, 0, 0, TimeSpan.Zero);
@@ -99,6 +102,18 @@ namespace CloudServicesStandIn
             Blobs[name] = content;
             return document;
         }
+    }
+
+    public sealed class TelemetryItem
+    {
+        /// <summary>The kind of item: EventData, MetricData, ...</summary>
+        public string Type { get; set; }
+
+        /// <summary>The event's or the (first) metric's name.</summary>
+        public string Name { get; set; }
+
+        /// <summary>The whole item as received.</summary>
+        public string Json { get; set; }
     }
 
     public sealed class ProductItem
