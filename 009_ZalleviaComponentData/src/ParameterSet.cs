@@ -18,6 +18,13 @@ namespace Zallevia.ComponentData
         private bool _eventsSuspended;
 
         /// <summary>
+        /// A parameter set of no item (e.g. data kept beside a component).
+        /// </summary>
+        public ParameterSet()
+        {
+        }
+
+        /// <summary>
         /// The parameter set of an item.
         /// </summary>
         public ParameterSet(IItemBase parentItem)
@@ -63,8 +70,13 @@ namespace Zallevia.ComponentData
             }
         }
 
+        /// <summary>
+        /// Raised with the names of the parameters that were added, removed or changed.
+        /// </summary>
+        public event EventHandler<string[]> ParametersChanged;
+
         /// <inheritdoc />
-        public IEventSource<IParameterSet, string[]> ParametersChanged => _parametersChanged;
+        IEventSource<IParameterSet, string[]> IParameterSet.ParametersChanged => _parametersChanged;
 
         /// <inheritdoc />
         public bool EventsSuspended => _eventsSuspended;
@@ -238,7 +250,10 @@ namespace Zallevia.ComponentData
             RaiseParametersChanged(new[] { parameter.Name });
         }
 
-        private TParameter Add<TParameter>(TParameter parameter) where TParameter : IParameterBase
+        /// <summary>
+        /// Adds the parameter; a parameter of the same name must not be there yet.
+        /// </summary>
+        public TParameter Add<TParameter>(TParameter parameter) where TParameter : IParameterBase
         {
             lock (_parameters)
             {
@@ -250,7 +265,11 @@ namespace Zallevia.ComponentData
                 _parameters.Add(parameter);
             }
 
-            ((IParameterSetMember)parameter).ParentParameterSet = this;
+            if (parameter is IParameterSetMember member)
+            {
+                member.ParentParameterSet = this;
+            }
+
             RaiseParametersChanged(new[] { parameter.Name });
             return parameter;
         }
@@ -259,6 +278,7 @@ namespace Zallevia.ComponentData
         {
             if (names.Length > 0 && !_eventsSuspended)
             {
+                ParametersChanged?.Invoke(this, names);
                 _parametersChanged.Invoke(this, names);
             }
         }

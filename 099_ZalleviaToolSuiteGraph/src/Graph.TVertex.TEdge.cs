@@ -127,6 +127,24 @@ namespace Zallevia.ToolSuite.Graph
         private readonly Dictionary<Guid, TVertex> _verticesById = new Dictionary<Guid, TVertex>();
 
         /// <summary>
+        ///   Called when a vertex has been added: it is found by its identifier from now on.
+        /// </summary>
+        protected override void OnVertexAdded(TVertex vertex)
+        {
+            this._verticesById[vertex.Id] = vertex;
+            base.OnVertexAdded(vertex);
+        }
+
+        /// <summary>
+        ///   Called when a vertex has been removed: it is no longer found by its identifier.
+        /// </summary>
+        protected override void OnVertexRemoved(TVertex vertex)
+        {
+            this._verticesById.Remove(vertex.Id);
+            base.OnVertexRemoved(vertex);
+        }
+
+        /// <summary>
         ///   Determines if objects are equivalent. That is they contain the same data.
         /// </summary>
         /// <param name="other">

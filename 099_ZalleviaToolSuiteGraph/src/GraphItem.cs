@@ -11,7 +11,7 @@ namespace Zallevia.ToolSuite.Graph
     /// <summary>
     /// An item within a tool suite graph.
     /// </summary>
-    public abstract class GraphItem : NotificationObject, IItemBase
+    public abstract class GraphItem : Zallevia.ToolSuite.SDK.NotificationObject, IItemBase
     {
         private MetaData _metaData;
         private int? _orderId;

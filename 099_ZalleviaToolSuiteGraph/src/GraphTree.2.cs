@@ -97,7 +97,7 @@ namespace Zallevia.ToolSuite.Graph
                     view = base.ItemsView;
                     view.BeginInit();
                     view.Comparer = GraphTreeNode<TVertex, TNode>.DefaultComparer;
-                    view.SortOption = SortOption.OrderById;
+                    view.SortOption = SortOption.Ascending;
                     view.EndInit();
                 }
                 return view;
@@ -127,7 +127,7 @@ namespace Zallevia.ToolSuite.Graph
 
                 // When the last node for the vertex is gone and its policy asks for a root only if
                 // no other node exists, the vertex comes back as a root so it stays visible.
-                if (_nodesByVertex.GetItemCount(treeNode.Vertex) == 0 && GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(treeNode.Vertex) == RootNodePolicy.IfNoOtherRootNode)
+                if (_nodesByVertex.GetItemCount(treeNode.Vertex) == 0 && GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(treeNode.Vertex) == RootNodePolicy.Dynamic)
                 {
                     // a duplicate node of the only tree node for a node should be treated as a root node
                     var newTreeNode = _nodeBuilder.CreateTreeNode(treeNode.Vertex);
@@ -151,7 +151,7 @@ namespace Zallevia.ToolSuite.Graph
                     // Scans the root list after the insert, so the new root is itself a candidate
                     // if its own subtree holds its Id.
                     var redundantRootNodes = Items
-                        .Where(treeNode => GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(treeNode.Vertex) == RootNodePolicy.IfNoOtherRootNode && allSubNodes.Any(subNode => subNode.Id == treeNode.Id))
+                        .Where(treeNode => GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(treeNode.Vertex) == RootNodePolicy.Dynamic && allSubNodes.Any(subNode => subNode.Id == treeNode.Id))
                         .ToArray();
 
                     foreach(var redundantRootNode in redundantRootNodes)
@@ -206,7 +206,7 @@ namespace Zallevia.ToolSuite.Graph
             // if a root node already exists in the tree for the vertex that was just added,
             // it was _not_ added as a child node to one of the other graph items, and needs to be removed.
             var rootNodesToRemove = Items
-                .Where(treeNode => GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(treeNode.Vertex) == RootNodePolicy.IfNoOtherRootNode && treeNode.Id == addedEdge.Target.Id)
+                .Where(treeNode => GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(treeNode.Vertex) == RootNodePolicy.Dynamic && treeNode.Id == addedEdge.Target.Id)
                 .ToArray();
 
             foreach (var rootNode in rootNodesToRemove)
@@ -241,9 +241,9 @@ namespace Zallevia.ToolSuite.Graph
             addedVertex.PropertyChanged += Vertex_PropertyChanged;
 
             var rootNodePolicy = GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(addedVertex);
-            // Any policy other than No gives a root node right away, including IfNoOtherRootNode;
+            // Any policy other than Never gives a root node right away, including Dynamic;
             // a new vertex has no edges yet, so it has no other node.
-            if (rootNodePolicy != RootNodePolicy.No || rootNodePolicy == RootNodePolicy.Yes)
+            if (rootNodePolicy != RootNodePolicy.Never || rootNodePolicy == RootNodePolicy.Always)
             {
                 TNode treeNodeToAdd = _nodeBuilder.CreateTreeNode(addedVertex);
                 _nodesByVertex.Add(treeNodeToAdd.Vertex, treeNodeToAdd);
@@ -291,13 +291,13 @@ namespace Zallevia.ToolSuite.Graph
                 RootNodePolicy rootNodePolicy = GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(vertex);
 
                 // Setting the root flag raises the root-flag change above, which adds or removes
-                // the root node; a policy of IfNoOtherRootNode while nodes already exist leaves
+                // the root node; a policy of Dynamic while nodes already exist leaves
                 // the flag unchanged.
-                if (rootNodePolicy == RootNodePolicy.Yes || (rootNodePolicy == RootNodePolicy.IfNoOtherRootNode && _nodesByVertex.GetItemCount(vertex) == 0))
+                if (rootNodePolicy == RootNodePolicy.Always || (rootNodePolicy == RootNodePolicy.Dynamic && _nodesByVertex.GetItemCount(vertex) == 0))
                 {
                     GraphTreeNode<Vertex, GraphTreeNode>.SetIsRootNode(vertex, true);
                 }
-                else if (rootNodePolicy == RootNodePolicy.No)
+                else if (rootNodePolicy == RootNodePolicy.Never)
                 {
                     GraphTreeNode<Vertex, GraphTreeNode>.SetIsRootNode(vertex, false);
                 }
@@ -338,7 +338,7 @@ namespace Zallevia.ToolSuite.Graph
                     {
                         // Marking a root when it joins the top level keeps the flag in step with
                         // the tree.
-                        foreach (var newNode in newNodes.Cast<TNode>().Where(newNode => GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(newNode.Vertex) == RootNodePolicy.IfNoOtherRootNode))
+                        foreach (var newNode in newNodes.Cast<TNode>().Where(newNode => GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(newNode.Vertex) == RootNodePolicy.Dynamic))
                         {
                             GraphTreeNode<Vertex, GraphTreeNode>.SetIsRootNode(newNode.Vertex, true);
                         }
@@ -349,7 +349,7 @@ namespace Zallevia.ToolSuite.Graph
                 {
                     if (oldNodes != null)
                     {
-                        foreach (var oldNode in oldNodes.Cast<TNode>().Where(newNode => GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(newNode.Vertex) == RootNodePolicy.IfNoOtherRootNode))
+                        foreach (var oldNode in oldNodes.Cast<TNode>().Where(newNode => GraphTreeNode<Vertex, GraphTreeNode>.GetRootNodePolicy(newNode.Vertex) == RootNodePolicy.Dynamic))
                         {
                             GraphTreeNode<Vertex, GraphTreeNode>.SetIsRootNode(oldNode.Vertex, false);
                         }

@@ -82,7 +82,7 @@ namespace Zallevia.ToolSuite.Graph
 
         public static void SetRootNodePolicy(TVertex vertex, RootNodePolicy value)
         {
-            vertex.MetaData.SetValue(value, notifyPropertyChange: true);
+            vertex.MetaData.SetValue(value);
         }
 
 
@@ -99,14 +99,14 @@ namespace Zallevia.ToolSuite.Graph
                 SetRootNodePolicy(Vertex, value);
                 OnPropertyChanged("RootNodePolicy");
 
-                // AlwaysRoot and NeverRoot force IsRootNode to match; any other policy leaves the
+                // Always and Never force IsRootNode to match; any other policy leaves the
                 // current root flag as it is.
-                if (value == RootNodePolicy.AlwaysRoot)
+                if (value == RootNodePolicy.Always)
                 {
                     IsRootNode = true;
                 }
 
-                if (value == RootNodePolicy.NeverRoot)
+                if (value == RootNodePolicy.Never)
                 {
                     IsRootNode = false;
                 }

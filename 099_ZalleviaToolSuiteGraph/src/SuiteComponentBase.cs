@@ -75,14 +75,14 @@ namespace Zallevia.ToolSuite.Graph
         /// </summary>
         public Task<IDisposable> LockAsync(TimeSpan? timeout = null)
         {
-            return _asyncLock.LockAsync(timeout);
+            return _asyncLock.LockAsync(timeout, CancellationToken.None);
         }
 
 
 
         public IDisposable Lock(TimeSpan? timeout = null)
         {
-            return _asyncLock.Lock(timeout);
+            return _asyncLock.Lock(timeout, CancellationToken.None);
         }
 
         #endregion
@@ -161,7 +161,7 @@ namespace Zallevia.ToolSuite.Graph
 
         public string Name
         {
-            get { return base.Name; }
+            get { return (string)base.Name; }
             set
             {
                 // Null, empty or whitespace-only names are ignored without an error, so the

@@ -1,6 +1,7 @@
+extern alias ConnectionContract;
 using System;
 using Zallevia.ComponentData.Contract;
-using Zallevia.Connection.Contract.Device;
+using ConnectionContract::Zallevia.Connection.Contract.Device;
 using System.Windows;
 
 namespace Zallevia.ToolSuite.Graph

@@ -404,8 +404,8 @@ namespace Zallevia.ToolSuite.Graph
             // For an out-edge the current component is normally the source, so the next step is
             // the target; otherwise the connection's connector items other than the current
             // component are followed.
-            var isSource = EqualityComparer<TComponent>.Default.Equals(outConnection.SourceComponent, current);
-            var nextComponents = isSource ? new[] {outConnection.TargetComponent} : outConnection.ConnectorItems.Where(c => !EqualityComparer<TComponent>.Default.Equals(c.Component, current)).Select(c => c.Component);
+            var isSource = EqualityComparer<Component>.Default.Equals(outConnection.SourceComponent, current);
+            var nextComponents = isSource ? new[] {outConnection.TargetComponent} : outConnection.ConnectorItems.Where(c => !EqualityComparer<Component>.Default.Equals(c.Component, current)).Select(c => c.Component);
             foreach (TComponent nextComponent in nextComponents)
             {
                // Not allowed to go back and forth --> creates endless loop! Connected components must be only handled once.
@@ -443,8 +443,8 @@ namespace Zallevia.ToolSuite.Graph
 
             // Mirrors the out-edge case: normally the current component is the target and the walk
             // moves to the source.
-            var isSource = EqualityComparer<TComponent>.Default.Equals(inConnection.SourceComponent, current);
-            var nextComponents = isSource ? inConnection.ConnectorItems.Where(c => !EqualityComparer<TComponent>.Default.Equals(c.Component, current)).Select(c => c.Component) : new[] { inConnection.SourceComponent };
+            var isSource = EqualityComparer<Component>.Default.Equals(inConnection.SourceComponent, current);
+            var nextComponents = isSource ? inConnection.ConnectorItems.Where(c => !EqualityComparer<Component>.Default.Equals(c.Component, current)).Select(c => c.Component) : new[] { inConnection.SourceComponent };
             foreach (TComponent nextComponent in nextComponents)
             {
                // Not allowed to go back and forth --> creates endless loop! Connected components must be only handled once.

@@ -42,6 +42,11 @@ namespace Zallevia.ToolSuite.Graph
             get { return (SuiteComponentBase) base.TargetComponent; }
         }
 
+        /// <summary>
+        /// The connectors the connection joins: source and target.
+        /// </summary>
+        public IEnumerable<Connector> ConnectorItems => new[] { SourceConnector, TargetConnector };
+
         SuiteComponentBase IEdge<SuiteComponentBase>.Source
         {
             get { return SourceComponent; }

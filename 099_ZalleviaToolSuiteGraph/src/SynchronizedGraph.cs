@@ -435,7 +435,7 @@ namespace Zallevia.ToolSuite.Graph
         {
             IEnumerable<TEdge> edges;
             if (!this.TryGetOutEdges(v, out edges))
-                return Enumerable.Empty<TEdge>();
+                return System.Linq.Enumerable.Empty<TEdge>();
             return edges;
         }
 
@@ -506,7 +506,7 @@ namespace Zallevia.ToolSuite.Graph
         {
             IEnumerable<TEdge> edges;
             if (!this.TryGetInEdges(v, out edges))
-                return Enumerable.Empty<TEdge>();
+                return System.Linq.Enumerable.Empty<TEdge>();
             return edges;
         }
 
@@ -540,14 +540,22 @@ namespace Zallevia.ToolSuite.Graph
 
         public int EdgeCount => this._edgeCount;
 
-        private IEnumerable<TEdge> Edges()
+        public IEnumerable<TEdge> Edges
         {
-            // This enumerates the live lists without a lock. Callers must hold a lock while
-            // iterating.
-            return from edges in this._vertexOutEdges.Values
-                   from edge in edges
-                   select edge;
+            get
+            {
+                // This enumerates the live lists without a lock. Callers must hold a lock while
+                // iterating.
+                return from edges in this._vertexOutEdges.Values
+                       from edge in edges
+                       select edge;
+            }
         }
+
+        /// <summary>
+        /// A copy of the vertices, taken under the read lock.
+        /// </summary>
+        public IEnumerable<TVertex> Vertices => this.SyncRoot.DoRead(() => this._vertexOutEdges.Keys.ToArray());
 
         public bool ContainsEdge(TVertex source, TVertex target)
         {

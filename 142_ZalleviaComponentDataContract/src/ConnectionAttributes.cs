@@ -13,5 +13,9 @@ public enum ConnectionAttributes
 
 	Gateway = 1,
 
-	PanelEntryInternal = 2
+	PanelEntryInternal = 2,
+
+	DisablePersist = 4,
+
+	Backplane = 8
 }

@@ -23,5 +23,7 @@ public enum ConnectorRole
 
 	In = 8,
 
-	Out = 9
+	Out = 9,
+
+	MasterSlave = 10
 }

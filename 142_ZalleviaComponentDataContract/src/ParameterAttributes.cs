@@ -16,5 +16,7 @@ public enum ParameterAttributes
 
 	DontSerialize = 4,
 
-	DontSerializeValue = 8
+	DontSerializeValue = 8,
+
+	NotVisible = 16
 }

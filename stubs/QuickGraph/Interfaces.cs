@@ -68,7 +68,7 @@ namespace QuickGraph
     {
     }
 
-    public interface IVertexAndEdgeListGraph<TVertex, TEdge> : IVertexListGraph<TVertex, TEdge>, IEdgeListGraph<TVertex, TEdge>
+    public interface IVertexAndEdgeListGraph<TVertex, TEdge> : IVertexListGraph<TVertex, TEdge>, IEdgeListAndIncidenceGraph<TVertex, TEdge>
     {
     }
 
