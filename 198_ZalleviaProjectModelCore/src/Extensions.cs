@@ -5,6 +5,14 @@ namespace Zallevia.ProjectModel.Core
     public static class Extensions
     {
         /// <summary>
+        /// Tells whether the object is null.
+        /// </summary>
+        public static bool IsNull(this object target)
+        {
+            return target == null;
+        }
+
+        /// <summary>
         /// Prepends startsWith only when target lacks it under ordinal comparison, so "/a" with "/"
         /// stays "/a" and "a" becomes "/a".
         /// </summary>

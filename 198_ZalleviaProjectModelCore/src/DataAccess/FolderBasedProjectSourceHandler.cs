@@ -157,7 +157,7 @@ namespace Zallevia.ProjectModel.Core.DataAccess
         {
             return Task.Run<IProjectMetadata>(() =>
             {
-                var project = new Project();
+                var project = new Project(null);
                 // Only the project document itself is read, so the returned metadata carries no
                 // loaded tools, components or resources.
                 LoadProjectDocumentToProject(location, project);
@@ -299,7 +299,7 @@ namespace Zallevia.ProjectModel.Core.DataAccess
 
         private Project LoadProject(Uri projectLocation)
         {
-            var project = new Project();
+            var project = new Project(null);
             project.DeleteFunction = () => { DeleteFileAndDirectoryIfEmpty(projectLocation); };
             var projectDocument = LoadProjectDocumentToProject(projectLocation, project);
 

@@ -8,7 +8,7 @@ namespace Zallevia.ProjectModel.Core.Streams
 	/// </summary>
 	internal static class StreamJsonConvert
 	{
-		internal static T DeserializeObject<T>(Stream resourceStream)
+		internal static T DeserializeObject<T>(this Stream resourceStream)
 		{
 			var serializer = new JsonSerializer();
 			// Ownership passes to the JsonTextReader once it exists; nulling the local stops a
@@ -32,7 +32,7 @@ namespace Zallevia.ProjectModel.Core.Streams
 			}
 		}
 
-		internal static Stream SerializeObject(object dataSet)
+		internal static Stream SerializeObject(this object dataSet)
 		{
 			// The caller owns and must dispose the returned stream.
 			var stream = new MemoryStream();
