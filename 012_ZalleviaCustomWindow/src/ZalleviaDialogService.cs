@@ -104,6 +104,7 @@ namespace Zallevia.CustomWindow
                 dialog.DefaultExt = fileDialog.DefaultExt;
                 dialog.InitialDirectory = fileDialog.InitialDirectory;
                 dialog.Title = fileDialog.Title;
+                dialog.OverwritePrompt = fileDialog.OverwritePrompt;
 
                 DialogResult dialogResult;
 

@@ -2,11 +2,13 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using Zallevia.Theme.Infrastructure;
 
 namespace Zallevia.CustomWindow.BackstageViewModels;
 
 // Declared nowhere in the checkout; written from IBackstageViewModel and from the suite's
-// backstage pages that derive from it (title, icon, content, badge, sub items, navigation).
+// backstage pages that derive from it (title, caption, icon, content, badge, sub items, click
+// command, navigation).
 
 /// <summary>
 /// One entry of the backstage (file menu): a page with title, icon and content, optionally
@@ -23,6 +25,9 @@ public class BackstageItemViewModel : INotifyPropertyChanged
     private object _notificationBadge;
     private string _notificationBadgeToolTip;
     private ObservableCollection<BackstageItemViewModel> _subItems;
+    private string _caption;
+    private int _captionWidth;
+    private RelayCommand _clickCommand;
 
     public event PropertyChangedEventHandler PropertyChanged;
 
@@ -34,6 +39,20 @@ public class BackstageItemViewModel : INotifyPropertyChanged
     public string Title { get => _title; set => Set(ref _title, value); }
 
     public string Description { get => _description; set => Set(ref _description, value); }
+
+    /// <summary>
+    /// The text of the entry in the backstage list.
+    /// </summary>
+    public string Caption { get => _caption; set => Set(ref _caption, value); }
+
+    public int CaptionWidth { get => _captionWidth; set => Set(ref _captionWidth, value); }
+
+    /// <summary>
+    /// An entry that is a button: choosing it runs <see cref="ClickCommand"/> instead of showing a page.
+    /// </summary>
+    public bool IsButton { get; set; }
+
+    public RelayCommand ClickCommand { get => _clickCommand; set => Set(ref _clickCommand, value); }
 
     public object Icon { get => _icon; set => Set(ref _icon, value); }
 

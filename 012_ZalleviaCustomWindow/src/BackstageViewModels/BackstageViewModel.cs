@@ -46,13 +46,21 @@ public class BackstageViewModel : IBackstageViewModel
     }
 
     /// <summary>
-    /// The entry shown; selecting an entry navigates to it (<see cref="BackstageItemViewModel.OnNavigateToItem"/>).
+    /// The entry shown; selecting an entry navigates to it (<see cref="BackstageItemViewModel.OnNavigateToItem"/>),
+    /// selecting a button entry runs its click command.
     /// </summary>
     public BackstageItemViewModel SelectedItem
     {
         get => _selectedItem;
         set
         {
+            if (value != null && value.IsButton)
+            {
+                // A button entry is clicked, not shown: the page shown stays.
+                if (value.IsEnabled)
+                    value.ClickCommand?.Execute(null);
+                return;
+            }
             if (ReferenceEquals(_selectedItem, value)) return;
             _selectedItem = value;
             OnPropertyChanged();

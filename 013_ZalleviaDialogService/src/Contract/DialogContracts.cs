@@ -42,6 +42,7 @@ namespace Zallevia.DialogService
         string InitialDirectory { get; set; }
         string Title { get; set; }
         bool Multiselect { get; set; }
+        bool OverwritePrompt { get; set; }
     }
 
     /// <summary>

@@ -35,7 +35,9 @@ namespace Zallevia.DialogService
         Information,
         Exclamation,
         Critical,
-        Success
+        Success,
+        MessageIcon,
+        Stop
     }
 
     /// <summary>
@@ -54,7 +56,7 @@ namespace Zallevia.DialogService
     [Serializable]
     public class DialogButton
     {
-        public DialogButton(string label, int id, bool isDefault, bool isCancel)
+        public DialogButton(string label, int id, bool isDefault = false, bool isCancel = false)
         {
             Label = label;
             Id = id;
@@ -62,12 +64,7 @@ namespace Zallevia.DialogService
             IsCancel = isCancel;
         }
 
-        public DialogButton(string label, int id)
-            : this(label, id, false, false)
-        {
-        }
-
-        public DialogButton(string label, DialogResult result, bool isDefault, bool isCancel)
+        public DialogButton(string label, DialogResult result, bool isDefault = false, bool isCancel = false)
             : this(label, (int)result, isDefault, isCancel)
         {
         }
@@ -79,5 +76,22 @@ namespace Zallevia.DialogService
         public bool IsDefault { get; }
 
         public bool IsCancel { get; }
+    }
+
+    /// <summary>
+    /// The usual button sets of a message dialog; each read gives new buttons.
+    /// </summary>
+    public static class DialogButtons
+    {
+        public static DialogButton[] Ok => new[]
+        {
+            new DialogButton("OK", DialogResult.Ok, true, true)
+        };
+
+        public static DialogButton[] YesNo => new[]
+        {
+            new DialogButton("Yes", DialogResult.Yes, true),
+            new DialogButton("No", DialogResult.No, false, true)
+        };
     }
 }

@@ -22,6 +22,7 @@ namespace Zallevia.DialogService
         public string InitialDirectory { get; set; }
         public string Title { get; set; }
         public bool Multiselect { get; set; }
+        public bool OverwritePrompt { get; set; } = true;
     }
 
     /// <summary>

@@ -139,13 +139,13 @@ namespace Zallevia.ProjectModelView.ViewModels
                     if (Uri.Compare(new Uri(targetFileName), currentProjectLocation, UriComponents.AbsoluteUri, UriFormat.SafeUnescaped, StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
                         useSaveInsteadOfSaveAs = true;
-                        if (await dialogService.ShowMessageDialogAsync(string.Format(Resource.ProjectModelView_ProjectFileAlreadyExistsMessage, Path.GetFileName(targetFileName), Path.GetDirectoryName(targetFileName)),
+                        if ((DialogResult)await dialogService.ShowMessageDialogAsync(string.Format(Resource.ProjectModelView_ProjectFileAlreadyExistsMessage, Path.GetFileName(targetFileName), Path.GetDirectoryName(targetFileName)),
                                 Resource.ProjectModelView_ProjectFileAlreadyExistsMessageCaption, DialogIcon.Question, DialogButtons.YesNo) == DialogResult.No)
                             return false;
                     }
                     else if (File.Exists(targetFileName))
                     {
-                        if (await dialogService.ShowMessageDialogAsync(string.Format(Resource.ProjectModelView_ProjectFileAlreadyExistsMessage, Path.GetFileName(targetFileName), Path.GetDirectoryName(targetFileName)),
+                        if ((DialogResult)await dialogService.ShowMessageDialogAsync(string.Format(Resource.ProjectModelView_ProjectFileAlreadyExistsMessage, Path.GetFileName(targetFileName), Path.GetDirectoryName(targetFileName)),
                                 Resource.ProjectModelView_ProjectFileAlreadyExistsMessageCaption, DialogIcon.Question, DialogButtons.YesNo) == DialogResult.No)
                             return false;
 
@@ -157,7 +157,7 @@ namespace Zallevia.ProjectModelView.ViewModels
                     }
                     else if (Directory.Exists(Path.GetDirectoryName(targetFileName)))
                     {
-                        if (await dialogService.ShowMessageDialogAsync(string.Format(Resource.ProjectModelView_ProjectDirectoryAlreadyExistsMessage, Path.GetDirectoryName(targetFileName)),
+                        if ((DialogResult)await dialogService.ShowMessageDialogAsync(string.Format(Resource.ProjectModelView_ProjectDirectoryAlreadyExistsMessage, Path.GetDirectoryName(targetFileName)),
                                 Resource.ProjectModelView_ProjectDirectoryAlreadyExistsMessageCaption, DialogIcon.Question, DialogButtons.YesNo) == DialogResult.No)
                             return false;
 

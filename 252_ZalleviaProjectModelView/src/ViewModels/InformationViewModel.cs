@@ -115,8 +115,8 @@ namespace Zallevia.ProjectModelView.ViewModels
                                CheckFileExists=true
                            };
             var result=await DialogService.ShowOpenFileDialogAsync(fileDialog);
-            // Any result other than IsYes, such as a cancel, leaves the image unchanged.
-            if (result==DialogResult.IsYes)
+            // Any result other than Ok, such as a cancel, leaves the image unchanged.
+            if (result==DialogResult.Ok)
             {
                 try
                 {

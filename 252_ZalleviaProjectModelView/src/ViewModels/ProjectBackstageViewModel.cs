@@ -87,7 +87,7 @@ namespace Zallevia.ProjectModelView.ViewModels
                                                                                              2),
                                                                             new DialogButton(Resource.ProjectModelView_Cancel, 
                                                                                              3,
-                                                                                             isCancelButton: true));
+                                                                                             isCancel: true));
                     //"Save" or "Dont Save" or "Cancel" was pressed
                     if (result == 1)
                     {
@@ -115,7 +115,7 @@ namespace Zallevia.ProjectModelView.ViewModels
                                                                                              2),
                                                                             new DialogButton(Resource.ProjectModelView_Cancel, 
                                                                                              3,
-                                                                                             isCancelButton: true));
+                                                                                             isCancel: true));
                     //"Save" or "Dont Save" or "Cancel" was pressed
                     if (result == 1)
                     {

@@ -63,7 +63,7 @@ namespace Zallevia.ProjectModelView.ViewModels
                                                 1);
             // Cancel is the default and cancel button, so Enter or Escape never deletes files.
             var cancelButton = new DialogButton(Resource.ProjectModelView_Cancel,
-                                                2, isDefault: true, isCancelButton: true);
+                                                2, isDefault: true, isCancel: true);
             var buttons=new[]
                         {
                             deleteButton,

@@ -39,7 +39,7 @@ namespace Zallevia.ProjectModelView.ViewModels
                 var buttons = new []{ removeFromHardDiskButton, removeFromListButton, cancelButton };
 
                 var caption = string.Format(Resource.ProjectModelView_DoYouReallyWantToDeleteTheProject, SelectedItem.ProjectName);
-                var result = await DialogService.ShowMessageDialogAsync(caption, Resource.ProjectModelView_RemoveProject, DialogIcon.Question, buttons);
+                var result = (DialogResult)await DialogService.ShowMessageDialogAsync(caption, Resource.ProjectModelView_RemoveProject, DialogIcon.Question, buttons);
 
                 if (result == DialogResult.Custom)
                 {
