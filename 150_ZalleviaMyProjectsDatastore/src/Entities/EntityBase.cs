@@ -6,7 +6,6 @@ using Zallevia.Cloud.Interfaces;
 using Zallevia.MyProjects.Datastore.Helpers;
 using log4net;
 using NHibernate.Mapping.ByCode;
-using Zallevia.MyProjects.Datastore.Mappings;
 using Zallevia.MyProjects.Datastore.Session;
 
 namespace Zallevia.MyProjects.Datastore.Entities

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Zallevia.Cloud.Interfaces;
 using Zallevia.ToolSuite.SDK;
+using Zallevia.ToolSuite.SDK.Data;
 
 namespace Zallevia.MyProjects.Datastore.Entities
 {
