@@ -7,7 +7,7 @@ namespace Zallevia.MyProjects.Datastore.Migration.Migrations
 	/// The name in the attribute is taken with nameof, so renaming the class keeps the attribute in
 	/// step with it.
 	/// </summary>
-	[Migration(nameof(V11_to_V12_UpdateToV12), Descriptor._11._12._DESG010SR769578_8012FakeSendToAutostore_KFe)]
+	[Migration(nameof(V11_to_V12_UpdateToV12), Migrations.Descriptor._11._12._DESG010SR769578_8012FakeSendToAutostore_KFe)]
 	public sealed class V11_to_V12_UpdateToV12 : MigrationBase, IMigration
 	{
 		/// <summary>
@@ -58,7 +58,7 @@ namespace Zallevia.MyProjects.Datastore.Migration.Migrations
 			return base.CompareTo(other);
 		}
 	}
-	[Migration(nameof(V10_to_V11_UpdateToV11), Descriptor._10._11._DESG010SR769553_8012AutostoreErrorChecking_KFe)]
+	[Migration(nameof(V10_to_V11_UpdateToV11), Migrations.Descriptor._10._11._DESG010SR769553_8012AutostoreErrorChecking_KFe)]
 	public sealed class V10_to_V11_UpdateToV11 : MigrationBase, IMigration
 	{
 		public bool Execute(string connectionString, bool backupNeeded = true)
@@ -98,7 +98,7 @@ namespace Zallevia.MyProjects.Datastore.Migration.Migrations
 	/// <summary>
 	/// This step starts from version zero and builds the schema that the later steps upgrade.
 	/// </summary>
-	[Migration(nameof(V00_to_V10_CreateSchema), Descriptor._00._10._DESG010SR769522_8012CreateSchema_KFe)]
+	[Migration(nameof(V00_to_V10_CreateSchema), Migrations.Descriptor._00._10._DESG010SR769522_8012CreateSchema_KFe)]
 	public sealed class V00_to_V10_CreateSchema : MigrationBase, IMigration
 	{
 		public bool Execute(string connectionString, bool backupNeeded = true)
@@ -137,7 +137,7 @@ namespace Zallevia.MyProjects.Datastore.Migration.Migrations
 	}
 	
 	// a special migration (drops datastore if exists)
-	[Migration(nameof(V00_DropDatastore), Descriptor._00._0_DESG010SR778283DROPDATASTORE_FFu)]
+	[Migration(nameof(V00_DropDatastore), Migrations.Descriptor._00._0_DESG010SR778283DROPDATASTORE_FFu)]
 	public sealed class V00_DropDatastore : MigrationBase, IMigration
 	{
 		/// <summary>
@@ -183,7 +183,7 @@ namespace Zallevia.MyProjects.Datastore.Migration.Migrations
 	/// The step goes directly from 12 to 21, so the next step must start from 21 for the chain to
 	/// stay unbroken.
 	/// </summary>
-	[Migration(nameof(V12_to_V21_UpdateToV21), Descriptor._12._21._DESG010SR769737_8012A1Indexes_GBu)]
+	[Migration(nameof(V12_to_V21_UpdateToV21), Migrations.Descriptor._12._21._DESG010SR769737_8012A1Indexes_GBu)]
 	public sealed class V12_to_V21_UpdateToV21 : MigrationBase, IMigration
 	{
 		public bool Execute(string connectionString, bool backupNeeded = true)
