@@ -1,0 +1,83 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Xunit;
+using Zallevia.Cloud.Interfaces;
+using Zallevia.MyProjects.Datastore;
+using Zallevia.MyProjects.Datastore.Entities;
+using Zallevia.MyProjects.Datastore.Migration;
+
+namespace SuiteData.Tests
+{
+    /// <summary>
+    /// The datastore is one per process (SessionManager is a singleton): these tests share one
+    /// database file, created and migrated once.
+    /// </summary>
+    public class DatastoreFixture : IDisposable
+    {
+        public DatastoreFixture()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "suitedata-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            DatabasePath = Path.Combine(Folder, "datastore.sqlite3");
+            Configuration = MigrationHelper.ConfigDatastore(DatabasePath, AppDomain.CurrentDomain.BaseDirectory, new Version(4, 5, 6));
+        }
+
+        public string Folder { get; }
+
+        public string DatabasePath { get; }
+
+        public NHibernate.Cfg.Configuration Configuration { get; }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+
+    public class DatastoreTests : IClassFixture<DatastoreFixture>
+    {
+        private readonly DatastoreFixture _fixture;
+
+        public DatastoreTests(DatastoreFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        [Fact]
+        public void NewDatastoreIsCreatedAndMigratedToTheLastVersion()
+        {
+            Assert.Equal(DatastoreIntegrityFlawType.NoErrors, MigrationRunner.CheckForIntegrity(new FileInfo(_fixture.DatabasePath)));
+            var version = VersionProvider.Get();
+            Assert.Equal(new Version(2, 1, 0, 0), version.DatastoreVersion);
+            Assert.Equal(new Version(4, 5, 6), version.SuiteVersion);
+            Assert.True(VersionProvider.HasValidSchema());
+        }
+
+        [Fact]
+        public void DocumentIsStoredWithItsContentAndFoundByPartNumberAndLanguage()
+        {
+            var info = new DocumentInfo
+            {
+                Id = Guid.NewGuid(), TypeId = Guid.NewGuid(), GroupId = Guid.NewGuid(), Name = "manual.pdf", Version = "1.0",
+                Language = new CultureInfo("de-DE"), Title = "Handbuch", Description = "Bedienung", Size = 5
+            };
+            info.ProductIdentifiers.Add(new ProductIdentifier { PartNumber = "8012345", TypeCode = "CPX-AP" });
+            var entity = new DocumentEntity(info);
+            entity.LoadDocument(new MemoryStream(Encoding.UTF8.GetBytes("hello")));
+
+            using (var datastore = new Datastore(_fixture.Configuration))
+            {
+                datastore.DocumentRepository.Save(entity);
+
+                var found = datastore.DocumentRepository.GetByPartNumberAndLanguage("8012345", new CultureInfo("de-DE")).Single();
+                Assert.Equal("Handbuch", found.GetLocalisedString("Title"));
+                using (var reader = new StreamReader(found.Content.Open()))
+                    Assert.Equal("hello", reader.ReadToEnd());
+                Assert.Empty(datastore.DocumentRepository.GetByPartNumberAndLanguage("999", new CultureInfo("de-DE")));
+            }
+        }
+    }
+}
