@@ -3,7 +3,6 @@ using System.Linq;
 using System.Net;
 using System.Runtime.Remoting;
 
-using Zallevia.ComponentData.Contract.Telemetry;
 using Zallevia.Connection.Contract.Device;
 
 namespace Zallevia.DeviceServices.Model

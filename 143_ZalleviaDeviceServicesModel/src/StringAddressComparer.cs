@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 
 using Zallevia.ToolSuite.SDK;
+using Zallevia.Scan.Net.Utils;
 
 namespace Zallevia.DeviceServices.Model
 {

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
-using Zallevia.ComponentData.Contract.Telemetry;
 
 namespace Zallevia.DeviceServices.Model
 {

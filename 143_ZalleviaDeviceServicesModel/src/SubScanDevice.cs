@@ -18,5 +18,11 @@ namespace Zallevia.DeviceServices.Model
             // Network settings can never be changed on these devices.
             IsNetworkChangePossible = false;
         }
+
+        /// <summary>
+        /// Sub devices are told apart by their address id.
+        /// </summary>
+        public override bool IsSameDevice(Device otherDevice) =>
+            otherDevice is SubScanDevice && AddressId != null && AddressId == otherDevice.AddressId;
     }
 }

@@ -219,6 +219,22 @@ namespace Zallevia.ToolSuite.SDK
         }
 
         /// <summary>
+        /// Combines the delegate into the given field (the field form of <see cref="Combine(WeakMulticastDelegate, Delegate)"/>).
+        /// </summary>
+        public static void Combine(ref WeakMulticastDelegate dlgt1, Delegate dlgt2)
+        {
+            dlgt1 = Combine(dlgt1, dlgt2);
+        }
+
+        /// <summary>
+        /// Removes the delegate from the given field (the field form of <see cref="Remove(WeakMulticastDelegate, Delegate)"/>).
+        /// </summary>
+        public static void Remove(ref WeakMulticastDelegate dlgt1, Delegate dlgt2)
+        {
+            dlgt1 = Remove(dlgt1, dlgt2);
+        }
+
+        /// <summary>
         /// Invokes the weak multicast delegate.
         /// In addition all the dead references are removed from the multicast delegate.
         /// </summary>

@@ -63,6 +63,6 @@ namespace Zallevia.DeviceServices.Model.Functions
         /// Without the second interface only device communication is reported as a supported
         /// source.
         /// </summary>
-        public EnrichmentSource SupportedSources => _enrich2?.SupportedSources ?? EnrichmentSource.DeviceCommunication;
+        public EnrichmentSource SupportedSources => _enrich2?.SupportedSources ?? EnrichmentSource.Device;
     }
 }

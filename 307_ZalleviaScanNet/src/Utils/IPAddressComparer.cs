@@ -5,6 +5,11 @@ namespace Zallevia.Scan.Net.Utils
 {
 	public class IPAddressComparer: IComparer<IPAddress>
 	{
+		/// <summary>
+		/// A shared instance (the comparer keeps no state).
+		/// </summary>
+		public static IPAddressComparer Default { get; } = new IPAddressComparer();
+
 		private ulong GetIPBackwards(IPAddress address)
 		{
 			byte[] bytes = address.GetAddressBytes();
