@@ -193,7 +193,7 @@ namespace Zallevia.DeviceServices
         /// <summary>
         /// Factory Method for the most common ConnectionString.
         /// </summary>
-        public static ConnectionString CommunicationSettings(IPAddress address)
+        public static ConnectionString CommunicationSettings(System.Net.IPAddress address)
         {
             // The adapter name is fixed; only the address family is derived from the given
             // address, so an IPv6 address yields "IPv6" and anything IPv4 yields "IPv4".

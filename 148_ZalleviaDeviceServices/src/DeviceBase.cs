@@ -4,7 +4,6 @@ using System.Linq;
 
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Scan;
-using Zallevia.ToolSuite.SDK.Core;
 
 namespace Zallevia.DeviceServices
 {

@@ -42,12 +42,12 @@ namespace Zallevia.DeviceServices
         /// </summary>
         public DialogViewResult DisplayMessage(string message)
         {
-            return DialogViewResult.Ok;
+            return DialogViewResult.OK;
         }
 
         public DialogViewResult DisplayMessage(string message, string caption)
         {
-            return DialogViewResult.Ok;
+            return DialogViewResult.OK;
         }
 
         /// <summary>

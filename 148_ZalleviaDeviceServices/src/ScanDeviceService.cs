@@ -9,7 +9,7 @@ using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Scan;
 using Zallevia.EditorSDK.Data;
 using Zallevia.Scan;
-using Zallevia.Scan.Definitions;
+using static Zallevia.Scan.Definitions;
 using Zallevia.Sys.Persistance;
 using Zallevia.ToolLog4Net;
 using Zallevia.ToolSuite.SDK.Workflows;
@@ -39,7 +39,7 @@ namespace Zallevia.DeviceServices
             // Scan settings are read from this instance's in-memory option store; the last
             // constructed service sets the global storage.
             StorageManager.Storage = this._storage;
-            Zallevia.Scan.SystemInstances.MessageService = new DummyMessageService();
+            Zallevia.Scan.Interfaces.SystemInstances.MessageService = new DummyMessageService();
 
             Settings.Add(new Setting("ApplicationVersion", typeof(string)) { DefaultValue = string.Empty });
             Settings.Add(new Setting("HardwareId", typeof(string)) { DefaultValue = string.Empty });

@@ -1655,6 +1655,21 @@ namespace Zallevia.Scan
                 throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.TestModeSettingFailed, ServiceProvider.TransTable.Translate("TestModeSettingFailed", address));
         }
 
+        /// <summary>
+        /// The identify modes of <see cref="Identify(ScanInformationVar?, int)"/> (the protocol's identification values).
+        /// </summary>
+        public enum IdentifyActions
+        {
+            Default = 0,
+            Activate = 1,
+            Deactivate = 2
+        }
+
+        public void Identify(ScanInformationVar? scanInfoVar, IdentifyActions action)
+        {
+            this.Identify(scanInfoVar, (int)action);
+        }
+
         public void Identify(string address, IDeviceType deviceType, int mode)
         {
             this.Identify(this.Scan(address, deviceType, true), mode);

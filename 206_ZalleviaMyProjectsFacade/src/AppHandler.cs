@@ -10,7 +10,7 @@ using Zallevia.ToolSuite.SDK;
 
 namespace Zallevia.MyProjects.Facade
 {
-    public class AppHandler: IAppHandler
+    public class AppHandler: Interfaces.IAppHandler
     {
         /// <summary>
         /// Default instance of <see cref="ICloudClient"/>

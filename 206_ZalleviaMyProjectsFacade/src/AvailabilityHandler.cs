@@ -35,7 +35,7 @@ namespace Zallevia.MyProjects.Facade
         }
     }
 
-    public class AvailabilityHandler : HandlerBase, IAvailabilityHandler
+    public class AvailabilityHandler : HandlerBase, Interfaces.IAvailabilityHandler
     {
         public AvailabilityHandler(ICloudClient client, int timeOutSec = 30) : base(client, timeOutSec)
         {

@@ -28,7 +28,7 @@ namespace Zallevia.MyProjects.Facade
         /// <summary>
         /// The log provider.
         /// </summary>
-        private static readonly ILog Log = LogManager.GetLogger("ContentHandler");
+        private static readonly log4net.ILog Log = LogManager.GetLogger("ContentHandler");
 
         /// <summary>The datastore reference.</summary>
         private readonly IDatastore _datastore;
@@ -539,7 +539,7 @@ namespace Zallevia.MyProjects.Facade
         /// </returns>
         public async Task<ServiceResult<IBuffer>> GetContentCachedAsync(
             FirmwareModel firmwareModel,
-            ItemLocationType locationType = ItemLocationType.Flexible,
+            ItemLocationType locationType = ItemLocationType.LocalAndRemote,
             IProgress<HttpProgressEventArgs> progress = null,
             CancellationToken cancellationToken = default)
         {

@@ -17,7 +17,7 @@ using System.Threading.Tasks;
 
 namespace Zallevia.MyProjects.Facade
 {
-    public class FirmwareHandler : HandlerBase, IFirmwareHandler
+    public class FirmwareHandler : HandlerBase, Interfaces.IFirmwareHandler
     {
         private static readonly ILog Logger = LogManager.GetLogger(nameof(FirmwareHandler));
         private readonly IDatastore _datastore;
@@ -27,7 +27,7 @@ namespace Zallevia.MyProjects.Facade
             _datastore = datastore ?? throw new ArgumentNullException(nameof(datastore));
         }
 
-        public async Task<FirmwareResult> GetFirmwareAsync(Func<Task<List<Configuration>>> getConfigurationsAsync, ItemLocationType locationType = ItemLocationType.Both, CancellationToken cancellationToken = default(CancellationToken), TimeSpan pollInterval = default(TimeSpan))
+        public async Task<FirmwareResult> GetFirmwareAsync(Func<Task<List<Configuration>>> getConfigurationsAsync, ItemLocationType locationType = ItemLocationType.LocalAndRemote, CancellationToken cancellationToken = default(CancellationToken), TimeSpan pollInterval = default(TimeSpan))
         {
             FirmwareResult.FirmwareConclusion conclusion;
             await TaskContext.ToThreadPool();

@@ -11,7 +11,7 @@ namespace Zallevia.MyProjects.Facade
   /// Implementation for the ILicenseHandler interface.
   /// </summary>
   /// <seealso cref="HandlerBase" />
-  public class LicenseHandler : HandlerBase, ILicenseHandler
+  public class LicenseHandler : HandlerBase, Interfaces.ILicenseHandler
   {
     /// <summary>
     /// Initializes a new instance of the <see cref="LicenseHandler"/> class.

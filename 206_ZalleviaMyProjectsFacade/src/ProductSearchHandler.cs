@@ -15,7 +15,7 @@ namespace Zallevia.MyProjects.Facade
 	/// Pages through the catalogue search, handing each non-empty page to a callback and reporting
 	/// how the search ended instead of throwing.
 	/// </summary>
-	public class ProductSearchHandler : HandlerBase, IProductSearchHandler
+	public class ProductSearchHandler : HandlerBase, Interfaces.IProductSearchHandler
 	{
 		public ProductSearchHandler(ICloudClient client, int timeOutSec = 20) : base(client, timeOutSec)
 		{

@@ -10,7 +10,7 @@ namespace Zallevia.MyProjects.Facade
   /// <summary>
   /// Implementation for the ITelemetryHandler interface.
   /// </summary>
-  public class TelemetryHandler : HandlerBase, ITelemetryHandler
+  public class TelemetryHandler : HandlerBase, Interfaces.ITelemetryHandler
   {
     /// <summary>
     /// Initializes a new instance of the <see cref="TelemetryHandler"/> class.

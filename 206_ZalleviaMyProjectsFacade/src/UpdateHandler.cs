@@ -1,8 +1,6 @@
 using Zallevia.Cloud.Client;
 using Zallevia.Cloud.Interfaces;
 using Zallevia.MyProjects.Facade.Interfaces;
-using Zallevia.ToolSuite.SDK.Ioc;
-using Zallevia.ToolSuite.SDK.Logs;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,7 +16,7 @@ namespace Zallevia.MyProjects.Facade
     /// fails, or times out. Failures come back as an UpdateResult conclusion rather than being
     /// thrown.
     /// </summary>
-    public class UpdateHandler : HandlerBase, IUpdateHandler
+    public class UpdateHandler : HandlerBase, Interfaces.IUpdateHandler
     {
         /// <summary>
         /// timeOutSec bounds the client-side wait. The default of 3600 allows one hour of polling.

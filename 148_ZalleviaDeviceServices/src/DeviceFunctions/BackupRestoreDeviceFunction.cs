@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
 using Zallevia.EditorSDK;
 using Zallevia.Scan;
-using Zallevia.Scan.DeviceType;
+using static Zallevia.Scan.DeviceType;
 using Zallevia.Scan.Services;
 
 namespace Zallevia.DeviceServices.DeviceFunctions
@@ -80,9 +80,9 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                         password,
                         ref tempFile,
                         new List<ServiceFile>(),
-                        ref missingFiles,
+                        out missingFiles,
                         ref foundBackupData,
-                        ref foundBackupDataFiles,
+                        out foundBackupDataFiles,
                         ScannedDevice.Device.DeviceTypeAttached.HardwareTypeName,
                         i =>
                         {
@@ -109,11 +109,11 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                     // original message. The original exception is not kept as inner exception.
                     switch (ex.Error)
                     {
-                        case ScanHandlerContainerException.Errors.CannotEstablishConnectionForBackup:
+                        case ScanHandlerContainerException.Errors.DeviceConnectionNotPossible:
                             throw new Exception($"Connection to the device {ScannedDevice.Device.Address} could not be established.");
-                        case ScanHandlerContainerException.Errors.CannotScanDevice:
+                        case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                             throw new Exception($"Device '{ScannedDevice.Device.DeviceName}' could not be scanned.");
-                        case ScanHandlerContainerException.Errors.SomeFilesNotUploaded:
+                        case ScanHandlerContainerException.Errors.SomeFileNotUpDownloaded:
                             throw new Exception("Some files could not be uploaded.");
                         case ScanHandlerContainerException.Errors.AccessViolation:
                             throw new Exception("An access violation occured.");
@@ -125,7 +125,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                 {
                     switch (ex.Error)
                     {
-                        case ScanHandlerBaseError.BackupFileNotForDevice:
+                        case ScanHandlerBaseError.DeviceTypeMismatch:
                             throw new Exception("Unknown devicetype!");
                         case ScanHandlerBaseError.BackupNotSupported:
                             throw new Exception("Backup not supported.");
@@ -141,9 +141,9 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                     {
                         case FileServiceError.AuthenticationFailed:
                             throw new Exception(ex.Message);
-                        case FileServiceError.ProcessCouldNotBeStarted:
+                        case FileServiceError.ProcessNotStarted:
                             throw new Exception("Process could not be started.");
-                        case FileServiceError.ProcessCouldNotBeStopped:
+                        case FileServiceError.ProcessNotStopped:
                             throw new Exception("Process could not be stoppen.");
                         case FileServiceError.TimeOutOccured:
                             throw new Exception($"Time-Out occured for device '{ScannedDevice.Device.DeviceType}' with address {ScannedDevice.Device.Address}.");
@@ -209,11 +209,11 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                 {
                     switch (ex.Error)
                     {
-                        case ScanHandlerContainerException.Errors.CannotEstablishConnectionForBackup:
+                        case ScanHandlerContainerException.Errors.DeviceConnectionNotPossible:
                             throw new Exception($"Connection to the device {ScannedDevice.Device.Address} could not be established.");
-                        case ScanHandlerContainerException.Errors.CannotScanDevice:
+                        case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                             throw new Exception($"Device '{ScannedDevice.Device.DeviceName}' could not be scanned.");
-                        case ScanHandlerContainerException.Errors.SomeFilesNotUploaded:
+                        case ScanHandlerContainerException.Errors.SomeFileNotUpDownloaded:
                             throw new Exception("Some files could not be uploaded.");
                         default:
                             throw new Exception(ex.Message);
@@ -223,14 +223,14 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                 {
                     switch (ex.Error)
                     {
-                        case ScanHandlerBaseError.BackupFileNotForDevice:
+                        case ScanHandlerBaseError.DeviceTypeMismatch:
                             throw new Exception(
                                 $"The restore file does not fit for device type '{ScannedDevice.Device.DeviceType}'");
                         case ScanHandlerBaseError.BackupNotSupported:
                             throw new Exception("Backup not supported.");
                         case ScanHandlerBaseError.BackupNotEnabled:
                             throw new Exception("Backup not enabled.");
-                        case ScanHandlerBaseError.DeviceTypeNotFound:
+                        case ScanHandlerBaseError.WrongDeviceType:
                             throw new Exception(
                                 $"The passed device type '{ScannedDevice.Device.DeviceType}' does not exist.");
                         default:
@@ -243,9 +243,9 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                     {
                         case FileServiceError.AuthenticationFailed:
                             throw new Exception(ex.Message);
-                        case FileServiceError.ProcessCouldNotBeStarted:
+                        case FileServiceError.ProcessNotStarted:
                             throw new Exception("Process could not be started.");
-                        case FileServiceError.ProcessCouldNotBeStopped:
+                        case FileServiceError.ProcessNotStopped:
                             throw new Exception("Process could not be stoppen.");
                         case FileServiceError.TimeOutOccured:
                             throw new Exception(

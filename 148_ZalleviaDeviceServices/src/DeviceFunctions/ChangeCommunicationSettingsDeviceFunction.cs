@@ -1,5 +1,4 @@
 using Zallevia.Scan;
-using Zallevia.Scan.Contract;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
 using Zallevia.EditorSDK;
@@ -176,7 +175,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                             if (!NetworkPropertiesManager.IsIPAddressValid(address, subnetMask, ScannedDevice.Container.ServiceProvider, out message))
                             {
                                 Console.WriteLine(message);
-                                throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.IPNotValid, message);
+                                throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.IpAddressNotValid, message);
                             }
                             if (!ScannedDevice.Device.DeviceTypeAttached.IsIPAddressSettingPossible(ScannedDevice.Device))
                                 throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.IPAddressSettingNotPossible, ScannedDevice.Container.ServiceProvider.TransTable.Translate("IPAddressSettingNotPossible", ScannedDevice.Device.Address));

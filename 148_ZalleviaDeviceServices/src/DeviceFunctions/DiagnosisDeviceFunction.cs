@@ -2,7 +2,7 @@ using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
 using Zallevia.DeviceServices.Properties;
 using Zallevia.EditorSDK;
-using Zallevia.Scan.DeviceType;
+using static Zallevia.Scan.DeviceType;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 using System;
 using System.Linq;
@@ -45,7 +45,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                     error = string.Format(Zallevia.DeviceServices.Properties.Resources.DeviceServices_Diagnose_Failed, ScannedDevice.Name);
                 else if(ex.Error == Scan.ScanHandlerContainerException.Errors.DiagnoseNotEnabled)
                     error = string.Format(Zallevia.DeviceServices.Properties.Resources.DeviceServices_Diagnose_NotEnabledForDevice, ScannedDevice.Name);
-                else if(ex.Error == Scan.ScanHandlerContainerException.Errors.DiagnoseNotSupported)
+                else if(ex.Error == Scan.ScanHandlerContainerException.Errors.DiagnoseNotPossible)
                     error = string.Format(Zallevia.DeviceServices.Properties.Resources.DeviceServices_Diagnose_DiagnoseNotPossibleForDevice, ScannedDevice.Name);
                 throw new Exception(error);
             }
@@ -66,7 +66,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                 ? NotificationType.Error
                 : (msg.IsInActiveWarning || msg.IsActiveWarning
                     ? NotificationType.Warning
-                    : NotificationType.Information);
+                    : NotificationType.Info);
 
             var code = msg.ErrorNumber.ToString();
             var module = msg.Application;
@@ -98,22 +98,22 @@ namespace Zallevia.DeviceServices.DeviceFunctions
             switch (diagState)
             {
                 case 0:
-                    type = NotificationType.Information;
+                    type = NotificationType.Info;
                     msg = Resources.DeviceServices__Diagnose_NoMessagesAvailable;
                     code = "FreeOfAll";
                     break;
                 case 4:
-                    type = NotificationType.Information;
+                    type = NotificationType.Info;
                     msg = Resources.DeviceServices__Diagnose_StatusNotAvailable;
                     code = "NoStatus";
                     break;
                 case 5:
-                    type = NotificationType.Information;
+                    type = NotificationType.Info;
                     msg = Resources.DeviceServices__Diagnose_StatusNotSupported;
                     code = "NotSupported";
                     break;
                 case 1:
-                    type = NotificationType.Information;
+                    type = NotificationType.Info;
                     msg = Resources.DeviceServices__Diagnose_InformationsAvailableForTheDevice;
                     code = "InformationActive";
                     break;

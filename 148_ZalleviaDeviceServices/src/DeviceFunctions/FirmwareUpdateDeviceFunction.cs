@@ -1,15 +1,12 @@
 using Zallevia.Scan;
 using Zallevia.Scan.Firmware;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
-using Zallevia.Common.Extensions;
 using Zallevia.EditorSDK;
 using System;
 using System.IO;
 using System.Threading.Tasks;
 using Zallevia.Common;
 using Zallevia.ToolSuite.SDK.Workflows;
-using MessageBoxButton = Zallevia.ToolSuite.SDK.Logging.MessageBoxButton;
-using MessageBoxResult = Zallevia.ToolSuite.SDK.Logging.MessageBoxResult;
 
 namespace Zallevia.DeviceServices.DeviceFunctions
 {

@@ -31,16 +31,16 @@ namespace Zallevia.DeviceServices.DeviceFunctions
         /// </summary>
         protected override void StartConcurrency()
         {
-            Zallevia.Scan.ServiceBase.GlobalConcurrencies.Increment(Name);
-            Zallevia.Scan.ServiceBase.GlobalConcurrencies.Increment(GetMACConcurrencyName());
-            Zallevia.Scan.ServiceBase.GlobalConcurrencies.RaiseChangedAsync();
+            ServiceBase.GlobalConcurrencies.Increment(Name);
+            ServiceBase.GlobalConcurrencies.Increment(GetMACConcurrencyName());
+            ServiceBase.GlobalConcurrencies.RaiseChangedAsync();
         }
 
         protected override void StopConcurrency()
         {
-            Zallevia.Scan.ServiceBase.GlobalConcurrencies.Decrement(Name);
-            Zallevia.Scan.ServiceBase.GlobalConcurrencies.Decrement(GetMACConcurrencyName());
-            Zallevia.Scan.ServiceBase.GlobalConcurrencies.RaiseChangedAsync();
+            ServiceBase.GlobalConcurrencies.Decrement(Name);
+            ServiceBase.GlobalConcurrencies.Decrement(GetMACConcurrencyName());
+            ServiceBase.GlobalConcurrencies.RaiseChangedAsync();
         }
 
         /// <summary>
