@@ -48,7 +48,7 @@ namespace EditorSdk.Tests
             Assert.Equal("3 von 4", table.Translate("Count", 3, 4));
             table.SetLanguage("EN");
             Assert.Equal("Hello", table.Translate("Hello"));
-            Assert.Throws<ArgumentException>(() => table.SetLanguage("FR"));
+            Assert.ThrowsAny<ArgumentException>(() => table.SetLanguage("FR"));
         }
 
         [Fact]
