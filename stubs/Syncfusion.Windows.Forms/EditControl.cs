@@ -458,6 +458,7 @@ namespace Syncfusion.Windows.Forms.Edit
         private Encoding encoding = Encoding.Default;
         private ContextPromptCollection promptList;
         private bool colouring;
+        private bool colourPending;
         private bool insertMode = true;
         private Point lastPosition = new Point(1, 1);
         private bool lastCanUndo;
@@ -486,6 +487,8 @@ namespace Syncfusion.Windows.Forms.Edit
             edtCode.MouseDown += EdtCode_MouseDown;
             edtCode.MouseMove += EdtCode_MouseMove;
             edtCode.DragDrop += (s, e) => OnDragDrop(e);
+            edtCode.VisibleChanged += (s, e) => ColourIfPending();
+            edtCode.HandleCreated += (s, e) => ColourIfPending();
         }
 
         public FileEditControl EdtCode { get { return edtCode; } }
@@ -913,11 +916,16 @@ namespace Syncfusion.Windows.Forms.Edit
 
         #region Colouring
 
-        /// <summary>Colours every lexem by its format (and LexemDrawing), then the underlined ranges.</summary>
+        /// <summary>
+        /// Colours every lexem by its format (and LexemDrawing), then the underlined ranges. As with painting, this
+        /// happens only while the text box is shown; a hidden one is coloured when it is shown.
+        /// </summary>
         private void Recolour()
         {
-            if (language == null || colouring)
+            colourPending = true;
+            if (language == null || colouring || !edtCode.IsHandleCreated || !edtCode.Visible)
                 return;
+            colourPending = false;
             RunColouring(() =>
             {
                 edtCode.SelectAll();
@@ -958,6 +966,12 @@ namespace Syncfusion.Windows.Forms.Edit
                     edtCode.SelectionBackColor = Color.MistyRose;
                 }
             });
+        }
+
+        private void ColourIfPending()
+        {
+            if (colourPending)
+                Recolour();
         }
 
         /// <summary>Runs a colouring step and puts the cursor and selection back; raises no events meanwhile.</summary>

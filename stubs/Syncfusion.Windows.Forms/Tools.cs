@@ -199,7 +199,7 @@ namespace Syncfusion.Windows.Forms.Tools
     }
 
     /// <summary>A tree view whose nodes can carry controls (TreeNodeAdv.CustomControl).</summary>
-    public class TreeViewAdv : TreeView
+    public class TreeViewAdv : TreeView, ISupportInitialize
     {
         private readonly Label helpTextControl = new Label();
         private readonly Label toolTipControl = new Label();
@@ -262,6 +262,17 @@ namespace Syncfusion.Windows.Forms.Tools
             set { SelectedNode = value; }
         }
 
+        public void BeginInit()
+        {
+            BeginUpdate();
+        }
+
+        public void EndInit()
+        {
+            EndUpdate();
+            PlaceCustomControls();
+        }
+
         public TreeNodeAdv GetNodeAtPoint(Point point)
         {
             return GetNodeAt(point) as TreeNodeAdv;
@@ -318,8 +329,18 @@ namespace Syncfusion.Windows.Forms.Tools
     }
 
     /// <summary>A combo box (over the Windows Forms combo box) with the options the editor sets.</summary>
-    public class ComboBoxAdv : ComboBox
+    public class ComboBoxAdv : ComboBox, ISupportInitialize
     {
+        public void BeginInit()
+        {
+            BeginUpdate();
+        }
+
+        public void EndInit()
+        {
+            EndUpdate();
+        }
+
         private readonly ArrayList imageIndexes = new ArrayList();
 
         public bool IgnoreThemeBackground { get; set; }

@@ -4,7 +4,7 @@ using System.IO;
 namespace CmxrComm.Tests
 {
     /// <summary>
-    /// A library folder with the _system project and a projects folder with _global and a project "Demo" (a program Main
+    /// A library folder with the _system project and the system declarations, and a projects folder with _global and a project "Demo" (a program Main
     /// with its data file), as the teach-language compiler and editor read them.
     /// </summary>
     public sealed class TeachLanguageFolders : IDisposable
@@ -15,6 +15,8 @@ namespace CmxrComm.Tests
             LibraryPath = Path.Combine(Root, "lib");
             ProjectsPath = Path.Combine(Root, "projects");
             Write(LibraryPath, "_system.tt", "_system.tid", "speed : DINT := 100\r\nposHome : CARTPOS\r\n");
+            // The system declarations the editor reads (FTLSystemParser).
+            File.WriteAllText(Path.Combine(LibraryPath, "system.ttu"), "GLOBAL\r\nVAR\r\n  speed : DINT := 100;\r\n  homed : BOOL;\r\nEND_VAR\r\nEND_GLOBAL\r\n");
             Write(ProjectsPath, "_global.tt", "_globalvars.tid", "gCounter : DINT := 0\r\n");
             Write(ProjectsPath, "Demo.tt", "_globalvars.tid", "pCount : DINT := 3\r\n");
             Write(ProjectsPath, "Demo.tt", "Main.tid", "i : DINT\r\n");

@@ -48,6 +48,9 @@ namespace Crownwood.DotNetMagic.Controls
 
         protected override void OnClearComplete()
         {
+            // No page stays selected while the pages go (Mono's tab control looks the selected page up while
+            // it loses the focus to another control).
+            owner.SelectedIndex = -1;
             owner.BaseTabPages.Clear();
             base.OnClearComplete();
         }
@@ -108,7 +111,7 @@ namespace Crownwood.DotNetMagic.Controls
         public new TabPage SelectedTab
         {
             get { return base.SelectedTab as TabPage; }
-            set { base.SelectedTab = value; }
+            set { base.SelectedTab = value; RaiseSelectionIfChanged(); }
         }
     }
 }

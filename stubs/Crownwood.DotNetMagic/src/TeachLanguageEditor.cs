@@ -72,7 +72,18 @@ namespace Crownwood.DotNetMagic.Controls
         protected override void OnSelectedIndexChanged(System.EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
+            RaiseSelectionIfChanged();
+        }
+
+        /// <summary>
+        /// Raises SelectionChanged when the selected page differs from the last one reported; also for a page selected
+        /// in code before the control has a window, where the Windows Forms tab control raises no event.
+        /// </summary>
+        private void RaiseSelectionIfChanged()
+        {
             TabPage newPage = SelectedTab;
+            if (newPage == lastSelected)
+                return;
             TabPage oldPage = lastSelected;
             lastSelected = newPage;
             if (SelectionChanged != null)
