@@ -535,6 +535,7 @@ namespace Syncfusion.Windows.Forms.Edit
         public event ContextPromptUpdateEventHandler ContextPromptOpen;
         public event ContextPromptUpdateEventHandler ContextPromptUpdate;
         public event UpdateTooltipEventHandler UpdateContextToolTip;
+        /// <summary>Raised by the text box (EdtCode is the sender), as are SelectionChanged and CanUndoRedoChanged.</summary>
         public event EventHandler CursorPositionChanged;
         public event EventHandler CanUndoRedoChanged;
         public event EventHandler InsertModeChanged;
@@ -1113,14 +1114,14 @@ namespace Syncfusion.Windows.Forms.Edit
             {
                 lastPosition = position;
                 if (CursorPositionChanged != null)
-                    CursorPositionChanged(this, EventArgs.Empty);
+                    CursorPositionChanged(edtCode, EventArgs.Empty);
             }
             bool hasSelection = edtCode.SelectionLength > 0;
             if (hasSelection || hadSelection)
             {
                 hadSelection = hasSelection;
                 if (SelectionChanged != null)
-                    SelectionChanged(this, EventArgs.Empty);
+                    SelectionChanged(edtCode, EventArgs.Empty);
             }
         }
 
@@ -1131,7 +1132,7 @@ namespace Syncfusion.Windows.Forms.Edit
                 lastCanUndo = CanUndo;
                 lastCanRedo = CanRedo;
                 if (CanUndoRedoChanged != null)
-                    CanUndoRedoChanged(this, EventArgs.Empty);
+                    CanUndoRedoChanged(edtCode, EventArgs.Empty);
             }
         }
 
