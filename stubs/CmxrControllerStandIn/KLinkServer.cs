@@ -36,6 +36,9 @@ namespace CmxrControllerStandIn
         /// <summary>Number of connections opened so far.</summary>
         public int ConnectionCount { get; private set; }
 
+        /// <summary>Raised for each connection check (service 0: the client's connect and keep-alive).</summary>
+        public event Action ConnectionChecked;
+
         private void AcceptLoop()
         {
             while (!stopped)
@@ -91,6 +94,9 @@ namespace CmxrControllerStandIn
                     {
                         // The connection check and keep-alive: the station number of this controller.
                         Reply(stream, msgId, sendNo, 0, new[] { (byte)station });
+                        Action check = ConnectionChecked;
+                        if (check != null)
+                            check();
                         continue;
                     }
 

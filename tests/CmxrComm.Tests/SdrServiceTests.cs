@@ -187,6 +187,31 @@ namespace CmxrComm.Tests
         }
 
         [Fact]
+        public void IdleConnection_StaysOpenPastItsReceiveTimeout()
+        {
+            // A 1 s receive timeout is passed by the keep-alive interval (2 s); the idle read must not close the link.
+            IConnection idle = ControlInterface.ControlInterface.GetDefault().Connect(controller.Address, 1);
+            try
+            {
+                bool lost = false;
+                idle.ConnectionEvent += (s, e) => lost |= !e.IsConnected;
+                CountdownEvent checks = new CountdownEvent(3);
+                controller.StandIn.KLink.ConnectionChecked += () =>
+                {
+                    if (!checks.IsSet)
+                        checks.Signal();
+                };
+                Assert.True(checks.Wait(15000));
+                Assert.False(lost);
+                Assert.Equal(ControlState.Stop, SystemService.GetInstance(idle).GetState());
+            }
+            finally
+            {
+                idle.Disconnect();
+            }
+        }
+
+        [Fact]
         public void ControllerGoingAway_ClosesTheConnectionWithAReason()
         {
             ManualResetEvent closed = new ManualResetEvent(false);

@@ -977,8 +977,8 @@ namespace ControlInterface.Internal
                 }
                 if (!mSocket.Blocking)
                 {
-                    // Waits up to mTimeout for data; the Poll result is not checked, so Receive
-                    // may still throw WouldBlock, which ends the receive loop.
+                    // Waits up to mTimeout for data; the Poll result is not checked, so after an
+                    // idle wait Receive throws WouldBlock, which the receive loop takes as a read timeout.
                     mSocket.Poll(Info.mTimeout * 1000, SelectMode.SelectRead);
                 }
                 return mSocket.Receive(recvBytes);
@@ -1211,7 +1211,7 @@ namespace ControlInterface.Internal
                     {
                         // Read timeouts are expected while idle; any other socket error closes the
                         // connection and stops the loop.
-                        if (se.ErrorCode != (int)SocketError.TimedOut)
+                        if (se.ErrorCode != (int)SocketError.TimedOut && se.ErrorCode != (int)SocketError.WouldBlock)
                         {
                             Close();
                             goRecv = false;
