@@ -30,6 +30,16 @@ namespace Zallevia.Plugin.Hosting.Portable
         ManifestExportFailed,
 
         /// <summary>
+        ///     The plugin's files are not laid out as a plugin (read by the tool management; the store reports it nowhere yet)
+        /// </summary>
+        InvalidStructure,
+
+        /// <summary>
+        ///     Another plugin has the same id or version (read by the tool management; the store reports it nowhere yet)
+        /// </summary>
+        DuplicateIdOrVersionFound,
+
+        /// <summary>
         /// Something weird happened. Valid but non-expected state for a plugin.
         /// </summary>
         Unknown

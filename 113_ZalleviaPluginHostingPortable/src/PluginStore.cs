@@ -94,9 +94,9 @@ namespace Zallevia.Plugin.Hosting.Portable
             {
                 try
                 {
-                    // Only the first type deriving from PluginManifest in each assembly is used.
+                    // Only the first type deriving from the asked manifest type in each assembly is used.
                     // It needs a public parameterless constructor for CreateInstance.
-                    var manifestType = item.GetTypes().Where(t => typeof(PluginManifest).IsAssignableFrom(t)).FirstOrDefault();
+                    var manifestType = item.GetTypes().Where(t => typeof(TPluginManifest).IsAssignableFrom(t)).FirstOrDefault();
                     if (manifestType != null)
                     {
                         manifestTypes.Add((PluginManifest)Activator.CreateInstance(manifestType));

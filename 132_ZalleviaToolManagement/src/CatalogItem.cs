@@ -284,14 +284,14 @@ namespace Zallevia.ToolManagement
 
       public bool IsHidden
       {
-         get => EngineeringData?.State == CatalogItemState.Hidden;
+         get => EngineeringData?.State == CatalogItemState.ActiveHidden;
          // Setting throws when EngineeringData is null. Clearing sets Inactive, not the previous
          // state.
          set
          {
             if (value)
             {
-               EngineeringData.State = CatalogItemState.Hidden;
+               EngineeringData.State = CatalogItemState.ActiveHidden;
             }
             else
             {

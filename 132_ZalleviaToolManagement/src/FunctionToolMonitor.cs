@@ -58,7 +58,7 @@ namespace Zallevia.ToolManagement
 
         protected internal override Task<ITool> ActivateAsync(IsolationType isolationType)
         {
-            return _monitor.ActivateAsync(isolationType);
+            return _monitor.ActivateAsync((Zallevia.Plugin.Hosting.Portable.IsolationType)isolationType);
         }
 
         protected internal override Task<ITool> ActivateAsync(IsolationContext context)

@@ -104,7 +104,7 @@ namespace Zallevia.ToolManagement
                 return tokens;
             }
 
-            return await _toolServiceLocator.GetServicesAsync<TService>();
+            return await _toolServiceLocator.GetServiceTokensAsync<TService>();
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace Zallevia.ToolManagement
 
             // Also reached when the host guid was asked for but no host service matches, so the
             // tool locator decides what that request returns.
-            return await _toolServiceLocator.GetServicesAsync<TService>(source);
+            return await _toolServiceLocator.GetServiceTokensAsync<TService>(source);
         }
 
         /// <summary>

@@ -39,10 +39,8 @@ namespace Zallevia.ToolManagement
         /// </summary>
         public static event EventHandler<ToolDiedEventArgs> ToolDied
         {
-            // Handlers are stored through WeakMulticastDelegate.Combine.
-            add { WeakMulticastDelegate.Combine(ref _toolDied, value); }
-            // Removal goes through Combine as well.
-            remove { WeakMulticastDelegate.Combine(ref _toolDied, value); }
+            add { _toolDied = WeakMulticastDelegate.Combine(_toolDied, value); }
+            remove { _toolDied = WeakMulticastDelegate.Remove(_toolDied, value); }
         }
 
 

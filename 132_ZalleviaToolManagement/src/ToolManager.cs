@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using ILogger = Zallevia.Plugin.Hosting.Portable.Logging.ILogger;
 
 namespace Zallevia.ToolManagement
 {

@@ -125,6 +125,16 @@ namespace Zallevia.ToolManagement
         public IEnumerable<IToolToken> DeviceToolTokens => _deviceToolTokens;
         public IEnumerable<IToolToken> FunctionToolTokens => _functionToolTokens;
 
+        /// <summary>
+        /// The monitors of the device tools created so far (a copy).
+        /// </summary>
+        public IEnumerable<IToolMonitor> DeviceToolMonitors => _syncRoot.DoRead(() => _deviceToolMonitors.ToArray());
+
+        /// <summary>
+        /// The monitors of the function tools created so far (a copy).
+        /// </summary>
+        public IEnumerable<IToolMonitor> FunctionToolMonitors => _syncRoot.DoRead(() => _functionToolMonitors.ToArray());
+
         public void ExcludeFunctionTool(Guid toolGuid)
         {
             _syncRoot.DoUpgradeableRead(() =>
@@ -183,7 +193,7 @@ namespace Zallevia.ToolManagement
             // Only monitors whose instance appears in the reported array are handled; instances
             // already in _deadTools are skipped, so a repeated report raises no second ToolDied
             // event.
-            var hashedInstances = instances.ToHashSet();
+            var hashedInstances = CollectionExtensions.ToHashSet(instances);
             MultiDictionary<IToolToken, ITool> processedTools = new MultiDictionary<IToolToken, ITool>();
             _syncDeadTools.DoUpgradeableRead(() =>
             {

@@ -6,5 +6,17 @@ namespace Zallevia.ToolSuite.SDK
     /// </summary>
     public class WrapperContext
     {
+        /// <summary>
+        /// False once the link to the wrapped remote object was lost.
+        /// </summary>
+        public bool IsValid { get; private set; } = true;
+
+        /// <summary>
+        /// Marks the link to the wrapped remote object as lost.
+        /// </summary>
+        public void ResetValid()
+        {
+            IsValid = false;
+        }
     }
 }

@@ -1,0 +1,62 @@
+using System;
+using System.Threading.Tasks;
+
+namespace Zallevia.ToolSuite.SDK
+{
+    /// <summary>
+    /// Base of the wrappers around an object of another process or application domain: every call
+    /// goes through SafeInvoke, and a failure of the remote link (see
+    /// <see cref="RemotingHelper.DefaultExceptionHandler"/>) marks the context invalid, raises
+    /// <see cref="RemotingWrapper.RemoteLinkLost"/> and gives the default result instead of the exception.
+    /// Any other exception is passed on.
+    /// </summary>
+    public abstract class RemotingWrapper<T> : RemotingWrapper where T : class
+    {
+        protected RemotingWrapper(T wrappedObject, WrapperContext context)
+            : base(context)
+        {
+            WrappedObject = wrappedObject;
+        }
+
+        /// <summary>
+        /// The object the calls go to.
+        /// </summary>
+        protected T WrappedObject { get; }
+
+        /// <summary>
+        /// Decides about an exception of a call: true when it is a lost remote link, which is then
+        /// handled here.
+        /// </summary>
+        protected virtual bool HandleExceptionImpl(Exception ex, T wrappedObject)
+        {
+            if (!RemotingHelper.DefaultExceptionHandler(ex))
+            {
+                return false;
+            }
+
+            Context?.ResetValid();
+            OnRemoteLinkLost(ex);
+            return true;
+        }
+
+        protected void SafeInvoke(Action<T> action)
+        {
+            RemotingHelper.SafeInvoke(() => action(WrappedObject), ex => HandleExceptionImpl(ex, WrappedObject));
+        }
+
+        protected TResult SafeInvoke<TResult>(Func<T, TResult> func)
+        {
+            return RemotingHelper.SafeInvoke(() => func(WrappedObject), null, ex => HandleExceptionImpl(ex, WrappedObject));
+        }
+
+        protected Task SafeInvokeAsync(Func<T, Task> func)
+        {
+            return RemotingHelper.SafeInvokeAsync(() => func(WrappedObject), ex => HandleExceptionImpl(ex, WrappedObject));
+        }
+
+        protected Task<TResult> SafeInvokeAsync<TResult>(Func<T, Task<TResult>> func)
+        {
+            return RemotingHelper.SafeInvokeAsync(() => func(WrappedObject), null, ex => HandleExceptionImpl(ex, WrappedObject));
+        }
+    }
+}
