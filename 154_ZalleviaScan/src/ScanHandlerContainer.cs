@@ -1655,6 +1655,21 @@ namespace Zallevia.Scan
                 throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.TestModeSettingFailed, ServiceProvider.TransTable.Translate("TestModeSettingFailed", address));
         }
 
+        /// <summary>
+        /// The identify modes of <see cref="Identify(ScanInformationVar?, int)"/> (the protocol's identification values).
+        /// </summary>
+        public enum IdentifyActions
+        {
+            Default = 0,
+            Activate = 1,
+            Deactivate = 2
+        }
+
+        public void Identify(ScanInformationVar? scanInfoVar, IdentifyActions action)
+        {
+            this.Identify(scanInfoVar, (int)action);
+        }
+
         public void Identify(string address, IDeviceType deviceType, int mode)
         {
             this.Identify(this.Scan(address, deviceType, true), mode);
@@ -2307,6 +2322,19 @@ namespace Zallevia.Scan
                     notUpdatedDevices.Add(scanInformationVar != null ? scanInformationVar.DisplayName() : address, e);
                 }
             }
+        }
+
+        /// <summary>
+        /// Scans the device at the address and opens the firmware download dialog for it (the
+        /// CODESYS firmware download command).
+        /// </summary>
+        public void DownloadFirmware(string address, bool disableFirmwareCheck)
+        {
+            this.outputScanResultsToConsole = false;
+            var scanInformationVar = this.Scan(address, null, true)!;
+            if (!scanInformationVar.DeviceTypeAttached.IsFirmwareDownloadPossible(scanInformationVar))
+                throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.FirmwareDownloadNotSupported, string.Format("The device '{0}' with type '{1}' does not support a firmware download.", address, scanInformationVar.DeviceType));
+            this.ShowFirmwareDownloadDialog(new CommandParameterScanInfoVariableList(new List<ScanInformationVar> { scanInformationVar }, disableFirmwareCheck));
         }
 
         public void DownloadFirmware(string address, string? deviceTypeName, string firmwareFile, bool disableFirmwareCheck, bool silent)
