@@ -167,7 +167,7 @@ namespace Zallevia.ToolSuite.Importer
                     // entries.
                     MapIds(targetComponentData.ResolveEngineeringComponents(), component.ResolveEngineeringComponents());
 
-                    baseLine.EngineeringComponents.ImportData(component.EngineeringComponents ?? new[] { component.MainEngineeringComponent });
+                    baseLine.EngineeringComponents.ImportData(component.EngineeringComponents ?? new List<EngineeringComponentData> { component.MainEngineeringComponent });
                     return baseLine.ExportData();
                 }
             }

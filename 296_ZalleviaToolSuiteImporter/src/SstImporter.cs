@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.Importer.Properties;
+using Zallevia.MyProjects.Datastore.Entities;
 
 namespace Zallevia.ToolSuite.Importer
 {

@@ -8,6 +8,8 @@ using Zallevia.Tool.ToolToToolContractAgreements;
 using Zallevia.ToolSuite.Importer.Properties;
 using Zallevia.ToolSuite.SDK.Data;
 using Zallevia.ToolSuite.SDK.Logging;
+using Component = Zallevia.ComponentData.Component;
+using EngineeringComponent = Zallevia.ComponentData.EngineeringComponent;
 
 namespace Zallevia.ToolSuite.Importer
 {
