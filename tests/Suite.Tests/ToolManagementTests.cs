@@ -45,5 +45,33 @@ namespace Suite.Tests
                 Assert.Empty(manager.DeviceToolMonitors);
             }
         }
+
+        private sealed class ScanService : IDisposable
+        {
+            public bool Disposed { get; private set; }
+
+            public void Dispose() => Disposed = true;
+        }
+
+        [Fact]
+        public async Task TheHostGivesToolsItsServicesAndALogger()
+        {
+            var host = new Host(new ToolServiceLocator(new ToolManager()));
+            var service = new ScanService();
+            host.RegisterHostService(service);
+            host.RegisterHostService(service);
+
+            Assert.Same(service, host.GetHostService<IDisposable>());
+            var token = (await host.GetServicesAsync<ScanService>()).Single();
+            Assert.Equal(HostIdentifier.HostInstanceGuid, token.SourceGuid);
+            Assert.Same(service, token.Service);
+            Assert.Same(service, (await host.GetServicesAsync<ScanService>(HostIdentifier.HostInstanceGuid)).Single().Service);
+            Assert.Empty(await host.GetServicesAsync<IFormattable>());
+            Assert.NotNull(await host.CreateLoggerAsync());
+
+            host.DestroyHost();
+            Assert.True(service.Disposed);
+            Assert.Null(host.GetHostService<ScanService>());
+        }
     }
 }
