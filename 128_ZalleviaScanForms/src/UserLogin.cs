@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace Zallevia.Scan.Forms
 {
     /// <summary>Dialog asking for user name and password.</summary>
-    internal class UserLogin : DialogView, ILoginView
+    public class UserLogin : DialogView, ILoginView
     {
         private EditorSDK.Forms.Button buttonOK;
         private EditorSDK.Forms.Button buttonCancel;

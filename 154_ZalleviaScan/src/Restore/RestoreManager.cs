@@ -26,7 +26,8 @@ namespace Zallevia.Scan.Restore
 
         private Timer waitingForRebootTimer;
 
-        public RestoreManager(IEditorServiceProvider serviceProvider) : base("Restore")
+        // The backup view (128's Backup) is the restore view too: it implements IRestoreGui.
+        public RestoreManager(IEditorServiceProvider serviceProvider) : base("Backup")
         {
             restoreGui = (IRestoreGui)Model.View;
             ((IEditorService)restoreGui).ServiceProvider = serviceProvider;
