@@ -45,6 +45,11 @@ namespace EditorSdk.Tests
                 Assert.Equal(2.0, agent.XMaxValue(view.PhysicalSet.TypeSet.Time.DefaultPhysicalUnitSI), 6);
                 Assert.Equal(2000.0, agent.XRangeValueAbs((Zallevia.EditorSDK.Forms.Trace.PhysicalUnit)view.PhysicalSet.UnitSet.UnitTable["Millisecond"]), 6);
                 Assert.Contains("[s]", time.Pane.XAxis.Title);
+
+                // Right-clicks on the time axis list the time units, again on every click (the control is disposed with them).
+                Call(time.ContextMenu, "OnPopup", EventArgs.Empty);
+                Call(time.ContextMenu, "OnPopup", EventArgs.Empty);
+                Assert.NotEmpty(time.ContextMenu.MenuItems);
             }
         }
     }

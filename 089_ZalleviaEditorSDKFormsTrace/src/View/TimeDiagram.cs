@@ -281,7 +281,7 @@ namespace Zallevia.EditorSDK.Forms.Trace.View
 			if (this.ContextMenu != null)
 			{
 				this.ContextMenu.Popup -= new EventHandler(checkContextClick);
-				foreach (MenuItem mi in this.ContextMenu.MenuItems)
+				foreach (MenuItem mi in new System.Collections.ArrayList(this.ContextMenu.MenuItems))
 					if (mi != null)
 					{
 						mi.Click -= new EventHandler(changeTimeUnit);
@@ -916,7 +916,7 @@ namespace Zallevia.EditorSDK.Forms.Trace.View
 			if (mnu != null)
 			{
 				// Release everything first
-				foreach (MenuItem mi in mnu.MenuItems)
+				foreach (MenuItem mi in new System.Collections.ArrayList(mnu.MenuItems))
 					if (mi != null)
 					{
 						mi.Click -= new EventHandler(changeTimeUnit);
