@@ -149,9 +149,16 @@ namespace Zallevia.Common.Forms.Graph
 			using (Pen pen = new Pen(Color))
 			{
 				if (pts.Length > 1) g.DrawLines(pen, pts);
-				if (Symbol.IsVisible && Symbol.Type != SymbolType.None)
+				float h = Symbol.Size / 2;
+				if (Symbol.IsVisible)
 					foreach (PointF p in pts)
-						g.DrawRectangle(pen, p.X - Symbol.Size / 2, p.Y - Symbol.Size / 2, Symbol.Size, Symbol.Size);
+						switch (Symbol.Type)
+						{
+							case SymbolType.Square: g.DrawRectangle(pen, p.X - h, p.Y - h, Symbol.Size, Symbol.Size); break;
+							case SymbolType.Circle: g.DrawEllipse(pen, p.X - h, p.Y - h, Symbol.Size, Symbol.Size); break;
+							case SymbolType.Diamond: g.DrawPolygon(pen, new[] { new PointF(p.X, p.Y - h), new PointF(p.X + h, p.Y), new PointF(p.X, p.Y + h), new PointF(p.X - h, p.Y) }); break;
+							case SymbolType.Triangle: g.DrawPolygon(pen, new[] { new PointF(p.X, p.Y - h), new PointF(p.X + h, p.Y + h), new PointF(p.X - h, p.Y + h) }); break;
+						}
 			}
 			g.Clip = oldClip;
 		}
@@ -288,6 +295,15 @@ namespace Zallevia.Common.Forms.Graph
 				{
 					float x = this is Y2Axis ? r.Right : r.Left;
 					g.DrawLine(pen, x, r.Top, x, r.Bottom);
+					if (IsShowTitle && !string.IsNullOrEmpty(Title))
+					{
+						// Turned along the axis, read from the bottom (y) or the top (y2), at the outer edge of the pane.
+						GraphicsState state = g.Save();
+						g.TranslateTransform(this is Y2Axis ? pane.PaneRect.Right - 5 : pane.PaneRect.Left + 5, (r.Top + r.Bottom) / 2);
+						g.RotateTransform(this is Y2Axis ? 90 : -90);
+						TitleFontSpec.Draw(g, Title, 0, 0, AlignH.Center, AlignV.Top, 1);
+						g.Restore(state);
+					}
 				}
 			}
 		}
