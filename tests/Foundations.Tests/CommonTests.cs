@@ -181,5 +181,14 @@ namespace Foundations.Tests
             Assert.Equal(data, stream.ToBytes());
             Assert.Contains("\"Mode\"", new Dictionary<string, int> { { "Mode", 1 } }.SerialiseToJson());
         }
+
+        [Fact]
+        public void LinkerTimeIsTheBuildTime()
+        {
+            var assembly = typeof(AssemblyExtensions).Assembly;
+            var written = File.GetLastWriteTime(assembly.Location);
+
+            Assert.InRange(assembly.GetLinkerTime(), written.AddDays(-1), written.AddDays(1));
+        }
     }
 }
