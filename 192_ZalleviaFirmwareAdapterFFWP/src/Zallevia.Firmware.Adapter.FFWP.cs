@@ -240,13 +240,13 @@ namespace Zallevia.Firmware.Adapter.FFWP
                 switch(_language.TwoLetterISOLanguageName)
                 {
                     case "en":
-                        tmp = string.Format("For devices with hardware revision {0}:\n{1}\n\n", string.Join(", ", kvp.Value), Text);
+                        tmp += string.Format("For devices with hardware revision {0}:\n{1}\n\n", string.Join(", ", kvp.Value), Text);
                         break;
                     case "de":
-                        tmp = string.Format("Für Geräte mit Hardware-Revision {0}:\n{1}\n\n", string.Join(", ", kvp.Value), Text);
+                        tmp += string.Format("Für Geräte mit Hardware-Revision {0}:\n{1}\n\n", string.Join(", ", kvp.Value), Text);
                         break;
                     default:
-                        tmp = string.Format("For devices with hardware revision {0}:\n{1}\n\n", string.Join(", ", kvp.Value), Text);
+                        tmp += string.Format("For devices with hardware revision {0}:\n{1}\n\n", string.Join(", ", kvp.Value), Text);
                         break;
                 }
             }

@@ -112,13 +112,15 @@ namespace Firmware.Tests
         [Fact]
         public void Ffwp_container_gives_modules_version_and_release_notes_and_checks_crc()
         {
-            var file = PackageFiles.Ffwp(_folder, false, (8321, 1), (8321, 2));
+            var file = PackageFiles.Ffwp(_folder, false, (8321, 1), (8321, 2), (8322, 3));
             var (info, result, _) = ReadThroughManager(file);
             Assert.Equal(ReaderResult.Success, result);
             Assert.Equal("1.2.3", info.Version);
-            Assert.Equal("CPX-AP-I-PN-M12", info.ProductIdentifiers.Single().TypeCode);
+            Assert.Equal(new[] { "CPX-AP-I-PN-M12", "CPX-AP-I-PB-M12" }, info.ProductIdentifiers.Select(p => p.TypeCode));
             Assert.Equal("1, 2", ((CompositeMetadata)((CompositeMetadata)info.Metadata.Entries["imageMetadata0"]).Entries["moduleCodes"]).Entries["8321"].GetMetadata());
-            Assert.Contains("hardware revision 1, 2", info.Localizations.First(l => l.Language.Name == "en").LocalizationEntry["releasenotes"]);
+            var notes = info.Localizations.First(l => l.Language.Name == "en").LocalizationEntry["releasenotes"];
+            Assert.Contains("hardware revision 1, 2", notes);
+            Assert.Contains("hardware revision 3", notes); // each module's note is kept
 
             var corrupt = PackageFiles.Ffwp(PackageFiles.Folder(), true, (8321, 1));
             var reader = Assert.Single(Manager.GetMatchingFirmwareReaders(corrupt));
