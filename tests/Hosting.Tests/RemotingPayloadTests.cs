@@ -20,6 +20,7 @@ namespace Hosting.Tests
             {
                 writer.WriteInt32(-42);
                 writer.WriteUtf8String("Level");
+                writer.WriteUtf8String("Förderband 3");
                 writer.WriteDouble(1.5);
                 writer.WriteUInt16(65535);
             }
@@ -28,6 +29,7 @@ namespace Hosting.Tests
             {
                 Assert.Equal(-42, reader.ReadInt32());
                 Assert.Equal("Level", reader.ReadUtf8String());
+                Assert.Equal("Förderband 3", reader.ReadUtf8String());
                 Assert.Equal(1.5, reader.ReadDouble());
                 Assert.Equal(65535, reader.ReadUInt16());
             }

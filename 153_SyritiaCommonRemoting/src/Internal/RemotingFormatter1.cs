@@ -156,22 +156,25 @@ namespace Syritia.CommonRemoting.Internal
                 {
                     retVal = (string)obj;
                 }
-                bw.Write((ushort)(retVal.Length + 1));
+                byte[] bytes;
                 switch (marshalType)
                 {
                     case SyritiaMarshalType.AnsiString:
-                        bw.Write(Encoding.Default.GetBytes(retVal));
+                        bytes = Encoding.Default.GetBytes(retVal);
                         break;
                     case SyritiaMarshalType.Utf8String:
-                        bw.Write(Encoding.UTF8.GetBytes(retVal));
+                        bytes = Encoding.UTF8.GetBytes(retVal);
                         break;
                     case SyritiaMarshalType.Utf16String:
                     default:
-                        bw.Write(Encoding.Unicode.GetBytes(retVal));
+                        bytes = Encoding.Unicode.GetBytes(retVal);
                         break;
                 }
+                // The length counts the bytes (with the terminating zero), as the reader takes it.
+                bw.Write((ushort)(bytes.Length + 1));
+                bw.Write(bytes);
                 bw.Write((byte)0);
-                if (0 == (retVal.Length & 1))
+                if (0 == (bytes.Length & 1))
                 {
                     bw.Write((byte)0);
                 }
