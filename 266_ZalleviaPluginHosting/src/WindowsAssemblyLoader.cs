@@ -9,13 +9,13 @@ namespace Zallevia.Plugin.Hosting
 
     /// <summary>
     /// Loads assemblies from files and tells where assemblies live. Code bases are local file paths;
-    /// without the assembly name they are the assembly's folder.
+    /// without the assembly name they are the assembly's folder. A missing file loads as null, which the callers report.
     /// </summary>
     internal class WindowsAssemblyLoader : IAssemblyLoader
     {
         public Assembly LoadFrom(Uri path)
         {
-            return Assembly.LoadFrom(path.LocalPath);
+            return File.Exists(path.LocalPath) ? Assembly.LoadFrom(path.LocalPath) : null;
         }
 
         public IEnumerable<Assembly> LoadMultipleFrom(Uri path, string searchPattern = "*.dll", bool loadRecursive = false)

@@ -64,6 +64,14 @@ namespace Hosting.Tests
         }
 
         [Fact]
+        public void PipeElements_OfAnInterfaceWithoutGeneratedAssembly_AreReportedMissing()
+        {
+            var error = Assert.Throws<ServiceInitializationException>(() => new PipeElementResolver(BinDirectory).ResolvePipeElementsMapper(typeof(IDisposable)));
+
+            Assert.Contains("Unable to find generated assembly", error.Message);
+        }
+
+        [Fact]
         public void FindPlugins_FolderWithoutTools_IsRejected()
         {
             var folder = Path.Combine(Path.GetTempPath(), "HostingTests_" + Guid.NewGuid().ToString("N"));
