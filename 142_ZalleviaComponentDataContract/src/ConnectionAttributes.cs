@@ -11,5 +11,11 @@ public enum ConnectionAttributes
 {
 	None = 0,
 
-	Gateway = 1
+	Gateway = 1,
+
+	PanelEntryInternal = 2,
+
+	DisablePersist = 4,
+
+	Backplane = 8
 }

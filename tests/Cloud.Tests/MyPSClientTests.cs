@@ -102,6 +102,22 @@ namespace Cloud.Tests
         }
 
         [Fact]
+        public void HttpClient_PostAndPut_SendTheirData()
+        {
+            var post = new Callback<IHttpResponseInfo>();
+            var postConfig = new HttpRequestConfig { Host = _fx.BaseUri, PathComponents = { "system", "errors" } };
+            new HttpClient().Post("{\"label\":\"posted body\"}", postConfig, post.Completed, null, post.Failed);
+            Assert.Equal(201, post.Result.ResponseStatus);
+            Assert.Contains(_fx.Server.State.ErrorReports, r => r.Label == "posted body");
+
+            var put = new Callback<IHttpResponseInfo>();
+            var putConfig = new HttpRequestConfig { Host = _fx.BaseUri, PathComponents = { "blobs", "put-body" } };
+            new HttpClient().Put("put body", putConfig, put.Completed, null, put.Failed);
+            Assert.Equal(201, put.Result.ResponseStatus);
+            Assert.Equal("put body", Encoding.UTF8.GetString(_fx.Server.State.Blobs["put-body"]));
+        }
+
+        [Fact]
         public async System.Threading.Tasks.Task UploadedReportContent_CanBeReadBackFromBlobStorage()
         {
             var content = new ContentService(_fx.BaseUri)
@@ -113,8 +129,10 @@ namespace Cloud.Tests
             var upload = new Uri(_fx.BaseUri, "blobs/report-myps");
 
             var put = new Callback<ServiceResult<CompletedRequestInfo>>();
-            content.PutContentAsync(file, upload, put.Completed, null, put.Failed);
+            var uploaded = new List<HttpProgressEventArgs>();
+            content.PutContentAsync(file, upload, put.Completed, (sender, e) => uploaded.Add(e), put.Failed);
             Assert.Equal("report-myps", put.Result.Data.SupportToken);
+            Assert.Equal(9, uploaded[uploaded.Count - 1].CurrentBytes);
             Assert.Equal(file.Name, _fx.Server.State.AzureBlobs["blobs/report-myps"].Metadata["label"]);
 
             var target = new MemoryStream();

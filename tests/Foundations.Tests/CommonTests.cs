@@ -58,6 +58,7 @@ namespace Foundations.Tests
                 var log = LoggingManager.GetLoggingManager("Foundations.Logging");
                 log.Info("too low");
                 log.Warn("careful");
+                LoggingManager.GetLoggingManager("Foundations.Other").Warn("another logger");
                 LoggingManager.UnregisterListener(handler);
                 log.Error("after unregister");
             }
@@ -179,6 +180,15 @@ namespace Foundations.Tests
             stream.Reset();                                  // ToStream leaves the position at the end
             Assert.Equal(data, stream.ToBytes());
             Assert.Contains("\"Mode\"", new Dictionary<string, int> { { "Mode", 1 } }.SerialiseToJson());
+        }
+
+        [Fact]
+        public void LinkerTimeIsTheBuildTime()
+        {
+            var assembly = typeof(AssemblyExtensions).Assembly;
+            var written = File.GetLastWriteTime(assembly.Location);
+
+            Assert.InRange(assembly.GetLinkerTime(), written.AddDays(-1), written.AddDays(1));
         }
     }
 }

@@ -24,17 +24,24 @@ namespace Hosting.Tests
             return store.FindPlugins<TPlugin, EchoPluginManifest>(new Uri(BinDirectory), "Hosting.TestPlugin.dll", false).Single();
         }
 
-        [Fact]
-        public async Task ActivateInProcess_LoadRunsInThePluginProcess_AndItsFailureComesBackOverTheLink()
+        [Theory]
+        [InlineData(IsolationType.ProcessAny, false)]
+        [InlineData(IsolationType.AppDomain, true)]
+        public async Task Activate_LoadsThePlugin_AndItsMethodsAreCalledAcrossTheBoundary(IsolationType isolation, bool sameProcess)
         {
-            var monitor = FindTestPlugin<IMissingPlugin>().CreatePluginMonitor();
+            var monitor = FindTestPlugin<IEchoPlugin>().CreatePluginMonitor();
 
-            var error = await Assert.ThrowsAsync<PluginActivationException>(() => monitor.ActivateAsync(IsolationType.ProcessAny));
-
-            // The load error was raised in the plug-in process and carried back by remoting.
-            Assert.Contains("Server stack trace", error.InnerException.StackTrace);
-            Assert.Contains("PluginLoader.LoadPlugin", error.InnerException.StackTrace);
-            Assert.Null(monitor.Instance);
+            var plugin = await monitor.ActivateAsync(isolation);
+            try
+            {
+                var answer = plugin.Echo("hi").Split('@');
+                Assert.Equal("hi", answer[0]);
+                Assert.Equal(sameProcess, int.Parse(answer[1]) == System.Diagnostics.Process.GetCurrentProcess().Id);
+            }
+            finally
+            {
+                await monitor.DeactivateAsync();
+            }
         }
 
         [Fact]
@@ -54,6 +61,14 @@ namespace Hosting.Tests
             var error = Assert.Throws<CorruptedPluginException>(() => store.FindPlugins<IDisposable, EchoPluginManifest>(new Uri(BinDirectory), "Hosting.TestPlugin.dll", false));
 
             Assert.Contains(PluginErrorState.GeneratedAssemblyMissing, error.ErrorMessages);
+        }
+
+        [Fact]
+        public void PipeElements_OfAnInterfaceWithoutGeneratedAssembly_AreReportedMissing()
+        {
+            var error = Assert.Throws<ServiceInitializationException>(() => new PipeElementResolver(BinDirectory).ResolvePipeElementsMapper(typeof(IDisposable)));
+
+            Assert.Contains("Unable to find generated assembly", error.Message);
         }
 
         [Fact]
