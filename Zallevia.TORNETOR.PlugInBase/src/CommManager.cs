@@ -1,10 +1,14 @@
 // Written for this build from its callers (the drive comm manager and the plug-ins' comm managers use MethodList,
-// GetCommunicationMethod, ExecuteSyncCustomMethod and override the lifecycle members): the first commit holds no
-// declaration. The methods come from the plug-in's channel file; they run through a communication channel.
+// GetCommunicationMethod, ExecuteSyncCustomMethod, ExecuteSyncMethod, the asynchronous and cyclic calls and override
+// the lifecycle members): the first commit holds no declaration. The methods come from the plug-in's channel file;
+// they run through a communication channel, one at a time.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using Zallevia.Common.Parameter;
 using Zallevia.TORNETOR.PlugInBase.Communication;
+using Zallevia.TORNETOR.PlugInBase.Communication.CommunicationObjectsInterface;
 
 namespace Zallevia.TORNETOR.PlugInBase
 {
@@ -73,6 +77,24 @@ namespace Zallevia.TORNETOR.PlugInBase
             return methods.Values.ToArray();
         }
 
+        private readonly Dictionary<string, ICommunicationObjects> communicationObjects = new Dictionary<string, ICommunicationObjects>();
+
+        /// <summary>The communication objects (addresses) the methods of a protocol use, by the protocol's name.</summary>
+        public ICommunicationObjects GetCommunicationObjects(string protocol)
+        {
+            ICommunicationObjects objects;
+            if (!communicationObjects.TryGetValue(protocol, out objects))
+            {
+                throw new OpenCommException("No communication objects of protocol '" + protocol + "'", DriverErrorClassification.ConfigurationOrSpecificationError);
+            }
+            return objects;
+        }
+
+        public void SetCommunicationObjects(string protocol, ICommunicationObjects objects)
+        {
+            communicationObjects[protocol] = objects;
+        }
+
         /// <summary>Sets the send end sign of all methods.</summary>
         public char SendEndSign
         {
@@ -102,7 +124,7 @@ namespace Zallevia.TORNETOR.PlugInBase
         /// <summary>The channel the methods run through; OpenInterface of a derived manager opens it.</summary>
         public CommunicationChannel Channel { get; set; }
 
-        public bool Online { get; private set; }
+        public bool Online { get; protected set; }
 
         public int MethodTimeout { get; set; }
 
@@ -116,6 +138,10 @@ namespace Zallevia.TORNETOR.PlugInBase
             return method;
         }
 
+        private readonly object executeLock = new object();
+        private readonly List<CyclicCall> cyclicCalls = new List<CyclicCall>();
+        private Thread cyclicThread;
+
         /// <summary>Runs a method through the channel and waits for its end.</summary>
         public SyncMethodCallResult ExecuteSyncCustomMethod(CommunicationMethod method)
         {
@@ -124,13 +150,156 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         public SyncMethodCallResult ExecuteSyncCustomMethod(CommunicationMethod method, int timeout)
         {
-            if (Channel == null)
+            lock (executeLock)
             {
-                return new SyncMethodCallResult(new ErrorDescription("ExecuteSyncCustomMethod", "The device is not connected.", 0,
-                                                                     DriverErrorClassification.ConfigurationOrSpecificationError));
+                CommunicationChannel channel = Channel;
+                if (channel == null)
+                {
+                    return new SyncMethodCallResult(new ErrorDescription("ExecuteSyncCustomMethod", "The device is not connected.", 0,
+                                                                         DriverErrorClassification.ConfigurationOrSpecificationError));
+                }
+                channel.MethodTimeout = timeout;
+                return new SyncMethodCallResult(channel.Execute(method));
             }
-            Channel.MethodTimeout = timeout;
-            return new SyncMethodCallResult(Channel.Execute(method));
+        }
+
+        /// <summary>Runs the method of the name; a failure is reported through OnMethodFailed.</summary>
+        public SyncMethodCallResult ExecuteSyncMethod(string methodName)
+        {
+            SyncMethodCallResult result = ExecuteSyncCustomMethod(GetCommunicationMethod(methodName));
+            if (!result.Success) OnMethodFailed(methodName, result);
+            return result;
+        }
+
+        /// <summary>Runs the method of the name; a failure throws (OpenCommTimeoutException for a timeout).</summary>
+        public void ExecuteSyncMethodExtended(string methodName)
+        {
+            ExecuteSyncMethodExtended(GetCommunicationMethod(methodName));
+        }
+
+        public void ExecuteSyncMethodExtended(CommunicationMethod method)
+        {
+            SyncMethodCallResult result = ExecuteSyncCustomMethod(method);
+            if (result.Timeout)
+            {
+                throw new OpenCommTimeoutException(result.ErrorDescription.Description, result.ErrorDescription.ErrorClassification);
+            }
+            if (result.Error)
+            {
+                throw new OpenCommException(result.ErrorDescription.Description, result.ErrorDescription.ErrorClassification);
+            }
+        }
+
+        /// <summary>Runs the method of the name in the background (after the calls queued before it).</summary>
+        public void ExecuteAsyncMethod(string methodName)
+        {
+            ThreadPool.QueueUserWorkItem(state => ExecuteSyncMethod(methodName));
+        }
+
+        /// <summary>A failed method; the base does nothing.</summary>
+        protected virtual void OnMethodFailed(string methodName, SyncMethodCallResult result)
+        {
+        }
+
+        /// <summary>Runs the method of the name every period (ms) while the manager is online; once per name.</summary>
+        public void AddCyclicAsyncCall(string methodName, int periodMilliseconds)
+        {
+            GetCommunicationMethod(methodName);
+            lock (cyclicCalls)
+            {
+                if (cyclicCalls.Any(c => c.MethodName == methodName)) return;
+                cyclicCalls.Add(new CyclicCall(methodName, periodMilliseconds));
+                if (cyclicThread == null)
+                {
+                    cyclicThread = new Thread(RunCyclicCalls) { IsBackground = true, Name = "Cyclic communication calls" };
+                    cyclicThread.Start();
+                }
+            }
+        }
+
+        public void RemoveCyclicAsyncCall(string methodName)
+        {
+            lock (cyclicCalls)
+            {
+                cyclicCalls.RemoveAll(c => c.MethodName == methodName);
+            }
+        }
+
+        public void RemoveAllCyclicAsyncCalls()
+        {
+            lock (cyclicCalls)
+            {
+                cyclicCalls.Clear();
+            }
+        }
+
+        public string[] CyclicAsyncCalls
+        {
+            get { lock (cyclicCalls) return cyclicCalls.Select(c => c.MethodName).ToArray(); }
+        }
+
+        private void RunCyclicCalls()
+        {
+            while (true)
+            {
+                CyclicCall due = null;
+                lock (cyclicCalls)
+                {
+                    if (cyclicCalls.Count == 0)
+                    {
+                        cyclicThread = null;
+                        return;
+                    }
+                    DateTime now = DateTime.UtcNow;
+                    due = cyclicCalls.Where(c => c.Next <= now).OrderBy(c => c.Next).FirstOrDefault();
+                    if (due != null) due.Next = now.AddMilliseconds(due.Period);
+                }
+                if (due != null && IsOnline())
+                {
+                    ExecuteSyncMethod(due.MethodName);
+                }
+                else
+                {
+                    Thread.Sleep(10);
+                }
+            }
+        }
+
+        private class CyclicCall
+        {
+            public CyclicCall(string methodName, int period)
+            {
+                MethodName = methodName;
+                Period = Math.Max(period, 10);
+                Next = DateTime.UtcNow;
+            }
+
+            public string MethodName { get; private set; }
+            public int Period { get; private set; }
+            public DateTime Next { get; set; }
+        }
+
+        /// <summary>Sets the send, receive and stream timeouts (ms) of all methods; retries are not repeated here.</summary>
+        public void SetTimeout(int sentTimeout, int receivedTimeout, int streamReceiveTimeout, int retries)
+        {
+            foreach (CommunicationMethod method in MethodList.ToArray())
+            {
+                method.SentTimeout = sentTimeout;
+                method.ReceivedTimeout = receivedTimeout;
+                method.StreamReceiveTimeout = streamReceiveTimeout;
+            }
+        }
+
+        /// <summary>Whether the manager is online with an open channel.</summary>
+        public bool IsOnline()
+        {
+            return Online && Channel != null;
+        }
+
+        /// <summary>The version of the plug-in (its assembly version).</summary>
+        public string PluginVersion
+        {
+            get { return base.Plugin != null ? base.Plugin.GetType().Assembly.GetName().Version.ToString() : GetType().Assembly.GetName().Version.ToString(); }
         }
 
         protected internal override void Initialize()
@@ -160,6 +329,7 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         public virtual void GoOffline()
         {
+            RemoveAllCyclicAsyncCalls();
             CloseInterface();
             Online = false;
         }

@@ -1,6 +1,11 @@
 // Written for this build from its callers (the drive plug-in base and the plug-ins of tornetor_a/b/c override the
-// factory and lifecycle members below): the first commit holds no declaration.
+// factory and lifecycle members below and use its device name, paths, translations and tree images): the first commit
+// holds no declaration.
 using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
 
 namespace Zallevia.TORNETOR.PlugInBase
 {
@@ -47,6 +52,100 @@ namespace Zallevia.TORNETOR.PlugInBase
         public ManagerBase[] CustomManagers { get; private set; }
 
         public bool IsOpen { get; private set; }
+
+        private string devicePath;
+        private readonly ImageList treeViewImages = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
+
+        /// <summary>The name of the device (the instance in the host's project).</summary>
+        public string PluginName { get; set; }
+
+        /// <summary>The folder of the device's files in the host's project; DevicePathChanged tells of a change.</summary>
+        public string DevicePath
+        {
+            get { return devicePath ?? Path.GetTempPath(); }
+            set
+            {
+                if (value == devicePath) return;
+                devicePath = value;
+                EventHandler handler = DevicePathChanged;
+                if (handler != null) handler(this, EventArgs.Empty);
+            }
+        }
+
+        public event EventHandler DevicePathChanged;
+
+        /// <summary>The full name of the device family (e.g. "Zallevia.TORNETOR.PlugInImplementation.CMMOBase").</summary>
+        public string DeviceFamilyName { get; private set; }
+
+        /// <summary>The last part of the device family name.</summary>
+        public string DeviceFamilyShortName
+        {
+            get
+            {
+                if (DeviceFamilyName == null) return null;
+                int dot = DeviceFamilyName.LastIndexOf('.');
+                return dot < 0 ? DeviceFamilyName : DeviceFamilyName.Substring(dot + 1);
+            }
+        }
+
+        /// <summary>The folder of the device family's files (the folder of the plug-in's assembly).</summary>
+        public string DeviceFamilyPath
+        {
+            get { return Path.GetDirectoryName(GetType().Assembly.Location); }
+        }
+
+        protected void SetDeviceFamilyName(string deviceFamilyName)
+        {
+            DeviceFamilyName = deviceFamilyName;
+        }
+
+        /// <summary>The images of the plug-in's tree nodes, by key.</summary>
+        public ImageList TreeViewImages
+        {
+            get { return treeViewImages; }
+        }
+
+        protected void AddTreeViewImage(string key, Image image)
+        {
+            if (treeViewImages.Images.ContainsKey(key)) treeViewImages.Images.RemoveByKey(key);
+            treeViewImages.Images.Add(key, image ?? new Bitmap(16, 16));
+        }
+
+        /// <summary>Index of a tree image in TreeViewImages; -1 if there is none of that key.</summary>
+        public int GetTreeViewImageIndex(string key)
+        {
+            return treeViewImages.Images.IndexOfKey(key);
+        }
+
+        /// <summary>The text of a translation key in the current language (the key if the table has none).</summary>
+        public string GetTranslation(string key)
+        {
+            return DataManager != null && DataManager.TransTable != null ? DataManager.TransTable.Translate(key) : key;
+        }
+
+        /// <summary>Whether a name can be the device's name: not empty and usable as a file name.</summary>
+        public virtual bool CheckPlugInNameIsValidAndUnique(string name)
+        {
+            return !string.IsNullOrEmpty(name) && name.Trim().Length == name.Length && name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+        }
+
+        /// <summary>Whether the plug-in is an optimised (release) build: its assembly is not built for debugging.</summary>
+        public bool IsBuildServerGenerated()
+        {
+            object[] attributes = GetType().Assembly.GetCustomAttributes(typeof(DebuggableAttribute), false);
+            return attributes.Length == 0 || !((DebuggableAttribute)attributes[0]).IsJITTrackingEnabled;
+        }
+
+        /// <summary>Whether the plug-in's data is valid (all its managers).</summary>
+        public virtual bool IsValid()
+        {
+            if (DataManager != null && !DataManager.IsValid()) return false;
+            foreach (ManagerBase manager in Managers())
+            {
+                if (!manager.IsValid()) return false;
+            }
+            return true;
+        }
 
         /// <summary>Lines for the host's output window.</summary>
         public event EventHandler<OutputMessageEventArgs> OutputMessage;

@@ -1,47 +1,133 @@
-// Written for this build from their callers (the drive plug-ins' pages describe what their upload and download moves;
-// the synchronisation compares the plug-in's and the device's values through them): the first commit holds no
-// declaration.
+// Written for this build from their callers (the drive plug-ins' pages describe what their upload and download moves
+// through communication adapters and synchronisation units; the synchronisation compares the plug-in's values with the
+// device's values uploaded into the variable clone): the first commit holds no declaration.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Zallevia.EditorSDK.Data;
+using Zallevia.EditorSDK.Unit;
+using Zallevia.TORNETOR.PlugInBase.Drives.Variables;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
 {
-    /// <summary>A unit of a page's synchronisation: the variables of a control and how they are shown.</summary>
+    /// <summary>
+    /// A unit of a page's synchronisation: a label and its variables. The plug-in's value (GlobalVariables) and the
+    /// device's value (GlobalVariablesClone, filled by the upload) are shown side by side; they differ when their texts do.
+    /// </summary>
     public class SynchronisationUnit
     {
-        /// <summary>The text of the unit (its label) in the synchronisation dialog.</summary>
+        private readonly List<SynchronizedVariable> variables = new List<SynchronizedVariable>();
+
+        /// <summary>A unit without variables yet (see AddSynchronizedVariables) or with one variable of the name.</summary>
+        public SynchronisationUnit(string translationKey, string variableName)
+            : this(translationKey, variableName, null)
+        {
+        }
+
+        /// <summary>A unit of one variable shown in a unit type ("Position", "Velocity", ...).</summary>
+        public SynchronisationUnit(string translationKey, string variableName, string unitType)
+        {
+            TranslationKey = translationKey;
+            ShowDifferencesOnly = true;
+            if (variableName != null)
+            {
+                variables.Add(new SynchronizedVariable(translationKey, variableName, unitType, SyncAction.Download));
+            }
+        }
+
+        public string TranslationKey { get; private set; }
+
+        /// <summary>Whether the unit's variables are listed one by one.</summary>
+        public bool ShowDetails { get; set; }
+
+        /// <summary>Whether only differing variables are listed.</summary>
+        public bool ShowDifferencesOnly { get; set; }
+
+        protected void AddSynchronizedVariables(SynchronizedVariable[] synchronizedVariables)
+        {
+            variables.AddRange(synchronizedVariables.Where(v => v != null));
+        }
+
+        public SynchronizedVariable[] GetSynchronizedVariables()
+        {
+            return variables.ToArray();
+        }
+
+        /// <summary>The text of the unit (its label) in the synchronisation.</summary>
         public virtual string GetTranslation(DrivesPlugin plugin)
         {
-            return string.Empty;
+            return TranslationKey != null ? plugin.GetTranslation(TranslationKey) : string.Empty;
         }
 
         /// <summary>The plug-in's value as shown.</summary>
         public virtual string GetDisplayValue(DrivesPlugin plugin)
         {
-            return string.Empty;
+            return string.Join("; ", variables.Where(v => v.Visible).Select(v => v.GetDisplayValue(plugin)));
         }
 
         /// <summary>The device's value as shown.</summary>
         public virtual string GetDeviceValue(DrivesPlugin plugin)
         {
-            return string.Empty;
+            return string.Join("; ", variables.Where(v => v.Visible).Select(v => v.GetDeviceValue(plugin)));
         }
 
         public virtual string GetDisplayValueDetails(DrivesPlugin plugin)
         {
-            return string.Empty;
+            return string.Join(Environment.NewLine, variables.Where(v => v.Visible).Select(v => v.GetTranslation(plugin) + ": " + v.GetDisplayValue(plugin)));
         }
 
         public virtual string GetDeviceValueDetails(DrivesPlugin plugin)
         {
-            return string.Empty;
+            return string.Join(Environment.NewLine, variables.Where(v => v.Visible).Select(v => v.GetTranslation(plugin) + ": " + v.GetDeviceValue(plugin)));
+        }
+
+        /// <summary>Whether the plug-in's and the device's values differ.</summary>
+        public bool IsDifferent(DrivesPlugin plugin)
+        {
+            return GetDisplayValue(plugin) != GetDeviceValue(plugin);
+        }
+    }
+
+    /// <summary>
+    /// What an upload or download of a page moves: the methods that upload and those that download its data and the
+    /// synchronisation units of its values. An adapter of one method name uses it both ways.
+    /// </summary>
+    public class CommunicationAdapter
+    {
+        public CommunicationAdapter(string name)
+            : this(name, new[] { name }, new[] { name }, new SynchronisationUnit[0])
+        {
+        }
+
+        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits)
+        {
+            Name = name;
+            UploadMethods = uploadMethods ?? new string[0];
+            DownloadMethods = downloadMethods ?? new string[0];
+            SynchronisationUnits = synchronisationUnits ?? new SynchronisationUnit[0];
+        }
+
+        /// <summary>The adapter's name (the page's translation key or the method name).</summary>
+        public string Name { get; private set; }
+
+        public string[] UploadMethods { get; private set; }
+
+        public string[] DownloadMethods { get; private set; }
+
+        public SynchronisationUnit[] SynchronisationUnits { get; private set; }
+
+        public override string ToString()
+        {
+            return Name;
         }
     }
 }
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Variables
 {
-    /// <summary>What a synchronisation does with a variable.</summary>
+    using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
+
+    /// <summary>What a synchronisation does with a variable: write the plug-in's value or take the device's.</summary>
     public enum SyncAction
     {
         Download,
@@ -49,17 +135,72 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Variables
         AlwaysRefreshFromDevice
     }
 
-    /// <summary>A variable of a synchronisation unit.</summary>
+    /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>
     public class SynchronizedVariable
     {
+        public SynchronizedVariable(string translationKey, string variableName, string unitType, SyncAction syncAction)
+        {
+            TranslationKey = translationKey;
+            VariableName = variableName;
+            UnitType = unitType;
+            SyncAction = syncAction;
+            Visible = true;
+        }
+
+        public string TranslationKey { get; private set; }
+        public string VariableName { get; private set; }
+        public string UnitType { get; private set; }
+        public SyncAction SyncAction { get; private set; }
+
+        /// <summary>Whether the variable is shown (a hidden one only takes part in the transfer).</summary>
+        public bool Visible { get; protected set; }
+
+        public string GetTranslation(DrivesPlugin plugin)
+        {
+            return TranslationKey != null ? plugin.GetTranslation(TranslationKey) : VariableName;
+        }
+
         public virtual string GetDisplayValue(DrivesPlugin plugin)
         {
-            return string.Empty;
+            return Format(plugin, plugin.DrivesDataManager.GlobalVariables);
         }
 
         public virtual string GetDeviceValue(DrivesPlugin plugin)
         {
-            return string.Empty;
+            return Format(plugin, plugin.DrivesDataManager.GlobalVariablesClone);
+        }
+
+        private string Format(DrivesPlugin plugin, VariableCollection variables)
+        {
+            Variable variable = variables.TryGetVariable(VariableName);
+            if (variable == null) return string.Empty;
+            UnitType unit = null;
+            if (!string.IsNullOrEmpty(UnitType))
+            {
+                try
+                {
+                    unit = plugin.DrivesDataManager.UnitTable[UnitType];
+                }
+                catch (Exception)
+                {
+                    unit = null;
+                }
+            }
+            if (unit != null)
+            {
+                return variable.Value.ToString(unit.DisplayFormatString, VariantFormat.DefaultFormat) + " " + unit.TranslatedText;
+            }
+            return variable.Value.ToString();
+        }
+    }
+
+    /// <summary>A variable that takes part in a synchronisation without being shown.</summary>
+    public class HiddenSynchronizedVariable : SynchronizedVariable
+    {
+        public HiddenSynchronizedVariable(string variableName)
+            : base(null, variableName, null, SyncAction.Download)
+        {
+            Visible = false;
         }
     }
 }

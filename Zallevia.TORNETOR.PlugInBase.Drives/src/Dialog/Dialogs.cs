@@ -1,14 +1,44 @@
-// Written for this build from their callers (the drive plug-ins' dialogs and wizards derive from these): the first commit
-// holds no declaration.
+// Written for this build from their callers (the drive plug-ins' dialogs and wizards derive from these and lead the
+// pages through them): the first commit holds no declaration.
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.HelpSupport;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
 {
-    /// <summary>A dialog of a drive plug-in: a form that gets the plug-in's service provider and hands it to its controls.</summary>
+    /// <summary>
+    /// A dialog of a drive plug-in: a form that gets the plug-in's service provider, hands it to its controls and sets
+    /// itself up in InitSP (and cleans up in CleanupSP) like the editor controls.
+    /// </summary>
     public class BaseDialog : Form
     {
+        private IEditorServiceProvider serviceProvider;
+        private HelpInfo helpInfo;
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IEditorServiceProvider ServiceProvider
+        {
+            get { return serviceProvider; }
+            set
+            {
+                if (value == serviceProvider) return;
+                if (serviceProvider != null) CleanupSP();
+                serviceProvider = value;
+                Zallevia.EditorSDK.Forms.UserControl.SetServiceProvider(this, serviceProvider);
+                if (serviceProvider != null) InitSP();
+            }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public HelpInfo HelpInfo
+        {
+            get { return helpInfo ?? (helpInfo = new HelpInfo(this)); }
+        }
+
         protected virtual void InitSP()
         {
         }
@@ -16,19 +46,242 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
         protected virtual void CleanupSP()
         {
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) ServiceProvider = null;
+            base.Dispose(disposing);
+        }
     }
 }
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
 {
-    /// <summary>A wizard: a dialog that shows its pages one after the other.</summary>
-    public class WizardSheet : Zallevia.TORNETOR.PlugInBase.Drives.Dialog.BaseDialog
+    using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
+
+    /// <summary>The buttons of a wizard (NONE and NEXT are the same as None and Next).</summary>
+    [Flags]
+    public enum WizardButtons
     {
+        None = 0,
+        NONE = None,
+        Back = 1,
+        Next = 2,
+        NEXT = Next,
+        Finish = 4,
+        /// <summary>The next button, showing "Finish".</summary>
+        NextFinish = 8
     }
 
-    /// <summary>A page of a wizard.</summary>
-    public class WizardPage : Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.BaseUserControl
+    /// <summary>The wizard moves from a page; the page may cancel it or name the next page (its type name).</summary>
+    public class WizardPageEventArgs : CancelEventArgs
     {
+        public WizardPageEventArgs(string newPage)
+        {
+            NewPage = newPage;
+        }
+
+        public string NewPage { get; set; }
+    }
+
+    public delegate void WizardPageEventHandler(object sender, WizardPageEventArgs e);
+
+    public delegate void RetryHandler();
+
+    /// <summary>The title and icon above a wizard page.</summary>
+    public class WizardBanner : System.Windows.Forms.Panel
+    {
+        private readonly PictureBox picture = new PictureBox { Dock = DockStyle.Right, Width = 40, SizeMode = PictureBoxSizeMode.CenterImage };
+        private readonly System.Windows.Forms.Label title = new System.Windows.Forms.Label { Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold) };
+        private Icon icon;
+        private string titleKey;
+
+        public WizardBanner()
+        {
+            Dock = DockStyle.Top;
+            Height = 44;
+            BackColor = Color.White;
+            Controls.Add(title);
+            Controls.Add(picture);
+        }
+
+        public Icon Icon
+        {
+            get { return icon; }
+            set { icon = value; picture.Image = value != null ? value.ToBitmap() : null; }
+        }
+
+        public string TitleTranslationKey
+        {
+            get { return titleKey; }
+            set { titleKey = value; UpdateTitle(null); }
+        }
+
+        internal void UpdateTitle(IEditorServiceProvider provider)
+        {
+            title.Text = provider != null && titleKey != null ? provider.TransTable.Translate(titleKey) : titleKey;
+        }
+    }
+
+    /// <summary>
+    /// A wizard: shows its pages one after the other. Next and Back go to the following or preceding page unless the
+    /// page's WizardNext/WizardBack handler names another page (by its type name) or cancels.
+    /// </summary>
+    public class WizardSheet : Zallevia.TORNETOR.PlugInBase.Drives.Dialog.BaseDialog
+    {
+        private readonly List<WizardPage> pages = new List<WizardPage>();
+        private readonly System.Windows.Forms.Panel pagePanel = new System.Windows.Forms.Panel { Dock = DockStyle.Fill };
+        private readonly System.Windows.Forms.Button buttonBack = new System.Windows.Forms.Button { Text = "< Back", Width = 80 };
+        private readonly System.Windows.Forms.Button buttonNext = new System.Windows.Forms.Button { Text = "Next >", Width = 80 };
+        private readonly System.Windows.Forms.Button buttonFinish = new System.Windows.Forms.Button { Text = "Finish", Width = 80 };
+        private readonly System.Windows.Forms.Button buttonCancel = new System.Windows.Forms.Button { Text = "Cancel", Width = 80 };
+        private WizardPage activePage;
+
+        public WizardSheet()
+        {
+            var bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
+            bar.Controls.AddRange(new Control[] { buttonCancel, buttonFinish, buttonNext, buttonBack });
+            Controls.Add(pagePanel);
+            Controls.Add(bar);
+            buttonBack.Click += (sender, e) => PressButton(WizardButtons.Back);
+            buttonNext.Click += (sender, e) => PressButton(buttonNext.Text == buttonFinish.Text ? WizardButtons.NextFinish : WizardButtons.Next);
+            buttonFinish.Click += (sender, e) => PressButton(WizardButtons.Finish);
+            buttonCancel.Click += (sender, e) => { DialogResult = DialogResult.Cancel; Close(); };
+        }
+
+        public IList<WizardPage> Pages
+        {
+            get { return pages; }
+        }
+
+        public WizardPage ActivePage
+        {
+            get { return activePage; }
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (pages.Count > 0) ActivatePage(0);
+        }
+
+        /// <summary>Shows the page (by index) after asking it through SetActive.</summary>
+        public void ActivatePage(int index)
+        {
+            WizardPage page = pages[index];
+            page.Sheet = this;
+            if (page.ServiceProvider != ServiceProvider) page.ServiceProvider = ServiceProvider;
+            pagePanel.Controls.Clear();
+            page.Dock = DockStyle.Fill;
+            pagePanel.Controls.Add(page);
+            activePage = page;
+            page.Banner.UpdateTitle(ServiceProvider);
+            page.OnSetActive(new CancelEventArgs());
+        }
+
+        public void ActivatePage(string pageTypeName)
+        {
+            int index = pages.FindIndex(p => p.GetType().Name == pageTypeName);
+            if (index >= 0) ActivatePage(index);
+        }
+
+        internal void SetWizardButtons(WizardButtons buttons)
+        {
+            buttonBack.Enabled = (buttons & WizardButtons.Back) != 0;
+            buttonNext.Enabled = (buttons & (WizardButtons.Next | WizardButtons.NextFinish)) != 0;
+            buttonNext.Text = (buttons & WizardButtons.NextFinish) != 0 ? buttonFinish.Text : "Next >";
+            buttonFinish.Enabled = (buttons & WizardButtons.Finish) != 0;
+        }
+
+        internal void EnableCancelButton(bool enable)
+        {
+            buttonCancel.Enabled = enable;
+        }
+
+        /// <summary>Does what the button does: moves to the next or preceding page or finishes the wizard.</summary>
+        public void PressButton(WizardButtons button)
+        {
+            if (activePage == null) return;
+            int index = pages.IndexOf(activePage);
+            if (button == WizardButtons.Finish)
+            {
+                DialogResult = DialogResult.OK;
+                Close();
+                return;
+            }
+            bool back = button == WizardButtons.Back;
+            var e = new WizardPageEventArgs(null);
+            if (back) activePage.OnWizardBack(e); else activePage.OnWizardNext(e);
+            if (e.Cancel) return;
+            if (e.NewPage != null)
+            {
+                ActivatePage(e.NewPage);
+            }
+            else if (back ? index > 0 : index < pages.Count - 1)
+            {
+                ActivatePage(back ? index - 1 : index + 1);
+            }
+            else if (!back)
+            {
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+        }
+    }
+
+    /// <summary>A page of a wizard: its banner, the buttons it enables and the events of moving from and to it.</summary>
+    public class WizardPage : BaseUserControl
+    {
+        private readonly WizardBanner banner = new WizardBanner();
+
+        public WizardPage()
+        {
+            Controls.Add(banner);
+        }
+
+        internal WizardSheet Sheet { get; set; }
+
+        public WizardBanner Banner
+        {
+            get { return banner; }
+        }
+
+        public event CancelEventHandler SetActive;
+        public event WizardPageEventHandler WizardNext;
+        public event WizardPageEventHandler WizardBack;
+
+        internal void OnSetActive(CancelEventArgs e)
+        {
+            CancelEventHandler handler = SetActive;
+            if (handler != null) handler(this, e);
+        }
+
+        internal void OnWizardNext(WizardPageEventArgs e)
+        {
+            WizardPageEventHandler handler = WizardNext;
+            if (handler != null) handler(this, e);
+        }
+
+        internal void OnWizardBack(WizardPageEventArgs e)
+        {
+            WizardPageEventHandler handler = WizardBack;
+            if (handler != null) handler(this, e);
+        }
+
+        protected void SetWizardButtons(WizardButtons buttons)
+        {
+            if (Sheet != null) Sheet.SetWizardButtons(buttons);
+        }
+
+        protected void EnableCancelButton(bool enable)
+        {
+            if (Sheet != null) Sheet.EnableCancelButton(enable);
+        }
+
+        protected void PressButton(WizardButtons button)
+        {
+            if (Sheet != null) Sheet.PressButton(button);
+        }
     }
 
     /// <summary>A page of the firmware download wizard.</summary>
@@ -36,13 +289,64 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
     {
     }
 
-    /// <summary>A message with an icon on a firmware download wizard page.</summary>
-    public class FirmwareDownloadWizardMessageControl : Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.BaseUserControl
+    /// <summary>The message of a firmware download wizard page: its text, a retry button and a "no firmware" check box.</summary>
+    public class FirmwareDownloadWizardMessageControl : BaseUserControl
     {
-    }
+        private readonly System.Windows.Forms.Label message = new System.Windows.Forms.Label { Dock = DockStyle.Fill };
+        private readonly System.Windows.Forms.Button retry = new System.Windows.Forms.Button { Text = "Retry", Dock = DockStyle.Bottom };
+        private readonly System.Windows.Forms.CheckBox noFirmware = new System.Windows.Forms.CheckBox { Dock = DockStyle.Bottom };
+        private string messageKey;
 
-    /// <summary>The wizard moves from a page; the page may cancel it or name the next page.</summary>
-    public class WizardPageEventArgs : EventArgs
-    {
+        public FirmwareDownloadWizardMessageControl()
+        {
+            Controls.Add(message);
+            Controls.Add(noFirmware);
+            Controls.Add(retry);
+            retry.Click += (sender, e) => { RetryHandler handler = Retry; if (handler != null) handler(); };
+        }
+
+        public event RetryHandler Retry;
+
+        public string HelpFile
+        {
+            get { return HelpInfo.HelpFile; }
+            set { HelpInfo.HelpFile = value; }
+        }
+
+        public Color MessageTextColor
+        {
+            get { return message.ForeColor; }
+            set { message.ForeColor = value; }
+        }
+
+        public string MessageTranslationKey
+        {
+            get { return messageKey; }
+            set { messageKey = value; message.Text = ServiceProvider != null && value != null ? ServiceProvider.TransTable.Translate(value) : value; }
+        }
+
+        public bool ButtonRetryVisible
+        {
+            get { return retry.Visible; }
+            set { retry.Visible = value; }
+        }
+
+        public bool CheckBoxNoFirmwareVisible
+        {
+            get { return noFirmware.Visible; }
+            set { noFirmware.Visible = value; }
+        }
+
+        public bool CheckBoxNoFirmwareChecked
+        {
+            get { return noFirmware.Checked; }
+            set { noFirmware.Checked = value; }
+        }
+
+        protected override void InitSP()
+        {
+            base.InitSP();
+            MessageTranslationKey = messageKey;
+        }
     }
 }

@@ -41,4 +41,46 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
         {
         }
     }
+
+    /// <summary>The PC has no communication interface of the kind asked for.</summary>
+    [Serializable]
+    public class NoComInterfaceException : DrivesException
+    {
+        public NoComInterfaceException()
+        {
+        }
+
+        public NoComInterfaceException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>The communication interface is used by another program.</summary>
+    [Serializable]
+    public class ComportInUseException : DrivesException
+    {
+        public ComportInUseException()
+        {
+        }
+
+        public ComportInUseException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>The communication interface chosen is not there (any more).</summary>
+    [Serializable]
+    public class ComportNotAvailableException : DrivesException
+    {
+        public ComportNotAvailableException()
+        {
+        }
+
+        public ComportNotAvailableException(string message)
+            : base(message)
+        {
+        }
+    }
 }

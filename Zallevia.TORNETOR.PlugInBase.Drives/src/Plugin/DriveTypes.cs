@@ -174,22 +174,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
     {
     }
 
-    /// <summary>One transfer step of an upload or download: the communication method (by name) that moves a part of the data.</summary>
-    public class CommunicationAdapter
-    {
-        public CommunicationAdapter(string name)
-        {
-            Name = name;
-        }
-
-        /// <summary>Name of the communication method in the comm manager's MethodList.</summary>
-        public string Name { get; private set; }
-
-        public override string ToString()
-        {
-            return Name;
-        }
-    }
 }
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Password
@@ -204,14 +188,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Password
         bool ApplyNewPassword(string newPassword);
 
         bool ChangePassword(string oldPassword, string newPassword);
-    }
-}
-
-namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
-{
-    /// <summary>The main control of a drive plug-in's window.</summary>
-    public class MainControl : UserControl
-    {
     }
 }
 

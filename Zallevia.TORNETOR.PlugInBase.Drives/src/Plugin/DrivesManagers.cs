@@ -1,8 +1,14 @@
 // Written for this build from their callers (the comm, GUI and data managers of the drive plug-ins of tornetor_a/b/c
 // derive from them; the members are the ones they override or call through base): the first commit holds no declaration.
 using System;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.PlugInBase.Drives.Exceptions;
+using Zallevia.TORNETOR.PlugInBase.Communication.CommunicationObjectsInterface;
 using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
@@ -42,39 +48,243 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return null;
         }
 
+        private IDrivesVarsT DrivesVars
+        {
+            get { return ServiceProvider != null ? ServiceProvider.GlobalVariables as IDrivesVarsT : null; }
+        }
+
+        /// <summary>
+        /// The PC's communication interfaces of a kind ("Ethernet": "ETH" when the PC has a network interface that is up).
+        /// Throws NoComInterfaceException when there is none.
+        /// </summary>
+        public virtual string[] GetListOfPorts(string interfaceType)
+        {
+            if (string.Equals(interfaceType, "Ethernet", StringComparison.OrdinalIgnoreCase) &&
+                NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up ||
+                                                                    n.NetworkInterfaceType == NetworkInterfaceType.Loopback))
+            {
+                return new[] { "ETH" };
+            }
+            throw new NoComInterfaceException("No " + interfaceType + " interface");
+        }
+
+        /// <summary>
+        /// Opens the channel to the device: over Ethernet to the IP address and port of the communication settings
+        /// (ComSettingsVariableName .IP and .Port). A device that does not answer throws OpenCommException.
+        /// </summary>
+        protected override void OpenInterface()
+        {
+            if (Channel != null) return;
+            VariableCollection globals = ServiceProvider.GlobalVariables;
+            uint ip = globals[ComSettingsVariableName + ".IP"].Value.UIntValue;
+            int port = globals[ComSettingsVariableName + ".Port"].Value.IntValue;
+            var address = new IPAddress(new[] { (byte)(ip >> 24), (byte)(ip >> 16), (byte)(ip >> 8), (byte)ip });
+            try
+            {
+                Channel = CommunicationChannel.ConnectTcp(address.ToString(), port);
+            }
+            catch (SocketException e)
+            {
+                throw new OpenCommException("No device at " + address + ":" + port + ": " + e.Message, DriverErrorClassification.Recoverable);
+            }
+        }
+
+        /// <summary>
+        /// Goes online: opens the channel, checks the device (IsValidDeviceConnected, IsDeviceConfigurationValid,
+        /// IsPluginVersionCompatible) and sets the device status variables; a device that fails a check is left.
+        /// </summary>
+        public override bool GoOnline()
+        {
+            if (!base.GoOnline()) return false;
+            if (!IsValidDeviceConnected() || !IsDeviceConfigurationValid() || !IsPluginVersionCompatible())
+            {
+                if (Online) base.GoOffline();
+                SetOnlineStatus(false);
+                return false;
+            }
+            SetOnlineStatus(true);
+            return true;
+        }
+
+        public override void GoOffline()
+        {
+            base.GoOffline();
+            SetOnlineStatus(false);
+        }
+
+        private void SetOnlineStatus(bool online)
+        {
+            IDrivesVarsT vars = DrivesVars;
+            if (vars == null) return;
+            vars.Drives.Device.Status.Offline.Value = !online;
+            vars.Drives.Device.Status.Online.Value = online;
+            vars.Drives.Plugin.Status.WriteAccess.Value = online;
+        }
+
+        protected override void OnMethodFailed(string methodName, SyncMethodCallResult result)
+        {
+            ProcessCommunicationError(result.Timeout ? CommStatus.TimeOut : CommStatus.Error, new CallErrorEventArgs(result.ErrorDescription),
+                                      result.ErrorDescription.Description);
+        }
+
+        /// <summary>Reports a failed call (through ShowCommunicationError).</summary>
+        protected void ProcessCommunicationError(CommStatus commStatus, CallErrorEventArgs callErrorEventArgs, string message)
+        {
+            ShowCommunicationError(commStatus, message, callErrorEventArgs);
+        }
+
+        private readonly CommunicationMethodList cloneMethods = new CommunicationMethodList();
+
+        /// <summary>The methods on the variable clone (the uploads of uploads and synchronisations fill the clone).</summary>
+        public CommunicationMethodList CloneMethodList
+        {
+            get { return cloneMethods; }
+        }
+
+        /// <summary>
+        /// Loads the plug-in's communication methods: for each assembly of the plug-in's class and its bases, the
+        /// channel file &lt;assembly&gt;.Channel.xml and the communication objects &lt;assembly&gt;.&lt;protocol&gt;Objects.xml
+        /// (with &lt;assembly&gt;.&lt;protocol&gt;ObjectTypes.xml) beside it, if there are any. Methods of a derived plug-in
+        /// replace those of the same name of its base.
+        /// </summary>
+        protected override void AfterInit()
+        {
+            base.AfterInit();
+            var assemblies = new System.Collections.Generic.List<System.Reflection.Assembly>();
+            for (Type t = base.Plugin.GetType(); t != null; t = t.BaseType)
+            {
+                if (!assemblies.Contains(t.Assembly)) assemblies.Insert(0, t.Assembly);
+            }
+            var objects = new FedpCommunicationObjects();
+            bool anyObjects = false;
+            var files = new System.Collections.Generic.List<CommunicationChannelFile>();
+            foreach (System.Reflection.Assembly assembly in assemblies)
+            {
+                string baseName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(assembly.Location), assembly.GetName().Name);
+                if (System.IO.File.Exists(baseName + ".FedpObjects.xml"))
+                {
+                    objects.Load(baseName + ".FedpObjects.xml", baseName + ".FedpObjectTypes.xml");
+                    anyObjects = true;
+                }
+                if (System.IO.File.Exists(baseName + ".Channel.xml")) files.Add(CommunicationChannelFile.Load(baseName + ".Channel.xml"));
+            }
+            if (anyObjects)
+            {
+                MethodList.SetCommunicationObjects("Fedp", objects);
+                cloneMethods.SetCommunicationObjects("Fedp", objects);
+            }
+            CalculatorFactory calcFactory = ServiceProvider.CalcFactory;
+            foreach (CommunicationChannelFile file in files)
+            {
+                MethodList.AddRange(file.CreateMethods(ServiceProvider.GlobalVariables, objects, calcFactory));
+                DrivesDataManager data = base.Plugin.DataManager as DrivesDataManager;
+                if (data != null && data.GlobalVariablesClone != null)
+                {
+                    cloneMethods.AddRange(file.CreateMethods(data.GlobalVariablesClone, objects, calcFactory));
+                }
+            }
+        }
+
+        private IDrivesVarsT Vars
+        {
+            get { return ServiceProvider != null ? ServiceProvider.GlobalVariables as IDrivesVarsT : null; }
+        }
+
+        private void SetSucceeded(bool succeeded)
+        {
+            if (Vars != null) Vars.Drives.Plugin.Status.LastUploadDownloadSyncStoreOperationSucceeded.Value = succeeded;
+        }
+
+        /// <summary>
+        /// Moves the device's data of the adapters into the plug-in: their upload methods run on the variable clone,
+        /// the plug-in adjusts the clone (Plugin.AfterUploadToVariableCollectionClone), then the clone's values are taken.
+        /// </summary>
         public bool Upload(CommunicationAdapter[] adapters)
         {
-            return BeforeUpload() && Run(adapters, true);
+            bool done = BeforeUpload() && UploadToClone(adapters);
+            if (done && cloneMethods.Count > 0)
+            {
+                Plugin.OnUploadedToClone();
+                DrivesDataManager data = (DrivesDataManager)base.Plugin.DataManager;
+                data.TakeCloneValues();
+            }
+            SetSucceeded(done);
+            return done;
         }
 
         public bool Download(CommunicationAdapter[] adapters)
         {
-            if (!BeforeDownload() || !IsValidDeviceConnected()) return false;
-            bool done = Run(adapters, false);
+            if (!BeforeDownload() || !IsDeviceConnected())
+            {
+                SetSucceeded(false);
+                return false;
+            }
+            bool done = Run(adapters, false, MethodList);
             if (done) AfterDownload();
+            SetSucceeded(done);
             return done;
         }
 
+        /// <summary>
+        /// Synchronises plug-in and device: the device's data are uploaded into the clone; the variables the
+        /// synchronisation units take from the device (AlwaysRefreshFromDevice) are taken, then the adapters whose units
+        /// still differ are downloaded.
+        /// </summary>
         public bool Sync(CommunicationAdapter[] adapters)
         {
-            if (!BeforeSync()) return false;
-            bool done = Run(adapters, true);
+            if (!BeforeSync() || !UploadToClone(adapters))
+            {
+                SetSucceeded(false);
+                return false;
+            }
+            DrivesDataManager data = (DrivesDataManager)base.Plugin.DataManager;
+            var differing = new System.Collections.Generic.List<CommunicationAdapter>();
+            foreach (CommunicationAdapter adapter in adapters ?? new CommunicationAdapter[0])
+            {
+                bool differs = adapter.SynchronisationUnits.Length == 0;
+                foreach (SynchronisationUnit unit in adapter.SynchronisationUnits)
+                {
+                    foreach (Zallevia.TORNETOR.PlugInBase.Drives.Variables.SynchronizedVariable variable in unit.GetSynchronizedVariables())
+                    {
+                        if (variable.SyncAction == Zallevia.TORNETOR.PlugInBase.Drives.Variables.SyncAction.AlwaysRefreshFromDevice)
+                        {
+                            data.TakeCloneValue(variable.VariableName);
+                        }
+                    }
+                    if (unit.IsDifferent(Plugin)) differs = true;
+                }
+                if (differs) differing.Add(adapter);
+            }
+            bool done = Run(differing.ToArray(), false, MethodList);
             if (done) AfterSync();
+            SetSucceeded(done);
             return done;
         }
 
-        private bool Run(CommunicationAdapter[] adapters, bool upload)
+        private bool UploadToClone(CommunicationAdapter[] adapters)
+        {
+            return Run(adapters, true, cloneMethods.Count > 0 ? cloneMethods : MethodList);
+        }
+
+        private bool Run(CommunicationAdapter[] adapters, bool upload, CommunicationMethodList methods)
         {
             foreach (CommunicationAdapter adapter in adapters ?? new CommunicationAdapter[0])
             {
-                CommunicationMethod method = GetCommunicationMethod(adapter.Name);
-                BeforeDynamicMethodProcessed(method, upload);
-                SyncMethodCallResult result = ExecuteSyncCustomMethod(method);
-                if (!result.Success)
+                foreach (string name in upload ? adapter.UploadMethods : adapter.DownloadMethods)
                 {
-                    ShowCommunicationError(result.Timeout ? CommStatus.TimeOut : CommStatus.Error, result.ErrorDescription.Description,
-                                           new CallErrorEventArgs(result.ErrorDescription));
-                    return false;
+                    CommunicationMethod method = methods[name];
+                    if (method == null)
+                    {
+                        method = GetCommunicationMethod(name);
+                    }
+                    BeforeDynamicMethodProcessed(method, upload);
+                    SyncMethodCallResult result = ExecuteSyncCustomMethod(method);
+                    if (!result.Success)
+                    {
+                        ShowCommunicationError(result.Timeout ? CommStatus.TimeOut : CommStatus.Error, result.ErrorDescription.Description,
+                                               new CallErrorEventArgs(result.ErrorDescription));
+                        return false;
+                    }
                 }
             }
             return true;
@@ -87,7 +297,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual void AfterDownload() { }
         protected virtual void AfterSync() { }
         protected virtual bool IsDeviceConnected() { return Online; }
-        protected virtual bool IsValidDeviceConnected() { return IsDeviceConnected() && IsDeviceConfigurationValid() && IsPluginVersionCompatible(); }
+        protected virtual bool IsValidDeviceConnected() { return IsDeviceConnected(); }
         protected virtual bool IsDeviceConfigurationValid() { return true; }
         protected virtual bool IsPluginVersionCompatible() { return true; }
         protected virtual void EnableChecksum() { }
@@ -229,5 +439,25 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual void OnIOControlChanged(int multiIndex) { OnIOControlChanged(); }
         public virtual void SetTORNETORControlInDevice(bool enable, bool userInitiated) { }
         public virtual void UpdateCloneRecalculations() { }
+
+        /// <summary>Takes the values of the clone (the uploaded device values) into the plug-in's variables.</summary>
+        public void TakeCloneValues()
+        {
+            if (GlobalVariablesClone == null) return;
+            foreach (Variable variable in GlobalVariablesClone)
+            {
+                Variable target = GlobalVariables.TryGetVariable(variable.Name);
+                if (target != null && target != variable) target.GetValueFrom(variable, false);
+            }
+            AfterUpload();
+        }
+
+        /// <summary>Takes the clone's value of one variable (full name).</summary>
+        public void TakeCloneValue(string fullName)
+        {
+            Variable source = GlobalVariablesClone != null ? GlobalVariablesClone.TryGetVariable(fullName) : null;
+            Variable target = GlobalVariables.TryGetVariable(fullName);
+            if (source != null && target != null) target.GetValueFrom(source, false);
+        }
     }
 }

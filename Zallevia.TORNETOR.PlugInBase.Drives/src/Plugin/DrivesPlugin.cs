@@ -92,14 +92,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         /// <summary>Moves all the device's data into the plug-in (the adapters of the GUI manager).</summary>
         protected virtual void Upload()
         {
-            if (DrivesCommManager != null && DrivesCommManager.Upload(Adapters()))
+            if (DrivesCommManager != null)
             {
-                AfterUploadToVariableCollectionClone();
+                DrivesCommManager.Upload(Adapters());
             }
         }
 
         protected virtual void AfterUploadToVariableCollectionClone()
         {
+        }
+
+        /// <summary>An upload has filled the variable clone (before its values are taken).</summary>
+        internal void OnUploadedToClone()
+        {
+            AfterUploadToVariableCollectionClone();
         }
 
         /// <summary>Moves the plug-in's data into the device.</summary>

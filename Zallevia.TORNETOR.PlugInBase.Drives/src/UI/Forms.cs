@@ -1,6 +1,7 @@
 // Written for this build from their callers (the drive plug-ins' controls derive from or use these): the first commit
 // holds no declaration.
 using System;
+using System.Windows.Forms;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 {
@@ -19,9 +20,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         }
     }
 
-    /// <summary>A control that is told when its tab is selected or left.</summary>
+    /// <summary>An online page: told when its tab is selected or left; while selected its cyclic commands run.</summary>
     public interface ITabSelection
     {
+        void OnSelection();
+
+        void OnDeselection();
+
+        /// <summary>The communication methods the page needs called cyclically while it is shown.</summary>
+        string[] GetCyclicCommands();
+
+        /// <summary>The periods (ms) of the cyclic commands, in the same order.</summary>
+        int[] GetCyclicIntervals();
     }
 
     /// <summary>The first visible row of a table changed.</summary>
@@ -33,15 +43,140 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     public class DrivesTable : Zallevia.EditorSDK.Forms.Grid.SDataGrid
     {
     }
+
+    /// <summary>
+    /// The main control of a drive plug-in's window: the command buttons, the device tree beside the shown parameter
+    /// page, the online menu and the output pages (the online pages) below.
+    /// </summary>
+    public class MainControl : UserControl
+    {
+        private readonly CommandUserControl.CommandUserControl commandUserControl = new CommandUserControl.CommandUserControl();
+        private readonly MenuStrip menu = new MenuStrip { Dock = DockStyle.Top };
+        private readonly ToolStripMenuItem onlineMenu = new ToolStripMenuItem("Online");
+        private readonly TreeView deviceTree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
+        private readonly Panel pagePanel = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
+        private readonly TabControl outputTabs = new TabControl { Dock = DockStyle.Fill };
+
+        public MainControl()
+        {
+            Dock = DockStyle.Fill;
+            var vertical = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 380 };
+            var horizontal = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 220 };
+            horizontal.Panel1.Controls.Add(deviceTree);
+            horizontal.Panel2.Controls.Add(pagePanel);
+            vertical.Panel1.Controls.Add(horizontal);
+            vertical.Panel2.Controls.Add(outputTabs);
+            menu.Items.Add(onlineMenu);
+            Controls.Add(vertical);
+            Controls.Add(commandUserControl);
+            Controls.Add(menu);
+        }
+
+        public CommandUserControl.CommandUserControl CommandUserControl
+        {
+            get { return commandUserControl; }
+        }
+
+        public TreeView DeviceTree
+        {
+            get { return deviceTree; }
+        }
+
+        /// <summary>Where the selected tree node's parameter page is shown.</summary>
+        public Panel PagePanel
+        {
+            get { return pagePanel; }
+        }
+
+        /// <summary>The output pages (online pages).</summary>
+        public TabControl OutputTabs
+        {
+            get { return outputTabs; }
+        }
+
+        /// <summary>The plug-in's online menu.</summary>
+        public ToolStripMenuItem OnlineMenu
+        {
+            get { return onlineMenu; }
+        }
+    }
 }
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl
 {
+    using System.Drawing;
+    using System.Windows.Forms;
+    using Zallevia.EditorSDK;
+
     /// <summary>The look of the trace button.</summary>
     public enum TraceState
     {
         Default,
         Enabled,
         Triggered
+    }
+
+    /// <summary>
+    /// The command buttons of a drive plug-in (online/offline, upload, download, synchronise, store, stop, trace); each
+    /// sends its command to the plug-in's service provider.
+    /// </summary>
+    public class CommandUserControl : FlowLayoutPanel
+    {
+        private readonly Button online, upload, download, sync, store, storeEncoder, restore, stop, trace;
+        private TraceState traceState;
+
+        public CommandUserControl()
+        {
+            Dock = DockStyle.Top;
+            Height = 30;
+            online = Add("Online", "OnlineOfflineCommand");
+            upload = Add("Upload", "UploadCommand");
+            download = Add("Download", "DownloadCommand");
+            sync = Add("Synchronize", "SyncCommand");
+            store = Add("Store", "SaveCommand");
+            storeEncoder = Add("Store encoder", "StoreEncoderCommand");
+            restore = Add("Restore", "RestoreCommand");
+            stop = Add("Stop", "StopCommand");
+            trace = Add("Trace", "TraceCommand");
+            storeEncoder.Visible = restore.Visible = stop.Visible = trace.Visible = false;
+        }
+
+        /// <summary>The service provider the buttons send their commands to.</summary>
+        public IEditorServiceProvider ServiceProvider { get; set; }
+
+        private Button Add(string text, string command)
+        {
+            var button = new Button { Text = text, AutoSize = true, Tag = command };
+            button.Click += (sender, e) =>
+            {
+                if (ServiceProvider != null) ServiceProvider.SendCommand((string)((Button)sender).Tag, CommandEventArgs.Empty);
+            };
+            Controls.Add(button);
+            return button;
+        }
+
+        public string OnlineButtonText { get { return online.Text; } set { online.Text = value; } }
+        public bool DownloadButtonEnabled { get { return download.Enabled; } set { download.Enabled = value; } }
+        public bool UploadButtonEnabled { get { return upload.Enabled; } set { upload.Enabled = value; } }
+        public bool SyncButtonEnabled { get { return sync.Enabled; } set { sync.Enabled = value; } }
+        public bool SyncButtonVisible { get { return sync.Visible; } set { sync.Visible = value; } }
+        public bool StoreButtonEnabled { get { return store.Enabled; } set { store.Enabled = value; } }
+        public bool StoreEncoderButtonEnabled { get { return storeEncoder.Enabled; } set { storeEncoder.Enabled = value; } }
+        public bool RestoreButtonEnabled { get { return restore.Enabled; } set { restore.Enabled = value; } }
+        public bool StopButtonEnabled { get { return stop.Enabled; } set { stop.Enabled = value; } }
+        public bool StopButtonVisible { get { return stop.Visible; } set { stop.Visible = value; } }
+        public bool TraceButtonEnabled { get { return trace.Enabled; } set { trace.Enabled = value; } }
+        public bool TraceButtonVisible { get { return trace.Visible; } set { trace.Visible = value; } }
+
+        /// <summary>The look of the trace button: triggered (a trace runs), enabled or default.</summary>
+        public TraceState TraceButtonState
+        {
+            get { return traceState; }
+            set
+            {
+                traceState = value;
+                trace.BackColor = value == TraceState.Triggered ? Color.Orange : value == TraceState.Enabled ? Color.LightGreen : SystemColors.Control;
+            }
+        }
     }
 }
