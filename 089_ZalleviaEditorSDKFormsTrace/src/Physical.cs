@@ -70,8 +70,18 @@ namespace Zallevia.EditorSDK.Forms.Trace
 			this.type = type;
 		}
 
+		/// <summary>A traced quantity: its name, its physical type and the colour of its curve.</summary>
+		public PhysicalValue(string name, PhysicalType type, System.Drawing.Color color)
+		{
+			this.type = type;
+			Name = name;
+			Color = color;
+		}
+
 		public double ValueSI { get { return valueSI; } }
 		public PhysicalType Type { get { return type; } }
+		public string Name { get; private set; }
+		public System.Drawing.Color Color { get; private set; }
 		public double In(PhysicalUnit unit) { return unit.FromSI(valueSI); }
 	}
 

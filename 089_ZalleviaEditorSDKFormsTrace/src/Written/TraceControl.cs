@@ -1,17 +1,440 @@
-// Written for this build from its callers (the drive plug-ins' trace pages show a device's trace in it and hand it the
-// uploaded channels): the first commit holds no declaration. The control shows the channels in the trace view.
+// Written for this build from its callers (the drive plug-ins' trace pages hand the control the channels of an uploaded
+// trace; their trace data managers build the channels on the unit, type and value sets): the first commit holds no
+// declaration. The control keeps the delivered traces (a trace per page, or several on one plot, as the view mode
+// says), draws the channels of the shown trace over time, and keeps the traces in a file between sessions.
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
 namespace Zallevia.EditorSDK.Forms.Trace
 {
-    /// <summary>The recorded values of one trace channel.</summary>
-    public class TraceContainer
+    /// <summary>The units a trace channel can be shown in (SI scale and offset as PhysicalUnit).</summary>
+    public class PhysicalUnitSet
     {
+        public PhysicalUnitSet()
+        {
+            Millisecond = new PhysicalUnit("Millisecond", "ms", 1e3, 0, 1);
+            Ampere = new PhysicalUnit("Ampere", "A", 1, 0, 3);
+            Millimeter = new PhysicalUnit("Millimeter", "mm", 1e3, 0, 3);
+            Inch = new PhysicalUnit("Inch", "in", 1 / 0.0254, 0, 4);
+            Revolution = new PhysicalUnit("Revolution", "rev", 1, 0, 4);
+            Degree = new PhysicalUnit("Degree", "°", 360, 0, 2);
+            MillimetersPerSecond = new PhysicalUnit("MillimetersPerSecond", "mm/s", 1e3, 0, 2);
+            InchPerSecond = new PhysicalUnit("InchPerSecond", "in/s", 1 / 0.0254, 0, 3);
+            RevolutionsPerMinute = new PhysicalUnit("RevolutionsPerMinute", "1/min", 60, 0, 2);
+            DegreePerSecond = new PhysicalUnit("DegreePerSecond", "°/s", 360, 0, 2);
+            MetersPerSecondSquared = new PhysicalUnit("MetersPerSecondSquared", "m/s²", 1, 0, 3);
+            InchPerSecondSquared = new PhysicalUnit("InchPerSecondSquared", "in/s²", 1 / 0.0254, 0, 3);
+            RevolutionsPerMinutePerSecond = new PhysicalUnit("RevolutionsPerMinutePerSecond", "1/(min s)", 60, 0, 2);
+            DegreePerSecondSquared = new PhysicalUnit("DegreePerSecondSquared", "°/s²", 360, 0, 2);
+            DegreeCelsius = new PhysicalUnit("DegreeCelsius", "°C", 1, 0, 1);
+            Percent = new PhysicalUnit("Percent", "%", 1, 0, 1);
+            Digital = new PhysicalUnit("Digital", "", 1, 0, 0);
+            Numeric_Integer = new PhysicalUnit("Numeric_Integer", "", 1, 0, 0);
+        }
+
+        public PhysicalUnit Millisecond { get; private set; }
+        public PhysicalUnit Ampere { get; private set; }
+        public PhysicalUnit Millimeter { get; private set; }
+        public PhysicalUnit Inch { get; private set; }
+        public PhysicalUnit Revolution { get; private set; }
+        public PhysicalUnit Degree { get; private set; }
+        public PhysicalUnit MillimetersPerSecond { get; private set; }
+        public PhysicalUnit InchPerSecond { get; private set; }
+        public PhysicalUnit RevolutionsPerMinute { get; private set; }
+        public PhysicalUnit DegreePerSecond { get; private set; }
+        public PhysicalUnit MetersPerSecondSquared { get; private set; }
+        public PhysicalUnit InchPerSecondSquared { get; private set; }
+        public PhysicalUnit RevolutionsPerMinutePerSecond { get; private set; }
+        public PhysicalUnit DegreePerSecondSquared { get; private set; }
+        public PhysicalUnit DegreeCelsius { get; private set; }
+        public PhysicalUnit Percent { get; private set; }
+        public PhysicalUnit Digital { get; private set; }
+        public PhysicalUnit Numeric_Integer { get; private set; }
     }
 
-    /// <summary>The trace control: the trace view with its tool bar and the trace manager behind it.</summary>
+    /// <summary>The physical types of trace channels, on the units of a unit set.</summary>
+    public class PhysicalTypeSet
+    {
+        public PhysicalTypeSet(PhysicalUnitSet units)
+        {
+            Time = new PhysicalType("Time", new PhysicalUnit("Second", "s", 1, 0, 3), units.Millisecond);
+            Current = new PhysicalType("Current", units.Ampere);
+            Position = new PhysicalType("Position", new PhysicalUnit("Meter", "m", 1, 0, 4), units.Millimeter, units.Inch);
+            PositionRotative = new PhysicalType("PositionRotative", units.Revolution, units.Degree);
+            Velocity = new PhysicalType("Velocity", new PhysicalUnit("MetersPerSecond", "m/s", 1, 0, 4), units.MillimetersPerSecond, units.InchPerSecond);
+            VelocityRotative = new PhysicalType("VelocityRotative", new PhysicalUnit("RevolutionsPerSecond", "1/s", 1, 0, 3), units.RevolutionsPerMinute, units.DegreePerSecond);
+            Acceleration = new PhysicalType("Acceleration", units.MetersPerSecondSquared, units.InchPerSecondSquared);
+            AccelerationRotative = new PhysicalType("AccelerationRotative", new PhysicalUnit("RevolutionsPerSecondSquared", "1/s²", 1, 0, 3), units.RevolutionsPerMinutePerSecond, units.DegreePerSecondSquared);
+            Temperature = new PhysicalType("Temperature", units.DegreeCelsius);
+            Digital = new PhysicalType("Digital", units.Digital);
+            Numeric_Stepped = new PhysicalType("Numeric_Stepped", units.Numeric_Integer);
+            Numeric_Percentage = new PhysicalType("Numeric_Percentage", units.Percent);
+        }
+
+        public PhysicalType Time { get; private set; }
+        public PhysicalType Current { get; private set; }
+        public PhysicalType Position { get; private set; }
+        public PhysicalType PositionRotative { get; private set; }
+        public PhysicalType Velocity { get; private set; }
+        public PhysicalType VelocityRotative { get; private set; }
+        public PhysicalType Acceleration { get; private set; }
+        public PhysicalType AccelerationRotative { get; private set; }
+        public PhysicalType Temperature { get; private set; }
+        public PhysicalType Digital { get; private set; }
+        public PhysicalType Numeric_Stepped { get; private set; }
+        public PhysicalType Numeric_Percentage { get; private set; }
+    }
+
+    /// <summary>The traced quantities of a drive, each with its type and curve colour.</summary>
+    public class PhysicalValueSet
+    {
+        public PhysicalValueSet(PhysicalTypeSet types)
+        {
+            ActualCurrent = new PhysicalValue("ActualCurrent", types.Current, Color.Red);
+            NominalCurrent = new PhysicalValue("NominalCurrent", types.Current, Color.DarkRed);
+            ActualPosition = new PhysicalValue("ActualPosition", types.Position, Color.Blue);
+            NominalPosition = new PhysicalValue("NominalPosition", types.Position, Color.DarkBlue);
+            ActualPositionRotative = new PhysicalValue("ActualPositionRotative", types.PositionRotative, Color.Blue);
+            NominalPositionRotative = new PhysicalValue("NominalPositionRotative", types.PositionRotative, Color.DarkBlue);
+            ActualVelocity = new PhysicalValue("ActualVelocity", types.Velocity, Color.Green);
+            NominalVelocity = new PhysicalValue("NominalVelocity", types.Velocity, Color.DarkGreen);
+            ActualVelocityRotative = new PhysicalValue("ActualVelocityRotative", types.VelocityRotative, Color.Green);
+            NominalVelocityRotative = new PhysicalValue("NominalVelocityRotative", types.VelocityRotative, Color.DarkGreen);
+            Temperature = new PhysicalValue("Temperature", types.Temperature, Color.Orange);
+            Enable = new PhysicalValue("Enable", types.Digital, Color.Black);
+            Error = new PhysicalValue("Error", types.Digital, Color.Black);
+            Warning = new PhysicalValue("Warning", types.Digital, Color.Black);
+        }
+
+        public PhysicalValue ActualCurrent { get; private set; }
+        public PhysicalValue NominalCurrent { get; private set; }
+        public PhysicalValue ActualPosition { get; private set; }
+        public PhysicalValue NominalPosition { get; private set; }
+        public PhysicalValue ActualPositionRotative { get; private set; }
+        public PhysicalValue NominalPositionRotative { get; private set; }
+        public PhysicalValue ActualVelocity { get; private set; }
+        public PhysicalValue NominalVelocity { get; private set; }
+        public PhysicalValue ActualVelocityRotative { get; private set; }
+        public PhysicalValue NominalVelocityRotative { get; private set; }
+        public PhysicalValue Temperature { get; private set; }
+        public PhysicalValue Enable { get; private set; }
+        public PhysicalValue Error { get; private set; }
+        public PhysicalValue Warning { get; private set; }
+    }
+
+    /// <summary>The recorded values of one trace channel: the values in the channel's unit over time from XMin.</summary>
+    [Serializable]
+    public class TraceContainer
+    {
+        private double[] values = new double[0];
+
+        public string Name { get; set; }
+
+        /// <summary>Short text of the channel (the same in every language).</summary>
+        public string InternationalShortText { get; set; }
+
+        /// <summary>Time between two values in the time unit.</summary>
+        public double SampleInterval { get; set; }
+
+        /// <summary>Time of the first value (before the trigger: negative).</summary>
+        public double XMin { get; set; }
+
+        public PhysicalValue PhysicalValue { get; private set; }
+        public PhysicalUnit Unit { get; private set; }
+        public PhysicalType XType { get; private set; }
+        public PhysicalUnit XUnit { get; private set; }
+
+        /// <summary>What kind of signal the channel holds (e.g. "Current", "PositionLinear").</summary>
+        public string Category { get; private set; }
+
+        /// <summary>The quantity and its unit, and the time type and unit of the x axis.</summary>
+        public void SetPhysicalBasis(PhysicalValue value, PhysicalUnit unit, PhysicalType xType, PhysicalUnit xUnit, string category)
+        {
+            PhysicalValue = value;
+            Unit = unit;
+            XType = xType;
+            XUnit = xUnit;
+            Category = category;
+        }
+
+        public void SetValues(double[] newValues)
+        {
+            values = newValues ?? new double[0];
+        }
+
+        public double[] Values
+        {
+            get { return values; }
+        }
+
+        /// <summary>Time of a value.</summary>
+        public double X(int index)
+        {
+            return XMin + index * SampleInterval;
+        }
+    }
+
+    /// <summary>How a delivered trace is shown: its time, device and title, and where it goes.</summary>
+    [Serializable]
+    public class TraceParameters
+    {
+        public enum ViewMode
+        {
+            /// <summary>On a page of its own.</summary>
+            NewWindow,
+            /// <summary>Instead of the channels of the shown trace.</summary>
+            ReplaceContainerOnPlotArea,
+            /// <summary>Beside the channels of the shown trace.</summary>
+            InsertContainerOnPlotArea
+        }
+
+        public TraceParameters(DateTime time, string deviceName, string title, ViewMode mode)
+        {
+            Time = time;
+            DeviceName = deviceName;
+            Title = title;
+            Mode = mode;
+        }
+
+        public DateTime Time { get; private set; }
+        public string DeviceName { get; private set; }
+        public string Title { get; private set; }
+        public ViewMode Mode { get; private set; }
+    }
+
+    /// <summary>A trace as shown: its parameters and channels.</summary>
+    [Serializable]
+    public class DeliveredTrace
+    {
+        public DeliveredTrace(TraceParameters parameters, List<TraceContainer> containers)
+        {
+            Parameters = parameters;
+            Containers = containers;
+        }
+
+        public TraceParameters Parameters { get; private set; }
+        public List<TraceContainer> Containers { get; private set; }
+    }
+
+    /// <summary>The traces of a control: each delivery adds a trace or changes the shown one, as its view mode says.</summary>
+    public class TraceManager
+    {
+        private readonly List<DeliveredTrace> traces = new List<DeliveredTrace>();
+
+        /// <summary>Name of the variable holding the folder of the trace data files.</summary>
+        public string TraceDataPathVariableName { get; set; }
+
+        /// <summary>Name of the variable holding the file the traces are kept in between sessions.</summary>
+        public string TracePersistencePathVariableName { get; set; }
+
+        public IList<DeliveredTrace> Traces
+        {
+            get { return traces.AsReadOnly(); }
+        }
+
+        /// <summary>The trace shown (the last one), null if there is none.</summary>
+        public DeliveredTrace Current
+        {
+            get { return traces.Count > 0 ? traces[traces.Count - 1] : null; }
+        }
+
+        public event EventHandler TracesChanged;
+
+        public void DeliverTrace(TraceContainer[] containers, TraceParameters parameters)
+        {
+            var list = new List<TraceContainer>(containers ?? new TraceContainer[0]);
+            DeliveredTrace current = Current;
+            if (current == null || parameters.Mode == TraceParameters.ViewMode.NewWindow)
+            {
+                traces.Add(new DeliveredTrace(parameters, list));
+            }
+            else if (parameters.Mode == TraceParameters.ViewMode.ReplaceContainerOnPlotArea)
+            {
+                traces[traces.Count - 1] = new DeliveredTrace(parameters, list);
+            }
+            else
+            {
+                current.Containers.AddRange(list);
+            }
+            OnTracesChanged();
+        }
+
+        internal void SetTraces(IEnumerable<DeliveredTrace> loaded)
+        {
+            traces.Clear();
+            traces.AddRange(loaded);
+            OnTracesChanged();
+        }
+
+        private void OnTracesChanged()
+        {
+            EventHandler handler = TracesChanged;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>
+    /// The trace control: a tool bar (upload the device's trace, choose the shown trace) and the plot of the shown
+    /// trace's channels over time.
+    /// </summary>
     public class TraceControl : Zallevia.EditorSDK.Forms.UserControl
     {
+        public enum MeasurementSystem
+        {
+            Physical,
+            Raw
+        }
+
+        private readonly TraceManager traceManager = new TraceManager();
+        private readonly System.Windows.Forms.Button buttonOpenTrace;
+        private readonly System.Windows.Forms.ComboBox comboTraces;
+        private readonly TracePlot plot;
+
+        public TraceControl()
+        {
+            buttonOpenTrace = new System.Windows.Forms.Button { Text = "Upload", Dock = DockStyle.Left, Width = 90, Enabled = false };
+            buttonOpenTrace.Click += (sender, e) => UploadTrace();
+            comboTraces = new System.Windows.Forms.ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
+            comboTraces.SelectedIndexChanged += (sender, e) => plot.Trace = comboTraces.SelectedIndex >= 0 ? traceManager.Traces[comboTraces.SelectedIndex] : null;
+            var bar = new System.Windows.Forms.Panel { Dock = DockStyle.Top, Height = 26 };
+            bar.Controls.Add(comboTraces);
+            bar.Controls.Add(buttonOpenTrace);
+            plot = new TracePlot { Dock = DockStyle.Fill };
+            Controls.Add(plot);
+            Controls.Add(bar);
+            traceManager.TracesChanged += (sender, e) => ShowTraces();
+        }
+
+        public TraceManager TraceManager
+        {
+            get { return traceManager; }
+        }
+
+        public MeasurementSystem DefaultMeasurementSystem { get; set; }
+
+        public string DeviceFamilyShortName { get; set; }
+
+        /// <summary>The command that uploads the device's trace (sent to the service provider).</summary>
+        public string UploadTraceCommand { get; set; }
+
+        public string HelpInfoConfigDialogHelpFile { get; set; }
+        public string HelpInfoGeneralHelpFile { get; set; }
+        public string HelpInfoMemoDialogHelpFile { get; set; }
+
+        public void SetEnabledButtonOpenTrace(bool enabled)
+        {
+            buttonOpenTrace.Enabled = enabled;
+        }
+
+        private void UploadTrace()
+        {
+            if (ServiceProvider != null && !string.IsNullOrEmpty(UploadTraceCommand))
+            {
+                ServiceProvider.SendCommand(UploadTraceCommand, CommandEventArgs.Empty);
+            }
+        }
+
+        /// <summary>Reads the traces kept in the persistence file (if the file exists).</summary>
+        public void OpenPersistentTraceData()
+        {
+            string file = PersistenceFile();
+            if (file == null || !File.Exists(file)) return;
+            using (FileStream stream = File.OpenRead(file))
+            {
+                traceManager.SetTraces((List<DeliveredTrace>)new BinaryFormatter().Deserialize(stream));
+            }
+        }
+
+        /// <summary>Keeps the traces in the persistence file.</summary>
+        public void SavePersistentTraceData()
+        {
+            string file = PersistenceFile();
+            if (file == null) return;
+            using (FileStream stream = File.Create(file))
+            {
+                new BinaryFormatter().Serialize(stream, new List<DeliveredTrace>(traceManager.Traces));
+            }
+        }
+
+        private string PersistenceFile()
+        {
+            if (ServiceProvider == null || string.IsNullOrEmpty(traceManager.TracePersistencePathVariableName)) return null;
+            Zallevia.EditorSDK.Data.Variable variable = ServiceProvider.GlobalVariables.TryGetVariable(traceManager.TracePersistencePathVariableName);
+            string path = variable != null ? variable.Value.StringValue : null;
+            return string.IsNullOrEmpty(path) ? null : path;
+        }
+
+        private void ShowTraces()
+        {
+            comboTraces.Items.Clear();
+            foreach (DeliveredTrace trace in traceManager.Traces)
+            {
+                comboTraces.Items.Add(string.Format("{0} {1:G} {2}", trace.Parameters.Title, trace.Parameters.Time, trace.Parameters.DeviceName));
+            }
+            comboTraces.SelectedIndex = comboTraces.Items.Count - 1;
+        }
+
+        /// <summary>Draws the channels of a trace: each as a curve over the time axis, scaled to its own range.</summary>
+        private class TracePlot : Control
+        {
+            private DeliveredTrace trace;
+
+            public TracePlot()
+            {
+                SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+                BackColor = Color.White;
+            }
+
+            public DeliveredTrace Trace
+            {
+                get { return trace; }
+                set { trace = value; Invalidate(); }
+            }
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                if (trace == null || trace.Containers.Count == 0) return;
+                Rectangle area = Rectangle.Inflate(ClientRectangle, -30, -20);
+                if (area.Width <= 0 || area.Height <= 0) return;
+                double xMin = double.MaxValue, xMax = double.MinValue;
+                foreach (TraceContainer c in trace.Containers)
+                {
+                    if (c.Values.Length == 0) continue;
+                    xMin = Math.Min(xMin, c.X(0));
+                    xMax = Math.Max(xMax, c.X(c.Values.Length - 1));
+                }
+                if (xMin >= xMax) return;
+                e.Graphics.DrawRectangle(Pens.Gray, area);
+                int line = 0;
+                foreach (TraceContainer c in trace.Containers)
+                {
+                    if (c.Values.Length < 2) continue;
+                    double yMin = double.MaxValue, yMax = double.MinValue;
+                    foreach (double v in c.Values) { yMin = Math.Min(yMin, v); yMax = Math.Max(yMax, v); }
+                    if (yMax <= yMin) yMax = yMin + 1;
+                    var points = new PointF[c.Values.Length];
+                    for (int i = 0; i < points.Length; i++)
+                    {
+                        points[i] = new PointF((float)(area.Left + (c.X(i) - xMin) / (xMax - xMin) * area.Width),
+                                               (float)(area.Bottom - (c.Values[i] - yMin) / (yMax - yMin) * area.Height));
+                    }
+                    Color color = c.PhysicalValue != null ? c.PhysicalValue.Color : Color.Black;
+                    using (var pen = new Pen(color))
+                    {
+                        e.Graphics.DrawLines(pen, points);
+                    }
+                    using (var brush = new SolidBrush(color))
+                    {
+                        e.Graphics.DrawString(c.Name ?? string.Empty, Font, brush, area.Left + 4, area.Top + 4 + line * (Font.Height + 2));
+                    }
+                    line++;
+                }
+            }
+        }
     }
 }

@@ -108,6 +108,8 @@ namespace Zallevia.EditorSDK.Unit
 		public int DisplayPrecision { get { return UnitItem.DisplayPrecision; } }
 		public int EditPrecision { get { return UnitItem.EditPrecision; } }
 		public VariantFormat DisplayFormat { get { return UnitItem.DisplayFormat; } }
+		/// <summary>The format string of the display format (callers format values with it).</summary>
+		public string DisplayFormatString { get { return DisplayFormat.FormatString; } }
 		public VariantFormat EditFormat { get { return UnitItem.EditFormat; } }
 		public VariantFormat PrintFormat { get { return UnitItem.PrintFormat; } }
 		public string Text { get { return UnitItem.Text; } }
