@@ -9,10 +9,10 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
     // bind their buttons to it (execute with the command parameter, optional can-execute check) and ask it to
     // re-evaluate its can-execute state.
 
-    public class RelayCommand : ICommand
+    public class RelayCommand : ICommand, IDisposable
     {
-        private readonly Action<object> _execute;
-        private readonly Func<bool> _canExecute;
+        private Action<object> _execute;
+        private Func<bool> _canExecute;
 
         public RelayCommand(Action<object> execute, Func<bool> canExecute = null)
         {
@@ -22,7 +22,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
 
         public event EventHandler CanExecuteChanged;
 
-        public bool CanExecute(object parameter) => _canExecute?.Invoke() ?? true;
+        public bool CanExecute(object parameter) => _execute != null && (_canExecute?.Invoke() ?? true);
 
         public void Execute(object parameter)
         {
@@ -30,6 +30,14 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
             {
                 _execute(parameter);
             }
+        }
+
+        /// <summary>Drops the delegates and the listeners: a disposed command no longer runs.</summary>
+        public void Dispose()
+        {
+            _execute = null;
+            _canExecute = null;
+            CanExecuteChanged = null;
         }
 
         /// <summary>

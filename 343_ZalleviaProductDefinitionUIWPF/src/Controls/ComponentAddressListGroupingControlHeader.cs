@@ -11,6 +11,16 @@ namespace Zallevia.ProductDefinition.UI.WPF.Controls
     /// </summary>
     public class ComponentAddressListGroupingControlHeader : ListGroupingControlHeaderBase, IComparable<ComponentAddressListGroupingControlHeader>
     {
+        /// <summary>
+        /// Not in the first commit: the constructor the wrappers call. The header shows the component's path in the
+        /// current language (empty for rows without a component).
+        /// </summary>
+        public ComponentAddressListGroupingControlHeader(IComponentAddress componentAddress)
+            : base(componentAddress?.GetPath()?.Value ?? string.Empty)
+        {
+            ComponentAddress = componentAddress;
+        }
+
         public IComponentAddress ComponentAddress { get; }
 
         protected override int SpecificGetHashCode()

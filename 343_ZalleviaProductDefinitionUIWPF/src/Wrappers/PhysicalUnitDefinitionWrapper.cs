@@ -2,7 +2,7 @@ namespace Zallevia.ProductDefinition.UI.WPF.Wrappers
 {
     using System;
     using System.Linq;
-    using ProductDefinition.PropertyDefinitions.AdditionalAttributes;
+    using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 
     /// <summary>

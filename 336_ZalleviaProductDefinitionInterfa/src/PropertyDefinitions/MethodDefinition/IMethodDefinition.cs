@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
@@ -10,7 +11,9 @@ namespace Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefini
     ///     An IMethodDefinition describes a method of an IDevice.
     ///     It consists of an unique address, several names, descriptions of itself and its arguments.
     /// </summary>
-    public interface IMethodDefinition : IPropertyDefinition, ISearchable
+    // INotifyPropertyChanged: the product definition viewer (343) follows changes of its rows' definitions; every
+    // implementation (333, 339) is an ObservableBase.
+    public interface IMethodDefinition : IPropertyDefinition, ISearchable, INotifyPropertyChanged
     {
         /// <summary>
         ///     Gets the <see cref="IMethodAddress" /> of this method definition.

@@ -5,7 +5,6 @@ using System.Windows;
 using Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl;
 using Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl.ViewModels;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseControl.Headers;
-using Zallevia.ProductDefinition.UI.WPF.Controls.DiagnosisDefinitionListControl.ViewModels;
 using Zallevia.Theme;
 
 namespace Zallevia.ProductDefinition.UI.WPF.Controls.DiagnosisDefinitionListControl.Views

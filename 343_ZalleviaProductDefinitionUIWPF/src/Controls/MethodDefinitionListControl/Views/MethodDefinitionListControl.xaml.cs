@@ -13,7 +13,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Controls.BaseFilterControl;
 using Zallevia.Commissioning.Common.UI.WPF.Controls.BaseFilterControl.ViewModels;
 using Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseControl.Headers;
-using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseControl.ViewModels;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.UI.WPF.Controls.FilterControls.ViewModels;
 using Zallevia.ProductDefinition.UI.WPF.Wrappers;

@@ -370,7 +370,7 @@ namespace Zallevia.ProductDefinition.UI.WPF.Controls.ParameterDefinitionListCont
             /// These get-only properties are never assigned, so they stay null. They exist only so
             /// the sort property paths resolve on header rows too.
             /// </summary>
-            public ProductDefinition.Interfaces.Addresses.IAddress Address { get; }
+            public Zallevia.ProductDefinition.Interfaces.Addresses.IAddress Address { get; }
 
             public string Name { get; }
 
