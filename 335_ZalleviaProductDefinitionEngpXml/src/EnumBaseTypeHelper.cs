@@ -10,7 +10,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling
 		/// Maps an enum's byte size and signedness onto a fixed simple type id. For example, 2
 		/// bytes unsigned gives id 5 and 4 bytes signed gives id 8.
 		/// </summary>
-		public static IDataTypeDefinition GetEnumSimpleType(IReadOnlyList<IDataTypeDefinition> simpleTypesList, uint byteSize, bool valueSigned)
+		public static IDataTypeDefinition GetEnumSimpleType(this IReadOnlyList<IDataTypeDefinition> simpleTypesList, uint byteSize, bool valueSigned)
 		{
 			// Only sizes 1, 2, 4 and 8 are recognised; any other size returns null. First throws
 			// if the list lacks the expected id.

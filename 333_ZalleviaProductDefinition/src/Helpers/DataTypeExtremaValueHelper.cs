@@ -10,13 +10,14 @@ namespace Zallevia.ProductDefinition.Helpers
     /// Maps a data type definition to its default, smallest and largest value as a boxed object.
     /// Enum definitions yield enum entries, not numbers.
     /// </summary>
+    // The three ...OfTypeDefinition methods are extensions: the ENGP interpreters (335) call them on the definition.
     public static class DataTypeExtremaValueHelper
     {
         /// <summary>
         /// Returns the zero value of the CLR type, an empty string for strings, and null for any
         /// type not listed, so callers must handle null.
         /// </summary>
-        public static object DefaultValueOfTypeDefinition(IDataTypeDefinition type)
+        public static object DefaultValueOfTypeDefinition(this IDataTypeDefinition type)
         {
             // Enums are checked before Type because their Type is EnumEntry. The lowest-index
             // entry is returned, or null when EnumEntries is null or empty.
@@ -92,7 +93,7 @@ namespace Zallevia.ProductDefinition.Helpers
         /// Returns null for bool, string and unlisted types, since no maximum is defined for them
         /// here.
         /// </summary>
-        public static object MaxValueOfTypeDefinition(IDataTypeDefinition type)
+        public static object MaxValueOfTypeDefinition(this IDataTypeDefinition type)
         {
             if (type is IEnumDataTypeDefinition eType)
             {
@@ -158,7 +159,7 @@ namespace Zallevia.ProductDefinition.Helpers
         /// <summary>
         /// Returns null for bool, string and unlisted types.
         /// </summary>
-        public static object MinValueOfTypeDefinition(IDataTypeDefinition type)
+        public static object MinValueOfTypeDefinition(this IDataTypeDefinition type)
         {
             if (type is IEnumDataTypeDefinition eType)
             {

@@ -14,7 +14,7 @@ namespace Zallevia.ProductDefinition.ProductMetaInfos
         public ProductMetaInfoDataSourceFile(
             string fileName,
             string schemaVersion,
-            string fileVersion)
+            string fileVersion = null)
         {
             // All three values are stored as given strings, and none of them is parsed or checked
             // for null.

@@ -14,6 +14,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
     [Serializable]
     public class EngpXmlAssociationParameterAddress : BaseAddress, IAssociationParameterAddress
     {
+        // The prefix ToString starts with (BaseAddress asks every address for it).
+        public override string VisualAddressPrefix => string.Empty;
+
         /// <summary>
         ///     Initializes a new instance of the <see cref="EngpXmlAssociationParameterAddress" /> class.
         /// </summary>

@@ -15,6 +15,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
   [Serializable]
   public class EngpXmlComponentAddress : BaseAddress, IComponentAddress
   {
+    // The prefix ToString starts with (BaseAddress asks every address for it).
+    public override string VisualAddressPrefix => "C";
+
     /// <summary>
     /// Path is kept for display only; comparison, equality and hashing use AxisId, Id and Indexer
     /// alone.
@@ -110,17 +113,17 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
         case 0:
           {
             var val = AxisId;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         case 1:
           {
             var val = Id;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         case 2:
           {
             var val = Indexer;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         default:
           return default(T);
@@ -137,17 +140,17 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
         case "SystemId":
           {
             var val = AxisId;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         case "Id":
           {
             var val = Id;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         case "InstanceId":
           {
             var val = Indexer;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         default:
           return default(T);

@@ -13,6 +13,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
   [Serializable]
   public class EngpXmlDiagnosisAddress : BaseAddress, IDiagnosisAddress
   {
+    // The prefix ToString starts with (BaseAddress asks every address for it).
+    public override string VisualAddressPrefix => "D";
+
     /// <summary>
     /// Equality, order and hash all use the three numbers; there is no path.
     /// </summary>
@@ -52,17 +55,17 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
         case 0:
           {
             var val = AxisId;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         case 1:
           {
             var val = Id;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         case 2:
           {
             var val = Indexer;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         default:
           return default(T);
@@ -78,17 +81,17 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
         case "SystemId":
           {
             var val = AxisId;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         case "Id":
           {
             var val = Id;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         case "InstanceId":
           {
             var val = Indexer;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         default:
           return default(T);

@@ -14,6 +14,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
   // Hardcoded parameter address of an EngpXml file as an IFieldBusParameterAddress
   public sealed class EngpXmlFieldBusParameterAddress : BaseAddress, IFieldBusParameterAddress
   {
+    // The prefix ToString starts with (BaseAddress asks every address for it).
+    public override string VisualAddressPrefix => string.Empty;
+
     [NotNull]
     private readonly string _addressFormatString;
     /// <summary>
@@ -58,7 +61,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
       SubId = subId;
     }
 
-    public IEnumerable<(string Key, Type Type, string Text, string Format)> AddressFormatInformation { get; }
+    public IEnumerable<(string AddressFormatName, Type AddressType, string AddressValueRange, string AddressComment)> AddressFormatInformation { get; }
 
     public uint Id { get; }
     public uint SubId { get; }
@@ -79,19 +82,19 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
             {
               // If the Id placeholder is missing, the format is null, which gives default number
               // formatting.
-              return (T)(object)Id.ToString(AddressFormatInformation.FirstOrDefault(x => x.Key == nameof(Id)).Format);
+              return (T)(object)Id.ToString(AddressFormatInformation.FirstOrDefault(x => x.AddressFormatName == nameof(Id)).AddressComment);
             }
             var val = Id;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         case 1:
           {
             if (typeof(T) == typeof(string))
             {
-              return (T)(object)SubId.ToString(AddressFormatInformation.FirstOrDefault(x => x.Key == nameof(SubId)).Format);
+              return (T)(object)SubId.ToString(AddressFormatInformation.FirstOrDefault(x => x.AddressFormatName == nameof(SubId)).AddressComment);
             }
             var val = SubId;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         default:
           return default(T);
@@ -107,8 +110,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
           {
             if (typeof(T) == typeof(string))
             {
-              var format = AddressFormatInformation.FirstOrDefault(x => x.Key == key)
-                .Format;
+              var format = AddressFormatInformation.FirstOrDefault(x => x.AddressFormatName == key)
+                .AddressComment;
               // An empty format, from a placeholder without a colon, also formats by default; null
               // falls through to Cast<T>.
               if (format != null)
@@ -118,13 +121,13 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
             }
 
             var val = Id;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         case nameof(SubId):
           {
             if (typeof(T) == typeof(string))
             {
-              var format = AddressFormatInformation.FirstOrDefault(x => x.Key == key).Format;
+              var format = AddressFormatInformation.FirstOrDefault(x => x.AddressFormatName == key).AddressComment;
               if (format != null)
               {
                 return (T)(object)SubId.ToString(format);
@@ -132,7 +135,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
             }
 
             var val = SubId;
-            return val.Cast<T>();
+            return Converter.Cast<T>(val);
           }
         default:
           return default(T);

@@ -13,6 +13,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
     [Serializable]
     public class EngpXmlMethodAddress : BaseAddress, IMethodAddress
     {        
+        // The prefix ToString starts with (BaseAddress asks every address for it).
+        public override string VisualAddressPrefix => "M";
+
         public EngpXmlMethodAddress(ushort axisId, uint id, ushort indexer)
         {
             AxisId = axisId;

@@ -12,6 +12,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
     [Serializable]
     public class EngpXmlMethodParameterAddress : BaseAddress, IMethodParameterAddress
     {
+        // The prefix ToString starts with (BaseAddress asks every address for it).
+        public override string VisualAddressPrefix => string.Empty;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="EngpXmlMethodParameterAddress" /> class.
         /// </summary>

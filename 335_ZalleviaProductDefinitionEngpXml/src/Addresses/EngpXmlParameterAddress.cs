@@ -14,6 +14,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
     [Serializable]
     public class EngpXmlParameterAddress : BaseAddress, IParameterAddress
     {
+        // The prefix ToString starts with (BaseAddress asks every address for it).
+        public override string VisualAddressPrefix => "P";
+
         [Obsolete("Use the typeString free constructor instate. Interpreters are still using this constructor for backwards compatibility.", error: false)]
         public EngpXmlParameterAddress(string typeString, ushort axisId, uint id, ushort indexer, ushort arrayIndex)
         {

@@ -13,6 +13,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Addresses
     /// </summary>
     public sealed class EngpXmlParameterArrayAddress : BaseAddress, IParameterArrayAddress
     {
+        // The prefix ToString starts with (BaseAddress asks every address for it).
+        public override string VisualAddressPrefix => "P";
+
         public EngpXmlParameterArrayAddress(ushort axisId, uint id, ushort indexer, ushort arraySize)
         {
             AxisId = axisId;

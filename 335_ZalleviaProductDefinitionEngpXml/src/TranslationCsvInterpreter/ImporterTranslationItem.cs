@@ -8,7 +8,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter
         /// <summary>
         /// No argument is checked, so any text may be null.
         /// </summary>
-        public ImporterTranslationItem(string identifier, string shortText, string longText, string ultraShortText)
+        public ImporterTranslationItem(string identifier, string shortText, string longText = null, string ultraShortText = null)
         {
             Identifier = identifier;
             ShortText = shortText;

@@ -14,9 +14,9 @@ using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Inter
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.Interpreters;
-using Zallevia.ProductDefinition.Interfaces.Parameters;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
+using Zallevia.Commissioning.Common.Types;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase
 {

@@ -1,5 +1,3 @@
-using Zallevia.ProductDefinition.EngpXmlHandling.EngineeringTypes;
-using Zallevia.ProductDefinition.EngpXmlHandling.ValueWrapper;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using System;
 using System.Collections.Generic;
@@ -7,43 +5,19 @@ using System.Linq;
 using Zallevia.Commissioning.Common.Types;
 using Zallevia.ProductDefinition.EngpXmlHandling.Addresses;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
-using Zallevia.ProductDefinition.EngpXmlHandling.XmlHandler;
-using Zallevia.ProductDefinition.Interfaces.ExceptionHandling.Exceptions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.FloatDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.FloatDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodParameterDefinition.AdditionalDefinitions;
 using Zallevia.Commissioning.Common;
-using Zallevia.Commissioning.Common.Types.CoreServices;
 using Zallevia.ProductDefinition.Helpers;
-using Zallevia.ProductDefinition.EngpXmlHandling.FileFormat.Wrappers.ShortDataTypes;
-using Zallevia.ProductDefinition.EngpXmlHandling.Generated;
-using Zallevia.ProductDefinition.EngpXmlHandling.XmlHandler.Addresses;
-using Zallevia.ProductDefinition.EngpXmlHandling.XmlHandler.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.Constants;
-using Zallevia.ProductDefinition.Interfaces.ExceptionHandling;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes.ArraySizeBinding;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.ArrayDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.Complex;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.IntegerDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.StringDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameter;
-using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes.ArraySizeBinding;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.ArrayDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.Complex;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.IntegerDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.MethodParameter;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.StringDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.MethodParameter;
 using InterfacesAddresses = Zallevia.ProductDefinition.Interfaces.Addresses;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
@@ -117,7 +91,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
                     var scalarDefaultValue = dataTypeDefinition.DefaultValueOfTypeDefinition();
                     object limitMinValue = null;
                     object limitMaxValue = null;
-                    IEnumerable<IEnumEntry> validEnumEntries = null;
+                    IEnumerable<EnumEntry> validEnumEntries = null;
 
                     if (inputOutputData?.Limitation != null && inputOutputData != null && inputOutputData.Limitation.Length > 0)
                     {

@@ -1,6 +1,5 @@
 using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.Commissioning.Common.Types;
-using Zallevia.ProductDefinition.EngpXmlHandling.EngpXml;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.LocationGroupDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
@@ -17,6 +16,7 @@ using Zallevia.ProductDefinition.PropertyDefinitions.ReInitGroupDefinition;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
 {

@@ -22,7 +22,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
     /// Each Parse method returns null when its section is absent from the importer, and a list
     /// otherwise. Null entries inside a section are skipped where checked.
     /// </summary>
-    public class DeviceXmlInterpreterCurrent : DeviceXmlInterpreter
+    public partial class DeviceXmlInterpreterCurrent : DeviceXmlInterpreter
     {
         /// <summary>
         /// Copies only the name and the id format string. Null entries are skipped.

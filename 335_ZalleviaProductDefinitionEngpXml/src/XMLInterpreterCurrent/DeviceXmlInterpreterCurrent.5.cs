@@ -5,7 +5,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Inter
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.Features;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
@@ -13,8 +12,6 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantity
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
-using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.CleanOperation;
-using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.CleanOperation.AdditionalAttributes;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
 {

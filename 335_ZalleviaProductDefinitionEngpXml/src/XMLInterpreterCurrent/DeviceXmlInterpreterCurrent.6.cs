@@ -1,6 +1,4 @@
 using Zallevia.ProductDefinition.EngpXmlHandling.Addresses;
-using Zallevia.ProductDefinition.EngpXmlHandling.ConfigurationForExternalSource;
-using Zallevia.ProductDefinition.EngpXmlHandling.Devices;
 using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ExternalSource;

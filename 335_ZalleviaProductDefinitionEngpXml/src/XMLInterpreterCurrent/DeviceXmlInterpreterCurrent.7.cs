@@ -97,8 +97,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
             {
                 propertyDefinitionAttributes.Add(new PhysicalQuantityDefinitionLinkAttribute(physicalQuantityDefinition));
 
-                var defaultValues = new Dictionary<Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalUnitDefinition, DefaultValueDefinitionAttribute>();
-                var minMaxValues = new Dictionary<Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalUnitDefinition, ScalarValueLimitsDefinitionAttribute>();
+                var defaultValues = new Dictionary<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalUnitDefinition, DefaultValueDefinitionAttribute>();
+                var minMaxValues = new Dictionary<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalUnitDefinition, ScalarValueLimitsDefinitionAttribute>();
 
                 // The superior unit is the one whose symbol matches the instance's unit symbol. If
                 // none matches, the first defined unit is taken instead. It stays null only when

@@ -36,10 +36,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
     public partial class DeviceXmlInterpreterCurrent : DeviceXmlInterpreter
     {
         #region constants
-        /// <summary>
-        /// Advanced safety re init group prefix
-        /// </summary>
-        private const string SafetyReInitGroupPrefix = "Safety_";
+        // SafetyReInitGroupPrefix ("Safety_") is declared in the .3 part of this class.
         #endregion
 
         #region methods

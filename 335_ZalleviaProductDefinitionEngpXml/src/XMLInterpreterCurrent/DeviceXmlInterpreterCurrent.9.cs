@@ -12,22 +12,17 @@ using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.Enum;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodTypeInformation;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.MethodTypeInformation;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.RoleDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.TagTypeDefinition;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
 {

@@ -37,7 +37,7 @@ using System.Text;
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
 {
 
-	public class DeviceXmlInterpreterCurrent : DeviceXmlInterpreter
+	public partial class DeviceXmlInterpreterCurrent : DeviceXmlInterpreter
 	{
 		public override IProductDefinition Create(DataContainer dataContainer, IProductDefinition associatedProductDefinition)
 		{

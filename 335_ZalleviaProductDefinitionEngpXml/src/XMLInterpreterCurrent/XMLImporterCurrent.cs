@@ -1,10 +1,7 @@
 using System.IO;
 using System.Xml.Serialization;
-using Zallevia.ProductDefinition.EngpXmlHandling.ZalleviaMotorcontrollerDescription;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition;
-using Zallevia.ProductDefinition.Internal.Archive;
-using Zallevia.ProductDefinition.Internal.DataInstance;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
 {
@@ -14,7 +11,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
     /// </summary>
     internal class XMLImporterCurrent : XMLImporterBase
     {
-        private ZalleviaMotorcontrollerDescription.ZalleviaMotorcontrollerDescription _zalleviaMotorControllerDescription;
+        private ZalleviaMotorcontrollerDescription _zalleviaMotorControllerDescription;
 
         protected override void Cleanup()
         {
@@ -29,9 +26,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
         {
             // XmlSerializer.FromTypes builds a new serializer each time without caching, so each
             // call pays the cost of creating it.
-            var serializer = XmlSerializer.FromTypes(new[] { typeof(ZalleviaMotorcontrollerDescription.ZalleviaMotorcontrollerDescription) })[0];
+            var serializer = XmlSerializer.FromTypes(new[] { typeof(ZalleviaMotorcontrollerDescription) })[0];
 
-            _zalleviaMotorControllerDescription = (ZalleviaMotorcontrollerDescription.ZalleviaMotorcontrollerDescription)serializer.Deserialize(stream);
+            _zalleviaMotorControllerDescription = (ZalleviaMotorcontrollerDescription)serializer.Deserialize(stream);
 
             // All other getters go through Common, so a missing Common section makes them return
             // null instead of throwing.

@@ -5,15 +5,11 @@ using System.Text;
 using Zallevia.ProductDefinition.EngpXmlHandling.Addresses;
 using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.Commissioning.Common.Types;
-using Zallevia.ProductDefinition.EngpXmlHandling.DeviceExtender;
-using Zallevia.ProductDefinition.EngpXmlHandling.DeviceIdentificationProvider;
-using Zallevia.ProductDefinition.EngpXmlHandling.Helper;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.Helpers;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.InterpretationResult;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
@@ -33,7 +29,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
 		/// Builds one parameter definition per data definition, in the order given; a null
 		/// definition list gives an empty list.
 		/// </summary>
-		private List<IMethodParameterDefinition> GetInputOutputParameters(ILookup<string, List<VarTranslationItem>> allLanguagesTranslationItems, EngpXmlInterpretedObjectProvider engpXmlInterpretedObjectProvider, InputOutputDataDefinition[] inputOutputDataDefinitionList, InputOutputData[] inputOutputDataList)
+		private List<IMethodParameterDefinition> GetInputOutputParameters(ILookup<string, List<VarTranslationItem>> allLanguagesTranslationItems, EngpXmlInterpretedObjectProvider engpXmlInterpretedObjectProvider, InputOutputDataDefinition[] inputOutputDataDefinitionList, InputOutputData[] inputOutputDataList = null)
 		{
 			var parameters = new List<IMethodParameterDefinition>();
 			if (inputOutputDataDefinitionList != null)
@@ -92,12 +88,12 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
 								{
 									// The type's own minimum is passed to ParseValue; a missing
 									// bound stays null, so no limit attribute is made for it.
-									minValueParsed = this.ParseValue(dataType, this.StringCleanup(limitationItemValueArea.MinValue), minValue);
+									minValueParsed = ParseValue(dataType, StringCleanup(limitationItemValueArea.MinValue), minValue);
 								}
 
 								if (limitationItemValueArea.MaxValue != null)
 								{
-									maxValueParsed = this.ParseValue(dataType, this.StringCleanup(limitationItemValueArea.MaxValue), maxValue);
+									maxValueParsed = ParseValue(dataType, StringCleanup(limitationItemValueArea.MaxValue), maxValue);
 								}
 
 								// Only the first value area counts; later limitation items are

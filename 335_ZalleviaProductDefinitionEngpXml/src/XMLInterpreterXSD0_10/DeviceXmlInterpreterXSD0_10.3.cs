@@ -1,6 +1,5 @@
 using Zallevia.Commissioning.Common.Types;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
-using Zallevia.ProductDefinition.Interfaces.PropertyAccessControl;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ReInitGroupDefinition;
@@ -10,31 +9,20 @@ using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.DataPointDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10.Associations;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
-using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.PropertyAccessPathGroup;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.RoleDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ToolGroupDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.DataPointDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10.Associations.Entries;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.EngpXmlHandling.Generated.V10;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes.DeviceExchangeability;
-using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.Hardware;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter;
-using Zallevia.ProductDefinition.DeviceConnection;
-using Zallevia.ProductDefinition.DeviceConnection.CanByProfibus;
-using Zallevia.ProductDefinition.DeviceConnection.ModbusByZalleviaSerialProtocol;
-using Zallevia.ProductDefinition.EngpXmlHandling.CsvExportHelpers;
 #region --- Disable Resharper warnings ---
 
 // ReSharper disable RedundantNameQualifier

@@ -120,7 +120,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
             }
             else
             {
-                var numberOfInstances = this.ComponentCount(dataInstance.InstanceDefinition?.Item, out var componentNumericOffsetBase);
+                var numberOfInstances = ComponentCount(dataInstance.InstanceDefinition?.Item, out var componentNumericOffsetBase);
                 // The run covers offsets from base up to base + count - 1. For example, base 1 and
                 // count 3 give instances 1, 2 and 3. A count of 0 yields nothing.
                 for (var instanceOffset = componentNumericOffsetBase; instanceOffset < componentNumericOffsetBase + numberOfInstances; instanceOffset++)

@@ -5,34 +5,26 @@ using System.Linq;
 using System.Text;
 using Zallevia.Commissioning.Common.Types;
 using Zallevia.ProductDefinition.EngpXmlHandling.Addresses;
-using Zallevia.ProductDefinition.EngpXmlHandling.AddressTransformer;
 using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
-using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterUtilities;
 using Zallevia.ProductDefinition.Helpers;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeEnumerationItemDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes.ConstValueDefinitionAttribute;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 using Zallevia.ProductDefinition.Exceptions;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.ArrayDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumerationDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.ScalarDefinitions;
-using Zallevia.ProductDefinition.PrototypeDefinition;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
 {

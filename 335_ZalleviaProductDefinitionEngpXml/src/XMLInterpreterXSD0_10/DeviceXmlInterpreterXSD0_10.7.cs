@@ -9,7 +9,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.Addresses;
 using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
-using Zallevia.ProductDefinition.EngpXmlHandling.Extensions;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;

@@ -11,7 +11,6 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
     using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
     using Zallevia.ProductDefinition.Helpers;
     using Zallevia.ProductDefinition.Interfaces.Addresses;
-    using Zallevia.ProductDefinition.Interfaces.Devices;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
@@ -22,7 +21,6 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
     using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
     using Zallevia.ProductDefinition.PropertyDefinitions.MethodParameterDefinition;
     using Zallevia.ProductDefinition.PropertyDefinitions.MethodParameterDefinition.AdditionalDefinitions;
-    using Zallevia.ProductDefinition.PropertyDefinitions.MethodParameterDefinition.MethodParameterFragments.FragmentListDefinition;
 
     /// <summary>
     /// Implements the device interpretation of the xml version 0.11.
@@ -41,7 +39,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
             ILookup<string, List<VarTranslationItem>> allLanguagesTranslationItems,
             EngpXmlInterpretedObjectProvider engpXmlInterpretedObjectProvider,
             InputOutputDataDefinition[] inputOutputDataDefinitionList,
-            InputOutputData[] inputOutputDataList)
+            InputOutputData[] inputOutputDataList = null)
         {
             var methodParameterDefinitions = new List<IMethodParameterDefinition>();
 
@@ -86,8 +84,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
                     // Limitation
                     var minLimit = DataTypeExtremaValueHelper.MinValueOfTypeDefinition(dataTypeDefinition);
                     var maxLimit = DataTypeExtremaValueHelper.MaxValueOfTypeDefinition(dataTypeDefinition);
-                    IScalarQuantityValue selectedMinLimit = null;
-                    IScalarQuantityValue selectedMaxLimit = null;
+                    object selectedMinLimit = null;
+                    object selectedMaxLimit = null;
                     IEnumerable<EnumEntry> validEnumEntries = null;
 
                     if (inputOutputData?.Limitation != null && inputOutputData?.Limitation.Length > 0)
@@ -298,7 +296,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
                     var dataTypeDefinition = new DataTypeDefinition(
                                 dataType.Id,
                                 typeName,
-                                this.GetTypeByDeviceXmlDataTypeName(dataType.Name),
+                                GetTypeByDeviceXmlDataTypeName(dataType.Name),
                                 dataTypeDefinitionSimpleType.ByteSize * 8u,
                                 dataTypeDefinitionSimpleType.ValueSigned,
                                 null);

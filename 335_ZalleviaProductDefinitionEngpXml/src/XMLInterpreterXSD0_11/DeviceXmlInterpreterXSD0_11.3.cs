@@ -18,6 +18,7 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ReInitGroupDefin
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ReInitGroupDefinition;
+using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
 {

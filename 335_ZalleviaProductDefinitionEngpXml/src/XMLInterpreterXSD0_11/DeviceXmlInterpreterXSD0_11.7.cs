@@ -16,23 +16,17 @@ using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Inter
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AlarmDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.ArrayDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions;
-using Zallevia.ProductDefinition.PropertyDefinitions.AlarmDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.AlarmDefinition.AdditionalDefinitions;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition.AdditionalDefinitions;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalDefinitions;
 using Zallevia.Commissioning.Common.Types;
 
 #endregion
@@ -44,7 +38,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
     {
         #region Diagnosis/Alarm
 
-        private IEnumerable<IDiagnosisDefinition> GetDiagnosisDefinitions(IReadOnlyList<ITranslationCsvInterpretationResult> translationCsvInterpreters, IReadOnlyList<IDiagnosisInformationJsonInterpretationResult> diagnosisRemedyJsonInterpreters, IDictionary<Interfaces.Addresses.IComponentAddress, Interfaces.Addresses.IComponentAddress> componentAddressDictionary, EngpXmlInterpretedObjectProvider engpXmlInterpretedObjectProvider, ZalleviaMotorcontrollerDescriptionCommonDiagnosisDefinition xmlDefinition, DiagnosisInstance diagnosisInstance, ComponentDefinition xmlComponentDefinition, ushort axisId, string axisName)
+        private IEnumerable<IDiagnosisDefinition> GetDiagnosisDefinitions(IReadOnlyList<ITranslationCsvInterpretationResult> translationCsvInterpreters, IReadOnlyList<IDiagnosisInformationJsonInterpretationResult> diagnosisRemedyJsonInterpreters, IDictionary<Zallevia.ProductDefinition.Interfaces.Addresses.IComponentAddress, Zallevia.ProductDefinition.Interfaces.Addresses.IComponentAddress> componentAddressDictionary, EngpXmlInterpretedObjectProvider engpXmlInterpretedObjectProvider, ZalleviaMotorcontrollerDescriptionCommonDiagnosisDefinition xmlDefinition, DiagnosisInstance diagnosisInstance, ComponentDefinition xmlComponentDefinition, ushort axisId, string axisName)
         {
             // Each translation result contributes the entry keyed "D" plus the diagnosis id,
             // grouped by language. Every index instance built below reuses these lookups.
@@ -96,7 +90,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
 
         private IDiagnosisDefinition GetDiagnosisDefinition(ILookup<string, IEnumerable<DiagnosisTranslationItem>> translationItems,
             ILookup<string, IEnumerable<DiagnosisInformationTranslationItem>> diagnosisRemedyTranslationItems,
-            Interfaces.Addresses.IComponentAddress componentAddress, ZalleviaMotorcontrollerDescriptionCommonDiagnosisDefinition xmlDefinition, IToolGroupDefinition toolGroupDefinition, IReadOnlyCollection<IMethodParameterDefinition> parameters, ushort axisId, ushort indexer)
+            Zallevia.ProductDefinition.Interfaces.Addresses.IComponentAddress componentAddress, ZalleviaMotorcontrollerDescriptionCommonDiagnosisDefinition xmlDefinition, IToolGroupDefinition toolGroupDefinition, IReadOnlyCollection<IMethodParameterDefinition> parameters, ushort axisId, ushort indexer)
         {
             // The diagnosis address is unique per axis, diagnosis id and instance index.
             var diagnosisAddress = new EngpXmlDiagnosisAddress(axisId, xmlDefinition.Id, indexer);
@@ -237,8 +231,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
             return typeof(EnumEntry);
         }
 
-        private Interfaces.Addresses.IComponentAddress GetOrCreateComponentAddress(IReadOnlyList<ITranslationCsvInterpretationResult> translationCsvInterpreters,
-            IDictionary<Interfaces.Addresses.IComponentAddress, Interfaces.Addresses.IComponentAddress> componentAddressDictionary,
+        private Zallevia.ProductDefinition.Interfaces.Addresses.IComponentAddress GetOrCreateComponentAddress(IReadOnlyList<ITranslationCsvInterpretationResult> translationCsvInterpreters,
+            IDictionary<Zallevia.ProductDefinition.Interfaces.Addresses.IComponentAddress, Zallevia.ProductDefinition.Interfaces.Addresses.IComponentAddress> componentAddressDictionary,
             ComponentDefinition componentDefinition, ushort axisId, string axisName, ushort indexer)
         {
             // The default path has the form "/Axis1/Motor[2]" for axis name Axis1, component Motor

@@ -30,7 +30,7 @@ using System.Text;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
 {
-    public class DeviceXmlInterpreterXSD0_11 : DeviceXmlInterpreter
+    public partial class DeviceXmlInterpreterXSD0_11 : DeviceXmlInterpreter
     {
         public override IProductDefinition Create(DataContainer dataContainer, [CanBeNull] IProductDefinition associatedProductDefinition)
         {
@@ -160,15 +160,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
             //Parameters
             //
             var interpretedObjectProvider = new EngpXmlInterpretedObjectProvider(
-                dataTypeDefinitionsById: dataTypeDefinitionsById,
-                roleDefinitionsById: roleDefinitionsById,
-                physicalQuantityDefinitionsByName: physicalQuantitityDefinitionsByName,
-                toolGroupDefinitionsById: toolGroupsDefinitionsById,
-                reInitGroupsDefinitionsByName: reInitGroupDefinitionsByName,
-                namingPatternProvider: null,
-                structTemplateProvider: null,
-                parameterDefinitionById: null,
-                methodDefinitionById: null
+                dataTypeDefinitionsById,
+                roleDefinitionsById,
+                physicalQuantitityDefinitionsByName,
+                toolGroupsDefinitionsById,
+                reInitGroupDefinitionsByName,
+                null,
+                null,
+                null,
+                null
             );
             // This one dictionary is shared by parameter, method and diagnosis parsing, so
             // addresses recorded while parsing parameters are available to the later steps.
@@ -181,15 +181,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
 
             //rebuild EngineeringPackageXML_InterpretedObjectProvider
             interpretedObjectProvider = new EngpXmlInterpretedObjectProvider(
-                dataTypeDefinitionsById: dataTypeDefinitionsById,
-                roleDefinitionsById: roleDefinitionsById,
-                physicalQuantityDefinitionsByName: physicalQuantitityDefinitionsByName,
-                toolGroupDefinitionsById: toolGroupsDefinitionsById,
-                reInitGroupsDefinitionsByName: reInitGroupDefinitionsByName,
-                namingPatternProvider: null,
-                structTemplateProvider: null,
-                parameterDefinitionById: parameterDefinitionById,
-                methodDefinitionById: null
+                dataTypeDefinitionsById,
+                roleDefinitionsById,
+                physicalQuantitityDefinitionsByName,
+                toolGroupsDefinitionsById,
+                reInitGroupDefinitionsByName,
+                null,
+                null,
+                parameterDefinitionById,
+                null
             );
 
             //
@@ -202,15 +202,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
 
             //rebuild EngineeringPackageXML_InterpretedObjectProvider
             interpretedObjectProvider = new EngpXmlInterpretedObjectProvider(
-                dataTypeDefinitionsById: dataTypeDefinitionsById,
-                roleDefinitionsById: roleDefinitionsById,
-                physicalQuantityDefinitionsByName: physicalQuantitityDefinitionsByName,
-                toolGroupDefinitionsById: toolGroupsDefinitionsById,
-                reInitGroupsDefinitionsByName: reInitGroupDefinitionsByName,
-                namingPatternProvider: null,
-                structTemplateProvider: null,
-                parameterDefinitionById: parameterDefinitionById,
-                methodDefinitionById: methodDefinitionById
+                dataTypeDefinitionsById,
+                roleDefinitionsById,
+                physicalQuantitityDefinitionsByName,
+                toolGroupsDefinitionsById,
+                reInitGroupDefinitionsByName,
+                null,
+                null,
+                parameterDefinitionById,
+                methodDefinitionById
             );
 
             //
@@ -240,7 +240,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
 
             // Each call produces a definition with a new random Id, so parsing the same file twice
             // gives two different Ids.
-            return new ProductDefinition(id: Guid.NewGuid(), productProperties: props, productMetaInfos: metaInfos);
+            return new ProductDefinition(Guid.NewGuid(), props, metaInfos);
         }
     }
 }

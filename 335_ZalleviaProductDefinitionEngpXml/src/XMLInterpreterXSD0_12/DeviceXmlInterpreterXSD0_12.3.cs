@@ -12,11 +12,9 @@ using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.PropertyDefinitions.ReInitGroupDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ReInitGroupDefinition;
 using Zallevia.Commissioning.Common.Interfaces.Types;
-using Zallevia.ProductDefinition.EngpXmlHandling.SimpleTypes.MotorControllerDataDescriptionXsdType0_12;
 using Zallevia.Commissioning.Common.Types;
 using System.Text;
 using System.Numerics;
-using Zallevia.Commissioning.Common.Interfaces.Helper;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 

@@ -21,6 +21,7 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinit
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12;
 

@@ -17,7 +17,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12
         public SchemaValidatorXSD0_12()
         {
             // The schema text is kept so that each validation rereads it into a fresh schema set.
-            _schemaFileText = ProductDefinition.EngpXmlHandling.Properties.Resources.Device0_12;
+            _schemaFileText = Zallevia.ProductDefinition.EngpXmlHandling.Properties.Resources.Device0_12;
 
             using (var stream = new StringReader(_schemaFileText))
             {

@@ -3,9 +3,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
    using Zallevia.Commissioning.Common.Types;
    using Zallevia.ProductDefinition.EngpXmlHandling.Addresses;
    using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
-   using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.DataTypeDefinitions.UnionDefinition;
    using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ExternalSource;
-   using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreter;
    using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
    using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
    using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
@@ -16,9 +14,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
    using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
    using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
    using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
-   using Zallevia.ProductDefinition.PropertyDefinitions.DataShape;
    using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.AdditionalDefinitions;
-   using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.AtomicDefinition;
    using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
    using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
    using Zallevia.ProductDefinition.PropertyDefinitions.ParameterBitDefinition;
@@ -27,9 +23,6 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
    using System.Collections.Generic;
    using System.Linq;
    using System.Text;
-   using AssociatedParameterGroup = Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ParameterDefinition.AdditionalAttributes.AssociatedParameterGroup;
-   using PhysicalQuantityDefinition = Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.PhysicalQuantityDefinition.PhysicalQuantityDefinition;
-   using PhysicalUnitDefinition = Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.PhysicalQuantityDefinition.PhysicalUnitDefinition;
 
     /// <summary>
     /// A parser for eny / pnu files in XSD v0.13
@@ -127,7 +120,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
                 {
                     // An unparseable default falls back to the first enum entry, or null when the
                     // enum has no entries.
-                    var defaultValue = this.ParseValue(enumDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, xmlInstance.DefaultValue), enumDefinition.EnumEntries.FirstOrDefault());
+                    var defaultValue = ParseValue(enumDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, xmlInstance.DefaultValue), enumDefinition.EnumEntries.FirstOrDefault());
                     var validEnumEntries = GetValidEnumEntries(xmlInstance.Limitation, enumDefinition)?.ToList();
                     AddCommonAttributesForNonNumericParameters(additionalAttributes, dataTypeDefinition, physicalQuantityDefinition, physicalUnitDefinition, defaultValue);
                     // The valid-entries attribute is added only when the limitation leaves at

@@ -1,49 +1,33 @@
-using Zallevia.ProductDefinition.DataTypeDefinition.BasicScalarDataTypes;
-using Zallevia.ProductDefinition.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.Addresses;
 using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
-using Zallevia.ProductDefinition.EngpXmlHandling.ParameterPartitioning.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
-using Zallevia.ProductDefinition.Interfaces.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.DataTypeCorrelation;
-using Zallevia.ProductDefinition.Interfaces.DataTypeDataSerialization;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AccessRestrictions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.ParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ObjectDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.ObjectDefinition;
 using Zallevia.Commissioning.Common.Types;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using TaskHandler;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.Helpers;
-using static Zallevia.ProductDefinition.EngpXmlHandling.ProductDefinitionConstants;
-using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.DataTypeDefinition.ParameterDefinition;
 using System.Numerics;
-using static Zallevia.ProductDefinition.EngpXmlHandling.Helpers.DeviceXmlInterpreterHelpers;
-using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ZalleviaObjectDefinition;
 using System.Text.RegularExpressions;
-using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
 {
@@ -67,7 +51,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
 
             // The input/output parameters are built once and shared by every instance created
             // below, since they don't depend on the index.
-            List<IMethodParameterDefinition> parameters = GetInputOutputParameters(translationItems?.ToLookup(x => x.Key, x => x.FirstOrDefault()?.DiagnosisInfoTranslationItems)
+            List<IMethodParameterDefinition> parameters = GetInputOutputParameters(translationItems?.ToLookup(x => x.Key, x => x.FirstOrDefault()?.FirstOrDefault()?.DiagnosisInfoTranslationItems)
                 , engpXmlInterpretedObjectProvider, xmlDefinition.ArgumentList?.InputOutputDataDefinition, null);
             // This may yield null, in which case GetDiagnosisDefinition adds no tool group
             // attribute.

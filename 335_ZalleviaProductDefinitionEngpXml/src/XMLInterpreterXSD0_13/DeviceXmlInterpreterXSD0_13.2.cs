@@ -5,24 +5,16 @@ using System.Text;
 using Zallevia.Commissioning.Common.Interfaces;
 using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.Commissioning.Common.Types;
-using Zallevia.Commissioning.Common.Utilities;
 using Zallevia.ProductDefinition;
-using Zallevia.ProductDefinition.Codesys.SourceFileProvider;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.PortDefinitions;
-using Zallevia.ProductDefinition.Profiles;
 using Zallevia.ProductDefinition.PropertyDefinitions;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.AdditionalDefinitions;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.FormattedRealDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.IntegerDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.StringDefinition;
-using Zallevia.ProductDefinition.Signatures.Uniqueness;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
 {

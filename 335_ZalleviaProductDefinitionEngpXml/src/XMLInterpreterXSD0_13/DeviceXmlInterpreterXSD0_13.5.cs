@@ -3,30 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using Zallevia.Commissioning.Common;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition;
-using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.AdditionalDefinitionAttributes;
-using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ElementDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
-using Zallevia.ProductDefinition.EngpXmlHandling.Utils;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13.Associations;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AssociationDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AssociationDefinition.AdditionalAttributes;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ComponentDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.CompositionDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ProtocolDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ReadRestrictionDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ValueItems;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.WriteRestrictionDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
-using Zallevia.ProductDefinition.Utils;
 
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13

@@ -1,4 +1,3 @@
-using Zallevia.ProductDefinition.EngpXmlHandling.Constants;
 using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
@@ -8,7 +7,6 @@ using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition.Interfaces;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
 using System;
@@ -81,8 +79,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
 			else
 			{
 				additionalAttributesList.Add(new PhysicalQuantityDefinitionLinkAttribute(physicalQuantityDefinition));
-				var defaultValueAttributeDictionary = new Dictionary<Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalUnitDefinition, DefaultValueDefinitionAttribute>();
-				var valueLimitsAttributeDictionary = new Dictionary<Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalUnitDefinition, ScalarValueLimitsDefinitionAttribute>();
+				var defaultValueAttributeDictionary = new Dictionary<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalUnitDefinition, DefaultValueDefinitionAttribute>();
+				var valueLimitsAttributeDictionary = new Dictionary<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalUnitDefinition, ScalarValueLimitsDefinitionAttribute>();
 
 				// The unit named by the instance is preferred, else the quantity's first unit.
 				// This can still be null when the quantity lists no units, and that null then

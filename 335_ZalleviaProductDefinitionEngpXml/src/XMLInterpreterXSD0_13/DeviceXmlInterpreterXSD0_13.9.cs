@@ -8,7 +8,6 @@ using Zallevia.Commissioning.Common.Types;
 using Zallevia.ProductDefinition.EngpXmlHandling.Addresses;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisGroupJsonProviderXSD0_13.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;

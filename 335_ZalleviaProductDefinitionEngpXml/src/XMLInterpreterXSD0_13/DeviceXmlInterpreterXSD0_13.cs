@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Zallevia.Commissioning.Common.DataContainers;
-using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.Exceptions;
@@ -35,7 +34,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
     /// <summary>
     /// Represents a DeviceXmlInterpreter for the Xsd version 0.13
     /// </summary>
-    public class DeviceXmlInterpreterXSD0_13 : DeviceXmlInterpreter
+    public partial class DeviceXmlInterpreterXSD0_13 : DeviceXmlInterpreter
     {
         /// <inheritdoc />
         public override IProductDefinition Create(DataContainer dataContainer, IProductDefinition associatedProductDefinition)
@@ -64,7 +63,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
             // Materialised once because the tuples are enumerated again for every candidate
             // container when diagnosis files are filtered.
             var translationsTuples = GetTranslationsFromDataContainer(dataContainer.AdditionalDataContainers, ReportTimeMeasureInformation, new TranslationCsvInterpreterFactory()).ToList();
-            var translations = translationsTuples.Select(x => x.result).ToList();
+            var translations = translationsTuples.Select(x => x.interpretationResult).ToList();
 
             var dataContainer2 = dataContainer.AdditionalDataContainers;
             // Diagnosis files are the additional containers that no translation result came from.
@@ -72,7 +71,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
             // as diagnosis information. If there are no additional containers, null is passed on.
             var diagnosisInformationDataContainers = dataContainer2?.Where(x => translationsTuples.All(y => y.dataContainer != x));
 
-            var diagnosisInformationArray = GetTranslationsFromDataContainer(diagnosisInformationDataContainers, ReportTimeMeasureInformation, new DiagnosisInformationJsonInterpreterFactory()).Select(x=>x.result).ToList();
+            var diagnosisInformationArray = GetTranslationsFromDataContainer(diagnosisInformationDataContainers, ReportTimeMeasureInformation, new DiagnosisInformationJsonInterpreterFactory()).Select(x=>x.interpretationResult).ToList();
 
             var firmwareVersions = importer.GetFirmwareVersions();
             // When no firmware versions are present, these stay null instead of becoming empty
@@ -155,15 +154,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
             // groups and external sources but no parameters or methods yet. Moving a parse step
             // earlier would leave it without lookups it needs.
             var engpXmlInterpretedObjectProvider = new EngpXmlInterpretedObjectProvider(
-                                                    lookupDataTypes: lookupDataTypes,
-                                                    lookupProductRoles: lookupRoles,
-                                                    lookupProductPhysicalQuantitys: lookupPhysicalQuantities,
-                                                    lookupProductToolGroup: lookupToolGroup,
-                                                    lookupReInitGroups: lookupReInitGroups,
-                                                    lookupExternalSource: lookupExternalSources,
-                                                    missingPortConfigurationSectionAddress: null,
-                                                    lookupProductParameters: null, 
-                                                    productMethodDefinitions: null);
+                                                    lookupDataTypes,
+                                                    lookupRoles,
+                                                    lookupPhysicalQuantities,
+                                                    lookupToolGroup,
+                                                    lookupReInitGroups,
+                                                    lookupExternalSources,
+                                                    null,
+                                                    null, 
+                                                    null);
 
             // One shared map is filled and read by the parameter, method and diagnosis parsing, so
             // these calls must keep using the same instance and keep their order.
@@ -179,15 +178,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
             // Rebuilt with the parameter lookup so that method definitions can refer to parameters
             // by Id.
             engpXmlInterpretedObjectProvider = new EngpXmlInterpretedObjectProvider(
-                                                    lookupDataTypes: lookupDataTypes,
-                                                    lookupProductRoles: lookupRoles,
-                                                    lookupProductPhysicalQuantitys: lookupPhysicalQuantities,
-                                                    lookupProductToolGroup: lookupToolGroup,
-                                                    lookupReInitGroups: lookupReInitGroups,
-                                                    lookupExternalSource: lookupExternalSources,
-                                                    missingPortConfigurationSectionAddress: null,
-                                                    lookupProductParameters: lookupParameters,
-                                                    productMethodDefinitions: null);
+                                                    lookupDataTypes,
+                                                    lookupRoles,
+                                                    lookupPhysicalQuantities,
+                                                    lookupToolGroup,
+                                                    lookupReInitGroups,
+                                                    lookupExternalSources,
+                                                    null,
+                                                    lookupParameters,
+                                                    null);
 
             // Method definitions
             var methodDefinitions = ParseAllMethodDefinitions(importer, translations, componentAddressTranslations, engpXmlInterpretedObjectProvider).OrderBy(x => x.Address).ToList();
@@ -197,15 +196,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
             // Rebuilt again with the method lookup; diagnoses and associations are parsed against
             // the full set of definitions.
             engpXmlInterpretedObjectProvider = new EngpXmlInterpretedObjectProvider(
-                                                    lookupDataTypes: lookupDataTypes,
-                                                    lookupProductRoles: lookupRoles,
-                                                    lookupProductPhysicalQuantitys: lookupPhysicalQuantities,
-                                                    lookupProductToolGroup: lookupToolGroup,
-                                                    lookupReInitGroups: lookupReInitGroups,
-                                                    lookupExternalSource: lookupExternalSources,
-                                                    missingPortConfigurationSectionAddress: null,
-                                                    lookupProductParameters: lookupParameters,
-                                                    productMethodDefinitions: lookupMethods);
+                                                    lookupDataTypes,
+                                                    lookupRoles,
+                                                    lookupPhysicalQuantities,
+                                                    lookupToolGroup,
+                                                    lookupReInitGroups,
+                                                    lookupExternalSources,
+                                                    null,
+                                                    lookupParameters,
+                                                    lookupMethods);
 
 
             // Diagnosis definitions
@@ -228,7 +227,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
 
             // A new Guid is made on every call, so reading the same file twice gives two
             // definitions with different ids.
-            return new Entities.ProductDefinition(Guid.NewGuid(), productProperties, productMetaInfos);
+            return new Zallevia.ProductDefinition.ProductDefinition(Guid.NewGuid(), productProperties, productMetaInfos);
         }
     }
 }

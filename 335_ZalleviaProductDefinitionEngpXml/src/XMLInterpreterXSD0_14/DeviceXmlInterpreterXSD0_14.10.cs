@@ -9,8 +9,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpr
 using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.Properties;
-using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.DataStorage;
-using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ExternalSource;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.RoleDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter;
@@ -18,7 +16,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Inter
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataStorageDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ReInitGroupDefinition;

@@ -33,7 +33,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
         private List<IMethodParameterDefinition> GetInputOutputParameters(
             ILookup<string, List<VarTranslationItem>> allLanguagesTranslationItems,
             EngpXmlInterpretedObjectProvider engpXmlInterpretedObjectProvider,
-            InputOutputDataDefinition[] inputOutputDataDefinitionList, InputOutputData[] inputOutputDataList)
+            InputOutputDataDefinition[] inputOutputDataDefinitionList, InputOutputData[] inputOutputDataList = null)
         {
             var inputOutputDataDefinitionParameterList = new List<IMethodParameterDefinition>();
             if (inputOutputDataDefinitionList is not null)

@@ -1,6 +1,5 @@
 using Zallevia.Commissioning.Common.Types;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
-using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.RoleDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ToolGroupDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;

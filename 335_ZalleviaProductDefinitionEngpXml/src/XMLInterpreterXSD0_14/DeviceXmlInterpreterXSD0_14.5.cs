@@ -3,34 +3,21 @@ using System.Xml.Schema;
 using System.Collections.Generic;
 using System.Linq;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
-using Zallevia.ProductDefinition.EngpXmlHandling.Validation;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.CodePlugProperties;
-using Zallevia.ProductDefinition.Interfaces.DataDefinitions.FbTemplateDataDefinition;
-using Zallevia.ProductDefinition.Interfaces.DataDefinitions.ProductGroupDataDefinition;
-using Zallevia.ProductDefinition.Interfaces.ProductOrderDesc;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
-using Zallevia.ProductDefinition.Interfaces.ValueObjects;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.FbTemplateDefinition.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
-using Zallevia.ProductDefinition.ValueObjects;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.DefaultValueDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
-using Zallevia.ProductDefinition.Interfaces.DeviceFileDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.CodePlugProperties;
-using Zallevia.ProductDefinition.PropertyDefinitions.DeviceFileDefinition;
-using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14.XmlClasses;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
 {

@@ -171,7 +171,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
             var standardBuilder = new StringBuilder(xmlDiagnosisDefinition.Name);
             var descriptionBuilder = new StringBuilder(xmlDiagnosisDefinition.Description);
 
-            var additionalDefinitions = new List<ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes.IPropertyDefinitionAttribute>();
+            var additionalDefinitions = new List<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes.IPropertyDefinitionAttribute>();
 
             if (toolGroupDefinition is not null)
             {
@@ -182,7 +182,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
             if (parameters is not null)
             {
                 additionalDefinitions.Add(
-                    new ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions.DiagnosisOutputParameterDefinitionsAttribute(
+                    new Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions.DiagnosisOutputParameterDefinitionsAttribute(
                         parameters));
             }
 
@@ -191,7 +191,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
             if (xmlDiagnosisDefinition.DataIdDiagLogSettings != 0)
             {
                 additionalDefinitions.Add(
-                    new ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions.DiagnosisLogSettingsParameterAddressDefinitionAttribute(
+                    new Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions.DiagnosisLogSettingsParameterAddressDefinitionAttribute(
                         CreateParameterAddress(axisId, xmlDiagnosisDefinition.DataIdDiagLogSettings, indexer)));
             }
 
@@ -199,7 +199,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
             if (xmlDiagnosisDefinition.DataIdErrorReaction != 0)
             {
                 additionalDefinitions.Add(
-                    new ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions.ErrorReactionParameterAddressDefinitionAttribute(
+                    new Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions.ErrorReactionParameterAddressDefinitionAttribute(
                         CreateParameterAddress(axisId, xmlDiagnosisDefinition.DataIdErrorReaction, indexer)));
             }
 
@@ -230,11 +230,11 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
             if (remedyTranslations is not null)
             {
                 additionalDefinitions.Add(
-                    new ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions.TroubleShootingDefinitionAttribute(
+                    new Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition.AdditionalDefinitions.TroubleShootingDefinitionAttribute(
                         remedyTranslations));
             }
 
-            return new ProductDefinition.PropertyDefinitions.DiagnosisDefinition.DiagnosisDefinition(
+            return new Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition.DiagnosisDefinition(
                 address,
                 standardBuilder.ToString(),
                 descriptionBuilder.ToString(),

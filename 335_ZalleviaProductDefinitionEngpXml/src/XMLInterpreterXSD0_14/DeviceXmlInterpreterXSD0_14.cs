@@ -29,6 +29,8 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ReInitGroupDefin
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.ProductMetaInfos;
 using Zallevia.ProductDefinition.ProductProperties;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
+using Zallevia.ProductDefinition.Interfaces.ProductMetaInfos;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
 {
@@ -186,7 +188,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
                 toolGroupsLookup,
                 reInitGroupsLookup,
                 externalSourcesLookup,
-                parametersLookup: parametersLookup);
+                parameterDefinitionLookup: parametersLookup);
 
             // parse methods and group them in lookups
             var methods = ParseAllMethodDefinitions(
@@ -208,8 +210,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
                 toolGroupsLookup,
                 reInitGroupsLookup,
                 externalSourcesLookup,
-                parametersLookup: parametersLookup,
-                methodsLookup: methodsLookup);
+                parameterDefinitionLookup: parametersLookup,
+                methodDefinitionLookup: methodsLookup);
 
             // parse diagnoses and group them in lookups
             var diagnoses = ParseAllDiagnosisDefinitions(

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Zallevia.Commissioning.Common.DataContainers.Tasks;
 using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition;
@@ -17,11 +16,9 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefiniti
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParentObjectDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ReInitGroupDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ValueDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ReInitGroupDefinition;
 using Newtonsoft.Json;

@@ -11,10 +11,11 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefiniti
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ReInitGroupDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.AdditionalDefinitions;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.DataTypeDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ReInitGroupDefinition;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
+using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
 {

@@ -25,7 +25,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
 
     public partial class DeviceXmlInterpreterXSD0_15 : DeviceXmlInterpreter
     {
-        private const string SafetyReInitGroupPrefix = "Safety_";
+        // SafetyReInitGroupPrefix ("Safety_") is declared in the .3 part of this class.
 
         private IParameterDefinition CreateParameterDefinition(
             IReadOnlyList<ITranslationCsvInterpretationResult> translationCsvInterpreters,

@@ -12,14 +12,11 @@ using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.BitFieldDataTypeValueDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeValueDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.PropertyDefinitions.Common;
 using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition;
 

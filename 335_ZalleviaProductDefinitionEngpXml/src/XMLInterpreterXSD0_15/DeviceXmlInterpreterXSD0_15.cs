@@ -30,13 +30,14 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ReInitGroupDefin
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.ProductMetaInfos;
 using Zallevia.ProductDefinition.ProductProperties;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
 {
     /// <summary>
     /// Factory to read <see cref="IProductDefinition"/> from <see cref="DataContainer"/>.
     /// </summary>
-    public class DeviceXmlInterpreterXSD0_15 : DeviceXmlInterpreter
+    public partial class DeviceXmlInterpreterXSD0_15 : DeviceXmlInterpreter
     {
         /// <summary>
         /// Create <see cref="IProductDefinition"/> from XML <see cref="DataContainer"/>.

@@ -14,7 +14,6 @@ using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.BasicDataTypeDefinition;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
 {

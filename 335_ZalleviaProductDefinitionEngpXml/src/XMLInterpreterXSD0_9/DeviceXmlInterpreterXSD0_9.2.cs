@@ -10,7 +10,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Trans
 using Zallevia.ProductDefinition.Helpers;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.DeviceDescriptions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
@@ -35,7 +34,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
         /// <returns></returns>
         private List<IMethodParameterDefinition> GetInputOutputParameters(ILookup<string, List<VarTranslationItem>> allLanguagesTranslationItems, 
             EngpXmlInterpretedObjectProvider engpXmlInterpretedObjectProvider, InputOutputDataDefinition[] inputOutputDataDefinitionList,
-            InputOutputData[] inputOutputDataList)
+            InputOutputData[] inputOutputDataList = null)
         {
             var returnList = new List<IMethodParameterDefinition>();
 

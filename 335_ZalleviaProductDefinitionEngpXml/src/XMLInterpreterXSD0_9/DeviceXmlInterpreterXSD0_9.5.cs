@@ -14,7 +14,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Helpers;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.PhysicalValues;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.UnionDefinition;

@@ -1,23 +1,18 @@
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
 {
     using Zallevia.Commissioning.Common.Interfaces.Types;
-    using Zallevia.Commissioning.Common.PropertyDefinitions.AdditionalAttributes;
     using Zallevia.Commissioning.Common.Types;
-    using Zallevia.ProductDefinition.Definitions.XML;
     using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
     using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
     using Zallevia.ProductDefinition.Interfaces;
     using Zallevia.ProductDefinition.Interfaces.Addresses;
-    using Zallevia.ProductDefinition.Interfaces.PerformanceRuleDefinition;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
     using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpreter.Interfaces;
-    using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpreter.JsonObjects;
     using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
     using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
     using Zallevia.ProductDefinition.EngpXmlHandling.Addresses;
     using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
-    using Zallevia.ProductDefinition.EngpXmlHandling.PerformanceRuleDefinition;
     using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes;
     using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter;
     using Zallevia.ProductDefinition.PropertyDefinitions.MethodParameterDefinition;
@@ -25,21 +20,18 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
     using Zallevia.Commissioning.Common.Interfaces;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
     using Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition;
-    using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.DiagnosisDefinition;
     using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.MethodDefinition;
     using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ParameterDefinition;
     using Zallevia.ProductDefinition.PropertyDefinitions;
     using Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition;
-    using Zallevia.ProductDefinition.PropertyDefinitions.LanguageDefinition;
     using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
-    using Zallevia.ProductDefinition.PropertyDefinitions.UnitDefinition;
-    using Zallevia.ProductDefinition.PropertyDefinitions.RoleDefinition;
     using System.Linq;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
     using System.Collections.Generic;
     using System.Text;
     using System;
+    using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;
 
     public partial class DeviceXmlInterpreterXSD0_9 : DeviceXmlInterpreter
     {

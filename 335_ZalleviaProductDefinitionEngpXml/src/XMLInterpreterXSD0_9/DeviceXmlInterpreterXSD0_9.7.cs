@@ -12,33 +12,19 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
   using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpreter.Interfaces;
   using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpreter.TranslationItems;
   using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
-  using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations.SystemUnits;
   using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
   using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes;
-  using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.CommandDefinition;
-  using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.Constraint;
-  using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ConstraintData;
-  using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.DataTypeDefinitions;
-  using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.HardwareInterfaceDefinitions;
-  using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.InstanceDefinitionsHardwareInterface;
   using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ParameterDefinition;
-  using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.UnitDefinition;
-  using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ValueReader;
   using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
   using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
   using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase;
   using Zallevia.ProductDefinition.Interfaces;
   using Zallevia.ProductDefinition.Interfaces.Addresses;
   using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
-  using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.CommandDefinition;
-  using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.Constraint;
   using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-  using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.ArrayDefinition;
   using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
   using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition;
-  using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.InstanceDefinition;
   using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;
-  using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ValueReader;
   using Newtonsoft.Json.Linq;
   using EnumEntry = Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition.EnumEntry;
 
@@ -212,8 +198,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
       return new Zallevia.ProductDefinition.PropertyDefinitions.DiagnosisDefinition.DiagnosisDefinition(
         diagnosisAddress,
         name.ToString(),
+        description: null,
         componentAddress: componentAddress,
-        propertyDefinitionAttributes: attributes);
+        additionalPropertyDefinitionAttributes: attributes);
     }
 
     private static object ParseValue(

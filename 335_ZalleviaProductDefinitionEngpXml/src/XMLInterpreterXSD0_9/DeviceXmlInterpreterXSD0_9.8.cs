@@ -1,4 +1,3 @@
-using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpreter.Common;
 using Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.Enumerations;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
@@ -10,7 +9,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Numerics;
-using Zallevia.ProductDefinition.Interfaces.DiagnosisInformation;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;

@@ -273,7 +273,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
             productMetaInfos.Add(new ProductMetaInfoOrderCodes(new[] { GetNocCode(dataContainer, productNumber) }));
             // Each call yields a new Guid, so parsing the same container twice produces
             // definitions with different identities.
-            return(new ProductDefinition.ProductDefinition(Guid.NewGuid(), productProperties, productMetaInfos));
+            return(new Zallevia.ProductDefinition.ProductDefinition(Guid.NewGuid(), productProperties, productMetaInfos));
         }
     }
 }

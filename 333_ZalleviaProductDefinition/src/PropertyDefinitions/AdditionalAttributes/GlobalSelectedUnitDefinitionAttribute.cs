@@ -10,7 +10,7 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes
         public event EventHandler SelectedUnitDefinitionChanged;
         public event EventHandler SelectedUnitDefinitionChangedAndRecalculationRequest;
 
-        public GlobalSelectedUnitDefinitionAttribute(IPhysicalUnitDefinition selectedUnitDefinition, IUnitConverter unitConverter)
+        public GlobalSelectedUnitDefinitionAttribute(IPhysicalUnitDefinition selectedUnitDefinition, IUnitConverter unitConverter = null)
         {
             this.SelectedUnitDefinition = selectedUnitDefinition;
             this.UnitConverter = unitConverter;

@@ -26,6 +26,12 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition
             this.AdditionalPropertyDefinitionAttributes = additionalDataTypePropertyDefinitions;
         }
 
+        // The ENGP interpreters (335) pass the attributes one by one (a fieldbus mapping).
+        public DataTypeDefinition(uint id, LocalizedString name, Type type, uint bitCount, bool isSigned, params IPropertyDefinitionAttribute[] additionalDataTypePropertyDefinitions)
+            : this(id, name, type, bitCount, isSigned, (IEnumerable<IPropertyDefinitionAttribute>)additionalDataTypePropertyDefinitions)
+        {
+        }
+
         public uint Id { get; }
 
         public Type Type { get; }

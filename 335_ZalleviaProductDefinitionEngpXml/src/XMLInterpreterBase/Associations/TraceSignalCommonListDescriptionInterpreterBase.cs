@@ -1,6 +1,5 @@
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AssociationDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AssociationDefinition.TraceCommonSignals;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.Associations
 {

@@ -8,10 +8,7 @@ using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.Association
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.Associations;
-using Zallevia.ProductDefinition.Interfaces.DataProvider;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AssociationDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AssociationDefinition.TraceCommonSignals;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MappingsDefinition;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent.Associations
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.Commissioning.Common.Types;
-using Zallevia.ProductDefinition.EngpXmlHandling.Factories;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;

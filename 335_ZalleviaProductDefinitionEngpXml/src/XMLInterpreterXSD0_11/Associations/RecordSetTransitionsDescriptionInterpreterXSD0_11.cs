@@ -12,7 +12,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalA
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.Associations;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.BoolDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;

@@ -5,7 +5,6 @@ using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.Commissioning.Common.Types;
 using Zallevia.ProductDefinition.EngpXmlHandling.Addresses;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.Associations;
-using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.XmlModel;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.RecordSet;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationParameterDefinition;

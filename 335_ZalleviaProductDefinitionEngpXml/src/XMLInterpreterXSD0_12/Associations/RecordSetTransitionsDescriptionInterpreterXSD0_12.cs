@@ -106,7 +106,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12.Assoc
 
             // Transitions are names of enum entries, so the root data type must resolve to an enum
             // definition.
-            if (!(engpXmlInterpretedObjectProvider.GetDataTypeDefinition(dataTypeName) is ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition.IEnumDataTypeDefinition enumDataTypeDefinition))
+            if (!(engpXmlInterpretedObjectProvider.GetDataTypeDefinition(dataTypeName) is Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition.IEnumDataTypeDefinition enumDataTypeDefinition))
             {
                 return null;
             }

@@ -68,9 +68,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13.Assoc
             }
             // The enum case is matched on the entry type, not on an enum CLR type, so the parsed
             // value is an EnumEntry.
-            if (dataTypeDefinition?.Type == typeof(EnumDefinition.EnumEntry))
+            if (dataTypeDefinition?.Type == typeof(EnumEntry))
             {
-                return CreateAndParse<EnumDefinition.EnumEntry>(id, key, dataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, valueText));
+                return CreateAndParse<EnumEntry>(id, key, dataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, valueText));
             }
             return null;
         }

@@ -60,7 +60,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13.Assoc
 
             foreach (var recordSetCategoryNode in association.AssociationNode.Where(x => x?.Key == Category))
             {
-                var categoryValues = new List<EnumDefinition.EnumEntry>();
+                var categoryValues = new List<EnumEntry>();
                 var name = new StringBuilder(recordSetCategoryNode.Value);
 
                 if (translationDictionary != null)

@@ -10,7 +10,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.Association
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.Associations;
-using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_4.Associations;
 using Zallevia.ProductDefinition.Helpers;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;

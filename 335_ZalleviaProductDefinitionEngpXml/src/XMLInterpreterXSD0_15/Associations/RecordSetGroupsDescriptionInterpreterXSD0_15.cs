@@ -4,7 +4,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.Associations
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition.ValueConstraints;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.RecordSetGrouping;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;

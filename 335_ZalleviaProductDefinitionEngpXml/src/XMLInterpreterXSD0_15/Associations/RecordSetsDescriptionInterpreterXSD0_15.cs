@@ -18,10 +18,13 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using static Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.DeviceXmlInterpreter;
+using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Associations
 {
     // ReSharper disable once ClassNeverInstantiated.Global
+    // The node keys were nameof() expressions over the description node classes (OptionalParameter, ...), which the
+    // checkout lacks and whose names the base class's constants hide here; the keys are written as the text they give.
     internal class RecordSetsDescriptionInterpreterXSD0_15 : RecordSetsDescriptionInterpreterBase
     {
         /// <summary>
@@ -31,27 +34,27 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
         /// </summary>
         private static readonly IEnumerable<string> OptionalParameterContentNodeKeys = new[]
         {
-            nameof(OptionalParameter.Visible) ,
-            nameof(OptionalParameter.Name) ,
-            nameof(OptionalParameter.DataTypeName) ,
-            nameof(OptionalParameter.Description) ,
-            nameof(OptionalParameter.PhysicalQuantitySymbol) ,
-            nameof(OptionalParameter.ParameterAddressSelector) ,
-            nameof(OptionalParameter.DefaultUnitSymbol) ,
-            nameof(OptionalParameter.DefaultParameterAxis) ,
-            nameof(OptionalParameter.DefaultParameterDataId) ,
-            nameof(OptionalParameter.DefaultParameterInstanceNumber) ,
-            nameof(OptionalParameter.DefaultParameterArrayIndex) ,
-            nameof(OptionalParameter.MinimumParameterAxis) ,
-            nameof(OptionalParameter.MinimumParameterDataId) ,
-            nameof(OptionalParameter.MinimumParameterInstanceNumber) ,
-            nameof(OptionalParameter.MinimumParameterArrayIndex) ,
-            nameof(OptionalParameter.MaximumParameterAxis) ,
-            nameof(OptionalParameter.MaximumParameterDataId) ,
-            nameof(OptionalParameter.MaximumParameterInstanceNumber) ,
-            nameof(OptionalParameter.MaximumParameterArrayIndex) ,
-            nameof(OptionalParameter.RefusePluginMinimumValue) ,
-            nameof(OptionalParameter.RefusePluginMaximumValue)
+            "Visible" ,
+            "Name" ,
+            "DataTypeName" ,
+            "Description" ,
+            "PhysicalQuantitySymbol" ,
+            "ParameterAddressSelector" ,
+            "DefaultUnitSymbol" ,
+            "DefaultParameterAxis" ,
+            "DefaultParameterDataId" ,
+            "DefaultParameterInstanceNumber" ,
+            "DefaultParameterArrayIndex" ,
+            "MinimumParameterAxis" ,
+            "MinimumParameterDataId" ,
+            "MinimumParameterInstanceNumber" ,
+            "MinimumParameterArrayIndex" ,
+            "MaximumParameterAxis" ,
+            "MaximumParameterDataId" ,
+            "MaximumParameterInstanceNumber" ,
+            "MaximumParameterArrayIndex" ,
+            "RefusePluginMinimumValue" ,
+            "RefusePluginMaximumValue"
         };
 
         /// <summary>
@@ -60,12 +63,12 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
         /// </summary>
         private static readonly IEnumerable<string> ParameterAddressSelectorContentNodeKeys = new[]
         {
-            nameof(ParameterAddressSelector.AxisId) ,
-            nameof(ParameterAddressSelector.Id) ,
-            nameof(ParameterAddressSelector.Indexer) ,
-            nameof(ParameterAddressSelector.ListIndexer) ,
-            nameof(ParameterAddressSelector.Name) ,
-            nameof(ParameterAddressSelector.Description)
+            "AxisId" ,
+            "Id" ,
+            "Indexer" ,
+            "ListIndexer" ,
+            "Name" ,
+            "Description"
         };
 
         /// <summary>
@@ -75,9 +78,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
         /// </summary>
         private static readonly IEnumerable<string> DefaultUnitSymbolContentNodeKeys = new[]
         {
-            nameof(DefaultUnitSymbol.DefaultValue) ,
-            nameof(DefaultUnitSymbol.MinimumValue) ,
-            nameof(DefaultUnitSymbol.MaximumValue)
+            "DefaultValue" ,
+            "MinimumValue" ,
+            "MaximumValue"
         };
 
         /// <summary>
@@ -86,9 +89,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
         /// </summary>
         private static readonly IEnumerable<string> RecordSetNodeKeys = new[]
         {
-            nameof(RecordSetDescription.MethodDefinitionId) ,
-            nameof(RecordSetDescription.OptionalParameter) ,
-            nameof(RecordSetDescription.ParameterAddressSelector)
+            "MethodDefinitionId" ,
+            "OptionalParameter" ,
+            "ParameterAddressSelector"
         };
 
         /// <summary>
@@ -97,8 +100,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
         /// </summary>
         private static readonly IEnumerable<string> RootContentNodeKeys = new[]
         {
-            nameof(RecordSetsDescription.DataTypeName) ,
-            nameof(RecordSetsDescription.Value)
+            "DataTypeName" ,
+            "Value"
         };
 
         /// <summary>
@@ -137,7 +140,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
 
             // SingleOrDefault throws if DataTypeName appears twice. If it is missing, the lookup
             // receives null.
-            var dataType = association.AssociationNode.SingleOrDefault(x => x.Key == nameof(RecordSetsDescription.DataTypeName))?.Value;
+            var dataType = association.AssociationNode.SingleOrDefault(x => x.Key == "DataTypeName")?.Value;
             // The record-set kinds are the entries of this enum type. Each record set value node
             // is later matched to an entry by its default-language name. Any other data type, or
             // an unresolved one, makes the whole association null.
@@ -149,7 +152,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
             var list = new List<RecordSetDefinition>();
             // Each Value node at the root is one record set. Other root keys, such as
             // DataTypeName, are not record sets.
-            foreach (var recordSetNode in association.AssociationNode.Where(x => x?.Key == nameof(RecordSetsDescription.Value)))
+            foreach (var recordSetNode in association.AssociationNode.Where(x => x?.Key == "Value"))
             {
                 // Only non-empty child lists are checked for unknown keys. A null or empty child
                 // list passes this check and is handled at the empty-content case below.
@@ -172,7 +175,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                 // matches, enumEntry stays null and the record set is still added.
                 var enumEntry = methodDefinition.EnumEntries?.FirstOrDefault(x => x.Name.DefaultValue == recordSetNode.Value);
                 // SingleOrDefault throws when MethodDefinitionId appears more than once.
-                var commandId = recordSetNode.AssociationNode1?.SingleOrDefault(x => x.Key == nameof(RecordSetDescription.MethodDefinitionId))?.Value;
+                var commandId = recordSetNode.AssociationNode1?.SingleOrDefault(x => x.Key == "MethodDefinitionId")?.Value;
                 
                 // A record set without child nodes carries only its enum entry. It has no command
                 // and no parameters.
@@ -216,7 +219,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                 {
                                     switch (associationNode?.Key)
                                     {
-                                        case nameof(RecordSetDescription.ParameterAddressSelector):
+                                        case "ParameterAddressSelector":
                                         {
                                             var associationNode1 = associationNode?.AssociationNode1;
                                             switch (associationNode1)
@@ -246,10 +249,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                             // SingleOrDefault throws when one of these keys is
                                             // duplicated inside a selector, so the four address
                                             // keys must each occur at most once.
-                                            var axisIdNode = associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == nameof(ParameterAddressSelector.AxisId));
-                                            var idNode = associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == nameof(ParameterAddressSelector.Id));
-                                            var indexerNode = associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == nameof(ParameterAddressSelector.Indexer));
-                                            var listIndexerNode = associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == nameof(ParameterAddressSelector.ListIndexer));
+                                            var axisIdNode = associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == "AxisId");
+                                            var idNode = associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == "Id");
+                                            var indexerNode = associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == "Indexer");
+                                            var listIndexerNode = associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == "ListIndexer");
                                             // A selector that is missing any of the four address
                                             // parts is skipped silently. The record set is still
                                             // added, just without this selector.
@@ -308,13 +311,13 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                             // The name and description are optional. When they are
                                             // absent, their ids fall back to 0, and the
                                             // StringBuilder starts empty.
-                                            var name = associationNode1.SingleOrDefault(x => x.Key == nameof(ParameterAddressSelector.Name))?.Value;
+                                            var name = associationNode1.SingleOrDefault(x => x.Key == "Name")?.Value;
                                             // The name node's id is the key used to find its
                                             // translations below.
-                                            var nameId = associationNode1.SingleOrDefault(x => x.Key == nameof(ParameterAddressSelector.Name))?.Id ?? default;
+                                            var nameId = associationNode1.SingleOrDefault(x => x.Key == "Name")?.Id ?? default;
 
-                                            var description = associationNode1.SingleOrDefault(x => x.Key == nameof(ParameterAddressSelector.Description))?.Value;
-                                            var descriptionId = associationNode1.SingleOrDefault(x => x.Key == nameof(ParameterAddressSelector.Description))?.Id ?? default;
+                                            var description = associationNode1.SingleOrDefault(x => x.Key == "Description")?.Value;
+                                            var descriptionId = associationNode1.SingleOrDefault(x => x.Key == "Description")?.Id ?? default;
 
                                             var nameOutput = new StringBuilder(name);
                                             var descriptionOutput = new StringBuilder(description);
@@ -364,7 +367,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                         }
                                             break;
                                         
-                                        case nameof(RecordSetDescription.OptionalParameter):
+                                        case "OptionalParameter":
                                         {
                                             LocalizedString name = null;
                                             LocalizedString description = null;
@@ -375,7 +378,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                             uint? nameId;
                                             uint? descriptionId;
 
-                                            var parameterExtraDefinitions = new List<ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes.IPropertyDefinitionAttribute>();
+                                            var parameterExtraDefinitions = new List<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes.IPropertyDefinitionAttribute>();
                                             
                                             var associationNode1 = associationNode?.AssociationNode1;
                                             switch (associationNode1)
@@ -412,7 +415,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                     {
                                                         case { }:
                                                         {
-                                                            var visible = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.Visible))?.Value;
+                                                            var visible = associationNode1.SingleOrDefault(x => x.Key == "Visible")?.Value;
                                                             // Only a Visible value equal to "true", in any
                                                             // letter case, includes the parameter. A missing or
                                                             // other value omits it without marking the record
@@ -422,8 +425,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                 case { } when visible.ToLower() == bool.TrueString.ToLower():
                                                                 {
                                                                     name = null;
-                                                                    var assocationDescriptionName = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.Name))?.Value;
-                                                                    nameId = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.Name))?.Id;
+                                                                    var assocationDescriptionName = associationNode1.SingleOrDefault(x => x.Key == "Name")?.Value;
+                                                                    nameId = associationNode1.SingleOrDefault(x => x.Key == "Name")?.Id;
                                                                     // When the entry gives no Name, the referenced
                                                                     // parameter's localized name is reused as it is.
                                                                     // Because nameOutput then stays null, no
@@ -445,7 +448,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                             break;
                                                                     }
 
-                                                                    var dataTypeName = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.DataTypeName))?.Value;
+                                                                    var dataTypeName = associationNode1.SingleOrDefault(x => x.Key == "DataTypeName")?.Value;
                                                                     // A DataTypeName on the entry replaces the
                                                                     // referenced parameter's data type. That type drives
                                                                     // the extrema, the value parsing and the parameter
@@ -457,11 +460,11 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                         // For a union type, the default content type becomes
                                                                         // the preselected member.
                                                                         case IUnionDataTypeDefinition unionDataType:
-                                                                            parameterExtraDefinitions.Add(new ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition.AdditionalAttributes.GlobalSelectedDataTypeDefinitionAttribute(unionDataType.DefaultContentType));
+                                                                            parameterExtraDefinitions.Add(new Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition.AdditionalAttributes.GlobalSelectedDataTypeDefinitionAttribute(unionDataType.DefaultContentType));
                                                                             break;
                                                                     }
 
-                                                                    parameterAddressSelectorValue = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.ParameterAddressSelector))?.Value;
+                                                                    parameterAddressSelectorValue = associationNode1.SingleOrDefault(x => x.Key == "ParameterAddressSelector")?.Value;
                                                                     // Links to the selector whose value equals this
                                                                     // entry's ParameterAddressSelector text.
                                                                     // SingleOrDefault throws if two earlier selectors
@@ -477,8 +480,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                     }
                                                                     
                                                                     description = null;
-                                                                    var associationDescriptionDescription = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.Description))?.Value;
-                                                                    descriptionId = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.Description))?.Id;
+                                                                    var associationDescriptionDescription = associationNode1.SingleOrDefault(x => x.Key == "Description")?.Value;
+                                                                    descriptionId = associationNode1.SingleOrDefault(x => x.Key == "Description")?.Id;
                                                                     // A missing Description falls back to the referenced
                                                                     // parameter's localized description, which is not
                                                                     // re-translated.
@@ -496,7 +499,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                             break;
                                                                     }
 
-                                                                    var physicalQuantitySymbol = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.PhysicalQuantitySymbol))?.Value;
+                                                                    var physicalQuantitySymbol = associationNode1.SingleOrDefault(x => x.Key == "PhysicalQuantitySymbol")?.Value;
                                                                     // Without its own symbol, the entry takes the
                                                                     // physical quantity linked to the referenced
                                                                     // parameter, if there is exactly one such link.
@@ -504,12 +507,12 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                     var physicalQuantityDefinition = physicalQuantitySymbol switch
                                                                     {
                                                                         null => referencedParameter.AdditionalPropertyDefinitionAttributes
-                                                                            ?.OfType<ProductDefinition.PropertyDefinitions.AdditionalAttributes.PhysicalQuantityDefinitionLinkAttribute>()
+                                                                            ?.OfType<Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes.PhysicalQuantityDefinitionLinkAttribute>()
                                                                             .SingleOrDefault()?.PhysicalQuantityDefinition,
                                                                         _ => engpXmlInterpretedObjectProvider.GetPhysicalQuantityDefinition(physicalQuantitySymbol)
                                                                     };
 
-                                                                    var defaultUnitSymbolItems = associationNode1.Where(x => x.Key == nameof(OptionalParameter.DefaultUnitSymbol))
+                                                                    var defaultUnitSymbolItems = associationNode1.Where(x => x.Key == "DefaultUnitSymbol")
                                                                         .ToList();
                                                                     
                                                                     // These fallbacks come from the data type. They are
@@ -534,11 +537,11 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                             continue;
                                                                         }
                                                                         
-                                                                        var parameterDefaultValue = defaultUnitSymbol.AssociationNode1.SingleOrDefault(x => x.Key == nameof(DefaultUnitSymbol.DefaultValue))?.Value;
+                                                                        var parameterDefaultValue = defaultUnitSymbol.AssociationNode1.SingleOrDefault(x => x.Key == "DefaultValue")?.Value;
                                                                         
-                                                                        var parameterMinimumValue = defaultUnitSymbol.AssociationNode1.SingleOrDefault(x => x.Key == nameof(DefaultUnitSymbol.MinimumValue))?.Value;
+                                                                        var parameterMinimumValue = defaultUnitSymbol.AssociationNode1.SingleOrDefault(x => x.Key == "MinimumValue")?.Value;
                                                                         
-                                                                        var parameterMaximumValue = defaultUnitSymbol.AssociationNode1.SingleOrDefault(x => x.Key == nameof(DefaultUnitSymbol.MaximumValue))?.Value;
+                                                                        var parameterMaximumValue = defaultUnitSymbol.AssociationNode1.SingleOrDefault(x => x.Key == "MaximumValue")?.Value;
                                                                         
                                                                         // Defaults and limits stay in the data type's units
                                                                         // here. Missing or unparsable text falls back to the
@@ -589,13 +592,13 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                                                         {
                                                                                                             case false:
                                                                                                             {
-                                                                                                                var parameterDefaultValue = defaultUnitSymbolNode.AssociationNode1.SingleOrDefault(x => x.Key == nameof(DefaultUnitSymbol.DefaultValue))?.Value;
+                                                                                                                var parameterDefaultValue = defaultUnitSymbolNode.AssociationNode1.SingleOrDefault(x => x.Key == "DefaultValue")?.Value;
                                                                                                                 var unitDefaultValue = DeviceXmlInterpreterXSD0_15.ParseValue(overwrittenDataType, DeviceXmlInterpreterXSD0_15.StringCleanup(parameterDefaultValue), defaultValue);
                                                                         
-                                                                                                                var parameterMinimumValue = defaultUnitSymbolNode.AssociationNode1.SingleOrDefault(x => x.Key == nameof(DefaultUnitSymbol.MinimumValue))?.Value;
+                                                                                                                var parameterMinimumValue = defaultUnitSymbolNode.AssociationNode1.SingleOrDefault(x => x.Key == "MinimumValue")?.Value;
                                                                                                                 var unitMinimumValue = DeviceXmlInterpreterXSD0_15.ParseValue(overwrittenDataType, DeviceXmlInterpreterXSD0_15.StringCleanup(parameterMinimumValue), minimumValue);
                                                                         
-                                                                                                                var parameterMaximumValue = defaultUnitSymbolNode.AssociationNode1.SingleOrDefault(x => x.Key == nameof(DefaultUnitSymbol.MaximumValue))?.Value;
+                                                                                                                var parameterMaximumValue = defaultUnitSymbolNode.AssociationNode1.SingleOrDefault(x => x.Key == "MaximumValue")?.Value;
                                                                                                                 var unitMaximumValue = DeviceXmlInterpreterXSD0_15.ParseValue(overwrittenDataType, DeviceXmlInterpreterXSD0_15.StringCleanup(parameterMaximumValue), maximumValue);
                                                                                                                 
                                                                                                                 // Dictionary.Add throws when two DefaultUnitSymbol
@@ -626,10 +629,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                         }
                                                                     }
 
-                                                                    var defaultParameterAxisString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.DefaultParameterAxis))?.Value;
-                                                                    var defaultParameterDataIdString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.DefaultParameterDataId))?.Value;
-                                                                    var defaultParameterInstanceNumberString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.DefaultParameterInstanceNumber))?.Value;
-                                                                    var defaultParameterArrayIndexString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.DefaultParameterArrayIndex))?.Value;
+                                                                    var defaultParameterAxisString = associationNode1.SingleOrDefault(x => x.Key == "DefaultParameterAxis")?.Value;
+                                                                    var defaultParameterDataIdString = associationNode1.SingleOrDefault(x => x.Key == "DefaultParameterDataId")?.Value;
+                                                                    var defaultParameterInstanceNumberString = associationNode1.SingleOrDefault(x => x.Key == "DefaultParameterInstanceNumber")?.Value;
+                                                                    var defaultParameterArrayIndexString = associationNode1.SingleOrDefault(x => x.Key == "DefaultParameterArrayIndex")?.Value;
                                                                     
                                                                     // A default taken from another parameter needs all
                                                                     // four address parts. Axis, instance number and
@@ -670,10 +673,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                     // The referenced minimum follows the same four-part
                                                                     // rule. A missing part leaves
                                                                     // minimumParameterAddress null.
-                                                                    var minimumParameterAxisString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.MinimumParameterAxis))?.Value;
-                                                                    var minimumParameterDataIdString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.MinimumParameterDataId))?.Value;
-                                                                    var minimumParameterInstanceNumberString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.MinimumParameterInstanceNumber))?.Value;
-                                                                    var minimumParameterArrayIndexString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.MinimumParameterArrayIndex))?.Value;
+                                                                    var minimumParameterAxisString = associationNode1.SingleOrDefault(x => x.Key == "MinimumParameterAxis")?.Value;
+                                                                    var minimumParameterDataIdString = associationNode1.SingleOrDefault(x => x.Key == "MinimumParameterDataId")?.Value;
+                                                                    var minimumParameterInstanceNumberString = associationNode1.SingleOrDefault(x => x.Key == "MinimumParameterInstanceNumber")?.Value;
+                                                                    var minimumParameterArrayIndexString = associationNode1.SingleOrDefault(x => x.Key == "MinimumParameterArrayIndex")?.Value;
                                                                     
                                                                     IParameterAddress minimumParameterAddress = null;
                                                                     switch (ushort.TryParse(minimumParameterAxisString, out var minimumParameterAxis))
@@ -707,10 +710,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                     // The referenced maximum follows the same four-part
                                                                     // rule. A missing part leaves
                                                                     // maximumParameterAddress null.
-                                                                    var maximumParameterAxisString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.MaximumParameterAxis))?.Value;
-                                                                    var maximumParameterDataIdString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.MaximumParameterDataId))?.Value;
-                                                                    var maximumParameterInstanceNumberString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.MaximumParameterInstanceNumber))?.Value;
-                                                                    var maximumParameterArrayIndexString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.MaximumParameterArrayIndex))?.Value;
+                                                                    var maximumParameterAxisString = associationNode1.SingleOrDefault(x => x.Key == "MaximumParameterAxis")?.Value;
+                                                                    var maximumParameterDataIdString = associationNode1.SingleOrDefault(x => x.Key == "MaximumParameterDataId")?.Value;
+                                                                    var maximumParameterInstanceNumberString = associationNode1.SingleOrDefault(x => x.Key == "MaximumParameterInstanceNumber")?.Value;
+                                                                    var maximumParameterArrayIndexString = associationNode1.SingleOrDefault(x => x.Key == "MaximumParameterArrayIndex")?.Value;
                                                                     
                                                                     IParameterAddress maximumParameterAddress = null;
                                                                     switch (ushort.TryParse(maximumParameterAxisString, out var maximumParameterAxis))
@@ -754,8 +757,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                             break;
                                                                     }
 
-                                                                    var refusePluginMinimumValueString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.RefusePluginMinimumValue))?.Value;
-                                                                    var refusePluginMaximumValueString = associationNode1.SingleOrDefault(x => x.Key == nameof(OptionalParameter.RefusePluginMaximumValue))?.Value;
+                                                                    var refusePluginMinimumValueString = associationNode1.SingleOrDefault(x => x.Key == "RefusePluginMinimumValue")?.Value;
+                                                                    var refusePluginMaximumValueString = associationNode1.SingleOrDefault(x => x.Key == "RefusePluginMaximumValue")?.Value;
                                                                     // The flags are added when either key is present. An
                                                                     // absent key counts as false, and only "true", in
                                                                     // any letter case, counts as true. For example,

@@ -7,8 +7,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.Association
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.Interfaces;
 using Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.TranslationItems;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.Associations;
-using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.Helper;
-using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9.Types;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9.Associations

@@ -3,7 +3,6 @@ using System.Linq;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.RecordSet;
 using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase.Associations;
-using Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9.Types;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 

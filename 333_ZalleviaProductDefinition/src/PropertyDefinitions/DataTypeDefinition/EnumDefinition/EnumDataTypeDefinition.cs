@@ -22,6 +22,12 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.Enum
             this.EnumEntryBaseDataTypeDefinition = enumEntryBaseDataTypeDefinition;
         }
 
+        // The ENGP interpreters (335) pass the attributes one by one (a fieldbus mapping).
+        public EnumDataTypeDefinition(uint id, LocalizedString name, IEnumerable<EnumEntry> enumEntries, IDataTypeDefinition enumEntryBaseDataTypeDefinition, params IPropertyDefinitionAttribute[] additionalPropertyDefinitions)
+            : this(id, name, enumEntries, enumEntryBaseDataTypeDefinition, (IEnumerable<IPropertyDefinitionAttribute>)additionalPropertyDefinitions)
+        {
+        }
+
         public IEnumerable<EnumEntry> EnumEntries { get; }
 
         public IDataTypeDefinition EnumEntryBaseDataTypeDefinition { get; }

@@ -1,0 +1,23 @@
+using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationParameterDefinition.AdditionalDefinitions;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
+
+namespace Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes
+{
+    /// <summary>
+    /// Not in the first commit: written from its callers (the record set interpreters attach it,
+    /// AssociationParameterDefinitionExtensions reads it). The selector value that chose the parameter address of an
+    /// optional record set parameter.
+    /// </summary>
+    public sealed class ParameterAddressSelectorDefinitionAttribute : IPropertyDefinitionAttribute
+    {
+        public ParameterAddressSelectorDefinitionAttribute(IParameterAddressSelectorDefinition parameterAddressSelectorDefinition)
+        {
+            ParameterAddressSelectorDefinition = parameterAddressSelectorDefinition;
+        }
+
+        public IParameterAddressSelectorDefinition ParameterAddressSelectorDefinition { get; }
+
+        public override string ToString() =>
+            $"{nameof(ParameterAddressSelectorDefinitionAttribute)}\n{nameof(ParameterAddressSelectorDefinition)} : {ParameterAddressSelectorDefinition?.Value} ({ParameterAddressSelectorDefinition?.Id})\n";
+    }
+}
