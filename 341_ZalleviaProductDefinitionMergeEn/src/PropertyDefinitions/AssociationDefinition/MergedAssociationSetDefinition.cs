@@ -9,7 +9,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.Association
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationParameterDefinition.AdditionalDefinitions;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.FunctionBlockDefinition;
 using Zallevia.ProductDefinition.Merge.Interfaces;
 using Zallevia.ProductDefinition.Merge.PropertyDefinitions;
 

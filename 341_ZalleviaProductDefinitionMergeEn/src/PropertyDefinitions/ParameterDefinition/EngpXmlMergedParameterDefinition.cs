@@ -18,13 +18,13 @@ namespace Zallevia.ProductDefinition.Merge.EngpXmlHandling.PropertyDefinitions.P
         }
 
         protected override IPropertyDefinitionAttribute MergeAdditionalPropertyDefinitionAttribute(Type type,
-            IEnumerable<(Guid Source, IPropertyDefinitionAttribute Value)> propertyDefinitionAttributes, MergedObjectProvider mergedObjectProvider)
+            IEnumerable<(Guid productDefinitionId, IPropertyDefinitionAttribute propertyDefinitionAttribute)> propertyDefinitionAttributes, MergedObjectProvider mergedObjectProvider)
         {
             // A tool group assignment is not merged across sources: the first source's value is
             // taken and pointed at the merged tool group.
             if (type == typeof(ToolGroupDefinitionAttribute))
             {
-                var assignment = (ToolGroupDefinitionAttribute) propertyDefinitionAttributes.First().Value;
+                var assignment = (ToolGroupDefinitionAttribute) propertyDefinitionAttributes.First().propertyDefinitionAttribute;
                 // The cast holds because the EngpXml factory always passes an
                 // EngpXmlMergedObjectProvider; the tool group may become null if it has no merged
                 // match.

@@ -8,7 +8,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.Associa
     // Not in the first commit: written from its callers (the record set group interpreters) and IRecordSetGroup.
 
     /// <summary>A group (category) of record set types: the values of the record set type enumeration in it.</summary>
-    internal sealed class RecordSetGroup : IRecordSetGroup
+    public sealed class RecordSetGroup : IRecordSetGroup
     {
         public RecordSetGroup(uint id, IEnumDataTypeDefinition enumDefinition, LocalizedString name, IEnumerable<EnumEntry> enumEntries)
         {

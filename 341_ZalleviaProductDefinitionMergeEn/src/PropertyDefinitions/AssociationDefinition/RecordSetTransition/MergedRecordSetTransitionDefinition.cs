@@ -6,7 +6,6 @@ using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.Association
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationParameterDefinition.AdditionalDefinitions;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.Merge.EngpXmlHandling.PropertyDefinitions.AssociationParameterDefinition;
 using Zallevia.ProductDefinition.Merge.Interfaces;
 
 namespace Zallevia.ProductDefinition.Merge.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.RecordSetTransition
