@@ -11,10 +11,13 @@ using Zallevia.Commissioning.Common.Interfaces;
 using Zallevia.Commissioning.Common.Interfaces.AsyncJobServer;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.Interfaces.Modules;
+using Zallevia.Commissioning.Common.Interfaces.Telemetry;
 using Zallevia.Commissioning.Common.Interfaces.TimeMeasurement;
 using Zallevia.Commissioning.Common.Modules;
+using Zallevia.Commissioning.Common.Telemetry;
 using Zallevia.Commissioning.Common.TimeMeasurement;
 using Zallevia.Commissioning.Common.Types;
+using Zallevia.Commissioning.Common.ValueHandling;
 using Zallevia.Commissioning.Common.ZipContainerHandler;
 using CommonMessenger = Zallevia.Commissioning.Common.Messenger.Messenger;
 
@@ -251,6 +254,51 @@ namespace ProductDef.Tests
             var approximation = new ContinuedFraction(1.0 / 7).GetBestApproximation(10, 10);
             Assert.Equal((1L, 7L), (approximation.Numerator, approximation.Denominator));
             Assert.Throws<Exception>(() => new ContinuedFraction(5.5).GetBestApproximation(2, 1));
+        }
+
+        [Fact]
+        public void ValueHelpers_GiveTheLimitsAndDefaultsOfEachValueType()
+        {
+            Assert.Equal(short.MinValue, MinimumValueHelper.GetMinimumValueOf<short>());
+            Assert.Equal(uint.MaxValue, MaximumValueHelper.GetMaximumValueOf<uint>());
+            Assert.Equal(0.0, DefaultValueHelper.GetDefaultValueOf<double>());
+            Assert.False(MaximumValueHelper.GetMaximumValueOf<bool>() && MinimumValueHelper.GetMinimumValueOf<bool>());
+        }
+
+        private sealed class HostTelemetry : IToolTelemetry
+        {
+            public List<(string Name, Dictionary<string, string> Properties, Dictionary<string, double> Metrics)> Events { get; } = new List<(string, Dictionary<string, string>, Dictionary<string, double>)>();
+
+            public List<(string Name, double Value)> Metrics { get; } = new List<(string, double)>();
+
+            public void TrackEvent(string trackName, Dictionary<string, string> properties = null, Dictionary<string, double> metrics = null) =>
+                Events.Add((trackName, properties, metrics));
+
+            public void TrackMetric(string metricName, double value, Dictionary<string, string> properties = null) => Metrics.Add((metricName, value));
+        }
+
+        [Fact]
+        public void Telemetry_CachesAnEventUntilItIsCommittedToTheHost()
+        {
+            var host = new HostTelemetry();
+            var telemetry = new TelemetryProvider(host);
+
+            telemetry.AppendOrUpdateCachedTelemetryEvent("Commissioning", new Dictionary<string, string> { { "Device", "Servo" } });
+            telemetry.AppendOrUpdateCachedTelemetryEvent("Commissioning", new Dictionary<string, string> { { "Firmware", "2.1" } }, new Dictionary<string, double> { { "Steps", 1 } });
+            Assert.True(telemetry.AddOrUpdateMetricValueOfCachedTelemetryEvent("Commissioning", "Steps", 4));
+            Assert.False(telemetry.AddOrUpdateMetricValueOfCachedTelemetryEvent("Unknown", "Steps", 4));
+            Assert.Equal(4, telemetry.GetMetricValueOfCachedTelemetryEvent("Commissioning", "Steps"));
+            Assert.Empty(host.Events);
+
+            telemetry.CommitEvent("Commissioning");
+            telemetry.TrackMetric("Duration", 2.5);
+
+            var committed = host.Events.Single();
+            Assert.Equal("Commissioning", committed.Name);
+            Assert.Equal(new[] { "Device", "Firmware" }, committed.Properties.Keys.OrderBy(x => x));
+            Assert.Equal(4, committed.Metrics["Steps"]);
+            Assert.Null(telemetry.GetMetricValueOfCachedTelemetryEvent("Commissioning", "Steps"));
+            Assert.Equal(("Duration", 2.5), host.Metrics.Single());
         }
     }
 }
