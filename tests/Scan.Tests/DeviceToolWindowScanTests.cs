@@ -13,6 +13,7 @@ using Zallevia.Scan.Interfaces;
 using Zallevia.Sys.Persistance;
 using NetscanScanner = Zallevia.Scan.Protocol.NFSNetscan.Scanner;
 using ScanDialog = Zallevia.Scan.DeviceTool.Forms.ScanDialog;
+using FormsDispatcher = Zallevia.Scan.Forms.FormsDispatcher;
 
 namespace Scan.Tests
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Zallevia.Scan.Interfaces;
 
-namespace Zallevia.Scan.DeviceTool
+namespace Zallevia.Scan.Forms
 {
     /// <summary>
     /// Runs delegates on the thread that created the dispatcher (the window thread), through a hidden control.

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using Zallevia.Scan.Interfaces;
 
-namespace Zallevia.Scan.DeviceTool
+namespace Zallevia.Scan.Forms
 {
     /// <summary>
     /// Puts text on the Windows Forms clipboard.
