@@ -6,6 +6,9 @@ namespace Zallevia.ClosedLoopSimulation
     public enum OperatingMode
     {
         Controlled,
-        Operated
+        Operated,
+        Nominal,
+        Idealized,
+        TorqueModeWithCurrentRipple
     }
 }
