@@ -1,6 +1,5 @@
 using System;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Utility;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase

@@ -1,8 +1,6 @@
 using Zallevia.Common;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Extensions;
-using Zallevia.EditorSDK.Extensions.Data;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 

@@ -171,15 +171,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
         /// <summary>TypeMotorT</summary>
         public partial class TypeMotorT : Zallevia.EditorSDK.Data.GenBaseComplexVar, ITypeMotorT
         {
-            // Members
-            private TypeMotorT.FieldReductionT fieldReduction;
-            /// <summary>
-            /// Each sub-structure is reached only through the explicit interface members below.
-            /// </summary>
-            private TypeMotorT.BrakeT brake;
-            private TypeMotorT.DataT data;
-            private TypeMotorT.EncoderT encoder;
-            private TypeMotorT.ResonanceFilterT resonanceFilter;
+            // Members: the fields are declared in the other part of TypeMotorT.
+            // Each sub-structure is reached only through the explicit interface members below.
 
             #region ITypeMotorT interface members
             TypeMotorT.IFieldReductionT ITypeMotorT.FieldReduction

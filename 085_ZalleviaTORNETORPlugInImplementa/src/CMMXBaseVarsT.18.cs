@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.EditorSDK.Data.VarFactories;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 {

@@ -2,9 +2,6 @@ using System;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInBase.Calculations;
-using Zallevia.TORNETOR.PlugInBase.Drives.CalculationsVariables;
-using Zallevia.TORNETOR.PlugInImplementation.CoCo.Sm2.PresetData;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 {

@@ -2,7 +2,6 @@ using System;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Communication;
-using Zallevia.TORNETOR.PlugInBase.Communication.UDDBridge;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase {

@@ -1,18 +1,9 @@
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 {
     using Zallevia.EditorSDK.Data;
-    using Zallevia.EditorSDK.Tools;
-    using Zallevia.TORNETOR.Interfaces.Gui;
-    using Zallevia.TORNETOR.Interfaces.PlugInInterface;
     using Zallevia.TORNETOR.PlugInBase.Drives;
     using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
-    using Zallevia.TORNETOR.PlugInBase.Drives.Domain;
     using Zallevia.TORNETOR.PlugInBase.Drives.UI;
-    using Zallevia.TORNETOR.PlugInBase.DrivesFramework.Drives.Configuration;
-    using Zallevia.TORNETOR.PlugInBase.DrivesFramework.IO;
-    using Zallevia.TORNETOR.PlugInBase.DrivesFramework.IO.UI;
-    using Zallevia.TORNETOR.PlugInBase.DrivesFramework.MotionByDirect.UI;
-    using Zallevia.TORNETOR.PlugInBase.DrivesFramework.UI;
 
     /// <summary>
     /// Base class for Cmmx datas.

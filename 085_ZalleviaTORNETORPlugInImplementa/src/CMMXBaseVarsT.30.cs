@@ -2,10 +2,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 {
     using System;
     using Zallevia.Common.Doc;
-    using Zallevia.TORNETOR.PlugInBase.Common;
     using Zallevia.TORNETOR.PlugInBase.Drives;
     using Zallevia.TORNETOR.PlugInImplementation.CMMXBase.Properties;
-    using Zallevia.CommonReferences;
 
     public partial class CMMXBaseVarsT
     {

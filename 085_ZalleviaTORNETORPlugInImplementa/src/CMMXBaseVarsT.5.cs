@@ -4,7 +4,6 @@ using Zallevia.Common.Parameter;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
-using Zallevia.EditorSDK.Graphics;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 {

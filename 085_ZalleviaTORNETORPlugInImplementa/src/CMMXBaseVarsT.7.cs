@@ -2,7 +2,6 @@ using Zallevia.Common;
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Data.UI;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess;

@@ -4,7 +4,6 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.Common.Parameter;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInBase.Drives.BusinessLogic;
 using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 

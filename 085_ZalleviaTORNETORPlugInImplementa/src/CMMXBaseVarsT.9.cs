@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using Zallevia.Common;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Actions;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInBase.Drives.Calculation;
 using Zallevia.Common.Parameter;
 
 #endregion

@@ -2,18 +2,9 @@ using System.Collections.Generic;
 using System.Drawing.Design;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Attributes;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 {
-    public interface ICMMXBaseVarsT
-    {
-        CMMXBaseVarsT.IRuntimeT Runtime { get; }
-        CMMXBaseVarsT.ICmmxT Cmmx { get; }
-
-        CMMXBaseVarsT GetVariables();
-    }
-
     public partial class CMMXBaseVarsT : DrivesVarsT, ICMMXBaseVarsT
     {
         private RuntimeT runtime;

@@ -2,8 +2,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Calculator
 {
 	using Zallevia.EditorSDK;
 	using Zallevia.EditorSDK.Data;
-	using Zallevia.EditorSDK.Data.Variables;
-	using Zallevia.EditorSDK.Exceptions;
 	using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
 	using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 

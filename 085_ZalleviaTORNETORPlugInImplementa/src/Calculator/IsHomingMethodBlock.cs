@@ -2,7 +2,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Calculator
 {
     using Zallevia.EditorSDK;
     using Zallevia.EditorSDK.Data;
-    using Zallevia.EditorSDK.Data.Variables;
     using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 
     /// <summary>

@@ -1,7 +1,6 @@
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Calculator
 {
     using Zallevia.EditorSDK.Data;
-    using Zallevia.EditorSDK.Data.Variables;
     using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
 
     /// <summary>

@@ -1,10 +1,8 @@
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Unit;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Data.Entities;
 
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
-using CV = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CommunicationVars.CmmxBaseVars;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 

@@ -8,7 +8,6 @@
 
 using System;
 using System.Linq;
-using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Operators;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Unit;

@@ -1,5 +1,4 @@
 using System;
-using Zallevia.EditorSDK.Data.Entities;
 using Zallevia.EditorSDK.Data;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Calculator

@@ -2,10 +2,8 @@ using System;
 
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Data.Entities;
 
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
-using CV = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CommunicationVars.CmmxBaseVars;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Calculator

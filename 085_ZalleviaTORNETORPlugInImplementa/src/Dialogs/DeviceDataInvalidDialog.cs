@@ -8,7 +8,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
     using Zallevia.Common.Translation;
     using Zallevia.EditorSDK;
     using Zallevia.EditorSDK.Forms;
-    using Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog;
+    using static Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog;
     using Zallevia.TORNETOR.PlugInBase.Drives;
     using Button = Zallevia.EditorSDK.Forms.Button;
     using Label = Zallevia.EditorSDK.Forms.Label;

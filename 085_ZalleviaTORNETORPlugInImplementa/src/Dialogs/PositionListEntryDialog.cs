@@ -8,13 +8,10 @@ using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Forms.Grid;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Filters;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
-using Zallevia.TORNETOR.PlugInBase.Drives.Utilities;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.ClosedLoopSimulation;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Communication;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Editor;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
 {

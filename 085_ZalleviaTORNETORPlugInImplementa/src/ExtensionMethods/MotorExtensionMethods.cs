@@ -1,4 +1,5 @@
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
+using MotorType = Zallevia.ClosedLoopSimulation.Contracts.MotorType;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using System;
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using Zallevia.TORNETOR.PlugInBase.Drives.DocumentManagement;
 using Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement;
-using Zallevia.TORNETOR.PlugInBase.Drives.Util;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.FirmwareManagement
 {

@@ -5,17 +5,14 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Windows.Forms;
 using Zallevia.ClosedLoopSimulation;
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 using Zallevia.Common.Parameter;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Unit;
-using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
-using Zallevia.TORNETOR.PlugInBase.PlugInDataManager;
-using Zallevia.TORNETOR.PlugInBase.Drives.Util;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.ExtensionMethods;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Interface;
 

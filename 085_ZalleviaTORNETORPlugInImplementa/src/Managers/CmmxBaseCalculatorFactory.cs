@@ -24,7 +24,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
 		/// </summary>
 		/// <param name="operation">math operation</param>
 		/// <returns>requested calculator instance</returns>
-		public override Calculator Create(string operation)
+		public override Zallevia.EditorSDK.Data.Calculator Create(string operation)
 		{
 			var calculatorType = GetFunction(operation);
 			if (calculatorType != null)

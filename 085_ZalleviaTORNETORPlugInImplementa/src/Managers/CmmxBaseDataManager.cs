@@ -12,7 +12,6 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
-using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Limits;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.Exceptions;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;

@@ -10,12 +10,11 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Defaults;
 using Zallevia.TORNETOR.PlugInBase.Drives.Defaults.Sources;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Calculator;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.ExtensionMethods;
-using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Limits;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Interface;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
 using Zallevia.ClosedLoopSimulation;
-using Zallevia.ClosedLoopSimulation.Interfaces;
-using Zallevia.TORNETOR.PlugInBase.Drives.Defaults.Messages;
+using Zallevia.ClosedLoopSimulation.Contracts;
+using OperatingMode = Zallevia.ClosedLoopSimulation.OperatingMode;
 using System.Linq;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers

@@ -16,7 +16,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
     using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
     using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
     using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs;
-    using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Drivers;
     using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.OutputPages;
     using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels;
     using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.ApplicationData;

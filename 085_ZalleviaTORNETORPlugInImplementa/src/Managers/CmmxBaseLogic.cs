@@ -2,45 +2,21 @@ using System;
 using System.Text.RegularExpressions;
 
 using Zallevia.Common;
-using Zallevia.Common.Semantics;
 using Zallevia.Common.Logging;
-using Zallevia.Common.Generic;
 using Zallevia.Common.Translation;
-using Zallevia.Common.SerializerBuilder;
-using Zallevia.Common.Serializer;
-using Zallevia.Common.Logging.Serializer;
 
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Forms.Controls;
-using Zallevia.EditorSDK.Forms.Tooling;
 using Zallevia.EditorSDK.Forms.Trace;
-using Zallevia.EditorSDK.Forms.Trace.TraceChart;
 using Zallevia.EditorSDK.Unit;
-using Zallevia.EditorSDK.Requests;
-using Zallevia.EditorSDK.Communication.ProtocolManager.CommunictationObjects.Buffer;
-using Zallevia.EditorSDK.Communication.ProtocolManager.DeviceStack.Communication;
 
-using Zallevia.TORNETOR.PlugInBase.Configuration;
-using Zallevia.TORNETOR.PlugInBase.Exceptions;
-using Zallevia.TORNETOR.PlugInBase.TransferAxisPlugIn;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInBase.Drives.Checker;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
-using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.SpecificationObject;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
-using Zallevia.TORNETOR.PlugInBase.Exceptions.ControlUnitsException;
-using Zallevia.TORNETOR.PlugInBase.Drives.Translation;
 
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller;
 
-using Zallevia.ClosedLoopSimulation.CoreTypes;
-using Zallevia.ClosedLoopSimulation.Modules.ServoPositioningSystem.CoreTypes;
-using Zallevia.ClosedLoopSimulation.Modules.ServoPositioningSystem.CoreTypes.PositioningModule;
-using Zallevia.ClosedLoopSimulation.Modules.ServoPositioningSystem.CoreTypes.ServoMotor;
-using Zallevia.ClosedLoopSimulation.Modules.ServoPositioningSystem.CoreTypes.DriveElectronics;
-using Zallevia.ClosedLoopSimulation.Modules.ServoPositioningSystem.CoreTypes.AxisController.PositionController;
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
 {

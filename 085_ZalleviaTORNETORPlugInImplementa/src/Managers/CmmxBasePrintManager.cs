@@ -1,25 +1,17 @@
 using System;
 using System.Windows.Forms;
 
-using Zallevia.Common.Semantics;
-using Zallevia.Common.Generic;
 using Zallevia.Common.Translation;
-using Zallevia.Common.SerializerBuilder;
-using Zallevia.Common.Serializer;
-using Zallevia.Common.Logging.Serializer;
 
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Forms.Controls;
-using Zallevia.EditorSDK.Forms.Print;
 using Zallevia.EditorSDK.Unit;
 
-using Zallevia.TORNETOR.PlugInBase.Configuration;
+using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Controls;
 
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
 {

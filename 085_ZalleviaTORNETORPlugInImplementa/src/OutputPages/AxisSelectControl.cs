@@ -1,5 +1,6 @@
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using System;
+using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -4,8 +4,6 @@ using System.Drawing;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Data.Types;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Interfaces;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;

@@ -1,4 +1,3 @@
-using Zallevia.EditorSDK.Data.Types;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.OutputPages

@@ -8,8 +8,8 @@ using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes;
-
 using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
+
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.OutputPages
 {

@@ -5,8 +5,6 @@ using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.VendorAxesTableAccess;
-using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.VendorAxesTableAccess.Records;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 using Zallevia.Common;

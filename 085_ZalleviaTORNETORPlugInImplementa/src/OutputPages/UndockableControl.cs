@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.EngineeringFrameworkDataAccess.Variables;
-using Zallevia.TORNETOR.PlugInBase.Drives.Utility.Variables;
 using Zallevia.Common.Translation;
 using Zallevia.Common;
 

@@ -1,7 +1,6 @@
 using System.Drawing;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Parameters;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
-using Zallevia.EditorSDK.Accessories;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels
 {

@@ -1,9 +1,5 @@
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Data.Attributes;
-using Zallevia.EditorSDK.Data.Outline;
-using Zallevia.EditorSDK.Data.OutlineHelpers;
-using Zallevia.EditorSDK.Data.VarNodeHandling;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 
 using Rectangle  = System.Drawing.Rectangle;

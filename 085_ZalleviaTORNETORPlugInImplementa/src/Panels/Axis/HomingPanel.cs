@@ -12,10 +12,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Axis
     using Zallevia.TORNETOR.PlugInBase.Drives;
     using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
     using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
-    using Zallevia.TORNETOR.PlugInBase.Drives.Managers;
     using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
     using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.SyncUnits;
-    using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.UI;
     using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Filters;
     using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
 

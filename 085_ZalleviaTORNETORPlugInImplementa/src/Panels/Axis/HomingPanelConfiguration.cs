@@ -1,5 +1,4 @@
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Kernel.Panels;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Axis
 {

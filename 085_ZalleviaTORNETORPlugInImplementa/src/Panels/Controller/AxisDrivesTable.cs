@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Zallevia.Communication;
 using Zallevia.Common;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Zallevia.Common.Units;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Forms.Trace;
 

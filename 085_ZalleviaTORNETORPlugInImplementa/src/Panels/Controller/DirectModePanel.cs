@@ -2,7 +2,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Drawing;
-using Zallevia.Common.Units;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;

@@ -6,7 +6,6 @@ using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Data;
 using Zallevia.Common.Translation;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInBase.Drives.Data;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller

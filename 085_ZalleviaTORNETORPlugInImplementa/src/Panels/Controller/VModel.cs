@@ -4,7 +4,6 @@ using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.EditorSDK.Forms.Grid;
 using Zallevia.EditorSDK.Forms.Grid.ColumnStyles;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller
 {

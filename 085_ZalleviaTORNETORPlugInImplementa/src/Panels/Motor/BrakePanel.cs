@@ -1,4 +1,3 @@
-using Zallevia.Common.Binding;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives;

@@ -2,15 +2,12 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Zallevia.Common.CommunicationObjectsInterface;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.TORNETOR.GuiInterface.Core.GuiConfiguration.BasisAxis;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
-using Zallevia.TORNETOR.PlugInInterface.GuiInterface.PanelInterface;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.SyncUnits;
 

@@ -1,14 +1,9 @@
 #region Using Directives
 
 using System;
-using Zallevia.Common.Math;
 using Zallevia.EditorSDK.Data;
-using Zallevia.TORNETOR.PlugInBase.Axis.Interfaces;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInBase.Drives.Communication.DataRecords;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Faults.Utilities;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Helpers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 
 #endregion

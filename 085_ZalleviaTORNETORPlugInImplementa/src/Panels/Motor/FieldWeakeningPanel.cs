@@ -1,12 +1,10 @@
 using System;
-using Zallevia.Common.Binding;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
-using Zallevia.TORNETOR.PlugInBase.Drives.Parameters;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.SyncUnits;
 

@@ -1,10 +1,8 @@
 using System;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Straggling;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs;
 using System.Windows.Forms;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.PlantModel;
 using Zallevia.Common.Translation;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Motor

@@ -1,4 +1,3 @@
-using Zallevia.EditorSDK.Forms.ListView;
 using Zallevia.EditorSDK;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;

@@ -1,9 +1,7 @@
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard;
-using Zallevia.TORNETOR.PlugInBase.Drives.Interfaces;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
-using Drive = Zallevia.TORNETOR.Interfaces.PlugIn.Drive;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs.Wizard.FirmwareDownload
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using Zallevia.Common;
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.UndoRedo;
 using Zallevia.TORNETOR.PlugInBase.Communication.Parameters;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard;

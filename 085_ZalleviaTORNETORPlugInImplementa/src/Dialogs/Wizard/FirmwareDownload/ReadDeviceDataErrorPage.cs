@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.UndoRedo;
 using Zallevia.TORNETOR.PlugInBase.Communication.Parameters;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard;

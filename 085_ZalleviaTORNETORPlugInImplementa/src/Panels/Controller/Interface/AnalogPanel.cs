@@ -9,7 +9,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
   using Zallevia.Common.Translation;
   using Zallevia.EditorSDK.Data;
   using Zallevia.EditorSDK.Forms;
-  using Zallevia.TORNETOR.PlugInBase.Drives.AxisPageInfrastructure;
   using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
   using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 

@@ -1,10 +1,8 @@
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Drives;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Filters;
-using Zallevia.TORNETOR.PlugInBase.Calculations.Drives;
 using System.ComponentModel;
 using System.Drawing;
 using Zallevia.Common;

@@ -2,7 +2,6 @@
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Reflection;
 using System.Drawing;
-using Zallevia.Common.Diagnostics;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;

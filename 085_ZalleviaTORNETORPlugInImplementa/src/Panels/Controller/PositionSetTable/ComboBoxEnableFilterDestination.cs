@@ -1,6 +1,5 @@
 using System;
 using Zallevia.EditorSDK;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 
 

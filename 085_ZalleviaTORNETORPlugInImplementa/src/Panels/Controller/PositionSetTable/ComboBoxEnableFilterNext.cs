@@ -1,7 +1,6 @@
 using System;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 using Zallevia.EditorSDK;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables;
 
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.PositionSetTable

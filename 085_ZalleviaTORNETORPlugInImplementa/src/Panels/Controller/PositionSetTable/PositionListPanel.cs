@@ -19,7 +19,6 @@ using SourceGrid2.Cells.Real;
 using SourceGrid2.VisualModels;
 using SourceGrid2;
 using SourceLibrary.Drawing;
-using SourceLibrary.Text;
 using Reflection = System.Reflection;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.PositionSetTable

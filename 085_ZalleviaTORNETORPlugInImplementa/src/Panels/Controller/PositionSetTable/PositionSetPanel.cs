@@ -6,14 +6,12 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Zallevia.Common;
-using Zallevia.Common.Extensions;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Forms.Grid;
 using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.GUI.Controller.PositionSet;
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.PositionSetTable
 {
     /// <summary>
@@ -66,7 +64,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Posi
         /// Initializes a new instance of the <see cref="PositionSetPanel"/> class.
         /// </summary>
         /// <param name="configuration">The configurations of the editor.</param>
-        public PositionSetPanel(TORNETOR.PlugInBase.Drives.Forms.AxisPageConfiguration configuration)
+        public PositionSetPanel(AxisPageConfiguration configuration)
             : base(configuration)
         {
             //-----------------------------------------------------------------

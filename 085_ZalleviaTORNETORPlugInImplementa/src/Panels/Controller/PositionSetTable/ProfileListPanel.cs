@@ -35,7 +35,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Posi
     /// Grid page for an axis's motion profile table. Cells still holding a default value are drawn
     /// in italics, and velocity and acceleration formats follow the chosen system of measurement.
     /// </summary>
-    public class ProfileListPanel : Zallevia.TORNETOR.PlugInBase.Drives.Forms.AxisPage
+    public class ProfileListPanel : AxisPage
     {
 
         // ------

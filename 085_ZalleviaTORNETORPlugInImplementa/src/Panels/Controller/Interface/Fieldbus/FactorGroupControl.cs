@@ -4,10 +4,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using Zallevia.EditorSDK.Communication;
     using Zallevia.EditorSDK.Data;
     using Zallevia.EditorSDK.Forms;
-    using Zallevia.TORNETOR.PlugInBase.Forms;
     using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
     using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 
