@@ -75,7 +75,7 @@ namespace SourceGrid2.VisualModels
         public Image Image { get { return image; } set { CheckWrite(); image = value; OnChange(); } }
         public ContentAlignment ImageAlignment { get { return imageAlignment; } set { CheckWrite(); imageAlignment = value; OnChange(); } }
 
-        public Font GetCellFont(ICellVirtual cell)
+        public virtual Font GetCellFont(ICellVirtual cell)
         {
             if (font != null) return font;
             return cell != null && cell.Grid != null ? cell.Grid.Font : Control.DefaultFont;
@@ -583,9 +583,16 @@ namespace SourceGrid2.DataModels
         public bool AllowNull { get { return allowNull; } set { allowNull = value; } }
         public virtual bool IsEditing { get { return false; } }
 
+        /// <summary>Starts editing the cell (InternalStartEdit); true if it is being edited.</summary>
         public virtual bool StartEdit(ICellVirtual cell, Position position, object startEditValue)
         {
-            return false;
+            InternalStartEdit(cell, position, startEditValue);
+            return IsEditing;
+        }
+
+        /// <summary>Starts editing; a data model without an editor control edits nothing.</summary>
+        public virtual void InternalStartEdit(ICellVirtual cell, Position position, object startEditValue)
+        {
         }
 
         public virtual bool EndEdit(bool cancel)
@@ -686,9 +693,9 @@ namespace SourceGrid2.DataModels
         public ICellVirtual EditCell { get { return editCell; } }
         public Position EditPosition { get { return editPosition; } }
 
-        public override bool StartEdit(ICellVirtual cell, Position position, object startEditValue)
+        public override void InternalStartEdit(ICellVirtual cell, Position position, object startEditValue)
         {
-            if (!EnableEdit || cell.Grid == null) return false;
+            if (!EnableEdit || cell.Grid == null) return;
             if (IsEditing) EndEdit(false);
             GridSubPanel panel = cell.Grid.PanelAtPosition(position);
             Control c = GetEditorControl(panel);
@@ -701,7 +708,6 @@ namespace SourceGrid2.DataModels
             c.Visible = true;
             c.BringToFront();
             c.Focus();
-            return true;
         }
 
         /// <summary>Puts the start value (or the cell's value) into the control.</summary>
