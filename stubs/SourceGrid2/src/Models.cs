@@ -75,7 +75,7 @@ namespace SourceGrid2.VisualModels
         public Image Image { get { return image; } set { CheckWrite(); image = value; OnChange(); } }
         public ContentAlignment ImageAlignment { get { return imageAlignment; } set { CheckWrite(); imageAlignment = value; OnChange(); } }
 
-        public virtual Font GetCellFont(ICellVirtual cell)
+        public Font GetCellFont(ICellVirtual cell)
         {
             if (font != null) return font;
             return cell != null && cell.Grid != null ? cell.Grid.Font : Control.DefaultFont;
@@ -583,16 +583,9 @@ namespace SourceGrid2.DataModels
         public bool AllowNull { get { return allowNull; } set { allowNull = value; } }
         public virtual bool IsEditing { get { return false; } }
 
-        /// <summary>Starts editing the cell (InternalStartEdit); true if it is being edited.</summary>
         public virtual bool StartEdit(ICellVirtual cell, Position position, object startEditValue)
         {
-            InternalStartEdit(cell, position, startEditValue);
-            return IsEditing;
-        }
-
-        /// <summary>Starts editing; a data model without an editor control edits nothing.</summary>
-        public virtual void InternalStartEdit(ICellVirtual cell, Position position, object startEditValue)
-        {
+            return false;
         }
 
         public virtual bool EndEdit(bool cancel)
@@ -693,10 +686,18 @@ namespace SourceGrid2.DataModels
         public ICellVirtual EditCell { get { return editCell; } }
         public Position EditPosition { get { return editPosition; } }
 
-        public override void InternalStartEdit(ICellVirtual cell, Position position, object startEditValue)
+        public override bool StartEdit(ICellVirtual cell, Position position, object startEditValue)
+        {
+            if (IsEditing) EndEdit(false);
+            if (cell.Grid == null) return false;
+            InternalStartEdit(cell, position, startEditValue);
+            return IsEditing;
+        }
+
+        /// <summary>Shows the editor control over the cell (if editing is enabled) with the start value.</summary>
+        public virtual void InternalStartEdit(ICellVirtual cell, Position position, object startEditValue)
         {
             if (!EnableEdit || cell.Grid == null) return;
-            if (IsEditing) EndEdit(false);
             GridSubPanel panel = cell.Grid.PanelAtPosition(position);
             Control c = GetEditorControl(panel);
             editCell = cell;
