@@ -3,10 +3,59 @@
 using System;
 using System.Windows.Forms;
 
-namespace Zallevia.TORNETOR.PlugInBase.Drives
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 {
     /// <summary>A node of a drive plug-in's device tree; selecting it shows its parameter page.</summary>
     public class DrivesTreeNode : TreeNode
     {
+        private TreeNodeCollection hiddenFrom;
+        private int hiddenIndex;
+        private bool hidden;
+
+        public DrivesTreeNode(string text)
+            : base(text)
+        {
+        }
+
+        /// <summary>The type of the node's parameter page (null: the node has no page).</summary>
+        public Type DrivesMainPageType { get; set; }
+
+        /// <summary>What the page is created with.</summary>
+        public DrivesMainPageConfiguration PageConfiguration { get; set; }
+
+        /// <summary>The node's page once it was shown.</summary>
+        public DrivesMainPage DrivesMainPage { get; set; }
+
+        /// <summary>The node was selected.</summary>
+        public event TreeViewEventHandler AfterSelect;
+
+        /// <summary>Whether the node is in the tree; a hidden node keeps its place to come back to.</summary>
+        public bool Visible
+        {
+            get { return !hidden; }
+            set
+            {
+                if (value == !hidden) return;
+                if (!value)
+                {
+                    hiddenFrom = Parent != null ? Parent.Nodes : TreeView != null ? TreeView.Nodes : null;
+                    hiddenIndex = Index;
+                    if (hiddenFrom != null) Remove();
+                    hidden = true;
+                }
+                else
+                {
+                    hidden = false;
+                    if (hiddenFrom != null) hiddenFrom.Insert(Math.Min(hiddenIndex, hiddenFrom.Count), this);
+                    hiddenFrom = null;
+                }
+            }
+        }
+
+        internal void OnAfterSelect(TreeViewEventArgs e)
+        {
+            TreeViewEventHandler handler = AfterSelect;
+            if (handler != null) handler(TreeView, e);
+        }
     }
 }

@@ -16,7 +16,15 @@ namespace Zallevia.EditorSDK.Data
 	{
 		#region delegates
 
-		public enum SaveModes { DontSave = 0, Save, FromParent }
+		public enum SaveModes
+		{
+			DontSave = 0, Save, FromParent,
+			// the names the generated variable sets of the drive plug-ins use, each one of the three behaviours above
+			None = DontSave, NONE = DontSave, Current = DontSave, Frozen = DontSave, Short = DontSave,
+			All = Save, Saved = Save, LOAD = Save, Target = Save, Transfer = Save, ParentAlwaysSave = Save,
+			SaveFileAndRunningProject = Save, SaveRunningProject = Save, NotLoadedInOfflineFiles = Save,
+			LikeParent = FromParent
+		}
 
 		public delegate void ValdiatingEventHandler(object sender, ValidatingEventArgs e);
 		public delegate void VariableChangingEventHandler(object sender, VariableChangingEventArgs e);

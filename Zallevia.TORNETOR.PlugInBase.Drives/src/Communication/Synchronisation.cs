@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Unit;
-using Zallevia.TORNETOR.PlugInBase.Drives.Variables;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
 {
@@ -123,7 +122,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
     }
 }
 
-namespace Zallevia.TORNETOR.PlugInBase.Drives.Variables
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
 {
     using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
 {
@@ -152,7 +151,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults.Sources
     }
 }
 
-namespace Zallevia.TORNETOR.PlugInBase.Drives.Calculations
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
 {
     /// <summary>An action of a defaults trigger.</summary>
     public interface IAction

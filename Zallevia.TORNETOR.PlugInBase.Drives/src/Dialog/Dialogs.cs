@@ -70,7 +70,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         NEXT = Next,
         Finish = 4,
         /// <summary>The next button, showing "Finish".</summary>
-        NextFinish = 8
+        NextFinish = 8,
+        Cancel = 16
     }
 
     /// <summary>The wizard moves from a page; the page may cancel it or name the next page (its type name).</summary>
@@ -87,6 +88,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
     public delegate void WizardPageEventHandler(object sender, WizardPageEventArgs e);
 
     public delegate void RetryHandler();
+
+    public delegate void NoFirmwareHandler(bool isChecked);
 
     /// <summary>The title and icon above a wizard page.</summary>
     public class WizardBanner : System.Windows.Forms.Panel
@@ -114,11 +117,21 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         public string TitleTranslationKey
         {
             get { return titleKey; }
-            set { titleKey = value; UpdateTitle(null); }
+            set { titleKey = value; UpdateTitle(provider); }
         }
+
+        /// <summary>Whether a long title wraps (else it is cut with an ellipsis).</summary>
+        public bool TextWrap
+        {
+            get { return !title.AutoEllipsis; }
+            set { title.AutoEllipsis = !value; }
+        }
+
+        private IEditorServiceProvider provider;
 
         internal void UpdateTitle(IEditorServiceProvider provider)
         {
+            this.provider = provider;
             title.Text = provider != null && titleKey != null ? provider.TransTable.Translate(titleKey) : titleKey;
         }
     }
@@ -146,7 +159,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             buttonBack.Click += (sender, e) => PressButton(WizardButtons.Back);
             buttonNext.Click += (sender, e) => PressButton(buttonNext.Text == buttonFinish.Text ? WizardButtons.NextFinish : WizardButtons.Next);
             buttonFinish.Click += (sender, e) => PressButton(WizardButtons.Finish);
-            buttonCancel.Click += (sender, e) => { DialogResult = DialogResult.Cancel; Close(); };
+            buttonCancel.Click += (sender, e) => PressButton(WizardButtons.Cancel);
         }
 
         public IList<WizardPage> Pages
@@ -191,6 +204,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             buttonNext.Enabled = (buttons & (WizardButtons.Next | WizardButtons.NextFinish)) != 0;
             buttonNext.Text = (buttons & WizardButtons.NextFinish) != 0 ? buttonFinish.Text : "Next >";
             buttonFinish.Enabled = (buttons & WizardButtons.Finish) != 0;
+            if ((buttons & WizardButtons.Cancel) != 0) buttonCancel.Enabled = true;
         }
 
         internal void EnableCancelButton(bool enable)
@@ -203,6 +217,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         {
             if (activePage == null) return;
             int index = pages.IndexOf(activePage);
+            if (button == WizardButtons.Cancel)
+            {
+                var cancel = new CancelEventArgs();
+                activePage.OnQueryCancel(cancel);
+                if (cancel.Cancel) return;
+                DialogResult = DialogResult.Cancel;
+                Close();
+                return;
+            }
             if (button == WizardButtons.Finish)
             {
                 DialogResult = DialogResult.OK;
@@ -249,6 +272,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         public event CancelEventHandler SetActive;
         public event WizardPageEventHandler WizardNext;
         public event WizardPageEventHandler WizardBack;
+        public event CancelEventHandler QueryCancel;
+
+        internal void OnQueryCancel(CancelEventArgs e)
+        {
+            CancelEventHandler handler = QueryCancel;
+            if (handler != null) handler(this, e);
+        }
 
         internal void OnSetActive(CancelEventArgs e)
         {
@@ -303,9 +333,19 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             Controls.Add(noFirmware);
             Controls.Add(retry);
             retry.Click += (sender, e) => { RetryHandler handler = Retry; if (handler != null) handler(); };
+            noFirmware.CheckedChanged += (sender, e) => { NoFirmwareHandler handler = NoFirmware; if (handler != null) handler(noFirmware.Checked); };
         }
 
         public event RetryHandler Retry;
+
+        /// <summary>The user checked or cleared "the device has no firmware".</summary>
+        public event NoFirmwareHandler NoFirmware;
+
+        public string MessageText
+        {
+            get { return message.Text; }
+            set { messageKey = null; message.Text = value; }
+        }
 
         public string HelpFile
         {

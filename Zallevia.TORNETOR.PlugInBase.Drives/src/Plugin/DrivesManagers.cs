@@ -22,7 +22,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     /// The communication of a drive plug-in: uploads, downloads and synchronisations run the methods of the adapters
     /// they are given; a failed method ends the transfer and is shown through ShowCommunicationError.
     /// </summary>
-    public abstract class DrivesCommManager : CommManager
+    public abstract partial class DrivesCommManager : CommManager
     {
         public new DrivesPlugin Plugin
         {
@@ -244,9 +244,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 bool differs = adapter.SynchronisationUnits.Length == 0;
                 foreach (SynchronisationUnit unit in adapter.SynchronisationUnits)
                 {
-                    foreach (Zallevia.TORNETOR.PlugInBase.Drives.Variables.SynchronizedVariable variable in unit.GetSynchronizedVariables())
+                    foreach (SynchronizedVariable variable in unit.GetSynchronizedVariables())
                     {
-                        if (variable.SyncAction == Zallevia.TORNETOR.PlugInBase.Drives.Variables.SyncAction.AlwaysRefreshFromDevice)
+                        if (variable.SyncAction == SyncAction.AlwaysRefreshFromDevice)
                         {
                             data.TakeCloneValue(variable.VariableName);
                         }
@@ -327,7 +327,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     }
 
     /// <summary>The GUI of a drive plug-in: its main control, the host form, the transfer adapters and the help texts.</summary>
-    public abstract class DrivesGuiManager : GUIManager
+    public abstract partial class DrivesGuiManager : GUIManager
     {
         public new DrivesPlugin Plugin
         {
@@ -339,11 +339,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
 
         public MainControl MainControl { get; private set; }
 
-        protected abstract MainControl CreateMainControl();
+        /// <summary>The plug-in's main control; a plug-in may give its own.</summary>
+        protected virtual MainControl CreateMainControl()
+        {
+            return new MainControl();
+        }
 
         protected override void AfterFirstOpen()
         {
-            MainControl = CreateMainControl();
+            EnsureMainControl();
             WriteHelpForControls();
         }
 
@@ -352,11 +356,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual bool ShowTornetorInterfaceNextToOnlineOfflineButton { get { return false; } }
         protected virtual bool UseNewInterfaceSettingsDialog { get { return false; } }
 
-        /// <summary>The transfer steps of an upload or download; the base has none.</summary>
-        public virtual CommunicationAdapter[] GetCommunicationAdapters()
-        {
-            return new CommunicationAdapter[0];
-        }
 
         protected virtual string GetInterfaceInformation()
         {
@@ -391,7 +390,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     }
 
     /// <summary>The data of a drive plug-in: variables, status of the device and storing.</summary>
-    public abstract class DrivesDataManager : DataManager
+    public abstract partial class DrivesDataManager : DataManager
     {
         public new DrivesPlugin Plugin
         {

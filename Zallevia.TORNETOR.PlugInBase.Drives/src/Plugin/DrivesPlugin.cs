@@ -11,7 +11,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     /// A drive plug-in: the plug-in base with the drive workflow of upload, download, synchronisation, storing and going
     /// online, each guarded by its check.
     /// </summary>
-    public abstract class DrivesPlugin : PlugIn
+    public abstract partial class DrivesPlugin : PlugIn
     {
         public DrivesCommManager DrivesCommManager
         {

@@ -4,11 +4,6 @@ using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes
 {
-    /// <summary>A menu command a plug-in adds to the host's online menu.</summary>
-    public class PlugInMenuCommand
-    {
-    }
-
     /// <summary>The IP configuration of a device (mode, address, subnet mask, gateway).</summary>
     public class IpConfiguration
     {
@@ -16,16 +11,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes
 
     /// <summary>A state shown in a state list: its label and the variable that switches it.</summary>
     public class LabelStateListItem
-    {
-    }
-
-    /// <summary>A controller value the optimisation page lets the user change.</summary>
-    public class OptimizationUnit
-    {
-    }
-
-    /// <summary>A tab of the optimisation control with its values.</summary>
-    public class OptimizeTabPage
     {
     }
 

@@ -50,7 +50,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     /// </summary>
     public class MainControl : UserControl
     {
-        private readonly CommandUserControl.CommandUserControl commandUserControl = new CommandUserControl.CommandUserControl();
+        private readonly CommandUserControl commandUserControl;
         private readonly MenuStrip menu = new MenuStrip { Dock = DockStyle.Top };
         private readonly ToolStripMenuItem onlineMenu = new ToolStripMenuItem("Online");
         private readonly TreeView deviceTree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
@@ -59,6 +59,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 
         public MainControl()
         {
+            commandUserControl = CreateCommandControl();
             Dock = DockStyle.Fill;
             var vertical = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 380 };
             var horizontal = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 220 };
@@ -72,7 +73,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             Controls.Add(menu);
         }
 
-        public CommandUserControl.CommandUserControl CommandUserControl
+        /// <summary>The command buttons; a plug-in's main control may give its own.</summary>
+        protected virtual CommandUserControl CreateCommandControl()
+        {
+            return new CommandUserControl();
+        }
+
+        public CommandUserControl CommandUserControl
         {
             get { return commandUserControl; }
         }
@@ -102,19 +109,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     }
 }
 
-namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 {
     using System.Drawing;
     using System.Windows.Forms;
     using Zallevia.EditorSDK;
 
-    /// <summary>The look of the trace button.</summary>
-    public enum TraceState
-    {
-        Default,
-        Enabled,
-        Triggered
-    }
 
     /// <summary>
     /// The command buttons of a drive plug-in (online/offline, upload, download, synchronise, store, stop, trace); each
@@ -122,7 +122,21 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl
     /// </summary>
     public class CommandUserControl : FlowLayoutPanel
     {
-        private readonly Button online, upload, download, sync, store, storeEncoder, restore, stop, trace;
+        /// <summary>The look of the trace button.</summary>
+        public enum TraceState
+        {
+            Default,
+            Enabled,
+            Triggered,
+            Off,
+            Waiting,
+            Active,
+            StartRecording,
+            RecordData,
+            RecordedAndVisualizeData
+        }
+
+        private readonly Button online, upload, download, sync, store, storeEncoder, restore, stop, trace, previous, next, help;
         private TraceState traceState;
 
         public CommandUserControl()
@@ -138,7 +152,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl
             restore = Add("Restore", "RestoreCommand");
             stop = Add("Stop", "StopCommand");
             trace = Add("Trace", "TraceCommand");
+            previous = Add("<", "PreviousCommand");
+            next = Add(">", "NextCommand");
+            help = Add("?", "HelpCommand");
             storeEncoder.Visible = restore.Visible = stop.Visible = trace.Visible = false;
+            previous.Visible = next.Visible = help.Visible = false;
         }
 
         /// <summary>The service provider the buttons send their commands to.</summary>
@@ -156,20 +174,31 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl
         }
 
         public string OnlineButtonText { get { return online.Text; } set { online.Text = value; } }
-        public bool DownloadButtonEnabled { get { return download.Enabled; } set { download.Enabled = value; } }
-        public bool UploadButtonEnabled { get { return upload.Enabled; } set { upload.Enabled = value; } }
-        public bool SyncButtonEnabled { get { return sync.Enabled; } set { sync.Enabled = value; } }
-        public bool SyncButtonVisible { get { return sync.Visible; } set { sync.Visible = value; } }
-        public bool StoreButtonEnabled { get { return store.Enabled; } set { store.Enabled = value; } }
-        public bool StoreEncoderButtonEnabled { get { return storeEncoder.Enabled; } set { storeEncoder.Enabled = value; } }
-        public bool RestoreButtonEnabled { get { return restore.Enabled; } set { restore.Enabled = value; } }
-        public bool StopButtonEnabled { get { return stop.Enabled; } set { stop.Enabled = value; } }
-        public bool StopButtonVisible { get { return stop.Visible; } set { stop.Visible = value; } }
-        public bool TraceButtonEnabled { get { return trace.Enabled; } set { trace.Enabled = value; } }
-        public bool TraceButtonVisible { get { return trace.Visible; } set { trace.Visible = value; } }
+        public virtual bool DownloadButtonEnabled { get { return download.Enabled; } set { download.Enabled = value; } }
+        public virtual bool UploadButtonEnabled { get { return upload.Enabled; } set { upload.Enabled = value; } }
+        public virtual bool SyncButtonEnabled { get { return sync.Enabled; } set { sync.Enabled = value; } }
+        public virtual bool SyncButtonVisible { get { return sync.Visible; } set { sync.Visible = value; } }
+        public virtual bool StoreButtonEnabled { get { return store.Enabled; } set { store.Enabled = value; } }
+        public virtual bool StoreEncoderButtonEnabled { get { return storeEncoder.Enabled; } set { storeEncoder.Enabled = value; } }
+        public virtual bool RestoreButtonEnabled { get { return restore.Enabled; } set { restore.Enabled = value; } }
+        public virtual bool StopButtonEnabled { get { return stop.Enabled; } set { stop.Enabled = value; } }
+        public virtual bool StopButtonVisible { get { return stop.Visible; } set { stop.Visible = value; } }
+        public virtual bool TraceButtonEnabled { get { return trace.Enabled; } set { trace.Enabled = value; } }
+        public virtual bool TraceButtonVisible { get { return trace.Visible; } set { trace.Visible = value; } }
+        public virtual bool UploadButtonVisible { get { return upload.Visible; } set { upload.Visible = value; } }
+        public virtual bool DownloadButtonVisible { get { return download.Visible; } set { download.Visible = value; } }
+        public virtual bool StoreButtonVisible { get { return store.Visible; } set { store.Visible = value; } }
+        public virtual bool StoreEncoderButtonVisible { get { return storeEncoder.Visible; } set { storeEncoder.Visible = value; } }
+        public virtual bool RestoreButtonVisible { get { return restore.Visible; } set { restore.Visible = value; } }
+        public virtual bool PreviousButtonVisible { get { return previous.Visible; } set { previous.Visible = value; } }
+        public virtual bool PreviousButtonEnabled { get { return previous.Enabled; } set { previous.Enabled = value; } }
+        public virtual bool NextButtonVisible { get { return next.Visible; } set { next.Visible = value; } }
+        public virtual bool NextButtonEnabled { get { return next.Enabled; } set { next.Enabled = value; } }
+        public virtual bool HelpButtonVisible { get { return help.Visible; } set { help.Visible = value; } }
+        public virtual bool HelpButtonEnabled { get { return help.Enabled; } set { help.Enabled = value; } }
 
         /// <summary>The look of the trace button: triggered (a trace runs), enabled or default.</summary>
-        public TraceState TraceButtonState
+        public virtual TraceState TraceButtonState
         {
             get { return traceState; }
             set

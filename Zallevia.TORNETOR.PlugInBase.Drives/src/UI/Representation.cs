@@ -2,7 +2,7 @@
 // no declaration.
 using System;
 
-namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Representation
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 {
     /// <summary>A position table: the records of a drive as rows of a table.</summary>
     public class PositionTable : Zallevia.TORNETOR.PlugInBase.Drives.Forms.DrivesTable

@@ -46,44 +46,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         }
     }
 
-    /// <summary>A box with an icon and a message text.</summary>
-    public class IconboxUserControl : BaseUserControl
-    {
-    }
-
     /// <summary>An icon with a text beside it.</summary>
     public class Iconbox : BaseUserControl
-    {
-    }
-
-    /// <summary>A message (hint, warning, error) with its icon.</summary>
-    public class MessageUserControl : BaseUserControl
-    {
-        public enum MessageTypes
-        {
-            Hint,
-            Warning,
-            Error
-        }
-    }
-
-    /// <summary>A choice of two values of a variable as two radio buttons.</summary>
-    public class RadioPanel : BaseUserControl
-    {
-    }
-
-    /// <summary>A list of states, each a label with a LED.</summary>
-    public class StateListUserControl : BaseUserControl
-    {
-    }
-
-    /// <summary>The test mode (test movements of the drive) of an online page.</summary>
-    public class TestModeUserControl : BaseUserControl
-    {
-    }
-
-    /// <summary>The controller optimisation tabs of an online page.</summary>
-    public class OptimizeUserControl : BaseUserControl
     {
     }
 

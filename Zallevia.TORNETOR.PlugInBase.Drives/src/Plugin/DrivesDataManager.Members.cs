@@ -1,0 +1,27 @@
+// Written for this build from its callers (the drive plug-ins' data managers and the firmware dialogs use these members
+// of the drive data manager): the first commit holds no declaration.
+using System.IO;
+using Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement;
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives
+{
+    public abstract partial class DrivesDataManager
+    {
+        /// <summary>The folder of the plug-in's firmware files (Firmware_files\&lt;family&gt;_1 in the device family folder).</summary>
+        public string FirmwareFilesPath
+        {
+            get { return Path.Combine(Path.Combine(Plugin.DeviceFamilyPath, "Firmware_files"), Plugin.DeviceFamilyShortName + "_1"); }
+        }
+
+        /// <summary>Reads the headers of the plug-in's firmware files; null where the plug-in has no firmware download.</summary>
+        protected virtual FirmwareHeaderTemplate FirmwareHeaderTemplate
+        {
+            get { return null; }
+        }
+
+        internal FirmwareHeaderTemplate GetFirmwareHeaderTemplate()
+        {
+            return FirmwareHeaderTemplate;
+        }
+    }
+}
