@@ -146,6 +146,11 @@ namespace Zallevia.EditorSDK
             commandDispatcher.SendCommand(command, e);
         }
 
+        public void SendCommand(string command)
+        {
+            SendCommand(command, CommandEventArgs.Empty);
+        }
+
         public object GetService(Type serviceType)
         {
             object service = GetService(serviceType, customServices);

@@ -109,6 +109,12 @@ namespace Zallevia.EditorSDK
 		[SuppressMessage("Microsoft.Naming", "CA1716:IdentifiersShouldNotMatchKeywords", 
 			MessageId="0#", Justification="Param name 'command' is necessary.")]
 		void SendCommand(string command, CommandEventArgs e);
+
+		/// <summary>
+		/// Sends a command that carries no data (CommandEventArgs.Empty) to all registered handlers.
+		/// </summary>
+		/// <param name="command">The command.</param>
+		void SendCommand(string command);
 	}
 
 	/// <summary>

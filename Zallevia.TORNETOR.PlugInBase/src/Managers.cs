@@ -178,10 +178,11 @@ namespace Zallevia.TORNETOR.PlugInBase
     {
         protected internal override void OpenManager()
         {
+            // The first open creates the controls (AfterFirstOpen) that each open then fills (AfterOpen).
             bool first = !opened;
             opened = true;
-            AfterOpen();
             if (first) AfterFirstOpen();
+            AfterOpen();
         }
 
         protected internal override void CloseManager()

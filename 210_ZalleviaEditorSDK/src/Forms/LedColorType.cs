@@ -29,6 +29,22 @@ namespace Zallevia.EditorSDK.Forms
 		/// <summary>
 		/// The zallevia blue led.
 		/// </summary>
-		ZalleviaBlue
+		ZalleviaBlue,
+		/// <summary>
+		/// The green led, under the name the drive plug-ins' state lists use.
+		/// </summary>
+		ledGreen = Green,
+		/// <summary>
+		/// The yellow led, under the name the drive plug-ins' state lists use.
+		/// </summary>
+		ledYellow = Yellow,
+		/// <summary>
+		/// The bright (green) led of a state that is reached.
+		/// </summary>
+		Bright = Green,
+		/// <summary>
+		/// The dark (yellow) led of a state that holds the drive.
+		/// </summary>
+		Dark = Yellow
 	}
 }

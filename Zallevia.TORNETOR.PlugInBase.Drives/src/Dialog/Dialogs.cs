@@ -33,6 +33,14 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
             }
         }
 
+        private readonly Zallevia.EditorSDK.Forms.ToolTipProvider tooltipProvider = new Zallevia.EditorSDK.Forms.ToolTipProvider((System.ComponentModel.IContainer)null);
+
+        /// <summary>Gives the dialog's controls their tool tips (translation keys of the plug-in's table).</summary>
+        protected Zallevia.EditorSDK.Forms.ToolTipProvider TooltipProvider
+        {
+            get { return tooltipProvider; }
+        }
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public HelpInfo HelpInfo
         {

@@ -18,6 +18,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         private readonly List<DrivesTreeNode> treeNodes = new List<DrivesTreeNode>();
         private DrivesTreeNode deviceTreeNode;
         private DrivesMainPage shownPage;
+        private Control shownOutputPage;
 
         /// <summary>The main control of the plug-in (created when the GUI manager is opened first).</summary>
         public MainControl MainControlPanel
@@ -47,6 +48,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 if (MainControl == null) return null;
                 MainControl.DeviceTree.ImageList = Plugin != null ? Plugin.TreeViewImages : null;
                 MainControl.DeviceTree.AfterSelect += DeviceTreeAfterSelect;
+                MainControl.OutputTabs.SelectedIndexChanged += OutputTabsSelectedIndexChanged;
                 MainControl.CommandUserControl.ServiceProvider = ServiceProvider;
             }
             return MainControl;
@@ -213,16 +215,54 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             Control page = configuration != null
                 ? (Control)Activator.CreateInstance(pageType, configuration)
                 : (Control)Activator.CreateInstance(pageType);
-            return AddOutputTabPageWithOnlineMenuCommand(null, textKey, menuTextKey, page);
+            return AddOutputTabPageAndOnlineMenuCommand(null, textKey, menuTextKey, page);
         }
 
-        protected PlugInTabPage AddOutputTabPageWithOnlineMenuCommand(PlugInMenuCommand parent, string textKey, string menuTextKey, Control page)
+        /// <summary>Adds the output page below a menu command (parent) and returns the menu command that shows it.</summary>
+        protected PlugInMenuCommand AddOutputTabPageWithOnlineMenuCommand(PlugInMenuCommand parent, string menuTextKey, string textKey, Control page)
+        {
+            return AddOutputTabPageAndOnlineMenuCommand(parent, textKey, menuTextKey, page).MenuCommand;
+        }
+
+        private PlugInTabPage AddOutputTabPageAndOnlineMenuCommand(PlugInMenuCommand parent, string textKey, string menuTextKey, Control page)
         {
             PlugInTabPage tabPage = AddOutputTabPage(textKey, textKey, page);
             PlugInMenuCommand menuCommand = AddOnlineMenuCommand(parent, menuTextKey, null);
             menuCommand.InnerMenuCommand.Click += (sender, e) => ShowOutputTabPage(textKey);
             tabPage.MenuCommand = menuCommand;
             return tabPage;
+        }
+
+        /// <summary>
+        /// The output page shown changed: the page left is told so and its cyclic communication calls end, the page
+        /// shown is told so and the calls it names (ITabSelection) run cyclically while it is shown.
+        /// </summary>
+        private void OutputTabsSelectedIndexChanged(object sender, EventArgs e)
+        {
+            TabPage selected = MainControl.OutputTabs.SelectedTab;
+            Control page = selected != null && selected.Controls.Count > 0 ? selected.Controls[0] : null;
+            if (page == shownOutputPage) return;
+            var left = shownOutputPage as ITabSelection;
+            if (left != null)
+            {
+                foreach (string method in left.GetCyclicCommands()) Plugin.CommManager.RemoveCyclicAsyncCall(method);
+                left.OnDeselection();
+            }
+            shownOutputPage = page;
+            var shown = page as ITabSelection;
+            if (shown != null)
+            {
+                shown.OnSelection();
+                string[] methods = shown.GetCyclicCommands();
+                int[] intervals = shown.GetCyclicIntervals();
+                for (int i = 0; i < methods.Length; i++) Plugin.CommManager.AddCyclicAsyncCall(methods[i], intervals[i]);
+            }
+        }
+
+        /// <summary>The control of the output page shown (null if none).</summary>
+        public Control ShownOutputPage
+        {
+            get { return shownOutputPage; }
         }
 
         /// <summary>The output page of the name (null if there is none).</summary>
@@ -276,6 +316,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public DialogResult ShowMessageBox(string textKey, string captionKey, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(FrameworkForm, ServiceProvider, textKey, captionKey, buttons, icon);
+        }
+
+        public DialogResult ShowMessageBox(string textKey, string captionKey, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
+        {
+            return Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(FrameworkForm, ServiceProvider, textKey, captionKey, buttons, icon, defaultButton);
         }
 
         private string Translate(string key)

@@ -334,8 +334,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return (DrivesPlugin)base.Plugin; }
         }
 
-        /// <summary>The host's window, owner of the plug-in's dialogs.</summary>
-        public IWin32Window FrameworkForm { get; set; }
+        /// <summary>The host's window, owner of the plug-in's dialogs (the host sets it).</summary>
+        public Form FrameworkForm { get; set; }
 
         public MainControl MainControl { get; private set; }
 
@@ -362,10 +362,62 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return base.Plugin != null && base.Plugin.CommManager != null && base.Plugin.CommManager.Online ? "online" : "offline";
         }
 
-        protected virtual void OnStatusOnlineChanged() { SetTextOnlineOfflineButton(); }
-        protected virtual void SetTextOnlineOfflineButton() { }
+        protected virtual void OnStatusOnlineChanged() { OnStatusOnlineChanged(Plugin.CommManager != null && Plugin.CommManager.Online); }
+
+        /// <summary>The command buttons follow the online state: the transfers only online.</summary>
+        protected void OnStatusOnlineChanged(bool online)
+        {
+            if (MainControl == null) return;
+            if (MainControl.InvokeRequired)
+            {
+                MainControl.BeginInvoke(new Action<bool>(OnStatusOnlineChanged), online);
+                return;
+            }
+            var commands = MainControl.CommandUserControl;
+            commands.UploadButtonEnabled = online;
+            commands.DownloadButtonEnabled = online;
+            commands.SyncButtonEnabled = online;
+            commands.StoreButtonEnabled = online;
+            SetTextOnlineOfflineButton();
+        }
+
+        protected virtual void SetTextOnlineOfflineButton() { SetTextOnlineOfflineButton(Plugin.CommManager != null && Plugin.CommManager.Online); }
+
+        /// <summary>The online button offers the opposite of the state: going offline while online.</summary>
+        protected void SetTextOnlineOfflineButton(bool online)
+        {
+            if (MainControl == null) return;
+            string text = online ? "Offline" : "Online";
+            if (ShowTornetorInterfaceNextToOnlineOfflineButton) text += " (" + GetInterfaceInformation() + ")";
+            MainControl.CommandUserControl.OnlineButtonText = text;
+        }
+
         protected virtual void OnShowCommunicationSettings() { }
         protected virtual void OnScanEthernet(IWin32Window sender, EthernetInterfaceSettingsControl.ScanEthernetEventArgs e) { }
+
+        /// <summary>Shows the communication settings dialog (the online menu's settings command).</summary>
+        public void ShowCommunicationSettings()
+        {
+            OnShowCommunicationSettings();
+        }
+
+        /// <summary>
+        /// The Ethernet settings of the communication settings dialog, showing the address and port of the plug-in's
+        /// communication settings; its scan button runs OnScanEthernet. Throws NoComInterfaceException when the machine
+        /// has no Ethernet interface.
+        /// </summary>
+        protected EthernetInterfaceSettingsControl CreateEthernetSettingsControl()
+        {
+            Plugin.DrivesCommManager.GetListOfPorts("Ethernet");
+            string settings = Plugin.DrivesCommManager.ComSettingsVariableName;
+            var control = new EthernetInterfaceSettingsControl();
+            Variable ip = ServiceProvider.GlobalVariables.TryGetVariable(settings + ".IP");
+            Variable port = ServiceProvider.GlobalVariables.TryGetVariable(settings + ".Port");
+            if (ip != null) control.IPVariable.Value = (uint)ip.Value;
+            if (port != null) control.PortVariable.Value = (int)port.Value;
+            control.ScanEthernet += (sender, e) => OnScanEthernet((IWin32Window)sender, e);
+            return control;
+        }
 
         public virtual void ShowMessageBoxEnableTornetorControlFailed()
         {

@@ -41,6 +41,50 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             AddTreeViewImages();
         }
 
+        /// <summary>The command bar's and the online menu's commands run the drive workflow while the plug-in is open.</summary>
+        protected override void AfterOpenPlugIn()
+        {
+            DataManager.RegCommandHandler("OnlineOfflineCommand", OnOnlineOfflineCommand);
+            DataManager.RegCommandHandler("UploadCommand", OnUploadCommand);
+            DataManager.RegCommandHandler("DownloadCommand", OnDownloadCommand);
+            DataManager.RegCommandHandler("SyncCommand", OnSyncCommand);
+            DataManager.RegCommandHandler("SaveCommand", OnSaveCommand);
+        }
+
+        protected override void BeforeClosePlugIn()
+        {
+            DataManager.UnregCommandHandler("OnlineOfflineCommand", OnOnlineOfflineCommand);
+            DataManager.UnregCommandHandler("UploadCommand", OnUploadCommand);
+            DataManager.UnregCommandHandler("DownloadCommand", OnDownloadCommand);
+            DataManager.UnregCommandHandler("SyncCommand", OnSyncCommand);
+            DataManager.UnregCommandHandler("SaveCommand", OnSaveCommand);
+        }
+
+        private void OnOnlineOfflineCommand(string command, Zallevia.EditorSDK.CommandEventArgs e)
+        {
+            ToggleOnline();
+        }
+
+        private void OnUploadCommand(string command, Zallevia.EditorSDK.CommandEventArgs e)
+        {
+            Upload();
+        }
+
+        private void OnDownloadCommand(string command, Zallevia.EditorSDK.CommandEventArgs e)
+        {
+            Download();
+        }
+
+        private void OnSyncCommand(string command, Zallevia.EditorSDK.CommandEventArgs e)
+        {
+            Sync();
+        }
+
+        private void OnSaveCommand(string command, Zallevia.EditorSDK.CommandEventArgs e)
+        {
+            Store(false);
+        }
+
         /// <summary>Whether a synchronisation may be a plain upload.</summary>
         protected virtual bool AllowUploadOnlySync
         {

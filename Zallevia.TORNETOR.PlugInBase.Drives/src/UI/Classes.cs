@@ -4,9 +4,23 @@ using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes
 {
-    /// <summary>The IP configuration of a device (mode, address, subnet mask, gateway).</summary>
+    /// <summary>The IP configuration of a device (mode, address, subnet mask, gateway); addresses most significant octet first.</summary>
     public class IpConfiguration
     {
+        public enum IpModes
+        {
+            DHCPServer,
+            DHCPClient,
+            ConstantIP
+        }
+
+        public IpModes IpMode { get; set; }
+
+        public uint IpAddess { get; set; }
+
+        public uint SubnetMask { get; set; }
+
+        public uint DefaultGateway { get; set; }
     }
 
     /// <summary>A state shown in a state list: its label and the variable that switches it.</summary>

@@ -15,8 +15,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
     public class BaseUserControl : Zallevia.EditorSDK.Forms.UserControl
     {
         /// <summary>Sets up the control once it has a service provider: help, then bindings, units, texts and tool tips.</summary>
+        private readonly Zallevia.EditorSDK.Forms.ToolTipProvider tooltipProvider = new Zallevia.EditorSDK.Forms.ToolTipProvider((System.ComponentModel.IContainer)null);
+
+        /// <summary>Gives the control's children their tool tips (translation keys of the plug-in's table).</summary>
+        protected Zallevia.EditorSDK.Forms.ToolTipProvider TooltipProvider
+        {
+            get { return tooltipProvider; }
+        }
+
         protected override void InitSP()
         {
+            TooltipProvider.ServiceProvider = ServiceProvider;
             SetupHelp();
             base.InitSP();
             SetupDataBinding();
