@@ -651,7 +651,9 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		public enum Behavior
 		{
 			Default,
-			SingleClickEdit
+			SingleClickEdit,
+			/// <summary>The plain behaviour (Default) under the name the drive plug-ins' grids use.</summary>
+			Simple = Default
 		};
 
 		private Behavior mode;

@@ -26,5 +26,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.FedpRules
         WriteSingleParameter = WriteParameter,
         ReadMultiParameter = ReadBlock,
         WriteMultiParameter = WriteBlock,
+
+        // Names the CMMO plug-ins use for the services in the FEDP error answers.
+        SR_RC_OBJECT_READ = ReadParameter,
+        SR_RS_OBJECT_WRITE = WriteParameter,
+        SR_MEM_OBJECT_ACCESS = ReadBlock,
+        SR_RC_FILE_READ = ReadFile,
+        SR_RC_FILE_WRITE = WriteFile,
+        SR_TRACE = ReadTraceData,
     }
 }

@@ -11,7 +11,7 @@ namespace Zallevia.EditorSDK.Data
 	/// data of its members; it is valid while all members are valid; a member's value change is reported
 	/// as its own value change (Variable passes it on to the parent).
 	/// </summary>
-	public class ComplexVar : Variable, IEnumerable
+	public class ComplexVar : Variable, ICollection
 	{
 		private readonly VariableCollection members;
 		private bool isFixed;
@@ -118,6 +118,24 @@ namespace Zallevia.EditorSDK.Data
 		public IEnumerator GetEnumerator()
 		{
 			return members.GetEnumerator();
+		}
+
+		/// <summary>
+		/// Copies the members into the array from the index on (a complex variable is a collection of its members).
+		/// </summary>
+		public void CopyTo(Array array, int index)
+		{
+			foreach (object member in this) array.SetValue(member, index++);
+		}
+
+		bool ICollection.IsSynchronized
+		{
+			get { return false; }
+		}
+
+		object ICollection.SyncRoot
+		{
+			get { return this; }
 		}
 
 		public Variable TryGetVariable(string name)

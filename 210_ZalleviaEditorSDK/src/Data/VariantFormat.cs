@@ -232,6 +232,14 @@ namespace Zallevia.EditorSDK.Data
         /// <param name="arg">arg</param>
         /// <param name="formatProvider">provider</param>
         /// <returns>Formatted string.</returns>
+        /// <summary>
+        /// Formats the argument with this format (or the format given); other values as the current culture writes them.
+        /// </summary>
+        public string Format(string format, Object arg)
+        {
+            return Format(format, arg, System.Globalization.CultureInfo.CurrentCulture);
+        }
+
         public string Format(string format, Object arg, IFormatProvider formatProvider)
         {
             if (arg == null)

@@ -182,6 +182,14 @@ namespace Zallevia.EditorSDK.Unit
 				UnitChanged(this, e);
 		}
 
+		/// <summary>
+		/// Tells the controls showing values of this unit to show them again (after the formats of its items changed).
+		/// </summary>
+		public void UnitRefresh()
+		{
+			OnUnitChanged(EventArgs.Empty);
+		}
+
 		public IEnumerator GetEnumerator()
 		{
 			return items.GetEnumerator();

@@ -34,6 +34,32 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
             }
         }
 
+        /// <summary>
+        /// A unit of the variable an editor control shows (its ValueVarLink), labelled as the control is (its
+        /// LabelTranslationKey or TranslationKey) and shown in the control's unit type.
+        /// </summary>
+        public SynchronisationUnit(System.Windows.Forms.Control control)
+            : this(ControlText(control), ControlVariable(control), ControlProperty(control, "UnitType") as string)
+        {
+        }
+
+        private static object ControlProperty(System.Windows.Forms.Control control, string name)
+        {
+            System.Reflection.PropertyInfo property = control.GetType().GetProperty(name);
+            return property != null ? property.GetValue(control, null) : null;
+        }
+
+        private static string ControlText(System.Windows.Forms.Control control)
+        {
+            return (ControlProperty(control, "LabelTranslationKey") ?? ControlProperty(control, "TranslationKey")) as string ?? control.Text;
+        }
+
+        private static string ControlVariable(System.Windows.Forms.Control control)
+        {
+            var variable = ControlProperty(control, "ValueVarLink") as Variable;
+            return variable != null ? variable.FullName : null;
+        }
+
         public string TranslationKey { get; private set; }
 
         /// <summary>Whether the unit's variables are listed one by one.</summary>
@@ -42,7 +68,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         /// <summary>Whether only differing variables are listed.</summary>
         public bool ShowDifferencesOnly { get; set; }
 
-        protected void AddSynchronizedVariables(SynchronizedVariable[] synchronizedVariables)
+        protected void AddSynchronizedVariables(params SynchronizedVariable[] synchronizedVariables)
         {
             variables.AddRange(synchronizedVariables.Where(v => v != null));
         }

@@ -8,5 +8,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste
     [Serializable]
     public class CopyPasteVariable
     {
+        public CopyPasteVariable(string variableName, string variableValue)
+        {
+            VariableName = variableName;
+            VariableValue = variableValue;
+        }
+
+        /// <summary>The variable's full name.</summary>
+        public string VariableName { get; private set; }
+
+        /// <summary>The variable's value as text.</summary>
+        public string VariableValue { get; private set; }
     }
 }

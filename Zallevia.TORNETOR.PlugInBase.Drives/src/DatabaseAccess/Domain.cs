@@ -50,6 +50,26 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public int? PolePairs { get; set; }
         /// <summary>ms.</summary>
         public double? ComputingTimeMeasuringSystem { get; set; }
+        public bool IsUserDefinedMotor { get; set; }
+        public bool Released { get; set; }
+        public bool Brake { get; set; }
+        public bool HasEncoder { get; set; }
+        public bool? HasSingleTurnEncoder { get; set; }
+        public bool? HasMultiTurnEncoder { get; set; }
+        public bool? HasEnDatEncoder { get; set; }
+        public bool? HasHiperfaceEncoder { get; set; }
+        /// <summary>A.</summary>
+        public double? RatedCurrent { get; set; }
+        /// <summary>Time constants of the I²t monitoring (ms).</summary>
+        public double? I2TUp { get; set; }
+        public double? I2TDown { get; set; }
+        /// <summary>Commutation angle (°) and velocity range (1/min) of the motor's preliminary control.</summary>
+        public double? PreliminaryControlAngle { get; set; }
+        public double? PreliminaryControlMinimumVelocity { get; set; }
+        public double? PreliminaryControlMaximumVelocity { get; set; }
+        /// <summary>The controllers that drive the motor (empty: all).</summary>
+        [System.Xml.Serialization.XmlArrayItem("Id")]
+        public System.Collections.Generic.List<int> ControllerIds { get; set; }
     }
 
     /// <summary>A motor controller of the drives database.</summary>
@@ -78,6 +98,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public double? ConversionFactorPositionController { get; set; }
         public double? ScalingFactorSpeedController { get; set; }
         public double? ScalingFactorPositionController { get; set; }
+        public string Name { get; set; }
+        /// <summary>The controller's type code in the CACOS system (parameter file names).</summary>
+        public string CacosTypeCode { get; set; }
+        public bool Released { get; set; }
+        /// <summary>A.</summary>
+        public double? RatedCurrent { get; set; }
+        public double? MaximumCurrent { get; set; }
+        /// <summary>Structure codes of the closed loop (commutation, current and speed control, speed output).</summary>
+        public int? Commutation { get; set; }
+        public int? CurrentControlStructure { get; set; }
+        public int? SpeedControlStructure { get; set; }
+        public int? OutputSpeedControl { get; set; }
     }
 
     /// <summary>An axis (mechanics) of the drives database.</summary>
@@ -133,6 +165,24 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public double? NoiseTransmission { get; set; }
         public double? PhaseStabilityPositionController { get; set; }
         public double? GainMarginPositionControllerDraft { get; set; }
+        /// <summary>The axis family (ERMO, EPCO, ELGR, ...) and the type code's extension (stroke and options).</summary>
+        public string Family { get; set; }
+        public string Extension { get; set; }
+        public bool Released { get; set; }
+        /// <summary>mm (null or 0: no fixed length).</summary>
+        public int? Length { get; set; }
+        /// <summary>mm; -1 with Unlimited for rotary axes.</summary>
+        public double WorkingStroke { get; set; }
+        public bool Unlimited { get; set; }
+        public bool HasCustomWorkingStroke { get; set; }
+        public bool InternalGearPresent { get; set; }
+        public double? InternalGear { get; set; }
+        /// <summary>kg (null: the axis must not be mounted vertically).</summary>
+        public double? MaximumLoadVertical { get; set; }
+        public int? ThreeMassOscillatorModel { get; set; }
+        public double? StiffnessBallScrewNut { get; set; }
+        public double? DampingBallScrewNut { get; set; }
+        public int? CriterionSpeedController { get; set; }
     }
 
     /// <summary>A clutch of the drives database.</summary>
@@ -144,12 +194,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public double MomentOfInertia { get; set; }
         public double? TorsionalStiffnessPole { get; set; }
         public double? MomentOfInertiaPole { get; set; }
+        public double? Damping { get; set; }
     }
 
     /// <summary>A gear of the drives database.</summary>
     public class Gear
     {
         public int Id { get; set; }
+        /// <summary>The id a configuration stores for the gear.</summary>
+        public int DataId { get; set; }
         public int? MechanicalConnections { get; set; }
         public double? TorsionalStiffness { get; set; }
         public double? MomentOfInertiaMotor { get; set; }
@@ -160,11 +213,43 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     {
         public int Id { get; set; }
         public Clutch Clutch { get; set; }
+        /// <summary>The kit offered where the database names none for a combination.</summary>
+        public bool IsDefault { get; set; }
+        /// <summary>A connection shaft (between two axes) rather than a motor mounting.</summary>
+        public bool IsConnectionShaft { get; set; }
+        public int? MotorId { get; set; }
+        public int? AxisId { get; set; }
+        public int? GearId { get; set; }
     }
 
     /// <summary>A drive system (a product family of motors, axes and controllers) of the drives database.</summary>
     public class DriveSystem
     {
         public int Id { get; set; }
+        public string TranslationKey { get; set; }
+        public bool Released { get; set; }
+        /// <summary>The controllers that drive the system.</summary>
+        [System.Xml.Serialization.XmlArrayItem("Id")]
+        public System.Collections.Generic.List<int> ControllerIds { get; set; }
+        /// <summary>The motor/axis pairs of the system.</summary>
+        [System.Xml.Serialization.XmlArrayItem("Combination")]
+        public System.Collections.Generic.List<DriveSystemCombination> Combinations { get; set; }
+    }
+
+    /// <summary>The drive systems by their ids in the database.</summary>
+    public enum DriveSystemEnum
+    {
+        MotorAxisCombination = 1,
+        AxisMotorUnit = 2,
+        DirectDrive = 3,
+        SpecialDrive = 4,
+        MotorUnit = 5
+    }
+
+    /// <summary>The direction of the homing run (the database's measure images differ by it).</summary>
+    public enum HomingDirection
+    {
+        Positive = 0,
+        Negative = 1
     }
 }

@@ -21,6 +21,25 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
             : base(message, innerException)
         {
         }
+
+        protected DrivesException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+
+    /// <summary>A password could not be set or checked (e.g. the device is already protected).</summary>
+    [Serializable]
+    public class PasswordException : DrivesException
+    {
+        public PasswordException()
+        {
+        }
+
+        public PasswordException(string message)
+            : base(message)
+        {
+        }
     }
 
     /// <summary>A communication method of the plug-in failed or timed out.</summary>

@@ -1,6 +1,6 @@
 // Written for this build from their callers (the drive plug-ins of tornetor_a/b/c use these in the signatures they
-// override and in their messages): the first commit holds no declaration. DeviceError lists the errors the plug-ins map
-// their device error codes to (the names they use).
+// override and in their messages): the first commit holds no declaration. DeviceError is an error a plug-in maps its
+// device error codes to (each plug-in lists its own).
 using System;
 using System.Windows.Forms;
 
@@ -37,122 +37,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Manager
         public Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription Error { get; private set; }
     }
 
-    /// <summary>Errors of a drive, as the plug-ins map their device error codes (Nothing: no error).</summary>
-    public enum DeviceError
+    /// <summary>
+    /// An error of a drive, as the plug-ins map their device error codes: each plug-in lists its errors as DeviceError
+    /// objects (its Constants.Errors); the translation key gives the error's text.
+    /// </summary>
+    public class DeviceError
     {
-        Nothing,
-        Arithmetic,
-        CanBus,
-        CanBusOffline,
-        CanInterpolator,
-        CanOpenCommunication,
-        CarrierMalfunction,
-        Checksum,
-        CommandNotExecutable,
-        CommunicationErrorCI,
-        CommunicationSincosRs485,
-        CommutationPointInvalid,
-        CommutationSearchPositionInvalid,
-        CourseProgramInvalidBranch,
-        CourseProgramUnknownCommand,
-        Current,
-        CurrentMeasuring,
-        DeviceNet,
-        DeviceNetCommunication,
-        DeviceNetInitialization,
-        DeviceNetPiggy,
-        DigitalPowerDown,
-        EarthConnection,
-        EncoderSupply,
-        EnforceHomingRun,
-        FieldbusError,
-        FieldbusHardwareError,
-        FieldbusInterpolationTime,
-        FieldbusNetManagement,
-        FieldbusSendReceiveError,
-        FieldbusWarning,
-        Following,
-        GeneralCanError,
-        Hardware,
-        HardwareErrorMotor,
-        Homing,
-        I2tController100,
-        I2tMotor100,
-        IdentificationFailed,
-        IllegalInterrupt,
-        IllegalRecordNumber,
-        Initialization,
-        InternalSupply12V,
-        InternalSupply24V,
-        InternalSupply5V,
-        InvalidPreSelection,
-        InvalidStrokeOnForceMode,
-        LastDataNotSaved,
-        LastPositionNotSaved,
-        LimitSwitchBoth,
-        LimitSwitchNegative,
-        LimitSwitchPositive,
-        LoadingTimeLink,
-        MeasuringSystemLowVoltage,
-        MeasuringSystemNoResponse,
-        MeasuringSystemTimeoutCAN,
-        MemoryCardFull,
-        MemoryCardInit,
-        MemoryCardMissing,
-        MemoryCardParameterSet,
-        Motor,
-        MotorCircuitLowHighVoltage,
-        MotorIdentification,
-        MotorStop,
-        NoOperatingSystem,
-        NotConfiguredRecordNumber,
-        Operation,
-        OverCurrentIntermediateCircuit,
-        OverVoltageIntermediateCircuit,
-        Overheating,
-        OverheatingController,
-        OverheatingMotor,
-        PhaseShortCircuit,
-        PlausibilityDIN4,
-        PolarWheelAngleMonitoring,
-        PositionOutOfRange,
-        PositionPlausibility,
-        PositionPreComputation,
-        PositionSet,
-        Positioning,
-        PositioningFollowSwitch,
-        PositioningTimeout,
-        PowerDown,
-        PowerSupplyOnControllerEnable,
-        ProfibusCommunication,
-        ProfibusInit,
-        ProfibusPiggy,
-        ProgramExecution,
-        Rs232Communication,
-        SSIOCommunicationMasterSlave,
-        SSIOCommunicationPartner,
-        SWLimitsOutOfWorkingStroke,
-        SensorCableBroken,
-        SoftwarelimitNegative,
-        SoftwarelimitPositive,
-        StackOverflow,
-        TargetActualConfigUnequal,
-        TargetPositionBehindSoftwarelimitNegative,
-        TargetPositionBehindSoftwarelimitPositive,
-        TemperatureMotor,
-        TemperatureOutputStage,
-        TemperaturePowerStage,
-        TimeoutNodeGuarding,
-        TimeoutQuickStop,
-        TrackSignalSincos,
-        UnderVoltageIntermediateCircuit,
-        UnexpectedState,
-        Unknown,
-        UnknownError,
-        ValveLowVoltage,
-        ValveNoResponse,
-        ValveOverheating,
-        ValveTimeoutCAN
+        public DeviceError(string translationKey)
+        {
+            TranslationKey = translationKey;
+        }
+
+        public string TranslationKey { get; private set; }
+
+        public override string ToString()
+        {
+            return TranslationKey;
+        }
     }
 }
 

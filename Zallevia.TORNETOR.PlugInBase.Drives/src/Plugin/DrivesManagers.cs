@@ -35,6 +35,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return "ComSettings"; }
         }
 
+        /// <summary>Whether the plug-in's channel uses the generic (multi-parameter FEDP) methods.</summary>
+        protected bool P_Generic { get; set; }
+
         protected virtual bool AllowDownloadCancel { get { return false; } }
         protected virtual bool AllowUploadCancel { get { return false; } }
         protected virtual bool UseNewProgressDialog { get { return false; } }
@@ -106,8 +109,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return true;
         }
 
+        /// <summary>Goes offline; a device still online first gets its TORNETOR control back (DisableTornetorControl).</summary>
         public override void GoOffline()
         {
+            if (Online) DisableTornetorControl();
             base.GoOffline();
             SetOnlineStatus(false);
         }
@@ -304,7 +309,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual void DisableChecksum() { }
         protected virtual void EnableOperationInDevice() { }
         protected virtual void DisableOperationInDevice() { }
-        protected virtual void DisableTornetorControl() { }
+        /// <summary>Gives up TORNETOR control of the device (the channel file's WriteTORNETORControlDisable, where it has one).</summary>
+        protected virtual void DisableTornetorControl()
+        {
+            if (MethodList["WriteTORNETORControlDisable"] != null) ExecuteSyncMethod("WriteTORNETORControlDisable");
+            if (DrivesVars != null) DrivesVars.Drives.Device.Status.TORNETORControl.Value = false;
+        }
         protected virtual void StoreDataInDevice() { }
 
         protected virtual HistoryLogList GetFormattedHistory(object[] historyItems)
@@ -473,9 +483,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return algorithm == null || algorithm.VerifyPassword(password);
         }
 
-        protected virtual DeviceError MapErrorCode() { return DeviceError.Nothing; }
+        protected virtual DeviceError MapErrorCode() { return null; }
         protected virtual DrivesConstants.Enums.ModeOfOperationIndex MapModeOfOperationCode() { return DrivesConstants.Enums.ModeOfOperationIndex.None; }
-        protected virtual DeviceError MapWarningCode() { return DeviceError.Nothing; }
+        protected virtual DeviceError MapWarningCode() { return null; }
         protected virtual bool BeforeDownload() { return true; }
         protected virtual bool BeforeSync() { return true; }
         protected virtual void AfterDownload() { }
@@ -488,7 +498,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual void IOControlStatusLEDs() { }
         protected virtual void OnIOControlChanged() { }
         protected virtual void OnIOControlChanged(int multiIndex) { OnIOControlChanged(); }
-        public virtual void SetTORNETORControlInDevice(bool enable, bool userInitiated) { }
         public virtual void UpdateCloneRecalculations() { }
 
         /// <summary>Takes the values of the clone (the uploaded device values) into the plug-in's variables.</summary>

@@ -23,17 +23,48 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes
         public uint DefaultGateway { get; set; }
     }
 
-    /// <summary>A state shown in a state list: its label and the variable that switches it.</summary>
-    public class LabelStateListItem
+    /// <summary>A state shown in a state list as a labelled value (a value panel state item under the name the plug-ins use).</summary>
+    public class LabelStateListItem : ValuePanelStateListItem
     {
     }
 
     /// <summary>Decides which entries of a tree combo box are shown.</summary>
     public abstract class TreeComboBoxFilter
     {
+        private readonly System.Collections.Generic.List<Zallevia.EditorSDK.Data.Variable> dependencies = new System.Collections.Generic.List<Zallevia.EditorSDK.Data.Variable>();
+
+        /// <summary>The service provider of the combo box the filter belongs to.</summary>
+        protected Zallevia.EditorSDK.IEditorServiceProvider ServiceProvider { get; private set; }
+
+        /// <summary>A variable the filter reads changed: the combo box shows its entries again.</summary>
+        public event EventHandler Changed;
+
+        /// <summary>The combo box hands the filter its service provider (null: the filter is taken off).</summary>
+        internal void Attach(Zallevia.EditorSDK.IEditorServiceProvider serviceProvider)
+        {
+            foreach (var variable in dependencies) variable.ValueChanged -= DependencyChanged;
+            dependencies.Clear();
+            ServiceProvider = serviceProvider;
+            if (serviceProvider != null) InitPsp();
+        }
+
         /// <summary>Called when the filter gets the service provider of its combo box.</summary>
         protected virtual void InitPsp()
         {
+        }
+
+        /// <summary>The entries are filtered again whenever the variable (full name) changes.</summary>
+        protected void AddVariableDependency(string fullName)
+        {
+            var variable = ServiceProvider.GlobalVariables[fullName];
+            variable.ValueChanged += DependencyChanged;
+            dependencies.Add(variable);
+        }
+
+        private void DependencyChanged(object sender, EventArgs e)
+        {
+            EventHandler handler = Changed;
+            if (handler != null) handler(this, EventArgs.Empty);
         }
 
         /// <summary>Whether the entry is shown.</summary>

@@ -111,8 +111,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes
     }
 }
 
-namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
+namespace Zallevia.TORNETOR.PlugInBase.Drives.UI
 {
+    using System.ComponentModel;
+    using Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes;
+
     public delegate void ControllerEnabledChangedHandler(bool controllerEnabled);
 
     public delegate void PositionSetTriggeredHandler(int index);
@@ -123,7 +126,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
 
     public delegate void ExecuteCICommandRequestedHandler(CICommandItem ciCommand);
 
-    public delegate void AcceptOptimizationUnitHandler(OptimizationUnit unit);
+    public delegate void OptimizationUnitEventHandler(OptimizationUnit unit);
+}
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
+{
 
     /// <summary>A box with an icon.</summary>
     public class IconboxUserControl : BaseUserControl
@@ -217,7 +224,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         private readonly Zallevia.EditorSDK.Forms.Label label = new Zallevia.EditorSDK.Forms.Label();
         private readonly RadioButton radioButton1 = new RadioButton();
         private readonly RadioButton radioButton2 = new RadioButton();
-        private SimpleVar valueVarLink;
+        private Variable valueVarLink;
         private bool updating;
 
         public RadioPanel()
@@ -265,7 +272,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         public string RadioButton2Bookmark { get; set; }
 
         /// <summary>The variable: its first enum entry is the first button, its second the second one.</summary>
-        public SimpleVar ValueVarLink
+        public Variable ValueVarLink
         {
             get { return valueVarLink; }
             set
@@ -326,8 +333,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         /// <summary>Whether the user chooses which items are shown (their VisibleVar).</summary>
         public bool Customizable { get; set; }
 
+        public string HelpFile
+        {
+            get { return HelpInfo.HelpFile; }
+            set { HelpInfo.HelpFile = value; }
+        }
+
+        /// <summary>The height of each item (0: the item keeps its own).</summary>
+        public int StateItemHeight { get; set; }
+
         public void AddStateItem(Control item)
         {
+            if (StateItemHeight > 0) item.Height = StateItemHeight;
             items.Controls.Add(item);
             if (ServiceProvider != null)
             {
@@ -654,6 +671,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
 
         public string DelayTimeUnitType { get; set; }
 
+        public string HelpFile
+        {
+            get { return HelpInfo.HelpFile; }
+            set { HelpInfo.HelpFile = value; }
+        }
+
         /// <summary>The test list and delay of the plug-in's variables.</summary>
         public DrivesVarsT.ITestModeUserControlDataT DataVar
         {
@@ -829,7 +852,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
                 foreach (OptimizationUnit unit in page.Units)
                 {
                     unit.Accept();
-                    AcceptOptimizationUnitHandler handler = AcceptOptimizationUnit;
+                    OptimizationUnitEventHandler handler = AcceptOptimizationUnit;
                     if (handler != null) handler(unit);
                 }
             };
@@ -840,9 +863,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
             };
         }
 
-        public event AcceptOptimizationUnitHandler AcceptOptimizationUnit;
+        public event OptimizationUnitEventHandler AcceptOptimizationUnit;
 
         public event EventHandler SetDefaults;
+
+        public string HelpFile
+        {
+            get { return HelpInfo.HelpFile; }
+            set { HelpInfo.HelpFile = value; }
+        }
 
         public OptimizeTabPage AddOptimizationTab(string translationKey, OptimizationUnit[] units, string uploadCommand, string downloadCommand)
         {

@@ -8,15 +8,144 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     /// <summary>The state of the device (LEDs for the drive states) shown in a page.</summary>
     public class DrivesDeviceStateUserControl : Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.BaseUserControl
     {
+        /// <summary>The drive's state: TORNETOR control, enable, error (and warning) and the further states' LEDs.</summary>
+        protected readonly Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.DeviceStateUserControl deviceStateUserControl =
+            new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.DeviceStateUserControl { Dock = DockStyle.Fill };
+
+        private readonly GroupBox brakeGroup = new GroupBox { Text = "Brake", Dock = DockStyle.Bottom, Height = 48 };
+        private readonly CheckBox brakeActive = new CheckBox { Text = "Brake active", AutoSize = true, Location = new System.Drawing.Point(8, 20) };
+        private readonly Label statusCode = new Label { Dock = DockStyle.Bottom, Height = 18, Visible = false };
+        private Zallevia.EditorSDK.Data.BoolVar brakeActiveVar, brakeEnabledVar;
+        private bool updatingBrake;
+
+        public DrivesDeviceStateUserControl()
+        {
+            brakeGroup.Controls.Add(brakeActive);
+            Controls.Add(deviceStateUserControl);
+            Controls.Add(statusCode);
+            Controls.Add(brakeGroup);
+            brakeActive.CheckedChanged += (sender, e) =>
+            {
+                if (updatingBrake) return;
+                // the box shows the device's state; a click asks for the other one
+                updatingBrake = true;
+                brakeActive.Checked = !brakeActive.Checked;
+                updatingBrake = false;
+                MethodInvoker handler = BrakeActiveChangeRequested;
+                if (handler != null) handler();
+            };
+            deviceStateUserControl.TORNETORControlChangeRequested += () =>
+            {
+                var dataManager = ServiceProvider as DrivesDataManager;
+                var control = TORNETORControlVar;
+                if (dataManager != null && control != null) dataManager.SetTORNETORControlInDevice(!control.Value, true);
+            };
+            deviceStateUserControl.ControllerEnabledChanged += enabled =>
+            {
+                var dataManager = ServiceProvider as DrivesDataManager;
+                if (dataManager != null) dataManager.SetEnableOperationInDevice(enabled);
+            };
+            deviceStateUserControl.ButtonAcknowledgeClicked += () =>
+            {
+                if (ServiceProvider != null) ServiceProvider.SendCommand("AcknowledgeErrorCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            };
+        }
+
+        /// <summary>The user asked to engage or release the brake.</summary>
+        public event MethodInvoker BrakeActiveChangeRequested;
+
+        public bool WarningVisible
+        {
+            get { return deviceStateUserControl.WarningLEDVisible; }
+            set { deviceStateUserControl.WarningLEDVisible = value; }
+        }
+
+        /// <summary>Whether the device's status code is shown.</summary>
+        public bool StatusCodeVisible
+        {
+            get { return statusCode.Visible; }
+            set { statusCode.Visible = value; }
+        }
+
+        /// <summary>Whether the brake box is shown.</summary>
+        public bool BrakeVisible
+        {
+            get { return brakeGroup.Visible; }
+            set { brakeGroup.Visible = value; }
+        }
+
+        /// <summary>Whether the device can be controlled here (TORNETOR control, enable, brake).</summary>
+        public bool GroupBoxDeviceControlEnabled
+        {
+            get { return deviceStateUserControl.Enabled; }
+            set { deviceStateUserControl.Enabled = value; brakeGroup.Enabled = value; }
+        }
+
+        /// <summary>Whether warnings can be acknowledged as errors are.</summary>
+        public bool WarningAcknowledgeable { get; set; }
+
+        /// <summary>Whether the brake is engaged (shown in the brake box).</summary>
+        public Zallevia.EditorSDK.Data.BoolVar BrakeActiveVar
+        {
+            get { return brakeActiveVar; }
+            set { LinkBrake(ref brakeActiveVar, value); }
+        }
+
+        /// <summary>Whether the brake can be switched.</summary>
+        public Zallevia.EditorSDK.Data.BoolVar BrakeEnabledVar
+        {
+            get { return brakeEnabledVar; }
+            set { LinkBrake(ref brakeEnabledVar, value); }
+        }
+
+        private Zallevia.EditorSDK.Data.BoolVar TORNETORControlVar
+        {
+            get { return deviceStateUserControl.TORNETORControlVar; }
+        }
+
         protected override void InitSP()
         {
             base.InitSP();
+            var variables = ServiceProvider.GlobalVariables;
+            deviceStateUserControl.TORNETORControlVar = (Zallevia.EditorSDK.Data.BoolVar)variables[DrivesConstants.Params.Drives.Device.Status.TORNETORControl.FullName];
+            deviceStateUserControl.ControllerEnabledVar = (Zallevia.EditorSDK.Data.BoolVar)variables[DrivesConstants.Params.Drives.Device.Status.EnableOperation.FullName];
+            deviceStateUserControl.ErrorVar = (Zallevia.EditorSDK.Data.BoolVar)variables["Drives.Device.Status.Error"];
             SetupLEDs();
+        }
+
+        protected override void CleanupSP()
+        {
+            deviceStateUserControl.TORNETORControlVar = null;
+            deviceStateUserControl.ControllerEnabledVar = null;
+            deviceStateUserControl.ErrorVar = null;
+            base.CleanupSP();
         }
 
         /// <summary>Binds the LEDs to the device state variables.</summary>
         protected virtual void SetupLEDs()
         {
+        }
+
+        private void LinkBrake(ref Zallevia.EditorSDK.Data.BoolVar field, Zallevia.EditorSDK.Data.BoolVar value)
+        {
+            if (field != null) field.ValueChanged -= BrakeValueChanged;
+            field = value;
+            if (field != null) field.ValueChanged += BrakeValueChanged;
+            UpdateBrake();
+        }
+
+        private void BrakeValueChanged(object sender, EventArgs e)
+        {
+            if (InvokeRequired) BeginInvoke(new MethodInvoker(UpdateBrake));
+            else UpdateBrake();
+        }
+
+        private void UpdateBrake()
+        {
+            updatingBrake = true;
+            if (brakeActiveVar != null) brakeActive.Checked = brakeActiveVar.Value;
+            if (brakeEnabledVar != null) brakeActive.Enabled = brakeEnabledVar.Value;
+            updatingBrake = false;
         }
     }
 
@@ -37,11 +166,175 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     /// <summary>The first visible row of a table changed.</summary>
     public class ScrollPositionChangedEventArgs : EventArgs
     {
+        public ScrollPositionChangedEventArgs(int position)
+        {
+            Position = position;
+        }
+
+        /// <summary>The scroll position (pixels from the top).</summary>
+        public int Position { get; private set; }
     }
 
-    /// <summary>A table of variables (rows of an array variable) on a SourceGrid grid.</summary>
+    /// <summary>A row of a position table (the record's index: the grid row less the header row).</summary>
+    public class PositionTableRowEventArgs : EventArgs
+    {
+        public PositionTableRowEventArgs(int row)
+        {
+            Row = row;
+        }
+
+        public int Row { get; private set; }
+    }
+
+    /// <summary>
+    /// A table of variables (rows of an array variable) on a SourceGrid grid. It sizes itself in its parent as SizeMode
+    /// says, writes the selected record's index (the grid row less the header row) into the variable named by
+    /// SelectedRowIndexVarName, and offers clearing a row, its details and the defaults in its context menu.
+    /// </summary>
     public class DrivesTable : Zallevia.EditorSDK.Forms.Grid.SDataGrid
     {
+        /// <summary>How the table takes its size in its parent.</summary>
+        public enum SizeModeType
+        {
+            /// <summary>The size set stays.</summary>
+            PreferableAuto,
+            /// <summary>The height of all rows (at most up to the parent's bottom border).</summary>
+            OptimalHeight,
+            /// <summary>The height up to the parent's bottom border.</summary>
+            FitHeight,
+            /// <summary>Width and height up to the parent's borders.</summary>
+            AutoScale,
+            /// <summary>Width and height up to the parent's borders.</summary>
+            FitToBorder
+        }
+
+        private readonly ContextMenuStrip rowMenu = new ContextMenuStrip();
+        private readonly ToolStripMenuItem clearRowItem = new ToolStripMenuItem("Clear row");
+        private readonly ToolStripMenuItem detailsItem = new ToolStripMenuItem("Details...");
+        private readonly ToolStripMenuItem defaultsItem = new ToolStripMenuItem("Defaults...");
+        private SizeModeType sizeMode = SizeModeType.PreferableAuto;
+
+        public DrivesTable()
+        {
+            rowMenu.Items.AddRange(new ToolStripItem[] { clearRowItem, detailsItem, defaultsItem });
+            clearRowItem.Click += (sender, e) => ClearSelectedRow();
+            detailsItem.Click += (sender, e) => RaiseShowDetails();
+            defaultsItem.Click += (sender, e) => RaiseShowDefaults();
+            rowMenu.Opening += (sender, e) =>
+            {
+                clearRowItem.Visible = EnableClearRow;
+                defaultsItem.Visible = EnableDefaults;
+                detailsItem.Visible = ShowDetails != null;
+                e.Cancel = !clearRowItem.Visible && !defaultsItem.Visible && !detailsItem.Visible;
+            };
+            ContextMenuStrip = rowMenu;
+            VScrollBar.ValueChanged += (sender, e) => OnVScrollPositionChanged(new ScrollPositionChangedEventArgs(VScrollBar.Value));
+            FocusRowEntered += (sender, e) => WriteSelectedRowIndex();
+        }
+
+        /// <summary>A row was cleared (the event args are PositionTableRowEventArgs).</summary>
+        public event EventHandler ClearRow;
+
+        /// <summary>The details of the selected row were asked for.</summary>
+        public event EventHandler ShowDetails;
+
+        /// <summary>The defaults were asked for.</summary>
+        public event EventHandler ShowDefaults;
+
+        /// <summary>The table scrolled vertically.</summary>
+        public event EventHandler<ScrollPositionChangedEventArgs> VScrollPositionChanged;
+
+        public int DistanceBorderBottom { get; set; }
+
+        public int DistanceBorderRight { get; set; }
+
+        /// <summary>Whether the context menu offers clearing a row.</summary>
+        public bool EnableClearRow { get; set; }
+
+        /// <summary>Whether the context menu offers the defaults.</summary>
+        public bool EnableDefaults { get; set; }
+
+        /// <summary>The number the first record is shown with.</summary>
+        public int PositionTableNumbersOffset { get; set; }
+
+        /// <summary>Full name of the variable that takes the selected record's index (-1: none).</summary>
+        public string SelectedRowIndexVarName { get; set; }
+
+        public SizeModeType SizeMode
+        {
+            get { return sizeMode; }
+            set { sizeMode = value; OnUpdateSize(); }
+        }
+
+        /// <summary>The index of the selected record (the focused row less the header row); -1 if none.</summary>
+        public int SelectedRecordIndex
+        {
+            get { return FocusRow != null ? FocusRow.Index - FixedRows : -1; }
+        }
+
+        /// <summary>Clears the selected record's row (raises ClearRow).</summary>
+        public void ClearSelectedRow()
+        {
+            int record = SelectedRecordIndex;
+            if (record < 0) return;
+            EventHandler handler = ClearRow;
+            if (handler != null) handler(this, new PositionTableRowEventArgs(record));
+        }
+
+        protected void RaiseShowDetails()
+        {
+            EventHandler handler = ShowDetails;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        protected void RaiseShowDefaults()
+        {
+            EventHandler handler = ShowDefaults;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        protected virtual void OnVScrollPositionChanged(ScrollPositionChangedEventArgs e)
+        {
+            EventHandler<ScrollPositionChangedEventArgs> handler = VScrollPositionChanged;
+            if (handler != null) handler(this, e);
+        }
+
+        private void WriteSelectedRowIndex()
+        {
+            if (string.IsNullOrEmpty(SelectedRowIndexVarName) || ServiceProvider == null) return;
+            Zallevia.EditorSDK.Data.Variable variable = ServiceProvider.GlobalVariables.TryGetVariable(SelectedRowIndexVarName);
+            if (variable != null) variable.Value = SelectedRecordIndex;
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null) Parent.Resize += (sender, args) => OnUpdateSize();
+            OnUpdateSize();
+        }
+
+        /// <summary>Takes the size SizeMode gives in the parent.</summary>
+        public void OnUpdateSize()
+        {
+            if (Parent == null) return;
+            int width = Math.Max(0, Parent.ClientSize.Width - Left - DistanceBorderRight);
+            int height = Math.Max(0, Parent.ClientSize.Height - Top - DistanceBorderBottom);
+            switch (sizeMode)
+            {
+                case SizeModeType.OptimalHeight:
+                    int rowsHeight = 2;
+                    for (int i = 0; i < RowsCount; i++) rowsHeight += Rows[i].Height;
+                    Height = Math.Min(rowsHeight, height);
+                    break;
+                case SizeModeType.FitHeight:
+                    Height = height;
+                    break;
+                case SizeModeType.AutoScale:
+                case SizeModeType.FitToBorder:
+                    Size = new System.Drawing.Size(width, height);
+                    break;
+            }
+        }
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 // Stand-in for SourceGrid2 (Cells): cells with visual, data and behavior models, written from the callers.
 using System;
+using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using SourceGrid2.BehaviorModels;
@@ -236,6 +237,17 @@ namespace SourceGrid2.Cells.Real
         public int Row { get { return row; } }
         public int Column { get { return column; } }
         public Position Position { get { return new Position(row, column); } }
+
+        private int columnSpan = 1;
+
+        /// <summary>The number of columns the cell covers (from its own to the right); at least 1.</summary>
+        public int ColumnSpan { get { return columnSpan; } set { columnSpan = Math.Max(1, value); Invalidate(); } }
+
+        /// <summary>The top-left corner of the cell in the grid's display coordinates.</summary>
+        public Point LocationRelative
+        {
+            get { return Grid != null ? Grid.PositionToDisplayRect(Position).Location : Point.Empty; }
+        }
 
         public new Grid Grid { get { return base.Grid as Grid; } }
 

@@ -181,6 +181,27 @@ namespace SourceGrid2
     /// <summary>Painting helpers of the grid.</summary>
     public static class GridPaint
     {
+        /// <summary>Draws an image (aligned or stretched) and a text into a cell, then the cell's border.</summary>
+        public static void DrawImageAndText(Graphics g, Rectangle clientRectangle, Image image, SourceLibrary.Drawing.ContentAlignment imageAlignment, bool imageStretch,
+                                            string text, StringFormat stringFormat, bool alignTextToImage, RectangleBorder border, Color foreColor, Font font)
+        {
+            Rectangle area = border.RemoveBorderFromRectangle(clientRectangle);
+            area.Inflate(-2, 0);
+            if (image != null)
+            {
+                Rectangle imageRect = imageStretch ? area : SourceLibrary.Drawing.ControlPaint.Align(area, image.Size, imageAlignment);
+                g.DrawImage(image, imageRect);
+                if (alignTextToImage && !imageStretch)
+                    area = new Rectangle(imageRect.Right + 2, area.Y, Math.Max(0, area.Right - imageRect.Right - 2), area.Height);
+            }
+            if (!string.IsNullOrEmpty(text))
+            {
+                using (SolidBrush brush = new SolidBrush(foreColor))
+                    g.DrawString(text, font, brush, area, stringFormat);
+            }
+            DrawBorder(g, clientRectangle, border);
+        }
+
         public static void DrawBorder(Graphics g, Rectangle r, RectangleBorder border)
         {
             DrawSide(g, border.Top, r.Left, r.Top, r.Width, border.Top.Width);
@@ -354,6 +375,12 @@ namespace SourceGrid2
         public event IndexRangeEventHandler RowsRemoved;
 
         public RowInfoCollection(GridVirtual grid) { this.grid = grid; }
+
+        /// <summary>The rows, top to bottom.</summary>
+        public new System.Collections.Generic.IEnumerator<RowInfo> GetEnumerator()
+        {
+            foreach (RowInfo row in InnerList) yield return row;
+        }
 
         public RowInfo this[int index] { get { return (RowInfo)InnerList[index]; } }
         public int IndexOf(RowInfo r) { return InnerList.IndexOf(r); }

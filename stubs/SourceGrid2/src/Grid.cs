@@ -48,7 +48,15 @@ namespace SourceGrid2
     }
 
     /// <summary>Grid whose cells are supplied by GetCell.</summary>
-    public abstract class GridVirtual : UserControl
+    /// <summary>A control with its own horizontal and vertical scroll bars (the grid is one).</summary>
+    public abstract class CustomScrollControl : UserControl
+    {
+        public abstract HScrollBar HScrollBar { get; }
+
+        public abstract VScrollBar VScrollBar { get; }
+    }
+
+    public abstract class GridVirtual : CustomScrollControl
     {
         private readonly RowInfoCollection rows;
         private readonly ColumnInfoCollection columns;
@@ -144,8 +152,8 @@ namespace SourceGrid2
         public int AutoSizeMinHeight { get { return autoSizeMinHeight; } set { autoSizeMinHeight = value; } }
         public bool CustomSort { get { return customSort; } set { customSort = value; } }
 
-        public VScrollBar VScrollBar { get { return vScroll; } }
-        public HScrollBar HScrollBar { get { return hScroll; } }
+        public override VScrollBar VScrollBar { get { return vScroll; } }
+        public override HScrollBar HScrollBar { get { return hScroll; } }
         public GridSubPanel ScrollablePanel { get { return panel; } }
 
         /// <summary>Controls shown over cells (control -> position), kept on their cells when scrolling.</summary>
@@ -430,7 +438,11 @@ namespace SourceGrid2
             if (position.IsEmpty() || position.Row >= rows.Count || position.Column >= columns.Count) return Rectangle.Empty;
             int top = RowTop(position.Row);
             if (top < 0) return Rectangle.Empty;
-            return new Rectangle(ColumnLeft(position.Column), top, columns[position.Column].Width, rows[position.Row].Height);
+            int width = columns[position.Column].Width;
+            SourceGrid2.Cells.Real.Cell spanning = GetCell(position) as SourceGrid2.Cells.Real.Cell;
+            if (spanning != null)
+                for (int c = position.Column + 1; c < position.Column + spanning.ColumnSpan && c < columns.Count; c++) width += columns[c].Width;
+            return new Rectangle(ColumnLeft(position.Column), top, width, rows[position.Row].Height);
         }
 
         public Rectangle RangeToDisplayRect(Range range)
@@ -851,6 +863,55 @@ namespace SourceGrid2
         public event ColumnEventHandler FocusColumnEntered;
         public event ColumnCancelEventHandler FocusColumnLeaving;
 
+        /// <summary>A copy of the selection starts; a handler that copies itself clears AutoCopyPaste.</summary>
+        public event EventHandler ClipboardCopy;
+
+        /// <summary>A paste into the selection starts; a handler that pastes itself clears AutoCopyPaste.</summary>
+        public event EventHandler ClipboardPaste;
+
+        private bool autoCopyPaste = true;
+
+        /// <summary>Whether copy and paste move the cells' texts themselves (after the ClipboardCopy/ClipboardPaste handlers).</summary>
+        public bool AutoCopyPaste { get { return autoCopyPaste; } set { autoCopyPaste = value; } }
+
+        /// <summary>The rows that hold selected cells, top to bottom.</summary>
+        public RowInfo[] SelectedRows
+        {
+            get
+            {
+                ArrayList rows = new ArrayList();
+                foreach (Range r in ranges)
+                    for (int row = r.Start.Row; row <= r.End.Row && row < grid.RowsCount; row++)
+                        if (!rows.Contains(grid.Rows[row])) rows.Add(grid.Rows[row]);
+                rows.Sort(new RowIndexComparer());
+                return (RowInfo[])rows.ToArray(typeof(RowInfo));
+            }
+        }
+
+        /// <summary>The columns that hold selected cells, left to right.</summary>
+        public ColumnInfo[] SelectedColumns
+        {
+            get
+            {
+                ArrayList columns = new ArrayList();
+                foreach (Range r in ranges)
+                    for (int c = r.Start.Column; c <= r.End.Column && c < grid.ColumnsCount; c++)
+                        if (!columns.Contains(grid.Columns[c])) columns.Add(grid.Columns[c]);
+                columns.Sort(new ColumnIndexComparer());
+                return (ColumnInfo[])columns.ToArray(typeof(ColumnInfo));
+            }
+        }
+
+        private class RowIndexComparer : IComparer
+        {
+            public int Compare(object x, object y) { return ((RowInfo)x).Index.CompareTo(((RowInfo)y).Index); }
+        }
+
+        private class ColumnIndexComparer : IComparer
+        {
+            public int Compare(object x, object y) { return ((ColumnInfo)x).Index.CompareTo(((ColumnInfo)y).Index); }
+        }
+
         public Selection(GridVirtual grid)
         {
             this.grid = grid;
@@ -1032,6 +1093,8 @@ namespace SourceGrid2
         /// <summary>Copies the display texts of the selection (tab/newline separated).</summary>
         public virtual void OnClipboardCopy()
         {
+            if (ClipboardCopy != null) ClipboardCopy(this, EventArgs.Empty);
+            if (!autoCopyPaste) return;
             if (ranges.Count == 0) return;
             Range r = (Range)ranges[0];
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -1051,6 +1114,8 @@ namespace SourceGrid2
         /// <summary>Puts the clipboard text into the focus cell through its data model.</summary>
         public virtual void OnClipboardPaste()
         {
+            if (ClipboardPaste != null) ClipboardPaste(this, EventArgs.Empty);
+            if (!autoCopyPaste) return;
             ICellVirtual cell = grid.GetCell(m_FocusPosition);
             IDataObject data = Clipboard.GetDataObject();
             if (cell == null || cell.DataModel == null || data == null || !data.GetDataPresent(DataFormats.Text)) return;

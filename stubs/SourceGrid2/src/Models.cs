@@ -17,7 +17,7 @@ namespace SourceGrid2.VisualModels
         void DrawCell(ICellVirtual cell, Position cellPosition, PaintEventArgs e, Rectangle clientRectangle);
         SizeF Measure(Graphics graphics, ICellVirtual cell, Position cellPosition, SizeF maxLayoutArea);
         bool IsReadOnly { get; }
-        Color BackColor { get; }
+        Color BackColor { get; set; }
         Color ForeColor { get; set; }
         Font Font { get; }
         ContentAlignment TextAlignment { get; }
@@ -74,6 +74,17 @@ namespace SourceGrid2.VisualModels
         public RectangleBorder Border { get { return border; } set { CheckWrite(); border = value; OnChange(); } }
         public Image Image { get { return image; } set { CheckWrite(); image = value; OnChange(); } }
         public ContentAlignment ImageAlignment { get { return imageAlignment; } set { CheckWrite(); imageAlignment = value; OnChange(); } }
+
+        private bool imageStretch;
+
+        /// <summary>Whether the image fills the cell instead of keeping its size.</summary>
+        public bool ImageStretch { get { return imageStretch; } set { CheckWrite(); imageStretch = value; OnChange(); } }
+
+        /// <summary>The text layout of the cell (alignment and word wrap); a new instance on each read.</summary>
+        public StringFormat StringFormat
+        {
+            get { return SourceLibrary.Drawing.ControlPaint.ToStringFormat(textAlignment, wordWrap); }
+        }
 
         public Font GetCellFont(ICellVirtual cell)
         {

@@ -70,7 +70,7 @@ namespace Zallevia.Common.Forms.Graph
 	{
 		private readonly string family;
 		private readonly float size;
-		private readonly Color fontColor;
+		private Color fontColor;
 		private readonly FontStyle style;
 		public bool IsFramed = true;
 		public Color FrameColor = Color.Black;
@@ -84,7 +84,7 @@ namespace Zallevia.Common.Forms.Graph
 			style = (isBold ? FontStyle.Bold : 0) | (isItalic ? FontStyle.Italic : 0) | (isUnderline ? FontStyle.Underline : 0);
 		}
 
-		public Color FontColor { get { return fontColor; } }
+		public Color FontColor { get { return fontColor; } set { fontColor = value; } }
 
 		/// <summary>Draws a text anchored at x/y by the alignments (scaleFactor scales the font).</summary>
 		public void Draw(Graphics g, string text, float x, float y, AlignH alignH, AlignV alignV, float scaleFactor)
@@ -128,6 +128,8 @@ namespace Zallevia.Common.Forms.Graph
 		public Symbol Symbol;
 		public bool IsY2Axis;
 		public bool IsVisible = true;
+		/// <summary>Whether the curve is drawn smoothed.</summary>
+		public bool IsAntialias;
 
 		public CurveItem(string label, PointPairList points, Color color, SymbolType symbol)
 		{
@@ -197,6 +199,10 @@ namespace Zallevia.Common.Forms.Graph
 		public bool IsShowLabels = true;
 		public bool IsOppositeTic = true;
 		public bool IsMinorOppositeTic = true;
+		/// <summary>The distance of the minor tics (0: none).</summary>
+		public double MinorStep;
+		/// <summary>The decimals of the scale labels (negative: as many as needed).</summary>
+		public int NumDec = -1;
 		public bool IsTitleInFront;
 		public FontSpec TitleFontSpec = new FontSpec("Arial", 10, Color.Black, true, false, false);
 		public FontSpec ScaleFontSpec = new FontSpec("Arial", 8, Color.Black, false, false, false);
@@ -270,7 +276,7 @@ namespace Zallevia.Common.Forms.Graph
 				for (double v = first; v <= Max + step * 1e-9 && step > 0 && guard < 1000; v += step, guard++)
 				{
 					float p = Transform(v);
-					string label = v.ToString("G6", CultureInfo.CurrentCulture);
+					string label = NumDec >= 0 ? v.ToString("F" + NumDec, CultureInfo.CurrentCulture) : v.ToString("G6", CultureInfo.CurrentCulture);
 					if (IsHorizontal)
 					{
 						g.DrawLine(pen, p, r.Bottom, p, r.Bottom + 4);
