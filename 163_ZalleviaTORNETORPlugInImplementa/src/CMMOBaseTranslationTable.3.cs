@@ -1,9 +1,7 @@
 #region DX_Using
 using Zallevia.Common;
 using Zallevia.EditorSDK.Translation;
-using Zallevia.TORNETOR.InterfaceClasses;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInBase.Drives.Database;
 #endregion //DX_Using
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase

@@ -4,7 +4,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
     using System.IO;
     using System.Windows.Forms;
     using Common;
-    using Drives.Managers;
     using EditorSDK;
     using Managers;
     using PlugInBase;
@@ -14,7 +13,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
     using System.Diagnostics;
     using System.Threading;
     using System.Drawing;
-    using Processing;
 
     /// <summary>
     /// Abstract implementation of a Plugin for a drives device family
@@ -63,6 +61,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 get
                 {
                     return ((CmmoBaseDataManager)DataManager).Translations;
+                }
+            }
+
+            /// <summary>
+            /// The data manager of the CMMO plug-in (its parameters and translations).
+            /// </summary>
+            public new CmmoBaseDataManager DataManager
+            {
+                get
+                {
+                    return (CmmoBaseDataManager)base.DataManager;
                 }
             }
 

@@ -1,9 +1,6 @@
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Functions;
-using Zallevia.EditorSDK.Parameters;
-using Zallevia.EditorSDK.TableTypes;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Calculators
 {

@@ -154,7 +154,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
             logWriter.WriteMessage("#################### Start generation of ELGR parameter files ####################");
 
             //check for mesurementtype 
-            var varList = this.Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.Value != MeasurementType.Metric;
+            var varList = this.Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.Value != CMMOBaseVarsT.LinearMeasurementsEnum.Millimeters;
             // Generation stops with an exception unless the linear measurement system is metric;
             // the failure is logged before it is thrown.
             if (varList)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.Properties;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.EnumData;

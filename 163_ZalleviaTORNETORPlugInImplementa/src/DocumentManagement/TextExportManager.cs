@@ -27,33 +27,33 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     string valStr;
                     switch (entry.DataType)
                     {
-                        case DataType.UnsignedInteger8:
+                        case DataType.UInt08:
                             valStr = entry.ObjectData.UInt08.ToString(CultureInfo.CurrentCulture);
                             break;
-                        case DataType.UnsignedInteger16:
+                        case DataType.UInt16:
                             valStr = entry.ObjectData.UInt16.ToString(CultureInfo.CurrentCulture);
                             break;
-                        case DataType.UnsignedInteger32:
+                        case DataType.UInt32:
                             valStr = entry.ObjectData.UInt32.ToString(CultureInfo.CurrentCulture);
                             break;
-                        case DataType.UnsignedInteger64:
+                        case DataType.UInt64:
                             valStr = entry.ObjectData.UInt64.ToString(CultureInfo.CurrentCulture);
                             break;
-                        case DataType.SignedInteger8:
+                        case DataType.SInt08:
                             valStr = entry.ObjectData.SInt08.ToString(CultureInfo.CurrentCulture);
                             break;
-                        case DataType.SignedInteger16:
+                        case DataType.SInt16:
                             valStr = entry.ObjectData.SInt16.ToString(CultureInfo.CurrentCulture);
                             break;
-                        case DataType.SignedInteger32:
+                        case DataType.SInt32:
                             valStr = entry.ObjectData.SInt32.ToString(CultureInfo.CurrentCulture);
                             break;
-                        case DataType.SignedInteger64:
+                        case DataType.SInt64:
                             valStr = entry.ObjectData.SInt64.ToString(CultureInfo.CurrentCulture);
                             break;
-                        case DataType.VisibleString:
-                        case DataType.OctetString:
-                        case DataType.UnicodeString:
+                        case DataType.String16:
+                        case DataType.String32:
+                        case DataType.String64:
                             valStr = entry.ObjectData.String;
                             break;
                         default:

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Zallevia.TORNETOR.PlugInBase.Drives.DocumentManagement;
-using Zallevia.TORNETOR.PlugInBase.Drives.Util;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement

@@ -4,8 +4,6 @@ using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms.Trace;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Calculators;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util.PlugInMessages;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Singletons;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
 {
@@ -94,7 +92,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                 case (int)TracedData.Iactual:
                     // The name is looked up in the first configured channel's enum table,
                     // whichever slot this channel came from.
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.Iactual, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.Iactual, Translations);
                     traceDataContainer.SetPhysicalBasis(pvalueSet.ActualCurrent, punitSet.Ampere, ptypeSet.Time, punitSet.Millisecond, "Current");
                     double[] iActualData = new double[traceChannel.Values.Length];
                     for (int i = 0; i < iActualData.Length; ++i)
@@ -107,7 +105,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(iActualData);
                     break;
                 case (int)TracedData.Iactual_PowerStage:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.Iactual_PowerStage, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.Iactual_PowerStage, Translations);
                     traceDataContainer.SetPhysicalBasis(pvalueSet.ActualCurrent, punitSet.Ampere, ptypeSet.Time, punitSet.Millisecond, "Current");
                     double[] iActualPowerStageData = new double[traceChannel.Values.Length];
                     for (int i = 0; i < iActualPowerStageData.Length; ++i)
@@ -118,7 +116,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(iActualPowerStageData);
                     break;
                 case (int)TracedData.Inominal:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.Inominal, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.Inominal, Translations);
                     traceDataContainer.SetPhysicalBasis(pvalueSet.NominalCurrent, punitSet.Ampere, ptypeSet.Time, punitSet.Millisecond, "Current");
                     double[] iNominalData = new double[traceChannel.Values.Length];
                     for (int i = 0; i < iNominalData.Length; ++i)
@@ -129,7 +127,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(iNominalData);
                     break;
                 case (int)TracedData.Inominal_PowerStage:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.Inominal_PowerStage, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.Inominal_PowerStage, Translations);
                     traceDataContainer.SetPhysicalBasis(pvalueSet.NominalCurrent, punitSet.Ampere, ptypeSet.Time, punitSet.Millisecond, "Current");
                     double[] iNominalPowerStageData = new double[traceChannel.Values.Length];
                     for (int i = 0; i < iNominalPowerStageData.Length; ++i)
@@ -140,7 +138,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(iNominalPowerStageData);
                     break;
                 case (int)TracedData.IError:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.IError, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.IError, Translations);
                     // Deviation channels build their own PhysicalValue, named after the translated
                     // channel name and given a random dark colour. Each load therefore gives them
                     // a new colour.
@@ -155,7 +153,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(iErrorData);
                     break;
                 case (int)TracedData.IErrorFilt:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.IErrorFilt, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.IErrorFilt, Translations);
                     PhysicalValue physicalValueCurrentErrorFilt = new PhysicalValue(traceDataContainer.Name, ptypeSet.Current, TraceDataManager.GenerateRandomDarkColor());
                     traceDataContainer.SetPhysicalBasis(physicalValueCurrentErrorFilt, punitSet.Ampere, ptypeSet.Time, punitSet.Millisecond, "DeviationCurrent");
                     double[] iErrorFiltData = new double[traceChannel.Values.Length];
@@ -167,7 +165,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(iErrorFiltData);
                     break;
                 case (int)TracedData.PosActual:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.PosActual, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.PosActual, Translations);
                     // Cases 0 to 3 select millimetre, inch, revolution or degree. The same mapping
                     // is repeated in every position, velocity and acceleration branch, so a new
                     // unit system has to be added to all of them.
@@ -202,7 +200,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(posActualData);
                     break;
                 case (int)TracedData.ActualPositionFeedbackEncoder1:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.ActualPositionFeedbackEncoder1, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.ActualPositionFeedbackEncoder1, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -232,7 +230,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(actualPositionFeedbackEncoder1);
                     break;
                 case (int)TracedData.ActualPositionProfiler:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.ActualPositionProfiler, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.ActualPositionProfiler, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -260,7 +258,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(actualPositionProfiler);
                     break;
                 case (int)TracedData.ActualPositionControler:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.ActualPositionControler, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.ActualPositionControler, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -288,7 +286,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(actualPositionControler);
                     break;
                 case (int)TracedData.PosSetpoint:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.PosSetpoint, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.PosSetpoint, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -316,7 +314,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(posSetPointData);
                     break;
                 case (int)TracedData.PosSetpointFilt:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.PosSetpointFilt, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.PosSetpointFilt, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -344,7 +342,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(posSetPointFiltData);
                     break;
                 case (int)TracedData.NominalPositionControler:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.NominalPositionControler, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.NominalPositionControler, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -371,7 +369,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(nominalPositionControler);
                     break;
                 case (int)TracedData.NominalPositionProfiler:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.NominalPositionProfiler, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.NominalPositionProfiler, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -398,7 +396,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(nominalPositionProfiler);
                     break;
                 case (int)TracedData.PosError:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.PosError, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.PosError, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -429,7 +427,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(posErrorData);
                     break;
                 case (int)TracedData.PosErrorFilt:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.PosErrorFilt, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.PosErrorFilt, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -461,7 +459,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(posErrorFiltData);
                     break;
                 case (int)TracedData.Vactual:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.Vactual, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.Vactual, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -490,7 +488,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(velActualData);
                     break;
                 case (int)TracedData.ActualVelocityControler:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.ActualVelocityControler, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.ActualVelocityControler, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -517,7 +515,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(actualVelocityControler);
                     break;
                 case (int)TracedData.VNominal:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.VNominal, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.VNominal, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -544,7 +542,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(vNominalData);
                     break;
                 case (int)TracedData.NominalVelocityControler:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.NominalVelocityControler, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.NominalVelocityControler, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -572,7 +570,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     break;
 
                 case (int)TracedData.VError:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.VError, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.VError, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -603,7 +601,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(vErrorData);
                     break;
                 case (int)TracedData.VErrorFilt:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.VErrorFilt, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.VErrorFilt, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -634,7 +632,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(vErrorFilt);
                     break;
                 case (int)TracedData.SpeedActual:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.SpeedActual, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.SpeedActual, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -666,7 +664,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(vspeedActualData);
                     break;
                 case (int)TracedData.ActualSetSpeed:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.ActualSetSpeed, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.ActualSetSpeed, Translations);
                     switch (systemOfMeasurementIndex)
                     {
                         case 0:
@@ -698,7 +696,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(vspeedActualSetData);
                     break;
                 case (int)TracedData.Aactual:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.Aactual, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.Aactual, Translations);
                     PhysicalValue physicalValueAcceleration;
                     switch (systemOfMeasurementIndex)
                     {
@@ -730,7 +728,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(actualAccelerationData);
                     break;
                 case (int)TracedData.ANominal:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.ANominal, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.ANominal, Translations);
                     PhysicalValue physicalValueNominalAcceleration;
                     switch (systemOfMeasurementIndex)
                     {
@@ -762,7 +760,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(nominalAccelerationData);
                     break;
                 case (int)TracedData.Temperature:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.Temperature, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.Temperature, Translations);
                     traceDataContainer.SetPhysicalBasis(pvalueSet.Temperature, punitSet.DegreeCelsius, ptypeSet.Time, punitSet.Millisecond, "Temperature");
                     double[] temperatureData = new double[traceChannel.Values.Length];
                     for (int i = 0; i < temperatureData.Length; ++i)
@@ -773,7 +771,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(temperatureData);
                     break;
                 case (int)TracedData.CompensatedForceValue:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.CompensatedForceValue, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.CompensatedForceValue, Translations);
                     PhysicalValue physicalValueNumber = new PhysicalValue(traceDataContainer.Name, ptypeSet.Numeric_Stepped, TraceDataManager.GenerateRandomDarkColor());
                     traceDataContainer.SetPhysicalBasis(physicalValueNumber, punitSet.Numeric_Integer, ptypeSet.Time, punitSet.Millisecond, "RecordNumber");
                     // Counter-style channels are plotted with their raw sample values, without any
@@ -781,25 +779,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
                 case (int)TracedData.PressureDataLogBuffer:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.PressureDataLogBuffer, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.PressureDataLogBuffer, Translations);
                     PhysicalValue physicalValuePressureData = new PhysicalValue(traceDataContainer.Name, ptypeSet.Numeric_Stepped, TraceDataManager.GenerateRandomDarkColor());
                     traceDataContainer.SetPhysicalBasis(physicalValuePressureData, punitSet.Numeric_Integer, ptypeSet.Time, punitSet.Millisecond, "RecordNumber");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
                 case (int)TracedData.PressureSetpoint:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.PressureSetpoint, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.PressureSetpoint, Translations);
                     PhysicalValue physicalValueFaults = new PhysicalValue(traceDataContainer.Name, ptypeSet.Numeric_Stepped, TraceDataManager.GenerateRandomDarkColor());
                     traceDataContainer.SetPhysicalBasis(physicalValueFaults, punitSet.Numeric_Integer, ptypeSet.Time, punitSet.Millisecond, "Faults");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
                 case (int)TracedData.Faults:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.Faults, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.Faults, Translations);
                     PhysicalValue physicalValueFaults2 = new PhysicalValue(traceDataContainer.Name, ptypeSet.Numeric_Stepped, TraceDataManager.GenerateRandomDarkColor());
                     traceDataContainer.SetPhysicalBasis(physicalValueFaults2, punitSet.Numeric_Integer, ptypeSet.Time, punitSet.Millisecond, "Faults");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
                 case (int)TracedData.I2TLevel:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((uint)TracedData.I2TLevel, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.EnumEntries.GetTranslatedText((int)TracedData.I2TLevel, Translations);
                     PhysicalValue physicalValueI2TLevel = new PhysicalValue(traceDataContainer.Name, ptypeSet.Numeric_Percentage, TraceDataManager.GenerateRandomDarkColor());
                     traceDataContainer.SetPhysicalBasis(physicalValueI2TLevel, punitSet.Percent, ptypeSet.Time, punitSet.Millisecond, "I2TLevel");
                     double[] i2TData = new double[traceChannel.Values.Length];
@@ -815,7 +813,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                 case (int)TracedData.PowerStageActive:
                     // Digital channel names are looked up in DigitalData entries, while analogue
                     // ones use NumericData. Both come from the first configured channel's tables.
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.PowerStageActive, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.PowerStageActive, Translations);
                     // Digital channels use a fixed black colour instead of a random one.
                     PhysicalValue physicalValuePowerStageActive = new PhysicalValue(traceDataContainer.Name, ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(physicalValuePowerStageActive, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "PowerStageActive");
@@ -823,13 +821,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     break;
 
                 case (int)TracedData.Enable:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.Enable, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.Enable, Translations);
                     traceDataContainer.SetPhysicalBasis(pvalueSet.Enable, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "ControllerEnable");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.Error:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.Error, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.Error, Translations);
                     // A fixed short label is set here, independent of the translated name.
                     traceDataContainer.InternationalShortText = "ERROR";
                     traceDataContainer.SetPhysicalBasis(pvalueSet.Error, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "Error");
@@ -837,14 +835,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     break;
 
                 case (int)TracedData.Warning:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.Warning, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.Warning, Translations);
                     traceDataContainer.InternationalShortText = "WARN";
                     traceDataContainer.SetPhysicalBasis(pvalueSet.Warning, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "Warning");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.PositionComparatorActive:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.PositionComparatorActive, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.PositionComparatorActive, Translations);
                     // The PhysicalValue gets a fixed short label, not the translated channel name.
                     PhysicalValue physicalValuePositionComparatorActive = new PhysicalValue("PKOMP", ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(physicalValuePositionComparatorActive, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "PositionComparatorActive");
@@ -852,84 +850,84 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     break;
 
                 case (int)TracedData.VelocityComparatorActive:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.VelocityComparatorActive, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.VelocityComparatorActive, Translations);
                     PhysicalValue physicalValueVelocityComparatorActive = new PhysicalValue("VKOMP", ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(physicalValueVelocityComparatorActive, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "VelocityComparatorActive");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.ForceComparatorActive:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.ForceComparatorActive, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.ForceComparatorActive, Translations);
                     PhysicalValue physicalValueForceComparatorActive = new PhysicalValue("FKOMP", ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(physicalValueForceComparatorActive, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "ForceComparatorActive");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.TimeComparatorActive:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.TimeComparatorActive, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.TimeComparatorActive, Translations);
                     PhysicalValue physicalValueTimeComparatorActive = new PhysicalValue("TKOMP", ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(physicalValueTimeComparatorActive, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "TimeComparatorActive");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.MotionComplete:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.MotionComplete, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.MotionComplete, Translations);
                     PhysicalValue physicalValueMotionComplete = new PhysicalValue(traceDataContainer.Name, ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(physicalValueMotionComplete, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "MotionComplete");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.ForceLimitReached:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.ForceLimitReached, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.ForceLimitReached, Translations);
                     PhysicalValue physicalValueForceLimitReached = new PhysicalValue("KR", ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(physicalValueForceLimitReached, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "ForceLimitReached");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.StrokeLimitReached:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.StrokeLimitReached, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.StrokeLimitReached, Translations);
                     PhysicalValue physicalValueStrokeLimitReached = new PhysicalValue("HR", ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(physicalValueStrokeLimitReached, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "StrokeLimitReached");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.VelocityLimitReached:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.VelocityLimitReached, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.VelocityLimitReached, Translations);
                     PhysicalValue physicalValueVelocityLimitReached = new PhysicalValue("VR", ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(physicalValueVelocityLimitReached, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "VelocityLimitReached");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.QuickStop:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.QuickStop, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.QuickStop, Translations);
                     PhysicalValue QuickStop = new PhysicalValue(traceDataContainer.Name, ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(QuickStop, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "QuickStop");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.LimitSwitchNegative:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.LimitSwitchNegative, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.LimitSwitchNegative, Translations);
                     PhysicalValue ESNEG = new PhysicalValue("ESNEG", ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(ESNEG, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "LimitSwitchNegative");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.LimitSwitchPositive:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.LimitSwitchPositive, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.LimitSwitchPositive, Translations);
                     PhysicalValue ESPOS = new PhysicalValue("ESPOS", ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(ESPOS, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "LimitSwitchPositive");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.HomingSwitch:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.HomingSwitch, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.HomingSwitch, Translations);
                     PhysicalValue REFSW = new PhysicalValue("REFSW", ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(REFSW, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "HomingSwitch");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));
                     break;
 
                 case (int)TracedData.EncoderIndexPulse:
-                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((uint)TracedData.EncoderIndexPulse, Translations);
+                    traceDataContainer.Name = Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.EnumEntries.GetTranslatedText((int)TracedData.EncoderIndexPulse, Translations);
                     PhysicalValue IDXIMP = new PhysicalValue("IDXIMP", ptypeSet.Digital, System.Drawing.Color.Black);
                     traceDataContainer.SetPhysicalBasis(IDXIMP, punitSet.Digital, ptypeSet.Time, punitSet.Millisecond, "EncoderIndexPulse");
                     traceDataContainer.SetValues(GetRawValues(traceChannel));

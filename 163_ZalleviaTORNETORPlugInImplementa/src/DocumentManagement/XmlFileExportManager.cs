@@ -58,33 +58,33 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                 string str;
                 switch (entry.DataType)
                 {
-                    case DataType.UnsignedInteger8:
+                    case DataType.UInt08:
                         str = entry.ObjectData.UInt08.ToString(CultureInfo.CurrentCulture);
                         break;
-                    case DataType.UnsignedInteger16:
+                    case DataType.UInt16:
                         str = entry.ObjectData.UInt16.ToString(CultureInfo.CurrentCulture);
                         break;
-                    case DataType.UnsignedInteger32:
+                    case DataType.UInt32:
                         str = entry.ObjectData.UInt32.ToString(CultureInfo.CurrentCulture);
                         break;
-                    case DataType.UnsignedInteger64:
+                    case DataType.UInt64:
                         str = entry.ObjectData.UInt64.ToString(CultureInfo.CurrentCulture);
                         break;
-                    case DataType.SignedInteger8:
+                    case DataType.SInt08:
                         str = entry.ObjectData.SInt08.ToString(CultureInfo.CurrentCulture);
                         break;
-                    case DataType.SignedInteger16:
+                    case DataType.SInt16:
                         str = entry.ObjectData.SInt16.ToString(CultureInfo.CurrentCulture);
                         break;
-                    case DataType.SignedInteger32:
+                    case DataType.SInt32:
                         str = entry.ObjectData.SInt32.ToString(CultureInfo.CurrentCulture);
                         break;
-                    case DataType.SignedInteger64:
+                    case DataType.SInt64:
                         str = entry.ObjectData.SInt64.ToString(CultureInfo.CurrentCulture);
                         break;
-                    case DataType.VisibleString:
-                    case DataType.OctetString:
-                    case DataType.UnicodeString:
+                    case DataType.String16:
+                    case DataType.String32:
+                    case DataType.String64:
                         str = entry.ObjectData.String;
                         break;
                     // Any other data type aborts the export before the file is saved.

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 
 using Zallevia.TORNETOR.PlugInBase.Drives.DocumentManagement;
-using Zallevia.TORNETOR.PlugInBase.Drives.Util;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
 {

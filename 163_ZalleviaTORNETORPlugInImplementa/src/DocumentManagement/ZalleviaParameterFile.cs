@@ -4,8 +4,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
     using System.Collections.Generic;
     using System.IO;
     using Zallevia.TORNETOR.PlugInBase.Drives.DocumentManagement;
-    using Zallevia.TORNETOR.PlugInBase.Drives.FdDocumentManagement;
-    using Zallevia.TORNETOR.PlugInBase.Drives.Util;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
     using Zallevia.TORNETOR.PlugInBase.Communication.MultiParameterFedpProtocol;
     using Zallevia.TORNETOR.PlugInBase.Communication.FedpRules;
@@ -115,29 +113,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                         switch (entry.DataType)
                         {
                             // add object data
-                            case DataType.UnsignedInt8:
-                            case DataType.SignedInt8:
+                            case DataType.UInt08:
+                            case DataType.SInt08:
                                 returnValue += 1; //8Bit
                                 break;
-                            case DataType.UnsignedInt16:
-                            case DataType.SignedInt16:
+                            case DataType.UInt16:
+                            case DataType.SInt16:
                                 returnValue += 2; //16Bit
                                 break;
-                            case DataType.UnsignedInt32:
-                            case DataType.SignedInt32:
+                            case DataType.UInt32:
+                            case DataType.SInt32:
                                 returnValue += 4; //32Bit
                                 break;
-                            case DataType.UnsignedInt64:
-                            case DataType.SignedInt64:
+                            case DataType.UInt64:
+                            case DataType.SInt64:
                                 returnValue += 8;  //64Bit
                                 break;
-                            case DataType.Ascii16:
+                            case DataType.String16:
                                 returnValue += 16; //128Bit
                                 break;
-                            case DataType.Ascii32:
+                            case DataType.String32:
                                 returnValue += 32; //256Bit
                                 break;
-                            case DataType.Ascii64:
+                            case DataType.String64:
                                 returnValue += 64; //512Bit
                                 break;
                             default:

@@ -145,94 +145,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     throw new DocumentException("Invalid stream position after header");
                 }
 
-                List<ExportEntry> exportValues = new List<ExportEntry>();
-                // This is a running byte count of the entries read so far, measured from offset
-                // 256.
-                UInt32 lengthOfData = 0;
-                for (int i = 0; i < objectCount; i++)
-                {
-                    Parameter parameter = new Parameter();
-                    UInt16 objectIndex = reader.ReadUInt16();
-                    Byte objectSubindex = reader.ReadByte();
-                    DataType dataType = (DataType)reader.ReadByte();
-                    // Each entry starts with a 4-byte head: a 2-byte index, a 1-byte subindex and
-                    // a 1-byte data type.
-                    lengthOfData = lengthOfData + (4 * sizeof(Byte));
-
-                    ExportEntry exportValue;
-                    switch (dataType)
-                    {
-                        case DataType.UInt08:
-                            parameter.UInt08 = reader.ReadByte();
-                            lengthOfData++;
-                            break;
-                        case DataType.UInt16:
-                            parameter.UInt16 = reader.ReadUInt16();
-                            lengthOfData += sizeof(UInt16);
-                            break;
-                        case DataType.UInt32:
-                            parameter.UInt32 = reader.ReadUInt32();
-                            lengthOfData += sizeof(UInt32);
-                            break;
-                        case DataType.UInt64:
-                            parameter.UInt64 = reader.ReadUInt64();
-                            lengthOfData += sizeof(UInt64);
-                            break;
-                        case DataType.SInt08:
-                            parameter.SInt08 = reader.ReadSByte();
-                            lengthOfData++;
-                            break;
-                        case DataType.SInt16:
-                            parameter.SInt16 = reader.ReadInt16();
-                            lengthOfData += sizeof(Int16);
-                            break;
-                        case DataType.SInt32:
-                            parameter.SInt32 = reader.ReadInt32();
-                            lengthOfData += sizeof(Int32);
-                            break;
-                        case DataType.SInt64:
-                            parameter.SInt64 = reader.ReadInt64();
-                            lengthOfData += sizeof(Int64);
-                            break;
-                        case DataType.VisibleString64:
-                        case DataType.VisibleString32:
-                        case DataType.VisibleString16:
-
-                            // String values have a fixed width, so a VisibleString32 entry takes 4
-                            // + 32 = 36 bytes whatever text it holds.
-                            int stringLength = 0;
-                            switch (dataType)
-                            {
-                                case DataType.VisibleString16:
-                                    stringLength = 16;
-                                    break;
-                                case DataType.VisibleString32:
-                                    stringLength = 32;
-                                    break;
-                                case DataType.VisibleString64:
-                                    stringLength = 64;
-                                    break;
-                            }
-
-                            lengthOfData += (UInt32)stringLength;
-                            parameter.String = StringConverter.ConvertBytesToString(reader.ReadBytes(stringLength));
-                            break;
-                        default:
-                            // The width of an unknown type can't be known, so reading stops
-                            // instead of guessing where the next entry starts.
-                            throw new DocumentException("Unkown datatype found.");
-                    }
-
-                    exportValue = new ExportEntry(objectIndex, objectSubindex, dataType, parameter);
-                    exportValues.Add(exportValue);
-
-                    // Example: after a UInt16 entry (6 bytes) and a VisibleString32 entry (36
-                    // bytes), the position must be 256 + 42 = 298.
-                    if (stream.Position != 256 + lengthOfData)
-                    {
-                        throw new DocumentException("Invalid stream position");
-                    }
-                }
+                List<ExportEntry> exportValues = this.ReadExportEntries(stream, reader, objectCount);
 
                 // DataLength from the header must equal the summed entry sizes. With ObjectCount
                 // 0, the entries must end right at offset 256.
@@ -252,6 +165,163 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                 if (stream.Position != stream.Length)
                 {
                     throw new DocumentException("End of file not reached");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads the export entries that follow the 256-byte header.
+        /// </summary>
+        protected virtual List<ExportEntry> ReadExportEntries(Stream stream, BinaryReader reader, ushort objectCount)
+        {
+            List<ExportEntry> exportValues = new List<ExportEntry>();
+            // This is a running byte count of the entries read so far, measured from offset
+            // 256.
+            UInt32 lengthOfData = 0;
+            for (int i = 0; i < objectCount; i++)
+            {
+                Parameter parameter = new Parameter();
+                UInt16 objectIndex = reader.ReadUInt16();
+                Byte objectSubindex = reader.ReadByte();
+                DataType dataType = (DataType)reader.ReadByte();
+                // Each entry starts with a 4-byte head: a 2-byte index, a 1-byte subindex and
+                // a 1-byte data type.
+                lengthOfData = lengthOfData + (4 * sizeof(Byte));
+
+                ExportEntry exportValue;
+                switch (dataType)
+                {
+                    case DataType.UInt08:
+                        parameter.UInt08 = reader.ReadByte();
+                        lengthOfData++;
+                        break;
+                    case DataType.UInt16:
+                        parameter.UInt16 = reader.ReadUInt16();
+                        lengthOfData += sizeof(UInt16);
+                        break;
+                    case DataType.UInt32:
+                        parameter.UInt32 = reader.ReadUInt32();
+                        lengthOfData += sizeof(UInt32);
+                        break;
+                    case DataType.UInt64:
+                        parameter.UInt64 = reader.ReadUInt64();
+                        lengthOfData += sizeof(UInt64);
+                        break;
+                    case DataType.SInt08:
+                        parameter.SInt08 = reader.ReadSByte();
+                        lengthOfData++;
+                        break;
+                    case DataType.SInt16:
+                        parameter.SInt16 = reader.ReadInt16();
+                        lengthOfData += sizeof(Int16);
+                        break;
+                    case DataType.SInt32:
+                        parameter.SInt32 = reader.ReadInt32();
+                        lengthOfData += sizeof(Int32);
+                        break;
+                    case DataType.SInt64:
+                        parameter.SInt64 = reader.ReadInt64();
+                        lengthOfData += sizeof(Int64);
+                        break;
+                    case DataType.String64:
+                    case DataType.String32:
+                    case DataType.String16:
+
+                        // String values have a fixed width, so a VisibleString32 entry takes 4
+                        // + 32 = 36 bytes whatever text it holds.
+                        int stringLength = 0;
+                        switch (dataType)
+                        {
+                            case DataType.String16:
+                                stringLength = 16;
+                                break;
+                            case DataType.String32:
+                                stringLength = 32;
+                                break;
+                            case DataType.String64:
+                                stringLength = 64;
+                                break;
+                        }
+
+                        lengthOfData += (UInt32)stringLength;
+                        parameter.String = StringConverter.ConvertBytesToString(reader.ReadBytes(stringLength));
+                        break;
+                    default:
+                        // The width of an unknown type can't be known, so reading stops
+                        // instead of guessing where the next entry starts.
+                        throw new DocumentException("Unkown datatype found.");
+                }
+
+                exportValue = new ExportEntry(objectIndex, objectSubindex, dataType, parameter);
+                exportValues.Add(exportValue);
+
+                // Example: after a UInt16 entry (6 bytes) and a VisibleString32 entry (36
+                // bytes), the position must be 256 + 42 = 298.
+                if (stream.Position != 256 + lengthOfData)
+                {
+                    throw new DocumentException("Invalid stream position");
+                }
+            }
+
+            return exportValues;
+        }
+
+        /// <summary>
+        /// Writes the export entries after the header.
+        /// </summary>
+        protected virtual void WriteExportEntries(BinaryWriter writer)
+        {
+            // Entries are written in list order. Each one is a 4-byte head followed by a
+            // payload whose width depends on its data type.
+            foreach (var exportValue in this.ExportEntries)
+            {
+                // The casts fix the head widths at 2, 1 and 1 bytes.
+                writer.Write((UInt16)exportValue.ObjectIndex);
+                writer.Write((Byte)exportValue.ObjectSubindex);
+                writer.Write((Byte)exportValue.DataType);
+
+                switch (exportValue.DataType)
+                {
+                    case DataType.UInt64:
+                        writer.Write(exportValue.ObjectData.UInt64);
+                        break;
+                    case DataType.UInt32:
+                        writer.Write(exportValue.ObjectData.UInt32);
+                        break;
+                    case DataType.UInt16:
+                        writer.Write(exportValue.ObjectData.UInt16);
+                        break;
+                    case DataType.UInt08:
+                        writer.Write(exportValue.ObjectData.UInt08);
+                        break;
+                    case DataType.SInt64:
+                        writer.Write(exportValue.ObjectData.SInt64);
+                        break;
+                    case DataType.SInt32:
+                        writer.Write(exportValue.ObjectData.SInt32);
+                        break;
+                    case DataType.SInt16:
+                        writer.Write(exportValue.ObjectData.SInt16);
+                        break;
+                    case DataType.SInt08:
+                        writer.Write(exportValue.ObjectData.SInt08);
+                        break;
+                    case DataType.String64:
+                        Byte[] valueString64 = StringConverter.ConvertStringToBytes(64, exportValue.ObjectData.String);
+                        writer.Write(valueString64);
+                        break;
+                    case DataType.String32:
+                        Byte[] valueString32 = StringConverter.ConvertStringToBytes(32, exportValue.ObjectData.String);
+                        writer.Write(valueString32);
+                        break;
+                    case DataType.String16:
+                        Byte[] valueString16 = StringConverter.ConvertStringToBytes(16, exportValue.ObjectData.String);
+                        writer.Write(valueString16);
+                        break;
+                    default:
+                        // Throwing here happens before any byte goes to the destination
+                        // stream.
+                        throw new ArgumentOutOfRangeException();
                 }
             }
         }
@@ -341,59 +411,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     throw new DocumentException("Invalid stream position after header");
                 }
 
-                // Entries are written in list order. Each one is a 4-byte head followed by a
-                // payload whose width depends on its data type.
-                foreach (var exportValue in this.ExportEntries)
-                {
-                    // The casts fix the head widths at 2, 1 and 1 bytes.
-                    writer.Write((UInt16)exportValue.ObjectIndex);
-                    writer.Write((Byte)exportValue.ObjectSubindex);
-                    writer.Write((Byte)exportValue.DataType);
-
-                    switch (exportValue.DataType)
-                    {
-                        case DataType.UInt64:
-                            writer.Write(exportValue.ObjectData.UInt64);
-                            break;
-                        case DataType.UInt32:
-                            writer.Write(exportValue.ObjectData.UInt32);
-                            break;
-                        case DataType.UInt16:
-                            writer.Write(exportValue.ObjectData.UInt16);
-                            break;
-                        case DataType.UInt08:
-                            writer.Write(exportValue.ObjectData.UInt08);
-                            break;
-                        case DataType.SInt64:
-                            writer.Write(exportValue.ObjectData.SInt64);
-                            break;
-                        case DataType.SInt32:
-                            writer.Write(exportValue.ObjectData.SInt32);
-                            break;
-                        case DataType.SInt16:
-                            writer.Write(exportValue.ObjectData.SInt16);
-                            break;
-                        case DataType.SInt08:
-                            writer.Write(exportValue.ObjectData.SInt08);
-                            break;
-                        case DataType.VisibleString64:
-                            Byte[] valueString64 = StringConverter.ConvertStringToBytes(64, exportValue.ObjectData.String);
-                            writer.Write(valueString64);
-                            break;
-                        case DataType.VisibleString32:
-                            Byte[] valueString32 = StringConverter.ConvertStringToBytes(32, exportValue.ObjectData.String);
-                            writer.Write(valueString32);
-                            break;
-                        case DataType.VisibleString16:
-                            Byte[] valueString16 = StringConverter.ConvertStringToBytes(16, exportValue.ObjectData.String);
-                            writer.Write(valueString16);
-                            break;
-                        default:
-                            // Throwing here happens before any byte goes to the destination
-                            // stream.
-                            throw new ArgumentOutOfRangeException();
-                    }
-                }
+                this.WriteExportEntries(writer);
 
                 // The CRC is computed over the header and entries only, not over itself.
                 Byte[] document = contentStream.ToArray();

@@ -69,49 +69,49 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                 Parameter entryObject = new Parameter();
                 switch (dataType)
                 {
-                    case DataType.Unsigned8:
+                    case DataType.UInt08:
                         {
                             entryObject.UInt08 = reader.ReadByte();
                             byteCounter += 1;
                         }
                         break;
-                    case DataType.Unsigned16:
+                    case DataType.UInt16:
                         {
                             entryObject.UInt16 = reader.ReadUInt16();
                             byteCounter += 2;
                         }
                         break;
-                    case DataType.Unsigned32:
+                    case DataType.UInt32:
                         {
                             entryObject.UInt32 = reader.ReadUInt32();
                             byteCounter += 4;
                         }
                         break;
-                    case DataType.Unsigned64:
+                    case DataType.UInt64:
                         {
                             entryObject.UInt64 = reader.ReadUInt64();
                             byteCounter += 8;
                         }
                         break;
-                    case DataType.Integer8:
+                    case DataType.SInt08:
                         {
                             entryObject.SInt08 = reader.ReadSByte();
                             byteCounter += 1;
                         }
                         break;
-                    case DataType.Integer16:
+                    case DataType.SInt16:
                         {
                             entryObject.SInt16 = reader.ReadInt16();
                             byteCounter += 2;
                         }
                         break;
-                    case DataType.Integer32:
+                    case DataType.SInt32:
                         {
                             entryObject.SInt32 = reader.ReadInt32();
                             byteCounter += 4;
                         }
                         break;
-                    case DataType.Integer64:
+                    case DataType.SInt64:
                         {
                             entryObject.SInt64 = reader.ReadInt64();
                             byteCounter += 8;
@@ -195,28 +195,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
 
                 switch (entry.DataType)
                 {
-                    case DataType.Unsigned64:
+                    case DataType.UInt64:
                         writer.Write(entry.ObjectData.UInt64);
                         break;
-                    case DataType.Unsigned32:
+                    case DataType.UInt32:
                         writer.Write(entry.ObjectData.UInt32);
                         break;
-                    case DataType.Unsigned16:
+                    case DataType.UInt16:
                         writer.Write(entry.ObjectData.UInt16);
                         break;
-                    case DataType.Unsigned8:
+                    case DataType.UInt08:
                         writer.Write(entry.ObjectData.UInt08);
                         break;
-                    case DataType.Integer64:
+                    case DataType.SInt64:
                         writer.Write(entry.ObjectData.SInt64);
                         break;
-                    case DataType.Integer32:
+                    case DataType.SInt32:
                         writer.Write(entry.ObjectData.SInt32);
                         break;
-                    case DataType.Integer16:
+                    case DataType.SInt16:
                         writer.Write(entry.ObjectData.SInt16);
                         break;
-                    case DataType.Integer8:
+                    case DataType.SInt08:
                         writer.Write(entry.ObjectData.SInt08);
                         break;
                     // Strings are converted to fixed-width byte fields (64, 32 or 16) to match the

@@ -7,7 +7,7 @@ using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Forms.Grid;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Filters;
 using SourceGrid2.Cells;
-using CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.ErrorManagementT.ErrorGroupsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.ErrorManagementT.ErrorGroupsT;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.ErrorManagement.Filters;
 
 #endregion

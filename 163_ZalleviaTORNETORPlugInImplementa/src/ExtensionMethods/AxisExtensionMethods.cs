@@ -2,7 +2,7 @@ using Axis = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Axis;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.ExtensionMethods
 {
-    using Zallevia.ClosedLoopSimulation.Interfaces;
+    using Zallevia.ClosedLoopSimulation.Contracts;
     using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 
     /// <summary>

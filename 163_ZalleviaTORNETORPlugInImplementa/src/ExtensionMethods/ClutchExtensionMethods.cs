@@ -2,7 +2,7 @@ using Clutch = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Clutch;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.ExtensionMethods
 {
-    using Zallevia.ClosedLoopSimulation.Interfaces;
+    using Zallevia.ClosedLoopSimulation.Contracts;
     using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 
     /// <summary>

@@ -2,7 +2,7 @@ using Controller = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Con
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.ExtensionMethods
 {
-    using Zallevia.ClosedLoopSimulation.Interfaces;
+    using Zallevia.ClosedLoopSimulation.Contracts;
     using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 
     /// <summary>

@@ -3,7 +3,7 @@ using Gear = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Gear;
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.ExtensionMethods
 {
     using System.Numerics;
-    using Zallevia.ClosedLoopSimulation.Interfaces;
+    using Zallevia.ClosedLoopSimulation.Contracts;
     using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 
     /// <summary>

@@ -3,7 +3,8 @@ using Motor = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Motor;
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.ExtensionMethods
 {
     using System;
-    using Zallevia.ClosedLoopSimulation.Interfaces;
+    using Zallevia.ClosedLoopSimulation.Contracts;
+    using MotorType = Zallevia.ClosedLoopSimulation.Contracts.MotorType;
     using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 
     /// <summary>
@@ -112,7 +113,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.ExtensionMethods
             public ClosedLoopMotor(Motor motor)
             {
                 // enum to enum!
-                MotorType = motor.MotorType;
+                MotorType = (MotorType?)motor.MotorType;
 
                 RotorMomentOfInertia = motor.RotorMomentOfInertia;
                 MotorInductor = motor.MotorInductor;

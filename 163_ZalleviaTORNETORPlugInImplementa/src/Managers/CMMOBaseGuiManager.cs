@@ -11,29 +11,20 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
-using Zallevia.TORNETOR.PlugInBase.Drives.Classes.UserInformation;
 using Zallevia.TORNETOR.PlugInBase.Drives.Exceptions;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
-using Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Interfaces;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Calculation;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.Wizard.FirmwareDownload;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Pages;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Pages.Calibrate;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Pages.Configuration;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Pages.Diagnostics;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Pages.MotorController;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Pages.Operation;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Pages.PositioningConfig;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Pages.Setup;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using Zallevia.Scan;
 using Zallevia.Scan.Forms;
 using Zallevia.Scan.NFSNetscan;
+using Zallevia.Scan.Interfaces;
+using CommandEventArgs = Zallevia.EditorSDK.CommandEventArgs;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 {
@@ -698,13 +689,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             {
                 switch (Params.CmmoBase.Runtime.TraceState.Value)
                 {
-                    case CMMOBaseVarsT.TraceState.TRACE_STATE_TRIGGER_WAIT:
-                    case CMMOBaseVarsT.TraceState.TRACE_STATE_TRIGGER_RUNNING:
+                    case CMMOBaseVarsT.TraceStatesEnum.Pretrigger:
+                    case CMMOBaseVarsT.TraceStatesEnum.Running:
                         MainControlPanel.CommandUserControl.TraceButtonState = Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl.TraceState.Triggered;
                         break;
 
-                    case CMMOBaseVarsT.TraceState.TRACE_STATE_FINISHED:
-                    case CMMOBaseVarsT.TraceState.TRACE_STATE_ERROR:
+                    case CMMOBaseVarsT.TraceStatesEnum.Finish:
+                    case CMMOBaseVarsT.TraceStatesEnum.Error:
                         MainControlPanel.CommandUserControl.TraceButtonState = Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl.TraceState.Enabled;
                         break;
 
@@ -745,9 +736,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             // data field, all other types use the numeric data field.
             CMMOBaseVarsT.TraceDataTypesEnum type = Params.CmmoBase.Data.Trace.Configuration.Channel[index].DataType.Value;
             if (type == CMMOBaseVarsT.TraceDataTypesEnum.Digital)
-               return (Params.CmmoBase.Data.Trace.Configuration.Channel[index].DigitalData.Value != CMMOBaseVarsT.TraceChannelDigitalDataEnum.None);
+               return (Params.CmmoBase.Data.Trace.Configuration.Channel[index].DigitalData.Value != CMMOBaseVarsT.TraceDigitalDataEnum.Inactive);
             else
-               return (Params.CmmoBase.Data.Trace.Configuration.Channel[index].NumericData.Value != CMMOBaseVarsT.TraceChannelNumericDataEnum.None);
+               return (Params.CmmoBase.Data.Trace.Configuration.Channel[index].NumericData.Value != CMMOBaseVarsT.TraceNumericDataEnum.Inactive);
         }
 
         private void SelectTracePage()

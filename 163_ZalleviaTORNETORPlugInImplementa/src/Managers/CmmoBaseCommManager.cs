@@ -4,12 +4,9 @@ using System.Windows.Forms;
 using Zallevia.Common;
 using Zallevia.Common.Parameter;
 using Zallevia.Common.Translation;
-using Zallevia.Common.Exceptions;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase;
-using Zallevia.TORNETOR.PlugInBase.Manager;
-using Zallevia.TORNETOR.PlugInBase.Exceptions;
 using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.TORNETOR.PlugInBase.Communication.MultiParameterFedpProtocol;
 using Zallevia.TORNETOR.PlugInBase.Communication.FedpRules;
@@ -2456,7 +2453,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 		{
 			switch (Params.CmmoBase.Runtime.TraceState.Value)
 			{
-				case CMMOBaseVarsT.TraceStatesEnum.RunningPreTrigger:
+				case CMMOBaseVarsT.TraceStatesEnum.Pretrigger:
 					this.ExecuteSyncMethod("CancelTrace");
 					break;
 				case CMMOBaseVarsT.TraceStatesEnum.Finish:

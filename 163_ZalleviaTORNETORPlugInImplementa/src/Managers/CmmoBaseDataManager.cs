@@ -1218,35 +1218,35 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             // Each channel counts at most once. A digital selection is checked first, and the
             // numeric selection is only looked at when the digital one is Off.
             int enabledDataChannels = 0;
-            if (Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.Value != CMMOBaseVarsT.TraceDataDigitalsEnum.Off)
+            if (Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.Value != CMMOBaseVarsT.TraceDigitalDataEnum.Inactive)
             {
                 enabledDataChannels++;
             }
-            else if (Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.Value != CMMOBaseVarsT.TraceDataNumericsEnum.Off)
+            else if (Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.Value != CMMOBaseVarsT.TraceNumericDataEnum.Inactive)
             {
                 enabledDataChannels++;
             }
-            if (Params.CmmoBase.Data.Trace.Configuration.Channel[1].DigitalData.Value != CMMOBaseVarsT.TraceDataDigitalsEnum.Off)
+            if (Params.CmmoBase.Data.Trace.Configuration.Channel[1].DigitalData.Value != CMMOBaseVarsT.TraceDigitalDataEnum.Inactive)
             {
                 enabledDataChannels++;
             }
-            else if (Params.CmmoBase.Data.Trace.Configuration.Channel[1].NumericData.Value != CMMOBaseVarsT.TraceDataNumericsEnum.Off)
+            else if (Params.CmmoBase.Data.Trace.Configuration.Channel[1].NumericData.Value != CMMOBaseVarsT.TraceNumericDataEnum.Inactive)
             {
                 enabledDataChannels++;
             }
-            if (Params.CmmoBase.Data.Trace.Configuration.Channel[2].DigitalData.Value != CMMOBaseVarsT.TraceDataDigitalsEnum.Off)
+            if (Params.CmmoBase.Data.Trace.Configuration.Channel[2].DigitalData.Value != CMMOBaseVarsT.TraceDigitalDataEnum.Inactive)
             {
                 enabledDataChannels++;
             }
-            else if (Params.CmmoBase.Data.Trace.Configuration.Channel[2].NumericData.Value != CMMOBaseVarsT.TraceDataNumericsEnum.Off)
+            else if (Params.CmmoBase.Data.Trace.Configuration.Channel[2].NumericData.Value != CMMOBaseVarsT.TraceNumericDataEnum.Inactive)
             {
                 enabledDataChannels++;
             }
-            if (Params.CmmoBase.Data.Trace.Configuration.Channel[3].DigitalData.Value != CMMOBaseVarsT.TraceDataDigitalsEnum.Off)
+            if (Params.CmmoBase.Data.Trace.Configuration.Channel[3].DigitalData.Value != CMMOBaseVarsT.TraceDigitalDataEnum.Inactive)
             {
                 enabledDataChannels++;
             }
-            else if (Params.CmmoBase.Data.Trace.Configuration.Channel[3].NumericData.Value != CMMOBaseVarsT.TraceDataNumericsEnum.Off)
+            else if (Params.CmmoBase.Data.Trace.Configuration.Channel[3].NumericData.Value != CMMOBaseVarsT.TraceNumericDataEnum.Inactive)
             {
                 enabledDataChannels++;
             }

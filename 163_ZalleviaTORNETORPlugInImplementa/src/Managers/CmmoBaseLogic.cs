@@ -8,11 +8,9 @@ using Zallevia.Common.Parameter;
 using System.Linq;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.Common.Translation;
-using Zallevia.Common.SharedTypes;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Calculators;
-using Zallevia.Common.Container;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
@@ -23,6 +21,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
   public class CmmoBaseLogic : DrivesLogic
   {
     #region public static methods
+
+    /// <summary>
+    /// Whether a workspace length (mm) can be chosen in X for the EXCM size: from 50 up to 2000 for size 40, up to 1500
+    /// for the others (the limits UpdateStrokeLimits gives the configuration wizard).
+    /// </summary>
+    public static bool IsValidWorkspaceXEntry(CMMOBaseVarsT.ExcmSizesEnum size, CMMOBaseVarsT.WorkspaceXItemsEnum entry)
+    {
+      return IsValidWorkspaceLength(size, (int)entry);
+    }
+
+    /// <summary>As IsValidWorkspaceXEntry, in Y.</summary>
+    public static bool IsValidWorkspaceYEntry(CMMOBaseVarsT.ExcmSizesEnum size, CMMOBaseVarsT.WorkspaceYItemsEnum entry)
+    {
+      return IsValidWorkspaceLength(size, (int)entry);
+    }
+
+    private static bool IsValidWorkspaceLength(CMMOBaseVarsT.ExcmSizesEnum size, int length)
+    {
+      int maximum = size == CMMOBaseVarsT.ExcmSizesEnum.Entry40 ? 2000 : 1500;
+      return length >= 50 && length <= maximum;
+    }
 
     /// <summary>
     /// Validate if the chosen homing method target and input switch configuration are valid.
@@ -112,7 +131,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         CMMOBaseVarsT.HomingMethodDirectionsEnum homingDirection = dir;
         // Target and direction together map to one homing method, whose translated text is
         // returned.
-        CMMOBaseVarsT.HomingMethodsEnum homingMethod = method.GetHomingMethod( homingTarget, homingDirection );
+        HomingMethod homingMethod = method.GetHomingMethod( homingTarget, homingDirection );
         return homingMethod.GetDescriptionText( translations );
       }
     }

@@ -1,5 +1,4 @@
 using System.Globalization;
-using Zallevia.Common.SharedTypes;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;

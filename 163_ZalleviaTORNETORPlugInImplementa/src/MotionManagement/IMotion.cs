@@ -1,7 +1,6 @@
 using Zallevia.Common.Logging;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
-using Zallevia.System.IO.Tracing;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement
 {

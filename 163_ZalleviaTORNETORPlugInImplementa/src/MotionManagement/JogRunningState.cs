@@ -2,11 +2,8 @@ using Zallevia.Common;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInBase.Drives.Interfaces.Task;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement.Actions;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement.Exceptions;
-using Zallevia.TORNETOR.PlugInBase.Drives.Communication.HighPriorityScheduler;
-using Zallevia.TORNETOR.Interfaces.PlugInInterface.Tasks;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement
 {

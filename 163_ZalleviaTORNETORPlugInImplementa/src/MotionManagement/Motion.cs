@@ -1,6 +1,7 @@
 using System;
 using Zallevia.Common.Logging;
 using Zallevia.EditorSDK;
+using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement.Exceptions;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
@@ -249,6 +250,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement {
             lock (_communicationLock) {
                 ExecuteSyncMethodExtended("StartIndexPositioningAction"); 
             }		
+        }
+
+        internal void StartRecordPositionAction() {
+            lock (_communicationLock) {
+                ExecuteSyncMethodExtended("StartRecordPositionAction");
+            }
+        }
+
+        public void StartSingleStepLeft() {
+            lock (_communicationLock) {
+                ExecuteSyncMethodExtended("StartSingleStepLeft");
+                ServiceProvider.SendCommand("UpdateProjectIdentifier", CommandEventArgs.Empty);
+            }
+        }
+
+        public void StartSingleStepRight() {
+            lock (_communicationLock) {
+                ExecuteSyncMethodExtended("StartSingleStepRight");
+                ServiceProvider.SendCommand("UpdateProjectIdentifier", CommandEventArgs.Empty);
+            }
         }
 
         public void StartSingleStep() {

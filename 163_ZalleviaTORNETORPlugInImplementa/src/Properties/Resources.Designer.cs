@@ -304,6 +304,46 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        public static System.Drawing.Bitmap ParameterPage_Homing_P1 {
+            get {
+                object obj = ResourceManager.GetObject("ParameterPage_Homing_P1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap ParameterPage_Homing_P2 {
+            get {
+                object obj = ResourceManager.GetObject("ParameterPage_Homing_P2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap ParameterPage_Homing_P3 {
+            get {
+                object obj = ResourceManager.GetObject("ParameterPage_Homing_P3", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap ParameterPage_Homing_P4 {
+            get {
+                object obj = ResourceManager.GetObject("ParameterPage_Homing_P4", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         public static System.Drawing.Bitmap ParameterPage_Homing_P1X {
             get {
                 object obj = ResourceManager.GetObject("ParameterPage_Homing_P1X", resourceCulture);

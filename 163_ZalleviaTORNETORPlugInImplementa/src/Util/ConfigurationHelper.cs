@@ -18,7 +18,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
         {
             // S_Motor
             Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = motor.Id;
-            Params.CmmoBase.Data.Configuration.Motor.Type.Value = (CMMOBaseVarsT.MotorTypesEnum)(motor.MotorType.HasValue ? motor.MotorType.Value : (short)1);
+            Params.CmmoBase.Data.Configuration.Motor.Type.Value = (CMMOBaseVarsT.MotorTypesEnum)(motor.MotorType.HasValue ? (short)motor.MotorType.Value : (short)1);
             Params.CmmoBase.Data.Configuration.Motor.PolePairs.Value = (uint)(motor.PolePairs.HasValue ? motor.PolePairs.Value : 50);
             Params.CmmoBase.Data.Configuration.Motor.I2TUp.Value = motor.I2TUp.HasValue ? motor.I2TUp.Value : 1000;
             Params.CmmoBase.Data.Configuration.Motor.I2TDown.Value = motor.I2TDown.HasValue ? motor.I2TDown.Value : 1000;

@@ -4,7 +4,7 @@ using Zallevia.EditorSDK.Data;
 using System.Drawing;
 using System.Globalization;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
-using Zallevia.TORNETOR.PlugInImplementation.CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 using Zallevia.EditorSDK.Translation;
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
 {

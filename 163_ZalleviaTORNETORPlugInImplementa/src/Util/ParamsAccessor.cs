@@ -4,7 +4,7 @@ using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
-using Zallevia.TORNETOR.PlugInImplementation.CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
-using Zallevia.TORNETOR.PlugInImplementation.CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
 {

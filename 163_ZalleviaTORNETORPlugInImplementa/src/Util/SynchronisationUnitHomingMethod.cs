@@ -6,7 +6,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
     using Zallevia.TORNETOR.PlugInBase.Drives;
     using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
     using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
-    using Zallevia.TORNETOR.PlugInBase.Drives.UserControls;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 
     /// <summary>

@@ -6,7 +6,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
     using Zallevia.TORNETOR.PlugInBase.Drives;
     using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
     using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
-    using Zallevia.TORNETOR.PlugInBase.Drives.Variables;
     using System.Collections;
     using System.Globalization;
 

@@ -28,8 +28,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
 
             switch (protocol)
             {
-                case Protocol.Basic:
-                    // Only the Basic protocol is supported. The IO setting picks the suffix:
+                case Protocol.Ea:
+                    // Only the basic (digital I/O) protocol is supported. The IO setting picks the suffix:
                     // "DIOP" for Pnp and "DION" for any other value.
                     type = io == Io.Pnp
                                ? "CMXH-ST2-C5-7-DIOP"

@@ -1,8 +1,6 @@
 using System;
 
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInBase.Drives.Communication.Encoding;
-using Zallevia.TORNETOR.PlugInBase.Drives.Interfaces.Task;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement.Exceptions;
 using Zallevia.Common;
 

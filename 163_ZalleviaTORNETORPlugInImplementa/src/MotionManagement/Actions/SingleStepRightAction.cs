@@ -1,6 +1,5 @@
 using System;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement.Exceptions;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement.States;
 using JetBrains.Annotations;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement.Actions

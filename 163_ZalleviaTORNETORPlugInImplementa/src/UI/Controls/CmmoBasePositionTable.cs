@@ -7,7 +7,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
     using Zallevia.EditorSDK.Data;
     using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
     using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
-    using Zallevia.TORNETOR.PlugInBase.Drives.UI.Representation;
 
     /// <summary>
     /// This is the base class for the positioning tables of CMMO and CPX-CMMO.

@@ -15,7 +15,6 @@ using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.UserControls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 {

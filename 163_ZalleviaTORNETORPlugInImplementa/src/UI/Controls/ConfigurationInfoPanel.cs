@@ -8,7 +8,6 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
-using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Repository;
 using Zallevia.EditorSDK;
 using Zallevia.Common.Translation;
 using Label = Zallevia.EditorSDK.Forms.Label;

@@ -6,8 +6,6 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Forms.Grid;
 using Zallevia.Common.Translation;
-using Zallevia.TORNETOR.Interfaces.Plugin;
-using Zallevia.TORNETOR.Interfaces.Gui.UI;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using System.IO;
 using System.Globalization;

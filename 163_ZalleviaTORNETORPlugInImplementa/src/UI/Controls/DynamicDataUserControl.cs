@@ -8,7 +8,6 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Common;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Interfaces;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 

@@ -6,7 +6,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
     using System.Windows.Forms;
     using Zallevia.EditorSDK.Data;
     using Zallevia.EditorSDK.Forms;
-    using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Forms;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 
     /// <summary>

@@ -5,8 +5,9 @@ using System.Drawing;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Unit;
 using Zallevia.EditorSDK.Forms.Trace;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Controls;
 using Zallevia.Common;
+
+using ToolTip = System.Windows.Forms.ToolTip;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 {

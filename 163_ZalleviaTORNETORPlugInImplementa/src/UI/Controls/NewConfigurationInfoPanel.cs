@@ -5,11 +5,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Extensions;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using Label = Zallevia.EditorSDK.Forms.Label;
+using Size = System.Drawing.Size;
 
 #endregion
 
@@ -116,6 +116,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 
         #endregion
 
+        /// <summary>Whether the link to the configuration page stays hidden (also without a configuration).</summary>
+        public bool HideLinkLabelConfigure { get; set; }
+
         #region Methods
 
         private void UpdateTypeCode()
@@ -128,7 +131,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             if (Params.CmmoBase.Data.Configuration.Excm.Size.Value ==
                 CMMOBaseVarsT.ExcmSizesEnum.InvalidEnumEntry)
             {
-                linkLabelConfigure.Visible  = true;
+                linkLabelConfigure.Visible  = !HideLinkLabelConfigure;
                 labelNoConfiguration.Visible = true;
             }
             else

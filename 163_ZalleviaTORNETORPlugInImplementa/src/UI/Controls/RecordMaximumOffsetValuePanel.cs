@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
-using Zallevia.TORNETOR.PlugInBase.Drives.Vars;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 {

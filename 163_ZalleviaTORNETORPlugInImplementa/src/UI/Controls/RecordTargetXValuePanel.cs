@@ -1,4 +1,4 @@
-using CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 {
     // Begin of class RecordTargetXValuePanel

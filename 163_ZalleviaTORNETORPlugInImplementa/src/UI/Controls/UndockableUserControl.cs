@@ -1,10 +1,10 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Zallevia.EditorSDK.Core;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
+using Label = System.Windows.Forms.Label;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 {

@@ -5,6 +5,7 @@ using Zallevia.EditorSDK.Forms.Grid;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using SourceGrid2;
+using SourceGrid2.Cells;
 using SourceGrid2.Cells.Virtual;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.DataGrid

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK.Forms.Grid;
 using Zallevia.EditorSDK.Unit;
 using SourceGrid2;
+using SourceGrid2.Cells;
 using SourceGrid2.Cells.Virtual;
 using SourceGrid2.VisualModels;
 using SourceLibrary.Drawing;

@@ -7,6 +7,7 @@ using Zallevia.EditorSDK.Forms.Trace;
 using SourceGrid2.Cells;
 using SourceGrid2;
 using Zallevia.EditorSDK.Forms.Grid;
+using ColumnStyle = Zallevia.EditorSDK.Forms.Grid.ColumnStyle;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.DataGrid
 {

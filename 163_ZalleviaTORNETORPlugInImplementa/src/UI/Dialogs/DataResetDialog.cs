@@ -2,7 +2,6 @@ using System;
 using Zallevia.Common.Logging;
 using EDT = Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.Commands;
 using Zallevia.EditorSDK.Forms;
 using SWF = System.Windows.Forms;
 using Zallevia.Common;

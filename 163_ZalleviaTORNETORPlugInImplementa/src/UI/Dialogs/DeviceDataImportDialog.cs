@@ -7,13 +7,9 @@ using Zallevia.EditorSDK.Forms;
 using Zallevia.Common.Translation;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
 using Zallevia.Common;
-using Zallevia.Common.Message;
-using Zallevia.Common.Controls;
-using Zallevia.Common.Unit;
 using Zallevia.EditorSDK.Data;
 using Zallevia.Common.Forms;
-using Zallevia.Common.Dialogs;
-using Zallevia.System;
+using Label = System.Windows.Forms.Label;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
 {

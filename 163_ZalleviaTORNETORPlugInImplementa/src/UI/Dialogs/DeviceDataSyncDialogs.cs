@@ -5,7 +5,6 @@ using Zallevia.Common.Translation;
 using Zallevia.TORNETOR;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Xml;
 using DeviceDataSyncDialog = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs

@@ -115,7 +115,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
         {
             base.InitSP();
 
-            string deviceFamilyShortName = this.ServiceProvider.Plugin.DeviceFamilyShortName;
+            string deviceFamilyShortName = ((Zallevia.TORNETOR.PlugInBase.PlugInServiceProvider)this.ServiceProvider).Plugin.DeviceFamilyShortName;
             Variant deviceName = Params.System.DeviceInstanceName.Value;
             // This replaces the designer text of labelComponent at run time.
             this.labelComponent.Text = String.Format(CultureInfo.CurrentCulture, "{0}: {1}", deviceFamilyShortName, deviceName);

@@ -1,6 +1,5 @@
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Filters
 {
-  using Zallevia.Common.Exceptions;
   using Zallevia.EditorSDK.Forms;
   using Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes;
 

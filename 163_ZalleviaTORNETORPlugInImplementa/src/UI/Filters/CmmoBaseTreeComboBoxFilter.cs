@@ -1,7 +1,6 @@
 #region Imports
 
 
-using Zallevia.Common.Exceptions;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;

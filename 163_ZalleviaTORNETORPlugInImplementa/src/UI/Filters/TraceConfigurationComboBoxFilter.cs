@@ -3,7 +3,6 @@ using Zallevia.Common.Parameter;
 using EDT = Zallevia.EditorSDK.Data;
 using CMMOBaseVarsT = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 using CMMOBaseDataManager = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers.CmmoBaseDataManager;
-using Params = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.ParameterSelector<Zallevia.EditorSDK.Data.Variable>;
 using Zallevia.EditorSDK;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Filters
@@ -19,6 +18,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Filters
         /// </summary>
         private int ComboPanelIndex { get; set; }
         private IEditorServiceProvider ServiceProvider { get; set; }
+        private ICMMOBaseVarsT Params { get { return (ICMMOBaseVarsT)ServiceProvider.GlobalVariables; } }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="TraceConfigurationComboBoxFilter"/> class.

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.EditorSDK.Forms.Design;
 using Zallevia.EditorSDK.Forms.Trace;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;

@@ -4,16 +4,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Zallevia.Common.Exceptions;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Event;
-using Zallevia.EditorSDK.Interfaces.Gui;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
-using Zallevia.Scan.Forms.Online;
 
 #endregion
 
@@ -219,10 +215,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages
     private void UpdateEditability()
     {
       UpdateMotorHasEncoder();
-      // Velocity and position tuning is allowed only when the operation mode is None and the motor
+      // Velocity and position tuning is allowed only when the motor is controlled and
       // has an encoder.
-      _optVelocity.Enabled = ((Params.CmmoBase.Data.Motor.Operation.OperationMode.Value == CMMOBaseVarsT.OperationModeEnum.None) && _motorHasEncoder);
-      _optPosition.Enabled = ((Params.CmmoBase.Data.Motor.Operation.OperationMode.Value == CMMOBaseVarsT.OperationModeEnum.None) && _motorHasEncoder);
+      _optVelocity.Enabled = ((Params.CmmoBase.Data.Motor.Operation.OperationMode.Value == CMMOBaseVarsT.MotorOperationModesEnum.Controlled) && _motorHasEncoder);
+      _optPosition.Enabled = ((Params.CmmoBase.Data.Motor.Operation.OperationMode.Value == CMMOBaseVarsT.MotorOperationModesEnum.Controlled) && _motorHasEncoder);
 
       bool writeAccess = Params.Drives.Plugin.Status.WriteAccess.Value;
       bool deviceConnected = (Params.CmmoBase.Device.ConnectionInformation.ConnectionStatus.Value == CMMOBaseVarsT.ConnectionStatusEnum.Active);

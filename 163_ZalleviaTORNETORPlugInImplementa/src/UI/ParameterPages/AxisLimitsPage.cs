@@ -4,10 +4,8 @@ using Zallevia.Common;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 
-using Zallevia.TORNETOR.PlugInBase.Drives.Interfaces;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInBase.Drives.Data;
 
 using Zallevia.Common.Translation;
 

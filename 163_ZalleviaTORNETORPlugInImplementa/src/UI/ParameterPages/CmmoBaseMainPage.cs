@@ -3,23 +3,15 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Zallevia.EditorSDK.Forms.UserInterface;
 using Zallevia.EditorSDK.Forms.Trace;
-using Zallevia.System.Diagnostics;
 using Zallevia.TORNETOR.PlugInBase;
-using Zallevia.TORNETOR.PlugInBase.Data.Enumerations;
-using Zallevia.TORNETOR.PlugInBase.Data.Helper;
-using Zallevia.TORNETOR.PlugInBase.Data.Variables;
 using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using Esdk = Zallevia.EditorSDK;
-using Zallevia.TORNETOR.PlugInBase.Drives.Helper.Variables;
-using Zallevia.TORNETOR.PlugInBase.Drives.Enumerations;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
-using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Repositories;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
 {

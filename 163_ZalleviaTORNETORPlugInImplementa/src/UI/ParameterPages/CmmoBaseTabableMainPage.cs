@@ -1,16 +1,11 @@
 using System.ComponentModel;
 using System.Drawing;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.System;
-using Zallevia.System.Diagnostics;
 using Zallevia.TORNETOR.PlugInBase;
-using Zallevia.TORNETOR.PlugInBase.Data.Variables;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using System.Windows.Forms;
-using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Repositories;
-using Zallevia.TORNETOR.PlugInBase.Drives.Enumerations;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages

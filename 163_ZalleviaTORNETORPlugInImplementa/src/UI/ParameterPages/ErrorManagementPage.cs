@@ -23,7 +23,7 @@ using SourceGrid2;
 using SourceGrid2.Cells;
 using SourceGrid2.DataModels;
 using SourceGrid2.VisualModels;
-using CMMOBaseVarsT = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Vars.CMMOBaseVarsT;
+using CMMOBaseVarsT = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
 {
@@ -485,7 +485,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
             {
                 //catch cell with no description
                 //-> Unknown Error
-                string mapping = Translations[Constants.Errors.UnknownError.TranslationKey].TranslatedMsg;
+                string mapping = Translations[Constants.Errors.Unknown.TranslationKey].TranslatedMsg;
                 // Reads the number that SetupGridModels wrote into column 0, so this must run
                 // after SetupGridModels. Numbers with no mapping show the unknown-error text.
                 int currentErrorNumber = ((SimpleVar)(SimpleVar)errorGroupTable[i, 0].Value).Value.IntValue;

@@ -3,21 +3,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Zallevia.Common.Attributes;
-using Zallevia.Common.Loggers.Data;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.EditorSDK.Forms.Grid.Classes;
-using Zallevia.TORNETOR.Interfaces.Gui;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Data;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Data.CSV;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Data.Excel;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ChildForms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
-using Zallevia.TORNETOR.PlugInBase.Drives.Util.Exceptions.SpecialExceptions; 
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
 {

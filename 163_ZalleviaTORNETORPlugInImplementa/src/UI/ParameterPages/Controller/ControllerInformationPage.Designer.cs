@@ -3,7 +3,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Cont
     using Zallevia.EditorSDK;
     using Zallevia.EditorSDK.Data;
     using Zallevia.EditorSDK.Forms;
-    using Zallevia.TORNETOR.PlugInBase.Drives.UI.ParameterPages;
     using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
     using System;
     using System.Drawing;

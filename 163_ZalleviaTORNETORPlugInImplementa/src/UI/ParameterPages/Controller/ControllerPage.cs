@@ -1,5 +1,3 @@
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Variables;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.ParameterPages;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using Zallevia.EditorSDK.Forms;

@@ -4,25 +4,20 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Zallevia.Common.Calculations;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.Controls;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Forms.Grid;
-using Zallevia.EditorSDK.Widget;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
-using Zallevia.Common.Calculations.Units;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using Zallevia.Common;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls.Grids;
 
 #endregion Imports
 

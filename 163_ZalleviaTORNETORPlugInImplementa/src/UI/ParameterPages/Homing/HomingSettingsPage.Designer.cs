@@ -6,7 +6,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Homi
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
     using Zallevia.Common.Translation;
 
-    public class HomingSettingsPage : Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.CmmoBaseMainPage
+    public class HomingSettingsPage : Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.CmmoBaseMainPage
     {
         System.ComponentModel.IContainer components;
 

@@ -12,6 +12,7 @@ using SourceGrid2;
 using SourceGrid2.BehaviorModels;
 using SourceGrid2.DataModels;
 using SourceGrid2.VisualModels;
+using ColumnStyle = Zallevia.EditorSDK.Forms.Grid.ColumnStyle;
 using System;
 using System.Collections;
 using System.Collections.Generic;

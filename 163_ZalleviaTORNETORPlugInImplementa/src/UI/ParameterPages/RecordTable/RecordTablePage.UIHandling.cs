@@ -3,7 +3,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Reco
     using System;
     using System.Collections.Generic;
     using Zallevia.EditorSDK.Forms;
-    using Zallevia.EditorSDK.Grid;
     using Zallevia.TORNETOR.PlugInBase.Drives;
     using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;

@@ -7,14 +7,10 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.DataGrid;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Filters;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
-using Zallevia.TORNETOR.PlugInBase.Drives.Tools;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
-using Zallevia.Common.Tools;
 using SourceGrid2;
 using SourceGrid2.VisualModels;
 using Zallevia.EditorSDK.Forms.Grid;
-using Zallevia.Common.DataStructures;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls.TestMode;
 using System.Windows.Forms;
 using System.Drawing;
 using SourceGrid2.DataModels;
@@ -24,6 +20,7 @@ using SourceGrid2.Cells;
 using SourceGrid2.BehaviorModels;
 using Zallevia.EditorSDK.Forms.Trace;
 using SourceLibrary.Drawing;
+using ColumnStyle = Zallevia.EditorSDK.Forms.Grid.ColumnStyle;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.RecordTable
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.TORNETOR.Interfaces.Types;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Properties;
 using Zallevia.Common;

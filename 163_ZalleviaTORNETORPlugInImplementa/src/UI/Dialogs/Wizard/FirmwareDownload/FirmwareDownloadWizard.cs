@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
-using Zallevia.TORNETOR.Interfaces.Types;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard;
 using System.Xml.Serialization;
 

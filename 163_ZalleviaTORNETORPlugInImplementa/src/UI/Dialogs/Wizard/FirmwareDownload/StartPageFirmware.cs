@@ -56,14 +56,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.Wizard.Firm
 
             // Set translations
             Banner.TitleTranslationKey = Translations.DialogFirmwareFirmwareFileLoad.ID;
-            Text = this.ServiceProvider.TransTable.Translate(Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.Translations.DialogFirmwareTitle.ID);
+            Text = this.ServiceProvider.TransTable.Translate(Translations.DialogFirmwareTitle.ID);
 
             labelFilePath.TranslationKey = Translations.DialogFirmwareLoadText.ID;
             buttonLoadFirmwareFile.TranslationKey = Translations.DialogFirmwareSearch.ID;
             groupBoxFileInformation.TranslationKey = Translations.DialogFirmwareFileInformation.ID;
             readOnlyValuePanelFirmwareFileVersion.LabelTranslationKey = Translations.DialogFirmwareFileInformationFirmwareVersion.ID;
             readOnlyValuePanelFirmwareFileCreationDate.LabelTranslationKey = Translations.DialogFirmwareFileInformationFirmwareCreationDate.ID;
-            textBoxWarningTornetorVersion.Text = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.Translations.DialogFirmwareVersionConflict.TranslatedMsg;
+            textBoxWarningTornetorVersion.Text = Translations.DialogFirmwareVersionConflict.TranslatedMsg;
         }
 
         private void StartPage_SetActive(object sender, CancelEventArgs e)
@@ -76,7 +76,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.Wizard.Firm
             }
             else
             {
-                SetWizardButtons(WizardButtons.Nexttenable);
+                SetWizardButtons(WizardButtons.Next);
             }
         }
 
@@ -174,7 +174,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.Wizard.Firm
                     Params.CmmoBase.Runtime.FirmwareDownload.FirmwareFile.EncoderCircuitBoardFCCMax.Value = result.EncoderCircuitBoardFCCMax.ToString(CultureInfo.InvariantCulture);
 
                     // This is reached only if loading and storing every field succeeded.
-                    SetWizardButtons(WizardButtons.Nexttenable); // enable "next" button
+                    SetWizardButtons(WizardButtons.Next); // enable "next" button
                 }
                 catch (Exception ex)
                 {
@@ -200,11 +200,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.Wizard.Firm
 
                     // Show error dialog
                     string errorText = string.Format(CultureInfo.CurrentCulture,
-                        Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.Translations.DialogFirmwareReadFileErrorMessage.TranslatedMsg,
+                        Translations.DialogFirmwareReadFileErrorMessage.TranslatedMsg,
                         ex.Message);
 
                     // The error dialog is owned by this page, so it stays modal over the wizard.
-                    MessageBox.Show(this, errorText, Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.Translations.DialogFirmwareReadFileErrorCaption.TranslatedMsg, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, errorText, Translations.DialogFirmwareReadFileErrorCaption.TranslatedMsg, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     SetWizardButtons(WizardButtons.None); // disable "next" button
                 }
 

@@ -1,0 +1,48 @@
+using System.ComponentModel;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Zallevia.EditorSDK.Data;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
+{
+    /// <summary>
+    /// A value panel of a limited variable: it edits the variable and shows the limits of its value type. The limits are
+    /// the runtime limits the type names, as the record table does: a TypeVelocityUserLimitedT value has
+    /// CmmoBase.Runtime.Limits.Velocity.User.Minimum and .Maximum (else the limits of the quantity, Velocity).
+    /// </summary>
+    public class CmmoBaseValuePanel : LimitToolTipValuePanel
+    {
+        private Variable limitedValueVarLink;
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Variable LimitedValueVarLink
+        {
+            get { return limitedValueVarLink; }
+            set
+            {
+                limitedValueVarLink = value;
+                TextBoxValueVarLink = value;
+                MinimumVar = Limit(value, "Minimum");
+                MaximumVar = Limit(value, "Maximum");
+            }
+        }
+
+        private SimpleVar Limit(Variable variable, string bound)
+        {
+            if (variable == null || ServiceProvider == null) return null;
+            for (System.Type type = variable.GetType(); type != null; type = type.BaseType)
+            {
+                Match match = Regex.Match(type.Name, "^Type(?<words>[A-Z][A-Za-z0-9]*?)LimitedT$");
+                if (!match.Success) continue;
+                string[] words = Regex.Matches(match.Groups["words"].Value, "[A-Z][a-z0-9]*").Cast<Match>().Select(m => m.Value).ToArray();
+                for (int length = words.Length; length > 0; length--)
+                {
+                    string path = "CmmoBase.Runtime.Limits." + words[0] + (length > 1 ? "." + string.Concat(words, 1, length - 1) : string.Empty) + "." + bound;
+                    var limit = ServiceProvider.GlobalVariables.TryGetVariable(path) as SimpleVar;
+                    if (limit != null) return limit;
+                }
+            }
+            return null;
+        }
+    }
+}
