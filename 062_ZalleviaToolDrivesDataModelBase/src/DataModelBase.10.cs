@@ -1,4 +1,5 @@
 using Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.ToolService;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces;

@@ -7,7 +7,7 @@ using Zallevia.Tool.Drives.Localisation;
 using Zallevia.Tool.Localisation;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.Sdk.MessengerEx.Interfaces;
-using Zallevia.Tool.XMLHandler.InternalTranslationsCSVInterpreter;
+using Zallevia.Tool.XMLHandler.InternalTranslationCSVInterpreter;
 using Zallevia.Tool.XMLHandler.InternalXMLInterpreter;
 using Zallevia.Tool.XMLHandler.InternalXMLInterpreter.CustomParametersToXMLSerialiser;
 using Zallevia.Tool.XMLHandler.InternalXMLInterpreter.Data;

@@ -79,7 +79,7 @@ namespace Zallevia.Tool.Drives.DataModelBase
         /// Gets the tool parameter list. Thread save.
         /// </summary>
         /// <returns>Form List<IToolParameter> on.</returns>
-        public List<IToolParameter> GetToolParameterList(bool filteredByRole)
+        public List<IToolParameter> GetToolParameterList(bool filteredByRole = false)
         {
             if (_toolParameterList == null)
             {

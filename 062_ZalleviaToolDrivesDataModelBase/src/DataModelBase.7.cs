@@ -138,7 +138,7 @@ namespace Zallevia.Tool.Drives.DataModelBase
 
             // The payload carries the converter, the quantity, and the old and new definitions, in
             // that order. Receivers unpack the tuple by position, so the order must stay as it is.
-            Messenger?.Send(MessageTypeDefines.UnitsHaveChangedWithCalculation, new ToolMessageArgs.DataMessageArgs<Tuple<IUserUnitConverter, IPhysicalQuantity, PhysicalUnitDefinition, PhysicalUnitDefinition>>(
+            Messenger?.Send(MessageTypeDefines.UnitsHaveChangedWithCalculation, new Zallevia.Tool.Sdk.Messenger.Interfaces.DataMessageArgs<Tuple<IUserUnitConverter, IPhysicalQuantity, PhysicalUnitDefinition, PhysicalUnitDefinition>>(
                 new Tuple<IUserUnitConverter, IPhysicalQuantity, PhysicalUnitDefinition, PhysicalUnitDefinition>(
                     userUnitConverter, physicalQuantity, previousPhysicalUnitDefinition, physicalUnitDefinition),
                 LoggingLevel.Info,
@@ -247,7 +247,7 @@ namespace Zallevia.Tool.Drives.DataModelBase
             // Listeners tell the two modes apart by message type:
             // UnitsHaveChangedWithoutCalculation here, UnitsHaveChangedWithCalculation in the
             // converting overload.
-            Messenger?.Send(MessageTypeDefines.UnitsHaveChangedWithoutCalculation, new ToolMessageArgs.DataMessageArgs<Tuple<IUserUnitConverter, IPhysicalQuantity, PhysicalUnitDefinition, PhysicalUnitDefinition>>(
+            Messenger?.Send(MessageTypeDefines.UnitsHaveChangedWithoutCalculation, new Zallevia.Tool.Sdk.Messenger.Interfaces.DataMessageArgs<Tuple<IUserUnitConverter, IPhysicalQuantity, PhysicalUnitDefinition, PhysicalUnitDefinition>>(
                 new Tuple<IUserUnitConverter, IPhysicalQuantity, PhysicalUnitDefinition, PhysicalUnitDefinition>(
                     userUnitConverter, physicalQuantity, previousPhysicalUnitDefinition, physicalUnitDefinition),
                 LoggingLevel.Info,

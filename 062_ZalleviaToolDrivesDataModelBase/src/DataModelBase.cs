@@ -15,7 +15,7 @@ using Zallevia.Tool.Drives.Interfaces.ToolService;
 using Zallevia.Tool.Drives.Localisation;
 using Zallevia.Tool.Drives.Utils.TraceClass;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
-using Zallevia.Tool.XMLHandler.InternalTranslationsCSVInterpreter;
+using Zallevia.Tool.XMLHandler.InternalTranslationCSVInterpreter;
 using Zallevia.Tool.XMLHandler.InternalXMLInterpreter;
 using Zallevia.Tool.XMLHandler.TranslationsCSVInterpreter;
 using Zallevia.Tool.XMLHandler.XMLInterpreter;

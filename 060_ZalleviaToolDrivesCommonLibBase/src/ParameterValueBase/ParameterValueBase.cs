@@ -187,6 +187,9 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
             return true;
         }
 
+        /// <summary>Checks the bound text again (after a limit or a possibility changed).</summary>
+        protected void Validate() => CheckBindableValueText();
+
         private void CheckBindableValueText()
         {
             ParseErrors.Clear();
@@ -424,7 +427,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
         /// <summary>The user unit of a physical unit: by its symbol, else by the converter's unit id table.</summary>
         private static bool TryGetUserUnit(IUserUnitConverter userUnitConverter, PhysicalUnitDefinition unit, out UserUnit userUnit)
         {
-            if (Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.UserUnitConverter.TryGetUserUnitFromSymbol(unit.XmlSymbol, out userUnit))
+            if (Zallevia.Tool.Drives.CommonLibBase.UserUnitConverter.TryGetUserUnitFromSymbol(unit.XmlSymbol, out userUnit))
                 return true;
             var id = 0;
             if (!userUnitConverter.GetUserUnitFromPhysicalUnit((int)unit.Id, ref id))

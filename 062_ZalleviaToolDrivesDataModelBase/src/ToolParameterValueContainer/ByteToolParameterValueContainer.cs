@@ -16,7 +16,7 @@ namespace Zallevia.Tool.Drives.DataModelBase.ToolParameterValueContainer
         /// </summary>
         /// <param name="parameter">The tool parameters.</param>
         /// <param name="selectedPhysicalUnitDefinition">The selected physical unit definition.</param>
-        public ByteToolParameterValueContainer(IParameterInfo<byte> parameter, XMLInterpreterBase.Data.PhysicalUnitDefinition selectedPhysicalUnitDefinition) : base(parameter, selectedPhysicalUnitDefinition)
+        public ByteToolParameterValueContainer(IParameterInfo<byte> parameter, Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.PhysicalUnitDefinition selectedPhysicalUnitDefinition) : base(parameter, selectedPhysicalUnitDefinition)
         {
         }
         #endregion

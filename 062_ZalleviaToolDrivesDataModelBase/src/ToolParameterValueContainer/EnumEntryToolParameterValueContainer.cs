@@ -18,7 +18,7 @@ namespace Zallevia.Tool.Drives.DataModelBase.ToolParameterValueContainer
         /// </summary>
         /// <param name="parameter">The tool parameters.</param>
         /// <param name="selectedPhysicalUnitDefinition">The selected physical unit definition.</param>
-        public EnumEntryToolParameterValueContainer(IParameterInfo<EnumEntry> parameter, XMLInterpreterBase.Data.PhysicalUnitDefinition selectedPhysicalUnitDefinition) : base(parameter, selectedPhysicalUnitDefinition)
+        public EnumEntryToolParameterValueContainer(IParameterInfo<EnumEntry> parameter, Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.PhysicalUnitDefinition selectedPhysicalUnitDefinition) : base(parameter, selectedPhysicalUnitDefinition)
         {
         }
         #endregion

@@ -24,9 +24,9 @@ namespace Zallevia.Tool.Drives.DataModelBase.ToolParameterValueContainer
 
         protected override bool TryParse(string text, ref long returnValue)
         {
-            // The base hands in a ref value while Knowledge fills an out value, so the old content
+            // Knowledge sets the ref value on every path, so the old content
             // of returnValue is always overwritten.
-            return Knowledge.TryParse(text, out returnValue, SelectedPhysicalUnitDefinition);
+            return Knowledge.TryParse(text, ref returnValue, SelectedPhysicalUnitDefinition);
         }
 
         protected override string ValueToString(long value, bool exponentialAllowed, bool getFullValue = false)

@@ -104,7 +104,7 @@ namespace Zallevia.Tool.Drives.DataModelBase.ToolParameterValueContainer
 
         protected override bool TryParse(string text, ref string returnValue)
         {
-            bool returnBool = Knowledge.TryParse(text, out returnValue, SelectedPhysicalUnitDefinition);
+            bool returnBool = Knowledge.TryParse(text, ref returnValue, SelectedPhysicalUnitDefinition);
 
             // Text with more characters than fit into the device byte limit is rejected even if
             // Knowledge parsed it.

@@ -24,9 +24,9 @@ namespace Zallevia.Tool.Drives.DataModelBase.ToolParameterValueContainer
 
         protected override bool TryParse(string text, ref uint returnValue)
         {
-            // Knowledge writes through out, so whatever returnValue held before is replaced even
+            // Knowledge sets returnValue on every path, so whatever it held before is replaced even
             // when parsing fails.
-            return Knowledge.TryParse(text, out returnValue, SelectedPhysicalUnitDefinition);
+            return Knowledge.TryParse(text, ref returnValue, SelectedPhysicalUnitDefinition);
         }
 
         protected override string ValueToString(uint value, bool exponentialAllowed, bool getFullValue = false)

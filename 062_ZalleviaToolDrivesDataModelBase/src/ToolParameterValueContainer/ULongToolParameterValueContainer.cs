@@ -25,9 +25,9 @@ namespace Zallevia.Tool.Drives.DataModelBase.ToolParameterValueContainer
 
         protected override bool TryParse(string text, ref ulong returnValue)
         {
-            // Knowledge writes through out, so whatever returnValue held before is replaced even
+            // Knowledge sets returnValue on every path, so whatever it held before is replaced even
             // when parsing fails.
-            return Knowledge.TryParse(text, out returnValue, SelectedPhysicalUnitDefinition);
+            return Knowledge.TryParse(text, ref returnValue, SelectedPhysicalUnitDefinition);
         }
 
         protected override string ValueToString(ulong value, bool exponentialAllowed, bool getFullValue = false)

@@ -21,7 +21,7 @@ namespace Zallevia.Tool.Drives.DataModelBase.ToolParameterValueContainer
 
         protected override bool TryParse(string text, ref ushort returnValue)
         {
-            return Knowledge.TryParse(text, out returnValue, SelectedPhysicalUnitDefinition);
+            return Knowledge.TryParse(text, ref returnValue, SelectedPhysicalUnitDefinition);
         }
 
         protected override string ValueToString(ushort value, bool exponentialAllowed, bool getFullValue = false)

@@ -84,7 +84,7 @@ namespace Zallevia.Tool.Drives.DataModelBase.ToolParameterValueContainer
 
         protected override bool TryParse(string text, ref object returnValue)
         {
-            return Knowledge.TryParse(text, out returnValue, SelectedPhysicalUnitDefinition, LegalPossibilities);
+            return Knowledge.TryParse(text, ref returnValue, SelectedPhysicalUnitDefinition, LegalPossibilities);
         }
 
         protected override string ValueToString(object value, bool exponentialAllowed, bool getFullValue = false)

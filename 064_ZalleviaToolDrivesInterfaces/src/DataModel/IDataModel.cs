@@ -59,7 +59,7 @@ namespace Zallevia.Tool.Drives.Interfaces.DataModel
         /// <param name="filteredByRole"> <c>true</c> when the parameters are filtered by role. </param>
         /// <returns> The tool parameter list. </returns>
         /// <exception cref="System.Runtime.InteropServices.ExternalException">When no data are present.</exception>
-        List<IToolParameter> GetToolParameterList(bool filteredByRole);
+        List<IToolParameter> GetToolParameterList(bool filteredByRole = false);
 
         /// <summary>
         /// Gets a specific tool parameter.

@@ -22,6 +22,11 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
             Value = value;
         }
 
+        // Written for this build: the form the data model (062) sends the active-role change in.
+        public BoolMessageArgs(bool value, string additionalInformation) : this(value, LoggingLevel.Information, additionalInformation)
+        {
+        }
+
        /// <summary>
        /// returns the value of the <see cref="BoolMessageArgs"/>
        /// </summary>

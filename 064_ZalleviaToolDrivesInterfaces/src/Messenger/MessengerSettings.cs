@@ -13,14 +13,25 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
     {
         NotLoaded,
         Loaded,
-        Error
+        Error,
+        // States the data model (062) reports a device file in; written for this build.
+        Undefined,
+        NotSelected,
+        NotImplemented,
+        NotParsable,
+        Present,
+        Ok,
     }
 
     public enum CsvState
     {
         NotLoaded,
         Loaded,
-        Error
+        Error,
+        // States the data model (062) reports a translation table in; written for this build.
+        Undefined,
+        NotParsable,
+        Present,
     }
 
     /// <summary>

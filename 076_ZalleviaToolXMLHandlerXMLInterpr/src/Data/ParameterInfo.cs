@@ -144,6 +144,12 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Data
         public IEnumerable LegalPossibilities => Values;
         public string ShortNameTranslation => NameTranslation;
         public uint? MaxLengthWithTerminationSign => typeof(TType) == typeof(string) ? Size : (uint?)null;
+        public KeyValueFileInfoWrapper<uint, string> ReadRole => LowestReadableRole;
+        public KeyValueFileInfoWrapper<uint, string> WriteRole => LowestWriteableRole;
+        public KeyValueFileInfoWrapper<uint, string> ReinitGroup => ReInitGroup;
+        public uint? CrcOfSafetyGroup => Crc;
+        public IEnumerable<IExternalParameterMappingDefinition> ExternalParameterMappingDefinitions => ExternalMappings;
+        public FullComponentPath FullComponentPath => ComponentPath;
 
         public void SetTranslationItem(ParameterTranslationItem translationItem)
         {

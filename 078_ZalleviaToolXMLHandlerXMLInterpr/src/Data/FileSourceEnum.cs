@@ -11,6 +11,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         DefaultDevice = Default,
         OptionalDeviceXml = Optional,
         FirmwareDevice = Firmware,
+        // The names the drives data model (062) gives the three device files; written for this build.
+        FileFromFundation = Default,
+        FileFromOptional = Optional,
+        FileFromDevice = Firmware,
         XmlDefinedInternal,
         GSTV
     }

@@ -13,13 +13,26 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
             Id = id;
         }
 
+        /// <summary>The address of one item of a dictionary list: the list's address and the item's appendix.</summary>
+        public InternalParameterAddress(string typeName, uint id, string appendix)
+            : this(typeName, id)
+        {
+            Appendix = appendix;
+        }
+
         public string TypeName { get; }
         public uint Id { get; }
+        public string Appendix { get; }
 
-        public bool Equals(InternalParameterAddress other) => other != null && other.Id == Id && other.TypeName == TypeName;
+        /// <summary>The name the drives parts read the type name under.</summary>
+        public string TypeString => TypeName;
+
+        public InternalParameterAddress GetInternalParameterAddressWithAppendix(string appendix) => new InternalParameterAddress(TypeName, Id, appendix);
+
+        public bool Equals(InternalParameterAddress other) => other != null && other.Id == Id && other.TypeName == TypeName && other.Appendix == Appendix;
         public override bool Equals(object obj) => Equals(obj as InternalParameterAddress);
-        public override int GetHashCode() => (int)Id ^ (TypeName?.GetHashCode() ?? 0);
-        public override string ToString() => $"{TypeName}:{Id}";
+        public override int GetHashCode() => (int)Id ^ (TypeName?.GetHashCode() ?? 0) ^ (Appendix?.GetHashCode() ?? 0);
+        public override string ToString() => Appendix == null ? $"{TypeName}:{Id}" : $"{TypeName}:{Id}{Appendix}";
     }
 
     /// <summary>
@@ -94,8 +107,17 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public uint ParentComponentId { get; }
         public string ParentComponentName { get; }
         public uint ComponentId { get; }
-        public string ComponentName { get; }
+        public string ComponentName { get; private set; }
         public uint Index { get; }
+
+        /// <summary>Takes the translated name of the component (drives data model, 062).</summary>
+        public void SetTranslationItem(ComponentTranslationItem translationItem)
+        {
+            if (translationItem?.Name != null)
+            {
+                ComponentName = translationItem.Name;
+            }
+        }
 
         public override string ToString() => $"{ParentComponentName}/{ComponentName}[{Index}]";
     }

@@ -74,9 +74,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public void SetSelectedUnitDefinitionWithOutRecalculationRequest(PhysicalUnitDefinition unitDefinition)
         {
             SelectedUnitDefinition = unitDefinition;
+            SelectedUnitDefinitionChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        public IUserUnitConverter UserUnitConverter { get; private set; }
+        public IUserUnitConverter UserUnitConverter { get; set; }
 
         public System.Collections.IEnumerable LegalPossibilities => Possibilities;
 
@@ -86,17 +87,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
 
         public event EventHandler SelectedUnitDefinitionChangedAndRecalculationRequest;
 
-        public void SetSelectedUnitDefinitionWithOutRecalculationRequest(PhysicalUnitDefinition unitDefinition, IUserUnitConverter userUnitConverter)
+        public void SetSelectedUnitDefinitionWithRecalculationRequest(PhysicalUnitDefinition unitDefinition)
         {
             SelectedUnitDefinition = unitDefinition;
-            UserUnitConverter = userUnitConverter;
-            SelectedUnitDefinitionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        public void SetSelectedUnitDefinitionWithRecalculationRequest(PhysicalUnitDefinition unitDefinition, IUserUnitConverter userUnitConverter)
-        {
-            SelectedUnitDefinition = unitDefinition;
-            UserUnitConverter = userUnitConverter;
             SelectedUnitDefinitionChangedAndRecalculationRequest?.Invoke(this, EventArgs.Empty);
         }
     }

@@ -7,7 +7,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces
     /// <summary>
     /// A device parameter read from the device files.
     /// </summary>
-    public interface IParameterInfo
+    public interface IParameterInfo : System.ComponentModel.INotifyPropertyChanged
     {
         Type ValueType { get; }
 
@@ -57,6 +57,27 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces
         /// Byte length of a string parameter including its termination sign; null for other types.
         /// </summary>
         uint? MaxLengthWithTerminationSign { get; }
+
+        uint ToolGroupId { get; }
+
+        uint DataStorageId { get; }
+
+        /// <summary>The lowest role that may read / write the parameter (Key: role id); null: every role.</summary>
+        KeyValueFileInfoWrapper<uint, string> ReadRole { get; }
+
+        KeyValueFileInfoWrapper<uint, string> WriteRole { get; }
+
+        KeyValueFileInfoWrapper<uint, string> ReinitGroup { get; }
+
+        uint? MemberOfSafetyGroup { get; }
+
+        uint? CrcOfSafetyGroup { get; }
+
+        IEnumerable<IExternalParameterMappingDefinition> ExternalParameterMappingDefinitions { get; }
+
+        ComponentIdentifier ComponentIdentifier { get; }
+
+        FullComponentPath FullComponentPath { get; }
     }
 
     /// <summary>
@@ -99,6 +120,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces
         IEnumerable<IMethodVarDefinition> InputParameters { get; }
 
         void SetTranslationItem(DiagnosisTranslationItem translationItem);
+
+        ComponentIdentifier ComponentIdentifier { get; }
+
+        FullComponentPath ComponentPath { get; }
     }
 
     /// <summary>
@@ -141,7 +166,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces
         /// <summary>The unit the variable is shown in now, and the converter that goes with it.</summary>
         PhysicalUnitDefinition SelectedUnitDefinition { get; }
 
-        IUserUnitConverter UserUnitConverter { get; }
+        IUserUnitConverter UserUnitConverter { get; set; }
 
         /// <summary>Raised when the unit changed and values keep their numbers.</summary>
         event EventHandler SelectedUnitDefinitionChanged;
@@ -149,9 +174,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces
         /// <summary>Raised when the unit changed and values are to be converted into it.</summary>
         event EventHandler SelectedUnitDefinitionChangedAndRecalculationRequest;
 
-        void SetSelectedUnitDefinitionWithOutRecalculationRequest(PhysicalUnitDefinition unitDefinition, IUserUnitConverter userUnitConverter);
+        void SetSelectedUnitDefinitionWithOutRecalculationRequest(PhysicalUnitDefinition unitDefinition);
 
-        void SetSelectedUnitDefinitionWithRecalculationRequest(PhysicalUnitDefinition unitDefinition, IUserUnitConverter userUnitConverter);
+        void SetSelectedUnitDefinitionWithRecalculationRequest(PhysicalUnitDefinition unitDefinition);
     }
 
     public interface IExternalDataTypeMappingDefinition

@@ -114,10 +114,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations
 
         public event System.EventHandler SelectedUnitDefinitionChangedAndRecalculationRequest;
 
-        public void SetSelectedUnitDefinitionWithRecalculationRequest(PhysicalUnitDefinition unitDefinition, IUserUnitConverter userUnitConverter)
+        public void SetSelectedUnitDefinitionWithRecalculationRequest(PhysicalUnitDefinition unitDefinition)
         {
             SelectedUnitDefinition = unitDefinition;
-            UserUnitConverter = userUnitConverter;
             SelectedUnitDefinitionChangedAndRecalculationRequest?.Invoke(this, System.EventArgs.Empty);
         }
     }

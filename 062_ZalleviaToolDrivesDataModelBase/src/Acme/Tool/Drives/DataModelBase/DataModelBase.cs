@@ -1,31 +1,31 @@
-using Acme.Tool.Drives.CommonLibBase.Interfaces;
-using Acme.Tool.Drives.DataModelBase.ToolValue;
-using Acme.Tool.Drives.Interfaces.ArchitectureSpecific;
-using Acme.Tool.Drives.Interfaces.CommunicationControl;
-using Acme.Tool.Drives.Interfaces.DataModel;
-using Acme.Tool.Drives.Interfaces.Devices;
-using Acme.Tool.Drives.Interfaces.FunctionsMenu;
-using Acme.Tool.Drives.Interfaces.Logic;
-using Acme.Tool.Drives.Interfaces.Messenger;
-using Acme.Tool.Drives.Interfaces.ToolService;
-using Acme.Tool.Drives.Localisation;
-using Acme.Tool.Sdk.Messenger.Interfaces;
-using Acme.Tool.XMLHandler.InternalTranslationsCSVInterpreter;
-using Acme.Tool.XMLHandler.InternalXMLInterpreter;
-using Acme.Tool.XMLHandler.InternalXMLInterpreter.Data;
-using Acme.Tool.XMLHandler.InternalXMLInterpreter.Data.Associations;
-using Acme.Tool.XMLHandler.TranslationsCSVInterpreter;
-using Acme.Tool.XMLHandler.XMLInterpreter;
-using Acme.Tool.XMLHandler.XMLInterpreter.Data;
-using Acme.Tool.XMLHandler.XMLInterpreter.Data.Associations.RecordSetGrouping;
-using Acme.Tool.XMLHandler.XMLInterpreterBase.Data;
-using Acme.Tool.XMLHandler.XMLInterpreterBase.Interfaces;
+using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
+using Zallevia.Tool.Drives.DataModelBase.ToolValue;
+using Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific;
+using Zallevia.Tool.Drives.Interfaces.CommunicationControl;
+using Zallevia.Tool.Drives.Interfaces.DataModel;
+using Zallevia.Tool.Drives.Interfaces.Devices;
+using Zallevia.Tool.Drives.Interfaces.FunctionsMenu;
+using Zallevia.Tool.Drives.Interfaces.Logic;
+using Zallevia.Tool.Drives.Interfaces.Messenger;
+using Zallevia.Tool.Drives.Interfaces.ToolService;
+using Zallevia.Tool.Drives.Localisation;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
+using Zallevia.Tool.XMLHandler.InternalTranslationCSVInterpreter;
+using Zallevia.Tool.XMLHandler.InternalXMLInterpreter;
+using Zallevia.Tool.XMLHandler.InternalXMLInterpreter.Data;
+using Zallevia.Tool.XMLHandler.InternalXMLInterpreter.Data.Associations;
+using Zallevia.Tool.XMLHandler.TranslationsCSVInterpreter;
+using Zallevia.Tool.XMLHandler.XMLInterpreter;
+using Zallevia.Tool.XMLHandler.XMLInterpreter.Data;
+using Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations.RecordSetGrouping;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-namespace Acme.Tool.Drives.DataModelBase
+namespace Zallevia.Tool.Drives.DataModelBase
 {
     public abstract partial class DataModelBase : IDataModel, IService, INeedMessenger, INeedInitialise, INeedArchitectureSpecific
     {
@@ -37,7 +37,7 @@ namespace Acme.Tool.Drives.DataModelBase
         /// Lock object for the XML data.
         /// </summary>
         private readonly object _xmlDataLock = new object();
-        private IList<Acme.Tool.Drives.Interfaces.DataModel.IToolValue> _toolValuesList = new List<Acme.Tool.Drives.Interfaces.DataModel.IToolValue>();
+        private IList<Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue> _toolValuesList = new List<Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue>();
 
         protected DataModelBase()
         {
@@ -46,25 +46,25 @@ namespace Acme.Tool.Drives.DataModelBase
         /// <summary>
         /// Always returns true. The bool matches AddNewToolValue, which can fail.
         /// </summary>
-        private bool AddNewToolParameter(Acme.Tool.Drives.Interfaces.DataModel.IToolParameter toolParameter, IList<Acme.Tool.Drives.Interfaces.DataModel.IToolParameter> targetList)
+        private bool AddNewToolParameter(Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter toolParameter, IList<Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter> targetList)
         {
             targetList.Add(toolParameter);
             return true;
         }
 
-        private bool IsUIWritable(Acme.Tool.Drives.Interfaces.DataModel.IToolParameter toolParameter)
+        private bool IsUIWritable(Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter toolParameter)
         {
             // Parameters on the blacklist can never be written from the UI.
             return !ToolParameterUIWritableBlackList.IsOnBlackList(toolParameter);
         }
 
-        private bool IsUIWritable(Acme.Tool.Drives.Interfaces.DataModel.IToolValue toolValue)
+        private bool IsUIWritable(Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue toolValue)
         {
             // Values on the blacklist can never be written from the UI.
             return !ToolValueUIWritableBlackList.IsOnBlackList(toolValue);
         }
 
-        private void CopyToolParameterInformation(Acme.Tool.Drives.Interfaces.DataModel.IToolParameter newObject, Acme.Tool.Drives.Interfaces.DataModel.IToolParameter oldObject)
+        private void CopyToolParameterInformation(Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter newObject, Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter oldObject)
         {
             // A null target is skipped. oldObject is passed on as it is, even when it is null.
             if (newObject != null)
@@ -73,7 +73,7 @@ namespace Acme.Tool.Drives.DataModelBase
             }
         }
 
-        private bool AddNewToolValue(IInternalParameterInfo parameterInfo, IList<Acme.Tool.Drives.Interfaces.DataModel.IToolValue> toolValueList)
+        private bool AddNewToolValue(IInternalParameterInfo parameterInfo, IList<Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue> toolValueList)
         {
             // Nothing is added when no typed value matches the parameter info, and the method then
             // reports false.
@@ -86,118 +86,118 @@ namespace Acme.Tool.Drives.DataModelBase
             return false;
         }
 
-        private Acme.Tool.Drives.Interfaces.DataModel.IToolValue CreateToolValue(IInternalParameterInfo parameterInfo, string appendix = null)
+        private Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue CreateToolValue(IInternalParameterInfo parameterInfo, string appendix = null)
         {
-            Acme.Tool.Drives.Interfaces.DataModel.IToolValue newValue = null;
+            Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue newValue = null;
 
             // Picks the typed ToolValue by the generic argument of the parameter info. A type not
             // listed here, or a null parameterInfo, gives null, which AddNewToolValue treats as
             // not added.
             if (parameterInfo is InternalParameterInfo<bool>)
             {
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<bool>((InternalParameterInfo<bool>)parameterInfo, Messenger, DataTreeState
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<bool>((InternalParameterInfo<bool>)parameterInfo, Messenger, DataTreeState
                     , GetActualPhysicalUnitDefinitionForPhysicalQuantity(parameterInfo?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<bool>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<bool>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<char>)
             {
                 var casted = (InternalParameterInfo<char>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<char>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<char>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<char>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<char>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<byte>)
             {
                 var casted = (InternalParameterInfo<byte>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<byte>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<byte>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<byte>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<byte>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<sbyte>)
             {
                 var casted = (InternalParameterInfo<sbyte>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<sbyte>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<sbyte>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<sbyte>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<sbyte>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<short>)
             {
                 var casted = (InternalParameterInfo<short>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<short>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<short>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<short>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<short>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<ushort>)
             {
                 var casted = (InternalParameterInfo<ushort>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<ushort>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<ushort>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<ushort>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<ushort>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<int>)
             {
                 var casted = (InternalParameterInfo<int>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<int>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<int>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<int>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<int>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<uint>)
             {
                 var casted = (InternalParameterInfo<uint>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<uint>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<uint>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<uint>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<uint>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<long>)
             {
                 var casted = (InternalParameterInfo<long>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<long>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<long>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<long>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<long>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<ulong>)
             {
                 var casted = (InternalParameterInfo<ulong>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<ulong>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<ulong>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<ulong>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<ulong>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<float>)
             {
                 var casted = (InternalParameterInfo<float>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<float>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<float>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<float>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<float>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<double>)
             {
                 var casted = (InternalParameterInfo<double>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<double>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<double>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<double>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<double>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<EnumEntry>)
             {
                 var casted = (InternalParameterInfo<EnumEntry>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<EnumEntry>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<EnumEntry>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<EnumEntry>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<EnumEntry>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<string>)
             {
                 var casted = (InternalParameterInfo<string>)parameterInfo;
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<string>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<string>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity), appendix: appendix);
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<string>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<string>)newValue).IsUIWriteable = IsUIWritable(newValue);
             }
             else if (parameterInfo is InternalParameterInfo<IDictionaryListHead>)
             {
                 var casted = (InternalParameterInfo<IDictionaryListHead>)parameterInfo;
                 // No appendix is passed here, so a dictionary head always keeps its plain address.
                 // The lookup in ToolValueOnPropertyChanged relies on that address.
-                newValue = new Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<IDictionaryListHead>(casted, Messenger, DataTreeState,
+                newValue = new Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<IDictionaryListHead>(casted, Messenger, DataTreeState,
                     GetActualPhysicalUnitDefinitionForPhysicalQuantity(casted?.PhysicalQuantity));
-                ((Acme.Tool.Drives.DataModelBase.ToolValue.ToolValue<IDictionaryListHead>)newValue).IsUIWriteable = IsUIWritable(newValue);
+                ((Zallevia.Tool.Drives.DataModelBase.ToolValue.ToolValue<IDictionaryListHead>)newValue).IsUIWriteable = IsUIWritable(newValue);
                 // Only dictionary heads subscribe to add and remove requests. Their entries are
                 // created later through AddDictionaryInternalParameter, with the key text as
                 // appendix.
@@ -240,7 +240,7 @@ namespace Acme.Tool.Drives.DataModelBase
             {
                 // The new value carries the appendix in its address, so several entries can share
                 // one parameter definition without clashing.
-                Acme.Tool.Drives.Interfaces.DataModel.IToolValue toolValue = CreateToolValue(parameterInfo, appendix);
+                Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue toolValue = CreateToolValue(parameterInfo, appendix);
                 // This handler routes later edits of the entry to its dictionary head.
                 // RemoveDictionaryInternalParameter detaches it again before dropping the entry.
                 toolValue.PropertyChanged += ToolValueOnPropertyChanged;
@@ -289,7 +289,7 @@ namespace Acme.Tool.Drives.DataModelBase
 
         private void ToolValueOnPropertyChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs)
         {
-            var internalParameterAddress = (sender as Acme.Tool.Drives.Interfaces.DataModel.IToolValue)?.InternalParameterAddress;
+            var internalParameterAddress = (sender as Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue)?.InternalParameterAddress;
             // The head is looked up by TypeString and Id alone, which leaves out any appendix. A
             // change on any keyed entry is therefore reported to the dictionary head that owns it.
             if (internalParameterAddress != null)
@@ -350,7 +350,7 @@ namespace Acme.Tool.Drives.DataModelBase
         /// Each call adds one more subscription. Pair it with DeregisterValueChanged on the same
         /// list, or one change will be handled twice.
         /// </summary>
-        private void RegisterValueChanged(List<Acme.Tool.Drives.Interfaces.DataModel.IToolValue> toolValueList)
+        private void RegisterValueChanged(List<Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue> toolValueList)
         {
             if (toolValueList != null)
             {
@@ -364,7 +364,7 @@ namespace Acme.Tool.Drives.DataModelBase
         /// <summary>
         /// A null list is ignored, the same as in RegisterValueChanged.
         /// </summary>
-        private void DeregisterValueChanged(List<Acme.Tool.Drives.Interfaces.DataModel.IToolValue> toolValueList)
+        private void DeregisterValueChanged(List<Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue> toolValueList)
         {
             if (toolValueList != null)
             {
@@ -379,7 +379,7 @@ namespace Acme.Tool.Drives.DataModelBase
         /// Each call adds one more subscription. Pair it with DeregisterValueChanged on the same
         /// list, or one change will be handled twice.
         /// </summary>
-        private void RegisterValueChanged(List<Acme.Tool.Drives.Interfaces.DataModel.IToolParameter> dataList)
+        private void RegisterValueChanged(List<Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter> dataList)
         {
             if (dataList != null)
             {
@@ -393,7 +393,7 @@ namespace Acme.Tool.Drives.DataModelBase
         /// <summary>
         /// A null list is ignored, the same as in RegisterValueChanged.
         /// </summary>
-        private void DeregisterValueChanged(List<Acme.Tool.Drives.Interfaces.DataModel.IToolParameter> dataList)
+        private void DeregisterValueChanged(List<Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter> dataList)
         {
             if (dataList != null)
             {
@@ -416,7 +416,7 @@ namespace Acme.Tool.Drives.DataModelBase
                 || Equals(eventArgs?.PropertyName, "BindableValueText")
                 || Equals(eventArgs?.PropertyName, "ObjectValue"))
             {
-                var toolParameter = sender as Acme.Tool.Drives.Interfaces.DataModel.IToolParameter;
+                var toolParameter = sender as Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter;
                 // Only user-writeable parameters make the model dirty. Changes made while the data
                 // list is being reset are ignored. Once the model is dirty, the check is skipped.
                 if (!IsDataModelDirty && Equals(toolParameter?.IsUserWriteable, true) && !_isInResetDataListMethod)
@@ -436,7 +436,7 @@ namespace Acme.Tool.Drives.DataModelBase
                 || Equals(eventArgs?.PropertyName, "BindableValueText")
                 || Equals(eventArgs?.PropertyName, "ObjectValue"))
             {
-                var toolValue = sender as Acme.Tool.Drives.Interfaces.DataModel.IToolValue;
+                var toolValue = sender as Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue;
                 if (!IsDataModelDirty && Equals(toolValue?.IsUserWriteable, true))
                 {
                     // Values marked DoNotPersist never make the model dirty, because saving would
@@ -457,12 +457,12 @@ namespace Acme.Tool.Drives.DataModelBase
         }
 
         
-        private void SetActiveUserRole(List<Acme.Tool.Drives.Interfaces.DataModel.IToolParameter> dataList, Acme.Tool.Drives.Interfaces.DataModel.IToolValue activeRoleToolValue)
+        private void SetActiveUserRole(List<Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter> dataList, Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue activeRoleToolValue)
         {
             SetActiveUserRole(dataList, (activeRoleToolValue?.ObjectValue as EnumEntry));
         }
 
-        private void SetActiveUserRole(List<Acme.Tool.Drives.Interfaces.DataModel.IToolParameter> dataList, EnumEntry activeRole)
+        private void SetActiveUserRole(List<Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter> dataList, EnumEntry activeRole)
         {
             // A role value that is not an EnumEntry arrives here as null and is ignored.
             if (activeRole != null)

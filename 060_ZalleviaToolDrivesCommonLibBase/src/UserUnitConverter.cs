@@ -7,9 +7,10 @@
 // convert only to themselves. PS_PS2_PS3 units take seconds as time base, ROUND_PM_PMS_PMS2 a minute for velocity, acceleration
 // and jerk (r/min, r/(min s), r/(min s^2)).
 using System;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces;
 
-namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
+namespace Zallevia.Tool.Drives.CommonLibBase
 {
     public class UserUnitConverter : IUserUnitConverter
     {

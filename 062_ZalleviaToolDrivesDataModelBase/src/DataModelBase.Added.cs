@@ -1,0 +1,18 @@
+// Written for this build: the IDataModel member the first commit's partial DataModelBase lacks (its caller is the record
+// set wizard through the logic): the record set groups of the device file, each in a container that filters its entries.
+using System.Collections.Generic;
+using System.Linq;
+using Zallevia.Tool.Drives.Interfaces.DataModel;
+using Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations.RecordSetGrouping;
+
+namespace Zallevia.Tool.Drives.DataModelBase
+{
+    public abstract partial class DataModelBase
+    {
+        public IEnumerable<IRecordSetGroupContainer> GetRecordTypeGroupingInformation()
+        {
+            var description = DeviceXmlInterpreterMerger?.GetMergedAssociations()?.OfType<RecordSetGroupsDescription>().FirstOrDefault();
+            return description?.RecordSetGroups?.Select(CreateRecordSetGroupContainer).Cast<IRecordSetGroupContainer>().ToList();
+        }
+    }
+}
