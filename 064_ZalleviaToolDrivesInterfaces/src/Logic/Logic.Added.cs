@@ -12,9 +12,16 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
     /// <summary>Hands out the logic of the tool (set by the tool when it creates its parts).</summary>
     public delegate ILogic LogicRequestDelegate();
 
-    /// <summary>A manager of the logic; it is disposed with the logic.</summary>
-    public interface IManager : System.IDisposable
+    /// <summary>
+    /// A manager of the logic: the logic hands it the messenger and the data model, communication and architecture delegates,
+    /// suspends and resumes its events and disposes it with itself.
+    /// </summary>
+    public interface IManager : System.IDisposable, Zallevia.Tool.Sdk.Messenger.Interfaces.INeedMessenger, DataModel.INeedDataModel,
+        Communication.INeedCommunication, ArchitectureSpecific.INeedArchitectureSpecific
     {
+        void SuspendEventing();
+
+        void ResumeEventing();
     }
 
     /// <summary>Where the logic stands towards its device.</summary>

@@ -1,0 +1,98 @@
+// Written for this build from their callers and implementations (the drives logic 066, the tool 059, the UI 067 and the
+// CMMT-AS logic 053): contracts the first commit names and holds no declaration of.
+using System;
+using System.Collections.Generic;
+using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
+using Zallevia.Tool.Drives.Interfaces.DataModel;
+using Zallevia.ToolData.Contract;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+
+namespace Zallevia.Tool.Drives.Interfaces.Logic
+{
+    /// <summary>Gets the logic handed in by the tool (services, view models).</summary>
+    public interface INeedLogic
+    {
+        LogicRequestDelegate LogicRequestDelegate { get; set; }
+    }
+
+    /// <summary>A data set of the drives tool (project file part) that knows whether it holds data and gives it as text.</summary>
+    public interface IToolDataSet : IDataSet
+    {
+        bool IsAvailable { get; }
+
+        string Content();
+    }
+
+    /// <summary>A group of parameters shown as one page or tree node.</summary>
+    public interface IParameterGroupDefinition
+    {
+        event EventHandler ParameterItemsChanged;
+
+        string ParameterGroupKey { get; }
+
+        string GroupName { get; }
+
+        bool ShowComponents { get; }
+
+        ushort? ComponentIndexer { get; }
+
+        uint ToolGroupId { get; }
+
+        IReadOnlyList<IToolParameter> ParameterItems { get; }
+    }
+
+    /// <summary>One node of the parameter group tree.</summary>
+    public interface IParameterGroupTreeEntry
+    {
+        IParameterGroupDefinition ParameterGroupDefinition { get; }
+
+        string GroupName { get; }
+
+        IEnumerable<IParameterGroupTreeEntry> Children { get; }
+    }
+}
+
+namespace Zallevia.Tool.Drives.Interfaces.Logic.CamTable
+{
+    using System.ComponentModel;
+
+    /// <summary>A cam set of the configuration, which the user edits (the active sets are read only).</summary>
+    public interface IConfigCamSet : ICamSet
+    {
+        IConfigCamSet Clone();
+    }
+
+    /// <summary>The cam table of one component: the configured and the active cam sets.</summary>
+    public interface ICamTable : ICamTableNotifier, INotifyPropertyChanged, IDisposable
+    {
+        event EventHandler ConfigCamSetListChanged;
+
+        event EventHandler ActiveCamSetListChanged;
+
+        uint MaxCount { get; }
+
+        IReadOnlyList<IConfigCamSet> ConfigCamSetList { get; }
+
+        IReadOnlyList<ICamSet> ActiveCamSetList { get; }
+
+        IConfigCamSet GetCopyOfConfigCamSet(ushort camTableRowId);
+
+        IConfigCamSet CreateNewConfigCamSet(EnumEntry camCharacteristics, ushort? camTableRowId);
+
+        void AddOrUpdateConfigCamSet(IConfigCamSet camSet);
+
+        void RemoveConfigCamSet(IConfigCamSet camSet);
+
+        IEnumerable<IToolParameter> GetAllToolParameters();
+    }
+}
+
+namespace Zallevia.Tool.Drives.Interfaces.Communication
+{
+    using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
+
+    /// <summary>A trace channel read from the device (not computed).</summary>
+    public interface IRecordedTraceChannelResult : ITraceChannelResult
+    {
+    }
+}
