@@ -39,3 +39,25 @@ namespace Zallevia.Drives.Configuration.Contract
         public IClutch Clutch { get; set; }
     }
 }
+
+namespace Zallevia.Drives.Configuration.Contract
+{
+    public abstract partial class DatabaseEnumEntry
+    {
+        /// <summary>Ids of the force transfer principle table the limit formulas (066) compare with.</summary>
+        public enum ForceTransferPrincipleID
+        {
+            Unknown = 0,
+            ToothBelt = 1,
+            SpindleEnclosed = 2,
+        }
+
+        /// <summary>Ids of the motor type table (as MotorType) the limit formulas (066) compare with.</summary>
+        public enum MotorType
+        {
+            Unknown = 0,
+            Stepper = 1,
+            Servo = 2,
+        }
+    }
+}

@@ -3,7 +3,7 @@ namespace Zallevia.Drives.Configuration.Contract
     /// <summary>
     /// represents a database enum table entry like forrce transfer principle
     /// </summary>
-    public abstract class DatabaseEnumEntry
+    public abstract partial class DatabaseEnumEntry
     {
         protected DatabaseEnumEntry(int id, string translationKey)
         {

@@ -5,6 +5,14 @@ namespace Zallevia.Drives.Configuration.Contract
 {
     public interface IGear : IDevice
     {
+        // Friction and acceleration values of the gear (the domain class holds them) the limit and loss formulas of the
+        // drives logic (066) read; written for this build.
+        double? TorqueFriction { get; set; }
+
+        double? TransitionToDynamicFriction { get; set; }
+
+        double? AlphaMax { get; set; }
+
         int? CacosId { get; set; }
 
         /// <summary>

@@ -31,5 +31,16 @@ namespace Zallevia.Tool.Drives.CommonLibBase
         /// Phase Response
         /// </summary>
         PhaseResponse = 5,
+        // Names the drives logic (066) tags and reads the channels with: the three spectrum channels (real, imaginary, magnitude) and the time-domain channels of a test run
+        Real = RealPart,
+        Domain = RealPart,
+        Imag = ImagPart,
+        Phase = ImagPart,
+        Magnitude = Abs,
+        MagnitudeResponse = Abs,
+        Target = PhaseResponse + 1,
+        Actual = PhaseResponse + 2,
+        Monitor = PhaseResponse + 3,
+        ChannelTime = PhaseResponse + 4,
     }
 }

@@ -1321,7 +1321,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase
         /// non-null: GetType throws NullReferenceException here, outside the try block of the core
         /// converter.
         /// </summary>
-        public static KeyValuePair<TTarget, bool> ConvertTo<TTarget>(object value)
+        public static KeyValuePair<TTarget, bool> ConvertTo<TTarget>(this object value)
         {
             // The comparison is exact, so a boxed enum does not match its underlying integer type
             // and ends up at the object fallback.

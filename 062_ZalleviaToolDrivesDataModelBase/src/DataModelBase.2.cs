@@ -413,8 +413,8 @@ namespace Zallevia.Tool.Drives.DataModelBase
 
         public bool SetDefaultAndOthersDeviceXmlFile(KeyValuePair<string, byte[]> defaultFile,
                                                     string actualInitialNocCode,
-                                                    KeyValuePair<string, byte[]> firmwareFile,
-                                                    KeyValuePair<string, byte[]> optionalFile)
+                                                    KeyValuePair<string, byte[]> firmwareFile = default,
+                                                    KeyValuePair<string, byte[]> optionalFile = default)
         {
             _actualInitialNocCode = actualInitialNocCode;
             if (DeviceXmlInterpreterMerger == null)

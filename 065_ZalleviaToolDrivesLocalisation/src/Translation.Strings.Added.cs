@@ -39,5 +39,83 @@ namespace Zallevia.Tool.Drives.Localisation {
                 return ResourceManager.GetString("SynchronousBinaryClientSynchroniseTimeFailedText", resourceCulture);
             }
         }
+
+        public static string AutotuningAbs {
+            get {
+                return ResourceManager.GetString("AutotuningAbs", resourceCulture);
+            }
+        }
+
+        public static string AutotuningImaginaryPart {
+            get {
+                return ResourceManager.GetString("AutotuningImaginaryPart", resourceCulture);
+            }
+        }
+
+        public static string AutotuningRealPart {
+            get {
+                return ResourceManager.GetString("AutotuningRealPart", resourceCulture);
+            }
+        }
+
+        public static string AutotuningFrequencies {
+            get {
+                return ResourceManager.GetString("AutotuningFrequencies", resourceCulture);
+            }
+        }
+
+        public static string AutotuningFrequencyResponseText {
+            get {
+                return ResourceManager.GetString("AutotuningFrequencyResponseText", resourceCulture);
+            }
+        }
+
+        public static string AutotuningPhaseResponseText {
+            get {
+                return ResourceManager.GetString("AutotuningPhaseResponseText", resourceCulture);
+            }
+        }
+
+        public static string AxisInternalGearText {
+            get {
+                return ResourceManager.GetString("AxisInternalGearText", resourceCulture);
+            }
+        }
+
+        public static string CamSwitchCurrentModuloPositionAdornerName {
+            get {
+                return ResourceManager.GetString("CamSwitchCurrentModuloPositionAdornerName", resourceCulture);
+            }
+        }
+
+        public static string ParameterGroupEnumToTitleNotchFilterText {
+            get {
+                return ResourceManager.GetString("ParameterGroupEnumToTitleNotchFilterText", resourceCulture);
+            }
+        }
+
+        public static string DialogButtonsOkText {
+            get {
+                return ResourceManager.GetString("DialogButtonsOkText", resourceCulture);
+            }
+        }
+
+        public static string DialogButtonsCancelText {
+            get {
+                return ResourceManager.GetString("DialogButtonsCancelText", resourceCulture);
+            }
+        }
+
+        public static string DialogButtonsYesText {
+            get {
+                return ResourceManager.GetString("DialogButtonsYesText", resourceCulture);
+            }
+        }
+
+        public static string DialogButtonsNoText {
+            get {
+                return ResourceManager.GetString("DialogButtonsNoText", resourceCulture);
+            }
+        }
     }
 }

@@ -1,4 +1,4 @@
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 

@@ -1,7 +1,7 @@
 namespace Zallevia.Tool.Drives.LogicBase
 {
 	using Zallevia.ClosedLoopSimulation;
-	using Zallevia.Drives.Configuration.Interfaces;
+	using Zallevia.Drives.Configuration.Contract;
 	using Zallevia.Tool.Drives.CommonLibBase;
 	using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 	using Zallevia.Tool.Drives.Interfaces;
@@ -22,10 +22,10 @@ namespace Zallevia.Tool.Drives.LogicBase
 	using System.Linq;
 	using System.Threading;
 	using System.Threading.Tasks;
-	using AxisSetup = Zallevia.ClosedLoopSimulation.Interfaces.AxisSetup;
-	using IClosedLoopData = Zallevia.ClosedLoopSimulation.Interfaces.IClosedLoopData;
-	using ICustomAbtrieb = Zallevia.ClosedLoopSimulation.Interfaces.ICustomAbtrieb;
-	using Stiffness = Zallevia.ClosedLoopSimulation.Interfaces.Stiffness;
+	using AxisSetup = Zallevia.ClosedLoopSimulation.Contracts.AxisSetup;
+	using IClosedLoopData = Zallevia.ClosedLoopSimulation.Contracts.IClosedLoopData;
+	using ICustomAbtrieb = Zallevia.ClosedLoopSimulation.Contracts.ICustomAbtrieb;
+	using Stiffness = Zallevia.ClosedLoopSimulation.Contracts.Stiffness;
 
 	public abstract class ElectricDriveLogicBase 
 		: LogicBase
@@ -677,7 +677,7 @@ namespace Zallevia.Tool.Drives.LogicBase
 					// The disconnect is started on a worker task rather than awaited. This method
 					// returns at once with ConnectionProcessComplete, so the disconnect can still
 					// be running when the caller sees the result.
-					Task.Run(() => Disconnect(connected: false, clearTaskManagerLogs: true));
+					Task.Run(() => Disconnect());
 
 
 					handled = SubDeviceComparisonResult.ConnectionProcessComplete;
@@ -1484,21 +1484,21 @@ namespace Zallevia.Tool.Drives.LogicBase
 			private readonly ParameterAddress _motorCableLengthParameterAddress;
 			private readonly ParameterAddress _cableCrossSectionParameterAddress;
 
-			public Zallevia.ClosedLoopSimulation.Interfaces.IController ServoDriveClosedLoop => _electricDriveComponents?.ServoDriveConfigurationContainer?.Convert();
+			public Zallevia.ClosedLoopSimulation.Contracts.IController ServoDriveClosedLoop => _electricDriveComponents?.ServoDriveConfigurationContainer?.Convert();
 
-			public Zallevia.ClosedLoopSimulation.Interfaces.IMotor MotorClosedLoop => _electricDriveComponents?.MotorConfigurationContainer?.Convert();
+			public Zallevia.ClosedLoopSimulation.Contracts.IMotor MotorClosedLoop => _electricDriveComponents?.MotorConfigurationContainer?.Convert();
 
-			public Zallevia.ClosedLoopSimulation.Interfaces.IAxis AxisClosedLoop => _electricDriveComponents?.AxisConfigurationContainer?.Axis?.Convert();
+			public Zallevia.ClosedLoopSimulation.Contracts.IAxis AxisClosedLoop => _electricDriveComponents?.AxisConfigurationContainer?.Axis?.Convert();
 
-			public Zallevia.ClosedLoopSimulation.Interfaces.IClutch Clutch => _electricDriveComponents?.MountingKitConfigurationContainer?.MountingKit?.Clutch?.Convert();
+			public Zallevia.ClosedLoopSimulation.Contracts.IClutch Clutch => _electricDriveComponents?.MountingKitConfigurationContainer?.MountingKit?.Clutch?.Convert();
 
-			public Zallevia.ClosedLoopSimulation.Interfaces.IMountingKit ConnectionShaft => _electricDriveComponents?.ConnectionShaftConfigurationContainer?.MountingKit?.Convert();
+			public Zallevia.ClosedLoopSimulation.Contracts.IMountingKit ConnectionShaft => _electricDriveComponents?.ConnectionShaftConfigurationContainer?.MountingKit?.Convert();
 
-			public Zallevia.ClosedLoopSimulation.Interfaces.IGear Gear1 => _electricDriveComponents?.Gear1ConfigurationContainer?.Convert();
+			public Zallevia.ClosedLoopSimulation.Contracts.IGear Gear1 => _electricDriveComponents?.Gear1ConfigurationContainer?.Convert();
 
-			public Zallevia.ClosedLoopSimulation.Interfaces.IGear Gear2 => _electricDriveComponents?.Gear2ConfigurationContainer?.Convert();
+			public Zallevia.ClosedLoopSimulation.Contracts.IGear Gear2 => _electricDriveComponents?.Gear2ConfigurationContainer?.Convert();
 
-			public Zallevia.ClosedLoopSimulation.Interfaces.IGear Gear3 => _electricDriveComponents?.Gear3ConfigurationContainer?.Convert();
+			public Zallevia.ClosedLoopSimulation.Contracts.IGear Gear3 => _electricDriveComponents?.Gear3ConfigurationContainer?.Convert();
 			public SimulationManager SimulationManager { get; }
 			public double WorkingStroke => _electricDriveComponents?.AxisConfigurationContainer?.MetricWorkingStroke * 1000 ?? 0;
 
@@ -1507,7 +1507,7 @@ namespace Zallevia.Tool.Drives.LogicBase
 			public double MotorCableCrossSection => _logic?.GetToolParameter(_cableCrossSectionParameterAddress, true)?.GetAs<double>() ?? 0;
 
 			public double ConnectionShaftLength => _electricDriveComponents?.ConnectionShaftConfigurationContainer?.LengthConfigValueContainer?.GetAs<double>() ?? 0;
-			public Zallevia.ClosedLoopSimulation.Interfaces.AxisSetup AxisSetup => (Zallevia.ClosedLoopSimulation.Interfaces.AxisSetup)(_electricDriveComponents?.AxisConfigurationContainer?.AxisSetupConfigValueContainer?.GetAs<int>() ?? 0);
+			public Zallevia.ClosedLoopSimulation.Contracts.AxisSetup AxisSetup => (Zallevia.ClosedLoopSimulation.Contracts.AxisSetup)(_electricDriveComponents?.AxisConfigurationContainer?.AxisSetupConfigValueContainer?.GetAs<int>() ?? 0);
 
 			public SimulationParameters(IElectricDriveComponents electricDriveComponents,
 				ILogic logic,

@@ -83,7 +83,7 @@ namespace Zallevia.Tool.Drives.LogicBase
             return result;
         }
 
-        internal void UpdateSingleParameterFromDeviceToDataModel(ParameterAddress address, int delay, Action<bool> callback)
+        internal void UpdateSingleParameterFromDeviceToDataModel(ParameterAddress address, int delay, Action<bool> callback = null)
         {
             // The address stays on the ignore list for the delay and the whole read. It is removed
             // only inside the read callback, after the caller's callback. If the read never calls
@@ -620,7 +620,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                 }
             }
 
-            DriveComponentService.Current.RemoveRegisteredLogic(this);
+            Zallevia.Tool.Drives.LogicBase.DriveComponents.DriveComponentService.Current.RemoveRegisteredLogic(this);
 
             CommunicationRequestDelegate?.Invoke()?.CleanUp();
 

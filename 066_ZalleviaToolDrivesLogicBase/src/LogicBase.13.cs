@@ -1,4 +1,5 @@
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific;
 using Zallevia.Tool.Drives.Interfaces.Communication;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
@@ -21,6 +22,8 @@ namespace Zallevia.Tool.Drives.LogicBase
             ProceedConnect,
             WriteToDevice,
             ReadFromDevice,
+            // The connect process names the completed comparison Finished
+            Finished = ConnectionProcessComplete,
         }
 
         /// <summary>

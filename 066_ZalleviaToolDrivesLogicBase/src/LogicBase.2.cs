@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Zallevia.Drives.Configuration.Interfaces;
-using Zallevia.Drives.DataModel;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Drives.GenericParameterObserver;
 using Zallevia.Drives.WorkingModes.Interfaces;
 using Zallevia.Tool.Drives.CommonLibBase;

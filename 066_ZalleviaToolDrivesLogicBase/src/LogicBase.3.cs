@@ -62,8 +62,6 @@ using Zallevia.Tool.Drives.LogicBase.UserFaultResetTransaction;
 using Zallevia.Tool.Drives.LogicBase.UserSection;
 using Zallevia.Tool.Drives.LogicBase.Utility;
 using Zallevia.Tool.Drives.ToolOption;
-using Zallevia.Tool.Sdk.Interfaces;
-using Zallevia.Tool.Sdk.Interfaces.Exceptions;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Messages;

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 using Zallevia.Connection.Contract;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Drives.Configuration.Interfaces.Collection;
 using Zallevia.EngineeringData.Contract;
 using Zallevia.ParameterObserver.Contract;

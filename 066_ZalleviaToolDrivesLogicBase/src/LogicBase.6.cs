@@ -434,7 +434,7 @@ namespace Zallevia.Tool.Drives.LogicBase
             {
                 // Bindable string values are applied over the full list before filtering, so
                 // parameters that are not written are still updated here.
-                BindableStringApply(writeParameters);
+                BindableStringApply(writeParameters, null);
                 // Only parameters that are user writeable and part of the firmware are sent to the
                 // device; the others are silently skipped.
                 CommunicationRequestDelegate?.Invoke()?.Parameterisation?.WriteParametersAsync(writeParameters.Where(x => x.IsUserWriteable && !x.IsNotPartOfFirmware), 
@@ -448,12 +448,12 @@ namespace Zallevia.Tool.Drives.LogicBase
                         }
                         // A parameter counts as failed if it has no result, was not parameterised,
                         // or reports any error other than NoError.
-                        var numberOfWriteErrors = parameterisationResult.Parameters.Count(x => (x.Value == null ) || !x.Value.ParameterisationSuccessful || (x.Value.Error != ParameterError.NoError));
+                        var numberOfWriteErrors = parameterisationResult.Parameters.Count(x => (x.Value == null ) || !x.Value.ParameterisationSuccessful || (x.Value.Error != MethodReturnCode.NoError));
                         var information = Translation.CmmtAsWriteFinishedText;
                         var informationDetails = string.Format(Translation.CmmtAsLogicNumberParametersNotWrittenText, numberOfWriteErrors) + Environment.NewLine;
                         var debugInformation = $"Number of parameters that could not be written = {numberOfWriteErrors}\n";
                         foreach (var item in parameterisationResult.Parameters
-                                     .Where(x => (x.Value == null) || !x.Value.ParameterisationSuccessful || (x.Value.Error != ParameterError.NoError)))
+                                     .Where(x => (x.Value == null) || !x.Value.ParameterisationSuccessful || (x.Value.Error != MethodReturnCode.NoError)))
                         {
                             string parameterInformation = $"{item.Key.ParameterIdentifier}";
                             // A return code is appended only when parameterisation succeeded but

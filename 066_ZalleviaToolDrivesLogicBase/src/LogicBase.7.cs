@@ -1,5 +1,5 @@
 using Zallevia.ClosedLoopSimulation;
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.Enums;
 using Zallevia.Tool.Drives.CommonLibBase.ParameterWorld;
@@ -497,7 +497,7 @@ namespace Zallevia.Tool.Drives.LogicBase
             // when connected.
             UpdateParametersIfConnected(false);
 
-            BindableStringApply(GetDataList(asProject: true), GetToolValueList());
+            BindableStringApply(GetDataList(), GetToolValueList());
             // Unit updates, component updates, issue reporting and formulas stay suspended while
             // parameters are copied. This stops the copies from starting recalculation or issue
             // reports partway through. Each token passed to Disable is the one that must be given

@@ -98,7 +98,7 @@ namespace Zallevia.Tool.Drives.LogicBase
         /// callbacks. Issue reporting stays disabled for the whole run and is re-enabled on every
         /// exit path that returns.
         /// </summary>
-        public void SyncProjectDataToDevice(Action callback)
+        public void SyncProjectDataToDevice(Action callback = null)
         {
             DisableStateToken reportStackToken = new DisableStateToken();
 
@@ -115,7 +115,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                 FeedConstantDenominator,
                 GearRatioMotorSide,
                 GearRatioDrivingShaft,
-            }, ignoreReadError: false);
+            }, silent: false);
 
 
             Messenger?.Logger?.Debug($"ID: {0} Time:{DateTime.Now:h:mm:ss.fff} ActiveUserUnit Read: {ActiveUserUnit.BindableValueText}");
@@ -129,7 +129,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                 ReInitInProgressToolParameter,
                 ReInitRequestedCounterToolParameter,
                 ReInitFinishedCounterToolParameter,
-            }, blockSize: 1, ReadParametersResultCallback);
+            }, 1, ReadParametersResultCallback);
 
             Messenger?.Logger?.Debug($"ID: {0} Time:{DateTime.Now:h:mm:ss.fff} SyncProjectDataToDevice");
             Messenger?.Logger?.Debug($"ID: {0} Time:{DateTime.Now:h:mm:ss.fff} --------------------------------------------------------------------------------------------------");
@@ -155,7 +155,7 @@ namespace Zallevia.Tool.Drives.LogicBase
             {
                 ReInitRequestedCounterToolParameter,
                 ReInitFinishedCounterToolParameter,
-            }, ignoreReadError: false);
+            }, silent: false);
             // A reinit is pending when the requested counter is greater than the finished counter,
             // or it will be needed by the write. The user is asked to force control only when a
             // reinit is pending, another participant holds master control, and a power stage is
@@ -179,7 +179,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                         DialogIcon.Warning,
                         new[]
                         {
-                            new DialogButton(Translation.CmmtAsUserInterfaceForceMasterControlText,0,true),
+                            new DialogButton(Translation.CmmtAsUserInterfaceForceMasterControlText,0,true,false),
                             new DialogButton(Translation.CmmtAsUserInterfaceStayOfflineText,1,false,true),
                         },
                         button =>
@@ -200,7 +200,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                 {
                     // Reporting is re-enabled before returning, so the token is not left disabled.
                     _dataIssueManager?.EnableIssueReporting(reportStackToken);
-                    Disconnect(doNotSetToDefaultConfiguration: false, doNotResetBasicDevicesCounter: true);
+                    Disconnect();
                     return;
                 }
                 else
@@ -218,7 +218,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                     if (!_connectionManager.HasMasterControl)
                     {
                         _dataIssueManager?.EnableIssueReporting(reportStackToken);
-                        Disconnect(doNotSetToDefaultConfiguration: false, doNotResetBasicDevicesCounter: true);
+                        Disconnect();
                         Messenger?.Send
                         (
                             MessageTypeDefines.ShowInfoBox,
@@ -248,7 +248,7 @@ namespace Zallevia.Tool.Drives.LogicBase
             {
                 ReInitRequestedCounterToolParameter,
                 ReInitFinishedCounterToolParameter,
-            }, ignoreReadError: false);
+            }, silent: false);
             // A restart that is already pending on the device is carried out before the unit and
             // scaling values are written.
             if (ReInitRequestedCounterToolParameter.OnlineItem.GetAs<uint>() > ReInitFinishedCounterToolParameter.OnlineItem.GetAs<uint>())
@@ -262,7 +262,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                     {
                         reInitSentExecuted.Set();
                     },
-                    suppressMessageBoxMessageIfPowerStageDisabled: false
+                    silent: false
                 );
                 reInitSentExecuted.WaitOne();
             }
@@ -316,7 +316,7 @@ namespace Zallevia.Tool.Drives.LogicBase
             {
                 ReInitRequestedCounterToolParameter,
                 ReInitFinishedCounterToolParameter,
-            }, ignoreReadError: false);
+            }, silent: false);
 
             // The lock is reset before the handlers are attached, so only a signal that arrives
             // after this point can end the wait below.
@@ -374,7 +374,7 @@ namespace Zallevia.Tool.Drives.LogicBase
             _reInitLock.Reset();
             // After the restart, the device must report the project's unit as active. Otherwise
             // the unit change did not take effect.
-            ReadParameterFromDeviceSync(ActiveUserUnit, ignoreReadError: false);
+            ReadParameterFromDeviceSync(ActiveUserUnit, silent: false);
             Messenger?.Logger?.Debug($"ID: {0} Time:{DateTime.Now:h:mm:ss.fff} ActiveUserUnit Read: {ActiveUserUnit.BindableValueText}");
 
             Messenger?.Logger?.Debug($"ID: {0} Time:{DateTime.Now:h:mm:ss.fff} --------------------------------------------------------------------------------------------------");
@@ -386,7 +386,7 @@ namespace Zallevia.Tool.Drives.LogicBase
             // Issue reporting is not re-enabled on this path.
             if (!Equals(ActiveUserUnit.ProjectValue, ActiveUserUnit.OnlineValue))
             {
-                Disconnect(doNotSetToDefaultConfiguration: false, doNotResetBasicDevicesCounter: true);
+                Disconnect();
                 Messenger?.Send
                 (
                     MessageTypeDefines.ShowInfoBox,
@@ -437,7 +437,7 @@ namespace Zallevia.Tool.Drives.LogicBase
             {
                 ReInitRequestedCounterToolParameter,
                 ReInitFinishedCounterToolParameter,
-            }, ignoreReadError: false);
+            }, silent: false);
 
             // The full copy can request another restart. The result of these retries is not
             // checked.
@@ -491,7 +491,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                         // a failed attempt.
                         reInitExecutedAutoResetEvent.Set();
                     },
-                    suppressMessageBoxMessageIfPowerStageDisabled: true
+                    silent: true
                 );
                 reInitExecutedAutoResetEvent.WaitOne();
             }

@@ -21,7 +21,6 @@ using Zallevia.Tool.Drives.Interfaces.Messenger;
 using Zallevia.Tool.Drives.Interfaces.Messenger.MessageArgs;
 using Zallevia.Tool.Drives.Interfaces.ParameterSpecifics;
 using Zallevia.Tool.Drives.Interfaces.ToolService;
-using Zallevia.Tool.Drives.LogicBase.DataModel;
 using Zallevia.Tool.Drives.LogicBase.DriveComponents;
 using Zallevia.Tool.Drives.LogicBase.FileHandlers;
 using Zallevia.Tool.Drives.LogicBase.FileHandlers.Exceptions;
@@ -89,8 +88,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                            (result) =>
                            {
                                counterReadEvent.Set();
-                           },
-                            useWatchdog:false);
+                           });
                     // Blocks this worker thread until the read callback fires, whatever its
                     // result, so the four status values below come from this read rather than from
                     // an earlier one. This is why the work runs on a pool thread and not on the
@@ -200,7 +198,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                 ApplyConnectionFullyEstablished();
                 _dataIssueManager?.ReadListsNew();
                 callback?.Invoke();
-            }, useWatchdog:false);
+            });
         }
 
         private void ApplyToolFileToDataModel(IDataExchangeResult dataExchangeResult)
@@ -336,7 +334,7 @@ namespace Zallevia.Tool.Drives.LogicBase
             return ArchitectureSpecificRequestDelegate?.Invoke()?.ZipContainerHandler.ZipLZMACompress(new Dictionary<string, byte[]> { { fileHandler.FileName, fileContentBytes } });
         }
 
-        public void SyncDeviceDataToProject(Action callback)
+        public void SyncDeviceDataToProject(Action callback = null)
         {
             var disableIssueToken = new DisableStateToken();
             // Issue reporting stays off until the read completes. It is re-enabled inside the
@@ -347,7 +345,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                 ApplyConnectionFullyEstablished();
                 _dataIssueManager?.EnableIssueReporting(disableIssueToken);
                 callback?.Invoke();
-            }, false, skipEngineeringFileRead:true);
+            }, false);
         }
 
         public string GetOptionalDeviceXmlText()

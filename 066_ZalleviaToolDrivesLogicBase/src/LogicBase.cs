@@ -3,6 +3,7 @@ namespace Zallevia.Tool.Drives.LogicBase
     #region using
 
     using Zallevia.ClosedLoopSimulation;
+    using Zallevia.Tool.Drives.LogicBase.ReInitHandler;
     using Zallevia.Drives.Configuration.Domain;
     using Zallevia.Tool.Drives.CommonLibBase;
     using Zallevia.Tool.Drives.CommonLibBase.ConcreteCalculatables;
@@ -88,7 +89,7 @@ namespace Zallevia.Tool.Drives.LogicBase
     /// <summary>
     /// Base class for all logic implementations
     /// </summary>
-    public abstract partial class LogicBase : ILogic, Interfaces.ToolService.INeedMessenger, Interfaces.ToolService.INeedInitialise, Interfaces.DataModel.INeedDataModel,
+    public abstract partial class LogicBase : ILogic, INeedMessenger, Interfaces.ToolService.INeedInitialise, Interfaces.DataModel.INeedDataModel,
         Interfaces.Communication.INeedCommunication, Interfaces.ArchitectureSpecific.INeedArchitectureSpecific
     {
         #region constants
@@ -121,8 +122,6 @@ namespace Zallevia.Tool.Drives.LogicBase
         private LogicConnectionQuality _logicConnectionQuality;
         private IToolParameter _isDeviceConfigured;
         private bool _unitIsChangingInOnlineState;
-        private IToolParameter _nextUserUnit;
-        private IToolParameter _activeUserUnit;
         private IParameterisationResult _abgleichResult;
         private IRecordTableManager _recordTableManager;
         private IFormulasManager _formulasManager;
@@ -132,10 +131,6 @@ namespace Zallevia.Tool.Drives.LogicBase
         private ConnectionManager _connectionManager;
         private ConnectionFlag _connectFlag;
         private IToolParameter _reInitRequestedToolParameter;
-        private IToolParameter _gearRatioMotorSide;
-        private IToolParameter _gearRatioDrivingShaft;
-        private IToolParameter _feedConstantNumerator;
-        private IToolParameter _feedConstantDenominator;
         /// <summary>
         /// These counters and the reinit-sent flag are static, so every LogicBase instance in the
         /// process shares them.
@@ -170,7 +165,6 @@ namespace Zallevia.Tool.Drives.LogicBase
         private IRestartManager _restartManager;
         private ILiveModeManager _liveModeManager;
         private CommunicationRequestDelegate _communicationRequestDelegate;
-        private Interfaces.ToolService.IHostServicesProvider _hostServicesProvider;
         private bool _unsavedChangesToDeviceDetected;
         private IToolParameter _reInitInProgressToolParameter;
         private bool _isDeveloperModeEnabledPlugin;

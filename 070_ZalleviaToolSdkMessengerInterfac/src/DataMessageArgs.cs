@@ -14,6 +14,12 @@ namespace Zallevia.Tool.Sdk.Messenger.Interfaces
     /// </typeparam>
     public class DataMessageArgs<TData> : MessageArgs
     {
+        /// <summary>The form the drives logic calls with the data only (written for this build).</summary>
+        public DataMessageArgs(TData data)
+            : this(data, default(LoggingLevel), null)
+        {
+        }
+
         /// <summary>
         /// <para>English:</para>
         /// <para>Constructs a new instance of this type.</para>

@@ -13,6 +13,9 @@ namespace Zallevia.Tool.Sdk.Messenger.Interfaces
     /// </summary>
     public interface IMessenger
     {
+        /// <summary>The tool's logger the messenger writes to (the drives parts log through it directly).</summary>
+        Zallevia.Tool.Sdk.Messenger.IExternalLogger Logger { get; }
+
         IReadOnlyCollection<KeyValuePair<IMessageType, IEnumerable<object>>> ReadOnlyCallbacks { get; }
 
         IReadOnlyCollection<KeyValuePair<IMessageType, IEnumerable<object>>> ReadOnlyRequestCallbacks { get; }

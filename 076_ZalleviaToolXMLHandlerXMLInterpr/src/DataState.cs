@@ -12,6 +12,14 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter
         Project = ProjectData,
         RamData = ProjectData,
         Online = OnlineData,
-        Saved = SavedData
+        Saved = SavedData,
+        // The drives parts (066 and up) keep the state of their data tree in the same enum: User is the saved tree; the others are the states of a tree with no, offline, loaded or online data
+        User = SavedData,
+        NoData = 10,
+        Offline = 11,
+        OfflineWithData = 12,
+        ProjectWithOnline = 13,
+        Loaded = 14,
+        Unassigned = 15,
     }
 }

@@ -14,6 +14,8 @@ namespace Zallevia.ToolToTool.Contract
         Up,
         Down,
         In,
-        Out
+        Out,
+        // The drives logic (066) names the role of the connector that starts a connection Initiating
+        Initiating = Master,
     }
 }

@@ -7,6 +7,8 @@ namespace Zallevia.ToolToTool.Contract
     {
         Add,
         Remove,
-        Value
+        Value,
+        // The drives logic (066) names a value change ValueChanged
+        ValueChanged = Value,
     }
 }

@@ -16,6 +16,15 @@ namespace Zallevia.EngineeringData.Contract
     public struct EngineeringAttribute
     {
         /// <summary>
+        /// Creates a new instance without semantic references and children (the form the drives engineering-data services
+        /// call; written for this build).
+        /// </summary>
+        public EngineeringAttribute(Guid id, string name, string value, string description, string unit, string defaultValue, string dataType)
+            : this(id, name, value, description, unit, defaultValue, dataType, null, null)
+        {
+        }
+
+        /// <summary>
         /// Creates a new instance.
         /// </summary>
         /// <param name="id">The identifier.</param>

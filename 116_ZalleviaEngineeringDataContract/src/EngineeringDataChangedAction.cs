@@ -13,5 +13,7 @@ namespace Zallevia.EngineeringData.Contract
         ComponentAdded,
         ComponentDeleted,
         ComponentModified,
+        // The drives logic (066) names the modification of a component Update
+        Update = ComponentModified,
     }
 }

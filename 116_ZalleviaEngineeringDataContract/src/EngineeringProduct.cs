@@ -68,6 +68,15 @@ namespace Zallevia.EngineeringData.Contract
         }
 
         /// <summary>
+        /// Creates a new instance with its attributes (the form the drives engineering-data services call; written for this
+        /// build).
+        /// </summary>
+        public EngineeringProduct(string name, string[] supportedRoles, params EngineeringAttribute[] attributes)
+            : this(name, supportedRoles, attributes, null, null, null, null)
+        {
+        }
+
+        /// <summary>
         /// This is a workaround to cover an exception in .NET XML serialization concerning serialization on WinRT.
         /// </summary>
         /// <param name="info">Stores all the data needed to serialize or deserialize an object.</param>

@@ -21,5 +21,9 @@ namespace Zallevia.ToolData.Contract
         /// Not supported.
         /// </summary>
         Global,
+        // Names the drives tool's data sets use: project data is the component's, system data the tool's and settings the global ones
+        Project = Component,
+        SystemData = Tool,
+        Settings = Global,
     }
 }

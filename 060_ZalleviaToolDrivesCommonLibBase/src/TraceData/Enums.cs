@@ -29,7 +29,10 @@ namespace Zallevia.Tool.Drives.CommonLibBase.TraceData
         /// </summary>
         GeneralInfo,
         ComputationInfo,
-        VisualisationInfo
+        VisualisationInfo,
+        // Short names the logic (066) and UI (067) use
+        General = GeneralInfo,
+        Computation = ComputationInfo,
     }
 
 }

@@ -156,7 +156,10 @@ namespace Zallevia.Tool.Drives.CommonLibBase.TraceData
             Name = name;
         }
 
-        /// <summary>Keeps how the channel is computed and takes the samples of its source channel.</summary>
+        /// <summary>
+        /// Keeps how the channel is computed and computes its samples from the source channel's: the chosen bit of each
+        /// sample (0 or 1), or each sample times the factor (rounded for integer channels).
+        /// </summary>
         public void ComputeChannelValues(IComputationMetaInfo metaInfo)
         {
             if (metaInfo == null)
@@ -166,8 +169,58 @@ namespace Zallevia.Tool.Drives.CommonLibBase.TraceData
             if (source == null)
                 return;
             DataTypeDefinition = DataTypeDefinition ?? source.DataTypeDefinition;
-            Initialise(source.TemporaryRawValues ?? source.RawValues?.ToList() ?? new List<object>());
+            var sourceValues = source.TemporaryRawValues ?? source.RawValues?.ToList() ?? new List<object>();
+            var valueType = ValueType ?? source.ValueType;
+            Initialise(sourceValues.Select(v => Compute(metaInfo, v, valueType)).ToList());
             MetaInfos[MetaInfoType.ComputationInfo] = metaInfo;
         }
+
+        private static object Compute(IComputationMetaInfo metaInfo, object value, Type valueType)
+        {
+            if (!(value is IConvertible) || valueType == null)
+                return value;
+            double result;
+            if (metaInfo is BitMaskComputationMetaInfo bitMask)
+                result = ((Convert.ToInt64(value, System.Globalization.CultureInfo.InvariantCulture) >> bitMask.Bit) & 1L);
+            else if (metaInfo is MultiplicationComputationMetaInfo multiplication)
+                result = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture) * multiplication.Factor;
+            else
+                return value;
+            if (valueType != typeof(float) && valueType != typeof(double))
+                result = Math.Round(result);
+            return Convert.ChangeType(result, valueType, System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+
+    /// <summary>A channel computed as one bit of its source channel.</summary>
+    public class BitMaskComputationMetaInfo : IComputationMetaInfo
+    {
+        public BitMaskComputationMetaInfo(int bit, ITraceChannelResult sourceChannel = null)
+        {
+            Bit = bit;
+            SourceChannel = sourceChannel;
+        }
+
+        public int Bit { get; }
+
+        public ITraceChannelResult SourceChannel { get; set; }
+
+        public Computations Computation => Computations.BitMask;
+    }
+
+    /// <summary>A channel computed as its source channel times a factor.</summary>
+    public class MultiplicationComputationMetaInfo : IComputationMetaInfo
+    {
+        public MultiplicationComputationMetaInfo(double factor, ITraceChannelResult sourceChannel = null)
+        {
+            Factor = factor;
+            SourceChannel = sourceChannel;
+        }
+
+        public double Factor { get; }
+
+        public ITraceChannelResult SourceChannel { get; set; }
+
+        public Computations Computation => Computations.Multiplication;
     }
 }

@@ -31,7 +31,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Configuration
         /// <summary>
         /// Looks up a device using both an id and a part number.
         /// </summary>
-        T FindById<T>(string id, string partNumber) where T : IDevice;
+        T FindById<T>(string id, string partNumber = null) where T : IDevice;
         Task<IEnumerable<int>> GetSuitableGearIdsAsync(IMotor motor);
         Task<IEnumerable<int>> GetSuitableMountingKitIdsAsync(IMotor motor, IAxis axis, IGear gear1);
         byte[] FindAxisImage(int id);

@@ -11,6 +11,13 @@ namespace Zallevia.Tool.Drives.Interfaces.Configuration
         UnsupportedConfiguration,
         Simulationerror,
         OpenShaft,
-        Defaults
+        Defaults,
+        // Results the logic (066) gives its automatic and manual simulations
+        Error = Simulationerror,
+        AutomaticSimulated = Defaults + 1,
+        ManuelSimulated = Defaults + 2,
+        AutomaticManuelSimulationFailed = Defaults + 3,
+        ManuelFailed = Defaults + 4,
+        AutomaticParametersNotCompatible = Defaults + 5,
     }
 }

@@ -7,6 +7,14 @@ namespace Zallevia.Tool.Drives.Interfaces.Configuration
     {
         ClosedLoop,
         OpenShaft,
-        Defaults
+        Defaults,
+        // Names the logic (066) and UI (067) give the simulations: closed and open loop, the initial (default) one, and the manual, motor, dynamic and velocity runs
+        Closed = ClosedLoop,
+        Open = OpenShaft,
+        Initial = Defaults,
+        Manual = Defaults + 1,
+        Motor = Defaults + 2,
+        Dynamic = Defaults + 3,
+        Velocity = Defaults + 4,
     }
 }

@@ -170,8 +170,8 @@ namespace Zallevia.Tool.Drives.Interfaces.DataModel
         bool SetDefaultAndOthersDeviceXmlFile(
             KeyValuePair<string, byte[]> defaultFile, 
             string actualInitialNocCode,
-            KeyValuePair<string, byte[]> firmwareFile, 
-            KeyValuePair<string, byte[]> optionalFile);
+            KeyValuePair<string, byte[]> firmwareFile = default, 
+            KeyValuePair<string, byte[]> optionalFile = default);
 
         void ResetOptionalDeviceXmlText();
         void ResetFirmwareDeviceXmlText();

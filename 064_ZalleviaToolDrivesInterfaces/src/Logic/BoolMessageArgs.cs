@@ -23,6 +23,11 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         }
 
         // Written for this build: the form the data model (062) sends the active-role change in.
+        /// <summary>The form the live mode manager calls with the value only (written for this build).</summary>
+        public BoolMessageArgs(bool value) : this(value, LoggingLevel.Information, null)
+        {
+        }
+
         public BoolMessageArgs(bool value, string additionalInformation) : this(value, LoggingLevel.Information, additionalInformation)
         {
         }

@@ -18,6 +18,11 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         /// <summary>
         /// Catch-all for failures that have no specific code.
         /// </summary>
-        UnkonwnError = uint.MaxValue
+        UnkonwnError = uint.MaxValue,
+        // Names the drives file handlers (066) return: NoError is None, InvalidCsvString a corrupt file, Unknown the unknown error; FileEmpty a file without content
+        NoError = None,
+        InvalidCsvString = FileCorrupt,
+        Unknown = UnkonwnError,
+        FileEmpty = PluginTypeNotValid + 1,
     }
 }

@@ -21,5 +21,13 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         /// Eine Kopie wurde geladen
         /// </summary>
         LoadFromCopy,
+        // Further reasons the drives logic (066) gives when it changes the device file
+        Change,
+        AutoReset,
+        ExternalProject,
+        NewProductName,
+        PasteProject,
+        Trigger,
+        TriggerDeviceContentChange,
     }
 }

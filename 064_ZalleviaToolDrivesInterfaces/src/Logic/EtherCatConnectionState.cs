@@ -6,6 +6,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
     public enum EtherCatConnectionState
     {
         ConnectionOpenMasterOffline,
-        ConnectionClosedMasterOnline
+        ConnectionClosedMasterOnline,
+        // The logic (066) names the open connection Connected and the closed one Offline
+        Connected = ConnectionOpenMasterOffline,
+        Offline = ConnectionClosedMasterOnline,
     }
 }

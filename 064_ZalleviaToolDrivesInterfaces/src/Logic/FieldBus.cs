@@ -12,5 +12,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         Profinet,
         DigitalIO,
         IOLink,
+        // Names the logic (066) uses for the same buses
+        None = Unknown,
+        EthernetCAT = EtherCat,
+        EthernetIP = EtherNetIP,
     }
 }

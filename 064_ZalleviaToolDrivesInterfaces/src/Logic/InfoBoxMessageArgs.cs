@@ -34,7 +34,15 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
             /// </summary>
             Error,
             Warning,
-            Info
+            Info,
+            // Names the drives parts give the box kinds: errors (critical, failed apply), information and questions
+            Information = Info,
+            Critical = Error,
+            ErrorMessageBox = Error,
+            ApplyFailed = Error,
+            Ok = Info,
+            OnlyOkButton = Info,
+            YesNo = Warning,
         }
 
         /// <summary>

@@ -5,7 +5,7 @@
 namespace Zallevia.Tool.Drives.Interfaces.Logic
 {
     /// <summary>The drive logic as the tool parts see it.</summary>
-    public interface ILogic
+    public partial interface ILogic
     {
     }
 

@@ -15,12 +15,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         LogicRequestDelegate LogicRequestDelegate { get; set; }
     }
 
-    /// <summary>A data set of the drives tool (project file part) that knows whether it holds data and gives it as text.</summary>
+    /// <summary>A data set of the drives tool (a part of the project file).</summary>
     public interface IToolDataSet : IDataSet
     {
-        bool IsAvailable { get; }
-
-        string Content();
     }
 
     /// <summary>A group of parameters shown as one page or tree node.</summary>
@@ -29,6 +26,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         event EventHandler ParameterItemsChanged;
 
         string ParameterGroupKey { get; }
+
+        /// <summary>The group the key names (its title comes from it).</summary>
+        ParameterGroupsEnum ParameterGroup { get; }
 
         string GroupName { get; }
 
@@ -84,6 +84,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.CamTable
         void RemoveConfigCamSet(IConfigCamSet camSet);
 
         IEnumerable<IToolParameter> GetAllToolParameters();
+
+        /// <summary>The cam characteristics a cam set can have (the possibilities of the characteristic parameter).</summary>
+        IEnumerable<EnumEntry> GetCamCharacteristicsInformation();
     }
 }
 

@@ -52,6 +52,21 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         /// <summary>
         /// Stands for every group rather than a single one, so it stays last.
         /// </summary>
-        All
+        All,
+        // Names the parameter group titles of the logic (066) use for the same groups
+        AnalogIO = AnalogueIo,
+        AutoTuning = Autotuning,
+        AutoTuningWizard = AutotuningWizard,
+        EncoderIF = ControllerEncoder,
+        Fieldbus = ControllerFieldbus,
+        HMI = ControlModuleHmi,
+        DevicesSettings = DeviceSettings,
+        DigitalIO = DigitalIo,
+        Firmware = FirmwareMaintenance,
+        GPIOState = GpioStateDebug,
+        Jog = JogMode,
+        Monitoring = MonitoringFunctions,
+        Overview = Summary,
+        ParameterList = All,
     }
 }

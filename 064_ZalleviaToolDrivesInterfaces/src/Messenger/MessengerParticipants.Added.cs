@@ -33,5 +33,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.Autotuning
     public interface IAutotuningResultManager : IManager
     {
         IAutotuningResult AutotuningResult { get; }
+
+        void SetAutotuningResult(IAutotuningResult autotuningResult);
     }
 }

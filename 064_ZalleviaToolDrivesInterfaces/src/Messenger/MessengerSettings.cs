@@ -41,7 +41,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
     {
         No,
         Yes,
-        Abort
+        Abort,
+        // The logic (066) names the abort answer of the stay-offline dialog Disconnect
+        Disconnect = Abort,
     }
 
     /// <summary>
@@ -51,7 +53,10 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
     {
         Connect,
         Detect,
-        Abort
+        Abort,
+        // The logic (066) names the first two answers by their place: Left reads the device, Middle detects
+        Left = Connect,
+        Middle = Detect,
     }
 
     /// <summary>
@@ -61,13 +66,18 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
     {
         WriteToDevice,
         Offline,
-        ReadFromDevice
+        ReadFromDevice,
+        // The logic (066) names the first answer (write to the device) First
+        First = WriteToDevice,
     }
 
     public enum ComparisonSettings
     {
         None,
-        WriteToDeviceButtonEnabled
+        WriteToDeviceButtonEnabled,
+        // The answers the comparison dialog offers, combined by the logic (066) as flags
+        Yes = 2,
+        No = 4,
     }
 
 

@@ -18,22 +18,28 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
         /// <param name="loggingMessage">Represents the message to log when this messageargs created</param>
         /// <param name="isCancelPossible">shows if cancel option should be enabled</param>
         /// <param name="cancelCallback">Action which should be performed when the process should be stoped by calling Cancel</param>
-        public RequestProgressDialogMessageArgs(TextValueContainer headerValueContainer,
-            TextValueContainer textValueContainer, HasCompletedContainer hasCompletedContainer,
-            LoggingLevel loggingLevel,
-            string loggingMessage, bool isCancelPossible = false, Action cancelCallback = null)
-            : base(AnswerMethodHandler, loggingLevel, loggingMessage)
+        /// <param name="completeBar">Whether the bar shows the whole (unknown) progress; the parameter names are those the
+        /// drives logic calls with (header, message, hasCompleted, functionAreaId, cancelAction).</param>
+        public RequestProgressDialogMessageArgs(TextValueContainer header,
+            TextValueContainer message, HasCompletedContainer hasCompleted,
+            LoggingLevel loggingLevel = default,
+            string functionAreaId = null, bool isCancelPossible = false, Action cancelAction = null, bool completeBar = false)
+            : base(AnswerMethodHandler, loggingLevel, functionAreaId)
         {
             // The containers are kept by reference, so the sender can keep changing header and
             // text after the message is sent, and the dialog sees each change.
-            HeaderValueContainer = headerValueContainer;
-            TextValueContainer = textValueContainer;
-            HasCompletedContainer = hasCompletedContainer;
+            HeaderValueContainer = header;
+            TextValueContainer = message;
+            HasCompletedContainer = hasCompleted;
             IsCancelPossible = isCancelPossible;
             // CancelCallback may be null even when IsCancelPossible is true, because both are
             // optional and set independently.
-            CancelCallback = cancelCallback;
+            CancelCallback = cancelAction;
+            CompleteBar = completeBar;
         }
+
+        /// <summary>Whether the bar shows the whole progress instead of a running one.</summary>
+        public bool CompleteBar { get; }
 
         /// <summary>
         /// Container which handles the value to display as or in the header of the dialog

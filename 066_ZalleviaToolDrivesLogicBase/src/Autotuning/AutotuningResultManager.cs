@@ -1,4 +1,5 @@
 using Zallevia.Tool.Drives.CommonLibBase;
+using Zallevia.Tool.Drives.Interfaces.Messenger;
 using Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific;
 using Zallevia.Tool.Drives.Interfaces.Communication;
 using Zallevia.Tool.Drives.Interfaces.Communication.Results;

@@ -1,5 +1,5 @@
 using Zallevia.Drives.Configuration.Domain;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Tool.Drives.Interfaces.UserInterface;
 using Zallevia.Tool.Drives.Resources.Localisation.View.Models.Resources.Strings;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Zallevia.Drives.Configuration.Domain;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Newtonsoft.Json;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
@@ -154,7 +154,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
                 });
             }
 
-            var motorStore = new FileStore<IMotor, Domain.Motor>("MotorsCache.json", StorePath);
+            var motorStore = new FileStore<IMotor, Zallevia.Drives.Configuration.Domain.Motor>("MotorsCache.json", StorePath);
 
             var axisStore = new FileStore<IAxis, Axis>("AxisCache.json", StorePath);
 
@@ -162,9 +162,9 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
             {
                 Converters = new List<JsonConverter> { new ClutchConverter() }
             };
-            var mountingKitStore = new FileStore<IMountingKit, Domain.MountingKit>("MountingKitsCache.json", StorePath, mountingKitSettings);
+            var mountingKitStore = new FileStore<IMountingKit, Zallevia.Drives.Configuration.Domain.MountingKit>("MountingKitsCache.json", StorePath, mountingKitSettings);
 
-            var gearStore = new FileStore<IGear, Domain.Gear>("GearsCache.json", StorePath);
+            var gearStore = new FileStore<IGear, Zallevia.Drives.Configuration.Domain.Gear>("GearsCache.json", StorePath);
             var motorGearsStore = new FileStore<KeyValuePair<int, List<int>>, KeyValuePair<int, List<int>>>("MotorsGearsCache.json", StorePath);
 
             // Each store is keyed by its first generic argument, the interface type. Retrieve<T>
@@ -461,7 +461,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         /// <summary>
         /// This is a generic API method looking up the T type library using Func Dictionary, which is more efficient than doing lots of 'is' statements
         /// </summary>
-        public T FindById<T>(string id, string partNumber) where T : IDevice
+        public T FindById<T>(string id, string partNumber = null) where T : IDevice
         {
             // Throws KeyNotFoundException for a type that has no entry in FindMethods.
             var result = FindMethods[typeof(T)].Invoke(id, partNumber);

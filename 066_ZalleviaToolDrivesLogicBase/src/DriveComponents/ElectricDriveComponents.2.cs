@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.Parameters;
 using Zallevia.Tool.Drives.Interfaces;
@@ -13,9 +13,7 @@ using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using Zallevia.Tool.Drives.Interfaces.Messenger;
 using Zallevia.Tool.Drives.Interfaces.Messenger.MessageArgs;
-using Zallevia.Tool.Drives.Logic.Extensions;
 using Zallevia.Tool.Drives.LogicBase.Helper;
-using Zallevia.Tool.Drives.LogicBase.Logic;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using static Zallevia.Tool.Drives.LogicBase.DriveComponents.DriveComponentsHelper;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using Zallevia.Tool.Drives.Common.Lib.MarkFunctionPool;
-using Zallevia.Tool.Drives.CommonLibBase.DataModel.Enums;
 using Zallevia.Tool.Drives.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;

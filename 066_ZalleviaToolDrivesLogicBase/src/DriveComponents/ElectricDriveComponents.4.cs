@@ -13,7 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Zallevia.Tool.Drives.Localisation;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using ViewModel = Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameterExtensions;
 using Zallevia.Drives.Configuration.Domain;
 using Zallevia.Tool.Drives.CommonLibBase.Extensions.Handling.Drive;

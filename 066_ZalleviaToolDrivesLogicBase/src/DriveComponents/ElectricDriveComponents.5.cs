@@ -1,4 +1,4 @@
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.Logic;
@@ -28,7 +28,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
 
             // An empty property name means all properties changed, so it is treated like an
             // ObjectValue change.
-            if ((e.PropertyName == string.Empty) || (e.PropertyName == nameof(IObjectBindableValueContainerExtension.ObjectValue)))
+            if ((e.PropertyName == string.Empty) || (e.PropertyName == nameof(ICalculatable.ObjectValue)))
             {
                 InvokeConfigurationContainerChanged();
 
@@ -46,8 +46,8 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
             // then applies its own apply-in-progress guard.
             if (UpdateAllowed)
             {
-                //just Properties with name nameof(IObjectBindableValueContainerExtension.ObjectValue) are relevant
-                if ((e.PropertyName == string.Empty) || (e.PropertyName == nameof(IObjectBindableValueContainerExtension.ObjectValue)))
+                //just Properties with name nameof(ICalculatable.ObjectValue) are relevant
+                if ((e.PropertyName == string.Empty) || (e.PropertyName == nameof(ICalculatable.ObjectValue)))
                 {
                     //update the data complete
                     OnConnectionShaftChangedInternal(sender, e);
@@ -250,7 +250,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         }
 
         public async Task ApplyServoDriveConfigurationContainerAsync(
-            IServoDriveConfigurationContainer container, Action finishedCallback)
+            IServoDriveConfigurationContainer container, Action finishedCallback = null)
         {
             // Manager eventing and issue reporting are suspended before the background work. They
             // are resumed later in reverse order inside the task, after the flags are cleared.
@@ -336,7 +336,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         }
 
         public async Task ApplyAxisConfigurationContainerAsync(IAxisConfigurationContainer axisConfigurationContainer,
-            IMotorConfigurationContainer motorConfigurationContainer, Action finishedCallback)
+            IMotorConfigurationContainer motorConfigurationContainer, Action finishedCallback = null)
         {
             IsApplyingComponent = true;
 
@@ -362,8 +362,8 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
                     // overwrite gear 2 with this data
                     if (axisConfigurationContainer?.Axis != null && axisConfigurationContainer.Axis.InternalGearPresent)
                     {
-                        long numerator = axisConfigurationContainer.Axis.InternalGearNumerator;
-                        long denominator = axisConfigurationContainer.Axis.InternalGearDenominator;
+                        long numerator = (long)axisConfigurationContainer.Axis.InternalGearNumerator;
+                        long denominator = (long)axisConfigurationContainer.Axis.InternalGearDenominator;
                         // A null InternalGearId means no catalogue gear exists, so a special gear
                         // is built from the axis numerator and denominator and marked integrated.
                         if(axisConfigurationContainer.Axis.InternalGearId == null)
@@ -632,6 +632,8 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
             return mountingKitWasChanged;
         }
 
+#if false // An older ResetSoftwareLimits, written against members the built class does not have (SwengSoftLimit*, FtSupported,
+        // GetValueAs); ElectricDriveComponents.8.cs holds the one that is built.
         /// <summary>
         /// ResetSoftwareLimits
         /// </summary>
@@ -690,6 +692,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
                 softwareLimitActionPart();
             }
         }
+#endif
 
 
     }

@@ -18,7 +18,6 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
     using Zallevia.Tool.Drives.LogicBase.Utilities.MountingKitInertia;
     using Zallevia.Tool.Drives.LogicBase.Watchdogs;
     using Zallevia.Tool.Parameters.Logic;
-    using Zallevia.Tool.ToolData.Logic;
     using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
     using System;
     using System.ComponentModel;
@@ -34,7 +33,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         /// <param name="motorConfigurationContainer">The motor configuration container.</param>
         /// <param name="finishedCallback">The finished callback.</param>
         /// <param name="reportChange">if set to <c>true</c> [report change].</param>
-        public async Task ApplyMotorConfigurationContainerAsync(IMotorConfigurationContainer motorConfigurationContainer, Action finishedCallback, bool reportChange = true, bool handleApplyingComponentsFlag = true)
+        public async Task ApplyMotorConfigurationContainerAsync(IMotorConfigurationContainer motorConfigurationContainer, Action finishedCallback = null, bool reportChange = true, bool handleApplyingComponentsFlag = true)
         {
             if (handleApplyingComponentsFlag)
             {
@@ -242,7 +241,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         /// <summary>Applies the gear1 configuration container asynchronous.</summary>
         /// <param name="container">The gear1 configuration container.</param>
         /// <param name="finishedCallback">The finished callback.</param>
-        public async Task ApplyGear1ConfigurationContainerAsync(IGearConfigurationContainer container, Action finishedCallback)
+        public async Task ApplyGear1ConfigurationContainerAsync(IGearConfigurationContainer container, Action finishedCallback = null)
         {
             this.IsApplyingComponent = true;
             this.IsInApplyGear1ConfigurationContainer = true;
@@ -322,7 +321,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         /// <param name="container">The gear2 configuration container.</param>
         /// <param name="finishedCallback">The finished callback.</param>
         /// <param name="reportChange">if set to <c>true</c> [report change].</param>
-        public async Task ApplyGear2ConfigurationContainerAsync(IGearConfigurationContainer container, Action finishedCallback, bool reportChange = true, bool handleApplyingComponentsFlag = true)
+        public async Task ApplyGear2ConfigurationContainerAsync(IGearConfigurationContainer container, Action finishedCallback = null, bool reportChange = true, bool handleApplyingComponentsFlag = true)
         {
             if (handleApplyingComponentsFlag)
             {
@@ -412,7 +411,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         /// <summary>Applies the gear3 configuration container asynchronous.</summary>
         /// <param name="container">The gear3 configuration container.</param>
         /// <param name="finishedCallback">The finished callback.</param>
-        public async Task ApplyGear3ConfigurationContainerAsync(IGearConfigurationContainer container, Action finishedCallback)
+        public async Task ApplyGear3ConfigurationContainerAsync(IGearConfigurationContainer container, Action finishedCallback = null)
         {
             this.IsApplyingComponent = true;
             this.IsInApplyGear3ConfigurationContainer = true;
@@ -482,7 +481,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         /// <param name="container">The mounting kit configuration container.</param>
         /// <param name="finishedCallback">Action which is called if the task came to an end.</param>
         /// <param name="reportChange">if set to <c>true</c> [report change].</param>
-        public async Task ApplyMountingKitConfigurationContainerAsync(IMountingKitConfigurationContainer container, Action finishedCallback, bool reportChange = true, bool handleApplyingComponentsFlag = true)
+        public async Task ApplyMountingKitConfigurationContainerAsync(IMountingKitConfigurationContainer container, Action finishedCallback = null, bool reportChange = true, bool handleApplyingComponentsFlag = true)
         {
             if (handleApplyingComponentsFlag)
             {

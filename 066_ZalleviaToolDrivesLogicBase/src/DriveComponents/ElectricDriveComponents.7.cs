@@ -33,7 +33,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
     public abstract partial class ElectricDriveComponents : DriveComponents, IElectricDriveComponents
     {
         /// <inheritdoc />
-        public async Task ApplyConnectionShaftConfigurationContainerAsync(IConnectionShaftConfigurationContainer container, Action finishedCallback)
+        public async Task ApplyConnectionShaftConfigurationContainerAsync(IConnectionShaftConfigurationContainer container, Action finishedCallback = null)
         {
             // These flags are raised before the background work starts, so observers already see
             // an apply in progress while the task is queued; they are lowered again at the end of

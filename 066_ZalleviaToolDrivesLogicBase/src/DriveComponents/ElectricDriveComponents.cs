@@ -2,7 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using Zallevia.Drives.Configuration.Common;
 using Zallevia.Drives.Configuration.Enums;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Tool.Drives.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
@@ -11,7 +11,6 @@ using Zallevia.Tool.Drives.Interfaces.Logic.DPWebOpExchangeDefinition;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using Zallevia.Tool.Drives.Interfaces.Messenger;
 using Zallevia.Tool.Drives.Localisation;
-using Zallevia.Tool.Drives.LogicBase.DataModel;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using AxisDirection = Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents.AxisDirection;
 

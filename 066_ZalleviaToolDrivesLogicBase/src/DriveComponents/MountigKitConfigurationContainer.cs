@@ -8,7 +8,7 @@ using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 
 namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
 {
-    public class MountigKitConfigurationContainer : IMountingKitConfigurationContainer
+    public partial class MountingKitConfigurationContainer : ElectricDriveConfigurationContainerBase, IMountingKitConfigurationContainer
     {
         #region properties
 
@@ -22,7 +22,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         /// Lookup only runs when both arguments are non-null; otherwise MountingKit stays null. The
         /// parameter must be an ICalculatable or the cast throws InvalidCastException.
         /// </summary>
-        public MountigKitConfigurationContainer(ILogic logic, IToolParameter mountingKitIdToolParameter)
+        public MountingKitConfigurationContainer(ILogic logic, IToolParameter mountingKitIdToolParameter) : base(logic)
         {
             if (mountingKitIdToolParameter != null && logic != null)
                 this.MountingKit = logic.DriveComponentService.FindById<Zallevia.Drives.Configuration.Contract.IMountingKit>(((ICalculatable)mountingKitIdToolParameter).GetAs<string>(), null);
@@ -31,12 +31,13 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         /// <summary>
         /// Copy constructor: a null container yields a null MountingKit instead of throwing.
         /// </summary>
-        public MountigKitConfigurationContainer(MountigKitConfigurationContainer container)
+        public MountingKitConfigurationContainer(MountingKitConfigurationContainer container) : base(container?.Logic)
         {
             // Only the reference is copied, so the clone shares the same mounting kit object.
             this.MountingKit = container?.MountingKit;
+            CopyValuesFrom(container);
         }
-        public MountigKitConfigurationContainer()
+        public MountingKitConfigurationContainer() : base(null)
         {
         }
 
@@ -50,7 +51,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         /// </summary>
         public IMountingKitConfigurationContainer Clone()
         {
-            return new MountigKitConfigurationContainer(this);
+            return new MountingKitConfigurationContainer(this);
         }
 
 

@@ -1,4 +1,5 @@
 using System;
+using Zallevia.Tool.Drives.LogicBase.TraceRecord;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -29,7 +30,6 @@ using Zallevia.Tool.Drives.LogicBase.FileHandlers.CopyPaste;
 using Zallevia.Tool.Drives.LogicBase.FileHandlers.Exceptions;
 using Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad;
 using Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace;
-using Zallevia.Tool.Drives.LogicBase.Interfaces;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreter;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;

@@ -99,7 +99,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
         {
             // An empty property name means all properties changed, so it counts as a value change
             // too.
-            if (e.PropertyName == nameof(IToolData.ObjectValue) || e.PropertyName == string.Empty)
+            if (e.PropertyName == nameof(Zallevia.Tool.Drives.CommonLibBase.Interfaces.ICalculatable.ObjectValue) || e.PropertyName == string.Empty)
             {
                 TriggerCalculation();
             }
@@ -112,7 +112,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
         {
             // Only value changes, or all-property changes, lead to a recalculation. A null name
             // also returns here, while the torque formulas let it through.
-            if (propertyName != nameof(IToolData.ObjectValue) && propertyName != string.Empty)
+            if (propertyName != nameof(Zallevia.Tool.Drives.CommonLibBase.Interfaces.ICalculatable.ObjectValue) && propertyName != string.Empty)
             {
                 return;
             }

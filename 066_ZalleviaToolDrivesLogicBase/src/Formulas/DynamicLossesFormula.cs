@@ -2,7 +2,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
 {
    using System;
    using System.Collections.Generic;
-   using Zallevia.Drives.Configuration.Interfaces;
+   using Zallevia.Drives.Configuration.Contract;
    using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
    using Zallevia.Tool.Drives.Interfaces.DataModel;
    using Zallevia.Tool.Drives.Interfaces.Logic;

@@ -30,7 +30,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
         protected override void Calculate(IEnumerable<IToolParameter> toolParametersInputs, IEnumerable<IToolValue> internalParametersInputs, IEnumerable<IToolParameter> toolParametersTargets, IEnumerable<IToolValue> internalParametersTargets,
             string addressString = null, string propertyName = null)
         {
-            if(propertyName != nameof(IToolData.ObjectValue) && propertyName != string.Empty)
+            if(propertyName != nameof(Zallevia.Tool.Drives.CommonLibBase.Interfaces.ICalculatable.ObjectValue) && propertyName != string.Empty)
             {
                 return;
             }
@@ -47,7 +47,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             if (defaultFilterTimeFromDriveDefinition != null)
             {
                 var timeConstantVelocityFilterParameter =
-                    Logic?.GetToolParameter(this.TimeConstantVelocityFilterToolParameterAddress, forcedLevel: true);
+                    Logic?.GetToolParameter(this.TimeConstantVelocityFilterToolParameterAddress, filteredByRole: false);
                 if (timeConstantVelocityFilterParameter != null)
                 {
                     timeConstantVelocityFilterParameter.SetAdditionalDefaultAs<float>(defaultFilterTimeFromDriveDefinition.Value);

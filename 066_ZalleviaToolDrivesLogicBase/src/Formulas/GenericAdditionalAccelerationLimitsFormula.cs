@@ -3,7 +3,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
    using System;
    using System.Collections.Generic;
    using System.Linq;
-   using Zallevia.Drives.Configuration.Interfaces;
+   using Zallevia.Drives.Configuration.Contract;
    using Zallevia.Tool.Drives.CommonLibBase;
    using Zallevia.Tool.Drives.Interfaces.DataModel;
    using Zallevia.Tool.Drives.Interfaces.Logic;
@@ -227,7 +227,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
 
          if (axis != null && axis.Linear)
          {
-            if (userUnitConverter.ConvertUnitA(UserUnit.u_m_per_s2, UserUnit.u_rad_per_s2, speedControllerGain, out result))
+            if (userUnitConverter.ConvertUnitA(UserUnit.u_m_per_s2, UserUnit.u_rad_per_s2, speedControllerGain, ref result))
             {
                return result;
             }
@@ -238,7 +238,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
                                                               UserUnit.u_per_min_per_s,
                                                               UserUnit.u_rad_per_s2,
                                                               aCFactor,
-                                                              out result))
+                                                              ref result))
             {
                return result;
             }
@@ -276,7 +276,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
                     UserUnit.u_m_per_s2,
                     UserUnit.u_rad_per_s2,
                     (float)axis.MaximumAcceleration.Value,
-                    out result))
+                    ref result))
             {
                return result;
             }
@@ -287,7 +287,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
                     UserUnit.u_per_min_per_s,
                     UserUnit.u_rad_per_s2,
                     (float)axis.MaximumAcceleration.Value,
-                    out result))
+                    ref result))
             {
                return result;
             }
@@ -346,7 +346,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
                                                            UserUnit.u_per_min_per_s, 
                                                            UserUnit.u_rad_per_s2, 
                                                            (float)gear.AlphaMax.Value, 
-                                                           out result))
+                                                           ref result))
          {
             return result;
          }

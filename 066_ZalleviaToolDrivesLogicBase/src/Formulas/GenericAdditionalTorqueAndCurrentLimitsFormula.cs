@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
@@ -258,7 +258,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             // Issue reporting is held off while many bounds change, and the same token switches it
             // back on at the end. Every path between the two calls must reach the enable call, or
             // reporting stays off.
-            IDisableStateToken disableState = new DisableStateToken();
+            DisableStateToken disableState = new DisableStateToken();
             Logic?.DataIssueManager?.DisableIssueReporting(disableState);
 
             SetAdditionalMaximum(parametersMoment, maximumLowTorqueMotorSystem);

@@ -1,15 +1,13 @@
 namespace Zallevia.Tool.Drives.LogicBase.Formulas
 {
-    using Zallevia.Drives.Configuration.Interfaces;
+    using Zallevia.Drives.Configuration.Contract;
     using Zallevia.Tool.Drives.CommonLibBase;
     using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
-    using Zallevia.Tool.Drives.DataModel.ToolParameters;
     using Zallevia.Tool.Drives.Interfaces.DataModel;
     using Zallevia.Tool.Drives.Interfaces.Definitions;
     using Zallevia.Tool.Drives.Interfaces.Logic;
     using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
     using Zallevia.Tool.Drives.Interfaces.Messenger;
-    using Zallevia.Tool.Messenger.Interfaces;
     using Zallevia.Tool.Sdk.Messenger.Interfaces;
     using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
     using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces;

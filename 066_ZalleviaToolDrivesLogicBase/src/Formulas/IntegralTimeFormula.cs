@@ -94,7 +94,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
 
         private void IntegratTimeValueInstanceParameterOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(IToolData.ObjectValue) || e.PropertyName == string.Empty)
+            if (e.PropertyName == nameof(Zallevia.Tool.Drives.CommonLibBase.Interfaces.ICalculatable.ObjectValue) || e.PropertyName == string.Empty)
             {
                 TriggerCalculation();
             }
@@ -107,7 +107,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
         {
             // Only value changes, or all-property changes, get past this check; a null name
             // returns here.
-            if (propertyName != nameof(IToolData.ObjectValue) && propertyName != string.Empty)
+            if (propertyName != nameof(Zallevia.Tool.Drives.CommonLibBase.Interfaces.ICalculatable.ObjectValue) && propertyName != string.Empty)
             {
                 return;
             }
@@ -115,7 +115,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             var constantIntegrationParameter = GetInputToolParameter(this.ConstantIntegrationValueParameterAddress);
             // The amplification factor is read with forcedLevel instead of being taken as a
             // declared input, so a change to it alone does not start this formula.
-            var amplificationFactorParameter = this.Logic?.GetToolParameter(this.AmplificationFactorValueParameterAddress, forcedLevel: true);
+            var amplificationFactorParameter = this.Logic?.GetToolParameter(this.AmplificationFactorValueParameterAddress, filteredByRole: false);
             IToolValue integrationTimeValue;
 
             if (!this.IndexOfIntegralTimeParameterAddress.HasValue)

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.DataModel;

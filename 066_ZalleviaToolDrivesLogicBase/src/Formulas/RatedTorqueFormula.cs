@@ -29,7 +29,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             // ObjectValue.
             if (propertyName != null &&
                 !string.Equals(propertyName, string.Empty, System.StringComparison.Ordinal) &&
-                !string.Equals(propertyName, nameof(IToolData.ObjectValue), System.StringComparison.Ordinal))
+                !string.Equals(propertyName, nameof(Zallevia.Tool.Drives.CommonLibBase.Interfaces.ICalculatable.ObjectValue), System.StringComparison.Ordinal))
             {
                 return;
             }

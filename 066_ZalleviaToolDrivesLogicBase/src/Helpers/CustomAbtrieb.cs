@@ -1,4 +1,4 @@
-using ClosedLoopSimulationInterfaces = Zallevia.ClosedLoopSimulation.Interfaces;
+using ClosedLoopSimulationInterfaces = Zallevia.ClosedLoopSimulation.Contracts;
 
 namespace Zallevia.Tool.Drives.LogicBase.Helpers
 {

@@ -16,6 +16,7 @@ using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 
 namespace Zallevia.Tool.Drives.LogicBase.LiveModeHandler
 {
+#if false // Repeats ILiveModeManager of 064 (same namespace, fuller), which 064's message names use; that one is built.
     public interface ILiveModeManager : IManager
     {
         bool IsCyclicDiagnosisReadEnabled { set; get; }
@@ -33,6 +34,7 @@ namespace Zallevia.Tool.Drives.LogicBase.LiveModeHandler
         void RegisterSlowUpdateSet(object token, IEnumerable<ParameterAddress> parameterAddresses);
         void DeregisterSlowUpdateSet(object token);
     }
+#endif
 
     [EssentialForLogicModuleAddressStrings()]
     public class LiveModeManager : ILiveModeManager
@@ -99,10 +101,10 @@ namespace Zallevia.Tool.Drives.LogicBase.LiveModeHandler
             // value also gives false, because null is not equal to Success.
             Messenger?.Send(MessageTypeDefines.SlowLiveModeHasNewData,
                         new BoolMessageArgs((result != null
-                            && result.AckCode == MethodReturnCode.Success
+                            && (MethodReturnCode)result.AckCode == MethodReturnCode.Success
                             && result.Parameters != null
-                            && result.Parameters.All(x => x.Value?.Error == MethodReturnCode.Success))),
-                        LoggingLevel.All);
+                            && result.Parameters.All(x => x.Value?.Error == MethodReturnCode.Success)),
+                        LoggingLevel.All, null));
         }
 
         private void ReadParametersFastLiveModeResultCallback(IParameterisationResult result)
@@ -111,10 +113,10 @@ namespace Zallevia.Tool.Drives.LogicBase.LiveModeHandler
             _readParametersResultCallback?.Invoke(result);
             Messenger?.Send(MessageTypeDefines.FastLiveModeHasNewData,
                         new BoolMessageArgs((result != null
-                            && result.AckCode == MethodReturnCode.Success
+                            && (MethodReturnCode)result.AckCode == MethodReturnCode.Success
                             && result.Parameters != null
-                            && result.Parameters.All(x => x.Value?.Error == MethodReturnCode.Success))),
-                        LoggingLevel.All);
+                            && result.Parameters.All(x => x.Value?.Error == MethodReturnCode.Success)),
+                        LoggingLevel.All, null));
         }
 
         private void ReadParametersUrgentLiveModeResultCallback(IParameterisationResult result)
@@ -123,10 +125,10 @@ namespace Zallevia.Tool.Drives.LogicBase.LiveModeHandler
             _readParametersResultCallback?.Invoke(result);
             Messenger?.Send(MessageTypeDefines.UrgentLiveModeHasNewData,
                         new BoolMessageArgs((result != null
-                            && result.AckCode == MethodReturnCode.Success
+                            && (MethodReturnCode)result.AckCode == MethodReturnCode.Success
                             && result.Parameters != null
-                            && result.Parameters.All(x => x.Value?.Error == MethodReturnCode.Success))),
-                        LoggingLevel.All);
+                            && result.Parameters.All(x => x.Value?.Error == MethodReturnCode.Success)),
+                        LoggingLevel.All, null));
         }
 
         /// <summary>

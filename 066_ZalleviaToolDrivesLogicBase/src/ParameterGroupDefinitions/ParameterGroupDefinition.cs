@@ -106,6 +106,9 @@ namespace Zallevia.Tool.Drives.LogicBase.ParameterGroupDefinitions
 
         public string ParameterGroupKey => _parameterGroupKey;
 
+        // The group the key names, which GetName turns into the title; the key is the group's name.
+        public ParameterGroupsEnum ParameterGroup => Enum.TryParse(_parameterGroupKey, out ParameterGroupsEnum group) ? group : ParameterGroupsEnum.Custom;
+
         public bool AddToWhiteList(ParameterAddress parameterAddress) 
         {
             // Duplicates are refused and return false without rebuilding the list.

@@ -1,4 +1,5 @@
 using System;
+using Zallevia.Tool.Drives.CommonLibBase.TraceData;
 using System.Collections.Generic;
 using System.Linq;
 using Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge;
@@ -187,6 +188,54 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
         /// <summary>
         /// Initializes the values depending on the current data type.
         /// </summary>
+        // Members of the trace channel contract (060) and the constructors with a name that the trace result manager and
+        // the trace CSV handler call; the time channel was written without them.
+        public TimeTraceChannelResult(string name, IEnumerable<object> timeStamps)
+            : this(timeStamps)
+        {
+            Name = name;
+        }
+
+        public TimeTraceChannelResult(string name, float baseCaptureResolution, uint resolutionMultiple, uint captureSampleCount,
+            int preTriggerSampleCount, IDataTypeDefinition dataTypeDefinition)
+            : this(baseCaptureResolution, resolutionMultiple, captureSampleCount, preTriggerSampleCount)
+        {
+            Name = name;
+            DataTypeDefinition = dataTypeDefinition;
+        }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>The time channel is no channel of the device.</summary>
+        public int ChannelId => -1;
+
+        public List<object> TemporaryRawValues { get; set; }
+
+        public Dictionary<MetaInfoType, ITraceChannelMetaInfo> MetaInfos { get; } = new Dictionary<MetaInfoType, ITraceChannelMetaInfo>();
+
+        IEnumerable<object> ITraceChannelResult.RawValues => RawValues;
+
+        public void Initialise(IEnumerable<object> rawValues)
+        {
+            RawValues = rawValues?.ToList();
+            SampleCount = (uint)(RawValues?.Count ?? 0);
+            Initialise();
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Values)));
+        }
+
+        public IComputedTraceChannelResult ExtractNewComputedTraceChannelResult(string name, string unit, int channelId, Computations selectedComputation)
+        {
+            if (DataTypeDefinition == null)
+            {
+                return null;
+            }
+
+            var result = new ComputedTraceChannelResult(name, channelId) { DataTypeDefinition = DataTypeDefinition };
+            result.SetUnitOverride(unit);
+            result.Initialise(RawValues);
+            return result;
+        }
+
         public void Initialise()
         {
             // The times should always be in Double format.

@@ -96,6 +96,9 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
 
         public ITraceResults TraceResults { get => _traceResults; }
 
+        /// <summary>Imports a trace from CSV text into the results.</summary>
+        public void ImportCsvTrace(string fileContent, string fileName) => _traceResults?.ImportCsvTrace(fileContent, fileName);
+
         public TraceMode TraceMode
         {
             get => _traceMode;
@@ -590,7 +593,7 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
                             "\""),
                         LoggingLevel.Info,
                         "New Trace downloaded",
-                        showUntilAction: new[]
+                        notificationActions: new[]
                         {
                             new KeyValuePair<Action, string>(
                                 () =>

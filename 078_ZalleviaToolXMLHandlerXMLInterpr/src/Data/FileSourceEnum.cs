@@ -16,6 +16,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         FileFromOptional = Optional,
         FileFromDevice = Firmware,
         XmlDefinedInternal,
-        GSTV
+        GSTV,
+        // Sources the drives logic (066) names: the built-in user library and local files
+        BuiltInUserLibrary = GSTV + 1,
+        Local = GSTV + 2,
     }
 }

@@ -51,6 +51,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public uint Id { get; }
         public uint Instance { get; }
 
+        // The names the drives trace manager (066) reads them by; written for this build.
+        public uint AxisId => Axis;
+        public uint Indexer => Instance;
+
         public bool Equals(DiagnosisIdentifier other) => other != null && other.Axis == Axis && other.Id == Id && other.Instance == Instance;
         public override bool Equals(object obj) => Equals(obj as DiagnosisIdentifier);
         public override int GetHashCode() => (int)(Id ^ (Axis << 24) ^ (Instance << 16));

@@ -276,6 +276,12 @@ namespace Zallevia.ClosedLoopSimulation.Contracts
         /// <value>The speed control time.</value>
         double SpeedControlTime { get; }
 
+        // The inertia of the drive train and its ratio to the rotor's, which the drives logic (066) shows with a
+        // simulation's controller settings; written for this build.
+        double TotalSystemInertia { get; }
+
+        double InertiaRatio { get; }
+
         /// <summary>
         /// Gets a value indicating whether this <see cref="IClosedLoopData"/> is valid.
         /// </summary>

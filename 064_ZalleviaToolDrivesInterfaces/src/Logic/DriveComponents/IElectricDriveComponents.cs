@@ -62,28 +62,28 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents
         /// Apply and Remove return a Task and also call finishedCallback. The axis apply also takes
         /// the motor container, because the two depend on each other.
         /// </summary>
-        Task ApplyServoDriveConfigurationContainerAsync(IServoDriveConfigurationContainer container, System.Action finishedCallback);
+        Task ApplyServoDriveConfigurationContainerAsync(IServoDriveConfigurationContainer container, System.Action finishedCallback = null);
 
-        Task ApplyAxisConfigurationContainerAsync(IAxisConfigurationContainer axisConfigurationContainer, IMotorConfigurationContainer motorConfigurationContainer, System.Action finishedCallback);
+        Task ApplyAxisConfigurationContainerAsync(IAxisConfigurationContainer axisConfigurationContainer, IMotorConfigurationContainer motorConfigurationContainer, System.Action finishedCallback = null);
 
         /// <summary>
         /// reportChange controls whether a change is reported. handleApplyingComponentsFlag
         /// controls whether this call handles IsApplyingComponent itself.
         /// </summary>
-        Task ApplyMotorConfigurationContainerAsync(IMotorConfigurationContainer motorConfigurationContainer, System.Action finishedCallback, bool reportChange = true, bool handleApplyingComponentsFlag = true);
+        Task ApplyMotorConfigurationContainerAsync(IMotorConfigurationContainer motorConfigurationContainer, System.Action finishedCallback = null, bool reportChange = true, bool handleApplyingComponentsFlag = true);
 
         Task ApplyMountingKitConfigurationContainerAsync(
-            IMountingKitConfigurationContainer container, System.Action finishedCallback,
+            IMountingKitConfigurationContainer container, System.Action finishedCallback = null,
             bool reportChange = true,
             bool handleApplyingComponentsFlag = true);
 
-        Task ApplyGear1ConfigurationContainerAsync(IGearConfigurationContainer container, System.Action finishedCallback);
+        Task ApplyGear1ConfigurationContainerAsync(IGearConfigurationContainer container, System.Action finishedCallback = null);
 
-        Task ApplyGear2ConfigurationContainerAsync(IGearConfigurationContainer container, System.Action finishedCallback, bool reportChange = true, bool handleApplyingComponentsFlag = true);
+        Task ApplyGear2ConfigurationContainerAsync(IGearConfigurationContainer container, System.Action finishedCallback = null, bool reportChange = true, bool handleApplyingComponentsFlag = true);
 
-        Task ApplyGear3ConfigurationContainerAsync(IGearConfigurationContainer container, System.Action finishedCallback);
+        Task ApplyGear3ConfigurationContainerAsync(IGearConfigurationContainer container, System.Action finishedCallback = null);
 
-        Task ApplyConnectionShaftConfigurationContainerAsync(IConnectionShaftConfigurationContainer container, System.Action finishedCallback);
+        Task ApplyConnectionShaftConfigurationContainerAsync(IConnectionShaftConfigurationContainer container, System.Action finishedCallback = null);
 
         Task RemoveMotorConfigurationContainerAsync(System.Action finishedCallback, bool reportChange = true, bool handleApplyingComponentsFlag = true);
 

@@ -17,5 +17,12 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.RecordTable
         DataSetElementsCountNotEqual,
         NoRecordSetAvailable,
         RecordSetParametersMissing,
+        // Names the record table and the UI base (067) read: NoError is None; Untested until the arrays were read
+        NoError = None,
+        Untested = RecordSetParametersMissing + 1,
+        // Findings of the record table check (066): lists of different length, no readable row, and parameters only in the default device file
+        ListsHaveDifferentCount = DataSetElementsCountNotEqual,
+        AllRowsBroken = Untested + 1,
+        IOnlyPartOfDefaultParameterFound = Untested + 2,
     }
 }

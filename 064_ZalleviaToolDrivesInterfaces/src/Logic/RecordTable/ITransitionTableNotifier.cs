@@ -17,5 +17,8 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.RecordTable
         DataSetElementsCountNotEqual,
         NoTransitionAvailable,
         TransitionParametersMissing,
+        // Names the transition table and the UI base (067) read: NoError is None; Untested until the arrays were read
+        NoError = None,
+        Untested = TransitionParametersMissing + 1,
     }
 }

@@ -34,6 +34,11 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.Trace
     {
         Full,
         Copy,
-        Raw
+        Raw,
+        // Export kinds the trace CSV handler (066) writes: Standard is the full export; generic, legacy and one-byte cyclic value files besides
+        Standard = Full,
+        Generic = Raw + 1,
+        Legacy = Raw + 2,
+        OneByteCyclicValues = Raw + 3,
     }
 }

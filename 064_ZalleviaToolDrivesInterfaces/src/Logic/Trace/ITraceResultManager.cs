@@ -34,6 +34,8 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.Trace
     public enum TraceMode
     {
         Default,
-        OverPlot
+        OverPlot,
+        // The trace result manager (066) names the default mode (one result after the other) Single
+        Single = Default,
     }
 }

@@ -49,6 +49,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.TraceConfiguration
         None,
         DataSetElementsCountNotEqual,
         NoTraceSignalsAvailable,
-        TraceSignalParametersMissing
+        TraceSignalParametersMissing,
+        // Names the UI base (067) reads: NoError is None; Untested until the channels were read
+        NoError = None,
+        Untested = TraceSignalParametersMissing + 1,
     }
 }

@@ -7,6 +7,12 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger.MessageArgs
     /// </summary>
     public class TextMessageArgs : Zallevia.Tool.Sdk.Messenger.Interfaces.MessageArgs
     {
+        /// <summary>The form the drives logic calls with the text only, which is also logged (written for this build).</summary>
+        public TextMessageArgs(string text)
+            : this(text, default(LoggingLevel), text)
+        {
+        }
+
         /// <summary>
         /// Constructor which hold a text
         /// </summary>

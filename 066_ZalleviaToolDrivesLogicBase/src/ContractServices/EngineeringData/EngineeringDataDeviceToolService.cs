@@ -1,4 +1,5 @@
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
+using Zallevia.Tool.Common;
 using Zallevia.EngineeringData.Contract;
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.Exceptions;

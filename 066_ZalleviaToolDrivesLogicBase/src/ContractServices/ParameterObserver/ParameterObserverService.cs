@@ -1,4 +1,5 @@
 using System;
+using Zallevia.Tool.Common;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;

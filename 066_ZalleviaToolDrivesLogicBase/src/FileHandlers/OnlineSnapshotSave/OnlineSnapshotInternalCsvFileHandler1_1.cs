@@ -104,37 +104,37 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                             // string; the prefix is added here, not by ValueToHexString. Each cast
                             // must match ValueType exactly, because unboxing to a different
                             // numeric type throws InvalidCastException.
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<byte>().ValueToHexString((byte)tVal.OnlineObjectValue), tVal.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<byte>().ValueToHexString((byte)tVal.OnlineObjectValue), tVal.BindableValueText));
                             break;
                         case var t when t == typeof(sbyte):
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<sbyte>().ValueToHexString((sbyte)tVal.OnlineObjectValue), tVal.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<sbyte>().ValueToHexString((sbyte)tVal.OnlineObjectValue), tVal.BindableValueText));
                             break;
                         case var t when t == typeof(short):
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<short>().ValueToHexString((short)tVal.OnlineObjectValue), tVal.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<short>().ValueToHexString((short)tVal.OnlineObjectValue), tVal.BindableValueText));
                             break;
                         case var t when t == typeof(ushort):
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<ushort>().ValueToHexString((ushort)tVal.OnlineObjectValue), tVal.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<ushort>().ValueToHexString((ushort)tVal.OnlineObjectValue), tVal.BindableValueText));
                             break;
                         case var t when t == typeof(int):
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<int>().ValueToHexString((int)tVal.OnlineObjectValue), tVal.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<int>().ValueToHexString((int)tVal.OnlineObjectValue), tVal.BindableValueText));
                             break;
                         case var t when t == typeof(uint):
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<uint>().ValueToHexString((uint)tVal.OnlineObjectValue), tVal.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<uint>().ValueToHexString((uint)tVal.OnlineObjectValue), tVal.BindableValueText));
                             break;
                         case var t when t == typeof(long):
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<long>().ValueToHexString((long)tVal.OnlineObjectValue), tVal.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<long>().ValueToHexString((long)tVal.OnlineObjectValue), tVal.BindableValueText));
                             break;
                         case var t when t == typeof(ulong):
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<ulong>().ValueToHexString((ulong)tVal.OnlineObjectValue), tVal.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<ulong>().ValueToHexString((ulong)tVal.OnlineObjectValue), tVal.BindableValueText));
                             break;
                         case var t when t == typeof(float):
                             // Floating-point values also go through ValueToHexString, so the cell
                             // is the hex form from the data type knowledge and not a decimal
                             // number.
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<float>().ValueToHexString((float)tVal.OnlineObjectValue), tVal.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<float>().ValueToHexString((float)tVal.OnlineObjectValue), tVal.BindableValueText));
                             break;
                         case var t when t == typeof(double):
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<double>().ValueToHexString((double)tVal.OnlineObjectValue), tVal.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<double>().ValueToHexString((double)tVal.OnlineObjectValue), tVal.BindableValueText));
                             break;
                         case var t when t == typeof(EnumEntry):
                             // Enumerations write the definition's Type and XmlName joined by a
@@ -155,25 +155,25 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                             if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(bool))
                                 sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, (bool)tVal.OnlineObjectValue, tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(byte))
-                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<byte>().ValueToHexString((byte)tVal.OnlineObjectValue), tVal.BindableValueText));
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<byte>().ValueToHexString((byte)tVal.OnlineObjectValue), tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(sbyte))
-                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<sbyte>().ValueToHexString((sbyte)tVal.OnlineObjectValue), tVal.BindableValueText));
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<sbyte>().ValueToHexString((sbyte)tVal.OnlineObjectValue), tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(short))
-                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<short>().ValueToHexString((short)tVal.OnlineObjectValue), tVal.BindableValueText));
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<short>().ValueToHexString((short)tVal.OnlineObjectValue), tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(ushort))
-                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<ushort>().ValueToHexString((ushort)tVal.OnlineObjectValue), tVal.BindableValueText));
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<ushort>().ValueToHexString((ushort)tVal.OnlineObjectValue), tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(int))
-                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<int>().ValueToHexString((int)tVal.OnlineObjectValue), tVal.BindableValueText));
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<int>().ValueToHexString((int)tVal.OnlineObjectValue), tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(uint))
-                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<uint>().ValueToHexString((uint)tVal.OnlineObjectValue), tVal.BindableValueText));
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<uint>().ValueToHexString((uint)tVal.OnlineObjectValue), tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(long))
-                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<long>().ValueToHexString((long)tVal.OnlineObjectValue), tVal.BindableValueText));
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<long>().ValueToHexString((long)tVal.OnlineObjectValue), tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(ulong))
-                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<ulong>().ValueToHexString((ulong)tVal.OnlineObjectValue), tVal.BindableValueText));
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<ulong>().ValueToHexString((ulong)tVal.OnlineObjectValue), tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(float))
-                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<float>().ValueToHexString((float)tVal.OnlineObjectValue), tVal.BindableValueText));
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<float>().ValueToHexString((float)tVal.OnlineObjectValue), tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(double))
-                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<double>().ValueToHexString((double)tVal.OnlineObjectValue), tVal.BindableValueText));
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<double>().ValueToHexString((double)tVal.OnlineObjectValue), tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(EnumEntry))
                                     sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type + ":" + tVal.SelectedUnionDataTypeDefinition.XmlName, ((EnumEntry)tVal.OnlineObjectValue).Index, tVal.BindableValueText));
                             break;

@@ -1,4 +1,5 @@
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
+using Zallevia.Tool.Common;
 using Zallevia.Tool.Drives.CommonLibBase.Exceptions;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase;

@@ -1,4 +1,6 @@
 using System;
+using Zallevia.Tool.Common;
+using Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

@@ -1,4 +1,5 @@
 using System;
+using Zallevia.Tool.Drives.Interfaces.Communication.Results;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

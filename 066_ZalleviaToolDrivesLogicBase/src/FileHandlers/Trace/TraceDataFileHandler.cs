@@ -1,4 +1,5 @@
 using Zallevia.Tool.Drives.CommonLibBase;
+using Zallevia.Tool.Drives.LogicBase.TraceRecord;
 using Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific;
 using Zallevia.Tool.Drives.Interfaces.Communication.Results;
 using Zallevia.Tool.Drives.Interfaces.Logic;
@@ -92,7 +93,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
                 var bytes = Encoding.UTF8.GetBytes(data);
                 var timeMeasureInformation = new TimeMeasureInformation(sw1, DateTime.Now.Ticks,
                     typeof(TraceDataFileHandler).Name + "." + nameof(Serialise) + "() - " + $"RawData:{traceResult.Name}");
-                Messenger?.Send(MessageTypeDefines.SaveProjectTime, new DataMessageArgs<TimeMeasureInformation>(timeMeasureInformation, LoggingLevel.Information, displayMessageInLog: timeMeasureInformation.DisplayText));
+                Messenger?.Send(MessageTypeDefines.SaveProjectTime, new DataMessageArgs<TimeMeasureInformation>(timeMeasureInformation, LoggingLevel.Information, loggingMessage: timeMeasureInformation.DisplayText));
                 return bytes;
             });
 
@@ -103,7 +104,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
                 var bytes = Encoding.UTF8.GetBytes(data);
                 var timeMeasureInformation = new TimeMeasureInformation(sw2, DateTime.Now.Ticks,
                     typeof(TraceDataFileHandler).Name + "." + nameof(Serialise) + "() - " + $"MetaData:{traceResult.Name}");
-                Messenger?.Send(MessageTypeDefines.SaveProjectTime, new DataMessageArgs<TimeMeasureInformation>(timeMeasureInformation, LoggingLevel.Information, displayMessageInLog: timeMeasureInformation.DisplayText));
+                Messenger?.Send(MessageTypeDefines.SaveProjectTime, new DataMessageArgs<TimeMeasureInformation>(timeMeasureInformation, LoggingLevel.Information, loggingMessage: timeMeasureInformation.DisplayText));
                 return bytes;
             });
 
@@ -128,7 +129,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
             var resultBytes = _architectureSpecificRequestDelegate?.  Invoke()?.ZipContainerHandler.ZipDeflateCompress(files);
             var timeMeasureInformation3 = new TimeMeasureInformation(sw, DateTime.Now.Ticks,
                 typeof(TraceDataFileHandler).Name + "." + nameof(Serialise) + "() - " + $"Zipping: {traceResult.Name}");
-            Messenger?.Send(MessageTypeDefines.SaveProjectTime, new DataMessageArgs<TimeMeasureInformation>(timeMeasureInformation3, LoggingLevel.Information, displayMessageInLog: timeMeasureInformation3.DisplayText));
+            Messenger?.Send(MessageTypeDefines.SaveProjectTime, new DataMessageArgs<TimeMeasureInformation>(timeMeasureInformation3, LoggingLevel.Information, loggingMessage: timeMeasureInformation3.DisplayText));
 
             return resultBytes;
         }

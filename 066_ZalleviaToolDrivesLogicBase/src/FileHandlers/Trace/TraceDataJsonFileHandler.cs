@@ -203,9 +203,9 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
                 // The threshold has no name, origin or address; it only carries type, quantity and
                 // unit for display and comparison.
                 var threshold = ConfigValueContainerFactory.Create(name: string.Empty,
-                                                                   origin: string.Empty,
-                                                                   parameterAddresses: default(ParameterAddress),
-                                                                   dataType: trigger                    .ParameterDataType,
+                                                                   description: string.Empty,
+                                                                   parameterAddress: default(ParameterAddress),
+                                                                   dataTypeDefinition: trigger                    .ParameterDataType,
                                                                    physicalQuantity: trigger            .TraceDataTriggerResultMetaData?.ThresholdQuantity,
                                                                    physicalUnitDefinition: trigger      .ParameterUserUnit);
 
@@ -255,13 +255,13 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
                                         string dataPoint,
                                         CultureInfo ci,
                                         PhysicalUnitDefinition physicalUnitDefinition) {
-            var typeKnowledge = DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<TType>();
+            var typeKnowledge = CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<TType>();
             var result = default(TType);
             if (typeKnowledge.TryParse(text: dataPoint,
-                                       value: ref result,
-                                       physicalUnitDefinition: physicalUnitDefinition,
-                                       enums: (dataType as IEnumDefinition)?.EnumPossibilities,
-                                       formatProvider: ci)) return result;
+                                       returnValue: ref result,
+                                       selectedPhysicalUnitDefinition: physicalUnitDefinition,
+                                       possibilities: (dataType as IEnumDefinition)?.EnumPossibilities,
+                                       ci: ci)) return result;
             
             // Real Hack here
             if (dataType is EnumDefinition && typeof(TType) == typeof(EnumEntry) && result == null)

@@ -28,23 +28,23 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace.JsonHelpers
             if (value is EnumDefinition e) {
                 // The copy drops possibilities and mappings so serialising it cannot reach the
                 // large linked data; only a firmware flag of true keeps the firmware source.
-                value = new EnumDefinition(possibilities: null,
-                                           id: e.Id,
-                                           xmlName: e.XmlName,
-                                           enumByteSize: e.EnumByteSize,
-                                           enumValueSigned: e.EnumValueSigned,
-                                           externalMappings: null,
-                                           source: e.IsInFirmware == true
+                value = new EnumDefinition(null,
+                                           e.Id,
+                                           e.XmlName,
+                                           e.EnumByteSize,
+                                           e.EnumValueSigned,
+                                           null,
+                                           e.IsInFirmware == true
                                                        ? FileSourceEnum.Firmware
                                                        : FileSourceEnum.Default); 
             } else if (value is DataTypeDefinition d) {
-                value = new DataTypeDefinition(id: d.Id,
-                                               xmlName: d.XmlName,
-                                               type: d.Type,
-                                               byteSize: d.ByteSize,
-                                               valueSigned: d.ValueSigned,
-                                               externalMappings: null,
-                                               source: d.IsInFirmware == true
+                value = new DataTypeDefinition(d.Id,
+                                               d.XmlName,
+                                               d.Type,
+                                               d.ByteSize,
+                                               d.ValueSigned,
+                                               null,
+                                               d.IsInFirmware == true
                                                            ? FileSourceEnum.Firmware
                                                            : FileSourceEnum.Default
                     );

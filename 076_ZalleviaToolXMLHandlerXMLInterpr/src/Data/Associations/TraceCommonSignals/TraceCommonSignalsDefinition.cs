@@ -29,6 +29,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations.TraceCommonS
 
         public List<uint> OriginalDataIds { get; }
 
+        // The name the drives logic shows as the group of the common trace signals (written for this build).
+        public string CategoryName => Name;
+
         public override string Name => _nameTranslationItem?.Value ?? XmlName ?? TraceSignalCommonListDescriptionInterpreterBase.AssociationName;
 
         public override void Reset()

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Zallevia.ClosedLoopSimulation;
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 using Zallevia.Drives.Configuration.Domain;
 using Zallevia.Drives.Configuration.Interfaces.ChangeTracking;
 using Zallevia.Drives.Configuration.Interfaces.ParameterManagement;
@@ -113,7 +113,7 @@ using Task = System.Threading.Tasks.Task;
                         //Device has a configuration
                         if (IsDeviceConfigured.ProjectItem.GetAs<bool>() && IsDeviceConfigured.OnlineItem.GetAs<bool>())
                         {
-                            var deviceData = GetDataList(filterNotImplementedInFirmware: true);
+                            var deviceData = GetDataList();
                             if (deviceData?.Where(x => x?.IsUserReadable == true).Any(x => Equals(x.ProjectItem?.HasErrors, true)) == true)
                             {
                                 HasConnectionProgressCompletedContainer.HasCompleted = true;
@@ -153,7 +153,7 @@ using Task = System.Threading.Tasks.Task;
                                 return;
                             }
 
-                            var projectData = GetDataList(filterNotImplementedInFirmware: true);
+                            var projectData = GetDataList();
 
                             var toSync = projectData?.Where(toolParameter =>
                             {
@@ -251,7 +251,7 @@ using Task = System.Threading.Tasks.Task;
                         //Tool has a configuration but device doesn't
                         if (IsDeviceConfigured.ProjectItem.GetAs<bool>() && !IsDeviceConfigured.OnlineItem.GetAs<bool>())
                         {
-                            var deviceData = GetDataList(filterNotImplementedInFirmware: true);
+                            var deviceData = GetDataList();
                             if (deviceData?.Where(x => x?.IsUserReadable == true).Any(x => Equals(x.ProjectItem?.HasErrors, true)) == true)
                             {
                                 HasConnectionProgressCompletedContainer.HasCompleted = true;
