@@ -1,4 +1,5 @@
 using System.Linq;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using System.Threading.Tasks;
 using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteUI.Contract.Dialog;

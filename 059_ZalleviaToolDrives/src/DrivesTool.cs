@@ -1,4 +1,6 @@
 using System;
+using Zallevia.Tool.Common;
+using Zallevia.Tool.Drives.UIBase.Helpers;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

@@ -1,4 +1,5 @@
 using System;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.SuiteUI.Contract.Dialog;

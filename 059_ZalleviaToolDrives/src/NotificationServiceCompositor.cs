@@ -43,7 +43,7 @@ namespace Zallevia.Tool.Drives
                 _hostService.NotificationDeleted -= OnNotificationDeleted;
             }
 
-            _hostService?.Dispose();
+            (_hostService as IDisposable)?.Dispose();
         }
 
         public IMessenger Messenger { get; set; }

@@ -28,7 +28,7 @@ namespace Zallevia.Tool.Sdk.Messenger
         private readonly object _callbacksLock = new object();
         private readonly object _requestCallbacksLock = new object();
 
-        public Messenger(IExternalLogger logger, StreamWriter localLogger)
+        public Messenger(IExternalLogger logger, StreamWriter localLogger = null)
         {
 
             try

@@ -65,8 +65,10 @@ namespace Zallevia.Tool.Contract
 		/// <summary>
 		/// Tool has been stopped.
 		/// </summary>
-		Stopped
-	}
+		Stopped,
+		// The drives tool (059) reports the end of its life as Unloaded
+		Unloaded = Stopped + 1,
+}
 
 	/// <summary>
 	/// Event data for a change of the tool state.

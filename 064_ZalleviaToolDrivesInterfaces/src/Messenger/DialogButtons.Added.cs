@@ -6,6 +6,15 @@ namespace Zallevia.SuiteUI.PlugInSide.Dialog
     using Zallevia.SuiteUI.Contract.Dialog;
     using Zallevia.Tool.Drives.Localisation;
 
+    /// <summary>The ids of the buttons (those of the suite's DialogResult), which the answers are compared with.</summary>
+    public enum DialogButtonType
+    {
+        Cancel = DialogResult.Cancel,
+        No = DialogResult.No,
+        Ok = DialogResult.Ok,
+        Yes = DialogResult.Yes,
+    }
+
     public static class DialogButtons
     {
         public static DialogButton[] Ok => new[] { OkButton() };
