@@ -1,0 +1,348 @@
+// Written for this build from its callers: stand-in for a CMMT-AS-style servo drive that speaks the drives' binary
+// protocol BIN 1.0 (part 061, SynchronousBinaryClient) over TCP on loopback and answers from its own parameter table.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace CmmtAsDriveStandIn
+{
+    /// <summary>
+    /// A drive on TCP port 7507 (the port the client uses). Requests are a zero-terminated ASCII prefix followed by data:
+    /// the essential requests (GETENGPINFO, GETBUFFERSIZE, GETDEVICEDESCRIPTIONINFO, GETDEVICEDESCRIPTION, GETDEVICEINFO)
+    /// carry no data; method calls carry the prefix "BIN/1.0" and a 22-byte header (state, acknowledge, message id,
+    /// content length, axis, method id, indexer, block count; little endian) and the content. Each answer goes out in one
+    /// write, since the client reads until no more data are waiting.
+    /// Methods: M0.1 read parameters, M0.3 write parameters, M0.1001 connection id, M0.9010 login, M0.9011 logout,
+    /// M0.570 save parameter set (answers the slot); every other method answers its return code OK only.
+    /// Parameters are addressed by axis, id, indexer and list indexer and hold the raw little-endian bytes of their value.
+    /// </summary>
+    public class CmmtAsDrive : IDisposable
+    {
+        public const int DefaultPort = 7507;
+        public const string Protocol = "BIN/1.0";
+
+        public const ushort ReturnOk = 0, ReturnDataNotAvailable = 1001, ReturnInvalidValueLength = 1005;
+        private const byte StateReply = 2, AckOk = 0, AckInvalidLength = 3;
+        private const int HeaderSize = 22;
+
+        private readonly object sync = new object();
+        private readonly Dictionary<Tuple<ushort, uint, ushort, ushort>, byte[]> parameters = new Dictionary<Tuple<ushort, uint, ushort, ushort>, byte[]>();
+        private readonly TcpListener listener;
+        private readonly Thread thread;
+        private readonly List<TcpClient> clients = new List<TcpClient>();
+        private volatile bool running = true;
+        private uint nextConnectionId = 1;
+        private byte[] deviceDescription = new byte[0];
+
+        public CmmtAsDrive(IPAddress address, int port = DefaultPort)
+        {
+            if (!IPAddress.IsLoopback(address)) throw new ArgumentException("The stand-in listens on loopback addresses only.");
+            listener = new TcpListener(address, port);
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            listener.Start();
+            thread = new Thread(AcceptLoop) { IsBackground = true, Name = "CmmtAsDriveStandIn" };
+            thread.Start();
+        }
+
+        public uint BufferSize { get; set; } = 1024;
+        public string NocCode { get; set; } = "CMMT-AS-C2-3A-PN-S1";
+        public string PartNumber { get; set; } = "5340819";
+        public string CompressionFormat { get; set; } = "RAW";
+        public string FormatVersion { get; set; } = "1.0";
+        public ushort Role { get; set; } = 0x1E;
+        public uint SessionTimeToLiveInS { get; set; } = 600;
+        public string LoggedInUser { get; private set; }
+        public int LoginCount { get; private set; }
+        public int LastSavedSlot { get; private set; } = -1;
+
+        /// <summary>Device description served by GETDEVICEDESCRIPTION (empty: a drive without file system).</summary>
+        public byte[] DeviceDescription
+        {
+            get { lock (sync) return deviceDescription; }
+            set { lock (sync) deviceDescription = value ?? new byte[0]; }
+        }
+
+        public void SetParameter(ushort axis, uint id, ushort indexer, ushort listIndexer, byte[] value)
+        {
+            lock (sync) parameters[Tuple.Create(axis, id, indexer, listIndexer)] = value;
+        }
+
+        public byte[] GetParameter(ushort axis, uint id, ushort indexer, ushort listIndexer)
+        {
+            lock (sync) return parameters.TryGetValue(Tuple.Create(axis, id, indexer, listIndexer), out var value) ? value : null;
+        }
+
+        /// <summary>
+        /// Reads a parameter table: one parameter a line, "axis.id.indexer.listIndexer type value" with the types
+        /// u8 s8 u16 s16 u32 s32 u64 s64 f32 f64 bool hex; '#' starts a comment.
+        /// </summary>
+        public void LoadTable(string path)
+        {
+            foreach (var raw in File.ReadAllLines(path))
+            {
+                var line = raw.Split('#')[0].Trim();
+                if (line.Length == 0) continue;
+                var parts = line.Split(new[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                var address = parts[0].Split('.');
+                SetParameter(ushort.Parse(address[0]), uint.Parse(address[1]), ushort.Parse(address[2]), ushort.Parse(address[3]), Encode(parts[1], parts[2]));
+            }
+        }
+
+        public static byte[] Encode(string type, string text)
+        {
+            var c = CultureInfo.InvariantCulture;
+            switch (type)
+            {
+                case "u8": return new[] { byte.Parse(text, c) };
+                case "s8": return new[] { (byte)sbyte.Parse(text, c) };
+                case "u16": return BitConverter.GetBytes(ushort.Parse(text, c));
+                case "s16": return BitConverter.GetBytes(short.Parse(text, c));
+                case "u32": return BitConverter.GetBytes(uint.Parse(text, c));
+                case "s32": return BitConverter.GetBytes(int.Parse(text, c));
+                case "u64": return BitConverter.GetBytes(ulong.Parse(text, c));
+                case "s64": return BitConverter.GetBytes(long.Parse(text, c));
+                case "f32": return BitConverter.GetBytes(float.Parse(text, c));
+                case "f64": return BitConverter.GetBytes(double.Parse(text, c));
+                case "bool": return new[] { (byte)(bool.Parse(text) ? 1 : 0) };
+                case "hex": return Enumerable.Range(0, text.Length / 2).Select(i => Convert.ToByte(text.Substring(i * 2, 2), 16)).ToArray();
+                default: throw new FormatException("Unknown type " + type);
+            }
+        }
+
+        private void AcceptLoop()
+        {
+            while (running)
+            {
+                TcpClient client;
+                try { client = listener.AcceptTcpClient(); }
+                catch (SocketException) { return; }
+                catch (ObjectDisposedException) { return; }
+                client.NoDelay = true;
+                lock (sync) clients.Add(client);
+                new Thread(() => Serve(client)) { IsBackground = true, Name = "CmmtAsDriveStandIn client" }.Start();
+            }
+        }
+
+        private void Serve(TcpClient client)
+        {
+            var descriptionOffset = 0;
+            try
+            {
+                using (client)
+                {
+                    var stream = client.GetStream();
+                    while (running)
+                    {
+                        var prefix = ReadPrefix(stream);
+                        if (prefix == null) return;
+                        byte[] answer;
+                        if (prefix == Protocol)
+                        {
+                            var header = ReadExactly(stream, HeaderSize);
+                            if (header == null) return;
+                            var length = BitConverter.ToUInt32(header, 6);
+                            var content = ReadExactly(stream, (int)length);
+                            if (content == null) return;
+                            answer = AnswerMethod(header, content);
+                        }
+                        else
+                        {
+                            string text;
+                            byte[] data = null;
+                            switch (prefix)
+                            {
+                                case "GETENGPINFO": text = "GETENGPINFO;" + Protocol; break;
+                                case "GETBUFFERSIZE": text = "GETBUFFERSIZE;" + BufferSize.ToString(CultureInfo.InvariantCulture); break;
+                                case "GETDEVICEINFO": text = "GETDEVICEINFO;NOCCODE/" + NocCode + ";PARTNUMBER/" + PartNumber; break;
+                                case "GETDEVICEDESCRIPTIONINFO":
+                                    descriptionOffset = 0;
+                                    text = "GETDEVICEDESCRIPTIONINFO;" + CompressionFormat + ";" + FormatVersion + ";" + DeviceDescription.Length.ToString(CultureInfo.InvariantCulture);
+                                    break;
+                                case "GETDEVICEDESCRIPTION":
+                                    text = "GETDEVICEDESCRIPTION";
+                                    var description = DeviceDescription;
+                                    var chunk = Math.Max(0, Math.Min((int)BufferSize - text.Length - 1, description.Length - descriptionOffset));
+                                    data = new byte[chunk];
+                                    Buffer.BlockCopy(description, descriptionOffset, data, 0, chunk);
+                                    descriptionOffset += chunk;
+                                    break;
+                                default: text = "ERROR;UNKNOWN"; break;
+                            }
+                            var bytes = Encoding.ASCII.GetBytes(text);
+                            answer = new byte[bytes.Length + 1 + (data?.Length ?? 0)];
+                            Buffer.BlockCopy(bytes, 0, answer, 0, bytes.Length);
+                            if (data != null) Buffer.BlockCopy(data, 0, answer, bytes.Length + 1, data.Length);
+                        }
+                        stream.Write(answer, 0, answer.Length);
+                    }
+                }
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is SocketException) { }
+            finally
+            {
+                lock (sync) clients.Remove(client);
+            }
+        }
+
+        private byte[] AnswerMethod(byte[] header, byte[] content)
+        {
+            var axis = BitConverter.ToUInt16(header, 10);
+            var methodId = BitConverter.ToUInt32(header, 12);
+            var blockCount = BitConverter.ToUInt32(header, 18);
+            var ack = AckOk;
+            var output = new MemoryStream();
+            var writer = new BinaryWriter(output);
+            try
+            {
+                var reader = new BinaryReader(new MemoryStream(content));
+                switch (axis == 0 ? methodId : uint.MaxValue)
+                {
+                    case 1: // read parameters
+                        for (var i = 0; i < blockCount; i++)
+                        {
+                            var key = Tuple.Create(reader.ReadUInt16(), reader.ReadUInt32(), reader.ReadUInt16(), reader.ReadUInt16());
+                            byte[] value;
+                            lock (sync) parameters.TryGetValue(key, out value);
+                            writer.Write(value != null ? ReturnOk : ReturnDataNotAvailable);
+                            WriteAddress(writer, key);
+                            writer.Write((uint)(value?.Length ?? 0));
+                            if (value != null) writer.Write(value);
+                        }
+                        break;
+                    case 3: // write parameters
+                        for (var i = 0; i < blockCount; i++)
+                        {
+                            var key = Tuple.Create(reader.ReadUInt16(), reader.ReadUInt32(), reader.ReadUInt16(), reader.ReadUInt16());
+                            var value = reader.ReadBytes((int)reader.ReadUInt32());
+                            ushort code;
+                            lock (sync)
+                            {
+                                parameters.TryGetValue(key, out var old);
+                                code = old == null ? ReturnDataNotAvailable : old.Length != value.Length ? ReturnInvalidValueLength : ReturnOk;
+                                if (code == ReturnOk) parameters[key] = value;
+                            }
+                            writer.Write(code);
+                            WriteAddress(writer, key);
+                            writer.Write((uint)(code == ReturnOk ? value.Length : 0));
+                            if (code == ReturnOk) writer.Write(value);
+                        }
+                        break;
+                    case 1001: // connection id
+                        writer.Write(ReturnOk);
+                        lock (sync) writer.Write(nextConnectionId++);
+                        break;
+                    case 9010: // login: password hash, user name length (with its terminator), user name
+                        reader.ReadUInt32();
+                        var nameLength = (int)reader.ReadUInt32();
+                        LoggedInUser = nameLength > 0 ? Encoding.UTF8.GetString(reader.ReadBytes(nameLength)).TrimEnd('\0') : string.Empty;
+                        LoginCount++;
+                        writer.Write(ReturnOk);
+                        writer.Write(Role);
+                        writer.Write(SessionTimeToLiveInS);
+                        break;
+                    case 9011: // logout
+                        LoggedInUser = null;
+                        writer.Write(ReturnOk);
+                        break;
+                    case 570: // save parameter set: answers the slot
+                        var slot = reader.ReadUInt16();
+                        LastSavedSlot = slot;
+                        writer.Write(ReturnOk);
+                        writer.Write(slot);
+                        break;
+                    default:
+                        writer.Write(ReturnOk);
+                        break;
+                }
+            }
+            catch (EndOfStreamException)
+            {
+                ack = AckInvalidLength;
+                output.SetLength(0);
+            }
+            writer.Flush();
+            var body = output.ToArray();
+            var prefix = Encoding.ASCII.GetBytes(Protocol);
+            var answer = new byte[prefix.Length + 1 + HeaderSize + body.Length];
+            Buffer.BlockCopy(prefix, 0, answer, 0, prefix.Length);
+            var h = prefix.Length + 1;
+            answer[h] = StateReply;
+            answer[h + 1] = ack;
+            Buffer.BlockCopy(header, 2, answer, h + 2, 4); // message id
+            Buffer.BlockCopy(BitConverter.GetBytes((uint)body.Length), 0, answer, h + 6, 4);
+            Buffer.BlockCopy(header, 10, answer, h + 10, 12); // axis, method id, indexer, block count
+            Buffer.BlockCopy(body, 0, answer, h + HeaderSize, body.Length);
+            return answer;
+        }
+
+        private static void WriteAddress(BinaryWriter writer, Tuple<ushort, uint, ushort, ushort> key)
+        {
+            writer.Write(key.Item1);
+            writer.Write(key.Item2);
+            writer.Write(key.Item3);
+            writer.Write(key.Item4);
+        }
+
+        private static string ReadPrefix(Stream stream)
+        {
+            var text = new StringBuilder();
+            while (true)
+            {
+                var b = stream.ReadByte();
+                if (b < 0) return null;
+                if (b == 0) return text.ToString();
+                text.Append((char)b);
+            }
+        }
+
+        private static byte[] ReadExactly(Stream stream, int count)
+        {
+            var buffer = new byte[count];
+            var read = 0;
+            while (read < count)
+            {
+                var n = stream.Read(buffer, read, count - read);
+                if (n <= 0) return null;
+                read += n;
+            }
+            return buffer;
+        }
+
+        public void Dispose()
+        {
+            running = false;
+            listener.Stop();
+            lock (sync)
+            {
+                foreach (var client in clients) client.Close();
+                clients.Clear();
+            }
+            thread.Join(1000);
+        }
+
+        /// <summary>Start: CmmtAsDriveStandIn.exe [loopback address] [parameter table file] [device description file]</summary>
+        public static int Main(string[] args)
+        {
+            var address = IPAddress.Parse(args.Length > 0 ? args[0] : "127.0.0.1");
+            if (!IPAddress.IsLoopback(address))
+            {
+                Console.Error.WriteLine("The stand-in listens on loopback addresses only.");
+                return 1;
+            }
+            using (var drive = new CmmtAsDrive(address))
+            {
+                if (args.Length > 1) drive.LoadTable(args[1]);
+                if (args.Length > 2) drive.DeviceDescription = File.ReadAllBytes(args[2]);
+                Console.WriteLine("CMMT-AS drive stand-in on {0}:{1}; Enter ends it.", address, DefaultPort);
+                Console.ReadLine();
+            }
+            return 0;
+        }
+    }
+}
