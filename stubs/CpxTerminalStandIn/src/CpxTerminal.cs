@@ -574,6 +574,26 @@ namespace CpxTerminalStandIn
 
         #endregion
 
+        /// <summary>
+        /// The module and channel faults of the trace, oldest first, for the controller's diagnosis log: module,
+        /// error number, seconds since start, and whether the module still has that error.
+        /// </summary>
+        public List<Tuple<int, int, uint, bool>> DiagnosisLog()
+        {
+            lock (sync)
+            {
+                var log = new List<Tuple<int, int, uint, bool>>();
+                foreach (var e in TraceEntries)
+                {
+                    if (e[6] == 63 || e[8] == 0) continue;
+                    uint seconds = (uint)(((e[0] * 24 + e[1]) * 60 + e[2]) * 60 + e[3]);
+                    bool active = e[6] < Modules.Count && Modules[e[6]].ModuleErrorNumber == e[8];
+                    log.Add(Tuple.Create((int)e[6], (int)e[8], seconds, active));
+                }
+                return log;
+            }
+        }
+
         #region trace
 
         bool TraceStopped { get { return (TraceTrigger & 1) != 0 && TraceEntries.Count >= TraceCapacity; } }
