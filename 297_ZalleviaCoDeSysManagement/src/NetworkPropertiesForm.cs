@@ -70,49 +70,49 @@ namespace Zallevia.CoDeSys.Management
 
         public string IPAddress
         {
-            get { return string.Format(ipAddressVar.Value.ToString(VariantFormat.IpFormat)); }
+            get { return string.Format(new VariantInt(ipAddressVar.Value).ToString(VariantFormat.IpFormat)); }
             set { ipAddressVar.Value = new VariantInt(value, VariantFormat.IpFormat).IntValue; }
         }
 
         public string Gateway
         {
-            get { return string.Format(gatewayVar.Value.ToString(VariantFormat.IpFormat)); }
+            get { return string.Format(new VariantInt(gatewayVar.Value).ToString(VariantFormat.IpFormat)); }
             set { gatewayVar.Value = new VariantInt(value, VariantFormat.IpFormat).IntValue; }
         }
 
         public string Subnetmask
         {
-            get { return string.Format(subnetMaskVar.Value.ToString(VariantFormat.IpFormat)); }
+            get { return string.Format(new VariantInt(subnetMaskVar.Value).ToString(VariantFormat.IpFormat)); }
             set { subnetMaskVar.Value = new VariantInt(value, VariantFormat.IpFormat).IntValue; }
         }
 
         public string DNSServer
         {
-            get { return string.Format(dnsServerVar.Value.ToString(VariantFormat.IpFormat)); }
+            get { return string.Format(new VariantInt(dnsServerVar.Value).ToString(VariantFormat.IpFormat)); }
             set { dnsServerVar.Value = new VariantInt(value, VariantFormat.IpFormat).IntValue; }
         }
 
         public string CurrentIPAddress
         {
-            get { return string.Format(currentIPAddressVar.Value.ToString(VariantFormat.IpFormat)); }        
+            get { return string.Format(new VariantInt(currentIPAddressVar.Value).ToString(VariantFormat.IpFormat)); }        
             set { currentIPAddressVar.Value = new VariantInt(value, VariantFormat.IpFormat).IntValue; }
         }
 
         public string CurrentGateway
         {
-            get { return string.Format(curtrentGatewayVar.Value.ToString(VariantFormat.IpFormat)); }
+            get { return string.Format(new VariantInt(curtrentGatewayVar.Value).ToString(VariantFormat.IpFormat)); }
             set { curtrentGatewayVar.Value = new VariantInt(value, VariantFormat.IpFormat).IntValue; }
         }
 
         public string CurrentSubnetmask
         {
-            get { return string.Format(currentSubnetMaskVar.Value.ToString(VariantFormat.IpFormat)); }
+            get { return string.Format(new VariantInt(currentSubnetMaskVar.Value).ToString(VariantFormat.IpFormat)); }
             set { currentSubnetMaskVar.Value = new VariantInt(value, VariantFormat.IpFormat).IntValue; }
         }
 
         public string CurrentDNSServer
         {
-            get { return string.Format(currentDNSServerVar.Value.ToString(VariantFormat.IpFormat)); }
+            get { return string.Format(new VariantInt(currentDNSServerVar.Value).ToString(VariantFormat.IpFormat)); }
             set { currentDNSServerVar.Value = new VariantInt(value, VariantFormat.IpFormat).IntValue; }
         }
 

@@ -95,7 +95,7 @@ namespace _3S.CoDeSys.Core.StandIn
         {
             primaryThread = SynchronizationContext.Current;
             Projects = new ProjectManager();
-            Messages = new MessageService();
+            MessageService = new MessageService();
             Frame = new Frame();
             EditorManager = new EditorManager();
             CommandManager = new CommandManager();
@@ -103,14 +103,14 @@ namespace _3S.CoDeSys.Core.StandIn
         }
 
         public ProjectManager Projects { get; private set; }
-        public MessageService Messages { get; private set; }
+        public MessageService MessageService { get; private set; }
         public Frame Frame { get; private set; }
         public EditorManager EditorManager { get; private set; }
         public CommandManager CommandManager { get; private set; }
         public Form FrameForm { get; private set; }
 
         IProjectManager IEngine.Projects { get { return Projects; } }
-        IMessageService IEngine.MessageService { get { return Messages; } }
+        IMessageService IEngine.MessageService { get { return MessageService; } }
         IResourceManager IEngine.ResourceManager { get { return ResourceLookup.Instance; } }
         IFrame IEngine.Frame { get { return Frame; } }
         IEditorManager IEngine.EditorManager { get { return EditorManager; } }

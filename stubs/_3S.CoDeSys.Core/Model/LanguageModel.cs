@@ -201,7 +201,7 @@ namespace _3S.CoDeSys.Core.StandIn
             catch (FormatException e)
             {
                 if (bShowMessages)
-                    Host.Engine.Messages.Error(e.Message);
+                    Host.Engine.MessageService.Error(e.Message);
                 return false;
             }
             built[applicationGuid] = context;
