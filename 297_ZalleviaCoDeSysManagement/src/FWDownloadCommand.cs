@@ -131,6 +131,9 @@ namespace Zallevia.CoDeSys.Management
                 }
                 scanContainer.AddControl(scanHandler);
                 scanContainer.LateBindingPath = Application.StartupPath;
+                // The scan shows its firmware download through its view factory, as the other hosts of the scan set it.
+                if (Zallevia.Scan.Interfaces.SystemInstances.ViewFactory == null)
+                    Zallevia.Scan.Interfaces.SystemInstances.ViewFactory = new Zallevia.Scan.ModelView.GenericViewFactory(typeof(Zallevia.Scan.Forms.View.ViewBase).Assembly);
 
                 try
                 {

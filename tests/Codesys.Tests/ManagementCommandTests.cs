@@ -125,6 +125,52 @@ namespace Codesys.Tests
         }
 
         [Fact]
+        public void FirmwareDownloadAsksTheControllerForItsAddressAndStartsTheDownloadThere()
+        {
+            using (var online = new ControllerOnline(ide))
+            {
+                int port;
+                using (var probe = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
+                    port = ((System.Net.IPEndPoint)probe.Client.LocalEndPoint).Port;
+                // the scan's protocol settings point at the stand-in on loopback
+                if (!Zallevia.Sys.Persistance.Settings.Contains("FGMC.Port"))
+                    Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting("FGMC.Port", typeof(int), false) { DefaultValue = port });
+                if (!Zallevia.Sys.Persistance.Settings.Contains("FGMC.ScanAddress"))
+                    Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting("FGMC.ScanAddress", typeof(string), false) { DefaultValue = "127.0.0.1" });
+                var controller = online.Runtime.Device;
+                controller.Ip = System.Net.IPAddress.Loopback;
+                using (new FgmcResponder(online.Devices, Zallevia.Sys.Persistance.Settings.Get("FGMC.Port").GetIntValue()))
+                {
+                    // the scan asks its questions on the error output here (no message window is set): the test reads them there
+                    var console = new StringWriter();
+                    TextWriter before = Console.Error;
+                    Console.SetError(TextWriter.Synchronized(console));
+                    try
+                    {
+                        ide.Run(() =>
+                        {
+                            Host.Engine.MessageService.Clear();
+                            var command = new FWDownloadCommand();
+                            Assert.True(command.Enabled);
+                            command.ExecuteBatch(new string[0]);
+                        });
+                        // the download starts by warning that the found controller will reboot; the console answers no
+                        // the download of the controller found at the shell's address starts by asking whether it may reboot
+                        // the controller (the scan's message output); nobody answers there, which declines
+                        WaitFor(() => console.ToString().Contains("FirmwareDownloadRebootsDevice") || Host.Engine.MessageService.Messages.Count > 0);
+                    }
+                    finally
+                    {
+                        Console.SetError(before);
+                    }
+                    Assert.Empty(Host.Engine.MessageService.Messages);
+                    Assert.Equal(new[] { "getipaddr" }, online.Runtime.Commands);
+                    Assert.Equal(0, controller.Reboots);
+                }
+            }
+        }
+
+        [Fact]
         public void CustomizationAppliesTheSavedFontOptionToTheOpenForms()
         {
             ide.Run(() =>
