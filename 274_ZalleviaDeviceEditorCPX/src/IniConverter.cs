@@ -80,9 +80,7 @@ namespace Zallevia.DeviceEditorCPX
             if (Path.GetFileName(stStreamName).ToLower().StartsWith("DEBUG_".ToLower()))
             {
                 system = new Zallevia.CPX.Control.CPXSystem(stream, true);
-                DebugInstallerContainer simulatorWindow = new DebugInstallerContainer(system);
-                
-                simulatorWindow.ShowDialog();
+                ShowDebugInstaller(system);
 
                 if (system.IniParser.Modules.Count == 0)
                 {
@@ -142,6 +140,16 @@ namespace Zallevia.DeviceEditorCPX
 
 
             return true;
+        }
+
+        /// <summary>
+        /// The debug installer (a WPF view in a form) in a method of its own, so that Import is also compiled where WPF
+        /// is missing (Mono) and only a DEBUG_ catalog needs it.
+        /// </summary>
+        private static void ShowDebugInstaller(Zallevia.CPX.Control.CPXSystem system)
+        {
+            DebugInstallerContainer simulatorWindow = new DebugInstallerContainer(system);
+            simulatorWindow.ShowDialog();
         }
 
         /// <summary>

@@ -13,8 +13,17 @@ namespace Zallevia.CPX.Control
     {
         private ModuleInstance selectedModule;
 
-        public CPXSystem(Stream iniStream, bool developer) : this(new CPXIniParser(iniStream, developer))
+        /// <summary>The catalog is read from the stream's position on; the stream stays open (callers read it again).</summary>
+        public CPXSystem(Stream iniStream, bool developer) : this(new CPXIniParser(Copy(iniStream), developer))
         {
+        }
+
+        private static Stream Copy(Stream stream)
+        {
+            var copy = new MemoryStream();
+            stream.CopyTo(copy);
+            copy.Position = 0;
+            return copy;
         }
 
         public CPXSystem(CPXIniParser iniParser)

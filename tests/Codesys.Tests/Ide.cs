@@ -54,7 +54,7 @@ namespace Codesys.Tests
                 catch (Exception e) { error = e; }
             }, null);
             if (error != null)
-                throw new Exception(error.Message, error);
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
             return result;
         }
 

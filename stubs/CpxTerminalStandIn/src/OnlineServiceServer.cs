@@ -2,7 +2,7 @@
 // it (TCP, loopback only; framing of stubs/_3S.CoDeSys.Core/Online.cs: each message preceded by its int32 length;
 // request = int32 group, int32 service, int32 tag count, tags (int32 id, int32 length, bytes); reply = int32 tag count
 // and the tags). Service group 991 passes a CI command to the terminal (tag 0: uint32 module type, uint32 instance,
-// ASCII command, zero padded; reply tag 0: "=" and the answer). Service group 0x14, service 1 reads the controller's
+// ASCII command, zero padded; reply tag 0: "=" and the answer; a command the terminal leaves unanswered gets no tag). Service group 0x14, service 1 reads the controller's
 // diagnosis log (tag 0: uint32 index; reply tag 0: the 429-byte message, or nothing after the last).
 using System;
 using System.Collections.Generic;
@@ -95,9 +95,9 @@ namespace CpxTerminalStandIn
             if (!tags.TryGetValue(0, out data)) return null;
             if (group == CiServiceGroup && data.Length >= 8)
             {
-                uint instance = BitConverter.ToUInt32(data, 4);
-                // the controller drives one terminal: instance 0
-                string reply = instance == 0 ? terminal.Answer(Encoding.ASCII.GetString(data, 8, data.Length - 8).TrimEnd('\0')) : CpxTerminal.Error;
+                // the controller drives one terminal: the request of any module type and instance (the terminal, or one
+                // of its modules; the CI command names the module itself) goes to it
+                string reply = terminal.Answer(Encoding.ASCII.GetString(data, 8, data.Length - 8).TrimEnd('\0'));
                 return reply == null ? null : Encoding.ASCII.GetBytes("=" + reply);
             }
             if (group == DiagnosisServiceGroup && service == 1 && data.Length >= 4)

@@ -93,17 +93,39 @@ namespace _3S.CoDeSys.Core.StandIn
         }
     }
 
+    /// <summary>The frame a connector editor works in: the device and its connectors (for reading or changing).</summary>
+    public class DeviceFrame : IConnectorEditorFrame
+    {
+        public DeviceFrame(int projectHandle, Guid objectGuid)
+        {
+            ProjectHandle = projectHandle;
+            ObjectGuid = objectGuid;
+        }
+
+        public int ProjectHandle { get; private set; }
+        public Guid ObjectGuid { get; private set; }
+
+        public IDeviceObject GetDeviceObject(bool bToModify)
+        {
+            IMetaObject meta = bToModify ? Host.ObjectManager.GetObjectToModify(ProjectHandle, ObjectGuid) : Host.ObjectManager.GetObjectToRead(ProjectHandle, ObjectGuid);
+            return (IDeviceObject)meta.Object;
+        }
+
+        public IConnector GetConnector(int nConnectorId, bool bToModify)
+        {
+            return GetDeviceObject(bToModify).Connectors.Cast<IConnector>().FirstOrDefault(c => c.ConnectorId == nConnectorId);
+        }
+    }
+
     /// <summary>The editor of one device: its pages in tabs.</summary>
-    public class DeviceEditorView : IEditorView, IEditor, IDeviceEditorFrame, IEditorFrameBase, IConnectorEditorFrame
+    public class DeviceEditorView : DeviceFrame, IEditorView, IEditor, IDeviceEditorFrame, IEditorFrameBase
     {
         private readonly TabControl tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly List<IEditorPage> pages = new List<IEditorPage>();
         private readonly List<IBaseDeviceEditor> editors = new List<IBaseDeviceEditor>();
 
-        internal DeviceEditorView(int projectHandle, Guid objectGuid)
+        internal DeviceEditorView(int projectHandle, Guid objectGuid) : base(projectHandle, objectGuid)
         {
-            ProjectHandle = projectHandle;
-            ObjectGuid = objectGuid;
             DeviceObject device = (DeviceObject)GetDeviceObject(false);
             Add(new DeviceInformationControl(device));
             if (device.MetaObject.SubObjectGuids.Any(g => Host.ObjectManager.GetObjectToRead(projectHandle, g).Object is PlcLogicObject.IPlcLogicObject))
@@ -135,8 +157,6 @@ namespace _3S.CoDeSys.Core.StandIn
             }
         }
 
-        public int ProjectHandle { get; private set; }
-        public Guid ObjectGuid { get; private set; }
         public IEditor Editor { get { return this; } }
         public Control Control { get { return tabs; } }
         public IList<IEditorPage> Pages { get { return pages.AsReadOnly(); } }
@@ -168,17 +188,6 @@ namespace _3S.CoDeSys.Core.StandIn
         public IEditorPage GetActiveEditorPage()
         {
             return tabs.SelectedIndex < 0 ? null : pages[tabs.SelectedIndex];
-        }
-
-        public IDeviceObject GetDeviceObject(bool bToModify)
-        {
-            IMetaObject meta = bToModify ? Host.ObjectManager.GetObjectToModify(ProjectHandle, ObjectGuid) : Host.ObjectManager.GetObjectToRead(ProjectHandle, ObjectGuid);
-            return (IDeviceObject)meta.Object;
-        }
-
-        public IConnector GetConnector(int nConnectorId, bool bToModify)
-        {
-            return GetDeviceObject(bToModify).Connectors.Cast<IConnector>().FirstOrDefault(c => c.ConnectorId == nConnectorId);
         }
 
         /// <summary>Saves the editors' changes into the device.</summary>
