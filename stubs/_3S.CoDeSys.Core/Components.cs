@@ -170,7 +170,12 @@ namespace _3S.CoDeSys.Core.Components
         /// <summary>Sets the system instance that is handed out for an interface.</summary>
         public void SetSystemInstance(Type interfaceType, object instance)
         {
-            systemInstances[interfaceType.FullName] = instance;
+            SetSystemInstance(interfaceType.FullName, instance);
+        }
+
+        public void SetSystemInstance(string stInterfaceName, object instance)
+        {
+            systemInstances[stInterfaceName] = instance;
         }
 
         public object GetSystemInstance(string stInterfaceName)

@@ -243,5 +243,32 @@ namespace Codesys.Tests
                 });
             }
         }
+    
+        [Fact]
+        public void TheSimulationCommandIsOffForTheCpxTerminalAndTheModulesBelowIt()
+        {
+            using (var cpx = new CpxProject(ide))
+            {
+                ide.Run(() =>
+                {
+                    var system = cpx.MasterEnvironment().OrderCodesSystem;
+                    var factory = new ModuleInstanceFactory(system);
+                    AP_Tools.AddDevice(cpx.Device(cpx.Master), factory.CreateInstance(factory.Find(37, 0)));
+                    var project = (Project)cpx.Project;
+                    var original = (_3S.CoDeSys.Core.Commands.IToggleCommand)Host.Engine.CommandManager.GetCommand(SimulationCommand.Guid);
+                    var customized = new Zallevia.DeviceEditorCPX.CustomCommands.CustomizedSwitchSimulationModeSelectionCmd();
+                    Assert.Equal(SimulationCommand.Guid, customized.OriginalCommandGuid);
+                    project.Select(Host.ObjectManager.GetChildren(cpx.Project.Handle, cpx.Master)[0]);
+                    Assert.False(customized.GetEnabled(original));
+                    project.Select(cpx.Master);
+                    Assert.False(customized.IsVisible(true, original));
+                    project.Select(cpx.Controller);
+                    Assert.True(customized.GetEnabled(original));
+                    customized.ExecuteBatch(new string[0], original);
+                    Assert.True(cpx.Device(cpx.Controller).SimulationMode);
+                    Assert.True(customized.GetChecked(original));
+                });
+            }
+        }
     }
 }

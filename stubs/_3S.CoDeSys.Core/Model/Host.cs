@@ -63,6 +63,7 @@ namespace _3S.CoDeSys.Core.StandIn
             cm.SetSystemInstance(typeof(IOptionStorage), OptionStorage);
             cm.SetSystemInstance(typeof(LibManObject.ILibraryLoader), LibraryLoader);
             cm.SetSystemInstance(typeof(Form), Engine.FrameForm);
+            Engine.CommandManager.Register(SimulationCommand.Guid, new SimulationCommand());
             cm.OnAllSystemInstancesCreated();
         }
 
@@ -73,10 +74,34 @@ namespace _3S.CoDeSys.Core.StandIn
                 DeviceRepository.Install(file);
         }
 
-        /// <summary>Registers the [TypeGuid] classes of an add-in assembly.</summary>
+        /// <summary>
+        /// Registers the [TypeGuid] classes of an add-in assembly; its [SystemInterface] classes become system instances and
+        /// are told that all system instances are there.
+        /// </summary>
         public static void LoadPlugIn(Assembly assembly)
         {
             ComponentManager.Singleton.RegisterAssembly(assembly);
+            Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException exc)
+            {
+                // types of a platform part that is missing here (WPF under Mono) are left out
+                types = exc.Types.Where(t => t != null).ToArray();
+            }
+            foreach (Type type in types)
+            {
+                SystemInterfaceAttribute itf = (SystemInterfaceAttribute)Attribute.GetCustomAttribute(type, typeof(SystemInterfaceAttribute), false);
+                if (itf == null || ComponentManager.Singleton.GetSystemInstance(itf.SystemItf) != null)
+                    continue;
+                object instance = Activator.CreateInstance(type, true);
+                ComponentManager.Singleton.SetSystemInstance(itf.SystemItf, instance);
+                ISystemInstanceRequiresInitialization initialized = instance as ISystemInstanceRequiresInitialization;
+                if (initialized != null)
+                    initialized.OnAllSystemInstancesAvailable();
+            }
         }
 
         /// <summary>The registered classes that implement T (commands, editor factories, wizards ...), by their GUIDs.</summary>
@@ -393,6 +418,54 @@ namespace _3S.CoDeSys.Core.StandIn
             }
 
             public string Name { get; private set; }
+        }
+    }
+
+    /// <summary>The IDE's simulation command: switches the simulation of the (top) device of the selected object.</summary>
+    public class SimulationCommand : IToggleCommand
+    {
+        public static readonly Guid Guid = new Guid("b74a8b9c-0335-4303-a2cc-27034ba12fb6");
+
+        private static DeviceObject SelectedDevice()
+        {
+            IProject project = Host.Engine.Projects.PrimaryProject;
+            if (project == null || project.SelectedSVNodes.Length != 1)
+                return null;
+            DeviceObject device = null;
+            for (ISVNode node = project.SelectedSVNodes[0]; node != null; node = node.Parent)
+                device = Host.ObjectManager.GetObjectToRead(node.ProjectHandle, node.ObjectGuid).Object as DeviceObject ?? device;
+            return device;
+        }
+
+        public Guid Category { get { return Guid.Empty; } }
+        public string Name { get { return "Simulation"; } }
+        public string Description { get { return "Switches the simulation of the device on or off."; } }
+        public string ToolTipText { get { return Name; } }
+        public System.Drawing.Icon SmallIcon { get { return null; } }
+        public System.Drawing.Icon LargeIcon { get { return null; } }
+        public bool Enabled { get { return SelectedDevice() != null; } }
+        public bool Checked { get { DeviceObject device = SelectedDevice(); return device != null && device.SimulationMode; } }
+        public bool RadioCheck { get { return false; } }
+        public string[] BatchCommand { get { return new[] { "online", "simulation" }; } }
+
+        public string[] CreateBatchArguments()
+        {
+            return new string[0];
+        }
+
+        public void ExecuteBatch(string[] arguments)
+        {
+            DeviceObject device = SelectedDevice();
+            if (device != null)
+                device.SimulationMode = !device.SimulationMode;
+        }
+
+        public void AddedToUI() { }
+        public void RemovedFromUI() { }
+
+        public bool IsVisible(bool bContextMenu)
+        {
+            return true;
         }
     }
 }
