@@ -34,7 +34,7 @@ namespace Codesys.Tests
             Terminal.SystemParameterFields.Add(new FieldSpec(10, 0, 0, 0, 2));
             Terminal.SystemParameterFields.Add(new FieldSpec(13, 0, 1, 0, 16));
             Online = new OnlineServiceServer(Terminal, "127.0.0.1", 0);
-            Catalog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CPXCatalog.ini");
+            Catalog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices", "CPXCatalog.ini");
             ide.Run(() =>
             {
                 Installed = Host.DeviceRepository.Install(new IniConverterFactory().Create(), Catalog, Ide.NewFolder());
