@@ -81,3 +81,28 @@ namespace SuiteData.Tests
         }
     }
 }
+
+namespace SuiteData.Tests
+{
+    public class DatastoreIntegrityTests
+    {
+        [Fact]
+        public void MissingOrForeignFileIsNoValidDatastore()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "suitedata-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var foreign = Path.Combine(folder, "foreign.sqlite3");
+                File.WriteAllText(foreign, "this is not a database, only some text long enough to fill a page header");
+
+                Assert.Equal(DatastoreIntegrityFlawType.MissingDatabaseFile, MigrationRunner.CheckForIntegrity(new FileInfo(Path.Combine(folder, "missing.sqlite3"))));
+                Assert.Equal(DatastoreIntegrityFlawType.EmptyDatabaseFile, MigrationRunner.CheckForIntegrity(new FileInfo(foreign)));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
