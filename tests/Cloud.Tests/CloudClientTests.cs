@@ -95,8 +95,10 @@ namespace Cloud.Tests
                 var bytes = Encoding.UTF8.GetBytes("minidump " + new string('x', 5000));
                 var file = new FileInfo(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dmp"));
                 File.WriteAllBytes(file.FullName, bytes);
-                var put = await content.PutContentAsync(file, report.Data.ResourceUrl);
+                var uploaded = new List<HttpProgressEventArgs>();
+                var put = await content.PutContentAsync(file, report.Data.ResourceUrl, new SyncProgress(uploaded.Add));
                 Assert.True(put.Data.IsSuccess);
+                Assert.Equal(bytes.Length, uploaded.Last().CurrentBytes);
                 var stored = _fx.Server.State.AzureBlobs["blobs/" + put.Data.SupportToken];
                 Assert.Equal(file.Name, stored.Metadata["label"]);
                 Assert.Equal(bytes.Length.ToString(), stored.Metadata["blobsize"]);
@@ -110,6 +112,20 @@ namespace Cloud.Tests
 
                 var missing = new Uri(_fx.BaseUri, "blobs/never-uploaded");
                 await Assert.ThrowsAsync<FileNotFoundException>(() => content.DownloadBlobToStreamAsync(missing, new MemoryStream(), new SyncProgress(reports.Add), CancellationToken.None));
+            }
+        }
+
+        [Fact]
+        public async Task ErrorReports_AreListedWithTheirTotal()
+        {
+            using (var client = NewClient())
+            {
+                await client.ErrorReportsHandler.PostReportAsync(new PostErrorReportInfo { Label = "Listed crash", Hashcode = "h2" });
+
+                var all = await client.ErrorReportsHandler.GetAllReportsAsync();
+
+                Assert.Equal(_fx.Server.State.ErrorReports.Count.ToString(), all.Data.Total);
+                Assert.Contains(all.Data.ErrorReportInfos, r => r.Label == "Listed crash" && r.Hashcode == "h2");
             }
         }
 

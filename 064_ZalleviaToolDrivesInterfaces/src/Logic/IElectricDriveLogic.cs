@@ -2,6 +2,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
 {
     using System;
 
+    using Zallevia.Tool.Sdk.Messenger.Interfaces;
     using Zallevia.Tool.Drives.Interfaces.Communication;
     using Zallevia.Tool.Drives.Interfaces.Communication.Results;
     using Zallevia.Tool.Drives.Interfaces.Configuration;
@@ -92,7 +93,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         /// <param name="customAbtrieb"></param>
         /// <returns></returns>
         IDrivesClosedLoopData Simulate(double weight, float velocityActualValueFilter, ISimulationArgs simulationArgs,
-            Zallevia.ClosedLoopSimulation.Interfaces.ICustomAbtrieb customAbtrieb);
+            Zallevia.ClosedLoopSimulation.Contracts.ICustomAbtrieb customAbtrieb);
 
         /// <summary>
         /// Gibt die aktuellen Defaultdaten zurück
@@ -108,7 +109,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         /// <param name="stiffness"></param>
         /// <param name="transformationValue"></param>
         /// <returns></returns>
-        IDrivesClosedLoopData SimulateCustomAbtrieb(float velocityActualValueFilter, ISimulationArgs simulationArgs, Zallevia.ClosedLoopSimulation.Interfaces.Stiffness stiffness, int transformationValue);
+        IDrivesClosedLoopData SimulateCustomAbtrieb(float velocityActualValueFilter, ISimulationArgs simulationArgs, Zallevia.ClosedLoopSimulation.Contracts.Stiffness stiffness, int transformationValue);
 
         /// <summary>
         /// Gibt die tatsächliche Gesamtmasse zurück
