@@ -260,7 +260,7 @@ namespace Zallevia.DeviceServices
             details.Add(new KeyValuePair<string, string>(SerialNumber, device.SerialNumber));
             details.Add(new KeyValuePair<string, string>(SwVersion, device.SWVersion));
             details.Add(new KeyValuePair<string, string>(AppVersion, device.AppVersion));
-            details.Add(new KeyValuePair<string, string>(DeviceDescription, device.GetDisplayString()));
+            details.Add(new KeyValuePair<string, string>(DeviceDescription, device.GetDisplayString(false)));
 
             // These entries all go through DeviceTypeAttached, so a device without an attached
             // type fails the whole conversion here.
@@ -277,7 +277,7 @@ namespace Zallevia.DeviceServices
             // Unlike the neighbouring entries this one takes the translation table from the
             // container instead of the scanned device, so the container must carry a service
             // provider.
-            details.Add(new KeyValuePair<string, string>(MessageBeforeDownload, device.DeviceTypeAttached.GetMessageBeforeFirmwareDownload(container.ServiceProvider.TransTable)));
+            details.Add(new KeyValuePair<string, string>(MessageBeforeDownload, device.DeviceTypeAttached.GetMessageBeforeFirmwareDownload(container.ServiceProvider.TransTable, string.Empty, device.DisplayName())));
             details.Add(new KeyValuePair<string, string>(IsDeviceNameSettingPossible, device.DeviceTypeAttached.IsDeviceNameSettingPossible(device).ToString()));
             details.Add(new KeyValuePair<string, string>(IsDnsSettingPossible, device.DeviceTypeAttached.IsDNSServerSettingPossible(device).ToString()));
 
@@ -285,7 +285,7 @@ namespace Zallevia.DeviceServices
             if (device.Contains(AdditionalCommunicationParametersConst) &&
                 device[AdditionalCommunicationParametersConst] as ComplexVar != null)
             {
-                foreach (var additionalParameter in device[AdditionalCommunicationParametersConst] as ComplexVar)
+                foreach (Variable additionalParameter in device[AdditionalCommunicationParametersConst] as ComplexVar)
                 {
                     // Additional parameters keep their own names as keys, so they can sit beside
                     // or duplicate the fixed keys above.

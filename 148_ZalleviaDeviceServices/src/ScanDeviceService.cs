@@ -34,7 +34,7 @@ namespace Zallevia.DeviceServices
 
             this._initialized = true;
             this._messageHandler = messageHandler;
-            this._logger = LogManager.GetLogger(id, "BugLogger");
+            this._logger = ToolLog4Net.LogManager.GetLogger(id, "BugLogger");
 
             // Scan settings are read from this instance's in-memory option store; the last
             // constructed service sets the global storage.
@@ -46,9 +46,9 @@ namespace Zallevia.DeviceServices
             Settings.Add(new Setting("ScanControlType", typeof(string)) { DefaultValue = string.Empty });
             Settings.Add(new Setting("AllowMultipleInstances", typeof(int)) { DefaultValue = 0 });
             Settings.Add(new Setting("DeviceBlackList", typeof(string)) { DefaultValue = string.Empty });
-            Settings.Add(new Setting("DiagnoseActive", typeof(EnumAlwaysAutomaticNever)) { DefaultValue = EnumAlwaysAutomaticNever.Never });
+            Settings.Add(new Setting("DiagnoseActive", typeof(EnumAlwaysAutomaticNever)) { DefaultValue = EnumAlwaysAutomaticNever.AlwaysOff });
             Settings.Add(new Setting("FastScan", typeof(bool)) { DefaultValue = false });
-            Settings.Add(new Setting("Ttl", typeof(int)) { DefaultValue = ScanHandlerContainer.TimeToLiveEnum.Comfort });
+            Settings.Add(new Setting("Ttl", typeof(int)) { DefaultValue = ScanHandlerContainer.TimeToLiveEnum.NearDistance });
             
             // Handler order here is the order protocols are registered with the container.
             this.Container = new ScanHandlerContainer(true, false);
@@ -117,8 +117,8 @@ namespace Zallevia.DeviceServices
             var cancelRegistration = cancellationToken.Register(state => ((TaskCompletionSource<bool>)state).TrySetCanceled(), scanCompletionSource);
             var foundDevices = new HashSet<ScanInformationVar>();
 
-            // Only finished commands matter; the scan ends when ScanFinished arrives, and an
-            // unknown command throws inside the container's event.
+            // Only finished commands matter; the scan ends when the container's finished Scan
+            // arrives, and an unknown command throws inside the container's event.
             var commandHandler = new ScanHandlerContainer.CommandDelegate((sender, args) =>
             {
                 if (!args.Finished)
@@ -126,13 +126,10 @@ namespace Zallevia.DeviceServices
 
                 switch (args.Command)
                 {
-                    case Commands.ScanFinished:
+                    case Commands.Scan:
                         scanCompletionSource.TrySetResult(true);
                         break;
-                    case Commands.ScanStarted:
-                    case Commands.DiagnoseStarted:
-                    case Commands.DiagnoseFinished:
-                    case Commands.DeviceRefreshed:
+                    case Commands.DiagnosisOverview:
                         break;
                     default:
                         throw new ArgumentOutOfRangeException();
@@ -164,7 +161,7 @@ namespace Zallevia.DeviceServices
             {
                 switch (args.Action)
                 {
-                    case VarColEventArgs.Actions.VariableAdded:
+                    case VarColEventArgs.Actions.Add:
                         var added = args.Var as ScanInformationVar;
                         if (added != null)
                         {
@@ -182,7 +179,7 @@ namespace Zallevia.DeviceServices
                         }
 
                         break;
-                    case VarColEventArgs.Actions.VariableRemoved:
+                    case VarColEventArgs.Actions.Remove:
                         var removed = args.Var as ScanInformationVar;
                         // The unlocked check skips the lock for unknown devices; it is repeated
                         // under the lock before the set changes.
@@ -217,7 +214,7 @@ namespace Zallevia.DeviceServices
                 this.Container.DeviceRefreshed += deviceRefreshedHandler;
 
                 this._logger.Info("Scan starting");
-                // Scan only starts discovery; completion comes later through the ScanFinished
+                // Scan only starts discovery; completion comes later through the finished Scan
                 // command.
                 await Task.Run(() => this.Container.Scan());
                 this._logger.Info("Scan started");

@@ -45,7 +45,7 @@ namespace Zallevia.Connection.Contract.Device
             string identifier,
             string name,
             string description,
-            KeyValuePair<string, string>[] additionalInformation)
+            KeyValuePair<string, string>[] additionalInformation = null)
         {
             // All fields are stored as given with no checks. AdditionalInformation may be null
             // here, unlike ConnectionString.Parameters, so readers should guard against null

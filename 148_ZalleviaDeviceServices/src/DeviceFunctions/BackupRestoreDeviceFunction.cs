@@ -45,7 +45,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
 
         public Task<Stream> BackupAsync(KeyValuePair<string, string>[] options, IProgress<int> progress)
         {
-            return Task.Run(() =>
+            return Task.Run<Stream>(() =>
             {
                 // Keys are matched case-sensitively here, unlike restore; a missing key yields a
                 // null user or password, not an error.

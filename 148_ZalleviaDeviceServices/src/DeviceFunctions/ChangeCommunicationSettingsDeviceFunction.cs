@@ -172,7 +172,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                             scanHandler.ConsoleMode = true;
                             string message = "";
                             //check if IP address is valid
-                            if (!NetworkPropertiesManager.IsIPAddressValid(address, subnetMask, ScannedDevice.Container.ServiceProvider, out message))
+                            if (!Zallevia.Scan.NetworkPropertiesManager.IsIPAddressValid(address, subnetMask, ScannedDevice.Container.ServiceProvider, out message))
                             {
                                 Console.WriteLine(message);
                                 throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.IpAddressNotValid, message);

@@ -33,8 +33,8 @@ namespace Zallevia.DeviceServices.DeviceFunctions
             List<DiagnosisDetailResponse> notifications;
             try
             {
-                // Reads the displayed entries; the trailing 0 is passed through unchanged.
-                notifications = ScannedDevice.Container.Diagnose(ScannedDevice.Device, DiagnoseSelection.DisplayEntries, 0);
+                // Reads all entries; the trailing 0 is passed through unchanged.
+                notifications = ScannedDevice.Container.Diagnose(ScannedDevice.Device, DiagnoseSelection.All, 0);
             }
             catch (Scan.ScanHandlerContainerException ex)
             {

@@ -130,20 +130,18 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                                     if (!download && currentDevice.DeviceTypeAttached.NeedsToRebootForFirmwareCompatibilityCheck(currentDevice)) // No need to connect to the device
                                         return true;
 
-                                    // Completed by the first attach, licence, no-update or fatal
-                                    // event; TrySetResult keeps later events from throwing once it
-                                    // is set.
+                                    // Completed by the first event that ends a connection attempt
+                                    // (check done, check failed, not connected); TrySetResult keeps
+                                    // later events from throwing once it is set.
                                     var connectCompletionSource = new TaskCompletionSource<object>();
 
                                     void OnConnectProgress(object sender, FirmwareHandlerProgressEventArgs e)
                                     {
                                         switch (e.Action)
                                         {
-                                            case DeviceActions.DeviceAttaching:
-                                            case DeviceActions.DeviceAttached:
-                                            case DeviceActions.LicenseExpired:
-                                            case DeviceActions.NoUpdateFound:
-                                            case DeviceActions.FatalError:
+                                            case DeviceActions.CheckOK:
+                                            case DeviceActions.CheckNotOK:
+                                            case DeviceActions.NotConnected:
                                                 connectCompletionSource.TrySetResult(null);
                                                 break;
                                             default:
@@ -196,17 +194,17 @@ namespace Zallevia.DeviceServices.DeviceFunctions
 
                                             var downloadCompletionSource = new TaskCompletionSource<object>();
 
-                                            // Fatal error faults the task; reboot or attaching
-                                            // ends it. SetException and SetResult throw if the
+                                            // A download error faults the task; the end of the
+                                            // download ends it. SetException and SetResult throw if the
                                             // task is already completed, so at most one terminal
                                             // event may arrive.
                                             void OnDownloadProgress(object sender, FirmwareHandlerProgressEventArgs e)
                                             {
-                                                if (e.Action == DeviceActions.FatalError)
+                                                if (e.Action == DeviceActions.ErrorDownloading)
                                                 {
                                                     downloadCompletionSource.SetException(new Exception("Firmware '" + name + "': download error with device '" + scanInformationVar.DisplayName() + "'. Message: " + e.ActionMessage));
                                                 }
-                                                if (e.Action == DeviceActions.RebootDevice || e.Action == DeviceActions.DeviceAttaching)
+                                                if (e.Action == DeviceActions.EndFirmwareDownload)
                                                     downloadCompletionSource.SetResult(null);
                                                 // Skips the first download event so it cannot undo
                                                 // the connect-phase mapping. Later events map to

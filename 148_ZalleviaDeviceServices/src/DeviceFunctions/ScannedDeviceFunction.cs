@@ -16,7 +16,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
         /// <summary>
         /// True while any scan is counted as running anywhere.
         /// </summary>
-        protected bool Scanning => Scan.ServiceBase.GlobalConcurrencies["Scan"] != 0;
+        protected bool Scanning => ServiceBase.GlobalConcurrencies["Scan"] != 0;
 
         protected ScannedDeviceFunction(ScannedDevice scannedDevice, IEditorServiceProvider serviceProvider,
             string name = "UnknownDeviceFunction") : base(name)

@@ -13,6 +13,9 @@ namespace Zallevia.Scan.Services
         ConfigFileNotFound             = 05, 
         BootAppFileNotFound            = 06,
         TimeOutOccured                 = 07,
-        DeviceStateWrong               = 08 
+        DeviceStateWrong               = 08,
+        // Names the device services (148) handle; nothing in the scan library raises them yet.
+        AuthenticationFailed           = 09,
+        TransferCanceled               = 10
     }
 }
