@@ -16,7 +16,7 @@ namespace Zallevia.Cloud.Client
     /// </summary>
     public class ProductSearchHandler : HandlerBase, IProductSearchHandler
     {
-        public Task<List<Product>> GetProductsAsync(string search, int offset, int count, CancellationToken cancellationToken, IEnumerable<Guid> productIds)
+        public Task<List<Product>> GetProductsAsync(string search, int offset, int count, CancellationToken cancellationToken, IEnumerable<Guid> productIds = null)
         {
             var ids = productIds?.ToList();
             var relPath = Query(("search", search), ("offset", offset), ("count", count),

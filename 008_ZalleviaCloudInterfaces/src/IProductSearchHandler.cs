@@ -9,7 +9,7 @@ namespace Zallevia.Cloud.Interfaces
     /// </summary>
     public interface IProductSearchHandler
     {
-        Task<List<Product>> GetProductsAsync(string search, int offset, int count, System.Threading.CancellationToken cancellationToken, IEnumerable<Guid> productIds);
+        Task<List<Product>> GetProductsAsync(string search, int offset, int count, System.Threading.CancellationToken cancellationToken, IEnumerable<Guid> productIds = null);
         /// <summary>
         /// The second order code is optional and defaults to null.
         /// </summary>

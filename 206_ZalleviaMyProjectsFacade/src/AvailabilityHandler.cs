@@ -97,9 +97,9 @@ namespace Zallevia.MyProjects.Facade
             {
                 while (true)
                 {
-                    // A job that is already Finished when posted goes straight to its content
+                    // A job that is already READY when posted goes straight to its content
                     // without waiting.
-                    if (job.Status != JobStatus.Finished)
+                    if (job.Status != JobStatus.READY)
                     {
                         await Task.Delay(pollInterval, cancellationToken);
                         job = await Client.AvailabilityHandler.GetJobAsync(id, cancellationToken);
@@ -107,20 +107,19 @@ namespace Zallevia.MyProjects.Facade
 
                     switch (job.Status)
                     {
-                        case JobStatus.Expired:
+                        case JobStatus.TIMEDOUT:
                             return new AvailabilityResult(AvailabilityResult.AvailabilityConclusion.ServerTimeout, null, null);
-                        case JobStatus.Finished:
+                        case JobStatus.READY:
                             {
                                 List<UpdateInfo> availableItems = await Client.AvailabilityHandler.GetJobContentAsync(id, cancellationToken);
                                 return new AvailabilityResult(AvailabilityResult.AvailabilityConclusion.Success, availableItems, null);
                             }
-                        case JobStatus.Cancelled:
-                        case JobStatus.Cancelling:
-                        case JobStatus.CorruptRequest:
+                        case JobStatus.DELETED:
+                        case JobStatus.ERROR:
                             return new AvailabilityResult(AvailabilityResult.AvailabilityConclusion.Error, null, null);
-                        case JobStatus.Running:
-                        case JobStatus.Waiting:
-                        case JobStatus.Started:
+                        case JobStatus.PROCESSING:
+                        case JobStatus.RECEIVED:
+                        case JobStatus.PAUSED:
                             // The deadline is only checked while the job is still in progress, so
                             // final states are reported even after the deadline has passed.
                             if (deadline < System.DateTime.Now)

@@ -110,7 +110,7 @@ namespace Zallevia.MyProjects.Facade
                                                       ResponseInfo = new HttpResponseInfo
                                                                          {
                                                                              RequestStatus =
-                                                                                 HttpRequestStatusType.HostUnreachable
+                                                                                 HttpRequestStatusType.HostNotReachable
                                                                          }
                                                   };
                                    }
@@ -125,7 +125,7 @@ namespace Zallevia.MyProjects.Facade
                                // result by the general catch in ExecuteWithErrorHandlerAsync.
                                if (contentUriResult.ResponseInfo == null
                                    || (contentUriResult.ResponseInfo.RequestStatus
-                                       != HttpRequestStatusType.RequestCompleted
+                                       != HttpRequestStatusType.Complete
                                        || contentUriResult.ResponseInfo.ResponseStatus != 200))
                                {
                                    HandlerCompletedLogHelper.
@@ -161,7 +161,7 @@ namespace Zallevia.MyProjects.Facade
 
                                if (serviceResult.ResponseInfo == null
                                    || (serviceResult.ResponseInfo.RequestStatus
-                                       != HttpRequestStatusType.RequestCompleted
+                                       != HttpRequestStatusType.Complete
                                        || serviceResult.ResponseInfo.ResponseStatus != 200))
                                {
                                    HandlerCompletedLogHelper.
@@ -252,7 +252,7 @@ namespace Zallevia.MyProjects.Facade
                                                                       {
                                                                           Host = projectsBaseUri
                                                                       },
-                                                                  RequestStatus = HttpRequestStatusType.HostUnreachable
+                                                                  RequestStatus = HttpRequestStatusType.HostNotReachable
                                                               }
                                        };
                         }
@@ -366,39 +366,39 @@ namespace Zallevia.MyProjects.Facade
                         // without a download. It is saved only when something was added.
                         var updateRequired = false;
 
-                        if (docEntity.GetLocalisedString(nameof(DocumentEntity.Title), documentInfo.Language) == null)
+                        if (docEntity.GetLocalisedString("Title", documentInfo.Language) == null)
                         {
                             docEntity.AddLocalisedString(
                                 documentInfo.Language,
-                                nameof(DocumentEntity.Title),
+                                "Title",
                                 documentInfo.Title);
                             updateRequired = true;
                         }
 
-                        if (docEntity.GetLocalisedString(nameof(docEntity.SubTitle), documentInfo.Language) == null)
+                        if (docEntity.GetLocalisedString("SubTitle", documentInfo.Language) == null)
                         {
                             docEntity.AddLocalisedString(
                                 documentInfo.Language,
-                                nameof(docEntity.SubTitle),
+                                "SubTitle",
                                 documentInfo.SubTitle);
                             updateRequired = true;
                         }
 
-                        if (docEntity.GetLocalisedString(nameof(docEntity.Description), documentInfo.Language)
+                        if (docEntity.GetLocalisedString("Description", documentInfo.Language)
                             == null)
                         {
                             docEntity.AddLocalisedString(
                                 documentInfo.Language,
-                                nameof(docEntity.Description),
+                                "Description",
                                 documentInfo.Description);
                             updateRequired = true;
                         }
 
-                        if (docEntity.GetLocalisedString(nameof(docEntity.TypeString), documentInfo.Language) == null)
+                        if (docEntity.GetLocalisedString("TypeString", documentInfo.Language) == null)
                         {
                             docEntity.AddLocalisedString(
                                 documentInfo.Language,
-                                nameof(docEntity.TypeString),
+                                "TypeString",
                                 documentInfo.TypeString);
                             updateRequired = true;
                         }
@@ -435,7 +435,7 @@ namespace Zallevia.MyProjects.Facade
                                                                            ContentLength = content.Length,
                                                                            ResponseStatus = 200,
                                                                            RequestStatus =
-                                                                               HttpRequestStatusType.RequestCompleted
+                                                                               HttpRequestStatusType.Complete
                                                                        }
                                                 };
 
@@ -472,7 +472,7 @@ namespace Zallevia.MyProjects.Facade
                 var serviceResult = await this.GetDocumentContentRemotelyAsync(queryInfo, progress, cancellationToken);
 
                 if (serviceResult.ResponseInfo == null
-                    || (serviceResult.ResponseInfo.RequestStatus != HttpRequestStatusType.RequestCompleted
+                    || (serviceResult.ResponseInfo.RequestStatus != HttpRequestStatusType.Complete
                         || serviceResult.ResponseInfo.ResponseStatus != 200))
                 {
                     HandlerCompletedLogHelper.
@@ -587,7 +587,7 @@ namespace Zallevia.MyProjects.Facade
                                                                        ContentLength = content.Length,
                                                                        ResponseStatus = 200,
                                                                        RequestStatus =
-                                                                           HttpRequestStatusType.RequestCompleted
+                                                                           HttpRequestStatusType.Complete
                                                                    }
                                             };
 
@@ -629,7 +629,7 @@ namespace Zallevia.MyProjects.Facade
                 {
                     // The firmware is stored only on a completed 200 response; any other result is
                     // returned as it is, without caching.
-                    if (serviceResult.ResponseInfo.RequestStatus == HttpRequestStatusType.RequestCompleted
+                    if (serviceResult.ResponseInfo.RequestStatus == HttpRequestStatusType.Complete
                         && serviceResult.ResponseInfo.ResponseStatus == 200)
                     {
                         // 3. Insert content into the cache unconditionally:
@@ -707,7 +707,7 @@ namespace Zallevia.MyProjects.Facade
                                                       ResponseInfo = new HttpResponseInfo
                                                                          {
                                                                              RequestStatus =
-                                                                                 HttpRequestStatusType.HostUnreachable
+                                                                                 HttpRequestStatusType.HostNotReachable
                                                                          }
                                                   };
                                    }
@@ -722,7 +722,7 @@ namespace Zallevia.MyProjects.Facade
 
                                if (serviceResult.ResponseInfo == null
                                    || (serviceResult.ResponseInfo.RequestStatus
-                                       != HttpRequestStatusType.RequestCompleted
+                                       != HttpRequestStatusType.Complete
                                        || serviceResult.ResponseInfo.ResponseStatus != 200))
                                {
                                    HandlerCompletedLogHelper.
@@ -796,7 +796,7 @@ namespace Zallevia.MyProjects.Facade
            
             // Only 201 Created counts as a successful upload; a 200 or any other status is logged
             // and returned as an error.
-            if (serviceResult.ResponseInfo.RequestStatus == HttpRequestStatusType.RequestCompleted
+            if (serviceResult.ResponseInfo.RequestStatus == HttpRequestStatusType.Complete
                 && serviceResult.ResponseInfo.ResponseStatus == 201)
             {
                 return new PutContentResult(PutContentResult.PutContentConclusion.Success, null, serviceResult.Data.SupportToken);

@@ -228,9 +228,9 @@ namespace Zallevia.MyProjects.Facade
         {
 
             var (syncConslusion, infos, products, syncEx) = await GetFirmwareInfosFromCloudAsync(configurations, cancellationToken, pollInterval);
-            // Every remote model starts as Draft; the cloud info does not supply a release status
+            // Every remote model starts as Unknown; the cloud info does not supply a release status
             // here.
-            var results = infos.Select(info => new FirmwareModel(info, products) { DocumentLocation = ItemLocationType.Remote, FirmwareReleaseStatus = FirmwareReleaseStatusType.Draft }).ToList();
+            var results = infos.Select(info => new FirmwareModel(info, products) { DocumentLocation = ItemLocationType.Remote, FirmwareReleaseStatus = FirmwareReleaseStatusType.Unknown }).ToList();
             return (syncConslusion, results, products, syncEx);
         }
 
@@ -327,7 +327,7 @@ namespace Zallevia.MyProjects.Facade
                 do
                 {
                     // A job that is already Finished when posted is read at once without waiting.
-                    if (job.Status != JobStatus.Finished)
+                    if (job.Status != JobStatus.READY)
                     {
                         await Task.Delay(pollInterval, cancellationToken);
                         job = await Client.FirmwareHandler.GetJobAsync(jobId, cancellationToken);
@@ -335,22 +335,21 @@ namespace Zallevia.MyProjects.Facade
 
                     switch (job.Status)
                     {
-                        case JobStatus.Timeout:
+                        case JobStatus.TIMEDOUT:
                             return (FirmwareResult.FirmwareConclusion.ServerTimeout, new List<FirmwareInfo>(), new Dictionary<Guid, Product>(), null);
-                        case JobStatus.Finished:
+                        case JobStatus.READY:
                             List<FirmwareInfo> infos = await Client.FirmwareHandler.GetJobContentAsync(jobId, cancellationToken);
                             // Products are fetched for the distinct ids referenced by all infos
                             // and keyed by Guid; a duplicate Guid in the reply would make
                             // ToDictionary throw, and that is reported as Error.
                             Dictionary<Guid, Product> products = (await Client.ProductSearchHandler.GetProductsAsync(null, 0, 0, cancellationToken, infos.SelectMany(info => info.ProductIds).Distinct())).ToDictionary(p => p.Guid);
                             return (FirmwareResult.FirmwareConclusion.Success, infos, products, null);
-                        case JobStatus.Invalid:
-                        case JobStatus.Error:
-                        case JobStatus.Fault:
+                        case JobStatus.ERROR:
+                        case JobStatus.DELETED:
                             return (FirmwareResult.FirmwareConclusion.Error, new List<FirmwareInfo>(), new Dictionary<Guid, Product>(), null);
-                        case JobStatus.InProgress:
-                        case JobStatus.NotStarted:
-                        case JobStatus.Pending:
+                        case JobStatus.PROCESSING:
+                        case JobStatus.PAUSED:
+                        case JobStatus.RECEIVED:
                             // In a do-while, continue jumps to the deadline check, so pending jobs
                             // keep polling until the timeout passes.
                             continue;

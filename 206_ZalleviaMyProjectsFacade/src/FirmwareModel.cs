@@ -104,7 +104,7 @@ namespace Zallevia.MyProjects.Facade
         }
 
         /// <summary>
-        /// Copies the base fields; location starts as None and the release status as ManualRelease
+        /// Copies the base fields; location starts as Unknown and the release status as Release
         /// until the caller sets them.
         /// </summary>
         public FirmwareModel(FirmwareInfo info)
@@ -117,8 +117,8 @@ namespace Zallevia.MyProjects.Facade
             DocumentId = info.DocumentId;
             Size = info.Size;
 
-            DocumentLocation = ItemLocationType.None;
-            FirmwareReleaseStatus = FirmwareReleaseStatusType.ManualRelease;
+            DocumentLocation = ItemLocationType.Unknown;
+            FirmwareReleaseStatus = FirmwareReleaseStatusType.Release;
 
             Url = info.Url;
             Localizations = info.Localizations;
@@ -185,7 +185,7 @@ namespace Zallevia.MyProjects.Facade
 
             Hash = entity.Hash;
 
-            DocumentLocation = ItemLocationType.None;
+            DocumentLocation = ItemLocationType.Unknown;
             FirmwareReleaseStatus = entity.FirmwareReleaseStatus;
 
             FirmwareVersion = GetFirmwareVersion(entity.Version);

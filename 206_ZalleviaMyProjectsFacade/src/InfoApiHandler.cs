@@ -322,7 +322,7 @@ namespace Zallevia.MyProjects.Facade
                     Data = result,
                     ResponseInfo = new HttpResponseInfo
                     {
-                        RequestStatus = HttpRequestStatusType.Ok,
+                        RequestStatus = HttpRequestStatusType.Complete,
                         ResponseStatus = 200
                     }
                 };
@@ -376,7 +376,7 @@ namespace Zallevia.MyProjects.Facade
                                 {
                                     Host = Client.ProjectsBaseUri
                                 },
-                                RequestStatus = HttpRequestStatusType.HostUnreachable
+                                RequestStatus = HttpRequestStatusType.HostNotReachable
                             }
                         };
                     }
@@ -412,7 +412,7 @@ namespace Zallevia.MyProjects.Facade
                                     {
                                         Host = Client.ProjectsBaseUri
                                     },
-                                    RequestStatus = HttpRequestStatusType.HostUnreachable
+                                    RequestStatus = HttpRequestStatusType.HostNotReachable
                                 }
                             };
                         }
@@ -484,7 +484,7 @@ namespace Zallevia.MyProjects.Facade
                 // If the local lookup fails, its result is returned as it is and the remote
                 // service is not asked.
                 if (cmdGetOfflineAll == null || cmdGetOfflineAll.ResponseInfo?.RequestStatus !=
-                    HttpRequestStatusType.Ok ||
+                    HttpRequestStatusType.Complete ||
                     cmdGetOfflineAll.ResponseInfo.ResponseStatus != 200)
                 {
                     HandlerCompletedLogHelper.LogServiceResult(
@@ -512,7 +512,7 @@ namespace Zallevia.MyProjects.Facade
                             await GetDocumentInfosRemotelyAsync(partNumber, documentTypeId, language, -1,
                                 progress, cancellationToken);
                         if (cmdGetOfflineAll != null && cmdGetOfflineAll.ResponseInfo?.RequestStatus ==
-                            HttpRequestStatusType.Ok &&
+                            HttpRequestStatusType.Complete &&
                             cmdGetOfflineAll.ResponseInfo.ResponseStatus == 200)
                         {
                             foreach (var info in cmdGetOfflineAll.Data)

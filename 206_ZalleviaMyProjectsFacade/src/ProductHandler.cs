@@ -1,5 +1,6 @@
 using Zallevia.Cloud.Interfaces;
 using Zallevia.MyProjects.Datastore;
+using Zallevia.MyProjects.Datastore.Entities;
 using Zallevia.MyProjects.Facade.Interfaces;
 using Zallevia.ToolSuite.SDK.Data;
 
@@ -160,8 +161,8 @@ namespace Zallevia.MyProjects.Facade
         ProductGroup = e.ProductGroup,
         Language = e.Language?.ToString() ?? string.Empty,
         State = e.ProductState,
-        Description = e.GetLocalisedString(nameof(e.Description), e.Language),
-        Url = e.GetLocalisedString(nameof(e.Url), e.Language)
+        Description = e.GetLocalisedString("Description", e.Language),
+        Url = e.GetLocalisedString("Url", e.Language)
       });
 
       return Task.FromResult(new ProductResult(ProductResult.ProductConclusion.Success, products, null));

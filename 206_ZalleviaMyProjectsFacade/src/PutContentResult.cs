@@ -13,7 +13,7 @@ namespace Zallevia.MyProjects.Facade
     /// <param name="conclusion">The conclusion of the operation.</param>
     /// <param name="innerException">An exception, if any occured.</param>
     /// <param name="supportToken">In the case of an error, this token may be used to support the user.</param>
-    public PutContentResult(PutContentConclusion conclusion, Exception innerException, string supportToken)
+    public PutContentResult(PutContentConclusion conclusion, Exception innerException = null, string supportToken = null)
     {
       // Order of assignment does not matter. SupportToken is meant to be used only when the
       // conclusion is not Success.

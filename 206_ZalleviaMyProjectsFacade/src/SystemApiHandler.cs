@@ -72,7 +72,7 @@ namespace Zallevia.MyProjects.Facade
 
       // Only a successful request with status 200 or 201 counts as success. A null response or
       // null ResponseInfo also ends up on the Error path.
-      if (response?.ResponseInfo == null || response.ResponseInfo.RequestStatus != HttpRequestStatusType.Success ||
+      if (response?.ResponseInfo == null || response.ResponseInfo.RequestStatus != HttpRequestStatusType.Complete ||
           (response.ResponseInfo.ResponseStatus != 200 && response.ResponseInfo.ResponseStatus != 201))
       {
         HandlerCompletedLogHelper.LogServiceResult<ResourceInfo>("PostReportAsync(PostErrorReportInfo, EventHandler<ServiceResult<ResourceInfo>> completedHandler, EventHandler<HttpProgressEventArgs> progressHandler, CultureInfo): void", response, Log);

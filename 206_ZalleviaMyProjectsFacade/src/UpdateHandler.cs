@@ -63,36 +63,33 @@ namespace Zallevia.MyProjects.Facade
             {
                 while (true)
                 {
-                    // A job already Finished is not delayed or fetched again, so content is
+                    // A job already READY is not delayed or fetched again, so content is
                     // requested straight away.
-                    if (job.Status != JobStatus.Finished)
+                    if (job.Status != JobStatus.READY)
                     {
                         await Task.Delay(pollInterval, cancellationToken);
                         job = await Client.UpdateHandler.GetJobAsync(id, cancellationToken);
                     }
                     switch (job.Status)
                     {
-                        // Maintenance is reported as a server timeout, not as an error.
-                        case JobStatus.CloudUnderMaintanance:
+                        // A job timed out on the server is reported as a server timeout, not as an error.
+                        case JobStatus.TIMEDOUT:
                             result = new UpdateResult(UpdateResult.UpdateConclusion.ServerTimeout, default,
                                 new TimeoutException("Update job timed out on server"));
                             return result;
-                        case JobStatus.Finished:
+                        case JobStatus.READY:
                             Content content = await Client.UpdateHandler.GetJobContentAsync(id, cancellationToken);
                             result = new UpdateResult(UpdateResult.UpdateConclusion.Success, content, null);
                             return result;
 
-                        case JobStatus.Error:
-                        // AlreadyInstalled and NoDiscSpace are folded into Error here, even though
-                        // UpdateConclusion has its own values for them.
-                        case JobStatus.AlreadyInstalled:
-                        case JobStatus.NoDiscSpace:
+                        case JobStatus.ERROR:
+                        case JobStatus.DELETED:
                             result = new UpdateResult(UpdateResult.UpdateConclusion.Error, default,
                                 new InvalidDataException("Update job failed on server"));
                             return result;
-                        case JobStatus.Waiting:
-                        case JobStatus.Working:
-                            // The timeout is checked only while the job is Waiting or Working, so
+                        case JobStatus.RECEIVED:
+                        case JobStatus.PROCESSING:
+                            // The timeout is checked only while the job is received or processing, so
                             // any other status ends the loop regardless of the deadline.
                             if (time < DateTime.Now)
                             {
@@ -103,7 +100,7 @@ namespace Zallevia.MyProjects.Facade
                             break;
                         // Returns only the job id inside Content. The job is kept so that
                         // GetRunningUpdateContentAsync can continue it later.
-                        case JobStatus.GatheringFirmware:
+                        case JobStatus.PAUSED:
                             result = new UpdateResult(UpdateResult.UpdateConclusion.CreatingPackage,
                                 new Content { Id = id }, null);
                             return result;
@@ -146,7 +143,7 @@ namespace Zallevia.MyProjects.Facade
 
         /// <summary>
         /// Resumes polling of an existing job, typically one left by a CreatingPackage result.
-        /// GatheringFirmware counts here as still running.
+        /// A paused job counts here as still running.
         /// </summary>
         public async Task<UpdateResult> GetRunningUpdateContentAsync(long id, CancellationToken cancellationToken = default, TimeSpan pollInterval = default)
         {
@@ -163,28 +160,27 @@ namespace Zallevia.MyProjects.Facade
             {
                 while (true)
                 {
-                    if (job.Status != JobStatus.Finished)
+                    if (job.Status != JobStatus.READY)
                     {
                         await Task.Delay(pollInterval, cancellationToken);
                         job = await Client.UpdateHandler.GetJobAsync(id, cancellationToken);
                     }
                     switch (job.Status)
                     {
-                        case JobStatus.CloudUnderMaintanance:
+                        case JobStatus.TIMEDOUT:
                             return new UpdateResult(UpdateResult.UpdateConclusion.ServerTimeout, default,
                                 new TimeoutException("Update job timed out on server"));
-                        case JobStatus.Finished:
+                        case JobStatus.READY:
                             Content content = await Client.UpdateHandler.GetJobContentAsync(id, cancellationToken);
                             return new UpdateResult(UpdateResult.UpdateConclusion.Success, content, null);
 
-                        case JobStatus.Error:
-                        case JobStatus.AlreadyInstalled:
-                        case JobStatus.NoDiscSpace:
+                        case JobStatus.ERROR:
+                        case JobStatus.DELETED:
                             return new UpdateResult(UpdateResult.UpdateConclusion.Error, default,
                                 new InvalidDataException("Update job failed on server"));
-                        case JobStatus.Waiting:
-                        case JobStatus.GatheringFirmware:
-                        case JobStatus.Working:
+                        case JobStatus.RECEIVED:
+                        case JobStatus.PAUSED:
+                        case JobStatus.PROCESSING:
                             if (time < DateTime.Now)
                                 return new UpdateResult(UpdateResult.UpdateConclusion.ClientTimeout, default,
                                     new TimeoutException("Update job timed out on client"));
@@ -254,7 +250,7 @@ namespace Zallevia.MyProjects.Facade
     /// </summary>
     public struct UpdateResult
     {
-        public UpdateResult(UpdateConclusion conclusion, Content updateContent, Exception innerException)
+        public UpdateResult(UpdateConclusion conclusion, Content updateContent, Exception innerException = null)
         {
             Conclusion = conclusion;
             UpdateContent = updateContent;
