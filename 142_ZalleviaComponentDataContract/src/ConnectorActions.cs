@@ -15,5 +15,7 @@ public enum ConnectorActions
 
 	OpenToolOnDisconnect = 2,
 
-	OpenToolOnParameterChanged = 4
+	OpenToolOnParameterChanged = 4,
+	// Set by the device services (251) on the ports of a scanned IO-Link master.
+	IsConnected = 8
 }

@@ -15,5 +15,8 @@ public enum ConnectorAttributes
 
 	Backplane = 2,
 
-	SupportsAutoConnect = 4
+	SupportsAutoConnect = 4,
+	// Set and read by the device services (251): an AP connector that is optional, one that is an input.
+	IsOptional = 8,
+	IsInput = 16
 }

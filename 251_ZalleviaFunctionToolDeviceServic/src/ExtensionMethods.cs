@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
-using Zallevia.Connection.Contract.Connection;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.DeviceServices;
 using Zallevia.Engp.Engt;
 using Zallevia.Engp.Workflows;
 using Zallevia.Engt.Contract;
-using Zallevia.Engt.Contract.ComDefinition;
 using Zallevia.Engt.Contract.EngtTopology;
 using Zallevia.ToolSuite.SDK;
 

@@ -34,7 +34,7 @@ namespace Zallevia.FunctionTool.DeviceServices
             // Only the OK button is shown, and the result is discarded, so this overload returns
             // once the dialog closes, whichever way.
             DialogButton[] buttons = GetDialogButtons(MessageOptions.Ok);
-            await _dialogService.ShowMessageDialogAsync(message, caption, severity, buttons);
+            await _dialogService.ShowMessageDialogAsync(message, caption, GetDialogIcon(severity), buttons);
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace Zallevia.FunctionTool.DeviceServices
             // dialog never leaves progress suspended.
             try
             {
-                var dialogResult = await _dialogService.ShowMessageDialogAsync(message, caption, severity, GetDialogButtons(options));
+                var dialogResult = await _dialogService.ShowMessageDialogAsync(message, caption, GetDialogIcon(severity), GetDialogButtons(options));
                 // The dialog returns the Id of the pressed button; it is mapped back to the
                 // matching option. If no option carries that Id, the result is null. If several
                 // options share an Id, the first one wins.
@@ -111,7 +111,7 @@ namespace Zallevia.FunctionTool.DeviceServices
         {
             // The requested message options are not passed on. The password dialog's own result is
             // translated instead, so buttons other than the ones mapped below come back as null.
-            var (dialogResult, password) = await _dialogService.ShowPasswordDialogAsync(message, caption, severity);
+            var (dialogResult, password) = await _dialogService.ShowPasswordDialogAsync(message, caption, GetDialogIcon(severity));
             return (password, GetMessageOption(dialogResult));
         }
 
@@ -121,7 +121,7 @@ namespace Zallevia.FunctionTool.DeviceServices
         {
             // The message options and default result are ignored here. The dialog supplies its own
             // buttons.
-            var viewModel = new SuiteExtendedPasswordDialogViewModel(message, caption, severity: severity);
+            var viewModel = new SuiteExtendedPasswordDialogViewModel(message, caption, string.Empty, string.Empty, GetDialogIcon(severity), null);
             var (dialogResult, username, password) = await _dialogService.ShowExtendedPasswordDialogAsync(viewModel);
             return (username, password, GetMessageOption(dialogResult));
         }
@@ -130,10 +130,10 @@ namespace Zallevia.FunctionTool.DeviceServices
             string message, string caption, string deviceType,
             SeverityLevel severity, IEnumerable<MessageOption> messageOptions, MessageOption defaultResult = null)
         {
-            // The device type is handed to the view model as its preferred security mode;
+            // The device type is handed to the view model, which shows its product picture;
             // otherwise this matches the overload above.
             SuiteExtendedPasswordDialogViewModel viewModel = new SuiteExtendedPasswordDialogViewModel(message, caption
-                , severity: severity, preferredSecurityMode: deviceType);
+                , string.Empty, string.Empty, GetDialogIcon(severity), deviceType);
             var (dialogResult, username, password) = await _dialogService.ShowExtendedPasswordDialogAsync(viewModel);
             return (username, password, GetMessageOption(dialogResult));
         }
@@ -151,21 +151,40 @@ namespace Zallevia.FunctionTool.DeviceServices
         }
 
         /// <summary>
+        /// The dialog icon for a severity: errors and critical ones show the error icon, successes the information icon.
+        /// </summary>
+        private static DialogIcon GetDialogIcon(SeverityLevel severity)
+        {
+            switch (severity)
+            {
+                case SeverityLevel.Question:
+                    return DialogIcon.Question;
+                case SeverityLevel.Warning:
+                    return DialogIcon.Warning;
+                case SeverityLevel.Error:
+                case SeverityLevel.Critical:
+                    return DialogIcon.Error;
+                default:
+                    return DialogIcon.Information;
+            }
+        }
+
+        /// <summary>
         /// Convert a <see cref="DialogResult"/> to a <see cref="MessageOption"/> 
         /// </summary>
         /// <param name="dialogResult">The dialog result representing the selection</param>
         /// <returns>A <see cref="MessageOption"/> equivalent</returns>
         private static MessageOption GetMessageOption(DialogResult dialogResult)
         {
-            // Both OK and Apply map to MessageOption.Ok. Any result without a case below, such as
+            // Both Ok and Login map to MessageOption.Ok. Any result without a case below, such as
             // None, maps to null, and callers must handle that.
             switch (dialogResult)
             {
                 default:
                     return null;
 
-                case DialogResult.OK:
-                case DialogResult.Apply:
+                case DialogResult.Ok:
+                case DialogResult.Login:
                     return MessageOption.Ok;
 
                 case DialogResult.Cancel:

@@ -3,6 +3,7 @@ using Zallevia.ComponentData.Contract;
 using Zallevia.Connection.Contract;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
+using Zallevia.FunctionTool.DeviceServices.Smi;
 using Zallevia.FunctionTool.DeviceServices.Topology;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
@@ -56,7 +57,7 @@ namespace Zallevia.FunctionTool.DeviceServices
 			try
 			{
 				await scanFunction.ConnectAsync(System.Threading.CancellationToken.None);
-				var devices = await scanFunction.ScanDevicesAsync();
+				var devices = await scanFunction.ScanDevicesAsync(System.Threading.CancellationToken.None);
 				var topology = this.CreateTopology(devices);
 
 				// Checks whether T can hold each type, so T may be object or an interface;
@@ -120,11 +121,11 @@ namespace Zallevia.FunctionTool.DeviceServices
 					var dout = new Connector()
 					{
 						Name = "X" + device.ConnectionStrings.FirstOrDefault().Value,
-						Role = ConnectorRole.IoLink,
+						Role = ConnectorRole.Master,
 						ConnectionType = new Guid("{34AC3D17-C569-482B-92BD-C00E7D8882D7}"),
 						Constraints = new ConnectorConstraintList()
 						{
-							new ConnectorConstraint(ConnectorConstraintType.MaximalNumberOfPortClasses, "1"),
+							new ConnectorConstraint(ConnectorConstraintType.MaxConnections, "1"),
 						},
 						Actions = ConnectorActions.IsConnected,
 					};
@@ -140,18 +141,18 @@ namespace Zallevia.FunctionTool.DeviceServices
 					var conn = new Connector()
 					{
 						Name = "X" + device.ConnectionStrings.FirstOrDefault().Value,
-						Role = ConnectorRole.IoLink,
+						Role = ConnectorRole.Master,
 						ConnectionType = new Guid("{34AC3D17-C569-482B-92BD-C00E7D8882D7}"),
 						Constraints = new ConnectorConstraintList()
 						{
-							new ConnectorConstraint(ConnectorConstraintType.MaximalNumberOfPortClasses, "1"),
+							new ConnectorConstraint(ConnectorConstraintType.MaxConnections, "1"),
 						},
 						Actions = ConnectorActions.IsConnected,
 					};
 					parentMainEc.Connectors.Add(conn);
 					// Cables the port connector to the device's FieldBus connector, which
 					// CreateComponent always adds as "IN X1".
-					var cable = new ComponentData.Connection(conn, comp.GetConnectors(ConnectorRole.FieldBus).FirstOrDefault());
+					var cable = new ComponentData.Connection(conn, comp.GetConnectors(ConnectorRole.Slave).FirstOrDefault());
 					graph.Connections.Add(cable);
 				}
 			}
@@ -174,11 +175,11 @@ namespace Zallevia.FunctionTool.DeviceServices
 			var conn = new Connector()
 			{
 				Name = "IN X1",
-				Role = ConnectorRole.FieldBus,
+				Role = ConnectorRole.Slave,
 				ConnectionType = new Guid("{34AC3D17-C569-482B-92BD-C00E7D8882D7}"),
 				Constraints = new ConnectorConstraintList()
 						{
-							new ConnectorConstraint(ConnectorConstraintType.MaximalNumberOfPortClasses, "1"),
+							new ConnectorConstraint(ConnectorConstraintType.MaxConnections, "1"),
 						},
 				Actions = ConnectorActions.IsConnected,
 			};

@@ -8,6 +8,10 @@ using System.Linq;
 using Zallevia.Common.Contract.Log;
 using Zallevia.ToolSuite.SDK;
 using ConnectorAttributes = Zallevia.ComponentData.Contract.ConnectorAttributes;
+using Component = Zallevia.ComponentData.Component;
+using Connector = Zallevia.ComponentData.Connector;
+using EngineeringComponent = Zallevia.ComponentData.EngineeringComponent;
+using EngineeringProduct = Zallevia.ComponentData.EngineeringProduct;
 using ConnectorRole = Zallevia.Engp.Workflows.AP.Topology.ConnectorRole;
 using ConnectorType = Zallevia.Engp.Workflows.AP.Topology.ConnectorType;
 

@@ -8,7 +8,7 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
     public static class FirmwareUpdateSpecificationHelper
     {
 
-        public static ushort GetLogicAddress(EngtDevice device)
+        public static ushort GetLogicAddress(this EngtDevice device)
         {
             var logicAddress = device.LogicAddress;
             // for gateways, use the engp interface logic address

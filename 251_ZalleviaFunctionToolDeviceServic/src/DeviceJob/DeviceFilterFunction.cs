@@ -1,13 +1,8 @@
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
-using Zallevia.Constants;
 using Zallevia.Data;
 using Zallevia.DeviceServices;
-using Zallevia.Logging;
-using Zallevia.Network.Scan.Contract;
 using Zallevia.SuiteUI.Contract.Dialog;
-using Zallevia.Tool.Contract.ToolParameters;
-using Zallevia.Tool.Contract.Version;
 using System;
 using System.Collections.Generic;
 using System.Linq;

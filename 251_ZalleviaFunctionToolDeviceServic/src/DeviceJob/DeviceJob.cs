@@ -44,8 +44,8 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
         public DeviceJobStateType State => (DeviceJobStateType)_state;
 
         /// <summary>
-        /// States may only move forward in enum order from Initial, Scheduled or Running; Failed,
-        /// Canceled, Succeeded and Preempting accept no further change. Setting the current state
+        /// States may only move forward in enum order from NotScheduled, Pending or Running; Error,
+        /// Canceled, Finished and Warning accept no further change. Setting the current state
         /// again fails.
         /// </summary>
         public DeviceJobManipulationResult TrySetState(DeviceJobStateType state, Exception ex = null)
@@ -56,14 +56,14 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                 oldState = State;
                 if (state == oldState)
                 {
-                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.JobStatusChangeFailed,
+                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.NotAllowed,
                         $"State already set to '{oldState}'", Id);
                 }
 
                 switch (oldState)
                 {
-                    case DeviceJobStateType.Initial:
-                    case DeviceJobStateType.Scheduled:
+                    case DeviceJobStateType.NotScheduled:
+                    case DeviceJobStateType.Pending:
                     case DeviceJobStateType.Running:
                         if (state >= oldState)
                         {
@@ -73,13 +73,13 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                             continue;
                         }
 
-                        return new DeviceJobManipulationResult(DeviceJobManipulationResultType.JobStatusChangeFailed,
+                        return new DeviceJobManipulationResult(DeviceJobManipulationResultType.NotAllowed,
                             $"State change from '{oldState}' to '{state}' is not allowed!", Id);
-                    case DeviceJobStateType.Failed:
+                    case DeviceJobStateType.Error:
                     case DeviceJobStateType.Canceled:
-                    case DeviceJobStateType.Succeeded:
-                    case DeviceJobStateType.Preempting:
-                        return new DeviceJobManipulationResult(DeviceJobManipulationResultType.JobStatusChangeFailed,
+                    case DeviceJobStateType.Finished:
+                    case DeviceJobStateType.Warning:
+                        return new DeviceJobManipulationResult(DeviceJobManipulationResultType.NotAllowed,
                             $"State change from '{oldState}' to '{state}' is not allowed!", Id);
                 }
             } while (Interlocked.CompareExchange(ref _state, (int)state, (int)oldState) != (int)oldState);
@@ -88,12 +88,12 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
             // completion is applied; TrySet calls ignore a second completion.
             switch (State)
             {
-                case DeviceJobStateType.Succeeded:
+                case DeviceJobStateType.Finished:
                     _taskCompletionSource.TrySetResult(true);
                     break;
-                case DeviceJobStateType.Failed:
-                case DeviceJobStateType.Preempting:
-                    // Preempting faults the task like Failed; with no exception given, the
+                case DeviceJobStateType.Error:
+                case DeviceJobStateType.Warning:
+                    // Warning faults the task like Error; with no exception given, the
                     // Conclusion text or "Unknown Error" is used.
                     _taskCompletionSource.TrySetException(ex ?? (string.IsNullOrWhiteSpace(Conclusion)
                                                               ? new Exception(@"Unknown Error")

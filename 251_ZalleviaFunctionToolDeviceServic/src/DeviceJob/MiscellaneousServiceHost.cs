@@ -1,13 +1,9 @@
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
-using Zallevia.Constants;
 using Zallevia.Data;
-using Zallevia.Data.Model;
 using Zallevia.DeviceServices;
 using Zallevia.FunctionTool.DeviceServices.DeviceJob;
 using Zallevia.SuiteUI.Contract.Dialog;
-using Zallevia.SuiteUI.Contract.MainWindow;
-using Zallevia.Tool.Contract.ParameterItem;
 using System;
 
 namespace Zallevia.FunctionTool.DeviceServices.DeviceJob

@@ -9,7 +9,6 @@ using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
 using Zallevia.DeviceServices;
 using Zallevia.Connection.Contract.Device.DeviceJob;
-using Zallevia.DeviceServices.ToolHooks;
 using Zallevia.Tool.Contract;
 using Zallevia.ToolSuite.SDK;
 
@@ -82,7 +81,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 				if (identDeviceWithFunction != null)
 				{
 					return new DeviceJobManipulationResult(
-						DeviceJobManipulationResultType.Duplicate,
+						DeviceJobManipulationResultType.Collision,
 						$"Can't schedule the same function twice for the same device!", 
 						identDeviceWithFunction.Id);
 				}
@@ -97,7 +96,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 				GlobalConcurrencies.RaiseChangedAsync();
 
 				var jobId = Guid.NewGuid();
-				var jobToBeScheduled = new DeviceJob(jobFunction, DeviceJobStateType.Planned) {
+				var jobToBeScheduled = new DeviceJob(jobFunction, DeviceJobStateType.Pending) {
 					Id = jobId,
 					Conclusion = "",
 				};
@@ -146,7 +145,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 				job = scheduledJobWithIndex.job;
 				index = scheduledJobWithIndex.index;
 			}
-			JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Add, Job = job.Id, Index = index });
+			JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Added, Job = job.Id, Index = index });
 
 			lock (_sequence)
 			{
@@ -154,7 +153,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 				// batch.
 				Monitor.Pulse(_sequence);
 			}
-			return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Success, "", job.Id);
+			return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Ok, "", job.Id);
 		}
 
 		private bool IsParallelFirmwareJob(DeviceJob job)
@@ -228,7 +227,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 					// being run here, and the loop starts over.
 					if (!_parallelWorkerStarted)
 					{
-						job = _sequence.FirstOrDefault(j => j.State == DeviceJobStateType.Planned);
+						job = _sequence.FirstOrDefault(j => j.State == DeviceJobStateType.Pending);
 						if (job != null && IsParallelFirmwareJob(job))
 						{
 							_logger.Info($"New job for device {job.Device.Name} of type {GetHardwareType(job.Device)}");
@@ -264,7 +263,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 							// of the batch's first job, or both device types are allowed; the
 							// batch must be non-empty so First() can be called.
 							foreach (var newJob in _sequence.Where(i =>
-								i.State == DeviceJobStateType.Planned
+								i.State == DeviceJobStateType.Pending
 								&& IsParallelFirmwareJob(i)
 								&& !_parallelJobs.Contains(i)
 								&& _parallelJobs.Any()
@@ -283,7 +282,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
 					// The state change can fail if the job was cancelled or changed meanwhile; the
 					// job is then skipped and the loop looks again.
-					if (job != null && job.TrySetState(DeviceJobStateType.Active).Result != DeviceJobManipulationResultType.Success)
+					if (job != null && job.TrySetState(DeviceJobStateType.Running).Result != DeviceJobManipulationResultType.Ok)
 						continue;
 				}
 				if (job != null)
@@ -296,27 +295,27 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 					catch (TaskCanceledException e)
 					{
 						job.TrySetState(DeviceJobStateType.Canceled);
-						result = new DeviceJobManipulationResult(DeviceJobManipulationResultType.Success, e.Message, job.Id);
+						result = new DeviceJobManipulationResult(DeviceJobManipulationResultType.Ok, e.Message, job.Id);
 					}
 					catch (Exception e)
 					{
-						result = new DeviceJobManipulationResult(DeviceJobManipulationResultType.Failure, e.Message, job.Id);
+						result = new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalException, e.Message, job.Id);
 					}
 					job.Conclusion = result.Conclusion;
 
 					// The state is only set from the result while still Active, so a job cancelled
 					// during execution keeps its Canceled state.
-					if (job.State == DeviceJobStateType.Active)
+					if (job.State == DeviceJobStateType.Running)
 					{
 						DeviceJobStateType state;
 
 						switch (result.Result)
 						{
-							case DeviceJobManipulationResultType.Success:
+							case DeviceJobManipulationResultType.Ok:
 								state = DeviceJobStateType.Finished;
 								break;
 
-							case DeviceJobManipulationResultType.Warning:
+							case DeviceJobManipulationResultType.InternalWarning:
 								state = DeviceJobStateType.Warning;
 								break;
 
@@ -325,7 +324,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 								break;
 						}
 
-						if (job.TrySetState(state).Result == DeviceJobManipulationResultType.Success)
+						if (job.TrySetState(state).Result == DeviceJobManipulationResultType.Ok)
 						{
 							lastFinishedJob = job;
 						}
@@ -339,9 +338,9 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
 					// The worker stops once no job is Planned, Queued or Active; _worker is
 					// cleared under the lock so the next AddJob starts a new one.
-					run = _sequence.Any(j => (j.State == DeviceJobStateType.Planned ||
-											 j.State == DeviceJobStateType.Queued ||
-											 j.State == DeviceJobStateType.Active));
+					run = _sequence.Any(j => (j.State == DeviceJobStateType.Pending ||
+											 j.State == DeviceJobStateType.NotScheduled ||
+											 j.State == DeviceJobStateType.Running));
 					if (!run)
 					{
 						_worker = null;
@@ -361,7 +360,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
 				if (job != null)
 				{
-					JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Change, Job = job.Id, Index = index });
+					JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Changed, Job = job.Id, Index = index });
 				}
 			}
 			// JobsFinished is raised once per worker run, for the last job that reached a final
@@ -395,11 +394,11 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 					DeviceJob job;
 					lock (_parallelJobs)
 					{
-						job = _parallelJobs.FirstOrDefault(j => j.State == DeviceJobStateType.Planned);
+						job = _parallelJobs.FirstOrDefault(j => j.State == DeviceJobStateType.Pending);
 
 						if (job != null)
 						{
-							if(job.TrySetState(DeviceJobStateType.Active).Result != DeviceJobManipulationResultType.Success)
+							if(job.TrySetState(DeviceJobStateType.Running).Result != DeviceJobManipulationResultType.Ok)
 							{
 								_parallelSemaphore.Release();
 								continue;
@@ -410,7 +409,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 							// The worker ends only when no job is Planned or Active; if jobs are
 							// still Active it waits for a pulse from a finishing job or the
 							// sequential worker.
-							if (_parallelJobs.All(j => !(j.State == DeviceJobStateType.Active)))
+							if (_parallelJobs.All(j => !(j.State == DeviceJobStateType.Running)))
 							{
 								break;
 							}
@@ -467,11 +466,11 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 					job.Conclusion = result.Conclusion;
 					switch (result.Result)
 					{
-						case DeviceJobManipulationResultType.Success:
+						case DeviceJobManipulationResultType.Ok:
 							job.TrySetState(DeviceJobStateType.Finished);
 							break;
 
-						case DeviceJobManipulationResultType.Warning:
+						case DeviceJobManipulationResultType.InternalWarning:
 							job.TrySetState(DeviceJobStateType.Warning);
 							break;
 
@@ -523,7 +522,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 				{
 					Monitor.Pulse(_sequence);
 				}
-				JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Change, Job = job.Id, Index = indexInSequence });
+				JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Changed, Job = job.Id, Index = indexInSequence });
 				_logger.Info($"Job ended {job.Device.Name}");
 			});
 		}
@@ -551,13 +550,13 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
 				switch (job.State)
 				{
-					case DeviceJobStateType.Active:
+					case DeviceJobStateType.Running:
 					case DeviceJobStateType.Error:
 					case DeviceJobStateType.Warning:
 					case DeviceJobStateType.Canceled:
 					case DeviceJobStateType.Finished:
 						return new DeviceJobManipulationResult(
-							DeviceJobManipulationResultType.Excluded,
+							DeviceJobManipulationResultType.NotAllowed,
 							$"Changing job {jobId} in state '{job.State}' is not allowed!",
 							jobId);
 				}
@@ -571,7 +570,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 				if (identDeviceWithFunction != null)
 				{
 					return new DeviceJobManipulationResult(
-						DeviceJobManipulationResultType.Duplicate,
+						DeviceJobManipulationResultType.Collision,
 						$"Can't schedule the same function twice for the same device!",
 						identDeviceWithFunction.Id);
 				}
@@ -579,9 +578,9 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 				job.SetData(jobFunction);
 			}
 
-			JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Change, Job = jobId, Index = index });
+			JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Changed, Job = jobId, Index = index });
 
-			return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Success, "", jobId);
+			return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Ok, "", jobId);
 		}
 
 		/// <see cref="IDeviceJobScheduler.CancelJob"/>
@@ -604,7 +603,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
 				switch (job.State)
 				{
-					case DeviceJobStateType.Active:
+					case DeviceJobStateType.Running:
 						// The lock is released before CancelFunction so the job's cancel runs
 						// without holding the sequence, which the worker needs to record the
 						// outcome.
@@ -616,7 +615,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 						catch (Exception e)
 						{
 							return new DeviceJobManipulationResult(
-								DeviceJobManipulationResultType.Failure,
+								DeviceJobManipulationResultType.InternalException,
 								e.Message,
 								jobId);
 						}
@@ -626,13 +625,13 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 					case DeviceJobStateType.Canceled:
 					case DeviceJobStateType.Finished:
 						return new DeviceJobManipulationResult(
-							DeviceJobManipulationResultType.Excluded,
+							DeviceJobManipulationResultType.NotAllowed,
 							$"Job {jobId} already stopped!",
 							jobId);
 
 					default:
 						var result = job.TrySetState(DeviceJobStateType.Canceled);
-						if (result.Result != DeviceJobManipulationResultType.Success)
+						if (result.Result != DeviceJobManipulationResultType.Ok)
 							return result;
 
 						job.Conclusion = result.Conclusion;
@@ -640,9 +639,9 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 						// The lock is released before JobsChanged so handlers may call back into
 						// the scheduler without running under this lock.
 						Monitor.Exit(_sequence); // synchronized entered in Cancel
-						JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Change, Job = jobId, Index = index });
+						JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Changed, Job = jobId, Index = index });
 
-						return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Success, string.Empty, jobId);
+						return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Ok, string.Empty, jobId);
 				}
 			}
 			finally
@@ -671,10 +670,10 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 						Guid.Empty);
 				}
 
-				if (job.State == DeviceJobStateType.Active)
+				if (job.State == DeviceJobStateType.Running)
 				{
 					return new DeviceJobManipulationResult(
-						DeviceJobManipulationResultType.Excluded,
+						DeviceJobManipulationResultType.NotAllowed,
 						$"Job {jobId} is running!",
 						jobId);
 				}
@@ -684,9 +683,9 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 				_sequence.RemoveAt(index);
 			}
 
-			JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Remove, Job = jobId, Index = index });
+			JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Removed, Job = jobId, Index = index });
 
-			return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Success, "", jobId);
+			return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Ok, "", jobId);
 		}
 
 		/// <see cref="IDeviceJobScheduler.ClearJobs"/>
@@ -695,11 +694,11 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 			lock (_sequence)
 			{
 				// Clearing is refused while any job runs, so an active job never loses its entry.
-				var running = _sequence.Where(job => job.State == DeviceJobStateType.Active).ToArray();
+				var running = _sequence.Where(job => job.State == DeviceJobStateType.Running).ToArray();
 				if (running.Any())
 				{
 					return new DeviceJobManipulationResult(
-						DeviceJobManipulationResultType.Excluded,
+						DeviceJobManipulationResultType.NotAllowed,
 						$"Job(s) {string.Join(", ", running.Select(j => j.Id))} still running!",
 						running.First().Id);
 				}
@@ -707,9 +706,9 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 				_sequence.Clear();
 			}
 
-			JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Clear });
+			JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Cleared });
 
-			return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Success, "", Guid.Empty);
+			return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Ok, "", Guid.Empty);
 		}
 
 		/// <see cref="IDeviceJobScheduler.JobsFinished"/>

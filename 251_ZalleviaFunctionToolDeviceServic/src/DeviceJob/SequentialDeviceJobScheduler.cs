@@ -66,7 +66,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                 if (duplicateJob != null)
                 {
                     return new DeviceJobManipulationResult(
-                        DeviceJobManipulationResultType.DuplicativeJob,
+                        DeviceJobManipulationResultType.Collision,
                         "Can't schedule the same function twice for the same device!", duplicateJob.Id);
                 }
 
@@ -79,7 +79,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                 GlobalConcurrencies.RaiseChangedAsync();
 
                 var newJobId = Guid.NewGuid();
-                _sequence.Add(new DeviceJob(jobFunction, DeviceJobStateType.Scheduled)
+                _sequence.Add(new DeviceJob(jobFunction, DeviceJobStateType.Pending)
                 {
                     Id = newJobId,
                     Conclusion = ""
@@ -99,7 +99,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
             // blocking the worker.
             JobsChanged?.Invoke(this, new DeviceJobEventArgs
             {
-                Action = DeviceJobEventType.Add,
+                Action = DeviceJobEventType.Added,
                 Job = job.Id,
                 Index = index
             });
@@ -132,7 +132,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                 {
                     lock (_sequence)
                     {
-                        job = _sequence.FirstOrDefault(j => j.State == DeviceJobStateType.Scheduled);
+                        job = _sequence.FirstOrDefault(j => j.State == DeviceJobStateType.Pending);
 
                         if (job != null)
                         {
@@ -151,7 +151,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
                         // Per the code, the loop ends here when work remains, and waits only when
                         // no job is pending, scheduled or running.
-                        var hasMoreWork = _sequence.Any(j => j.State == DeviceJobStateType.Pending || j.State == DeviceJobStateType.Scheduled || j.State == DeviceJobStateType.Running);
+                        var hasMoreWork = _sequence.Any(j => j.State == DeviceJobStateType.Pending || j.State == DeviceJobStateType.Pending || j.State == DeviceJobStateType.Running);
 
                         if (hasMoreWork)
                         {
@@ -186,7 +186,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                 }
                 catch (Exception e)
                 {
-                    result = new DeviceJobManipulationResult(DeviceJobManipulationResultType.Error, e.ToString(), job.Id);
+                    result = new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalException, e.ToString(), job.Id);
                 }
 
                 job.Conclusion = result.Conclusion;
@@ -200,13 +200,13 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                     switch (result.Result)
                     {
                         case DeviceJobManipulationResultType.Ok:
-                            newState = DeviceJobStateType.Completed;
+                            newState = DeviceJobStateType.Finished;
                             break;
-                        case DeviceJobManipulationResultType.Disconnected:
-                            newState = DeviceJobStateType.Disconnected;
+                        case DeviceJobManipulationResultType.InternalWarning:
+                            newState = DeviceJobStateType.Warning;
                             break;
                         default:
-                            newState = DeviceJobStateType.Failed;
+                            newState = DeviceJobStateType.Error;
                             break;
                     }
 
@@ -223,7 +223,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                     // Returns -1 if the job was removed or cleared while it ran.
                     index = _sequence.IndexOf(job);
 
-                    moreWork = _sequence.Any(j => j.State == DeviceJobStateType.Pending || j.State == DeviceJobStateType.Scheduled || j.State == DeviceJobStateType.Running);
+                    moreWork = _sequence.Any(j => j.State == DeviceJobStateType.Pending || j.State == DeviceJobStateType.Pending || j.State == DeviceJobStateType.Running);
 
                     if (!moreWork)
                     {
@@ -288,7 +288,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                 if (job == null)
                 {
                     return new DeviceJobManipulationResult(
-                        DeviceJobManipulationResultType.NoJob,
+                        DeviceJobManipulationResultType.NotFound,
                         $"Job {jobId} not found for changes!",
                         new Guid());
                 }
@@ -296,13 +296,13 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                 switch (job.State)
                 {
                     case DeviceJobStateType.Running:
-                    case DeviceJobStateType.Completed:
+                    case DeviceJobStateType.Finished:
                     case DeviceJobStateType.Canceled:
-                    case DeviceJobStateType.Disconnected:
-                    case DeviceJobStateType.Failed:
+                    case DeviceJobStateType.Warning:
+                    case DeviceJobStateType.Error:
                     {
                         return new DeviceJobManipulationResult(
-                            DeviceJobManipulationResultType.WrongJobState,
+                            DeviceJobManipulationResultType.NotAllowed,
                             $"Changing job {jobId} in state '{job.State}' is not allowed!",
                             jobId);
                     }
@@ -316,7 +316,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
                 if (duplicateJob != null)
                 {
-                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.DuplicativeJob,
+                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Collision,
                         "Can't schedule the same function twice for the same device!", duplicateJob.Id);
                 }
 
@@ -349,7 +349,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
                 if (job == null)
                 {
-                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.NoJob,
+                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.NotFound,
                         $"Job {jobId} not found for cancellation!", new Guid());
                 }
 
@@ -365,15 +365,15 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                         }
                         catch (Exception e)
                         {
-                            return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Error, e.Message,
+                            return new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalException, e.Message,
                                 jobId);
                         }
 
-                    case DeviceJobStateType.Failed:
+                    case DeviceJobStateType.Error:
                     case DeviceJobStateType.Canceled:
-                    case DeviceJobStateType.Disconnected:
-                    case DeviceJobStateType.Completed:
-                        return new DeviceJobManipulationResult(DeviceJobManipulationResultType.WrongJobState,
+                    case DeviceJobStateType.Warning:
+                    case DeviceJobStateType.Finished:
+                        return new DeviceJobManipulationResult(DeviceJobManipulationResultType.NotAllowed,
                             $"Job {jobId} already stopped!", jobId);
 
                     default:
@@ -428,13 +428,13 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
                 if (job == null)
                 {
-                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.NoJob,
+                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.NotFound,
                         $"Job {jobId} not found for removal!", new Guid());
                 }
 
                 if (job.State == DeviceJobStateType.Running)
                 {
-                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.WrongJobState,
+                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.NotAllowed,
                         $"Job {jobId} is running!", jobId);
                 }
 
@@ -444,7 +444,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
             JobsChanged?.Invoke(this, new DeviceJobEventArgs
             {
-                Action = DeviceJobEventType.Remove,
+                Action = DeviceJobEventType.Removed,
                 Job = jobId,
                 Index = index
             });
@@ -467,7 +467,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                 var jobsRunning = _sequence.Where(job => job.State == DeviceJobStateType.Running).ToArray();
                 if (jobsRunning.Any())
                 {
-                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.WrongJobState,
+                    return new DeviceJobManipulationResult(DeviceJobManipulationResultType.NotAllowed,
                         "Job(s) " + string.Join(", ", jobsRunning.Select(j => j.Id)) + " still running!", jobsRunning.First().Id);
                 }
                 _sequence.Clear();
@@ -475,7 +475,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
             JobsChanged?.Invoke(this, new DeviceJobEventArgs
             {
-                Action = DeviceJobEventType.Clear
+                Action = DeviceJobEventType.Cleared
             });
 
             lock (_sequence)

@@ -17,7 +17,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Dhcp
     /// Runs a DHCP server on every address of every up interface and reports each request as a
     /// device.
     /// </summary>
-    public class DhcpService : IDhcpService
+    public class DhcpService : IDhcpService, IDeviceDataListener
     {
         private static readonly ILog _logger = LogManager.GetLogger(typeof(DhcpService));
         private readonly DhcpServer _server = new DhcpServer();

@@ -9,6 +9,10 @@ using Zallevia.Engp.Workflows.AP.Topology;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.Tool.ToolToToolContractAgreements;
 using ConnectorRole = Zallevia.Engp.Workflows.AP.Topology.ConnectorRole;
+using Component = Zallevia.ComponentData.Component;
+using Connector = Zallevia.ComponentData.Connector;
+using EngineeringComponent = Zallevia.ComponentData.EngineeringComponent;
+using EngineeringProduct = Zallevia.ComponentData.EngineeringProduct;
 
 namespace Zallevia.FunctionTool.DeviceServices.Eng
 {
@@ -75,20 +79,20 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
             // Create connections between connectors
             foreach (var portConnector in allDevices
                 .SelectMany(d => d.Connectors.Safe())
-                .Where(c => c.Role == ConnectorRole.Out && (c.Type == ConnectorType.AP || c.Type == ConnectorType.BP)))
+                .Where(c => c.Role == ConnectorRole.Out && (c.Type == ConnectorType.ApRj45 || c.Type == ConnectorType.Backplane)))
             {
                 var targetDevice = portConnector.TargetDevice;
                 // Links to the first AP or BP input connector of the target device; an Out
                 // connector without a target or matching input gets no connection.
                 var inConnector = targetDevice
                     ?.Connectors
-                    .FirstOrDefault(c => c.Role == ConnectorRole.In && (c.Type == ConnectorType.AP || c.Type == ConnectorType.BP));
+                    .FirstOrDefault(c => c.Role == ConnectorRole.In && (c.Type == ConnectorType.ApRj45 || c.Type == ConnectorType.Backplane));
 
                 if (inConnector != null)
                 {
                     // Both connectors must be in the lookup; an input connector of a device
                     // outside the device list would throw here.
-                    topologyGraph.Connections.Add(new Connection(
+                    topologyGraph.Connections.Add(new Zallevia.ComponentData.Connection(
                         connectorLookup[portConnector],
                         connectorLookup[inConnector]));
                 }
@@ -143,10 +147,10 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                         var connector = new Zallevia.ComponentData.Connector
                         {
                             Name = apDeviceConnector.Role == ConnectorRole.In ? $"{connectorType}In_[{inCounter++}]" : $"{connectorType}Out[{outCounter++}]",
-                            Role = apDeviceConnector.Role == ConnectorRole.In ? Zallevia.ComponentData.Contract.ConnectorRole.Consumer : Zallevia.ComponentData.Contract.ConnectorRole.Provider,
+                            Role = apDeviceConnector.Role == ConnectorRole.In ? Zallevia.ComponentData.Contract.ConnectorRole.In : Zallevia.ComponentData.Contract.ConnectorRole.Out,
                             ConnectionType = ConnectionTypes.ApConnectionTypeId,
                         };
-                        if (apDeviceConnector.Type != ConnectorType.AP && apDeviceConnector.Type != ConnectorType.BP)
+                        if (apDeviceConnector.Type != ConnectorType.ApRj45 && apDeviceConnector.Type != ConnectorType.Backplane)
                         {
                             // Only AP and BP connectors are required; other types are marked
                             // optional.
@@ -173,8 +177,8 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
             {
                 // The network start is the first component with no consumer connectors; with none
                 // found, nothing is logged.
-                var networkComponent = topologyGraph.Components.FirstOrDefault(c => !c.GetConnectors(Zallevia.ComponentData.Contract.ConnectorRole.Consumer).Any());
-                var networkConnector = networkComponent?.GetConnectors(Zallevia.ComponentData.Contract.ConnectorRole.Provider).FirstOrDefault();
+                var networkComponent = topologyGraph.Components.FirstOrDefault(c => !c.GetConnectors(Zallevia.ComponentData.Contract.ConnectorRole.In).Any());
+                var networkConnector = networkComponent?.GetConnectors(Zallevia.ComponentData.Contract.ConnectorRole.Out).FirstOrDefault();
                 if (networkConnector != null)
                 {
                     var networkComponents = topologyGraph.GetNetworkComponents(networkConnector).ToArray();

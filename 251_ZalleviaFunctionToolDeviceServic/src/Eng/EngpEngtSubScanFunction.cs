@@ -152,7 +152,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
             // exception.
             try
             {
-                _logger.Debug(() => $"{nameof(IAddressResolver.GetLogicAddressPath)}({connection.Address})");
+                _logger.Debug(() => $"{nameof(IEngtAddressResolver<System.Net.IPEndPoint>.GetLogicAddressPath)}({connection.Address})");
 
                 var gatewayLogicAddressPath = LibEngpEngt.AddressResolver.GetLogicAddressPath(connection.Address);
 
@@ -245,7 +245,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
 
             try
             {
-                _logger.Debug(() => $"{nameof(IAddressResolver.GetLogicAddressPath)}({connection.Address})");
+                _logger.Debug(() => $"{nameof(IEngtAddressResolver<System.Net.IPEndPoint>.GetLogicAddressPath)}({connection.Address})");
 
                 var gatewayLogicAddressPath = LibEngpEngt.AddressResolver.GetLogicAddressPath(connection.Address);
 

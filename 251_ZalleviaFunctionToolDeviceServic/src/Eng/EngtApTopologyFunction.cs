@@ -9,8 +9,6 @@ using Zallevia.Common.Contract;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
-using Zallevia.Connection.Contract.Net;
-using Zallevia.Connection.Contract.ServiceLevels;
 using Zallevia.Engp.Engt;
 using Zallevia.Engp.Workflows;
 using Zallevia.Engp.Workflows.AP.Topology;

@@ -1,13 +1,9 @@
 using System;
 using System.Threading.Tasks;
 using Zallevia.Common.Contract.Log;
-using Zallevia.Connection.Contract.ConnectionManager.Provider;
 using Zallevia.Connection.Contract.Device;
-using Zallevia.Connection.Contract.Discovery.Factory;
-using Zallevia.Connection.Contract.Host;
 using Zallevia.Engp.Engt;
 using Zallevia.Engp.Workflows;
-using Zallevia.Engp.Workflows.ParameterOperations.ValueTagWriteValue;
 
 namespace Zallevia.FunctionTool.DeviceServices.Eng
 {

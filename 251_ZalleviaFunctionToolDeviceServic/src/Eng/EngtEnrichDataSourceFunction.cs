@@ -34,19 +34,19 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
             _device = device;
         }
 
-        public EnrichmentSource SupportedSources => EnrichmentSource.Repository | EnrichmentSource.LocalFile;
+        public EnrichmentSource SupportedSources => EnrichmentSource.Cloud | EnrichmentSource.Device;
 
         public Task<bool> EnrichDataSourceAsync(CancellationToken ct, bool suppressUserInteraction = false) =>
-            EnrichDataSourceAsync(ct, EnrichmentSource.Repository | EnrichmentSource.LocalFile, suppressUserInteraction);
+            EnrichDataSourceAsync(ct, EnrichmentSource.Cloud | EnrichmentSource.Device, suppressUserInteraction);
 
         public async Task<bool> EnrichDataSourceAsync(CancellationToken ct, EnrichmentSource source,
             bool suppressUserInteraction = false)
         {
-            // A source that is None is still allowed and is handled as a read from the device; any
+            // A source that is Default is still allowed and is handled as a read from the device; any
             // other value lacking both flags is refused.
-            if (!source.HasFlag(EnrichmentSource.LocalFile) &&
-                !source.HasFlag(EnrichmentSource.Repository) &&
-                source != EnrichmentSource.None)
+            if (!source.HasFlag(EnrichmentSource.Device) &&
+                !source.HasFlag(EnrichmentSource.Cloud) &&
+                source != EnrichmentSource.Default)
                 return false;
 
             try
@@ -69,7 +69,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                 if (repository.GetNode(deviceIdentification) != null)
                     return true;
 
-                if (source.HasFlag(EnrichmentSource.Repository))
+                if (source.HasFlag(EnrichmentSource.Cloud))
                 {
                     try
                     {
@@ -90,7 +90,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                         return true;
                 }
 
-                if (source.HasFlag(EnrichmentSource.LocalFile)  || source == EnrichmentSource.None)
+                if (source.HasFlag(EnrichmentSource.Device)  || source == EnrichmentSource.Default)
                 {
                     var apdd = await GetApddAsync();
                     if (apdd == null)

@@ -33,7 +33,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
 
         public bool CanCheckFirmware(FirmwareCheckMode mode)
         {
-            return mode == FirmwareCheckMode.CheckBeforeDownload;
+            return mode == FirmwareCheckMode.Online;
         }
     }
 }

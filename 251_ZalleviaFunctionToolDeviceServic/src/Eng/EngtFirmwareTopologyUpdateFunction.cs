@@ -1,18 +1,14 @@
 using Zallevia.Common;
 using Zallevia.Common.Contract.Log;
 using Zallevia.Connection.Contract.Device;
-using Zallevia.Connection.Contract.Device.Communication;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
 using Zallevia.DialogService;
 using Zallevia.Engp.Factory.Methods.FirmwareUpdate;
-using Zallevia.Engp.Factory.Methods.RunFirmware;
 using Zallevia.Engp.Workflows;
 using Zallevia.Engp.Workflows.FirmwareUpdate;
 using Zallevia.Engp.Workflows.FirmwareUpdate.Log;
-using Zallevia.Engt.Contract.Network;
 using Zallevia.FirmwareAdapter;
 using Zallevia.Firmware.Adapter.Reader;
-using Zallevia.FunctionTool.DeviceServices.Eng.Connection;
 using Zallevia.FunctionTool.DeviceServices.ViewModels;
 using Zallevia.FunctionTool.DeviceServices.Views;
 using Zallevia.Package.Adapter.Reader;
@@ -21,6 +17,9 @@ using Zallevia.SuiteUI.PlugInSide.Dialog;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Collections;
 using EngtDeviceType = Zallevia.Connection.Contract.Device.IDeviceType;
+using DialogIcon = Zallevia.SuiteUI.Contract.Dialog.DialogIcon;
+using DialogResult = Zallevia.SuiteUI.Contract.Dialog.DialogResult;
+using DialogButtons = Zallevia.SuiteUI.Contract.Dialog.DialogButtons;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,7 +37,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
         private readonly IFirmwareUpdateStateHelper _firmwareUpdateStateHelper;
         private static readonly ILogAdapter _logger = LogInstances.Manager.GetLogger(nameof(EngtFirmwareTopologyUpdateFunction));
 
-        public EngtFirmwareTopologyUpdateFunction(IDevice engtGateway, LibEngpEngt libEngpEngt, IHostDialogService5 dialogService) : base(engtGateway, libEngpEngt)
+        public EngtFirmwareTopologyUpdateFunction(IDevice engtGateway, Engp.Engt.LibEngpEngt libEngpEngt, IHostDialogService5 dialogService) : base(engtGateway, libEngpEngt)
         {
             _dialogService = dialogService;
             this.Name = "Firmware Topology Update";
@@ -101,7 +100,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                 // skipped, and for the root this also clears updateRootDevice.
                 if (VersionStringComparer.Default.Compare(oldVersion, newVersion) < 0)
                 {
-                    updateInfos.Add(new FirmwareUpdateInfo(RootDevice, EngtGateway.ConnectionStrings.FirstOrDefault()?.Value, oldVersion, newVersion));
+                    updateInfos.Add(new FirmwareUpdateInfo(RootDevice, EngtGateway.ConnectionStrings.FirstOrDefault().Value, oldVersion, newVersion));
                     _firmwareUpdateStateHelper.CreateOrUpdateAddressToRequestedFirmwareEntry(RootDevice, newVersion);
                 }
                 else
@@ -188,7 +187,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                             // The rescan is accepted only once every returned module reports a
                             // non-empty firmware version, so devices still rebooting are not
                             // written into the report as empty.
-                            var scannedSubDevices = await _firmwareUpdateStateHelper.ScanSubDevices(onlyScanIfAddressInMyState: true,
+                            var scannedSubDevices = await _firmwareUpdateStateHelper.ScanSubDevices(retryInCaseOfError: true,
                                 tuple => tuple.Item2 == null || tuple.Item2.All(d => !string.IsNullOrEmpty(d.FirmwareVersion)), ct);
                             _firmwareUpdateStateHelper.UpdateFirmwareUpdateReportData(null, scannedSubDevices);
                         }
@@ -242,7 +241,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                 {
                     try
                     {
-                        var scannedRootDevice = await _firmwareUpdateStateHelper.ScanRootDevice(onlyScanIfAddressInMyState: true,
+                        var scannedRootDevice = await _firmwareUpdateStateHelper.ScanRootDevice(retryInCaseOfError: true,
                             rd => !string.IsNullOrEmpty(rd.FirmwareVersion), ct);
                         _firmwareUpdateStateHelper.UpdateFirmwareUpdateReportData(scannedRootDevice, null);
                     }
@@ -310,15 +309,24 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                     updatePackageBuilder.AddRange(fwStream, mappings);
                 }
 
-                // Update firmware
-                var result = await new UpdateFirmwareWorkflow(LibEngpEngt.EngpPackageIdProvider, updatePackageBuilder.ToPackage(), createBackupPackage: false, new Progress<FirmwareUpdateProgress>
+                // Update firmware: the update workflow serves one firmware stream, so each stream of the package is
+                // updated in its own update session, with its mappings as the update specification.
+                IEngpWorkflowResult<UpdateFirmwareResult> result = null;
+                foreach (var (firmwareStream, mappings) in updatePackageBuilder.ToPackage())
+                {
+                    result = await new UpdateFirmwareWorkflow(LibEngpEngt.EngpPackageIdProvider, firmwareStream,
+                        mappings.Select(m => new Zallevia.Engp.Methods.FirmwareUpdate.FirmwareUpdateSpecificationByOffset { LogicAddress = m.LogicAddress, FFWPOffset = m.FFWPOffset }).ToArray(),
+                        disableFirmwareCheck: false, new Progress<FirmwareUpdateProgress>
                     (p =>
                     {
                         progress.Report((int)p.OverallProgress);
                     }))
                     .ExecuteAsync(gateway, ct: ct);
+                    if (!result.Successful)
+                        break;
+                }
 
-                if (!result.Successful)
+                if (result != null && !result.Successful)
                 {
                     // Only the first failing inner method is logged. The thrown message carries
                     // the gateway's update log instead.

@@ -222,9 +222,9 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
             {
                 await this._mutex.WaitAsync();
 
-                // UpdateAll rescans the bus and targets every device with the same part number as
+                // MultipleDevices rescans the bus and targets every device with the same part number as
                 // this device; otherwise only this device is updated.
-                if (updateFlags == FirmwareUpdateFlags.UpdateAll)
+                if (updateFlags == FirmwareUpdateFlags.MultipleDevices)
                 {
                     EngtDeviceWrapper[] allDevices = (await this.EngtGateway.GetDeviceFunction<ISubDeviceScan>().ScanDevicesAsync(CancellationToken.None))
                         .OfType<EngtDeviceWrapper>()
@@ -266,7 +266,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                     var p = new Progress<FirmwareUpdateProgress>(pr => progress.Report((int)pr.OverallProgress));
 
                     var updateFirmwareWf = new UpdateFirmwareWorkflow(
-                        this.LibEngpEngt.EngpPackageIdProvider, localStream, firmwareOffsetMappings, false, p);
+                        this.LibEngpEngt.EngpPackageIdProvider, localStream, firmwareOffsetMappings.Select(m => new Zallevia.Engp.Methods.FirmwareUpdate.FirmwareUpdateSpecificationByOffset { LogicAddress = m.LogicAddress, FFWPOffset = m.FFWPOffset }).ToArray(), false, p);
 
                     IEngpDevice engpDevice =
                         await this.LibEngpEngt.GetGatewayEngpDeviceAsync(this.EngtGateway);
@@ -355,11 +355,11 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                                     || (tuple.Item2 != null
                                     && tuple.Item2.Count(sd => sd.EngtDevice.ZalleviaPartNumberDevice == this.Device.EngtDevice.ZalleviaPartNumberDevice) >= devicesToUpdate.Length
                                     && tuple.Item2.All(d => !string.IsNullOrEmpty(d.FirmwareVersion)));
-                            });
+                            }, CancellationToken.None);
 
                             EngtDeviceWrapper[] updateDevices;
 
-                            if (updateFlags == FirmwareUpdateFlags.UpdateAll)
+                            if (updateFlags == FirmwareUpdateFlags.MultipleDevices)
                             {
                                 updateDevices = allDevices
                                     .Where(sd => sd.EngtDevice.ZalleviaPartNumberDevice == this.Device.EngtDevice.ZalleviaPartNumberDevice)

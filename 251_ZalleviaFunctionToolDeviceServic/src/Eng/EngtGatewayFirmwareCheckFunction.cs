@@ -56,9 +56,9 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
 
         public bool CanCheckFirmware(FirmwareCheckMode mode)
         {
-            // Mode None is always supported; any other mode depends on the default check function,
+            // Mode Offline is always supported; any other mode depends on the default check function,
             // and is false when there is none.
-            return mode == FirmwareCheckMode.None || (this._defaultCheckFunction != null && this._defaultCheckFunction.CanCheckFirmware(mode));
+            return mode == FirmwareCheckMode.Offline || (this._defaultCheckFunction != null && this._defaultCheckFunction.CanCheckFirmware(mode));
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
-using Zallevia.FunctionTool.DeviceServices.Client;
 using Zallevia.FunctionTool.DeviceServices.Properties;
 using Zallevia.DeviceServices;
 using Zallevia.ToolSuite.SDK;
@@ -41,7 +40,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
         private static string GetAddress(EngtDeviceWrapper device) =>
             $"{device.ConnectionStrings[0].Value}/{device.ConnectionStrings[0].GetParameterOrDefault("AdditionalAddress")}";
 
-        public async Task<IEnumerable<EngtDeviceWrapper>> ScanSubDevices(bool retryInCaseOfError, Func<(EngtDeviceWrapper RootDevice, IEnumerable<EngtDeviceWrapper> SubDevices), bool> successCondition, CancellationToken ct)
+        public async Task<IEnumerable<EngtDeviceWrapper>> ScanSubDevices(bool retryInCaseOfError, Func<(EngtDeviceWrapper rootDevice, IEnumerable<EngtDeviceWrapper> subDevices), bool> successCondition, CancellationToken ct)
         {
             var subScanFunction = EngtGateway.GetDeviceFunction<EngpEngtSubScanFunction>();
 
@@ -191,7 +190,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
         }
 
         /// <summary>
-        /// DidNotChange: unchanged and already at the requested version; UpdatePending: unchanged
+        /// AlreadyUpToDate: unchanged and already at the requested version; NotUpdated: unchanged
         /// and not at it; Updated: changed and now matches. Versions are compared either in full or
         /// by their extracted version part, so "fw_1.2.3.bin" matches "1.2.3". An empty current
         /// version, or a change to something other than the request, leaves Unknown.
@@ -207,12 +206,12 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                     (previousFirmwareVersion.Equals(requestedFirmwareVersion) || 
                      GetFirmwareVersion(previousFirmwareVersion).Equals(GetFirmwareVersion(requestedFirmwareVersion))))
                 {
-                    updateState = FirmwareUpdateDeviceState.DidNotChange;
+                    updateState = FirmwareUpdateDeviceState.AlreadyUpToDate;
                 }
                 else if(currentFirmwareVersion.Equals(previousFirmwareVersion) && !previousFirmwareVersion.Equals(requestedFirmwareVersion)
                         && !GetFirmwareVersion(previousFirmwareVersion).Equals(GetFirmwareVersion(requestedFirmwareVersion)))
                 {
-                    updateState = FirmwareUpdateDeviceState.UpdatePending;
+                    updateState = FirmwareUpdateDeviceState.NotUpdated;
                 }
                 else if (!currentFirmwareVersion.Equals(previousFirmwareVersion) &&
                          (currentFirmwareVersion.Equals(requestedFirmwareVersion) || 

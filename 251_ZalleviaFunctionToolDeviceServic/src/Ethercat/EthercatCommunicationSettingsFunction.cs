@@ -105,10 +105,10 @@ namespace Zallevia.FunctionTool.DeviceServices.Ethercat
 			SlaveInfo device = this._ethercatApi.GetSlaveInfos().First(i => i.SlaveNr == slaveNumber);
 			EtherCatState currentState = (EtherCatState)device.State;
 
-			if (!this._ethercatApi.TrySetState(slaveNumber, EtherCatState.PRE_OPERATIONAL))
+			if (!this._ethercatApi.TrySetState(slaveNumber, EtherCatState.EcStatePreOp))
 			{
 				throw new InvalidOperationException(
-					$"Could not set state '{EtherCatState.PRE_OPERATIONAL}'.");
+					$"Could not set state '{EtherCatState.EcStatePreOp}'.");
 			}
 
 			string currentDeviceType = this._ethercatApi.ReadDeviceType(slaveNumber);
@@ -127,7 +127,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Ethercat
 				stateChanged = ProcessNetworkDevice(slaveNumber, deviceType, dhcpEnabled, ipAddress, subnetMask,
 					gateway, Enum.TryParse(fieldBusType, out FieldbusType parsed)
 						? parsed
-						: FieldbusType.EthernetIp);
+						: FieldbusType.Ethernet);
 			}
 
 			// Saving happens before any reset so the new values persist across it.
@@ -143,7 +143,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Ethercat
 			{
 				this._ethercatApi.ResetDevice(slaveNumber);
 			}
-			else if (currentState == EtherCatState.OPERATIONAL || currentState == EtherCatState.SAFEOP)
+			else if (currentState == EtherCatState.EcStateOperational || currentState == EtherCatState.EcStateSafeOp)
 			{
 				if (!this._ethercatApi.TrySetState(device.SlaveNr, currentState))
 				{

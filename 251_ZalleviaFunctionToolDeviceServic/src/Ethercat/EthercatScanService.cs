@@ -58,9 +58,9 @@ namespace Zallevia.FunctionTool.DeviceServices.Ethercat
 			EtherCatState currentState = (EtherCatState)slaveInfo.State;
 			// Slaves go to PRE_OPERATIONAL for these reads, and OPERATIONAL or SAFEOP is restored
 			// afterwards.
-			if (!this._ethercatApi.TrySetState(slaveInfo.SlaveNr, EtherCatState.PRE_OPERATIONAL))
+			if (!this._ethercatApi.TrySetState(slaveInfo.SlaveNr, EtherCatState.EcStatePreOp))
 			{
-				throw new InvalidOperationException($"Could not set state '{EtherCatState.PRE_OPERATIONAL}'.");
+				throw new InvalidOperationException($"Could not set state '{EtherCatState.EcStatePreOp}'.");
 			}
 
 			var deviceName = this._ethercatApi.ReadDeviceName(slaveInfo.SlaveNr);
@@ -89,7 +89,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Ethercat
 				}
 			}
 
-			if (currentState == EtherCatState.OPERATIONAL || currentState == EtherCatState.SAFEOP)
+			if (currentState == EtherCatState.EcStateOperational || currentState == EtherCatState.EcStateSafeOp)
 			{
 				if (!this._ethercatApi.TrySetState(slaveInfo.SlaveNr, currentState))
 				{

@@ -32,7 +32,7 @@ namespace Zallevia.FunctionTool.DeviceServices.EthernetIp
 
 		public Task<List<CipIdentityItem>> ListDevicesAsync(string networkDeviceId, CancellationToken ct, int timeoutMs)
 		{
-			return this._api.ListIdentityAsync(this._networkDeviceScout.GetNetworkInterfaceIpAddresses(networkDeviceId), ct,
+			return this._api.ListIdentityAsync(this._networkDeviceScout.GetMulticastAddresses(networkDeviceId), ct,
 				timeoutMs);
 		}
 

@@ -189,7 +189,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Mockup
             var firmwareUpdateState = FirmwareUpdateDeviceState.Unknown;
             if (currentFirmwareVersion.Equals(previousFirmwareVersion) && previousFirmwareVersion.Equals(requestedFirmwareVersion))
             {
-                firmwareUpdateState = FirmwareUpdateDeviceState.UpToDate;
+                firmwareUpdateState = FirmwareUpdateDeviceState.AlreadyUpToDate;
             }
             else if (currentFirmwareVersion.Equals(previousFirmwareVersion) && !previousFirmwareVersion.Equals(requestedFirmwareVersion))
             {

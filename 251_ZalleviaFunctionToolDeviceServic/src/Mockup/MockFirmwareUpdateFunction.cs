@@ -154,10 +154,10 @@ namespace Zallevia.FunctionTool.DeviceServices.Mockup
         /// <inheritdoc/>
         public Task UpdateFirmwareAsync(Stream firmware, string name, string password, FirmwareUpdateFlags updateFlags, IProgress<int> progress)
         {
-            // The two-entry result, ending in Success, is produced only when the flags equal
-            // InvalidateDevice exactly. Any other value, including combinations, gets the single
-            // NoChange entry.
-            if (updateFlags == FirmwareUpdateFlags.InvalidateDevice)
+            // The two-entry result, ending in Updated, is produced only when the flags equal
+            // MultipleDevices exactly. Any other value, including combinations, gets the single
+            // NotUpdated entry.
+            if (updateFlags == FirmwareUpdateFlags.MultipleDevices)
             {
                 // The device information is set before the transfer starts, so it is present even
                 // if the transfer later fails or is rejected.
@@ -175,7 +175,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Mockup
                                                                "currentFirmwareVersion1",
                                                                "previousFirmwareVersion1",
                                                                "firmwareFilename1",
-                                                               FirmwareUpdateDeviceState.NoChange),
+                                                               FirmwareUpdateDeviceState.NotUpdated),
                                                            new FirmwareUpdateDeviceInformation(
                                                                "device2",
                                                                "deviceType2",
@@ -188,7 +188,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Mockup
                                                                "currentFirmwareVersion2",
                                                                "previousFirmwareVersion2",
                                                                "firmwareFilename2",
-                                                               FirmwareUpdateDeviceState.Success)
+                                                               FirmwareUpdateDeviceState.Updated)
                                                        };
             }
             else
@@ -207,7 +207,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Mockup
                                                                "currentFirmwareVersion1",
                                                                "previousFirmwareVersion1",
                                                                "firmwareFilename1",
-                                                               FirmwareUpdateDeviceState.NoChange)
+                                                               FirmwareUpdateDeviceState.NotUpdated)
                                                        };
             }
 

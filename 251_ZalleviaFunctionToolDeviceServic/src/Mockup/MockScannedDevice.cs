@@ -14,7 +14,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Mockup
     using Newtonsoft.Json;
 
     /// <inheritdoc />
-    public class MockScannedDevice : ServiceBase, IDevice2, ITopologyDevice
+    public class MockScannedDevice : ServiceBase, IDevice2, IDeviceType, ITopologyDevice
     {
         /// <summary>
         /// Functions are keyed by one interface type each. A lookup must use exactly that type.

@@ -49,11 +49,11 @@ namespace Zallevia.FunctionTool.DeviceServices.Profinet
                 string ipAddress = settings.Value;
                 string subnetMask = GetParameterValue(parameters, "Subnetmask");
                 string gateway = GetParameterValue(parameters, "Gateway");
-                // A missing or unparsable FieldbusType becomes Disabled, which skips the mode
+                // A missing or unparsable FieldbusType becomes Unknown, which skips the mode
                 // change and its restart below.
                 var fieldBusType = Enum.TryParse(GetParameterValue(parameters, "FieldbusType"), out FieldbusType parsedFieldBusType)
                     ? parsedFieldBusType
-                    : FieldbusType.Disabled;
+                    : FieldbusType.Unknown;
                 
                 // An empty name is skipped rather than sent, so the device keeps its current name.
                 if (!string.IsNullOrWhiteSpace(deviceName))
@@ -73,7 +73,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Profinet
 
                 // Run last because SetEngPDataAsync ends by resetting the device, which would cut
                 // off any later write.
-                if (fieldBusType != FieldbusType.Disabled)
+                if (fieldBusType != FieldbusType.Unknown)
                 {
                   await _profinetServiceWrapper.SetEngPDataAsync(_device, (int)fieldBusType, CancellationToken.None);
                 }

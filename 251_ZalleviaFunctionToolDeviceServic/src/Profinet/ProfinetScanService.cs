@@ -89,7 +89,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Profinet
                         {
                             new ConnectionString(
                                 name: "Profinet",
-                                protocol: "Profinet",
+                                type: "Profinet",
                                 value: slave.Address.ToString(),
                                 parameters: additionalConnectionParameters.ToArray()),
                         },

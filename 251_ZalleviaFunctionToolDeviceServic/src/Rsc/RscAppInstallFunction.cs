@@ -100,7 +100,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Rsc
 
                 if (appReader == null)
                 {
-                    return Task.FromResult(AppCheckResult.Error);
+                    return Task.FromResult(AppCheckResult.UnknownError);
                 }
 
                 var (appInfo, readerResult) = appReader.Read(app, string.Empty, true);
@@ -109,14 +109,14 @@ namespace Zallevia.FunctionTool.DeviceServices.Rsc
 
                 if (readerResult != ReaderResult.Ok)
                 {
-                    return Task.FromResult(AppCheckResult.Error);
+                    return Task.FromResult(AppCheckResult.UnknownError);
                 }
 
                 // A null sha512 skips the checksum test; any other value must match the reader's
                 // hash exactly, with case counting.
                 if (sha512 != null && sha512 != appInfo.Hash)
                 {
-                    return Task.FromResult(AppCheckResult.ChecksumMismatch);
+                    return Task.FromResult(AppCheckResult.AppFileIsCorrupted);
                 }
 
                 var usable = true;
@@ -134,16 +134,16 @@ namespace Zallevia.FunctionTool.DeviceServices.Rsc
 
                 if (!usable)
                 {
-                    return Task.FromResult(AppCheckResult.IncompatibleMinFirmwareVersion);
+                    return Task.FromResult(AppCheckResult.IncompatibleFirmwareVersion);
                 }
 
                 return Task.FromResult(AppCheckResult.Ok);
             }
             catch (Exception)
             {
-                // Any exception, including a missing connection string, is reported as Error
+                // Any exception, including a missing connection string, is reported as UnknownError
                 // rather than thrown to the caller.
-                return Task.FromResult(AppCheckResult.Error);
+                return Task.FromResult(AppCheckResult.UnknownError);
             }
             finally
             {

@@ -2,16 +2,13 @@ using Zallevia.DeviceServices;
 using Zallevia.SuiteUI.Contract.Dialog;
 using Zallevia.Common.Contract.Log;
 using System;
-using Zallevia.Connection.Contract.Common;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
-using Zallevia.Connection.Contract.Events;
 using Zallevia.Firmware.Adapter.PLCNext;
 using Zallevia.Firmware.Adapter.Reader;
 using Zallevia.PLCnext.Rsc;
 using Zallevia.ComponentData.Contract;
 using Zallevia.ToolOptions.Contract;
-using Zallevia.ToolSuite.SDK.UICommand;
 using Zallevia.FunctionTool.DeviceServices;
 
 namespace Zallevia.FunctionTool.DeviceServices.Rsc

@@ -98,10 +98,10 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
                         case SmiState.Deactivated:
                             Name = string.Format(Resources.DeviceServices_PortDeactivated, _subIndex - 1);
                             break;
-                        case SmiState.DI:
+                        case SmiState.SioIn:
                             Name = string.Format(Resources.DeviceServices_PortDI, _subIndex - 1);
                             break;
-                        case SmiState.DO:
+                        case SmiState.SioOut:
                             Name = string.Format(Resources.DeviceServices_PortDO, _subIndex - 1);
                             break;
                         default:

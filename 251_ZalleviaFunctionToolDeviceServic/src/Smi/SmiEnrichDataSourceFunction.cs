@@ -51,15 +51,15 @@ public class SmiEnrichDataSourceFunction : SmiFunction, IEnrichDataSource2
     public string Name { get; }
 
     /// <inheritdoc />
-    public EnrichmentSource SupportedSources { get; } = EnrichmentSource.ExistingDevice;
+    public EnrichmentSource SupportedSources { get; } = EnrichmentSource.Cloud;
 
     /// <inheritdoc />
     public Task<bool> EnrichDataSourceAsync(CancellationToken ct, EnrichmentSource source,
         bool suppressUserInteraction = false)
     {
-        // Only existing-device sources are handled; any other source completes with false without
+        // Only the cloud source (the IO-Link repository) is handled; any other source completes with false without
         // doing anything.
-        return source == EnrichmentSource.ExistingDevice || source == EnrichmentSource.ExistingDeviceExactType
+        return source == EnrichmentSource.Cloud
             ? EnrichDataSourceAsync(ct, suppressUserInteraction)
             : Task.FromResult(false);
     }
@@ -86,7 +86,7 @@ public class SmiEnrichDataSourceFunction : SmiFunction, IEnrichDataSource2
             }
             else
             {
-                await _deviceRepository.InstallDeviceIfNotExistsAsync(deviceIdentification, ct);
+                await _deviceRepository.InstallDeviceIfNotExistsAsync(deviceIdentification, ct, null);
             }
 
             // A null node after installing means nothing was installed, and false is returned.

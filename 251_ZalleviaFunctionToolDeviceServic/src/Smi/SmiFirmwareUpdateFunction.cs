@@ -42,7 +42,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
             _manager = new Manager();
             // The manager is initialized on a background task and not awaited, so a firmware check
             // that starts at once may run before initialization has finished.
-            Task.Run(() => { _manager.Initialize(); });
+            Task.Run(() => { _manager.Initialize(null); });
         }
 
         public KeyValuePair<string, string>[] Headers
@@ -77,7 +77,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
 
         public Task UpdateFirmwareAsync(Stream firmware, IProgress<int> progress)
         {
-            return this.UpdateFirmwareAsync(firmware, "", FirmwareUpdateFlags.OnlyFirmware, progress);
+            return this.UpdateFirmwareAsync(firmware, "", FirmwareUpdateFlags.SingleDevice, progress);
         }
 
         public async Task<string> GetFirmwareVersionAsync()

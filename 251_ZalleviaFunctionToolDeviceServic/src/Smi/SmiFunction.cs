@@ -104,7 +104,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
             });
         }
 
-        public Boolean IsConnected => (Connection?.State == ConnectionState.Open);
+        public Boolean IsConnected => (Connection?.State == ConnectionState.Connected);
 
         protected void CheckConnection()
         {
@@ -112,7 +112,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
             {
                 throw new InvalidOperationException(Resources.DeviceServices_SmiNotConnected);
             }
-            if (Connection.State != ConnectionState.Open)
+            if (Connection.State != ConnectionState.Connected)
             {
                 throw new InvalidOperationException("Disconnected!");
             }
@@ -144,7 +144,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
 
         protected async Task<string> GetDeviceInformationAsync(int port, int varIndex)
         {
-            var (result, genericDataObject) = await this.ReadVarAsync<GenericDataObject>(this.GetDeviceAddress((byte)port), new VarAddress(varIndex)).ApplyExceptionHandler(e =>
+            var (result, genericDataObject) = await this.ReadVarAsync<GenericDataObject>(this.GetDeviceAddress((byte)port), new VarAddress(varIndex, 0)).ApplyExceptionHandler(e =>
             {
                 throw new InvalidOperationException($"Var address ({port}, {varIndex}) could not be retrieved.", e);
             });

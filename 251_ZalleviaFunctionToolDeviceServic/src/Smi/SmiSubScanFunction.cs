@@ -123,7 +123,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
                     var payload = frame.Payload as SmiStateChangedPayload;
                     // A port still in PreOperate has not finished starting up; only a later state
                     // counts as done.
-                    if ((payload == null) || (payload.NewState == SmiState.PreOperate))
+                    if ((payload == null) || (payload.NewState == SmiState.Preoperate))
                     {
                         return;
                     }
@@ -183,7 +183,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
                             // Relies on portInfos holding one entry per port in port order,
                             // starting at port 1.
                             var portConfig = portInfos[subIndex - 1].PortConfig;
-                            portConfig.PortMode = PortMode.IOLink;
+                            portConfig.PortMode = PortMode.IOLinkAutoconfig;
                             await WriteVarAsync(masterAddress, VarAddress.PortConfig(subIndex), portConfig).ApplyExceptionHandler(e =>
                             {
                                 throw new InvalidOperationException($"Port config ({subIndex}) could not be written.", e);
@@ -279,7 +279,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
                     else
                     {
                         // Empty port
-                        deviceList.Add(new IOLinkDevice("0", "0", "", "", "", subIndex, this.IoMasterAddress, this.GatewayAddress, null, SmiState.Undefined));
+                        deviceList.Add(new IOLinkDevice("0", "0", "", "", "", subIndex, this.IoMasterAddress, this.GatewayAddress, null, SmiState.NoDevice));
                     }
                 }
             }
@@ -306,7 +306,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
         {
             // Builds the repository key as vendor id in 4 hex digits and device id in 8, e.g.
             // vendor 310, device 42 gives "0136_0000002A".
-            var deviceIdentification = new DeviceIdentification("IOLinkDevice", $"{int.Parse(vendorId):X4}_{int.Parse(deviceId):X8}");
+            var deviceIdentification = new DeviceIdentification("IOLinkDevice", $"{int.Parse(vendorId):X4}_{int.Parse(deviceId):X8}", string.Empty);
             var deviceDescriptionNode = this._deviceRepository?.GetNode(deviceIdentification);
             var result = new IOLinkDevice(deviceId, vendorId, productId, firmwareVersion, ioLinkRevision, subIndex, this.IoMasterAddress, this.GatewayAddress, deviceDescriptionNode, smiState);
             var descriptions = deviceDescriptionNode?.DeviceDescriptions?.Items?.ToArray();

@@ -5,6 +5,8 @@ using Zallevia.DialogService;
 using Zallevia.SuiteUI.Contract.Dialog;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.Theme.Infrastructure;
+using DialogResult = Zallevia.SuiteUI.Contract.Dialog.DialogResult;
+using ICustomDialog = Zallevia.SuiteUI.Contract.Dialog.ICustomDialog;
 
 namespace Zallevia.FunctionTool.DeviceServices.ViewModels
 {
