@@ -191,6 +191,9 @@ namespace CloudServicesStandIn
                 case "products":
                     Jobs.ProductSearch(request, reply);
                     break;
+                case "app":
+                    Jobs.AppSearch(request, reply);
+                    break;
                 case "iodd":
                     Iodd.Handle(request, reply);
                     break;

@@ -167,6 +167,31 @@ namespace CloudServicesStandIn
             reply.SetJson(found);
         }
 
+        /// <summary>The app store's search: the apps for a part number and/or type code, grouped by part number.</summary>
+        public void AppSearch(Request request, Reply reply)
+        {
+            var partNumber = request.Query["partnumber"];
+            var typeCode = request.Query["typecode"];
+            var apps = State.Apps.Where(a => (string.IsNullOrEmpty(partNumber) || a.PartNumber == partNumber)
+                                             && (string.IsNullOrEmpty(typeCode) || a.TypeCode == typeCode));
+            reply.SetJson(apps.GroupBy(a => a.PartNumber).ToDictionary(g => g.Key, g => g.Select(a => new
+            {
+                guid = a.Id,
+                name = a.Name,
+                version = a.Version,
+                language = request.Query["culture"],
+                url = _server.Portal.BlobUrl(a.BlobName),
+                hash = a.Id.ToString("N"),
+                hashForFas = a.Id.ToString(),
+                appInfoManufacturer = a.Manufacturer,
+                appInfoName = a.Name,
+                appInfoVersion = a.Version,
+                appInfominFirmwareVersion = a.MinFirmwareVersion,
+                appInfoIdentifier = a.Identifier,
+                productIdentifiers = new[] { new { partNumber = a.PartNumber, typeCode = a.TypeCode } }
+            }).ToList()));
+        }
+
         /// <summary>Product search of the ID service: by text and/or by product ids.</summary>
         public void ProductSearch(Request request, Reply reply)
         {

@@ -261,7 +261,12 @@ namespace CloudServicesStandIn
 
         private object ToJson(DocumentItem d)
         {
-            return new { id = d.Id, partNumber = d.PartNumber, typeId = d.TypeId, name = d.Name, title = d.Title, version = d.Version, language = d.Language, size = d.Size, url = BlobUrl(d.Name) };
+            return new
+            {
+                id = d.Id, partNumber = d.PartNumber, typeId = d.TypeId, name = d.Name, title = d.Title, version = d.Version, language = d.Language, size = d.Size, url = BlobUrl(d.Name),
+                // the product the document belongs to, as the portal lists it with each document
+                productIdentifiers = new[] { new { partNumber = d.PartNumber, typeCode = State.Products.FirstOrDefault(p => p.PartNumber == d.PartNumber)?.TypeCode } }
+            };
         }
 
         private static object ToJson(DocumentTypeItem t)

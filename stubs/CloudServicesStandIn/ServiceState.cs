@@ -28,6 +28,9 @@ namespace CloudServicesStandIn
             UpdateCatalogue.Add(new UpdateItem { ItemId = Guid.Parse("c0ffee00-0000-4000-8000-000000000001"), ComponentTypeId = Guid.Parse("a11ce000-0000-4000-8000-000000000001"), Version = "3.2.0", Name = "Suite", Title = "Automation Suite", Language = "en-US", ReleaseNotes = "Faster scan." });
             UpdateCatalogue.Add(new UpdateItem { ItemId = Guid.Parse("c0ffee00-0000-4000-8000-000000000002"), ComponentTypeId = Guid.Parse("a11ce000-0000-4000-8000-000000000002"), Version = "1.4.1", Name = "CPX-AP plug-in", Title = "CPX-AP plug-in", Language = "en-US", ReleaseNotes = "New modules." });
 
+            AddApp(new AppItem { Id = Guid.Parse("a9900000-0000-4000-8000-000000000001"), Name = "Data logger", Version = "1.2.0", Manufacturer = "Zallevia SE",
+                Identifier = "datalogger", PartNumber = "8022151", TypeCode = "CPX-AP-I-EP", MinFirmwareVersion = "1.6.0", Content = Encoding.UTF8.GetBytes("PK data logger 1.2.0") });
+
             AddIodd(new IoddItem { Id = 101, VendorId = 333, DeviceId = 4711, Version = "1.0.0", VendorName = "Zallevia SE", DeviceName = "SPAU pressure sensor", DeviceFamily = "Sensors", DeviceDescriptionFileNameWithoutExtension = "Zallevia-SPAU-20180101-IODD1.1", Revision = "1.1" });
             AddIodd(new IoddItem { Id = 102, VendorId = 333, DeviceId = 4711, Version = "1.2.0", VendorName = "Zallevia SE", DeviceName = "SPAU pressure sensor", DeviceFamily = "Sensors", DeviceDescriptionFileNameWithoutExtension = "Zallevia-SPAU-20210301-IODD1.1", Revision = "1.1" });
             AddIodd(new IoddItem { Id = 201, VendorId = 555, DeviceId = 9, Version = "2.0.0", VendorName = "Other Sensors GmbH", DeviceName = "Flow meter", DeviceFamily = "Sensors", DeviceDescriptionFileNameWithoutExtension = "Other-Flow-20200101-IODD1.1", Revision = "1.1" });
@@ -73,6 +76,15 @@ namespace CloudServicesStandIn
         public List<Tuple<int, int>> Accessories { get; } = new List<Tuple<int, int>>();
 
         public List<IoddItem> Iodds { get; } = new List<IoddItem>();
+
+        /// <summary>The app store's apps; their packages are blobs named after the app.</summary>
+        public List<AppItem> Apps { get; } = new List<AppItem>();
+
+        public void AddApp(AppItem app)
+        {
+            Apps.Add(app);
+            Blobs[app.BlobName] = app.Content;
+        }
 
         /// <summary>Telemetry items received by the ingestion endpoint, in arrival order.</summary>
         public List<TelemetryItem> TelemetryItems { get; } = new List<TelemetryItem>();
@@ -151,6 +163,20 @@ namespace CloudServicesStandIn
         public string Label { get; set; }
         public string Hashcode { get; set; }
         public string BlobName { get; set; }
+    }
+
+    public sealed class AppItem
+    {
+        public Guid Id { get; set; }
+        public string Name { get; set; }
+        public string Version { get; set; }
+        public string Manufacturer { get; set; }
+        public string Identifier { get; set; }
+        public string PartNumber { get; set; }
+        public string TypeCode { get; set; }
+        public string MinFirmwareVersion { get; set; }
+        public byte[] Content { get; set; }
+        public string BlobName => Identifier + "_" + Version + ".app";
     }
 
     public sealed class UpdateItem

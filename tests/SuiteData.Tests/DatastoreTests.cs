@@ -37,7 +37,8 @@ namespace SuiteData.Tests
         }
     }
 
-    public class DatastoreTests : IClassFixture<DatastoreFixture>
+    [Collection("datastore")]
+    public class DatastoreTests
     {
         private readonly DatastoreFixture _fixture;
 
