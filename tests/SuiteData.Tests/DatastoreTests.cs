@@ -37,7 +37,8 @@ namespace SuiteData.Tests
         }
     }
 
-    public class DatastoreTests : IClassFixture<DatastoreFixture>
+    [Collection("datastore")]
+    public class DatastoreTests
     {
         private readonly DatastoreFixture _fixture;
 
@@ -77,6 +78,31 @@ namespace SuiteData.Tests
                 using (var reader = new StreamReader(found.Content.Open()))
                     Assert.Equal("hello", reader.ReadToEnd());
                 Assert.Empty(datastore.DocumentRepository.GetByPartNumberAndLanguage("999", new CultureInfo("de-DE")));
+            }
+        }
+    }
+}
+
+namespace SuiteData.Tests
+{
+    public class DatastoreIntegrityTests
+    {
+        [Fact]
+        public void MissingOrForeignFileIsNoValidDatastore()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "suitedata-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var foreign = Path.Combine(folder, "foreign.sqlite3");
+                File.WriteAllText(foreign, "this is not a database, only some text long enough to fill a page header");
+
+                Assert.Equal(DatastoreIntegrityFlawType.MissingDatabaseFile, MigrationRunner.CheckForIntegrity(new FileInfo(Path.Combine(folder, "missing.sqlite3"))));
+                Assert.Equal(DatastoreIntegrityFlawType.EmptyDatabaseFile, MigrationRunner.CheckForIntegrity(new FileInfo(foreign)));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
     }
