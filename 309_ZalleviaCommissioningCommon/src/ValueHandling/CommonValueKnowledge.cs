@@ -193,7 +193,7 @@ namespace Zallevia.Commissioning.Common.ValueHandling
             return text;
         }
 
-        public static string ClearFloatingPointNumberInFragment(string text, CultureInfo ci = null)
+        public static string ClearFloatingPointNumberInFragment(this string text, CultureInfo ci = null)
         {
             ci = ci ?? CultureInfo.CurrentCulture;
             ci = ci.GetNonConflictingCultureInfoInNumberFormatInfo();

@@ -3,7 +3,6 @@ using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.SupportsDataTypes;
 using System.Collections.Generic;
 
 namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge

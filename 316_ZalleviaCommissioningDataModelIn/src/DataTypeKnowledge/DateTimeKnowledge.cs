@@ -22,10 +22,11 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
         /// </summary>
         public bool HasIllegalSign(string text, IUnitConverter unitConverter, IPhysicalUnitDefinition selectedPhysicalUnitDefinition, IDataTypeDefinition dataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttributes, CultureInfo ci = null)
         {
-            return !TryParse(text, out _, unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, propertyDefinitionAttributes, null, ci);
+            var value = default(UtcDateTimeStamp);
+            return !TryParse(text, ref value, unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, propertyDefinitionAttributes, null, ci);
         }
 
-        public bool TryParse(string text, out UtcDateTimeStamp returnValue, IUnitConverter unitConverter, IPhysicalUnitDefinition selectedPhysicalUnitDefinition, IDataTypeDefinition dataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttributes, IEnumerable possibilities = null, CultureInfo ci = null)
+        public bool TryParse(string text, ref UtcDateTimeStamp returnValue, IUnitConverter unitConverter, IPhysicalUnitDefinition selectedPhysicalUnitDefinition, IDataTypeDefinition dataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttributes, IEnumerable possibilities = null, CultureInfo ci = null)
         {
             returnValue = default(UtcDateTimeStamp);
 

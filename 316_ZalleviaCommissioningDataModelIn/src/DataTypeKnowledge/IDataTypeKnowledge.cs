@@ -79,14 +79,14 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
         /// </summary>
         /// <param name="possibilities">All possibilities of the TType</param>
         /// <returns>The minimum TType value</returns>
-        TType GetTypeMinimumValue(IEnumerable possibilities);
+        TType GetTypeMinimumValue(IEnumerable possibilities = null);
 
         /// <summary>
         /// Get the maximum value of all possibilities
         /// </summary>
         /// <param name="possibilities">All possibilities of the TType</param>
         /// <returns>The maximum TType value</returns>
-        TType GetTypeMaximumValue(IEnumerable possibilities);
+        TType GetTypeMaximumValue(IEnumerable possibilities = null);
 
         /// <summary>
         /// Get the default value fo the TType

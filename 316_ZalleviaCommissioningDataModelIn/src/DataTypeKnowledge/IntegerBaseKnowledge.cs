@@ -210,7 +210,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
 		/// </summary>
 		/// <param name="possibilities">List of possibilities whch preverise that this value has to be conisdered</param>
 		/// <returns></returns>
-		public TType GetTypeMinimumValue(IEnumerable possibilities)
+		public TType GetTypeMinimumValue(IEnumerable possibilities = null)
 		{
 			// A null list means no limits from allowed values, so the full range of the type
 			// applies.
@@ -238,7 +238,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
 		/// </summary>
 		/// <param name="possibilities">List of possibilities whch preverise that this value has to be conisdered</param>
 		/// <returns></returns>
-		public TType GetTypeMaximumValue(IEnumerable possibilities)
+		public TType GetTypeMaximumValue(IEnumerable possibilities = null)
 		{
 			if (possibilities != null)
 			{

@@ -9,10 +9,8 @@ using Zallevia.Commissioning.DataModel.Interfaces.Parameters;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypePossibilitiesDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.Interfaces.UnitConverter;
-using Zallevia.ProductDefinition.Interfaces.UnresolvedAddress;
 
 namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
 {

@@ -1,4 +1,3 @@
-using Zallevia.Commissioning.Common.Interfaces.Logging;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.TimeMeasurement;
 using Zallevia.Commissioning.DataModel.Interfaces.DataIssueHandler;
@@ -12,7 +11,6 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.StringDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions;
 using Zallevia.ProductDefinition.Interfaces.UnitConverter;
 using System;

@@ -1,4 +1,3 @@
-using Zallevia.Commissioning.Common.EventHandling;
 using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.Commissioning.Common.Types;
 using Zallevia.Commissioning.Common.ValueHandling.IssueHandling;

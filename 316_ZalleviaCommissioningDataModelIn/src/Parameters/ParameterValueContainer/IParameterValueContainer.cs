@@ -171,4 +171,13 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValueC
         /// <param name="key">The enum key. Not null.</param>
         void RemoveVariableEnum(object owner, string key);
     }
+
+    /// <summary>
+    /// The parameter value container with knowledge about the type of its value.
+    /// </summary>
+    /// <typeparam name="TType">Defines the type of value.</typeparam>
+    // Declared nowhere in the checkout; written from its implementer (ParameterValueContainer<TType>) and its callers.
+    public interface IParameterValueContainer<TType> : IParameterValueContainer, IParameterValueBase<TType>
+    {
+    }
 }

@@ -1,0 +1,13 @@
+namespace Zallevia.Commissioning.Common.Interfaces
+{
+    /// <summary>
+    /// Written for this build from its callers (the online state dependent instances managers of the plug-ins push the state in).
+    /// </summary>
+    public interface INeedOnlineState
+    {
+        /// <summary>
+        /// Whether the device is online; set from outside.
+        /// </summary>
+        bool IsOnline { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Zallevia.Commissioning.Common.EventArgs
+{
+    // Declared nowhere in the checkout for this namespace; written after the same-named class of
+    // Zallevia.Tool.Common.EventArgs (056), with the members the commissioning code calls.
+
+    /// <summary>
+    /// Event arguments carrying one piece of data.
+    /// </summary>
+    public class DataEventArgs<TType> : System.EventArgs
+    {
+        public DataEventArgs(TType data)
+        {
+            Data = data;
+        }
+
+        /// <summary>
+        /// Gets the data.
+        /// </summary>
+        public TType Data { get; }
+    }
+}
