@@ -93,29 +93,5 @@ namespace Zallevia.Tool.Drives.Localisation {
                 return ResourceManager.GetString("ParameterGroupEnumToTitleNotchFilterText", resourceCulture);
             }
         }
-
-        public static string DialogButtonsOkText {
-            get {
-                return ResourceManager.GetString("DialogButtonsOkText", resourceCulture);
-            }
-        }
-
-        public static string DialogButtonsCancelText {
-            get {
-                return ResourceManager.GetString("DialogButtonsCancelText", resourceCulture);
-            }
-        }
-
-        public static string DialogButtonsYesText {
-            get {
-                return ResourceManager.GetString("DialogButtonsYesText", resourceCulture);
-            }
-        }
-
-        public static string DialogButtonsNoText {
-            get {
-                return ResourceManager.GetString("DialogButtonsNoText", resourceCulture);
-            }
-        }
     }
 }

@@ -62,6 +62,13 @@ namespace Zallevia.ClosedLoopSimulation
             return TorqueFeedForwardFactor;
         }
 
+        /// <summary>The same factor for a drive train without mounting kit or gear data (the CMMX/CMMO defaults managers).</summary>
+        public double GetTorqueFeedForewardFactor(IController controller, IMotor motor, IClutch clutch, IAxis axis, double axisLength, double gearRatioIntern,
+            double gearRatioExtern, double weight)
+        {
+            return GetTorqueFeedForewardFactor(controller, motor, clutch, axis, axisLength, gearRatioIntern, gearRatioExtern, weight, default, null, null, null);
+        }
+
         #endregion
 
         #region simulation
@@ -76,6 +83,14 @@ namespace Zallevia.ClosedLoopSimulation
 
         public IClosedLoopData SimulateWithOpenShaft(IController controller, IMotor motor, double gearRatioIntern, double gearRatioExtern, double weight,
             double filterTime, bool optimize, Contracts.OperatingMode operatingMode, double motorCableLength, double motorCableCrossSection, double motorCableSpecificResistance)
+        {
+            return SimulateOpenShaft(controller, motor, filterTime, motorCableLength, motorCableCrossSection, motorCableSpecificResistance);
+        }
+
+        /// <summary>The motor alone, as the CMMX/CMMO defaults managers ask for it (operating mode and orientation don't change the loops).</summary>
+        public IClosedLoopData SimulateWithOpenShaft(IController controller, IMotor motor, double gearRatioIntern, double gearRatioExtern, double weight,
+            double filterTime, bool optimize, OperatingMode operatingMode, Orientation orientation, double motorCableLength = 0,
+            double motorCableCrossSection = 0, double motorCableSpecificResistance = 0)
         {
             return SimulateOpenShaft(controller, motor, filterTime, motorCableLength, motorCableCrossSection, motorCableSpecificResistance);
         }

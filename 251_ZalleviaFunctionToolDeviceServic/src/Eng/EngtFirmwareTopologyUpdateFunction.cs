@@ -19,7 +19,7 @@ using Zallevia.ToolSuite.SDK.Collections;
 using EngtDeviceType = Zallevia.Connection.Contract.Device.IDeviceType;
 using DialogIcon = Zallevia.SuiteUI.Contract.Dialog.DialogIcon;
 using DialogResult = Zallevia.SuiteUI.Contract.Dialog.DialogResult;
-using DialogButtons = Zallevia.SuiteUI.Contract.Dialog.DialogButtons;
+using DialogButtons = Zallevia.SuiteUI.PlugInSide.Dialog.DialogButtons;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,0 +1,30 @@
+namespace Zallevia.SuiteUI.PlugInSide.Dialog
+{
+    using Zallevia.SuiteUI.Contract.Dialog;
+
+    // Declared nowhere in the checkout; written from its callers (the plug-ins' message dialogs: the drives logic 066 and
+    // UI 067, the device services' firmware topology update 251): the usual button sets of ShowMessageDialogAsync.
+    // A button's id is the DialogResult it stands for, which the dialog returns when it is pressed.
+
+    /// <summary>
+    /// The usual button sets of a message dialog; each read gives new buttons.
+    /// </summary>
+    public static class DialogButtons
+    {
+        public static DialogButton[] Ok => new[] { OkButton() };
+
+        public static DialogButton[] OkCancel => new[] { OkButton(), CancelButton() };
+
+        public static DialogButton[] YesNo => new[] { YesButton(), NoButton() };
+
+        public static DialogButton[] YesNoCancel => new[] { YesButton(), NoButton(), CancelButton() };
+
+        private static DialogButton OkButton() => new DialogButton("OK", (int)DialogResult.Ok, true, false);
+
+        private static DialogButton CancelButton() => new DialogButton("Cancel", (int)DialogResult.Cancel, false, true);
+
+        private static DialogButton YesButton() => new DialogButton("Yes", (int)DialogResult.Yes, true, false);
+
+        private static DialogButton NoButton() => new DialogButton("No", (int)DialogResult.No);
+    }
+}
