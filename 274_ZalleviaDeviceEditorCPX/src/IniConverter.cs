@@ -12,8 +12,9 @@ using System.ComponentModel;
 using Zallevia.CustomControls;
 using _3S.CoDeSys.DeviceEditor;
 using Zallevia.CPX.CodesysInterop;
-using Zallevia.DeviceEditorCPX.Utilities;
 using Zallevia.CPX.CodesysInterop.Serialization;
+using AccessRight = Zallevia.CPX.CodesysInterop.Serialization.AccessRight;
+using ChannelType = Zallevia.CPX.CodesysInterop.Serialization.ChannelType;
 using _3S.CoDeSys.DeviceObject;
 using System.Windows.Forms;
 using Zallevia.DeviceEditorCPX.Messages;
@@ -79,9 +80,7 @@ namespace Zallevia.DeviceEditorCPX
             if (Path.GetFileName(stStreamName).ToLower().StartsWith("DEBUG_".ToLower()))
             {
                 system = new Zallevia.CPX.Control.CPXSystem(stream, true);
-                DebugInstallerContainer simulatorWindow = new DebugInstallerContainer(system);
-                
-                simulatorWindow.ShowDialog();
+                ShowDebugInstaller(system);
 
                 if (system.IniParser.Modules.Count == 0)
                 {
@@ -141,6 +140,16 @@ namespace Zallevia.DeviceEditorCPX
 
 
             return true;
+        }
+
+        /// <summary>
+        /// The debug installer (a WPF view in a form) in a method of its own, so that Import is also compiled where WPF
+        /// is missing (Mono) and only a DEBUG_ catalog needs it.
+        /// </summary>
+        private static void ShowDebugInstaller(Zallevia.CPX.Control.CPXSystem system)
+        {
+            DebugInstallerContainer simulatorWindow = new DebugInstallerContainer(system);
+            simulatorWindow.ShowDialog();
         }
 
         /// <summary>
@@ -463,6 +472,32 @@ namespace Zallevia.DeviceEditorCPX
                 idValue |= (ulong)(m.Subcode);
             }
             return "103D " + idValue.ToString();
+        }
+
+        /// <summary>
+        /// Module id of GetModuleId widened by the channel's input count, input width, output count
+        /// and output width in bits 56, 48, 40 and 32; a channel index of -1 leaves them zero. The
+        /// serializer of the CODESYS interop writes the same value.
+        /// </summary>
+        public static string GetModuleSignature(CPXIniModule m, int channelIndex)
+        {
+            ulong v = 0;
+            if (channelIndex != -1)
+            {
+                v |= ((ulong)m.Channels[channelIndex].InputCount) << 56;
+                v |= ((ulong)m.Channels[channelIndex].InputWidth) << 48;
+                v |= ((ulong)m.Channels[channelIndex].OutputCount) << 40;
+                v |= ((ulong)m.Channels[channelIndex].OutputWidth) << 32;
+            }
+            if (m.Code != -1)
+            {
+                v |= ((ulong)m.Code) << 16;
+            }
+            if (m.Subcode != -1)
+            {
+                v |= (ulong)m.Subcode;
+            }
+            return v.ToString();
         }
 
         /// <summary>

@@ -50,6 +50,16 @@ namespace Scan.Tests
         }
 
         [Fact]
+        public void ProductInformationsListEveryProductWithItsFields()
+        {
+            Assert.Equal(0, Run("/GetProductInformations", out string output));
+
+            Assert.Contains("\"partNumber\":\"1912451\",", output);
+            Assert.Contains("\"orderCode\":\"CPX-FB36\",", output);
+            Assert.Contains("\"description\":\"Fieldbus node EtherNet/IP 2-Port\"", output);
+        }
+
+        [Fact]
         public void ConsoleScanOfEveryProtocolAndAddressSetting()
         {
             // The settings live in the (Mono) registry: a private HOME holds NFSNetscanDestination and the
@@ -68,18 +78,20 @@ namespace Scan.Tests
             using (var way = new ScanDeviceStandIn.WayResponder(wayDevices, 0))
             using (var fgmc = new ScanDeviceStandIn.FgmcResponder(fgmcDevices, fgmcPort)
                 { Sbox = new ScanDeviceStandIn.SboxResponder(ScanDeviceStandIn.SboxDevice.Load(Path.Combine(dir, "sbox-devices.txt"))) })
+            using (var talteto = new ScanDeviceStandIn.TaltetoResponder(ScanDeviceStandIn.TaltetoDevice.Load(Path.Combine(dir, "talteto-devices.txt")), 0))
             {
                 File.WriteAllText(Path.Combine(keyDir, "values.xml"),
                     "<values>\n<value name=\"NFSNetscanDestination\" type=\"string\">127.0.0.1:" + standIn.Netscan.Port + "</value>\n" +
                     "<value name=\"SBOx.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
                     "<value name=\"FGMC.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
                     "<value name=\"Talteto.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
+                    "<value name=\"Talteto.Port\" type=\"string\">" + talteto.Port + "</value>\n" +
                     "<value name=\"FGMC.Port\" type=\"string\">" + fgmcPort + "</value>\n</values>\n");
                 int exit = Run("/ConsoleScan ALL /SearchTime 3", out string output,
                     new KeyValuePair<string, string>("HOME", home),
                     new KeyValuePair<string, string>("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + way.Port));
                 Assert.Equal(0, exit);
-                foreach (var mac in new[] { "00:0E:F0:BB:00:02", "00:0E:F0:CC:00:01", "00:0E:F0:CC:00:03", "00:0E:F0:11:22:33", "00:0E:F0:44:55:66" })
+                foreach (var mac in new[] { "00:0E:F0:BB:00:02", "00:0E:F0:CC:00:01", "00:0E:F0:CC:00:03", "00:0E:F0:11:22:33", "00:0E:F0:44:55:66", "00:0E:F0:7A:00:01" })
                     Assert.Contains(mac, output);
                 Assert.Contains("Scan finished.", output);
 
@@ -88,6 +100,10 @@ namespace Scan.Tests
                     new KeyValuePair<string, string>("HOME", home),
                     new KeyValuePair<string, string>("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + way.Port)));
                 Assert.Equal("192.168.30.16", wayDevices[1].Ip);
+                // No device answers to this hardware id: the exit code tells so.
+                Assert.Equal((int)CommandLineError.NoDeviceFound & 0xFF, Run("/SetIPAddress 00:0E:F0:BB:00:99 192.168.30.17 255.255.255.0 /SearchTime 1", out output,
+                    new KeyValuePair<string, string>("HOME", home),
+                    new KeyValuePair<string, string>("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + way.Port)) & 0xFF);
             }
             Directory.Delete(home, true);
         }

@@ -1,5 +1,4 @@
 using Zallevia.Scan;
-using Zallevia.Scan.Contract;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
 using Zallevia.EditorSDK;
@@ -173,10 +172,10 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                             scanHandler.ConsoleMode = true;
                             string message = "";
                             //check if IP address is valid
-                            if (!NetworkPropertiesManager.IsIPAddressValid(address, subnetMask, ScannedDevice.Container.ServiceProvider, out message))
+                            if (!Zallevia.Scan.NetworkPropertiesManager.IsIPAddressValid(address, subnetMask, ScannedDevice.Container.ServiceProvider, out message))
                             {
                                 Console.WriteLine(message);
-                                throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.IPNotValid, message);
+                                throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.IpAddressNotValid, message);
                             }
                             if (!ScannedDevice.Device.DeviceTypeAttached.IsIPAddressSettingPossible(ScannedDevice.Device))
                                 throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.IPAddressSettingNotPossible, ScannedDevice.Container.ServiceProvider.TransTable.Translate("IPAddressSettingNotPossible", ScannedDevice.Device.Address));

@@ -15,7 +15,7 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public DataTypeDefinition(uint id, LocalizedString name, Type type, uint bitCount, bool isSigned, IEnumerable<IPropertyDefinitionAttribute> additionalDataTypePropertyDefinitions)
+        public DataTypeDefinition(uint id, LocalizedString name, Type type, uint bitCount, bool isSigned, IEnumerable<IPropertyDefinitionAttribute> additionalDataTypePropertyDefinitions = null)
         {
             this.Id = id;
             this.Name = name;
@@ -24,6 +24,12 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition
             this.ByteCount = this.GetByteCount(bitCount);
             this.IsSigned = isSigned;
             this.AdditionalPropertyDefinitionAttributes = additionalDataTypePropertyDefinitions;
+        }
+
+        // The ENGP interpreters (335) pass the attributes one by one (a fieldbus mapping).
+        public DataTypeDefinition(uint id, LocalizedString name, Type type, uint bitCount, bool isSigned, params IPropertyDefinitionAttribute[] additionalDataTypePropertyDefinitions)
+            : this(id, name, type, bitCount, isSigned, (IEnumerable<IPropertyDefinitionAttribute>)additionalDataTypePropertyDefinitions)
+        {
         }
 
         public uint Id { get; }

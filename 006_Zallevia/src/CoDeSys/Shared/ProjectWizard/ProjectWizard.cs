@@ -10,6 +10,7 @@ using _3S.CoDeSys.PlcLogicObject;
 using _3S.CoDeSys.DeviceIdentification;
 using _3S.CoDeSys.LibManObject;
 using System.Windows.Forms;
+using Zallevia.CoDeSys.Management.ProjectWizard;
 
 namespace Zallevia.CoDeSys.Shared.ProjectWizard
 {
@@ -365,7 +366,7 @@ namespace Zallevia.CoDeSys.Shared.ProjectWizard
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), System.Diagnostics.DebuggerNonUserCodeAttribute(), System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class Resources
+    internal class Resources
     {
         private static System.Resources.ResourceManager resourceMan;
         private static System.Globalization.CultureInfo resourceCulture;

@@ -15,11 +15,17 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.Enum
     [DebuggerDisplay("{nameof(EnumDataTypeDefinition)} {Id}: {Name}")]
     internal class EnumDataTypeDefinition : DataTypeDefinition, IEnumDataTypeDefinition
     {
-        public EnumDataTypeDefinition(uint id, LocalizedString name, IEnumerable<EnumEntry> enumEntries, IDataTypeDefinition enumEntryBaseDataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitions)
+        public EnumDataTypeDefinition(uint id, LocalizedString name, IEnumerable<EnumEntry> enumEntries, IDataTypeDefinition enumEntryBaseDataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitions = null)
             : base(id, name, typeof(EnumEntry), enumEntryBaseDataTypeDefinition.BitCount, enumEntryBaseDataTypeDefinition.IsSigned, additionalPropertyDefinitions)
         {
             this.EnumEntries = enumEntries;
             this.EnumEntryBaseDataTypeDefinition = enumEntryBaseDataTypeDefinition;
+        }
+
+        // The ENGP interpreters (335) pass the attributes one by one (a fieldbus mapping).
+        public EnumDataTypeDefinition(uint id, LocalizedString name, IEnumerable<EnumEntry> enumEntries, IDataTypeDefinition enumEntryBaseDataTypeDefinition, params IPropertyDefinitionAttribute[] additionalPropertyDefinitions)
+            : this(id, name, enumEntries, enumEntryBaseDataTypeDefinition, (IEnumerable<IPropertyDefinitionAttribute>)additionalPropertyDefinitions)
+        {
         }
 
         public IEnumerable<EnumEntry> EnumEntries { get; }
