@@ -360,7 +360,7 @@ namespace Zallevia.Tool.Drives
                     {
                         if (!IsUnitTest && !ApplicationName.ToLower().Contains("test"))
                         {
-                            MessageBox.Show(Translation.InstallationDamagedMessageText, "Error", MessageBoxButton.OK);
+                            ShowErrorMessageBox(Translation.InstallationDamagedMessageText);
                         }
 
                         var error = "The plug-in installation is damaged.Please reinstall the plug-in!";
@@ -439,9 +439,9 @@ namespace Zallevia.Tool.Drives
                         if (!VersionCheck(correctAssemblies, versions))
                         {
                             var ex = new AssemblyVersionsException(versions);
-                            MessageBox.Show("Your installation is corrupt. Please reinstall " + ApplicationName + " Plug-in\n\n"
+                            ShowErrorMessageBox("Your installation is corrupt. Please reinstall " + ApplicationName + " Plug-in\n\n"
                                                   + "Further information:\n"
-                                                  + ex.ErrorText, "Error", MessageBoxButton.OK);
+                                                  + ex.ErrorText);
                             throw ex;
                         }
 
@@ -505,6 +505,14 @@ namespace Zallevia.Tool.Drives
                     }
                 });
             }
+        }
+
+        // Written for this build: the message box stays in a method of its own, so the start above runs where the WPF
+        // framework is missing (Mono) and only a shown error needs it.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ShowErrorMessageBox(string text)
+        {
+            MessageBox.Show(text, "Error", MessageBoxButton.OK);
         }
 
         private void PlotCultureInfo(Sdk.Messenger.Messenger messenger, string prefix = "")
