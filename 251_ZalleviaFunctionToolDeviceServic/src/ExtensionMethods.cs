@@ -19,6 +19,30 @@ namespace Zallevia.FunctionTool.DeviceServices
     public static class ExtensionMethods
     {
         /// <summary>
+        /// The name of the scan setting that gives the port gateways are reached on for ENGT.
+        /// </summary>
+        public const string EngtPortSetting = "Engt.Port";
+
+        /// <summary>
+        /// The port gateways are reached on for ENGT: the scan setting "Engt.Port", 7508 (the ENGT TCP port) when it is
+        /// not set.
+        /// </summary>
+        public static int EngtPort => GetIntSetting(EngtPortSetting, Zallevia.Engt.Contract.Connection.Ports.EngtTcpPort);
+
+        /// <summary>
+        /// The value of an integer scan setting, registered with its default on first use.
+        /// </summary>
+        internal static int GetIntSetting(string key, int defaultValue)
+        {
+            lock (typeof(Zallevia.Sys.Persistance.Settings))
+            {
+                if (!Zallevia.Sys.Persistance.Settings.Contains(key))
+                    Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting(key, typeof(int)) { DefaultValue = defaultValue });
+            }
+            return Zallevia.Sys.Persistance.Settings.Get(key).GetIntValue();
+        }
+
+        /// <summary>
         /// Gets the connection strings.
         /// </summary>
         /// <param name="engtDevice">The engt device.</param>
@@ -176,9 +200,9 @@ namespace Zallevia.FunctionTool.DeviceServices
         /// <returns><see cref="Task{IEngpDevice}" /></returns>
         public static Task<IEngpDevice> GetEngpDeviceAsync(this EngtDevice device, Eng.EngtScanSession session)
         {
-            // The logic address path starts at the gateway's first IPv4 address on port 7508. If
+            // The logic address path starts at the gateway's first IPv4 address on its ENGT port. If
             // the gateway has no IPv4 address, IPAddress.None is used.
-            var path = session.LibEngpEngt.AddressResolver.GetLogicAddressPath(new IPEndPoint(session.EngtGateway.GetIpAddress(), 7508), device);
+            var path = session.LibEngpEngt.AddressResolver.GetLogicAddressPath(new IPEndPoint(session.EngtGateway.GetIpAddress(), EngtPort), device);
             return session.LibEngpEngt.EngpDeviceProvider.GetEngpDeviceAsync(path);
         }
 
@@ -244,8 +268,8 @@ namespace Zallevia.FunctionTool.DeviceServices
         /// <returns><see cref="Task{IEngpDevice}" /></returns>
         public static Task<IEngpDevice> GetGatewayEngpDeviceAsync(this LibEngpEngt libEngpEngt, IPAddress gatewayIpAddress, System.Threading.CancellationToken ct = default)
         {
-            // Gateway sessions are always reached on port 7508.
-            return GetGatewayEngpDeviceAsync(libEngpEngt, new IPEndPoint(gatewayIpAddress, 7508), ct);
+            // Gateway sessions are always reached on the ENGT port.
+            return GetGatewayEngpDeviceAsync(libEngpEngt, new IPEndPoint(gatewayIpAddress, EngtPort), ct);
         }
 
         /// <summary>

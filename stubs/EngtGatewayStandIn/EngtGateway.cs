@@ -33,9 +33,17 @@ namespace EngtGatewayStandIn
         private volatile bool _stopped;
 
         public EngtGateway(ApSystem system, int port)
+            : this(system, port, IPAddress.Loopback)
+        {
+        }
+
+        /// <summary>
+        /// A gateway listening on another loopback address (a device found at that address).
+        /// </summary>
+        public EngtGateway(ApSystem system, int port, IPAddress address)
         {
             System = system ?? throw new ArgumentNullException(nameof(system));
-            _listener = new TcpListener(IPAddress.Loopback, port);
+            _listener = new TcpListener(address, port);
         }
 
         public ApSystem System { get; }

@@ -7,22 +7,31 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using CpxProfinetNodeStandIn;
+using EngtGatewayStandIn;
 using ScanDeviceStandIn;
 using Xunit;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.Device.DeviceFunctions;
+using Zallevia.Connection.Contract.Scan;
 using Zallevia.DeviceServices;
+using Zallevia.FunctionTool.DeviceServices;
+using Zallevia.Tool.Contract;
 
 namespace SuiteData.Tests
 {
     /// <summary>
-    /// A CPX-FB33 PROFINET bus node on 127.0.0.1, found by the "where are you" search (WAY stand-in) and updated through
-    /// the firmware tool library stand-in by the node stand-in; every other scan protocol of the device services is
-    /// pointed at loopback addresses where nothing answers. Two firmware containers: one for the node's hardware
-    /// revision, one for another.
+    /// The device services tool (one per process: its scan service registers the process-wide scan settings and its ENGT
+    /// stack is the only one), initialized by a host that offers no services, and the devices it finds: a CPX-FB33
+    /// PROFINET bus node on 127.0.0.1 and a CPX-AP-A PROFINET interface with ENGT on 127.0.0.7, both answering the
+    /// "where are you" search (WAY stand-in). The FB33 is updated through the firmware tool library stand-in by the node
+    /// stand-in; behind the AP interface the ENGT gateway stand-in holds an AP system (bus interface, input module,
+    /// valve terminal). Every other scan protocol is pointed at loopback addresses where nothing answers. Two firmware
+    /// containers for the FB33: one for its hardware revision, one for another.
     /// </summary>
     public sealed class BusNodeStandIn : IDisposable
     {
+        public static readonly IPAddress ApAddress = IPAddress.Parse("127.0.0.7");
+
         public BusNodeStandIn()
         {
             Folder = Path.Combine(Path.GetTempPath(), "devsvc-" + Guid.NewGuid().ToString("N"));
@@ -31,17 +40,25 @@ namespace SuiteData.Tests
             Good = Container("good", "2,3", Image);
             Other = Container("other", "7", new byte[64]);
             var ways = Path.Combine(Folder, "way-devices.txt");
-            File.WriteAllText(ways, "00:0E:F0:BB:00:33|127.0.0.1|255.0.0.0|CPX-FB33 ProfiNet IO V 3.1.6|RTOS 2.1|fb33-node|ARM|000EF0BB0033\n");
+            File.WriteAllText(ways, "00:0E:F0:BB:00:33|127.0.0.1|255.0.0.0|CPX-FB33 ProfiNet IO V 3.1.6|RTOS 2.1|fb33-node|ARM|000EF0BB0033\n" +
+                                    "00:0E:F0:BB:00:47|127.0.0.7|255.0.0.0|CPX-AP-A-PN-M12 8129241 [ENGT]|RTOS 3.0|ap-node|ARM|000EF0BB0047\n");
             Way = new WayResponder(WayDevice.Load(ways), 0);
             Node = new CpxProfinetNode("CPX-FB33", NodeProfile.CpxBusNode, FreeTcpPort());
             Environment.SetEnvironmentVariable("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + Way.Port);
             Environment.SetEnvironmentVariable("FMT_STANDIN_PORT", Node.Port.ToString());
             Zallevia.Scan.Protocol.NFSNetscan.Scanner.Destination = new IPEndPoint(IPAddress.Loopback, FreeUdpPort());
-            // The scan service registers its settings in the process-wide settings: one per process, as in the tool.
-            Service = new ScanDeviceService(1, null);
+            Gateway = new EngtGateway(ApSystem.CreateDefault(), 0, ApAddress);
+            Gateway.Start();
+            Tool = new DeviceServicesFunctionTool();
+            Tool.InitializeAsync(new TestHost()).GetAwaiter().GetResult();
+            Service = Tool.GetServiceAsync<IDeviceScanService>().GetAwaiter().GetResult();
         }
 
-        public ScanDeviceService Service { get; }
+        public DeviceServicesFunctionTool Tool { get; }
+
+        public IDeviceScanService Service { get; }
+
+        public EngtGateway Gateway { get; }
 
         public string Folder { get; }
         public byte[] Image { get; }
@@ -50,13 +67,14 @@ namespace SuiteData.Tests
         public WayResponder Way { get; }
         public CpxProfinetNode Node { get; }
 
-        /// <summary>The scan options the suite passes: every protocol's scan address on this machine.</summary>
+        /// <summary>The scan options the suite passes: every protocol's scan address on this machine, the ENGT port.</summary>
         public KeyValuePair<string, string>[] Options => new[]
         {
             new KeyValuePair<string, string>(@"\FGMC.ScanAddress", "127.0.0.1"),
             new KeyValuePair<string, string>(@"\SBOx.ScanAddress", "127.0.0.1"),
             new KeyValuePair<string, string>(@"\Talteto.ScanAddress", "127.0.0.1"),
             new KeyValuePair<string, string>(@"\Talteto.Port", FreeUdpPort().ToString()),
+            new KeyValuePair<string, string>(@"\" + ExtensionMethods.EngtPortSetting, Gateway.Port.ToString()),
         };
 
         private string Container(string name, string hardwareRevisions, byte[] image)
@@ -95,7 +113,8 @@ namespace SuiteData.Tests
 
         public void Dispose()
         {
-            Service.Dispose();
+            Tool.Dispose();
+            Gateway.Dispose();
             Environment.SetEnvironmentVariable("WAY_STANDIN_ENDPOINT", null);
             Environment.SetEnvironmentVariable("FMT_STANDIN_PORT", null);
             Node.Dispose();
@@ -104,11 +123,18 @@ namespace SuiteData.Tests
         }
     }
 
+    [CollectionDefinition("device services")]
+    public class DeviceServicesCollection : ICollectionFixture<BusNodeStandIn>
+    {
+    }
+
     /// <summary>
-    /// Part 148: the scan service finds devices with its protocol handlers and hands each one on with its device
-    /// functions; the firmware update function downloads through the scan library's firmware handler.
+    /// Parts 148 and 251: the tool's scan service finds devices with the scan library's protocol handlers (148) and hands
+    /// each one on with its device functions, to which the tool's service hosts add the ENGT ones; the firmware update
+    /// function downloads through the scan library's firmware handler.
     /// </summary>
-    public class DeviceServicesTests : IClassFixture<BusNodeStandIn>
+    [Collection("device services")]
+    public class DeviceServicesTests
     {
         private readonly BusNodeStandIn _standIn;
 
@@ -117,14 +143,29 @@ namespace SuiteData.Tests
             _standIn = standIn;
         }
 
-        private async Task<ScannedDevice> ScanNodeAsync()
+        internal static async Task<ScannedDevice> ScanAsync(BusNodeStandIn standIn, string hardwareType)
         {
-            var service = _standIn.Service;
             var found = new List<IDevice>();
-            await service.ScanDevicesAsync(_standIn.Options, device => { lock (found) found.Add(device); }, CancellationToken.None);
+            void OnFound(object sender, DeviceEventArgs e)
+            {
+                lock (found) found.Add(e.Device);
+            }
+
+            standIn.Service.DeviceFound += OnFound;
+            try
+            {
+                using (var source = new CancellationTokenSource())
+                    await standIn.Service.ScanDevicesAsync(standIn.Options, source);
+            }
+            finally
+            {
+                standIn.Service.DeviceFound -= OnFound;
+            }
             lock (found)
-                return found.OfType<ScannedDevice>().Last(d => d.Device.DeviceTypeAttached.HardwareTypeName == "CPX-FB33");
+                return found.OfType<ScannedDevice>().Last(d => d.Device.DeviceTypeAttached.HardwareTypeName == hardwareType);
         }
+
+        private Task<ScannedDevice> ScanNodeAsync() => ScanAsync(_standIn, "CPX-FB33");
 
         [Fact]
         public async Task ScanReportsTheDevicesFoundAndLooksUpOneByItsAddress()
@@ -136,9 +177,9 @@ namespace SuiteData.Tests
             Assert.Contains(node.GetAllDeviceFunctions(), f => f is IFirmwareUpdate);
 
             var service = _standIn.Service;
-            var byAddress = await service.ScanDeviceAsync(new ConnectionString("Ethernet", "IPv4", "127.0.0.1"), CancellationToken.None);
+            var byAddress = await service.ScanDeviceAsync(new ConnectionString("Ethernet", "IPv4", "127.0.0.1"), new CancellationTokenSource());
             Assert.Equal(node.Name, byAddress.Name);
-            var refused = await Assert.ThrowsAsync<ArgumentException>(() => service.ScanDeviceAsync(new ConnectionString("Ethernet", "IPv6", "::1"), CancellationToken.None));
+            var refused = await Assert.ThrowsAsync<ArgumentException>(() => service.ScanDeviceAsync(new ConnectionString("Ethernet", "IPv6", "::1"), new CancellationTokenSource()));
             Assert.Contains("IPv6", refused.Message);
         }
 
@@ -158,6 +199,22 @@ namespace SuiteData.Tests
                 await Assert.ThrowsAnyAsync<Exception>(() => update.UpdateFirmwareAsync(file, null));
             Assert.Same(flashed, _standIn.Node.FlashedImage);
         }
+    }
+
+    /// <summary>A suite host that offers the tool no services.</summary>
+    internal sealed class TestHost : IHost
+    {
+        public Guid InstanceGuid { get; } = Guid.NewGuid();
+
+        public Task<ILogger> CreateLoggerAsync() => Task.FromResult<ILogger>(null);
+
+        public Task<IEnumerable<IServiceToken<TService>>> GetServicesAsync<TService>() => Task.FromResult(Enumerable.Empty<IServiceToken<TService>>());
+
+        public Task<IEnumerable<IServiceToken<TService>>> GetServicesAsync<TService>(Guid sourceInstanceGuid) => GetServicesAsync<TService>();
+
+        public Task<IEnumerable<Guid>> GetListOfToolInstancesAsync() => Task.FromResult(Enumerable.Empty<Guid>());
+
+        public Task<IEnumerable<Guid>> GetListOfToolInstancesAsync(Guid toolGuid) => GetListOfToolInstancesAsync();
     }
 
     /// <summary>Reports progress on the reporting thread, so the values are there when the call returns.</summary>

@@ -59,10 +59,10 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
 
         private async Task InitAsync(bool createAllDeviceFunctions)
         {
-            // The gateway is always addressed on port 7508.
+            // The gateway is always addressed on its ENGT port.
             LogicAddressPath =
                 _session.LibEngpEngt.AddressResolver.GetLogicAddressPath(
-                    new IPEndPoint(_session.EngtGateway.GetIpAddress(), 7508), EngtDevice);
+                    new IPEndPoint(_session.EngtGateway.GetIpAddress(), ExtensionMethods.EngtPort), EngtDevice);
 
             EngpDevice = await _session.LibEngpEngt.EngpDeviceProvider.GetEngpDeviceAsync(LogicAddressPath);
 

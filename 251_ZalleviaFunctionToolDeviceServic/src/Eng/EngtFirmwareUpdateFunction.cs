@@ -474,13 +474,13 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                         throw new InvalidOperationException("IP address of gateway not found!");
                     }
 
-                    // The gateway is reached over TCP port 7508 at the IP address parsed from its
+                    // The gateway is reached over its ENGT TCP port at the IP address parsed from its
                     // first connection string.
-                    IResult<IIpConnection> connection = await this.LibEngpEngt.ConnectionService.ConnectAsync(new System.Net.IPEndPoint(ipAddress, 7508));
+                    IResult<IIpConnection> connection = await this.LibEngpEngt.ConnectionService.ConnectAsync(new System.Net.IPEndPoint(ipAddress, ExtensionMethods.EngtPort));
 
                     if (!connection.Successful)
                     {
-                        throw new Exception(string.Format(Resources.DeviceServices_UnableToConnect, ipAddress, 7508, connection.Message));
+                        throw new Exception(string.Format(Resources.DeviceServices_UnableToConnect, ipAddress, ExtensionMethods.EngtPort, connection.Message));
                     }
 
                     this._connection = connection.Data;

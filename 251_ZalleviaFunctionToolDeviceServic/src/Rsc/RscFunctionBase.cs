@@ -33,9 +33,14 @@ namespace Zallevia.FunctionTool.DeviceServices.Rsc
         protected IConnection Connection { get; set; }
 
         /// <summary>
-        /// Fixed port used for every RSC connection.
+        /// The name of the scan setting that gives the port of every RSC connection.
         /// </summary>
-        private readonly int _rscPort = 41100;
+        public const string RscPortSetting = "Rsc.Port";
+
+        /// <summary>
+        /// Port used for every RSC connection: the scan setting "Rsc.Port", 41100 when it is not set.
+        /// </summary>
+        private int _rscPort => ExtensionMethods.GetIntSetting(RscPortSetting, 41100);
 
         /// <summary>
         /// Initializes a new instance of the <see cref="RscFunctionBase"/> class.
