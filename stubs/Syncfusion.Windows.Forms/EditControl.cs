@@ -458,6 +458,7 @@ namespace Syncfusion.Windows.Forms.Edit
         private Encoding encoding = Encoding.Default;
         private ContextPromptCollection promptList;
         private bool colouring;
+        private bool colourPending;
         private bool insertMode = true;
         private Point lastPosition = new Point(1, 1);
         private bool lastCanUndo;
@@ -486,6 +487,8 @@ namespace Syncfusion.Windows.Forms.Edit
             edtCode.MouseDown += EdtCode_MouseDown;
             edtCode.MouseMove += EdtCode_MouseMove;
             edtCode.DragDrop += (s, e) => OnDragDrop(e);
+            edtCode.VisibleChanged += (s, e) => ColourIfPending();
+            edtCode.HandleCreated += (s, e) => ColourIfPending();
         }
 
         public FileEditControl EdtCode { get { return edtCode; } }
@@ -532,6 +535,7 @@ namespace Syncfusion.Windows.Forms.Edit
         public event ContextPromptUpdateEventHandler ContextPromptOpen;
         public event ContextPromptUpdateEventHandler ContextPromptUpdate;
         public event UpdateTooltipEventHandler UpdateContextToolTip;
+        /// <summary>Raised by the text box (EdtCode is the sender), as are SelectionChanged and CanUndoRedoChanged.</summary>
         public event EventHandler CursorPositionChanged;
         public event EventHandler CanUndoRedoChanged;
         public event EventHandler InsertModeChanged;
@@ -913,11 +917,16 @@ namespace Syncfusion.Windows.Forms.Edit
 
         #region Colouring
 
-        /// <summary>Colours every lexem by its format (and LexemDrawing), then the underlined ranges.</summary>
+        /// <summary>
+        /// Colours every lexem by its format (and LexemDrawing), then the underlined ranges. As with painting, this
+        /// happens only while the text box is shown; a hidden one is coloured when it is shown.
+        /// </summary>
         private void Recolour()
         {
-            if (language == null || colouring)
+            colourPending = true;
+            if (language == null || colouring || !edtCode.IsHandleCreated || !edtCode.Visible)
                 return;
+            colourPending = false;
             RunColouring(() =>
             {
                 edtCode.SelectAll();
@@ -958,6 +967,12 @@ namespace Syncfusion.Windows.Forms.Edit
                     edtCode.SelectionBackColor = Color.MistyRose;
                 }
             });
+        }
+
+        private void ColourIfPending()
+        {
+            if (colourPending)
+                Recolour();
         }
 
         /// <summary>Runs a colouring step and puts the cursor and selection back; raises no events meanwhile.</summary>
@@ -1099,14 +1114,14 @@ namespace Syncfusion.Windows.Forms.Edit
             {
                 lastPosition = position;
                 if (CursorPositionChanged != null)
-                    CursorPositionChanged(this, EventArgs.Empty);
+                    CursorPositionChanged(edtCode, EventArgs.Empty);
             }
             bool hasSelection = edtCode.SelectionLength > 0;
             if (hasSelection || hadSelection)
             {
                 hadSelection = hasSelection;
                 if (SelectionChanged != null)
-                    SelectionChanged(this, EventArgs.Empty);
+                    SelectionChanged(edtCode, EventArgs.Empty);
             }
         }
 
@@ -1117,7 +1132,7 @@ namespace Syncfusion.Windows.Forms.Edit
                 lastCanUndo = CanUndo;
                 lastCanRedo = CanRedo;
                 if (CanUndoRedoChanged != null)
-                    CanUndoRedoChanged(this, EventArgs.Empty);
+                    CanUndoRedoChanged(edtCode, EventArgs.Empty);
             }
         }
 
