@@ -108,7 +108,7 @@ namespace Zallevia.EditorSDK
 		/// <param name="e">The event args that contain the command event data.</param>
 		[SuppressMessage("Microsoft.Naming", "CA1716:IdentifiersShouldNotMatchKeywords", 
 			MessageId="0#", Justification="Param name 'command' is necessary.")]
-		void SendCommand(string command, CommandEventArgs e);
+		void SendCommand(string command, CommandEventArgs e = null);
 	}
 
 	/// <summary>

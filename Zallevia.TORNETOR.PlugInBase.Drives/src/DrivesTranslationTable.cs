@@ -1,13 +1,381 @@
-// Written for this build from its callers (the drive plug-ins' translation tables derive from it): the first commit holds
-// no declaration.
+// Written for this build from its callers (the drive plug-ins' translation tables derive from it and read the drive items
+// below, the texts of the drive base's controls and messages): the first commit holds no declaration. Each item's key is
+// its property name and its text the key.
+using Zallevia.EditorSDK.Translation;
+
 namespace Zallevia.TORNETOR.PlugInBase.Drives
 {
-    /// <summary>The translation table of a drive plug-in: the texts of its items in the plug-in's languages.</summary>
+    /// <summary>The translation table of a drive plug-in: the drive base's items and the plug-in's own ones.</summary>
     public class DrivesTranslationTable : Zallevia.EditorSDK.Translation.TranslationTable
     {
+        private readonly TranslationItem actPosValueLabel;
+        private readonly TranslationItem cITerminalFailure;
+        private readonly TranslationItem cITerminalFailureTitle;
+        private readonly TranslationItem downloadButton;
+        private readonly TranslationItem dynamicDataGroupBox;
+        private readonly TranslationItem errorTextFirmwareFileInvalidFirmwareHeaderID;
+        private readonly TranslationItem firmwareHeaderListControlColumnDevice;
+        private readonly TranslationItem firmwareWizardMessageControlCheckBoxNoFirmware;
+        private readonly TranslationItem helpButton;
+        private readonly TranslationItem interfaceProfibusBaudrate;
+        private readonly TranslationItem interfaceProfibusBusAddress;
+        private readonly TranslationItem messageDialogDemoModeInvalidRowMessage;
+        private readonly TranslationItem messageDialogDemoModeInvalidRowTitle;
+        private readonly TranslationItem messageDialogDownload;
+        private readonly TranslationItem messageDialogDownloadTitle;
+        private readonly TranslationItem messageDialogProjectChangedTitle;
+        private readonly TranslationItem messageDialogProjectChangedWithoutStore;
+        private readonly TranslationItem messageDialogProjectStore;
+        private readonly TranslationItem messageDialogProjectStoreTitle;
+        private readonly TranslationItem messageDialogUpload;
+        private readonly TranslationItem messageDialogUploadTitle;
+        private readonly TranslationItem motionCompleteLed;
+        private readonly TranslationItem nextButton;
+        private readonly TranslationItem positionDetailsPositionType;
+        private readonly TranslationItem previousButton;
+        private readonly TranslationItem readyLed;
+        private readonly TranslationItem releaseLed;
+        private readonly TranslationItem runModeLabel;
+        private readonly TranslationItem setLabel;
+        private readonly TranslationItem statusLabel;
+        private readonly TranslationItem stopLed;
+        private readonly TranslationItem storeButton;
+        private readonly TranslationItem syncButton;
+        private readonly TranslationItem syncDialogBoolValueFalse;
+        private readonly TranslationItem targetPosValueLabel;
+        private readonly TranslationItem testModeUserControlGroupBoxTitle;
+        private readonly TranslationItem tooltipDownload;
+        private readonly TranslationItem tooltipHelp;
+        private readonly TranslationItem tooltipNextPage;
+        private readonly TranslationItem tooltipPositioning;
+        private readonly TranslationItem tooltipPreviousPage;
+        private readonly TranslationItem tooltipStop;
+        private readonly TranslationItem tooltipStore;
+        private readonly TranslationItem tooltipSync;
+        private readonly TranslationItem tooltipTraceStart;
+        private readonly TranslationItem tooltipTraceStop;
+        private readonly TranslationItem tooltipUpload;
+        private readonly TranslationItem traceButtonStart;
+        private readonly TranslationItem traceButtonStop;
+        private readonly TranslationItem uploadButton;
+        private readonly TranslationItem velocityValueLabel;
+        private readonly TranslationItem warningTextResetRequired;
+
         public DrivesTranslationTable(string[] languages)
             : base(languages)
         {
+            Add(actPosValueLabel = new TranslationItem(new[] { "ActPosValueLabel" }, "ActPosValueLabel"));
+            Add(cITerminalFailure = new TranslationItem(new[] { "CITerminalFailure" }, "CITerminalFailure"));
+            Add(cITerminalFailureTitle = new TranslationItem(new[] { "CITerminalFailureTitle" }, "CITerminalFailureTitle"));
+            Add(downloadButton = new TranslationItem(new[] { "DownloadButton" }, "DownloadButton"));
+            Add(dynamicDataGroupBox = new TranslationItem(new[] { "DynamicDataGroupBox" }, "DynamicDataGroupBox"));
+            Add(errorTextFirmwareFileInvalidFirmwareHeaderID = new TranslationItem(new[] { "ErrorTextFirmwareFileInvalidFirmwareHeaderID" }, "ErrorTextFirmwareFileInvalidFirmwareHeaderID"));
+            Add(firmwareHeaderListControlColumnDevice = new TranslationItem(new[] { "FirmwareHeaderListControlColumnDevice" }, "FirmwareHeaderListControlColumnDevice"));
+            Add(firmwareWizardMessageControlCheckBoxNoFirmware = new TranslationItem(new[] { "FirmwareWizardMessageControlCheckBoxNoFirmware" }, "FirmwareWizardMessageControlCheckBoxNoFirmware"));
+            Add(helpButton = new TranslationItem(new[] { "HelpButton" }, "HelpButton"));
+            Add(interfaceProfibusBaudrate = new TranslationItem(new[] { "InterfaceProfibusBaudrate" }, "InterfaceProfibusBaudrate"));
+            Add(interfaceProfibusBusAddress = new TranslationItem(new[] { "InterfaceProfibusBusAddress" }, "InterfaceProfibusBusAddress"));
+            Add(messageDialogDemoModeInvalidRowMessage = new TranslationItem(new[] { "MessageDialogDemoModeInvalidRowMessage" }, "MessageDialogDemoModeInvalidRowMessage"));
+            Add(messageDialogDemoModeInvalidRowTitle = new TranslationItem(new[] { "MessageDialogDemoModeInvalidRowTitle" }, "MessageDialogDemoModeInvalidRowTitle"));
+            Add(messageDialogDownload = new TranslationItem(new[] { "MessageDialogDownload" }, "MessageDialogDownload"));
+            Add(messageDialogDownloadTitle = new TranslationItem(new[] { "MessageDialogDownloadTitle" }, "MessageDialogDownloadTitle"));
+            Add(messageDialogProjectChangedTitle = new TranslationItem(new[] { "MessageDialogProjectChangedTitle" }, "MessageDialogProjectChangedTitle"));
+            Add(messageDialogProjectChangedWithoutStore = new TranslationItem(new[] { "MessageDialogProjectChangedWithoutStore" }, "MessageDialogProjectChangedWithoutStore"));
+            Add(messageDialogProjectStore = new TranslationItem(new[] { "MessageDialogProjectStore" }, "MessageDialogProjectStore"));
+            Add(messageDialogProjectStoreTitle = new TranslationItem(new[] { "MessageDialogProjectStoreTitle" }, "MessageDialogProjectStoreTitle"));
+            Add(messageDialogUpload = new TranslationItem(new[] { "MessageDialogUpload" }, "MessageDialogUpload"));
+            Add(messageDialogUploadTitle = new TranslationItem(new[] { "MessageDialogUploadTitle" }, "MessageDialogUploadTitle"));
+            Add(motionCompleteLed = new TranslationItem(new[] { "MotionCompleteLed" }, "MotionCompleteLed"));
+            Add(nextButton = new TranslationItem(new[] { "NextButton" }, "NextButton"));
+            Add(positionDetailsPositionType = new TranslationItem(new[] { "PositionDetailsPositionType" }, "PositionDetailsPositionType"));
+            Add(previousButton = new TranslationItem(new[] { "PreviousButton" }, "PreviousButton"));
+            Add(readyLed = new TranslationItem(new[] { "ReadyLed" }, "ReadyLed"));
+            Add(releaseLed = new TranslationItem(new[] { "ReleaseLed" }, "ReleaseLed"));
+            Add(runModeLabel = new TranslationItem(new[] { "RunModeLabel" }, "RunModeLabel"));
+            Add(setLabel = new TranslationItem(new[] { "SetLabel" }, "SetLabel"));
+            Add(statusLabel = new TranslationItem(new[] { "StatusLabel" }, "StatusLabel"));
+            Add(stopLed = new TranslationItem(new[] { "StopLed" }, "StopLed"));
+            Add(storeButton = new TranslationItem(new[] { "StoreButton" }, "StoreButton"));
+            Add(syncButton = new TranslationItem(new[] { "SyncButton" }, "SyncButton"));
+            Add(syncDialogBoolValueFalse = new TranslationItem(new[] { "SyncDialogBoolValueFalse" }, "SyncDialogBoolValueFalse"));
+            Add(targetPosValueLabel = new TranslationItem(new[] { "TargetPosValueLabel" }, "TargetPosValueLabel"));
+            Add(testModeUserControlGroupBoxTitle = new TranslationItem(new[] { "TestModeUserControlGroupBoxTitle" }, "TestModeUserControlGroupBoxTitle"));
+            Add(tooltipDownload = new TranslationItem(new[] { "TooltipDownload" }, "TooltipDownload"));
+            Add(tooltipHelp = new TranslationItem(new[] { "TooltipHelp" }, "TooltipHelp"));
+            Add(tooltipNextPage = new TranslationItem(new[] { "TooltipNextPage" }, "TooltipNextPage"));
+            Add(tooltipPositioning = new TranslationItem(new[] { "TooltipPositioning" }, "TooltipPositioning"));
+            Add(tooltipPreviousPage = new TranslationItem(new[] { "TooltipPreviousPage" }, "TooltipPreviousPage"));
+            Add(tooltipStop = new TranslationItem(new[] { "TooltipStop" }, "TooltipStop"));
+            Add(tooltipStore = new TranslationItem(new[] { "TooltipStore" }, "TooltipStore"));
+            Add(tooltipSync = new TranslationItem(new[] { "TooltipSync" }, "TooltipSync"));
+            Add(tooltipTraceStart = new TranslationItem(new[] { "TooltipTraceStart" }, "TooltipTraceStart"));
+            Add(tooltipTraceStop = new TranslationItem(new[] { "TooltipTraceStop" }, "TooltipTraceStop"));
+            Add(tooltipUpload = new TranslationItem(new[] { "TooltipUpload" }, "TooltipUpload"));
+            Add(traceButtonStart = new TranslationItem(new[] { "TraceButtonStart" }, "TraceButtonStart"));
+            Add(traceButtonStop = new TranslationItem(new[] { "TraceButtonStop" }, "TraceButtonStop"));
+            Add(uploadButton = new TranslationItem(new[] { "UploadButton" }, "UploadButton"));
+            Add(velocityValueLabel = new TranslationItem(new[] { "VelocityValueLabel" }, "VelocityValueLabel"));
+            Add(warningTextResetRequired = new TranslationItem(new[] { "WarningTextResetRequired" }, "WarningTextResetRequired"));
+        }
+
+        public TranslationItem ActPosValueLabel
+        {
+            get { return actPosValueLabel; }
+        }
+
+        public TranslationItem CITerminalFailure
+        {
+            get { return cITerminalFailure; }
+        }
+
+        public TranslationItem CITerminalFailureTitle
+        {
+            get { return cITerminalFailureTitle; }
+        }
+
+        public TranslationItem DownloadButton
+        {
+            get { return downloadButton; }
+        }
+
+        public TranslationItem DynamicDataGroupBox
+        {
+            get { return dynamicDataGroupBox; }
+        }
+
+        public TranslationItem ErrorTextFirmwareFileInvalidFirmwareHeaderID
+        {
+            get { return errorTextFirmwareFileInvalidFirmwareHeaderID; }
+        }
+
+        public TranslationItem FirmwareHeaderListControlColumnDevice
+        {
+            get { return firmwareHeaderListControlColumnDevice; }
+        }
+
+        public TranslationItem FirmwareWizardMessageControlCheckBoxNoFirmware
+        {
+            get { return firmwareWizardMessageControlCheckBoxNoFirmware; }
+        }
+
+        public TranslationItem HelpButton
+        {
+            get { return helpButton; }
+        }
+
+        public TranslationItem InterfaceProfibusBaudrate
+        {
+            get { return interfaceProfibusBaudrate; }
+        }
+
+        public TranslationItem InterfaceProfibusBusAddress
+        {
+            get { return interfaceProfibusBusAddress; }
+        }
+
+        public TranslationItem MessageDialogDemoModeInvalidRowMessage
+        {
+            get { return messageDialogDemoModeInvalidRowMessage; }
+        }
+
+        public TranslationItem MessageDialogDemoModeInvalidRowTitle
+        {
+            get { return messageDialogDemoModeInvalidRowTitle; }
+        }
+
+        public TranslationItem MessageDialogDownload
+        {
+            get { return messageDialogDownload; }
+        }
+
+        public TranslationItem MessageDialogDownloadTitle
+        {
+            get { return messageDialogDownloadTitle; }
+        }
+
+        public TranslationItem MessageDialogProjectChangedTitle
+        {
+            get { return messageDialogProjectChangedTitle; }
+        }
+
+        public TranslationItem MessageDialogProjectChangedWithoutStore
+        {
+            get { return messageDialogProjectChangedWithoutStore; }
+        }
+
+        public TranslationItem MessageDialogProjectStore
+        {
+            get { return messageDialogProjectStore; }
+        }
+
+        public TranslationItem MessageDialogProjectStoreTitle
+        {
+            get { return messageDialogProjectStoreTitle; }
+        }
+
+        public TranslationItem MessageDialogUpload
+        {
+            get { return messageDialogUpload; }
+        }
+
+        public TranslationItem MessageDialogUploadTitle
+        {
+            get { return messageDialogUploadTitle; }
+        }
+
+        public TranslationItem MotionCompleteLed
+        {
+            get { return motionCompleteLed; }
+        }
+
+        public TranslationItem NextButton
+        {
+            get { return nextButton; }
+        }
+
+        public TranslationItem PositionDetailsPositionType
+        {
+            get { return positionDetailsPositionType; }
+        }
+
+        public TranslationItem PreviousButton
+        {
+            get { return previousButton; }
+        }
+
+        public TranslationItem ReadyLed
+        {
+            get { return readyLed; }
+        }
+
+        public TranslationItem ReleaseLed
+        {
+            get { return releaseLed; }
+        }
+
+        public TranslationItem RunModeLabel
+        {
+            get { return runModeLabel; }
+        }
+
+        public TranslationItem SetLabel
+        {
+            get { return setLabel; }
+        }
+
+        public TranslationItem StatusLabel
+        {
+            get { return statusLabel; }
+        }
+
+        public TranslationItem StopLed
+        {
+            get { return stopLed; }
+        }
+
+        public TranslationItem StoreButton
+        {
+            get { return storeButton; }
+        }
+
+        public TranslationItem SyncButton
+        {
+            get { return syncButton; }
+        }
+
+        public TranslationItem SyncDialogBoolValueFalse
+        {
+            get { return syncDialogBoolValueFalse; }
+        }
+
+        public TranslationItem TargetPosValueLabel
+        {
+            get { return targetPosValueLabel; }
+        }
+
+        public TranslationItem TestModeUserControlGroupBoxTitle
+        {
+            get { return testModeUserControlGroupBoxTitle; }
+        }
+
+        public TranslationItem TooltipDownload
+        {
+            get { return tooltipDownload; }
+        }
+
+        public TranslationItem TooltipHelp
+        {
+            get { return tooltipHelp; }
+        }
+
+        public TranslationItem TooltipNextPage
+        {
+            get { return tooltipNextPage; }
+        }
+
+        public TranslationItem TooltipPositioning
+        {
+            get { return tooltipPositioning; }
+        }
+
+        public TranslationItem TooltipPreviousPage
+        {
+            get { return tooltipPreviousPage; }
+        }
+
+        public TranslationItem TooltipStop
+        {
+            get { return tooltipStop; }
+        }
+
+        public TranslationItem TooltipStore
+        {
+            get { return tooltipStore; }
+        }
+
+        public TranslationItem TooltipSync
+        {
+            get { return tooltipSync; }
+        }
+
+        public TranslationItem TooltipTraceStart
+        {
+            get { return tooltipTraceStart; }
+        }
+
+        public TranslationItem TooltipTraceStop
+        {
+            get { return tooltipTraceStop; }
+        }
+
+        public TranslationItem TooltipUpload
+        {
+            get { return tooltipUpload; }
+        }
+
+        public TranslationItem TraceButtonStart
+        {
+            get { return traceButtonStart; }
+        }
+
+        public TranslationItem TraceButtonStop
+        {
+            get { return traceButtonStop; }
+        }
+
+        public TranslationItem UploadButton
+        {
+            get { return uploadButton; }
+        }
+
+        public TranslationItem VelocityValueLabel
+        {
+            get { return velocityValueLabel; }
+        }
+
+        public TranslationItem WarningTextResetRequired
+        {
+            get { return warningTextResetRequired; }
         }
     }
 }

@@ -166,6 +166,7 @@ namespace Zallevia.TORNETOR.PlugInBase
         public virtual bool StoreNecessary
         {
             get { return false; }
+            set { }
         }
 
         public virtual void StoreChanges()

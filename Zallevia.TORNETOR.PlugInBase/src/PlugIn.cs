@@ -112,6 +112,17 @@ namespace Zallevia.TORNETOR.PlugInBase
         }
 
         /// <summary>Index of a tree image in TreeViewImages; -1 if there is none of that key.</summary>
+        /// <summary>Adds an image from a resource of the assembly, its transparent colour made transparent.</summary>
+        protected void AddTreeViewImage(string key, System.Reflection.Assembly assembly, string resourceName, Color transparentColor)
+        {
+            using (var stream = assembly.GetManifestResourceStream(resourceName))
+            {
+                var bitmap = new Bitmap(stream);
+                bitmap.MakeTransparent(transparentColor);
+                AddTreeViewImage(key, bitmap);
+            }
+        }
+
         public int GetTreeViewImageIndex(string key)
         {
             return treeViewImages.Images.IndexOfKey(key);

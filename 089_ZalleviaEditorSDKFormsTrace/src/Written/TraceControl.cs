@@ -221,7 +221,17 @@ namespace Zallevia.EditorSDK.Forms.Trace
     }
 
     /// <summary>The traces of a control: each delivery adds a trace or changes the shown one, as its view mode says.</summary>
-    public class TraceManager
+    /// <summary>The traces of a trace control: where they are kept and the delivery of uploaded ones.</summary>
+    public interface ITraceManager
+    {
+        string TraceDataPathVariableName { get; set; }
+
+        string TracePersistencePathVariableName { get; set; }
+
+        void DeliverTrace(TraceContainer[] containers, TraceParameters parameters);
+    }
+
+    public class TraceManager : ITraceManager
     {
         private readonly List<DeliveredTrace> traces = new List<DeliveredTrace>();
 

@@ -434,6 +434,11 @@ namespace Zallevia.EditorSDK.Data
     /// </summary>
     /// <param name="value">Variable value.</param>
     /// <param name="type">Variable type or null if not needed (e. g. for "var" tag).</param>
+    public void SetValue(String value)
+    {
+      SetValue(value, null);
+    }
+
     public void SetValue(String value, String type)
     {
       Variant newVal;

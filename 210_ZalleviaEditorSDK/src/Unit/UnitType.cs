@@ -176,6 +176,12 @@ namespace Zallevia.EditorSDK.Unit
 				factorVar.Value = Variant.Factory.Create(factorVar.Value, UnitItem.Factor);
 		}
 
+		/// <summary>Tells the controls showing values of this unit type to show them again (after its factor changed).</summary>
+		public void UnitRefresh()
+		{
+			OnUnitChanged(EventArgs.Empty);
+		}
+
 		protected virtual void OnUnitChanged(EventArgs e)
 		{
 			if (UnitChanged != null)

@@ -23,6 +23,31 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         {
         }
 
+        /// <summary>A unit of the given variables (added by the caller or a derived unit).</summary>
+        public SynchronisationUnit(string translationKey, params SynchronizedVariable[] synchronizedVariables)
+            : this(translationKey, (string)null, null)
+        {
+            AddSynchronizedVariables(synchronizedVariables ?? new SynchronizedVariable[0]);
+        }
+
+        /// <summary>The unit of a value panel: its label and variable in its unit.</summary>
+        public SynchronisationUnit(Zallevia.EditorSDK.Forms.ValuePanel valuePanel)
+            : this(valuePanel.LabelTranslationKey, valuePanel.ValueVar, valuePanel.UnitType)
+        {
+        }
+
+        /// <summary>The unit of a combo panel: its label and variable.</summary>
+        public SynchronisationUnit(Zallevia.EditorSDK.Forms.ComboPanel comboPanel)
+            : this(comboPanel.LabelTranslationKey, comboPanel.ValueVar, null)
+        {
+        }
+
+        /// <summary>The unit of a check box: its text and variable.</summary>
+        public SynchronisationUnit(Zallevia.EditorSDK.Forms.CheckBox checkBox)
+            : this(checkBox.TranslationKey, checkBox.CheckedVar, null)
+        {
+        }
+
         /// <summary>A unit of one variable shown in a unit type ("Position", "Velocity", ...).</summary>
         public SynchronisationUnit(string translationKey, string variableName, string unitType)
         {
@@ -42,7 +67,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         /// <summary>Whether only differing variables are listed.</summary>
         public bool ShowDifferencesOnly { get; set; }
 
-        protected void AddSynchronizedVariables(SynchronizedVariable[] synchronizedVariables)
+        /// <summary>What a synchronisation may do with the unit.</summary>
+        public virtual SyncAction SyncActionsAllowed
+        {
+            get { return SyncAction.Both; }
+        }
+
+        protected void AddSynchronizedVariables(params SynchronizedVariable[] synchronizedVariables)
         {
             variables.AddRange(synchronizedVariables.Where(v => v != null));
         }
@@ -98,6 +129,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         {
         }
 
+        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits,
+                                    bool disableWhenTabPageInvisible)
+            : this(name, uploadMethods, downloadMethods, synchronisationUnits)
+        {
+            DisableWhenTabPageInvisible = disableWhenTabPageInvisible;
+        }
+
         public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits)
         {
             Name = name;
@@ -115,6 +153,30 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
 
         public SynchronisationUnit[] SynchronisationUnits { get; private set; }
 
+        /// <summary>The page's name (translation key) in transfer messages.</summary>
+        public string TranslationKey
+        {
+            get { return Name; }
+        }
+
+        /// <summary>The adapter is left out while the tab page it belongs to is hidden.</summary>
+        public bool DisableWhenTabPageInvisible { get; private set; }
+
+        public string[] GetUploadMethods()
+        {
+            return (string[])UploadMethods.Clone();
+        }
+
+        public string[] GetDownloadMethods()
+        {
+            return (string[])DownloadMethods.Clone();
+        }
+
+        public SynchronisationUnit[] GetSynchronisationUnits()
+        {
+            return (SynchronisationUnit[])SynchronisationUnits.Clone();
+        }
+
         public override string ToString()
         {
             return Name;
@@ -124,19 +186,31 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
 {
-    using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 
     /// <summary>What a synchronisation does with a variable: write the plug-in's value or take the device's.</summary>
+    [Flags]
     public enum SyncAction
     {
-        Download,
-        Upload,
-        AlwaysRefreshFromDevice
+        None = 0,
+        Download = 1,
+        Upload = 2,
+        Both = Download | Upload,
+        ActionDown = Download,
+        AlwaysRefreshFromDevice = 4,
+        Downloadable = 8,
+        MonitorRead = 16,
+        MonitorFreeze = 32,
+        ViewAlways = 64
     }
 
     /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>
     public class SynchronizedVariable
     {
+        public SynchronizedVariable(string variableName, string unitType, SyncAction syncAction)
+            : this(null, variableName, unitType, syncAction)
+        {
+        }
+
         public SynchronizedVariable(string translationKey, string variableName, string unitType, SyncAction syncAction)
         {
             TranslationKey = translationKey;

@@ -8,5 +8,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste
     [Serializable]
     public class CopyPasteVariable
     {
+        public CopyPasteVariable(string variableName, Zallevia.EditorSDK.Data.Variant variableValue)
+        {
+            VariableName = variableName;
+            VariableValue = variableValue;
+        }
+
+        /// <summary>The full name of the variable (a paste may point it at another one).</summary>
+        public string VariableName { get; set; }
+
+        public Zallevia.EditorSDK.Data.Variant VariableValue { get; set; }
     }
 }

@@ -50,6 +50,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public int? PolePairs { get; set; }
         /// <summary>ms.</summary>
         public double? ComputingTimeMeasuringSystem { get; set; }
+        public bool IsUserDefinedMotor { get; set; }
+        public bool? HasMultiTurnEncoder { get; set; }
+        public bool? HasSingleTurnEncoder { get; set; }
+        public bool? HasEnDatEncoder { get; set; }
+        public bool? HasHiperfaceEncoder { get; set; }
+        /// <summary>A.</summary>
+        public double? RatedCurrent { get; set; }
+        /// <summary>A.</summary>
+        public double? MaximumCurrent { get; set; }
+        /// <summary>s.</summary>
+        public double? TimeLimitPeakTorque { get; set; }
     }
 
     /// <summary>A motor controller of the drives database.</summary>
@@ -78,6 +89,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public double? ConversionFactorPositionController { get; set; }
         public double? ScalingFactorSpeedController { get; set; }
         public double? ScalingFactorPositionController { get; set; }
+        public int? Commutation { get; set; }
+        public int? CurrentControlStructure { get; set; }
+        public int? SpeedControlStructure { get; set; }
+        public int? OutputSpeedControl { get; set; }
+        /// <summary>A.</summary>
+        public double? RatedCurrent { get; set; }
+        /// <summary>A.</summary>
+        public double? MaximumCurrent { get; set; }
+        /// <summary>s.</summary>
+        public double? TimeLimitMaximumPower { get; set; }
     }
 
     /// <summary>An axis (mechanics) of the drives database.</summary>
@@ -133,6 +154,21 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public double? NoiseTransmission { get; set; }
         public double? PhaseStabilityPositionController { get; set; }
         public double? GainMarginPositionControllerDraft { get; set; }
+        public string IdentCode { get; set; }
+        /// <summary>mm; the stroke of the axis as ordered.</summary>
+        public double? WorkingStroke { get; set; }
+        public int? ThreeMassOscillatorModel { get; set; }
+        public int? CriterionSpeedController { get; set; }
+        public double? StiffnessBallScrewNut { get; set; }
+        public double? DampingBallScrewNut { get; set; }
+
+        /// <summary>Whether the other axis has the same mechanical data (the device need not be set up again).</summary>
+        public bool IsInternalDataSetEqualWith(Axis other)
+        {
+            return other != null && other.MechanicalType == MechanicalType && other.Size == Size && other.Linear == Linear
+                   && other.FeedConstant == FeedConstant && other.EffectiveDiameter == EffectiveDiameter
+                   && other.GearReductionERMB == GearReductionERMB;
+        }
     }
 
     /// <summary>A clutch of the drives database.</summary>
@@ -144,6 +180,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public double MomentOfInertia { get; set; }
         public double? TorsionalStiffnessPole { get; set; }
         public double? MomentOfInertiaPole { get; set; }
+        public double? Damping { get; set; }
+        /// <summary>The motor and axis the clutch joins; parallel mount (belt) or axial.</summary>
+        public int MotorId { get; set; }
+        public int AxisId { get; set; }
+        public bool ParallelMount { get; set; }
     }
 
     /// <summary>A gear of the drives database.</summary>
@@ -153,6 +194,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public int? MechanicalConnections { get; set; }
         public double? TorsionalStiffness { get; set; }
         public double? MomentOfInertiaMotor { get; set; }
+        /// <summary>The gear's name (a translation key of the database).</summary>
+        public string Name { get; set; }
+        public GearFactor Factor { get; set; }
     }
 
     /// <summary>A mounting kit (motor to axis); a connection shaft carries its own clutch.</summary>
@@ -160,11 +204,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     {
         public int Id { get; set; }
         public Clutch Clutch { get; set; }
+        public string IdentCode { get; set; }
+        /// <summary>Whether the kit is built into the axis (no separate part to order).</summary>
+        public bool IsInternalMountingKit { get; set; }
+        /// <summary>Whether the kit is the default one of its axis and motor.</summary>
+        public bool IsDefault { get; set; }
     }
 
     /// <summary>A drive system (a product family of motors, axes and controllers) of the drives database.</summary>
     public class DriveSystem
     {
         public int Id { get; set; }
+    }
+
+    /// <summary>The ratio of a gear: motor revolutions (numerator) per output revolutions (denominator).</summary>
+    public class GearFactor
+    {
+        public int Numerator { get; set; }
+        public int Denominator { get; set; }
     }
 }

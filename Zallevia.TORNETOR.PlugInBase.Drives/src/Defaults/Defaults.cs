@@ -92,7 +92,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
             finally
             {
                 running--;
-                suspended.ResumeAll();
+                suspended.ResumeAllVariables();
             }
         }
 
@@ -173,7 +173,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
         }
 
         /// <summary>Lets the held-back events go, in the order the variables were suspended.</summary>
-        public void ResumeAll()
+        public void ResumeAllVariables()
         {
             foreach (Variable variable in variables) variable.ResumeValueChangedEvents(true);
             variables.Clear();

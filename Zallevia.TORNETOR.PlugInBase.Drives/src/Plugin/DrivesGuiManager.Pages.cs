@@ -269,13 +269,19 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         {
             var button = new Button { Image = image, Text = Translate(textKey), AutoSize = true };
             button.Click += (sender, e) => ServiceProvider.SendCommand(command, new CommandEventArgs(null));
-            MainControlPanel.CommandUserControl.Controls.Add(button);
+            MainControlPanel.CommandUserControl.AddButton(button);
         }
 
         /// <summary>Shows a message (text and caption as translation keys) over the host's window.</summary>
         public DialogResult ShowMessageBox(string textKey, string captionKey, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            return Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(FrameworkForm, ServiceProvider, textKey, captionKey, buttons, icon);
+            return ShowMessageBox(textKey, captionKey, buttons, icon, MessageBoxDefaultButton.Button1);
+        }
+
+        public DialogResult ShowMessageBox(string textKey, string captionKey, MessageBoxButtons buttons, MessageBoxIcon icon,
+                                           MessageBoxDefaultButton defaultButton)
+        {
+            return Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(FrameworkForm, ServiceProvider, textKey, captionKey, buttons, icon, defaultButton);
         }
 
         private string Translate(string key)

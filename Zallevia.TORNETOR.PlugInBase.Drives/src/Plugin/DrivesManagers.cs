@@ -398,7 +398,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         }
 
         /// <summary>Whether the device's last motion is complete.</summary>
-        public virtual bool MotionComplete { get { return true; } }
+        public virtual bool MotionComplete { get { return true; } set { } }
 
         /// <summary>The copy of the variables that uploads fill before they are compared with the originals.</summary>
         public VariableCollection GlobalVariablesClone { get; private set; }
@@ -421,9 +421,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return algorithm == null || algorithm.VerifyPassword(password);
         }
 
-        protected virtual DeviceError MapErrorCode() { return DeviceError.Nothing; }
+        protected virtual DeviceError MapErrorCode() { return null; }
         protected virtual DrivesConstants.Enums.ModeOfOperationIndex MapModeOfOperationCode() { return DrivesConstants.Enums.ModeOfOperationIndex.None; }
-        protected virtual DeviceError MapWarningCode() { return DeviceError.Nothing; }
+        protected virtual DeviceError MapWarningCode() { return null; }
         protected virtual bool BeforeDownload() { return true; }
         protected virtual bool BeforeSync() { return true; }
         protected virtual void AfterDownload() { }

@@ -120,7 +120,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     /// The command buttons of a drive plug-in (online/offline, upload, download, synchronise, store, stop, trace); each
     /// sends its command to the plug-in's service provider.
     /// </summary>
-    public class CommandUserControl : FlowLayoutPanel
+    public class CommandUserControl : Zallevia.EditorSDK.Forms.UserControl
     {
         /// <summary>The look of the trace button.</summary>
         public enum TraceState
@@ -139,10 +139,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         private readonly Button online, upload, download, sync, store, storeEncoder, restore, stop, trace, previous, next, help;
         private TraceState traceState;
 
+        private readonly FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Fill };
+
         public CommandUserControl()
         {
             Dock = DockStyle.Top;
             Height = 30;
+            Controls.Add(bar);
             online = Add("Online", "OnlineOfflineCommand");
             upload = Add("Upload", "UploadCommand");
             download = Add("Download", "DownloadCommand");
@@ -159,8 +162,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             previous.Visible = next.Visible = help.Visible = false;
         }
 
-        /// <summary>The service provider the buttons send their commands to.</summary>
-        public IEditorServiceProvider ServiceProvider { get; set; }
+        /// <summary>Adds a button (or another control) to the bar.</summary>
+        public void AddButton(Control button)
+        {
+            bar.Controls.Add(button);
+        }
 
         private Button Add(string text, string command)
         {
@@ -169,7 +175,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             {
                 if (ServiceProvider != null) ServiceProvider.SendCommand((string)((Button)sender).Tag, CommandEventArgs.Empty);
             };
-            Controls.Add(button);
+            bar.Controls.Add(button);
             return button;
         }
 

@@ -15,6 +15,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             DrivesVarsT.DrivesT.IFHPPPlusEditorT FHPPPlusEditor { get; }
             DrivesVarsT.DrivesT.IFHPPPlusMonitorT FHPPPlusMonitor { get; }
             DrivesVarsT.DrivesT.IPluginT Plugin { get; }
+            IntVar PositionTableDetailsDisplayIndex { get; }
+            DrivesVarsT.DrivesT.IMultiDeviceT MultiDevice { get; }
+            DrivesVarsT.DrivesT.IMultiPluginT MultiPlugin { get; }
             DrivesT GetVar();
         }
 
@@ -81,6 +84,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             private FHPPPlusMonitorT fHPPPlusMonitor;
             private PluginT plugin;
 
+            private IntVar positionTableDetailsDisplayIndex;
+
+            private MultiDeviceT multiDevice;
+
+            private MultiPluginT multiPlugin;
+
             public DrivesT(string name, VariantFactory varFactory)
                 : base(name)
             {
@@ -90,6 +99,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 Add(fHPPPlusEditor = new FHPPPlusEditorT("FHPPPlusEditor", varFactory));
                 Add(fHPPPlusMonitor = new FHPPPlusMonitorT("FHPPPlusMonitor", varFactory));
                 Add(plugin = new PluginT("Plugin", varFactory));
+                Add(positionTableDetailsDisplayIndex = new IntVar("PositionTableDetailsDisplayIndex"));
+                positionTableDetailsDisplayIndex.DefaultSaveData = true;
+                Add(multiDevice = new MultiDeviceT("MultiDevice", varFactory));
+                Add(multiPlugin = new MultiPluginT("MultiPlugin", varFactory));
                 Fixed = true;
             }
 
@@ -112,6 +125,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 fHPPPlusEditor = (FHPPPlusEditorT)Members["FHPPPlusEditor"];
                 fHPPPlusMonitor = (FHPPPlusMonitorT)Members["FHPPPlusMonitor"];
                 plugin = (PluginT)Members["Plugin"];
+                positionTableDetailsDisplayIndex = (IntVar)Members["PositionTableDetailsDisplayIndex"];
+                multiDevice = (MultiDeviceT)Members["MultiDevice"];
+                multiPlugin = (MultiPluginT)Members["MultiPlugin"];
             }
 
             DrivesVarsT.DrivesT.IDeviceT DrivesVarsT.IDrivesT.Device
@@ -137,6 +153,21 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             DrivesVarsT.DrivesT.IPluginT DrivesVarsT.IDrivesT.Plugin
             {
                 get { return plugin; }
+            }
+
+            IntVar DrivesVarsT.IDrivesT.PositionTableDetailsDisplayIndex
+            {
+                get { return positionTableDetailsDisplayIndex; }
+            }
+
+            DrivesVarsT.DrivesT.IMultiDeviceT DrivesVarsT.IDrivesT.MultiDevice
+            {
+                get { return multiDevice; }
+            }
+
+            DrivesVarsT.DrivesT.IMultiPluginT DrivesVarsT.IDrivesT.MultiPlugin
+            {
+                get { return multiPlugin; }
             }
 
             DrivesT DrivesVarsT.IDrivesT.GetVar()
@@ -535,6 +566,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar UsesRS232 { get; }
                     BoolVar UsesStandardPassword { get; }
                     BoolVar UsesUSB { get; }
+                    BoolVar WarningSupported { get; }
+                    IntVar Baudrate { get; }
                     ConfigurationT GetVar();
                 }
 
@@ -549,6 +582,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 {
                     BoolVar LastUploadDownloadSyncStoreOperationSucceeded { get; }
                     BoolVar WriteAccess { get; }
+                    BoolVar StoreNecessary { get; }
+                    BoolVar TORNETORPasswordEnteredCorrect { get; }
                     StatusT GetVar();
                 }
 
@@ -617,6 +652,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private BoolVar usesStandardPassword;
                     private BoolVar usesUSB;
 
+                    private BoolVar warningSupported;
+
+                    private IntVar baudrate;
+
                     public ConfigurationT(string name, VariantFactory varFactory)
                         : base(name)
                     {
@@ -639,6 +678,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         usesStandardPassword.DefaultSaveData = true;
                         Add(usesUSB = new BoolVar("UsesUSB"));
                         usesUSB.DefaultSaveData = true;
+                        Add(warningSupported = new BoolVar("WarningSupported"));
+                        warningSupported.DefaultSaveData = true;
+                        Add(baudrate = new IntVar("Baudrate"));
+                        baudrate.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -665,6 +708,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         usesRS232 = (BoolVar)Members["UsesRS232"];
                         usesStandardPassword = (BoolVar)Members["UsesStandardPassword"];
                         usesUSB = (BoolVar)Members["UsesUSB"];
+                        warningSupported = (BoolVar)Members["WarningSupported"];
+                        baudrate = (IntVar)Members["Baudrate"];
                     }
 
                     StringVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.ActiveComport
@@ -710,6 +755,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.UsesUSB
                     {
                         get { return usesUSB; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.WarningSupported
+                    {
+                        get { return warningSupported; }
+                    }
+
+                    IntVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.Baudrate
+                    {
+                        get { return baudrate; }
                     }
 
                     ConfigurationT DrivesVarsT.DrivesT.PluginT.IConfigurationT.GetVar()
@@ -773,6 +828,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private BoolVar lastUploadDownloadSyncStoreOperationSucceeded;
                     private BoolVar writeAccess;
 
+                    private BoolVar storeNecessary;
+
+                    private BoolVar tORNETORPasswordEnteredCorrect;
+
                     public StatusT(string name, VariantFactory varFactory)
                         : base(name)
                     {
@@ -781,6 +840,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         lastUploadDownloadSyncStoreOperationSucceeded.DefaultSaveData = true;
                         Add(writeAccess = new BoolVar("WriteAccess"));
                         writeAccess.DefaultSaveData = true;
+                        Add(storeNecessary = new BoolVar("StoreNecessary"));
+                        storeNecessary.DefaultSaveData = true;
+                        Add(tORNETORPasswordEnteredCorrect = new BoolVar("TORNETORPasswordEnteredCorrect"));
+                        tORNETORPasswordEnteredCorrect.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -800,6 +863,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     {
                         lastUploadDownloadSyncStoreOperationSucceeded = (BoolVar)Members["LastUploadDownloadSyncStoreOperationSucceeded"];
                         writeAccess = (BoolVar)Members["WriteAccess"];
+                        storeNecessary = (BoolVar)Members["StoreNecessary"];
+                        tORNETORPasswordEnteredCorrect = (BoolVar)Members["TORNETORPasswordEnteredCorrect"];
                     }
 
                     BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.LastUploadDownloadSyncStoreOperationSucceeded
@@ -810,6 +875,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.WriteAccess
                     {
                         get { return writeAccess; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.StoreNecessary
+                    {
+                        get { return storeNecessary; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.TORNETORPasswordEnteredCorrect
+                    {
+                        get { return tORNETORPasswordEnteredCorrect; }
                     }
 
                     StatusT DrivesVarsT.DrivesT.PluginT.IStatusT.GetVar()

@@ -75,7 +75,7 @@ namespace SourceGrid2.VisualModels
         public Image Image { get { return image; } set { CheckWrite(); image = value; OnChange(); } }
         public ContentAlignment ImageAlignment { get { return imageAlignment; } set { CheckWrite(); imageAlignment = value; OnChange(); } }
 
-        public Font GetCellFont(ICellVirtual cell)
+        public virtual Font GetCellFont(ICellVirtual cell)
         {
             if (font != null) return font;
             return cell != null && cell.Grid != null ? cell.Grid.Font : Control.DefaultFont;
