@@ -324,11 +324,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(FrameworkForm, ServiceProvider, textKey, captionKey, buttons, icon, defaultButton);
         }
 
-        public DialogResult ShowMessageBox(string textKey, string captionKey, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
-        {
-            return Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(FrameworkForm, ServiceProvider, textKey, captionKey, buttons, icon, defaultButton);
-        }
-
         private string Translate(string key)
         {
             return key == null ? string.Empty : ServiceProvider != null && ServiceProvider.TransTable != null ? ServiceProvider.TransTable.Translate(key) : key;
