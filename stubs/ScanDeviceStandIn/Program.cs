@@ -9,12 +9,15 @@ namespace ScanDeviceStandIn
         /// <summary>
         /// ScanDeviceStandIn [--netscan-port N] [--ftp-port N] [--fgmc-port N] [--fgmc-devices FILE] [--way-port N] [--way-devices FILE] [--sbox-devices FILE] [--talteto-port N] [--ftp-root DIR] [--telnet-port N] [--user U] [--password P] [--devices FILE]
         ///   [--shell-port N] (boot loader shell of the first FGMC device on 127.0.0.2:N, host 127.0.0.1:N; set EShell.Address=127.0.0.2, EShell.Port=N)
-        ///   [--runtime-port N [--runtime-device NAME]] (CODESYS runtime PLC shell of the FGMC device NAME, by default the last one, on 127.0.0.1:N)
+        ///   [--runtime-port N [--runtime-device NAME] [--iolink-device PORT:SERIAL]...] (CODESYS runtime PLC shell of the FGMC device NAME,
+        ///   by default the last one, on 127.0.0.1:N; with IO-Link devices on the ports of its 4-port IO-Link master)
         /// </summary>
         public static int Main(string[] args)
         {
             int netscanPort = 7508, ftpPort = 2121, fgmcPort = 10002, wayPort = 7509, shellPort = 0, telnetPort = 2323, taltetoPort = 18400, runtimePort = 0;
             string runtimeDevice = null;
+            var ioLink = new IoLinkMaster(4);
+            bool hasIoLink = false;
             string ftpRoot = Path.Combine(Path.GetTempPath(), "ScanDeviceStandIn-ftp");
             string user = "admin", password = "admin";
             string devicesFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt");
@@ -41,6 +44,11 @@ namespace ScanDeviceStandIn
                     case "--talteto-port": taltetoPort = int.Parse(args[i + 1]); break;
                     case "--runtime-port": runtimePort = int.Parse(args[i + 1]); break;
                     case "--runtime-device": runtimeDevice = args[i + 1]; break;
+                    case "--iolink-device":
+                        var portAndSerial = args[i + 1].Split(':');
+                        ioLink.Ports[int.Parse(portAndSerial[0]) - 1] = new IoLinkDevice(portAndSerial[1]);
+                        hasIoLink = true;
+                        break;
                     default: Console.Error.WriteLine("unknown option " + args[i]); return 1;
                 }
             }
@@ -59,7 +67,10 @@ namespace ScanDeviceStandIn
                 if (shell != null)
                     Console.WriteLine("Boot loader shell of {0} on 127.0.0.2:{1} (EShell.Address=127.0.0.2, EShell.Port={1}, local adapter 127.0.0.1)", shell.Device.Device.Name, shellPort);
                 if (runtime != null)
-                    Console.WriteLine("CODESYS runtime PLC shell of {0} on 127.0.0.1:{1}", runtime.Device.Name, runtime.Port);
+                {
+                    runtime.IoLink = hasIoLink ? ioLink : null;
+                    Console.WriteLine("CODESYS runtime PLC shell of {0} on 127.0.0.1:{1}{2}", runtime.Device.Name, runtime.Port, hasIoLink ? " with its IO-Link master" : "");
+                }
                 Console.WriteLine("Talteto multicast stand-in on 127.0.0.1:{0} ({1} devices; set Talteto.ScanAddress=127.0.0.1, Talteto.Port={0})", talteto.Port, talteto.Devices.Count);
                 Console.WriteLine("WAY stand-in on 127.0.0.1:{0} (set WAY_STANDIN_ENDPOINT=127.0.0.1:{0} for the native search stand-in)", way.Port);
                 Console.WriteLine("Generic multicast protocol (FGMC) stand-in on 127.0.0.1:{0}, SBOx devices on the same port ({1})", fgmc.Port, fgmc.Sbox.Devices.Count);

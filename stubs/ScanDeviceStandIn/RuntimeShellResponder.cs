@@ -3,6 +3,7 @@
 // message preceded by its int32 length; request = int32 group, int32 service, int32 tag count, tags (int32 id, int32
 // length, bytes); reply = int32 tag count and the tags). Service group 0x11, service 1: tag 0 holds the command line,
 // reply tag 0 the shell's text. The network settings are the FGMC device's own (a scan sees the changes after reboot).
+// A controller with an IO-Link master also answers its IO-Link services (IoLinkMaster.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,6 +39,9 @@ namespace ScanDeviceStandIn
         public FgmcDevice Device { get; }
         public IPAddress Dns { get; private set; }
         public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+        /// <summary>The controller's IO-Link master, when it has one (IO-Link services of group 22).</summary>
+        public IoLinkMaster IoLink { get; set; }
+
         /// <summary>The command lines received, in order.</summary>
         public List<string> Commands { get; } = new List<string>();
 
@@ -121,13 +125,17 @@ namespace ScanDeviceStandIn
                         }
                         var answer = new MemoryStream();
                         var writer = new BinaryWriter(answer);
+                        byte[] reply = null;
                         if (group == ShellServiceGroup && service == 1 && line != null)
+                            reply = Encoding.ASCII.GetBytes(Execute(Encoding.ASCII.GetString(line).TrimEnd('\0')));
+                        else if (group == IoLinkMaster.ServiceGroup && IoLink != null && line != null)
+                            reply = IoLink.Answer(service, line);
+                        if (reply != null)
                         {
-                            byte[] text = Encoding.ASCII.GetBytes(Execute(Encoding.ASCII.GetString(line).TrimEnd('\0')));
                             writer.Write(1);
                             writer.Write(0);
-                            writer.Write(text.Length);
-                            writer.Write(text);
+                            writer.Write(reply.Length);
+                            writer.Write(reply);
                         }
                         else
                         {

@@ -36,7 +36,8 @@ namespace Codesys.Tests
             {
                 Host.Start();
                 foreach (var type in new[] { typeof(Zallevia.CDPX.Management), typeof(Zallevia.CPXCEC.Management), typeof(Zallevia.CPXECEC.Management),
-                    typeof(Zallevia.CoDeSys.Management.CommandCategory), typeof(Zallevia.DeviceEditorCPX.IniConverterFactory) })
+                    typeof(Zallevia.CoDeSys.Management.CommandCategory), typeof(Zallevia.DeviceEditorCPX.IniConverterFactory),
+                    typeof(Zallevia.CECC.Management), typeof(Zallevia.PlcDiagnosis.DeviceEditorFactory) })
                     Host.LoadPlugIn(type.Assembly);
                 Host.InstallDevices(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices"));
                 ManagedLibraryManager.Install(new ManagedLibrary("System", "Standard", new Version(3, 5, 15, 0)));

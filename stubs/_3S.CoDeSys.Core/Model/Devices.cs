@@ -1,7 +1,7 @@
 // Stand-in for the CODESYS IDE (not part of its SDK): the device repository with the installed device descriptions, the
 // devices placed in a project with their connectors and parameters, and the device object factory. A device description
 // is read from its XML file (DeviceDescription-1.0: DeviceIdentification, DeviceInfo with AdditionalFiles, Connector with
-// HostParameterSet and AllowOnly, Files); the repository reads the local names only. Its own addition: a
+// HostParameterSet, AllowOnly and Fixed modules, Files); the repository reads the local names only. Its own addition: a
 // <TargetSettings> element under <Device> with <Setting path="...">value</Setting> entries makes a device programmable
 // (the factory gives it a PLC logic object) and answers the target settings.
 using System;
@@ -103,6 +103,8 @@ namespace _3S.CoDeSys.Core.StandIn
         public int ModuleType;
         public List<ParameterTemplate> Parameters = new List<ParameterTemplate>();
         public List<IDeviceIdentification> AllowOnly = new List<IDeviceIdentification>();
+        /// <summary>The devices built into the connector (Fixed modules): created with the device.</summary>
+        public List<IDeviceIdentification> Fixed = new List<IDeviceIdentification>();
     }
 
     public class ParameterTemplate
@@ -189,6 +191,8 @@ namespace _3S.CoDeSys.Core.StandIn
                 }
                 foreach (XElement allowed in Children(Child(c, "AllowOnly"), "Device").Select(a => Child(a, "DeviceIdentification")).Where(a => a != null))
                     connector.AllowOnly.Add(new DeviceIdentification((int)allowed.Attribute("deviceType"), (string)allowed.Attribute("deviceId"), (string)allowed.Attribute("version")));
+                foreach (XElement module in Children(Child(c, "Fixed"), "Module").Select(a => Child(a, "DeviceIdentification")).Where(a => a != null))
+                    connector.Fixed.Add(new DeviceIdentification((int)module.Attribute("deviceType"), (string)module.Attribute("deviceId"), (string)module.Attribute("version")));
                 d.Connectors.Add(connector);
             }
             XElement settings = Child(device, "TargetSettings");
@@ -517,11 +521,19 @@ namespace _3S.CoDeSys.Core.StandIn
                 stBatchArguments.Length > 3 ? stBatchArguments[3] : null));
         }
 
+        /// <summary>A programmable device gets its PLC logic object, a device with built-in modules those modules.</summary>
         public void ObjectCreated(int nProjectHandle, Guid guidObject)
         {
             DeviceObject device = (DeviceObject)Host.ObjectManager.GetObjectToRead(nProjectHandle, guidObject).Object;
             if (device.Description.TargetSettings != null && !device.MetaObject.SubObjectGuids.Any(g => Host.ObjectManager.GetObjectToRead(nProjectHandle, g).Object is PlcLogicObject.IPlcLogicObject))
                 Host.ObjectManager.AddObject(nProjectHandle, guidObject, Guid.NewGuid(), new PlcLogic(), "Plc Logic", 0);
+            int number = 0;
+            foreach (IDeviceIdentification module in device.Description.Connectors.SelectMany(c => c.Fixed))
+            {
+                DeviceObject child = (DeviceObject)Create(module.Type.ToString(CultureInfo.InvariantCulture), module.Id, module.Version);
+                Guid childGuid = Host.ObjectManager.AddObject(nProjectHandle, guidObject, Guid.NewGuid(), child, child.DeviceInfo.Name.Replace(' ', '_') + "_" + ++number, -1);
+                ObjectCreated(nProjectHandle, childGuid);
+            }
         }
     }
 

@@ -199,6 +199,8 @@ namespace _3S.CoDeSys.Core.StandIn
 
         internal void Remove(Project project)
         {
+            foreach (DeviceEditorView view in Host.Engine.Frame.Views.OfType<DeviceEditorView>().Where(v => v.ProjectHandle == project.Handle).ToList())
+                Host.Engine.EditorManager.CloseEditor(view);
             projects.Remove(project);
             Host.ObjectManager.RemoveProject(project.Handle);
         }
