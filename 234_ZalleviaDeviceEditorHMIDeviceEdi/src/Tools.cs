@@ -759,10 +759,18 @@ namespace Zallevia.DeviceEditorHMI.DeviceEditor
             }
             catch (Exception e)
             {
-                MessageBox.Show("Failed to create needed files."
-                                + "\n\n Details:\n" + e, "File Creation Failed", MessageBoxButton.OK,
-                    MessageBoxImage.Exclamation);
+                ShowFileCreationFailed(e);
             }
+        }
+
+        /// <summary>
+        /// The WPF message box in a method of its own, so that CreateHMIFiles is also compiled where WPF is missing (Mono).
+        /// </summary>
+        private static void ShowFileCreationFailed(Exception e)
+        {
+            MessageBox.Show("Failed to create needed files."
+                            + "\n\n Details:\n" + e, "File Creation Failed", MessageBoxButton.OK,
+                MessageBoxImage.Exclamation);
         }
     }
 }

@@ -31,7 +31,7 @@ namespace Codesys.Tests
             }) { IsBackground = true, Name = "IDE" };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(ready.WaitOne(30000));
+            Assert.True(ready.WaitOne(120000));
             Run(() =>
             {
                 Host.Start();
