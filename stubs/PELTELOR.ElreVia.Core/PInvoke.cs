@@ -194,7 +194,9 @@ namespace PELTELOR.ElreVia.PInvoke
             }
             try
             {
-                FileStream stream = new FileStream(Plain(lpFileName), dwCreationDisposition, access, dwShareMode, 0x1000, options);
+                // Mono keeps a handle's share reservation after a FileStream made from its SafeFileHandle closes it, so
+                // the file is opened shareable (as if the caller's exclusive use had ended with its stream).
+                FileStream stream = new FileStream(Plain(lpFileName), dwCreationDisposition, access, dwShareMode | FileShare.ReadWrite | FileShare.Delete, 0x1000, options);
                 SafeFileHandle handle = stream.SafeFileHandle;
                 // The caller's FileStream owns the handle from here on; this one must not close it.
                 GC.SuppressFinalize(stream);
