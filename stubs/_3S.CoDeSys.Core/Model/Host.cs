@@ -107,7 +107,12 @@ namespace _3S.CoDeSys.Core.StandIn
         /// <summary>The registered classes that implement T (commands, editor factories, wizards ...), by their GUIDs.</summary>
         public static IEnumerable<Guid> FindTypes<T>()
         {
-            return ComponentManager.Singleton.PlugInCache.GetTypesFast(typeof(T).FullName, null);
+            return FindTypes(typeof(T));
+        }
+
+        public static IEnumerable<Guid> FindTypes(Type interfaceType)
+        {
+            return ComponentManager.Singleton.PlugInCache.GetTypesFast(interfaceType.FullName, null);
         }
     }
 

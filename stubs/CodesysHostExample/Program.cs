@@ -1,0 +1,177 @@
+// Example of the host's part, a stand-in for what the CODESYS IDE does with the Zallevia add-ins (it is no part of them):
+// it loads the add-ins into the SDK stand-in's in-memory IDE, lists their [TypeGuid] classes, runs a project wizard,
+// asks the device managements which devices they accept, opens the device editor with its communication page and runs
+// the commands (scan by address, network properties, firmware download, USB export). The controller is the CODESYS
+// runtime stand-in of ScanDeviceStandIn, reached at the address in the settings (App.config). With AnswerDialogs the
+// example presses OK in the dialogs the add-ins show and names the USB folder in the save dialog (the user's part).
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using _3S.CoDeSys.Core;
+using _3S.CoDeSys.Core.Commands;
+using _3S.CoDeSys.Core.Components;
+using _3S.CoDeSys.Core.Objects;
+using _3S.CoDeSys.Core.StandIn;
+using _3S.CoDeSys.DeviceCommunicationEditor;
+using _3S.CoDeSys.DeviceEditor;
+using _3S.CoDeSys.DeviceObject;
+using Zallevia.CoDeSys.Management;
+
+namespace CodesysHostExample
+{
+    public static class Program
+    {
+        private static string Setting(string key)
+        {
+            return ConfigurationManager.AppSettings[key];
+        }
+
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            string baseFolder = AppDomain.CurrentDomain.BaseDirectory;
+            if (Setting("AnswerDialogs") == "true")
+                AnswerDialogs(Path.GetFullPath(Path.Combine(baseFolder, Setting("UsbFolder"))));
+
+            // the IDE starts and loads the add-ins
+            Host.Start();
+            foreach (Type addIn in new[] { typeof(Zallevia.CDPX.Management), typeof(Zallevia.CPXCEC.Management), typeof(Zallevia.CECC.Management),
+                typeof(Zallevia.CPXECEC.Management), typeof(Zallevia.PlcDiagnosis.DeviceEditorFactory), typeof(Zallevia.DeviceEditorHMI.DeviceEditor.Main_VM),
+                typeof(Zallevia.DeviceEditorCPX.IniConverterFactory), typeof(CommandCategory) })
+                Host.LoadPlugIn(addIn.Assembly);
+            Console.WriteLine("Add-in classes the IDE finds by their [TypeGuid]:");
+            foreach (Type kind in new[] { typeof(IProjectWizard), typeof(IConnectorEditorFactory), typeof(ICommand), typeof(ICustomizedStandardCommand),
+                typeof(ICustomizedToggleCommand), typeof(IOEMCustomizationProvider), typeof(IDeviceDescriptionConverterFactory), typeof(IDeviceManagement2) })
+                Console.WriteLine("  {0,-36} {1}", kind.Name, string.Join(", ", Host.FindTypes(kind).Select(g => ComponentManager.Singleton.GetType(g).Name)));
+            Host.InstallDevices(Path.Combine(baseFolder, Setting("Devices")));
+            ManagedLibraryManager.Install(new ManagedLibrary("System", "Standard", new Version(3, 5, 15, 0)));
+            Host.Engine.RaiseUIReady();
+
+            // the gateway of the communication settings and the controller behind it
+            string[] controller = Setting("Controller").Split('|');
+            var gateway = new Gateway(Setting("Gateway"));
+            gateway.Devices.Add(new TargetDescription(controller[0], controller[1], controller[2], long.Parse(controller[3]), controller[4]));
+            Host.OnlineManager.Gateways.Add(gateway);
+
+            // File > New project: the wizard
+            Guid wizardGuid = new Guid(Setting("Wizard"));
+            var wizard = (IProjectWizard)ComponentManager.Singleton.CreateInstance(wizardGuid);
+            IProject project = wizard.Execute("Example", Path.Combine(Path.GetTempPath(), "CodesysHostExample"));
+            if (project == null)
+            {
+                Console.WriteLine("The wizard was cancelled.");
+                return 1;
+            }
+            Guid rootGuid = Host.ObjectManager.GetChildren(project.Handle, Guid.Empty).First();
+            var root = (IDeviceObject)Host.ObjectManager.GetObjectToRead(project.Handle, rootGuid).Object;
+            Console.WriteLine("Project {0}: {1}", project.Path, Describe(project.Handle, Guid.Empty, ""));
+
+            // the device managements: which one takes the device, and what may be placed below it
+            foreach (Guid g in Host.FindTypes(typeof(IDeviceManagement2)))
+            {
+                var management = (IDeviceManagement2)ComponentManager.Singleton.CreateInstance(g);
+                if (!management.IsSupported(root))
+                    continue;
+                Console.WriteLine("{0} takes {1}; devices allowed below it: {2}", management.GetType().FullName, root.DeviceInfo.Name,
+                    string.Join(", ", management.GetAllowedDevices(root.DeviceIdentification, root.DeviceIdentification).Select(d => d.Type + " " + d.Id)));
+                management.DeviceChanged(project.Handle, root, ChangeType.Create, null);
+            }
+
+            // the device editor with its pages; on the communication page the controller is chosen and scanned for
+            var editor = (DeviceEditorView)Host.Engine.Frame.OpenEditorView(Host.ObjectManager.GetMetaObjectStub(project.Handle, rootGuid), Frame.DeviceEditorViewFactory, null);
+            Console.WriteLine("Device editor pages: {0}", string.Join(", ", editor.Pages.Select(p => p.PageName)));
+            var page = editor.Pages.OfType<CommunicationPage>().Single();
+            editor.Activate(page);
+            page.SelectedNetworkNode = page.Nodes.OfType<DeviceNetworkNode>().First();
+            page.ScanForDeviceByAddress();
+            Console.WriteLine("Scan by address: {0} {1}", page.SelectedNetworkNode.Name, ((DeviceNetworkNode)page.SelectedNetworkNode).Reachable ? "answers" : "does not answer");
+
+            // the commands
+            Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting("FGMC.Port", typeof(int), false) { DefaultValue = int.Parse(Setting("FGMC.Port")) });
+            Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting("FGMC.ScanAddress", typeof(string), false) { DefaultValue = Setting("FGMC.ScanAddress") });
+            var commands = new ICommand[] { new NetworkPropertiesCommand(), new FWDownloadCommand(), new Zallevia.CECC.CreateUSBFilesCommand() };
+            foreach (ICommand command in commands)
+            {
+                Console.WriteLine("Command {0}: {1}", command.Name, command.Enabled ? "runs" : "not available here");
+                if (!command.Enabled)
+                    continue;
+                command.ExecuteBatch(new string[0]);
+                Pump(TimeSpan.FromSeconds(double.Parse(Setting("WaitSeconds"))), () => page.Enabled);
+            }
+            foreach (var message in Host.Engine.MessageService.Messages)
+                Console.WriteLine("{0}: {1}", message.Key, message.Value);
+            Console.WriteLine("USB export: {0}", string.Join(", ", Directory.GetFiles(Path.Combine(baseFolder, Setting("UsbFolder")), "*", SearchOption.AllDirectories)));
+            return 0;
+        }
+
+        /// <summary>The objects below the parent, as "name [type] (children)".</summary>
+        private static string Describe(int handle, Guid parent, string indent)
+        {
+            return string.Join(", ", Host.ObjectManager.GetChildren(handle, parent).Select(g =>
+            {
+                IMetaObjectStub stub = Host.ObjectManager.GetMetaObjectStub(handle, g);
+                string children = Describe(handle, g, indent);
+                return stub.Name + (children.Length > 0 ? " (" + children + ")" : "");
+            }));
+        }
+
+        /// <summary>Runs the messages of the user interface (the add-ins' replies arrive there) until the command is done.</summary>
+        private static void Pump(TimeSpan time, Func<bool> done)
+        {
+            DateTime until = DateTime.Now + time;
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            while (DateTime.Now < until && !done());
+            DateTime settle = DateTime.Now.AddSeconds(1);
+            while (DateTime.Now < settle)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>The user's part in the add-ins' modal dialogs: OK, and the USB folder in the save dialog.</summary>
+        private static void AnswerDialogs(string usbFolder)
+        {
+            var answered = new HashSet<Form>();
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !answered.Contains(f)).ToList())
+                {
+                    answered.Add(form);
+                    Console.WriteLine("Dialog '{0}': OK", form.Text);
+                    if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+                    {
+                        Directory.CreateDirectory(usbFolder);
+                        All(form).OfType<ComboBox>().First(c => c.Visible && c.Enabled && c.DropDownStyle == ComboBoxStyle.DropDown).Text = Path.Combine(usbFolder, "ignore.txt");
+                        All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                    }
+                    else if (form.AcceptButton != null)
+                    {
+                        form.AcceptButton.PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control inner in All(c))
+                    yield return inner;
+            }
+        }
+    }
+}
