@@ -1,6 +1,6 @@
 // Stand-in for the component system of the CODESYS SDK (_3S.CoDeSys.Core.Components): the [TypeGuid] attribute by which the
 // IDE knows a plug-in class, and the component manager that finds those classes in the loaded plug-in assemblies, creates
-// them by GUID and hands out the system instances (the in-memory project model of this stand-in, see Model.cs).
+// them by GUID and hands out the system instances (the in-memory project model of this stand-in, see Model/).
 using System;
 using System.Collections.Generic;
 using System.Linq;

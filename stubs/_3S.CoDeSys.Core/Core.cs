@@ -1,6 +1,6 @@
 // Stand-in for the engine of the CODESYS SDK (_3S.CoDeSys.Core): the system instances the add-ins reach through
 // SystemInstances, the engine with its projects, messages and resources, and the project handle. The instances are the
-// plain in-memory ones of Model.cs unless the host sets others.
+// plain in-memory ones of Model/ unless the host sets others.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -8,13 +8,6 @@ namespace _3S.CoDeSys
     }
 }
 
-namespace _3S.CoDeSys.ApplicationObject
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
 namespace _3S.CoDeSys.CPXControlEditor
 {
     internal static class NamespaceInUse
@@ -23,13 +16,6 @@ namespace _3S.CoDeSys.CPXControlEditor
 }
 
 namespace _3S.CoDeSys.CodeModel
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.Core
 {
     internal static class NamespaceInUse
     {
@@ -57,34 +43,6 @@ namespace _3S.CoDeSys.Core.CodeModel
     }
 }
 
-namespace _3S.CoDeSys.Core.Commands
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.Core.ComponentModel
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.Core.Components
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.Core.Device
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
 namespace _3S.CoDeSys.Core.Devices
 {
     internal static class NamespaceInUse
@@ -106,49 +64,7 @@ namespace _3S.CoDeSys.Core.Expressions
     }
 }
 
-namespace _3S.CoDeSys.Core.LanguageModel
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.Core.Messages
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
 namespace _3S.CoDeSys.Core.ObjectData
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.Core.Objects
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.Core.Online
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.Core.Online.Adapter
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.Core.Options
 {
     internal static class NamespaceInUse
     {
@@ -211,20 +127,6 @@ namespace _3S.CoDeSys.Core.SystemInterfaces
     }
 }
 
-namespace _3S.CoDeSys.Core.TargetSettings
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.Core.Views
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
 namespace _3S.CoDeSys.Core.Workspace
 {
     internal static class NamespaceInUse
@@ -232,21 +134,7 @@ namespace _3S.CoDeSys.Core.Workspace
     }
 }
 
-namespace _3S.CoDeSys.DeviceCommunicationEditor
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
 namespace _3S.CoDeSys.DeviceCommunicationEditorObject
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.DeviceEditor
 {
     internal static class NamespaceInUse
     {
@@ -267,28 +155,7 @@ namespace _3S.CoDeSys.DeviceIdentification
     }
 }
 
-namespace _3S.CoDeSys.DeviceObject
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
 namespace _3S.CoDeSys.DocumentInterfaces
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.ImplementationObject
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.LibManObject
 {
     internal static class NamespaceInUse
     {
@@ -302,21 +169,7 @@ namespace _3S.CoDeSys.LibraryManagerObject
     }
 }
 
-namespace _3S.CoDeSys.ObjectCommands
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
 namespace _3S.CoDeSys.ObjectInterfaces
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.ObjectManagerUtilities
 {
     internal static class NamespaceInUse
     {
@@ -337,48 +190,6 @@ namespace _3S.CoDeSys.Online
     }
 }
 
-namespace _3S.CoDeSys.POUObject
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.PackageManagement
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.PlcLogicObject
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.SymbolConfigObject
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.TabularDeclarationEditor
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.TaskConfig
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
 namespace _3S.CoDeSys.Util
 {
     internal static class NamespaceInUse
@@ -386,28 +197,7 @@ namespace _3S.CoDeSys.Util
     }
 }
 
-namespace _3S.CoDeSys.Utilities
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.VarDeclObject
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
 namespace _3S.CoDeSys.VariableDeclarationEditor
-{
-    internal static class NamespaceInUse
-    {
-    }
-}
-
-namespace _3S.CoDeSys.VisualObject
 {
     internal static class NamespaceInUse
     {

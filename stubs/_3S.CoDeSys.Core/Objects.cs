@@ -1,5 +1,5 @@
 // Stand-in for the object model of the CODESYS SDK (_3S.CoDeSys.Core.Objects): objects placed in a project tree, their
-// meta data, the object manager (see Model.cs for the in-memory one) and object factories.
+// meta data, the object manager (see Model/ObjectModel.cs for the in-memory one) and object factories.
 using System;
 using System.Collections.Generic;
 
