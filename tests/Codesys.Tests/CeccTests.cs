@@ -134,8 +134,41 @@ namespace Codesys.Tests
                     page.Ports[0].readButton.PerformClick();
                 });
                 WaitFor(() => ide.Run(() => Host.MessageStorage.GetMessages(Zallevia.CECC.IOLink.Master.Messages.MessageCategory.Instance).Any()), "the message of the empty port");
-                ide.Run(() => window.Close());
+                ide.Run(() =>
+                {
+                    window.Close();
+                    // scanning below a selected IO-Link master asks first; only a yes runs the IDE's scan
+                    var scan = (_3S.CoDeSys.Core.Commands.ICustomizedStandardCommand)_3S.CoDeSys.Core.Components.ComponentManager.Singleton.CreateInstance(new Guid("A7AFEB2C-E238-41D7-9F38-85364A07DB45"));
+                    var ideScan = new RecordingCommand();
+                    ((Project)Host.Engine.Projects.PrimaryProject).Select(master);
+                    Host.Engine.MessageService.PromptAnswer = PromptResult.No;
+                    scan.ExecuteBatch(new string[0], ideScan);
+                    Assert.Equal(0, ideScan.Runs);
+                    Host.Engine.MessageService.PromptAnswer = PromptResult.Yes;
+                    scan.ExecuteBatch(new string[0], ideScan);
+                    Assert.Equal(1, ideScan.Runs);
+                    Host.Engine.MessageService.PromptAnswer = null;
+                });
             }
+        }
+    
+        /// <summary>The IDE's scan command, as far as the customization sees it: it runs or not.</summary>
+        private class RecordingCommand : _3S.CoDeSys.Core.Commands.IStandardCommand
+        {
+            public int Runs;
+            public Guid Category { get { return Guid.Empty; } }
+            public string Name { get { return "Scan For Devices"; } }
+            public string Description { get { return Name; } }
+            public string ToolTipText { get { return Name; } }
+            public System.Drawing.Icon SmallIcon { get { return null; } }
+            public System.Drawing.Icon LargeIcon { get { return null; } }
+            public bool Enabled { get { return true; } }
+            public string[] BatchCommand { get { return new string[0]; } }
+            public string[] CreateBatchArguments() { return new string[0]; }
+            public void ExecuteBatch(string[] arguments) { Runs++; }
+            public void AddedToUI() { }
+            public void RemovedFromUI() { }
+            public bool IsVisible(bool bContextMenu) { return true; }
         }
     }
 }
