@@ -55,6 +55,15 @@ namespace Zallevia.EditorSDK.Forms.Trace
 		public string Name { get { return name; } }
 		public PhysicalUnit DefaultPhysicalUnitSI { get { return defaultUnit; } }
 		public IList PhysicalUnits { get { return physicalUnits; } }
+
+		/// <summary>Translation key of the type's name (the plug-ins' trace pages use it as the channel category).</summary>
+		public string TranslationKey { get { return "Trace.PhysicalType." + name; } }
+
+		/// <summary>True for on/off signals (drawn as steps).</summary>
+		public bool IsDigital { get; set; }
+
+		/// <summary>Colour of a curve of this type when the caller names none.</summary>
+		public System.Drawing.Color DefaultColor { get; set; } = System.Drawing.Color.Black;
 	}
 
 	/// <summary>A value in SI units of a physical type.</summary>
@@ -80,26 +89,67 @@ namespace Zallevia.EditorSDK.Forms.Trace
 
 		public double ValueSI { get { return valueSI; } }
 		public PhysicalType Type { get { return type; } }
+		public PhysicalType PhysicalType { get { return type; } }
 		public string Name { get; private set; }
 		public System.Drawing.Color Color { get; private set; }
 		public double In(PhysicalUnit unit) { return unit.FromSI(valueSI); }
 	}
 
-	/// <summary>The physical types known to a trace.</summary>
+	/// <summary>The physical types known to a trace (on the units of a PhysicalUnitSet, the types of a PhysicalTypeSet).</summary>
 	public class TypeSet
 	{
 		private readonly Hashtable types = new Hashtable();
 
 		public TypeSet()
+			: this(new PhysicalUnitSet())
 		{
-			Time = new PhysicalType("Time",
-				new PhysicalUnit("Second", "s", 1, 0, 3),
-				new PhysicalUnit("Millisecond", "ms", 1e3, 0, 1),
-				new PhysicalUnit("Microsecond", "us", 1e6, 0, 0));
-			types[Time.Name] = Time;
 		}
 
+		public TypeSet(PhysicalUnitSet units)
+		{
+			Units = units;
+			Physical = new PhysicalTypeSet(units);
+			Time = new PhysicalType("Time",
+				new PhysicalUnit("Second", "s", 1, 0, 3),
+				units.Millisecond,
+				new PhysicalUnit("Microsecond", "us", 1e6, 0, 0));
+			Current = Physical.Current;
+			Position = Physical.Position;
+			PositionRotative = Physical.PositionRotative;
+			Velocity = Physical.Velocity;
+			VelocityRotative = Physical.VelocityRotative;
+			Acceleration = Physical.Acceleration;
+			AccelerationRotative = Physical.AccelerationRotative;
+			Temperature = Physical.Temperature;
+			Digital = Physical.Digital;
+			Digital.IsDigital = true;
+			Angle = new PhysicalType("Angle", units.Revolution, units.Degree);
+			Voltage = new PhysicalType("Voltage", new PhysicalUnit("Volt", "V", 1, 0, 1));
+			foreach (PhysicalType type in new[] { Time, Current, Position, PositionRotative, Velocity, VelocityRotative, Acceleration,
+				AccelerationRotative, Temperature, Digital, Angle, Voltage })
+			{
+				types[type.Name] = type;
+			}
+		}
+
+		/// <summary>The units the types are built on.</summary>
+		public PhysicalUnitSet Units { get; private set; }
+
+		/// <summary>The same types as a PhysicalTypeSet (the value set is built on it).</summary>
+		public PhysicalTypeSet Physical { get; private set; }
+
 		public PhysicalType Time { get; private set; }
+		public PhysicalType Current { get; private set; }
+		public PhysicalType Position { get; private set; }
+		public PhysicalType PositionRotative { get; private set; }
+		public PhysicalType Velocity { get; private set; }
+		public PhysicalType VelocityRotative { get; private set; }
+		public PhysicalType Acceleration { get; private set; }
+		public PhysicalType AccelerationRotative { get; private set; }
+		public PhysicalType Temperature { get; private set; }
+		public PhysicalType Digital { get; private set; }
+		public PhysicalType Angle { get; private set; }
+		public PhysicalType Voltage { get; private set; }
 		public Hashtable Types { get { return types; } }
 	}
 
@@ -107,15 +157,19 @@ namespace Zallevia.EditorSDK.Forms.Trace
 	public class UnitSet
 	{
 		private readonly Hashtable unitTable = new Hashtable();
+		private readonly PhysicalUnitSet units;
 
 		public UnitSet(TypeSet types)
 		{
+			units = types.Units;
 			foreach (PhysicalType type in types.Types.Values)
 				foreach (PhysicalUnit unit in type.PhysicalUnits)
 					unitTable[unit.Name] = unit;
 		}
 
 		public Hashtable UnitTable { get { return unitTable; } }
+		public PhysicalUnit Millisecond { get { return units.Millisecond; } }
+		public PhysicalUnit Ampere { get { return units.Ampere; } }
 	}
 
 	public class PhysicalSet
@@ -130,5 +184,9 @@ namespace Zallevia.EditorSDK.Forms.Trace
 
 		public TypeSet TypeSet { get { return typeSet; } }
 		public UnitSet UnitSet { get { return unitSet; } }
+
+		/// <summary>The usual traced quantities (positions, velocities, currents, error ...) on these types.</summary>
+		public PhysicalValueSet ValueSet { get { return valueSet ?? (valueSet = new PhysicalValueSet(typeSet.Physical)); } }
+		private PhysicalValueSet valueSet;
 	}
 }

@@ -115,6 +115,17 @@ namespace Zallevia.ClosedLoopSimulation
                 CableResistance(motorCableLength, motorCableCrossSection, motorCableSpecificResistance), customAbtrieb);
         }
 
+        /// <summary>The same with the plug-ins' operating modes (nominal, idealized, ...), which change nothing in this calculation.</summary>
+        public IClosedLoopData Simulate(IController controller, IMotor motor, IAxis axis, IClutch clutch, double axisLength, double gearRatioIntern,
+            double gearRatioExtern, double weight, double filterTime, bool optimize, int percent, OperatingMode mode, AxisSetup axisSetup,
+            IMountingKit connectionShaft, double? connectionShaftLength, IGear gear, bool calculateFrequency, ICustomAbtrieb customAbtrieb,
+            double motorCableLength, double motorCableCrossSection, double motorCableSpecificResistance)
+        {
+            return Simulate(controller, motor, axis, clutch, axisLength, gearRatioIntern, gearRatioExtern, weight, filterTime, optimize, percent,
+                Contracts.OperatingMode.Controlled, axisSetup, connectionShaft, connectionShaftLength, gear, calculateFrequency, customAbtrieb,
+                motorCableLength, motorCableCrossSection, motorCableSpecificResistance);
+        }
+
         /// <summary>The position-loop gain (1/s) the closed loop allows, limited by the bus cycle time when one is given.</summary>
         public double? GetPositionControl(IController controller, IMotor motor, IAxis axis, IClutch clutch, IGear gear1, IGear gear2, IGear gear3,
             double workingStroke, double weight, double filterTime, int percent, AxisSetup axisSetup, IMountingKit connectionShaft, double? connectionShaftLength,

@@ -171,6 +171,15 @@ namespace Zallevia.TORNETOR.PlugInBase
             return result;
         }
 
+        /// <summary>Runs a method that is not in the method list (e.g. a text command); a failure is reported through
+        /// OnMethodFailed under the method's type name.</summary>
+        public SyncMethodCallResult ExecuteSyncMethod(CommunicationMethod method)
+        {
+            SyncMethodCallResult result = ExecuteSyncCustomMethod(method);
+            if (!result.Success) OnMethodFailed(method.GetType().Name, result);
+            return result;
+        }
+
         /// <summary>Runs the method of the name; a failure throws (OpenCommTimeoutException for a timeout).</summary>
         public void ExecuteSyncMethodExtended(string methodName)
         {

@@ -134,6 +134,9 @@ namespace Zallevia.EditorSDK.Forms.Trace
 
         public string Name { get; set; }
 
+        /// <summary>Text put before the channel's name in the legend (e.g. the axis "[1]: ").</summary>
+        public string InternationalLegendPrefix { get; set; }
+
         /// <summary>Short text of the channel (the same in every language).</summary>
         public string InternationalShortText { get; set; }
 
@@ -178,6 +181,32 @@ namespace Zallevia.EditorSDK.Forms.Trace
         }
     }
 
+    /// <summary>A curve colour and its complement; DefaultColors gives one pair per axis (channel 1 and channel 2 of a trace).</summary>
+    public class ColorPair
+    {
+        public ColorPair(Color defaultColor, Color complementColor)
+        {
+            DefaultColor = defaultColor;
+            ComplementColor = complementColor;
+        }
+
+        public Color DefaultColor { get; private set; }
+        public Color ComplementColor { get; private set; }
+
+        /// <summary>The pairs of the axes 1 to 8.</summary>
+        public static readonly ColorPair[] DefaultColors =
+        {
+            new ColorPair(Color.Blue, Color.Orange),
+            new ColorPair(Color.Red, Color.Teal),
+            new ColorPair(Color.Green, Color.Magenta),
+            new ColorPair(Color.DarkViolet, Color.Olive),
+            new ColorPair(Color.Brown, Color.DeepSkyBlue),
+            new ColorPair(Color.DarkCyan, Color.Crimson),
+            new ColorPair(Color.DarkGoldenrod, Color.SlateBlue),
+            new ColorPair(Color.Black, Color.Gray)
+        };
+    }
+
     /// <summary>How a delivered trace is shown: its time, device and title, and where it goes.</summary>
     [Serializable]
     public class TraceParameters
@@ -189,7 +218,13 @@ namespace Zallevia.EditorSDK.Forms.Trace
             /// <summary>Instead of the channels of the shown trace.</summary>
             ReplaceContainerOnPlotArea,
             /// <summary>Beside the channels of the shown trace.</summary>
-            InsertContainerOnPlotArea
+            InsertContainerOnPlotArea,
+            /// <summary>On a page of its own, whatever is shown (the CMMX trace target "new page").</summary>
+            AlwaysNewPage,
+            /// <summary>Over the shown trace, channel by channel as they arrive (override mode "overlay").</summary>
+            WhileTransfer,
+            /// <summary>Instead of the shown trace once all channels are there (override mode "replace").</summary>
+            WhenFinished
         }
 
         public TraceParameters(DateTime time, string deviceName, string title, ViewMode mode)
@@ -204,6 +239,12 @@ namespace Zallevia.EditorSDK.Forms.Trace
         public string DeviceName { get; private set; }
         public string Title { get; private set; }
         public ViewMode Mode { get; private set; }
+
+        /// <summary>Free text shown with the trace.</summary>
+        public string AdditionalInformation { get; set; }
+
+        /// <summary>The controller's settings when the trace was taken, as text.</summary>
+        public string ControllerDetails { get; set; }
     }
 
     /// <summary>A trace as shown: its parameters and channels.</summary>
@@ -258,11 +299,11 @@ namespace Zallevia.EditorSDK.Forms.Trace
         {
             var list = new List<TraceContainer>(containers ?? new TraceContainer[0]);
             DeliveredTrace current = Current;
-            if (current == null || parameters.Mode == TraceParameters.ViewMode.NewWindow)
+            if (current == null || parameters.Mode == TraceParameters.ViewMode.NewWindow || parameters.Mode == TraceParameters.ViewMode.AlwaysNewPage)
             {
                 traces.Add(new DeliveredTrace(parameters, list));
             }
-            else if (parameters.Mode == TraceParameters.ViewMode.ReplaceContainerOnPlotArea)
+            else if (parameters.Mode == TraceParameters.ViewMode.ReplaceContainerOnPlotArea || parameters.Mode == TraceParameters.ViewMode.WhenFinished)
             {
                 traces[traces.Count - 1] = new DeliveredTrace(parameters, list);
             }
@@ -296,7 +337,23 @@ namespace Zallevia.EditorSDK.Forms.Trace
         public enum MeasurementSystem
         {
             Physical,
-            Raw
+            Raw,
+            /// <summary>Metric units (mm, mm/s, A, ms).</summary>
+            STANDARD_METRIC
+        }
+
+        private readonly PhysicalSet physicalSet = new PhysicalSet();
+
+        /// <summary>The types, units and usual values of the channels this control shows.</summary>
+        public PhysicalSet PhysicalSet
+        {
+            get { return physicalSet; }
+        }
+
+        /// <summary>Shows or hides the tool bar's button that uploads the device's trace.</summary>
+        public void ShowButtonOpenTrace(bool show)
+        {
+            buttonOpenTrace.Visible = show;
         }
 
         private readonly TraceManager traceManager = new TraceManager();
@@ -440,7 +497,7 @@ namespace Zallevia.EditorSDK.Forms.Trace
                     }
                     using (var brush = new SolidBrush(color))
                     {
-                        e.Graphics.DrawString(c.Name ?? string.Empty, Font, brush, area.Left + 4, area.Top + 4 + line * (Font.Height + 2));
+                        e.Graphics.DrawString((c.InternationalLegendPrefix ?? string.Empty) + (c.Name ?? string.Empty), Font, brush, area.Left + 4, area.Top + 4 + line * (Font.Height + 2));
                     }
                     line++;
                 }

@@ -17,6 +17,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
     /// <summary>A step of a method is done (sent, received, end of the method).</summary>
     public class MethodProcessEventArgs : EventArgs
     {
+        public MethodProcessEventArgs()
+        {
+        }
+
+        /// <summary>Progress of a method: the characters (or blocks) done and the number in all.</summary>
+        public MethodProcessEventArgs(int processed, int total)
+        {
+            Processed = processed;
+            Total = total;
+        }
+
+        public int Processed { get; private set; }
+
+        public int Total { get; private set; }
     }
 
     /// <summary>Characters wait in the encode queue to be sent.</summary>

@@ -16,26 +16,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
     public delegate void RawDataClickedHandler();
 
 
-    /// <summary>Which firmware files a list shows: Empty shows all the plug-in can read; else those of a device name.</summary>
-    public class FirmwareFilter
-    {
-        public static readonly FirmwareFilter Empty = new FirmwareFilter(null);
-
-        public FirmwareFilter(string deviceVariant)
-        {
-            DeviceVariant = deviceVariant;
-        }
-
-        public string DeviceVariant { get; private set; }
-
-        public bool Matches(FirmwareHeader header)
-        {
-            if (DeviceVariant == null) return true;
-            string[] columns = header.ToStringArray();
-            return columns.Length > 0 && string.Equals(columns[0], DeviceVariant, StringComparison.OrdinalIgnoreCase);
-        }
-    }
-
     /// <summary>
     /// The firmware files of the plug-in's firmware folder as a list of their headers; files can be imported into the
     /// folder (AddFirmware, only files the plug-in's header template reads) and removed from it.

@@ -23,6 +23,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
         }
     }
 
+    /// <summary>The device did not take (or give back) TORNETOR control.</summary>
+    [Serializable]
+    public class EnableTornetorException : DrivesException
+    {
+        public EnableTornetorException()
+        {
+        }
+
+        public EnableTornetorException(string message)
+            : base(message)
+        {
+        }
+    }
+
     /// <summary>A communication method of the plug-in failed or timed out.</summary>
     [Serializable]
     public class CommunicationMethodExecutionException : DrivesException

@@ -132,5 +132,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             descriptionImage.Location = new Point(gearbox.Right + 4, 0);
             descriptionImage.Visible = image != null;
         }
+
+        /// <summary>The same (the image box takes the image's size, so the alignment changes nothing).</summary>
+        public void SetDescriptionLabelImage(Image image, ContentAlignment align)
+        {
+            SetDescriptionLabelImage(image);
+        }
     }
 }

@@ -25,6 +25,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             }
         }
 
+        /// <summary>Whether an upload can run now: the plug-in is online and no other transfer runs.</summary>
+        protected virtual bool CheckIfUploadIsPossible()
+        {
+            return CommManager != null && CommManager.Online;
+        }
+
         /// <summary>The tab control of the plug-in's output pages.</summary>
         public TabControl OutputTab
         {

@@ -20,7 +20,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs
             DoNothing,
             Upload,
             Download,
-            Sync
+            Sync,
+            /// <summary>Make the device's data valid again (the project's data goes to the device).</summary>
+            SynchronizeDevice
         }
 
         private readonly System.Windows.Forms.Label labelDescription = new System.Windows.Forms.Label { Dock = DockStyle.Top, Height = 40 };

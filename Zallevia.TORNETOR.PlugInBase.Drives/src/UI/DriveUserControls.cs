@@ -93,7 +93,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes
     }
 
     /// <summary>A tab of the optimisation control: its units and the commands that upload and download them.</summary>
-    public class OptimizeTabPage : TabPage
+    public class OptimizeTabPage : Crownwood.DotNetMagic.Controls.TabPage
     {
         public OptimizeTabPage(string text, OptimizationUnit[] units, string uploadCommand, string downloadCommand)
             : base(text)

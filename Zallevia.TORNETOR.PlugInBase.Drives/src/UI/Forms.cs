@@ -141,6 +141,26 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 
         private readonly FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Fill };
 
+        /// <summary>
+        /// An image of the buttons from the resources of the drives base or of the control's own assembly (the name is
+        /// the full resource name); an empty 16x16 image where neither holds it.
+        /// </summary>
+        protected System.Drawing.Image LoadImage(string resourceName)
+        {
+            foreach (System.Reflection.Assembly assembly in new[] { typeof(CommandUserControl).Assembly, GetType().Assembly })
+            {
+                System.IO.Stream stream = assembly.GetManifestResourceStream(resourceName);
+                if (stream != null)
+                {
+                    using (stream)
+                    {
+                        return new System.Drawing.Bitmap(System.Drawing.Image.FromStream(stream));
+                    }
+                }
+            }
+            return new System.Drawing.Bitmap(16, 16);
+        }
+
         public CommandUserControl()
         {
             Dock = DockStyle.Top;

@@ -1,0 +1,26 @@
+// Written for this build from its callers (the drive plug-ins' firmware import dialogs and firmware wizard pages set
+// it on the firmware lists): the first commit holds no declaration.
+using System;
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement
+{
+    /// <summary>Which firmware files a list shows: Empty shows all the plug-in can read; else those of a device name.</summary>
+    public class FirmwareFilter
+    {
+        public static readonly FirmwareFilter Empty = new FirmwareFilter(null);
+
+        public FirmwareFilter(string deviceVariant)
+        {
+            DeviceVariant = deviceVariant;
+        }
+
+        public string DeviceVariant { get; private set; }
+
+        public bool Matches(FirmwareHeader header)
+        {
+            if (DeviceVariant == null) return true;
+            string[] columns = header.ToStringArray();
+            return columns.Length > 0 && string.Equals(columns[0], DeviceVariant, StringComparison.OrdinalIgnoreCase);
+        }
+    }
+}
