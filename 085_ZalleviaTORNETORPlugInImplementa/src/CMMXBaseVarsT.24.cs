@@ -270,6 +270,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 			{
 				get { return this.cITerminalData; }
 			}			
+			ITypeDriveUnitT ITypeDriveUnitT.this[int axisIndex]
+			{
+				get { return this; }
+			}
 			TypeDriveUnitT ITypeDriveUnitT.GetVar()
 			{
 				return this;

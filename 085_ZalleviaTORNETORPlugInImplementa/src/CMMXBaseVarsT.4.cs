@@ -384,11 +384,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 
                 Zallevia.Common.Parameter.ParaEnum paraEnum = new Zallevia.Common.Parameter.ParaEnum(false);
                 paraEnum.Add("Configuration_ControllerCmmsSt",
-                                (int)ControllerTypeEnum.CmmsSt);
+                                (int)ControllerTypeEnum.sSt);
                 paraEnum.Add("Configuration_ControllerCmmsAs",
-                                (int)ControllerTypeEnum.CmmsAs);
+                                (int)ControllerTypeEnum.sAs);
                 paraEnum.Add("Configuration_ControllerCmmdAs",
-                                (int)ControllerTypeEnum.CmmdAs);
+                                (int)ControllerTypeEnum.dAs);
                 this.EnumEntries = paraEnum;
             }
 
@@ -440,13 +440,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 
                 Zallevia.Common.Parameter.ParaEnum paraEnum = new Zallevia.Common.Parameter.ParaEnum(false);
                 paraEnum.Add("ControlInterfaceDigitalIO", (int)ApplicationDataControlInterfaceEnum.DigitalIO);
-                paraEnum.Add("ControlInterfaceCanOpen", (int)ApplicationDataControlInterfaceEnum.CanDS402);
+                paraEnum.Add("ControlInterfaceCanOpen", (int)ApplicationDataControlInterfaceEnum.CanOpen);
                 paraEnum.Add("ControlInterfaceDriveBus", (int)ApplicationDataControlInterfaceEnum.DriveBus);
-                paraEnum.Add("ControlInterfaceSynchronisation", (int)ApplicationDataControlInterfaceEnum.Sync);
+                paraEnum.Add("ControlInterfaceSynchronisation", (int)ApplicationDataControlInterfaceEnum.Synchronisation);
                 paraEnum.Add("ControlInterfaceRS485", (int)ApplicationDataControlInterfaceEnum.RS485);
-                paraEnum.Add("ControlInterfaceAnalogInput", (int)ApplicationDataControlInterfaceEnum.AI);
-                paraEnum.Add("ControlInterfaceProfibus", (int)ApplicationDataControlInterfaceEnum.ProfibusDP);
-                paraEnum.Add("ControlInterfaceDeviceNet", (int)ApplicationDataControlInterfaceEnum.DeviceNetDS408);
+                paraEnum.Add("ControlInterfaceAnalogInput", (int)ApplicationDataControlInterfaceEnum.AnalogInput);
+                paraEnum.Add("ControlInterfaceProfibus", (int)ApplicationDataControlInterfaceEnum.Profibus);
+                paraEnum.Add("ControlInterfaceDeviceNet", (int)ApplicationDataControlInterfaceEnum.DeviceNet);
                 this.EnumEntries = paraEnum;
 
                 // Starts at -1 rather than at any listed entry, so a fresh variable holds no valid

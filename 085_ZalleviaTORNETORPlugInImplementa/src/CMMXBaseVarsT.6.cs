@@ -38,13 +38,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				// Each entry pairs a resource-style key with the enum's integer. IsEnumValue in
 				// DoInit only accepts integers that were added here.
 				ParaEnum enumEntries = new ParaEnum(false);
-				enumEntries.Add("Axis_Homing_Direction_Positive", (int)AxisHomingDirectionEnum.Positive_Direction);
-				enumEntries.Add("Axis_Homing_Direction_Negative", (int)AxisHomingDirectionEnum.Negative_Direction);
+				enumEntries.Add("Axis_Homing_Direction_Positive", (int)AxisHomingDirectionEnum.Positive);
+				enumEntries.Add("Axis_Homing_Direction_Negative", (int)AxisHomingDirectionEnum.Negative);
 				EnumEntries = enumEntries;
 
 				// Negative_Direction is the only enum default set here. The other enum types leave
 				// their starting value to IntVar.
-				SetValue(((int)(AxisHomingDirectionEnum.Negative_Direction)).ToString(), null);
+				SetValue(((int)(AxisHomingDirectionEnum.Negative)).ToString(), null);
 			}
 
 			public TypeAxisHomingDirectionT(TypeAxisHomingDirectionT source)
@@ -94,12 +94,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 			{
 				DefaultSaveData = true;
 				ParaEnum enumEntries = new ParaEnum(false);
-				enumEntries.Add("Axis_Homing_Destination_LimitSwitch", (int)AxisHomingDestinationEnum.Limit_Switch);
+				enumEntries.Add("Axis_Homing_Destination_LimitSwitch", (int)AxisHomingDestinationEnum.LimitSwitch);
 				enumEntries.Add("Axis_Homing_Destination_Block", (int)AxisHomingDestinationEnum.Block);
-				enumEntries.Add("Axis_Homing_Destination_ActualPosition", (int)AxisHomingDestinationEnum.Actual_Position);
-				enumEntries.Add("Axis_Homing_Destination_LimitSwitchWithZeroPulse", (int)AxisHomingDestinationEnum.Limit_Switch_With_Zero_Pulse);
-				enumEntries.Add("Axis_Homing_Destination_BlockWithZeroPulse", (int)AxisHomingDestinationEnum.Block_With_Zero_Pulse);
-				enumEntries.Add("Axis_Homing_Destination_ZeroPulse", (int)AxisHomingDestinationEnum.Zero_Pulse);
+				enumEntries.Add("Axis_Homing_Destination_ActualPosition", (int)AxisHomingDestinationEnum.ActualPosition);
+				enumEntries.Add("Axis_Homing_Destination_LimitSwitchWithZeroPulse", (int)AxisHomingDestinationEnum.LimitSwitchWithZeroPulse);
+				enumEntries.Add("Axis_Homing_Destination_BlockWithZeroPulse", (int)AxisHomingDestinationEnum.BlockWithZeroPulse);
+				enumEntries.Add("Axis_Homing_Destination_ZeroPulse", (int)AxisHomingDestinationEnum.ZeroPulse);
 				EnumEntries = enumEntries;
 			}
 
@@ -139,17 +139,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 			{
 				DefaultSaveData = true;
 				ParaEnum enumEntries = new ParaEnum(false);
-				enumEntries.Add("Axis_Homing_Method_LimitSwitchPositive", (int)AxisHomingMethodEnum.Limit_Switch_positive);
-				enumEntries.Add("Axis_Homing_Method_LimitSwitchNegative", (int)AxisHomingMethodEnum.Limit_Switch_negative);
-				enumEntries.Add("Axis_Homing_Method_BlockPositive", (int)AxisHomingMethodEnum.Block_positive);
-				enumEntries.Add("Axis_Homing_Method_BlockNegative", (int)AxisHomingMethodEnum.Block_negative);
-				enumEntries.Add("Axis_Homing_Method_ActualPosition", (int)AxisHomingMethodEnum.Actual_Position);
-				enumEntries.Add("Axis_Homing_Method_LimitSwitchWithZeroPulsePositive", (int)AxisHomingMethodEnum.Limit_Switch_with_zero_pulse_positive);
-				enumEntries.Add("Axis_Homing_Method_LimitSwitchWithZeroPulseNegative", (int)AxisHomingMethodEnum.Limit_Switch_with_zero_pulse_negative);
-				enumEntries.Add("Axis_Homing_Method_BlockWithZeroPulsePositive", (int)AxisHomingMethodEnum.Block_with_zero_pulse_positive);
-				enumEntries.Add("Axis_Homing_Method_BlockWithZeroPulseNegative", (int)AxisHomingMethodEnum.Block_with_zero_pulse_negative);
-				enumEntries.Add("Axis_Homing_Method_ZeroPulsePositive", (int)AxisHomingMethodEnum.Zero_pulse_positive);
-				enumEntries.Add("Axis_Homing_Method_ZeroPulseNegative", (int)AxisHomingMethodEnum.Zero_pulse_negative);
+				enumEntries.Add("Axis_Homing_Method_LimitSwitchPositive", (int)AxisHomingMethodEnum.LimitSwitchPositive);
+				enumEntries.Add("Axis_Homing_Method_LimitSwitchNegative", (int)AxisHomingMethodEnum.LimitSwitchNegative);
+				enumEntries.Add("Axis_Homing_Method_BlockPositive", (int)AxisHomingMethodEnum.BlockPositive);
+				enumEntries.Add("Axis_Homing_Method_BlockNegative", (int)AxisHomingMethodEnum.BlockNegative);
+				enumEntries.Add("Axis_Homing_Method_ActualPosition", (int)AxisHomingMethodEnum.ActualPosition);
+				enumEntries.Add("Axis_Homing_Method_LimitSwitchWithZeroPulsePositive", (int)AxisHomingMethodEnum.LimitSwitchWithZeroPulsePositive);
+				enumEntries.Add("Axis_Homing_Method_LimitSwitchWithZeroPulseNegative", (int)AxisHomingMethodEnum.LimitSwitchWithZeroPulseNegative);
+				enumEntries.Add("Axis_Homing_Method_BlockWithZeroPulsePositive", (int)AxisHomingMethodEnum.BlockWithZeroPulsePositive);
+				enumEntries.Add("Axis_Homing_Method_BlockWithZeroPulseNegative", (int)AxisHomingMethodEnum.BlockWithZeroPulseNegative);
+				enumEntries.Add("Axis_Homing_Method_ZeroPulsePositive", (int)AxisHomingMethodEnum.ZeroPulsePositive);
+				enumEntries.Add("Axis_Homing_Method_ZeroPulseNegative", (int)AxisHomingMethodEnum.ZeroPulseNegative);
 				EnumEntries = enumEntries;
 			}
 
@@ -188,8 +188,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				DefaultSaveData = true;
 				ParaEnum enumEntries = new ParaEnum(false);
 				enumEntries.Add("PositioningModeAbsolute", (int)PositioningModeEnum.Absolute);
-				enumEntries.Add("PositioningModeRelativeNominal", (int)PositioningModeEnum.Relative_Nominal);
-				enumEntries.Add("PositioningModeRelativeActual", (int)PositioningModeEnum.Relative_Actual);
+				enumEntries.Add("PositioningModeRelativeNominal", (int)PositioningModeEnum.RelativeNominal);
+				enumEntries.Add("PositioningModeRelativeActual", (int)PositioningModeEnum.RelativeActual);
 				EnumEntries = enumEntries;
 			}
 
@@ -230,8 +230,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				DefaultSaveData = true;
 				ParaEnum enumEntries = new ParaEnum(false);
 				enumEntries.Add("StartDuringPositioningIgnore", (int)StartDuringPositioningEnum.Ignore);
-				enumEntries.Add("StartDuringPositioningDelay", (int)StartDuringPositioningEnum.Delay_After_Positioning);
-				enumEntries.Add("StartDuringPositioningInterrupt", (int)StartDuringPositioningEnum.Interrupt_Positioning);
+				enumEntries.Add("StartDuringPositioningDelay", (int)StartDuringPositioningEnum.Delay);
+				enumEntries.Add("StartDuringPositioningInterrupt", (int)StartDuringPositioningEnum.Interrupt);
 				EnumEntries = enumEntries;
 			}
 
@@ -271,14 +271,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 			{
 				DefaultSaveData = true;
 				ParaEnum enumEntries = new ParaEnum(false);
-				enumEntries.Add("CourseProgramCommandEndOfProgram", (int)CourseProgramCommandEnum.End_Of_Program);
-				enumEntries.Add("CourseProgramCommandMotionComplete", (int)CourseProgramCommandEnum.Motion_Complete);
+				enumEntries.Add("CourseProgramCommandEndOfProgram", (int)CourseProgramCommandEnum.EndOfProgram);
+				enumEntries.Add("CourseProgramCommandMotionComplete", (int)CourseProgramCommandEnum.MotionComplete);
 				enumEntries.Add("CourseProgramCommandHalt", (int)CourseProgramCommandEnum.Halt);
 				enumEntries.Add("CourseProgramCommandTime", (int)CourseProgramCommandEnum.Time);
-				enumEntries.Add("CourseProgramCommandRisingNextImmediate", (int)CourseProgramCommandEnum.Next_On_Rising_Edge_Immediate);
-				enumEntries.Add("CourseProgramCommandFallingNextImmediate", (int)CourseProgramCommandEnum.Next_On_Falling_Edge_Immediate);
-				enumEntries.Add("CourseProgramCommandRisingNext", (int)CourseProgramCommandEnum.Next_On_Rising_Edge);
-				enumEntries.Add("CourseProgramCommandFallingNext", (int)CourseProgramCommandEnum.Next_On_Falling_Edge);
+				enumEntries.Add("CourseProgramCommandRisingNextImmediate", (int)CourseProgramCommandEnum.RisingNextImmediate);
+				enumEntries.Add("CourseProgramCommandFallingNextImmediate", (int)CourseProgramCommandEnum.FallingNextImmediate);
+				enumEntries.Add("CourseProgramCommandRisingNext", (int)CourseProgramCommandEnum.RisingNext);
+				enumEntries.Add("CourseProgramCommandFallingNext", (int)CourseProgramCommandEnum.FallingNext);
 				EnumEntries = enumEntries;
 			}
 
@@ -318,8 +318,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 			{
 				DefaultSaveData = true;
 				ParaEnum enumEntries = new ParaEnum(false);
-				enumEntries.Add("CourseProgramNext1", (int)CourseProgramNextEnum.Next_Position_in_Course_Program_1);
-				enumEntries.Add("CourseProgramNext2", (int)CourseProgramNextEnum.Next_Position_in_Course_Program_2);
+				enumEntries.Add("CourseProgramNext1", (int)CourseProgramNextEnum.Entry1);
+				enumEntries.Add("CourseProgramNext2", (int)CourseProgramNextEnum.Entry2);
 				EnumEntries = enumEntries;
 			}
 
@@ -362,14 +362,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				// member's number.
 				DefaultSaveData = true;
 				ParaEnum enumEntries = new ParaEnum(false);
-				enumEntries.Add("0", (int)SelectedProfileEnum.Profile_1);
-				enumEntries.Add("1", (int)SelectedProfileEnum.Profile_2);
-				enumEntries.Add("2", (int)SelectedProfileEnum.Profile_3);
-				enumEntries.Add("3", (int)SelectedProfileEnum.Profile_4);
-				enumEntries.Add("4", (int)SelectedProfileEnum.Profile_5);
-				enumEntries.Add("5", (int)SelectedProfileEnum.Profile_6);
-				enumEntries.Add("6", (int)SelectedProfileEnum.Profile_7);
-				enumEntries.Add("7", (int)SelectedProfileEnum.Profile_8);
+				enumEntries.Add("0", (int)SelectedProfileEnum.Entry0);
+				enumEntries.Add("1", (int)SelectedProfileEnum.Entry1);
+				enumEntries.Add("2", (int)SelectedProfileEnum.Entry2);
+				enumEntries.Add("3", (int)SelectedProfileEnum.Entry3);
+				enumEntries.Add("4", (int)SelectedProfileEnum.Entry4);
+				enumEntries.Add("5", (int)SelectedProfileEnum.Entry5);
+				enumEntries.Add("6", (int)SelectedProfileEnum.Entry6);
+				enumEntries.Add("7", (int)SelectedProfileEnum.Entry7);
 				EnumEntries = enumEntries;
 			}
 
@@ -730,9 +730,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 			{
 				DefaultSaveData = true;
 				ParaEnum enumEntries = new ParaEnum(false);
-				enumEntries.Add("SynchronisationSignalFormAB", (int)SynchronisationSignalFormEnum.Inc_A_Inc_B);
-				enumEntries.Add("SynchronisationSignalFormClockDirection", (int)SynchronisationSignalFormEnum.Clock_Direction);
-				enumEntries.Add("SynchronisationSignalFormClockwiseCounterclockwise", (int)SynchronisationSignalFormEnum.Increment_Clockwise_Counterclockwise);
+				enumEntries.Add("SynchronisationSignalFormAB", (int)SynchronisationSignalFormEnum.AB);
+				enumEntries.Add("SynchronisationSignalFormClockDirection", (int)SynchronisationSignalFormEnum.ClockDirection);
+				enumEntries.Add("SynchronisationSignalFormClockwiseCounterclockwise", (int)SynchronisationSignalFormEnum.ClockwiseCounterclockwise);
 				EnumEntries = enumEntries;
 			}
 

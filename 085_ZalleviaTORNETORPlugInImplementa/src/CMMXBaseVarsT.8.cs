@@ -62,15 +62,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				// the enum integer, not the list position. BaudrateInvalid stays a listed entry,
 				// so a loaded invalid rate is kept rather than rejected.
 				ParaEnum paraEnum = new ParaEnum(false);
-				paraEnum.Add("Baudrate1000K", (int)BaudrateEnum.Baudrate1000K);
-				paraEnum.Add("Baudrate800000", (int)BaudrateEnum.Baudrate800000);
-				paraEnum.Add("Baudrate500000", (int)BaudrateEnum.Baudrate500000);
-				paraEnum.Add("Baudrate250000", (int)BaudrateEnum.Baudrate250000);
-				paraEnum.Add("Baudrate125000", (int)BaudrateEnum.Baudrate125000);
-				paraEnum.Add("Baudrate100000", (int)BaudrateEnum.Baudrate100000);
-				paraEnum.Add("Baudrate50000", (int)BaudrateEnum.Baudrate50000);
-				paraEnum.Add("Baudrate20000", (int)BaudrateEnum.Baudrate20000);
-				paraEnum.Add("BaudrateInvalid", (int)BaudrateEnum.BaudrateInvalid);
+				paraEnum.Add("Baudrate1000K", (int)BaudrateEnum.Entry1000K);
+				paraEnum.Add("Baudrate800000", (int)BaudrateEnum.Entry800000);
+				paraEnum.Add("Baudrate500000", (int)BaudrateEnum.Entry500000);
+				paraEnum.Add("Baudrate250000", (int)BaudrateEnum.Entry250000);
+				paraEnum.Add("Baudrate125000", (int)BaudrateEnum.Entry125000);
+				paraEnum.Add("Baudrate100000", (int)BaudrateEnum.Entry100000);
+				paraEnum.Add("Baudrate50000", (int)BaudrateEnum.Entry50000);
+				paraEnum.Add("Baudrate20000", (int)BaudrateEnum.Entry20000);
+				paraEnum.Add("BaudrateInvalid", (int)BaudrateEnum.Invalid);
 				EnumEntries = paraEnum;
 			}
 			public TypeBaudrateT(TypeBaudrateT source)
@@ -104,17 +104,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				// BaudrateInvalid kept last. The display keys are resource names, and each one is
 				// tied to its own enum member.
 				ParaEnum paraEnum = new ParaEnum(false);
-				paraEnum.Add("Baudrate12000K", (int)BaudrateProfibusEnum.Baudrate12000K);
-				paraEnum.Add("Baudrate6000K", (int)BaudrateProfibusEnum.Baudrate6000K);
-				paraEnum.Add("Baudrate3000K", (int)BaudrateProfibusEnum.Baudrate3000K);
-				paraEnum.Add("Baudrate1500K", (int)BaudrateProfibusEnum.Baudrate1500K);
-				paraEnum.Add("Baudrate500000", (int)BaudrateProfibusEnum.Baudrate500000);
-				paraEnum.Add("Baudrate187500", (int)BaudrateProfibusEnum.Baudrate187500);
-				paraEnum.Add("Baudrate93750", (int)BaudrateProfibusEnum.Baudrate93750);
-				paraEnum.Add("Baudrate45450", (int)BaudrateProfibusEnum.Baudrate45450);
-				paraEnum.Add("Baudrate19200", (int)BaudrateProfibusEnum.Baudrate19200);
-				paraEnum.Add("Baudrate9600", (int)BaudrateProfibusEnum.Baudrate9600);
-				paraEnum.Add("BaudrateInvalid", (int)BaudrateProfibusEnum.BaudrateInvalid);
+				paraEnum.Add("Baudrate12000K", (int)BaudrateProfibusEnum.Entry12000K);
+				paraEnum.Add("Baudrate6000K", (int)BaudrateProfibusEnum.Entry6000K);
+				paraEnum.Add("Baudrate3000K", (int)BaudrateProfibusEnum.Entry3000K);
+				paraEnum.Add("Baudrate1500K", (int)BaudrateProfibusEnum.Entry1500K);
+				paraEnum.Add("Baudrate500000", (int)BaudrateProfibusEnum.Entry500000);
+				paraEnum.Add("Baudrate187500", (int)BaudrateProfibusEnum.Entry187500);
+				paraEnum.Add("Baudrate93750", (int)BaudrateProfibusEnum.Entry93750);
+				paraEnum.Add("Baudrate45450", (int)BaudrateProfibusEnum.Entry45450);
+				paraEnum.Add("Baudrate19200", (int)BaudrateProfibusEnum.Entry19200);
+				paraEnum.Add("Baudrate9600", (int)BaudrateProfibusEnum.Entry9600);
+				paraEnum.Add("BaudrateInvalid", (int)BaudrateProfibusEnum.Invalid);
 				EnumEntries = paraEnum;
 			}
 
@@ -149,10 +149,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				ParaEnum paraEnum = new ParaEnum(false);
 				// The keys use full numbers while the enum members use K names. The pairing comes
 				// from these lines, not from matching names.
-				paraEnum.Add("Baudrate500000", (int)BaudrateDeviceNetEnum.Baudrate500K);
-				paraEnum.Add("Baudrate250000", (int)BaudrateDeviceNetEnum.Baudrate250K);
-				paraEnum.Add("Baudrate125000", (int)BaudrateDeviceNetEnum.Baudrate125K);
-				paraEnum.Add("BaudrateInvalid", (int)BaudrateDeviceNetEnum.BaudrateInvalid);
+				paraEnum.Add("Baudrate500000", (int)BaudrateDeviceNetEnum.Entry500000);
+				paraEnum.Add("Baudrate250000", (int)BaudrateDeviceNetEnum.Entry250000);
+				paraEnum.Add("Baudrate125000", (int)BaudrateDeviceNetEnum.Entry125000);
+				paraEnum.Add("BaudrateInvalid", (int)BaudrateDeviceNetEnum.Invalid);
 				EnumEntries = paraEnum;
 			}
 			public TypeBaudrateDeviceNetT(TypeBaudrateDeviceNetT source)
@@ -225,14 +225,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				// The edit mode records where the current closed-loop values came from.
 				// Unsupported and Invalid are listed entries, so those states can be stored and
 				// shown as well.
-				paraEnum.Add("ClosedLoopEditModeSetDefaultValues", (int)ClosedLoopEditModeEnum.isSetToDefaultValues);
-				paraEnum.Add("ClosedLoopEditModeSetCalculatedValues", (int)ClosedLoopEditModeEnum.isSetToCalculatedValues);
-				paraEnum.Add("ClosedLoopEditModeSetOnlineOptimizedValues", (int)ClosedLoopEditModeEnum.isSetToOnlineOptimizedValues);
-				paraEnum.Add("ClosedLoopEditModeSetUploadedValues", (int)ClosedLoopEditModeEnum.isSetToUploadedValues);
-				paraEnum.Add("ClosedLoopEditModeSetManuallyValues", (int)ClosedLoopEditModeEnum.isSetToManuallyValues);
-				paraEnum.Add("ClosedLoopEditModeSetSyncValues", (int)ClosedLoopEditModeEnum.isSetToSyncValues);
-				paraEnum.Add("ClosedLoopEditModeSetUnsupportedValues", (int)ClosedLoopEditModeEnum.isSetToUnsupportedValues);
-				paraEnum.Add("ClosedLoopEditModeSetInvalidValues", (int)ClosedLoopEditModeEnum.isSetToInvalidValues);
+				paraEnum.Add("ClosedLoopEditModeSetDefaultValues", (int)ClosedLoopEditModeEnum.DefaultValues);
+				paraEnum.Add("ClosedLoopEditModeSetCalculatedValues", (int)ClosedLoopEditModeEnum.CalculatedValues);
+				paraEnum.Add("ClosedLoopEditModeSetOnlineOptimizedValues", (int)ClosedLoopEditModeEnum.OnlineOptimizedValues);
+				paraEnum.Add("ClosedLoopEditModeSetUploadedValues", (int)ClosedLoopEditModeEnum.UploadedValues);
+				paraEnum.Add("ClosedLoopEditModeSetManuallyValues", (int)ClosedLoopEditModeEnum.ManuallyValues);
+				paraEnum.Add("ClosedLoopEditModeSetSyncValues", (int)ClosedLoopEditModeEnum.SyncValues);
+				paraEnum.Add("ClosedLoopEditModeSetUnsupportedValues", (int)ClosedLoopEditModeEnum.UnsupportedValues);
+				paraEnum.Add("ClosedLoopEditModeSetInvalidValues", (int)ClosedLoopEditModeEnum.InvalidValues);
 
 				EnumEntries = paraEnum;
 			}
@@ -268,17 +268,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				// The condition adds ManuallyChanged variants for each source, so an edited value
 				// keeps its source. Note that isSetToInvalidValues is lowercase, unlike the other
 				// members.
-				paraEnum.Add("ClosedLoopHintDefaultValues", (int)ClosedLoopSettingsConditionEnum.IsSetToDefaultValues);
-				paraEnum.Add("ClosedLoopHintCalculatedValues", (int)ClosedLoopSettingsConditionEnum.IsSetToCalculatedValues);
-				paraEnum.Add("ClosedLoopHintOnlineOptimizedValues", (int)ClosedLoopSettingsConditionEnum.IsSetToOnlineOptimizedValues);
-				paraEnum.Add("ClosedLoopHintUploadedValues", (int)ClosedLoopSettingsConditionEnum.IsSetToUploadedValues);
-				paraEnum.Add("ClosedLoopHintDefaultValuesManuallyChanged", (int)ClosedLoopSettingsConditionEnum.IsSetToDefaultValuesManuallyChanged);
-				paraEnum.Add("ClosedLoopHintCalculatedValuesManuallyChanged", (int)ClosedLoopSettingsConditionEnum.IsSetToCalculatedValuesManuallyChanged);
-				paraEnum.Add("ClosedLoopHintUploadedValuesManuallyChanged", (int)ClosedLoopSettingsConditionEnum.IsSetToUploadedValuesManuallyChanged);
-				paraEnum.Add("ClosedLoopHintUnsupportedValues", (int)ClosedLoopSettingsConditionEnum.IsSetToUnsupportedValues);
-				paraEnum.Add("ClosedLoopHintUnsupportedValuesManuallyChanged", (int)ClosedLoopSettingsConditionEnum.IsSetToUnsupportedValuesManuallyChanged);
-				paraEnum.Add("ClosedLoopHintOnlineOptimizedValuesManuallyChanged", (int)ClosedLoopSettingsConditionEnum.IsSetToOnlineOptimizedValuesManuallyChanged);
-				paraEnum.Add("ClosedLoopHintInvalidValues", (int)ClosedLoopSettingsConditionEnum.isSetToInvalidValues);
+				paraEnum.Add("ClosedLoopHintDefaultValues", (int)ClosedLoopSettingsConditionEnum.DefaultValues);
+				paraEnum.Add("ClosedLoopHintCalculatedValues", (int)ClosedLoopSettingsConditionEnum.CalculatedValues);
+				paraEnum.Add("ClosedLoopHintOnlineOptimizedValues", (int)ClosedLoopSettingsConditionEnum.OnlineOptimizedValues);
+				paraEnum.Add("ClosedLoopHintUploadedValues", (int)ClosedLoopSettingsConditionEnum.UploadedValues);
+				paraEnum.Add("ClosedLoopHintDefaultValuesManuallyChanged", (int)ClosedLoopSettingsConditionEnum.DefaultValuesManuallyChanged);
+				paraEnum.Add("ClosedLoopHintCalculatedValuesManuallyChanged", (int)ClosedLoopSettingsConditionEnum.CalculatedValuesManuallyChanged);
+				paraEnum.Add("ClosedLoopHintUploadedValuesManuallyChanged", (int)ClosedLoopSettingsConditionEnum.UploadedValuesManuallyChanged);
+				paraEnum.Add("ClosedLoopHintUnsupportedValues", (int)ClosedLoopSettingsConditionEnum.UnsupportedValues);
+				paraEnum.Add("ClosedLoopHintUnsupportedValuesManuallyChanged", (int)ClosedLoopSettingsConditionEnum.UnsupportedValuesManuallyChanged);
+				paraEnum.Add("ClosedLoopHintOnlineOptimizedValuesManuallyChanged", (int)ClosedLoopSettingsConditionEnum.OnlineOptimizedValuesManuallyChanged);
+				paraEnum.Add("ClosedLoopHintInvalidValues", (int)ClosedLoopSettingsConditionEnum.InvalidValues);
 
 				EnumEntries = paraEnum;
 			}
@@ -383,7 +383,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				DefaultSaveData = true;
 
 				ParaEnum paraEnum = new ParaEnum(false);
-				paraEnum.Add("TraceSignal_Inactive", (int)TraceSignalEnum.InActive);
+				paraEnum.Add("TraceSignal_Inactive", (int)TraceSignalEnum.Inactive);
 				paraEnum.Add("TraceSignal_RevolutionSetpoint", (int)TraceSignalEnum.RevolutionSetpoint);
 				paraEnum.Add("TraceSignal_RevolutionRaw", (int)TraceSignalEnum.RevolutionRaw);
 				paraEnum.Add("TraceSignal_RevolutionFiltered", (int)TraceSignalEnum.RevolutionFiltered);
@@ -399,7 +399,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				paraEnum.Add("TraceSignal_FollowingError", (int)TraceSignalEnum.FollowingError);
 				paraEnum.Add("TraceSignal_DigitalInLimitSwitch0", (int)TraceSignalEnum.DigitalInLimitSwitch0);
 				paraEnum.Add("TraceSignal_DigitalInLimitSwitch1", (int)TraceSignalEnum.DigitalInLimitSwitch1);
-				paraEnum.Add("TraceSignal_PositioningStarted", (int)TraceSignalEnum.PositionStarted);
+				paraEnum.Add("TraceSignal_PositioningStarted", (int)TraceSignalEnum.PositioningStarted);
 				paraEnum.Add("TraceSignal_TargetReached", (int)TraceSignalEnum.TargetReached);
 				paraEnum.Add("TraceSignal_FollowingErrorMessage", (int)TraceSignalEnum.FollowingErrorMessage);
 				paraEnum.Add("TraceSignal_ErrorOfAnyKind", (int)TraceSignalEnum.ErrorOfAnyKind);
@@ -502,8 +502,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				// There is no explicit default, so a new instance keeps the base IntVar initial
 				// value. That value may not be a listed entry until one is selected.
 				ParaEnum paraEnum = new ParaEnum(false);
-				paraEnum.Add("TraceTargetNewPage", (int)TraceTargetEnum.NewTracePage);
-				paraEnum.Add("TraceTargetActualPage", (int)TraceTargetEnum.ActualTracePage);
+				paraEnum.Add("TraceTargetNewPage", (int)TraceTargetEnum.NewPage);
+				paraEnum.Add("TraceTargetActualPage", (int)TraceTargetEnum.ActualPage);
 				EnumEntries = paraEnum;
 			}
 			public TypeTraceTargetT(TypeTraceTargetT source)
@@ -626,8 +626,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 			// This is the same list pattern as the others, with only two entries and no explicit
 			// default.
 			ParaEnum paraEnum1 = new ParaEnum(false);
-			paraEnum1.Add("VariantEncoderEmulation", (int)EncoderSyncVariantsEnum.VariantEncoderEmulation);
-			paraEnum1.Add("VariantSynchronization", (int)EncoderSyncVariantsEnum.VariantSynchronization);
+			paraEnum1.Add("VariantEncoderEmulation", (int)EncoderSyncVariantsEnum.EncoderEmulation);
+			paraEnum1.Add("VariantSynchronization", (int)EncoderSyncVariantsEnum.Synchronization);
 
 			EnumEntries = paraEnum1;
 		}
@@ -668,8 +668,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				// This has no explicit default, unlike the rotation unit type, so the initial
 				// value comes from IntVar.
 				ParaEnum paraEnum = new ParaEnum(false);
-				paraEnum.Add("UnitTypeLinearMetric", (int)UnitTypeLinearEnum.UnitTypeLinMetric);
-				paraEnum.Add("UnitTypeLinearImperial", (int)UnitTypeLinearEnum.UnitTypeLinImperial);
+				paraEnum.Add("UnitTypeLinearMetric", (int)UnitTypeLinearEnum.Metric);
+				paraEnum.Add("UnitTypeLinearImperial", (int)UnitTypeLinearEnum.Imperial);
 				EnumEntries = paraEnum;
 			}
 			public TypeUnitTypeLinearT(TypeUnitTypeLinearT source)
@@ -707,8 +707,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
 				DefaultSaveData = true;
 
 				ParaEnum paraEnum = new ParaEnum(false);
-				paraEnum.Add("UnitTypeRotationRevolution", (int)UnitTypeRotationEnum.UnitTypeRotRevolution);
-				paraEnum.Add("UnitTypeRotationDegree", (int)UnitTypeRotationEnum.UnitTypeRotDegrees);
+				paraEnum.Add("UnitTypeRotationRevolution", (int)UnitTypeRotationEnum.Revolution);
+				paraEnum.Add("UnitTypeRotationDegree", (int)UnitTypeRotationEnum.Degree);
 				EnumEntries = paraEnum;
 				// The default is written as a plain decimal string. It must equal the integer of
 				// one of the two UnitTypeRotationEnum entries to pass the enum validator.

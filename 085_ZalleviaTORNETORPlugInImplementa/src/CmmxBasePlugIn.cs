@@ -10,6 +10,7 @@ using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Defaults;
+using static Zallevia.TORNETOR.PlugInBase.Drives.DrivesVarsT;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
@@ -22,6 +23,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
     public abstract class CmmxBasePlugIn : DrivesPlugin
     {
         public abstract CmmxPlugInConfiguration Configuration { get; }
+
+        /// <summary>The plug-in's data manager as the CMMX one.</summary>
+        public new CmmxBaseDataManager DataManager
+        {
+            get { return (CmmxBaseDataManager)base.DataManager; }
+        }
 
         protected ICMMXBaseVarsT Params
         {

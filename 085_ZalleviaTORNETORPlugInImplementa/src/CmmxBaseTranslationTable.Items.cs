@@ -1,7 +1,8 @@
 // Written for this build: the first commit holds the items of the CMMX translation table (fields and properties) but
 // not the Init() that creates them. Each item gets its property name as its key and, as its text, the English text its
 // property's comment gives ("Translation item for ..."); where the comment gives none, the key. The other languages
-// fall back to this text.
+// fall back to this text. Five items the interface pages read have no property in the table's files; they are declared
+// at the end.
 using Zallevia.EditorSDK.Translation;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
@@ -2018,6 +2019,47 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             Add(wizardStepsZalleviaMotorConfigurationMotorControlInterface = new TranslationItem(new[] { "WizardStepsZalleviaMotorConfigurationMotorControlInterface" }, "WizardStepsZalleviaMotorConfigurationMotorControlInterface"));
             Add(wizardStepsZalleviaMotorConfigurationMotorExtension = new TranslationItem(new[] { "WizardStepsZalleviaMotorConfigurationMotorExtension" }, "WizardStepsZalleviaMotorConfigurationMotorExtension"));
             Add(wizardStepsZalleviaMotorConfigurationBrake = new TranslationItem(new[] { "WizardStepsZalleviaMotorConfigurationBrake" }, "WizardStepsZalleviaMotorConfigurationBrake"));
+            // items the interface pages use that the table's files declare no property for
+            Add(interfaceCanOpenAddress = new TranslationItem(new[] { "InterfaceCanOpenAddress" }, "InterfaceCanOpenAddress"));
+            Add(interfaceCanOpenBaudrate = new TranslationItem(new[] { "InterfaceCanOpenBaudrate" }, "InterfaceCanOpenBaudrate"));
+            Add(interfaceCanOpenProtocol = new TranslationItem(new[] { "InterfaceCanOpenProtocol" }, "InterfaceCanOpenProtocol"));
+            Add(interfaceDeviceNetAddress = new TranslationItem(new[] { "InterfaceDeviceNetAddress" }, "InterfaceDeviceNetAddress"));
+            Add(interfaceDeviceNetBaudrate = new TranslationItem(new[] { "InterfaceDeviceNetBaudrate" }, "InterfaceDeviceNetBaudrate"));
+        }
+
+        private TranslationItem interfaceCanOpenAddress;
+
+        public TranslationItem InterfaceCanOpenAddress
+        {
+            get { return interfaceCanOpenAddress; }
+        }
+
+        private TranslationItem interfaceCanOpenBaudrate;
+
+        public TranslationItem InterfaceCanOpenBaudrate
+        {
+            get { return interfaceCanOpenBaudrate; }
+        }
+
+        private TranslationItem interfaceCanOpenProtocol;
+
+        public TranslationItem InterfaceCanOpenProtocol
+        {
+            get { return interfaceCanOpenProtocol; }
+        }
+
+        private TranslationItem interfaceDeviceNetAddress;
+
+        public TranslationItem InterfaceDeviceNetAddress
+        {
+            get { return interfaceDeviceNetAddress; }
+        }
+
+        private TranslationItem interfaceDeviceNetBaudrate;
+
+        public TranslationItem InterfaceDeviceNetBaudrate
+        {
+            get { return interfaceDeviceNetBaudrate; }
         }
     }
 }

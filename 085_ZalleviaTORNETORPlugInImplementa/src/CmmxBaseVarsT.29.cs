@@ -170,6 +170,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             CLK24 = 26,
             DIR24 = 27,
             FlyingMeasure = 28,
+            // Written for this build from the digital interface page (DigitalPanel), which assigns these functions; the
+            // generated type library of the first commit lacks them. FMStart is the flying measure input; the others
+            // take the next free codes.
+            FMStart = FlyingMeasure,
+            ReferenceSwitch = 29,
+            LimitSwitchMin = 30,
+            JogToPosition = 31,
         }
 
         /// <summary>
@@ -638,6 +645,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             TypeDriveUnitT.ITestModeT TestMode { get; }
 
             Zallevia.TORNETOR.PlugInBase.Drives.DrivesVarsT.ICITerminalUserControlDataT CITerminalData { get; }
+
+            /// <summary>The drive unit of an axis index (the CMMX plug-ins have the one axis).</summary>
+            ITypeDriveUnitT this[int axisIndex] { get; }
 
             TypeDriveUnitT GetVar();
         }

@@ -245,7 +245,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
             buttonOpen = new Button();
             buttonClose = new Button();
             buttonDownload = new Button();
-            progressBar = new ProgressBar();
+            progressBar = new System.Windows.Forms.ProgressBar();
             labelTime = new System.Windows.Forms.Label();
             SuspendLayout();
             // 

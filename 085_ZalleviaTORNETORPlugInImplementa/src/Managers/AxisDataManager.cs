@@ -15,6 +15,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.ExtensionMethods;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Interface;
+using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 
 #endregion
 
@@ -1680,10 +1681,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
 
             try
             {
-                OperatingMode mode = OperatingMode.Nominal;
+                ClosedLoopSimulation.OperatingMode mode = ClosedLoopSimulation.OperatingMode.Nominal;
                 if (!Params.Cmmx.Axis.Configuration.Motor.IsEncoderInstalled.Value)
                 {
-                    mode = OperatingMode.Idealized;
+                    mode = ClosedLoopSimulation.OperatingMode.Idealized;
                 }
 
                 Stopwatch stopwatch = Stopwatch.StartNew();

@@ -42,7 +42,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
 						KnownConstructors.Add(calculatorType, ctor);
 					}
 					// Each call creates a new calculator bound to this factory's service provider.
-					return ((Calculator)ctor.Invoke(BindingFlags.Default, null, new object[] { _serviceProvider }, null));
+					return ((Zallevia.EditorSDK.Data.Calculator)ctor.Invoke(BindingFlags.Default, null, new object[] { _serviceProvider }, null));
 				}
 			}
 			// Unknown operations and calculators outside the EnhancedFunctionCalc family fall back

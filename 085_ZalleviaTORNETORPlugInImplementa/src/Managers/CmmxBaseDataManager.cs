@@ -15,6 +15,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.Exceptions;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
+using Zallevia.TORNETOR.PlugInBase.Drives.Limits;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
 {
@@ -286,12 +287,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
             try
             {
                 // A TestDatabase.sdf in the device family folder takes precedence over drives.sdf.
-                var databaseFilePath = Path.Combine(((Zallevia.TORNETOR.PlugInBase.Plugin) Plugin).DeviceFamilyPath, "TestDatabase.sdf");
+                var databaseFilePath = Path.Combine(Plugin.DeviceFamilyPath, "TestDatabase.sdf");
                 _testDataBaseExists = File.Exists(databaseFilePath);
 
                 if (!_testDataBaseExists)
                 {
-                    databaseFilePath = Path.Combine(((Zallevia.TORNETOR.PlugInBase.Plugin) Plugin).DeviceFamilyPath, "drives.sdf");
+                    databaseFilePath = Path.Combine(Plugin.DeviceFamilyPath, "drives.sdf");
                 }
                 
                 RepositoryFactory = new RepositoryFactory(_plugin.Configuration.DatabaseControllerName, databaseFilePath, false);

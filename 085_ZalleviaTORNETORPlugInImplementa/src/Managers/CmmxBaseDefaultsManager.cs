@@ -16,6 +16,7 @@ using Zallevia.ClosedLoopSimulation;
 using Zallevia.ClosedLoopSimulation.Contracts;
 using OperatingMode = Zallevia.ClosedLoopSimulation.OperatingMode;
 using System.Linq;
+using Zallevia.TORNETOR.PlugInBase.Drives.Limits;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
 {
@@ -1938,8 +1939,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
             switch (Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value)
             {
                 case CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.AnalogInput:
-                    Params.Cmmx.Axis.Controller.Interface.SetpointSelection.SpeedSetpoint.Value = profileVelocityModeUsed ? CMMXBaseVarsT.SetpointFunctionEnum.Velocity : CMMXBaseVarsT.SetpointFunctionEnum.Inactive;
-                    Params.Cmmx.Axis.Controller.Interface.SetpointSelection.TorqueSetpoint.Value = profileTorqueModeUsed ? CMMXBaseVarsT.SetpointFunctionEnum.Velocity : CMMXBaseVarsT.SetpointFunctionEnum.Inactive;
+                    Params.Cmmx.Axis.Controller.Interface.SetpointSelection.SpeedSetpoint.Value = profileVelocityModeUsed ? CMMXBaseVarsT.SetpointFunctionEnum.AnalogIn : CMMXBaseVarsT.SetpointFunctionEnum.Inactive;
+                    Params.Cmmx.Axis.Controller.Interface.SetpointSelection.TorqueSetpoint.Value = profileTorqueModeUsed ? CMMXBaseVarsT.SetpointFunctionEnum.AnalogIn : CMMXBaseVarsT.SetpointFunctionEnum.Inactive;
                     break;
                 case CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.Profibus:
                 case CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.CanOpen:
@@ -1948,8 +1949,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
                 case CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.DriveBus:
                     // On a fieldbus interface, each setpoint is driven by the fieldbus only when
                     // its operation mode is in use.
-                    Params.Cmmx.Axis.Controller.Interface.SetpointSelection.SpeedSetpoint.Value = profileVelocityModeUsed ? CMMXBaseVarsT.SetpointFunctionEnum.CanFieldbus : CMMXBaseVarsT.SetpointFunctionEnum.Inactive;
-                    Params.Cmmx.Axis.Controller.Interface.SetpointSelection.TorqueSetpoint.Value = profileTorqueModeUsed ? CMMXBaseVarsT.SetpointFunctionEnum.CanFieldbus : CMMXBaseVarsT.SetpointFunctionEnum.Inactive;
+                    Params.Cmmx.Axis.Controller.Interface.SetpointSelection.SpeedSetpoint.Value = profileVelocityModeUsed ? CMMXBaseVarsT.SetpointFunctionEnum.CanOpen : CMMXBaseVarsT.SetpointFunctionEnum.Inactive;
+                    Params.Cmmx.Axis.Controller.Interface.SetpointSelection.TorqueSetpoint.Value = profileTorqueModeUsed ? CMMXBaseVarsT.SetpointFunctionEnum.CanOpen : CMMXBaseVarsT.SetpointFunctionEnum.Inactive;
                     break;
                 default:
                     Params.Cmmx.Axis.Controller.Interface.SetpointSelection.SpeedSetpoint.Value = CMMXBaseVarsT.SetpointFunctionEnum.Inactive;

@@ -186,10 +186,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
             switch (homingDestination)
             {
                 case CMMXBaseVarsT.AxisHomingDestinationEnum.Block:
-                case CMMXBaseVarsT.AxisHomingDestinationEnum.LimitSwitchNegative:
-                case CMMXBaseVarsT.AxisHomingDestinationEnum.LimitSwitchPositive:
-                case CMMXBaseVarsT.AxisHomingDestinationEnum.ZeroPulseNegative:
-                case CMMXBaseVarsT.AxisHomingDestinationEnum.ZeroPulsePositive:
+                case CMMXBaseVarsT.AxisHomingDestinationEnum.LimitSwitch:
+                case CMMXBaseVarsT.AxisHomingDestinationEnum.ZeroPulse:
                     // these settings require an encoder present
                     return encoderInstalled;
                 default:

@@ -64,10 +64,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
         /// <summary>
         /// The default kit prints as "no kit". Any kit that is not external prints as internal, and
         /// that includes a null kit. The "%%" placeholder in the ident code is replaced by the
-        /// shaft length, except for the Type1 setup.
+        /// shaft length, except for the standard setup (Type1).
         /// </summary>
         private string GetMountingKitDescription(MountingKit mountingKit,
-                                                 AxisSetup axisSetup, string connectionShaftlength)
+                                                 CMMXBaseVarsT.AxisSetupEnum axisSetup, string connectionShaftlength)
         {
             if (RepositoryFactory.GetMountingKitRepository().IsDefaultMountingKit(mountingKit))
             {
@@ -79,7 +79,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
                 // repository would make this line throw.
                 string description = RepositoryFactory.GetMountingKitRepository().GetMountingKitById(mountingKit.Id).IdentCode;
 
-                if (description.Contains("%%") && axisSetup != AxisSetup.Type1)
+                if (description.Contains("%%") && axisSetup != CMMXBaseVarsT.AxisSetupEnum.Standard)
                     return description.Replace("%%", connectionShaftlength);
                 else
                     return description;

@@ -89,7 +89,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.OutputPages
             panelContent.Controls.Add(velocityProfileModeUserControl1);
             panelContent.Controls.Add(deviceStatusUserControl);
             panelContent.Controls.Add(testModeControl);
-            panelContent.Dock = DockStyle.Left;
+            panelContent.Dock = System.Windows.Forms.DockStyle.Left;
             panelContent.Location = new Point(30, 0);
             panelContent.MinimumSize = new Size(932, 216);
             panelContent.Name = "panelContent";

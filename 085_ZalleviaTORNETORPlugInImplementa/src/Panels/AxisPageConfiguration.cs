@@ -14,5 +14,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels
         }
 
         public int AxisIndex { get; }
+
+        /// <summary>Whether the controller drives two axes; the CMMX plug-ins have one axis (AxisIndex 0).</summary>
+        public bool DoubleAxis { get; }
     }
 }

@@ -196,7 +196,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels {
             if ( target == CMMXBaseVarsT.TraceTargetEnum.NewPage ) {
                 mode = TraceParameters.ViewMode.AlwaysNewPage;
             } else {
-                mode = overrideMode == CMMXBaseVarsT.TraceOverrideModeEnum.UploadingData
+                mode = overrideMode == CMMXBaseVarsT.TraceOverrideModeEnum.Overlay
                     ? TraceParameters.ViewMode.WhileTransfer : TraceParameters.ViewMode.WhenFinished;
             }
 

@@ -25,5 +25,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.SyncUnits
             );
             ShowDetails = true;
         }
+
+        /// <summary>The constructor the option card page calls (written for this build: the unit has one axis, AxisIndex 0,
+        /// so the index is not used).</summary>
+        public SyncUnitDigitalOutputOptionCard(IEditorServiceProvider serviceProvider, int axisIndex, string translationKey,
+            CMMXBaseVarsT.ITypeDigitalOutOptionCardT digitalOutOptionCard)
+            : this(serviceProvider, translationKey, digitalOutOptionCard)
+        {
+        }
     }
 }

@@ -52,13 +52,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.SyncUnits
                     rc = CMMXBaseVarsT.AxisHomingMethodEnum.ActualPosition;
                     break;
                 case CMMXBaseVarsT.AxisHomingDestinationEnum.LimitSwitchWithZeroPulse:
-                    rc = direction == CMMXBaseVarsT.AxisHomingDirectionEnum.Negative ? CMMXBaseVarsT.AxisHomingMethodEnum.LimitSwitchWithIndexPulseNegative : CMMXBaseVarsT.AxisHomingMethodEnum.LimitSwitchWithIndexPulsePositive;
+                    rc = direction == CMMXBaseVarsT.AxisHomingDirectionEnum.Negative ? CMMXBaseVarsT.AxisHomingMethodEnum.LimitSwitchWithZeroPulseNegative : CMMXBaseVarsT.AxisHomingMethodEnum.LimitSwitchWithZeroPulsePositive;
                     break;
                 case CMMXBaseVarsT.AxisHomingDestinationEnum.BlockWithZeroPulse:
-                    rc = direction == CMMXBaseVarsT.AxisHomingDirectionEnum.Negative ? CMMXBaseVarsT.AxisHomingMethodEnum.BlockWithIndexPulseNegative : CMMXBaseVarsT.AxisHomingMethodEnum.BlockWithIndexPulsePositive;
+                    rc = direction == CMMXBaseVarsT.AxisHomingDirectionEnum.Negative ? CMMXBaseVarsT.AxisHomingMethodEnum.BlockWithZeroPulseNegative : CMMXBaseVarsT.AxisHomingMethodEnum.BlockWithZeroPulsePositive;
                     break;
                 case CMMXBaseVarsT.AxisHomingDestinationEnum.ZeroPulse:
-                    rc = direction == CMMXBaseVarsT.AxisHomingDirectionEnum.Negative ? CMMXBaseVarsT.AxisHomingMethodEnum.IndexPulseNegative : CMMXBaseVarsT.AxisHomingMethodEnum.IndexPulsePositive;
+                    rc = direction == CMMXBaseVarsT.AxisHomingDirectionEnum.Negative ? CMMXBaseVarsT.AxisHomingMethodEnum.ZeroPulseNegative : CMMXBaseVarsT.AxisHomingMethodEnum.ZeroPulsePositive;
                     break;
             }
             return rc;

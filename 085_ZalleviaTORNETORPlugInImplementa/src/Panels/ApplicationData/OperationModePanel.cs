@@ -240,8 +240,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.ApplicationData
                 Params.Cmmx.Axis.ApplicationData.Operation.OperationModeData.InterpolatedPositionMode.Used;
 
             // Radio buttons
-            radioButtonSynchronization.GroupIndex = (int) CMMXBaseVarsT.ApplicationDataEncoderSyncVariantsEnum.Synchronization;
-            radioButtonEncoderEmulation.GroupIndex = (int) CMMXBaseVarsT.ApplicationDataEncoderSyncVariantsEnum.EncoderEmulation;
+            radioButtonSynchronization.GroupIndex = (int) CMMXBaseVarsT.EncoderSyncVariantsEnum.Synchronization;
+            radioButtonEncoderEmulation.GroupIndex = (int) CMMXBaseVarsT.EncoderSyncVariantsEnum.EncoderEmulation;
             // Both encoder sync radio buttons share one variable, so they act as one group with
             // one stored value. The two flying measure edge buttons below do the same with
             // FlyingMeasureEdge.
@@ -250,8 +250,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.ApplicationData
             radioButtonEncoderEmulation.GroupVarLink =
                 Params.Cmmx.Axis.ApplicationData.Operation.OperationModeData.EncoderSyncVariants;
 
-            radioButtonFalling.GroupIndex = (int) CMMXBaseVarsT.ApplicationDataFlyingMeasureEdgeEnum.Falling;
-            radioButtonRising.GroupIndex = (int) CMMXBaseVarsT.ApplicationDataFlyingMeasureEdgeEnum.Rising;
+            radioButtonFalling.GroupIndex = (int) CMMXBaseVarsT.FlyingMeasureEdgeEnum.Falling;
+            radioButtonRising.GroupIndex = (int) CMMXBaseVarsT.FlyingMeasureEdgeEnum.Rising;
             radioButtonFalling.GroupVarLink =
                 Params.Cmmx.Axis.ApplicationData.Operation.OperationModeData.FlyingMeasureEdge;
             radioButtonRising.GroupVarLink = Params.Cmmx.Axis.ApplicationData.Operation.OperationModeData.FlyingMeasureEdge;

@@ -199,13 +199,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller
 		#region Translation & Bookmarks
 		protected void SetTranslationKeys()
 		{
-			labelColumnStyleNumber.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ControllerMessagesNumber.ID;
-			labelColumnStyleError.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ControllerMessagesError.ID;
-			labelColumnStyleReaction.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ControllerMessagesReaction.ID;
-			radioButtonColumnStyleErrorImmediate.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ControllerMessagesStopImmediate.ID;
-			radioButtonColumnStyleErrorControled.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ControllerMessagesStopControlled.ID;
-			radioButtonColumnStyleWarning.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ControllerMessagesWarning.ID;
-			radioButtonColumnStyleIgnore.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ControllerMessagesIgnore.ID;
+			labelColumnStyleNumber.Caption = Translations.ControllerMessagesNumber.ID;
+			labelColumnStyleError.Caption = Translations.ControllerMessagesError.ID;
+			labelColumnStyleReaction.Caption = Translations.ControllerMessagesReaction.ID;
+			radioButtonColumnStyleErrorImmediate.Caption = Translations.ControllerMessagesStopImmediate.ID;
+			radioButtonColumnStyleErrorControled.Caption = Translations.ControllerMessagesStopControlled.ID;
+			radioButtonColumnStyleWarning.Caption = Translations.ControllerMessagesWarning.ID;
+			radioButtonColumnStyleIgnore.Caption = Translations.ControllerMessagesIgnore.ID;
 		}
 
 		/// <summary>

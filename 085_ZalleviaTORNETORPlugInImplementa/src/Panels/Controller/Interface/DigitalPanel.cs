@@ -717,7 +717,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
             }
             bool numeratedVelocity = Params.Cmmx.Axis.Controller.Interface.Analog.Input.AnalogInputUsed.Value;
             bool flyingMeasuereUsed = Params.Cmmx.Axis.ApplicationData.Operation.OperationModeData.FlyingMeasure.Used.Value;
-            Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum mode;
+            Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum mode;
             // Online, the pin layout follows the mode derived from the device. Offline, it follows
             // the user's offline choice. UpdateDigitalOutputLists must use the same choice so that
             // inputs and outputs agree.
@@ -730,59 +730,59 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
             // Inputs 4 to 7 have the same function in every mode. Input 9 and inputs 12 and 13
             // depend only on the flying measure and analog input flags. Only inputs 0 to 3, 8, 10
             // and 11 depend on the mode below.
-            Params.Cmmx.Axis.Controller.Interface.Digital.Input4.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.EnablePower;
-            Params.Cmmx.Axis.Controller.Interface.Digital.Input5.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.EnableControl;
-            Params.Cmmx.Axis.Controller.Interface.Digital.Input6.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.LimitSwitch0;
-            Params.Cmmx.Axis.Controller.Interface.Digital.Input7.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.LimitSwitch1;
-            Params.Cmmx.Axis.Controller.Interface.Digital.Input9.Value = flyingMeasuereUsed ? Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.FMStart : Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.ReferenceSwitch;
+            Params.Cmmx.Axis.Controller.Interface.Digital.Input4.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.EnablePower;
+            Params.Cmmx.Axis.Controller.Interface.Digital.Input5.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.EnableControl;
+            Params.Cmmx.Axis.Controller.Interface.Digital.Input6.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.LimitSwitch0;
+            Params.Cmmx.Axis.Controller.Interface.Digital.Input7.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.LimitSwitch1;
+            Params.Cmmx.Axis.Controller.Interface.Digital.Input9.Value = flyingMeasuereUsed ? Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.FMStart : Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.ReferenceSwitch;
             // Flying measure takes precedence over the analog input for input 12. When both flags
             // are set, input 12 is Deactivated, not AnalogInput.
             if (flyingMeasuereUsed) {
-                Params.Cmmx.Axis.Controller.Interface.Digital.Input12.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.Deactivated;
+                Params.Cmmx.Axis.Controller.Interface.Digital.Input12.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.Deactivated;
             }
             else if (numeratedVelocity) {
-                Params.Cmmx.Axis.Controller.Interface.Digital.Input12.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.AnalogInput;
+                Params.Cmmx.Axis.Controller.Interface.Digital.Input12.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.AnalogInput;
             }
             else {
-                Params.Cmmx.Axis.Controller.Interface.Digital.Input12.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.ModeSelect0;
+                Params.Cmmx.Axis.Controller.Interface.Digital.Input12.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.ModeSelect0;
             }
-            Params.Cmmx.Axis.Controller.Interface.Digital.Input13.Value = numeratedVelocity ? Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.LimitSwitchMin : Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.JogToPosition;
+            Params.Cmmx.Axis.Controller.Interface.Digital.Input13.Value = numeratedVelocity ? Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.LimitSwitchMin : Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.JogToPosition;
             switch (mode) {
-                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum.SinglePositionSet:
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input0.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection0;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input1.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection1;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input2.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection2;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input3.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection3;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input8.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.StartPositioning;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input10.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection4;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input11.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection5;
+                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum.SinglePositionSet:
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input0.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection0;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input1.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection1;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input2.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection2;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input3.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection3;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input8.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.StartPositioning;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input10.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection4;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input11.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection5;
                     break;
-                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum.JoggingTeaching:
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input0.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection0;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input1.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection1;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input2.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection2;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input3.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection3;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input8.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.Teach;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input10.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.JogPositive;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input11.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.JogNegative;
+                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum.JoggingTeaching:
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input0.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection0;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input1.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection1;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input2.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection2;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input3.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection3;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input8.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.Teach;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input10.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.JogPositive;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input11.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.JogNegative;
                     break;
-                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum.SequencedPositionSets:
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input0.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection0;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input1.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection1;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input2.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection2;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input3.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.HaltCourseProgram;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input8.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.StartCourseProgram;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input10.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.Next1;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input11.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.Next2;
+                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum.SequencedPositionSets:
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input0.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection0;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input1.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection1;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input2.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.RecordSelection2;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input3.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.HaltCourseProgram;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input8.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.StartCourseProgram;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input10.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.Next1;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input11.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.Next2;
                     break;
-                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum.SynchronizationMode:
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input0.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.Deactivated;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input1.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.Deactivated;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input2.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.CLK24;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input3.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.DIR24;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input8.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.StartSync;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input10.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.Deactivated;
-                    Params.Cmmx.Axis.Controller.Interface.Digital.Input11.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.DigitalInputFunctionEnum.Deactivated;
+                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum.SynchronizationMode:
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input0.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.Deactivated;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input1.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.Deactivated;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input2.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.CLK24;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input3.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.DIR24;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input8.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.StartSync;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input10.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.Deactivated;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.Input11.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.DigitalInputFunctionEnum.Deactivated;
                     break;
                 // For any other mode value, inputs 0 to 3, 8, 10 and 11 keep whatever they held
                 // before. Only the fixed pins are rewritten.
@@ -810,8 +810,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
                 // This is a plain bit test. For a configuration value of 0x25 the test gives 0x25
                 // & 0x20 = 0x20, so it is true. For 0x05 it gives 0, so it is false.
                 bool isSynchronizationModeEnabled = ((controllerConfigurationValue & chnEnable) == chnEnable);
-                Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum newDigIntMode;
-                Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum currentDigIntMode = Params.Cmmx.Axis.Controller.Interface.Digital.SelectedMode.Value;
+                Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum newDigIntMode;
+                Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum currentDigIntMode = Params.Cmmx.Axis.Controller.Interface.Digital.SelectedMode.Value;
                 int digitalInputValue = ((Zallevia.TORNETOR.PlugInBase.Drives.IDrivesVarsT)Params).Drives.MultiDevice[this.AxisIndex].Data.DigitalInputs.Value;
                 const int unusedMask0 = 0x2000000;
                 const int unusedMask1 = 0x10000000;
@@ -826,14 +826,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
                 // gives SinglePositionSet. Reordering these branches changes which mode is chosen
                 // when both bits are set.
                 if ((isNetSyncInputInUse && isNetPosInputInUse)
-                    || (Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value == Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.Synchronisation)) {
-                    newDigIntMode = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum.SynchronizationMode;
+                    || (Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value == Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.Synchronisation)) {
+                    newDigIntMode = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum.SynchronizationMode;
                 } else if (isNetSyncInputInUse) {
-                    newDigIntMode = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum.SequencedPositionSets;
+                    newDigIntMode = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum.SequencedPositionSets;
                 } else if (isNetPosInputInUse) {
-                    newDigIntMode = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum.JoggingTeaching;
+                    newDigIntMode = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum.JoggingTeaching;
                 } else {
-                    newDigIntMode = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum.SinglePositionSet;
+                    newDigIntMode = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum.SinglePositionSet;
                 }
                 // Writing only on a real change matters because SelectedMode raises
                 // AsyncValueChanged. That handler rebuilds the pins and output lists, so an
@@ -846,7 +846,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
                 // forced back to SinglePositionSet unless the user has enabled mode selection; the
                 // offline combo supplies the mode used for display.
                 if (!Params.Cmmx.Axis.Controller.Interface.Digital.EnableModeSelection.Value) {
-                    Params.Cmmx.Axis.Controller.Interface.Digital.SelectedMode.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum.SinglePositionSet;
+                    Params.Cmmx.Axis.Controller.Interface.Digital.SelectedMode.Value = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum.SinglePositionSet;
                 }
             }
         }
@@ -866,8 +866,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
             // Mode selection cannot be toggled while flying measure is used, or while the control
             // interface is AnalogInput or Synchronisation.
             if (Params.Cmmx.Axis.ApplicationData.Operation.OperationModeData.FlyingMeasure.Used.Value
-                || (Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value == Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.AnalogInput)
-                || (Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value == Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.Synchronisation)) {
+                || (Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value == Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.AnalogInput)
+                || (Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value == Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.Synchronisation)) {
                 this.checkBoxEnableModeSelection.Enabled = false;
             }
             else {
@@ -875,10 +875,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
             }
             // The offline mode combo is greyed out while online, because the device decides the
             // mode then. It is also greyed out under Synchronisation.
-            this.comboPanelOfflineModeSelection.Deactivated = isOnline || (Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value == Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.Synchronisation);
+            this.comboPanelOfflineModeSelection.Deactivated = isOnline || (Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value == Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.Synchronisation);
             // This is the inverse case. The selected mode display is greyed out only when offline
             // under Synchronisation.
-            this.valuePanelSelectedMode.Deactivated = !isOnline && (Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value == Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.Synchronisation);
+            this.valuePanelSelectedMode.Deactivated = !isOnline && (Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value == Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.Synchronisation);
             this.UpdateDigitalInputPins();
             this.UpdateDigitalOutputLists();
         }
@@ -892,7 +892,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
             if (this.ServiceProvider == null) {
                 return;
             }
-            Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum currentInterfaceMode;
+            Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum currentInterfaceMode;
             // Online, the selected-mode display is bound to the device's SelectedMode. Offline,
             // the binding is removed and the text cleared, so a stale device value is not shown.
             if (((Zallevia.TORNETOR.PlugInBase.Drives.IDrivesVarsT)Params).Drives.Device.Status.Online.Value) {
@@ -910,7 +910,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
             // OutputTeach2, and otherwise they bind to Output1 and Output2. Output 3 is never
             // re-bound here.
             switch (currentInterfaceMode) {
-                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum.SynchronizationMode:
+                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum.SynchronizationMode:
                     this.comboPanelDigitalOut1.ComboBoxFilter = new Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Filters.DigitalOutFunctionSyncFilter();
                     this.comboPanelDigitalOut2.ComboBoxFilter = new Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Filters.DigitalOutFunctionSyncFilter();
                     this.comboPanelDigitalOut1.ValueVarLink = Params.Cmmx.Axis.Controller.Interface.Digital.OutputSync1;
@@ -918,7 +918,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
                     // The sync outputs are shown but can only be edited when the control interface
                     // itself is Synchronisation. The mode alone is not enough, because it may come
                     // from the input bits.
-                    if(Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value != Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.Synchronisation) {
+                    if(Params.Cmmx.Axis.ApplicationData.Operation.ControlInterface.Value != Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.Synchronisation) {
                         this.comboPanelDigitalOut1.Enabled = false;
                         this.comboPanelDigitalOut2.Enabled = false;
                     } else {
@@ -926,7 +926,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
                         this.comboPanelDigitalOut2.Enabled = true;
                     }
                     break;
-                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Variables.CMMXBaseVarsT.InterfaceDigitalModeEnum.JoggingTeaching:
+                case Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT.InterfaceDigitalModeEnum.JoggingTeaching:
                     this.comboPanelDigitalOut1.ComboBoxFilter = new Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Filters.DigitalOutFunctionFilter();
                     // Output 2 in JoggingTeaching has no filter and stays disabled, so the
                     // OutputTeach2 value is only displayed.

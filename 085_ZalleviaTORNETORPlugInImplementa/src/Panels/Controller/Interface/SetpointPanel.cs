@@ -107,7 +107,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
             // Return communication adapter.
             return new AxisCommunicationAdapter(
               AxisIndex,
-              Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.TreeViewInterface.ID,
+              Translations.TreeViewInterface.ID,
               new string[] { CommunicationMethodsManager.GetMethodUploadPageInterfaceSetpointSelection(AxisIndex) },
               new string[] { CommunicationMethodsManager.GetMethodDownloadPageInterfaceSetpointSelection(AxisIndex) },
               (SynchronisationUnit[])syncUnits.ToArray(typeof(SynchronisationUnit)));
@@ -225,17 +225,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
 		protected void SetTranslationKeys()
 		{
             // Control labels and captions
-            comboPanelSpeedSetpointFunction.LabelTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceSetpointSelectionSpeedSetpoint.ID;
-            comboPanelTorqueSetpointFunction.LabelTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceSetpointSelectionTorqueSetpoint.ID;
-            comboPanelRampConnections.LabelTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceSetpointSelectionRampConnections.ID;
-            groupBoxSpeedControl.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceSetpointSelectionGroupVelocity.ID;
-            groupBoxSpeedSetpointRamp.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceSetpointSelectionGroupRamps.ID;
-            labelAcceleration.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceSetpointSelectionMovementAcceleration.ID;
-            labelDeceleration.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceSetpointSelectionMovementDeceleration.ID;
-            checkBoxEnable.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceSetpointSelectionEnableRamp.ID;
-            labelMovementPositive.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceSetpointSelectionMovementPositive.ID;
-            labelMovementNegative.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceSetpointSelectionMovementNegative.ID;
-            groupBoxTorqueControl.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.ApplicationDataProfileForceTorqueMode.ID;
+            comboPanelSpeedSetpointFunction.LabelTranslationKey = Translations.InterfaceSetpointSelectionSpeedSetpoint.ID;
+            comboPanelTorqueSetpointFunction.LabelTranslationKey = Translations.InterfaceSetpointSelectionTorqueSetpoint.ID;
+            comboPanelRampConnections.LabelTranslationKey = Translations.InterfaceSetpointSelectionRampConnections.ID;
+            groupBoxSpeedControl.TranslationKey = Translations.InterfaceSetpointSelectionGroupVelocity.ID;
+            groupBoxSpeedSetpointRamp.TranslationKey = Translations.InterfaceSetpointSelectionGroupRamps.ID;
+            labelAcceleration.TranslationKey = Translations.InterfaceSetpointSelectionMovementAcceleration.ID;
+            labelDeceleration.TranslationKey = Translations.InterfaceSetpointSelectionMovementDeceleration.ID;
+            checkBoxEnable.TranslationKey = Translations.InterfaceSetpointSelectionEnableRamp.ID;
+            labelMovementPositive.TranslationKey = Translations.InterfaceSetpointSelectionMovementPositive.ID;
+            labelMovementNegative.TranslationKey = Translations.InterfaceSetpointSelectionMovementNegative.ID;
+            groupBoxTorqueControl.TranslationKey = Translations.ApplicationDataProfileForceTorqueMode.ID;
 		}
 
         // This method set the bookmark for each control on the help info.

@@ -196,16 +196,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Posi
 
         protected void SetTranslationKeys()
         {
-            profileList.RowHeaderColumn.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ProfileNumber.ID;
-            speedColumn.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ProfileVelocity.ID;
-            accelerationColumn.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ProfileAcceleration.ID;
-            decelerationColumn.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ProfileDeceleration.ID;
-            jerkPercentageColumn.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ProfileJerkPercentage.ID;
-            startDuringPositioningColumn.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ProfileStartDuringPositioning.ID;
-            timeColumn.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ProfileTime.ID;
-            startDelayColumn.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ProfileStartDelay.ID;
-            textBoxColumnStyleFinalVelocity.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ProfileFinalVelocity.ID;
-            comment1Column.Caption = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.Translations.ProfileComment.ID;
+            profileList.RowHeaderColumn.Caption = Translations.ProfileNumber.ID;
+            speedColumn.Caption = Translations.ProfileVelocity.ID;
+            accelerationColumn.Caption = Translations.ProfileAcceleration.ID;
+            decelerationColumn.Caption = Translations.ProfileDeceleration.ID;
+            jerkPercentageColumn.Caption = Translations.ProfileJerkPercentage.ID;
+            startDuringPositioningColumn.Caption = Translations.ProfileStartDuringPositioning.ID;
+            timeColumn.Caption = Translations.ProfileTime.ID;
+            startDelayColumn.Caption = Translations.ProfileStartDelay.ID;
+            textBoxColumnStyleFinalVelocity.Caption = Translations.ProfileFinalVelocity.ID;
+            comment1Column.Caption = Translations.ProfileComment.ID;
         }
 
         #endregion

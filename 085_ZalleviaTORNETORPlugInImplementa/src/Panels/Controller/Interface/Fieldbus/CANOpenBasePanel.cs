@@ -61,7 +61,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
 				// Uploads read the CANopen settings before the factor group; downloads write the
 				// fieldbus settings before the factor group. The protocol combo is the only
 				// synchronised unit.
-				return new AxisCommunicationAdapter(this.AxisIndex, Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.TreeViewInterface.ID,
+				return new AxisCommunicationAdapter(this.AxisIndex, Translations.TreeViewInterface.ID,
 					new string[] {
 				CommunicationMethodsManager.GetMethodUploadPageInterfaceCanOpen(this.AxisIndex),
 				CommunicationMethodsManager.GetMethodUploadPageInterfaceFactorGroup(this.AxisIndex)},
@@ -131,12 +131,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
 		/// </summary>
 		protected void SetTranslationKeys()
 		{
-			this.comboPanelProtocol.LabelTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceCanOpenProtocol.ID;
-			this.valuePanelAddress.LabelTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceCanOpenAddress.ID;
-			this.valuePanelBaudrate.LabelTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceCanOpenBaudrate.ID;
-			this.valuePanelType.LabelTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceFieldbusType.ID;
-			this.groupBoxInterfaceParameters.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceFieldbusGroupBox.ID;
-			this.valuePanelSyncInterval.LabelTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceCanOpenSyncInterval.ID;
+			this.comboPanelProtocol.LabelTranslationKey = Translations.InterfaceCanOpenProtocol.ID;
+			this.valuePanelAddress.LabelTranslationKey = Translations.InterfaceCanOpenAddress.ID;
+			this.valuePanelBaudrate.LabelTranslationKey = Translations.InterfaceCanOpenBaudrate.ID;
+			this.valuePanelType.LabelTranslationKey = Translations.InterfaceFieldbusType.ID;
+			this.groupBoxInterfaceParameters.TranslationKey = Translations.InterfaceFieldbusGroupBox.ID;
+			this.valuePanelSyncInterval.LabelTranslationKey = Translations.InterfaceCanOpenSyncInterval.ID;
 		}
 
 		/// <summary>

@@ -66,7 +66,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
 			{
 				// DeviceNet uploads only the factor group, while downloads write the factor group
 				// before the fieldbus settings. No synchronisation units are passed.
-				return new AxisCommunicationAdapter(this.AxisIndex, Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.TreeViewInterface.ID,
+				return new AxisCommunicationAdapter(this.AxisIndex, Translations.TreeViewInterface.ID,
 					new string[] { CommunicationMethodsManager.GetMethodUploadPageInterfaceFactorGroup(this.AxisIndex) },
 					new string[] {
 				CommunicationMethodsManager.GetMethodDownloadPageInterfaceFactorGroup(this.AxisIndex),
@@ -126,10 +126,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
 		/// </summary>
 		protected void SetTranslationKeys()
 		{
-			this.valuePanelAddress.LabelTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceDeviceNetAddress.ID;
-			this.valuePanelBaudrate.LabelTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceDeviceNetBaudrate.ID;
-			this.valuePanelType.LabelTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceFieldbusType.ID;
-			this.groupBoxInterfaceParameters.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Translations.InterfaceFieldbusGroupBox.ID;
+			this.valuePanelAddress.LabelTranslationKey = Translations.InterfaceDeviceNetAddress.ID;
+			this.valuePanelBaudrate.LabelTranslationKey = Translations.InterfaceDeviceNetBaudrate.ID;
+			this.valuePanelType.LabelTranslationKey = Translations.InterfaceFieldbusType.ID;
+			this.groupBoxInterfaceParameters.TranslationKey = Translations.InterfaceFieldbusGroupBox.ID;
 		}
 
 		/// <summary>

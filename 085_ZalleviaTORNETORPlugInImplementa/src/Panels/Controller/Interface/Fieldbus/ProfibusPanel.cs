@@ -60,7 +60,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
 			this.valuePanelAddress = new Zallevia.EditorSDK.Forms.ValuePanel();
 			this.groupBoxInterfaceParameters = new Zallevia.EditorSDK.Forms.GroupBox(components);
 			this.valuePanelType = new Zallevia.EditorSDK.Forms.ValuePanel();
-			this.factorGroupControl1 = new Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Interface.FactorGroupControl();
+			this.factorGroupControl1 = new Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Interface.Fieldbus.FactorGroupControl();
 			this.groupBoxInterfaceParameters.SuspendLayout();
 			this.SuspendLayout();
 			// 

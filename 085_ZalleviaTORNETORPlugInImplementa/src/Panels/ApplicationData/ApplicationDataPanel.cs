@@ -1,0 +1,27 @@
+// Written for this build from its caller (the GUI manager puts it under the tree node "Application data"): the first
+// commit holds no declaration. The page's two parts are in the checkout (OperationModePanel, MessagesPanel); this page
+// shows them as tabs, as the motor page shows its parts.
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.ApplicationData
+{
+    /// <summary>The application data of the axis: the operating mode settings and the messages, each on a tab.</summary>
+    public class ApplicationDataPanel : TabableAxisPage
+    {
+        public ApplicationDataPanel()
+        {
+            Name = "ApplicationDataPanel";
+        }
+
+        public ApplicationDataPanel(AxisPageConfiguration configuration)
+            : base(configuration)
+        {
+            Name = "ApplicationDataPanel";
+        }
+
+        protected override void InitSP()
+        {
+            base.InitSP();
+            AddTabPage(Translations.ApplicationDataOperatingModeSettings.ID, typeof(OperationModePanel), PageConfiguration);
+            AddTabPage(Translations.ApplicationDataMessages.ID, typeof(MessagesPanel), PageConfiguration);
+        }
+    }
+}
