@@ -171,8 +171,7 @@ namespace Zallevia.TORNETOR.PlugInBase
             return result;
         }
 
-        /// <summary>Runs a method that is not in the method list (e.g. a text command); a failure is reported through
-        /// OnMethodFailed under the method's type name.</summary>
+        /// <summary>Runs the method; a failure is reported through OnMethodFailed (under the method's name).</summary>
         public SyncMethodCallResult ExecuteSyncMethod(CommunicationMethod method)
         {
             SyncMethodCallResult result = ExecuteSyncCustomMethod(method);

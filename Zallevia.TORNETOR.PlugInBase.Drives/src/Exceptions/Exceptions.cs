@@ -21,18 +21,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
             : base(message, innerException)
         {
         }
-    }
 
-    /// <summary>The device did not take (or give back) TORNETOR control.</summary>
-    [Serializable]
-    public class EnableTornetorException : DrivesException
-    {
-        public EnableTornetorException()
-        {
-        }
-
-        public EnableTornetorException(string message)
-            : base(message)
+        protected DrivesException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
         {
         }
     }
@@ -93,6 +84,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
         }
 
         public ComportNotAvailableException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>The device did not take (or give back) TORNETOR control.</summary>
+    [Serializable]
+    public class EnableTornetorException : DrivesException
+    {
+        public EnableTornetorException()
+        {
+        }
+
+        public EnableTornetorException(string message)
             : base(message)
         {
         }

@@ -39,12 +39,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return Plugin != null && Plugin.CommManager != null && Plugin.CommManager.Online; }
         }
 
-        /// <summary>The plug-in's communication (null before the plug-in has one).</summary>
-        protected DrivesCommManager DrivesCommManager
-        {
-            get { return Plugin != null ? Plugin.DrivesCommManager : null; }
-        }
-
         /// <summary>The format the project data is stored in.</summary>
         public SaveFormats SaveFormat { get; set; }
 

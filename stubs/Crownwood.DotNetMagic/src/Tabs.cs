@@ -11,6 +11,22 @@ namespace Crownwood.DotNetMagic.Controls
         public TabPage() { }
         public TabPage(string title) : base(title) { }
 
+        /// <summary>Colours of the tab while it is not selected and while it is.</summary>
+        public System.Drawing.Color InactiveBackColor { get; set; }
+        public System.Drawing.Color InactiveTextBackColor { get; set; }
+        public System.Drawing.Color SelectBackColor { get; set; }
+        public System.Drawing.Color SelectTextBackColor { get; set; }
+
+        /// <summary>The tool tip of the tab.</summary>
+        public string ToolTip { get; set; }
+
+        /// <summary>Whether the page is the selected one of its tab control.</summary>
+        public bool Selected
+        {
+            get { var tabs = Parent as System.Windows.Forms.TabControl; return tabs != null && tabs.SelectedTab == this; }
+            set { var tabs = Parent as System.Windows.Forms.TabControl; if (value && tabs != null) tabs.SelectedTab = this; }
+        }
+
         public string Title
         {
             get { return Text; }
