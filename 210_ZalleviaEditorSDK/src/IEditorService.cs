@@ -108,7 +108,13 @@ namespace Zallevia.EditorSDK
 		/// <param name="e">The event args that contain the command event data.</param>
 		[SuppressMessage("Microsoft.Naming", "CA1716:IdentifiersShouldNotMatchKeywords", 
 			MessageId="0#", Justification="Param name 'command' is necessary.")]
-		void SendCommand(string command, CommandEventArgs e = null);
+		void SendCommand(string command, CommandEventArgs e);
+
+		/// <summary>
+		/// Sends a command that carries no data (CommandEventArgs.Empty) to all registered handlers.
+		/// </summary>
+		/// <param name="command">The command.</param>
+		void SendCommand(string command);
 	}
 
 	/// <summary>
