@@ -17,7 +17,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Zallevia.Commissioning.Common.TimeMeasurement;
-using Zallevia.Commissioning.Common.Typeconverters;
 using Zallevia.ProductDefinition.PropertyDefinitions.DynamicParameterCreatorDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
 

@@ -1,8 +1,6 @@
 using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.EventArgs;
 using Zallevia.Commissioning.Common.Extensions;
-using Zallevia.Commissioning.Common.Files;
-using Zallevia.Commissioning.Common.Helpers;
 using Zallevia.Commissioning.Common.Interfaces;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Interfaces;
@@ -26,8 +24,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Zallevia.Commissioning.DataModel.Extensions;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ValueTableDefinition;
 
 namespace Zallevia.Commissioning.DataModel
 {

@@ -76,7 +76,7 @@ namespace Zallevia.Commissioning.DataModel
 
         protected abstract IProductDefinitionFactory CreateProductDefinitionFactory(IProductDefinitionHandlingLogger productDefinitionHandlingLogger, Action<TimeMeasureInformation> reportProductDefinitionTimeMeasureInformation);
 
-        protected Dictionary<string, (DataContainer, IProductDefinition)> ProductDescriptionMapping { get; } = new Dictionary<string, (DataContainer, IProductDefinition)>();
+        protected Dictionary<string, (DataContainer dataContainer, IProductDefinition productDefinition)> ProductDescriptionMapping { get; } = new Dictionary<string, (DataContainer dataContainer, IProductDefinition productDefinition)>();
 
         public Guid DataModelId { get; } = Guid.NewGuid();
 
@@ -117,7 +117,7 @@ namespace Zallevia.Commissioning.DataModel
         protected virtual IParametersUIWritableBlackList ParametersUiWritableBlackList => null;
         public string InitialOrderCode { get; private set; }
         public bool IsInitialized { get; private set; }
-        public event EventHandler<(IPhysicalQuantityDefinition physicalQuantityDefinition, IPhysicalUnitDefinition physicalUnitDefinition)> CurrentPhysicalUnitChanged;
+        public event EventHandler<(IPhysicalQuantityDefinition, IPhysicalUnitDefinition)> CurrentPhysicalUnitChanged;
         /// <summary>
         /// IsDataModelSaved and IsDataModelDirty are separate flags; ResetDataModelDirty clears
         /// only the dirty one.
@@ -132,7 +132,7 @@ namespace Zallevia.Commissioning.DataModel
                 // Sent on every assignment, even when the value is unchanged.
                 Messenger?.Send(DataModelMessageTypeDefines.DataModelSavedChanged, this,
                     new DataMessageArgs<bool>(_dataModelIsSaved,
-                        message: $@"{GetType().Name}: Data model saved changed. Value: {_dataModelIsSaved}"));
+                        loggingMessage: $@"{GetType().Name}: Data model saved changed. Value: {_dataModelIsSaved}"));
             }
         }
         public bool IsDataModelDirty
@@ -148,7 +148,7 @@ namespace Zallevia.Commissioning.DataModel
 
                 _isDataModelDirty = value;
 
-                Messenger?.Send(DataModelMessageTypeDefines.DataModelDirtyChanged, this, new DataMessageArgs<bool>(IsDataModelDirty, message: $@"DataModel is dirty"));
+                Messenger?.Send(DataModelMessageTypeDefines.DataModelDirtyChanged, this, new DataMessageArgs<bool>(IsDataModelDirty, loggingMessage: $@"DataModel is dirty"));
             }
         }
         public IMessenger Messenger
@@ -172,7 +172,7 @@ namespace Zallevia.Commissioning.DataModel
                 // The new messenger is told the current dirty state at once, since it missed
                 // earlier change messages.
                 _messenger?.Send(DataModelMessageTypeDefines.DataModelDirtyChanged, this,
-                    new DataMessageArgs<bool>(IsDataModelDirty, message: $@"is DataModel dirty?"));
+                    new DataMessageArgs<bool>(IsDataModelDirty, loggingMessage: $@"is DataModel dirty?"));
             }
         }
         public DataState DataState { get; private set; }
@@ -283,7 +283,7 @@ namespace Zallevia.Commissioning.DataModel
                 // can drop them; it is sent even when none were removed.
                 Messenger?.Send(DataModelMessageTypeDefines.DataModelLoaded, this,
                     new ParametersRemovedDataModelLoadedMessageArgs(tmp.Select(x => x.ParameterAddress),
-                        message: "DataModel: Dictionary parameters cleared"));
+                        LoggingLevel.Info, "DataModel: Dictionary parameters cleared"));
             }
 
             _isInResetParametersMethod = false;

@@ -8,5 +8,16 @@ namespace Zallevia.Commissioning.DataModel.Interfaces
         ProjectData,
         OnlineData,
         SavedData,
+
+        // The names the data model's parameters use for the three copies.
+        Project = ProjectData,
+        Online = OnlineData,
+        Saved = SavedData,
+
+        // States of an applied text passed to ApplyBindableValueTextToValue (written from its callers): with Ok a text
+        // that can't be parsed is reset from the value, otherwise it is kept for the user to correct; MvvmBound is the
+        // state of a value bound to a view.
+        Ok,
+        MvvmBound,
     }
 }

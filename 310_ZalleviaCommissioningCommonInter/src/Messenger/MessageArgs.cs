@@ -12,7 +12,15 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
         Warning,
         Error,
         Fatal,
-        Silent
+        Silent,
+
+        // Names the commissioning data model and its modules log with; the messenger writes them as Default (its debug
+        // level, the lowest it has).
+        Debug = Default,
+        Standard = Default,
+        Trace = Default,
+        Verbose = Default,
+        Data = Default
     }
 
     public interface IMessageArgs

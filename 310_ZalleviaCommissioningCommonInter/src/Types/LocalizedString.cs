@@ -52,6 +52,14 @@ namespace Zallevia.Commissioning.Common.Interfaces.Types
         }
 
         /// <summary>
+        /// An empty localized string, the same as <see cref="Default"/> (the callers create it as they would the default of a value).
+        /// </summary>
+        public LocalizedString()
+            : this(default(string))
+        {
+        }
+
+        /// <summary>
         /// Create a LocalizedString from string with localization inormation.
         /// This inisialiation format is defined for material agreement only and should not be used in other sitiations.
         /// Tu initialize a LocalizedString with information is the only way to create a not empty structure.

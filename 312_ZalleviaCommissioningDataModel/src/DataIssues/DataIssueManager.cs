@@ -578,7 +578,7 @@ namespace Zallevia.Commissioning.DataModel.DataIssues
                 return;
 
             Messenger?.Send<DataMessageArgs<IEnumerable<IParameter>>>(DataModelMessageTypeDefines.DataErrorStateChanged, this,
-                new DataMessageArgs<IEnumerable<IParameter>>(errorParameters, data: nameof(DataModelMessageTypeDefines.DataErrorStateChanged)));
+                new DataMessageArgs<IEnumerable<IParameter>>(errorParameters, loggingMessage: nameof(DataModelMessageTypeDefines.DataErrorStateChanged)));
         }
 
         private void SendDataWarningStateChanged(IEnumerable<IParameter> warningParameters = null)
@@ -587,7 +587,7 @@ namespace Zallevia.Commissioning.DataModel.DataIssues
                 return;
 
             Messenger?.Send<DataMessageArgs<IEnumerable<IParameter>>>(DataModelMessageTypeDefines.DataWarningStateChanged, this,
-                new DataMessageArgs<IEnumerable<IParameter>>(warningParameters, data: nameof(DataModelMessageTypeDefines.DataWarningStateChanged)));
+                new DataMessageArgs<IEnumerable<IParameter>>(warningParameters, loggingMessage: nameof(DataModelMessageTypeDefines.DataWarningStateChanged)));
         }
 
         private void SendDataActiveValueIsDifferentStateChanged(IEnumerable<IParameter> activeValueIsDifferentParameters = null)
@@ -596,7 +596,7 @@ namespace Zallevia.Commissioning.DataModel.DataIssues
                 return;
 
             Messenger?.Send<DataMessageArgs<IEnumerable<IParameter>>>(DataModelMessageTypeDefines.DataActiveValueIsDifferentStateChanged, this,
-                new DataMessageArgs<IEnumerable<IParameter>>(activeValueIsDifferentParameters, data: nameof(DataModelMessageTypeDefines.DataActiveValueIsDifferentStateChanged)));
+                new DataMessageArgs<IEnumerable<IParameter>>(activeValueIsDifferentParameters, loggingMessage: nameof(DataModelMessageTypeDefines.DataActiveValueIsDifferentStateChanged)));
         }
     }
 }

@@ -6,6 +6,7 @@ using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.Commissioning.DataModel.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces.Exceptions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
+using EnumDefinition = Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 
 namespace Zallevia.Commissioning.DataModel.Helpers
 {

@@ -13,7 +13,6 @@ using Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.RegexDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 
 namespace Zallevia.Commissioning.DataModel.Parameters
@@ -122,13 +121,13 @@ namespace Zallevia.Commissioning.DataModel.Parameters
         {
         }
 
-        protected override (bool isValid, bool considerStatic) CheckBindableValueForImplementationSpecifics(string bindableValueText)
+        protected override (bool HasErrors, bool HasWarnings) CheckBindableValueForImplementationSpecifics(string bindableValueText)
         {
             var retval = base.CheckBindableValueForImplementationSpecifics(bindableValueText);
-            bool checkRetVal = retval.isValid;
+            bool checkRetVal = retval.HasErrors;
             if (string.IsNullOrWhiteSpace(bindableValueText))
                 checkRetVal = true;
-            return (checkRetVal, retval.considerStatic);
+            return (checkRetVal, retval.HasWarnings);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataIssueHandler
         /// Pauses every issue manager reachable through the manager delegate, one token each,
         /// stamped with the calling location.
         /// </summary>
-        public static IReadOnlyList<(IDataIssueManager, DisableToken)> DisableIssueReporting(
+        public static IReadOnlyList<(IDataIssueManager dataIssueManager, DisableToken disableToken)> DisableIssueReporting(
             this INeedDataIssueManagersManager? needDataIssueManagersManager,
             [System.Runtime.CompilerServices.CallerFilePath] string callerFilePath = "",
             [System.Runtime.CompilerServices.CallerMemberName] string callerName = "",
@@ -37,7 +37,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataIssueHandler
             return disableTokens;
         }
 
-        public static IReadOnlyList<(IDataIssueManager, DisableToken)> DisableIssueReporting(
+        public static IReadOnlyList<(IDataIssueManager dataIssueManager, DisableToken disableToken)> DisableIssueReporting(
             this INeedDataIssueManagers? needDataIssueManagers,
             [System.Runtime.CompilerServices.CallerFilePath] string callerFilePath = "",
             [System.Runtime.CompilerServices.CallerMemberName] string callerName = "",
@@ -58,7 +58,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataIssueHandler
             return disableTokens;
         }
 
-        public static IReadOnlyList<(IDataIssueManager, DisableToken)> DisableIssueReporting(
+        public static IReadOnlyList<(IDataIssueManager dataIssueManager, DisableToken disableToken)> DisableIssueReporting(
             this IDataIssueManagersManager? dataIssueManagersManager,
             [System.Runtime.CompilerServices.CallerFilePath] string callerFilePath = "",
             [System.Runtime.CompilerServices.CallerMemberName] string callerName = "",

@@ -108,7 +108,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
         /// <param name="dataTypeDefinition">DataTypeDefinition.</param>
         /// <param name="propertyDefinitionAttributes">AdditionalAttributes of the PropertyDefinition.</param>
         /// <returns>True if parameters are equal, false if they are not equal.</returns>
-        bool AreValuesEqual(TType value1, TType value2, IUnitConverter unitConverter, IPhysicalUnitDefinition selectedPhysicalUnitDefinition, IDataTypeDefinition dataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttributes);
+        bool AreValuesEqual(TType value1, TType value2, IUnitConverter unitConverter = null, IPhysicalUnitDefinition selectedPhysicalUnitDefinition = null, IDataTypeDefinition dataTypeDefinition = null, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttributes = null);
 
         /// <summary>
         /// Converts the current BindableValueText to RawValueText.<para/>

@@ -16,7 +16,7 @@ namespace Zallevia.ProductDefinition.Helpers
         /// <typeparam name="TTarget">Type which should be casted</typeparam>
         /// <param name="source">Value which should be cast</param>
         /// <returns>Value of the source that could be cast or the default value if a cast is not possible.</returns>
-        public static TTarget Cast<TTarget>(object source)
+        public static TTarget Cast<TTarget>(this object source)
         {
             // The result is null when conversion fails, and null fails the type pattern, so
             // default is returned. An int target therefore gets 0 for an unconvertible source.

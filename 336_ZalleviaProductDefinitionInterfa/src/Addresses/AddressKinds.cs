@@ -11,7 +11,9 @@ namespace Zallevia.ProductDefinition.Interfaces.Addresses
     {
     }
 
-    public interface IMethodParameterAddress : IAddress
+    // The commissioning data model shows a method parameter under its address like a parameter (display addresses,
+    // appendix parameter addresses), so a method parameter address is a parameter address too.
+    public interface IMethodParameterAddress : IParameterAddress
     {
     }
 

@@ -42,9 +42,9 @@ namespace Zallevia.Commissioning.DataModel.Parameters.DynamicParameterCreatorApp
 				unionDefinitionKnowledge.GlobalSelectedDataTypeDefinitionAttribute = dynamicParameterCreatorDefinition?.GetAddressAppendixGlobalSelectedDataTypeDefinitionAttribute();
 			}
 
-			// The default is applied without raising the values-applied event, since the object is
-			// still being constructed; the text is then synced to that value.
-			ResetValueToDefault(raiseValuesAppliedEvent:false);
+			// The default is applied, not marked as edited by the user, since the object is still
+			// being constructed; the text is then synced to that value.
+			ResetValueToDefault(false);
 			ApplyValueToBindableValueText();
 		}
 

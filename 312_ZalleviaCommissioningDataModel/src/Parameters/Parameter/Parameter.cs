@@ -596,11 +596,11 @@ namespace Zallevia.Commissioning.DataModel.Parameters.Parameter
                 switch (DataState)
                 {
                     case DataState.Online:
-                        return OnlineItem.AdditionalMaximum;
+                        return _onlineItem.AdditionalMaximum;
                     case DataState.Saved:
-                        return SavedItem.AdditionalMaximum;
+                        return _savedItem.AdditionalMaximum;
                     default:
-                        return ProjectItem.AdditionalMaximum;
+                        return _projectItem.AdditionalMaximum;
                 }
             }
         }
@@ -613,11 +613,11 @@ namespace Zallevia.Commissioning.DataModel.Parameters.Parameter
                 switch (DataState)
                 {
                     case DataState.Online:
-                        return OnlineItem.AdditionalMinimum;
+                        return _onlineItem.AdditionalMinimum;
                     case DataState.Saved:
-                        return SavedItem.AdditionalMinimum;
+                        return _savedItem.AdditionalMinimum;
                     default:
-                        return ProjectItem.AdditionalMinimum;
+                        return _projectItem.AdditionalMinimum;
                 }
             }
         }
@@ -630,11 +630,11 @@ namespace Zallevia.Commissioning.DataModel.Parameters.Parameter
                 switch (DataState)
                 {
                     case DataState.Online:
-                        return OnlineItem.AdditionalDefault;
+                        return _onlineItem.AdditionalDefault;
                     case DataState.Saved:
-                        return SavedItem.AdditionalDefault;
+                        return _savedItem.AdditionalDefault;
                     default:
-                        return ProjectItem.AdditionalDefault;
+                        return _projectItem.AdditionalDefault;
                 }
             }
         }
@@ -650,11 +650,11 @@ namespace Zallevia.Commissioning.DataModel.Parameters.Parameter
                 switch (DataState)
                 {
                     case DataState.Online:
-                        return OnlineItem.Default;
+                        return _onlineItem.Default;
                     case DataState.Saved:
-                        return SavedItem.Default;
+                        return _savedItem.Default;
                     default:
-                        return ProjectItem.Default;
+                        return _projectItem.Default;
                 }
             }
         }
@@ -667,11 +667,11 @@ namespace Zallevia.Commissioning.DataModel.Parameters.Parameter
                 switch (DataState)
                 {
                     case DataState.Online:
-                        return OnlineItem.Minimum;
+                        return _onlineItem.Minimum;
                     case DataState.Saved:
-                        return SavedItem.Minimum;
+                        return _savedItem.Minimum;
                     default:
-                        return ProjectItem.Minimum;
+                        return _projectItem.Minimum;
                 }
             }
         }
@@ -684,11 +684,11 @@ namespace Zallevia.Commissioning.DataModel.Parameters.Parameter
                 switch (DataState)
                 {
                     case DataState.Online:
-                        return OnlineItem.Maximum;
+                        return _onlineItem.Maximum;
                     case DataState.Saved:
-                        return SavedItem.Maximum;
+                        return _savedItem.Maximum;
                     default:
-                        return ProjectItem.Maximum;
+                        return _projectItem.Maximum;
                 }
             }
         }
@@ -1709,7 +1709,7 @@ namespace Zallevia.Commissioning.DataModel.Parameters.Parameter
             double searchValue = 0;
             // Numbers match when they differ by less than 0.0001. For example, a value of 12.50004
             // matches the search "12.5", and 12.5002 does not.
-            return DataTypeKnowledgeFactory.GetKnowledge<double>().TryParse(searchText, out searchValue, UnitConverter, SelectedPhysicalUnitDefinition, DataTypeDefinition, ParameterDefinition?.AdditionalPropertyDefinitionAttributes, LegalPossibilities, floatSearchCultureInfo) &&
+            return DataTypeKnowledgeFactory.GetKnowledge<double>().TryParse(searchText, ref searchValue, UnitConverter, SelectedPhysicalUnitDefinition, DataTypeDefinition, ParameterDefinition?.AdditionalPropertyDefinitionAttributes, LegalPossibilities, floatSearchCultureInfo) &&
                          Math.Abs(knownValue - searchValue) < 0.0001;
         }
 
@@ -1897,7 +1897,8 @@ namespace Zallevia.Commissioning.DataModel.Parameters.Parameter
             // not parse is never equivalent.
             if (equivalentValue is string stringValue)
             {
-                if (Knowledge.TryParse(stringValue, out var typeValue, UnitConverter, SelectedPhysicalUnitDefinition, DataTypeDefinition, ParameterDefinition?.AdditionalPropertyDefinitionAttributes, ProjectItem?.AllPossibilities))
+                var typeValue = default(TType);
+                if (Knowledge.TryParse(stringValue, ref typeValue, UnitConverter, SelectedPhysicalUnitDefinition, DataTypeDefinition, ParameterDefinition?.AdditionalPropertyDefinitionAttributes, ProjectItem?.AllPossibilities))
                 {
                     return Knowledge.AreValuesEqual(Value, typeValue);
                 }
@@ -2211,7 +2212,7 @@ namespace Zallevia.Commissioning.DataModel.Parameters.Parameter
         }
 
         /// <inheritdoc />
-        public bool UpdateCommonValues(object owner, IReadOnlyCollection<(object Value, LocalizedString BindableValueText, IPhysicalUnitDefinition UnitDefinition)> list)
+        public bool UpdateCommonValues(object owner, IReadOnlyCollection<(object owner, LocalizedString commonValue, IPhysicalUnitDefinition physicalUnit)> list)
         {
             // Every existing copy gets the list, and any missing or failing copy gives false.
             return (_projectItem?.UpdateCommonValues(owner, list) ?? false) &

@@ -2502,7 +2502,7 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
             OnPropertyChanged(nameof(LegalPossibilities));
         }
 
-        public bool UpdateCommonValues(object owner, IReadOnlyCollection<(object commonValue, LocalizedString descriptionValue, IPhysicalUnitDefinition physicalUnitDefinition)> list)
+        public bool UpdateCommonValues(object owner, IReadOnlyCollection<(object value, LocalizedString valueDescription, IPhysicalUnitDefinition bindableValueUnit)> list)
         {
             // Enum parameters do not take common values; they return false at once.
             if (typeof(TType) == typeof(EnumEntry))
@@ -3735,7 +3735,7 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
             }
         }
 
-        public IEnumerable<(object Value, string ValueText, LocalizedString Name)> CommonBindableValues
+        public IEnumerable<(object value, string bindableValueText, LocalizedString valueDescription)> CommonBindableValues
         {
             get
             {

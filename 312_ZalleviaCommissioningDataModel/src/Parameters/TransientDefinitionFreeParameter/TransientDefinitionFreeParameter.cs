@@ -5,7 +5,6 @@ using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.TransientDefinitionFreeReadOnlyParameter;
 using Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase;
-using Zallevia.Commissioning.DataModel.Services;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;

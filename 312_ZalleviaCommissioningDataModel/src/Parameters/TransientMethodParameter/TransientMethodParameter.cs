@@ -4,19 +4,19 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using Zallevia.Commissioning.Common.Interfaces.Types;
-using Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterBase;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.TransientMethodVarParameter;
 using Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase;
 using Zallevia.ProductDefinition.Helpers;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.DateTimeDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.MethodParameterDefinition;
+using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 
 namespace Zallevia.Commissioning.DataModel.Parameters.TransientMethodParameter
 {
@@ -38,8 +38,20 @@ namespace Zallevia.Commissioning.DataModel.Parameters.TransientMethodParameter
         private GlobalSelectedUnitDefinitionAttribute _globalSelectedUnitDefinitionAttribute;
 
         public TransientMethodParameter(Guid dataModelId, IComponentAddress componentAddress, IMethodParameterDefinition methodParameterDefinition, string alternativeUnitText = null)
-            : base(methodParameterDefinition?.AdditionalPropertyDefinitionAttributes)
+            : this(dataModelId, componentAddress, methodParameterDefinition, null, null, alternativeUnitText)
         {
+        }
+
+        /// <summary>
+        /// A method parameter shown under another parameter address, with the technology-specific mapping that the
+        /// parameter at that address has (it is found among the additional attributes, before the definition's own).
+        /// </summary>
+        public TransientMethodParameter(Guid dataModelId, IComponentAddress componentAddress, IMethodParameterDefinition methodParameterDefinition, IParameterAddress alternativeParameterAddress, TechnologyTypeSpecificParameterMappingDefinitionAttribute technologyTypeSpecificParameterMappingDefinition, string alternativeUnitText = null)
+            : base(technologyTypeSpecificParameterMappingDefinition == null
+                ? methodParameterDefinition?.AdditionalPropertyDefinitionAttributes
+                : new IPropertyDefinitionAttribute[] { technologyTypeSpecificParameterMappingDefinition }.Concat(methodParameterDefinition?.AdditionalPropertyDefinitionAttributes ?? Enumerable.Empty<IPropertyDefinitionAttribute>()).ToArray())
+        {
+            _alternativeParameterAddress = alternativeParameterAddress;
             DataModelId = dataModelId;
             ComponentAddress = componentAddress;
             MethodParameterDefinition = methodParameterDefinition;

@@ -13,22 +13,17 @@ using Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValueBase;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.TransientParameter;
-using Zallevia.Commissioning.DataModel.Interfaces.UnitConverter;
 using Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase;
 using Zallevia.ProductDefinition.Helpers;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.ProductModel;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.ScalarType;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition.ParameterConstraint;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.ScalarType;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
@@ -264,9 +259,9 @@ namespace Zallevia.Commissioning.DataModel.Parameters.TransientParameter
                 var shortName = ParameterDefinition?.GetShortName();
                 // The short name is used only if it has a translation for the current UI culture;
                 // otherwise the full name is shown.
-                if (shortName is not null && shortName.Value.HasTranslationFor(CultureInfo.CurrentUICulture))
+                if (shortName is not null && shortName.HasTranslationFor(CultureInfo.CurrentUICulture))
                 {
-                    return shortName.Value;
+                    return shortName;
                 }
 
                 return Name;
@@ -651,9 +646,9 @@ namespace Zallevia.Commissioning.DataModel.Parameters.TransientParameter
             return (uint)maxCharsToIncrement;
         }
 
-        protected override (bool isValid, bool isDefaultValue) CheckBindableValueForImplementationSpecifics(string? bindableValueText)
+        protected override (bool HasErrors, bool HasWarnings) CheckBindableValueForImplementationSpecifics(string bindableValueText)
         {
-            var (isValid, isDefaultValue) = base.CheckBindableValueForImplementationSpecifics(bindableValueText);
+            var (hasErrors, hasWarnings) = base.CheckBindableValueForImplementationSpecifics(bindableValueText);
 
             // The max-characters issue is added only once, so repeated checks do not stack
             // duplicate errors.
@@ -662,7 +657,7 @@ namespace Zallevia.Commissioning.DataModel.Parameters.TransientParameter
                 if (!ParseErrors.Any(x => Equals(x, IssueCause.ValueForMaxCharactersError)))
                 {
                     ParseErrors.Add(IssueCause.ValueForMaxCharactersError);
-                    isValid = false;
+                    hasErrors = true;
                 }
             }
 
@@ -673,11 +668,11 @@ namespace Zallevia.Commissioning.DataModel.Parameters.TransientParameter
                 if (!ParseErrors.Any(x => Equals(x, IssueCause.ValueForMaxCharactersError)))
                 {
                     ParseErrors.Add(IssueCause.ValueForMaxCharactersError);
-                    isValid = false;
+                    hasErrors = true;
                 }
             }
 
-            return (isValid, isDefaultValue);
+            return (hasErrors, hasWarnings);
         }
 
         protected override bool SearchText(string? searchText, Regex? regex)

@@ -12,6 +12,11 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.Messenger.Enums
         Loaded,
 
         // Error: The used ProductDefinition contains errors.
-        Error
+        Error,
+
+        // The names the data model uses for the same states.
+        Undefined = NotLoaded,
+        Defined = Loaded,
+        Faulty = Error
     }
 }

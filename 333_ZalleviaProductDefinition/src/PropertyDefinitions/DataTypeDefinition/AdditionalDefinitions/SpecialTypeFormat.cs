@@ -7,6 +7,13 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.Addi
     {
         None = 0,
         Password, 
-        IpAddress
+        IpAddress,
+
+        // Compared against by the data model and its views (values not matched as text); no description sets them yet.
+        Bitmask,
+        Boolean,
+
+        // The name the parameter views use for None.
+        NotSpecialType = None
     }
 }
