@@ -35,7 +35,7 @@ namespace Zallevia.Commissioning.DataModel
         /// <summary>
         ///     Legacy product definition init info.
         /// </summary>
-        public static readonly IEnumerable<(string, uint)> LegacyProductDefinitionInitInfo = new ReadOnlyCollection<(string, uint)>(new[]
+        public static readonly IEnumerable<(string key, uint priority)> LegacyProductDefinitionInitInfo = new ReadOnlyCollection<(string, uint)>(new[]
         {
             ("Default", 1u),
             ("Firmware", 3u),

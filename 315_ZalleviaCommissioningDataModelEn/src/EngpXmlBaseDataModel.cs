@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.Commissioning.Common.Interfaces;
-using Zallevia.Commissioning.Common.Interfaces.Logger;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.Interfaces.TimeMeasurement;
 using Zallevia.Commissioning.Common.Interfaces.Types;
@@ -21,9 +20,6 @@ using Zallevia.Commissioning.DataModel.Interfaces.Parameters;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.ProductDefinition.EngpXmlHandling;
 using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
-using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces.Addresses;
-using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces.Denotation;
-using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces.PropertyDefinitions;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.RecordSetGrouping;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.RecordSetTransition;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.TraceCommonSignals;
@@ -107,7 +103,7 @@ namespace Zallevia.Commissioning.DataModel.EngpXml
                 // without the meta info are skipped. If none has one, the result is null.
                 return ProductDescriptionInitInfo
                         .OrderBy(x => x.Value)
-                        .Select(x => ProductDescriptionMapping.GetValueOrDefault(x.Key).ProductDefinition?.ProductMetaInfos?.OfType<ProductMetaInfoSafetyParameterHash>().FirstOrDefault())
+                        .Select(x => ProductDescriptionMapping.GetValueOrDefault(x.Key).productDefinition?.ProductMetaInfos?.OfType<ProductMetaInfoSafetyParameterHash>().FirstOrDefault())
                         .Where(x => x != null)
                         .LastOrDefault()
                         ?.SafetyParameterHash;
@@ -316,7 +312,7 @@ namespace Zallevia.Commissioning.DataModel.EngpXml
             if (productDescriptionKey != null)
             {
                 // The indexer throws if the key is not in ProductDescriptionMapping.
-                associationDefinitions = GetAssociationDefinitionsOfProductDefinition(ProductDescriptionMapping[productDescriptionKey].ProductDefinition);
+                associationDefinitions = GetAssociationDefinitionsOfProductDefinition(ProductDescriptionMapping[productDescriptionKey].productDefinition);
             }
 
             if (associationDefinitions == null)

@@ -201,10 +201,10 @@ namespace Zallevia.Commissioning.DataModel.EngpXml {
                 return null;
             }
 
-            var gearRatioMotorSideParameter = parameters.GetParameter(this.GearRatioMotorSideParameterAddress);
-            var gearRatioDrivingShaftParameter = parameters.GetParameter(this.GearRatioDrivingShaftParameterAddress);
-            var feedNumerator = parameters.GetParameter(this.FeedNumeratorParameterAddress);
-            var feedDenominator = parameters.GetParameter(this.FeedDenominatorParameterAddress);
+            var gearRatioMotorSideParameter = GetParameter(parameters, this.GearRatioMotorSideParameterAddress);
+            var gearRatioDrivingShaftParameter = GetParameter(parameters, this.GearRatioDrivingShaftParameterAddress);
+            var feedNumerator = GetParameter(parameters, this.FeedNumeratorParameterAddress);
+            var feedDenominator = GetParameter(parameters, this.FeedDenominatorParameterAddress);
             var motorSide = gearRatioMotorSideParameter?.GetAs<long>() ?? 1;
             var drivingShaft = gearRatioDrivingShaftParameter?.GetAs<long>() ?? 1;
             var nominator = feedNumerator?.GetAs<long>() ?? 1;

@@ -18,10 +18,10 @@ namespace Zallevia.Commissioning.DataModel.EngpXml
                             new GeneratorDataTypeDefinition(
                                 id: 7, 
                                 name: "UINT32",
-                                referedType: typeof(System.UInt32),
-                                bitSize: 32, 
-                                isStringType: false, 
-                                additionalAttribute: null);
+                                type: typeof(System.UInt32),
+                                bitCount: 32, 
+                                isSigned: false, 
+                                additionalPropertyDefinitionAttributes: null);
 
         }
 
@@ -54,20 +54,20 @@ namespace Zallevia.Commissioning.DataModel.EngpXml
                 
                 // Definition must be assigned before any entry is created, because every entry
                 // takes it as its underlying type.
-                Definition = new GeneratorEnumDataTypeDefinition(id: 1047, name: "UserUnit", entries: list,
-                    underlyingType: UINT32.Definition, additionalAttribute: null);
+                Definition = new GeneratorEnumDataTypeDefinition(id: 1047, name: "UserUnit", enumEntries: list,
+                    enumEntryBaseDataTypeDefinition: UINT32.Definition, additionalPropertyDefinitions: null);
                 
                 // Each entry is built with the list as it stands, so its preceding entries are
                 // exactly those added above it; keep each construction before its own Add and keep
                 // the lines in value order.
-                USER_UNIT_INCI_PS_PS2_PS3 = new EnumEntry(value: 0L, name: "USER_UNIT_INCI_PS_PS2_PS3", precedingEntries: list, underlyingType: Definition); list.Add(USER_UNIT_INCI_PS_PS2_PS3);
-                USER_UNIT_INC_PS_PS2_PS3 = new EnumEntry(value: 1L, name: "USER_UNIT_INC_PS_PS2_PS3", precedingEntries: list, underlyingType: Definition); list.Add(USER_UNIT_INC_PS_PS2_PS3);
-                USER_UNIT_ROUND_PS_PS2_PS3 = new EnumEntry(value: 2L, name: "USER_UNIT_ROUND_PS_PS2_PS3", precedingEntries: list, underlyingType: Definition); list.Add(USER_UNIT_ROUND_PS_PS2_PS3);
-                USER_UNIT_ROUND_PM_PMS_PMS2 = new EnumEntry(value: 3L, name: "USER_UNIT_ROUND_PM_PMS_PMS2", precedingEntries: list, underlyingType: Definition); list.Add(USER_UNIT_ROUND_PM_PMS_PMS2);
-                USER_UNIT_RAD_PS_PS2_PS3 = new EnumEntry(value: 4L, name: "USER_UNIT_RAD_PS_PS2_PS3", precedingEntries: list, underlyingType: Definition); list.Add(USER_UNIT_RAD_PS_PS2_PS3);
-                USER_UNIT_DEGREE_PS_PS2_PS3 = new EnumEntry(value: 5L, name: "USER_UNIT_DEGREE_PS_PS2_PS3", precedingEntries: list, underlyingType: Definition); list.Add(USER_UNIT_DEGREE_PS_PS2_PS3);
-                USER_UNIT_METER_PS_PS2_PS3 = new EnumEntry(value: 6L, name: "USER_UNIT_METER_PS_PS2_PS3", precedingEntries: list, underlyingType: Definition); list.Add(USER_UNIT_METER_PS_PS2_PS3);
-                USER_UNIT_INCH_PS_PS2_PS3 = new EnumEntry(value: 7L, name: "USER_UNIT_INCH_PS_PS2_PS3", precedingEntries: list, underlyingType: Definition); list.Add(USER_UNIT_INCH_PS_PS2_PS3);
+                USER_UNIT_INCI_PS_PS2_PS3 = new EnumEntry(index: 0L, name: "USER_UNIT_INCI_PS_PS2_PS3", enumEntries: list, parent: Definition); list.Add(USER_UNIT_INCI_PS_PS2_PS3);
+                USER_UNIT_INC_PS_PS2_PS3 = new EnumEntry(index: 1L, name: "USER_UNIT_INC_PS_PS2_PS3", enumEntries: list, parent: Definition); list.Add(USER_UNIT_INC_PS_PS2_PS3);
+                USER_UNIT_ROUND_PS_PS2_PS3 = new EnumEntry(index: 2L, name: "USER_UNIT_ROUND_PS_PS2_PS3", enumEntries: list, parent: Definition); list.Add(USER_UNIT_ROUND_PS_PS2_PS3);
+                USER_UNIT_ROUND_PM_PMS_PMS2 = new EnumEntry(index: 3L, name: "USER_UNIT_ROUND_PM_PMS_PMS2", enumEntries: list, parent: Definition); list.Add(USER_UNIT_ROUND_PM_PMS_PMS2);
+                USER_UNIT_RAD_PS_PS2_PS3 = new EnumEntry(index: 4L, name: "USER_UNIT_RAD_PS_PS2_PS3", enumEntries: list, parent: Definition); list.Add(USER_UNIT_RAD_PS_PS2_PS3);
+                USER_UNIT_DEGREE_PS_PS2_PS3 = new EnumEntry(index: 5L, name: "USER_UNIT_DEGREE_PS_PS2_PS3", enumEntries: list, parent: Definition); list.Add(USER_UNIT_DEGREE_PS_PS2_PS3);
+                USER_UNIT_METER_PS_PS2_PS3 = new EnumEntry(index: 6L, name: "USER_UNIT_METER_PS_PS2_PS3", enumEntries: list, parent: Definition); list.Add(USER_UNIT_METER_PS_PS2_PS3);
+                USER_UNIT_INCH_PS_PS2_PS3 = new EnumEntry(index: 7L, name: "USER_UNIT_INCH_PS_PS2_PS3", enumEntries: list, parent: Definition); list.Add(USER_UNIT_INCH_PS_PS2_PS3);
             }
         }
     }

@@ -13,6 +13,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces
         Project = ProjectData,
         Online = OnlineData,
         Saved = SavedData,
+        ProjectOnly = ProjectData,
 
         // States of an applied text passed to ApplyBindableValueTextToValue (written from its callers): with Ok a text
         // that can't be parsed is reset from the value, otherwise it is kept for the user to correct; MvvmBound is the

@@ -12,7 +12,6 @@ using Zallevia.ProductDefinition.Factory;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.Interpreters;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.IdentificationDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.Interfaces.UnitConverter;
@@ -22,7 +21,6 @@ using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.Identification
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.IoddHandling.ProductPropertyDefinitions;
-using Zallevia.ProductDefinition.IoddHandling.UnitConverter;
 
 namespace Zallevia.Commissioning.DataModel.Iodd
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Numerics;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.DateTimeDefinition;
@@ -92,6 +93,49 @@ namespace Zallevia.Commissioning.DataModel.Iodd
         public TValue ConvertValueToOtherUnit<TValue>(IPhysicalUnitDefinition oldPhysicalUnitDefinition, IPhysicalUnitDefinition newPhysicalUnitDefinition, IDataTypeDefinition dataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttribute, TValue oldValue)
         {
             return oldValue;
+        }
+
+        // ProcessValueForDataModel and ProcessValueForUserInterface are declared by IUnitConverter and were not in the
+        // checkout; written from the data type knowledges that call them (integers as BigInteger, floating point
+        // numbers, time stamps) and the helpers beside them: an IO-Link time stamp is turned into DateTime ticks for the
+        // user interface and back, a scaled value (gradient and offset of the description, see
+        // ValueScalingDefinitionAttribute) is shown as value * Multiplier + Offset.
+
+        public TValue ProcessValueForDataModel<TValue>(TValue uiValue, IPhysicalUnitDefinition physicalUnitDefinition, IDataTypeDefinition dataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttribute)
+        {
+            if (uiValue is UtcDateTimeStamp timestamp)
+            {
+                return (TValue)(object)ReConvertTimestamp(timestamp);
+            }
+
+            var scaling = propertyDefinitionAttribute?.OfType<ValueScalingDefinitionAttribute>().SingleOrDefault();
+            return scaling == null || scaling.Multiplier == 0 ? uiValue : Scale(uiValue, x => (x - scaling.Offset) / scaling.Multiplier);
+        }
+
+        public TValue ProcessValueForUserInterface<TValue>(TValue dataModelValue, IPhysicalUnitDefinition physicalUnitDefinition, IDataTypeDefinition dataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttribute)
+        {
+            if (dataModelValue is UtcDateTimeStamp timestamp)
+            {
+                return (TValue)(object)ConvertTimestamp(timestamp);
+            }
+
+            var scaling = propertyDefinitionAttribute?.OfType<ValueScalingDefinitionAttribute>().SingleOrDefault();
+            return scaling == null ? dataModelValue : Scale(dataModelValue, x => x * scaling.Multiplier + scaling.Offset);
+        }
+
+        private static TValue Scale<TValue>(TValue value, Func<double, double> scale)
+        {
+            switch (value)
+            {
+                case double doubleValue:
+                    return (TValue)(object)scale(doubleValue);
+                case float floatValue:
+                    return (TValue)(object)(float)scale(floatValue);
+                case BigInteger integerValue:
+                    return (TValue)(object)new BigInteger(Math.Round(scale((double)integerValue)));
+                default:
+                    return value;
+            }
         }
 
         /// <summary>

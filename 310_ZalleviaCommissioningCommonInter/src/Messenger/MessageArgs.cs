@@ -20,7 +20,8 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
         Standard = Default,
         Trace = Default,
         Verbose = Default,
-        Data = Default
+        Data = Default,
+        Off = Silent
     }
 
     public interface IMessageArgs

@@ -4,9 +4,9 @@ namespace Zallevia.Commissioning.DataModel.EngpXml.Interfaces
     using System.Linq;
     using Commissioning.Common.Interfaces;
     using Commissioning.Common.Interfaces.Messenger;
-    using DataModel.EngpXml.Interfaces.Parameters;
-    using DataModel.EngpXml.Interfaces.ToolGroups;
-    using DataModel.Interfaces.DataModel;
+    using Zallevia.Commissioning.DataModel.EngpXml.Interfaces.Parameters;
+    using Zallevia.Commissioning.DataModel.EngpXml.Interfaces.ToolGroups;
+    using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
     using ProductDefinition.EngpXmlHandling.Interfaces;
     using ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.CompatibilityFlag;
     using ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.RecordSet;

@@ -1,7 +1,7 @@
 namespace Zallevia.Commissioning.DataModel.EngpXml.Interfaces
 {
     using Commissioning.Common.Types;
-    using DataModel.EngpXml.Helpers;
+    using Zallevia.Commissioning.DataModel.EngpXml.Helpers;
     using ProductDefinition.Interfaces.UnitConverter;
 
     /// <summary>

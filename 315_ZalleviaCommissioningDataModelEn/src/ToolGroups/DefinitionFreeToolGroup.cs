@@ -8,7 +8,6 @@ namespace Zallevia.Commissioning.DataModel.EngpXml.ToolGroups
     using Zallevia.Commissioning.DataModel.EngpXml.Interfaces.ToolGroups;
     using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
     using System.Collections.Generic;
-    using Zallevia.ProductDefinition.Interfaces.Parameters.ClassConfigurationFunctions;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
     using EventHandler = System.EventHandler;
     using Zallevia.ProductDefinition.Interfaces.Addresses;

@@ -8,7 +8,6 @@ namespace Zallevia.Commissioning.DataModel.EngpXml.ToolGroups
     using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
     using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
     using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions;
-    using Zallevia.ProductDefinition.Interfaces.Parameters.ClassConfigurationFunctions;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
     using System;
     using System.Collections.Generic;

@@ -7,7 +7,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.Messenger
     /// </summary>
     public class FullDataModelLoadedMessageArgs : DataModelLoadedMessageArgs
     {
-        public FullDataModelLoadedMessageArgs(LoggingLevel loggingLevel, string loggingMessage) : base(loggingLevel, loggingMessage)
+        public FullDataModelLoadedMessageArgs(LoggingLevel loggingLevel = LoggingLevel.Silent, string loggingMessage = null) : base(loggingLevel, loggingMessage)
         {
 
         }

@@ -4,7 +4,6 @@ using Zallevia.Commissioning.Common.Interfaces;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger;
-using Zallevia.Commissioning.DataModel.Modules.Events;
 using Zallevia.Commissioning.DataModel.Modules.Interfaces.Formulas;
 
 namespace Zallevia.Commissioning.DataModel.Modules.Formulas

@@ -16,7 +16,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.IssueCorrection
     /// Builds one proposed fix per faulty parameter and applies the chosen fixes while issue
     /// reporting is paused, so intermediate values raise no new issues.
     /// </summary>
-    public class IssueCorrectionManager : DisposableBase, IIssueCorrectionManager
+    public class IssueCorrectionManager : DisposableBase, IIssueCorrectionManager, INeedDataIssueManagers, INeedDataModels
     {
         public IMessenger Messenger { get; set; }
 
@@ -37,9 +37,9 @@ namespace Zallevia.Commissioning.DataModel.Modules.IssueCorrection
 
         public IEnumerable<IParameterIssueCorrection> GenerateIssueCorrections()
         {
-            // A parameter qualifies when it has warnings or is invalid; referenced parameters are
-            // included, so the same parameter can appear under more than one data model.
-            var parameters = this.GetParameters(withReferencedParameters: true)?.Where(x => x.parameter.HasWarnings || !x.parameter.IsValid).ToList();
+            // A parameter qualifies when it has warnings or is invalid; the parameters of every data
+            // model are asked, filtered by the active role.
+            var parameters = this.GetParameters(true)?.Where(x => x.parameter.HasWarnings || !x.parameter.IsValid).ToList();
 
             var issueCorrections = new List<IParameterIssueCorrection>();
 

@@ -8,6 +8,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
     using Interfaces;
     using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
     using Interfaces.Signals;
+    using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
     using ProductDefinition.Interfaces.Addresses;
     using ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
     using ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
@@ -19,11 +20,24 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
     /// This class is a link to a parameter.
     /// </summary>
     [DebuggerDisplay("<ParameterSignal> {" + nameof(Address) + "}, {" + nameof(Name) + "}")]
-    public class ParameterSignal : SignalBase, IValueSignal
+    public class ParameterSignal : SignalBase, IValueSignal, IParameterSignal
     {
         #region Fields
 
         private IParameter _parameter;
+
+        #endregion
+        #region Constructors
+
+        // Not in the checkout; written from its callers (watch list, trace configuration, their serializers): a signal
+        // of a parameter of the data model, named and addressed as the parameter, in the given signal category; it is a
+        // safety signal when the parameter is an advanced safety parameter.
+        public ParameterSignal(IDataModel dataModel, IParameter parameter, string signalCategory = null)
+            : base(dataModel, parameter?.ParameterAddress, parameter?.Name?.Value, parameter?.Description?.Value, signalCategory,
+                parameter?.GetAdvancedSafetyParameterDefinition()?.isAdvancedSafetyParameterDefinition == true)
+        {
+            Parameter = parameter;
+        }
 
         #endregion
         #region Properties

@@ -116,7 +116,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
         public override int GetHashCode()
         {
             // The hash uses the same two values as Equals, so equal signals hash alike.
-            return new object[] { Address, DataModel }.Combine();
+            return HashCode.Combine(Address, DataModel);
         }
 
         #endregion

@@ -8,6 +8,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
     using Interfaces;
     using Zallevia.Commissioning.DataModel.Interfaces.Parameters.TransientDefinitionFreeReadOnlyParameter;
     using Interfaces.Signals;
+    using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
     using ProductDefinition.Interfaces.Addresses;
     using ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
     using ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
@@ -27,6 +28,17 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
         /// Holds the parameter this signal forwards values and change notifications from.
         /// </summary>
         private ITransientDefinitionFreeParameter _transientDefinitionFreeParameter;
+
+        #endregion
+        #region Constructors
+
+        // Not in the checkout; written like the one of ParameterSignal: a signal of a parameter that has no definition,
+        // named and addressed as the parameter.
+        public TransientDefinitionFreeParameterSignal(IDataModel dataModel, ITransientDefinitionFreeParameter transientDefinitionFreeParameter, string signalCategory = null)
+            : base(dataModel, transientDefinitionFreeParameter?.ParameterAddress, transientDefinitionFreeParameter?.Name?.Value, transientDefinitionFreeParameter?.Description?.Value, signalCategory, false)
+        {
+            TransientDefinitionFreeParameter = transientDefinitionFreeParameter;
+        }
 
         #endregion
         #region Properties

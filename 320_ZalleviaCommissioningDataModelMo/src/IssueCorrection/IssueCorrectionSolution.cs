@@ -15,10 +15,27 @@ namespace Zallevia.Commissioning.DataModel.Modules.Interfaces.IssueCorrection
         AdditionalMaximumValue,
         DefaultValue,
         AdditionalDefaultValue,
+
+        /// <summary>
+        /// The corrected value does not fit the type of the parameter (the views' rows without a correction; written from
+        /// its callers).
+        /// </summary>
+        TypeMismatch,
+
         /// <summary>
         /// Kept as the last member; a correction with this value cannot fix the parameter
         /// automatically.
         /// </summary>
-        NoSolution
+        NoSolution,
+
+        // The names the issue correction manager and its views use for the same solutions.
+        AdjustValue = LastValidValue,
+        AdjustValueToMinimum = MinimumValue,
+        AdjustValueToMaximum = MaximumValue,
+        AdjustValueToMinimumWarning = AdditionalMinimumValue,
+        AdjustValueToMaximumWarning = AdditionalMaximumValue,
+        UseDefaultValue = DefaultValue,
+        UseAdditionalDefault = AdditionalDefaultValue,
+        None = NoSolution
     }
 }

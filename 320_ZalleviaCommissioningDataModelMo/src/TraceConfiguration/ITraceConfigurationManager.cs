@@ -21,7 +21,12 @@ namespace Zallevia.Commissioning.DataModel.Modules.Interfaces.TraceConfiguration
         None = 0,
         DataSetElementsCountNotEqual,
         NoTraceSignalsAvailable,
-        TraceSignalParametersMissing
+        TraceSignalParametersMissing,
+
+        /// <summary>
+        /// The maximum count of trace channels is zero, so no channel can be configured (written from its caller).
+        /// </summary>
+        MaxCountGreaterThanZero
     }
 
     /// <summary>

@@ -8,6 +8,11 @@ namespace Zallevia.Commissioning.DataModel.Modules.Interfaces.TraceConfiguration
     [SuppressMessage("Style", "IDE1006:Naming.Styles", Justification = "OrgModelManager must stay as it is for compatability reasons")]
     public enum TraceConfigurationProfileType
     {
-        Predefined, Instance, Global
+        Predefined, Instance, Global,
+
+        // The names the profiles and their serializers use: a user's own profile is an instance profile, a predefined one
+        // can't be changed.
+        User = Instance,
+        ReadOnly = Predefined
     }
 }

@@ -10,5 +10,9 @@ namespace Zallevia.Commissioning.DataModel.Modules.Interfaces.WatchList
     {
         V1_0,
         V2_0,
+
+        // The names the watch list serializer uses for the same versions.
+        V1 = V1_0,
+        V2 = V2_0,
     }
 }

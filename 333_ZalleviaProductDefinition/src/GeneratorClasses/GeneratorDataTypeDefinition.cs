@@ -15,7 +15,7 @@ namespace Zallevia.ProductDefinition.GeneratorClasses
     /// </summary>
     public class GeneratorDataTypeDefinition : ObservableBase, IDataTypeDefinition
     {
-        public GeneratorDataTypeDefinition(uint id, LocalizedString name, Type type, uint bitCount, bool isSigned, IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitionAttributes)
+        public GeneratorDataTypeDefinition(uint id, LocalizedString name, Type type, uint bitCount, bool isSigned = false, IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitionAttributes = null)
         {
             Id = id;
             Name = name;

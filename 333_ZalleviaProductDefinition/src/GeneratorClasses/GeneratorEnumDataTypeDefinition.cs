@@ -16,7 +16,7 @@ namespace Zallevia.ProductDefinition.GeneratorClasses
     /// </summary>
     public class GeneratorEnumDataTypeDefinition : GeneratorDataTypeDefinition, IEnumDataTypeDefinition
     {
-        public GeneratorEnumDataTypeDefinition(uint id, LocalizedString name, IEnumerable<EnumEntry> enumEntries, IDataTypeDefinition enumEntryBaseDataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitions) : base(id, name, typeof(EnumEntry), enumEntryBaseDataTypeDefinition.BitCount, enumEntryBaseDataTypeDefinition.IsSigned, additionalPropertyDefinitions)
+        public GeneratorEnumDataTypeDefinition(uint id, LocalizedString name, IEnumerable<EnumEntry> enumEntries, IDataTypeDefinition enumEntryBaseDataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitions = null) : base(id, name, typeof(EnumEntry), enumEntryBaseDataTypeDefinition.BitCount, enumEntryBaseDataTypeDefinition.IsSigned, additionalPropertyDefinitions)
         {
             EnumEntries = enumEntries;
             EnumEntryBaseDataTypeDefinition = enumEntryBaseDataTypeDefinition;

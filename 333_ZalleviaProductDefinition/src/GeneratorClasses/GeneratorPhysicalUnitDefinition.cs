@@ -15,7 +15,7 @@ namespace Zallevia.ProductDefinition.GeneratorClasses
     /// </summary>
     public class GeneratorPhysicalUnitDefinition : ObservableBase, IPhysicalUnitDefinition
     {
-        public GeneratorPhysicalUnitDefinition(uint id, LocalizedString name, LocalizedString symbol, IPhysicalQuantityDefinition physicalQuantityDefinition, IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitionAttributes)
+        public GeneratorPhysicalUnitDefinition(uint id, LocalizedString name, LocalizedString symbol, IPhysicalQuantityDefinition physicalQuantityDefinition, IEnumerable<IPropertyDefinitionAttribute> additionalPropertyDefinitionAttributes = null)
         {
             Id = id;
             Name = name;

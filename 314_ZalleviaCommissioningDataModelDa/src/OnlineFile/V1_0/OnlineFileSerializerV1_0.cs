@@ -219,7 +219,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.OnlineFile.V1_0
 
                             // The model is searched again right after the event by exact address.
                             // Only a parameter added while the event was handled is found.
-                            parameter = dataModel.GetParameters(includeSubparameters: false).ToList()
+                            parameter = dataModel.GetParameters(false).ToList()
                                 .FirstOrDefault(x => Equals(x.ParameterAddress.ToString(), savedOnlineParameterData.Address));
                         }
                     }

@@ -2,7 +2,7 @@ namespace Zallevia.Commissioning.DataModel.EngpXml.Interfaces.Parameters
 {
     using System.ComponentModel;
     using Commissioning.Common.Interfaces.Types;
-    using DataModel.Interfaces.Parameters.Parameter;
+    using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
     using ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationParameterDefinition.AdditionalDefinitions;
 
     /// <summary>

@@ -3,7 +3,7 @@ namespace Zallevia.Commissioning.DataModel.EngpXml.Interfaces.ToolGroups
     using System;
     using System.Collections.Generic;
     using Commissioning.Common.Interfaces.Types;
-    using DataModel.Interfaces.Parameters.Parameter;
+    using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
     using ProductDefinition.Interfaces.Addresses;
     using ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
 

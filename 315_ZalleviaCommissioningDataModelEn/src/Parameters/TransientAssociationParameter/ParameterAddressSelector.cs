@@ -2,13 +2,10 @@ namespace Zallevia.Commissioning.DataModel.EngpXml.Parameters.TransientAssociati
 {
     using Zallevia.Commissioning.Common;
     using Zallevia.Commissioning.Common.Interfaces.Types;
-    using Zallevia.Commissioning.DataModel.EngpXml.Interfaces.ClassConfigurationFunctions;
     using Zallevia.Commissioning.DataModel.EngpXml.Interfaces.Parameters;
-    using Zallevia.Commissioning.DataModel.EngpXml.Parameters.AssociationParameter;
     using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
     using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationParameterDefinition;
     using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationParameterDefinition.AdditionalDefinitions;
-    using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.MultipleParameterDefinition;
 
     /// <summary>
     /// Handles selecting associated parameters.

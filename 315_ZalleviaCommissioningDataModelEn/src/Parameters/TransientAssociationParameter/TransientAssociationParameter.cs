@@ -23,6 +23,8 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefiniti
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttributes;
+using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 
 namespace Zallevia.Commissioning.DataModel.EngpXml.Parameters.TransientAssociationParameter
 {
@@ -51,8 +53,27 @@ namespace Zallevia.Commissioning.DataModel.EngpXml.Parameters.TransientAssociati
                                              Func<IParameterAddress, IParameter> referencedParameterRequest,
                                              double                                             factor              = 1,
                                              string                                             alternativeUnitText = null)
-            : base(associationParameterDefinition?.AdditionalPropertyDefinitionAttributes)
+            : this(dataModelId, associationParameterDefinition, null, null, parameterAddressSelector, referencedParameterRequest, factor, alternativeUnitText)
         {
+        }
+
+        /// <summary>
+        /// An association parameter shown under another parameter address, with the technology-specific mapping that the
+        /// parameter at that address has (it is found among the additional attributes, before the definition's own).
+        /// </summary>
+        public TransientAssociationParameter(Guid                                               dataModelId,
+                                             IAssociationParameterDefinition                   associationParameterDefinition,
+                                             IParameterAddress                                  alternativeParameterAddress,
+                                             TechnologyTypeSpecificParameterMappingDefinitionAttribute technologyTypeSpecificParameterMappingDefinition,
+                                             IParameterAddressSelector                  parameterAddressSelector,
+                                             Func<IParameterAddress, IParameter> referencedParameterRequest,
+                                             double                                             factor              = 1,
+                                             string                                             alternativeUnitText = null)
+            : base(technologyTypeSpecificParameterMappingDefinition == null
+                ? associationParameterDefinition?.AdditionalPropertyDefinitionAttributes
+                : new IPropertyDefinitionAttribute[] { technologyTypeSpecificParameterMappingDefinition }.Concat(associationParameterDefinition?.AdditionalPropertyDefinitionAttributes ?? Enumerable.Empty<IPropertyDefinitionAttribute>()).ToArray())
+        {
+            _alternativeParameterAddress     = alternativeParameterAddress;
             DataModelId                      = dataModelId;
             AssociationParameterDefinition   = associationParameterDefinition;
             GlobalSelectedUnitDefinitionAttribute = AssociationParameterDefinition?.GetGlobalSelectedUnitDefinitionAttribute();

@@ -62,8 +62,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.TraceConfigurationProfiles.Pr
             {
                 // The index hash is folded in as a single value, so order of indexes affects the
                 // hash just as SequenceEqual does in Equals.
-                var selectedBitIndexesHash = obj.SelectedBitIndexes.Cast<object>().ToArray().Combine();
-                return new object[]
+                var selectedBitIndexesHash = HashCode.Combine(obj.SelectedBitIndexes.Cast<object>().ToArray());
+                return HashCode.Combine(new object[]
                 {
                     obj.ChannelId,
                     obj.ColorObject,
@@ -72,10 +72,10 @@ namespace Zallevia.Commissioning.DataModel.Modules.TraceConfigurationProfiles.Pr
                     obj.AddressString,
                     obj.DataModel,
                     selectedBitIndexesHash
-                }.Combine();
+                });
             }
 
-            return new object[]
+            return HashCode.Combine(new object[]
             {
                 obj.ChannelId,
                 obj.ColorObject,
@@ -83,7 +83,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.TraceConfigurationProfiles.Pr
                 obj.IsChecked,
                 obj.AddressString,
                 obj.DataModel
-            }.Combine();
+            });
         }
 
         #endregion

@@ -126,7 +126,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.TraceConfigurationProfiles.Se
                     // The colour fallback casts default(Color) to a string and back, so a missing
                     // colour ends as the default colour. A device index that fails to resolve
                     // throws and is caught below as a failed import.
-                    var traceChannelRowProfiles = saveData.TraceChannelRowProfiles?.Select(x => new TraceChannelRowProfile(x.ChannelId, x.IsChecked, x.AddressString, dataModelManager.GetDataModel(x.DataModelIndex), color: (Color)(x.Color ?? (string)default(Color)), comment: x.Comment)).ToList();
+                    var traceChannelRowProfiles = saveData.TraceChannelRowProfiles?.Select(x => new TraceChannelRowProfile(x.ChannelId, x.IsChecked, x.AddressString, dataModelManager.GetDataModel(x.DataModelIndex), colorObject: (Color)(x.Color ?? (string)default(Color)), comment: x.Comment)).ToList();
                     var traceConfigurationAdditionalInformation = saveData.AdditionalInformation?.Select(x => new TraceConfigurationAdditionalInformation(x.Key, x.Value)).ToList();
 
                     // A Type other than User or Global is skipped without error.
@@ -180,7 +180,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.TraceConfigurationProfiles.Se
             try
             {
                 var jToken = JObject.Parse(Encoding.UTF8.GetString(serializedDataBytes))["Version"];
-                string savedSerializedDataVersion = (jToken == null) ? null : Extensions.Value<string>(jToken);
+                string savedSerializedDataVersion = (jToken == null) ? null : Newtonsoft.Json.Linq.Extensions.Value<string>(jToken);
 
                 if (!CheckVersionText(savedSerializedDataVersion))
                 {

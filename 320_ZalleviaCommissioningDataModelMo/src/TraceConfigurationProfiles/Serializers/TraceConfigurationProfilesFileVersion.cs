@@ -11,6 +11,9 @@ namespace Zallevia.Commissioning.DataModel.Modules.Interfaces.TraceConfiguration
         /// Given explicit values 10 and 11, so they stay apart from the VS range.
         /// </summary>
         VD1_0 = 10,
-        VD1_1 = 11
+        VD1_1 = 11,
+
+        // No file version of its own: the serializers refuse it (written from their callers).
+        Default
     }
 }

@@ -1,8 +1,5 @@
 using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.DataModel.DataSerialization.Constants;
-using Zallevia.Commissioning.DataModel.DataSerialization.Extensions;
-using Zallevia.Commissioning.DataModel.DataSerialization.Helpers;
 using Zallevia.Commissioning.DataModel.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;

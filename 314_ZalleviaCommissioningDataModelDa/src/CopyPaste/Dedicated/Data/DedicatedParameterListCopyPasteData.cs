@@ -1,6 +1,5 @@
 using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.DataModel.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Commissioning.DataModel.Parameters.Parameter;

@@ -66,7 +66,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated
         /// <summary>
         /// Returns the IParameter using the Address of the IDedicatedParameterCopyPasteData out of the matched IDataModels
         /// </summary>
-        (IDataModel DataModel, IParameter Parameter) GetParameterFromDedicatedParameter(IDedicatedParameterCopyPasteData dedicatedParameter,
+        (IDataModel dataModel, IParameter parameter) GetParameterFromDedicatedParameter(IDedicatedParameterCopyPasteData dedicatedParameter,
             IEnumerable<IDataModel> dataModels);
 
         /// <summary>

@@ -6,8 +6,6 @@ using System.Linq;
 using Newtonsoft.Json;
 using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.DataModel.DataSerialization.Extensions;
-using Zallevia.Commissioning.DataModel.DataSerialization.Helpers;
 using Zallevia.Commissioning.DataModel.DataSerialization.OnlineFile.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
@@ -379,7 +377,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.OnlineFile.V1_0.Dat
          }
          // The separator is taken from the current culture, adjusted by
          // GetNonConflictingNumberFormatInfo.
-         string newNumberDecimalSeparator = NumberFormatInfoExtensions.GetNonConflictingNumberFormatInfo(CultureInfo.CurrentCulture.NumberFormat).NumberDecimalSeparator;
+         string newNumberDecimalSeparator = NumberFormatInfoExtension.GetNonConflictingNumberFormatInfo(CultureInfo.CurrentCulture.NumberFormat).NumberDecimalSeparator;
          string newUiValueText = UiValueText;
          // A blank old separator means the saver's separator is unknown, so the text is kept as
          // saved. For example, with old "," and new ".", "1,5" becomes "1.5".

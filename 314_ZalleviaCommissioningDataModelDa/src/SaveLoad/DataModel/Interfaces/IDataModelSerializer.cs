@@ -55,7 +55,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.
         /// </returns>
         bool ApplyData(IDataModelSaveLoadData deserializedData, IDataModelManager dataModelManager,
             IReadOnlyList<DataContainer> descriptionDataContainers,
-            Func<string, IEnumerable<(string OcCode, uint PartNumber, string WireHarnessIndexOrUuid)>, IDataModel,
+            Func<string, IEnumerable<(string productDefinitionKey, uint productDefinitionPriority, string alternativeFileKey)>, IDataModel,
                 IDataModel> createDataModelFunc,
             Action<IDataModel, string, int, IReadOnlyList<IParameterSaveLoadData>, int?> beforeApplySavedParameterData,
             out IReadOnlyList<string> usedDeviceDescriptions,

@@ -122,7 +122,7 @@ public class DataModelSerializerV1_0 : IDataModelSerializer
         IDataModelSaveLoadData? savedData,
         IDataModelManager dataModelManager,
         IReadOnlyList<DataContainer>? productDescriptions,
-        Func<string?, IEnumerable<(string productDescriptionKey, uint productDefinitionId, string? productDefinitionVersion)>, IDataModel?, IDataModel>
+        Func<string?, IEnumerable<(string productDefinitionKey, uint productDefinitionPriority, string alternativeFileKey)>, IDataModel?, IDataModel>
             createDataModelFunc,
         Action<IDataModel, string, int, IReadOnlyList<IParameterSaveLoadData>, int?>? beforeApplySavedParameterData,
         out IReadOnlyList<string> usedDeviceDescriptions,

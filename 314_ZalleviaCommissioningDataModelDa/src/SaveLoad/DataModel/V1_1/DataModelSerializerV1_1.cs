@@ -1,6 +1,5 @@
 using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.Commissioning.Common.Interfaces;
-using Zallevia.Commissioning.Common.Interfaces.Logger;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Interfaces.DynamicParameterCreator;
 using Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.Interfaces;
@@ -95,7 +94,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.
 
         public bool ApplyData(IDataModelSaveLoadData savedData, IDataModelManager dataModelManager, 
             System.Collections.Generic.IReadOnlyList<DataContainer> productDescriptions, 
-            Func<string, System.Collections.Generic.IEnumerable<(string key, uint priority, string alternativeFileKey)>, IDataModel, IDataModel> createDataModelFunc, 
+            Func<string, System.Collections.Generic.IEnumerable<(string productDefinitionKey, uint productDefinitionPriority, string alternativeFileKey)>, IDataModel, IDataModel> createDataModelFunc, 
             System.Action<IDataModel, string, int, System.Collections.Generic.IReadOnlyList<IParameterSaveLoadData>, int?> beforeApplySavedParameterData, 
             out System.Collections.Generic.IReadOnlyList<string> usedDeviceDescriptions, out System.Collections.Generic.IReadOnlyList<string> failedToLoadParameterAddresses)
         {

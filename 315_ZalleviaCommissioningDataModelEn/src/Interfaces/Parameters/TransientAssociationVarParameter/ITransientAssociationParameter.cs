@@ -1,7 +1,7 @@
 namespace Zallevia.Commissioning.DataModel.EngpXml.Interfaces.Parameters.TransientAssociationVarParameter
 {
-    using DataModel.Interfaces.Parameters.Parameter;
-    using DataModel.Interfaces.Parameters.ParameterValueBase;
+    using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
+    using Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValueBase;
     using ProductDefinition.EngpXmlHandling.Interfaces;
     using ProductDefinition.Interfaces.Addresses;
 

@@ -5,8 +5,6 @@ using System.Globalization;
 using System.Linq;
 using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.DataModel.DataSerialization.Extensions;
-using Zallevia.Commissioning.DataModel.DataSerialization.Helpers;
 using Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Numerics;
 using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.DataModel.DataSerialization.Helpers;
 using Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
@@ -15,7 +14,6 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefiniti
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using Zallevia.Commissioning.DataModel.DataSerialization.Extensions;
 
 namespace Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.V2_0.Data
 {
