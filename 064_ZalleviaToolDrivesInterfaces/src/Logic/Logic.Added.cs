@@ -5,16 +5,23 @@
 namespace Zallevia.Tool.Drives.Interfaces.Logic
 {
     /// <summary>The drive logic as the tool parts see it.</summary>
-    public interface ILogic
+    public partial interface ILogic
     {
     }
 
     /// <summary>Hands out the logic of the tool (set by the tool when it creates its parts).</summary>
     public delegate ILogic LogicRequestDelegate();
 
-    /// <summary>A manager of the logic; it is disposed with the logic.</summary>
-    public interface IManager : System.IDisposable
+    /// <summary>
+    /// A manager of the logic: the logic hands it the messenger and the data model, communication and architecture delegates,
+    /// suspends and resumes its events and disposes it with itself.
+    /// </summary>
+    public interface IManager : System.IDisposable, Zallevia.Tool.Sdk.Messenger.Interfaces.INeedMessenger, DataModel.INeedDataModel,
+        Communication.INeedCommunication, ArchitectureSpecific.INeedArchitectureSpecific
     {
+        void SuspendEventing();
+
+        void ResumeEventing();
     }
 
     /// <summary>Where the logic stands towards its device.</summary>

@@ -11,7 +11,14 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         DefaultDevice = Default,
         OptionalDeviceXml = Optional,
         FirmwareDevice = Firmware,
+        // The names the drives data model (062) gives the three device files; written for this build.
+        FileFromFundation = Default,
+        FileFromOptional = Optional,
+        FileFromDevice = Firmware,
         XmlDefinedInternal,
-        GSTV
+        GSTV,
+        // Sources the drives logic (066) names: the built-in user library and local files
+        BuiltInUserLibrary = GSTV + 1,
+        Local = GSTV + 2,
     }
 }

@@ -1,0 +1,86 @@
+// Written for this build from their callers (the drive plug-ins throw and catch these): the first commit holds no
+// declaration.
+using System;
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
+{
+    /// <summary>An error of a drive plug-in.</summary>
+    [Serializable]
+    public class DrivesException : Exception
+    {
+        public DrivesException()
+        {
+        }
+
+        public DrivesException(string message)
+            : base(message)
+        {
+        }
+
+        public DrivesException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+    }
+
+    /// <summary>A communication method of the plug-in failed or timed out.</summary>
+    [Serializable]
+    public class CommunicationMethodExecutionException : DrivesException
+    {
+        public CommunicationMethodExecutionException()
+        {
+        }
+
+        public CommunicationMethodExecutionException(string message)
+            : base(message)
+        {
+        }
+
+        public CommunicationMethodExecutionException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+    }
+
+    /// <summary>The PC has no communication interface of the kind asked for.</summary>
+    [Serializable]
+    public class NoComInterfaceException : DrivesException
+    {
+        public NoComInterfaceException()
+        {
+        }
+
+        public NoComInterfaceException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>The communication interface is used by another program.</summary>
+    [Serializable]
+    public class ComportInUseException : DrivesException
+    {
+        public ComportInUseException()
+        {
+        }
+
+        public ComportInUseException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>The communication interface chosen is not there (any more).</summary>
+    [Serializable]
+    public class ComportNotAvailableException : DrivesException
+    {
+        public ComportNotAvailableException()
+        {
+        }
+
+        public ComportNotAvailableException(string message)
+            : base(message)
+        {
+        }
+    }
+}
