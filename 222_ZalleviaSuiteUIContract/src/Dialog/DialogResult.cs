@@ -36,7 +36,10 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         /// <summary>
         /// The dialog box return value is Login.
         /// </summary>
-        Login
+        Login,
+
+        // The name the plug-ins compare against for Ok.
+        OK = Ok
     }
 
     /// <summary>

@@ -21,6 +21,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
         Trace = Default,
         Verbose = Default,
         Data = Default,
+        Tracing = Default,
         Off = Silent
     }
 

@@ -22,6 +22,9 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
 
         public event EventHandler CanExecuteChanged;
 
+        /// <summary>The tool tip of the command's button (parameter views).</summary>
+        public string ToolTipText { get; set; }
+
         public bool CanExecute(object parameter) => _execute != null && (_canExecute?.Invoke() ?? true);
 
         public void Execute(object parameter)

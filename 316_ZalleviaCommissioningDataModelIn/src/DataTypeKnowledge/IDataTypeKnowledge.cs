@@ -24,7 +24,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
         /// Follows the TryParse pattern: returnValue is assigned only when parsing succeeds. With
         /// possibilities given, parsing is limited to those values.
         /// </summary>
-        bool TryParse(string text, ref TType returnValue, IUnitConverter unitConverter, IPhysicalUnitDefinition selectedPhysicalUnitDefinition, IDataTypeDefinition dataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttributes, IEnumerable possibilities = null, CultureInfo ci = null);
+        bool TryParse(string text, ref TType returnValue, IUnitConverter unitConverter = null, IPhysicalUnitDefinition selectedPhysicalUnitDefinition = null, IDataTypeDefinition dataTypeDefinition = null, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttributes = null, IEnumerable possibilities = null, CultureInfo ci = null);
 
         /// <summary>
         /// Gives back the current value of the parameter as an exponent or with unit.
@@ -72,7 +72,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
         /// <param name="propertyDefinitionAttributes"></param>
         /// <param name="ci"></param>
         /// <returns></returns>
-        string ClearText(string text, IUnitConverter unitConverter, IPhysicalUnitDefinition selectedPhysicalUnitDefinition, IDataTypeDefinition dataTypeDefinition, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttributes, CultureInfo ci = null);
+        string ClearText(string text, IUnitConverter unitConverter = null, IPhysicalUnitDefinition selectedPhysicalUnitDefinition = null, IDataTypeDefinition dataTypeDefinition = null, IEnumerable<IPropertyDefinitionAttribute> propertyDefinitionAttributes = null, CultureInfo ci = null);
 
         /// <summary>
         /// Get the minimum value of all possibilities

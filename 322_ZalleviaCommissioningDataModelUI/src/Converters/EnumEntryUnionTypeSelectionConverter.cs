@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Data;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
+using EnumDefinition = Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 
 namespace Zallevia.Commissioning.DataModel.UI.WPF.Converters
 {

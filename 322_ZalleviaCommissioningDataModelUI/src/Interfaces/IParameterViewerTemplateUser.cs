@@ -9,12 +9,10 @@ using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Commissioning.DataModel.UI.WPF.Enumerations;
 using Zallevia.Commissioning.DataModel.UI.WPF.Wrappers;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.Enums;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.AdditionalDefinitions;
 using Zallevia.ProductDefinition.UI.WPF.Interfaces;
-using Zallevia.ProductDefinition.UI.WPF.Interfaces.DataTypeHandling;
 
 namespace Zallevia.Commissioning.DataModel.UI.WPF.Interfaces
 {

@@ -11,7 +11,6 @@ using Zallevia.Commissioning.DataModel.UI.WPF.Wrappers;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.PropertyDefinitions.DataTypeDefinition.AdditionalDefinitions;
 using Zallevia.ProductDefinition.UI.WPF.Interfaces;
-using Zallevia.ProductDefinition.UI.WPF.Interfaces.DataTypeHandling;
 
 namespace Zallevia.Commissioning.DataModel.UI.WPF.Interfaces
 {

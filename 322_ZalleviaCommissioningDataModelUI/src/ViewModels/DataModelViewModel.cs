@@ -288,7 +288,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.ViewModels
                     }
 
 #pragma warning disable CS4014
-                    hostDialogService.ShowMessageDialogAsync(stringWriter.ToString(), "Error");
+                    hostDialogService.ShowMessageDialogAsync(stringWriter.ToString(), "Error", Zallevia.SuiteUI.Contract.Dialog.DialogIcon.Error);
 #pragma warning restore CS4014
                 });
             });

@@ -14,7 +14,6 @@ using Zallevia.Commissioning.DataModel.Parameters.TransientMethodParameter;
 using Zallevia.Commissioning.DataModel.UI.WPF.Interfaces;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.ProductDefinition.Interfaces.AttributeDefinitions.VisibilityLevelAttributeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodParameterDefinition;

@@ -32,15 +32,11 @@ using StringPossibilityTuple = System.ValueTuple<string, string>;
 using AdditionalActionTuple = System.Tuple<object, Zallevia.Commissioning.DataModel.Interfaces.IAdditionalAction>;
 using ConflictingWarningPossibilityTuple = System.Tuple<object, object, Zallevia.Commissioning.DataModel.Interfaces.IAdditionalAction>;
 using Zallevia.Commissioning.Common.UI.WPF.AttachedAdornerFeatures;
-using Zallevia.Commissioning.Common.UI.WPF.AttachedAdornerFeatures.Interfaces.Handler;
 using Zallevia.Commissioning.Common.ValueHandling.IssueHandling;
-using Zallevia.Commissioning.DataModel.UI.WPF.AttachedAdornerFeatureHandlers;
-using Zallevia.Commissioning.DataModel.UI.WPF.AttachedAdornerFeatureViewModels;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Merge.Interfaces;
 using Color = Zallevia.Commissioning.Common.Types.Color;
 using Zallevia.Commissioning.DataModel.UI.WPF.Extensions;
-using Zallevia.ProductDefinition.Extensions;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 
 namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers

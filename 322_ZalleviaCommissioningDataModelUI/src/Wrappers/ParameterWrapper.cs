@@ -28,6 +28,7 @@ using Zallevia.Commissioning.DataModel.Parameters.Parameter;
 using Zallevia.Commissioning.DataModel.UI.WPF.Enumerations;
 using Zallevia.Commissioning.DataModel.UI.WPF.ExternalSourceResolver;
 using Zallevia.Commissioning.DataModel.UI.WPF.Interfaces;
+using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
@@ -98,7 +99,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers
         /// <exception cref="ArgumentException">Is raised in case the parameter is already dispose</exception>
         public ParameterWrapper(
             IParameter parameter,
-            IExternalSourcesResolver externalSourcesResolver)
+            IExternalSourcesResolver externalSourcesResolver = null)
         {
             // A disposed parameter is rejected up front, because the wrapper would otherwise
             // register for events that never come and read state from a torn-down object.

@@ -1,7 +1,6 @@
 using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Commissioning.DataModel.UI.WPF.Interfaces;
-using Zallevia.Parameter.ViewModels;
 
 namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers
 {

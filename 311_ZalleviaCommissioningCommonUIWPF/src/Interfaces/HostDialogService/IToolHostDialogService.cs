@@ -1,14 +1,28 @@
 using System;
 using System.Threading.Tasks;
+using Zallevia.SuiteUI.Contract.Dialog;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService
 {
     // Declared nowhere in the checkout; written from MultiPageAssistantControlViewModel, which closes the overlay page it is shown in
-    // through the dialog service the hosting tool hands in.
+    // through the dialog service the hosting tool hands in, from the views that ask it for message, file, progress and custom
+    // dialogs, and from its implementer HostDialogServiceCompositor (the plug-in essentials), which passes them to the suite host.
 
     public interface IToolHostDialogService
     {
         Task HideOverlayPageAsync();
+
+        Task<int> ShowMessageDialogAsync(string text, string caption, DialogIcon icon, params DialogButton[] buttons);
+
+        Task<int> ShowMessageDialogAsync(string text, string caption, DialogIcon icon, Guid dialogId, params DialogButton[] buttons);
+
+        Task<DialogResult> ShowOpenFileDialogAsync(IFileDialog openFileDialog);
+
+        Task<DialogResult> ShowSaveFileDialogAsync(IFileDialog saveFileDialog);
+
+        Task ShowProgressDialogAsync(IProgressDialog progressDialog);
+
+        Task ShowCustomDialogAsync(ICustomDialog customDialog);
     }
 
     public interface INeedHostDialogService

@@ -1,14 +1,42 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Zallevia.Commissioning.Common.UI.WPF.ViewModels;
+using System.Linq;
+using System.Windows.Input;
+using Zallevia.Commissioning.Common.UI.WPF.Helpers;
+using Zallevia.Commissioning.Common.UI.WPF.Interfaces;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
 {
     // Declared nowhere in the checkout; written from WizardListViewModelMultiSelectSelectedItemsBehavior, which keeps a multi-select
-    // list view and the selected items of this wizard page in step.
+    // list view and the selected items of this wizard page in step, and from the trace channel wizard, whose bits step it is.
 
-    public class WizardMultiSelectListViewModel : ViewModelBase
+    /// <summary>
+    /// A wizard step that offers a list to choose several entries from; it is valid with at least one chosen.
+    /// </summary>
+    public class WizardMultiSelectListViewModel : BaseWizardViewModel, ISupportsDoubleClick
     {
         private ObservableCollection<object> _selectedItems;
+        private IReadOnlyList<WizardListItem> _items;
+
+        public WizardMultiSelectListViewModel()
+        {
+            DoubleClickCommand = new RelayCommand(_ => OnDoubleClick?.Invoke(this, EventArgs.Empty));
+        }
+
+        public event EventHandler OnDoubleClick;
+
+        public ICommand DoubleClickCommand { get; }
+
+        public IReadOnlyList<WizardListItem> Items
+        {
+            get => _items;
+            set
+            {
+                _items = value;
+                OnPropertyChanged(nameof(Items));
+            }
+        }
 
         public ObservableCollection<object> SelectedItems
         {
@@ -16,8 +44,22 @@ namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
             set
             {
                 _selectedItems = value;
+                IsValid = _selectedItems?.Any() ?? false;
                 OnPropertyChanged();
             }
+        }
+
+        /// <summary>
+        /// Sets the selection from the code (an edited channel's bits), as the user would.
+        /// </summary>
+        public void ForceSetSelectedItems(ObservableCollection<object> selectedItems)
+        {
+            SelectedItems = selectedItems;
+        }
+
+        protected override void Reset()
+        {
+            SelectedItems = null;
         }
     }
 }

@@ -152,7 +152,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValueB
         /// <param name="dataState">Data state of the parameter.</param>
         /// <param name="doNotChangeIsEditedByUser">true to not set the parameter to edited by user, otherwise false if the parameter should be marked specially. Default is false.</param>
         /// <returns>True, if value could be applied, otherwise false.</returns>
-        bool ApplyBindableValueTextToValue(DataState dataState, bool doNotChangeIsEditedByUser = false);
+        bool ApplyBindableValueTextToValue(DataState dataState = DataState.MvvmBound, bool doNotChangeIsEditedByUser = false);
 
         /// <summary>
         /// Gets the additional minimum as selected object's type.

@@ -3,9 +3,6 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.SubPages.Views
   using System.Windows;
   using System.Windows.Controls;
   using Zallevia.Commissioning.Common;
-  using Zallevia.Commissioning.DataModel.ViewModels.SubPages;
-  using Zallevia.Commissioning.Common.UI.WPF.Controls.Helper;
-  using Zallevia.ProductDefinition.Elements;
 
   /// <summary>
   /// Defines the DiagnosisView class

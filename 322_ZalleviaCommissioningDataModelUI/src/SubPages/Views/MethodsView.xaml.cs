@@ -2,9 +2,6 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.SubPages.Views
 {
   using System.Windows;
   using Zallevia.Commissioning.Common;
-  using Zallevia.Commissioning.DataModel.ViewModels.SubPages;
-  using Zallevia.Commissioning.Common.UI.WPF.Controls.Helper;
-  using Zallevia.ProductDefinition.Elements;
 
   /// <summary>
   /// Defines the MethodsView class

@@ -4,9 +4,21 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.MethodListControl.Vie
   using System.Windows;
   using System.Windows.Controls;
   using Common.UI.WPF.Controls.BaseFilterControl;
+  using ViewModels;
 
   public partial class MethodParametersFilterControl : BaseFilterControl
   {
+    /// <summary>
+    /// The panel is shown in a popup of the method list; closing the panel closes that popup.
+    /// </summary>
+    private void CloseHostingPopup()
+    {
+      if (Parent is System.Windows.Controls.Primitives.Popup popup)
+      {
+        popup.IsOpen = false;
+      }
+    }
+
     public MethodParametersFilterControl()
     {
       InitializeComponent();
@@ -27,9 +39,9 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.MethodListControl.Vie
     /// <param name = "e">The <see cref = "RoutedEventArgs" /> instance containing the event data.</param>
     private void OnResetClicked(object sender, RoutedEventArgs e)
     {
-      // The reset only works when the panel is bound to a MethodParametersFilter; any other or
-      // null DataContext leaves nothing to reset.
-      var filter = DataContext as MethodParametersFilter;
+      // The reset only works when the panel is bound to a MethodParametersFilterViewModel; any
+      // other or null DataContext leaves nothing to reset.
+      var filter = DataContext as MethodParametersFilterViewModel;
       if (filter == null)
       {
         // Asserts in debug builds so a wrong binding is noticed; release builds just ignore the
@@ -37,7 +49,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.MethodListControl.Vie
         Debug.Assert(false);
         return;
       }
-      filter.Reset();
+      filter.ResetFilter();
     }
 
     /// <summary>
@@ -47,7 +59,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.MethodListControl.Vie
     /// <param name = "e">The <see cref = "RoutedEventArgs" /> instance containing the event data.</param>
     private void OnCancelClicked(object sender, RoutedEventArgs e)
     {
-      IsOpen = false;
+      CloseHostingPopup();
     }
 
     /// <summary>
@@ -59,7 +71,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.MethodListControl.Vie
     {
       // Apply only closes the panel, the same as cancel; nothing here copies or commits filter
       // values.
-      IsOpen = false;
+      CloseHostingPopup();
     }
   }
 }

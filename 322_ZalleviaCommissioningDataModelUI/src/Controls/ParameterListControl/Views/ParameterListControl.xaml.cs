@@ -19,7 +19,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseC
 using Zallevia.Commissioning.DataModel.Localization;
 using Zallevia.Commissioning.DataModel.UI.WPF.Controls.FilterControls.ViewModels;
 using Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterListControl.ViewModels;
-using Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterListGroupingControl.ViewModels;
 using Zallevia.Commissioning.DataModel.UI.WPF.Interfaces;
 using Zallevia.Commissioning.DataModel.UI.WPF.Wrappers;
 using Zallevia.Commissioning.DataModel.UI.WPF.Wrappers.Arrays;

@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
 using Zallevia.Commissioning.Common.UI.WPF.Controls.BaseFilterControl;
-using Zallevia.Commissioning.Common.UI.WPF.Controls.Helper;
 using Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterListControl.ViewModels;
 
 namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterListControl.Views

@@ -8,7 +8,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Helpers;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.Common.ZipContainerHandler;
 using Zallevia.Commissioning.DataModel.DataSerialization;
-using Zallevia.Commissioning.DataModel.DataSerialization.MetaFile.V1_0;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger.Enums;

@@ -1,0 +1,25 @@
+using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.Interfaces;
+
+namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
+{
+    // Declared nowhere in the checkout; written from its users (the list steps of the trace channel wizard: recording type
+    // and bits, with the tag or bit index as parent).
+
+    /// <summary>
+    /// An entry of a wizard list: the object it stands for and the text shown.
+    /// </summary>
+    public class WizardListItem : IWizardListItem
+    {
+        public WizardListItem(object parent, string displayName)
+        {
+            Parent = parent;
+            DisplayName = displayName;
+        }
+
+        public object Parent { get; }
+
+        public string DisplayName { get; }
+
+        public override string ToString() => DisplayName;
+    }
+}
