@@ -37,122 +37,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Manager
         public Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription Error { get; private set; }
     }
 
-    /// <summary>Errors of a drive, as the plug-ins map their device error codes (Nothing: no error).</summary>
-    public enum DeviceError
+    /// <summary>An error or warning of a drive, named by the translation key of its text (the plug-ins declare theirs).</summary>
+    public class DeviceError
     {
-        Nothing,
-        Arithmetic,
-        CanBus,
-        CanBusOffline,
-        CanInterpolator,
-        CanOpenCommunication,
-        CarrierMalfunction,
-        Checksum,
-        CommandNotExecutable,
-        CommunicationErrorCI,
-        CommunicationSincosRs485,
-        CommutationPointInvalid,
-        CommutationSearchPositionInvalid,
-        CourseProgramInvalidBranch,
-        CourseProgramUnknownCommand,
-        Current,
-        CurrentMeasuring,
-        DeviceNet,
-        DeviceNetCommunication,
-        DeviceNetInitialization,
-        DeviceNetPiggy,
-        DigitalPowerDown,
-        EarthConnection,
-        EncoderSupply,
-        EnforceHomingRun,
-        FieldbusError,
-        FieldbusHardwareError,
-        FieldbusInterpolationTime,
-        FieldbusNetManagement,
-        FieldbusSendReceiveError,
-        FieldbusWarning,
-        Following,
-        GeneralCanError,
-        Hardware,
-        HardwareErrorMotor,
-        Homing,
-        I2tController100,
-        I2tMotor100,
-        IdentificationFailed,
-        IllegalInterrupt,
-        IllegalRecordNumber,
-        Initialization,
-        InternalSupply12V,
-        InternalSupply24V,
-        InternalSupply5V,
-        InvalidPreSelection,
-        InvalidStrokeOnForceMode,
-        LastDataNotSaved,
-        LastPositionNotSaved,
-        LimitSwitchBoth,
-        LimitSwitchNegative,
-        LimitSwitchPositive,
-        LoadingTimeLink,
-        MeasuringSystemLowVoltage,
-        MeasuringSystemNoResponse,
-        MeasuringSystemTimeoutCAN,
-        MemoryCardFull,
-        MemoryCardInit,
-        MemoryCardMissing,
-        MemoryCardParameterSet,
-        Motor,
-        MotorCircuitLowHighVoltage,
-        MotorIdentification,
-        MotorStop,
-        NoOperatingSystem,
-        NotConfiguredRecordNumber,
-        Operation,
-        OverCurrentIntermediateCircuit,
-        OverVoltageIntermediateCircuit,
-        Overheating,
-        OverheatingController,
-        OverheatingMotor,
-        PhaseShortCircuit,
-        PlausibilityDIN4,
-        PolarWheelAngleMonitoring,
-        PositionOutOfRange,
-        PositionPlausibility,
-        PositionPreComputation,
-        PositionSet,
-        Positioning,
-        PositioningFollowSwitch,
-        PositioningTimeout,
-        PowerDown,
-        PowerSupplyOnControllerEnable,
-        ProfibusCommunication,
-        ProfibusInit,
-        ProfibusPiggy,
-        ProgramExecution,
-        Rs232Communication,
-        SSIOCommunicationMasterSlave,
-        SSIOCommunicationPartner,
-        SWLimitsOutOfWorkingStroke,
-        SensorCableBroken,
-        SoftwarelimitNegative,
-        SoftwarelimitPositive,
-        StackOverflow,
-        TargetActualConfigUnequal,
-        TargetPositionBehindSoftwarelimitNegative,
-        TargetPositionBehindSoftwarelimitPositive,
-        TemperatureMotor,
-        TemperatureOutputStage,
-        TemperaturePowerStage,
-        TimeoutNodeGuarding,
-        TimeoutQuickStop,
-        TrackSignalSincos,
-        UnderVoltageIntermediateCircuit,
-        UnexpectedState,
-        Unknown,
-        UnknownError,
-        ValveLowVoltage,
-        ValveNoResponse,
-        ValveOverheating,
-        ValveTimeoutCAN
+        public DeviceError(string translationKey)
+        {
+            TranslationKey = translationKey;
+        }
+
+        public string TranslationKey { get; private set; }
     }
 }
 
@@ -191,15 +84,96 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Password
     }
 }
 
+namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Interfaces
+{
+    /// <summary>A page of the communication settings dialog (one interface: Ethernet, serial, ...).</summary>
+    public interface ICommunicationSettingsControl
+    {
+    }
+}
+
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
 {
-    /// <summary>The Ethernet interface settings of the communication settings dialog.</summary>
-    public class EthernetInterfaceSettingsControl : UserControl
+    using System.Drawing;
+    using System.Net;
+    using Zallevia.EditorSDK.Data;
+    using Zallevia.TORNETOR.PlugInBase.Drives.UI.Interfaces;
+
+    /// <summary>
+    /// The Ethernet interface settings of the communication settings dialog: the device's address (most significant
+    /// octet first) and port; the scan button asks the plug-in to look for devices on the network.
+    /// </summary>
+    public class EthernetInterfaceSettingsControl : UserControl, ICommunicationSettingsControl
     {
-        /// <summary>The user asked to scan the network for devices.</summary>
+        /// <summary>The user asked to scan the network for devices; the handler sets the address found.</summary>
         public class ScanEthernetEventArgs : EventArgs
         {
-            public string SelectedAddress { get; set; }
+            public IPAddress IpAddress { get; set; }
+        }
+
+        private readonly TextBox textBoxIp = new TextBox { Location = new Point(90, 10), Width = 140 };
+        private readonly TextBox textBoxPort = new TextBox { Location = new Point(90, 40), Width = 70 };
+        private readonly Button buttonScan = new Button { Text = "Scan...", Location = new Point(240, 8), AutoSize = true, Visible = false };
+
+        public EthernetInterfaceSettingsControl()
+        {
+            Text = "Ethernet";
+            Size = new Size(340, 80);
+            Controls.Add(new Label { Text = "IP address", Location = new Point(8, 13), AutoSize = true });
+            Controls.Add(new Label { Text = "Port", Location = new Point(8, 43), AutoSize = true });
+            Controls.Add(textBoxIp);
+            Controls.Add(textBoxPort);
+            Controls.Add(buttonScan);
+            IPVariable = new UIntVar("IP");
+            PortVariable = new IntVar("Port");
+            IPVariable.ValueChanged += (sender, e) => textBoxIp.Text = ToAddress(IPVariable.Value).ToString();
+            PortVariable.ValueChanged += (sender, e) => textBoxPort.Text = PortVariable.Value.ToString();
+            textBoxIp.Validated += (sender, e) =>
+            {
+                IPAddress address;
+                if (IPAddress.TryParse(textBoxIp.Text, out address)) IPVariable.Value = FromAddress(address);
+            };
+            textBoxPort.Validated += (sender, e) =>
+            {
+                int port;
+                if (int.TryParse(textBoxPort.Text, out port)) PortVariable.Value = port;
+            };
+            buttonScan.Click += (sender, e) => Scan();
+        }
+
+        /// <summary>The address, most significant octet first (192.168.0.1 is 0xC0A80001).</summary>
+        public UIntVar IPVariable { get; private set; }
+
+        public IntVar PortVariable { get; private set; }
+
+        /// <summary>Whether the scan button is offered.</summary>
+        public bool ScanSupported
+        {
+            get { return buttonScan.Visible; }
+            set { buttonScan.Visible = value; }
+        }
+
+        public event EventHandler<ScanEthernetEventArgs> ScanEthernet;
+
+        /// <summary>Asks for a scan; an address the handler found becomes the setting.</summary>
+        public void Scan()
+        {
+            var handler = ScanEthernet;
+            if (handler == null) return;
+            var e = new ScanEthernetEventArgs();
+            handler(FindForm() ?? (IWin32Window)this, e);
+            if (e.IpAddress != null) IPVariable.Value = FromAddress(e.IpAddress);
+        }
+
+        private static IPAddress ToAddress(uint value)
+        {
+            return new IPAddress(new[] { (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value });
+        }
+
+        private static uint FromAddress(IPAddress address)
+        {
+            byte[] b = address.GetAddressBytes();
+            return ((uint)b[0] << 24) | ((uint)b[1] << 16) | ((uint)b[2] << 8) | b[3];
         }
     }
 }

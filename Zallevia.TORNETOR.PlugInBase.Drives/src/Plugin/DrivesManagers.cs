@@ -22,7 +22,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     /// The communication of a drive plug-in: uploads, downloads and synchronisations run the methods of the adapters
     /// they are given; a failed method ends the transfer and is shown through ShowCommunicationError.
     /// </summary>
-    public abstract class DrivesCommManager : CommManager
+    public abstract partial class DrivesCommManager : CommManager
     {
         public new DrivesPlugin Plugin
         {
@@ -244,9 +244,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 bool differs = adapter.SynchronisationUnits.Length == 0;
                 foreach (SynchronisationUnit unit in adapter.SynchronisationUnits)
                 {
-                    foreach (Zallevia.TORNETOR.PlugInBase.Drives.Variables.SynchronizedVariable variable in unit.GetSynchronizedVariables())
+                    foreach (SynchronizedVariable variable in unit.GetSynchronizedVariables())
                     {
-                        if (variable.SyncAction == Zallevia.TORNETOR.PlugInBase.Drives.Variables.SyncAction.AlwaysRefreshFromDevice)
+                        if (variable.SyncAction == SyncAction.AlwaysRefreshFromDevice)
                         {
                             data.TakeCloneValue(variable.VariableName);
                         }
@@ -327,23 +327,27 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     }
 
     /// <summary>The GUI of a drive plug-in: its main control, the host form, the transfer adapters and the help texts.</summary>
-    public abstract class DrivesGuiManager : GUIManager
+    public abstract partial class DrivesGuiManager : GUIManager
     {
         public new DrivesPlugin Plugin
         {
             get { return (DrivesPlugin)base.Plugin; }
         }
 
-        /// <summary>The host's window, owner of the plug-in's dialogs.</summary>
-        public IWin32Window FrameworkForm { get; set; }
+        /// <summary>The host's window, owner of the plug-in's dialogs (the host sets it).</summary>
+        public Form FrameworkForm { get; set; }
 
         public MainControl MainControl { get; private set; }
 
-        protected abstract MainControl CreateMainControl();
+        /// <summary>The plug-in's main control; a plug-in may give its own.</summary>
+        protected virtual MainControl CreateMainControl()
+        {
+            return new MainControl();
+        }
 
         protected override void AfterFirstOpen()
         {
-            MainControl = CreateMainControl();
+            EnsureMainControl();
             WriteHelpForControls();
         }
 
@@ -352,21 +356,68 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual bool ShowTornetorInterfaceNextToOnlineOfflineButton { get { return false; } }
         protected virtual bool UseNewInterfaceSettingsDialog { get { return false; } }
 
-        /// <summary>The transfer steps of an upload or download; the base has none.</summary>
-        public virtual CommunicationAdapter[] GetCommunicationAdapters()
-        {
-            return new CommunicationAdapter[0];
-        }
 
         protected virtual string GetInterfaceInformation()
         {
             return base.Plugin != null && base.Plugin.CommManager != null && base.Plugin.CommManager.Online ? "online" : "offline";
         }
 
-        protected virtual void OnStatusOnlineChanged() { SetTextOnlineOfflineButton(); }
-        protected virtual void SetTextOnlineOfflineButton() { }
+        protected virtual void OnStatusOnlineChanged() { OnStatusOnlineChanged(Plugin.CommManager != null && Plugin.CommManager.Online); }
+
+        /// <summary>The command buttons follow the online state: the transfers only online.</summary>
+        protected void OnStatusOnlineChanged(bool online)
+        {
+            if (MainControl == null) return;
+            if (MainControl.InvokeRequired)
+            {
+                MainControl.BeginInvoke(new Action<bool>(OnStatusOnlineChanged), online);
+                return;
+            }
+            var commands = MainControl.CommandUserControl;
+            commands.UploadButtonEnabled = online;
+            commands.DownloadButtonEnabled = online;
+            commands.SyncButtonEnabled = online;
+            commands.StoreButtonEnabled = online;
+            SetTextOnlineOfflineButton();
+        }
+
+        protected virtual void SetTextOnlineOfflineButton() { SetTextOnlineOfflineButton(Plugin.CommManager != null && Plugin.CommManager.Online); }
+
+        /// <summary>The online button offers the opposite of the state: going offline while online.</summary>
+        protected void SetTextOnlineOfflineButton(bool online)
+        {
+            if (MainControl == null) return;
+            string text = online ? "Offline" : "Online";
+            if (ShowTornetorInterfaceNextToOnlineOfflineButton) text += " (" + GetInterfaceInformation() + ")";
+            MainControl.CommandUserControl.OnlineButtonText = text;
+        }
+
         protected virtual void OnShowCommunicationSettings() { }
         protected virtual void OnScanEthernet(IWin32Window sender, EthernetInterfaceSettingsControl.ScanEthernetEventArgs e) { }
+
+        /// <summary>Shows the communication settings dialog (the online menu's settings command).</summary>
+        public void ShowCommunicationSettings()
+        {
+            OnShowCommunicationSettings();
+        }
+
+        /// <summary>
+        /// The Ethernet settings of the communication settings dialog, showing the address and port of the plug-in's
+        /// communication settings; its scan button runs OnScanEthernet. Throws NoComInterfaceException when the machine
+        /// has no Ethernet interface.
+        /// </summary>
+        protected EthernetInterfaceSettingsControl CreateEthernetSettingsControl()
+        {
+            Plugin.DrivesCommManager.GetListOfPorts("Ethernet");
+            string settings = Plugin.DrivesCommManager.ComSettingsVariableName;
+            var control = new EthernetInterfaceSettingsControl();
+            Variable ip = ServiceProvider.GlobalVariables.TryGetVariable(settings + ".IP");
+            Variable port = ServiceProvider.GlobalVariables.TryGetVariable(settings + ".Port");
+            if (ip != null) control.IPVariable.Value = (uint)ip.Value;
+            if (port != null) control.PortVariable.Value = (int)port.Value;
+            control.ScanEthernet += (sender, e) => OnScanEthernet((IWin32Window)sender, e);
+            return control;
+        }
 
         public virtual void ShowMessageBoxEnableTornetorControlFailed()
         {
@@ -391,7 +442,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     }
 
     /// <summary>The data of a drive plug-in: variables, status of the device and storing.</summary>
-    public abstract class DrivesDataManager : DataManager
+    public abstract partial class DrivesDataManager : DataManager
     {
         public new DrivesPlugin Plugin
         {
@@ -399,7 +450,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         }
 
         /// <summary>Whether the device's last motion is complete.</summary>
-        public virtual bool MotionComplete { get { return true; } }
+        public virtual bool MotionComplete { get { return true; } set { } }
 
         /// <summary>The copy of the variables that uploads fill before they are compared with the originals.</summary>
         public VariableCollection GlobalVariablesClone { get; private set; }
@@ -422,9 +473,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return algorithm == null || algorithm.VerifyPassword(password);
         }
 
-        protected virtual DeviceError MapErrorCode() { return DeviceError.Nothing; }
+        protected virtual DeviceError MapErrorCode() { return null; }
         protected virtual DrivesConstants.Enums.ModeOfOperationIndex MapModeOfOperationCode() { return DrivesConstants.Enums.ModeOfOperationIndex.None; }
-        protected virtual DeviceError MapWarningCode() { return DeviceError.Nothing; }
+        protected virtual DeviceError MapWarningCode() { return null; }
         protected virtual bool BeforeDownload() { return true; }
         protected virtual bool BeforeSync() { return true; }
         protected virtual void AfterDownload() { }

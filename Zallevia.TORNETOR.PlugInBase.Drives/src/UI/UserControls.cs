@@ -15,8 +15,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
     public class BaseUserControl : Zallevia.EditorSDK.Forms.UserControl
     {
         /// <summary>Sets up the control once it has a service provider: help, then bindings, units, texts and tool tips.</summary>
+        private readonly Zallevia.EditorSDK.Forms.ToolTipProvider tooltipProvider = new Zallevia.EditorSDK.Forms.ToolTipProvider((System.ComponentModel.IContainer)null);
+
+        /// <summary>Gives the control's children their tool tips (translation keys of the plug-in's table).</summary>
+        protected Zallevia.EditorSDK.Forms.ToolTipProvider TooltipProvider
+        {
+            get { return tooltipProvider; }
+        }
+
         protected override void InitSP()
         {
+            TooltipProvider.ServiceProvider = ServiceProvider;
             SetupHelp();
             base.InitSP();
             SetupDataBinding();
@@ -46,44 +55,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         }
     }
 
-    /// <summary>A box with an icon and a message text.</summary>
-    public class IconboxUserControl : BaseUserControl
-    {
-    }
-
     /// <summary>An icon with a text beside it.</summary>
     public class Iconbox : BaseUserControl
-    {
-    }
-
-    /// <summary>A message (hint, warning, error) with its icon.</summary>
-    public class MessageUserControl : BaseUserControl
-    {
-        public enum MessageTypes
-        {
-            Hint,
-            Warning,
-            Error
-        }
-    }
-
-    /// <summary>A choice of two values of a variable as two radio buttons.</summary>
-    public class RadioPanel : BaseUserControl
-    {
-    }
-
-    /// <summary>A list of states, each a label with a LED.</summary>
-    public class StateListUserControl : BaseUserControl
-    {
-    }
-
-    /// <summary>The test mode (test movements of the drive) of an online page.</summary>
-    public class TestModeUserControl : BaseUserControl
-    {
-    }
-
-    /// <summary>The controller optimisation tabs of an online page.</summary>
-    public class OptimizeUserControl : BaseUserControl
     {
     }
 
