@@ -19,6 +19,6 @@ namespace Zallevia.Commissioning.DataModel.Modules.Interfaces
         /// </summary>
         /// <param name="parameter">parameter to search related parameters for</param>
         /// <returns>a tuple of the unit of the related parameters and ALL parameters which relate to the search parameter</returns>
-        (string, IEnumerable<IParameter>) GetRelatedParameters(IParameter parameter);
+        (string group, IEnumerable<IParameter> parameters) GetRelatedParameters(IParameter parameter);
     }
 }

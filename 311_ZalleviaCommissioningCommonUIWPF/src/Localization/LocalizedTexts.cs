@@ -32,5 +32,9 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Localization
         public static string AssistantStepDisabledMessageText => ResourceManager.GetString("AssistantStepDisabledMessageText", Culture);
 
         public static string AssistantStepDisabledTitle => ResourceManager.GetString("AssistantStepDisabledTitle", Culture);
+
+        // Read by the trace profile name wizard (321) and the trace views (326); no designer in the checkout has its text,
+        // so the resource has none and the lookup gives null.
+        public static string EnteredTextContainsIllegalCharactersText => ResourceManager.GetString("EnteredTextContainsIllegalCharactersText", Culture);
     }
 }

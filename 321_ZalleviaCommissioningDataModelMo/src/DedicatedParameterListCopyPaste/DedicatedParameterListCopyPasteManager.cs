@@ -605,7 +605,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
             toolHostDialogService?.ShowMessageDialogAsync(
                 messageBoxText,
                 headerText,
-                Zallevia.SuiteUI.Contract.Dialog.DialogIcon.Debug,
+                // The dialog contract has no debug icon; the messages are shown as information.
+                Zallevia.SuiteUI.Contract.Dialog.DialogIcon.Information,
                 DialogButtons.Ok);
         }
     }

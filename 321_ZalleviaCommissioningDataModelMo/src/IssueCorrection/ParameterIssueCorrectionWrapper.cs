@@ -6,7 +6,6 @@ using Zallevia.Commissioning.DataModel.Modules.Interfaces.IssueCorrection;
 using Zallevia.Commissioning.DataModel.UI.WPF.Interfaces;
 using Zallevia.Commissioning.DataModel.UI.WPF.Wrappers;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.NumberDefinition;
 using Zallevia.ProductDefinition.UI.WPF.Controls;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseControl.Headers;
 
@@ -148,7 +147,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.IssueCorrection
                                           || OriginalParameterWrapper.DataTypeDefinition.Type == typeof(ulong)
                                           );
 
-        public bool IsEnumType => OriginalParameterWrapper?.DataTypeDefinition.Type == typeof(EnumDefinition.EnumEntry);
+        public bool IsEnumType => OriginalParameterWrapper?.DataTypeDefinition.Type == typeof(EnumEntry);
 
         public bool IsHeader => false;
 

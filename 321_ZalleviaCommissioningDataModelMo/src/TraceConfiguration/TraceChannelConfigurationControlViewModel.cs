@@ -27,7 +27,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfiguration
     /// </summary>
     public class
         TraceChannelConfigurationControlViewModel : ViewModelBase, ISuspendableViewModel,
-            Interfaces.TraceConfiguration.INeedTraceConfigurationManager,
+            Modules.Interfaces.TraceConfiguration.INeedTraceConfigurationManager,
             INeedHostDialogService, INeedInitialization
     {
         private const int NoButtonId = 2;

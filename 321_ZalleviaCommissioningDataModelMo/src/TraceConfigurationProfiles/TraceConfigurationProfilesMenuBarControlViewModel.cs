@@ -169,7 +169,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfigurationProf
                 DialogResult? result = null;
                 if (hostDialogService != null)
                 {
-                    result = await ((IHostDialogService)hostDialogService).ShowMessageDialogAsync(
+                    // The tool's dialog service answers with the id of the pressed button, which is the dialog result.
+                    result = (DialogResult)await hostDialogService.ShowMessageDialogAsync(
                         string.Format(LocalizedTexts.TraceConfigurationProfileDeleteProfileDialogMessage, profileViewModel.Name.Value), 
                         string.Format(LocalizedTexts.TraceConfigurationProfileDeleteProfileDialogHeader, profileViewModel.Name.Value), 
                         DialogIcon.Question, DialogButtons.YesNo);

@@ -1,9 +1,12 @@
 // Stand-in for GongSolutions.Wpf.DragDrop (gong-wpf-dragdrop, not served for this build): the drop handler contract, the
 // drop information a handler reads and sets, the attached properties and the drop target adorners, with the members the
-// drives UI (067: the process data page's drop handler and its highlight adorner) uses. WPF only; it compiles and keeps
-// the values it is given, it starts no drag operation itself.
+// drives UI (067: the process data page's drop handler and its highlight adorner) and the commissioning watch list (321:
+// its drop handler moves or copies items between lists, its adorner draws the insert line) use. WPF only; it compiles and
+// keeps the values it is given, it starts no drag operation itself.
 using System;
 using System.Collections;
+using System.ComponentModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -32,6 +35,15 @@ namespace GongSolutions.Wpf.DragDrop
         object SourceItem { get; }
 
         int SourceIndex { get; }
+
+        /// <summary>The control the drag started from.</summary>
+        UIElement VisualSource { get; }
+
+        /// <summary>The item container the drag started from.</summary>
+        UIElement VisualSourceItem { get; }
+
+        /// <summary>The key that turns the drag into a copy.</summary>
+        DragDropKeyStates DragDropCopyKeyState { get; }
     }
 
     /// <summary>The drop in progress: the dragged data, the target and where it would be inserted.</summary>
@@ -57,7 +69,16 @@ namespace GongSolutions.Wpf.DragDrop
 
         int InsertIndex { get; }
 
+        /// <summary>The insert index in the unfiltered, ungrouped source collection.</summary>
+        int UnfilteredInsertIndex { get; }
+
         RelativeInsertPosition InsertPosition { get; }
+
+        /// <summary>The keys held while dragging.</summary>
+        DragDropKeyStates KeyStates { get; }
+
+        /// <summary>Whether source and target share the same drag and drop context.</summary>
+        bool IsSameDragDropContextAsSource { get; }
 
         Type DropTargetAdorner { get; set; }
 
@@ -89,6 +110,12 @@ namespace GongSolutions.Wpf.DragDrop
         public object SourceItem { get; }
 
         public int SourceIndex { get; }
+
+        public UIElement VisualSource { get; set; }
+
+        public UIElement VisualSourceItem { get; set; }
+
+        public DragDropKeyStates DragDropCopyKeyState { get; set; } = DragDropKeyStates.ControlKey;
     }
 
     public class DropInfo : IDropInfo
@@ -101,6 +128,7 @@ namespace GongSolutions.Wpf.DragDrop
             TargetItem = targetItem;
             TargetCollection = targetCollection;
             InsertIndex = insertIndex;
+            UnfilteredInsertIndex = insertIndex;
             InsertPosition = insertPosition;
             VisualTarget = visualTarget;
             VisualTargetItem = visualTargetItem;
@@ -126,7 +154,13 @@ namespace GongSolutions.Wpf.DragDrop
 
         public int InsertIndex { get; }
 
+        public int UnfilteredInsertIndex { get; set; }
+
         public RelativeInsertPosition InsertPosition { get; }
+
+        public DragDropKeyStates KeyStates { get; set; }
+
+        public bool IsSameDragDropContextAsSource { get; set; } = true;
 
         public Type DropTargetAdorner { get; set; }
 
@@ -201,6 +235,42 @@ namespace GongSolutions.Wpf.DragDrop
 
 namespace GongSolutions.Wpf.DragDrop.Utilities
 {
+    /// <summary>Helpers for the dragged data and the target collections.</summary>
+    public static class TypeUtilities
+    {
+        /// <summary>The list behind a collection: the source of a collection view, the collection itself or a copy of it.</summary>
+        public static IList TryGetList(this IEnumerable enumerable)
+        {
+            if (enumerable is ICollectionView collectionView)
+            {
+                return collectionView.SourceCollection as IList;
+            }
+
+            return enumerable as IList ?? enumerable?.OfType<object>().ToList();
+        }
+
+        /// <summary>The most derived class all items derive from (object for no items).</summary>
+        public static Type GetCommonBaseClass(IEnumerable items)
+        {
+            var types = items.Cast<object>().Select(o => o.GetType()).ToArray();
+            if (types.Length == 0)
+            {
+                return typeof(object);
+            }
+
+            var result = types[0];
+            foreach (var type in types.Skip(1))
+            {
+                while (!result.IsAssignableFrom(type))
+                {
+                    result = result.BaseType;
+                }
+            }
+
+            return result;
+        }
+    }
+
     /// <summary>Visual tree helpers.</summary>
     public static class VisualTreeExtensions
     {

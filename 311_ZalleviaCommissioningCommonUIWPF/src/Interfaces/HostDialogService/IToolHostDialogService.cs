@@ -12,9 +12,12 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService
     {
         Task HideOverlayPageAsync();
 
-        Task<int> ShowMessageDialogAsync(string text, string caption, DialogIcon icon, params DialogButton[] buttons);
+        Task<int> ShowMessageDialogAsync(string text, string caption, DialogIcon icon = DialogIcon.None, params DialogButton[] buttons);
 
         Task<int> ShowMessageDialogAsync(string text, string caption, DialogIcon icon, Guid dialogId, params DialogButton[] buttons);
+
+        /// <summary>A remembered dialog whose answer is not remembered when one of the non-rememberable buttons is pressed.</summary>
+        Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, DialogButton[] buttons, params DialogButton[] nonRememberableButtons);
 
         Task<DialogResult> ShowOpenFileDialogAsync(IFileDialog openFileDialog);
 

@@ -164,12 +164,21 @@ namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
         /// </summary>
         protected void InvokeGoToNextStep()
         {
+            PrepareNextStep();
+
+            GoToNextStep?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs the next item action when the result changed, without moving on (a step whose result is picked before
+        /// the user goes on, such as the signal list).
+        /// </summary>
+        protected void PrepareNextStep()
+        {
             if (ShallExecuteNextItemAction())
             {
                 _nextItemAction?.Invoke(this);
             }
-
-            GoToNextStep?.Invoke(this, EventArgs.Empty);
         }
 
         protected virtual void StepDoneTriggered()

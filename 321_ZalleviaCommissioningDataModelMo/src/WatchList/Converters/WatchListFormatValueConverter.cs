@@ -1,9 +1,6 @@
-using Zallevia.Commissioning.Common.Interfaces.Signals.Extensions;
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.Extensions;
-using Zallevia.Commissioning.DataModel.Modules.UI.WPF.Extensions.ExtensionClasses;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
-using Zallevia.ProductDefinition.UI.WPF.UnitConverter;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -59,13 +56,13 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList.Converters
             if(signalWrapper.Signal?.ObjectValue is float &&
                 signalWrapper.BindableValueText.Length > 11)
             {
-                return DataModel.Interfaces.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<float>().ValueToString(signalWrapper.Signal.GetAs<float>(), signalWrapper.Signal.UnitConverter, signalWrapper.Signal.SelectedPhysicalUnitDefinition, signalWrapper.Signal.DataTypeDefinition, signalWrapper.Signal.AdditionalPropertyDefinitionAttributes, true, false);
+                return global::Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<float>().ValueToString(signalWrapper.Signal.GetAs<float>(), signalWrapper.Signal.UnitConverter, signalWrapper.Signal.SelectedPhysicalUnitDefinition, signalWrapper.Signal.DataTypeDefinition, signalWrapper.Signal.AdditionalPropertyDefinitionAttributes, true, false);
             }
 
             if (signalWrapper.Signal?.ObjectValue is double &&
                 signalWrapper.BindableValueText.Length > 11)
             {
-                return DataModel.Interfaces.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<double>().ValueToString(signalWrapper.Signal.GetAs<double>(), signalWrapper.Signal.UnitConverter, signalWrapper.Signal.SelectedPhysicalUnitDefinition, signalWrapper.Signal.DataTypeDefinition, signalWrapper.Signal.AdditionalPropertyDefinitionAttributes, true, false);
+                return global::Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<double>().ValueToString(signalWrapper.Signal.GetAs<double>(), signalWrapper.Signal.UnitConverter, signalWrapper.Signal.SelectedPhysicalUnitDefinition, signalWrapper.Signal.DataTypeDefinition, signalWrapper.Signal.AdditionalPropertyDefinitionAttributes, true, false);
             }
 
             // Enumeration values show their entry text instead of the formatted text.

@@ -54,7 +54,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList.Wizards
             var existingSignals = WatchListManager.SelectedSignals?.ToList();
 
             List<IValueSignal> newSignals = null;
-            if (SelectSignalParameterStep.SelectionMode == WizardSelectSignalPresenterViewModel.EMode.Single)
+            if (SelectSignalParameterStep.SelectionMode == System.Windows.Controls.SelectionMode.Single)
             {
                 // In single mode nothing is added once the manager reports its maximum. The
                 // multi-selection branch does not check this.

@@ -14,7 +14,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.Wizards.SignalSelectio
         private bool _isExpanded;
 
         public SignalGroupTreeEntryWrapper(ISignalGroupTreeEntry signalGroupTreeEntry,
-            IReadOnlyCollection<SignalWrapper> signalWrappers, IReadOnlyCollection<SignalGroupTreeEntryWrapper> children)
+            IReadOnlyCollection<SignalWrapper> signalWrappers, IReadOnlyCollection<SignalGroupTreeEntryWrapper> children = null)
         {
             // The entry is required because Name and ShowComponents read it on every binding,
             // while the signal list and children may be null.

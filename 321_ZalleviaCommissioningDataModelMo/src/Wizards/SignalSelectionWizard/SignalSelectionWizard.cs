@@ -101,7 +101,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.Wizards.SignalSelectio
         /// </summary>
         protected virtual void InitWizardSteps(
             IReadOnlyList<SignalGroupTreeEntryWrapper> list,
-            ITraceChannelRow oldTraceChannelRow)
+            ITraceChannelRow oldTraceChannelRow = null)
         {
             _oldTraceChannelRow = oldTraceChannelRow;
 

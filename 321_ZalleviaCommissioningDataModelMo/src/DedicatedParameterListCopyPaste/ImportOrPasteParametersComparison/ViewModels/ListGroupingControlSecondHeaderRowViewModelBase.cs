@@ -2,7 +2,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl.View
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseControl.Headers;
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.ImportOrPasteParametersComparison.Interfaces;
 using System.Collections.Generic;
-using Zallevia.Commissioning.Common.UI.WPF.Controls.ExpandablePanel.ViewModels;
 
 
 namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.ImportOrPasteParametersComparison.ViewModels

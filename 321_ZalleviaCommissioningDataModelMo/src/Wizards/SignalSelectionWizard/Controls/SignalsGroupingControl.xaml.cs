@@ -13,7 +13,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using Zallevia.Commissioning.Common.UI.WPF.Controls.BaseFilterControl;
 using Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl;
-using Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl.Model;
 using Zallevia.Commissioning.DataModel.Modules.Interfaces.Signals;
 using Zallevia.ProductDefinition.UI.WPF.Controls.FilterControls.ViewModels;
 using Zallevia.ProductDefinition.UI.WPF.Controls.FilterControls.Views;
