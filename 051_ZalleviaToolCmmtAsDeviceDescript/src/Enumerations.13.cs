@@ -5,7 +5,6 @@ namespace Zallevia.Tool.CmmtAs.DeviceDescription
     using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
     using EnumDefinition = Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.EnumDefinition;
     using EnumEntry = Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.EnumEntry;
-    using SubParamSettings = Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.SubParamSettings;
 
 
     public static partial class Enumerations
@@ -28,37 +27,37 @@ namespace Zallevia.Tool.CmmtAs.DeviceDescription
 				// Offset 1072 identifies this value set. Offsets must stay distinct across the
 				// sets in this class; the neighbouring sets use 1074 through 1078.
 				Definition = new EnumDefinition(
-					_entries: _Entries,
-					_offset: 1072,
-					_name: "ECE_Source",
-					_bits: 4,
-					_isDefault: false,
-					_externalDatatypeMapping : null,
-					_fileImport : FileSourceEnum.FileSymbols);
+					_Entries,
+					1072,
+					"ECE_Source",
+					4,
+					false,
+					null,
+					FileSourceEnum.FileSymbols);
 							
 				// Values start at 0 and increase by one. With a 4-bit width, values 0 to 15 are
 				// representable, so this set can grow to sixteen entries.
 				ECE_EncoderPrimary = new EnumEntry(
-					_value: 0,
-					_name: "ECE_EncoderPrimary",
-					_entries: _Entries,
-					_definition: Definition);
+					0,
+					"ECE_EncoderPrimary",
+					_Entries,
+					Definition);
 				// The add order sets the position of each entry in the shared list, so keep
 				// additions in ascending value order.
 				_Entries.Add(ECE_EncoderPrimary);							
 				
 				ECE_EncoderSecondary = new EnumEntry(
-					_value: 1,
-					_name: "ECE_EncoderSecondary",
-					_entries: _Entries,
-					_definition: Definition);
+					1,
+					"ECE_EncoderSecondary",
+					_Entries,
+					Definition);
 				_Entries.Add(ECE_EncoderSecondary);							
 				
 				ECE_PositionReference = new EnumEntry(
-					_value: 2,
-					_name: "ECE_PositionReference",
-					_entries: _Entries,
-					_definition: Definition);
+					2,
+					"ECE_PositionReference",
+					_Entries,
+					Definition);
 				_Entries.Add(ECE_PositionReference);							
 				
 			}
@@ -87,28 +86,28 @@ namespace Zallevia.Tool.CmmtAs.DeviceDescription
 				// Offset 1074 belongs only to this set; reusing it for another set would make the
 				// two indistinguishable by offset.
 				Definition = new EnumDefinition(
-					_entries: _Entries,
-					_offset: 1074,
-					_name: "IobEnableStatus",
-					_bits: 4,
-					_isDefault: false,
-					_externalDatatypeMapping : null,
-					_fileImport : FileSourceEnum.FileSymbols);
+					_Entries,
+					1074,
+					"IobEnableStatus",
+					4,
+					false,
+					null,
+					FileSourceEnum.FileSymbols);
 							
 				// Each entry receives Definition, which was assigned just above, so the entry
 				// never refers to a null definition.
 				IOB_DISABLED = new EnumEntry(
-					_value: 0,
-					_name: "IOB_DISABLED",
-					_entries: _Entries,
-					_definition: Definition);
+					0,
+					"IOB_DISABLED",
+					_Entries,
+					Definition);
 				_Entries.Add(IOB_DISABLED);							
 				
 				IOB_ENABLED = new EnumEntry(
-					_value: 1,
-					_name: "IOB_ENABLED",
-					_entries: _Entries,
-					_definition: Definition);
+					1,
+					"IOB_ENABLED",
+					_Entries,
+					Definition);
 				_Entries.Add(IOB_ENABLED);							
 				
 			}
@@ -132,33 +131,33 @@ namespace Zallevia.Tool.CmmtAs.DeviceDescription
 				_Entries = new List<EnumEntry>();
 				// Offset 1075, with the same 4-bit width as the other selector sets.
 				Definition = new EnumDefinition(
-					_entries: _Entries,
-					_offset: 1075,
-					_name: "ATUNMode",
-					_bits: 4,
-					_isDefault: false,
-					_externalDatatypeMapping : null,
-					_fileImport : FileSourceEnum.FileSymbols);
+					_Entries,
+					1075,
+					"ATUNMode",
+					4,
+					false,
+					null,
+					FileSourceEnum.FileSymbols);
 							
 				ATUN_ALGORITHM = new EnumEntry(
-					_value: 0,
-					_name: "ATUN_ALGORITHM",
-					_entries: _Entries,
-					_definition: Definition);
+					0,
+					"ATUN_ALGORITHM",
+					_Entries,
+					Definition);
 				_Entries.Add(ATUN_ALGORITHM);							
 				
 				ATUN_TEST = new EnumEntry(
-					_value: 1,
-					_name: "ATUN_TEST",
-					_entries: _Entries,
-					_definition: Definition);
+					1,
+					"ATUN_TEST",
+					_Entries,
+					Definition);
 				_Entries.Add(ATUN_TEST);							
 				
 				ATUN_ASSIGN = new EnumEntry(
-					_value: 2,
-					_name: "ATUN_ASSIGN",
-					_entries: _Entries,
-					_definition: Definition);
+					2,
+					"ATUN_ASSIGN",
+					_Entries,
+					Definition);
 				_Entries.Add(ATUN_ASSIGN);							
 				
 			}
@@ -182,26 +181,26 @@ namespace Zallevia.Tool.CmmtAs.DeviceDescription
 				_Entries = new List<EnumEntry>();
 				// _bits is 1 here, which matches the two entries below.
 				Definition = new EnumDefinition(
-					_entries: _Entries,
-					_offset: 1076,
-					_name: "DiagnosisOptions",
-					_bits: 1,
-					_isDefault: false,
-					_externalDatatypeMapping : null,
-					_fileImport : FileSourceEnum.FileSymbols);
+					_Entries,
+					1076,
+					"DiagnosisOptions",
+					1,
+					false,
+					null,
+					FileSourceEnum.FileSymbols);
 							
 				OPTION_NONE = new EnumEntry(
-					_value: 0,
-					_name: "OPTION_NONE",
-					_entries: _Entries,
-					_definition: Definition);
+					0,
+					"OPTION_NONE",
+					_Entries,
+					Definition);
 				_Entries.Add(OPTION_NONE);							
 				
 				OPTION_SAVE_TO_LOG = new EnumEntry(
-					_value: 1,
-					_name: "OPTION_SAVE_TO_LOG",
-					_entries: _Entries,
-					_definition: Definition);
+					1,
+					"OPTION_SAVE_TO_LOG",
+					_Entries,
+					Definition);
 				_Entries.Add(OPTION_SAVE_TO_LOG);							
 				
 			}
@@ -249,189 +248,189 @@ namespace Zallevia.Tool.CmmtAs.DeviceDescription
 				// _bits is given as 1 while the values below reach 36. Any code that packs this
 				// set by its bit width must take that into account.
 				Definition = new EnumDefinition(
-					_entries: _Entries,
-					_offset: 1077,
-					_name: "DiagnosisLogStorageStatus",
-					_bits: 1,
-					_isDefault: false,
-					_externalDatatypeMapping : null,
-					_fileImport : FileSourceEnum.FileSymbols);
+					_Entries,
+					1077,
+					"DiagnosisLogStorageStatus",
+					1,
+					false,
+					null,
+					FileSourceEnum.FileSymbols);
 							
 				// Idle is the only state outside the tens groups; every operation begins at a
 				// request state, such as 10, 20 or 30, and ends at its response state.
 				DSS_IDLE = new EnumEntry(
-					_value: 0,
-					_name: "DSS_IDLE",
-					_entries: _Entries,
-					_definition: Definition);
+					0,
+					"DSS_IDLE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_IDLE);							
 				
 				// The clear sequence is request, open file, write header, close file, update file
 				// size and response, at values 10 to 15.
 				DSS_CLEAR_REQUEST = new EnumEntry(
-					_value: 10,
-					_name: "DSS_CLEAR_REQUEST",
-					_entries: _Entries,
-					_definition: Definition);
+					10,
+					"DSS_CLEAR_REQUEST",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_CLEAR_REQUEST);							
 				
 				DSS_CLEAR_OPEN_FILE = new EnumEntry(
-					_value: 11,
-					_name: "DSS_CLEAR_OPEN_FILE",
-					_entries: _Entries,
-					_definition: Definition);
+					11,
+					"DSS_CLEAR_OPEN_FILE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_CLEAR_OPEN_FILE);							
 				
 				DSS_CLEAR_WRITE_HEADER = new EnumEntry(
-					_value: 12,
-					_name: "DSS_CLEAR_WRITE_HEADER",
-					_entries: _Entries,
-					_definition: Definition);
+					12,
+					"DSS_CLEAR_WRITE_HEADER",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_CLEAR_WRITE_HEADER);							
 				
 				DSS_CLEAR_CLOSE_FILE = new EnumEntry(
-					_value: 13,
-					_name: "DSS_CLEAR_CLOSE_FILE",
-					_entries: _Entries,
-					_definition: Definition);
+					13,
+					"DSS_CLEAR_CLOSE_FILE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_CLEAR_CLOSE_FILE);							
 				
 				DSS_CLEAR_UPDATE_FILE_SIZE = new EnumEntry(
-					_value: 14,
-					_name: "DSS_CLEAR_UPDATE_FILE_SIZE",
-					_entries: _Entries,
-					_definition: Definition);
+					14,
+					"DSS_CLEAR_UPDATE_FILE_SIZE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_CLEAR_UPDATE_FILE_SIZE);							
 				
 				DSS_CLEAR_RESPONSE = new EnumEntry(
-					_value: 15,
-					_name: "DSS_CLEAR_RESPONSE",
-					_entries: _Entries,
-					_definition: Definition);
+					15,
+					"DSS_CLEAR_RESPONSE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_CLEAR_RESPONSE);							
 				
 				// The write sequence runs from 20 to 29. It positions the file pointer before
 				// writing a container (23, then 24) and again before rewriting the header (25,
 				// then 26).
 				DSS_WRITE_REQUEST = new EnumEntry(
-					_value: 20,
-					_name: "DSS_WRITE_REQUEST",
-					_entries: _Entries,
-					_definition: Definition);
+					20,
+					"DSS_WRITE_REQUEST",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_WRITE_REQUEST);							
 				
 				DSS_WRITE_OPEN_FILE = new EnumEntry(
-					_value: 21,
-					_name: "DSS_WRITE_OPEN_FILE",
-					_entries: _Entries,
-					_definition: Definition);
+					21,
+					"DSS_WRITE_OPEN_FILE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_WRITE_OPEN_FILE);							
 				
 				DSS_WRITE_CONTAINERS = new EnumEntry(
-					_value: 22,
-					_name: "DSS_WRITE_CONTAINERS",
-					_entries: _Entries,
-					_definition: Definition);
+					22,
+					"DSS_WRITE_CONTAINERS",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_WRITE_CONTAINERS);							
 				
 				DSS_WRITE_SET_FILE_POINTER_CONTAINER = new EnumEntry(
-					_value: 23,
-					_name: "DSS_WRITE_SET_FILE_POINTER_CONTAINER",
-					_entries: _Entries,
-					_definition: Definition);
+					23,
+					"DSS_WRITE_SET_FILE_POINTER_CONTAINER",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_WRITE_SET_FILE_POINTER_CONTAINER);							
 				
 				DSS_WRITE_CONTAINER = new EnumEntry(
-					_value: 24,
-					_name: "DSS_WRITE_CONTAINER",
-					_entries: _Entries,
-					_definition: Definition);
+					24,
+					"DSS_WRITE_CONTAINER",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_WRITE_CONTAINER);							
 				
 				DSS_WRITE_SET_FILE_POINTER_HEADER = new EnumEntry(
-					_value: 25,
-					_name: "DSS_WRITE_SET_FILE_POINTER_HEADER",
-					_entries: _Entries,
-					_definition: Definition);
+					25,
+					"DSS_WRITE_SET_FILE_POINTER_HEADER",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_WRITE_SET_FILE_POINTER_HEADER);							
 				
 				DSS_WRITE_HEADER = new EnumEntry(
-					_value: 26,
-					_name: "DSS_WRITE_HEADER",
-					_entries: _Entries,
-					_definition: Definition);
+					26,
+					"DSS_WRITE_HEADER",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_WRITE_HEADER);							
 				
 				DSS_WRITE_CLOSE_FILE = new EnumEntry(
-					_value: 27,
-					_name: "DSS_WRITE_CLOSE_FILE",
-					_entries: _Entries,
-					_definition: Definition);
+					27,
+					"DSS_WRITE_CLOSE_FILE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_WRITE_CLOSE_FILE);							
 				
 				DSS_WRITE_UPDATE_FILE_SIZE = new EnumEntry(
-					_value: 28,
-					_name: "DSS_WRITE_UPDATE_FILE_SIZE",
-					_entries: _Entries,
-					_definition: Definition);
+					28,
+					"DSS_WRITE_UPDATE_FILE_SIZE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_WRITE_UPDATE_FILE_SIZE);							
 				
 				DSS_WRITE_RESPONSE = new EnumEntry(
-					_value: 29,
-					_name: "DSS_WRITE_RESPONSE",
-					_entries: _Entries,
-					_definition: Definition);
+					29,
+					"DSS_WRITE_RESPONSE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_WRITE_RESPONSE);							
 				
 				// The read sequence gets the file size (31) before opening the file (32), then
 				// positions the pointer and reads a container.
 				DSS_READ_REQUEST = new EnumEntry(
-					_value: 30,
-					_name: "DSS_READ_REQUEST",
-					_entries: _Entries,
-					_definition: Definition);
+					30,
+					"DSS_READ_REQUEST",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_READ_REQUEST);							
 				
 				DSS_READ_GET_FILE_SIZE = new EnumEntry(
-					_value: 31,
-					_name: "DSS_READ_GET_FILE_SIZE",
-					_entries: _Entries,
-					_definition: Definition);
+					31,
+					"DSS_READ_GET_FILE_SIZE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_READ_GET_FILE_SIZE);							
 				
 				DSS_READ_OPEN_FILE = new EnumEntry(
-					_value: 32,
-					_name: "DSS_READ_OPEN_FILE",
-					_entries: _Entries,
-					_definition: Definition);
+					32,
+					"DSS_READ_OPEN_FILE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_READ_OPEN_FILE);							
 				
 				DSS_READ_SET_FILE_POINTER_CONTAINER = new EnumEntry(
-					_value: 33,
-					_name: "DSS_READ_SET_FILE_POINTER_CONTAINER",
-					_entries: _Entries,
-					_definition: Definition);
+					33,
+					"DSS_READ_SET_FILE_POINTER_CONTAINER",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_READ_SET_FILE_POINTER_CONTAINER);							
 				
 				DSS_READ_CONTAINER = new EnumEntry(
-					_value: 34,
-					_name: "DSS_READ_CONTAINER",
-					_entries: _Entries,
-					_definition: Definition);
+					34,
+					"DSS_READ_CONTAINER",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_READ_CONTAINER);							
 				
 				DSS_READ_CLOSE_FILE = new EnumEntry(
-					_value: 35,
-					_name: "DSS_READ_CLOSE_FILE",
-					_entries: _Entries,
-					_definition: Definition);
+					35,
+					"DSS_READ_CLOSE_FILE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_READ_CLOSE_FILE);							
 				
 				DSS_READ_RESPONSE = new EnumEntry(
-					_value: 36,
-					_name: "DSS_READ_RESPONSE",
-					_entries: _Entries,
-					_definition: Definition);
+					36,
+					"DSS_READ_RESPONSE",
+					_Entries,
+					Definition);
 				_Entries.Add(DSS_READ_RESPONSE);							
 				
 			}
@@ -461,71 +460,71 @@ namespace Zallevia.Tool.CmmtAs.DeviceDescription
 				_Entries = new List<EnumEntry>();
 				// Offset 1078 is the highest offset in this file.
 				Definition = new EnumDefinition(
-					_entries: _Entries,
-					_offset: 1078,
-					_name: "InitReturnCode",
-					_bits: 4,
-					_isDefault: false,
-					_externalDatatypeMapping : null,
-					_fileImport : FileSourceEnum.FileSymbols);
+					_Entries,
+					1078,
+					"InitReturnCode",
+					4,
+					false,
+					null,
+					FileSourceEnum.FileSymbols);
 							
 				// INIT_OK must stay at 0, since it is the only success code in this set.
 				INIT_OK = new EnumEntry(
-					_value: 0,
-					_name: "INIT_OK",
-					_entries: _Entries,
-					_definition: Definition);
+					0,
+					"INIT_OK",
+					_Entries,
+					Definition);
 				_Entries.Add(INIT_OK);							
 				
 				INIT_ERROR = new EnumEntry(
-					_value: 1,
-					_name: "INIT_ERROR",
-					_entries: _Entries,
-					_definition: Definition);
+					1,
+					"INIT_ERROR",
+					_Entries,
+					Definition);
 				_Entries.Add(INIT_ERROR);							
 				
 				INIT_ERROR_GPIO_NOT_FOUND = new EnumEntry(
-					_value: 2,
-					_name: "INIT_ERROR_GPIO_NOT_FOUND",
-					_entries: _Entries,
-					_definition: Definition);
+					2,
+					"INIT_ERROR_GPIO_NOT_FOUND",
+					_Entries,
+					Definition);
 				_Entries.Add(INIT_ERROR_GPIO_NOT_FOUND);							
 				
 				INIT_ERROR_PFG_PREFIX_INVALID = new EnumEntry(
-					_value: 3,
-					_name: "INIT_ERROR_PFG_PREFIX_INVALID",
-					_entries: _Entries,
-					_definition: Definition);
+					3,
+					"INIT_ERROR_PFG_PREFIX_INVALID",
+					_Entries,
+					Definition);
 				_Entries.Add(INIT_ERROR_PFG_PREFIX_INVALID);							
 				
 				INIT_ERROR_GCOM_ETHERCAT = new EnumEntry(
-					_value: 4,
-					_name: "INIT_ERROR_GCOM_ETHERCAT",
-					_entries: _Entries,
-					_definition: Definition);
+					4,
+					"INIT_ERROR_GCOM_ETHERCAT",
+					_Entries,
+					Definition);
 				_Entries.Add(INIT_ERROR_GCOM_ETHERCAT);							
 				
 				INIT_ERROR_GCOM_PROFINET = new EnumEntry(
-					_value: 5,
-					_name: "INIT_ERROR_GCOM_PROFINET",
-					_entries: _Entries,
-					_definition: Definition);
+					5,
+					"INIT_ERROR_GCOM_PROFINET",
+					_Entries,
+					Definition);
 				_Entries.Add(INIT_ERROR_GCOM_PROFINET);							
 				
 				// The generic communication error sits at 6, between the protocol-specific codes 5
 				// and 7, so the values do not group the protocol errors together.
 				INIT_ERROR_GCOM = new EnumEntry(
-					_value: 6,
-					_name: "INIT_ERROR_GCOM",
-					_entries: _Entries,
-					_definition: Definition);
+					6,
+					"INIT_ERROR_GCOM",
+					_Entries,
+					Definition);
 				_Entries.Add(INIT_ERROR_GCOM);							
 				
 				INIT_ERROR_GCOM_ETHERNETIP = new EnumEntry(
-					_value: 7,
-					_name: "INIT_ERROR_GCOM_ETHERNETIP",
-					_entries: _Entries,
-					_definition: Definition);
+					7,
+					"INIT_ERROR_GCOM_ETHERNETIP",
+					_Entries,
+					Definition);
 				_Entries.Add(INIT_ERROR_GCOM_ETHERNETIP);							
 				
 			}

@@ -1,5 +1,4 @@
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
-using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Extensions;
 // ReSharper disable InconsistentNaming
 // ReSharper disable once CheckNamespace
 namespace Zallevia.Tool.CmmtAs.DeviceDescription

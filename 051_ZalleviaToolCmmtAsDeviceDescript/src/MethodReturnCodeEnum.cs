@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
-using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Extensions;
 // ReSharper disable InconsistentNaming
 // ReSharper disable once CheckNamespace
 namespace Zallevia.Tool.CmmtAs.DeviceDescription

@@ -9,7 +9,7 @@ namespace Zallevia.Tool.CmmtAs.DeviceDescription
     /// because callers pick entries by name. The type string must match the data type of the value
     /// the address is read or written with.
     /// </summary>
-    public static class ParameterAddresses
+    public static partial class ParameterAddresses
     {
         /// <summary>
         /// Every getter builds a new ParameterAddress on each access, so two reads of the same

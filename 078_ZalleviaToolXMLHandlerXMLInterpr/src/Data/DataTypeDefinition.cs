@@ -81,11 +81,17 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
     /// </summary>
     public class EnumDefinition : DataTypeDefinition, IEnumDefinition
     {
-        public EnumDefinition(List<EnumEntry> possibilities, uint id, string name, uint byteSize, bool sign,
-            IEnumerable<IExternalDataTypeMappingDefinition> externalMappings, FileSourceEnum sourceEnum)
+        public EnumDefinition(List<EnumEntry> possibilities, uint id, string name, uint byteSize, bool sign = false,
+            IEnumerable<IExternalDataTypeMappingDefinition> externalMappings = null, FileSourceEnum sourceEnum = FileSourceEnum.Generated)
             : base(id, name, typeof(EnumEntry), byteSize, sign, externalMappings, sourceEnum)
         {
             EnumPossibilities = possibilities ?? new List<EnumEntry>();
+        }
+
+        /// <summary>The form without external mappings that the generated enumeration classes (048) use.</summary>
+        public EnumDefinition(List<EnumEntry> possibilities, uint id, string name, uint byteSize, bool sign, FileSourceEnum sourceEnum)
+            : this(possibilities, id, name, byteSize, sign, null, sourceEnum)
+        {
         }
 
         public List<EnumEntry> EnumPossibilities { get; set; }

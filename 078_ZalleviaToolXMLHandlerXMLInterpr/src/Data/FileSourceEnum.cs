@@ -20,5 +20,28 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         // Sources the drives logic (066) names: the built-in user library and local files
         BuiltInUserLibrary = GSTV + 1,
         Local = GSTV + 2,
+        // The definitions the tools' generated constant classes (048, 051) build in code, under the names those use.
+        Generated = GSTV + 3,
+        AutomaticResolution = Generated,
+        Base = Generated,
+        Common = Generated,
+        DeviceDescription = Generated,
+        DeviceDescriptionXml = Generated,
+        Embedded = Generated,
+        FileSymbols = Generated,
+        GeneratedCode = Generated,
+        Internal = Generated,
+        NotDefined = Generated,
+        Project = Generated,
+        ProjectPackage = Generated,
+        Standard = Generated,
+        System = Generated,
+        TestTool = Generated,
+        SYSTEM_EXTENSION = Generated,
+        Undefined = Generated,
+        VersionNotDefined = Generated,
+        XML = Generated,
+        xmlEntry = Generated,
+        XmlFile = Generated,
     }
 }

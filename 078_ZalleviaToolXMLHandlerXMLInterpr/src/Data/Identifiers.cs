@@ -40,7 +40,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
     /// </summary>
     public class ParameterAddress : IEquatable<ParameterAddress>
     {
-        public ParameterAddress(string typeName, ushort axis, uint dataId, ushort instance, ushort arrayIndex)
+        public ParameterAddress(string typeName, ushort axis, uint dataId, ushort instance = 0, ushort arrayIndex = 0)
         {
             TypeName = typeName;
             Axis = axis;
@@ -88,6 +88,28 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public override bool Equals(object obj) => Equals(obj as MethodAddress);
         public override int GetHashCode() => (int)Id ^ (AxisId << 24) ^ (Indexer << 16);
         public override string ToString() => $"M{AxisId}.{Id}.{Indexer}";
+    }
+
+    /// <summary>
+    /// Address of a device diagnosis message: axis, diagnosis id and instance; written "D{axis}.{id}.{instance}".
+    /// </summary>
+    public class DiagnosisAddress : IEquatable<DiagnosisAddress>
+    {
+        public DiagnosisAddress(ushort axisId, uint id, ushort instance)
+        {
+            AxisId = axisId;
+            Id = id;
+            Instance = instance;
+        }
+
+        public ushort AxisId { get; }
+        public uint Id { get; }
+        public ushort Instance { get; }
+
+        public bool Equals(DiagnosisAddress other) => other != null && other.AxisId == AxisId && other.Id == Id && other.Instance == Instance;
+        public override bool Equals(object obj) => Equals(obj as DiagnosisAddress);
+        public override int GetHashCode() => (int)Id ^ (AxisId << 24) ^ (Instance << 16);
+        public override string ToString() => $"D{AxisId}.{Id}.{Instance}";
     }
 
     /// <summary>

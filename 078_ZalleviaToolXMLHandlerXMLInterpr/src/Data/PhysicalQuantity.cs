@@ -14,7 +14,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         private string _name;
         private string _symbol;
 
-        public PhysicalQuantity(uint id, string name, string symbol, IEnumerable<PhysicalUnitDefinition> unitDefinitions, FileSourceEnum fileSourceEnum)
+        public PhysicalQuantity(uint id, string name, string symbol, IEnumerable<PhysicalUnitDefinition> unitDefinitions, FileSourceEnum fileSourceEnum = FileSourceEnum.Generated)
             : base(fileSourceEnum)
         {
             Id = id;
