@@ -17,7 +17,7 @@ using XML = Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 
 namespace Zallevia.Tool.CmmtAs.CommonLib
 {
-    public static class ParameterAddresses
+    public static partial class ParameterAddresses
     {
         public static XML.ParameterAddress P0_56783_0_0 //Voltage
         {

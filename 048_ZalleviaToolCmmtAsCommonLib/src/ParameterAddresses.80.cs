@@ -1,6 +1,6 @@
 namespace Zallevia.Tool.CmmtAs.CommonLib
 {
-    public static class ParameterAddresses
+    public static partial class ParameterAddresses
     {
         public static Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.ParameterAddress P1_3911_0_0
         {

@@ -1,4 +1,4 @@
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 
 namespace Zallevia.Tool.CmmtAs.CommonLib.FormulaKnowledge
