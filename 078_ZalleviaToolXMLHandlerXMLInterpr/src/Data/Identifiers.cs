@@ -13,13 +13,26 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
             Id = id;
         }
 
+        /// <summary>The address of one item of a dictionary list: the list's address and the item's appendix.</summary>
+        public InternalParameterAddress(string typeName, uint id, string appendix)
+            : this(typeName, id)
+        {
+            Appendix = appendix;
+        }
+
         public string TypeName { get; }
         public uint Id { get; }
+        public string Appendix { get; }
 
-        public bool Equals(InternalParameterAddress other) => other != null && other.Id == Id && other.TypeName == TypeName;
+        /// <summary>The name the drives parts read the type name under.</summary>
+        public string TypeString => TypeName;
+
+        public InternalParameterAddress GetInternalParameterAddressWithAppendix(string appendix) => new InternalParameterAddress(TypeName, Id, appendix);
+
+        public bool Equals(InternalParameterAddress other) => other != null && other.Id == Id && other.TypeName == TypeName && other.Appendix == Appendix;
         public override bool Equals(object obj) => Equals(obj as InternalParameterAddress);
-        public override int GetHashCode() => (int)Id ^ (TypeName?.GetHashCode() ?? 0);
-        public override string ToString() => $"{TypeName}:{Id}";
+        public override int GetHashCode() => (int)Id ^ (TypeName?.GetHashCode() ?? 0) ^ (Appendix?.GetHashCode() ?? 0);
+        public override string ToString() => Appendix == null ? $"{TypeName}:{Id}" : $"{TypeName}:{Id}{Appendix}";
     }
 
     /// <summary>
@@ -27,7 +40,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
     /// </summary>
     public class ParameterAddress : IEquatable<ParameterAddress>
     {
-        public ParameterAddress(string typeName, ushort axis, uint dataId, ushort instance, ushort arrayIndex)
+        public ParameterAddress(string typeName, ushort axis, uint dataId, ushort instance = 0, ushort arrayIndex = 0)
         {
             TypeName = typeName;
             Axis = axis;
@@ -78,6 +91,28 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
     }
 
     /// <summary>
+    /// Address of a device diagnosis message: axis, diagnosis id and instance; written "D{axis}.{id}.{instance}".
+    /// </summary>
+    public class DiagnosisAddress : IEquatable<DiagnosisAddress>
+    {
+        public DiagnosisAddress(ushort axisId, uint id, ushort instance)
+        {
+            AxisId = axisId;
+            Id = id;
+            Instance = instance;
+        }
+
+        public ushort AxisId { get; }
+        public uint Id { get; }
+        public ushort Instance { get; }
+
+        public bool Equals(DiagnosisAddress other) => other != null && other.AxisId == AxisId && other.Id == Id && other.Instance == Instance;
+        public override bool Equals(object obj) => Equals(obj as DiagnosisAddress);
+        public override int GetHashCode() => (int)Id ^ (AxisId << 24) ^ (Instance << 16);
+        public override string ToString() => $"D{AxisId}.{Id}.{Instance}";
+    }
+
+    /// <summary>
     /// Where a component sits: parent component id and name, component id and name, and instance index.
     /// </summary>
     public class FullComponentPath
@@ -94,8 +129,17 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public uint ParentComponentId { get; }
         public string ParentComponentName { get; }
         public uint ComponentId { get; }
-        public string ComponentName { get; }
+        public string ComponentName { get; private set; }
         public uint Index { get; }
+
+        /// <summary>Takes the translated name of the component (drives data model, 062).</summary>
+        public void SetTranslationItem(ComponentTranslationItem translationItem)
+        {
+            if (translationItem?.Name != null)
+            {
+                ComponentName = translationItem.Name;
+            }
+        }
 
         public override string ToString() => $"{ParentComponentName}/{ComponentName}[{Index}]";
     }

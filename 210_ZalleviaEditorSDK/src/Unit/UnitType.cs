@@ -176,18 +176,16 @@ namespace Zallevia.EditorSDK.Unit
 				factorVar.Value = Variant.Factory.Create(factorVar.Value, UnitItem.Factor);
 		}
 
+		/// <summary>Tells the controls showing values of this unit type to show them again (after its factor changed).</summary>
+		public void UnitRefresh()
+		{
+			OnUnitChanged(EventArgs.Empty);
+		}
+
 		protected virtual void OnUnitChanged(EventArgs e)
 		{
 			if (UnitChanged != null)
 				UnitChanged(this, e);
-		}
-
-		/// <summary>
-		/// Tells the controls showing values of this unit to show them again (after the formats of its items changed).
-		/// </summary>
-		public void UnitRefresh()
-		{
-			OnUnitChanged(EventArgs.Empty);
 		}
 
 		public IEnumerator GetEnumerator()

@@ -8,16 +8,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste
     [Serializable]
     public class CopyPasteVariable
     {
-        public CopyPasteVariable(string variableName, string variableValue)
+        public CopyPasteVariable(string variableName, Zallevia.EditorSDK.Data.Variant variableValue)
         {
             VariableName = variableName;
             VariableValue = variableValue;
         }
 
-        /// <summary>The variable's full name.</summary>
-        public string VariableName { get; private set; }
+        /// <summary>The full name of the variable (a paste may point it at another one).</summary>
+        public string VariableName { get; set; }
 
-        /// <summary>The variable's value as text.</summary>
-        public string VariableValue { get; private set; }
+        public Zallevia.EditorSDK.Data.Variant VariableValue { get; set; }
     }
 }

@@ -54,8 +54,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public bool Released { get; set; }
         public bool Brake { get; set; }
         public bool HasEncoder { get; set; }
-        public bool? HasSingleTurnEncoder { get; set; }
         public bool? HasMultiTurnEncoder { get; set; }
+        public bool? HasSingleTurnEncoder { get; set; }
         public bool? HasEnDatEncoder { get; set; }
         public bool? HasHiperfaceEncoder { get; set; }
         /// <summary>A.</summary>
@@ -70,6 +70,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         /// <summary>The controllers that drive the motor (empty: all).</summary>
         [System.Xml.Serialization.XmlArrayItem("Id")]
         public System.Collections.Generic.List<int> ControllerIds { get; set; }
+        /// <summary>A.</summary>
+        public double? MaximumCurrent { get; set; }
+        /// <summary>s.</summary>
+        public double? TimeLimitPeakTorque { get; set; }
     }
 
     /// <summary>A motor controller of the drives database.</summary>
@@ -102,14 +106,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         /// <summary>The controller's type code in the CACOS system (parameter file names).</summary>
         public string CacosTypeCode { get; set; }
         public bool Released { get; set; }
-        /// <summary>A.</summary>
-        public double? RatedCurrent { get; set; }
-        public double? MaximumCurrent { get; set; }
         /// <summary>Structure codes of the closed loop (commutation, current and speed control, speed output).</summary>
         public int? Commutation { get; set; }
         public int? CurrentControlStructure { get; set; }
         public int? SpeedControlStructure { get; set; }
         public int? OutputSpeedControl { get; set; }
+        /// <summary>A.</summary>
+        public double? RatedCurrent { get; set; }
+        /// <summary>A.</summary>
+        public double? MaximumCurrent { get; set; }
+        /// <summary>s.</summary>
+        public double? TimeLimitMaximumPower { get; set; }
     }
 
     /// <summary>An axis (mechanics) of the drives database.</summary>
@@ -171,18 +178,27 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public bool Released { get; set; }
         /// <summary>mm (null or 0: no fixed length).</summary>
         public int? Length { get; set; }
-        /// <summary>mm; -1 with Unlimited for rotary axes.</summary>
-        public double WorkingStroke { get; set; }
         public bool Unlimited { get; set; }
         public bool HasCustomWorkingStroke { get; set; }
         public bool InternalGearPresent { get; set; }
         public double? InternalGear { get; set; }
         /// <summary>kg (null: the axis must not be mounted vertically).</summary>
         public double? MaximumLoadVertical { get; set; }
+        public string IdentCode { get; set; }
+        /// <summary>mm; the stroke of the axis as ordered.</summary>
+        public double? WorkingStroke { get; set; }
         public int? ThreeMassOscillatorModel { get; set; }
+        public int? CriterionSpeedController { get; set; }
         public double? StiffnessBallScrewNut { get; set; }
         public double? DampingBallScrewNut { get; set; }
-        public int? CriterionSpeedController { get; set; }
+
+        /// <summary>Whether the other axis has the same mechanical data (the device need not be set up again).</summary>
+        public bool IsInternalDataSetEqualWith(Axis other)
+        {
+            return other != null && other.MechanicalType == MechanicalType && other.Size == Size && other.Linear == Linear
+                   && other.FeedConstant == FeedConstant && other.EffectiveDiameter == EffectiveDiameter
+                   && other.GearReductionERMB == GearReductionERMB;
+        }
     }
 
     /// <summary>A clutch of the drives database.</summary>
@@ -195,6 +211,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public double? TorsionalStiffnessPole { get; set; }
         public double? MomentOfInertiaPole { get; set; }
         public double? Damping { get; set; }
+        /// <summary>The motor and axis the clutch joins; parallel mount (belt) or axial.</summary>
+        public int MotorId { get; set; }
+        public int AxisId { get; set; }
+        public bool ParallelMount { get; set; }
     }
 
     /// <summary>A gear of the drives database.</summary>
@@ -206,6 +226,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public int? MechanicalConnections { get; set; }
         public double? TorsionalStiffness { get; set; }
         public double? MomentOfInertiaMotor { get; set; }
+        /// <summary>The gear's name (a translation key of the database).</summary>
+        public string Name { get; set; }
+        public GearFactor Factor { get; set; }
     }
 
     /// <summary>A mounting kit (motor to axis); a connection shaft carries its own clutch.</summary>
@@ -213,13 +236,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     {
         public int Id { get; set; }
         public Clutch Clutch { get; set; }
-        /// <summary>The kit offered where the database names none for a combination.</summary>
-        public bool IsDefault { get; set; }
         /// <summary>A connection shaft (between two axes) rather than a motor mounting.</summary>
         public bool IsConnectionShaft { get; set; }
         public int? MotorId { get; set; }
         public int? AxisId { get; set; }
         public int? GearId { get; set; }
+        public string IdentCode { get; set; }
+        /// <summary>Whether the kit is built into the axis (no separate part to order).</summary>
+        public bool IsInternalMountingKit { get; set; }
+        /// <summary>Whether the kit is the default one of its axis and motor.</summary>
+        public bool IsDefault { get; set; }
     }
 
     /// <summary>A drive system (a product family of motors, axes and controllers) of the drives database.</summary>
@@ -251,5 +277,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     {
         Positive = 0,
         Negative = 1
+    }
+
+    /// <summary>The ratio of a gear: motor revolutions (numerator) per output revolutions (denominator).</summary>
+    public class GearFactor
+    {
+        public int Numerator { get; set; }
+        public int Denominator { get; set; }
     }
 }

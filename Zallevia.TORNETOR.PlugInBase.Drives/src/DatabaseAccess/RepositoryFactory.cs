@@ -19,31 +19,60 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         private readonly string controllerPattern;
         private Catalog catalog;
 
-        /// <summary>Opens DrivesDatabase.xml beside this assembly (all controllers).</summary>
+        /// <summary>Opens DrivesDatabase.xml beside this assembly.</summary>
         public RepositoryFactory()
-            : this(null, DefaultDatabaseFile, true)
         {
+            database = Load(DefaultDatabaseFile);
         }
 
-        /// <summary>Opens DrivesDatabase.xml beside this assembly for the controllers of the pattern (SQL LIKE, e.g. CMMO-ST%).</summary>
+        /// <summary>
+        /// Opens DrivesDatabase.xml beside this assembly for the controllers of the pattern (SQL LIKE, e.g. CMMO-ST%: the
+        /// family is the pattern's text before its first wildcard).
+        /// </summary>
         public RepositoryFactory(string controllerPattern, bool disposeConnection = true)
-            : this(controllerPattern, DefaultDatabaseFile, disposeConnection)
         {
-        }
-
-        /// <summary>Opens the database file for the controllers of the pattern.</summary>
-        public RepositoryFactory(string controllerPattern, string databaseFile, bool disposeConnection)
-        {
+            database = Load(DefaultDatabaseFile);
             this.controllerPattern = controllerPattern;
-            using (var stream = File.OpenRead(databaseFile))
-            {
-                database = (DrivesDatabase)new XmlSerializer(typeof(DrivesDatabase)).Deserialize(stream);
-            }
+            ControllerName = controllerPattern != null ? controllerPattern.Split('%', '_')[0] : null;
         }
 
         private static string DefaultDatabaseFile
         {
             get { return Path.Combine(Path.GetDirectoryName(typeof(RepositoryFactory).Assembly.Location), DefaultDatabaseFileName); }
+        }
+
+        /// <summary>
+        /// Opens the drives database of a controller family (the controllers of other families are left out). The
+        /// database file a plug-in names (drives.sdf) is the DrivesDatabase.xml in its folder, else the one beside this
+        /// assembly.
+        /// </summary>
+        public RepositoryFactory(string controllerName, string databaseFile, bool readOnly)
+        {
+            database = Load(DatabaseFileIn(databaseFile));
+            ControllerName = controllerName;
+        }
+
+        private static string DatabaseFileIn(string databaseFile)
+        {
+            string folder = databaseFile != null ? Path.GetDirectoryName(databaseFile) : null;
+            string candidate = folder != null ? Path.Combine(folder, DefaultDatabaseFileName) : null;
+            return candidate != null && File.Exists(candidate)
+                ? candidate
+                : Path.Combine(Path.GetDirectoryName(typeof(RepositoryFactory).Assembly.Location), DefaultDatabaseFileName);
+        }
+
+        /// <summary>The controller family the factory serves (null: all).</summary>
+        public string ControllerName { get; private set; }
+
+        /// <summary>Whether records under development are visible (a test database).</summary>
+        public bool DeveloperMode { get; private set; }
+
+        private static DrivesDatabase Load(string databaseFile)
+        {
+            using (var stream = File.OpenRead(databaseFile))
+            {
+                return (DrivesDatabase)new XmlSerializer(typeof(DrivesDatabase)).Deserialize(stream);
+            }
         }
 
         private Catalog Catalog
@@ -56,19 +85,36 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
             return new AxisRepository(database.Axes ?? new List<Axis>());
         }
 
-        public IControllerRepository GetControllerRepository()
+        public ControllerRepository GetControllerRepository()
         {
-            return Catalog;
+            var controllers = (database.Controllers ?? new List<Controller>())
+                .Where(c => ControllerName == null || c.TypeCode == null || c.TypeCode.StartsWith(ControllerName, StringComparison.OrdinalIgnoreCase));
+            return new ControllerRepository(controllers.ToList(), Catalog);
         }
 
-        public IMotorRepository GetMotorRepository()
+        public MotorRepository GetMotorRepository()
         {
-            return Catalog;
+            return new MotorRepository(database.Motors ?? new List<Motor>(), Catalog);
         }
 
-        public IMountingKitRepository GetMountingKitRepository()
+        public ClutchRepository GetClutchRepository()
         {
-            return Catalog;
+            return new ClutchRepository(database.Clutches ?? new List<Clutch>());
+        }
+
+        public MountingKitRepository GetMountingKitRepository()
+        {
+            return new MountingKitRepository(database.MountingKits ?? new List<MountingKit>(), Catalog);
+        }
+
+        public DeveloperModeRepository GetDeveloperModeRepository()
+        {
+            return new DeveloperModeRepository(this);
+        }
+
+        internal void SetDeveloperMode(bool enabled)
+        {
+            DeveloperMode = enabled;
         }
 
         public IDriveSystemRepository GetDriveSystemRepository()
@@ -77,12 +123,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         }
 
         public IOmsSystemRepository GetOmsSystemRepository()
-        {
-            return Catalog;
-        }
-
-        /// <summary>The developer mode of this factory (one per factory: enabling it holds for its repositories).</summary>
-        public IDeveloperModeRepository GetDeveloperModeRepository()
         {
             return Catalog;
         }
@@ -125,25 +165,204 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
             return axes.FirstOrDefault(a => a.Id == id);
         }
 
-        /// <summary>
-        /// The axis's type code with its stroke in the unit of the position factor (mm times positionFactor, as many
-        /// decimals as its CACOS factor gives): the working stroke, or the axis's length for an extra long stroke; the
-        /// type code alone where the database has no stroke; null for an unknown axis.
-        /// </summary>
-        public string GetAxisDescription(long id, double positionFactor, bool extralongStroke, double cacosPositionFactor)
+        /// <summary>The axis' order text: its type code with the stroke (in the display unit, by its factor) or "-unlimited".</summary>
+        public string GetAxisDescription(int id, double workingStroke, bool isUnlimited, double unitFactor)
         {
             Axis axis = GetAxisById(id);
-            if (axis == null) return null;
-            double stroke = extralongStroke && axis.Length.HasValue ? axis.Length.Value : axis.WorkingStroke;
-            if (stroke <= 0) return axis.TypeCode;
-            int decimals = cacosPositionFactor > 1 ? (int)Math.Round(Math.Log10(cacosPositionFactor)) : 0;
-            return axis.TypeCode + "-" + Math.Round(stroke * positionFactor, decimals).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            if (axis == null) return string.Empty;
+            if (!axis.Linear) return axis.TypeCode;
+            double stroke = unitFactor != 0 ? workingStroke / unitFactor : workingStroke;
+            return axis.TypeCode + (isUnlimited ? "-unlimited" : "-" + Math.Round(stroke).ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
-        /// <summary>The picture of the axis's measures for the homing direction (a blank picture: the database holds no images).</summary>
-        public System.Drawing.Image GetMeasureImage(long axisTypeId, HomingDirection homingDirection)
+        /// <summary>The picture of the axis (the database holds none: a blank placeholder).</summary>
+        public System.Drawing.Image GetAxisImage(int id)
         {
-            return new System.Drawing.Bitmap(320, 200);
+            return Placeholder.Image();
+        }
+
+        /// <summary>The picture of the axis' measuring directions (a blank placeholder).</summary>
+        public System.Drawing.Image GetMeasureImage(int id, int homingDirection)
+        {
+            return Placeholder.Image();
+        }
+
+        public System.Drawing.Image GetMeasureImage(long id, HomingDirection homingDirection)
+        {
+            return GetMeasureImage((int)id, (int)homingDirection);
+        }
+    }
+
+    /// <summary>The controllers of the drives database.</summary>
+    public class ControllerRepository : IControllerRepository
+    {
+        private readonly IList<Controller> controllers;
+        private readonly Catalog catalog;
+
+        internal ControllerRepository(IList<Controller> controllers, Catalog catalog)
+        {
+            this.controllers = controllers;
+            this.catalog = catalog;
+        }
+
+        public Controller GetControllerById(long id)
+        {
+            return controllers.FirstOrDefault(c => c.Id == id);
+        }
+
+        public List<DriveSystem> GetSupportedDriveSystems()
+        {
+            return catalog.GetSupportedDriveSystems();
+        }
+
+        /// <summary>The controller of this type code (the family's first one for a family name); null if none.</summary>
+        public Controller GetController(string name)
+        {
+            return controllers.FirstOrDefault(c => string.Equals(c.TypeCode, name, StringComparison.OrdinalIgnoreCase))
+                   ?? controllers.FirstOrDefault(c => name != null && c.TypeCode != null && c.TypeCode.StartsWith(name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public Controller GetControllerById(int id)
+        {
+            return controllers.FirstOrDefault(c => c.Id == id);
+        }
+    }
+
+    /// <summary>The motors of the drives database.</summary>
+    public class MotorRepository : IMotorRepository
+    {
+        private readonly IList<Motor> motors;
+        private readonly Catalog catalog;
+
+        internal MotorRepository(IList<Motor> motors, Catalog catalog)
+        {
+            this.motors = motors;
+            this.catalog = catalog;
+        }
+
+        public Motor GetMotorById(Controller controller, long id)
+        {
+            return catalog.GetMotorById(controller, id);
+        }
+
+        public Gear GetGearById(long id)
+        {
+            return catalog.GetGearById(id);
+        }
+
+        public Gear GetGearByDataId(long dataId)
+        {
+            return catalog.GetGearByDataId(dataId);
+        }
+
+        /// <summary>The motor with this id (for the controller: the database keeps one record per motor); null if none.</summary>
+        public Motor GetMotorById(Controller controller, int id)
+        {
+            return motors.FirstOrDefault(m => m.Id == id);
+        }
+
+        /// <summary>The picture of the motor (the database holds none: a blank placeholder).</summary>
+        public System.Drawing.Image GetMotorImage(int id)
+        {
+            return Placeholder.Image();
+        }
+    }
+
+    /// <summary>The clutches of the drives database: which joins a motor and an axis.</summary>
+    public class ClutchRepository
+    {
+        private readonly IList<Clutch> clutches;
+
+        internal ClutchRepository(IList<Clutch> clutches)
+        {
+            this.clutches = clutches;
+        }
+
+        public Clutch GetClutch(int motorId, int axisId, bool parallelMount)
+        {
+            return clutches.FirstOrDefault(c => c.MotorId == motorId && c.AxisId == axisId && c.ParallelMount == parallelMount);
+        }
+
+        public Clutch GetClutch(Motor motor, Axis axis, bool parallelMount)
+        {
+            return motor == null || axis == null ? null : GetClutch(motor.Id, axis.Id, parallelMount);
+        }
+    }
+
+    /// <summary>The mounting kits of the drives database.</summary>
+    public class MountingKitRepository : IMountingKitRepository
+    {
+        private readonly IList<MountingKit> mountingKits;
+        private readonly Catalog catalog;
+
+        internal MountingKitRepository(IList<MountingKit> mountingKits, Catalog catalog)
+        {
+            this.mountingKits = mountingKits;
+            this.catalog = catalog;
+        }
+
+        public MountingKit GetMountingKitById(long id)
+        {
+            return catalog.GetMountingKitById(id);
+        }
+
+        public MountingKit GetDefaultMountingKit()
+        {
+            return catalog.GetDefaultMountingKit();
+        }
+
+        public MountingKit GetMountingKitForMotorAxisGearCombinationOrDefaultMountingKit(Motor motor, Axis axis, Gear gear)
+        {
+            return catalog.GetMountingKitForMotorAxisGearCombinationOrDefaultMountingKit(motor, axis, gear);
+        }
+
+        public MountingKit GetConnectionShaftOrDefaultMountingKitConnectionShaft(Axis axis)
+        {
+            return catalog.GetConnectionShaftOrDefaultMountingKitConnectionShaft(axis);
+        }
+
+        public MountingKit GetMountingKitById(int id)
+        {
+            return mountingKits.FirstOrDefault(k => k.Id == id);
+        }
+
+        public bool IsDefaultMountingKit(MountingKit mountingKit)
+        {
+            return mountingKit != null && mountingKit.IsDefault;
+        }
+    }
+
+    /// <summary>Switches a test database's records under development on (by the developer key).</summary>
+    public class DeveloperModeRepository : IDeveloperModeRepository
+    {
+        private readonly RepositoryFactory factory;
+
+        internal DeveloperModeRepository(RepositoryFactory factory)
+        {
+            this.factory = factory;
+        }
+
+        /// <summary>Switches the developer mode on for a key (a GUID); false and off for any other text.</summary>
+        public bool EnableDeveloperMode(string key)
+        {
+            Guid guid;
+            factory.SetDeveloperMode(Guid.TryParse(key, out guid));
+            return factory.DeveloperMode;
+        }
+
+        /// <summary>Whether only released components are offered (unless the developer mode is on).</summary>
+        public bool ShowOnlyReleasedComponents
+        {
+            get { return !factory.DeveloperMode; }
+        }
+    }
+
+    /// <summary>The blank picture for records the database holds no picture of.</summary>
+    internal static class Placeholder
+    {
+        public static System.Drawing.Image Image()
+        {
+            return new System.Drawing.Bitmap(1, 1);
         }
     }
 
@@ -160,11 +379,14 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         [XmlArray("Motors"), XmlArrayItem("Motor")]
         public List<Motor> Motors { get; set; }
 
-        [XmlArray("Gears"), XmlArrayItem("Gear")]
-        public List<Gear> Gears { get; set; }
+        [XmlArray("Clutches"), XmlArrayItem("Clutch")]
+        public List<Clutch> Clutches { get; set; }
 
         [XmlArray("MountingKits"), XmlArrayItem("MountingKit")]
         public List<MountingKit> MountingKits { get; set; }
+
+        [XmlArray("Gears"), XmlArrayItem("Gear")]
+        public List<Gear> Gears { get; set; }
 
         [XmlArray("DriveSystems"), XmlArrayItem("DriveSystem")]
         public List<DriveSystem> DriveSystems { get; set; }
@@ -178,7 +400,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         [XmlArray("Guidances"), XmlArrayItem("Guidance")]
         public List<Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.EnumData.Guidance> Guidances { get; set; }
 
-        /// <summary>The key that switches the developer mode on (none in the shipped database).</summary>
+        /// <summary>The key that switches the developer mode of the repositories on (none in the shipped database).</summary>
         public string DeveloperModeKey { get; set; }
     }
 }

@@ -109,7 +109,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
             finally
             {
                 running--;
-                suspended.ResumeAll();
+                suspended.ResumeAllVariables();
             }
         }
 
@@ -190,7 +190,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
         }
 
         /// <summary>Lets the held-back events go, in the order the variables were suspended.</summary>
-        public void ResumeAll()
+        public void ResumeAllVariables()
         {
             foreach (Variable variable in variables) variable.ResumeValueChangedEvents(true);
             variables.Clear();

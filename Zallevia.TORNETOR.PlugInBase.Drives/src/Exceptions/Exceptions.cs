@@ -102,4 +102,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
         {
         }
     }
+
+    /// <summary>The device did not take (or give back) TORNETOR control.</summary>
+    [Serializable]
+    public class EnableTornetorException : DrivesException
+    {
+        public EnableTornetorException()
+        {
+        }
+
+        public EnableTornetorException(string message)
+            : base(message)
+        {
+        }
+    }
 }

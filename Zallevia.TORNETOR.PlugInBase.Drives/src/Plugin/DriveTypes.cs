@@ -1,6 +1,6 @@
 // Written for this build from their callers (the drive plug-ins of tornetor_a/b/c use these in the signatures they
-// override and in their messages): the first commit holds no declaration. DeviceError is an error a plug-in maps its
-// device error codes to (each plug-in lists its own).
+// override and in their messages): the first commit holds no declaration. DeviceError lists the errors the plug-ins map
+// their device error codes to (the names they use).
 using System;
 using System.Windows.Forms;
 
@@ -37,10 +37,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Manager
         public Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription Error { get; private set; }
     }
 
-    /// <summary>
-    /// An error of a drive, as the plug-ins map their device error codes: each plug-in lists its errors as DeviceError
-    /// objects (its Constants.Errors); the translation key gives the error's text.
-    /// </summary>
+    /// <summary>An error or warning of a drive, named by the translation key of its text (the plug-ins declare theirs).</summary>
     public class DeviceError
     {
         public DeviceError(string translationKey)
@@ -49,11 +46,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Manager
         }
 
         public string TranslationKey { get; private set; }
-
-        public override string ToString()
-        {
-            return TranslationKey;
-        }
     }
 }
 

@@ -460,7 +460,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         }
 
         /// <summary>Whether the device's last motion is complete.</summary>
-        public virtual bool MotionComplete { get { return true; } }
+        public virtual bool MotionComplete { get { return true; } set { } }
 
         /// <summary>The copy of the variables that uploads fill before they are compared with the originals.</summary>
         public VariableCollection GlobalVariablesClone { get; private set; }

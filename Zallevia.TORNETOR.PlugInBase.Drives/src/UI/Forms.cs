@@ -413,7 +413,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     /// The command buttons of a drive plug-in (online/offline, upload, download, synchronise, store, stop, trace); each
     /// sends its command to the plug-in's service provider.
     /// </summary>
-    public class CommandUserControl : FlowLayoutPanel
+    public class CommandUserControl : Zallevia.EditorSDK.Forms.UserControl
     {
         /// <summary>The look of the trace button.</summary>
         public enum TraceState
@@ -432,10 +432,33 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         private readonly Button online, upload, download, sync, store, storeEncoder, restore, stop, trace, previous, next, help;
         private TraceState traceState;
 
+        private readonly FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Fill };
+
+        /// <summary>
+        /// An image of the buttons from the resources of the drives base or of the control's own assembly (the name is
+        /// the full resource name); an empty 16x16 image where neither holds it.
+        /// </summary>
+        protected System.Drawing.Image LoadImage(string resourceName)
+        {
+            foreach (System.Reflection.Assembly assembly in new[] { typeof(CommandUserControl).Assembly, GetType().Assembly })
+            {
+                System.IO.Stream stream = assembly.GetManifestResourceStream(resourceName);
+                if (stream != null)
+                {
+                    using (stream)
+                    {
+                        return new System.Drawing.Bitmap(System.Drawing.Image.FromStream(stream));
+                    }
+                }
+            }
+            return new System.Drawing.Bitmap(16, 16);
+        }
+
         public CommandUserControl()
         {
             Dock = DockStyle.Top;
             Height = 30;
+            Controls.Add(bar);
             online = Add("Online", "OnlineOfflineCommand");
             upload = Add("Upload", "UploadCommand");
             download = Add("Download", "DownloadCommand");
@@ -452,8 +475,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             previous.Visible = next.Visible = help.Visible = false;
         }
 
-        /// <summary>The service provider the buttons send their commands to.</summary>
-        public IEditorServiceProvider ServiceProvider { get; set; }
+        /// <summary>Adds a button (or another control) to the bar.</summary>
+        public void AddButton(Control button)
+        {
+            bar.Controls.Add(button);
+        }
 
         private Button Add(string text, string command)
         {
@@ -462,7 +488,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             {
                 if (ServiceProvider != null) ServiceProvider.SendCommand((string)((Button)sender).Tag, CommandEventArgs.Empty);
             };
-            Controls.Add(button);
+            bar.Controls.Add(button);
             return button;
         }
 

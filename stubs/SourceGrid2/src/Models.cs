@@ -86,7 +86,7 @@ namespace SourceGrid2.VisualModels
             get { return SourceLibrary.Drawing.ControlPaint.ToStringFormat(textAlignment, wordWrap); }
         }
 
-        public Font GetCellFont(ICellVirtual cell)
+        public virtual Font GetCellFont(ICellVirtual cell)
         {
             if (font != null) return font;
             return cell != null && cell.Grid != null ? cell.Grid.Font : Control.DefaultFont;
