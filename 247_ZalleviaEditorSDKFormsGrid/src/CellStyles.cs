@@ -651,7 +651,11 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		public enum Behavior
 		{
 			Default,
-			SingleClickEdit
+			SingleClickEdit,
+			/// <summary>Edited as a combo box: a click opens the list (the drive plug-ins' name for SingleClickEdit).</summary>
+			ComboBox = SingleClickEdit,
+			/// <summary>Chosen from the list as the data cells are edited (the drive plug-ins' name for Default).</summary>
+			List = Default
 		};
 
 		private Behavior mode;

@@ -24,6 +24,38 @@ namespace Zallevia.EditorSDK.Forms.Grid
         /// <summary>
         /// The columns are stretched to fill the width (same as Linear).
         /// </summary>
-        Stretch = Linear
+        Stretch = Linear,
+        /// <summary>
+        /// The columns keep their size, scaled with the grid (the drive plug-ins' name for Linear).
+        /// </summary>
+        AbsoluteSizeScaled = Linear,
+        /// <summary>
+        /// The contents and the grid scale the columns (the drive plug-ins' name for Linear).
+        /// </summary>
+        ContentsAndGridAutoScale = Linear,
+        /// <summary>
+        /// All columns fill the width (the drive plug-ins' name for Stretch).
+        /// </summary>
+        All = Linear,
+        /// <summary>
+        /// The last column fills the width (the drive plug-ins' name for LastColumn).
+        /// </summary>
+        FillWidth = LastColumn,
+        /// <summary>
+        /// The columns keep the width of their captions (the drive plug-ins' name for None).
+        /// </summary>
+        Caption = None,
+        /// <summary>
+        /// The columns keep the widths they are given (the CMMX plug-in's name for None).
+        /// </summary>
+        Manual = None,
+        /// <summary>
+        /// The columns keep their widths, the last one fills the width (the CMMX plug-in's name for LastColumn).
+        /// </summary>
+        FixedWidthExtended = LastColumn,
+        /// <summary>
+        /// The columns share the width in the ratio of their widths (the CMMX plug-in's name for Linear).
+        /// </summary>
+        FitSameFlex = Linear
     }
 }

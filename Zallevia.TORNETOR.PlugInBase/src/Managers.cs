@@ -102,6 +102,22 @@ namespace Zallevia.TORNETOR.PlugInBase
     /// <summary>Holds the plug-in's variables (device parameters), their translations and calculator factory.</summary>
     public abstract class DataManager : PlugInServiceProvider
     {
+        /// <summary>Whether the plug-in is a new device: no project data has been loaded into it.</summary>
+        public bool Virgin { get; private set; } = true;
+
+        /// <summary>Loads the device's project data (the host does so before opening a saved device); errors are added to the list.</summary>
+        public void LoadProjectData(string fileName, System.Collections.ArrayList errors)
+        {
+            GlobalVariables.LoadData(fileName, errors);
+            Virgin = false;
+        }
+
+        /// <summary>The text of a translation key in the current language (the key itself if the table has none).</summary>
+        public string GetTranslation(string key)
+        {
+            return TransTable != null ? TransTable.Translate(key) : key;
+        }
+
         protected abstract VariableCollection CreateVariables();
 
         protected virtual CalculatorFactory GetCalcFactory()

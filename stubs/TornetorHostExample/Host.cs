@@ -30,15 +30,15 @@ namespace TornetorHostExample
             plugin.OutputMessage += (sender, e) => Console.WriteLine("output: {0}: {1}", e.Type, e.Message);
             plugin.Initialize(null);
             Console.WriteLine("initialized: " + plugin.GetType().FullName);
-            plugin.Open();
-            Console.WriteLine("opened");
-
             if (options.ProjectFile != null && File.Exists(options.ProjectFile))
             {
+                // a saved device: its data is loaded before it opens (a new device opens without)
                 var errors = new ArrayList();
-                plugin.DataManager.GlobalVariables.LoadData(options.ProjectFile, errors);
+                plugin.DataManager.LoadProjectData(options.ProjectFile, errors);
                 Console.WriteLine("project loaded: {0} ({1} errors)", options.ProjectFile, errors.Count);
             }
+            plugin.Open();
+            Console.WriteLine("opened");
             if (options.DeviceHost != null)
             {
                 SetDeviceAddress();

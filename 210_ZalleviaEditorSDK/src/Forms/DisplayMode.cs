@@ -13,6 +13,14 @@ namespace Zallevia.EditorSDK.Forms
 		/// <summary>
 		/// The ranged mode, display range (bounds) depending.
 		/// </summary>
-		Ranged
+		Ranged,
+		/// <summary>
+		/// The value is shown and edited as it is (the drive plug-ins' name for Default).
+		/// </summary>
+		ReadWrite = Default,
+		/// <summary>
+		/// The value is shown and edited within its range (the drive plug-ins' name for Ranged).
+		/// </summary>
+		RangedReadWrite = Ranged
 	}
 }

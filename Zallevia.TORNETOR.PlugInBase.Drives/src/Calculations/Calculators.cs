@@ -23,3 +23,32 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators
         }
     }
 }
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators
+{
+    using System;
+
+    /// <summary>
+    /// The calculator factory of a drive plug-in: a function calculator whose constructor takes the service provider
+    /// (an EnhancedFunctionCalc) is created with the plug-in's; the others as the EditorSDK factory creates them.
+    /// </summary>
+    public class DrivesCalculatorFactory : CalculatorFactory
+    {
+        private readonly IEditorServiceProvider serviceProvider;
+
+        public DrivesCalculatorFactory(IEditorServiceProvider serviceProvider)
+        {
+            this.serviceProvider = serviceProvider;
+        }
+
+        public override Calculator Create(string operation)
+        {
+            Type type = GetFunction(operation);
+            if (type != null && type.GetConstructor(new[] { typeof(IEditorServiceProvider) }) != null)
+            {
+                return (Calculator)Activator.CreateInstance(type, serviceProvider);
+            }
+            return base.Create(operation);
+        }
+    }
+}

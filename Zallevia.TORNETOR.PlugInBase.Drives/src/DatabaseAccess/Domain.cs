@@ -223,4 +223,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public int Numerator { get; set; }
         public int Denominator { get; set; }
     }
+
+    /// <summary>The direction of the homing run (the database's measure images differ by it).</summary>
+    public enum HomingDirection
+    {
+        Positive = 0,
+        Negative = 1
+    }
 }

@@ -136,6 +136,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         {
             return Placeholder.Image();
         }
+
+        /// <summary>The picture of the axis's measures for the homing direction (a blank picture: the database holds no images).</summary>
+        public System.Drawing.Image GetMeasureImage(long axisTypeId, HomingDirection homingDirection)
+        {
+            return Placeholder.Image();
+        }
     }
 
     /// <summary>The controllers of the drives database.</summary>

@@ -41,6 +41,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
         private readonly List<Trigger> triggers = new List<Trigger>();
         private readonly List<Trigger> attached = new List<Trigger>();
         private int running;
+        private bool enabled;
 
         protected DefaultsManager()
         {
@@ -80,9 +81,25 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
             attached.Clear();
         }
 
-        /// <summary>Runs the actions of a trigger; the variables they suspend send their events afterwards.</summary>
+        /// <summary>From now on the triggers run their actions (before, their sources fire without effect).</summary>
+        public void EnableTriggers()
+        {
+            enabled = true;
+        }
+
+        /// <summary>The triggers stop running their actions.</summary>
+        public void DisableTriggers()
+        {
+            enabled = false;
+        }
+
+        /// <summary>
+        /// Runs the actions of a trigger (while the triggers are enabled); the variables they suspend send their events
+        /// afterwards.
+        /// </summary>
         public void Run(Trigger trigger)
         {
+            if (!enabled) return;
             var suspended = new SuspendedVariableTable();
             running++;
             try

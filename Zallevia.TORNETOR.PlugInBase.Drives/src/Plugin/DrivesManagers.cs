@@ -488,7 +488,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual void IOControlStatusLEDs() { }
         protected virtual void OnIOControlChanged() { }
         protected virtual void OnIOControlChanged(int multiIndex) { OnIOControlChanged(); }
-        public virtual void SetTORNETORControlInDevice(bool enable, bool userInitiated) { }
         public virtual void UpdateCloneRecalculations() { }
 
         /// <summary>Takes the values of the clone (the uploaded device values) into the plug-in's variables.</summary>

@@ -38,7 +38,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected override void AfterInitializePlugIn()
         {
             DefaultsManager = CreateDefaultsManager();
+            if (DefaultsManager != null) DefaultsManager.Init(null, DataManager);
             AddTreeViewImages();
+        }
+
+        protected override void AfterExitPlugIn()
+        {
+            if (DefaultsManager != null) DefaultsManager.Exit();
         }
 
         /// <summary>The command bar's and the online menu's commands run the drive workflow while the plug-in is open.</summary>

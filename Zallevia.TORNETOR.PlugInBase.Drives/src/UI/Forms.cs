@@ -37,11 +37,207 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     /// <summary>The first visible row of a table changed.</summary>
     public class ScrollPositionChangedEventArgs : EventArgs
     {
+        public ScrollPositionChangedEventArgs(int position)
+        {
+            Position = position;
+        }
+
+        /// <summary>The scroll position (pixels from the top).</summary>
+        public int Position { get; private set; }
     }
 
-    /// <summary>A table of variables (rows of an array variable) on a SourceGrid grid.</summary>
+    /// <summary>A row of a position table (the record's index: the grid row less the header row).</summary>
+    public class PositionTableRowEventArgs : EventArgs
+    {
+        public PositionTableRowEventArgs(int row)
+        {
+            Row = row;
+        }
+
+        public int Row { get; private set; }
+    }
+
+    /// <summary>
+    /// A table of variables (rows of an array variable) on a SourceGrid grid. It sizes itself in its parent as SizeMode
+    /// says, writes the selected record's index (the grid row less the header row) into the variable named by
+    /// SelectedRowIndexVarName, and offers clearing a row, its details and the defaults in its context menu.
+    /// </summary>
     public class DrivesTable : Zallevia.EditorSDK.Forms.Grid.SDataGrid
     {
+        /// <summary>How the table takes its size in its parent.</summary>
+        public enum SizeModeType
+        {
+            /// <summary>The size set stays.</summary>
+            PreferableAuto,
+            /// <summary>The height of all rows (at most up to the parent's bottom border).</summary>
+            OptimalHeight,
+            /// <summary>The height up to the parent's bottom border.</summary>
+            FitHeight,
+            /// <summary>Width and height up to the parent's borders.</summary>
+            AutoScale,
+            /// <summary>Width and height up to the parent's borders.</summary>
+            FitToBorder,
+            /// <summary>The width of all columns (at most up to the parent's right border).</summary>
+            OptimalWidth,
+            /// <summary>Width and height of all columns and rows (at most up to the parent's borders).</summary>
+            ShowCompleteTable,
+            /// <summary>Width and height up to the parent's borders, the columns sharing the width.</summary>
+            FitSameFlex,
+            /// <summary>The height of the visible rows (at most up to the parent's bottom border).</summary>
+            VisibleRows
+        }
+
+        private readonly ContextMenuStrip rowMenu = new ContextMenuStrip();
+        private readonly ToolStripMenuItem clearRowItem = new ToolStripMenuItem("Clear row");
+        private readonly ToolStripMenuItem detailsItem = new ToolStripMenuItem("Details...");
+        private readonly ToolStripMenuItem defaultsItem = new ToolStripMenuItem("Defaults...");
+        private SizeModeType sizeMode = SizeModeType.PreferableAuto;
+
+        public DrivesTable()
+        {
+            rowMenu.Items.AddRange(new ToolStripItem[] { clearRowItem, detailsItem, defaultsItem });
+            clearRowItem.Click += (sender, e) => ClearSelectedRow();
+            detailsItem.Click += (sender, e) => RaiseShowDetails();
+            defaultsItem.Click += (sender, e) => RaiseShowDefaults();
+            rowMenu.Opening += (sender, e) =>
+            {
+                clearRowItem.Visible = EnableClearRow;
+                defaultsItem.Visible = EnableDefaults;
+                detailsItem.Visible = ShowDetails != null;
+                e.Cancel = !clearRowItem.Visible && !defaultsItem.Visible && !detailsItem.Visible;
+            };
+            ContextMenuStrip = rowMenu;
+            VScrollBar.ValueChanged += (sender, e) => OnVScrollPositionChanged(new ScrollPositionChangedEventArgs(VScrollBar.Value));
+            FocusRowEntered += (sender, e) => WriteSelectedRowIndex();
+        }
+
+        /// <summary>A row was cleared (the event args are PositionTableRowEventArgs).</summary>
+        public event EventHandler ClearRow;
+
+        /// <summary>The details of the selected row were asked for.</summary>
+        public event EventHandler ShowDetails;
+
+        /// <summary>The defaults were asked for.</summary>
+        public event EventHandler ShowDefaults;
+
+        /// <summary>The table scrolled vertically.</summary>
+        public event EventHandler<ScrollPositionChangedEventArgs> VScrollPositionChanged;
+
+        public int DistanceBorderBottom { get; set; }
+
+        public int DistanceBorderRight { get; set; }
+
+        /// <summary>Whether the context menu offers clearing a row.</summary>
+        public bool EnableClearRow { get; set; }
+
+        /// <summary>Whether the context menu offers the defaults.</summary>
+        public bool EnableDefaults { get; set; }
+
+        /// <summary>The number the first record is shown with.</summary>
+        public int PositionTableNumbersOffset { get; set; }
+
+        /// <summary>Full name of the variable that takes the selected record's index (-1: none).</summary>
+        public string SelectedRowIndexVarName { get; set; }
+
+        public SizeModeType SizeMode
+        {
+            get { return sizeMode; }
+            set { sizeMode = value; OnUpdateSize(); }
+        }
+
+        /// <summary>The index of the selected record (the focused row less the header row); -1 if none.</summary>
+        public int SelectedRecordIndex
+        {
+            get { return FocusRow != null ? FocusRow.Index - FixedRows : -1; }
+        }
+
+        /// <summary>Clears the selected record's row (raises ClearRow).</summary>
+        public void ClearSelectedRow()
+        {
+            int record = SelectedRecordIndex;
+            if (record < 0) return;
+            EventHandler handler = ClearRow;
+            if (handler != null) handler(this, new PositionTableRowEventArgs(record));
+        }
+
+        protected void RaiseShowDetails()
+        {
+            EventHandler handler = ShowDetails;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        protected void RaiseShowDefaults()
+        {
+            EventHandler handler = ShowDefaults;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        protected virtual void OnVScrollPositionChanged(ScrollPositionChangedEventArgs e)
+        {
+            EventHandler<ScrollPositionChangedEventArgs> handler = VScrollPositionChanged;
+            if (handler != null) handler(this, e);
+        }
+
+        private void WriteSelectedRowIndex()
+        {
+            if (string.IsNullOrEmpty(SelectedRowIndexVarName) || ServiceProvider == null) return;
+            Zallevia.EditorSDK.Data.Variable variable = ServiceProvider.GlobalVariables.TryGetVariable(SelectedRowIndexVarName);
+            if (variable != null) variable.Value = SelectedRecordIndex;
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null) Parent.Resize += (sender, args) => OnUpdateSize();
+            OnUpdateSize();
+        }
+
+        private int ColumnsWidth()
+        {
+            int columnsWidth = 2;
+            for (int i = 0; i < ColumnsCount; i++) columnsWidth += Columns[i].Width;
+            return columnsWidth;
+        }
+
+        private int RowsHeight()
+        {
+            int rowsHeight = 2;
+            for (int i = 0; i < RowsCount; i++) rowsHeight += Rows[i].Height;
+            return rowsHeight;
+        }
+
+        /// <summary>Takes the size SizeMode gives in the parent.</summary>
+        public void OnUpdateSize()
+        {
+            if (Parent == null) return;
+            int width = Math.Max(0, Parent.ClientSize.Width - Left - DistanceBorderRight);
+            int height = Math.Max(0, Parent.ClientSize.Height - Top - DistanceBorderBottom);
+            switch (sizeMode)
+            {
+                case SizeModeType.OptimalHeight:
+                    int rowsHeight = 2;
+                    for (int i = 0; i < RowsCount; i++) rowsHeight += Rows[i].Height;
+                    Height = Math.Min(rowsHeight, height);
+                    break;
+                case SizeModeType.FitHeight:
+                    Height = height;
+                    break;
+                case SizeModeType.AutoScale:
+                case SizeModeType.FitToBorder:
+                case SizeModeType.FitSameFlex:
+                    Size = new System.Drawing.Size(width, height);
+                    break;
+                case SizeModeType.OptimalWidth:
+                    Width = Math.Min(ColumnsWidth(), width);
+                    break;
+                case SizeModeType.ShowCompleteTable:
+                    Size = new System.Drawing.Size(Math.Min(ColumnsWidth(), width), Math.Min(RowsHeight(), height));
+                    break;
+                case SizeModeType.VisibleRows:
+                    Height = Math.Min(RowsHeight(), height);
+                    break;
+            }
+        }
     }
 
     /// <summary>

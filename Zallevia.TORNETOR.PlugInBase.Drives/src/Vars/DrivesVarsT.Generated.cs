@@ -181,6 +181,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 {
                     StringVar DeviceName { get; }
                     IntVar ErrorCode { get; }
+                    IntVar ModeOfOperation { get; }
                     IntVar WarningCode { get; }
                     DataT GetVar();
                 }
@@ -247,6 +248,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 {
                     private StringVar deviceName;
                     private IntVar errorCode;
+                    private IntVar modeOfOperation;
                     private IntVar warningCode;
 
                     public DataT(string name, VariantFactory varFactory)
@@ -257,6 +259,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         deviceName.DefaultSaveData = true;
                         Add(errorCode = new IntVar("ErrorCode"));
                         errorCode.DefaultSaveData = true;
+                        Add(modeOfOperation = new IntVar("ModeOfOperation"));
+                        modeOfOperation.DefaultSaveData = true;
                         Add(warningCode = new IntVar("WarningCode"));
                         warningCode.DefaultSaveData = true;
                         Fixed = true;
@@ -278,6 +282,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     {
                         deviceName = (StringVar)Members["DeviceName"];
                         errorCode = (IntVar)Members["ErrorCode"];
+                        modeOfOperation = (IntVar)Members["ModeOfOperation"];
                         warningCode = (IntVar)Members["WarningCode"];
                     }
 
@@ -289,6 +294,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.ErrorCode
                     {
                         get { return errorCode; }
+                    }
+
+                    IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.ModeOfOperation
+                    {
+                        get { return modeOfOperation; }
                     }
 
                     IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.WarningCode

@@ -105,7 +105,7 @@ namespace SourceGrid2
         public static bool operator !=(Range a, Range b) { return !(a == b); }
     }
 
-    public enum GridSelectionMode { Cell, Row, Column }
+    public enum GridSelectionMode { Cell, Row, Column, Col = Column }
 
     public enum GridSortMode { None, Ascending, Descending }
 
