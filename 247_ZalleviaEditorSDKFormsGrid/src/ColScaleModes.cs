@@ -44,6 +44,18 @@ namespace Zallevia.EditorSDK.Forms.Grid
         /// <summary>
         /// The columns keep the width of their captions (the drive plug-ins' name for None).
         /// </summary>
-        Caption = None
+        Caption = None,
+        /// <summary>
+        /// The columns keep the widths they are given (the CMMX plug-in's name for None).
+        /// </summary>
+        Manual = None,
+        /// <summary>
+        /// The columns keep their widths, the last one fills the width (the CMMX plug-in's name for LastColumn).
+        /// </summary>
+        FixedWidthExtended = LastColumn,
+        /// <summary>
+        /// The columns share the width in the ratio of their widths (the CMMX plug-in's name for Linear).
+        /// </summary>
+        FitSameFlex = Linear
     }
 }

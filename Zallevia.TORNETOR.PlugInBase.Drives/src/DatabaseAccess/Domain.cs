@@ -285,4 +285,5 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public int Numerator { get; set; }
         public int Denominator { get; set; }
     }
+
 }

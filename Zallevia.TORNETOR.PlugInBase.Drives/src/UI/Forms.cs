@@ -205,7 +205,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             /// <summary>Width and height up to the parent's borders.</summary>
             AutoScale,
             /// <summary>Width and height up to the parent's borders.</summary>
-            FitToBorder
+            FitToBorder,
+            /// <summary>The width of all columns (at most up to the parent's right border).</summary>
+            OptimalWidth,
+            /// <summary>Width and height of all columns and rows (at most up to the parent's borders).</summary>
+            ShowCompleteTable,
+            /// <summary>Width and height up to the parent's borders, the columns sharing the width.</summary>
+            FitSameFlex,
+            /// <summary>The height of the visible rows (at most up to the parent's bottom border).</summary>
+            VisibleRows
         }
 
         private readonly ContextMenuStrip rowMenu = new ContextMenuStrip();
@@ -313,6 +321,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             OnUpdateSize();
         }
 
+        private int ColumnsWidth()
+        {
+            int columnsWidth = 2;
+            for (int i = 0; i < ColumnsCount; i++) columnsWidth += Columns[i].Width;
+            return columnsWidth;
+        }
+
+        private int RowsHeight()
+        {
+            int rowsHeight = 2;
+            for (int i = 0; i < RowsCount; i++) rowsHeight += Rows[i].Height;
+            return rowsHeight;
+        }
+
         /// <summary>Takes the size SizeMode gives in the parent.</summary>
         public void OnUpdateSize()
         {
@@ -331,7 +353,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
                     break;
                 case SizeModeType.AutoScale:
                 case SizeModeType.FitToBorder:
+                case SizeModeType.FitSameFlex:
                     Size = new System.Drawing.Size(width, height);
+                    break;
+                case SizeModeType.OptimalWidth:
+                    Width = Math.Min(ColumnsWidth(), width);
+                    break;
+                case SizeModeType.ShowCompleteTable:
+                    Size = new System.Drawing.Size(Math.Min(ColumnsWidth(), width), Math.Min(RowsHeight(), height));
+                    break;
+                case SizeModeType.VisibleRows:
+                    Height = Math.Min(RowsHeight(), height);
                     break;
             }
         }
