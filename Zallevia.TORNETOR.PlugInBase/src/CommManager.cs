@@ -67,6 +67,26 @@ namespace Zallevia.TORNETOR.PlugInBase
             foreach (var pair in more) Add(pair.Key, pair.Value);
         }
 
+        /// <summary>
+        /// Adds a method of the name that runs the items of the named methods one after the other (channel file methods of
+        /// one class); a name the list does not hold throws.
+        /// </summary>
+        public void Merge(string name, string[] methodNames)
+        {
+            var parts = new List<GenericCommunicationMethod>();
+            foreach (string methodName in methodNames)
+            {
+                var method = this[methodName] as GenericCommunicationMethod;
+                if (method == null)
+                {
+                    throw new OpenCommException("No communication method '" + methodName + "' to merge", DriverErrorClassification.ConfigurationOrSpecificationError);
+                }
+                parts.Add(method);
+            }
+            if (parts.Count == 0) throw new ArgumentException("No methods to merge", "methodNames");
+            Add(name, parts[0].Merge(name, parts.Skip(1)));
+        }
+
         public bool Remove(string name)
         {
             return methods.Remove(name);

@@ -130,6 +130,32 @@ namespace Zallevia.TORNETOR.PlugInBase
             return null;
         }
 
+        /// <summary>
+        /// The units of the plug-in's values (position, velocity, ... in the systems of measurement the user switches
+        /// between): the host's unit table if its service provider offers one, else the file &lt;assembly&gt;.Units.xml beside
+        /// the assembly of the plug-in's class or of the nearest base class that has one; null (the empty table) if neither.
+        /// </summary>
+        protected virtual Zallevia.EditorSDK.Unit.UnitTypeTable CreateUnitTable()
+        {
+            if (Plugin != null && Plugin.HostServiceProvider != null)
+            {
+                var hostUnits = Plugin.HostServiceProvider.GetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable)) as Zallevia.EditorSDK.Unit.UnitTypeTable;
+                if (hostUnits != null) return hostUnits;
+            }
+            for (Type t = Plugin != null ? Plugin.GetType() : GetType(); t != null; t = t.BaseType)
+            {
+                string file = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(t.Assembly.Location), t.Assembly.GetName().Name + ".Units.xml");
+                if (System.IO.File.Exists(file))
+                {
+                    using (var stream = System.IO.File.OpenRead(file))
+                    {
+                        return new Zallevia.EditorSDK.Unit.UnitTypeTable(stream, Zallevia.Common.Xml.Uri.Empty);
+                    }
+                }
+            }
+            return null;
+        }
+
         protected internal override void Initialize()
         {
             BeforeInit();
@@ -141,12 +167,19 @@ namespace Zallevia.TORNETOR.PlugInBase
                 SetService(typeof(Zallevia.EditorSDK.Translation.TranslationTable), translations);
                 translations.ServiceProvider = this;
             }
+            Zallevia.EditorSDK.Unit.UnitTypeTable units = CreateUnitTable();
+            if (units != null)
+            {
+                SetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), units);
+            }
             VariableCollection variables = CreateVariables();
             SetService(typeof(VariableCollection), variables);
             // the variables attach their expressions and validators once the calculator factory is known
             variables.BeginInit();
             foreach (Variable variable in variables) variable.Init(CalcFactory);
             variables.EndInit();
+            // the units follow their index expressions (the system of measurement variable) once the variables exist
+            if (units != null) units.ServiceProvider = this;
             Init();
             AfterInit();
         }

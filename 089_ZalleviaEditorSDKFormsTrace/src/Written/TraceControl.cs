@@ -432,7 +432,11 @@ namespace Zallevia.EditorSDK.Forms.Trace
             if (ServiceProvider == null || string.IsNullOrEmpty(traceManager.TracePersistencePathVariableName)) return null;
             Zallevia.EditorSDK.Data.Variable variable = ServiceProvider.GlobalVariables.TryGetVariable(traceManager.TracePersistencePathVariableName);
             string path = variable != null ? variable.Value.StringValue : null;
-            return string.IsNullOrEmpty(path) ? null : path;
+            if (string.IsNullOrEmpty(path)) return null;
+            // a folder (the device's folder in the project) holds the traces in a file of its own
+            return Directory.Exists(path) || path.EndsWith(Path.DirectorySeparatorChar.ToString(), StringComparison.Ordinal)
+                ? Path.Combine(path, "PersistentTraces.bin")
+                : path;
         }
 
         private void ShowTraces()

@@ -132,6 +132,8 @@ namespace Zallevia.EditorSDK.Unit
 			}
 		}
 
+		private Variable indexSource;
+
 		private void LinkIndexExpression()
 		{
 			if (indexVar != null)
@@ -139,6 +141,11 @@ namespace Zallevia.EditorSDK.Unit
 				indexVar.ValueChanged -= new EventHandler(IndexVar_ValueChanged);
 				indexVar.Dispose();
 				indexVar = null;
+			}
+			if (indexSource != null)
+			{
+				indexSource.ValueChanged -= new EventHandler(IndexVar_ValueChanged);
+				indexSource = null;
 			}
 			if (indexExpression == null || serviceProvider == null) return;
 			SimpleVar v = new SimpleVar("int", name + "_Index");
@@ -153,12 +160,16 @@ namespace Zallevia.EditorSDK.Unit
 			}
 			indexVar = v;
 			indexVar.ValueChanged += new EventHandler(IndexVar_ValueChanged);
+			// an expression variable is calculated when read and raises no change of its own when the variable it names
+			// changes: an index that is a variable is followed directly
+			indexSource = serviceProvider.GlobalVariables != null ? serviceProvider.GlobalVariables.TryGetVariable(indexExpression) : null;
+			if (indexSource != null) indexSource.ValueChanged += new EventHandler(IndexVar_ValueChanged);
 			SetUnit(indexVar.Value.IntValue);
 		}
 
 		private void IndexVar_ValueChanged(object sender, EventArgs e)
 		{
-			SetUnit(indexVar.Value.IntValue);
+			SetUnit(indexSource != null ? indexSource.Value.IntValue : indexVar.Value.IntValue);
 		}
 
 		private void Item_FactorChanged(object sender, EventArgs e)

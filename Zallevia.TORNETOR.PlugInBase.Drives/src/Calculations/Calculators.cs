@@ -39,6 +39,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators
         public DrivesCalculatorFactory(IEditorServiceProvider serviceProvider)
         {
             this.serviceProvider = serviceProvider;
+            AddFunction("Bit", typeof(BitCalc));
         }
 
         public override Calculator Create(string operation)
@@ -49,6 +50,29 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators
                 return (Calculator)Activator.CreateInstance(type, serviceProvider);
             }
             return base.Create(operation);
+        }
+    }
+}
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators
+{
+    /// <summary>
+    /// Bit(value, n): whether bit n of the value is set. The channel files of the drive plug-ins derive the device status
+    /// flags (ready, enabled, error, motion complete) from the status word they read with it.
+    /// </summary>
+    public class BitCalc : FunctionCalc
+    {
+        protected override int RequiredOperands { get { return 2; } }
+
+        protected override int MaxOperands { get { return 2; } }
+
+        protected override string Operation { get { return "Bit"; } }
+
+        protected override Variant Calculate()
+        {
+            ulong value = (ulong)Operands[0].Var.Value.LongValue;
+            int bit = Operands[1].Var.Value.IntValue;
+            return (Variant)(bit >= 0 && bit < 64 && (value & (1UL << bit)) != 0);
         }
     }
 }

@@ -1,5 +1,6 @@
 // Written for this build from its callers (the drive plug-ins show their messages with it, text and caption as
 // translation keys of the plug-in's table): the first commit holds no declaration.
+using System;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
 
@@ -19,15 +20,46 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
         {
             string text = Translate(serviceProvider, textKey);
             string caption = Translate(serviceProvider, captionKey);
+            EventHandler<MessageShowingEventArgs> showing = Showing;
+            if (showing != null)
+            {
+                var e = new MessageShowingEventArgs(text, caption, buttons, icon);
+                showing(null, e);
+                if (e.Result.HasValue) return e.Result.Value;
+            }
             return owner != null
                 ? System.Windows.Forms.MessageBox.Show(owner, text, caption, buttons, icon, defaultButton)
                 : System.Windows.Forms.MessageBox.Show(text, caption, buttons, icon, defaultButton);
         }
+
+        /// <summary>
+        /// Raised before a message is shown (translated text and caption). A handler that sets the result answers the
+        /// message without a window: a host that runs unattended, or a test.
+        /// </summary>
+        public static event EventHandler<MessageShowingEventArgs> Showing;
 
         /// <summary>The text of a key; the key itself where the table doesn't know it (a text given as such).</summary>
         private static string Translate(IEditorServiceProvider serviceProvider, string key)
         {
             return serviceProvider != null && serviceProvider.TransTable != null ? serviceProvider.TransTable.Translate(key) : key;
         }
+    }
+
+    /// <summary>A message about to be shown; setting Result answers it.</summary>
+    public class MessageShowingEventArgs : EventArgs
+    {
+        public MessageShowingEventArgs(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            Text = text;
+            Caption = caption;
+            Buttons = buttons;
+            Icon = icon;
+        }
+
+        public string Text { get; private set; }
+        public string Caption { get; private set; }
+        public MessageBoxButtons Buttons { get; private set; }
+        public MessageBoxIcon Icon { get; private set; }
+        public DialogResult? Result { get; set; }
     }
 }

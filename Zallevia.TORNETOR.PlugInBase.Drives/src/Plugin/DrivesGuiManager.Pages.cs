@@ -75,6 +75,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return node;
         }
 
+        /// <summary>As AddTreeNode; the page is created at once (createPage), the node shown or hidden.</summary>
+        protected DrivesTreeNode AddTreeNode(DrivesTreeNode parent, string name, string image, Type pageType, bool createPage, bool visible)
+        {
+            return AddTreeNode(parent, name, image, pageType, createPage, visible, false, null);
+        }
+
         /// <summary>As AddTreeNode; the page is created at once, the node shown or hidden.</summary>
         protected DrivesTreeNode AddTreeNode(DrivesTreeNode parent, string name, string image, Type pageType, bool createPage,
                                              bool visible, bool errorMarked, DrivesMainPageConfiguration pageConfiguration)

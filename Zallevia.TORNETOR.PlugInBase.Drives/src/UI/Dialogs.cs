@@ -83,9 +83,22 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs
             buttonDownload.Enabled = DownloadEnabled;
             buttonSync.Enabled = SyncEnabled;
             action = DialogAction.Cancel;
+            EventHandler<DeviceDataSyncShowingEventArgs> showing = Showing;
+            if (showing != null)
+            {
+                var e = new DeviceDataSyncShowingEventArgs(this);
+                showing(this, e);
+                if (e.Action.HasValue) return e.Action.Value;
+            }
             base.ShowDialog(owner);
             return action;
         }
+
+        /// <summary>
+        /// Raised before the dialog is shown (its texts and the choices it offers set). A handler that sets the action
+        /// answers it without a window: a host that runs unattended, or a test.
+        /// </summary>
+        public static event EventHandler<DeviceDataSyncShowingEventArgs> Showing;
 
         private void Choose(DialogAction chosen)
         {
@@ -99,6 +112,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs
             return ServiceProvider != null && key != null ? ServiceProvider.TransTable.Translate(key) : key;
         }
     }
+    /// <summary>The device sync dialog about to be shown; setting Action answers it.</summary>
+    public class DeviceDataSyncShowingEventArgs : EventArgs
+    {
+        public DeviceDataSyncShowingEventArgs(DeviceDataSyncDialog dialog)
+        {
+            Dialog = dialog;
+        }
+
+        /// <summary>The dialog: what it says (DataDescription, DeviceData, ProjectData) and which choices it offers.</summary>
+        public DeviceDataSyncDialog Dialog { get; private set; }
+
+        public DeviceDataSyncDialog.DialogAction? Action { get; set; }
+    }
+
     /// <summary>
     /// The communication settings dialog: one tab per interface's settings control; OK keeps the settings of the tab
     /// shown (ActiveSettingsControl).

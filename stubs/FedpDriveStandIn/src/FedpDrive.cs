@@ -14,7 +14,7 @@ namespace FedpDriveStandIn
     /// reserved; little endian), the data follow. Answers carry the same service and message id. Objects are addressed
     /// by index and subindex and have a data type (codes as the protocol's DataType).
     /// </summary>
-    public class FedpDrive : IDisposable
+    public partial class FedpDrive : IDisposable
     {
         public const byte UInt64 = 0x01, UInt32 = 0x02, UInt16 = 0x03, UInt08 = 0x04, SInt64 = 0x05, SInt32 = 0x06, SInt16 = 0x07,
                           SInt08 = 0x08, String64 = 0x09, String32 = 0x0a, String16 = 0x0b, Raw64 = 0x0c, Raw32 = 0x0d, Raw16 = 0x0e;
@@ -225,6 +225,7 @@ namespace FedpDriveStandIn
             if (!objects.TryGetValue(Key(index, sub), out var o)) return IndexInvalid;
             if (o.Key != type) return WrongType;
             objects[Key(index, sub)] = new KeyValuePair<byte, byte[]>(type, value);
+            AfterWrite(index, sub);
             return AckOk;
         }
 
@@ -238,7 +239,10 @@ namespace FedpDriveStandIn
 
     public static class Program
     {
-        /// <summary>Usage: FedpDriveStandIn.exe [address=127.0.0.1] [port=0: any]; runs until Enter is pressed.</summary>
+        /// <summary>
+        /// Usage: FedpDriveStandIn.exe [address=127.0.0.1] [port=0: any] [objects file, channel file: the objects a plug-in's
+        /// channel file names, all zero]; runs until Enter is pressed.
+        /// </summary>
         public static int Main(string[] args)
         {
             var address = IPAddress.Parse(args.Length > 0 ? args[0] : "127.0.0.1");
@@ -249,6 +253,12 @@ namespace FedpDriveStandIn
             }
             using (var drive = new FedpDrive(address, args.Length > 1 ? int.Parse(args[1]) : 0))
             {
+                if (args.Length > 3)
+                {
+                    int count = drive.LoadObjects(args[2], args[3]);
+                    Console.WriteLine("{0} objects of {1} named in {2}{3}.", count, args[2], args[3],
+                                      drive.FollowsControlWord ? " (the state word follows the control word)" : "");
+                }
                 Console.WriteLine("FEDP drive stand-in listening on {0}:{1} (TCP). Press Enter to stop.", address, drive.Port);
                 Console.ReadLine();
             }

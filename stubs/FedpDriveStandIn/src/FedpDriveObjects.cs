@@ -1,0 +1,173 @@
+// Stand-in for a drive that speaks FEDP: the object table of a plug-in's device (every object its channel file names) and
+// the drive's answer to the control word (the CiA 402 state machine, as far as a drive plug-in follows it).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace FedpDriveStandIn
+{
+    public partial class FedpDrive
+    {
+        private long controlWordKey = -1, stateWordKey = -1;
+        private uint lastControlWord;
+
+        /// <summary>The objects of a plug-in by their names in its object list (index, subindex), after LoadObjects.</summary>
+        public Dictionary<string, KeyValuePair<int, int>> ObjectsByName { get; } = new Dictionary<string, KeyValuePair<int, int>>();
+
+        /// <summary>Whether the state word object follows the control word object (objects named ControlWord and StateWord).</summary>
+        public bool FollowsControlWord
+        {
+            get { return controlWordKey >= 0 && stateWordKey >= 0; }
+        }
+
+        /// <summary>
+        /// Creates the objects a plug-in's channel file names (Address = object, Argument0 = subindex) with the index and type
+        /// of its object list (ctFedpObject: Index, Type), all zero; an object that is there already keeps its value. Objects
+        /// named ControlWord and StateWord make the state word follow the control word. Returns the number of objects.
+        /// </summary>
+        public int LoadObjects(string objectListFile, string channelFile)
+        {
+            XNamespace p = "http://Zallevia.Common.Parameter";
+            var definitions = new Dictionary<string, KeyValuePair<int, byte>>();
+            foreach (XElement typeRef in XDocument.Load(objectListFile).Descendants(p + "TypeRef"))
+            {
+                var data = typeRef.Descendants(p + "SimpleData").ToDictionary(d => (string)d.Attribute("Name"), d => (string)d.Attribute("Value"));
+                string index, type;
+                if (!data.TryGetValue("Index", out index) || !data.TryGetValue("Type", out type)) continue;
+                definitions[(string)typeRef.Attribute("Name")] = new KeyValuePair<int, byte>(int.Parse(index, CultureInfo.InvariantCulture), TypeCode(type));
+            }
+            int count = 0;
+            lock (sync)
+            {
+                foreach (XElement item in XDocument.Load(channelFile).Descendants("Item"))
+                {
+                    string name = (string)item.Attribute("Address");
+                    KeyValuePair<int, byte> definition;
+                    if (name == null || !definitions.TryGetValue(name, out definition)) continue;
+                    int sub;
+                    int.TryParse((string)item.Attribute("Argument0") ?? "0", NumberStyles.Integer, CultureInfo.InvariantCulture, out sub);
+                    long key = Key(definition.Key, sub);
+                    if (!objects.ContainsKey(key))
+                    {
+                        objects[key] = new KeyValuePair<byte, byte[]>(definition.Value, new byte[SizeOf(definition.Value)]);
+                        count++;
+                    }
+                    ObjectsByName[name] = new KeyValuePair<int, int>(definition.Key, sub);
+                    if (name == "ControlWord") controlWordKey = key;
+                    if (name == "StateWord") stateWordKey = key;
+                }
+                if (FollowsControlWord) SetState(0);
+            }
+            return count;
+        }
+
+        /// <summary>Sets the value of a named object (see LoadObjects) as its type holds it.</summary>
+        public void SetObject(string name, long value)
+        {
+            KeyValuePair<int, int> address = ObjectsByName[name];
+            lock (sync)
+            {
+                var o = objects[Key(address.Key, address.Value)];
+                objects[Key(address.Key, address.Value)] = new KeyValuePair<byte, byte[]>(o.Key, Bytes(o.Key, value));
+            }
+        }
+
+        /// <summary>The value of a named object (see LoadObjects), as a number.</summary>
+        public long GetObject(string name)
+        {
+            KeyValuePair<int, int> address = ObjectsByName[name];
+            byte[] value = GetObject(address.Key, address.Value);
+            var padded = new byte[8];
+            Array.Copy(value, padded, Math.Min(8, value.Length));
+            return BitConverter.ToInt64(padded, 0);
+        }
+
+        private static byte[] Bytes(byte type, long value)
+        {
+            byte[] all = BitConverter.GetBytes(value);
+            int size = SizeOf(type);
+            var result = new byte[size];
+            Array.Copy(all, result, Math.Min(size, 8));
+            return result;
+        }
+
+        private static byte TypeCode(string type)
+        {
+            switch (type.ToUpperInvariant())
+            {
+                case "UINT64": return UInt64;
+                case "UINT32": return UInt32;
+                case "UINT16": return UInt16;
+                case "UINT08": return UInt08;
+                case "SINT64": return SInt64;
+                case "SINT32": return SInt32;
+                case "SINT16": return SInt16;
+                case "SINT08": return SInt08;
+                case "STRING64": return String64;
+                case "STRING32": return String32;
+                case "STRING16": return String16;
+                case "RAW64": return Raw64;
+                case "RAW32": return Raw32;
+                case "RAW16": return Raw16;
+                default: throw new FormatException("Unknown FEDP data type " + type);
+            }
+        }
+
+        // control word bits (as the drive plug-ins write them)
+        private const uint SwitchOn = 1 << 0, EnableVoltage = 1 << 1, QuickStopBit = 1 << 2, EnableOperation = 1 << 3, Start = 1 << 4,
+                           FaultReset = 1 << 7, Stop = 1 << 8;
+
+        // state word bits
+        private const uint ReadyToSwitchOn = 1 << 0, SwitchedOn = 1 << 1, OperationEnabled = 1 << 2, Fault = 1 << 3, VoltageEnabled = 1 << 4,
+                           QuickStop = 1 << 5, SwitchOnDisabled = 1 << 6, TargetReached = 1 << 10, SetpointAcknowledge = 1 << 12,
+                           HardwareOperational = 1 << 14, Referenced = 1 << 15;
+
+        /// <summary>Called with the lock held after an object was written: the state word answers a new control word.</summary>
+        private void AfterWrite(ushort index, byte sub)
+        {
+            if (!FollowsControlWord || Key(index, sub) != controlWordKey) return;
+            uint control = BitConverter.ToUInt32(Pad(objects[controlWordKey].Value), 0);
+            uint state = BitConverter.ToUInt32(Pad(objects[stateWordKey].Value), 0) & (Fault | Referenced | TargetReached);
+            if ((control & FaultReset) != 0 && (lastControlWord & FaultReset) == 0) state &= ~Fault;
+            if ((control & (EnableVoltage | QuickStopBit)) == (EnableVoltage | QuickStopBit))
+            {
+                state |= ReadyToSwitchOn | VoltageEnabled | QuickStop;
+                if ((control & (SwitchOn | EnableOperation)) == (SwitchOn | EnableOperation)) state |= SwitchedOn | OperationEnabled;
+            }
+            else
+            {
+                state |= SwitchOnDisabled;
+            }
+            if ((state & OperationEnabled) != 0 && (control & Start) != 0 && (lastControlWord & Start) == 0)
+            {
+                // a motion (positioning, jog, homing): acknowledged and, the stand-in not moving, at once complete
+                state |= SetpointAcknowledge | TargetReached | Referenced;
+            }
+            else if ((control & Start) != 0)
+            {
+                state &= ~TargetReached;
+                state |= SetpointAcknowledge | TargetReached;
+            }
+            if ((control & Stop) != 0) state |= TargetReached;
+            lastControlWord = control;
+            SetState(state);
+        }
+
+        private void SetState(uint state)
+        {
+            state |= HardwareOperational;
+            if (state == HardwareOperational) state |= SwitchOnDisabled;
+            var o = objects[stateWordKey];
+            objects[stateWordKey] = new KeyValuePair<byte, byte[]>(o.Key, Bytes(o.Key, state));
+        }
+
+        private static byte[] Pad(byte[] value)
+        {
+            var padded = new byte[8];
+            Array.Copy(value, padded, Math.Min(8, value.Length));
+            return padded;
+        }
+    }
+}
