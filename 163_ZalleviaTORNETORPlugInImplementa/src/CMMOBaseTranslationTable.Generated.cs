@@ -5422,6 +5422,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         /// <summary>Creates and adds the item of an ID; its text in each language is the ID.</summary>
         private TranslationItem CreateItem(string id)
         {
+            // an item the drives table already holds is shared, not added twice
+            if (Contains(id)) return (TranslationItem)this[id];
             string[] messages = new string[Languages.Count];
             for (int i = 0; i < messages.Length; i++) messages[i] = id;
             TranslationItem item = new TranslationItem(messages, id);

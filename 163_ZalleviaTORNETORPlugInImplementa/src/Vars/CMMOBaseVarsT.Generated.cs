@@ -16,6 +16,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         {
             CMMOBaseVarsT.CmmoBaseT.IDataT Data { get; }
             CMMOBaseVarsT.CmmoBaseT.IDeviceT Device { get; }
+            CMMOBaseVarsT.CmmoBaseT.IInterfaceT Interface { get; }
             CMMOBaseVarsT.CmmoBaseT.IPluginT Plugin { get; }
             CMMOBaseVarsT.CmmoBaseT.IRuntimeT Runtime { get; }
             CmmoBaseT GetVar();
@@ -132,6 +133,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 DeviceT GetVar();
             }
 
+            public interface IInterfaceT
+            {
+                UIntVar IP { get; }
+                IntVar Port { get; }
+                InterfaceT GetVar();
+            }
+
             public interface IPluginT
             {
                 CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationT Configuration { get; }
@@ -189,6 +197,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
             private DataT data;
             private DeviceT device;
+            private InterfaceT _interface;
             private PluginT plugin;
             private RuntimeT runtime;
 
@@ -198,6 +207,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 DefaultSaveData = true;
                 Add(data = new DataT("Data", varFactory));
                 Add(device = new DeviceT("Device", varFactory));
+                Add(_interface = new InterfaceT("Interface", varFactory));
                 Add(plugin = new PluginT("Plugin", varFactory));
                 Add(runtime = new RuntimeT("Runtime", varFactory));
                 Fixed = true;
@@ -219,6 +229,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             {
                 data = (DataT)Members["Data"];
                 device = (DeviceT)Members["Device"];
+                _interface = (InterfaceT)Members["Interface"];
                 plugin = (PluginT)Members["Plugin"];
                 runtime = (RuntimeT)Members["Runtime"];
             }
@@ -231,6 +242,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             CMMOBaseVarsT.CmmoBaseT.IDeviceT CMMOBaseVarsT.ICmmoBaseT.Device
             {
                 get { return device; }
+            }
+
+            CMMOBaseVarsT.CmmoBaseT.IInterfaceT CMMOBaseVarsT.ICmmoBaseT.Interface
+            {
+                get { return _interface; }
             }
 
             CMMOBaseVarsT.CmmoBaseT.IPluginT CMMOBaseVarsT.ICmmoBaseT.Plugin
@@ -4249,7 +4265,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 0; i++)
                                 {
                                     Add(new CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.ErrorManagementT.ErrorGroupsT.ItemT("Item" + i, varFactory));
                                 }
@@ -6160,7 +6176,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 64; i++)
                                 {
                                     Add(new RecordT("Item" + i, varFactory));
                                 }
@@ -6835,7 +6851,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 4; i++)
                                 {
                                     Add(new TraceChannelT("Item" + i, varFactory));
                                 }
@@ -7065,6 +7081,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 public interface IConnectionInformationT
                 {
                     CMMOBaseVarsT.ConnectionStatusT ConnectionStatus { get; }
+                    UIntVar MaximumDataLength { get; }
+                    IntVar ProtocolMajorVersion { get; }
+                    IntVar ProtocolMinorVersion { get; }
                     ConnectionInformationT GetVar();
                 }
 
@@ -8722,12 +8741,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 public partial class ConnectionInformationT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DeviceT.IConnectionInformationT
                 {
                     private ConnectionStatusT connectionStatus;
+                    private UIntVar maximumDataLength;
+                    private IntVar protocolMajorVersion;
+                    private IntVar protocolMinorVersion;
 
                     public ConnectionInformationT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
                         Add(connectionStatus = new ConnectionStatusT("ConnectionStatus", varFactory));
+                        Add(maximumDataLength = new UIntVar("MaximumDataLength"));
+                        maximumDataLength.DefaultSaveData = true;
+                        Add(protocolMajorVersion = new IntVar("ProtocolMajorVersion"));
+                        protocolMajorVersion.DefaultSaveData = true;
+                        Add(protocolMinorVersion = new IntVar("ProtocolMinorVersion"));
+                        protocolMinorVersion.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -8746,11 +8774,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     private void SetFields()
                     {
                         connectionStatus = (ConnectionStatusT)Members["ConnectionStatus"];
+                        maximumDataLength = (UIntVar)Members["MaximumDataLength"];
+                        protocolMajorVersion = (IntVar)Members["ProtocolMajorVersion"];
+                        protocolMinorVersion = (IntVar)Members["ProtocolMinorVersion"];
                     }
 
                     CMMOBaseVarsT.ConnectionStatusT CMMOBaseVarsT.CmmoBaseT.DeviceT.IConnectionInformationT.ConnectionStatus
                     {
                         get { return connectionStatus; }
+                    }
+
+                    UIntVar CMMOBaseVarsT.CmmoBaseT.DeviceT.IConnectionInformationT.MaximumDataLength
+                    {
+                        get { return maximumDataLength; }
+                    }
+
+                    IntVar CMMOBaseVarsT.CmmoBaseT.DeviceT.IConnectionInformationT.ProtocolMajorVersion
+                    {
+                        get { return protocolMajorVersion; }
+                    }
+
+                    IntVar CMMOBaseVarsT.CmmoBaseT.DeviceT.IConnectionInformationT.ProtocolMinorVersion
+                    {
+                        get { return protocolMinorVersion; }
                     }
 
                     ConnectionInformationT CMMOBaseVarsT.CmmoBaseT.DeviceT.IConnectionInformationT.GetVar()
@@ -9302,7 +9348,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 32; i++)
                                 {
                                     Add(new DiagnosticMemoryItemT("Item" + i, varFactory));
                                 }
@@ -10928,6 +10974,56 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 }
             }
 
+            public partial class InterfaceT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.IInterfaceT
+            {
+                private UIntVar iP;
+                private IntVar port;
+
+                public InterfaceT(string name, VariantFactory varFactory)
+                    : base(name)
+                {
+                    DefaultSaveData = true;
+                    Add(iP = new UIntVar("IP"));
+                    iP.DefaultSaveData = true;
+                    Add(port = new IntVar("Port"));
+                    port.DefaultSaveData = true;
+                    Fixed = true;
+                }
+
+                public InterfaceT(InterfaceT source)
+                    : base(source)
+                {
+                    SetFields();
+                }
+
+                protected InterfaceT(InterfaceT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                    SetFields();
+                }
+
+                private void SetFields()
+                {
+                    iP = (UIntVar)Members["IP"];
+                    port = (IntVar)Members["Port"];
+                }
+
+                UIntVar CMMOBaseVarsT.CmmoBaseT.IInterfaceT.IP
+                {
+                    get { return iP; }
+                }
+
+                IntVar CMMOBaseVarsT.CmmoBaseT.IInterfaceT.Port
+                {
+                    get { return port; }
+                }
+
+                InterfaceT CMMOBaseVarsT.CmmoBaseT.IInterfaceT.GetVar()
+                {
+                    return this;
+                }
+            }
+
             public partial class PluginT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.IPluginT
             {
                 public interface IConfigurationT
@@ -12156,7 +12252,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         {
                             DefaultSaveData = true;
                             TemplateMember.BeginInit();
-                            for (int i = 0; i < 1; i++)
+                            for (int i = 0; i < 4; i++)
                             {
                                 Add(new DecimalPlacesDefinitionsT("Item" + i, varFactory));
                             }
@@ -12288,7 +12384,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         {
                             DefaultSaveData = true;
                             TemplateMember.BeginInit();
-                            for (int i = 0; i < 1; i++)
+                            for (int i = 0; i < 0; i++)
                             {
                                 Add(new CommunicationObjectItemT("Item" + i, varFactory));
                             }

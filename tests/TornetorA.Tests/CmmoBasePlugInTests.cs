@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Xunit;
+using Zallevia.TORNETOR.PlugInBase.Communication.MultiParameterFedpProtocol;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
+
+namespace TornetorA.Tests
+{
+    /// <summary>The CMMO base offline (part 163): its parameter pages, parameter files and defaults, on a concrete plug-in.</summary>
+    public class CmmoBasePlugInTests : IDisposable
+    {
+        private readonly TestCmmoPlugIn plugin = new TestCmmoPlugIn();
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "TornetorATests", Guid.NewGuid().ToString("N"));
+
+        public CmmoBasePlugInTests()
+        {
+            Directory.CreateDirectory(dir);
+            plugin.Initialize(null);
+            plugin.Open();
+        }
+
+        public void Dispose()
+        {
+            plugin.Exit();
+        }
+
+        private TestCmmoGuiManager Gui
+        {
+            get { return (TestCmmoGuiManager)plugin.GUIManager; }
+        }
+
+        private GenericMultiParameterFedpCommunicationMethod Method(string name)
+        {
+            return (GenericMultiParameterFedpCommunicationMethod)plugin.CommManager.MethodList[name];
+        }
+
+        [Fact]
+        public void TheParameterPagesShowInTheDeviceTree()
+        {
+            using (var window = new System.Windows.Forms.Form())
+            {
+                Gui.MainControl.Dock = System.Windows.Forms.DockStyle.Fill;
+                window.Controls.Add(Gui.MainControl);
+                window.Show();
+                ShowPages();
+            }
+        }
+
+        private void ShowPages()
+        {
+            Assert.NotNull(Gui.MainControl);
+            Assert.Equal(8, Gui.Nodes.Count);
+            foreach (var node in Gui.Nodes)
+            {
+                var page = Gui.ShowPage(node);
+                Assert.NotNull(page);
+                Assert.Same(page, Gui.MainControlPanel.PagePanel.Controls.Cast<System.Windows.Forms.Control>().Single());
+            }
+            // the pages' transfer steps are the channel file's methods
+            var adapters = Gui.GetCommunicationAdapters();
+            Assert.Contains(adapters, a => a.UploadMethods.Contains("UploadJogMode"));
+            foreach (var adapter in adapters)
+            {
+                foreach (string name in adapter.UploadMethods.Concat(adapter.DownloadMethods))
+                {
+                    Assert.True(plugin.CommManager.MethodList[name] != null, name);
+                }
+            }
+        }
+
+        [Fact]
+        public void OnlinePagesAreInTheOnlineMenu()
+        {
+            Assert.NotNull(Gui.OperatePage);
+            Assert.NotNull(Gui.ManualMovePage);
+            Assert.NotNull(Gui.DiagnosisPage);
+            Assert.Equal(2000u, plugin.Params.CmmoBase.Data.Configuration.Controller.EncoderResolution.Value);
+        }
+
+        [Fact]
+        public void TheSystemOfMeasurementSwitchesTheUnits()
+        {
+            var position = plugin.DataManager.UnitTable["Position"];
+            Assert.Equal("mm", position.Text);
+            plugin.Params.CmmoBase.Plugin.SystemOfMeasurements.Index.Value = 1;
+            Assert.Equal("inch", position.Text);
+            plugin.Params.CmmoBase.Plugin.SystemOfMeasurements.Index.Value = 3;
+            Assert.Equal("°", plugin.DataManager.UnitTable["Velocity"].Text.Substring(0, 1));
+        }
+
+        [Theory]
+        [InlineData(ExportFormat.Csv, "csv")]
+        [InlineData(ExportFormat.Txt, "txt")]
+        [InlineData(ExportFormat.Xml, "xml")]
+        [InlineData(ExportFormat.Prn, "prn")]
+        public void DeviceDataExportsAsText(ExportFormat format, string extension)
+        {
+            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 123;
+            List<ExportEntry> entries = Method("DownloadJogMode").Export();
+            Assert.Equal(4, entries.Count);
+            string file = Path.Combine(dir, "export." + extension);
+            new ExportParameterFactory(plugin.DataManager).GetExportManager(format).Export(entries, file, "a comment");
+            string text = File.ReadAllText(file);
+            Assert.Contains("123", text);
+        }
+
+        /// <summary>The device's data as the CMMO plug-ins save them: the configuration and every page's download.</summary>
+        private List<ExportEntry> DeviceData()
+        {
+            var names = new List<string> { "DownloadComponentDescriptions", "DownloadMotorAndAxisConfiguration", "DownloadMotorOperationMode", "DownloadMotorParameter" };
+            foreach (var adapter in Gui.GetCommunicationAdapters()) names.AddRange(adapter.GetDownloadMethods());
+            plugin.CommManager.MethodList.Merge("DynamicExportMethod", names.ToArray());
+            try
+            {
+                return Method("DynamicExportMethod").Export();
+            }
+            finally
+            {
+                plugin.CommManager.MethodList.Remove("DynamicExportMethod");
+            }
+        }
+
+        [Fact]
+        public void AParameterFileSavedIsLoadedBackIntoTheProject()
+        {
+            plugin.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value = "CMMO-ST-C5-1-DIOP";
+            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 701;
+            plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1001;
+            plugin.Params.CmmoBase.Plugin.SystemOfMeasurements.Index.Value = 1;
+            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 250;
+            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value = 900;
+            string file = Path.Combine(dir, "device.zpf");
+            var manager = new ExportParameterFactory(plugin.DataManager).GetExportManager(ExportFormat.ZalleviaParameterFile);
+            manager.Export(DeviceData(), file, "saved by the test");
+
+            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 1;
+            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value = 1;
+            ImportResult result = new ZalleviaParameterFileManager(plugin.DataManager).Import(file);
+            Assert.Equal("saved by the test", result.Comment);
+            Assert.Equal("CMMO-ST-C5-1-DIOP", result.Controller);
+            Assert.Equal("EMMS-ST-42-S-SE", result.Motor);
+            Assert.StartsWith("ELGR-TB-45", result.Axis);
+            Assert.Equal(1, plugin.Params.CmmoBase.Device.SystemOfMeasurements.Index.Value);
+            Method("UploadJogMode").Import(result.Document.ExportEntries);
+            Assert.Equal(250, plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value);
+            Assert.Equal(900, plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value);
+        }
+
+        [Fact]
+        public void AFileThatIsNoParameterFileIsRefused()
+        {
+            string file = Path.Combine(dir, "broken.zpf");
+            File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
+            Assert.ThrowsAny<Exception>(() => new ZalleviaParameterFileManager(plugin.DataManager).Import(file));
+        }
+    }
+}
