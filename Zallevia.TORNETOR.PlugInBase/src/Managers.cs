@@ -130,6 +130,15 @@ namespace Zallevia.TORNETOR.PlugInBase
             return null;
         }
 
+        /// <summary>Name of the variable that holds the unit types (when the plug-in has a unit table).</summary>
+        public const string UnitTypesVariableName = "UnitTypes";
+
+        /// <summary>The plug-in's unit types (null: the plug-in has none).</summary>
+        protected virtual Zallevia.EditorSDK.Unit.UnitTypeTable CreateUnitTable()
+        {
+            return null;
+        }
+
         protected internal override void Initialize()
         {
             BeforeInit();
@@ -141,7 +150,18 @@ namespace Zallevia.TORNETOR.PlugInBase
                 SetService(typeof(Zallevia.EditorSDK.Translation.TranslationTable), translations);
                 translations.ServiceProvider = this;
             }
+            Zallevia.EditorSDK.Unit.UnitTypeTable units = CreateUnitTable();
+            if (units != null)
+            {
+                SetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), units);
+                units.ServiceProvider = this;
+            }
             VariableCollection variables = CreateVariables();
+            if (units != null && variables.IndexOf(UnitTypesVariableName) < 0)
+            {
+                // the unit types as variables: expressions read a unit's precision or factor ({UnitTypes.Current.EditPrecision})
+                variables.Add(new Zallevia.EditorSDK.Unit.UnitTypeTableVar(units, UnitTypesVariableName));
+            }
             SetService(typeof(VariableCollection), variables);
             // the variables attach their expressions and validators once the calculator factory is known
             variables.BeginInit();

@@ -65,7 +65,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public ControllerRepository GetControllerRepository()
         {
             var controllers = (database.Controllers ?? new List<Controller>())
-                .Where(c => ControllerName == null || c.TypeCode == null || c.TypeCode.StartsWith(ControllerName, StringComparison.OrdinalIgnoreCase));
+                .Where(c => ControllerName == null || c.TypeCode == null || Like(c.TypeCode, ControllerName));
             return new ControllerRepository(controllers.ToList());
         }
 
@@ -96,6 +96,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
 
         public void Dispose()
         {
+        }
+
+        /// <summary>
+        /// Whether the text matches the pattern as SQL's LIKE matches (the plug-ins name their families so: "CMMS-ST%"):
+        /// % stands for any characters, _ for one; without a wildcard the pattern is a prefix.
+        /// </summary>
+        internal static bool Like(string text, string pattern)
+        {
+            if (pattern.IndexOf('%') < 0 && pattern.IndexOf('_') < 0)
+            {
+                return text.StartsWith(pattern, StringComparison.OrdinalIgnoreCase);
+            }
+            string regex = "^" + System.Text.RegularExpressions.Regex.Escape(pattern).Replace("%", ".*").Replace("_", ".") + "$";
+            return System.Text.RegularExpressions.Regex.IsMatch(text, regex, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
     }
 
@@ -158,7 +172,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public Controller GetController(string name)
         {
             return controllers.FirstOrDefault(c => string.Equals(c.TypeCode, name, StringComparison.OrdinalIgnoreCase))
-                   ?? controllers.FirstOrDefault(c => name != null && c.TypeCode != null && c.TypeCode.StartsWith(name, StringComparison.OrdinalIgnoreCase));
+                   ?? controllers.FirstOrDefault(c => name != null && c.TypeCode != null && RepositoryFactory.Like(c.TypeCode, name));
         }
 
         public Controller GetControllerById(int id)

@@ -110,6 +110,33 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             }
         }
 
+        /// <summary>
+        /// The unit types of the plug-in: for each assembly of the plug-in's class and its bases, the unit file
+        /// &lt;assembly&gt;.Units.xml beside it, if there is one; a derived plug-in's types replace those of the same name.
+        /// </summary>
+        protected override Zallevia.EditorSDK.Unit.UnitTypeTable CreateUnitTable()
+        {
+            var assemblies = new System.Collections.Generic.List<System.Reflection.Assembly>();
+            for (Type t = base.Plugin.GetType(); t != null; t = t.BaseType)
+            {
+                if (!assemblies.Contains(t.Assembly)) assemblies.Insert(0, t.Assembly);
+            }
+            Zallevia.EditorSDK.Unit.UnitTypeTable units = null;
+            foreach (System.Reflection.Assembly assembly in assemblies)
+            {
+                string file = Path.Combine(Path.GetDirectoryName(assembly.Location), assembly.GetName().Name + ".Units.xml");
+                if (!File.Exists(file)) continue;
+                var loaded = new Zallevia.EditorSDK.Unit.UnitTypeTable(file);
+                if (units == null) units = new Zallevia.EditorSDK.Unit.UnitTypeTable();
+                foreach (Zallevia.EditorSDK.Unit.UnitType unitType in ((System.Collections.IDictionary)loaded).Values)
+                {
+                    if (units.Contains(unitType.Name)) units.Remove(unitType.Name);
+                    units.Add(unitType);
+                }
+            }
+            return units;
+        }
+
         /// <summary>OnOnlineChanged runs whenever Drives.Device.Status.Online changes.</summary>
         protected override void AfterInit()
         {
