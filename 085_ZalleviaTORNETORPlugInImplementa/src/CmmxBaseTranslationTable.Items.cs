@@ -2025,6 +2025,35 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             Add(interfaceCanOpenProtocol = new TranslationItem(new[] { "InterfaceCanOpenProtocol" }, "InterfaceCanOpenProtocol"));
             Add(interfaceDeviceNetAddress = new TranslationItem(new[] { "InterfaceDeviceNetAddress" }, "InterfaceDeviceNetAddress"));
             Add(interfaceDeviceNetBaudrate = new TranslationItem(new[] { "InterfaceDeviceNetBaudrate" }, "InterfaceDeviceNetBaudrate"));
+            // items whose properties have a body over several lines
+            Add(enableDeveloperModeDialogTitle = new TranslationItem(new[] { "EnableDeveloperModeDialogTitle" }, "EnableDeveloperModeDialogTitle"));
+            Add(noMountingKit = new TranslationItem(new[] { "noMountingKit" }, "NoMountingKit"));
+            Add(force = new TranslationItem(new[] { "force" }, "Force"));
+            Add(printEmpty = new TranslationItem(new[] { "printEmpty" }, "PrintEmpty"));
+            Add(unitDefinitionImperial = new TranslationItem(new[] { "Imperial Unitsystem" }, "UnitDefinitionImperial"));
+            Add(applicationDataTotalLoadText = new TranslationItem(new[] { "TotalLoad [kg]" }, "ApplicationDataTotalLoadText"));
+            Add(axisHomingDestinationActualPosition = new TranslationItem(new[] { "axisHomingDestinationActualPosition" }, "AxisHomingDestinationActualPosition"));
+            Add(axisHomingMethodActualPosition = new TranslationItem(new[] { "axisHomingMethodActualPosition" }, "AxisHomingMethodActualPosition"));
+            Add(closedLoopHard = new TranslationItem(new[] { "closedLoopHard" }, "ClosedLoopHard"));
+            Add(closedLoopHintDefaultValues = new TranslationItem(new[] { "closedLoopHintDefaultValues" }, "ClosedLoopHintDefaultValues"));
+            Add(closedLoopHintInvalidValues = new TranslationItem(new[] { "closedLoopHintInvalidValues" }, "ClosedLoopHintInvalidValues"));
+            Add(configurationAxisSize = new TranslationItem(new[] { "configurationAxisSize" }, "ConfigurationAxisSize"));
+            Add(configurationAxisSize100 = new TranslationItem(new[] { "configurationAxisSize100" }, "ConfigurationAxisSize100"));
+            Add(configurationAxisSize4620PS = new TranslationItem(new[] { "ConfigurationAxisSize4620PS" }, "ConfigurationAxisSize4620PS"));
+            Add(controlInterfaceAnalogInput = new TranslationItem(new[] { "ControlInterfaceAnalogInput" }, "ControlInterfaceAnalogInput"));
+            Add(controllerInterfaceEncoderEmulation = new TranslationItem(new[] { "ControllerInterfaceEncoderEmulation" }, "ControllerInterfaceEncoderEmulation"));
+            Add(courseProgramCommandEndOfProgram = new TranslationItem(new[] { "CourseProgramCommandEndOfProgram" }, "CourseProgramCommandEndOfProgram"));
+            Add(deviceErrorArithmetic = new TranslationItem(new[] { "DeviceErrorArithmetic" }, "DeviceErrorArithmetic"));
+            Add(deviceErrorSoftwarelimitNegative = new TranslationItem(new[] { "DeviceErrorSoftwarelimitNegative" }, "DeviceErrorSoftwarelimitNegative"));
+            Add(limitFieldReductionCurrentMinMax = new TranslationItem(new[] { "LimitFieldReductionCurrentMinMax" }, "LimitFieldReductionCurrentMinMax"));
+            Add(limitStartDelayMinMax = new TranslationItem(new[] { "LimitStartDelayMinMax" }, "LimitStartDelayMinMax"));
+            Add(limitTechnicalPosition = new TranslationItem(new[] { "LimitTechnicalPosition" }, "LimitTechnicalPosition"));
+            Add(limitTriggerThresholdCurrentMinMax = new TranslationItem(new[] { "LimitTriggerThresholdCurrentMinMax" }, "LimitTriggerThresholdCurrentMinMax"));
+            Add(limitUnderVoltageAsMinMax = new TranslationItem(new[] { "LimitUnderVoltageAsMinMax" }, "LimitUnderVoltageAsMinMax"));
+            Add(limitVoltagePositiveMinMax = new TranslationItem(new[] { "LimitVoltagePositiveMinMax" }, "LimitVoltagePositiveMinMax"));
+            Add(motorCurrentControlI2tTime = new TranslationItem(new[] { "MotorCurrentControlI2tTime" }, "MotorCurrentControlI2tTime"));
+            Add(motorFilterVelocity1 = new TranslationItem(new[] { "MotorFilterVelocity1" }, "MotorFilterVelocity1"));
+            Add(wizardStepsZalleviaMotorConfigurationNoData = new TranslationItem(new[] { "WizardStepsZalleviaMotorConfigurationNoData" }, "WizardStepsZalleviaMotorConfigurationNoData"));
         }
 
         private TranslationItem interfaceCanOpenAddress;

@@ -105,6 +105,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             sSt = 0,
             sAs = 1,
             dAs = 2,
+            // Written for this build: the CMMS-ST plug-in (194) names its controller type so.
+            CMMS_ST = sSt,
         }
 
         /// <summary>

@@ -12,34 +12,48 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
     /// </summary>
     public class CmmxBaseDialog : BaseDialog
     {
+        private IEditorServiceProvider providerToSet;
+
         public CmmxBaseDialog()
         {
         }
 
-        /// <summary>The provider is set at once (the derived dialogs read Params and Translations while they build their
-        /// controls); the controls built after it get it when the dialog loads.</summary>
+        /// <summary>
+        /// The provider is the dialog's from the start for Params and Translations (the derived dialogs read them while
+        /// they build their controls); it is set as the dialog's ServiceProvider (InitSP, the controls get it) when the
+        /// dialog loads, after the derived constructor has built the controls.
+        /// </summary>
         public CmmxBaseDialog(IEditorServiceProvider serviceProvider)
         {
-            ServiceProvider = serviceProvider;
+            providerToSet = serviceProvider;
         }
 
-        protected override void OnLoad(EventArgs e)
+        private IEditorServiceProvider Provider
         {
-            if (ServiceProvider != null)
-            {
-                Zallevia.EditorSDK.Forms.UserControl.SetServiceProvider(this, ServiceProvider);
-            }
-            base.OnLoad(e);
+            get { return ServiceProvider ?? providerToSet; }
         }
 
         protected CMMXBaseTranslationTable Translations
         {
-            get { return (CMMXBaseTranslationTable)ServiceProvider.TransTable; }
+            get { return (CMMXBaseTranslationTable)Provider.TransTable; }
         }
 
         protected ICMMXBaseVarsT Params
         {
-            get { return (ICMMXBaseVarsT)ServiceProvider.GlobalVariables; }
+            get { return (ICMMXBaseVarsT)Provider.GlobalVariables; }
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            if (ServiceProvider == null && providerToSet != null)
+            {
+                ServiceProvider = providerToSet;
+            }
+            else if (ServiceProvider != null)
+            {
+                Zallevia.EditorSDK.Forms.UserControl.SetServiceProvider(this, ServiceProvider);
+            }
+            base.OnLoad(e);
         }
     }
 }
