@@ -11,12 +11,13 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
     // Not in the checkout; written from its callers, the saved parameter and online files, which write the text with
     // its Base64 signature on the last line and refuse a file whose signature does not verify. The keys are given as RSA
     // key XML. The keys of the first commit are placeholders (the real keys are not in the checkout): with them nothing
-    // can be signed (Sign256 gives null) and no signature verifies.
+    // can be signed (Sign256 throws) and no signature verifies.
     public static class SignAndVerify
     {
         /// <summary>
-        /// The signature of the UTF-8 text, or null when the key can't sign (no RSA private key).
+        /// The signature of the UTF-8 text.
         /// </summary>
+        /// <exception cref="CryptographicException">The key can't sign (it is no RSA private key).</exception>
         public static byte[] Sign256(string content, string rsaKeyXml)
         {
             try
@@ -29,7 +30,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
             }
             catch (Exception e) when (e is CryptographicException || e is FormatException || e is XmlException || e is ArgumentException)
             {
-                return null;
+                throw new CryptographicException("The signing key is not a usable RSA private key.", e);
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using Newtonsoft.Json;
 using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
@@ -151,11 +152,20 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated
         public string GetFileContentWithSignature()
         {
             var jsonContent = JsonConvert.SerializeObject(this, Formatting.Indented);
-            var signature = SignAndVerify.Sign256(jsonContent, RsaKey);
+            string signature;
+            try
+            {
+                signature = Convert.ToBase64String(SignAndVerify.Sign256(jsonContent, RsaKey));
+            }
+            catch (CryptographicException)
+            {
+                signature = string.Empty;
+            }
+
             using (var sw = new StringWriter())
             {
                 sw.WriteLine(jsonContent);
-                sw.Write(signature == null ? string.Empty : Convert.ToBase64String(signature));
+                sw.Write(signature);
                 return sw.ToString();
             }
         }
