@@ -28,7 +28,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
                     return rsa.SignData(Encoding.UTF8.GetBytes(content ?? string.Empty), CryptoConfig.MapNameToOID("SHA256"));
                 }
             }
-            catch (Exception e) when (e is CryptographicException || e is FormatException || e is XmlException || e is ArgumentException)
+            catch (Exception e) when (e is CryptographicException || e is FormatException || e is XmlException || e is System.Security.XmlSyntaxException || e is ArgumentException)
             {
                 throw new CryptographicException("The signing key is not a usable RSA private key.", e);
             }
@@ -52,7 +52,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
                     return rsa.VerifyData(Encoding.UTF8.GetBytes(content ?? string.Empty), CryptoConfig.MapNameToOID("SHA256"), signature);
                 }
             }
-            catch (Exception e) when (e is CryptographicException || e is FormatException || e is XmlException || e is ArgumentException)
+            catch (Exception e) when (e is CryptographicException || e is FormatException || e is XmlException || e is System.Security.XmlSyntaxException || e is ArgumentException)
             {
                 return false;
             }
