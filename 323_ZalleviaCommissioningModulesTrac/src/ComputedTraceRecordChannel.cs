@@ -59,7 +59,7 @@ namespace Zallevia.Commissioning.Modules.Trace
             // Bitmask, Multiplication and Offset all need a primitive, non-bool source type, so
             // decimal, string or struct sources are rejected here before any state is set. The
             // exception leaves no half-built instance behind.
-            if (metaInfo.Computation == Computation.Bitmask
+            if (metaInfo.Computation == Computation.BitMask
                 && (!sourceTraceRecordChannel.ValueType.IsPrimitive || sourceTraceRecordChannel.ValueType == typeof(bool)))
             {
                 throw new ArgumentException($"Bitmask is not support for trace record channels of data type {sourceTraceRecordChannel.ValueType}");
@@ -380,7 +380,7 @@ namespace Zallevia.Commissioning.Modules.Trace
                 // The type pattern is required because Bit exists only on
                 // BitMaskComputationMetaInfo. A Bitmask computation carrying another meta-info
                 // type falls through without producing values.
-                case Computation.Bitmask when metaInfo is BitMaskComputationMetaInfo bitMaskMetaInfo:
+                case Computation.BitMask when metaInfo is BitMaskComputationMetaInfo bitMaskMetaInfo:
                     ApplyBitMask(bitMaskMetaInfo.Bit);
                     break;
 

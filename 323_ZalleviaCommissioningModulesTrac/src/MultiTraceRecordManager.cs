@@ -17,7 +17,7 @@ namespace Zallevia.Commissioning.Modules.Trace
         private IMessenger _messenger;
         private readonly List<IMultiTraceRecord> _multiTraceRecordList = new List<IMultiTraceRecord>();
         private IMultiTraceRecord _selectedMultiTraceRecord;
-        private readonly List<GraphType> _supportedGraphTypes = new List<GraphType>() { GraphType.TwoDimension };
+        private readonly List<GraphType> _supportedGraphTypes = new List<GraphType>() { GraphType.XyPlot };
 
         public MultiTraceRecordManager(Action<object> resolveNeeds)
         {
@@ -274,7 +274,7 @@ namespace Zallevia.Commissioning.Modules.Trace
 
             //check if a graph of the same name already exists for this view. if yes, rename it
             var names = multiTraceRecordCustomView.Graphs.Select(g => g.Name).ToList();
-            var text = LocalizedTexts.TraceRecordGraphText + " ";
+            var text = string.Format(LocalizedTexts.TraceRecordGraphText, string.Empty);
             var counter = 1;
             // Graph names within one view are numbered from 1 and take the first free number, so a
             // gap left by a removed graph is reused. Example: with "Graph 1" and "Graph 3"
@@ -450,7 +450,7 @@ namespace Zallevia.Commissioning.Modules.Trace
 
             //check if a view of the same name already exists. if yes, rename it
             var names = multiTraceRecord.Views.Select(g => g.Name).ToList();
-            var text = LocalizedTexts.TraceRecordViewText + " ";
+            var text = string.Format(LocalizedTexts.TraceRecordViewText, string.Empty);
             var counter = 1;
             // Views use the same first-free-number rule as graphs; names are unique per multi
             // trace record, not across the whole manager.

@@ -14,7 +14,7 @@ namespace Zallevia.Commissioning.Modules.Trace
         private readonly List<Interfaces.ITraceRecord> _traceRecordList = new List<Interfaces.ITraceRecord>();
         private readonly List<Interfaces.Enumerations.GraphType> _supportedGraphTypes = new List<Interfaces.Enumerations.GraphType>
         {
-            Interfaces.Enumerations.GraphType.Oscilloscope
+            Interfaces.Enumerations.GraphType.XyPlot
         };
 
         private bool _combineOnAdd;
@@ -95,7 +95,7 @@ namespace Zallevia.Commissioning.Modules.Trace
                 Messenger?.Send(
                     Interfaces.Messenger.TraceMessageTypeDefines.TraceModeChanged,
                     this,
-                    new Common.Interfaces.Messenger.DataMessageArgs<Interfaces.Enumerations.TraceMode>(_traceMode, message: "TraceModeChanged"),
+                    new Common.Interfaces.Messenger.DataMessageArgs<Interfaces.Enumerations.TraceMode>(_traceMode, loggingMessage: "TraceModeChanged"),
                     nameof(TraceMode));
             }
         }
@@ -116,7 +116,7 @@ namespace Zallevia.Commissioning.Modules.Trace
                 Messenger?.Send(
                     Interfaces.Messenger.TraceMessageTypeDefines.CopyAndBlockViewPortEditChanged,
                     this,
-                    new Common.Interfaces.Messenger.DataMessageArgs<bool>(CopyAndBlockViewPortEdit, message: "CopyAndBlockViewPortEditChanged"),
+                    new Common.Interfaces.Messenger.DataMessageArgs<bool>(CopyAndBlockViewPortEdit, loggingMessage: "CopyAndBlockViewPortEditChanged"),
                     nameof(CopyAndBlockViewPortEdit));
                 OnPropertyChanged(nameof(CopyAndBlockViewPortEdit));
             }
@@ -470,7 +470,7 @@ namespace Zallevia.Commissioning.Modules.Trace
             // Graph names are the localized text, a space and the first free number from 1: with
             // "X 1" and "X 3" present, the new graph is "X 2". Uniqueness holds only within this
             // view.
-            var name = Localization.LocalizedTexts.TraceRecordGraphText + " ";
+            var name = string.Format(Localization.LocalizedTexts.TraceRecordGraphText, string.Empty);
             var ct = 1;
             var newName = name + ct;
             while (similarNames.Contains(newName))
@@ -622,7 +622,7 @@ namespace Zallevia.Commissioning.Modules.Trace
                 .Select(g => g.Name)
                 .ToList();
 
-            var name = Localization.LocalizedTexts.TraceRecordViewText + " ";
+            var name = string.Format(Localization.LocalizedTexts.TraceRecordViewText, string.Empty);
             var ct = 1;
             var newName = name + ct;
             while (similarNames.Contains(newName))

@@ -299,7 +299,7 @@ namespace Zallevia.Commissioning.Modules.Trace
             SelectedTraceRecord = traceRecord;
 
             // if is Mode == Multiple Trace Records Mode Set the Over Plot List
-            if (Parent.TraceMode == TraceMode.VariableNumberOfTraceRecords)
+            if (Parent.TraceMode == TraceMode.OverPlot)
             {
                 CopyTraceRecordToLastOverPlotTraceRecord(traceRecord);
             }

@@ -4,8 +4,8 @@ namespace Zallevia.Commissioning.Modules.Trace.Interfaces
 {
     public enum TriggerType
     {
-        DataTrigger,
-        DiagnosisTrigger
+        Data,
+        Diagnosis
     }
 
     public enum TriggerEvent

@@ -59,7 +59,7 @@ public class TestChannelDataGenerator
         var customColorPicker = new CommonColorPicker();
         // The trigger waits for "channel 3" to fall below threshold 0. The named value is test
         // data.
-        var trigger = new TraceRecordDataTrigger(TriggerEvent.BelowThreshold, 0, (int)CommonColorPicker.TriggerColor, true, "channel 3", new NamedDataValue("one", 1, typeof(int), 0, "named values", string.Empty));
+        var trigger = new TraceRecordDataTrigger(TriggerEvent.FallingEdge, 0, (int)CommonColorPicker.TriggerColor, true, "channel 3", new NamedDataValue("one", 1, typeof(int), 0, "named values", string.Empty));
         // Without a channel named "time", no record is added and UpdateChannels keeps replaying
         // into whatever records already exist.
         var xChannel = _traceRecord.TraceRecordChannels.FirstOrDefault(x => x.Name == "time");

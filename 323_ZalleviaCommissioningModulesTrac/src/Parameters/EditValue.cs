@@ -245,7 +245,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
 
                 var oldValue = Value;
                 // On parse failure Value and the text stay as they are and false is returned.
-                if (TryParseHelper.TryParse(fullBindableValueText, out oldValue))
+                if (TryParseHelper.TryParse(fullBindableValueText, ref oldValue))
                 {
                     BindableValueText = bindableValueText;
                     Value = oldValue;
@@ -271,7 +271,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
             if (value is string textValue)
             {
                 var tValue = default(TType);
-                if (TryParseHelper.TryParse(textValue, out tValue))
+                if (TryParseHelper.TryParse(textValue, ref tValue))
                 {
                     Value = tValue;
                     return true;
@@ -504,7 +504,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
             var noNumbers = !Regex.IsMatch(bindableValueText, @"\d");
             var tValue = Value;
             // Only the success of the parse is used; the parsed value is thrown away.
-            var parseProblem = !TryParseHelper.TryParse(bindableValueText, out tValue);
+            var parseProblem = !TryParseHelper.TryParse(bindableValueText, ref tValue);
 
             return noNumbers || parseProblem;
         }

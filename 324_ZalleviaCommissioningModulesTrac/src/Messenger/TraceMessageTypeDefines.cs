@@ -146,5 +146,26 @@ namespace Zallevia.Commissioning.Modules.Trace.Interfaces.Messenger
         public static readonly IMessageType<DataMessageArgs<ITraceRecordGraph>> TraceRecordCustomViewGraphRemoved =
             new MessageType<DataMessageArgs<ITraceRecordGraph>>(nameof(TraceRecordCustomViewGraphRemoved),
                 new[] { typeof(ITraceRecordCustomView), typeof(IViolateTraceMessengerRules) });
+
+        // The same graph and channel messages for the multi trace record views and graphs.
+        public static readonly IMessageType<DataMessageArgs<IMultiTraceRecordsGraph>> MultiTraceRecordCustomViewGraphAdded =
+            new MessageType<DataMessageArgs<IMultiTraceRecordsGraph>>(nameof(MultiTraceRecordCustomViewGraphAdded),
+                new[] { typeof(IMultiTraceRecordCustomView), typeof(IViolateTraceMessengerRules) });
+
+        public static readonly IMessageType<DataMessageArgs<IMultiTraceRecordsGraph>> MultiTraceRecordCustomViewGraphRemoved =
+            new MessageType<DataMessageArgs<IMultiTraceRecordsGraph>>(nameof(MultiTraceRecordCustomViewGraphRemoved),
+                new[] { typeof(IMultiTraceRecordCustomView), typeof(IViolateTraceMessengerRules) });
+
+        public static readonly IMessageType<DataMessageArgs<IMultiTraceRecordViewGraphChannels>>
+            MultiTraceRecordCustomViewGraphChannelAdded =
+                new MessageType<DataMessageArgs<IMultiTraceRecordViewGraphChannels>>(
+                    nameof(MultiTraceRecordCustomViewGraphChannelAdded),
+                    new[] { typeof(IMultiTraceRecordsGraph), typeof(IViolateTraceMessengerRules) });
+
+        public static readonly IMessageType<DataMessageArgs<IMultiTraceRecordViewGraphChannels>>
+            MultiTraceRecordCustomViewGraphChannelRemoved =
+                new MessageType<DataMessageArgs<IMultiTraceRecordViewGraphChannels>>(
+                    nameof(MultiTraceRecordCustomViewGraphChannelRemoved),
+                    new[] { typeof(IMultiTraceRecordsGraph), typeof(IViolateTraceMessengerRules) });
     }
 }
