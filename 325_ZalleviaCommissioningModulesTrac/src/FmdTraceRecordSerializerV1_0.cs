@@ -8,7 +8,6 @@ using Zallevia.Commissioning.Common.Types;
 using Zallevia.Commissioning.Modules.Trace.Interfaces;
 using Zallevia.Commissioning.Modules.Trace.Interfaces.Enumerations;
 using Zallevia.Commissioning.Modules.Trace.Interfaces.MetaInfos;
-using Zallevia.Commissioning.Modules.Trace.Interfaces.Parameters;
 using Zallevia.Commissioning.Modules.Trace.Interfaces.Serialization;
 using Zallevia.Commissioning.Modules.Trace.MetaInfos;
 using Zallevia.Commissioning.Modules.Trace.Parameters;
@@ -230,7 +229,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
                     computationMetaInfo = new BitMaskComputationMetaInfo(traceRecordChannelExport.Bit.Value);
                 }
             }
-            else if (Computation.Factor.ToString() == traceRecordChannelExport.Computation)
+            else if (Computation.Multiplication.ToString() == traceRecordChannelExport.Computation)
             {
                 if (traceRecordChannelExport.Factor != null)
                 {
@@ -269,31 +268,31 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
                 return null;
             }
 
-            // An unrecognised event string falls back to Equal instead of failing.
-            TriggerEvent triggerEvent = TriggerEvent.Equal;
-            if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.Equal.ToString())
+            // An unrecognised event string falls back to ValueEqual instead of failing.
+            TriggerEvent triggerEvent = TriggerEvent.ValueEqual;
+            if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.ValueEqual.ToString())
             {
-                triggerEvent = TriggerEvent.Equal;
+                triggerEvent = TriggerEvent.ValueEqual;
             }
-            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.NotEqual.ToString())
+            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.ValueChange.ToString())
             {
-                triggerEvent = TriggerEvent.NotEqual;
+                triggerEvent = TriggerEvent.ValueChange;
             }
-            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.GreaterThan.ToString())
+            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.AbsGreater.ToString())
             {
-                triggerEvent = TriggerEvent.GreaterThan;
+                triggerEvent = TriggerEvent.AbsGreater;
             }
-            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.GreaterThanOrEqual.ToString())
+            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.RisingEdge.ToString())
             {
-                triggerEvent = TriggerEvent.GreaterThanOrEqual;
+                triggerEvent = TriggerEvent.RisingEdge;
             }
-            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.LowerThan.ToString())
+            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.FallingEdge.ToString())
             {
-                triggerEvent = TriggerEvent.LowerThan;
+                triggerEvent = TriggerEvent.FallingEdge;
             }
-            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.LowerThanOrEqual.ToString())
+            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.BothEdges.ToString())
             {
-                triggerEvent = TriggerEvent.LowerThanOrEqual;
+                triggerEvent = TriggerEvent.BothEdges;
             }
 
             // Pre-trigger time and colour are decoded before the trigger type is checked, so

@@ -336,8 +336,8 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
 
         private ITraceRecordTrigger CreateTraceRecordTrigger(TraceRecordTriggerExportV1_1 traceRecordTriggerExport)
         {
-            // An unrecognised trigger event name silently falls back to EdgeAtAnyTime.
-            TriggerEvent triggerEvent = TriggerEvent.EdgeAtAnyTime;
+            // An unrecognised trigger event name silently falls back to BothEdges.
+            TriggerEvent triggerEvent = TriggerEvent.BothEdges;
             #region TriggerEvent
 
             // A record without a start condition has no trigger export, so it deserializes to a
@@ -347,29 +347,29 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
                 return null;
             }
 
-            if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.EdgeAtAnyTime.ToString())
+            if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.BothEdges.ToString())
             {
-                triggerEvent = TriggerEvent.EdgeAtAnyTime;
+                triggerEvent = TriggerEvent.BothEdges;
             }
-            else if(traceRecordTriggerExport.TriggerEvent == TriggerEvent.StartedFalling.ToString())
+            else if(traceRecordTriggerExport.TriggerEvent == TriggerEvent.FallingEdge.ToString())
             {
-                triggerEvent = TriggerEvent.StartedFalling;
+                triggerEvent = TriggerEvent.FallingEdge;
             }
-            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.StartedRising.ToString())
+            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.RisingEdge.ToString())
             {
-                triggerEvent = TriggerEvent.StartedRising;
+                triggerEvent = TriggerEvent.RisingEdge;
             }
-            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.FallsBelowLevel.ToString())
+            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.ValueChange.ToString())
             {
-                triggerEvent = TriggerEvent.FallsBelowLevel;
+                triggerEvent = TriggerEvent.ValueChange;
             }
-            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.RisesAboveLevel.ToString())
+            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.AbsGreater.ToString())
             {
-                triggerEvent = TriggerEvent.RisesAboveLevel;
+                triggerEvent = TriggerEvent.AbsGreater;
             }
-            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.Steady.ToString())
+            else if (traceRecordTriggerExport.TriggerEvent == TriggerEvent.ValueEqual.ToString())
             {
-                triggerEvent = TriggerEvent.Steady;
+                triggerEvent = TriggerEvent.ValueEqual;
             }
 
             #endregion

@@ -195,7 +195,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
                     traceRecordExport.TimeChannelId,
                     CreateTraceRecordTrigger(traceRecordExport.TraceRecordTrigger),
                     traceRecordExport.CreationDateTime,
-                    coloringColorPicker: null,
+                    colorPicker: null,
                     graphs: new System.Collections.Generic.List<ITraceRecordCustomView>(),
                     id: traceRecordExport.Id);
 
@@ -208,7 +208,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
                 channels,
                 traceRecordExport.TimeChannelId,
                 CreateTraceRecordTrigger(traceRecordExport.TraceRecordTrigger),
-                coloringColorPicker: null,
+                colorPicker: null,
                 graphs: new System.Collections.Generic.List<ITraceRecordCustomView>(),
                 id: traceRecordExport.Id);
         }
@@ -273,7 +273,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
             // The computation kind is matched by its enum name as text. If the name is unknown or
             // its parameter (Bit, Factor or Offset) is null, the channel is still created with
             // null meta info.
-            if (Interfaces.Enumerations.Computation.Mask.ToString() == traceRecordChannelExport.Computation)
+            if (Interfaces.Enumerations.Computation.BitMask.ToString() == traceRecordChannelExport.Computation)
             {
                 if (traceRecordChannelExport.Bit != null)
                     computationMetaInfo = new MetaInfos.BitMaskComputationMetaInfo((int)traceRecordChannelExport.Bit);
@@ -302,15 +302,15 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
         {
             if (traceRecordTriggerExport == null) return null;
 
-            // Falling is the default, so a trigger event text that matches no known name reads as
-            // Falling.
-            var triggerEvent = Interfaces.TriggerEvent.Falling;
-            if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.Falling.ToString()) triggerEvent = Interfaces.TriggerEvent.Falling;
-            else if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.Rising.ToString()) triggerEvent = Interfaces.TriggerEvent.Rising;
-            else if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.RisingAndFalling.ToString()) triggerEvent = Interfaces.TriggerEvent.RisingAndFalling;
-            else if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.Undefined.ToString()) triggerEvent = Interfaces.TriggerEvent.Undefined;
-            else if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.True.ToString()) triggerEvent = Interfaces.TriggerEvent.True;
-            else if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.False.ToString()) triggerEvent = Interfaces.TriggerEvent.False;
+            // FallingEdge is the default, so a trigger event text that matches no known name reads as
+            // FallingEdge.
+            var triggerEvent = Interfaces.TriggerEvent.FallingEdge;
+            if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.FallingEdge.ToString()) triggerEvent = Interfaces.TriggerEvent.FallingEdge;
+            else if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.RisingEdge.ToString()) triggerEvent = Interfaces.TriggerEvent.RisingEdge;
+            else if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.BothEdges.ToString()) triggerEvent = Interfaces.TriggerEvent.BothEdges;
+            else if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.ValueChange.ToString()) triggerEvent = Interfaces.TriggerEvent.ValueChange;
+            else if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.ValueEqual.ToString()) triggerEvent = Interfaces.TriggerEvent.ValueEqual;
+            else if (traceRecordTriggerExport.TriggerEvent == Interfaces.TriggerEvent.AbsGreater.ToString()) triggerEvent = Interfaces.TriggerEvent.AbsGreater;
             var triggerTime = DataValueHelperV1_0.GetValueFromHexString<double>(traceRecordTriggerExport.PreTriggerTime);
             var color = DataValueHelperV1_0.GetValueFromHexString<int>(traceRecordTriggerExport.ColorRgb);
 

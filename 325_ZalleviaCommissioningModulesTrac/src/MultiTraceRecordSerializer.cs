@@ -34,10 +34,10 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
             {
                 // Csv and Fmd cannot hold several records, so they are refused like any unknown
                 // format.
-                case FileFormat.Csv:
-                case FileFormat.Fmd:
+                case FileFormat.CSV_V1_0:
+                case FileFormat.FMD_V1_0:
                     throw new ArgumentOutOfRangeException("fileFormat", fileFormat, null);
-                case FileFormat.Mfmd:
+                case FileFormat.MFMD_V1_0:
                     return _mfmdTraceSerializerV1_0.Serialize(multiTraceRecord);
                 default:
                     throw new ArgumentOutOfRangeException("fileFormat", fileFormat, null);
@@ -58,12 +58,12 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
         {
             switch (fileFormat)
             {
-                case FileFormat.Csv:
+                case FileFormat.CSV_V1_0:
                     return _csvTraceSerializerV1_0.Serialize(traceRecord);
-                case FileFormat.Fmd:
+                case FileFormat.FMD_V1_0:
                     return _fmdTraceSerializerV1_0.Serialize(traceRecord);
                 // Mfmd is only for multi-record bundles and is refused for a single record.
-                case FileFormat.Mfmd:
+                case FileFormat.MFMD_V1_0:
                 default:
                     throw new ArgumentOutOfRangeException(nameof(fileFormat), fileFormat, null);
             }

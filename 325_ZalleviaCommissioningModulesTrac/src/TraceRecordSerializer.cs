@@ -40,11 +40,11 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
         {
             switch (fileFormat)
             {
-                case FileFormat.Csv:
+                case FileFormat.CSV_V1_0:
                     return CsvTraceSerializerV1_0.Serialize(traceRecord);
-                case FileFormat.Fmd:
+                case FileFormat.FMD_V1_0:
                     return FmdTraceSerializerV1_0.Serialize(traceRecord);
-                case FileFormat.FmdV1_1:
+                case FileFormat.FMD_V1_1:
                     return FmdTraceSerializerV1_1.Serialize(traceRecord);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(fileFormat), fileFormat, null);
