@@ -6,6 +6,16 @@ namespace Zallevia.SuiteUI.PlugInSide.Dialog
     // UI 067, the device services' firmware topology update 251): the usual button sets of ShowMessageDialogAsync.
     // A button's id is the DialogResult it stands for, which the dialog returns when it is pressed.
 
+    /// <summary>The ids of the buttons (those of the suite's DialogResult), which the answers are compared with (the drives
+    /// tool base 059 compares a dialog's answer with them).</summary>
+    public enum DialogButtonType
+    {
+        Cancel = DialogResult.Cancel,
+        No = DialogResult.No,
+        Ok = DialogResult.Ok,
+        Yes = DialogResult.Yes,
+    }
+
     /// <summary>
     /// The usual button sets of a message dialog; each read gives new buttons.
     /// </summary>
