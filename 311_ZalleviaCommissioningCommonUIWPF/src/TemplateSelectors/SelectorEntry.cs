@@ -19,6 +19,11 @@ namespace Zallevia.Commissioning.Common.UI.WPF.TemplateSelectors
         public string SpecialTypeFormatText { get; set; }
 
         /// <summary>
+        /// The name of the data type definition an entry is limited to (read by the value type template selector of 331).
+        /// </summary>
+        public string TypeNameAppendix { get; set; }
+
+        /// <summary>
         /// A dependency property so the template can be bound or given as a resource reference.
         /// </summary>
         public static readonly DependencyProperty DataTemplateProperty =

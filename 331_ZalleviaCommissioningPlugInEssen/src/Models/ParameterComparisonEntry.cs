@@ -185,7 +185,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Models
             }
         }
 
-        public bool IsSafetyParameter => Parameter?.GetAdvancedSafetyParameterDefinition()?.IsSafety ?? false;
+        public bool IsSafetyParameter => Parameter?.GetAdvancedSafetyParameterDefinition()?.isAdvancedSafetyParameterDefinition ?? false;
 
         public bool? ActiveValueIsDifferent => Parameter?.ActiveValueIsDifferent;
 

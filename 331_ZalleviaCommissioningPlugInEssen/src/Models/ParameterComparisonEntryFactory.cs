@@ -2,8 +2,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl.Head
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseControl.Headers;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
-using Zallevia.Commissioning.PlugInEssentials.Interfaces.DataModelServices;
-using Zallevia.Commissioning.PlugInEssentials.Interfaces.PlugIns.DataServices;
 using Zallevia.Commissioning.Common;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
@@ -30,7 +28,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Models
         /// <param name="additionalFilterCondition">An additonal callback to make the check condition more specific per parameter.</param>
         [Obsolete("Use CreateSerializableParameterComparisonEntries with Func<IParameterDefinition, IPhysicalQuantityDefinition, IPhysicalUnitDefinition> instead.")]
         public static IEnumerable<SerializableParameterComparisonEntry> CreateSerializableParameterComparisonEntries(IDataModel dataModel, IEnumerable<IParameterAddress> forceCheckParameters, Func<IPhysicalQuantityDefinition, IPhysicalUnitDefinition> onlinePhysicalUnitRequestFunc, Func<IParameter, bool> additionalFilterCondition = null)
-            => CreateSerializableParameterComparisonEntries(dataModel, forceCheckParameters, onlinePhysicalUnitRequestFunc, additionalFilterCondition, false, null);
+            => CreateSerializableParameterComparisonEntries(dataModel, forceCheckParameters, onlinePhysicalUnitRequestFunc, additionalFilterCondition, false, (string)null);
 
         /// <inheritdoc cref="CreateSerializableParameterComparisonEntries(IDataModel, IEnumerable{IParameterAddress}, Func{IPhysicalQuantityDefinition, IPhysicalUnitDefinition}, Func{IParameter, bool})"/>
         /// <param name="createHeaders">A bool indicating whether <see cref="TextListGroupingControlHeader"/> should be created for each entry.</param>
@@ -62,7 +60,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Models
         /// <inheritdoc cref="CreateSerializableParameterComparisonEntries(IDataModel, IEnumerable{IParameterAddress}, Func{IPhysicalQuantityDefinition, IPhysicalUnitDefinition}, Func{IParameter, bool})"/>
         /// <param name="onlinePhysicalUnitRequestFunc">A func that takes <see cref="IParameterDefinition"/> and <see cref="IPhysicalQuantityDefinition"/> and returns the related online <see cref="IPhysicalUnitDefinition"/>.</param>
         public static IEnumerable<SerializableParameterComparisonEntry> CreateSerializableParameterComparisonEntries(IDataModel dataModel, IEnumerable<IParameterAddress> forceCheckParameters, Func<IParameterDefinition, IPhysicalQuantityDefinition, IPhysicalUnitDefinition> onlinePhysicalUnitRequestFunc, Func<IParameter, bool> additionalFilterCondition = null)
-            => CreateSerializableParameterComparisonEntries(dataModel, forceCheckParameters, onlinePhysicalUnitRequestFunc, additionalFilterCondition, false, null);
+            => CreateSerializableParameterComparisonEntries(dataModel, forceCheckParameters, onlinePhysicalUnitRequestFunc, additionalFilterCondition, false, (string)null);
 
         /// <inheritdoc cref="CreateSerializableParameterComparisonEntries(IDataModel, IEnumerable{IParameterAddress}, Func{IPhysicalQuantityDefinition, IPhysicalUnitDefinition}, Func{IParameter, bool})"/>
         /// <param name="onlinePhysicalUnitRequestFunc">A func that takes <see cref="IParameterDefinition"/> and <see cref="IPhysicalQuantityDefinition"/> and returns the related online <see cref="IPhysicalUnitDefinition"/>.</param>
@@ -167,7 +165,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Models
         /// <inheritdoc cref="CreateParameterComparisonEntries(IDataModel, IEnumerable{IParameterAddress}, Func{IPhysicalQuantityDefinition, IPhysicalUnitDefinition}, Func{IParameter, bool}, bool, string)"/>
         [Obsolete("Use CreateParameterComparisonEntries with Func<IParameterDefinition, IPhysicalQuantityDefinition, IPhysicalUnitDefinition> instead.")]
         public static IEnumerable<ParameterComparisonEntry> CreateParameterComparisonEntries(IDataModel dataModel, IEnumerable<IParameterAddress> forceCheckParameters, Func<IPhysicalQuantityDefinition, IPhysicalUnitDefinition> onlinePhysicalUnitRequestFunc, Func<IParameter, bool> additionalFilterCondition = null)
-            => CreateParameterComparisonEntries(dataModel, forceCheckParameters, onlinePhysicalUnitRequestFunc, additionalFilterCondition, false, null);
+            => CreateParameterComparisonEntries(dataModel, forceCheckParameters, onlinePhysicalUnitRequestFunc, additionalFilterCondition, false, (string)null);
 
         /// <inheritdoc cref="CreateParameterComparisonEntries(IDataModel, IEnumerable{IParameterAddress}, Func{IPhysicalQuantityDefinition, IPhysicalUnitDefinition}, Func{IParameter, bool})"/>
         /// <param name="createHeaders">A bool indicating whether <see cref="TextListGroupingControlHeader"/> should be created for each entry.</param>
@@ -198,7 +196,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Models
         /// <inheritdoc cref="CreateParameterComparisonEntries(IDataModel, IEnumerable{IParameterAddress}, Func{IPhysicalQuantityDefinition, IPhysicalUnitDefinition}, Func{IParameter, bool})"/>
         /// <param name="onlinePhysicalUnitRequestFunc">A func that takes <see cref="IParameterDefinition"/> and <see cref="IPhysicalQuantityDefinition"/> and returns the related online <see cref="IPhysicalUnitDefinition"/>.</param>
         public static IEnumerable<ParameterComparisonEntry> CreateParameterComparisonEntries(IDataModel dataModel, IEnumerable<IParameterAddress> forceCheckParameters, Func<IParameterDefinition, IPhysicalQuantityDefinition, IPhysicalUnitDefinition> onlinePhysicalUnitRequestFunc, Func<IParameter, bool> additionalFilterCondition = null)
-            => CreateParameterComparisonEntries(dataModel, forceCheckParameters, onlinePhysicalUnitRequestFunc, additionalFilterCondition, false, null);
+            => CreateParameterComparisonEntries(dataModel, forceCheckParameters, onlinePhysicalUnitRequestFunc, additionalFilterCondition, false, (string)null);
 
         /// <inheritdoc cref="CreateParameterComparisonEntries(IDataModel, IEnumerable{IParameterAddress}, Func{IPhysicalQuantityDefinition, IPhysicalUnitDefinition}, Func{IParameter, bool})"/>
         /// <param name="onlinePhysicalUnitRequestFunc">A func that takes <see cref="IParameterDefinition"/> and <see cref="IPhysicalQuantityDefinition"/> and returns the related online <see cref="IPhysicalUnitDefinition"/>.</param>

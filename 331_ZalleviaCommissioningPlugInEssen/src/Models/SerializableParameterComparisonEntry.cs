@@ -71,7 +71,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Models
             else
                 OnlineUnit = (onlinePhysicalUnitDefinition?.Symbol ?? parameter?.SelectedPhysicalUnitDefinition?.Symbol)?.Value;
 
-            IsSafetyParameter = parameter?.GetAdvancedSafetyParameterDefinition()?.isSafetyParameter ?? false;
+            IsSafetyParameter = parameter?.GetAdvancedSafetyParameterDefinition()?.isAdvancedSafetyParameterDefinition ?? false;
 
             ActiveValueIsDifferent = parameter?.ActiveValueIsDifferent;
         }

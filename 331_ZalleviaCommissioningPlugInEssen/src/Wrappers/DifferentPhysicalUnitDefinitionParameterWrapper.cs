@@ -1,19 +1,14 @@
 using System;
 using System.ComponentModel;
-using Zallevia.Commissioning.Common.Interfaces.Localization;
 using Zallevia.Commissioning.Common.Interfaces.Types;
-using Zallevia.Commissioning.Common.ValueHandling.IssueHandling.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
-using Zallevia.Commissioning.DataModel.Interfaces.Localization;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValueBase;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.TransientParameter;
 using Zallevia.Commissioning.DataModel.Parameters.TransientParameter;
 using Zallevia.Commissioning.DataModel.UI.WPF.ExternalSourceResolver;
 using Zallevia.Commissioning.DataModel.UI.WPF.Wrappers;
-using Zallevia.Commissioning.DataModel.Units;
-using Zallevia.Commissioning.PlugInEssentials.DataModel.Units;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
@@ -95,7 +90,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
                     OnPropertyChanged(nameof(IsValid));
                     break;
 
-                case nameof(IHaveObjectValue.ObjectValue):
+                case nameof(ICalculable.ObjectValue):
                     if (!_inApply)
                     {
                         if (_transientShadowCopy is { } transientShadowCopy)
@@ -121,26 +116,24 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
         /// Password defaults are masked, but only when there is text; a null text stays null rather
         /// than showing dots.
         /// </summary>
-        public override string DefaultText => Parameter?.DataTypeDefinition.Name == (LocalizedString)"password" && Parameter?.ObjectValueToString(
-                                                  ObjectDefault) !=
+        public override string DefaultText => Parameter?.DataTypeDefinition.Name == (LocalizedString)"password" && Parameter?.ObjectValueToString(ObjectDefault, true) !=
                                               null
             ? "●●●●●●●●"
-            : Parameter?.ObjectValueToString(ObjectDefault);
+            : Parameter?.ObjectValueToString(ObjectDefault, true);
 
 
-        public override string MinimumText => Parameter?.ObjectValueToString(ObjectMinimum);
+        public override string MinimumText => Parameter?.ObjectValueToString(ObjectMinimum, true);
 
-        public override string MaximumText => Parameter?.ObjectValueToString(ObjectMaximum);
+        public override string MaximumText => Parameter?.ObjectValueToString(ObjectMaximum, true);
 
-        public override string AdditionalDefaultText => Parameter?.DataTypeDefinition.Name == (LocalizedString)"password" && Parameter?.ObjectValueToString(
-                                                            ObjectAdditionalDefault) !=
+        public override string AdditionalDefaultText => Parameter?.DataTypeDefinition.Name == (LocalizedString)"password" && Parameter?.ObjectValueToString(ObjectAdditionalDefault, true) !=
                                                         null
             ? "●●●●●●●●"
-            : Parameter?.ObjectValueToString(ObjectAdditionalDefault);
+            : Parameter?.ObjectValueToString(ObjectAdditionalDefault, true);
 
-        public override string AdditionalMinimumText => Parameter?.ObjectValueToString(ObjectAdditionalMinimum);
+        public override string AdditionalMinimumText => Parameter?.ObjectValueToString(ObjectAdditionalMinimum, true);
 
-        public override string AdditionalMaximumText => Parameter?.ObjectValueToString(ObjectAdditionalMaximum);
+        public override string AdditionalMaximumText => Parameter?.ObjectValueToString(ObjectAdditionalMaximum, true);
 
         /// <summary>
         /// Text edits go to the copy, and its value change then reaches the original through the
@@ -181,11 +174,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
                                                            _newPhysicalUnitDefinition,
                                                            Parameter.SavedValue);
 
-        public override string LastSavedValueText => Parameter?.DataTypeDefinition.Name == (LocalizedString)"password" && Parameter?.ObjectValueToString(
-                                                         ObjectLastSavedValue) !=
+        public override string LastSavedValueText => Parameter?.DataTypeDefinition.Name == (LocalizedString)"password" && Parameter?.ObjectValueToString(ObjectLastSavedValue, true) !=
                                                      null
             ? "●●●●●●●●"
-            : Parameter?.ObjectValueToString(ObjectLastSavedValue);
+            : Parameter?.ObjectValueToString(ObjectLastSavedValue, true);
 
         /// <summary>
         /// Limits and defaults are read from the original on each access and converted, so they
