@@ -4,37 +4,34 @@ using System.Windows;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
 {
-    // Declared nowhere in the checkout; written from its callers (copy of a parameter address, copy of a dedicated
-    // parameter list): the clipboard text is set without letting a clipboard held by another program throw.
+    // Declared nowhere in the checkout; written from its callers (the dedicated parameter list copy of the data model
+    // module UI 321 and the copy-address adorner of the plug-in essentials 331 write text to the clipboard with it).
 
     /// <summary>
-    /// Sets clipboard text; a clipboard that is busy is tried again a few times.
+    /// Writes to the clipboard, trying again while another process holds it open.
     /// </summary>
     public static class SafeClipboard
     {
-        private const int Attempts = 5;
+        private const int Attempts = 10;
 
-        /// <summary>
-        /// Puts the text on the clipboard; false when the clipboard stayed busy.
-        /// </summary>
+        /// <summary>Sets the text; false when the clipboard stayed busy.</summary>
         public static bool SetText(string text, TextDataFormat format = TextDataFormat.UnicodeText)
         {
-            for (var attempt = 1; ; attempt++)
+            for (var attempt = 0; attempt < Attempts; attempt++)
             {
                 try
                 {
-                    Clipboard.SetText(text ?? string.Empty, format);
+                    Clipboard.SetText(text, format);
                     return true;
-                }
-                catch (ExternalException) when (attempt < Attempts)
-                {
-                    Thread.Sleep(50);
                 }
                 catch (ExternalException)
                 {
-                    return false;
+                    // CLIPBRD_E_CANT_OPEN: another process has the clipboard open.
+                    Thread.Sleep(10);
                 }
             }
+
+            return false;
         }
     }
 }
