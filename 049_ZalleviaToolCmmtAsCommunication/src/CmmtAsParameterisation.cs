@@ -163,7 +163,7 @@ namespace Zallevia.Tool.CmmtAs.Communication
                     // The callback runs after reporting, so the log entry exists before the caller
                     // reacts to the result.
                     callback?.Invoke(result);
-                });
+                }, null);
                 return;
             }
             callback?.Invoke(null);

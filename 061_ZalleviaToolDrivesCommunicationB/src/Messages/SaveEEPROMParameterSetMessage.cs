@@ -30,6 +30,15 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
 		}
 
 		/// <inheritdoc />
+		public override bool BlockTransferCompatible => false;
+
+		/// <inheritdoc />
+		public override System.Type[] RequestParameters => new[] { typeof(ushort), typeof(ushort), typeof(ushort) };
+
+		/// <inheritdoc />
+		public override System.Type[] ResponseParameters => new[] { typeof(ushort), typeof(ushort) };
+
+		/// <inheritdoc />
 		public override string MethodName => "Save EEPROM Parameter Set";
 
 		/// <inheritdoc />

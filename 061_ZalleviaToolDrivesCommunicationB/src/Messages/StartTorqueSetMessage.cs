@@ -89,6 +89,15 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
 		public long LimitStrokePositive { get; }
 
 		
+        /// <inheritdoc />
+        public override bool BlockTransferCompatible => false;
+
+        /// <inheritdoc />
+        public override System.Type[] RequestParameters => new[] { typeof(float), typeof(float), typeof(bool), typeof(long), typeof(long) };
+
+        /// <inheritdoc />
+        public override System.Type[] ResponseParameters => new[] { typeof(ushort) };
+
         /// <summary>
         /// The name of the BIN1.0 Start Torque Set method.
         /// </summary>

@@ -63,6 +63,15 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
 			this.BrakeSelector = brakeSelector;
 		}
 
+        /// <inheritdoc />
+        public override bool BlockTransferCompatible => false;
+
+        /// <inheritdoc />
+        public override System.Type[] RequestParameters => new[] { typeof(float), typeof(float), typeof(uint) };
+
+        /// <inheritdoc />
+        public override System.Type[] ResponseParameters => new[] { typeof(ushort) };
+
         /// <summary>
         /// The name of the BIN1.0 Start Torque With Brake Set method.
         /// </summary>
