@@ -21,6 +21,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
             : base(message, innerException)
         {
         }
+
+        protected DrivesException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
     }
 
     /// <summary>A communication method of the plug-in failed or timed out.</summary>
@@ -79,6 +84,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
         }
 
         public ComportNotAvailableException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>The device did not take (or give back) TORNETOR control.</summary>
+    [Serializable]
+    public class EnableTornetorException : DrivesException
+    {
+        public EnableTornetorException()
+        {
+        }
+
+        public EnableTornetorException(string message)
             : base(message)
         {
         }
