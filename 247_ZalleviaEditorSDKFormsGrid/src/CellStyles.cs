@@ -652,6 +652,8 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		{
 			Default,
 			SingleClickEdit,
+			/// <summary>The plain behaviour (Default) under the name the drive plug-ins' grids use.</summary>
+			Simple = Default,
 			/// <summary>Edited as a combo box: a click opens the list (the drive plug-ins' name for SingleClickEdit).</summary>
 			ComboBox = SingleClickEdit,
 			/// <summary>Chosen from the list as the data cells are edited (the drive plug-ins' name for Default).</summary>

@@ -28,6 +28,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
         }
     }
 
+    /// <summary>A password could not be set or checked (e.g. the device is already protected).</summary>
+    [Serializable]
+    public class PasswordException : DrivesException
+    {
+        public PasswordException()
+        {
+        }
+
+        public PasswordException(string message)
+            : base(message)
+        {
+        }
+    }
+
     /// <summary>A communication method of the plug-in failed or timed out.</summary>
     [Serializable]
     public class CommunicationMethodExecutionException : DrivesException

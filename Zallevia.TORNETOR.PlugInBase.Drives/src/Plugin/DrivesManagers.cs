@@ -35,6 +35,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return "ComSettings"; }
         }
 
+        /// <summary>Whether the plug-in's channel uses the generic (multi-parameter FEDP) methods.</summary>
+        protected bool P_Generic { get; set; }
+
         protected virtual bool AllowDownloadCancel { get { return false; } }
         protected virtual bool AllowUploadCancel { get { return false; } }
         protected virtual bool UseNewProgressDialog { get { return false; } }
@@ -106,8 +109,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return true;
         }
 
+        /// <summary>Goes offline; a device still online first gets its TORNETOR control back (DisableTornetorControl).</summary>
         public override void GoOffline()
         {
+            if (Online) DisableTornetorControl();
             base.GoOffline();
             SetOnlineStatus(false);
         }
@@ -304,7 +309,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual void DisableChecksum() { }
         protected virtual void EnableOperationInDevice() { }
         protected virtual void DisableOperationInDevice() { }
-        protected virtual void DisableTornetorControl() { }
+        /// <summary>Gives up TORNETOR control of the device (the channel file's WriteTORNETORControlDisable, where it has one).</summary>
+        protected virtual void DisableTornetorControl()
+        {
+            if (MethodList["WriteTORNETORControlDisable"] != null) ExecuteSyncMethod("WriteTORNETORControlDisable");
+            if (DrivesVars != null) DrivesVars.Drives.Device.Status.TORNETORControl.Value = false;
+        }
         protected virtual void StoreDataInDevice() { }
 
         protected virtual HistoryLogList GetFormattedHistory(object[] historyItems)

@@ -8,15 +8,144 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     /// <summary>The state of the device (LEDs for the drive states) shown in a page.</summary>
     public class DrivesDeviceStateUserControl : Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.BaseUserControl
     {
+        /// <summary>The drive's state: TORNETOR control, enable, error (and warning) and the further states' LEDs.</summary>
+        protected readonly Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.DeviceStateUserControl deviceStateUserControl =
+            new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.DeviceStateUserControl { Dock = DockStyle.Fill };
+
+        private readonly GroupBox brakeGroup = new GroupBox { Text = "Brake", Dock = DockStyle.Bottom, Height = 48 };
+        private readonly CheckBox brakeActive = new CheckBox { Text = "Brake active", AutoSize = true, Location = new System.Drawing.Point(8, 20) };
+        private readonly Label statusCode = new Label { Dock = DockStyle.Bottom, Height = 18, Visible = false };
+        private Zallevia.EditorSDK.Data.BoolVar brakeActiveVar, brakeEnabledVar;
+        private bool updatingBrake;
+
+        public DrivesDeviceStateUserControl()
+        {
+            brakeGroup.Controls.Add(brakeActive);
+            Controls.Add(deviceStateUserControl);
+            Controls.Add(statusCode);
+            Controls.Add(brakeGroup);
+            brakeActive.CheckedChanged += (sender, e) =>
+            {
+                if (updatingBrake) return;
+                // the box shows the device's state; a click asks for the other one
+                updatingBrake = true;
+                brakeActive.Checked = !brakeActive.Checked;
+                updatingBrake = false;
+                MethodInvoker handler = BrakeActiveChangeRequested;
+                if (handler != null) handler();
+            };
+            deviceStateUserControl.TORNETORControlChangeRequested += () =>
+            {
+                var dataManager = ServiceProvider as DrivesDataManager;
+                var control = TORNETORControlVar;
+                if (dataManager != null && control != null) dataManager.SetTORNETORControlInDevice(!control.Value, true);
+            };
+            deviceStateUserControl.ControllerEnabledChanged += enabled =>
+            {
+                var dataManager = ServiceProvider as DrivesDataManager;
+                if (dataManager != null) dataManager.SetEnableOperationInDevice(enabled);
+            };
+            deviceStateUserControl.ButtonAcknowledgeClicked += () =>
+            {
+                if (ServiceProvider != null) ServiceProvider.SendCommand("AcknowledgeErrorCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            };
+        }
+
+        /// <summary>The user asked to engage or release the brake.</summary>
+        public event MethodInvoker BrakeActiveChangeRequested;
+
+        public bool WarningVisible
+        {
+            get { return deviceStateUserControl.WarningLEDVisible; }
+            set { deviceStateUserControl.WarningLEDVisible = value; }
+        }
+
+        /// <summary>Whether the device's status code is shown.</summary>
+        public bool StatusCodeVisible
+        {
+            get { return statusCode.Visible; }
+            set { statusCode.Visible = value; }
+        }
+
+        /// <summary>Whether the brake box is shown.</summary>
+        public bool BrakeVisible
+        {
+            get { return brakeGroup.Visible; }
+            set { brakeGroup.Visible = value; }
+        }
+
+        /// <summary>Whether the device can be controlled here (TORNETOR control, enable, brake).</summary>
+        public bool GroupBoxDeviceControlEnabled
+        {
+            get { return deviceStateUserControl.Enabled; }
+            set { deviceStateUserControl.Enabled = value; brakeGroup.Enabled = value; }
+        }
+
+        /// <summary>Whether warnings can be acknowledged as errors are.</summary>
+        public bool WarningAcknowledgeable { get; set; }
+
+        /// <summary>Whether the brake is engaged (shown in the brake box).</summary>
+        public Zallevia.EditorSDK.Data.BoolVar BrakeActiveVar
+        {
+            get { return brakeActiveVar; }
+            set { LinkBrake(ref brakeActiveVar, value); }
+        }
+
+        /// <summary>Whether the brake can be switched.</summary>
+        public Zallevia.EditorSDK.Data.BoolVar BrakeEnabledVar
+        {
+            get { return brakeEnabledVar; }
+            set { LinkBrake(ref brakeEnabledVar, value); }
+        }
+
+        private Zallevia.EditorSDK.Data.BoolVar TORNETORControlVar
+        {
+            get { return deviceStateUserControl.TORNETORControlVar; }
+        }
+
         protected override void InitSP()
         {
             base.InitSP();
+            var variables = ServiceProvider.GlobalVariables;
+            deviceStateUserControl.TORNETORControlVar = (Zallevia.EditorSDK.Data.BoolVar)variables[DrivesConstants.Params.Drives.Device.Status.TORNETORControl.FullName];
+            deviceStateUserControl.ControllerEnabledVar = (Zallevia.EditorSDK.Data.BoolVar)variables[DrivesConstants.Params.Drives.Device.Status.EnableOperation.FullName];
+            deviceStateUserControl.ErrorVar = (Zallevia.EditorSDK.Data.BoolVar)variables["Drives.Device.Status.Error"];
             SetupLEDs();
+        }
+
+        protected override void CleanupSP()
+        {
+            deviceStateUserControl.TORNETORControlVar = null;
+            deviceStateUserControl.ControllerEnabledVar = null;
+            deviceStateUserControl.ErrorVar = null;
+            base.CleanupSP();
         }
 
         /// <summary>Binds the LEDs to the device state variables.</summary>
         protected virtual void SetupLEDs()
         {
+        }
+
+        private void LinkBrake(ref Zallevia.EditorSDK.Data.BoolVar field, Zallevia.EditorSDK.Data.BoolVar value)
+        {
+            if (field != null) field.ValueChanged -= BrakeValueChanged;
+            field = value;
+            if (field != null) field.ValueChanged += BrakeValueChanged;
+            UpdateBrake();
+        }
+
+        private void BrakeValueChanged(object sender, EventArgs e)
+        {
+            if (InvokeRequired) BeginInvoke(new MethodInvoker(UpdateBrake));
+            else UpdateBrake();
+        }
+
+        private void UpdateBrake()
+        {
+            updatingBrake = true;
+            if (brakeActiveVar != null) brakeActive.Checked = brakeActiveVar.Value;
+            if (brakeEnabledVar != null) brakeActive.Enabled = brakeEnabledVar.Value;
+            updatingBrake = false;
         }
     }
 
