@@ -133,6 +133,11 @@ namespace Zallevia.TORNETOR.PlugInBase
         /// <summary>Name of the variable that holds the unit types (when the plug-in has a unit table).</summary>
         public const string UnitTypesVariableName = "UnitTypes";
 
+        /// <summary>Adds the variables the plug-in base keeps beside the plug-in's own (before they are initialised).</summary>
+        protected virtual void AddVariables(VariableCollection variables)
+        {
+        }
+
         /// <summary>The plug-in's unit types (null: the plug-in has none).</summary>
         protected virtual Zallevia.EditorSDK.Unit.UnitTypeTable CreateUnitTable()
         {
@@ -162,6 +167,7 @@ namespace Zallevia.TORNETOR.PlugInBase
                 // the unit types as variables: expressions read a unit's precision or factor ({UnitTypes.Current.EditPrecision})
                 variables.Add(new Zallevia.EditorSDK.Unit.UnitTypeTableVar(units, UnitTypesVariableName));
             }
+            AddVariables(variables);
             SetService(typeof(VariableCollection), variables);
             // the variables attach their expressions and validators once the calculator factory is known
             variables.BeginInit();

@@ -427,12 +427,17 @@ namespace Zallevia.EditorSDK.Forms.Trace
             }
         }
 
+        /// <summary>The name of the persistence file in a persistence folder.</summary>
+        public const string PersistenceFileName = "TracePersistence.bin";
+
         private string PersistenceFile()
         {
             if (ServiceProvider == null || string.IsNullOrEmpty(traceManager.TracePersistencePathVariableName)) return null;
             Zallevia.EditorSDK.Data.Variable variable = ServiceProvider.GlobalVariables.TryGetVariable(traceManager.TracePersistencePathVariableName);
             string path = variable != null ? variable.Value.StringValue : null;
-            return string.IsNullOrEmpty(path) ? null : path;
+            if (string.IsNullOrEmpty(path)) return null;
+            // a folder (the device's folder, as the drive plug-ins give it) holds the file under a name of its own
+            return Directory.Exists(path) ? Path.Combine(path, PersistenceFileName) : path;
         }
 
         private void ShowTraces()

@@ -2,6 +2,7 @@
 // of the drive data manager): the first commit holds no declaration.
 using System;
 using System.IO;
+using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 
@@ -135,6 +136,31 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 }
             }
             return units;
+        }
+
+        /// <summary>Name of the interface settings the drives base adds where the plug-in has none of its own.</summary>
+        public const string DefaultComSettingsVariableName = "ComSettings";
+
+        /// <summary>
+        /// Where the plug-in's comm manager keeps the base's name of the interface settings (ComSettings) and the
+        /// plug-in has no such variable, the settings of a device on TCP are added: ComSettings.IP (the address as a
+        /// number, 127.0.0.1) and ComSettings.Port (8803, the parameter text channel of the drive stand-in).
+        /// </summary>
+        protected override void AddVariables(VariableCollection variables)
+        {
+            base.AddVariables(variables);
+            DrivesCommManager comm = Plugin != null ? Plugin.DrivesCommManager : null;
+            if (comm == null || variables.IndexOf(DefaultComSettingsVariableName) >= 0) return;
+            System.Reflection.PropertyInfo property = comm.GetType().GetProperty("ComSettingsVariableName");
+            if (property == null || property.DeclaringType != typeof(DrivesCommManager)) return;
+            var settings = new ComplexVar(DefaultComSettingsVariableName);
+            var ip = new UIntVar("IP");
+            ip.Value = 0x7F000001u;
+            var port = new IntVar("Port");
+            port.Value = 8803;
+            settings.Add(ip);
+            settings.Add(port);
+            variables.Add(settings);
         }
 
         /// <summary>OnOnlineChanged runs whenever Drives.Device.Status.Online changes.</summary>

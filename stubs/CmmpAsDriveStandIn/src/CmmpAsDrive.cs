@@ -362,6 +362,63 @@ namespace CmmpAsDriveStandIn
             }
         }
 
+        private static bool IsHex(string text)
+        {
+            if (text.Length == 0 || text.Length > 16) return false;
+            foreach (char c in text)
+                if (!Uri.IsHexDigit(c)) return false;
+            return true;
+        }
+
+        /// <summary>
+        /// Takes the CAN objects of a list (the object table of another drive family, e.g. the CMMX plug-ins' channel
+        /// file): one object a line, "IIIISS VALUE" with index and subindex in hex and the value in hex, or
+        /// "IIIISS 'TEXT'" for a text object; '#' starts a comment.
+        /// </summary>
+        public void LoadCanObjects(string file)
+        {
+            lock (_lock)
+            {
+                foreach (string raw in System.IO.File.ReadAllLines(file))
+                {
+                    string line = raw.Trim();
+                    if (line.Length == 0 || line[0] == '#') continue;
+                    int space = line.IndexOf(' ');
+                    string address = (space < 0 ? line : line.Substring(0, space)).ToUpperInvariant();
+                    string value = space < 0 ? "0" : line.Substring(space + 1).Trim();
+                    // the value ends at its closing quote (a text) or at the first blank; a comment may follow
+                    if (value.StartsWith("'") && value.IndexOf('\'', 1) > 0) value = value.Substring(0, value.IndexOf('\'', 1) + 1);
+                    else if (value.IndexOf(' ') > 0) value = value.Substring(0, value.IndexOf(' '));
+                    int index = int.Parse(address.Substring(0, 4), NumberStyles.AllowHexSpecifier);
+                    int sub = int.Parse(address.Substring(4, 2), NumberStyles.AllowHexSpecifier);
+                    long key = Key(0, index) << 8 | (uint)sub;
+                    if (value.Length >= 2 && value[0] == '\'' && value[value.Length - 1] == '\'')
+                    {
+                        _values.Remove(key);
+                        _canStrings[address] = value.Substring(1, value.Length - 2);
+                    }
+                    else
+                    {
+                        _canStrings.Remove(address);
+                        _values[key] = long.Parse(value, NumberStyles.AllowHexSpecifier);
+                    }
+                }
+                _saved = new Dictionary<long, long>(_values);
+            }
+        }
+
+        /// <summary>The value of a CAN object (index, subindex) as the parameter text channel gives it (hex or text); null if unknown.</summary>
+        public string GetCanObject(int index, int subIndex)
+        {
+            lock (_lock)
+            {
+                string address = index.ToString("X4", CultureInfo.InvariantCulture) + subIndex.ToString("X2", CultureInfo.InvariantCulture);
+                if (_canStrings.TryGetValue(address, out var text)) return text;
+                return _values.TryGetValue(Key(0, index) << 8 | (uint)subIndex, out var value)
+                    ? (value & 0xFFFFFFFF).ToString("X8", CultureInfo.InvariantCulture) : null;
+            }
+        }
+
         /// <summary>Whether answers to telegrams without a checksum carry one (the drive's checksum setting).</summary>
         public bool ChecksumAnswers { get; set; } = true;
 
@@ -378,15 +435,25 @@ namespace CmmpAsDriveStandIn
             var address = command.Substring(1, 6).ToUpperInvariant();
             var index = int.Parse(address.Substring(0, 4), NumberStyles.AllowHexSpecifier);
             var sub = int.Parse(address.Substring(4, 2), NumberStyles.AllowHexSpecifier);
-            if (_canStrings.TryGetValue(address, out var text))
-                return "=" + address + ":" + text;
             var key = Key(0, index) << 8 | (uint)sub;
             if (command[0] == '=')
             {
                 var valueText = command.Substring(8);
-                _values[key] = long.Parse(valueText, NumberStyles.AllowHexSpecifier);
+                if (IsHex(valueText))
+                {
+                    _canStrings.Remove(address);
+                    _values[key] = long.Parse(valueText, NumberStyles.AllowHexSpecifier);
+                }
+                else
+                {
+                    // a text object (a VString: names, and numbers with a fraction): kept as it is written
+                    _values.Remove(key);
+                    _canStrings[address] = valueText;
+                }
                 return "=" + address + ":" + valueText;
             }
+            if (_canStrings.TryGetValue(address, out var text))
+                return "=" + address + ":" + text;
             return _values.TryGetValue(key, out var value) ? "=" + address + ":" + (value & 0xFFFFFFFF).ToString("X8", CultureInfo.InvariantCulture) : "ERR!";
         }
 
@@ -469,11 +536,21 @@ namespace CmmpAsDriveStandIn
     public static class Program
     {
         /// <summary>
-        /// Usage: CmmpAsDriveStandIn.exe [address=127.0.0.1] [port=8802] [parPort]; runs until Enter is pressed. With a
-        /// third argument the parameter text channel (CAN object telegrams, CR-terminated) listens on that TCP port.
+        /// Usage: CmmpAsDriveStandIn.exe [address=127.0.0.1] [port=8802] [parPort] [--objects FILE]; runs until Enter is
+        /// pressed. With a third argument the parameter text channel (CAN object telegrams, CR-terminated) listens on that
+        /// TCP port; --objects loads CAN objects from a list (e.g. cmmx-objects.txt, the objects of the CMMX plug-ins).
         /// </summary>
         public static int Main(string[] args)
         {
+            // --objects FILE (anywhere): the CAN objects of a list (LoadCanObjects)
+            string objectsFile = null;
+            var positional = new List<string>();
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--objects" && i + 1 < args.Length) objectsFile = args[++i];
+                else positional.Add(args[i]);
+            }
+            args = positional.ToArray();
             var address = IPAddress.Parse(args.Length > 0 ? args[0] : "127.0.0.1");
             if (!IPAddress.IsLoopback(address))
             {
@@ -484,6 +561,11 @@ namespace CmmpAsDriveStandIn
             using (var drive = new CmmpAsDrive(address, port))
             using (var par = args.Length > 2 ? new ParTextServer(drive, address, int.Parse(args[2], CultureInfo.InvariantCulture)) : null)
             {
+                if (objectsFile != null)
+                {
+                    drive.LoadCanObjects(objectsFile);
+                    Console.WriteLine("CAN objects of " + objectsFile + " loaded.");
+                }
                 Console.WriteLine($"CMMP-AS stand-in listening on {address}:{drive.Port} (UDP)" +
                                   (par != null ? $" and {address}:{par.Port} (TCP, parameter text channel)" : "") + ". Press Enter to stop.");
                 Console.ReadLine();
