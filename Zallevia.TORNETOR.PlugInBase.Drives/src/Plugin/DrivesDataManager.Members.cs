@@ -163,6 +163,38 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             variables.Add(settings);
         }
 
+        /// <summary>Copies the project's values into the variable clone (arrays take the project's length first).</summary>
+        public void CopyValuesToClone()
+        {
+            if (GlobalVariablesClone == null) return;
+            foreach (Variable variable in GlobalVariables)
+            {
+                Variable target = GlobalVariablesClone.TryGetVariable(variable.Name);
+                if (target == null || target == variable) continue;
+                MatchArrayLengths(variable, target);
+                target.GetValueFrom(variable, false);
+            }
+        }
+
+        private static void MatchArrayLengths(Variable source, Variable target)
+        {
+            var sourceArray = source as ArrayVar;
+            var targetArray = target as ArrayVar;
+            if (sourceArray != null && targetArray != null && sourceArray.Count != targetArray.Count)
+            {
+                targetArray.SyncFrom(sourceArray);
+                return;
+            }
+            var sourceComplex = source as ComplexVar;
+            var targetComplex = target as ComplexVar;
+            if (sourceComplex == null || targetComplex == null) return;
+            foreach (Variable member in sourceComplex.Members)
+            {
+                Variable targetMember = targetComplex.TryGetVariable(member.Name);
+                if (targetMember != null) MatchArrayLengths(member, targetMember);
+            }
+        }
+
         /// <summary>OnOnlineChanged runs whenever Drives.Device.Status.Online changes.</summary>
         protected override void AfterInit()
         {

@@ -268,6 +268,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
 
         private bool UploadToClone(CommunicationAdapter[] adapters)
         {
+            // the clone starts as the project: what the upload does not read stays as it is in the project
+            DrivesDataManager data = base.Plugin.DataManager as DrivesDataManager;
+            if (data != null && cloneMethods.Count > 0) data.CopyValuesToClone();
             return Run(adapters, true, cloneMethods.Count > 0 ? cloneMethods : MethodList);
         }
 

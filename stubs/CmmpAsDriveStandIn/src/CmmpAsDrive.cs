@@ -407,6 +407,21 @@ namespace CmmpAsDriveStandIn
             }
         }
 
+        /// <summary>Takes one CAN object of a list line ("IIIISS VALUE" or "IIIISS 'TEXT'").</summary>
+        public void LoadCanObjectLine(string line)
+        {
+            string file = System.IO.Path.GetTempFileName();
+            try
+            {
+                System.IO.File.WriteAllText(file, line + Environment.NewLine);
+                LoadCanObjects(file);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
+
         /// <summary>The value of a CAN object (index, subindex) as the parameter text channel gives it (hex or text); null if unknown.</summary>
         public string GetCanObject(int index, int subIndex)
         {
