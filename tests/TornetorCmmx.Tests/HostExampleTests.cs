@@ -1,0 +1,45 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using CmmpAsDriveStandIn;
+using Xunit;
+
+namespace TornetorCmmx.Tests
+{
+    /// <summary>The example host's start (README): it loads the CMMX plug-in, shows it, goes online against the stand-in and closes.</summary>
+    public class HostExampleTests
+    {
+        [Fact]
+        public void ExampleHostOpensTheCmmxPlugInAndGoesOnline()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            using (var drive = new CmmpAsDrive(IPAddress.Loopback, 0))
+            using (var par = new ParTextServer(drive, IPAddress.Loopback, 0))
+            {
+                drive.LoadCanObjects(Path.Combine(dir, "cmmx-objects.txt"));
+                var start = new ProcessStartInfo("mono",
+                    "\"" + Path.Combine(dir, "TornetorHostExample.exe") + "\" \"" + Path.Combine(dir, "TornetorCmmx.Tests.dll") +
+                    "\" TornetorCmmx.Tests.TestCmmxPlugIn --device 127.0.0.1:" + par.Port + " --online --exit")
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                    WorkingDirectory = dir
+                };
+                using (Process host = Process.Start(start))
+                {
+                    string output = host.StandardOutput.ReadToEnd();
+                    string errors = host.StandardError.ReadToEnd();
+                    Assert.True(host.WaitForExit(120000));
+                    Assert.True(host.ExitCode == 0, output + errors);
+                    Assert.Contains("initialized: TornetorCmmx.Tests.TestCmmxPlugIn", output);
+                    Assert.Contains("window shows: Zallevia.TORNETOR.PlugInBase.Drives.Forms.MainControl", output);
+                    Assert.Contains("online: True", output);
+                    Assert.Contains("closed", output);
+                }
+                Assert.True(drive.Requests > 0);
+            }
+        }
+    }
+}
