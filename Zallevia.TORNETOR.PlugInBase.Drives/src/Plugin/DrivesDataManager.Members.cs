@@ -2,6 +2,7 @@
 // of the drive data manager): the first commit holds no declaration.
 using System;
 using System.IO;
+using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 
@@ -108,6 +109,58 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     if (warning != null) device.Status.WarningDescription.Value = warning.TranslationKey;
                 }
             }
+        }
+
+        /// <summary>
+        /// The unit types of the plug-in: for each assembly of the plug-in's class and its bases, the unit file
+        /// &lt;assembly&gt;.Units.xml beside it, if there is one; a derived plug-in's types replace those of the same name.
+        /// </summary>
+        protected override Zallevia.EditorSDK.Unit.UnitTypeTable CreateUnitTable()
+        {
+            var assemblies = new System.Collections.Generic.List<System.Reflection.Assembly>();
+            for (Type t = base.Plugin.GetType(); t != null; t = t.BaseType)
+            {
+                if (!assemblies.Contains(t.Assembly)) assemblies.Insert(0, t.Assembly);
+            }
+            Zallevia.EditorSDK.Unit.UnitTypeTable units = null;
+            foreach (System.Reflection.Assembly assembly in assemblies)
+            {
+                string file = Path.Combine(Path.GetDirectoryName(assembly.Location), assembly.GetName().Name + ".Units.xml");
+                if (!File.Exists(file)) continue;
+                var loaded = new Zallevia.EditorSDK.Unit.UnitTypeTable(file);
+                if (units == null) units = new Zallevia.EditorSDK.Unit.UnitTypeTable();
+                foreach (Zallevia.EditorSDK.Unit.UnitType unitType in ((System.Collections.IDictionary)loaded).Values)
+                {
+                    if (units.Contains(unitType.Name)) units.Remove(unitType.Name);
+                    units.Add(unitType);
+                }
+            }
+            return units;
+        }
+
+        /// <summary>Name of the interface settings the drives base adds where the plug-in has none of its own.</summary>
+        public const string DefaultComSettingsVariableName = "ComSettings";
+
+        /// <summary>
+        /// Where the plug-in's comm manager keeps the base's name of the interface settings (ComSettings) and the
+        /// plug-in has no such variable, the settings of a device on TCP are added: ComSettings.IP (the address as a
+        /// number, 127.0.0.1) and ComSettings.Port (8803, the parameter text channel of the drive stand-in).
+        /// </summary>
+        protected override void AddVariables(VariableCollection variables)
+        {
+            base.AddVariables(variables);
+            DrivesCommManager comm = Plugin != null ? Plugin.DrivesCommManager : null;
+            if (comm == null || variables.IndexOf(DefaultComSettingsVariableName) >= 0) return;
+            System.Reflection.PropertyInfo property = comm.GetType().GetProperty("ComSettingsVariableName");
+            if (property == null || property.DeclaringType != typeof(DrivesCommManager)) return;
+            var settings = new ComplexVar(DefaultComSettingsVariableName);
+            var ip = new UIntVar("IP");
+            ip.Value = 0x7F000001u;
+            var port = new IntVar("Port");
+            port.Value = 8803;
+            settings.Add(ip);
+            settings.Add(port);
+            variables.Add(settings);
         }
 
         /// <summary>OnOnlineChanged runs whenever Drives.Device.Status.Online changes.</summary>
