@@ -23,7 +23,7 @@ namespace Commissioning.Tests
     public class DeviceDataModelTests
     {
         // The plug-ins derive their drive and internal-parameter models; these are the smallest such models.
-        private sealed class DriveDataModel : EngpXmlDrivesDataModel
+        internal sealed class DriveDataModel : EngpXmlDrivesDataModel
         {
             public DriveDataModel(IEnumerable<(string, uint)> info) : base(info)
             {
@@ -48,7 +48,7 @@ namespace Commissioning.Tests
             return dataModel;
         }
 
-        private static DriveDataModel Drive() => Load(new DriveDataModel(new[] { ("4711_DUO-A.xml", 1u) }), "4711_DUO-A.xml", Definitions.DualAxisDrive);
+        internal static DriveDataModel Drive() => Load(new DriveDataModel(new[] { ("4711_DUO-A.xml", 1u) }), "4711_DUO-A.xml", Definitions.DualAxisDrive);
 
         [Fact]
         public void DriveDataModel_HoldsTheAxesParametersInTheirToolGroup()

@@ -1,7 +1,10 @@
 using System;
+using System.IO;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
+using System.Windows.Threading;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
 {
@@ -48,7 +51,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
         /// </summary>
         public Task InvalidateCanExecuteAsync()
         {
-            var dispatcher = Application.Current?.Dispatcher;
+            var dispatcher = GetApplicationDispatcher();
             if (dispatcher == null || dispatcher.CheckAccess())
             {
                 CanExecuteChanged?.Invoke(this, EventArgs.Empty);
@@ -57,5 +60,24 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
 
             return dispatcher.InvokeAsync(() => CanExecuteChanged?.Invoke(this, EventArgs.Empty)).Task;
         }
+
+        /// <summary>
+        /// The dispatcher of the running application; null without one, also where the WPF framework is not there at all
+        /// (Mono has no PresentationFramework, so the view models run without a UI thread).
+        /// </summary>
+        private static Dispatcher GetApplicationDispatcher()
+        {
+            try
+            {
+                return GetCurrentApplicationDispatcher();
+            }
+            catch (FileNotFoundException)
+            {
+                return null;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static Dispatcher GetCurrentApplicationDispatcher() => Application.Current?.Dispatcher;
     }
 }

@@ -29,7 +29,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
     /// One pasted or imported parameter beside its target parameter. The pasted value is compared with the target's
     /// value in the form the copy wrote it (hex text of the raw value for numbers, the index for enumerations), so the
     /// comparison does not depend on units or the culture. The pasted value itself is held in a transient parameter of
-    /// the pasted data type, in the unit it was copied in.
+    /// the pasted data type, in the unit it was copied in. The wrappers the views show are made when they are first read.
     /// </summary>
     public sealed class ImportOrPasteParameterComparisonEntry : ObservableBase, IImportOrPasteParameterComparisonEntry
     {
@@ -37,6 +37,10 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
         private bool _isExpanded = true;
         private bool _isSecondExpanded = true;
         private bool _isThirdExpanded = true;
+        private readonly string _numberDecimalSeparator;
+        private readonly IDataTypeDefinition _pastedDataTypeDefinition;
+        private IParameterViewerTemplateUser _parameterWrapper;
+        private IParameterViewerTemplateUser _projectValueParameterWrapper;
 
         public ImportOrPasteParameterComparisonEntry(
             IParameter parameter,
@@ -52,7 +56,6 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
             Parameter = parameter ?? throw new ArgumentNullException(nameof(parameter));
             DedicatedParameterCopyPasteData = dedicatedParameterCopyPasteData ?? throw new ArgumentNullException(nameof(dedicatedParameterCopyPasteData));
 
-            ParameterWrapper = new ReadableParameterWrapper(parameter, null);
             Header = new ComponentAddressListGroupingControlHeader(parameter.ComponentAddress);
             SecondHeader = secondHeaderText == null ? null : new TextListGroupingControlHeader(secondHeaderText, Header);
             ThirdHeader = thirdHeaderText == null ? null : new TextListGroupingControlHeader(thirdHeaderText, Header, SecondHeader);
@@ -60,8 +63,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
             NewValueIsDifferent = CompareWithTarget(parameter, dedicatedParameterCopyPasteData);
             ProjectUnitDefinition = projectUnitDefinition ?? unionUnitDefinition ?? parameter.SelectedPhysicalUnitDefinition;
             PastedUnitDefinition = pastedUnitDefinition ?? ProjectUnitDefinition;
-            ProjectValueParameterWrapper = CreatePastedValueWrapper(parameter, dedicatedParameterCopyPasteData, numberDecimalSeparator,
-                pastedDataTypeDefinition ?? parameter.DataTypeDefinition, PastedUnitDefinition);
+            _numberDecimalSeparator = numberDecimalSeparator;
+            _pastedDataTypeDefinition = pastedDataTypeDefinition ?? parameter.DataTypeDefinition;
         }
 
         public event EventHandler<DataEventArgs<bool>> IsCheckedChanged;
@@ -73,10 +76,11 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
         public IDataModel DataModel { get; set; }
 
         /// <summary>The target parameter.</summary>
-        public IParameterViewerTemplateUser ParameterWrapper { get; }
+        public IParameterViewerTemplateUser ParameterWrapper => _parameterWrapper ??= CreateParameterWrapper(Parameter);
 
         /// <summary>The pasted value, in the data type and unit it was copied in; null when its type is not known here.</summary>
-        public IParameterViewerTemplateUser ProjectValueParameterWrapper { get; }
+        public IParameterViewerTemplateUser ProjectValueParameterWrapper => _projectValueParameterWrapper ??=
+            CreatePastedValueWrapper(Parameter, DedicatedParameterCopyPasteData, _numberDecimalSeparator, _pastedDataTypeDefinition, PastedUnitDefinition);
 
         public IPhysicalUnitDefinition ProjectUnitDefinition { get; }
 
@@ -189,6 +193,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
             }
         }
 
+        private static IParameterViewerTemplateUser CreateParameterWrapper(IParameter parameter) => new ReadableParameterWrapper(parameter, null);
+
         private static IParameterViewerTemplateUser CreatePastedValueWrapper(IParameter parameter, IDedicatedParameterCopyPasteData pasted,
             string numberDecimalSeparator, IDataTypeDefinition dataTypeDefinition, IPhysicalUnitDefinition unitDefinition)
         {
@@ -219,8 +225,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
         protected override void DisposeManaged()
         {
             base.DisposeManaged();
-            (ParameterWrapper as IDisposable)?.Dispose();
-            (ProjectValueParameterWrapper as IDisposable)?.Dispose();
+            (_parameterWrapper as IDisposable)?.Dispose();
+            (_projectValueParameterWrapper as IDisposable)?.Dispose();
         }
     }
 }
