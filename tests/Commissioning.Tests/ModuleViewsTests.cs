@@ -13,6 +13,7 @@ using Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopy
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.ImportOrPasteParametersComparison.Interfaces;
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.Extensions;
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfigurationProfiles.Wizards;
+using Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList;
 
 namespace Commissioning.Tests
 {
@@ -77,6 +78,28 @@ namespace Commissioning.Tests
             // Only unsigned integer signals offer bits (the firmware version and the debounce time).
             var bits = groups.BitParameterTreeCreate("All Signals", Array.Empty<ISignal>());
             Assert.Equal(2, bits.First().ItemsList.Count);
+        }
+
+        [Fact]
+        public void WatchListRows_ShowTheWatchedSignals_AndFollowTheirValues()
+        {
+            var (manager, dataModel, messenger) = ModulesTests.Setup();
+            var watchList = new ModulesTests.InputModuleWatchList(dataModel) { Messenger = messenger, DataModelManager = () => manager };
+            watchList.Initialize();
+            var signals = watchList.GetSignalGroupTree().SelectMany(x => x.SignalGroupList.Items).OfType<IValueSignal>().ToList();
+            watchList.AddWatchedParameter(signals.Single(x => x.Address.ToString() == "P4.0.0"));
+
+            var rows = watchList.SelectedSignals.Select(x => new ValueSignalWrapper(x, manager.IndexOf(x.DataModel))).ToList();
+            rows.Sort();
+
+            Assert.Equal(new[] { "P2.0.0", "P4.0.0" }, rows.Select(x => x.AddressString));
+            Assert.Equal(new[] { "3", "1.50" }, rows.Select(x => x.BindableValueText));
+            Assert.Equal("0000000000000011", rows[0].GetObjectValueAsBitString().Replace(" ", string.Empty));
+            var changes = new List<string>();
+            rows[0].PropertyChanged += (_, e) => changes.Add(e.PropertyName);
+            Set(dataModel, "P2.0.0", "5");
+            Assert.Equal("5", rows[0].BindableValueText);
+            Assert.Contains("BindableValueText", changes);
         }
 
         [Fact]
