@@ -107,7 +107,12 @@ namespace _3S.CoDeSys.Core.StandIn
         /// <summary>The registered classes that implement T (commands, editor factories, wizards ...), by their GUIDs.</summary>
         public static IEnumerable<Guid> FindTypes<T>()
         {
-            return ComponentManager.Singleton.PlugInCache.GetTypesFast(typeof(T).FullName, null);
+            return FindTypes(typeof(T));
+        }
+
+        public static IEnumerable<Guid> FindTypes(Type interfaceType)
+        {
+            return ComponentManager.Singleton.PlugInCache.GetTypesFast(interfaceType.FullName, null);
         }
     }
 
@@ -199,6 +204,8 @@ namespace _3S.CoDeSys.Core.StandIn
 
         internal void Remove(Project project)
         {
+            foreach (DeviceEditorView view in Host.Engine.Frame.Views.OfType<DeviceEditorView>().Where(v => v.ProjectHandle == project.Handle).ToList())
+                Host.Engine.EditorManager.CloseEditor(view);
             projects.Remove(project);
             Host.ObjectManager.RemoveProject(project.Handle);
         }
