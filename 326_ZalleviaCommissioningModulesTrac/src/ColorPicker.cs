@@ -4,7 +4,7 @@ using System.Windows.Media;
 using Zallevia.Commissioning.Common.UI.WPF.Extensions;
 
 using CommonColor = Zallevia.Commissioning.Common.Types.Color;
-using CommonColorPicker = Zallevia.Commissioning.Common.UI.WPF.ColorPicker;
+using CommonColorPicker = Zallevia.Commissioning.Modules.Trace.Interfaces.CommonColorPicker;
 using MediaColor = System.Windows.Media.Color;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF
@@ -31,7 +31,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF
         /// </summary>
         public static MediaColor DefaultColor { get; } = CommonColorPicker.DefaultColor.ToMediaColor();
 
-        public static MediaColor TriggerColor => CommonColorPicker.TriggerColorInfo.ToMediaColor();
+        public static MediaColor TriggerColor => CommonColorPicker.TriggerColor.ToMediaColor();
 
         public MediaColor Next()
         {

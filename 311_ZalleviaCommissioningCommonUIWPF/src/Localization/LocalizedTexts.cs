@@ -36,5 +36,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Localization
         // Read by the trace profile name wizard (321) and the trace views (326); no designer in the checkout has its text,
         // so the resource has none and the lookup gives null.
         public static string EnteredTextContainsIllegalCharactersText => ResourceManager.GetString("EnteredTextContainsIllegalCharactersText", Culture);
+
+        public static string EnteredTextIsTooLongText => ResourceManager.GetString("EnteredTextIsTooLongText", Culture);
     }
 }

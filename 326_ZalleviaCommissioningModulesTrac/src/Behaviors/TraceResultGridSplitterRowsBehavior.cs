@@ -181,7 +181,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Behaviors
                             UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
                             Converter = new TraceRecordChannelsPrimaryAxisVisibilityConverter()
                         };
-                        addChannelTipo.SetBinding(VisibilityProperty, visibilityBinding);
+                        addChannelTipo.SetBinding(UIElement.VisibilityProperty, visibilityBinding);
                     }
                 }
 

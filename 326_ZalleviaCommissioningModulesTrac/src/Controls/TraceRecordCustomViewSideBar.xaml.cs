@@ -3,12 +3,6 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
   using System.Windows;
   using System.Windows.Controls;
 
-  using Zallevia.Commissioning.Modules.Trace.Interfaces.RecordSeries;
-  using Zallevia.Commissioning.Modules.Trace.Interfaces.RecordSeries.Interval;
-  using Zallevia.Commissioning.Modules.Trace.Interfaces.RecordSeries.Points;
-  using Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls.SubControls.Charts.Chart;
-  using Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls.SubControls.Charts.Multi;
-  using Zallevia.Commissioning.Modules.Trace.UI.WPF.Data;
 
   using Microsoft.Xaml.Behaviors;
 

@@ -6,8 +6,6 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
   using System.Windows.Controls;
 
   using Zallevia.Commissioning.Modules.Trace.UI.WPF.Behaviors;
-  using Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls.SubControls.Charts.Chart;
-  using Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls.SubControls.Charts.Single;
 
   /// <summary>
   /// Interaktionslogik für TraceRecordsControl.xaml

@@ -15,6 +15,7 @@ using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.UI.WPF;
 using Zallevia.Commissioning.Common.UI.WPF.Helpers;
+using Zallevia.Commissioning.Common.UI.WPF.Interfaces;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseControl.Headers;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.Common.UI.WPF.ViewModels;
@@ -624,7 +625,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
 
                 // ZoomMode is ExtentsAll while the chart data is built, so a new chart fits its
                 // data. It is set back to Free only when old ranges are about to be applied.
-                _selectedTraceRecordViewModel.InitChartData(GraphType.ContentChart);
+                _selectedTraceRecordViewModel.InitChartData(GraphType.XyPlot);
 
                 // Old Graph and New Graph have the same layout (equal number and type of channels), copy the old viewport settings.
                 if (_selectedTraceRecordViewModel != null && sameChannelLayout)

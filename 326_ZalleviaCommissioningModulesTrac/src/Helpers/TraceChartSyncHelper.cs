@@ -7,7 +7,6 @@ using SciChart.Charting.Visuals;
 using SciChart.Charting.Visuals.Axes;
 using SciChart.Charting.Visuals.Events;
 using SciChart.Charting.Visuals.RenderableSeries;
-using SciChart.Charting.Visuals.TradeChart;
 using SciChart.Core.Utility.Mouse;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Helpers

@@ -1,10 +1,10 @@
 using Zallevia.Commissioning.Common.UI.WPF;
-using Zallevia.Commissioning.Modules.Trace.UI.WPF.Extensions;
 using Zallevia.Commissioning.Modules.Trace.UI.WPF.SciChartImplementations;
 using Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels;
 using SciChart.Charting;
 using SciChart.Charting.Model.ChartData;
 using SciChart.Charting.Visuals;
+using SciChart.Charting.Visuals.Annotations;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

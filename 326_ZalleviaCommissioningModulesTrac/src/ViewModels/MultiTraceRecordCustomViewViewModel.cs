@@ -13,16 +13,12 @@ using Zallevia.Commissioning.Common.Interfaces.TimeMeasurement;
 using Zallevia.Commissioning.Common.Messenger;
 using Zallevia.Commissioning.Common.TimeMeasurement;
 using Zallevia.Commissioning.Common.UI.WPF;
-using Zallevia.Commissioning.Common.UI.WPF.EventHandlers;
 using Zallevia.Commissioning.Common.UI.WPF.Helpers;
-using Zallevia.Commissioning.Common.UI.WPF.HostDialogServices.ToolHostDialogServices;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.Wizards;
 using Zallevia.Commissioning.Common.UI.WPF.ViewModels;
-using Zallevia.Commissioning.Modules.Trace.Extensions;
 using Zallevia.Commissioning.Modules.Trace.Interfaces;
 using Zallevia.Commissioning.Modules.Trace.Interfaces.Enumerations;
-using Zallevia.Commissioning.Modules.Trace.Interfaces.Isolation;
 using Zallevia.Commissioning.Modules.Trace.Interfaces.Messenger;
 using Zallevia.Commissioning.Modules.Trace.Interfaces.Serialization;
 using Zallevia.Commissioning.Modules.Trace.UI.WPF.Helpers;
@@ -469,7 +465,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                 DialogIcon.Question,
                 DialogButtons.YesNo);
 
-            if (task == DialogResult.Yes)
+            if (task == (int)DialogResult.Yes)
             {
                 var manager = MultiTraceRecordManager?.Invoke();
                 manager?.RemoveCustomView(MultiTraceRecordCustomView);
@@ -593,7 +589,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                 DialogIcon.Question,
                 DialogButtons.YesNo);
 
-            if (task == DialogResult.Yes)
+            if (task == (int)DialogResult.Yes)
             {
                 RemoveGraphFromMultiTraceRecordsGraph(multiTraceRecordsGraph);
                 return true;
@@ -950,7 +946,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
                         // Serialize the data
                         var serializedTraceData = traceRecordSerializer.Serialize(_multiTraceRecord,
-                            FileFormat.ZalleviaConfigurationFile);
+                            FileFormat.MFMD_V1_0);
                         // Throwing here routes an empty result into the catch block below, so the
                         // user sees the text "No multi trace data available."
                         if (serializedTraceData == null || !serializedTraceData.Any())
@@ -961,7 +957,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                             timeStampBeforeSerialize,
                             DateTime.Now.Ticks, $"MultiTraceRecordViewModel.ExportMultiTraceAsync - Serialize: {Name}");
                         Messenger?.Send<DataMessageArgs<ITimeMeasureInformation>>(
-                            Common.Interfaces.CommonMessageTypeDefines.SendTimeMeasureInformation, this,
+                            Common.Interfaces.Messenger.CommonMessageTypeDefines.SendTimeMeasureInformation, this,
                             new DataMessageArgs<ITimeMeasureInformation>(timeMeasureInformation, LoggingLevel.Info,
                                 timeMeasureInformation.DisplayText));
 

@@ -93,7 +93,7 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
     /// <summary>
     /// The type of the selected graph in the graph.
     /// </summary>
-    public Interfaces.Enumerations.GraphType SelectedGraphType
+    public Trace.Interfaces.Enumerations.GraphType SelectedGraphType
     {
         get => TraceRecordGraph.GraphType;
         set
@@ -160,7 +160,7 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
     /// <summary>
     /// true if the selected graph type is a box graph
     /// </summary>
-    public bool IsBoxPlotSelected => SelectedGraphType == Interfaces.Enumerations.GraphType.BoxPlot;
+    public bool IsBoxPlotSelected => SelectedGraphType == Trace.Interfaces.Enumerations.GraphType.BoxPlot;
 
     /// <summary>
     /// the messenger for this viewmodel.
@@ -251,25 +251,25 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
     }
 
     /// <summary>
-    /// Unknown graph types fall back to Curve. The property setter returns early when the type is
+    /// Unknown graph types fall back to XyPlot. The property setter returns early when the type is
     /// unchanged, so the notification and the time-context update are repeated here to keep them in
     /// step.
     /// </summary>
-    private void OnChartTypeChanged(Interfaces.Enumerations.GraphType graphType)
+    private void OnChartTypeChanged(Trace.Interfaces.Enumerations.GraphType graphType)
     {
         switch (graphType)
         {
-            case Interfaces.Enumerations.GraphType.Curve:
-                SelectedGraphType = Interfaces.Enumerations.GraphType.Curve;
+            case Trace.Interfaces.Enumerations.GraphType.XyPlot:
+                SelectedGraphType = Trace.Interfaces.Enumerations.GraphType.XyPlot;
                 break;
-            case Interfaces.Enumerations.GraphType.BoxPlot:
-                SelectedGraphType = Interfaces.Enumerations.GraphType.BoxPlot;
+            case Trace.Interfaces.Enumerations.GraphType.BoxPlot:
+                SelectedGraphType = Trace.Interfaces.Enumerations.GraphType.BoxPlot;
                 break;
-            case Interfaces.Enumerations.GraphType.Saw:
-                SelectedGraphType = Interfaces.Enumerations.GraphType.Saw;
+            case Trace.Interfaces.Enumerations.GraphType.Histogram:
+                SelectedGraphType = Trace.Interfaces.Enumerations.GraphType.Histogram;
                 break;
             default:
-                SelectedGraphType = Interfaces.Enumerations.GraphType.Curve;
+                SelectedGraphType = Trace.Interfaces.Enumerations.GraphType.XyPlot;
                 break;
         }
         OnPropertyChanged(nameof(IsBoxPlotSelected));
@@ -706,7 +706,7 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
             OnMultiTraceRecordCustomViewGraphChannelRemoved);
         
         messenger?.Register<DataMessageArgs<(string, string)>>(
-            Common.Interfaces.CommonMessageTypeDefines.TraceRecordNameUpdated,
+            Common.Interfaces.Messenger.CommonMessageTypeDefines.TraceRecordNameUpdated,
             OnTraceRecordNameUpdated);
     }
 
@@ -749,7 +749,7 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
             OnMultiTraceRecordCustomViewGraphChannelRemoved);
         
         messenger?.Deregister<DataMessageArgs<(string, string)>>(
-            Common.Interfaces.CommonMessageTypeDefines.TraceRecordNameUpdated,
+            Common.Interfaces.Messenger.CommonMessageTypeDefines.TraceRecordNameUpdated,
             OnTraceRecordNameUpdated);
     }
 
@@ -825,7 +825,7 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
     }
 
     internal void SetSupportedGraphTypesForMultiTrace(
-        IEnumerable<Interfaces.Enumerations.GraphType> multiTraceSupportedGraphTypes)
+        IEnumerable<Trace.Interfaces.Enumerations.GraphType> multiTraceSupportedGraphTypes)
     {
         TraceRecordViewModel?.SetSupportedGraphTypesCustomView(multiTraceSupportedGraphTypes);
     }

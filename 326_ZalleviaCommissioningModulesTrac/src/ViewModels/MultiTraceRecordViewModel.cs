@@ -637,7 +637,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                             catch (IOException)
                             {
                                 toolHostDialogService.ShowMessageDialogAsync(string.Format(LocalizedTexts.FileBlockedByOtherProcessText, saveFileDialog.FileName),
-                                    LocalizedTexts.FileBlockedByOtherProcessTitle).Wait();
+                                    LocalizedTexts.FileBlockedByOtherProcessTitle, DialogIcon.Error, DialogButtons.Ok).Wait();
                             }
                         }
                     }
@@ -718,7 +718,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                         {
                             Int64 startTicks = DateTime.Now.Ticks;
 
-                            byte[] bytes = _multiTraceRecordSerializer.Serialize(MultiTraceRecord, FileFormat.Mfmd);
+                            byte[] bytes = _multiTraceRecordSerializer.Serialize(MultiTraceRecord, FileFormat.MFMD_V1_0);
 
                             if (!(bytes?.Any() ?? false))
                             {
@@ -741,7 +741,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                         }
                         catch (Exception ex)
                         {
-                            toolHostDialogService.ShowMessageDialogAsync(ex.Message, "Error...");
+                            toolHostDialogService.ShowMessageDialogAsync(ex.Message, "Error...", DialogIcon.Error, DialogButtons.Ok);
                         }
                     }
                 });

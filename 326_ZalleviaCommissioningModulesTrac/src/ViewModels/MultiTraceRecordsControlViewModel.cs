@@ -12,6 +12,7 @@ using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.UI.WPF;
 using Zallevia.Commissioning.Common.UI.WPF.Helpers;
+using Zallevia.Commissioning.Common.UI.WPF.Interfaces;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.Common.UI.WPF.ViewModels;
 using Zallevia.Commissioning.Modules.Trace.Interfaces;
@@ -701,7 +702,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                 var message = string.Empty;
                 switch (e.RemoveTraceMode)
                 {
-                    case RemoveTraceMode.One:
+                    case RemoveTraceMode.Single:
                         message = LocalizedTexts.MultiTraceVisualizationDeleteTraceText;
                         break;
                     case RemoveTraceMode.All:
@@ -718,13 +719,13 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
                 // With no dialog service, the answer defaults to No, so nothing is deleted without
                 // confirmation.
-                DialogMessageBoxResult result = DialogMessageBoxResult.No;
+                DialogResult result = DialogResult.No;
                 if (deleteTracesTask != null)
                 {
-                    result = await deleteTracesTask;
+                    result = (DialogResult)await deleteTracesTask;
                 }
 
-                if (result == DialogMessageBoxResult.Yes)
+                if (result == DialogResult.Yes)
                 {
                     List<MultiTraceRecordViewModel> multiTraceRecordViewModels;
                     lock (_traceResultsLock)
@@ -733,7 +734,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                     }
                     switch (e.RemoveTraceMode)
                     {
-                        case RemoveTraceMode.One:
+                        case RemoveTraceMode.Single:
                             {
                                 if (multiTraceRecordViewModels?.Count == 0 || !(sender is MultiTraceRecordViewModel multiTraceResultWrapper))
                                 {

@@ -3,7 +3,6 @@
 using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.EventArgs;
 using Zallevia.Commissioning.Common.Extensions;
-using Zallevia.Commissioning.Common.Interfaces.Constants.Logging;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.Types;
 using Zallevia.Commissioning.Common.UI.WPF.Extensions;
@@ -11,7 +10,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Helpers;
 using Zallevia.Commissioning.Modules.Trace.Interfaces;
 using Zallevia.Commissioning.Modules.Trace.Parameters;
 using Zallevia.Commissioning.Modules.Trace.UI.WPF.SciChartImplementations.LabelProviders;
-using Zallevia.Commissioning.Modules.Trace.UI.WPF.SciChartImplementations.PointMarker;
 using Zallevia.Commissioning.Modules.Trace.UI.WPF.SciChartImplementations.TickProviders;
 using Zallevia.Commissioning.Modules.Trace.UI.WPF.Wizards;
 using SciChart.Charting.ChartModifiers;
@@ -518,7 +516,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             {
                 string value = $"{e.GetType()}: Error during the creation of TraceRecordWrapper: {DisplayName}\nStackTrace:{e.StackTrace}";
 
-                Messenger?.Logger?.Error(value, emitter: nameof(GetNewLineSeries));
+                Messenger?.Logger?.Error(value, methodName: nameof(GetNewLineSeries));
             }
 
             return null;
@@ -565,7 +563,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                 {
                     string value = $"{e.GetType()}: Error during the creation of TraceRecordWrapper: {DisplayName}\nStackTrace:{e.StackTrace}";
 
-                    Messenger?.Logger?.Error(value, emitter: nameof(GetNewBoxSeries));
+                    Messenger?.Logger?.Error(value, methodName: nameof(GetNewBoxSeries));
                 }
             }
 
@@ -640,7 +638,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                 {
                     string value = $"{e.GetType()}: Error during the creation of TraceRecordWrapper: {DisplayName}\nStackTrace:{e.StackTrace}";
 
-                    Messenger?.Logger?.Error(value, emitter: nameof(GetNewHistogramSeries));
+                    Messenger?.Logger?.Error(value, methodName: nameof(GetNewHistogramSeries));
                 }
             }
 
@@ -710,7 +708,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             }
             catch (Exception e)
             {
-                Messenger?.Logger?.Error($"{e.GetType()}: Error during the creation of TraceRecordWrapper: {DisplayName}\nStackTrace:{e.StackTrace}", emitter: nameof(GetNewAxis));
+                Messenger?.Logger?.Error($"{e.GetType()}: Error during the creation of TraceRecordWrapper: {DisplayName}\nStackTrace:{e.StackTrace}", methodName: nameof(GetNewAxis));
             }
 
             return null;
@@ -769,7 +767,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             {
                 string value = $"{e.GetType()}: Error during the creation of TraceRecordWrapper: {DisplayName}\nStackTrace:{e.StackTrace}";
 
-                Messenger?.Logger?.Error(value, emitter: nameof(GetNewAxisModifier));
+                Messenger?.Logger?.Error(value, methodName: nameof(GetNewAxisModifier));
             }
 
             return null;
@@ -910,7 +908,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             catch (Exception e)
             {
                 Messenger?.Logger?.Error($"{e} : Cannot create DataSeries for {fullVariableName}",
-                                         emitter: nameof(CreateXyDataSeries));
+                                         methodName: nameof(CreateXyDataSeries));
                 return null;
             }
         }
@@ -947,7 +945,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             catch (Exception e)
             {
                 Messenger?.Logger?.Error($"{e} : Cannot create BoxPlotDataSeries for {fullVariableName}",
-                                         emitter: nameof(CreateBoxPlotDataSeries));
+                                         methodName: nameof(CreateBoxPlotDataSeries));
                 return null;
             }
         }
@@ -1042,7 +1040,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             catch (Exception e)
             {
                 Messenger?.Logger?.Error($"{e} : Cannot create BoxPlotDataSeries for {fullVariableName}",
-                                         emitter: nameof(CreateHistogramPlotDataSeries));
+                                         methodName: nameof(CreateHistogramPlotDataSeries));
                 return null;
             }
         }

@@ -12,16 +12,12 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Media.Imaging;
 using Zallevia.Commissioning.Common.Interfaces;
-using Zallevia.Commissioning.Common.Interfaces.CommonWorkflowTouchpoints;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.Interfaces.TimeMeasurement;
-using Zallevia.Commissioning.Common.Interfaces.UserManagement.MnMAccessControl;
 using Zallevia.Commissioning.Common.TimeMeasurement;
 using Zallevia.Commissioning.Common.UI.WPF;
 using Zallevia.Commissioning.Common.UI.WPF.Helpers;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
-using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.Messages;
-using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.Wizard;
 using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.Wizards;
 using Zallevia.Commissioning.Common.UI.WPF.ViewModels;
 using Zallevia.Commissioning.Modules.Trace.Interfaces;
@@ -366,7 +362,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             // nothing is removed.
             var result = await HostDialogService?.Invoke()?.ShowMessageDialogAsync(confirmationText, LocalizedTexts.TraceVisualizationDeleteTraceTitle, DialogIcon.Question,
                 DialogButtons.YesNo);
-            if (result != DialogResult.Yes)
+            if (result != (int)DialogResult.Yes)
             {
                 return false;
             }
@@ -632,7 +628,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                     {
                         try
                         {
-                            var savedData = _traceRecordSerializer.Serialize(_traceRecord, FileFormat.CSV);
+                            var savedData = _traceRecordSerializer.Serialize(_traceRecord, FileFormat.CSV_V1_0);
                             // A null serializer result is turned into an exception so that the
                             // same error dialog as for write failures reports it.
                             if (savedData == null)
@@ -746,7 +742,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                             return;
                         }
 
-                        var savedData = traceRecordSerializer.Serialize(_traceRecord, FileFormat.FMD);
+                        var savedData = traceRecordSerializer.Serialize(_traceRecord, FileFormat.FMD_V1_0);
 
                         // Both null and empty results count as no data and are shown through the
                         // error dialog.
@@ -944,7 +940,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             // result is null and the view stays.
             var result = await HostDialogService?.Invoke()?.ShowMessageDialogAsync(confirmationText, LocalizedTexts.TraceViewVisualizationDeleteTraceTitle, DialogIcon.Question,
                 DialogButtons.YesNo);
-            if (result != DialogResult.Yes)
+            if (result != (int)DialogResult.Yes)
             {
                 return;
             }

@@ -203,24 +203,23 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
         {
             switch (graphType)
             {
-                // Any type not listed here falls back to Average.
-                case GraphType.Average:
-                    GraphTypeSelected = GraphType.Average;
+                // Any type not listed here falls back to XyPlot.
+                case GraphType.XyPlot:
+                    GraphTypeSelected = GraphType.XyPlot;
                     break;
-                case GraphType.XyGraph:
-                    GraphTypeSelected = GraphType.XyGraph;
+                case GraphType.BoxPlot:
+                    GraphTypeSelected = GraphType.BoxPlot;
                     break;
-                case GraphType.Minimum:
-                    GraphTypeSelected = GraphType.Minimum;
+                case GraphType.Histogram:
+                    GraphTypeSelected = GraphType.Histogram;
                     break;
                 default:
-                    GraphTypeSelected = GraphType.Average;
+                    GraphTypeSelected = GraphType.XyPlot;
                     break;
             }
 
-            // XY mode turns off the time context, because x then comes from a data channel, not
-            // from time.
-            var xyToggleState = GraphTypeSelected == GraphType.XyGraph;
+            // A box plot turns off the time context, because it has no time axis.
+            var xyToggleState = GraphTypeSelected == GraphType.BoxPlot;
             TraceRecordViewModel?.ApplyTimeContextDisabled(xyToggleState);
             TraceRecordViewModel?.RefreshChart(GraphTypeSelected);           
         }

@@ -11,15 +11,11 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseC
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.Common.UI.WPF.PopupWizard;
 using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.Wizards;
-using Zallevia.Commissioning.Common.UI.WPF.Services;
 using Zallevia.Commissioning.Common.UI.WPF.ViewModels;
 using Zallevia.Commissioning.Modules.Trace.Interfaces;
 using Zallevia.Commissioning.Modules.Trace.Interfaces.Enumerations;
-using Zallevia.Commissioning.Modules.Trace.UI.WPF.Exporters;
 using Zallevia.Commissioning.Modules.Trace.UI.WPF.Interfaces;
 using Zallevia.Commissioning.Modules.Trace.UI.WPF.SciChartImplementations;
-using Zallevia.Commissioning.Modules.Trace.UI.WPF.UserControls;
-using Zallevia.Commissioning.Modules.Trace.UI.WPF.Utilities;
 using Zallevia.Commissioning.Modules.Trace.UI.WPF.Wizards;
 using Zallevia.ProductDefinition.Interfaces;
 using SciChart.Charting.ChartModifiers;
@@ -425,7 +421,7 @@ public partial class TraceRecordViewModel : ViewModelBase, IsHeaderMarker, IsHea
     /// </summary>
     public bool IsChartTypeMenuVisible => SupportedGraphTypes.Count() > 1;
 
-    public void RefreshChart(GraphType graphType = GraphType.Line)
+    public void RefreshChart(GraphType graphType = GraphType.XyPlot)
     {
         // Clearing and nulling the cache is what allows LoadChart to rebuild; without it LoadChart
         // returns immediately.
@@ -436,13 +432,13 @@ public partial class TraceRecordViewModel : ViewModelBase, IsHeaderMarker, IsHea
 
         // Box plots have no meaningful time axis, so time-axis zoom and pan are disabled for them
         // and re-enabled for other graph types.
-        ApplyTimeContextDisabled(graphType == GraphType.Box);
+        ApplyTimeContextDisabled(graphType == GraphType.BoxPlot);
     }
 
     /// <summary>
     /// Initializes the Chart with all Data
     /// </summary>
-    public async Task InitChartData(GraphType graphType = GraphType.Line)
+    public async Task InitChartData(GraphType graphType = GraphType.XyPlot)
     {
         try
         {
@@ -462,7 +458,7 @@ public partial class TraceRecordViewModel : ViewModelBase, IsHeaderMarker, IsHea
     private async Task LoadChart(GraphType graphType)
     {
         // set chart type to boxPlot if box graph type is chosen
-        IsBoxPlotMode = graphType == GraphType.Box;
+        IsBoxPlotMode = graphType == GraphType.BoxPlot;
 
         // Returns early while the cached series list still holds items; RefreshChart clears and
         // nulls that cache first, so a reload only happens after a refresh or on the first load.
@@ -599,11 +595,11 @@ public partial class TraceRecordViewModel : ViewModelBase, IsHeaderMarker, IsHea
         {
             switch (graphType)
             {
-                case GraphType.Line:
+                case GraphType.XyPlot:
                     renderableSeriesViewModel =
                         channelViewModel.GetNewLineSeries(TraceRecord!, xAxisId, axisViewModel?.Id, xAxisTraceRecordChannelViewModel);
                     break;
-                case GraphType.Box:
+                case GraphType.BoxPlot:
                     // Box plots skip the time channel, leaving this series null; the dispatcher
                     // branch below has no such check and builds a box series for it too.
                     if (channelViewModel.IsTimeChannel) break;
@@ -619,11 +615,11 @@ public partial class TraceRecordViewModel : ViewModelBase, IsHeaderMarker, IsHea
         {
             switch (graphType)
             {
-                case GraphType.Line:
+                case GraphType.XyPlot:
                     renderableSeriesViewModel = ApplicationDispatcher.Current?.Invoke(() =>
                         channelViewModel.GetNewLineSeries(TraceRecord!, xAxisId, axisViewModel?.Id, xAxisTraceRecordChannelViewModel));
                     break;
-                case GraphType.Box:
+                case GraphType.BoxPlot:
                     renderableSeriesViewModel = ApplicationDispatcher.Current?.Invoke(() =>
                         channelViewModel.GetNewBoxSeries(channelViewModel.TraceRecordChannel, xAxisId, axisViewModel?.Id));
                     break;
@@ -668,6 +664,20 @@ public partial class TraceRecordViewModel : ViewModelBase, IsHeaderMarker, IsHea
             firstChannel.DrawMajorGridLines = ShowGrid;
             firstChannel.DrawMinorGridLines = false;
         }
+    }
+
+    /// <summary>
+    /// A measurement asked to be removed: it leaves the chart.
+    /// </summary>
+    private void MeasureAnnotationOnRemoveAnnotation(object sender, EventArgs e)
+    {
+        if (sender is not IMeasureAnnotationViewModel annotation)
+        {
+            return;
+        }
+
+        annotation.RemoveAnnotation -= MeasureAnnotationOnRemoveAnnotation;
+        AnnotationViewModels.Remove(annotation);
     }
 
     public void AddMeasureAnnotation(IMeasureAnnotationViewModel? annotation)

@@ -31,7 +31,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.SuiteUI.PlugInSide.Dialog;
 using Zallevia.Commissioning.Common.UI.WPF.ViewModels;
 using Zallevia.Commissioning.Modules.Trace.Interfaces.Serialization;
-using Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels.Annotations;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 {
@@ -374,7 +373,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
         /// </summary>
         private string GetClipboardCsv()
         {
-            return Encoding.UTF8.GetString(_traceRecordSerializer.Serialize(TraceRecord, FileFormat.Csv));
+            return Encoding.UTF8.GetString(_traceRecordSerializer.Serialize(TraceRecord, FileFormat.CSV_V1_0));
         }
 
         private static string GetSafeTraceExportFileName(string name)
@@ -417,7 +416,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
                             IsExportingData = true;
 
-                            byte[] clipboardBytes = _traceRecordSerializer.Serialize(TraceRecord, FileFormat.Binary);
+                            byte[] clipboardBytes = _traceRecordSerializer.Serialize(TraceRecord, FileFormat.FMD_V1_1);
 
                             if (clipboardBytes == null || !clipboardBytes.Any())
                             {
@@ -493,7 +492,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
                             IsExportingData = true;
 
-                            byte[] clipboardBytes = _traceRecordSerializer.Serialize(TraceRecord, FileFormat.Csv);
+                            byte[] clipboardBytes = _traceRecordSerializer.Serialize(TraceRecord, FileFormat.CSV_V1_0);
 
                             if (clipboardBytes == null || !clipboardBytes.Any())
                             {

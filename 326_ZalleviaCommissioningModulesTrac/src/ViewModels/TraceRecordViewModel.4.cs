@@ -7,10 +7,8 @@ using System.Windows;
 using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.EventArgs;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.Common.UI.WPF.Comparers;
-using Zallevia.Commissioning.Common.UI.WPF.Enumerations;
-using Zallevia.Commissioning.Common.UI.WPF.EventArgs;
 using Zallevia.Commissioning.Common.UI.WPF.Extensions;
+using Zallevia.Commissioning.Common.UI.WPF.Helpers;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseControl.Headers;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.Common.UI.WPF.ViewModels;
@@ -91,7 +89,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 									yAxes.Add(newAxis);
 									renderableSeries.Add(newLineSeries);
 									chartModifiers.Add(newAxisModifier);
-									base.ContentViewModels.Add(newChannelViewModel);
+									this.ContentViewModels.Add(newChannelViewModel);
 									this.YAxes = new ObservableCollection<IAxisViewModel>(yAxes);
 									this.RenderableSeriesViewModels = new ObservableCollection<IRenderableSeriesViewModel>(renderableSeries);
 									this.ChartModifiers = new ObservableCollection<IChartModifier>(chartModifiers);
@@ -149,7 +147,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 						yAxes = yAxes.Where((IAxisViewModel x) => !object.Equals(x, traceRecordChannelViewModel.AxisViewModel)).ToList<IAxisViewModel>();
 						renderableSeries = renderableSeries.Where((IRenderableSeriesViewModel x) => !object.Equals(x, traceRecordChannelViewModel.SeriesViewModel)).ToList<IRenderableSeriesViewModel>();
 						chartModifiers = chartModifiers.Where((IChartModifier x) => !object.Equals(x, traceRecordChannelViewModel.AxisDragModifier)).ToList<IChartModifier>();
-						base.ContentViewModels.Remove(traceRecordChannelViewModel);
+						this.ContentViewModels.Remove(traceRecordChannelViewModel);
 						this.YAxes = new ObservableCollection<IAxisViewModel>(yAxes);
 						this.RenderableSeriesViewModels = new ObservableCollection<IRenderableSeriesViewModel>(renderableSeries);
 						this.ChartModifiers = new ObservableCollection<IChartModifier>(chartModifiers);
@@ -246,7 +244,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 			this.TimeContextDisabled = disabled;
 			base.OnPropertyChanged("TimeContextDisabled");
 			// Null ContentViewModels or AnnotationViewModels is treated as empty.
-			List<TraceRecordTriggerViewModel> triggerViewModels = ((base.ContentViewModels != null) ? base.ContentViewModels.OfType<TraceRecordTriggerViewModel>().ToList<TraceRecordTriggerViewModel>() : null);
+			List<TraceRecordTriggerViewModel> triggerViewModels = ((this.ContentViewModels != null) ? this.ContentViewModels.OfType<TraceRecordTriggerViewModel>().ToList<TraceRecordTriggerViewModel>() : null);
 			if (triggerViewModels != null)
 			{
 				foreach (TraceRecordTriggerViewModel traceRecordTriggerViewModel in triggerViewModels)
@@ -262,37 +260,37 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
 		public void InvalidateCommands()
 		{
-			UICommand undoCommand = this.UndoCommand;
+			RelayCommand undoCommand = this.UndoCommand;
 			if (undoCommand != null)
 			{
 				undoCommand.InvalidateCanExecuteAsync();
 			}
-			UICommand redoCommand = this.RedoCommand;
+			RelayCommand redoCommand = this.RedoCommand;
 			if (redoCommand != null)
 			{
 				redoCommand.InvalidateCanExecuteAsync();
 			}
-			UICommand zoomToYExtentsCommand = this.ZoomToYExtentsCommand;
+			RelayCommand zoomToYExtentsCommand = this.ZoomToYExtentsCommand;
 			if (zoomToYExtentsCommand != null)
 			{
 				zoomToYExtentsCommand.InvalidateCanExecuteAsync();
 			}
-			UICommand zoomToExtentsCommand = this.ZoomToExtentsCommand;
+			RelayCommand zoomToExtentsCommand = this.ZoomToExtentsCommand;
 			if (zoomToExtentsCommand != null)
 			{
 				zoomToExtentsCommand.InvalidateCanExecuteAsync();
 			}
-			UICommand combineAxesCommand = this.CombineAxesCommand;
+			RelayCommand combineAxesCommand = this.CombineAxesCommand;
 			if (combineAxesCommand != null)
 			{
 				combineAxesCommand.InvalidateCanExecuteAsync();
 			}
-			UICommand combineAllAxesCommand = this.CombineAllAxesCommand;
+			RelayCommand combineAllAxesCommand = this.CombineAllAxesCommand;
 			if (combineAllAxesCommand != null)
 			{
 				combineAllAxesCommand.InvalidateCanExecuteAsync();
 			}
-			UICommand splitAllAxesCommand = this.SplitAllAxesCommand;
+			RelayCommand splitAllAxesCommand = this.SplitAllAxesCommand;
 			if (splitAllAxesCommand != null)
 			{
 				splitAllAxesCommand.InvalidateCanExecuteAsync();
@@ -352,7 +350,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 					}
 					else
 					{
-						int? axisGroupId = traceRecordChannelViewModel.AxisGroupId;
+						uint? axisGroupId = traceRecordChannelViewModel.AxisGroupId;
 						bool hasAxisGroup = axisGroupId != null;
 						if (hasAxisGroup)
 						{

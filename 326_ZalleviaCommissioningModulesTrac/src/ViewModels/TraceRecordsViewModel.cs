@@ -195,10 +195,10 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
         {
             get
             {
-                // With an empty list this is still true when a recording is selected in Executed
+                // With an empty list this is still true when a recording is selected in OverPlot
                 // mode.
                 return TraceRecordViewModels?.Any() == true ||
-                       (SelectedTraceRecordViewModel is not null && TraceMode == TraceMode.Executed);
+                       (SelectedTraceRecordViewModel is not null && TraceMode == TraceMode.OverPlot);
             }
         }
 

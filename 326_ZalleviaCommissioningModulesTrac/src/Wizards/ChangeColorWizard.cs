@@ -56,7 +56,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Wizards
                 SelectedColor = Item?.Color ?? Colors.Black,
                 ColorEnterMode = ColorEnterMode
             };
-            SelectColorStep.Initialize();
+            SelectColorStep.Initialize(null);
 
             WizardViewModels = new ObservableCollection<IWizardViewModel>
             {

@@ -335,8 +335,6 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Wizards
                 axisGroupId);
             _traceRecord.AddComputedChannel(newChannel);
 
-            _traceRecord.EditComputedChannel(newChannel);
-
             if (_isInEdit)
             {
                 _traceRecord.EditComputedChannel(newChannel);
@@ -498,7 +496,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Wizards
             });
             SelectBitMaskStep.OnDoubleClick += SelectBitMaskStep_OnDoubleClick;
 
-            SetMultiplicationFactorStep.Initialize();
+            SetMultiplicationFactorStep.Initialize(null);
 
             if (oldComputedChannel != null)
             {

@@ -3,7 +3,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Wizards
     using System.Collections.ObjectModel;
     using Common.UI.WPF.PopupWizard;
     using Common.UI.WPF.PopupWizard.Interfaces;
-    using Interfaces;
+    using Trace.Interfaces;
     using ViewModels;
 
     /// <summary>

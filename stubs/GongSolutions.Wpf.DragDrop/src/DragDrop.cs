@@ -44,6 +44,9 @@ namespace GongSolutions.Wpf.DragDrop
 
         /// <summary>The key that turns the drag into a copy.</summary>
         DragDropKeyStates DragDropCopyKeyState { get; }
+
+        /// <summary>The drop effects the drag allows.</summary>
+        DragDropEffects Effects { get; set; }
     }
 
     /// <summary>The drop in progress: the dragged data, the target and where it would be inserted.</summary>
@@ -85,6 +88,22 @@ namespace GongSolutions.Wpf.DragDrop
         DragDropEffects Effects { get; set; }
     }
 
+    /// <summary>A view model that items are dragged from.</summary>
+    public interface IDragSource
+    {
+        void StartDrag(IDragInfo dragInfo);
+
+        bool CanStartDrag(IDragInfo dragInfo);
+
+        void Dropped(IDropInfo dropInfo);
+
+        void DragDropOperationFinished(DragDropEffects operationResult, IDragInfo dragInfo);
+
+        void DragCancelled();
+
+        bool TryCatchOccurredException(Exception exception);
+    }
+
     /// <summary>A view model that accepts drops.</summary>
     public interface IDropTarget
     {
@@ -116,6 +135,8 @@ namespace GongSolutions.Wpf.DragDrop
         public UIElement VisualSourceItem { get; set; }
 
         public DragDropKeyStates DragDropCopyKeyState { get; set; } = DragDropKeyStates.ControlKey;
+
+        public DragDropEffects Effects { get; set; }
     }
 
     public class DropInfo : IDropInfo
@@ -197,6 +218,21 @@ namespace GongSolutions.Wpf.DragDrop
                 var bounds = new Rect(DropInfo.VisualTargetItem.TranslatePoint(new Point(), AdornedElement), DropInfo.VisualTargetItem.RenderSize);
                 drawingContext.DrawRectangle(null, Pen, bounds);
             }
+        }
+    }
+
+    /// <summary>The drop handling the library does when a view model has none of its own.</summary>
+    public class DefaultDropHandler
+    {
+        /// <summary>The dragged items: the data itself when it is a collection (not a string), else the data alone.</summary>
+        public static IEnumerable ExtractData(object data)
+        {
+            if (data is IEnumerable enumerable && !(data is string))
+            {
+                return enumerable;
+            }
+
+            return Enumerable.Repeat(data, 1);
         }
     }
 

@@ -99,6 +99,17 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl
         public bool CreateHeaders { get; set; } = true;
 
         /// <summary>
+        /// Styles and text the group views of a derived list take from its resources (set by the trace record list of 326).
+        /// </summary>
+        public Style PropertyGroupMultiValueDisplayStyle { get; set; }
+
+        public Style PropertyGroupHeaderContentStyle { get; set; }
+
+        public Style PropertyGroupHeaderExpandButtonStyle { get; set; }
+
+        public string GroupViewDataReadOnlyString { get; set; }
+
+        /// <summary>
         /// Gets or sets the list with the source items
         /// </summary>
         public IEnumerable ItemsSource

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using Zallevia.Commissioning.Common.UI.WPF.Helpers;
+using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.Interfaces;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
 {
@@ -9,11 +12,26 @@ namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
     /// </summary>
     public class WizardListViewModel : BaseWizardViewModel
     {
-        private IReadOnlyList<WizardListItem> _items;
-        private WizardListItem _selectedItem;
-        private WizardListItem _lastSelectedItem;
+        private IReadOnlyList<IWizardListItem> _items;
+        private IWizardListItem _selectedItem;
+        private IWizardListItem _lastSelectedItem;
 
-        public IReadOnlyList<WizardListItem> Items
+        public WizardListViewModel()
+        {
+            DoubleClickCommand = new RelayCommand(o => OnDoubleClick?.Invoke(this, EventArgs.Empty));
+        }
+
+        /// <summary>
+        /// An entry of the list was double-clicked (the trace channel wizards then go on to their next step).
+        /// </summary>
+        public event EventHandler OnDoubleClick;
+
+        /// <summary>
+        /// The command the list view runs on a double click.
+        /// </summary>
+        public RelayCommand DoubleClickCommand { get; }
+
+        public IReadOnlyList<IWizardListItem> Items
         {
             get => _items;
             set
@@ -23,7 +41,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
             }
         }
 
-        public WizardListItem SelectedItem
+        public IWizardListItem SelectedItem
         {
             get => _selectedItem;
             set
