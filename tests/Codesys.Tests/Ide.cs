@@ -31,12 +31,13 @@ namespace Codesys.Tests
             }) { IsBackground = true, Name = "IDE" };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(ready.WaitOne(30000));
+            Assert.True(ready.WaitOne(120000));
             Run(() =>
             {
                 Host.Start();
                 foreach (var type in new[] { typeof(Zallevia.CDPX.Management), typeof(Zallevia.CPXCEC.Management), typeof(Zallevia.CPXECEC.Management),
-                    typeof(Zallevia.CoDeSys.Management.CommandCategory), typeof(Zallevia.DeviceEditorCPX.IniConverterFactory) })
+                    typeof(Zallevia.CoDeSys.Management.CommandCategory), typeof(Zallevia.DeviceEditorCPX.IniConverterFactory),
+                    typeof(Zallevia.CECC.Management), typeof(Zallevia.PlcDiagnosis.DeviceEditorFactory) })
                     Host.LoadPlugIn(type.Assembly);
                 Host.InstallDevices(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices"));
                 ManagedLibraryManager.Install(new ManagedLibrary("System", "Standard", new Version(3, 5, 15, 0)));

@@ -17,12 +17,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
     {
         private readonly List<SynchronizedVariable> variables = new List<SynchronizedVariable>();
 
-        /// <summary>A unit without variables yet (see AddSynchronizedVariables) or with one variable of the name.</summary>
-        public SynchronisationUnit(string translationKey, string variableName)
-            : this(translationKey, variableName, null)
-        {
-        }
-
         /// <summary>A unit of the given variables (added by the caller or a derived unit).</summary>
         public SynchronisationUnit(string translationKey, params SynchronizedVariable[] synchronizedVariables)
             : this(translationKey, (string)null, null)
@@ -57,6 +51,32 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
             {
                 variables.Add(new SynchronizedVariable(translationKey, variableName, unitType, SyncAction.Download));
             }
+        }
+
+        /// <summary>
+        /// A unit of the variable an editor control shows (its ValueVarLink), labelled as the control is (its
+        /// LabelTranslationKey or TranslationKey) and shown in the control's unit type.
+        /// </summary>
+        public SynchronisationUnit(System.Windows.Forms.Control control)
+            : this(ControlText(control), ControlVariable(control), ControlProperty(control, "UnitType") as string)
+        {
+        }
+
+        private static object ControlProperty(System.Windows.Forms.Control control, string name)
+        {
+            System.Reflection.PropertyInfo property = control.GetType().GetProperty(name);
+            return property != null ? property.GetValue(control, null) : null;
+        }
+
+        private static string ControlText(System.Windows.Forms.Control control)
+        {
+            return (ControlProperty(control, "LabelTranslationKey") ?? ControlProperty(control, "TranslationKey")) as string ?? control.Text;
+        }
+
+        private static string ControlVariable(System.Windows.Forms.Control control)
+        {
+            var variable = ControlProperty(control, "ValueVarLink") as Variable;
+            return variable != null ? variable.FullName : null;
         }
 
         public string TranslationKey { get; private set; }
