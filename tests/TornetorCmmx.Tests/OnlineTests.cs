@@ -134,6 +134,23 @@ namespace TornetorCmmx.Tests
         }
 
         [Fact]
+        public void SyncWritesTheProjectWhereTheDeviceDiffers()
+        {
+            using (var open = Connect())
+            {
+                Assert.True(open.PlugIn.CommManager.GoOnline());
+                var comm = (DrivesCommManager)open.PlugIn.CommManager;
+                var adapters = open.Gui.GetCommunicationAdapters();
+                open.Params.Cmmx.Axis.Controller.JogMode.Jerk.Percentage.Value = 80;
+                Assert.True(comm.Download(adapters));
+                drive.LoadCanObjectLine("202600 32");
+                Assert.True(comm.Sync(adapters), string.Join("\n", open.Output));
+                Assert.Equal(80, Object(0x2026));
+                Assert.Equal(80, open.Params.Cmmx.Axis.Controller.JogMode.Jerk.Percentage.Value);
+            }
+        }
+
+        [Fact]
         public void RecordedTraceIsUploadedToTheTracePage()
         {
             using (var open = Connect(show: true))
