@@ -17,5 +17,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
         /// Ethernet
         /// </summary>
         Ethernet,
+        // Other names the plug-ins use for the same modes: a serial line, and the CI protocol's binary frames over
+        // Ethernet (a stream).
+        Serial = RS232,
+        Stream = Ethernet,
+        CIProtocol = Ethernet,
     }
 }

@@ -25,7 +25,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
         public enum SendReceiveInterfaceMode
         {
             RS232,
-            Ethernet
+            Ethernet,
+            // The names the plug-ins use: CI frames over Ethernet, ASCII telegrams over a serial line.
+            CIProtocol = Ethernet,
+            ASCIIProtocol = RS232
         }
         #endregion
 

@@ -104,7 +104,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 Homing,
                 Jog,
                 JogUnknownDir,
-                ReadMOdeOfOperationError
+                ReadMOdeOfOperationError,
+                // the modes of the CMAX
+                Undefined,
+                RecordSelection,
+                DirectMode,
+                Commissioning,
+                ParameterChannelActive
             }
         }
     }

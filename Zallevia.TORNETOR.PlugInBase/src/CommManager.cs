@@ -38,8 +38,17 @@ namespace Zallevia.TORNETOR.PlugInBase
         }
     }
 
+}
+
+// The plug-ins name the list by its full name in the communication namespace.
+namespace Zallevia.TORNETOR.PlugInBase.Communication
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using Zallevia.TORNETOR.PlugInBase.Communication.CommunicationObjectsInterface;
+
     /// <summary>The communication methods of a plug-in by name; end signs can be set for all at once.</summary>
-    public class CommunicationMethodList
+    public class CommunicationMethodList : IEnumerable<string>
     {
         private readonly Dictionary<string, CommunicationMethod> methods = new Dictionary<string, CommunicationMethod>();
 
@@ -77,6 +86,17 @@ namespace Zallevia.TORNETOR.PlugInBase
             return methods.Values.ToArray();
         }
 
+        /// <summary>The names of the methods.</summary>
+        public IEnumerator<string> GetEnumerator()
+        {
+            return methods.Keys.ToList().GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
         private readonly Dictionary<string, ICommunicationObjects> communicationObjects = new Dictionary<string, ICommunicationObjects>();
 
         /// <summary>The communication objects (addresses) the methods of a protocol use, by the protocol's name.</summary>
@@ -107,7 +127,10 @@ namespace Zallevia.TORNETOR.PlugInBase
             set { foreach (var m in methods.Values) m.RecvEndSign = value; }
         }
     }
+}
 
+namespace Zallevia.TORNETOR.PlugInBase
+{
     /// <summary>
     /// The communication of a plug-in: its methods (MethodList), the channel to the device and the online state.
     /// </summary>

@@ -99,15 +99,47 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         }
 
         public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits)
+            : this(name, uploadMethods, downloadMethods, synchronisationUnits, false)
+        {
+        }
+
+        /// <summary>As above; disableWhenTabPageInvisible: the page's data is not moved while its tab page is hidden.</summary>
+        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits,
+                                    bool disableWhenTabPageInvisible)
         {
             Name = name;
             UploadMethods = uploadMethods ?? new string[0];
             DownloadMethods = downloadMethods ?? new string[0];
             SynchronisationUnits = synchronisationUnits ?? new SynchronisationUnit[0];
+            DisableWhenTabPageInvisible = disableWhenTabPageInvisible;
         }
 
         /// <summary>The adapter's name (the page's translation key or the method name).</summary>
         public string Name { get; private set; }
+
+        /// <summary>The page's translation key (the adapter's name).</summary>
+        public string TranslationKey
+        {
+            get { return Name; }
+        }
+
+        /// <summary>The page's data is not moved while its tab page is hidden.</summary>
+        public bool DisableWhenTabPageInvisible { get; private set; }
+
+        public string[] GetUploadMethods()
+        {
+            return (string[])UploadMethods.Clone();
+        }
+
+        public string[] GetDownloadMethods()
+        {
+            return (string[])DownloadMethods.Clone();
+        }
+
+        public SynchronisationUnit[] GetSynchronisationUnits()
+        {
+            return (SynchronisationUnit[])SynchronisationUnits.Clone();
+        }
 
         public string[] UploadMethods { get; private set; }
 

@@ -226,10 +226,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
                 Close();
                 return;
             }
-            if (button == WizardButtons.Finish)
+            if (button == WizardButtons.Finish || button == WizardButtons.NextFinish)
             {
-                DialogResult = DialogResult.OK;
-                Close();
+                Finish();
                 return;
             }
             bool back = button == WizardButtons.Back;
@@ -246,9 +245,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             }
             else if (!back)
             {
-                DialogResult = DialogResult.OK;
-                Close();
+                Finish();
             }
+        }
+
+        /// <summary>Asks the page through WizardFinish, then closes with OK unless the page cancelled or closed the wizard.</summary>
+        private void Finish()
+        {
+            var finish = new CancelEventArgs();
+            activePage.OnWizardFinish(finish);
+            if (finish.Cancel || IsDisposed || DialogResult != DialogResult.None) return;
+            DialogResult = DialogResult.OK;
+            Close();
         }
     }
 
@@ -273,6 +281,19 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         public event WizardPageEventHandler WizardNext;
         public event WizardPageEventHandler WizardBack;
         public event CancelEventHandler QueryCancel;
+        public event CancelEventHandler WizardFinish;
+
+        internal void OnWizardFinish(CancelEventArgs e)
+        {
+            CancelEventHandler handler = WizardFinish;
+            if (handler != null) handler(this, e);
+        }
+
+        /// <summary>The wizard the page is shown in.</summary>
+        protected WizardSheet GetWizard()
+        {
+            return Sheet;
+        }
 
         internal void OnQueryCancel(CancelEventArgs e)
         {
@@ -311,6 +332,28 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         protected void PressButton(WizardButtons button)
         {
             if (Sheet != null) Sheet.PressButton(button);
+        }
+    }
+
+    /// <summary>A page between the first and the last of a wizard (with its banner).</summary>
+    public class InternalWizardPage : WizardPage
+    {
+    }
+
+    /// <summary>The first or the last page of a wizard: a picture at its side instead of the banner.</summary>
+    public class ExternalWizardPage : WizardPage
+    {
+        private readonly Zallevia.EditorSDK.Forms.Panel sidebar = new Zallevia.EditorSDK.Forms.Panel { Dock = DockStyle.Left, Width = 165, BackgroundImageLayout = ImageLayout.Stretch };
+
+        public ExternalWizardPage()
+        {
+            Banner.Visible = false;
+            Controls.Add(sidebar);
+        }
+
+        public Zallevia.EditorSDK.Forms.Panel Sidebar
+        {
+            get { return sidebar; }
         }
     }
 

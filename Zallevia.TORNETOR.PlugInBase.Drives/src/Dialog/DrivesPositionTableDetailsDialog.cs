@@ -36,7 +36,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
             buttonPrevious.Click += (sender, e) => { PreviousPositionItem(); UpdateButtons(); };
             buttonNext.Click += (sender, e) => { NextPositionItem(); UpdateButtons(); };
             buttonGoto.Click += (sender, e) => OnGotoButton();
-            buttonOk.Click += (sender, e) => { CommitItemChanges(); DialogResult = DialogResult.OK; };
+            buttonOk.Click += (sender, e) => { if (!IsDataValid()) return; CommitItemChanges(); DialogResult = DialogResult.OK; };
             buttonCancel.DialogResult = DialogResult.Cancel;
             CancelButton = buttonCancel;
             Controls.AddRange(new Control[] { buttonPrevious, buttonNext, buttonGoto, buttonOk, buttonCancel });
@@ -166,6 +166,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
         }
 
         protected virtual void OnGotoButton()
+        {
+        }
+
+        /// <summary>Whether the entry shown may be taken over (OK).</summary>
+        protected virtual bool IsDataValid()
+        {
+            return true;
+        }
+
+        /// <summary>Stops the drive moving to the entry.</summary>
+        protected virtual void StopPositioning()
         {
         }
 

@@ -42,6 +42,36 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
         }
     }
 
+    /// <summary>A communication method got no answer in time.</summary>
+    [Serializable]
+    public class CommunicationMethodTimeoutException : CommunicationMethodExecutionException
+    {
+        public CommunicationMethodTimeoutException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>A communication method was answered with an error (or could not be run).</summary>
+    [Serializable]
+    public class CommunicationMethodErrorException : CommunicationMethodExecutionException
+    {
+        public CommunicationMethodErrorException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>The user cancelled a running transfer.</summary>
+    [Serializable]
+    public class CancelCommunicationMethodException : DrivesException
+    {
+        public CancelCommunicationMethodException(string message)
+            : base(message)
+        {
+        }
+    }
+
     /// <summary>The PC has no communication interface of the kind asked for.</summary>
     [Serializable]
     public class NoComInterfaceException : DrivesException

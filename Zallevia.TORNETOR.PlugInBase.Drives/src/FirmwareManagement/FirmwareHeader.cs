@@ -1,8 +1,13 @@
 // Written for this build from their callers (the drive plug-ins' firmware headers derive from these; the firmware import
-// and download dialogs list and check them): the first commit holds no declaration.
+// and download dialogs list and check them): the first commit holds no declaration. Headers that do not read their own
+// file format (as the CMAX's) start with this build's container, as the checkout holds no firmware file:
+//   8 bytes header version (ASCII, zero padded, e.g. "1.09"), 1 byte device identifier, 4 bytes family ID,
+//   4 bytes header length (from the file start, little-endian), then the device's header data up to the header length,
+//   then the firmware data.
 using System;
-using System.Collections.Generic;
+using System.Collections;
 using System.IO;
+using System.Text;
 using Zallevia.TORNETOR.PlugInBase.Drives.DocumentManagement;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement
@@ -13,6 +18,27 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement
     /// </summary>
     public abstract class FirmwareHeader : Document
     {
+        /// <summary>Length of the container part of the header.</summary>
+        public const int ContainerLength = 17;
+
+        /// <summary>The device identifier of the container.</summary>
+        public byte DeviceIdentifier { get; private set; }
+
+        /// <summary>The device family of the container.</summary>
+        public uint FamilyID { get; private set; }
+
+        /// <summary>The length of the whole header, from the file start.</summary>
+        public uint HeaderLength { get; private set; }
+
+        /// <summary>When the firmware was built, as the header gives it.</summary>
+        public DateTime CreationDate { get; private set; }
+
+        /// <summary>File name of the firmware file (without folder).</summary>
+        public string FileName
+        {
+            get { return FilePath != null ? System.IO.Path.GetFileName(FilePath) : null; }
+        }
+
         /// <summary>The version of the header format, as the file gives it.</summary>
         public uint HeaderVersion { get; private set; }
 
@@ -33,11 +59,56 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement
             HeaderVersion = version;
         }
 
+        protected void SetCreationDate(DateTime value)
+        {
+            CreationDate = value;
+        }
+
         /// <summary>The header's fields from the header bytes.</summary>
         protected abstract void ReadHeaderData(Stream stream);
 
-        /// <summary>The header's values as the columns of a firmware list.</summary>
-        public abstract string[] ToStringArray();
+        /// <summary>The header's values as the columns of a firmware list (the plug-ins with such a list give them).</summary>
+        public virtual string[] ToStringArray()
+        {
+            return new string[0];
+        }
+
+        /// <summary>
+        /// Reads the container part of the header, checks the device identifier, family and header length, and hands the
+        /// rest of the header to ReadHeaderData.
+        /// </summary>
+        public override void OpenDocument(Stream stream)
+        {
+            var container = new byte[ContainerLength];
+            if (ReadFully(stream, container) != ContainerLength) throw new DocumentException("Firmware file too short");
+            SetVersion((object)ReadVersion(container));
+            DeviceIdentifier = container[8];
+            FamilyID = BitConverter.ToUInt32(container, 9);
+            HeaderLength = BitConverter.ToUInt32(container, 13);
+            if (!IsValidDeviceIdentifier) throw new DocumentException("Firmware file of another device (identifier " + DeviceIdentifier + ")");
+            if (RequiredFamilyID != 0 && FamilyID != RequiredFamilyID) throw new DocumentException("Firmware file of another device family");
+            if (HeaderLength < ContainerLength || HeaderLength > stream.Length) throw new DocumentException("Firmware header length invalid");
+            var data = new byte[HeaderLength - ContainerLength];
+            if (ReadFully(stream, data) != data.Length) throw new DocumentException("Firmware header too short");
+            ReadHeaderData(new MemoryStream(data, false));
+        }
+
+        internal static string ReadVersion(byte[] container)
+        {
+            return Encoding.ASCII.GetString(container, 0, 8).TrimEnd('\0', ' ');
+        }
+
+        private static int ReadFully(Stream stream, byte[] buffer)
+        {
+            int done = 0;
+            while (done < buffer.Length)
+            {
+                int n = stream.Read(buffer, done, buffer.Length - done);
+                if (n <= 0) break;
+                done += n;
+            }
+            return done;
+        }
 
         public override void OpenDocument(Stream stream, string path)
         {
@@ -55,30 +126,71 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement
     /// <summary>Opens firmware files: the header type registered for the header version found in the file.</summary>
     public abstract class FirmwareHeaderTemplate : DocumentTemplate
     {
-        private readonly Dictionary<string, Type> documents = new Dictionary<string, Type>();
-
-        /// <summary>Registers the header type (of the given instance) for a header version.</summary>
-        protected void RegisterDocument(string version, Document document)
+        /// <summary>The header version of the container (the stream is set back to where it was).</summary>
+        protected override object ExtractVersion(Stream stream)
         {
-            documents[version] = document.GetType();
+            var container = new byte[8];
+            long start = stream.Position;
+            if (stream.Read(container, 0, 8) != 8) throw new DocumentException("Firmware file too short");
+            stream.Position = start;
+            return FirmwareHeader.ReadVersion(container);
+        }
+    }
+
+    /// <summary>Firmware headers read from a folder.</summary>
+    public class FirmwareHeaderList : CollectionBase
+    {
+        public FirmwareHeader this[int index]
+        {
+            get { return (FirmwareHeader)List[index]; }
         }
 
-        /// <summary>A new header of the type registered for the version.</summary>
-        protected Document GetDocument(object version)
+        public void Add(FirmwareHeader header)
         {
-            Type type;
-            if (version == null || !documents.TryGetValue(version.ToString(), out type))
+            List.Add(header);
+        }
+    }
+
+    /// <summary>Reads the firmware files of a folder with the template of a device.</summary>
+    public class FirmwareHeaderManager : DocumentManager
+    {
+        public FirmwareHeaderManager(FirmwareHeaderTemplate template)
+        {
+            Template = template;
+        }
+
+        /// <summary>The headers of all files of the folder that are firmware files of the device (the others are skipped).</summary>
+        public FirmwareHeaderList ReadFirmwareHeaders(string path)
+        {
+            var list = new FirmwareHeaderList();
+            if (string.IsNullOrEmpty(path) || !Directory.Exists(path)) return list;
+            string[] files = Directory.GetFiles(path);
+            Array.Sort(files, StringComparer.OrdinalIgnoreCase);
+            foreach (string file in files)
             {
-                throw new DocumentException("Unknown firmware header version " + version);
+                try
+                {
+                    list.Add((FirmwareHeader)OpenDocument(file));
+                }
+                catch (DocumentException ex)
+                {
+                    logger.InfoFormat("{0} is no firmware file of the device: {1}", file, ex.Message);
+                }
+                catch (IOException ex)
+                {
+                    logger.InfoFormat("{0} could not be read: {1}", file, ex.Message);
+                }
             }
-            return (Document)Activator.CreateInstance(type);
+            return list;
         }
 
-        public abstract Document OpenDocument(Stream stream);
-
-        public virtual Document OpenDocument(Stream stream, string path)
+        /// <summary>Reads the header of a firmware file (and checks its data where the header class does).</summary>
+        public Document OpenDocument(string fileName)
         {
-            return OpenDocument(stream);
+            using (var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                return Template.OpenDocument(stream, fileName);
+            }
         }
     }
 }

@@ -26,17 +26,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Manager
         CommunicationTimeout
     }
 
-    /// <summary>A communication call failed; its error description.</summary>
-    public class CallErrorEventArgs : EventArgs
-    {
-        public CallErrorEventArgs(Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
-        {
-            Error = error;
-        }
-
-        public Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription Error { get; private set; }
-    }
-
     /// <summary>
     /// An error or warning of a drive, named by its translation key: the plug-ins map their device error codes to these and
     /// declare their own as new DeviceError("DeviceError.&lt;name&gt;"); Nothing: no error.
@@ -174,17 +163,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Manager
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
 {
-    /// <summary>The interface (port) reported an error.</summary>
-    public class InterfaceErrorEventArgs : EventArgs
-    {
-        public InterfaceErrorEventArgs(string message)
-        {
-            Message = message;
-        }
-
-        public string Message { get; private set; }
-    }
-
     /// <summary>The formatted history of communication calls.</summary>
     public class HistoryLogList : System.Collections.Generic.List<string>
     {

@@ -94,6 +94,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 page.Dock = DockStyle.Fill;
                 page.ServiceProvider = ServiceProvider;
                 node.DrivesMainPage = page;
+                page.SetTreeNode(node);
             }
             return node.DrivesMainPage;
         }
@@ -111,6 +112,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     MainControlPanel.PagePanel.Controls.Remove(shownPage);
                 }
                 shownPage = page;
+                MainControlPanel.MainPage = page;
                 if (page != null)
                 {
                     MainControlPanel.PagePanel.Controls.Add(page);

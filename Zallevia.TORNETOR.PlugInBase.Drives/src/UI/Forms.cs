@@ -39,9 +39,87 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     {
     }
 
-    /// <summary>A table of variables (rows of an array variable) on a SourceGrid grid.</summary>
-    public class DrivesTable : Zallevia.EditorSDK.Forms.Grid.SDataGrid
+    /// <summary>A row of the position table an action is for.</summary>
+    public class PositionTableRowEventArgs : EventArgs
     {
+        public PositionTableRowEventArgs(int row)
+        {
+            Row = row;
+        }
+
+        public int Row { get; private set; }
+    }
+
+    /// <summary>A table of variables (rows of an array variable) on a SourceGrid grid, with the row actions of a position table.</summary>
+    public class DrivesTable : Zallevia.EditorSDK.Forms.Grid.ParaDataGrid
+    {
+        public enum SizeModeType
+        {
+            UserDefined,
+            FitToContent
+        }
+
+        /// <summary>The details of a row are asked for (the position table entry dialog).</summary>
+        public event EventHandler ShowDetails;
+
+        public SizeModeType SizeMode { get; set; }
+
+        /// <summary>Number of the first row (record numbers start at this offset).</summary>
+        public int PositionTableNumbersOffset { get; set; }
+
+        public virtual void OnUpdateSize()
+        {
+        }
+
+        protected void OnShowDetails(int row)
+        {
+            EventHandler handler = ShowDetails;
+            if (handler != null) handler(this, new PositionTableRowEventArgs(row));
+        }
+    }
+
+    /// <summary>The selection of a position table grid: its context menu and clipboard actions.</summary>
+    public class DrivesGridSelection : Zallevia.EditorSDK.Forms.Grid.Selection
+    {
+        public DrivesGridSelection(DrivesTable grid)
+            : base(grid)
+        {
+        }
+
+        public bool EnableClearRow { get; set; }
+
+        public bool EnableDefaults { get; set; }
+    }
+
+    /// <summary>A warning on a page (e.g. a dangerous parameter), its text a translation key.</summary>
+    public class WarningControl : Zallevia.EditorSDK.Forms.UserControl
+    {
+        [Flags]
+        public enum WarningModeType
+        {
+            None = 0,
+            Notification = 1,
+            DangerousParameter = 2,
+            ConnectedOnline = 4
+        }
+
+        private readonly Label label;
+
+        public WarningControl()
+        {
+            label = new Label { Dock = DockStyle.Fill, ForeColor = System.Drawing.Color.DarkRed };
+            Controls.Add(label);
+        }
+
+        public string DangerousNameTranslationKey { get; set; }
+
+        public WarningModeType WarningMode { get; set; }
+
+        protected override void InitSP()
+        {
+            base.InitSP();
+            if (DangerousNameTranslationKey != null) label.Text = ServiceProvider.TransTable.Translate(DangerousNameTranslationKey);
+        }
     }
 
     /// <summary>
@@ -101,6 +179,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             get { return outputTabs; }
         }
 
+        /// <summary>The parameter page shown.</summary>
+        public DrivesMainPage MainPage { get; internal set; }
+
+        /// <summary>Shows the help of the page shown.</summary>
+        protected virtual void ShowMainPageHelp()
+        {
+            if (MainPage != null) MainPage.ShowHelp();
+        }
+
         /// <summary>The plug-in's online menu.</summary>
         public ToolStripMenuItem OnlineMenu
         {
@@ -120,7 +207,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     /// The command buttons of a drive plug-in (online/offline, upload, download, synchronise, store, stop, trace); each
     /// sends its command to the plug-in's service provider.
     /// </summary>
-    public class CommandUserControl : FlowLayoutPanel
+    public class CommandUserControl : Zallevia.EditorSDK.Forms.UserControl
     {
         /// <summary>The look of the trace button.</summary>
         public enum TraceState
@@ -133,16 +220,27 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             Active,
             StartRecording,
             RecordData,
-            RecordedAndVisualizeData
+            RecordedAndVisualizeData,
+            // the states the CMAX's trace button shows
+            TraceStateOff = Off,
+            TraceStateWaiting = Waiting,
+            TraceStateActive = Active,
+            TraceStopped = Off,
+            TraceRunning = Active,
+            TraceWaitForTrigger = Waiting
         }
 
         private readonly Button online, upload, download, sync, store, storeEncoder, restore, stop, trace, previous, next, help;
         private TraceState traceState;
 
+        private readonly FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Fill };
+
         public CommandUserControl()
         {
             Dock = DockStyle.Top;
             Height = 30;
+            // a plug-in's own command control (a derived class) draws its own buttons
+            if (GetType() == typeof(CommandUserControl)) Controls.Add(bar);
             online = Add("Online", "OnlineOfflineCommand");
             upload = Add("Upload", "UploadCommand");
             download = Add("Download", "DownloadCommand");
@@ -159,9 +257,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             previous.Visible = next.Visible = help.Visible = false;
         }
 
-        /// <summary>The service provider the buttons send their commands to.</summary>
-        public IEditorServiceProvider ServiceProvider { get; set; }
-
         private Button Add(string text, string command)
         {
             var button = new Button { Text = text, AutoSize = true, Tag = command };
@@ -169,8 +264,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             {
                 if (ServiceProvider != null) ServiceProvider.SendCommand((string)((Button)sender).Tag, CommandEventArgs.Empty);
             };
-            Controls.Add(button);
+            bar.Controls.Add(button);
             return button;
+        }
+
+        /// <summary>An image embedded in this assembly (null if it has none of that name).</summary>
+        protected Image LoadImage(string resourceName)
+        {
+            System.IO.Stream stream = typeof(CommandUserControl).Assembly.GetManifestResourceStream(resourceName);
+            return stream != null ? Image.FromStream(stream) : null;
         }
 
         public string OnlineButtonText { get { return online.Text; } set { online.Text = value; } }
