@@ -12,7 +12,7 @@ using Zallevia.Common.Logging;
 
 namespace Zallevia.EditorSDK.Data
 {
-	public abstract class Variable : ICloneable, ISupportInitialize, IComparable, IDisposable
+	public abstract class Variable : VariantBase, ICloneable, ISupportInitialize, IComparable, IDisposable
 	{
 		#region delegates
 
@@ -23,7 +23,13 @@ namespace Zallevia.EditorSDK.Data
 			None = DontSave, NONE = DontSave, Current = DontSave, Frozen = DontSave, Short = DontSave,
 			All = Save, Saved = Save, LOAD = Save, Target = Save, Transfer = Save, ParentAlwaysSave = Save,
 			SaveFileAndRunningProject = Save, SaveRunningProject = Save, NotLoadedInOfflineFiles = Save,
-			LikeParent = FromParent
+			LikeParent = FromParent,
+			// further names in the CMAX variable sets: saved with the project, not saved, saved as the parent is
+			SaveMaster = Save, SaveDefaultOnly = Save, Evaluated = Save, ValueAndConfiguration = Save, SaveUsedElementsOnly = Save,
+			SaveAppData = Save, Format = Save,
+			NoSave = DontSave, Ignore = DontSave, ExcludeFromSave = DontSave, DoNotSave = DontSave, NoAutoSave = DontSave,
+			Never = DontSave, False = DontSave, No = DontSave, LocalOnly = DontSave,
+			Default = FromParent, NoDesignMember = FromParent
 		}
 
 		public delegate void ValdiatingEventHandler(object sender, ValidatingEventArgs e);
@@ -213,6 +219,9 @@ namespace Zallevia.EditorSDK.Data
 			get { return flags[flagDefaultSaveData]; }
 			set { flags[flagDefaultSaveData] = value; }
 		}
+
+		/// <summary>The variable is left out of the data (its copies rebind no members).</summary>
+		public bool Excluded { get; set; }
 
 		public SaveModes SaveMode
 		{

@@ -13,6 +13,9 @@ namespace Zallevia.EditorSDK.Forms
 		public EditorControlAttribute()
 		{
 		}
+
+		/// <summary>The "what's this" text of the property in the property grid.</summary>
+		public string GridWhatsThis { get; set; }
 	
 	}
 }

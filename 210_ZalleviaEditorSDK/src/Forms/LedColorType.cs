@@ -29,6 +29,9 @@ namespace Zallevia.EditorSDK.Forms
 		/// <summary>
 		/// The zallevia blue led.
 		/// </summary>
-		ZalleviaBlue
+		ZalleviaBlue,
+		// Names the callers also use.
+		GREEN = Green,
+		YELLOW = Yellow
 	}
 }

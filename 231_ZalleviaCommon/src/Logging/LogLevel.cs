@@ -29,5 +29,8 @@ namespace Zallevia.Common.Logging
         /// The channel logs fatal errors
         /// </summary>
         Fatal = 5,
+        // Names the callers also use.
+        Verbose = Debug,
+        Warning = Warn,
     }
 }

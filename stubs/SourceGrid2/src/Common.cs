@@ -272,6 +272,60 @@ namespace SourceGrid2
             return false;
         }
         public int Bottom { get { return Top + height; } }
+
+        /// <summary>The rows of a grid (nested in RowInfo, as in SourceGrid2).</summary>
+        public class RowInfoCollection : CollectionBase
+        {
+            private readonly GridVirtual grid;
+
+            public event IndexRangeEventHandler RowsAdded;
+            public event IndexRangeEventHandler RowsRemoved;
+
+            public RowInfoCollection(GridVirtual grid) { this.grid = grid; }
+
+            public RowInfo this[int index] { get { return (RowInfo)InnerList[index]; } }
+            public int IndexOf(RowInfo r) { return InnerList.IndexOf(r); }
+
+            public void Insert(int index) { InsertRange(index, 1); }
+            public void Add() { InsertRange(Count, 1); }
+
+            public void InsertRange(int index, int count)
+            {
+                for (int i = 0; i < count; i++) InnerList.Insert(index + i, new RowInfo(grid));
+                grid.RowsInserted(index, count);
+                if (RowsAdded != null) RowsAdded(this, new IndexRangeEventArgs(index, count));
+            }
+
+            public void Remove(int index) { RemoveRange(index, 1); }
+
+            public void RemoveRange(int index, int count)
+            {
+                InnerList.RemoveRange(index, count);
+                grid.RowsRemoved(index, count);
+                if (RowsRemoved != null) RowsRemoved(this, new IndexRangeEventArgs(index, count));
+            }
+
+            public int GetTop(int index)
+            {
+                int y = 0;
+                for (int i = 0; i < index && i < Count; i++) y += this[i].Height;
+                return y;
+            }
+
+            public int Height { get { return GetTop(Count); } }
+
+            public int RowAtPoint(int y)
+            {
+                int top = 0;
+                for (int i = 0; i < Count; i++)
+                {
+                    int h = this[i].Height;
+                    if (y >= top && y < top + h) return i;
+                    top += h;
+                }
+                return -1;
+            }
+        }
     }
 
     public delegate void IndexRangeEventHandler(object sender, IndexRangeEventArgs e);
@@ -346,59 +400,6 @@ namespace SourceGrid2
         }
     }
 
-    public class RowInfoCollection : CollectionBase
-    {
-        private readonly GridVirtual grid;
-
-        public event IndexRangeEventHandler RowsAdded;
-        public event IndexRangeEventHandler RowsRemoved;
-
-        public RowInfoCollection(GridVirtual grid) { this.grid = grid; }
-
-        public RowInfo this[int index] { get { return (RowInfo)InnerList[index]; } }
-        public int IndexOf(RowInfo r) { return InnerList.IndexOf(r); }
-
-        public void Insert(int index) { InsertRange(index, 1); }
-        public void Add() { InsertRange(Count, 1); }
-
-        public void InsertRange(int index, int count)
-        {
-            for (int i = 0; i < count; i++) InnerList.Insert(index + i, new RowInfo(grid));
-            grid.RowsInserted(index, count);
-            if (RowsAdded != null) RowsAdded(this, new IndexRangeEventArgs(index, count));
-        }
-
-        public void Remove(int index) { RemoveRange(index, 1); }
-
-        public void RemoveRange(int index, int count)
-        {
-            InnerList.RemoveRange(index, count);
-            grid.RowsRemoved(index, count);
-            if (RowsRemoved != null) RowsRemoved(this, new IndexRangeEventArgs(index, count));
-        }
-
-        public int GetTop(int index)
-        {
-            int y = 0;
-            for (int i = 0; i < index && i < Count; i++) y += this[i].Height;
-            return y;
-        }
-
-        public int Height { get { return GetTop(Count); } }
-
-        public int RowAtPoint(int y)
-        {
-            int top = 0;
-            for (int i = 0; i < Count; i++)
-            {
-                int h = this[i].Height;
-                if (y >= top && y < top + h) return i;
-                top += h;
-            }
-            return -1;
-        }
-    }
-
     #endregion
 
     #region events
@@ -414,6 +415,17 @@ namespace SourceGrid2
     }
 
     public delegate void PositionEventHandler(object sender, PositionEventArgs e);
+
+    public class ScrollPositionChangedEventArgs : EventArgs
+    {
+        private readonly int newValue, oldValue;
+        public ScrollPositionChangedEventArgs(int newValue, int oldValue) { this.newValue = newValue; this.oldValue = oldValue; }
+        public int NewValue { get { return newValue; } }
+        public int OldValue { get { return oldValue; } }
+        public int Delta { get { return newValue - oldValue; } }
+    }
+
+    public delegate void ScrollPositionChangedEventHandler(object sender, ScrollPositionChangedEventArgs e);
 
     public class PositionKeyPressEventArgs : PositionEventArgs
     {

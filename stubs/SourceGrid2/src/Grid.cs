@@ -50,7 +50,7 @@ namespace SourceGrid2
     /// <summary>Grid whose cells are supplied by GetCell.</summary>
     public abstract class GridVirtual : UserControl
     {
-        private readonly RowInfoCollection rows;
+        private readonly RowInfo.RowInfoCollection rows;
         private readonly ColumnInfoCollection columns;
         private readonly GridSubPanel panel;
         private readonly VScrollBar vScroll = new VScrollBar();
@@ -74,14 +74,14 @@ namespace SourceGrid2
 
         protected GridVirtual()
         {
-            rows = new RowInfoCollection(this);
+            rows = new RowInfo.RowInfoCollection(this);
             columns = new ColumnInfoCollection(this);
             panel = new GridSubPanel(this);
             panel.Dock = DockStyle.Fill;
             vScroll.Dock = DockStyle.Right;
             hScroll.Dock = DockStyle.Bottom;
             vScroll.Visible = hScroll.Visible = false;
-            vScroll.Scroll += delegate { firstRow = vScroll.Value; panel.Invalidate(); RefreshLinkedControlsBounds(); };
+            vScroll.Scroll += delegate { int old = firstRow; firstRow = vScroll.Value; panel.Invalidate(); RefreshLinkedControlsBounds(); OnVScrollPositionChanged(new ScrollPositionChangedEventArgs(firstRow, old)); };
             hScroll.Scroll += delegate { scrollX = hScroll.Value; panel.Invalidate(); RefreshLinkedControlsBounds(); };
             hiddenFocusPanel.Size = new Size(0, 0);
             hiddenFocusPanel.TabStop = true;
@@ -95,7 +95,7 @@ namespace SourceGrid2
 
         #region properties
 
-        public RowInfoCollection Rows { get { return rows; } }
+        public RowInfo.RowInfoCollection Rows { get { return rows; } }
         public ColumnInfoCollection Columns { get { return columns; } }
 
         public virtual int RowsCount
@@ -145,6 +145,14 @@ namespace SourceGrid2
         public bool CustomSort { get { return customSort; } set { customSort = value; } }
 
         public VScrollBar VScrollBar { get { return vScroll; } }
+
+        /// <summary>The first visible scrollable row changed.</summary>
+        public event ScrollPositionChangedEventHandler VScrollPositionChanged;
+
+        protected virtual void OnVScrollPositionChanged(ScrollPositionChangedEventArgs e)
+        {
+            if (VScrollPositionChanged != null) VScrollPositionChanged(this, e);
+        }
         public HScrollBar HScrollBar { get { return hScroll; } }
         public GridSubPanel ScrollablePanel { get { return panel; } }
 
@@ -382,9 +390,11 @@ namespace SourceGrid2
             if (!vScroll.Visible) return;
             int v = Math.Max(vScroll.Minimum, Math.Min(vScroll.Maximum, firstRow + delta));
             if (v == firstRow) return;
+            int old = firstRow;
             firstRow = v;
             vScroll.Value = v;
             panel.Invalidate();
+            OnVScrollPositionChanged(new ScrollPositionChangedEventArgs(firstRow, old));
             RefreshLinkedControlsBounds();
         }
 
@@ -1027,6 +1037,13 @@ namespace SourceGrid2
             if ((grid.ContextMenuStyle & ContextMenuStyle.ClearSelection) != 0)
                 menus.Add(new MenuItem("Clear", delegate { ClearValues(); }));
             return menus;
+        }
+
+        /// <summary>Copies the selection to the clipboard and clears its values.</summary>
+        public virtual void OnClipboardCut()
+        {
+            OnClipboardCopy();
+            ClearValues();
         }
 
         /// <summary>Copies the display texts of the selection (tab/newline separated).</summary>
