@@ -30,7 +30,23 @@ namespace Zallevia.EditorSDK.Forms
 		/// The zallevia blue led.
 		/// </summary>
 		ZalleviaBlue,
-		// Names the callers also use.
+		/// <summary>
+		/// The green led, under the name the drive plug-ins' state lists use.
+		/// </summary>
+		ledGreen = Green,
+		/// <summary>
+		/// The yellow led, under the name the drive plug-ins' state lists use.
+		/// </summary>
+		ledYellow = Yellow,
+		/// <summary>
+		/// The bright (green) led of a state that is reached.
+		/// </summary>
+		Bright = Green,
+		/// <summary>
+		/// The dark (yellow) led of a state that holds the drive.
+		/// </summary>
+		Dark = Yellow,
+		// the capitals the CMAX uses
 		GREEN = Green,
 		YELLOW = Yellow
 	}
