@@ -40,6 +40,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Manager
         /// <summary>The translation key of the error's text.</summary>
         public string Key { get; private set; }
 
+        /// <summary>The translation key of the error's text (the name the CMMX and CMAX use).</summary>
+        public string TranslationKey
+        {
+            get { return Key; }
+        }
+
         public override string ToString()
         {
             return Key;

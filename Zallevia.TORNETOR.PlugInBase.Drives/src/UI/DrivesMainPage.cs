@@ -2,6 +2,7 @@
 // shows them for its tree nodes): the first commit holds no declaration.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
@@ -11,6 +12,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     /// <summary>A parameter page of a drive plug-in: an editor user control shown for a node of the device tree.</summary>
     public class DrivesMainPage : Zallevia.EditorSDK.Forms.UserControl
     {
+        private readonly System.ComponentModel.Container tooltipContainer = new System.ComponentModel.Container();
+        private Zallevia.EditorSDK.Forms.ToolTipProvider tooltipProvider;
+
+        /// <summary>The tool tips of the page's controls (their texts translation keys).</summary>
+        protected Zallevia.EditorSDK.Forms.ToolTipProvider TooltipProvider
+        {
+            get
+            {
+                if (tooltipProvider == null)
+                {
+                    tooltipProvider = new Zallevia.EditorSDK.Forms.ToolTipProvider(tooltipContainer);
+                    tooltipProvider.ServiceProvider = ServiceProvider;
+                }
+                return tooltipProvider;
+            }
+        }
+
         private DrivesTreeNode treeNode;
 
         /// <summary>The node of the device tree the page belongs to.</summary>
@@ -161,7 +179,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         /// <summary>Adds a tab with a new page of the type; its title is the translated key.</summary>
         public TabablePage AddTabPage(string titleTranslationKey, Type mainPageType)
         {
-            var page = (DrivesMainPage)Activator.CreateInstance(mainPageType);
+            return AddTabPage(titleTranslationKey, mainPageType, null);
+        }
+
+        /// <summary>As above; the page is created with the configuration.</summary>
+        public TabablePage AddTabPage(string titleTranslationKey, Type mainPageType, DrivesMainPageConfiguration configuration)
+        {
+            var page = configuration != null
+                ? (DrivesMainPage)Activator.CreateInstance(mainPageType, configuration)
+                : (DrivesMainPage)Activator.CreateInstance(mainPageType);
             var tab = new TabPage(titleTranslationKey);
             page.Dock = DockStyle.Fill;
             tab.Controls.Add(page);

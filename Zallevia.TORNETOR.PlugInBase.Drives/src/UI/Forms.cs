@@ -257,6 +257,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             previous.Visible = next.Visible = help.Visible = false;
         }
 
+        /// <summary>Adds a button (or another control) to the bar.</summary>
+        public void AddButton(Control button)
+        {
+            bar.Controls.Add(button);
+        }
+
         private Button Add(string text, string command)
         {
             var button = new Button { Text = text, AutoSize = true, Tag = command };
