@@ -42,7 +42,7 @@ namespace Zallevia.EditorSDK.Forms.Trace
 	{
 		private readonly string name;
 		private readonly ArrayList physicalUnits = new ArrayList();
-		private readonly PhysicalUnit defaultUnit;
+		private PhysicalUnit defaultUnit;
 
 		public PhysicalType(string name, PhysicalUnit siUnit, params PhysicalUnit[] otherUnits)
 		{
@@ -53,8 +53,27 @@ namespace Zallevia.EditorSDK.Forms.Trace
 		}
 
 		public string Name { get { return name; } }
-		public PhysicalUnit DefaultPhysicalUnitSI { get { return defaultUnit; } }
+		/// <summary>The unit values are shown in (a plug-in may choose another one of the type's units).</summary>
+		public PhysicalUnit DefaultPhysicalUnitSI { get { return defaultUnit; } set { defaultUnit = value; } }
 		public IList PhysicalUnits { get { return physicalUnits; } }
+
+		/// <summary>The unit values are shown in when the trace shows US units.</summary>
+		public PhysicalUnit DefaultPhysicalUnitUS { get; set; }
+
+		public void AddPhysicalUnit(PhysicalUnit unit)
+		{
+			if (!physicalUnits.Contains(unit)) physicalUnits.Add(unit);
+		}
+
+		public void RemovePhysicalUnit(PhysicalUnit unit)
+		{
+			physicalUnits.Remove(unit);
+		}
+
+		public void ClearPhysicalUnits()
+		{
+			physicalUnits.Clear();
+		}
 	}
 
 	/// <summary>A value in SI units of a physical type.</summary>
@@ -85,50 +104,21 @@ namespace Zallevia.EditorSDK.Forms.Trace
 		public double In(PhysicalUnit unit) { return unit.FromSI(valueSI); }
 	}
 
-	/// <summary>The physical types known to a trace.</summary>
-	public class TypeSet
-	{
-		private readonly Hashtable types = new Hashtable();
-
-		public TypeSet()
-		{
-			Time = new PhysicalType("Time",
-				new PhysicalUnit("Second", "s", 1, 0, 3),
-				new PhysicalUnit("Millisecond", "ms", 1e3, 0, 1),
-				new PhysicalUnit("Microsecond", "us", 1e6, 0, 0));
-			types[Time.Name] = Time;
-		}
-
-		public PhysicalType Time { get; private set; }
-		public Hashtable Types { get { return types; } }
-	}
-
-	/// <summary>All units by name.</summary>
-	public class UnitSet
-	{
-		private readonly Hashtable unitTable = new Hashtable();
-
-		public UnitSet(TypeSet types)
-		{
-			foreach (PhysicalType type in types.Types.Values)
-				foreach (PhysicalUnit unit in type.PhysicalUnits)
-					unitTable[unit.Name] = unit;
-		}
-
-		public Hashtable UnitTable { get { return unitTable; } }
-	}
-
+	/// <summary>The units, physical types and traced quantities of a trace.</summary>
 	public class PhysicalSet
 	{
-		private readonly TypeSet typeSet = new TypeSet();
-		private readonly UnitSet unitSet;
+		private readonly PhysicalUnitSet unitSet = new PhysicalUnitSet();
+		private readonly PhysicalTypeSet typeSet;
+		private readonly PhysicalValueSet valueSet;
 
 		public PhysicalSet()
 		{
-			unitSet = new UnitSet(typeSet);
+			typeSet = new PhysicalTypeSet(unitSet);
+			valueSet = new PhysicalValueSet(typeSet);
 		}
 
-		public TypeSet TypeSet { get { return typeSet; } }
-		public UnitSet UnitSet { get { return unitSet; } }
+		public PhysicalTypeSet TypeSet { get { return typeSet; } }
+		public PhysicalUnitSet UnitSet { get { return unitSet; } }
+		public PhysicalValueSet ValueSet { get { return valueSet; } }
 	}
 }

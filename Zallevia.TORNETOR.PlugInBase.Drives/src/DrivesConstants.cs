@@ -35,6 +35,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             }
         }
 
+        /// <summary>A boolean variable of the plug-in named by its full name; its value read as a bool.</summary>
+        public class BoolVariableName : VariableName
+        {
+            public BoolVariableName(string fullName)
+                : base(fullName)
+            {
+            }
+
+            public new bool GetValue(IEditorServiceProvider serviceProvider)
+            {
+                return (bool)base.GetValue(serviceProvider);
+            }
+        }
+
         /// <summary>A translation of the drive base named by its key.</summary>
         public class TranslationKey
         {
@@ -55,8 +69,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 {
                     public static class Status
                     {
-                        public static readonly VariableName TORNETORControl = new VariableName("Drives.Device.Status.TORNETORControl");
-                        public static readonly VariableName EnableOperation = new VariableName("Drives.Device.Status.EnableOperation");
+                        public static readonly BoolVariableName TORNETORControl = new BoolVariableName("Drives.Device.Status.TORNETORControl");
+                        public static readonly BoolVariableName EnableOperation = new BoolVariableName("Drives.Device.Status.EnableOperation");
                     }
                 }
 
@@ -67,6 +81,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         public static readonly VariableName ActiveComport = new VariableName("Drives.Plugin.Configuration.ActiveComport");
                         public static readonly VariableName ActiveComportDescription = new VariableName("Drives.Plugin.Configuration.ActiveComportDescription");
                         public static readonly VariableName EthernetPortChangeSupported = new VariableName("Drives.Plugin.Configuration.EthernetPortChangeSupported");
+                        public static readonly VariableName Baudrate = new VariableName("Drives.Plugin.Configuration.Baudrate");
                     }
                 }
             }
@@ -83,6 +98,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 public static readonly TranslationKey RestoreFactorySettings = new TranslationKey("MenuCommand.RestoreFactorySettings");
                 public static readonly TranslationKey BackupRecoveryMenu = new TranslationKey("MenuCommand.BackupRecoveryMenu");
             }
+        }
+
+        /// <summary>The errors of the drive base (the device errors a plug-in maps to: see DeviceError).</summary>
+        public static class Errors
+        {
+            public static readonly Manager.DeviceError Nothing = Manager.DeviceError.Nothing;
+        }
+
+        /// <summary>The warnings of the drive base.</summary>
+        public static class Warnings
+        {
+            public static readonly Manager.DeviceError Nothing = new Manager.DeviceError("DeviceWarning.Nothing");
         }
 
         /// <summary>Commands the drive plug-ins register and send.</summary>

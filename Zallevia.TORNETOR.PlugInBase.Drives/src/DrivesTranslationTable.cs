@@ -60,6 +60,24 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         private readonly TranslationItem uploadButton;
         private readonly TranslationItem velocityValueLabel;
         private readonly TranslationItem warningTextResetRequired;
+        // the items of the CMAX's pages and dialogs
+        private readonly TranslationItem addToList;
+        private readonly TranslationItem additionalStatesGroupBox;
+        private readonly TranslationItem drivesDiagnosisClearQuestion;
+        private readonly TranslationItem drivesDiagnosisClearQuestionHeader;
+        private readonly TranslationItem messageDialogTORNETORControlSetFailedTitle;
+        private readonly TranslationItem messageDialogValidationErrorTitle;
+        private readonly TranslationItem messageDialogValidationErrorsExit;
+        private readonly TranslationItem position;
+        private readonly TranslationItem positionTableDetails;
+        private readonly TranslationItem removeFromList;
+        private readonly TranslationItem syncDialogBoolValueTrue;
+        private readonly TranslationItem testModeGroupBox;
+        private readonly TranslationItem tooltipDemoModeAdd;
+        private readonly TranslationItem tooltipDemoModeRemove;
+        private readonly TranslationItem tooltipDemoModeRunSequence;
+        private readonly TranslationItem warningTextFirmwareFileOverwrite;
+        private readonly TranslationItem warningTextFirmwareFileOverwriteCaption;
 
         public DrivesTranslationTable(string[] languages)
             : base(languages)
@@ -116,6 +134,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             Add(uploadButton = new TranslationItem(new[] { "UploadButton" }, "UploadButton"));
             Add(velocityValueLabel = new TranslationItem(new[] { "VelocityValueLabel" }, "VelocityValueLabel"));
             Add(warningTextResetRequired = new TranslationItem(new[] { "WarningTextResetRequired" }, "WarningTextResetRequired"));
+            Add(addToList = new TranslationItem(new[] { "AddToList" }, "AddToList"));
+            Add(additionalStatesGroupBox = new TranslationItem(new[] { "AdditionalStatesGroupBox" }, "AdditionalStatesGroupBox"));
+            Add(drivesDiagnosisClearQuestion = new TranslationItem(new[] { "DrivesDiagnosisClearQuestion" }, "DrivesDiagnosisClearQuestion"));
+            Add(drivesDiagnosisClearQuestionHeader = new TranslationItem(new[] { "DrivesDiagnosisClearQuestionHeader" }, "DrivesDiagnosisClearQuestionHeader"));
+            Add(messageDialogTORNETORControlSetFailedTitle = new TranslationItem(new[] { "MessageDialogTORNETORControlSetFailedTitle" }, "MessageDialogTORNETORControlSetFailedTitle"));
+            Add(messageDialogValidationErrorTitle = new TranslationItem(new[] { "MessageDialogValidationErrorTitle" }, "MessageDialogValidationErrorTitle"));
+            Add(messageDialogValidationErrorsExit = new TranslationItem(new[] { "MessageDialogValidationErrorsExit" }, "MessageDialogValidationErrorsExit"));
+            Add(position = new TranslationItem(new[] { "Position" }, "Position"));
+            Add(positionTableDetails = new TranslationItem(new[] { "PositionTableDetails" }, "PositionTableDetails"));
+            Add(removeFromList = new TranslationItem(new[] { "RemoveFromList" }, "RemoveFromList"));
+            Add(syncDialogBoolValueTrue = new TranslationItem(new[] { "SyncDialogBoolValueTrue" }, "SyncDialogBoolValueTrue"));
+            Add(testModeGroupBox = new TranslationItem(new[] { "TestModeGroupBox" }, "TestModeGroupBox"));
+            Add(tooltipDemoModeAdd = new TranslationItem(new[] { "TooltipDemoModeAdd" }, "TooltipDemoModeAdd"));
+            Add(tooltipDemoModeRemove = new TranslationItem(new[] { "TooltipDemoModeRemove" }, "TooltipDemoModeRemove"));
+            Add(tooltipDemoModeRunSequence = new TranslationItem(new[] { "TooltipDemoModeRunSequence" }, "TooltipDemoModeRunSequence"));
+            Add(warningTextFirmwareFileOverwrite = new TranslationItem(new[] { "WarningTextFirmwareFileOverwrite" }, "WarningTextFirmwareFileOverwrite"));
+            Add(warningTextFirmwareFileOverwriteCaption = new TranslationItem(new[] { "WarningTextFirmwareFileOverwriteCaption" }, "WarningTextFirmwareFileOverwriteCaption"));
         }
 
         public TranslationItem ActPosValueLabel
@@ -376,6 +411,110 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public TranslationItem WarningTextResetRequired
         {
             get { return warningTextResetRequired; }
+        }
+
+        public TranslationItem AddToList
+        {
+            get { return addToList; }
+        }
+
+        public TranslationItem AdditionalStatesGroupBox
+        {
+            get { return additionalStatesGroupBox; }
+        }
+
+        public TranslationItem DrivesDiagnosisClearQuestion
+        {
+            get { return drivesDiagnosisClearQuestion; }
+        }
+
+        public TranslationItem DrivesDiagnosisClearQuestionHeader
+        {
+            get { return drivesDiagnosisClearQuestionHeader; }
+        }
+
+        public TranslationItem MessageDialogTORNETORControlSetFailedTitle
+        {
+            get { return messageDialogTORNETORControlSetFailedTitle; }
+        }
+
+        public TranslationItem MessageDialogValidationErrorTitle
+        {
+            get { return messageDialogValidationErrorTitle; }
+        }
+
+        public TranslationItem MessageDialogValidationErrorsExit
+        {
+            get { return messageDialogValidationErrorsExit; }
+        }
+
+        public TranslationItem Position
+        {
+            get { return position; }
+        }
+
+        public TranslationItem PositionTableDetails
+        {
+            get { return positionTableDetails; }
+        }
+
+        public TranslationItem RemoveFromList
+        {
+            get { return removeFromList; }
+        }
+
+        public TranslationItem SyncDialogBoolValueTrue
+        {
+            get { return syncDialogBoolValueTrue; }
+        }
+
+        public TranslationItem TestModeGroupBox
+        {
+            get { return testModeGroupBox; }
+        }
+
+        public TranslationItem TooltipDemoModeAdd
+        {
+            get { return tooltipDemoModeAdd; }
+        }
+
+        public TranslationItem TooltipDemoModeRemove
+        {
+            get { return tooltipDemoModeRemove; }
+        }
+
+        public TranslationItem TooltipDemoModeRunSequence
+        {
+            get { return tooltipDemoModeRunSequence; }
+        }
+
+        public TranslationItem WarningTextFirmwareFileOverwrite
+        {
+            get { return warningTextFirmwareFileOverwrite; }
+        }
+
+        public TranslationItem WarningTextFirmwareFileOverwriteCaption
+        {
+            get { return warningTextFirmwareFileOverwriteCaption; }
+        }
+
+        /// <summary>
+        /// Creates an item for each translation item field of the derived table that is still empty (a table whose generated
+        /// initialisation is not in the checkout): its key and its text are the name of the field's property.
+        /// </summary>
+        protected void CreateItemsFromFields()
+        {
+            for (System.Type type = GetType(); type != null && type != typeof(DrivesTranslationTable); type = type.BaseType)
+            {
+                foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    if (field.FieldType != typeof(TranslationItem) || field.GetValue(this) != null) continue;
+                    string id = char.ToUpperInvariant(field.Name[0]) + field.Name.Substring(1);
+                    var item = new TranslationItem(new[] { id }, id);
+                    field.SetValue(this, item);
+                    if (!Contains(id)) Add(item);
+                }
+            }
         }
     }
 }

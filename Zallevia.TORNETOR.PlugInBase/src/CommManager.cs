@@ -139,10 +139,17 @@ namespace Zallevia.TORNETOR.PlugInBase
         protected CommManager()
         {
             MethodList = new CommunicationMethodList();
+            Parameters = new CommunicationParameter();
             MethodTimeout = 60000;
         }
 
         public CommunicationMethodList MethodList { get; private set; }
+
+        /// <summary>The timeouts and retries the methods run with (set by SetTimeout).</summary>
+        public CommunicationParameter Parameters { get; private set; }
+
+        /// <summary>Whether the methods are the generic ones of the plug-in's channel file.</summary>
+        protected bool P_Generic { get; set; }
 
         /// <summary>The channel the methods run through; OpenInterface of a derived manager opens it.</summary>
         public CommunicationChannel Channel { get; set; }
@@ -181,9 +188,26 @@ namespace Zallevia.TORNETOR.PlugInBase
                     return new SyncMethodCallResult(new ErrorDescription("ExecuteSyncCustomMethod", "The device is not connected.", 0,
                                                                          DriverErrorClassification.ConfigurationOrSpecificationError));
                 }
-                channel.MethodTimeout = timeout;
-                return new SyncMethodCallResult(channel.Execute(method));
+                lock (channel)
+                {
+                    channel.MethodTimeout = timeout;
+                    MethodSendReceiveEventHandler record = (sender, e) => OnSendReceive(e);
+                    method.SendReceive += record;
+                    try
+                    {
+                        return new SyncMethodCallResult(channel.Execute(method));
+                    }
+                    finally
+                    {
+                        method.SendReceive -= record;
+                    }
+                }
             }
+        }
+
+        /// <summary>A command of a method was sent and its answer received (the history of the calls).</summary>
+        protected virtual void OnSendReceive(MethodSendReceiveEventArgs e)
+        {
         }
 
         /// <summary>Runs the method of the name; a failure is reported through OnMethodFailed.</summary>
@@ -203,14 +227,29 @@ namespace Zallevia.TORNETOR.PlugInBase
         public void ExecuteSyncMethodExtended(CommunicationMethod method)
         {
             SyncMethodCallResult result = ExecuteSyncCustomMethod(method);
+            if (!result.Success) throw CreateMethodException(method, result);
+        }
+
+        /// <summary>As ExecuteSyncMethodExtended; the progress handler hears the end of the method.</summary>
+        public void ExecuteSyncMethodExtended(string methodName, CallProgressEventHandler progress)
+        {
+            ExecuteSyncMethodExtended(GetCommunicationMethod(methodName), progress);
+        }
+
+        public void ExecuteSyncMethodExtended(CommunicationMethod method, CallProgressEventHandler progress)
+        {
+            ExecuteSyncMethodExtended(method);
+            if (progress != null) progress(this, new CallProgressEventArgs(1.0));
+        }
+
+        /// <summary>The exception a failed method throws from ExecuteSyncMethodExtended (OpenCommTimeoutException for a timeout).</summary>
+        protected virtual Exception CreateMethodException(CommunicationMethod method, SyncMethodCallResult result)
+        {
             if (result.Timeout)
             {
-                throw new OpenCommTimeoutException(result.ErrorDescription.Description, result.ErrorDescription.ErrorClassification);
+                return new OpenCommTimeoutException(result.ErrorDescription.Description, result.ErrorDescription.ErrorClassification);
             }
-            if (result.Error)
-            {
-                throw new OpenCommException(result.ErrorDescription.Description, result.ErrorDescription.ErrorClassification);
-            }
+            return new OpenCommException(result.ErrorDescription.Description, result.ErrorDescription.ErrorClassification);
         }
 
         /// <summary>Runs the method of the name in the background (after the calls queued before it).</summary>
@@ -256,6 +295,24 @@ namespace Zallevia.TORNETOR.PlugInBase
             }
         }
 
+        private int suspended;
+
+        /// <summary>Holds the cyclic calls (until as many ResumeCyclicAsyncCalls).</summary>
+        public void SuspendCyclicAsyncCalls()
+        {
+            Interlocked.Increment(ref suspended);
+        }
+
+        public void ResumeCyclicAsyncCalls()
+        {
+            if (Interlocked.Decrement(ref suspended) < 0) Interlocked.Exchange(ref suspended, 0);
+        }
+
+        public bool CyclicAsyncCallsSuspended
+        {
+            get { return Volatile.Read(ref suspended) > 0; }
+        }
+
         public string[] CyclicAsyncCalls
         {
             get { lock (cyclicCalls) return cyclicCalls.Select(c => c.MethodName).ToArray(); }
@@ -277,7 +334,7 @@ namespace Zallevia.TORNETOR.PlugInBase
                     due = cyclicCalls.Where(c => c.Next <= now).OrderBy(c => c.Next).FirstOrDefault();
                     if (due != null) due.Next = now.AddMilliseconds(due.Period);
                 }
-                if (due != null && IsOnline())
+                if (due != null && IsOnline() && !CyclicAsyncCallsSuspended)
                 {
                     ExecuteSyncMethod(due.MethodName);
                 }
@@ -305,6 +362,10 @@ namespace Zallevia.TORNETOR.PlugInBase
         /// <summary>Sets the send, receive and stream timeouts (ms) of all methods; retries are not repeated here.</summary>
         public void SetTimeout(int sentTimeout, int receivedTimeout, int streamReceiveTimeout, int retries)
         {
+            Parameters.SendTimeout = sentTimeout;
+            Parameters.ReceiveTimeout = receivedTimeout;
+            Parameters.StreamTimeout = streamReceiveTimeout;
+            Parameters.RetryCount = retries;
             foreach (CommunicationMethod method in MethodList.ToArray())
             {
                 method.SentTimeout = sentTimeout;

@@ -104,6 +104,15 @@ namespace Zallevia.TORNETOR.PlugInBase
     {
         protected abstract VariableCollection CreateVariables();
 
+        /// <summary>The text of a translation key in the current language (the key if the table has none).</summary>
+        public string GetTranslation(string key)
+        {
+            return TransTable != null ? TransTable.Translate(key) : key;
+        }
+
+        /// <summary>Whether the plug-in is new in the host's project (no device data of a project loaded into it yet).</summary>
+        public bool Virgin { get; set; } = true;
+
         protected virtual CalculatorFactory GetCalcFactory()
         {
             return new CalculatorFactory();

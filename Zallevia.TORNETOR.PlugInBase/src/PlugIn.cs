@@ -7,14 +7,18 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-namespace Zallevia.TORNETOR.PlugInBase
+namespace Zallevia.TORNETOR
 {
-    /// <summary>Kind of a line in the host's output window.</summary>
+    /// <summary>Kind of a line in the host's output window (named in all TORNETOR namespaces, as the plug-ins use it).</summary>
     public enum OutputMessageType
     {
         None, Detail, Info, Warning, Error, Failure, INFO = Info, ERROR = Error,
         Entry_Info, Entry_Warning, Entry_Error, Entry_Fatal
     }
+}
+
+namespace Zallevia.TORNETOR.PlugInBase
+{
 
     /// <summary>A line for the host's output window.</summary>
     public class OutputMessageEventArgs : EventArgs
@@ -55,6 +59,18 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         private string devicePath;
         private readonly ImageList treeViewImages = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
+
+        /// <summary>Whether the plug-in is new in the host's project (see DataManager.Virgin).</summary>
+        public bool Virgin
+        {
+            get { return DataManager == null || DataManager.Virgin; }
+        }
+
+        /// <summary>The undo queue of the plug-in's variables.</summary>
+        public Zallevia.Common.UndoSupport.UndoRedoManager UndoRedoManager
+        {
+            get { return DataManager.GlobalVariables.UndoManager; }
+        }
 
         /// <summary>The name of the device (the instance in the host's project).</summary>
         public string PluginName { get; set; }
@@ -260,6 +276,12 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         protected virtual void AfterExitPlugIn()
         {
+        }
+
+        /// <summary>Writes an information line to the host's output window.</summary>
+        public void WriteToOutputWindow(string message)
+        {
+            WriteToOutputWindow(OutputMessageType.Info, message);
         }
 
         public virtual void WriteToOutputWindow(OutputMessageType type, string message)

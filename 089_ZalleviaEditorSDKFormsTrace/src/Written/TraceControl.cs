@@ -34,7 +34,53 @@ namespace Zallevia.EditorSDK.Forms.Trace
             Percent = new PhysicalUnit("Percent", "%", 1, 0, 1);
             Digital = new PhysicalUnit("Digital", "", 1, 0, 0);
             Numeric_Integer = new PhysicalUnit("Numeric_Integer", "", 1, 0, 0);
+            Second = new PhysicalUnit("Second", "s", 1, 0, 3);
+            Hour = new PhysicalUnit("Hour", "h", 1 / 3600.0, 0, 4);
+            Meter = new PhysicalUnit("Meter", "m", 1, 0, 4);
+            Micrometer = new PhysicalUnit("Micrometer", "µm", 1e6, 0, 0);
+            MetersPerSecond = new PhysicalUnit("MetersPerSecond", "m/s", 1, 0, 4);
+            MillimetersPerSecondSquared = new PhysicalUnit("MillimetersPerSecondSquared", "mm/s²", 1e3, 0, 1);
+            FeetPerSecond = new PhysicalUnit("FeetPerSecond", "ft/s", 1 / 0.3048, 0, 3);
+            FeetPerSecondSquared = new PhysicalUnit("FeetPerSecondSquared", "ft/s²", 1 / 0.3048, 0, 3);
+            KiloDegreePerSecond = new PhysicalUnit("KiloDegreePerSecond", "k°/s", 0.36, 0, 3);
+            KiloDegreePerSecondSquared = new PhysicalUnit("KiloDegreePerSecondSquared", "k°/s²", 0.36, 0, 3);
+            Newton = new PhysicalUnit("Newton", "N", 1, 0, 1);
+            Kilonewton = new PhysicalUnit("Kilonewton", "kN", 1e-3, 0, 3);
+            PoundForce = new PhysicalUnit("PoundForce", "lbf", 1 / 4.4482216152605, 0, 2);
+            NewtonMeter = new PhysicalUnit("NewtonMeter", "Nm", 1, 0, 2);
+            PoundForceFoot = new PhysicalUnit("PoundForceFoot", "lbf ft", 1 / 1.3558179483314, 0, 2);
+            Millibar = new PhysicalUnit("Millibar", "mbar", 1e-2, 0, 0);
+            Volt = new PhysicalUnit("Volt", "V", 1, 0, 2);
+            // all units by name (the units of the properties above)
+            foreach (System.Reflection.PropertyInfo property in GetType().GetProperties())
+            {
+                var unit = property.GetValue(this, null) as PhysicalUnit;
+                if (unit != null) unitTable[unit.Name] = unit;
+            }
         }
+
+        private readonly System.Collections.Hashtable unitTable = new System.Collections.Hashtable();
+
+        /// <summary>All units of the set by name.</summary>
+        public System.Collections.Hashtable UnitTable { get { return unitTable; } }
+
+        public PhysicalUnit Second { get; private set; }
+        public PhysicalUnit Hour { get; private set; }
+        public PhysicalUnit Meter { get; private set; }
+        public PhysicalUnit Micrometer { get; private set; }
+        public PhysicalUnit MetersPerSecond { get; private set; }
+        public PhysicalUnit MillimetersPerSecondSquared { get; private set; }
+        public PhysicalUnit FeetPerSecond { get; private set; }
+        public PhysicalUnit FeetPerSecondSquared { get; private set; }
+        public PhysicalUnit KiloDegreePerSecond { get; private set; }
+        public PhysicalUnit KiloDegreePerSecondSquared { get; private set; }
+        public PhysicalUnit Newton { get; private set; }
+        public PhysicalUnit Kilonewton { get; private set; }
+        public PhysicalUnit PoundForce { get; private set; }
+        public PhysicalUnit NewtonMeter { get; private set; }
+        public PhysicalUnit PoundForceFoot { get; private set; }
+        public PhysicalUnit Millibar { get; private set; }
+        public PhysicalUnit Volt { get; private set; }
 
         public PhysicalUnit Millisecond { get; private set; }
         public PhysicalUnit Ampere { get; private set; }
@@ -61,11 +107,11 @@ namespace Zallevia.EditorSDK.Forms.Trace
     {
         public PhysicalTypeSet(PhysicalUnitSet units)
         {
-            Time = new PhysicalType("Time", new PhysicalUnit("Second", "s", 1, 0, 3), units.Millisecond);
+            Time = new PhysicalType("Time", units.Second, units.Millisecond, units.Hour);
             Current = new PhysicalType("Current", units.Ampere);
-            Position = new PhysicalType("Position", new PhysicalUnit("Meter", "m", 1, 0, 4), units.Millimeter, units.Inch);
+            Position = new PhysicalType("Position", units.Meter, units.Millimeter, units.Inch);
             PositionRotative = new PhysicalType("PositionRotative", units.Revolution, units.Degree);
-            Velocity = new PhysicalType("Velocity", new PhysicalUnit("MetersPerSecond", "m/s", 1, 0, 4), units.MillimetersPerSecond, units.InchPerSecond);
+            Velocity = new PhysicalType("Velocity", units.MetersPerSecond, units.MillimetersPerSecond, units.InchPerSecond, units.FeetPerSecond);
             VelocityRotative = new PhysicalType("VelocityRotative", new PhysicalUnit("RevolutionsPerSecond", "1/s", 1, 0, 3), units.RevolutionsPerMinute, units.DegreePerSecond);
             Acceleration = new PhysicalType("Acceleration", units.MetersPerSecondSquared, units.InchPerSecondSquared);
             AccelerationRotative = new PhysicalType("AccelerationRotative", new PhysicalUnit("RevolutionsPerSecondSquared", "1/s²", 1, 0, 3), units.RevolutionsPerMinutePerSecond, units.DegreePerSecondSquared);
@@ -73,7 +119,30 @@ namespace Zallevia.EditorSDK.Forms.Trace
             Digital = new PhysicalType("Digital", units.Digital);
             Numeric_Stepped = new PhysicalType("Numeric_Stepped", units.Numeric_Integer);
             Numeric_Percentage = new PhysicalType("Numeric_Percentage", units.Percent);
+            Numeric = new PhysicalType("Numeric", units.Numeric_Integer);
+            Angle = new PhysicalType("Angle", units.Revolution, units.Degree);
+            AngularVelocity = new PhysicalType("AngularVelocity", VelocityRotative.DefaultPhysicalUnitSI, units.RevolutionsPerMinute, units.DegreePerSecond, units.KiloDegreePerSecond);
+            Deceleration = new PhysicalType("Deceleration", units.MetersPerSecondSquared, units.MillimetersPerSecondSquared, units.InchPerSecondSquared, units.FeetPerSecondSquared);
+            DecelerationRotative = new PhysicalType("DecelerationRotative", AccelerationRotative.DefaultPhysicalUnitSI, units.DegreePerSecondSquared, units.KiloDegreePerSecondSquared);
+            ForceAbsolute = new PhysicalType("ForceAbsolute", units.Newton, units.Kilonewton, units.PoundForce);
+            ForceAbsoluteRotative = new PhysicalType("ForceAbsoluteRotative", units.NewtonMeter, units.PoundForceFoot);
+            Pressure = new PhysicalType("Pressure", units.Millibar);
+            Voltage = new PhysicalType("Voltage", units.Volt);
+            Acceleration.AddPhysicalUnit(units.MillimetersPerSecondSquared);
+            Acceleration.AddPhysicalUnit(units.FeetPerSecondSquared);
+            VelocityRotative.AddPhysicalUnit(units.KiloDegreePerSecond);
+            AccelerationRotative.AddPhysicalUnit(units.KiloDegreePerSecondSquared);
         }
+
+        public PhysicalType Numeric { get; private set; }
+        public PhysicalType Angle { get; private set; }
+        public PhysicalType AngularVelocity { get; private set; }
+        public PhysicalType Deceleration { get; private set; }
+        public PhysicalType DecelerationRotative { get; private set; }
+        public PhysicalType ForceAbsolute { get; private set; }
+        public PhysicalType ForceAbsoluteRotative { get; private set; }
+        public PhysicalType Pressure { get; private set; }
+        public PhysicalType Voltage { get; private set; }
 
         public PhysicalType Time { get; private set; }
         public PhysicalType Current { get; private set; }
@@ -124,6 +193,17 @@ namespace Zallevia.EditorSDK.Forms.Trace
         public PhysicalValue Enable { get; private set; }
         public PhysicalValue Error { get; private set; }
         public PhysicalValue Warning { get; private set; }
+
+        private readonly System.Collections.Hashtable added = new System.Collections.Hashtable();
+
+        /// <summary>Adds a traced quantity the set does not name (by its name); the one added before under that name if any.</summary>
+        public PhysicalValue AddPhysicalValue(PhysicalValue value)
+        {
+            var known = (PhysicalValue)added[value.Name];
+            if (known != null) return known;
+            added[value.Name] = value;
+            return value;
+        }
     }
 
     /// <summary>The recorded values of one trace channel: the values in the channel's unit over time from XMin.</summary>
@@ -189,7 +269,11 @@ namespace Zallevia.EditorSDK.Forms.Trace
             /// <summary>Instead of the channels of the shown trace.</summary>
             ReplaceContainerOnPlotArea,
             /// <summary>Beside the channels of the shown trace.</summary>
-            InsertContainerOnPlotArea
+            InsertContainerOnPlotArea,
+            // the names of the CMAX's trace view settings (new view; old data replaced or overlaid)
+            NewView = NewWindow,
+            Combine = ReplaceContainerOnPlotArea,
+            Overlay = InsertContainerOnPlotArea
         }
 
         public TraceParameters(DateTime time, string deviceName, string title, ViewMode mode)
@@ -204,6 +288,9 @@ namespace Zallevia.EditorSDK.Forms.Trace
         public string DeviceName { get; private set; }
         public string Title { get; private set; }
         public ViewMode Mode { get; private set; }
+
+        /// <summary>What the controller did while recording (e.g. optimizing), shown with the trace.</summary>
+        public string ControllerDetails { get; set; }
     }
 
     /// <summary>A trace as shown: its parameters and channels.</summary>
@@ -240,6 +327,12 @@ namespace Zallevia.EditorSDK.Forms.Trace
 
         /// <summary>Name of the variable holding the file the traces are kept in between sessions.</summary>
         public string TracePersistencePathVariableName { get; set; }
+
+        /// <summary>Name of the variable holding the file name proposed for a trace data file.</summary>
+        public string TraceDataFileProposalNameVariableName { get; set; }
+
+        /// <summary>Name of the variable holding the folder traces are exported to.</summary>
+        public string ExportPathVariableName { get; set; }
 
         public IList<DeliveredTrace> Traces
         {
@@ -296,7 +389,18 @@ namespace Zallevia.EditorSDK.Forms.Trace
         public enum MeasurementSystem
         {
             Physical,
-            Raw
+            Raw,
+            // the unit systems the drive plug-ins show their traces in
+            SI = Physical,
+            US
+        }
+
+        private readonly PhysicalSet physicalSet = new PhysicalSet();
+
+        /// <summary>The units, types and quantities the control's channels are built on.</summary>
+        public PhysicalSet PhysicalSet
+        {
+            get { return physicalSet; }
         }
 
         private readonly TraceManager traceManager = new TraceManager();

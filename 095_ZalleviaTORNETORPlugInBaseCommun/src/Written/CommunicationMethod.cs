@@ -171,6 +171,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
             return Stop();
         }
 
+        /// <summary>The number of items (blocks) a transfer method moves, and the one it is at.</summary>
+        public int ItemCount { get; protected set; }
+
+        public int CurrentItem { get; protected set; }
+
+        protected int P_ItemCount
+        {
+            get { return ItemCount; }
+            set { ItemCount = value; }
+        }
+
+        protected int P_CurrentItem
+        {
+            get { return CurrentItem; }
+            set { CurrentItem = value; }
+        }
+
         public virtual void GetLastError(out ErrorDescription error)
         {
             error = lastError;

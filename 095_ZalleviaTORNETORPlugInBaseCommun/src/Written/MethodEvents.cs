@@ -55,6 +55,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 
         public string SentData { get; private set; }
 
+        /// <summary>The command sent (the sent data).</summary>
+        public string Command
+        {
+            get { return SentData; }
+        }
+
         public string ReceivedData { get; private set; }
     }
 

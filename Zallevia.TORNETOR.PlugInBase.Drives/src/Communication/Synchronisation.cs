@@ -23,11 +23,21 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         {
         }
 
-        /// <summary>A unit of the given variables (added by the caller or a derived unit).</summary>
-        public SynchronisationUnit(string translationKey, params SynchronizedVariable[] synchronizedVariables)
+        /// <summary>A unit without variables yet (a derived unit adds them).</summary>
+        public SynchronisationUnit(string translationKey)
+            : this(translationKey, (string)null, null)
+        {
+        }
+
+        /// <summary>
+        /// A unit of the given variables, listed one by one when showDetails (a unit built without variables, base(key, null),
+        /// takes the constructor of one variable name).
+        /// </summary>
+        public SynchronisationUnit(string translationKey, SynchronizedVariable[] synchronizedVariables, bool showDetails = false)
             : this(translationKey, (string)null, null)
         {
             AddSynchronizedVariables(synchronizedVariables ?? new SynchronizedVariable[0]);
+            ShowDetails = showDetails;
         }
 
         /// <summary>The unit of a value panel: its label and variable in its unit.</summary>
@@ -201,7 +211,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         Downloadable = 8,
         MonitorRead = 16,
         MonitorFreeze = 32,
-        ViewAlways = 64
+        ViewAlways = 64,
+        // the CMAX's names: the project's value is written (an entry, or the state that activates it)
+        Write = Download,
+        Activate = Download
     }
 
     /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>
@@ -209,6 +222,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
     {
         public SynchronizedVariable(string variableName, string unitType, SyncAction syncAction)
             : this(null, variableName, unitType, syncAction)
+        {
+        }
+
+        /// <summary>A variable written with the others (without a caption of its own).</summary>
+        public SynchronizedVariable(string variableName, string unitType)
+            : this(null, variableName, unitType, SyncAction.Download)
         {
         }
 

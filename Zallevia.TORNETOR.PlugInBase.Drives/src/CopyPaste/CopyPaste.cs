@@ -8,6 +8,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste
     [Serializable]
     public class CopyPasteVariable
     {
+        /// <summary>An empty variable (for the XML serializer of the clipboard).</summary>
+        public CopyPasteVariable()
+        {
+        }
+
         public CopyPasteVariable(string variableName, Zallevia.EditorSDK.Data.Variant variableValue)
         {
             VariableName = variableName;
@@ -18,5 +23,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste
         public string VariableName { get; set; }
 
         public Zallevia.EditorSDK.Data.Variant VariableValue { get; set; }
+    }
+
+    /// <summary>What a page puts on the clipboard (as XML): its name and the copied variables.</summary>
+    public class CopyPasteClipboardObject
+    {
+        public string PageName { get; set; }
+
+        public CopyPasteVariable[] Variables { get; set; }
     }
 }

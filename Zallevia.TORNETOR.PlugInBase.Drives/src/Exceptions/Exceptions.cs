@@ -40,6 +40,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
             : base(message, innerException)
         {
         }
+
+        public CommunicationMethodExecutionException(string message, Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
+            : base(message)
+        {
+            Error = error;
+        }
+
+        /// <summary>The error the method ended with (null where none was given).</summary>
+        public Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription Error { get; private set; }
     }
 
     /// <summary>A communication method got no answer in time.</summary>
@@ -48,6 +57,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
     {
         public CommunicationMethodTimeoutException(string message)
             : base(message)
+        {
+        }
+
+        public CommunicationMethodTimeoutException(string message, Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
+            : base(message, error)
         {
         }
     }
@@ -60,6 +74,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
             : base(message)
         {
         }
+
+        public CommunicationMethodErrorException(string message, Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
+            : base(message, error)
+        {
+        }
     }
 
     /// <summary>The user cancelled a running transfer.</summary>
@@ -67,6 +86,26 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
     public class CancelCommunicationMethodException : DrivesException
     {
         public CancelCommunicationMethodException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>The device did not take TORNETOR control (or did not give it back).</summary>
+    [Serializable]
+    public class EnableTornetorException : DrivesException
+    {
+        public EnableTornetorException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>A password could not be set or changed.</summary>
+    [Serializable]
+    public class PasswordException : DrivesException
+    {
+        public PasswordException(string message)
             : base(message)
         {
         }

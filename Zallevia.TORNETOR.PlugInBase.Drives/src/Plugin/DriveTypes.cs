@@ -6,6 +6,17 @@ using System.Windows.Forms;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives
 {
+    /// <summary>A row of the position table an action is for.</summary>
+    public class PositionTableRowEventArgs : EventArgs
+    {
+        public PositionTableRowEventArgs(int row)
+        {
+            Row = row;
+        }
+
+        public int Row { get; private set; }
+    }
+
     /// <summary>Whether a synchronisation may go on.</summary>
     public enum SyncAccessResult
     {
@@ -170,7 +181,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Manager
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
 {
     /// <summary>The formatted history of communication calls.</summary>
-    public class HistoryLogList : System.Collections.Generic.List<string>
+    public class HistoryLogList : System.Collections.Generic.List<Zallevia.TORNETOR.PlugInBase.Drives.Manager.HistoryLog>
     {
     }
 

@@ -314,6 +314,44 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             MainControlPanel.CommandUserControl.AddButton(button);
         }
 
+        /// <summary>The parameter page shown (null before a node was selected).</summary>
+        public DrivesMainPage ActualControl
+        {
+            get { return MainControl != null ? MainControl.MainPage : null; }
+        }
+
+        /// <summary>Whether the node is in the device tree (not hidden).</summary>
+        protected bool IsVisible(DrivesTreeNode node)
+        {
+            return node != null && node.Visible;
+        }
+
+        /// <summary>Shows the page (one whose node is hidden) in the main control.</summary>
+        protected void SetMainControl(DrivesMainPage page)
+        {
+            if (page == shownPage) return;
+            if (shownPage != null)
+            {
+                shownPage.OnDeselection();
+                MainControlPanel.PagePanel.Controls.Remove(shownPage);
+            }
+            shownPage = page;
+            MainControlPanel.MainPage = page;
+            if (page != null)
+            {
+                MainControlPanel.PagePanel.Controls.Add(page);
+                page.OnSelection();
+            }
+        }
+
+        /// <summary>Shows a message with an OK button without waiting for it (on the window's thread).</summary>
+        public void ShowMessageBoxAsync(string textKey, string captionKey, MessageBoxIcon icon)
+        {
+            MethodInvoker show = () => ShowMessageBox(textKey, captionKey, MessageBoxButtons.OK, icon);
+            if (FrameworkForm != null && FrameworkForm.IsHandleCreated) FrameworkForm.BeginInvoke(show);
+            else show.BeginInvoke(null, null);
+        }
+
         /// <summary>Shows a message (text and caption as translation keys) over the host's window.</summary>
         public DialogResult ShowMessageBox(string textKey, string captionKey, MessageBoxButtons buttons, MessageBoxIcon icon)
         {

@@ -82,6 +82,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             try
             {
                 Channel = CommunicationChannel.ConnectTcp(address.ToString(), port);
+                CommunicationInterfaceManager.Singleton.Register(DeviceDescriptor, Channel);
             }
             catch (SocketException e)
             {
@@ -110,6 +111,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         {
             base.GoOffline();
             SetOnlineStatus(false);
+        }
+
+        protected override void CloseInterface()
+        {
+            CommunicationInterfaceManager.Singleton.Unregister(DeviceDescriptor);
+            base.CloseInterface();
         }
 
         private void SetOnlineStatus(bool online)
@@ -302,15 +309,19 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual bool IsPluginVersionCompatible() { return true; }
         protected virtual void EnableChecksum() { }
         protected virtual void DisableChecksum() { }
-        protected virtual void EnableOperationInDevice() { }
-        protected virtual void DisableOperationInDevice() { }
+        protected internal virtual void EnableOperationInDevice() { }
+        protected internal virtual void DisableOperationInDevice() { }
         protected virtual void DisableTornetorControl() { }
         protected virtual void StoreDataInDevice() { }
 
         protected virtual HistoryLogList GetFormattedHistory(object[] historyItems)
         {
             var list = new HistoryLogList();
-            foreach (object item in historyItems ?? new object[0]) list.Add(Convert.ToString(item));
+            foreach (object item in historyItems ?? new object[0])
+            {
+                var call = item as MethodSendReceiveEventArgs;
+                list.Add(call != null ? new HistoryLog(call.Command, call.ReceivedData) : new HistoryLog(Convert.ToString(item), string.Empty));
+            }
             return list;
         }
 
@@ -453,7 +464,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public virtual bool MotionComplete { get { return true; } set { } }
 
         /// <summary>The copy of the variables that uploads fill before they are compared with the originals.</summary>
-        public VariableCollection GlobalVariablesClone { get; private set; }
+        public VariableCollection GlobalVariablesClone { get; protected set; }
 
         protected override void Init()
         {

@@ -39,17 +39,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     {
     }
 
-    /// <summary>A row of the position table an action is for.</summary>
-    public class PositionTableRowEventArgs : EventArgs
-    {
-        public PositionTableRowEventArgs(int row)
-        {
-            Row = row;
-        }
-
-        public int Row { get; private set; }
-    }
-
     /// <summary>A table of variables (rows of an array variable) on a SourceGrid grid, with the row actions of a position table.</summary>
     public class DrivesTable : Zallevia.EditorSDK.Forms.Grid.ParaDataGrid
     {
@@ -74,7 +63,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         protected void OnShowDetails(int row)
         {
             EventHandler handler = ShowDetails;
-            if (handler != null) handler(this, new PositionTableRowEventArgs(row));
+            if (handler != null) handler(this, new Zallevia.TORNETOR.PlugInBase.Drives.PositionTableRowEventArgs(row));
         }
     }
 

@@ -182,6 +182,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     StringVar DeviceName { get; }
                     IntVar ErrorCode { get; }
                     IntVar WarningCode { get; }
+                    IntVar ModeOfOperation { get; }
                     DataT GetVar();
                 }
 
@@ -195,6 +196,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar Ready { get; }
                     BoolVar TORNETORControl { get; }
                     BoolVar TORNETORControlAndEnableOperation { get; }
+                    BoolVar Warning { get; }
+                    StringVar ErrorDescription { get; }
+                    StringVar WarningDescription { get; }
+                    BoolVar Stop { get; }
+                    IntVar ModeOfOperationIndex { get; }
                     StatusT GetVar();
                 }
 
@@ -248,6 +254,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private StringVar deviceName;
                     private IntVar errorCode;
                     private IntVar warningCode;
+                    private IntVar modeOfOperation;
 
                     public DataT(string name, VariantFactory varFactory)
                         : base(name)
@@ -259,6 +266,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         errorCode.DefaultSaveData = true;
                         Add(warningCode = new IntVar("WarningCode"));
                         warningCode.DefaultSaveData = true;
+                        Add(modeOfOperation = new IntVar("ModeOfOperation"));
+                        modeOfOperation.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -279,6 +288,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         deviceName = (StringVar)Members["DeviceName"];
                         errorCode = (IntVar)Members["ErrorCode"];
                         warningCode = (IntVar)Members["WarningCode"];
+                        modeOfOperation = (IntVar)Members["ModeOfOperation"];
                     }
 
                     StringVar DrivesVarsT.DrivesT.DeviceT.IDataT.DeviceName
@@ -294,6 +304,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.WarningCode
                     {
                         get { return warningCode; }
+                    }
+
+                    IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.ModeOfOperation
+                    {
+                        get { return modeOfOperation; }
                     }
 
                     DataT DrivesVarsT.DrivesT.DeviceT.IDataT.GetVar()
@@ -312,6 +327,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private BoolVar ready;
                     private BoolVar tORNETORControl;
                     private BoolVar tORNETORControlAndEnableOperation;
+                    private BoolVar warning;
+                    private StringVar errorDescription;
+                    private StringVar warningDescription;
+                    private BoolVar stop;
+                    private IntVar modeOfOperationIndex;
 
                     public StatusT(string name, VariantFactory varFactory)
                         : base(name)
@@ -333,6 +353,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         tORNETORControl.DefaultSaveData = true;
                         Add(tORNETORControlAndEnableOperation = new BoolVar("TORNETORControlAndEnableOperation"));
                         tORNETORControlAndEnableOperation.DefaultSaveData = true;
+                        Add(warning = new BoolVar("Warning"));
+                        warning.DefaultSaveData = true;
+                        Add(errorDescription = new StringVar("ErrorDescription"));
+                        errorDescription.DefaultSaveData = true;
+                        Add(warningDescription = new StringVar("WarningDescription"));
+                        warningDescription.DefaultSaveData = true;
+                        Add(stop = new BoolVar("Stop"));
+                        stop.DefaultSaveData = true;
+                        Add(modeOfOperationIndex = new IntVar("ModeOfOperationIndex"));
+                        modeOfOperationIndex.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -358,6 +388,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         ready = (BoolVar)Members["Ready"];
                         tORNETORControl = (BoolVar)Members["TORNETORControl"];
                         tORNETORControlAndEnableOperation = (BoolVar)Members["TORNETORControlAndEnableOperation"];
+                        warning = (BoolVar)Members["Warning"];
+                        errorDescription = (StringVar)Members["ErrorDescription"];
+                        warningDescription = (StringVar)Members["WarningDescription"];
+                        stop = (BoolVar)Members["Stop"];
+                        modeOfOperationIndex = (IntVar)Members["ModeOfOperationIndex"];
                     }
 
                     BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.EnableOperation
@@ -398,6 +433,31 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.TORNETORControlAndEnableOperation
                     {
                         get { return tORNETORControlAndEnableOperation; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.Warning
+                    {
+                        get { return warning; }
+                    }
+
+                    StringVar DrivesVarsT.DrivesT.DeviceT.IStatusT.ErrorDescription
+                    {
+                        get { return errorDescription; }
+                    }
+
+                    StringVar DrivesVarsT.DrivesT.DeviceT.IStatusT.WarningDescription
+                    {
+                        get { return warningDescription; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.Stop
+                    {
+                        get { return stop; }
+                    }
+
+                    IntVar DrivesVarsT.DrivesT.DeviceT.IStatusT.ModeOfOperationIndex
+                    {
+                        get { return modeOfOperationIndex; }
                     }
 
                     StatusT DrivesVarsT.DrivesT.DeviceT.IStatusT.GetVar()
@@ -568,6 +628,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar UsesUSB { get; }
                     BoolVar WarningSupported { get; }
                     IntVar Baudrate { get; }
+                    BoolVar BaudrateChangeSupported { get; }
                     ConfigurationT GetVar();
                 }
 
@@ -655,6 +716,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private BoolVar warningSupported;
 
                     private IntVar baudrate;
+                    private BoolVar baudrateChangeSupported;
 
                     public ConfigurationT(string name, VariantFactory varFactory)
                         : base(name)
@@ -682,6 +744,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         warningSupported.DefaultSaveData = true;
                         Add(baudrate = new IntVar("Baudrate"));
                         baudrate.DefaultSaveData = true;
+                        Add(baudrateChangeSupported = new BoolVar("BaudrateChangeSupported"));
+                        baudrateChangeSupported.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -710,6 +774,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         usesUSB = (BoolVar)Members["UsesUSB"];
                         warningSupported = (BoolVar)Members["WarningSupported"];
                         baudrate = (IntVar)Members["Baudrate"];
+                        baudrateChangeSupported = (BoolVar)Members["BaudrateChangeSupported"];
                     }
 
                     StringVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.ActiveComport
@@ -765,6 +830,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     IntVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.Baudrate
                     {
                         get { return baudrate; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.BaudrateChangeSupported
+                    {
+                        get { return baudrateChangeSupported; }
                     }
 
                     ConfigurationT DrivesVarsT.DrivesT.PluginT.IConfigurationT.GetVar()
