@@ -50,7 +50,7 @@ namespace Zallevia.Scan
     [SuppressMessage("ReSharper", "ConvertToNullCoalescingCompoundAssignment")]
     [SuppressMessage("ReSharper", "RedundantCast")]
     [SuppressMessage("ReSharper", "ConvertIfStatementToNullCoalescingAssignment")]
-    public class ScanHandlerContainer : IEditorService
+    public class ScanHandlerContainer : IEditorService, IDisposable
     {
         internal const string ProtocolsVarName = "Protocols";
 

@@ -22,5 +22,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
         Serial = RS232,
         Stream = Ethernet,
         CIProtocol = Ethernet,
+        CPXPAREthernet = Ethernet,
+        Ip = Ethernet,
     }
 }

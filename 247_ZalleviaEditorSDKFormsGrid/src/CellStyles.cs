@@ -126,6 +126,12 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		/// slot-0 editing behavior set by the subclasses), and only the style's behaviors it does
 		/// not already hold are appended, so nothing appears twice.
 		/// </summary>
+		/// <summary>Adds the style's behaviors to the cell (keeping those it has).</summary>
+		public void SetBehaviors(SourceGrid2.Cells.Real.Cell cell)
+		{
+			SetBehaviors(cell, false);
+		}
+
 		public void SetBehaviors(SourceGrid2.Cells.Real.Cell cell, bool replaceAll)
 		{
 			if (replaceAll)
@@ -651,7 +657,9 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		public enum Behavior
 		{
 			Default,
-			SingleClickEdit
+			SingleClickEdit,
+			// the name the drive plug-ins use: a list to choose from, opened with one click
+			DropDownList = SingleClickEdit
 		};
 
 		private Behavior mode;

@@ -24,6 +24,15 @@ namespace Zallevia.EditorSDK.Forms.Grid
         /// <summary>
         /// The columns are stretched to fill the width (same as Linear).
         /// </summary>
-        Stretch = Linear
+        Stretch = Linear,
+        // the names the drive plug-ins' grids use: columns stretched to the grid's width (Linear) or left as set (None)
+        FillAll = Linear,
+        FillScaledOverride = Linear,
+        FitColumnInDisplayArea = Linear,
+        AutoScaleToGrid = Linear,
+        Proportional = Percentage,
+        ColScaleModeScale = Percentage,
+        UserDefined = None,
+        AutoFormat = None
     }
 }

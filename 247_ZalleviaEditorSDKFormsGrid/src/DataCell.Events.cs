@@ -9,6 +9,14 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		public Color BackColor
 		{
 			get { return VisualModel != null ? VisualModel.BackColor : SystemColors.Window; }
+			set
+			{
+				// on a copy of the visual model, which other cells share
+				var model = (SourceGrid2.VisualModels.IVisualModel)VisualModel.Clone(false);
+				model.BackColor = value;
+				VisualModel = model;
+				Invalidate();
+			}
 		}
 
 		/// <summary>

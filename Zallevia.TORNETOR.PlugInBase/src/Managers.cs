@@ -110,6 +110,12 @@ namespace Zallevia.TORNETOR.PlugInBase
             return TransTable != null ? TransTable.Translate(key) : key;
         }
 
+        /// <summary>The text of a translation key with its placeholders ({0}, ...) filled.</summary>
+        public string GetTranslation(string key, object[] args)
+        {
+            return string.Format(System.Globalization.CultureInfo.CurrentCulture, GetTranslation(key), args ?? new object[0]);
+        }
+
         /// <summary>Whether the plug-in is new in the host's project (no device data of a project loaded into it yet).</summary>
         public bool Virgin { get; set; } = true;
 

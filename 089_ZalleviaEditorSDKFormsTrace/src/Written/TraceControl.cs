@@ -217,6 +217,9 @@ namespace Zallevia.EditorSDK.Forms.Trace
         /// <summary>Short text of the channel (the same in every language).</summary>
         public string InternationalShortText { get; set; }
 
+        /// <summary>What the channel's name is extended with in the legend (e.g. the trace's title).</summary>
+        public string ExtendedName { get; set; }
+
         /// <summary>Time between two values in the time unit.</summary>
         public double SampleInterval { get; set; }
 

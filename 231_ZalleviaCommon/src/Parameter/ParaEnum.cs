@@ -123,6 +123,13 @@ namespace Zallevia.Common.Parameter
 			entries.Remove(entry);
 		}
 
+		/// <summary>Removes the entry of the value (if there is one).</summary>
+		public void Remove(int value)
+		{
+			ParaEnumEntry entry = GetEnumEntry(value);
+			if (entry != null) entries.Remove(entry);
+		}
+
 		public void Remove(string text)
 		{
 			ParaEnumEntry entry = GetEnumEntry(text);

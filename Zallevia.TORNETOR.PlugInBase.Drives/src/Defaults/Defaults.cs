@@ -9,14 +9,8 @@ using Zallevia.EditorSDK.Data;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
 {
-    /// <summary>Something that starts a trigger (see Sources).</summary>
-    public interface ISource
-    {
-        /// <summary>Starts watching; fire is called each time the source fires.</summary>
-        void Attach(IEditorServiceProvider provider, Action fire);
+    using Zallevia.TORNETOR.PlugInBase.Drives.Defaults.Sources;
 
-        void Detach(IEditorServiceProvider provider);
-    }
 
     /// <summary>A named list of actions run when one of its sources fires.</summary>
     public class Trigger
@@ -125,6 +119,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults.Sources
 {
+    /// <summary>Something that starts a trigger.</summary>
+    public interface ISource
+    {
+        /// <summary>Starts watching; fire is called each time the source fires.</summary>
+        void Attach(IEditorServiceProvider provider, Action fire);
+
+        void Detach(IEditorServiceProvider provider);
+    }
+
     /// <summary>Fires when the command of its name is sent to the plug-in's service provider.</summary>
     public class SourceCommand : ISource
     {

@@ -79,7 +79,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         Finish = 4,
         /// <summary>The next button, showing "Finish".</summary>
         NextFinish = 8,
-        Cancel = 16
+        Cancel = 16,
+        // the names the CMAX's wizard pages use
+        BackButton = Back,
+        NextButton = Next
     }
 
     /// <summary>The wizard moves from a page; the page may cancel it or name the next page (its type name).</summary>
@@ -100,8 +103,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
     public delegate void NoFirmwareHandler(bool isChecked);
 
     /// <summary>The title and icon above a wizard page.</summary>
-    public class WizardBanner : System.Windows.Forms.Panel
+    public class WizardBanner : Zallevia.EditorSDK.Forms.Panel
     {
+        private readonly System.Windows.Forms.Label subtitle = new System.Windows.Forms.Label { Dock = DockStyle.Bottom, Height = 16 };
+        private string subtitleKey;
+
+        /// <summary>The line below the title (a translation key).</summary>
+        public string SubtitleTranslationKey
+        {
+            get { return subtitleKey; }
+            set { subtitleKey = value; UpdateTitle(provider); }
+        }
+
         private readonly PictureBox picture = new PictureBox { Dock = DockStyle.Right, Width = 40, SizeMode = PictureBoxSizeMode.CenterImage };
         private readonly System.Windows.Forms.Label title = new System.Windows.Forms.Label { Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold) };
         private Icon icon;
@@ -113,6 +126,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             Height = 44;
             BackColor = Color.White;
             Controls.Add(title);
+            Controls.Add(subtitle);
             Controls.Add(picture);
         }
 
@@ -141,6 +155,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         {
             this.provider = provider;
             title.Text = provider != null && titleKey != null ? provider.TransTable.Translate(titleKey) : titleKey;
+            subtitle.Text = provider != null && subtitleKey != null ? provider.TransTable.Translate(subtitleKey) : subtitleKey;
         }
     }
 
@@ -198,6 +213,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             activePage = page;
             page.Banner.UpdateTitle(ServiceProvider);
             page.OnSetActive(new CancelEventArgs());
+        }
+
+        /// <summary>Shows the page of the index (as ActivatePage).</summary>
+        public void SetActivePage(int index)
+        {
+            ActivatePage(index);
         }
 
         public void ActivatePage(string pageTypeName)

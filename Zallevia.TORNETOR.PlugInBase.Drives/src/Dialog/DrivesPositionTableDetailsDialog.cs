@@ -67,6 +67,26 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
 
         public bool ShowPositionType { get; set; }
 
+        /// <summary>Whether the positioning type is shown (as ShowPositionType).</summary>
+        public bool PositionTypeVisible
+        {
+            get { return ShowPositionType; }
+            set { ShowPositionType = value; }
+        }
+
+        /// <summary>Holds the table's change events while an entry is copied into it (until EndInitContentActualVariable).</summary>
+        protected void BeginInitContentActualVariable()
+        {
+            Variable table = ServiceProvider != null && PositionListVariableName != null ? ServiceProvider.GlobalVariables.TryGetVariable(PositionListVariableName) : null;
+            if (table != null) table.BeginInit();
+        }
+
+        protected void EndInitContentActualVariable()
+        {
+            Variable table = ServiceProvider != null && PositionListVariableName != null ? ServiceProvider.GlobalVariables.TryGetVariable(PositionListVariableName) : null;
+            if (table != null) table.EndInit();
+        }
+
         public bool GotoButtonEnabled
         {
             get { return buttonGoto.Enabled; }

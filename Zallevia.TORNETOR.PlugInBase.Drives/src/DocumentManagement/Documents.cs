@@ -29,6 +29,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DocumentManagement
             OpenDocument(stream);
         }
 
+        /// <summary>Writes the document to the file (created or replaced).</summary>
+        public void Save(string path)
+        {
+            using (var stream = new FileStream(path, FileMode.Create, FileAccess.Write))
+            {
+                Save(stream);
+            }
+            Path = path;
+        }
+
         /// <summary>Writes the document; a document that is only read does not.</summary>
         public virtual void Save(Stream stream)
         {

@@ -21,6 +21,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
             : base(message, innerException)
         {
         }
+
+        protected DrivesException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
     }
 
     /// <summary>A communication method of the plug-in failed or timed out.</summary>

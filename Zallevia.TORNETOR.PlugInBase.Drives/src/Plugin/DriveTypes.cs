@@ -6,17 +6,6 @@ using System.Windows.Forms;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives
 {
-    /// <summary>A row of the position table an action is for.</summary>
-    public class PositionTableRowEventArgs : EventArgs
-    {
-        public PositionTableRowEventArgs(int row)
-        {
-            Row = row;
-        }
-
-        public int Row { get; private set; }
-    }
-
     /// <summary>Whether a synchronisation may go on.</summary>
     public enum SyncAccessResult
     {
@@ -292,6 +281,38 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         {
             byte[] b = address.GetAddressBytes();
             return ((uint)b[0] << 24) | ((uint)b[1] << 16) | ((uint)b[2] << 8) | b[3];
+        }
+    }
+}
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
+{
+    using Zallevia.TORNETOR.PlugInBase.Drives.UI.Interfaces;
+
+    /// <summary>The serial interface settings of the communication settings dialog: the port and the bit rate.</summary>
+    public class SerialInterfaceSettingsControl : UserControl, ICommunicationSettingsControl
+    {
+        private readonly ComboBox ports = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Left = 8, Top = 8, Width = 160 };
+        private readonly ComboBox bitrates = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Left = 8, Top = 40, Width = 160 };
+
+        public SerialInterfaceSettingsControl(string[] portNames)
+        {
+            ports.Items.AddRange(portNames ?? new string[0]);
+            foreach (int rate in new[] { 9600, 19200, 38400, 57600, 115200 }) bitrates.Items.Add(rate);
+            Controls.Add(ports);
+            Controls.Add(bitrates);
+        }
+
+        public string SelectedComPort
+        {
+            get { return (string)ports.SelectedItem; }
+            set { ports.SelectedItem = value; }
+        }
+
+        public int SelectedBitrate
+        {
+            get { return bitrates.SelectedItem != null ? (int)bitrates.SelectedItem : 0; }
+            set { bitrates.SelectedItem = value; }
         }
     }
 }

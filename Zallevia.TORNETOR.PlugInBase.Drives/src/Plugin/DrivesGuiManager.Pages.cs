@@ -85,6 +85,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return node;
         }
 
+        /// <summary>As AddTreeNode; the page is created at once (createPage), the node shown or hidden.</summary>
+        protected DrivesTreeNode AddTreeNode(DrivesTreeNode parent, string name, string image, Type pageType, bool createPage, bool visible)
+        {
+            return AddTreeNode(parent, name, image, pageType, createPage, visible, false, null);
+        }
+
         /// <summary>The node's page, created the first time it is needed.</summary>
         public DrivesMainPage GetPage(DrivesTreeNode node)
         {

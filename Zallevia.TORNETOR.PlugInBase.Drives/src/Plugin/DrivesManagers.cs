@@ -65,6 +65,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             {
                 return new[] { "ETH" };
             }
+            if ((string.Equals(interfaceType, "RS232", StringComparison.OrdinalIgnoreCase) || string.Equals(interfaceType, "Serial", StringComparison.OrdinalIgnoreCase))
+                && System.IO.Ports.SerialPort.GetPortNames().Length > 0)
+            {
+                return System.IO.Ports.SerialPort.GetPortNames();
+            }
             throw new NoComInterfaceException("No " + interfaceType + " interface");
         }
 
@@ -417,6 +422,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         /// communication settings; its scan button runs OnScanEthernet. Throws NoComInterfaceException when the machine
         /// has no Ethernet interface.
         /// </summary>
+        /// <summary>The serial interface settings (the PC's serial ports); NoComInterfaceException where the PC has none.</summary>
+        protected SerialInterfaceSettingsControl CreateSerialSettingsControl()
+        {
+            string[] ports = Plugin.DrivesCommManager.GetListOfPorts("RS232");
+            var control = new SerialInterfaceSettingsControl(ports);
+            var vars = ServiceProvider.GlobalVariables as IDrivesVarsT;
+            if (vars != null)
+            {
+                control.SelectedComPort = vars.Drives.Plugin.Configuration.ActiveComport.Value;
+                control.SelectedBitrate = vars.Drives.Plugin.Configuration.Baudrate.Value;
+            }
+            return control;
+        }
+
         protected EthernetInterfaceSettingsControl CreateEthernetSettingsControl()
         {
             Plugin.DrivesCommManager.GetListOfPorts("Ethernet");

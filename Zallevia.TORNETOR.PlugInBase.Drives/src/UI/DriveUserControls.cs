@@ -326,6 +326,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         /// <summary>Whether the user chooses which items are shown (their VisibleVar).</summary>
         public bool Customizable { get; set; }
 
+        public string HelpFile
+        {
+            get { return HelpInfo.HelpFile; }
+            set { HelpInfo.HelpFile = value; }
+        }
+
         public void AddStateItem(Control item)
         {
             items.Controls.Add(item);
@@ -355,6 +361,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         private readonly System.Windows.Forms.Label errorText = new System.Windows.Forms.Label { AutoSize = true };
         private readonly System.Windows.Forms.Label warningText = new System.Windows.Forms.Label { AutoSize = true };
         private readonly Button acknowledge = new Button { Text = "Acknowledge" };
+        private readonly CheckBox optional = new CheckBox { AutoSize = true, Visible = false };
+        private string optionalKey;
+        private BoolVar optionalCheckedVar, optionalEnabledVar;
         private readonly FlowLayoutPanel left = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false };
         private readonly FlowLayoutPanel right = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false };
         private BoolVar tornetorControlVar, tornetorControlEnabledVar, controllerEnabledVar, errorVar, warningVar;
@@ -371,6 +380,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
             warningLed.SetBounds(4, 72, 120, 18);
             warningText.Location = new Point(130, 74);
             acknowledge.SetBounds(4, 96, 100, 23);
+            optional.Location = new Point(4, 124);
             left.SetBounds(260, 4, 130, 140);
             right.SetBounds(390, 4, 130, 140);
             errorLed.LabelText = "Error";
@@ -378,7 +388,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
             errorLed.LEDColor = Zallevia.EditorSDK.Forms.LedColorType.Red;
             warningLed.LEDColor = Zallevia.EditorSDK.Forms.LedColorType.Yellow;
             warningLed.Visible = warningText.Visible = false;
-            Controls.AddRange(new Control[] { tornetorControl, controllerEnabled, errorLed, errorText, warningLed, warningText, acknowledge, left, right });
+            Controls.AddRange(new Control[] { tornetorControl, controllerEnabled, errorLed, errorText, warningLed, warningText, acknowledge, optional, left, right });
+            optional.Click += (sender, e) =>
+            {
+                // as the TORNETOR control box: the box shows the variable, a click asks for the other state
+                updating = true;
+                optional.Checked = !optional.Checked;
+                updating = false;
+                MethodInvoker handler = OptionalCheckBoxChangeRequested;
+                if (handler != null) handler();
+            };
             tornetorControl.Click += (sender, e) =>
             {
                 // the box shows the device's state; a click asks for the other one
@@ -402,6 +421,29 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         }
 
         public event MethodInvoker ButtonAcknowledgeClicked;
+
+        /// <summary>The user clicked the optional check box (the page changes the device's state).</summary>
+        public event MethodInvoker OptionalCheckBoxChangeRequested;
+
+        /// <summary>Whether the error and warning texts are translation keys (else shown as they are).</summary>
+        public bool ErrorTranslate { get; set; } = true;
+
+        public bool WarningTranslate { get; set; } = true;
+
+        public bool OptionalCheckBoxVisible
+        {
+            get { return optional.Visible; }
+            set { optional.Visible = value; }
+        }
+
+        public string OptionalCheckBoxTranslationKey
+        {
+            get { return optionalKey; }
+            set { optionalKey = value; optional.Text = ServiceProvider != null && value != null ? ServiceProvider.TransTable.Translate(value) : value; }
+        }
+
+        public BoolVar OptionalCheckBoxCheckedVar { get { return optionalCheckedVar; } set { Link(ref optionalCheckedVar, value); } }
+        public BoolVar OptionalCheckBoxEnabledVar { get { return optionalEnabledVar; } set { Link(ref optionalEnabledVar, value); } }
         public event MethodInvoker TORNETORControlChangeRequested;
         public event ControllerEnabledChangedHandler ControllerEnabledChanged;
 
@@ -458,8 +500,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
             controllerEnabled.Enabled = tornetorControl.Checked;
             if (errorVar != null) errorLed.LEDOnOff = errorVar.Value;
             if (warningVar != null) warningLed.LEDOnOff = warningVar.Value;
-            errorText.Text = Translate(errorTextVar);
-            warningText.Text = Translate(warningTextVar);
+            if (optionalCheckedVar != null) optional.Checked = optionalCheckedVar.Value;
+            if (optionalEnabledVar != null) optional.Enabled = optionalEnabledVar.Value;
+            errorText.Text = ErrorTranslate ? Translate(errorTextVar) : errorTextVar != null ? (string)errorTextVar.Value : string.Empty;
+            warningText.Text = WarningTranslate ? Translate(warningTextVar) : warningTextVar != null ? (string)warningTextVar.Value : string.Empty;
             acknowledge.Enabled = errorVar != null && errorVar.Value;
             updating = false;
         }

@@ -39,19 +39,95 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     {
     }
 
+    /// <summary>A row of the position table an action is for.</summary>
+    public class PositionTableRowEventArgs : EventArgs
+    {
+        public PositionTableRowEventArgs(int row)
+        {
+            Row = row;
+        }
+
+        public int Row { get; private set; }
+    }
+
     /// <summary>A table of variables (rows of an array variable) on a SourceGrid grid, with the row actions of a position table.</summary>
     public class DrivesTable : Zallevia.EditorSDK.Forms.Grid.ParaDataGrid
     {
         public enum SizeModeType
         {
             UserDefined,
-            FitToContent
+            FitToContent,
+            Fill,
+            ExpandToFit,
+            DisableDelete
         }
 
         /// <summary>The details of a row are asked for (the position table entry dialog).</summary>
         public event EventHandler ShowDetails;
 
+        /// <summary>The user cleared the selected row (the selection's context menu).</summary>
+        public event EventHandler ClearRow;
+
         public SizeModeType SizeMode { get; set; }
+
+        /// <summary>The margin (pixels) kept to the bottom and right of the parent when the table is sized.</summary>
+        public int DistanceBorderBottom { get; set; }
+
+        public int DistanceBorderRight { get; set; }
+
+        private bool enableClearRow;
+        private bool enableDefaults;
+
+        /// <summary>Whether the context menu offers to clear a row (the table's selection follows it).</summary>
+        public bool EnableClearRow
+        {
+            get { return enableClearRow; }
+            set
+            {
+                enableClearRow = value;
+                var selection = Selection as DrivesGridSelection;
+                if (selection != null) selection.EnableClearRow = value;
+            }
+        }
+
+        /// <summary>Whether the context menu offers to set a row to its defaults.</summary>
+        public bool EnableDefaults
+        {
+            get { return enableDefaults; }
+            set
+            {
+                enableDefaults = value;
+                var selection = Selection as DrivesGridSelection;
+                if (selection != null) selection.EnableDefaults = value;
+            }
+        }
+
+        private string selectedRowIndexVarName;
+
+        /// <summary>The variable the index of the selected row is written to (null: none).</summary>
+        public string SelectedRowIndexVarName
+        {
+            get { return selectedRowIndexVarName; }
+            set
+            {
+                if (selectedRowIndexVarName == null && value != null) Selection.FocusRowEntered += OnFocusRowEntered;
+                selectedRowIndexVarName = value;
+            }
+        }
+
+        private void OnFocusRowEntered(object sender, SourceGrid2.RowEventArgs e)
+        {
+            if (selectedRowIndexVarName == null || ServiceProvider == null) return;
+            Zallevia.EditorSDK.Data.Variable variable = ServiceProvider.GlobalVariables.TryGetVariable(selectedRowIndexVarName);
+            if (variable != null) variable.Value = e.Row.Index - FixedRows;
+        }
+
+        /// <summary>Raises ClearRow (the selection's "clear row" command).</summary>
+        protected internal void OnClearRow()
+        {
+            EventHandler handler = ClearRow;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
 
         /// <summary>Number of the first row (record numbers start at this offset).</summary>
         public int PositionTableNumbersOffset { get; set; }
@@ -63,7 +139,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         protected void OnShowDetails(int row)
         {
             EventHandler handler = ShowDetails;
-            if (handler != null) handler(this, new Zallevia.TORNETOR.PlugInBase.Drives.PositionTableRowEventArgs(row));
+            if (handler != null) handler(this, new PositionTableRowEventArgs(row));
         }
     }
 
@@ -78,6 +154,24 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         public bool EnableClearRow { get; set; }
 
         public bool EnableDefaults { get; set; }
+
+        /// <summary>Whether whole rows are selected.</summary>
+        public bool IsEntireRowSelected()
+        {
+            return SelectedRows.Length > 0;
+        }
+
+        /// <summary>The context menu: the grid's commands and, where enabled, clearing the row.</summary>
+        public override SourceGrid2.MenuCollection GetContextMenus()
+        {
+            SourceGrid2.MenuCollection menus = base.GetContextMenus() ?? new SourceGrid2.MenuCollection();
+            var table = Grid as DrivesTable;
+            if (EnableClearRow && table != null && IsEntireRowSelected())
+            {
+                menus.Add(new MenuItem("Clear row", (sender, e) => table.OnClearRow()));
+            }
+            return menus;
+        }
     }
 
     /// <summary>A warning on a page (e.g. a dangerous parameter), its text a translation key.</summary>

@@ -6,7 +6,7 @@ using Zallevia.EditorSDK.Data;
 namespace Zallevia.TORNETOR.PlugInBase.Drives
 {
     /// <summary>The variables of every drive plug-in: the host's system variables and the Drives tree.</summary>
-    public interface IDrivesVarsT
+    public interface IDrivesVarsT : IPlugInVars
     {
         DrivesVarsT.IDrivesT Drives { get; }
     }

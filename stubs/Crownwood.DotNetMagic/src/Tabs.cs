@@ -115,3 +115,61 @@ namespace Crownwood.DotNetMagic.Controls
         }
     }
 }
+
+namespace Crownwood.DotNetMagic.Controls
+{
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>The look of a tab control (the CMAX's error buffer shows its pages as documents).</summary>
+    public enum VisualAppearance
+    {
+        MultiBox,
+        MultiForm,
+        MultiDocument
+    }
+
+    /// <summary>When a tab control hides its tabs.</summary>
+    public enum HideTabsModes
+    {
+        ShowAlways,
+        HideAlways,
+        HideUsingLogic,
+        HideWithoutMouse
+    }
+
+    public partial class TabPage
+    {
+        /// <summary>The tool tip of the page's tab.</summary>
+        public string ToolTip { get; set; }
+
+        /// <summary>The colours of the tab when selected and when not.</summary>
+        public Color SelectBackColor { get; set; }
+        public Color SelectTextBackColor { get; set; }
+        public Color InactiveBackColor { get; set; }
+        public Color InactiveTextBackColor { get; set; }
+
+        /// <summary>The control that gets the focus when the page is shown.</summary>
+        public Control StartFocus { get; set; }
+
+        /// <summary>Whether the page is the selected one of its tab control.</summary>
+        public bool Selected
+        {
+            get { var owner = Parent as System.Windows.Forms.TabControl; return owner != null && owner.SelectedTab == this; }
+            set { var owner = Parent as System.Windows.Forms.TabControl; if (value && owner != null) owner.SelectedTab = this; }
+        }
+    }
+
+    public partial class TabControl
+    {
+        public new VisualAppearance Appearance { get; set; }
+        public HideTabsModes HideTabsMode { get; set; }
+        public bool ShowArrows { get; set; }
+        public bool ShowClose { get; set; }
+        public bool IDEPixelBorder { get; set; }
+        public bool DragOverSelect { get; set; }
+
+        /// <summary>The space around the pages (a Padding, where the WinForms tab control has a Point).</summary>
+        public new Padding Padding { get; set; }
+    }
+}

@@ -57,6 +57,15 @@ namespace SourceGrid2.Cells
         Position Position { get; }
         object Value { get; set; }
 
+        /// <summary>The text the cell shows.</summary>
+        string DisplayText { get; }
+
+        /// <summary>The tool tip of the cell (null: none).</summary>
+        string ToolTipText { get; set; }
+
+        /// <summary>A locked cell is not edited.</summary>
+        bool Locked { get; set; }
+
         /// <summary>Moves the grid's focus to the cell.</summary>
         bool Focus();
     }
@@ -212,8 +221,26 @@ namespace SourceGrid2.Cells.Virtual
 namespace SourceGrid2.Cells.Real
 {
     /// <summary>A cell of a Grid holding its own value.</summary>
-    public class Cell : SourceGrid2.Cells.CellVirtual, ICell
+    public class Cell : SourceGrid2.Cells.Virtual.CellVirtual, ICell
     {
+        public string ToolTipText { get; set; }
+
+        public bool Locked { get; set; }
+
+        /// <summary>The cell's background colour (on a copy of its visual model).</summary>
+        public System.Drawing.Color BackColor
+        {
+            get { return VisualModel.BackColor; }
+            set { var model = (IVisualModel)VisualModel.Clone(false); model.BackColor = value; VisualModel = model; }
+        }
+
+        /// <summary>The cell's text colour (on a copy of its visual model).</summary>
+        public System.Drawing.Color ForeColor
+        {
+            get { return VisualModel.ForeColor; }
+            set { var model = (IVisualModel)VisualModel.Clone(false); model.ForeColor = value; VisualModel = model; }
+        }
+
         private object value;
         private int row = -1, column = -1;
 

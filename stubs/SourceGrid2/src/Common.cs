@@ -105,7 +105,7 @@ namespace SourceGrid2
         public static bool operator !=(Range a, Range b) { return !(a == b); }
     }
 
-    public enum GridSelectionMode { Cell, Row, Column }
+    public enum GridSelectionMode { Cell, Row, Column, Col = Column }
 
     public enum GridSortMode { None, Ascending, Descending }
 
@@ -135,7 +135,8 @@ namespace SourceGrid2
     public enum GridSpecialKeys
     {
         None = 0, Ctrl_C = 1, Ctrl_V = 2, Ctrl_X = 4, Delete = 8, Arrows = 16, Tab = 32, PageDownUp = 64, Enter = 128, Escape = 256,
-        Control = 512, Shift = 1024, Space = 2048, Home = 4096, End = 8192, Control_A = 16384,
+        Control = 512, Shift = 1024, Space = 2048, Home = 4096, End = 8192, Control_A = 16384, Ctrl_R = 32768,
+        CtrlC = Ctrl_C, CtrlV = Ctrl_V, CtrlA = Control_A, Ctrl_A = Control_A,
         Default = Ctrl_C | Ctrl_V | Ctrl_X | Delete | Arrows | Tab | PageDownUp | Enter | Escape,
         GridStandard = Default
     }
@@ -144,7 +145,7 @@ namespace SourceGrid2
     public enum ContextMenuStyle
     {
         None = 0, ColumnResize = 1, RowResize = 2, AutoSize = 4, ClearSelection = 8, CopyPasteSelection = 16,
-        CellContextMenu = 32, PropertySelection = 64, AllowAutoSize = 128
+        CellContextMenu = 32, PropertySelection = 64, AllowAutoSize = 128, CustomForm = 256
     }
 
     public class SourceGridException : ApplicationException
@@ -331,6 +332,18 @@ namespace SourceGrid2
 
             public int Height { get { return GetTop(Count); } }
 
+            /// <summary>As AutoSize(); useRowHeader: whether the row headers are measured too (the stand-in measures none).</summary>
+            public void AutoSize(bool useRowHeader)
+            {
+                AutoSize();
+            }
+
+            /// <summary>Fits the rows' heights to their cells (the stand-in's rows keep the height of one text line).</summary>
+            public void AutoSize()
+            {
+                for (int i = 0; i < Count; i++) this[i].Height = Math.Max(this[i].Height, grid.Font.Height + 4);
+            }
+
             public int RowAtPoint(int y)
             {
                 int top = 0;
@@ -363,6 +376,14 @@ namespace SourceGrid2
         public event IndexRangeEventHandler ColumnsRemoved;
 
         public ColumnInfoCollection(GridVirtual grid) { this.grid = grid; }
+
+        /// <summary>A column's width changed.</summary>
+        public event ColumnInfoEventHandler ColumnWidthChanged;
+
+        internal void OnColumnWidthChanged(ColumnInfoEventArgs e)
+        {
+            if (ColumnWidthChanged != null) ColumnWidthChanged(this, e);
+        }
 
         public ColumnInfo this[int index] { get { return (ColumnInfo)InnerList[index]; } }
         public int IndexOf(ColumnInfo c) { return InnerList.IndexOf(c); }
@@ -506,6 +527,8 @@ namespace SourceGrid2
         public bool Cancel { get { return cancel; } set { cancel = value; } }
     }
     public delegate void ColumnCancelEventHandler(object sender, ColumnCancelEventArgs e);
+
+    public delegate void ColumnInfoEventHandler(object sender, ColumnInfoEventArgs e);
 
     public class ColumnInfoEventArgs : EventArgs
     {

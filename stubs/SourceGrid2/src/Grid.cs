@@ -280,7 +280,7 @@ namespace SourceGrid2
             InvalidateLayout();
         }
 
-        protected virtual void OnColumnWidthChanged(ColumnInfoEventArgs e) { }
+        protected virtual void OnColumnWidthChanged(ColumnInfoEventArgs e) { columns.OnColumnWidthChanged(e); }
         protected virtual void OnRowHeightChanged(RowInfoEventArgs e) { }
 
         private void InvalidateLayout()
@@ -590,7 +590,7 @@ namespace SourceGrid2
             ICellVirtual cell = GetCell(mouseDownPosition);
             if (cell == null) return;
             cell.OnClick(new PositionEventArgs(mouseDownPosition, cell));
-            if (cell.DataModel != null && (cell.DataModel.EditableMode & DataModels.EditableMode.SingleClick) != 0)
+            if (cell.DataModel != null && (cell.DataModel.EditableMode & EditableMode.SingleClick) != 0)
                 cell.StartEdit(mouseDownPosition, null);
         }
 
@@ -599,7 +599,7 @@ namespace SourceGrid2
             ICellVirtual cell = GetCell(mouseDownPosition);
             if (cell == null) return;
             cell.OnDoubleClick(new PositionEventArgs(mouseDownPosition, cell));
-            if (cell.DataModel != null && (cell.DataModel.EditableMode & DataModels.EditableMode.DoubleClick) != 0)
+            if (cell.DataModel != null && (cell.DataModel.EditableMode & EditableMode.DoubleClick) != 0)
                 cell.StartEdit(mouseDownPosition, null);
         }
 
@@ -624,7 +624,7 @@ namespace SourceGrid2
             {
                 cell.OnKeyDown(new PositionKeyEventArgs(focus, cell, e));
                 if (e.Handled) return;
-                if (e.KeyCode == Keys.F2 && cell.DataModel != null && (cell.DataModel.EditableMode & DataModels.EditableMode.F2Key) != 0)
+                if (e.KeyCode == Keys.F2 && cell.DataModel != null && (cell.DataModel.EditableMode & EditableMode.F2Key) != 0)
                 {
                     cell.StartEdit(focus, null);
                     e.Handled = true;
@@ -669,7 +669,7 @@ namespace SourceGrid2
             if (cell == null) return;
             cell.OnKeyPress(new PositionKeyPressEventArgs(focus, cell, e));
             if (!e.Handled && !char.IsControl(e.KeyChar) && cell.DataModel != null
-                && (cell.DataModel.EditableMode & DataModels.EditableMode.AnyKey) != 0)
+                && (cell.DataModel.EditableMode & EditableMode.AnyKey) != 0)
             {
                 cell.StartEdit(focus, e.KeyChar.ToString());
                 e.Handled = true;
@@ -700,6 +700,16 @@ namespace SourceGrid2
     public class Grid : GridVirtual
     {
         private readonly ArrayList cells = new ArrayList(); // rows of Cell[]
+
+        /// <summary>The cell that has the focus (null if none).</summary>
+        public ICellVirtual FocusCell
+        {
+            get
+            {
+                Position p = Selection.FocusPosition;
+                return p.IsEmpty() || p.Row >= RowsCount || p.Column >= ColumnsCount ? null : GetCell(p.Row, p.Column);
+            }
+        }
 
         public Grid()
         {
@@ -921,6 +931,50 @@ namespace SourceGrid2
             ranges.Clear();
             OnSelectionChange(new SelectionChangeEventArgs(SelectionChangeEventType.Clear, Range.Empty));
             Invalidate();
+        }
+
+        /// <summary>The rows the selection holds whole (all their columns).</summary>
+        public RowInfo[] SelectedRows
+        {
+            get
+            {
+                var rows = new ArrayList();
+                foreach (Range r in ranges)
+                {
+                    if (r.IsEmpty() || r.Start.Column > 0 || r.End.Column < grid.ColumnsCount - 1) continue;
+                    for (int i = r.Start.Row; i <= r.End.Row && i < grid.RowsCount; i++) if (!rows.Contains(grid.Rows[i])) rows.Add(grid.Rows[i]);
+                }
+                return (RowInfo[])rows.ToArray(typeof(RowInfo));
+            }
+        }
+
+        /// <summary>The columns the selection holds whole (all their rows).</summary>
+        public ColumnInfo[] SelectedColumns
+        {
+            get
+            {
+                var columns = new ArrayList();
+                foreach (Range r in ranges)
+                {
+                    if (r.IsEmpty() || r.Start.Row > 0 || r.End.Row < grid.RowsCount - 1) continue;
+                    for (int i = r.Start.Column; i <= r.End.Column && i < grid.ColumnsCount; i++) if (!columns.Contains(grid.Columns[i])) columns.Add(grid.Columns[i]);
+                }
+                return (ColumnInfo[])columns.ToArray(typeof(ColumnInfo));
+            }
+        }
+
+        /// <summary>Whether a cell of the column is selected.</summary>
+        public bool ContainsColumn(int column)
+        {
+            foreach (Range r in ranges) if (!r.IsEmpty() && column >= r.Start.Column && column <= r.End.Column) return true;
+            return false;
+        }
+
+        /// <summary>Whether a cell of the row is selected.</summary>
+        public bool ContainsRow(int row)
+        {
+            foreach (Range r in ranges) if (!r.IsEmpty() && row >= r.Start.Row && row <= r.End.Row) return true;
+            return false;
         }
 
         public bool Contains(Position p)

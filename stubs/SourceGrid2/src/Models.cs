@@ -540,13 +540,19 @@ namespace SourceGrid2.BehaviorModels
     }
 }
 
-namespace SourceGrid2.DataModels
+namespace SourceGrid2
 {
+    /// <summary>How a cell starts its editor (SourceGrid2.EditableMode, as the callers name it).</summary>
+    [Flags]
     public enum EditableMode
     {
         None = 0, Focus = 1, SingleClick = 2, DoubleClick = 4, AnyKey = 8, F2Key = 16,
         Default = DoubleClick | AnyKey | F2Key
     }
+}
+
+namespace SourceGrid2.DataModels
+{
 
     /// <summary>How a cell's value is converted and edited.</summary>
     public interface IDataModel
