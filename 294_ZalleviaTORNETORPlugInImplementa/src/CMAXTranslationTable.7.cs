@@ -1,7 +1,6 @@
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Translation;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.System;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 {

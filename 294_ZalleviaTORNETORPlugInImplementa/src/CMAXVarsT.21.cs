@@ -302,8 +302,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 				// Two validators keep the value in 0..255 inclusive, for example 256 or -1 fail.
 				// Both share the message key "LimitByteMinMaxAbsolute", so the user sees the same
 				// text for either bound. mustValidate makes the checks mandatory.
-				AddValidator(new Validator("{this} >= 0", "LimitByteMinMaxAbsolute", null, mustValidate: true, calcFactory));
-				AddValidator(new Validator("{this} <= 255", "LimitByteMinMaxAbsolute", null, mustValidate: true, calcFactory));
+				AddValidator(new Validator("{this} >= 0", "LimitByteMinMaxAbsolute", null, true, calcFactory));
+				AddValidator(new Validator("{this} <= 255", "LimitByteMinMaxAbsolute", null, true, calcFactory));
 			}
 		}
 

@@ -368,7 +368,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 
         //---------------------------------------------
 
-        public class DigitalMeasurementParameterT : GenBaseComplexVar, IDigitalMeasurementParameterT
+        public partial class DigitalMeasurementParameterT : GenBaseComplexVar, IDigitalMeasurementParameterT
         {
             private IntVar reference = null;
             private StringVar longName = null;

@@ -29,7 +29,7 @@ public partial class CMAXVarsT : DrivesVarsT, ICMAXVarsT
 			/// element with the same 13 named fields in the same slot order. Only the values differ
 			/// between entries.
 			/// </summary>
-			public new class InitData : ctArrayData
+			public new partial class InitData : ctArrayData
 			{
 				#region Item4
 				/// <summary>

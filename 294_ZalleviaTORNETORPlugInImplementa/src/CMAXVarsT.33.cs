@@ -3,9 +3,9 @@ using Parameter = Zallevia.Common.Parameter;
 using PlugInBase = Zallevia.TORNETOR.PlugInBase;
 using Drives = Zallevia.TORNETOR.PlugInBase.Drives;
 using EditorSDK = Zallevia.EditorSDK;
-using Data = Zallevia.EditorSDK.Data;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX {
+    using Data = Zallevia.EditorSDK.Data;
     
     public partial class CMAXVarsT : Drives.DrivesVarsT, ICMAXVarsT {
         

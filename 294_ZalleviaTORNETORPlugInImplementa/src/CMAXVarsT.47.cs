@@ -6,8 +6,6 @@ using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.TORNETOR.PlugInBase.Communication.Devices;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.Common;
-using Zallevia.TORNETOR.Common.Helper;
 using Zallevia.TORNETOR.PlugInBase.Communication.CIProtocol; 
 
 

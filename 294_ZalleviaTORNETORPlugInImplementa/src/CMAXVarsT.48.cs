@@ -6,7 +6,7 @@ using System;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 {
-    public interface ICMAXVarsT
+    public partial interface ICMAXVarsT
         : Zallevia.TORNETOR.PlugInBase.Drives.IDrivesVarsT
     {
     };

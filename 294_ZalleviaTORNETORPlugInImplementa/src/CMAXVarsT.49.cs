@@ -685,10 +685,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 
             public partial class DiagnosisT : GenBaseComplexVar, CMAXT.IDiagnosisT
             {
-                private TypeDiagnosisListT diagnosisBuffer;
-                private IntVar daysSinceSwitchOn;
-                private IntVar msecOfDay;
-                private MaintenanceT maintenance;
 
                 /// <summary>
                 /// Diagnosis data: a buffer of entries, a time stamp split into days since

@@ -285,7 +285,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 
       public partial class PressureT : GenBaseComplexVar, IPressureT
       {
-        private ConfigurationT configuration;
 
         IConfigurationT IPressureT.Configuration
         {

@@ -853,7 +853,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 			/// Only one controller type exists, with the explicit value 176, so a zero or any other
 			/// number read in ends up as InvalidEnumEntry or as an undefined value.
 			/// </summary>
-			ControllerControllerTypeOneAxis = 176
+			ControllerControllerTypeOneAxis = 176,
+			// Names other files use for these entries.
+			OneAxis = ControllerControllerTypeOneAxis,
+			// Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+			BlockTransferAxisX = 177,
+			BlockTransferAxisY = 178,
+			ReferenceTransferAxisX = 179
 		}
 
 		public enum CylinderDiameterFixedEnum
@@ -872,7 +878,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 			/// Custom = 9999 lies above every listed diameter, so it cannot clash with a real size.
 			/// All explicit values must keep their numbers.
 			/// </summary>
-			Custom = 9999
+			Custom = 9999,
+			// Names other files use for these entries.
+			CylinderDiameter18 = Entry18,
+			CylinderDiameter25 = Entry25,
+			CylinderDiameter32 = Entry32,
+			CylinderDiameter40 = Entry40,
+			CylinderDiameter50 = Entry50,
+			CylinderDiameter63 = Entry63,
+			CylinderDiameter80 = Entry80,
+			CylinderDiameter100 = Entry100,
+			CylinderDiameter125 = Entry125,
+			CylinderDiameterCustom = Custom,
+			Unknown = InvalidEnumEntry
 		}
 
 		public enum CylinderLengthFixedEnum
@@ -897,7 +915,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 			/// Same scheme as the diameter list: the entry value is the length itself, and 9999
 			/// stands for a custom length.
 			/// </summary>
-			Custom = 9999
+			Custom = 9999,
+			// Names other files use for these entries.
+			Stroke100 = Entry100,
+			Stroke160 = Entry160,
+			Stroke225 = Entry225,
+			Stroke300 = Entry300,
+			Stroke360 = Entry360,
+			Stroke450 = Entry450,
+			Stroke500 = Entry500,
+			Stroke600 = Entry600,
+			Stroke750 = Entry750,
+			Stroke850 = Entry850,
+			Stroke1000 = Entry1000,
+			Stroke1250 = Entry1250,
+			Stroke1500 = Entry1500,
+			Stroke1750 = Entry1750,
+			Stroke2000 = Entry2000,
+			StrokeCustom = Custom,
+			Unknown = InvalidEnumEntry,
+			NoEnumValue = InvalidEnumEntry
 		}
 
 		public enum CylinderTypeEnum
@@ -912,7 +949,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 			DNCI = 4,
 			DSMI = 5,
 			DDPC = 6,
-			DDLI = 7
+			DDLI = 7,
+			// Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+			HighDynamicsWithForceControl = 8,
+			NotProductive = 255
 		}
 
 		public enum DiagnosisActionTypeEnum
@@ -964,7 +1004,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 			/// The only defined value is 0, so any firmware value other than 0 has no name in this
 			/// enum.
 			/// </summary>
-			ControllerFirmwareNotFixed = 0
+			ControllerFirmwareNotFixed = 0,
+			// Names other files use for these entries.
+			NotFixed = ControllerFirmwareNotFixed,
+			// Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+			NotConfigured = -1,
+			Unknown = -2
 		}
 
 		public enum HardwareSynchronizationActionEnum

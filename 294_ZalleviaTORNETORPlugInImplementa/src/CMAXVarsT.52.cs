@@ -309,7 +309,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             Position,
             Force,
             OldForcePosition,
-            NewForcePosition
+            NewForcePosition,
+            // Names other files use for these entries.
+            ForcePosition = NewForcePosition
         }
 
         public enum PrimaryNominalValueForceEnum
@@ -408,7 +410,23 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             /// Custom is 0x270f, which is 9999, kept outside the range of the fixed lengths so that
             /// it cannot collide with a real entry.
             /// </summary>
-            Custom = 0x270f
+            Custom = 0x270f,
+            StrokeCustom = Custom,
+            // Names other files use for these entries.
+            Stroke100 = Entry100,
+            Stroke150 = Entry150,
+            Stroke225 = Entry225,
+            Stroke300 = Entry300,
+            Stroke360 = Entry360,
+            Stroke450 = Entry450,
+            Stroke500 = Entry500,
+            Stroke600 = Entry600,
+            Stroke750 = Entry750,
+            Stroke1000 = Entry1000,
+            Stroke1250 = Entry1250,
+            Stroke1500 = Entry1500,
+            Stroke1750 = Entry1750,
+            Stroke2000 = Entry2000
         }
 
         public enum SensorTypeEnum
@@ -417,7 +435,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             DigitalSensorDGCI,
             DigitalSensorExternal,
             Potentiometer,
-            Encoder
+            Encoder,
+            // Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+            NotProductive = 255
         }
 
         public enum StatusHaltEnum
@@ -463,7 +483,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             Entry0DecimalPlaces = 0,
             Entry1DecimalPlaces = -1,
             Entry2DecimalPlaces = -2,
-            Entry3DecimalPlaces = -3
+            Entry3DecimalPlaces = -3,
+            // Names other files use for these entries.
+            DecimalPlaces0 = Entry0DecimalPlaces,
+            DecimalPlaces1 = Entry1DecimalPlaces,
+            DecimalPlaces2 = Entry2DecimalPlaces,
+            DecimalPlaces3 = Entry3DecimalPlaces
         }
 
         public enum SystemOfMeasurementForceEnum
@@ -471,7 +496,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             NewtonWith0DecimalPlaces,
             PoundForceWith0DecimalPlaces,
             NewtonmeterWith0DecimalPlaces,
-            PoundForceFootWith0DecimalPlaces
+            PoundForceFootWith0DecimalPlaces,
+            // Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+            Illegal = -1
         }
 
         public enum SystemOfMeasurementForceRampEnum
@@ -500,7 +527,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
         {
             MillimeterWith2DecimalPlaces,
             InchWith3DecimalPlaces,
-            DegreeWith1DecimalPlaces
+            DegreeWith1DecimalPlaces,
+            // Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+            Illegal = -1
         }
 
         public enum SystemOfMeasurementPressureEnum
@@ -558,7 +587,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             Pound = 0x29,
             KilogramCentimeterSquared = 0x2d,
             Entry10ToThePowerOfMinus2PoundForceFootSquared = 0x2e,
-            PoundInchSquared = 0x2f
+            PoundInchSquared = 0x2f,
+            // Names other files use for these entries.
+            _10_To_The_Power_Of_Minus2_PoundForceFootSquared = Entry10ToThePowerOfMinus2PoundForceFootSquared
         }
 
         public enum SystemOfMeasurementUnitPositionEnum
@@ -613,7 +644,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
         {
             Unkown,
             Metric,
-            Imperial
+            Imperial,
+            // Names other files use for these entries.
+            Unknown = Unkown,
+            kUSSystemOfUnits = Imperial
         }
 
         public enum SystemOfUnitsTableEnum
@@ -622,7 +656,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             LinearMetric,
             LinearImperial,
             RotationMetric,
-            RotationImperial
+            RotationImperial,
+            // Names other files use for these entries.
+            Unknown = Unkown
         }
 
         public enum TeachModeEnum
@@ -631,7 +667,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             ProjectZeroPoint,
             SoftwareLimitNegative,
             SoftwareLimitPositive,
-            PositionTable
+            PositionTable,
+            // Names other files use for these entries.
+            ReferencePosition = ProjectZeroPoint,
+            NegativeLimit = SoftwareLimitNegative,
+            PositiveLimit = SoftwareLimitPositive
         }
 
         public enum TraceAutostartEnum
@@ -665,7 +705,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             /// WaitingForConfiguration jumps to 9 and leaves 6 to 8 unnamed, so a status read from
             /// outside may fall in the gap and have no name.
             /// </summary>
-            WaitingForConfiguration = 9
+            WaitingForConfiguration = 9,
+            // Names other files use for these entries.
+            Idle = WaitingForStart
         }
 
         public enum TraceUploadTypeEnum
@@ -695,7 +737,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             VPWPSP18LF,
             VPWPSP18HF,
             VPWPSP14,
-            VPWPSP38
+            VPWPSP38,
+            // Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+            kCurrentSourceSymmetrical = 6,
+            NotProductive = 255
         }
     }
 }

@@ -221,64 +221,64 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
                     base.DoInit(calcFactory);
                     // The alive-bit interval is kept in seconds and in milliseconds, each derived
                     // from the other. For example, 0.5 s gives 500 ms, and 250 ms gives 0.25 s.
-                    _ = this.intervalTimeOfLiveBitInMs.AddExpression("{IntervalTimeOfLiveBit} * 1000.0", calcFactory);
+                    this.intervalTimeOfLiveBitInMs.AddExpression("{IntervalTimeOfLiveBit} * 1000.0", calcFactory);
                     // The secondary actual-value modes for position and force mirror each other,
                     // so setting one sets the other.
-                    _ = this.secondaryActualValuePosition.AddExpression("{SecondaryActualValueForce}", calcFactory);
+                    this.secondaryActualValuePosition.AddExpression("{SecondaryActualValueForce}", calcFactory);
                     // Secondary actual mode 1 needs the setpoint/actual-value extension, and mode
                     // 2 needs error-warning support. Both checks apply only while firmware
                     // compatibility is being checked.
-                    _ = this.secondaryActualValuePosition.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesExtension}", "NotSupportedByFirmwareVersion", "{this} == 1", true, calcFactory));
-                    _ = this.secondaryActualValuePosition.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.ErrorWarning}", "NotSupportedByFirmwareVersion", "{this} == 2", true, calcFactory));
+                    this.secondaryActualValuePosition.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesExtension}", "NotSupportedByFirmwareVersion", "{this} == 1", true, calcFactory));
+                    this.secondaryActualValuePosition.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.ErrorWarning}", "NotSupportedByFirmwareVersion", "{this} == 2", true, calcFactory));
                     // The nominal position resolution follows the selected primary mode and the
                     // axis's position unit. GetAxisIndex(this) resolves which axis this data
                     // belongs to.
-                    _ = this.primaryNominalValueResolutionPosition.AddExpression("GetNominalPositionResolution({PrimaryNominalValuePosition}, {CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.Position.Index})", calcFactory);
+                    this.primaryNominalValueResolutionPosition.AddExpression("GetNominalPositionResolution({PrimaryNominalValuePosition}, {CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.Position.Index})", calcFactory);
                     // The actual force resolution depends on the cylinder diameter and on whether
                     // the axis is a double axis, as well as on the mode and the force unit.
-                    _ = this.primaryActualValueResolutionForce.AddExpression("GetActualForceResolution({PrimaryActualValueForce}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.Force.Index})", calcFactory);
+                    this.primaryActualValueResolutionForce.AddExpression("GetActualForceResolution({PrimaryActualValueForce}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.Force.Index})", calcFactory);
                     // Primary actual mode 2 needs the extension feature, and mode 3 needs the
                     // FHPPSetpointsAndActualValuesEvlelix feature.
-                    _ = this.primaryActualValuePosition.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesExtension}", "NotSupportedByFirmwareVersion", "{this} == 2", true, calcFactory));
-                    _ = this.primaryActualValuePosition.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesEvlelix}", "NotSupportedByFirmwareVersion", "{this} == 3", true, calcFactory));
+                    this.primaryActualValuePosition.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesExtension}", "NotSupportedByFirmwareVersion", "{this} == 2", true, calcFactory));
+                    this.primaryActualValuePosition.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesEvlelix}", "NotSupportedByFirmwareVersion", "{this} == 3", true, calcFactory));
                     // For cylinder type 5, the primary actual position must stay in mode 0.
-                    _ = this.primaryActualValuePosition.AddValidator(new Validator("{this} == 0", "PrimaryValuePositionNotSupportedByDSMI", "({CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Type} == 5)", true, calcFactory));
-                    _ = this.primaryNominalValueResolutionForce.AddExpression("GetNominalForceResolution({PrimaryNominalValueForce}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.Force.Index})", calcFactory);
-                    _ = this.intervalTimeOfLiveBit.AddExpression("{IntervalTimeOfLiveBitInMs} / 1000.0", calcFactory);
+                    this.primaryActualValuePosition.AddValidator(new Validator("{this} == 0", "PrimaryValuePositionNotSupportedByDSMI", "({CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Type} == 5)", true, calcFactory));
+                    this.primaryNominalValueResolutionForce.AddExpression("GetNominalForceResolution({PrimaryNominalValueForce}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.Force.Index})", calcFactory);
+                    this.intervalTimeOfLiveBit.AddExpression("{IntervalTimeOfLiveBitInMs} / 1000.0", calcFactory);
                     // A non-zero alive interval needs alive-bit support in the firmware. The value
                     // 0 is always accepted, since it means no alive bit.
-                    _ = this.intervalTimeOfLiveBit.AddValidator(new Validator("{Runtime.DeviceSupports.LiveBit} | {this} == 0", "NotSupportedByFirmwareVersionAliveCycleTime", "{Runtime.CheckFirmwareCompatibility}", true, calcFactory));
+                    this.intervalTimeOfLiveBit.AddValidator(new Validator("{Runtime.DeviceSupports.LiveBit} | {this} == 0", "NotSupportedByFirmwareVersionAliveCycleTime", "{Runtime.CheckFirmwareCompatibility}", true, calcFactory));
                     // The interval must be 0 or lie between 0.1 s and 20.0 s, which is 100 ms to
                     // 20000 ms. This range check always applies, whether or not firmware is being
                     // checked.
-                    _ = this.intervalTimeOfLiveBit.AddValidator(new Validator("{this} == 0 | ({this} >= 0.1 & {this} <= 20.0)", "LimitAliveCycleTime", null, true, calcFactory));
+                    this.intervalTimeOfLiveBit.AddValidator(new Validator("{this} == 0 | ({this} >= 0.1 & {this} <= 20.0)", "LimitAliveCycleTime", null, true, calcFactory));
                     // The secondary nominal values for position and force are recomputed from each
                     // other and from the primary position mode. A change to either one, or to the
                     // primary mode, updates both.
-                    _ = this.secondaryNominalValuePosition.AddExpression("SetSecondaryNominalValue({this}, {SecondaryNominalValueForce}, {PrimaryNominalValuePosition})", calcFactory);
-                    _ = this.secondaryNominalValueForce.AddExpression("SetSecondaryNominalValue({this}, {SecondaryNominalValuePosition}, {PrimaryNominalValuePosition})", calcFactory);
+                    this.secondaryNominalValuePosition.AddExpression("SetSecondaryNominalValue({this}, {SecondaryNominalValueForce}, {PrimaryNominalValuePosition})", calcFactory);
+                    this.secondaryNominalValueForce.AddExpression("SetSecondaryNominalValue({this}, {SecondaryNominalValuePosition}, {PrimaryNominalValuePosition})", calcFactory);
                     // A non-zero primary nominal position mode needs the
                     // FHPPSetpointsAndActualValuesEvlelix feature, but only while firmware
                     // compatibility is being checked.
-                    _ = this.primaryNominalValuePosition.AddValidator(new Validator("{Runtime.DeviceSupports.FHPPSetpointsAndActualValuesEvlelix} | {this} == 0", "NotSupportedByFirmwareVersion", "{Runtime.CheckFirmwareCompatibility}", true, calcFactory));
+                    this.primaryNominalValuePosition.AddValidator(new Validator("{Runtime.DeviceSupports.FHPPSetpointsAndActualValuesEvlelix} | {this} == 0", "NotSupportedByFirmwareVersion", "{Runtime.CheckFirmwareCompatibility}", true, calcFactory));
                     // For cylinder type 5 the primary nominal position must also stay 0, matching
                     // the actual-value rule above.
-                    _ = this.primaryNominalValuePosition.AddValidator(new Validator("{this} == 0", "PrimaryValuePositionNotSupportedByDSMI", "({CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Type} == 5)", true, calcFactory));
+                    this.primaryNominalValuePosition.AddValidator(new Validator("{this} == 0", "PrimaryValuePositionNotSupportedByDSMI", "({CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Type} == 5)", true, calcFactory));
                     // The primary nominal force follows the same firmware rule as the nominal
                     // position, but has no cylinder-type restriction.
-                    _ = this.primaryNominalValueForce.AddValidator(new Validator("{Runtime.DeviceSupports.FHPPSetpointsAndActualValuesEvlelix} | {this} == 0", "NotSupportedByFirmwareVersion", "{Runtime.CheckFirmwareCompatibility}", true, calcFactory));
-                    _ = this.primaryActualValueResolutionPosition.AddExpression("GetActualPositionResolution({PrimaryActualValuePosition}, {CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.Position.Index})", calcFactory);
+                    this.primaryNominalValueForce.AddValidator(new Validator("{Runtime.DeviceSupports.FHPPSetpointsAndActualValuesEvlelix} | {this} == 0", "NotSupportedByFirmwareVersion", "{Runtime.CheckFirmwareCompatibility}", true, calcFactory));
+                    this.primaryActualValueResolutionPosition.AddExpression("GetActualPositionResolution({PrimaryActualValuePosition}, {CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.Position.Index})", calcFactory);
                     // The primary actual force takes the same mode-2 and mode-3 firmware checks as
                     // the primary actual position, without the cylinder-type rule.
-                    _ = this.primaryActualValueForce.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesExtension}", "NotSupportedByFirmwareVersion", "{this} == 2", true, calcFactory));
-                    _ = this.primaryActualValueForce.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesEvlelix}", "NotSupportedByFirmwareVersion", "{this} == 3", true, calcFactory));
+                    this.primaryActualValueForce.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesExtension}", "NotSupportedByFirmwareVersion", "{this} == 2", true, calcFactory));
+                    this.primaryActualValueForce.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesEvlelix}", "NotSupportedByFirmwareVersion", "{this} == 3", true, calcFactory));
                     // This is the counterpart of the mirror expression on
                     // SecondaryActualValuePosition.
-                    _ = this.secondaryActualValueForce.AddExpression("{SecondaryActualValuePosition}", calcFactory);
+                    this.secondaryActualValueForce.AddExpression("{SecondaryActualValuePosition}", calcFactory);
                     // These are the same firmware checks as on the position side, so either member
                     // flags an unsupported mode.
-                    _ = this.secondaryActualValueForce.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesExtension}", "NotSupportedByFirmwareVersion", "{this} == 1", true, calcFactory));
-                    _ = this.secondaryActualValueForce.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.ErrorWarning}", "NotSupportedByFirmwareVersion", "{this} == 2", true, calcFactory));
+                    this.secondaryActualValueForce.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.FHPPSetpointsAndActualValuesExtension}", "NotSupportedByFirmwareVersion", "{this} == 1", true, calcFactory));
+                    this.secondaryActualValueForce.AddValidator(new Validator("!{Runtime.CheckFirmwareCompatibility} | {Runtime.DeviceSupports.ErrorWarning}", "NotSupportedByFirmwareVersion", "{this} == 2", true, calcFactory));
                 }
                 /// <summary>
                 /// Rebinds every typed field from the member table by name. A name missing from

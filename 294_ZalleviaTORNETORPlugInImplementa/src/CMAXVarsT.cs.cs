@@ -625,16 +625,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 
             public partial class ForceModeT : GenBaseComplexVar, IForceModeT
             {
-                private LongVar m_directModeParameterControl;
-                private TypeVelocityForceT m_velocity;
-                private TypeMassT m_auxiliaryMass;
-                private TypeForceToleranceT m_tolerance;
-                private TypeForceRampT m_forceRamp;
-                private TypeMassInfoT m_massInfo;
-                private BoolVar m_isDefaultForceRamp;
-                private BoolVar m_isDefaultAuxiliaryMass;
-                private BoolVar m_isDefaultTolerance;
-                private BoolVar m_isDefaultVelocity;
+                private LongVar directModeParameterControl;
+                private TypeVelocityForceT velocity;
+                private TypeMassT auxiliaryMass;
+                private TypeForceToleranceT tolerance;
+                private TypeForceRampT forceRamp;
+                private TypeMassInfoT massInfo;
+                private BoolVar isDefaultForceRamp;
+                private BoolVar isDefaultAuxiliaryMass;
+                private BoolVar isDefaultTolerance;
+                private BoolVar isDefaultVelocity;
 
 
                 /// <summary>
@@ -649,30 +649,30 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
                     // commanded data shall always be saved
                     DefaultSaveData = true;
 
-                    Add(m_directModeParameterControl = new LongVar("DirectModeParameterControl"));
-                    Add(m_velocity = new TypeVelocityForceT("Velocity", varFactory));
-                    Add(m_auxiliaryMass = new TypeMassT("AuxiliaryMass", varFactory));
-                    Add(m_tolerance = new TypeForceToleranceT("Tolerance", varFactory));
-                    Add(m_forceRamp = new TypeForceRampT("ForceRamp", varFactory));
-                    Add(m_massInfo = new TypeMassInfoT("MassInfo", varFactory));
+                    Add(directModeParameterControl = new LongVar("DirectModeParameterControl"));
+                    Add(velocity = new TypeVelocityForceT("Velocity", varFactory));
+                    Add(auxiliaryMass = new TypeMassT("AuxiliaryMass", varFactory));
+                    Add(tolerance = new TypeForceToleranceT("Tolerance", varFactory));
+                    Add(forceRamp = new TypeForceRampT("ForceRamp", varFactory));
+                    Add(massInfo = new TypeMassInfoT("MassInfo", varFactory));
 
-                    Add(m_isDefaultForceRamp = new BoolVar("IsDefaultForceRamp"));
-                    Add(m_isDefaultAuxiliaryMass = new BoolVar("IsDefaultAuxiliaryMass"));
-                    Add(m_isDefaultTolerance = new BoolVar("IsDefaultTolerance"));
-                    Add(m_isDefaultVelocity = new BoolVar("IsDefaultVelocity"));
+                    Add(isDefaultForceRamp = new BoolVar("IsDefaultForceRamp"));
+                    Add(isDefaultAuxiliaryMass = new BoolVar("IsDefaultAuxiliaryMass"));
+                    Add(isDefaultTolerance = new BoolVar("IsDefaultTolerance"));
+                    Add(isDefaultVelocity = new BoolVar("IsDefaultVelocity"));
                     // do not save massInfo
-                    m_massInfo.SaveMode = Variable.SaveModes.NoSave;
+                    massInfo.SaveMode = Variable.SaveModes.NoSave;
 
                     // save the parameter control flags
-                    m_isDefaultForceRamp.DefaultSaveData = true;
-                    m_isDefaultForceRamp.SetValue("true");
-                    m_isDefaultAuxiliaryMass.DefaultSaveData = true;
-                    m_isDefaultAuxiliaryMass.SetValue("true");
-                    m_isDefaultTolerance.DefaultSaveData = true;
-                    m_isDefaultTolerance.SetValue("true");
-                    m_directModeParameterControl.DefaultSaveData = true;
-                    m_isDefaultVelocity.DefaultSaveData = true;
-                    m_isDefaultVelocity.SetValue("true");
+                    isDefaultForceRamp.DefaultSaveData = true;
+                    isDefaultForceRamp.SetValue("true");
+                    isDefaultAuxiliaryMass.DefaultSaveData = true;
+                    isDefaultAuxiliaryMass.SetValue("true");
+                    isDefaultTolerance.DefaultSaveData = true;
+                    isDefaultTolerance.SetValue("true");
+                    directModeParameterControl.DefaultSaveData = true;
+                    isDefaultVelocity.DefaultSaveData = true;
+                    isDefaultVelocity.SetValue("true");
 
                     Fixed = true;
                 }

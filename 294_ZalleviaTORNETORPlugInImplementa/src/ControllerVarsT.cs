@@ -15,7 +15,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
     /// <summary>
     /// This interface is common to all controllers variable definations (Vars).
     /// </summary>
-    public interface ICMAXVarsT : IDrivesVarsT
+    public partial interface ICMAXVarsT : IDrivesVarsT
     {
     }
 

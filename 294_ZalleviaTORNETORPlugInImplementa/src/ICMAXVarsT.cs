@@ -7,7 +7,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
   /// <summary>
   /// Drive variables extended with the CMAX groups and the trace axis settings.
   /// </summary>
-  public interface ICMAXVarsT : IDrivesVarsT
+  public partial interface ICMAXVarsT : IDrivesVarsT
   {
     CMAXVarsT.IInterfaceT Interface { get; }             
     CMAXVarsT.IPasswordT Password { get; }

@@ -84,7 +84,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes
 				// The comparison list is built with the roles swapped (device clone as the main
 				// side, configuration as the compare side), so it holds what the device side would
 				// show for this row.
-				VariableCollection compareVariables = GetSynchronizedVariables( TranslationsAccessor.GetTranslations( plugin.DrivesDataManager ),
+				SynchronizedVariableCollection compareVariables = GetSynchronizedVariables( TranslationsAccessor.GetTranslations( plugin.DrivesDataManager ),
 					plugin.DrivesDataManager.GlobalVariablesClone, plugin.DrivesDataManager.GlobalVariables );
 
 				foreach ( SynchronizedVariable sv in GetSynchronizedVariables( TranslationsAccessor.GetTranslations( plugin.DrivesDataManager ), plugin.DrivesDataManager.GlobalVariables, plugin.DrivesDataManager.GlobalVariablesClone ) )
@@ -199,7 +199,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes
 				// This mirrors GetDisplayValue with the roles reversed. The comparison list is
 				// taken from the configuration side so that device-only variables are always
 				// listed.
-				VariableCollection compareVariables = GetSynchronizedVariables( TranslationsAccessor.GetTranslations( plugin.DrivesDataManager ),
+				SynchronizedVariableCollection compareVariables = GetSynchronizedVariables( TranslationsAccessor.GetTranslations( plugin.DrivesDataManager ),
 					plugin.DrivesDataManager.GlobalVariables, plugin.DrivesDataManager.GlobalVariablesClone );
 
 				foreach ( SynchronizedVariable sv in this.GetSynchronizedVariables( TranslationsAccessor.GetTranslations( plugin.DrivesDataManager ), plugin.DrivesDataManager.GlobalVariablesClone, plugin.DrivesDataManager.GlobalVariables ) )

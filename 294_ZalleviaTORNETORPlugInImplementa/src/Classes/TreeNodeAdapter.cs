@@ -91,7 +91,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes
         {
             if (parameter == null)
                 return;
-            foreach (var var in parameter)
+            foreach (Variable var in parameter)
             {
                 // Exact type comparison, so a mass-info member is hooked but not searched further.
                 if (var.GetType() == typeof(CMAXVarsT.TypeMassInfoT))

@@ -13,6 +13,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 using System.Reflection;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX;
+using PositionCollection = SourceGrid2.PositionCollection;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 {

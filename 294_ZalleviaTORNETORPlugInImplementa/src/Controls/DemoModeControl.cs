@@ -14,8 +14,8 @@ using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.PlugIns;
 
-using CMAXVarsT;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes;
+using static Zallevia.TORNETOR.PlugInImplementation.CMAX.CMAXVarsT;
 
 using Button = Zallevia.EditorSDK.Forms.Button;
 using CheckBox = Zallevia.EditorSDK.Forms.CheckBox;

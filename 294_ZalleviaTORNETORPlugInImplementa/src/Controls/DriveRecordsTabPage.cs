@@ -27,6 +27,9 @@ using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager;
 using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 using System.Globalization;
+using Selection = Zallevia.EditorSDK.Forms.Grid.Selection;
+using PositionTableRowEventArgs = Zallevia.TORNETOR.PlugInBase.Drives.Forms.PositionTableRowEventArgs;
+using ColumnStyle = Zallevia.EditorSDK.Forms.Grid.ColumnStyle;
 
 /// <summary>
 /// Represents the Feature Drive Records

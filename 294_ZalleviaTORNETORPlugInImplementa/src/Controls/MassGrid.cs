@@ -14,6 +14,7 @@ using Zallevia.EditorSDK.Forms;
 using SourceGrid2.DataModels;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls;
 using System.Windows.Forms;
+using ColumnStyle = Zallevia.EditorSDK.Forms.Grid.ColumnStyle;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 {

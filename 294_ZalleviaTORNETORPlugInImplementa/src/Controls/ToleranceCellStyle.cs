@@ -23,7 +23,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         /// <param name="vModelText">VisualModelText</param>
         /// <param name="dataModelType">Type of DataModel.</param>
         public ToleranceCellStyle(VModelText vModelText, Type dataModelType)
-            : base((Common)vModelText, dataModelType)
+            : base((SourceGrid2.VisualModels.Common)vModelText, dataModelType)
         {
         }
 
@@ -31,7 +31,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         /// Konstructor.
         /// </summary>
         public ToleranceCellStyle()
-            : base((Common)new VModelText(), typeof(CustomDModelTextBox))
+            : base((SourceGrid2.VisualModels.Common)new VModelText(), typeof(CustomDModelTextBox))
         {
         }
 

@@ -12,6 +12,7 @@ using Zallevia.EditorSDK;
 using System.Windows.Forms;
 using SourceGrid2.DataModels;
 using Zallevia.EditorSDK.Unit;
+using ColumnStyle = Zallevia.EditorSDK.Forms.Grid.ColumnStyle;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 {

@@ -11,6 +11,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager;
 using Zallevia.EditorSDK.Unit;
 using System.Windows.Forms;
 using SourceGrid2.Cells.Virtual;
+using ColumnStyle = Zallevia.EditorSDK.Forms.Grid.ColumnStyle;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 {

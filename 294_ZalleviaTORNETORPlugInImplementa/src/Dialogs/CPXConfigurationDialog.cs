@@ -13,7 +13,6 @@ using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Communication.CIProtocol;
 using Zallevia.TORNETOR.PlugInBase.Communication.CPXPARProtocol;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInImplementation.CMAX.Grid;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Xml;
 

@@ -11,6 +11,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
         public enum ActionType
         {
             DoNothing,
+            Nothing = DoNothing,
             DownloadProjectFirmware,
             SetFirmwareToInstalledVersion,
             SetFirmwareToNotFixed

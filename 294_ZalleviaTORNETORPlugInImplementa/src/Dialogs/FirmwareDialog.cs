@@ -21,6 +21,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 	using TableColumn = SourceGrid2.Column;
 	using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
 
+	using Zallevia.TORNETOR.PlugInBase.Drives;
 	using Zallevia.TORNETOR.PlugInBase.Drives.DocumentManagement;
 	using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 	using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.FirmwareManagement;

@@ -15,7 +15,6 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.GeneralPNUPages.EC_PNU;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.PNU;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Pages.PNUPages;
-using Zallevia.System;
 using TI = Zallevia.Common.Translation.TranslationItem;
 using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
 

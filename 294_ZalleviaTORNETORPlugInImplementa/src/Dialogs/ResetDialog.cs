@@ -236,13 +236,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 			base.InitSP ();
 
 			//init translation stuff
-			radioButtonResetAxisData.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.ResetDialogRadioButtonResetAxisData.ID;
-			radioButtonResetDeviceData.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.ResetDialogRadioButtonResetDeviceData.ID;
-			labelDescriptionResetAxisData.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.ResetDialogDescriptionResetAxisData.ID;
-			labelDescriptionResetDeviceData.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.ResetDialogDescriptionResetDeviceData.ID;
-			buttonResetData.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.ResetDialogResetData.ID;
-			buttonCancel.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.Cancel.ID;
-			Text = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.ResetDialogTitle.TranslatedMsg;
+			radioButtonResetAxisData.TranslationKey = Translations.ResetDialogRadioButtonResetAxisData.ID;
+			radioButtonResetDeviceData.TranslationKey = Translations.ResetDialogRadioButtonResetDeviceData.ID;
+			labelDescriptionResetAxisData.TranslationKey = Translations.ResetDialogDescriptionResetAxisData.ID;
+			labelDescriptionResetDeviceData.TranslationKey = Translations.ResetDialogDescriptionResetDeviceData.ID;
+			buttonResetData.TranslationKey = Translations.ResetDialogResetData.ID;
+			buttonCancel.TranslationKey = Translations.Cancel.ID;
+			Text = Translations.ResetDialogTitle.TranslatedMsg;
 
 			//make user decide only if it's an offline configuration or he has write access
 			radioButtonResetAxisData.Enabled = (!((IDrivesVarsT) Params).Drives.Device.Status.Online.Value || ((IDrivesVarsT) Params).Drives.Plugin.Status.WriteAccess.Value);

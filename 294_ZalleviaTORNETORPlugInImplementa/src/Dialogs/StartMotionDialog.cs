@@ -123,10 +123,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 		{
 			base.InitSP();
 
-			lblMessage.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.MessageBoxStartMotionMessage.ID;
-			btnStartNow.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.MessageBoxStartNowButton.ID;
-			btnCancel.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.Cancel.ID;
-			Text = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.MessageBoxStartMotionTitle.TranslatedMsg;
+			lblMessage.TranslationKey = Translations.MessageBoxStartMotionMessage.ID;
+			btnStartNow.TranslationKey = Translations.MessageBoxStartNowButton.ID;
+			btnCancel.TranslationKey = Translations.Cancel.ID;
+			Text = Translations.MessageBoxStartMotionTitle.TranslatedMsg;
 		}
 		#endregion
 

@@ -176,12 +176,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 		{
 			base.InitSP();
 
-			btnUpload.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.MessageBoxSynchronizationButtonUpload.ID;
-			btnDownload.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.MessageBoxSynchronizationButtonDownload.ID;
-			btnSync.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.MessageBoxSynchronizationButtonSync.ID;
-			btnCancel.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.Cancel.ID;
+			btnUpload.TranslationKey = Translations.MessageBoxSynchronizationButtonUpload.ID;
+			btnDownload.TranslationKey = Translations.MessageBoxSynchronizationButtonDownload.ID;
+			btnSync.TranslationKey = Translations.MessageBoxSynchronizationButtonSync.ID;
+			btnCancel.TranslationKey = Translations.Cancel.ID;
 
-			Text = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.MessageBoxSynchronizationTitle.TranslatedMsg;
+			Text = Translations.MessageBoxSynchronizationTitle.TranslatedMsg;
 		}
 		#endregion
 

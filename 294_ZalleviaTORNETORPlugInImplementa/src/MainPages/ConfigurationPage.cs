@@ -12,6 +12,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages {
     using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Filters;
     using Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls;
     using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.PNU;
+    using Label = Zallevia.EditorSDK.Forms.Label;
 
     /// <summary>
     /// Configuration page.

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using CMAXVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CMAX.CMAXVarsT;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;

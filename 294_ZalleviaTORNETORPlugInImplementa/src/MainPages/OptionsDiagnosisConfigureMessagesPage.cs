@@ -8,6 +8,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages
 
   using Zallevia.Common;
   using Zallevia.Common.Translation;
+  using Zallevia.EditorSDK;
   using Zallevia.EditorSDK.Data;
   using Zallevia.EditorSDK.Forms;
   using Zallevia.TORNETOR.Interfaces.Gui;

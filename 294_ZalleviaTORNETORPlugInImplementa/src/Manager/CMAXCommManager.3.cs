@@ -20,7 +20,6 @@ using Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages.AxisX;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Properties;
 using Zallevia.IO;
-using DriveCommParameter = Zallevia.TORNETOR.PlugInBase.Drives.Communication.CommunicationMethodParameter;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
 {

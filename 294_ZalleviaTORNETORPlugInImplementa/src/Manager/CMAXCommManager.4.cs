@@ -26,7 +26,6 @@ using Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs;
 using Zallevia.Scan;
 using Zallevia.Common.Exceptions;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.System;
 using Zallevia.TORNETOR.PlugInBase.Communication.ModbusRTUProtocol;
 using Zallevia.TORNETOR.PlugInBase.Communication.CIProtocol;
 using Zallevia.Common.Extensions;

@@ -26,7 +26,6 @@ using Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages.ControlAndDiagnostic
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages.DeviceParameters;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages.Parameterization;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages.Commissioning;
-using Zallevia.TORNETOR.PlugInImplementation.CMAX.Resources;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.DiagnosticManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Properties;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Interfaces.Plugin;

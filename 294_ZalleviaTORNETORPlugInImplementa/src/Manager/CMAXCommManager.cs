@@ -36,8 +36,6 @@ using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.MotionManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configuration;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Files;
-using Zallevia.TORNETOR.PlugInImplementation.CMAX.Plugin;
-using Zallevia.System;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
 {
@@ -192,7 +190,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
                   {
                     fileChecksumMatched = true;
                     string fullFileName = Path.Combine(plugin.DrivesDataManager.FirmwareFilesPath, fwHeder.FileName);
-                    if (MessageBox.Show(Plugin.DrivesGuiManager.FrameworkForm,
+                    if (System.Windows.Forms.MessageBox.Show(Plugin.DrivesGuiManager.FrameworkForm,
                       Translations.MessageBoxContinueRunningFirmwareUpdateMessage.TranslatedMsg,
                       Translations.MessageBoxContinueRunningFirmwareUpdateTitle.TranslatedMsg, MessageBoxButtons.YesNo,
                       MessageBoxIcon.Warning) == DialogResult.Yes)

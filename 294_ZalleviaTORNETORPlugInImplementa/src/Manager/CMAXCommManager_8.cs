@@ -7,7 +7,6 @@ using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TORNETORCommon;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.MotionManagement;
-using Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialog;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.GridRecordViews;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Lists;
 using Zallevia.EditorSDK;

@@ -11,7 +11,7 @@ using Zallevia.Common.Parameter;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.EditorSDK.Translation;
-using Zallevia.TORNETOR.PlugInBase.Drives.DrivesConstants.Enums;
+using static Zallevia.TORNETOR.PlugInBase.Drives.DrivesConstants.Enums;
 using System.Windows.Forms;
 using System.Reflection;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.FirmwareManagement;

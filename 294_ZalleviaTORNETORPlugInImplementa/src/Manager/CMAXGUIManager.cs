@@ -16,7 +16,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.Exceptions;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
-using Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl;
+using TraceState = Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl.TraceState;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Interfaces;
@@ -40,6 +40,7 @@ using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.ModelView;
 using Zallevia.Scan.WhereAreYou;
 using Zallevia.Sys.Persistance;
+using CommandEventArgs = Zallevia.EditorSDK.CommandEventArgs;
 using ClipboardForm = Zallevia.Scan.Forms.FormsClipboard;
 using DeviceCPX_CEC = Zallevia.Scan.GenericMulticast.Devices.DeviceCPX_CEC;
 using DeviceCPX_CEC_V3 = Zallevia.Scan.GenericMulticast.Devices.DeviceCPX_CEC_V3;
@@ -559,7 +560,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
             base.WriteHelpForControl(new StartMotionDialog());
             base.WriteHelpForControl(new SynchronizationDialog());
             base.WriteHelpForControl(new SystemOfUnitsSynchronizationDialog());
-            base.WriteHelpForControl(new OptimizeUserControl());
+            base.WriteHelpForControl(new Controls.OptimizeUserControl());
 
             this.WriteHelpForWizard(new ConfigurationWizard());
             this.WriteHelpForWizard(new HardwareSynchronizationWizard());

@@ -30,8 +30,6 @@ using Zallevia.EditorSDK.Forms.Splash;
 using Zallevia.EditorSDK.Programs.Documents;
 using Zallevia.EditorSDK.Variables;
 
-using Zallevia.TORNETOR.TraceControl.Interface;
-using Zallevia.TORNETOR.TraceInfoViewer.Interface;
 
 using Zallevia.TORNETOR.Manager.Forms.TraceControlStarter;
 

@@ -54,6 +54,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
         public const int VLIM    = 0x10;
         public const int XLIM    = 0x20;
 
+        /// <summary>The IO bytes of the first axis.</summary>
+        public IOBytesParameterManager(IEditorServiceProvider serviceProvider)
+            : this(serviceProvider, 0)
+        {
+        }
+
         public IOBytesParameterManager(IEditorServiceProvider serviceProvider, int axisIndex)
             : base(serviceProvider, axisIndex)
         {    

@@ -365,7 +365,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
                         // D2 pads to at least two digits, so fault 5 shows as "E05" and fault 36
                         // as "E36"; numbers above 99 simply grow longer.
                         activeFault.FaultNumberText.Value = String.Format(System.Globalization.CultureInfo.InvariantCulture, "E{0:D2}", faultNumber);
-                        activeFault.FaultType.Value = Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager.CMAXVarsT.DiagnosisMessageTypeEnum.Error;
+                        activeFault.FaultType.Value = Zallevia.TORNETOR.PlugInImplementation.CMAX.CMAXVarsT.DiagnosisMessageTypeEnum.Error;
                     }
                 }
             }
@@ -383,7 +383,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
 						CMAXVarsT.IActiveDiagnosisItemT activeFault = (CMAXVarsT.IActiveDiagnosisItemT)Params.Runtime.DiagnosisMemory.ActiveMessagesTable.GetVar().AddNew();
 						activeFault.FaultNumber.Value = faultNumber;
 						activeFault.FaultNumberText.Value = String.Format(System.Globalization.CultureInfo.InvariantCulture, "W{0:D2}", faultNumber);
-						activeFault.FaultType.Value = Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager.CMAXVarsT.DiagnosisMessageTypeEnum.Warning;
+						activeFault.FaultType.Value = Zallevia.TORNETOR.PlugInImplementation.CMAX.CMAXVarsT.DiagnosisMessageTypeEnum.Warning;
                     }
                 }
             }

@@ -1,4 +1,6 @@
 using System;
+using CMAXManager = Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager;
+using ColumnStyle = Zallevia.EditorSDK.Forms.Grid.ColumnStyle;
 using System.Globalization;
 using SourceGrid2;
 using SourceGrid2.Cells.Real;

@@ -10,7 +10,6 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Exceptions;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager;
-using Zallevia.TORNETOR.PlugInImplementation.CMAX.Resources;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.MotionManagement
 {

@@ -1,4 +1,5 @@
 using System;
+using Plugin = Zallevia.TORNETOR.PlugInBase.PlugIn;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;

@@ -38,6 +38,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.PNU
         /// </summary>
         /// <param name="variable">The variable.</param>
         /// <param name="readOnly">if set to <c>true</c> [read only].</param>
+        public PNUExportData(Variable variable) : this(variable, false)
+        {
+        }
+
         public PNUExportData(Variable variable, bool readOnly) : this(null, variable, readOnly, null, null)
         {
         }

@@ -4,8 +4,6 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.EditorSDK.Forms.ComboBox;
-using Zallevia.EditorSDK.Forms.Button;
 using Zallevia.EditorSDK.Forms.Grid;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages.AxisY

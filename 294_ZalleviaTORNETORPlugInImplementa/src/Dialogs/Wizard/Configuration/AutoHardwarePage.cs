@@ -9,6 +9,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls;
 using Zallevia.EditorSDK.Forms.Grid;
 using Zallevia.EditorSDK.Forms;
+using Label = Zallevia.EditorSDK.Forms.Label;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configuration
 {
@@ -142,12 +143,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
         {
             base.InitSP();
 
-            Banner.TitleTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.WizardConfigurationAutoHardwareTitle.ID;
-            Banner.SubtitleTranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.WizardConfigurationAutoHardwareSubtitle.ID;
-            labelDescription.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.WizardConfigurationAutoHardwareDescription.ID;
-            buttonDownloadProject.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.WizardConfigurationAutoHardwareDownloadProjectButton.ID;
-            grdAxisData.RowHeaderColumn.Caption = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.WizardConfigurationComponentHeader.ID;
-            csDetectedComponents.Caption = Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.WizardConfigurationDetectedHeader.ID;
+            Banner.TitleTranslationKey = Translations.WizardConfigurationAutoHardwareTitle.ID;
+            Banner.SubtitleTranslationKey = Translations.WizardConfigurationAutoHardwareSubtitle.ID;
+            labelDescription.TranslationKey = Translations.WizardConfigurationAutoHardwareDescription.ID;
+            buttonDownloadProject.TranslationKey = Translations.WizardConfigurationAutoHardwareDownloadProjectButton.ID;
+            grdAxisData.RowHeaderColumn.Caption = Translations.WizardConfigurationComponentHeader.ID;
+            csDetectedComponents.Caption = Translations.WizardConfigurationDetectedHeader.ID;
 
         }
 
@@ -169,7 +170,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
             grdAxisData[rowNumber, 0] = CustomCellFactory.CreateRowHeaderCell(ServiceProvider, fieldTransKey);
 
             CustomCellFactory.FillEnumCell(ServiceProvider, this.grdAxisData, rowNumber, 1,
-                autoHardwareValueString, Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.DialogHardwareSynchronizationUnidentifiedType.ID);
+                autoHardwareValueString, Translations.DialogHardwareSynchronizationUnidentifiedType.ID);
         }
 
 
@@ -295,8 +296,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
                     {
                         this.ServiceProvider.SendCommand("ShowMessageBoxCommand",
                             new MessageBoxCommandEventArgs(
-                                Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.MessageBoxWrongLengthSettingsText.ID,
-                                Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.MessageBoxWrongLengthSettingsTitle.ID,
+                                Translations.MessageBoxWrongLengthSettingsText.ID,
+                                Translations.MessageBoxWrongLengthSettingsTitle.ID,
                                 System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error));
 
                         buttonDownloadProject.Enabled = false;
@@ -307,8 +308,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
             {
                 this.ServiceProvider.SendCommand("ShowMessageBoxCommand",
                     new MessageBoxCommandEventArgs(
-                        Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.MessageDialogValidationErrorsExit.ID,
-                        Zallevia.TORNETOR.PlugInImplementation.CMAX.Translations.MessageDialogValidationErrorTitle.ID,
+                        Translations.MessageDialogValidationErrorsExit.ID,
+                        Translations.MessageDialogValidationErrorTitle.ID,
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error));
 
                 buttonDownloadProject.Enabled = false;

@@ -12,6 +12,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX;
+using Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configuration;
 
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.HardwareSynchronization
