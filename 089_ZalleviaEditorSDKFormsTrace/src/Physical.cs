@@ -74,6 +74,15 @@ namespace Zallevia.EditorSDK.Forms.Trace
 		{
 			physicalUnits.Clear();
 		}
+
+		/// <summary>Translation key of the type's name (the plug-ins' trace pages use it as the channel category).</summary>
+		public string TranslationKey { get { return "Trace.PhysicalType." + name; } }
+
+		/// <summary>True for on/off signals (drawn as steps).</summary>
+		public bool IsDigital { get; set; }
+
+		/// <summary>Colour of a curve of this type when the caller names none.</summary>
+		public System.Drawing.Color DefaultColor { get; set; } = System.Drawing.Color.Black;
 	}
 
 	/// <summary>A value in SI units of a physical type.</summary>
@@ -99,6 +108,7 @@ namespace Zallevia.EditorSDK.Forms.Trace
 
 		public double ValueSI { get { return valueSI; } }
 		public PhysicalType Type { get { return type; } }
+		public PhysicalType PhysicalType { get { return type; } }
 		public string Name { get; private set; }
 		public System.Drawing.Color Color { get; private set; }
 		public double In(PhysicalUnit unit) { return unit.FromSI(valueSI); }

@@ -96,16 +96,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
         }
     }
 
-    /// <summary>The device did not take TORNETOR control (or did not give it back).</summary>
-    [Serializable]
-    public class EnableTornetorException : DrivesException
-    {
-        public EnableTornetorException(string message)
-            : base(message)
-        {
-        }
-    }
-
     /// <summary>A password could not be set or changed.</summary>
     [Serializable]
     public class PasswordException : DrivesException
@@ -153,6 +143,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
         }
 
         public ComportNotAvailableException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>The device did not take (or give back) TORNETOR control.</summary>
+    [Serializable]
+    public class EnableTornetorException : DrivesException
+    {
+        public EnableTornetorException()
+        {
+        }
+
+        public EnableTornetorException(string message)
             : base(message)
         {
         }

@@ -11,6 +11,22 @@ namespace Crownwood.DotNetMagic.Controls
         public TabPage() { }
         public TabPage(string title) : base(title) { }
 
+        /// <summary>Colours of the tab while it is not selected and while it is.</summary>
+        public System.Drawing.Color InactiveBackColor { get; set; }
+        public System.Drawing.Color InactiveTextBackColor { get; set; }
+        public System.Drawing.Color SelectBackColor { get; set; }
+        public System.Drawing.Color SelectTextBackColor { get; set; }
+
+        /// <summary>The tool tip of the tab.</summary>
+        public string ToolTip { get; set; }
+
+        /// <summary>Whether the page is the selected one of its tab control.</summary>
+        public bool Selected
+        {
+            get { var tabs = Parent as System.Windows.Forms.TabControl; return tabs != null && tabs.SelectedTab == this; }
+            set { var tabs = Parent as System.Windows.Forms.TabControl; if (value && tabs != null) tabs.SelectedTab = this; }
+        }
+
         public string Title
         {
             get { return Text; }
@@ -140,24 +156,8 @@ namespace Crownwood.DotNetMagic.Controls
 
     public partial class TabPage
     {
-        /// <summary>The tool tip of the page's tab.</summary>
-        public string ToolTip { get; set; }
-
-        /// <summary>The colours of the tab when selected and when not.</summary>
-        public Color SelectBackColor { get; set; }
-        public Color SelectTextBackColor { get; set; }
-        public Color InactiveBackColor { get; set; }
-        public Color InactiveTextBackColor { get; set; }
-
         /// <summary>The control that gets the focus when the page is shown.</summary>
         public Control StartFocus { get; set; }
-
-        /// <summary>Whether the page is the selected one of its tab control.</summary>
-        public bool Selected
-        {
-            get { var owner = Parent as System.Windows.Forms.TabControl; return owner != null && owner.SelectedTab == this; }
-            set { var owner = Parent as System.Windows.Forms.TabControl; if (value && owner != null) owner.SelectedTab = this; }
-        }
     }
 
     public partial class TabControl
