@@ -23,8 +23,26 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         /// <summary>What the page is created with.</summary>
         public DrivesMainPageConfiguration PageConfiguration { get; set; }
 
-        /// <summary>The node's page once it was shown.</summary>
-        public DrivesMainPage DrivesMainPage { get; set; }
+        private DrivesMainPage page;
+
+        /// <summary>Creates the node's page the first time it is asked for (set by the GUI manager).</summary>
+        internal Func<DrivesTreeNode, DrivesMainPage> PageCreator { get; set; }
+
+        /// <summary>The node's page (created when it is first asked for).</summary>
+        public DrivesMainPage DrivesMainPage
+        {
+            get
+            {
+                Func<DrivesTreeNode, DrivesMainPage> creator = PageCreator;
+                if (page == null && creator != null && DrivesMainPageType != null)
+                {
+                    PageCreator = null;
+                    page = creator(this);
+                }
+                return page;
+            }
+            set { page = value; }
+        }
 
         /// <summary>The node was selected.</summary>
         public event TreeViewEventHandler AfterSelect;

@@ -412,6 +412,12 @@ namespace Zallevia.EditorSDK.Data
 					string member = ParseId();
 					if (member.Length == 0) throw Error("member name expected");
 					path += "." + member;
+					if (v is CalcIndirect)
+					{
+						// behind an index known at run time only: the indirection follows the member by its name
+						((Calculator)v).AddOperand(Constant((Variant)member), false);
+						continue;
+					}
 					if (member == "parent")
 						v = v.Parent;
 					else
@@ -427,6 +433,12 @@ namespace Zallevia.EditorSDK.Data
 					bool e;
 					Variable index = ParseOr(out e);
 					Expect("]");
+					if (v is CalcIndirect)
+					{
+						// a further index of an indirection known at run time only
+						((Calculator)v).AddOperand(index, true);
+						continue;
+					}
 					ComplexVar cv = v as ComplexVar;
 					if (cv == null) throw new ResolveException("'" + path + "' is no complex variable and cannot be indexed");
 					if (index is Calculator || e)

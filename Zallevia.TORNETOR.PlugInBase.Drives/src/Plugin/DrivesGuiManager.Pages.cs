@@ -66,7 +66,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             {
                 Name = name,
                 DrivesMainPageType = pageType,
-                PageConfiguration = pageConfiguration
+                PageConfiguration = pageConfiguration,
+                PageCreator = CreatePage
             };
             int imageIndex = Plugin != null ? Plugin.GetTreeViewImageIndex(image) : -1;
             if (imageIndex >= 0) node.ImageIndex = node.SelectedImageIndex = imageIndex;
@@ -94,17 +95,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         /// <summary>The node's page, created the first time it is needed.</summary>
         public DrivesMainPage GetPage(DrivesTreeNode node)
         {
-            if (node.DrivesMainPage == null && node.DrivesMainPageType != null)
-            {
-                DrivesMainPage page = node.PageConfiguration != null
-                    ? (DrivesMainPage)Activator.CreateInstance(node.DrivesMainPageType, node.PageConfiguration)
-                    : (DrivesMainPage)Activator.CreateInstance(node.DrivesMainPageType);
-                page.Dock = DockStyle.Fill;
-                page.ServiceProvider = ServiceProvider;
-                node.DrivesMainPage = page;
-                page.SetTreeNode(node);
-            }
             return node.DrivesMainPage;
+        }
+
+        private DrivesMainPage CreatePage(DrivesTreeNode node)
+        {
+            DrivesMainPage page = node.PageConfiguration != null
+                ? (DrivesMainPage)Activator.CreateInstance(node.DrivesMainPageType, node.PageConfiguration)
+                : (DrivesMainPage)Activator.CreateInstance(node.DrivesMainPageType);
+            page.Dock = DockStyle.Fill;
+            page.SetTreeNode(node);
+            // the node has its page before the page sets itself up (its values may be asked for meanwhile)
+            node.DrivesMainPage = page;
+            page.ServiceProvider = ServiceProvider;
+            return page;
         }
 
         private void DeviceTreeAfterSelect(object sender, TreeViewEventArgs e)

@@ -364,6 +364,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected override void AfterFirstOpen()
         {
             EnsureMainControl();
+        }
+
+        private bool helpWritten;
+
+        /// <summary>After the first open (its controls and tree built) the help texts of the controls are written.</summary>
+        protected override void OpenManager()
+        {
+            base.OpenManager();
+            if (helpWritten) return;
+            helpWritten = true;
             WriteHelpForControls();
         }
 
@@ -488,6 +498,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected override void Init()
         {
             base.Init();
+            Variable createVersion = GlobalVariables.TryGetVariable("PlugInCreateVersion");
+            if (createVersion != null && string.IsNullOrEmpty(createVersion.Value.StringValue))
+            {
+                createVersion.Value = Plugin.GetType().Assembly.GetName().Version.ToString();
+            }
             GlobalVariablesClone = CreateGlobalVariableClone(GlobalVariables);
         }
 

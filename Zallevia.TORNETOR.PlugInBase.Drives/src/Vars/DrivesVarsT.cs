@@ -21,6 +21,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         {
             Add(new SystemVars());
             Add(new DrivesT("Drives", varFactory));
+            // the version of the plug-in that created the device's data (saved with the project)
+            var createVersion = new StringVar("PlugInCreateVersion");
+            createVersion.DefaultSaveData = true;
+            Add(createVersion);
         }
 
         /// <summary>An empty collection of this type; the variables are added by the caller (clones of another one).</summary>
