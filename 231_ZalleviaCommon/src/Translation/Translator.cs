@@ -427,9 +427,10 @@ namespace Zallevia.Common.Translation
 					}
 					if ((errorProvider != null) && (c != null))
 						errorProvider.SetError(c, null);
+					// releasing the key updates the linked control: only while it is there, not from the finalizer
+					TransTable = null;
+					TranslationKey = null;
 				}
-				TransTable = null;
-				TranslationKey = null;
 				propInfo = null;
 				linkedObject = null;
 				disposed = true;

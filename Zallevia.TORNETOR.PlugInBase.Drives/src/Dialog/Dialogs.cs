@@ -190,6 +190,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             get { return pages; }
         }
 
+        /// <summary>The pages share the sheet's service provider (also those not shown yet).</summary>
+        protected override void InitSP()
+        {
+            base.InitSP();
+            foreach (WizardPage page in pages)
+            {
+                page.Sheet = this;
+                page.ServiceProvider = ServiceProvider;
+            }
+        }
+
+        protected override void CleanupSP()
+        {
+            foreach (WizardPage page in pages) page.ServiceProvider = null;
+            base.CleanupSP();
+        }
+
         public WizardPage ActivePage
         {
             get { return activePage; }
@@ -206,10 +223,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         {
             WizardPage page = pages[index];
             page.Sheet = this;
-            if (page.ServiceProvider != ServiceProvider) page.ServiceProvider = ServiceProvider;
             pagePanel.Controls.Clear();
             page.Dock = DockStyle.Fill;
             pagePanel.Controls.Add(page);
+            // after the page is placed (placing it hands it its parent's provider)
+            if (page.ServiceProvider != ServiceProvider) page.ServiceProvider = ServiceProvider;
             activePage = page;
             page.Banner.UpdateTitle(ServiceProvider);
             page.OnSetActive(new CancelEventArgs());

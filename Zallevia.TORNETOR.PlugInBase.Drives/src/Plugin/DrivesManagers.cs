@@ -366,17 +366,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             EnsureMainControl();
         }
 
-        private bool helpWritten;
-
-        /// <summary>After the first open (its controls and tree built) the help texts of the controls are written.</summary>
-        protected override void OpenManager()
-        {
-            base.OpenManager();
-            if (helpWritten) return;
-            helpWritten = true;
-            WriteHelpForControls();
-        }
-
         protected virtual bool CITerminalVisible { get { return false; } }
         protected virtual bool OfferPasswordDialog { get { return false; } }
         protected virtual bool ShowTornetorInterfaceNextToOnlineOfflineButton { get { return false; } }

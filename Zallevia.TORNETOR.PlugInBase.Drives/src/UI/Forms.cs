@@ -51,7 +51,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     }
 
     /// <summary>A table of variables (rows of an array variable) on a SourceGrid grid, with the row actions of a position table.</summary>
-    public class DrivesTable : Zallevia.EditorSDK.Forms.Grid.ParaDataGrid
+    public class DrivesTable : Zallevia.EditorSDK.Forms.Grid.SDataGrid
     {
         public enum SizeModeType
         {
