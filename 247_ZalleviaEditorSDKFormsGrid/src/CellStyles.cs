@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 
 using SourceGrid2;
 using SourceGrid2.Cells;
@@ -659,7 +659,13 @@ namespace Zallevia.EditorSDK.Forms.Grid
 			Default,
 			SingleClickEdit,
 			// the name the drive plug-ins use: a list to choose from, opened with one click
-			DropDownList = SingleClickEdit
+			DropDownList = SingleClickEdit,
+			/// <summary>The plain behaviour (Default) under the name the drive plug-ins' grids use.</summary>
+			Simple = Default,
+			/// <summary>Edited as a combo box: a click opens the list (the drive plug-ins' name for SingleClickEdit).</summary>
+			ComboBox = SingleClickEdit,
+			/// <summary>Chosen from the list as the data cells are edited (the drive plug-ins' name for Default).</summary>
+			List = Default
 		};
 
 		private Behavior mode;

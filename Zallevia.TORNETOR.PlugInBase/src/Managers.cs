@@ -102,13 +102,23 @@ namespace Zallevia.TORNETOR.PlugInBase
     /// <summary>Holds the plug-in's variables (device parameters), their translations and calculator factory.</summary>
     public abstract class DataManager : PlugInServiceProvider
     {
-        protected abstract VariableCollection CreateVariables();
+        /// <summary>Whether the plug-in is a new device: no project data has been loaded into it.</summary>
+        public bool Virgin { get; private set; } = true;
 
-        /// <summary>The text of a translation key in the current language (the key if the table has none).</summary>
+        /// <summary>Loads the device's project data (the host does so before opening a saved device); errors are added to the list.</summary>
+        public void LoadProjectData(string fileName, System.Collections.ArrayList errors)
+        {
+            GlobalVariables.LoadData(fileName, errors);
+            Virgin = false;
+        }
+
+        /// <summary>The text of a translation key in the current language (the key itself if the table has none).</summary>
         public string GetTranslation(string key)
         {
             return TransTable != null ? TransTable.Translate(key) : key;
         }
+
+        protected abstract VariableCollection CreateVariables();
 
         /// <summary>The text of a translation key with its placeholders ({0}, ...) filled.</summary>
         public string GetTranslation(string key, object[] args)
@@ -116,15 +126,26 @@ namespace Zallevia.TORNETOR.PlugInBase
             return string.Format(System.Globalization.CultureInfo.CurrentCulture, GetTranslation(key), args ?? new object[0]);
         }
 
-        /// <summary>Whether the plug-in is new in the host's project (no device data of a project loaded into it yet).</summary>
-        public bool Virgin { get; set; } = true;
-
         protected virtual CalculatorFactory GetCalcFactory()
         {
             return new CalculatorFactory();
         }
 
         protected virtual Zallevia.EditorSDK.Translation.TranslationTable CreateTransTable()
+        {
+            return null;
+        }
+
+        /// <summary>Name of the variable that holds the unit types (when the plug-in has a unit table).</summary>
+        public const string UnitTypesVariableName = "UnitTypes";
+
+        /// <summary>Adds the variables the plug-in base keeps beside the plug-in's own (before they are initialised).</summary>
+        protected virtual void AddVariables(VariableCollection variables)
+        {
+        }
+
+        /// <summary>The plug-in's unit types (null: the plug-in has none).</summary>
+        protected virtual Zallevia.EditorSDK.Unit.UnitTypeTable CreateUnitTable()
         {
             return null;
         }
@@ -140,7 +161,19 @@ namespace Zallevia.TORNETOR.PlugInBase
                 SetService(typeof(Zallevia.EditorSDK.Translation.TranslationTable), translations);
                 translations.ServiceProvider = this;
             }
+            Zallevia.EditorSDK.Unit.UnitTypeTable units = CreateUnitTable();
+            if (units != null)
+            {
+                SetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), units);
+                units.ServiceProvider = this;
+            }
             VariableCollection variables = CreateVariables();
+            if (units != null && variables.IndexOf(UnitTypesVariableName) < 0)
+            {
+                // the unit types as variables: expressions read a unit's precision or factor ({UnitTypes.Current.EditPrecision})
+                variables.Add(new Zallevia.EditorSDK.Unit.UnitTypeTableVar(units, UnitTypesVariableName));
+            }
+            AddVariables(variables);
             SetService(typeof(VariableCollection), variables);
             // the variables attach their expressions and validators once the calculator factory is known
             variables.BeginInit();

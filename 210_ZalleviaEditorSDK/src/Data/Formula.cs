@@ -412,10 +412,10 @@ namespace Zallevia.EditorSDK.Data
 					string member = ParseId();
 					if (member.Length == 0) throw Error("member name expected");
 					path += "." + member;
-					if (v is CalcIndirect)
+					if (v is CalcIndirect && member != "parent")
 					{
-						// behind an index known at run time only: the indirection follows the member by its name
-						((Calculator)v).AddOperand(Constant((Variant)member), false);
+						// after an index known at run time only: the member is one more step of the indirection
+						((CalcIndirect)v).AddOperand(Constant((Variant)member, member), false);
 						continue;
 					}
 					if (member == "parent")
@@ -435,8 +435,9 @@ namespace Zallevia.EditorSDK.Data
 					Expect("]");
 					if (v is CalcIndirect)
 					{
-						// a further index of an indirection known at run time only
-						((Calculator)v).AddOperand(index, true);
+						// a further index of an indirection (known at run time or not)
+						((CalcIndirect)v).AddOperand(index, index is Calculator || e);
+						path += "[]";
 						continue;
 					}
 					ComplexVar cv = v as ComplexVar;

@@ -56,7 +56,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DocumentManagement
         }
     }
 
-    /// <summary>Opens the documents of one kind (its file type) from a stream: the document registered for the version in the stream.</summary>
+    /// <summary>Opens a file as the document of its version.</summary>
     public abstract class DocumentTemplate
     {
         private readonly Hashtable documents = new Hashtable();

@@ -35,6 +35,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return "ComSettings"; }
         }
 
+        /// <summary>Whether the plug-in's channel uses the generic (multi-parameter FEDP) methods.</summary>
+        protected bool P_Generic { get; set; }
+
         protected virtual bool AllowDownloadCancel { get { return false; } }
         protected virtual bool AllowUploadCancel { get { return false; } }
         protected virtual bool UseNewProgressDialog { get { return false; } }
@@ -112,8 +115,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return true;
         }
 
+        /// <summary>Goes offline; a device still online first gets its TORNETOR control back (DisableTornetorControl).</summary>
         public override void GoOffline()
         {
+            if (Online) DisableTornetorControl();
             base.GoOffline();
             SetOnlineStatus(false);
         }
@@ -316,7 +321,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual void DisableChecksum() { }
         protected internal virtual void EnableOperationInDevice() { }
         protected internal virtual void DisableOperationInDevice() { }
-        protected virtual void DisableTornetorControl() { }
+        /// <summary>Gives up TORNETOR control of the device (the channel file's WriteTORNETORControlDisable, where it has one).</summary>
+        protected virtual void DisableTornetorControl()
+        {
+            if (MethodList["WriteTORNETORControlDisable"] != null) ExecuteSyncMethod("WriteTORNETORControlDisable");
+            if (DrivesVars != null) DrivesVars.Drives.Device.Status.TORNETORControl.Value = false;
+        }
         protected virtual void StoreDataInDevice() { }
 
         protected virtual HistoryLogList GetFormattedHistory(object[] historyItems)
@@ -522,7 +532,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual void IOControlStatusLEDs() { }
         protected virtual void OnIOControlChanged() { }
         protected virtual void OnIOControlChanged(int multiIndex) { OnIOControlChanged(); }
-        public virtual void SetTORNETORControlInDevice(bool enable, bool userInitiated) { }
         public virtual void UpdateCloneRecalculations() { }
 
         /// <summary>Takes the values of the clone (the uploaded device values) into the plug-in's variables.</summary>

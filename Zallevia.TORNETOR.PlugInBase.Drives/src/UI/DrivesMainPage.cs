@@ -76,9 +76,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             return variables != null && variables.Length > 0;
         }
 
+        /// <summary>Whether the copied variables fit this page: the same variables the page copies, all known to the plug-in.</summary>
         public virtual bool IsPastePossible(CopyPasteVariable[] pastedVariables)
         {
-            return pastedVariables != null && pastedVariables.Length > 0;
+            CopyPasteVariable[] own = GetCopyVariables();
+            if (pastedVariables == null || own == null || pastedVariables.Length != own.Length || ServiceProvider == null) return false;
+            for (int i = 0; i < own.Length; i++)
+            {
+                if (pastedVariables[i].VariableName != own[i].VariableName) return false;
+                if (ServiceProvider.GlobalVariables.TryGetVariable(pastedVariables[i].VariableName) == null) return false;
+            }
+            return true;
         }
 
         /// <summary>The page's variables for copying; null if the page copies nothing.</summary>
@@ -166,6 +174,24 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             Controls.Add(tabControl);
         }
 
+        private Control headerControl;
+
+        /// <summary>A control shown above the tab pages.</summary>
+        public Control HeaderControl
+        {
+            get { return headerControl; }
+            set
+            {
+                if (headerControl != null) Controls.Remove(headerControl);
+                headerControl = value;
+                if (headerControl != null)
+                {
+                    headerControl.Dock = DockStyle.Top;
+                    Controls.Add(headerControl);
+                }
+            }
+        }
+
         public DrivesMainPage CurrentPage
         {
             get
@@ -243,6 +269,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
                     foreach (string m in adapter.GetDownloadMethods()) if (!download.Contains(m)) download.Add(m);
                     units.AddRange(adapter.GetSynchronisationUnits());
                 }
+                if (key == null) return null;
                 return new CommunicationAdapter(key, (string[])upload.ToArray(typeof(string)), (string[])download.ToArray(typeof(string)),
                                                 (SynchronisationUnit[])units.ToArray(typeof(SynchronisationUnit)), disable);
             }

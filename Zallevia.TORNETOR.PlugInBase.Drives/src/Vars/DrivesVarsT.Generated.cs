@@ -181,8 +181,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 {
                     StringVar DeviceName { get; }
                     IntVar ErrorCode { get; }
-                    IntVar WarningCode { get; }
                     IntVar ModeOfOperation { get; }
+                    IntVar WarningCode { get; }
                     DataT GetVar();
                 }
 
@@ -253,8 +253,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 {
                     private StringVar deviceName;
                     private IntVar errorCode;
-                    private IntVar warningCode;
                     private IntVar modeOfOperation;
+                    private IntVar warningCode;
 
                     public DataT(string name, VariantFactory varFactory)
                         : base(name)
@@ -264,10 +264,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         deviceName.DefaultSaveData = true;
                         Add(errorCode = new IntVar("ErrorCode"));
                         errorCode.DefaultSaveData = true;
-                        Add(warningCode = new IntVar("WarningCode"));
-                        warningCode.DefaultSaveData = true;
                         Add(modeOfOperation = new IntVar("ModeOfOperation"));
                         modeOfOperation.DefaultSaveData = true;
+                        Add(warningCode = new IntVar("WarningCode"));
+                        warningCode.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -287,8 +287,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     {
                         deviceName = (StringVar)Members["DeviceName"];
                         errorCode = (IntVar)Members["ErrorCode"];
-                        warningCode = (IntVar)Members["WarningCode"];
                         modeOfOperation = (IntVar)Members["ModeOfOperation"];
+                        warningCode = (IntVar)Members["WarningCode"];
                     }
 
                     StringVar DrivesVarsT.DrivesT.DeviceT.IDataT.DeviceName
@@ -301,14 +301,14 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         get { return errorCode; }
                     }
 
-                    IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.WarningCode
-                    {
-                        get { return warningCode; }
-                    }
-
                     IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.ModeOfOperation
                     {
                         get { return modeOfOperation; }
+                    }
+
+                    IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.WarningCode
+                    {
+                        get { return warningCode; }
                     }
 
                     DataT DrivesVarsT.DrivesT.DeviceT.IDataT.GetVar()

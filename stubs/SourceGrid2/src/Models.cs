@@ -75,6 +75,17 @@ namespace SourceGrid2.VisualModels
         public Image Image { get { return image; } set { CheckWrite(); image = value; OnChange(); } }
         public ContentAlignment ImageAlignment { get { return imageAlignment; } set { CheckWrite(); imageAlignment = value; OnChange(); } }
 
+        private bool imageStretch;
+
+        /// <summary>Whether the image fills the cell instead of keeping its size.</summary>
+        public bool ImageStretch { get { return imageStretch; } set { CheckWrite(); imageStretch = value; OnChange(); } }
+
+        /// <summary>The text layout of the cell (alignment and word wrap); a new instance on each read.</summary>
+        public StringFormat StringFormat
+        {
+            get { return SourceLibrary.Drawing.ControlPaint.ToStringFormat(textAlignment, wordWrap); }
+        }
+
         public virtual Font GetCellFont(ICellVirtual cell)
         {
             if (font != null) return font;
