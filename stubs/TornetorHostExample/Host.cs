@@ -52,6 +52,8 @@ namespace TornetorHostExample
                 window.Controls.Add(main);
                 Console.WriteLine("window shows: " + main.GetType().FullName);
             }
+            var drivesGuiManager = plugin.GUIManager as DrivesGuiManager;
+            if (drivesGuiManager != null) drivesGuiManager.FrameworkForm = window; // the owner of the plug-in's dialogs
             window.Shown += OnShown;
             window.FormClosed += (sender, e) => CloseAndExit();
             Application.Run(window);
