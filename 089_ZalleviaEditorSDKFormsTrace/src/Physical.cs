@@ -42,7 +42,7 @@ namespace Zallevia.EditorSDK.Forms.Trace
 	{
 		private readonly string name;
 		private readonly ArrayList physicalUnits = new ArrayList();
-		private readonly PhysicalUnit defaultUnit;
+		private PhysicalUnit defaultUnit;
 
 		public PhysicalType(string name, PhysicalUnit siUnit, params PhysicalUnit[] otherUnits)
 		{
@@ -53,8 +53,27 @@ namespace Zallevia.EditorSDK.Forms.Trace
 		}
 
 		public string Name { get { return name; } }
-		public PhysicalUnit DefaultPhysicalUnitSI { get { return defaultUnit; } }
+		/// <summary>The unit values are shown in (a plug-in may choose another one of the type's units).</summary>
+		public PhysicalUnit DefaultPhysicalUnitSI { get { return defaultUnit; } set { defaultUnit = value; } }
 		public IList PhysicalUnits { get { return physicalUnits; } }
+
+		/// <summary>The unit values are shown in when the trace shows US units.</summary>
+		public PhysicalUnit DefaultPhysicalUnitUS { get; set; }
+
+		public void AddPhysicalUnit(PhysicalUnit unit)
+		{
+			if (!physicalUnits.Contains(unit)) physicalUnits.Add(unit);
+		}
+
+		public void RemovePhysicalUnit(PhysicalUnit unit)
+		{
+			physicalUnits.Remove(unit);
+		}
+
+		public void ClearPhysicalUnits()
+		{
+			physicalUnits.Clear();
+		}
 
 		/// <summary>Translation key of the type's name (the plug-ins' trace pages use it as the channel category).</summary>
 		public string TranslationKey { get { return "Trace.PhysicalType." + name; } }
@@ -95,98 +114,21 @@ namespace Zallevia.EditorSDK.Forms.Trace
 		public double In(PhysicalUnit unit) { return unit.FromSI(valueSI); }
 	}
 
-	/// <summary>The physical types known to a trace (on the units of a PhysicalUnitSet, the types of a PhysicalTypeSet).</summary>
-	public class TypeSet
-	{
-		private readonly Hashtable types = new Hashtable();
-
-		public TypeSet()
-			: this(new PhysicalUnitSet())
-		{
-		}
-
-		public TypeSet(PhysicalUnitSet units)
-		{
-			Units = units;
-			Physical = new PhysicalTypeSet(units);
-			Time = new PhysicalType("Time",
-				new PhysicalUnit("Second", "s", 1, 0, 3),
-				units.Millisecond,
-				new PhysicalUnit("Microsecond", "us", 1e6, 0, 0));
-			Current = Physical.Current;
-			Position = Physical.Position;
-			PositionRotative = Physical.PositionRotative;
-			Velocity = Physical.Velocity;
-			VelocityRotative = Physical.VelocityRotative;
-			Acceleration = Physical.Acceleration;
-			AccelerationRotative = Physical.AccelerationRotative;
-			Temperature = Physical.Temperature;
-			Digital = Physical.Digital;
-			Digital.IsDigital = true;
-			Angle = new PhysicalType("Angle", units.Revolution, units.Degree);
-			Voltage = new PhysicalType("Voltage", new PhysicalUnit("Volt", "V", 1, 0, 1));
-			foreach (PhysicalType type in new[] { Time, Current, Position, PositionRotative, Velocity, VelocityRotative, Acceleration,
-				AccelerationRotative, Temperature, Digital, Angle, Voltage })
-			{
-				types[type.Name] = type;
-			}
-		}
-
-		/// <summary>The units the types are built on.</summary>
-		public PhysicalUnitSet Units { get; private set; }
-
-		/// <summary>The same types as a PhysicalTypeSet (the value set is built on it).</summary>
-		public PhysicalTypeSet Physical { get; private set; }
-
-		public PhysicalType Time { get; private set; }
-		public PhysicalType Current { get; private set; }
-		public PhysicalType Position { get; private set; }
-		public PhysicalType PositionRotative { get; private set; }
-		public PhysicalType Velocity { get; private set; }
-		public PhysicalType VelocityRotative { get; private set; }
-		public PhysicalType Acceleration { get; private set; }
-		public PhysicalType AccelerationRotative { get; private set; }
-		public PhysicalType Temperature { get; private set; }
-		public PhysicalType Digital { get; private set; }
-		public PhysicalType Angle { get; private set; }
-		public PhysicalType Voltage { get; private set; }
-		public Hashtable Types { get { return types; } }
-	}
-
-	/// <summary>All units by name.</summary>
-	public class UnitSet
-	{
-		private readonly Hashtable unitTable = new Hashtable();
-		private readonly PhysicalUnitSet units;
-
-		public UnitSet(TypeSet types)
-		{
-			units = types.Units;
-			foreach (PhysicalType type in types.Types.Values)
-				foreach (PhysicalUnit unit in type.PhysicalUnits)
-					unitTable[unit.Name] = unit;
-		}
-
-		public Hashtable UnitTable { get { return unitTable; } }
-		public PhysicalUnit Millisecond { get { return units.Millisecond; } }
-		public PhysicalUnit Ampere { get { return units.Ampere; } }
-	}
-
+	/// <summary>The units, physical types and traced quantities of a trace.</summary>
 	public class PhysicalSet
 	{
-		private readonly TypeSet typeSet = new TypeSet();
-		private readonly UnitSet unitSet;
+		private readonly PhysicalUnitSet unitSet = new PhysicalUnitSet();
+		private readonly PhysicalTypeSet typeSet;
+		private readonly PhysicalValueSet valueSet;
 
 		public PhysicalSet()
 		{
-			unitSet = new UnitSet(typeSet);
+			typeSet = new PhysicalTypeSet(unitSet);
+			valueSet = new PhysicalValueSet(typeSet);
 		}
 
-		public TypeSet TypeSet { get { return typeSet; } }
-		public UnitSet UnitSet { get { return unitSet; } }
-
-		/// <summary>The usual traced quantities (positions, velocities, currents, error ...) on these types.</summary>
-		public PhysicalValueSet ValueSet { get { return valueSet ?? (valueSet = new PhysicalValueSet(typeSet.Physical)); } }
-		private PhysicalValueSet valueSet;
+		public PhysicalTypeSet TypeSet { get { return typeSet; } }
+		public PhysicalUnitSet UnitSet { get { return unitSet; } }
+		public PhysicalValueSet ValueSet { get { return valueSet; } }
 	}
 }

@@ -59,6 +59,55 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
             : base(message, innerException)
         {
         }
+
+        public CommunicationMethodExecutionException(string message, Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
+            : base(message)
+        {
+            Error = error;
+        }
+
+        /// <summary>The error the method ended with (null where none was given).</summary>
+        public Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription Error { get; private set; }
+    }
+
+    /// <summary>A communication method got no answer in time.</summary>
+    [Serializable]
+    public class CommunicationMethodTimeoutException : CommunicationMethodExecutionException
+    {
+        public CommunicationMethodTimeoutException(string message)
+            : base(message)
+        {
+        }
+
+        public CommunicationMethodTimeoutException(string message, Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
+            : base(message, error)
+        {
+        }
+    }
+
+    /// <summary>A communication method was answered with an error (or could not be run).</summary>
+    [Serializable]
+    public class CommunicationMethodErrorException : CommunicationMethodExecutionException
+    {
+        public CommunicationMethodErrorException(string message)
+            : base(message)
+        {
+        }
+
+        public CommunicationMethodErrorException(string message, Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
+            : base(message, error)
+        {
+        }
+    }
+
+    /// <summary>The user cancelled a running transfer.</summary>
+    [Serializable]
+    public class CancelCommunicationMethodException : DrivesException
+    {
+        public CancelCommunicationMethodException(string message)
+            : base(message)
+        {
+        }
     }
 
     /// <summary>The PC has no communication interface of the kind asked for.</summary>
