@@ -34,7 +34,7 @@ namespace Zallevia.TORNETOR.PlugInBase
     /// A TORNETOR plug-in: it creates its managers (data, communication, GUI, print, logic and its own ones) and leads them
     /// through initialisation, opening, closing and exit; the host calls Initialize, Open, Close and Exit.
     /// </summary>
-    public abstract class PlugIn
+    public abstract partial class PlugIn
     {
         /// <summary>The host's services, handed in by Initialize.</summary>
         public IServiceProvider HostServiceProvider { get; private set; }
