@@ -35,6 +35,8 @@ namespace Zallevia.Commissioning.Common.Interfaces
 
         public DateTime RemovedDate { get; private set; }
 
+        public TimeSpan AddRemoveDelta => RemovedDate - AddedDate;
+
         public bool IsUsed { get; private set; }
 
         public bool Stopped { get; private set; }

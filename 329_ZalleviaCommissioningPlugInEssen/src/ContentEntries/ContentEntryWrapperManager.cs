@@ -188,7 +188,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Content
 			if (dataModel != null)
 			{
 #pragma warning disable 4014
-				DataModelChangedAsync(dataModel, new FullDataModelLoadedMessageArgs(LoggingLevel.BackgroundOperationStatus, string.Empty));
+				DataModelChangedAsync(dataModel, new FullDataModelLoadedMessageArgs(LoggingLevel.Default, string.Empty));
 #pragma warning restore 4014
 			}
 		}

@@ -1,6 +1,5 @@
 using System;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.Base.Controls;
-using Zallevia.Commissioning.PlugInEssentials.UI.WPF.Base.DataModel;
 using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteUI.Contract.ToolView;
 using Zallevia.SuiteUI.PlugInSide.ToolView;

@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.Interfaces;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.Common.Textresources;
-using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Constants;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomSidebars;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages;

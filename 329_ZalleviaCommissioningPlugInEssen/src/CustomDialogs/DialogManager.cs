@@ -608,7 +608,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
                 : Task.CompletedTask;
         }
 
-        public async Task<DialogButton> ShowMessageDialogAsync(string message, string header, DialogIcon type, params DialogButton[] dialogButtons)
+        public async Task<DialogButton?> ShowMessageDialogAsync(string message, string header, DialogIcon type, params DialogButton[] dialogButtons)
         {
             var hostDialogService = HostDialogService?.Invoke();
             if (hostDialogService != null)
@@ -624,7 +624,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
             return dialogButtons?.FirstOrDefault(x => x.IsCancel);
         }
 
-        public async Task<DialogButton> ShowMessageDialogAsync(string message, string header,
+        public async Task<DialogButton?> ShowMessageDialogAsync(string message, string header,
             DialogIcon type, DialogButton[] dialogButtons, Guid dialogIdentifier,
             DialogButton[] nonRememberableButtons)
         {

@@ -271,7 +271,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
         /// <value>
         /// The dialog style.
         /// </value>
-        public DialogStyle DialogStyle => GetViewModel()?.DialogStyle ?? DialogStyle.None;
+        public DialogStyle DialogStyle => GetViewModel()?.DialogStyle ?? DialogStyle.Default;
 
         /// <summary>
         /// Gets the icon.

@@ -165,7 +165,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Overlay
 			{
 				// Fire-and-forget: the messenger handler does not wait for the pages to finish
 				// updating.
-				_ = DataModelChangedAsync( dataModel, new Commissioning.DataModel.Interfaces.Messenger.FullDataModelLoadedMessageArgs( LoggingLevel.None, string.Empty ) );
+				_ = DataModelChangedAsync( dataModel, new Commissioning.DataModel.Interfaces.Messenger.FullDataModelLoadedMessageArgs( LoggingLevel.Silent, string.Empty ) );
 			}
 		}
 

@@ -16,7 +16,6 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages
     using Zallevia.Commissioning.DataModel.Interfaces.DataIssueHandler;
     using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
     using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
-    using Zallevia.Commissioning.DataModel.Interfaces.ProductRoot;
     using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
     using Zallevia.Commissioning.PlugInEssentials.Interfaces.Base;
     using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;

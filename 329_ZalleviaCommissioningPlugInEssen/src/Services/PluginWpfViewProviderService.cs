@@ -42,7 +42,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Service
         {
             // The message is dropped silently while no messenger is set.
             Messenger?.Send(PlugInEssentialsMessageTypeDefines.ClipboardChanged, this,
-                new MessageArgs(LoggingLevel.Information, "ClipboardChanged"));
+                new MessageArgs(LoggingLevel.Info, "ClipboardChanged"));
         }
 
         #region IWpfViewProvider

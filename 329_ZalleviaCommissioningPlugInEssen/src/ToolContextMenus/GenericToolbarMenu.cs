@@ -1,6 +1,5 @@
 using System;
 using Zallevia.Commissioning.Common.UI.WPF.Controls;
-using Zallevia.Commissioning.Common.UI.WPF.Interfaces.DataContextAndResources;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ToolContextMenus.ViewModels;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ToolContextMenus

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteUI.Contract.Dialog;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService
@@ -11,6 +12,9 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService
     public interface IToolHostDialogService
     {
         Task HideOverlayPageAsync();
+
+        /// <summary>Shows a plug-in view as the overlay page (the plug-in essentials' overlay page manager).</summary>
+        Task ShowOverlayPageAsync(ViewReference view);
 
         Task<int> ShowMessageDialogAsync(string text, string caption, DialogIcon icon = DialogIcon.None, params DialogButton[] buttons);
 

@@ -241,7 +241,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attribu
         /// rather than an empty list when the analysis or target is missing.
         /// </summary>
         public static IEnumerable<(string propertyName, bool result)> CheckForSingleEssentialsParameters(
-           object? target,
+           this object? target,
            StaticClassAnalysis? staticClassAnalysis,
            Func<IParameter, EssentialType, string?, bool> additionalParameterChecks)
         {
@@ -267,7 +267,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attribu
         /// it in its highest-priority definition.
         /// </summary>
         public static IEnumerable<(string propertyName, bool result)> CheckForSingleEssentialsMethodsDefinitons(
-            object? target,
+            this object? target,
             StaticClassAnalysis? staticClassAnalysis,
             IReadOnlyCollection<IDataModel> dataModels)
         {
@@ -379,7 +379,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attribu
         /// property name.
         /// </summary>
         public static IEnumerable<(string propertyName, bool result)> CheckForGroupEssentials(
-           object? target,
+           this object? target,
            StaticClassAnalysis? staticClassAnalysis,
            Func<IParameter, EssentialType, string?, bool> additionalParameterChecks)
         {
@@ -494,7 +494,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attribu
         /// Lists every address the page depends on, drawn from property attributes and the
         /// page-level manual list, with duplicates removed.
         /// </summary>
-        public static IEnumerable<string> GetAllEssentialAddressStrings(Type type, object? target, StaticClassAnalysis? staticClassAnalysis)
+        public static IEnumerable<string> GetAllEssentialAddressStrings(this Type type, object? target, StaticClassAnalysis? staticClassAnalysis)
         {
             var allPropertyInfos = staticClassAnalysis?.GetAllPropertyInfos()?.ToList();
 

@@ -36,9 +36,7 @@ public static class RepresentsParameterHelper
             return null;
         }
 
-        // Lookups are made with addAsTemporary set, so every parameter found here is requested as
-        // temporary.
-        return dataModel.GetParameter(addressString, addAsTemporary: true);
+        return dataModel.GetParameter(addressString);
     }
 
     private static IReadOnlyList<IParameter> GetArrayParameters(IDataModel dataModel, string addressString)
@@ -48,7 +46,7 @@ public static class RepresentsParameterHelper
             return null;
         }
 
-        return dataModel.GetParameters(addressString, addAsTemporary: true);
+        return dataModel.GetParameters(addressString);
     }
 
     /// <summary>
@@ -277,7 +275,7 @@ public static class RepresentsParameterHelper
 
                             if (paramAdr != null)
                             {
-                                var parameter = dataModel.GetParameter(paramAdr, addAsTemporary: true);
+                                var parameter = dataModel.GetParameter(paramAdr);
                                 if (parameter != null)
                                 {
                                     multiParameters.Add(parameter);
@@ -286,7 +284,7 @@ public static class RepresentsParameterHelper
 
                             if (!multiParameters.Any() && paramArrAdr != null)
                             {
-                                var arrayParameters = dataModel.GetParameters(paramArrAdr, addAsTemporary: true);
+                                var arrayParameters = dataModel.GetParameters(paramArrAdr);
                                 if (arrayParameters != null)
                                 {
                                     multiParameters.AddRange(arrayParameters);

@@ -1,6 +1,5 @@
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces;
-using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Base;
 

@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Zallevia.Commissioning.Base;
 using Zallevia.Commissioning.Common.UI.WPF.Controls;
 
 

@@ -40,6 +40,28 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
             return IsCopyToClipboardPossible((INeedDataModels)viewModel);
         }
 
+        // Import and export use the same dedicated parameter list as the clipboard, so they are possible under the
+        // same rule as copying.
+        public static bool IsReadyForMergeParametersList(this DataPageViewModelBase viewModel)
+        {
+            return IsCopyToClipboardPossible((INeedDataModels)viewModel);
+        }
+
+        public static bool IsReadyForMergeParametersList(this ThreeContextsDataPageViewModelBase viewModel)
+        {
+            return IsCopyToClipboardPossible((INeedDataModels)viewModel);
+        }
+
+        public static bool IsReadyForExportParametersList(this DataPageViewModelBase viewModel)
+        {
+            return IsCopyToClipboardPossible((INeedDataModels)viewModel);
+        }
+
+        public static bool IsReadyForExportParametersList(this ThreeContextsDataPageViewModelBase viewModel)
+        {
+            return IsCopyToClipboardPossible((INeedDataModels)viewModel);
+        }
+
         private static bool IsCopyToClipboardPossible(INeedDataModels needDataModelsObject)
         {
             if (needDataModelsObject is null)

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows;
+using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
 using Zallevia.Commissioning.Common.UI.WPF;
 using Zallevia.Commissioning.Common.UI.WPF.Controls.DisabledInfoTextControl;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Interfaces;

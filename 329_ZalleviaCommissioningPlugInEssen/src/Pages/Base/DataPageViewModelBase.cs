@@ -24,7 +24,7 @@ using Zallevia.ProductDefinition.UI.WPF.Controls;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Base
 {
-    public abstract class DataPageViewModelBase : PageViewModelBase, IDataViewModel
+    public abstract class DataPageViewModelBase : PageViewModelBase, IDataViewModel, INeedDataIssueManagers
     {
         #region Private Fields
         /// <summary>
@@ -241,6 +241,20 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
             }
         }
         #endregion Public Properties
+
+        #region Constructor
+
+        // The commands' setters were never used; the constructor joins them to the copy, paste, import and export
+        // methods below, enabled under the same rules as those of the three contexts data page.
+        protected DataPageViewModelBase()
+        {
+            PasteParametersFromClipboardCommand = new RelayCommand(ExecutePasteParametersFromClipboard, () => this.IsPasteFromClipboardPossible());
+            CopyParametersToClipboardCommand = new RelayCommand(ExecuteCopyParametersToClipboard, () => this.IsCopyToClipboardPossible());
+            ImportParameterListCommand = new RelayCommand(ExecuteImportParameterList, () => this.IsReadyForMergeParametersList());
+            ExportParameterListCommand = new RelayCommand(ExecuteExportParameterList, () => this.IsReadyForExportParametersList());
+        }
+
+        #endregion Constructor
 
         #region Protected Methods
 

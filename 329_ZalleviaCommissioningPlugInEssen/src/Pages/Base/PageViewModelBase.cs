@@ -8,7 +8,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseC
 using Zallevia.Commissioning.Common.UI.WPF.Helpers;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseControl;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.NavigationService;
-using Zallevia.Commissioning.Common.UI.WPF.NavigationService;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Base;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Localization;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Interfaces;

@@ -10,7 +10,6 @@ using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.UI.WPF.ViewModels;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Base;
-using Zallevia.ProductDefinition.UI.WPF.Host;
 using Zallevia.ProductDefinition.UI.WPF.SubPages;
 using Zallevia.SuiteUI.PlugInSide.Dialog;
 using Zallevia.ToolSuite.SDK.Threading;

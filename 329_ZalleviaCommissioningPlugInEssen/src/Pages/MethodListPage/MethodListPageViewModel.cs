@@ -6,7 +6,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Helpers;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Parameters.TransientMethodParameter;
-using Zallevia.Commissioning.DataModel.Parameters.TransientMethodParameter.Abstraction;
 using Zallevia.Commissioning.DataModel.UI.WPF.Controls.MethodListControl.ViewModels;
 using Zallevia.Commissioning.DataModel.UI.WPF.Wrappers;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Localization;
@@ -28,10 +27,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Data;
 using Zallevia.Commissioning.Common;
-using Zallevia.Commissioning.Common.Interfaces.Logging;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
-using Zallevia.ProductDefinition.UI.WPF.Controls.LookupViewModel;
-using Zallevia.ProductDefinition.UI.WPF.Controls.LookupViewModel.Interfaces;
 using Zallevia.ToolSuite.SDK.Threading;
 
 // ReSharper disable ForCanBeConvertedToForeach

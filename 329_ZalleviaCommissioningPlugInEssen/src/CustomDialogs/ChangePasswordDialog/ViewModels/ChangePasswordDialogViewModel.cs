@@ -83,9 +83,9 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
         }
 
         #region Public Properties
-        public override DialogIcon Icon => DialogIcon.Password;
+        public override DialogIcon Icon => DialogIcon.None;
 
-        public override DialogStyle DialogStyle => DialogStyle.LoginStyle;
+        public override DialogStyle DialogStyle => DialogStyle.Default;
 
         /// <summary>
         ///     Gets or sets UserNameWrapper
@@ -310,7 +310,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
             base.Resume();
             // All parameters are created anew on each resume, so text typed in an earlier showing
             // is discarded.
-            var userNameParameter = TransientDefinitionFreeParameterFactory.Create(LocalizedTexts.LoginDialogUserNameText, LocalizedTexts.LoginDialogUserNameDescriptionText, null, new GeneratorDataTypeDefinition(0, "string", typeof(string), 1, false), false, null);
+            var userNameParameter = TransientDefinitionFreeParameterFactory.Create(LocalizedTexts.LoginDialogUserNameText, LocalizedTexts.LoginDialogUserNameDescriptionText, null, new GeneratorDataTypeDefinition(0, "string", typeof(string), 1, false), false, null, null, null);
             // The stored name is applied here because the wrapper set earlier by SetInitialValues
             // is replaced below.
             if (_initialUserName != null && userNameParameter != null)
@@ -322,11 +322,11 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
 
             // One data type definition is shared by all three password parameters.
             var valuePasswordDataType = new GeneratorDataTypeDefinition(0, "password", typeof(string), 1, false);
-            var oldPasswordParameter = TransientDefinitionFreeParameterFactory.Create(LocalizedTexts.LoginDialogOldPasswordText, LocalizedTexts.LoginDialogOldPasswordDescriptionText, null, valuePasswordDataType, true);
+            var oldPasswordParameter = TransientDefinitionFreeParameterFactory.Create(LocalizedTexts.LoginDialogOldPasswordText, LocalizedTexts.LoginDialogOldPasswordDescriptionText, null, valuePasswordDataType, true, null, null, null);
             OldPasswordWrapper = new TransientDefinitionFreeParameterWrapper(oldPasswordParameter);
-            var newPasswordParameter = TransientDefinitionFreeParameterFactory.Create(LocalizedTexts.LoginDialogNewPasswordText, LocalizedTexts.LoginDialogNewPasswordDescriptionText, null, valuePasswordDataType, true);
+            var newPasswordParameter = TransientDefinitionFreeParameterFactory.Create(LocalizedTexts.LoginDialogNewPasswordText, LocalizedTexts.LoginDialogNewPasswordDescriptionText, null, valuePasswordDataType, true, null, null, null);
             NewPasswordWrapper = new TransientDefinitionFreeParameterWrapper(newPasswordParameter);
-            var newConfirmPasswordParameter = TransientDefinitionFreeParameterFactory.Create(LocalizedTexts.LoginDialogNewConfirmPasswordText, LocalizedTexts.LoginDialogNewConfirmPasswordDescriptionText, null, valuePasswordDataType, true);
+            var newConfirmPasswordParameter = TransientDefinitionFreeParameterFactory.Create(LocalizedTexts.LoginDialogNewConfirmPasswordText, LocalizedTexts.LoginDialogNewConfirmPasswordDescriptionText, null, valuePasswordDataType, true, null, null, null);
             NewConfirmPasswordWrapper = new TransientDefinitionFreeParameterWrapper(newConfirmPasswordParameter);
 
             // Result state is reset so a reused dialog does not report the previous outcome.

@@ -53,10 +53,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
         }
 
         /// <inheritdoc />
-        public override DialogIcon Icon { get { return DialogIcon.Notification; } }
+        public override DialogIcon Icon { get { return DialogIcon.Information; } }
 
         /// <inheritdoc />
-        public override DialogStyle DialogStyle { get { return DialogStyle.OkCancel; } }
+        public override DialogStyle DialogStyle { get { return DialogStyle.Default; } }
 
         /// <inheritdoc />
         public override string Title

@@ -70,10 +70,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
         public override string Title { get { return LocalizedTexts.LoginDialogHeader; } }
 
         /// <inheritdoc />
-        public override DialogIcon Icon { get { return DialogIcon.Notification; } }
+        public override DialogIcon Icon { get { return DialogIcon.Information; } }
 
         /// <inheritdoc />
-        public override DialogStyle DialogStyle { get { return DialogStyle.Ok; } }
+        public override DialogStyle DialogStyle { get { return DialogStyle.Default; } }
 
         /// <summary>
         /// Gets or sets a callback that is triggered when user clicks OK button to perform the login action.

@@ -135,7 +135,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
         /// <value>
         /// The dialog style.
         /// </value>
-        public override DialogStyle DialogStyle => DialogStyle.DialogStyleYesNo;
+        public override DialogStyle DialogStyle => DialogStyle.Default;
 
         /// <summary>
         /// Gets the title.

@@ -9,9 +9,6 @@ using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.Interfaces;
-using Zallevia.Commissioning.DataModel.Modules.UI.WPF.ParameterListMergeHelper;
-using Zallevia.Commissioning.DataModel.UI.WPF.ComponentSerialization.ParameterListExport;
-using Zallevia.Commissioning.DataModel.UI.WPF.ComponentSerialization.ParameterListExport.Formats;
 using Zallevia.Commissioning.DataModel.UI.WPF.ExternalSourceResolver;
 using Zallevia.Commissioning.DataModel.UI.WPF.Interfaces.ParameterWrapperHandling;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Enumerations;
@@ -27,12 +24,12 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
     /// <summary>
     ///     Abstract ViewModel of a Page based on ThreeContextsPageViewModelBase who contains all parameters
     /// </summary>
-    public abstract class ThreeContextsDataPageViewModelBase : ThreeContextsPageViewModelBase, IDataViewModel
+    public abstract class ThreeContextsDataPageViewModelBase : ThreeContextsPageViewModelBase, IDataViewModel, INeedDataIssueManagers
     {
         private Func<IParameterWrapperManager>? _parameterWrapperManager;
         private Func<IEnumerable<IDataModel>>? _dataModels;
         private Func<IExternalSourcesResolver>? _externalSourcesResolver;
-        private Func<Interfaces.IDialogManager>? _dialogManager;
+        private Func<AutomationSuite.Interfaces.IDialogManager>? _dialogManager;
         private RelayCommand? _pasteParametersFromClipboardCommand;
         private RelayCommand? _copyParametersToClipboardCommand;
         private RelayCommand? _importParameterListCommand;
@@ -109,7 +106,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
         }
 
         /// <inheritdoc />
-        public Func<Interfaces.IDialogManager>? DialogManager
+        public Func<AutomationSuite.Interfaces.IDialogManager>? DialogManager
         {
             get => _dialogManager;
             set
@@ -547,10 +544,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
 
                     this.EnableIssueReporting(issueReportingTokens);
                 }),
-                _ => this.IsPasteFromClipboardPossible(),
-                (_, _) => OnPropertyChanged(nameof(PasteParametersFromClipboardCommand)),
-                this,
-                nameof(IsPasteFromClipboardPossible)
+                () => this.IsPasteFromClipboardPossible()
             );
 
             CopyParametersToClipboardCommand = new RelayCommand(o =>
@@ -560,13 +554,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
                     var componentAddress = ((ComponentAddressListGroupingControlHeader)o)?.ComponentAddress;
                     DedicatedParameterListCopyPasteManager?.Invoke()?.CopyParametersToClipboard(this, GetCopyParameterAddressStrings(componentAddress));
                 },
-                o =>
+                () =>
                 {
                     return this.IsCopyToClipboardPossible();
-                },
-                (_, _) => OnPropertyChanged(nameof(CopyParametersToClipboardCommand)),
-                this,
-                nameof(IsCopyToClipboardPossible)
+                }
             );
 
             // The import runs off the UI thread. Issue reporting is suspended for the whole
@@ -582,10 +573,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
 
                     this.EnableIssueReporting(issueReportingTokens);
                 }),
-                _ => this.IsReadyForMergeParametersList(),
-                (_, _) => OnPropertyChanged(nameof(ImportParameterListCommand)),
-                this,
-                nameof(IsReadyForMergeParametersList)
+                () => this.IsReadyForMergeParametersList()
             );
 
             ExportParameterListCommand = new RelayCommand(o =>
@@ -595,13 +583,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
                     // to it.
                     DedicatedParameterListCopyPasteManager?.Invoke()?.ExportParametersToFileAsync(this, GetCopyParameterAddressStrings(componentAddress), Title);
                 },
-                o =>
+                () =>
                 {
                     return this.IsReadyForExportParametersList();
-                },
-                (_, _) => OnPropertyChanged(nameof(ExportParameterListCommand)),
-                this,
-                nameof(IsReadyForExportParametersList)
+                }
             );
         }
     }

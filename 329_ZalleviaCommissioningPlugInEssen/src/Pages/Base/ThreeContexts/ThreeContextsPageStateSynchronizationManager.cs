@@ -1,14 +1,9 @@
 using System;
 using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.Interfaces;
-using Zallevia.Commissioning.Common.Interfaces.Logging;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
-using Zallevia.Commissioning.DataModel.Interfaces.DataModel.CompleteDataModel;
-using Zallevia.Commissioning.DataModel.Interfaces.DataModel.ModuleDataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger;
-using Zallevia.Commissioning.DataModel.Interfaces.TypicalData.Guid;
-using Zallevia.Commissioning.PlugInEssentials.Base.Messenger;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.Base;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;

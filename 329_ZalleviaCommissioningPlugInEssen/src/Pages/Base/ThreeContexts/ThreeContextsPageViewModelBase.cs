@@ -1,13 +1,10 @@
 using System;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
-using Zallevia.Commissioning.DataModel.Interfaces.DataStorage;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger;
-using Zallevia.Commissioning.DataModel.Interfaces.TypicalData.Guid;
 using Zallevia.Commissioning.DataModel.Modules.Interfaces;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.Base.CustomEventArgs;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Interfaces;
-using Zallevia.Commissioning.PlugInEssentials.UI.WPF.Base.UserInterfaceManager;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Base.ThreeContexts
 {

@@ -25,10 +25,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.D
             ShowManualDisableEnableButtons = showManualDisableEnableButtons;
             // The export runs on a thread-pool task so the dialog wait and file write stay off the
             // UI thread; the returned task is not observed, so its exceptions go unseen.
-            ExportCommand = new Helpers.RelayCommand(o => Task.Run(ExportDataAsync));
-            DisableCommand = new Helpers.RelayCommand(o => DisableCommandExecute(),
+            ExportCommand = new Common.UI.WPF.Helpers.RelayCommand(o => Task.Run(ExportDataAsync));
+            DisableCommand = new Common.UI.WPF.Helpers.RelayCommand(o => DisableCommandExecute(),
                                                       () => !IsManagerManuallyDisabledByPage);
-            EnableCommand = new Helpers.RelayCommand(o => EnableCommandExecute(), () => IsManagerManuallyDisabledByPage);
+            EnableCommand = new Common.UI.WPF.Helpers.RelayCommand(o => EnableCommandExecute(), () => IsManagerManuallyDisabledByPage);
         }
 
         public bool ShowManualDisableEnableButtons { get; }
@@ -129,9 +129,9 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.D
 
         public Action<object>                                              ResolveNeeds      { get; set; }
         public Func<IToolHostDialogService>                                HostDialogService { get; set; }
-        public Helpers.RelayCommand                                        DisableCommand    { get; }
-        public Helpers.RelayCommand                                        EnableCommand     { get; }
-        public Helpers.RelayCommand                                        ExportCommand     { get; }
+        public Common.UI.WPF.Helpers.RelayCommand                                        DisableCommand    { get; }
+        public Common.UI.WPF.Helpers.RelayCommand                                        EnableCommand     { get; }
+        public Common.UI.WPF.Helpers.RelayCommand                                        ExportCommand     { get; }
         public DisablableStateControlViewModel DisablableStateControlViewModel { get => _disablableStateControlViewModel; private set
                                            {
                                                if (Equals(value, _disablableStateControlViewModel))

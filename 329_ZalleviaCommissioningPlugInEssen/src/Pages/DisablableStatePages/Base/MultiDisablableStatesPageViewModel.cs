@@ -55,8 +55,8 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.D
         protected MultiDisablableStatesPageViewModel(bool showManualDisableEnableButtons)
         {
             ShowManualDisableEnableButtons = showManualDisableEnableButtons;
-            DisableCommand = new Helpers.RelayCommand(o => DisableCommandExecute(), () => !IsManuallyDisabledByPage);
-            EnableCommand = new Helpers.RelayCommand(o => EnableCommandExecute(), () => IsManuallyDisabledByPage);
+            DisableCommand = new Common.UI.WPF.Helpers.RelayCommand(o => DisableCommandExecute(), () => !IsManuallyDisabledByPage);
+            EnableCommand = new Common.UI.WPF.Helpers.RelayCommand(o => EnableCommandExecute(), () => IsManuallyDisabledByPage);
         }
 
         public bool                                                        ShowManualDisableEnableButtons { get; }
@@ -67,8 +67,8 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.D
         private bool IsManuallyDisabledByPage => _disableTokens != null;
 
         public Action<object>        ResolveNeeds   { get; set; }
-        public Helpers.RelayCommand  DisableCommand { get; }
-        public Helpers.RelayCommand  EnableCommand  { get; }
+        public Common.UI.WPF.Helpers.RelayCommand  DisableCommand { get; }
+        public Common.UI.WPF.Helpers.RelayCommand  EnableCommand  { get; }
 
         private void EnableCommandExecute()
         {
@@ -174,9 +174,9 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.D
                 }
             }
         }
-        protected abstract void EnableMultiItems(IEnumerable<(IDisablable, DisableToken)> disableTokens);
+        protected abstract void EnableMultiItems(IEnumerable<(IDisablable disableObj, DisableToken disableToken)> disableTokens);
 
-        protected abstract IEnumerable<(IDisablable, DisableToken)> DisableMultiItems();
+        protected abstract IEnumerable<(IDisablable disableObj, DisableToken disableToken)> DisableMultiItems();
 
         private IEnumerable<(IDisablable, DisableToken)> _disableTokens;
         private ObservableCollection<(string,IDisablable)> _disablableItems;

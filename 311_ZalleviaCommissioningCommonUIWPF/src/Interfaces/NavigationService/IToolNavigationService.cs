@@ -1,0 +1,17 @@
+using System;
+using System.Threading.Tasks;
+
+namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.NavigationService
+{
+    // Declared nowhere in the checkout; written from its callers (the plug-in essentials' page view models and link items
+    // open help and web links through it, the plug-in workspaces and tool view services are handed it) and its
+    // implementer NavigationServiceCompositor (the plug-in essentials), which passes the address on to the suite host.
+
+    /// <summary>
+    /// Opens an address (a help page or a web link) for a plug-in.
+    /// </summary>
+    public interface IToolNavigationService
+    {
+        Task NavigateToAsync(Uri uri);
+    }
+}

@@ -1,0 +1,31 @@
+namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Enumerations
+{
+    // Declared nowhere in the checkout; written from its callers (the essentials check reads Single, Group and All
+    // from RepresentsParameterAttribute).
+
+    /// <summary>
+    /// How a parameter a property represents counts for the essentials check of its view model.
+    /// </summary>
+    public enum EssentialType
+    {
+        /// <summary>
+        /// Not checked.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Checked on its own; its result is reported per property.
+        /// </summary>
+        Single = 1,
+
+        /// <summary>
+        /// Checked with the other properties of the same group.
+        /// </summary>
+        Group = 2,
+
+        /// <summary>
+        /// Must be available for the whole view model to be available.
+        /// </summary>
+        All = 3
+    }
+}

@@ -1,0 +1,20 @@
+namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Enumerations
+{
+    // Declared nowhere in the checkout; written from its caller (EventHandlersByAttributeHelper reports why a handler
+    // named by an attribute could not be joined to its event).
+
+    /// <summary>
+    /// Why an event handler named by an attribute could not be attached.
+    /// </summary>
+    public enum EventHandlersAttributeErrorType
+    {
+        MethodNotFound,
+        NotAnEvent,
+        ReturnTypeNotVoid,
+        MethodParametersCountFalse,
+        FirstMethodParameterNotObject,
+        SecondMethodParameterNotEventArgs,
+        SecondMethodParameterIsFalseEventArgs,
+        SecondMethodParameterNotPropertyChangedEventArgs
+    }
+}

@@ -1,0 +1,15 @@
+namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Enumerations
+{
+    // Declared nowhere in the checkout; written from its caller (ParameterAddressSourceAttribute).
+
+    /// <summary>
+    /// Where the parameter addresses of the attributes on a view model come from.
+    /// </summary>
+    public enum ParameterAddressesSource
+    {
+        /// <summary>
+        /// The view model instance holds them.
+        /// </summary>
+        ViewModelInstance
+    }
+}

@@ -1,0 +1,17 @@
+namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.ChangePasswordDialog.Enumerations
+{
+    // Declared nowhere in the checkout; written from its users (the change password dialog view model finishes with
+    // one of these; the dialog manager starts from Canceled).
+
+    /// <summary>
+    /// How the change password dialog was closed.
+    /// </summary>
+    public enum ChangePasswordDialogResultValue
+    {
+        /// <summary>The password was not changed.</summary>
+        Canceled,
+
+        /// <summary>The password was changed.</summary>
+        PasswordChanged
+    }
+}

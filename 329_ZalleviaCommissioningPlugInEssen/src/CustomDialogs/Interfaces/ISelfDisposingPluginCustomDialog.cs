@@ -1,0 +1,13 @@
+using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
+
+namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.Interfaces
+{
+    // Declared nowhere in the checkout; written from its implementer SelfDisposingGenericPluginCustomDialog.
+
+    /// <summary>
+    /// A custom dialog that is disposed when it is closed.
+    /// </summary>
+    public interface ISelfDisposingPluginCustomDialog : IPluginCustomDialog
+    {
+    }
+}

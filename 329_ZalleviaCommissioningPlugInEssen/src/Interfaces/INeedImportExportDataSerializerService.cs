@@ -1,0 +1,14 @@
+using System;
+
+namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
+{
+    // Declared nowhere in the checkout; written from its implementer PluginWpfViewProviderService.
+
+    /// <summary>
+    /// Handed the import and export data serializer service when its needs are resolved.
+    /// </summary>
+    public interface INeedImportExportDataSerializerService
+    {
+        Func<IImportExportDataSerializerService> ImportExportDataSerializerService { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
+
+namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
+{
+    // Declared nowhere in the checkout; written from its implementer SelfDisposingGenericOverlayPage.
+
+    /// <summary>
+    /// An overlay page that is disposed when it is closed.
+    /// </summary>
+    public interface ISelfDisposingOverlayPage : IPluginOverlayPage
+    {
+    }
+}
