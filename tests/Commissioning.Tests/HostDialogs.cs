@@ -22,6 +22,8 @@ namespace Commissioning.Tests
 
         public Task HideOverlayPageAsync() => Task.CompletedTask;
 
+        public Task ShowOverlayPageAsync(Zallevia.SuiteUI.Contract.ViewReference view) => Task.CompletedTask;
+
         public Task<int> ShowMessageDialogAsync(string text, string caption, DialogIcon icon = DialogIcon.None, params DialogButton[] buttons)
         {
             Messages.Add(text);
