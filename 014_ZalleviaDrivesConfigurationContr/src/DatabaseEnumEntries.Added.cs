@@ -60,4 +60,15 @@ namespace Zallevia.Drives.Configuration.Contract
             Servo = 2,
         }
     }
+
+    /// <summary>
+    /// The mechanical types of an axis (IAxis.MechanicalType); written for this build from its caller, the filter time
+    /// rules of the CMMT-AS logic (053), which compare the type with these.
+    /// </summary>
+    public static class AxisMechanicalType
+    {
+        public const int LinearAxis = 1;
+        public const int RotaryAxis = 2;
+        public const int LinearAxisGantry = 3;
+    }
 }

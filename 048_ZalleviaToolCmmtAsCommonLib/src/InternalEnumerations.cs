@@ -267,5 +267,23 @@ namespace Zallevia.Tool.CmmtAs.CommonLib
                 Left = AddEntry(entries, Definition, 2, "Left");
             }
         }
+
+        /// <summary>
+        /// Written for this build from its caller (the calculation status formula of the logic, 053, which switches on these
+        /// values as Int32): the states of a calculation and their "edited by the user" variants.
+        /// </summary>
+        public static class CalculationStatus
+        {
+            public const int Initializing = 0;
+            public const int InitializingFinished = 1;
+            public const int InitializingError = 2;
+            public const int ProjectIsEditedByUser = 3;
+            public const int ProjectIsEditedByUserAfterInitializingFinished = 4;
+            public const int ProjectIsEditedByUserAfterInitializingError = 5;
+            public const int OnlineValueEditedByUser = 6;
+            public const int OnlineValueEditedByUserError = 7;
+            public const int OnlineValueEditedByUserAndProjectIsEditedByUser = 8;
+            public const int OnlineValueEditedByUserAndProjectIsEditedByUserError = 9;
+        }
     }
 }

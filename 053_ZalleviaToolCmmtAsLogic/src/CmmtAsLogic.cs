@@ -1,4 +1,4 @@
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
@@ -25,6 +25,8 @@ using System.Collections.Generic;
 using System.Composition;
 using System.Linq;
 using Zallevia.Tool.Drives.LogicBase;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.DeviceDescription.ParameterAddresses;
+using Enumerations = Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
 
 namespace Zallevia.Tool.CmmtAs.Logic
 {

@@ -10,6 +10,9 @@ using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using Zallevia.Tool.CmmtAs.Logic.CopyPaste;
 using Zallevia.Tool.CmmtAs.Logic.SaveLoad;
 using Zallevia.Tool.Drives.LogicBase.FileHandlers.CopyPaste;
+using Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace;
+using Zallevia.Tool.CmmtAs.Logic.FileHandlers;
+using InternalParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.InternalParameterAddresses;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.ToolData.Contract;
 using System.Composition;
@@ -24,12 +27,14 @@ namespace Zallevia.Tool.CmmtAs.Logic
     [Shared]
     public class CmmtAsToolDataService : ToolDataService
     {
-        protected override IToolDataSet CreateCsvInternalParametersData(ILogic logic, IMessenger messenger)
+        protected override InternalParameterAddress RoleAddress => InternalParameterAddresses.I18;
+
+        protected override IToolDataSet CreateCsvInternalParametersDataForSave(ILogic logic, IMessenger messenger)
         {
             return new CsvInternalParametersData(logic, messenger);
         }
 
-        protected override IToolDataSet CreateCsvDeviceParametersData(ILogic logic, IMessenger messenger)
+        protected override IToolDataSet CreateCsvDeviceParametersDataForSave(ILogic logic, IMessenger messenger)
         {
             return new CmmtAsCsvDeviceParametersData(logic, messenger);
         }
@@ -37,31 +42,41 @@ namespace Zallevia.Tool.CmmtAs.Logic
         /// <summary>
         /// A null logic passes a null plugin type to the handler rather than throwing here.
         /// </summary>
-        protected override ICsvStringHandler CreateInternalCsvFileHandler(ILogic logic, IMessenger messenger)
+        protected override ICsvStringHandler CreateInternalCsvFileHandler1_1(ILogic logic, IMessenger messenger)
         {
             return new InternalCsvFileHandler(messenger, GetInternalParametersList, logic?.PluginType);
         }
 
-        protected override ICsvStringHandler CreateDeviceCsvFileHandler(IMessenger messenger, Action<string> setDefaultDeviceFileNameFunc, IEnumerable<ParameterAddress> readOnlyParameterAddressesNeededInProjectDataModel)
+        protected override ICsvStringHandler CreateInternalCsvFileHandler1_0(ILogic logic, IMessenger messenger)
+        {
+            return new InternalCsvFileHandler1_0(messenger, GetInternalParametersList, logic?.PluginType);
+        }
+
+        protected override ICsvStringHandler CreateDeviceCsvFileHandler1_0(IMessenger messenger, Action<string> setDefaultDeviceFileNameFunc, IEnumerable<ParameterAddress> readOnlyParameterAddressesNeededInProjectDataModel)
         {
             return new CmmtAsDeviceCsvFileHandler(messenger, setDefaultDeviceFileNameFunc, GetDeviceParametersList, readOnlyParameterAddressesNeededInProjectDataModel);
         }
 
-        protected override TraceDataCsvFileHandler CreateTraceDataCsvFileHandler(IMessenger messenger, ILogic logic)
+        protected override ICsvStringHandler CreateDeviceCsvFileHandler1_1(IMessenger messenger, Action<string, uint> setDefaultDeviceFileNameFunc, IEnumerable<ParameterAddress> readOnlyParameterAddressesNeededInProjectDataModel)
+        {
+            return new CmmtAsDeviceCsvFileHandler1_1(messenger, setDefaultDeviceFileNameFunc, GetDeviceParametersList, readOnlyParameterAddressesNeededInProjectDataModel);
+        }
+
+        protected override TraceDataFileHandler CreateTraceDataFileHandler(IMessenger messenger, ILogic logic)
         {
             CmmtAsTraceDataCsvFileHandler traceDataCsvFileHandler = new CmmtAsTraceDataCsvFileHandler();
             traceDataCsvFileHandler.Initialise(messenger, logic);
-            return traceDataCsvFileHandler;
+            return new CmmtAsTraceDataFileHandler(traceDataCsvFileHandler, new CmmtAsTraceDataJsonFileHandler(), ArchitectureSpecificRequestDelegate);
         }
 
         /// <summary>
         /// Each copy-paste data set gets a fresh Guid as its target, so two pastes never share one.
         /// </summary>
-        protected override IDataSet CreateCsvCopyPasteToolData(string parametersContext, DataState dataTreeState, Action<string> setDefaultDeviceFileNameFunc, DataScope component)
+        protected override IDataSet CreateCsvCopyPasteToolData(string parametersContext, DataState dataTreeState, IEnumerable<ParameterAddress> readOnlyParameterAddressesNeededInProjectDataModel, DataScope component)
         {
             // The list getters are passed as delegates, so the parameter lists are read when the
             // handler runs, not when it is created.
-            return new CmmtAsCsvCopyPasteToolData(parametersContext, dataTreeState, setDefaultDeviceFileNameFunc, GetDeviceParametersList, GetInternalParametersList, component, Guid.NewGuid());
+            return new CmmtAsCsvCopyPasteToolData(parametersContext, dataTreeState, readOnlyParameterAddressesNeededInProjectDataModel, GetDeviceParametersList, GetInternalParametersList, component, Guid.NewGuid());
         }
 
         protected override InternalCopyPasteCsvHandler CreateInternalCopyPasteCsvHandler()
@@ -69,9 +84,9 @@ namespace Zallevia.Tool.CmmtAs.Logic
             return new InternalCopyPasteCsvHandler(GetInternalParametersList);
         }
 
-        protected override ControllerCopyPasteCsvHandler CreateControllerCopyPasteCsvHandler(Action<string> setDefaultDeviceFileNameFunc)
+        protected override ControllerCopyPasteCsvHandler CreateControllerCopyPasteCsvHandler(IEnumerable<ParameterAddress> readOnlyParameterAddressesNeededInProjectDataModel)
         {
-            return new CmmtAsControllerCopyPasteCsvHandler(setDefaultDeviceFileNameFunc, GetDeviceParametersList);
+            return new CmmtAsControllerCopyPasteCsvHandler(GetDeviceParametersList, readOnlyParameterAddressesNeededInProjectDataModel);
         }
 
         private IEnumerable<IToolValue> GetInternalParametersList()

@@ -1,7 +1,7 @@
-using Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
-using Zallevia.Tool.CmmtAs.CommonLib.PhysicalQuantities;
+using static Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.PhysicalQuantities;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
-using Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad;
+using Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 
 namespace Zallevia.Tool.CmmtAs.Logic
@@ -16,6 +16,6 @@ namespace Zallevia.Tool.CmmtAs.Logic
         public override EnumEntry NoTriggerEnumEntry => Zallevia.Tool.CmmtAs.CommonLib.Enumerations.TriggerType.TRIGGER_TYPE_NO_TRIGGER;
         public override EnumEntry DataTriggerEnumEntry => Zallevia.Tool.CmmtAs.CommonLib.Enumerations.TriggerType.TRIGGER_TYPE_DATA_TRIGGER;
         public override EnumEntry DiagnosisTriggerEnumEntry => Zallevia.Tool.CmmtAs.CommonLib.Enumerations.TriggerType.TRIGGER_TYPE_DIAGNOSIS_TRIGGER;
-        public override PhysicalQuantity PhysicalQuantityPosition => Zallevia.Tool.CmmtAs.CommonLib.PhysicalQuantities.Position.Definition;
+        public override PhysicalQuantity PhysicalQuantityPosition => Zallevia.Tool.CmmtAs.DeviceDescription.PhysicalQuantities.Position.Definition;
     }
 }

@@ -53,6 +53,7 @@ namespace Zallevia.Tool.Sdk.Messenger.Interfaces
         All = Default,
         Data = Default,
         gcLoggingLevel2 = Default,
+        Level0 = Default,
         Info = Information,
         INFO = Information,
         Informational = Information,

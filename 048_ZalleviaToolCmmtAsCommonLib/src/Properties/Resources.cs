@@ -3,12 +3,15 @@ using System.IO;
 namespace Zallevia.Tool.CmmtAs.CommonLib.Properties
 {
     /// <summary>
-    /// Written for this build (the checkout has no resources for this assembly): the data the CMMT-AS data model
+    /// Written for this build (the checkout has no resources for this assembly): the CMMT-AS tool's name and the data its data model
     /// (050) reads, shipped as embedded files under src/Resources: the tool's internal parameters and the
     /// translation tables of the device description and of the internal parameters.
     /// </summary>
     public static class Resources
     {
+        /// <summary>The tool's plug-in type; its drive-component data lie in "CMMT-AS-Model" beside the tool.</summary>
+        public static string applicationName => "CMMT-AS";
+
         public static string InternalParameters => Read("InternalParameters.xml");
 
         public static string InternalParametersXMLTranslations_en => Read("InternalParametersXMLTranslations_en.csv");

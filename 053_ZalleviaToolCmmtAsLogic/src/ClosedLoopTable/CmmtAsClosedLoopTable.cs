@@ -2,6 +2,7 @@ using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.ClosedLoopTable
 {

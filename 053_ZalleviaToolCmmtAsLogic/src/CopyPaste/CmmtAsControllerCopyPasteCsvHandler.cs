@@ -9,8 +9,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.CopyPaste
 {
     public class CmmtAsControllerCopyPasteCsvHandler : ControllerCopyPasteCsvHandler
     {
-        public CmmtAsControllerCopyPasteCsvHandler(Action<string> reportDeviceNameForDataModelCreation, Func<IEnumerable<IToolParameter>> valueListCallback)
-            : base(reportDeviceNameForDataModelCreation, valueListCallback)
+        public CmmtAsControllerCopyPasteCsvHandler(Func<IEnumerable<IToolParameter>> valueListCallback, IEnumerable<ParameterAddress> readOnlyParameterAddressesNeededInProjectDataModel)
+            : base(valueListCallback, readOnlyParameterAddressesNeededInProjectDataModel)
         {
         }
 
@@ -19,5 +19,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.CopyPaste
         /// files would read different parameters.
         /// </summary>
         public override ParameterAddress NocCodeParameterAddress => ParameterAddresses.P0_71_0_0;
+
+        public override ParameterAddress UserUnitParameterAddress => ParameterAddresses.P1_1150_0_0;
     }
 }

@@ -4,6 +4,7 @@ using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.LogicBase.FileHandlers.CopyPaste;
 using Zallevia.Tool.XMLHandler.XMLInterpreter;
 using Zallevia.ToolData.Contract;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 
 namespace Zallevia.Tool.CmmtAs.Logic.CopyPaste
 {
@@ -17,7 +18,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.CopyPaste
         /// The file name, data state, scope and target Guid go straight to the base class without
         /// checks.
         /// </summary>
-        public CmmtAsCsvCopyPasteToolData(string fileName, DataState toolDataTreeState, Action<string> reportDeviceNameForDataModelCreation, Func<IEnumerable<IToolParameter>> valueListCallback, Func<IEnumerable<IToolValue>> internalValueListCallback, DataScope dataScope, Guid targetGuid)
-            : base(fileName, toolDataTreeState, new CmmtAsControllerCopyPasteCsvHandler(reportDeviceNameForDataModelCreation, valueListCallback), new InternalCopyPasteCsvHandler(internalValueListCallback), dataScope, targetGuid) { }
+        public CmmtAsCsvCopyPasteToolData(string fileName, DataState toolDataTreeState, IEnumerable<ParameterAddress> readOnlyParameterAddressesNeededInProjectDataModel, Func<IEnumerable<IToolParameter>> valueListCallback, Func<IEnumerable<IToolValue>> internalValueListCallback, DataScope dataScope, Guid targetGuid)
+            : base(fileName, toolDataTreeState, new CmmtAsControllerCopyPasteCsvHandler(valueListCallback, readOnlyParameterAddressesNeededInProjectDataModel), new InternalCopyPasteCsvHandler(internalValueListCallback), dataScope, targetGuid) { }
     }
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Composition;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
@@ -10,6 +10,8 @@ using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.DriveComponents;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using Enumerations = Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.DeviceDescription.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.DriveComponents
 {

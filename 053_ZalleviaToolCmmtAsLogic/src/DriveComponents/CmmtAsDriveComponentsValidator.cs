@@ -1,4 +1,4 @@
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
 using Zallevia.Tool.Drives.LogicBase.DriveComponents;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;

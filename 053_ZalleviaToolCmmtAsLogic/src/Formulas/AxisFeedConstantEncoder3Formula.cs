@@ -13,6 +13,7 @@ using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Drives.LogicBase.Helpers;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -20,8 +21,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// Computes internal value I64 from the numerator and denominator tool parameters; the reverse
     /// formula writes them back from I64.
     /// </summary>
-    [InternalParametersTarget(InternalParameterAddresses.I64)]
-    [ToolParametersInput(ParameterAddresses.P1_11593_0_1, ParameterAddresses.P1_11594_0_1)]
+    [InternalParametersTarget(InternalParameterAddresses.I64_AddressString)]
+    [ToolParametersInput("P1.11593.0.1", "P1.11594.0.1")]
     [InternalParametersInput]
     [ToolParametersTarget]
     public class AxisFeedConstantEncoder3Formula : Formula

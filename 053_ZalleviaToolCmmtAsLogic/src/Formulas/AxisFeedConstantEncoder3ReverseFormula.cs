@@ -5,6 +5,7 @@ using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.Logic;
+using Zallevia.Tool.Drives.Interfaces.Messenger;
 using Zallevia.Tool.Drives.Interfaces.Messenger.MessageArgs;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
@@ -12,6 +13,7 @@ using Zallevia.Tool.Drives.LogicBase.Helpers;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using System;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -19,8 +21,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// Splits internal value I64 into the numerator and denominator tool parameters used by the
     /// forward formula.
     /// </summary>
-    [InternalParametersInput(InternalParameterAddresses.I64)]
-    [ToolParametersTarget(ParameterAddresses.P1_11593_0_1, ParameterAddresses.P1_11594_0_1)]
+    [InternalParametersInput(InternalParameterAddresses.I64_AddressString)]
+    [ToolParametersTarget("P1.11593.0.1", "P1.11594.0.1")]
     [ToolParametersInput]
     [InternalParametersTarget]
     public class AxisFeedConstantEncoder3ReverseFormula : Formula
@@ -83,7 +85,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
                 {
                     double newValue = (double)limitedFraction.Numerator / (double)limitedFraction.Denominator * 1000;
                     Messenger?.Send(MessageTypeDefines.ToolValueApproximated, new DataMessageArgs<Tuple<object, object, object>>(
-                        new Tuple<object, object, object>(internalParamInput.InternalParameterAddress, (double)originalFraction.Numerator / (double)originalFraction.Denominator * 1000, newValue), openResultMessage: "Feedconstant approximated"));
+                        new Tuple<object, object, object>(internalParamInput.InternalParameterAddress, (double)originalFraction.Numerator / (double)originalFraction.Denominator * 1000, newValue), LoggingLevel.Information, "Feedconstant approximated"));
                     internalParamInput.SetAs(newValue);
                 }
 

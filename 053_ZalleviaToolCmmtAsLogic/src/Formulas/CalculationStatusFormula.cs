@@ -16,22 +16,22 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// the loop can visit that parameter twice in one run.
     /// </summary>
     [ToolParametersInput(
-        ParameterAddresses.P1_1193_0_0,
-        ParameterAddresses.P1_221_0_0,
-        ParameterAddresses.P1_220_0_0,
+        "P1.1193.0.0",
+        "P1.221.0.0",
+        "P1.220.0.0",
 
         // Project Optimization Mode Sync
-        ParameterAddresses.P0_11618_0_0,
-        ParameterAddresses.P1_225_0_0,
-        ParameterAddresses.P1_224_0_0,
-        ParameterAddresses.P1_221_0_0
+        "P0.11618.0.0",
+        "P1.225.0.0",
+        "P1.224.0.0",
+        "P1.221.0.0"
     )]
     [ToolParametersTarget()]
     [InternalParametersInput()]
     [InternalParametersTarget(
 
         // Calculation Status
-        InternalParameterAddresses.I30
+        InternalParameterAddresses.I30_AddressString
 
     )]
     public class CalculationStatusFormula : Formula

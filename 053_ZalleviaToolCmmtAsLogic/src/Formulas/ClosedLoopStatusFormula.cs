@@ -10,7 +10,7 @@ using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
-using Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
+using static Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {

@@ -1,5 +1,5 @@
 using Zallevia.Tool.CmmtAs.DeviceDescription;
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
@@ -7,6 +7,7 @@ using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using System;
 using System.Collections.Generic;
+using UserUnit = Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations.UserUnit;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -19,13 +20,13 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     [InternalParametersTarget()]
     [InternalParametersInput()]
     [ToolParametersTarget(
-        ParameterAddresses.P1_1151_0_0,
-        ParameterAddresses.P1_7851_0_0,
-        ParameterAddresses.P1_7852_0_0,
-        ParameterAddresses.P1_7853_0_0,
-        ParameterAddresses.P1_7854_0_0)]
+        "P1.1151.0.0",
+        "P1.7851.0.0",
+        "P1.7852.0.0",
+        "P1.7853.0.0",
+        "P1.7854.0.0")]
     [ToolParametersInput(
-        ParameterAddresses.P1_1150_0_0)]
+        "P1.1150.0.0")]
     public class CmmtAsActiveUserUnitFormula : ActiveUserUnitFormula
     {
         #region Enumerations

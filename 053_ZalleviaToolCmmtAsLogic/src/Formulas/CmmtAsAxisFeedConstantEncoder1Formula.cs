@@ -5,6 +5,7 @@ using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -14,13 +15,13 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// overrides below.
     /// </summary>
     [InternalParametersTarget(
-        InternalParameterAddresses.I27)]
+        InternalParameterAddresses.I27_AddressString)]
     [InternalParametersInput()]
 
     [ToolParametersTarget()]
     [ToolParametersInput(
-        ParameterAddresses.P1_1194_0_0,
-        ParameterAddresses.P1_1195_0_0)]
+        "P1.1194.0.0",
+        "P1.1195.0.0")]
 
     public class CmmtAsAxisFeedConstantEncoder1Formula : AxisFeedConstantEncoder1Formula
     {

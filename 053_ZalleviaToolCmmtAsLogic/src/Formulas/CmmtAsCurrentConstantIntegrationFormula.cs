@@ -7,6 +7,7 @@ using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -14,9 +15,9 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// Pairs the current amplification factor with integral time I62 to derive the constant
     /// integration value.
     /// </summary>
-    [InternalParametersInput(InternalParameterAddresses.I62)]
-    [ToolParametersInput(ParameterAddresses.P1_82_0_0)]
-    [ToolParametersTarget(ParameterAddresses.P1_83_0_0)]
+    [InternalParametersInput(InternalParameterAddresses.I62_AddressString)]
+    [ToolParametersInput("P1.82.0.0")]
+    [ToolParametersTarget("P1.83.0.0")]
     [InternalParametersTarget]
     public class CmmtAsCurrentConstantIntegrationFormula : ConstantIntegrationFormula
     {

@@ -7,6 +7,7 @@ using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -14,8 +15,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// Derives integral time I62 from the current constant integration value, the inverse of the
     /// current constant integration formula.
     /// </summary>
-    [InternalParametersTarget(InternalParameterAddresses.I62)]
-    [ToolParametersInput(ParameterAddresses.P1_83_0_0)]
+    [InternalParametersTarget(InternalParameterAddresses.I62_AddressString)]
+    [ToolParametersInput("P1.83.0.0")]
     [ToolParametersTarget()]
     [InternalParametersInput()]
     public class CmmtAsCurrentIntegralTimeFormula : IntegralTimeFormula

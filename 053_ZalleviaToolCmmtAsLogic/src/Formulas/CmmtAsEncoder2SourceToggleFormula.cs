@@ -18,10 +18,10 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// </summary>
     [InternalParametersInput()]
     [ToolParametersInput(
-        ParameterAddresses.P1_122_0_0)]
+        "P1.122.0.0")]
     [InternalParametersTarget()]
     [ToolParametersTarget(
-        ParameterAddresses.P1_123_0_0)]
+        "P1.123.0.0")]
     public class CmmtAsEncoder2SourceToggleFormula : Encoder2SourceToggleFormula
     {
         #region c'tor
@@ -71,7 +71,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
             string addressString,
             string propertyName)
         {
-            if (propertyName != nameof(IValueEntity.ObjectValue) && propertyName != String.Empty)
+            if (propertyName != nameof(IToolParameter.ObjectValue) && propertyName != String.Empty)
                 return;
             
             var encoder1Source = this.GetInputToolParameter(this.Encoder1SourceParameterAddress);

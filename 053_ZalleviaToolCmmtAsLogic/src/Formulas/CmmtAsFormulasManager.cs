@@ -315,7 +315,9 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
         /// <summary>
         /// MasterSlaveSource
         /// </summary>
+#if false // Left out: no file of the checkout holds this formula or names the parameters it works on (see README).
         public MasterSlaveSourceFormula MasterSlaveSourceFormula { get; private set; }
+#endif
 
         /// <summary>
         /// CmmtAsSupplyVoltageFormula
@@ -344,8 +346,10 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
             CmmtAsSupplyVoltageFormula = new CmmtAsSupplyVoltageFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(CmmtAsSupplyVoltageFormula);
 
+#if false // Left out: no file of the checkout holds this formula or names the parameters it works on (see README).
             MasterSlaveSourceFormula = new MasterSlaveSourceFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(MasterSlaveSourceFormula);
+#endif
 
             // The property is typed as Formula but holds a CmmtAsTouchProbeLimitFormula instance.
             CmmtAsTouchProbeFormula = new CmmtAsTouchProbeLimitFormula(Messenger, Logic, FormulasAreDisabled);
@@ -388,8 +392,10 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
             PositiveSoftwareLimitAdditionalExtremaFormula = new CmmtAsPositiveSoftwareLimitAdditionalExtremaFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(PositiveSoftwareLimitAdditionalExtremaFormula);
 
+#if false // Left out: no file of the checkout holds this formula or names the parameters it works on (see README).
             AutotuningStrokeAdditionalExtremaFormula = new CmmtAsAutotuningStrokeAdditionalExtremaFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(AutotuningStrokeAdditionalExtremaFormula);
+#endif
 
             WeightUnitRenameFormula = new CmmtAsWeightUnitRenameFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(WeightUnitRenameFormula);
@@ -568,8 +574,10 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
             HomingMethodFormula = new CmmtAsHomingMethodFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(HomingMethodFormula);
 
+#if false // Left out: no file of the checkout holds this formula or names the parameters it works on (see README).
             WorkingstrokeAdditionalExtremaFormula = new WorkingstrokeAdditionalExtremaFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(WorkingstrokeAdditionalExtremaFormula);
+#endif
 
             X1A13ConflictingPossibilitiesFormula = new CmmtAsX1A13ConflictingPossibilitiesFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(X1A13ConflictingPossibilitiesFormula);

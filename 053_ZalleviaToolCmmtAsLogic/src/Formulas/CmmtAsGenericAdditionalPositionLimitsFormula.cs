@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
-using Zallevia.Tool.CmmtAs.DeviceDescription.PhysicalQuantities;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.PhysicalQuantities;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;

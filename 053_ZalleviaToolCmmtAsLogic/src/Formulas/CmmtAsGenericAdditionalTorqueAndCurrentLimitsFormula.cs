@@ -10,15 +10,15 @@ using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces;
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
     /// <inheritdoc cref="GenericAdditionalTorqueAndCurrentLimitsFormula" />
-    [ToolParametersInput(ParameterAddresses.P1_1242_0_0,
-        ParameterAddresses.P1_1243_0_0,
-        ParameterAddresses.P1_1196_0_0,
-        ParameterAddresses.P1_1199_0_0,
-        ParameterAddresses.P1_8414_0_0,
-        ParameterAddresses.P1_4626_0_0,
-        ParameterAddresses.P1_7120_0_0,
-        ParameterAddresses.P1_7117_0_0,
-        ParameterAddresses.P1_8417_0_0)]
+    [ToolParametersInput("P1.1242.0.0",
+        "P1.1243.0.0",
+        "P1.1196.0.0",
+        "P1.1199.0.0",
+        "P1.8414.0.0",
+        "P1.4626.0.0",
+        "P1.7120.0.0",
+        "P1.7117.0.0",
+        "P1.8417.0.0")]
     [ToolParametersTarget]
     [InternalParametersInput]
     [InternalParametersTarget]

@@ -10,10 +10,10 @@ using System.Collections.Generic;
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
     /// <inheritdoc cref="GenericAdditionalVelocityLimitsFormula" />
-    [ToolParametersInput(ParameterAddresses.P1_1242_0_0,
-        ParameterAddresses.P1_1243_0_0,
-        ParameterAddresses.P1_1196_0_0,
-        ParameterAddresses.P1_1199_0_0)]
+    [ToolParametersInput("P1.1242.0.0",
+        "P1.1243.0.0",
+        "P1.1196.0.0",
+        "P1.1199.0.0")]
     [ToolParametersTarget]
     [InternalParametersInput]
     [InternalParametersTarget]

@@ -14,12 +14,12 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// Expression formula sets the homing method depending on the reference switch, PL, NL and stop.
     /// </summary>
     [ToolParametersInput(
-        P1_101100_0_0,
-        P1_101101_0_0,
-        P1_101200_0_0,
-        P0_11306_0_0,
-        P0_11307_0_0,
-        P1_8417_0_0)]
+        "P1.101100.0.0",
+        "P1.101101.0.0",
+        "P1.101200.0.0",
+        "P0.11306.0.0",
+        "P0.11307.0.0",
+        "P1.8417.0.0")]
     [ToolParametersTarget]
     [InternalParametersInput]
     [InternalParametersTarget]

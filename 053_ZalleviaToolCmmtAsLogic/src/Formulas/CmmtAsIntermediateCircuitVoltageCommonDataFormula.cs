@@ -15,7 +15,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     [ToolParametersTarget] // readonly
     [InternalParametersInput] // readonly
     [InternalParametersTarget(
-      ParameterAddresses.I57)] // actual value
+      "I57")] // actual value
 
     public class CmmtAsIntermediateCircuitVoltageCommonDataFormula : CommonDataToTargetParametersFormula<float>
     {

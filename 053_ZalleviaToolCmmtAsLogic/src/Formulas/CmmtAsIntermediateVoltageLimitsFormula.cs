@@ -8,6 +8,7 @@ using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using System.Collections.Generic;
 using Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -16,14 +17,14 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// DC-link voltage value, read as float.
     /// </summary>
     [ToolParametersInput(
-        parameters: new[]
+        new[]
                     {
-                        ParameterAddresses.P1_28121_0_0,
-                        ParameterAddresses.P1_28130_0_0
+                        "P1.28121.0.0",
+                        "P1.28130.0.0"
                     })]
     [ToolParametersTarget]
     [InternalParametersInput]
-    [InternalParametersTarget(parameters: InternalParameterAddresses.I57)]
+    [InternalParametersTarget(InternalParameterAddresses.I57_AddressString)]
     public class CmmtAsIntermediateVoltageLimitsFormula : Formula
     {
         public CmmtAsIntermediateVoltageLimitsFormula(IMessenger messenger, ILogic logic, bool formulaIsDisabled)
@@ -40,7 +41,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
         {
             // Runs only when the value itself changed or when the change names no property (empty
             // string), so other property notifications leave the limits untouched.
-            if (propertyName != nameof(IToolProperty.ObjectValue) && propertyName != string.Empty)
+            if (propertyName != nameof(IToolParameter.ObjectValue) && propertyName != string.Empty)
             {
                 return;
             }

@@ -6,6 +6,7 @@ using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.CmmtAs.CommonLib.FormulaKnowledge;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -15,13 +16,13 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// </summary>
     [InternalParametersInput()]
     [InternalParametersTarget()]
-    [ToolParametersInput(ParameterAddresses.P1_4628_0_0,
-                         ParameterAddresses.P1_8416_0_0,
-                         ParameterAddresses.P1_8417_0_0,
-                         ParameterAddresses.P1_1196_0_0,
-                         ParameterAddresses.P1_2424_0_0,
-                         ParameterAddresses.P1_4630_0_0)]
-    [ToolParametersTarget(ParameterAddresses.P1_4629_0_0)]
+    [ToolParametersInput("P1.4628.0.0",
+                         "P1.8416.0.0",
+                         "P1.8417.0.0",
+                         "P1.1196.0.0",
+                         "P1.2424.0.0",
+                         "P1.4630.0.0")]
+    [ToolParametersTarget("P1.4629.0.0")]
     public class CmmtAsNegativeSoftwareLimitAdditionalExtremaFormula : NegativeSoftwareLimitAdditionalExtremaFormula
     {
         protected override ParameterAddress AreSoftwareLimitsActiveParameterAddress => ParameterAddresses.P1_4628_0_0;

@@ -8,8 +8,8 @@ using Zallevia.Tool.Sdk.Messenger.Interfaces;
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
     /// <inheritdoc cref="ReadTargetToolParameterValueFromDeviceOnInputValueChangedFormula" />
-    [ToolParametersInput(P1_840_0_0)]
-    [ToolParametersTarget(P0_3223_0_0)]
+    [ToolParametersInput("P1.840.0.0")]
+    [ToolParametersTarget("P0.3223.0.0")]
     [InternalParametersInput]
     [InternalParametersTarget]
     public class CmmtAsReadTargetToolParameterValueFromDeviceOnInputValueChangedFormula : ReadTargetToolParameterValueFromDeviceOnInputValueChangedFormula

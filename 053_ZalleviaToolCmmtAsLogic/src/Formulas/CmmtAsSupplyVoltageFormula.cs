@@ -11,6 +11,7 @@ using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -20,10 +21,10 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// </summary>
     [ToolParametersInput]
     [ToolParametersTarget(
-        ParameterAddresses.P0_4814_0_0,
-        ParameterAddresses.P1_2818_0_0,
-        ParameterAddresses.P1_2819_0_0)]
-    [InternalParametersInput(InternalParameterAddresses.I57)]
+        "P0.4814.0.0",
+        "P1.2818.0.0",
+        "P1.2819.0.0")]
+    [InternalParametersInput(InternalParameterAddresses.I57_AddressString)]
     [InternalParametersTarget]
     public class CmmtAsSupplyVoltageFormula : Formula
     {

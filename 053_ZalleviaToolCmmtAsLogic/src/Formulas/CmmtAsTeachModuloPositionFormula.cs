@@ -8,8 +8,8 @@ using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
     /// <inheritdoc cref="TeachModuloPositionFormula" />
-    [ToolParametersInput(ParameterAddresses.P1_112726_0_0)]
-    [ToolParametersTarget(parameters: ParameterAddresses.P1_112732_0_0)]
+    [ToolParametersInput("P1.112726.0.0")]
+    [ToolParametersTarget("P1.112732.0.0")]
     [InternalParametersInput]
     [InternalParametersTarget]
     public class CmmtAsTeachModuloPosition0Formula : TeachModuloPositionFormula
@@ -28,8 +28,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     }
 
     /// <inheritdoc cref="TeachModuloPositionFormula" />
-    [ToolParametersInput(ParameterAddresses.P1_112726_1_0)]
-    [ToolParametersTarget(parameters: ParameterAddresses.P1_112732_1_0)]
+    [ToolParametersInput("P1.112726.1.0")]
+    [ToolParametersTarget("P1.112732.1.0")]
     [InternalParametersInput]
     [InternalParametersTarget]
     public class CmmtAsTeachModuloPosition1Formula : TeachModuloPositionFormula

@@ -7,6 +7,7 @@ using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -15,8 +16,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// formula.
     /// </summary>
     [InternalParametersInput()]
-    [ToolParametersTarget(ParameterAddresses.P1_969_0_0)]
-    [ToolParametersInput(ParameterAddresses.P1_2220_0_0)]
+    [ToolParametersTarget("P1.969.0.0")]
+    [ToolParametersInput("P1.2220.0.0")]
     [InternalParametersTarget()]
     public class CmmtAsTeachOffsetTorqueFormula : TeachOffsetTorqueFormula
     {

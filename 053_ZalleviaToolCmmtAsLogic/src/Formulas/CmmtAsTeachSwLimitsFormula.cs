@@ -8,11 +8,11 @@ using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
     /// <inheritdoc cref="TeachSwLimitsFormula" />
-    [ToolParametersInput(ParameterAddresses.P1_128_0_0)]
+    [ToolParametersInput("P1.128.0.0")]
     [ToolParametersTarget(
-        ParameterAddresses.P1_4629_0_0,
-        ParameterAddresses.P1_4630_0_0,
-        ParameterAddresses.P1_4628_0_0)]
+        "P1.4629.0.0",
+        "P1.4630.0.0",
+        "P1.4628.0.0")]
     [InternalParametersInput]
     [InternalParametersTarget]
     public class CmmtAsTeachSwLimitsFormula : TeachSwLimitsFormula

@@ -8,9 +8,9 @@ using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
     /// <inheritdoc cref="TimeoutOfHomingAdditionalMaximumFormula" />
-    [ToolParametersInput(ParameterAddresses.P1_1196_0_0,
-        ParameterAddresses.P1_843_0_0)]
-    [ToolParametersTarget(ParameterAddresses.P1_842_0_0)]
+    [ToolParametersInput("P1.1196.0.0",
+        "P1.843.0.0")]
+    [ToolParametersTarget("P1.842.0.0")]
     [InternalParametersInput]
     [InternalParametersTarget]
     public class CmmtAsTimeoutOfHomingAdditionalMaximumFormula : TimeoutOfHomingAdditionalMaximumFormula

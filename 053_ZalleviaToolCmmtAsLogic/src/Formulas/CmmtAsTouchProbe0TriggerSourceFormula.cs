@@ -8,6 +8,8 @@ using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using Zallevia.Tool.Drives.LogicBase.Extensions;
 using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
+using Enumerations = Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {

@@ -5,6 +5,7 @@ using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -13,8 +14,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// I14 and is derived from the resolution multiple selection and the base capture resolution.
     /// </summary>
     [InternalParametersInput()]
-    [InternalParametersTarget(InternalParameterAddresses.I14)]
-    [ToolParametersInput(ParameterAddresses.P0_559_0_0, ParameterAddresses.P0_5517_0_0)]
+    [InternalParametersTarget(InternalParameterAddresses.I14_AddressString)]
+    [ToolParametersInput("P0.559.0.0", "P0.5517.0.0")]
     [ToolParametersTarget()]
     public class CmmtAsTraceResolutionFormula : TraceResolutionFormula
     {

@@ -7,6 +7,7 @@ using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
@@ -17,8 +18,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// same parameters.
     /// </summary>
     [InternalParametersInput()]
-    [ToolParametersInput(ParameterAddresses.P0_557_0_0, ParameterAddresses.P0_558_0_0, ParameterAddresses.P0_559_0_0, ParameterAddresses.P0_5517_0_0)]
-    [InternalParametersTarget(InternalParameterAddresses.I16, InternalParameterAddresses.I20)]
+    [ToolParametersInput("P0.557.0.0", "P0.558.0.0", "P0.559.0.0", "P0.5517.0.0")]
+    [InternalParametersTarget(InternalParameterAddresses.I16_AddressString, InternalParameterAddresses.I20_AddressString)]
     [ToolParametersTarget()]
     public class CmmtAsUniversalTraceFormula : UniversalTraceFormula
     {

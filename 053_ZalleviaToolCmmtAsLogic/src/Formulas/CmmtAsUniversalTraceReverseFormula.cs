@@ -5,6 +5,7 @@ using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -12,10 +13,10 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// Reverse of CmmtAsUniversalTraceFormula: turns duration and lead time back into the selection
     /// parameters. The buffer size is an input here but not in the forward direction.
     /// </summary>
-    [InternalParametersInput(InternalParameterAddresses.I16, InternalParameterAddresses.I20)]
-    [ToolParametersInput(ParameterAddresses.P0_5516_0_0)]
+    [InternalParametersInput(InternalParameterAddresses.I16_AddressString, InternalParameterAddresses.I20_AddressString)]
+    [ToolParametersInput("P0.5516.0.0")]
     [InternalParametersTarget()]
-    [ToolParametersTarget(ParameterAddresses.P0_557_0_0, ParameterAddresses.P0_558_0_0, ParameterAddresses.P0_559_0_0)]
+    [ToolParametersTarget("P0.557.0.0", "P0.558.0.0", "P0.559.0.0")]
     public class CmmtAsUniversalTraceReverseFormula : UniversalTraceReverseFormula
     {
         protected override InternalParameterAddress TraceDurationParameterAddress => InternalParameterAddresses.I16;

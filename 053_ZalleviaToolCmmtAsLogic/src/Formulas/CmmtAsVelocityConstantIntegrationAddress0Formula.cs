@@ -7,15 +7,16 @@ using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
     /// <summary>
     /// Velocity constant integration for the first parameter set, index 0 of integral time I63.
     /// </summary>
-    [InternalParametersInput(InternalParameterAddresses.I63)]
-    [ToolParametersInput(ParameterAddresses.P1_2210_0_0)]
-    [ToolParametersTarget(ParameterAddresses.P1_2211_0_0)]
+    [InternalParametersInput(InternalParameterAddresses.I63_AddressString)]
+    [ToolParametersInput("P1.2210.0.0")]
+    [ToolParametersTarget("P1.2211.0.0")]
     [InternalParametersTarget]
     public class CmmtAsVelocityConstantIntegrationAddress0Formula : ConstantIntegrationFormula
     {

@@ -7,6 +7,7 @@ using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -14,9 +15,9 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// Velocity constant integration for the second parameter set, subindex 1 of the 2210 and 2211
     /// addresses, with I63 at index 1.
     /// </summary>
-    [InternalParametersInput(InternalParameterAddresses.I63)]
-    [ToolParametersInput(ParameterAddresses.P1_2210_0_1)]
-    [ToolParametersTarget(ParameterAddresses.P1_2211_0_1)]
+    [InternalParametersInput(InternalParameterAddresses.I63_AddressString)]
+    [ToolParametersInput("P1.2210.0.1")]
+    [ToolParametersTarget("P1.2211.0.1")]
     [InternalParametersTarget]
     public class CmmtAsVelocityConstantIntegrationAddress1Formula : ConstantIntegrationFormula
     {

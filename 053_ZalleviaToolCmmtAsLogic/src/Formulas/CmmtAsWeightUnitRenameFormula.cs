@@ -16,9 +16,9 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// and the device parameter P1_1193.
     /// </summary>
     [InternalParametersInput()]
-    [InternalParametersTarget(InternalParameterAddresses.I43, InternalParameterAddresses.I44, InternalParameterAddresses.I45)]
+    [InternalParametersTarget(InternalParameterAddresses.I43_AddressString, InternalParameterAddresses.I44_AddressString, InternalParameterAddresses.I45_AddressString)]
     [ToolParametersInput()]
-    [ToolParametersTarget(ParameterAddresses.P1_1193_0_0)]
+    [ToolParametersTarget("P1.1193.0.0")]
     public class CmmtAsWeightUnitRenameFormula : WeightUnitRenameFormula
     {
 

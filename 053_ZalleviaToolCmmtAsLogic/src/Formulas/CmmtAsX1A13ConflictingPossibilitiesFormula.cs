@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.Logic;
@@ -19,10 +19,10 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// involved.
     /// </summary>
     [ToolParametersInput(
-        ParameterAddresses.P0_11302_0_0,    // X1.A14 configuration parameter
-        ParameterAddresses.P0_11305_0_0)]   // X1.A18 configuration parameter
+        "P0.11302.0.0",    // X1.A14 configuration parameter
+        "P0.11305.0.0")]   // X1.A18 configuration parameter
     [ToolParametersTarget(
-        ParameterAddresses.P0_11301_0_0)]   // Warning possibilities parameter
+        "P0.11301.0.0")]   // Warning possibilities parameter
     [InternalParametersInput]
     [InternalParametersTarget]
 

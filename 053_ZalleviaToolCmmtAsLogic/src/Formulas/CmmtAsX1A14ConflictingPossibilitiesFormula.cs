@@ -10,6 +10,9 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     using Zallevia.Tool.Drives.LogicBase.Attributes;
     using Zallevia.Tool.Drives.LogicBase.Formulas;
     using Zallevia.Tool.Sdk.Messenger.Interfaces;
+    using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+    using Enumerations = Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
+    using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
     /// <summary>
     /// Target P0_11302_0_0 gets warnings for the functions held by P0_11301_0_0 and P0_11305_0_0.
@@ -17,8 +20,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// </summary>
     [InternalParametersInput()]
     [InternalParametersTarget()]
-    [ToolParametersInput(ParameterAddresses.P0_11301_0_0, ParameterAddresses.P0_11305_0_0)]
-    [ToolParametersTarget(ParameterAddresses.P0_11302_0_0)]
+    [ToolParametersInput("P0.11301.0.0", "P0.11305.0.0")]
+    [ToolParametersTarget("P0.11302.0.0")]
     public class CmmtAsX1A14ConflictingPossibilitiesFormula : Formula
     {
         public CmmtAsX1A14ConflictingPossibilitiesFormula(IMessenger messenger, ILogic logic, bool formulaIsDisabled) : base(messenger, logic, formulaIsDisabled)

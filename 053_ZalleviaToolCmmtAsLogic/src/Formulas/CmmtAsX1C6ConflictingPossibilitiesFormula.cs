@@ -8,6 +8,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     using Zallevia.Tool.Drives.LogicBase.Attributes;
     using Zallevia.Tool.Drives.LogicBase.Formulas;
     using Zallevia.Tool.Sdk.Messenger.Interfaces;
+    using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 
     /// <summary>
     /// This is the mirror of the X1C7 formula. Input is P0_11307_0_0 and target is P0_11306_0_0, so
@@ -15,8 +16,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// </summary>
     [InternalParametersInput()]
     [InternalParametersTarget()]
-    [ToolParametersInput(ParameterAddresses.P0_11307_0_0)]
-    [ToolParametersTarget(ParameterAddresses.P0_11306_0_0)]
+    [ToolParametersInput("P0.11307.0.0")]
+    [ToolParametersTarget("P0.11306.0.0")]
     public class CmmtAsX1C6ConflictingPossibilitiesFormula : Formula
     {
         public CmmtAsX1C6ConflictingPossibilitiesFormula(IMessenger messenger, ILogic logic, bool formulaIsDisabled) : base(messenger, logic, formulaIsDisabled)

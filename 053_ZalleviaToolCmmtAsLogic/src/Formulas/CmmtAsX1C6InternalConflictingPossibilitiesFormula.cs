@@ -15,8 +15,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// Runs when internal value I33 changes and writes warning possibilities onto I32, so I32 gets
     /// flagged for a switch limit that I33 already uses.
     /// </summary>
-    [InternalParametersInput(InternalParameterAddresses.I33)]
-    [InternalParametersTarget(InternalParameterAddresses.I32)]
+    [InternalParametersInput(InternalParameterAddresses.I33_AddressString)]
+    [InternalParametersTarget(InternalParameterAddresses.I32_AddressString)]
     [ToolParametersInput()]
     [ToolParametersTarget()]
     public class CmmtAsX1C6InternalConflictingPossibilitiesFormula : Formula

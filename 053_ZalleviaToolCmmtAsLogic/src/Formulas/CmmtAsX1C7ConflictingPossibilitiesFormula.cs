@@ -8,6 +8,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     using Zallevia.Tool.Drives.LogicBase.Attributes;
     using Zallevia.Tool.Drives.LogicBase.Formulas;
     using Zallevia.Tool.Sdk.Messenger.Interfaces;
+    using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 
     /// <summary>
     /// Flags the choice held by P0_11306_0_0 as a conflicting possibility on P0_11307_0_0. The
@@ -15,8 +16,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// </summary>
     [InternalParametersInput()]
     [InternalParametersTarget()]
-    [ToolParametersInput(ParameterAddresses.P0_11306_0_0)]
-    [ToolParametersTarget(ParameterAddresses.P0_11307_0_0)]
+    [ToolParametersInput("P0.11306.0.0")]
+    [ToolParametersTarget("P0.11307.0.0")]
     public class CmmtAsX1C7ConflictingPossibilitiesFormula : Formula
     {
         public CmmtAsX1C7ConflictingPossibilitiesFormula(IMessenger messenger, ILogic logic, bool formulaIsDisabled) : base(messenger, logic, formulaIsDisabled)

@@ -1,6 +1,6 @@
 using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
@@ -9,6 +9,7 @@ using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -20,10 +21,10 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
            
            
         // Function 1 HW Switch - Left
-        InternalParameterAddresses.I32,
+        InternalParameterAddresses.I32_AddressString,
         
         // Function 1 HW Switch - Right
-        InternalParameterAddresses.I33
+        InternalParameterAddresses.I33_AddressString
 
         
     )]
@@ -32,13 +33,13 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     [ToolParametersTarget(
 
         // HWSwitch Function - Input 1
-        ParameterAddresses.P0_11306_0_0,
+        "P0.11306.0.0",
         // HWSwitch Function - Input 2
-        ParameterAddresses.P0_11307_0_0,
+        "P0.11307.0.0",
         // HW Switch Configuration 1
-        ParameterAddresses.P1_101100_0_0,
+        "P1.101100.0.0",
         // HW Switch Configuration 2
-        ParameterAddresses.P1_101101_0_0
+        "P1.101101.0.0"
 
 
     )]

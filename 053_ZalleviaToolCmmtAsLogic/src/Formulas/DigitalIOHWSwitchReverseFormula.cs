@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.Logic;
@@ -12,18 +12,19 @@ using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Drives.Localisation;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
     [ToolParametersInput(
-        ParameterAddresses.P0_11306_0_0,
-        ParameterAddresses.P0_11307_0_0,
-        ParameterAddresses.P1_101100_0_0,
-        ParameterAddresses.P1_101101_0_0)]
+        "P0.11306.0.0",
+        "P0.11307.0.0",
+        "P1.101100.0.0",
+        "P1.101101.0.0")]
     [ToolParametersTarget()]
     [InternalParametersInput()]
-    [InternalParametersTarget(InternalParameterAddresses.I32, InternalParameterAddresses.I33)]
+    [InternalParametersTarget(InternalParameterAddresses.I32_AddressString, InternalParameterAddresses.I33_AddressString)]
     /// <summary>
     /// This formula sets I32 and I33 according to the input functions and the limit switch configurations
     /// </summary>
@@ -51,7 +52,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
         /// </summary>
         protected override void Calculate(IEnumerable<IToolParameter> toolParametersInputs, IEnumerable<IToolValue> internalParametersInputs, IEnumerable<IToolParameter> toolParametersTargets, IEnumerable<IToolValue> internalParametersTargets, string addressString, string propertyName)
         {
-            if (propertyName != nameof(IValueEntity.ObjectValue) && propertyName != String.Empty)
+            if (propertyName != nameof(IToolParameter.ObjectValue) && propertyName != String.Empty)
                 return;
 
             //get all use parameters

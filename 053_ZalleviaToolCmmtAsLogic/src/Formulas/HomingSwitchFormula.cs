@@ -1,7 +1,7 @@
 using Zallevia.Tool.CmmtAs.CommonLib;
-using Zallevia.Tool.CmmtAs.CommonLib.InternalEnumerations;
+using static Zallevia.Tool.CmmtAs.CommonLib.InternalEnumerations;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
@@ -10,6 +10,7 @@ using Zallevia.Tool.Sdk.Messenger.Interfaces;
 
 
 using System.Collections.Generic;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -17,10 +18,10 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// Maps the internal homing switch choice back onto the device parameter; it is the inverse of
     /// HomingSwitchReverseFormula.
     /// </summary>
-    [InternalParametersInput(InternalParameterAddresses.I36)]
+    [InternalParametersInput(InternalParameterAddresses.I36_AddressString)]
     [InternalParametersTarget()]
     [ToolParametersInput()]
-    [ToolParametersTarget(ParameterAddresses.P1_101200_0_0)]
+    [ToolParametersTarget("P1.101200.0.0")]
     public class HomingSwitchFormula : Formula
     {
         public HomingSwitchFormula(IMessenger messenger, ILogic logic, bool formulaIsDisabled)

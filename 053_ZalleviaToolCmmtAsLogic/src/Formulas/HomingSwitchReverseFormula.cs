@@ -3,13 +3,14 @@ using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.CmmtAs.CommonLib;
-using Zallevia.Tool.CmmtAs.CommonLib.InternalEnumerations;
+using static Zallevia.Tool.CmmtAs.CommonLib.InternalEnumerations;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase;
 
 using Zallevia.Tool.Drives.LogicBase.Formulas;
 using System.Collections.Generic;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -18,8 +19,8 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// HomingSwitchFormula maps the other way, so the two mappings must stay mirror images.
     /// </summary>
     [InternalParametersInput()]
-    [InternalParametersTarget(InternalParameterAddresses.I36)]
-    [ToolParametersInput(ParameterAddresses.P1_101200_0_0)]
+    [InternalParametersTarget(InternalParameterAddresses.I36_AddressString)]
+    [ToolParametersInput("P1.101200.0.0")]
     [ToolParametersTarget()]
     public class HomingSwitchReverseFormula : Formula
     {

@@ -3,17 +3,18 @@ using System.Collections.Generic;
 
 using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
-    [InternalParametersInput(InternalParameterAddresses.I38)]
+    [InternalParametersInput(InternalParameterAddresses.I38_AddressString)]
     [ToolParametersInput()]
     [InternalParametersTarget()]
 
@@ -25,10 +26,10 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// 4) Sets P1.101100 and P1.101101 to "HL_SWITCH_DISABLED" if "I38" is <see cref="InternalEnumerations.LimitSwitchesConfiguration.NotUsed"/>.
     /// </summary>
     [ToolParametersTarget(
-        DeviceDescription.ParameterAddresses.P0_11306_0_0,
-        DeviceDescription.ParameterAddresses.P0_11307_0_0,
-        DeviceDescription.ParameterAddresses.P1_101100_0_0,
-        DeviceDescription.ParameterAddresses.P1_101101_0_0)]
+        "P0.11306.0.0",
+        "P0.11307.0.0",
+        "P1.101100.0.0",
+        "P1.101101.0.0")]
     public class LimitSwitchesFormula : Formula
     {
         #region c'tor
@@ -59,7 +60,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
             string addressString,
             string propertyName)
         {
-            if (propertyName != nameof(IValueEntity.ObjectValue) && propertyName != String.Empty)
+            if (propertyName != nameof(IToolParameter.ObjectValue) && propertyName != String.Empty)
                 return;
             
             // Values are read through Logic rather than the passed-in collections. With no Logic

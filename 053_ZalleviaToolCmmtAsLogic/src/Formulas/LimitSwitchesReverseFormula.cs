@@ -4,12 +4,13 @@ using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.CmmtAs.CommonLib;
-using Zallevia.Tool.CmmtAs.CommonLib.InternalEnumerations;
+using static Zallevia.Tool.CmmtAs.CommonLib.InternalEnumerations;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 
 using System.Collections.Generic;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 {
@@ -18,11 +19,11 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
     /// switch type parameters. Any combination that matches no pattern becomes Invalid.
     /// </summary>
     [InternalParametersInput()]
-    [InternalParametersTarget(InternalParameterAddresses.I38)]
-    [ToolParametersInput(ParameterAddresses.P0_11306_0_0,
-                         ParameterAddresses.P0_11307_0_0,
-                         ParameterAddresses.P1_101100_0_0,
-                         ParameterAddresses.P1_101101_0_0)]
+    [InternalParametersTarget(InternalParameterAddresses.I38_AddressString)]
+    [ToolParametersInput("P0.11306.0.0",
+                         "P0.11307.0.0",
+                         "P1.101100.0.0",
+                         "P1.101101.0.0")]
     [ToolParametersTarget()]
     public class LimitSwitchesReverseFormula : Formula
     {

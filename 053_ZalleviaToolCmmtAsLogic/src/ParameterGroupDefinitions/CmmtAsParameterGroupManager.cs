@@ -1,4 +1,4 @@
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Tool.CmmtAs.CommonLib.Provider;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.Drives.Interfaces.Logic;

@@ -6,6 +6,7 @@ using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.RecordTable;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.RecordTable
 {

@@ -11,7 +11,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.SaveLoad
         /// file handler.
         /// </summary>
         public CmmtAsCsvDeviceParametersData(ILogic logic, IMessenger messenger)
-            : base(new CmmtAsDeviceCsvFileHandler(messenger, deviceName => logic?.SetDefaultDeviceXmlFile(deviceName, default(DeviceFileChangeReason)), () => logic?.GetDataList(false), logic?.ReadOnlyParameterAddressesNeededInProjectDataModel))
+            : base(messenger, new CmmtAsDeviceCsvFileHandler(messenger, deviceName => logic?.SetDefaultDeviceXmlFile(deviceName, default(DeviceFileChangeReason)), () => logic?.GetDataList(false), logic?.ReadOnlyParameterAddressesNeededInProjectDataModel))
         {
         }
     }

@@ -13,7 +13,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.SaveLoad
     /// Adds only the drive-specific NOC code address and plugin type to the shared device CSV
     /// handler.
     /// </summary>
-    public class CmmtAsDeviceCsvFileHandler : DeviceCsvFileHandler
+    public class CmmtAsDeviceCsvFileHandler : DeviceCsvFileHandler1_0
     {
         public CmmtAsDeviceCsvFileHandler(IMessenger messenger, Action<string> reportDeviceNameForDataModelCreation, Func<IEnumerable<IToolParameter>> valueListCallback, IEnumerable<ParameterAddress> readOnlyParameterAddressesNeededInProjectDataModel)
             : base(messenger, reportDeviceNameForDataModelCreation, valueListCallback, readOnlyParameterAddressesNeededInProjectDataModel)

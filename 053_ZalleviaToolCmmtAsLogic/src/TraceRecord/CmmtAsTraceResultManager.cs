@@ -14,6 +14,8 @@ using Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace;
 using Zallevia.Tool.Drives.LogicBase.Helpers;
 using Zallevia.Tool.Drives.LogicBase.TraceRecord;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
+using Enumerations = Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
 
 namespace Zallevia.Tool.CmmtAs.Logic.TraceRecord
 {
@@ -22,25 +24,25 @@ namespace Zallevia.Tool.CmmtAs.Logic.TraceRecord
     /// be added to this list as well.
     /// </summary>
     [EssentialForLogicModuleAddressStrings(
-        ParameterAddresses.P0_5518_0_0,
-        ParameterAddresses.P0_902_0_0,
-        ParameterAddresses.P0_3400_0_0,
-        ParameterAddresses.P0_5513_0_0,
-        ParameterAddresses.P0_3401_0_0,
-        ParameterAddresses.P0_6010_0_0,
-        ParameterAddresses.P0_6006_0_0,
-        ParameterAddresses.P0_6007_0_0,
-        ParameterAddresses.P0_6008_0_0,
-        ParameterAddresses.P0_6009_0_0,
-        ParameterAddresses.P0_6013_0_0,
-        ParameterAddresses.P0_103103_0_0,
-        ParameterAddresses.P0_103104_0_0,
-        ParameterAddresses.P0_103105_0_0,
-        ParameterAddresses.P0_103107_0_0,
-        ParameterAddresses.P0_5514_0_0,
-        ParameterAddresses.P0_5515_0_0,
-        ParameterAddresses.P0_5516_0_0,
-        ParameterAddresses.P0_5517_0_0)]
+        "P0.5518.0.0",
+        "P0.902.0.0",
+        "P0.3400.0.0",
+        "P0.5513.0.0",
+        "P0.3401.0.0",
+        "P0.6010.0.0",
+        "P0.6006.0.0",
+        "P0.6007.0.0",
+        "P0.6008.0.0",
+        "P0.6009.0.0",
+        "P0.6013.0.0",
+        "P0.103103.0.0",
+        "P0.103104.0.0",
+        "P0.103105.0.0",
+        "P0.103107.0.0",
+        "P0.5514.0.0",
+        "P0.5515.0.0",
+        "P0.5516.0.0",
+        "P0.5517.0.0")]
     public class CmmtAsTraceResultManager : TraceResultManager
     {
         public CmmtAsTraceResultManager(ILogic logic)

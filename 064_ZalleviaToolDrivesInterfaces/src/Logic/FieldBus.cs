@@ -12,9 +12,14 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         Profinet,
         DigitalIO,
         IOLink,
-        // Names the logic (066) uses for the same buses
+        // The analogue set-point interface the CMMT-AS logic (053) asks for; written for this build.
+        Analog,
+        // Names the logic (066) and the CMMT-AS logic (053) use for the same buses
         None = Unknown,
         EthernetCAT = EtherCat,
         EthernetIP = EtherNetIP,
+        EthernetIp = EtherNetIP,
+        EtherCAT = EtherCat,
+        ProfiNet = Profinet,
     }
 }

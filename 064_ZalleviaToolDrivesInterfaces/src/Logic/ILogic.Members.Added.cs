@@ -1,5 +1,5 @@
 // Written for this build from its callers (the drives logic parts 066, the UI 067, the drive configuration 063, the tool
-// 059): the members of the drive logic the parts reach through ILogic. Their signatures are those of LogicBase (066),
+// 059, the CMMT-AS logic 053): the members of the drive logic the parts reach through ILogic. Their signatures are those of LogicBase (066),
 // which implements them.
 namespace Zallevia.Tool.Drives.Interfaces.Logic
 {
@@ -28,6 +28,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
     public partial interface ILogic
     {
         ObservableCollection<IBusConnector> BusConnectors { get; set; }
+        IEnumerable<Zallevia.Tool.Drives.Interfaces.Logic.CamTable.ICamTable> CamTables { get; }
+        IEnumerable<ushort> GetTouchProbeComponentIndexers();
+        Zallevia.Tool.Drives.Interfaces.Logic.ExtendedProcessData.IProcessChannelConfiguration ProcessChannelConfiguration { get; }
         void CleanUp();
         UserUnitConverter CreateUserUnitConverter();
         IDataIssueManager DataIssueManager { get; }
@@ -39,6 +42,10 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         IFormulasManager FormulasManager { get; }
         PhysicalUnitDefinition GetActualPhysicalUnitDefinitionForPhysicalQuantity(IPhysicalQuantity physicalQuantity);
         string GetConnectionAddress();
+        KeyValuePair<string, string>[] GetConnectionParameters();
+        bool SetConnectionAddress(string address);
+        bool SetConnectionParameters(KeyValuePair<string, string>[] parameters);
+        bool Disconnect(bool hardDisconnect = false, bool closeCurrentProgressDialog = true);
         List<IToolParameter> GetDataList(bool filteredByRole = true);
         List<IDiagnosisDefinition> GetDiagnosisList();
         string GetFirmwareDeviceXmlText();

@@ -28,6 +28,12 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             CloseAdornerOnClick = closeAdornerOnClick;
         }
 
+        /// <summary>The form the conflict formulas use: the key text, the text naming what the action changes, the action.</summary>
+        public AdditionalAction(string keyText, string additionalInfoString, Action action)
+            : this(keyText, null, null, null, additionalInfoString, action)
+        {
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         public string KeyText

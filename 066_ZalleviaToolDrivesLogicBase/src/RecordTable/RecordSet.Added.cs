@@ -99,6 +99,7 @@ namespace Zallevia.Tool.Drives.LogicBase.RecordTable
 
             var definition = recordTypeEnumEntry == null ? null : logic?.GetRecordSetDefinitionByEnumEntry(recordTypeEnumEntry);
             IsUnknownRecordSetType = definition == null;
+            MethodDefinition = definition?.MethodDefinition;
             if (definition?.MethodDefinition != null)
             {
                 MethodVarValueContainerList = definition.MethodDefinition.InputParameters?
@@ -116,6 +117,9 @@ namespace Zallevia.Tool.Drives.LogicBase.RecordTable
         public event PropertyChangedEventHandler PropertyChanged;
 
         public bool IsUnknownRecordSetType { get; }
+
+        /// <summary>The method the record type runs (the CMMT-AS record table, 053, sets its defaults by it).</summary>
+        public IMethodDefinition MethodDefinition { get; }
 
         public IReadOnlyList<IMethodVarValueContainer> MethodVarValueContainerList { get; }
 

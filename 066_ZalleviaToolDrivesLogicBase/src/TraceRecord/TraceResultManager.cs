@@ -25,7 +25,7 @@ using TraceMode = Zallevia.Tool.Drives.Interfaces.Logic.Trace.TraceMode;
 
 namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
 {
-    public abstract class TraceResultManager : IManager, ITraceResultManager
+    public abstract class TraceResultManager : IManager, ITraceResultManager, Zallevia.Tool.Drives.Interfaces.Logic.Trace.ITraceResultManager
     {
         private readonly object _creationLock = new object();
         protected abstract ParameterAddress DeviceNameParameterAddress { get; }

@@ -5,6 +5,7 @@ using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using System.Composition;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.DeviceDescription.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.ContractServices.EngineeringData
 {

@@ -7,6 +7,7 @@ using Zallevia.Tool.Drives.LogicBase.ToolConnectionHandler;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using Zallevia.ToolToTool.Contract;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
 
 namespace Zallevia.Tool.CmmtAs.Logic.ContractServices.ToolConnection
 {

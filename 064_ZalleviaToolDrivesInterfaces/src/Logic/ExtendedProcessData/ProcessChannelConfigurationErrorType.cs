@@ -8,6 +8,8 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.ExtendedProcessData
         None = 0,
         ProcessChannelConfigurationElementsCountNotEqual,
         NoProcessChannelConfigurationAvailable,
-        ProcessChannelConfigurationParametersMissing
+        ProcessChannelConfigurationParametersMissing,
+        // The name the CMMT-AS parameter group tree (053) uses for a configuration without error; written for this build.
+        noError = None,
     }
 }

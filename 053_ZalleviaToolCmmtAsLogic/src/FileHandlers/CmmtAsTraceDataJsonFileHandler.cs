@@ -1,0 +1,15 @@
+// Written for this build from its callers (CmmtAsTraceResultManager and CmmtAsToolDataService, which pair it with the
+// CSV handler in a CmmtAsTraceDataFileHandler) and its sibling CmmtAsTraceDataCsvFileHandler (the same position quantity).
+using Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+
+namespace Zallevia.Tool.CmmtAs.Logic.FileHandlers
+{
+    /// <summary>
+    /// The JSON trace file handler with the position quantity of the CMMT-AS.
+    /// </summary>
+    public class CmmtAsTraceDataJsonFileHandler : TraceDataJsonFileHandler
+    {
+        public override PhysicalQuantity PhysicalQuantityPosition => Zallevia.Tool.CmmtAs.DeviceDescription.PhysicalQuantities.Position.Definition;
+    }
+}
