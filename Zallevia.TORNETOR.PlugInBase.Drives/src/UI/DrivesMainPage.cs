@@ -60,6 +60,19 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         public virtual void PasteVariables(CopyPasteVariable[] pastedVariables)
         {
         }
+
+        /// <summary>Whether the copied variables fit this page: the same variables the page copies, all known to the plug-in.</summary>
+        protected virtual bool IsPastePossible(CopyPasteVariable[] pastedVariables)
+        {
+            CopyPasteVariable[] own = GetCopyVariables();
+            if (pastedVariables == null || own == null || pastedVariables.Length != own.Length || ServiceProvider == null) return false;
+            for (int i = 0; i < own.Length; i++)
+            {
+                if (pastedVariables[i].VariableName != own[i].VariableName) return false;
+                if (ServiceProvider.GlobalVariables.TryGetVariable(pastedVariables[i].VariableName) == null) return false;
+            }
+            return true;
+        }
     }
 
     /// <summary>A parameter page whose contents are on tab pages.</summary>
@@ -76,6 +89,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         }
 
         private bool selected;
+        private Control headerControl;
+
+        /// <summary>A control shown above the tab pages.</summary>
+        public Control HeaderControl
+        {
+            get { return headerControl; }
+            set
+            {
+                if (headerControl != null) Controls.Remove(headerControl);
+                headerControl = value;
+                if (headerControl != null)
+                {
+                    headerControl.Dock = DockStyle.Top;
+                    Controls.Add(headerControl);
+                }
+            }
+        }
 
         /// <summary>A tab of the page: the parameter page on it; Visible shows or hides the tab.</summary>
         public class TabablePage
