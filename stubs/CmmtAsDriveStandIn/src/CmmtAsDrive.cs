@@ -18,8 +18,15 @@ namespace CmmtAsDriveStandIn
     /// carry no data; method calls carry the prefix "BIN/1.0" and a 22-byte header (state, acknowledge, message id,
     /// content length, axis, method id, indexer, block count; little endian) and the content. Each answer goes out in one
     /// write, since the client reads until no more data are waiting.
-    /// Methods: M0.1 read parameters, M0.3 write parameters, M0.1001 connection id, M0.9010 login, M0.9011 logout,
-    /// M0.570 save parameter set (answers the slot); every other method answers its return code OK only.
+    /// Methods: M0.1 read parameters, M0.3 write parameters, M0.2 / M0.4 read / write parameter arrays (the elements are
+    /// the parameters with list indexer 0, 1, ...), M0.1001 connection id, M0.9010 login, M0.9011 logout, M0.570 save
+    /// parameter set (a copy of the parameter table kept under the slot), M0.571 remove parameter set, M0.11241-11246 read
+    /// and write files (start, blocks, end) by file type and slot, M0.960 execute the firmware update of a slot; every
+    /// other method answers its return code OK only.
+    /// Files: type 0 the parameter file of a slot (the saved parameter set as table lines "axis.id.indexer.listIndexer
+    /// hex value"; writing one sets the parameters it names), type 2 the device description, types 1 (firmware) and 5
+    /// (tool data) kept as written, type 6 the drive's licence file: it can be read, a licence written to the drive is
+    /// refused (access denied).
     /// Parameters are addressed by axis, id, indexer and list indexer and hold the raw little-endian bytes of their value.
     /// </summary>
     public class CmmtAsDrive : IDisposable
@@ -27,7 +34,9 @@ namespace CmmtAsDriveStandIn
         public const int DefaultPort = 7507;
         public const string Protocol = "BIN/1.0";
 
-        public const ushort ReturnOk = 0, ReturnDataNotAvailable = 1001, ReturnInvalidValueLength = 1005;
+        public const ushort ReturnOk = 0, ReturnDataNotAvailable = 1001, ReturnAccessDenied = 1004, ReturnInvalidValueLength = 1005,
+            ReturnSlotEmpty = 2001, ReturnFileNotValid = 2005;
+        public const ushort FileParameterSet = 0, FileFirmware = 1, FileDeviceDescription = 2, FileToolData = 5, FileLicense = 6;
         private const byte StateReply = 2, AckOk = 0, AckInvalidLength = 3;
         private const int HeaderSize = 22;
 
@@ -39,6 +48,11 @@ namespace CmmtAsDriveStandIn
         private volatile bool running = true;
         private uint nextConnectionId = 1;
         private byte[] deviceDescription = new byte[0];
+        private readonly Dictionary<ushort, Dictionary<Tuple<ushort, uint, ushort, ushort>, byte[]>> parameterSets =
+            new Dictionary<ushort, Dictionary<Tuple<ushort, uint, ushort, ushort>, byte[]>>();
+        private readonly Dictionary<Tuple<ushort, ushort>, byte[]> files = new Dictionary<Tuple<ushort, ushort>, byte[]>();
+        private readonly Dictionary<Tuple<ushort, ushort>, byte[]> pendingWrites = new Dictionary<Tuple<ushort, ushort>, byte[]>();
+        private readonly List<string> methodCalls = new List<string>();
 
         public CmmtAsDrive(IPAddress address, int port = DefaultPort)
         {
@@ -60,6 +74,31 @@ namespace CmmtAsDriveStandIn
         public string LoggedInUser { get; private set; }
         public int LoginCount { get; private set; }
         public int LastSavedSlot { get; private set; } = -1;
+        public int UpdatedFirmwareSlot { get; private set; } = -1;
+
+        /// <summary>The methods the drive was called with, in order ("M{axis}.{id}.{indexer}").</summary>
+        public IReadOnlyList<string> MethodCalls
+        {
+            get { lock (sync) return methodCalls.ToList(); }
+        }
+
+        /// <summary>The drive's licence file (file type 6), which a client can read but not replace.</summary>
+        public byte[] LicenseFile
+        {
+            get { lock (sync) return files.TryGetValue(Tuple.Create(FileLicense, (ushort)0), out var data) ? data : null; }
+            set { lock (sync) files[Tuple.Create(FileLicense, (ushort)0)] = value; }
+        }
+
+        /// <summary>A file the drive holds (firmware, tool data, licence) by type and slot; null when the slot is empty.</summary>
+        public byte[] GetFile(ushort fileType, ushort slot)
+        {
+            lock (sync) return files.TryGetValue(Tuple.Create(fileType, slot), out var data) ? data : null;
+        }
+
+        public bool HasParameterSet(ushort slot)
+        {
+            lock (sync) return parameterSets.ContainsKey(slot);
+        }
 
         /// <summary>Device description served by GETDEVICEDESCRIPTION (empty: a drive without file system).</summary>
         public byte[] DeviceDescription
@@ -84,13 +123,9 @@ namespace CmmtAsDriveStandIn
         /// </summary>
         public void LoadTable(string path)
         {
-            foreach (var raw in File.ReadAllLines(path))
+            foreach (var entry in ParseTable(File.ReadAllText(path)))
             {
-                var line = raw.Split('#')[0].Trim();
-                if (line.Length == 0) continue;
-                var parts = line.Split(new[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
-                var address = parts[0].Split('.');
-                SetParameter(ushort.Parse(address[0]), uint.Parse(address[1]), ushort.Parse(address[2]), ushort.Parse(address[3]), Encode(parts[1], parts[2]));
+                SetParameter(entry.Key.Item1, entry.Key.Item2, entry.Key.Item3, entry.Key.Item4, entry.Value);
             }
         }
 
@@ -195,6 +230,7 @@ namespace CmmtAsDriveStandIn
             var axis = BitConverter.ToUInt16(header, 10);
             var methodId = BitConverter.ToUInt32(header, 12);
             var blockCount = BitConverter.ToUInt32(header, 18);
+            lock (sync) methodCalls.Add("M" + axis + "." + methodId + "." + BitConverter.ToUInt16(header, 16));
             var ack = AckOk;
             var output = new MemoryStream();
             var writer = new BinaryWriter(output);
@@ -250,11 +286,167 @@ namespace CmmtAsDriveStandIn
                         LoggedInUser = null;
                         writer.Write(ReturnOk);
                         break;
-                    case 570: // save parameter set: answers the slot
+                    case 570: // save parameter set: keeps a copy of the table under the slot, answers the slot
                         var slot = reader.ReadUInt16();
+                        lock (sync) parameterSets[slot] = new Dictionary<Tuple<ushort, uint, ushort, ushort>, byte[]>(parameters);
                         LastSavedSlot = slot;
                         writer.Write(ReturnOk);
                         writer.Write(slot);
+                        break;
+                    case 571: // remove parameter set
+                        var removeSlot = reader.ReadUInt16();
+                        bool removed;
+                        lock (sync) removed = parameterSets.Remove(removeSlot);
+                        writer.Write(removed ? ReturnOk : ReturnSlotEmpty);
+                        writer.Write(removeSlot);
+                        break;
+                    case 2: // read parameter array: axis, id, indexer, start index, max count
+                        {
+                            var axisId = reader.ReadUInt16();
+                            var id = reader.ReadUInt32();
+                            var indexer = reader.ReadUInt16();
+                            var start = reader.ReadUInt16();
+                            var maxCount = reader.ReadUInt16();
+                            var values = new List<byte[]>();
+                            lock (sync)
+                            {
+                                for (var i = start; i < start + maxCount && parameters.TryGetValue(Tuple.Create(axisId, id, indexer, (ushort)i), out var element); i++)
+                                {
+                                    values.Add(element);
+                                }
+                            }
+
+                            writer.Write(values.Count > 0 ? ReturnOk : ReturnDataNotAvailable);
+                            writer.Write(axisId);
+                            writer.Write(id);
+                            writer.Write(indexer);
+                            writer.Write(start);
+                            writer.Write((ushort)values.Count);
+                            writer.Write((uint)values.Sum(v => v.Length));
+                            values.ForEach(writer.Write);
+                        }
+                        break;
+                    case 4: // write parameter array: axis, id, indexer, start index, count, value length, values
+                        {
+                            var axisId = reader.ReadUInt16();
+                            var id = reader.ReadUInt32();
+                            var indexer = reader.ReadUInt16();
+                            var start = reader.ReadUInt16();
+                            var count = reader.ReadUInt16();
+                            var data = reader.ReadBytes((int)reader.ReadUInt32());
+                            var code = ReturnOk;
+                            lock (sync)
+                            {
+                                var size = count == 0 ? 0 : data.Length / count;
+                                for (var i = 0; i < count && code == ReturnOk; i++)
+                                {
+                                    var key = Tuple.Create(axisId, id, indexer, (ushort)(start + i));
+                                    code = !parameters.TryGetValue(key, out var old) ? ReturnDataNotAvailable : old.Length != size ? ReturnInvalidValueLength : ReturnOk;
+                                }
+
+                                for (var i = 0; i < count && code == ReturnOk; i++)
+                                {
+                                    parameters[Tuple.Create(axisId, id, indexer, (ushort)(start + i))] = data.Skip(i * size).Take(size).ToArray();
+                                }
+                            }
+
+                            writer.Write(code);
+                            writer.Write(axisId);
+                            writer.Write(id);
+                            writer.Write(indexer);
+                            writer.Write(start);
+                            writer.Write(count);
+                        }
+                        break;
+                    case 11241: // read file start: type, slot; answers the file size
+                        {
+                            var type = reader.ReadUInt16();
+                            var fileSlot = reader.ReadUInt16();
+                            var file = ReadFile(type, fileSlot);
+                            writer.Write(file != null ? ReturnOk : ReturnSlotEmpty);
+                            writer.Write(type);
+                            writer.Write(fileSlot);
+                            writer.Write((uint)(file?.Length ?? 0));
+                        }
+                        break;
+                    case 11242: // read file block: type, slot, offset, max length
+                        {
+                            var type = reader.ReadUInt16();
+                            var fileSlot = reader.ReadUInt16();
+                            var offset = reader.ReadUInt32();
+                            var maxLength = reader.ReadUInt32();
+                            var file = ReadFile(type, fileSlot);
+                            var block = file == null || offset > file.Length ? new byte[0] : file.Skip((int)offset).Take((int)maxLength).ToArray();
+                            writer.Write(file != null ? ReturnOk : ReturnSlotEmpty);
+                            writer.Write(type);
+                            writer.Write(fileSlot);
+                            writer.Write(offset);
+                            writer.Write((uint)block.Length);
+                            writer.Write(block);
+                        }
+                        break;
+                    case 11243: // read file end
+                    case 11246: // write file end: the written file takes effect
+                        {
+                            var type = reader.ReadUInt16();
+                            var fileSlot = reader.ReadUInt16();
+                            var code = methodId == 11246 ? CompleteWrite(type, fileSlot) : ReturnOk;
+                            writer.Write(code);
+                            writer.Write(type);
+                            writer.Write(fileSlot);
+                        }
+                        break;
+                    case 11244: // write file start: type, slot, size; a licence is refused
+                        {
+                            var type = reader.ReadUInt16();
+                            var fileSlot = reader.ReadUInt16();
+                            var size = reader.ReadUInt32();
+                            var code = type == FileLicense ? ReturnAccessDenied : ReturnOk;
+                            if (code == ReturnOk)
+                            {
+                                lock (sync) pendingWrites[Tuple.Create(type, fileSlot)] = new byte[size];
+                            }
+
+                            writer.Write(code);
+                            writer.Write(type);
+                            writer.Write(fileSlot);
+                        }
+                        break;
+                    case 11245: // write file block: type, slot, offset, length, data
+                        {
+                            var type = reader.ReadUInt16();
+                            var fileSlot = reader.ReadUInt16();
+                            var offset = reader.ReadUInt32();
+                            var data = reader.ReadBytes((int)reader.ReadUInt32());
+                            ushort code;
+                            lock (sync)
+                            {
+                                code = pendingWrites.TryGetValue(Tuple.Create(type, fileSlot), out var target) && offset + data.Length <= target.Length
+                                    ? ReturnOk
+                                    : ReturnAccessDenied;
+                                if (code == ReturnOk)
+                                {
+                                    Buffer.BlockCopy(data, 0, target, (int)offset, data.Length);
+                                }
+                            }
+
+                            writer.Write(code);
+                            writer.Write(type);
+                            writer.Write(fileSlot);
+                        }
+                        break;
+                    case 960: // execute firmware update of the firmware written to the slot
+                        {
+                            var firmwareSlot = reader.ReadUInt16();
+                            var firmware = GetFile(FileFirmware, firmwareSlot);
+                            if (firmware != null)
+                            {
+                                UpdatedFirmwareSlot = firmwareSlot;
+                            }
+
+                            writer.Write(firmware != null ? ReturnOk : ReturnSlotEmpty);
+                            writer.Write(firmwareSlot);
+                        }
                         break;
                     default:
                         writer.Write(ReturnOk);
@@ -279,6 +471,88 @@ namespace CmmtAsDriveStandIn
             Buffer.BlockCopy(header, 10, answer, h + 10, 12); // axis, method id, indexer, block count
             Buffer.BlockCopy(body, 0, answer, h + HeaderSize, body.Length);
             return answer;
+        }
+
+        /// <summary>The file of a type and slot as the drive holds it; null when the slot is empty.</summary>
+        private byte[] ReadFile(ushort type, ushort slot)
+        {
+            lock (sync)
+            {
+                switch (type)
+                {
+                    case FileParameterSet:
+                        return parameterSets.TryGetValue(slot, out var set) ? Encoding.ASCII.GetBytes(FormatTable(set)) : null;
+                    case FileDeviceDescription:
+                        return deviceDescription.Length > 0 ? deviceDescription : null;
+                    default:
+                        return files.TryGetValue(Tuple.Create(type, slot), out var data) ? data : null;
+                }
+            }
+        }
+
+        /// <summary>Takes a completely written file: a parameter file sets its parameters, a description replaces the drive's.</summary>
+        private ushort CompleteWrite(ushort type, ushort slot)
+        {
+            lock (sync)
+            {
+                var key = Tuple.Create(type, slot);
+                if (!pendingWrites.TryGetValue(key, out var data))
+                {
+                    return ReturnAccessDenied;
+                }
+
+                pendingWrites.Remove(key);
+                switch (type)
+                {
+                    case FileParameterSet:
+                        try
+                        {
+                            foreach (var entry in ParseTable(Encoding.ASCII.GetString(data)))
+                            {
+                                parameters[entry.Key] = entry.Value;
+                            }
+                        }
+                        catch (FormatException)
+                        {
+                            return ReturnFileNotValid;
+                        }
+
+                        parameterSets[slot] = new Dictionary<Tuple<ushort, uint, ushort, ushort>, byte[]>(parameters);
+                        return ReturnOk;
+                    case FileDeviceDescription:
+                        deviceDescription = data;
+                        return ReturnOk;
+                    default:
+                        files[key] = data;
+                        return ReturnOk;
+                }
+            }
+        }
+
+        private static string FormatTable(Dictionary<Tuple<ushort, uint, ushort, ushort>, byte[]> table)
+        {
+            var text = new StringBuilder();
+            foreach (var entry in table.OrderBy(e => e.Key.Item1).ThenBy(e => e.Key.Item2).ThenBy(e => e.Key.Item3).ThenBy(e => e.Key.Item4))
+            {
+                text.AppendFormat(CultureInfo.InvariantCulture, "{0}.{1}.{2}.{3} hex {4}\n", entry.Key.Item1, entry.Key.Item2, entry.Key.Item3, entry.Key.Item4,
+                    string.Concat(entry.Value.Select(b => b.ToString("X2", CultureInfo.InvariantCulture))));
+            }
+
+            return text.ToString();
+        }
+
+        private static IEnumerable<KeyValuePair<Tuple<ushort, uint, ushort, ushort>, byte[]>> ParseTable(string text)
+        {
+            foreach (var raw in text.Split('\n'))
+            {
+                var line = raw.Split('#')[0].Trim();
+                if (line.Length == 0) continue;
+                var parts = line.Split(new[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                var address = parts[0].Split('.');
+                if (parts.Length < 3 || address.Length != 4) throw new FormatException("Not a parameter line: " + line);
+                yield return new KeyValuePair<Tuple<ushort, uint, ushort, ushort>, byte[]>(
+                    Tuple.Create(ushort.Parse(address[0]), uint.Parse(address[1]), ushort.Parse(address[2]), ushort.Parse(address[3])), Encode(parts[1], parts[2]));
+            }
         }
 
         private static void WriteAddress(BinaryWriter writer, Tuple<ushort, uint, ushort, ushort> key)
