@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 
 using SourceGrid2;
 using SourceGrid2.Cells;
@@ -126,6 +126,12 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		/// slot-0 editing behavior set by the subclasses), and only the style's behaviors it does
 		/// not already hold are appended, so nothing appears twice.
 		/// </summary>
+		/// <summary>Adds the style's behaviors to the cell (keeping those it has).</summary>
+		public void SetBehaviors(SourceGrid2.Cells.Real.Cell cell)
+		{
+			SetBehaviors(cell, false);
+		}
+
 		public void SetBehaviors(SourceGrid2.Cells.Real.Cell cell, bool replaceAll)
 		{
 			if (replaceAll)
@@ -652,6 +658,8 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		{
 			Default,
 			SingleClickEdit,
+			// the name the drive plug-ins use: a list to choose from, opened with one click
+			DropDownList = SingleClickEdit,
 			/// <summary>The plain behaviour (Default) under the name the drive plug-ins' grids use.</summary>
 			Simple = Default,
 			/// <summary>Edited as a combo box: a click opens the list (the drive plug-ins' name for SingleClickEdit).</summary>

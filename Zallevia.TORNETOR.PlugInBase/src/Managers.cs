@@ -120,6 +120,12 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         protected abstract VariableCollection CreateVariables();
 
+        /// <summary>The text of a translation key with its placeholders ({0}, ...) filled.</summary>
+        public string GetTranslation(string key, object[] args)
+        {
+            return string.Format(System.Globalization.CultureInfo.CurrentCulture, GetTranslation(key), args ?? new object[0]);
+        }
+
         protected virtual CalculatorFactory GetCalcFactory()
         {
             return new CalculatorFactory();
@@ -128,6 +134,14 @@ namespace Zallevia.TORNETOR.PlugInBase
         protected virtual Zallevia.EditorSDK.Translation.TranslationTable CreateTransTable()
         {
             return null;
+        }
+
+        /// <summary>Name of the variable that holds the unit types (when the plug-in has a unit table).</summary>
+        public const string UnitTypesVariableName = "UnitTypes";
+
+        /// <summary>Adds the variables the plug-in base keeps beside the plug-in's own (before they are initialised).</summary>
+        protected virtual void AddVariables(VariableCollection variables)
+        {
         }
 
         /// <summary>
@@ -171,8 +185,15 @@ namespace Zallevia.TORNETOR.PlugInBase
             if (units != null)
             {
                 SetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), units);
+                units.ServiceProvider = this;
             }
             VariableCollection variables = CreateVariables();
+            if (units != null && variables.IndexOf(UnitTypesVariableName) < 0)
+            {
+                // the unit types as variables: expressions read a unit's precision or factor ({UnitTypes.Current.EditPrecision})
+                variables.Add(new Zallevia.EditorSDK.Unit.UnitTypeTableVar(units, UnitTypesVariableName));
+            }
+            AddVariables(variables);
             SetService(typeof(VariableCollection), variables);
             // the variables attach their expressions and validators once the calculator factory is known
             variables.BeginInit();

@@ -45,6 +45,9 @@ namespace Zallevia.EditorSDK.Forms
 		/// <summary>
 		/// The dark (yellow) led of a state that holds the drive.
 		/// </summary>
-		Dark = Yellow
+		Dark = Yellow,
+		// the capitals the CMAX uses
+		GREEN = Green,
+		YELLOW = Yellow
 	}
 }

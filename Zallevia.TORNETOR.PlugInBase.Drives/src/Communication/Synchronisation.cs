@@ -17,11 +17,27 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
     {
         private readonly List<SynchronizedVariable> variables = new List<SynchronizedVariable>();
 
-        /// <summary>A unit of the given variables (added by the caller or a derived unit).</summary>
-        public SynchronisationUnit(string translationKey, params SynchronizedVariable[] synchronizedVariables)
+        /// <summary>A unit without variables yet (see AddSynchronizedVariables) or with one variable of the name.</summary>
+        public SynchronisationUnit(string translationKey, string variableName)
+            : this(translationKey, variableName, null)
+        {
+        }
+
+        /// <summary>A unit without variables yet (a derived unit adds them).</summary>
+        public SynchronisationUnit(string translationKey)
+            : this(translationKey, (string)null, null)
+        {
+        }
+
+        /// <summary>
+        /// A unit of the given variables, listed one by one when showDetails (a unit built without variables, base(key, null),
+        /// takes the constructor of one variable name).
+        /// </summary>
+        public SynchronisationUnit(string translationKey, SynchronizedVariable[] synchronizedVariables, bool showDetails = false)
             : this(translationKey, (string)null, null)
         {
             AddSynchronizedVariables(synchronizedVariables ?? new SynchronizedVariable[0]);
+            ShowDetails = showDetails;
         }
 
         /// <summary>The unit of a value panel: its label and variable in its unit.</summary>
@@ -149,19 +165,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         {
         }
 
-        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits,
-                                    bool disableWhenTabPageInvisible)
-            : this(name, uploadMethods, downloadMethods, synchronisationUnits)
+        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits)
+            : this(name, uploadMethods, downloadMethods, synchronisationUnits, false)
         {
-            DisableWhenTabPageInvisible = disableWhenTabPageInvisible;
         }
 
-        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits)
+        /// <summary>As above; disableWhenTabPageInvisible: the page's data is not moved while its tab page is hidden.</summary>
+        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits,
+                                    bool disableWhenTabPageInvisible)
         {
             Name = name;
             UploadMethods = uploadMethods ?? new string[0];
             DownloadMethods = downloadMethods ?? new string[0];
             SynchronisationUnits = synchronisationUnits ?? new SynchronisationUnit[0];
+            DisableWhenTabPageInvisible = disableWhenTabPageInvisible;
         }
 
         /// <summary>The adapter's name (the page's translation key or the method name).</summary>
@@ -220,7 +237,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         Downloadable = 8,
         MonitorRead = 16,
         MonitorFreeze = 32,
-        ViewAlways = 64
+        ViewAlways = 64,
+        // the CMAX's names: the project's value is written (an entry, or the state that activates it)
+        Write = Download,
+        Activate = Download
     }
 
     /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>
@@ -228,6 +248,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
     {
         public SynchronizedVariable(string variableName, string unitType, SyncAction syncAction)
             : this(null, variableName, unitType, syncAction)
+        {
+        }
+
+        /// <summary>A variable written with the others (without a caption of its own).</summary>
+        public SynchronizedVariable(string variableName, string unitType)
+            : this(null, variableName, unitType, SyncAction.Download)
         {
         }
 

@@ -131,3 +131,45 @@ namespace Crownwood.DotNetMagic.Controls
         }
     }
 }
+
+namespace Crownwood.DotNetMagic.Controls
+{
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>The look of a tab control (the CMAX's error buffer shows its pages as documents).</summary>
+    public enum VisualAppearance
+    {
+        MultiBox,
+        MultiForm,
+        MultiDocument
+    }
+
+    /// <summary>When a tab control hides its tabs.</summary>
+    public enum HideTabsModes
+    {
+        ShowAlways,
+        HideAlways,
+        HideUsingLogic,
+        HideWithoutMouse
+    }
+
+    public partial class TabPage
+    {
+        /// <summary>The control that gets the focus when the page is shown.</summary>
+        public Control StartFocus { get; set; }
+    }
+
+    public partial class TabControl
+    {
+        public new VisualAppearance Appearance { get; set; }
+        public HideTabsModes HideTabsMode { get; set; }
+        public bool ShowArrows { get; set; }
+        public bool ShowClose { get; set; }
+        public bool IDEPixelBorder { get; set; }
+        public bool DragOverSelect { get; set; }
+
+        /// <summary>The space around the pages (a Padding, where the WinForms tab control has a Point).</summary>
+        public new Padding Padding { get; set; }
+    }
+}

@@ -58,7 +58,7 @@ namespace SourceGrid2
 
     public abstract class GridVirtual : CustomScrollControl
     {
-        private readonly RowInfoCollection rows;
+        private readonly RowInfo.RowInfoCollection rows;
         private readonly ColumnInfoCollection columns;
         private readonly GridSubPanel panel;
         private readonly VScrollBar vScroll = new VScrollBar();
@@ -82,14 +82,14 @@ namespace SourceGrid2
 
         protected GridVirtual()
         {
-            rows = new RowInfoCollection(this);
+            rows = new RowInfo.RowInfoCollection(this);
             columns = new ColumnInfoCollection(this);
             panel = new GridSubPanel(this);
             panel.Dock = DockStyle.Fill;
             vScroll.Dock = DockStyle.Right;
             hScroll.Dock = DockStyle.Bottom;
             vScroll.Visible = hScroll.Visible = false;
-            vScroll.Scroll += delegate { firstRow = vScroll.Value; panel.Invalidate(); RefreshLinkedControlsBounds(); };
+            vScroll.Scroll += delegate { int old = firstRow; firstRow = vScroll.Value; panel.Invalidate(); RefreshLinkedControlsBounds(); OnVScrollPositionChanged(new ScrollPositionChangedEventArgs(firstRow, old)); };
             hScroll.Scroll += delegate { scrollX = hScroll.Value; panel.Invalidate(); RefreshLinkedControlsBounds(); };
             hiddenFocusPanel.Size = new Size(0, 0);
             hiddenFocusPanel.TabStop = true;
@@ -103,7 +103,7 @@ namespace SourceGrid2
 
         #region properties
 
-        public RowInfoCollection Rows { get { return rows; } }
+        public RowInfo.RowInfoCollection Rows { get { return rows; } }
         public ColumnInfoCollection Columns { get { return columns; } }
 
         public virtual int RowsCount
@@ -153,6 +153,14 @@ namespace SourceGrid2
         public bool CustomSort { get { return customSort; } set { customSort = value; } }
 
         public override VScrollBar VScrollBar { get { return vScroll; } }
+
+        /// <summary>The first visible scrollable row changed.</summary>
+        public event ScrollPositionChangedEventHandler VScrollPositionChanged;
+
+        protected virtual void OnVScrollPositionChanged(ScrollPositionChangedEventArgs e)
+        {
+            if (VScrollPositionChanged != null) VScrollPositionChanged(this, e);
+        }
         public override HScrollBar HScrollBar { get { return hScroll; } }
         public GridSubPanel ScrollablePanel { get { return panel; } }
 
@@ -280,7 +288,7 @@ namespace SourceGrid2
             InvalidateLayout();
         }
 
-        protected virtual void OnColumnWidthChanged(ColumnInfoEventArgs e) { }
+        protected virtual void OnColumnWidthChanged(ColumnInfoEventArgs e) { columns.OnColumnWidthChanged(e); }
         protected virtual void OnRowHeightChanged(RowInfoEventArgs e) { }
 
         private void InvalidateLayout()
@@ -390,9 +398,11 @@ namespace SourceGrid2
             if (!vScroll.Visible) return;
             int v = Math.Max(vScroll.Minimum, Math.Min(vScroll.Maximum, firstRow + delta));
             if (v == firstRow) return;
+            int old = firstRow;
             firstRow = v;
             vScroll.Value = v;
             panel.Invalidate();
+            OnVScrollPositionChanged(new ScrollPositionChangedEventArgs(firstRow, old));
             RefreshLinkedControlsBounds();
         }
 
@@ -592,7 +602,7 @@ namespace SourceGrid2
             ICellVirtual cell = GetCell(mouseDownPosition);
             if (cell == null) return;
             cell.OnClick(new PositionEventArgs(mouseDownPosition, cell));
-            if (cell.DataModel != null && (cell.DataModel.EditableMode & DataModels.EditableMode.SingleClick) != 0)
+            if (cell.DataModel != null && (cell.DataModel.EditableMode & EditableMode.SingleClick) != 0)
                 cell.StartEdit(mouseDownPosition, null);
         }
 
@@ -601,7 +611,7 @@ namespace SourceGrid2
             ICellVirtual cell = GetCell(mouseDownPosition);
             if (cell == null) return;
             cell.OnDoubleClick(new PositionEventArgs(mouseDownPosition, cell));
-            if (cell.DataModel != null && (cell.DataModel.EditableMode & DataModels.EditableMode.DoubleClick) != 0)
+            if (cell.DataModel != null && (cell.DataModel.EditableMode & EditableMode.DoubleClick) != 0)
                 cell.StartEdit(mouseDownPosition, null);
         }
 
@@ -626,7 +636,7 @@ namespace SourceGrid2
             {
                 cell.OnKeyDown(new PositionKeyEventArgs(focus, cell, e));
                 if (e.Handled) return;
-                if (e.KeyCode == Keys.F2 && cell.DataModel != null && (cell.DataModel.EditableMode & DataModels.EditableMode.F2Key) != 0)
+                if (e.KeyCode == Keys.F2 && cell.DataModel != null && (cell.DataModel.EditableMode & EditableMode.F2Key) != 0)
                 {
                     cell.StartEdit(focus, null);
                     e.Handled = true;
@@ -671,7 +681,7 @@ namespace SourceGrid2
             if (cell == null) return;
             cell.OnKeyPress(new PositionKeyPressEventArgs(focus, cell, e));
             if (!e.Handled && !char.IsControl(e.KeyChar) && cell.DataModel != null
-                && (cell.DataModel.EditableMode & DataModels.EditableMode.AnyKey) != 0)
+                && (cell.DataModel.EditableMode & EditableMode.AnyKey) != 0)
             {
                 cell.StartEdit(focus, e.KeyChar.ToString());
                 e.Handled = true;
@@ -703,15 +713,28 @@ namespace SourceGrid2
     {
         private readonly ArrayList cells = new ArrayList(); // rows of Cell[]
 
+        /// <summary>The cell that has the focus (null if none).</summary>
+        public ICellVirtual FocusCell
+        {
+            get
+            {
+                Position p = Selection.FocusPosition;
+                return p.IsEmpty() || p.Row >= RowsCount || p.Column >= ColumnsCount ? null : GetCell(p.Row, p.Column);
+            }
+        }
+
         public Grid()
         {
         }
 
-        public Cell this[int row, int column]
+        public ICell this[int row, int column]
         {
-            get { return (Cell)GetCell(row, column); }
+            get { return (ICell)GetCell(row, column); }
             set { SetCell(row, column, value); }
         }
+
+        /// <summary>The cell under the mouse (null when none).</summary>
+        public new ICell MouseCell { get { return (ICell)base.MouseCell; } }
 
         public override ICellVirtual GetCell(int row, int column)
         {
@@ -971,10 +994,36 @@ namespace SourceGrid2
             Invalidate();
         }
 
+        /// <summary>Whether a cell of the column is selected.</summary>
+        public bool ContainsColumn(int column)
+        {
+            foreach (Range r in ranges) if (!r.IsEmpty() && column >= r.Start.Column && column <= r.End.Column) return true;
+            return false;
+        }
+
+        /// <summary>Whether a cell of the row is selected.</summary>
+        public bool ContainsRow(int row)
+        {
+            foreach (Range r in ranges) if (!r.IsEmpty() && row >= r.Start.Row && row <= r.End.Row) return true;
+            return false;
+        }
+
         public bool Contains(Position p)
         {
             foreach (Range r in ranges) if (r.Contains(p)) return true;
             return false;
+        }
+
+        /// <summary>The selected cells (each once).</summary>
+        public CellCollection GetCells()
+        {
+            CellCollection list = new CellCollection();
+            foreach (Position p in GetCellsPositions())
+            {
+                ICellVirtual cell = grid.GetCell(p);
+                if (cell != null) list.Add(cell);
+            }
+            return list;
         }
 
         public PositionCollection GetCellsPositions()
@@ -1014,7 +1063,7 @@ namespace SourceGrid2
             if (got.Cancel) return false;
             if (old.Row != position.Row && old.Row >= 0 && FocusRowLeaving != null)
             {
-                RowCancelEventArgs leaving = new RowCancelEventArgs(old.Row);
+                RowCancelEventArgs leaving = new RowCancelEventArgs(old.Row < grid.RowsCount ? grid.Rows[old.Row] : null);
                 FocusRowLeaving(this, leaving);
                 if (leaving.Cancel) return false;
             }
@@ -1031,7 +1080,7 @@ namespace SourceGrid2
                 Add(position);
                 ICellVirtual cell = grid.GetCell(position);
                 if (cell != null) cell.OnFocusEntered(new PositionEventArgs(position, cell));
-                if (old.Row != position.Row && FocusRowEntered != null) FocusRowEntered(this, new RowEventArgs(position.Row));
+                if (old.Row != position.Row && FocusRowEntered != null) FocusRowEntered(this, new RowEventArgs(grid.Rows[position.Row]));
                 if (old.Column != position.Column && FocusColumnEntered != null) FocusColumnEntered(this, new ColumnEventArgs(position.Column));
             }
             grid.InvalidateCell(old);
@@ -1090,6 +1139,13 @@ namespace SourceGrid2
             return menus;
         }
 
+        /// <summary>Copies the selection to the clipboard and clears its values.</summary>
+        public virtual void OnClipboardCut()
+        {
+            OnClipboardCopy();
+            ClearValues();
+        }
+
         /// <summary>Copies the display texts of the selection (tab/newline separated).</summary>
         public virtual void OnClipboardCopy()
         {
@@ -1135,6 +1191,13 @@ namespace SourceGrid2
     }
 
     public delegate void CellGotFocusEventHandler(object sender, CellGotFocusEventArgs e);
+
+    /// <summary>Cells (of a selection).</summary>
+    public class CellCollection : CollectionBase
+    {
+        public ICellVirtual this[int index] { get { return (ICellVirtual)List[index]; } }
+        public int Add(ICellVirtual cell) { return List.Add(cell); }
+    }
 
     /// <summary>Controls placed over cells (control -> Position).</summary>
     public class LinkedControlsList : Hashtable
