@@ -19,14 +19,14 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         }
 
         /// <summary>The plug-in talks to its device over Ethernet.</summary>
-        protected bool UsesEthernet
+        public bool UsesEthernet
         {
             get { return DrivesParams.Drives.Plugin.Configuration.UsesEthernet.Value; }
             set { DrivesParams.Drives.Plugin.Configuration.UsesEthernet.Value = value; }
         }
 
         /// <summary>The plug-in talks to its device over a serial port.</summary>
-        protected bool UsesRS232
+        public bool UsesRS232
         {
             get { return DrivesParams.Drives.Plugin.Configuration.UsesRS232.Value; }
             set { DrivesParams.Drives.Plugin.Configuration.UsesRS232.Value = value; }

@@ -1,6 +1,7 @@
 // Written for this build from their callers (the drive plug-ins' parameter pages derive from these; the GUI manager
 // shows them for its tree nodes): the first commit holds no declaration.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
@@ -28,6 +29,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             }
         }
 
+        private DrivesTreeNode treeNode;
+
+        /// <summary>The node of the device tree the page belongs to.</summary>
+        protected virtual DrivesTreeNode TreeNode
+        {
+            get { return treeNode; }
+            set { treeNode = value; }
+        }
+
+        internal void SetTreeNode(DrivesTreeNode node)
+        {
+            TreeNode = node;
+        }
+
         /// <summary>What the page uploads and downloads (its methods and synchronisation units); null if nothing.</summary>
         public virtual CommunicationAdapter CommunicationAdapter
         {
@@ -50,6 +65,30 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         {
         }
 
+        /// <summary>Shows the user where the page's values are invalid.</summary>
+        public virtual void OnShowError()
+        {
+        }
+
+        public virtual bool IsCopyPossible()
+        {
+            CopyPasteVariable[] variables = GetCopyVariables();
+            return variables != null && variables.Length > 0;
+        }
+
+        /// <summary>Whether the copied variables fit this page: the same variables the page copies, all known to the plug-in.</summary>
+        public virtual bool IsPastePossible(CopyPasteVariable[] pastedVariables)
+        {
+            CopyPasteVariable[] own = GetCopyVariables();
+            if (pastedVariables == null || own == null || pastedVariables.Length != own.Length || ServiceProvider == null) return false;
+            for (int i = 0; i < own.Length; i++)
+            {
+                if (pastedVariables[i].VariableName != own[i].VariableName) return false;
+                if (ServiceProvider.GlobalVariables.TryGetVariable(pastedVariables[i].VariableName) == null) return false;
+            }
+            return true;
+        }
+
         /// <summary>The page's variables for copying; null if the page copies nothing.</summary>
         public virtual CopyPasteVariable[] GetCopyVariables()
         {
@@ -61,34 +100,80 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         {
         }
 
-        /// <summary>Whether the copied variables fit this page: the same variables the page copies, all known to the plug-in.</summary>
-        protected virtual bool IsPastePossible(CopyPasteVariable[] pastedVariables)
+        /// <summary>A page in a tab of a tabable page.</summary>
+        public class TabablePage
         {
-            CopyPasteVariable[] own = GetCopyVariables();
-            if (pastedVariables == null || own == null || pastedVariables.Length != own.Length || ServiceProvider == null) return false;
-            for (int i = 0; i < own.Length; i++)
+            private readonly TabPage tabPage;
+            private readonly TabControl owner;
+            private bool visible = true;
+            private int index;
+
+            internal TabablePage(TabControl owner, TabPage tabPage, DrivesMainPage page, int index, string titleTranslationKey)
             {
-                if (pastedVariables[i].VariableName != own[i].VariableName) return false;
-                if (ServiceProvider.GlobalVariables.TryGetVariable(pastedVariables[i].VariableName) == null) return false;
+                TitleTranslationKey = titleTranslationKey;
+                this.owner = owner;
+                this.tabPage = tabPage;
+                this.index = index;
+                Page = page;
             }
-            return true;
+
+            public DrivesMainPage Page { get; private set; }
+
+            public string TitleTranslationKey { get; private set; }
+
+            public TabPage TabPage
+            {
+                get { return tabPage; }
+            }
+
+            /// <summary>A hidden page's tab is taken out of the tab control and put back at its place.</summary>
+            public bool Visible
+            {
+                get { return visible; }
+                set
+                {
+                    if (visible == value) return;
+                    visible = value;
+                    if (value)
+                    {
+                        int at = 0;
+                        foreach (TabPage page in owner.TabPages)
+                        {
+                            var other = page.Tag as TabablePage;
+                            if (other != null && other.index < index) at++;
+                        }
+                        owner.TabPages.Insert(at, tabPage);
+                    }
+                    else
+                    {
+                        owner.TabPages.Remove(tabPage);
+                    }
+                }
+            }
         }
     }
 
-    /// <summary>A parameter page whose contents are on tab pages.</summary>
-    public class TabableDrivesMainPage : DrivesMainPage
+    /// <summary>A page that holds other pages in tabs.</summary>
+    public interface IPageTabable
     {
-        private readonly TabControl tabControl = new TabControl { Dock = DockStyle.Fill };
-        private readonly List<TabablePage> tabablePages = new List<TabablePage>();
+        DrivesMainPage CurrentPage { get; }
+    }
+
+    /// <summary>A page that holds other pages in tabs; the selected tab's page answers for the whole page.</summary>
+    public class TabableDrivesMainPage : DrivesMainPage, IPageTabable
+    {
+        private readonly TabControl tabControl;
+        private readonly ArrayList pages = new ArrayList();
+        private DrivesMainPage selectedPage;
 
         public TabableDrivesMainPage()
         {
+            tabControl = new TabControl();
+            tabControl.Dock = DockStyle.Fill;
+            tabControl.SelectedIndexChanged += OnSelectedTabChanged;
             Controls.Add(tabControl);
-            tabControl.Deselecting += (sender, e) => { var page = Page(e.TabPage); if (page != null && selected) page.OnDeselection(); };
-            tabControl.Selected += (sender, e) => { var page = Page(e.TabPage); if (page != null && selected) page.OnSelection(); };
         }
 
-        private bool selected;
         private Control headerControl;
 
         /// <summary>A control shown above the tab pages.</summary>
@@ -107,117 +192,179 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             }
         }
 
-        /// <summary>A tab of the page: the parameter page on it; Visible shows or hides the tab.</summary>
-        public class TabablePage
+        public DrivesMainPage CurrentPage
         {
-            private readonly TabableDrivesMainPage owner;
-
-            internal TabablePage(TabableDrivesMainPage owner, TabPage tabPage, DrivesMainPage page)
+            get
             {
-                this.owner = owner;
-                TabPage = tabPage;
-                Page = page;
-            }
-
-            public TabPage TabPage { get; private set; }
-
-            public DrivesMainPage Page { get; private set; }
-
-            public bool Visible
-            {
-                get { return owner.tabControl.TabPages.Contains(TabPage); }
-                set
-                {
-                    if (value == Visible) return;
-                    if (!value)
-                    {
-                        owner.tabControl.TabPages.Remove(TabPage);
-                        return;
-                    }
-                    // back at its place among the visible tabs
-                    int index = 0;
-                    foreach (TabablePage other in owner.tabablePages)
-                    {
-                        if (other == this) break;
-                        if (other.Visible) index++;
-                    }
-                    owner.tabControl.TabPages.Insert(index, TabPage);
-                }
+                TabPage tab = tabControl.SelectedTab;
+                var tabable = tab != null ? tab.Tag as TabablePage : null;
+                return tabable != null ? tabable.Page : null;
             }
         }
 
-        protected TabablePage AddTabPage(string translationKey, Type pageType)
+        /// <summary>Adds a tab with a new page of the type; its title is the translated key.</summary>
+        public TabablePage AddTabPage(string titleTranslationKey, Type mainPageType)
         {
-            return AddTabPage(translationKey, pageType, null);
+            return AddTabPage(titleTranslationKey, mainPageType, null);
         }
 
-        /// <summary>Adds a tab (its text a translation key) with a page of the type, created with the configuration.</summary>
-        protected TabablePage AddTabPage(string translationKey, Type pageType, DrivesMainPageConfiguration configuration)
+        /// <summary>As above; the page is created with the configuration.</summary>
+        public TabablePage AddTabPage(string titleTranslationKey, Type mainPageType, DrivesMainPageConfiguration configuration)
         {
             var page = configuration != null
-                ? (DrivesMainPage)Activator.CreateInstance(pageType, configuration)
-                : (DrivesMainPage)Activator.CreateInstance(pageType);
+                ? (DrivesMainPage)Activator.CreateInstance(mainPageType, configuration)
+                : (DrivesMainPage)Activator.CreateInstance(mainPageType);
+            var tab = new TabPage(titleTranslationKey);
             page.Dock = DockStyle.Fill;
-            var tab = new TabPage(ServiceProvider != null ? ServiceProvider.TransTable.Translate(translationKey) : translationKey);
             tab.Controls.Add(page);
-            if (ServiceProvider != null) page.ServiceProvider = ServiceProvider;
-            var tabablePage = new TabablePage(this, tab, page);
-            tabablePages.Add(tabablePage);
+            var tabable = new TabablePage(tabControl, tab, page, pages.Count, titleTranslationKey);
+            tab.Tag = tabable;
+            pages.Add(tabable);
             tabControl.TabPages.Add(tab);
-            return tabablePage;
+            if (ServiceProvider != null)
+            {
+                page.ServiceProvider = ServiceProvider;
+                tab.Text = ServiceProvider.TransTable.Translate(titleTranslationKey);
+            }
+            page.SetTreeNode(TreeNode);
+            return tabable;
         }
 
-        private DrivesMainPage Page(TabPage tab)
+        protected override DrivesTreeNode TreeNode
         {
-            TabablePage page = tabablePages.Find(p => p.TabPage == tab);
-            return page != null ? page.Page : null;
+            get { return base.TreeNode; }
+            set
+            {
+                base.TreeNode = value;
+                foreach (TabablePage tabable in pages) tabable.Page.SetTreeNode(value);
+            }
         }
 
-        /// <summary>The adapters of all tabs in one (a tab whose adapter is off while hidden is left out then).</summary>
+        protected override void InitSP()
+        {
+            base.InitSP();
+            foreach (TabablePage tabable in pages)
+            {
+                tabable.Page.ServiceProvider = ServiceProvider;
+                tabable.TabPage.Text = ServiceProvider.TransTable.Translate(tabable.TitleTranslationKey);
+            }
+        }
+
         public override CommunicationAdapter CommunicationAdapter
         {
             get
             {
-                var upload = new List<string>();
-                var download = new List<string>();
-                var units = new List<SynchronisationUnit>();
+                var upload = new ArrayList();
+                var download = new ArrayList();
+                var units = new ArrayList();
                 string key = null;
-                foreach (TabablePage tab in tabablePages)
+                bool disable = false;
+                foreach (TabablePage tabable in pages)
                 {
-                    CommunicationAdapter adapter = tab.Page.CommunicationAdapter;
-                    if (adapter == null || (adapter.DisableWhenTabPageInvisible && !tab.Visible)) continue;
+                    CommunicationAdapter adapter = tabable.Page.CommunicationAdapter;
+                    if (adapter == null || (adapter.DisableWhenTabPageInvisible && !tabable.Visible)) continue;
                     if (key == null) key = adapter.TranslationKey;
+                    disable |= adapter.DisableWhenTabPageInvisible;
                     foreach (string m in adapter.GetUploadMethods()) if (!upload.Contains(m)) upload.Add(m);
                     foreach (string m in adapter.GetDownloadMethods()) if (!download.Contains(m)) download.Add(m);
                     units.AddRange(adapter.GetSynchronisationUnits());
                 }
-                return key == null ? null : new CommunicationAdapter(key, upload.ToArray(), download.ToArray(), units.ToArray());
+                if (key == null) return null;
+                return new CommunicationAdapter(key, (string[])upload.ToArray(typeof(string)), (string[])download.ToArray(typeof(string)),
+                                                (SynchronisationUnit[])units.ToArray(typeof(SynchronisationUnit)), disable);
             }
         }
 
         public override bool IsValid()
         {
-            foreach (TabablePage tab in tabablePages)
+            foreach (TabablePage tabable in pages)
             {
-                if (tab.Visible && !tab.Page.IsValid()) return false;
+                if (tabable.Visible && !tabable.Page.IsValid()) return false;
             }
             return true;
         }
 
+        public override void OnShowError()
+        {
+            foreach (TabablePage tabable in pages)
+            {
+                if (tabable.Visible && !tabable.Page.IsValid())
+                {
+                    tabControl.SelectedTab = tabable.TabPage;
+                    tabable.Page.OnShowError();
+                    return;
+                }
+            }
+        }
+
         public override void OnSelection()
         {
-            base.OnSelection();
-            selected = true;
-            DrivesMainPage page = Page(tabControl.SelectedTab);
-            if (page != null) page.OnSelection();
+            selectedPage = CurrentPage;
+            if (selectedPage != null) selectedPage.OnSelection();
         }
 
         public override void OnDeselection()
         {
-            DrivesMainPage page = Page(tabControl.SelectedTab);
-            if (page != null) page.OnDeselection();
-            selected = false;
-            base.OnDeselection();
+            if (selectedPage != null) selectedPage.OnDeselection();
+            selectedPage = null;
+        }
+
+        public override CopyPasteVariable[] GetCopyVariables()
+        {
+            return CurrentPage != null ? CurrentPage.GetCopyVariables() : new CopyPasteVariable[0];
+        }
+
+        public override bool IsCopyPossible()
+        {
+            return CurrentPage != null && CurrentPage.IsCopyPossible();
+        }
+
+        public override bool IsPastePossible(CopyPasteVariable[] pastedVariables)
+        {
+            return CurrentPage != null && CurrentPage.IsPastePossible(pastedVariables);
+        }
+
+        public override void PasteVariables(CopyPasteVariable[] pastedVariables)
+        {
+            if (CurrentPage != null) CurrentPage.PasteVariables(pastedVariables);
+        }
+
+        public bool IsFirstTab()
+        {
+            return tabControl.SelectedIndex <= 0;
+        }
+
+        public bool IsLastTab()
+        {
+            return tabControl.SelectedIndex >= tabControl.TabCount - 1;
+        }
+
+        public void NextTab()
+        {
+            if (!IsLastTab()) tabControl.SelectedIndex++;
+        }
+
+        public void PreviousTab()
+        {
+            if (!IsFirstTab()) tabControl.SelectedIndex--;
+        }
+
+        public void SelectFirstTab()
+        {
+            if (tabControl.TabCount > 0) tabControl.SelectedIndex = 0;
+        }
+
+        public void SelectLastTab()
+        {
+            if (tabControl.TabCount > 0) tabControl.SelectedIndex = tabControl.TabCount - 1;
+        }
+
+        private void OnSelectedTabChanged(object sender, EventArgs e)
+        {
+            if (selectedPage == null) return;
+            selectedPage.OnDeselection();
+            selectedPage = CurrentPage;
+            if (selectedPage != null) selectedPage.OnSelection();
         }
     }
 }
