@@ -94,25 +94,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             /// <summary>
             /// TreeView Image shown if the tree is offline
             /// </summary>
-            public abstract Image TreeViewOfflineImage
+            public virtual Image TreeViewOfflineImage
             {
-                get;
+                // the CMMO base's component image unless the device plug-in has one of its own
+                get { return Properties.Resources.TreeView_Component_Offline; }
             }
 
             /// <summary>
             /// TreeView Image shown if the tree is online
             /// </summary>
-            public abstract Image TreeViewOnlineImage
+            public virtual Image TreeViewOnlineImage
             {
-                get;
+                // the CMMO base's component image unless the device plug-in has one of its own
+                get { return Properties.Resources.TreeView_Component_Online; }
             }
 
             /// <summary>
             /// TreeView Image shown if the tree is passive
             /// </summary>
-            public abstract Image TreeViewPassiveImage
+            public virtual Image TreeViewPassiveImage
             {
-                get;
+                // the CMMO base's component image unless the device plug-in has one of its own
+                get { return Properties.Resources.TreeView_Component_Passive; }
             }
         #endregion Properties
 

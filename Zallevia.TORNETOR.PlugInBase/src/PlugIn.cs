@@ -249,6 +249,17 @@ namespace Zallevia.TORNETOR.PlugInBase
             AfterExitPlugIn();
         }
 
+        /// <summary>Exits the plug-in (a plug-in the project generator or a host created and no longer needs) and disposes its managers.</summary>
+        public void Dispose()
+        {
+            Exit();
+            foreach (ManagerBase manager in Managers())
+            {
+                manager.Dispose();
+            }
+            if (DataManager != null) DataManager.Dispose();
+        }
+
         private System.Collections.Generic.IEnumerable<ManagerBase> Managers()
         {
             ManagerBase[] fixedManagers = { CommManager, GUIManager, PrintManager };

@@ -44,11 +44,36 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
 
         private ICMMOBaseVarsT Params => ParamsAccessor.GetParams(ServiceProvider);
 
+        /// <summary>The template that opens the file versions the device plug-in reads.</summary>
+        public virtual ZalleviaParameterFileTemplate CreateNewParameterFileTemplate()
+        {
+            return new ZalleviaParameterFileTemplate();
+        }
+
+        /// <summary>A new file in the version the device plug-in writes.</summary>
+        protected virtual ZalleviaParameterFile CreateNewParameterFile()
+        {
+            return new ZalleviaParameterFileV1();
+        }
+
+        /// <summary>The firmware version the new files are written for.</summary>
+        protected virtual Version GetCurrentParameterFileFirmwareVersion()
+        {
+            ZalleviaParameterFile file = CreateNewParameterFile();
+            return new Version(file.FirmwareMajorVersion, file.FirmwareMinorVersion);
+        }
+
+        /// <summary>Whether the closed-loop values must be calculated again after the document is loaded.</summary>
+        protected virtual bool IsClosedLoopCalculationNecessary(ZalleviaParameterFile document)
+        {
+            return false;
+        }
+
         private CMMOBaseTranslationTable Translations => TranslationsAccessor.GetTranslations(ServiceProvider);
 
         public void Export(List<ExportEntry> entries, string fileName, string comment)
         {
-            var parameterFile = new ZalleviaParameterFileV1();
+            ZalleviaParameterFile parameterFile = CreateNewParameterFile();
 
             // The order of checks decides the type when more than one description could match; a
             // description matching none of them throws NotSupportedException.
@@ -154,7 +179,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
             // file open while it is imported.
             using (var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
-                var template = new ZalleviaParameterFileTemplate();
+                var template = CreateNewParameterFileTemplate();
 
                 var importResult = new ImportResult();
 

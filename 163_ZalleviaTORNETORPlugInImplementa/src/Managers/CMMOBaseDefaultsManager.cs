@@ -400,7 +400,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         /// Nothing except the suspension is written unless a controller, a motor and an axis are
         /// all present. In that case the motor values keep their previous contents.
         /// </summary>
-        protected void ResetMotor(SuspendedVariableTable suspendedVariables)
+        public virtual void ResetMotor(SuspendedVariableTable suspendedVariables)
         {
             suspendedVariables.SuspendVariable((Variable)Params.CmmoBase.Data.Motor.GetVar());
             if (DataManager.Controller != null && DataManager.Motor != null && DataManager.Axis != null)
@@ -591,7 +591,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         /// gets the higher value. An unknown size leaves all gains unchanged; only the data mode,
         /// inertia ratio and editable flag are reset.
         /// </summary>
-        private void ResetClosedLoopSettings(CMMOBaseVarsT.IClosedLoopT closedLoop, SuspendedVariableTable suspendedVariables)
+        protected virtual void ResetClosedLoopSettings(CMMOBaseVarsT.IClosedLoopT closedLoop, SuspendedVariableTable suspendedVariables)
         {
             suspendedVariables.SuspendVariable((Variable)closedLoop.GetVar());
             closedLoop.DataMode.Value = CMMOBaseVarsT.ClosedLoopDataModesEnum.Default;
@@ -812,14 +812,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
                 }
                 Params.CmmoBase.Runtime.Limits.Force.ForceRecord.Minimum.Value = -100;
                 Params.CmmoBase.Runtime.Limits.Force.ForceRecord.Maximum.Value = 100;
-                Params.CmmoBase.Runtime.Limits.Current.Minimum.Value = 0.2;
-                // The current ceiling is twice the smaller rated current. Example: motor 3 A and
-                // controller 5 A give a range of 0.2 to 6 A.
-                Params.CmmoBase.Runtime.Limits.Current.Maximum.Value = 2 *
-                                                                       Math.Min(
-                                                                           DataManager.Motor.RatedCurrent.Value,
-                                                                           DataManager.Controller.RatedCurrent.
-                                                                               Value);
+                ResetCurrentLimits(suspendedVariables);
+                ResetGainLimits(suspendedVariables);
                 Params.CmmoBase.Runtime.Limits.Torque.Minimum.Value = 0;
                 Params.CmmoBase.Runtime.Limits.Torque.Maximum.Value = DataManager.Motor.MaximumTorque.Value;
                 Params.CmmoBase.Runtime.Limits.Voltage.Minimum.Value = 19;
@@ -888,6 +882,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
                 DataManager.UpdateTraceLimits();
                 DataManager.UpdateTraceConfiguration();
             }
+        }
+        /// <summary>
+        /// The range of the motor current (the device plug-ins have their own).
+        /// </summary>
+        protected virtual void ResetCurrentLimits(SuspendedVariableTable suspendedVariables)
+        {
+            Params.CmmoBase.Runtime.Limits.Current.Minimum.Value = 0.2;
+            // The current ceiling is twice the smaller rated current. Example: motor 3 A and
+            // controller 5 A give a range of 0.2 to 6 A.
+            Params.CmmoBase.Runtime.Limits.Current.Maximum.Value = 2 *
+                                                                   Math.Min(
+                                                                       DataManager.Motor.RatedCurrent.Value,
+                                                                       DataManager.Controller.RatedCurrent.
+                                                                           Value);
+        }
+
+        /// <summary>
+        /// The range of the closed-loop gains: the base keeps the range it has; the device plug-ins set theirs.
+        /// </summary>
+        protected virtual void ResetGainLimits(SuspendedVariableTable suspendedVariables)
+        {
         }
         #endregion
         

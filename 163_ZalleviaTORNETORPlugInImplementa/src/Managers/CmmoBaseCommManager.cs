@@ -1148,6 +1148,32 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 		/// Maps the device product type number to a controller type code. An unknown number gives
 		/// an empty string, and then the repository lookup finds no controller.
 		/// </summary>
+		/// <summary>
+		/// The controller type name of the connected device; the device plug-ins append the segments of their family to
+		/// the base's type code.
+		/// </summary>
+		protected virtual string GetControllerType()
+		{
+			return GetControllerTypeCode();
+		}
+
+		/// <summary>
+		/// Whether the firmware of the connected device can be used (checked after the plug-in version; the base takes
+		/// every firmware).
+		/// </summary>
+		protected virtual bool IsFirmwareCompatible()
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Asks the user what to do with a device that is not initialized (or not set up as the project).
+		/// </summary>
+		protected virtual DeviceDataSyncDialog.DialogAction ShowDeviceNotInitializedDialog(Controller controllerDevice, Motor motorPlugIn, Motor motorDevice, bool isPlugInNotInitialized, bool controllersNotEqual)
+		{
+			return DeviceDataSyncDialogs.ShowDeviceNotInitialized((CmmoBasePlugIn)base.Plugin, Params.CmmoBase.Runtime.Configuration.ExcmTypeCode.Value);
+		}
+
 		protected virtual String GetControllerTypeCode()
 		{
 			//added for EMCA / CMXH
@@ -1229,7 +1255,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 			catch (Exception)
 			{ }
 			
-			return true;
+			return IsFirmwareCompatible();
 		}
 
 		protected virtual void DownloadInternalParameters()

@@ -68,6 +68,30 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
         public virtual ZalleviaParameterFileManager ParameterFileManager { get; protected set; }
 
+        /// <summary>The device's FHPP object list for the FHPP+ editor; null: the device has none.</summary>
+        public virtual PlugInBase.Drives.FHPPPlusEditor.Interfaces.IFHPPObjectList LoadFhppObjectList()
+        {
+            return null;
+        }
+
+        /// <summary>The highest velocity of controller, motor and axis (the device plug-ins know theirs).</summary>
+        protected virtual double GetMaximumVelocity()
+        {
+            return Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value;
+        }
+
+        /// <summary>Runs the closed-loop simulation with the given load (percent) and takes its gains over.</summary>
+        protected virtual SimulationResult ExecuteSimulation(int percent)
+        {
+            return SimulationResult.Failed;
+        }
+
+        /// <summary>Whether the closed-loop values must be calculated again (e.g. for an outdated firmware).</summary>
+        protected virtual bool IsClosedLoopCalculationNecessary()
+        {
+            return false;
+        }
+
         /// <summary>
         /// Every concrete FunctionCalc subclass in this assembly is registered under its simple
         /// type name.

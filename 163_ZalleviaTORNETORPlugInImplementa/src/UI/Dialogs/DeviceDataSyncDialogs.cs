@@ -73,6 +73,38 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
 		}
 
 		/// <summary>
+		/// Shows the dialog that the device (of the given product type) is not initialized, as the device plug-ins ask
+		/// for it: writing the project to the device is offered only for an initialized project.
+		/// </summary>
+		/// <param name="plugin">Plugin to show the dialog for.</param>
+		/// <param name="productType">Product type number the device reports.</param>
+		/// <param name="plugInInitialized">Whether the project is initialized.</param>
+		/// <param name="controllersNotEqual">Whether the controllers of project and device differ.</param>
+		/// <param name="motorsNotEqual">Whether the device reports a motor other than the project's.</param>
+		/// <returns>Selected dialog action.</returns>
+		public static DeviceDataSyncDialog.DialogAction ShowDeviceNotInitialized(CmmoBasePlugIn plugin, long productType,
+			bool plugInInitialized, bool controllersNotEqual, bool motorsNotEqual)
+		{
+			// a project that is not initialized, or set up for another controller or motor, is not written over the device
+			if (!plugInInitialized || controllersNotEqual || motorsNotEqual)
+			{
+				using (DeviceDataSyncDialog showDialog = new DeviceDataSyncDialog())
+				{
+					showDialog.DataDescription = plugin.DataManager.Translations.DialogDeviceDataSyncDialogDeviceNotInitializedDescription.ID;
+					showDialog.DeviceData = plugin.DataManager.Translations.DialogDeviceDataSyncDialogDeviceNotInitializedMessage.TranslatedMsg;
+					showDialog.ProjectData = productType.ToString(System.Globalization.CultureInfo.InvariantCulture);
+					showDialog.SyncMessage = plugin.DataManager.Translations.DialogDeviceDataSyncDialogGeneralDiffWriteProtectSyncMessage.ID;
+					showDialog.UploadEnabled = false;
+					showDialog.SyncEnabled = false;
+					showDialog.DownloadEnabled = false;
+					showDialog.ServiceProvider = plugin.DataManager as Zallevia.EditorSDK.IEditorServiceProvider;
+					return showDialog.ShowDialog(plugin.DrivesGuiManager.FrameworkForm);
+				}
+			}
+			return ShowDeviceNotInitialized(plugin, productType.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		}
+
+		/// <summary>
 		/// Shows the dialog that the device is not initialized.
 		/// </summary>
 		/// <param name="plugin">Plugin to show the dialog for.</param>
