@@ -19,6 +19,92 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
         public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.MountingKit MountingKit { get; set; }
         public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.MountingKit MountingKitConnectionShaft { get; set; }
         public AxisOptions AxisOptions { get; set; }
+
+        /// <summary>The unit systems the configuration's values are shown in.</summary>
+        public enum LinearMeasurementSystems
+        {
+            SI,
+            Imperial
+        }
+
+        public enum RotativeMeasurementSystems
+        {
+            Angular,
+            AngularInSeconds
+        }
+
+        /// <summary>The database the wizard's panels choose from.</summary>
+        public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.RepositoryFactory RepositoryFactory { get; set; }
+
+        /// <summary>The search of the wizard's panels for a device by the user's input.</summary>
+        public DeviceBrokerFactory DeviceBrokerFactory
+        {
+            get { return RepositoryFactory != null ? new DeviceBrokerFactory(RepositoryFactory) : null; }
+        }
+
+        /// <summary>Load voltage of the controller (V).</summary>
+        public double LoadVoltage { get; set; }
+
+        public double WorkingStroke { get; set; }
+        public bool Unlimited { get; set; }
+        public double FeedConstant { get; set; }
+        public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction MotorGearRatio { get; set; }
+        public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup AxisSetup { get; set; }
+
+        /// <summary>Whether nothing is chosen yet (a new device): no controller, motor or axis.</summary>
+        public bool Virgin
+        {
+            get { return Controller == null && Motor == null && Axis == null; }
+        }
+
+        /// <summary>
+        /// Takes the project's configuration (the ids of its components, looked up in the repository factory; an id the
+        /// database doesn't hold leaves that component empty) and the values of its axis.
+        /// </summary>
+        public void Load(int controllerId, double loadVoltage, int motorId, int gearId,
+                         Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction gearRatio, int axisId, double workingStroke,
+                         bool unlimited, double feedConstant, Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction externalGear,
+                         Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup axisSetup,
+                         bool enableClosedLoopHardwareMotorSettings, double? unmountedUnitConfigurationStringNumber,
+                         int axisOptionMounting, int? axisOptionsExternalEncoderId)
+        {
+            Controller = RepositoryFactory.GetControllerRepository().GetControllerById(controllerId);
+            Motor = Controller != null ? RepositoryFactory.GetMotorRepository().GetMotorById(Controller, motorId) : null;
+            MotorGear = gearId != 0 ? RepositoryFactory.GetMotorRepository().GetGearById(gearId) : null;
+            Axis = RepositoryFactory.GetAxisRepository().GetAxisById(axisId);
+            MountingKit = axisOptionMounting != 0 ? RepositoryFactory.GetMountingKitRepository().GetMountingKitById(axisOptionMounting) : null;
+            LoadVoltage = loadVoltage;
+            MotorGearRatio = gearRatio;
+            WorkingStroke = workingStroke;
+            Unlimited = unlimited;
+            FeedConstant = feedConstant;
+            AxisSetup = axisSetup;
+            AxisOptions = new AxisOptions { ExternalGear = externalGear };
+        }
+
+        /// <summary>A copy the wizard changes (the original stays until the change is taken).</summary>
+        public Configuration Clone()
+        {
+            var copy = (Configuration)MemberwiseClone();
+            copy.AxisOptions = new AxisOptions { ExternalGear = AxisOptions != null ? AxisOptions.ExternalGear : null };
+            return copy;
+        }
+    }
+
+    /// <summary>Creates the device searches of the configuration wizard's panels.</summary>
+    public class DeviceBrokerFactory
+    {
+        private readonly Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.RepositoryFactory repositoryFactory;
+
+        public DeviceBrokerFactory(Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.RepositoryFactory repositoryFactory)
+        {
+            this.repositoryFactory = repositoryFactory;
+        }
+
+        public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.ControllerDeviceBroker GetControllerDeviceBroker()
+        {
+            return new Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.ControllerDeviceBroker(repositoryFactory);
+        }
     }
 
     /// <summary>The options of the configuration's axis.</summary>

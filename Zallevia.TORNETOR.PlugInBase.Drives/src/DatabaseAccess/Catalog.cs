@@ -89,6 +89,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
 
         /// <summary>The drive systems the factory's controllers support.</summary>
         List<DriveSystem> GetSupportedDriveSystems();
+
+        /// <summary>The controllers of the factory's family.</summary>
+        List<Controller> GetRelatedControllers();
+
+        /// <summary>The picture of the controller.</summary>
+        System.Drawing.Image GetControllerImage(int id);
     }
 
     /// <summary>The motors and motor gears of the database.</summary>
@@ -204,6 +210,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public Controller GetController(string typeCode)
         {
             return Of(database.Controllers).FirstOrDefault(c => string.Equals(c.TypeCode, typeCode, StringComparison.OrdinalIgnoreCase) || string.Equals(c.Name, typeCode, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public List<Controller> GetRelatedControllers()
+        {
+            return Of(database.Controllers).Where(c => MatchesPattern(c.TypeCode)).ToList();
+        }
+
+        public System.Drawing.Image GetControllerImage(int id)
+        {
+            return Placeholder.Image();
         }
 
         public List<DriveSystem> GetSupportedDriveSystems()

@@ -77,7 +77,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     }
 
     /// <summary>A motor controller of the drives database.</summary>
-    public class Controller
+    public class Controller : IDevice
     {
         public int Id { get; set; }
         public string TypeCode { get; set; }

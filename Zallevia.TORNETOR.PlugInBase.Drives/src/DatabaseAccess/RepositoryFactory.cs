@@ -240,6 +240,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         {
             return controllers.FirstOrDefault(c => c.Id == id);
         }
+
+        /// <summary>The controllers of the factory's family (all of them for a factory without one), in database order.</summary>
+        public List<Controller> GetRelatedControllers()
+        {
+            return controllers.ToList();
+        }
+
+        /// <summary>The picture of the controller (the database holds none: a blank placeholder).</summary>
+        public System.Drawing.Image GetControllerImage(int id)
+        {
+            return Placeholder.Image();
+        }
     }
 
     /// <summary>The motors of the drives database.</summary>

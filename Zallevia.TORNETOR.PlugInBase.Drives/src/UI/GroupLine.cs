@@ -1,0 +1,55 @@
+// Written for this build from its callers (the plug-ins' panels head their groups of values with it): the first commit
+// holds no declaration. A translated title with a line after it.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
+{
+    /// <summary>The title of a group of values (its translation key's text) and a line beside it.</summary>
+    public class GroupLine : Zallevia.EditorSDK.Forms.UserControl
+    {
+        private string translationKey;
+
+        public GroupLine()
+        {
+            Height = 23;
+        }
+
+        /// <summary>The translation key of the title.</summary>
+        public string TranslationKey
+        {
+            get { return translationKey; }
+            set
+            {
+                translationKey = value;
+                Invalidate();
+            }
+        }
+
+        /// <summary>The title in the current language (the key itself without a translation table).</summary>
+        public string Title
+        {
+            get
+            {
+                if (translationKey == null) return string.Empty;
+                return ServiceProvider != null && ServiceProvider.TransTable != null ? ServiceProvider.TransTable.Translate(translationKey) : translationKey;
+            }
+        }
+
+        protected override void InitSP()
+        {
+            base.InitSP();
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            string title = Title;
+            SizeF size = e.Graphics.MeasureString(title, Font);
+            TextRenderer.DrawText(e.Graphics, title, Font, new Point(0, 0), ForeColor);
+            int y = (int)(size.Height / 2);
+            e.Graphics.DrawLine(SystemPens.ControlDark, (int)size.Width + 4, y, Width, y);
+        }
+    }
+}
