@@ -1029,6 +1029,163 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem wizardStepsZalleviaRotativeAxisConfigurationVariant;
         private TranslationItem wizardStepsZalleviaRotativeAxisConfigurationWorkingStroke;
 
+        private TranslationItem deviceTypeCmmo;
+        private TranslationItem deviceTypeEmca;
+        private TranslationItem deviceTypeUnknown;
+        private TranslationItem dialogConfigurationWizardControllerConfigurationTitle;
+        private TranslationItem dialogErrorMessagesDeviceIdentificationFailed;
+        private TranslationItem dialogErrorMessagesExportDeviceData;
+        private TranslationItem dialogErrorMessagesExportDeviceDataEmptyProject;
+        private TranslationItem dialogErrorMessagesExportDeviceDataInvalidData;
+        private TranslationItem dialogFirmwareOutdatedMessage;
+        private TranslationItem dialogFirmwareOutdatedTitle;
+        private TranslationItem enumAxisOptionsInputTypesSpecialClosed;
+        private TranslationItem enumAxisOptionsInputTypesSpecialNone;
+        private TranslationItem enumAxisOptionsInputTypesSpecialOpen;
+        private TranslationItem enumDigitalOutputMappingComparatorsNode;
+        private TranslationItem enumDigitalOutputMappingErrorWarningsNode;
+        private TranslationItem enumDigitalOutputMappingHomingNode;
+        private TranslationItem enumDigitalOutputMappingInactive;
+        private TranslationItem enumDigitalOutputMappingMotionNode;
+        private TranslationItem enumDigitalOutputMappingOutputHigh;
+        private TranslationItem enumDigitalOutputMappingOutputLow;
+        private TranslationItem menuCommandGenerationElgrParameterFiles;
+        private TranslationItem menuCommandGenerationEpcoParameterFiles;
+        private TranslationItem menuCommandGenerationErmoParameterFiles;
+        private TranslationItem onlinePageDiagnosis;
+        private TranslationItem onlinePageDigitalIO;
+        private TranslationItem onlinePageDigitalIOInputs;
+        private TranslationItem onlinePageDigitalIOInputsBrakeControl;
+        private TranslationItem onlinePageDigitalIOInputsControlEnable;
+        private TranslationItem onlinePageDigitalIOInputsControlEnableLKP;
+        private TranslationItem onlinePageDigitalIOInputsFailureReset;
+        private TranslationItem onlinePageDigitalIOInputsHoming;
+        private TranslationItem onlinePageDigitalIOInputsJogNegative;
+        private TranslationItem onlinePageDigitalIOInputsJogPositive;
+        private TranslationItem onlinePageDigitalIOInputsMode;
+        private TranslationItem onlinePageDigitalIOInputsSetSelection1;
+        private TranslationItem onlinePageDigitalIOInputsSetSelection16;
+        private TranslationItem onlinePageDigitalIOInputsSetSelection2;
+        private TranslationItem onlinePageDigitalIOInputsSetSelection4;
+        private TranslationItem onlinePageDigitalIOInputsSetSelection8;
+        private TranslationItem onlinePageDigitalIOInputsStartRecord1;
+        private TranslationItem onlinePageDigitalIOInputsStartRecord2;
+        private TranslationItem onlinePageDigitalIOInputsStartRecord3;
+        private TranslationItem onlinePageDigitalIOInputsStartRecord4;
+        private TranslationItem onlinePageDigitalIOInputsStartRecord5;
+        private TranslationItem onlinePageDigitalIOInputsStartRecord6;
+        private TranslationItem onlinePageDigitalIOInputsStartRecord7;
+        private TranslationItem onlinePageDigitalIOInputsStartSetExecution;
+        private TranslationItem onlinePageDigitalIOInputsStop;
+        private TranslationItem onlinePageDigitalIOInputsStopover;
+        private TranslationItem onlinePageDigitalIOInputsTeachPosition;
+        private TranslationItem onlinePageDigitalIOOutputs;
+        private TranslationItem onlinePageDigitalIOOutputsAlarm;
+        private TranslationItem onlinePageDigitalIOOutputsConfigurable1;
+        private TranslationItem onlinePageDigitalIOOutputsConfigurable2;
+        private TranslationItem onlinePageDigitalIOOutputsInZone;
+        private TranslationItem onlinePageDigitalIOOutputsMotionComplete;
+        private TranslationItem onlinePageDigitalIOOutputsOnMove;
+        private TranslationItem onlinePageDigitalIOOutputsOnPosition1;
+        private TranslationItem onlinePageDigitalIOOutputsOnPosition2;
+        private TranslationItem onlinePageDigitalIOOutputsOnPosition3;
+        private TranslationItem onlinePageDigitalIOOutputsOnPosition4;
+        private TranslationItem onlinePageDigitalIOOutputsOnPosition5;
+        private TranslationItem onlinePageDigitalIOOutputsOnPosition6;
+        private TranslationItem onlinePageDigitalIOOutputsOnPosition7;
+        private TranslationItem onlinePageDigitalIOOutputsReady;
+        private TranslationItem onlinePageDigitalIOOutputsReadyLKP;
+        private TranslationItem onlinePageDigitalIOOutputsReferenced;
+        private TranslationItem onlinePageDigitalIOOutputsStartAcknowledge;
+        private TranslationItem onlinePageDigitalIOOutputsStopped;
+        private TranslationItem onlinePageDigitalIOOutputsTeachAcknowledge;
+        private TranslationItem onlinePageDigitalIOOutputsTorqueLimitReached;
+        private TranslationItem onlinePageFhppMonitor;
+        private TranslationItem onlinePageManualMove;
+        private TranslationItem onlinePageOperate;
+        private TranslationItem onlinePageOptimize;
+        private TranslationItem onlinePagePermanentTrace;
+        private TranslationItem onlinePageTerminal;
+        private TranslationItem parameterPageApplicationData;
+        private TranslationItem parameterPageApplicationDataComparators;
+        private TranslationItem parameterPageApplicationDataControlInterface;
+        private TranslationItem parameterPageApplicationDataControlProfile;
+        private TranslationItem parameterPageApplicationDataEnvironment;
+        private TranslationItem parameterPageApplicationDataFunctions;
+        private TranslationItem parameterPageApplicationDataInverseRotationPolarity;
+        private TranslationItem parameterPageApplicationDataLoad;
+        private TranslationItem parameterPageApplicationDataOperationModes;
+        private TranslationItem parameterPageApplicationDataSettings;
+        private TranslationItem parameterPageApplicationDataUseAsymmetricRampGenerator;
+        private TranslationItem parameterPageApplicationDataUseForceComparators;
+        private TranslationItem parameterPageApplicationDataUsePositionComparators;
+        private TranslationItem parameterPageApplicationDataUseRecordSequence;
+        private TranslationItem parameterPageApplicationDataUseTimeComparators;
+        private TranslationItem parameterPageApplicationDataUseVelocityComparators;
+        private TranslationItem parameterPageApplicationDataWarningText;
+        private TranslationItem parameterPageAxisLimits;
+        private TranslationItem parameterPageAxisOptionsHomingSwitchType;
+        private TranslationItem parameterPageClosedLoop;
+        private TranslationItem parameterPageClosedLoopActualVelocityFilter;
+        private TranslationItem parameterPageClosedLoopApplicationData;
+        private TranslationItem parameterPageClosedLoopCalculate;
+        private TranslationItem parameterPageClosedLoopClosedLoopCalculation;
+        private TranslationItem parameterPageClosedLoopCorrectionVelocity;
+        private TranslationItem parameterPageClosedLoopCurrentControl;
+        private TranslationItem parameterPageClosedLoopGain;
+        private TranslationItem parameterPageClosedLoopHard;
+        private TranslationItem parameterPageClosedLoopInertiaRatio;
+        private TranslationItem parameterPageClosedLoopMedium;
+        private TranslationItem parameterPageClosedLoopPositionControl;
+        private TranslationItem parameterPageClosedLoopSoft;
+        private TranslationItem parameterPageClosedLoopTimeConstant;
+        private TranslationItem parameterPageClosedLoopToolTipCalculate;
+        private TranslationItem parameterPageClosedLoopVelocityControl;
+        private TranslationItem parameterPageClosedLoopWarning;
+        private TranslationItem parameterPageConfiguration;
+        private TranslationItem parameterPageConfigurationComboPanelControllerType;
+        private TranslationItem parameterPageConfigurationGroupBoxController;
+        private TranslationItem parameterPageConfigurationResetAllDataWarning;
+        private TranslationItem parameterPageConfigurationResetAllDataWarningCaption;
+        private TranslationItem parameterPageDigitalIO;
+        private TranslationItem parameterPageDigitalIOAutomaticSaveActivate;
+        private TranslationItem parameterPageDigitalIOAutomaticSaveAfterTeach;
+        private TranslationItem parameterPageDigitalIODigitalOutputs;
+        private TranslationItem parameterPageDigitalIOFunction;
+        private TranslationItem parameterPageDigitalIONumber;
+        private TranslationItem parameterPageDirectModeComparator;
+        private TranslationItem parameterPageDirectModeParameter;
+        private TranslationItem parameterPageFieldbus;
+        private TranslationItem parameterPageFieldbusControlInterface;
+        private TranslationItem parameterPageFieldbusFactorGroup;
+        private TranslationItem parameterPageFieldbusFactorGroupCurrentExponents;
+        private TranslationItem parameterPageFieldbusFactorGroupExponentAcceleration;
+        private TranslationItem parameterPageFieldbusFactorGroupExponentPosition;
+        private TranslationItem parameterPageFieldbusFactorGroupExponentSmoothing;
+        private TranslationItem parameterPageFieldbusFactorGroupExponentVelocity;
+        private TranslationItem parameterPageFieldbusFactorGroupInterfaceUnit;
+        private TranslationItem parameterPageFieldbusFactorGroupNormed;
+        private TranslationItem parameterPageFieldbusFactorGroupProject;
+        private TranslationItem parameterPageFieldbusModbusPort;
+        private TranslationItem parameterPageFieldbusModbusTimeout;
+        private TranslationItem parameterPageFieldbusOperationParameters;
+        private TranslationItem parameterPageFieldbusOperationParametersCurrentSettings;
+        private TranslationItem parameterPageFieldbusOperationParametersParameter;
+        private TranslationItem parameterPageFieldbusOperationParametersProfile;
+        private TranslationItem parameterPageMotorDataBrakeControl;
+        private TranslationItem parameterPageMotorDataMaximumCurrentExceeded;
+        private TranslationItem parameterPageMotorDataMotorOperation;
+        private TranslationItem parameterPageMotorDataMotorOperationHoldForce;
+        private TranslationItem parameterPageMotorDataMotorOperationMaximumCurrent;
+        private TranslationItem parameterPageMotorDataMotorOperationMessages;
+        private TranslationItem parameterPageMotorDataMotorOperationModeControlled;
+        private TranslationItem parameterPageMotorDataMotorOperationModeOperated;
+        private TranslationItem parameterPageMotorDataMotorOperationMotorCurrent;
+        private TranslationItem parameterPageMotorDataMotorOperationUnderVoltage;
+        private TranslationItem parameterPageMotorDataMotorOperationWarning;
+        private TranslationItem parameterPageTrace;
+        private TranslationItem parameterPageTraceConfiguration;
+        private TranslationItem pluginName;
         public TranslationItem CommonAxis
         {
             get { return commonAxis; }
@@ -4394,6 +4551,791 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return userControlCmmoBaseTestModeUserControlUndockedMessage; }
         }
 
+        public TranslationItem DeviceTypeCmmo
+        {
+            get { return deviceTypeCmmo; }
+        }
+
+        public TranslationItem DeviceTypeEmca
+        {
+            get { return deviceTypeEmca; }
+        }
+
+        public TranslationItem DeviceTypeUnknown
+        {
+            get { return deviceTypeUnknown; }
+        }
+
+        public TranslationItem DialogConfigurationWizardControllerConfigurationTitle
+        {
+            get { return dialogConfigurationWizardControllerConfigurationTitle; }
+        }
+
+        public TranslationItem DialogErrorMessagesDeviceIdentificationFailed
+        {
+            get { return dialogErrorMessagesDeviceIdentificationFailed; }
+        }
+
+        public TranslationItem DialogErrorMessagesExportDeviceData
+        {
+            get { return dialogErrorMessagesExportDeviceData; }
+        }
+
+        public TranslationItem DialogErrorMessagesExportDeviceDataEmptyProject
+        {
+            get { return dialogErrorMessagesExportDeviceDataEmptyProject; }
+        }
+
+        public TranslationItem DialogErrorMessagesExportDeviceDataInvalidData
+        {
+            get { return dialogErrorMessagesExportDeviceDataInvalidData; }
+        }
+
+        public TranslationItem DialogFirmwareOutdatedMessage
+        {
+            get { return dialogFirmwareOutdatedMessage; }
+        }
+
+        public TranslationItem DialogFirmwareOutdatedTitle
+        {
+            get { return dialogFirmwareOutdatedTitle; }
+        }
+
+        public TranslationItem EnumAxisOptionsInputTypesSpecialClosed
+        {
+            get { return enumAxisOptionsInputTypesSpecialClosed; }
+        }
+
+        public TranslationItem EnumAxisOptionsInputTypesSpecialNone
+        {
+            get { return enumAxisOptionsInputTypesSpecialNone; }
+        }
+
+        public TranslationItem EnumAxisOptionsInputTypesSpecialOpen
+        {
+            get { return enumAxisOptionsInputTypesSpecialOpen; }
+        }
+
+        public TranslationItem EnumDigitalOutputMappingComparatorsNode
+        {
+            get { return enumDigitalOutputMappingComparatorsNode; }
+        }
+
+        public TranslationItem EnumDigitalOutputMappingErrorWarningsNode
+        {
+            get { return enumDigitalOutputMappingErrorWarningsNode; }
+        }
+
+        public TranslationItem EnumDigitalOutputMappingHomingNode
+        {
+            get { return enumDigitalOutputMappingHomingNode; }
+        }
+
+        public TranslationItem EnumDigitalOutputMappingInactive
+        {
+            get { return enumDigitalOutputMappingInactive; }
+        }
+
+        public TranslationItem EnumDigitalOutputMappingMotionNode
+        {
+            get { return enumDigitalOutputMappingMotionNode; }
+        }
+
+        public TranslationItem EnumDigitalOutputMappingOutputHigh
+        {
+            get { return enumDigitalOutputMappingOutputHigh; }
+        }
+
+        public TranslationItem EnumDigitalOutputMappingOutputLow
+        {
+            get { return enumDigitalOutputMappingOutputLow; }
+        }
+
+        public TranslationItem MenuCommandGenerationElgrParameterFiles
+        {
+            get { return menuCommandGenerationElgrParameterFiles; }
+        }
+
+        public TranslationItem MenuCommandGenerationEpcoParameterFiles
+        {
+            get { return menuCommandGenerationEpcoParameterFiles; }
+        }
+
+        public TranslationItem MenuCommandGenerationErmoParameterFiles
+        {
+            get { return menuCommandGenerationErmoParameterFiles; }
+        }
+
+        public TranslationItem OnlinePageDiagnosis
+        {
+            get { return onlinePageDiagnosis; }
+        }
+
+        public TranslationItem OnlinePageDigitalIO
+        {
+            get { return onlinePageDigitalIO; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputs
+        {
+            get { return onlinePageDigitalIOInputs; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsBrakeControl
+        {
+            get { return onlinePageDigitalIOInputsBrakeControl; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsControlEnable
+        {
+            get { return onlinePageDigitalIOInputsControlEnable; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsControlEnableLKP
+        {
+            get { return onlinePageDigitalIOInputsControlEnableLKP; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsFailureReset
+        {
+            get { return onlinePageDigitalIOInputsFailureReset; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsHoming
+        {
+            get { return onlinePageDigitalIOInputsHoming; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsJogNegative
+        {
+            get { return onlinePageDigitalIOInputsJogNegative; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsJogPositive
+        {
+            get { return onlinePageDigitalIOInputsJogPositive; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsMode
+        {
+            get { return onlinePageDigitalIOInputsMode; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsSetSelection1
+        {
+            get { return onlinePageDigitalIOInputsSetSelection1; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsSetSelection16
+        {
+            get { return onlinePageDigitalIOInputsSetSelection16; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsSetSelection2
+        {
+            get { return onlinePageDigitalIOInputsSetSelection2; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsSetSelection4
+        {
+            get { return onlinePageDigitalIOInputsSetSelection4; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsSetSelection8
+        {
+            get { return onlinePageDigitalIOInputsSetSelection8; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStartRecord1
+        {
+            get { return onlinePageDigitalIOInputsStartRecord1; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStartRecord2
+        {
+            get { return onlinePageDigitalIOInputsStartRecord2; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStartRecord3
+        {
+            get { return onlinePageDigitalIOInputsStartRecord3; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStartRecord4
+        {
+            get { return onlinePageDigitalIOInputsStartRecord4; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStartRecord5
+        {
+            get { return onlinePageDigitalIOInputsStartRecord5; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStartRecord6
+        {
+            get { return onlinePageDigitalIOInputsStartRecord6; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStartRecord7
+        {
+            get { return onlinePageDigitalIOInputsStartRecord7; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStartSetExecution
+        {
+            get { return onlinePageDigitalIOInputsStartSetExecution; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStop
+        {
+            get { return onlinePageDigitalIOInputsStop; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStopover
+        {
+            get { return onlinePageDigitalIOInputsStopover; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsTeachPosition
+        {
+            get { return onlinePageDigitalIOInputsTeachPosition; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputs
+        {
+            get { return onlinePageDigitalIOOutputs; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsAlarm
+        {
+            get { return onlinePageDigitalIOOutputsAlarm; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsConfigurable1
+        {
+            get { return onlinePageDigitalIOOutputsConfigurable1; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsConfigurable2
+        {
+            get { return onlinePageDigitalIOOutputsConfigurable2; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsInZone
+        {
+            get { return onlinePageDigitalIOOutputsInZone; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsMotionComplete
+        {
+            get { return onlinePageDigitalIOOutputsMotionComplete; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsOnMove
+        {
+            get { return onlinePageDigitalIOOutputsOnMove; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsOnPosition1
+        {
+            get { return onlinePageDigitalIOOutputsOnPosition1; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsOnPosition2
+        {
+            get { return onlinePageDigitalIOOutputsOnPosition2; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsOnPosition3
+        {
+            get { return onlinePageDigitalIOOutputsOnPosition3; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsOnPosition4
+        {
+            get { return onlinePageDigitalIOOutputsOnPosition4; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsOnPosition5
+        {
+            get { return onlinePageDigitalIOOutputsOnPosition5; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsOnPosition6
+        {
+            get { return onlinePageDigitalIOOutputsOnPosition6; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsOnPosition7
+        {
+            get { return onlinePageDigitalIOOutputsOnPosition7; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsReady
+        {
+            get { return onlinePageDigitalIOOutputsReady; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsReadyLKP
+        {
+            get { return onlinePageDigitalIOOutputsReadyLKP; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsReferenced
+        {
+            get { return onlinePageDigitalIOOutputsReferenced; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsStartAcknowledge
+        {
+            get { return onlinePageDigitalIOOutputsStartAcknowledge; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsStopped
+        {
+            get { return onlinePageDigitalIOOutputsStopped; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsTeachAcknowledge
+        {
+            get { return onlinePageDigitalIOOutputsTeachAcknowledge; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsTorqueLimitReached
+        {
+            get { return onlinePageDigitalIOOutputsTorqueLimitReached; }
+        }
+
+        public TranslationItem OnlinePageFhppMonitor
+        {
+            get { return onlinePageFhppMonitor; }
+        }
+
+        public TranslationItem OnlinePageManualMove
+        {
+            get { return onlinePageManualMove; }
+        }
+
+        public TranslationItem OnlinePageOperate
+        {
+            get { return onlinePageOperate; }
+        }
+
+        public TranslationItem OnlinePageOptimize
+        {
+            get { return onlinePageOptimize; }
+        }
+
+        public TranslationItem OnlinePagePermanentTrace
+        {
+            get { return onlinePagePermanentTrace; }
+        }
+
+        public TranslationItem OnlinePageTerminal
+        {
+            get { return onlinePageTerminal; }
+        }
+
+        public TranslationItem ParameterPageApplicationData
+        {
+            get { return parameterPageApplicationData; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataComparators
+        {
+            get { return parameterPageApplicationDataComparators; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataControlInterface
+        {
+            get { return parameterPageApplicationDataControlInterface; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataControlProfile
+        {
+            get { return parameterPageApplicationDataControlProfile; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataEnvironment
+        {
+            get { return parameterPageApplicationDataEnvironment; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataFunctions
+        {
+            get { return parameterPageApplicationDataFunctions; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataInverseRotationPolarity
+        {
+            get { return parameterPageApplicationDataInverseRotationPolarity; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataLoad
+        {
+            get { return parameterPageApplicationDataLoad; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataOperationModes
+        {
+            get { return parameterPageApplicationDataOperationModes; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataSettings
+        {
+            get { return parameterPageApplicationDataSettings; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataUseAsymmetricRampGenerator
+        {
+            get { return parameterPageApplicationDataUseAsymmetricRampGenerator; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataUseForceComparators
+        {
+            get { return parameterPageApplicationDataUseForceComparators; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataUsePositionComparators
+        {
+            get { return parameterPageApplicationDataUsePositionComparators; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataUseRecordSequence
+        {
+            get { return parameterPageApplicationDataUseRecordSequence; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataUseTimeComparators
+        {
+            get { return parameterPageApplicationDataUseTimeComparators; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataUseVelocityComparators
+        {
+            get { return parameterPageApplicationDataUseVelocityComparators; }
+        }
+
+        public TranslationItem ParameterPageApplicationDataWarningText
+        {
+            get { return parameterPageApplicationDataWarningText; }
+        }
+
+        public TranslationItem ParameterPageAxisLimits
+        {
+            get { return parameterPageAxisLimits; }
+        }
+
+        public TranslationItem ParameterPageAxisOptionsHomingSwitchType
+        {
+            get { return parameterPageAxisOptionsHomingSwitchType; }
+        }
+
+        public TranslationItem ParameterPageClosedLoop
+        {
+            get { return parameterPageClosedLoop; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopActualVelocityFilter
+        {
+            get { return parameterPageClosedLoopActualVelocityFilter; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopApplicationData
+        {
+            get { return parameterPageClosedLoopApplicationData; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopCalculate
+        {
+            get { return parameterPageClosedLoopCalculate; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopClosedLoopCalculation
+        {
+            get { return parameterPageClosedLoopClosedLoopCalculation; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopCorrectionVelocity
+        {
+            get { return parameterPageClosedLoopCorrectionVelocity; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopCurrentControl
+        {
+            get { return parameterPageClosedLoopCurrentControl; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopGain
+        {
+            get { return parameterPageClosedLoopGain; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopHard
+        {
+            get { return parameterPageClosedLoopHard; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopInertiaRatio
+        {
+            get { return parameterPageClosedLoopInertiaRatio; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopMedium
+        {
+            get { return parameterPageClosedLoopMedium; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopPositionControl
+        {
+            get { return parameterPageClosedLoopPositionControl; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopSoft
+        {
+            get { return parameterPageClosedLoopSoft; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopTimeConstant
+        {
+            get { return parameterPageClosedLoopTimeConstant; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopToolTipCalculate
+        {
+            get { return parameterPageClosedLoopToolTipCalculate; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopVelocityControl
+        {
+            get { return parameterPageClosedLoopVelocityControl; }
+        }
+
+        public TranslationItem ParameterPageClosedLoopWarning
+        {
+            get { return parameterPageClosedLoopWarning; }
+        }
+
+        public TranslationItem ParameterPageConfiguration
+        {
+            get { return parameterPageConfiguration; }
+        }
+
+        public TranslationItem ParameterPageConfigurationComboPanelControllerType
+        {
+            get { return parameterPageConfigurationComboPanelControllerType; }
+        }
+
+        public TranslationItem ParameterPageConfigurationGroupBoxController
+        {
+            get { return parameterPageConfigurationGroupBoxController; }
+        }
+
+        public TranslationItem ParameterPageConfigurationResetAllDataWarning
+        {
+            get { return parameterPageConfigurationResetAllDataWarning; }
+        }
+
+        public TranslationItem ParameterPageConfigurationResetAllDataWarningCaption
+        {
+            get { return parameterPageConfigurationResetAllDataWarningCaption; }
+        }
+
+        public TranslationItem ParameterPageDigitalIO
+        {
+            get { return parameterPageDigitalIO; }
+        }
+
+        public TranslationItem ParameterPageDigitalIOAutomaticSaveActivate
+        {
+            get { return parameterPageDigitalIOAutomaticSaveActivate; }
+        }
+
+        public TranslationItem ParameterPageDigitalIOAutomaticSaveAfterTeach
+        {
+            get { return parameterPageDigitalIOAutomaticSaveAfterTeach; }
+        }
+
+        public TranslationItem ParameterPageDigitalIODigitalOutputs
+        {
+            get { return parameterPageDigitalIODigitalOutputs; }
+        }
+
+        public TranslationItem ParameterPageDigitalIOFunction
+        {
+            get { return parameterPageDigitalIOFunction; }
+        }
+
+        public TranslationItem ParameterPageDigitalIONumber
+        {
+            get { return parameterPageDigitalIONumber; }
+        }
+
+        public TranslationItem ParameterPageDirectModeComparator
+        {
+            get { return parameterPageDirectModeComparator; }
+        }
+
+        public TranslationItem ParameterPageDirectModeParameter
+        {
+            get { return parameterPageDirectModeParameter; }
+        }
+
+        public TranslationItem ParameterPageFieldbus
+        {
+            get { return parameterPageFieldbus; }
+        }
+
+        public TranslationItem ParameterPageFieldbusControlInterface
+        {
+            get { return parameterPageFieldbusControlInterface; }
+        }
+
+        public TranslationItem ParameterPageFieldbusFactorGroup
+        {
+            get { return parameterPageFieldbusFactorGroup; }
+        }
+
+        public TranslationItem ParameterPageFieldbusFactorGroupCurrentExponents
+        {
+            get { return parameterPageFieldbusFactorGroupCurrentExponents; }
+        }
+
+        public TranslationItem ParameterPageFieldbusFactorGroupExponentAcceleration
+        {
+            get { return parameterPageFieldbusFactorGroupExponentAcceleration; }
+        }
+
+        public TranslationItem ParameterPageFieldbusFactorGroupExponentPosition
+        {
+            get { return parameterPageFieldbusFactorGroupExponentPosition; }
+        }
+
+        public TranslationItem ParameterPageFieldbusFactorGroupExponentSmoothing
+        {
+            get { return parameterPageFieldbusFactorGroupExponentSmoothing; }
+        }
+
+        public TranslationItem ParameterPageFieldbusFactorGroupExponentVelocity
+        {
+            get { return parameterPageFieldbusFactorGroupExponentVelocity; }
+        }
+
+        public TranslationItem ParameterPageFieldbusFactorGroupInterfaceUnit
+        {
+            get { return parameterPageFieldbusFactorGroupInterfaceUnit; }
+        }
+
+        public TranslationItem ParameterPageFieldbusFactorGroupNormed
+        {
+            get { return parameterPageFieldbusFactorGroupNormed; }
+        }
+
+        public TranslationItem ParameterPageFieldbusFactorGroupProject
+        {
+            get { return parameterPageFieldbusFactorGroupProject; }
+        }
+
+        public TranslationItem ParameterPageFieldbusModbusPort
+        {
+            get { return parameterPageFieldbusModbusPort; }
+        }
+
+        public TranslationItem ParameterPageFieldbusModbusTimeout
+        {
+            get { return parameterPageFieldbusModbusTimeout; }
+        }
+
+        public TranslationItem ParameterPageFieldbusOperationParameters
+        {
+            get { return parameterPageFieldbusOperationParameters; }
+        }
+
+        public TranslationItem ParameterPageFieldbusOperationParametersCurrentSettings
+        {
+            get { return parameterPageFieldbusOperationParametersCurrentSettings; }
+        }
+
+        public TranslationItem ParameterPageFieldbusOperationParametersParameter
+        {
+            get { return parameterPageFieldbusOperationParametersParameter; }
+        }
+
+        public TranslationItem ParameterPageFieldbusOperationParametersProfile
+        {
+            get { return parameterPageFieldbusOperationParametersProfile; }
+        }
+
+        public TranslationItem ParameterPageMotorDataBrakeControl
+        {
+            get { return parameterPageMotorDataBrakeControl; }
+        }
+
+        public TranslationItem ParameterPageMotorDataMaximumCurrentExceeded
+        {
+            get { return parameterPageMotorDataMaximumCurrentExceeded; }
+        }
+
+        public TranslationItem ParameterPageMotorDataMotorOperation
+        {
+            get { return parameterPageMotorDataMotorOperation; }
+        }
+
+        public TranslationItem ParameterPageMotorDataMotorOperationHoldForce
+        {
+            get { return parameterPageMotorDataMotorOperationHoldForce; }
+        }
+
+        public TranslationItem ParameterPageMotorDataMotorOperationMaximumCurrent
+        {
+            get { return parameterPageMotorDataMotorOperationMaximumCurrent; }
+        }
+
+        public TranslationItem ParameterPageMotorDataMotorOperationMessages
+        {
+            get { return parameterPageMotorDataMotorOperationMessages; }
+        }
+
+        public TranslationItem ParameterPageMotorDataMotorOperationModeControlled
+        {
+            get { return parameterPageMotorDataMotorOperationModeControlled; }
+        }
+
+        public TranslationItem ParameterPageMotorDataMotorOperationModeOperated
+        {
+            get { return parameterPageMotorDataMotorOperationModeOperated; }
+        }
+
+        public TranslationItem ParameterPageMotorDataMotorOperationMotorCurrent
+        {
+            get { return parameterPageMotorDataMotorOperationMotorCurrent; }
+        }
+
+        public TranslationItem ParameterPageMotorDataMotorOperationUnderVoltage
+        {
+            get { return parameterPageMotorDataMotorOperationUnderVoltage; }
+        }
+
+        public TranslationItem ParameterPageMotorDataMotorOperationWarning
+        {
+            get { return parameterPageMotorDataMotorOperationWarning; }
+        }
+
+        public TranslationItem ParameterPageTrace
+        {
+            get { return parameterPageTrace; }
+        }
+
+        public TranslationItem ParameterPageTraceConfiguration
+        {
+            get { return parameterPageTraceConfiguration; }
+        }
+
+        public TranslationItem PluginName
+        {
+            get { return pluginName; }
+        }
+
         private void Init()
         {
             commonAxis = CreateItem("CommonAxis");
@@ -5417,6 +6359,163 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             wizardStepsZalleviaRotativeAxisConfigurationUnlimited = CreateItem("WizardStepsZalleviaRotativeAxisConfigurationUnlimited");
             wizardStepsZalleviaRotativeAxisConfigurationVariant = CreateItem("WizardStepsZalleviaRotativeAxisConfigurationVariant");
             wizardStepsZalleviaRotativeAxisConfigurationWorkingStroke = CreateItem("WizardStepsZalleviaRotativeAxisConfigurationWorkingStroke");
+            deviceTypeCmmo = CreateItem("DeviceTypeCmmo");
+            deviceTypeEmca = CreateItem("DeviceTypeEmca");
+            deviceTypeUnknown = CreateItem("DeviceTypeUnknown");
+            dialogConfigurationWizardControllerConfigurationTitle = CreateItem("DialogConfigurationWizardControllerConfigurationTitle");
+            dialogErrorMessagesDeviceIdentificationFailed = CreateItem("DialogErrorMessagesDeviceIdentificationFailed");
+            dialogErrorMessagesExportDeviceData = CreateItem("DialogErrorMessagesExportDeviceData");
+            dialogErrorMessagesExportDeviceDataEmptyProject = CreateItem("DialogErrorMessagesExportDeviceDataEmptyProject");
+            dialogErrorMessagesExportDeviceDataInvalidData = CreateItem("DialogErrorMessagesExportDeviceDataInvalidData");
+            dialogFirmwareOutdatedMessage = CreateItem("DialogFirmwareOutdatedMessage");
+            dialogFirmwareOutdatedTitle = CreateItem("DialogFirmwareOutdatedTitle");
+            enumAxisOptionsInputTypesSpecialClosed = CreateItem("EnumAxisOptionsInputTypesSpecialClosed");
+            enumAxisOptionsInputTypesSpecialNone = CreateItem("EnumAxisOptionsInputTypesSpecialNone");
+            enumAxisOptionsInputTypesSpecialOpen = CreateItem("EnumAxisOptionsInputTypesSpecialOpen");
+            enumDigitalOutputMappingComparatorsNode = CreateItem("EnumDigitalOutputMappingComparatorsNode");
+            enumDigitalOutputMappingErrorWarningsNode = CreateItem("EnumDigitalOutputMappingErrorWarningsNode");
+            enumDigitalOutputMappingHomingNode = CreateItem("EnumDigitalOutputMappingHomingNode");
+            enumDigitalOutputMappingInactive = CreateItem("EnumDigitalOutputMappingInactive");
+            enumDigitalOutputMappingMotionNode = CreateItem("EnumDigitalOutputMappingMotionNode");
+            enumDigitalOutputMappingOutputHigh = CreateItem("EnumDigitalOutputMappingOutputHigh");
+            enumDigitalOutputMappingOutputLow = CreateItem("EnumDigitalOutputMappingOutputLow");
+            menuCommandGenerationElgrParameterFiles = CreateItem("MenuCommandGenerationElgrParameterFiles");
+            menuCommandGenerationEpcoParameterFiles = CreateItem("MenuCommandGenerationEpcoParameterFiles");
+            menuCommandGenerationErmoParameterFiles = CreateItem("MenuCommandGenerationErmoParameterFiles");
+            onlinePageDiagnosis = CreateItem("OnlinePageDiagnosis");
+            onlinePageDigitalIO = CreateItem("OnlinePageDigitalIO");
+            onlinePageDigitalIOInputs = CreateItem("OnlinePageDigitalIOInputs");
+            onlinePageDigitalIOInputsBrakeControl = CreateItem("OnlinePageDigitalIOInputsBrakeControl");
+            onlinePageDigitalIOInputsControlEnable = CreateItem("OnlinePageDigitalIOInputsControlEnable");
+            onlinePageDigitalIOInputsControlEnableLKP = CreateItem("OnlinePageDigitalIOInputsControlEnableLKP");
+            onlinePageDigitalIOInputsFailureReset = CreateItem("OnlinePageDigitalIOInputsFailureReset");
+            onlinePageDigitalIOInputsHoming = CreateItem("OnlinePageDigitalIOInputsHoming");
+            onlinePageDigitalIOInputsJogNegative = CreateItem("OnlinePageDigitalIOInputsJogNegative");
+            onlinePageDigitalIOInputsJogPositive = CreateItem("OnlinePageDigitalIOInputsJogPositive");
+            onlinePageDigitalIOInputsMode = CreateItem("OnlinePageDigitalIOInputsMode");
+            onlinePageDigitalIOInputsSetSelection1 = CreateItem("OnlinePageDigitalIOInputsSetSelection1");
+            onlinePageDigitalIOInputsSetSelection16 = CreateItem("OnlinePageDigitalIOInputsSetSelection16");
+            onlinePageDigitalIOInputsSetSelection2 = CreateItem("OnlinePageDigitalIOInputsSetSelection2");
+            onlinePageDigitalIOInputsSetSelection4 = CreateItem("OnlinePageDigitalIOInputsSetSelection4");
+            onlinePageDigitalIOInputsSetSelection8 = CreateItem("OnlinePageDigitalIOInputsSetSelection8");
+            onlinePageDigitalIOInputsStartRecord1 = CreateItem("OnlinePageDigitalIOInputsStartRecord1");
+            onlinePageDigitalIOInputsStartRecord2 = CreateItem("OnlinePageDigitalIOInputsStartRecord2");
+            onlinePageDigitalIOInputsStartRecord3 = CreateItem("OnlinePageDigitalIOInputsStartRecord3");
+            onlinePageDigitalIOInputsStartRecord4 = CreateItem("OnlinePageDigitalIOInputsStartRecord4");
+            onlinePageDigitalIOInputsStartRecord5 = CreateItem("OnlinePageDigitalIOInputsStartRecord5");
+            onlinePageDigitalIOInputsStartRecord6 = CreateItem("OnlinePageDigitalIOInputsStartRecord6");
+            onlinePageDigitalIOInputsStartRecord7 = CreateItem("OnlinePageDigitalIOInputsStartRecord7");
+            onlinePageDigitalIOInputsStartSetExecution = CreateItem("OnlinePageDigitalIOInputsStartSetExecution");
+            onlinePageDigitalIOInputsStop = CreateItem("OnlinePageDigitalIOInputsStop");
+            onlinePageDigitalIOInputsStopover = CreateItem("OnlinePageDigitalIOInputsStopover");
+            onlinePageDigitalIOInputsTeachPosition = CreateItem("OnlinePageDigitalIOInputsTeachPosition");
+            onlinePageDigitalIOOutputs = CreateItem("OnlinePageDigitalIOOutputs");
+            onlinePageDigitalIOOutputsAlarm = CreateItem("OnlinePageDigitalIOOutputsAlarm");
+            onlinePageDigitalIOOutputsConfigurable1 = CreateItem("OnlinePageDigitalIOOutputsConfigurable1");
+            onlinePageDigitalIOOutputsConfigurable2 = CreateItem("OnlinePageDigitalIOOutputsConfigurable2");
+            onlinePageDigitalIOOutputsInZone = CreateItem("OnlinePageDigitalIOOutputsInZone");
+            onlinePageDigitalIOOutputsMotionComplete = CreateItem("OnlinePageDigitalIOOutputsMotionComplete");
+            onlinePageDigitalIOOutputsOnMove = CreateItem("OnlinePageDigitalIOOutputsOnMove");
+            onlinePageDigitalIOOutputsOnPosition1 = CreateItem("OnlinePageDigitalIOOutputsOnPosition1");
+            onlinePageDigitalIOOutputsOnPosition2 = CreateItem("OnlinePageDigitalIOOutputsOnPosition2");
+            onlinePageDigitalIOOutputsOnPosition3 = CreateItem("OnlinePageDigitalIOOutputsOnPosition3");
+            onlinePageDigitalIOOutputsOnPosition4 = CreateItem("OnlinePageDigitalIOOutputsOnPosition4");
+            onlinePageDigitalIOOutputsOnPosition5 = CreateItem("OnlinePageDigitalIOOutputsOnPosition5");
+            onlinePageDigitalIOOutputsOnPosition6 = CreateItem("OnlinePageDigitalIOOutputsOnPosition6");
+            onlinePageDigitalIOOutputsOnPosition7 = CreateItem("OnlinePageDigitalIOOutputsOnPosition7");
+            onlinePageDigitalIOOutputsReady = CreateItem("OnlinePageDigitalIOOutputsReady");
+            onlinePageDigitalIOOutputsReadyLKP = CreateItem("OnlinePageDigitalIOOutputsReadyLKP");
+            onlinePageDigitalIOOutputsReferenced = CreateItem("OnlinePageDigitalIOOutputsReferenced");
+            onlinePageDigitalIOOutputsStartAcknowledge = CreateItem("OnlinePageDigitalIOOutputsStartAcknowledge");
+            onlinePageDigitalIOOutputsStopped = CreateItem("OnlinePageDigitalIOOutputsStopped");
+            onlinePageDigitalIOOutputsTeachAcknowledge = CreateItem("OnlinePageDigitalIOOutputsTeachAcknowledge");
+            onlinePageDigitalIOOutputsTorqueLimitReached = CreateItem("OnlinePageDigitalIOOutputsTorqueLimitReached");
+            onlinePageFhppMonitor = CreateItem("OnlinePageFhppMonitor");
+            onlinePageManualMove = CreateItem("OnlinePageManualMove");
+            onlinePageOperate = CreateItem("OnlinePageOperate");
+            onlinePageOptimize = CreateItem("OnlinePageOptimize");
+            onlinePagePermanentTrace = CreateItem("OnlinePagePermanentTrace");
+            onlinePageTerminal = CreateItem("OnlinePageTerminal");
+            parameterPageApplicationData = CreateItem("ParameterPageApplicationData");
+            parameterPageApplicationDataComparators = CreateItem("ParameterPageApplicationDataComparators");
+            parameterPageApplicationDataControlInterface = CreateItem("ParameterPageApplicationDataControlInterface");
+            parameterPageApplicationDataControlProfile = CreateItem("ParameterPageApplicationDataControlProfile");
+            parameterPageApplicationDataEnvironment = CreateItem("ParameterPageApplicationDataEnvironment");
+            parameterPageApplicationDataFunctions = CreateItem("ParameterPageApplicationDataFunctions");
+            parameterPageApplicationDataInverseRotationPolarity = CreateItem("ParameterPageApplicationDataInverseRotationPolarity");
+            parameterPageApplicationDataLoad = CreateItem("ParameterPageApplicationDataLoad");
+            parameterPageApplicationDataOperationModes = CreateItem("ParameterPageApplicationDataOperationModes");
+            parameterPageApplicationDataSettings = CreateItem("ParameterPageApplicationDataSettings");
+            parameterPageApplicationDataUseAsymmetricRampGenerator = CreateItem("ParameterPageApplicationDataUseAsymmetricRampGenerator");
+            parameterPageApplicationDataUseForceComparators = CreateItem("ParameterPageApplicationDataUseForceComparators");
+            parameterPageApplicationDataUsePositionComparators = CreateItem("ParameterPageApplicationDataUsePositionComparators");
+            parameterPageApplicationDataUseRecordSequence = CreateItem("ParameterPageApplicationDataUseRecordSequence");
+            parameterPageApplicationDataUseTimeComparators = CreateItem("ParameterPageApplicationDataUseTimeComparators");
+            parameterPageApplicationDataUseVelocityComparators = CreateItem("ParameterPageApplicationDataUseVelocityComparators");
+            parameterPageApplicationDataWarningText = CreateItem("ParameterPageApplicationDataWarningText");
+            parameterPageAxisLimits = CreateItem("ParameterPageAxisLimits");
+            parameterPageAxisOptionsHomingSwitchType = CreateItem("ParameterPageAxisOptionsHomingSwitchType");
+            parameterPageClosedLoop = CreateItem("ParameterPageClosedLoop");
+            parameterPageClosedLoopActualVelocityFilter = CreateItem("ParameterPageClosedLoopActualVelocityFilter");
+            parameterPageClosedLoopApplicationData = CreateItem("ParameterPageClosedLoopApplicationData");
+            parameterPageClosedLoopCalculate = CreateItem("ParameterPageClosedLoopCalculate");
+            parameterPageClosedLoopClosedLoopCalculation = CreateItem("ParameterPageClosedLoopClosedLoopCalculation");
+            parameterPageClosedLoopCorrectionVelocity = CreateItem("ParameterPageClosedLoopCorrectionVelocity");
+            parameterPageClosedLoopCurrentControl = CreateItem("ParameterPageClosedLoopCurrentControl");
+            parameterPageClosedLoopGain = CreateItem("ParameterPageClosedLoopGain");
+            parameterPageClosedLoopHard = CreateItem("ParameterPageClosedLoopHard");
+            parameterPageClosedLoopInertiaRatio = CreateItem("ParameterPageClosedLoopInertiaRatio");
+            parameterPageClosedLoopMedium = CreateItem("ParameterPageClosedLoopMedium");
+            parameterPageClosedLoopPositionControl = CreateItem("ParameterPageClosedLoopPositionControl");
+            parameterPageClosedLoopSoft = CreateItem("ParameterPageClosedLoopSoft");
+            parameterPageClosedLoopTimeConstant = CreateItem("ParameterPageClosedLoopTimeConstant");
+            parameterPageClosedLoopToolTipCalculate = CreateItem("ParameterPageClosedLoopToolTipCalculate");
+            parameterPageClosedLoopVelocityControl = CreateItem("ParameterPageClosedLoopVelocityControl");
+            parameterPageClosedLoopWarning = CreateItem("ParameterPageClosedLoopWarning");
+            parameterPageConfiguration = CreateItem("ParameterPageConfiguration");
+            parameterPageConfigurationComboPanelControllerType = CreateItem("ParameterPageConfigurationComboPanelControllerType");
+            parameterPageConfigurationGroupBoxController = CreateItem("ParameterPageConfigurationGroupBoxController");
+            parameterPageConfigurationResetAllDataWarning = CreateItem("ParameterPageConfigurationResetAllDataWarning");
+            parameterPageConfigurationResetAllDataWarningCaption = CreateItem("ParameterPageConfigurationResetAllDataWarningCaption");
+            parameterPageDigitalIO = CreateItem("ParameterPageDigitalIO");
+            parameterPageDigitalIOAutomaticSaveActivate = CreateItem("ParameterPageDigitalIOAutomaticSaveActivate");
+            parameterPageDigitalIOAutomaticSaveAfterTeach = CreateItem("ParameterPageDigitalIOAutomaticSaveAfterTeach");
+            parameterPageDigitalIODigitalOutputs = CreateItem("ParameterPageDigitalIODigitalOutputs");
+            parameterPageDigitalIOFunction = CreateItem("ParameterPageDigitalIOFunction");
+            parameterPageDigitalIONumber = CreateItem("ParameterPageDigitalIONumber");
+            parameterPageDirectModeComparator = CreateItem("ParameterPageDirectModeComparator");
+            parameterPageDirectModeParameter = CreateItem("ParameterPageDirectModeParameter");
+            parameterPageFieldbus = CreateItem("ParameterPageFieldbus");
+            parameterPageFieldbusControlInterface = CreateItem("ParameterPageFieldbusControlInterface");
+            parameterPageFieldbusFactorGroup = CreateItem("ParameterPageFieldbusFactorGroup");
+            parameterPageFieldbusFactorGroupCurrentExponents = CreateItem("ParameterPageFieldbusFactorGroupCurrentExponents");
+            parameterPageFieldbusFactorGroupExponentAcceleration = CreateItem("ParameterPageFieldbusFactorGroupExponentAcceleration");
+            parameterPageFieldbusFactorGroupExponentPosition = CreateItem("ParameterPageFieldbusFactorGroupExponentPosition");
+            parameterPageFieldbusFactorGroupExponentSmoothing = CreateItem("ParameterPageFieldbusFactorGroupExponentSmoothing");
+            parameterPageFieldbusFactorGroupExponentVelocity = CreateItem("ParameterPageFieldbusFactorGroupExponentVelocity");
+            parameterPageFieldbusFactorGroupInterfaceUnit = CreateItem("ParameterPageFieldbusFactorGroupInterfaceUnit");
+            parameterPageFieldbusFactorGroupNormed = CreateItem("ParameterPageFieldbusFactorGroupNormed");
+            parameterPageFieldbusFactorGroupProject = CreateItem("ParameterPageFieldbusFactorGroupProject");
+            parameterPageFieldbusModbusPort = CreateItem("ParameterPageFieldbusModbusPort");
+            parameterPageFieldbusModbusTimeout = CreateItem("ParameterPageFieldbusModbusTimeout");
+            parameterPageFieldbusOperationParameters = CreateItem("ParameterPageFieldbusOperationParameters");
+            parameterPageFieldbusOperationParametersCurrentSettings = CreateItem("ParameterPageFieldbusOperationParametersCurrentSettings");
+            parameterPageFieldbusOperationParametersParameter = CreateItem("ParameterPageFieldbusOperationParametersParameter");
+            parameterPageFieldbusOperationParametersProfile = CreateItem("ParameterPageFieldbusOperationParametersProfile");
+            parameterPageMotorDataBrakeControl = CreateItem("ParameterPageMotorDataBrakeControl");
+            parameterPageMotorDataMaximumCurrentExceeded = CreateItem("ParameterPageMotorDataMaximumCurrentExceeded");
+            parameterPageMotorDataMotorOperation = CreateItem("ParameterPageMotorDataMotorOperation");
+            parameterPageMotorDataMotorOperationHoldForce = CreateItem("ParameterPageMotorDataMotorOperationHoldForce");
+            parameterPageMotorDataMotorOperationMaximumCurrent = CreateItem("ParameterPageMotorDataMotorOperationMaximumCurrent");
+            parameterPageMotorDataMotorOperationMessages = CreateItem("ParameterPageMotorDataMotorOperationMessages");
+            parameterPageMotorDataMotorOperationModeControlled = CreateItem("ParameterPageMotorDataMotorOperationModeControlled");
+            parameterPageMotorDataMotorOperationModeOperated = CreateItem("ParameterPageMotorDataMotorOperationModeOperated");
+            parameterPageMotorDataMotorOperationMotorCurrent = CreateItem("ParameterPageMotorDataMotorOperationMotorCurrent");
+            parameterPageMotorDataMotorOperationUnderVoltage = CreateItem("ParameterPageMotorDataMotorOperationUnderVoltage");
+            parameterPageMotorDataMotorOperationWarning = CreateItem("ParameterPageMotorDataMotorOperationWarning");
+            parameterPageTrace = CreateItem("ParameterPageTrace");
+            parameterPageTraceConfiguration = CreateItem("ParameterPageTraceConfiguration");
+            pluginName = CreateItem("PluginName");
         }
 
         /// <summary>Creates and adds the item of an ID; its text in each language is the ID.</summary>

@@ -18,6 +18,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
     {
         PreliminaryControl,
         FieldWeakening,
-        Normal
+        Normal,
+        // the CMMO-ST's name for the positioning (normal) operation
+        Position = Normal
     }
 }

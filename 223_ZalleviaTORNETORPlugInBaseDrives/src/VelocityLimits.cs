@@ -26,6 +26,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
                                          motor, MotorOperationMode.Normal);
         }
 
+        /// <summary>As GetMaximumVelocity(controller, motor, motorMode) for the motor of an axis (the drive's limit is the motor's).</summary>
+        public static double GetMaximumVelocity(Controller controller, Motor motor, MotorOperationMode motorMode, Axis axis)
+        {
+            return GetMaximumVelocity(controller, motor, motorMode);
+        }
+
         public static double GetMaximumVelocity(Controller controller, Motor motor, MotorOperationMode motorMode)
         {
             return VelocityLimits.GetMaximumVelocity(controller, ControllerOperationMode.Normal, 

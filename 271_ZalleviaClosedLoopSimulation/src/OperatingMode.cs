@@ -9,6 +9,8 @@ namespace Zallevia.ClosedLoopSimulation
         Operated,
         Nominal,
         Idealized,
-        TorqueModeWithCurrentRipple
+        TorqueModeWithCurrentRipple,
+        // the rotating open shaft the CMMO-ST's defaults simulate with
+        Rotatory
     }
 }

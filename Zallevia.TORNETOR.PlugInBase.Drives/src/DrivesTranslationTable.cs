@@ -8,6 +8,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     /// <summary>The translation table of a drive plug-in: the drive base's items and the plug-in's own ones.</summary>
     public class DrivesTranslationTable : Zallevia.EditorSDK.Translation.TranslationTable
     {
+        private readonly TranslationItem messageDialogWrongDevice;
+        private readonly TranslationItem messageDialogWrongDeviceTitle;
+        private readonly TranslationItem outputWindowsWrongDevice;
         private readonly TranslationItem actPosValueLabel;
         private readonly TranslationItem cITerminalFailure;
         private readonly TranslationItem cITerminalFailureTitle;
@@ -151,6 +154,24 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             Add(tooltipDemoModeRunSequence = new TranslationItem(new[] { "TooltipDemoModeRunSequence" }, "TooltipDemoModeRunSequence"));
             Add(warningTextFirmwareFileOverwrite = new TranslationItem(new[] { "WarningTextFirmwareFileOverwrite" }, "WarningTextFirmwareFileOverwrite"));
             Add(warningTextFirmwareFileOverwriteCaption = new TranslationItem(new[] { "WarningTextFirmwareFileOverwriteCaption" }, "WarningTextFirmwareFileOverwriteCaption"));
+            Add(messageDialogWrongDevice = new TranslationItem(new[] { "MessageDialogWrongDevice" }, "MessageDialogWrongDevice"));
+            Add(messageDialogWrongDeviceTitle = new TranslationItem(new[] { "MessageDialogWrongDeviceTitle" }, "MessageDialogWrongDeviceTitle"));
+            Add(outputWindowsWrongDevice = new TranslationItem(new[] { "OutputWindowsWrongDevice" }, "OutputWindowsWrongDevice"));
+        }
+
+        public TranslationItem MessageDialogWrongDevice
+        {
+            get { return messageDialogWrongDevice; }
+        }
+
+        public TranslationItem MessageDialogWrongDeviceTitle
+        {
+            get { return messageDialogWrongDeviceTitle; }
+        }
+
+        public TranslationItem OutputWindowsWrongDevice
+        {
+            get { return outputWindowsWrongDevice; }
         }
 
         public TranslationItem ActPosValueLabel

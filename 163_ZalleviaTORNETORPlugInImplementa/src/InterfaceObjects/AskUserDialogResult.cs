@@ -1,6 +1,10 @@
 // Written for this build from its callers (AskUserManager takes the answer of the ask-user dialog): the first commit holds
-// no declaration.
+// no declaration. It stands beside the dialog (UI.Dialogs), where the device plug-ins' configuration pages look for it.
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.InterfaceObjects
+{
+}
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
 {
     /// <summary>The user's answer to a change that resets other data: what to reset and whether the position table goes too.</summary>
     public class AskUserDialogResult
@@ -9,7 +13,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.InterfaceObjects
         {
             ResetAffectedPages,
             ResetAllPages,
-            Cancel
+            Cancel,
+            // the names the device plug-ins give them
+            Yes = ResetAffectedPages,
+            ResetData = ResetAffectedPages,
+            No = Cancel
         }
 
         public AskUserDialogResult(ResetActions resetAction, bool deletePositionTable)

@@ -51,6 +51,44 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             get;
         }
 
+        /// <summary>The plug-in's data manager (its database access beside the variables).</summary>
+        protected new CmmoBaseDataManager ServiceProvider
+        {
+            get { return (CmmoBaseDataManager)base.ServiceProvider; }
+        }
+
+        /// <summary>The CMMO plug-in the manager belongs to.</summary>
+        public new CmmoBasePlugIn Plugin
+        {
+            get { return (CmmoBasePlugIn)base.Plugin; }
+        }
+
+        /// <summary>Whether a device plug-in lets the base add its standard menu commands (a device plug-in adds its own instead).</summary>
+        protected bool InsertMenuCommands { get; set; } = true;
+
+        /// <summary>Whether a device plug-in lets the base add its developer menu commands.</summary>
+        protected bool InsertDeveloperMenuCommands { get; set; } = true;
+
+        /// <summary>The device plug-ins' menu commands that create parameter files of the EPCO, ELGR and ERMO axes.</summary>
+        protected PlugInMenuCommand MenuCommandEpcoParameterFileCreation { get; set; }
+
+        protected PlugInMenuCommand MenuCommandElgrParameterFileCreation { get; set; }
+
+        protected PlugInMenuCommand MenuCommandErmoParameterFileCreation { get; set; }
+
+        /// <summary>Colours the input box of a value panel (a limit exceeded: orange; else editable or not).</summary>
+        public static void ChangeTextBoxColorForControl(Control control, System.Drawing.Color color)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is TextBoxBase)
+                {
+                    child.BackColor = color;
+                }
+                ChangeTextBoxColorForControl(child, color);
+            }
+        }
+
         protected ICMMOBaseVarsT Params
         {
             get { return (ICMMOBaseVarsT)ServiceProvider.GlobalVariables; }

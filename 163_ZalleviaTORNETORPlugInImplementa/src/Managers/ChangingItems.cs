@@ -128,6 +128,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         /// <summary>
         /// The CAN open profile changes. 
         /// </summary>
-        CanOpenProfile
+        CanOpenProfile,
+        // the names the CMMO-ST plug-in gives them
+        ControllerId = Controller,
+        MotorId = Motor,
+        ControllerBusProtocol = BusProtocol,
+        ControllerBusProtocolToDIO = BusProtocolToDio,
+        ControllerBusProtocolFromDIO = BusProtocolFromDio,
+        AxisId = Axis,
+        AxisWorkingStroke = WorkingStroke,
+        AxisFeed = FeedConstant,
+        AxisExternalGear = ExternalGear,
+        AxisMountingKit = MountingKit
     }
 }

@@ -1158,6 +1158,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 		}
 
 		/// <summary>
+		/// Hands the device's control to the FHPP profile (the channel file's ActivateFhpp); false if the device refuses.
+		/// </summary>
+		protected bool TryToActivateFhpp()
+		{
+			try
+			{
+				this.ExecuteSyncMethod("ActivateFhpp");
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
 		/// Whether the firmware of the connected device can be used (checked after the plug-in version; the base takes
 		/// every firmware).
 		/// </summary>

@@ -63,6 +63,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         }
         public PlugInBase.Drives.DatabaseAccess.Domain.Motor Motor { get; private set; }
         public PlugInBase.Drives.DatabaseAccess.Domain.Axis Axis { get; private set; }
+        /// <summary>The motor gear of the configuration (null: none), loaded with the motor.</summary>
+        public PlugInBase.Drives.DatabaseAccess.Domain.Gear MotorGear { get; private set; }
         protected CalculatorFactory CalculatorFactory { get; }
         public DataChangeObserver DataChangeObserver { get; private set; }
 
@@ -84,6 +86,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         protected virtual SimulationResult ExecuteSimulation(int percent)
         {
             return SimulationResult.Failed;
+        }
+
+        /// <summary>
+        /// Detaches the handlers a device plug-in keeps on the rows of the record table while rows are moved (the base
+        /// keeps none).
+        /// </summary>
+        protected virtual void RemoveExtraLoadValueChangedEvents()
+        {
+        }
+
+        /// <summary>Attaches them again once the rows are in place.</summary>
+        protected virtual void AddExtraLoadValueChangedEvents()
+        {
         }
 
         /// <summary>Whether the closed-loop values must be calculated again (e.g. for an outdated firmware).</summary>
@@ -1365,6 +1380,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             // Controller is loaded on first use, and the lookup needs the repository factory
             // created in BeforeOpen.
             Motor = RepositoryFactory.GetMotorRepository().GetMotorById(Controller, Params.CmmoBase.Data.Configuration.Motor.TypeID.Value);
+            MotorGear = RepositoryFactory.GetMotorRepository().GetGearById(Params.CmmoBase.Data.Configuration.Motor.GearID.Value);
 
             //update parameters which are stored in database
             if (Motor != null)

@@ -22,6 +22,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
   {
     #region public static methods
 
+    /// <summary>The type code beginning of the EHMD rotary gripper modules (axis design and motor description).</summary>
+    public const string Ehmd = "EHMD";
+
+    /// <summary>The type code beginning of the EHMD modules with a gear (GE).</summary>
+    public const string EhmdGe = "EHMD-GE";
+
+    /// <summary>Whether the bus protocol runs the FHPP profile (the field buses; digital I/O and IO-Link don't).</summary>
+    public static bool IsFhppProfileActive( CMMOBaseVarsT.BusProtocolsEnum busProtocol )
+    {
+      switch ( busProtocol )
+      {
+        case CMMOBaseVarsT.BusProtocolsEnum.CO:
+        case CMMOBaseVarsT.BusProtocolsEnum.PB:
+        case CMMOBaseVarsT.BusProtocolsEnum.PN:
+        case CMMOBaseVarsT.BusProtocolsEnum.EC:
+        case CMMOBaseVarsT.BusProtocolsEnum.EP:
+          return true;
+        default:
+          return false;
+      }
+    }
+
     /// <summary>
     /// Whether a workspace length (mm) can be chosen in X for the EXCM size: from 50 up to 2000 for size 40, up to 1500
     /// for the others (the limits UpdateStrokeLimits gives the configuration wizard).

@@ -13,6 +13,23 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
   {
     #region Properties
 
+    public CmmoBasePrintManager()
+    {
+    }
+
+    /// <summary>The print manager of a device plug-in: its controller pattern and the folder of its family's files.</summary>
+    public CmmoBasePrintManager( string controllerPattern, string deviceFamilyPath )
+    {
+      ControllerPattern = controllerPattern;
+      DeviceFamilyPath = deviceFamilyPath;
+    }
+
+    /// <summary>The controller pattern of the plug-in that prints.</summary>
+    public string ControllerPattern { get; private set; }
+
+    /// <summary>The folder of the plug-in family's files.</summary>
+    public string DeviceFamilyPath { get; private set; }
+
     /// <summary>
     /// Get the parameters of the plug-in.
     /// </summary>

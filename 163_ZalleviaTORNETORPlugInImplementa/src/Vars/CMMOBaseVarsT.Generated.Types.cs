@@ -20,6 +20,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             IO = 6,
             Fieldbus = 7,
             BUSI = 8,
+            // the names the CMMO-ST plug-in gives them
+            DigitalIO = DigitalIo,
+            CAN = CANopen,
+            EtherCAT = 9,
+            NotAvailable = 10,
         }
 
         public enum ControlProfilesEnum
@@ -38,6 +43,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             DigitalIO = 11,
             DriveProfileEnLowPerformance = 12,
             DriveProfileEnHighPerformance = 13,
+            // the CMMO-ST plug-in's name for the positioning record profile
+            PositionRecording = PositioningRecord,
         }
 
         public enum DigitalOutputMappingEnum
@@ -130,6 +137,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             NAMUR = 4,
             ReferencingSwitch = 5,
             Specials = 6,
+            // the names the CMMO-ST plug-in gives them
+            AXISOPTIONS_INPUTTYPES_REFERENCINGSWITCH = ReferencingSwitch,
+            AXISOPTIONS_INPUTTYPES_LIMITSWITCH = 7,
         }
 
         public enum AxisOptionsInputTypesSpecialEnum
@@ -139,6 +149,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Closed = 2,
             HomingInactive = 3,
             NegativeLimitSwitch = 4,
+            // the names the CMMO-ST plug-in gives them
+            AXISOPTIONS_INPUTTYPESSPECIAL_NONE = None,
+            AXISOPTIONS_INPUTTYPESSPECIAL_OPEN = Open,
+            AXISOPTIONS_INPUTTYPESSPECIAL_CLOSED = Closed,
+            NotAssigned = None,
+            ToggleSwitchNormallyOpen = Open,
+            ToggleSwitchNormallyClosed = Closed,
         }
 
         public enum ControllerEnableLogicEnum
@@ -322,6 +339,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             IO = 284,
             Modbus_IO = 285,
             Internal_Profile = 286,
+            // the CMMO-ST plug-in's names: no bus protocol (digital I/O only) and a protocol not yet read
+            NotAvailable = DIO,
+            Undefined = Invalid,
         }
 
         public enum MotorOperationModesEnum
@@ -332,6 +352,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             ClosedLoop = 3,
             Current = 4,
             Position = 5,
+            // the names the CMMO-ST plug-in gives them
+            CurrentControl = Current,
+            eMOM_Closed_loop = ClosedLoop,
+            eMOM_Homing = 6,
         }
 
         public enum TraceDisplayModeEnum
@@ -530,6 +554,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Optimized = 3,
             Uploaded = 4,
             InvalidValues = 5,
+            // the names the CMMO-ST plug-in gives them
+            eCDM_Default = Default,
+            eCDM_Calculated = Calculated,
+            eCDM_Invalid = InvalidValues,
         }
 
         public enum ErrorTypesEnum

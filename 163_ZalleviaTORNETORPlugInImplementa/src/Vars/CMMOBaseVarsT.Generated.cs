@@ -4260,6 +4260,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         public class ErrorGroupsT : GenBaseArrayVar, CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.ErrorManagementT.IErrorGroupsT
                         {
+                            /// <summary>Removes all error groups; in one batch (BeginInit/EndInit) when batch is set.</summary>
+                            public void Clear(bool batch)
+                            {
+                                if (batch) BeginInit();
+                                Clear();
+                                if (batch) EndInit();
+                            }
+
                             public ErrorGroupsT(string name, VariantFactory varFactory)
                                 : base(name, new CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.ErrorManagementT.ErrorGroupsT.ItemT("Item", varFactory))
                             {

@@ -33,6 +33,8 @@ namespace Zallevia.EditorSDK.Forms
 		/// <summary>
 		/// The green led, under the name the drive plug-ins' state lists use.
 		/// </summary>
+		// the amber LED of the I/O-Link pages
+		Amber = Orange,
 		ledGreen = Green,
 		/// <summary>
 		/// The yellow led, under the name the drive plug-ins' state lists use.

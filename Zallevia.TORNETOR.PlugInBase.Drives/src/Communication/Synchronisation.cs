@@ -165,8 +165,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         {
         }
 
-        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits)
-            : this(name, uploadMethods, downloadMethods, synchronisationUnits, false)
+        /// <summary>The adapter of a page (template: its translation key) with the method groups that upload and download its units.</summary>
+        public CommunicationAdapter(string template, string[] uploadGroups, string[] downloadGroups, SynchronisationUnit[] synchronisationUnits)
+            : this(template, uploadGroups, downloadGroups, synchronisationUnits, false)
         {
         }
 
@@ -240,7 +241,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         ViewAlways = 64,
         // the CMAX's names: the project's value is written (an entry, or the state that activates it)
         Write = Download,
-        Activate = Download
+        Activate = Download,
+        // the CMMO-ST's name: the device's value is read into the project
+        Read = Upload
     }
 
     /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>

@@ -82,6 +82,35 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
             AxisOptions = new AxisOptions { ExternalGear = externalGear };
         }
 
+        /// <summary>Length of the motor cable (m).</summary>
+        public double MotorCableLength { get; set; }
+
+        /// <summary>Length of the connecting shaft (null: none).</summary>
+        public double? ConnectionShaftLength { get; set; }
+
+        /// <summary>
+        /// As Load, from the project generator's configuration: the repository factory to look the components up in, the
+        /// motor cable, the motor gear by its data id, and the connecting shaft's mounting kit and length.
+        /// </summary>
+        public void Load(Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.RepositoryFactory repositoryFactory, int controllerId,
+                         double loadVoltage, int motorId, double motorCableLength, int gearDataId,
+                         Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction gearRatio, int axisId, double workingStroke,
+                         bool unlimited, double feedConstant, Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction externalGear,
+                         Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup axisSetup,
+                         bool enableClosedLoopHardwareMotorSettings, double? connectionShaftLength, int mountingKitId,
+                         int mountingKitConnectionShaftId)
+        {
+            RepositoryFactory = repositoryFactory;
+            Load(controllerId, loadVoltage, motorId, 0, gearRatio, axisId, workingStroke, unlimited, feedConstant, externalGear,
+                 axisSetup, enableClosedLoopHardwareMotorSettings, connectionShaftLength, mountingKitId, null);
+            MotorGear = repositoryFactory.GetMotorRepository().GetGearByDataId(gearDataId);
+            MountingKitConnectionShaft = mountingKitConnectionShaftId != 0
+                ? repositoryFactory.GetMountingKitRepository().GetMountingKitById(mountingKitConnectionShaftId)
+                : null;
+            MotorCableLength = motorCableLength;
+            ConnectionShaftLength = connectionShaftLength;
+        }
+
         /// <summary>A copy the wizard changes (the original stays until the change is taken).</summary>
         public Configuration Clone()
         {

@@ -56,6 +56,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.UserControl
         /// <summary>The configuration the panel shows and changes.</summary>
         public Configuration Configuration { get; set; }
 
+        /// <summary>Whether the panel offers the search by part number (FindDevice).</summary>
+        public bool SupportsPartNumber { get; set; }
+
         protected virtual void SetupDataBinding()
         {
         }

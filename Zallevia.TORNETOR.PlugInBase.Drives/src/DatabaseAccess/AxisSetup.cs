@@ -7,6 +7,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data
     {
         Load,
         Hanging,
-        Driven
+        Driven,
+        // the names the device plug-ins and the project generator give them: the axis alone, or driven through a connecting shaft
+        NormalSetup = Load,
+        DefaultSetup = Load,
+        ConnectingShaft
     }
 }

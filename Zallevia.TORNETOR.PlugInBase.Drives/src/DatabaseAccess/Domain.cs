@@ -31,6 +31,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     public class Motor
     {
         public int Id { get; set; }
+        /// <summary>The motor's number in the order system (the project generator names the motor by it).</summary>
+        public int? SapCacosId { get; set; }
+        /// <summary>The motor's frame size as its type code gives it (e.g. 42-S).</summary>
+        public string Size { get; set; }
         public string TypeCode { get; set; }
         public MotorType? MotorType { get; set; }
         /// <summary>kgcm².</summary>
@@ -80,6 +84,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     public class Controller : IDevice
     {
         public int Id { get; set; }
+        /// <summary>The controller's number in the order system.</summary>
+        public int? SapCacosId { get; set; }
+        /// <summary>The controller's order code (its fields separated by '-').</summary>
+        public string IdentCode { get; set; }
         public string TypeCode { get; set; }
         public double? LoadVoltage { get; set; }
         public double? EfficiencyLoadVoltage { get; set; }
@@ -123,6 +131,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     public class Axis
     {
         public int Id { get; set; }
+        /// <summary>The axis' number in the order system.</summary>
+        public int? SapCacosId { get; set; }
+        /// <summary>The axis' design (its type code's family, e.g. EHMD).</summary>
+        public string Design { get; set; }
         public string TypeCode { get; set; }
         public bool Linear { get; set; }
         public bool IsUserDefinedAxis { get; set; }
@@ -235,6 +247,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     public class MountingKit
     {
         public int Id { get; set; }
+        /// <summary>The kit's number in the order system.</summary>
+        public int? SapCacosID { get; set; }
         public Clutch Clutch { get; set; }
         /// <summary>A connection shaft (between two axes) rather than a motor mounting.</summary>
         public bool IsConnectionShaft { get; set; }

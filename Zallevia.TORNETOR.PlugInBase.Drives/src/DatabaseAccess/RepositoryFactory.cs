@@ -168,6 +168,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
             this.axes = axes;
         }
 
+        internal IList<Axis> Axes
+        {
+            get { return axes; }
+        }
+
         /// <summary>The axis with this id; null if the database has none.</summary>
         public Axis GetAxisById(int id)
         {
@@ -266,6 +271,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
             this.catalog = catalog;
         }
 
+        internal IList<Motor> Motors
+        {
+            get { return motors; }
+        }
+
         public Motor GetMotorById(Controller controller, long id)
         {
             return catalog.GetMotorById(controller, id);
@@ -325,6 +335,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         {
             this.mountingKits = mountingKits;
             this.catalog = catalog;
+        }
+
+        internal IList<MountingKit> MountingKits
+        {
+            get { return mountingKits; }
         }
 
         public MountingKit GetMountingKitById(long id)

@@ -15,11 +15,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             WriteToOutputWindow(outputType, message);
         }
 
-        /// <summary>Whether the plug-in's main control is shown (messages may ask the user).</summary>
+        private bool? guiActivated;
+
+        /// <summary>
+        /// Whether the plug-in's main control is shown (messages may ask the user); a plug-in created without a window (by
+        /// the project generator) sets it false.
+        /// </summary>
         public bool GuiActivated
         {
+            set { guiActivated = value; }
             get
             {
+                if (guiActivated.HasValue) return guiActivated.Value;
                 DrivesGuiManager gui = DrivesGuiManager;
                 return gui != null && gui.MainControl != null && gui.MainControl.IsHandleCreated && gui.MainControl.Visible;
             }

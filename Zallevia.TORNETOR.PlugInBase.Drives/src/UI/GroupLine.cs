@@ -9,6 +9,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
     public class GroupLine : Zallevia.EditorSDK.Forms.UserControl
     {
         private string translationKey;
+        private string title = string.Empty;
 
         public GroupLine()
         {
@@ -26,13 +27,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
             }
         }
 
-        /// <summary>The title in the current language (the key itself without a translation table).</summary>
+        /// <summary>The title: the translation key's text in the current language, else the text given (the designer's).</summary>
         public string Title
         {
             get
             {
-                if (translationKey == null) return string.Empty;
-                return ServiceProvider != null && ServiceProvider.TransTable != null ? ServiceProvider.TransTable.Translate(translationKey) : translationKey;
+                if (translationKey == null) return title;
+                return ServiceProvider != null && ServiceProvider.TransTable != null ? ServiceProvider.TransTable.Translate(translationKey) : title;
+            }
+            set
+            {
+                title = value ?? string.Empty;
+                Invalidate();
             }
         }
 

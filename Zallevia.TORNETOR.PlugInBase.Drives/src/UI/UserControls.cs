@@ -99,6 +99,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
     /// <summary>A value panel that shows a variable's value and cannot be edited.</summary>
     public class ReadOnlyValuePanel : Zallevia.EditorSDK.Forms.ValuePanel
     {
+        /// <summary>Whether a value without a translation is shown as it is (no error mark).</summary>
+        public bool IgnoreTranslationError { get; set; }
+
         private bool showValueToolTip;
 
         public ReadOnlyValuePanel()
@@ -160,7 +163,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
     /// </summary>
     public class Affiliation
     {
-        public Affiliation(int id, string translationKey, int[] children)
+        public Affiliation(int id, string translationKey, params int[] children)
         {
             Id = id;
             TranslationKey = translationKey;

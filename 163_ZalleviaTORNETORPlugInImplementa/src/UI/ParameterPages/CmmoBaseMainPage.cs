@@ -64,6 +64,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
         /// </value>
         protected bool DependsOnConfiguration { private get; set; }
 
+        /// <summary>Whether the page shows the panel that tells of a missing configuration (the configuration page itself doesn't).</summary>
+        protected bool ConfigurationInfoPanelVisible { get; set; }
+
         /// <summary>
         /// Parametrised constructor for designer
         /// </summary>
