@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Drawing;
 
 using Zallevia.TORNETOR.Interfaces.PlugInInterface;
-using Zallevia.TORNETOR.Interfaces.Gui;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
@@ -82,7 +81,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt
 			get { return "CMMO-ST-C5-1"; }
 		}
 
-        public override UInt32 EncoderResolution
+        public override int EncoderResolution
 		{
 			get { return 2000; }
 		}

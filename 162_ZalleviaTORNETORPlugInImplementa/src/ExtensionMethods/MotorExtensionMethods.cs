@@ -1,5 +1,6 @@
 using System;
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
+using MotorType = Zallevia.ClosedLoopSimulation.Contracts.MotorType;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.ExtensionMethods
@@ -100,7 +101,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.ExtensionMethods
             {
                 // This cast assumes the stored number matches the simulation's MotorType enum
                 // values.
-                MotorType = (MotorType)motor.MotorType;
+                MotorType = (MotorType?)motor.MotorType;
                 RotorMomentOfInertia = motor.RotorMomentOfInertia;
                 MotorInductor = motor.MotorInductor;
                 MotorResistor = motor.MotorResistor;

@@ -6,23 +6,23 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Zallevia.ClosedLoopSimulation;
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Localization;
 using Zallevia.EditorSDK.Unit;
 using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 using Zallevia.TORNETOR.PlugInBase;
-using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Limits;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.FHPPPlusEditor.Interfaces;
-using Zallevia.TORNETOR.PlugInBase.Drives.FHPPPlusEditor.UI;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util.SystemOfMeasurements;
+using Zallevia.TORNETOR.PlugInBase.Drives.Limits;
+using OperatingMode = Zallevia.ClosedLoopSimulation.Contracts.OperatingMode;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.DocumentManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.ExtensionMethods;
 
@@ -228,7 +228,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
             var simulationManager = new SimulationManager();
             // The working stroke is converted to international position units and passed on
             // multiplied by 1000.
-            double workingStroke = Params.CmmoBase.Data.Configuration.Axis.WorkingStroke.Value * SystemOfUnitsConverter.InternationalPositionFactor;
+            double workingStroke = Params.CmmoBase.Data.Configuration.Axis.WorkingStroke.Value * new SystemOfUnitsConverter(Params.CmmoBase.Plugin.SystemOfMeasurements.Index).InternationalPositionFactor;
             // The casts force floating-point division. For example, a 3/2 ratio gives 1.5 rather
             // than 1. A zero denominator yields infinity or NaN rather than an exception.
             double gearRatio = (double)Params.CmmoBase.Data.Configuration.Motor.GearRatio.Numerator.Value / (double)Params.CmmoBase.Data.Configuration.Motor.GearRatio.Denominator.Value;

@@ -301,7 +301,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
 
                 Params.CmmoBase.Plugin.Status.FirmwareOutdated.Value = true;
                 Params.CmmoBase.Device.ConnectionInformation.ConnectionStatus.Value = CMMOBaseVarsT.ConnectionStatusEnum.NOT_COMPATIBLE;
-                ((CmmoBaseGuiManager)((Zallevia.TORNETOR.PlugInBase.Plugin)Plugin).GUIManager).UpdateCommandButtons();
+                ((CmmoBaseGuiManager)((Zallevia.TORNETOR.PlugInBase.PlugIn)Plugin).GUIManager).UpdateCommandButtons();
 
                 return true;
             }
@@ -310,7 +310,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
                 // The flag is reset on every check so a device updated to 1.5 or later is no
                 // longer marked outdated after reconnecting.
                 Params.CmmoBase.Plugin.Status.FirmwareOutdated.Value = false;
-                ((CmmoBaseGuiManager)((Zallevia.TORNETOR.PlugInBase.Plugin)Plugin).GUIManager).UpdateCommandButtons();
+                ((CmmoBaseGuiManager)((Zallevia.TORNETOR.PlugInBase.PlugIn)Plugin).GUIManager).UpdateCommandButtons();
                 return true;
             }
         }
@@ -394,7 +394,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
 
             // Codes 1 to 3 add no bus segment, so the name ends after the voltage part and the
             // switch suffix follows directly, e.g. "...-1P".
-            switch (Params.CmmoBase.Device.Identification.BusProtocol.Value)
+            switch ((int)Params.CmmoBase.Device.Identification.BusProtocol.Value)
             {
                 case 0: // EMCA_BUS_PROTOCOL_IO
                     controllerName.Append("-DIO");

@@ -1,14 +1,15 @@
 using System.Diagnostics;
 using Zallevia.ClosedLoopSimulation;
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.Defaults;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.ExtensionMethods;
 using Controller = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Controller;
 using Motor = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Motor;
+using OperatingMode = Zallevia.ClosedLoopSimulation.OperatingMode;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
 {

@@ -22,6 +22,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.Fieldbus;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.Homing;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.MotorData;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Util;
+using AxisPage = Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.Axis.AxisPage;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
 {
@@ -35,7 +36,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
         #region Fields
 
         // Ask-user manager form class object
-        private CmmoStAskUserManager _askUserManager;
+        private AskUserManager _askUserManager;
 
         // Undock mapping list
         private UndockMappingList _undockMapping;
@@ -371,7 +372,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
         protected override void AfterOpen()
         {
             base.AfterOpen();
-            _askUserManager = new CmmoStAskUserManager(this.Plugin);
+            _askUserManager = new AskUserManager(this.Plugin);
 
             // Register to event
             this.Params.CmmoBase.Data.ApplicationData.ControlProfile.ValueChanged += this.ControlProfile_ValueChanged;

@@ -9,7 +9,6 @@ using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.UserControls;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.IdentcodeParser;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ConfigurationUserControls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.Controls
 {
@@ -153,7 +152,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.Controls
         protected override IList<ISearchResult<IDevice>> FindDevice(string pattern)
         {
             // The broker is disposed as soon as the search results are prepared.
-            using (IDeviceBroker<Controller> controllerDeviceBroker = Configuration.DeviceBrokerFactory.GetControllerDeviceBroker())
+            using (var controllerDeviceBroker = Configuration.DeviceBrokerFactory.GetControllerDeviceBroker())
             {
                 IList<ISearchResult<Controller>> searchResults = controllerDeviceBroker.GetDevice(pattern);
 

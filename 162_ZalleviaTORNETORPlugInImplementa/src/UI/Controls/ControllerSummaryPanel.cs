@@ -1,11 +1,9 @@
-using Zallevia.EditorSDK.Diagnostics;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.UserControls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.Controls
 {
     using System.Drawing;
-    using Zallevia.TORNETOR.PlugInBase.Communication.FunctionManager;
     using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 

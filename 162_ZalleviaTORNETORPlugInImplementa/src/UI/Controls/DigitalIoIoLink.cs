@@ -1,7 +1,6 @@
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.Controls
 {
     using System.Drawing;
-    using Zallevia.EditorSDK.Diagnostics;
     using Zallevia.EditorSDK.Forms;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 

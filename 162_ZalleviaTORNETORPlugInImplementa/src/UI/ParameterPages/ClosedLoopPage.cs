@@ -12,7 +12,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages
 {
@@ -737,7 +737,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages
 			IAxisRepository axisRepository = RepositoryFactory.GetAxisRepository();
 			// The repository may return null for a type id it does not know; the visibility check
 			// below treats that as no axis.
-			Axis axis = axisRepository.GetAxisById(Params.CmmoBase.Data.Configuration.Axis.TypeID.Value, false);
+			Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Axis axis = axisRepository.GetAxisById(Params.CmmoBase.Data.Configuration.Axis.TypeID.Value, false);
 
 			// The inertia ratio is hidden when the axis type is unknown and for user-defined
 			// linear axes; it shows for every predefined axis and for user-defined rotary ones.

@@ -20,13 +20,11 @@ using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.ParameterPages;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.Controls;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.Dialogs;
 
 #endregion  Using directives
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages

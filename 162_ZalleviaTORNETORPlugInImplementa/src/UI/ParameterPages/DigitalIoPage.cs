@@ -7,7 +7,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages

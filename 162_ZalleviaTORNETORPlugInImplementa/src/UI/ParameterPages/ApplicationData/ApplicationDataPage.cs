@@ -1,10 +1,8 @@
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ApplicationData
 {
     using Zallevia.Common;
-    using Zallevia.Common.Variables;
     using Zallevia.Common.Translation;
     using Zallevia.EditorSDK.Data;
-    using Zallevia.TORNETOR.PlugInBase.Drives.Forms.TabableDrivesMainPage;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
 
     public partial class ApplicationDataPage : CmmoBaseTabableMainPage

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.EditorSDK.Forms.Controls;
-using Zallevia.EditorSDK.Trace;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;

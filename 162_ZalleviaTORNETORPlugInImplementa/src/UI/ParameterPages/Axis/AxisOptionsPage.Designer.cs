@@ -3,7 +3,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.Axis
     using System.Drawing;
 
     using Zallevia.Common;
-    using Zallevia.Common.Variables;
     using Zallevia.Common.Translation;
     using Zallevia.EditorSDK.Data;
     using Zallevia.EditorSDK.Forms;

@@ -1,4 +1,4 @@
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using System.Collections;

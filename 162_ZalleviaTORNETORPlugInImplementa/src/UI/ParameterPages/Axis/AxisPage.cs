@@ -1,11 +1,9 @@
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.Axis
 {
     using Zallevia.Common;
-    using Zallevia.Common.Variables;
     using Zallevia.Common.Translation;
     using Zallevia.EditorSDK.Data;
     using Zallevia.EditorSDK.Forms;
-    using Zallevia.TORNETOR.PlugInBase.Drives.Forms.TabableDrivesMainPage;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
 
     public partial class AxisPage : CmmoBaseTabableMainPage

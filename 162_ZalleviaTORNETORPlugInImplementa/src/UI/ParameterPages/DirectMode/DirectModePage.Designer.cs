@@ -3,8 +3,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using Zallevia.Common;
-using Zallevia.Common.DataAccessLayer.Project;
-using Zallevia.Common.Variables;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK.Data;
 

@@ -5,7 +5,6 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.DirectMo
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.DirectMode
 {
     using System;
-    using Zallevia.TORNETOR.PlugInBase.Drives.Forms.TabableDrivesMainPage;
 
     public partial class DirectModePage : CmmoBaseTabableMainPage
     {

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using Zallevia.EditorSDK;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInBase.Drives.Forms.TabableDrivesMainPage;
+using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
 

@@ -1,7 +1,5 @@
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.TORNETOR.PlugInBase.Drives.Expression;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Converter;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.Fieldbus
