@@ -41,5 +41,12 @@ namespace Zallevia.Tool.Drives.CommonLibBase
         /// Pneumtical
         /// </summary>
         Pneumatical = 8,
+        // Names the autotuning wizard of the UI (067) chooses the default stiffness by; principles not listed above get values of their own
+        Undefined = Unknown,
+        Ball_nut = SpindleBall,
+        Spindle_drive = SpindleLead,
+        Toothed_belt = Toothbelt,
+        Magnetic_rotary_direct = AxisDirect,
+        Linear__Synchronous = 9,
     }
 }

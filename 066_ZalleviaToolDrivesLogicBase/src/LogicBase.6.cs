@@ -320,7 +320,7 @@ namespace Zallevia.Tool.Drives.LogicBase
         }
 
         /// <inheritdoc />
-        public void WriteToDeviceAsync(Action<bool> callback)
+        public void WriteToDeviceAsync(Action<bool> callback = null)
         {
             // Sync covers parameters in data storage 1, plus any whose address is listed in
             // AdditionalParameterAddressesForSync; a null list adds none.
@@ -340,7 +340,7 @@ namespace Zallevia.Tool.Drives.LogicBase
         }
 
         /// <inheritdoc />
-        public void ReadFromDeviceAsync(Action<IParameterisationResult> callback, bool silent = false, bool isCopy = false)
+        public void ReadFromDeviceAsync(Action<IParameterisationResult> callback = null, bool silent = false, bool isCopy = false)
         {
             // For a copy, the tool file is read after the parameters so that tool values come from
             // the device file rather than from the parameters.

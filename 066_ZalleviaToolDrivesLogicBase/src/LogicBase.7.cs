@@ -452,7 +452,7 @@ namespace Zallevia.Tool.Drives.LogicBase
             }
         }
 
-        public void AcknowledgeAllDiagnosisMessagesAsync(Action<bool> callback)
+        public void AcknowledgeAllDiagnosisMessagesAsync(Action<bool> callback = null)
         {
             if (CanCommunicateWithDevice)
             {

@@ -1,3 +1,4 @@
+using ApplicationDispatcher = Zallevia.Tool.Drives.UIBase.Helpers.ApplicationDispatcher;
 using Zallevia.Notifications.Contract;
 using Zallevia.Notifications.PlugInSide;
 using Zallevia.SuiteUI.Contract.Baggage;
@@ -1659,7 +1660,7 @@ namespace Zallevia.Tool.Drives.UIBase
             if (oldPage != CurrentActivePage)
             {
                 Messenger?.Send(MessageTypeDefines.ContextChanged,
-                    new Zallevia.Tool.Drives.Interfaces.Messenger.MessageArgs.DataMessageArgs<string>(navigationUrl, LoggingLevel.AdditionalInfo, nameof(MessageTypeDefines.ContextChanged)));
+                    new DataMessageArgs<string>(navigationUrl, LoggingLevel.AdditionalInfo, nameof(MessageTypeDefines.ContextChanged)));
             }
         }
 

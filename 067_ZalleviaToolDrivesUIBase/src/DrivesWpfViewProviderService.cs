@@ -1,3 +1,5 @@
+using Zallevia.Tool.Common;
+using ApplicationDispatcher = Zallevia.Tool.Drives.UIBase.Helpers.ApplicationDispatcher;
 namespace Zallevia.Tool.Drives.UIBase
 {
     using System;

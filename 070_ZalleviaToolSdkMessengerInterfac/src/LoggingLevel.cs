@@ -39,6 +39,7 @@ namespace Zallevia.Tool.Sdk.Messenger.Interfaces
         None = 5,
         // Names the drives parts (059-067) log under, on the levels the messenger knows; written for this build.
         Debug = Default,
+        Level_0 = Default,
         DEBUG = Default,
         Debugging = Default,
         Trace = Default,

@@ -9,6 +9,12 @@ namespace Zallevia.Theme
     public static class ApplicationResourceManager
     {
         /// <summary>
+        /// The form the drives UI (067) calls when it loads the application-wide dictionaries: with no element there is
+        /// nothing to merge into, as with a null element.
+        /// </summary>
+        public static void LoadApplicationResources() => LoadApplicationResources(null);
+
+        /// <summary>
         /// Merges the running application's resources into the element's resources (once).
         /// </summary>
         public static void LoadApplicationResources(this FrameworkElement element)

@@ -8,5 +8,9 @@ namespace Zallevia.InteractiveGraphics.AxisSlider
         Slide,
         Zylinder,
         Rotative,
+        // Names the axis page of the drives UI (067) uses: a linear axis slides, a 360° axis turns; a gear rack is an axis of its own
+        Linear = Slide,
+        Angle360 = Rotative,
+        GearRack = Rotative + 1,
     }
 }

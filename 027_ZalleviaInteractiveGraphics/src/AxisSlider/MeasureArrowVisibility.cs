@@ -9,5 +9,10 @@ namespace Zallevia.InteractiveGraphics.AxisSlider
         RefereScala,
         RefereExtrema,
         RefereDistance,
+        // What the axis page of the drives UI (067) measures: nothing, from the zero point, to the negative limit, to the reference
+        None = Hidden,
+        ZeroPoint = RefereDistance + 1,
+        Negative = RefereDistance + 2,
+        Reference = RefereDistance + 3,
     }
 }

@@ -7,6 +7,7 @@ namespace Zallevia.InteractiveGraphics.AxisSlider
     {
         Degree,
         Revolutions,
-        Pointer = Degree // the name RotativeTickListConverter reads for the degree mode
+        Pointer = Degree, // the name RotativeTickListConverter reads for the degree mode
+        MultiTurnAxis = Revolutions // the name the axis page of the drives UI (067) gives an axis counted in revolutions
     }
 }

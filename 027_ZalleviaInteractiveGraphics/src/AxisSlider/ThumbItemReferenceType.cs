@@ -7,6 +7,9 @@ namespace Zallevia.InteractiveGraphics.AxisSlider
     {
         RefereScala,
         RefereExtrema,
-        RefereDistance
+        RefereDistance,
+        // The side of the axis the drives UI (067) puts its software limit and reference thumbs on
+        Positive,
+        Negative,
     }
 }

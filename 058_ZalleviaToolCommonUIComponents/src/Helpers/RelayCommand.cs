@@ -24,15 +24,34 @@ namespace Zallevia.Tool.CommonUIComponents.Helpers
             _canExecute = canExecute;
         }
 
+        /// <summary>
+        /// The parameterless predicate form; a null predicate still binds to the other constructor (<paramref name="unused"/>
+        /// makes that one the better match).
+        /// </summary>
+        public RelayCommand(Action<object> execute, Func<bool> canExecute, bool unused = false)
+            : this(execute, canExecute == null ? (Predicate<object>)null : _ => canExecute())
+        {
+        }
+
         public event EventHandler CanExecuteChanged
         {
             add { CommandManager.RequerySuggested += value; }
             remove { CommandManager.RequerySuggested -= value; }
         }
 
+        /// <summary>
+        /// Set by the drives UI's pages when the device lacks a method the command needs; the command cannot run then.
+        /// </summary>
+        public bool DisabledByRequiresMethodsAttribute { get; set; }
+
+        /// <summary>
+        /// Tells the user why the command cannot run (set together with <see cref="DisabledByRequiresMethodsAttribute"/>).
+        /// </summary>
+        public string ToolTipText { get; set; }
+
         public bool CanExecute(object parameter)
         {
-            return _canExecute == null || _canExecute(parameter);
+            return !DisabledByRequiresMethodsAttribute && (_canExecute == null || _canExecute(parameter));
         }
 
         public void Execute(object parameter)
@@ -41,8 +60,8 @@ namespace Zallevia.Tool.CommonUIComponents.Helpers
                 _execute(parameter);
         }
 
-        /// <summary>Makes every command re-query CanExecute.</summary>
-        public static void InvalidateCanExecute()
+        /// <summary>Makes every command (this one too) re-query CanExecute.</summary>
+        public void InvalidateCanExecute()
         {
             CommandManager.InvalidateRequerySuggested();
         }

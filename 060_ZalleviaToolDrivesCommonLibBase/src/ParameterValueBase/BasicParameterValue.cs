@@ -15,7 +15,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
         /// still unset; the text refresh at the end runs once everything is assigned.
         /// </summary>
         public BasicParameterValue(IEnumerable legalPossibilities, IDataTypeDefinition dataTypeDefinition, TType value, TType @default,
-            string name, string description, IPhysicalQuantity physicalQuantity, string addressString, bool isUserWritable = true)
+            string name, string description, IPhysicalQuantity physicalQuantity = null, string addressString = null, bool isUserWritable = true)
         {
             LegalPossibilities = legalPossibilities;
             DataTypeDefinition = dataTypeDefinition;

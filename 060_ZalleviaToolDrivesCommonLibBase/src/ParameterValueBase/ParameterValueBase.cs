@@ -172,7 +172,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
         /// <summary>
         /// Parses the bound text and takes it as the value when it holds no error.
         /// </summary>
-        public virtual bool ApplyBindableValueTextToValue(DataState dataState, bool dontChangeIsEditedByUser = false)
+        public virtual bool ApplyBindableValueTextToValue(DataState dataState = default, bool dontChangeIsEditedByUser = false)
         {
             CheckBindableValueText();
             if (ParseErrors.Any())

@@ -15,7 +15,10 @@ namespace Zallevia.Tool.Drives.CommonLibBase.TraceData
         /// <summary>
         /// Derives a channel by multiplying each sample by a factor.
         /// </summary>
-        Multiplication
+        Multiplication,
+        // Names the custom trace channel wizard of the UI (067) gives the computations
+        BitMaskComputation = BitMask,
+        MultiplicationComputation = Multiplication,
     }
 
     /// <summary>
@@ -33,6 +36,8 @@ namespace Zallevia.Tool.Drives.CommonLibBase.TraceData
         // Short names the logic (066) and UI (067) use
         General = GeneralInfo,
         Computation = ComputationInfo,
+        // Meta information the user entered (trace channel of the UI, 067)
+        UserDefined,
     }
 
 }

@@ -29,5 +29,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         PasteProject,
         Trigger,
         TriggerDeviceContentChange,
+        // The debug page of the UI (067) names loading from a copy CopyPaste
+        CopyPaste = LoadFromCopy,
     }
 }

@@ -10,5 +10,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         // The logic (066) names the open connection Connected and the closed one Offline
         Connected = ConnectionOpenMasterOffline,
         Offline = ConnectionClosedMasterOnline,
+        // The EtherCAT page of the UI (067) names the state of a running connection Operational
+        Operational = ConnectionOpenMasterOffline,
     }
 }

@@ -21,5 +21,8 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         EthernetIp = EtherNetIP,
         EtherCAT = EtherCat,
         ProfiNet = Profinet,
+        // Names the TIA page of the UI (067) uses; POWERLINK is a bus of its own
+        ProfinetIo = Profinet,
+        Ethernet_POWERLINK = IOLink + 1,
     }
 }

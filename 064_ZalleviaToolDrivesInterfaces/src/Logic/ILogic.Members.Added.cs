@@ -10,6 +10,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
     using Zallevia.Tool.Drives.Interfaces.Communication.Results;
     using Zallevia.Tool.Drives.Interfaces.Configuration;
     using Zallevia.Tool.Drives.Interfaces.DataModel;
+    using Zallevia.Tool.Drives.Interfaces.Logic.ClosedLoopTable;
     using Zallevia.Tool.Drives.Interfaces.Logic.DataIssueHandler;
     using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
     using Zallevia.Tool.Drives.Interfaces.Logic.Formulas;
@@ -31,6 +32,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         IEnumerable<Zallevia.Tool.Drives.Interfaces.Logic.CamTable.ICamTable> CamTables { get; }
         IEnumerable<ushort> GetTouchProbeComponentIndexers();
         Zallevia.Tool.Drives.Interfaces.Logic.ExtendedProcessData.IProcessChannelConfiguration ProcessChannelConfiguration { get; }
+        IClosedLoopTable ClosedLoopTable { get; }
         void CleanUp();
         UserUnitConverter CreateUserUnitConverter();
         IDataIssueManager DataIssueManager { get; }

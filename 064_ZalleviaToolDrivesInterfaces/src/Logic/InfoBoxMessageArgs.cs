@@ -43,6 +43,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
             Ok = Info,
             OnlyOkButton = Info,
             YesNo = Warning,
+            // The context menus of the UI (067) ask for confirmation and clear the box with NotActive
+            Confirmation = Warning,
+            NotActive = Info + 1,
         }
 
         /// <summary>

@@ -87,6 +87,22 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.CamTable
 
         /// <summary>The cam characteristics a cam set can have (the possibilities of the characteristic parameter).</summary>
         IEnumerable<EnumEntry> GetCamCharacteristicsInformation();
+
+        /// <summary>Whether the table's parameters were read and fit together (the cam switch page shows or locks it by this).</summary>
+        CamTableErrorType CamTableErrorType { get; }
+    }
+
+    /// <summary>The state of a cam table's parameters.</summary>
+    public enum CamTableErrorType
+    {
+        None,
+        NoError = None,
+        /// <summary>The table's parameters were not read yet.</summary>
+        Untested,
+        /// <summary>The columns of the table do not hold the same number of rows.</summary>
+        InconsistentCamSetIndex,
+        /// <summary>A cam set index stands in the table more than once.</summary>
+        RedundantCamSetIndex,
     }
 }
 

@@ -44,6 +44,12 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
         Abort,
         // The logic (066) names the abort answer of the stay-offline dialog Disconnect
         Disconnect = Abort,
+        // The UI's dialogs (067) name the answers by what they do: Yes reads the device into the project,
+        // No writes the project to the device, Abort stays offline or cancels
+        DeviceToProject = Yes,
+        ProjectToDevice = No,
+        StayOffline = Abort,
+        Cancel = Abort,
     }
 
     /// <summary>
@@ -57,6 +63,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
         // The logic (066) names the first two answers by their place: Left reads the device, Middle detects
         Left = Connect,
         Middle = Detect,
+        // The UI (067) answers Cancel when the user stays offline and FirstSetup when the first setup wizard is to start
+        Cancel = Abort,
+        FirstSetup,
     }
 
     /// <summary>
@@ -69,6 +78,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
         ReadFromDevice,
         // The logic (066) names the first answer (write to the device) First
         First = WriteToDevice,
+        // The UI (067) answers UserProject when the dialog closes without a choice: the project is kept and
+        // the device stays offline
+        UserProject = Offline,
     }
 
     public enum ComparisonSettings

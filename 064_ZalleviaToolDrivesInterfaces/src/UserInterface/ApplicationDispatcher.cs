@@ -19,5 +19,12 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers
                 }
             }
         }
+
+        // Set by the drives UI's view provider (067) once it has merged the theme's resource dictionaries into the
+        // application, so that they are loaded only once.
+        public static bool HasLoadedResourceDictionaries { get; set; }
+
+        // Held while the view provider loads the resource dictionaries, so that two threads do not load them both.
+        public static object LoadedResourceDictionariesLock { get; } = new object();
     }
 }

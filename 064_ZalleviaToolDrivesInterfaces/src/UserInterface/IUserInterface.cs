@@ -61,7 +61,24 @@ namespace Zallevia.Tool.Drives.Interfaces.UserInterface
     public enum RequiresMethodsAttributeType
     {
         DirectAddresses,
-        AddressProperties
+        AddressProperties,
+        // The kinds the drives UI (067, 055) names: how a page's RequiresMethods and RepresentsParameter attributes are
+        // read (by name, by address, its values) and what a missing method means for the element.
+        None,
+        All,
+        Any,
+        AllMethods,
+        Attribute,
+        ByAddress,
+        ByName,
+        StringAddresses,
+        GetObjectValue,
+        WriteValuePayload,
+        EnabledVisible,
+        DisabledControlsPermited,
+        EssentialForPage,
+        EssentialForPageByPropertyValue,
+        NetworkAccessQueue
     }
 
     /// <summary>
@@ -71,6 +88,25 @@ namespace Zallevia.Tool.Drives.Interfaces.UserInterface
     {
         List,
         Diagram,
-        Page
+        Page,
+        // The display and access states the drives UI's pages (067, 055, 063) set.
+        PageDisplayed,
+        DiagramAndDataStringsDisplayed,
+        Normal,
+        Enabled,
+        Disabled,
+        Display,
+        visible,
+        ReadOnly,
+        Unlocked,
+        Unrestricted,
+        FullAccess,
+        ExtendMode,
+        Parametrisation,
+        Offline,
+        NotApplicable,
+        FollowingError,
+        Error,
+        FatalError
     }
 }

@@ -70,6 +70,24 @@ namespace Zallevia.Tool.Drives.LogicBase.CamTable
 
         public IReadOnlyList<IConfigCamSet> ConfigCamSetList => ReadSets(_configColumns, ConfigCamCharacteristicsFirstArrayElementParameterAddress).Cast<IConfigCamSet>().ToList();
 
+        /// <summary>Untested until the columns are read; inconsistent when a column holds another number of rows than the characteristics.</summary>
+        public CamTableErrorType CamTableErrorType
+        {
+            get
+            {
+                if (_configColumns == null || _activeColumns == null)
+                {
+                    return CamTableErrorType.Untested;
+                }
+
+                var configRows = Column(_configColumns, 1)?.Count ?? 0;
+                var activeRows = Column(_activeColumns, 1)?.Count ?? 0;
+                return _configColumns.Any(c => (c?.Count ?? 0) != configRows) || _activeColumns.Any(c => (c?.Count ?? 0) != activeRows)
+                    ? CamTableErrorType.InconsistentCamSetIndex
+                    : CamTableErrorType.None;
+            }
+        }
+
         public IReadOnlyList<ICamSet> ActiveCamSetList => ReadSets(_activeColumns, ActiveCamCharacteristicsFirstArrayElementParameterAddress).Cast<ICamSet>().ToList();
 
         public IConfigCamSet GetCopyOfConfigCamSet(ushort camTableRowId)

@@ -5,15 +5,40 @@ namespace Zallevia.Tool.Drives.UIBase.Attributes
     /// </summary>
     public enum EssentialType
     {
-        /// <summary>
-        /// None is 0, so this is the default value of the enum.
-        /// </summary>
         None = 0,
 
         Single = 1,
 
         Group = 2,
 
-        All = 3
+        All = 3,
+
+        // The kinds the tools' pages (055, 063) give their parameters; only Single, Group and All decide what a page
+        // needs before it is shown.
+        A,
+
+        NA,
+
+        isEssential,
+
+        Mandatory,
+
+        Default,
+
+        General,
+
+        Cyclic,
+
+        Readonly,
+
+        View,
+
+        Persistence,
+
+        DriveOperation,
+
+        ControllerGain,
+
+        Unimportant
     }
 }

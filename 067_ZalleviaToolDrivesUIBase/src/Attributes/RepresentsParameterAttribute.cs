@@ -36,7 +36,7 @@ namespace Zallevia.Tool.Drives.UIBase.Attributes
         /// <param name="parameterAddressString">the address of the parameter (either as path or the direct address)</param>
         /// <param name="essentialType">how the parameter is used in the UI - might be used for validations</param>
         /// <param name="group">if you are not sure which <see cref="EssentialType"/> to indicate here, you can put it in a combined group</param>
-        public RepresentsParameterAttribute(RequiresMethodsAttributeType attributeAddressType, string parameterAddressString, EssentialType essentialType, string group = "")
+        public RepresentsParameterAttribute(RequiresMethodsAttributeType attributeAddressType, string parameterAddressString, EssentialType essentialType = EssentialType.None, string group = "")
         {
             // Both constructors set all four properties. Keep them in step when adding a property,
             // since the properties are get-only and can only be set here.

@@ -1,3 +1,4 @@
+using ApplicationDispatcher = Zallevia.Tool.Drives.UIBase.Helpers.ApplicationDispatcher;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using Zallevia.Tool.Common;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
@@ -15,7 +16,7 @@ namespace Zallevia.Tool.Drives.UIBase.ContractServices
     /// Base for the drive tool's shortcut service. It registers one catch-all action plus its
     /// default key bindings and forwards each shortcut to the current user interface.
     /// </summary>
-    public abstract class ActionService : IActionService, INeedUserInterface, IService, INeedMessenger, INeedInitialise
+    public abstract class ActionService : IActionService, INeedUserInterface, IService, Zallevia.Tool.Sdk.Messenger.Interfaces.INeedMessenger, INeedInitialise
     {
         private UserInterfaceRequestDelegate _userInterfaceRequestDelegate;
 

@@ -1,3 +1,5 @@
+using Zallevia.Tool.Common;
+using ApplicationDispatcher = Zallevia.Tool.Drives.UIBase.Helpers.ApplicationDispatcher;
 using Zallevia.Documents.Contract.ToolService;
 using Zallevia.Tool.CommonUIComponents;
 using Zallevia.Tool.CommonUIComponents.Helpers;
@@ -23,7 +25,7 @@ namespace Zallevia.Tool.Drives.UIBase.ContractServices
     /// The Service creates Information Cards about the selected Model / Drive Configuration.
     /// It utilizes Resources and the Documents-Contract.
     /// </summary>
-    public abstract class ItemDetailService : Documents.Contract.ToolService.IItemDetailService, Interfaces.ToolService.IService, INeedMessenger, Interfaces.ToolService.INeedInitialise, Interfaces.Logic.INeedLogic, Interfaces.UserInterface.INeedUserInterface
+    public abstract class ItemDetailService : Documents.Contract.ToolService.IItemDetailService, Zallevia.Tool.Drives.Interfaces.ToolService.IService, INeedMessenger, Zallevia.Tool.Drives.Interfaces.ToolService.INeedInitialise, Zallevia.Tool.Drives.Interfaces.Logic.INeedLogic, Zallevia.Tool.Drives.Interfaces.UserInterface.INeedUserInterface
     {
         private List<ContentEntry> _currentContentEntries;
 
@@ -82,7 +84,7 @@ namespace Zallevia.Tool.Drives.UIBase.ContractServices
         public ITranslationContainer TranslationContainer { get; set; }
 
         /// <inheritdoc/>
-        public Interfaces.Logic.LogicRequestDelegate LogicRequestDelegate { get; set; }
+        public Zallevia.Tool.Drives.Interfaces.Logic.LogicRequestDelegate LogicRequestDelegate { get; set; }
 
         /// <inheritdoc/>
         public IMessenger Messenger
@@ -420,7 +422,7 @@ namespace Zallevia.Tool.Drives.UIBase.ContractServices
                                     CurrentShowDocumentAcess = false;
                                 }
 
-                                var axisConfigurationContainer = driveComponents?.AxisConfigurationContainer;
+                                axisConfigurationContainer = driveComponents?.AxisConfigurationContainer;
                                 // For the second gear, the internal-gear title also applies when
                                 // the selected axis reports an internal gear, even if the gear
                                 // itself is not marked integrated.

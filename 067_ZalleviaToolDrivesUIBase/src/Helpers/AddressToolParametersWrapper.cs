@@ -335,7 +335,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers
                                     // id, indexer and list indexer. For example, axis 1, id 9048,
                                     // indexer 10112 and list indexer 0 must all match one entry.
                                     // The other identifier fields are passed as null.
-                                    ParameterInfo = parameters.FirstOrDefault(x => x.ParameterIdentifier.Equals(new ParameterIdentifier(GetType(),
+                                    ParameterInfo = parameters.FirstOrDefault(x => x.ParameterIdentifier.Equals(new ParameterIdentifier(null,
                                        (ushort)(AxisId.ToolParameter as ICalculatable).ObjectValue,
                                           (uint)(Id.ToolParameter as ICalculatable).ObjectValue,
                                           (ushort)(Indexer.ToolParameter as ICalculatable).ObjectValue,
@@ -403,7 +403,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers
                     // holding another value type gives 0 instead of an invalid cast.
                     if (parameters != null && AxisId?.ToolParameter?.ValueType == typeof(ushort) && Id?.ToolParameter?.ValueType == typeof(uint) && Indexer?.ToolParameter?.ValueType == typeof(ushort) && ListIndexer?.ToolParameter?.ValueType == typeof(ushort))
                     {
-                        var parameterInfo = parameters.FirstOrDefault(x => x.ParameterIdentifier.Equals(new ParameterIdentifier(GetType(),
+                        var parameterInfo = parameters.FirstOrDefault(x => x.ParameterIdentifier.Equals(new ParameterIdentifier(null,
                                             (ushort)(AxisId.ToolParameter as ICalculatable).ObjectValue,
                                             (uint)(Id.ToolParameter as ICalculatable).ObjectValue,
                                             (ushort)(Indexer.ToolParameter as ICalculatable).ObjectValue,

@@ -29,7 +29,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers
 
         public bool ShowNotification => false;
 
-        public Interfaces.DataModel.IToolParameter ToolParameter => null;
+        public Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter ToolParameter => null;
 
         public FullComponentPath ComponentPath => _header;
         public string HeaderText => string.Format("{0} ({1})", ComponentPath?.PathText, ListCount);

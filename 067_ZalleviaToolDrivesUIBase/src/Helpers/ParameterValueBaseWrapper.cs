@@ -20,7 +20,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers
     /// While not strictly necessary, the wrapper is used to allow for caching
     /// certain properties that can be accessed in later stages
     /// </summary>
-    public abstract class ParameterValueBaseWrapper : IParameterViewerTemplateUser
+    public abstract class ParameterValueBaseWrapper : IParameterViewerTemplateUser, ICalculatable
     {
         private bool _previousHasWarnings;
         private IEnumerable<string> _previousWarnings;

@@ -63,7 +63,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers
                     LogicConnectionStateChangedMethod);
 
                 _messenger?.SendRequest<bool>(MessageTypeDefines.DataModelSavedRequest, new RequestMessageArgs<bool>(DataModelSavedRequestMethod,
-                    LoggingLevelDefines.InternalFlow, $"{GetType().Name}: data model saved request"));
+                    LoggingLevel.Debug, $"{GetType().Name}: data model saved request"));
             }
         }
 
@@ -137,7 +137,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers
                     {
                         isOnline = onlineState == LogicOnlineState.OnlineVerbose ||
                                    onlineState == LogicOnlineState.Online;
-                    }, LoggingLevelDefines.None, "Logic Connection State Request"));
+                    }, LoggingLevel.None, "Logic Connection State Request"));
                 return isOnline;
             }
         }

@@ -31,7 +31,7 @@ namespace Zallevia.Tool.Drives.UIBase.TemplateSelectors
         {
             // Any item that is not a ProcessChannelRowWrapper, null included, gets the add-row
             // template.
-            if (item is ViewModel.ProcessChannelRowWrapper)
+            if (item is Helpers.ProcessChannelRowWrapper)
             {
                 return ValueSelectorEntry.DataTemplate;
             }

@@ -31,7 +31,7 @@ namespace Zallevia.Tool.Drives.UIBase.TemplateSelectors
         {
             // Any item that is not a TraceChannelRowWrapper, null included, gets the add-row
             // template.
-            if (item is ViewModel.TraceChannelRowWrapper)
+            if (item is Helpers.TraceChannelRowWrapper)
             {
                 return ValueSelectorEntry.DataTemplate;
             }

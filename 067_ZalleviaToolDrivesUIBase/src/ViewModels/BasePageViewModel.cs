@@ -24,7 +24,7 @@ using Zallevia.Tool.Drives.UIBase.Attributes;
 using Zallevia.Tool.Drives.UIBase.Helpers;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
-using ApplicationDispatcher = Zallevia.Tool.CommonUIComponents.Helpers.ApplicationDispatcher;
+using ApplicationDispatcher = Zallevia.Tool.Drives.UIBase.Helpers.ApplicationDispatcher;
 using MessageTypeDefines = Zallevia.Tool.Drives.Interfaces.Messenger.MessageTypeDefines;
 
 namespace Zallevia.Tool.Drives.UIBase.ViewModels
@@ -33,7 +33,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
     /// Abstract view model class for creating generated drive pages.
     /// All pages resided in the solution must inherit from this class.
     /// </summary>
-    public abstract class BasePageViewModel : BaseViewModel, Interfaces.Logic.INeedLogic, INeedInitialise,
+    public abstract class BasePageViewModel : BaseViewModel, Zallevia.Tool.Drives.Interfaces.Logic.INeedLogic, INeedInitialise,
         INeedMessenger
     {
         private Zallevia.SuiteUI.Contract.Dialog.IHostDialogService _hostDialogService;
@@ -447,7 +447,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
         /// <param name="value">User defined availability of the page.</param>
         /// <param name="title">Title displayed if the page is not available.</param>
         /// <param name="message">Message displayed if the page is not available.</param>
-        protected void SetPageValid(bool value, string title, string message)
+        protected void SetPageValid(bool value, string title = null, string message = null)
         {
             // Returns before storing anything when the flag is unchanged. Calling again with the
             // same value but a new title or message keeps the old texts.
@@ -798,7 +798,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
         /// Method for interchanging a view model slides into the background.
         /// </summary>
         /// <param name="callback">Callback after the method is executed. If SuspendAsync() was called before executed ResumeAsync() result callback parameter is "false"</param>
-        public void SuspendBase(Action<bool> callback)
+        public void SuspendBase(Action<bool> callback = null)
         {
             // A second suspend while already hidden queues nothing and reports false at once, so
             // suspend actions cannot run twice in a row.
@@ -872,7 +872,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
         /// Method for interchanging a view model to the foreground.
         /// </summary>
         /// <param name="callback">Callback after the method is executed. If ResumeAsync() was called before executed SuspendAsync() result callback parameter is "false"</param>
-        public void ResumeBase(Action<bool> callback)
+        public void ResumeBase(Action<bool> callback = null)
         {
             // A second resume while already displayed queues nothing and reports false at once.
             // This keeps update sets and event handlers from being registered twice.

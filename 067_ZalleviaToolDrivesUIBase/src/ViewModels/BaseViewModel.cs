@@ -237,7 +237,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
                                   instanceOfThis as BaseViewModel,
                                   GetEssentialForLogicModuleAddressStringsByInterfaceType(
                                       dlls,
-                                      typeof(Interfaces.Logic.CamTable.ICamTable))));
+                                      typeof(Zallevia.Tool.Drives.Interfaces.Logic.CamTable.ICamTable))));
             }
 
             return essentialAddressStrings;

@@ -22,7 +22,7 @@ using Zallevia.Tool.Drives.UIBase.Helpers;
 using Zallevia.Tool.Drives.UIBase.Interfaces;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
-using ParameterIdentifier = Zallevia.Tool.Drives.Interfaces.DataModel.ParameterIdentifier;
+using ParameterIdentifier = Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.ParameterIdentifier;
 
 namespace Zallevia.Tool.Drives.UIBase.ViewModels
 {
@@ -224,6 +224,25 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
                     return;
 
                 _focusListView = value;
+                OnPropertyChanged();
+            }
+        }
+
+        private bool _showListView = true;
+
+        /// <summary>
+        /// Whether the page shows its parameter list; a page that draws its own view (notch filter, drive
+        /// configuration) hides it. Written for this build from those pages.
+        /// </summary>
+        public bool ShowListView
+        {
+            get { return _showListView; }
+            set
+            {
+                if (_showListView == value)
+                    return;
+
+                _showListView = value;
                 OnPropertyChanged();
             }
         }

@@ -1,3 +1,4 @@
+using Zallevia.Tool.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

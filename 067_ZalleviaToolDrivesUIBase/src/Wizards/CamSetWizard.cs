@@ -1,5 +1,6 @@
 using Zallevia.Tool.CommonUIComponents.PopupWizard;
 using Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages;
+using Zallevia.Tool.Drives.UIBase.Wizards.WizardPages;
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.Logic;

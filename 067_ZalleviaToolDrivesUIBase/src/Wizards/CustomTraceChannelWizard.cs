@@ -1,6 +1,7 @@
 using Zallevia.Tool.CommonUIComponents;
 using Zallevia.Tool.CommonUIComponents.PopupWizard;
 using Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages;
+using Zallevia.Tool.Drives.UIBase.Wizards.WizardPages;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.CommonLibBase.TraceData;
 using Zallevia.Tool.Drives.Interfaces.Communication.Results;

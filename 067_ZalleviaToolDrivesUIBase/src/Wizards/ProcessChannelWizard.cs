@@ -177,7 +177,7 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards
             };
             // A double click on a signal applies the wizard at once through the apply command.
             SelectSignalParameterStep.OnDoubleClick += SelectSignalParameterStep_OnDoubleClick;
-            SelectSignalParameterStep.Initialise(_messenger, _logic);
+            SelectSignalParameterStep.Initialise(_messenger);
             ToolGroupSelectStep = new WizardTreeViewModel
             {
                 Items = list,

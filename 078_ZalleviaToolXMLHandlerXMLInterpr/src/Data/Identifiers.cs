@@ -5,7 +5,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
     /// <summary>
     /// Address of an internal parameter: its type name and id.
     /// </summary>
-    public class InternalParameterAddress : IEquatable<InternalParameterAddress>
+    public class InternalParameterAddress : IEquatable<InternalParameterAddress>, IComparable<InternalParameterAddress>
     {
         public InternalParameterAddress(string typeName, uint id)
         {
@@ -33,12 +33,21 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public override bool Equals(object obj) => Equals(obj as InternalParameterAddress);
         public override int GetHashCode() => (int)Id ^ (TypeName?.GetHashCode() ?? 0) ^ (Appendix?.GetHashCode() ?? 0);
         public override string ToString() => Appendix == null ? $"{TypeName}:{Id}" : $"{TypeName}:{Id}{Appendix}";
+
+        /// <summary>Orders by type name, id, then appendix (lists sort their parameters by address).</summary>
+        public int CompareTo(InternalParameterAddress other)
+        {
+            if (other == null) return 1;
+            var result = string.CompareOrdinal(TypeName, other.TypeName);
+            if (result == 0) result = Id.CompareTo(other.Id);
+            return result != 0 ? result : string.CompareOrdinal(Appendix, other.Appendix);
+        }
     }
 
     /// <summary>
     /// Address of a device parameter: type name, axis, data id, instance and array index.
     /// </summary>
-    public class ParameterAddress : IEquatable<ParameterAddress>
+    public class ParameterAddress : IEquatable<ParameterAddress>, IComparable<ParameterAddress>
     {
         public ParameterAddress(string typeName, ushort axis, uint dataId, ushort instance = 0, ushort arrayIndex = 0)
         {
@@ -66,6 +75,16 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public override bool Equals(object obj) => Equals(obj as ParameterAddress);
         public override int GetHashCode() => (int)DataId ^ (Axis << 24) ^ (Instance << 16) ^ ArrayIndex;
         public override string ToString() => $"{Axis}.{DataId}.{Instance}.{ArrayIndex}";
+
+        /// <summary>Orders by axis, data id, instance, then array index (lists sort their parameters by address).</summary>
+        public int CompareTo(ParameterAddress other)
+        {
+            if (other == null) return 1;
+            var result = Axis.CompareTo(other.Axis);
+            if (result == 0) result = DataId.CompareTo(other.DataId);
+            if (result == 0) result = Instance.CompareTo(other.Instance);
+            return result != 0 ? result : ArrayIndex.CompareTo(other.ArrayIndex);
+        }
     }
 
     /// <summary>
@@ -142,6 +161,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         }
 
         public override string ToString() => $"{ParentComponentName}/{ComponentName}[{Index}]";
+
+        /// <summary>The path as the drives UI shows it in a group header.</summary>
+        public string PathText => ToString();
     }
 
     public class MethodIdentifier : IEquatable<MethodIdentifier>

@@ -54,6 +54,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public uint? ArraySize { get; }
         public object MinimumValue { get; }
         public object MaximumValue { get; }
+        /// <summary>The limits in the primary unit (the unit the device file gives them in).</summary>
+        public object PrimaryMinimum => MinimumValue;
+        public object PrimaryMaximum => MaximumValue;
         public object DefaultValue { get; }
         public PhysicalUnitDefinition SelectedUnitDefinition { get; private set; }
         public IReadOnlyList<ValueExtremaPerUnit<object>> AlternativeValueExtremaPerUnitList { get; }
@@ -232,7 +235,11 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
             InputParameters = inputParameters?.ToList() ?? new List<IMethodVarDefinition>();
         }
 
+        public event PropertyChangedEventHandler PropertyChanged;
+
         public uint Id => DiagnosisIdentifier?.Id ?? 0;
+        public bool IsNotPartOfFirmware => IsInFirmware == false;
+        public bool IsNotPartOfOptional => IsInOptional == false;
         public FullComponentPath ComponentPath { get; }
         public object DiagnosisDescriptionObject { get; }
         public string XmlName { get; }
@@ -261,6 +268,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
 
             NameTranslation = translationItem.Name;
             DescriptionTranslation = translationItem.Description;
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(NameTranslation)));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(DescriptionTranslation)));
         }
     }
 }

@@ -79,6 +79,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
 
         /// <summary>The member types (the drives parts' name for DataTypeDefinitions).</summary>
         public IReadOnlyList<DataTypeDefinition> ContentTypes => DataTypeDefinitions;
+
+        /// <summary>The default member type (the drives UI's name for DefaultDataTypeDefinition).</summary>
+        public DataTypeDefinition DefaultContentType => DefaultDataTypeDefinition;
     }
 
     /// <summary>

@@ -97,9 +97,15 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces
     /// <summary>
     /// A diagnosis message of a device file.
     /// </summary>
-    public interface IDiagnosisDefinition
+    public interface IDiagnosisDefinition : System.ComponentModel.INotifyPropertyChanged
     {
         uint Id { get; }
+
+        /// <summary>The firmware's file does not hold this message (the UI then hides it).</summary>
+        bool IsNotPartOfFirmware { get; }
+
+        /// <summary>The optional file does not hold this message.</summary>
+        bool IsNotPartOfOptional { get; }
 
         string XmlName { get; }
 

@@ -31,7 +31,10 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         /// <summary>
         /// Information icon.
         /// </summary>
-        Information
+        Information,
+        // Names the drives UI (067) uses for the information and warning icons
+        Info = Information,
+        Exclamation = Warning,
     }
 
     /// <summary>
@@ -58,6 +61,12 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         /// </summary>
         public DialogButton(string label, int id)
             : this(label, id, false, false)
+        {
+        }
+
+        // A button that is or is not the default one and does not cancel (the drives UI 067 makes its buttons so)
+        public DialogButton(string label, int id, bool isDefault)
+            : this(label, id, isDefault, false)
         {
         }
 

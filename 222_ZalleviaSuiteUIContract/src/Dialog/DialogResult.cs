@@ -39,7 +39,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         Login,
 
         // The name the plug-ins compare against for Ok.
-        OK = Ok
+        OK = Ok,
+        // A button that asks to try again (the drives UI 067 uses its id for the first setup button)
+        Retry = 6,
     }
 
     /// <summary>

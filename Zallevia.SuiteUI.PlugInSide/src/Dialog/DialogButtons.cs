@@ -29,6 +29,11 @@ namespace Zallevia.SuiteUI.PlugInSide.Dialog
 
         public static DialogButton[] YesNoCancel => new[] { YesButton(), NoButton(), CancelButton() };
 
+        // Single buttons, whose Id the drives UI (067) compares the dialog's result with
+        public static DialogButton Yes => YesButton();
+
+        public static DialogButton No => NoButton();
+
         private static DialogButton OkButton() => new DialogButton("OK", (int)DialogResult.Ok, true, false);
 
         private static DialogButton CancelButton() => new DialogButton("Cancel", (int)DialogResult.Cancel, false, true);

@@ -99,6 +99,26 @@ namespace SciChart.Charting.HistoryManagers
     {
     }
 
+    /// <summary>Identifies an axis (X or Y, by id) in a saved zoom state.</summary>
+    public struct AxisKey : IEquatable<AxisKey>
+    {
+        public AxisKey(string axisId, bool isXAxis)
+        {
+            AxisId = axisId;
+            IsXAxis = isXAxis;
+        }
+
+        public string AxisId { get; }
+
+        public bool IsXAxis { get; }
+
+        public bool Equals(AxisKey other) => AxisId == other.AxisId && IsXAxis == other.IsXAxis;
+
+        public override bool Equals(object obj) => obj is AxisKey other && Equals(other);
+
+        public override int GetHashCode() => (AxisId?.GetHashCode() ?? 0) ^ IsXAxis.GetHashCode();
+    }
+
     /// <summary>The zoom steps of a chart, for undo and redo.</summary>
     public interface IZoomHistoryManager
     {
@@ -225,13 +245,29 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
 namespace SciChart.Charting.Visuals.Annotations
 {
-    /// <summary>How an annotation's coordinates are read.</summary>
     /// <summary>The layer an annotation is drawn on.</summary>
     public enum AnnotationCanvas
     {
         AboveChart,
         BelowChart,
-        Background
+        Background,
+        RenderableSeries
+    }
+
+    /// <summary>Which point of an annotation stands at its X coordinate.</summary>
+    public enum HorizontalAnchorPoint
+    {
+        Left,
+        Center,
+        Right
+    }
+
+    /// <summary>Which point of an annotation stands at its Y coordinate.</summary>
+    public enum VerticalAnchorPoint
+    {
+        Top,
+        Center,
+        Bottom
     }
 
     /// <summary>Where the label of a line annotation stands.</summary>
@@ -245,6 +281,7 @@ namespace SciChart.Charting.Visuals.Annotations
         BottomRight
     }
 
+    /// <summary>How an annotation's coordinates are read.</summary>
     public enum AnnotationCoordinateMode
     {
         Absolute,

@@ -22,7 +22,7 @@ using SciChart.Data.Model;
 namespace SciChart.Data.Model
 {
     /// <summary>A range of axis values.</summary>
-    public interface IRange
+    public interface IRange : ICloneable
     {
         IComparable Min { get; set; }
 
@@ -65,6 +65,10 @@ namespace SciChart.Data.Model
         public IComparable Diff => Max - Min;
 
         public DoubleRange AsDoubleRange() => this;
+
+        public DoubleRange Clone() => new DoubleRange(Min, Max);
+
+        object ICloneable.Clone() => Clone();
     }
 }
 
@@ -74,6 +78,26 @@ namespace SciChart.Charting.Model.DataSeries
     public interface IPointMetadata : INotifyPropertyChanged
     {
         bool IsSelected { get; set; }
+    }
+
+    /// <summary>Metadata of one point: whether it is selected, and what it stands for.</summary>
+    public class PointMetadata : IPointMetadata
+    {
+        private bool _isSelected;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public bool IsSelected
+        {
+            get => _isSelected;
+            set
+            {
+                _isSelected = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsSelected)));
+            }
+        }
+
+        public object Tag { get; set; }
     }
 
     /// <summary>The points a series draws.</summary>
@@ -292,6 +316,8 @@ namespace SciChart.Charting.Numerics.TickProviders
     public interface ITickProvider
     {
         void Init(IAxisParams axis);
+
+        IList<double> GetMajorTicks(IAxisParams axis);
     }
 
     public abstract class TickProvider<T> : ITickProvider where T : IComparable
@@ -306,6 +332,8 @@ namespace SciChart.Charting.Numerics.TickProviders
         public virtual IList<T> GetMinorTicks(IAxisParams axis) => new List<T>();
 
         public virtual IList<T> GetMajorTicks(IAxisParams axis) => new List<T>();
+
+        IList<double> ITickProvider.GetMajorTicks(IAxisParams axis) => GetMajorTicks(axis).Select(x => Convert.ToDouble(x)).ToList();
     }
 
     public class NumericTickProvider : TickProvider<double>
@@ -332,6 +360,10 @@ namespace SciChart.Charting.Visuals.Axes
         string Id { get; set; }
 
         bool AutoTicks { get; set; }
+
+        object AxisTitle { get; set; }
+
+        ITickProvider TickProvider { get; set; }
     }
 
     /// <summary>How an axis sets its visible range from the data.</summary>
@@ -565,6 +597,15 @@ namespace SciChart.Charting.Model.ChartSeries
 
     public class BoxAnnotationViewModel : AnnotationBaseViewModel
     {
+    }
+
+    public class TextAnnotationViewModel : AnnotationBaseViewModel
+    {
+        public string Text { get; set; }
+
+        public SciChart.Charting.Visuals.Annotations.HorizontalAnchorPoint HorizontalAnchorPoint { get; set; }
+
+        public SciChart.Charting.Visuals.Annotations.VerticalAnchorPoint VerticalAnchorPoint { get; set; }
     }
 
     public class LineAnnotationViewModel : AnnotationBaseViewModel

@@ -35,7 +35,15 @@ namespace SciChart.Charting.Visuals
     }
 
     /// <summary>The chart: its series, axes and modifier.</summary>
-    public class SciChartSurface : Control
+    /// <summary>What code outside the chart sees of it: its axes.</summary>
+    public interface ISciChartSurface
+    {
+        ObservableCollection<IAxis> XAxes { get; }
+
+        ObservableCollection<IAxis> YAxes { get; }
+    }
+
+    public class SciChartSurface : Control, ISciChartSurface
     {
         public ObservableCollection<IRenderableSeries> RenderableSeries { get; set; } = new ObservableCollection<IRenderableSeries>();
 
@@ -65,6 +73,16 @@ namespace SciChart.Charting.Visuals
 
         /// <summary>Holds back redrawing until the returned object is disposed.</summary>
         public IDisposable SuspendUpdates() => new RedrawSuspender();
+
+        /// <summary>The chart as a bitmap of its current size.</summary>
+        public System.Windows.Media.Imaging.BitmapSource ExportToBitmapSource()
+        {
+            var width = Math.Max(1, (int)Math.Ceiling(ActualWidth));
+            var height = Math.Max(1, (int)Math.Ceiling(ActualHeight));
+            var bitmap = new System.Windows.Media.Imaging.RenderTargetBitmap(width, height, 96, 96, PixelFormats.Pbgra32);
+            bitmap.Render(this);
+            return bitmap;
+        }
 
         /// <summary>
         /// Registers the chart library's runtime licence. This stand-in has no licence to check a key against, so it
@@ -107,6 +125,12 @@ namespace SciChart.Charting.Visuals.Axes
         event EventHandler<SciChart.Charting.Visuals.Events.VisibleRangeChangedEventArgs> VisibleRangeChanged;
 
         ICoordinateCalculator<double> GetCurrentCoordinateCalculator();
+
+        /// <summary>Moves the visible range to the given one (nothing is animated here: it is set at once).</summary>
+        void AnimateVisibleRangeTo(IRange range, TimeSpan duration);
+
+        /// <summary>The range of the Y values inside the given X ranges (by X axis id).</summary>
+        IRange GetWindowedYRange(System.Collections.Generic.IDictionary<string, IRange> xRanges);
     }
 
     /// <summary>Converts between data values and pixel coordinates of an axis.</summary>
@@ -141,6 +165,19 @@ namespace SciChart.Charting.Visuals.Axes
         public IRange DataRange { get; set; }
 
         public Canvas ModifierAxisCanvas { get; } = new Canvas();
+
+        public void AnimateVisibleRangeTo(IRange range, TimeSpan duration) => VisibleRange = range;
+
+        public bool AutoTicks { get; set; } = true;
+
+        public SciChart.Charting.Numerics.TickProviders.ITickProvider TickProvider { get; set; } = new SciChart.Charting.Numerics.TickProviders.NumericTickProvider();
+
+        public SciChart.Charting.Visuals.Axes.LabelProviders.ILabelProvider LabelProvider { get; set; }
+
+        public object AxisTitle { get; set; }
+
+        /// <summary>The stand-in keeps no series per axis: the axis' data range stands for the range inside the X window.</summary>
+        public IRange GetWindowedYRange(System.Collections.Generic.IDictionary<string, IRange> xRanges) => DataRange?.AsDoubleRange();
 
         /// <summary>A linear mapping of the visible range onto the axis' drawn size.</summary>
         public ICoordinateCalculator<double> GetCurrentCoordinateCalculator() =>
@@ -216,6 +253,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
     public class StackedColumnRenderableSeries : BaseRenderableSeries
     {
+        public bool ShowLabel { get; set; }
     }
 
     public class FastLineRenderableSeries : BaseRenderableSeries
@@ -456,6 +494,31 @@ namespace SciChart.Core.Extensions
     /// <summary>Conversions the chart library offers for axis values and colours.</summary>
     public static class ChartExtensions
     {
+        /// <summary>Runs the action on each item.</summary>
+        public static void ForEachDo<T>(this System.Collections.Generic.IEnumerable<T> items, Action<T> action)
+        {
+            foreach (var item in items)
+            {
+                action(item);
+            }
+        }
+
+        /// <summary>Removes the items the condition holds for.</summary>
+        public static void RemoveWhere<T>(this System.Collections.Generic.IList<T> items, Func<T, bool> condition)
+        {
+            for (var i = items.Count - 1; i >= 0; i--)
+            {
+                if (condition(items[i]))
+                {
+                    items.RemoveAt(i);
+                }
+            }
+        }
+
+        /// <summary>The value as an int, held to the int range.</summary>
+        public static int ClipToInt(this double value) =>
+            value >= int.MaxValue ? int.MaxValue : value <= int.MinValue ? int.MinValue : (int)value;
+
         /// <summary>The value as a double.</summary>
         public static double ToDouble(this IComparable value) => value == null ? double.NaN : Convert.ToDouble(value);
 

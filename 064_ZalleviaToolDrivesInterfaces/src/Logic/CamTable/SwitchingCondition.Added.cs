@@ -28,7 +28,10 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.CamTable
         Unknown,
         X,
         Time,
-        ObjectReturnValue
+        ObjectReturnValue,
+        // The cam set wizard of the UI (067) marks the start position (X1, the X of the condition) and the end position (X2)
+        X1 = X,
+        X2 = ObjectReturnValue + 1,
     }
 }
 

@@ -11,5 +11,8 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.ExtendedProcessData
         ProcessChannelConfigurationParametersMissing,
         // The name the CMMT-AS parameter group tree (053) uses for a configuration without error; written for this build.
         noError = None,
+        // Names the UI base (067) reads: NoError is None; Untested until the configuration was read
+        NoError = None,
+        Untested = ProcessChannelConfigurationParametersMissing + 1,
     }
 }

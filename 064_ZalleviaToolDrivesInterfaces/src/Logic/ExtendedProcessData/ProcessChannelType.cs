@@ -6,6 +6,9 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.ExtendedProcessData
     public enum ProcessChannelType
     {
         SentData = 0,
-        ReceivedData = 1
+        ReceivedData = 1,
+        // Short names the process channel wizard of the UI (067) uses
+        Sent = SentData,
+        Received = ReceivedData,
     }
 }

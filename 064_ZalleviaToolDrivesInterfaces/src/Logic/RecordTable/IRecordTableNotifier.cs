@@ -24,5 +24,8 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.RecordTable
         ListsHaveDifferentCount = DataSetElementsCountNotEqual,
         AllRowsBroken = Untested + 1,
         IOnlyPartOfDefaultParameterFound = Untested + 2,
+        // The record table page of the UI (067): the rows do not fit together, or the logic part the table needs is missing
+        RecordSetsInconsistent = DataSetElementsCountNotEqual,
+        MissingDependencyLogic = IOnlyPartOfDefaultParameterFound + 1,
     }
 }

@@ -20,5 +20,8 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.RecordTable
         // Names the transition table and the UI base (067) read: NoError is None; Untested until the arrays were read
         NoError = None,
         Untested = TransitionParametersMissing + 1,
+        // The record table page of the UI (067): the transitions do not fit together, or the logic part the table needs is missing
+        RecordTransitionsInconsistent = DataSetElementsCountNotEqual,
+        MissingDependencyLogic = Untested + 1,
     }
 }

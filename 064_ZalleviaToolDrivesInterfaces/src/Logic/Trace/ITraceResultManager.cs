@@ -37,5 +37,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.Trace
         OverPlot,
         // The trace result manager (066) names the default mode (one result after the other) Single
         Single = Default,
+        // The trace page of the UI (067) has a third mode whose time axis labels carry their unit (µs, ms, s)
+        TraceSecondaryMode,
     }
 }

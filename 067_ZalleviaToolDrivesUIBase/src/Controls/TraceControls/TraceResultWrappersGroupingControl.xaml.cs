@@ -120,10 +120,10 @@ namespace Zallevia.Tool.Drives.UIBase.Controls.TraceControls
         /// registered.
         /// </summary>
         private readonly SortDescription _sortDescriptionOrderIndex =
-            new SortDescription(nameof(ChannelFieldWrapper.OrderIndex), ListSortDirection.Ascending);
+            new SortDescription(nameof(TraceResultContentItemWrapper.OrderIndex), ListSortDirection.Ascending);
 
         private readonly SortDescription _sortDescriptionChannelId =
-            new SortDescription(nameof(ChannelFieldWrapper.ChannelId), ListSortDirection.Ascending);
+            new SortDescription(nameof(TraceResultContentItemWrapper.ChannelId), ListSortDirection.Ascending);
 
         public RelayCommand ExpandAllCommand
         {

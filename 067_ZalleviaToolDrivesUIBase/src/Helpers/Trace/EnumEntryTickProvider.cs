@@ -22,7 +22,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
         public override IList<double> GetMajorTicks(IAxisParams axis)
         {
             // The list must not be null here, unlike in the label provider, which checks for null.
-            return _possibilities.Select(item => item.Index).ToList();
+            return _possibilities.Select(item => (double)item.Index).ToList();
         }
 
         public override IList<double> GetMinorTicks(IAxisParams axis)

@@ -4,7 +4,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
     public enum RemoveTraceArgs
     {
         /// <summary>Only the selected trace.</summary>
-        Single = 0,
+        One = 0,
 
         /// <summary>All traces.</summary>
         All = 1,

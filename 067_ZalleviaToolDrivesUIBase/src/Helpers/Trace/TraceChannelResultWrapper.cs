@@ -1,3 +1,4 @@
+using Zallevia.Tool.Drives.LogicBase.TraceRecord;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -477,7 +478,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
                 // line that holds its color and marker.
                 if (IsXAxis)
                 {
-                    return SeriesViewModel = new LineRenderableSeriesViewModel
+                    return (LineRenderableSeriesViewModel)(SeriesViewModel = new LineRenderableSeriesViewModel
                     {
                         Stroke = Color,
                         AntiAliasing = true,
@@ -485,12 +486,12 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
                         SelectedPointMarker = new SquarePointMarker { Width = 5, Height = 5, Stroke = Color, StrokeThickness = 2 },
                         Tag = this,
                         StyleKey = "SeriesStyle"
-                    };
+                    });
                 }
                 // The X values come from the trace's time channel, paired with this channel's
                 // ordered values.
                 var dataSeries = CreateDataSeries(traceResult.TimeChannel.Values);
-                return SeriesViewModel = new DrivesLineRenderableSeriesViewModel(TraceChannelResult.Unit)
+                return (LineRenderableSeriesViewModel)(SeriesViewModel = new DrivesLineRenderableSeriesViewModel(TraceChannelResult.Unit)
                 {
                     DataSeries = dataSeries,
                     Stroke = Color,
@@ -500,7 +501,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
                     YAxisId = yAxisId,
                     Tag = this,
                     StyleKey = "SeriesStyle"
-                };
+                });
             }
             catch (Exception ex)
             {
@@ -703,10 +704,10 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
                 // modifier on the Y axis id.
                 if (IsXAxis)
                 {
-                    return AxisDragModifier = new XAxisDragModifier { AxisId = xAxisId, IsEnabled = true };
+                    return (AxisDragModifierBase)(AxisDragModifier = new XAxisDragModifier { AxisId = xAxisId, IsEnabled = true });
                 }
 
-                return AxisDragModifier = new YAxisDragModifier { AxisId = yAxisId, IsEnabled = true };
+                return (AxisDragModifierBase)(AxisDragModifier = new YAxisDragModifier { AxisId = yAxisId, IsEnabled = true });
             }
             catch (Exception ex)
             {

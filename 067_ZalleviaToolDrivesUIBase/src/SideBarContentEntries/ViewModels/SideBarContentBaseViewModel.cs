@@ -14,7 +14,6 @@ namespace Zallevia.Tool.Drives.UIBase.SideBarContentEntries.ViewModels
     using Zallevia.Tool.Drives.Interfaces.ToolService;
     using Zallevia.Tool.Drives.Localisation;
     using Zallevia.Tool.Drives.UIBase.Attributes;
-    using Zallevia.Tool.Drives.UIBase.EventArgs;
     using Zallevia.Tool.Drives.UIBase.Factories;
     using Zallevia.Tool.Drives.UIBase.Helpers;
     using Zallevia.Tool.Drives.UIBase.ViewModels;

@@ -171,12 +171,12 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Control
 
         #region Protected Overrides
 
-        protected override IEnumerable<XMLInterpreterBase.Data.ParameterAddress> GetAdditionalFastUpdateParameterAddresses()
+        protected override IEnumerable<Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.ParameterAddress> GetAdditionalFastUpdateParameterAddresses()
         {
             return null;
         }
 
-        protected override IEnumerable<XMLInterpreterBase.Data.ParameterAddress> GetAdditionalUrgentUpdateParameterAddresses()
+        protected override IEnumerable<Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.ParameterAddress> GetAdditionalUrgentUpdateParameterAddresses()
         {
             return null;
         }

@@ -1,6 +1,7 @@
+using Zallevia.Tool.Drives.UIBase.Helpers;
 using Zallevia.Tool.CommonUIComponents.Contract;
 using Zallevia.Tool.CommonUIComponents.Helpers;
-using static Zallevia.Tool.CommonUIComponents.Helpers.CsvDebugReader;
+using static Zallevia.Tool.Drives.UIBase.Helpers.CsvDebugReader;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;

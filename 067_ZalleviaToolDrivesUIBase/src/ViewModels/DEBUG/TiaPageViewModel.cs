@@ -27,7 +27,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
         {
             // Export needs the electric drive logic; any other logic type ends the command
             // silently.
-            if (!(this.LogicRequestDelegate?.Invoke() is Interfaces.Logic.IElectricDriveLogic logic)) return;
+            if (!(this.LogicRequestDelegate?.Invoke() is Zallevia.Tool.Drives.Interfaces.Logic.IElectricDriveLogic logic)) return;
 
             // A null parameter set means nothing to export, so no dialog is shown.
             var pck = logic?.GetPckExport(null, out _);
@@ -93,7 +93,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
 
         }
 
-        private string GetFieldBusString(Interfaces.Logic.IElectricDriveLogic logic)
+        private string GetFieldBusString(Zallevia.Tool.Drives.Interfaces.Logic.IElectricDriveLogic logic)
         {
             // A null component set or missing fieldbus yields the fallback text; only three buses
             // have short codes.
@@ -101,11 +101,11 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
             if (!fieldBus.HasValue) return "Uknown Fieldbus";
             switch (fieldBus)
             {
-                case Interfaces.Logic.FieldBus.EtherCat:
+                case Zallevia.Tool.Drives.Interfaces.Logic.FieldBus.EtherCat:
                     return "EC";
-                case Interfaces.Logic.FieldBus.Ethernet_POWERLINK:
+                case Zallevia.Tool.Drives.Interfaces.Logic.FieldBus.Ethernet_POWERLINK:
                     return "EP";
-                case Interfaces.Logic.FieldBus.ProfinetIo:
+                case Zallevia.Tool.Drives.Interfaces.Logic.FieldBus.ProfinetIo:
                     return "PN";
                 default:
                     return "Unknown Fieldbus";

@@ -17,6 +17,7 @@ using Zallevia.Tool.Drives.Interfaces.Messenger.MessageArgs;
 using Zallevia.Tool.Drives.Localisation;
 using Zallevia.Tool.Drives.UIBase.Helpers;
 using Zallevia.Tool.Drives.UIBase.Helpers.Trace;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using SciChart.Charting.Model.ChartSeries;
 using SciChart.Charting.Model.DataSeries;

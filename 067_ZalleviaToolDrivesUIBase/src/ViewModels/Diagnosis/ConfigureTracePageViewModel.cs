@@ -255,7 +255,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Diagnosis
                 var task = HostDialogService.ShowMessageDialogAsync(Translation.ConfigureTracePageViewModelDeleteTriggerQuestionText, Translation.ConfigureTracePageViewModelDeleteTriggerText, SuiteUI.Contract.Dialog.DialogIcon.Question, SuiteUI.PlugInSide.Dialog.DialogButtons.YesNo);
                 task.Wait();
                 var result = task.Result;
-                if (result == SuiteUI.PlugInSide.Dialog.DialogResult.Yes)
+                if (result == (int)SuiteUI.Contract.Dialog.DialogResult.Yes)
                 {
                     //Delete Trigger
                     //BTV-ALARM-9541 Select none on the application list
@@ -844,7 +844,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Diagnosis
                 var task = HostDialogService.ShowMessageDialogAsync(Translation.ConfigureTracePageViewModelDeleteTraceQuestionText, Translation.ConfigureTracePageViewModelDeleteTraceText, SuiteUI.Contract.Dialog.DialogIcon.Question, SuiteUI.PlugInSide.Dialog.DialogButtons.YesNo);
                 task.Wait();
                 var result = task.Result;
-                if (result == SuiteUI.PlugInSide.Dialog.DialogResult.Yes)
+                if (result == (int)SuiteUI.Contract.Dialog.DialogResult.Yes)
                 {
                     ItemOnDeleteDataSetPressedOk(sender, eventArgs);
                 }

@@ -247,10 +247,10 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Diagnosis
                 {
                     foreach (var diagnosisManagementListElementWrapper in DiagnosisList)
                     {
-                        if (Equals((diagnosisManagementListElementWrapper as DiagnosisListElementWrapper)?.DiagnosisDefinition
+                        if (Equals((diagnosisManagementListElementWrapper as DiagnosisManagementListElementWrapper)?.DiagnosisDefinition
                                 .DiagnosisIdentifier, diagnosisMessage.DiagnosisIdentifier))
                         {
-                            if (diagnosisManagementListElementWrapper is DiagnosisListElementWrapper wrapper)
+                            if (diagnosisManagementListElementWrapper is DiagnosisManagementListElementWrapper wrapper)
                             {
                                 wrapper.DiagnosisData = diagnosisMessage.DiagnosisData;
                             }

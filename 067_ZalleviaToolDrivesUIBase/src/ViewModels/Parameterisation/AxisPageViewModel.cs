@@ -1,3 +1,4 @@
+using LinearAxisSlider = Zallevia.InteractiveGraphics.AxisSlider.LinearAxisSlider;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -180,7 +181,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
         public AxisPageViewModel()
         {
             // Pages start offline until the online state is reported.
-            PageStateDisplay = Interfaces.UserInterface.PageState.Offline;
+            PageStateDisplay = Zallevia.Tool.Drives.Interfaces.UserInterface.PageState.Offline;
 
             CreateCommands();
         }
@@ -1067,15 +1068,15 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
         protected override void RegisterMessenger()
         {
             base.RegisterMessenger();
-            Messenger?.Register<SdkMessageArgs>((IMessageType<SdkMessageArgs>)Interfaces.Messenger.MessageTypeDefines.DriveConfigurationChanged, DriveConfigurationChangedAction);
-            Messenger?.Register<MessageArgs.DataMessageArgs<bool>>(Interfaces.Messenger.MessageTypeDefines.IsApplyingDriveComponentChanged, IsApplyingDriveComponentChangedMethod);
+            Messenger?.Register<SdkMessageArgs>((IMessageType<SdkMessageArgs>)Zallevia.Tool.Drives.Interfaces.Messenger.MessageTypeDefines.DriveConfigurationChanged, DriveConfigurationChangedAction);
+            Messenger?.Register<DataMessageArgs<bool>>(Zallevia.Tool.Drives.Interfaces.Messenger.MessageTypeDefines.IsApplyingDriveComponentChanged, IsApplyingDriveComponentChangedMethod);
         }
 
         protected override void DeregisterMessenger()
         {
             base.DeregisterMessenger();
-            Messenger?.Deregister<SdkMessageArgs>((IMessageType<SdkMessageArgs>)Interfaces.Messenger.MessageTypeDefines.DriveConfigurationChanged, DriveConfigurationChangedAction);
-            Messenger?.Deregister<MessageArgs.DataMessageArgs<bool>>(Interfaces.Messenger.MessageTypeDefines.IsApplyingDriveComponentChanged, IsApplyingDriveComponentChangedMethod);
+            Messenger?.Deregister<SdkMessageArgs>((IMessageType<SdkMessageArgs>)Zallevia.Tool.Drives.Interfaces.Messenger.MessageTypeDefines.DriveConfigurationChanged, DriveConfigurationChangedAction);
+            Messenger?.Deregister<DataMessageArgs<bool>>(Zallevia.Tool.Drives.Interfaces.Messenger.MessageTypeDefines.IsApplyingDriveComponentChanged, IsApplyingDriveComponentChangedMethod);
         }
 
         protected override void ReportGroupEssentialAttibuteValid(bool groupIsAvailable, string @group)
@@ -1326,7 +1327,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
             ApplicationDispatcher.Current?.InvokeAsync(UpdateAxisType);
         }
 
-        private void IsApplyingDriveComponentChangedMethod(MessageArgs.DataMessageArgs<bool> dataMessageArgs)
+        private void IsApplyingDriveComponentChangedMethod(DataMessageArgs<bool> dataMessageArgs)
         {
             // The component is fetched only when an apply has finished (Data false), the page is
             // shown, and no component is held yet.

@@ -716,9 +716,8 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
             }
 
             var configCamControllerModeEnumEntry = ConfigCamControllerModeToolParameterWrapper.GetAs<EnumEntry>();
-            // The returned value is discarded on purpose. If FilterComponentIndexer is null, 9999
-            // is passed as the indexer.
-            _ = logic.ActivateCamTableParameters(configCamControllerModeEnumEntry, FilterComponentIndexer ?? (ushort)9999, GetAllDeviceParametersOnGraphicalPage());
+            // If FilterComponentIndexer is null, 9999 is passed as the indexer.
+            logic.ActivateCamTableParameters(configCamControllerModeEnumEntry, FilterComponentIndexer ?? (ushort)9999, GetAllDeviceParametersOnGraphicalPage());
         }
 
         private void CamTableObservableCollectionOnCollectionChanged(object sender,

@@ -101,7 +101,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                         LogicRequestDelegate().EtherCatConnectionData.DeviceVersion = 
                             _selectedDevice.DeviceVersion;
                         // Send changed data Message
-                        Messenger.Send(Interfaces.Messenger.MessageTypeDefines.EtherCatConnectionDataChanged,
+                        Messenger.Send(Zallevia.Tool.Drives.Interfaces.Messenger.MessageTypeDefines.EtherCatConnectionDataChanged,
                             new DataMessageArgs<object>(this, LoggingLevel.Info, "EtherCat Connection Element changed"));
                 }
             }
@@ -237,22 +237,22 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
         /// <summary>
         /// Get the <see cref="PrefixAccWrapper"/>
         /// </summary>
-        public abstract ToolParameterWrapper PrefixAccWrapper { get; set; }
+        public abstract override ToolParameterWrapper PrefixAccWrapper { get; set; }
 
         /// <summary>
         /// Get the <see cref="PrefixJrkWrapper"/>
         /// </summary>
-        public abstract ToolParameterWrapper PrefixJrkWrapper { get; set; }
+        public abstract override ToolParameterWrapper PrefixJrkWrapper { get; set; }
 
         /// <summary>
         /// Get the regular expression identifying the point to point devices.
         /// </summary>
-        protected abstract string PointToPointRegularExpression { get; }
+        protected abstract override string PointToPointRegularExpression { get; }
 
         /// <summary>
         /// Get the regular expression identifying the interpolated devices.
         /// </summary>
-        protected abstract string InterpolatedRegularExpression { get; }
+        protected abstract override string InterpolatedRegularExpression { get; }
 
         #region Protected Methods
 
@@ -503,9 +503,9 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                 return CoDeSysService == null
                     ? new List<DeviceViewModel>()
                     : (from devices in CoDeSysService.DeviceRepository.GetAllDevices(
-                                   fromLibraryOnly: true,
-                                   deviceCategory: filterType,
-                                   identification: regularExpression)
+                                   orderByNameAndVersion: true,
+                                   filterType: filterType,
+                                   filterId: regularExpression)
                            select new DeviceViewModel(devices))
                       .ToList();
             } catch (Exception) {

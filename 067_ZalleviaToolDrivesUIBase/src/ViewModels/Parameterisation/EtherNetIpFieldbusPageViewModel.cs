@@ -12,27 +12,27 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
     {
         #region Properties
 
-        public abstract ToolParameterWrapper AccelerationReferenceWrapper { get; set; }
+        public abstract override ToolParameterWrapper AccelerationReferenceWrapper { get; set; }
 
-        public abstract ToolParameterWrapper DecelerationReferenceWrapper { get; set; }
+        public abstract override ToolParameterWrapper DecelerationReferenceWrapper { get; set; }
 
         /// <summary>
         /// The attribute routes this parameter's change events to ToolParameter_PropertyChanged,
         /// which keeps the rpm copy in step.
         /// </summary>
         [PropertyChangedEventHandler(nameof(ToolParameter_PropertyChanged))]
-        public abstract ToolParameterWrapper VelocityReferenceWrapper { get; set; }
+        public abstract override ToolParameterWrapper VelocityReferenceWrapper { get; set; }
         public LockableConfigValueContainerWrapper VelocityReferenceInRevolutionsPerMinuteWrapper { get => _velocityReferenceInRevolutionsPerMinuteWrapper; private set { _velocityReferenceInRevolutionsPerMinuteWrapper = value; OnPropertyChanged(nameof(VelocityReferenceInRevolutionsPerMinuteWrapper)); } }
 
-        public abstract ToolParameterWrapper MaxAccelerationWrapper { get; set; }
+        public abstract override ToolParameterWrapper MaxAccelerationWrapper { get; set; }
 
-        public abstract ToolParameterWrapper MaxDecelerationWrapper { get; set; }
+        public abstract override ToolParameterWrapper MaxDecelerationWrapper { get; set; }
 
-        public abstract ToolParameterWrapper MaxJerkWrapper { get; set; }
+        public abstract override ToolParameterWrapper MaxJerkWrapper { get; set; }
 
-        public abstract ToolParameterWrapper TelegramSelectionWrapper { get; set; }
+        public abstract override ToolParameterWrapper TelegramSelectionWrapper { get; set; }
 
-        public abstract ToolParameterWrapper SelectedApplicationClassWrapper { get; set; }
+        public abstract override ToolParameterWrapper SelectedApplicationClassWrapper { get; set; }
 
         protected abstract PhysicalUnitDefinition RevolutionsPerMinute { get; }
 

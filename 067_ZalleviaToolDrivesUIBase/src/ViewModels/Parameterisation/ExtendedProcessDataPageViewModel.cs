@@ -351,7 +351,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                                     new BasicParameterValue<Int32>(null, xmlDataTypeDefinition, 0, 0,
                                         $"{SentDataNumberOfMappedBytesToolParameterWrapper.Name} ({Translation.ExtendedProcessChannelPageViewModelOfflineText})", Translation.ExtendedProcessChannelPageViewModelNumberOfBytesTxCustomText, null), new TranslationContainer());
                         },
-                        message: "Requesting DataTypeDefinitions..."));
+                        "Requesting DataTypeDefinitions..."));
             }
         }
 
@@ -807,7 +807,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                 toRow != null &&
                 object.Equals(dropInfo.TargetCollection, dropInfo.DragInfo.SourceCollection) )
             {
-                int fromId = fromRow.ProcessChannelRow.ChannelId;
+                int fromId = (int)fromRow.ProcessChannelRow.ChannelId;
 
                 InsertionPosition insertionPosition;
                 // Any position that is not after the target, including the middle of it, is

@@ -47,6 +47,44 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
         /// </summary>
         public abstract ToolParameterWrapper IsDeviceConfigured { get; set; }
 
+        // The parameters the tools' fieldbus pages show: CmmtAsFieldbusPageViewModel of 055 overrides them here,
+        // the per-bus pages (EtherCAT, EtherNet/IP, PROFINET) declare them abstract again.
+        public virtual ToolParameterWrapper PrefixAccWrapper { get; set; }
+
+        public virtual ToolParameterWrapper PrefixJrkWrapper { get; set; }
+
+        protected virtual string PointToPointRegularExpression => null;
+
+        protected virtual string InterpolatedRegularExpression => null;
+
+        public virtual ToolParameterWrapper VelocityReferenceWrapper { get; set; }
+
+        public virtual ToolParameterWrapper AccelerationReferenceWrapper { get; set; }
+
+        public virtual ToolParameterWrapper DecelerationReferenceWrapper { get; set; }
+
+        public virtual ToolParameterWrapper MaxAccelerationWrapper { get; set; }
+
+        public virtual ToolParameterWrapper MaxDecelerationWrapper { get; set; }
+
+        public virtual ToolParameterWrapper MaxJerkWrapper { get; set; }
+
+        public virtual ToolParameterWrapper StopDecelerationWrapper { get; set; }
+
+        public virtual ToolParameterWrapper DeviceNameWrapper { get; set; }
+
+        public virtual ToolParameterWrapper IpaddressActiveWrapper { get; set; }
+
+        public virtual ToolParameterWrapper SubnetmaskActiveWrapper { get; set; }
+
+        public virtual ToolParameterWrapper GatewayActiveWrapper { get; set; }
+
+        public virtual ToolParameterWrapper MacAddressWrapper { get; set; }
+
+        public virtual ToolParameterWrapper TelegramSelectionWrapper { get; set; }
+
+        public virtual ToolParameterWrapper SelectedApplicationClassWrapper { get; set; }
+
         /// <inheritdoc/>
         protected override void OnlineStateChanged(bool onlineState)
         {
@@ -71,6 +109,14 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
 
         /// <inheritdoc />
         protected override void SuspendAsync()
+        {
+        }
+
+        protected override void ResumeAsync()
+        {
+        }
+
+        protected override void HandlePropertyChanges(string propertyName)
         {
         }
 

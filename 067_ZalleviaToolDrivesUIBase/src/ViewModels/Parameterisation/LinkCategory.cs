@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Zallevia.SuiteUI.Contract.Navigation;
 using Zallevia.Tool.Drives.UIBase.Helpers;
 
-namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
+namespace Zallevia.Tool.Drives.UIBase.Helpers
 {
     public class LinkCategory
     {

@@ -45,17 +45,17 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
 
         /// <summary>Gets or sets the VelocityReferenceWrapper.</summary>
         [PropertyChangedEventHandler(nameof(ToolParameter_PropertyChanged))]
-        public abstract ToolParameterWrapper VelocityReferenceWrapper { get; set; }
+        public abstract override ToolParameterWrapper VelocityReferenceWrapper { get; set; }
 
-        public abstract ToolParameterWrapper PrefixAccWrapper { get; set; }
-        public abstract ToolParameterWrapper PrefixJrkWrapper { get; set; }
-        public abstract ToolParameterWrapper TelegramSelectionWrapper { get; set; }
-        public abstract ToolParameterWrapper SelectedApplicationClassWrapper { get; set; }
-        public abstract ToolParameterWrapper MaxAccelerationWrapper { get; set; }
-        public abstract ToolParameterWrapper MaxDecelerationWrapper { get; set; }
-        public abstract ToolParameterWrapper MaxJerkWrapper { get; set; }
-        public abstract ToolParameterWrapper AccelerationReferenceWrapper { get; set; }
-        public abstract ToolParameterWrapper DecelerationReferenceWrapper { get; set; }
+        public abstract override ToolParameterWrapper PrefixAccWrapper { get; set; }
+        public abstract override ToolParameterWrapper PrefixJrkWrapper { get; set; }
+        public abstract override ToolParameterWrapper TelegramSelectionWrapper { get; set; }
+        public abstract override ToolParameterWrapper SelectedApplicationClassWrapper { get; set; }
+        public abstract override ToolParameterWrapper MaxAccelerationWrapper { get; set; }
+        public abstract override ToolParameterWrapper MaxDecelerationWrapper { get; set; }
+        public abstract override ToolParameterWrapper MaxJerkWrapper { get; set; }
+        public abstract override ToolParameterWrapper AccelerationReferenceWrapper { get; set; }
+        public abstract override ToolParameterWrapper DecelerationReferenceWrapper { get; set; }
         public abstract ToolParameterWrapper GearRatioMotorSideWrapper { get; set; }
         public abstract ToolParameterWrapper GearRatioDrivingShaftWrapper { get; set; }
         public abstract ReadableToolValueWrapper FeedConstantWrappr { get; set; }
@@ -226,7 +226,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
         {
             // A blank property name means all properties changed, so it is handled like a value
             // change.
-            if (e.PropertyName != string.Empty && e.PropertyName != nameof(ToolValueWrapperChangedEventArgs.ObjectValue))
+            if (e.PropertyName != string.Empty && e.PropertyName != nameof(ToolValueWrapper.ObjectValue))
             {
                 return;
             }
@@ -464,7 +464,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
         {
             // Changes made while the drive value is being copied into the rpm wrapper are ignored,
             // so they are not written straight back with a rounding offset.
-            if ((e.PropertyName != string.Empty && e.PropertyName != nameof(ToolValueWrapperChangedEventArgs.ObjectValue)) || _isInVelocityReferenceWrapperUpdate)
+            if ((e.PropertyName != string.Empty && e.PropertyName != nameof(ToolValueWrapper.ObjectValue)) || _isInVelocityReferenceWrapperUpdate)
             {
                 return;
             }
@@ -478,7 +478,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
             // Unlike the velocity reference handler, this one has no update-flag check. The copy
             // into the rpm wrapper can therefore write back into MaximumVelocityWrapper, and the
             // outer guard flag stops the resulting loop.
-            if (e.PropertyName != string.Empty && e.PropertyName != nameof(ToolValueWrapperChangedEventArgs.ObjectValue))
+            if (e.PropertyName != string.Empty && e.PropertyName != nameof(ToolValueWrapper.ObjectValue))
             {
                 return;
             }

@@ -50,7 +50,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                 bool result = false;
                 Messenger?.SendRequest<bool>(
                     MessageTypeDefines.IsDataModelChangingRequest,
-                    new RequestMessageArgs<bool>(b => { result = b; }, memberName: "IsDataModelChangingRequest"),
+                    new RequestMessageArgs<bool>(b => { result = b; }, "IsDataModelChangingRequest"),
                     nameof(IsDataModelChanging));
                 return result;
             }

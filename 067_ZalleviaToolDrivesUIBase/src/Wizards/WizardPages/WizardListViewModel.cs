@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
-using Zallevia.Tool.Drives.UIBase.Controls.PopupWizard.WizardPages;
+using System.Windows.Input;
+using Zallevia.Tool.CommonUIComponents.Helpers;
+using Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages;
 
 namespace Zallevia.Tool.Drives.UIBase.Wizards.WizardPages
 {
@@ -10,6 +13,16 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards.WizardPages
     public class WizardListViewModel : BaseWizardViewModel
     {
         private IWizardListItem _selectedItem;
+
+        public WizardListViewModel()
+        {
+            DoubleClickCommand = new RelayCommand(a => OnDoubleClick?.Invoke(this, EventArgs.Empty));
+        }
+
+        /// <summary>An item of the list was double-clicked (the wizards then take it at once).</summary>
+        public event EventHandler OnDoubleClick;
+
+        public ICommand DoubleClickCommand { get; }
 
         /// <summary>
         /// List of items which shall be displayed as a list.

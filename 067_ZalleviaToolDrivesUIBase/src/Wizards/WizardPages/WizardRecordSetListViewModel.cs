@@ -31,7 +31,7 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards.WizardPages
 
         public ICommand DoubleClickCommand { get; }
 
-        public void Initialise(IEnumerable<RecordSetWrapper> recordSetWrappers, Action<IWizardViewModel> prepareNextStepAction)
+        public void Initialise(IEnumerable<RecordSetWrapper> recordSetWrappers, Action<IWizardViewModel> prepareNextStepAction = null)
         {
             Initialise(prepareNextStepAction);
             RecordSetWrappers = recordSetWrappers;

@@ -75,7 +75,7 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards.WizardPages
 
         #region methods
 
-        public void Initialise(IMessenger messenger, Action<IWizardViewModel> prepareNextItemAction)
+        public void Initialise(IMessenger messenger, Action<IWizardViewModel> prepareNextItemAction = null)
         {
             base.Initialise(prepareNextItemAction);
             _messenger = messenger;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Zallevia.Tool.Drives.UIBase.Controls.PopupWizard.WizardPages;
+using Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages;
 using Zallevia.Tool.Drives.UIBase.Helpers;
 using IToolParameter = Zallevia.Tool.Drives.Interfaces.DataModel.IToolParameter;
 
@@ -16,6 +16,11 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards.WizardPages
         private TreeEntry _selectedItem;
         private IReadOnlyList<TreeEntry> _items;
         private TreeEntry _lastSelectedItem;
+
+        /// <summary>
+        /// The translations the tree's entries are shown with (the wizards that place the tree hand theirs on).
+        /// </summary>
+        public Zallevia.Tool.Drives.Localisation.ITranslationContainer TranslationContainer { get; set; }
 
         /// <summary>
         /// List of items which shall be displayed as a list.

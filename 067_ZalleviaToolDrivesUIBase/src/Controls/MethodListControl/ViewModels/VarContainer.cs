@@ -223,7 +223,7 @@ namespace Zallevia.Tool.Drives.UIBase.Controls.MethodListControl.ViewModels
 
         protected override bool TryParse(string text, ref TType returnValue)
         {
-            return _knowledge.TryParse(text, out returnValue, SelectedPhysicalUnitDefinition, null, null);
+            return _knowledge.TryParse(text, ref returnValue, SelectedPhysicalUnitDefinition, null, null);
         }
 
         protected override string ValueToString(TType value, bool exponentialAllowed, bool getFullValue = false)

@@ -1,3 +1,4 @@
+using Zallevia.Tool.Drives.UIBase.Helpers;
 using System;
 
 using Zallevia.Tool.CommonUIComponents.Helpers;

@@ -5,7 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Zallevia.ClosedLoopSimulation.Interfaces;
-using Zallevia.Drives.Configuration.Interfaces;
+using Zallevia.Drives.Configuration.Contract;
 using Zallevia.SuiteUI.Contract.Dialog;
 using Zallevia.Tool.CommonUIComponents.Contract;
 using Zallevia.Tool.CommonUIComponents.Helpers;
@@ -361,8 +361,8 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards.Autotuning.ViewModels
             base.RegisterMessenger();
 
             Messenger?.Register<MessageArgs>(MessageTypeDefines.DriveConfigurationChanged, DriveConfigurationChangedAction);
-            Messenger?.Register<Logic.BoolMessageArgs>(MessageTypeDefines.HasMasterControlChanged, HasMasterControlChangedMethod);
-            Messenger?.Register<Logic.BoolMessageArgs>(MessageTypeDefines.HasPowerstageChanged, HasPowerstageChangedMethod);
+            Messenger?.Register<Zallevia.Tool.Drives.Interfaces.Logic.BoolMessageArgs>(MessageTypeDefines.HasMasterControlChanged, HasMasterControlChangedMethod);
+            Messenger?.Register<Zallevia.Tool.Drives.Interfaces.Logic.BoolMessageArgs>(MessageTypeDefines.HasPowerstageChanged, HasPowerstageChangedMethod);
         }
 
         /// <inheritdoc />
@@ -371,16 +371,16 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards.Autotuning.ViewModels
             base.DeregisterMessenger();
 
             Messenger?.Deregister<MessageArgs>(MessageTypeDefines.DriveConfigurationChanged, DriveConfigurationChangedAction);
-            Messenger?.Deregister<Logic.BoolMessageArgs>(MessageTypeDefines.HasMasterControlChanged, HasMasterControlChangedMethod);
-            Messenger?.Deregister<Logic.BoolMessageArgs>(MessageTypeDefines.HasPowerstageChanged, HasPowerstageChangedMethod);
+            Messenger?.Deregister<Zallevia.Tool.Drives.Interfaces.Logic.BoolMessageArgs>(MessageTypeDefines.HasMasterControlChanged, HasMasterControlChangedMethod);
+            Messenger?.Deregister<Zallevia.Tool.Drives.Interfaces.Logic.BoolMessageArgs>(MessageTypeDefines.HasPowerstageChanged, HasPowerstageChangedMethod);
         }
 
-        private void HasPowerstageChangedMethod(Logic.BoolMessageArgs boolMessageArgs)
+        private void HasPowerstageChangedMethod(Zallevia.Tool.Drives.Interfaces.Logic.BoolMessageArgs boolMessageArgs)
         {
             OnPropertyChanged(nameof(StartAutotuningIsEnabled));
         }
 
-        private void HasMasterControlChangedMethod(Logic.BoolMessageArgs boolMessageArgs)
+        private void HasMasterControlChangedMethod(Zallevia.Tool.Drives.Interfaces.Logic.BoolMessageArgs boolMessageArgs)
         {
             OnPropertyChanged(nameof(StartAutotuningIsEnabled));
         }

@@ -1,0 +1,68 @@
+// Written for this build from their callers (the direct mode and custom pages name them as their view models; the designer
+// models derive from them with nothing of their own), after the common parameters page (CommonParametersPageViewModel):
+// pages that list the parameters of their parameter group.
+using Zallevia.Tool.Drives.Interfaces.UserInterface;
+
+namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
+{
+    /// <summary>
+    /// The direct mode page: the parameters of its group, in the list.
+    /// </summary>
+    public class DirectModePageViewModel : ParameterListPageViewModelBase
+    {
+    }
+
+    /// <summary>
+    /// A custom page: the parameters of the group it is opened with, in the list.
+    /// </summary>
+    public class CustomPageViewModel : ParameterListPageViewModelBase
+    {
+    }
+
+    /// <summary>
+    /// A page that only lists the parameters of its group; the parameterisation page does all of it.
+    /// </summary>
+    public abstract class ParameterListPageViewModelBase : ParameterisationPageViewModel
+    {
+        protected ParameterListPageViewModelBase()
+        {
+            PageStateDisplay = PageState.List;
+        }
+
+        protected override void DeviceDataModelChanged()
+        {
+        }
+
+        protected override void InternalDataModelChanged()
+        {
+        }
+
+        protected override void SuspendAsync()
+        {
+        }
+
+        protected override void ResumeAsync()
+        {
+        }
+
+        protected override void ActiveRoleChanged()
+        {
+        }
+
+        protected override void ReportGroupEssentialAttibuteValid(bool groupIsAvailable, string group)
+        {
+        }
+
+        protected override void ReportSingleEssentialAttibuteValid(bool propertyIsAvailable, string propertyName)
+        {
+        }
+
+        protected override void HandlePropertyChanges(string propertyName)
+        {
+        }
+
+        protected override void OnlineStateChanged(bool onlineState)
+        {
+        }
+    }
+}
