@@ -291,7 +291,7 @@ namespace Zallevia.TORNETOR.PlugInBase
         }
 
         /// <summary>Whether the manager is online with an open channel.</summary>
-        public bool IsOnline()
+        public virtual bool IsOnline()
         {
             return Online && Channel != null;
         }
@@ -349,7 +349,5 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         protected virtual void AfterInit() { }
         protected virtual void BeforeOpen() { }
-        protected virtual void AfterOpen() { }
-        protected virtual void BeforeClose() { }
     }
 }

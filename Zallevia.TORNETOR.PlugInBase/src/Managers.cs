@@ -30,11 +30,19 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         protected internal virtual void OpenManager()
         {
+            AfterOpen();
         }
 
         protected internal virtual void CloseManager()
         {
+            BeforeClose();
         }
+
+        /// <summary>The plug-in has been opened (a plug-in's own managers do their opening work here).</summary>
+        protected virtual void AfterOpen() { }
+
+        /// <summary>The plug-in is about to close.</summary>
+        protected virtual void BeforeClose() { }
 
         public virtual bool IsValid()
         {
@@ -192,9 +200,7 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         private bool opened;
 
-        protected virtual void AfterOpen() { }
         protected virtual void AfterFirstOpen() { }
-        protected virtual void BeforeClose() { }
         protected virtual void AfterClose() { }
         protected virtual void OnActivated() { }
         protected virtual void OnDeactivated() { }
@@ -206,6 +212,30 @@ namespace Zallevia.TORNETOR.PlugInBase
         /// <summary>Prepares the values a printout shows (called before each print).</summary>
         protected virtual void BeforePrint()
         {
+        }
+
+        /// <summary>Writes the plug-in's document: its saved values, one "name = value" line each (after BeforePrint).</summary>
+        public virtual void Print(System.IO.TextWriter writer)
+        {
+            BeforePrint();
+            if (ServiceProvider == null) return;
+            foreach (Variable variable in ServiceProvider.GlobalVariables)
+            {
+                PrintVariable(writer, variable);
+            }
+        }
+
+        private static void PrintVariable(System.IO.TextWriter writer, Variable variable)
+        {
+            var complex = variable as ComplexVar;
+            if (complex != null)
+            {
+                foreach (Variable member in complex) PrintVariable(writer, member);
+            }
+            else if (variable is SimpleVar && variable.Save)
+            {
+                writer.WriteLine("{0} = {1}", variable.FullName, ((SimpleVar)variable).TextValue);
+            }
         }
     }
 }

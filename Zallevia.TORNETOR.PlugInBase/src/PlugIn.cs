@@ -5,7 +5,10 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 
 namespace Zallevia.TORNETOR.PlugInBase
 {
@@ -56,8 +59,18 @@ namespace Zallevia.TORNETOR.PlugInBase
         private string devicePath;
         private readonly ImageList treeViewImages = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
 
-        /// <summary>The name of the device (the instance in the host's project).</summary>
-        public string PluginName { get; set; }
+        private string pluginName;
+
+        /// <summary>The name of the device (the instance in the host's project); also the variable System.DeviceInstanceName.</summary>
+        public string PluginName
+        {
+            get { return pluginName; }
+            set
+            {
+                pluginName = value;
+                SetSystemVariable("DeviceInstanceName", value);
+            }
+        }
 
         /// <summary>The folder of the device's files in the host's project; DevicePathChanged tells of a change.</summary>
         public string DevicePath
@@ -66,13 +79,28 @@ namespace Zallevia.TORNETOR.PlugInBase
             set
             {
                 if (value == devicePath) return;
+                EventHandler before = BeforeDevicePathChanged;
+                if (before != null) before(this, EventArgs.Empty);
                 devicePath = value;
+                SetSystemVariable("DevicePath", value);
                 EventHandler handler = DevicePathChanged;
                 if (handler != null) handler(this, EventArgs.Empty);
             }
         }
 
+        /// <summary>The device folder is about to change (the device's files still lie in the old one).</summary>
+        public event EventHandler BeforeDevicePathChanged;
+
         public event EventHandler DevicePathChanged;
+
+        /// <summary>Writes a value of the host's system variables (System.DevicePath, System.DeviceInstanceName), if the plug-in has them.</summary>
+        private void SetSystemVariable(string name, string value)
+        {
+            var system = DataManager != null && DataManager.GlobalVariables != null ? DataManager.GlobalVariables.TryGetVariable("System") as SystemVars : null;
+            if (system == null) return;
+            SimpleVar variable = name == "DevicePath" ? system.DevicePath : system.DeviceInstanceName;
+            variable.SetValue(value ?? string.Empty, "string");
+        }
 
         /// <summary>The full name of the device family (e.g. "Zallevia.TORNETOR.PlugInImplementation.CMMOBase").</summary>
         public string DeviceFamilyName { get; private set; }
@@ -103,6 +131,18 @@ namespace Zallevia.TORNETOR.PlugInBase
         public ImageList TreeViewImages
         {
             get { return treeViewImages; }
+        }
+
+        /// <summary>Adds a tree image read from an embedded resource of an assembly (the transparent colour made see-through).</summary>
+        protected void AddTreeViewImage(string key, Assembly assembly, string resourceName, Color transparentColor)
+        {
+            using (Stream stream = assembly.GetManifestResourceStream(resourceName))
+            {
+                if (stream == null) throw new ArgumentException("No embedded resource '" + resourceName + "' in " + assembly.GetName().Name, "resourceName");
+                var image = new Bitmap(stream);
+                image.MakeTransparent(transparentColor);
+                AddTreeViewImage(key, image);
+            }
         }
 
         protected void AddTreeViewImage(string key, Image image)
@@ -249,6 +289,27 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         protected virtual void AfterExitPlugIn()
         {
+        }
+
+        /// <summary>Adds a line of one of the host's message kinds to the host's output window.</summary>
+        public void AddItemToOutputWindow(COutputWindowMessage.eMessageType type, string message)
+        {
+            OutputMessageType outputType;
+            switch (type)
+            {
+                case COutputWindowMessage.eMessageType.Warning: outputType = OutputMessageType.Entry_Warning; break;
+                case COutputWindowMessage.eMessageType.Error: outputType = OutputMessageType.Entry_Error; break;
+                case COutputWindowMessage.eMessageType.Fatal: outputType = OutputMessageType.Entry_Fatal; break;
+                default: outputType = OutputMessageType.Entry_Info; break;
+            }
+            EventHandler<OutputMessageEventArgs> handler = OutputMessage;
+            if (handler != null) handler(this, new OutputMessageEventArgs(outputType, message));
+        }
+
+        /// <summary>Writes an information line to the host's output window.</summary>
+        public void WriteToOutputWindow(string message)
+        {
+            WriteToOutputWindow(OutputMessageType.Info, message);
         }
 
         public virtual void WriteToOutputWindow(OutputMessageType type, string message)

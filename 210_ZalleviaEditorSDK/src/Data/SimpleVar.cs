@@ -430,6 +430,14 @@ namespace Zallevia.EditorSDK.Data
     }
 
     /// <summary>
+    /// Sets the value of the simple variable from its text (in the variable's own type).
+    /// </summary>
+    public void SetValue(String value)
+    {
+      SetValue(value, null);
+    }
+
+    /// <summary>
     /// Sets the value of the simple variable from string and type information.
     /// </summary>
     /// <param name="value">Variable value.</param>

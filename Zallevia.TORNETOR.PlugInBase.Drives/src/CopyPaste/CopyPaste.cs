@@ -8,5 +8,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste
     [Serializable]
     public class CopyPasteVariable
     {
+        public CopyPasteVariable(string variableName, string variableValue)
+        {
+            VariableName = variableName;
+            VariableValue = variableValue;
+        }
+
+        public string VariableName { get; private set; }
+
+        /// <summary>The value as text.</summary>
+        public string VariableValue { get; private set; }
     }
 }

@@ -34,6 +34,27 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
         public ISource[] Sources { get; private set; }
 
         public IAction[] Actions { get; private set; }
+
+        /// <summary>The defaults manager the trigger belongs to.</summary>
+        internal DefaultsManager Owner { get; set; }
+
+        /// <summary>Runs the trigger's actions now (through its defaults manager).</summary>
+        public void TriggerManually()
+        {
+            if (Owner != null)
+            {
+                Owner.Run(this);
+                return;
+            }
+            var suspended = new SuspendedVariableTable();
+            foreach (IAction action in Actions) action.Execute(suspended);
+            suspended.ResumeAll();
+        }
+    }
+
+    /// <summary>The defaults manager of a drive plug-in that brings none of its own (its triggers have no actions).</summary>
+    public class DrivesDefaultsManager : DefaultsManager
+    {
     }
 
     /// <summary>The default values of a drive plug-in's parameters, set by its reset triggers.</summary>
@@ -48,7 +69,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
         }
 
         /// <summary>The triggers; those added after Init are attached at once.</summary>
-        public IList<Trigger> Triggers
+        public TriggerList Triggers
         {
             get { return new TriggerList(this); }
         }
@@ -104,19 +125,36 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
             foreach (ISource source in trigger.Sources) source.Attach(ServiceProvider, () => Run(trigger));
         }
 
-        private class TriggerList : System.Collections.ObjectModel.Collection<Trigger>
+        /// <summary>The triggers of a defaults manager, by position or by name.</summary>
+        public class TriggerList : System.Collections.ObjectModel.Collection<Trigger>
         {
             private readonly DefaultsManager owner;
 
-            public TriggerList(DefaultsManager owner)
+            internal TriggerList(DefaultsManager owner)
             {
                 this.owner = owner;
                 foreach (Trigger t in owner.triggers) Items.Add(t);
             }
 
+            /// <summary>The trigger of the name (a trigger without sources and actions if the manager has none of that name).</summary>
+            public Trigger this[string name]
+            {
+                get
+                {
+                    foreach (Trigger t in Items)
+                    {
+                        if (t.Name == name) return t;
+                    }
+                    var added = new Trigger(name, null, null);
+                    Add(added);
+                    return added;
+                }
+            }
+
             protected override void InsertItem(int index, Trigger item)
             {
                 base.InsertItem(index, item);
+                item.Owner = owner;
                 owner.triggers.Add(item);
                 owner.Attach(item);
             }

@@ -93,8 +93,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
     {
         private readonly PictureBox picture = new PictureBox { Dock = DockStyle.Right, Width = 40, SizeMode = PictureBoxSizeMode.CenterImage };
         private readonly System.Windows.Forms.Label title = new System.Windows.Forms.Label { Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold) };
+        private readonly System.Windows.Forms.Label subtitle = new System.Windows.Forms.Label { Dock = DockStyle.Bottom, Height = 18 };
         private Icon icon;
         private string titleKey;
+        private string subtitleKey;
+        private IEditorServiceProvider provider;
 
         public WizardBanner()
         {
@@ -102,6 +105,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             Height = 44;
             BackColor = Color.White;
             Controls.Add(title);
+            Controls.Add(subtitle);
             Controls.Add(picture);
         }
 
@@ -114,12 +118,21 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         public string TitleTranslationKey
         {
             get { return titleKey; }
-            set { titleKey = value; UpdateTitle(null); }
+            set { titleKey = value; UpdateTitle(provider); }
+        }
+
+        /// <summary>The line below the title (a translation key).</summary>
+        public string SubtitleTranslationKey
+        {
+            get { return subtitleKey; }
+            set { subtitleKey = value; UpdateTitle(provider); }
         }
 
         internal void UpdateTitle(IEditorServiceProvider provider)
         {
+            this.provider = provider;
             title.Text = provider != null && titleKey != null ? provider.TransTable.Translate(titleKey) : titleKey;
+            subtitle.Text = provider != null && subtitleKey != null ? provider.TransTable.Translate(subtitleKey) : subtitleKey;
         }
     }
 
@@ -273,6 +286,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             if (Sheet != null) Sheet.SetWizardButtons(buttons);
         }
 
+        /// <summary>The wizard showing the page.</summary>
+        protected WizardSheet GetWizard()
+        {
+            return Sheet;
+        }
+
         protected void EnableCancelButton(bool enable)
         {
             if (Sheet != null) Sheet.EnableCancelButton(enable);
@@ -281,6 +300,28 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         protected void PressButton(WizardButtons button)
         {
             if (Sheet != null) Sheet.PressButton(button);
+        }
+    }
+
+    /// <summary>A page between the first and the last of a wizard (with its banner).</summary>
+    public class InternalWizardPage : WizardPage
+    {
+    }
+
+    /// <summary>A first or last page of a wizard: a picture bar on its left, no banner.</summary>
+    public class ExternalWizardPage : WizardPage
+    {
+        private readonly System.Windows.Forms.Panel sidebar = new System.Windows.Forms.Panel { Dock = DockStyle.Left, Width = 165, BackgroundImageLayout = ImageLayout.Stretch };
+
+        public ExternalWizardPage()
+        {
+            Banner.Visible = false;
+            Controls.Add(sidebar);
+        }
+
+        public System.Windows.Forms.Panel Sidebar
+        {
+            get { return sidebar; }
         }
     }
 

@@ -334,8 +334,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return (DrivesPlugin)base.Plugin; }
         }
 
-        /// <summary>The host's window, owner of the plug-in's dialogs.</summary>
-        public IWin32Window FrameworkForm { get; set; }
+        /// <summary>The host's window, owner of the plug-in's dialogs (set by the host).</summary>
+        public Form FrameworkForm { get; set; }
 
         public MainControl MainControl { get; private set; }
 
@@ -344,7 +344,160 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected override void AfterFirstOpen()
         {
             MainControl = CreateMainControl();
+            if (MainControl != null)
+            {
+                MainControl.DeviceTree.ImageList = Plugin.TreeViewImages;
+                MainControl.DeviceTree.Nodes.Add(DeviceTreeNode);
+                DeviceTreeNode.Expand();
+                AddMenuItems(MainControl.OnlineMenu.DropDownItems, onlineMenu);
+                foreach (var output in outputTabPages)
+                {
+                    var tab = new TabPage(output.Key);
+                    output.Value.Dock = DockStyle.Fill;
+                    tab.Controls.Add(output.Value);
+                    MainControl.OutputTabs.TabPages.Add(tab);
+                }
+                MainControl.ServiceProvider = ServiceProvider;
+            }
             WriteHelpForControls();
+        }
+
+        private DrivesTreeNode deviceTreeNode;
+        private readonly Zallevia.EditorSDK.Forms.MenuCommand onlineMenu = new Zallevia.EditorSDK.Forms.MenuCommand("Online");
+        private readonly System.Collections.Generic.Dictionary<string, Control> outputTabPages = new System.Collections.Generic.Dictionary<string, Control>();
+
+        /// <summary>The root node of the plug-in's device tree: the device (named after the plug-in).</summary>
+        public DrivesTreeNode DeviceTreeNode
+        {
+            get
+            {
+                if (deviceTreeNode == null) deviceTreeNode = new DrivesTreeNode(Plugin != null ? Plugin.PluginName : string.Empty, null);
+                return deviceTreeNode;
+            }
+        }
+
+        /// <summary>The plug-in's entries of the online menu.</summary>
+        public Zallevia.EditorSDK.Forms.MenuCommand OnlineMenu
+        {
+            get { return onlineMenu; }
+        }
+
+        /// <summary>The controls the plug-in shows in the output area, by name.</summary>
+        public System.Collections.Generic.IDictionary<string, Control> OutputTabPages
+        {
+            get { return outputTabPages; }
+        }
+
+        /// <summary>The page shown for the selected tree node (null when none is shown).</summary>
+        public Control ActualControl
+        {
+            get { return MainControl != null ? MainControl.CurrentPage : null; }
+        }
+
+        /// <summary>Adds a node showing a page of the type (text: a translation key; parent null: below the device node).</summary>
+        protected DrivesTreeNode AddTreeNode(DrivesTreeNode parent, string textKey, string imageKey, Type pageType)
+        {
+            return AddTreeNode(parent, textKey, imageKey, pageType, false, false);
+        }
+
+        /// <summary>As AddTreeNode; expanded: the parent opens at once; sorted: the new node's children keep the order of their texts.</summary>
+        protected DrivesTreeNode AddTreeNode(DrivesTreeNode parent, string textKey, string imageKey, Type pageType, bool expanded, bool sorted)
+        {
+            string text = ServiceProvider != null && ServiceProvider.TransTable != null ? ServiceProvider.TransTable.Translate(textKey) : textKey;
+            var node = new DrivesTreeNode(text, pageType) { TranslationKey = textKey, SortChildren = sorted };
+            int image = Plugin.GetTreeViewImageIndex(imageKey);
+            node.ImageIndex = image;
+            node.SelectedImageIndex = image;
+            DrivesTreeNode owner = parent ?? DeviceTreeNode;
+            if (owner.SortChildren)
+            {
+                int index = 0;
+                while (index < owner.Nodes.Count && string.CompareOrdinal(owner.Nodes[index].Text, text) < 0) index++;
+                owner.Nodes.Insert(index, node);
+            }
+            else
+            {
+                owner.Nodes.Add(node);
+            }
+            if (expanded) owner.Expand();
+            return node;
+        }
+
+        /// <summary>Removes a node (and its children) from below the parent node.</summary>
+        protected void RemoveTreeNode(DrivesTreeNode node, DrivesTreeNode parent)
+        {
+            if (node != null && node.Parent != null) node.Remove();
+        }
+
+        /// <summary>Adds an entry to the online menu that sends the command (null: an entry holding sub-entries).</summary>
+        protected PlugInMenuCommand AddOnlineMenuCommand(string textKey, string command)
+        {
+            var entry = new PlugInMenuCommand(onlineMenu, textKey) { Command = command, ServiceProvider = ServiceProvider };
+            onlineMenu.MenuCommands.Add(entry.InnerMenuCommand);
+            return entry;
+        }
+
+        protected void AddOnlineMenuSeparator()
+        {
+            onlineMenu.MenuCommands.Add(new Zallevia.EditorSDK.Forms.MenuCommand("-"));
+        }
+
+        /// <summary>Adds a control to the output area (a tab of the name) and an online menu entry (menuText) that shows it.</summary>
+        protected void AddOutputTabPageWithOnlineMenuCommand(string name, string menuText, Control control)
+        {
+            outputTabPages[name] = control;
+            var entry = new Zallevia.EditorSDK.Forms.MenuCommand(menuText);
+            entry.Click += delegate
+            {
+                if (MainControl == null) return;
+                foreach (TabPage tab in MainControl.OutputTabs.TabPages)
+                {
+                    if (tab.Text == name) MainControl.OutputTabs.SelectedTab = tab;
+                }
+            };
+            onlineMenu.MenuCommands.Add(entry);
+        }
+
+        /// <summary>Shows a message (text and caption: translation keys) over the host's window.</summary>
+        public DialogResult ShowMessageBox(string textKey, string captionKey, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(FrameworkForm, ServiceProvider, textKey, captionKey, buttons, icon);
+        }
+
+        /// <summary>Shows a message later on the host window's thread and returns at once.</summary>
+        public void ShowMessageBoxAsync(string textKey, string captionKey, MessageBoxIcon icon)
+        {
+            MethodInvoker show = () => ShowMessageBox(textKey, captionKey, MessageBoxButtons.OK, icon);
+            if (FrameworkForm != null && FrameworkForm.IsHandleCreated) FrameworkForm.BeginInvoke(show);
+            else show.BeginInvoke(null, null);
+        }
+
+        /// <summary>Shows the menu entries of a menu command as menu items (a "-" entry as a separator); they follow its text, state and clicks.</summary>
+        private void AddMenuItems(ToolStripItemCollection items, Zallevia.EditorSDK.Forms.MenuCommand parent)
+        {
+            foreach (Crownwood.DotNetMagic.Menus.MenuCommand command in parent.MenuCommands)
+            {
+                if (command.Text == "-")
+                {
+                    items.Add(new ToolStripSeparator());
+                    continue;
+                }
+                var item = new ToolStripMenuItem(ServiceProvider != null ? ServiceProvider.TransTable.Translate(command.Text) : command.Text)
+                {
+                    Checked = command.Checked,
+                    Enabled = command.Enabled
+                };
+                var source = command;
+                item.Click += (sender, e) => source.OnClick(EventArgs.Empty);
+                source.PropertyChanged += (changed, property) =>
+                {
+                    item.Checked = changed.Checked;
+                    item.Enabled = changed.Enabled;
+                };
+                var sub = command as Zallevia.EditorSDK.Forms.MenuCommand;
+                if (sub != null) AddMenuItems(item.DropDownItems, sub);
+                items.Add(item);
+            }
         }
 
         protected virtual bool CITerminalVisible { get { return false; } }

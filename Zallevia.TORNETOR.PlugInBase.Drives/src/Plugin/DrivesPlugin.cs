@@ -30,9 +30,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
 
         public DefaultsManager DefaultsManager { get; private set; }
 
+        /// <summary>The plug-in's defaults manager (the base one: no default rules of its own).</summary>
         protected virtual DefaultsManager CreateDefaultsManager()
         {
-            return null;
+            return new DrivesDefaultsManager();
         }
 
         protected override void AfterInitializePlugIn()

@@ -39,9 +39,104 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     {
     }
 
-    /// <summary>A table of variables (rows of an array variable) on a SourceGrid grid.</summary>
+    /// <summary>A table of variables (rows of an array variable) on a SourceGrid grid; it can fit its columns to its width.</summary>
     public class DrivesTable : Zallevia.EditorSDK.Forms.Grid.SDataGrid
     {
+        /// <summary>How the columns follow the table's width (OnUpdateSize).</summary>
+        public enum SizeModeType
+        {
+            /// <summary>The columns keep their widths.</summary>
+            Standard,
+            /// <summary>The columns keep their widths; the table keeps its size.</summary>
+            DoNotAutosizeFixedSize,
+            /// <summary>The columns share the width in proportion to their widths.</summary>
+            Proportional,
+            /// <summary>As Proportional, within the table's container.</summary>
+            Container,
+            /// <summary>As Proportional: the columns fill the table.</summary>
+            Fill,
+            /// <summary>The last column takes the width that is left.</summary>
+            AutoSize,
+            /// <summary>As AutoSize.</summary>
+            Auto,
+            /// <summary>As AutoSize.</summary>
+            Adjust
+        }
+
+        public SizeModeType SizeMode { get; set; }
+
+        /// <summary>Space kept free below the table within its parent.</summary>
+        public int DistanceBorderBottom { get; set; }
+
+        /// <summary>Space kept free right of the columns.</summary>
+        public int DistanceBorderRight { get; set; }
+
+        /// <summary>Whether a row's values may be cleared from the context menu.</summary>
+        public bool EnableClearRow { get; set; }
+
+        /// <summary>Whether the values may be set back to their defaults from the context menu.</summary>
+        public bool EnableDefaults { get; set; }
+
+        /// <summary>The number the first row's number starts at.</summary>
+        public int PositionTableNumbersOffset { get; set; }
+
+        /// <summary>The variable that holds the index of the selected row (null: none).</summary>
+        public string SelectedRowIndexVarName { get; set; }
+
+        /// <summary>Fits the columns to the table's width (after its size was set), as SizeMode says.</summary>
+        public void OnUpdateSize()
+        {
+            if (ColumnsCount == 0 || SizeMode == SizeModeType.Standard || SizeMode == SizeModeType.DoNotAutosizeFixedSize) return;
+            int available = ClientSize.Width - 2 - DistanceBorderRight;
+            int used = 0;
+            for (int c = 0; c < ColumnsCount; c++) used += Columns[c].Width;
+            if (used <= 0) return;
+            if (SizeMode == SizeModeType.Proportional || SizeMode == SizeModeType.Container || SizeMode == SizeModeType.Fill)
+            {
+                for (int c = 0; c < ColumnsCount; c++) Columns[c].Width = Math.Max(10, Columns[c].Width * available / used);
+            }
+            else
+            {
+                int last = ColumnsCount - 1;
+                Columns[last].Width = Math.Max(10, Columns[last].Width + available - used);
+            }
+        }
+    }
+
+    /// <summary>The edge of its area an etched line is drawn at.</summary>
+    public enum EtchEdge
+    {
+        Top,
+        Bottom
+    }
+
+    /// <summary>A sunken line separating the parts of a dialog.</summary>
+    public class EtchedLine : Control
+    {
+        private EtchEdge edge = EtchEdge.Top;
+
+        public EtchedLine()
+        {
+            Height = 2;
+            TabStop = false;
+        }
+
+        public EtchEdge Edge
+        {
+            get { return edge; }
+            set
+            {
+                edge = value;
+                Invalidate();
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int y = edge == EtchEdge.Top ? 0 : Height - 2;
+            ControlPaint.DrawBorder3D(e.Graphics, new System.Drawing.Rectangle(0, y, Width, 2), Border3DStyle.Etched, Border3DSide.Top);
+        }
     }
 
     /// <summary>
@@ -68,8 +163,68 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             vertical.Panel2.Controls.Add(outputTabs);
             menu.Items.Add(onlineMenu);
             Controls.Add(vertical);
-            Controls.Add(commandUserControl);
+            plugInCommandControl = CreateCommandControl();
+            if (plugInCommandControl != null)
+            {
+                plugInCommandControl.Dock = DockStyle.Right;
+                Controls.Add(plugInCommandControl);
+            }
+            else
+            {
+                Controls.Add(commandUserControl);
+            }
             Controls.Add(menu);
+            deviceTree.AfterSelect += (sender, e) => ShowPage(e.Node as DrivesTreeNode);
+        }
+
+        private readonly Zallevia.TORNETOR.PlugInBase.CommandUserControl plugInCommandControl;
+        private Zallevia.EditorSDK.IEditorServiceProvider serviceProvider;
+
+        /// <summary>The plug-in's own command buttons in place of the command bar (null: the command bar).</summary>
+        protected virtual Zallevia.TORNETOR.PlugInBase.CommandUserControl CreateCommandControl()
+        {
+            return null;
+        }
+
+        /// <summary>The plug-in's own command buttons (null when it shows the command bar).</summary>
+        public Zallevia.TORNETOR.PlugInBase.CommandUserControl PlugInCommandControl
+        {
+            get { return plugInCommandControl; }
+        }
+
+        /// <summary>The page shown for the selected tree node (null when none is shown).</summary>
+        public DrivesMainPage CurrentPage { get; private set; }
+
+        /// <summary>The plug-in's editor services, handed to the command buttons and the pages.</summary>
+        public Zallevia.EditorSDK.IEditorServiceProvider ServiceProvider
+        {
+            get { return serviceProvider; }
+            set
+            {
+                serviceProvider = value;
+                commandUserControl.ServiceProvider = value;
+                if (plugInCommandControl != null) plugInCommandControl.ServiceProvider = value;
+                if (CurrentPage != null) CurrentPage.ServiceProvider = value;
+            }
+        }
+
+        /// <summary>Shows the page of a node; the page shown so far is told it is left and goes.</summary>
+        public void ShowPage(DrivesTreeNode node)
+        {
+            if (CurrentPage != null)
+            {
+                CurrentPage.OnDeselection();
+                pagePanel.Controls.Remove(CurrentPage);
+                CurrentPage.Dispose();
+                CurrentPage = null;
+            }
+            if (node == null || node.DrivesMainPageType == null) return;
+            DrivesMainPage page = DrivesMainPage.CreatePage(node.DrivesMainPageType, node.PageConfiguration);
+            page.Dock = DockStyle.Fill;
+            pagePanel.Controls.Add(page);
+            CurrentPage = page;
+            page.ServiceProvider = serviceProvider;
+            page.OnSelection();
         }
 
         public CommandUserControl.CommandUserControl CommandUserControl

@@ -54,6 +54,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
     /// <summary>An icon with a text beside it.</summary>
     public class Iconbox : BaseUserControl
     {
+        private System.Drawing.Icon icon;
+
+        public System.Drawing.Icon Icon
+        {
+            get { return icon; }
+            set
+            {
+                icon = value;
+                Invalidate();
+            }
+        }
+
+        protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (icon != null) e.Graphics.DrawIcon(icon, new System.Drawing.Rectangle(0, 0, Width, Height));
+        }
     }
 
     /// <summary>A message (hint, warning, error) with its icon.</summary>

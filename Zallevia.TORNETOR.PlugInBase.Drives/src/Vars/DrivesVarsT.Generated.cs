@@ -548,6 +548,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 public interface IStatusT
                 {
                     BoolVar LastUploadDownloadSyncStoreOperationSucceeded { get; }
+                    BoolVar TORNETORPasswordEnteredCorrect { get; }
                     BoolVar WriteAccess { get; }
                     StatusT GetVar();
                 }
@@ -771,6 +772,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 public partial class StatusT : GenBaseComplexVar, DrivesVarsT.DrivesT.PluginT.IStatusT
                 {
                     private BoolVar lastUploadDownloadSyncStoreOperationSucceeded;
+                    private BoolVar tornetorPasswordEnteredCorrect;
                     private BoolVar writeAccess;
 
                     public StatusT(string name, VariantFactory varFactory)
@@ -779,6 +781,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         DefaultSaveData = true;
                         Add(lastUploadDownloadSyncStoreOperationSucceeded = new BoolVar("LastUploadDownloadSyncStoreOperationSucceeded"));
                         lastUploadDownloadSyncStoreOperationSucceeded.DefaultSaveData = true;
+                        Add(tornetorPasswordEnteredCorrect = new BoolVar("TORNETORPasswordEnteredCorrect"));
                         Add(writeAccess = new BoolVar("WriteAccess"));
                         writeAccess.DefaultSaveData = true;
                         Fixed = true;
@@ -799,12 +802,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private void SetFields()
                     {
                         lastUploadDownloadSyncStoreOperationSucceeded = (BoolVar)Members["LastUploadDownloadSyncStoreOperationSucceeded"];
+                        tornetorPasswordEnteredCorrect = (BoolVar)Members["TORNETORPasswordEnteredCorrect"];
                         writeAccess = (BoolVar)Members["WriteAccess"];
                     }
 
                     BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.LastUploadDownloadSyncStoreOperationSucceeded
                     {
                         get { return lastUploadDownloadSyncStoreOperationSucceeded; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.TORNETORPasswordEnteredCorrect
+                    {
+                        get { return tornetorPasswordEnteredCorrect; }
                     }
 
                     BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.WriteAccess

@@ -6,7 +6,7 @@ using Zallevia.EditorSDK.Data;
 namespace Zallevia.TORNETOR.PlugInBase.Drives
 {
     /// <summary>The variables of every drive plug-in: the host's system variables and the Drives tree.</summary>
-    public interface IDrivesVarsT
+    public interface IDrivesVarsT : IPlugInVars
     {
         DrivesVarsT.IDrivesT Drives { get; }
     }
@@ -35,6 +35,28 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected DrivesVarsT(DrivesVarsT source, bool beginInit, bool excludeExpressions)
             : base(source, beginInit, excludeExpressions)
         {
+        }
+
+        /// <summary>A variable was added to the collection (a derived set binds its typed members here).</summary>
+        protected virtual void OnVariableAdded(Variable var, int index)
+        {
+        }
+
+        /// <summary>A variable was removed from the collection.</summary>
+        protected virtual void OnVariableRemoved(Variable var, int index)
+        {
+        }
+
+        protected override void OnInsertComplete(int index, object value)
+        {
+            base.OnInsertComplete(index, value);
+            OnVariableAdded((Variable)value, index);
+        }
+
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            base.OnRemoveComplete(index, value);
+            OnVariableRemoved((Variable)value, index);
         }
 
         DrivesVarsT.IDrivesT IDrivesVarsT.Drives

@@ -1048,12 +1048,19 @@ namespace SourceGrid2
             Clipboard.SetDataObject(sb.ToString(), true);
         }
 
+        /// <summary>Whether the clipboard holds text that can be pasted into the selection.</summary>
+        public virtual bool IsValidClipboardForPaste()
+        {
+            IDataObject data = Clipboard.GetDataObject();
+            return data != null && data.GetDataPresent(DataFormats.Text);
+        }
+
         /// <summary>Puts the clipboard text into the focus cell through its data model.</summary>
         public virtual void OnClipboardPaste()
         {
             ICellVirtual cell = grid.GetCell(m_FocusPosition);
+            if (cell == null || cell.DataModel == null || !IsValidClipboardForPaste()) return;
             IDataObject data = Clipboard.GetDataObject();
-            if (cell == null || cell.DataModel == null || data == null || !data.GetDataPresent(DataFormats.Text)) return;
             cell.DataModel.SetCellValue(cell, m_FocusPosition, ((string)data.GetData(DataFormats.Text)).TrimEnd('\r', '\n'));
         }
 
