@@ -11,9 +11,16 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		public static readonly BModelColumnHeader SortResizeHeader = new BModelColumnHeader(Resize.ResizeWidth);
 		public static readonly BModelColumnHeader SortResizeHeightHeader = new BModelColumnHeader(Resize.ResizeHeight);
 		public static readonly BModelColumnHeader SortResizeBothHeader = new BModelColumnHeader(Resize.ResizeBoth);
+		public static readonly BModelColumnHeader NoSortNoResizeHeader = new BModelColumnHeader(null, false);
 
 		public BModelColumnHeader(Resize resize)
-			: base(true, null, null, resize, SourceGrid2.BehaviorModels.Button.Default)
+			: this(resize, true)
+		{
+		}
+
+		/// <summary>A header that sorts on click or not, with the resize edge given (null: none).</summary>
+		public BModelColumnHeader(Resize resize, bool sortable)
+			: base(sortable, null, null, resize, SourceGrid2.BehaviorModels.Button.Default)
 		{
 		}
 	}

@@ -22,6 +22,9 @@ namespace SourceGrid2
         public int Width { get { return width; } }
 
         public static readonly Border Empty = new Border(Color.Transparent, 0);
+
+        /// <summary>No border (the same as Empty).</summary>
+        public static readonly Border NoBorder = Empty;
     }
 
     /// <summary>The four sides of a cell border.</summary>

@@ -56,6 +56,9 @@ namespace SourceGrid2.Cells
         int Column { get; }
         Position Position { get; }
         object Value { get; set; }
+
+        /// <summary>Moves the grid's focus to the cell.</summary>
+        bool Focus();
     }
 
     /// <summary>A header that sorts its column.</summary>
@@ -238,6 +241,29 @@ namespace SourceGrid2.Cells.Real
         public Position Position { get { return new Position(row, column); } }
 
         public new Grid Grid { get { return base.Grid as Grid; } }
+
+        /// <summary>The number of rows the cell spans (1: its own row).</summary>
+        public int RowSpan { get; set; } = 1;
+
+        /// <summary>The number of columns the cell spans (1: its own column).</summary>
+        public int ColumnSpan { get; set; } = 1;
+
+        /// <summary>Moves the grid's focus to the cell.</summary>
+        public bool Focus()
+        {
+            return Grid != null && Grid.Selection.Focus(Position);
+        }
+
+        /// <summary>The alignment of the cell's text (that of its visual model).</summary>
+        public SourceLibrary.Drawing.ContentAlignment TextAlignment
+        {
+            get { return VisualModel.TextAlignment; }
+            set
+            {
+                if (VisualModel.IsReadOnly) VisualModel = (IVisualModel)VisualModel.Clone(false);
+                VisualModel.TextAlignment = value;
+            }
+        }
 
         public virtual object Value
         {

@@ -135,7 +135,9 @@ namespace SourceGrid2
     public enum GridSpecialKeys
     {
         None = 0, Ctrl_C = 1, Ctrl_V = 2, Ctrl_X = 4, Delete = 8, Arrows = 16, Tab = 32, PageDownUp = 64, Enter = 128, Escape = 256,
-        Default = Ctrl_C | Ctrl_V | Ctrl_X | Delete | Arrows | Tab | PageDownUp | Enter | Escape
+        Control = 512, Shift = 1024, Space = 2048, Home = 4096, End = 8192, Control_A = 16384,
+        Default = Ctrl_C | Ctrl_V | Ctrl_X | Delete | Arrows | Tab | PageDownUp | Enter | Escape,
+        GridStandard = Default
     }
 
     [Flags]
@@ -228,6 +230,21 @@ namespace SourceGrid2
         /// <summary>The cells of the column, top to bottom.</summary>
         public ICellVirtual[] Cells { get { return grid != null ? grid.GetCellsAtColumn(Index) : new ICellVirtual[0]; } }
         public int Right { get { return Left + width; } }
+
+        /// <summary>Sets the width to the widest display text of the column's cells.</summary>
+        public void AutoSize(bool useAllRows)
+        {
+            if (grid == null) return;
+            int widest = 0;
+            ICellVirtual[] cells = Cells;
+            for (int row = 0; row < cells.Length; row++)
+            {
+                if (cells[row] == null) continue;
+                string text = cells[row].GetDisplayText(new Position(row, Index));
+                widest = Math.Max(widest, System.Windows.Forms.TextRenderer.MeasureText(text ?? string.Empty, grid.Font).Width);
+            }
+            Width = widest + 8;
+        }
     }
 
     public class RowInfo
@@ -448,16 +465,16 @@ namespace SourceGrid2
 
     public class RowEventArgs : EventArgs
     {
-        private readonly int row;
-        public RowEventArgs(int row) { this.row = row; }
-        public int Row { get { return row; } }
+        private readonly RowInfo row;
+        public RowEventArgs(RowInfo row) { this.row = row; }
+        public RowInfo Row { get { return row; } }
     }
     public delegate void RowEventHandler(object sender, RowEventArgs e);
 
     public class RowCancelEventArgs : RowEventArgs
     {
         private bool cancel;
-        public RowCancelEventArgs(int row) : base(row) { }
+        public RowCancelEventArgs(RowInfo row) : base(row) { }
         public bool Cancel { get { return cancel; } set { cancel = value; } }
     }
     public delegate void RowCancelEventHandler(object sender, RowCancelEventArgs e);

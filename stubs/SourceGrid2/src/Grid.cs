@@ -695,11 +695,14 @@ namespace SourceGrid2
         {
         }
 
-        public Cell this[int row, int column]
+        public ICell this[int row, int column]
         {
-            get { return (Cell)GetCell(row, column); }
+            get { return (ICell)GetCell(row, column); }
             set { SetCell(row, column, value); }
         }
+
+        /// <summary>The cell under the mouse (null when none).</summary>
+        public new ICell MouseCell { get { return (ICell)base.MouseCell; } }
 
         public override ICellVirtual GetCell(int row, int column)
         {
@@ -916,6 +919,18 @@ namespace SourceGrid2
             return false;
         }
 
+        /// <summary>The selected cells (each once).</summary>
+        public CellCollection GetCells()
+        {
+            CellCollection list = new CellCollection();
+            foreach (Position p in GetCellsPositions())
+            {
+                ICellVirtual cell = grid.GetCell(p);
+                if (cell != null) list.Add(cell);
+            }
+            return list;
+        }
+
         public PositionCollection GetCellsPositions()
         {
             PositionCollection list = new PositionCollection();
@@ -953,7 +968,7 @@ namespace SourceGrid2
             if (got.Cancel) return false;
             if (old.Row != position.Row && old.Row >= 0 && FocusRowLeaving != null)
             {
-                RowCancelEventArgs leaving = new RowCancelEventArgs(old.Row);
+                RowCancelEventArgs leaving = new RowCancelEventArgs(old.Row < grid.RowsCount ? grid.Rows[old.Row] : null);
                 FocusRowLeaving(this, leaving);
                 if (leaving.Cancel) return false;
             }
@@ -970,7 +985,7 @@ namespace SourceGrid2
                 Add(position);
                 ICellVirtual cell = grid.GetCell(position);
                 if (cell != null) cell.OnFocusEntered(new PositionEventArgs(position, cell));
-                if (old.Row != position.Row && FocusRowEntered != null) FocusRowEntered(this, new RowEventArgs(position.Row));
+                if (old.Row != position.Row && FocusRowEntered != null) FocusRowEntered(this, new RowEventArgs(grid.Rows[position.Row]));
                 if (old.Column != position.Column && FocusColumnEntered != null) FocusColumnEntered(this, new ColumnEventArgs(position.Column));
             }
             grid.InvalidateCell(old);
@@ -1077,6 +1092,13 @@ namespace SourceGrid2
     }
 
     public delegate void CellGotFocusEventHandler(object sender, CellGotFocusEventArgs e);
+
+    /// <summary>Cells (of a selection).</summary>
+    public class CellCollection : CollectionBase
+    {
+        public ICellVirtual this[int index] { get { return (ICellVirtual)List[index]; } }
+        public int Add(ICellVirtual cell) { return List.Add(cell); }
+    }
 
     /// <summary>Controls placed over cells (control -> Position).</summary>
     public class LinkedControlsList : Hashtable

@@ -17,12 +17,12 @@ namespace SourceGrid2.VisualModels
         void DrawCell(ICellVirtual cell, Position cellPosition, PaintEventArgs e, Rectangle clientRectangle);
         SizeF Measure(Graphics graphics, ICellVirtual cell, Position cellPosition, SizeF maxLayoutArea);
         bool IsReadOnly { get; }
-        Color BackColor { get; }
+        Color BackColor { get; set; }
         Color ForeColor { get; set; }
-        Font Font { get; }
-        ContentAlignment TextAlignment { get; }
+        Font Font { get; set; }
+        ContentAlignment TextAlignment { get; set; }
         bool WordWrap { get; }
-        RectangleBorder Border { get; }
+        RectangleBorder Border { get; set; }
         Font GetCellFont(ICellVirtual cell);
         object Clone(bool readOnly);
     }
