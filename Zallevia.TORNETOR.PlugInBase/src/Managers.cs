@@ -90,6 +90,9 @@ namespace Zallevia.TORNETOR.PlugInBase
             return true;
         }
 
+        /// <summary>Whether a value of the plug-in's variables has changed since they were loaded.</summary>
+        public bool VariableValueChanged { get; set; }
+
         /// <summary>The variant factory of the plug-in's variables.</summary>
         public VariantFactory GetVariantFactory()
         {
@@ -110,6 +113,28 @@ namespace Zallevia.TORNETOR.PlugInBase
     /// <summary>Holds the plug-in's variables (device parameters), their translations and calculator factory.</summary>
     public abstract class DataManager : PlugInServiceProvider
     {
+        /// <summary>How the host stores the plug-in's data in its project.</summary>
+        public enum SaveFormats
+        {
+            /// <summary>The variables as a parameter data file.</summary>
+            XmlFormat,
+            /// <summary>The variables and the device's files together in an archive.</summary>
+            ArchiveFormat
+        }
+
+        public SaveFormats SaveFormat { get; set; }
+
+        /// <summary>Whether the plug-in holds new data (none was loaded from a project).</summary>
+        public bool Virgin { get; private set; } = true;
+
+        /// <summary>Loads the plug-in's variables from the device's data file in the host's project.</summary>
+        public void LoadData(string fileName, System.Collections.ArrayList errors)
+        {
+            GlobalVariables.LoadData(fileName, errors);
+            Virgin = false;
+            VariableValueChanged = false;
+        }
+
         protected abstract VariableCollection CreateVariables();
 
         protected virtual CalculatorFactory GetCalcFactory()
@@ -135,6 +160,7 @@ namespace Zallevia.TORNETOR.PlugInBase
             }
             VariableCollection variables = CreateVariables();
             SetService(typeof(VariableCollection), variables);
+            variables.VariableValueChanged += delegate { VariableValueChanged = true; };
             // the variables attach their expressions and validators once the calculator factory is known
             variables.BeginInit();
             foreach (Variable variable in variables) variable.Init(CalcFactory);

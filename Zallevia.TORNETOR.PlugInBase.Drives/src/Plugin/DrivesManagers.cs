@@ -554,6 +554,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         /// <summary>Whether the device's last motion is complete.</summary>
         public virtual bool MotionComplete { get { return true; } }
 
+        /// <summary>Whether the plug-in talks to its device over Ethernet.</summary>
+        public bool UsesEthernet { get; set; }
+
+        /// <summary>Whether the plug-in talks to its device over a serial line.</summary>
+        public bool UsesRS232 { get; set; }
+
+        /// <summary>Whether the plug-in is online with its device.</summary>
+        protected bool Online
+        {
+            get { return Plugin != null && Plugin.CommManager != null && Plugin.CommManager.Online; }
+        }
+
         /// <summary>The copy of the variables that uploads fill before they are compared with the originals.</summary>
         public VariableCollection GlobalVariablesClone { get; private set; }
 
