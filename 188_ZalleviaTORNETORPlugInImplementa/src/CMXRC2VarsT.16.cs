@@ -608,7 +608,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
                 // Nothing in this group is written with the project. These values describe the
                 // current session, such as sync state, write access and table changes, and are
                 // rebuilt each time.
-                SaveMode = SaveModes.Never;
+                SaveMode = SaveModes.DontSave;
 
                 Add(avoidTripodTransformationWarning = new BoolVar("AvoidTripodTransformationWarning"));
                 Add(communicationContent = new RuntimeT.CommunicationContentT("CommunicationContent", varFactory));

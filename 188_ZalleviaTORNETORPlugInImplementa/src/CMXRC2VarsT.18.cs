@@ -13,7 +13,7 @@ using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation;
 
-using CMXRC2Database = Zallevia.TORNETOR.PlugInImplementation.CMXR.Database.CMXRC2;
+using CMXRC2Database = Zallevia.TORNETOR.PlugInImplementation.CMXR.Database;
 
 using CmxrC2;
 
@@ -177,9 +177,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR {
 						// User and password have save mode NONE, so they are never written with
 						// the save data and must be entered again after a project is loaded.
 						password.DefaultSaveData = true;
-						password.SaveMode = Zallevia.EditorSDK.Data.Variable.SaveModes.NONE;
+						password.SaveMode = Zallevia.EditorSDK.Data.Variable.SaveModes.DontSave;
 						user.DefaultSaveData = true;
-						user.SaveMode = Zallevia.EditorSDK.Data.Variable.SaveModes.NONE;
+						user.SaveMode = Zallevia.EditorSDK.Data.Variable.SaveModes.DontSave;
 						// Unlike user and password, the address keeps its default save mode and is
 						// persisted.
 						ipAddress.DefaultSaveData = true;

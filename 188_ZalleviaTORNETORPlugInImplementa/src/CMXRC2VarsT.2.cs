@@ -414,7 +414,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 
         readableFactor.DefaultSaveData = true;
         // The readable text is saved as data, so the string travels with the stored parameter set.
-        readableFactor.SaveMode = Zallevia.EditorSDK.Data.Variable.SaveModes.Data;
+        readableFactor.SaveMode = Zallevia.EditorSDK.Data.Variable.SaveModes.Save;
         denominator.DefaultSaveData = true;
         // The denominator defaults to 1 so a new ratio reads as numerator over 1. The numerator
         // gets no default, so it falls to the positive-value check in DoInit.

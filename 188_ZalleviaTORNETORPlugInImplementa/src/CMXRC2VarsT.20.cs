@@ -8,9 +8,7 @@ using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Database;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Logging;
-using Zallevia.TORNETOR.Common.Xml.Serialization;
 using System.Collections;
-using Zallevia.TORNETOR.Common.ExtensionMethods;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 {

@@ -10,7 +10,6 @@ using Zallevia.TORNETOR.PlugInBase.Memory;
 using Zallevia.Libraries.TeachLanguageEditor.EditorCompiler;
 using Zallevia.TORNETOR.PlugInBase.Watch;
 
-using KProject = Zallevia.TORNETOR.PlugInImplementation.CMXR.CodesysAccess.Target;
 
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR

@@ -419,15 +419,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
                 // Each entry pairs a resource key for the display text with the integer value
                 // stored in the variable; the stored integer, not the key, is what is saved.
                 ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Handling_HandlingType_TwoAxesLinesXZ", (Int32)HandlingTypeEnum.ENUM_TWO_AXES_LINES_XZ);
-                enumEntries.Add("Handling_HandlingType_TwoAxesLinesYZ", (Int32)HandlingTypeEnum.ENUM_TWO_AXES_LINES_YZ);
-                enumEntries.Add("Handling_HandlingType_TwoAxesPlaneXY", (Int32)HandlingTypeEnum.ENUM_TWO_AXES_PLANE_XY);
-                enumEntries.Add("Handling_HandlingType_ThreeAxesCube", (Int32)HandlingTypeEnum.ENUM_THREE_AXES_CUBE);
-                enumEntries.Add("Handling_HandlingType_HgantryWithoutZAxis", (Int32)HandlingTypeEnum.ENUM_H_GANTRY_WITHOUT_Z_AXIS);
-                enumEntries.Add("Handling_HandlingType_HgantryWithZAxis", (Int32)HandlingTypeEnum.ENUM_H_GANTRY_WITH_Z_AXIS);
-                enumEntries.Add("Handling_HandlingType_Tgantry", (Int32)HandlingTypeEnum.ENUM_T_GANTRY);
-                enumEntries.Add("Handling_HandlingType_Tripod", (Int32)HandlingTypeEnum.ENUM_TRIPOD);
-                enumEntries.Add("Handling_HandlingType_Interpolated", (Int32)HandlingTypeEnum.ENUM_INTERPOLATED);
+                enumEntries.Add("Handling_HandlingType_TwoAxesLinesXZ", (Int32)HandlingTypeEnum.TwoAxesLinesXZ);
+                enumEntries.Add("Handling_HandlingType_TwoAxesLinesYZ", (Int32)HandlingTypeEnum.TwoAxesLinesYZ);
+                enumEntries.Add("Handling_HandlingType_TwoAxesPlaneXY", (Int32)HandlingTypeEnum.TwoAxesPlaneXY);
+                enumEntries.Add("Handling_HandlingType_ThreeAxesCube", (Int32)HandlingTypeEnum.ThreeAxesCube);
+                enumEntries.Add("Handling_HandlingType_HgantryWithoutZAxis", (Int32)HandlingTypeEnum.HgantryWithoutZAxis);
+                enumEntries.Add("Handling_HandlingType_HgantryWithZAxis", (Int32)HandlingTypeEnum.HgantryWithZAxis);
+                enumEntries.Add("Handling_HandlingType_Tgantry", (Int32)HandlingTypeEnum.Tgantry);
+                enumEntries.Add("Handling_HandlingType_Tripod", (Int32)HandlingTypeEnum.Tripod);
+                enumEntries.Add("Handling_HandlingType_Interpolated", (Int32)HandlingTypeEnum.Interpolated);
 
                 EnumEntries = enumEntries;
             }
@@ -484,11 +484,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
                 // Userdefined is listed last among the tripod sizes; values are taken from
                 // TripodSizeEnum, not from list position.
                 ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Handling_TripodSize_expt45", (Int32)TripodSizeEnum.ENUM_expt45);
-                enumEntries.Add("Handling_TripodSize_expt70", (Int32)TripodSizeEnum.ENUM_expt70);
-                enumEntries.Add("Handling_TripodSize_expt95", (Int32)TripodSizeEnum.ENUM_expt95);
-                enumEntries.Add("Handling_TripodSize_expt120", (Int32)TripodSizeEnum.ENUM_expt120);
-                enumEntries.Add("Handling_TripodSize_Userdefined", (Int32)TripodSizeEnum.ENUM_USERDEFINED);
+                enumEntries.Add("Handling_TripodSize_expt45", (Int32)TripodSizeEnum.expt45);
+                enumEntries.Add("Handling_TripodSize_expt70", (Int32)TripodSizeEnum.expt70);
+                enumEntries.Add("Handling_TripodSize_expt95", (Int32)TripodSizeEnum.expt95);
+                enumEntries.Add("Handling_TripodSize_expt120", (Int32)TripodSizeEnum.expt120);
+                enumEntries.Add("Handling_TripodSize_Userdefined", (Int32)TripodSizeEnum.Userdefined);
                 EnumEntries = enumEntries;
             }
 
@@ -534,9 +534,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 
                 // The invalid entry is offered as a selectable value alongside the real sizes.
                 ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Handling_KinematicSize_exch40", (Int32)KinematicSizeExchEnum.ENUM_exch40);
-                enumEntries.Add("Handling_KinematicSize_exch60", (Int32)KinematicSizeExchEnum.ENUM_exch60);
-                enumEntries.Add("Handling_KinematicSize_invalid", (Int32)KinematicSizeExchEnum.ENUM_invalid);
+                enumEntries.Add("Handling_KinematicSize_exch40", (Int32)KinematicSizeExchEnum.exch40);
+                enumEntries.Add("Handling_KinematicSize_exch60", (Int32)KinematicSizeExchEnum.exch60);
+                enumEntries.Add("Handling_KinematicSize_invalid", (Int32)KinematicSizeExchEnum.invalid);
                 EnumEntries = enumEntries;
             }
 
@@ -583,10 +583,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 
                 // As with the exch sizes, an invalid entry is part of the list of choices.
                 ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Handling_KinematicSize_exct15", (Int32)KinematicSizeExctEnum.ENUM_exct15);
-                enumEntries.Add("Handling_KinematicSize_exct30", (Int32)KinematicSizeExctEnum.ENUM_exct30);
-                enumEntries.Add("Handling_KinematicSize_exct100", (Int32)KinematicSizeExctEnum.ENUM_exct100);
-                enumEntries.Add("Handling_KinematicSize_invalid", (Int32)KinematicSizeExctEnum.ENUM_invalid);
+                enumEntries.Add("Handling_KinematicSize_exct15", (Int32)KinematicSizeExctEnum.exct15);
+                enumEntries.Add("Handling_KinematicSize_exct30", (Int32)KinematicSizeExctEnum.exct30);
+                enumEntries.Add("Handling_KinematicSize_exct100", (Int32)KinematicSizeExctEnum.exct100);
+                enumEntries.Add("Handling_KinematicSize_invalid", (Int32)KinematicSizeExctEnum.invalid);
                 EnumEntries = enumEntries;
             }
 
@@ -636,11 +636,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
                 // The listed sizes come from zMaxSizeEnum; the integer stored is the enum value,
                 // not the number shown in the key.
                 ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Handling_TypezMaxSize_100", (Int32)zMaxSizeEnum.ENUM_100);
-                enumEntries.Add("Handling_TypezMaxSize_200", (Int32)zMaxSizeEnum.ENUM_200);
-                enumEntries.Add("Handling_TypezMaxSize_250", (Int32)zMaxSizeEnum.ENUM_250);
-                enumEntries.Add("Handling_TypezMaxSize_500", (Int32)zMaxSizeEnum.ENUM_500);
-                enumEntries.Add("Handling_TypezMaxSize_800", (Int32)zMaxSizeEnum.ENUM_800);
+                enumEntries.Add("Handling_TypezMaxSize_100", (Int32)zMaxSizeEnum.Entry100);
+                enumEntries.Add("Handling_TypezMaxSize_200", (Int32)zMaxSizeEnum.Entry200);
+                enumEntries.Add("Handling_TypezMaxSize_250", (Int32)zMaxSizeEnum.Entry250);
+                enumEntries.Add("Handling_TypezMaxSize_500", (Int32)zMaxSizeEnum.Entry500);
+                enumEntries.Add("Handling_TypezMaxSize_800", (Int32)zMaxSizeEnum.Entry800);
                 EnumEntries = enumEntries;
             }
 

@@ -168,6 +168,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 
         #region Nested Types
 
+#if false // older copies of enums that CMXRC2VarsT.20.cs/.21.cs hold with the member names the callers use
         public enum OperatingModeEnum : int
         {
             Operating_OperatingMode_Io = 1
@@ -193,6 +194,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
             Baudrate500 = 500,
             Baudrate1000 = 1000
         }
+#endif
 
         /// <summary>
         /// The stored int may be any value in the list, including 0, which OperatingModeEnum does
@@ -667,6 +669,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 
         #region CMXR Options
 
+#if false // older copies of enums that CMXRC2VarsT.20.cs/.21.cs hold with the member names the callers use
         /// <summary>
         /// There is no member for 0. "None" is -1, and the cards run from 1 to 14.
         /// </summary>
@@ -777,6 +780,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
         {
             ProgramNameEmpty = -1
         }
+#endif
 
         /// <summary>
         /// The values skip 0. Storing 0 gives an unnamed OptionCardTypeEnum value.

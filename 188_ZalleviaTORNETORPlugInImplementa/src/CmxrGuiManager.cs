@@ -1,4 +1,4 @@
-using System;using System.Collections.Generic;using System.Collections;using System.Text;using System.Windows.Forms;using SourceGrid2.Cells;using System.IO;using System.ComponentModel;using System.Reflection;using System.Drawing;using System.Diagnostics;using Zallevia.Common;using Zallevia.Common.Controls;using Zallevia.Common.Controls.Menu;using Zallevia.Common.Forms;using Zallevia.Common.Data;using Zallevia.Common.Forms.Controls;using Zallevia.Common.Forms.Controls.Data;using Zallevia.TORNETOR.Interfaces.PlugInInterface;using Zallevia.TORNETOR.PlugInBase;using Zallevia.TORNETOR.PlugInBase.Drives;using Zallevia.TORNETOR.PlugInBase.Drives.Manager;using Zallevia.TORNETOR.PlugInBase.Drives.Variables;using Zallevia.TORNETOR.PlugInBase.Drives.Forms;using Zallevia.TORNETOR.PlugInImplementation.CMXR.OnlineView;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls;using Zallevia.EditorSDK.Forms.Grid;using Zallevia.EditorSDK.Forms;using Zallevia.EditorSDK.Data;using ControlInterface;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.ProgramStatus;using SourceGrid2;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes.CmdResponseHandler;using ProjectManager=Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes.ProjectManager;using ToolManager=Zallevia.TORNETOR.PlugInImplementation.CMXR.Paths.ToolManager;using System.Globalization;using Zallevia.EditorSDK;using Zallevia.Libraries.TeachLanguageEditor.EditorCompiler;using Zallevia.Libraries.TeachLanguageEditor.Editor;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes.CmdClasses;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes.LoopControl;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls.CMXRUIElementsForDownload;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Download;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Upload;namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers {    public class CmxrGuiManager : DrivesGuiManager    {
+using System;using System.Collections.Generic;using System.Collections;using System.Text;using System.Windows.Forms;using SourceGrid2.Cells;using System.IO;using System.ComponentModel;using System.Reflection;using System.Drawing;using System.Diagnostics;using Zallevia.Common;using Zallevia.Common.Controls;using Zallevia.Common.Controls.Menu;using Zallevia.Common.Forms;using Zallevia.Common.Data;using Zallevia.Common.Forms.Controls;using Zallevia.Common.Forms.Controls.Data;using Zallevia.TORNETOR.Interfaces.PlugInInterface;using Zallevia.TORNETOR.PlugInBase;using Zallevia.TORNETOR.PlugInBase.Drives;using Zallevia.TORNETOR.PlugInBase.Drives.Manager;using Zallevia.TORNETOR.PlugInBase.Drives.Variables;using Zallevia.TORNETOR.PlugInBase.Drives.Forms;using Zallevia.TORNETOR.PlugInImplementation.CMXR.OnlineView;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls;using Zallevia.EditorSDK.Forms.Grid;using Zallevia.EditorSDK.Forms;using Zallevia.EditorSDK.Data;using ControlInterface;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.ProgramStatus;using SourceGrid2;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes.CmdResponseHandler;using ProjectManager=Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers.ProjectManager;using System.Globalization;using Zallevia.EditorSDK;using Zallevia.Libraries.TeachLanguageEditor.EditorCompiler;using Zallevia.Libraries.TeachLanguageEditor.Editor;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes.CmdClasses;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes.LoopControl;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls.CMXRUIElementsForDownload;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Download;using Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Upload;namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers {    public class CmxrGuiManager : DrivesGuiManager    {
 
 		private readonly Hashtable projects = new Hashtable();
 		private DrivesTreeNode programSetsTreeNode;
@@ -172,7 +172,7 @@ using System;using System.Collections.Generic;using System.Collections;using Sys
 			// add own output panes
 			if (!Plugin.IsBuildServerGenerated())
 			{
-				AddOutputTabPageWithOnlineMenuCommand("Watch", "Watch (Debug)", new WatchDebugUserControl());
+				AddOutputTabPageWithOnlineMenuCommand("Watch", "Watch (Debug)", new WatchList());
 				AddOutputTabPageWithOnlineMenuCommand("Debug", "Watch 2 (Debug)", new VarDebugPanel());
 			}
 			// Each handler attached here must be detached in BeforeClose. Otherwise the variables
@@ -809,12 +809,12 @@ using System;using System.Collections.Generic;using System.Collections;using Sys
 						}
 						switch (args.CompilationArgs.Result)
 						{
-							case CompilationEventArgs.CompilationResult.GlobalVariablesCompilationDone:
-							case CompilationEventArgs.CompilationResult.GlobalVariablesCompilationFailed:
+							case CompilationEventArgs.CompilationResult.GlobalDataFileSuccess:
+							case CompilationEventArgs.CompilationResult.GlobalDataFileError:
 								EvaluateGlobalVariablesCompilation(args.CompilationArgs, container);
 								break;
-							case CompilationEventArgs.CompilationResult.ProgramCompilationDone:
-							case CompilationEventArgs.CompilationResult.ProgramCompilationFailed:
+							case CompilationEventArgs.CompilationResult.ProgramSuccess:
+							case CompilationEventArgs.CompilationResult.ProgramError:
 								EvaluateProgramCompilation(args.CompilationArgs, container);
 								break;
 							default:
@@ -831,11 +831,11 @@ using System;using System.Collections.Generic;using System.Collections;using Sys
 
 			switch (args.Result)
 			{
-				case CompilationEventArgs.CompilationResult.GlobalVariablesCompilationDone:
+				case CompilationEventArgs.CompilationResult.GlobalDataFileSuccess:
 					variablesTreeNode.SelectedImageIndex = Plugin.GetTreeViewImageIndex("Zallevia.TORNETOR.PlugInImplementation.CMXR.EmbeddedResources.TreeView.Variables.bmp");
 					variablesTreeNode.ImageIndex = Plugin.GetTreeViewImageIndex("Zallevia.TORNETOR.PlugInImplementation.CMXR.EmbeddedResources.TreeView.Variables.bmp");
 					break;
-				case CompilationEventArgs.CompilationResult.GlobalVariablesCompilationFailed:
+				case CompilationEventArgs.CompilationResult.GlobalDataFileError:
 					variablesTreeNode.SelectedImageIndex = Plugin.GetTreeViewImageIndex("Zallevia.TORNETOR.PlugInImplementation.CMXR.EmbeddedResources.TreeView.Variables.Error.bmp");
 					variablesTreeNode.ImageIndex = Plugin.GetTreeViewImageIndex("Zallevia.TORNETOR.PlugInImplementation.CMXR.EmbeddedResources.TreeView.Variables.Error.bmp");
 					break;
@@ -852,11 +852,11 @@ using System;using System.Collections.Generic;using System.Collections;using Sys
 			
 			switch (args.Result)
 			{
-				case CompilationEventArgs.CompilationResult.ProgramCompilationDone:
+				case CompilationEventArgs.CompilationResult.ProgramSuccess:
 					programTreeNode.SelectedImageIndex = Plugin.GetTreeViewImageIndex("Zallevia.TORNETOR.PlugInImplementation.CMXR.EmbeddedResources.TreeView.ProgramTable.bmp");
 					programTreeNode.ImageIndex = Plugin.GetTreeViewImageIndex("Zallevia.TORNETOR.PlugInImplementation.CMXR.EmbeddedResources.TreeView.ProgramTable.bmp");
 					break;
-				case CompilationEventArgs.CompilationResult.ProgramCompilationFailed:
+				case CompilationEventArgs.CompilationResult.ProgramError:
 					programTreeNode.SelectedImageIndex = Plugin.GetTreeViewImageIndex("Zallevia.TORNETOR.PlugInImplementation.CMXR.EmbeddedResources.TreeView.ProgramTable.Error.bmp");
 					programTreeNode.ImageIndex = Plugin.GetTreeViewImageIndex("Zallevia.TORNETOR.PlugInImplementation.CMXR.EmbeddedResources.TreeView.ProgramTable.Error.bmp");
 					break;
@@ -873,7 +873,7 @@ using System;using System.Collections.Generic;using System.Collections;using Sys
 			// exactly one data-file error or exactly one program error, and that error's number is
 			// 1000. Any other failure count or number falls through and resets the icon to the
 			// normal set image.
-			if (args.Result == CompilationEventArgs.CompilationResult.BuildFailed &&
+			if (args.Result == CompilationEventArgs.CompilationResult.InternalError &&
 				((args.DataFileErrors != null && args.DataFileErrors.Length == 1 && args.DataFileErrors[0].Number == 1000) ||
 				(args.ProgramErrors != null && args.ProgramErrors.Length == 1 && args.ProgramErrors[0].Number == 1000)))
 			{

@@ -10,8 +10,6 @@ using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase;
 
-using Zallevia.TORNETOR.Common.Data;
-using Zallevia.TORNETOR.Common.Interfaces.GUIInterface;
 
 using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 using Zallevia.TORNETOR.PlugInBase.Core;

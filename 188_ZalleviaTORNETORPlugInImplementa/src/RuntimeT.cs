@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Zallevia.Common.Diagnostics;
 using Zallevia.EditorSDK.Data;
-using Zallevia.TORNETOR.Common.expceptions;
-using Zallevia.TORNETOR.Common.ExtensionMethods;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 {

@@ -13,6 +13,7 @@ using System.IO;
 using System.Threading;
 using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
 
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 {
     public class InitializeFlashcardForm : BaseDialog
@@ -36,7 +37,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
             InitializeComponent();
 
             // initialize strings
-            this.textBoxSelectedFolder.ValueVar = Constants.Params.Directories.FlashCard.Fullname;
+            this.textBoxSelectedFolder.ValueVar = "Directories.FlashCard";
             this.radioButtonOnline.TransKey = "InitializeFlashcard_InitializeController";
             this.radioButtonFolder.TransKey = "InitializeFlashcard_InitializeDirectory";
             this.buttonSelectFolder.TranslationKey = "InitializeFlashcard_SelectPath";
@@ -73,10 +74,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
             dlg.deviceFamilyPath = deviceFamilyPath;
             dlg.Text = serviceProvider.TransTable.Translate(
                 "InitializeFlashcard_Title",
-                Constants.Params.Runtime.FirmwareVersionLocal.GetValue(serviceProvider));
+                VariableAccess.GetVariables(serviceProvider).Runtime.FirmwareVersionLocal.Raw.Value);
 
             // enable only optione which are usable. 
-            dlg.radioButtonOnline.Enabled = Constants.Params.Drives.Device.Status.Online.GetValue(serviceProvider);
+            dlg.radioButtonOnline.Enabled = VariableAccess.GetVariables(serviceProvider).Drives.Device.Status.Online.Value;
             if (dlg.radioButtonOnline.Enabled)
                 dlg.radioButtonOnline.Checked = true;
             else
@@ -90,14 +91,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
         private void selectFolderButton_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog dlg = new FolderBrowserDialog();
-            string path = Constants.Params.Directories.FlashCard.GetValue(this.ServiceProvider);
+            string path = VariableAccess.GetVariables(this.ServiceProvider).Directories.FlashCard.Value;
 
             if( Directory.Exists( path ) )
                 dlg.SelectedPath = path;
 
             DialogResult r = dlg.ShowDialog();
             if (r == DialogResult.OK)
-                Constants.Params.Directories.FlashCard.SetValue(this.ServiceProvider, dlg.SelectedPath);
+                VariableAccess.GetVariables(this.ServiceProvider).Directories.FlashCard.Value = dlg.SelectedPath;
         }
 
         private bool AbortExtract
@@ -133,14 +134,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
         {
             if (radioButtonOnline.Checked)
             {
-                long controllerIP = Constants.Params.InterfaceSettings.IpAddress.GetValue(this.ServiceProvider);
+                long controllerIP = VariableAccess.GetVariables(this.ServiceProvider).InterfaceSettings.IpAddress.Value;
                 string ipAddr = string.Format(VariantFormat.DefaultFormat, "{0:IP}", controllerIP);
 
                 selectedFolder = @"\\" + ipAddr + @"\appldisk"; 
             }
             else
             {
-                selectedFolder = Constants.Params.Directories.FlashCard.GetValue(this.ServiceProvider);
+                selectedFolder = VariableAccess.GetVariables(this.ServiceProvider).Directories.FlashCard.Value;
             }
 
             imageFile = Path.Combine(deviceFamilyPath, "complete.img");

@@ -9,6 +9,7 @@ using Zallevia.EditorSDK.Forms;
 using System.Diagnostics.CodeAnalysis;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms {
 	/// <summary>
 	/// This is a configuration dialog, in order to select the communication 
@@ -46,9 +47,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms {
 
 			// variables
 
-			valuePanelAddress.ValueVar = Constants.Params.Runtime.Gui.InterfaceSettings.IpAddress.Fullname;
-			valuePanelUser.ValueVar = Constants.Params.Runtime.Gui.InterfaceSettings.User.Fullname;
-			textBoxPassword.ValueVar = Constants.Params.Runtime.Gui.InterfaceSettings.Password.Fullname;
+			valuePanelAddress.ValueVar = "Runtime.Gui.InterfaceSettings.IpAddress";
+			valuePanelUser.ValueVar = "Runtime.Gui.InterfaceSettings.User";
+			textBoxPassword.ValueVar = "Runtime.Gui.InterfaceSettings.Password";
 
 			buttonOk.HelpInfo.Bookmark = "ProjectCreationForm_ButtonOk";
 			buttonCancel.HelpInfo.Bookmark = "ProjectCreationForm_ButtonCancel";
@@ -216,13 +217,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms {
 		protected override void InitSP() {
 			base.InitSP();
 
-			ServiceProvider.GlobalVariables[Constants.Params.Runtime.Gui.InterfaceSettings.IpAddress.Fullname].ValidChanged += new EventHandler(this.IpAddress_ValidChanged);
-			ServiceProvider.GlobalVariables[Constants.Params.Runtime.Gui.InterfaceSettings.User.Fullname].ValidChanged += new EventHandler(this.UserName_ValidChanged);
+			ServiceProvider.GlobalVariables["Runtime.Gui.InterfaceSettings.IpAddress"].ValidChanged += new EventHandler(this.IpAddress_ValidChanged);
+			ServiceProvider.GlobalVariables["Runtime.Gui.InterfaceSettings.User"].ValidChanged += new EventHandler(this.UserName_ValidChanged);
 
 			// get current values from IN/OUT params into runtime variables
-			Constants.Params.Runtime.Gui.InterfaceSettings.IpAddress.SetValue(ServiceProvider, Constants.Params.InterfaceSettings.IpAddress.GetValue(ServiceProvider));
-			Constants.Params.Runtime.Gui.InterfaceSettings.User.SetValue(ServiceProvider, Constants.Params.InterfaceSettings.User.GetValue(ServiceProvider));
-			Constants.Params.Runtime.Gui.InterfaceSettings.Password.SetValue(ServiceProvider, Constants.Params.InterfaceSettings.Password.GetValue(ServiceProvider));
+			VariableAccess.GetVariables(ServiceProvider).Runtime.Gui.InterfaceSettings.IpAddress.Value = VariableAccess.GetVariables(ServiceProvider).InterfaceSettings.IpAddress.Value;
+			VariableAccess.GetVariables(ServiceProvider).Runtime.Gui.InterfaceSettings.User.Value = VariableAccess.GetVariables(ServiceProvider).SmbSettings.User.Value;
+			VariableAccess.GetVariables(ServiceProvider).Runtime.Gui.InterfaceSettings.Password.Value = VariableAccess.GetVariables(ServiceProvider).SmbSettings.Password.Value;
 
 			// window title
 			Text = ServiceProvider.TransTable.Translate("DialogInterfaceSettings_Title");
@@ -243,17 +244,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms {
 		/// <para>Reset means "When editor is closed to show next editor"</para>
 		/// </summary>
 		protected override void CleanupSP() {
-			ServiceProvider.GlobalVariables[Constants.Params.Runtime.Gui.InterfaceSettings.IpAddress.Fullname].ValidChanged -= new EventHandler(this.IpAddress_ValidChanged);
-			ServiceProvider.GlobalVariables[Constants.Params.Runtime.Gui.InterfaceSettings.User.Fullname].ValidChanged -= new EventHandler(this.UserName_ValidChanged);
+			ServiceProvider.GlobalVariables["Runtime.Gui.InterfaceSettings.IpAddress"].ValidChanged -= new EventHandler(this.IpAddress_ValidChanged);
+			ServiceProvider.GlobalVariables["Runtime.Gui.InterfaceSettings.User"].ValidChanged -= new EventHandler(this.UserName_ValidChanged);
 
 			base.CleanupSP();
 		}
 		#endregion
 
 		private void buttonOk_Click(object sender, EventArgs e) {
-			Constants.Params.InterfaceSettings.IpAddress.SetValue(ServiceProvider, Constants.Params.Runtime.Gui.InterfaceSettings.IpAddress.GetValue(ServiceProvider));
-			Constants.Params.InterfaceSettings.User.SetValue(ServiceProvider, Constants.Params.Runtime.Gui.InterfaceSettings.User.GetValue(ServiceProvider));
-			Constants.Params.InterfaceSettings.Password.SetValue(ServiceProvider, Constants.Params.Runtime.Gui.InterfaceSettings.Password.GetValue(ServiceProvider));
+			VariableAccess.GetVariables(ServiceProvider).InterfaceSettings.IpAddress.Value = VariableAccess.GetVariables(ServiceProvider).Runtime.Gui.InterfaceSettings.IpAddress.Value;
+			VariableAccess.GetVariables(ServiceProvider).SmbSettings.User.Value = VariableAccess.GetVariables(ServiceProvider).Runtime.Gui.InterfaceSettings.User.Value;
+			VariableAccess.GetVariables(ServiceProvider).SmbSettings.Password.Value = VariableAccess.GetVariables(ServiceProvider).Runtime.Gui.InterfaceSettings.Password.Value;
 		}
 		
 		#region Modal Dialog Selection
@@ -267,8 +268,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms {
 		#endregion
 
 		private void UpdateOkButton() {
-			bool okEnable = (ServiceProvider.GlobalVariables[Constants.Params.Runtime.Gui.InterfaceSettings.IpAddress.Fullname].Valid &&
-				ServiceProvider.GlobalVariables[Constants.Params.Runtime.Gui.InterfaceSettings.User.Fullname].Valid);
+			bool okEnable = (ServiceProvider.GlobalVariables["Runtime.Gui.InterfaceSettings.IpAddress"].Valid &&
+				ServiceProvider.GlobalVariables["Runtime.Gui.InterfaceSettings.User"].Valid);
 			
 			// ok button
 			buttonOk.Enabled = okEnable;

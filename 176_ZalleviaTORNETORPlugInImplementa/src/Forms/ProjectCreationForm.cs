@@ -8,9 +8,10 @@ using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Calculators;
 
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 {
-	public class ProjectCreationForm : BaseDialog
+	public partial class ProjectCreationForm : BaseDialog
     {
 		public enum DialogMode { AddProject, EditProject, AddProgram, EditProgram }
 
@@ -193,7 +194,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 			return ProjectCreationForm.ShowDialog(serviceProvider, dialogMode, existingNames, string.Empty, string.Empty);
 		}
 
-		public static CreationInfo ShowDialog(IEditorServiceProvider serviceProvider, DialogMode dialogMode, ArrayList existingNames, string name, string description) {
+		public static CreationInfo ShowDialog(IEditorServiceProvider serviceProvider, DialogMode dialogMode, ArrayList existingNames, string name, string description, bool encrypt = false) {
 			ProjectCreationForm dialog = new ProjectCreationForm();
 			dialog.ServiceProvider = serviceProvider;
 			dialog.CenterToScreen();
@@ -234,10 +235,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 			dialog.textBoxName.Text = name;
 			dialog.textBoxDescription.Text = description;
 			dialog.ValidateName(name);
+			dialog.AddEncryptionCheckBox(encrypt, dialogMode == DialogMode.AddProject || dialogMode == DialogMode.EditProject);
 
 			DialogResult result = dialog.ShowDialog();
 			if(result == System.Windows.Forms.DialogResult.OK)
-				return new CreationInfo(dialog.enteredName, dialog.enteredDescription);
+				return new CreationInfo(dialog.enteredName, dialog.enteredDescription, dialog.checkBoxEncrypt.Checked);
 			else
 				return null;
 		}
@@ -251,7 +253,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 				errorMessage = this.ServiceProvider.TransTable.Translate(this.nameInvalidErrorTranslationKey);
 			} else if(newName != this.originalName && this.existingNames.Contains(newName)) {
 				errorMessage = this.ServiceProvider.TransTable.Translate(this.nameExistsErrorTranslationKey);
-			} else if(IsReservedIdentifier.IsArrayContainingName(Constants.Params.Runtime.ReservedIdentifiers.GetVariable(this.ServiceProvider), newName, true)) {
+			} else if(IsReservedIdentifier.IsArrayContainingName(VariableAccess.GetVariables(this.ServiceProvider).Runtime.ReservedIdentifiers.GetVar(), newName, true)) {
 				errorMessage = this.ServiceProvider.TransTable.Translate("ValidationMessage_NameIsReservedIdentifier");
 			}
 
@@ -263,10 +265,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 		public class CreationInfo {
 			public readonly string Name;
 			public readonly string Description;
+			public readonly bool Encrypt;
 
-			public CreationInfo(string name, string description) {
+			public CreationInfo(string name, string description, bool encrypt = false) {
 				this.Name = name;
 				this.Description = description;
+				this.Encrypt = encrypt;
 			}
 		}
     }

@@ -20,12 +20,13 @@ using Zallevia.Libraries.TeachLanguageEditor.EditorCompiler;
 using MessageBoxEx = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
 
 
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 {
 	/// <summary>
 	/// Implements data and file management.
 	/// </summary>
-	public class ProjectManager : ManagerBase
+	public partial class ProjectManager : ManagerBase
 	{
 		public const string ControllerDataDirectoryName = "controller_data";
 		public const string ProjectsDirectoryName = @"application\control\teachcontrol";
@@ -34,7 +35,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 
 		#region Constructed Types
 
-		public class Project
+		public partial class Project
 		{
 			private string name;
 			private string description;
@@ -301,7 +302,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 		
 		private string TornetorDataDirectory
 		{
-			get{return Constants.Params.System.DevicePath.GetValue(ServiceProvider);}
+			get{return VariableAccess.GetVariables(ServiceProvider).System.DevicePath.Value.StringValue;}
 		}
 		
 		
@@ -349,7 +350,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 		/// </summary>
 		private void CompileAllPrograms()
 		{
-			Constants.Params.Runtime.Gui.EnableCompileButton.SetValue(ServiceProvider, false);
+			VariableAccess.GetVariables(ServiceProvider).Runtime.Gui.EnableCompileButton.Value = false;
 			compileErrors = 0;
 			projectErrors.Clear();
 			
@@ -377,7 +378,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 			if (args.ReturnValue != null || !compileSystemSucceeded)
 			{
 				EditorCompilerError[] systemCompilerErrors = this.Compiler.CompileSystem();
-				Constants.Params.Runtime.ReInitializeEditorNecessary.SetValue(ServiceProvider, true);
+				VariableAccess.GetVariables(ServiceProvider).Runtime.ReInitializeEditorNecessary.Value = true;
 				
 				if (systemCompilerErrors == null || systemCompilerErrors.Length == 0)
 					compileSystemSucceeded = true;
@@ -389,7 +390,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 						"CompileMessage_SystemError", "MessageBoxTitle_Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					Plugin.WriteToOutputWindow(OutputMessageType.Error, Plugin.GetTranslation("OutputWindow_CompilationAborted"));
 					compileSystemSucceeded = false;
-					Constants.Params.Runtime.Gui.EnableCompileButton.SetValue(ServiceProvider, true);
+					VariableAccess.GetVariables(ServiceProvider).Runtime.Gui.EnableCompileButton.Value = true;
 					return;
 				}
 			}
@@ -422,7 +423,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 		{
 			ArrayList projects = new ArrayList();
 
-			string tornetorDataDirectory = Constants.Params.System.DevicePath.GetValue(serviceProvider);
+			string tornetorDataDirectory = VariableAccess.GetVariables(serviceProvider).System.DevicePath.Value.StringValue;
 			
 			DirectoryInfo projectsDirectory = new DirectoryInfo(
 				Path.Combine(
@@ -458,6 +459,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 
 				ProjectManager.Project project = new ProjectManager.Project(
 					name, description, creationTime, lastWriteTime, programs);
+				project.Encrypt = File.Exists(Path.Combine(subDir_i.FullName, EncryptMarkerFileName));
 
 				if (String.Compare(subDir_i.Name, "_global.tt", true, CultureInfo.InvariantCulture) == 0)
 					projects.Insert(0, project);
@@ -477,7 +479,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 		/// <returns>An arraylist of present Project instances</returns>
 		public static Program[] ListAllPrograms(IEditorServiceProvider serviceProvider, string projectName)
 		{
-			string tornetorDataDirectory = Constants.Params.System.DevicePath.GetValue(serviceProvider);
+			string tornetorDataDirectory = VariableAccess.GetVariables(serviceProvider).System.DevicePath.Value.StringValue;
 			
 			string projectSuperiorDirectory = Path.Combine(tornetorDataDirectory, Path.Combine (ControllerDataDirectoryName, ProjectsDirectoryName));
 			string projectDirectory= Path.Combine(projectSuperiorDirectory, projectName + ".tt");
@@ -580,7 +582,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 
 			if (compilerGuids.ContainsKey(args.CompilationID)) 
 			{
-				if (args.Result == CompilationEventArgs.CompilationResult.DataFileError)
+				if (args.Result == CompilationEventArgs.CompilationResult.ProgramError)
 				{
 					compileErrors++;
 					
@@ -588,7 +590,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 					message = string.Format(CultureInfo.InvariantCulture, message, args.ProjectName, args.ProgramName);
 					this.Plugin.WriteToOutputWindow(OutputMessageType.Error, message);
 				}
-				else if (args.Result == CompilationEventArgs.CompilationResult.ProjectError)
+				else if (args.Result == CompilationEventArgs.CompilationResult.GlobalDataFileError)
 				{
 					compileErrors++;
 					
@@ -596,7 +598,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 					message = string.Format(CultureInfo.InvariantCulture, message, args.ProjectName);
 					this.Plugin.WriteToOutputWindow(OutputMessageType.Error, message);
 				}
-				else if (args.Result == CompilationEventArgs.CompilationResult.DiscoveryError)
+				else if (args.Result == CompilationEventArgs.CompilationResult.InternalError)
 				{
 					if (((args.DataFileErrors != null) && (args.DataFileErrors.Length == 1) && (args.DataFileErrors[0].Number == 1000)) ||
 						((args.ProgramErrors != null) && (args.ProgramErrors.Length == 1) && (args.ProgramErrors[0].Number == 1000)))
@@ -622,11 +624,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 					string textFinish = this.Plugin.GetTranslation("OutputWindow_CompilationFinished");
 					textFinish = string.Format(CultureInfo.InvariantCulture, textFinish, compileErrors.ToString(CultureInfo.InvariantCulture));
 					this.Plugin.WriteToOutputWindow(textFinish);
-					Constants.Params.Runtime.Gui.EnableCompileButton.SetValue(ServiceProvider, true);
+					VariableAccess.GetVariables(ServiceProvider).Runtime.Gui.EnableCompileButton.Value = true;
 				}
 			} 
-			else if ((args.Result == CompilationEventArgs.CompilationResult.DiscoveryError) && (args.DataFileErrors != null) && (args.DataFileErrors.Length == 1) && (args.DataFileErrors[0].Number == 1000)  ||
-                ((args.Result == CompilationEventArgs.CompilationResult.DiscoveryError) && (args.ProgramErrors != null) && (args.ProgramErrors.Length == 1) && (args.ProgramErrors[0].Number == 1000)))
+			else if ((args.Result == CompilationEventArgs.CompilationResult.InternalError) && (args.DataFileErrors != null) && (args.DataFileErrors.Length == 1) && (args.DataFileErrors[0].Number == 1000)  ||
+                ((args.Result == CompilationEventArgs.CompilationResult.InternalError) && (args.ProgramErrors != null) && (args.ProgramErrors.Length == 1) && (args.ProgramErrors[0].Number == 1000)))
 			{
 				string message = this.Plugin.GetTranslation("OutputWindow_CompilationErrorProjectname");
 				message = string.Format(CultureInfo.InvariantCulture, message, args.ProjectName);
@@ -636,8 +638,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 			if (!this.IsCompiling
 				&& args.Modified)
 			{
-				if ((args.Result == CompilationEventArgs.CompilationResult.NoError)
-					|| (args.Result == CompilationEventArgs.CompilationResult.ProjectError))
+				if ((args.Result == CompilationEventArgs.CompilationResult.ProgramSuccess)
+					|| (args.Result == CompilationEventArgs.CompilationResult.GlobalDataFileError))
 				{
 					if (args.ProjectName.ToLower(CultureInfo.InvariantCulture) == "_global")
 						ServiceProvider.SendCommand("UpdateCompileState", new CommandEventArgs(new UpdateCompileStateParameters(UpdateCompileStateParameters.Source.GlobalVariables)));
@@ -686,7 +688,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 			
 			try 
 			{	
-				string stDataDirectory = Path.Combine(Constants.Params.System.DevicePath.GetValue(ServiceProvider),ControllerDataDirectoryName);
+				string stDataDirectory = Path.Combine(VariableAccess.GetVariables(ServiceProvider).System.DevicePath.Value.StringValue,ControllerDataDirectoryName);
 
 				string versionFile = Path.Combine(stDataDirectory, "versionInfo.txt");
 				if(File.Exists(versionFile) == true)
@@ -706,7 +708,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 			catch {}
 
 
-			Constants.Params.Runtime.FirmwareVersionLocal.SetValue(ServiceProvider, fw_version);
+			VariableAccess.GetVariables(ServiceProvider).Runtime.FirmwareVersionLocal.Raw.Value = fw_version;
+			VariableAccess.GetVariables(ServiceProvider).Runtime.FirmwareVersionLocal.Main.Value = fw_version;
 			#endregion
 
 			#region Delete endpoints file
@@ -1037,6 +1040,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 			if (parameters != null)
 			{
 				this.CreateProject(parameters.ProjectName, parameters.Description);
+				this.SetLocalProjectEncrypted(parameters.ProjectName, parameters.Encrypt);
 
 				this.ServiceProvider.SendCommand("ProjectsStatusChanged", new CommandEventArgs(parameters));
 			}
@@ -1050,6 +1054,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
             if (parameters != null)
             {
 				bool succeeded = this.EditProject(parameters.ProjectName, parameters.NewProjectName, parameters.Description);
+				if (succeeded) this.SetLocalProjectEncrypted(parameters.NewProjectName, parameters.Encrypt);
 
 				this.ServiceProvider.SendCommand("ProjectsStatusChanged", new CommandEventArgs(parameters));
 

@@ -3,7 +3,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Calculators
     using System;
     using Zallevia.EditorSDK.Data;
     using Zallevia.EditorSDK;
-    using CMXRC2VarsT;
+    using static CMXRC2VarsT;
     using Zallevia.Common;
 
     /// <summary>

@@ -1,7 +1,7 @@
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Calculators
 {
     using Zallevia.EditorSDK.Data;
-    using CMXRC2VarsT;
+    using static CMXRC2VarsT;
 
     /// <summary>
     /// Calculates whether user message entries available or not available.

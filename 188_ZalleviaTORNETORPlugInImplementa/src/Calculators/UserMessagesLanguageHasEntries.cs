@@ -1,5 +1,5 @@
 using Zallevia.EditorSDK.Data;
-using CMXRC2VarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Calculators
 {

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using CMXRC2VarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Communication;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes

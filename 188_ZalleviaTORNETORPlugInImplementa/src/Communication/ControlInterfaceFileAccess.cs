@@ -43,7 +43,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Communication
         public bool RemoveFile(string file)
         {
             var result = this.fileService.DeleteFile(Path.Combine(BasePath, file));
-            return (result == FileServiceResult.NoError);
+            return (result == FileServiceResult.OK);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Communication
             if (this.IsDirectoryExisting(directory))
             {
                 var result = this.fileService.DeleteDirectory(Path.Combine(BasePath, directory), true);
-                return (result == FileServiceResult.NoError);
+                return (result == FileServiceResult.OK);
             }
 
             return true;
@@ -71,7 +71,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Communication
         public bool CreateDirectory(string directory)
         {
             var result = this.fileService.CreateDirectory(Path.Combine(BasePath, directory));
-            return (result == FileServiceResult.NoError);
+            return (result == FileServiceResult.OK);
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Globalization;
 using System.Text.RegularExpressions;
-using CMXRC2VarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
 using Zallevia.EditorSDK;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Communication;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationAccess;

@@ -1,4 +1,4 @@
-using CMXRC2VarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
 using System;
 using System.IO;
 using System.Text;

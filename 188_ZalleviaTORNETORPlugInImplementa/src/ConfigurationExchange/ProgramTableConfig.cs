@@ -1,8 +1,8 @@
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
-using CMXRC2VarsT;
-using CMXRC2VarsT.CmxrT;
+using static Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT.CmxrT;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationAccess;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Communication;
 

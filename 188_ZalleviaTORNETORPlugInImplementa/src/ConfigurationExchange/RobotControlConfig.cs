@@ -1,4 +1,4 @@
-using CMXRC2VarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Communication;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange

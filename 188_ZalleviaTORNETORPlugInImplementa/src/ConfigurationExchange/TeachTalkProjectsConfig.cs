@@ -337,7 +337,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 
                 // Starts as a password failure so that an empty password list falls straight
                 // through to the prompt below.
-                var decryptionResult = Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.PasswordCheckFailed;
+                var decryptionResult = Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.PasswordWrong;
                 // Known passwords are tried in order. The loop stops at the first result that is
                 // not a password failure, so a success or a hard error is never overwritten by a
                 // later attempt.
@@ -348,8 +348,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                         localProjectDirectory.FullName,
                         knownPassword);
 
-                    if ((decryptionResult != Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.PasswordInvalid)
-                        && (decryptionResult != Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.PasswordCheckFailed))
+                    if ((decryptionResult != Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.PasswordMissing)
+                        && (decryptionResult != Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.PasswordWrong))
                     {
                         break;
                     }
@@ -357,8 +357,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 
                 switch (decryptionResult)
                 {
-                    case Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.PasswordInvalid:
-                    case Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.PasswordCheckFailed:
+                    case Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.PasswordMissing:
+                    case Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.PasswordWrong:
                         // prompt for password, as it is a new one or a project with a different password
                         bool retry = false;
                         do
@@ -378,13 +378,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                                     passwordResult.NewPassword);
 
                                 // remember password if successfully used
-                                if ((decryptionResult == Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.Success)
+                                if ((decryptionResult == Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.Ok)
                                     && passwordResult.RememberPassword && !knownPasswords.Contains(passwordResult.NewPassword))
                                 {
                                     knownPasswords.Add(passwordResult.NewPassword);
                                 }
 
-                                retry = (decryptionResult != Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.Success);
+                                retry = (decryptionResult != Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.Ok);
                             }
                             else
                             {
@@ -397,13 +397,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                         } while (retry);
                         break;
 
-                    case Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.Success:
+                    case Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.Ok:
                         // do nothing
                         break;
 
                     // Any result other than success or a password failure, including
                     // EncryptionFailed, skips the project after a plain message.
-                    case Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.EncryptionFailed:
+                    case Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.GenericError:
                     default:
                         this.InvokerControl.Invoke((MethodInvoker)
                             (() => System.Windows.Forms.MessageBox.Show(
@@ -419,7 +419,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                 }
 
                 // create a marker file to remember that we've actually uploaded an encrypted project
-                if (decryptionResult == Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.Success)
+                if (decryptionResult == Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.Ok)
                 {
                     var markerFile = new FileInfo(Path.Combine(localProjectDirectory.FullName, "encrypt"));
                     if (!markerFile.Exists)
@@ -461,7 +461,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                         0, localProjectDirectory.Name.Length - 3);
 
                     // upload archive to the target directory if successfully created
-                    if (result == Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.Success)
+                    if (result == Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.CryptoResult.Ok)
                     {
                         // check for unencrypted project files and ask user how to handle them
                         if (this.RemoveUnencryptedFilesFromRemoteProject(remoteProjectDirectory))

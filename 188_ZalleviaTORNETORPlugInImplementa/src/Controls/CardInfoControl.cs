@@ -49,9 +49,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls {
 
 				// An out-of-range index leaves the labels linked to whatever they showed before.
 				if (this.CardArrayIndex >= 0 && this.CardArrayIndex < cards.GetCount()) {
-					this.labelTypeValue.TextVarLink = cards[this.CardArrayIndex].Type.GetVar();
-					this.labelNameValue.TextVarLink = cards[this.CardArrayIndex].Name.GetVar();
-					this.labelAddressValue.TextVarLink = cards[this.CardArrayIndex].Address.GetVar();
+					this.labelTypeValue.TextVarLink = cards[this.CardArrayIndex].Type;
+					this.labelNameValue.TextVarLink = cards[this.CardArrayIndex].Name;
+					this.labelAddressValue.TextVarLink = cards[this.CardArrayIndex].Address;
 				}
 			}
 		}
@@ -165,7 +165,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls {
 			this.labelTypeValue.AutoSize = true;
 			this.labelTypeValue.BackColor = System.Drawing.SystemColors.Info;
 			this.labelTypeValue.Location = new System.Drawing.Point(100, 8);
-			this.labelTypeValue.Mode = Zallevia.EditorSDK.Forms.Label.ControlMode.ReadOnly;
+			this.labelTypeValue.Mode = Zallevia.EditorSDK.Forms.Label.ControlMode.EnumBinding;
 			this.labelTypeValue.Name = "labelTypeValue";
 			this.labelTypeValue.Size = new System.Drawing.Size(35, 16);
 			this.labelTypeValue.TabIndex = 3;

@@ -7,6 +7,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms;
+using TraceState = Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl.TraceState;
 
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls {

@@ -33,7 +33,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls {
         /// </summary>
         public void Initialize(CMXRC2VarsT.ITypeDeviceListEntryT deviceEntry){
                 this.valuePanelDeviceName.ValueVarLink = deviceEntry.DeviceName;
-                int typeIndex = deviceEntry.Type.Value;
+                int typeIndex = (int)deviceEntry.Type.Value;
                 // The type value serves as an index into the enum's text entries, and that text is
                 // then looked up in the translation table for display.
                 this.valuePanelType.ValueText = ((CMXRC2TranslationTable)ServiceProvider.TransTable).Translate(deviceEntry.Type.EnumEntries.GetText(typeIndex));

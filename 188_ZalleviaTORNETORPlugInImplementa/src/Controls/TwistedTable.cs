@@ -257,7 +257,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls {
 
 		private void CreateRowHeaders(Zallevia.EditorSDK.Data.VarDataTable dataTable) {
 			// create headers where cells contain the default value (no real data)
-			SourceGrid2.Cells.ICellVirtual compositeHeader = new SourceGrid2.Cells.Real.RowHeader(string.Empty,
+			SourceGrid2.Cells.ICell compositeHeader = new SourceGrid2.Cells.Real.RowHeader(string.Empty,
 			                                                                                       SourceGrid2.VisualModels.Header.RowHeader,
 			                                                                                       SourceGrid2.BehaviorModels.Unselectable.Default);
 			this[0, 0] = compositeHeader;

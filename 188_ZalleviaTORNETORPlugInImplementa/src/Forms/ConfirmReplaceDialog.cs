@@ -40,7 +40,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
         private Zallevia.EditorSDK.Forms.Button buttonYes, buttonYesAll, buttonNo, buttonNoAll;
         
         /// <summary>The label that displays the description below the header label.</summary>
-        private Label       labelTextDescription,
+        private System.Windows.Forms.Label labelTextDescription,
         /// <summary>The first of the two strings that describe the conflict situation below the second header.</summary>
                             labelTextFile1,
         /// <summary>The second of the two strings that describe the conflict situation below the second header.</summary>

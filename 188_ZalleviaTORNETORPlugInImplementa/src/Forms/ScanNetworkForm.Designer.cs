@@ -47,7 +47,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
             // 
             this.sControllerList.Autosort = false;
             this.sControllerList.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.sControllerList.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.ProportionalToScrollCapabilities;
+            this.sControllerList.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.Percentage;
             this.sControllerList.ColumnStyles.AddRange(new Zallevia.EditorSDK.Forms.Grid.ColumnStyle[] {
             this.columnTitleName,
             this.columnTitleIp,

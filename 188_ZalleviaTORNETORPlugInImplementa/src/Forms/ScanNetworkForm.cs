@@ -264,7 +264,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
             {
                 if (netScanService != null)
                 {
-                    netScanService.SearchPLC(ref plcs);
+                    netScanService.SearchPLC(out plcs);
                     // SearchPLC may leave plcs null. In that case nothing is added and the scan
                     // reports no controller found.
                     if (plcs != null) ReduceToCmxr(plcs);

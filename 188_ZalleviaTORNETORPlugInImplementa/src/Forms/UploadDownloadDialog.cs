@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;
-using Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers.CmxrCommManager;
+using static Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers.CmxrCommManager;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 using System.IO;
 

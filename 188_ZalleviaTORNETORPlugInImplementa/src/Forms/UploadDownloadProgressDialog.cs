@@ -20,7 +20,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
         private DateTime startTime;
         private bool executionFinished;
         private Zallevia.EditorSDK.Forms.Label labelProgressDescription;
-        private ProgressBar progressBar;
+        private System.Windows.Forms.ProgressBar progressBar;
         private Zallevia.EditorSDK.Forms.Label labelTime;
 
         public delegate UploadDownloadResult UploadDownloadMethod(Zallevia.EditorSDK.IEditorServiceProvider serviceProvider, ICmxrFileAccess fileAccess, CmxrCommManager.CommunicationContent content, CmxrCommManager.CommunicationParameters parameters, ConfigManager.IncreaseProgressCounter increaseCounter, ConfigManager.SetProgressCounter setCounter, ConfigManager.SetProgressTotalCount setTotalCount, Control invokerControl);

@@ -9,6 +9,7 @@ using ControlInterface;
 using Zallevia.Common;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Core.DataManagement;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;

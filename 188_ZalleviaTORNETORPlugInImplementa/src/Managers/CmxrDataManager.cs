@@ -18,6 +18,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Calculators;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Database;
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Database.Interfaces;
 using Zallevia.TORNETOR.PlugInImplementation.CMXRC2.Communication.ControlInterface;
 using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
 
@@ -1738,7 +1739,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         {
                             //Ticket-Id:122019 - don't export empty variables
                             var ioName = element.Name.Value;
-                            if (ioName.Length > 0 && element.Name.GetVar().Valid)
+                            if (ioName.Length > 0 && element.Name.Valid)
                             {
                                 // The first entries of the list are the outputs, the rest are inputs.
                                 bool isOutput = counter < logicalIOCount;
@@ -1761,7 +1762,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         }
                     }
                     // COPD name (deice)
-                    if (entry.DeviceName.GetVar().Valid)
+                    if (entry.DeviceName.Valid)
                     {
                         string copDname = entry.DeviceName.Value; 
                         string comment = entry.Comment.Value;
@@ -1772,7 +1773,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 
             foreach (CMXRC2VarsT.ITypeAxisParametersT entry in Params.Cmxr.AxisLink.MainAxes)
             {
-                if (entry.Name.GetVar().Valid)
+                if (entry.Name.Valid)
                 {
                     stringWriter.WriteLine("{0}_copd : COPDEVICE {{varcomment=\"{1}\"}};", entry.Name.Value, String.Empty);
                 }
@@ -1780,7 +1781,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 
             foreach (CMXRC2VarsT.ITypeAxisParametersT entry in Params.Cmxr.AxisLink.WristAxes)
             {
-                if (entry.Name.GetVar().Valid)
+                if (entry.Name.Valid)
                 {
                     stringWriter.WriteLine("{0}_copd : COPDEVICE {{varcomment=\"{1}\"}};", entry.Name.Value, String.Empty);
                 }
@@ -1788,7 +1789,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 
             foreach (CMXRC2VarsT.ITypeAxisParametersT entry in Params.Cmxr.AxisLink.AuxiliaryAxes)
             {
-                if (entry.Name.GetVar().Valid)
+                if (entry.Name.Valid)
                 {
                     stringWriter.WriteLine("{0}_copd : COPDEVICE {{varcomment=\"{1}\"}};", entry.Name.Value, String.Empty);
                 }

@@ -20,9 +20,9 @@ using Zallevia.Libraries.TeachLanguageEditor.EditorCompiler;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
-using Zallevia.TORNETOR.PlugInImplementation.CMXR.CodesysAccess;
-using Zallevia.TORNETOR.PlugInImplementation.CMXR.CodesysAccess.CardConfiguration;
-using ComAccess = Zallevia.TORNETOR.PlugInImplementation.CMXR.CodesysAccess.ComAccess;
+using CodesysAccess;
+using CodesysAccess.CardConfiguration;
+using ComAccess = CodesysAccess.ComAccess;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;
 using System.Threading;
 using Zallevia.EditorSDK.Checker.Messages;
@@ -456,7 +456,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                 {
                     case CMXRC2VarsT.OptionCardTypeEnum.D8E8ANP2:
                         {
-                            ccxCard = OptionCard.CreateCard(CardType.Digital8NPN8, (uint)card.Address.Value, card.Name.Value);
+                            ccxCard = OptionCard.CreateCard(CardType.D_8E8A_NP_2, (uint)card.Address.Value, card.Name.Value);
 
                             // D8E8AP2 option card has defined input variables 8-15, other bits are available for user definition
                             int pos = 8;
@@ -480,7 +480,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         }
                     case CMXRC2VarsT.OptionCardTypeEnum.D6E8APN2:
                         {
-                            ccxCard = OptionCard.CreateCard(CardType.Digital6NPN8, (uint)card.Address.Value, card.Name.Value);
+                            ccxCard = OptionCard.CreateCard(CardType.D_6E8A_PN_2, (uint)card.Address.Value, card.Name.Value);
 
                             // D6E8APN2 option card has defined input variables 6-13, other bits are available for user definition
                             int pos = 6;
@@ -503,7 +503,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         }
                     case CMXRC2VarsT.OptionCardTypeEnum.D14A2:
                         {
-                            ccxCard = OptionCard.CreateCard(CardType.Digital14A2, (uint)card.Address.Value, card.Name.Value);
+                            ccxCard = OptionCard.CreateCard(CardType.D_14A_2, (uint)card.Address.Value, card.Name.Value);
 
                             int pos = 0;
                             foreach (CMXRC2VarsT.TypeCardT.IoT.NameListT.IEntryT entry in card.Io.NameList)
@@ -520,7 +520,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         }
                     case CMXRC2VarsT.OptionCardTypeEnum.D16E:
                         {
-                            ccxCard = OptionCard.CreateCard(CardType.Digital16E, (uint)card.Address.Value, card.Name.Value);
+                            ccxCard = OptionCard.CreateCard(CardType.D_16E, (uint)card.Address.Value, card.Name.Value);
                             int pos = 0;
                             foreach (CMXRC2VarsT.TypeCardT.IoT.NameListT.IEntryT entry in card.Io.NameList)
                             {
@@ -532,7 +532,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         }
                     case CMXRC2VarsT.OptionCardTypeEnum.A4E4AV:
                         {
-                            ccxCard = OptionCard.CreateCard(CardType.Analog4U4E, (uint)card.Address.Value, card.Name.Value);
+                            ccxCard = OptionCard.CreateCard(CardType.A_4E4A_V, (uint)card.Address.Value, card.Name.Value);
                             int pos = 0;
                             foreach (CMXRC2VarsT.TypeCardT.AnalogVoltageT.ConfigListT.IEntryT entry in card.AnalogVoltage.ConfigList)
                             {
@@ -547,7 +547,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         }
 					case CMXRC2VarsT.OptionCardTypeEnum.A4E4AA:
                         {
-                            ccxCard = OptionCard.CreateCard(CardType.Analog4I4E, (uint)card.Address.Value, card.Name.Value);
+                            ccxCard = OptionCard.CreateCard(CardType.A_4E4A_A, (uint)card.Address.Value, card.Name.Value);
                             int pos = 0;
                             foreach (CMXRC2VarsT.TypeCardT.AnalogCurrentT.ConfigListT.IEntryT entry in card.AnalogCurrent.ConfigList)
                             {
@@ -560,7 +560,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         }
                     case CMXRC2VarsT.OptionCardTypeEnum.A4AV:
                         {
-                            ccxCard = OptionCard.CreateCard(CardType.Analog4U, (uint)card.Address.Value, card.Name.Value);
+                            ccxCard = OptionCard.CreateCard(CardType.A_4A_V, (uint)card.Address.Value, card.Name.Value);
                             int pos = 0;
                             foreach (CMXRC2VarsT.TypeCardT.AnalogVoltageT.ConfigListT.IEntryT entry in card.AnalogVoltage.ConfigList)
                             {
@@ -573,7 +573,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         }
                     case CMXRC2VarsT.OptionCardTypeEnum.A4EV:
                         {
-                            ccxCard = OptionCard.CreateCard(CardType.Analog4I, (uint)card.Address.Value, card.Name.Value);
+                            ccxCard = OptionCard.CreateCard(CardType.A_4E_V, (uint)card.Address.Value, card.Name.Value);
                             int pos = 0;
                             foreach (CMXRC2VarsT.TypeCardT.AnalogCurrentT.ConfigListT.IEntryT entry in card.AnalogCurrent.ConfigList)
                             {
@@ -586,7 +586,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         }
                     case CMXRC2VarsT.OptionCardTypeEnum.C2G2:
                         {
-                            ccxCard = OptionCard.CreateCard(CardType.Encoder2INC, (uint)card.Address.Value, card.Name.Value);
+                            ccxCard = OptionCard.CreateCard(CardType.C_2G2, (uint)card.Address.Value, card.Name.Value);
                             // A C2G2 card always reads two encoder entries; fewer than two in
                             // EncoderList throws here and aborts the whole card list.
                             string enc1Name = card.Encoder.EncoderList[0].Name.Value;
@@ -614,7 +614,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         }
                     case CMXRC2VarsT.OptionCardTypeEnum.C2G1:
                         {
-                            ccxCard = OptionCard.CreateCard(CardType.Encoder1INC, (uint)card.Address.Value, card.Name.Value);
+                            ccxCard = OptionCard.CreateCard(CardType.C_2G1, (uint)card.Address.Value, card.Name.Value);
                             break;
                         }
                     case CMXRC2VarsT.OptionCardTypeEnum.E4ETP1:
@@ -625,12 +625,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                             {
                                 case CMXRC2VarsT.OptionCardTypeEnum.E4ETP1:
                                     {
-                                        type = CardType.Temperature_4ch;
+                                        type = CardType.E_4E_T_P1;
                                         break;
                                     }
                                 case CMXRC2VarsT.OptionCardTypeEnum.E6ETP2:
                                     {
-                                        type = CardType.Temperature_6ch;
+                                        type = CardType.E_6E_T_P2;
                                         break;
                                     }
                                 default:
@@ -662,19 +662,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                             {
                                 case CMXRC2VarsT.ProfibusInterfaceEnum.Entry12Bytes:
                                     {
-                                        ccxCard = OptionCard.CreateCard(CardType.Profibus12Byte, (uint)card.Address.Value, card.Name.Value);
+                                        ccxCard = OptionCard.CreateCard(CardType.F_PB_S_V1_12, (uint)card.Address.Value, card.Name.Value);
                                         byteCount = 12;
                                         break;
                                     }
                                 case CMXRC2VarsT.ProfibusInterfaceEnum.Entry32Bytes:
                                     {
-                                        ccxCard = OptionCard.CreateCard(CardType.Profibus32Byte, (uint)card.Address.Value, card.Name.Value);
+                                        ccxCard = OptionCard.CreateCard(CardType.F_PB_S_V1_32, (uint)card.Address.Value, card.Name.Value);
                                         byteCount = 32;
                                         break;
                                     }
                                 case CMXRC2VarsT.ProfibusInterfaceEnum.Entry64Bytes:
                                     {
-                                        ccxCard = OptionCard.CreateCard(CardType.Profibus64Byte, (uint)card.Address.Value, card.Name.Value);
+                                        ccxCard = OptionCard.CreateCard(CardType.F_PB_S_V1_64, (uint)card.Address.Value, card.Name.Value);
                                         byteCount = 64;
                                         break;
                                     }
@@ -709,7 +709,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                         }
                     case CMXRC2VarsT.OptionCardTypeEnum.FPBV0:
                         {
-                            ccxCard = OptionCard.CreateCard(CardType.ProfibusSlave, (uint)card.Address.Value, card.Name.Value);
+                            ccxCard = OptionCard.CreateCard(CardType.F_PB_V1, (uint)card.Address.Value, card.Name.Value);
                             break;
                         }
                 } // switch

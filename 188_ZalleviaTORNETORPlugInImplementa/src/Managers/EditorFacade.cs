@@ -138,14 +138,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
             return editor;
         }
 
-        void Editor_OnStaticHelpRequest(object sender, HelpEventArgs e)
+        void Editor_OnStaticHelpRequest(object sender, Zallevia.Libraries.TeachLanguageEditor.Editor.HelpEventArgs e)
         {
             // Static help is passed to the host as the generic help command; the request arguments
             // are ignored.
             serviceProvider.SendCommand("HelpCommand", CommandEventArgs.Empty);
         }
 
-        void Editor_OnDynamicHelpRequest(object sender, HelpEventArgs e)
+        void Editor_OnDynamicHelpRequest(object sender, Zallevia.Libraries.TeachLanguageEditor.Editor.HelpEventArgs e)
         {
             // Not supported
         }

@@ -63,7 +63,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
         {
             // A translation language must be an actual choice and must differ from the main
             // language.
-            return language != CMXRC2VarsT.UserErrorMessageLanguageEnum.NoSelection && language != Params.Cmxr.UserMessages.MainLanguage.Value;
+            return language != CMXRC2VarsT.UserErrorMessageLanguageEnum.Invalid && language != Params.Cmxr.UserMessages.MainLanguage.Value;
         }
 
         /// <summary>

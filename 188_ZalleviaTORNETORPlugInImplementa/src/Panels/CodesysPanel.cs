@@ -246,7 +246,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             DialogResult result = DialogResult.Yes;
             if (Params.Cmxr.Codesys.CodesysChangedConfig.Value == true)
             {
-                result = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(this, this.ServiceProvider, Zallevia.TORNETOR.PlugInImplementation.CMXR.Translations.CodesysOverwriteWarning.ID, Zallevia.TORNETOR.PlugInImplementation.CMXR.Translations.MessageBoxTitleWarning.ID, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                result = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(this, this.ServiceProvider, Translations.CodesysOverwriteWarning.ID, Translations.MessageBoxTitleWarning.ID, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
             }
 
             // The dialog is shown only after a Yes. UpToDate is set only when it returns OK, so a

@@ -9,7 +9,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
     /// <summary>
     /// This class derives from the regular Selection class and checks whether an entire row is selected and pasted
     /// </summary>
-    public class CustomGridSelection : Selection
+    public class CustomGridSelection : Zallevia.EditorSDK.Forms.Grid.Selection
     {
         #region Instance Variables
 

@@ -1,7 +1,7 @@
 using System;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR;
-using CMXRC2CMXRC2T = Zallevia.TORNETOR.PlugInImplementation.CMXR.VarsT.CMXRC2VarsT;
+using CMXRC2CMXRC2T = Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Dialogs;
 using System.Windows.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;

@@ -1,6 +1,6 @@
 using Zallevia.EditorSDK.Forms;
 using Zallevia.Common.Parameter;
-using vars = Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.CMXRC2VarsT;
+using vars = Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
 
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels

@@ -19,7 +19,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.VariableGroups;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 
-using Zallevia.TORNETOR.PlugInImplementation.CMXR.CodesysAccess;
+using CodesysAccess;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms;
 
 using SourceGrid2;
@@ -717,7 +717,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             // 
             this.table.Autosort = false;
             this.table.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.table.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.Prefer;
+            this.table.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.Linear;
             this.table.ColumnStyles.AddRange(new Zallevia.EditorSDK.Forms.Grid.ColumnStyle[] {
             this.columnName,
             this.columnEncrypt,

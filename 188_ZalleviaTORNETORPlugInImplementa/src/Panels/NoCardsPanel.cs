@@ -33,7 +33,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
       base.InitSP();
       // The help text is set by translation key, so it follows language changes without extra
       // handling here.
-      this.labelHelpText.TranslationKey = Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Translations.OptionCardsNoCardsText.ID;
+      this.labelHelpText.TranslationKey = Translations.OptionCardsNoCardsText.ID;
     }
     #endregion
 

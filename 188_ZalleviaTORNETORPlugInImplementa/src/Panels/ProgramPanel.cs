@@ -8,7 +8,6 @@ using Zallevia.Libraries.TeachLanguageEditor.EditorCompiler;
 using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 
-using FormMode = Zallevia.Libraries.TeachLanguageEditor.Editor.FormMode;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Parameters;

@@ -581,7 +581,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             SdkGrid.DModelComboBox model = (SdkGrid.DModelComboBox)programTable.GetCell(position).DataModel;
             if (model != null)
             {
-                model.AttachEditorControl(panel);
+                model.GetEditorControl(panel);
                 return model.GetEditorComboBox(panel);
             }
             else
@@ -862,7 +862,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             this.programTable.AutoSizeMinWidth = 1000;
             this.programTable.Autosort = false;
             this.programTable.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.programTable.ColumnScaleMode = SdkGrid.ColScaleModes.StretchLastColumn;
+            this.programTable.ColumnScaleMode = SdkGrid.ColScaleModes.LastColumn;
             this.programTable.ColumnStyles.AddRange(new SdkGrid.ColumnStyle[] {
                 this.columnProject,
                 this.columnProgram,
@@ -896,7 +896,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             // columnProject
             // 
             this.columnProject.Caption = "Project\\ Name";
-            this.columnProject.DataStyle.Mode = SdkGrid.ComboBoxCellStyle.Behavior.Editable;
+            this.columnProject.DataStyle.Mode = SdkGrid.ComboBoxCellStyle.Behavior.SingleClickEdit;
             this.columnProject.DataStyle.ToolTipText = null;
             this.columnProject.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
             this.columnProject.HeaderStyle.TextAlignment = SourceLibrary.Drawing.ContentAlignment.MiddleLeft;
@@ -907,7 +907,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             // columnProgram
             // 
             this.columnProgram.Caption = "Program\\ Name";
-            this.columnProgram.DataStyle.Mode = SdkGrid.ComboBoxCellStyle.Behavior.Editable;
+            this.columnProgram.DataStyle.Mode = SdkGrid.ComboBoxCellStyle.Behavior.SingleClickEdit;
             this.columnProgram.DataStyle.ToolTipText = null;
             this.columnProgram.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
             this.columnProgram.HeaderStyle.TextAlignment = SourceLibrary.Drawing.ContentAlignment.MiddleLeft;

@@ -287,7 +287,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 		private void InitializeComponent ( )
 		{
             this.components = new Container();
-            this.translationTable = new TranslationTable();
+            this.translationTable = new Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls.TranslationTable();
             this.comboPanelMainLanguage = new ComboPanel();
             this.groupBoxSettings = new GroupBox(this.components);
             this.comboBoxTranslationLanguage = new ComboBox();
@@ -308,7 +308,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             this.translationTable.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.translationTable.Autosort = false;
             this.translationTable.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.translationTable.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.OptimalSameWidth;
+            this.translationTable.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.Linear;
             this.translationTable.ContextMenuStyle = SourceGrid2.ContextMenuStyle.CellContextMenu;
             this.translationTable.GridToolTipActive = true;
             this.translationTable.HighlightSelColHeader = true;
@@ -432,7 +432,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 		#endregion
 		#endregion
 
-	    private TranslationTable translationTable;
+	    private Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls.TranslationTable translationTable;
 		private ComboPanel comboPanelMainLanguage;
 		private GroupBox groupBoxSettings;
 		private CheckBox checkBoxTranslationActive;

@@ -29,7 +29,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.BasePanels
             // 
             this.ftlSystemTable.Autosort = false;
             this.ftlSystemTable.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.ftlSystemTable.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.Manual;
+            this.ftlSystemTable.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.None;
             this.ftlSystemTable.ColumnStyles.AddRange(new Zallevia.EditorSDK.Forms.Grid.ColumnStyle[] {
             this.columnSystemName,
             this.columnSystemComment});
@@ -60,7 +60,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.BasePanels
             // columnSystemName
             // 
             this.columnSystemName.Caption = "FtlSystemName";
-            this.columnSystemName.DataStyle.Mode = Zallevia.EditorSDK.Forms.Grid.ComboBoxCellStyle.Behavior.ComboBox;
+            this.columnSystemName.DataStyle.Mode = Zallevia.EditorSDK.Forms.Grid.ComboBoxCellStyle.Behavior.Default;
             this.columnSystemName.DataStyle.ToolTipText = null;
             this.columnSystemName.HeaderStyle.TextAlignment = SourceLibrary.Drawing.ContentAlignment.MiddleLeft;
             this.columnSystemName.HeaderStyle.ToolTipText = null;

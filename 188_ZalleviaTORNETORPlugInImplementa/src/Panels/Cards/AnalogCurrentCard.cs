@@ -6,7 +6,7 @@ using Zallevia.TORNETOR.PlugInBase.BackEnd.Helper;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Services.Model;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Services.Mvc;
-using CMXRC2VarsT = Zallevia.TORNETOR.PlugInImplementation.CMXR.Variables.CMXRC2VarsT.CMXRC2VarsT;
+using CMXRC2VarsT = Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
 {
@@ -155,7 +155,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
             // 
             this.table.Autosort = false;
             this.table.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.table.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.AutoScaled;
+            this.table.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.Linear;
             this.table.ColumnStyles.AddRange(new Zallevia.EditorSDK.Forms.Grid.ColumnStyle[] {
             this.columnName,
             this.columnMode,
@@ -198,7 +198,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
             // columnMode
             // 
             this.columnMode.Caption = "Mode";
-            this.columnMode.DataStyle.Mode = Zallevia.EditorSDK.Forms.Grid.ComboBoxCellStyle.Behavior.DataBinding;
+            this.columnMode.DataStyle.Mode = Zallevia.EditorSDK.Forms.Grid.ComboBoxCellStyle.Behavior.Default;
             this.columnMode.DataStyle.ToolTipText = null;
             this.columnMode.HeaderStyle.TextAlignment = SourceLibrary.Drawing.ContentAlignment.MiddleLeft;
             this.columnMode.HeaderStyle.ToolTipText = null;

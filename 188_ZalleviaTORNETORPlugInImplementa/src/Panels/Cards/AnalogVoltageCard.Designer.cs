@@ -44,7 +44,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
             table.DataSource = CardVariable.AnalogVoltage.ConfigList.GetVar().FullName;
             int lenConfigListIn = 0;
             int lenConfigListOut = 0;
-            foreach (var entry in CardVariable.AnalogVoltage.ConfigList)
+            foreach (CMXRC2VarsT.TypeCardT.AnalogVoltageT.ConfigListT.IEntryT entry in CardVariable.AnalogVoltage.ConfigList)
             {
                 switch (entry.Type.Value)
                 {
@@ -128,7 +128,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
             // 
             this.table.Autosort = false;
             this.table.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.table.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.Proportional;
+            this.table.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.Percentage;
             this.table.ColumnStyles.AddRange(new Zallevia.EditorSDK.Forms.Grid.ColumnStyle[] {
             this.columnName,
             this.columnMode,
@@ -172,7 +172,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
             // columnMode
             // 
             this.columnMode.Caption = "Mode";
-            this.columnMode.DataStyle.Mode = Zallevia.EditorSDK.Forms.Grid.ComboBoxCellStyle.Behavior.DropDownList;
+            this.columnMode.DataStyle.Mode = Zallevia.EditorSDK.Forms.Grid.ComboBoxCellStyle.Behavior.Default;
             this.columnMode.DataStyle.ToolTipText = null;
             this.columnMode.HeaderStyle.TextAlignment = SourceLibrary.Drawing.ContentAlignment.MiddleLeft;
             this.columnMode.HeaderStyle.ToolTipText = null;

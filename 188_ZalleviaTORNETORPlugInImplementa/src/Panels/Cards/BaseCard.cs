@@ -7,7 +7,7 @@ using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.BackEnd.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
-using CMXRC2VarsT = Zallevia.TORNETOR.PlugInImplementation.CMXR.Variables.CMXRC2VarsT.CMXRC2VarsT;
+using CMXRC2VarsT = Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
 {

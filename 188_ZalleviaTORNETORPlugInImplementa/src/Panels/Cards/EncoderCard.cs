@@ -368,7 +368,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
 			this.gridTable.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.gridTable.Autosort = false;
 			this.gridTable.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.gridTable.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.ScaleAndLastColWithStyleWidth;
+			this.gridTable.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.LastColumn;
 			this.gridTable.ColumnStyles.AddRange(new Zallevia.EditorSDK.Forms.Grid.ColumnStyle[] {
 																								   this.column1,
 																								   this.column2});

@@ -8,7 +8,7 @@ using Zallevia.EditorSDK.Forms.Grid;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Hmi.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Services;
-using Params = Zallevia.TORNETOR.PlugInImplementation.CMXR.ServerCodesys.CMXRC2Vars;
+using Params = Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
 
 
 #region Namespace

@@ -8,7 +8,7 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Hmi.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.ServerCodesys;
-using Params = Zallevia.TORNETOR.PlugInImplementation.CMXR.ServerCodesys.CMXRC2Vars;
+using Params = Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2VarsT;
 
 #region Namespace
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
@@ -143,7 +143,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
             //
             this.table.Autosort = false;
             this.table.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.table.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.AutoScaleAll;
+            this.table.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.Linear;
             this.table.ColumnStyles.AddRange(new Zallevia.EditorSDK.Forms.Grid.ColumnStyle[] {
             this.textBoxColumnStyle1,
             this.columnSensorError,

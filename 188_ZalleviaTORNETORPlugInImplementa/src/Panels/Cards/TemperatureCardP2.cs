@@ -132,7 +132,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
       // 
       this.table.Autosort = false;
       this.table.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-      this.table.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.Container;
+      this.table.ColumnScaleMode = Zallevia.EditorSDK.Forms.Grid.ColScaleModes.Linear;
       this.table.ColumnStyles.AddRange(new Zallevia.EditorSDK.Forms.Grid.ColumnStyle[] {
                                                                                        this.textBoxColumnStyle1,
                                                                                        this.comboBoxColumnStyle1,
