@@ -31,7 +31,8 @@ namespace CodesysAccess.ComAccess
         {
             // Instanciate CoDeSys using GUID only is more stable than using 
             // programId: Type.GetTypeFromProgID("CoDeSys provided by Zallevia.Application");
-            Type comCodesys = Type.GetTypeFromCLSID(new Guid("{D978C656-DBA5-494F-A5CD-7DDAF2C0E7E1}"));
+            // Where COM is missing (Mono) the programming system is the interop's own, in process.
+            Type comCodesys = Type.GetType("Mono.Runtime") != null ? typeof(CoDeSysStandIn) : Type.GetTypeFromCLSID(new Guid("{D978C656-DBA5-494F-A5CD-7DDAF2C0E7E1}"));
             // A null type means the class id is not registered on this machine.
             if (comCodesys != null)
             {
@@ -76,7 +77,7 @@ namespace CodesysAccess.ComAccess
                         {
                             codesysInstance.CloseProject();
                         }
-                        Marshal.FinalReleaseComObject(codesysInstance);
+                        if (Marshal.IsComObject(codesysInstance)) Marshal.FinalReleaseComObject(codesysInstance);
                         codesysInstance = null;
                     }
                 }

@@ -118,7 +118,7 @@ namespace CodesysAccess.ComAccess
                 if (disposing)
                 {
                     // release COM reference
-                    Marshal.FinalReleaseComObject(this.project);
+                    if (Marshal.IsComObject(this.project)) Marshal.FinalReleaseComObject(this.project);
                     this.project = null;
                 }
 
