@@ -477,6 +477,8 @@ namespace Syncfusion.Windows.Forms.Edit
                 return new RectangleF(point.X, point.Y, edtCode.Font.Height / 2f, edtCode.Font.Height);
             };
             edtCode.Dock = DockStyle.Fill;
+            // The options dialog of the context menu: the control's own until a caller sets another.
+            edtCode.ContextMenuOptionsForm = new Syncfusion.Windows.Forms.Edit.Dialogs.Options.ControlOptions(this);
             Controls.Add(edtCode);
 
             edtCode.TextChanged += EdtCode_TextChanged;
