@@ -30,13 +30,25 @@ namespace TornetorHostExample
             plugin.OutputMessage += (sender, e) => Console.WriteLine("output: {0}: {1}", e.Type, e.Message);
             plugin.Initialize(null);
             Console.WriteLine("initialized: " + plugin.GetType().FullName);
+            if (options.DevicePath != null)
+            {
+                string devicePath = Path.GetFullPath(options.DevicePath);
+                Directory.CreateDirectory(devicePath);
+                plugin.PluginName = Path.GetFileName(devicePath);
+                plugin.DevicePath = devicePath;
+                Console.WriteLine("device path: " + devicePath);
+            }
+            // The plug-in's dialogs and message boxes open over the host's window, from the start on.
+            window = new Form { Text = "TORNETOR host example - " + plugin.GetType().Name, Size = new Size(1024, 768) };
+            var drivesGui = plugin.GUIManager as DrivesGuiManager;
+            if (drivesGui != null) drivesGui.FrameworkForm = window;
             plugin.Open();
             Console.WriteLine("opened");
 
             if (options.ProjectFile != null && File.Exists(options.ProjectFile))
             {
                 var errors = new ArrayList();
-                plugin.DataManager.GlobalVariables.LoadData(options.ProjectFile, errors);
+                plugin.DataManager.LoadData(options.ProjectFile, errors);
                 Console.WriteLine("project loaded: {0} ({1} errors)", options.ProjectFile, errors.Count);
             }
             if (options.DeviceHost != null)
@@ -44,7 +56,6 @@ namespace TornetorHostExample
                 SetDeviceAddress();
             }
 
-            window = new Form { Text = "TORNETOR host example - " + plugin.GetType().Name, Size = new Size(1024, 768) };
             Control main = MainControl();
             if (main != null)
             {

@@ -14,7 +14,8 @@ namespace TornetorHostExample
     public static class Program
     {
         private const string Usage =
-            "TornetorHostExample <plug-in assembly> <plug-in class> [--project <file>] [--device <host>:<port>] [--online] [--exit]\n" +
+            "TornetorHostExample <plug-in assembly> <plug-in class> [--device-path <folder>] [--project <file>] [--device <host>:<port>] [--online] [--exit]\n" +
+            "  --device-path  the folder of the device's files in the host's project (created if missing; its name is the device's)\n" +
             "  --project  loads the device project (the plug-in's variables) from the file, if it exists\n" +
             "  --device   the drive's address (written into the plug-in's interface settings)\n" +
             "  --online   goes online after the window has opened and runs the plug-in's online part\n" +
@@ -64,6 +65,7 @@ namespace TornetorHostExample
     {
         public string AssemblyPath { get; private set; }
         public string ClassName { get; private set; }
+        public string DevicePath { get; private set; }
         public string ProjectFile { get; private set; }
         public string DeviceHost { get; private set; }
         public int DevicePort { get; private set; }
@@ -78,6 +80,10 @@ namespace TornetorHostExample
             {
                 switch (args[i])
                 {
+                    case "--device-path":
+                        if (++i >= args.Length) return null;
+                        options.DevicePath = args[i];
+                        break;
                     case "--project":
                         if (++i >= args.Length) return null;
                         options.ProjectFile = args[i];
