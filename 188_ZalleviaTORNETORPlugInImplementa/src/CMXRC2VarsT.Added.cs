@@ -59,6 +59,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 
     public partial class CMXRC2VarsT : DrivesVarsT, ICMXRC2VarsT
     {
+        /// <summary>The clone constructor (the drives data manager clones the variables for uploads).</summary>
+        protected CMXRC2VarsT(CMXRC2VarsT source, bool beginInit, bool excludeExpressions)
+            : base(source, beginInit, excludeExpressions)
+        {
+        }
+
         public partial class CmxrT : GenBaseComplexVar, ICmxrT
         {
             private ConfigurationT configuration;
@@ -340,11 +346,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 
                     public class MainAxesT : GenBaseArrayVar, IMainAxesT
                     {
+                        /// <summary>Starts with the two main axes of the default handling (KinematicAxesCount 2), as the axis link's.</summary>
                         public MainAxesT(string name, VariantFactory varFactory)
                             : base(name, new TypeDHParametersT("Axis", varFactory))
                         {
                             DefaultSaveData = true;
                             TemplateMember.BeginInit();
+                            this.Add(new TypeDHParametersT("Axis0", varFactory));
+                            this.Add(new TypeDHParametersT("Axis1", varFactory));
                         }
 
                         public MainAxesT(MainAxesT source)
@@ -466,11 +475,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 
                     public class MainAxesT : GenBaseArrayVar, IMainAxesT
                     {
+                        /// <summary>The three axes of the tripod (their geometry is read as F1&lt;i&gt; ... LL&lt;i+1&gt;).</summary>
                         public MainAxesT(string name, VariantFactory varFactory)
                             : base(name, new TypeTripodTransformationsT("Axis", varFactory))
                         {
                             DefaultSaveData = true;
                             TemplateMember.BeginInit();
+                            this.Add(new TypeTripodTransformationsT("Axis0", varFactory));
+                            this.Add(new TypeTripodTransformationsT("Axis1", varFactory));
+                            this.Add(new TypeTripodTransformationsT("Axis2", varFactory));
                         }
 
                         public MainAxesT(MainAxesT source)

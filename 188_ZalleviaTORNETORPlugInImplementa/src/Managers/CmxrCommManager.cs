@@ -116,7 +116,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
         {
             // Without this registered COM ProgID the control interface cannot be created, so the
             // user is told before any dialog or network work starts.
-            if (Type.GetTypeFromProgID("EVVARIO.ToolsCommunicationServer") == null) {
+            if (!IsControlInterfaceAvailable()) {
                 Plugin.DrivesGuiManager.ShowMessageBox(
                     Translations.CommunicationMessageControlInterfaceNotAvailable.ID,
                     Translations.MessageBoxTitleError.ID,
@@ -213,6 +213,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
             Plugin.WriteToOutputWindow(OutputMessageType.Error, Plugin.GetTranslation(Translations.OutputWindowsNoDeviceConnected.ID));
             onlineStatus = OnlineStatus.Offline;
             return false;
+        }
+
+        /// <summary>
+        /// Whether the tools communication server is registered. Where COM is missing (Mono) the control interface
+        /// connects through its own socket provider.
+        /// </summary>
+        private static bool IsControlInterfaceAvailable()
+        {
+            try {
+                return Type.GetTypeFromProgID("EVVARIO.ToolsCommunicationServer") != null;
+            }
+            catch (NotImplementedException) {
+                return true;
+            }
         }
 
         /// <summary>
