@@ -96,9 +96,7 @@ using System;using System.Collections.Generic;using System.Collections;using Sys
 
 		protected PlugInMenuCommand AddOnlineMenuCommand(PlugInMenuCommand parent, string text, string command)
 		{
-			PlugInMenuCommand cmd = new PlugInMenuCommand(parent.InnerMenuCommand, text) { Command = command };
-			parent.InnerMenuCommand.MenuCommands.Add(cmd.InnerMenuCommand);
-			cmd.ServiceProvider = ServiceProvider;
+			PlugInMenuCommand cmd = base.AddOnlineMenuCommand(parent, text, command);
 			
 			return cmd;
 		}

@@ -2,9 +2,8 @@
 // commit holds no declaration.
 using System;
 using System.Windows.Forms;
-using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 
-namespace Zallevia.TORNETOR.PlugInBase.Drives
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 {
     /// <summary>
     /// A node of a drive plug-in's device tree; selecting it shows its parameter page (a page of its page type, created
@@ -12,10 +11,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     /// </summary>
     public class DrivesTreeNode : TreeNode
     {
-        private TreeNode hiddenParent;
+        private TreeNodeCollection hiddenFrom;
         private int hiddenIndex;
+        private bool hidden;
 
         public DrivesTreeNode()
+        {
+        }
+
+        public DrivesTreeNode(string text)
+            : base(text)
         {
         }
 
@@ -25,10 +30,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             DrivesMainPageType = pageType;
         }
 
-        /// <summary>The type of the page shown for the node (null: none).</summary>
+        /// <summary>The type of the node's parameter page (null: the node has no page).</summary>
         public Type DrivesMainPageType { get; set; }
 
-        /// <summary>What the page is created with (null: the page type's parameterless constructor).</summary>
+        /// <summary>What the page is created with.</summary>
         public DrivesMainPageConfiguration PageConfiguration { get; set; }
 
         /// <summary>The translation key of the node's text.</summary>
@@ -37,26 +42,39 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         /// <summary>Whether nodes added below are kept in the order of their texts.</summary>
         public bool SortChildren { get; set; }
 
+        /// <summary>The node's page once it was shown.</summary>
+        public DrivesMainPage DrivesMainPage { get; set; }
+
+        /// <summary>The node was selected.</summary>
+        public event TreeViewEventHandler AfterSelect;
+
+        /// <summary>Whether the node is in the tree; a hidden node keeps its place to come back to.</summary>
         public bool Visible
         {
-            get { return hiddenParent == null; }
+            get { return !hidden; }
             set
             {
-                if (value == Visible) return;
+                if (value == !hidden) return;
                 if (!value)
                 {
-                    if (Parent == null) return;
-                    hiddenParent = Parent;
+                    hiddenFrom = Parent != null ? Parent.Nodes : TreeView != null ? TreeView.Nodes : null;
                     hiddenIndex = Index;
-                    Remove();
+                    if (hiddenFrom != null) Remove();
+                    hidden = true;
                 }
                 else
                 {
-                    TreeNode parent = hiddenParent;
-                    hiddenParent = null;
-                    parent.Nodes.Insert(Math.Min(hiddenIndex, parent.Nodes.Count), this);
+                    hidden = false;
+                    if (hiddenFrom != null) hiddenFrom.Insert(Math.Min(hiddenIndex, hiddenFrom.Count), this);
+                    hiddenFrom = null;
                 }
             }
+        }
+
+        internal void OnAfterSelect(TreeViewEventArgs e)
+        {
+            TreeViewEventHandler handler = AfterSelect;
+            if (handler != null) handler(TreeView, e);
         }
     }
 }

@@ -200,6 +200,7 @@ namespace Zallevia.TORNETOR.PlugInBase
         public virtual bool StoreNecessary
         {
             get { return false; }
+            set { }
         }
 
         public virtual void StoreChanges()
@@ -212,10 +213,11 @@ namespace Zallevia.TORNETOR.PlugInBase
     {
         protected internal override void OpenManager()
         {
+            // The first open creates the controls (AfterFirstOpen) that each open then fills (AfterOpen).
             bool first = !opened;
             opened = true;
-            AfterOpen();
             if (first) AfterFirstOpen();
+            AfterOpen();
         }
 
         protected internal override void CloseManager()

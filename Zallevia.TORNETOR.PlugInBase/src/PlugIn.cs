@@ -133,18 +133,6 @@ namespace Zallevia.TORNETOR.PlugInBase
             get { return treeViewImages; }
         }
 
-        /// <summary>Adds a tree image read from an embedded resource of an assembly (the transparent colour made see-through).</summary>
-        protected void AddTreeViewImage(string key, Assembly assembly, string resourceName, Color transparentColor)
-        {
-            using (Stream stream = assembly.GetManifestResourceStream(resourceName))
-            {
-                if (stream == null) throw new ArgumentException("No embedded resource '" + resourceName + "' in " + assembly.GetName().Name, "resourceName");
-                var image = new Bitmap(stream);
-                image.MakeTransparent(transparentColor);
-                AddTreeViewImage(key, image);
-            }
-        }
-
         protected void AddTreeViewImage(string key, Image image)
         {
             if (treeViewImages.Images.ContainsKey(key)) treeViewImages.Images.RemoveByKey(key);
@@ -152,6 +140,17 @@ namespace Zallevia.TORNETOR.PlugInBase
         }
 
         /// <summary>Index of a tree image in TreeViewImages; -1 if there is none of that key.</summary>
+        /// <summary>Adds an image from a resource of the assembly, its transparent colour made transparent.</summary>
+        protected void AddTreeViewImage(string key, System.Reflection.Assembly assembly, string resourceName, Color transparentColor)
+        {
+            using (var stream = assembly.GetManifestResourceStream(resourceName))
+            {
+                var bitmap = new Bitmap(stream);
+                bitmap.MakeTransparent(transparentColor);
+                AddTreeViewImage(key, bitmap);
+            }
+        }
+
         public int GetTreeViewImageIndex(string key)
         {
             return treeViewImages.Images.IndexOfKey(key);

@@ -430,18 +430,15 @@ namespace Zallevia.EditorSDK.Data
     }
 
     /// <summary>
-    /// Sets the value of the simple variable from its text (in the variable's own type).
+    /// Sets the value of the simple variable from string and type information.
     /// </summary>
+    /// <param name="value">Variable value.</param>
+    /// <param name="type">Variable type or null if not needed (e. g. for "var" tag).</param>
     public void SetValue(String value)
     {
       SetValue(value, null);
     }
 
-    /// <summary>
-    /// Sets the value of the simple variable from string and type information.
-    /// </summary>
-    /// <param name="value">Variable value.</param>
-    /// <param name="type">Variable type or null if not needed (e. g. for "var" tag).</param>
     public void SetValue(String value, String type)
     {
       Variant newVal;

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
-using Zallevia.TORNETOR.PlugInBase.Drives.Calculations;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
 {
@@ -48,7 +47,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
             }
             var suspended = new SuspendedVariableTable();
             foreach (IAction action in Actions) action.Execute(suspended);
-            suspended.ResumeAll();
+            suspended.ResumeAllVariables();
         }
     }
 
@@ -114,7 +113,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
             finally
             {
                 running--;
-                suspended.ResumeAll();
+                suspended.ResumeAllVariables();
             }
         }
 
@@ -190,7 +189,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults.Sources
     }
 }
 
-namespace Zallevia.TORNETOR.PlugInBase.Drives.Calculations
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
 {
     /// <summary>An action of a defaults trigger.</summary>
     public interface IAction
@@ -212,7 +211,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Calculations
         }
 
         /// <summary>Lets the held-back events go, in the order the variables were suspended.</summary>
-        public void ResumeAll()
+        public void ResumeAllVariables()
         {
             foreach (Variable variable in variables) variable.ResumeValueChangedEvents(true);
             variables.Clear();

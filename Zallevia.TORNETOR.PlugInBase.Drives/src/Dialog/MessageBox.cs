@@ -1,14 +1,11 @@
-// Written for this build from its callers (the plug-ins show their messages through it, with translation keys for the
-// text and the caption): the first commit holds no declaration.
+// Written for this build from its callers (the drive plug-ins show their messages with it, text and caption as
+// translation keys of the plug-in's table): the first commit holds no declaration.
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
 {
-    /// <summary>
-    /// The message box of the drive plug-ins: text and caption are translation keys, translated through the plug-in's
-    /// translation table (a text the table doesn't know is shown as it is).
-    /// </summary>
+    /// <summary>A message box whose text and caption are translated with the plug-in's translation table.</summary>
     public static class MessageBox
     {
         public static DialogResult Show(IWin32Window owner, IEditorServiceProvider serviceProvider, string textKey, string captionKey,
@@ -20,13 +17,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
         public static DialogResult Show(IWin32Window owner, IEditorServiceProvider serviceProvider, string textKey, string captionKey,
                                         MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            return System.Windows.Forms.MessageBox.Show(owner, Translate(serviceProvider, textKey), Translate(serviceProvider, captionKey),
-                                                        buttons, icon, defaultButton);
+            string text = Translate(serviceProvider, textKey);
+            string caption = Translate(serviceProvider, captionKey);
+            return owner != null
+                ? System.Windows.Forms.MessageBox.Show(owner, text, caption, buttons, icon, defaultButton)
+                : System.Windows.Forms.MessageBox.Show(text, caption, buttons, icon, defaultButton);
         }
 
+        /// <summary>The text of a key; the key itself where the table doesn't know it (a text given as such).</summary>
         private static string Translate(IEditorServiceProvider serviceProvider, string key)
         {
-            return serviceProvider != null && serviceProvider.TransTable != null && key != null ? serviceProvider.TransTable.Translate(key) : key;
+            return serviceProvider != null && serviceProvider.TransTable != null ? serviceProvider.TransTable.Translate(key) : key;
         }
     }
 }

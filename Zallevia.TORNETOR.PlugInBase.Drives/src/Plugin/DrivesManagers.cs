@@ -22,7 +22,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     /// The communication of a drive plug-in: uploads, downloads and synchronisations run the methods of the adapters
     /// they are given; a failed method ends the transfer and is shown through ShowCommunicationError.
     /// </summary>
-    public abstract class DrivesCommManager : CommManager
+    public abstract partial class DrivesCommManager : CommManager
     {
         public new DrivesPlugin Plugin
         {
@@ -244,9 +244,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 bool differs = adapter.SynchronisationUnits.Length == 0;
                 foreach (SynchronisationUnit unit in adapter.SynchronisationUnits)
                 {
-                    foreach (Zallevia.TORNETOR.PlugInBase.Drives.Variables.SynchronizedVariable variable in unit.GetSynchronizedVariables())
+                    foreach (SynchronizedVariable variable in unit.GetSynchronizedVariables())
                     {
-                        if (variable.SyncAction == Zallevia.TORNETOR.PlugInBase.Drives.Variables.SyncAction.AlwaysRefreshFromDevice)
+                        if (variable.SyncAction == SyncAction.AlwaysRefreshFromDevice)
                         {
                             data.TakeCloneValue(variable.VariableName);
                         }
@@ -327,177 +327,28 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     }
 
     /// <summary>The GUI of a drive plug-in: its main control, the host form, the transfer adapters and the help texts.</summary>
-    public abstract class DrivesGuiManager : GUIManager
+    public abstract partial class DrivesGuiManager : GUIManager
     {
         public new DrivesPlugin Plugin
         {
             get { return (DrivesPlugin)base.Plugin; }
         }
 
-        /// <summary>The host's window, owner of the plug-in's dialogs (set by the host).</summary>
+        /// <summary>The host's window, owner of the plug-in's dialogs (the host sets it).</summary>
         public Form FrameworkForm { get; set; }
 
         public MainControl MainControl { get; private set; }
 
-        protected abstract MainControl CreateMainControl();
+        /// <summary>The plug-in's main control; a plug-in may give its own.</summary>
+        protected virtual MainControl CreateMainControl()
+        {
+            return new MainControl();
+        }
 
         protected override void AfterFirstOpen()
         {
-            MainControl = CreateMainControl();
-            if (MainControl != null)
-            {
-                MainControl.DeviceTree.ImageList = Plugin.TreeViewImages;
-                MainControl.DeviceTree.Nodes.Add(DeviceTreeNode);
-                DeviceTreeNode.Expand();
-                AddMenuItems(MainControl.OnlineMenu.DropDownItems, onlineMenu);
-                foreach (var output in outputTabPages)
-                {
-                    var tab = new TabPage(output.Key);
-                    output.Value.Dock = DockStyle.Fill;
-                    tab.Controls.Add(output.Value);
-                    MainControl.OutputTabs.TabPages.Add(tab);
-                }
-                MainControl.ServiceProvider = ServiceProvider;
-            }
+            EnsureMainControl();
             WriteHelpForControls();
-        }
-
-        private DrivesTreeNode deviceTreeNode;
-        private readonly Zallevia.EditorSDK.Forms.MenuCommand onlineMenu = new Zallevia.EditorSDK.Forms.MenuCommand("Online");
-        private readonly System.Collections.Generic.Dictionary<string, Control> outputTabPages = new System.Collections.Generic.Dictionary<string, Control>();
-
-        /// <summary>The root node of the plug-in's device tree: the device (named after the plug-in).</summary>
-        public DrivesTreeNode DeviceTreeNode
-        {
-            get
-            {
-                if (deviceTreeNode == null) deviceTreeNode = new DrivesTreeNode(Plugin != null ? Plugin.PluginName : string.Empty, null);
-                return deviceTreeNode;
-            }
-        }
-
-        /// <summary>The plug-in's entries of the online menu.</summary>
-        public Zallevia.EditorSDK.Forms.MenuCommand OnlineMenu
-        {
-            get { return onlineMenu; }
-        }
-
-        /// <summary>The controls the plug-in shows in the output area, by name.</summary>
-        public System.Collections.Generic.IDictionary<string, Control> OutputTabPages
-        {
-            get { return outputTabPages; }
-        }
-
-        /// <summary>The page shown for the selected tree node (null when none is shown).</summary>
-        public Control ActualControl
-        {
-            get { return MainControl != null ? MainControl.CurrentPage : null; }
-        }
-
-        /// <summary>Adds a node showing a page of the type (text: a translation key; parent null: below the device node).</summary>
-        protected DrivesTreeNode AddTreeNode(DrivesTreeNode parent, string textKey, string imageKey, Type pageType)
-        {
-            return AddTreeNode(parent, textKey, imageKey, pageType, false, false);
-        }
-
-        /// <summary>As AddTreeNode; expanded: the parent opens at once; sorted: the new node's children keep the order of their texts.</summary>
-        protected DrivesTreeNode AddTreeNode(DrivesTreeNode parent, string textKey, string imageKey, Type pageType, bool expanded, bool sorted)
-        {
-            string text = ServiceProvider != null && ServiceProvider.TransTable != null ? ServiceProvider.TransTable.Translate(textKey) : textKey;
-            var node = new DrivesTreeNode(text, pageType) { TranslationKey = textKey, SortChildren = sorted };
-            int image = Plugin.GetTreeViewImageIndex(imageKey);
-            node.ImageIndex = image;
-            node.SelectedImageIndex = image;
-            DrivesTreeNode owner = parent ?? DeviceTreeNode;
-            if (owner.SortChildren)
-            {
-                int index = 0;
-                while (index < owner.Nodes.Count && string.CompareOrdinal(owner.Nodes[index].Text, text) < 0) index++;
-                owner.Nodes.Insert(index, node);
-            }
-            else
-            {
-                owner.Nodes.Add(node);
-            }
-            if (expanded) owner.Expand();
-            return node;
-        }
-
-        /// <summary>Removes a node (and its children) from below the parent node.</summary>
-        protected void RemoveTreeNode(DrivesTreeNode node, DrivesTreeNode parent)
-        {
-            if (node != null && node.Parent != null) node.Remove();
-        }
-
-        /// <summary>Adds an entry to the online menu that sends the command (null: an entry holding sub-entries).</summary>
-        protected PlugInMenuCommand AddOnlineMenuCommand(string textKey, string command)
-        {
-            var entry = new PlugInMenuCommand(onlineMenu, textKey) { Command = command, ServiceProvider = ServiceProvider };
-            onlineMenu.MenuCommands.Add(entry.InnerMenuCommand);
-            return entry;
-        }
-
-        protected void AddOnlineMenuSeparator()
-        {
-            onlineMenu.MenuCommands.Add(new Zallevia.EditorSDK.Forms.MenuCommand("-"));
-        }
-
-        /// <summary>Adds a control to the output area (a tab of the name) and an online menu entry (menuText) that shows it.</summary>
-        protected void AddOutputTabPageWithOnlineMenuCommand(string name, string menuText, Control control)
-        {
-            outputTabPages[name] = control;
-            var entry = new Zallevia.EditorSDK.Forms.MenuCommand(menuText);
-            entry.Click += delegate
-            {
-                if (MainControl == null) return;
-                foreach (TabPage tab in MainControl.OutputTabs.TabPages)
-                {
-                    if (tab.Text == name) MainControl.OutputTabs.SelectedTab = tab;
-                }
-            };
-            onlineMenu.MenuCommands.Add(entry);
-        }
-
-        /// <summary>Shows a message (text and caption: translation keys) over the host's window.</summary>
-        public DialogResult ShowMessageBox(string textKey, string captionKey, MessageBoxButtons buttons, MessageBoxIcon icon)
-        {
-            return Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(FrameworkForm, ServiceProvider, textKey, captionKey, buttons, icon);
-        }
-
-        /// <summary>Shows a message later on the host window's thread and returns at once.</summary>
-        public void ShowMessageBoxAsync(string textKey, string captionKey, MessageBoxIcon icon)
-        {
-            MethodInvoker show = () => ShowMessageBox(textKey, captionKey, MessageBoxButtons.OK, icon);
-            if (FrameworkForm != null && FrameworkForm.IsHandleCreated) FrameworkForm.BeginInvoke(show);
-            else show.BeginInvoke(null, null);
-        }
-
-        /// <summary>Shows the menu entries of a menu command as menu items (a "-" entry as a separator); they follow its text, state and clicks.</summary>
-        private void AddMenuItems(ToolStripItemCollection items, Zallevia.EditorSDK.Forms.MenuCommand parent)
-        {
-            foreach (Crownwood.DotNetMagic.Menus.MenuCommand command in parent.MenuCommands)
-            {
-                if (command.Text == "-")
-                {
-                    items.Add(new ToolStripSeparator());
-                    continue;
-                }
-                var item = new ToolStripMenuItem(ServiceProvider != null ? ServiceProvider.TransTable.Translate(command.Text) : command.Text)
-                {
-                    Checked = command.Checked,
-                    Enabled = command.Enabled
-                };
-                var source = command;
-                item.Click += (sender, e) => source.OnClick(EventArgs.Empty);
-                source.PropertyChanged += (changed, property) =>
-                {
-                    item.Checked = changed.Checked;
-                    item.Enabled = changed.Enabled;
-                };
-                var sub = command as Zallevia.EditorSDK.Forms.MenuCommand;
-                if (sub != null) AddMenuItems(item.DropDownItems, sub);
-                items.Add(item);
-            }
         }
 
         protected virtual bool CITerminalVisible { get { return false; } }
@@ -505,21 +356,68 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual bool ShowTornetorInterfaceNextToOnlineOfflineButton { get { return false; } }
         protected virtual bool UseNewInterfaceSettingsDialog { get { return false; } }
 
-        /// <summary>The transfer steps of an upload or download; the base has none.</summary>
-        public virtual CommunicationAdapter[] GetCommunicationAdapters()
-        {
-            return new CommunicationAdapter[0];
-        }
 
         protected virtual string GetInterfaceInformation()
         {
             return base.Plugin != null && base.Plugin.CommManager != null && base.Plugin.CommManager.Online ? "online" : "offline";
         }
 
-        protected virtual void OnStatusOnlineChanged() { SetTextOnlineOfflineButton(); }
-        protected virtual void SetTextOnlineOfflineButton() { }
+        protected virtual void OnStatusOnlineChanged() { OnStatusOnlineChanged(Plugin.CommManager != null && Plugin.CommManager.Online); }
+
+        /// <summary>The command buttons follow the online state: the transfers only online.</summary>
+        protected void OnStatusOnlineChanged(bool online)
+        {
+            if (MainControl == null) return;
+            if (MainControl.InvokeRequired)
+            {
+                MainControl.BeginInvoke(new Action<bool>(OnStatusOnlineChanged), online);
+                return;
+            }
+            var commands = MainControl.CommandUserControl;
+            commands.UploadButtonEnabled = online;
+            commands.DownloadButtonEnabled = online;
+            commands.SyncButtonEnabled = online;
+            commands.StoreButtonEnabled = online;
+            SetTextOnlineOfflineButton();
+        }
+
+        protected virtual void SetTextOnlineOfflineButton() { SetTextOnlineOfflineButton(Plugin.CommManager != null && Plugin.CommManager.Online); }
+
+        /// <summary>The online button offers the opposite of the state: going offline while online.</summary>
+        protected void SetTextOnlineOfflineButton(bool online)
+        {
+            if (MainControl == null) return;
+            string text = online ? "Offline" : "Online";
+            if (ShowTornetorInterfaceNextToOnlineOfflineButton) text += " (" + GetInterfaceInformation() + ")";
+            MainControl.CommandUserControl.OnlineButtonText = text;
+        }
+
         protected virtual void OnShowCommunicationSettings() { }
         protected virtual void OnScanEthernet(IWin32Window sender, EthernetInterfaceSettingsControl.ScanEthernetEventArgs e) { }
+
+        /// <summary>Shows the communication settings dialog (the online menu's settings command).</summary>
+        public void ShowCommunicationSettings()
+        {
+            OnShowCommunicationSettings();
+        }
+
+        /// <summary>
+        /// The Ethernet settings of the communication settings dialog, showing the address and port of the plug-in's
+        /// communication settings; its scan button runs OnScanEthernet. Throws NoComInterfaceException when the machine
+        /// has no Ethernet interface.
+        /// </summary>
+        protected EthernetInterfaceSettingsControl CreateEthernetSettingsControl()
+        {
+            Plugin.DrivesCommManager.GetListOfPorts("Ethernet");
+            string settings = Plugin.DrivesCommManager.ComSettingsVariableName;
+            var control = new EthernetInterfaceSettingsControl();
+            Variable ip = ServiceProvider.GlobalVariables.TryGetVariable(settings + ".IP");
+            Variable port = ServiceProvider.GlobalVariables.TryGetVariable(settings + ".Port");
+            if (ip != null) control.IPVariable.Value = (uint)ip.Value;
+            if (port != null) control.PortVariable.Value = (int)port.Value;
+            control.ScanEthernet += (sender, e) => OnScanEthernet((IWin32Window)sender, e);
+            return control;
+        }
 
         public virtual void ShowMessageBoxEnableTornetorControlFailed()
         {
@@ -544,7 +442,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     }
 
     /// <summary>The data of a drive plug-in: variables, status of the device and storing.</summary>
-    public abstract class DrivesDataManager : DataManager
+    public abstract partial class DrivesDataManager : DataManager
     {
         public new DrivesPlugin Plugin
         {
@@ -552,19 +450,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         }
 
         /// <summary>Whether the device's last motion is complete.</summary>
-        public virtual bool MotionComplete { get { return true; } }
-
-        /// <summary>Whether the plug-in talks to its device over Ethernet.</summary>
-        public bool UsesEthernet { get; set; }
-
-        /// <summary>Whether the plug-in talks to its device over a serial line.</summary>
-        public bool UsesRS232 { get; set; }
-
-        /// <summary>Whether the plug-in is online with its device.</summary>
-        protected bool Online
-        {
-            get { return Plugin != null && Plugin.CommManager != null && Plugin.CommManager.Online; }
-        }
+        public virtual bool MotionComplete { get { return true; } set { } }
 
         /// <summary>The copy of the variables that uploads fill before they are compared with the originals.</summary>
         public VariableCollection GlobalVariablesClone { get; private set; }
@@ -587,9 +473,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return algorithm == null || algorithm.VerifyPassword(password);
         }
 
-        protected virtual DeviceError MapErrorCode() { return DeviceError.Nothing; }
+        protected virtual DeviceError MapErrorCode() { return null; }
         protected virtual DrivesConstants.Enums.ModeOfOperationIndex MapModeOfOperationCode() { return DrivesConstants.Enums.ModeOfOperationIndex.None; }
-        protected virtual DeviceError MapWarningCode() { return DeviceError.Nothing; }
+        protected virtual DeviceError MapWarningCode() { return null; }
         protected virtual bool BeforeDownload() { return true; }
         protected virtual bool BeforeSync() { return true; }
         protected virtual void AfterDownload() { }

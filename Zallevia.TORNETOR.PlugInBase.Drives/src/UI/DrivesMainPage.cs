@@ -8,20 +8,24 @@ using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 {
-    /// <summary>What a page is created with (handed to its page type's constructor).</summary>
-    public class DrivesMainPageConfiguration
-    {
-    }
-
     /// <summary>A parameter page of a drive plug-in: an editor user control shown for a node of the device tree.</summary>
     public class DrivesMainPage : Zallevia.EditorSDK.Forms.UserControl
     {
-        /// <summary>Creates a page of a type, with the configuration when one is given.</summary>
-        public static DrivesMainPage CreatePage(Type pageType, DrivesMainPageConfiguration configuration)
+        private readonly System.ComponentModel.Container tooltipContainer = new System.ComponentModel.Container();
+        private Zallevia.EditorSDK.Forms.ToolTipProvider tooltipProvider;
+
+        /// <summary>The tool tips of the page's controls (their texts translation keys).</summary>
+        protected Zallevia.EditorSDK.Forms.ToolTipProvider TooltipProvider
         {
-            return configuration != null
-                ? (DrivesMainPage)Activator.CreateInstance(pageType, new object[] { configuration })
-                : (DrivesMainPage)Activator.CreateInstance(pageType);
+            get
+            {
+                if (tooltipProvider == null)
+                {
+                    tooltipProvider = new Zallevia.EditorSDK.Forms.ToolTipProvider(tooltipContainer);
+                    tooltipProvider.ServiceProvider = ServiceProvider;
+                }
+                return tooltipProvider;
+            }
         }
 
         /// <summary>What the page uploads and downloads (its methods and synchronisation units); null if nothing.</summary>
@@ -57,7 +61,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         {
         }
 
-        /// <summary>Whether the page has variables to copy.</summary>
+        /// <summary>Whether the page has variables to copy now.</summary>
         public virtual bool IsCopyPossible()
         {
             CopyPasteVariable[] variables = GetCopyVariables();
@@ -65,113 +69,129 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         }
     }
 
-    /// <summary>A tab of a tabbed page: it shows a page; hiding it takes the tab out of the tab control.</summary>
-    public class TabablePage
-    {
-        private readonly TabControl tabControl;
-        private readonly int position;
-        private bool visible = true;
-
-        public TabablePage(TabControl tabControl, TabPage tabPage, DrivesMainPage page, int position)
-        {
-            this.tabControl = tabControl;
-            this.position = position;
-            TabPage = tabPage;
-            Page = page;
-        }
-
-        public TabPage TabPage { get; private set; }
-
-        public DrivesMainPage Page { get; private set; }
-
-        public bool Visible
-        {
-            get { return visible; }
-            set
-            {
-                if (visible == value) return;
-                visible = value;
-                if (value)
-                {
-                    int index = 0;
-                    while (index < tabControl.TabPages.Count && (int)tabControl.TabPages[index].Tag < position) index++;
-                    tabControl.TabPages.Insert(index, TabPage);
-                }
-                else
-                {
-                    tabControl.TabPages.Remove(TabPage);
-                }
-            }
-        }
-    }
-
-    /// <summary>A parameter page whose contents are on tab pages, each showing a page of its own.</summary>
+    /// <summary>A parameter page whose contents are on tab pages.</summary>
     public class TabableDrivesMainPage : DrivesMainPage
     {
         private readonly TabControl tabControl = new TabControl { Dock = DockStyle.Fill };
-        private readonly List<TabablePage> tabs = new List<TabablePage>();
+        private readonly List<TabablePage> tabablePages = new List<TabablePage>();
 
         public TabableDrivesMainPage()
         {
             Controls.Add(tabControl);
-            tabControl.SelectedIndexChanged += delegate { OnSelection(); };
+            tabControl.Deselecting += (sender, e) => { var page = Page(e.TabPage); if (page != null && selected) page.OnDeselection(); };
+            tabControl.Selected += (sender, e) => { var page = Page(e.TabPage); if (page != null && selected) page.OnSelection(); };
         }
 
-        /// <summary>Adds a tab (its text a translation key) showing a page of the type.</summary>
+        private bool selected;
+
+        /// <summary>A tab of the page: the parameter page on it; Visible shows or hides the tab.</summary>
+        public class TabablePage
+        {
+            private readonly TabableDrivesMainPage owner;
+
+            internal TabablePage(TabableDrivesMainPage owner, TabPage tabPage, DrivesMainPage page)
+            {
+                this.owner = owner;
+                TabPage = tabPage;
+                Page = page;
+            }
+
+            public TabPage TabPage { get; private set; }
+
+            public DrivesMainPage Page { get; private set; }
+
+            public bool Visible
+            {
+                get { return owner.tabControl.TabPages.Contains(TabPage); }
+                set
+                {
+                    if (value == Visible) return;
+                    if (!value)
+                    {
+                        owner.tabControl.TabPages.Remove(TabPage);
+                        return;
+                    }
+                    // back at its place among the visible tabs
+                    int index = 0;
+                    foreach (TabablePage other in owner.tabablePages)
+                    {
+                        if (other == this) break;
+                        if (other.Visible) index++;
+                    }
+                    owner.tabControl.TabPages.Insert(index, TabPage);
+                }
+            }
+        }
+
         protected TabablePage AddTabPage(string translationKey, Type pageType)
         {
             return AddTabPage(translationKey, pageType, null);
         }
 
-        /// <summary>Adds a tab (its text a translation key) showing a page of the type, created with the configuration.</summary>
+        /// <summary>Adds a tab (its text a translation key) with a page of the type, created with the configuration.</summary>
         protected TabablePage AddTabPage(string translationKey, Type pageType, DrivesMainPageConfiguration configuration)
         {
-            DrivesMainPage page = CreatePage(pageType, configuration);
+            var page = configuration != null
+                ? (DrivesMainPage)Activator.CreateInstance(pageType, configuration)
+                : (DrivesMainPage)Activator.CreateInstance(pageType);
             page.Dock = DockStyle.Fill;
-            var tabPage = new TabPage(Translate(translationKey)) { Tag = tabs.Count };
-            tabPage.Controls.Add(page);
-            tabControl.TabPages.Add(tabPage);
+            var tab = new TabPage(ServiceProvider != null ? ServiceProvider.TransTable.Translate(translationKey) : translationKey);
+            tab.Controls.Add(page);
             if (ServiceProvider != null) page.ServiceProvider = ServiceProvider;
-            var tab = new TabablePage(tabControl, tabPage, page, tabs.Count);
-            tabs.Add(tab);
-            return tab;
+            var tabablePage = new TabablePage(this, tab, page);
+            tabablePages.Add(tabablePage);
+            tabControl.TabPages.Add(tab);
+            return tabablePage;
         }
 
-        /// <summary>Removes all tabs (and disposes their pages).</summary>
+        /// <summary>Removes all tabs and their pages.</summary>
         protected void RemoveAllTabPages()
         {
-            foreach (TabablePage tab in tabs)
+            foreach (TabablePage tab in tabablePages)
             {
                 tabControl.TabPages.Remove(tab.TabPage);
                 tab.TabPage.Dispose();
             }
-            tabs.Clear();
+            tabablePages.Clear();
         }
 
-        /// <summary>Sets the text of a tab (by its position) from a translation key.</summary>
+        /// <summary>Sets the text of the tab at the index (a translation key).</summary>
         protected void SetTitleTranslationKey(int index, string translationKey)
         {
-            tabs[index].TabPage.Text = Translate(translationKey);
+            tabablePages[index].TabPage.Text = ServiceProvider != null ? ServiceProvider.TransTable.Translate(translationKey) : translationKey;
         }
 
-        public TabablePage[] TabPages
+        private DrivesMainPage Page(TabPage tab)
         {
-            get { return tabs.ToArray(); }
+            TabablePage page = tabablePages.Find(p => p.TabPage == tab);
+            return page != null ? page.Page : null;
         }
 
-        private string Translate(string key)
+        /// <summary>The adapters of all tabs in one (a tab whose adapter is off while hidden is left out then).</summary>
+        public override CommunicationAdapter CommunicationAdapter
         {
-            return ServiceProvider != null && ServiceProvider.TransTable != null ? ServiceProvider.TransTable.Translate(key) : key;
-        }
-
-        private DrivesMainPage SelectedPage
-        {
-            get { return tabControl.SelectedTab != null && tabControl.SelectedTab.Controls.Count > 0 ? tabControl.SelectedTab.Controls[0] as DrivesMainPage : null; }
+            get
+            {
+                var upload = new List<string>();
+                var download = new List<string>();
+                var units = new List<SynchronisationUnit>();
+                string key = null;
+                foreach (TabablePage tab in tabablePages)
+                {
+                    CommunicationAdapter adapter = tab.Page.CommunicationAdapter;
+                    if (adapter == null || (adapter.DisableWhenTabPageInvisible && !tab.Visible)) continue;
+                    if (key == null) key = adapter.TranslationKey;
+                    foreach (string m in adapter.GetUploadMethods()) if (!upload.Contains(m)) upload.Add(m);
+                    foreach (string m in adapter.GetDownloadMethods()) if (!download.Contains(m)) download.Add(m);
+                    units.AddRange(adapter.GetSynchronisationUnits());
+                }
+                return key == null ? null : new CommunicationAdapter(key, upload.ToArray(), download.ToArray(), units.ToArray());
+            }
         }
 
         public override bool IsValid()
         {
-            foreach (TabablePage tab in tabs)
+            foreach (TabablePage tab in tabablePages)
             {
                 if (tab.Visible && !tab.Page.IsValid()) return false;
             }
@@ -180,14 +200,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 
         public override void OnSelection()
         {
-            DrivesMainPage page = SelectedPage;
+            base.OnSelection();
+            selected = true;
+            DrivesMainPage page = Page(tabControl.SelectedTab);
             if (page != null) page.OnSelection();
         }
 
         public override void OnDeselection()
         {
-            DrivesMainPage page = SelectedPage;
+            DrivesMainPage page = Page(tabControl.SelectedTab);
             if (page != null) page.OnDeselection();
+            selected = false;
+            base.OnDeselection();
         }
     }
 }

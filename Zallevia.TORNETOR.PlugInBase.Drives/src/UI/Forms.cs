@@ -145,7 +145,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     /// </summary>
     public class MainControl : UserControl
     {
-        private readonly CommandUserControl.CommandUserControl commandUserControl = new CommandUserControl.CommandUserControl();
+        private readonly CommandUserControl commandUserControl;
         private readonly MenuStrip menu = new MenuStrip { Dock = DockStyle.Top };
         private readonly ToolStripMenuItem onlineMenu = new ToolStripMenuItem("Online");
         private readonly TreeView deviceTree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
@@ -154,6 +154,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 
         public MainControl()
         {
+            commandUserControl = CreateCommandControl();
             Dock = DockStyle.Fill;
             var vertical = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 380 };
             var horizontal = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 220 };
@@ -163,71 +164,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             vertical.Panel2.Controls.Add(outputTabs);
             menu.Items.Add(onlineMenu);
             Controls.Add(vertical);
-            plugInCommandControl = CreateCommandControl();
-            if (plugInCommandControl != null)
-            {
-                plugInCommandControl.Dock = DockStyle.Right;
-                Controls.Add(plugInCommandControl);
-            }
-            else
-            {
-                Controls.Add(commandUserControl);
-            }
+            Controls.Add(commandUserControl);
             Controls.Add(menu);
-            deviceTree.AfterSelect += (sender, e) => ShowPage(e.Node as DrivesTreeNode);
         }
 
-        private readonly Zallevia.TORNETOR.PlugInBase.CommandUserControl plugInCommandControl;
-        private Zallevia.EditorSDK.IEditorServiceProvider serviceProvider;
-
-        /// <summary>The plug-in's own command buttons in place of the command bar (null: the command bar).</summary>
-        protected virtual Zallevia.TORNETOR.PlugInBase.CommandUserControl CreateCommandControl()
+        /// <summary>The command buttons; a plug-in's main control may give its own.</summary>
+        protected virtual CommandUserControl CreateCommandControl()
         {
-            return null;
+            return new CommandUserControl();
         }
 
-        /// <summary>The plug-in's own command buttons (null when it shows the command bar).</summary>
-        public Zallevia.TORNETOR.PlugInBase.CommandUserControl PlugInCommandControl
-        {
-            get { return plugInCommandControl; }
-        }
-
-        /// <summary>The page shown for the selected tree node (null when none is shown).</summary>
-        public DrivesMainPage CurrentPage { get; private set; }
-
-        /// <summary>The plug-in's editor services, handed to the command buttons and the pages.</summary>
-        public Zallevia.EditorSDK.IEditorServiceProvider ServiceProvider
-        {
-            get { return serviceProvider; }
-            set
-            {
-                serviceProvider = value;
-                commandUserControl.ServiceProvider = value;
-                if (plugInCommandControl != null) plugInCommandControl.ServiceProvider = value;
-                if (CurrentPage != null) CurrentPage.ServiceProvider = value;
-            }
-        }
-
-        /// <summary>Shows the page of a node; the page shown so far is told it is left and goes.</summary>
-        public void ShowPage(DrivesTreeNode node)
-        {
-            if (CurrentPage != null)
-            {
-                CurrentPage.OnDeselection();
-                pagePanel.Controls.Remove(CurrentPage);
-                CurrentPage.Dispose();
-                CurrentPage = null;
-            }
-            if (node == null || node.DrivesMainPageType == null) return;
-            DrivesMainPage page = DrivesMainPage.CreatePage(node.DrivesMainPageType, node.PageConfiguration);
-            page.Dock = DockStyle.Fill;
-            pagePanel.Controls.Add(page);
-            CurrentPage = page;
-            page.ServiceProvider = serviceProvider;
-            page.OnSelection();
-        }
-
-        public CommandUserControl.CommandUserControl CommandUserControl
+        public CommandUserControl CommandUserControl
         {
             get { return commandUserControl; }
         }
@@ -257,33 +204,43 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
     }
 }
 
-namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 {
     using System.Drawing;
     using System.Windows.Forms;
     using Zallevia.EditorSDK;
 
-    /// <summary>The look of the trace button.</summary>
-    public enum TraceState
-    {
-        Default,
-        Enabled,
-        Triggered
-    }
 
     /// <summary>
     /// The command buttons of a drive plug-in (online/offline, upload, download, synchronise, store, stop, trace); each
     /// sends its command to the plug-in's service provider.
     /// </summary>
-    public class CommandUserControl : FlowLayoutPanel
+    public class CommandUserControl : Zallevia.EditorSDK.Forms.UserControl
     {
-        private readonly Button online, upload, download, sync, store, storeEncoder, restore, stop, trace;
+        /// <summary>The look of the trace button.</summary>
+        public enum TraceState
+        {
+            Default,
+            Enabled,
+            Triggered,
+            Off,
+            Waiting,
+            Active,
+            StartRecording,
+            RecordData,
+            RecordedAndVisualizeData
+        }
+
+        private readonly Button online, upload, download, sync, store, storeEncoder, restore, stop, trace, previous, next, help;
         private TraceState traceState;
+
+        private readonly FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Fill };
 
         public CommandUserControl()
         {
             Dock = DockStyle.Top;
             Height = 30;
+            Controls.Add(bar);
             online = Add("Online", "OnlineOfflineCommand");
             upload = Add("Upload", "UploadCommand");
             download = Add("Download", "DownloadCommand");
@@ -293,11 +250,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl
             restore = Add("Restore", "RestoreCommand");
             stop = Add("Stop", "StopCommand");
             trace = Add("Trace", "TraceCommand");
+            previous = Add("<", "PreviousCommand");
+            next = Add(">", "NextCommand");
+            help = Add("?", "HelpCommand");
             storeEncoder.Visible = restore.Visible = stop.Visible = trace.Visible = false;
+            previous.Visible = next.Visible = help.Visible = false;
         }
 
-        /// <summary>The service provider the buttons send their commands to.</summary>
-        public IEditorServiceProvider ServiceProvider { get; set; }
+        /// <summary>Adds a button (or another control) to the bar.</summary>
+        public void AddButton(Control button)
+        {
+            bar.Controls.Add(button);
+        }
 
         private Button Add(string text, string command)
         {
@@ -306,25 +270,36 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.CommandUserControl
             {
                 if (ServiceProvider != null) ServiceProvider.SendCommand((string)((Button)sender).Tag, CommandEventArgs.Empty);
             };
-            Controls.Add(button);
+            bar.Controls.Add(button);
             return button;
         }
 
         public string OnlineButtonText { get { return online.Text; } set { online.Text = value; } }
-        public bool DownloadButtonEnabled { get { return download.Enabled; } set { download.Enabled = value; } }
-        public bool UploadButtonEnabled { get { return upload.Enabled; } set { upload.Enabled = value; } }
-        public bool SyncButtonEnabled { get { return sync.Enabled; } set { sync.Enabled = value; } }
-        public bool SyncButtonVisible { get { return sync.Visible; } set { sync.Visible = value; } }
-        public bool StoreButtonEnabled { get { return store.Enabled; } set { store.Enabled = value; } }
-        public bool StoreEncoderButtonEnabled { get { return storeEncoder.Enabled; } set { storeEncoder.Enabled = value; } }
-        public bool RestoreButtonEnabled { get { return restore.Enabled; } set { restore.Enabled = value; } }
-        public bool StopButtonEnabled { get { return stop.Enabled; } set { stop.Enabled = value; } }
-        public bool StopButtonVisible { get { return stop.Visible; } set { stop.Visible = value; } }
-        public bool TraceButtonEnabled { get { return trace.Enabled; } set { trace.Enabled = value; } }
-        public bool TraceButtonVisible { get { return trace.Visible; } set { trace.Visible = value; } }
+        public virtual bool DownloadButtonEnabled { get { return download.Enabled; } set { download.Enabled = value; } }
+        public virtual bool UploadButtonEnabled { get { return upload.Enabled; } set { upload.Enabled = value; } }
+        public virtual bool SyncButtonEnabled { get { return sync.Enabled; } set { sync.Enabled = value; } }
+        public virtual bool SyncButtonVisible { get { return sync.Visible; } set { sync.Visible = value; } }
+        public virtual bool StoreButtonEnabled { get { return store.Enabled; } set { store.Enabled = value; } }
+        public virtual bool StoreEncoderButtonEnabled { get { return storeEncoder.Enabled; } set { storeEncoder.Enabled = value; } }
+        public virtual bool RestoreButtonEnabled { get { return restore.Enabled; } set { restore.Enabled = value; } }
+        public virtual bool StopButtonEnabled { get { return stop.Enabled; } set { stop.Enabled = value; } }
+        public virtual bool StopButtonVisible { get { return stop.Visible; } set { stop.Visible = value; } }
+        public virtual bool TraceButtonEnabled { get { return trace.Enabled; } set { trace.Enabled = value; } }
+        public virtual bool TraceButtonVisible { get { return trace.Visible; } set { trace.Visible = value; } }
+        public virtual bool UploadButtonVisible { get { return upload.Visible; } set { upload.Visible = value; } }
+        public virtual bool DownloadButtonVisible { get { return download.Visible; } set { download.Visible = value; } }
+        public virtual bool StoreButtonVisible { get { return store.Visible; } set { store.Visible = value; } }
+        public virtual bool StoreEncoderButtonVisible { get { return storeEncoder.Visible; } set { storeEncoder.Visible = value; } }
+        public virtual bool RestoreButtonVisible { get { return restore.Visible; } set { restore.Visible = value; } }
+        public virtual bool PreviousButtonVisible { get { return previous.Visible; } set { previous.Visible = value; } }
+        public virtual bool PreviousButtonEnabled { get { return previous.Enabled; } set { previous.Enabled = value; } }
+        public virtual bool NextButtonVisible { get { return next.Visible; } set { next.Visible = value; } }
+        public virtual bool NextButtonEnabled { get { return next.Enabled; } set { next.Enabled = value; } }
+        public virtual bool HelpButtonVisible { get { return help.Visible; } set { help.Visible = value; } }
+        public virtual bool HelpButtonEnabled { get { return help.Enabled; } set { help.Enabled = value; } }
 
         /// <summary>The look of the trace button: triggered (a trace runs), enabled or default.</summary>
-        public TraceState TraceButtonState
+        public virtual TraceState TraceButtonState
         {
             get { return traceState; }
             set

@@ -37,28 +37,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         {
         }
 
-        /// <summary>A variable was added to the collection (a derived set binds its typed members here).</summary>
-        protected virtual void OnVariableAdded(Variable var, int index)
-        {
-        }
-
-        /// <summary>A variable was removed from the collection.</summary>
-        protected virtual void OnVariableRemoved(Variable var, int index)
-        {
-        }
-
-        protected override void OnInsertComplete(int index, object value)
-        {
-            base.OnInsertComplete(index, value);
-            OnVariableAdded((Variable)value, index);
-        }
-
-        protected override void OnRemoveComplete(int index, object value)
-        {
-            base.OnRemoveComplete(index, value);
-            OnVariableRemoved((Variable)value, index);
-        }
-
         DrivesVarsT.IDrivesT IDrivesVarsT.Drives
         {
             get { return (DrivesT)this["Drives"]; }
