@@ -158,6 +158,9 @@ namespace Zallevia.TORNETOR.PlugInBase
                 SetService(typeof(Zallevia.EditorSDK.Translation.TranslationTable), translations);
                 translations.ServiceProvider = this;
             }
+            // the units are the host's (its unit table, where it hands one)
+            var units = Plugin != null && Plugin.HostServiceProvider != null ? Plugin.HostServiceProvider.GetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable)) as Zallevia.EditorSDK.Unit.UnitTypeTable : null;
+            if (units != null) SetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), units);
             VariableCollection variables = CreateVariables();
             SetService(typeof(VariableCollection), variables);
             variables.VariableValueChanged += delegate { VariableValueChanged = true; };

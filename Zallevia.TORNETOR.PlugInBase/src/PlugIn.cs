@@ -226,6 +226,11 @@ namespace Zallevia.TORNETOR.PlugInBase
                 manager.Attach(this);
             }
             DataManager.Initialize();
+            // the plug-in's own managers are services of its service provider (its pages and managers ask for them by type)
+            foreach (ManagerBase manager in CustomManagers)
+            {
+                if (manager != null) DataManager.SetService(manager.GetType(), manager);
+            }
             foreach (ManagerBase manager in Managers())
             {
                 manager.Initialize();
