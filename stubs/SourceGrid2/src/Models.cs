@@ -61,9 +61,13 @@ namespace SourceGrid2.VisualModels
 
         public bool IsReadOnly { get { return m_bIsReadOnly; } }
 
+        /// <summary>
+        /// A read-only model still takes a change: the callers set properties on models they have just made read only
+        /// (a read-only header model given its alignment). IsReadOnly tells a cell to clone a shared model before it
+        /// changes it for itself alone.
+        /// </summary>
         protected void CheckWrite()
         {
-            if (m_bIsReadOnly) throw new SourceGridException("The visual model is read only: clone it to change it.");
         }
 
         public Color BackColor { get { return backColor; } set { CheckWrite(); backColor = value; OnChange(); } }
