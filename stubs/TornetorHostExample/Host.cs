@@ -28,7 +28,7 @@ namespace TornetorHostExample
         public int Run()
         {
             plugin.OutputMessage += (sender, e) => Console.WriteLine("output: {0}: {1}", e.Type, e.Message);
-            plugin.Initialize(null);
+            plugin.Initialize(HostServices());
             Console.WriteLine("initialized: " + plugin.GetType().FullName);
             if (options.DevicePath != null)
             {
@@ -67,6 +67,15 @@ namespace TornetorHostExample
             window.FormClosed += (sender, e) => CloseAndExit();
             Application.Run(window);
             return exitCode;
+        }
+
+        /// <summary>What the host hands the plug-in: its unit table (Units.xml beside the host).</summary>
+        public static IServiceProvider HostServices()
+        {
+            var services = new System.ComponentModel.Design.ServiceContainer();
+            string units = Path.Combine(Path.GetDirectoryName(typeof(Host).Assembly.Location), "Units.xml");
+            if (File.Exists(units)) services.AddService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), new Zallevia.EditorSDK.Unit.UnitTypeTable(units));
+            return services;
         }
 
         /// <summary>The plug-in's main control (a drive plug-in's MainControl), null if it has none.</summary>
