@@ -515,7 +515,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
             }
         }
 
-        /// <summary>The language of a user message text (the languages of the user message editor).</summary>
+        /// <summary>
+        /// The language of a user message text (the languages of the user message editor); an entry's text ends in the
+        /// name of the language's message set after its last underscore.
+        /// </summary>
         public class TypeUserErrorMessageLanguageT : IntVar
         {
             public TypeUserErrorMessageLanguageT(string name, VariantFactory varFactory)
@@ -523,13 +526,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
             {
                 DefaultSaveData = true;
                 var _enum = new Zallevia.Common.Parameter.ParaEnum(false);
-                    _enum.Add("UserMessagesLanguageInvalid", 0);
-                    _enum.Add("UserMessagesLanguageen", 1);
-                    _enum.Add("UserMessagesLanguagede", 2);
-                    _enum.Add("UserMessagesLanguagefr", 3);
-                    _enum.Add("UserMessagesLanguagees", 4);
-                    _enum.Add("UserMessagesLanguageit", 5);
+                    _enum.Add("UserMessagesLanguage_Invalid", 0);
+                    _enum.Add("UserMessagesLanguage_en", 1);
+                    _enum.Add("UserMessagesLanguage_de", 2);
+                    _enum.Add("UserMessagesLanguage_fr", 3);
+                    _enum.Add("UserMessagesLanguage_es", 4);
+                    _enum.Add("UserMessagesLanguage_it", 5);
                 EnumEntries = _enum;
+                // a language of the editor (the main language can't be Invalid): English
+                SetValue("1", null);
             }
 
             public TypeUserErrorMessageLanguageT(TypeUserErrorMessageLanguageT source)

@@ -21,7 +21,7 @@ namespace TornetorCmxr.Tests
             DevicePath = Path.Combine(Path.GetTempPath(), "cmxr-device-" + Guid.NewGuid().ToString("N"), "Robot1");
             Directory.CreateDirectory(DevicePath);
             Plugin = new CmxrPlugin();
-            Plugin.Initialize(null);
+            Plugin.Initialize(TornetorHostExample.Host.HostServices());
             Plugin.PluginName = "Robot1";
             Plugin.DevicePath = DevicePath;
             Window = new Form { Text = "CMXR", Size = new System.Drawing.Size(1024, 768) };

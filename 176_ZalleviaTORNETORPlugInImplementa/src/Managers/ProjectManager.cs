@@ -714,7 +714,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 
 			#region Delete endpoints file
 		
-			string endpointFilePath = Path.Combine( this.RootDirectory, "SYSTEM" + @"\teachcontrol\_SYSTEM.TT\endpoints.ttp" );
+			string endpointFilePath = Path.Combine( this.RootDirectory, "system" + @"\teachcontrol\_system.tt\endpoints.ttp" );
 
 			FileInfo endpointFileInfo = new FileInfo(endpointFilePath);
 

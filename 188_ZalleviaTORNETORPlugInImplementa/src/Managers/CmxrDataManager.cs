@@ -1615,7 +1615,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
         /// <remarks>The actions performed do not require online or offline state.</remarks>
         private bool UpdateEndpointsFile()
         {
-            string requiredEndpoints = "SYSTEM\\teachcontrol\\_SYSTEM.TT\\endpoints.ttp";
+            string requiredEndpoints = "system\\teachcontrol\\_system.tt\\endpoints.ttp";
             StringWriter stringWriter = new StringWriter(CultureInfo.InvariantCulture);
 
             stringWriter.WriteLine("VAR GLOBAL USER");
