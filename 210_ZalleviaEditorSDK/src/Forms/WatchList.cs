@@ -650,6 +650,8 @@ namespace Zallevia.EditorSDK.Forms
 		#region WatchListView Class
 		private class WatchListView : ListView
 		{
+			private int stretchedWidth = -1;
+
 			public WatchListView()
 			{
 				DoubleBuffered = true;
@@ -660,11 +662,15 @@ namespace Zallevia.EditorSDK.Forms
 			{
 				switch(message.Msg)
 				{
-					// The last column is stretched to fill the view again on every paint, so it
-					// follows changes in the view width that reach no handler of this control.
+					// The last column is stretched to fill the view again on a paint after the view's
+					// width changed, so it follows changes that reach no handler of this control
+					// (stretching on every paint repaints without end where setting a width invalidates).
 					case 0x000F:	// WM_PAINT
-						if(View == View.Details && Columns.Count > 0)
+						if(View == View.Details && Columns.Count > 0 && ClientSize.Width != stretchedWidth)
+						{
+							stretchedWidth = ClientSize.Width;
 							Columns[Columns.Count - 1].Width = -2;
+						}
 						break;
 				}
 				
