@@ -40,6 +40,19 @@ static const char *version = "TTC stand-in 1.0";
 
 /* ---- helpers ---- */
 
+/* The caller hands Windows paths (backslashes): here they are this system's paths. */
+static const char *local_path(const char *path, char *buffer, size_t size)
+{
+    size_t i;
+    if (path == NULL)
+        return NULL;
+    snprintf(buffer, size, "%s", path);
+    for (i = 0; buffer[i] != 0; i++)
+        if (buffer[i] == '\\')
+            buffer[i] = '/';
+    return buffer;
+}
+
 static int is_dir(const char *path)
 {
     struct stat st;
@@ -335,8 +348,11 @@ const char *TtcGetVersion(void)
     return version;
 }
 
-unsigned char TtcInit(const char *workPath, const char *libPath)
+unsigned char TtcInit(const char *workPathGiven, const char *libPathGiven)
 {
+    char workBuffer[MAX_PATH_LEN], libBuffer[MAX_PATH_LEN];
+    const char *workPath = local_path(workPathGiven, workBuffer, sizeof(workBuffer));
+    const char *libPath = local_path(libPathGiven, libBuffer, sizeof(libBuffer));
     if (workPath == NULL || !is_dir(workPath) || strlen(workPath) >= MAX_PATH_LEN)
         return 0;
     if (libPath != NULL && (strlen(libPath) >= MAX_PATH_LEN || !is_dir(libPath)))
@@ -537,8 +553,11 @@ static int pack_folder(FILE *out, Rc4 *rc, const char *folder, const char *prefi
     return 1;
 }
 
-int TtcArchiveCreate(const char *targetFile, const char *projectDir, const char *password, uint32_t reserved1, uint32_t reserved2, const char *reserved3)
+int TtcArchiveCreate(const char *targetFileGiven, const char *projectDirGiven, const char *password, uint32_t reserved1, uint32_t reserved2, const char *reserved3)
 {
+    char targetBuffer[MAX_PATH_LEN], projectBuffer[MAX_PATH_LEN];
+    const char *targetFile = local_path(targetFileGiven, targetBuffer, sizeof(targetBuffer));
+    const char *projectDir = local_path(projectDirGiven, projectBuffer, sizeof(projectBuffer));
     FILE *out;
     Rc4 rc;
     unsigned char check[16], end[4] = { 0, 0, 0, 0 };
@@ -585,8 +604,11 @@ static int make_dirs(const char *path)
     return mkdir(copy, 0755) == 0 || errno == EEXIST;
 }
 
-int TtcArchiveExtract(const char *sourceFile, const char *targetDir, const char *password)
+int TtcArchiveExtract(const char *sourceFileGiven, const char *targetDirGiven, const char *password)
 {
+    char sourceBuffer[MAX_PATH_LEN], targetBuffer[MAX_PATH_LEN];
+    const char *sourceFile = local_path(sourceFileGiven, sourceBuffer, sizeof(sourceBuffer));
+    const char *targetDir = local_path(targetDirGiven, targetBuffer, sizeof(targetBuffer));
     FILE *in;
     Rc4 rc;
     char head[8];
