@@ -1,7 +1,8 @@
 // Written for this build: the first commit holds the items of the CMMX translation table (fields and properties) but
 // not the Init() that creates them. Each item gets its property name as its key and, as its text, the English text its
 // property's comment gives ("Translation item for ..."); where the comment gives none, the key. The other languages
-// fall back to this text.
+// fall back to this text. Five items the interface pages read have no property in the table's files; they are declared
+// at the end.
 using Zallevia.EditorSDK.Translation;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
@@ -2018,6 +2019,76 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             Add(wizardStepsZalleviaMotorConfigurationMotorControlInterface = new TranslationItem(new[] { "WizardStepsZalleviaMotorConfigurationMotorControlInterface" }, "WizardStepsZalleviaMotorConfigurationMotorControlInterface"));
             Add(wizardStepsZalleviaMotorConfigurationMotorExtension = new TranslationItem(new[] { "WizardStepsZalleviaMotorConfigurationMotorExtension" }, "WizardStepsZalleviaMotorConfigurationMotorExtension"));
             Add(wizardStepsZalleviaMotorConfigurationBrake = new TranslationItem(new[] { "WizardStepsZalleviaMotorConfigurationBrake" }, "WizardStepsZalleviaMotorConfigurationBrake"));
+            // items the interface pages use that the table's files declare no property for
+            Add(interfaceCanOpenAddress = new TranslationItem(new[] { "InterfaceCanOpenAddress" }, "InterfaceCanOpenAddress"));
+            Add(interfaceCanOpenBaudrate = new TranslationItem(new[] { "InterfaceCanOpenBaudrate" }, "InterfaceCanOpenBaudrate"));
+            Add(interfaceCanOpenProtocol = new TranslationItem(new[] { "InterfaceCanOpenProtocol" }, "InterfaceCanOpenProtocol"));
+            Add(interfaceDeviceNetAddress = new TranslationItem(new[] { "InterfaceDeviceNetAddress" }, "InterfaceDeviceNetAddress"));
+            Add(interfaceDeviceNetBaudrate = new TranslationItem(new[] { "InterfaceDeviceNetBaudrate" }, "InterfaceDeviceNetBaudrate"));
+            // items whose properties have a body over several lines
+            Add(enableDeveloperModeDialogTitle = new TranslationItem(new[] { "EnableDeveloperModeDialogTitle" }, "EnableDeveloperModeDialogTitle"));
+            Add(noMountingKit = new TranslationItem(new[] { "noMountingKit" }, "NoMountingKit"));
+            Add(force = new TranslationItem(new[] { "force" }, "Force"));
+            Add(printEmpty = new TranslationItem(new[] { "printEmpty" }, "PrintEmpty"));
+            Add(unitDefinitionImperial = new TranslationItem(new[] { "Imperial Unitsystem" }, "UnitDefinitionImperial"));
+            Add(applicationDataTotalLoadText = new TranslationItem(new[] { "TotalLoad [kg]" }, "ApplicationDataTotalLoadText"));
+            Add(axisHomingDestinationActualPosition = new TranslationItem(new[] { "axisHomingDestinationActualPosition" }, "AxisHomingDestinationActualPosition"));
+            Add(axisHomingMethodActualPosition = new TranslationItem(new[] { "axisHomingMethodActualPosition" }, "AxisHomingMethodActualPosition"));
+            Add(closedLoopHard = new TranslationItem(new[] { "closedLoopHard" }, "ClosedLoopHard"));
+            Add(closedLoopHintDefaultValues = new TranslationItem(new[] { "closedLoopHintDefaultValues" }, "ClosedLoopHintDefaultValues"));
+            Add(closedLoopHintInvalidValues = new TranslationItem(new[] { "closedLoopHintInvalidValues" }, "ClosedLoopHintInvalidValues"));
+            Add(configurationAxisSize = new TranslationItem(new[] { "configurationAxisSize" }, "ConfigurationAxisSize"));
+            Add(configurationAxisSize100 = new TranslationItem(new[] { "configurationAxisSize100" }, "ConfigurationAxisSize100"));
+            Add(configurationAxisSize4620PS = new TranslationItem(new[] { "ConfigurationAxisSize4620PS" }, "ConfigurationAxisSize4620PS"));
+            Add(controlInterfaceAnalogInput = new TranslationItem(new[] { "ControlInterfaceAnalogInput" }, "ControlInterfaceAnalogInput"));
+            Add(controllerInterfaceEncoderEmulation = new TranslationItem(new[] { "ControllerInterfaceEncoderEmulation" }, "ControllerInterfaceEncoderEmulation"));
+            Add(courseProgramCommandEndOfProgram = new TranslationItem(new[] { "CourseProgramCommandEndOfProgram" }, "CourseProgramCommandEndOfProgram"));
+            Add(deviceErrorArithmetic = new TranslationItem(new[] { "DeviceErrorArithmetic" }, "DeviceErrorArithmetic"));
+            Add(deviceErrorSoftwarelimitNegative = new TranslationItem(new[] { "DeviceErrorSoftwarelimitNegative" }, "DeviceErrorSoftwarelimitNegative"));
+            Add(limitFieldReductionCurrentMinMax = new TranslationItem(new[] { "LimitFieldReductionCurrentMinMax" }, "LimitFieldReductionCurrentMinMax"));
+            Add(limitStartDelayMinMax = new TranslationItem(new[] { "LimitStartDelayMinMax" }, "LimitStartDelayMinMax"));
+            Add(limitTechnicalPosition = new TranslationItem(new[] { "LimitTechnicalPosition" }, "LimitTechnicalPosition"));
+            Add(limitTriggerThresholdCurrentMinMax = new TranslationItem(new[] { "LimitTriggerThresholdCurrentMinMax" }, "LimitTriggerThresholdCurrentMinMax"));
+            Add(limitUnderVoltageAsMinMax = new TranslationItem(new[] { "LimitUnderVoltageAsMinMax" }, "LimitUnderVoltageAsMinMax"));
+            Add(limitVoltagePositiveMinMax = new TranslationItem(new[] { "LimitVoltagePositiveMinMax" }, "LimitVoltagePositiveMinMax"));
+            Add(motorCurrentControlI2tTime = new TranslationItem(new[] { "MotorCurrentControlI2tTime" }, "MotorCurrentControlI2tTime"));
+            Add(motorFilterVelocity1 = new TranslationItem(new[] { "MotorFilterVelocity1" }, "MotorFilterVelocity1"));
+            Add(wizardStepsZalleviaMotorConfigurationNoData = new TranslationItem(new[] { "WizardStepsZalleviaMotorConfigurationNoData" }, "WizardStepsZalleviaMotorConfigurationNoData"));
+        }
+
+        private TranslationItem interfaceCanOpenAddress;
+
+        public TranslationItem InterfaceCanOpenAddress
+        {
+            get { return interfaceCanOpenAddress; }
+        }
+
+        private TranslationItem interfaceCanOpenBaudrate;
+
+        public TranslationItem InterfaceCanOpenBaudrate
+        {
+            get { return interfaceCanOpenBaudrate; }
+        }
+
+        private TranslationItem interfaceCanOpenProtocol;
+
+        public TranslationItem InterfaceCanOpenProtocol
+        {
+            get { return interfaceCanOpenProtocol; }
+        }
+
+        private TranslationItem interfaceDeviceNetAddress;
+
+        public TranslationItem InterfaceDeviceNetAddress
+        {
+            get { return interfaceDeviceNetAddress; }
+        }
+
+        private TranslationItem interfaceDeviceNetBaudrate;
+
+        public TranslationItem InterfaceDeviceNetBaudrate
+        {
+            get { return interfaceDeviceNetBaudrate; }
         }
     }
 }

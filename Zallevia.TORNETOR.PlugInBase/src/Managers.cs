@@ -113,29 +113,30 @@ namespace Zallevia.TORNETOR.PlugInBase
     /// <summary>Holds the plug-in's variables (device parameters), their translations and calculator factory.</summary>
     public abstract class DataManager : PlugInServiceProvider
     {
-        /// <summary>How the host stores the plug-in's data in its project.</summary>
-        public enum SaveFormats
-        {
-            /// <summary>The variables as a parameter data file.</summary>
-            XmlFormat,
-            /// <summary>The variables and the device's files together in an archive.</summary>
-            ArchiveFormat
-        }
-
-        public SaveFormats SaveFormat { get; set; }
-
-        /// <summary>Whether the plug-in holds new data (none was loaded from a project).</summary>
+        /// <summary>Whether the plug-in is a new device: no project data has been loaded into it.</summary>
         public bool Virgin { get; private set; } = true;
 
-        /// <summary>Loads the plug-in's variables from the device's data file in the host's project.</summary>
-        public void LoadData(string fileName, System.Collections.ArrayList errors)
+        /// <summary>Loads the device's project data (the host does so before opening a saved device); errors are added to the list.</summary>
+        public void LoadProjectData(string fileName, System.Collections.ArrayList errors)
         {
             GlobalVariables.LoadData(fileName, errors);
             Virgin = false;
             VariableValueChanged = false;
         }
 
+        /// <summary>The text of a translation key in the current language (the key itself if the table has none).</summary>
+        public string GetTranslation(string key)
+        {
+            return TransTable != null ? TransTable.Translate(key) : key;
+        }
+
         protected abstract VariableCollection CreateVariables();
+
+        /// <summary>The text of a translation key with its placeholders ({0}, ...) filled.</summary>
+        public string GetTranslation(string key, object[] args)
+        {
+            return string.Format(System.Globalization.CultureInfo.CurrentCulture, GetTranslation(key), args ?? new object[0]);
+        }
 
         protected virtual CalculatorFactory GetCalcFactory()
         {
@@ -143,6 +144,20 @@ namespace Zallevia.TORNETOR.PlugInBase
         }
 
         protected virtual Zallevia.EditorSDK.Translation.TranslationTable CreateTransTable()
+        {
+            return null;
+        }
+
+        /// <summary>Name of the variable that holds the unit types (when the plug-in has a unit table).</summary>
+        public const string UnitTypesVariableName = "UnitTypes";
+
+        /// <summary>Adds the variables the plug-in base keeps beside the plug-in's own (before they are initialised).</summary>
+        protected virtual void AddVariables(VariableCollection variables)
+        {
+        }
+
+        /// <summary>The plug-in's unit types (null: the plug-in has none).</summary>
+        protected virtual Zallevia.EditorSDK.Unit.UnitTypeTable CreateUnitTable()
         {
             return null;
         }
@@ -158,10 +173,25 @@ namespace Zallevia.TORNETOR.PlugInBase
                 SetService(typeof(Zallevia.EditorSDK.Translation.TranslationTable), translations);
                 translations.ServiceProvider = this;
             }
-            // the units are the host's (its unit table, where it hands one)
-            var units = Plugin != null && Plugin.HostServiceProvider != null ? Plugin.HostServiceProvider.GetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable)) as Zallevia.EditorSDK.Unit.UnitTypeTable : null;
-            if (units != null) SetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), units);
+            // the plug-in's own unit types, else the host's unit table (where it hands one)
+            Zallevia.EditorSDK.Unit.UnitTypeTable units = CreateUnitTable();
+            if (units != null)
+            {
+                SetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), units);
+                units.ServiceProvider = this;
+            }
+            else
+            {
+                units = Plugin != null && Plugin.HostServiceProvider != null ? Plugin.HostServiceProvider.GetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable)) as Zallevia.EditorSDK.Unit.UnitTypeTable : null;
+                if (units != null) SetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), units);
+            }
             VariableCollection variables = CreateVariables();
+            if (units != null && variables.IndexOf(UnitTypesVariableName) < 0)
+            {
+                // the unit types as variables: expressions read a unit's precision or factor ({UnitTypes.Current.EditPrecision})
+                variables.Add(new Zallevia.EditorSDK.Unit.UnitTypeTableVar(units, UnitTypesVariableName));
+            }
+            AddVariables(variables);
             SetService(typeof(VariableCollection), variables);
             variables.VariableValueChanged += delegate { VariableValueChanged = true; };
             // the variables attach their expressions and validators once the calculator factory is known

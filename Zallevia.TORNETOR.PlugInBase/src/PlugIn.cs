@@ -10,14 +10,18 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 
-namespace Zallevia.TORNETOR.PlugInBase
+namespace Zallevia.TORNETOR
 {
-    /// <summary>Kind of a line in the host's output window.</summary>
+    /// <summary>Kind of a line in the host's output window (named in all TORNETOR namespaces, as the plug-ins use it).</summary>
     public enum OutputMessageType
     {
         None, Detail, Info, Warning, Error, Failure, INFO = Info, ERROR = Error,
         Entry_Info, Entry_Warning, Entry_Error, Entry_Fatal
     }
+}
+
+namespace Zallevia.TORNETOR.PlugInBase
+{
 
     /// <summary>A line for the host's output window.</summary>
     public class OutputMessageEventArgs : EventArgs
@@ -37,7 +41,7 @@ namespace Zallevia.TORNETOR.PlugInBase
     /// A TORNETOR plug-in: it creates its managers (data, communication, GUI, print, logic and its own ones) and leads them
     /// through initialisation, opening, closing and exit; the host calls Initialize, Open, Close and Exit.
     /// </summary>
-    public abstract class PlugIn
+    public abstract partial class PlugIn
     {
         /// <summary>The host's services, handed in by Initialize.</summary>
         public IServiceProvider HostServiceProvider { get; private set; }
@@ -58,6 +62,18 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         private string devicePath;
         private readonly ImageList treeViewImages = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
+
+        /// <summary>Whether the plug-in is new in the host's project (see DataManager.Virgin).</summary>
+        public bool Virgin
+        {
+            get { return DataManager == null || DataManager.Virgin; }
+        }
+
+        /// <summary>The undo queue of the plug-in's variables.</summary>
+        public Zallevia.Common.UndoSupport.UndoRedoManager UndoRedoManager
+        {
+            get { return DataManager.GlobalVariables.UndoManager; }
+        }
 
         private string pluginName;
 

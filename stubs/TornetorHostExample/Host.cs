@@ -42,15 +42,15 @@ namespace TornetorHostExample
             window = new Form { Text = "TORNETOR host example - " + plugin.GetType().Name, Size = new Size(1024, 768) };
             var drivesGui = plugin.GUIManager as DrivesGuiManager;
             if (drivesGui != null) drivesGui.FrameworkForm = window;
-            plugin.Open();
-            Console.WriteLine("opened");
-
             if (options.ProjectFile != null && File.Exists(options.ProjectFile))
             {
+                // a saved device: its data is loaded before it opens (a new device opens without)
                 var errors = new ArrayList();
-                plugin.DataManager.LoadData(options.ProjectFile, errors);
+                plugin.DataManager.LoadProjectData(options.ProjectFile, errors);
                 Console.WriteLine("project loaded: {0} ({1} errors)", options.ProjectFile, errors.Count);
             }
+            plugin.Open();
+            Console.WriteLine("opened");
             if (options.DeviceHost != null)
             {
                 SetDeviceAddress();

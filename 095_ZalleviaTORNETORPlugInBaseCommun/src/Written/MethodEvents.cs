@@ -17,6 +17,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
     /// <summary>A step of a method is done (sent, received, end of the method).</summary>
     public class MethodProcessEventArgs : EventArgs
     {
+        public MethodProcessEventArgs()
+        {
+        }
+
+        /// <summary>Progress of a method: the characters (or blocks) done and the number in all.</summary>
+        public MethodProcessEventArgs(int processed, int total)
+        {
+            Processed = processed;
+            Total = total;
+        }
+
+        public int Processed { get; private set; }
+
+        public int Total { get; private set; }
     }
 
     /// <summary>Characters wait in the encode queue to be sent.</summary>
@@ -54,6 +68,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
         }
 
         public string SentData { get; private set; }
+
+        /// <summary>The command sent (the sent data).</summary>
+        public string Command
+        {
+            get { return SentData; }
+        }
 
         public string ReceivedData { get; private set; }
     }

@@ -23,11 +23,21 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         {
         }
 
-        /// <summary>A unit of the given variables (added by the caller or a derived unit).</summary>
-        public SynchronisationUnit(string translationKey, params SynchronizedVariable[] synchronizedVariables)
+        /// <summary>A unit without variables yet (a derived unit adds them).</summary>
+        public SynchronisationUnit(string translationKey)
+            : this(translationKey, (string)null, null)
+        {
+        }
+
+        /// <summary>
+        /// A unit of the given variables, listed one by one when showDetails (a unit built without variables, base(key, null),
+        /// takes the constructor of one variable name).
+        /// </summary>
+        public SynchronisationUnit(string translationKey, SynchronizedVariable[] synchronizedVariables, bool showDetails = false)
             : this(translationKey, (string)null, null)
         {
             AddSynchronizedVariables(synchronizedVariables ?? new SynchronizedVariable[0]);
+            ShowDetails = showDetails;
         }
 
         /// <summary>The unit of a value panel: its label and variable in its unit.</summary>
@@ -57,6 +67,32 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
             {
                 variables.Add(new SynchronizedVariable(translationKey, variableName, unitType, SyncAction.Download));
             }
+        }
+
+        /// <summary>
+        /// A unit of the variable an editor control shows (its ValueVarLink), labelled as the control is (its
+        /// LabelTranslationKey or TranslationKey) and shown in the control's unit type.
+        /// </summary>
+        public SynchronisationUnit(System.Windows.Forms.Control control)
+            : this(ControlText(control), ControlVariable(control), ControlProperty(control, "UnitType") as string)
+        {
+        }
+
+        private static object ControlProperty(System.Windows.Forms.Control control, string name)
+        {
+            System.Reflection.PropertyInfo property = control.GetType().GetProperty(name);
+            return property != null ? property.GetValue(control, null) : null;
+        }
+
+        private static string ControlText(System.Windows.Forms.Control control)
+        {
+            return (ControlProperty(control, "LabelTranslationKey") ?? ControlProperty(control, "TranslationKey")) as string ?? control.Text;
+        }
+
+        private static string ControlVariable(System.Windows.Forms.Control control)
+        {
+            var variable = ControlProperty(control, "ValueVarLink") as Variable;
+            return variable != null ? variable.FullName : null;
         }
 
         public string TranslationKey { get; private set; }
@@ -129,19 +165,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         {
         }
 
-        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits,
-                                    bool disableWhenTabPageInvisible)
-            : this(name, uploadMethods, downloadMethods, synchronisationUnits)
+        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits)
+            : this(name, uploadMethods, downloadMethods, synchronisationUnits, false)
         {
-            DisableWhenTabPageInvisible = disableWhenTabPageInvisible;
         }
 
-        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits)
+        /// <summary>As above; disableWhenTabPageInvisible: the page's data is not moved while its tab page is hidden.</summary>
+        public CommunicationAdapter(string name, string[] uploadMethods, string[] downloadMethods, SynchronisationUnit[] synchronisationUnits,
+                                    bool disableWhenTabPageInvisible)
         {
             Name = name;
             UploadMethods = uploadMethods ?? new string[0];
             DownloadMethods = downloadMethods ?? new string[0];
             SynchronisationUnits = synchronisationUnits ?? new SynchronisationUnit[0];
+            DisableWhenTabPageInvisible = disableWhenTabPageInvisible;
         }
 
         /// <summary>The adapter's name (the page's translation key or the method name).</summary>
@@ -200,7 +237,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         Downloadable = 8,
         MonitorRead = 16,
         MonitorFreeze = 32,
-        ViewAlways = 64
+        ViewAlways = 64,
+        // the CMAX's names: the project's value is written (an entry, or the state that activates it)
+        Write = Download,
+        Activate = Download
     }
 
     /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>
@@ -208,6 +248,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
     {
         public SynchronizedVariable(string variableName, string unitType, SyncAction syncAction)
             : this(null, variableName, unitType, syncAction)
+        {
+        }
+
+        /// <summary>A variable written with the others (without a caption of its own).</summary>
+        public SynchronizedVariable(string variableName, string unitType)
+            : this(null, variableName, unitType, SyncAction.Download)
         {
         }
 

@@ -16,11 +16,29 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public const string DefaultDatabaseFileName = "DrivesDatabase.xml";
 
         private readonly DrivesDatabase database;
+        private readonly string controllerPattern;
+        private Catalog catalog;
 
         /// <summary>Opens DrivesDatabase.xml beside this assembly.</summary>
         public RepositoryFactory()
-            : this(Path.Combine(Path.GetDirectoryName(typeof(RepositoryFactory).Assembly.Location), DefaultDatabaseFileName))
         {
+            database = Load(DefaultDatabaseFile);
+        }
+
+        /// <summary>
+        /// Opens DrivesDatabase.xml beside this assembly for the controllers of the pattern (SQL LIKE, e.g. CMMO-ST%: the
+        /// family is the pattern's text before its first wildcard).
+        /// </summary>
+        public RepositoryFactory(string controllerPattern, bool disposeConnection = true)
+        {
+            database = Load(DefaultDatabaseFile);
+            this.controllerPattern = controllerPattern;
+            ControllerName = controllerPattern != null ? controllerPattern.Split('%', '_')[0] : null;
+        }
+
+        private static string DefaultDatabaseFile
+        {
+            get { return Path.Combine(Path.GetDirectoryName(typeof(RepositoryFactory).Assembly.Location), DefaultDatabaseFileName); }
         }
 
         /// <summary>
@@ -29,8 +47,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         /// assembly.
         /// </summary>
         public RepositoryFactory(string controllerName, string databaseFile, bool readOnly)
-            : this(DatabaseFileIn(databaseFile))
         {
+            database = Load(DatabaseFileIn(databaseFile));
             ControllerName = controllerName;
         }
 
@@ -49,12 +67,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         /// <summary>Whether records under development are visible (a test database).</summary>
         public bool DeveloperMode { get; private set; }
 
-        public RepositoryFactory(string databaseFile)
+        private static DrivesDatabase Load(string databaseFile)
         {
             using (var stream = File.OpenRead(databaseFile))
             {
-                database = (DrivesDatabase)new XmlSerializer(typeof(DrivesDatabase)).Deserialize(stream);
+                return (DrivesDatabase)new XmlSerializer(typeof(DrivesDatabase)).Deserialize(stream);
             }
+        }
+
+        private Catalog Catalog
+        {
+            get { return catalog ?? (catalog = new Catalog(database, controllerPattern, null)); }
         }
 
         public AxisRepository GetAxisRepository()
@@ -65,13 +88,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public ControllerRepository GetControllerRepository()
         {
             var controllers = (database.Controllers ?? new List<Controller>())
-                .Where(c => ControllerName == null || c.TypeCode == null || c.TypeCode.StartsWith(ControllerName, StringComparison.OrdinalIgnoreCase));
-            return new ControllerRepository(controllers.ToList());
+                .Where(c => ControllerName == null || c.TypeCode == null || Like(c.TypeCode, ControllerName));
+            return new ControllerRepository(controllers.ToList(), Catalog);
         }
 
         public MotorRepository GetMotorRepository()
         {
-            return new MotorRepository(database.Motors ?? new List<Motor>());
+            return new MotorRepository(database.Motors ?? new List<Motor>(), Catalog);
         }
 
         public ClutchRepository GetClutchRepository()
@@ -81,7 +104,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
 
         public MountingKitRepository GetMountingKitRepository()
         {
-            return new MountingKitRepository(database.MountingKits ?? new List<MountingKit>());
+            return new MountingKitRepository(database.MountingKits ?? new List<MountingKit>(), Catalog);
         }
 
         public DeveloperModeRepository GetDeveloperModeRepository()
@@ -94,13 +117,49 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
             DeveloperMode = enabled;
         }
 
+        public IDriveSystemRepository GetDriveSystemRepository()
+        {
+            return Catalog;
+        }
+
+        public IOmsSystemRepository GetOmsSystemRepository()
+        {
+            return Catalog;
+        }
+
+        /// <summary>The motors of one drive system.</summary>
+        public IEnhancedMotorRepository GetEnhancedMotorRepository(int driveSystemId)
+        {
+            return new Catalog(database, controllerPattern, driveSystemId);
+        }
+
+        /// <summary>The axes of one drive system.</summary>
+        public IEnhancedAxisRepository GetEnhancedAxisRepository(int driveSystemId)
+        {
+            return new Catalog(database, controllerPattern, driveSystemId);
+        }
+
         public void Dispose()
         {
+        }
+
+        /// <summary>
+        /// Whether the text matches the pattern as SQL's LIKE matches (the plug-ins name their families so: "CMMS-ST%"):
+        /// % stands for any characters, _ for one; without a wildcard the pattern is a prefix.
+        /// </summary>
+        internal static bool Like(string text, string pattern)
+        {
+            if (pattern.IndexOf('%') < 0 && pattern.IndexOf('_') < 0)
+            {
+                return text.StartsWith(pattern, StringComparison.OrdinalIgnoreCase);
+            }
+            string regex = "^" + System.Text.RegularExpressions.Regex.Escape(pattern).Replace("%", ".*").Replace("_", ".") + "$";
+            return System.Text.RegularExpressions.Regex.IsMatch(text, regex, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
     }
 
     /// <summary>The axes of the drives database.</summary>
-    public class AxisRepository
+    public class AxisRepository : IAxisRepository
     {
         private readonly IList<Axis> axes;
 
@@ -111,6 +170,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
 
         /// <summary>The axis with this id; null if the database has none.</summary>
         public Axis GetAxisById(int id)
+        {
+            return axes.FirstOrDefault(a => a.Id == id);
+        }
+
+        public Axis GetAxisById(long id)
         {
             return axes.FirstOrDefault(a => a.Id == id);
         }
@@ -136,23 +200,40 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         {
             return Placeholder.Image();
         }
+
+        public System.Drawing.Image GetMeasureImage(long id, HomingDirection homingDirection)
+        {
+            return GetMeasureImage((int)id, (int)homingDirection);
+        }
     }
 
     /// <summary>The controllers of the drives database.</summary>
-    public class ControllerRepository
+    public class ControllerRepository : IControllerRepository
     {
         private readonly IList<Controller> controllers;
+        private readonly Catalog catalog;
 
-        internal ControllerRepository(IList<Controller> controllers)
+        internal ControllerRepository(IList<Controller> controllers, Catalog catalog)
         {
             this.controllers = controllers;
+            this.catalog = catalog;
+        }
+
+        public Controller GetControllerById(long id)
+        {
+            return controllers.FirstOrDefault(c => c.Id == id);
+        }
+
+        public List<DriveSystem> GetSupportedDriveSystems()
+        {
+            return catalog.GetSupportedDriveSystems();
         }
 
         /// <summary>The controller of this type code (the family's first one for a family name); null if none.</summary>
         public Controller GetController(string name)
         {
             return controllers.FirstOrDefault(c => string.Equals(c.TypeCode, name, StringComparison.OrdinalIgnoreCase))
-                   ?? controllers.FirstOrDefault(c => name != null && c.TypeCode != null && c.TypeCode.StartsWith(name, StringComparison.OrdinalIgnoreCase));
+                   ?? controllers.FirstOrDefault(c => name != null && c.TypeCode != null && RepositoryFactory.Like(c.TypeCode, name));
         }
 
         public Controller GetControllerById(int id)
@@ -162,13 +243,30 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     }
 
     /// <summary>The motors of the drives database.</summary>
-    public class MotorRepository
+    public class MotorRepository : IMotorRepository
     {
         private readonly IList<Motor> motors;
+        private readonly Catalog catalog;
 
-        internal MotorRepository(IList<Motor> motors)
+        internal MotorRepository(IList<Motor> motors, Catalog catalog)
         {
             this.motors = motors;
+            this.catalog = catalog;
+        }
+
+        public Motor GetMotorById(Controller controller, long id)
+        {
+            return catalog.GetMotorById(controller, id);
+        }
+
+        public Gear GetGearById(long id)
+        {
+            return catalog.GetGearById(id);
+        }
+
+        public Gear GetGearByDataId(long dataId)
+        {
+            return catalog.GetGearByDataId(dataId);
         }
 
         /// <summary>The motor with this id (for the controller: the database keeps one record per motor); null if none.</summary>
@@ -206,13 +304,35 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     }
 
     /// <summary>The mounting kits of the drives database.</summary>
-    public class MountingKitRepository
+    public class MountingKitRepository : IMountingKitRepository
     {
         private readonly IList<MountingKit> mountingKits;
+        private readonly Catalog catalog;
 
-        internal MountingKitRepository(IList<MountingKit> mountingKits)
+        internal MountingKitRepository(IList<MountingKit> mountingKits, Catalog catalog)
         {
             this.mountingKits = mountingKits;
+            this.catalog = catalog;
+        }
+
+        public MountingKit GetMountingKitById(long id)
+        {
+            return catalog.GetMountingKitById(id);
+        }
+
+        public MountingKit GetDefaultMountingKit()
+        {
+            return catalog.GetDefaultMountingKit();
+        }
+
+        public MountingKit GetMountingKitForMotorAxisGearCombinationOrDefaultMountingKit(Motor motor, Axis axis, Gear gear)
+        {
+            return catalog.GetMountingKitForMotorAxisGearCombinationOrDefaultMountingKit(motor, axis, gear);
+        }
+
+        public MountingKit GetConnectionShaftOrDefaultMountingKitConnectionShaft(Axis axis)
+        {
+            return catalog.GetConnectionShaftOrDefaultMountingKitConnectionShaft(axis);
         }
 
         public MountingKit GetMountingKitById(int id)
@@ -227,7 +347,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     }
 
     /// <summary>Switches a test database's records under development on (by the developer key).</summary>
-    public class DeveloperModeRepository
+    public class DeveloperModeRepository : IDeveloperModeRepository
     {
         private readonly RepositoryFactory factory;
 
@@ -236,10 +356,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
             this.factory = factory;
         }
 
-        public void EnableDeveloperMode(string key)
+        /// <summary>Switches the developer mode on for a key (a GUID); false and off for any other text.</summary>
+        public bool EnableDeveloperMode(string key)
         {
             Guid guid;
             factory.SetDeveloperMode(Guid.TryParse(key, out guid));
+            return factory.DeveloperMode;
+        }
+
+        /// <summary>Whether only released components are offered (unless the developer mode is on).</summary>
+        public bool ShowOnlyReleasedComponents
+        {
+            get { return !factory.DeveloperMode; }
         }
     }
 
@@ -270,5 +398,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
 
         [XmlArray("MountingKits"), XmlArrayItem("MountingKit")]
         public List<MountingKit> MountingKits { get; set; }
+
+        [XmlArray("Gears"), XmlArrayItem("Gear")]
+        public List<Gear> Gears { get; set; }
+
+        [XmlArray("DriveSystems"), XmlArrayItem("DriveSystem")]
+        public List<DriveSystem> DriveSystems { get; set; }
+
+        [XmlArray("OmsSystems"), XmlArrayItem("OmsSystem")]
+        public List<Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data.OmsSystem> OmsSystems { get; set; }
+
+        [XmlArray("ForceTransferPrinciples"), XmlArrayItem("ForceTransferPrinciple")]
+        public List<Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.EnumData.ForceTransferPrinciple> ForceTransferPrinciples { get; set; }
+
+        [XmlArray("Guidances"), XmlArrayItem("Guidance")]
+        public List<Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.EnumData.Guidance> Guidances { get; set; }
+
+        /// <summary>The key that switches the developer mode of the repositories on (none in the shipped database).</summary>
+        public string DeveloperModeKey { get; set; }
     }
 }

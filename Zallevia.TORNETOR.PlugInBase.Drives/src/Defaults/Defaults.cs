@@ -9,14 +9,8 @@ using Zallevia.EditorSDK.Data;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
 {
-    /// <summary>Something that starts a trigger (see Sources).</summary>
-    public interface ISource
-    {
-        /// <summary>Starts watching; fire is called each time the source fires.</summary>
-        void Attach(IEditorServiceProvider provider, Action fire);
+    using Zallevia.TORNETOR.PlugInBase.Drives.Defaults.Sources;
 
-        void Detach(IEditorServiceProvider provider);
-    }
 
     /// <summary>A named list of actions run when one of its sources fires.</summary>
     public class Trigger
@@ -62,6 +56,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
         private readonly List<Trigger> triggers = new List<Trigger>();
         private readonly List<Trigger> attached = new List<Trigger>();
         private int running;
+        private bool enabled;
 
         protected DefaultsManager()
         {
@@ -101,9 +96,25 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
             attached.Clear();
         }
 
-        /// <summary>Runs the actions of a trigger; the variables they suspend send their events afterwards.</summary>
+        /// <summary>From now on the triggers run their actions (before, their sources fire without effect).</summary>
+        public void EnableTriggers()
+        {
+            enabled = true;
+        }
+
+        /// <summary>The triggers stop running their actions.</summary>
+        public void DisableTriggers()
+        {
+            enabled = false;
+        }
+
+        /// <summary>
+        /// Runs the actions of a trigger (while the triggers are enabled); the variables they suspend send their events
+        /// afterwards.
+        /// </summary>
         public void Run(Trigger trigger)
         {
+            if (!enabled) return;
             var suspended = new SuspendedVariableTable();
             running++;
             try
@@ -163,6 +174,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Defaults.Sources
 {
+    /// <summary>Something that starts a trigger.</summary>
+    public interface ISource
+    {
+        /// <summary>Starts watching; fire is called each time the source fires.</summary>
+        void Attach(IEditorServiceProvider provider, Action fire);
+
+        void Detach(IEditorServiceProvider provider);
+    }
+
     /// <summary>Fires when the command of its name is sent to the plug-in's service provider.</summary>
     public class SourceCommand : ISource
     {

@@ -79,7 +79,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         Finish = 4,
         /// <summary>The next button, showing "Finish".</summary>
         NextFinish = 8,
-        Cancel = 16
+        Cancel = 16,
+        // the names the CMAX's wizard pages use
+        BackButton = Back,
+        NextButton = Next
     }
 
     /// <summary>The wizard moves from a page; the page may cancel it or name the next page (its type name).</summary>
@@ -100,7 +103,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
     public delegate void NoFirmwareHandler(bool isChecked);
 
     /// <summary>The title and icon above a wizard page.</summary>
-    public class WizardBanner : System.Windows.Forms.Panel
+    public class WizardBanner : Zallevia.EditorSDK.Forms.Panel
     {
         private readonly PictureBox picture = new PictureBox { Dock = DockStyle.Right, Width = 40, SizeMode = PictureBoxSizeMode.CenterImage };
         private readonly System.Windows.Forms.Label title = new System.Windows.Forms.Label { Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold) };
@@ -185,6 +188,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             get { return pages; }
         }
 
+        /// <summary>The pages share the sheet's service provider (also those not shown yet).</summary>
+        protected override void InitSP()
+        {
+            base.InitSP();
+            foreach (WizardPage page in pages)
+            {
+                page.Sheet = this;
+                page.ServiceProvider = ServiceProvider;
+            }
+        }
+
+        protected override void CleanupSP()
+        {
+            foreach (WizardPage page in pages) page.ServiceProvider = null;
+            base.CleanupSP();
+        }
+
         public WizardPage ActivePage
         {
             get { return activePage; }
@@ -201,13 +221,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         {
             WizardPage page = pages[index];
             page.Sheet = this;
-            if (page.ServiceProvider != ServiceProvider) page.ServiceProvider = ServiceProvider;
             pagePanel.Controls.Clear();
             page.Dock = DockStyle.Fill;
             pagePanel.Controls.Add(page);
+            // after the page is placed (placing it hands it its parent's provider)
+            if (page.ServiceProvider != ServiceProvider) page.ServiceProvider = ServiceProvider;
             activePage = page;
             page.Banner.UpdateTitle(ServiceProvider);
             page.OnSetActive(new CancelEventArgs());
+        }
+
+        /// <summary>Shows the page of the index (as ActivatePage).</summary>
+        public void SetActivePage(int index)
+        {
+            ActivatePage(index);
         }
 
         public void ActivatePage(string pageTypeName)
@@ -244,10 +271,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
                 Close();
                 return;
             }
-            if (button == WizardButtons.Finish)
+            if (button == WizardButtons.Finish || button == WizardButtons.NextFinish)
             {
-                DialogResult = DialogResult.OK;
-                Close();
+                Finish();
                 return;
             }
             bool back = button == WizardButtons.Back;
@@ -264,9 +290,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             }
             else if (!back)
             {
-                DialogResult = DialogResult.OK;
-                Close();
+                Finish();
             }
+        }
+
+        /// <summary>Asks the page through WizardFinish, then closes with OK unless the page cancelled or closed the wizard.</summary>
+        private void Finish()
+        {
+            var finish = new CancelEventArgs();
+            activePage.OnWizardFinish(finish);
+            if (finish.Cancel || IsDisposed || DialogResult != DialogResult.None) return;
+            DialogResult = DialogResult.OK;
+            Close();
         }
     }
 
@@ -291,6 +326,19 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         public event WizardPageEventHandler WizardNext;
         public event WizardPageEventHandler WizardBack;
         public event CancelEventHandler QueryCancel;
+        public event CancelEventHandler WizardFinish;
+
+        internal void OnWizardFinish(CancelEventArgs e)
+        {
+            CancelEventHandler handler = WizardFinish;
+            if (handler != null) handler(this, e);
+        }
+
+        /// <summary>The wizard the page is shown in.</summary>
+        protected WizardSheet GetWizard()
+        {
+            return Sheet;
+        }
 
         internal void OnQueryCancel(CancelEventArgs e)
         {
@@ -321,12 +369,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             if (Sheet != null) Sheet.SetWizardButtons(buttons);
         }
 
-        /// <summary>The wizard showing the page.</summary>
-        protected WizardSheet GetWizard()
-        {
-            return Sheet;
-        }
-
         protected void EnableCancelButton(bool enable)
         {
             if (Sheet != null) Sheet.EnableCancelButton(enable);
@@ -343,10 +385,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
     {
     }
 
-    /// <summary>A first or last page of a wizard: a picture bar on its left, no banner.</summary>
+    /// <summary>The first or the last page of a wizard: a picture at its side instead of the banner.</summary>
     public class ExternalWizardPage : WizardPage
     {
-        private readonly System.Windows.Forms.Panel sidebar = new System.Windows.Forms.Panel { Dock = DockStyle.Left, Width = 165, BackgroundImageLayout = ImageLayout.Stretch };
+        private readonly Zallevia.EditorSDK.Forms.Panel sidebar = new Zallevia.EditorSDK.Forms.Panel { Dock = DockStyle.Left, Width = 165, BackgroundImageLayout = ImageLayout.Stretch };
 
         public ExternalWizardPage()
         {
@@ -354,7 +396,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             Controls.Add(sidebar);
         }
 
-        public System.Windows.Forms.Panel Sidebar
+        public Zallevia.EditorSDK.Forms.Panel Sidebar
         {
             get { return sidebar; }
         }

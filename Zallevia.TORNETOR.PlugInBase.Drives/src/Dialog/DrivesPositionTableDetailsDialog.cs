@@ -36,7 +36,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
             buttonPrevious.Click += (sender, e) => { PreviousPositionItem(); UpdateButtons(); };
             buttonNext.Click += (sender, e) => { NextPositionItem(); UpdateButtons(); };
             buttonGoto.Click += (sender, e) => OnGotoButton();
-            buttonOk.Click += (sender, e) => { CommitItemChanges(); DialogResult = DialogResult.OK; };
+            buttonOk.Click += (sender, e) => { if (!IsDataValid()) return; CommitItemChanges(); DialogResult = DialogResult.OK; };
             buttonCancel.DialogResult = DialogResult.Cancel;
             CancelButton = buttonCancel;
             Controls.AddRange(new Control[] { buttonPrevious, buttonNext, buttonGoto, buttonOk, buttonCancel });
@@ -66,6 +66,26 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
         public string PositionTypeValueVar { get; set; }
 
         public bool ShowPositionType { get; set; }
+
+        /// <summary>Whether the positioning type is shown (as ShowPositionType).</summary>
+        public bool PositionTypeVisible
+        {
+            get { return ShowPositionType; }
+            set { ShowPositionType = value; }
+        }
+
+        /// <summary>Holds the table's change events while an entry is copied into it (until EndInitContentActualVariable).</summary>
+        protected void BeginInitContentActualVariable()
+        {
+            Variable table = ServiceProvider != null && PositionListVariableName != null ? ServiceProvider.GlobalVariables.TryGetVariable(PositionListVariableName) : null;
+            if (table != null) table.BeginInit();
+        }
+
+        protected void EndInitContentActualVariable()
+        {
+            Variable table = ServiceProvider != null && PositionListVariableName != null ? ServiceProvider.GlobalVariables.TryGetVariable(PositionListVariableName) : null;
+            if (table != null) table.EndInit();
+        }
 
         public bool GotoButtonEnabled
         {
@@ -166,6 +186,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
         }
 
         protected virtual void OnGotoButton()
+        {
+        }
+
+        /// <summary>Whether the entry shown may be taken over (OK).</summary>
+        protected virtual bool IsDataValid()
+        {
+            return true;
+        }
+
+        /// <summary>Stops the drive moving to the entry.</summary>
+        protected virtual void StopPositioning()
         {
         }
 

@@ -21,6 +21,25 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
             : base(message, innerException)
         {
         }
+
+        protected DrivesException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+
+    /// <summary>A password could not be set or checked (e.g. the device is already protected).</summary>
+    [Serializable]
+    public class PasswordException : DrivesException
+    {
+        public PasswordException()
+        {
+        }
+
+        public PasswordException(string message)
+            : base(message)
+        {
+        }
     }
 
     /// <summary>A communication method of the plug-in failed or timed out.</summary>
@@ -38,6 +57,55 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
 
         public CommunicationMethodExecutionException(string message, Exception innerException)
             : base(message, innerException)
+        {
+        }
+
+        public CommunicationMethodExecutionException(string message, Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
+            : base(message)
+        {
+            Error = error;
+        }
+
+        /// <summary>The error the method ended with (null where none was given).</summary>
+        public Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription Error { get; private set; }
+    }
+
+    /// <summary>A communication method got no answer in time.</summary>
+    [Serializable]
+    public class CommunicationMethodTimeoutException : CommunicationMethodExecutionException
+    {
+        public CommunicationMethodTimeoutException(string message)
+            : base(message)
+        {
+        }
+
+        public CommunicationMethodTimeoutException(string message, Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
+            : base(message, error)
+        {
+        }
+    }
+
+    /// <summary>A communication method was answered with an error (or could not be run).</summary>
+    [Serializable]
+    public class CommunicationMethodErrorException : CommunicationMethodExecutionException
+    {
+        public CommunicationMethodErrorException(string message)
+            : base(message)
+        {
+        }
+
+        public CommunicationMethodErrorException(string message, Zallevia.TORNETOR.PlugInBase.Communication.ErrorDescription error)
+            : base(message, error)
+        {
+        }
+    }
+
+    /// <summary>The user cancelled a running transfer.</summary>
+    [Serializable]
+    public class CancelCommunicationMethodException : DrivesException
+    {
+        public CancelCommunicationMethodException(string message)
+            : base(message)
         {
         }
     }
@@ -79,6 +147,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions
         }
 
         public ComportNotAvailableException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>The device did not take (or give back) TORNETOR control.</summary>
+    [Serializable]
+    public class EnableTornetorException : DrivesException
+    {
+        public EnableTornetorException()
+        {
+        }
+
+        public EnableTornetorException(string message)
             : base(message)
         {
         }

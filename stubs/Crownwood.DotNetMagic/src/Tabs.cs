@@ -11,6 +11,22 @@ namespace Crownwood.DotNetMagic.Controls
         public TabPage() { }
         public TabPage(string title) : base(title) { }
 
+        /// <summary>Colours of the tab while it is not selected and while it is.</summary>
+        public System.Drawing.Color InactiveBackColor { get; set; }
+        public System.Drawing.Color InactiveTextBackColor { get; set; }
+        public System.Drawing.Color SelectBackColor { get; set; }
+        public System.Drawing.Color SelectTextBackColor { get; set; }
+
+        /// <summary>The tool tip of the tab.</summary>
+        public string ToolTip { get; set; }
+
+        /// <summary>Whether the page is the selected one of its tab control.</summary>
+        public bool Selected
+        {
+            get { var tabs = Parent as System.Windows.Forms.TabControl; return tabs != null && tabs.SelectedTab == this; }
+            set { var tabs = Parent as System.Windows.Forms.TabControl; if (value && tabs != null) tabs.SelectedTab = this; }
+        }
+
         public string Title
         {
             get { return Text; }
@@ -113,5 +129,47 @@ namespace Crownwood.DotNetMagic.Controls
             get { return base.SelectedTab as TabPage; }
             set { base.SelectedTab = value; RaiseSelectionIfChanged(); }
         }
+    }
+}
+
+namespace Crownwood.DotNetMagic.Controls
+{
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>The look of a tab control (the CMAX's error buffer shows its pages as documents).</summary>
+    public enum VisualAppearance
+    {
+        MultiBox,
+        MultiForm,
+        MultiDocument
+    }
+
+    /// <summary>When a tab control hides its tabs.</summary>
+    public enum HideTabsModes
+    {
+        ShowAlways,
+        HideAlways,
+        HideUsingLogic,
+        HideWithoutMouse
+    }
+
+    public partial class TabPage
+    {
+        /// <summary>The control that gets the focus when the page is shown.</summary>
+        public Control StartFocus { get; set; }
+    }
+
+    public partial class TabControl
+    {
+        public new VisualAppearance Appearance { get; set; }
+        public HideTabsModes HideTabsMode { get; set; }
+        public bool ShowArrows { get; set; }
+        public bool ShowClose { get; set; }
+        public bool IDEPixelBorder { get; set; }
+        public bool DragOverSelect { get; set; }
+
+        /// <summary>The space around the pages (a Padding, where the WinForms tab control has a Point).</summary>
+        public new Padding Padding { get; set; }
     }
 }

@@ -1,9 +1,12 @@
 // Stand-in for GongSolutions.Wpf.DragDrop (gong-wpf-dragdrop, not served for this build): the drop handler contract, the
 // drop information a handler reads and sets, the attached properties and the drop target adorners, with the members the
-// drives UI (067: the process data page's drop handler and its highlight adorner) uses. WPF only; it compiles and keeps
-// the values it is given, it starts no drag operation itself.
+// drives UI (067: the process data page's drop handler and its highlight adorner) and the commissioning watch list (321:
+// its drop handler moves or copies items between lists, its adorner draws the insert line) use. WPF only; it compiles and
+// keeps the values it is given, it starts no drag operation itself.
 using System;
 using System.Collections;
+using System.ComponentModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -32,6 +35,18 @@ namespace GongSolutions.Wpf.DragDrop
         object SourceItem { get; }
 
         int SourceIndex { get; }
+
+        /// <summary>The control the drag started from.</summary>
+        UIElement VisualSource { get; }
+
+        /// <summary>The item container the drag started from.</summary>
+        UIElement VisualSourceItem { get; }
+
+        /// <summary>The key that turns the drag into a copy.</summary>
+        DragDropKeyStates DragDropCopyKeyState { get; }
+
+        /// <summary>The drop effects the drag allows.</summary>
+        DragDropEffects Effects { get; set; }
     }
 
     /// <summary>The drop in progress: the dragged data, the target and where it would be inserted.</summary>
@@ -57,11 +72,36 @@ namespace GongSolutions.Wpf.DragDrop
 
         int InsertIndex { get; }
 
+        /// <summary>The insert index in the unfiltered, ungrouped source collection.</summary>
+        int UnfilteredInsertIndex { get; }
+
         RelativeInsertPosition InsertPosition { get; }
+
+        /// <summary>The keys held while dragging.</summary>
+        DragDropKeyStates KeyStates { get; }
+
+        /// <summary>Whether source and target share the same drag and drop context.</summary>
+        bool IsSameDragDropContextAsSource { get; }
 
         Type DropTargetAdorner { get; set; }
 
         DragDropEffects Effects { get; set; }
+    }
+
+    /// <summary>A view model that items are dragged from.</summary>
+    public interface IDragSource
+    {
+        void StartDrag(IDragInfo dragInfo);
+
+        bool CanStartDrag(IDragInfo dragInfo);
+
+        void Dropped(IDropInfo dropInfo);
+
+        void DragDropOperationFinished(DragDropEffects operationResult, IDragInfo dragInfo);
+
+        void DragCancelled();
+
+        bool TryCatchOccurredException(Exception exception);
     }
 
     /// <summary>A view model that accepts drops.</summary>
@@ -89,6 +129,14 @@ namespace GongSolutions.Wpf.DragDrop
         public object SourceItem { get; }
 
         public int SourceIndex { get; }
+
+        public UIElement VisualSource { get; set; }
+
+        public UIElement VisualSourceItem { get; set; }
+
+        public DragDropKeyStates DragDropCopyKeyState { get; set; } = DragDropKeyStates.ControlKey;
+
+        public DragDropEffects Effects { get; set; }
     }
 
     public class DropInfo : IDropInfo
@@ -101,6 +149,7 @@ namespace GongSolutions.Wpf.DragDrop
             TargetItem = targetItem;
             TargetCollection = targetCollection;
             InsertIndex = insertIndex;
+            UnfilteredInsertIndex = insertIndex;
             InsertPosition = insertPosition;
             VisualTarget = visualTarget;
             VisualTargetItem = visualTargetItem;
@@ -126,7 +175,13 @@ namespace GongSolutions.Wpf.DragDrop
 
         public int InsertIndex { get; }
 
+        public int UnfilteredInsertIndex { get; set; }
+
         public RelativeInsertPosition InsertPosition { get; }
+
+        public DragDropKeyStates KeyStates { get; set; }
+
+        public bool IsSameDragDropContextAsSource { get; set; } = true;
 
         public Type DropTargetAdorner { get; set; }
 
@@ -166,6 +221,21 @@ namespace GongSolutions.Wpf.DragDrop
         }
     }
 
+    /// <summary>The drop handling the library does when a view model has none of its own.</summary>
+    public class DefaultDropHandler
+    {
+        /// <summary>The dragged items: the data itself when it is a collection (not a string), else the data alone.</summary>
+        public static IEnumerable ExtractData(object data)
+        {
+            if (data is IEnumerable enumerable && !(data is string))
+            {
+                return enumerable;
+            }
+
+            return Enumerable.Repeat(data, 1);
+        }
+    }
+
     /// <summary>The attached properties that make an element a drag source or drop target.</summary>
     public static class DragDrop
     {
@@ -201,6 +271,42 @@ namespace GongSolutions.Wpf.DragDrop
 
 namespace GongSolutions.Wpf.DragDrop.Utilities
 {
+    /// <summary>Helpers for the dragged data and the target collections.</summary>
+    public static class TypeUtilities
+    {
+        /// <summary>The list behind a collection: the source of a collection view, the collection itself or a copy of it.</summary>
+        public static IList TryGetList(this IEnumerable enumerable)
+        {
+            if (enumerable is ICollectionView collectionView)
+            {
+                return collectionView.SourceCollection as IList;
+            }
+
+            return enumerable as IList ?? enumerable?.OfType<object>().ToList();
+        }
+
+        /// <summary>The most derived class all items derive from (object for no items).</summary>
+        public static Type GetCommonBaseClass(IEnumerable items)
+        {
+            var types = items.Cast<object>().Select(o => o.GetType()).ToArray();
+            if (types.Length == 0)
+            {
+                return typeof(object);
+            }
+
+            var result = types[0];
+            foreach (var type in types.Skip(1))
+            {
+                while (!result.IsAssignableFrom(type))
+                {
+                    result = result.BaseType;
+                }
+            }
+
+            return result;
+        }
+    }
+
     /// <summary>Visual tree helpers.</summary>
     public static class VisualTreeExtensions
     {

@@ -1,5 +1,6 @@
 // Stand-in for SourceGrid2 (Cells): cells with visual, data and behavior models, written from the callers.
 using System;
+using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using SourceGrid2.BehaviorModels;
@@ -56,6 +57,15 @@ namespace SourceGrid2.Cells
         int Column { get; }
         Position Position { get; }
         object Value { get; set; }
+
+        /// <summary>The text the cell shows.</summary>
+        string DisplayText { get; }
+
+        /// <summary>The tool tip of the cell (null: none).</summary>
+        string ToolTipText { get; set; }
+
+        /// <summary>A locked cell is not edited.</summary>
+        bool Locked { get; set; }
 
         /// <summary>Moves the grid's focus to the cell.</summary>
         bool Focus();
@@ -212,8 +222,26 @@ namespace SourceGrid2.Cells.Virtual
 namespace SourceGrid2.Cells.Real
 {
     /// <summary>A cell of a Grid holding its own value.</summary>
-    public class Cell : SourceGrid2.Cells.CellVirtual, ICell
+    public class Cell : SourceGrid2.Cells.Virtual.CellVirtual, ICell
     {
+        public string ToolTipText { get; set; }
+
+        public bool Locked { get; set; }
+
+        /// <summary>The cell's background colour (on a copy of its visual model).</summary>
+        public System.Drawing.Color BackColor
+        {
+            get { return VisualModel.BackColor; }
+            set { var model = (IVisualModel)VisualModel.Clone(false); model.BackColor = value; VisualModel = model; }
+        }
+
+        /// <summary>The cell's text colour (on a copy of its visual model).</summary>
+        public System.Drawing.Color ForeColor
+        {
+            get { return VisualModel.ForeColor; }
+            set { var model = (IVisualModel)VisualModel.Clone(false); model.ForeColor = value; VisualModel = model; }
+        }
+
         private object value;
         private int row = -1, column = -1;
 
@@ -240,13 +268,22 @@ namespace SourceGrid2.Cells.Real
         public int Column { get { return column; } }
         public Position Position { get { return new Position(row, column); } }
 
+        private int columnSpan = 1;
+
+        /// <summary>The number of columns the cell covers (from its own to the right); at least 1.</summary>
+        public int ColumnSpan { get { return columnSpan; } set { columnSpan = Math.Max(1, value); Invalidate(); } }
+
+        /// <summary>The top-left corner of the cell in the grid's display coordinates.</summary>
+        public Point LocationRelative
+        {
+            get { return Grid != null ? Grid.PositionToDisplayRect(Position).Location : Point.Empty; }
+        }
+
         public new Grid Grid { get { return base.Grid as Grid; } }
 
         /// <summary>The number of rows the cell spans (1: its own row).</summary>
         public int RowSpan { get; set; } = 1;
 
-        /// <summary>The number of columns the cell spans (1: its own column).</summary>
-        public int ColumnSpan { get; set; } = 1;
 
         /// <summary>Moves the grid's focus to the cell.</summary>
         public bool Focus()

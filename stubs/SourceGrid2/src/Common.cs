@@ -105,7 +105,7 @@ namespace SourceGrid2
         public static bool operator !=(Range a, Range b) { return !(a == b); }
     }
 
-    public enum GridSelectionMode { Cell, Row, Column }
+    public enum GridSelectionMode { Cell, Row, Column, Col = Column }
 
     public enum GridSortMode { None, Ascending, Descending }
 
@@ -135,7 +135,8 @@ namespace SourceGrid2
     public enum GridSpecialKeys
     {
         None = 0, Ctrl_C = 1, Ctrl_V = 2, Ctrl_X = 4, Delete = 8, Arrows = 16, Tab = 32, PageDownUp = 64, Enter = 128, Escape = 256,
-        Control = 512, Shift = 1024, Space = 2048, Home = 4096, End = 8192, Control_A = 16384,
+        Control = 512, Shift = 1024, Space = 2048, Home = 4096, End = 8192, Control_A = 16384, Ctrl_R = 32768,
+        CtrlC = Ctrl_C, CtrlV = Ctrl_V, CtrlA = Control_A, Ctrl_A = Control_A,
         Default = Ctrl_C | Ctrl_V | Ctrl_X | Delete | Arrows | Tab | PageDownUp | Enter | Escape,
         GridStandard = Default
     }
@@ -144,7 +145,7 @@ namespace SourceGrid2
     public enum ContextMenuStyle
     {
         None = 0, ColumnResize = 1, RowResize = 2, AutoSize = 4, ClearSelection = 8, CopyPasteSelection = 16,
-        CellContextMenu = 32, PropertySelection = 64, AllowAutoSize = 128
+        CellContextMenu = 32, PropertySelection = 64, AllowAutoSize = 128, CustomForm = 256
     }
 
     public class SourceGridException : ApplicationException
@@ -183,6 +184,27 @@ namespace SourceGrid2
     /// <summary>Painting helpers of the grid.</summary>
     public static class GridPaint
     {
+        /// <summary>Draws an image (aligned or stretched) and a text into a cell, then the cell's border.</summary>
+        public static void DrawImageAndText(Graphics g, Rectangle clientRectangle, Image image, SourceLibrary.Drawing.ContentAlignment imageAlignment, bool imageStretch,
+                                            string text, StringFormat stringFormat, bool alignTextToImage, RectangleBorder border, Color foreColor, Font font)
+        {
+            Rectangle area = border.RemoveBorderFromRectangle(clientRectangle);
+            area.Inflate(-2, 0);
+            if (image != null)
+            {
+                Rectangle imageRect = imageStretch ? area : SourceLibrary.Drawing.ControlPaint.Align(area, image.Size, imageAlignment);
+                g.DrawImage(image, imageRect);
+                if (alignTextToImage && !imageStretch)
+                    area = new Rectangle(imageRect.Right + 2, area.Y, Math.Max(0, area.Right - imageRect.Right - 2), area.Height);
+            }
+            if (!string.IsNullOrEmpty(text))
+            {
+                using (SolidBrush brush = new SolidBrush(foreColor))
+                    g.DrawString(text, font, brush, area, stringFormat);
+            }
+            DrawBorder(g, clientRectangle, border);
+        }
+
         public static void DrawBorder(Graphics g, Rectangle r, RectangleBorder border)
         {
             DrawSide(g, border.Top, r.Left, r.Top, r.Width, border.Top.Width);
@@ -289,6 +311,78 @@ namespace SourceGrid2
             return false;
         }
         public int Bottom { get { return Top + height; } }
+
+        /// <summary>The rows of a grid (nested in RowInfo, as in SourceGrid2).</summary>
+        public class RowInfoCollection : CollectionBase
+        {
+            private readonly GridVirtual grid;
+
+            public event IndexRangeEventHandler RowsAdded;
+            public event IndexRangeEventHandler RowsRemoved;
+
+            public RowInfoCollection(GridVirtual grid) { this.grid = grid; }
+
+            /// <summary>The rows, top to bottom.</summary>
+            public new System.Collections.Generic.IEnumerator<RowInfo> GetEnumerator()
+            {
+                foreach (RowInfo row in InnerList) yield return row;
+            }
+
+            public RowInfo this[int index] { get { return (RowInfo)InnerList[index]; } }
+            public int IndexOf(RowInfo r) { return InnerList.IndexOf(r); }
+
+            public void Insert(int index) { InsertRange(index, 1); }
+            public void Add() { InsertRange(Count, 1); }
+
+            public void InsertRange(int index, int count)
+            {
+                for (int i = 0; i < count; i++) InnerList.Insert(index + i, new RowInfo(grid));
+                grid.RowsInserted(index, count);
+                if (RowsAdded != null) RowsAdded(this, new IndexRangeEventArgs(index, count));
+            }
+
+            public void Remove(int index) { RemoveRange(index, 1); }
+
+            public void RemoveRange(int index, int count)
+            {
+                InnerList.RemoveRange(index, count);
+                grid.RowsRemoved(index, count);
+                if (RowsRemoved != null) RowsRemoved(this, new IndexRangeEventArgs(index, count));
+            }
+
+            public int GetTop(int index)
+            {
+                int y = 0;
+                for (int i = 0; i < index && i < Count; i++) y += this[i].Height;
+                return y;
+            }
+
+            public int Height { get { return GetTop(Count); } }
+
+            /// <summary>As AutoSize(); useRowHeader: whether the row headers are measured too (the stand-in measures none).</summary>
+            public void AutoSize(bool useRowHeader)
+            {
+                AutoSize();
+            }
+
+            /// <summary>Fits the rows' heights to their cells (the stand-in's rows keep the height of one text line).</summary>
+            public void AutoSize()
+            {
+                for (int i = 0; i < Count; i++) this[i].Height = Math.Max(this[i].Height, grid.Font.Height + 4);
+            }
+
+            public int RowAtPoint(int y)
+            {
+                int top = 0;
+                for (int i = 0; i < Count; i++)
+                {
+                    int h = this[i].Height;
+                    if (y >= top && y < top + h) return i;
+                    top += h;
+                }
+                return -1;
+            }
+        }
     }
 
     public delegate void IndexRangeEventHandler(object sender, IndexRangeEventArgs e);
@@ -309,6 +403,14 @@ namespace SourceGrid2
         public event IndexRangeEventHandler ColumnsRemoved;
 
         public ColumnInfoCollection(GridVirtual grid) { this.grid = grid; }
+
+        /// <summary>A column's width changed.</summary>
+        public event ColumnInfoEventHandler ColumnWidthChanged;
+
+        internal void OnColumnWidthChanged(ColumnInfoEventArgs e)
+        {
+            if (ColumnWidthChanged != null) ColumnWidthChanged(this, e);
+        }
 
         public ColumnInfo this[int index] { get { return (ColumnInfo)InnerList[index]; } }
         public int IndexOf(ColumnInfo c) { return InnerList.IndexOf(c); }
@@ -363,59 +465,6 @@ namespace SourceGrid2
         }
     }
 
-    public class RowInfoCollection : CollectionBase
-    {
-        private readonly GridVirtual grid;
-
-        public event IndexRangeEventHandler RowsAdded;
-        public event IndexRangeEventHandler RowsRemoved;
-
-        public RowInfoCollection(GridVirtual grid) { this.grid = grid; }
-
-        public RowInfo this[int index] { get { return (RowInfo)InnerList[index]; } }
-        public int IndexOf(RowInfo r) { return InnerList.IndexOf(r); }
-
-        public void Insert(int index) { InsertRange(index, 1); }
-        public void Add() { InsertRange(Count, 1); }
-
-        public void InsertRange(int index, int count)
-        {
-            for (int i = 0; i < count; i++) InnerList.Insert(index + i, new RowInfo(grid));
-            grid.RowsInserted(index, count);
-            if (RowsAdded != null) RowsAdded(this, new IndexRangeEventArgs(index, count));
-        }
-
-        public void Remove(int index) { RemoveRange(index, 1); }
-
-        public void RemoveRange(int index, int count)
-        {
-            InnerList.RemoveRange(index, count);
-            grid.RowsRemoved(index, count);
-            if (RowsRemoved != null) RowsRemoved(this, new IndexRangeEventArgs(index, count));
-        }
-
-        public int GetTop(int index)
-        {
-            int y = 0;
-            for (int i = 0; i < index && i < Count; i++) y += this[i].Height;
-            return y;
-        }
-
-        public int Height { get { return GetTop(Count); } }
-
-        public int RowAtPoint(int y)
-        {
-            int top = 0;
-            for (int i = 0; i < Count; i++)
-            {
-                int h = this[i].Height;
-                if (y >= top && y < top + h) return i;
-                top += h;
-            }
-            return -1;
-        }
-    }
-
     #endregion
 
     #region events
@@ -431,6 +480,17 @@ namespace SourceGrid2
     }
 
     public delegate void PositionEventHandler(object sender, PositionEventArgs e);
+
+    public class ScrollPositionChangedEventArgs : EventArgs
+    {
+        private readonly int newValue, oldValue;
+        public ScrollPositionChangedEventArgs(int newValue, int oldValue) { this.newValue = newValue; this.oldValue = oldValue; }
+        public int NewValue { get { return newValue; } }
+        public int OldValue { get { return oldValue; } }
+        public int Delta { get { return newValue - oldValue; } }
+    }
+
+    public delegate void ScrollPositionChangedEventHandler(object sender, ScrollPositionChangedEventArgs e);
 
     public class PositionKeyPressEventArgs : PositionEventArgs
     {
@@ -494,6 +554,8 @@ namespace SourceGrid2
         public bool Cancel { get { return cancel; } set { cancel = value; } }
     }
     public delegate void ColumnCancelEventHandler(object sender, ColumnCancelEventArgs e);
+
+    public delegate void ColumnInfoEventHandler(object sender, ColumnInfoEventArgs e);
 
     public class ColumnInfoEventArgs : EventArgs
     {

@@ -48,9 +48,17 @@ namespace SourceGrid2
     }
 
     /// <summary>Grid whose cells are supplied by GetCell.</summary>
-    public abstract class GridVirtual : UserControl
+    /// <summary>A control with its own horizontal and vertical scroll bars (the grid is one).</summary>
+    public abstract class CustomScrollControl : UserControl
     {
-        private readonly RowInfoCollection rows;
+        public abstract HScrollBar HScrollBar { get; }
+
+        public abstract VScrollBar VScrollBar { get; }
+    }
+
+    public abstract class GridVirtual : CustomScrollControl
+    {
+        private readonly RowInfo.RowInfoCollection rows;
         private readonly ColumnInfoCollection columns;
         private readonly GridSubPanel panel;
         private readonly VScrollBar vScroll = new VScrollBar();
@@ -74,14 +82,14 @@ namespace SourceGrid2
 
         protected GridVirtual()
         {
-            rows = new RowInfoCollection(this);
+            rows = new RowInfo.RowInfoCollection(this);
             columns = new ColumnInfoCollection(this);
             panel = new GridSubPanel(this);
             panel.Dock = DockStyle.Fill;
             vScroll.Dock = DockStyle.Right;
             hScroll.Dock = DockStyle.Bottom;
             vScroll.Visible = hScroll.Visible = false;
-            vScroll.Scroll += delegate { firstRow = vScroll.Value; panel.Invalidate(); RefreshLinkedControlsBounds(); };
+            vScroll.Scroll += delegate { int old = firstRow; firstRow = vScroll.Value; panel.Invalidate(); RefreshLinkedControlsBounds(); OnVScrollPositionChanged(new ScrollPositionChangedEventArgs(firstRow, old)); };
             hScroll.Scroll += delegate { scrollX = hScroll.Value; panel.Invalidate(); RefreshLinkedControlsBounds(); };
             hiddenFocusPanel.Size = new Size(0, 0);
             hiddenFocusPanel.TabStop = true;
@@ -95,7 +103,7 @@ namespace SourceGrid2
 
         #region properties
 
-        public RowInfoCollection Rows { get { return rows; } }
+        public RowInfo.RowInfoCollection Rows { get { return rows; } }
         public ColumnInfoCollection Columns { get { return columns; } }
 
         public virtual int RowsCount
@@ -144,8 +152,16 @@ namespace SourceGrid2
         public int AutoSizeMinHeight { get { return autoSizeMinHeight; } set { autoSizeMinHeight = value; } }
         public bool CustomSort { get { return customSort; } set { customSort = value; } }
 
-        public VScrollBar VScrollBar { get { return vScroll; } }
-        public HScrollBar HScrollBar { get { return hScroll; } }
+        public override VScrollBar VScrollBar { get { return vScroll; } }
+
+        /// <summary>The first visible scrollable row changed.</summary>
+        public event ScrollPositionChangedEventHandler VScrollPositionChanged;
+
+        protected virtual void OnVScrollPositionChanged(ScrollPositionChangedEventArgs e)
+        {
+            if (VScrollPositionChanged != null) VScrollPositionChanged(this, e);
+        }
+        public override HScrollBar HScrollBar { get { return hScroll; } }
         public GridSubPanel ScrollablePanel { get { return panel; } }
 
         /// <summary>Controls shown over cells (control -> position), kept on their cells when scrolling.</summary>
@@ -272,7 +288,7 @@ namespace SourceGrid2
             InvalidateLayout();
         }
 
-        protected virtual void OnColumnWidthChanged(ColumnInfoEventArgs e) { }
+        protected virtual void OnColumnWidthChanged(ColumnInfoEventArgs e) { columns.OnColumnWidthChanged(e); }
         protected virtual void OnRowHeightChanged(RowInfoEventArgs e) { }
 
         private void InvalidateLayout()
@@ -382,9 +398,11 @@ namespace SourceGrid2
             if (!vScroll.Visible) return;
             int v = Math.Max(vScroll.Minimum, Math.Min(vScroll.Maximum, firstRow + delta));
             if (v == firstRow) return;
+            int old = firstRow;
             firstRow = v;
             vScroll.Value = v;
             panel.Invalidate();
+            OnVScrollPositionChanged(new ScrollPositionChangedEventArgs(firstRow, old));
             RefreshLinkedControlsBounds();
         }
 
@@ -430,7 +448,11 @@ namespace SourceGrid2
             if (position.IsEmpty() || position.Row >= rows.Count || position.Column >= columns.Count) return Rectangle.Empty;
             int top = RowTop(position.Row);
             if (top < 0) return Rectangle.Empty;
-            return new Rectangle(ColumnLeft(position.Column), top, columns[position.Column].Width, rows[position.Row].Height);
+            int width = columns[position.Column].Width;
+            SourceGrid2.Cells.Real.Cell spanning = GetCell(position) as SourceGrid2.Cells.Real.Cell;
+            if (spanning != null)
+                for (int c = position.Column + 1; c < position.Column + spanning.ColumnSpan && c < columns.Count; c++) width += columns[c].Width;
+            return new Rectangle(ColumnLeft(position.Column), top, width, rows[position.Row].Height);
         }
 
         public Rectangle RangeToDisplayRect(Range range)
@@ -580,7 +602,7 @@ namespace SourceGrid2
             ICellVirtual cell = GetCell(mouseDownPosition);
             if (cell == null) return;
             cell.OnClick(new PositionEventArgs(mouseDownPosition, cell));
-            if (cell.DataModel != null && (cell.DataModel.EditableMode & DataModels.EditableMode.SingleClick) != 0)
+            if (cell.DataModel != null && (cell.DataModel.EditableMode & EditableMode.SingleClick) != 0)
                 cell.StartEdit(mouseDownPosition, null);
         }
 
@@ -589,7 +611,7 @@ namespace SourceGrid2
             ICellVirtual cell = GetCell(mouseDownPosition);
             if (cell == null) return;
             cell.OnDoubleClick(new PositionEventArgs(mouseDownPosition, cell));
-            if (cell.DataModel != null && (cell.DataModel.EditableMode & DataModels.EditableMode.DoubleClick) != 0)
+            if (cell.DataModel != null && (cell.DataModel.EditableMode & EditableMode.DoubleClick) != 0)
                 cell.StartEdit(mouseDownPosition, null);
         }
 
@@ -614,7 +636,7 @@ namespace SourceGrid2
             {
                 cell.OnKeyDown(new PositionKeyEventArgs(focus, cell, e));
                 if (e.Handled) return;
-                if (e.KeyCode == Keys.F2 && cell.DataModel != null && (cell.DataModel.EditableMode & DataModels.EditableMode.F2Key) != 0)
+                if (e.KeyCode == Keys.F2 && cell.DataModel != null && (cell.DataModel.EditableMode & EditableMode.F2Key) != 0)
                 {
                     cell.StartEdit(focus, null);
                     e.Handled = true;
@@ -659,7 +681,7 @@ namespace SourceGrid2
             if (cell == null) return;
             cell.OnKeyPress(new PositionKeyPressEventArgs(focus, cell, e));
             if (!e.Handled && !char.IsControl(e.KeyChar) && cell.DataModel != null
-                && (cell.DataModel.EditableMode & DataModels.EditableMode.AnyKey) != 0)
+                && (cell.DataModel.EditableMode & EditableMode.AnyKey) != 0)
             {
                 cell.StartEdit(focus, e.KeyChar.ToString());
                 e.Handled = true;
@@ -690,6 +712,16 @@ namespace SourceGrid2
     public class Grid : GridVirtual
     {
         private readonly ArrayList cells = new ArrayList(); // rows of Cell[]
+
+        /// <summary>The cell that has the focus (null if none).</summary>
+        public ICellVirtual FocusCell
+        {
+            get
+            {
+                Position p = Selection.FocusPosition;
+                return p.IsEmpty() || p.Row >= RowsCount || p.Column >= ColumnsCount ? null : GetCell(p.Row, p.Column);
+            }
+        }
 
         public Grid()
         {
@@ -854,6 +886,55 @@ namespace SourceGrid2
         public event ColumnEventHandler FocusColumnEntered;
         public event ColumnCancelEventHandler FocusColumnLeaving;
 
+        /// <summary>A copy of the selection starts; a handler that copies itself clears AutoCopyPaste.</summary>
+        public event EventHandler ClipboardCopy;
+
+        /// <summary>A paste into the selection starts; a handler that pastes itself clears AutoCopyPaste.</summary>
+        public event EventHandler ClipboardPaste;
+
+        private bool autoCopyPaste = true;
+
+        /// <summary>Whether copy and paste move the cells' texts themselves (after the ClipboardCopy/ClipboardPaste handlers).</summary>
+        public bool AutoCopyPaste { get { return autoCopyPaste; } set { autoCopyPaste = value; } }
+
+        /// <summary>The rows that hold selected cells, top to bottom.</summary>
+        public RowInfo[] SelectedRows
+        {
+            get
+            {
+                ArrayList rows = new ArrayList();
+                foreach (Range r in ranges)
+                    for (int row = r.Start.Row; row <= r.End.Row && row < grid.RowsCount; row++)
+                        if (!rows.Contains(grid.Rows[row])) rows.Add(grid.Rows[row]);
+                rows.Sort(new RowIndexComparer());
+                return (RowInfo[])rows.ToArray(typeof(RowInfo));
+            }
+        }
+
+        /// <summary>The columns that hold selected cells, left to right.</summary>
+        public ColumnInfo[] SelectedColumns
+        {
+            get
+            {
+                ArrayList columns = new ArrayList();
+                foreach (Range r in ranges)
+                    for (int c = r.Start.Column; c <= r.End.Column && c < grid.ColumnsCount; c++)
+                        if (!columns.Contains(grid.Columns[c])) columns.Add(grid.Columns[c]);
+                columns.Sort(new ColumnIndexComparer());
+                return (ColumnInfo[])columns.ToArray(typeof(ColumnInfo));
+            }
+        }
+
+        private class RowIndexComparer : IComparer
+        {
+            public int Compare(object x, object y) { return ((RowInfo)x).Index.CompareTo(((RowInfo)y).Index); }
+        }
+
+        private class ColumnIndexComparer : IComparer
+        {
+            public int Compare(object x, object y) { return ((ColumnInfo)x).Index.CompareTo(((ColumnInfo)y).Index); }
+        }
+
         public Selection(GridVirtual grid)
         {
             this.grid = grid;
@@ -911,6 +992,20 @@ namespace SourceGrid2
             ranges.Clear();
             OnSelectionChange(new SelectionChangeEventArgs(SelectionChangeEventType.Clear, Range.Empty));
             Invalidate();
+        }
+
+        /// <summary>Whether a cell of the column is selected.</summary>
+        public bool ContainsColumn(int column)
+        {
+            foreach (Range r in ranges) if (!r.IsEmpty() && column >= r.Start.Column && column <= r.End.Column) return true;
+            return false;
+        }
+
+        /// <summary>Whether a cell of the row is selected.</summary>
+        public bool ContainsRow(int row)
+        {
+            foreach (Range r in ranges) if (!r.IsEmpty() && row >= r.Start.Row && row <= r.End.Row) return true;
+            return false;
         }
 
         public bool Contains(Position p)
@@ -1044,9 +1139,18 @@ namespace SourceGrid2
             return menus;
         }
 
+        /// <summary>Copies the selection to the clipboard and clears its values.</summary>
+        public virtual void OnClipboardCut()
+        {
+            OnClipboardCopy();
+            ClearValues();
+        }
+
         /// <summary>Copies the display texts of the selection (tab/newline separated).</summary>
         public virtual void OnClipboardCopy()
         {
+            if (ClipboardCopy != null) ClipboardCopy(this, EventArgs.Empty);
+            if (!autoCopyPaste) return;
             if (ranges.Count == 0) return;
             Range r = (Range)ranges[0];
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -1073,6 +1177,8 @@ namespace SourceGrid2
         /// <summary>Puts the clipboard text into the focus cell through its data model.</summary>
         public virtual void OnClipboardPaste()
         {
+            if (ClipboardPaste != null) ClipboardPaste(this, EventArgs.Empty);
+            if (!autoCopyPaste) return;
             ICellVirtual cell = grid.GetCell(m_FocusPosition);
             if (cell == null || cell.DataModel == null || !IsValidClipboardForPaste()) return;
             IDataObject data = Clipboard.GetDataObject();

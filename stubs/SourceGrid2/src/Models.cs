@@ -79,6 +79,17 @@ namespace SourceGrid2.VisualModels
         public Image Image { get { return image; } set { CheckWrite(); image = value; OnChange(); } }
         public ContentAlignment ImageAlignment { get { return imageAlignment; } set { CheckWrite(); imageAlignment = value; OnChange(); } }
 
+        private bool imageStretch;
+
+        /// <summary>Whether the image fills the cell instead of keeping its size.</summary>
+        public bool ImageStretch { get { return imageStretch; } set { CheckWrite(); imageStretch = value; OnChange(); } }
+
+        /// <summary>The text layout of the cell (alignment and word wrap); a new instance on each read.</summary>
+        public StringFormat StringFormat
+        {
+            get { return SourceLibrary.Drawing.ControlPaint.ToStringFormat(textAlignment, wordWrap); }
+        }
+
         public virtual Font GetCellFont(ICellVirtual cell)
         {
             if (font != null) return font;
@@ -544,13 +555,19 @@ namespace SourceGrid2.BehaviorModels
     }
 }
 
-namespace SourceGrid2.DataModels
+namespace SourceGrid2
 {
+    /// <summary>How a cell starts its editor (SourceGrid2.EditableMode, as the callers name it).</summary>
+    [Flags]
     public enum EditableMode
     {
         None = 0, Focus = 1, SingleClick = 2, DoubleClick = 4, AnyKey = 8, F2Key = 16,
         Default = DoubleClick | AnyKey | F2Key
     }
+}
+
+namespace SourceGrid2.DataModels
+{
 
     /// <summary>How a cell's value is converted and edited.</summary>
     public interface IDataModel
