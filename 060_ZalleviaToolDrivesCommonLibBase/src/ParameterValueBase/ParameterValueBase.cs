@@ -476,6 +476,14 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
         public bool SetAs<TValue>(TValue value)
         {
             var converted = Calculator.ConvertTo<TValue, TType>(value);
+            if (!converted.Value && Value is EnumEntry current)
+            {
+                // The converter makes no enum entry: a number (the logic's user role, ...) stands for the entry of that index.
+                var index = Calculator.ConvertTo<TValue, int>(value);
+                var entry = index.Value ? current.Possibilities?.FirstOrDefault(e => e.Index == index.Key) : null;
+                if (entry != null)
+                    converted = new KeyValuePair<TType, bool>((TType)(object)entry, true);
+            }
             if (!converted.Value)
                 return false;
             Value = converted.Key;

@@ -29,9 +29,11 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
 
         public InternalParameterAddress GetInternalParameterAddressWithAppendix(string appendix) => new InternalParameterAddress(TypeName, Id, appendix);
 
-        public bool Equals(InternalParameterAddress other) => other != null && other.Id == Id && other.TypeName == TypeName && other.Appendix == Appendix;
+        // The type name is not part of the identity: the tools' address constants name the internal file's type class
+        // ("float", "RoleList"), the internal interpreter (073) the .NET type ("Single", "EnumEntry"); the id is unique.
+        public bool Equals(InternalParameterAddress other) => other != null && other.Id == Id && other.Appendix == Appendix;
         public override bool Equals(object obj) => Equals(obj as InternalParameterAddress);
-        public override int GetHashCode() => (int)Id ^ (TypeName?.GetHashCode() ?? 0) ^ (Appendix?.GetHashCode() ?? 0);
+        public override int GetHashCode() => (int)Id ^ (Appendix?.GetHashCode() ?? 0);
         public override string ToString() => Appendix == null ? $"{TypeName}:{Id}" : $"{TypeName}:{Id}{Appendix}";
     }
 

@@ -23,13 +23,16 @@ namespace CmmtAsDriveStandIn
     /// parameter set (a copy of the parameter table kept under the slot), M0.571 remove parameter set, M0.11241-11246 read
     /// and write files (start, blocks, end) by file type and slot, M0.960 execute the firmware update of a slot; every
     /// other method answers its return code OK only.
+    /// Axis 1 (master control, power stage, motions; a motion needs the power stage, the power stage the master control),
+    /// diagnosis (M0.1120 current, M0.10050 history, M0.1121 / M0.1122 acknowledge), trace (M0.34 / M0.35 / M0.55) and
+    /// autotuning (M1.10121 / M1.860): see CmmtAsDrive.Axis.cs.
     /// Files: type 0 the parameter file of a slot (the saved parameter set as table lines "axis.id.indexer.listIndexer
     /// hex value"; writing one sets the parameters it names), type 2 the device description, types 1 (firmware) and 5
     /// (tool data) kept as written, type 6 the drive's licence file: it can be read, a licence written to the drive is
     /// refused (access denied).
     /// Parameters are addressed by axis, id, indexer and list indexer and hold the raw little-endian bytes of their value.
     /// </summary>
-    public class CmmtAsDrive : IDisposable
+    public partial class CmmtAsDrive : IDisposable
     {
         public const int DefaultPort = 7507;
         public const string Protocol = "BIN/1.0";
@@ -109,7 +112,7 @@ namespace CmmtAsDriveStandIn
 
         public void SetParameter(ushort axis, uint id, ushort indexer, ushort listIndexer, byte[] value)
         {
-            lock (sync) parameters[Tuple.Create(axis, id, indexer, listIndexer)] = value;
+            lock (sync) Store(Tuple.Create(axis, id, indexer, listIndexer), value);
         }
 
         public byte[] GetParameter(ushort axis, uint id, ushort indexer, ushort listIndexer)
@@ -237,7 +240,8 @@ namespace CmmtAsDriveStandIn
             try
             {
                 var reader = new BinaryReader(new MemoryStream(content));
-                switch (axis == 0 ? methodId : uint.MaxValue)
+                if (AnswerDiagnosisTraceOrAutotuning(axis, methodId, reader, writer)) { }
+                else switch (axis == 0 ? methodId : uint.MaxValue)
                 {
                     case 1: // read parameters
                         for (var i = 0; i < blockCount; i++)
@@ -261,7 +265,7 @@ namespace CmmtAsDriveStandIn
                             {
                                 parameters.TryGetValue(key, out var old);
                                 code = old == null ? ReturnDataNotAvailable : old.Length != value.Length ? ReturnInvalidValueLength : ReturnOk;
-                                if (code == ReturnOk) parameters[key] = value;
+                                if (code == ReturnOk) Store(key, value);
                             }
                             writer.Write(code);
                             WriteAddress(writer, key);
@@ -346,7 +350,7 @@ namespace CmmtAsDriveStandIn
 
                                 for (var i = 0; i < count && code == ReturnOk; i++)
                                 {
-                                    parameters[Tuple.Create(axisId, id, indexer, (ushort)(start + i))] = data.Skip(i * size).Take(size).ToArray();
+                                    Store(Tuple.Create(axisId, id, indexer, (ushort)(start + i)), data.Skip(i * size).Take(size).ToArray());
                                 }
                             }
 
@@ -509,7 +513,7 @@ namespace CmmtAsDriveStandIn
                         {
                             foreach (var entry in ParseTable(Encoding.ASCII.GetString(data)))
                             {
-                                parameters[entry.Key] = entry.Value;
+                                Store(entry.Key, entry.Value);
                             }
                         }
                         catch (FormatException)

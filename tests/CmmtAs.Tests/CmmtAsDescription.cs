@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security;
+using System.Text;
+using Zallevia.Tool.CmmtAs.DeviceDescription;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+
+namespace CmmtAs.Tests
+{
+    /// <summary>
+    /// A CMMT-AS device description (DeviceEngP XML, XSD 0.10) that the tests write: a few of the parameters and enums
+    /// the device-description constants (051) name, with the data type names of their addresses. The description is
+    /// written as the archive "DeviceEngP.7z" beside 051's assembly, where 051's Description reads it, under the file
+    /// name 051's FileMetaInfos gives the device; the drive stand-in serves the same XML.
+    /// </summary>
+    internal static class CmmtAsDescription
+    {
+        public const string NocCode = "CMMT-AS-C2-3A-PN-S1";
+        public const string FileName = "5340814_CMMT-AS-C2-3A-PN-S1.xml";
+        public const string FirmwareVersion = "18.0.3.54";
+        public const ushort NocCodeLength = 20;
+
+        internal sealed class Parameter
+        {
+            public ParameterAddress Address;
+            public string Name;
+            public string Default;
+            public bool Writeable = true;
+            public uint ArraySize;
+            public string Minimum;
+            public string Maximum;
+        }
+
+        /// <summary>The parameters of the description.</summary>
+        public static readonly Parameter[] Parameters =
+        {
+            new Parameter { Address = ParameterAddresses.P0_71_0_0, Name = "NocCode", Default = NocCode, Writeable = false, ArraySize = NocCodeLength },
+            new Parameter { Address = ParameterAddresses.P1_1150_0_0, Name = "ActiveUserUnit", Default = Enumerations.UserUnit.USER_UNIT_METER_PS_PS2_PS3.Name, Writeable = false },
+            new Parameter { Address = ParameterAddresses.P1_1151_0_0, Name = "NextUserUnit", Default = Enumerations.UserUnit.USER_UNIT_METER_PS_PS2_PS3.Name },
+            new Parameter { Address = ParameterAddresses.P1_1242_0_0, Name = "GearRatioMotorSide", Default = "1" },
+            new Parameter { Address = ParameterAddresses.P1_1243_0_0, Name = "GearRatioDrivingShaft", Default = "1" },
+            new Parameter { Address = ParameterAddresses.P1_1194_0_0, Name = "FeedNumerator", Default = "1" },
+            new Parameter { Address = ParameterAddresses.P1_1195_0_0, Name = "FeedDenominator", Default = "1" },
+            new Parameter { Address = ParameterAddresses.P1_224_0_0, Name = "VelocityIntegralTime", Default = "0.01", Minimum = "0", Maximum = "10" },
+            new Parameter { Address = ParameterAddresses.P1_225_0_0, Name = "VelocityGain", Default = "0.5", Minimum = "0", Maximum = "100" },
+            new Parameter { Address = ParameterAddresses.P0_5500_0_0, Name = "TraceChannelActive", Default = "false", ArraySize = 4 },
+            new Parameter { Address = ParameterAddresses.P0_5501_0_0, Name = "TraceChannelAxis", Default = "0", ArraySize = 4 },
+            new Parameter { Address = ParameterAddresses.P0_5502_0_0, Name = "TraceChannelId", Default = "0", ArraySize = 4 },
+            new Parameter { Address = ParameterAddresses.P0_5503_0_0, Name = "TraceChannelIndexer", Default = "0", ArraySize = 4 },
+            new Parameter { Address = ParameterAddresses.P0_5504_0_0, Name = "TraceChannelListIndexer", Default = "0", ArraySize = 4 },
+        };
+
+        /// <summary>The enums of the description: those the parameters use and the diagnosis level and state.</summary>
+        public static readonly EnumDefinition[] Enums =
+        {
+            Enumerations.UserUnit.Definition,
+            Enumerations.DiagnosisLevel.Definition,
+            Enumerations.DiagnosisMessageState.Definition,
+        };
+
+        private static readonly string[] SimpleTypes = { "BOOL", "CHAR", "UINT16", "UINT32", "FLOAT32" };
+
+        public static string Xml()
+        {
+            var text = new StringBuilder();
+            text.AppendLine(@"<?xml version=""1.0"" encoding=""utf-8""?>");
+            text.AppendLine(@"<?zallevia xsdVersion=""0.10""?>");
+            text.AppendLine("<ZalleviaMotorcontrollerDescription>");
+            text.AppendLine("  <Common>");
+            text.AppendLine(@"    <ToolGroupList><ToolGroupDefinition Id=""1"" Name=""Drive"" /></ToolGroupList>");
+            text.AppendLine("    <DataTypeList>");
+            uint typeId = 1;
+            foreach (var simple in SimpleTypes)
+            {
+                var size = simple == "UINT32" || simple == "FLOAT32" ? 4 : simple == "UINT16" ? 2 : 1;
+                text.AppendLine($@"      <DataTypeDefinition Id=""{typeId++}"" Name=""{simple}""><SimpleType ByteSize=""{size}"" ValueSigned=""false"" /></DataTypeDefinition>");
+            }
+
+            foreach (var definition in Enums)
+            {
+                text.Append($@"      <DataTypeDefinition Id=""{definition.Id}"" Name=""{definition.Name}""><SimpleType ByteSize=""{definition.ByteSize}"" ValueSigned=""false""><EnumValueList>");
+                foreach (var entry in definition.EnumPossibilities)
+                {
+                    text.Append($@"<EnumValue Id=""{entry.Index}"" Name=""{entry.Name}"" />");
+                }
+
+                text.AppendLine("</EnumValueList></SimpleType></DataTypeDefinition>");
+            }
+
+            text.AppendLine("    </DataTypeList>");
+            text.AppendLine(@"    <RoleList><RoleDefinition Id=""1"" Name=""Operator"" /><RoleDefinition Id=""2"" Name=""Service"" /></RoleList>");
+            text.AppendLine("    <PhysicalQuantityList>");
+            foreach (var quantity in new[] { PhysicalQuantities.Position.Definition, PhysicalQuantities.Speed.Definition,
+                         PhysicalQuantities.Acceleration.Definition, PhysicalQuantities.Jerk.Definition, PhysicalQuantities.Time.Definition }.Where(q => q.UnitDefinitions.Any()))
+            {
+                text.Append($@"      <PhysicalQuantityDefinition Id=""{quantity.Id}"" Name=""{quantity.Name}"" Symbol=""{SecurityElement.Escape(quantity.Symbol)}"">");
+                foreach (var unit in quantity.UnitDefinitions)
+                {
+                    text.Append($@"<PhysicalUnitDefinition Id=""{unit.Id}"" Name=""{unit.Name}"" Symbol=""{SecurityElement.Escape(unit.Symbol)}"" />");
+                }
+
+                text.AppendLine("</PhysicalQuantityDefinition>");
+            }
+
+            text.AppendLine("    </PhysicalQuantityList>");
+            text.AppendLine(@"    <DataStorageList><DataStorageDefinition Id=""1"" Name=""Flash"" /></DataStorageList>");
+            text.AppendLine(@"    <ReInitGroupList><ReInitGroupDefinition Id=""1"" Name=""Restart"" /></ReInitGroupList>");
+            text.AppendLine(@"    <ComponentList><ComponentDefinition Id=""1"" Token=""DRV"" Name=""Drive"" /><ComponentDefinition Id=""2"" Token=""AX"" Name=""Axis"" /></ComponentList>");
+            text.AppendLine("    <DataList>");
+            foreach (var parameter in Parameters)
+            {
+                text.AppendLine($@"      <DataDefinition Id=""{parameter.Address.DataId}"" Name=""{parameter.Name}"" DataTypeName=""{parameter.Address.TypeName}"" ComponentId=""{parameter.Address.Axis + 1}"" IsReadable=""true"" IsWriteable=""{(parameter.Writeable ? "true" : "false")}"" />");
+            }
+
+            text.AppendLine("    </DataList>");
+            text.AppendLine("  </Common>");
+            text.AppendLine("  <FirmwareVersionList>");
+            text.AppendLine($@"    <FirmwareVersion VersionNumber=""{FirmwareVersion}"">");
+            text.AppendLine($@"      <SupportedDevice DeviceName=""{NocCode}"" />");
+            text.AppendLine("      <Topology>");
+            text.AppendLine("        <SystemNode><DataList>");
+            AppendInstances(text, 0);
+            text.AppendLine("        </DataList></SystemNode>");
+            text.AppendLine("        <AxisNodeList><AxisNode><DataList>");
+            AppendInstances(text, 1);
+            text.AppendLine("        </DataList></AxisNode></AxisNodeList>");
+            text.AppendLine("      </Topology>");
+            text.AppendLine("    </FirmwareVersion>");
+            text.AppendLine("  </FirmwareVersionList>");
+            text.AppendLine("</ZalleviaMotorcontrollerDescription>");
+            return text.ToString();
+        }
+
+        private static void AppendInstances(StringBuilder text, ushort axis)
+        {
+            foreach (var parameter in Parameters.Where(p => p.Address.Axis == axis))
+            {
+                var arraySize = parameter.ArraySize > 0 ? $@" ArraySize=""{parameter.ArraySize}""" : string.Empty;
+                var limitation = parameter.Minimum != null
+                    ? $@"<Limitation><LimitValueArea MinValue=""{parameter.Minimum}"" MaxValue=""{parameter.Maximum}"" /></Limitation>"
+                    : string.Empty;
+                text.AppendLine($@"          <DataInstance Id=""{parameter.Address.DataId}"" DefaultValue=""{SecurityElement.Escape(parameter.Default)}"" ToolGroupId=""1"" DataStorageId=""1""{arraySize}>{limitation}</DataInstance>");
+            }
+        }
+
+        public static byte[] XmlBytes() => Encoding.UTF8.GetBytes(Xml());
+
+        /// <summary>Writes the description as DeviceEngP.7z beside 051's assembly, where its Description reads it.</summary>
+        public static void WriteArchive()
+        {
+            var directory = Path.GetDirectoryName(typeof(Description).Assembly.Location);
+            var archive = new Zallevia.Tool.Sdk.ZipContainerHandler.ZipContainerHandler().ZipDeflateCompress(
+                new Dictionary<string, byte[]> { { FileName, XmlBytes() } });
+            File.WriteAllBytes(Path.Combine(directory, "DeviceEngP.7z"), archive);
+        }
+
+        /// <summary>The bytes a value of the description's parameter has on the drive (little endian; CHAR arrays per character).</summary>
+        public static byte[] Raw(ParameterAddress address, object value)
+        {
+            switch (value)
+            {
+                case bool b: return new[] { (byte)(b ? 1 : 0) };
+                case ushort u16: return BitConverter.GetBytes(u16);
+                case uint u32: return BitConverter.GetBytes(u32);
+                case float f: return BitConverter.GetBytes(f);
+                case EnumEntry e: return BitConverter.GetBytes(e.Index).Take((int)((EnumDefinition)e.Parent).ByteSize).ToArray();
+                default: throw new ArgumentException("no raw form for " + value);
+            }
+        }
+
+        /// <summary>Loads the drive stand-in with the description's parameters at their defaults (the NOC code per character).</summary>
+        public static void LoadDefaults(CmmtAsDriveStandIn.CmmtAsDrive drive)
+        {
+            foreach (var parameter in Parameters)
+            {
+                var a = parameter.Address;
+                var count = Math.Max(1, parameter.ArraySize);
+                for (ushort i = 0; i < count; i++)
+                {
+                    byte[] raw;
+                    switch (a.TypeName)
+                    {
+                        case "CHAR":
+                            raw = new[] { i < parameter.Default.Length ? (byte)parameter.Default[i] : (byte)0 };
+                            break;
+                        case "BOOL": raw = Raw(a, bool.Parse(parameter.Default)); break;
+                        case "UINT16": raw = Raw(a, ushort.Parse(parameter.Default, CultureInfo.InvariantCulture)); break;
+                        case "UINT32": raw = Raw(a, uint.Parse(parameter.Default, CultureInfo.InvariantCulture)); break;
+                        case "FLOAT32": raw = Raw(a, float.Parse(parameter.Default, CultureInfo.InvariantCulture)); break;
+                        default:
+                            var definition = Enums.Single(d => d.Name == a.TypeName);
+                            raw = Raw(a, definition.EnumPossibilities.Single(e => e.Name == parameter.Default));
+                            break;
+                    }
+
+                    drive.SetParameter(a.Axis, a.DataId, a.Instance, i, raw);
+                }
+            }
+
+            drive.DeviceDescription = XmlBytes();
+        }
+    }
+}
