@@ -120,6 +120,12 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         protected abstract VariableCollection CreateVariables();
 
+        /// <summary>The text of a translation key with its placeholders ({0}, ...) filled.</summary>
+        public string GetTranslation(string key, object[] args)
+        {
+            return string.Format(System.Globalization.CultureInfo.CurrentCulture, GetTranslation(key), args ?? new object[0]);
+        }
+
         protected virtual CalculatorFactory GetCalcFactory()
         {
             return new CalculatorFactory();

@@ -68,6 +68,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             {
                 return new[] { "ETH" };
             }
+            if ((string.Equals(interfaceType, "RS232", StringComparison.OrdinalIgnoreCase) || string.Equals(interfaceType, "Serial", StringComparison.OrdinalIgnoreCase))
+                && System.IO.Ports.SerialPort.GetPortNames().Length > 0)
+            {
+                return System.IO.Ports.SerialPort.GetPortNames();
+            }
             throw new NoComInterfaceException("No " + interfaceType + " interface");
         }
 
@@ -85,6 +90,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             try
             {
                 Channel = CommunicationChannel.ConnectTcp(address.ToString(), port);
+                CommunicationInterfaceManager.Singleton.Register(DeviceDescriptor, Channel);
             }
             catch (SocketException e)
             {
@@ -115,6 +121,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             if (Online) DisableTornetorControl();
             base.GoOffline();
             SetOnlineStatus(false);
+        }
+
+        protected override void CloseInterface()
+        {
+            CommunicationInterfaceManager.Singleton.Unregister(DeviceDescriptor);
+            base.CloseInterface();
         }
 
         private void SetOnlineStatus(bool online)
@@ -268,6 +280,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
 
         private bool UploadToClone(CommunicationAdapter[] adapters)
         {
+            // the clone starts as the project: what the upload does not read stays as it is in the project
+            DrivesDataManager data = base.Plugin.DataManager as DrivesDataManager;
+            if (data != null && cloneMethods.Count > 0) data.CopyValuesToClone();
             return Run(adapters, true, cloneMethods.Count > 0 ? cloneMethods : MethodList);
         }
 
@@ -307,8 +322,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual bool IsPluginVersionCompatible() { return true; }
         protected virtual void EnableChecksum() { }
         protected virtual void DisableChecksum() { }
-        protected virtual void EnableOperationInDevice() { }
-        protected virtual void DisableOperationInDevice() { }
+        protected internal virtual void EnableOperationInDevice() { }
+        protected internal virtual void DisableOperationInDevice() { }
         /// <summary>Gives up TORNETOR control of the device (the channel file's WriteTORNETORControlDisable, where it has one).</summary>
         protected virtual void DisableTornetorControl()
         {
@@ -320,7 +335,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual HistoryLogList GetFormattedHistory(object[] historyItems)
         {
             var list = new HistoryLogList();
-            foreach (object item in historyItems ?? new object[0]) list.Add(Convert.ToString(item));
+            foreach (object item in historyItems ?? new object[0])
+            {
+                var call = item as MethodSendReceiveEventArgs;
+                list.Add(call != null ? new HistoryLog(call.Command, call.ReceivedData) : new HistoryLog(Convert.ToString(item), string.Empty));
+            }
             return list;
         }
 
@@ -358,7 +377,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected override void AfterFirstOpen()
         {
             EnsureMainControl();
-            WriteHelpForControls();
         }
 
         protected virtual bool CITerminalVisible { get { return false; } }
@@ -416,6 +434,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         /// communication settings; its scan button runs OnScanEthernet. Throws NoComInterfaceException when the machine
         /// has no Ethernet interface.
         /// </summary>
+        /// <summary>The serial interface settings (the PC's serial ports); NoComInterfaceException where the PC has none.</summary>
+        protected SerialInterfaceSettingsControl CreateSerialSettingsControl()
+        {
+            string[] ports = Plugin.DrivesCommManager.GetListOfPorts("RS232");
+            var control = new SerialInterfaceSettingsControl(ports);
+            var vars = ServiceProvider.GlobalVariables as IDrivesVarsT;
+            if (vars != null)
+            {
+                control.SelectedComPort = vars.Drives.Plugin.Configuration.ActiveComport.Value;
+                control.SelectedBitrate = vars.Drives.Plugin.Configuration.Baudrate.Value;
+            }
+            return control;
+        }
+
         protected EthernetInterfaceSettingsControl CreateEthernetSettingsControl()
         {
             Plugin.DrivesCommManager.GetListOfPorts("Ethernet");
@@ -463,11 +495,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public virtual bool MotionComplete { get { return true; } set { } }
 
         /// <summary>The copy of the variables that uploads fill before they are compared with the originals.</summary>
-        public VariableCollection GlobalVariablesClone { get; private set; }
+        public VariableCollection GlobalVariablesClone { get; protected set; }
 
         protected override void Init()
         {
             base.Init();
+            Variable createVersion = GlobalVariables.TryGetVariable("PlugInCreateVersion");
+            if (createVersion != null && string.IsNullOrEmpty(createVersion.Value.StringValue))
+            {
+                createVersion.Value = Plugin.GetType().Assembly.GetName().Version.ToString();
+            }
             GlobalVariablesClone = CreateGlobalVariableClone(GlobalVariables);
         }
 

@@ -135,14 +135,17 @@ namespace SourceGrid2
     public enum GridSpecialKeys
     {
         None = 0, Ctrl_C = 1, Ctrl_V = 2, Ctrl_X = 4, Delete = 8, Arrows = 16, Tab = 32, PageDownUp = 64, Enter = 128, Escape = 256,
-        Default = Ctrl_C | Ctrl_V | Ctrl_X | Delete | Arrows | Tab | PageDownUp | Enter | Escape
+        Control = 512, Shift = 1024, Space = 2048, Home = 4096, End = 8192, Control_A = 16384, Ctrl_R = 32768,
+        CtrlC = Ctrl_C, CtrlV = Ctrl_V, CtrlA = Control_A, Ctrl_A = Control_A,
+        Default = Ctrl_C | Ctrl_V | Ctrl_X | Delete | Arrows | Tab | PageDownUp | Enter | Escape,
+        GridStandard = Default
     }
 
     [Flags]
     public enum ContextMenuStyle
     {
         None = 0, ColumnResize = 1, RowResize = 2, AutoSize = 4, ClearSelection = 8, CopyPasteSelection = 16,
-        CellContextMenu = 32, PropertySelection = 64, AllowAutoSize = 128
+        CellContextMenu = 32, PropertySelection = 64, AllowAutoSize = 128, CustomForm = 256
     }
 
     public class SourceGridException : ApplicationException
@@ -249,6 +252,21 @@ namespace SourceGrid2
         /// <summary>The cells of the column, top to bottom.</summary>
         public ICellVirtual[] Cells { get { return grid != null ? grid.GetCellsAtColumn(Index) : new ICellVirtual[0]; } }
         public int Right { get { return Left + width; } }
+
+        /// <summary>Sets the width to the widest display text of the column's cells.</summary>
+        public void AutoSize(bool useAllRows)
+        {
+            if (grid == null) return;
+            int widest = 0;
+            ICellVirtual[] cells = Cells;
+            for (int row = 0; row < cells.Length; row++)
+            {
+                if (cells[row] == null) continue;
+                string text = cells[row].GetDisplayText(new Position(row, Index));
+                widest = Math.Max(widest, System.Windows.Forms.TextRenderer.MeasureText(text ?? string.Empty, grid.Font).Width);
+            }
+            Width = widest + 8;
+        }
     }
 
     public class RowInfo
@@ -293,6 +311,78 @@ namespace SourceGrid2
             return false;
         }
         public int Bottom { get { return Top + height; } }
+
+        /// <summary>The rows of a grid (nested in RowInfo, as in SourceGrid2).</summary>
+        public class RowInfoCollection : CollectionBase
+        {
+            private readonly GridVirtual grid;
+
+            public event IndexRangeEventHandler RowsAdded;
+            public event IndexRangeEventHandler RowsRemoved;
+
+            public RowInfoCollection(GridVirtual grid) { this.grid = grid; }
+
+            /// <summary>The rows, top to bottom.</summary>
+            public new System.Collections.Generic.IEnumerator<RowInfo> GetEnumerator()
+            {
+                foreach (RowInfo row in InnerList) yield return row;
+            }
+
+            public RowInfo this[int index] { get { return (RowInfo)InnerList[index]; } }
+            public int IndexOf(RowInfo r) { return InnerList.IndexOf(r); }
+
+            public void Insert(int index) { InsertRange(index, 1); }
+            public void Add() { InsertRange(Count, 1); }
+
+            public void InsertRange(int index, int count)
+            {
+                for (int i = 0; i < count; i++) InnerList.Insert(index + i, new RowInfo(grid));
+                grid.RowsInserted(index, count);
+                if (RowsAdded != null) RowsAdded(this, new IndexRangeEventArgs(index, count));
+            }
+
+            public void Remove(int index) { RemoveRange(index, 1); }
+
+            public void RemoveRange(int index, int count)
+            {
+                InnerList.RemoveRange(index, count);
+                grid.RowsRemoved(index, count);
+                if (RowsRemoved != null) RowsRemoved(this, new IndexRangeEventArgs(index, count));
+            }
+
+            public int GetTop(int index)
+            {
+                int y = 0;
+                for (int i = 0; i < index && i < Count; i++) y += this[i].Height;
+                return y;
+            }
+
+            public int Height { get { return GetTop(Count); } }
+
+            /// <summary>As AutoSize(); useRowHeader: whether the row headers are measured too (the stand-in measures none).</summary>
+            public void AutoSize(bool useRowHeader)
+            {
+                AutoSize();
+            }
+
+            /// <summary>Fits the rows' heights to their cells (the stand-in's rows keep the height of one text line).</summary>
+            public void AutoSize()
+            {
+                for (int i = 0; i < Count; i++) this[i].Height = Math.Max(this[i].Height, grid.Font.Height + 4);
+            }
+
+            public int RowAtPoint(int y)
+            {
+                int top = 0;
+                for (int i = 0; i < Count; i++)
+                {
+                    int h = this[i].Height;
+                    if (y >= top && y < top + h) return i;
+                    top += h;
+                }
+                return -1;
+            }
+        }
     }
 
     public delegate void IndexRangeEventHandler(object sender, IndexRangeEventArgs e);
@@ -313,6 +403,14 @@ namespace SourceGrid2
         public event IndexRangeEventHandler ColumnsRemoved;
 
         public ColumnInfoCollection(GridVirtual grid) { this.grid = grid; }
+
+        /// <summary>A column's width changed.</summary>
+        public event ColumnInfoEventHandler ColumnWidthChanged;
+
+        internal void OnColumnWidthChanged(ColumnInfoEventArgs e)
+        {
+            if (ColumnWidthChanged != null) ColumnWidthChanged(this, e);
+        }
 
         public ColumnInfo this[int index] { get { return (ColumnInfo)InnerList[index]; } }
         public int IndexOf(ColumnInfo c) { return InnerList.IndexOf(c); }
@@ -367,65 +465,6 @@ namespace SourceGrid2
         }
     }
 
-    public class RowInfoCollection : CollectionBase
-    {
-        private readonly GridVirtual grid;
-
-        public event IndexRangeEventHandler RowsAdded;
-        public event IndexRangeEventHandler RowsRemoved;
-
-        public RowInfoCollection(GridVirtual grid) { this.grid = grid; }
-
-        /// <summary>The rows, top to bottom.</summary>
-        public new System.Collections.Generic.IEnumerator<RowInfo> GetEnumerator()
-        {
-            foreach (RowInfo row in InnerList) yield return row;
-        }
-
-        public RowInfo this[int index] { get { return (RowInfo)InnerList[index]; } }
-        public int IndexOf(RowInfo r) { return InnerList.IndexOf(r); }
-
-        public void Insert(int index) { InsertRange(index, 1); }
-        public void Add() { InsertRange(Count, 1); }
-
-        public void InsertRange(int index, int count)
-        {
-            for (int i = 0; i < count; i++) InnerList.Insert(index + i, new RowInfo(grid));
-            grid.RowsInserted(index, count);
-            if (RowsAdded != null) RowsAdded(this, new IndexRangeEventArgs(index, count));
-        }
-
-        public void Remove(int index) { RemoveRange(index, 1); }
-
-        public void RemoveRange(int index, int count)
-        {
-            InnerList.RemoveRange(index, count);
-            grid.RowsRemoved(index, count);
-            if (RowsRemoved != null) RowsRemoved(this, new IndexRangeEventArgs(index, count));
-        }
-
-        public int GetTop(int index)
-        {
-            int y = 0;
-            for (int i = 0; i < index && i < Count; i++) y += this[i].Height;
-            return y;
-        }
-
-        public int Height { get { return GetTop(Count); } }
-
-        public int RowAtPoint(int y)
-        {
-            int top = 0;
-            for (int i = 0; i < Count; i++)
-            {
-                int h = this[i].Height;
-                if (y >= top && y < top + h) return i;
-                top += h;
-            }
-            return -1;
-        }
-    }
-
     #endregion
 
     #region events
@@ -441,6 +480,17 @@ namespace SourceGrid2
     }
 
     public delegate void PositionEventHandler(object sender, PositionEventArgs e);
+
+    public class ScrollPositionChangedEventArgs : EventArgs
+    {
+        private readonly int newValue, oldValue;
+        public ScrollPositionChangedEventArgs(int newValue, int oldValue) { this.newValue = newValue; this.oldValue = oldValue; }
+        public int NewValue { get { return newValue; } }
+        public int OldValue { get { return oldValue; } }
+        public int Delta { get { return newValue - oldValue; } }
+    }
+
+    public delegate void ScrollPositionChangedEventHandler(object sender, ScrollPositionChangedEventArgs e);
 
     public class PositionKeyPressEventArgs : PositionEventArgs
     {
@@ -475,16 +525,16 @@ namespace SourceGrid2
 
     public class RowEventArgs : EventArgs
     {
-        private readonly int row;
-        public RowEventArgs(int row) { this.row = row; }
-        public int Row { get { return row; } }
+        private readonly RowInfo row;
+        public RowEventArgs(RowInfo row) { this.row = row; }
+        public RowInfo Row { get { return row; } }
     }
     public delegate void RowEventHandler(object sender, RowEventArgs e);
 
     public class RowCancelEventArgs : RowEventArgs
     {
         private bool cancel;
-        public RowCancelEventArgs(int row) : base(row) { }
+        public RowCancelEventArgs(RowInfo row) : base(row) { }
         public bool Cancel { get { return cancel; } set { cancel = value; } }
     }
     public delegate void RowCancelEventHandler(object sender, RowCancelEventArgs e);
@@ -504,6 +554,8 @@ namespace SourceGrid2
         public bool Cancel { get { return cancel; } set { cancel = value; } }
     }
     public delegate void ColumnCancelEventHandler(object sender, ColumnCancelEventArgs e);
+
+    public delegate void ColumnInfoEventHandler(object sender, ColumnInfoEventArgs e);
 
     public class ColumnInfoEventArgs : EventArgs
     {
