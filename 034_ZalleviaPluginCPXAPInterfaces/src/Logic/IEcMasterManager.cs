@@ -2,6 +2,7 @@ using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.ComponentData.Contract;
 using System;
 using System.ComponentModel;
+using IComponent = Zallevia.ComponentData.Contract.IComponent;
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Logic
 {

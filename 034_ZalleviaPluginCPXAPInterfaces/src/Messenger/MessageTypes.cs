@@ -7,8 +7,6 @@
 using System.Collections.Generic;
 
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.Common.Interfaces.Messenger.MessageData;
-using Zallevia.Commissioning.Common.Interfaces.Parameters;
 using Zallevia.Commissioning.DataModel.Interfaces;
 using Zallevia.Common.ExtensionMethods;
 using Zallevia.Common.Contract;
@@ -29,15 +27,7 @@ using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialo
 using System;
 using Zallevia.Tool.Contract;
 using Zallevia.Engp.Contract;
-using Zallevia.SuiteUI.Contract.Interfaces;
-using Zallevia.ProductDefinition.Interfaces.Ap;
-using Zallevia.Plugin.CPX_AP.Interfaces.Data.ClassicPorts;
-using Zallevia.Plugin.CPX_AP.Interfaces.Data.System;
 using System.Collections.Immutable;
-using Zallevia.Plugin.CPX_AP.Interfaces.Common.Diagnosis;
-using Zallevia.Plugin.CPX_AP.Interfaces.Data.MultiplePorts;
-using static Zallevia.Plugin.CPX_AP.Interfaces.Data.ClassicPorts.ClassicPorts;
-using Zallevia.Plugin.UI.Controls.Interfaces.Configuration;
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Messenger
 {

@@ -22,7 +22,8 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
         Verbose = Default,
         Data = Default,
         Tracing = Default,
-        Off = Silent
+        Off = Silent,
+        Disabled = Silent
     }
 
     public interface IMessageArgs

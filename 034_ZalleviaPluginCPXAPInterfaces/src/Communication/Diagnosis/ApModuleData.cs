@@ -1,4 +1,3 @@
-using Zallevia.Engp.Workflows.AP.Diagnosis.CableQualityAnalysis;
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Communication.Diagnosis
 {

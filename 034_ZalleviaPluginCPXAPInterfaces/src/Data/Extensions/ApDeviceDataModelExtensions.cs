@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
-using Zallevia.Plugin.CPX_AP.Interfaces.Data.Parameter;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions

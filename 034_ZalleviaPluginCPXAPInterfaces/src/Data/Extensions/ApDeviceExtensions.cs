@@ -1,6 +1,5 @@
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
-using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.AddressDefinition;
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions
 {

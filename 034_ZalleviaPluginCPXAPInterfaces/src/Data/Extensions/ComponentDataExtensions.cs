@@ -99,8 +99,8 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions {
             var ecConnectors = connectorDataList.Where(x => x.ConnectionType == ConnectionTypes.EtherCatConnectionTypeId)
                 .ToList();
 
-            return IsEcSlave(ecConnectors.Count > 1, ecConnectors.Any(x => x.Role == ConnectorRole.InConnector),
-                ecConnectors.Any(x => x.Role == ConnectorRole.OutConnector));
+            return IsEcSlave(ecConnectors.Count > 1, ecConnectors.Any(x => x.Role == ConnectorRole.In),
+                ecConnectors.Any(x => x.Role == ConnectorRole.Out));
         }
 
         /// <summary>
@@ -129,8 +129,8 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions {
             var ecConnectors = engProductData.Connectors
                 .Where(x => x.ConnectionType == ConnectionTypes.EtherCatConnectionTypeId).ToList();
 
-            return IsEcSlave(ecConnectors.Count > 1, ecConnectors.Any(x => x.Role == ConnectorRole.InConnector),
-                ecConnectors.Any(x => x.Role == ConnectorRole.OutConnector));
+            return IsEcSlave(ecConnectors.Count > 1, ecConnectors.Any(x => x.Role == ConnectorRole.In),
+                ecConnectors.Any(x => x.Role == ConnectorRole.Out));
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions {
                 var ecConnectors = engineeringComponent.Connectors?
                     .Where(x => x.ConnectionType == ConnectionTypes.EtherCatConnectionTypeId).ToList();
                 if ((ecConnectors != null) && ecConnectors.Any()) {
-                    if (ecConnectors.All(x => x.Role == ConnectorRole.OutConnector)) {
+                    if (ecConnectors.All(x => x.Role == ConnectorRole.Out)) {
                         return true;
                     }
                 }
@@ -214,7 +214,7 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions {
 
         public static IConnector GetApInConnector(this IEngineeringComponent engineeringComponent) {
             return engineeringComponent.Connectors.Items.FirstOrDefault(x =>
-                x.Role == ConnectorRole.InConnector &&
+                x.Role == ConnectorRole.In &&
                 x.ConnectionType == ConnectionTypes.ApConnectionTypeId);
         }
 
@@ -224,12 +224,12 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions {
 
         public static ConnectorData GetApInConnector(this EngineeringProductData engProductData) {
             return engProductData.Connectors.FirstOrDefault(x =>
-                x.Role == ConnectorRole.InConnector && x.ConnectionType == ConnectionTypes.ApConnectionTypeId);
+                x.Role == ConnectorRole.In && x.ConnectionType == ConnectionTypes.ApConnectionTypeId);
         }
 
         public static ConnectorData GetBackPlaneOutConnector(this EngineeringComponentData engComponentData) {
             return engComponentData.Connectors.FirstOrDefault(x =>
-                x.IsBackplaneConnector() && x.Role == ConnectorRole.OutConnector);
+                x.IsBackplaneConnector() && x.Role == ConnectorRole.Out);
         }
 
         public static bool HasAnyBackplaneConnectors(this EngineeringProductData engProductData) {
@@ -264,7 +264,7 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions {
         }
 
         private static bool IsApInConnector(ConnectorRole role, Guid connectionType) {
-            return role == ConnectorRole.InConnector && connectionType == ConnectionTypes.ApConnectionTypeId;
+            return role == ConnectorRole.In && connectionType == ConnectionTypes.ApConnectionTypeId;
         }
 
         public static bool IsBackplaneConnector(this IConnector connector) {
@@ -280,25 +280,25 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions {
         }
 
         public static IConnector GetEcInConnector(this IEngineeringComponent engineeringComponent) {
-            return engineeringComponent.Connectors.GetConnectors(null, ConnectorRole.InConnector,
+            return engineeringComponent.Connectors.GetConnectors(null, ConnectorRole.In,
                 ConnectionTypes.EtherCatConnectionTypeId)
                 .FirstOrDefault();
         }
 
         public static IConnector GetEcInConnector(this IEngineeringProduct engineeringProduct) {
-            return engineeringProduct.Connectors.GetConnectors(null, ConnectorRole.InConnector,
+            return engineeringProduct.Connectors.GetConnectors(null, ConnectorRole.In,
                 ConnectionTypes.EtherCatConnectionTypeId).FirstOrDefault();
         }
 
         public static IReadOnlyList<IConnector> GetApOutConnectors(this IEngineeringComponent engineeringComponent) {
-            return engineeringComponent?.Connectors?.GetConnectors(null, ConnectorRole.OutConnector,
+            return engineeringComponent?.Connectors?.GetConnectors(null, ConnectorRole.Out,
                 ConnectionTypes.ApConnectionTypeId).ToList();
         }
 
         public static IReadOnlyList<ConnectorData> GetApOutConnectors(
             this EngineeringComponentData engineeringComponentData) {
             return engineeringComponentData?.Connectors
-                ?.Where(x => x.Role == ConnectorRole.OutConnector && x.ConnectionType == ConnectionTypes.ApConnectionTypeId)
+                ?.Where(x => x.Role == ConnectorRole.Out && x.ConnectionType == ConnectionTypes.ApConnectionTypeId)
                 .ToList();
         }
 
@@ -413,12 +413,12 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions {
                 // read address from any connector
                 var anyConnector = engineeringComponent.Connectors.Items
                     .Where(x => x.ConnectionType == ConnectionTypes.ApConnectionTypeId).ToList();
-                var inConnectors = anyConnector.Where(x => x.Role == ConnectorRole.InConnector).ToList();
+                var inConnectors = anyConnector.Where(x => x.Role == ConnectorRole.In).ToList();
                 if (inConnectors.Any()) {
                     connectors.AddRange(inConnectors);
                 }
                 else {
-                    connectors.AddRange(anyConnector.Where(x => x.Role == ConnectorRole.OutConnector));
+                    connectors.AddRange(anyConnector.Where(x => x.Role == ConnectorRole.Out));
                 }
             }
 
@@ -447,12 +447,12 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions {
                 var anyConnector = engineeringComponentData.Connectors
                     .Where(x => x.ConnectionType == ConnectionTypes.ApConnectionTypeId)
                     .ToList();
-                var inConnectors = anyConnector.Where(x => x.Role == ConnectorRole.InConnector).ToList();
+                var inConnectors = anyConnector.Where(x => x.Role == ConnectorRole.In).ToList();
                 if (inConnectors.Any()) {
                     connectors.AddRange(inConnectors);
                 }
                 else {
-                    connectors.AddRange(anyConnector.Where(x => x.Role == ConnectorRole.OutConnector));
+                    connectors.AddRange(anyConnector.Where(x => x.Role == ConnectorRole.Out));
                 }
             }
 

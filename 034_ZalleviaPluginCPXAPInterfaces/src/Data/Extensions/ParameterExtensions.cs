@@ -1,12 +1,9 @@
-using Zallevia.Commissioning.DataModel.Interfaces.ParameterDescriptions;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Common.Contract.Log;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresses;
-using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.ComponentDescription.AdditionalDefinitions;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.ConstantDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.UnionDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterDefinition;
@@ -20,7 +17,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.ContainerDefinition;
 using Zallevia.Commissioning.DataModel.Interfaces;
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions

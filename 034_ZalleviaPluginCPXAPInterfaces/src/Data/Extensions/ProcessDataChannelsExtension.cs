@@ -1,5 +1,4 @@
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresses;
-using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.ComponentDescription;
 using System.Collections.Generic;
 using System.Linq;
 

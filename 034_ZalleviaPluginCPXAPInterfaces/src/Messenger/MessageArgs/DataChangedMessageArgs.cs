@@ -1,5 +1,4 @@
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.Common.Interfaces.Messenger.MessageData;
 
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Messenger.MessageArgs

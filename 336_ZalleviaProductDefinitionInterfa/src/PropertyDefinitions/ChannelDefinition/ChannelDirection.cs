@@ -18,6 +18,11 @@ namespace Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ChannelDefin
         /// <summary>
         ///     Supports both transmission directions.
         /// </summary>
-        InOut
+        InOut,
+
+        /// <summary>
+        ///     Diagnosis channels (the CPX-AP export counts them apart); the device descriptions read here define none.
+        /// </summary>
+        Diag
     }
 }

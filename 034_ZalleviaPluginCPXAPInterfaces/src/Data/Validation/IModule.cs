@@ -1,0 +1,22 @@
+namespace Zallevia.Plugin.UI.Controls.Interfaces
+{
+    // Declared nowhere in the checkout; written from its users: the terminal validator (036) and the messages (034) take the
+    // terminal's modules as IModule, the terminal controls (045) implement it. It lives in this assembly, under the namespace
+    // the code names, because the UI controls (045) reference these interfaces.
+    public interface IModule
+    {
+        string OrderCode { get; }
+
+        /// <summary>The slot-in module plugged into this one, or null.</summary>
+        IModule SlotIn { get; }
+
+        bool IsSlotIn { get; }
+    }
+
+    /// <summary>How a terminal change is validated: a move or replace of the modules, or an added module.</summary>
+    public enum TerminalConfigurationChangeMode
+    {
+        Normal,
+        Add
+    }
+}
