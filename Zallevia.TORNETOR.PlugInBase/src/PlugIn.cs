@@ -5,7 +5,10 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 
 namespace Zallevia.TORNETOR
 {
@@ -72,8 +75,18 @@ namespace Zallevia.TORNETOR.PlugInBase
             get { return DataManager.GlobalVariables.UndoManager; }
         }
 
-        /// <summary>The name of the device (the instance in the host's project).</summary>
-        public string PluginName { get; set; }
+        private string pluginName;
+
+        /// <summary>The name of the device (the instance in the host's project); also the variable System.DeviceInstanceName.</summary>
+        public string PluginName
+        {
+            get { return pluginName; }
+            set
+            {
+                pluginName = value;
+                SetSystemVariable("DeviceInstanceName", value);
+            }
+        }
 
         /// <summary>The folder of the device's files in the host's project; DevicePathChanged tells of a change.</summary>
         public string DevicePath
@@ -82,13 +95,28 @@ namespace Zallevia.TORNETOR.PlugInBase
             set
             {
                 if (value == devicePath) return;
+                EventHandler before = BeforeDevicePathChanged;
+                if (before != null) before(this, EventArgs.Empty);
                 devicePath = value;
+                SetSystemVariable("DevicePath", value);
                 EventHandler handler = DevicePathChanged;
                 if (handler != null) handler(this, EventArgs.Empty);
             }
         }
 
+        /// <summary>The device folder is about to change (the device's files still lie in the old one).</summary>
+        public event EventHandler BeforeDevicePathChanged;
+
         public event EventHandler DevicePathChanged;
+
+        /// <summary>Writes a value of the host's system variables (System.DevicePath, System.DeviceInstanceName), if the plug-in has them.</summary>
+        private void SetSystemVariable(string name, string value)
+        {
+            var system = DataManager != null && DataManager.GlobalVariables != null ? DataManager.GlobalVariables.TryGetVariable("System") as SystemVars : null;
+            if (system == null) return;
+            SimpleVar variable = name == "DevicePath" ? system.DevicePath : system.DeviceInstanceName;
+            variable.SetValue(value ?? string.Empty, "string");
+        }
 
         /// <summary>The full name of the device family (e.g. "Zallevia.TORNETOR.PlugInImplementation.CMMOBase").</summary>
         public string DeviceFamilyName { get; private set; }
@@ -214,6 +242,11 @@ namespace Zallevia.TORNETOR.PlugInBase
                 manager.Attach(this);
             }
             DataManager.Initialize();
+            // the plug-in's own managers are services of its service provider (its pages and managers ask for them by type)
+            foreach (ManagerBase manager in CustomManagers)
+            {
+                if (manager != null) DataManager.SetService(manager.GetType(), manager);
+            }
             foreach (ManagerBase manager in Managers())
             {
                 manager.Initialize();
@@ -276,6 +309,21 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         protected virtual void AfterExitPlugIn()
         {
+        }
+
+        /// <summary>Adds a line of one of the host's message kinds to the host's output window.</summary>
+        public void AddItemToOutputWindow(COutputWindowMessage.eMessageType type, string message)
+        {
+            OutputMessageType outputType;
+            switch (type)
+            {
+                case COutputWindowMessage.eMessageType.Warning: outputType = OutputMessageType.Entry_Warning; break;
+                case COutputWindowMessage.eMessageType.Error: outputType = OutputMessageType.Entry_Error; break;
+                case COutputWindowMessage.eMessageType.Fatal: outputType = OutputMessageType.Entry_Fatal; break;
+                default: outputType = OutputMessageType.Entry_Info; break;
+            }
+            EventHandler<OutputMessageEventArgs> handler = OutputMessage;
+            if (handler != null) handler(this, new OutputMessageEventArgs(outputType, message));
         }
 
         /// <summary>Writes an information line to the host's output window.</summary>

@@ -105,20 +105,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
     /// <summary>The title and icon above a wizard page.</summary>
     public class WizardBanner : Zallevia.EditorSDK.Forms.Panel
     {
-        private readonly System.Windows.Forms.Label subtitle = new System.Windows.Forms.Label { Dock = DockStyle.Bottom, Height = 16 };
-        private string subtitleKey;
-
-        /// <summary>The line below the title (a translation key).</summary>
-        public string SubtitleTranslationKey
-        {
-            get { return subtitleKey; }
-            set { subtitleKey = value; UpdateTitle(provider); }
-        }
-
         private readonly PictureBox picture = new PictureBox { Dock = DockStyle.Right, Width = 40, SizeMode = PictureBoxSizeMode.CenterImage };
         private readonly System.Windows.Forms.Label title = new System.Windows.Forms.Label { Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold) };
+        private readonly System.Windows.Forms.Label subtitle = new System.Windows.Forms.Label { Dock = DockStyle.Bottom, Height = 18 };
         private Icon icon;
         private string titleKey;
+        private string subtitleKey;
+        private IEditorServiceProvider provider;
 
         public WizardBanner()
         {
@@ -142,14 +135,19 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
             set { titleKey = value; UpdateTitle(provider); }
         }
 
+        /// <summary>The line below the title (a translation key).</summary>
+        public string SubtitleTranslationKey
+        {
+            get { return subtitleKey; }
+            set { subtitleKey = value; UpdateTitle(provider); }
+        }
+
         /// <summary>Whether a long title wraps (else it is cut with an ellipsis).</summary>
         public bool TextWrap
         {
             get { return !title.AutoEllipsis; }
             set { title.AutoEllipsis = !value; }
         }
-
-        private IEditorServiceProvider provider;
 
         internal void UpdateTitle(IEditorServiceProvider provider)
         {

@@ -210,7 +210,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             Fill,
             ExpandToFit,
             /// <summary>The size set stays; rows are not deleted (the CMAX plug-in's name).</summary>
-            DisableDelete
+            DisableDelete,
+            /// <summary>The size set stays; the columns keep their widths (the CMXR plug-in's names).</summary>
+            Standard,
+            DoNotAutosizeFixedSize,
+            /// <summary>The size set stays; the columns share the table's width in proportion to their widths (the CMXR plug-in's names).</summary>
+            Proportional,
+            Container,
+            /// <summary>The size set stays; the last column takes the width that is left (the CMXR plug-in's names).</summary>
+            AutoSize,
+            Auto,
+            Adjust
         }
 
         private readonly ContextMenuStrip rowMenu = new ContextMenuStrip();
@@ -351,10 +361,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             return rowsHeight;
         }
 
-        /// <summary>Takes the size SizeMode gives in the parent.</summary>
+        /// <summary>Takes the size SizeMode gives in the parent, then fits the columns to the width as SizeMode says.</summary>
         public virtual void OnUpdateSize()
         {
-            if (Parent == null) return;
+            if (Parent != null) SizeInParent();
+            FitColumns();
+        }
+
+        private void SizeInParent()
+        {
             int width = Math.Max(0, Parent.ClientSize.Width - Left - DistanceBorderRight);
             int height = Math.Max(0, Parent.ClientSize.Height - Top - DistanceBorderBottom);
             switch (sizeMode)
@@ -384,6 +399,26 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
                 case SizeModeType.VisibleRows:
                     Height = Math.Min(RowsHeight(), height);
                     break;
+            }
+        }
+
+        /// <summary>Fits the columns to the table's width: shared in proportion (Proportional, Container, Fill) or the rest to the last column (AutoSize, Auto, Adjust).</summary>
+        private void FitColumns()
+        {
+            bool proportional = sizeMode == SizeModeType.Proportional || sizeMode == SizeModeType.Container || sizeMode == SizeModeType.Fill;
+            bool lastColumn = sizeMode == SizeModeType.AutoSize || sizeMode == SizeModeType.Auto || sizeMode == SizeModeType.Adjust;
+            if (ColumnsCount == 0 || (!proportional && !lastColumn)) return;
+            int available = ClientSize.Width - 2 - DistanceBorderRight;
+            int used = ColumnsWidth() - 2;
+            if (used <= 0) return;
+            if (proportional)
+            {
+                for (int c = 0; c < ColumnsCount; c++) Columns[c].Width = Math.Max(10, Columns[c].Width * available / used);
+            }
+            else
+            {
+                int last = ColumnsCount - 1;
+                Columns[last].Width = Math.Max(10, Columns[last].Width + available - used);
             }
         }
     }
@@ -447,6 +482,42 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         {
             base.InitSP();
             if (DangerousNameTranslationKey != null) label.Text = ServiceProvider.TransTable.Translate(DangerousNameTranslationKey);
+        }
+    }
+
+    /// <summary>The edge of its area an etched line is drawn at.</summary>
+    public enum EtchEdge
+    {
+        Top,
+        Bottom
+    }
+
+    /// <summary>A sunken line separating the parts of a dialog.</summary>
+    public class EtchedLine : Control
+    {
+        private EtchEdge edge = EtchEdge.Top;
+
+        public EtchedLine()
+        {
+            Height = 2;
+            TabStop = false;
+        }
+
+        public EtchEdge Edge
+        {
+            get { return edge; }
+            set
+            {
+                edge = value;
+                Invalidate();
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int y = edge == EtchEdge.Top ? 0 : Height - 2;
+            ControlPaint.DrawBorder3D(e.Graphics, new System.Drawing.Rectangle(0, y, Width, 2), Border3DStyle.Etched, Border3DSide.Top);
         }
     }
 
