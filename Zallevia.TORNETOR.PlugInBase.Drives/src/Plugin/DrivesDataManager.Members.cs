@@ -37,10 +37,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return FirmwareHeaderTemplate;
         }
 
-        /// <summary>Whether the plug-in's communication is online.</summary>
+        /// <summary>Whether the plug-in's communication is online (as its comm manager tells: IsOnline, which a plug-in may override).</summary>
         public bool Online
         {
-            get { return Plugin != null && Plugin.CommManager != null && Plugin.CommManager.Online; }
+            get { return Plugin != null && Plugin.CommManager != null && Plugin.CommManager.IsOnline(); }
         }
 
         /// <summary>The format the project data is stored in.</summary>
