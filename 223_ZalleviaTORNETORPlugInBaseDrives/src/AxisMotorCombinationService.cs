@@ -18,6 +18,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
     {
         PreliminaryControl,
         FieldWeakening,
-        Normal
+        Normal,
+
+        // The positioning plug-ins name the normal operation so.
+        PositioningMode = Normal
     }
 }

@@ -72,6 +72,20 @@ namespace Zallevia.TORNETOR.PlugInBase
             return methods.Remove(name);
         }
 
+        /// <summary>Adds, under the name, a method that runs the named methods one after another (as one method).</summary>
+        public void Merge(string name, string[] methodNames)
+        {
+            var parts = new List<GenericCommunicationMethod>();
+            foreach (string methodName in methodNames)
+            {
+                var method = this[methodName] as GenericCommunicationMethod;
+                if (method == null) throw new ArgumentException("No channel file method '" + methodName + "'", "methodNames");
+                parts.Add(method);
+            }
+            if (parts.Count == 0) throw new ArgumentException("No methods to merge", "methodNames");
+            Add(name, parts[0].Merge(name, parts.GetRange(1, parts.Count - 1)));
+        }
+
         public CommunicationMethod[] ToArray()
         {
             return methods.Values.ToArray();

@@ -5,7 +5,10 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 
 namespace Zallevia.TORNETOR.PlugInBase
 {
@@ -260,6 +263,27 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         protected virtual void AfterExitPlugIn()
         {
+        }
+
+        /// <summary>Adds a line of one of the host's message kinds to the host's output window.</summary>
+        public void AddItemToOutputWindow(COutputWindowMessage.eMessageType type, string message)
+        {
+            OutputMessageType outputType;
+            switch (type)
+            {
+                case COutputWindowMessage.eMessageType.Warning: outputType = OutputMessageType.Entry_Warning; break;
+                case COutputWindowMessage.eMessageType.Error: outputType = OutputMessageType.Entry_Error; break;
+                case COutputWindowMessage.eMessageType.Fatal: outputType = OutputMessageType.Entry_Fatal; break;
+                default: outputType = OutputMessageType.Entry_Info; break;
+            }
+            EventHandler<OutputMessageEventArgs> handler = OutputMessage;
+            if (handler != null) handler(this, new OutputMessageEventArgs(outputType, message));
+        }
+
+        /// <summary>Writes an information line to the host's output window.</summary>
+        public void WriteToOutputWindow(string message)
+        {
+            WriteToOutputWindow(OutputMessageType.Info, message);
         }
 
         public virtual void WriteToOutputWindow(OutputMessageType type, string message)

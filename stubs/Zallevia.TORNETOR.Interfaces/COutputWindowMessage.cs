@@ -11,6 +11,7 @@ namespace Zallevia.TORNETOR.Interfaces.PlugInInterface
             Info,
             Warning,
             Error,
+            Fatal,
             mtINFO = Info,
             mtWARNING = Warning,
             mtERROR = Error

@@ -23,6 +23,39 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
             P_Method = method;
             P_RuleSet = ruleSet;
             P_RootSequence = new CommunicationSequence(method, globals, addresses, calcFactory);
+            this.globals = globals;
+            this.addresses = addresses;
+            this.calcFactory = calcFactory;
+        }
+
+        private readonly VariableCollection globals;
+        private readonly ICommunicationObjects addresses;
+        private readonly CalculatorFactory calcFactory;
+
+        /// <summary>
+        /// A method of this method's class, rule set and variables, named id, that runs this method's items followed by
+        /// the items of the others.
+        /// </summary>
+        public GenericCommunicationMethod Merge(string id, System.Collections.Generic.IEnumerable<GenericCommunicationMethod> others)
+        {
+            var items = new System.Collections.Generic.List<InternalCommunicationItem>(P_Method.Items1 ?? new InternalCommunicationItem[0]);
+            foreach (GenericCommunicationMethod other in others)
+            {
+                items.AddRange(other.P_Method.Items1 ?? new InternalCommunicationItem[0]);
+            }
+            var merged = new InternalCommunicationMethod
+            {
+                Id = id,
+                MethodClass = P_Method.MethodClass,
+                RuleSet = P_Method.RuleSet,
+                SendEndSign = P_Method.SendEndSign,
+                RecvEndSign = P_Method.RecvEndSign,
+                SentTimeout = P_Method.SentTimeout,
+                ReceivedTimeout = P_Method.ReceivedTimeout,
+                StreamReceiveTimeout = P_Method.StreamReceiveTimeout,
+                Items1 = items.ToArray()
+            };
+            return CommunicationChannelFile.CreateMethod(merged, globals, addresses, calcFactory);
         }
 
         /// <summary>Name of the method in the channel file.</summary>

@@ -220,7 +220,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         Downloadable = 8,
         MonitorRead = 16,
         MonitorFreeze = 32,
-        ViewAlways = 64
+        ViewAlways = 64,
+
+        /// <summary>Download once the device is connected (a value the device has to take from the plug-in).</summary>
+        DownloadAndWaitUntilConnected = Download | 128
     }
 
     /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>

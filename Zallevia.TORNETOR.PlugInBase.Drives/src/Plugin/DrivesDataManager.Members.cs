@@ -34,6 +34,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return FirmwareHeaderTemplate;
         }
 
+        /// <summary>The FHPP objects of the device for the FHPP+ editor; null where the device has no FHPP.</summary>
+        public virtual FHPPPlusEditor.Interfaces.IFHPPObjectList LoadFhppObjectList()
+        {
+            return null;
+        }
+
         /// <summary>Whether the plug-in's communication is online.</summary>
         public bool Online
         {

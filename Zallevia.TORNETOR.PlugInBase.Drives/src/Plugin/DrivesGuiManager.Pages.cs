@@ -77,7 +77,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
 
         /// <summary>As AddTreeNode; the page is created at once, the node shown or hidden.</summary>
         protected DrivesTreeNode AddTreeNode(DrivesTreeNode parent, string name, string image, Type pageType, bool createPage,
-                                             bool visible, bool errorMarked, DrivesMainPageConfiguration pageConfiguration)
+                                             bool visible, bool errorMarked = false,
+                                             DrivesMainPageConfiguration pageConfiguration = null)
         {
             DrivesTreeNode node = AddTreeNode(parent, name, image, pageType, pageConfiguration);
             if (createPage) GetPage(node);

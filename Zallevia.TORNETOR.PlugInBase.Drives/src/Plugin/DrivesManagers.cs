@@ -366,6 +366,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual bool ShowTornetorInterfaceNextToOnlineOfflineButton { get { return false; } }
         protected virtual bool UseNewInterfaceSettingsDialog { get { return false; } }
 
+        /// <summary>Whether the host's standard menu commands (and those of the developer mode) are put into the plug-in's menu.</summary>
+        protected bool InsertMenuCommands { get; set; } = true;
+        protected bool InsertDeveloperMenuCommands { get; set; } = true;
+
 
         protected virtual string GetInterfaceInformation()
         {

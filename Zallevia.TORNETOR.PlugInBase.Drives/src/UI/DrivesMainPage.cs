@@ -61,8 +61,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         {
         }
 
+        /// <summary>Whether the page has variables to copy now.</summary>
+        public virtual bool IsCopyPossible()
+        {
+            CopyPasteVariable[] variables = GetCopyVariables();
+            return variables != null && variables.Length > 0;
+        }
+
         /// <summary>Whether the copied variables fit this page: the same variables the page copies, all known to the plug-in.</summary>
-        protected virtual bool IsPastePossible(CopyPasteVariable[] pastedVariables)
+        public virtual bool IsPastePossible(CopyPasteVariable[] pastedVariables)
         {
             CopyPasteVariable[] own = GetCopyVariables();
             if (pastedVariables == null || own == null || pastedVariables.Length != own.Length || ServiceProvider == null) return false;
