@@ -23,6 +23,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem configurationPanelNoConfiguration;
         private TranslationItem configurationPanelNoPortalConfiguration;
         private TranslationItem controllerTypeLabel;
+        private TranslationItem deviceTypeCmmoSt;
+        private TranslationItem deviceTypeEmca;
+        private TranslationItem deviceTypeExcm;
+        private TranslationItem deviceTypeUnknown;
         private TranslationItem dialogAskUserDialogResetDataApplicationData;
         private TranslationItem dialogAskUserDialogResetDataAsymmetricRampGenerator;
         private TranslationItem dialogAskUserDialogResetDataAutomaticHoming;
@@ -214,6 +218,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem dialogEnableTornetorControlRestoreFactorySettings;
         private TranslationItem dialogErrorMessagesAcknowledgeError;
         private TranslationItem dialogErrorMessagesErrorNotAcknowlegeable;
+        private TranslationItem dialogErrorMessagesExportDeviceData;
+        private TranslationItem dialogErrorMessagesExportDeviceDataEmptyProject;
+        private TranslationItem dialogErrorMessagesExportDeviceDataInvalidData;
         private TranslationItem dialogErrorMessagesRestartController;
         private TranslationItem dialogErrorMessagesRestoreFactorySettings;
         private TranslationItem dialogErrorMessagesStartHoming;
@@ -246,6 +253,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem dialogFirmwareFirmwareVersionCurrent;
         private TranslationItem dialogFirmwareFirmwareVersionNew;
         private TranslationItem dialogFirmwareLoadText;
+        private TranslationItem dialogFirmwareOutdatedMessage;
+        private TranslationItem dialogFirmwareOutdatedTitle;
         private TranslationItem dialogFirmwareReadFileErrorCaption;
         private TranslationItem dialogFirmwareReadFileErrorFirmwareNotValid;
         private TranslationItem dialogFirmwareReadFileErrorHardwareCompatibility;
@@ -286,6 +295,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem dialogRecordDefaultsDialogReset;
         private TranslationItem dialogRecordDefaultsDialogTitle;
         private TranslationItem dialogRecordDefaultsDialogVelocity;
+        private TranslationItem dialogResetFaultText;
+        private TranslationItem dialogResetFaultTitle;
         private TranslationItem dialogRestartControllerNotOnline;
         private TranslationItem dialogRestartControllerNotPossibleInPassiveConnectionStatus;
         private TranslationItem dialogRestartControllerQuestion;
@@ -505,9 +516,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem menuCommandLogout;
         private TranslationItem menuCommandNetworkSettings;
         private TranslationItem menuCommandOnline;
+        private TranslationItem messageDialogWrongDevice;
         private TranslationItem messageDialogWrongDeviceName;
         private TranslationItem messageDialogWrongDeviceNameTitle;
+        private TranslationItem messageDialogWrongDeviceTitle;
         private TranslationItem motionCompleteLed;
+        private TranslationItem onlinePageDiagnosis;
         private TranslationItem onlinePageDiagnosisAdditionalInfo;
         private TranslationItem onlinePageDiagnosisCounter;
         private TranslationItem onlinePageDiagnosisDelete;
@@ -528,6 +542,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem onlinePageHomingLabelTarget;
         private TranslationItem onlinePageHomingStartHoming;
         private TranslationItem onlinePageHomingToolTipStartHoming;
+        private TranslationItem onlinePageManualMove;
         private TranslationItem onlinePageManualMoveAxisXLabel;
         private TranslationItem onlinePageManualMoveAxisYLabel;
         private TranslationItem onlinePageManualMoveButtonTeachInactive;
@@ -545,6 +560,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem onlinePageManualMoveToolTipSingeStepRightX;
         private TranslationItem onlinePageManualMoveToolTipSingeStepRightY;
         private TranslationItem onlinePageManualMoveVelocity;
+        private TranslationItem onlinePageOperate;
         private TranslationItem onlinePageOperateAdditionalStates;
         private TranslationItem onlinePageOperateAdditionalStatesExternStop;
         private TranslationItem onlinePageOperateAdditionalStatesHomingSwitch;
@@ -577,6 +593,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem onlinePageOperateDynamicDataTargetPositionY;
         private TranslationItem onlinePageOperateDynamicDataTargetVelocityM1;
         private TranslationItem onlinePageOperateDynamicDataTargetVelocityM2;
+        private TranslationItem onlinePageOptimize;
         private TranslationItem onlinePageOptimizeCurrentControl;
         private TranslationItem onlinePageOptimizeCurrentControlGain;
         private TranslationItem onlinePageOptimizeCurrentControlTimeConstant;
@@ -587,8 +604,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem onlinePageOptimizeVelocityControlActualVelocityFilter;
         private TranslationItem onlinePageOptimizeVelocityControlGain;
         private TranslationItem onlinePageOptimizeVelocityControlTimeConstant;
+        private TranslationItem onlinePagePermanentTrace;
         private TranslationItem onlinePagePermanentTraceI2TLevelM1;
         private TranslationItem onlinePagePermanentTraceI2TLevelM2;
+        private TranslationItem onlinePageTerminal;
         private TranslationItem onlinePageTerminalButtonRead;
         private TranslationItem onlinePageTerminalButtonWrite;
         private TranslationItem onlinePageTerminalGroupBoxTerminal;
@@ -597,6 +616,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem onlinePageTerminalLabelObject;
         private TranslationItem onlinePageTerminalLabelSubIndex;
         private TranslationItem onlinePageToLED;
+        private TranslationItem outputWindowsWrongDevice;
         private TranslationItem parameterPageAxis;
         private TranslationItem parameterPageAxisLimitsAcceleration;
         private TranslationItem parameterPageAxisLimitsCommonRestrictions;
@@ -607,6 +627,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageAxisOptions;
         private TranslationItem parameterPageAxisOptionsInput1;
         private TranslationItem parameterPageAxisOptionsInput2;
+        private TranslationItem parameterPageConfiguration;
+        private TranslationItem parameterPageConfigurationGroupboxMechanics;
+        private TranslationItem parameterPageConfigurationLabelFamily;
+        private TranslationItem parameterPageConfigurationLabelFamilyName;
+        private TranslationItem parameterPageConfigurationLabelVariantBrakeAvailable;
+        private TranslationItem parameterPageConfigurationLabelVariantMotorPosition;
+        private TranslationItem parameterPageConfigurationLabelWorkspaceX;
+        private TranslationItem parameterPageConfigurationLabelWorkspaceY;
+        private TranslationItem parameterPageConfigurationMotorPositionBottom;
+        private TranslationItem parameterPageConfigurationMotorPositionTop;
+        private TranslationItem parameterPageConfigurationMotorWithBrake;
+        private TranslationItem parameterPageConfigurationMotorWithoutBrake;
+        private TranslationItem parameterPageConfigurationSetSizeHint;
+        private TranslationItem parameterPageConfigurationSize;
+        private TranslationItem parameterPageControlInterface;
+        private TranslationItem parameterPageControlInterfaceGroupbox;
         private TranslationItem parameterPageController;
         private TranslationItem parameterPageControllerControllerInfo;
         private TranslationItem parameterPageControllerFirmwareVersion;
@@ -683,6 +719,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageErrorManagementTableHeaderOutputStageOn;
         private TranslationItem parameterPageErrorManagementTableHeaderReactionOnError;
         private TranslationItem parameterPageErrorManagementTableHeaderWarning;
+        private TranslationItem parameterPageFieldbusOperationParametersBaudrate;
+        private TranslationItem parameterPageFieldbusOperationParametersCanID;
+        private TranslationItem parameterPageFieldbusOperationParametersParameter;
+        private TranslationItem parameterPageFieldbusOperationParametersProfile;
         private TranslationItem parameterPageHoming;
         private TranslationItem parameterPageHomingAutomaticHoming;
         private TranslationItem parameterPageHomingAxisSwitchPositionControlGroupBoxAxisSwitchPosition;
@@ -712,11 +752,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageJogModeParameter;
         private TranslationItem parameterPageJogModeSlowMovingTime;
         private TranslationItem parameterPageMeasurements;
+        private TranslationItem parameterPageMeasurementsAxisX;
+        private TranslationItem parameterPageMeasurementsAxisY;
         private TranslationItem parameterPageMeasurementsAxisZeroPoint;
+        private TranslationItem parameterPageMeasurementsCoordinateSystem;
         private TranslationItem parameterPageMeasurementsExternalGear;
         private TranslationItem parameterPageMeasurementsFeedConstant;
         private TranslationItem parameterPageMeasurementsFeedConstantMeasured;
+        private TranslationItem parameterPageMeasurementsFeedConstantMotor1;
+        private TranslationItem parameterPageMeasurementsFeedConstantNominal;
         private TranslationItem parameterPageMeasurementsInternalGear;
+        private TranslationItem parameterPageMeasurementsLabelAxisZeroPoint;
+        private TranslationItem parameterPageMeasurementsMotor1;
+        private TranslationItem parameterPageMeasurementsMotor2;
         private TranslationItem parameterPageMeasurementsPositionRange;
         private TranslationItem parameterPageMeasurementsProjectZeroPoint;
         private TranslationItem parameterPageMeasurementsSWLimitNegative;
@@ -724,6 +772,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageMeasurementsSWLimitsDisable;
         private TranslationItem parameterPageMeasurementsUsableStroke;
         private TranslationItem parameterPageMeasurementsWorkingStroke;
+        private TranslationItem parameterPageMeasurementsZeroPointsEndPositions;
         private TranslationItem parameterPageMotorData;
         private TranslationItem parameterPageMotorDataBrakeControlBrakeTiming;
         private TranslationItem parameterPageMotorDataBrakeControlLockDelay;
@@ -781,6 +830,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageSetpointDataDirectModeVelocity;
         private TranslationItem parameterPageSetpointDataQuickStop;
         private TranslationItem parameterPageSetpointDataStopDecelerations;
+        private TranslationItem parameterPageTrace;
+        private TranslationItem parameterPageTraceConfiguration;
         private TranslationItem parameterPageTraceConfigurationData;
         private TranslationItem parameterPageTraceConfigurationDisplayMode;
         private TranslationItem parameterPageTraceConfigurationDisplayModeNewPage;
@@ -800,6 +851,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageTraceConfigurationTriggerThreshold;
         private TranslationItem parameterPageTraceConfigurationType;
         private TranslationItem planarSurfaceGantryTypeLabel;
+        private TranslationItem pluginName;
         private TranslationItem printActive;
         private TranslationItem printInactive;
         private TranslationItem printNo;
@@ -1107,6 +1159,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem ControllerTypeLabel
         {
             get { return controllerTypeLabel; }
+        }
+
+        public TranslationItem DeviceTypeCmmoSt
+        {
+            get { return deviceTypeCmmoSt; }
+        }
+
+        public TranslationItem DeviceTypeEmca
+        {
+            get { return deviceTypeEmca; }
+        }
+
+        public TranslationItem DeviceTypeExcm
+        {
+            get { return deviceTypeExcm; }
+        }
+
+        public TranslationItem DeviceTypeUnknown
+        {
+            get { return deviceTypeUnknown; }
         }
 
         public TranslationItem DialogAskUserDialogResetDataApplicationData
@@ -2064,6 +2136,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return dialogErrorMessagesErrorNotAcknowlegeable; }
         }
 
+        public TranslationItem DialogErrorMessagesExportDeviceData
+        {
+            get { return dialogErrorMessagesExportDeviceData; }
+        }
+
+        public TranslationItem DialogErrorMessagesExportDeviceDataEmptyProject
+        {
+            get { return dialogErrorMessagesExportDeviceDataEmptyProject; }
+        }
+
+        public TranslationItem DialogErrorMessagesExportDeviceDataInvalidData
+        {
+            get { return dialogErrorMessagesExportDeviceDataInvalidData; }
+        }
+
         public TranslationItem DialogErrorMessagesRestartController
         {
             get { return dialogErrorMessagesRestartController; }
@@ -2222,6 +2309,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem DialogFirmwareLoadText
         {
             get { return dialogFirmwareLoadText; }
+        }
+
+        public TranslationItem DialogFirmwareOutdatedMessage
+        {
+            get { return dialogFirmwareOutdatedMessage; }
+        }
+
+        public TranslationItem DialogFirmwareOutdatedTitle
+        {
+            get { return dialogFirmwareOutdatedTitle; }
         }
 
         public TranslationItem DialogFirmwareReadFileErrorCaption
@@ -2422,6 +2519,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem DialogRecordDefaultsDialogVelocity
         {
             get { return dialogRecordDefaultsDialogVelocity; }
+        }
+
+        public TranslationItem DialogResetFaultText
+        {
+            get { return dialogResetFaultText; }
+        }
+
+        public TranslationItem DialogResetFaultTitle
+        {
+            get { return dialogResetFaultTitle; }
         }
 
         public TranslationItem DialogRestartControllerNotOnline
@@ -2849,6 +2956,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return menuCommandOnline; }
         }
 
+        public TranslationItem MessageDialogWrongDevice
+        {
+            get { return messageDialogWrongDevice; }
+        }
+
         public TranslationItem MessageDialogWrongDeviceName
         {
             get { return messageDialogWrongDeviceName; }
@@ -2859,9 +2971,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return messageDialogWrongDeviceNameTitle; }
         }
 
+        public TranslationItem MessageDialogWrongDeviceTitle
+        {
+            get { return messageDialogWrongDeviceTitle; }
+        }
+
         public TranslationItem MotionCompleteLed
         {
             get { return motionCompleteLed; }
+        }
+
+        public TranslationItem OnlinePageDiagnosis
+        {
+            get { return onlinePageDiagnosis; }
         }
 
         public TranslationItem OnlinePageDiagnosisAdditionalInfo
@@ -2964,6 +3086,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return onlinePageHomingToolTipStartHoming; }
         }
 
+        public TranslationItem OnlinePageManualMove
+        {
+            get { return onlinePageManualMove; }
+        }
+
         public TranslationItem OnlinePageManualMoveAxisXLabel
         {
             get { return onlinePageManualMoveAxisXLabel; }
@@ -3047,6 +3174,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem OnlinePageManualMoveVelocity
         {
             get { return onlinePageManualMoveVelocity; }
+        }
+
+        public TranslationItem OnlinePageOperate
+        {
+            get { return onlinePageOperate; }
         }
 
         public TranslationItem OnlinePageOperateAdditionalStates
@@ -3209,6 +3341,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return onlinePageOperateDynamicDataTargetVelocityM2; }
         }
 
+        public TranslationItem OnlinePageOptimize
+        {
+            get { return onlinePageOptimize; }
+        }
+
         public TranslationItem OnlinePageOptimizeCurrentControl
         {
             get { return onlinePageOptimizeCurrentControl; }
@@ -3259,6 +3396,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return onlinePageOptimizeVelocityControlTimeConstant; }
         }
 
+        public TranslationItem OnlinePagePermanentTrace
+        {
+            get { return onlinePagePermanentTrace; }
+        }
+
         public TranslationItem OnlinePagePermanentTraceI2TLevelM1
         {
             get { return onlinePagePermanentTraceI2TLevelM1; }
@@ -3267,6 +3409,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem OnlinePagePermanentTraceI2TLevelM2
         {
             get { return onlinePagePermanentTraceI2TLevelM2; }
+        }
+
+        public TranslationItem OnlinePageTerminal
+        {
+            get { return onlinePageTerminal; }
         }
 
         public TranslationItem OnlinePageTerminalButtonRead
@@ -3307,6 +3454,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem OnlinePageToLED
         {
             get { return onlinePageToLED; }
+        }
+
+        public TranslationItem OutputWindowsWrongDevice
+        {
+            get { return outputWindowsWrongDevice; }
         }
 
         public TranslationItem ParameterPageAxis
@@ -3357,6 +3509,86 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem ParameterPageAxisOptionsInput2
         {
             get { return parameterPageAxisOptionsInput2; }
+        }
+
+        public TranslationItem ParameterPageConfiguration
+        {
+            get { return parameterPageConfiguration; }
+        }
+
+        public TranslationItem ParameterPageConfigurationGroupboxMechanics
+        {
+            get { return parameterPageConfigurationGroupboxMechanics; }
+        }
+
+        public TranslationItem ParameterPageConfigurationLabelFamily
+        {
+            get { return parameterPageConfigurationLabelFamily; }
+        }
+
+        public TranslationItem ParameterPageConfigurationLabelFamilyName
+        {
+            get { return parameterPageConfigurationLabelFamilyName; }
+        }
+
+        public TranslationItem ParameterPageConfigurationLabelVariantBrakeAvailable
+        {
+            get { return parameterPageConfigurationLabelVariantBrakeAvailable; }
+        }
+
+        public TranslationItem ParameterPageConfigurationLabelVariantMotorPosition
+        {
+            get { return parameterPageConfigurationLabelVariantMotorPosition; }
+        }
+
+        public TranslationItem ParameterPageConfigurationLabelWorkspaceX
+        {
+            get { return parameterPageConfigurationLabelWorkspaceX; }
+        }
+
+        public TranslationItem ParameterPageConfigurationLabelWorkspaceY
+        {
+            get { return parameterPageConfigurationLabelWorkspaceY; }
+        }
+
+        public TranslationItem ParameterPageConfigurationMotorPositionBottom
+        {
+            get { return parameterPageConfigurationMotorPositionBottom; }
+        }
+
+        public TranslationItem ParameterPageConfigurationMotorPositionTop
+        {
+            get { return parameterPageConfigurationMotorPositionTop; }
+        }
+
+        public TranslationItem ParameterPageConfigurationMotorWithBrake
+        {
+            get { return parameterPageConfigurationMotorWithBrake; }
+        }
+
+        public TranslationItem ParameterPageConfigurationMotorWithoutBrake
+        {
+            get { return parameterPageConfigurationMotorWithoutBrake; }
+        }
+
+        public TranslationItem ParameterPageConfigurationSetSizeHint
+        {
+            get { return parameterPageConfigurationSetSizeHint; }
+        }
+
+        public TranslationItem ParameterPageConfigurationSize
+        {
+            get { return parameterPageConfigurationSize; }
+        }
+
+        public TranslationItem ParameterPageControlInterface
+        {
+            get { return parameterPageControlInterface; }
+        }
+
+        public TranslationItem ParameterPageControlInterfaceGroupbox
+        {
+            get { return parameterPageControlInterfaceGroupbox; }
         }
 
         public TranslationItem ParameterPageController
@@ -3739,6 +3971,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageErrorManagementTableHeaderWarning; }
         }
 
+        public TranslationItem ParameterPageFieldbusOperationParametersBaudrate
+        {
+            get { return parameterPageFieldbusOperationParametersBaudrate; }
+        }
+
+        public TranslationItem ParameterPageFieldbusOperationParametersCanID
+        {
+            get { return parameterPageFieldbusOperationParametersCanID; }
+        }
+
+        public TranslationItem ParameterPageFieldbusOperationParametersParameter
+        {
+            get { return parameterPageFieldbusOperationParametersParameter; }
+        }
+
+        public TranslationItem ParameterPageFieldbusOperationParametersProfile
+        {
+            get { return parameterPageFieldbusOperationParametersProfile; }
+        }
+
         public TranslationItem ParameterPageHoming
         {
             get { return parameterPageHoming; }
@@ -3884,9 +4136,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageMeasurements; }
         }
 
+        public TranslationItem ParameterPageMeasurementsAxisX
+        {
+            get { return parameterPageMeasurementsAxisX; }
+        }
+
+        public TranslationItem ParameterPageMeasurementsAxisY
+        {
+            get { return parameterPageMeasurementsAxisY; }
+        }
+
         public TranslationItem ParameterPageMeasurementsAxisZeroPoint
         {
             get { return parameterPageMeasurementsAxisZeroPoint; }
+        }
+
+        public TranslationItem ParameterPageMeasurementsCoordinateSystem
+        {
+            get { return parameterPageMeasurementsCoordinateSystem; }
         }
 
         public TranslationItem ParameterPageMeasurementsExternalGear
@@ -3904,9 +4171,34 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageMeasurementsFeedConstantMeasured; }
         }
 
+        public TranslationItem ParameterPageMeasurementsFeedConstantMotor1
+        {
+            get { return parameterPageMeasurementsFeedConstantMotor1; }
+        }
+
+        public TranslationItem ParameterPageMeasurementsFeedConstantNominal
+        {
+            get { return parameterPageMeasurementsFeedConstantNominal; }
+        }
+
         public TranslationItem ParameterPageMeasurementsInternalGear
         {
             get { return parameterPageMeasurementsInternalGear; }
+        }
+
+        public TranslationItem ParameterPageMeasurementsLabelAxisZeroPoint
+        {
+            get { return parameterPageMeasurementsLabelAxisZeroPoint; }
+        }
+
+        public TranslationItem ParameterPageMeasurementsMotor1
+        {
+            get { return parameterPageMeasurementsMotor1; }
+        }
+
+        public TranslationItem ParameterPageMeasurementsMotor2
+        {
+            get { return parameterPageMeasurementsMotor2; }
         }
 
         public TranslationItem ParameterPageMeasurementsPositionRange
@@ -3942,6 +4234,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem ParameterPageMeasurementsWorkingStroke
         {
             get { return parameterPageMeasurementsWorkingStroke; }
+        }
+
+        public TranslationItem ParameterPageMeasurementsZeroPointsEndPositions
+        {
+            get { return parameterPageMeasurementsZeroPointsEndPositions; }
         }
 
         public TranslationItem ParameterPageMotorData
@@ -4229,6 +4526,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageSetpointDataStopDecelerations; }
         }
 
+        public TranslationItem ParameterPageTrace
+        {
+            get { return parameterPageTrace; }
+        }
+
+        public TranslationItem ParameterPageTraceConfiguration
+        {
+            get { return parameterPageTraceConfiguration; }
+        }
+
         public TranslationItem ParameterPageTraceConfigurationData
         {
             get { return parameterPageTraceConfigurationData; }
@@ -4324,6 +4631,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return planarSurfaceGantryTypeLabel; }
         }
 
+        public TranslationItem PluginName
+        {
+            get { return pluginName; }
+        }
+
         public TranslationItem PrintActive
         {
             get { return printActive; }
@@ -4412,6 +4724,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             configurationPanelNoConfiguration = CreateItem("ConfigurationPanelNoConfiguration");
             configurationPanelNoPortalConfiguration = CreateItem("ConfigurationPanelNoPortalConfiguration");
             controllerTypeLabel = CreateItem("ControllerTypeLabel");
+            deviceTypeCmmoSt = CreateItem("DeviceTypeCmmoSt");
+            deviceTypeEmca = CreateItem("DeviceTypeEmca");
+            deviceTypeExcm = CreateItem("DeviceTypeExcm");
+            deviceTypeUnknown = CreateItem("DeviceTypeUnknown");
             dialogAskUserDialogResetDataApplicationData = CreateItem("DialogAskUserDialogResetDataApplicationData");
             dialogAskUserDialogResetDataAsymmetricRampGenerator = CreateItem("DialogAskUserDialogResetDataAsymmetricRampGenerator");
             dialogAskUserDialogResetDataAutomaticHoming = CreateItem("DialogAskUserDialogResetDataAutomaticHoming");
@@ -4603,6 +4919,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             dialogEnableTornetorControlRestoreFactorySettings = CreateItem("DialogEnableTornetorControlRestoreFactorySettings");
             dialogErrorMessagesAcknowledgeError = CreateItem("DialogErrorMessagesAcknowledgeError");
             dialogErrorMessagesErrorNotAcknowlegeable = CreateItem("DialogErrorMessagesErrorNotAcknowlegeable");
+            dialogErrorMessagesExportDeviceData = CreateItem("DialogErrorMessagesExportDeviceData");
+            dialogErrorMessagesExportDeviceDataEmptyProject = CreateItem("DialogErrorMessagesExportDeviceDataEmptyProject");
+            dialogErrorMessagesExportDeviceDataInvalidData = CreateItem("DialogErrorMessagesExportDeviceDataInvalidData");
             dialogErrorMessagesRestartController = CreateItem("DialogErrorMessagesRestartController");
             dialogErrorMessagesRestoreFactorySettings = CreateItem("DialogErrorMessagesRestoreFactorySettings");
             dialogErrorMessagesStartHoming = CreateItem("DialogErrorMessagesStartHoming");
@@ -4635,6 +4954,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             dialogFirmwareFirmwareVersionCurrent = CreateItem("DialogFirmwareFirmwareVersionCurrent");
             dialogFirmwareFirmwareVersionNew = CreateItem("DialogFirmwareFirmwareVersionNew");
             dialogFirmwareLoadText = CreateItem("DialogFirmwareLoadText");
+            dialogFirmwareOutdatedMessage = CreateItem("DialogFirmwareOutdatedMessage");
+            dialogFirmwareOutdatedTitle = CreateItem("DialogFirmwareOutdatedTitle");
             dialogFirmwareReadFileErrorCaption = CreateItem("DialogFirmwareReadFileErrorCaption");
             dialogFirmwareReadFileErrorFirmwareNotValid = CreateItem("DialogFirmwareReadFileErrorFirmwareNotValid");
             dialogFirmwareReadFileErrorHardwareCompatibility = CreateItem("DialogFirmwareReadFileErrorHardwareCompatibility");
@@ -4675,6 +4996,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             dialogRecordDefaultsDialogReset = CreateItem("DialogRecordDefaultsDialogReset");
             dialogRecordDefaultsDialogTitle = CreateItem("DialogRecordDefaultsDialogTitle");
             dialogRecordDefaultsDialogVelocity = CreateItem("DialogRecordDefaultsDialogVelocity");
+            dialogResetFaultText = CreateItem("DialogResetFaultText");
+            dialogResetFaultTitle = CreateItem("DialogResetFaultTitle");
             dialogRestartControllerNotOnline = CreateItem("DialogRestartControllerNotOnline");
             dialogRestartControllerNotPossibleInPassiveConnectionStatus = CreateItem("DialogRestartControllerNotPossibleInPassiveConnectionStatus");
             dialogRestartControllerQuestion = CreateItem("DialogRestartControllerQuestion");
@@ -4894,9 +5217,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             menuCommandLogout = CreateItem("MenuCommandLogout");
             menuCommandNetworkSettings = CreateItem("MenuCommandNetworkSettings");
             menuCommandOnline = CreateItem("MenuCommandOnline");
+            messageDialogWrongDevice = CreateItem("MessageDialogWrongDevice");
             messageDialogWrongDeviceName = CreateItem("MessageDialogWrongDeviceName");
             messageDialogWrongDeviceNameTitle = CreateItem("MessageDialogWrongDeviceNameTitle");
+            messageDialogWrongDeviceTitle = CreateItem("MessageDialogWrongDeviceTitle");
             motionCompleteLed = CreateItem("MotionCompleteLed");
+            onlinePageDiagnosis = CreateItem("OnlinePageDiagnosis");
             onlinePageDiagnosisAdditionalInfo = CreateItem("OnlinePageDiagnosisAdditionalInfo");
             onlinePageDiagnosisCounter = CreateItem("OnlinePageDiagnosisCounter");
             onlinePageDiagnosisDelete = CreateItem("OnlinePageDiagnosisDelete");
@@ -4917,6 +5243,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             onlinePageHomingLabelTarget = CreateItem("OnlinePageHomingLabelTarget");
             onlinePageHomingStartHoming = CreateItem("OnlinePageHomingStartHoming");
             onlinePageHomingToolTipStartHoming = CreateItem("OnlinePageHomingToolTipStartHoming");
+            onlinePageManualMove = CreateItem("OnlinePageManualMove");
             onlinePageManualMoveAxisXLabel = CreateItem("OnlinePageManualMoveAxisXLabel");
             onlinePageManualMoveAxisYLabel = CreateItem("OnlinePageManualMoveAxisYLabel");
             onlinePageManualMoveButtonTeachInactive = CreateItem("OnlinePageManualMoveButtonTeachInactive");
@@ -4934,6 +5261,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             onlinePageManualMoveToolTipSingeStepRightX = CreateItem("OnlinePageManualMoveToolTipSingeStepRightX");
             onlinePageManualMoveToolTipSingeStepRightY = CreateItem("OnlinePageManualMoveToolTipSingeStepRightY");
             onlinePageManualMoveVelocity = CreateItem("OnlinePageManualMoveVelocity");
+            onlinePageOperate = CreateItem("OnlinePageOperate");
             onlinePageOperateAdditionalStates = CreateItem("OnlinePageOperateAdditionalStates");
             onlinePageOperateAdditionalStatesExternStop = CreateItem("OnlinePageOperateAdditionalStatesExternStop");
             onlinePageOperateAdditionalStatesHomingSwitch = CreateItem("OnlinePageOperateAdditionalStatesHomingSwitch");
@@ -4966,6 +5294,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             onlinePageOperateDynamicDataTargetPositionY = CreateItem("OnlinePageOperateDynamicDataTargetPositionY");
             onlinePageOperateDynamicDataTargetVelocityM1 = CreateItem("OnlinePageOperateDynamicDataTargetVelocityM1");
             onlinePageOperateDynamicDataTargetVelocityM2 = CreateItem("OnlinePageOperateDynamicDataTargetVelocityM2");
+            onlinePageOptimize = CreateItem("OnlinePageOptimize");
             onlinePageOptimizeCurrentControl = CreateItem("OnlinePageOptimizeCurrentControl");
             onlinePageOptimizeCurrentControlGain = CreateItem("OnlinePageOptimizeCurrentControlGain");
             onlinePageOptimizeCurrentControlTimeConstant = CreateItem("OnlinePageOptimizeCurrentControlTimeConstant");
@@ -4976,8 +5305,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             onlinePageOptimizeVelocityControlActualVelocityFilter = CreateItem("OnlinePageOptimizeVelocityControlActualVelocityFilter");
             onlinePageOptimizeVelocityControlGain = CreateItem("OnlinePageOptimizeVelocityControlGain");
             onlinePageOptimizeVelocityControlTimeConstant = CreateItem("OnlinePageOptimizeVelocityControlTimeConstant");
+            onlinePagePermanentTrace = CreateItem("OnlinePagePermanentTrace");
             onlinePagePermanentTraceI2TLevelM1 = CreateItem("OnlinePagePermanentTraceI2TLevelM1");
             onlinePagePermanentTraceI2TLevelM2 = CreateItem("OnlinePagePermanentTraceI2TLevelM2");
+            onlinePageTerminal = CreateItem("OnlinePageTerminal");
             onlinePageTerminalButtonRead = CreateItem("OnlinePageTerminalButtonRead");
             onlinePageTerminalButtonWrite = CreateItem("OnlinePageTerminalButtonWrite");
             onlinePageTerminalGroupBoxTerminal = CreateItem("OnlinePageTerminalGroupBoxTerminal");
@@ -4986,6 +5317,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             onlinePageTerminalLabelObject = CreateItem("OnlinePageTerminalLabelObject");
             onlinePageTerminalLabelSubIndex = CreateItem("OnlinePageTerminalLabelSubIndex");
             onlinePageToLED = CreateItem("OnlinePageToLED");
+            outputWindowsWrongDevice = CreateItem("OutputWindowsWrongDevice");
             parameterPageAxis = CreateItem("ParameterPageAxis");
             parameterPageAxisLimitsAcceleration = CreateItem("ParameterPageAxisLimitsAcceleration");
             parameterPageAxisLimitsCommonRestrictions = CreateItem("ParameterPageAxisLimitsCommonRestrictions");
@@ -4996,6 +5328,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageAxisOptions = CreateItem("ParameterPageAxisOptions");
             parameterPageAxisOptionsInput1 = CreateItem("ParameterPageAxisOptionsInput1");
             parameterPageAxisOptionsInput2 = CreateItem("ParameterPageAxisOptionsInput2");
+            parameterPageConfiguration = CreateItem("ParameterPageConfiguration");
+            parameterPageConfigurationGroupboxMechanics = CreateItem("ParameterPageConfigurationGroupboxMechanics");
+            parameterPageConfigurationLabelFamily = CreateItem("ParameterPageConfigurationLabelFamily");
+            parameterPageConfigurationLabelFamilyName = CreateItem("ParameterPageConfigurationLabelFamilyName");
+            parameterPageConfigurationLabelVariantBrakeAvailable = CreateItem("ParameterPageConfigurationLabelVariantBrakeAvailable");
+            parameterPageConfigurationLabelVariantMotorPosition = CreateItem("ParameterPageConfigurationLabelVariantMotorPosition");
+            parameterPageConfigurationLabelWorkspaceX = CreateItem("ParameterPageConfigurationLabelWorkspaceX");
+            parameterPageConfigurationLabelWorkspaceY = CreateItem("ParameterPageConfigurationLabelWorkspaceY");
+            parameterPageConfigurationMotorPositionBottom = CreateItem("ParameterPageConfigurationMotorPositionBottom");
+            parameterPageConfigurationMotorPositionTop = CreateItem("ParameterPageConfigurationMotorPositionTop");
+            parameterPageConfigurationMotorWithBrake = CreateItem("ParameterPageConfigurationMotorWithBrake");
+            parameterPageConfigurationMotorWithoutBrake = CreateItem("ParameterPageConfigurationMotorWithoutBrake");
+            parameterPageConfigurationSetSizeHint = CreateItem("ParameterPageConfigurationSetSizeHint");
+            parameterPageConfigurationSize = CreateItem("ParameterPageConfigurationSize");
+            parameterPageControlInterface = CreateItem("ParameterPageControlInterface");
+            parameterPageControlInterfaceGroupbox = CreateItem("ParameterPageControlInterfaceGroupbox");
             parameterPageController = CreateItem("ParameterPageController");
             parameterPageControllerControllerInfo = CreateItem("ParameterPageControllerControllerInfo");
             parameterPageControllerFirmwareVersion = CreateItem("ParameterPageControllerFirmwareVersion");
@@ -5072,6 +5420,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageErrorManagementTableHeaderOutputStageOn = CreateItem("ParameterPageErrorManagementTableHeaderOutputStageOn");
             parameterPageErrorManagementTableHeaderReactionOnError = CreateItem("ParameterPageErrorManagementTableHeaderReactionOnError");
             parameterPageErrorManagementTableHeaderWarning = CreateItem("ParameterPageErrorManagementTableHeaderWarning");
+            parameterPageFieldbusOperationParametersBaudrate = CreateItem("ParameterPageFieldbusOperationParametersBaudrate");
+            parameterPageFieldbusOperationParametersCanID = CreateItem("ParameterPageFieldbusOperationParametersCanID");
+            parameterPageFieldbusOperationParametersParameter = CreateItem("ParameterPageFieldbusOperationParametersParameter");
+            parameterPageFieldbusOperationParametersProfile = CreateItem("ParameterPageFieldbusOperationParametersProfile");
             parameterPageHoming = CreateItem("ParameterPageHoming");
             parameterPageHomingAutomaticHoming = CreateItem("ParameterPageHomingAutomaticHoming");
             parameterPageHomingAxisSwitchPositionControlGroupBoxAxisSwitchPosition = CreateItem("ParameterPageHomingAxisSwitchPositionControlGroupBoxAxisSwitchPosition");
@@ -5101,11 +5453,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageJogModeParameter = CreateItem("ParameterPageJogModeParameter");
             parameterPageJogModeSlowMovingTime = CreateItem("ParameterPageJogModeSlowMovingTime");
             parameterPageMeasurements = CreateItem("ParameterPageMeasurements");
+            parameterPageMeasurementsAxisX = CreateItem("ParameterPageMeasurementsAxisX");
+            parameterPageMeasurementsAxisY = CreateItem("ParameterPageMeasurementsAxisY");
             parameterPageMeasurementsAxisZeroPoint = CreateItem("ParameterPageMeasurementsAxisZeroPoint");
+            parameterPageMeasurementsCoordinateSystem = CreateItem("ParameterPageMeasurementsCoordinateSystem");
             parameterPageMeasurementsExternalGear = CreateItem("ParameterPageMeasurementsExternalGear");
             parameterPageMeasurementsFeedConstant = CreateItem("ParameterPageMeasurementsFeedConstant");
             parameterPageMeasurementsFeedConstantMeasured = CreateItem("ParameterPageMeasurementsFeedConstantMeasured");
+            parameterPageMeasurementsFeedConstantMotor1 = CreateItem("ParameterPageMeasurementsFeedConstantMotor1");
+            parameterPageMeasurementsFeedConstantNominal = CreateItem("ParameterPageMeasurementsFeedConstantNominal");
             parameterPageMeasurementsInternalGear = CreateItem("ParameterPageMeasurementsInternalGear");
+            parameterPageMeasurementsLabelAxisZeroPoint = CreateItem("ParameterPageMeasurementsLabelAxisZeroPoint");
+            parameterPageMeasurementsMotor1 = CreateItem("ParameterPageMeasurementsMotor1");
+            parameterPageMeasurementsMotor2 = CreateItem("ParameterPageMeasurementsMotor2");
             parameterPageMeasurementsPositionRange = CreateItem("ParameterPageMeasurementsPositionRange");
             parameterPageMeasurementsProjectZeroPoint = CreateItem("ParameterPageMeasurementsProjectZeroPoint");
             parameterPageMeasurementsSWLimitNegative = CreateItem("ParameterPageMeasurementsSWLimitNegative");
@@ -5113,6 +5473,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageMeasurementsSWLimitsDisable = CreateItem("ParameterPageMeasurementsSWLimitsDisable");
             parameterPageMeasurementsUsableStroke = CreateItem("ParameterPageMeasurementsUsableStroke");
             parameterPageMeasurementsWorkingStroke = CreateItem("ParameterPageMeasurementsWorkingStroke");
+            parameterPageMeasurementsZeroPointsEndPositions = CreateItem("ParameterPageMeasurementsZeroPointsEndPositions");
             parameterPageMotorData = CreateItem("ParameterPageMotorData");
             parameterPageMotorDataBrakeControlBrakeTiming = CreateItem("ParameterPageMotorDataBrakeControlBrakeTiming");
             parameterPageMotorDataBrakeControlLockDelay = CreateItem("ParameterPageMotorDataBrakeControlLockDelay");
@@ -5170,6 +5531,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageSetpointDataDirectModeVelocity = CreateItem("ParameterPageSetpointDataDirectModeVelocity");
             parameterPageSetpointDataQuickStop = CreateItem("ParameterPageSetpointDataQuickStop");
             parameterPageSetpointDataStopDecelerations = CreateItem("ParameterPageSetpointDataStopDecelerations");
+            parameterPageTrace = CreateItem("ParameterPageTrace");
+            parameterPageTraceConfiguration = CreateItem("ParameterPageTraceConfiguration");
             parameterPageTraceConfigurationData = CreateItem("ParameterPageTraceConfigurationData");
             parameterPageTraceConfigurationDisplayMode = CreateItem("ParameterPageTraceConfigurationDisplayMode");
             parameterPageTraceConfigurationDisplayModeNewPage = CreateItem("ParameterPageTraceConfigurationDisplayModeNewPage");
@@ -5189,6 +5552,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageTraceConfigurationTriggerThreshold = CreateItem("ParameterPageTraceConfigurationTriggerThreshold");
             parameterPageTraceConfigurationType = CreateItem("ParameterPageTraceConfigurationType");
             planarSurfaceGantryTypeLabel = CreateItem("PlanarSurfaceGantryTypeLabel");
+            pluginName = CreateItem("PluginName");
             printActive = CreateItem("PrintActive");
             printInactive = CreateItem("PrintInactive");
             printNo = CreateItem("PrintNo");

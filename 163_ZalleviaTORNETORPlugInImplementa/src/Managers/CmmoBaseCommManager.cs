@@ -1229,6 +1229,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 			catch (Exception)
 			{ }
 			
+			return IsFirmwareCompatible();
+		}
+
+		/// <summary>
+		/// Checks the firmware of the connected device against the plug-in (after the plug-in version check); the base
+		/// takes every firmware.
+		/// </summary>
+		protected virtual bool IsFirmwareCompatible()
+		{
 			return true;
 		}
 

@@ -25,6 +25,30 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
         public abstract void InitializeErrorGroups();
 
+        /// <summary>The outcome of a closed-loop simulation of the configured drive.</summary>
+        public enum SimulationResult
+        {
+            Successful,
+            Failed,
+            NotSimulatable,
+            Error
+        }
+
+        /// <summary>The highest velocity of the configured drive (the base: the technical velocity limit).</summary>
+        protected virtual double GetMaximumVelocity()
+        {
+            return Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value;
+        }
+
+        /// <summary>
+        /// Simulates the closed loop of the configured drive and writes the controller gains found (percent: the
+        /// stiffness asked for); the base has no simulation.
+        /// </summary>
+        protected virtual SimulationResult ExecuteSimulation(int percent)
+        {
+            return SimulationResult.NotSimulatable;
+        }
+
         public new CmmoBasePlugIn Plugin
         {
             get

@@ -9,6 +9,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 {
     public partial class CMMOBaseVarsT
     {
+        public enum FaultLocationEnum
+        {
+            Generic = 0,
+            Motor1 = 1,
+            Motor2 = 2,
+        }
+
         public enum ControlInterfacesEnum
         {
             IoLink = 0,
@@ -20,6 +27,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             IO = 6,
             Fieldbus = 7,
             BUSI = 8,
+            CANOpen = CANopen,
+            ControlViaEthernet = 9,
         }
 
         public enum ControlProfilesEnum
@@ -106,6 +115,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             LowerRightCorner2 = 1,
             UpperLeftCorner3 = 2,
             UpperRightCorner4 = 3,
+            BottomLeft = LowerLeftCorner1,
+            BottomRight = LowerRightCorner2,
+            TopLeft = UpperLeftCorner3,
+            TopRight = UpperRightCorner4,
         }
 
         public enum AxisOptionsInputSelectedTypeEnum
@@ -160,6 +173,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         {
             SWithoutBrake = 0,
             BWithBrake = 1,
+            CS_Non_InstalledBrake = SWithoutBrake,
         }
 
         public enum MotorPositionsEnum
@@ -174,6 +188,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Entry30 = 1,
             Entry40 = 2,
             InvalidEnumEntry = 3,
+            NotDefined = InvalidEnumEntry,
+            EXCM_10 = Entry10,
+            EXCM_30 = Entry30,
+            EXCM_40 = Entry40,
         }
 
         public enum MotorTypesEnum
@@ -322,6 +340,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             IO = 284,
             Modbus_IO = 285,
             Internal_Profile = 286,
+            Undefined = Invalid,
         }
 
         public enum MotorOperationModesEnum
@@ -442,6 +461,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Active = 0,
             Passive = 1,
             NOT_COMPATIBLE = 2,
+            WrongFirmware = 3,
         }
 
         public enum RestartParametersEnum
@@ -454,6 +474,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             ModbusTimeout = 5,
             ModbusPort = 6,
             ErrorManagement = 7,
+            NoRestart = None,
+            RestartOnApply = ControlInterface,
         }
 
         public enum MotionModeEnum
@@ -473,6 +495,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Millimeters = 2,
             SI = 3,
             Imperial = 4,
+            Metrical = Metric,
         }
 
         public enum RotativeMeasurementsEnum
@@ -554,6 +577,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             StopRamp = 13,
             HaltStandstill = 14,
             OnlyWarning = 15,
+            None = InvalidEnumEntry,
+            MotorReleased = NoRamp,
+            QuickStopWithoutBrakeRampTime = BrakeRamp,
+            MotorReleasedForced = PositioningEnd,
         }
 
         public enum SetSequenceConditionsEnum
@@ -581,10 +608,48 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
         public enum WorkspaceXItemsEnum
         {
+            InvalidEnumEntry = 0,
+            Entry100 = 100,
+            Entry150 = 150,
+            Entry200 = 200,
+            Entry260 = 260,
+            Entry300 = 300,
+            Entry360 = 360,
+            Entry400 = 400,
+            Entry460 = 460,
+            Entry500 = 500,
+            Entry700 = 700,
+            Userdef = 9999,
+            _100 = Entry100,
+            _150 = Entry150,
+            _200 = Entry200,
+            _260 = Entry260,
+            _300 = Entry300,
+            _360 = Entry360,
+            _400 = Entry400,
+            _460 = Entry460,
+            _500 = Entry500,
+            _700 = Entry700,
+            _9999 = Userdef,
         }
 
         public enum WorkspaceYItemsEnum
         {
+            InvalidEnumEntry = 0,
+            Entry110 = 110,
+            Entry160 = 160,
+            Entry210 = 210,
+            Entry260 = 260,
+            Entry310 = 310,
+            Entry360 = 360,
+            Userdef = 9999,
+            _110 = Entry110,
+            _160 = Entry160,
+            _210 = Entry210,
+            _260 = Entry260,
+            _310 = Entry310,
+            _360 = Entry360,
+            _9999 = Userdef,
         }
 
         public enum HomingSwitchPositionRegionEnum
@@ -4460,5 +4525,127 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             }
         }
 
+
+        public class WorkspaceXItemsT : IntVar
+        {
+            public WorkspaceXItemsT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_InvalidEnumEntry", (int)WorkspaceXItemsEnum.InvalidEnumEntry);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_Entry100", (int)WorkspaceXItemsEnum.Entry100);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_Entry150", (int)WorkspaceXItemsEnum.Entry150);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_Entry200", (int)WorkspaceXItemsEnum.Entry200);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_Entry260", (int)WorkspaceXItemsEnum.Entry260);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_Entry300", (int)WorkspaceXItemsEnum.Entry300);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_Entry360", (int)WorkspaceXItemsEnum.Entry360);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_Entry400", (int)WorkspaceXItemsEnum.Entry400);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_Entry460", (int)WorkspaceXItemsEnum.Entry460);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_Entry500", (int)WorkspaceXItemsEnum.Entry500);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_Entry700", (int)WorkspaceXItemsEnum.Entry700);
+                enumEntries.Add("Enum_WorkspaceXItemsEnum_Userdef", (int)WorkspaceXItemsEnum.Userdef);
+                EnumEntries = enumEntries;
+            }
+
+            public WorkspaceXItemsT(WorkspaceXItemsT source)
+                : base(source)
+            {
+            }
+
+            protected WorkspaceXItemsT(WorkspaceXItemsT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new WorkspaceXItemsEnum Value
+            {
+                get { return (WorkspaceXItemsEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class WorkspaceYItemsT : IntVar
+        {
+            public WorkspaceYItemsT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_WorkspaceYItemsEnum_InvalidEnumEntry", (int)WorkspaceYItemsEnum.InvalidEnumEntry);
+                enumEntries.Add("Enum_WorkspaceYItemsEnum_Entry110", (int)WorkspaceYItemsEnum.Entry110);
+                enumEntries.Add("Enum_WorkspaceYItemsEnum_Entry160", (int)WorkspaceYItemsEnum.Entry160);
+                enumEntries.Add("Enum_WorkspaceYItemsEnum_Entry210", (int)WorkspaceYItemsEnum.Entry210);
+                enumEntries.Add("Enum_WorkspaceYItemsEnum_Entry260", (int)WorkspaceYItemsEnum.Entry260);
+                enumEntries.Add("Enum_WorkspaceYItemsEnum_Entry310", (int)WorkspaceYItemsEnum.Entry310);
+                enumEntries.Add("Enum_WorkspaceYItemsEnum_Entry360", (int)WorkspaceYItemsEnum.Entry360);
+                enumEntries.Add("Enum_WorkspaceYItemsEnum_Userdef", (int)WorkspaceYItemsEnum.Userdef);
+                EnumEntries = enumEntries;
+            }
+
+            public WorkspaceYItemsT(WorkspaceYItemsT source)
+                : base(source)
+            {
+            }
+
+            protected WorkspaceYItemsT(WorkspaceYItemsT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new WorkspaceYItemsEnum Value
+            {
+                get { return (WorkspaceYItemsEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class FaultLocationT : IntVar
+        {
+            public FaultLocationT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_FaultLocationEnum_Generic", (int)FaultLocationEnum.Generic);
+                enumEntries.Add("Enum_FaultLocationEnum_Motor1", (int)FaultLocationEnum.Motor1);
+                enumEntries.Add("Enum_FaultLocationEnum_Motor2", (int)FaultLocationEnum.Motor2);
+                EnumEntries = enumEntries;
+            }
+
+            public FaultLocationT(FaultLocationT source)
+                : base(source)
+            {
+            }
+
+            protected FaultLocationT(FaultLocationT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new FaultLocationEnum Value
+            {
+                get { return (FaultLocationEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
     }
 }

@@ -100,6 +100,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 CMMOBaseVarsT.CmmoBaseT.DataT.IApplicationDataT ApplicationData { get; }
                 CMMOBaseVarsT.CmmoBaseT.DataT.IAxisT Axis { get; }
                 CMMOBaseVarsT.CmmoBaseT.DataT.IConfigurationT Configuration { get; }
+                CMMOBaseVarsT.CmmoBaseT.DataT.IControlInterfaceT ControlInterface { get; }
                 CMMOBaseVarsT.CmmoBaseT.DataT.IControllerT Controller { get; }
                 BoolVar DevelopersMode { get; }
                 CMMOBaseVarsT.CmmoBaseT.DataT.IIdentificationT Identification { get; }
@@ -116,6 +117,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 CMMOBaseVarsT.IClosedLoopT ClosedLoop { get; }
                 CMMOBaseVarsT.CmmoBaseT.DeviceT.IConfigurationT Configuration { get; }
                 CMMOBaseVarsT.CmmoBaseT.DeviceT.IConnectionInformationT ConnectionInformation { get; }
+                CMMOBaseVarsT.CmmoBaseT.DeviceT.IControlInterfaceT ControlInterface { get; }
                 CMMOBaseVarsT.CmmoBaseT.DeviceT.IControllerT Controller { get; }
                 CMMOBaseVarsT.CmmoBaseT.DeviceT.IDataT Data { get; }
                 CMMOBaseVarsT.CmmoBaseT.DeviceT.IFirmwareSupportedFeaturesT FirmwareSupportedFeatures { get; }
@@ -326,9 +328,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     TraceT GetVar();
                 }
 
+                public interface IControlInterfaceT
+                {
+                    CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.ICanOpenT CanOpen { get; }
+                    CMMOBaseVarsT.ControlInterfacesT ControlInterface { get; }
+                    CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.IControlViaEthernetT ControlViaEthernet { get; }
+                    ControlInterfaceT GetVar();
+                }
+
                 private ApplicationDataT applicationData;
                 private AxisT axis;
                 private ConfigurationT configuration;
+                private ControlInterfaceT controlInterface;
                 private ControllerT controller;
                 private BoolVar developersMode;
                 private IdentificationT identification;
@@ -351,6 +362,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     Add(projectIdentifier = new StringVar("ProjectIdentifier"));
                     projectIdentifier.DefaultSaveData = true;
                     Add(trace = new TraceT("Trace", varFactory));
+                    Add(controlInterface = new ControlInterfaceT("ControlInterface", varFactory));
                     Fixed = true;
                 }
 
@@ -377,6 +389,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     motor = (MotorT)Members["Motor"];
                     projectIdentifier = (StringVar)Members["ProjectIdentifier"];
                     trace = (TraceT)Members["Trace"];
+                    controlInterface = (ControlInterfaceT)Members["ControlInterface"];
                 }
 
                 CMMOBaseVarsT.CmmoBaseT.DataT.IApplicationDataT CMMOBaseVarsT.CmmoBaseT.IDataT.ApplicationData
@@ -422,6 +435,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 CMMOBaseVarsT.CmmoBaseT.DataT.ITraceT CMMOBaseVarsT.CmmoBaseT.IDataT.Trace
                 {
                     get { return trace; }
+                }
+
+                CMMOBaseVarsT.CmmoBaseT.DataT.IControlInterfaceT CMMOBaseVarsT.CmmoBaseT.IDataT.ControlInterface
+                {
+                    get { return controlInterface; }
                 }
 
                 DataT CMMOBaseVarsT.CmmoBaseT.IDataT.GetVar()
@@ -1973,7 +1991,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         BoolVar PolarityInverse { get; }
                         CMMOBaseVarsT.ExcmSizesT Size { get; }
                         DoubleVar WorkspaceX { get; }
+                        CMMOBaseVarsT.WorkspaceXItemsT WorkspaceXItem { get; }
                         DoubleVar WorkspaceY { get; }
+                        CMMOBaseVarsT.WorkspaceYItemsT WorkspaceYItem { get; }
                         ExcmT GetVar();
                     }
 
@@ -2421,7 +2441,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         private BoolVar polarityInverse;
                         private ExcmSizesT size;
                         private DoubleVar workspaceX;
+                        private WorkspaceXItemsT workspaceXItem;
                         private DoubleVar workspaceY;
+                        private WorkspaceYItemsT workspaceYItem;
 
                         public ExcmT(string name, VariantFactory varFactory)
                             : base(name)
@@ -2436,6 +2458,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             workspaceX.DefaultSaveData = true;
                             Add(workspaceY = new DoubleVar("WorkspaceY"));
                             workspaceY.DefaultSaveData = true;
+                            Add(workspaceXItem = new WorkspaceXItemsT("WorkspaceXItem", varFactory));
+                            Add(workspaceYItem = new WorkspaceYItemsT("WorkspaceYItem", varFactory));
                             Fixed = true;
                         }
 
@@ -2459,6 +2483,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             size = (ExcmSizesT)Members["Size"];
                             workspaceX = (DoubleVar)Members["WorkspaceX"];
                             workspaceY = (DoubleVar)Members["WorkspaceY"];
+                            workspaceXItem = (WorkspaceXItemsT)Members["WorkspaceXItem"];
+                            workspaceYItem = (WorkspaceYItemsT)Members["WorkspaceYItem"];
                         }
 
                         CMMOBaseVarsT.VariantBrakeAvailableT CMMOBaseVarsT.CmmoBaseT.DataT.ConfigurationT.IExcmT.BrakeAvailable
@@ -2489,6 +2515,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ConfigurationT.IExcmT.WorkspaceY
                         {
                             get { return workspaceY; }
+                        }
+
+                        CMMOBaseVarsT.WorkspaceXItemsT CMMOBaseVarsT.CmmoBaseT.DataT.ConfigurationT.IExcmT.WorkspaceXItem
+                        {
+                            get { return workspaceXItem; }
+                        }
+
+                        CMMOBaseVarsT.WorkspaceYItemsT CMMOBaseVarsT.CmmoBaseT.DataT.ConfigurationT.IExcmT.WorkspaceYItem
+                        {
+                            get { return workspaceYItem; }
                         }
 
                         ExcmT CMMOBaseVarsT.CmmoBaseT.DataT.ConfigurationT.IExcmT.GetVar()
@@ -7033,6 +7069,172 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         }
                     }
                 }
+
+                public partial class ControlInterfaceT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.IControlInterfaceT
+                {
+                    public interface ICanOpenT
+                    {
+                        CMMOBaseVarsT.CanOpenBaudratesT Baudrate { get; }
+                        CMMOBaseVarsT.TypeCanOpenNodeIdLimitedT CanID { get; }
+                        CMMOBaseVarsT.CanOpenProfilesT Profile { get; }
+                        CanOpenT GetVar();
+                    }
+
+                    public interface IControlViaEthernetT
+                    {
+                        CMMOBaseVarsT.TypeNetworkPortLimitedT Port { get; }
+                        ControlViaEthernetT GetVar();
+                    }
+
+                    private CanOpenT canOpen;
+                    private ControlInterfacesT controlInterface;
+                    private ControlViaEthernetT controlViaEthernet;
+
+                    public ControlInterfaceT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(controlInterface = new ControlInterfacesT("ControlInterface", varFactory));
+                        Add(canOpen = new CanOpenT("CanOpen", varFactory));
+                        Add(controlViaEthernet = new ControlViaEthernetT("ControlViaEthernet", varFactory));
+                        Fixed = true;
+                    }
+
+                    public ControlInterfaceT(ControlInterfaceT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected ControlInterfaceT(ControlInterfaceT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        controlInterface = (ControlInterfacesT)Members["ControlInterface"];
+                        canOpen = (CanOpenT)Members["CanOpen"];
+                        controlViaEthernet = (ControlViaEthernetT)Members["ControlViaEthernet"];
+                    }
+
+                    CMMOBaseVarsT.ControlInterfacesT CMMOBaseVarsT.CmmoBaseT.DataT.IControlInterfaceT.ControlInterface
+                    {
+                        get { return controlInterface; }
+                    }
+
+                    CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.ICanOpenT CMMOBaseVarsT.CmmoBaseT.DataT.IControlInterfaceT.CanOpen
+                    {
+                        get { return canOpen; }
+                    }
+
+                    CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.IControlViaEthernetT CMMOBaseVarsT.CmmoBaseT.DataT.IControlInterfaceT.ControlViaEthernet
+                    {
+                        get { return controlViaEthernet; }
+                    }
+
+                    ControlInterfaceT CMMOBaseVarsT.CmmoBaseT.DataT.IControlInterfaceT.GetVar()
+                    {
+                        return this;
+                    }
+
+                    public partial class CanOpenT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.ICanOpenT
+                    {
+                        private CanOpenBaudratesT baudrate;
+                        private TypeCanOpenNodeIdLimitedT canID;
+                        private CanOpenProfilesT profile;
+
+                        public CanOpenT(string name, VariantFactory varFactory)
+                            : base(name)
+                        {
+                            DefaultSaveData = true;
+                            Add(baudrate = new CanOpenBaudratesT("Baudrate", varFactory));
+                            Add(canID = new TypeCanOpenNodeIdLimitedT("CanID", varFactory));
+                            Add(profile = new CanOpenProfilesT("Profile", varFactory));
+                            Fixed = true;
+                        }
+
+                        public CanOpenT(CanOpenT source)
+                            : base(source)
+                        {
+                            SetFields();
+                        }
+
+                        protected CanOpenT(CanOpenT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                            SetFields();
+                        }
+
+                        private void SetFields()
+                        {
+                            baudrate = (CanOpenBaudratesT)Members["Baudrate"];
+                            canID = (TypeCanOpenNodeIdLimitedT)Members["CanID"];
+                            profile = (CanOpenProfilesT)Members["Profile"];
+                        }
+
+                        CMMOBaseVarsT.CanOpenBaudratesT CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.ICanOpenT.Baudrate
+                        {
+                            get { return baudrate; }
+                        }
+
+                        CMMOBaseVarsT.TypeCanOpenNodeIdLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.ICanOpenT.CanID
+                        {
+                            get { return canID; }
+                        }
+
+                        CMMOBaseVarsT.CanOpenProfilesT CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.ICanOpenT.Profile
+                        {
+                            get { return profile; }
+                        }
+
+                        CanOpenT CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.ICanOpenT.GetVar()
+                        {
+                            return this;
+                        }
+                    }
+
+                    public partial class ControlViaEthernetT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.IControlViaEthernetT
+                    {
+                        private TypeNetworkPortLimitedT port;
+
+                        public ControlViaEthernetT(string name, VariantFactory varFactory)
+                            : base(name)
+                        {
+                            DefaultSaveData = true;
+                            Add(port = new TypeNetworkPortLimitedT("Port", varFactory));
+                            Fixed = true;
+                        }
+
+                        public ControlViaEthernetT(ControlViaEthernetT source)
+                            : base(source)
+                        {
+                            SetFields();
+                        }
+
+                        protected ControlViaEthernetT(ControlViaEthernetT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                            SetFields();
+                        }
+
+                        private void SetFields()
+                        {
+                            port = (TypeNetworkPortLimitedT)Members["Port"];
+                        }
+
+                        CMMOBaseVarsT.TypeNetworkPortLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.IControlViaEthernetT.Port
+                        {
+                            get { return port; }
+                        }
+
+                        ControlViaEthernetT CMMOBaseVarsT.CmmoBaseT.DataT.ControlInterfaceT.IControlViaEthernetT.GetVar()
+                        {
+                            return this;
+                        }
+                    }
+                }
             }
 
             public partial class DeviceT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.IDeviceT
@@ -7108,6 +7310,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                 public interface IFirmwareSupportedFeaturesT
                 {
+                    BoolVar HomingExecutionOrder { get; }
                     BoolVar HomingForceLimit { get; }
                     BoolVar Modbus { get; }
                     FirmwareSupportedFeaturesT GetVar();
@@ -7161,6 +7364,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 public interface IStatusT
                 {
                     BoolVar ErrorManagementChanged { get; }
+                    CMMOBaseVarsT.FaultLocationT FaultLocation { get; }
                     BoolVar HomingSwitch { get; }
                     BoolVar HomingValid { get; }
                     CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IIOBusT IOBus { get; }
@@ -7185,11 +7389,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     ValueMappingT GetVar();
                 }
 
+                public interface IControlInterfaceT
+                {
+                    CMMOBaseVarsT.ControlInterfacesT ControlInterface { get; }
+                    ControlInterfaceT GetVar();
+                }
+
                 private ApplicationDataT applicationData;
                 private AxisT axis;
                 private ClosedLoopT closedLoop;
                 private ConfigurationT configuration;
                 private ConnectionInformationT connectionInformation;
+                private ControlInterfaceT controlInterface;
                 private ControllerT controller;
                 private DataT data;
                 private FirmwareSupportedFeaturesT firmwareSupportedFeatures;
@@ -7229,6 +7440,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     supportsNewHomingMethods.DefaultSaveData = true;
                     Add(systemOfMeasurements = new SystemOfMeasurementsT("SystemOfMeasurements", varFactory));
                     Add(valueMapping = new ValueMappingT("ValueMapping", varFactory));
+                    Add(controlInterface = new ControlInterfaceT("ControlInterface", varFactory));
                     Fixed = true;
                 }
 
@@ -7264,6 +7476,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     supportsNewHomingMethods = (BoolVar)Members["SupportsNewHomingMethods"];
                     systemOfMeasurements = (SystemOfMeasurementsT)Members["SystemOfMeasurements"];
                     valueMapping = (ValueMappingT)Members["ValueMapping"];
+                    controlInterface = (ControlInterfaceT)Members["ControlInterface"];
                 }
 
                 CMMOBaseVarsT.CmmoBaseT.DeviceT.IApplicationDataT CMMOBaseVarsT.CmmoBaseT.IDeviceT.ApplicationData
@@ -7354,6 +7567,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 CMMOBaseVarsT.CmmoBaseT.DeviceT.IValueMappingT CMMOBaseVarsT.CmmoBaseT.IDeviceT.ValueMapping
                 {
                     get { return valueMapping; }
+                }
+
+                CMMOBaseVarsT.CmmoBaseT.DeviceT.IControlInterfaceT CMMOBaseVarsT.CmmoBaseT.IDeviceT.ControlInterface
+                {
+                    get { return controlInterface; }
                 }
 
                 DeviceT CMMOBaseVarsT.CmmoBaseT.IDeviceT.GetVar()
@@ -9348,6 +9566,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                 public partial class FirmwareSupportedFeaturesT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DeviceT.IFirmwareSupportedFeaturesT
                 {
+                    private BoolVar homingExecutionOrder;
                     private BoolVar homingForceLimit;
                     private BoolVar modbus;
 
@@ -9359,6 +9578,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         homingForceLimit.DefaultSaveData = true;
                         Add(modbus = new BoolVar("Modbus"));
                         modbus.DefaultSaveData = true;
+                        Add(homingExecutionOrder = new BoolVar("HomingExecutionOrder"));
+                        homingExecutionOrder.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -9378,6 +9599,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     {
                         homingForceLimit = (BoolVar)Members["HomingForceLimit"];
                         modbus = (BoolVar)Members["Modbus"];
+                        homingExecutionOrder = (BoolVar)Members["HomingExecutionOrder"];
                     }
 
                     BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.IFirmwareSupportedFeaturesT.HomingForceLimit
@@ -9388,6 +9610,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.IFirmwareSupportedFeaturesT.Modbus
                     {
                         get { return modbus; }
+                    }
+
+                    BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.IFirmwareSupportedFeaturesT.HomingExecutionOrder
+                    {
+                        get { return homingExecutionOrder; }
                     }
 
                     FirmwareSupportedFeaturesT CMMOBaseVarsT.CmmoBaseT.DeviceT.IFirmwareSupportedFeaturesT.GetVar()
@@ -10063,6 +10290,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     }
 
                     private BoolVar errorManagementChanged;
+                    private FaultLocationT faultLocation;
                     private BoolVar homingSwitch;
                     private BoolVar homingValid;
                     private IOBusT iOBus;
@@ -10090,6 +10318,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         passwordProtected.DefaultSaveData = true;
                         Add(recordSequenceActive = new BoolVar("RecordSequenceActive"));
                         recordSequenceActive.DefaultSaveData = true;
+                        Add(faultLocation = new FaultLocationT("FaultLocation", varFactory));
                         Fixed = true;
                     }
 
@@ -10115,6 +10344,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         limitSwitchPositive = (BoolVar)Members["LimitSwitchPositive"];
                         passwordProtected = (BoolVar)Members["PasswordProtected"];
                         recordSequenceActive = (BoolVar)Members["RecordSequenceActive"];
+                        faultLocation = (FaultLocationT)Members["FaultLocation"];
                     }
 
                     BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.IStatusT.ErrorManagementChanged
@@ -10155,6 +10385,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.IStatusT.RecordSequenceActive
                     {
                         get { return recordSequenceActive; }
+                    }
+
+                    CMMOBaseVarsT.FaultLocationT CMMOBaseVarsT.CmmoBaseT.DeviceT.IStatusT.FaultLocation
+                    {
+                        get { return faultLocation; }
                     }
 
                     StatusT CMMOBaseVarsT.CmmoBaseT.DeviceT.IStatusT.GetVar()
@@ -10926,6 +11161,46 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         }
                     }
                 }
+
+                public partial class ControlInterfaceT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DeviceT.IControlInterfaceT
+                {
+                    private ControlInterfacesT controlInterface;
+
+                    public ControlInterfaceT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(controlInterface = new ControlInterfacesT("ControlInterface", varFactory));
+                        Fixed = true;
+                    }
+
+                    public ControlInterfaceT(ControlInterfaceT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected ControlInterfaceT(ControlInterfaceT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        controlInterface = (ControlInterfacesT)Members["ControlInterface"];
+                    }
+
+                    CMMOBaseVarsT.ControlInterfacesT CMMOBaseVarsT.CmmoBaseT.DeviceT.IControlInterfaceT.ControlInterface
+                    {
+                        get { return controlInterface; }
+                    }
+
+                    ControlInterfaceT CMMOBaseVarsT.CmmoBaseT.DeviceT.IControlInterfaceT.GetVar()
+                    {
+                        return this;
+                    }
+                }
             }
 
             public partial class PluginT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.IPluginT
@@ -10937,8 +11212,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     BoolVar AskUser { get; }
                     BoolVar ChangingConfiguration { get; }
                     BoolVar ChangingMeasurementSystem { get; }
+                    BoolVar ChangingSize { get; }
+                    BoolVar ControlInterfaceRequiresRestart { get; }
                     BoolVar DeactivateTimeoutMonitoring { get; }
                     BoolVar DeactivateValidator { get; }
+                    BoolVar FirstConfiguration { get; }
                     IntVar PositionListIndex { get; }
                     CMMOBaseVarsT.RestartParametersT RestartParameter { get; }
                     BoolVar Simulating { get; }
@@ -11159,8 +11437,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     private BoolVar askUser;
                     private BoolVar changingConfiguration;
                     private BoolVar changingMeasurementSystem;
+                    private BoolVar changingSize;
+                    private BoolVar controlInterfaceRequiresRestart;
                     private BoolVar deactivateTimeoutMonitoring;
                     private BoolVar deactivateValidator;
+                    private BoolVar firstConfiguration;
                     private IntVar positionListIndex;
                     private RestartParametersT restartParameter;
                     private BoolVar simulating;
@@ -11211,6 +11492,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         Add(userWantsToReset = new BoolVar("UserWantsToReset"));
                         userWantsToReset.DefaultSaveData = true;
                         Add(version = new VersionT("Version", varFactory));
+                        Add(changingSize = new BoolVar("ChangingSize"));
+                        changingSize.DefaultSaveData = true;
+                        Add(controlInterfaceRequiresRestart = new BoolVar("ControlInterfaceRequiresRestart"));
+                        controlInterfaceRequiresRestart.DefaultSaveData = true;
+                        Add(firstConfiguration = new BoolVar("FirstConfiguration"));
+                        firstConfiguration.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -11246,6 +11533,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         userWantsToDeletePositionTable = (BoolVar)Members["UserWantsToDeletePositionTable"];
                         userWantsToReset = (BoolVar)Members["UserWantsToReset"];
                         version = (VersionT)Members["Version"];
+                        changingSize = (BoolVar)Members["ChangingSize"];
+                        controlInterfaceRequiresRestart = (BoolVar)Members["ControlInterfaceRequiresRestart"];
+                        firstConfiguration = (BoolVar)Members["FirstConfiguration"];
                     }
 
                     BoolVar CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationT.AcknowledgeErrorLogin
@@ -11336,6 +11626,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationT.IVersionT CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationT.Version
                     {
                         get { return version; }
+                    }
+
+                    BoolVar CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationT.ChangingSize
+                    {
+                        get { return changingSize; }
+                    }
+
+                    BoolVar CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationT.ControlInterfaceRequiresRestart
+                    {
+                        get { return controlInterfaceRequiresRestart; }
+                    }
+
+                    BoolVar CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationT.FirstConfiguration
+                    {
+                        get { return firstConfiguration; }
                     }
 
                     ConfigurationT CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationT.GetVar()

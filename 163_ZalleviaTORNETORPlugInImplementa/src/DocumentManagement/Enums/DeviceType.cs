@@ -10,5 +10,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enu
         CmmoSt = 117702927,
         Excm = 34144525,
         Cmxh = 117703432,
+
+        // The plug-ins name the same codes so (as ProductType and ProductTypes).
+        Unkown = Undefined,
+        CmmoExcm = Excm,
+        EMCA = Emca,
+        CMMO_ST = CmmoSt,
+        EXCM = Excm,
+        CMXH = Cmxh,
     }
 }

@@ -8,5 +8,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enu
         Undefined = 0,
         Voltage24 = 1,
         Voltage48 = 2,
+        HighVoltage = Voltage48,
     }
 }

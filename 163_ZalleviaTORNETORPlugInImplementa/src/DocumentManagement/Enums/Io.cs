@@ -8,5 +8,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enu
         Undefined = 0,
         Pnp = 1,
         Npn = 2,
+        NotAvailable = Undefined,
     }
 }

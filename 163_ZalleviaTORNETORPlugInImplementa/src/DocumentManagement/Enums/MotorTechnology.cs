@@ -8,5 +8,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enu
         Undefined = 0,
         Ec = 1,
         St = 2,
+        TwoStep = St,
     }
 }

@@ -9,5 +9,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enu
         Ampere3 = 1,
         Ampere5 = 2,
         Ampere8 = 99,
+        International = Ampere3,
     }
 }
