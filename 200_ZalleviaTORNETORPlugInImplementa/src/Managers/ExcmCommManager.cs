@@ -25,6 +25,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+using ProductType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.DeviceType;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Managers
 {
@@ -194,10 +195,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Managers
                 string detectedDeviceName;
                 switch (Params.CmmoBase.Device.Identification.ProductType.Value)
                 {
-                    case (long)ProductType.CmmoSt:
+                    case (uint)ProductType.CmmoSt:
                         detectedDeviceName = Plugin.GetTranslation(Translations.DeviceTypeCmmoSt.ID);
                         break;
-                    case (long)ProductType.Emca:
+                    case (uint)ProductType.Emca:
                         detectedDeviceName = Plugin.GetTranslation(Translations.DeviceTypeEmca.ID);
                         break;
                     default:

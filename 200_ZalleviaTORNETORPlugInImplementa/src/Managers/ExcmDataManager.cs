@@ -7,10 +7,14 @@ using Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoop.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.FHPPPlusEditor.Interfaces;
 using Zallevia.TORNETOR.PlugInBase.Drives.Limits;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using ErrorGroupsT = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.ErrorManagementT.ErrorGroupsT;
+using IdentificationMotorTechnology = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.MotorTechnology;
+using InputVoltage = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.InputVoltage;
+using NominalCurrent = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.NominalCurrent;
+using SwitchInputOutput = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.Io;
 using IItemT = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.ErrorManagementT.ErrorGroupsT.IItemT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Managers
@@ -57,7 +61,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Managers
             SimulationResult result = SimulationResult.Successful;
 
             var simulationFactory = new ClosedLoopSimulationFactory();
-            IClosedLoopSimulationManager simulationManager = simulationFactory.CreateSimulationManager();
+            IClosedLoopSimulationManager simulationManager = simulationFactory.CreateSimulationManager(RepositoryFactory);
             // Both ratios are numerator over denominator, e.g. 3/1 gives 3.0. The cast to double
             // avoids integer division, and a zero denominator gives infinity or NaN rather than an
             // exception.
@@ -76,9 +80,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Managers
             if (clutchRepository == null)
             {
                 // The output window message is suppressed for build server generated runs.
-                if (!((Zallevia.TORNETOR.PlugInBase.Plugin)Plugin).IsBuildServerGenerated())
+                if (!((Zallevia.TORNETOR.PlugInBase.PlugIn)Plugin).IsBuildServerGenerated())
                 {
-                    ((Zallevia.TORNETOR.PlugInBase.Plugin)Plugin).AddItemToOutputWindow(Zallevia.TORNETOR.Interfaces.PlugInInterface.COutputWindowMessage.eMessageType.mtERROR,
+                    ((Zallevia.TORNETOR.PlugInBase.PlugIn)Plugin).AddItemToOutputWindow(Zallevia.TORNETOR.Interfaces.PlugInInterface.COutputWindowMessage.eMessageType.mtERROR,
                                                  "Axis/Motor (" + Axis.Id + "/" + Motor.Id + ") not found!");
                 }
                 result = SimulationResult.Failed;

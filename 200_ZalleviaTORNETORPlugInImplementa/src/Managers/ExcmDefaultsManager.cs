@@ -4,7 +4,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Managers
 {
     using Zallevia.EditorSDK.Factory;
-    using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+    using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 
     /// <summary>

@@ -102,7 +102,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Util
             diagnosticMemoryUserControl.ServiceProvider = ServiceProvider;
 
             //Applying size and position to maximize the size of the undocked dialog
-            undockedDialog = new UndockedDialog(diagnosticMemoryUserControl);
+            undockedDialog = new UndockedDialog(UndockableControlType, diagnosticMemoryUserControl);
             undockedDialog.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
 
             // Sizes the form to the working area of the screen it is on, so the taskbar stays
