@@ -1,4 +1,4 @@
-namespace Zallevia.EditorSDK.Forms.Grid
+﻿namespace Zallevia.EditorSDK.Forms.Grid
 {
     /// <summary>
     /// Specifies the resize mode of a <link SDataGrid>.
@@ -25,6 +25,15 @@ namespace Zallevia.EditorSDK.Forms.Grid
         /// The columns are stretched to fill the width (same as Linear).
         /// </summary>
         Stretch = Linear,
+        // the names the drive plug-ins' grids use: columns stretched to the grid's width (Linear) or left as set (None)
+        FillAll = Linear,
+        FillScaledOverride = Linear,
+        FitColumnInDisplayArea = Linear,
+        AutoScaleToGrid = Linear,
+        Proportional = Percentage,
+        ColScaleModeScale = Percentage,
+        UserDefined = None,
+        AutoFormat = None,
         /// <summary>
         /// The columns keep their size, scaled with the grid (the drive plug-ins' name for Linear).
         /// </summary>

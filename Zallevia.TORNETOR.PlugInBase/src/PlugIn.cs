@@ -5,19 +5,21 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
-using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 
-namespace Zallevia.TORNETOR.PlugInBase
+namespace Zallevia.TORNETOR
 {
-    /// <summary>Kind of a line in the host's output window.</summary>
+    /// <summary>Kind of a line in the host's output window (named in all TORNETOR namespaces, as the plug-ins use it).</summary>
     public enum OutputMessageType
     {
         None, Detail, Info, Warning, Error, Failure, INFO = Info, ERROR = Error,
         Entry_Info, Entry_Warning, Entry_Error, Entry_Fatal
     }
+}
+
+namespace Zallevia.TORNETOR.PlugInBase
+{
 
     /// <summary>A line for the host's output window.</summary>
     public class OutputMessageEventArgs : EventArgs
@@ -58,6 +60,18 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         private string devicePath;
         private readonly ImageList treeViewImages = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
+
+        /// <summary>Whether the plug-in is new in the host's project (see DataManager.Virgin).</summary>
+        public bool Virgin
+        {
+            get { return DataManager == null || DataManager.Virgin; }
+        }
+
+        /// <summary>The undo queue of the plug-in's variables.</summary>
+        public Zallevia.Common.UndoSupport.UndoRedoManager UndoRedoManager
+        {
+            get { return DataManager.GlobalVariables.UndoManager; }
+        }
 
         /// <summary>The name of the device (the instance in the host's project).</summary>
         public string PluginName { get; set; }
@@ -265,19 +279,13 @@ namespace Zallevia.TORNETOR.PlugInBase
         {
         }
 
-        /// <summary>Adds a line of one of the host's message kinds to the host's output window.</summary>
+        /// <summary>Writes a line of the host's message kind to the host's output window.</summary>
         public void AddItemToOutputWindow(COutputWindowMessage.eMessageType type, string message)
         {
-            OutputMessageType outputType;
-            switch (type)
-            {
-                case COutputWindowMessage.eMessageType.Warning: outputType = OutputMessageType.Entry_Warning; break;
-                case COutputWindowMessage.eMessageType.Error: outputType = OutputMessageType.Entry_Error; break;
-                case COutputWindowMessage.eMessageType.Fatal: outputType = OutputMessageType.Entry_Fatal; break;
-                default: outputType = OutputMessageType.Entry_Info; break;
-            }
-            EventHandler<OutputMessageEventArgs> handler = OutputMessage;
-            if (handler != null) handler(this, new OutputMessageEventArgs(outputType, message));
+            OutputMessageType outputType = type == COutputWindowMessage.eMessageType.Error || type == COutputWindowMessage.eMessageType.Fatal
+                ? OutputMessageType.Error
+                : type == COutputWindowMessage.eMessageType.Warning ? OutputMessageType.Warning : OutputMessageType.Info;
+            WriteToOutputWindow(outputType, message);
         }
 
         /// <summary>Writes an information line to the host's output window.</summary>

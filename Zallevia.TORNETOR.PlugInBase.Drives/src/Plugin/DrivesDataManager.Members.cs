@@ -1,5 +1,6 @@
 // Written for this build from its callers (the drive plug-ins' data managers and the firmware dialogs use these members
-// of the drive data manager): the first commit holds no declaration.
+// of the drive data manager: the device state, the texts of its error and warning, the interfaces the plug-in uses, its
+// folder in the user's application data): the first commit holds no declaration.
 using System;
 using System.IO;
 using Zallevia.EditorSDK.Data;
@@ -84,6 +85,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         {
             var vars = GlobalVariables as IDrivesVarsT;
             if (vars == null) return;
+            // the single device (Drives.Device): its error's key, Errors.Nothing's without an error
+            DeviceError deviceError = Online && vars.Drives.Device.Status.Error.Value ? MapErrorCode() : null;
+            vars.Drives.Device.Status.ErrorDescription.Value = (deviceError ?? DrivesConstants.Errors.Nothing).TranslationKey;
             foreach (DrivesVarsT.DrivesT.MultiDeviceT.IItemT device in vars.Drives.MultiDevice)
             {
                 if (!Online || !device.Status.Error.Value)
@@ -103,6 +107,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         {
             var vars = GlobalVariables as IDrivesVarsT;
             if (vars == null) return;
+            DeviceError deviceWarning = Online && vars.Drives.Device.Status.Warning.Value ? MapWarningCode() : null;
+            vars.Drives.Device.Status.WarningDescription.Value = (deviceWarning ?? DrivesConstants.Warnings.Nothing).TranslationKey;
             foreach (DrivesVarsT.DrivesT.MultiDeviceT.IItemT device in vars.Drives.MultiDevice)
             {
                 if (!Online || !device.Status.Warning.Value)
@@ -169,12 +175,70 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             variables.Add(settings);
         }
 
+        /// <summary>Copies the project's values into the variable clone (arrays take the project's length first).</summary>
+        public void CopyValuesToClone()
+        {
+            if (GlobalVariablesClone == null) return;
+            foreach (Variable variable in GlobalVariables)
+            {
+                Variable target = GlobalVariablesClone.TryGetVariable(variable.Name);
+                if (target == null || target == variable) continue;
+                MatchArrayLengths(variable, target);
+                target.GetValueFrom(variable, false);
+            }
+        }
+
+        private static void MatchArrayLengths(Variable source, Variable target)
+        {
+            var sourceArray = source as ArrayVar;
+            var targetArray = target as ArrayVar;
+            if (sourceArray != null && targetArray != null && sourceArray.Count != targetArray.Count)
+            {
+                targetArray.SyncFrom(sourceArray);
+                return;
+            }
+            var sourceComplex = source as ComplexVar;
+            var targetComplex = target as ComplexVar;
+            if (sourceComplex == null || targetComplex == null) return;
+            foreach (Variable member in sourceComplex.Members)
+            {
+                Variable targetMember = targetComplex.TryGetVariable(member.Name);
+                if (targetMember != null) MatchArrayLengths(member, targetMember);
+            }
+        }
+
         /// <summary>OnOnlineChanged runs whenever Drives.Device.Status.Online changes.</summary>
         protected override void AfterInit()
         {
             base.AfterInit();
             var vars = GlobalVariables as IDrivesVarsT;
             if (vars != null) vars.Drives.Device.Status.Online.ValueChanged += (sender, e) => OnOnlineChanged();
+        }
+
+        private IDrivesVarsT DrivesVars
+        {
+            get { return GlobalVariables as IDrivesVarsT; }
+        }
+
+        /// <summary>Whether the plug-in has control of the device (TORNETOR control).</summary>
+        public bool TORNETORControl
+        {
+            get { return DrivesVars != null && DrivesVars.Drives.Device.Status.TORNETORControl.Value; }
+        }
+
+        /// <summary>Creates the copy of the variables that uploads fill (again).</summary>
+        protected void CloneGlobalVariables()
+        {
+            GlobalVariablesClone = CreateGlobalVariableClone(GlobalVariables);
+        }
+
+        /// <summary>The plug-in's folder in the user's application data (created when missing).</summary>
+        protected string GetPluginApplicationDataDirectory()
+        {
+            string folder = Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Zallevia"),
+                                                      "TORNETOR"), Plugin.DeviceFamilyShortName ?? Plugin.GetType().Name);
+            Directory.CreateDirectory(folder);
+            return folder;
         }
     }
 }

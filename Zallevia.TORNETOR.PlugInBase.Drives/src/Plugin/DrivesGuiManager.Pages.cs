@@ -66,7 +66,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             {
                 Name = name,
                 DrivesMainPageType = pageType,
-                PageConfiguration = pageConfiguration
+                PageConfiguration = pageConfiguration,
+                PageCreator = CreatePage
             };
             int imageIndex = Plugin != null ? Plugin.GetTreeViewImageIndex(image) : -1;
             if (imageIndex >= 0) node.ImageIndex = node.SelectedImageIndex = imageIndex;
@@ -86,19 +87,29 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return node;
         }
 
+        /// <summary>As AddTreeNode; the page is created at once (createPage), the node shown or hidden.</summary>
+        protected DrivesTreeNode AddTreeNode(DrivesTreeNode parent, string name, string image, Type pageType, bool createPage, bool visible)
+        {
+            return AddTreeNode(parent, name, image, pageType, createPage, visible, false, null);
+        }
+
         /// <summary>The node's page, created the first time it is needed.</summary>
         public DrivesMainPage GetPage(DrivesTreeNode node)
         {
-            if (node.DrivesMainPage == null && node.DrivesMainPageType != null)
-            {
-                DrivesMainPage page = node.PageConfiguration != null
-                    ? (DrivesMainPage)Activator.CreateInstance(node.DrivesMainPageType, node.PageConfiguration)
-                    : (DrivesMainPage)Activator.CreateInstance(node.DrivesMainPageType);
-                page.Dock = DockStyle.Fill;
-                page.ServiceProvider = ServiceProvider;
-                node.DrivesMainPage = page;
-            }
             return node.DrivesMainPage;
+        }
+
+        private DrivesMainPage CreatePage(DrivesTreeNode node)
+        {
+            DrivesMainPage page = node.PageConfiguration != null
+                ? (DrivesMainPage)Activator.CreateInstance(node.DrivesMainPageType, node.PageConfiguration)
+                : (DrivesMainPage)Activator.CreateInstance(node.DrivesMainPageType);
+            page.Dock = DockStyle.Fill;
+            page.SetTreeNode(node);
+            // the node has its page before the page sets itself up (its values may be asked for meanwhile)
+            node.DrivesMainPage = page;
+            page.ServiceProvider = ServiceProvider;
+            return page;
         }
 
         private void DeviceTreeAfterSelect(object sender, TreeViewEventArgs e)
@@ -114,6 +125,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     MainControlPanel.PagePanel.Controls.Remove(shownPage);
                 }
                 shownPage = page;
+                MainControlPanel.MainPage = page;
                 if (page != null)
                 {
                     MainControlPanel.PagePanel.Controls.Add(page);
@@ -311,6 +323,44 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             var button = new Button { Image = image, Text = Translate(textKey), AutoSize = true };
             button.Click += (sender, e) => ServiceProvider.SendCommand(command, new CommandEventArgs(null));
             MainControlPanel.CommandUserControl.AddButton(button);
+        }
+
+        /// <summary>The parameter page shown (null before a node was selected).</summary>
+        public DrivesMainPage ActualControl
+        {
+            get { return MainControl != null ? MainControl.MainPage : null; }
+        }
+
+        /// <summary>Whether the node is in the device tree (not hidden).</summary>
+        protected bool IsVisible(DrivesTreeNode node)
+        {
+            return node != null && node.Visible;
+        }
+
+        /// <summary>Shows the page (one whose node is hidden) in the main control.</summary>
+        protected void SetMainControl(DrivesMainPage page)
+        {
+            if (page == shownPage) return;
+            if (shownPage != null)
+            {
+                shownPage.OnDeselection();
+                MainControlPanel.PagePanel.Controls.Remove(shownPage);
+            }
+            shownPage = page;
+            MainControlPanel.MainPage = page;
+            if (page != null)
+            {
+                MainControlPanel.PagePanel.Controls.Add(page);
+                page.OnSelection();
+            }
+        }
+
+        /// <summary>Shows a message with an OK button without waiting for it (on the window's thread).</summary>
+        public void ShowMessageBoxAsync(string textKey, string captionKey, MessageBoxIcon icon)
+        {
+            MethodInvoker show = () => ShowMessageBox(textKey, captionKey, MessageBoxButtons.OK, icon);
+            if (FrameworkForm != null && FrameworkForm.IsHandleCreated) FrameworkForm.BeginInvoke(show);
+            else show.BeginInvoke(null, null);
         }
 
         /// <summary>Shows a message (text and caption as translation keys) over the host's window.</summary>

@@ -7,14 +7,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
 {
     public abstract partial class DrivesPlugin
     {
-        /// <summary>Writes a line of the kind to the host's output window.</summary>
-        public void AddItemToOutputWindow(COutputWindowMessage.eMessageType type, string message)
-        {
-            OutputMessageType outputType = type == COutputWindowMessage.eMessageType.Error ? OutputMessageType.Error
-                : type == COutputWindowMessage.eMessageType.Warning ? OutputMessageType.Warning : OutputMessageType.Info;
-            WriteToOutputWindow(outputType, message);
-        }
-
         /// <summary>Whether the plug-in's main control is shown (messages may ask the user).</summary>
         public bool GuiActivated
         {

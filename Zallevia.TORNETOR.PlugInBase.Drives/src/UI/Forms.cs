@@ -163,18 +163,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         int[] GetCyclicIntervals();
     }
 
-    /// <summary>The first visible row of a table changed.</summary>
-    public class ScrollPositionChangedEventArgs : EventArgs
-    {
-        public ScrollPositionChangedEventArgs(int position)
-        {
-            Position = position;
-        }
-
-        /// <summary>The scroll position (pixels from the top).</summary>
-        public int Position { get; private set; }
-    }
-
     /// <summary>A row of a position table (the record's index: the grid row less the header row).</summary>
     public class PositionTableRowEventArgs : EventArgs
     {
@@ -213,7 +201,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             /// <summary>Width and height up to the parent's borders, the columns sharing the width.</summary>
             FitSameFlex,
             /// <summary>The height of the visible rows (at most up to the parent's bottom border).</summary>
-            VisibleRows
+            VisibleRows,
+            /// <summary>The size set stays (the CMAX plug-in's name).</summary>
+            UserDefined,
+            /// <summary>Width and height of all columns and rows (the CMAX plug-in's name).</summary>
+            FitToContent,
+            /// <summary>Width and height up to the parent's borders (the CMAX plug-in's names).</summary>
+            Fill,
+            ExpandToFit,
+            /// <summary>The size set stays; rows are not deleted (the CMAX plug-in's name).</summary>
+            DisableDelete
         }
 
         private readonly ContextMenuStrip rowMenu = new ContextMenuStrip();
@@ -236,7 +233,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
                 e.Cancel = !clearRowItem.Visible && !defaultsItem.Visible && !detailsItem.Visible;
             };
             ContextMenuStrip = rowMenu;
-            VScrollBar.ValueChanged += (sender, e) => OnVScrollPositionChanged(new ScrollPositionChangedEventArgs(VScrollBar.Value));
             FocusRowEntered += (sender, e) => WriteSelectedRowIndex();
         }
 
@@ -249,18 +245,37 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         /// <summary>The defaults were asked for.</summary>
         public event EventHandler ShowDefaults;
 
-        /// <summary>The table scrolled vertically.</summary>
-        public event EventHandler<ScrollPositionChangedEventArgs> VScrollPositionChanged;
-
+        /// <summary>The margin (pixels) kept to the bottom and right of the parent when the table is sized.</summary>
         public int DistanceBorderBottom { get; set; }
 
         public int DistanceBorderRight { get; set; }
 
-        /// <summary>Whether the context menu offers clearing a row.</summary>
-        public bool EnableClearRow { get; set; }
+        private bool enableClearRow;
+        private bool enableDefaults;
 
-        /// <summary>Whether the context menu offers the defaults.</summary>
-        public bool EnableDefaults { get; set; }
+        /// <summary>Whether the context menu offers to clear a row (the table's selection follows it).</summary>
+        public bool EnableClearRow
+        {
+            get { return enableClearRow; }
+            set
+            {
+                enableClearRow = value;
+                var selection = Selection as DrivesGridSelection;
+                if (selection != null) selection.EnableClearRow = value;
+            }
+        }
+
+        /// <summary>Whether the context menu offers to set a row to its defaults.</summary>
+        public bool EnableDefaults
+        {
+            get { return enableDefaults; }
+            set
+            {
+                enableDefaults = value;
+                var selection = Selection as DrivesGridSelection;
+                if (selection != null) selection.EnableDefaults = value;
+            }
+        }
 
         /// <summary>The number the first record is shown with.</summary>
         public int PositionTableNumbersOffset { get; set; }
@@ -301,10 +316,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             if (handler != null) handler(this, EventArgs.Empty);
         }
 
-        protected virtual void OnVScrollPositionChanged(ScrollPositionChangedEventArgs e)
+        /// <summary>Raises ShowDetails for the record.</summary>
+        protected void OnShowDetails(int row)
         {
-            EventHandler<ScrollPositionChangedEventArgs> handler = VScrollPositionChanged;
-            if (handler != null) handler(this, e);
+            EventHandler handler = ShowDetails;
+            if (handler != null) handler(this, new PositionTableRowEventArgs(row));
         }
 
         private void WriteSelectedRowIndex()
@@ -336,7 +352,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         }
 
         /// <summary>Takes the size SizeMode gives in the parent.</summary>
-        public void OnUpdateSize()
+        public virtual void OnUpdateSize()
         {
             if (Parent == null) return;
             int width = Math.Max(0, Parent.ClientSize.Width - Left - DistanceBorderRight);
@@ -354,18 +370,83 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
                 case SizeModeType.AutoScale:
                 case SizeModeType.FitToBorder:
                 case SizeModeType.FitSameFlex:
+                case SizeModeType.Fill:
+                case SizeModeType.ExpandToFit:
                     Size = new System.Drawing.Size(width, height);
                     break;
                 case SizeModeType.OptimalWidth:
                     Width = Math.Min(ColumnsWidth(), width);
                     break;
                 case SizeModeType.ShowCompleteTable:
+                case SizeModeType.FitToContent:
                     Size = new System.Drawing.Size(Math.Min(ColumnsWidth(), width), Math.Min(RowsHeight(), height));
                     break;
                 case SizeModeType.VisibleRows:
                     Height = Math.Min(RowsHeight(), height);
                     break;
             }
+        }
+    }
+
+    /// <summary>The selection of a position table grid: its context menu and clipboard actions.</summary>
+    public class DrivesGridSelection : Zallevia.EditorSDK.Forms.Grid.Selection
+    {
+        public DrivesGridSelection(DrivesTable grid)
+            : base(grid)
+        {
+        }
+
+        public bool EnableClearRow { get; set; }
+
+        public bool EnableDefaults { get; set; }
+
+        /// <summary>Whether whole rows are selected.</summary>
+        public bool IsEntireRowSelected()
+        {
+            return SelectedRows.Length > 0;
+        }
+
+        /// <summary>The context menu: the grid's commands and, where enabled, clearing the row.</summary>
+        public override SourceGrid2.MenuCollection GetContextMenus()
+        {
+            SourceGrid2.MenuCollection menus = base.GetContextMenus() ?? new SourceGrid2.MenuCollection();
+            var table = Grid as DrivesTable;
+            if (EnableClearRow && table != null && IsEntireRowSelected())
+            {
+                menus.Add(new MenuItem("Clear row", (sender, e) => table.ClearSelectedRow()));
+            }
+            return menus;
+        }
+    }
+
+    /// <summary>A warning on a page (e.g. a dangerous parameter), its text a translation key.</summary>
+    public class WarningControl : Zallevia.EditorSDK.Forms.UserControl
+    {
+        [Flags]
+        public enum WarningModeType
+        {
+            None = 0,
+            Notification = 1,
+            DangerousParameter = 2,
+            ConnectedOnline = 4
+        }
+
+        private readonly Label label;
+
+        public WarningControl()
+        {
+            label = new Label { Dock = DockStyle.Fill, ForeColor = System.Drawing.Color.DarkRed };
+            Controls.Add(label);
+        }
+
+        public string DangerousNameTranslationKey { get; set; }
+
+        public WarningModeType WarningMode { get; set; }
+
+        protected override void InitSP()
+        {
+            base.InitSP();
+            if (DangerousNameTranslationKey != null) label.Text = ServiceProvider.TransTable.Translate(DangerousNameTranslationKey);
         }
     }
 
@@ -426,6 +507,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             get { return outputTabs; }
         }
 
+        /// <summary>The parameter page shown.</summary>
+        public DrivesMainPage MainPage { get; internal set; }
+
+        /// <summary>Shows the help of the page shown.</summary>
+        protected virtual void ShowMainPageHelp()
+        {
+            if (MainPage != null) MainPage.ShowHelp();
+        }
+
         /// <summary>The plug-in's online menu.</summary>
         public ToolStripMenuItem OnlineMenu
         {
@@ -458,7 +548,14 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             Active,
             StartRecording,
             RecordData,
-            RecordedAndVisualizeData
+            RecordedAndVisualizeData,
+            // the states the CMAX's trace button shows
+            TraceStateOff = Off,
+            TraceStateWaiting = Waiting,
+            TraceStateActive = Active,
+            TraceStopped = Off,
+            TraceRunning = Active,
+            TraceWaitForTrigger = Waiting
         }
 
         private readonly Button online, upload, download, sync, store, storeEncoder, restore, stop, trace, previous, next, help;
@@ -490,7 +587,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         {
             Dock = DockStyle.Top;
             Height = 30;
-            Controls.Add(bar);
+            // a plug-in's own command control (a derived class) draws its own buttons
+            if (GetType() == typeof(CommandUserControl)) Controls.Add(bar);
             online = Add("Online", "OnlineOfflineCommand");
             upload = Add("Upload", "UploadCommand");
             download = Add("Download", "DownloadCommand");

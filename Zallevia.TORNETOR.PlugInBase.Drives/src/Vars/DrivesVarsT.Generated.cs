@@ -196,6 +196,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar Ready { get; }
                     BoolVar TORNETORControl { get; }
                     BoolVar TORNETORControlAndEnableOperation { get; }
+                    BoolVar Warning { get; }
+                    StringVar ErrorDescription { get; }
+                    StringVar WarningDescription { get; }
+                    BoolVar Stop { get; }
+                    IntVar ModeOfOperationIndex { get; }
                     StatusT GetVar();
                 }
 
@@ -322,6 +327,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private BoolVar ready;
                     private BoolVar tORNETORControl;
                     private BoolVar tORNETORControlAndEnableOperation;
+                    private BoolVar warning;
+                    private StringVar errorDescription;
+                    private StringVar warningDescription;
+                    private BoolVar stop;
+                    private IntVar modeOfOperationIndex;
 
                     public StatusT(string name, VariantFactory varFactory)
                         : base(name)
@@ -343,6 +353,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         tORNETORControl.DefaultSaveData = true;
                         Add(tORNETORControlAndEnableOperation = new BoolVar("TORNETORControlAndEnableOperation"));
                         tORNETORControlAndEnableOperation.DefaultSaveData = true;
+                        Add(warning = new BoolVar("Warning"));
+                        warning.DefaultSaveData = true;
+                        Add(errorDescription = new StringVar("ErrorDescription"));
+                        errorDescription.DefaultSaveData = true;
+                        Add(warningDescription = new StringVar("WarningDescription"));
+                        warningDescription.DefaultSaveData = true;
+                        Add(stop = new BoolVar("Stop"));
+                        stop.DefaultSaveData = true;
+                        Add(modeOfOperationIndex = new IntVar("ModeOfOperationIndex"));
+                        modeOfOperationIndex.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -368,6 +388,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         ready = (BoolVar)Members["Ready"];
                         tORNETORControl = (BoolVar)Members["TORNETORControl"];
                         tORNETORControlAndEnableOperation = (BoolVar)Members["TORNETORControlAndEnableOperation"];
+                        warning = (BoolVar)Members["Warning"];
+                        errorDescription = (StringVar)Members["ErrorDescription"];
+                        warningDescription = (StringVar)Members["WarningDescription"];
+                        stop = (BoolVar)Members["Stop"];
+                        modeOfOperationIndex = (IntVar)Members["ModeOfOperationIndex"];
                     }
 
                     BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.EnableOperation
@@ -408,6 +433,31 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.TORNETORControlAndEnableOperation
                     {
                         get { return tORNETORControlAndEnableOperation; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.Warning
+                    {
+                        get { return warning; }
+                    }
+
+                    StringVar DrivesVarsT.DrivesT.DeviceT.IStatusT.ErrorDescription
+                    {
+                        get { return errorDescription; }
+                    }
+
+                    StringVar DrivesVarsT.DrivesT.DeviceT.IStatusT.WarningDescription
+                    {
+                        get { return warningDescription; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.DeviceT.IStatusT.Stop
+                    {
+                        get { return stop; }
+                    }
+
+                    IntVar DrivesVarsT.DrivesT.DeviceT.IStatusT.ModeOfOperationIndex
+                    {
+                        get { return modeOfOperationIndex; }
                     }
 
                     StatusT DrivesVarsT.DrivesT.DeviceT.IStatusT.GetVar()
@@ -578,6 +628,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar UsesUSB { get; }
                     BoolVar WarningSupported { get; }
                     IntVar Baudrate { get; }
+                    BoolVar BaudrateChangeSupported { get; }
                     ConfigurationT GetVar();
                 }
 
@@ -665,6 +716,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private BoolVar warningSupported;
 
                     private IntVar baudrate;
+                    private BoolVar baudrateChangeSupported;
 
                     public ConfigurationT(string name, VariantFactory varFactory)
                         : base(name)
@@ -692,6 +744,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         warningSupported.DefaultSaveData = true;
                         Add(baudrate = new IntVar("Baudrate"));
                         baudrate.DefaultSaveData = true;
+                        Add(baudrateChangeSupported = new BoolVar("BaudrateChangeSupported"));
+                        baudrateChangeSupported.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -720,6 +774,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         usesUSB = (BoolVar)Members["UsesUSB"];
                         warningSupported = (BoolVar)Members["WarningSupported"];
                         baudrate = (IntVar)Members["Baudrate"];
+                        baudrateChangeSupported = (BoolVar)Members["BaudrateChangeSupported"];
                     }
 
                     StringVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.ActiveComport
@@ -775,6 +830,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     IntVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.Baudrate
                     {
                         get { return baudrate; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IConfigurationT.BaudrateChangeSupported
+                    {
+                        get { return baudrateChangeSupported; }
                     }
 
                     ConfigurationT DrivesVarsT.DrivesT.PluginT.IConfigurationT.GetVar()
