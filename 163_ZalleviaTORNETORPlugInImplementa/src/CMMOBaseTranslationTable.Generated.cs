@@ -5786,6 +5786,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         /// <summary>Creates and adds the item of an ID; its text in each language is the ID.</summary>
         private TranslationItem CreateItem(string id)
         {
+            // an item of the drive base's table (the base class) is the same item
+            if (Contains(id)) return (TranslationItem)this[id];
             string[] messages = new string[Languages.Count];
             for (int i = 0; i < messages.Length; i++) messages[i] = id;
             TranslationItem item = new TranslationItem(messages, id);

@@ -6196,7 +6196,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 31; i++)
                                 {
                                     Add(new RecordT("Item" + i, varFactory));
                                 }
@@ -6871,7 +6871,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 4; i++)
                                 {
                                     Add(new TraceChannelT("Item" + i, varFactory));
                                 }
@@ -9520,7 +9520,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 200; i++)
                                 {
                                     Add(new DiagnosticMemoryItemT("Item" + i, varFactory));
                                 }
@@ -12461,7 +12461,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         {
                             DefaultSaveData = true;
                             TemplateMember.BeginInit();
-                            for (int i = 0; i < 1; i++)
+                            for (int i = 0; i < 4; i++)
                             {
                                 Add(new DecimalPlacesDefinitionsT("Item" + i, varFactory));
                             }
