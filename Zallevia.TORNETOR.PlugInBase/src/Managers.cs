@@ -30,11 +30,19 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         protected internal virtual void OpenManager()
         {
+            AfterOpen();
         }
 
         protected internal virtual void CloseManager()
         {
+            BeforeClose();
         }
+
+        /// <summary>The plug-in has been opened (a plug-in's own managers do their opening work here).</summary>
+        protected virtual void AfterOpen() { }
+
+        /// <summary>The plug-in is about to close.</summary>
+        protected virtual void BeforeClose() { }
 
         public virtual bool IsValid()
         {
@@ -82,6 +90,9 @@ namespace Zallevia.TORNETOR.PlugInBase
             return true;
         }
 
+        /// <summary>Whether a value of the plug-in's variables has changed since they were loaded.</summary>
+        public bool VariableValueChanged { get; set; }
+
         /// <summary>The variant factory of the plug-in's variables.</summary>
         public VariantFactory GetVariantFactory()
         {
@@ -110,6 +121,7 @@ namespace Zallevia.TORNETOR.PlugInBase
         {
             GlobalVariables.LoadData(fileName, errors);
             Virgin = false;
+            VariableValueChanged = false;
         }
 
         /// <summary>The text of a translation key in the current language (the key itself if the table has none).</summary>
@@ -144,9 +156,29 @@ namespace Zallevia.TORNETOR.PlugInBase
         {
         }
 
-        /// <summary>The plug-in's unit types (null: the plug-in has none).</summary>
+        /// <summary>
+        /// The units of the plug-in's values (position, velocity, ... in the systems of measurement the user switches
+        /// between): the host's unit table if its service provider offers one, else the file &lt;assembly&gt;.Units.xml beside
+        /// the assembly of the plug-in's class or of the nearest base class that has one; null (the empty table) if neither.
+        /// </summary>
         protected virtual Zallevia.EditorSDK.Unit.UnitTypeTable CreateUnitTable()
         {
+            if (Plugin != null && Plugin.HostServiceProvider != null)
+            {
+                var hostUnits = Plugin.HostServiceProvider.GetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable)) as Zallevia.EditorSDK.Unit.UnitTypeTable;
+                if (hostUnits != null) return hostUnits;
+            }
+            for (Type t = Plugin != null ? Plugin.GetType() : GetType(); t != null; t = t.BaseType)
+            {
+                string file = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(t.Assembly.Location), t.Assembly.GetName().Name + ".Units.xml");
+                if (System.IO.File.Exists(file))
+                {
+                    using (var stream = System.IO.File.OpenRead(file))
+                    {
+                        return new Zallevia.EditorSDK.Unit.UnitTypeTable(stream, Zallevia.Common.Xml.Uri.Empty);
+                    }
+                }
+            }
             return null;
         }
 
@@ -161,11 +193,17 @@ namespace Zallevia.TORNETOR.PlugInBase
                 SetService(typeof(Zallevia.EditorSDK.Translation.TranslationTable), translations);
                 translations.ServiceProvider = this;
             }
+            // the plug-in's own unit types, else the host's unit table (where it hands one)
             Zallevia.EditorSDK.Unit.UnitTypeTable units = CreateUnitTable();
             if (units != null)
             {
                 SetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), units);
                 units.ServiceProvider = this;
+            }
+            else
+            {
+                units = Plugin != null && Plugin.HostServiceProvider != null ? Plugin.HostServiceProvider.GetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable)) as Zallevia.EditorSDK.Unit.UnitTypeTable : null;
+                if (units != null) SetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), units);
             }
             VariableCollection variables = CreateVariables();
             if (units != null && variables.IndexOf(UnitTypesVariableName) < 0)
@@ -175,10 +213,13 @@ namespace Zallevia.TORNETOR.PlugInBase
             }
             AddVariables(variables);
             SetService(typeof(VariableCollection), variables);
+            variables.VariableValueChanged += delegate { VariableValueChanged = true; };
             // the variables attach their expressions and validators once the calculator factory is known
             variables.BeginInit();
             foreach (Variable variable in variables) variable.Init(CalcFactory);
             variables.EndInit();
+            // the units follow their index expressions (the system of measurement variable) once the variables exist
+            if (units != null) units.ServiceProvider = this;
             Init();
             AfterInit();
         }
@@ -242,9 +283,7 @@ namespace Zallevia.TORNETOR.PlugInBase
 
         private bool opened;
 
-        protected virtual void AfterOpen() { }
         protected virtual void AfterFirstOpen() { }
-        protected virtual void BeforeClose() { }
         protected virtual void AfterClose() { }
         protected virtual void OnActivated() { }
         protected virtual void OnDeactivated() { }
@@ -256,6 +295,30 @@ namespace Zallevia.TORNETOR.PlugInBase
         /// <summary>Prepares the values a printout shows (called before each print).</summary>
         protected virtual void BeforePrint()
         {
+        }
+
+        /// <summary>Writes the plug-in's document: its saved values, one "name = value" line each (after BeforePrint).</summary>
+        public virtual void Print(System.IO.TextWriter writer)
+        {
+            BeforePrint();
+            if (ServiceProvider == null) return;
+            foreach (Variable variable in ServiceProvider.GlobalVariables)
+            {
+                PrintVariable(writer, variable);
+            }
+        }
+
+        private static void PrintVariable(System.IO.TextWriter writer, Variable variable)
+        {
+            var complex = variable as ComplexVar;
+            if (complex != null)
+            {
+                foreach (Variable member in complex) PrintVariable(writer, member);
+            }
+            else if (variable is SimpleVar && variable.Save)
+            {
+                writer.WriteLine("{0} = {1}", variable.FullName, ((SimpleVar)variable).TextValue);
+            }
         }
     }
 }

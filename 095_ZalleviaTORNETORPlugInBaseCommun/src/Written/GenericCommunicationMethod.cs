@@ -33,8 +33,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
         private readonly CalculatorFactory calcFactory;
 
         /// <summary>
-        /// A method of this method's class, rule set and variables, named id, that runs this method's items followed by
-        /// the items of the others.
+        /// A method of this one's class and rule set that runs this method's items and then those of the others, in order
+        /// (one export or transfer of several methods).
         /// </summary>
         public GenericCommunicationMethod Merge(string id, System.Collections.Generic.IEnumerable<GenericCommunicationMethod> others)
         {

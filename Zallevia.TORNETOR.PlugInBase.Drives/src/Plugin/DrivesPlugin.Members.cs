@@ -1,7 +1,7 @@
-// Written for this build from its callers (the drive plug-ins write to the host's output window, ask whether their GUI is
-// shown before they show messages and select their output pages): the first commit holds no declaration.
+// Written for this build from its callers (the drive plug-ins ask whether their GUI is shown before they show messages
+// and select their output pages; they write to the host's output window with PlugIn.AddItemToOutputWindow): the first
+// commit holds no declaration.
 using System.Windows.Forms;
-using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives
 {
