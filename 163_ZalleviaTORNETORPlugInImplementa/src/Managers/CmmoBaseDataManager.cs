@@ -25,30 +25,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
         public abstract void InitializeErrorGroups();
 
-        /// <summary>The outcome of a closed-loop simulation of the configured drive.</summary>
-        public enum SimulationResult
-        {
-            Successful,
-            Failed,
-            NotSimulatable,
-            Error
-        }
-
-        /// <summary>The highest velocity of the configured drive (the base: the technical velocity limit).</summary>
-        protected virtual double GetMaximumVelocity()
-        {
-            return Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value;
-        }
-
-        /// <summary>
-        /// Simulates the closed loop of the configured drive and writes the controller gains found (percent: the
-        /// stiffness asked for); the base has no simulation.
-        /// </summary>
-        protected virtual SimulationResult ExecuteSimulation(int percent)
-        {
-            return SimulationResult.NotSimulatable;
-        }
-
         public new CmmoBasePlugIn Plugin
         {
             get
@@ -91,6 +67,30 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         public DataChangeObserver DataChangeObserver { get; private set; }
 
         public virtual ZalleviaParameterFileManager ParameterFileManager { get; protected set; }
+
+        /// <summary>The device's FHPP object list for the FHPP+ editor; null: the device has none.</summary>
+        public virtual PlugInBase.Drives.FHPPPlusEditor.Interfaces.IFHPPObjectList LoadFhppObjectList()
+        {
+            return null;
+        }
+
+        /// <summary>The highest velocity of controller, motor and axis (the device plug-ins know theirs).</summary>
+        protected virtual double GetMaximumVelocity()
+        {
+            return Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value;
+        }
+
+        /// <summary>Runs the closed-loop simulation with the given load (percent) and takes its gains over.</summary>
+        protected virtual SimulationResult ExecuteSimulation(int percent)
+        {
+            return SimulationResult.Failed;
+        }
+
+        /// <summary>Whether the closed-loop values must be calculated again (e.g. for an outdated firmware).</summary>
+        protected virtual bool IsClosedLoopCalculationNecessary()
+        {
+            return false;
+        }
 
         /// <summary>
         /// Every concrete FunctionCalc subclass in this assembly is registered under its simple
