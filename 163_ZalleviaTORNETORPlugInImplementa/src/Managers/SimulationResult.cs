@@ -17,7 +17,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         ErrorSimulation,
         /// <summary>The project data do not allow a simulation.</summary>
         ErrorData,
+        /// <summary>The simulation gave no valid data (the EXCM's name).</summary>
+        NotSimulatable = Failed,
         /// <summary>The simulation threw.</summary>
-        Exception
+        Exception,
+        Error = Exception
     }
 }
