@@ -2,7 +2,6 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Instance;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.ChannelDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ChannelDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
-using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterGroupDefinition;
 
 namespace Zallevia.Plugin.CPX_AP.Export
 {

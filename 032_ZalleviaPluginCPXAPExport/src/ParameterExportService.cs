@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Channel;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
 using Zallevia.Plugin.CPX_AP.Interfaces.Instance;

@@ -196,8 +196,8 @@ namespace Zallevia.Plugin.CPX_AP.Export
 
         private RockwellExportOptions CreateRockwellExportOptions(IRockwellOptions options)
         {
-            var inputAssembly = GetAssembly(options.InputAssemblySize, options.DataTypeFixed, ChannelDirection.Input);
-            var outputAssembly = GetAssembly(options.OutputAssemblySize, options.DataTypeFixed, ChannelDirection.Output);
+            var inputAssembly = GetAssembly(options.InputAssemblySize, options.DataTypeFixed, ChannelDirection.In);
+            var outputAssembly = GetAssembly(options.OutputAssemblySize, options.DataTypeFixed, ChannelDirection.Out);
 
             return new RockwellExportOptions
             {
@@ -267,8 +267,8 @@ namespace Zallevia.Plugin.CPX_AP.Export
 
             var channels = productDefinitionDataService.GetChannelData().ToList();
 
-            IEnumerable<IChannelData> inputChannels = channels.Where(x => x.Direction == ChannelDirection.Input);
-            IEnumerable<IChannelData> outputChannels = channels.Where(x => x.Direction == ChannelDirection.Output);
+            IEnumerable<IChannelData> inputChannels = channels.Where(x => x.Direction == ChannelDirection.In);
+            IEnumerable<IChannelData> outputChannels = channels.Where(x => x.Direction == ChannelDirection.Out);
             IEnumerable<IChannelData> diagChannels = channels.Where(x => x.Direction == ChannelDirection.Diag);
 
             return new ApModuleIdentification

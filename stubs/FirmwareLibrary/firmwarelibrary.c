@@ -2,7 +2,8 @@
    mapped under Mono by Zallevia.Plugin.CPX_AP.FirmwareLibrary.Wrapper.dll.config. The real library builds a
    Rockwell L5X module description; this one does the plain form of that work: for every module it asks the
    plug-in's callbacks for the device description (APDD JSON) and for each parameter that description names
-   ("ParameterId"), and writes an L5X document of the modules, their sizes and their parameter bytes. */
+   ("ParameterId"), and writes an L5X document of the modules, their sizes and their parameter bytes; it checks the
+   name and the assembly sizes by the rules the export messages name. */
 #include <stdarg.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -106,13 +107,48 @@ static void put_parameters(Text *t, const PluginCallbacks *cb, uint16_t apAddres
     }
 }
 
+/* Result codes as the wrapper's RockwellExportTypes numbers them. */
+enum { EXPORT_OK = 0, EXPORT_DEFAULT_ERROR = 1, NAME_TOO_LONG = 6, NAME_LAST_UNDERSCORE = 7, NAME_DOUBLE_UNDERSCORE = 8,
+       NAME_INVALID_CHARS = 9, PAYLOAD_TOO_LARGE = 10 };
+enum { LOG_ERROR = 1, LOG_INFO = 3 };
+
+/* The Rockwell tag name rules the export messages name: at most 20 characters, letters, digits and underscores, not
+   starting with a digit, no trailing or double underscore. */
+static int check_name(const char *name)
+{
+    size_t n = name ? strlen(name) : 0;
+    if (n == 0) return NAME_INVALID_CHARS;
+    if (n > 20) return NAME_TOO_LONG;
+    if (name[0] >= '0' && name[0] <= '9') return NAME_INVALID_CHARS;
+    for (size_t i = 0; i < n; i++) {
+        char c = name[i];
+        int ok = (c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9') || c == '_';
+        if (!ok) return NAME_INVALID_CHARS;
+        if (c == '_' && name[i + 1] == '_') return NAME_DOUBLE_UNDERSCORE;
+    }
+    if (name[n - 1] == '_') return NAME_LAST_UNDERSCORE;
+    return EXPORT_OK;
+}
+
 int run_rockwell_export(RockwellExportOptions options, const ApModuleIdentification *modules, uint32_t moduleCount,
                         PluginCallbacks callbacks, char **buffer)
 {
-    if (!buffer || (moduleCount && !modules)) return 1;
+    if (!buffer || (moduleCount && !modules)) return EXPORT_DEFAULT_ERROR;
+    int rc = check_name(options.Name);
+    if (rc != EXPORT_OK) {
+        if (callbacks.Log) callbacks.Log(LOG_ERROR, "Rockwell export: invalid name");
+        return rc;
+    }
+    /* Only 500 bytes of inputs and 496 bytes of outputs fit the Rockwell assemblies. */
+    uint32_t inputs = 0, outputs = 0;
+    for (uint32_t m = 0; m < moduleCount; m++) {
+        inputs += modules[m].InputSize;
+        outputs += modules[m].OutputSize;
+    }
+    if (inputs > 500 || outputs > 496) return PAYLOAD_TOO_LARGE;
     Text t = { malloc(4096), 0, 4096 };
     uint8_t *apdd = malloc(65536);
-    if (callbacks.Log) callbacks.Log(2, "Rockwell export started");
+    if (callbacks.Log) callbacks.Log(LOG_INFO, "Rockwell export started");
     put(&t, "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?>\n");
     put(&t, "<RSLogix5000Content SchemaRevision=\"1.0\" TargetName=\"");
     put_escaped(&t, options.Name, 256);
@@ -149,9 +185,9 @@ int run_rockwell_export(RockwellExportOptions options, const ApModuleIdentificat
     }
     put(&t, "        </Communications>\n      </Module>\n    </Modules>\n  </Controller>\n</RSLogix5000Content>\n");
     free(apdd);
-    if (callbacks.Log) callbacks.Log(2, "Rockwell export finished");
+    if (callbacks.Log) callbacks.Log(LOG_INFO, "Rockwell export finished");
     *buffer = t.p;
-    return 0;
+    return EXPORT_OK;
 }
 
 void free_buffer(char *buffer)

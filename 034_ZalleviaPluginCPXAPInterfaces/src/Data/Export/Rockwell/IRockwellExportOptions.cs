@@ -126,6 +126,11 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Export.Rockwell
         /// Module specific enumeration.
         /// </summary>
         ModuleSpecific,
+
+        /// <summary>
+        /// Configuration assembly with id (the default of the export options).
+        /// </summary>
+        ConfigurationAssemblyWithId,
     }
 
     /// <summary>
@@ -147,6 +152,11 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Export.Rockwell
         /// DINT enumeration.
         /// </summary>
         DINT,
+
+        /// <summary>
+        /// Segmentation (the default of the export options: 16-byte assemblies).
+        /// </summary>
+        Segmentation,
     }
 
     /// <summary>
@@ -157,17 +167,22 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Export.Rockwell
         /// <summary>
         /// Exact length nested DINT enumeration.
         /// </summary>
-        ExactLengthNestedDINT,
+        ExactNested,
 
         /// <summary>
         /// Exact length best fitting enumeration.
         /// </summary>
-        ExactLengthBestFitting,
+        BestFitting,
 
         /// <summary>
         /// Fixed length enumeration.
         /// </summary>
-        FixedLength,
+        Fixed,
+
+        /// <summary>
+        /// Informative (the default of the export options).
+        /// </summary>
+        Informative,
     }
 
     /// <summary>
@@ -178,16 +193,26 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Export.Rockwell
         /// <summary>
         /// None enumeration.
         /// </summary>
-        None,
+        Disabled,
 
         /// <summary>
         /// Global diagnosis enumeration.
         /// </summary>
-        GlobalDiagnosis,
+        Global,
 
         /// <summary>
         /// Global and module diagnosis enumeration.
         /// </summary>
-        GlobalAndModuleDiagnosis,
+        GlobalAndModuleSpecific,
+
+        /// <summary>
+        /// Static assembly with health word (the default of the export options).
+        /// </summary>
+        StaticAssemblyWithHealthword,
+
+        /// <summary>
+        /// Static assembly with health word, fieldbus specific (the default of the fixed assembly mode).
+        /// </summary>
+        StaticAssemblyWithHealthwordFieldbusspecific,
     }
 }
