@@ -5,16 +5,29 @@ using System.Windows.Forms;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 {
-    /// <summary>A node of a drive plug-in's device tree; selecting it shows its parameter page.</summary>
+    /// <summary>
+    /// A node of a drive plug-in's device tree; selecting it shows its parameter page (a page of its page type, created
+    /// with its page configuration). Hiding it takes it out of its parent's nodes until it is shown again at its place.
+    /// </summary>
     public class DrivesTreeNode : TreeNode
     {
         private TreeNodeCollection hiddenFrom;
         private int hiddenIndex;
         private bool hidden;
 
+        public DrivesTreeNode()
+        {
+        }
+
         public DrivesTreeNode(string text)
             : base(text)
         {
+        }
+
+        public DrivesTreeNode(string text, Type pageType)
+            : base(text)
+        {
+            DrivesMainPageType = pageType;
         }
 
         /// <summary>The type of the node's parameter page (null: the node has no page).</summary>
@@ -22,6 +35,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 
         /// <summary>What the page is created with.</summary>
         public DrivesMainPageConfiguration PageConfiguration { get; set; }
+
+        /// <summary>The translation key of the node's text.</summary>
+        public string TranslationKey { get; set; }
 
         private DrivesMainPage page;
 

@@ -76,6 +76,19 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return node;
         }
 
+        /// <summary>Removes a node (and the nodes below it) from below the parent node.</summary>
+        protected void RemoveTreeNode(DrivesTreeNode node, DrivesTreeNode parent)
+        {
+            if (node == null) return;
+            foreach (TreeNode below in node.Nodes)
+            {
+                var child = below as DrivesTreeNode;
+                if (child != null) RemoveTreeNode(child, node);
+            }
+            treeNodes.Remove(node);
+            if (node.Parent != null) node.Remove();
+        }
+
         /// <summary>As AddTreeNode; the page is created at once, the node shown or hidden.</summary>
         protected DrivesTreeNode AddTreeNode(DrivesTreeNode parent, string name, string image, Type pageType, bool createPage,
                                              bool visible, bool errorMarked, DrivesMainPageConfiguration pageConfiguration)
@@ -227,6 +240,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             Control page = configuration != null
                 ? (Control)Activator.CreateInstance(pageType, configuration)
                 : (Control)Activator.CreateInstance(pageType);
+            return AddOutputTabPageAndOnlineMenuCommand(null, textKey, menuTextKey, page);
+        }
+
+        /// <summary>Adds the output page (its name, the text of the menu item that shows it, the control).</summary>
+        protected PlugInTabPage AddOutputTabPageWithOnlineMenuCommand(string textKey, string menuTextKey, Control page)
+        {
             return AddOutputTabPageAndOnlineMenuCommand(null, textKey, menuTextKey, page);
         }
 
