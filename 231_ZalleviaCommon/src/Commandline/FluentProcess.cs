@@ -11,6 +11,7 @@ namespace Zallevia.Common.Commandline
     {
         private readonly ProcessStartInfo _startInfo = new ProcessStartInfo { UseShellExecute = false };
         private Process _process;
+        private DataReceivedEventHandler _outputHandler;
 
         private FluentProcess()
         {
@@ -36,6 +37,25 @@ namespace Zallevia.Common.Commandline
         public FluentProcess WithWorkingDirectory(string directory)
         {
             _startInfo.WorkingDirectory = directory;
+            return this;
+        }
+
+        /// <summary>
+        /// Reads the program's standard output in the given encoding.
+        /// </summary>
+        public FluentProcess WithOutputEncoding(System.Text.Encoding encoding)
+        {
+            _startInfo.StandardOutputEncoding = encoding;
+            return this;
+        }
+
+        /// <summary>
+        /// Hands each line of standard output to the handler as it comes; the last call has null data (end of stream).
+        /// </summary>
+        public FluentProcess WithOutputHandler(DataReceivedEventHandler handler)
+        {
+            _outputHandler += handler;
+            _startInfo.RedirectStandardOutput = true;
             return this;
         }
 
@@ -74,7 +94,11 @@ namespace Zallevia.Common.Commandline
             }
 
             _process = new Process { StartInfo = _startInfo };
-            if (_startInfo.RedirectStandardOutput)
+            if (_outputHandler != null)
+            {
+                _process.OutputDataReceived += _outputHandler;
+            }
+            if (output != null && _startInfo.RedirectStandardOutput)
             {
                 _process.OutputDataReceived += (sender, e) =>
                 {
@@ -99,6 +123,16 @@ namespace Zallevia.Common.Commandline
             _process.WaitForExit();
             return _process.ExitCode;
         }
+
+        /// <summary>
+        /// Waits at most <paramref name="milliseconds"/> for the started program; true when it has ended.
+        /// </summary>
+        public bool WaitForExit(int milliseconds)
+        {
+            return _process.WaitForExit(milliseconds);
+        }
+
+        public int ExitCode => _process.ExitCode;
 
         public void Dispose()
         {

@@ -1,13 +1,13 @@
 using System.Windows;
-using Zallevia.ToolSuite.SDK.Clipboard;
 
-namespace Zallevia.ToolSuite
+namespace Zallevia.ToolSuite.SDK.Clipboard
 {
+    using Clipboard = System.Windows.Clipboard;
     /// <summary>
     /// Wraps the WPF system clipboard, so data is shared with other applications rather than kept
     /// in process.
     /// </summary>
-    class ClipboardManager : IClipboardManager
+    public class ClipboardManager : IClipboardManager
     {
         public void CopyToClipboard(object data, string format)
         {
