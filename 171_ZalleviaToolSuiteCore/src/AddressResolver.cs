@@ -13,6 +13,7 @@ using Zallevia.ToolManagement;
 using Zallevia.ToolSuite.Core.Data;
 using Zallevia.ToolSuite.Core.Managers.Component;
 using Zallevia.ToolSuite.SDK.Threading;
+using Connector = Zallevia.ComponentData.Connector;
 
 using File = System.IO.File;
 

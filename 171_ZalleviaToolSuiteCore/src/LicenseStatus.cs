@@ -5,6 +5,7 @@ using Zallevia.Cloud.Interfaces;
 using Zallevia.DeviceServices.Model;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.Core.Licensing;
+using Zallevia.ToolSuite.Core.Workflows;
 
 namespace Zallevia.ToolSuite.Core
 {

@@ -8,6 +8,7 @@ using Zallevia.Tool.ToolToToolContractAgreements;
 
 namespace Zallevia.ToolSuite.Core.Data
 {
+    using Connector = Zallevia.ComponentData.Connector;
     public static class ConnectorFactory
     {
         public static readonly Guid EtherCatConnectionGuid = new Guid("{758AC86D-ADDA-4670-8240-64A0D7F300C6}");

@@ -5,6 +5,7 @@ using Antlr.Runtime.Misc;
 using Zallevia.ComponentData;
 using Zallevia.ComponentData.Contract;
 using Zallevia.ToolSuite.SDK;
+using Zallevia.ToolSuite.Graph;
 using QuickGraph;
 
 namespace Zallevia.ToolSuite.Core.Data

@@ -5,6 +5,7 @@ using Zallevia.ComponentData.Contract;
 
 namespace Zallevia.ToolSuite.Core.Data
 {
+    using Connection = Zallevia.ComponentData.Connection;
 	/// <summary>
 	/// Factory for creating <see cref="SuiteConnectionBase"/> instances.
 	/// </summary>

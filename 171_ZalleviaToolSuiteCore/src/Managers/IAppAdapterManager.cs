@@ -12,6 +12,6 @@ namespace Zallevia.ToolSuite.Core.Managers
 		/// </summary>
 		List<IAppReader> GetMatchingAppReaders(string filePath = null);
 		List<IAppReader> GetMatchingAppReaders(Stream stream, string fileName);
-		(AdapterAppInfo, ReaderResult) GetAdapterAppInfo(IAppReader reader, string filePath);
+		(AdapterAppInfo AppInfo, ReaderResult ReaderResult) GetAdapterAppInfo(IAppReader reader, string filePath);
 	}
 }

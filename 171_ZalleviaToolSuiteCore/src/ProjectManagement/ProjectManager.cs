@@ -331,7 +331,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
                 IToolMonitor functionMonitor = _toolManager.FunctionToolMonitors.FirstOrDefault(t => t.Token.Manifest.ToolGuid == ToolSuiteConstants.ToolGuid.CodeSys);
                 if(functionMonitor != null)
                 {
-                    await SaveFunctionToolAsync(functionMonitor, projectName, SaveContext.Save);
+                    await SaveFunctionToolAsync(functionMonitor, projectName, SaveContext.Project);
                 }
             }).WaitEx();
         }
@@ -881,7 +881,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
             return results.SelectMany(r => r);
         }
 
-        private void SaveCurrentToolSuiteProject(Uri location, SaveContext context = SaveContext.Save)
+        private void SaveCurrentToolSuiteProject(Uri location, SaveContext context = SaveContext.Project)
         {
             _dataModelRunner.Run(async () =>
             {

@@ -11,6 +11,7 @@ using Zallevia.ToolSuite.Core.ProjectManagement.Resources;
 using Zallevia.ToolSuite.Core.Data;
 using Zallevia.ToolSuite.Graph;
 using Zallevia.Tool.ToolToToolContractAgreements;
+using Connector = Zallevia.ComponentData.Connector;
 
 namespace Zallevia.ToolSuite.Core.ProjectManagement
 {

@@ -22,6 +22,7 @@ using Zallevia.ToolSuite.SDK.Enumerable;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
 using Zallevia.Plugin.Annotations;
+using ComponentResult = Zallevia.ToolSuite.Core.Managers.Component.ComponentResult;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

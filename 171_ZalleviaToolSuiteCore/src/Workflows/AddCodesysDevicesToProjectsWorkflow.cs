@@ -19,6 +19,7 @@ using Zallevia.ToolSuite.Core.Properties;
 using Zallevia.ToolSuite.SDK.Collections;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
+using ToolSuiteProject = Zallevia.ToolSuite.Core.ProjectManagement.ToolSuiteProject;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

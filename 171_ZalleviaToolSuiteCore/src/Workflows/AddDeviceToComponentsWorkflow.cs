@@ -11,7 +11,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
     using CanHandler;
     using ComponentData.Contract;
     using Data;
-    using DeviceServices.Model;
+    using Zallevia.DeviceServices.Model;
     using Exceptions;
     using Jobs;
     using log4net;

@@ -16,7 +16,7 @@ using Zallevia.ToolSuite.Core.ProjectManagement;
 using Zallevia.ToolSuite.Core.Properties;
 using Zallevia.ToolSuite.SDK.Clipboard;
 using Zallevia.ToolSuite.SDK.Data;
-using Zallevia.ToolSuite.SDK.Extensions;
+using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Log;
 
 namespace Zallevia.ToolSuite.Core.Workflows

@@ -17,6 +17,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
    using Zallevia.ToolSuite.SDK.Clipboard;
    using Zallevia.ToolSuite.SDK.Reflection;
    using Zallevia.ToolSuite.SDK.Workflows;
+   using Workflow = Zallevia.ToolSuite.SDK.Workflows.Workflow;
 
    /// <summary>
    /// Shared copy logic: makes sure every component has its tool created, then puts components and

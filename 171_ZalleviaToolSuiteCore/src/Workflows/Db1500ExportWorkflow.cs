@@ -5,7 +5,7 @@ using Zallevia.ToolSuite.Core.Busy;
 using Zallevia.ToolSuite.Core.Data;
 using Zallevia.ToolSuite.Core.ProjectManagement;
 using Zallevia.ToolSuite.Core.Properties;
-using Zallevia.ToolSuite.SDK.Extensions;
+using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Workflows;
 
 namespace Zallevia.ToolSuite.Core.Workflows

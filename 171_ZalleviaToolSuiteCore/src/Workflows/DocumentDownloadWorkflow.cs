@@ -7,6 +7,7 @@ using Zallevia.ToolSuite.Core.Common;
 using Zallevia.ToolSuite.Core.Properties;
 using Zallevia.ToolSuite.SDK.Data;
 using Zallevia.ToolSuite.SDK.Workflows;
+using IContentHandler = Zallevia.MyProjects.Facade.Interfaces.IContentHandler;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

@@ -11,6 +11,7 @@ using Zallevia.ToolSuite.Core.Properties;
 using Zallevia.ToolSuite.SDK.Data;
 using Zallevia.ToolSuite.SDK.Workflows;
 using Zallevia.Common.Utilities;
+using IContentHandler = Zallevia.MyProjects.Facade.Interfaces.IContentHandler;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using ILicenseHandler = Zallevia.MyProjects.Facade.Interfaces.ILicenseHandler;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

@@ -17,7 +17,7 @@ using Zallevia.ToolSuite.Core.Managers.Settings;
 using Zallevia.ToolSuite.Core.Properties;
 using Zallevia.ToolSuite.SDK.Busy;
 using Zallevia.ToolSuite.SDK.Data;
-using Zallevia.ToolSuite.SDK.Extensions;
+using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Messenger;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;

@@ -20,6 +20,8 @@ using Zallevia.ToolSuite.SDK.Common;
 using Zallevia.ToolSuite.SDK.Enumerable;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
+using Component = Zallevia.ComponentData.Component;
+using Connector = Zallevia.ComponentData.Connector;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

@@ -15,6 +15,9 @@ using Zallevia.ToolSuite.Core.Managers.Updating;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
+using CatalogItem = Zallevia.ComponentData.CatalogItem;
+using IAvailabilityHandler = Zallevia.MyProjects.Facade.Interfaces.IAvailabilityHandler;
+using Workflow = Zallevia.ToolSuite.SDK.Workflows.Workflow;
 using Task = System.Threading.Tasks.Task;
 using static Zallevia.ToolSuite.Core.Properties.Resources;
 

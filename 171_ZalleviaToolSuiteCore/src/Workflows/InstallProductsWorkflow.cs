@@ -13,6 +13,7 @@ using Zallevia.ToolSuite.SDK.Workflows;
 using Zallevia.ToolSuite.Core.Properties;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
+using Workflow = Zallevia.ToolSuite.SDK.Workflows.Workflow;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

@@ -4,12 +4,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Cloud.Interfaces;
 using Zallevia.DialogService;
-using Zallevia.MyProjects.Facade.UpdateResult;
+using static Zallevia.MyProjects.Facade.UpdateResult;
 using Zallevia.ToolSuite.Core.Properties;
 using Zallevia.ToolSuite.SDK.Messenger;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
 using log4net;
+using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

@@ -1,5 +1,5 @@
 using Zallevia.Cloud.Interfaces;
-using Zallevia.MyProjects.Facade.UpdateResult;
+using static Zallevia.MyProjects.Facade.UpdateResult;
 using Zallevia.ToolSuite.Core.Managers.Updating;
 using Zallevia.ToolSuite.Core.Properties;
 using Zallevia.ToolSuite.SDK.Enumerable;

@@ -79,36 +79,36 @@ namespace Zallevia.ToolSuite.Core.Workflows
         /// Every prompt below returns an empty path or credential together with the default option,
         /// whatever the severity, so callers must treat the default result as "nothing chosen".
         /// </summary>
-        public Task<(string path, MessageOption result)> SelectFileToOpenAsync(string caption, FileFilter fileFilter, string defaultExtension, string fileName = null,
+        public Task<(string fileName, MessageOption option)> SelectFileToOpenAsync(string caption, FileFilter fileFilter, string defaultExtension, string fileName = null,
             MessageOption defaultResult = null)
         {
             return Task.FromResult((String.Empty, defaultResult));
         }
 
-        public Task<(string path, MessageOption result)> SelectFileToSaveAsync(string caption, FileFilter fileFilter, string defaultExtension, string fileName = null,
+        public Task<(string fileName, MessageOption option)> SelectFileToSaveAsync(string caption, FileFilter fileFilter, string defaultExtension, string fileName = null,
             MessageOption defaultResult = null)
         {
             return Task.FromResult((String.Empty, defaultResult));
         }
 
-        public Task<(string path, MessageOption result)> SelectFolderAsync(string caption, string initialDirectory = null, MessageOption defaultResult = null)
+        public Task<(string selectedPath, MessageOption option)> SelectFolderAsync(string caption, string initialDirectory = null, MessageOption defaultResult = null)
         {
             return Task.FromResult((String.Empty, defaultResult));
         }
 
-        public Task<(string password, MessageOption result)> RequestPasswordAsync(string message, string caption, SeverityLevel severity, IEnumerable<MessageOption> messageOptions,
+        public Task<(string password, MessageOption option)> RequestPasswordAsync(string message, string caption, SeverityLevel severity, IEnumerable<MessageOption> messageOptions,
             MessageOption defaultResult = null)
         {
             return Task.FromResult((String.Empty, defaultResult));
         }
 
-        public Task<(string username, string password, MessageOption result)> RequestUsernameAndPasswordAsync(string message, string caption, SeverityLevel severity,
+        public Task<(string username, string password, MessageOption option)> RequestUsernameAndPasswordAsync(string message, string caption, SeverityLevel severity,
             IEnumerable<MessageOption> messageOptions, MessageOption defaultResult = null)
         {
             return Task.FromResult((String.Empty, String.Empty, defaultResult));
         }
 
-        public Task<(string username, string password, MessageOption result)> RequestUsernameAndPasswordAsync(string message, string caption, string deviceType, SeverityLevel severity,
+        public Task<(string username, string password, MessageOption option)> RequestUsernameAndPasswordAsync(string message, string caption, string deviceType, SeverityLevel severity,
             IEnumerable<MessageOption> messageOptions, MessageOption defaultResult = null)
         {
             return Task.FromResult((String.Empty, string.Empty, defaultResult));

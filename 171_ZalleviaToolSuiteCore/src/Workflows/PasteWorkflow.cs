@@ -12,6 +12,7 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.ToolSuite.SDK.SuiteUI;
+using Workflow = Zallevia.ToolSuite.SDK.Workflows.Workflow;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.ToolSuite.Core.Properties;
+using Zallevia.ToolSuite.Core.Licensing;
 using Zallevia.ToolSuite.Core.Services;
 using Zallevia.ToolSuite.SDK;
 

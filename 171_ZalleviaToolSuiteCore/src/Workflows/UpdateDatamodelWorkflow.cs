@@ -14,6 +14,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using Workflow = Zallevia.ToolSuite.SDK.Workflows.Workflow;
+using Connector = Zallevia.ComponentData.Connector;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

@@ -8,6 +8,7 @@ using Zallevia.ToolSuite.SDK.Workflows;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

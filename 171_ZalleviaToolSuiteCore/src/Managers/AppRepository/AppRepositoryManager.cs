@@ -19,6 +19,7 @@ using Zallevia.ToolSuite.Core.ProjectManagement.DataAccess;
 using Zallevia.ToolSuite.SDK.Data;
 using Zallevia.ToolSuite.SDK.Threading;
 using Newtonsoft.Json;
+using IAppHandler = Zallevia.MyProjects.Facade.Interfaces.IAppHandler;
 
 namespace Zallevia.ToolSuite.Core.Managers.AppRepository
 {

@@ -38,7 +38,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
 		/// <summary>
 		/// Also reports AlreadyPresent or FileNotAddable instead of adding the app.
 		/// </summary>
-		Task<(AppModel Info, AppRepositoryActionResult Result)> AddAppLocallyAsync(AdapterAppInfo info, Stream stream, CancellationToken cancellationToken);
+		Task<(AppModel appModel, AppRepositoryActionResult spaceCreateResult)> AddAppLocallyAsync(AdapterAppInfo info, Stream stream, CancellationToken cancellationToken);
 		
 		Task<IBuffer> GetAppLocallyAsync(AppModel appInfo, CancellationToken cancellationToken = default);
 

@@ -21,7 +21,7 @@ using Zallevia.ToolSuite.Core.Managers.Catalog;
 using Zallevia.ToolSuite.Core.Managers.Catalog.Converters;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Collections;
-using Zallevia.ToolSuite.SDK.Extensions;
+using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Threading;
 
 using log4net;

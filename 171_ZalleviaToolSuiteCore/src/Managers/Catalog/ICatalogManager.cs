@@ -20,7 +20,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
 		/// This is the asynchronous form. The tuple holds the refresh flag, the local products and
 		/// the catalog.
 		/// </summary>
-		Task<(bool, IEnumerable<SuiteCatalogItem>, Catalog)> RefreshCatalogAsync(bool force = false);
+		Task<(bool changed, IEnumerable<SuiteCatalogItem> localProducts, Catalog catalog)> RefreshCatalogAsync(bool force = false);
 
 		event EventHandler Refreshed;
 
@@ -28,9 +28,9 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
 
 		IEnumerable<CatalogItemProvider> CatalogItemProviders { get; }
 
-		(IEnumerable<SuiteCatalogItem>Products, Catalog Catalog) LocalProductsAndCatalog { get; }
+		(IEnumerable<SuiteCatalogItem> localProducts, Catalog catalog) LocalProductsAndCatalog { get; }
 
-		(IEnumerable<SuiteCatalogItem>Products, Catalog Catalog) LocalProductsAndUICatalog { get; }
+		(IEnumerable<SuiteCatalogItem> localProducts, Catalog uiCatalog) LocalProductsAndUICatalog { get; }
 
 		/// <summary>
 		/// These filters affect which items the catalog queries return.

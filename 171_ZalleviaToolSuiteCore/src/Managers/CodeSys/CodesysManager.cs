@@ -32,9 +32,11 @@ using Zallevia.CoDeSys.Contract.Command;
 using Zallevia.CoDeSys.Contract.View;
 using Zallevia.ToolSuite.Core.IO;
 using Zallevia.ToolSuite.Core.ProjectManagement;
+using ParameterSet = Zallevia.ToolSuite.Core.Data.ParameterSet;
 
 namespace Zallevia.ToolSuite.Core.Managers.CodeSys
 {
+    using File = System.IO.File;
     public class CodesysManager : ICodesysManager
     {
         private readonly string CODESYSStarterTemplatePath;

@@ -40,6 +40,8 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
     using Zallevia.ToolSuite.Graph;
     using Zallevia.ToolSuite.Manifest;
     using Zallevia.ToolSuite.SDK.Failable;
+    using ToolSuiteProject = Zallevia.ToolSuite.Core.ProjectManagement.ToolSuiteProject;
+    using Connector = Zallevia.ComponentData.Connector;
 
     public class ComponentManager : IComponentManager
     {

@@ -9,6 +9,8 @@ using Zallevia.ToolSuite.Core.Clipboard;
 using Zallevia.ToolSuite.Core.ProjectManagement;
 using Zallevia.Tool.Contract;
 using Zallevia.DeviceServices.Model;
+using ToolSuiteProject = Zallevia.ToolSuite.Core.ProjectManagement.ToolSuiteProject;
+using Connector = Zallevia.ComponentData.Connector;
 
 namespace Zallevia.ToolSuite.Core.Managers.Component
 {
@@ -146,7 +148,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
         /// Reports an exception that no one caught, together with the component it belongs to and
         /// an error report.
         /// </summary>
-        event EventHandler<(SuiteComponent component, ErrorReport report)> UnhandledException;
+        event EventHandler<(SuiteComponent component, ErrorReport error)> UnhandledException;
 
         /// <summary>
         /// Returns event wrappers whose handlers are raised in the given UI context.
@@ -492,7 +494,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
         /// Applies removals and added and removed connections in one datamodel update.
         /// adjustRemovedConnections defaults to false, which leaves removed connections unchanged.
         /// </summary>
-        Task UpdateDatamodelAsync(IEnumerable<SuiteComponent> componentsToRemove, IEnumerable<(Connector, Connector)> connectionsToAdd, IEnumerable<(Connector, Connector)> connectionsToRemove, bool adjustRemovedConnections = false);
+        Task UpdateDatamodelAsync(IEnumerable<SuiteComponent> componentsToRemove, IEnumerable<(Connector sourceConnector, Connector targetConnector)> connectionsToAdd, IEnumerable<(Connector sourceConnector, Connector targetConnector)> connectionsToRemove, bool adjustRemovedConnections = false);
 
         /// <summary>
         /// Returns true if any cross-version connection needs to be adapted in this source-target combination.

@@ -91,6 +91,6 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
         /// A exception which was thrown by an event, just ignored by the library events caller!
         /// Should be handled by caller to detect buggy behavior!
         /// </summary>
-        event EventHandler<(Delegate handler, Exception ex)> EventException;
+        event EventHandler<(Delegate d, Exception ex)> EventException;
     }
 }

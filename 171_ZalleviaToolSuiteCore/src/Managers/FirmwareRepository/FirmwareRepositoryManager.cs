@@ -29,10 +29,13 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
-using Timer = System.Timers.Timer;
+using IContentHandler = Zallevia.MyProjects.Facade.Interfaces.IContentHandler;
+using IFirmwareHandler = Zallevia.MyProjects.Facade.Interfaces.IFirmwareHandler;
 
 namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
 {
+    using Timer = System.Timers.Timer;
+    using Configuration = Zallevia.Cloud.Interfaces.Configuration;
     public class FirmwareRepositoryManager : IFirmwareRepositoryManager
     {
         private static readonly Log Log = new Log("FirmwareRepositoryManager");

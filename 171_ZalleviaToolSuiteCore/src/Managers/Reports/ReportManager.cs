@@ -9,6 +9,7 @@ using Zallevia.Connection.Contract.Device.DeviceFunctions;
 
 namespace Zallevia.ToolSuite.Core.Managers.Reports
 {
+    using File = System.IO.File;
     /// <summary>
     /// Writes generated reports as HTML files into a fixed folder and returns the full path of each
     /// file.

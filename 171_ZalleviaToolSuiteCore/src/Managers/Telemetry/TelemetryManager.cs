@@ -17,9 +17,12 @@ using System.Net.NetworkInformation;
 using System.Text;
 using System.Threading.Tasks;
 using System.Web;
+using ITelemetryHandler = Zallevia.MyProjects.Facade.Interfaces.ITelemetryHandler;
 
 namespace Zallevia.ToolSuite.Core.Managers.Telemetry
 {
+    using File = System.IO.File;
+    using Configuration = Zallevia.Cloud.Interfaces.Configuration;
     public class TelemetryManager : ITelemetryManager
     {
         #region Attributes

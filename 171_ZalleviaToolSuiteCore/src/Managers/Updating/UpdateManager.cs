@@ -34,11 +34,15 @@ using Zallevia.ToolSuite.Core.Utils.FluentProcess;
 using Zallevia.ToolSuite.Core.Utils.Registry;
 using Zallevia.ToolSuite.Core.Utils.DiskSpace;
 using Zallevia.ToolSuite.SDK.Threading;
+using IAvailabilityHandler = Zallevia.MyProjects.Facade.Interfaces.IAvailabilityHandler;
+using IUpdateHandler = Zallevia.MyProjects.Facade.Interfaces.IUpdateHandler;
 using Log = Zallevia.ToolSuite.SDK.Logging.Log;
 using CloudUpdateInfo = Zallevia.Cloud.Interfaces.UpdateInfo;
 
 namespace Zallevia.ToolSuite.Core.Managers.Updating
 {
+    using File = System.IO.File;
+    using Configuration = Zallevia.Cloud.Interfaces.Configuration;
     /// <summary>
     /// UpdateManager provides an interface for feature/tool/core update services.
     /// </summary>

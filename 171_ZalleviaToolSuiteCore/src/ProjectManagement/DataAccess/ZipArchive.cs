@@ -6,6 +6,7 @@ using ICSharpCode.SharpZipLib.Zip.Compression;
 
 namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
 {
+    using Extensions = Zallevia.ProjectModel.Core.Extensions;
     /// <summary>
     /// Handles compression and extraction of zip archives.
     /// </summary>

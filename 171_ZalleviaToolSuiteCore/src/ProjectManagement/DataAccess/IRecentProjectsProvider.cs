@@ -1,0 +1,10 @@
+namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
+{
+    /// <summary>
+    /// Written for this build: the recent-projects list of 198 (Zallevia.ProjectModel.Core) under the name this copy of the
+    /// project management uses for it.
+    /// </summary>
+    public interface IRecentProjectsProvider : Zallevia.ProjectModel.Core.DataAccess.IRecentProjectsProvider
+    {
+    }
+}

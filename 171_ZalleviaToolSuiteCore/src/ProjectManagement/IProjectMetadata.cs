@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+
+namespace Zallevia.ToolSuite.Core.ProjectManagement
+{
+    /// <summary>
+    /// Written for this build from its callers and its implementation Project: what the start page and the project lists show
+    /// of a project without loading it. (198's project model has the same list plus a change event; in this copy the project
+    /// manager raises the metadata changes.)
+    /// </summary>
+    public interface IProjectMetadata
+    {
+        string Name { get; }
+
+        string Description { get; set; }
+
+        string CreatedBy { get; }
+
+        string LastModifiedBy { get; }
+
+        DateTime CreationDate { get; }
+
+        DateTime ModifiedDate { get; }
+
+        Uri Location { get; }
+
+        int ComponentCount { get; }
+
+        Stream CreatePreviewImageStream();
+    }
+}

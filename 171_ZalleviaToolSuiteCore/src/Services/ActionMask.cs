@@ -1,0 +1,20 @@
+using System;
+
+namespace Zallevia.ToolSuite.Core.Services
+{
+    /// <summary>
+    /// Written for this build from its callers: what a licence entry of a ticket allows (the licence service gives it as a
+    /// number, read as these flags).
+    /// </summary>
+    [Flags]
+    public enum ActionMask
+    {
+        None = 0,
+        Activate = 1,
+        Deactivate = 2,
+        Confirm = 4,
+        Execute = 8,
+        Write = 16,
+        doAuth = 32
+    }
+}

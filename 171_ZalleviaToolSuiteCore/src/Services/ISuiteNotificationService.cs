@@ -1,0 +1,19 @@
+using System;
+using Zallevia.Notifications.Contract;
+using Zallevia.Notifications.PlugInSide;
+using Zallevia.ToolSuite.Core.Remoting;
+
+namespace Zallevia.ToolSuite.Core.Services
+{
+    /// <summary>
+    /// Written for this build from its callers and its implementation SuiteNotificationService.
+    /// </summary>
+    public interface ISuiteNotificationService
+    {
+        event EventHandler<string> NotificationDeleted;
+        void AddSuiteNotification(string captionKey, string messageKey, params INotificationAction[] actions);
+        void AddNotification(INotification notification);
+        void DeleteNotification(string hashCode);
+        void Dispose();
+    }
+}

@@ -1,0 +1,18 @@
+namespace Zallevia.ToolSuite.Core.Utils.FluentProcess
+{
+    /// <summary>
+    /// Written for this build from its callers (the update manager starts the packager, installers and system tools through it).
+    /// </summary>
+    public interface IFluentProcessFactory
+    {
+        Zallevia.Common.Commandline.FluentProcess Create();
+    }
+
+    /// <summary>
+    /// Written for this build: hands out a new process set-up of Zallevia.Common each time.
+    /// </summary>
+    public class FluentProcessFactory : IFluentProcessFactory
+    {
+        public Zallevia.Common.Commandline.FluentProcess Create() => Zallevia.Common.Commandline.FluentProcess.Create();
+    }
+}

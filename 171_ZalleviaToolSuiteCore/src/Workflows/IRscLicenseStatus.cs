@@ -1,0 +1,25 @@
+using System;
+using Zallevia.ToolSuite.Core.Licensing;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Linq;
+using Zallevia.Connection.Contract.Device;
+using Zallevia.ToolSuite.Core.Properties;
+using Zallevia.ToolSuite.Core.Services;
+using Zallevia.ToolSuite.SDK;
+
+namespace Zallevia.ToolSuite.Core.Workflows
+{
+    /// <summary>
+    /// Written for this build from its callers and its implementation RscLicenseStatus.
+    /// </summary>
+    public interface IRscLicenseStatus
+    {
+        ObservableCollection<LicensingWorkflowStep> Steps { get; }
+        LicenseItems License { get; }
+        IDevice Device { get; }
+        string Name { get; }
+        void UpdateStatus(LicenseItems license, string ticketId = null, int? licenseId = null);
+    }
+}
