@@ -20,6 +20,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
         FieldWeakening,
         Normal,
         // the CMMO-ST's name for the positioning (normal) operation
-        Position = Normal
+        Position = Normal,
+
+        // The positioning plug-ins name the normal operation so.
+        PositioningMode = Normal
     }
 }

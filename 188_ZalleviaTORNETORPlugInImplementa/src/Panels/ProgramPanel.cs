@@ -8,7 +8,6 @@ using Zallevia.Libraries.TeachLanguageEditor.EditorCompiler;
 using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 
-using FormMode = Zallevia.Libraries.TeachLanguageEditor.Editor.FormMode;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Parameters;
@@ -183,8 +182,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             // ignored.
             if (pastedVariables != null && pastedVariables.Length == 2 && Editor != null)
             {
-                string source = pastedVariables[0].VariableValue;
-                string monitor = pastedVariables[1].VariableValue;
+                string source = (string)pastedVariables[0].VariableValue;
+                string monitor = (string)pastedVariables[1].VariableValue;
                 Editor.PasteEditorContent(source, monitor);
             }
         }

@@ -15,7 +15,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public enum SaveFormats
         {
             Binary,
-            Xml
+            Xml,
+            /// <summary>The variables and the device's files together in an archive.</summary>
+            ArchiveFormat
         }
 
         /// <summary>The folder of the plug-in's firmware files (Firmware_files\&lt;family&gt;_1 in the device family folder).</summary>
@@ -35,10 +37,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return FirmwareHeaderTemplate;
         }
 
-        /// <summary>Whether the plug-in's communication is online.</summary>
+        /// <summary>Whether the plug-in's communication is online (as its comm manager tells: IsOnline, which a plug-in may override).</summary>
         public bool Online
         {
-            get { return Plugin != null && Plugin.CommManager != null && Plugin.CommManager.Online; }
+            get { return Plugin != null && Plugin.CommManager != null && Plugin.CommManager.IsOnline(); }
         }
 
         /// <summary>The format the project data is stored in.</summary>
