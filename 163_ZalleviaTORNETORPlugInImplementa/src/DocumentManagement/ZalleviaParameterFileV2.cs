@@ -35,7 +35,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
         /// </summary>
         protected ZalleviaParameterFileV2()
         {
-            base.SetVersion(2);
+            base.SetVersion((UInt16)2);
             this.Producer = FileProducer.Tornetor;
             this.Purpose = FilePurpose.Export;
             this.ProductKey = String.Empty;

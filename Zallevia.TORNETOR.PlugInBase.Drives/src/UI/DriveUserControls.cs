@@ -168,7 +168,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         }
 
         private readonly PictureBox picture = new PictureBox { Dock = DockStyle.Left, Width = 36, SizeMode = PictureBoxSizeMode.CenterImage };
-        private readonly System.Windows.Forms.Label text = new System.Windows.Forms.Label { Dock = DockStyle.Fill };
+        // an editor label: the CMMO warning control finds its message label among the children
+        private readonly Zallevia.EditorSDK.Forms.Label text = new Zallevia.EditorSDK.Forms.Label { Dock = DockStyle.Fill };
         private MessageTypes messageType;
         private string messageTranslationKey;
 
