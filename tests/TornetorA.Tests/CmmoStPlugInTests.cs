@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using Zallevia.TORNETOR.PlugInBase.Communication.MultiParameterFedpProtocol;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
+using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard;
+using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
+using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.WizardSteps;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoSt;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.DocumentManagement;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers;
+
+namespace TornetorA.Tests
+{
+    /// <summary>The CMMO-ST plug-in (part 162) offline: its pages, its controller configuration step and its parameter files.</summary>
+    public class CmmoStPlugInTests : IDisposable
+    {
+        private readonly CmmoStPlugIn plugin = new CmmoStPlugIn();
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "TornetorATests", Guid.NewGuid().ToString("N"));
+
+        public CmmoStPlugInTests()
+        {
+            Directory.CreateDirectory(dir);
+            plugin.Initialize(null);
+            plugin.Open();
+        }
+
+        public void Dispose()
+        {
+            plugin.Dispose();
+        }
+
+        private CmmoStGuiManager Gui
+        {
+            get { return (CmmoStGuiManager)plugin.GUIManager; }
+        }
+
+        private static IEnumerable<DrivesTreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            foreach (DrivesTreeNode node in nodes.OfType<DrivesTreeNode>())
+            {
+                yield return node;
+                foreach (DrivesTreeNode child in Nodes(node.Nodes)) yield return child;
+            }
+        }
+
+        [Fact]
+        public void EveryParameterPageOfTheDeviceTreeShows()
+        {
+            using (var window = new Form())
+            {
+                Gui.MainControl.Dock = DockStyle.Fill;
+                window.Controls.Add(Gui.MainControl);
+                window.Show();
+                List<DrivesTreeNode> nodes = Nodes(Gui.DeviceTreeNode.Nodes).ToList();
+                Assert.True(nodes.Count > 5, nodes.Count.ToString());
+                foreach (DrivesTreeNode node in nodes.Where(n => n.DrivesMainPageType != null))
+                {
+                    Gui.MainControlPanel.DeviceTree.SelectedNode = node;
+                    Assert.NotNull(Gui.GetPage(node));
+                }
+            }
+        }
+
+        [Fact]
+        public void TheControllerConfigurationStepTakesTheChosenController()
+        {
+            var configuration = new Configuration { RepositoryFactory = plugin.DataManager.RepositoryFactory };
+            Type stepType = typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.Controls.ControllerConfigurationStep", true);
+            var step = (ConfigurationStep)Activator.CreateInstance(stepType, "DialogConfigurationWizardControllerConfigurationTitle");
+            using (var wizard = new ConfigurationWizardForm(plugin.DataManager, configuration, step))
+            {
+                Assert.Equal("ControllerConfigurationPanel", wizard.StepControl.GetType().Name);
+                // the panel offers the CMMO-ST controllers and the first is chosen; the search finds the other by its type code
+                Assert.True(wizard.StepControl.Search("CMMO-ST-C5-1-DION"));
+                wizard.Next();
+                Assert.Equal(DialogResult.OK, wizard.DialogResult);
+            }
+            Assert.Equal("CMMO-ST-C5-1-DION", configuration.Controller.TypeCode);
+        }
+
+        [Fact]
+        public void AParameterFileIsWrittenForTheCurrentFirmwareAndReadBack()
+        {
+            plugin.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value = "CMMO-ST-C5-1-DION";
+            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 701;
+            plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1001;
+            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 250;
+            plugin.CommManager.MethodList.Merge("DeviceData", new[] { "DownloadComponentDescriptions", "DownloadMotorAndAxisConfiguration", "DownloadMotorOperationMode", "DownloadMotorParameter", "DownloadJogMode" });
+            List<ExportEntry> entries = ((GenericMultiParameterFedpCommunicationMethod)plugin.CommManager.MethodList["DeviceData"]).Export();
+            string file = Path.Combine(dir, "cmmo-st.zpf");
+
+            ZalleviaParameterFileManager manager = plugin.DataManager.ParameterFileManager;
+            Assert.IsType<CmmoStParameterFileManager>(manager);
+            manager.Export(entries, file, "CMMO-ST");
+            ImportResult result = manager.Import(file);
+
+            // the file carries the firmware version the CMMO-ST writes for
+            Assert.Equal(1, result.Document.FirmwareMajorVersion);
+            Assert.Equal(7, result.Document.FirmwareMinorVersion);
+            Assert.Equal("CMMO-ST-C5-1-DION", result.Controller);
+            Assert.Equal("EMMS-ST-42-S-SE", result.Motor);
+            Assert.Equal("CMMO-ST", result.Comment);
+        }
+
+        [Fact]
+        public void TheExampleHostOpensTheCmmoStPlugIn()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            var start = new ProcessStartInfo("mono",
+                "\"" + Path.Combine(dir, "TornetorHostExample.exe") + "\" \"" + Path.Combine(dir, "Zallevia.TORNETOR.PlugInImplementation.CmmoSt.dll") +
+                "\" Zallevia.TORNETOR.PlugInImplementation.CmmoSt.CmmoStPlugIn --device-path \"" + Path.Combine(this.dir, "CMMO-ST") + "\" --exit")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                WorkingDirectory = dir
+            };
+            using (Process host = Process.Start(start))
+            {
+                string output = host.StandardOutput.ReadToEnd();
+                string errors = host.StandardError.ReadToEnd();
+                Assert.True(host.WaitForExit(120000));
+                Assert.True(host.ExitCode == 0, output + errors);
+                Assert.Contains("initialized: Zallevia.TORNETOR.PlugInImplementation.CmmoSt.CmmoStPlugIn", output);
+                Assert.Contains("window shows: Zallevia.TORNETOR.PlugInBase.Drives.Forms.MainControl", output);
+                Assert.Contains("closed", output);
+            }
+        }
+    }
+}
