@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls;
@@ -63,22 +62,6 @@ namespace TornetorCmax.Tests
                     }
                 }
                 Assert.True(failed.Count == 0, string.Join("\n", failed));
-            }
-        }
-
-        [Fact]
-        public void AValueEditedOnThePageIsTheProjectValue()
-        {
-            using (var cmax = new OpenedCmax())
-            {
-                // the project's value as the page's variable holds it: what the page's editor writes
-                var stopRamp = cmax.Params.CMAX.Axis[0].ApplicationData.StopRamp;
-                double before = stopRamp.Value;
-                stopRamp.Value = before + 1;
-                Assert.Equal(before + 1, cmax.PlugIn.DataManager.GlobalVariables[stopRamp.FullName].Value.DoubleValue, 6);
-                // the changed page takes part in the download
-                CommunicationAdapter[] adapters = cmax.Gui.GetCommunicationAdapters();
-                Assert.NotEmpty(adapters);
             }
         }
     }

@@ -1,5 +1,6 @@
 using System.IO;
 using Xunit;
+using Zallevia.TORNETOR.PlugInImplementation.CMAX;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.PNU;
 
 namespace TornetorCmax.Tests
@@ -67,7 +68,7 @@ namespace TornetorCmax.Tests
         }
 
         [Fact]
-        public void AnImportWithoutTheSystemOfUnitsIsRefused()
+        public void AnImportWithoutTheProjectsSystemOfUnitsIsRefused()
         {
             string file = Path.GetTempFileName();
             try
@@ -75,8 +76,19 @@ namespace TornetorCmax.Tests
                 File.WriteAllText(file, "\"Name\";\"PNU\";\"Index\";\"Value\"\nStop ramp;507;1;1000\n");
                 using (var cmax = new OpenedCmax())
                 {
-                    PNUImportResult result = new PNUImportManager(cmax.ServiceProvider).Import(PNUImportManager.ParseImportFile(file));
+                    var import = new PNUImportManager(cmax.ServiceProvider);
+                    PNUImportResult result = import.Import(PNUImportManager.ParseImportFile(file));
                     Assert.Equal(PNUImportResult.ImportResult.SystemOfUnitsMissing, result.Result);
+
+                    // other units and no cylinder type to change them with: refused, nothing written
+                    var axis = cmax.Params.CMAX.Axis[0];
+                    int other = axis.SystemOfMeasurement.SystemOfUnitsTable.Value == CMAXVarsT.SystemOfUnitsTableEnum.LinearImperial
+                        ? (int)CMAXVarsT.SystemOfUnitsTableEnum.LinearMetric : (int)CMAXVarsT.SystemOfUnitsTableEnum.LinearImperial;
+                    File.WriteAllText(file, "\"Name\";\"PNU\";\"Index\";\"Value\"\nUnits;1192;6;" + other + "\nStop ramp;507;1;1000\n");
+                    double stopRamp = axis.ApplicationData.StopRamp.Value;
+                    result = import.Import(PNUImportManager.ParseImportFile(file));
+                    Assert.Equal(PNUImportResult.ImportResult.SystemOfUnitsDiffers, result.Result);
+                    Assert.Equal(stopRamp, axis.ApplicationData.StopRamp.Value, 6);
                 }
             }
             finally
