@@ -11,8 +11,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         private readonly TranslationItem actPosValueLabel;
         private readonly TranslationItem cITerminalFailure;
         private readonly TranslationItem cITerminalFailureTitle;
+        private readonly TranslationItem communicationSettingsDialogButtonOk;
+        private readonly TranslationItem deviceControlGroupBox;
+        private readonly TranslationItem deviceStatusGroupBox;
         private readonly TranslationItem downloadButton;
         private readonly TranslationItem dynamicDataGroupBox;
+        private readonly TranslationItem errorAcknowledgeButton;
         private readonly TranslationItem errorTextFirmwareFileInvalidFirmwareHeaderID;
         private readonly TranslationItem firmwareHeaderListControlColumnDevice;
         private readonly TranslationItem firmwareWizardMessageControlCheckBoxNoFirmware;
@@ -23,16 +27,31 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         private readonly TranslationItem messageDialogDemoModeInvalidRowTitle;
         private readonly TranslationItem messageDialogDownload;
         private readonly TranslationItem messageDialogDownloadTitle;
+        private readonly TranslationItem messageDialogPluginVersionNotCompatible;
+        private readonly TranslationItem messageDialogPluginVersionNotCompatibleTitle;
+        private readonly TranslationItem messageDialogPluginVersionNotRecommended;
+        private readonly TranslationItem messageDialogPluginVersionNotRecommendedTitle;
         private readonly TranslationItem messageDialogProjectChangedTitle;
         private readonly TranslationItem messageDialogProjectChangedWithoutStore;
         private readonly TranslationItem messageDialogProjectStore;
         private readonly TranslationItem messageDialogProjectStoreTitle;
+        private readonly TranslationItem messageDialogQuestionChangeTitle;
         private readonly TranslationItem messageDialogUpload;
         private readonly TranslationItem messageDialogUploadTitle;
+        private readonly TranslationItem messageDialogValidationErrorsExit;
+        private readonly TranslationItem messageDialogValidationErrorTitle;
+        private readonly TranslationItem messageDialogWrongDeviceNameTitle;
         private readonly TranslationItem motionCompleteLed;
         private readonly TranslationItem nextButton;
+        private readonly TranslationItem outputWindowsConnectedToDevice;
+        private readonly TranslationItem outputWindowsConnectingToDevice;
+        private readonly TranslationItem outputWindowsInvalidPluginVersion;
+        private readonly TranslationItem outputWindowsNoDeviceConnected;
         private readonly TranslationItem positionDetailsPositionType;
         private readonly TranslationItem previousButton;
+        private readonly TranslationItem progressDialogProgressDescriptionDownload;
+        private readonly TranslationItem progressDialogProgressDescriptionUpload;
+        private readonly TranslationItem progressDialogProgressTitle;
         private readonly TranslationItem readyLed;
         private readonly TranslationItem releaseLed;
         private readonly TranslationItem runModeLabel;
@@ -66,8 +85,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         private readonly TranslationItem drivesDiagnosisClearQuestion;
         private readonly TranslationItem drivesDiagnosisClearQuestionHeader;
         private readonly TranslationItem messageDialogTORNETORControlSetFailedTitle;
-        private readonly TranslationItem messageDialogValidationErrorTitle;
-        private readonly TranslationItem messageDialogValidationErrorsExit;
         private readonly TranslationItem position;
         private readonly TranslationItem positionTableDetails;
         private readonly TranslationItem removeFromList;
@@ -85,8 +102,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             Add(actPosValueLabel = new TranslationItem(new[] { "ActPosValueLabel" }, "ActPosValueLabel"));
             Add(cITerminalFailure = new TranslationItem(new[] { "CITerminalFailure" }, "CITerminalFailure"));
             Add(cITerminalFailureTitle = new TranslationItem(new[] { "CITerminalFailureTitle" }, "CITerminalFailureTitle"));
+            Add(communicationSettingsDialogButtonOk = new TranslationItem(new[] { "CommunicationSettingsDialogButtonOk" }, "CommunicationSettingsDialogButtonOk"));
+            Add(deviceControlGroupBox = new TranslationItem(new[] { "DeviceControlGroupBox" }, "DeviceControlGroupBox"));
+            Add(deviceStatusGroupBox = new TranslationItem(new[] { "DeviceStatusGroupBox" }, "DeviceStatusGroupBox"));
             Add(downloadButton = new TranslationItem(new[] { "DownloadButton" }, "DownloadButton"));
             Add(dynamicDataGroupBox = new TranslationItem(new[] { "DynamicDataGroupBox" }, "DynamicDataGroupBox"));
+            Add(errorAcknowledgeButton = new TranslationItem(new[] { "ErrorAcknowledgeButton" }, "ErrorAcknowledgeButton"));
             Add(errorTextFirmwareFileInvalidFirmwareHeaderID = new TranslationItem(new[] { "ErrorTextFirmwareFileInvalidFirmwareHeaderID" }, "ErrorTextFirmwareFileInvalidFirmwareHeaderID"));
             Add(firmwareHeaderListControlColumnDevice = new TranslationItem(new[] { "FirmwareHeaderListControlColumnDevice" }, "FirmwareHeaderListControlColumnDevice"));
             Add(firmwareWizardMessageControlCheckBoxNoFirmware = new TranslationItem(new[] { "FirmwareWizardMessageControlCheckBoxNoFirmware" }, "FirmwareWizardMessageControlCheckBoxNoFirmware"));
@@ -97,16 +118,31 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             Add(messageDialogDemoModeInvalidRowTitle = new TranslationItem(new[] { "MessageDialogDemoModeInvalidRowTitle" }, "MessageDialogDemoModeInvalidRowTitle"));
             Add(messageDialogDownload = new TranslationItem(new[] { "MessageDialogDownload" }, "MessageDialogDownload"));
             Add(messageDialogDownloadTitle = new TranslationItem(new[] { "MessageDialogDownloadTitle" }, "MessageDialogDownloadTitle"));
+            Add(messageDialogPluginVersionNotCompatible = new TranslationItem(new[] { "MessageDialogPluginVersionNotCompatible" }, "MessageDialogPluginVersionNotCompatible"));
+            Add(messageDialogPluginVersionNotCompatibleTitle = new TranslationItem(new[] { "MessageDialogPluginVersionNotCompatibleTitle" }, "MessageDialogPluginVersionNotCompatibleTitle"));
+            Add(messageDialogPluginVersionNotRecommended = new TranslationItem(new[] { "MessageDialogPluginVersionNotRecommended" }, "MessageDialogPluginVersionNotRecommended"));
+            Add(messageDialogPluginVersionNotRecommendedTitle = new TranslationItem(new[] { "MessageDialogPluginVersionNotRecommendedTitle" }, "MessageDialogPluginVersionNotRecommendedTitle"));
             Add(messageDialogProjectChangedTitle = new TranslationItem(new[] { "MessageDialogProjectChangedTitle" }, "MessageDialogProjectChangedTitle"));
             Add(messageDialogProjectChangedWithoutStore = new TranslationItem(new[] { "MessageDialogProjectChangedWithoutStore" }, "MessageDialogProjectChangedWithoutStore"));
             Add(messageDialogProjectStore = new TranslationItem(new[] { "MessageDialogProjectStore" }, "MessageDialogProjectStore"));
             Add(messageDialogProjectStoreTitle = new TranslationItem(new[] { "MessageDialogProjectStoreTitle" }, "MessageDialogProjectStoreTitle"));
+            Add(messageDialogQuestionChangeTitle = new TranslationItem(new[] { "MessageDialogQuestionChangeTitle" }, "MessageDialogQuestionChangeTitle"));
             Add(messageDialogUpload = new TranslationItem(new[] { "MessageDialogUpload" }, "MessageDialogUpload"));
             Add(messageDialogUploadTitle = new TranslationItem(new[] { "MessageDialogUploadTitle" }, "MessageDialogUploadTitle"));
+            Add(messageDialogValidationErrorsExit = new TranslationItem(new[] { "MessageDialogValidationErrorsExit" }, "MessageDialogValidationErrorsExit"));
+            Add(messageDialogValidationErrorTitle = new TranslationItem(new[] { "MessageDialogValidationErrorTitle" }, "MessageDialogValidationErrorTitle"));
+            Add(messageDialogWrongDeviceNameTitle = new TranslationItem(new[] { "MessageDialogWrongDeviceNameTitle" }, "MessageDialogWrongDeviceNameTitle"));
             Add(motionCompleteLed = new TranslationItem(new[] { "MotionCompleteLed" }, "MotionCompleteLed"));
             Add(nextButton = new TranslationItem(new[] { "NextButton" }, "NextButton"));
+            Add(outputWindowsConnectedToDevice = new TranslationItem(new[] { "OutputWindowsConnectedToDevice" }, "OutputWindowsConnectedToDevice"));
+            Add(outputWindowsConnectingToDevice = new TranslationItem(new[] { "OutputWindowsConnectingToDevice" }, "OutputWindowsConnectingToDevice"));
+            Add(outputWindowsInvalidPluginVersion = new TranslationItem(new[] { "OutputWindowsInvalidPluginVersion" }, "OutputWindowsInvalidPluginVersion"));
+            Add(outputWindowsNoDeviceConnected = new TranslationItem(new[] { "OutputWindowsNoDeviceConnected" }, "OutputWindowsNoDeviceConnected"));
             Add(positionDetailsPositionType = new TranslationItem(new[] { "PositionDetailsPositionType" }, "PositionDetailsPositionType"));
             Add(previousButton = new TranslationItem(new[] { "PreviousButton" }, "PreviousButton"));
+            Add(progressDialogProgressDescriptionDownload = new TranslationItem(new[] { "ProgressDialogProgressDescriptionDownload" }, "ProgressDialogProgressDescriptionDownload"));
+            Add(progressDialogProgressDescriptionUpload = new TranslationItem(new[] { "ProgressDialogProgressDescriptionUpload" }, "ProgressDialogProgressDescriptionUpload"));
+            Add(progressDialogProgressTitle = new TranslationItem(new[] { "ProgressDialogProgressTitle" }, "ProgressDialogProgressTitle"));
             Add(readyLed = new TranslationItem(new[] { "ReadyLed" }, "ReadyLed"));
             Add(releaseLed = new TranslationItem(new[] { "ReleaseLed" }, "ReleaseLed"));
             Add(runModeLabel = new TranslationItem(new[] { "RunModeLabel" }, "RunModeLabel"));
@@ -139,8 +175,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             Add(drivesDiagnosisClearQuestion = new TranslationItem(new[] { "DrivesDiagnosisClearQuestion" }, "DrivesDiagnosisClearQuestion"));
             Add(drivesDiagnosisClearQuestionHeader = new TranslationItem(new[] { "DrivesDiagnosisClearQuestionHeader" }, "DrivesDiagnosisClearQuestionHeader"));
             Add(messageDialogTORNETORControlSetFailedTitle = new TranslationItem(new[] { "MessageDialogTORNETORControlSetFailedTitle" }, "MessageDialogTORNETORControlSetFailedTitle"));
-            Add(messageDialogValidationErrorTitle = new TranslationItem(new[] { "MessageDialogValidationErrorTitle" }, "MessageDialogValidationErrorTitle"));
-            Add(messageDialogValidationErrorsExit = new TranslationItem(new[] { "MessageDialogValidationErrorsExit" }, "MessageDialogValidationErrorsExit"));
             Add(position = new TranslationItem(new[] { "Position" }, "Position"));
             Add(positionTableDetails = new TranslationItem(new[] { "PositionTableDetails" }, "PositionTableDetails"));
             Add(removeFromList = new TranslationItem(new[] { "RemoveFromList" }, "RemoveFromList"));
@@ -168,6 +202,21 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return cITerminalFailureTitle; }
         }
 
+        public TranslationItem CommunicationSettingsDialogButtonOk
+        {
+            get { return communicationSettingsDialogButtonOk; }
+        }
+
+        public TranslationItem DeviceControlGroupBox
+        {
+            get { return deviceControlGroupBox; }
+        }
+
+        public TranslationItem DeviceStatusGroupBox
+        {
+            get { return deviceStatusGroupBox; }
+        }
+
         public TranslationItem DownloadButton
         {
             get { return downloadButton; }
@@ -176,6 +225,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public TranslationItem DynamicDataGroupBox
         {
             get { return dynamicDataGroupBox; }
+        }
+
+        public TranslationItem ErrorAcknowledgeButton
+        {
+            get { return errorAcknowledgeButton; }
         }
 
         public TranslationItem ErrorTextFirmwareFileInvalidFirmwareHeaderID
@@ -228,6 +282,26 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return messageDialogDownloadTitle; }
         }
 
+        public TranslationItem MessageDialogPluginVersionNotCompatible
+        {
+            get { return messageDialogPluginVersionNotCompatible; }
+        }
+
+        public TranslationItem MessageDialogPluginVersionNotCompatibleTitle
+        {
+            get { return messageDialogPluginVersionNotCompatibleTitle; }
+        }
+
+        public TranslationItem MessageDialogPluginVersionNotRecommended
+        {
+            get { return messageDialogPluginVersionNotRecommended; }
+        }
+
+        public TranslationItem MessageDialogPluginVersionNotRecommendedTitle
+        {
+            get { return messageDialogPluginVersionNotRecommendedTitle; }
+        }
+
         public TranslationItem MessageDialogProjectChangedTitle
         {
             get { return messageDialogProjectChangedTitle; }
@@ -248,6 +322,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return messageDialogProjectStoreTitle; }
         }
 
+        public TranslationItem MessageDialogQuestionChangeTitle
+        {
+            get { return messageDialogQuestionChangeTitle; }
+        }
+
         public TranslationItem MessageDialogUpload
         {
             get { return messageDialogUpload; }
@@ -256,6 +335,21 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public TranslationItem MessageDialogUploadTitle
         {
             get { return messageDialogUploadTitle; }
+        }
+
+        public TranslationItem MessageDialogValidationErrorsExit
+        {
+            get { return messageDialogValidationErrorsExit; }
+        }
+
+        public TranslationItem MessageDialogValidationErrorTitle
+        {
+            get { return messageDialogValidationErrorTitle; }
+        }
+
+        public TranslationItem MessageDialogWrongDeviceNameTitle
+        {
+            get { return messageDialogWrongDeviceNameTitle; }
         }
 
         public TranslationItem MotionCompleteLed
@@ -268,6 +362,26 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return nextButton; }
         }
 
+        public TranslationItem OutputWindowsConnectedToDevice
+        {
+            get { return outputWindowsConnectedToDevice; }
+        }
+
+        public TranslationItem OutputWindowsConnectingToDevice
+        {
+            get { return outputWindowsConnectingToDevice; }
+        }
+
+        public TranslationItem OutputWindowsInvalidPluginVersion
+        {
+            get { return outputWindowsInvalidPluginVersion; }
+        }
+
+        public TranslationItem OutputWindowsNoDeviceConnected
+        {
+            get { return outputWindowsNoDeviceConnected; }
+        }
+
         public TranslationItem PositionDetailsPositionType
         {
             get { return positionDetailsPositionType; }
@@ -276,6 +390,21 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public TranslationItem PreviousButton
         {
             get { return previousButton; }
+        }
+
+        public TranslationItem ProgressDialogProgressDescriptionDownload
+        {
+            get { return progressDialogProgressDescriptionDownload; }
+        }
+
+        public TranslationItem ProgressDialogProgressDescriptionUpload
+        {
+            get { return progressDialogProgressDescriptionUpload; }
+        }
+
+        public TranslationItem ProgressDialogProgressTitle
+        {
+            get { return progressDialogProgressTitle; }
         }
 
         public TranslationItem ReadyLed
@@ -413,6 +542,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return warningTextResetRequired; }
         }
 
+        /// <summary>Adds an item with the ID as its text in each language (the one of that ID, if the table holds it already).</summary>
+        protected TranslationItem AddItem(string id)
+        {
+            if (Contains(id)) return (TranslationItem)this[id];
+            var texts = new string[Languages.Count];
+            for (int i = 0; i < texts.Length; i++) texts[i] = id;
+            var item = new TranslationItem(texts, id);
+            Add(item);
+            return item;
+        }
+
         public TranslationItem AddToList
         {
             get { return addToList; }
@@ -436,16 +576,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public TranslationItem MessageDialogTORNETORControlSetFailedTitle
         {
             get { return messageDialogTORNETORControlSetFailedTitle; }
-        }
-
-        public TranslationItem MessageDialogValidationErrorTitle
-        {
-            get { return messageDialogValidationErrorTitle; }
-        }
-
-        public TranslationItem MessageDialogValidationErrorsExit
-        {
-            get { return messageDialogValidationErrorsExit; }
         }
 
         public TranslationItem Position

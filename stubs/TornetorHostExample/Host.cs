@@ -28,8 +28,20 @@ namespace TornetorHostExample
         public int Run()
         {
             plugin.OutputMessage += (sender, e) => Console.WriteLine("output: {0}: {1}", e.Type, e.Message);
-            plugin.Initialize(null);
+            plugin.Initialize(HostServices());
             Console.WriteLine("initialized: " + plugin.GetType().FullName);
+            if (options.DevicePath != null)
+            {
+                string devicePath = Path.GetFullPath(options.DevicePath);
+                Directory.CreateDirectory(devicePath);
+                plugin.PluginName = Path.GetFileName(devicePath);
+                plugin.DevicePath = devicePath;
+                Console.WriteLine("device path: " + devicePath);
+            }
+            // The plug-in's dialogs and message boxes open over the host's window, from the start on.
+            window = new Form { Text = "TORNETOR host example - " + plugin.GetType().Name, Size = new Size(1024, 768) };
+            var drivesGui = plugin.GUIManager as DrivesGuiManager;
+            if (drivesGui != null) drivesGui.FrameworkForm = window;
             if (options.ProjectFile != null && File.Exists(options.ProjectFile))
             {
                 // a saved device: its data is loaded before it opens (a new device opens without)
@@ -44,7 +56,6 @@ namespace TornetorHostExample
                 SetDeviceAddress();
             }
 
-            window = new Form { Text = "TORNETOR host example - " + plugin.GetType().Name, Size = new Size(1024, 768) };
             Control main = MainControl();
             if (main != null)
             {
@@ -52,12 +63,19 @@ namespace TornetorHostExample
                 window.Controls.Add(main);
                 Console.WriteLine("window shows: " + main.GetType().FullName);
             }
-            var drivesGuiManager = plugin.GUIManager as DrivesGuiManager;
-            if (drivesGuiManager != null) drivesGuiManager.FrameworkForm = window; // the owner of the plug-in's dialogs
             window.Shown += OnShown;
             window.FormClosed += (sender, e) => CloseAndExit();
             Application.Run(window);
             return exitCode;
+        }
+
+        /// <summary>What the host hands the plug-in: its unit table (Units.xml beside the host).</summary>
+        public static IServiceProvider HostServices()
+        {
+            var services = new System.ComponentModel.Design.ServiceContainer();
+            string units = Path.Combine(Path.GetDirectoryName(typeof(Host).Assembly.Location), "Units.xml");
+            if (File.Exists(units)) services.AddService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), new Zallevia.EditorSDK.Unit.UnitTypeTable(units));
+            return services;
         }
 
         /// <summary>The plug-in's main control (a drive plug-in's MainControl), null if it has none.</summary>

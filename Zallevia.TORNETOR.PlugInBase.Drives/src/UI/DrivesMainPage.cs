@@ -119,7 +119,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 
             public DrivesMainPage Page { get; private set; }
 
-            public string TitleTranslationKey { get; private set; }
+            public string TitleTranslationKey { get; internal set; }
 
             public TabPage TabPage
             {
@@ -228,6 +228,25 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             }
             page.SetTreeNode(TreeNode);
             return tabable;
+        }
+
+        /// <summary>Removes all tabs and their pages.</summary>
+        protected void RemoveAllTabPages()
+        {
+            foreach (TabablePage tabable in pages)
+            {
+                tabControl.TabPages.Remove(tabable.TabPage);
+                tabable.TabPage.Dispose();
+            }
+            pages.Clear();
+        }
+
+        /// <summary>Sets the text of the tab at the index (a translation key).</summary>
+        protected void SetTitleTranslationKey(int index, string translationKey)
+        {
+            var tabable = (TabablePage)pages[index];
+            tabable.TitleTranslationKey = translationKey;
+            tabable.TabPage.Text = ServiceProvider != null ? ServiceProvider.TransTable.Translate(translationKey) : translationKey;
         }
 
         protected override DrivesTreeNode TreeNode

@@ -152,6 +152,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
     /// <summary>An icon with a text beside it (the icon box under the name the pages use).</summary>
     public class Iconbox : IconboxUserControl
     {
+        private System.Drawing.Icon icon;
+
+        public System.Drawing.Icon Icon
+        {
+            get { return icon; }
+            set
+            {
+                icon = value;
+                Invalidate();
+            }
+        }
+
+        protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (icon != null) e.Graphics.DrawIcon(icon, new System.Drawing.Rectangle(0, 0, Width, Height));
+        }
     }
 
     /// <summary>
