@@ -133,5 +133,48 @@ namespace TornetorA.Tests
                 Assert.Contains("closed", output);
             }
         }
+
+        private class DriveConfiguration : Zallevia.TornetorProjectGenerator.Contracts.IDriveConfiguration
+        {
+            public Zallevia.TornetorProjectGenerator.Contracts.DriveController Controller { get; set; }
+            public Zallevia.TornetorProjectGenerator.Contracts.DriveMotor Motor { get; set; }
+            public Zallevia.TornetorProjectGenerator.Contracts.DriveGear Gear { get; set; }
+            public Zallevia.TornetorProjectGenerator.Contracts.DriveAxis Axis { get; set; }
+            public Zallevia.TornetorProjectGenerator.Contracts.DriveMountingKit MountingKit { get; set; }
+            public Zallevia.TornetorProjectGenerator.Contracts.DriveMotorCable MotorCable { get; set; }
+        }
+
+        [Fact]
+        public void TheProjectGeneratorCreatesADeviceFromADriveConfiguration()
+        {
+            var creator = (Zallevia.TornetorProjectGenerator.Contracts.ITornetorPlugInComponentDataCreator)new CmmoStPlugIn();
+            Assert.Contains(9000501, creator.SupportedControllerSapCacosIds);
+            creator.Initialize(Path.Combine(dir, "generated"), "CMMO-ST");
+            var generated = (CmmoStPlugIn)creator;
+            try
+            {
+                creator.SetConfiguration(new DriveConfiguration
+                {
+                    Controller = new Zallevia.TornetorProjectGenerator.Contracts.DriveController { SapCacosId = 9000501 },
+                    Motor = new Zallevia.TornetorProjectGenerator.Contracts.DriveMotor { SapCacosId = 9000701 },
+                    Axis = new Zallevia.TornetorProjectGenerator.Contracts.DriveAxis { SapCacosId = 9001001, Length1 = 300, Load = 2 }
+                });
+                Assert.Equal(501, generated.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value);
+                Assert.Equal(701, generated.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value);
+                Assert.Equal(1001, generated.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value);
+                Assert.Equal(2, generated.Params.CmmoBase.Data.ApplicationData.Settings.Load.Value);
+                // a motor the controller doesn't drive is refused
+                Assert.Throws<NotSupportedException>(() => creator.SetConfiguration(new DriveConfiguration
+                {
+                    Controller = new Zallevia.TornetorProjectGenerator.Contracts.DriveController { SapCacosId = 9000501 },
+                    Motor = new Zallevia.TornetorProjectGenerator.Contracts.DriveMotor { SapCacosId = 1 },
+                    Axis = new Zallevia.TornetorProjectGenerator.Contracts.DriveAxis { SapCacosId = 9001001 }
+                }));
+            }
+            finally
+            {
+                generated.Dispose();
+            }
+        }
     }
 }
