@@ -53,6 +53,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             AddTrigger("ResetConfiguration", ResetConfiguration);
             AddTrigger("ResetAxis", ResetAxis);
             AddTrigger("ResetMotor", ResetMotor);
+            AddTrigger("ResetMotorData", ResetMotorData);
             AddTrigger("ResetFieldbus", ResetFieldbus);
             AddTrigger("ResetApplicationData", ResetApplicationData);
             AddTrigger("ResetController", ResetController);
@@ -400,6 +401,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         /// Nothing except the suspension is written unless a controller, a motor and an axis are
         /// all present. In that case the motor values keep their previous contents.
         /// </summary>
+        /// <summary>The motor data page's reset: the motor's defaults (a device plug-in resets more of its motor data).</summary>
+        public virtual void ResetMotorData(SuspendedVariableTable suspendedVariables)
+        {
+            ResetMotor(suspendedVariables);
+        }
+
         public virtual void ResetMotor(SuspendedVariableTable suspendedVariables)
         {
             suspendedVariables.SuspendVariable((Variable)Params.CmmoBase.Data.Motor.GetVar());

@@ -889,7 +889,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 				{
 					// A constraint error from the motor lookup is treated the same as an unknown
 					// controller, which leads to the unknown-device message below.
-					motorDevice = motorRepository.GetMotorById(controllerDevice, Params.CmmoBase.Device.Configuration.Motor.TypeID.Value);
+					motorDevice = GetMotorDevice(motorRepository, controllerTypeCodeDevice, null);
 				}
 				catch (System.Data.ConstraintException)
 				{
@@ -1171,6 +1171,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 			{
 				return false;
 			}
+		}
+
+		/// <summary>
+		/// The motor the connected device reports: the motor id the device holds, for the controller of the name (the device
+		/// plug-ins look it up by their drive system or identcode).
+		/// </summary>
+		protected virtual Motor GetMotorDevice(IMotorRepository motorRepository, string controllerName, DriveSystem driveSystemDevice)
+		{
+			Controller controllerDevice = this.RepositoryFactory.GetControllerRepository().GetController(controllerName);
+			return controllerDevice != null ? motorRepository.GetMotorById(controllerDevice, Params.CmmoBase.Device.Configuration.Motor.TypeID.Value) : null;
+		}
+
+		/// <summary>The FHPP+ monitor's communication methods of a device plug-in (the base has none).</summary>
+		protected virtual void RegisterFhppPlusMonitorCommunicationMethods()
+		{
+		}
+
+		protected virtual void UnregisterFhppPlusMonitorCommunicationMethods()
+		{
 		}
 
 		/// <summary>

@@ -9,6 +9,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 {
     public partial class CMMOBaseVarsT
     {
+        /// <summary>A raw byte buffer of 32-bit entries read from the device (the FHPP+ monitor's request and response data).</summary>
+        public interface IRaw32T : System.Collections.Generic.IEnumerable<Zallevia.EditorSDK.Data.IntVar>
+        {
+            Zallevia.EditorSDK.Data.IntVar this[int i] { get; }
+            int GetCount();
+            Zallevia.EditorSDK.Data.ArrayVar GetVar();
+        }
+
+        /// <summary>The print rows of an FHPP+ message (request or response).</summary>
+        public interface IFHPPPlusMessagePrintT : System.Collections.Generic.IEnumerable<IFHPPPlusMessagePrintItemT>
+        {
+            IFHPPPlusMessagePrintItemT this[int i] { get; }
+            int GetCount();
+        }
+
         public enum FaultLocationEnum
         {
             Generic = 0,

@@ -13009,14 +13009,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     EthernetIpSettingsT GetVar();
                 }
 
-                public interface IFHPPPlusMonitorDataRequestT : IEnumerable<IntVar>
+                public interface IFHPPPlusMonitorDataRequestT : IEnumerable<IntVar>, CMMOBaseVarsT.IRaw32T
                 {
                     IntVar this[int i] { get; }
                     int GetCount();
                     FHPPPlusMonitorDataRequestT GetVar();
                 }
 
-                public interface IFHPPPlusMonitorDataResponseT : IEnumerable<IntVar>
+                public interface IFHPPPlusMonitorDataResponseT : IEnumerable<IntVar>, CMMOBaseVarsT.IRaw32T
                 {
                     IntVar this[int i] { get; }
                     int GetCount();
@@ -13943,6 +13943,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                 public class FHPPPlusMonitorDataRequestT : GenBaseArrayVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.IFHPPPlusMonitorDataRequestT
                 {
+                    Zallevia.EditorSDK.Data.ArrayVar CMMOBaseVarsT.IRaw32T.GetVar() { return this; }
+                    IntVar CMMOBaseVarsT.IRaw32T.this[int i] { get { return ((CMMOBaseVarsT.CmmoBaseT.RuntimeT.IFHPPPlusMonitorDataRequestT)this)[i]; } }
+                    int CMMOBaseVarsT.IRaw32T.GetCount() { return ((CMMOBaseVarsT.CmmoBaseT.RuntimeT.IFHPPPlusMonitorDataRequestT)this).GetCount(); }
+
                     public FHPPPlusMonitorDataRequestT(string name, VariantFactory varFactory)
                         : base(name, new IntVar("Item"))
                     {
@@ -13992,6 +13996,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                 public class FHPPPlusMonitorDataResponseT : GenBaseArrayVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.IFHPPPlusMonitorDataResponseT
                 {
+                    Zallevia.EditorSDK.Data.ArrayVar CMMOBaseVarsT.IRaw32T.GetVar() { return this; }
+                    IntVar CMMOBaseVarsT.IRaw32T.this[int i] { get { return ((CMMOBaseVarsT.CmmoBaseT.RuntimeT.IFHPPPlusMonitorDataResponseT)this)[i]; } }
+                    int CMMOBaseVarsT.IRaw32T.GetCount() { return ((CMMOBaseVarsT.CmmoBaseT.RuntimeT.IFHPPPlusMonitorDataResponseT)this).GetCount(); }
+
                     public FHPPPlusMonitorDataResponseT(string name, VariantFactory varFactory)
                         : base(name, new IntVar("Item"))
                     {
@@ -19029,14 +19037,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                     public partial class FHPPPlusT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.PrintT.IFHPPPlusT
                     {
-                        public interface IRequestT : IEnumerable<CMMOBaseVarsT.IFHPPPlusMessagePrintItemT>
+                        public interface IRequestT : IEnumerable<CMMOBaseVarsT.IFHPPPlusMessagePrintItemT>, CMMOBaseVarsT.IFHPPPlusMessagePrintT
                         {
                             CMMOBaseVarsT.IFHPPPlusMessagePrintItemT this[int i] { get; }
                             int GetCount();
                             RequestT GetVar();
                         }
 
-                        public interface IResponseT : IEnumerable<CMMOBaseVarsT.IFHPPPlusMessagePrintItemT>
+                        public interface IResponseT : IEnumerable<CMMOBaseVarsT.IFHPPPlusMessagePrintItemT>, CMMOBaseVarsT.IFHPPPlusMessagePrintT
                         {
                             CMMOBaseVarsT.IFHPPPlusMessagePrintItemT this[int i] { get; }
                             int GetCount();
@@ -19090,6 +19098,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         public class RequestT : GenBaseArrayVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.PrintT.FHPPPlusT.IRequestT
                         {
+                            CMMOBaseVarsT.IFHPPPlusMessagePrintItemT CMMOBaseVarsT.IFHPPPlusMessagePrintT.this[int i] { get { return ((CMMOBaseVarsT.CmmoBaseT.RuntimeT.PrintT.FHPPPlusT.IRequestT)this)[i]; } }
+                            int CMMOBaseVarsT.IFHPPPlusMessagePrintT.GetCount() { return ((CMMOBaseVarsT.CmmoBaseT.RuntimeT.PrintT.FHPPPlusT.IRequestT)this).GetCount(); }
+
                             public RequestT(string name, VariantFactory varFactory)
                                 : base(name, new FHPPPlusMessagePrintItemT("Item", varFactory))
                             {
@@ -19139,6 +19150,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         public class ResponseT : GenBaseArrayVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.PrintT.FHPPPlusT.IResponseT
                         {
+                            CMMOBaseVarsT.IFHPPPlusMessagePrintItemT CMMOBaseVarsT.IFHPPPlusMessagePrintT.this[int i] { get { return ((CMMOBaseVarsT.CmmoBaseT.RuntimeT.PrintT.FHPPPlusT.IResponseT)this)[i]; } }
+                            int CMMOBaseVarsT.IFHPPPlusMessagePrintT.GetCount() { return ((CMMOBaseVarsT.CmmoBaseT.RuntimeT.PrintT.FHPPPlusT.IResponseT)this).GetCount(); }
+
                             public ResponseT(string name, VariantFactory varFactory)
                                 : base(name, new FHPPPlusMessagePrintItemT("Item", varFactory))
                             {

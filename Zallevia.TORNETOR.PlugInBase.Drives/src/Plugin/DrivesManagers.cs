@@ -225,6 +225,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 DrivesDataManager data = (DrivesDataManager)base.Plugin.DataManager;
                 data.TakeCloneValues();
             }
+            if (done) AfterUpload();
             SetSucceeded(done);
             return done;
         }
@@ -315,6 +316,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected virtual bool BeforeDownload() { return Online; }
         protected virtual bool BeforeSync() { return Online; }
         protected virtual void AfterDownload() { }
+
+        /// <summary>After the device's data are in the plug-in (the device plug-ins read what depends on them).</summary>
+        protected virtual void AfterUpload() { }
         protected virtual void AfterSync() { }
         protected virtual bool IsDeviceConnected() { return Online; }
         protected virtual bool IsValidDeviceConnected() { return IsDeviceConnected(); }

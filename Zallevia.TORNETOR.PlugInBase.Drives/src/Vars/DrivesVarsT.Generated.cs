@@ -30,6 +30,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public interface IFHPPPlusMonitorMessageT
         {
             DrivesVarsT.FHPPPlusMonitorMessageT.IFHPPObjectsT FHPPObjects { get; }
+            /// <summary>Per object: whether it is in the telegram (the monitor decodes only those).</summary>
+            DrivesVarsT.FHPPPlusMonitorMessageT.IActiveStatesT ActiveStates { get; }
+            /// <summary>Per object: its value decoded from the monitor data.</summary>
+            DrivesVarsT.FHPPPlusMonitorMessageT.IValuesT Values { get; }
             FHPPPlusMonitorMessageT GetVar();
         }
 
@@ -1065,13 +1069,29 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 FHPPObjectsT GetVar();
             }
 
+            public interface IActiveStatesT : IEnumerable
+            {
+                BoolVar this[int i] { get; }
+                int GetCount();
+            }
+
+            public interface IValuesT : IEnumerable
+            {
+                IntVar this[int i] { get; }
+                int GetCount();
+            }
+
             private FHPPObjectsT fHPPObjects;
+            private ActiveStatesT activeStates;
+            private ValuesT values;
 
             public FHPPPlusMonitorMessageT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
                 Add(fHPPObjects = new FHPPObjectsT("FHPPObjects", varFactory));
+                Add(activeStates = new ActiveStatesT("ActiveStates"));
+                Add(values = new ValuesT("Values"));
                 Fixed = true;
             }
 
@@ -1090,11 +1110,93 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             private void SetFields()
             {
                 fHPPObjects = (FHPPObjectsT)Members["FHPPObjects"];
+                activeStates = (ActiveStatesT)Members["ActiveStates"];
+                values = (ValuesT)Members["Values"];
             }
 
             DrivesVarsT.FHPPPlusMonitorMessageT.IFHPPObjectsT DrivesVarsT.IFHPPPlusMonitorMessageT.FHPPObjects
             {
                 get { return fHPPObjects; }
+            }
+
+            DrivesVarsT.FHPPPlusMonitorMessageT.IActiveStatesT DrivesVarsT.IFHPPPlusMonitorMessageT.ActiveStates
+            {
+                get { return activeStates; }
+            }
+
+            DrivesVarsT.FHPPPlusMonitorMessageT.IValuesT DrivesVarsT.IFHPPPlusMonitorMessageT.Values
+            {
+                get { return values; }
+            }
+
+            public class ActiveStatesT : GenBaseArrayVar, DrivesVarsT.FHPPPlusMonitorMessageT.IActiveStatesT
+            {
+                public ActiveStatesT(string name)
+                    : base(name, new BoolVar("Item"))
+                {
+                    TemplateMember.BeginInit();
+                    for (int i = 0; i < 16; i++) Add(new BoolVar("Item" + i));
+                }
+
+                public ActiveStatesT(ActiveStatesT source)
+                    : base(source)
+                {
+                }
+
+                protected ActiveStatesT(ActiveStatesT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                }
+
+                BoolVar DrivesVarsT.FHPPPlusMonitorMessageT.IActiveStatesT.this[int i]
+                {
+                    get { return (BoolVar)Members[i]; }
+                }
+
+                int DrivesVarsT.FHPPPlusMonitorMessageT.IActiveStatesT.GetCount()
+                {
+                    return Count;
+                }
+
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return Members.GetEnumerator();
+                }
+            }
+
+            public class ValuesT : GenBaseArrayVar, DrivesVarsT.FHPPPlusMonitorMessageT.IValuesT
+            {
+                public ValuesT(string name)
+                    : base(name, new IntVar("Item"))
+                {
+                    TemplateMember.BeginInit();
+                    for (int i = 0; i < 16; i++) Add(new IntVar("Item" + i));
+                }
+
+                public ValuesT(ValuesT source)
+                    : base(source)
+                {
+                }
+
+                protected ValuesT(ValuesT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                }
+
+                IntVar DrivesVarsT.FHPPPlusMonitorMessageT.IValuesT.this[int i]
+                {
+                    get { return (IntVar)Members[i]; }
+                }
+
+                int DrivesVarsT.FHPPPlusMonitorMessageT.IValuesT.GetCount()
+                {
+                    return Count;
+                }
+
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return Members.GetEnumerator();
+                }
             }
 
             FHPPPlusMonitorMessageT DrivesVarsT.IFHPPPlusMonitorMessageT.GetVar()
