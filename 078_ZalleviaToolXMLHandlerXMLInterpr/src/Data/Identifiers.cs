@@ -36,12 +36,11 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public override int GetHashCode() => (int)Id ^ (Appendix?.GetHashCode() ?? 0);
         public override string ToString() => Appendix == null ? $"{TypeName}:{Id}" : $"{TypeName}:{Id}{Appendix}";
 
-        /// <summary>Orders by type name, id, then appendix (lists sort their parameters by address).</summary>
+        /// <summary>Orders by id, then appendix, as equality does (lists sort their parameters by address).</summary>
         public int CompareTo(InternalParameterAddress other)
         {
             if (other == null) return 1;
-            var result = string.CompareOrdinal(TypeName, other.TypeName);
-            if (result == 0) result = Id.CompareTo(other.Id);
+            var result = Id.CompareTo(other.Id);
             return result != 0 ? result : string.CompareOrdinal(Appendix, other.Appendix);
         }
     }
