@@ -16,7 +16,7 @@ namespace Drives.Tests
     public class DataModelTests
     {
         // A drive description in XSD 0.10 (as the XML interpreter reads it): a writable speed limit, a read-only mode, a method.
-        private const string DeviceXml = @"<?xml version=""1.0"" encoding=""utf-8""?>
+        internal const string DeviceXml = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <?zallevia xsdVersion=""0.10""?>
 <ZalleviaMotorcontrollerDescription>
   <Common>
@@ -82,7 +82,7 @@ namespace Drives.Tests
             public bool IsOnBlackList(Zallevia.Tool.Drives.Interfaces.DataModel.IToolValue toolValue) => false;
         }
 
-        private sealed class DriveDataModel : DataModelBase
+        internal sealed class DriveDataModel : DataModelBase
         {
             protected override ParameterAddress ActiveUserUnitParameterAddress => null;
             protected override ParameterAddress GearRatioMotorSideParameterAddress => new ParameterAddress("UINT32", 0, 200, 0, 0);
