@@ -333,5 +333,41 @@ namespace Zallevia.Tool.Drives.Localisation {
                 return ResourceManager.GetString("ClosedLoopSetWrapperCloseLoopSetText", resourceCulture);
             }
         }
+
+        public static string AxisPartViewModelNameText {
+            get {
+                return ResourceManager.GetString("AxisPartViewModelNameText", resourceCulture);
+            }
+        }
+
+        public static string AxisPartViewModelInfoText {
+            get {
+                return ResourceManager.GetString("AxisPartViewModelInfoText", resourceCulture);
+            }
+        }
+
+        public static string AxisWizardHeaderText {
+            get {
+                return ResourceManager.GetString("AxisWizardHeaderText", resourceCulture);
+            }
+        }
+
+        public static string AxisWizardApplyText {
+            get {
+                return ResourceManager.GetString("AxisWizardApplyText", resourceCulture);
+            }
+        }
+
+        public static string ApplicationDataConfigurationViewModelEnterApplicationDataText {
+            get {
+                return ResourceManager.GetString("ApplicationDataConfigurationViewModelEnterApplicationDataText", resourceCulture);
+            }
+        }
+
+        public static string ApplicationDataTitle {
+            get {
+                return ResourceManager.GetString("ApplicationDataTitle", resourceCulture);
+            }
+        }
     }
 }

@@ -152,7 +152,7 @@ namespace Zallevia.Tool.Drives.LogicBase
         }
 
         /// <inheritdoc />
-        public void ReadDefaultLicenseFileAsync(Action<string> callback, Action<int> progressStatus)
+        public void ReadDefaultLicenseFileAsync(Action<string> callback, Action<int> progressStatus = null)
         {
             // Slot 1 is the slot this class uses for the default license and, below, for the
             // active tool file.

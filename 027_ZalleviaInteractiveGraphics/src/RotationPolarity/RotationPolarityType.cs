@@ -27,5 +27,13 @@ namespace Zallevia.InteractiveGraphics.RotationPolarity
         /// <para>Identified, that its a type of rotary table.</para>
         /// </summary>
         Rotative,
+
+        // The drawings the first setup of the drive configurator (063) chooses: an axis of no known type, and a spindle axis
+        // driven at its nut or its flange, with the motor mounted in parallel or not
+        Undefined = Unknown,
+        NutParallelMountFalse = Rotative + 1,
+        NutParallelMountTrue = Rotative + 2,
+        FlangeParallelMountFalse = Rotative + 3,
+        FlangeParallelMountTrue = Rotative + 4,
     }
 }

@@ -16,5 +16,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Configuration
         Motor = Defaults + 2,
         Dynamic = Defaults + 3,
         Velocity = Defaults + 4,
+        // The run the first setup (063) calculates the closed loop with
+        Acceleration = Defaults + 5,
     }
 }

@@ -95,6 +95,10 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         void ImportCsvTrace(string fileContent, string fileName);
         void ImportFdmTrace(byte[] dataBytes, string fileName);
 
+        // Licence and first setup
+        void ReadDefaultLicenseFileAsync(Action<string> callback, Action<int> progressStatus = null);
+        bool FirstSetupWizardActive { get; set; }
+
         // Description and translation files of the device
         string GetFirmwareTranslationCsvText();
         string GetOptionalTranslationCsvText();

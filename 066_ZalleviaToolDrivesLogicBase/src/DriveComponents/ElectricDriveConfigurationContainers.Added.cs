@@ -349,6 +349,8 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
     {
         private IToolParameter _mountingKitIdToolParameter;
 
+        public bool Empty => MountingKit == null;
+
         public MountingKitConfigurationContainer(ILogic logic, IToolParameter mountingKitIdToolParameter, IToolParameter mountingKitInertiaToolParameter)
             : this(logic, mountingKitIdToolParameter)
         {

@@ -40,5 +40,9 @@ namespace Zallevia.Tool.Drives.UIBase.Attributes
         /// Values are implicit, so inserting a member shifts the numbers of those after it.
         /// </summary>
         CamTable,
+
+        // The names the drive configuration pages (063) give the drive components module
+        DriveConfiguration = DriveComponents,
+        Service = DriveComponents,
     }
 }

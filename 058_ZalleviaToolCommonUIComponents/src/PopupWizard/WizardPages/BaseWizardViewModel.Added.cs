@@ -13,7 +13,6 @@ namespace Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages
     /// </summary>
     public abstract class BaseWizardViewModel : IWizardViewModel, INotifyPropertyChanged
     {
-        private Action<IWizardViewModel> _prepareNextItemAction;
         private string _title;
         private string _description;
         private bool _isValid;
@@ -127,12 +126,15 @@ namespace Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages
             }
         }
 
+        /// <summary>The action that prepares the following steps from this step's choice (the steps also run it on a selection).</summary>
+        protected Action<IWizardViewModel> PrepareNextItemAction { get; private set; }
+
         /// <summary>
         /// Gives the step the action that prepares the following steps from this step's choice.
         /// </summary>
         public void Initialise(Action<IWizardViewModel> prepareNextItemAction = null)
         {
-            _prepareNextItemAction = prepareNextItemAction;
+            PrepareNextItemAction = prepareNextItemAction;
         }
 
         /// <summary>
@@ -163,7 +165,7 @@ namespace Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages
         {
             if (ShallExecuteNextItemAction())
             {
-                _prepareNextItemAction?.Invoke(this);
+                PrepareNextItemAction?.Invoke(this);
             }
         }
 
@@ -180,7 +182,7 @@ namespace Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages
 
         public virtual void Dispose()
         {
-            _prepareNextItemAction = null;
+            PrepareNextItemAction = null;
         }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)

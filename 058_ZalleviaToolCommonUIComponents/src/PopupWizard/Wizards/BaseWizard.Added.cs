@@ -240,6 +240,11 @@ namespace Zallevia.Tool.CommonUIComponents.PopupWizard.Wizards
             GoToElement(VisibleWizardViewModels.LastOrDefault());
         }
 
+        public void GoToFirstElement()
+        {
+            GoToElement(VisibleWizardViewModels.FirstOrDefault());
+        }
+
         protected void InvokeWizardViewModelsChanged()
         {
             OnPropertyChanged(nameof(PreviousWizardViewModel));

@@ -1,3 +1,4 @@
+using ApplicationDispatcher = Zallevia.Tool.Drives.UIBase.Helpers.ApplicationDispatcher;
 using System;
 using Zallevia.Tool.CommonUIComponents.Helpers;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;

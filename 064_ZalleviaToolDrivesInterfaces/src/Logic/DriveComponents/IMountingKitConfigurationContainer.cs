@@ -10,6 +10,10 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents
     public interface IMountingKitConfigurationContainer : IElectricDriveConfigurationContainer
     {
         IMountingKit MountingKit { get; set; } 
+
+        /// <summary>No mounting kit is configured (the mounting kit wizard watches it).</summary>
+        bool Empty { get; }
+
         IMountingKitConfigurationContainer Clone();
         IConfigValueContainer MountingKitInertiaContainer { get; }
         string ClutchType { get; }

@@ -211,11 +211,11 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.Part
             ConfiguredPart?.Dispose();
             ConfiguredPart = new Helpers.ElectricDrives.ConfigurationContainerWrappers.GearConfigurationContainerWrapper(GetCorespondingGearConfigurationContainer());
 
-            Messenger?.Register<Interfaces.Messenger.MessageArgs.DataMessageArgs<KeyValuePair<string, bool>>>(MessageTypeDefines.DriveConfigurationIsInApplyGearChanged,
+            Messenger?.Register<Zallevia.Tool.Sdk.Messenger.Interfaces.DataMessageArgs<KeyValuePair<string, bool>>>(MessageTypeDefines.DriveConfigurationIsInApplyGearChanged,
                 DriveConfigurationIsInApplyGearChangedMethod);
         }
 
-        private void DriveConfigurationIsInApplyGearChangedMethod(Interfaces.Messenger.MessageArgs.DataMessageArgs<KeyValuePair<string, bool>> dataMessageArgs)
+        private void DriveConfigurationIsInApplyGearChangedMethod(Zallevia.Tool.Sdk.Messenger.Interfaces.DataMessageArgs<KeyValuePair<string, bool>> dataMessageArgs)
         {
             // One message type serves all gear slots; the key picks out the slot this message is
             // for.
@@ -252,7 +252,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.Part
         /// </summary>
         protected override void DeregisterMessenger()
         {
-            Messenger?.Deregister<Interfaces.Messenger.MessageArgs.DataMessageArgs<KeyValuePair<string, bool>>>(MessageTypeDefines.DriveConfigurationIsInApplyGearChanged,
+            Messenger?.Deregister<Zallevia.Tool.Sdk.Messenger.Interfaces.DataMessageArgs<KeyValuePair<string, bool>>>(MessageTypeDefines.DriveConfigurationIsInApplyGearChanged,
                 DriveConfigurationIsInApplyGearChangedMethod);
             ConfiguredPart?.Dispose();
             ConfiguredPart = null;

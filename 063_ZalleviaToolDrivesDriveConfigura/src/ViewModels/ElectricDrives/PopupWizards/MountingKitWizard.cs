@@ -569,7 +569,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.Popu
         private void CurrentMountingKitContainerOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // An empty property name stands for a change of all properties.
-            if (Equals(e.PropertyName, string.Empty) || Equals(e.PropertyName, nameof(IsValid)))
+            if (Equals(e.PropertyName, string.Empty) || Equals(e.PropertyName, nameof(CurrentMountingKitContainer.IsValid)))
             {
 
                 if (CandidateStepInstance != null && CurrentMountingKitContainer != null)
