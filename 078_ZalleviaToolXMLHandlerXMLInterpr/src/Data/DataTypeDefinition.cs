@@ -115,6 +115,12 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
 
         public bool EnumValueSigned => ValueSigned;
 
+        // One enum of the device is created by the generated constants (048, 051) and by the device file's interpreter;
+        // the callers compare an entry's parent with a definition, so an enum is equal to another of its id and name.
+        public override bool Equals(object obj) => obj is EnumDefinition other && other.Id == Id && other.XmlName == XmlName;
+
+        public override int GetHashCode() => (int)Id;
+
         /// <summary>
         /// Besides the type name, each entry whose identifier is "TypeName.EntryName" takes its translated name.
         /// </summary>
