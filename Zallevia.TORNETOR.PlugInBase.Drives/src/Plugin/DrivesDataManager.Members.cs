@@ -15,7 +15,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public enum SaveFormats
         {
             Binary,
-            Xml
+            Xml,
+            /// <summary>The variables and the device's files together in an archive.</summary>
+            ArchiveFormat
         }
 
         /// <summary>The folder of the plug-in's firmware files (Firmware_files\&lt;family&gt;_1 in the device family folder).</summary>
