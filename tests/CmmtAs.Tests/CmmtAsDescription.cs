@@ -92,7 +92,7 @@ namespace CmmtAs.Tests
             }
 
             text.AppendLine("    </DataTypeList>");
-            text.AppendLine(@"    <RoleList><RoleDefinition Id=""1"" Name=""Operator"" /><RoleDefinition Id=""2"" Name=""Service"" /></RoleList>");
+            text.AppendLine(@"    <RoleList><RoleDefinition Id=""0"" Name=""Everyone"" /><RoleDefinition Id=""30"" Name=""Operator"" /></RoleList>");
             text.AppendLine("    <PhysicalQuantityList>");
             foreach (var quantity in new[] { PhysicalQuantities.Position.Definition, PhysicalQuantities.Speed.Definition,
                          PhysicalQuantities.Acceleration.Definition, PhysicalQuantities.Jerk.Definition, PhysicalQuantities.Time.Definition }.Where(q => q.UnitDefinitions.Any()))
@@ -135,6 +135,9 @@ namespace CmmtAs.Tests
             return text.ToString();
         }
 
+        /// <summary>Everyone reads the parameters; writing needs the operator's role (30), which a login gives.</summary>
+        private const string Access = @"<DataAccessList><DataAccess RoleId=""0"" DataRightId=""1"" /><DataAccess RoleId=""30"" DataRightId=""2"" /></DataAccessList>";
+
         private static void AppendInstances(StringBuilder text, ushort axis)
         {
             foreach (var parameter in Parameters.Where(p => p.Address.Axis == axis))
@@ -143,7 +146,7 @@ namespace CmmtAs.Tests
                 var limitation = parameter.Minimum != null
                     ? $@"<Limitation><LimitValueArea MinValue=""{parameter.Minimum}"" MaxValue=""{parameter.Maximum}"" /></Limitation>"
                     : string.Empty;
-                text.AppendLine($@"          <DataInstance Id=""{parameter.Address.DataId}"" DefaultValue=""{SecurityElement.Escape(parameter.Default)}"" ToolGroupId=""1"" DataStorageId=""1""{arraySize}>{limitation}</DataInstance>");
+                text.AppendLine($@"          <DataInstance Id=""{parameter.Address.DataId}"" DefaultValue=""{SecurityElement.Escape(parameter.Default)}"" ToolGroupId=""1"" DataStorageId=""1""{arraySize}>{limitation}{Access}</DataInstance>");
             }
         }
 

@@ -177,7 +177,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
             CheckBindableValueText();
             if (ParseErrors.Any())
                 return false;
-            var parsed = default(TType);
+            var parsed = ParseTarget();
             if (!TryParse(ClearText(_bindableValueText ?? string.Empty), ref parsed))
                 return false;
             Value = parsed;
@@ -206,7 +206,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
                 }
                 else
                 {
-                    var parsed = default(TType);
+                    var parsed = ParseTarget();
                     if (!TryParse(ClearText(text), ref parsed))
                     {
                         AddOnce(ParseErrors, "ParameterValueBaseParseError");
@@ -231,6 +231,9 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
             OnPropertyChanged(nameof(Errors));
             OnPropertyChanged(nameof(Warnings));
         }
+
+        // The knowledge fills a dictionary head in place (its key), so a parse starts from a copy of the value.
+        private TType ParseTarget() => Value is IToolCloneable cloneable ? (TType)cloneable.CloneObject() : default(TType);
 
         private static void AddOnce(List<string> list, string key)
         {
@@ -468,14 +471,15 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
 
         #region Values in other types and units
 
-        public TTarget GetAs<TTarget>() => Calculator.ConvertTo<TType, TTarget>(Value).Key;
+        // The calculator converts numbers only: a value already of the asked type (a user name, ...) is handed on as it is.
+        public TTarget GetAs<TTarget>() => Value is TTarget same ? same : Calculator.ConvertTo<TType, TTarget>(Value).Key;
 
         public TTarget GetAs<TTarget>(PhysicalUnitDefinition targetDefinition)
             => Calculator.ConvertTo<TType, TTarget>(ConvertToOtherUnit(UserUnitConverter, PhysicalQuantity, SelectedPhysicalUnitDefinition, targetDefinition, Value)).Key;
 
         public bool SetAs<TValue>(TValue value)
         {
-            var converted = Calculator.ConvertTo<TValue, TType>(value);
+            var converted = value is TType same ? new KeyValuePair<TType, bool>(same, true) : Calculator.ConvertTo<TValue, TType>(value);
             if (!converted.Value && Value is EnumEntry current)
             {
                 // The converter makes no enum entry: a number (the logic's user role, ...) stands for the entry of that index.

@@ -22,7 +22,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
             XmlSymbol = symbol;
             _name = name;
             _symbol = symbol;
-            UnitDefinitions = unitDefinitions?.ToList() ?? new List<PhysicalUnitDefinition>();
+            // A list is kept as it is: the generated quantities (051) fill their unit list after the constructor.
+            UnitDefinitions = unitDefinitions as List<PhysicalUnitDefinition> ?? unitDefinitions?.ToList() ?? new List<PhysicalUnitDefinition>();
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -54,6 +55,12 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public string XmlName { get; }
 
         public string XmlSymbol { get; }
+
+        // The generated constants (051) and the device file's interpreter each create the quantities; the callers look a
+        // quantity up by Equals, so a quantity is equal to another of its id and name.
+        public override bool Equals(object obj) => obj is PhysicalQuantity other && other.Id == Id && other.XmlName == XmlName;
+
+        public override int GetHashCode() => (int)Id;
 
         /// <summary>
         /// A copy with the same id, names, units and file flags.
