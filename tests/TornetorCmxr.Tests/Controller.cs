@@ -8,7 +8,8 @@ namespace TornetorCmxr.Tests
 {
     /// <summary>
     /// The controller stand-in on a loopback address of its own (its KLink port 2002 is fixed, so each one takes another
-    /// address of 127.0.0.0/8) with a fresh disk folder; the plug-in's files lie in its application disk (appldisk).
+    /// address of 127.0.0.0/8) with a fresh disk folder; the plug-in's files lie in its application disk (appldisk), which
+    /// starts as the plug-in's controller image.
     /// </summary>
     public sealed class Controller : IDisposable
     {
@@ -31,7 +32,8 @@ namespace TornetorCmxr.Tests
                     if (attempt > 20) throw;
                 }
             }
-            Directory.CreateDirectory(ApplicationDisk);
+            // the controller's disk as its firmware lays it out: the plug-in's controller image (minimum.img)
+            System.IO.Compression.ZipFile.ExtractToDirectory(Path.Combine(Path.GetDirectoryName(typeof(Controller).Assembly.Location), "minimum.img"), ApplicationDisk);
         }
 
         public string Root { get; private set; }

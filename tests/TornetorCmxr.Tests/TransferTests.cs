@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using Zallevia.EditorSDK;
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers;
+
+namespace TornetorCmxr.Tests
+{
+    public class TransferTests
+    {
+        /// <summary>
+        /// Download (the projects chosen in the transfer dialog) copies the device folder's teach-language projects to the
+        /// controller's disk; after the local copy is changed, Upload brings the controller's version back.
+        /// </summary>
+        [Fact]
+        public void DownloadProjects_CopiesThemToTheController_UploadBringsThemBack()
+        {
+            using (var controller = new Controller())
+            using (var device = new CmxrDevice())
+            {
+                controller.WriteVersionFiles();
+                device.Params.InterfaceSettings.IpAddress.Value = controller.IpNumber;
+                var dialogs = CmxrDevice.AnswerDialogs(() => Assert.True(device.Comm.GoOnline()), form => OnlineTests.Press(form, "buttonOk"));
+                IEditorServiceProvider sp = device.Plugin.DataManager;
+                sp.SendCommand("AddProject", new CommandEventArgs(new CmxrGuiManager.AddProjectParameters("Demo", "a demo", false)));
+                sp.SendCommand("AddProgram", new CommandEventArgs(new CmxrGuiManager.AddProgramParameters("Demo", "Main", "counts")));
+                string localProgram = Path.Combine(device.ProjectsDirectory, "Demo.tt", "Main.tip");
+                File.WriteAllText(localProgram, "WAIT TIME(10)\r\n");
+
+                // the user picks the projects (not the configuration) in the transfer dialog
+                Func<Form, bool> projectsOnly = form =>
+                {
+                    if (form.GetType().Name == "UploadDownloadDialog")
+                    {
+                        device.Params.Runtime.CommunicationContent.Configuration.Value = false;
+                        device.Params.Runtime.CommunicationContent.Projects.Value = true;
+                    }
+                    return OnlineTests.Press(form, "buttonOk");
+                };
+                dialogs.AddRange(CmxrDevice.AnswerDialogs(() => sp.SendCommand("CmxrDownload", new CommandEventArgs(null)), projectsOnly));
+                string remoteProgram = Path.Combine(controller.ApplicationDisk, "application", "control", "teachcontrol", "Demo.tt", "Main.tip");
+                Assert.True(File.Exists(remoteProgram), string.Join(", ", dialogs));
+                Assert.Equal("WAIT TIME(10)\r\n", File.ReadAllText(remoteProgram));
+
+                File.WriteAllText(localProgram, "changed here\r\n");
+                dialogs.AddRange(CmxrDevice.AnswerDialogs(() => sp.SendCommand("CmxrUpload", new CommandEventArgs(null)), projectsOnly));
+                Assert.True(File.ReadAllText(localProgram) == "WAIT TIME(10)\r\n", string.Join(", ", dialogs));
+            }
+        }
+    }
+}
