@@ -238,6 +238,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         MonitorRead = 16,
         MonitorFreeze = 32,
         ViewAlways = 64,
+
+        /// <summary>Download once the device is connected (a value the device has to take from the plug-in).</summary>
+        DownloadAndWaitUntilConnected = Download | 128,
+
         // the CMAX's names: the project's value is written (an entry, or the state that activates it)
         Write = Download,
         Activate = Download
