@@ -30,7 +30,7 @@ END_PROGRAM
 INSERT INTO XmlTemplates VALUES ('UpdateOutputsVariables', '<variables><![CDATA[VAR_GLOBAL
     RcIfIosMapped : BOOL;
 END_VAR]]></variables>');
-INSERT INTO XmlTemplates VALUES ('CoDeSysPlcContent', '<configuration><module type-name="CMXR"><module-list><module type-name="IO"><module-list><module type-name="OnboardIO"><common-properties><node-id>0</node-id><input-iec-address>%IB0</input-iec-address><output-iec-address>%QB0</output-iec-address><diagnosis-iec-address>%MB0</diagnosis-iec-address></common-properties></module></module-list></module><module type-name="FxCanMaster"><common-properties><node-id>1</node-id><input-iec-address>%IB0</input-iec-address><output-iec-address>%QB0</output-iec-address><diagnosis-iec-address>%MB0</diagnosis-iec-address></common-properties></module></module-list></module></configuration>');
+INSERT INTO XmlTemplates VALUES ('CoDeSysPlcContent', '<configuration><module type-name="CMXR"><module-list><module type-name="IO"><module-list></module-list></module><module type-name="FxCanMaster"><common-properties><node-id>1</node-id><input-iec-address>%IB0</input-iec-address><output-iec-address>%QB0</output-iec-address><diagnosis-iec-address>%MB0</diagnosis-iec-address></common-properties></module></module-list></module></configuration>');
 INSERT INTO XmlTemplates VALUES ('CommunicationDefaultEntry', '<device guid="{557DE2F1-B3D3-11D2-81D9-006008E7DE53}"><instance-name><![CDATA[TORNETOR generated]]></instance-name><parameter-list><parameter id="1001">0.0.0.0</parameter></parameter-list></device>');
 INSERT INTO Files VALUES ('iosystem_system.cfg', '[IO.ONBOARD:0]
 CycleTime={CycleTime}
