@@ -7,7 +7,7 @@ namespace TornetorCmxr.Tests
     public class OnlineTests
     {
         /// <summary>Presses the dialog's button of that name (true: the dialog was answered).</summary>
-        internal static bool Press(Form form, string button)
+        internal static bool Press(Control form, string button)
         {
             var found = form.Controls.Find(button, true).OfType<Button>().FirstOrDefault();
             if (found == null) return false;
