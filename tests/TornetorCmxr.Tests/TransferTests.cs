@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using Zallevia.EditorSDK;
@@ -46,6 +47,46 @@ namespace TornetorCmxr.Tests
                 File.WriteAllText(localProgram, "changed here\r\n");
                 dialogs.AddRange(CmxrDevice.AnswerDialogs(() => sp.SendCommand("CmxrUpload", new CommandEventArgs(null)), projectsOnly));
                 Assert.True(File.ReadAllText(localProgram) == "WAIT TIME(10)\r\n", string.Join(", ", dialogs));
+            }
+        }
+
+        /// <summary>
+        /// With encryption switched on (the encryption settings dialog of the online menu), a project made for encryption goes
+        /// to the controller as the compiler's encrypted archive only, not as its program files.
+        /// </summary>
+        [Fact]
+        public void DownloadProjects_WithEncryptionOn_SendsTheEncryptedArchiveOnly()
+        {
+            using (var controller = new Controller())
+            using (var device = new CmxrDevice())
+            {
+                controller.WriteVersionFiles();
+                device.Params.InterfaceSettings.IpAddress.Value = controller.IpNumber;
+                CmxrDevice.AnswerDialogs(() => Assert.True(device.Comm.GoOnline()), form => OnlineTests.Press(form, "buttonOk"));
+                IEditorServiceProvider sp = device.Plugin.DataManager;
+                CmxrDevice.AnswerDialogs(() => sp.SendCommand("EnableEncryption", new CommandEventArgs(null)), form =>
+                {
+                    form.Controls.OfType<CheckBox>().First().Checked = true;
+                    form.Controls.OfType<TextBox>().First().Text = "secret";
+                    ((Button)form.AcceptButton).PerformClick();
+                    return true;
+                });
+                Assert.True(device.Params.Cmxr.FtlEncryption.EncryptionEnabled.Value);
+                sp.SendCommand("AddProject", new CommandEventArgs(new CmxrGuiManager.AddProjectParameters("Secret", "kept secret", true)));
+                sp.SendCommand("AddProgram", new CommandEventArgs(new CmxrGuiManager.AddProgramParameters("Secret", "Main", "counts")));
+
+                var dialogs = CmxrDevice.AnswerDialogs(() => sp.SendCommand("CmxrDownload", new CommandEventArgs(null)), form =>
+                {
+                    if (form.GetType().Name == "UploadDownloadDialog")
+                    {
+                        device.Params.Runtime.CommunicationContent.Configuration.Value = false;
+                        device.Params.Runtime.CommunicationContent.Projects.Value = true;
+                    }
+                    return OnlineTests.Press(form, "buttonOk");
+                });
+                string remoteProject = Path.Combine(controller.ApplicationDisk, "application", "control", "teachcontrol", "Secret.tt");
+                Assert.True(File.Exists(Path.Combine(remoteProject, "encrypted.tta")), string.Join(", ", dialogs));
+                Assert.False(File.Exists(Path.Combine(remoteProject, "Main.tip")));
             }
         }
     }
