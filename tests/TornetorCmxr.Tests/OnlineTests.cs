@@ -37,5 +37,34 @@ namespace TornetorCmxr.Tests
                 Assert.False(device.Comm.IsOnline());
             }
         }
+
+        /// <summary>
+        /// The network scan dialog lists the CMXR controllers that answer the scan (the controller stand-in's answer, reached
+        /// through the scan library's stand-in endpoint) and OK takes the chosen one's address into the interface settings.
+        /// </summary>
+        [Fact]
+        public void ScanNetwork_ListsTheControllerAndOkTakesItsAddress()
+        {
+            using (var controller = new Controller())
+            using (var device = new CmxrDevice())
+            {
+                System.Environment.SetEnvironmentVariable("NETCONFIG_STANDIN_ENDPOINT", controller.StandIn.Address + ":" + controller.StandIn.Scan.Port);
+                try
+                {
+                    var dialogs = CmxrDevice.AnswerDialogs(() => Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms.ScanNetworkForm.ShowDialog(device.Window, device.Plugin.DataManager), form =>
+                    {
+                        Button ok = form.Controls.Find("buttonOk", true).OfType<Button>().First();
+                        Assert.True(CmxrDevice.PumpUntil(() => ok.Enabled));
+                        ok.PerformClick();
+                        return true;
+                    });
+                    Assert.Equal(controller.IpNumber, device.Params.Runtime.Gui.InterfaceSettings.IpAddress.Value);
+                }
+                finally
+                {
+                    System.Environment.SetEnvironmentVariable("NETCONFIG_STANDIN_ENDPOINT", null);
+                }
+            }
+        }
     }
 }
