@@ -66,5 +66,23 @@ namespace TornetorCmxr.Tests
                 }
             }
         }
+
+        /// <summary>A controller that asks for a newer plug-in than this one refuses the connection: the plug-in stays offline.</summary>
+        [Fact]
+        public void GoOnline_WhenTheControllerNeedsANewerPlugIn_StaysOffline()
+        {
+            using (var controller = new Controller())
+            using (var device = new CmxrDevice())
+            {
+                controller.WriteVersionFiles();
+                System.IO.File.WriteAllText(System.IO.Path.Combine(controller.ApplicationDisk, "versioninfo_tornetor"), "[Version]\r\nMinimum = 99.0\r\nRecommended = 99.0\r\n");
+                device.Params.InterfaceSettings.IpAddress.Value = controller.IpNumber;
+                bool online = true;
+                var dialogs = CmxrDevice.AnswerDialogs(() => online = device.Comm.GoOnline(), form => Press(form, "buttonOk"));
+                Assert.False(online);
+                Assert.False(device.Comm.IsOnline());
+                Assert.Contains(dialogs, d => d.Contains("MessageDialogPluginVersionNotCompatible"));
+            }
+        }
     }
 }

@@ -89,5 +89,22 @@ namespace TornetorCmxr.Tests
                 Assert.False(File.Exists(Path.Combine(remoteProject, "Main.tip")));
             }
         }
+
+        /// <summary>A configuration with invalid values (a new device has no CPU address yet) is not downloaded: the validation error is shown.</summary>
+        [Fact]
+        public void DownloadConfiguration_WithInvalidValues_ShowsTheValidationErrorAndWritesNothing()
+        {
+            using (var controller = new Controller())
+            using (var device = new CmxrDevice())
+            {
+                controller.WriteVersionFiles();
+                device.Params.InterfaceSettings.IpAddress.Value = controller.IpNumber;
+                CmxrDevice.AnswerDialogs(() => Assert.True(device.Comm.GoOnline()), form => OnlineTests.Press(form, "buttonOk"));
+                string[] before = Directory.GetFiles(controller.ApplicationDisk, "*", SearchOption.AllDirectories);
+                var dialogs = CmxrDevice.AnswerDialogs(() => device.Plugin.DataManager.SendCommand("CmxrDownload", new CommandEventArgs(null)), form => OnlineTests.Press(form, "buttonOk"));
+                Assert.Contains(dialogs, d => d.Contains("MessageDialogValidationErrorTitle"));
+                Assert.Equal(before.Length, Directory.GetFiles(controller.ApplicationDisk, "*", SearchOption.AllDirectories).Length);
+            }
+        }
     }
 }
