@@ -78,7 +78,9 @@ namespace TornetorCmxr.Tests
                 {
                     if (known.Contains(form) || !form.Visible) continue;
                     known.Add(form);
-                    seen.Add(form.GetType().Name + ": " + form.Text);
+                    // Mono's message box keeps its text in a field of its form
+                    var text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    seen.Add(form.GetType().Name + ": " + form.Text + (text != null ? " (" + text.GetValue(form) + ")" : string.Empty));
                     if (answer == null || !answer(form))
                     {
                         form.DialogResult = DialogResult.Cancel;
@@ -103,6 +105,9 @@ namespace TornetorCmxr.Tests
         {
             try
             {
+                // as the host closes a device: offline first; a connection a refused attempt left open is closed too
+                if (Comm.IsOnline()) Comm.GoOffline();
+                else if (Comm.RemoteConnection != null) Comm.RemoteConnection.Disconnect();
                 Plugin.Exit();
             }
             finally

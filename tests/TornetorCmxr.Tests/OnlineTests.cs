@@ -54,6 +54,11 @@ namespace TornetorCmxr.Tests
                     var dialogs = CmxrDevice.AnswerDialogs(() => Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms.ScanNetworkForm.ShowDialog(device.Window, device.Plugin.DataManager), form =>
                     {
                         Button ok = form.Controls.Find("buttonOk", true).OfType<Button>().First();
+                        Button scan = form.Controls.Find("buttonScan", true).OfType<Button>().First();
+                        // the scan the dialog starts may end before the dialog has set up its list (the stand-in answers at
+                        // once); the user scans again
+                        Assert.True(CmxrDevice.PumpUntil(() => scan.Enabled));
+                        if (!ok.Enabled) scan.PerformClick();
                         Assert.True(CmxrDevice.PumpUntil(() => ok.Enabled));
                         ok.PerformClick();
                         return true;
