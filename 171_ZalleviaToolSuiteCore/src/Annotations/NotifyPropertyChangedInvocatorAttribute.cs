@@ -1,9 +1,10 @@
 using System;
 
-namespace Zallevia.SuiteUI.PlugInSide.Annotations
+namespace Zallevia.ToolSuite.Core.Annotations
 {
     /// <summary>
-    /// Marks a method that raises PropertyChanged for the property named by its argument (code analysis hint only).
+    /// Written for this build: marks a method that raises PropertyChanged for the property named by its argument (a code
+    /// analysis hint only).
     /// </summary>
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
