@@ -64,6 +64,17 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         {
         }
 
+        // A button that accepts the dialog, and one given by its dialog result (the CPX-AP controls 045 make their buttons so)
+        public DialogButton(string label)
+            : this(label, (int)DialogResult.Ok)
+        {
+        }
+
+        public DialogButton(string label, DialogResult result, bool isDefault, bool isCancel)
+            : this(label, (int)result, isDefault, isCancel)
+        {
+        }
+
         // A button that is or is not the default one and does not cancel (the drives UI 067 makes its buttons so)
         public DialogButton(string label, int id, bool isDefault)
             : this(label, id, isDefault, false)

@@ -1,7 +1,8 @@
 // Stand-in for GongSolutions.Wpf.DragDrop (gong-wpf-dragdrop, not served for this build): the drop handler contract, the
 // drop information a handler reads and sets, the attached properties and the drop target adorners, with the members the
-// drives UI (067: the process data page's drop handler and its highlight adorner) and the commissioning watch list (321:
-// its drop handler moves or copies items between lists, its adorner draws the insert line) use. WPF only; it compiles and
+// drives UI (067: the process data page's drop handler and its highlight adorner), the commissioning watch list (321:
+// its drop handler moves or copies items between lists, its adorner draws the insert line) and the CPX-AP terminal controls
+// (045: the mouse position over a module) use. WPF only; it compiles and
 // keeps the values it is given, it starts no drag operation itself.
 using System;
 using System.Collections;
@@ -76,6 +77,9 @@ namespace GongSolutions.Wpf.DragDrop
         int UnfilteredInsertIndex { get; }
 
         RelativeInsertPosition InsertPosition { get; }
+
+        /// <summary>The mouse position relative to the visual target.</summary>
+        Point DropPosition { get; }
 
         /// <summary>The keys held while dragging.</summary>
         DragDropKeyStates KeyStates { get; }
@@ -178,6 +182,8 @@ namespace GongSolutions.Wpf.DragDrop
         public int UnfilteredInsertIndex { get; set; }
 
         public RelativeInsertPosition InsertPosition { get; }
+
+        public Point DropPosition { get; set; }
 
         public DragDropKeyStates KeyStates { get; set; }
 

@@ -11,6 +11,9 @@ namespace Zallevia.Plugin.UI.Controls.Interfaces
         IModule SlotIn { get; }
 
         bool IsSlotIn { get; }
+
+        /// <summary>Takes the slot-in out of this module (the terminal's validation copies do so before a move).</summary>
+        void ClearSlotIn();
     }
 
     /// <summary>How a terminal change is validated: a move or replace of the modules, or an added module.</summary>
