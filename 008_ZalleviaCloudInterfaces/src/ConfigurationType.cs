@@ -20,6 +20,8 @@ namespace Zallevia.Cloud.Interfaces
         UpdateRequestEngineeringTool,
         UpdateRequestFunctionTool,
         Firmware,
-        Filter
+        Filter,
+        // Written for this build: values the suite core (171) uses.
+        Products,
     }
 }

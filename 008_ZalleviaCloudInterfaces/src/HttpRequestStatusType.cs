@@ -10,6 +10,9 @@ namespace Zallevia.Cloud.Interfaces
         Error,
         Timeout,
         Abort,
-        HostNotReachable
+        HostNotReachable,
+        // Written for this build: values the suite core (171) uses.
+        NoInternetConnection,
+        Processing,
     }
 }

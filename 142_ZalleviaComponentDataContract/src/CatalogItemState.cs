@@ -7,6 +7,9 @@ namespace Zallevia.ComponentData.Contract
     {
         Active,
         Inactive,
-        ActiveHidden
+        ActiveHidden,
+        // Written for this build: values the suite core (171) uses.
+        Deprecated,
+        Valid,
     }
 }

@@ -18,5 +18,10 @@ public enum ConnectorAttributes
 	SupportsAutoConnect = 4,
 	// Set and read by the device services (251): an AP connector that is optional, one that is an input.
 	IsOptional = 8,
-	IsInput = 16
+	IsInput = 16,
+	// Written for this build: values the suite core (171) uses.
+	Inverted = 32,
+	Output = 64,
+	System = 128,
+	ToDevice = 256,
 }

@@ -12,5 +12,7 @@ public enum ConnectorConstraintType
 
 	MaxEngineeringComponentConnections = 2,
 
-	MaxConnections = 3
+	MaxConnections = 3,
+	// Written for this build: values the suite core (171) uses.
+	Allow = 4,
 }

@@ -25,5 +25,28 @@ public enum ConnectorRole
 
 	Out = 9,
 
-	MasterSlave = 10
+	MasterSlave = 10,
+	// Written for this build: values the suite core (171) uses.
+	AxisToControl = 11,
+	ControlToAxis = 12,
+	Controller = 13,
+	DeviceToNetwork = 14,
+	Ethernet = 15,
+	HasDriver = 16,
+	HostToModule = 17,
+	HubCapable = 18,
+	IOSwitch = 19,
+	IOSwitchIn = 20,
+	IoLinkDevice = 21,
+	IoLinkMaster = 22,
+	IoToPlc = 23,
+	MasterMutliDrop = 24,
+	MasterRtUDP = 25,
+	MasterSimple = 26,
+	ModuleToHost = 27,
+	NetworkToDevice = 28,
+	PlcToIo = 29,
+	SlaveMutliDrop = 30,
+	SlaveRtUDP = 31,
+	SlaveSimple = 32,
 }

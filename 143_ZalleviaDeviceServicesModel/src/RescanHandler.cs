@@ -11,6 +11,9 @@ namespace Zallevia.DeviceServices.Model
         NameChanged,
         SettingsChanged,
         FirmwareChanged,
+        // Written for this build: values the suite core (171) uses.
+        Finished,
+        LoadDevicesFromProject,
     }
     /// <summary>
     /// Both delays are whole seconds; the rescan result arrives as a Task of the device.

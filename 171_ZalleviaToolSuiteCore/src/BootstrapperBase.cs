@@ -12,6 +12,8 @@ using System.Threading.Tasks;
 using System.Web;
 using CredentialManagement;
 using Zallevia.Common.Commandline;
+using Zallevia.Common.Contract;
+using Zallevia.ComponentData.Contract;
 using Zallevia.ComponentData.Contract.Device;
 using Zallevia.CoDeSys.Contract;
 using Zallevia.CoDeSys.Contract.Command;

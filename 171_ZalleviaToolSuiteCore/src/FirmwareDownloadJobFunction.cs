@@ -49,7 +49,7 @@ namespace Zallevia.ToolSuite.Core
             {
                 // An exception from the delegate, sync or async, becomes an InternalError result
                 // carrying the same job id.
-                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalError, ex.Message, id);
+                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalException, ex.Message, id);
             }
         }
 

@@ -21,6 +21,8 @@ namespace Zallevia.CoDeSys.Contract
 
         EngineShutdown,
 
-        Error
+        Error,
+        // Written for this build: values the suite core (171) uses.
+        StartupBeforeProfileLoading,
     }
 }

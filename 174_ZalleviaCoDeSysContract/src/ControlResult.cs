@@ -17,6 +17,10 @@ namespace Zallevia.CoDeSys.Contract
 
         Recall,
 
-        Reinstall
+        Reinstall,
+        // Written for this build: values the suite core (171) uses.
+        NothingDone,
+        UpdateRequired,
+        DotNetComponentManagerIsNotRegistered,
     }
 }

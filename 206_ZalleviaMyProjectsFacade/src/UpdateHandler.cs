@@ -276,6 +276,17 @@ namespace Zallevia.MyProjects.Facade
             NoDiscSpace = 5,
             AlreadyInstalled = 6,
             CloudUnderMaintanance = 7,
+            // Written for this build: values the suite core (171) uses.
+            ConnectionLost = 8,
+            ExportRequired = 9,
+            FreeDiskSpaceNeeded = 10,
+            LocalFunctionalityTooNew = 11,
+            NoInternet = 12,
+            PackageDirectory = 13,
+            RunningUpdate = 14,
+            UpToDate = 15,
+            UpdateAvailable = 16,
+            WorkInProgress = 17,
         }
 
         public Exception InnerException { get; }

@@ -49,6 +49,31 @@ namespace Zallevia.ToolSuite.SDK
             return RemotingHelper.SafeInvoke(() => func(WrappedObject), null, ex => HandleExceptionImpl(ex, WrappedObject));
         }
 
+        /// <summary>
+        /// Calls a member of a later version of the wrapped interface; nothing happens when the remote object does not
+        /// implement that version.
+        /// </summary>
+        protected void SafeInvoke<TDerived>(Action<TDerived> action) where TDerived : class, T
+        {
+            RemotingHelper.SafeInvoke(() =>
+            {
+                if (WrappedObject is TDerived derived)
+                {
+                    action(derived);
+                }
+            }, ex => HandleExceptionImpl(ex, WrappedObject));
+        }
+
+        /// <summary>
+        /// Reads a member of a later version of the wrapped interface; the default value when the remote object does not
+        /// implement that version.
+        /// </summary>
+        protected TResult SafeInvoke<TDerived, TResult>(Func<TDerived, TResult> func) where TDerived : class, T
+        {
+            return RemotingHelper.SafeInvoke(() => WrappedObject is TDerived derived ? func(derived) : default(TResult), null,
+                ex => HandleExceptionImpl(ex, WrappedObject));
+        }
+
         protected Task SafeInvokeAsync(Func<T, Task> func)
         {
             return RemotingHelper.SafeInvokeAsync(() => func(WrappedObject), ex => HandleExceptionImpl(ex, WrappedObject));
@@ -57,6 +82,19 @@ namespace Zallevia.ToolSuite.SDK
         protected Task<TResult> SafeInvokeAsync<TResult>(Func<T, Task<TResult>> func)
         {
             return RemotingHelper.SafeInvokeAsync(() => func(WrappedObject), null, ex => HandleExceptionImpl(ex, WrappedObject));
+        }
+            /// <summary>Awaits a member of a later version of the wrapped interface; completes at once when it is not implemented.</summary>
+        protected Task SafeInvokeAsync<TDerived>(Func<TDerived, Task> func) where TDerived : class, T
+        {
+            return RemotingHelper.SafeInvokeAsync(() => WrappedObject is TDerived derived ? func(derived) : Task.CompletedTask,
+                ex => HandleExceptionImpl(ex, WrappedObject));
+        }
+
+        /// <summary>Awaits a member of a later version of the wrapped interface; the default value when it is not implemented.</summary>
+        protected Task<TResult> SafeInvokeAsync<TDerived, TResult>(Func<TDerived, Task<TResult>> func) where TDerived : class, T
+        {
+            return RemotingHelper.SafeInvokeAsync(() => WrappedObject is TDerived derived ? func(derived) : Task.FromResult(default(TResult)), null,
+                ex => HandleExceptionImpl(ex, WrappedObject));
         }
     }
 }

@@ -25,5 +25,8 @@ namespace Zallevia.ToolData.Contract
         Project = Component,
         SystemData = Tool,
         Settings = Global,
+        // Written for this build: values the suite core (171) uses.
+        SuiteComponent,
+        ToolSuite,
     }
 }

@@ -18,6 +18,8 @@ namespace Zallevia.Connection.Contract.DeviceConnection
         /// <summary>
         /// Read from visible device (RCGI instance will be updated).
         /// </summary>
-        ReadFromDevice
+        ReadFromDevice,
+        // Written for this build: values the suite core (171) uses.
+        Undefined,
     }
 }

@@ -21,5 +21,8 @@ namespace Zallevia.Connection.Contract.DeviceConnection
         /// Connection is still being disconnected.
         /// </summary>
         Disconnecting,
+        // Written for this build: values the suite core (171) uses.
+        Busy,
+        Undefined,
     }
 }

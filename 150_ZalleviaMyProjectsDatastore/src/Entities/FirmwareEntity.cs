@@ -22,6 +22,11 @@ namespace Zallevia.MyProjects.Datastore.Entities
         Unknown,
         Release,
         Developer, 
-        Withdrawn
+        Withdrawn,
+        // Written for this build: values the suite core (171) uses.
+        Deprecated,
+        Newest,
+        Unreleased,
+        LocalDevelopment,
     }
 }

@@ -390,7 +390,7 @@ namespace Zallevia.ToolSuite.Core.Data
     /// With no adapter the component counts as offline, not online.
     /// </summary>
     public bool IsOnline => ConnectionServiceAdapter != null && ConnectionServiceAdapter.State2 == ConnectionState2.Connected;
-    public bool IsOffline => ConnectionServiceAdapter == null || ConnectionServiceAdapter.State2 == ConnectionState2.NotConnected;
+    public bool IsOffline => ConnectionServiceAdapter == null || ConnectionServiceAdapter.State2 == ConnectionState2.Disconnected;
 
     /// <summary>
     /// Write back the connection string from the adapter to the node.

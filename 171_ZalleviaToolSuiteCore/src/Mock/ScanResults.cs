@@ -30,7 +30,7 @@ namespace Zallevia.ToolSuite.Core.Mock
         {
             // The mock's sub-devices become the scan tree, and the result always reports success
             // with no message.
-            return new ScanResults(new ScanRoot(rootDeviceType, moduleInstance), device.SubDevices, CmpError.NoError, null);
+            return new ScanResults(new ScanRoot(rootDeviceType, moduleInstance), device.SubDevices, CmpError.ERR_OK, null);
         }
     }
 }

@@ -287,8 +287,8 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
                         }
                         break;
-                    case DeviceJobStateType.Success:
-                    case DeviceJobStateType.SuccessWithWarning:
+                    case DeviceJobStateType.Finished:
+                    case DeviceJobStateType.Warning:
                         {
                             Log.Info("Transfer finished for " + helper.Device.Name);
                             _notificationService.AddSuiteNotification(Resources.SuiteCore_AppDownload, deviceJob.Conclusion);
@@ -321,7 +321,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             {
                 // A plain Success concludes with no message; SuccessWithWarning, Error and
                 // Canceling pass the job conclusion on.
-                var finalState = deviceJobState == DeviceJobStateType.Success ? null : deviceJob.Conclusion;
+                var finalState = deviceJobState == DeviceJobStateType.Finished ? null : deviceJob.Conclusion;
                 helper.ConcludeDownload(finalState, canceled, false);
                 return result;
             }

@@ -88,7 +88,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 await OnCompletedAsync(result);
                 // Either a completed request status or HTTP 200 marks the document as held
                 // locally.
-                if (result != null && (result.ResponseInfo.RequestStatus == HttpRequestStatusType.SuccessCompleted ||
+                if (result != null && (result.ResponseInfo.RequestStatus == HttpRequestStatusType.Complete ||
                                        result.ResponseInfo.ResponseStatus == 200))
                 {
                     // local save ok!

@@ -111,7 +111,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     async id =>
                     {
                         await InnerExecuteAsync(combinedCts.Token);
-                        return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Success, string.Empty, id);
+                        return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Ok, string.Empty, id);
                     }, 
                     id =>
                     {
@@ -124,14 +124,14 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         }
                         catch { }
 
-                        return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Success, string.Empty, id);
+                        return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Ok, string.Empty, id);
                     } ));
 
             try
             {
                 string fileLocation;
 
-                if (jobResult.Result != DeviceJobManipulationResultType.Success)
+                if (jobResult.Result != DeviceJobManipulationResultType.Ok)
                 {
                     await this.MessageHandler.ShowMessageAsync(string.Empty, Resources.SuiteCore_UnableToScheduleJobCaption, SeverityLevel.Error);
                     return false;
@@ -169,7 +169,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
                 // A user cancel still produces a report but returns before the rescan, unlike a
                 // failed transfer which falls through to it.
-                if (downloadJob.State == DeviceJobStateType.UserCanceled)
+                if (downloadJob.State == DeviceJobStateType.Canceled)
                 {
                     Log.Info($"Transfer canceled for {_device.Name}");
                     // Only the first firmware item's name appears in the cancel message even when

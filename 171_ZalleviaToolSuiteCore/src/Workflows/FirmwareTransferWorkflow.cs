@@ -233,7 +233,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 helper.JobId = jobResult.JobId;
 
                 // Error occurred while enqueuing the job
-                if (jobResult.Result != DeviceJobManipulationResultType.Success)
+                if (jobResult.Result != DeviceJobManipulationResultType.Ok)
                 {
                     // A job that failed to enqueue never gets a continuation, so its busy handle
                     // has to be released here; other devices are still queued.
@@ -422,7 +422,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             var helper = _firmwareDownloadHelpers.FirstOrDefault(h => h.Device == device);
             if (helper == null)
             {
-                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Internal, "No firmware item found!", jobId);
+                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalException, "No firmware item found!", jobId);
             }
             try
             {
@@ -470,7 +470,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         }
                         else
                         {
-                            return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Internal, "Device does not support firmware update! (should never happen)", jobId);
+                            return new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalException, "Device does not support firmware update! (should never happen)", jobId);
                         }
                     }
                     else
@@ -513,7 +513,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             }
                             else
                             {
-                                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Internal, "Device does not support firmware update! (should never happen)", jobId);
+                                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalException, "Device does not support firmware update! (should never happen)", jobId);
                             }
                         }
                     }
@@ -521,7 +521,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 // These public fields are shared by all jobs, so with several devices they hold
                 // the outcome of whichever job finished last.
                 ExecuteFirmwareTodeviceSuccess = true;
-                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Success, string.Format(Resources.SuiteCore_FirmwareTransferToDeviceSuccessful, helper.Name, helper.Device.Name), jobId);
+                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Ok, string.Format(Resources.SuiteCore_FirmwareTransferToDeviceSuccessful, helper.Name, helper.Device.Name), jobId);
             }
             catch (NullReferenceException ex)
             {
@@ -529,7 +529,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 Exceptionmessage = $"Updating firmware failed for {device?.Name}{Environment.NewLine}{ex}";
                 ExecuteFirmwareTodeviceSuccess = false;
                 string exceptionMessage = string.Format(Resources.SuiteCore_FirmwareTransferUnableToConnect, device?.Name);
-                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Internal, exceptionMessage, jobId);
+                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalException, exceptionMessage, jobId);
             }
             catch (AggregateException ex)
             {
@@ -538,7 +538,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 ExecuteFirmwareTodeviceSuccess = false;
                 // Only the first inner exception's message reaches the job result; the others are
                 // kept only in the log and in Exceptionmessage.
-                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Internal, ex.InnerExceptions[0].Message, jobId);
+                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalException, ex.InnerExceptions[0].Message, jobId);
             }
             catch (Exception ex)
             {
@@ -548,7 +548,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 // Messages ending in "could not be established." are replaced by the generic
                 // transfer-failed text; any other message is shown as it is.
                 var exceptionMessage = ex.Message.EndsWith("could not be established.") ? Resources.SuiteCore_FirmwareTransferFailed : ex.Message;
-                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Internal, exceptionMessage, jobId);
+                return new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalException, exceptionMessage, jobId);
             }
         }
 

@@ -29,11 +29,11 @@ namespace Zallevia.ToolSuite.Core.Workflows
         {
             switch (conclusion)
             {
-                case AvailabilityResult.AvailabilityConclusion.NoInternetConnection:
+                case AvailabilityResult.AvailabilityConclusion.NotReachable:
                     return Resources.SuiteCore_HostNotReachable;
-                case AvailabilityResult.AvailabilityConclusion.ServerError:
+                case AvailabilityResult.AvailabilityConclusion.Error:
                     return Resources.SuiteCore_ServerError;
-                case AvailabilityResult.AvailabilityConclusion.Successful:
+                case AvailabilityResult.AvailabilityConclusion.Success:
                     // Literal rather than a resource, so this text stays the same in every
                     // language.
                     return "Ok";

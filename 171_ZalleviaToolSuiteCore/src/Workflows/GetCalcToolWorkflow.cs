@@ -63,14 +63,14 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     new TimeSpan(1));
                 // A missing connection gets its own caption; all other failed conclusions share
                 // the unsupported-id message.
-                if (result.Conclusion == ProductResult.ProductConclusion.NoInternetConnection)
+                if (result.Conclusion == ProductResult.ProductConclusion.NotReachable)
                 {
                     await HandleErrorAsync(Resources.SuiteCore_GetCalcToolInvalidOID,
                         Resources.SuiteCore_HgoInternetNotAvailable);
                     return false;
                 }
 
-                if (result.Conclusion != ProductResult.ProductConclusion.Successful)
+                if (result.Conclusion != ProductResult.ProductConclusion.Success)
                 {
                     await HandleErrorAsync(Resources.SuiteCore_GetCalcToolInvalidOID,
                         Resources.SuiteCore_HgoIdNotSupported);

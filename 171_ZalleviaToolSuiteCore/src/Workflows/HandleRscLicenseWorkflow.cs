@@ -8,6 +8,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
     using Zallevia.DialogService;
     using Zallevia.LicenseLibrary;
     using Zallevia.ToolSuite.Core.Properties;
+    using Zallevia.ToolSuite.Core.Licensing;
     using Zallevia.ToolSuite.Core.Services;
     using Zallevia.ToolSuite.SDK.Workflows;
     using log4net;

@@ -697,7 +697,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
             // Without cloud availability it continues with an empty update list, so only products
             // that can be resolved locally are offered.
-            if (availability.Conclusion != AvailabilityResult.AvailabilityConclusion.Available)
+            if (availability.Conclusion != AvailabilityResult.AvailabilityConclusion.Success)
             {
                 await MessageHandler.ShowMessageAsync(
                         String.Format(Resources.SuiteCore_ErrorWhileDownloadingUpdates, availability.Conclusion.ToDisplayString()),
@@ -706,7 +706,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             }
 
             var availableItems = availability.Conclusion ==
-                    AvailabilityResult.AvailabilityConclusion.Available ?
+                    AvailabilityResult.AvailabilityConclusion.Success ?
                             availability.AvailableItems : Array.Empty<Cloud.Interfaces.UpdateInfo>();
 
             (var toolsToInstall, var devicesToInstall) = await _productInstallationHelper.ProcessInstallItems(itemsToInstall,

@@ -428,7 +428,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             await ProgressHandler.BeginProgressAsync( Resources.SuiteCore_EnrichDataSource );
             var availabilityResult = await ProductInstallationHelper.CheckAvailabilityAsync( CancellationToken.None );
             IReadOnlyList<UpdateInfo> items;
-            if ( availabilityResult.Conclusion == AvailabilityResult.AvailabilityConclusion.UpdatesFound )
+            if ( availabilityResult.Conclusion == AvailabilityResult.AvailabilityConclusion.Success )
             {
                 items = availabilityResult.AvailableItems;
             }

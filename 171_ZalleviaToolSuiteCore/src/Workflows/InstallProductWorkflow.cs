@@ -165,7 +165,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 					// Awaiting here surfaces any failure of the early query, so it falls into the
 					// handlers below.
 					availabilityResult = await availabilityTask;
-					if (availabilityResult.Conclusion != AvailabilityResult.AvailabilityConclusion.Ok)
+					if (availabilityResult.Conclusion != AvailabilityResult.AvailabilityConclusion.Success)
 					{
 						_log.Error(() => $"Availability returned error during online product search: {availabilityResult.Conclusion} - {availabilityResult.InnerException}");
 						await MessageHandler.ShowMessageAsync(
@@ -250,7 +250,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
 				switch (conclusion)
 				{
-					case UpdateResult.UpdateConclusion.Ok:
+					case UpdateResult.UpdateConclusion.Success:
 						await ProgressHandler.UpdateProgressAsync(
 							SuiteCore_ToolInstallProgressCaption, string.Format(SuiteCore_ToolInstallInstallingMessage, catalogItem.OrderCode), null, false);
 
@@ -306,7 +306,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 							await MessageHandler.ShowMessageAsync(SuiteCore_InstallationDataIsPrepared, SuiteCore_InstallationDataIsPreparedMessage, SeverityLevel.Information);
 						}
 						break;
-					case UpdateResult.UpdateConclusion.Cancelled:
+					case UpdateResult.UpdateConclusion.Canceled:
 						await ProgressHandler.EndProgressAsync();
 						_log.Info("Plug-in inline install cancelled.");
 						// Turned into an exception so callers see a cancellation, not a plain
@@ -322,7 +322,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 							string.Format(SuiteCore_DiskSpaceRequirements, resultMessage), SuiteCore_InstallationProblem,
 							SeverityLevel.Warning);
 						break;
-					case UpdateResult.UpdateConclusion.CloudMaintenance:
+					case UpdateResult.UpdateConclusion.CloudUnderMaintanance:
 						await MessageHandler.ShowMessageAsync(
 							string.Format(SuiteCore_CloudMaintenanceMessage, resultMessage), SuiteCore_CloudMaintenanceMessageCaption,
 							SeverityLevel.Warning, MessageOptions.Ok);

@@ -168,17 +168,17 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             Resources.SuiteCore_InstallationDataIsPreparedMessage,
                             SeverityLevel.Information);
                         break;
-                    case UpdateConclusion.NoDiskSpaceLeft:
+                    case UpdateConclusion.NoDiscSpace:
                         _logger.Info($"No disc space for plugin install: {error}");
                         await MessageHandler.ShowMessageAsync(string.Format(Resources.SuiteCore_DiskSpaceRequirements, error),
                             Resources.SuiteCore_InstallationProblem,
                             SeverityLevel.Error);
                         break;
-                    case UpdateConclusion.PluginAlreadyInstalled:
+                    case UpdateConclusion.AlreadyInstalled:
                         _logger.Info($"Already installed: {error}");
                         success = true;
                         break;
-                    case UpdateConclusion.CloudMaintenance:
+                    case UpdateConclusion.CloudUnderMaintanance:
                         _logger.Info($"Cloud services under maintenance: {error}");
                         await MessageHandler.ShowMessageAsync(string.Format(Resources.SuiteCore_CloudMaintenanceMessage, error),
                             Resources.SuiteCore_CloudMaintenanceMessageCaption,

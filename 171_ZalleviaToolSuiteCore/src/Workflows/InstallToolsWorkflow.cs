@@ -117,7 +117,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             Resources.SuiteCore_InstallationDataIsPreparedMessage,
                             SeverityLevel.Information);
                         return false;
-                    case UpdateConclusion.NoDiskSpaceLeft:
+                    case UpdateConclusion.NoDiscSpace:
                         _log.Info($"No disc space for Multi-tool update: {error}");
                         await MessageHandler.ShowMessageAsync(string.Format(Resources.SuiteCore_DiskSpaceRequirements, error),
                             Resources.SuiteCore_InstallationProblem,

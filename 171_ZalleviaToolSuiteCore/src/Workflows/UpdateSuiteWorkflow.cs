@@ -83,7 +83,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 }
                 catch (Exception ex)
                 {
-                    conclusion = UpdateResult.UpdateConclusion.Failure;
+                    conclusion = UpdateResult.UpdateConclusion.Error;
                     error = string.Format(Resources.SuiteCore_ErrorWhileDownloadingUpdates, ex.Message);
                 }
                 finally
@@ -106,15 +106,15 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         // files are available, still return false
                         return false;
 
-                    case UpdateResult.UpdateConclusion.Cancelled:
+                    case UpdateResult.UpdateConclusion.Canceled:
                         // user changed his mind, just return
                         return false;
 
-                    case UpdateResult.UpdateConclusion.NoDiskSpace:
+                    case UpdateResult.UpdateConclusion.NoDiscSpace:
                         await MessageHandler.ShowMessageAsync(string.Format(Resources.SuiteCore_DiskSpaceRequirements, error), Resources.SuiteCore_InstallationProblem, SeverityLevel.Critical);
                         return false;
 
-                    case UpdateResult.UpdateConclusion.CloudMaintenance:
+                    case UpdateResult.UpdateConclusion.CloudUnderMaintanance:
                         await MessageHandler.ShowMessageAsync(string.Format(Resources.SuiteCore_CloudMaintenanceMessage, error), Resources.SuiteCore_CloudMaintenanceMessageCaption, SeverityLevel.Critical);
                         return false;
 

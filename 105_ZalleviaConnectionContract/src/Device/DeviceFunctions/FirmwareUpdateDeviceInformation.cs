@@ -119,7 +119,11 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         /// <summary>
         /// Device firmware is already up to date
         /// </summary>
-        AlreadyUpToDate
+        AlreadyUpToDate,
+        // Written for this build: values the suite core (171) uses.
+        Error,
+        NoMatchingFirmware,
+        Skipped,
     }
 
     /// <summary>
@@ -140,5 +144,8 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         /// Setting multiple devices
         /// </summary>
         MultipleDevices = 1 << 1,
+        // Written for this build: values the suite core (171) uses.
+        Preventive = 4,
+        Similar = 8,
     }
 }

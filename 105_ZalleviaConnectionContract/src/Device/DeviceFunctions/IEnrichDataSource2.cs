@@ -48,6 +48,8 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         /// <summary>
         /// Data is loaded from device.
         /// </summary>
-        Device = 2
+        Device = 2,
+        // Written for this build: values the suite core (171) uses.
+        Local = 3,
     }
 }

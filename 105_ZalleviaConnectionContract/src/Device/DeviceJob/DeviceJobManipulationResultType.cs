@@ -33,6 +33,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceJob
         /// <summary>
         /// Internal warning happens
         /// </summary>
-        InternalWarning
+        InternalWarning,
+        // Written for this build: values the suite core (171) uses.
+        Error,
+        CancelationNotAllowed,
+        NotSupportedException,
     }
 }

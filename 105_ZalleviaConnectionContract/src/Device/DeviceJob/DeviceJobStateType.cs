@@ -38,6 +38,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceJob
         /// <summary>
         /// Device job ended with a error.
         /// </summary>
-        Error
+        Error,
+        // Written for this build: values the suite core (171) uses.
+        Canceling,
+        PartlySuccessful,
+        Prioritized,
     }
 }

@@ -257,7 +257,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
                     // Throws unless the transfer succeeded with HTTP 200; if result itself is
                     // null, the message line dereferences it and a NullReferenceException is
                     // thrown instead.
-                    if (result?.ResponseInfo is null || result.ResponseInfo.RequestStatus != HttpRequestStatusType.Success || result.ResponseInfo.ResponseStatus != (int)HttpStatusCode.OK)
+                    if (result?.ResponseInfo is null || result.ResponseInfo.RequestStatus != HttpRequestStatusType.Complete || result.ResponseInfo.ResponseStatus != (int)HttpStatusCode.OK)
                     {
                         throw new HttpClientException("Download failed", result.ResponseInfo?.Exception);
                     }
@@ -275,7 +275,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
                     ResponseInfo = new HttpResponseInfo()
                     {
                         StatusText = null,
-                        RequestStatus = HttpRequestStatusType.Success,
+                        RequestStatus = HttpRequestStatusType.Complete,
                         ResponseStatus = (int)HttpStatusCode.OK
                     }
                 };
@@ -457,7 +457,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
                 }).ToList() ?? new List<SupportedProduct>(),
                 FileName = appInfo.FileName,
                 Path = appInfo.FilePath,
-                AppReleaseStatus = AppReleaseStatusType.Released,
+                AppReleaseStatus = AppReleaseStatusType.Release,
                 MinFirmwareVersion = appInfo.MinFirmwareVersion,
                 Created = DateTime.UtcNow,
                 DateTime = DateTime.UtcNow,

@@ -193,7 +193,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
                             continue;
                         // Only devices with a Common.Ethercat connector in the master role are
                         // listed.
-                        if (!device2.HasConnector("^Common.Ethercat$", CdsConnectorRole.Master))
+                        if (!device2.HasConnector("^Common.Ethercat$", CdsConnectorRole.Parent))
                             continue;
                         var deviceIdentification = device.DeviceIdentification;
                         const int lengthOfProductCode = 8;

@@ -394,7 +394,7 @@ namespace Zallevia.ToolSuite.Core.Managers.CodeSys
         {
             // Yields first so the caller returns before any init work runs.
             await TaskContext.Yield();
-            ControlResult result = ControlResult.Failed;
+            ControlResult result = ControlResult.Error;
 
             // Failsafe: init code might throw an exception; 
             // this would skip the assigning of result - since the original initialization still
@@ -470,7 +470,7 @@ namespace Zallevia.ToolSuite.Core.Managers.CodeSys
                             codesysTool = GetCoDeSysTool();
                             if (codesysTool == null)
                             {
-                                result = ControlResult.Failed;
+                                result = ControlResult.Error;
                                 _logger.Error("Unable to create codesys tool!");
                                 break;
                             }
@@ -496,7 +496,7 @@ namespace Zallevia.ToolSuite.Core.Managers.CodeSys
                             break;
                         }
 
-                        if (result != ControlResult.Succeeded)
+                        if (result != ControlResult.Ok)
                         {
                             errorCallback?.Invoke(new Exception(codesysControl.LastError));
                             break;
@@ -507,7 +507,7 @@ namespace Zallevia.ToolSuite.Core.Managers.CodeSys
                         ICoDeSys codesys = (await RefreshReferencesAsync()).Codesys!;
 
                         // Capture feedback
-                        componentManagerTcs.SetResult(ControlResult.Succeeded);
+                        componentManagerTcs.SetResult(ControlResult.Ok);
                         EventHelper.AddHandler<ICoDeSys, string>(codesys.ActionReported, OnActionReported);
 
                         try
@@ -521,7 +521,7 @@ namespace Zallevia.ToolSuite.Core.Managers.CodeSys
                             errorCallback?.Invoke(ex);
                             // Returns Failed from inside the try, so the outer finally still
                             // completes the component manager task, already set above.
-                            return ControlResult.Failed;
+                            return ControlResult.Error;
                         }
                         finally
                         {
@@ -531,7 +531,7 @@ namespace Zallevia.ToolSuite.Core.Managers.CodeSys
                             _initProgress?.Invoke(this, string.Empty);
                         }
 
-                        if (result == ControlResult.Failed)
+                        if (result == ControlResult.Error)
                         {
                             Exception ex = new(control.LastError);
                             errorCallback?.Invoke(ex);
@@ -544,7 +544,7 @@ namespace Zallevia.ToolSuite.Core.Managers.CodeSys
                             await codesysCatalogItemProvider.RefreshAsync();
                         }
 
-                        if (result == ControlResult.Succeeded)
+                        if (result == ControlResult.Ok)
                         {
                             InitCompleted?.Invoke(this, EventArgs.Empty);
                         }
@@ -566,7 +566,7 @@ namespace Zallevia.ToolSuite.Core.Managers.CodeSys
             }
             catch (Exception ex)
             {
-                result = ControlResult.Failed;
+                result = ControlResult.Error;
                 errorCallback?.Invoke(ex);
             }
             finally

@@ -1658,7 +1658,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
         /// <summary>
         /// A component with no actions is treated as one that must open its tool.
         /// </summary>
-        public bool MustOpenToolOnDelete(SuiteComponent component) => component.Actions == ComponentActions.None || component.Actions.HasFlag(ComponentActions.OpenTool);
+        public bool MustOpenToolOnDelete(SuiteComponent component) => component.Actions == ComponentActions.Default || component.Actions.HasFlag(ComponentActions.OpenToolOnDelete);
 
         /// <summary>
         /// True only when every OpenTool bit is set.

@@ -87,7 +87,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
 
             switch (_mode)
             {
-                case EventInvokeMode.Synchronous:
+                case EventInvokeMode.Sync:
                 {
                     // Already on the dispatcher thread: run inline. Queuing and waiting here would
                     // block the very thread the queued task needs.
@@ -130,7 +130,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
                     // the inner exception is reported.
                     OnEventException(d, ex.InnerException);
 
-                    if (_mode == EventInvokeMode.Synchronous)
+                    if (_mode == EventInvokeMode.Sync)
                     {
                         // rethrow synchronous invokations
                         throw ex.InnerException;
@@ -145,7 +145,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
                     // here unwrapped.
                     OnEventException(d, ex);
 
-                    if (_mode == EventInvokeMode.Synchronous)
+                    if (_mode == EventInvokeMode.Sync)
                     {
                         // rethrow synchronous invokations
                         throw;

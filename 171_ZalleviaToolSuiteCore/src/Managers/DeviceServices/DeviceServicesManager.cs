@@ -119,9 +119,9 @@ namespace Zallevia.ToolSuite.Core.Managers.DeviceServices
                     scheduler.JobsChanged += (sender, args) =>
                     {
                         IsDeviceJobSchedulerActive = scheduler.GetJobs().Any(job =>
-                            job.State == DeviceJobStateType.Current ||
+                            job.State == DeviceJobStateType.Running ||
                             job.State == DeviceJobStateType.Prioritized ||
-                            job.State == DeviceJobStateType.Scheduled);
+                            job.State == DeviceJobStateType.Pending);
                     };
                 }
                 return _deviceJobSchedulerService;

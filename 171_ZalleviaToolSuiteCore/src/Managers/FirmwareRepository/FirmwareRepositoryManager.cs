@@ -638,8 +638,8 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
             switch (serviceResult.ResponseInfo.RequestStatus)
             {
                 case HttpRequestStatusType.Processing:
-                case HttpRequestStatusType.Ok:
-                case HttpRequestStatusType.Cancelled:
+                case HttpRequestStatusType.Complete:
+                case HttpRequestStatusType.Abort:
                     return;
             }
 
@@ -647,7 +647,7 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
             switch (serviceResult.ResponseInfo.RequestStatus)
             {
                 case HttpRequestStatusType.NoInternetConnection:
-                case HttpRequestStatusType.HostNotFound:
+                case HttpRequestStatusType.HostNotReachable:
                     throw new ServerUnavailableException(Resources.SuiteCore_HostNotReachable);
 
                 case HttpRequestStatusType.Error:
@@ -1016,8 +1016,8 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
 
                 // A faulted or cancelled cloud query surfaces as ServerUnavailableException. The
                 // flags stay unset so the next call retries.
-                if (firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Faulted ||
-                    firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Cancelled)
+                if (firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Error ||
+                    firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Canceled)
                 {
                     throw new ServerUnavailableException();
                 }
@@ -1046,8 +1046,8 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
                     () => configurationTask,
                     ItemLocationType.Local | ItemLocationType.Remote);
 
-                if (firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Faulted ||
-                    firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Cancelled)
+                if (firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Error ||
+                    firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Canceled)
                 {
                     throw new ServerUnavailableException();
                 }

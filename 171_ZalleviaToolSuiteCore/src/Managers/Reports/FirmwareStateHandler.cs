@@ -49,9 +49,9 @@ namespace Zallevia.ToolSuite.Core.Managers.Reports
         {
             switch (updateInfoEntry.State)
             {
-                case FirmwareUpdateDeviceState.Success:
+                case FirmwareUpdateDeviceState.Updated:
                     return string.Format(Resources.SuiteCore_FwReport_Success, updateInfoEntry.FirmwareFilename, updateInfoEntry.DeviceName);
-                case FirmwareUpdateDeviceState.AlreadySameFwVersion:
+                case FirmwareUpdateDeviceState.AlreadyUpToDate:
                     return string.Format(Resources.SuiteCore_FwReport_Skipped, updateInfoEntry.FirmwareFilename, updateInfoEntry.DeviceName);
                 case FirmwareUpdateDeviceState.Error:
                     // Error with no firmware file name is reported as "no firmware found" for that
@@ -72,8 +72,8 @@ namespace Zallevia.ToolSuite.Core.Managers.Reports
         {
             switch (updateInfoEntry.State)
             {
-                case FirmwareUpdateDeviceState.Success:
-                case FirmwareUpdateDeviceState.AlreadySameFwVersion:
+                case FirmwareUpdateDeviceState.Updated:
+                case FirmwareUpdateDeviceState.AlreadyUpToDate:
                     return Resources.SuiteCore_FwReport_State_Finished;
                 case FirmwareUpdateDeviceState.Error:
                     return string.IsNullOrEmpty(updateInfoEntry.FirmwareFilename) ? 

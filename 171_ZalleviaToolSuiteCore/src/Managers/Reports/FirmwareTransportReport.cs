@@ -90,7 +90,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Reports
   </tr>
   <tr>
     <td align=""left"" style=""background-color:{_backgroundColor};"">{Resources.SuiteCore_FwReport_CurrentV}</td>
-    <td align=""left"">{WebUtility.HtmlEncode((_deviceJob.State == DeviceJobStateType.Successful || _deviceJob.State == DeviceJobStateType.PartlySuccessful) ? _helper.Version : firmwareString)}</td>
+    <td align=""left"">{WebUtility.HtmlEncode((_deviceJob.State == DeviceJobStateType.Finished || _deviceJob.State == DeviceJobStateType.PartlySuccessful) ? _helper.Version : firmwareString)}</td>
   </tr>
   <tr>
     <td align=""left"" style=""background-color:{_backgroundColor};"">{Resources.SuiteCore_FwReport_Conclusion}</td>

@@ -82,7 +82,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Reports
             // check.
             switch (updateInfoEntry.State)
             {
-                case FirmwareUpdateDeviceState.FirmwareUpdateSuccessful:
+                case FirmwareUpdateDeviceState.Updated:
                     return string.Format(Resources.SuiteCore_FwReport_Success, updateInfoEntry.FirmwareFilename,
                         updateInfoEntry.DeviceName);
 
@@ -121,7 +121,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Reports
             // the Error text returned here, so changing it changes HasError.
             switch (updateInfoEntry.State)
             {
-                case FirmwareUpdateDeviceState.FirmwareUpdateSuccessful:
+                case FirmwareUpdateDeviceState.Updated:
                 case FirmwareUpdateDeviceState.Skipped:
                     return Resources.SuiteCore_FwReport_State_Finished;
 

@@ -268,14 +268,14 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                 {
                     if (document.TypeId.Equals(AutomationSuiteDocumentTypeGuid))
                     {
-                        if (configurations.Any(conf => (conf.Type == ConfigurationType.Core) && conf.Configurations.Any(item => (item.Key == "Version") && (item.Value == document.Version))))
+                        if (configurations.Any(conf => (conf.Type == ConfigurationType.AutomationSuiteApplication) && conf.Configurations.Any(item => (item.Key == "Version") && (item.Value == document.Version))))
                         {
                             var result = new UpdateResult(UpdateResult.UpdateConclusion.LocalFunctionalityTooNew, default, null);
                             errorMessage = "This version is already installed.";
                             return (result.Conclusion, errorMessage);
                         }
 
-                        updateConfig.Type = ConfigurationType.Update;
+                        updateConfig.Type = ConfigurationType.UpdateRequestApplication;
                         updateConfig.Configurations = new List<ConfigurationItem>() {
                             new ConfigurationItem{ Key = "Version", Value = document.Version }
                         };
@@ -287,7 +287,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                     {
                         if (configurations.Any(conf =>
                         {
-                            return (conf.Type == ConfigurationType.FunctionTool)
+                            return (conf.Type == ConfigurationType.AutomationSuiteFunctionTool)
                             && (conf.Configurations.Any(item => ((item.Key == "Version") && (item.Value == document.Version))))
                             && (conf.Configurations.Any(item => ((item.Key == "ToolGUID") && (item.Value == document.Id.ToString("D")))));
                         }))
@@ -297,7 +297,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                             return (result.Conclusion, errorMessage);
                         }
 
-                        updateConfig.Type = ConfigurationType.FunctionToolUpdate;
+                        updateConfig.Type = ConfigurationType.UpdateRequestFunctionTool;
                         updateConfig.Configurations = new List<ConfigurationItem>() {
                             new ConfigurationItem { Key = "Version", Value = document.Version },
                             new ConfigurationItem { Key = "Name", Value = document.Name },
@@ -311,7 +311,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                     {
                         if (configurations.Any(conf =>
                         {
-                            return (conf.Type == ConfigurationType.Tool)
+                            return (conf.Type == ConfigurationType.AutomationSuiteEngineeringTool)
                             && (conf.Configurations.Any(item => ((item.Key == "Version") && (item.Value == document.Version))))
                             && (conf.Configurations.Any(item => ((item.Key == "ToolGUID") && (item.Value == document.Id.ToString("D")))));
                         }))
@@ -321,7 +321,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                             return (result.Conclusion, errorMessage);
                         }
 
-                        updateConfig.Type = ConfigurationType.ToolUpdate;
+                        updateConfig.Type = ConfigurationType.UpdateRequestEngineeringTool;
                         updateConfig.Configurations = new List<ConfigurationItem>() {
                             new ConfigurationItem { Key = "Version", Value = document.Version },
                             new ConfigurationItem { Key = "Name", Value = document.Name },
@@ -347,7 +347,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                     ClearUpdateData();
                     switch (response.Conclusion)
                     {
-                        case UpdateResult.UpdateConclusion.Cancelled:
+                        case UpdateResult.UpdateConclusion.Canceled:
                             errorMessage = Properties.Resources.SuiteCore_UpdateDownloadCancel;
                             break;
                         case UpdateResult.UpdateConclusion.RunningUpdate:
@@ -412,7 +412,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                             failedMessage,
                             $"GetUpdate failed with {response.InnerException?.Message}");
                         break;
-                    case UpdateResult.UpdateConclusion.Cancelled:
+                    case UpdateResult.UpdateConclusion.Canceled:
                         ClearUpdateData();
                         if (sizeChecked && !string.IsNullOrWhiteSpace(requirements))
                         {
@@ -1049,7 +1049,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                         int size = elements[0].Length;
                         configurations.AddRange(new[] { 1, 2, 13, 14, 22, 19 }.Where(index => size > index).Select(index => new Configuration
                         {
-                            Type = ConfigurationType.SystemInfo,
+                            Type = ConfigurationType.SystemInformation,
                             Configurations = new List<ConfigurationItem>
                             {
                                 new ConfigurationItem{ Key = "Index", Value = index.ToString() },
@@ -1084,7 +1084,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
 
             _systemInfoConfigurations.Add(new Configuration
             {
-                Type = ConfigurationType.Registry,
+                Type = ConfigurationType.RegistryKey,
                 Configurations = new List<ConfigurationItem>()
                 {
                     new ConfigurationItem{ Key = "Path", Value = Signature },
@@ -1166,7 +1166,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
 
                 var platformConfiguration = new Configuration()
                 {
-                    Type = ConfigurationType.Framework,
+                    Type = ConfigurationType.DotNetFramework,
                     Configurations = new List<ConfigurationItem>() { new ConfigurationItem() { Key = "Version", Value = executing.ToString() } }
                 };
                 platformConfiguration.Configurations.AddRange(platform.Select((t, i) => new ConfigurationItem() { Key = $"AdditionalVersion{i}", Value = t.ToString() }));
@@ -1218,7 +1218,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                 {
                     _systemInfoConfigurations.Add(new Configuration
                     {
-                        Type = ConfigurationType.Registry,
+                        Type = ConfigurationType.RegistryKey,
                         Configurations = new List<ConfigurationItem>()
                         {
                             new ConfigurationItem{ Key = "Path", Value = regKey },
@@ -1393,7 +1393,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
             var fullSystemData = new List<Configuration>();
             var suiteVersionConf = new Configuration
             {
-                Type = ConfigurationType.Core,
+                Type = ConfigurationType.AutomationSuiteApplication,
                 Configurations = new List<ConfigurationItem>{
                     new ConfigurationItem{ Key = "Version", Value = Assembly.GetExecutingAssembly().GetName().Version.ToString() },
                     new ConfigurationItem{ Key = "RenderTier", Value = _renderTier ?? "-1" },
@@ -1406,14 +1406,14 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
             fullSystemData.AddRange(_systemInstances.ToolManager.DeviceToolTokens.Where(t => !t.IsEmbedded).Select(token =>
                 new Configuration
                 {
-                    Type = ConfigurationType.Tool,
+                    Type = ConfigurationType.AutomationSuiteEngineeringTool,
                     Configurations = BuildToolConfigurationItems(token.Manifest)
                 }));
 
             fullSystemData.AddRange(_systemInstances.ToolManager.FunctionToolTokens.Where(t => !t.IsEmbedded).Select(token =>
                 new Configuration
                 {
-                    Type = ConfigurationType.FunctionTool,
+                    Type = ConfigurationType.AutomationSuiteFunctionTool,
                     Configurations = BuildToolConfigurationItems(token.Manifest)
                 }
             ));
