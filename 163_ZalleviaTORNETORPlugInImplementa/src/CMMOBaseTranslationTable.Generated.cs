@@ -489,6 +489,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem fHPPObject042A01;
         private TranslationItem fHPPObject042F01;
         private TranslationItem fHPPObject043101;
+        private TranslationItem fHPPPlusMonitorHex;
+        private TranslationItem fHPPPlusMonitorTabPageRequest;
+        private TranslationItem fHPPPlusMonitorTabPageResponse;
         private TranslationItem findDeviceMultipleResultsDialogMessage;
         private TranslationItem findDeviceMultipleResultsDialogTitle;
         private TranslationItem findDeviceMultipleResultsDialogUnknown;
@@ -535,6 +538,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem onlinePageDiagnosisRead;
         private TranslationItem onlinePageDiagnosisTimestamp;
         private TranslationItem onlinePageDiagnosisType;
+        private TranslationItem onlinePageDigitalIOInputsControlEnableAckError;
+        private TranslationItem onlinePageDigitalIOInputsDeleteRestDistance;
+        private TranslationItem onlinePageDigitalIOInputsFlyingMeasure;
+        private TranslationItem onlinePageDigitalIOInputsFlyingMeasureDIO;
+        private TranslationItem onlinePageDigitalIOInputsOpenBrake;
+        private TranslationItem onlinePageDigitalIOInputsSetSelection32;
+        private TranslationItem onlinePageDigitalIOInputsStart;
+        private TranslationItem onlinePageDigitalIOInputsStoInput1;
+        private TranslationItem onlinePageDigitalIOInputsStoInput2;
+        private TranslationItem onlinePageDigitalIOInputsSwitchInput1;
+        private TranslationItem onlinePageDigitalIOInputsSwitchInput2;
+        private TranslationItem onlinePageDigitalIOInputsTeach;
+        private TranslationItem onlinePageDigitalIOOutputsReadyDIO;
+        private TranslationItem onlinePageFhppPlus;
         private TranslationItem onlinePageHoming;
         private TranslationItem onlinePageHomingDynamicDataActualPositionX;
         private TranslationItem onlinePageHomingDynamicDataActualPositionY;
@@ -677,17 +694,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageDefaultSettingsSmoothingDeceleration;
         private TranslationItem parameterPageDefaultSettingsTorqueFeedForward;
         private TranslationItem parameterPageDefaultSettingsVelocity;
+        private TranslationItem parameterPageDigitalIOFlyingMeasure;
+        private TranslationItem parameterPageDigitalIOFlyingMeasureMode;
         private TranslationItem parameterPageDirectMode;
         private TranslationItem parameterPageDirectModeAcceleration;
         private TranslationItem parameterPageDirectModeBasisAcceleration;
         private TranslationItem parameterPageDirectModeDeceleration;
+        private TranslationItem parameterPageDirectModeDisableOperation;
         private TranslationItem parameterPageDirectModeEndVelocity;
         private TranslationItem parameterPageDirectModeForceMode;
         private TranslationItem parameterPageDirectModeGeneral;
+        private TranslationItem parameterPageDirectModeHaltBehaviour;
         private TranslationItem parameterPageDirectModeMaximumDistance;
         private TranslationItem parameterPageDirectModeMaximumForce;
         private TranslationItem parameterPageDirectModeMaximumOffset;
+        private TranslationItem parameterPageDirectModeMaxVelocity;
+        private TranslationItem parameterPageDirectModeOptionCodes;
         private TranslationItem parameterPageDirectModePositioningMode;
+        private TranslationItem parameterPageDirectModeQuickStop;
         private TranslationItem parameterPageDirectModeSetMessages;
         private TranslationItem parameterPageDirectModeSetMessagesComparators;
         private TranslationItem parameterPageDirectModeSetMessagesForce;
@@ -697,6 +721,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageDirectModeSetMessagesTime;
         private TranslationItem parameterPageDirectModeSetMessagesVelocity;
         private TranslationItem parameterPageDirectModeSetMessagesWindowTime;
+        private TranslationItem parameterPageDirectModeShutdown;
         private TranslationItem parameterPageDirectModeSmoothingAcceleration;
         private TranslationItem parameterPageDirectModeSmoothingDeceleration;
         private TranslationItem parameterPageDirectModeStartCondition;
@@ -719,10 +744,43 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageErrorManagementTableHeaderOutputStageOn;
         private TranslationItem parameterPageErrorManagementTableHeaderReactionOnError;
         private TranslationItem parameterPageErrorManagementTableHeaderWarning;
+        private TranslationItem parameterPageFieldbusEthernetIpAddressType;
+        private TranslationItem parameterPageFieldbusEthernetIpAutomaticIp;
+        private TranslationItem parameterPageFieldbusEthernetIpAutoNegotiation;
+        private TranslationItem parameterPageFieldbusEthernetIpConfigurationMode;
+        private TranslationItem parameterPageFieldbusEthernetIpCurrentSettings;
+        private TranslationItem parameterPageFieldbusEthernetIpCustomIp;
+        private TranslationItem parameterPageFieldbusEthernetIpDuplexMode;
+        private TranslationItem parameterPageFieldbusEthernetIpFieldbusDeviceName;
+        private TranslationItem parameterPageFieldbusEthernetIpGateway;
+        private TranslationItem parameterPageFieldbusEthernetIpIpAddress;
+        private TranslationItem parameterPageFieldbusEthernetIpMacAddress;
+        private TranslationItem parameterPageFieldbusEthernetIpManualAssignment;
+        private TranslationItem parameterPageFieldbusEthernetIpParameter;
+        private TranslationItem parameterPageFieldbusEthernetIpPort1;
+        private TranslationItem parameterPageFieldbusEthernetIpPort2;
+        private TranslationItem parameterPageFieldbusEthernetIpPortConfiguration;
+        private TranslationItem parameterPageFieldbusEthernetIpSpeed;
+        private TranslationItem parameterPageFieldbusEthernetIpSubnetmask;
+        private TranslationItem parameterPageFieldbusFHPPPlusEditor;
+        private TranslationItem parameterPageFieldbusOperationParametersAddress;
         private TranslationItem parameterPageFieldbusOperationParametersBaudrate;
         private TranslationItem parameterPageFieldbusOperationParametersCanID;
+        private TranslationItem parameterPageFieldbusOperationParametersCycleTime;
+        private TranslationItem parameterPageFieldbusOperationParametersDistributedClocks;
         private TranslationItem parameterPageFieldbusOperationParametersParameter;
         private TranslationItem parameterPageFieldbusOperationParametersProfile;
+        private TranslationItem parameterPageFieldbusOperationParametersSyncUnitCycleTime;
+        private TranslationItem parameterPageFieldbusProfiNetCurrentSettings;
+        private TranslationItem parameterPageFieldbusProfiNetFieldbusDeviceName;
+        private TranslationItem parameterPageFieldbusProfiNetGateway;
+        private TranslationItem parameterPageFieldbusProfiNetIpAddress;
+        private TranslationItem parameterPageFieldbusProfiNetMacAddress0;
+        private TranslationItem parameterPageFieldbusProfiNetMacAddress1;
+        private TranslationItem parameterPageFieldbusProfiNetMacAddress2;
+        private TranslationItem parameterPageFieldbusProfiNetParameter;
+        private TranslationItem parameterPageFieldbusProfiNetParameterization;
+        private TranslationItem parameterPageFieldbusProfiNetSubnetmask;
         private TranslationItem parameterPageHoming;
         private TranslationItem parameterPageHomingAutomaticHoming;
         private TranslationItem parameterPageHomingAxisSwitchPositionControlGroupBoxAxisSwitchPosition;
@@ -777,7 +835,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageMotorDataBrakeControlBrakeTiming;
         private TranslationItem parameterPageMotorDataBrakeControlLockDelay;
         private TranslationItem parameterPageMotorDataBrakeControlUnlockDelay;
+        private TranslationItem parameterPageMotorDataMotorOperationBasisCurrent;
         private TranslationItem parameterPageMotorDataMotorOperationOperationMode;
+        private TranslationItem parameterPageMotorDataRatedCurrentMessage;
         private TranslationItem parameterPageNetworkSettingsButtonSetNetworkSettings;
         private TranslationItem parameterPageNetworkSettingsControlViaEthernet;
         private TranslationItem parameterPageNetworkSettingsCurrentIp;
@@ -3014,6 +3074,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return errorProviderValidAxisZeroPoint; }
         }
 
+        public TranslationItem FHPPPlusMonitorHex
+        {
+            get { return fHPPPlusMonitorHex; }
+        }
+
+        public TranslationItem FHPPPlusMonitorTabPageRequest
+        {
+            get { return fHPPPlusMonitorTabPageRequest; }
+        }
+
+        public TranslationItem FHPPPlusMonitorTabPageResponse
+        {
+            get { return fHPPPlusMonitorTabPageResponse; }
+        }
+
         public TranslationItem ManualMoveUserControlButtonTeachAxisZeroPoint
         {
             get { return manualMoveUserControlButtonTeachAxisZeroPoint; }
@@ -3187,6 +3262,76 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem OnlinePageDiagnosisType
         {
             get { return onlinePageDiagnosisType; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsControlEnableAckError
+        {
+            get { return onlinePageDigitalIOInputsControlEnableAckError; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsDeleteRestDistance
+        {
+            get { return onlinePageDigitalIOInputsDeleteRestDistance; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsFlyingMeasure
+        {
+            get { return onlinePageDigitalIOInputsFlyingMeasure; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsFlyingMeasureDIO
+        {
+            get { return onlinePageDigitalIOInputsFlyingMeasureDIO; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsOpenBrake
+        {
+            get { return onlinePageDigitalIOInputsOpenBrake; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsSetSelection32
+        {
+            get { return onlinePageDigitalIOInputsSetSelection32; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStart
+        {
+            get { return onlinePageDigitalIOInputsStart; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStoInput1
+        {
+            get { return onlinePageDigitalIOInputsStoInput1; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStoInput2
+        {
+            get { return onlinePageDigitalIOInputsStoInput2; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsSwitchInput1
+        {
+            get { return onlinePageDigitalIOInputsSwitchInput1; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsSwitchInput2
+        {
+            get { return onlinePageDigitalIOInputsSwitchInput2; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsTeach
+        {
+            get { return onlinePageDigitalIOInputsTeach; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsReadyDIO
+        {
+            get { return onlinePageDigitalIOOutputsReadyDIO; }
+        }
+
+        public TranslationItem OnlinePageFhppPlus
+        {
+            get { return onlinePageFhppPlus; }
         }
 
         public TranslationItem OnlinePageHoming
@@ -3899,6 +4044,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageDefaultSettingsVelocity; }
         }
 
+        public TranslationItem ParameterPageDigitalIOFlyingMeasure
+        {
+            get { return parameterPageDigitalIOFlyingMeasure; }
+        }
+
+        public TranslationItem ParameterPageDigitalIOFlyingMeasureMode
+        {
+            get { return parameterPageDigitalIOFlyingMeasureMode; }
+        }
+
         public TranslationItem ParameterPageDirectMode
         {
             get { return parameterPageDirectMode; }
@@ -3919,6 +4074,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageDirectModeDeceleration; }
         }
 
+        public TranslationItem ParameterPageDirectModeDisableOperation
+        {
+            get { return parameterPageDirectModeDisableOperation; }
+        }
+
         public TranslationItem ParameterPageDirectModeEndVelocity
         {
             get { return parameterPageDirectModeEndVelocity; }
@@ -3932,6 +4092,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem ParameterPageDirectModeGeneral
         {
             get { return parameterPageDirectModeGeneral; }
+        }
+
+        public TranslationItem ParameterPageDirectModeHaltBehaviour
+        {
+            get { return parameterPageDirectModeHaltBehaviour; }
         }
 
         public TranslationItem ParameterPageDirectModeMaximumDistance
@@ -3949,9 +4114,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageDirectModeMaximumOffset; }
         }
 
+        public TranslationItem ParameterPageDirectModeMaxVelocity
+        {
+            get { return parameterPageDirectModeMaxVelocity; }
+        }
+
+        public TranslationItem ParameterPageDirectModeOptionCodes
+        {
+            get { return parameterPageDirectModeOptionCodes; }
+        }
+
         public TranslationItem ParameterPageDirectModePositioningMode
         {
             get { return parameterPageDirectModePositioningMode; }
+        }
+
+        public TranslationItem ParameterPageDirectModeQuickStop
+        {
+            get { return parameterPageDirectModeQuickStop; }
         }
 
         public TranslationItem ParameterPageDirectModeSetMessages
@@ -3997,6 +4177,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem ParameterPageDirectModeSetMessagesWindowTime
         {
             get { return parameterPageDirectModeSetMessagesWindowTime; }
+        }
+
+        public TranslationItem ParameterPageDirectModeShutdown
+        {
+            get { return parameterPageDirectModeShutdown; }
         }
 
         public TranslationItem ParameterPageDirectModeSmoothingAcceleration
@@ -4109,6 +4294,106 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageErrorManagementTableHeaderWarning; }
         }
 
+        public TranslationItem ParameterPageFieldbusEthernetIpAddressType
+        {
+            get { return parameterPageFieldbusEthernetIpAddressType; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpAutomaticIp
+        {
+            get { return parameterPageFieldbusEthernetIpAutomaticIp; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpAutoNegotiation
+        {
+            get { return parameterPageFieldbusEthernetIpAutoNegotiation; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpConfigurationMode
+        {
+            get { return parameterPageFieldbusEthernetIpConfigurationMode; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpCurrentSettings
+        {
+            get { return parameterPageFieldbusEthernetIpCurrentSettings; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpCustomIp
+        {
+            get { return parameterPageFieldbusEthernetIpCustomIp; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpDuplexMode
+        {
+            get { return parameterPageFieldbusEthernetIpDuplexMode; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpFieldbusDeviceName
+        {
+            get { return parameterPageFieldbusEthernetIpFieldbusDeviceName; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpGateway
+        {
+            get { return parameterPageFieldbusEthernetIpGateway; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpIpAddress
+        {
+            get { return parameterPageFieldbusEthernetIpIpAddress; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpMacAddress
+        {
+            get { return parameterPageFieldbusEthernetIpMacAddress; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpManualAssignment
+        {
+            get { return parameterPageFieldbusEthernetIpManualAssignment; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpParameter
+        {
+            get { return parameterPageFieldbusEthernetIpParameter; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpPort1
+        {
+            get { return parameterPageFieldbusEthernetIpPort1; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpPort2
+        {
+            get { return parameterPageFieldbusEthernetIpPort2; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpPortConfiguration
+        {
+            get { return parameterPageFieldbusEthernetIpPortConfiguration; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpSpeed
+        {
+            get { return parameterPageFieldbusEthernetIpSpeed; }
+        }
+
+        public TranslationItem ParameterPageFieldbusEthernetIpSubnetmask
+        {
+            get { return parameterPageFieldbusEthernetIpSubnetmask; }
+        }
+
+        public TranslationItem ParameterPageFieldbusFHPPPlusEditor
+        {
+            get { return parameterPageFieldbusFHPPPlusEditor; }
+        }
+
+        public TranslationItem ParameterPageFieldbusOperationParametersAddress
+        {
+            get { return parameterPageFieldbusOperationParametersAddress; }
+        }
+
         public TranslationItem ParameterPageFieldbusOperationParametersBaudrate
         {
             get { return parameterPageFieldbusOperationParametersBaudrate; }
@@ -4119,6 +4404,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageFieldbusOperationParametersCanID; }
         }
 
+        public TranslationItem ParameterPageFieldbusOperationParametersCycleTime
+        {
+            get { return parameterPageFieldbusOperationParametersCycleTime; }
+        }
+
+        public TranslationItem ParameterPageFieldbusOperationParametersDistributedClocks
+        {
+            get { return parameterPageFieldbusOperationParametersDistributedClocks; }
+        }
+
         public TranslationItem ParameterPageFieldbusOperationParametersParameter
         {
             get { return parameterPageFieldbusOperationParametersParameter; }
@@ -4127,6 +4422,61 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem ParameterPageFieldbusOperationParametersProfile
         {
             get { return parameterPageFieldbusOperationParametersProfile; }
+        }
+
+        public TranslationItem ParameterPageFieldbusOperationParametersSyncUnitCycleTime
+        {
+            get { return parameterPageFieldbusOperationParametersSyncUnitCycleTime; }
+        }
+
+        public TranslationItem ParameterPageFieldbusProfiNetCurrentSettings
+        {
+            get { return parameterPageFieldbusProfiNetCurrentSettings; }
+        }
+
+        public TranslationItem ParameterPageFieldbusProfiNetFieldbusDeviceName
+        {
+            get { return parameterPageFieldbusProfiNetFieldbusDeviceName; }
+        }
+
+        public TranslationItem ParameterPageFieldbusProfiNetGateway
+        {
+            get { return parameterPageFieldbusProfiNetGateway; }
+        }
+
+        public TranslationItem ParameterPageFieldbusProfiNetIpAddress
+        {
+            get { return parameterPageFieldbusProfiNetIpAddress; }
+        }
+
+        public TranslationItem ParameterPageFieldbusProfiNetMacAddress0
+        {
+            get { return parameterPageFieldbusProfiNetMacAddress0; }
+        }
+
+        public TranslationItem ParameterPageFieldbusProfiNetMacAddress1
+        {
+            get { return parameterPageFieldbusProfiNetMacAddress1; }
+        }
+
+        public TranslationItem ParameterPageFieldbusProfiNetMacAddress2
+        {
+            get { return parameterPageFieldbusProfiNetMacAddress2; }
+        }
+
+        public TranslationItem ParameterPageFieldbusProfiNetParameter
+        {
+            get { return parameterPageFieldbusProfiNetParameter; }
+        }
+
+        public TranslationItem ParameterPageFieldbusProfiNetParameterization
+        {
+            get { return parameterPageFieldbusProfiNetParameterization; }
+        }
+
+        public TranslationItem ParameterPageFieldbusProfiNetSubnetmask
+        {
+            get { return parameterPageFieldbusProfiNetSubnetmask; }
         }
 
         public TranslationItem ParameterPageHoming
@@ -4399,9 +4749,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageMotorDataBrakeControlUnlockDelay; }
         }
 
+        public TranslationItem ParameterPageMotorDataMotorOperationBasisCurrent
+        {
+            get { return parameterPageMotorDataMotorOperationBasisCurrent; }
+        }
+
         public TranslationItem ParameterPageMotorDataMotorOperationOperationMode
         {
             get { return parameterPageMotorDataMotorOperationOperationMode; }
+        }
+
+        public TranslationItem ParameterPageMotorDataRatedCurrentMessage
+        {
+            get { return parameterPageMotorDataRatedCurrentMessage; }
         }
 
         public TranslationItem ParameterPageNetworkSettingsButtonSetNetworkSettings
@@ -6018,6 +6378,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             fHPPObject042A01 = CreateItem("FHPPObject042A01");
             fHPPObject042F01 = CreateItem("FHPPObject042F01");
             fHPPObject043101 = CreateItem("FHPPObject043101");
+            fHPPPlusMonitorHex = CreateItem("FHPPPlusMonitorHex");
+            fHPPPlusMonitorTabPageRequest = CreateItem("FHPPPlusMonitorTabPageRequest");
+            fHPPPlusMonitorTabPageResponse = CreateItem("FHPPPlusMonitorTabPageResponse");
             findDeviceMultipleResultsDialogMessage = CreateItem("FindDeviceMultipleResultsDialogMessage");
             findDeviceMultipleResultsDialogTitle = CreateItem("FindDeviceMultipleResultsDialogTitle");
             findDeviceMultipleResultsDialogUnknown = CreateItem("FindDeviceMultipleResultsDialogUnknown");
@@ -6064,6 +6427,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             onlinePageDiagnosisRead = CreateItem("OnlinePageDiagnosisRead");
             onlinePageDiagnosisTimestamp = CreateItem("OnlinePageDiagnosisTimestamp");
             onlinePageDiagnosisType = CreateItem("OnlinePageDiagnosisType");
+            onlinePageDigitalIOInputsControlEnableAckError = CreateItem("OnlinePageDigitalIOInputsControlEnableAckError");
+            onlinePageDigitalIOInputsDeleteRestDistance = CreateItem("OnlinePageDigitalIOInputsDeleteRestDistance");
+            onlinePageDigitalIOInputsFlyingMeasure = CreateItem("OnlinePageDigitalIOInputsFlyingMeasure");
+            onlinePageDigitalIOInputsFlyingMeasureDIO = CreateItem("OnlinePageDigitalIOInputsFlyingMeasureDIO");
+            onlinePageDigitalIOInputsOpenBrake = CreateItem("OnlinePageDigitalIOInputsOpenBrake");
+            onlinePageDigitalIOInputsSetSelection32 = CreateItem("OnlinePageDigitalIOInputsSetSelection32");
+            onlinePageDigitalIOInputsStart = CreateItem("OnlinePageDigitalIOInputsStart");
+            onlinePageDigitalIOInputsStoInput1 = CreateItem("OnlinePageDigitalIOInputsStoInput1");
+            onlinePageDigitalIOInputsStoInput2 = CreateItem("OnlinePageDigitalIOInputsStoInput2");
+            onlinePageDigitalIOInputsSwitchInput1 = CreateItem("OnlinePageDigitalIOInputsSwitchInput1");
+            onlinePageDigitalIOInputsSwitchInput2 = CreateItem("OnlinePageDigitalIOInputsSwitchInput2");
+            onlinePageDigitalIOInputsTeach = CreateItem("OnlinePageDigitalIOInputsTeach");
+            onlinePageDigitalIOOutputsReadyDIO = CreateItem("OnlinePageDigitalIOOutputsReadyDIO");
+            onlinePageFhppPlus = CreateItem("OnlinePageFhppPlus");
             onlinePageHoming = CreateItem("OnlinePageHoming");
             onlinePageHomingDynamicDataActualPositionX = CreateItem("OnlinePageHomingDynamicDataActualPositionX");
             onlinePageHomingDynamicDataActualPositionY = CreateItem("OnlinePageHomingDynamicDataActualPositionY");
@@ -6206,17 +6583,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageDefaultSettingsSmoothingDeceleration = CreateItem("ParameterPageDefaultSettingsSmoothingDeceleration");
             parameterPageDefaultSettingsTorqueFeedForward = CreateItem("ParameterPageDefaultSettingsTorqueFeedForward");
             parameterPageDefaultSettingsVelocity = CreateItem("ParameterPageDefaultSettingsVelocity");
+            parameterPageDigitalIOFlyingMeasure = CreateItem("ParameterPageDigitalIOFlyingMeasure");
+            parameterPageDigitalIOFlyingMeasureMode = CreateItem("ParameterPageDigitalIOFlyingMeasureMode");
             parameterPageDirectMode = CreateItem("ParameterPageDirectMode");
             parameterPageDirectModeAcceleration = CreateItem("ParameterPageDirectModeAcceleration");
             parameterPageDirectModeBasisAcceleration = CreateItem("ParameterPageDirectModeBasisAcceleration");
             parameterPageDirectModeDeceleration = CreateItem("ParameterPageDirectModeDeceleration");
+            parameterPageDirectModeDisableOperation = CreateItem("ParameterPageDirectModeDisableOperation");
             parameterPageDirectModeEndVelocity = CreateItem("ParameterPageDirectModeEndVelocity");
             parameterPageDirectModeForceMode = CreateItem("ParameterPageDirectModeForceMode");
             parameterPageDirectModeGeneral = CreateItem("ParameterPageDirectModeGeneral");
+            parameterPageDirectModeHaltBehaviour = CreateItem("ParameterPageDirectModeHaltBehaviour");
             parameterPageDirectModeMaximumDistance = CreateItem("ParameterPageDirectModeMaximumDistance");
             parameterPageDirectModeMaximumForce = CreateItem("ParameterPageDirectModeMaximumForce");
             parameterPageDirectModeMaximumOffset = CreateItem("ParameterPageDirectModeMaximumOffset");
+            parameterPageDirectModeMaxVelocity = CreateItem("ParameterPageDirectModeMaxVelocity");
+            parameterPageDirectModeOptionCodes = CreateItem("ParameterPageDirectModeOptionCodes");
             parameterPageDirectModePositioningMode = CreateItem("ParameterPageDirectModePositioningMode");
+            parameterPageDirectModeQuickStop = CreateItem("ParameterPageDirectModeQuickStop");
             parameterPageDirectModeSetMessages = CreateItem("ParameterPageDirectModeSetMessages");
             parameterPageDirectModeSetMessagesComparators = CreateItem("ParameterPageDirectModeSetMessagesComparators");
             parameterPageDirectModeSetMessagesForce = CreateItem("ParameterPageDirectModeSetMessagesForce");
@@ -6226,6 +6610,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageDirectModeSetMessagesTime = CreateItem("ParameterPageDirectModeSetMessagesTime");
             parameterPageDirectModeSetMessagesVelocity = CreateItem("ParameterPageDirectModeSetMessagesVelocity");
             parameterPageDirectModeSetMessagesWindowTime = CreateItem("ParameterPageDirectModeSetMessagesWindowTime");
+            parameterPageDirectModeShutdown = CreateItem("ParameterPageDirectModeShutdown");
             parameterPageDirectModeSmoothingAcceleration = CreateItem("ParameterPageDirectModeSmoothingAcceleration");
             parameterPageDirectModeSmoothingDeceleration = CreateItem("ParameterPageDirectModeSmoothingDeceleration");
             parameterPageDirectModeStartCondition = CreateItem("ParameterPageDirectModeStartCondition");
@@ -6248,10 +6633,43 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageErrorManagementTableHeaderOutputStageOn = CreateItem("ParameterPageErrorManagementTableHeaderOutputStageOn");
             parameterPageErrorManagementTableHeaderReactionOnError = CreateItem("ParameterPageErrorManagementTableHeaderReactionOnError");
             parameterPageErrorManagementTableHeaderWarning = CreateItem("ParameterPageErrorManagementTableHeaderWarning");
+            parameterPageFieldbusEthernetIpAddressType = CreateItem("ParameterPageFieldbusEthernetIpAddressType");
+            parameterPageFieldbusEthernetIpAutomaticIp = CreateItem("ParameterPageFieldbusEthernetIpAutomaticIp");
+            parameterPageFieldbusEthernetIpAutoNegotiation = CreateItem("ParameterPageFieldbusEthernetIpAutoNegotiation");
+            parameterPageFieldbusEthernetIpConfigurationMode = CreateItem("ParameterPageFieldbusEthernetIpConfigurationMode");
+            parameterPageFieldbusEthernetIpCurrentSettings = CreateItem("ParameterPageFieldbusEthernetIpCurrentSettings");
+            parameterPageFieldbusEthernetIpCustomIp = CreateItem("ParameterPageFieldbusEthernetIpCustomIp");
+            parameterPageFieldbusEthernetIpDuplexMode = CreateItem("ParameterPageFieldbusEthernetIpDuplexMode");
+            parameterPageFieldbusEthernetIpFieldbusDeviceName = CreateItem("ParameterPageFieldbusEthernetIpFieldbusDeviceName");
+            parameterPageFieldbusEthernetIpGateway = CreateItem("ParameterPageFieldbusEthernetIpGateway");
+            parameterPageFieldbusEthernetIpIpAddress = CreateItem("ParameterPageFieldbusEthernetIpIpAddress");
+            parameterPageFieldbusEthernetIpMacAddress = CreateItem("ParameterPageFieldbusEthernetIpMacAddress");
+            parameterPageFieldbusEthernetIpManualAssignment = CreateItem("ParameterPageFieldbusEthernetIpManualAssignment");
+            parameterPageFieldbusEthernetIpParameter = CreateItem("ParameterPageFieldbusEthernetIpParameter");
+            parameterPageFieldbusEthernetIpPort1 = CreateItem("ParameterPageFieldbusEthernetIpPort1");
+            parameterPageFieldbusEthernetIpPort2 = CreateItem("ParameterPageFieldbusEthernetIpPort2");
+            parameterPageFieldbusEthernetIpPortConfiguration = CreateItem("ParameterPageFieldbusEthernetIpPortConfiguration");
+            parameterPageFieldbusEthernetIpSpeed = CreateItem("ParameterPageFieldbusEthernetIpSpeed");
+            parameterPageFieldbusEthernetIpSubnetmask = CreateItem("ParameterPageFieldbusEthernetIpSubnetmask");
+            parameterPageFieldbusFHPPPlusEditor = CreateItem("ParameterPageFieldbusFHPPPlusEditor");
+            parameterPageFieldbusOperationParametersAddress = CreateItem("ParameterPageFieldbusOperationParametersAddress");
             parameterPageFieldbusOperationParametersBaudrate = CreateItem("ParameterPageFieldbusOperationParametersBaudrate");
             parameterPageFieldbusOperationParametersCanID = CreateItem("ParameterPageFieldbusOperationParametersCanID");
+            parameterPageFieldbusOperationParametersCycleTime = CreateItem("ParameterPageFieldbusOperationParametersCycleTime");
+            parameterPageFieldbusOperationParametersDistributedClocks = CreateItem("ParameterPageFieldbusOperationParametersDistributedClocks");
             parameterPageFieldbusOperationParametersParameter = CreateItem("ParameterPageFieldbusOperationParametersParameter");
             parameterPageFieldbusOperationParametersProfile = CreateItem("ParameterPageFieldbusOperationParametersProfile");
+            parameterPageFieldbusOperationParametersSyncUnitCycleTime = CreateItem("ParameterPageFieldbusOperationParametersSyncUnitCycleTime");
+            parameterPageFieldbusProfiNetCurrentSettings = CreateItem("ParameterPageFieldbusProfiNetCurrentSettings");
+            parameterPageFieldbusProfiNetFieldbusDeviceName = CreateItem("ParameterPageFieldbusProfiNetFieldbusDeviceName");
+            parameterPageFieldbusProfiNetGateway = CreateItem("ParameterPageFieldbusProfiNetGateway");
+            parameterPageFieldbusProfiNetIpAddress = CreateItem("ParameterPageFieldbusProfiNetIpAddress");
+            parameterPageFieldbusProfiNetMacAddress0 = CreateItem("ParameterPageFieldbusProfiNetMacAddress0");
+            parameterPageFieldbusProfiNetMacAddress1 = CreateItem("ParameterPageFieldbusProfiNetMacAddress1");
+            parameterPageFieldbusProfiNetMacAddress2 = CreateItem("ParameterPageFieldbusProfiNetMacAddress2");
+            parameterPageFieldbusProfiNetParameter = CreateItem("ParameterPageFieldbusProfiNetParameter");
+            parameterPageFieldbusProfiNetParameterization = CreateItem("ParameterPageFieldbusProfiNetParameterization");
+            parameterPageFieldbusProfiNetSubnetmask = CreateItem("ParameterPageFieldbusProfiNetSubnetmask");
             parameterPageHoming = CreateItem("ParameterPageHoming");
             parameterPageHomingAutomaticHoming = CreateItem("ParameterPageHomingAutomaticHoming");
             parameterPageHomingAxisSwitchPositionControlGroupBoxAxisSwitchPosition = CreateItem("ParameterPageHomingAxisSwitchPositionControlGroupBoxAxisSwitchPosition");
@@ -6306,7 +6724,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageMotorDataBrakeControlBrakeTiming = CreateItem("ParameterPageMotorDataBrakeControlBrakeTiming");
             parameterPageMotorDataBrakeControlLockDelay = CreateItem("ParameterPageMotorDataBrakeControlLockDelay");
             parameterPageMotorDataBrakeControlUnlockDelay = CreateItem("ParameterPageMotorDataBrakeControlUnlockDelay");
+            parameterPageMotorDataMotorOperationBasisCurrent = CreateItem("ParameterPageMotorDataMotorOperationBasisCurrent");
             parameterPageMotorDataMotorOperationOperationMode = CreateItem("ParameterPageMotorDataMotorOperationOperationMode");
+            parameterPageMotorDataRatedCurrentMessage = CreateItem("ParameterPageMotorDataRatedCurrentMessage");
             parameterPageNetworkSettingsButtonSetNetworkSettings = CreateItem("ParameterPageNetworkSettingsButtonSetNetworkSettings");
             parameterPageNetworkSettingsControlViaEthernet = CreateItem("ParameterPageNetworkSettingsControlViaEthernet");
             parameterPageNetworkSettingsCurrentIp = CreateItem("ParameterPageNetworkSettingsCurrentIp");

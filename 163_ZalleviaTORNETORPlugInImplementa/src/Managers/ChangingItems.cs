@@ -139,6 +139,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         AxisWorkingStroke = WorkingStroke,
         AxisFeed = FeedConstant,
         AxisExternalGear = ExternalGear,
-        AxisMountingKit = MountingKit
+        AxisMountingKit = MountingKit,
+        // the names the EMCA plug-in gives them: a motor of another extension changes the bus protocol (into or out of
+        // digital I/O), the EtherCAT profile resets as the CANopen profile does
+        MotorWithExtension = BusProtocol,
+        ResetDriveControlMode = BusProtocolToDio,
+        DriveControlModeFromDIO = BusProtocolFromDio,
+        AxisFeedConstant = FeedConstant,
+        AxisInput1Type = AxisInputs,
+        EmCatProfile = CanOpenProfile
     }
 }

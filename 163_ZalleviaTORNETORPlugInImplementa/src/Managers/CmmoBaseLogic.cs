@@ -45,6 +45,40 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
     }
 
     /// <summary>
+    /// Whether the FHPP profile runs (the EMCA's form): on CANopen when the CANopen profile is FHPP or FHPP+ or the
+    /// control interface is FHPP+, on EtherCAT when its profile is FHPP or FHPP+, on PROFINET, PROFIBUS and EtherNet/IP
+    /// always; the other protocols as the protocol alone tells.
+    /// </summary>
+    public static bool IsFhppProfileActive( CMMOBaseVarsT.BusProtocolsEnum busProtocol, CMMOBaseVarsT.CanOpenProfilesEnum canOpenProfile, CMMOBaseVarsT.ControlInterfacesEnum controlInterface )
+    {
+      bool fhppProfile = canOpenProfile == CMMOBaseVarsT.CanOpenProfilesEnum.FHPP || canOpenProfile == CMMOBaseVarsT.CanOpenProfilesEnum.FhppPlus;
+      switch ( busProtocol )
+      {
+        case CMMOBaseVarsT.BusProtocolsEnum.CANopen:
+        case CMMOBaseVarsT.BusProtocolsEnum.CO:
+          return fhppProfile || controlInterface == CMMOBaseVarsT.ControlInterfacesEnum.FHPPPlus;
+        case CMMOBaseVarsT.BusProtocolsEnum.EtherCAT:
+        case CMMOBaseVarsT.BusProtocolsEnum.EC:
+          return fhppProfile;
+        case CMMOBaseVarsT.BusProtocolsEnum.Profinet:
+        case CMMOBaseVarsT.BusProtocolsEnum.Profibus:
+        case CMMOBaseVarsT.BusProtocolsEnum.EthernetIP:
+          return true;
+        default:
+          return IsFhppProfileActive( busProtocol );
+      }
+    }
+
+    /// <summary>
+    /// Whether the firmware knows the newer homing methods (block with current limit): the firmware generation that
+    /// brought Modbus, every major version but 1 and 1.x from minor version 3 on, on every bus protocol.
+    /// </summary>
+    public static bool FirmwareSupportsNewHomingMethods( CMMOBaseVarsT.BusProtocolsEnum busProtocol, Version firmware )
+    {
+      return firmware.Major != 1 || firmware.Minor > 2;
+    }
+
+    /// <summary>
     /// Whether a workspace length (mm) can be chosen in X for the EXCM size: from 50 up to 2000 for size 40, up to 1500
     /// for the others (the limits UpdateStrokeLimits gives the configuration wizard).
     /// </summary>

@@ -49,6 +49,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             CAN = CANopen,
             EtherCAT = 10,
             NotAvailable = 11,
+            // the names the EMCA plug-in gives them
+            FHPPPlus = 9,
+            DirectMode = 10,
         }
 
         public enum ControlProfilesEnum
@@ -168,6 +171,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             // the names the CMMO-ST plug-in gives them
             AXISOPTIONS_INPUTTYPES_REFERENCINGSWITCH = ReferencingSwitch,
             AXISOPTIONS_INPUTTYPES_LIMITSWITCH = 7,
+            // the names the EMCA plug-in gives them
+            eNoSwitchInstalled = None,
         }
 
         public enum AxisOptionsInputTypesSpecialEnum
@@ -184,6 +189,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             NotAssigned = None,
             ToggleSwitchNormallyOpen = Open,
             ToggleSwitchNormallyClosed = Closed,
+            // the names the EMCA plug-in gives them
+            eNoSwitchInstalled = None,
+            eNormallyClosed = Closed,
         }
 
         public enum ControllerEnableLogicEnum
@@ -192,6 +200,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Fieldbus = 1,
             DIN6AndFieldbus = 2,
             DisableLogicInput = 3,
+            // the names the EMCA plug-in gives them
+            IO = 4,
         }
 
         public enum ControllerLoadVoltagesEnum
@@ -272,6 +282,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             FHPP = 1,
             DirectMode410s420 = 2,
             Process = 3,
+            // the names the EMCA plug-in gives them
+            Cia402 = CiA402,
+            FhppPlus = 4,
         }
 
         public enum EthernetIpPortDuplexModeEnum
@@ -279,6 +292,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Auto = 0x00,
             Full = 0x01,
             Half = 0x02,
+            // the names the EMCA plug-in gives them
+            Undefined = Auto,
+            FullDuplex = Full,
+            HalfDuplex = Half,
         }
 
         public enum EthernetIpPortSpeedEnum
@@ -286,6 +303,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Auto = 0x00,
             Entry10MBits = 0x01,
             Entry100MBits = 0x02,
+            // the names the EMCA plug-in gives them
+            Undefined = Auto,
+            TenMBit = Entry10MBits,
+            OneHundredMBit = Entry100MBits,
         }
 
         public enum FhppProfilesEnum
@@ -299,6 +320,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         {
             OnBoard = 0x00,
             AuxiliaryModul = 0x01,
+            // the names the EMCA plug-in gives them
+            Fieldbus = 0x02,
         }
 
         public enum RecordTypesEnum
@@ -375,6 +398,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             // the CMMO-ST plug-in's names: no bus protocol (digital I/O only) and a protocol not yet read
             NotAvailable = DIO,
             Undefined = Invalid,
+            // the names the EMCA plug-in gives them
+            EtherNetIP = EthernetIP,
+            EtherNetPLUS = EP,
+            PROFINET = Profinet,
+            ProfinetIO = Profinet,
+            PROFIBUS = Profibus,
+            CanOpen201 = CANopen,
+            BusProtocolEmpty = None,
+            DirectMode = 287,
         }
 
         public enum MotorOperationModesEnum
@@ -389,6 +421,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             CurrentControl = Current,
             eMOM_Closed_loop = ClosedLoop,
             eMOM_Homing = 6,
+            // the names the EMCA plug-in gives them
+            Velocity = 7,
         }
 
         public enum TraceDisplayModeEnum
@@ -603,6 +637,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Warning = 1,
             Ignore = 2,
             Message = 3,
+            // the names the EMCA plug-in gives them
+            Notification = Message,
         }
 
         public enum MotionEndOptionsEnum
@@ -623,6 +659,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             MotorReleased = NoRamp,
             QuickStopWithoutBrakeRampTime = BrakeRamp,
             MotorReleasedForced = PositioningEnd,
+            // the names the EMCA plug-in gives them
+            Undefined = InvalidEnumEntry,
+            StopInClosedLoop = QuickStop,
+            StopInOpenLoop = 16,
+            PowerOffImmediately = Powerless,
+            PowerOffBrakeEngage = 17,
         }
 
         public enum SetSequenceConditionsEnum
@@ -646,6 +688,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             E = 16,
             F = 32,
             G = 64,
+            // the names the EMCA plug-in gives them
+            StopInClosedLoop = A,
+            StopInOpenLoop = B,
+            StopInOpenLoopAndOutputStage = C,
+            PowerOffImmediately = D,
+            PowerOffImmediatelyAndOutputStage = E,
+            PowerOffBrakeEngage = F,
+            PowerOffBrakeEngageAndOutputStage = G,
         }
 
         public enum WorkspaceXItemsEnum

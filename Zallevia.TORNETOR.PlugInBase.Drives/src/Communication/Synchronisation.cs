@@ -247,7 +247,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         Write = Download,
         Activate = Download,
         // the CMMO-ST's name: the device's value is read into the project
-        Read = Upload
+        Read = Upload,
+        // the EMCA's names: the value goes both ways
+        ReadWrite = Both,
+        UploadDownload = Both
     }
 
     /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>

@@ -107,6 +107,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
 
         /// <summary>The gear of the data id (the id a configuration stores).</summary>
         Gear GetGearByDataId(long dataId);
+
+        /// <summary>The motor the drive systems put on the axis for the controller (null if none).</summary>
+        Motor GetMotorByAxisId(Controller controller, long axisId);
+
+        /// <summary>
+        /// The motor of an identcode (an integrated drive's order code begins with its motor's type code): the motor the
+        /// controller drives whose type code is the longest beginning of the identcode (null if none).
+        /// </summary>
+        Motor GetMotorByIdentcode(Controller controller, string identcode);
     }
 
     /// <summary>The axes of the database.</summary>
@@ -118,8 +127,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     /// <summary>The motors of one drive system.</summary>
     public interface IEnhancedMotorRepository : IMotorRepository
     {
-        /// <summary>The motor the drive system puts on the axis for the controller (null if none).</summary>
-        Motor GetMotorByAxisId(Controller controller, long axisId);
     }
 
     /// <summary>The axes of one drive system, narrowed down family, force transfer principle, size, guidance and extension.</summary>
@@ -254,6 +261,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
                 if (motor != null) return motor;
             }
             return null;
+        }
+
+        public Motor GetMotorByIdentcode(Controller controller, string identcode)
+        {
+            if (string.IsNullOrEmpty(identcode)) return null;
+            return Of(database.Motors)
+                .Where(m => !string.IsNullOrEmpty(m.TypeCode) && identcode.StartsWith(m.TypeCode, StringComparison.OrdinalIgnoreCase))
+                .OrderByDescending(m => m.TypeCode.Length)
+                .Select(m => GetMotorById(controller, m.Id))
+                .FirstOrDefault(m => m != null);
         }
 
         private IEnumerable<DriveSystemCombination> Combinations()

@@ -36,6 +36,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         /// <summary>The motor's frame size as its type code gives it (e.g. 42-S).</summary>
         public string Size { get; set; }
         public string TypeCode { get; set; }
+        /// <summary>The motor's order extension, dash-separated fields (the second names the bus protocol, e.g. DIO).</summary>
+        public string Extension { get; set; }
         public MotorType? MotorType { get; set; }
         /// <summary>kgcm².</summary>
         public double? RotorMomentOfInertia { get; set; }
@@ -235,6 +237,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public int Id { get; set; }
         /// <summary>The id a configuration stores for the gear.</summary>
         public int DataId { get; set; }
+        /// <summary>The EMCA's name of the id a configuration stores (DataId).</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public int? IdentificationId { get { return DataId; } }
         public int? MechanicalConnections { get; set; }
         public double? TorsionalStiffness { get; set; }
         public double? MomentOfInertiaMotor { get; set; }

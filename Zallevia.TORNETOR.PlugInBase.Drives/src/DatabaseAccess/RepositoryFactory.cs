@@ -291,6 +291,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
             return catalog.GetGearByDataId(dataId);
         }
 
+        public Motor GetMotorByAxisId(Controller controller, long axisId)
+        {
+            return catalog.GetMotorByAxisId(controller, axisId);
+        }
+
+        public Motor GetMotorByIdentcode(Controller controller, string identcode)
+        {
+            return catalog.GetMotorByIdentcode(controller, identcode);
+        }
+
         /// <summary>The motor with this id (for the controller: the database keeps one record per motor); null if none.</summary>
         public Motor GetMotorById(Controller controller, int id)
         {

@@ -164,7 +164,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
             Warning,
             Error,
             Application,
-            RESET
+            RESET,
+            // the names the EMCA plug-in's pages give them
+            Info = Hint,
+            info = Hint,
+            WARNING = Warning,
+            WarningIcon = Warning
         }
 
         private readonly PictureBox picture = new PictureBox { Dock = DockStyle.Left, Width = 36, SizeMode = PictureBoxSizeMode.CenterImage };
