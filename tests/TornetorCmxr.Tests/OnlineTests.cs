@@ -7,7 +7,7 @@ namespace TornetorCmxr.Tests
     public class OnlineTests
     {
         /// <summary>Presses the dialog's button of that name (true: the dialog was answered).</summary>
-        internal static bool Press(Form form, string button)
+        internal static bool Press(Control form, string button)
         {
             var found = form.Controls.Find(button, true).OfType<Button>().FirstOrDefault();
             if (found == null) return false;
@@ -35,6 +35,58 @@ namespace TornetorCmxr.Tests
                 Assert.True(device.Comm.IsOnline());
                 device.Comm.GoOffline();
                 Assert.False(device.Comm.IsOnline());
+            }
+        }
+
+        /// <summary>
+        /// The network scan dialog lists the CMXR controllers that answer the scan (the controller stand-in's answer, reached
+        /// through the scan library's stand-in endpoint) and OK takes the chosen one's address into the interface settings.
+        /// </summary>
+        [Fact]
+        public void ScanNetwork_ListsTheControllerAndOkTakesItsAddress()
+        {
+            using (var controller = new Controller())
+            using (var device = new CmxrDevice())
+            {
+                System.Environment.SetEnvironmentVariable("NETCONFIG_STANDIN_ENDPOINT", controller.StandIn.Address + ":" + controller.StandIn.Scan.Port);
+                try
+                {
+                    var dialogs = CmxrDevice.AnswerDialogs(() => Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms.ScanNetworkForm.ShowDialog(device.Window, device.Plugin.DataManager), form =>
+                    {
+                        Button ok = form.Controls.Find("buttonOk", true).OfType<Button>().First();
+                        Button scan = form.Controls.Find("buttonScan", true).OfType<Button>().First();
+                        // the scan the dialog starts may end before the dialog has set up its list (the stand-in answers at
+                        // once); the user scans again
+                        Assert.True(CmxrDevice.PumpUntil(() => scan.Enabled));
+                        if (!ok.Enabled) scan.PerformClick();
+                        Assert.True(CmxrDevice.PumpUntil(() => ok.Enabled));
+                        ok.PerformClick();
+                        return true;
+                    });
+                    Assert.Equal(controller.IpNumber, device.Params.Runtime.Gui.InterfaceSettings.IpAddress.Value);
+                }
+                finally
+                {
+                    System.Environment.SetEnvironmentVariable("NETCONFIG_STANDIN_ENDPOINT", null);
+                }
+            }
+        }
+
+        /// <summary>A controller that asks for a newer plug-in than this one refuses the connection: the plug-in stays offline.</summary>
+        [Fact]
+        public void GoOnline_WhenTheControllerNeedsANewerPlugIn_StaysOffline()
+        {
+            using (var controller = new Controller())
+            using (var device = new CmxrDevice())
+            {
+                controller.WriteVersionFiles();
+                System.IO.File.WriteAllText(System.IO.Path.Combine(controller.ApplicationDisk, "versioninfo_tornetor"), "[Version]\r\nMinimum = 99.0\r\nRecommended = 99.0\r\n");
+                device.Params.InterfaceSettings.IpAddress.Value = controller.IpNumber;
+                bool online = true;
+                var dialogs = CmxrDevice.AnswerDialogs(() => online = device.Comm.GoOnline(), form => Press(form, "buttonOk"));
+                Assert.False(online);
+                Assert.False(device.Comm.IsOnline());
+                Assert.Contains(dialogs, d => d.Contains("MessageDialogPluginVersionNotCompatible"));
             }
         }
     }
