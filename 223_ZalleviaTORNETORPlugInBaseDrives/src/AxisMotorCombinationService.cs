@@ -19,6 +19,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
         PreliminaryControl,
         FieldWeakening,
         Normal,
+        // the CMMO-ST's name for the positioning (normal) operation
+        Position = Normal,
 
         // The positioning plug-ins name the normal operation so.
         PositioningMode = Normal
