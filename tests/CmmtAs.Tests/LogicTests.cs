@@ -39,6 +39,17 @@ namespace CmmtAs.Tests
             return logic;
         }
 
+        /// <summary>The logic connected to the drive stand-in, logged in with the user's name and password.</summary>
+        private static async Task<CmmtAsLogic> Connected(string address)
+        {
+            var logic = Compose();
+            Assert.True(logic.SetConnectionAddress(address));
+            logic.GetToolValue(InternalParameterAddresses.I28).ObjectValue = "Admin";
+            logic.GetToolValue(InternalParameterAddresses.I29).ObjectValue = "secret";
+            Assert.True(await Task.Run(() => logic.Connect(true)));
+            return logic;
+        }
+
         [Fact]
         public async Task TheLogicConnectsLogsInAndReadsTheDriveIntoTheProject()
         {
@@ -47,12 +58,7 @@ namespace CmmtAs.Tests
             {
                 CmmtAsDescription.LoadDefaults(drive);
                 drive.SetParameter(1, 225, 0, 0, BitConverter.GetBytes(2.5f));
-                var logic = Compose();
-                Assert.True(logic.SetConnectionAddress(address));
-                logic.GetToolValue(InternalParameterAddresses.I28).ObjectValue = "Admin";
-                logic.GetToolValue(InternalParameterAddresses.I29).ObjectValue = "secret";
-
-                Assert.True(await Task.Run(() => logic.Connect(true)));
+                var logic = await Connected(address);
                 Assert.Equal("Admin", drive.LoggedInUser);
 
                 // read: the drive's value becomes the gain's online value
@@ -61,7 +67,35 @@ namespace CmmtAs.Tests
                 logic.ReadParametersFromDeviceAsync(new[] { gain }, r => read.TrySetResult(r), true);
                 Wait(read);
                 Assert.Equal(2.5f, gain.OnlineValue);
+                Assert.True(logic.Disconnect());
+            }
+        }
 
+        [Fact]
+        public async Task TheLogicReadsTheResultOfAnAutotuningRunFromTheDrive()
+        {
+            const string address = "127.0.49.21";
+            using (var drive = new CmmtAsDrive(IPAddress.Parse(address)))
+            {
+                CmmtAsDescription.LoadDefaults(drive);
+                var logic = await Connected(address);
+                var communication = logic.CommunicationRequestDelegate();
+                var master = new TaskCompletionSource<bool>();
+                communication.DeviceControl.RequestMasterControlAsync(1, ok => master.TrySetResult(ok));
+                var power = new TaskCompletionSource<bool>();
+                communication.DeviceControl.RequestPowerstageOnAsync(1, ok => power.TrySetResult(ok));
+                var run = new TaskCompletionSource<bool>();
+                communication.Movement.Autotuning(1, ok => run.TrySetResult(ok));
+                Assert.True(Wait(master) && Wait(power) && Wait(run));
+
+                // the middle FFT channels of the run: real, imaginary and absolute part, with the responses computed from them
+                var result = new TaskCompletionSource<IAutotuningResult>();
+                logic.ReadAutotuningResultFromDeviceAsync(r => result.TrySetResult(r));
+                var channels = Wait(result).Channels;
+                var measured = channels.Where(c => c.ChannelId != null).ToList();
+                Assert.Equal(new[] { logic.FFTRealMiddle, logic.FFTImagMiddle, logic.FFTAbsMiddle }, measured.Select(c => c.ChannelId));
+                Assert.All(measured, c => Assert.Equal(CmmtAsDrive.AutotuningSampleCount, c.RawValues.Count));
+                Assert.True(channels.Count > measured.Count); // the frequency, magnitude and phase responses
                 Assert.True(logic.Disconnect());
             }
         }
