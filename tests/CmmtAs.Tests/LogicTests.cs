@@ -6,7 +6,10 @@ using CmmtAsDriveStandIn;
 using Xunit;
 using Zallevia.Tool.CmmtAs.Communication;
 using Zallevia.Tool.CmmtAs.DataModelRepository;
+using Zallevia.ParameterObserver.Contract;
+using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.CmmtAs.Logic;
+using Zallevia.Tool.CmmtAs.Logic.ContractServices.ParameterObserver;
 using Zallevia.Tool.Drives.Interfaces.Communication.Results;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using static CmmtAs.Tests.TestLogger;
@@ -98,6 +101,22 @@ namespace CmmtAs.Tests
                 Assert.True(channels.Count > measured.Count); // the frequency, magnitude and phase responses
                 Assert.True(logic.Disconnect());
             }
+        }
+
+        [Fact]
+        public async Task TheParameterObserverServiceReportsAWatchedParameterWhenItChanges()
+        {
+            var logic = Compose();
+            var service = new CmmtAsParameterObserverService { Messenger = Messenger(), LogicRequestDelegate = () => logic };
+            service.Initialise();
+            var identifier = ParameterAddresses.P1_86_0_0.ToString();
+            Assert.Contains(await service.GetObservableParametersAsync(), p => p.Identifier == identifier);
+
+            var changed = new TaskCompletionSource<ObservableParameter[]>();
+            service.ObservedParametersChanged += (s, e) => changed.TrySetResult(e.Parameters);
+            await service.WatchTheseAsync(new[] { identifier });
+            logic.GetToolParameter(1, 86, 0, 0, false).ObjectValue = 12.5f;
+            Assert.Equal(12.5f, float.Parse(Wait(changed).Single(p => p.Identifier == identifier).Value, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }
