@@ -89,5 +89,22 @@ namespace TornetorCmxr.Tests
                 Assert.Contains(dialogs, d => d.Contains("MessageDialogPluginVersionNotCompatible"));
             }
         }
+
+        /// <summary>Reset (online menu), once confirmed, stops the running controller.</summary>
+        [Fact]
+        public void ResetDevice_AfterConfirmation_StopsTheController()
+        {
+            using (var controller = new Controller())
+            using (var device = new CmxrDevice())
+            {
+                controller.WriteVersionFiles();
+                controller.StandIn.State.SystemState = Evvario.Communication.Sdr.TSysSmSystemState.eSysSm_SystemStateRun;
+                device.Params.InterfaceSettings.IpAddress.Value = controller.IpNumber;
+                CmxrDevice.AnswerDialogs(() => Assert.True(device.Comm.GoOnline()), form => Press(form, "buttonOk"));
+                var dialogs = CmxrDevice.AnswerDialogs(() => device.Plugin.DataManager.SendCommand("ResetDevice", new Zallevia.EditorSDK.CommandEventArgs(null)), ConfigurationTests.Positive);
+                Assert.Contains(dialogs, d => d.Contains("WarningTitleReset"));
+                Assert.Equal(Evvario.Communication.Sdr.TSysSmSystemState.eSysSm_SystemStateStop, controller.StandIn.State.SystemState);
+            }
+        }
     }
 }
