@@ -24,14 +24,31 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
         public enum LinearMeasurementSystems
         {
             SI,
-            Imperial
+            Imperial,
+            // the CMMS-ST's names
+            Millimetre = SI,
+            Inch = Imperial
         }
 
         public enum RotativeMeasurementSystems
         {
             Angular,
-            AngularInSeconds
+            AngularInSeconds,
+            // the CMMS-ST's names
+            Degree = Angular,
+            Revolution = AngularInSeconds
         }
+
+        /// <summary>How the axis moves its load: along a line or around an axis.</summary>
+        public enum AxisConstructionType
+        {
+            Linear,
+            Rotative
+        }
+
+        /// <summary>The plug-ins' own data of the configuration (e.g. the controller's option slot), by the plug-in's key.</summary>
+        public System.Collections.Generic.Dictionary<string, IConfigurationData> Data { get; private set; } =
+            new System.Collections.Generic.Dictionary<string, IConfigurationData>();
 
         /// <summary>The database the wizard's panels choose from.</summary>
         public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.RepositoryFactory RepositoryFactory { get; set; }
@@ -87,8 +104,19 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
         {
             var copy = (Configuration)MemberwiseClone();
             copy.AxisOptions = new AxisOptions { ExternalGear = AxisOptions != null ? AxisOptions.ExternalGear : null };
+            copy.Data = new System.Collections.Generic.Dictionary<string, IConfigurationData>();
+            foreach (var entry in Data)
+            {
+                var cloneable = entry.Value as ICloneable;
+                copy.Data.Add(entry.Key, cloneable != null ? (IConfigurationData)cloneable.Clone() : entry.Value);
+            }
             return copy;
         }
+    }
+
+    /// <summary>Data a plug-in keeps in a configuration (Configuration.Data) beside the components.</summary>
+    public interface IConfigurationData
+    {
     }
 
     /// <summary>Creates the device searches of the configuration wizard's panels.</summary>

@@ -50,6 +50,45 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Classes
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.UserControls
 {
+    /// <summary>
+    /// A labelled selection of a wizard panel, bound to a variable (the editor's combo panel); its box shows a colour of
+    /// its own while not focused (NotFocusedBackColor, null: the default).
+    /// </summary>
+    public class ComboBoxPanel : Zallevia.EditorSDK.Forms.ComboPanel
+    {
+        /// <summary>The command the panel sends when the selection changes (null: none).</summary>
+        public string Command { get; set; }
+
+        /// <summary>A variable the panel follows beside its value (null: none).</summary>
+        public Zallevia.EditorSDK.Data.Variable LinkedVar { get; set; }
+
+        /// <summary>The text of the selection.</summary>
+        public string ValueText
+        {
+            get { return SelectedItem != null ? SelectedItem.ToString() : string.Empty; }
+            set { }
+        }
+
+        /// <summary>The width of the label (the designer gives it as a float).</summary>
+        public new float LabelWidth
+        {
+            get { return base.LabelWidth; }
+            set { base.LabelWidth = (int)value; }
+        }
+
+        private System.Drawing.Color? notFocusedBackColor;
+
+        public System.Drawing.Color? NotFocusedBackColor
+        {
+            get { return notFocusedBackColor; }
+            set
+            {
+                notFocusedBackColor = value;
+                BackColor = value ?? System.Drawing.SystemColors.Control;
+            }
+        }
+    }
+
     /// <summary>A panel of a wizard step (or the summary of a configuration): it shows and edits part of the configuration.</summary>
     public class ConfigurationWizardUserControl : Zallevia.EditorSDK.Forms.UserControl
     {

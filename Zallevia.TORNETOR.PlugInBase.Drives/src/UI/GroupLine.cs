@@ -26,13 +26,23 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
             }
         }
 
-        /// <summary>The title in the current language (the key itself without a translation table).</summary>
+        private string title;
+
+        /// <summary>
+        /// The title in the current language (the key itself without a translation table); without a key, the text set
+        /// here (the designer's).
+        /// </summary>
         public string Title
         {
             get
             {
-                if (translationKey == null) return string.Empty;
+                if (translationKey == null) return title ?? string.Empty;
                 return ServiceProvider != null && ServiceProvider.TransTable != null ? ServiceProvider.TransTable.Translate(translationKey) : translationKey;
+            }
+            set
+            {
+                title = value;
+                Invalidate();
             }
         }
 
