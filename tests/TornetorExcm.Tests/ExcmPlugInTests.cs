@@ -1,0 +1,117 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using FedpDriveStandIn;
+using Xunit;
+using Zallevia.TORNETOR.PlugInBase.Communication;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs;
+using Zallevia.TORNETOR.PlugInImplementation.Excm;
+using Zallevia.TORNETOR.PlugInImplementation.Excm.UI.Controls;
+using Zallevia.TORNETOR.PlugInImplementation.Excm.UI.ParameterPages;
+
+namespace TornetorExcm.Tests
+{
+    /// <summary>The EXCM plug-in (part 200) as the host runs it: opened, its pages shown, its methods run against the FEDP drive stand-in.</summary>
+    public class ExcmPlugInTests : IDisposable
+    {
+        private readonly ExcmPlugIn plugin = new ExcmPlugIn();
+
+        public ExcmPlugInTests()
+        {
+            plugin.Initialize(null);
+            plugin.Open();
+        }
+
+        public void Dispose()
+        {
+            plugin.Exit();
+        }
+
+        private ICMMOBaseVarsT Params
+        {
+            get { return plugin.Params; }
+        }
+
+        /// <summary>The page of the plug-in's device tree of the type, created as the tree creates it.</summary>
+        private T Page<T>() where T : DrivesMainPage
+        {
+            var gui = (DrivesGuiManager)plugin.GUIManager;
+            DrivesTreeNode node = Nodes(gui.DeviceTreeNode).Single(n => n.DrivesMainPageType == typeof(T));
+            return (T)gui.GetPage(node);
+        }
+
+        private static System.Collections.Generic.IEnumerable<DrivesTreeNode> Nodes(TreeNode parent)
+        {
+            foreach (TreeNode child in parent.Nodes)
+            {
+                var node = child as DrivesTreeNode;
+                if (node != null) yield return node;
+                foreach (DrivesTreeNode below in Nodes(child)) yield return below;
+            }
+        }
+
+        [Fact]
+        public void TheGantrySizeSetsItsWorkspace()
+        {
+            Page<ConfigurationPage>();
+            var excm = Params.CmmoBase.Data.Configuration.Excm;
+            excm.Size.Value = CMMOBaseVarsT.ExcmSizesEnum.EXCM_30;
+            Assert.Equal(100, (int)excm.WorkspaceX.Value);
+            Assert.Equal(110, (int)excm.WorkspaceY.Value);
+            excm.Size.Value = CMMOBaseVarsT.ExcmSizesEnum.EXCM_10;
+            Assert.Equal(150, (int)excm.WorkspaceX.Value);
+            Assert.False(Params.CmmoBase.Plugin.Configuration.ChangingSize.Value);
+        }
+
+        [Fact]
+        public void TheMeasurementsAreWrittenToAndReadFromTheController()
+        {
+            var page = Page<MeasurementsPage>();
+            page.OnSelection();
+            var measurements = Params.CmmoBase.Data.Axis.Measurements;
+            measurements.FeedConstantMeasuredM1.Value = 42;
+            Assert.Equal(42, (double)measurements.FeedConstantMeasuredM2.Value);
+
+            using (var drive = new FedpDrive(IPAddress.Loopback, 0))
+            {
+                for (int sub = 1; sub <= 8; sub++) drive.SetObject(0x2101, sub, FedpDrive.SInt32, BitConverter.GetBytes(0));
+                measurements.ProjectZeroPointX.Value = 12;
+                measurements.SoftwareLimitPositiveY.Value = 300;
+                string[] download = page.CommunicationAdapter.DownloadMethods;
+                Assert.Null(Run(drive, download.Single()));
+                Assert.Equal(12, BitConverter.ToInt32(drive.GetObject(0x2101, 2), 0));
+                Assert.Equal(300, BitConverter.ToInt32(drive.GetObject(0x2101, 7), 0));
+
+                drive.SetObject(0x2101, 3, FedpDrive.SInt32, BitConverter.GetBytes(-7));
+                Assert.Null(Run(drive, page.CommunicationAdapter.UploadMethods.Single()));
+                Assert.Equal(-7, (double)measurements.ProjectZeroPointY.Value);
+            }
+        }
+
+        private ErrorDescription Run(FedpDrive drive, string method)
+        {
+            using (var channel = CommunicationChannel.ConnectTcp("127.0.0.1", drive.Port))
+            {
+                return channel.Execute(plugin.CommManager.MethodList[method]);
+            }
+        }
+
+        [Fact]
+        public void TheDigitalInputsUndockIntoTheirOwnWindowAndDockBack()
+        {
+            var docking = Params.CmmoBase.Plugin.Status.Docking.DigitalInputs;
+            docking.Value = true;
+            UndockedDialog dialog = Application.OpenForms.OfType<UndockedDialog>().Single();
+            Assert.Single(dialog.Controls.OfType<DigitalInputsUserControl>());
+            Assert.True(dialog.Visible);
+            docking.Value = false;
+            Assert.Empty(Application.OpenForms.OfType<UndockedDialog>());
+        }
+    }
+}
