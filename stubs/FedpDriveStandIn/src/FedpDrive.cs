@@ -253,10 +253,11 @@ namespace FedpDriveStandIn
             }
             using (var drive = new FedpDrive(address, args.Length > 1 ? int.Parse(args[1]) : 0))
             {
-                if (args.Length > 3)
+                // pairs of an object list and a channel file (a plug-in and its base each have theirs)
+                for (int i = 2; i + 1 < args.Length; i += 2)
                 {
-                    int count = drive.LoadObjects(args[2], args[3]);
-                    Console.WriteLine("{0} objects of {1} named in {2}{3}.", count, args[2], args[3],
+                    int count = drive.LoadObjects(args[i], args[i + 1]);
+                    Console.WriteLine("{0} objects of {1} named in {2}{3}.", count, args[i], args[i + 1],
                                       drive.FollowsControlWord ? " (the state word follows the control word)" : "");
                 }
                 Console.WriteLine("FEDP drive stand-in listening on {0}:{1} (TCP). Press Enter to stop.", address, drive.Port);
