@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using FedpDriveStandIn;
+using Xunit;
+using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
+using Zallevia.TORNETOR.PlugInImplementation.Excm;
+using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
+using MessageShowingEventArgs = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageShowingEventArgs;
+
+namespace TornetorExcm.Tests
+{
+    /// <summary>The EXCM plug-in goes online to the FEDP drive stand-in that holds the objects of its channel files.</summary>
+    public class OnlineTests : IDisposable
+    {
+        private const uint ExcmProductType = 34144525;
+        private readonly ExcmPlugIn plugin = new ExcmPlugIn();
+        private readonly FedpDrive drive = new FedpDrive(IPAddress.Loopback, 0);
+        private readonly List<string> messages = new List<string>();
+
+        public OnlineTests()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string cmmo = Path.Combine(dir, "Zallevia.TORNETOR.PlugInImplementation.CmmoBase");
+            string excm = Path.Combine(dir, "Zallevia.TORNETOR.PlugInImplementation.Excm");
+            drive.LoadObjects(cmmo + ".FedpObjects.xml", cmmo + ".Channel.xml");
+            drive.LoadObjects(cmmo + ".FedpObjects.xml", excm + ".Channel.xml");
+            drive.LoadObjects(excm + ".FedpObjects.xml", excm + ".Channel.xml");
+            MessageBox.Showing += Answer;
+            Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.Showing += Sync;
+            plugin.Initialize(null);
+            plugin.Open();
+            // the interface settings of the device (as the host writes them)
+            var comm = (DrivesCommManager)plugin.CommManager;
+            VariableCollection variables = plugin.DataManager.GlobalVariables;
+            variables[comm.ComSettingsVariableName + ".IP"].Value = (Variant)0x7F000001u;
+            variables[comm.ComSettingsVariableName + ".Port"].Value = (Variant)drive.Port;
+        }
+
+        private void Answer(object sender, MessageShowingEventArgs e)
+        {
+            messages.Add(e.Text);
+            e.Result = System.Windows.Forms.DialogResult.OK;
+        }
+
+        private Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog offered;
+
+        private void Sync(object sender, Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncShowingEventArgs e)
+        {
+            offered = e.Dialog;
+            e.Action = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Cancel;
+        }
+
+        public void Dispose()
+        {
+            MessageBox.Showing -= Answer;
+            Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.Showing -= Sync;
+            plugin.Exit();
+            drive.Dispose();
+        }
+
+        /// <summary>The stand-in as an EXCM of the project's gantry (motor 702, axis 1002).</summary>
+        private void DeviceIsTheProjectsExcm()
+        {
+            drive.SetObject(0x2030, 1, FedpDrive.UInt32, BitConverter.GetBytes(ExcmProductType));
+            drive.SetObject(0x91, 0, FedpDrive.SInt32, BitConverter.GetBytes(702));
+            drive.SetObject(0x92, 0, FedpDrive.SInt32, BitConverter.GetBytes(1002));
+            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 702;
+            plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1002;
+            var excm = plugin.Params.CmmoBase.Data.Configuration.Excm;
+            excm.Size.Value = CMMOBaseVarsT.ExcmSizesEnum.EXCM_30;
+            int[] gantry = { (int)excm.Size.Value, (int)excm.WorkspaceX.Value, (int)excm.WorkspaceY.Value, (int)excm.MotorPosition.Value, (int)excm.BrakeAvailable.Value };
+            for (int sub = 1; sub <= gantry.Length; sub++) drive.SetObject(0x2041, sub, FedpDrive.SInt32, BitConverter.GetBytes(gantry[sub - 1]));
+            // the feed constants of the gantry's motors (numerator, denominator)
+            foreach (int index in new[] { 0x2104, 0x2044 })
+            {
+                drive.SetObject(index, 1, FedpDrive.SInt32, BitConverter.GetBytes(30));
+                drive.SetObject(index, 2, FedpDrive.SInt32, BitConverter.GetBytes(1));
+            }
+        }
+
+        [Fact]
+        public void AnExcmWhoseDataDifferFromTheProjectsIsOfferedTheProjectsData()
+        {
+            DeviceIsTheProjectsExcm();
+            Assert.False(plugin.CommManager.GoOnline());
+            Assert.NotNull(offered);
+            Assert.True(offered.DownloadEnabled);
+            Assert.Equal(CMMOBaseVarsT.ExcmSizesEnum.EXCM_30, plugin.Params.CmmoBase.Device.Configuration.Excm.Size.Value);
+            Assert.False(plugin.CommManager.Online);
+        }
+
+        [Fact]
+        public void AnotherDeviceIsRefused()
+        {
+            DeviceIsTheProjectsExcm();
+            drive.SetObject(0x2030, 1, FedpDrive.UInt32, BitConverter.GetBytes(117702927u)); // a CMMO-ST
+            Assert.False(plugin.CommManager.GoOnline());
+            Assert.Null(offered);
+            Assert.Contains(messages, m => m.Contains("MessageDialogWrongDevice"));
+            Assert.False(plugin.CommManager.Online);
+        }
+    }
+}
