@@ -20,6 +20,8 @@ using Zallevia.ToolSuite.SDK.Common;
 using Zallevia.ToolSuite.SDK.Enumerable;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
+using Component = Zallevia.ComponentData.Component;
+using Connector = Zallevia.ComponentData.Connector;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {
@@ -426,7 +428,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             await ProgressHandler.BeginProgressAsync( Resources.SuiteCore_EnrichDataSource );
             var availabilityResult = await ProductInstallationHelper.CheckAvailabilityAsync( CancellationToken.None );
             IReadOnlyList<UpdateInfo> items;
-            if ( availabilityResult.Conclusion == AvailabilityResult.AvailabilityConclusion.UpdatesFound )
+            if ( availabilityResult.Conclusion == AvailabilityResult.AvailabilityConclusion.Success )
             {
                 items = availabilityResult.AvailableItems;
             }

@@ -1,5 +1,5 @@
 using Zallevia.Cloud.Interfaces;
-using Zallevia.MyProjects.Facade.UpdateResult;
+using static Zallevia.MyProjects.Facade.UpdateResult;
 using Zallevia.ToolSuite.Core.Managers.Updating;
 using Zallevia.ToolSuite.Core.Properties;
 using Zallevia.ToolSuite.SDK.Enumerable;
@@ -117,7 +117,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             Resources.SuiteCore_InstallationDataIsPreparedMessage,
                             SeverityLevel.Information);
                         return false;
-                    case UpdateConclusion.NoDiskSpaceLeft:
+                    case UpdateConclusion.NoDiscSpace:
                         _log.Info($"No disc space for Multi-tool update: {error}");
                         await MessageHandler.ShowMessageAsync(string.Format(Resources.SuiteCore_DiskSpaceRequirements, error),
                             Resources.SuiteCore_InstallationProblem,

@@ -8,6 +8,7 @@ using Zallevia.ToolSuite.SDK.Workflows;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {
@@ -82,7 +83,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 }
                 catch (Exception ex)
                 {
-                    conclusion = UpdateResult.UpdateConclusion.Failure;
+                    conclusion = UpdateResult.UpdateConclusion.Error;
                     error = string.Format(Resources.SuiteCore_ErrorWhileDownloadingUpdates, ex.Message);
                 }
                 finally
@@ -105,15 +106,15 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         // files are available, still return false
                         return false;
 
-                    case UpdateResult.UpdateConclusion.Cancelled:
+                    case UpdateResult.UpdateConclusion.Canceled:
                         // user changed his mind, just return
                         return false;
 
-                    case UpdateResult.UpdateConclusion.NoDiskSpace:
+                    case UpdateResult.UpdateConclusion.NoDiscSpace:
                         await MessageHandler.ShowMessageAsync(string.Format(Resources.SuiteCore_DiskSpaceRequirements, error), Resources.SuiteCore_InstallationProblem, SeverityLevel.Critical);
                         return false;
 
-                    case UpdateResult.UpdateConclusion.CloudMaintenance:
+                    case UpdateResult.UpdateConclusion.CloudUnderMaintanance:
                         await MessageHandler.ShowMessageAsync(string.Format(Resources.SuiteCore_CloudMaintenanceMessage, error), Resources.SuiteCore_CloudMaintenanceMessageCaption, SeverityLevel.Critical);
                         return false;
 

@@ -9,6 +9,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
     public class GroupLine : Zallevia.EditorSDK.Forms.UserControl
     {
         private string translationKey;
+        private string title = string.Empty;
 
         public GroupLine()
         {
@@ -26,22 +27,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
             }
         }
 
-        private string title;
-
-        /// <summary>
-        /// The title in the current language (the key itself without a translation table); without a key, the text set
-        /// here (the designer's).
-        /// </summary>
+        /// <summary>The title: the translation key's text in the current language, else the text given (the designer's).</summary>
         public string Title
         {
             get
             {
-                if (translationKey == null) return title ?? string.Empty;
-                return ServiceProvider != null && ServiceProvider.TransTable != null ? ServiceProvider.TransTable.Translate(translationKey) : translationKey;
+                if (translationKey == null) return title;
+                return ServiceProvider != null && ServiceProvider.TransTable != null ? ServiceProvider.TransTable.Translate(translationKey) : title;
             }
             set
             {
-                title = value;
+                title = value ?? string.Empty;
                 Invalidate();
             }
         }

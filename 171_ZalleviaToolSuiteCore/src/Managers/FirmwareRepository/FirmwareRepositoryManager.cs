@@ -29,10 +29,13 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
-using Timer = System.Timers.Timer;
+using IContentHandler = Zallevia.MyProjects.Facade.Interfaces.IContentHandler;
+using IFirmwareHandler = Zallevia.MyProjects.Facade.Interfaces.IFirmwareHandler;
 
 namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
 {
+    using Timer = System.Timers.Timer;
+    using Configuration = Zallevia.Cloud.Interfaces.Configuration;
     public class FirmwareRepositoryManager : IFirmwareRepositoryManager
     {
         private static readonly Log Log = new Log("FirmwareRepositoryManager");
@@ -635,8 +638,8 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
             switch (serviceResult.ResponseInfo.RequestStatus)
             {
                 case HttpRequestStatusType.Processing:
-                case HttpRequestStatusType.Ok:
-                case HttpRequestStatusType.Cancelled:
+                case HttpRequestStatusType.Complete:
+                case HttpRequestStatusType.Abort:
                     return;
             }
 
@@ -644,7 +647,7 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
             switch (serviceResult.ResponseInfo.RequestStatus)
             {
                 case HttpRequestStatusType.NoInternetConnection:
-                case HttpRequestStatusType.HostNotFound:
+                case HttpRequestStatusType.HostNotReachable:
                     throw new ServerUnavailableException(Resources.SuiteCore_HostNotReachable);
 
                 case HttpRequestStatusType.Error:
@@ -1013,8 +1016,8 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
 
                 // A faulted or cancelled cloud query surfaces as ServerUnavailableException. The
                 // flags stay unset so the next call retries.
-                if (firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Faulted ||
-                    firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Cancelled)
+                if (firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Error ||
+                    firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Canceled)
                 {
                     throw new ServerUnavailableException();
                 }
@@ -1043,8 +1046,8 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
                     () => configurationTask,
                     ItemLocationType.Local | ItemLocationType.Remote);
 
-                if (firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Faulted ||
-                    firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Cancelled)
+                if (firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Error ||
+                    firmwareResult.Conclusion == FirmwareResult.FirmwareConclusion.Canceled)
                 {
                     throw new ServerUnavailableException();
                 }
