@@ -6,7 +6,6 @@ using Zallevia.Commissioning.Common.UI.WPF;
 using Zallevia.CoDeSys.Contract.View;
 using Zallevia.Tool.Contract;
 using Zallevia.SuiteUI.WPF.Contract;
-using Zallevia.Plugin.CPX_AP.Interfaces.Contract;
 using Zallevia.CoDeSys.Contract;
 using Zallevia.ToolSuite.SDK.Threading;
 using System.Windows;
@@ -14,6 +13,8 @@ using System.Windows.Controls;
 
 namespace Zallevia.Plugin.UI.Controls.CodesysEditor
 {
+    using Zallevia.Common.Contract;
+
     public class CodesysHelper
     {
         /// <summary>
@@ -117,7 +118,7 @@ namespace Zallevia.Plugin.UI.Controls.CodesysEditor
 
             foreach (IServiceToken<IWpfViewProviderService> providerToken in await host.GetServicesAsync<IWpfViewProviderService>())
             {
-                view = await providerToken.Service.GetViewAsync(viewGuid);
+                view = await providerToken.Service.GetViewAsync(viewGuid, 0);
 
                 if (view != null)
                 {

@@ -1,4 +1,3 @@
-using Zallevia.Commissioning.Common.UI.WPF.ComponentData;
 using Zallevia.Commissioning.Common.UI.WPF.Controls;
 using Zallevia.Plugin.UI.Controls.Interfaces;
 using System.Windows;

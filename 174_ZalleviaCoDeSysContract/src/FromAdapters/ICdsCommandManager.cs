@@ -14,7 +14,7 @@ namespace Zallevia.CoDeSys.Contract.Command
     /// </summary>
     public interface ICdsCommandManager
     {
-        Zallevia.CoDeSys.Contract.ResultVoid ExecuteCommand(Guid commandGuid, System.String[] args);
+        Zallevia.CoDeSys.Contract.ResultVoid ExecuteCommand(Guid commandGuid, params System.String[] args);
         Zallevia.CoDeSys.Contract.ResultVoid ExecuteListCommand(Guid commandGuid, Int32 index, Boolean invokedByContextMenu);
         Zallevia.CoDeSys.Contract.ResultVoid ExecuteStandardCommand(Guid commandGuid, Boolean invokedByContextMenu);
         Zallevia.CoDeSys.Contract.ResultVoid ExecuteTextCommand(Guid commandGuid, System.String text, Boolean invokedByContextMenu);

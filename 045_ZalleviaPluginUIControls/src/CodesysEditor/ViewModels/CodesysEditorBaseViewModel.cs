@@ -181,7 +181,7 @@ namespace Zallevia.Plugin.UI.Controls.CodesysEditor.ViewModels
             // reachable but not yet running; otherwise _progressDialog stays null and the
             // completion step below is skipped.
             if (_codesysService?.Value != null &&
-                _codesysService.Value?.State != CodesysState.Running)
+                _codesysService.Value?.State != CodesysState.Ready)
             {
                 _progressDialog = new ProgressDialog { Caption = LocalizedTexts.CPX_AP_CtxParam_Codesys_Init };
                 await (HostDialogService?.Invoke()?.ShowProgressDialogAsync(_progressDialog));
@@ -236,7 +236,7 @@ namespace Zallevia.Plugin.UI.Controls.CodesysEditor.ViewModels
         {
             // FindNode is expected to succeed; a null node makes the following GetObject call
             // throw.
-            _node = ProjectStructure?.FindNode(nodeObjectGuid);
+            _node = ProjectStructure?.FindNode(nodeObjectGuid, true);
 
             // Find project object
             _nodeCdsDevice = _node.GetObject(false) as ICdsDeviceObject3;
@@ -285,13 +285,13 @@ namespace Zallevia.Plugin.UI.Controls.CodesysEditor.ViewModels
                     var result = ProjectStructure.ReplaceDevice(_node.ObjectGuid,
                         new DeviceIdentification((int)_deviceVersionContext.SelectedDeviceVersion.Type,
                             _deviceVersionContext.SelectedDeviceVersion.Id,
-                            _deviceVersionContext.SelectedDeviceVersion.Version));
+                            _deviceVersionContext.SelectedDeviceVersion.Version), null);
 
                     if (result.Errors != null && result.Errors.Length>0)
                     {
                         progressDialog.HasCompleted = true;
                         await progressDialog.FireCompletedAsync();
-                        await HostDialogService?.Invoke()?.ShowMessageDialogAsync(result.Errors[0], LocalizedTexts.CPX_AP_Ctrls_CommonError);
+                        await HostDialogService?.Invoke()?.ShowMessageDialogAsync(result.Errors[0], LocalizedTexts.CPX_AP_Ctrls_CommonError, DialogIcon.Error);
 
                     }
                     else
@@ -353,13 +353,13 @@ namespace Zallevia.Plugin.UI.Controls.CodesysEditor.ViewModels
         /// With a value, only the local state is updated, as when the IDE has already changed the
         /// device. Without a value, the current state is toggled through the IDE command first.
         /// </summary>
-        protected async Task SetDisabled(bool? value)
+        protected async Task SetDisabled(bool? disabled = null)
         {
             bool newValue;
 
-            if (value.HasValue)
+            if (disabled.HasValue)
             {
-                newValue = value.Value;
+                newValue = disabled.Value;
             }
             else
             {

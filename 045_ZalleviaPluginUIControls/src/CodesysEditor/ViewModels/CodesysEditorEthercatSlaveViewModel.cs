@@ -4,7 +4,6 @@ using Zallevia.Common.Contract;
 using Zallevia.Commissioning.Common.UI.WPF;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Plugin.CPX_AP.Interfaces.Common;
-using Zallevia.Plugin.CPX_AP.Interfaces.Contract;
 using Zallevia.Plugin.UI.Controls.Interfaces;
 using Zallevia.SuiteUI.Contract.Dialog;
 using System;
@@ -131,13 +130,13 @@ namespace Zallevia.Plugin.UI.Controls.CodesysEditor.ViewModels
                 // parent.
                 _node = ProjectStructure.FindNode(_node.ObjectGuid, true);
 
-                var plcObj = _node.Parent.Parent.GetObject() as ICdsDeviceObject3;
+                var plcObj = _node.Parent.Parent.GetObject(false) as ICdsDeviceObject3;
                 _plcDisabled = plcObj.Disable;
 
-                var ecMasterObj = _node.Parent.GetObject() as ICdsDeviceObject3;
+                var ecMasterObj = _node.Parent.GetObject(false) as ICdsDeviceObject3;
                 _ecMasterDisabled = ecMasterObj.Disable;
 
-                var nodeObj = _node.GetObject() as ICdsDeviceObject3;
+                var nodeObj = _node.GetObject(false) as ICdsDeviceObject3;
                 _isCodesysDeviceDisabled = nodeObj.Disable;
             });
 
@@ -159,10 +158,10 @@ namespace Zallevia.Plugin.UI.Controls.CodesysEditor.ViewModels
         {
             // The direct parent is treated as the EtherCAT master and the grandparent as the PLC;
             // a different tree shape leaves these null and the next line throws.
-            _ecMasterCdsDevice = _node.Parent.GetObject() as ICdsDeviceObject3;
+            _ecMasterCdsDevice = _node.Parent.GetObject(false) as ICdsDeviceObject3;
             _ecMasterDisabled = _ecMasterCdsDevice.Disable;
 
-            _plcCdsDevice = _node.Parent.Parent.GetObject() as ICdsDeviceObject3;
+            _plcCdsDevice = _node.Parent.Parent.GetObject(false) as ICdsDeviceObject3;
             _plcDisabled = _plcCdsDevice.Disable;
 
             // The same handler serves both parents and is removed again in DisposeManaged.

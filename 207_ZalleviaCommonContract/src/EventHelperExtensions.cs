@@ -1,0 +1,34 @@
+using System;
+
+namespace Zallevia.Common.Contract
+{
+    /// <summary>
+    /// Declared nowhere in the checkout; written from the CPX-AP CODESYS editor page (045), which registers its handlers as
+    /// obj.EventHelper().AddHandler&lt;TSender, TArgs&gt;(x =&gt; x.SomeEvent, handler): the event source is picked from the object
+    /// and the handler goes through <see cref="EventHelper"/>.
+    /// </summary>
+    public static class EventHelperExtensions
+    {
+        public static ObjectEventHelper<T> EventHelper<T>(this T instance) => new ObjectEventHelper<T>(instance);
+    }
+
+    public readonly struct ObjectEventHelper<T>
+    {
+        private readonly T _instance;
+
+        public ObjectEventHelper(T instance)
+        {
+            _instance = instance;
+        }
+
+        public void AddHandler<TSender, TArgs>(Func<T, IEventSource<TSender, TArgs>> source, EventHandler<TArgs> handler)
+        {
+            source(_instance).AddHandler(handler);
+        }
+
+        public void RemoveHandler<TSender, TArgs>(Func<T, IEventSource<TSender, TArgs>> source, EventHandler<TArgs> handler)
+        {
+            source(_instance).RemoveHandler(handler);
+        }
+    }
+}
