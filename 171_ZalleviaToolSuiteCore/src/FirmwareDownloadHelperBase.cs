@@ -121,15 +121,15 @@ namespace Zallevia.ToolSuite.Core
 
         public DateTime Date => FirmwareModel.DateTime;
 
-        public bool IsLocalOnly => FirmwareModel.DocumentLocation == ItemLocationType.IsLocal;
+        public bool IsLocalOnly => FirmwareModel.DocumentLocation == ItemLocationType.Local;
 
-        public bool IsRemoteOnly => FirmwareModel.DocumentLocation == ItemLocationType.IsRemote;
+        public bool IsRemoteOnly => FirmwareModel.DocumentLocation == ItemLocationType.Remote;
 
         /// <summary>
         /// DocumentLocation is a flag set, so a value holding both flags is neither local-only nor
         /// remote-only but counts here.
         /// </summary>
-        public bool IsRemoteAndLocal => FirmwareModel.DocumentLocation.HasFlag(ItemLocationType.IsRemote) && FirmwareModel.DocumentLocation.HasFlag(ItemLocationType.IsLocal);
+        public bool IsRemoteAndLocal => FirmwareModel.DocumentLocation.HasFlag(ItemLocationType.Remote) && FirmwareModel.DocumentLocation.HasFlag(ItemLocationType.Local);
 
         public FirmwareDownloadStatus FirmwareDownloadStatus
         {

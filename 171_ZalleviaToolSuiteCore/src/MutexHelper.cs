@@ -8,7 +8,7 @@ namespace Zallevia.ToolSuite.Core
 	/// </summary>
 	public static class MutexHelper
 	{
-		public static void Run(MutexSlim mutex, Action action)
+		public static void Run(this MutexSlim mutex, Action action)
 		{
 			mutex.Wait();
 			try
@@ -21,7 +21,21 @@ namespace Zallevia.ToolSuite.Core
 			}
 		}
 
-		public static async Task RunAsync(MutexSlim mutex, Func<Task> actionAsync)
+		/// <summary>Written for this build from its callers: the value-returning form of Run.</summary>
+		public static T Run<T>(this MutexSlim mutex, Func<T> func)
+		{
+			mutex.Wait();
+			try
+			{
+				return func();
+			}
+			finally
+			{
+				mutex.Release();
+			}
+		}
+
+		public static async Task RunAsync(this MutexSlim mutex, Func<Task> actionAsync)
 		{
 			await mutex.WaitAsync();
 			try
@@ -34,7 +48,7 @@ namespace Zallevia.ToolSuite.Core
 			}
 		}
 
-		public static async Task<T> RunAsync<T>(MutexSlim mutex, Func<Task<T>> funcAsync)
+		public static async Task<T> RunAsync<T>(this MutexSlim mutex, Func<Task<T>> funcAsync)
 		{
 			await mutex.WaitAsync();
 			try

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Cloud.Interfaces;
 using Zallevia.ComponentData.Contract.Device;
+using Zallevia.ToolManagement;
 using Zallevia.MyProjects.Facade;
 using Zallevia.ToolSuite.Core.Managers.Catalog;
 using Zallevia.ToolSuite.Core.Managers.Component;

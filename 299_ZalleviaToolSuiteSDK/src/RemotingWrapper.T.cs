@@ -39,14 +39,22 @@ namespace Zallevia.ToolSuite.SDK
             return true;
         }
 
-        protected void SafeInvoke(Action<T> action)
+        /// <summary>True when the call went through; false when a remoting fault was handled.</summary>
+        protected bool SafeInvoke(Action<T> action)
         {
-            RemotingHelper.SafeInvoke(() => action(WrappedObject), ex => HandleExceptionImpl(ex, WrappedObject));
+            var succeeded = true;
+            RemotingHelper.SafeInvoke(() => action(WrappedObject), ex =>
+            {
+                succeeded = false;
+                return HandleExceptionImpl(ex, WrappedObject);
+            });
+            return succeeded;
         }
 
-        protected TResult SafeInvoke<TResult>(Func<T, TResult> func)
+        /// <summary>The value, or the given default (else the type's default) when a remoting fault was handled.</summary>
+        protected TResult SafeInvoke<TResult>(Func<T, TResult> func, Func<TResult> createDefaultValue = null)
         {
-            return RemotingHelper.SafeInvoke(() => func(WrappedObject), null, ex => HandleExceptionImpl(ex, WrappedObject));
+            return RemotingHelper.SafeInvoke(() => func(WrappedObject), createDefaultValue, ex => HandleExceptionImpl(ex, WrappedObject));
         }
 
         /// <summary>
@@ -68,10 +76,11 @@ namespace Zallevia.ToolSuite.SDK
         /// Reads a member of a later version of the wrapped interface; the default value when the remote object does not
         /// implement that version.
         /// </summary>
-        protected TResult SafeInvoke<TDerived, TResult>(Func<TDerived, TResult> func) where TDerived : class, T
+        protected TResult SafeInvoke<TDerived, TResult>(Func<TDerived, TResult> func, Func<TResult> createDefaultValue = null) where TDerived : class, T
         {
-            return RemotingHelper.SafeInvoke(() => WrappedObject is TDerived derived ? func(derived) : default(TResult), null,
-                ex => HandleExceptionImpl(ex, WrappedObject));
+            return RemotingHelper.SafeInvoke(
+                () => WrappedObject is TDerived derived ? func(derived) : (createDefaultValue != null ? createDefaultValue() : default(TResult)),
+                createDefaultValue, ex => HandleExceptionImpl(ex, WrappedObject));
         }
 
         protected Task SafeInvokeAsync(Func<T, Task> func)
@@ -79,9 +88,9 @@ namespace Zallevia.ToolSuite.SDK
             return RemotingHelper.SafeInvokeAsync(() => func(WrappedObject), ex => HandleExceptionImpl(ex, WrappedObject));
         }
 
-        protected Task<TResult> SafeInvokeAsync<TResult>(Func<T, Task<TResult>> func)
+        protected Task<TResult> SafeInvokeAsync<TResult>(Func<T, Task<TResult>> func, Func<TResult> createDefaultValue = null)
         {
-            return RemotingHelper.SafeInvokeAsync(() => func(WrappedObject), null, ex => HandleExceptionImpl(ex, WrappedObject));
+            return RemotingHelper.SafeInvokeAsync(() => func(WrappedObject), createDefaultValue, ex => HandleExceptionImpl(ex, WrappedObject));
         }
             /// <summary>Awaits a member of a later version of the wrapped interface; completes at once when it is not implemented.</summary>
         protected Task SafeInvokeAsync<TDerived>(Func<TDerived, Task> func) where TDerived : class, T

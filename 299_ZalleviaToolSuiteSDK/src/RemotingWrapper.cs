@@ -42,5 +42,11 @@ namespace Zallevia.ToolSuite.SDK
         /// Gets the context of the remote wrapper.
         /// </summary>
         public WrapperContext Context { get; }
+
+        /// <summary>Writes a note of the wrapper's life (disposal, relinking) to the trace.</summary>
+        protected void TraceInfo(string message)
+        {
+            System.Diagnostics.Trace.WriteLine($"{GetType().Name}: {message}");
+        }
     }
 }

@@ -93,5 +93,11 @@ namespace Zallevia.DialogService
             new DialogButton("Yes", DialogResult.Yes, true),
             new DialogButton("No", DialogResult.No, false, true)
         };
+
+        public static DialogButton[] OkCancel => new[]
+        {
+            new DialogButton("OK", DialogResult.Ok, true),
+            new DialogButton("Cancel", DialogResult.Cancel, false, true)
+        };
     }
 }

@@ -23,6 +23,16 @@ namespace Zallevia.ToolSuite.Core.Data
   /// </summary>
   public class SuiteComponent : SuiteComponentBase
   {
+    /// <summary>
+    /// Written for this build from its callers (the component graph watches these metadata entries): the names of the
+    /// metadata entries a component announces changes of as "MetaData.&lt;name&gt;".
+    /// </summary>
+    public static class MetaDataDictionary
+    {
+      public const string ToolObjects = nameof(ToolObjects);
+      public const string Virgin = nameof(Virgin);
+    }
+
     #region Fields
     /// <summary>
     /// While a tool is linked, services come from the tool; without one, only the local data

@@ -132,7 +132,7 @@ namespace Zallevia.ToolSuite.Core.Logging
         {
             using (this.SecurityContext.Impersonate(this))
             {
-                return File.Exists(path);
+                return System.IO.File.Exists(path);
             }
         }
 
@@ -154,7 +154,7 @@ namespace Zallevia.ToolSuite.Core.Logging
                 {
                     using (this.SecurityContext.Impersonate(this))
                     {
-                        File.Move(fileInfo.FullName, tempFileToDelete);
+                        System.IO.File.Move(fileInfo.FullName, tempFileToDelete);
                     }
                     fileToDelete = tempFileToDelete;
                 }
@@ -170,7 +170,7 @@ namespace Zallevia.ToolSuite.Core.Logging
                 {
                     using (this.SecurityContext.Impersonate(this))
                     {
-                        File.Delete(fileToDelete);
+                        System.IO.File.Delete(fileToDelete);
                     }
 
                     LogLog.Debug(declaringType, "Deleted file [" + fileInfo.FullName + "]");

@@ -42,6 +42,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
         IRecentProjectsProvider RecentProjectsProvider { get; }
         IRecentProjectsProvider RecentArchivesProvider { get; }
         IProject CurrentProject { get; }
+        ToolSuiteProject CurrentToolSuiteProject { get; }
         bool IsSaveRequired { get; }
         Func<ToolSuiteProject, ToolSuiteProject, Task> CustomProjectLoadDelegate { get; set; }
         void AddDisabledTools(params System.Guid[] disabledTools);

@@ -120,7 +120,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
                     // The workflow succeeds if at least one component activated. Components that
                     // failed have already shown their own message in HandleComponentResult.
-                    var successfulActivation = result.Any(result => result == ComponentResult.SUCCESS);
+                    var successfulActivation = result.Any(result => result == ComponentResult.Ok);
 
                     return successfulActivation;
                 }
@@ -187,7 +187,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         // For example, 2350 ms is reported as 2.35.
                         _telemetryManager.TrackMetric(TelemetryNames.DeviceToolStartup, _stopwatch.ElapsedMilliseconds / 1000.0, properties);
 
-                        if (createResult != ComponentResult.SUCCESS)
+                        if (createResult != ComponentResult.Ok)
                         {
                             // A non-success result from creation returns early, so the activation
                             // callback and the UI metric never run for that component.
@@ -213,8 +213,8 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         {
                             var exception = e.InnerException;
                             _log.Error($"Unexpected Error occurred during int: {exception?.Message}", exception);
-                            await HandleComponentResult(component, ComponentResult.EXCEPTION, exception);
-                            return ComponentResult.FAILED;
+                            await HandleComponentResult(component, ComponentResult.Exception, exception);
+                            return ComponentResult.Error;
                         }
                     }
                     catch (AggregateException e)
@@ -236,15 +236,15 @@ namespace Zallevia.ToolSuite.Core.Workflows
                                 _log.Error($"Unexpected Error occurred during int: {innerException?.Message}", innerException);
                             }
                         }
-                        await HandleComponentResult(component, ComponentResult.EXCEPTION, exception);
-                        return ComponentResult.FAILED;
+                        await HandleComponentResult(component, ComponentResult.Exception, exception);
+                        return ComponentResult.Error;
 
                     }
                     catch (Exception e)
                     {
                         _log.Error($"Unexpected Error occurred during int: {e.Message}", e);
-                        await HandleComponentResult(component, ComponentResult.EXCEPTION, e);
-                        return ComponentResult.FAILED;
+                        await HandleComponentResult(component, ComponentResult.Exception, e);
+                        return ComponentResult.Error;
                     }
                 }
 
@@ -270,7 +270,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     }
                 }
 
-                return ComponentResult.SUCCESS;
+                return ComponentResult.Ok;
             }
         }
 
@@ -297,13 +297,13 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 {
                     switch (result)
                     {
-                        case ComponentResult.FAILED:
+                        case ComponentResult.Error:
                             await MessageHandler.ShowMessageAsync(string.Format(Resources.SuiteCore_CouldNotCreateComponent, component.Name), Resources.SuiteCore_CannotCreateComponent, SeverityLevel.Error);
                             _log.Error($"Could not create component {component.Name} because neither the typecode nor the toolguid was set!");
                             return result;
 
-                        case ComponentResult.NONVALID_PLUGIN:
-                        case ComponentResult.COMPONENT_MISSING:
+                        case ComponentResult.ToolIncompatible:
+                        case ComponentResult.ToolNotInstalled:
 
                             var metaData = component.MetaData.Items.FirstOrDefault(metadata => metadata.Name.Equals("Partnumber")) as MetaDataItem<string>;
 
@@ -317,7 +317,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             // A missing generic device plug-in is redirected: the offered install
                             // uses the suite part number and the CodeSys tool GUID instead of the
                             // component's own data.
-                            if (result == ComponentResult.COMPONENT_MISSING && component.ToolGuid.Equals(ToolSuiteConstants.ToolGuid.GenericDevicePlugin))
+                            if (result == ComponentResult.ToolNotInstalled && component.ToolGuid.Equals(ToolSuiteConstants.ToolGuid.GenericDevicePlugin))
                             {
                                 partnumber = ToolSuiteConstants.Partnumbers.Suite;
                                 guid = ToolSuiteConstants.ToolGuid.CodeSys;
@@ -360,7 +360,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                                 return result;
                             }
 
-                        case ComponentResult.CANCELED:
+                        case ComponentResult.Canceled:
                             return result;
 
                         // Any unlisted result is shown as an unexpected error and reported as
@@ -369,9 +369,9 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             _log.Error($"Unexpected return value when trying to create tool instance {result}");
                             var errorText = string.Format(Resources.SuiteCore_ActivateComponentUnexpectedError, component.Name);
                             await MessageHandler.ShowMessageAsync(errorText, Resources.SuiteCore_CannotCreateComponent, SeverityLevel.Error);
-                            return ComponentResult.FAILED;
+                            return ComponentResult.Error;
 
-                        case ComponentResult.EXCEPTION:
+                        case ComponentResult.Exception:
                             if (exception != null)
                             {
                                 if (exception is TimeoutException)

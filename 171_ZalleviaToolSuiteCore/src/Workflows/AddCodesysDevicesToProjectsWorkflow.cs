@@ -19,6 +19,8 @@ using Zallevia.ToolSuite.Core.Properties;
 using Zallevia.ToolSuite.SDK.Collections;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
+using ConnectionResult = Zallevia.ToolSuite.Core.Managers.Component.ConnectionResult;
+using Connector = Zallevia.ComponentData.Connector;
 using ToolSuiteProject = Zallevia.ToolSuite.Core.ProjectManagement.ToolSuiteProject;
 
 namespace Zallevia.ToolSuite.Core.Workflows
@@ -226,7 +228,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         // used.
                         if (lastComponent != null && sourceConnector == null)
                         {
-                            var matchingOnlyConnectorCandidates = lastComponent.GetConnectors().Where(p => _componentManager.CanConnect(p, targetConnector) == ConnectionResult.Ok).ToArray();
+                            var matchingOnlyConnectorCandidates = lastComponent.GetConnectors().Where(p => _componentManager.CanConnect(p, targetConnector) == ConnectionResult.Success).ToArray();
 
                             sourceConnector = matchingOnlyConnectorCandidates.FirstOrDefault();
                         }

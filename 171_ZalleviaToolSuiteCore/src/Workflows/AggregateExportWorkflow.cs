@@ -65,7 +65,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             await ProgressHandler.EndProgressAsync();
 
             // messages
-            SeverityLevel icon = notExportedComponents.Count == 0 ? SeverityLevel.Succeeded : SeverityLevel.Partial;
+            SeverityLevel icon = notExportedComponents.Count == 0 ? SeverityLevel.Success : SeverityLevel.Warning;
 
             // A heading appears only for a non-empty list; the singular or plural resource is
             // chosen by count, e.g. one component gives the singular heading.

@@ -18,6 +18,7 @@ using Zallevia.ToolSuite.SDK.Clipboard;
 using Zallevia.ToolSuite.SDK.Data;
 using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Log;
+using ComponentResult = Zallevia.ToolSuite.Core.Managers.Component.ComponentResult;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {
@@ -155,13 +156,13 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         {
                             case ComponentResult.UnableToCreateTool:
                                 throw new InvalidOperationException("Unable to create tool for component " + component.Name + "!");
-                            case ComponentResult.UnspecifiedError:
+                            case ComponentResult.Error:
                                 throw new InvalidOperationException("Unspecified error when creating tool for component " + component.Name + "!");
                             case ComponentResult.ToolIncompatible:
                                 throw new InvalidOperationException("Tool for component " + component.Name + " is incompatible!");
-                            case ComponentResult.ComponentIsNotInProject:
+                            case ComponentResult.ComponentNotInProject:
                                 throw new InvalidOperationException("Component " + component.Name + " not in project!");
-                            case ComponentResult.NotInstalled:
+                            case ComponentResult.ToolNotInstalled:
                                 if (
                                     await MessageHandler.ShowMessageAsync(
                                         string.Format(
@@ -188,7 +189,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                                 }
                                 toolCreated = false;
                                 break;
-                            case ComponentResult.Success:
+                            case ComponentResult.Ok:
                             case ComponentResult.PlugInAlreadyStarted:
                             case ComponentResult.PulginAlreadyStarted:
                             default:

@@ -17,6 +17,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
    using Zallevia.ToolSuite.SDK.Clipboard;
    using Zallevia.ToolSuite.SDK.Reflection;
    using Zallevia.ToolSuite.SDK.Workflows;
+   using ComponentResult = Zallevia.ToolSuite.Core.Managers.Component.ComponentResult;
    using Workflow = Zallevia.ToolSuite.SDK.Workflows.Workflow;
 
    /// <summary>
@@ -73,7 +74,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                   var exception = default(Exception);
                   await OnProgressAsync(Resources.SuiteCore_CaptionInitiatingNamedComponent, default, component.Name);
                   // Starts as a failure so an exception thrown by creation is treated as failure.
-                  var result = ComponentResult.InitiationFailed;
+                  var result = ComponentResult.UnableToCreateTool;
                   try
                   {
                      result = await ComponentManager.CreateComponentToolAsync(component, message => this.ProgressHandler.UpdateProgressAsync(default, () => message));
@@ -85,7 +86,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
                   // Any failure aborts the whole copy, leaving the clipboard untouched; components
                   // already initialised stay so.
-                  if (result != ComponentResult.Success)
+                  if (result != ComponentResult.Ok)
                   {
                      if (result == ComponentResult.ToolNotInstalled)
                      {

@@ -14,6 +14,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
    using NBug.Core.Util.Storage;
    using NBug.Enums;
+   using StoragePath = NBug.Core.Util.Storage.StoragePath;
 
    /// <summary>
    /// Configures NBug and hands it the unhandled exception together with extra crash files.

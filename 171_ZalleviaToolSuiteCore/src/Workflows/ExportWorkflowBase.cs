@@ -267,7 +267,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 }
             }
 
-            var completeIcon = notExportedItems.Count == 0 ? SeverityLevel.Ok : SeverityLevel.Warning;
+            var completeIcon = notExportedItems.Count == 0 ? SeverityLevel.Success : SeverityLevel.Warning;
             if (exportedItems.Count > 0)
             {
                 completeMessageBuilder

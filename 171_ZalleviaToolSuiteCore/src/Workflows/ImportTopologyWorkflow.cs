@@ -16,6 +16,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
+using Connector = Zallevia.ComponentData.Connector;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {

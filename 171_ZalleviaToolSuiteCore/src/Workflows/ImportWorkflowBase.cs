@@ -25,6 +25,7 @@ using Connector = Zallevia.ComponentData.Connector;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {
+    using Connection = Zallevia.ComponentData.Connection;
     /// <summary>
     /// Base for import workflows. Components are first collected into _toImportTopologyGraph;
     /// PreExecuteAsync checks them against the catalog, CreateComponentsAsync creates them and

@@ -6,6 +6,7 @@ using Zallevia.ComponentData.Contract;
 using Zallevia.ToolSuite.Core.Data;
 using Zallevia.ToolSuite.Core.Managers.Component;
 using Zallevia.ToolSuite.SDK;
+using ComponentResult = Zallevia.ToolSuite.Core.Managers.Component.ComponentResult;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {
@@ -31,7 +32,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             if (!ComponentManager.IsComponentToolCreated(OldComponent))
             {
                 ComponentResult result = await ComponentManager.CreateComponentToolAsync(this.OldComponent);
-                if (result != ComponentResult.Success)
+                if (result != ComponentResult.Ok)
                 {
                     return false;
                 }

@@ -14,6 +14,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using ComponentResult = Zallevia.ToolSuite.Core.Managers.Component.ComponentResult;
+using ConnectionResult = Zallevia.ToolSuite.Core.Managers.Component.ConnectionResult;
 using Workflow = Zallevia.ToolSuite.SDK.Workflows.Workflow;
 using Connector = Zallevia.ComponentData.Connector;
 
@@ -155,7 +157,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
             // Components that the manager refuses to remove are silently left out of every later
             // step, including the indirect connection cleanup.
-            var componentsToRemove = ComponentsToRemove.Where(c => _componentManager.CanRemoveComponent(c) == ComponentResult.Success).ToArray();
+            var componentsToRemove = ComponentsToRemove.Where(c => _componentManager.CanRemoveComponent(c) == ComponentResult.Ok).ToArray();
             var indirectConnectionsToRemove = Enumerable.Empty<SuiteConnection>();
             if (AdjustRemovedConnections)
             {

@@ -126,13 +126,16 @@ namespace Zallevia.ToolSuite.SDK.Workflows
     /// <summary>
     /// Shows the progress of a workflow.
     /// </summary>
-    public interface IProgressHandler
+    public interface IProgressHandler : IProgressUpdate
     {
         Task BeginProgressAsync(string caption, string message, double? progressPercent = null,
             int delayTime = 0, int minVisibleTime = 0);
 
-        Task UpdateProgressAsync(string caption, string message, double? progressPercent,
+        new Task UpdateProgressAsync(string caption, string message = null, double? progressPercent = null,
             bool? isProgressVisible = null);
+
+        /// <summary>What the progress view's cancel button does (a workflow hands in its cancellation).</summary>
+        System.Windows.Input.ICommand CancelCommand { get; set; }
 
         (string caption, string message, double progressPercent, bool isProgressVisible) GetProgress();
 
@@ -242,6 +245,8 @@ namespace Zallevia.ToolSuite.SDK.Workflows
     /// </summary>
     public class DefaultProgressHandler : IProgressHandler
     {
+        public System.Windows.Input.ICommand CancelCommand { get; set; }
+
         private readonly object _sync = new object();
         private string _caption;
         private string _message;

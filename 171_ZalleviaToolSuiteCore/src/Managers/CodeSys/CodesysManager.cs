@@ -32,6 +32,7 @@ using Zallevia.CoDeSys.Contract.Command;
 using Zallevia.CoDeSys.Contract.View;
 using Zallevia.ToolSuite.Core.IO;
 using Zallevia.ToolSuite.Core.ProjectManagement;
+using EngineeringProduct = Zallevia.ComponentData.EngineeringProduct;
 using ParameterSet = Zallevia.ToolSuite.Core.Data.ParameterSet;
 
 namespace Zallevia.ToolSuite.Core.Managers.CodeSys

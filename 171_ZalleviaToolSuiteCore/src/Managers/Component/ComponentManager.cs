@@ -40,6 +40,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
     using Zallevia.ToolSuite.Graph;
     using Zallevia.ToolSuite.Manifest;
     using Zallevia.ToolSuite.SDK.Failable;
+    using Component = Zallevia.ComponentData.Component;
     using ToolSuiteProject = Zallevia.ToolSuite.Core.ProjectManagement.ToolSuiteProject;
     using Connector = Zallevia.ComponentData.Connector;
 
@@ -605,7 +606,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
                     // component added above stays in the project.
                     result = await this.CreateComponentToolAsync(component);
 
-                    if (result != ComponentResult.Success)
+                    if (result != ComponentResult.Ok)
                     {
                         return null;
                     }
@@ -903,22 +904,22 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
         {
             if (!this._currentProject.Contains(component))
             {
-                return ComponentResult.NotFound;
+                return ComponentResult.ComponentNotInProject;
             }
 
             if (this.CanDisconnectAll(component) != ConnectionResult.Success)
             {
-                return ComponentResult.ActiveConnections;
+                return ComponentResult.UnableToDisconnect;
             }
 
-            return ComponentResult.Success;
+            return ComponentResult.Ok;
         }
 
         public ComponentResult CanRemoveComponents(IEnumerable<SuiteComponent> components)
         {
             // Returns the first non-success result. When every result is success, or there are no
             // components, it returns the default ComponentResult value.
-            return components.Select(this.CanRemoveComponent).FirstOrDefault(result => result != ComponentResult.Success);
+            return components.Select(this.CanRemoveComponent).FirstOrDefault(result => result != ComponentResult.Ok);
         }
 
         /// <summary>
@@ -1347,12 +1348,12 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
 
                 if (component.IsToollessComponent)
                 {
-                    return ComponentResult.Toolless;
+                    return ComponentResult.NoToolAvailable;
                 }
 
                 if (this.IsComponentToolCreated(component))
                 {
-                    return ComponentResult.AlreadyCreated;
+                    return ComponentResult.ToolAlreadyCreated;
                 }
 
                 IToolToken token = null;
@@ -1393,14 +1394,14 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
 
                 if (token == null)
                 {
-                    return ComponentResult.ToolNotFound;
+                    return ComponentResult.ToolNotInstalled;
                 }
 
                 var note = ToolHelper.GetIncompatibilityNote(token);
                 if (note != null)
                 {
                     _logger.Warn(() => $"Component '{component.Name}' not created because tool is incompatible: {note}");
-                    return ComponentResult.Incompatibility;
+                    return ComponentResult.ToolIncompatible;
                 }
 
 
@@ -1453,7 +1454,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
 
                     if (toolInstance == null)
                     {
-                        return ComponentResult.CreationFailed;
+                        return ComponentResult.UnableToCreateTool;
                     }
 
                     var hostServices = new List<object>
@@ -1536,7 +1537,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
                 _componentToolCreated?.Invoke(this, component);
                 _logger.Info(() => $"After Component ({component.Name}) created");
 
-                return ComponentResult.Success;
+                return ComponentResult.Ok;
             }
         }
 
@@ -1572,7 +1573,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
                 return ComponentResult.NotCreated;
             }
 
-            return ComponentResult.Success;
+            return ComponentResult.Ok;
         }
 
         public void DestroyComponentTool(SuiteComponent component)
@@ -1663,7 +1664,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
         /// <summary>
         /// True only when every OpenTool bit is set.
         /// </summary>
-        public bool MustOpenToolOnConnect(Connector connector) => (connector.Actions & ConnectorActions.OpenTool) == ConnectorActions.OpenTool;
+        public bool MustOpenToolOnConnect(Connector connector) => (connector.Actions & ConnectorActions.OpenToolOnConnect) == ConnectorActions.OpenToolOnConnect;
 
         /// <summary>
         /// Gets the idle components whose tool must be initialized after the given connections are removed.

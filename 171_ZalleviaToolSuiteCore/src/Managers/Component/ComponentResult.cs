@@ -64,5 +64,11 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
 		/// The given <see cref="Tool"/> is not compatible with this <see cref="Component"/>'s type.
 		/// </summary>
 		ToolIncompatible = 11,
+		// Written for this build: values the component manager and the workflows use.
+		NotCreated = 12,
+		PlugInAlreadyStarted = 13,
+		Canceled = 14,
+		Exception = 15,
+		PulginAlreadyStarted = 16,
 	}
 }

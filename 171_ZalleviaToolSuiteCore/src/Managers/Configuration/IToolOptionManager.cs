@@ -27,7 +27,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration
         /// <summary>
         /// canThrow decides whether initialisation errors are thrown.
         /// </summary>
-        void Initialize(bool canThrow);
+        void Initialize(bool canThrow = false);
 
         /// <summary>
         /// Persists the current option values.

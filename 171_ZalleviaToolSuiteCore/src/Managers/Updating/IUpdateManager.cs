@@ -52,12 +52,12 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
         bool RestartOnlyRequested { get; set; }
         Task<IEnumerable<UpdateInfo>> GetUpdateInfosAsync(Guid typeGuid);
         Task<IEnumerable<UpdateInfo>> GetInitUpdateInfosAsync(Guid typeGuid);
-        (UpdateResult.UpdateConclusion, string?) GetUpdate(DocumentInfo[] documents, IProgress<int> progress, CancellationToken token, Func<bool> continueWith = null, Func<bool> checkIfNotify = null, bool isInstall = false);
+        (UpdateResult.UpdateConclusion, string?) GetUpdate(DocumentInfo[] documents, IProgress<int> progress, CancellationToken token, Func<bool> continueWith = null, Func<bool> checkIfNotify = null, bool isNewInstall = false);
         void ClearUpdateData();
-        string InstallDocument(CancellationToken token, bool asAdmin = true);
-        bool PostInstall(CancellationToken token);
+        string InstallDocument(CancellationToken ct, bool asAdmin = true);
+        bool PostInstall(CancellationToken ct);
         void InstallFromFile(string path, bool isTemporaryFile = false);
-        void InitiateAvailableUpdate(bool shadowCopy);
+        void InitiateAvailableUpdate(bool shadowCopy = false);
         void PrepareImport(Uri importUri, ImporterType importerType, Uri projectPath);
         bool CheckMultiInstances();
         Task InstallAvailableUpdateAsync(string launchFileName, bool restartOnly);

@@ -1,0 +1,32 @@
+using System;
+using System.Threading;
+using System.Windows.Input;
+
+namespace Zallevia.ToolSuite.SDK.Workflows
+{
+    /// <summary>
+    /// Written for this build from its callers (the install workflows hand it to their progress view): cancels the
+    /// workflow's token source; it can run until the token is cancelled.
+    /// </summary>
+    public class CancelCommand : ICommand
+    {
+        private readonly CancellationTokenSource _cancellationTokenSource;
+
+        public CancelCommand(CancellationTokenSource cancellationTokenSource)
+        {
+            _cancellationTokenSource = cancellationTokenSource;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter) => !_cancellationTokenSource.IsCancellationRequested;
+
+        public void Execute(object parameter)
+        {
+            if (!CanExecute(parameter))
+                return;
+            _cancellationTokenSource.Cancel();
+            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}
