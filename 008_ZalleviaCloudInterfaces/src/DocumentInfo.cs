@@ -60,6 +60,18 @@ namespace Zallevia.Cloud.Interfaces
         public string Tags { get; set; }
 
         /// <summary>
+        /// Written for this build from its callers (the suite's firmware repository): whether the document is in the local
+        /// repository, in the cloud or both. Kept locally only.
+        /// </summary>
+        [JsonIgnore]
+        public ItemLocationType DocumentInfoLocation { get; set; }
+
+        /// <summary>
+        /// Written for this build from its callers: a developer build of the document (firmware) rather than a release.
+        /// </summary>
+        public bool IsDeveloperVersion { get; set; }
+
+        /// <summary>
         /// Human-readable summary; Language must be set, because its Name is read without a null
         /// check.
         /// </summary>

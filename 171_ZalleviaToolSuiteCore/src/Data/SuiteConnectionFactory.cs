@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Zallevia.ComponentData;
 using Zallevia.ComponentData.Contract;
+using Zallevia.ToolSuite.Graph;
 
 namespace Zallevia.ToolSuite.Core.Data
 {

@@ -1080,6 +1080,15 @@ namespace Zallevia.ToolSuite.Core.Properties {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to Unknown.
+        /// </summary>
+        public static string SuiteCore_FwReport_Unknown {
+            get {
+                return ResourceManager.GetString("SuiteCore_FwReport_Unknown", resourceCulture);
+            }
+        }
+        
         public static string SuiteCore_FwReport_Address {
             get {
                 return ResourceManager.GetString("SuiteCore_FwReport_Address", resourceCulture);

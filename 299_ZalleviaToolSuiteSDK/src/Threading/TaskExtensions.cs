@@ -261,7 +261,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <param name="timeoutSeconds"></param>
         /// <param name="token"></param>
         /// <returns></returns>
-        public static async Task<T> ApplyTimeout<T>(this Task<T> task, double timeoutSeconds, CancellationToken token)
+        public static async Task<T> ApplyTimeout<T>(this Task<T> task, double timeoutSeconds, CancellationToken token = default)
         {
             // The first await only enforces the deadline; the task is awaited again to get its
             // result or rethrow its own exception.
@@ -276,7 +276,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <param name="timeoutSeconds"></param>
         /// <param name="token"></param>
         /// <returns></returns>
-        public static Task ApplyTimeout(this Task task, double timeoutSeconds, CancellationToken token)
+        public static Task ApplyTimeout(this Task task, double timeoutSeconds, CancellationToken token = default)
         {
             return ApplyTimeout(task, TimeSpan.FromSeconds(timeoutSeconds), token);
         }

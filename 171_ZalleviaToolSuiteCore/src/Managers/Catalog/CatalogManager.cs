@@ -27,6 +27,7 @@ using Zallevia.ToolSuite.SDK.Threading;
 using log4net;
 
 using Newtonsoft.Json;
+using CatalogPath = Zallevia.ToolSuite.Core.Data.CatalogPath;
 
 using DeviceIdentification = Zallevia.ComponentData.Contract.Device.DeviceIdentification;
 

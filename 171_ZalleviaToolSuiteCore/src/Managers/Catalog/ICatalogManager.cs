@@ -5,6 +5,7 @@ using Zallevia.ComponentData.Contract;
 using Zallevia.ComponentData.Contract.Device;
 using Zallevia.ToolManagement;
 using Zallevia.ToolSuite.Core.Data;
+using CatalogPath = Zallevia.ToolSuite.Core.Data.CatalogPath;
 
 namespace Zallevia.ToolSuite.Core.Managers.Catalog
 {

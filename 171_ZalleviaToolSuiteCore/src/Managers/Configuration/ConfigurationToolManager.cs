@@ -21,26 +21,26 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration
 
         public IEnumerable<Guid> GetInstalledToolGuids()
         {
-            return _toolManager.DeviceToolTokens.Select(dtt => dtt.PluginMetadata.ToolGuid);
+            return _toolManager.DeviceToolTokens.Select(dtt => dtt.Manifest.ToolGuid);
         }
 
         public Version GetToolVersion(Guid toolGuid)
         {
             // Single throws if the tool is missing or listed twice, and the Version constructor
             // throws on a malformed version string.
-            return new Version(_toolManager.DeviceToolTokens.Where(dtt => dtt.PluginMetadata.ToolGuid == toolGuid).Single().Version);
+            return new Version(_toolManager.DeviceToolTokens.Where(dtt => dtt.Manifest.ToolGuid == toolGuid).Single().Version);
         }
 
 		public string GetToolName(Guid toolGuid)
 		{
-			return _toolManager.DeviceToolTokens.Where(dtt => dtt.PluginMetadata.ToolGuid == toolGuid).Single().Id;
+			return _toolManager.DeviceToolTokens.Where(dtt => dtt.Manifest.ToolGuid == toolGuid).Single().Id;
 		}
 
 		public string GetToolConfiguration(Guid toolGuid)
 		{
 			// SingleOrDefault yields null for an unknown tool but still throws if the guid appears
 			// in more than one token.
-			var dictMetadata = _toolManager.DeviceToolTokens.Where(dtt => dtt.PluginMetadata.ToolGuid == toolGuid).SingleOrDefault()?.PluginMetadata?.Metadata;
+			var dictMetadata = _toolManager.DeviceToolTokens.Where(dtt => dtt.Manifest.ToolGuid == toolGuid).SingleOrDefault()?.Manifest?.Metadata;
 			if (dictMetadata != null && dictMetadata.ContainsKey("DefaultConfiguration"))
 			{
 				return dictMetadata["DefaultConfiguration"];
