@@ -20,6 +20,10 @@ namespace Zallevia.ToolSuite.Core.Workflows
         LicenseItems License { get; }
         IDevice Device { get; }
         string Name { get; }
+        RscLicenseStatus.StateEnum State { get; }
+        bool IsActivating { get; set; }
+        bool IsEnabled { get; set; }
+        bool? ActivationResult { get; set; }
         void UpdateStatus(LicenseItems license, string ticketId = null, int? licenseId = null);
     }
 }
