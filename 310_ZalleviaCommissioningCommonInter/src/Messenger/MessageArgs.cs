@@ -23,6 +23,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
         Data = Default,
         Tracing = Default,
         Off = Silent,
+        None = Silent,
         Disabled = Silent
     }
 

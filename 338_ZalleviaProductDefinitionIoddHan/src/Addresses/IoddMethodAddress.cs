@@ -9,7 +9,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Addresses
     [Serializable]
     public class IoddMethodAddress : BaseAddress, IMethodAddress
     {
-        public IoddMethodAddress(ushort index, byte? subIndex)
+        public IoddMethodAddress(ushort index, byte? subIndex = null)
         {
             Index = index;
             SubIndex = subIndex;

@@ -9,7 +9,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Addresses
     [Serializable]
     public class IoddParameterAddress : BaseAddress, IParameterAddress
     {
-        public IoddParameterAddress(ushort index, byte? subIndex)
+        public IoddParameterAddress(ushort index, byte? subIndex = null)
         {
             Index = index;
             SubIndex = subIndex;
