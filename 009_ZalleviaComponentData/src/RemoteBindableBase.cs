@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -31,6 +32,23 @@ namespace Zallevia.ComponentData
             }
 
             storage = value;
+            RaisePropertyChanged(propertyName);
+            return true;
+        }
+
+        /// <summary>
+        /// Stores the value, then runs onChanged and raises the change, unless the value equals the stored one (the form
+        /// the IO-Link repository nodes call).
+        /// </summary>
+        protected bool SetProperty<T>(ref T storage, T value, Action onChanged, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(storage, value))
+            {
+                return false;
+            }
+
+            storage = value;
+            onChanged?.Invoke();
             RaisePropertyChanged(propertyName);
             return true;
         }

@@ -4,7 +4,7 @@ using Zallevia.ToolSuite.SDK.Threading;
 
 namespace Zallevia.FunctionTool.IOLinkServices;
 
-public interface IIOLinkDeviceRepository : IDeviceRepository3
+public interface IIOLinkDeviceRepository : IDeviceRepository3, System.IDisposable
 {
     bool Dirty { get; set; }
     Task<int> SaveAsync();

@@ -25,5 +25,8 @@ public enum ConnectorRole
 
 	Out = 9,
 
-	MasterSlave = 10
+	MasterSlave = 10,
+
+	// The IO-Link services' generic IO-Link device connector (IOLinkConnectorHelper)
+	GenericConnector = 11
 }

@@ -31,6 +31,9 @@ namespace Zallevia.ComponentData.Contract
         public string IconMarkup { get; set; }
 
         public EngineeringProductData Product { get; set; }
+
+        // The catalog item this component is the main engineering component of (set by the IO-Link repository's install).
+        public CatalogItemData2 MainRuntimeComponent { get; set; }
         public List<ConnectorData> Connectors { get; set; }
         public List<ConnectionData> Connections { get; set; }
     }

@@ -7,6 +7,11 @@ namespace Zallevia.CoDeSys.Contract
     {
         Undefined = 0,
 
+        // States the IO-Link services' CODESYS connection waits through (CODESYS starting, then loading its projects).
+        Starting = 100,
+
+        LoadingProjects,
+
         Idle,
 
         ComponentManagerInitializing,

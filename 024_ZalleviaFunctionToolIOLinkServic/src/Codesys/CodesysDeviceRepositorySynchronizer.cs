@@ -208,7 +208,7 @@ internal class CodesysDeviceRepositorySynchronizer
 
                         // Parse may throw on a malformed stored identifier, which aborts the whole
                         // run through the general catch.
-                        var lookup = codesys.GetInstance<ICdsDeviceRepository>().GetDeviceDescription(DeviceIdentification.Parse(ddid));
+                        var lookup = codesys.GetInstance<ICdsDeviceRepository>().GetDeviceDescription(Zallevia.CoDeSys.Contract.DeviceIdentification.Parse(ddid));
                         if (lookup is null)
                         {
                             dorefresh = true;

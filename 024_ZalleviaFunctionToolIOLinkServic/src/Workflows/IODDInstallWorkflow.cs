@@ -11,7 +11,6 @@ using Zallevia.FunctionTool.IOLinkServices.Helpers;
 using Zallevia.FunctionTool.IOLinkServices.Properties;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
 using Zallevia.ToolSuite.SDK;
-using Zallevia.ToolSuite.SDK.PlugInServices;
 using Zallevia.ToolSuite.SDK.Workflows;
 using Zallevia.ComponentData.Contract.Device;
 using System.Text.RegularExpressions;

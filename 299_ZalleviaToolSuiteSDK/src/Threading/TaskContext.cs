@@ -47,7 +47,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// Creates an awaiter that yields either to the captured context or to the thread pool.
         /// </summary>
         /// <returns><see cref="TaskYieldAwaiter" /> object.</returns>
-        public static TaskYieldAwaiter Yield(bool captureContext)
+        public static TaskYieldAwaiter Yield(bool captureContext = false)
         {
             // The flag picks between two shared awaiters, so no object is allocated for each call.
             return captureContext ? TaskYieldAwaiter.CaptureContextYield : TaskYieldAwaiter.ThreadPoolYield;
