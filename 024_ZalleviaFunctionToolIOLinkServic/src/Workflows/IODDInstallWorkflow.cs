@@ -163,10 +163,10 @@ namespace Zallevia.FunctionTool.IOLinkServices.Workflows
             }
 
             InstalledDevice = loadWf.LoadedDevice;
-            // The path has the form Id\Version\FileName, with characters that are invalid in file
+            // The path has the form Id/Version/FileName ('/' so that the folder is found on every platform), with characters that are invalid in file
             // names replaced by "_" in the version, e.g. version "1.0/2" becomes "1.0_2".
             InstalledDevice.Path =
-                $"{InstalledDevice.DeviceIdentification.Id}\\{GetValidFileName(InstalledDevice.DeviceIdentification.Version, "_")}\\{_ioddFile.Name}";
+                $"{InstalledDevice.DeviceIdentification.Id}/{GetValidFileName(InstalledDevice.DeviceIdentification.Version, "_")}/{_ioddFile.Name}";
             InstalledDevice.CatalogItems = CreateCatalogItems(ioDevice, InstalledDevice);
 
             #region Add Files for copying
