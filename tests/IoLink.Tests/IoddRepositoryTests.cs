@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -6,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
-using Zallevia.CoDeSys.Contract;
 using DeviceIdentification = Zallevia.ComponentData.Contract.Device.DeviceIdentification;
 using Zallevia.Common.Contract.IO;
 using Zallevia.ComponentData.Contract;
@@ -14,9 +14,10 @@ using Zallevia.ComponentData.Contract.Device;
 using Zallevia.FunctionTool.IOLinkServices;
 using Zallevia.FunctionTool.IOLinkServices.IO;
 using Zallevia.FunctionTool.IOLinkServices.Manifest;
-using Zallevia.Notifications.Contract;
-using Zallevia.SuiteUI.Contract.Dialog;
-using Zallevia.SuiteUI.Contract.Navigation;
+using Zallevia.Plugin.Hosting.Portable;
+using Zallevia.Tool.Contract;
+using Zallevia.ToolManagement;
+using IsolationType = Zallevia.ToolManagement.IsolationType;
 
 namespace IoLink.Tests
 {
@@ -181,9 +182,9 @@ namespace IoLink.Tests
   <Stamp crc=""1337""><Checker name=""test"" version=""1"" /></Stamp>
 </IODevice>";
 
-        // What the suite hands the function tool: the folder each repository lives in (a fresh temporary folder, seen
-        // through the tool's own folder wrapper); no CODESYS here.
-        private sealed class Host : IHostServices, IDeviceRepositoryRootService, IDisposable
+        // The suite's repository root service: each repository's folder under a fresh temporary folder, seen through the
+        // tool's own folder wrapper.
+        private sealed class RootService : IDeviceRepositoryRootService, IDisposable
         {
             private readonly string _root = Path.Combine(Path.GetTempPath(), "IoLinkTests-" + Guid.NewGuid().ToString("N"));
 
@@ -191,13 +192,26 @@ namespace IoLink.Tests
                 (IDirectoryInfo)Activator.CreateInstance(typeof(MemoryDirectoryInfo).Assembly.GetType("Zallevia.FunctionTool.IOLinkServices.IO.DirectoryInfoWrapper"),
                     Directory.CreateDirectory(Path.Combine(_root, repositoryName)));
 
-            public void Dispose() => Directory.Delete(_root, true);
-            public IHostDialogService DialogService => null;
-            public IDeviceRepositoryRootService RepoRootService => this;
-            public INotificationService NotificationService => null;
-            public INavigationService NavigationService => null;
-            public IIntelligentDeploymentOptionsService IdOptionsService => null;
-            public Task<IGenericCoDeSys> GetGenericCodesysAsync() => Task.FromResult<IGenericCoDeSys>(null);
+            // the host disposes its services when destroyed, the test again at its end
+            public void Dispose()
+            {
+                if (Directory.Exists(_root))
+                {
+                    Directory.Delete(_root, true);
+                }
+            }
+        }
+
+        // The tool as the suite starts it: the suite's host with its services, then initialise and start.
+        private static async Task<(IOLinkServicesTool Tool, Host Host, IOLinkDeviceRepository Repository)> StartToolAsync(RootService rootService)
+        {
+            var host = new Host(new ToolServiceLocator(new ToolManager()));
+            host.RegisterHostService(rootService);
+            var tool = new IOLinkServicesTool();
+            await tool.InitializeAsync(host);
+            await tool.StartAsync();
+            var service = await tool.GetServiceAsync<IDeviceRepositoryService>();
+            return (tool, host, (IOLinkDeviceRepository)service.GetRepository("IO-Link"));
         }
 
         private static IFileInfo WriteFile(string name, byte[] content)
@@ -228,10 +242,9 @@ namespace IoLink.Tests
         [Fact]
         public async Task InstallsAnIoddFileIntoTheRepositoryTreeAndFolder()
         {
-            using (var host = new Host())
-            using (var service = new DeviceRepositoryService(host))
+            using (var rootService = new RootService())
             {
-                var repository = (IOLinkDeviceRepository)service.GetRepository("IO-Link");
+                var (tool, host, repository) = await StartToolAsync(rootService);
                 await repository.InstallDeviceFromFileAsync(WriteFile("Test-PressureSwitch-20240301-IODD1.1.xml", Encoding.UTF8.GetBytes(PressureSwitchIodd)), CancellationToken.None, null);
 
                 var id = new DeviceIdentification("IOLinkDevice", "04D2_00001267", "V1.2");
@@ -243,19 +256,23 @@ namespace IoLink.Tests
                 Assert.Equal("Pressure switch", repository.GetNode(id).Name.Text.DefaultValue);
                 Assert.True(repository.Dirty);
 
-                await service.SaveChangesAsync();
+                // stopping the tool saves the repository; a new start finds the device again
+                await tool.StopAsync();
                 Assert.False(repository.Dirty);
-                Assert.NotNull(repository.RootDirectory.GetFile("repository.json"));
+                tool.Dispose();
+                var (again, _, reloaded) = await StartToolAsync(rootService);
+                Assert.True(reloaded.GetDeviceDescription(id).IsLocal);
+                again.Dispose();
+                host.DestroyHost();
             }
         }
 
         [Fact]
         public async Task InstallsTheIoddsOfAZipAndRefusesAnInstalledOneAgain()
         {
-            using (var host = new Host())
-            using (var service = new DeviceRepositoryService(host))
+            using (var rootService = new RootService())
             {
-                var repository = (IOLinkDeviceRepository)service.GetRepository("IO-Link");
+                var (tool, host, repository) = await StartToolAsync(rootService);
                 var zip = WriteFile("iodds.zip", Zip("Test-PressureSwitch-IODD1.1.xml", PressureSwitchIodd));
                 await repository.InstallDeviceFromFileAsync(zip, CancellationToken.None, null);
                 var id = new DeviceIdentification("IOLinkDevice", "04D2_00001267", "V1.2");
@@ -266,16 +283,30 @@ namespace IoLink.Tests
                 await repository.InstallDeviceFromFileAsync(zip, CancellationToken.None, null);
                 Assert.Same(installed, repository.GetDeviceDescription(id));
                 Assert.Single(repository.GetCatalogItems(true), c => c.DeviceIdentification.Id.EndsWith("PS-10"));
+                tool.Dispose();
+                host.DestroyHost();
             }
         }
 
         [Fact]
-        public void ManifestRegistersTheFunctionToolWithItsBusinessLogic()
+        public async Task TheToolManagementFindsTheFunctionToolByItsManifestAndStartsItThroughThePluginProcess()
         {
-            var manifest = new IOLinkFunctionToolManifest();
-            Assert.Equal("IO-Link", manifest.Id);
-            Assert.Equal("Zallevia.FunctionTool.IOLinkServices.dll", manifest.BusinessLogicAssemblyPath);
-            Assert.Equal(new Guid("{C996F910-6F64-464E-914E-3ACCEABEBAF9}"), manifest.ToolGuid);
+            var errors = new List<Exception>();
+            using (var manager = new ToolManager())
+            {
+                manager.Initialize(null, null, null, ex => { errors.Add(ex); return true; });
+
+                Assert.Empty(errors);
+                var manifest = new IOLinkFunctionToolManifest();
+                var token = manager.FunctionToolTokens.Single(t => t.Manifest.ToolGuid == manifest.ToolGuid);
+                Assert.Equal("IO-Link", token.Manifest.Id);
+                Assert.Equal("Zallevia.FunctionTool.IOLinkServices.dll", manifest.BusinessLogicAssemblyPath);
+
+                // the plug-in process connects back and is told to load the tool; under Mono its loader stops there
+                // (no WPF dispatcher, no add-in pipeline) and the failure comes back over the link
+                var error = await Assert.ThrowsAsync<PluginActivationException>(() => manager.CreateToolAsync(manifest.ToolGuid, IsolationType.ProcessAny));
+                Assert.Contains("PluginLoader.LoadPlugin", error.InnerException.StackTrace);
+            }
         }
     }
 }
