@@ -10,6 +10,12 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestHandler
     /// </summary>
     public class ResponseObject
     {
+        // The plain HTTP codes the handlers answer with (as "(int)ResponseObject.HttpStatusCode.Ok").
+        public enum HttpStatusCode
+        {
+            Ok = 200
+        }
+
         /// <summary>
         /// Separator between the fixed message and any caller detail. For example, "Parameters are
         /// incorrect" plus "id" gives "Parameters are incorrect: id".

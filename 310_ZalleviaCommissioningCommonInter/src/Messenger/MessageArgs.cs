@@ -24,6 +24,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
         Tracing = Default,
         Off = Silent,
         None = Silent,
+        ErrorsOnly = Error,
         Disabled = Silent
     }
 

@@ -37,7 +37,7 @@ namespace Zallevia.Commissioning.DataModel.Parameters
         /// <param name="description">Description of this parameter</param>
         /// <param name="physicalQuantityDefinition">Physical quantity definition, used for Unit-Values</param>
         /// <param name="selectedPhysicalUnitDefinition">Preferred unit to use, set to PhysicalUnitDefinitions.emptyStandardInstance for non-Unit-Values or the likes</param>
-        public BasicParameterValue(IEnumerable legalPossibilities, IDataTypeDefinition dataTypeDefinition, TType value, TType @default, string name, string description, IPhysicalQuantityDefinition physicalQuantityDefinition, IPhysicalUnitDefinition extremaPhysicalUnitDefinition, IPhysicalUnitDefinition selectedPhysicalUnitDefinition, string addressString, bool isUserWritable = true)
+        public BasicParameterValue(IEnumerable legalPossibilities, IDataTypeDefinition dataTypeDefinition, TType value, TType @default, string name, string description, IPhysicalQuantityDefinition physicalQuantityDefinition = null, IPhysicalUnitDefinition extremaPhysicalUnitDefinition = null, IPhysicalUnitDefinition selectedPhysicalUnitDefinition = null, string addressString = null, bool isUserWritable = true)
             : base(null)
         {
             _legalPossibilities = legalPossibilities;

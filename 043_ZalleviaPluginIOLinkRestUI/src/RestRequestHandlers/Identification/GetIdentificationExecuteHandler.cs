@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
-using Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterContainer;
 using Zallevia.Commissioning.DataModel.Iodd;
 using Zallevia.Plugin.IOLink.RestUI.RestHandler;
 using Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.Helpers;

@@ -7,7 +7,6 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.Methods
     using Zallevia.Commissioning.DataModel;
     using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
     using Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValueBase;
-    using Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValues;
     using Zallevia.Commissioning.DataModel.Iodd;
     using Zallevia.Commissioning.DataModel.Parameters;
     using Zallevia.Plugin.IOLink.Interfaces.Messenger;
