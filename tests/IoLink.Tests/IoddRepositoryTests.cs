@@ -25,7 +25,7 @@ namespace IoLink.Tests
     {
         // A pressure switch (vendor 1234, device 4711) in two variants; crc 1337 is the checksum the IODD loader accepts
         // for hand-written files.
-        private const string PressureSwitchIodd = @"<?xml version=""1.0"" encoding=""utf-8""?>
+        internal const string PressureSwitchIodd = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <IODevice xmlns=""http://www.io-link.com/IODD/2010/10"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xsi:schemaLocation=""http://www.io-link.com/IODD/2010/10 IODD1.1.xsd"">
   <DocumentInfo version=""V1.2"" releaseDate=""2024-03-01"" copyright=""test"" />
   <ProfileBody>
