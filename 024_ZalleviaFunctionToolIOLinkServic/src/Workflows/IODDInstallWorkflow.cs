@@ -11,7 +11,6 @@ using Zallevia.FunctionTool.IOLinkServices.Helpers;
 using Zallevia.FunctionTool.IOLinkServices.Properties;
 using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
 using Zallevia.ToolSuite.SDK;
-using Zallevia.ToolSuite.SDK.PlugInServices;
 using Zallevia.ToolSuite.SDK.Workflows;
 using Zallevia.ComponentData.Contract.Device;
 using System.Text.RegularExpressions;
@@ -164,10 +163,10 @@ namespace Zallevia.FunctionTool.IOLinkServices.Workflows
             }
 
             InstalledDevice = loadWf.LoadedDevice;
-            // The path has the form Id\Version\FileName, with characters that are invalid in file
+            // The path has the form Id/Version/FileName ('/' so that the folder is found on every platform), with characters that are invalid in file
             // names replaced by "_" in the version, e.g. version "1.0/2" becomes "1.0_2".
             InstalledDevice.Path =
-                $"{InstalledDevice.DeviceIdentification.Id}\\{GetValidFileName(InstalledDevice.DeviceIdentification.Version, "_")}\\{_ioddFile.Name}";
+                $"{InstalledDevice.DeviceIdentification.Id}/{GetValidFileName(InstalledDevice.DeviceIdentification.Version, "_")}/{_ioddFile.Name}";
             InstalledDevice.CatalogItems = CreateCatalogItems(ioDevice, InstalledDevice);
 
             #region Add Files for copying
