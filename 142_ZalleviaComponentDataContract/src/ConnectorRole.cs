@@ -49,4 +49,6 @@ public enum ConnectorRole
 	SlaveMutliDrop = 30,
 	SlaveRtUDP = 31,
 	SlaveSimple = 32,
+	// The IO-Link services' generic IO-Link device connector (IOLinkConnectorHelper)
+	GenericConnector = 33,
 }

@@ -23,6 +23,8 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
         Data = Default,
         Tracing = Default,
         Off = Silent,
+        None = Silent,
+        ErrorsOnly = Error,
         Disabled = Silent
     }
 
