@@ -8,7 +8,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
     public enum ControllerOperationMode : int
     {
         SinusoidalModulation,
-        Normal
+        Normal,
+        // the EMCA's name: positioning from the record list uses the voltage as Normal does
+        PositioningList = Normal
     }
 
     /// <summary>

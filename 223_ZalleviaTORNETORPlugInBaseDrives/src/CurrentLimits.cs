@@ -20,6 +20,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
         /// <param name="gearCorrection">if set to <c>true</c> [gear correction].</param>
         /// <param name="maximumCurrent">The maximum current.</param>
         /// <returns></returns>
+        /// <summary>
+        /// As GetMaximumCurrent above, in the form the EMCA calls it with the axis setup, the gear and the mounting kit
+        /// (they don't enter the current limit: the axis, the ratio and the stroke do).
+        /// </summary>
+        public static double GetMaximumCurrent(Motor motor, Axis axis, double gearRatio, double maxAcceleration,
+            double minCurrent, bool gearCorrection, double maximumCurrent, double siWorkingStroke,
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup axisSetup, Gear gear, MountingKit mountingKit)
+        {
+            return GetMaximumCurrent(motor, axis, gearRatio, maxAcceleration, minCurrent, gearCorrection, maximumCurrent, siWorkingStroke);
+        }
+
         public static double GetMaximumCurrent(Motor motor, Axis axis, double gearRatio, double maxAcceleration,
             double minCurrent, bool gearCorrection, double maximumCurrent, double siWorkingStroke)
         {

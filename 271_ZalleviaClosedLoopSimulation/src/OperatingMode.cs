@@ -11,6 +11,8 @@ namespace Zallevia.ClosedLoopSimulation
         Idealized,
         TorqueModeWithCurrentRipple,
         // the rotating open shaft the CMMO-ST's defaults simulate with
-        Rotatory
+        Rotatory,
+        // the EMCA's defaults simulate the open shaft started at once
+        ImmediateStart
     }
 }

@@ -41,6 +41,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             get { return (CmmoBaseDataManager)_plugin.DataManager; }
         }
 
+        protected PlugInBase.Drives.DatabaseAccess.Domain.RepositoryFactory RepositoryFactory
+        {
+            get { return DataManager.RepositoryFactory; }
+        }
+
         /// <summary>
         /// Each command name is registered as a trigger under its own name. A command that sends
         /// one of these strings runs the matching reset method. Renaming a string here breaks every

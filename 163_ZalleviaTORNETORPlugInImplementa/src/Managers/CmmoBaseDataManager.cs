@@ -55,6 +55,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         }
         public PlugInBase.Drives.DatabaseAccess.Domain.RepositoryFactory RepositoryFactory { get; private set; }
         public CmmoBaseErrorGroupMapping ErrorGroupMapping { get; }
+
+        /// <summary>The converter of the project's system of measurements (its factors to and from SI).</summary>
+        public Util.SystemOfMeasurements.SystemOfUnitsConverter SystemOfUnitsConverter
+        {
+            get { return new Util.SystemOfMeasurements.SystemOfUnitsConverter(Params.CmmoBase.Plugin.SystemOfMeasurements.Index); }
+        }
         public PlugInBase.Drives.DatabaseAccess.Domain.Controller Controller
         {
             // Loaded once, on first access, from the controller type ID. Later changes to that ID

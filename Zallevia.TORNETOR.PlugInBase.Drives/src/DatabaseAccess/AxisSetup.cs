@@ -11,6 +11,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data
         // the names the device plug-ins and the project generator give them: the axis alone, or driven through a connecting shaft
         NormalSetup = Load,
         DefaultSetup = Load,
+        // the EMCA's name of the axis alone when its current limit is taken
+        Performance = Load,
         ConnectingShaft
     }
 }
