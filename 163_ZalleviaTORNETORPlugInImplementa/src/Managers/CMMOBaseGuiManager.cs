@@ -364,6 +364,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             _menuCommandFirmwareUpdate = AddOnlineMenuCommand(Translations.MenuCommandFirmwareDownload.ID, "FirmwareUpdate");
         }
 
+        /// <summary>
+        /// Adds the developer submenu to the online menu and returns it for the plug-in's developer commands; where the
+        /// plug-in inserts no developer commands they go to the online menu itself (null).
+        /// </summary>
+        protected PlugInMenuCommand AddDeveloperMenuCommands()
+        {
+            return InsertDeveloperMenuCommands ? AddOnlineMenuCommand("MenuCommand.Developer", string.Empty) : null;
+        }
+
         protected void SetupOnlineSubmenuCommands()
         {
             PlugInMenuCommand onlineMenuCommand = AddOnlineMenuCommand(Translations.MenuCommandOnline.ID, "");

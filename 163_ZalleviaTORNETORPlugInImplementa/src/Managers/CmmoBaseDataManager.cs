@@ -213,6 +213,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         protected override void AfterOpen()
         {
             base.AfterOpen();
+            FhppObjectList = LoadFhppObjectList() as PlugInBase.Drives.FHPPPlusEditor.Classes.FHPPObjectList;
             // Triggers are enabled before any parameter is changed below, so that the defaults
             // manager reacts to those changes.
             Plugin.DefaultsManager.EnableTriggers();

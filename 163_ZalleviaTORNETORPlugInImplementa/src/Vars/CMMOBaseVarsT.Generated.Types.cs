@@ -568,6 +568,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             SI = 3,
             Imperial = 4,
             Metrical = Metric,
+            // the EMCA's name
+            US = Imperial,
         }
 
         public enum RotativeMeasurementsEnum
@@ -578,6 +580,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Angular = 4,
             AngularInSeconds = 5,
             Direction_Revolutions_Gear = 6,
+            // the EMCA's names: degrees in SI units, revolutions in US units
+            SI = Degree,
+            US = Revolutions,
         }
 
         public enum NetworkIpModeEnum
@@ -2485,6 +2490,102 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             }
         }
 
+        /// <summary>Where the closed loop settings came from (the EMCA reads and sets it as its enum).</summary>
+        public class ClosedLoopSettingsConditionT : IntVar
+        {
+            public ClosedLoopSettingsConditionT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public ClosedLoopSettingsConditionT(ClosedLoopSettingsConditionT source)
+                : base(source)
+            {
+            }
+
+            protected ClosedLoopSettingsConditionT(ClosedLoopSettingsConditionT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new ClosedLoopSettingsConditionEnum Value
+            {
+                get { return (ClosedLoopSettingsConditionEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        /// <summary>How the closed loop settings are edited (the EMCA reads and sets it as its enum).</summary>
+        public class ClosedLoopEditModeT : IntVar
+        {
+            public ClosedLoopEditModeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public ClosedLoopEditModeT(ClosedLoopEditModeT source)
+                : base(source)
+            {
+            }
+
+            protected ClosedLoopEditModeT(ClosedLoopEditModeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new ClosedLoopEditModeEnum Value
+            {
+                get { return (ClosedLoopEditModeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        /// <summary>The EtherNet/IP address mode of the controller's fieldbus data (the EMCA reads it as its enum).</summary>
+        public class TypeEthernetIpAddressModeT : IntVar
+        {
+            public TypeEthernetIpAddressModeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeEthernetIpAddressModeT(TypeEthernetIpAddressModeT source)
+                : base(source)
+            {
+            }
+
+            protected TypeEthernetIpAddressModeT(TypeEthernetIpAddressModeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new EthernetIpAddressModeEnum Value
+            {
+                get { return (EthernetIpAddressModeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
         public class TypeEthernetIpPortConfigurationModeT : IntVar
         {
             public TypeEthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
@@ -2501,6 +2602,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
             }
         }
 

@@ -27,10 +27,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             BoolVar ClosedLoopValuesEditable { get; }
             CMMOBaseVarsT.ClosedLoopT.ICurrentControlT CurrentControl { get; }
             CMMOBaseVarsT.ClosedLoopDataModesT DataMode { get; }
-            IntVar EditMode { get; }
+            ClosedLoopEditModeT EditMode { get; }
             StringVar InertiaRatio { get; }
             CMMOBaseVarsT.ClosedLoopT.IPositionControlT PositionControl { get; }
-            IntVar SettingsCondition { get; }
+            ClosedLoopSettingsConditionT SettingsCondition { get; }
             CMMOBaseVarsT.ClosedLoopT.ITorqueFeedForewardT TorqueFeedForeward { get; }
             CMMOBaseVarsT.ClosedLoopT.IVelocityControlT VelocityControl { get; }
             ClosedLoopT GetVar();
@@ -91,6 +91,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
         public interface IFHPPPlusMessagePrintItemT
         {
+            IntVar Address { get; }
+            StringVar ObjectID { get; }
+            StringVar DataType { get; }
+            StringVar AccessType { get; }
+            StringVar Name { get; }
             FHPPPlusMessagePrintItemT GetVar();
         }
 
@@ -4611,7 +4616,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         public interface IEthernetIpT
                         {
-                            IntVar AddressMode { get; }
+                            TypeEthernetIpAddressModeT AddressMode { get; }
                             LongVar DefaultGateway { get; }
                             LongVar IpAddress { get; }
                             CMMOBaseVarsT.TypeEthernetIpPortConfigurationModeT Port1ConfigMode { get; }
@@ -4859,7 +4864,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         public partial class EthernetIpT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.FieldbusT.IEthernetIpT
                         {
-                            private IntVar addressMode;
+                            private TypeEthernetIpAddressModeT addressMode;
                             private LongVar defaultGateway;
                             private LongVar ipAddress;
                             private TypeEthernetIpPortConfigurationModeT port1ConfigMode;
@@ -4874,7 +4879,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(addressMode = new IntVar("AddressMode"));
+                                Add(addressMode = new TypeEthernetIpAddressModeT("AddressMode", varFactory));
                                 addressMode.DefaultSaveData = true;
                                 Add(defaultGateway = new LongVar("DefaultGateway"));
                                 defaultGateway.DefaultSaveData = true;
@@ -4905,7 +4910,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                             private void SetFields()
                             {
-                                addressMode = (IntVar)Members["AddressMode"];
+                                addressMode = (TypeEthernetIpAddressModeT)Members["AddressMode"];
                                 defaultGateway = (LongVar)Members["DefaultGateway"];
                                 ipAddress = (LongVar)Members["IpAddress"];
                                 port1ConfigMode = (TypeEthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
@@ -4917,7 +4922,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 subnetMask = (LongVar)Members["SubnetMask"];
                             }
 
-                            IntVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.FieldbusT.IEthernetIpT.AddressMode
+                            TypeEthernetIpAddressModeT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.FieldbusT.IEthernetIpT.AddressMode
                             {
                                 get { return addressMode; }
                             }
@@ -19728,10 +19733,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             private BoolVar closedLoopValuesEditable;
             private CurrentControlT currentControl;
             private ClosedLoopDataModesT dataMode;
-            private IntVar editMode;
+            private ClosedLoopEditModeT editMode;
             private StringVar inertiaRatio;
             private PositionControlT positionControl;
-            private IntVar settingsCondition;
+            private ClosedLoopSettingsConditionT settingsCondition;
             private TorqueFeedForewardT torqueFeedForeward;
             private VelocityControlT velocityControl;
 
@@ -19743,12 +19748,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 closedLoopValuesEditable.DefaultSaveData = true;
                 Add(currentControl = new CurrentControlT("CurrentControl", varFactory));
                 Add(dataMode = new ClosedLoopDataModesT("DataMode", varFactory));
-                Add(editMode = new IntVar("EditMode"));
+                Add(editMode = new ClosedLoopEditModeT("EditMode", varFactory));
                 editMode.DefaultSaveData = true;
                 Add(inertiaRatio = new StringVar("InertiaRatio"));
                 inertiaRatio.DefaultSaveData = true;
                 Add(positionControl = new PositionControlT("PositionControl", varFactory));
-                Add(settingsCondition = new IntVar("SettingsCondition"));
+                Add(settingsCondition = new ClosedLoopSettingsConditionT("SettingsCondition", varFactory));
                 settingsCondition.DefaultSaveData = true;
                 Add(torqueFeedForeward = new TorqueFeedForewardT("TorqueFeedForeward", varFactory));
                 Add(velocityControl = new VelocityControlT("VelocityControl", varFactory));
@@ -19772,10 +19777,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 closedLoopValuesEditable = (BoolVar)Members["ClosedLoopValuesEditable"];
                 currentControl = (CurrentControlT)Members["CurrentControl"];
                 dataMode = (ClosedLoopDataModesT)Members["DataMode"];
-                editMode = (IntVar)Members["EditMode"];
+                editMode = (ClosedLoopEditModeT)Members["EditMode"];
                 inertiaRatio = (StringVar)Members["InertiaRatio"];
                 positionControl = (PositionControlT)Members["PositionControl"];
-                settingsCondition = (IntVar)Members["SettingsCondition"];
+                settingsCondition = (ClosedLoopSettingsConditionT)Members["SettingsCondition"];
                 torqueFeedForeward = (TorqueFeedForewardT)Members["TorqueFeedForeward"];
                 velocityControl = (VelocityControlT)Members["VelocityControl"];
             }
@@ -19795,7 +19800,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 get { return dataMode; }
             }
 
-            IntVar CMMOBaseVarsT.IClosedLoopT.EditMode
+            ClosedLoopEditModeT CMMOBaseVarsT.IClosedLoopT.EditMode
             {
                 get { return editMode; }
             }
@@ -19810,7 +19815,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 get { return positionControl; }
             }
 
-            IntVar CMMOBaseVarsT.IClosedLoopT.SettingsCondition
+            ClosedLoopSettingsConditionT CMMOBaseVarsT.IClosedLoopT.SettingsCondition
             {
                 get { return settingsCondition; }
             }
@@ -21203,11 +21208,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
         public partial class FHPPPlusMessagePrintItemT : GenBaseComplexVar, CMMOBaseVarsT.IFHPPPlusMessagePrintItemT
         {
+            private IntVar address;
+            private StringVar objectID;
+            private StringVar dataType;
+            private StringVar accessType;
+            private StringVar name;
 
             public FHPPPlusMessagePrintItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                Add(address = new IntVar("Address"));
+                Add(objectID = new StringVar("ObjectID"));
+                Add(dataType = new StringVar("DataType"));
+                Add(accessType = new StringVar("AccessType"));
+                Add(this.name = new StringVar("Name"));
                 Fixed = true;
             }
 
@@ -21225,6 +21240,36 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
             private void SetFields()
             {
+                address = (IntVar)Members["Address"];
+                objectID = (StringVar)Members["ObjectID"];
+                dataType = (StringVar)Members["DataType"];
+                accessType = (StringVar)Members["AccessType"];
+                name = (StringVar)Members["Name"];
+            }
+
+            IntVar CMMOBaseVarsT.IFHPPPlusMessagePrintItemT.Address
+            {
+                get { return address; }
+            }
+
+            StringVar CMMOBaseVarsT.IFHPPPlusMessagePrintItemT.ObjectID
+            {
+                get { return objectID; }
+            }
+
+            StringVar CMMOBaseVarsT.IFHPPPlusMessagePrintItemT.DataType
+            {
+                get { return dataType; }
+            }
+
+            StringVar CMMOBaseVarsT.IFHPPPlusMessagePrintItemT.AccessType
+            {
+                get { return accessType; }
+            }
+
+            StringVar CMMOBaseVarsT.IFHPPPlusMessagePrintItemT.Name
+            {
+                get { return name; }
             }
 
             FHPPPlusMessagePrintItemT CMMOBaseVarsT.IFHPPPlusMessagePrintItemT.GetVar()

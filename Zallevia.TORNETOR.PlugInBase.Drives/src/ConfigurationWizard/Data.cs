@@ -27,7 +27,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
             Imperial,
             // the CMMS-ST's names
             Millimetre = SI,
-            Inch = Imperial
+            Inch = Imperial,
+            // the EMCA's name
+            US = Imperial
         }
 
         public enum RotativeMeasurementSystems
@@ -36,7 +38,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
             AngularInSeconds,
             // the CMMS-ST's names
             Degree = Angular,
-            Revolution = AngularInSeconds
+            Revolution = AngularInSeconds,
+            // the EMCA's names (as its system of measurements: degrees in SI, revolutions in US units)
+            SI = Degree,
+            US = Revolution
         }
 
         /// <summary>How the axis moves its load: along a line or around an axis.</summary>

@@ -46,6 +46,30 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Classes
 
         public Configuration NewConfiguration { get; private set; }
     }
+
+    /// <summary>What the wizard shows beside its steps.</summary>
+    public class WizardOptions
+    {
+        /// <summary>The parts of a configuration loaded into the wizard before it starts (the EMCA loads them from a file).</summary>
+        public enum PreloadedValue
+        {
+            Controller,
+            Motor,
+            MotorGearRatio,
+            Axis
+        }
+
+        private readonly System.Collections.Generic.List<PreloadedValue> preloadedValues = new System.Collections.Generic.List<PreloadedValue>();
+
+        /// <summary>Whether the wizard warns that the closed loop of a user-defined axis is not simulated.</summary>
+        public bool ShowClosedLoopWarningForUserDefinedAxes { get; set; }
+
+        /// <summary>The parts the wizard starts with as loaded (cleared when the wizard closes).</summary>
+        public System.Collections.Generic.List<PreloadedValue> PreloadedValues
+        {
+            get { return preloadedValues; }
+        }
+    }
 }
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.UserControls
@@ -256,13 +280,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
 {
-    /// <summary>What the wizard shows beside its steps.</summary>
-    public class WizardOptions
-    {
-        /// <summary>Whether the wizard warns that the closed loop of a user-defined axis is not simulated.</summary>
-        public bool ShowClosedLoopWarningForUserDefinedAxes { get; set; }
-    }
-
     /// <summary>
     /// The configuration of the project (the plug-in's summary panel shows it) and the wizard that changes it. The
     /// page loads the project's configuration into Configuration and takes a changed one on ConfigurationChanged.
@@ -278,7 +295,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
         public ConfigurationPanel()
         {
             Configuration = new Configuration();
-            WizardOptions = new WizardOptions();
+            WizardOptions = new Classes.WizardOptions();
             Controls.Add(changeButton);
             changeButton.Click += (sender, e) => ShowConfigurationWizardDialog();
         }
@@ -315,7 +332,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
         /// <summary>The first step of the wizard.</summary>
         public ConfigurationStep InitialWizardStep { get; set; }
 
-        public WizardOptions WizardOptions { get; private set; }
+        public Classes.WizardOptions WizardOptions { get; private set; }
 
         public Configuration.LinearMeasurementSystems LinearMeasurementSystem { get; set; }
 

@@ -46,6 +46,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         /// <summary>The format the project data is stored in.</summary>
         public SaveFormats SaveFormat { get; set; }
 
+        /// <summary>The device's FHPP objects (null where the device has none), loaded when the project opens.</summary>
+        public FHPPPlusEditor.Classes.FHPPObjectList FhppObjectList { get; protected set; }
+
         /// <summary>The control interface of the device (set by the plug-in from its configuration).</summary>
         public bool IsCan { get; protected set; }
         public bool IsProfibus { get; protected set; }

@@ -193,6 +193,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages
 		}
 
 		/// <summary>
+		/// After a new limit switch position (a device page uploads it): the homing information, which tells the
+		/// homing target and corner, is shown again.
+		/// </summary>
+		protected void UpdateLimitSwitchPosition()
+		{
+			UpdateHomingInformationExcm();
+		}
+
+		/// <summary>After a new limit switch position: the panels follow the device's online state again.</summary>
+		protected void UpdateAxisSwitchPositionControl()
+		{
+			UpdateControlStatus();
+		}
+
+		/// <summary>After a new limit switch position: the homing button and its state are shown again.</summary>
+		protected void UpdateMessage()
+		{
+			UpdateHomingButton();
+		}
+
+		/// <summary>
 		/// Updates the status of the controls depending on the online status of the device.
 		/// </summary>
 		private void UpdateControlStatus()
