@@ -24,7 +24,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca
         /// <summary>
         /// Encoder counts per revolution reported for this family.
         /// </summary>
-        public override uint EncoderResolution
+        public override int EncoderResolution
         {
             get { return 4096; }
         }

@@ -1,5 +1,5 @@
 using System;
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Emca.ExtensionMethods

@@ -1,6 +1,7 @@
 using System;
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
+using MotorType = Zallevia.ClosedLoopSimulation.Contracts.MotorType;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Emca.ExtensionMethods
 {

@@ -1,4 +1,4 @@
-using Zallevia.ClosedLoopSimulation.Interfaces;
+using Zallevia.ClosedLoopSimulation.Contracts;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Emca.ExtensionMethods

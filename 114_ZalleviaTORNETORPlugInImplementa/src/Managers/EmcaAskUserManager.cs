@@ -1,8 +1,5 @@
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.CFL;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.GUI;
-using Zallevia.EditorSDK.Services;
 using System;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;

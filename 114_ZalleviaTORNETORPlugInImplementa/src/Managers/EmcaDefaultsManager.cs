@@ -6,24 +6,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
 
     using System.Diagnostics;
     using Zallevia.ClosedLoopSimulation;
-    using Zallevia.ClosedLoopSimulation.Interfaces;
+    using Zallevia.ClosedLoopSimulation.Contracts;
     using Zallevia.EditorSDK.Unit;
     using Zallevia.EditorSDK.Data;
-    using Zallevia.EditorSDK.MetaData;
-    using Zallevia.TORNETOR.Interfaces.ServicesInterface.GuiManagements;
-    using Zallevia.TORNETOR.Interfaces.ServicesInterface.PlugInManagements;
-    using Zallevia.TORNETOR.PlugInBase.Drives.Interfaces;
-    using Zallevia.TORNETOR.PlugInBase.Drives.Managers;
     using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
-    using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
-    using Zallevia.TORNETOR.PlugInImplementation.Emca.CMMETPVarsT;
+    using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
     using Zallevia.TORNETOR.PlugInImplementation.Emca.ExtensionMethods;
     using System;
-    using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Limits;
     using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data;
     using Zallevia.TORNETOR.PlugInBase.Drives.Defaults;
+    using OperatingMode = Zallevia.ClosedLoopSimulation.OperatingMode;
+    using Zallevia.TORNETOR.PlugInBase.Drives.Limits;
+    using AxisSetup = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup;
 
     #endregion
 

@@ -2,21 +2,12 @@ using System;
 using System.Collections.Generic;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
-using Zallevia.Common.Base;
-using Zallevia.Common.Logger;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK.Data;
-using Zallevia.EditorSDK.Managers.Edt;
 using Zallevia.TORNETOR.Interfaces.PlugInInterface;
-using Zallevia.TORNETOR.Interfaces.PlugInInterface.Types;
 using Zallevia.TORNETOR.PlugInBase;
-using Zallevia.TORNETOR.PlugInBase.Configurations;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInBase.Forms;
-using Zallevia.TORNETOR.PlugInBase.Managers;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
-using Zallevia.TORNETOR.PlugInBase.Style;
-using Zallevia.TORNETOR.PlugInBase.Varnames;
 using System.Diagnostics;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
@@ -34,13 +25,12 @@ using Zallevia.TORNETOR.PlugInImplementation.Emca.Util;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Controller;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.RecordTable;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Settings;
-using Zallevia.TORNETOR.PlugInBase.Varnames.Controller;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages;
 using Zallevia.Scan;
 using Zallevia.Scan.NFSNetscan.Devices;
 using Zallevia.Scan.NFSNetscan;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+using AxisPage = Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Axis.AxisPage;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
 {
@@ -345,7 +335,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
             UpdateTerminalPage();
         }
 
-        private void OpenConfigurationParameterPage(string command, CommandEventArgs e)
+        private void OpenConfigurationParameterPage(string command, Zallevia.EditorSDK.CommandEventArgs e)
         {
             // Jumps to the configuration node. This depends on SetupParameterPages having assigned
             // the field before the command is raised.

@@ -3,7 +3,6 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Project;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.Controls
 {

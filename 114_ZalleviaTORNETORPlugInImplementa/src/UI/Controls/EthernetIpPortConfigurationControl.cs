@@ -1,5 +1,5 @@
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.Common.Parameter;

@@ -1,5 +1,4 @@
 using Zallevia.EditorSDK.Data;
-using Zallevia.TORNETOR.PlugInBase.Drives.Configuration;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages;
 using System;

@@ -427,7 +427,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages
         private void UpdateInertiaRatioVisible()
         {
             IAxisRepository repository = RepositoryFactory.GetAxisRepository();
-            Axis axis = repository.GetAxisById(Params.CmmoBase.Data.Configuration.Axis.TypeID.Value);
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Axis axis = repository.GetAxisById(Params.CmmoBase.Data.Configuration.Axis.TypeID.Value);
 
             roValuePanelInertiaRatio.Visible = axis != null && (!axis.IsUserDefinedAxis || !axis.Linear);
         }

@@ -22,7 +22,6 @@ using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 
-using Zallevia.TORNETOR.Interfaces.Gui;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
 
@@ -79,7 +78,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages
                 SynchronizedVariable devNameSyncVar = new SynchronizedVariable(Params.System.DeviceInstanceName.FullName, string.Empty, devNameSyncAction);
                 List<SynchronisationUnit>   syncUnits   = new List<SynchronisationUnit>
                 {
-                    new SynchronisationUnit(Translations.PluginName.ID, devNameSyncVar)
+                    new SynchronisationUnit(Translations.PluginName.ID, new[] { devNameSyncVar })
                 };
 
                 // This synchronisation unit will be executed when the user enters the page
@@ -443,10 +442,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages
             // Values that are neither SI nor US leave the panel's current linear system unchanged.
             switch (Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.Value)
             {
-                case Params.LinearMeasurementsEnum.SI:
+                case CmmoBase.CMMOBaseVarsT.LinearMeasurementsEnum.SI:
                     this.configurationPanel.LinearMeasurementSystem = Configuration.LinearMeasurementSystems.SI;
                     break;
-                case Params.LinearMeasurementsEnum.US:
+                case CmmoBase.CMMOBaseVarsT.LinearMeasurementsEnum.US:
                     this.configurationPanel.LinearMeasurementSystem = Configuration.LinearMeasurementSystems.US;
                     break;
             }
@@ -461,10 +460,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages
             // unchanged.
             switch (Params.CmmoBase.Plugin.SystemOfMeasurements.Rotative.Value)
             {
-                case Params.RotativeMeasurementsEnum.SI:
+                case CmmoBase.CMMOBaseVarsT.RotativeMeasurementsEnum.SI:
                     this.configurationPanel.RotativeMeasurementSystem = Configuration.RotativeMeasurementSystems.SI;
                     break;
-                case Params.RotativeMeasurementsEnum.US:
+                case CmmoBase.CMMOBaseVarsT.RotativeMeasurementsEnum.US:
                     this.configurationPanel.RotativeMeasurementSystem = Configuration.RotativeMeasurementSystems.US;
                     break;
             }

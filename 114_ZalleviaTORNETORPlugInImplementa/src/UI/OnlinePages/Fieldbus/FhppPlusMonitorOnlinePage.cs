@@ -1,5 +1,4 @@
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInBase.Drives.Configuration;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages;
 using System;
 

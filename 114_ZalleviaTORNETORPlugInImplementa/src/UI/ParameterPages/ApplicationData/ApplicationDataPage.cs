@@ -1,4 +1,5 @@
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
+using EnvironmentPage = Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ApplicationData.EnvironmentPage;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.ApplicationData
 {

@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInBase.Drives.Data;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.Help;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.VarInterfaces;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Filters;
 

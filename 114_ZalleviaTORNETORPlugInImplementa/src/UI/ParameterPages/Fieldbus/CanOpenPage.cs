@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Pages;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Filters;

@@ -39,7 +39,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
       this._groupBoxControllerSettings = new Zallevia.EditorSDK.Forms.GroupBox(this.components);
       this._readOnlyValuePanelProfileController = new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.ReadOnlyValuePanel();
       this._readOnlyValuePanelCycleTimeController = new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.ReadOnlyValuePanel();
-      this.warningResetRequired = new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.MessagePanel();
+      this.warningResetRequired = new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.MessageUserControl();
       this._groupBoxParameter.SuspendLayout();
       this._groupBoxControllerSettings.SuspendLayout();
       this.SuspendLayout();
@@ -135,7 +135,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
       this.warningResetRequired.Margin = new System.Windows.Forms.Padding( 0, 3, 0, 3 );
       this.warningResetRequired.MessageText = "ResetRequiredWarning";
       this.warningResetRequired.MessageTranslationKey = null;
-      this.warningResetRequired.MessageType = Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.MessagePanel.MessageTypes.Warning;
+      this.warningResetRequired.MessageType = Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.MessageUserControl.MessageTypes.Warning;
       this.warningResetRequired.Name = "warningResetRequired";
       this.warningResetRequired.Size = new System.Drawing.Size( 626, 66 );
       this.warningResetRequired.TabIndex = 88;
@@ -167,6 +167,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
     private Zallevia.EditorSDK.Forms.GroupBox _groupBoxControllerSettings;
     private PlugInBase.Drives.UI.UserControls.ReadOnlyValuePanel _readOnlyValuePanelProfileController;
     private PlugInBase.Drives.UI.UserControls.ReadOnlyValuePanel _readOnlyValuePanelCycleTimeController;
-    private PlugInBase.Drives.UI.UserControls.MessagePanel warningResetRequired;
+    private PlugInBase.Drives.UI.UserControls.MessageUserControl warningResetRequired;
   }
 }

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Fieldbus;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;

@@ -220,7 +220,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
         {
             this.groupLine1 = new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.GroupLine();
             this.groupLine2 = new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.GroupLine();
-            this.warningControl = new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.MessagePanel();
+            this.warningControl = new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.MessageUserControl();
             this.ethernetIpPortConfigurationControl2 = new Zallevia.TORNETOR.PlugInImplementation.Emca.UI.Controls.EthernetIpPortConfigurationControl();
             this.ethernetIpPortConfigurationControl1 = new Zallevia.TORNETOR.PlugInImplementation.Emca.UI.Controls.EthernetIpPortConfigurationControl();
             this.SuspendLayout();
@@ -258,7 +258,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
             this.warningControl.Margin = new System.Windows.Forms.Padding(0, 3, 0, 3);
             this.warningControl.MessageText = "ResetRequiredWarning";
             this.warningControl.MessageTranslationKey = null;
-            this.warningControl.MessageType = Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.MessagePanel.MessageTypes.Warning;
+            this.warningControl.MessageType = Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.MessageUserControl.MessageTypes.Warning;
             this.warningControl.Name = "warningControl";
             this.warningControl.Size = new System.Drawing.Size(563, 66);
             this.warningControl.TabIndex = 89;
@@ -314,7 +314,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
         private GroupLine groupLine2;
         private EthernetIpPortConfigurationControl ethernetIpPortConfigurationControl1;
         private EthernetIpPortConfigurationControl ethernetIpPortConfigurationControl2;
-        private MessagePanel warningControl;
+        private MessageUserControl warningControl;
         /// <summary>
         /// Required designer variable.
         /// </summary>

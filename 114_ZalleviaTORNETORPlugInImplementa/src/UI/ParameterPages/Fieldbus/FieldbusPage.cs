@@ -1,13 +1,12 @@
 using System.Windows.Forms;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives;
-using Zallevia.TORNETOR.PlugInBase.Drives.Forms.Pages;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.ParameterPages.Fieldbus;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Fieldbus;
 using UserControl=Zallevia.EditorSDK.Forms.UserControl;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
+using FactorGroupPage = Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.Fieldbus.FactorGroupPage;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
 {

@@ -1,11 +1,8 @@
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
-using Zallevia.TORNETOR.PlugInBase.Drives.Forms.Pages;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.ParameterPages.Fieldbus;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Fieldbus;
 using UserControl=Zallevia.EditorSDK.Forms.UserControl;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus

@@ -1,6 +1,5 @@
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Fieldbus;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
 {

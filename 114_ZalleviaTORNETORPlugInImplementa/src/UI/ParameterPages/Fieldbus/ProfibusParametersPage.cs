@@ -1,9 +1,7 @@
 using Zallevia.Common;
 using Zallevia.EditorSDK.Data;
-using Zallevia.TORNETOR.Base;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInBase.Drives.UI.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using System;
 using System.Collections.Generic;
@@ -48,7 +46,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
         public override bool IsValid()
         {
             // The page is valid exactly when the controller's fieldbus data reports itself valid.
-            return Params.CmmoBase.Data.Controller.Fieldbus.Profibus.GetVar().Valid;
+            return Params.CmmoBase.Data.Controller.Fieldbus.Profibus.Valid;
         }
 
         public override void OnSelection()

@@ -1,6 +1,4 @@
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Axis;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
