@@ -383,6 +383,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             EnsureMainControl();
         }
 
+        private bool followsOnlineState;
+
+        /// <summary>OnStatusOnlineChanged runs whenever Drives.Device.Status.Online changes.</summary>
+        protected override void OpenManager()
+        {
+            base.OpenManager();
+            var vars = ServiceProvider != null ? ServiceProvider.GlobalVariables as IDrivesVarsT : null;
+            if (vars == null || followsOnlineState) return;
+            followsOnlineState = true;
+            vars.Drives.Device.Status.Online.ValueChanged += (sender, e) => OnStatusOnlineChanged();
+        }
+
         protected virtual bool CITerminalVisible { get { return false; } }
         protected virtual bool OfferPasswordDialog { get { return false; } }
         protected virtual bool ShowTornetorInterfaceNextToOnlineOfflineButton { get { return false; } }
@@ -398,7 +410,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return base.Plugin != null && base.Plugin.CommManager != null && base.Plugin.CommManager.Online ? "online" : "offline";
         }
 
-        protected virtual void OnStatusOnlineChanged() { OnStatusOnlineChanged(Plugin.CommManager != null && Plugin.CommManager.Online); }
+        protected virtual void OnStatusOnlineChanged() { OnStatusOnlineChanged(Plugin.CommManager != null && Plugin.CommManager.IsOnline()); }
 
         /// <summary>The command buttons follow the online state: the transfers only online.</summary>
         protected void OnStatusOnlineChanged(bool online)
@@ -417,7 +429,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             SetTextOnlineOfflineButton();
         }
 
-        protected virtual void SetTextOnlineOfflineButton() { SetTextOnlineOfflineButton(Plugin.CommManager != null && Plugin.CommManager.Online); }
+        protected virtual void SetTextOnlineOfflineButton() { SetTextOnlineOfflineButton(Plugin.CommManager != null && Plugin.CommManager.IsOnline()); }
 
         /// <summary>The online button offers the opposite of the state: going offline while online.</summary>
         protected void SetTextOnlineOfflineButton(bool online)
