@@ -34,6 +34,9 @@ namespace TornetorCmxr.Tests
             }
             // the controller's disk as its firmware lays it out: the plug-in's controller image (minimum.img)
             System.IO.Compression.ZipFile.ExtractToDirectory(Path.Combine(Path.GetDirectoryName(typeof(Controller).Assembly.Location), "minimum.img"), ApplicationDisk);
+            // and the folders of its configuration files
+            Directory.CreateDirectory(Path.Combine(ApplicationDisk, "system", "config", "setup"));
+            Directory.CreateDirectory(Path.Combine(ApplicationDisk, "application", "control", "config"));
         }
 
         public string Root { get; private set; }

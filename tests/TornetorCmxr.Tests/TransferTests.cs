@@ -106,5 +106,53 @@ namespace TornetorCmxr.Tests
                 Assert.Equal(before.Length, Directory.GetFiles(controller.ApplicationDisk, "*", SearchOption.AllDirectories).Length);
             }
         }
+
+        /// <summary>Gives the names that are not valid ones (the default names are translation texts the checkout lacks) names of the user's.</summary>
+        private static void NameTheUnnamed(Zallevia.EditorSDK.Data.Variable variable, ref int count)
+        {
+            var complex = variable as Zallevia.EditorSDK.Data.ComplexVar;
+            if (complex != null)
+            {
+                foreach (Zallevia.EditorSDK.Data.Variable member in complex.Members) NameTheUnnamed(member, ref count);
+            }
+            else if (variable.Name == "Name" && !variable.Valid)
+            {
+                variable.Value = "Signal" + count++;
+            }
+        }
+
+        /// <summary>
+        /// Downloading a configuration that gives the controller another address than the one connected to writes the
+        /// configuration files to the controller; going offline then asks which of the controller's interfaces to reach it
+        /// by, and takes that one's address.
+        /// </summary>
+        [Fact]
+        public void DownloadConfiguration_WithANewControllerAddress_AsksForTheInterfaceWhenGoingOffline()
+        {
+            using (var controller = new Controller())
+            using (var device = new CmxrDevice())
+            {
+                controller.WriteVersionFiles();
+                device.Params.InterfaceSettings.IpAddress.Value = controller.IpNumber;
+                CmxrDevice.AnswerDialogs(() => Assert.True(device.Comm.GoOnline()), form => OnlineTests.Press(form, "buttonOk"));
+                device.Params.Cmxr.Configuration.CpuParameters.NIC1.IpAddress.Value = 0x7F000009L;
+                device.Params.Cmxr.Configuration.CpuParameters.NIC1.SubnetMask.Value = 0xFF000000L;
+                int count = 0;
+                NameTheUnnamed(device.Params.Cmxr.GetVar(), ref count);
+                string[] before = Directory.GetFiles(controller.ApplicationDisk, "*", SearchOption.AllDirectories);
+
+                var dialogs = CmxrDevice.AnswerDialogs(() => device.Plugin.DataManager.SendCommand("CmxrDownload", new CommandEventArgs(null)), form => OnlineTests.Press(form, "buttonOk"));
+                string[] written = Directory.GetFiles(controller.ApplicationDisk, "*", SearchOption.AllDirectories).Except(before).ToArray();
+                Assert.True(written.Length > 0, string.Join(", ", dialogs));
+                Assert.True(device.Params.Runtime.IPAddressChanged.Value, string.Join("\n", written));
+
+                dialogs = CmxrDevice.AnswerDialogs(() => device.Comm.GoOffline(), form =>
+                {
+                    form.Controls.Find("radioButtonNIC1", true).OfType<RadioButton>().First().Checked = true;
+                    return OnlineTests.Press(form, "buttonOK");
+                });
+                Assert.True(device.Params.InterfaceSettings.IpAddress.Value == 0x7F000009L, string.Join(", ", dialogs));
+            }
+        }
     }
 }
