@@ -15,5 +15,7 @@ namespace Zallevia.Connection.Contract.DeviceConnection
         /// unpredictable behavior.
         /// </summary>
         BadConnection,
+        // Written for this build: values the suite core (171) uses.
+        Undefined,
     }
 }

@@ -80,7 +80,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
                         {
                             string newId = $"{entryName.Id}_{counter}";
                             string newDefaultValue = $"{entryName.Text.DefaultValue}_{counter}";
-                            var newTranslatedValues = entryName.Text.GetTranslations().Select(t => (t.cultureInfo, $"{t.translation}_{counter}")).ToArray();
+                            var newTranslatedValues = entryName.Text.GetTranslations().Select(t => (t.Language, $"{t.Translation}_{counter}")).ToArray();
                             finalPath = buffer.Append(new LocalizedIdentifier(newId, new LocalizedString(newDefaultValue, newTranslatedValues)));
                             counter++;
                         }

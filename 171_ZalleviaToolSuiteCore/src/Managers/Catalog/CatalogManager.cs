@@ -128,7 +128,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
 
                 var deviceToolGuids = this._toolManager.DeviceToolTokens
                                           .Select(t => t.Manifest.ToolGuid)
-                                          .ToHashSet();
+                                          .ToHashSet<Guid>();
 
                 foreach (var token in this._toolManager.DeviceToolTokens)
                 {

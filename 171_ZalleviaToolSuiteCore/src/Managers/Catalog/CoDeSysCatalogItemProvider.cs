@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Zallevia.ToolSuite.Core.Data;
+using CatalogPath = Zallevia.ToolSuite.Core.Data.CatalogPath;
 
 namespace Zallevia.ToolSuite.Core.Managers.Catalog
 {

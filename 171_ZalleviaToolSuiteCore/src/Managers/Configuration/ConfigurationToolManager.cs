@@ -28,12 +28,12 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration
         {
             // Single throws if the tool is missing or listed twice, and the Version constructor
             // throws on a malformed version string.
-            return new Version(_toolManager.DeviceToolTokens.Where(dtt => dtt.Manifest.ToolGuid == toolGuid).Single().Version);
+            return new Version(_toolManager.DeviceToolTokens.Where(dtt => dtt.Manifest.ToolGuid == toolGuid).Single().Manifest.Version);
         }
 
 		public string GetToolName(Guid toolGuid)
 		{
-			return _toolManager.DeviceToolTokens.Where(dtt => dtt.Manifest.ToolGuid == toolGuid).Single().Id;
+			return _toolManager.DeviceToolTokens.Where(dtt => dtt.Manifest.ToolGuid == toolGuid).Single().Manifest.Id;
 		}
 
 		public string GetToolConfiguration(Guid toolGuid)

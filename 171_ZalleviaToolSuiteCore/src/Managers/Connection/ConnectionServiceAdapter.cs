@@ -242,10 +242,8 @@ namespace Zallevia.ToolSuite.Core.Managers.Connection
 		{
 			switch (oldState)
 			{
-				// Both transitional states map to Busy, since State2 does not tell connecting from
-				// disconnecting.
-				case ConnectionState.Disconnecting:
-				case ConnectionState.Connecting:
+				// The transitional state maps to Busy.
+				case ConnectionState.InProgress:
 					return ConnectionState2.Busy;
 				case ConnectionState.Disconnected:
 					return ConnectionState2.Disconnected;
@@ -268,9 +266,9 @@ namespace Zallevia.ToolSuite.Core.Managers.Connection
 				{
 					return deviceConnectionService3.ConnectionQuality;
 				}
-				// Without the newer contract, quality is Good only while connected and Undefined
+				// Without the newer contract, quality is OK only while connected and Undefined
 				// otherwise.
-				return _deviceConnectionService.State == ConnectionState.Connected ? ConnectionQuality.Good : ConnectionQuality.Undefined;
+				return _deviceConnectionService.State == ConnectionState.Connected ? ConnectionQuality.OK : ConnectionQuality.Undefined;
 			}
 		}
 
