@@ -100,8 +100,9 @@ namespace Zallevia.FunctionTool.IOLinkServices
             var data = file.LoadJson<List<DeviceDescriptionNodeData>>(ComponentDataJsonSettings.Default);
             var loaded = new IOLinkNodeList();
             loaded.AddRange(data?.ToArray() ?? Array.Empty<DeviceDescriptionNodeData>());
+            // Unsaved installs of this process are not in the file yet, so nothing is removed while the tree is dirty.
             var refreshCatalog = false;
-            Nodes.Synchronize(loaded, ref refreshCatalog);
+            Nodes.Synchronize(loaded, ref refreshCatalog, removeMissing: !Dirty);
             foreach (IOLinkNode node in Nodes)
             {
                 node.Repository = this;

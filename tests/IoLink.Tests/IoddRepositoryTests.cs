@@ -268,7 +268,7 @@ namespace IoLink.Tests
         }
 
         [Fact]
-        public async Task InstallsTheIoddsOfAZipAndRefusesAnInstalledOneAgain()
+        public async Task InstallsTheIoddsOfAZipRefusesAnInstalledOneAgainAndKeepsUnsavedInstalls()
         {
             using (var rootService = new RootService())
             {
@@ -283,6 +283,17 @@ namespace IoLink.Tests
                 await repository.InstallDeviceFromFileAsync(zip, CancellationToken.None, null);
                 Assert.Same(installed, repository.GetDeviceDescription(id));
                 Assert.Single(repository.GetCatalogItems(true), c => c.DeviceIdentification.Id.EndsWith("PS-10"));
+
+                // after a save, a device installed and not yet saved stays when the next install reads the saved tree
+                await repository.SaveAsync();
+                foreach (var deviceId in new[] { "4712", "4713" })
+                {
+                    var iodd = PressureSwitchIodd.Replace("deviceId=\"4711\"", $"deviceId=\"{deviceId}\"");
+                    await repository.InstallDeviceFromFileAsync(WriteFile($"Test-Switch{deviceId}-IODD1.1.xml", Encoding.UTF8.GetBytes(iodd)), CancellationToken.None, null);
+                }
+
+                Assert.NotNull(repository.GetDeviceDescription(new DeviceIdentification("IOLinkDevice", "04D2_00001268", "V1.2")));
+                Assert.NotNull(repository.GetDeviceDescription(new DeviceIdentification("IOLinkDevice", "04D2_00001269", "V1.2")));
                 tool.Dispose();
                 host.DestroyHost();
             }
