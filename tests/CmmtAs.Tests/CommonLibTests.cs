@@ -37,11 +37,11 @@ namespace CmmtAs.Tests
         [Fact]
         public void TheCommonLibNamesAddressesOfParametersMethodsDiagnosisAndInternalValues()
         {
-            Assert.Equal("1.1150.0.0", CommonLib.ParameterAddresses.P1_1150_0_0.ToString());
+            Assert.Equal("P1.1150.0.0", CommonLib.ParameterAddresses.P1_1150_0_0.ToString());
             Assert.Equal(ParameterAddresses.P1_1150_0_0, CommonLib.ParameterAddresses.P1_1150_0_0);
             Assert.Equal(CommonLib.MethodAddresses.M0_9010_0_AddressString, CommonLib.MethodAddresses.M0_9010_0.ToString());
             Assert.StartsWith("D0.", CommonLib.DiagnosisAddresses.D0_302186731_0_AddressString);
-            Assert.Equal("I18", CommonLib.InternalParameterAddresses.I18_AddressString);
+            Assert.Equal(CommonLib.InternalParameterAddresses.I18_AddressString, CommonLib.InternalParameterAddresses.I18.ToString());
             Assert.Equal(18u, CommonLib.InternalParameterAddresses.I18.Id);
             Assert.Equal(1047u, CommonLib.Enumerations.UserUnit.Definition.Id);
         }

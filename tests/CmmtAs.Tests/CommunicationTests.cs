@@ -54,6 +54,17 @@ namespace CmmtAs.Tests
             }
         }
 
+        /// <summary>Takes the master control of axis 1 and switches its power stage on, each after the other's answer.</summary>
+        internal static void PowerOn(ICommunication communication)
+        {
+            var master = new TaskCompletionSource<bool>();
+            communication.DeviceControl.RequestMasterControlAsync(1, ok => master.TrySetResult(ok));
+            Assert.True(Wait(master));
+            var power = new TaskCompletionSource<bool>();
+            communication.DeviceControl.RequestPowerstageOnAsync(1, ok => power.TrySetResult(ok));
+            Assert.True(Wait(power));
+        }
+
         [Fact]
         public void ConnectsLogsInReadsTheConnectionIdAndLogsOut()
         {
@@ -171,11 +182,7 @@ namespace CmmtAs.Tests
                 movement.Jog(1, ok => refused.TrySetResult(ok));
                 Assert.False(Wait(refused));
 
-                var master = new TaskCompletionSource<bool>();
-                online.Communication.DeviceControl.RequestMasterControlAsync(1, ok => master.TrySetResult(ok));
-                var power = new TaskCompletionSource<bool>();
-                online.Communication.DeviceControl.RequestPowerstageOnAsync(1, ok => power.TrySetResult(ok));
-                Assert.True(Wait(master) && Wait(power));
+                PowerOn(online.Communication);
 
                 var jog = new TaskCompletionSource<bool>();
                 movement.Jog(1, ok => jog.TrySetResult(ok));
@@ -231,13 +238,10 @@ namespace CmmtAs.Tests
                 Assert.Equal(new object[] { 0.5f, 1.5f }, Wait(samples).Single().TemporaryRawValues);
 
                 // an autotuning run measures its channels; channel 0 is the unit step the drive applied
-                var master = new TaskCompletionSource<bool>();
-                online.Communication.DeviceControl.RequestMasterControlAsync(1, ok => master.TrySetResult(ok));
-                var power = new TaskCompletionSource<bool>();
-                online.Communication.DeviceControl.RequestPowerstageOnAsync(1, ok => power.TrySetResult(ok));
+                PowerOn(online.Communication);
                 var run = new TaskCompletionSource<bool>();
                 online.Communication.Movement.Autotuning(1, ok => run.TrySetResult(ok));
-                Assert.True(Wait(master) && Wait(power) && Wait(run));
+                Assert.True(Wait(run));
                 var step = Zallevia.Tool.CmmtAs.CommonLib.Enumerations.AutotuningMeasurementChannel.fftReal_1;
                 var autotuning = new TaskCompletionSource<System.Collections.Generic.IList<Zallevia.Tool.Drives.CommonLibBase.Interfaces.IAutotuningChannelResult>>();
                 online.Communication.Autotuning.GetAutotuningDataAsync(new[] { step }, r => autotuning.TrySetResult(r));

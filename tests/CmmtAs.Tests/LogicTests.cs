@@ -83,13 +83,10 @@ namespace CmmtAs.Tests
                 CmmtAsDescription.LoadDefaults(drive);
                 var logic = await Connected(address);
                 var communication = logic.CommunicationRequestDelegate();
-                var master = new TaskCompletionSource<bool>();
-                communication.DeviceControl.RequestMasterControlAsync(1, ok => master.TrySetResult(ok));
-                var power = new TaskCompletionSource<bool>();
-                communication.DeviceControl.RequestPowerstageOnAsync(1, ok => power.TrySetResult(ok));
+                CommunicationTests.PowerOn(communication);
                 var run = new TaskCompletionSource<bool>();
                 communication.Movement.Autotuning(1, ok => run.TrySetResult(ok));
-                Assert.True(Wait(master) && Wait(power) && Wait(run));
+                Assert.True(Wait(run));
 
                 // the middle FFT channels of the run: real, imaginary and absolute part, with the responses computed from them
                 var result = new TaskCompletionSource<IAutotuningResult>();
@@ -117,6 +114,16 @@ namespace CmmtAs.Tests
             await service.WatchTheseAsync(new[] { identifier });
             logic.GetToolParameter(1, 86, 0, 0, false).ObjectValue = 12.5f;
             Assert.Equal(12.5f, float.Parse(Wait(changed).Single(p => p.Identifier == identifier).Value, System.Globalization.CultureInfo.InvariantCulture));
+        }
+    
+        [Fact]
+        public void TheFormulasComputeTheIntegralTimeOfTheVelocityController()
+        {
+            var logic = Compose();
+            var integralTime = logic.GetToolValue(InternalParameterAddresses.I61);
+            logic.GetToolParameter(1, 224, 0, 0, false).ObjectValue = 0.02f;
+            logic.GetToolParameter(1, 225, 0, 0, false).ObjectValue = 4f;
+            Assert.Equal(0.005, integralTime.GetAs<double>(), 6);
         }
     }
 }

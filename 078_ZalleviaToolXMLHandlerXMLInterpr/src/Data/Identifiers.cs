@@ -34,7 +34,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public bool Equals(InternalParameterAddress other) => other != null && other.Id == Id && other.Appendix == Appendix;
         public override bool Equals(object obj) => Equals(obj as InternalParameterAddress);
         public override int GetHashCode() => (int)Id ^ (Appendix?.GetHashCode() ?? 0);
-        public override string ToString() => Appendix == null ? $"{TypeName}:{Id}" : $"{TypeName}:{Id}{Appendix}";
+        // The address as the code writes it ("I18", the tools' *_AddressString constants and formula attributes).
+        public override string ToString() => Appendix == null ? $"I{Id}" : $"I{Id}{Appendix}";
 
         /// <summary>Orders by id, then appendix, as equality does (lists sort their parameters by address).</summary>
         public int CompareTo(InternalParameterAddress other)
@@ -75,7 +76,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public bool Equals(ParameterAddress other) => other != null && other.Axis == Axis && other.DataId == DataId && other.Instance == Instance && other.ArrayIndex == ArrayIndex && other.TypeName == TypeName;
         public override bool Equals(object obj) => Equals(obj as ParameterAddress);
         public override int GetHashCode() => (int)DataId ^ (Axis << 24) ^ (Instance << 16) ^ ArrayIndex;
-        public override string ToString() => $"{Axis}.{DataId}.{Instance}.{ArrayIndex}";
+        // The address as the code writes it ("P1.225.0.0": formula attributes, files), like "M0.9010.0" and "D0.1.0".
+        public override string ToString() => $"P{Axis}.{DataId}.{Instance}.{ArrayIndex}";
 
         /// <summary>Orders by axis, data id, instance, then array index (lists sort their parameters by address).</summary>
         public int CompareTo(ParameterAddress other)

@@ -65,6 +65,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
 
         public override int GetHashCode() => (int)DataId ^ (AxisId << 24) ^ (Indexer << 12) ^ ListIndexer;
 
-        public override string ToString() => $"{AxisId}.{DataId}.{Indexer}.{ListIndexer}";
+        // The address as the code writes it ("P1.225.0.0": formula attributes, files).
+        public override string ToString() => $"P{AxisId}.{DataId}.{Indexer}.{ListIndexer}";
     }
 }
