@@ -27,6 +27,7 @@ using Zallevia.ToolSuite.SDK.Threading;
 using log4net;
 
 using Newtonsoft.Json;
+using CatalogPath = Zallevia.ToolSuite.Core.Data.CatalogPath;
 
 using DeviceIdentification = Zallevia.ComponentData.Contract.Device.DeviceIdentification;
 
@@ -127,7 +128,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
 
                 var deviceToolGuids = this._toolManager.DeviceToolTokens
                                           .Select(t => t.Manifest.ToolGuid)
-                                          .ToHashSet();
+                                          .ToHashSet<Guid>();
 
                 foreach (var token in this._toolManager.DeviceToolTokens)
                 {
