@@ -20,6 +20,7 @@ namespace TornetorExcm.Tests
         private readonly ExcmPlugIn plugin = new ExcmPlugIn();
         private readonly FedpDrive drive = new FedpDrive(IPAddress.Loopback, 0);
         private readonly List<string> messages = new List<string>();
+        private readonly System.Windows.Forms.Form window = new System.Windows.Forms.Form();
 
         public OnlineTests()
         {
@@ -33,6 +34,8 @@ namespace TornetorExcm.Tests
             Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.Showing += Sync;
             plugin.Initialize(null);
             plugin.Open();
+            // the host's window owns the plug-in's dialogs
+            ((DrivesGuiManager)plugin.GUIManager).FrameworkForm = window;
             // the interface settings of the device (as the host writes them)
             var comm = (DrivesCommManager)plugin.CommManager;
             VariableCollection variables = plugin.DataManager.GlobalVariables;
@@ -47,11 +50,13 @@ namespace TornetorExcm.Tests
         }
 
         private Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog offered;
+        private Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction answer =
+            Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Cancel;
 
         private void Sync(object sender, Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncShowingEventArgs e)
         {
             offered = e.Dialog;
-            e.Action = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Cancel;
+            e.Action = answer;
         }
 
         public void Dispose()
@@ -60,6 +65,7 @@ namespace TornetorExcm.Tests
             Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.Showing -= Sync;
             plugin.Exit();
             drive.Dispose();
+            window.Dispose();
         }
 
         /// <summary>The stand-in as an EXCM of the project's gantry (motor 702, axis 1002).</summary>
@@ -74,6 +80,9 @@ namespace TornetorExcm.Tests
             excm.Size.Value = CMMOBaseVarsT.ExcmSizesEnum.EXCM_30;
             int[] gantry = { (int)excm.Size.Value, (int)excm.WorkspaceX.Value, (int)excm.WorkspaceY.Value, (int)excm.MotorPosition.Value, (int)excm.BrakeAvailable.Value };
             for (int sub = 1; sub <= gantry.Length; sub++) drive.SetObject(0x2041, sub, FedpDrive.SInt32, BitConverter.GetBytes(gantry[sub - 1]));
+            // controlled through its digital I/O
+            plugin.Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value = CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo;
+            drive.SetObject(0x2040, 1, FedpDrive.SInt32, BitConverter.GetBytes((int)CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo));
             // the feed constants of the gantry's motors (numerator, denominator)
             foreach (int index in new[] { 0x2104, 0x2044 })
             {
@@ -83,13 +92,33 @@ namespace TornetorExcm.Tests
         }
 
         [Fact]
-        public void AnExcmWhoseDataDifferFromTheProjectsIsOfferedTheProjectsData()
+        public void AnExcmWhoseDataTheUserDoesNotReplaceStaysOffline()
         {
             DeviceIsTheProjectsExcm();
             Assert.False(plugin.CommManager.GoOnline());
             Assert.NotNull(offered);
             Assert.True(offered.DownloadEnabled);
             Assert.Equal(CMMOBaseVarsT.ExcmSizesEnum.EXCM_30, plugin.Params.CmmoBase.Device.Configuration.Excm.Size.Value);
+            Assert.False(plugin.CommManager.Online);
+        }
+
+        [Fact]
+        public void TheProjectsDataAreDownloadedAndTheExcmGoesOnlineAndOffline()
+        {
+            DeviceIsTheProjectsExcm();
+            var firmware = new byte[16];
+            System.Text.Encoding.ASCII.GetBytes("1.2.0.0").CopyTo(firmware, 0);
+            drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
+            plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1].TargetX.Value = 55;
+            answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Download;
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            Assert.Equal(55, BitConverter.ToInt32(drive.GetObject(0x2121, 1), 0));
+            Assert.Equal("1.2.0.0", plugin.Params.CmmoBase.Device.Information.FirmwareVersion.Value);
+            // the I/O image is read while online
+            drive.SetObject(0x2047, 2, FedpDrive.UInt08, new byte[] { 1 });
+            plugin.CommManager.ExecuteSyncMethod("ReadIOBusStatus");
+            Assert.True(plugin.Params.CmmoBase.Device.Status.IOBus.Inputs.ControlEnable.Value);
+            plugin.CommManager.GoOffline();
             Assert.False(plugin.CommManager.Online);
         }
 
