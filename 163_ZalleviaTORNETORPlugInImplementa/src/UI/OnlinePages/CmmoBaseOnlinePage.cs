@@ -96,7 +96,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages
 
         protected void AddCyclicCommand(CyclicCommand cyclicCommand)
         {
-            _cyclicCommands.Add(cyclicCommand.CommunicationMethod, cyclicCommand);
+            // a page that polls a method its base page polls already (the EMCA's homing page, the limit switch position)
+            // keeps one command of it, its own
+            _cyclicCommands[cyclicCommand.CommunicationMethod] = cyclicCommand;
         }
 
         /// <summary>
