@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using Zallevia.EditorSDK;
+using Zallevia.TORNETOR.PlugInBase.Communication.MultiParameterFedpProtocol;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
+using Size = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.Size;
+using Zallevia.TORNETOR.PlugInImplementation.Emca;
+using Zallevia.TORNETOR.PlugInImplementation.Emca.DocumentManagement;
+using Zallevia.TORNETOR.PlugInImplementation.Emca.Managers;
+
+namespace TornetorA.Tests
+{
+    /// <summary>The EMCA plug-in (part 114) offline: its pages, its parameter files and its motor reset.</summary>
+    public class EmcaPlugInTests : IDisposable
+    {
+        private readonly EmcaPlugIn plugin = new EmcaPlugIn();
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "TornetorATests", Guid.NewGuid().ToString("N"));
+
+        public EmcaPlugInTests()
+        {
+            Directory.CreateDirectory(dir);
+            plugin.Initialize(null);
+            plugin.Open();
+        }
+
+        public void Dispose()
+        {
+            plugin.Dispose();
+        }
+
+        private EmcaGuiManager Gui
+        {
+            get { return (EmcaGuiManager)plugin.GUIManager; }
+        }
+
+        private static IEnumerable<DrivesTreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            foreach (DrivesTreeNode node in nodes.OfType<DrivesTreeNode>())
+            {
+                yield return node;
+                foreach (DrivesTreeNode child in Nodes(node.Nodes)) yield return child;
+            }
+        }
+
+        [Fact]
+        public void EveryParameterPageOfTheDeviceTreeShows()
+        {
+            using (var window = new Form())
+            {
+                Gui.MainControl.Dock = DockStyle.Fill;
+                window.Controls.Add(Gui.MainControl);
+                window.Show();
+                List<DrivesTreeNode> nodes = Nodes(Gui.DeviceTreeNode.Nodes).ToList();
+                Assert.True(nodes.Count > 5, nodes.Count.ToString());
+                foreach (DrivesTreeNode node in nodes.Where(n => n.DrivesMainPageType != null && n.Visible))
+                {
+                    Gui.MainControlPanel.DeviceTree.SelectedNode = node;
+                    Assert.NotNull(Gui.GetPage(node));
+                }
+            }
+        }
+
+        [Fact]
+        public void AParameterFileIsWrittenForTheEmcaFirmwareAndReadBack()
+        {
+            // the EMCA's parameter file names its size and bus protocol after the motor description (the integrated drive)
+            plugin.Params.CmmoBase.Runtime.Configuration.MotorDescription.Value = "EMCA-EC-67-M-1TE-PN";
+            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 703;
+            plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1001;
+            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 250;
+            plugin.CommManager.MethodList.Merge("DeviceData", new[] { "DownloadComponentDescriptions", "DownloadMotorAndAxisConfiguration", "DownloadMotorOperationMode", "DownloadMotorParameter", "DownloadJogMode" });
+            List<ExportEntry> entries = ((GenericMultiParameterFedpCommunicationMethod)plugin.CommManager.MethodList["DeviceData"]).Export();
+            string file = Path.Combine(dir, "emca.zpf");
+
+            ZalleviaParameterFileManager manager = plugin.DataManager.ParameterFileManager;
+            Assert.IsType<EmcaParameterFileManager>(manager);
+            manager.Export(entries, file, "EMCA");
+            ImportResult result = manager.Import(file);
+
+            // the file carries the firmware version the EMCA writes for
+            Assert.Equal(EmcaParameterFileManager.CurrentParameterFileFirmwareVersion.Major, result.Document.FirmwareMajorVersion);
+            Assert.Equal(EmcaParameterFileManager.CurrentParameterFileFirmwareVersion.Minor, result.Document.FirmwareMinorVersion);
+            Assert.Equal(DeviceType.Emca, result.Document.Type);
+            Assert.Equal(Size.Medium, result.Document.Size);
+            Assert.Equal(Protocol.ProfiNet, result.Document.Protocol);
+            Assert.Equal("controller EMCA-EC-1 integrated", result.Controller);
+            Assert.Equal("EMCA-EC-67-M-1TE", result.Motor);
+            Assert.Equal("EMCA", result.Comment);
+        }
+
+        [Fact]
+        public void ResettingTheMotorWithoutAControllerChoosesVelocityOperation()
+        {
+            plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = -1;
+            plugin.Params.CmmoBase.Data.Motor.Operation.OperationMode.Value = CMMOBaseVarsT.MotorOperationModesEnum.ClosedLoop;
+            plugin.DataManager.SendCommand("ResetMotor", CommandEventArgs.Empty);
+            Assert.Equal(CMMOBaseVarsT.MotorOperationModesEnum.Velocity, plugin.Params.CmmoBase.Data.Motor.Operation.OperationMode.Value);
+        }
+
+        [Fact]
+        public void TheExampleHostOpensTheEmcaPlugIn()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            var start = new ProcessStartInfo("mono",
+                "\"" + Path.Combine(dir, "TornetorHostExample.exe") + "\" \"" + Path.Combine(dir, "Zallevia.TORNETOR.PlugInImplementation.Emca.dll") +
+                "\" Zallevia.TORNETOR.PlugInImplementation.Emca.EmcaPlugIn --device-path \"" + Path.Combine(this.dir, "EMCA") + "\" --exit")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                WorkingDirectory = dir
+            };
+            using (Process host = Process.Start(start))
+            {
+                string output = host.StandardOutput.ReadToEnd();
+                string errors = host.StandardError.ReadToEnd();
+                Assert.True(host.WaitForExit(120000));
+                Assert.True(host.ExitCode == 0, output + errors);
+                Assert.Contains("initialized: Zallevia.TORNETOR.PlugInImplementation.Emca.EmcaPlugIn", output);
+                Assert.Contains("window shows: Zallevia.TORNETOR.PlugInBase.Drives.Forms.MainControl", output);
+                Assert.Contains("closed", output);
+            }
+        }
+    }
+}
