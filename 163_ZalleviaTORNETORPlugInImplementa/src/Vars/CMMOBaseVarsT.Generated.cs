@@ -19111,7 +19111,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 16; i++)
                                 {
                                     Add(new FHPPPlusMessagePrintItemT("Item" + i, varFactory));
                                 }
@@ -19163,7 +19163,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 16; i++)
                                 {
                                     Add(new FHPPPlusMessagePrintItemT("Item" + i, varFactory));
                                 }
