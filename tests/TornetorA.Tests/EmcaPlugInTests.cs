@@ -98,6 +98,16 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void ThePrintoutShowsTheFieldbusAddressesAndTheFhppPlusLayout()
+        {
+            plugin.Params.CmmoBase.Data.Controller.Fieldbus.ProfiNet.IpAddress.Value = 0xC0A80001;
+            plugin.PrintManager.Print(new StringWriter());
+            Assert.Equal("192.168.0.1", plugin.Params.CmmoBase.Runtime.Print.ProfiNet.IpAddress.Value);
+            // the FHPP+ request's slots left empty are printed without an address
+            Assert.Equal(-1, plugin.Params.CmmoBase.Runtime.Print.FHPPPlus.Request[0].Address.Value);
+        }
+
+        [Fact]
         public void ResettingTheMotorWithoutAControllerChoosesVelocityOperation()
         {
             plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = -1;
