@@ -108,12 +108,18 @@ namespace TornetorA.Tests
         }
 
         [Fact]
-        public void ResettingTheMotorWithoutAControllerChoosesVelocityOperation()
+        public void ResettingTheMotorAndItsDataWithoutAControllerChoosesVelocityOperationAndTheDefaults()
         {
             plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = -1;
             plugin.Params.CmmoBase.Data.Motor.Operation.OperationMode.Value = CMMOBaseVarsT.MotorOperationModesEnum.ClosedLoop;
             plugin.DataManager.SendCommand("ResetMotor", CommandEventArgs.Empty);
             Assert.Equal(CMMOBaseVarsT.MotorOperationModesEnum.Velocity, plugin.Params.CmmoBase.Data.Motor.Operation.OperationMode.Value);
+
+            // the motor data of no known drive: 8 A at most, the undervoltage message at 19 V
+            ((Zallevia.EditorSDK.Data.DoubleVar)plugin.Params.CmmoBase.Data.Motor.Operation.MotorCurrent.MaximumCurrent).Value = 2;
+            plugin.DataManager.SendCommand("ResetMotorData", CommandEventArgs.Empty);
+            Assert.Equal(8.0, ((Zallevia.EditorSDK.Data.DoubleVar)plugin.Params.CmmoBase.Data.Motor.Operation.MotorCurrent.MaximumCurrent).Value);
+            Assert.Equal(19.0, ((Zallevia.EditorSDK.Data.DoubleVar)plugin.Params.CmmoBase.Data.Motor.Operation.Messages.UndervoltageControl).Value);
         }
 
         [Fact]
