@@ -580,7 +580,7 @@ namespace Zallevia.Plugin.CPX_AP.Data
             }
 
             _messenger?.Value.Send(MessageTypes.ApDeviceDataModelLoaded, this,
-                                   new MessageArgs(LoggingLevel.Information,
+                                   new MessageArgs(LoggingLevel.Info,
                                                    $"Data model of {nameof(ApDevice)}: {GetDisplayName()} (Index: {Index}) has changed"));
 
             // A null property name tells listeners that every property may have changed, since
@@ -626,7 +626,7 @@ namespace Zallevia.Plugin.CPX_AP.Data
 
         private static bool CanBeForced(IChannelDefinition channel)
         {
-            return channel.Direction == ChannelDirection.Output;
+            return channel.Direction == ChannelDirection.Out;
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
-using Zallevia.Commissioning.PlugIn.ComponentData.Shared.EngineeringComponent;
+using static Zallevia.Commissioning.PlugIn.ComponentData.Shared.EngineeringComponent;
 using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.Log;
 using Zallevia.ComponentData.Contract;
@@ -194,7 +194,7 @@ namespace Zallevia.Plugin.CPX_AP.Data
                 // the requested index.
                 if (!engCompData.ParameterSet.TryGetValue(DeviceIndexParameterName, out int existingIndex))
                 {
-                    if (deviceDataModel.ProductFamily != ApPluginType.Adapter.GetDescription())
+                    if (deviceDataModel.ProductFamily != ApPluginType.AP_I.GetDescription())
                         continue;
 
                     existingIndex = index;
@@ -472,7 +472,7 @@ namespace Zallevia.Plugin.CPX_AP.Data
             else if (e.PropertyName == nameof(IApDevice.ApAddress))
             {
                 var device = (IApDevice)sender;
-                GetEngineeringComponent(device).SetApAddress();
+                GetEngineeringComponent(device).SetApAddress(device.ApAddress);
             }
         }
 
@@ -684,14 +684,14 @@ namespace Zallevia.Plugin.CPX_AP.Data
             get
             {
                 // A station counts as a terminal when its main component's order code starts with
-                // the TerminalA description.
-                if (PluginTypeManager.Value.Type == ApPluginType.Station)
-                    return ComponentManager.Value.ComponentDataService.Component.MainEngineeringComponent.Product.OrderCode.StartsWith(ApPluginType.TerminalA.GetDescription());
+                // the AP_A description.
+                if (PluginTypeManager.Value.Type == ApPluginType.AP_I)
+                    return ComponentManager.Value.ComponentDataService.Component.MainEngineeringComponent.Product.OrderCode.StartsWith(ApPluginType.AP_A.GetDescription());
 
-                return PluginTypeManager.Value.Type == ApPluginType.TerminalA ||
-                       PluginTypeManager.Value.Type == ApPluginType.TerminalMC ||
-                       PluginTypeManager.Value.Type == ApPluginType.TerminalOPC ||
-                       PluginTypeManager.Value.Type == ApPluginType.TerminalOPCUC;
+                return PluginTypeManager.Value.Type == ApPluginType.AP_A ||
+                       PluginTypeManager.Value.Type == ApPluginType.AP_E ||
+                       PluginTypeManager.Value.Type == ApPluginType.VTUX ||
+                       PluginTypeManager.Value.Type == ApPluginType.VTOM;
             }
         }
         

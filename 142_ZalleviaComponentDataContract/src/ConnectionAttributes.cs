@@ -17,5 +17,7 @@ public enum ConnectionAttributes
 
 	DisablePersist = 4,
 
-	Backplane = 8
+	Backplane = 8,
+	// Written for this build: the CPX-AP plug-in (031) marks a terminal's internal gateway connection with it.
+	Internal = 16
 }

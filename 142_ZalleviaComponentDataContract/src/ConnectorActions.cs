@@ -17,5 +17,9 @@ public enum ConnectorActions
 
 	OpenToolOnParameterChanged = 4,
 	// Set by the device services (251) on the ports of a scanned IO-Link master.
-	IsConnected = 8
+	IsConnected = 8,
+	// Written for this build: actions the CPX-AP plug-in (031) offers on its connectors.
+	OnlineParameterComparison = 16,
+	ReadFirmwareVersion = 32,
+	ReadOrderCode = 64
 }

@@ -24,4 +24,7 @@ public enum ConnectorAttributes
 	Output = 64,
 	System = 128,
 	ToDevice = 256,
+	// Written for this build: set by the CPX-AP plug-in (031) on hidden power/logic connectors and on possible sources.
+	Hidden = 512,
+	PotentialSource = 1024,
 }

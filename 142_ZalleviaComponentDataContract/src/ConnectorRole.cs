@@ -51,4 +51,9 @@ public enum ConnectorRole
 	SlaveSimple = 32,
 	// The IO-Link services' generic IO-Link device connector (IOLinkConnectorHelper)
 	GenericConnector = 33,
+	// Written for this build: roles the CPX-AP plug-in (031) gives its EtherCAT, AP and SEB connectors.
+	ECIn = 34,
+	ECOut = 35,
+	Ap = 36,
+	SEB = 37,
 }

@@ -18,6 +18,15 @@ namespace Zallevia.Plugin.CPX_AP.Common.Collections
         {
         }
 
+        /// <summary>Appends <paramref name="items"/> in their order.</summary>
+        public void Add(IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                Add(item);
+            }
+        }
+
         /// <summary>Replaces the item at <paramref name="index"/> with <paramref name="item"/>.</summary>
         public void Replace(int index, T item)
         {

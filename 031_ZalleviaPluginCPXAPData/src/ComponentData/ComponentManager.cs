@@ -36,7 +36,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
         /// Raises both network events through one runner so subscribers see connect and disconnect
         /// notifications one after another, never overlapping.
         /// </summary>
-        private readonly SynchronizedTaskRunner _componentGraphSynchronizedTaskRunner = new SynchronizedTaskRunner(continuationOptions: TaskContinuationOptions.DenyChildAttach | TaskContinuationOptions.PreferFairness);
+        private readonly SynchronizedTaskRunner _componentGraphSynchronizedTaskRunner = new SynchronizedTaskRunner(defaultContinuationOptions: TaskContinuationOptions.DenyChildAttach | TaskContinuationOptions.PreferFairness);
         private readonly ILazyRequest<IComponentDataService> _componentDataService;
         private bool _isInitialized;
 
@@ -295,7 +295,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
 
                     // Checks that the connection still exists and may be removed before the
                     // removal is attempted.
-                    if (commandProcessor.ComponentGraph.ContainsConnection(connection.Id) && commandProcessor.CanRemoveConnection(connection.Id) == ConnectionResult.Success)
+                    if (commandProcessor.ComponentGraph.ContainsConnection(connection.Id) && commandProcessor.CanRemoveConnection(connection.Id) == ConnectionResult.Ok)
                     {
                         // The returned task is not awaited, so the dialog may open before the
                         // removal has finished.

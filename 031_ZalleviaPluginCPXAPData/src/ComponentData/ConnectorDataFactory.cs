@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Zallevia.Commissioning.PlugIn.ComponentData.Shared;
 using Zallevia.ComponentData.Contract;
-using Zallevia.Plugin.CPX_AP.Interfaces.ComponentData;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.FieldbusPortDefinition;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.PortDefinition;
@@ -56,8 +55,8 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
             }
 
             // The |= keeps any earlier flags, though Hidden and PotentialSource never combine here
-            // because Regular is not in the hidden set.
-            if (portDef.ConnectorType == ConnectorType.Regular && connectionTypeId != ConnectionTypes.IoLinkWiredConnectionTypeId)
+            // because Socket is not in the hidden set.
+            if (portDef.ConnectorType == ConnectorType.Socket && connectionTypeId != ConnectionTypes.IoLinkWiredConnectionTypeId)
             {
                 connectorData.Attributes |= ConnectorAttributes.PotentialSource;
             }
@@ -88,9 +87,9 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
             {
                 case FieldbusType.EtherCAT:
                     return ConnectionTypes.EtherCatConnectionTypeId;
-                case FieldbusType.CANopen:
+                case FieldbusType.CANOpen:
                     return ConnectionTypes.CanOpenConnectionTypeId;
-                case FieldbusType.IO_Link:
+                case FieldbusType.IOLink:
                     return ConnectionTypes.IoLinkWiredConnectionTypeId;
                 case FieldbusType.AP:
                     return ConnectionTypes.ApConnectionTypeId;
@@ -109,7 +108,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
 
         private static IReadOnlyList<ConnectorConstraint> GetConnectorConstraints()
         {
-            return new[] { new ConnectorConstraint(ConnectorConstraintType.Maximum, "1") };
+            return new[] { new ConnectorConstraint(ConnectorConstraintType.MaxConnections, "1") };
         }
 
         /// <summary>
@@ -121,11 +120,11 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
             switch (portType)
             {
                 case ApPortType.In:
-                    return ConnectorRole.Output;
+                    return ConnectorRole.Out;
                 case ApPortType.Out:
                 case ApPortType.UndefinedApType:
-                case ApPortType.BiDirectional:
-                    return ConnectorRole.Input;
+                case ApPortType.InOut:
+                    return ConnectorRole.In;
                 default:
                     // Unknown port types stop connector creation here, before any tooltip is
                     // built.
@@ -138,11 +137,11 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
             switch (fbType)
             {
                 case FieldbusType.EtherCAT: return "EtherCAT";
-                case FieldbusType.CANopen: return "CANOpen";
-                case FieldbusType.IO_Link: return "IO-Link";
-                case FieldbusType.EtherNetIP: return "EtherNet IP";
-                case FieldbusType.Profibus: return "PROFIBUS";
-                case FieldbusType.Profinet: return "PROFINET";
+                case FieldbusType.CANOpen: return "CANOpen";
+                case FieldbusType.IOLink: return "IO-Link";
+                case FieldbusType.EtherNetIp: return "EtherNet IP";
+                case FieldbusType.PROFIBUS: return "PROFIBUS";
+                case FieldbusType.PROFINET: return "PROFINET";
                 case FieldbusType.AP: return "AP";
             }
 
@@ -167,7 +166,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
                 // Undefined port types are labelled "Out" in the tooltip, while their connector
                 // role is Input.
                 case ApPortType.UndefinedApType: return "Out";
-                case ApPortType.BiDirectional: return "In/Out";
+                case ApPortType.InOut: return "In/Out";
             }
 
             throw new NotImplementedException($"Fieldbus type is not supported: {portType}");

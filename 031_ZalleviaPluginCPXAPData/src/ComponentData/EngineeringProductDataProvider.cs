@@ -18,6 +18,8 @@ using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefi
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.VariantDefinition;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.Tool.ToolToToolContractAgreements;
+using ConnectionTypes = Zallevia.Tool.ToolToToolContractAgreements.ConnectionTypes;
+using ParameterName = Zallevia.Tool.ToolToToolContractAgreements.ParameterName;
 
 namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
 {
@@ -556,29 +558,29 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
 
                 if (orderCode == "CPX-AP-I-4DI-M8-3P")
                 {
-                    var apSlaveDef = new FieldbusPortDefinition { Type = FieldbusType.Ap, Role = FieldbusRole.Slave, Ports = new List<PortDefinition> { xf10Port } };
+                    var apSlaveDef = new FieldbusPortDefinition { Type = FieldbusType.AP, Role = FieldbusRole.Slave, Ports = new List<PortDefinition> { xf10Port } };
                     fieldbusPortDefs.Add(apSlaveDef);
                 }
                 else if (orderCode == "CPX-AP-I-EP-M12")
                 {
-                    var apMasterDef = new FieldbusPortDefinition { Type = FieldbusType.Ap, Role = FieldbusRole.Master, Ports = new List<PortDefinition> { xf20Port, xf21Port } };
+                    var apMasterDef = new FieldbusPortDefinition { Type = FieldbusType.AP, Role = FieldbusRole.Master, Ports = new List<PortDefinition> { xf20Port, xf21Port } };
                     var ethernetIpSlaveDef = new FieldbusPortDefinition { Type = FieldbusType.EtherNetIp, Role = FieldbusRole.Slave, Ports = new List<PortDefinition>() };
                     fieldbusPortDefs.Add(apMasterDef);
                     fieldbusPortDefs.Add(ethernetIpSlaveDef);
                 }
                 else if (orderCode == "CPX-AP-I-PN-M12")
                 {
-                    var apMasterDef = new FieldbusPortDefinition { Type = FieldbusType.Ap, Role = FieldbusRole.Master, Ports = new List<PortDefinition> { xf20Port, xf21Port } };
-                    var profinetSlaveDef = new FieldbusPortDefinition { Type = FieldbusType.Profinet, Role = FieldbusRole.Slave, Ports = new List<PortDefinition>() };
+                    var apMasterDef = new FieldbusPortDefinition { Type = FieldbusType.AP, Role = FieldbusRole.Master, Ports = new List<PortDefinition> { xf20Port, xf21Port } };
+                    var profinetSlaveDef = new FieldbusPortDefinition { Type = FieldbusType.PROFINET, Role = FieldbusRole.Slave, Ports = new List<PortDefinition>() };
                     fieldbusPortDefs.Add(apMasterDef);
                     fieldbusPortDefs.Add(profinetSlaveDef);
                 }
                 else if (orderCode == "CPX-AP-I-PB-M12")
                 {
-                    var apMasterDef = new FieldbusPortDefinition { Type = FieldbusType.Ap, Role = FieldbusRole.Master, Ports = new List<PortDefinition> { xf20Port, xf21Port } };
+                    var apMasterDef = new FieldbusPortDefinition { Type = FieldbusType.AP, Role = FieldbusRole.Master, Ports = new List<PortDefinition> { xf20Port, xf21Port } };
                     var profibusSlaveDef = new FieldbusPortDefinition
                     {
-                        Type = FieldbusType.Profibus,
+                        Type = FieldbusType.PROFIBUS,
                         Role = FieldbusRole.Slave,
                         Ports = new List<PortDefinition>
                         {
@@ -607,8 +609,8 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
                 }
                 else if (orderCode == "CPX-AP-I-EC-M12")
                 {
-                    var apMasterDef = new FieldbusPortDefinition { Type = FieldbusType.Ap, Role = FieldbusRole.Master, Ports = new List<PortDefinition> { xf20Port, xf21Port } };
-                    var etherCatSlaveDef = new FieldbusPortDefinition { Type = FieldbusType.EtherCat, Role = FieldbusRole.Slave, Ports = new List<PortDefinition>() };
+                    var apMasterDef = new FieldbusPortDefinition { Type = FieldbusType.AP, Role = FieldbusRole.Master, Ports = new List<PortDefinition> { xf20Port, xf21Port } };
+                    var etherCatSlaveDef = new FieldbusPortDefinition { Type = FieldbusType.EtherCAT, Role = FieldbusRole.Slave, Ports = new List<PortDefinition>() };
                     fieldbusPortDefs.Add(apMasterDef);
                     fieldbusPortDefs.Add(etherCatSlaveDef);
                 }
@@ -616,7 +618,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
                 {
                     // Any order code not listed is treated as an AP slave with one XF10 and one
                     // XF20 port.
-                    var apSlaveDef = new FieldbusPortDefinition { Type = FieldbusType.Ap, Role = FieldbusRole.Slave, Ports = new List<PortDefinition> { xf10Port, xf20Port } };
+                    var apSlaveDef = new FieldbusPortDefinition { Type = FieldbusType.AP, Role = FieldbusRole.Slave, Ports = new List<PortDefinition> { xf10Port, xf20Port } };
                     fieldbusPortDefs.Add(apSlaveDef);
                 }
             }
@@ -666,7 +668,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
 
         private static ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.PortDefinition.IPortDefinition CreatePortDefinitionFrom(ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.PortDefinition.IPortDefinition portDef)
         {
-            return new ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.PortDefinition.PortDefinition
+            return new PortDefinition
             {
                 Latency = portDef.Latency,
                 Name = portDef.Name,
@@ -682,7 +684,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
         {
             // Ports are copied and sorted by PortPriority, with a missing priority counted as 0,
             // so connector order follows priority rather than file order.
-            return new ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.FieldbusPortDefinition.FieldbusPortDefinition
+            return new FieldbusPortDefinition
             {
                 Type = fieldbusPortDef.Type,
                 Role = fieldbusPortDef.Role,

@@ -14,7 +14,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
             return new EngineeringProductDataResult
             {
                 EngineeringProductData = engineeringProductData,
-                Type = ResultType.Succeeded
+                Type = ResultType.Success
             };
         }
 
@@ -37,7 +37,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
 
         public Zallevia.ComponentData.Contract.EngineeringProductData EngineeringProductData { get; private set; }
 
-        public bool Succeeded => Type == ResultType.Succeeded;
+        public bool Succeeded => Type == ResultType.Success;
 
         /// <summary>
         /// Downgrades the result to a warning and appends the text; a result that was Succeeded no

@@ -180,7 +180,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
         }
 
         protected override IDataModel CreateDataModel(string dataModelTypeKey,
-            IEnumerable<(string productDescriptionKey, uint partialAddress, string loadData)> productDefinitionInitInfo,
+            IEnumerable<(string, uint, string)> productDefinitionInitInfo,
             IDataModel baseDataModel)
         {
             // The legacy setup runs on every new model but changes only those that

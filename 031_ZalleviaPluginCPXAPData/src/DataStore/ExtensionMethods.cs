@@ -1,7 +1,7 @@
+using Zallevia.Commissioning.DataModel.DataSerialization;
 using Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.DataModel.Data;
 using Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces;
-using Zallevia.Commissioning.DataModel.DataSerialization.Helpers;
 
 namespace Zallevia.Plugin.CPX_AP.Data.DataStore;
 

@@ -123,7 +123,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
 
             var saveData = _dataModelsSerializer.Value.CreateSaveData(_dataModelManager.Value,
                 new List<(Guid deviceUniqueId, string repositoryDirectory, string repositoryFilePath)>(),
-                DataModelsSerializer.FileFormat.Component);
+                DataModelsSerializer.FileFormat.V2_0);
             var deleteDataSets = new List<IDataSet>();
 
             if (_loadedDataSets != null)
@@ -154,7 +154,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
             _lastSavedDataSets?.Clear();
 
             // Firmware device descriptions and Rockwell options are written only in ApMaster mode.
-            if (OperatingModeManager.Value.Mode == OperatingMode.ApMaster)
+            if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
             {
                 foreach (var fwDD in ApDeviceDescriptionProxy.Value.GetFirmWareApDeviceDescriptions())
                 {
@@ -165,7 +165,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
                         fwDD.FirmwareVersion);
                     // The name encodes order code, versions and firmware so that loading can
                     // recover them through TryParseOnlineDeviceDescriptionFileName.
-                    var dataSet = new DataSet<byte[]>(onlineApddFileName, "", Guid.NewGuid(), DataScope.Local) { Content = fwDD.RawData };
+                    var dataSet = new DataSet<byte[]>(onlineApddFileName, "", Guid.NewGuid(), DataScope.Component) { Content = fwDD.RawData };
                     _lastSavedDataSets?.Add(dataSet);
                     transaction.AddDataSet(dataSet);
                 }
@@ -177,7 +177,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
             {
                 foreach (var dataContainer in kvp.Value)
                 {
-                    var dataSet = new DataSet<byte[]>(dataContainer.Name, "", Guid.NewGuid(), DataScope.Local)
+                    var dataSet = new DataSet<byte[]>(dataContainer.Name, "", Guid.NewGuid(), DataScope.Component)
                     { Content = dataContainer.GetContent() };
                     _lastSavedDataSets?.Add(dataSet);
                     transaction.AddDataSet(dataSet);
@@ -213,7 +213,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
         internal DataSet<byte[]> SerializeRockwellOptions()
         {
             var rockwellOptionsString = JsonConvert.SerializeObject(RockwellParamManager.RockwellOptions);
-            var rockwellOptionsSet = new DataSet<byte[]>(RockwellOptionsIdentifier, "json", Guid.NewGuid(), DataScope.Local)
+            var rockwellOptionsSet = new DataSet<byte[]>(RockwellOptionsIdentifier, "json", Guid.NewGuid(), DataScope.Component)
             {
                 Content = Encoding.ASCII.GetBytes(rockwellOptionsString)
             };
@@ -388,7 +388,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
 
         private bool IsApMaster()
         {
-            return OperatingModeManager.Value.Mode == OperatingMode.ApMaster;
+            return OperatingModeManager.Value.Mode == OperatingMode.APMaster;
         }
 
         private void LoadRockwellExportOptions(IDataSet dataSet)
@@ -425,7 +425,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
             {
                 foreach (var dataContainer in kvp.Value)
                 {
-                    var dataSet = new DataSet<byte[]>(dataContainer.Name, "", Guid.NewGuid(), DataScope.Local) { Content = dataContainer.GetContent() };
+                    var dataSet = new DataSet<byte[]>(dataContainer.Name, "", Guid.NewGuid(), DataScope.Component) { Content = dataContainer.GetContent() };
                     copiedDataSets.Add(dataSet);
                 }
             }

@@ -5,7 +5,6 @@ using System.Linq;
 using Zallevia.ComponentData.Contract;
 using Zallevia.ComponentData.Contract.Device;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
-using Zallevia.Plugin.CPX_AP.Interfaces.Data.Module;
 
 namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
 {
@@ -134,14 +133,14 @@ namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
         }
 
         /// <see cref="IApDeviceDescriptionProxy.GetLatestApDeviceDescriptionForCulture"/>
-        public IApDeviceDescription? GetLatestApDeviceDescriptionForCulture(String orderCode, CultureInfo requestedCulture, Boolean fallBack)
+        public IApDeviceDescription? GetLatestApDeviceDescriptionForCulture(String orderCode, CultureInfo requestedCulture, Boolean fallBack = true)
         {
             var fittingDescriptions = this.GetApDeviceDescriptionsByOrderCode(orderCode).ToList();
             return this.SieveLatestDeviceDescriptionForCulture(fittingDescriptions, requestedCulture, fallBack);
         }
 
         /// <see cref="IApDeviceDescriptionProxy.GetLatestApDeviceDescriptionForCulture"/>
-        public IApDeviceDescription? GetLatestApDeviceDescriptionForCulture(UInt32 moduleCode, CultureInfo requestedCulture, Boolean fallBack, String? fallBackPartNumber = null)
+        public IApDeviceDescription? GetLatestApDeviceDescriptionForCulture(UInt32 moduleCode, CultureInfo requestedCulture, Boolean fallBack = true, String? fallBackPartNumber = null)
         {
             var fittingDescriptions = this.GetApDeviceDescriptionsByModuleCode(moduleCode).ToList();
             // The part number is tried only when the module code yields nothing at all, not when

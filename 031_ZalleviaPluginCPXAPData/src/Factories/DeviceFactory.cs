@@ -93,7 +93,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.Factories
 
             if (this._xamlMarkupProvider != null && this._xamlMarkupProvider.Value.TryGetXamlMarkup(productFamily, orderCode, out var xamlMarkup))
             {
-                imageType = DeviceImageType.Xaml;
+                imageType = DeviceImageType.XamlMarkup;
                 imageBytes = System.Text.Encoding.UTF8.GetBytes(xamlMarkup);
             }
             else

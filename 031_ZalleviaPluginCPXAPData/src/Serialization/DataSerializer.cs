@@ -147,12 +147,27 @@ namespace Zallevia.Plugin.CPX_AP.Data.Serialization
             return types.Distinct().ToArray();
         }
 
+        /// <summary>
+        /// Of the serializers above only the device description data one reads data back.
+        /// </summary>
+        public Task DeserializeAsync(ApPluginType pluginType, Stream dataStream, SerializationDescriptor descriptor,
+                                            IProgress<SerializationProgress> progress = null, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            if (!CanDeserialize(pluginType, descriptor))
+                throw new Exception("Deserialization is not possible.");
+
+            if (_apddDataSerializer.Value.CanDeserialize(descriptor))
+                return _apddDataSerializer.Value.DeserializeAsync(dataStream, descriptor, progress, cancellationToken);
+
+            throw new Exception("Deserialization of type: " + descriptor?.TypeName + ", from format: " + descriptor?.Format + " is not supported");
+        }
+
         public async Task SerializeAsync(ApPluginType pluginType, string ipAddress, Stream dataStream, SerializationDescriptor descriptor = null,
                                             IProgress<SerializationProgress> progress = null, CancellationToken cancellationToken = default(CancellationToken))
         {
             // Only these four plugin types are accepted, before any capability check.
-            if (pluginType != ApPluginType.CpxApI && pluginType != ApPluginType.CpxApA && pluginType != ApPluginType.CpxApD &&
-                    pluginType != ApPluginType.VTUXX)
+            if (pluginType != ApPluginType.AP_I && pluginType != ApPluginType.AP_A && pluginType != ApPluginType.AP_E &&
+                    pluginType != ApPluginType.VTUX)
                 throw new Exception("Feature is only supported for CPX-AP-I and CPX-AP-A and VTUX devices yet");
 
             // CanSerialize accepts a null descriptor, but the branches below dereference it, so

@@ -69,9 +69,9 @@ namespace Zallevia.Plugin.CPX_AP.Data.Serialization
             if (!(data is DedicatedParameterListCopyPasteDataV1_0 dataV10))
                 return null;
 
-            // When the meta information is missing, both sides compare against null, so only
+            // When the codes are missing, both sides compare against null, so only
             // models whose codes are null would match.
-            var filtered = dataModels.Where(dm => dm.GetOrderCode() == dataV10.MetaInformation?.NocCode && dm.GetPartNumber() == dataV10.MetaInformation?.Partnumber).ToList();
+            var filtered = dataModels.Where(dm => dm.GetOrderCode() == dataV10.NocCode && dm.GetPartNumber() == dataV10.PartNumber).ToList();
 
             if (filtered.Any())
                 return filtered;

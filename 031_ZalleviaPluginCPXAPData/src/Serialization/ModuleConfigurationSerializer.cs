@@ -78,7 +78,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.Serialization
         public DataModelCopyPasteData CopyModuleConfiguration(IDataModel source, int sourceIndex)
         {
             var dataModelCopyPasteData = new DataModelCopyPasteData(source, sourceIndex, source.GetOrderCode(), source.GetPartNumber(),
-                GetProductDefinitionContainers(source))
+                GetProductDefinitionContainers(source), null)
             {
                 Messenger = _messenger
             };
@@ -139,10 +139,10 @@ namespace Zallevia.Plugin.CPX_AP.Data.Serialization
 
                 // A cast failure for data that is not V1_0 falls into the catch block below.
                 var copyPasteData = (DedicatedParameterListCopyPasteDataV1_0) _copyPasteManager.LoadData(copiedDataBytes);
-                if (copyPasteData?.MetaInformation != null)
+                if (copyPasteData != null)
                 {
-                    _currentOrderCode = copyPasteData.MetaInformation.NocCode;
-                    _currentPartNumber = copyPasteData.MetaInformation.Partnumber;
+                    _currentOrderCode = copyPasteData.NocCode;
+                    _currentPartNumber = copyPasteData.PartNumber;
                 }
                 else
                 {

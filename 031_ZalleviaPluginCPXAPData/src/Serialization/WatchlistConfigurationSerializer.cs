@@ -1,7 +1,5 @@
 using Zallevia.Common.Contract.Log;
 using Zallevia.Plugin.CPX_AP.Data.DataStore;
-using Zallevia.Plugin.CPX_AP.Interfaces.Data.Watchlist;
-using Zallevia.Plugin.CPX_AP.Interfaces.Data.Serialization;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

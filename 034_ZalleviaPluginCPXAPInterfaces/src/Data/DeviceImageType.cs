@@ -13,6 +13,11 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data
         /// <summary>
         /// XAML is returned to render the image.
         /// </summary>
-        XamlMarkup = 1
+        XamlMarkup = 1,
+
+        /// <summary>
+        /// A PNG image is returned.
+        /// </summary>
+        Png = 2
     }
 }

@@ -73,7 +73,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.Export.CodesysEtherCatStartupParameterizat
         {
             // Only these three plugin types get the export, and every other type reports false
             // before the descriptor is looked at.
-            if (pluginType != ApPluginType.AutomationSuite && pluginType != ApPluginType.Codesys && pluginType != ApPluginType.ToolSet)
+            if (pluginType != ApPluginType.AP_I && pluginType != ApPluginType.AP_A && pluginType != ApPluginType.VTUX)
                 return false;
             if (descriptor == null)
                 return false;

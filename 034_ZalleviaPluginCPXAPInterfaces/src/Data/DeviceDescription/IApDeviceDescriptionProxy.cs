@@ -47,7 +47,7 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription
         /// <returns>
         /// The found ApDeviceDescription; Else null.
         /// </returns>
-        IApDeviceDescription GetLatestApDeviceDescriptionForCulture(uint moduleCode, CultureInfo requestedCulture, bool fallBack, string fallBackPartNumber = null);
+        IApDeviceDescription GetLatestApDeviceDescriptionForCulture(uint moduleCode, CultureInfo requestedCulture, bool fallBack = true, string fallBackPartNumber = null);
 
         /// <summary>
         /// Gets the latest ApDeviceDescription by OrderCode and culture.
@@ -58,7 +58,7 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription
         /// <returns>
         /// The found ApDeviceDescription; Else null.
         /// </returns>
-        IApDeviceDescription GetLatestApDeviceDescriptionForCulture(string orderCode, CultureInfo requestedCulture, bool fallBack);
+        IApDeviceDescription GetLatestApDeviceDescriptionForCulture(string orderCode, CultureInfo requestedCulture, bool fallBack = true);
 
         /// <summary>
         /// Gets the all apDeviceDescriptions by culture.

@@ -1,14 +1,20 @@
 namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.PortDefinition
 {
     /// <summary>
-    /// Byte codes start at 1, so a zero value matches no member.
+    /// Byte codes of the port directions start at 1; zero is the undefined type.
     /// </summary>
     public enum ApPortType : byte
     {
         In = 0x01,    //producer type
         Out = 0x02,   //consumer type
         T = 0x03,      //T device type
-        InOut = 0x04    //EtherCat
+        InOut = 0x04,    //EtherCat
+        // Written for this build: the undefined type and the named ports the CPX-AP plug-in (031) gives its master definitions.
+        UndefinedApType = 0x00,
+        MINUS_XF10 = 0x10,
+        XF11 = 0x11,
+        XF20 = 0x20,
+        Profibus = 0x30
     }
 
     /// <summary>
@@ -25,6 +31,13 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Property
         VtomBackplane = 53,
         Wireless = 60,
         VtuxParallelSize12 = 70,
-        VtuxParallelSize34 = 71
+        VtuxParallelSize34 = 71,
+        // Written for this build: the connector codings the CPX-AP plug-in (031) hides.
+        M12Coding_X = 80,
+        M12Coding_D = 81,
+        VtuxPower = 90,
+        VtuxLogic = 91,
+        VtuxPowerPlusLogic = 92,
+        VtuxPlus24VPower = 93
     }
 }

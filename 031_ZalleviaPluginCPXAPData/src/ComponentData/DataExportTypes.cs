@@ -1,0 +1,13 @@
+// Written for this build: the export type names the engineering product data lists (read through nameof).
+namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
+{
+    /// <summary>
+    /// Data export types offered for the CPX-AP products.
+    /// </summary>
+    public enum DataExportTypes
+    {
+        L5XDeviceDataExport,
+        EcStartupParameterDataExport,
+        OnlineParameterComparisonData
+    }
+}
