@@ -21,7 +21,7 @@ namespace Zallevia.Plugin.CPX_AP.Data
 {
     public class ApDeviceDataModel : ApddDataModel, IApDeviceDataModel
     {
-        public ApDeviceDataModel(IDataModel? baseDataModel = null) : base(PredefinedDataModelType.ProductReferenceData, baseDataModel)
+        public ApDeviceDataModel(IDataModel? baseDataModel = null) : base(PredefinedDataModelType.Legacy, baseDataModel)
         {
         }
 

@@ -13,7 +13,5 @@ namespace Zallevia.Commissioning.DataModel
     public enum PredefinedDataModelType
     {
         Legacy,
-        // Written for this build: the CPX-AP plug-in's device data models (031).
-        ProductReferenceData,
     }
 }

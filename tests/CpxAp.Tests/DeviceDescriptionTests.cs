@@ -72,7 +72,7 @@ namespace CpxAp.Tests
         [Fact]
         public void Cache_FindsTheDescriptionByModuleCodeAndPartNumber()
         {
-            var description = new ApDeviceDescription("input-module.apdd", FileSource.External, Encoding.UTF8.GetBytes(InputModuleApdd));
+            var description = new ApDeviceDescription("input-module.apdd", FileSource.Default, Encoding.UTF8.GetBytes(InputModuleApdd));
             var cache = new ApDeviceDescriptionCache();
 
             Assert.True(cache.TryAddDeviceDescription(description));
@@ -87,7 +87,7 @@ namespace CpxAp.Tests
         [Fact]
         public void Cache_RefusesADescriptionThatDoesNotParse()
         {
-            var description = new ApDeviceDescription("broken.apdd", FileSource.External, Encoding.UTF8.GetBytes("{ }"));
+            var description = new ApDeviceDescription("broken.apdd", FileSource.Default, Encoding.UTF8.GetBytes("{ }"));
 
             Assert.Null(description.ProductDefinition);
             Assert.False(new ApDeviceDescriptionCache().TryAddDeviceDescription(description));

@@ -258,7 +258,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
         }
 
         /// <summary>
-        /// Returns Unknown for any key that does not name a FileSource member.
+        /// Returns Default for any key that does not name a FileSource member.
         /// </summary>
         private FileSource GetFileSourceOrDefault(string productDefinitionKey)
         {
@@ -266,7 +266,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
             {
                 return fileSource;
             }
-            return FileSource.Unknown;
+            return FileSource.Default;
         }
 
         #endregion CPXAP.SPS.LEGACY_IMPORT

@@ -303,7 +303,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
             _apddProductDefinitionFactory.Value.Create(deviceDescriptionFile);
 
             _apDeviceDescriptionProxy.Value.CacheDeviceDescriptionFromExternal(
-                new ApDeviceDescription(fileName, FileSource.Project, deviceDescriptionFile.GetContent(), firmwareVersion));
+                new ApDeviceDescription(fileName, FileSource.Firmware, deviceDescriptionFile.GetContent(), firmwareVersion));
         }
 
         private void LoadAndApplySavedData(List<DataContainerBuffer> savedData, IDataSet[] dataSetsArray)

@@ -40,7 +40,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
             // trigger a catalog lookup.
             var cachedDeviceDescriptions = this._apDeviceDescriptionCache.GetApDeviceDescriptionsByOrderCode(orderCode)?.ToList();
             if (cachedDeviceDescriptions is not null &&
-               cachedDeviceDescriptions.Any(r => r.Source != FileSource.External))
+               cachedDeviceDescriptions.Any(r => r.Source != FileSource.Optional))
             {
                 return cachedDeviceDescriptions;
             }
@@ -69,7 +69,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
         {
             var cachedDeviceDescriptions = this._apDeviceDescriptionCache.GetApDeviceDescriptionsByModuleCode(moduleCode)?.ToList();
             if (cachedDeviceDescriptions is not null &&
-                cachedDeviceDescriptions.Any(r => r.Source != FileSource.External))
+                cachedDeviceDescriptions.Any(r => r.Source != FileSource.Optional))
             {
                 return cachedDeviceDescriptions;
             }
@@ -164,7 +164,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
         {
             var cachedDeviceDescriptions = this._apDeviceDescriptionCache.GetApDeviceDescriptionsByPartNumber(partNumber)?.ToList();
             if (cachedDeviceDescriptions is not null &&
-                cachedDeviceDescriptions.Any(r => r.Source != FileSource.External))
+                cachedDeviceDescriptions.Any(r => r.Source != FileSource.Optional))
             {
                 return cachedDeviceDescriptions;
             }
@@ -288,7 +288,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
             foreach (var file in files)
             {
                 // Files the cache rejects come back as null and are left out of the returned list.
-                var apDeviceDescription = this._apDeviceDescriptionCache.AddDeviceDescription(file, FileSource.Catalog);
+                var apDeviceDescription = this._apDeviceDescriptionCache.AddDeviceDescription(file, FileSource.Default);
                 if (apDeviceDescription is not null)
                 {
                     apDeviceDescriptions.Add(apDeviceDescription);

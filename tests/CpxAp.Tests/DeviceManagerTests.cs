@@ -1,0 +1,59 @@
+using System.Linq;
+using System.Text;
+using Xunit;
+using Zallevia.Commissioning.Common.Messenger;
+using Zallevia.Commissioning.DataModel;
+using Zallevia.Plugin.CPX_AP.Data;
+using Zallevia.Plugin.CPX_AP.Data.DeviceDescription;
+using Zallevia.Plugin.CPX_AP.Data.Factories;
+using Zallevia.Plugin.CPX_AP.Interfaces.Common;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
+
+namespace CpxAp.Tests
+{
+    public class DeviceManagerTests
+    {
+        private static readonly IApDeviceDescription Description =
+            new ApDeviceDescription("input-module.apdd", FileSource.Default, Encoding.UTF8.GetBytes(DeviceDescriptionTests.InputModuleApdd));
+
+        private static IApDevice[] CreateDevices(params string[] orderCodes)
+        {
+            // The plug-in hands its messenger to the data model manager, which initializes each added device data model with it.
+            var dataModelManager = new ApDataModelManager(DataModelOrderCriteria.Default) { Messenger = new Messenger(null, null, null) };
+            var factory = new DeviceFactory(null, new LazyRequest<IApDataModelManager>(() => dataModelManager), null);
+            return orderCodes.Select((orderCode, i) => factory.CreateDevice(orderCode, Description, i)).ToArray();
+        }
+
+        [Fact]
+        public void TerminalModules_AreAddedMovedReplacedAndRemovedWithTheirIndices()
+        {
+            var devices = CreateDevices("IN-4", "IN-8", "IN-4");
+            var manager = new DeviceManager();
+            manager.AddDevice(devices[0]);
+            manager.AddDevice(devices[1]);
+
+            manager.MoveDevice(0, 1);
+            Assert.Equal(new[] { devices[1], devices[0] }, manager.Devices);
+            Assert.Equal(new[] { 0, 1 }, manager.Devices.Select(d => d.Index));
+
+            manager.ReplaceDevice(0, devices[2]);
+            manager.RemoveDevice(devices[0]);
+            Assert.Same(devices[2], manager.Devices.Single());
+            Assert.Equal(0, devices[2].Index);
+        }
+
+        [Fact]
+        public void DeniedChange_LeavesTheModuleListAsItWas()
+        {
+            var devices = CreateDevices("IN-4", "IN-8");
+            var manager = new DeviceManager();
+            manager.AddDevice(devices[0]);
+            manager.BeforeConfigurationChange += e => e.Deny = true;
+
+            manager.InsertDevice(0, devices[1]);
+
+            Assert.Same(devices[0], manager.Devices.Single());
+        }
+    }
+}
