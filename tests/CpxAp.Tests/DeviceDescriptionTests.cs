@@ -1,8 +1,12 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
 using System.Linq;
 using System.Text;
 using Xunit;
 using Zallevia.Plugin.CPX_AP.Data.DeviceDescription;
+using Zallevia.Plugin.CPX_AP.Data.Export.Apdds;
+using Zallevia.ComponentData.Contract;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
 
 namespace CpxAp.Tests
@@ -91,6 +95,22 @@ namespace CpxAp.Tests
 
             Assert.Null(description.ProductDefinition);
             Assert.False(new ApDeviceDescriptionCache().TryAddDeviceDescription(description));
+        }
+        [Fact]
+        public async Task ApddExport_CarriesTheDescriptionsToAnotherPlugin()
+        {
+            var description = new ApDeviceDescription("input-module.apdd", FileSource.Firmware, Encoding.UTF8.GetBytes(InputModuleApdd), "1.2.0");
+            var serializer = new ApddDataSerializer(() => new[] { description });
+            var descriptor = new SerializationDescriptor("json, JavaScript Object Notation", nameof(ApddData));
+
+            Assert.True(serializer.CanSerialize(descriptor));
+            using var stream = new MemoryStream();
+            await serializer.SerializeAsync(stream, descriptor);
+            var read = (await ApddDataSerializer.DeserializeAsync(stream)).DeviceDescriptions.Single();
+
+            Assert.Equal(FileSource.Firmware, read.Source);
+            Assert.Equal("1.2.0", read.FirmwareVersion);
+            Assert.Equal(new uint[] { 100, 101 }, read.SupportedModuleCodes);
         }
     }
 }
