@@ -6,6 +6,8 @@ using Zallevia.Commissioning.DataModel;
 using Zallevia.Plugin.CPX_AP.Data;
 using Zallevia.Plugin.CPX_AP.Data.DeviceDescription;
 using Zallevia.Plugin.CPX_AP.Data.Factories;
+using Zallevia.Plugin.CPX_AP.Data.Serialization;
+using Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.DataModel;
 using Zallevia.Plugin.CPX_AP.Interfaces.Common;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
@@ -17,10 +19,12 @@ namespace CpxAp.Tests
         private static readonly IApDeviceDescription Description =
             new ApDeviceDescription("input-module.apdd", FileSource.Default, Encoding.UTF8.GetBytes(DeviceDescriptionTests.InputModuleApdd));
 
+        private static ApDataModelManager _dataModelManager;
+
         private static IApDevice[] CreateDevices(params string[] orderCodes)
         {
             // The plug-in hands its messenger to the data model manager, which initializes each added device data model with it.
-            var dataModelManager = new ApDataModelManager(DataModelOrderCriteria.Default) { Messenger = new Messenger(null, null, null) };
+            var dataModelManager = _dataModelManager = new ApDataModelManager(DataModelOrderCriteria.Default) { Messenger = new Messenger(null, null, null) };
             var factory = new DeviceFactory(null, new LazyRequest<IApDataModelManager>(() => dataModelManager), null);
             return orderCodes.Select((orderCode, i) => factory.CreateDevice(orderCode, Description, i)).ToArray();
         }
@@ -54,6 +58,23 @@ namespace CpxAp.Tests
             manager.InsertDevice(0, devices[1]);
 
             Assert.Same(devices[0], manager.Devices.Single());
+        }
+        [Fact]
+        public void ModuleConfiguration_IsCopiedToAnotherModuleOfTheSameType()
+        {
+            var devices = CreateDevices("IN-4", "IN-4");
+            var messenger = _dataModelManager.Messenger;
+            var serializer = new ModuleConfigurationSerializer(messenger, _dataModelManager, new DataModelSerializerCopyPaste(messenger), null);
+            var source = devices[0].DeviceDataModel;
+            var target = devices[1].DeviceDataModel;
+            var debounce = source.GetParameters(true).First(p => p.IsWritable && p.ProjectValue is ushort);
+            debounce.ProjectValue = (ushort)7;
+
+            // As the terminal view pastes it: the result is not read (the target model is in the manager already).
+            serializer.PasteModuleConfiguration(serializer.CopyModuleConfiguration(source, 0), source, target, out var failed);
+
+            Assert.Empty(failed);
+            Assert.Equal((ushort)7, target.GetParameter(debounce.ParameterAddress, true).ProjectValue);
         }
     }
 }
