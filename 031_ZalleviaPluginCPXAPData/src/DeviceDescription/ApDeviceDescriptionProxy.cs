@@ -5,7 +5,6 @@ using System.Linq;
 using Zallevia.ComponentData.Contract;
 using Zallevia.ComponentData.Contract.Device;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
-using Zallevia.Plugin.CPX_AP.Interfaces.Data.Module;
 
 namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
 {
@@ -41,7 +40,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
             // trigger a catalog lookup.
             var cachedDeviceDescriptions = this._apDeviceDescriptionCache.GetApDeviceDescriptionsByOrderCode(orderCode)?.ToList();
             if (cachedDeviceDescriptions is not null &&
-               cachedDeviceDescriptions.Any(r => r.Source != FileSource.External))
+               cachedDeviceDescriptions.Any(r => r.Source != FileSource.Optional))
             {
                 return cachedDeviceDescriptions;
             }
@@ -70,7 +69,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
         {
             var cachedDeviceDescriptions = this._apDeviceDescriptionCache.GetApDeviceDescriptionsByModuleCode(moduleCode)?.ToList();
             if (cachedDeviceDescriptions is not null &&
-                cachedDeviceDescriptions.Any(r => r.Source != FileSource.External))
+                cachedDeviceDescriptions.Any(r => r.Source != FileSource.Optional))
             {
                 return cachedDeviceDescriptions;
             }
@@ -134,14 +133,14 @@ namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
         }
 
         /// <see cref="IApDeviceDescriptionProxy.GetLatestApDeviceDescriptionForCulture"/>
-        public IApDeviceDescription? GetLatestApDeviceDescriptionForCulture(String orderCode, CultureInfo requestedCulture, Boolean fallBack)
+        public IApDeviceDescription? GetLatestApDeviceDescriptionForCulture(String orderCode, CultureInfo requestedCulture, Boolean fallBack = true)
         {
             var fittingDescriptions = this.GetApDeviceDescriptionsByOrderCode(orderCode).ToList();
             return this.SieveLatestDeviceDescriptionForCulture(fittingDescriptions, requestedCulture, fallBack);
         }
 
         /// <see cref="IApDeviceDescriptionProxy.GetLatestApDeviceDescriptionForCulture"/>
-        public IApDeviceDescription? GetLatestApDeviceDescriptionForCulture(UInt32 moduleCode, CultureInfo requestedCulture, Boolean fallBack, String? fallBackPartNumber = null)
+        public IApDeviceDescription? GetLatestApDeviceDescriptionForCulture(UInt32 moduleCode, CultureInfo requestedCulture, Boolean fallBack = true, String? fallBackPartNumber = null)
         {
             var fittingDescriptions = this.GetApDeviceDescriptionsByModuleCode(moduleCode).ToList();
             // The part number is tried only when the module code yields nothing at all, not when
@@ -165,7 +164,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
         {
             var cachedDeviceDescriptions = this._apDeviceDescriptionCache.GetApDeviceDescriptionsByPartNumber(partNumber)?.ToList();
             if (cachedDeviceDescriptions is not null &&
-                cachedDeviceDescriptions.Any(r => r.Source != FileSource.External))
+                cachedDeviceDescriptions.Any(r => r.Source != FileSource.Optional))
             {
                 return cachedDeviceDescriptions;
             }
@@ -289,7 +288,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.DeviceDescription
             foreach (var file in files)
             {
                 // Files the cache rejects come back as null and are left out of the returned list.
-                var apDeviceDescription = this._apDeviceDescriptionCache.AddDeviceDescription(file, FileSource.Catalog);
+                var apDeviceDescription = this._apDeviceDescriptionCache.AddDeviceDescription(file, FileSource.Default);
                 if (apDeviceDescription is not null)
                 {
                     apDeviceDescriptions.Add(apDeviceDescription);
