@@ -48,17 +48,17 @@ namespace TornetorCmxr.Tests
             using (var controller = new Controller())
             using (var device = new CmxrDevice())
             {
-                System.Environment.SetEnvironmentVariable("NETCONFIG_STANDIN_ENDPOINT", controller.StandIn.Address + ":" + controller.StandIn.Scan.Port);
                 try
                 {
                     var dialogs = CmxrDevice.AnswerDialogs(() => Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms.ScanNetworkForm.ShowDialog(device.Window, device.Plugin.DataManager), form =>
                     {
                         Button ok = form.Controls.Find("buttonOk", true).OfType<Button>().First();
                         Button scan = form.Controls.Find("buttonScan", true).OfType<Button>().First();
-                        // the scan the dialog starts may end before the dialog has set up its list (the stand-in answers at
-                        // once); the user scans again
+                        // the scan the dialog starts finds nothing (the stand-in answers at once, a network takes its search
+                        // time); the controller is then switched on and the user scans again
                         Assert.True(CmxrDevice.PumpUntil(() => scan.Enabled));
-                        if (!ok.Enabled) scan.PerformClick();
+                        System.Environment.SetEnvironmentVariable("NETCONFIG_STANDIN_ENDPOINT", controller.StandIn.Address + ":" + controller.StandIn.Scan.Port);
+                        scan.PerformClick();
                         Assert.True(CmxrDevice.PumpUntil(() => ok.Enabled));
                         ok.PerformClick();
                         return true;
