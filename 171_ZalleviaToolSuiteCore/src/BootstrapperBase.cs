@@ -731,6 +731,7 @@ namespace Zallevia.ToolSuite.Core
             projectManager.PropertyChanged += ProjectManagerOnPropertyChanged;
             SystemInstances.Register<IProjectManager>(projectManager);
             SystemInstances.Register<IMediator>(new Mediator());
+            SystemInstances.Register<Jobs.IJobStore>(new Jobs.JobStore());
 
             SystemInstances.Register<IInternalNotificationManager>(new NotificationManager(_toolManager));
 

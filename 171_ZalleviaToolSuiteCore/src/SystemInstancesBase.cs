@@ -22,6 +22,7 @@ namespace Zallevia.ToolSuite.Core
         private Managers.Component.IComponentManager _componentManager;
         private IToolManager _toolManager;
         private SDK.Messenger.IMediator _mediator;
+        private Jobs.IJobStore _jobStore;
         private ProjectManagement.DataAccess.ISourceHandlerRepository _sourceHandlerRepository;
         private Managers.CodeSys.ICodesysManager _codesysManager;
         private Managers.CodeSys.ICodesysScanManager _codesysScanManager;
@@ -98,6 +99,7 @@ namespace Zallevia.ToolSuite.Core
         public IToolServiceLocator ServiceLocator => _serviceLocator ?? (_serviceLocator = GetOrDefault<IToolServiceLocator>());
         public Managers.Component.IComponentManager ComponentManager => _componentManager ?? (_componentManager = GetOrDefault<Managers.Component.IComponentManager>());
         public IToolManager ToolManager => _toolManager ?? (_toolManager = GetOrDefault<IToolManager>());
+        public Jobs.IJobStore JobStore => _jobStore ?? (_jobStore = GetOrDefault<Jobs.IJobStore>());
         public SDK.Messenger.IMediator Mediator => _mediator ?? (_mediator = GetOrDefault<SDK.Messenger.IMediator>());
         public ProjectManagement.DataAccess.ISourceHandlerRepository SourceHandlerRepository => _sourceHandlerRepository ?? (_sourceHandlerRepository = GetOrDefault<ProjectManagement.DataAccess.ISourceHandlerRepository>());
         public Managers.CodeSys.ICodesysManager CodesysManager => _codesysManager ?? (_codesysManager = GetOrDefault<Managers.CodeSys.ICodesysManager>());

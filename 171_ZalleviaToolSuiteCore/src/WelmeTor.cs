@@ -48,6 +48,23 @@ namespace Zallevia.ToolSuite
         {
             return DeviceHelper.GetMac(ref connectionString) == mac;
         }
+
+        /// <summary>
+        /// Written for this build: whether a catalog product matching the device (by its identification, else by part
+        /// number and order code) has a connector whose CODESYS device identification ("type;idRegex;versionRegex", as
+        /// the catalog manager reads it) names the given CODESYS device type (64: EtherCAT master).
+        /// </summary>
+        public static bool HasCoDeSysDevice(Zallevia.DeviceServices.Model.Device device, int deviceType, Zallevia.ToolSuite.Core.Managers.Catalog.ICatalogManager catalogManager)
+        {
+            if (device == null || catalogManager == null)
+                return false;
+            var items = !device.DeviceIdentification.IsEmpty
+                ? catalogManager.GetMatchingProducts(device.DeviceIdentification)
+                : catalogManager.GetMatchingProducts(device.PartNumber, device.DeviceType);
+            return items.Any(item => item.GetConnectors().Any(connector =>
+                (connector.ParameterSet?.FirstOrDefault(p => p.Name == Zallevia.Tool.ToolToToolContractAgreements.ParameterName.CodesysDeviceIdentification)
+                    as Zallevia.ComponentData.Contract.ParameterData<string>)?.Value?.Split(';')[0] == deviceType.ToString()));
+        }
     }
 
     public class PluginHostingLogger : ILogger

@@ -42,6 +42,35 @@ namespace Zallevia.ToolSuite.SDK
             EnsureCapacity(capacity);
         }
 
+        /// <summary>
+        /// A stream over segments another stream filled (171's MemoryCacheDataSet hands out one per reader); the segments
+        /// are shared, not copied, and all but the last are full.
+        /// </summary>
+        public SegmentedMemoryStream(List<byte[]> segments, long length)
+        {
+            _segments = segments;
+            _segmentSize = segments.Count > 0 ? segments[0].Length : DefaultSegmentSize;
+            _length = length;
+        }
+
+        /// <summary>The segments and the length of the content, without copying (171's MemoryCacheDataSet keeps them).</summary>
+        public (List<byte[]> chunks, long length) GetBuffer() => (_segments, _length);
+
+        /// <summary>The whole content as one array, whatever the position.</summary>
+        public byte[] ToArray()
+        {
+            var result = new byte[_length];
+            long copied = 0;
+            foreach (var segment in _segments)
+            {
+                if (copied >= _length) break;
+                var count = (int)Math.Min(segment.Length, _length - copied);
+                Array.Copy(segment, 0, result, copied, count);
+                copied += count;
+            }
+            return result;
+        }
+
         public override bool CanRead => !_disposed;
 
         public override bool CanSeek => !_disposed;

@@ -27,6 +27,15 @@ namespace Zallevia.ToolSuite.Core.Data
             Metadata = metaData?.ToArray() ?? DefaultMetaData;
         }
 
+        /// <summary>
+        /// Takes identifier, data type, target, scope and metadata of the given data set (the copies in FileDataSet and
+        /// MemoryDataSet are built on it).
+        /// </summary>
+        protected DataSetBase(IDataSet source)
+            : this(source.Identifier, source.DataType, source.TargetGuid, source.DataScope, source.Metadata)
+        {
+        }
+
         public string Identifier { get; }
 
         public string DataType { get; }

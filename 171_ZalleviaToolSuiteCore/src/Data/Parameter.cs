@@ -206,7 +206,7 @@ namespace Zallevia.ToolSuite.Core.Data
         {
             // Runs with no lock taken here; handler exceptions are logged and do not reach the
             // code that set the value.
-            RemotingHelper.InvokeEvent(_syncRoot, ref _valueChanged, this, () => EventArgs.Empty, ex => EventExceptionHandler("Parameter.ValueChanged", ex));
+            RemotingHelper.InvokeEvent(ref _valueChanged, () => new object[] { this, EventArgs.Empty }, ex => EventExceptionHandler("Parameter.ValueChanged", ex));
         }
 
         private bool EventExceptionHandler(string eventName, Exception ex)

@@ -19,8 +19,7 @@ namespace Zallevia.ToolSuite.Core.Data
     }
     private static T GetParameterValue<T>(this ItemBase item, string parameterName)
     {
-      var par = item.ParameterSet?.FirstOrDefault(p => p.Name == parameterName);
-      return par == null ? default(T) : par.GetValue<T>();
+      return item.ParameterSet == null ? default(T) : item.ParameterSet.GetValue<T>(parameterName);
     }
     /// <summary>
     /// Returns Guid.Empty when the parameter is absent.

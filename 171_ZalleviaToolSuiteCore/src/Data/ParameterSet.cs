@@ -48,7 +48,7 @@ namespace Zallevia.ToolSuite.Core.Data
 
         private void OnParameterChanged(object sender, ParameterChangedEventArgs args)
         {
-            RemotingHelper.InvokeEvent(_syncRoot, ref _parameterChanged, this, () => args, ex => EventExceptionHandler("ParameterSet.ParameterChanged", ex));
+            RemotingHelper.InvokeEvent(ref _parameterChanged, () => new object[] { this, args }, ex => EventExceptionHandler("ParameterSet.ParameterChanged", ex));
         }
 
         /// <summary>

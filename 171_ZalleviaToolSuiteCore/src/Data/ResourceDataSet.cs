@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Zallevia.ToolData.Contract;
 using Zallevia.ToolSuite.Core.ProjectManagement.Resources;
@@ -21,6 +22,17 @@ namespace Zallevia.ToolSuite.Core.Data
     /// </summary>
     private Stream _dataStream;
     #endregion
+
+    /// <summary>
+    /// The resource's key is the identifier and its metadata the data set's; the stream is opened at once, so a
+    /// missing resource file shows here.
+    /// </summary>
+    public ResourceDataSet(ResourceElement resource, string dataType, Guid targetGuid, DataScope dataScope)
+      : base(resource.Key, dataType, targetGuid, dataScope, resource.Metadata)
+    {
+      _resource = resource;
+      _dataStream = resource.CreateDataStream();
+    }
 
     /// <summary>
     /// see MemoryCacheDataSet.DoCreateDataStream

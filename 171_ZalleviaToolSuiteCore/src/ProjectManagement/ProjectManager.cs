@@ -360,7 +360,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
                         // The codesys adapter handles the file references when a file is opened or a build is executed.
                         if (!resourceElement.Key.EndsWith(".json"))
                         {
-                            ResourceElementHelper.CopyResourceToOutputStream(resourceElement, fileLocation, false);
+                            ResourceElementHelper.CopyResourceToOutputStream(resourceElement, fileLocation, false, false);
                         }
                     }
                 }

@@ -26,9 +26,7 @@ namespace Zallevia.ToolSuite.Core.Remoting
 
         public IEnumerable<ImageContainer> PreLoadImageContainer()
         {
-            // This overload takes ImageContainer as its only type argument, unlike the property
-            // getters, which name the interface and the result type.
-            return SafeInvoke<ImageContainer>(itemDetailService => itemDetailService.PreLoadImageContainer());
+            return SafeInvoke<IItemDetailService, IEnumerable<ImageContainer>>(itemDetailService => itemDetailService.PreLoadImageContainer());
         }
 
         public string CurrentItemTitle

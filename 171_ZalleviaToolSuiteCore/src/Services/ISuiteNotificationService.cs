@@ -8,7 +8,7 @@ namespace Zallevia.ToolSuite.Core.Services
     /// <summary>
     /// Written for this build from its callers and its implementation SuiteNotificationService.
     /// </summary>
-    public interface ISuiteNotificationService
+    public interface ISuiteNotificationService : INotificationService
     {
         event EventHandler<string> NotificationDeleted;
         void AddSuiteNotification(string captionKey, string messageKey, params INotificationAction[] actions);

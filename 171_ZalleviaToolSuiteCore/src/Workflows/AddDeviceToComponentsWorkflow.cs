@@ -36,7 +36,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
         /// <value>
         /// The mediator.
         /// </value>
-        private readonly Mediator _mediator;
+        private readonly IMediator _mediator;
 
         private readonly IJobStore _jobStore;
 
@@ -119,7 +119,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     await this.ProgressHandler.UpdateProgressAsync(Resources.SuiteCore_UpdateScannedDevice, string.Empty);
                     // The rescanned device replaces _device, and every later step works on the
                     // returned instance.
-                    this._device = await this._rescanDeviceHandler.Invoke(this._device, null);
+                    this._device = await this._rescanDeviceHandler.Invoke(this._device, null, 0, 0, RescanReason.Unknown);
                 }
 
                 await this.ProgressHandler.EndProgressAsync();
@@ -412,7 +412,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                                             if (this._rescanDeviceHandler != null)
                                             {
                                                 // RescanSubDeviceAsync() updates the ComponentManager too
-                                                await this._rescanDeviceHandler.Invoke(this._device, subscanDevice);
+                                                await this._rescanDeviceHandler.Invoke(this._device, subscanDevice, 0, 0, RescanReason.Unknown);
                                             }
                                         }
                                     }
@@ -535,7 +535,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
         protected override Task FinalizeAsync(bool result)
         {
             // Sent after every run, whether it succeeded or not.
-            this._mediator.NotifyColleagues<bool>("FocusRightSidebar", true);
+            this._mediator.NotifyColleagues("FocusRightSidebar", true);
             return Task.CompletedTask;
         }
     }

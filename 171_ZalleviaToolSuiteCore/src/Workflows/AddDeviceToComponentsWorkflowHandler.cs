@@ -21,7 +21,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
    public class AddDeviceToComponentsWorkflowHandler : WorkflowHandler
    {
       private readonly SystemInstancesBase _systemInstances;
-      private readonly CatalogManager _catalogManager;
+      private readonly ICatalogManager _catalogManager;
 
       public AddDeviceToComponentsWorkflowHandler(SystemInstancesBase systemInstances)
       {
@@ -58,7 +58,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             var importTopologyResult = await HandleQuestion(Resources.SuiteCore_ScanImportTopologyText, Resources.SuiteCore_ScanImportTopology);
             // The base HandleQuestion returns zero, so the import only happens when an override
             // returns the Ok code.
-            if (importTopologyResult == (int)DialogResult.Ok)
+            if (importTopologyResult == (int)Zallevia.DialogService.DialogResult.Ok)
             {
                try
                {
@@ -77,7 +77,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                }
             }
          }
-         else if (DeviceHelper.HasCoDeSysDevice(device, AssignedDeviceType.Master, _catalogManager) && _systemInstances.CodesysManager.GetCoDeSys() != null)
+         else if (DeviceHelper.HasCoDeSysDevice(device, 64, _catalogManager) && _systemInstances.CodesysManager.GetCoDeSys() != null)
          {
             await ChooseCodesysDevice(isPositionSetIntentionally, newComponent, importPoint, msgBuilder);
          }

@@ -102,7 +102,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
             // Components stay marked busy until FinalizeAsync disposes these handles.
             _busyHandles = _componentsToCopy.SetBusy();
-            await ProgressHandler.BeginProgressAsync(minVisibleTime: 2000);
+            await ProgressHandler.BeginProgressAsync(null, null, minVisibleTime: 2000);
             return await base.PreExecuteAsync(ct);
         }
 

@@ -77,7 +77,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                   var result = ComponentResult.UnableToCreateTool;
                   try
                   {
-                     result = await ComponentManager.CreateComponentToolAsync(component, message => this.ProgressHandler.UpdateProgressAsync(default, () => message));
+                     result = await ComponentManager.CreateComponentToolAsync(component, message => this.ProgressHandler.UpdateProgressAsync(default, message));
                   }
                   catch (Exception e)
                   {

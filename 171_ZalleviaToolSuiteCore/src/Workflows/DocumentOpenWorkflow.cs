@@ -52,7 +52,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     else
                     {
                         var (fileName, option) =
-                            await MessageHandler.SelectFileToSaveAsync(initialFileName: DocumentDownloadInfo.DocumentInfo.Name);
+                            await MessageHandler.SelectFileToSaveAsync(null, null, null, fileName: DocumentDownloadInfo.DocumentInfo.Name);
                         if (option == MessageOption.Ok)
                         {
                             // Confirming with an empty file name copies nothing.

@@ -193,14 +193,14 @@ namespace Zallevia.ToolSuite.Core.Workflows
             // With dialogs suppressed the question counts as answered with Ok, so the action runs
             // without user input.
             var result = _suppressDialogs
-                ? Zallevia.DialogService.DialogResult.Ok
+                ? (int)Zallevia.DialogService.DialogResult.Ok
                 : await _dialogService.ShowMessageDialogAsync(
                     string.Format(Resources.SuiteCore_LicensingDeactivateQueryText, _licenseStatus.License.Name, _licenseStatus.Device.Name),
                     Resources.SuiteCore_LicensingDeactivateQueryCaption,
                     DialogIcon.Question,
                     DialogButtons.OkCancel
                 );
-            if (result == DialogResult.Ok)
+            if (result == (int)DialogResult.Ok)
             {
                 AddActivationDeactivationSteps();
                 Log.Info($"Start deactivation of license on device {_licenseStatus.Device.Name}.");
@@ -274,14 +274,14 @@ namespace Zallevia.ToolSuite.Core.Workflows
         private async Task<bool> HandleDeactivatedStateAsync(CancellationToken ct)
         {
             var result = _suppressDialogs 
-                ? Zallevia.DialogService.DialogResult.Ok
+                ? (int)Zallevia.DialogService.DialogResult.Ok
                 : await _dialogService.ShowMessageDialogAsync(
                     string.Format(Resources.SuiteCore_LicensingActivateQueryText, _licenseStatus.License.Name, _licenseStatus.Device.Name),
                     Resources.SuiteCore_LicensingActivateQueryCaption,
                     DialogIcon.Question,
                     DialogButtons.OkCancel
                 );
-            if (result == DialogResult.Ok)
+            if (result == (int)DialogResult.Ok)
             {
                 AddActivationDeactivationSteps();
                 Log.Info($"Start activation of license on device {_licenseStatus.Device.Name}.");
@@ -342,7 +342,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
         private async Task<bool> HandleConfirmationNeededStateAsync(CancellationToken ct)
         {
             var result = _suppressDialogs 
-                ? Zallevia.DialogService.DialogResult.Ok
+                ? (int)Zallevia.DialogService.DialogResult.Ok
                 : await _dialogService.ShowMessageDialogAsync(
                     string.Format(Resources.SuiteCore_LicensingConfirmationQueryText, _licenseStatus.License.Name, _licenseStatus.Device.Name),
                     Resources.SuiteCore_LicensingConfirmationQueryCaption,
@@ -350,7 +350,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     DialogButtons.OkCancel
                 );
 
-            if (result == DialogResult.Ok)
+            if (result == (int)DialogResult.Ok)
             {
                 AddConfirmationSteps();
                 Log.Info($"Start confirmation of license change for device {_licenseStatus.Device.Name}.");

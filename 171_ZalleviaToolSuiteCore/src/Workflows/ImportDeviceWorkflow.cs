@@ -242,7 +242,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             // new device instance that replaces the old one in _devices.
                             var index = _devices.IndexOf(device);
                             device = await _rescanDeviceHandler(device, null, 0,
-                                    RescanSubDeviceHandling.OnlyScanSlots, RescanReason.LoadDevicesFromProject);
+                                    0, RescanReason.LoadDevicesFromProject);
 
                             // A null result or an unknown device leaves the list unchanged.
                             if (index != -1 && device != null)
@@ -261,7 +261,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
                 if (catalogItem == null)
                 {
-                    var device_identification = device.GetDeviceIdentification();
+                    var device_identification = device.DeviceIdentification;
 
                     // Deduplicated by device identification when there is one, otherwise by the
                     // OrderCode and PartNumber pair.
@@ -354,7 +354,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                                         // The rescan targets the root device with the sub device
                                         // as scope; its return value is not used.
                                         await _rescanDeviceHandler(device, subScanDevice, 0,
-                                                RescanSubDeviceHandling.OnlyScanSlots, RescanReason.LoadDevicesFromProject);
+                                                0, RescanReason.LoadDevicesFromProject);
                                         rescanned = true;
                                     }
                                 });
@@ -426,8 +426,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                                         td.ComponentId == component.Id ||
                                                 component.EngineeringComponents.Any(ec => ec.Id == td.ComponentId)).Device;
 
-                                ii.DeviceIdentification = sd.AdditionalInformation.GetValueOrDefault("DeviceIdentification",
-                                    DeviceIdentification.Parse, default);
+                                ii.DeviceIdentification = DeviceParamHelper.GetDeviceIdentification(sd);
 
                                 // add install item if product is not already in missing components
                                 if (ii.DeviceIdentification.IsEmpty ||
@@ -645,7 +644,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 }
             }
             else if (DeviceHelper.HasCoDeSysDevice(
-                    rootDevice, CriteriaFilter.IncludeDependencies, SystemInstances.CatalogManager) &&
+                    rootDevice, 64, SystemInstances.CatalogManager) &&
                     SystemInstances.CodesysManager.GetCoDeSys() != null)
             {
                 // determine if codesys device should be automatically added to topology
@@ -729,7 +728,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         string.Format(Resources.SuiteCore_ToolsForImportNotInstalledMessage, sb),
                         Resources.SuiteCore_ScanImport,
                         SeverityLevel.Info,
-                        new[] { new MessageOption(MessageOption.Yes.Label, MessageOption.Yes.Id, true), MessageOption.No },
+                        new[] { new MessageOption(MessageOption.Yes.Label, MessageOption.Yes.Id, true, false), MessageOption.No },
                         null);
 
                 // Declining continues the import without installing anything.

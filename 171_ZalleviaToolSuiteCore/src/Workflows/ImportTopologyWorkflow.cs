@@ -175,7 +175,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             if (device != null)
             {
                 //set device identification
-                var deviceIdentification = device.GetDeviceIdentification();
+                var deviceIdentification = DeviceParamHelper.GetDeviceIdentification(device);
                 // An empty identification is not written, so an existing parameter value is kept.
                 if(!deviceIdentification.IsEmpty)
                     suiteComponent.ParameterSet.SetValue("DeviceIdentification", deviceIdentification.ToString());

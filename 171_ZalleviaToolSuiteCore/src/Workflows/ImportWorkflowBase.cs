@@ -426,7 +426,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
         {
             // search for tool package
             var installItems = components.Select( c => new InstallItem( c ) ).ToList();
-            await ProgressHandler.BeginProgressAsync( Resources.SuiteCore_EnrichDataSource );
+            await ProgressHandler.BeginProgressAsync( Resources.SuiteCore_EnrichDataSource, null );
             var availabilityResult = await ProductInstallationHelper.CheckAvailabilityAsync( CancellationToken.None );
             IReadOnlyList<UpdateInfo> items;
             if ( availabilityResult.Conclusion == AvailabilityResult.AvailabilityConclusion.Success )
@@ -461,7 +461,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
                 // A Yes option is built from the stock Yes label and id, with true as its third
                 // argument.
-                var options = new[] { new MessageOption( MessageOption.Yes.Label, MessageOption.Yes.Id, true ), MessageOption.No };
+                var options = new[] { new MessageOption( MessageOption.Yes.Label, MessageOption.Yes.Id, true, false ), MessageOption.No };
                 var result = await MessageHandler.ShowMessageAsync( string.Format( Resources.SuiteCore_ToolsForImportNotInstalledMessage, sb ), Resources.SuiteCore_ScanImportTopology, SeverityLevel.Warning, options );
                 if ( result == MessageOption.No )
                     return default;

@@ -99,7 +99,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             {
                 //show progress dialog
                 await
-                        ProgressHandler.BeginProgressAsync(Resources.SuiteCore_AppInstalling);
+                        ProgressHandler.BeginProgressAsync(Resources.SuiteCore_AppInstalling, null);
 
                 //first, assume that the file is only one app-file
                 var readers = adapterManager.GetMatchingAppReaders(fileName);

@@ -109,7 +109,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
             try
             {
-                await this.ProgressHandler.BeginProgressAsync(Resources.SuiteCore_FirmwareInstalling);
+                await this.ProgressHandler.BeginProgressAsync(Resources.SuiteCore_FirmwareInstalling, null);
                 var readers = adapterManager.GetMatchingFirmwareReaders(fileName);
                 // If any reader matches, the file is treated as a single firmware file, even if it
                 // has a .zip extension. The archive branch runs only when no reader claims the
@@ -126,7 +126,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         return false;
                     }
 
-                    using (LinkedFileBuffer fileBuffer = new LinkedFileBuffer(new FileInfo(fileName), isFileResource: true))
+                    using (LinkedFileBuffer fileBuffer = new LinkedFileBuffer(new FileInfo(fileName), readOnly: true))
                     using (SharedBuffer buffer = new SharedBuffer(fileBuffer))
                     {
                         // Each call to buffer.Open() gives its own stream over the shared file

@@ -231,14 +231,14 @@ namespace Zallevia.ToolSuite.Core.Workflows
 				}
 
 				// reset progress to indeterminate
-				await ProgressHandler.UpdateProgressAsync(percentage: null, isIndeterminate: true);
+				await ProgressHandler.UpdateProgressAsync(null, progressPercent: null);
 
 				// Progress<int> runs this callback on the context it was created on. The returned
 				// task is not awaited, so updates are fire-and-forget.
 				var progress = new Progress<int>(i =>
 				{
 					ProgressHandler.UpdateProgressAsync(
-						string.Format(SuiteCore_ToolInstallProgressCaptionPercent, i), percentage: i, isIndeterminate: false);
+						string.Format(SuiteCore_ToolInstallProgressCaptionPercent, i), progressPercent: i);
 				});
 
 				// GetUpdate is synchronous, so it runs on the thread pool. It can report progress
@@ -274,7 +274,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 								var error = _updateManager.InstallDocument(ct: ct, inline: true);
 								if (error == null)
 								{
-									await ProgressHandler.UpdateProgressAsync(message: SuiteCore_ToolInstallRestartingMessage);
+									await ProgressHandler.UpdateProgressAsync(null, message: SuiteCore_ToolInstallRestartingMessage);
 									_updateManager.PostInstall(ct: ct);
 									await ProgressHandler.EndProgressAsync();
 								}

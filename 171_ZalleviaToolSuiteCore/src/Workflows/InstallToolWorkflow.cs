@@ -135,7 +135,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             {
                                 // The repository is refreshed after a failed install so the list
                                 // matches what is really installed.
-                                _mediator.NotifyColleagues<bool>("RefreshToolRepository", true);
+                                _mediator.NotifyColleagues("RefreshToolRepository", true);
                                 MessageHandler.ShowMessageAsync(
                                     error,
                                     Resources.SuiteCore_ToolInstallProgressCaption,
@@ -147,7 +147,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         }
                         catch (Exception ex)
                         {
-                            _mediator.NotifyColleagues<bool>("RefreshToolRepository", true);
+                            _mediator.NotifyColleagues("RefreshToolRepository", true);
                             await MessageHandler.ShowMessageAsync(string.Format(Resources.SuiteCore_ToolInstallErrorInstallingMessage, _updateInfo.Info.Name, ex),
                                 Resources.SuiteCore_ToolInstallProgressCaption,
                                 SeverityLevel.Warning);

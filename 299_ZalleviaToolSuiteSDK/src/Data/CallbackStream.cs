@@ -7,7 +7,7 @@ namespace Zallevia.ToolSuite.SDK.Data
     /// Passes every call to an inner stream and calls back once when it is disposed, so that
     /// FileBuffer knows which of its streams are still open.
     /// </summary>
-    internal sealed class CallbackStream : Stream
+    public sealed class CallbackStream : Stream
     {
         private readonly Stream _inner;
         private Action<Stream> _onDisposed;

@@ -31,7 +31,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
         private const string AppRepoMutexName = "{4FFDE7D3-5376-44CC-88B5-7FAD0E390C94}";
         private readonly Mutex _appRepoMutex;
         private readonly string _repositoryFileName = "apps.json";
-        private readonly IFileAccess _fileAccess;
+        private readonly WindowsFileAccess _fileAccess;
         private readonly Uri _repositoryRootFolderPath;
         private readonly Uri _repositoryFilePath;
         private readonly IAppAdapterManager _adapterManager;
@@ -84,8 +84,8 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
             _adapterManager = adapterManager ?? throw new ArgumentNullException(nameof(adapterManager));
             // All synchronized cache work runs on this one thread; Mutex ownership is per thread,
             // so WaitOne and ReleaseMutex must happen on the same thread for each step.
-            _taskRunner = new SynchronizedTaskRunner(scheduler:new SingleThreadedTaskScheduler("App_Repo_Thread", ThreadPriority.Normal), continueOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
-            _fileAccess = fileAccess ?? throw new ArgumentNullException(nameof(fileAccess));
+            _taskRunner = new SynchronizedTaskRunner(defaultScheduler:new SingleThreadedTaskScheduler("App_Repo_Thread", ThreadPriority.Normal), defaultContinuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
+            _fileAccess = (WindowsFileAccess)fileAccess ?? throw new ArgumentNullException(nameof(fileAccess));
             _appHandler = appHandler ?? throw new ArgumentNullException(nameof(appHandler));
             _settingsManager = settingsManager ?? throw new ArgumentNullException(nameof(settingsManager));
             _getUpdateManagerFunc = getUpdateManagerFunc ?? throw new ArgumentNullException(nameof(getUpdateManagerFunc)) ;
@@ -158,7 +158,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
                     return data;
                 }, true);
 
-                foreach (var appDirPath in _fileAccess.GetDirectories(_repositoryRootFolderPath, recursively: false))
+                foreach (var appDirPath in _fileAccess.GetDirectories(_repositoryRootFolderPath, recursive: false))
                 {
                     // Each app folder must be named by its DocumentId; a name that is not a Guid
                     // throws here and ends the whole rebuild through the outer catch.

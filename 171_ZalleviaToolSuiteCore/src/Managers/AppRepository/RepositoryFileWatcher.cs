@@ -14,7 +14,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
         private FileSystemWatcher _watcher;
         private const int DebounceMs = 300;
         private CancellationTokenSource _cts;
-        private readonly IFileAccess _fileAccess;
+        private readonly WindowsFileAccess _fileAccess;
 
         private readonly object _lock = new object();
 
@@ -23,7 +23,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
 
         public RepositoryFileWatcher(IFileAccess fileAccess)
         {
-            _fileAccess = fileAccess;
+            _fileAccess = (WindowsFileAccess)fileAccess;
         }
 
         public void Init(string directory, string fileName)

@@ -126,9 +126,8 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
                 foreach (var item in this.CatalogItemProviders.SelectMany(p => p.CatalogItems))
                     providedLocalProducts.Add(item.ToolGuid, item);
 
-                var deviceToolGuids = this._toolManager.DeviceToolTokens
-                                          .Select(t => t.Manifest.ToolGuid)
-                                          .ToHashSet<Guid>();
+                var deviceToolGuids = new HashSet<Guid>(this._toolManager.DeviceToolTokens
+                                          .Select(t => t.Manifest.ToolGuid));
 
                 foreach (var token in this._toolManager.DeviceToolTokens)
                 {

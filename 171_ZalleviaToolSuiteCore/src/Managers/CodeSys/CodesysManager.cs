@@ -935,7 +935,7 @@ namespace Zallevia.ToolSuite.Core.Managers.CodeSys
                                                               || ec.Connectors.Any(c => IsBoundToCodesysObject(c.ParameterSet)));
         }
 
-        private static bool IsBoundToCodesysObject(ParameterSet parameterSet)
+        private static bool IsBoundToCodesysObject(Zallevia.ComponentData.ParameterSet parameterSet)
         {
             try
             {

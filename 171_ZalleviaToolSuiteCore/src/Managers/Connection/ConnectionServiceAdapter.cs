@@ -28,7 +28,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Connection
 		/// Connection string writes go through this runner, so they run one at a time and off the
 		/// caller's thread.
 		/// </summary>
-		private readonly SynchronizedTaskRunner _csRunner = new SynchronizedTaskRunner(taskContinuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
+		private readonly SynchronizedTaskRunner _csRunner = new SynchronizedTaskRunner(defaultContinuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
 		private IDeviceConnectionService _deviceConnectionService;
 		private ConnectionStatusDistributor _connectionStatusDistributor;
 

@@ -47,7 +47,7 @@ namespace Zallevia.ToolSuite.Core.Managers.DeviceRepository
 		{
 			// The supplied file name, when given, is passed as the suggested file for the dialog.
 			var (filename, userSelection) =
-				await MessageHandler.SelectFileToOpenAsync(_repository.Name, FileFilter.Parse(_repository.FileFilter.UIValue), customFilename: _filename);
+				await MessageHandler.SelectFileToOpenAsync(_repository.Name, FileFilter.Parse(_repository.FileFilter.UIValue), null, fileName: _filename);
 
 			if (userSelection == MessageOption.Cancel)
 			{
@@ -58,7 +58,7 @@ namespace Zallevia.ToolSuite.Core.Managers.DeviceRepository
 
 			// With the 500 ms delay, the progress display appears only when the install takes
 			// longer than that.
-			await ProgressHandler.BeginProgressAsync(delayInMs: 500);
+			await ProgressHandler.BeginProgressAsync(null, null, delayTime: 500);
 			try
 			{
 				// The identification-aware install is used only when the repository supports it
@@ -67,11 +67,11 @@ namespace Zallevia.ToolSuite.Core.Managers.DeviceRepository
 				{
 					// Progress may suspend and resume the progress display, for example while the
 					// repository shows its own dialog.
-					await repository2.InstallDeviceFromFileAsync(fileInfo, _deviceDeviceIdentification, progressHandler: new AsyncProgress<DeviceProgress>(UpdateProgress, ProgressHandler.SuspendProgressAsync, ProgressHandler.ResumeProgressAsync));
+					await repository2.InstallDeviceFromFileAsync(fileInfo, _deviceDeviceIdentification, ct, new AsyncProgress<DeviceProgress>(UpdateProgress, ProgressHandler.SuspendProgressAsync, ProgressHandler.ResumeProgressAsync));
 				}
 				else
 				{
-					await _repository.InstallDeviceFromFileAsync(fileInfo, progressHandler: new AsyncProgress<DeviceProgress>(UpdateProgress, ProgressHandler.SuspendProgressAsync, ProgressHandler.ResumeProgressAsync));
+					await _repository.InstallDeviceFromFileAsync(fileInfo, ct, new AsyncProgress<DeviceProgress>(UpdateProgress, ProgressHandler.SuspendProgressAsync, ProgressHandler.ResumeProgressAsync));
 				}
 			}
 			catch (OperationCanceledException)
@@ -84,7 +84,7 @@ namespace Zallevia.ToolSuite.Core.Managers.DeviceRepository
 				// Any other failure shows its message to the user and ends the workflow with false
 				// instead of throwing.
 				await MessageHandler.ShowMessageAsync(ex.Message, Resources.SuiteCore_ErrorOccurred,
-					severityLevel: SeverityLevel.Error);
+					severity: SeverityLevel.Error);
 				return false;
 			}
 			return true;
@@ -92,9 +92,7 @@ namespace Zallevia.ToolSuite.Core.Managers.DeviceRepository
 
 		private Task UpdateProgress(DeviceProgress p)
 		{
-			return ProgressHandler.UpdateProgressAsync(title: p.Title.UIValue,
-			                                           percentage: p.Percentage,
-			                                           markQueueInForcedDisplay: true);
+			return ProgressHandler.UpdateProgressAsync(p.Title.UIValue, progressPercent: p.Percentage);
 		}
 	}
 }

@@ -54,7 +54,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Telemetry
         {
             // If no telemetry manager was supplied, the call does nothing. The Prefix is still
             // read first, because the argument is evaluated before the null check.
-            this.TelemetryManager?.TrackEvent(trackName, properties, metrics, prefix: Prefix);
+            this.TelemetryManager?.TrackEvent(trackName, properties, metrics, specialPrefix: Prefix);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Telemetry
         /// </summary>
         public void TrackMetric(string metricName, double value, Dictionary<string, string> properties = null)
         {
-            this.TelemetryManager?.TrackMetric(metricName, value, properties, prefix: Prefix);
+            this.TelemetryManager?.TrackMetric(metricName, value, properties, specialPrefix: Prefix);
         }
     }
 }

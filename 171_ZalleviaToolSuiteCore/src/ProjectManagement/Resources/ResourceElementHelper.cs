@@ -66,7 +66,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.Resources
             }
 
             if (!fileAccess.GetFiles(fileDirectory, true).Any())
-                fileAccess.DeleteDirectory(fileDirectory);
+                fileAccess.DeleteDirectory(fileDirectory, true);
         }
     }
 }
