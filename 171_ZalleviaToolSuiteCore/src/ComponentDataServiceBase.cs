@@ -35,7 +35,7 @@ namespace Zallevia.ToolSuite.Core
         public abstract ComponentGraph ComponentGraph { get; }
 
         /// <summary>An extension belongs to no component of its own.</summary>
-        public IComponent Component => null;
+        public virtual IComponent Component => null;
 
         public IEventSource<IComponentDataService2, IComponent> ComponentToolInitialized => _componentToolInitialized;
 

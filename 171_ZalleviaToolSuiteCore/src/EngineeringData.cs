@@ -277,7 +277,7 @@ namespace Zallevia.ToolSuite.Core
                     var product = EngineeringComponents[0].Product.Value;
                     product.Attributes =
                         product.Attributes.SetAttributeById(
-                            KnownEngineeringAttributes.GetPartNumberAttribute(partNumber));
+                            KnownEngineeringAttributes.GetPartNumberAttributeData(partNumber));
                     EngineeringComponents[0].Product = product;
                 }
             }

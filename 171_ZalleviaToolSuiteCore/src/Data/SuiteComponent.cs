@@ -376,7 +376,6 @@ namespace Zallevia.ToolSuite.Core.Data
         case nameof(ConnectionString):
           UpdateConnectionString(ConnectionServiceAdapter);
           break;
-        case nameof(IConnectionServiceAdapter.State):
         case nameof(IConnectionServiceAdapter.State2):
           // Both flags are checked, since states that are neither Connected nor NotConnected make
           // IsOnline and IsOffline both false.

@@ -185,7 +185,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
                 }
 
                 IsDirty = true;
-                OnPropertyChanged(nameof(PreviewImage));
+                OnPropertyChanged("PreviewImage");
             }
             finally
             {
@@ -213,7 +213,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
             PreviewImageName = null;
             _previewImageBytes = null;
             IsDirty = true;
-            OnPropertyChanged(nameof(PreviewImage));
+            OnPropertyChanged("PreviewImage");
         }
 
         /// <summary>

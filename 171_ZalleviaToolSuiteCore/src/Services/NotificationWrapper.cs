@@ -140,7 +140,7 @@ namespace Zallevia.ToolSuite.Core.Services
     {
         private readonly List<INotificationAction> _actions;
 
-        public SuiteNotification(string captionKey, string messageKey, string[] messageParams)
+        public SuiteNotification(string captionKey, string messageKey, params string[] messageParams)
         {
             Date = DateTime.Now;
 

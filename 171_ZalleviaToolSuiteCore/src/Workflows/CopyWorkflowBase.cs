@@ -116,8 +116,8 @@ namespace Zallevia.ToolSuite.Core.Workflows
          else
          {
             // Connections whose other end is not among the copied components are dropped.
-            var data = new ClipboardComponentGraphData(components, connections, GraphDataConsolidationOption.RemoveIncompleteConnections);
-            data = data.ProcessCodesysData(this.ComponentManager, this.ServiceLocator);
+            var data = await ClipboardComponentGraphData.CreateAsync(components, connections, GraphDataConsolidationOption.RemoveIncompleteConnections);
+            data = await data.ProcessCodesysDataAsync(this.ComponentManager, this.ServiceLocator);
             this.ClipboardManager.CopyToClipboard(data);
          }
 

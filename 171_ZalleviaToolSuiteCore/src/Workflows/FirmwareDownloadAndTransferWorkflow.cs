@@ -273,7 +273,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             }
             // Any non-blank response text means the download is rejected, even though data
             // arrived.
-            var responseError = OnlineStatus.GetResponseText(firmwareResult.ResponseInfo.ResponseStatus);
+            var responseError = OnlineStatus.GetResponseText(firmwareResult.ResponseInfo.ResponseStatus, 0, true);
 
             if (!string.IsNullOrWhiteSpace(responseError))
             {

@@ -272,7 +272,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 try
                 {
                     var iFirmwareUpdate5 = helper.Device.GetDeviceFunction<IFirmwareUpdate>() as IFirmwareUpdate5;
-                    if (iFirmwareUpdate5 != null && !iFirmwareUpdate5.FirmwareUpdateDeviceInformation.IsNullOrEmpty())
+                    if (iFirmwareUpdate5 != null && (iFirmwareUpdate5.FirmwareUpdateDeviceInformation?.Any() ?? false))
                     {
                         var infoList = iFirmwareUpdate5.FirmwareUpdateDeviceInformation;
 
@@ -283,7 +283,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         // exists.
                         var firmwareDevStateHandler = new FirmwareStateHandler(infoArr, jobState == DeviceJobStateType.Finished ? null : deviceJob.Conclusion,
                             infoArr.Length == 1 ? string.Format(Resources.SuiteCore_FirmwareTransferToDeviceSuccessful, helper.Name, helper.Device.Name) : null); // store the firmware update state(s) in the report info file
-                        var fileLocation = _reportManager.GenerateHtmlReport(helper.Device, infoArr, firmwareDevStateHandler);
+                        var fileLocation = _reportManager.GenerateHtmlReport(helper.Device, infoArr, firmwareDevStateHandler, null);
 
                         var reportAction = new SimpleNotificationAction(Resources.SuiteCore_FwReport_ShowReport, () => { Process.Start(fileLocation); });
 
@@ -380,7 +380,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     // place of 2 as the second rescan argument. A rescan that throws is logged and
                     // swallowed, so a failed rescan never fails the transfer.
                     await RemotingHelper.SafeInvokeAsync(() => _rescanHandler(helper.Device, isApDevice || engpOverEngt || isCepeDevice ? 30 : 2, 10, RescanReason.FirmwareUpdate),
-                        onThrow: ex =>
+                        exceptionHandler: ex =>
                         {
                             Log.Error($"Rescan failed '{ex.Message}'", ex);
                             return true;

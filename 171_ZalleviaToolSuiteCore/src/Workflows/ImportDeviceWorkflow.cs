@@ -173,7 +173,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         flags = default;
                     }
 
-                    var result = await function.EnrichDataSourceAsync(ct, flags, calculateTopology: true);
+                    var result = await function.EnrichDataSourceAsync(ct, flags);
 
                     // Drops cached device data so that later reads see the enriched description.
                     if (function.Device is ICacheControl cacheControl)
@@ -202,7 +202,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 // ImportDeviceWorkflow uses the SuiteCatalogItem that is provided by CatalogManager
                 // -> we have to refresh SuiteCatalogItem if CoDeSys installation is changed
                 _catalogItems = (await SystemInstances.CatalogManager
-                        .RefreshCatalogAsync(forceRefresh: false))
+                        .RefreshCatalogAsync(force: false))
                         .Item2.ToArray();
             }
 
@@ -226,7 +226,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
             // update catalog if not done before
             _catalogItems = (await SystemInstances.CatalogManager
-                    .RefreshCatalogAsync(forceRefresh: false))
+                    .RefreshCatalogAsync(force: false))
                     .Item2.ToArray();
 
             var missingInstallItems = new List<InstallItem>();
@@ -706,7 +706,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
             var availableItems = availability.Conclusion ==
                     AvailabilityResult.AvailabilityConclusion.Success ?
-                            availability.AvailableItems : Array.Empty<Cloud.Interfaces.UpdateInfo>();
+                            availability.AvailableItems : new List<Cloud.Interfaces.UpdateInfo>();
 
             (var toolsToInstall, var devicesToInstall) = await _productInstallationHelper.ProcessInstallItems(itemsToInstall,
                     availableItems, CancellationToken.None);

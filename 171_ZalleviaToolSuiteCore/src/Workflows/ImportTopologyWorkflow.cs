@@ -64,7 +64,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
         {
             _toImportTopologyGraph.Clear();
 
-            _toImportTopologyGraph.ImportData(_toImportTopologyGraphData);
+            _toImportTopologyGraph.ImportData(_toImportTopologyGraphData, new Dictionary<object, object>());
 
             return await base.PreExecuteAsync(ct);
         }

@@ -81,7 +81,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
             _toImportTopologyGraph.Clear();
 
-            _toImportTopologyGraph.ImportData(value);
+            _toImportTopologyGraph.ImportData(value, new Dictionary<object, object>());
 
             // When a system id is given, an empty graph means that system is not supported by this
             // file, which gets its own message before the generic empty-file check.

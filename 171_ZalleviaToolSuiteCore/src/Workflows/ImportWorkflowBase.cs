@@ -62,7 +62,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
         {
             // The catalog is refreshed before checking so tools installed since the last refresh
             // count as installed.
-            var (_, catalogItems) = await ProductInstallationHelper.CatalogManager.RefreshCatalogAsync();
+            var (_, catalogItems, _) = await ProductInstallationHelper.CatalogManager.RefreshCatalogAsync();
             var notInstalledComponents = new List<Component>();
             foreach ( var c in _toImportTopologyGraph.Vertices.Where( c => !OmitInstallationCheck( c.Id ) ) )
             {

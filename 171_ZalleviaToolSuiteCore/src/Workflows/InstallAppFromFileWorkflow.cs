@@ -356,7 +356,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             // Extract writes into entryStream and leaves its position at the end,
                             // so the CopyToAsync below copies from that position onward; the copy
                             // step depends on where Extract leaves the stream.
-                            entry.Extract(entryStream, null);
+                            entry.Extract(entryStream);
 
                             try
                             {

@@ -271,7 +271,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 							{
 								// A null result means success; anything else is the error text
 								// shown to the user.
-								var error = _updateManager.InstallDocument(ct: ct, inline: true);
+								var error = _updateManager.InstallDocument(ct);
 								if (error == null)
 								{
 									await ProgressHandler.UpdateProgressAsync(null, message: SuiteCore_ToolInstallRestartingMessage);

@@ -42,5 +42,38 @@ namespace Zallevia.ToolSuite.SDK.Enumerable
                 }
             }
         }
+
+        /// <summary>
+        /// Runs <paramref name="action"/> for every item, at most <paramref name="maxDegreeOfParallelism"/> at a time, and
+        /// returns the results in the order of the items (171's component activation); the first failure is thrown. A
+        /// cancelled token stops starting further items. <paramref name="name"/> names the run for its callers' logs.
+        /// </summary>
+        public static async System.Threading.Tasks.Task<TResult[]> ForEachAsync<T, TResult>(this IEnumerable<T> source,
+            Func<T, System.Threading.Tasks.Task<TResult>> action, int maxDegreeOfParallelism, string name,
+            System.Threading.CancellationToken ct = default)
+        {
+            using (var throttle = new System.Threading.SemaphoreSlim(Math.Max(1, maxDegreeOfParallelism)))
+            {
+                var tasks = new List<System.Threading.Tasks.Task<TResult>>();
+                foreach (var item in source)
+                {
+                    await throttle.WaitAsync(ct).ConfigureAwait(false);
+                    tasks.Add(RunThrottled(item));
+                }
+                return await System.Threading.Tasks.Task.WhenAll(tasks).ConfigureAwait(false);
+
+                async System.Threading.Tasks.Task<TResult> RunThrottled(T item)
+                {
+                    try
+                    {
+                        return await action(item).ConfigureAwait(false);
+                    }
+                    finally
+                    {
+                        throttle.Release();
+                    }
+                }
+            }
+        }
     }
 }

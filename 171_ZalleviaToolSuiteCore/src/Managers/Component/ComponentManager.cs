@@ -588,7 +588,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
                                 PartNumber = partNumber,
                                 OrderCode = orderCode
                             },
-                        ParameterSet = new ParameterSetData(new[]
+                        ParameterSet = new ParameterSetData(new ParameterData[]
                         {
                             ParameterDataFactory.Create<string>(ParameterName.Source,ParameterValue.Source.DeviceScan,null),
                             ParameterDataFactory.Create<ConnectionString[]>(nameof(device.ConnectionStrings),device.ConnectionStrings,null),

@@ -53,7 +53,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Connection
 		{
 			// The duplicate-address warning lists component names, so a rename must refresh it for
 			// every adapter at the same address.
-			if (e.PropertyName == nameof(ISuiteComponent.Name))
+			if (e.PropertyName == nameof(SuiteComponent.Name))
 			{
 				_connectionStatusDistributor.UpdateNotifications(this);
 			}

@@ -75,7 +75,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Connection
 					if (!string.IsNullOrWhiteSpace(adapter.ConnectionString.Value))
 					{
 						string additionalAddress =
-							adapter.ConnectionString.Parameters?.FirstOrDefault(parameter => parameter.Key.Equals(DeviceConnectionProperties.AdditionalAddress)).Value;
+							adapter.ConnectionString.Parameters?.FirstOrDefault(parameter => parameter.Key.Equals("AdditionalAddress")).Value;
 
 						dependentAddress = !string.IsNullOrWhiteSpace(additionalAddress) ? $"{adapter.ConnectionString.Value}/{additionalAddress}" : adapter.ConnectionString.Value;
 					}

@@ -454,7 +454,7 @@ namespace Zallevia.ToolSuite.Core.Managers.DeviceServices
                 }
             }
 
-            _systemInstancesBase.TelemetryManager.TrackEvent(Telemetry.TelemetryNames.DeviceScan, parameter: parameter);
+            _systemInstancesBase.TelemetryManager.TrackEvent(Telemetry.TelemetryNames.DeviceScan, metrics: parameter);
             TrackDeviceInfo(scannedDevices);
         }
 

@@ -498,7 +498,7 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
                         // A package that a reader accepts as-is and reads without failure is
                         // returned unchanged. If no reader matches, the entries are searched
                         // instead; otherwise the zip is saved as a whole.
-                        if (fwReader.SupportedFileFormats.Contains(Path.GetExtension(zipfileName)) && readResult != ReaderResult.Failed)
+                        if (fwReader.SupportedFileFormats.Contains(Path.GetExtension(zipfileName)) && readResult != Zallevia.Package.Adapter.Reader.ReaderResult.Failed)
                             return serviceResult;
                     }
                 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Zallevia.ToolSuite.Core.ProjectManagement.ProjectModelBase;
 using Zallevia.ToolSuite.Core.ProjectManagement.Resources;
-using ResourceElement = Zallevia.ToolSuite.Core.ProjectManagement.Resources.ResourceElement;
+using ResourceElement = Zallevia.ToolSuite.Core.ProjectManagement.ProjectModelBase.ResourceElement;
 
 namespace Zallevia.ToolSuite.Core.ProjectManagement.SuiteProject
 {
