@@ -275,9 +275,11 @@ namespace Zallevia.ToolSuite.Core
                     // Product is a nullable value type, so the change is made on a copy and must
                     // be assigned back or it is lost.
                     var product = EngineeringComponents[0].Product.Value;
+                    var partNumberData = KnownEngineeringAttributes.GetPartNumberAttributeData(partNumber);
                     product.Attributes =
                         product.Attributes.SetAttributeById(
-                            KnownEngineeringAttributes.GetPartNumberAttributeData(partNumber));
+                            new Zallevia.EngineeringData.Contract.EngineeringAttribute(partNumberData.Id, partNumberData.Name,
+                                partNumberData.Value, partNumberData.Description, null, null, partNumberData.DataType));
                     EngineeringComponents[0].Product = product;
                 }
             }

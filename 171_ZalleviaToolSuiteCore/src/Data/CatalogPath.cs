@@ -21,7 +21,7 @@ namespace Zallevia.ToolSuite.Core.Data
         /// Initializes a new instance of the <see cref="CatalogPath"/> class.
         /// </summary>
         /// <param name="elements">The elements of the catalog path.</param>
-        public CatalogPath(LocalizedIdentifier[] elements)
+        public CatalogPath(params LocalizedIdentifier[] elements)
         {
             Elements = elements;
         }

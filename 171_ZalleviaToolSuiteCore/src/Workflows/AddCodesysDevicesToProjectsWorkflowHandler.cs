@@ -33,7 +33,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
       /// </summary>
       public virtual Task<bool> UpdateDataModel(List<(Connector Source, Connector Target)> connectionsToAdd)
       {
-         return new UpdateDatamodelWorkflow(_componentManager, _dataModelRunner)
+         return new UpdateDatamodelWorkflow(_componentManager, BootstrapperBase.SettingsManager, _dataModelRunner)
          {
             ConnectionsToAdd = connectionsToAdd
          }.ExecuteAsync();

@@ -452,7 +452,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             msgBuilder = new StringBuilder(Resources.SuiteCore_DevicesImportedMessage)
                                 .Append(Environment.NewLine).AppendLine(device.Name);
 
-                            wf.ImportedComponentNames.ForEach(
+                            wf.ImportedComponents.Select(c => c.Name).ToList().ForEach(
                                 l =>
                                 {
                                     msgBuilder.AppendLine(l);
@@ -520,7 +520,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
             // The catalog item is built only from the device's name, order code and part number.
             // An empty Guid is passed as the id.
-            InstallProductWorkflow installProductWorkflow = new InstallProductWorkflow(catalogItem, /* Important */ Guid.Empty, new InstallProductSupport(this.SystemInstances), true);
+            InstallProductWorkflow installProductWorkflow = new InstallProductWorkflow(catalogItem, /* Important */ Guid.Empty, this.SystemInstances.ProductInstallationHelper, true);
 
             await this.ProgressHandler.UpdateProgressAsync("Installation", "Start Plug-In installation");
 

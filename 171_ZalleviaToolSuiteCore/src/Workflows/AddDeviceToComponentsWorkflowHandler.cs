@@ -87,7 +87,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
       protected virtual Task ExecuteImportTopologyWorkflowAsync(SystemInstancesBase systemInstances, SuiteComponent newComponent, ComponentGraphData topology, Point? importPoint)
       {
-         return new ImportTopologyWorkflow(_systemInstances, newComponent, topology)
+         return new ImportTopologyWorkflow(_systemInstances, newComponent, topology, null)
          {
             ImportPoint = importPoint
          }.ExecuteAsync();

@@ -379,7 +379,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     // CPX-AP and CEPE devices, and roots supporting ENGP over ENGT, get 30 in
                     // place of 2 as the second rescan argument. A rescan that throws is logged and
                     // swallowed, so a failed rescan never fails the transfer.
-                    await RemotingHelper.SafeInvokeAsync(() => _rescanHandler(helper.Device, isApDevice || engpOverEngt || isCepeDevice ? 30 : 2, 10, RescanReason.FirmwareUpdate),
+                    await RemotingHelper.SafeInvokeAsync(() => _rescanHandler(helper.Device, isApDevice || engpOverEngt || isCepeDevice ? 30 : 2, 10, RescanReason.FirmwareChanged),
                         exceptionHandler: ex =>
                         {
                             Log.Error($"Rescan failed '{ex.Message}'", ex);

@@ -524,8 +524,12 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
         /// Lookup order: the device identification first, then the part number when identification
         /// gives no single catalog item. Returns null when neither finds anything.
         /// </summary>
+        /// <inheritdoc />
+        public bool DeviceFoundInCatalog { get; private set; }
+
         public async Task<SuiteComponent> ImportComponentFromDeviceAsync(Device device, Action<SuiteComponent, Device> initAction = null)
         {
+            DeviceFoundInCatalog = false;
 
             IEnumerable<SuiteCatalogItem> catalogitems = null;
             var partNumber = device.AdditionalInformation.FirstOrDefault(o => o.Key == "Partnumber").Value;
@@ -567,6 +571,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
             {
                 throw new CatalogItemNotFoundException($"Device with partnumber '{device.PartNumber}' and Order code: '{device.DeviceType}' not found in the Catalog");
             }
+            DeviceFoundInCatalog = true;
 
             var component = this.AddComponent(deviceCatalogItem, device.Name, (suiteComponent, importCache) =>
             {

@@ -182,6 +182,9 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
         /// <returns></returns>
         Task<SuiteComponent> ImportComponentFromDeviceAsync(Device device, Action<SuiteComponent, Device> initAction = null);
 
+        /// <summary>Whether the last ImportComponentFromDeviceAsync found the device's catalog item.</summary>
+        bool DeviceFoundInCatalog { get; }
+
         /// <summary>
         /// Adds the components and connections held in clipboard data and returns both sets. The
         /// progress callback receives two texts and the component in hand, and ct can stop the

@@ -109,7 +109,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration
             var localizationArray = src["localization"] as JArray;
             // Without a "localization" array an empty localization manager is used, so ToJson can
             // still write one.
-            container._localizationManager = localizationArray == null ? new LocalizationManager() : LocalizationManager.FromJson(localizationArray);
+            container._localizationManager = localizationArray == null ? new LocalizationManager() : JsonLocalisation.LocalizationManager.FromJson(localizationArray);
 
             return container;
         }

@@ -978,7 +978,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                 {
                     return _osInfoTask;
                 }
-                _osInfoTask = Task.Factory.StartNew(() =>
+                _osInfoTask = Task.Factory.StartNew<IEnumerable<Configuration>>(() =>
                 {
                     var stopwatch = Stopwatch.StartNew();
 
