@@ -288,7 +288,7 @@ namespace Zallevia.ToolSuite.Core
         {
 
             //get the first suite connector through network chart
-            var rootSuiteConnector = _componentManager.ComponentGraph.GetNetworkRootConnector(connector.EndpointRef);
+            var rootSuiteConnector = ((Zallevia.ComponentData.Contract.IComponentGraph2)_componentManager.ComponentGraph).GetNetworkRootConnector(connector.EndpointRef) as Connector;
 
             // Maps the graph's root connector back to the project's own connector instance.
             var firstConnector = _componentManager

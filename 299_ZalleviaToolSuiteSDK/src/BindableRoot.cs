@@ -41,17 +41,5 @@ namespace Zallevia.ToolSuite.SDK
             var member = propertyExpression?.Body as MemberExpression;
             return SetProperty(ref storage, value, member?.Member.Name);
         }
-
-        /// <summary>
-        /// Same, then calls <paramref name="onChanged"/> with the old and the new value (171's project manager).
-        /// </summary>
-        protected bool SetProperty<T>(ref T storage, T value, Action<T, T> onChanged, [CallerMemberName] string propertyName = null)
-        {
-            var oldValue = storage;
-            if (!SetProperty(ref storage, value, propertyName))
-                return false;
-            onChanged?.Invoke(oldValue, value);
-            return true;
-        }
     }
 }

@@ -202,12 +202,16 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
         public IEnumerable<Guid> DisabledTools
         {
             get => _disabledTools;
-            private set => SetProperty(ref _disabledTools, value, (o, n)  => {
+            private set
+            {
+                var o = _disabledTools;
+                SetProperty(ref _disabledTools, value, () => {
                 // CodesysIsDisabled is raised only when CODESYS actually moves into or out of the
                 // set.
-                if (IsCodesysDisabled(o) ^ IsCodesysDisabled(n))
+                if (IsCodesysDisabled(o) ^ IsCodesysDisabled(value))
                     OnPropertyChanged(nameof(CodesysIsDisabled));
                 } );
+            }
             }
 
         /// <inheritdoc />

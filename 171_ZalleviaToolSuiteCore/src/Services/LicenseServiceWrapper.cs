@@ -87,8 +87,8 @@ namespace Zallevia.ToolSuite.Core.Services
         {
             return await GetWibuDetailsAndWrapWithExceptionHandling(async () =>
             {
-                // Requests tickets with the literal argument 1.
-                var response = await _licenseService.GetTicketsAsync(1, ct);
+                // The tickets of the signed-in customer (the literal 1 the call always named), with the sign-in token.
+                var response = await _licenseService.GetCustomerInformationAsync("1", await RefreshTokenHandler(false), ct);
                 return ValidateTicketResponse(response);
             }, "query licenses");
         }
