@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zallevia.Plugin.Hosting.Portable;
+using Zallevia.ToolManagement;
 
 namespace Zallevia.ToolSuite.Core
 {

@@ -1,5 +1,5 @@
 using Xunit;
-using Zallevia.Plugin.Hosting.Portable;
+using Zallevia.ToolManagement;
 using Zallevia.ToolSuite.Core;
 
 namespace SuitePrograms.Tests
