@@ -21,6 +21,7 @@ namespace Zallevia.ToolSuite.SDK
         private long _length;
         private long _position;
         private bool _disposed;
+        private readonly bool _sharedSegments;
 
         public SegmentedMemoryStream()
             : this(DefaultSegmentSize)
@@ -51,6 +52,7 @@ namespace Zallevia.ToolSuite.SDK
             _segments = segments;
             _segmentSize = segments.Count > 0 ? segments[0].Length : DefaultSegmentSize;
             _length = length;
+            _sharedSegments = true;
         }
 
         /// <summary>The segments and the length of the content, without copying (171's MemoryCacheDataSet keeps them).</summary>
@@ -182,7 +184,9 @@ namespace Zallevia.ToolSuite.SDK
         protected override void Dispose(bool disposing)
         {
             _disposed = true;
-            _segments.Clear();
+            // Shared segments stay for the other streams over them.
+            if (!_sharedSegments)
+                _segments.Clear();
             base.Dispose(disposing);
         }
 
