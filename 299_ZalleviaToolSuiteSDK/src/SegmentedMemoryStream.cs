@@ -21,6 +21,7 @@ namespace Zallevia.ToolSuite.SDK
         private long _length;
         private long _position;
         private bool _disposed;
+        private readonly bool _sharedSegments;
 
         public SegmentedMemoryStream()
             : this(DefaultSegmentSize)
@@ -40,6 +41,36 @@ namespace Zallevia.ToolSuite.SDK
             : this(segmentSize)
         {
             EnsureCapacity(capacity);
+        }
+
+        /// <summary>
+        /// A stream over segments another stream filled (171's MemoryCacheDataSet hands out one per reader); the segments
+        /// are shared, not copied, and all but the last are full.
+        /// </summary>
+        public SegmentedMemoryStream(List<byte[]> segments, long length)
+        {
+            _segments = segments;
+            _segmentSize = segments.Count > 0 ? segments[0].Length : DefaultSegmentSize;
+            _length = length;
+            _sharedSegments = true;
+        }
+
+        /// <summary>The segments and the length of the content, without copying (171's MemoryCacheDataSet keeps them).</summary>
+        public (List<byte[]> chunks, long length) GetBuffer() => (_segments, _length);
+
+        /// <summary>The whole content as one array, whatever the position.</summary>
+        public byte[] ToArray()
+        {
+            var result = new byte[_length];
+            long copied = 0;
+            foreach (var segment in _segments)
+            {
+                if (copied >= _length) break;
+                var count = (int)Math.Min(segment.Length, _length - copied);
+                Array.Copy(segment, 0, result, copied, count);
+                copied += count;
+            }
+            return result;
         }
 
         public override bool CanRead => !_disposed;
@@ -153,7 +184,9 @@ namespace Zallevia.ToolSuite.SDK
         protected override void Dispose(bool disposing)
         {
             _disposed = true;
-            _segments.Clear();
+            // Shared segments stay for the other streams over them.
+            if (!_sharedSegments)
+                _segments.Clear();
             base.Dispose(disposing);
         }
 

@@ -36,7 +36,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
         /// <value>
         /// The mediator.
         /// </value>
-        private readonly Mediator _mediator;
+        private readonly IMediator _mediator;
 
         private readonly IJobStore _jobStore;
 
@@ -119,7 +119,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     await this.ProgressHandler.UpdateProgressAsync(Resources.SuiteCore_UpdateScannedDevice, string.Empty);
                     // The rescanned device replaces _device, and every later step works on the
                     // returned instance.
-                    this._device = await this._rescanDeviceHandler.Invoke(this._device, null);
+                    this._device = await this._rescanDeviceHandler.Invoke(this._device, null, 0, 0, RescanReason.Unknown);
                 }
 
                 await this.ProgressHandler.EndProgressAsync();
@@ -412,7 +412,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                                             if (this._rescanDeviceHandler != null)
                                             {
                                                 // RescanSubDeviceAsync() updates the ComponentManager too
-                                                await this._rescanDeviceHandler.Invoke(this._device, subscanDevice);
+                                                await this._rescanDeviceHandler.Invoke(this._device, subscanDevice, 0, 0, RescanReason.Unknown);
                                             }
                                         }
                                     }
@@ -452,7 +452,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             msgBuilder = new StringBuilder(Resources.SuiteCore_DevicesImportedMessage)
                                 .Append(Environment.NewLine).AppendLine(device.Name);
 
-                            wf.ImportedComponentNames.ForEach(
+                            wf.ImportedComponents.Select(c => c.Name).ToList().ForEach(
                                 l =>
                                 {
                                     msgBuilder.AppendLine(l);
@@ -520,7 +520,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
             // The catalog item is built only from the device's name, order code and part number.
             // An empty Guid is passed as the id.
-            InstallProductWorkflow installProductWorkflow = new InstallProductWorkflow(catalogItem, /* Important */ Guid.Empty, new InstallProductSupport(this.SystemInstances), true);
+            InstallProductWorkflow installProductWorkflow = new InstallProductWorkflow(catalogItem, /* Important */ Guid.Empty, this.SystemInstances.ProductInstallationHelper, true);
 
             await this.ProgressHandler.UpdateProgressAsync("Installation", "Start Plug-In installation");
 
@@ -535,7 +535,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
         protected override Task FinalizeAsync(bool result)
         {
             // Sent after every run, whether it succeeded or not.
-            this._mediator.NotifyColleagues<bool>("FocusRightSidebar", true);
+            this._mediator.NotifyColleagues("FocusRightSidebar", true);
             return Task.CompletedTask;
         }
     }

@@ -28,7 +28,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Connection
 		/// Connection string writes go through this runner, so they run one at a time and off the
 		/// caller's thread.
 		/// </summary>
-		private readonly SynchronizedTaskRunner _csRunner = new SynchronizedTaskRunner(taskContinuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
+		private readonly SynchronizedTaskRunner _csRunner = new SynchronizedTaskRunner(defaultContinuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
 		private IDeviceConnectionService _deviceConnectionService;
 		private ConnectionStatusDistributor _connectionStatusDistributor;
 
@@ -53,7 +53,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Connection
 		{
 			// The duplicate-address warning lists component names, so a rename must refresh it for
 			// every adapter at the same address.
-			if (e.PropertyName == nameof(ISuiteComponent.Name))
+			if (e.PropertyName == nameof(SuiteComponent.Name))
 			{
 				_connectionStatusDistributor.UpdateNotifications(this);
 			}
