@@ -15,15 +15,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem commonMotor;
         private TranslationItem commonMotorUnit;
         private TranslationItem commonSpecialDrive;
+        private TranslationItem configurationPanelChange;
         private TranslationItem configurationPanelCreate;
+        private TranslationItem configurationPanelCurrentConfiguration;
+        private TranslationItem configurationPanelDelete;
+        private TranslationItem configurationPanelEditConfigurationTitle;
         private TranslationItem configurationPanelGotoConfigurationPage;
         private TranslationItem configurationPanelHintRestartControlInterface;
         private TranslationItem configurationPanelHintRestartErrorManagement;
         private TranslationItem configurationPanelLabelRestart;
+        private TranslationItem configurationPanelNewConfigurationTitle;
         private TranslationItem configurationPanelNoConfiguration;
         private TranslationItem configurationPanelNoPortalConfiguration;
+        private TranslationItem configureAxisMotorUnitPlanarSurfaceGantry;
         private TranslationItem controllerTypeLabel;
         private TranslationItem deviceTypeCmmoSt;
+        private TranslationItem deviceTypeCmxh;
         private TranslationItem deviceTypeEmca;
         private TranslationItem deviceTypeExcm;
         private TranslationItem deviceTypeUnknown;
@@ -295,6 +302,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem dialogRecordDefaultsDialogReset;
         private TranslationItem dialogRecordDefaultsDialogTitle;
         private TranslationItem dialogRecordDefaultsDialogVelocity;
+        private TranslationItem dialogResetConfigurationCaption;
+        private TranslationItem dialogResetConfigurationText;
         private TranslationItem dialogResetFaultText;
         private TranslationItem dialogResetFaultTitle;
         private TranslationItem dialogRestartControllerNotOnline;
@@ -414,6 +423,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem enumLinearMeasurementsMetric;
         private TranslationItem enumLoadVoltage24V;
         private TranslationItem enumLoadVoltage48V;
+        private TranslationItem enumMotorPositionsBottom;
+        private TranslationItem enumMotorPositionsTop;
         private TranslationItem enumPointOfOriginLowerLeftCorner1;
         private TranslationItem enumPointOfOriginLowerRightCorner2;
         private TranslationItem enumPointOfOriginUpperLeftCorner3;
@@ -495,6 +506,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem findDeviceMultipleResultsDialogMessage;
         private TranslationItem findDeviceMultipleResultsDialogTitle;
         private TranslationItem findDeviceMultipleResultsDialogUnknown;
+        private TranslationItem grouplineAxisMotorUnitPlanarSurfaceGantry;
         private TranslationItem ipConfigurationDialogAutomaticIp;
         private TranslationItem ipConfigurationDialogDHCP;
         private TranslationItem ipConfigurationDialogDefaultGateway;
@@ -543,13 +555,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem onlinePageDigitalIOInputsFlyingMeasure;
         private TranslationItem onlinePageDigitalIOInputsFlyingMeasureDIO;
         private TranslationItem onlinePageDigitalIOInputsOpenBrake;
+        private TranslationItem onlinePageDigitalIOInputsRecordSelection1;
+        private TranslationItem onlinePageDigitalIOInputsRecordSelection2;
+        private TranslationItem onlinePageDigitalIOInputsRecordSelection3;
+        private TranslationItem onlinePageDigitalIOInputsRecordSelection4;
+        private TranslationItem onlinePageDigitalIOInputsRecordSelection5;
+        private TranslationItem onlinePageDigitalIOInputsReserved;
         private TranslationItem onlinePageDigitalIOInputsSetSelection32;
         private TranslationItem onlinePageDigitalIOInputsStart;
+        private TranslationItem onlinePageDigitalIOInputsStartRecordExecution;
         private TranslationItem onlinePageDigitalIOInputsStoInput1;
         private TranslationItem onlinePageDigitalIOInputsStoInput2;
         private TranslationItem onlinePageDigitalIOInputsSwitchInput1;
         private TranslationItem onlinePageDigitalIOInputsSwitchInput2;
         private TranslationItem onlinePageDigitalIOInputsTeach;
+        private TranslationItem onlinePageDigitalIOOutputs24VLoad;
+        private TranslationItem onlinePageDigitalIOOutputsFault;
         private TranslationItem onlinePageDigitalIOOutputsReadyDIO;
         private TranslationItem onlinePageFhppPlus;
         private TranslationItem onlinePageHoming;
@@ -645,9 +666,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageAxisOptionsInput1;
         private TranslationItem parameterPageAxisOptionsInput2;
         private TranslationItem parameterPageConfiguration;
+        private TranslationItem parameterPageConfigurationControlInterface;
         private TranslationItem parameterPageConfigurationGroupboxMechanics;
+        private TranslationItem parameterPageConfigurationIntermediateCircuitVoltage;
+        private TranslationItem parameterPageConfigurationLabelAxisType;
+        private TranslationItem parameterPageConfigurationLabelBrakePresent;
         private TranslationItem parameterPageConfigurationLabelFamily;
         private TranslationItem parameterPageConfigurationLabelFamilyName;
+        private TranslationItem parameterPageConfigurationLabelMotorPosition;
         private TranslationItem parameterPageConfigurationLabelVariantBrakeAvailable;
         private TranslationItem parameterPageConfigurationLabelVariantMotorPosition;
         private TranslationItem parameterPageConfigurationLabelWorkspaceX;
@@ -658,6 +684,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageConfigurationMotorWithoutBrake;
         private TranslationItem parameterPageConfigurationSetSizeHint;
         private TranslationItem parameterPageConfigurationSize;
+        private TranslationItem parameterPageConfigurationValueBrakeNotPresent;
+        private TranslationItem parameterPageConfigurationValueBrakePresent;
         private TranslationItem parameterPageControlInterface;
         private TranslationItem parameterPageControlInterfaceGroupbox;
         private TranslationItem parameterPageController;
@@ -818,6 +846,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageMeasurementsFeedConstant;
         private TranslationItem parameterPageMeasurementsFeedConstantMeasured;
         private TranslationItem parameterPageMeasurementsFeedConstantMotor1;
+        private TranslationItem parameterPageMeasurementsFeedConstantMotor2;
         private TranslationItem parameterPageMeasurementsFeedConstantNominal;
         private TranslationItem parameterPageMeasurementsInternalGear;
         private TranslationItem parameterPageMeasurementsLabelAxisZeroPoint;
@@ -828,6 +857,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageMeasurementsSWLimitNegative;
         private TranslationItem parameterPageMeasurementsSWLimitPositive;
         private TranslationItem parameterPageMeasurementsSWLimitsDisable;
+        private TranslationItem parameterPageMeasurementsTeachInformationPZ;
+        private TranslationItem parameterPageMeasurementsTeachInformationSLN;
+        private TranslationItem parameterPageMeasurementsTeachInformationSLP;
         private TranslationItem parameterPageMeasurementsUsableStroke;
         private TranslationItem parameterPageMeasurementsWorkingStroke;
         private TranslationItem parameterPageMeasurementsZeroPointsEndPositions;
@@ -846,7 +878,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageNetworkSettingsPort;
         private TranslationItem parameterPageNetworkSettingsPortWarning;
         private TranslationItem parameterPageNetworkSettingsTimeout;
+        private TranslationItem parameterPageNetworkSettingsTimeoutActivate;
         private TranslationItem parameterPageNetworkSettingsTimeoutActive;
+        private TranslationItem parameterPageNetworkSettingsTimeoutDeactivate;
         private TranslationItem parameterPageNetworkSettingsTimeoutMonitoring;
         private TranslationItem parameterPageNetworkSettingsTitle;
         private TranslationItem parameterPageRecordTable;
@@ -942,6 +976,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem unitsTorqueConstantMetric;
         private TranslationItem unitsTorqueImperial;
         private TranslationItem unitsTorqueMetric;
+        private TranslationItem unitStrokeMetric;
         private TranslationItem unitsVelocityRotativeDegree;
         private TranslationItem unitsVelocityRotativeRevolution;
         private TranslationItem unitsVoltage;
@@ -971,6 +1006,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem wizardStepsAxisOptionsSetup;
         private TranslationItem wizardStepsAxisOptionsTitle;
         private TranslationItem wizardStepsAxisSetupConnectionShaft;
+        private TranslationItem wizardStepsCommonResult;
         private TranslationItem wizardStepsDirectDriveConfigurationBrake;
         private TranslationItem wizardStepsDirectDriveConfigurationCableLength;
         private TranslationItem wizardStepsDirectDriveConfigurationDirectDrive;
@@ -1319,9 +1355,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return commonSpecialDrive; }
         }
 
+        public TranslationItem ConfigurationPanelChange
+        {
+            get { return configurationPanelChange; }
+        }
+
         public TranslationItem ConfigurationPanelCreate
         {
             get { return configurationPanelCreate; }
+        }
+
+        public TranslationItem ConfigurationPanelCurrentConfiguration
+        {
+            get { return configurationPanelCurrentConfiguration; }
+        }
+
+        public TranslationItem ConfigurationPanelDelete
+        {
+            get { return configurationPanelDelete; }
+        }
+
+        public TranslationItem ConfigurationPanelEditConfigurationTitle
+        {
+            get { return configurationPanelEditConfigurationTitle; }
         }
 
         public TranslationItem ConfigurationPanelGotoConfigurationPage
@@ -1344,6 +1400,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return configurationPanelLabelRestart; }
         }
 
+        public TranslationItem ConfigurationPanelNewConfigurationTitle
+        {
+            get { return configurationPanelNewConfigurationTitle; }
+        }
+
         public TranslationItem ConfigurationPanelNoConfiguration
         {
             get { return configurationPanelNoConfiguration; }
@@ -1354,6 +1415,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return configurationPanelNoPortalConfiguration; }
         }
 
+        public TranslationItem ConfigureAxisMotorUnitPlanarSurfaceGantry
+        {
+            get { return configureAxisMotorUnitPlanarSurfaceGantry; }
+        }
+
         public TranslationItem ControllerTypeLabel
         {
             get { return controllerTypeLabel; }
@@ -1362,6 +1428,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem DeviceTypeCmmoSt
         {
             get { return deviceTypeCmmoSt; }
+        }
+
+        public TranslationItem DeviceTypeCmxh
+        {
+            get { return deviceTypeCmxh; }
         }
 
         public TranslationItem DeviceTypeEmca
@@ -2719,6 +2790,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return dialogRecordDefaultsDialogVelocity; }
         }
 
+        public TranslationItem DialogResetConfigurationCaption
+        {
+            get { return dialogResetConfigurationCaption; }
+        }
+
+        public TranslationItem DialogResetConfigurationText
+        {
+            get { return dialogResetConfigurationText; }
+        }
+
         public TranslationItem DialogResetFaultText
         {
             get { return dialogResetFaultText; }
@@ -2909,6 +2990,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return enumLoadVoltage48V; }
         }
 
+        public TranslationItem EnumMotorPositionsBottom
+        {
+            get { return enumMotorPositionsBottom; }
+        }
+
+        public TranslationItem EnumMotorPositionsTop
+        {
+            get { return enumMotorPositionsTop; }
+        }
+
         public TranslationItem EnumPointOfOriginLowerLeftCorner1
         {
             get { return enumPointOfOriginLowerLeftCorner1; }
@@ -3087,6 +3178,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem FHPPPlusMonitorTabPageResponse
         {
             get { return fHPPPlusMonitorTabPageResponse; }
+        }
+
+        public TranslationItem GrouplineAxisMotorUnitPlanarSurfaceGantry
+        {
+            get { return grouplineAxisMotorUnitPlanarSurfaceGantry; }
         }
 
         public TranslationItem ManualMoveUserControlButtonTeachAxisZeroPoint
@@ -3289,6 +3385,36 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return onlinePageDigitalIOInputsOpenBrake; }
         }
 
+        public TranslationItem OnlinePageDigitalIOInputsRecordSelection1
+        {
+            get { return onlinePageDigitalIOInputsRecordSelection1; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsRecordSelection2
+        {
+            get { return onlinePageDigitalIOInputsRecordSelection2; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsRecordSelection3
+        {
+            get { return onlinePageDigitalIOInputsRecordSelection3; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsRecordSelection4
+        {
+            get { return onlinePageDigitalIOInputsRecordSelection4; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsRecordSelection5
+        {
+            get { return onlinePageDigitalIOInputsRecordSelection5; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsReserved
+        {
+            get { return onlinePageDigitalIOInputsReserved; }
+        }
+
         public TranslationItem OnlinePageDigitalIOInputsSetSelection32
         {
             get { return onlinePageDigitalIOInputsSetSelection32; }
@@ -3297,6 +3423,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem OnlinePageDigitalIOInputsStart
         {
             get { return onlinePageDigitalIOInputsStart; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOInputsStartRecordExecution
+        {
+            get { return onlinePageDigitalIOInputsStartRecordExecution; }
         }
 
         public TranslationItem OnlinePageDigitalIOInputsStoInput1
@@ -3322,6 +3453,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem OnlinePageDigitalIOInputsTeach
         {
             get { return onlinePageDigitalIOInputsTeach; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputs24VLoad
+        {
+            get { return onlinePageDigitalIOOutputs24VLoad; }
+        }
+
+        public TranslationItem OnlinePageDigitalIOOutputsFault
+        {
+            get { return onlinePageDigitalIOOutputsFault; }
         }
 
         public TranslationItem OnlinePageDigitalIOOutputsReadyDIO
@@ -3799,9 +3940,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageConfiguration; }
         }
 
+        public TranslationItem ParameterPageConfigurationControlInterface
+        {
+            get { return parameterPageConfigurationControlInterface; }
+        }
+
         public TranslationItem ParameterPageConfigurationGroupboxMechanics
         {
             get { return parameterPageConfigurationGroupboxMechanics; }
+        }
+
+        public TranslationItem ParameterPageConfigurationIntermediateCircuitVoltage
+        {
+            get { return parameterPageConfigurationIntermediateCircuitVoltage; }
+        }
+
+        public TranslationItem ParameterPageConfigurationLabelAxisType
+        {
+            get { return parameterPageConfigurationLabelAxisType; }
+        }
+
+        public TranslationItem ParameterPageConfigurationLabelBrakePresent
+        {
+            get { return parameterPageConfigurationLabelBrakePresent; }
         }
 
         public TranslationItem ParameterPageConfigurationLabelFamily
@@ -3812,6 +3973,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem ParameterPageConfigurationLabelFamilyName
         {
             get { return parameterPageConfigurationLabelFamilyName; }
+        }
+
+        public TranslationItem ParameterPageConfigurationLabelMotorPosition
+        {
+            get { return parameterPageConfigurationLabelMotorPosition; }
         }
 
         public TranslationItem ParameterPageConfigurationLabelVariantBrakeAvailable
@@ -3862,6 +4028,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem ParameterPageConfigurationSize
         {
             get { return parameterPageConfigurationSize; }
+        }
+
+        public TranslationItem ParameterPageConfigurationValueBrakeNotPresent
+        {
+            get { return parameterPageConfigurationValueBrakeNotPresent; }
+        }
+
+        public TranslationItem ParameterPageConfigurationValueBrakePresent
+        {
+            get { return parameterPageConfigurationValueBrakePresent; }
         }
 
         public TranslationItem ParameterPageControlInterface
@@ -4664,6 +4840,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageMeasurementsFeedConstantMotor1; }
         }
 
+        public TranslationItem ParameterPageMeasurementsFeedConstantMotor2
+        {
+            get { return parameterPageMeasurementsFeedConstantMotor2; }
+        }
+
         public TranslationItem ParameterPageMeasurementsFeedConstantNominal
         {
             get { return parameterPageMeasurementsFeedConstantNominal; }
@@ -4712,6 +4893,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem ParameterPageMeasurementsSWLimitsDisable
         {
             get { return parameterPageMeasurementsSWLimitsDisable; }
+        }
+
+        public TranslationItem ParameterPageMeasurementsTeachInformationPZ
+        {
+            get { return parameterPageMeasurementsTeachInformationPZ; }
+        }
+
+        public TranslationItem ParameterPageMeasurementsTeachInformationSLN
+        {
+            get { return parameterPageMeasurementsTeachInformationSLN; }
+        }
+
+        public TranslationItem ParameterPageMeasurementsTeachInformationSLP
+        {
+            get { return parameterPageMeasurementsTeachInformationSLP; }
         }
 
         public TranslationItem ParameterPageMeasurementsUsableStroke
@@ -4804,9 +5000,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageNetworkSettingsTimeout; }
         }
 
+        public TranslationItem ParameterPageNetworkSettingsTimeoutActivate
+        {
+            get { return parameterPageNetworkSettingsTimeoutActivate; }
+        }
+
         public TranslationItem ParameterPageNetworkSettingsTimeoutActive
         {
             get { return parameterPageNetworkSettingsTimeoutActive; }
+        }
+
+        public TranslationItem ParameterPageNetworkSettingsTimeoutDeactivate
+        {
+            get { return parameterPageNetworkSettingsTimeoutDeactivate; }
         }
 
         public TranslationItem ParameterPageNetworkSettingsTimeoutMonitoring
@@ -5197,6 +5403,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem UnitI2TLevelPercent
         {
             get { return unitI2TLevelPercent; }
+        }
+
+        public TranslationItem UnitStrokeMetric
+        {
+            get { return unitStrokeMetric; }
         }
 
         public TranslationItem UserControlCmmoBaseTestModeUserControlUndockedMessage
@@ -5894,6 +6105,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageMotorDataMotorOperationWarning; }
         }
 
+        public TranslationItem WizardStepsCommonResult
+        {
+            get { return wizardStepsCommonResult; }
+        }
+
         private void Init()
         {
             commonAxis = CreateItem("CommonAxis");
@@ -5904,15 +6120,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             commonMotor = CreateItem("CommonMotor");
             commonMotorUnit = CreateItem("CommonMotorUnit");
             commonSpecialDrive = CreateItem("CommonSpecialDrive");
+            configurationPanelChange = CreateItem("ConfigurationPanelChange");
             configurationPanelCreate = CreateItem("ConfigurationPanelCreate");
+            configurationPanelCurrentConfiguration = CreateItem("ConfigurationPanelCurrentConfiguration");
+            configurationPanelDelete = CreateItem("ConfigurationPanelDelete");
+            configurationPanelEditConfigurationTitle = CreateItem("ConfigurationPanelEditConfigurationTitle");
             configurationPanelGotoConfigurationPage = CreateItem("ConfigurationPanelGotoConfigurationPage");
             configurationPanelHintRestartControlInterface = CreateItem("ConfigurationPanelHintRestartControlInterface");
             configurationPanelHintRestartErrorManagement = CreateItem("ConfigurationPanelHintRestartErrorManagement");
             configurationPanelLabelRestart = CreateItem("ConfigurationPanelLabelRestart");
+            configurationPanelNewConfigurationTitle = CreateItem("ConfigurationPanelNewConfigurationTitle");
             configurationPanelNoConfiguration = CreateItem("ConfigurationPanelNoConfiguration");
             configurationPanelNoPortalConfiguration = CreateItem("ConfigurationPanelNoPortalConfiguration");
+            configureAxisMotorUnitPlanarSurfaceGantry = CreateItem("ConfigureAxisMotorUnitPlanarSurfaceGantry");
             controllerTypeLabel = CreateItem("ControllerTypeLabel");
             deviceTypeCmmoSt = CreateItem("DeviceTypeCmmoSt");
+            deviceTypeCmxh = CreateItem("DeviceTypeCmxh");
             deviceTypeEmca = CreateItem("DeviceTypeEmca");
             deviceTypeExcm = CreateItem("DeviceTypeExcm");
             deviceTypeUnknown = CreateItem("DeviceTypeUnknown");
@@ -6184,6 +6407,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             dialogRecordDefaultsDialogReset = CreateItem("DialogRecordDefaultsDialogReset");
             dialogRecordDefaultsDialogTitle = CreateItem("DialogRecordDefaultsDialogTitle");
             dialogRecordDefaultsDialogVelocity = CreateItem("DialogRecordDefaultsDialogVelocity");
+            dialogResetConfigurationCaption = CreateItem("DialogResetConfigurationCaption");
+            dialogResetConfigurationText = CreateItem("DialogResetConfigurationText");
             dialogResetFaultText = CreateItem("DialogResetFaultText");
             dialogResetFaultTitle = CreateItem("DialogResetFaultTitle");
             dialogRestartControllerNotOnline = CreateItem("DialogRestartControllerNotOnline");
@@ -6303,6 +6528,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             enumLinearMeasurementsMetric = CreateItem("EnumLinearMeasurementsMetric");
             enumLoadVoltage24V = CreateItem("EnumLoadVoltage24V");
             enumLoadVoltage48V = CreateItem("EnumLoadVoltage48V");
+            enumMotorPositionsBottom = CreateItem("EnumMotorPositionsBottom");
+            enumMotorPositionsTop = CreateItem("EnumMotorPositionsTop");
             enumPointOfOriginLowerLeftCorner1 = CreateItem("EnumPointOfOriginLowerLeftCorner1");
             enumPointOfOriginLowerRightCorner2 = CreateItem("EnumPointOfOriginLowerRightCorner2");
             enumPointOfOriginUpperLeftCorner3 = CreateItem("EnumPointOfOriginUpperLeftCorner3");
@@ -6384,6 +6611,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             findDeviceMultipleResultsDialogMessage = CreateItem("FindDeviceMultipleResultsDialogMessage");
             findDeviceMultipleResultsDialogTitle = CreateItem("FindDeviceMultipleResultsDialogTitle");
             findDeviceMultipleResultsDialogUnknown = CreateItem("FindDeviceMultipleResultsDialogUnknown");
+            grouplineAxisMotorUnitPlanarSurfaceGantry = CreateItem("GrouplineAxisMotorUnitPlanarSurfaceGantry");
             ipConfigurationDialogAutomaticIp = CreateItem("IpConfigurationDialogAutomaticIp");
             ipConfigurationDialogDHCP = CreateItem("IpConfigurationDialogDHCP");
             ipConfigurationDialogDefaultGateway = CreateItem("IpConfigurationDialogDefaultGateway");
@@ -6432,13 +6660,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             onlinePageDigitalIOInputsFlyingMeasure = CreateItem("OnlinePageDigitalIOInputsFlyingMeasure");
             onlinePageDigitalIOInputsFlyingMeasureDIO = CreateItem("OnlinePageDigitalIOInputsFlyingMeasureDIO");
             onlinePageDigitalIOInputsOpenBrake = CreateItem("OnlinePageDigitalIOInputsOpenBrake");
+            onlinePageDigitalIOInputsRecordSelection1 = CreateItem("OnlinePageDigitalIOInputsRecordSelection1");
+            onlinePageDigitalIOInputsRecordSelection2 = CreateItem("OnlinePageDigitalIOInputsRecordSelection2");
+            onlinePageDigitalIOInputsRecordSelection3 = CreateItem("OnlinePageDigitalIOInputsRecordSelection3");
+            onlinePageDigitalIOInputsRecordSelection4 = CreateItem("OnlinePageDigitalIOInputsRecordSelection4");
+            onlinePageDigitalIOInputsRecordSelection5 = CreateItem("OnlinePageDigitalIOInputsRecordSelection5");
+            onlinePageDigitalIOInputsReserved = CreateItem("OnlinePageDigitalIOInputsReserved");
             onlinePageDigitalIOInputsSetSelection32 = CreateItem("OnlinePageDigitalIOInputsSetSelection32");
             onlinePageDigitalIOInputsStart = CreateItem("OnlinePageDigitalIOInputsStart");
+            onlinePageDigitalIOInputsStartRecordExecution = CreateItem("OnlinePageDigitalIOInputsStartRecordExecution");
             onlinePageDigitalIOInputsStoInput1 = CreateItem("OnlinePageDigitalIOInputsStoInput1");
             onlinePageDigitalIOInputsStoInput2 = CreateItem("OnlinePageDigitalIOInputsStoInput2");
             onlinePageDigitalIOInputsSwitchInput1 = CreateItem("OnlinePageDigitalIOInputsSwitchInput1");
             onlinePageDigitalIOInputsSwitchInput2 = CreateItem("OnlinePageDigitalIOInputsSwitchInput2");
             onlinePageDigitalIOInputsTeach = CreateItem("OnlinePageDigitalIOInputsTeach");
+            onlinePageDigitalIOOutputs24VLoad = CreateItem("OnlinePageDigitalIOOutputs24VLoad");
+            onlinePageDigitalIOOutputsFault = CreateItem("OnlinePageDigitalIOOutputsFault");
             onlinePageDigitalIOOutputsReadyDIO = CreateItem("OnlinePageDigitalIOOutputsReadyDIO");
             onlinePageFhppPlus = CreateItem("OnlinePageFhppPlus");
             onlinePageHoming = CreateItem("OnlinePageHoming");
@@ -6534,9 +6771,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageAxisOptionsInput1 = CreateItem("ParameterPageAxisOptionsInput1");
             parameterPageAxisOptionsInput2 = CreateItem("ParameterPageAxisOptionsInput2");
             parameterPageConfiguration = CreateItem("ParameterPageConfiguration");
+            parameterPageConfigurationControlInterface = CreateItem("ParameterPageConfigurationControlInterface");
             parameterPageConfigurationGroupboxMechanics = CreateItem("ParameterPageConfigurationGroupboxMechanics");
+            parameterPageConfigurationIntermediateCircuitVoltage = CreateItem("ParameterPageConfigurationIntermediateCircuitVoltage");
+            parameterPageConfigurationLabelAxisType = CreateItem("ParameterPageConfigurationLabelAxisType");
+            parameterPageConfigurationLabelBrakePresent = CreateItem("ParameterPageConfigurationLabelBrakePresent");
             parameterPageConfigurationLabelFamily = CreateItem("ParameterPageConfigurationLabelFamily");
             parameterPageConfigurationLabelFamilyName = CreateItem("ParameterPageConfigurationLabelFamilyName");
+            parameterPageConfigurationLabelMotorPosition = CreateItem("ParameterPageConfigurationLabelMotorPosition");
             parameterPageConfigurationLabelVariantBrakeAvailable = CreateItem("ParameterPageConfigurationLabelVariantBrakeAvailable");
             parameterPageConfigurationLabelVariantMotorPosition = CreateItem("ParameterPageConfigurationLabelVariantMotorPosition");
             parameterPageConfigurationLabelWorkspaceX = CreateItem("ParameterPageConfigurationLabelWorkspaceX");
@@ -6547,6 +6789,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageConfigurationMotorWithoutBrake = CreateItem("ParameterPageConfigurationMotorWithoutBrake");
             parameterPageConfigurationSetSizeHint = CreateItem("ParameterPageConfigurationSetSizeHint");
             parameterPageConfigurationSize = CreateItem("ParameterPageConfigurationSize");
+            parameterPageConfigurationValueBrakeNotPresent = CreateItem("ParameterPageConfigurationValueBrakeNotPresent");
+            parameterPageConfigurationValueBrakePresent = CreateItem("ParameterPageConfigurationValueBrakePresent");
             parameterPageControlInterface = CreateItem("ParameterPageControlInterface");
             parameterPageControlInterfaceGroupbox = CreateItem("ParameterPageControlInterfaceGroupbox");
             parameterPageController = CreateItem("ParameterPageController");
@@ -6707,6 +6951,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageMeasurementsFeedConstant = CreateItem("ParameterPageMeasurementsFeedConstant");
             parameterPageMeasurementsFeedConstantMeasured = CreateItem("ParameterPageMeasurementsFeedConstantMeasured");
             parameterPageMeasurementsFeedConstantMotor1 = CreateItem("ParameterPageMeasurementsFeedConstantMotor1");
+            parameterPageMeasurementsFeedConstantMotor2 = CreateItem("ParameterPageMeasurementsFeedConstantMotor2");
             parameterPageMeasurementsFeedConstantNominal = CreateItem("ParameterPageMeasurementsFeedConstantNominal");
             parameterPageMeasurementsInternalGear = CreateItem("ParameterPageMeasurementsInternalGear");
             parameterPageMeasurementsLabelAxisZeroPoint = CreateItem("ParameterPageMeasurementsLabelAxisZeroPoint");
@@ -6717,6 +6962,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageMeasurementsSWLimitNegative = CreateItem("ParameterPageMeasurementsSWLimitNegative");
             parameterPageMeasurementsSWLimitPositive = CreateItem("ParameterPageMeasurementsSWLimitPositive");
             parameterPageMeasurementsSWLimitsDisable = CreateItem("ParameterPageMeasurementsSWLimitsDisable");
+            parameterPageMeasurementsTeachInformationPZ = CreateItem("ParameterPageMeasurementsTeachInformationPZ");
+            parameterPageMeasurementsTeachInformationSLN = CreateItem("ParameterPageMeasurementsTeachInformationSLN");
+            parameterPageMeasurementsTeachInformationSLP = CreateItem("ParameterPageMeasurementsTeachInformationSLP");
             parameterPageMeasurementsUsableStroke = CreateItem("ParameterPageMeasurementsUsableStroke");
             parameterPageMeasurementsWorkingStroke = CreateItem("ParameterPageMeasurementsWorkingStroke");
             parameterPageMeasurementsZeroPointsEndPositions = CreateItem("ParameterPageMeasurementsZeroPointsEndPositions");
@@ -6735,7 +6983,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageNetworkSettingsPort = CreateItem("ParameterPageNetworkSettingsPort");
             parameterPageNetworkSettingsPortWarning = CreateItem("ParameterPageNetworkSettingsPortWarning");
             parameterPageNetworkSettingsTimeout = CreateItem("ParameterPageNetworkSettingsTimeout");
+            parameterPageNetworkSettingsTimeoutActivate = CreateItem("ParameterPageNetworkSettingsTimeoutActivate");
             parameterPageNetworkSettingsTimeoutActive = CreateItem("ParameterPageNetworkSettingsTimeoutActive");
+            parameterPageNetworkSettingsTimeoutDeactivate = CreateItem("ParameterPageNetworkSettingsTimeoutDeactivate");
             parameterPageNetworkSettingsTimeoutMonitoring = CreateItem("ParameterPageNetworkSettingsTimeoutMonitoring");
             parameterPageNetworkSettingsTitle = CreateItem("ParameterPageNetworkSettingsTitle");
             parameterPageRecordTable = CreateItem("ParameterPageRecordTable");
@@ -6831,6 +7081,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             unitsTorqueConstantMetric = CreateItem("UnitsTorqueConstantMetric");
             unitsTorqueImperial = CreateItem("UnitsTorqueImperial");
             unitsTorqueMetric = CreateItem("UnitsTorqueMetric");
+            unitStrokeMetric = CreateItem("UnitStrokeMetric");
             unitsVelocityRotativeDegree = CreateItem("UnitsVelocityRotativeDegree");
             unitsVelocityRotativeRevolution = CreateItem("UnitsVelocityRotativeRevolution");
             unitsVoltage = CreateItem("UnitsVoltage");
@@ -6860,6 +7111,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             wizardStepsAxisOptionsSetup = CreateItem("WizardStepsAxisOptionsSetup");
             wizardStepsAxisOptionsTitle = CreateItem("WizardStepsAxisOptionsTitle");
             wizardStepsAxisSetupConnectionShaft = CreateItem("WizardStepsAxisSetupConnectionShaft");
+            wizardStepsCommonResult = CreateItem("WizardStepsCommonResult");
             wizardStepsDirectDriveConfigurationBrake = CreateItem("WizardStepsDirectDriveConfigurationBrake");
             wizardStepsDirectDriveConfigurationCableLength = CreateItem("WizardStepsDirectDriveConfigurationCableLength");
             wizardStepsDirectDriveConfigurationDirectDrive = CreateItem("WizardStepsDirectDriveConfigurationDirectDrive");

@@ -52,6 +52,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             // the names the EMCA plug-in gives them
             FHPPPlus = 9,
             DirectMode = 10,
+            // the names the CMXH plug-in gives them
+            None = NotAvailable,
+            FB = Fieldbus,
+            ModbusTCP = Modbus,
+            CanopenWith16KilobyteMemoryMapping = CANopen,
+            DeviceNet = 12,
+            Control_Interface_CMMT_AS_MC_INTERPOLATED_MOTION = 13,
         }
 
         public enum ControlProfilesEnum
@@ -72,6 +79,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             DriveProfileEnHighPerformance = 13,
             // the CMMO-ST plug-in's name for the positioning record profile
             PositionRecording = PositioningRecord,
+            // the names the CMXH plug-in gives them
+            CP0Pos = PositioningRecord,
         }
 
         public enum DigitalOutputMappingEnum
@@ -144,6 +153,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             BottomRight = LowerRightCorner2,
             TopLeft = UpperLeftCorner3,
             TopRight = UpperRightCorner4,
+            // the names the CMXH plug-in gives them
+            CM_EXPLOREHOMETOR = LowerLeftCorner1,
+            CM_USERDEFINED_POSITIVE = LowerRightCorner2,
+            CM_USERDEFINED_NEGATIVE = UpperLeftCorner3,
+            CM_MIDDLEPOINTMEASURED = UpperRightCorner4,
         }
 
         public enum AxisOptionsInputSelectedTypeEnum
@@ -192,6 +206,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             // the names the EMCA plug-in gives them
             eNoSwitchInstalled = None,
             eNormallyClosed = Closed,
+            // the names the CMXH plug-in gives them
+            NONE = None,
+            HOME_SWITCH_NO = Open,
+            HOME_SWITCH_NC = Closed,
         }
 
         public enum ControllerEnableLogicEnum
@@ -209,6 +227,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Volt24In = 0,
             Entry24V = 1,
             Entry48V = 2,
+            // the names the CMXH plug-in gives them
+            Voltage24 = Entry24V,
+            Controller_LoadVoltage_24V = Entry24V,
         }
 
         public enum VariantBrakeAvailableEnum
@@ -216,12 +237,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             SWithoutBrake = 0,
             BWithBrake = 1,
             CS_Non_InstalledBrake = SWithoutBrake,
+            // the names the CMXH plug-in gives them
+            Missing = SWithoutBrake,
+            Present = BWithBrake,
+            Variant_Brake_Available_Yes = BWithBrake,
         }
 
         public enum MotorPositionsEnum
         {
             Bottom = 0,
             Top = 1,
+            // the names the CMXH plug-in gives them
+            BOTTOM = Bottom,
+            TOP = Top,
+            Motor_Position_Left = Bottom,
+            Motor_Position_Right = Top,
         }
 
         public enum ExcmSizesEnum
@@ -234,6 +264,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             EXCM_10 = Entry10,
             EXCM_30 = Entry30,
             EXCM_40 = Entry40,
+            // the names the CMXH plug-in gives them
+            Excm10 = Entry10,
+            Excm30 = Entry30,
+            Excm40 = Entry40,
+            Unknown = NotDefined,
+            Excm_Size_20 = 4,
         }
 
         public enum MotorTypesEnum
@@ -314,6 +350,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             OnlyFhpp = 0,
             FpcandFhpp = 1,
             Entry0FHPP = 2,
+            // the names the CMXH plug-in gives them
+            Standard = OnlyFhpp,
+            ManufacturerSpecific = FpcandFhpp,
         }
 
         public enum ParameterisationInterfaceEnum
@@ -407,6 +446,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             CanOpen201 = CANopen,
             BusProtocolEmpty = None,
             DirectMode = 287,
+            // the names the CMXH plug-in gives them
+            ModbusTCP = FieldbusInterfaceModbusTcp,
         }
 
         public enum MotorOperationModesEnum
@@ -534,6 +575,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Passive = 1,
             NOT_COMPATIBLE = 2,
             WrongFirmware = 3,
+            // the names the CMXH plug-in gives them
+            DeviceFirmwareError = WrongFirmware,
         }
 
         public enum RestartParametersEnum
@@ -568,6 +611,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             SI = 3,
             Imperial = 4,
             Metrical = Metric,
+            // the names the CMXH plug-in gives them
+            SystemOfMeasurements_Linear_Millimeter = Millimeters,
+            SystemOfMeasurements_Linear_Inch = Inch,
         }
 
         public enum RotativeMeasurementsEnum
@@ -629,6 +675,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             eCDM_Default = Default,
             eCDM_Calculated = Calculated,
             eCDM_Invalid = InvalidValues,
+            // the names the CMXH plug-in gives them
+            FingerPrint = Default,
+            Calculation = Calculated,
+            User = 6,
         }
 
         public enum ErrorTypesEnum
@@ -665,6 +715,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             StopInOpenLoop = 16,
             PowerOffImmediately = Powerless,
             PowerOffBrakeEngage = 17,
+            // the names the CMXH plug-in gives them
+            NoMotionEnd = NoRamp,
+            Quickstop = QSBrakeRamp,
+            ClearRemainingPath = BrakeRamp,
+            Blocking = PositioningEnd,
         }
 
         public enum SetSequenceConditionsEnum
@@ -4701,6 +4756,81 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             {
                 get { return base.Value; }
                 set { base.Value = value; }
+            }
+        }
+
+        // the CMXH plug-in's controller type codes and axis/motor units (its configuration wizard)
+        public enum CmxhControllersEnum
+        {
+            DIOP = 0,
+            DION = 1,
+            LNK = 2,
+            CMXH_C1_S1__Solitary = 3,
+        }
+
+        public enum AxisMotorUnitsEnum
+        {
+            InvalidEnumEntry = 0,
+            EnumAxisMotorUnitEXCM = 1,
+        }
+
+        public class CmxhControllersT : IntVar
+        {
+            public CmxhControllersT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_CmxhControllersEnum_DIOP", (int)CmxhControllersEnum.DIOP);
+                enumEntries.Add("Enum_CmxhControllersEnum_DION", (int)CmxhControllersEnum.DION);
+                enumEntries.Add("Enum_CmxhControllersEnum_LNK", (int)CmxhControllersEnum.LNK);
+                enumEntries.Add("Enum_CmxhControllersEnum_CMXH_C1_S1__Solitary", (int)CmxhControllersEnum.CMXH_C1_S1__Solitary);
+                EnumEntries = enumEntries;
+            }
+
+            public CmxhControllersT(CmxhControllersT source)
+                : base(source)
+            {
+            }
+
+            protected CmxhControllersT(CmxhControllersT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new CmxhControllersEnum Value
+            {
+                get { return (CmxhControllersEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+        }
+
+        public class AxisMotorUnitsT : IntVar
+        {
+            public AxisMotorUnitsT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_AxisMotorUnitsEnum_InvalidEnumEntry", (int)AxisMotorUnitsEnum.InvalidEnumEntry);
+                enumEntries.Add("Enum_AxisMotorUnitsEnum_EnumAxisMotorUnitEXCM", (int)AxisMotorUnitsEnum.EnumAxisMotorUnitEXCM);
+                EnumEntries = enumEntries;
+            }
+
+            public AxisMotorUnitsT(AxisMotorUnitsT source)
+                : base(source)
+            {
+            }
+
+            protected AxisMotorUnitsT(AxisMotorUnitsT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new AxisMotorUnitsEnum Value
+            {
+                get { return (AxisMotorUnitsEnum)base.Value; }
+                set { base.Value = (int)value; }
             }
         }
 

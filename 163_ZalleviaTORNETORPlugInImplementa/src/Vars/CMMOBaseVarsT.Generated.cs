@@ -11338,6 +11338,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 public interface IConfigurationWizardT
                 {
                     CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT Axis { get; }
+                    CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT Controller { get; }
+                    BoolVar CreateConfiguration { get; }
+                    CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT Motor { get; }
                     ConfigurationWizardT GetVar();
                 }
 
@@ -11825,17 +11828,42 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 {
                     public interface IAxisT
                     {
+                        AxisMotorUnitsT AxisMotorUnitType { get; }
                         CMMOBaseVarsT.ExcmSizesT Size { get; }
+                        DoubleVar WorkspaceX { get; }
+                        DoubleVar WorkspaceY { get; }
                         AxisT GetVar();
                     }
 
+                    public interface IControllerT
+                    {
+                        ControlInterfacesT ControlInterface { get; }
+                        ControllerLoadVoltagesT LoadVoltage { get; }
+                        CmxhControllersT Typecode { get; }
+                        ControllerT GetVar();
+                    }
+
+                    public interface IMotorT
+                    {
+                        BoolVar IsBrakeInstalled { get; }
+                        MotorPositionsT MotorPosition { get; }
+                        MotorT GetVar();
+                    }
+
                     private AxisT axis;
+                    private ControllerT controller;
+                    private BoolVar createConfiguration;
+                    private MotorT motor;
 
                     public ConfigurationWizardT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
                         Add(axis = new AxisT("Axis", varFactory));
+                        Add(controller = new ControllerT("Controller", varFactory));
+                        Add(createConfiguration = new BoolVar("CreateConfiguration"));
+                        createConfiguration.DefaultSaveData = true;
+                        Add(motor = new MotorT("Motor", varFactory));
                         Fixed = true;
                     }
 
@@ -11854,11 +11882,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     private void SetFields()
                     {
                         axis = (AxisT)Members["Axis"];
+                        controller = (ControllerT)Members["Controller"];
+                        createConfiguration = (BoolVar)Members["CreateConfiguration"];
+                        motor = (MotorT)Members["Motor"];
                     }
 
                     CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationWizardT.Axis
                     {
                         get { return axis; }
+                    }
+
+                    CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationWizardT.Controller
+                    {
+                        get { return controller; }
+                    }
+
+                    BoolVar CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationWizardT.CreateConfiguration
+                    {
+                        get { return createConfiguration; }
+                    }
+
+                    CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationWizardT.Motor
+                    {
+                        get { return motor; }
                     }
 
                     ConfigurationWizardT CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationWizardT.GetVar()
@@ -11868,13 +11914,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                     public partial class AxisT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT
                     {
+                        private AxisMotorUnitsT axisMotorUnitType;
                         private ExcmSizesT size;
+                        private DoubleVar workspaceX;
+                        private DoubleVar workspaceY;
 
                         public AxisT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
+                            Add(axisMotorUnitType = new AxisMotorUnitsT("AxisMotorUnitType", varFactory));
                             Add(size = new ExcmSizesT("Size", varFactory));
+                            Add(workspaceX = new DoubleVar("WorkspaceX"));
+                            workspaceX.DefaultSaveData = true;
+                            Add(workspaceY = new DoubleVar("WorkspaceY"));
+                            workspaceY.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -11892,7 +11946,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         private void SetFields()
                         {
+                            axisMotorUnitType = (AxisMotorUnitsT)Members["AxisMotorUnitType"];
                             size = (ExcmSizesT)Members["Size"];
+                            workspaceX = (DoubleVar)Members["WorkspaceX"];
+                            workspaceY = (DoubleVar)Members["WorkspaceY"];
+                        }
+
+                        AxisMotorUnitsT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT.AxisMotorUnitType
+                        {
+                            get { return axisMotorUnitType; }
                         }
 
                         CMMOBaseVarsT.ExcmSizesT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT.Size
@@ -11900,7 +11962,122 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             get { return size; }
                         }
 
+                        DoubleVar CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT.WorkspaceX
+                        {
+                            get { return workspaceX; }
+                        }
+
+                        DoubleVar CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT.WorkspaceY
+                        {
+                            get { return workspaceY; }
+                        }
+
                         AxisT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT.GetVar()
+                        {
+                            return this;
+                        }
+                    }
+
+                    public partial class ControllerT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT
+                    {
+                        private ControlInterfacesT controlInterface;
+                        private ControllerLoadVoltagesT loadVoltage;
+                        private CmxhControllersT typecode;
+
+                        public ControllerT(string name, VariantFactory varFactory)
+                            : base(name)
+                        {
+                            DefaultSaveData = true;
+                            Add(controlInterface = new ControlInterfacesT("ControlInterface", varFactory));
+                            Add(loadVoltage = new ControllerLoadVoltagesT("LoadVoltage", varFactory));
+                            Add(typecode = new CmxhControllersT("Typecode", varFactory));
+                            Fixed = true;
+                        }
+
+                        public ControllerT(ControllerT source)
+                            : base(source)
+                        {
+                            SetFields();
+                        }
+
+                        protected ControllerT(ControllerT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                            SetFields();
+                        }
+
+                        private void SetFields()
+                        {
+                            controlInterface = (ControlInterfacesT)Members["ControlInterface"];
+                            loadVoltage = (ControllerLoadVoltagesT)Members["LoadVoltage"];
+                            typecode = (CmxhControllersT)Members["Typecode"];
+                        }
+
+                        ControlInterfacesT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT.ControlInterface
+                        {
+                            get { return controlInterface; }
+                        }
+
+                        ControllerLoadVoltagesT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT.LoadVoltage
+                        {
+                            get { return loadVoltage; }
+                        }
+
+                        CmxhControllersT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT.Typecode
+                        {
+                            get { return typecode; }
+                        }
+
+                        ControllerT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT.GetVar()
+                        {
+                            return this;
+                        }
+                    }
+
+                    public partial class MotorT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT
+                    {
+                        private BoolVar isBrakeInstalled;
+                        private MotorPositionsT motorPosition;
+
+                        public MotorT(string name, VariantFactory varFactory)
+                            : base(name)
+                        {
+                            DefaultSaveData = true;
+                            Add(isBrakeInstalled = new BoolVar("IsBrakeInstalled"));
+                            isBrakeInstalled.DefaultSaveData = true;
+                            Add(motorPosition = new MotorPositionsT("MotorPosition", varFactory));
+                            Fixed = true;
+                        }
+
+                        public MotorT(MotorT source)
+                            : base(source)
+                        {
+                            SetFields();
+                        }
+
+                        protected MotorT(MotorT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                            SetFields();
+                        }
+
+                        private void SetFields()
+                        {
+                            isBrakeInstalled = (BoolVar)Members["IsBrakeInstalled"];
+                            motorPosition = (MotorPositionsT)Members["MotorPosition"];
+                        }
+
+                        BoolVar CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT.IsBrakeInstalled
+                        {
+                            get { return isBrakeInstalled; }
+                        }
+
+                        MotorPositionsT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT.MotorPosition
+                        {
+                            get { return motorPosition; }
+                        }
+
+                        MotorT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT.GetVar()
                         {
                             return this;
                         }
