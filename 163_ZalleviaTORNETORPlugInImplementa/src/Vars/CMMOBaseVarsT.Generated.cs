@@ -2902,6 +2902,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.FieldbusT.IProfiNetT ProfiNet { get; }
                         IntVar Profibus { get; }
                         CMMOBaseVarsT.FhppProfilesT Profile { get; }
+                        IntVar ProfileTemp { get; }
                         FieldbusT GetVar();
                     }
 
@@ -4668,6 +4669,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         private ProfiNetT profiNet;
                         private IntVar profibus;
                         private FhppProfilesT profile;
+                        private IntVar profileTemp;
 
                         public FieldbusT(string name, VariantFactory varFactory)
                             : base(name)
@@ -4683,6 +4685,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             Add(profibus = new IntVar("Profibus"));
                             profibus.DefaultSaveData = true;
                             Add(profile = new FhppProfilesT("Profile", varFactory));
+                            Add(profileTemp = new IntVar("ProfileTemp"));
+                            profileTemp.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -4700,6 +4704,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         private void SetFields()
                         {
+                            profileTemp = (IntVar)Members["ProfileTemp"];
                             canOpen = (CanOpenT)Members["CanOpen"];
                             etherCAT = (EtherCATT)Members["EtherCAT"];
                             ethernetIp = (EthernetIpT)Members["EthernetIp"];
@@ -4754,6 +4759,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.FhppProfilesT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IFieldbusT.Profile
                         {
                             get { return profile; }
+                        }
+
+                        IntVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IFieldbusT.ProfileTemp
+                        {
+                            get { return profileTemp; }
                         }
 
                         FieldbusT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IFieldbusT.GetVar()
@@ -9038,6 +9048,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.CmmoBaseT.DeviceT.ControllerT.FieldbusT.ICanOpenT CanOpen { get; }
                         CMMOBaseVarsT.CmmoBaseT.DeviceT.ControllerT.FieldbusT.IModbusTCPT ModbusTCP { get; }
                         CMMOBaseVarsT.FhppProfilesT Profile { get; }
+                        IntVar ProfileTemp { get; }
                         FieldbusT GetVar();
                     }
 
@@ -9105,6 +9116,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         private CanOpenT canOpen;
                         private ModbusTCPT modbusTCP;
                         private FhppProfilesT profile;
+                        private IntVar profileTemp;
 
                         public FieldbusT(string name, VariantFactory varFactory)
                             : base(name)
@@ -9113,6 +9125,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             Add(canOpen = new CanOpenT("CanOpen", varFactory));
                             Add(modbusTCP = new ModbusTCPT("ModbusTCP", varFactory));
                             Add(profile = new FhppProfilesT("Profile", varFactory));
+                            Add(profileTemp = new IntVar("ProfileTemp"));
+                            profileTemp.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -9130,6 +9144,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         private void SetFields()
                         {
+                            profileTemp = (IntVar)Members["ProfileTemp"];
                             canOpen = (CanOpenT)Members["CanOpen"];
                             modbusTCP = (ModbusTCPT)Members["ModbusTCP"];
                             profile = (FhppProfilesT)Members["Profile"];
@@ -9148,6 +9163,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.FhppProfilesT CMMOBaseVarsT.CmmoBaseT.DeviceT.ControllerT.IFieldbusT.Profile
                         {
                             get { return profile; }
+                        }
+
+                        IntVar CMMOBaseVarsT.CmmoBaseT.DeviceT.ControllerT.IFieldbusT.ProfileTemp
+                        {
+                            get { return profileTemp; }
                         }
 
                         FieldbusT CMMOBaseVarsT.CmmoBaseT.DeviceT.ControllerT.IFieldbusT.GetVar()
@@ -10479,6 +10499,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             BoolVar SwitchInput1 { get; }
                             BoolVar SwitchInput2 { get; }
                             BoolVar Teach { get; }
+                            BoolVar RecordSelection1 { get; }
+                            BoolVar RecordSelection2 { get; }
+                            BoolVar RecordSelection3 { get; }
+                            BoolVar RecordSelection4 { get; }
+                            BoolVar RecordSelection5 { get; }
+                            BoolVar RecordSelection6 { get; }
+                            BoolVar Enable { get; }
+                            IntVar RecordNumber { get; }
                             InputsT GetVar();
                         }
 
@@ -10503,6 +10531,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             BoolVar Referenced { get; }
                             BoolVar Stopped { get; }
                             BoolVar TorqueLimitReached { get; }
+                            BoolVar Fault { get; }
+                            BoolVar LoadVoltage { get; }
                             OutputsT GetVar();
                         }
 
@@ -10577,6 +10607,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private BoolVar switchInput1;
                             private BoolVar switchInput2;
                             private BoolVar teach;
+                            private BoolVar recordSelection1;
+                            private BoolVar recordSelection2;
+                            private BoolVar recordSelection3;
+                            private BoolVar recordSelection4;
+                            private BoolVar recordSelection5;
+                            private BoolVar recordSelection6;
+                            private BoolVar enable;
+                            private IntVar recordNumber;
 
                             public InputsT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -10630,6 +10668,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 switchInput2.DefaultSaveData = true;
                                 Add(teach = new BoolVar("Teach"));
                                 teach.DefaultSaveData = true;
+                                Add(recordSelection1 = new BoolVar("RecordSelection1"));
+                                recordSelection1.DefaultSaveData = true;
+                                Add(recordSelection2 = new BoolVar("RecordSelection2"));
+                                recordSelection2.DefaultSaveData = true;
+                                Add(recordSelection3 = new BoolVar("RecordSelection3"));
+                                recordSelection3.DefaultSaveData = true;
+                                Add(recordSelection4 = new BoolVar("RecordSelection4"));
+                                recordSelection4.DefaultSaveData = true;
+                                Add(recordSelection5 = new BoolVar("RecordSelection5"));
+                                recordSelection5.DefaultSaveData = true;
+                                Add(recordSelection6 = new BoolVar("RecordSelection6"));
+                                recordSelection6.DefaultSaveData = true;
+                                Add(enable = new BoolVar("Enable"));
+                                enable.DefaultSaveData = true;
+                                Add(recordNumber = new IntVar("RecordNumber"));
+                                recordNumber.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -10647,6 +10701,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                             private void SetFields()
                             {
+                                recordNumber = (IntVar)Members["RecordNumber"];
+                                enable = (BoolVar)Members["Enable"];
+                                recordSelection6 = (BoolVar)Members["RecordSelection6"];
+                                recordSelection5 = (BoolVar)Members["RecordSelection5"];
+                                recordSelection4 = (BoolVar)Members["RecordSelection4"];
+                                recordSelection3 = (BoolVar)Members["RecordSelection3"];
+                                recordSelection2 = (BoolVar)Members["RecordSelection2"];
+                                recordSelection1 = (BoolVar)Members["RecordSelection1"];
                                 brakeControl = (BoolVar)Members["BrakeControl"];
                                 controlEnable = (BoolVar)Members["ControlEnable"];
                                 flyingMeasure = (BoolVar)Members["FlyingMeasure"];
@@ -10793,6 +10855,46 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return teach; }
                             }
 
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection1
+                            {
+                                get { return recordSelection1; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection2
+                            {
+                                get { return recordSelection2; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection3
+                            {
+                                get { return recordSelection3; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection4
+                            {
+                                get { return recordSelection4; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection5
+                            {
+                                get { return recordSelection5; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection6
+                            {
+                                get { return recordSelection6; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.Enable
+                            {
+                                get { return enable; }
+                            }
+
+                            IntVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordNumber
+                            {
+                                get { return recordNumber; }
+                            }
+
                             InputsT CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.GetVar()
                             {
                                 return this;
@@ -10820,6 +10922,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private BoolVar referenced;
                             private BoolVar stopped;
                             private BoolVar torqueLimitReached;
+                            private BoolVar fault;
+                            private BoolVar loadVoltage;
 
                             public OutputsT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -10863,6 +10967,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 stopped.DefaultSaveData = true;
                                 Add(torqueLimitReached = new BoolVar("TorqueLimitReached"));
                                 torqueLimitReached.DefaultSaveData = true;
+                                Add(fault = new BoolVar("Fault"));
+                                fault.DefaultSaveData = true;
+                                Add(loadVoltage = new BoolVar("LoadVoltage"));
+                                loadVoltage.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -10880,6 +10988,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                             private void SetFields()
                             {
+                                loadVoltage = (BoolVar)Members["LoadVoltage"];
+                                fault = (BoolVar)Members["Fault"];
                                 ackStart = (BoolVar)Members["AckStart"];
                                 ackTeach = (BoolVar)Members["AckTeach"];
                                 alarm = (BoolVar)Members["Alarm"];
@@ -10994,6 +11104,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IOutputsT.TorqueLimitReached
                             {
                                 get { return torqueLimitReached; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IOutputsT.Fault
+                            {
+                                get { return fault; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IOutputsT.LoadVoltage
+                            {
+                                get { return loadVoltage; }
                             }
 
                             OutputsT CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IOutputsT.GetVar()
@@ -13158,6 +13278,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     StringVar MotorDescription { get; }
                     BoolVar Present { get; }
                     CMMOBaseVarsT.CmmoBaseT.RuntimeT.ConfigurationT.ITotalGearT TotalGear { get; }
+                    StringVar ControllerTypeCode { get; }
                     ConfigurationT GetVar();
                 }
 
@@ -13775,6 +13896,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     private StringVar motorDescription;
                     private BoolVar present;
                     private TotalGearT totalGear;
+                    private StringVar controllerTypeCode;
 
                     public ConfigurationT(string name, VariantFactory varFactory)
                         : base(name)
@@ -13797,6 +13919,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         Add(present = new BoolVar("Present"));
                         present.DefaultSaveData = true;
                         Add(totalGear = new TotalGearT("TotalGear", varFactory));
+                        Add(controllerTypeCode = new StringVar("ControllerTypeCode"));
+                        controllerTypeCode.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -13814,6 +13938,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                     private void SetFields()
                     {
+                        controllerTypeCode = (StringVar)Members["ControllerTypeCode"];
                         axisDescription = (StringVar)Members["AxisDescription"];
                         controllerDescription = (StringVar)Members["ControllerDescription"];
                         deviceNameValid = (BoolVar)Members["DeviceNameValid"];
@@ -13868,6 +13993,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     CMMOBaseVarsT.CmmoBaseT.RuntimeT.ConfigurationT.ITotalGearT CMMOBaseVarsT.CmmoBaseT.RuntimeT.IConfigurationT.TotalGear
                     {
                         get { return totalGear; }
+                    }
+
+                    StringVar CMMOBaseVarsT.CmmoBaseT.RuntimeT.IConfigurationT.ControllerTypeCode
+                    {
+                        get { return controllerTypeCode; }
                     }
 
                     ConfigurationT CMMOBaseVarsT.CmmoBaseT.RuntimeT.IConfigurationT.GetVar()
@@ -15019,6 +15149,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.TypeTimeT Maximum { get; }
                         CMMOBaseVarsT.TypeTimeT Minimum { get; }
                         CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.TimeT.ITimeoutT Timeout { get; }
+                        // the CMXH plug-in's name for the same limits (the fieldbus communication timeout)
+                        CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.TimeT.ITimeoutT CommunicationTimeout { get; }
                         CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.TimeT.ITraceT Trace { get; }
                         TimeT GetVar();
                     }
@@ -17862,6 +17994,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.TimeT.ITraceT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.ITimeT.Trace
                         {
                             get { return trace; }
+                        }
+
+                        CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.TimeT.ITimeoutT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.ITimeT.CommunicationTimeout
+                        {
+                            get { return timeout; }
                         }
 
                         TimeT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.ITimeT.GetVar()

@@ -250,7 +250,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         Read = Upload,
         // the EMCA's names: the value goes both ways
         ReadWrite = Both,
-        UploadDownload = Both
+        UploadDownload = Both,
+        // the CMXH's names: the project's value is transferred, or the variable is kept out of the download
+        Transfer = Download,
+        Refuse = None
     }
 
     /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>

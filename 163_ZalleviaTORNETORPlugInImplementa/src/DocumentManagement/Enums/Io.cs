@@ -9,5 +9,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enu
         Pnp = 1,
         Npn = 2,
         NotAvailable = Undefined,
+
+        // the CMXH plug-in's name for the second kind (NPN)
+        Two = Npn,
     }
 }

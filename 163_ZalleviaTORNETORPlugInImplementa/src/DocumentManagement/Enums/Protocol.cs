@@ -15,5 +15,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enu
         EtherCat = 7,
         Ethernet = 8,
         IoLink = 9,
+
+        // the CMXH plug-in's name for the digital I/O (EA) protocol
+        DigitalIo = Ea,
     }
 }
