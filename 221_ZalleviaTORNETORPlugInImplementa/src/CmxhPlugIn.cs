@@ -6,7 +6,7 @@ using Zallevia.Common.Enumeration;
 using Zallevia.EditorSDK;
 using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 using Zallevia.TORNETOR.PlugInBase;
-using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Defaults;
+using static Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Defaults;
 using Zallevia.TORNETOR.PlugInBase.Drives.Defaults;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers;

@@ -12,6 +12,8 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 
+using ProductTypes = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.DeviceType;
+
 namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
 {
     /// <summary>
@@ -160,16 +162,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
 
                 switch (this.Params.CmmoBase.Device.Identification.ProductType.Value)
                 {
-                    case (ulong)ProductTypes.EXCM:
+                    case (uint)ProductTypes.EXCM:
                         deviceType = this.Plugin.GetTranslation(this.Translations.DeviceTypeExcm.ID);
                         messageDialog = this.Plugin.GetTranslation(this.Translations.MessageDialogWrongDevice.ID);
                         break;
 
-                    case (ulong)ProductTypes.EMCA:
+                    case (uint)ProductTypes.EMCA:
                         deviceType = this.Plugin.GetTranslation(this.Translations.DeviceTypeEmca.ID);
                         break;
 
-                    case (ulong)ProductTypes.CMMO_ST:
+                    case (uint)ProductTypes.CMMO_ST:
                         deviceType = this.Plugin.GetTranslation(this.Translations.DeviceTypeCmmoSt.ID);
                         break;
 

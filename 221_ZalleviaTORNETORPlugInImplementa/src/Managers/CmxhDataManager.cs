@@ -7,6 +7,8 @@ using System.Reflection;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 
+using ProductTypes = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.DeviceType;
+
 namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
 {
     /// <summary>
@@ -234,7 +236,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
         {
             string description = this.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value;
 
-            this.Params.CmmoBase.Data.Identification.ProductType.Value = (ulong)ProductTypes.CMXH;
+            this.Params.CmmoBase.Data.Identification.ProductType.Value = (long)ProductTypes.CMXH;
             this.Params.CmmoBase.Data.Identification.MotorTechnology.Value = 2;
             this.Params.CmmoBase.Data.Identification.NominalCurrent.Value = 2;
             this.Params.CmmoBase.Data.Identification.InputVoltage.Value = 2;

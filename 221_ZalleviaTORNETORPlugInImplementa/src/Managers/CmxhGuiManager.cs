@@ -18,6 +18,8 @@ using Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.ParameterPages;
 using Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.Dialogs.Wizard.Configuration;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
+// the plug-in's own measurements page (the CMMO base has one of the same name)
+using MeasurementsPage = Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.ParameterPages.MeasurementsPage;
 
 #endregion  Using Directives
 
@@ -198,7 +200,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
 
       // The fieldbus page is shown only when a control interface other than None is set. This sets
       // the starting state; later changes arrive through ControlInterfaceValueChanged.
-      _fieldbusPage.Visible = (Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT.ControlInterfaceEnum) Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value != Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT.ControlInterfaceEnum.None;
+      _fieldbusPage.Visible = (Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT.ControlInterfacesEnum) Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value != Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT.ControlInterfacesEnum.None;
 
       #endregion Controller
 
@@ -357,7 +359,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
     /// </summary>
     private void ControlInterfaceValueChanged(object sender, EventArgs e)
     {
-      _fieldbusPage.Visible = (Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT.ControlInterfaceEnum) Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value != Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT.ControlInterfaceEnum.None;
+      _fieldbusPage.Visible = (Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT.ControlInterfacesEnum) Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value != Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT.ControlInterfacesEnum.None;
     }
 
 

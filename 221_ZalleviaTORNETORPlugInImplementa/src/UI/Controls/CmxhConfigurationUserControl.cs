@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Controls.FeatureSelection;
-using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;

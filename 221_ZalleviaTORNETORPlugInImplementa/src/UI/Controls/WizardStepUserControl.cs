@@ -4,6 +4,7 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Serialize;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using Zallevia.TORNETOR.PlugInImplementation.Cmxh.DataModel.TypesGenerated;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.Controls
@@ -24,18 +25,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.Controls
 
             // Each wizard step command has its own handler, which bolds that step's label.
             // Whichever command arrives last decides the highlight.
-            ServiceProvider.RegCommandHandler(Commands.USER.ConfigurationStepController, ConfigurationStepController);
-            ServiceProvider.RegCommandHandler(Commands.USER.ConfigurationStepAxisMotorUnit, ConfigurationStepAxisMotorUnit);
-            ServiceProvider.RegCommandHandler(Commands.USER.ConfigurationStepResult, ConfigurationStepResult);
+            ServiceProvider.RegCommandHandler(CmmoBaseCommands.ConfigurationStepController, ConfigurationStepController);
+            ServiceProvider.RegCommandHandler(CmmoBaseCommands.ConfigurationStepAxisMotorUnit, ConfigurationStepAxisMotorUnit);
+            ServiceProvider.RegCommandHandler(CmmoBaseCommands.ConfigurationStepResult, ConfigurationStepResult);
         }
 
         protected override void CleanupSP()
         {
             // Handlers are unregistered in the reverse order of InitSP and before base.CleanupSP,
             // so none stays attached to a service provider the base class is releasing.
-            ServiceProvider.UnregCommandHandler(Commands.USER.ConfigurationStepResult, ConfigurationStepResult);
-            ServiceProvider.UnregCommandHandler(Commands.USER.ConfigurationStepAxisMotorUnit, ConfigurationStepAxisMotorUnit);
-            ServiceProvider.UnregCommandHandler(Commands.USER.ConfigurationStepController, ConfigurationStepController);
+            ServiceProvider.UnregCommandHandler(CmmoBaseCommands.ConfigurationStepResult, ConfigurationStepResult);
+            ServiceProvider.UnregCommandHandler(CmmoBaseCommands.ConfigurationStepAxisMotorUnit, ConfigurationStepAxisMotorUnit);
+            ServiceProvider.UnregCommandHandler(CmmoBaseCommands.ConfigurationStepController, ConfigurationStepController);
             base.CleanupSP();
         }
 

@@ -8,7 +8,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.ParameterPages
     using Zallevia.EditorSDK.Data;
     using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
     using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
-    using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
+    using static Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseVarsT;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
     using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 

@@ -60,20 +60,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.ParameterPages
 
         protected override void SetupUnitTypes()
         {
-            valuePanelProjectZeroPointX.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.Position;
-            valuePanelSWLimitPositiveX.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.Position;
-            valuePanelSWLimitNegativeX.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.Position;
+            valuePanelProjectZeroPointX.UnitType = Constants.UnitTypes.Position;
+            valuePanelSWLimitPositiveX.UnitType = Constants.UnitTypes.Position;
+            valuePanelSWLimitNegativeX.UnitType = Constants.UnitTypes.Position;
 
-            valuePanelProjectZeroPointY.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.Position;
-            valuePanelSWLimitPositiveY.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.Position;
-            valuePanelSWLimitNegativeY.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.Position;
+            valuePanelProjectZeroPointY.UnitType = Constants.UnitTypes.Position;
+            valuePanelSWLimitPositiveY.UnitType = Constants.UnitTypes.Position;
+            valuePanelSWLimitNegativeY.UnitType = Constants.UnitTypes.Position;
 
-            textBoxValueFeedConstantM1.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.FeedConstant;
-            labelFeedConstantUnitM1.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.FeedConstant;
-            textBoxValueFeedConstantM2.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.FeedConstant;
-            labelFeedConstantUnitM2.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.FeedConstant;
-            valuePanelFeedConstantMeasuredM1.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.FeedConstant;
-            valuePanelFeedConstantMeasuredM2.UnitType = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.FeedConstant;
+            textBoxValueFeedConstantM1.UnitType = Constants.UnitTypes.FeedConstant;
+            labelFeedConstantUnitM1.UnitType = Constants.UnitTypes.FeedConstant;
+            textBoxValueFeedConstantM2.UnitType = Constants.UnitTypes.FeedConstant;
+            labelFeedConstantUnitM2.UnitType = Constants.UnitTypes.FeedConstant;
+            valuePanelFeedConstantMeasuredM1.UnitType = Constants.UnitTypes.FeedConstant;
+            valuePanelFeedConstantMeasuredM2.UnitType = Constants.UnitTypes.FeedConstant;
         }
 
 
@@ -382,8 +382,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.ParameterPages
                 synchronisationUnits.Add(new SynchronisationUnitCmmoBase(valuePanelSWLimitPositiveY));
                 synchronisationUnits.Add(new SynchronisationUnitCmmoBase(valuePanelSWLimitNegativeY));
 
-                synchronisationUnits.Add(new SynchronisationUnit(Translations.ParameterPageMeasurementsFeedConstantMotor1.ID, Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.FullName, Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.FeedConstant));
-                synchronisationUnits.Add(new SynchronisationUnit(Translations.ParameterPageMeasurementsFeedConstantMotor2.ID, Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM2.FullName, Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Constants.UnitTypes.FeedConstant));
+                synchronisationUnits.Add(new SynchronisationUnit(Translations.ParameterPageMeasurementsFeedConstantMotor1.ID, Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.FullName, Constants.UnitTypes.FeedConstant));
+                synchronisationUnits.Add(new SynchronisationUnit(Translations.ParameterPageMeasurementsFeedConstantMotor2.ID, Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM2.FullName, Constants.UnitTypes.FeedConstant));
 
                 return new CommunicationAdapter(Translations.ParameterPageMeasurements.ID, new[] { "UploadMeasurements" }, new[] { "DownloadMeasurements" }, synchronisationUnits.ToArray());
             }
