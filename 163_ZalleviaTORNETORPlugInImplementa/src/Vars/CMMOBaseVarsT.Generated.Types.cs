@@ -53,7 +53,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             FHPPPlus = 9,
             DirectMode = 10,
             // the names the CMXH plug-in gives them
-            None = NotAvailable,
+            // no fieldbus: the CMXH is then controlled over its digital I/O
+            None = DigitalIo,
             FB = Fieldbus,
             ModbusTCP = Modbus,
             CanopenWith16KilobyteMemoryMapping = CANopen,
