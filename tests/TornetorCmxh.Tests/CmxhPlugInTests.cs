@@ -1,6 +1,9 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.Cmxh;
 using Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.Dialogs.Wizard.Configuration;
@@ -21,6 +24,41 @@ namespace TornetorCmxh.Tests
         public void Dispose()
         {
             plugin.Exit();
+        }
+
+        /// <summary>The page of the plug-in's device tree of the type, created as the tree creates it.</summary>
+        private T Page<T>() where T : DrivesMainPage
+        {
+            var gui = (DrivesGuiManager)plugin.GUIManager;
+            DrivesTreeNode node = Nodes(gui.DeviceTreeNode).Single(n => n.DrivesMainPageType == typeof(T));
+            return (T)gui.GetPage(node);
+        }
+
+        private static System.Collections.Generic.IEnumerable<DrivesTreeNode> Nodes(TreeNode parent)
+        {
+            foreach (TreeNode child in parent.Nodes)
+            {
+                var node = child as DrivesTreeNode;
+                if (node != null) yield return node;
+                foreach (DrivesTreeNode below in Nodes(child)) yield return below;
+            }
+        }
+
+        [Fact]
+        public void TheFieldbusPageTakesTheProfileFromTheReadProfileCode()
+        {
+            // the page is there for a CMXH with a fieldbus
+            plugin.Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value = CMMOBaseVarsT.ControlInterfacesEnum.CANopen;
+            Page<Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.ParameterPages.FieldbusPage>();
+            CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IFieldbusT fieldbus = plugin.Params.CmmoBase.Data.Controller.Fieldbus;
+
+            fieldbus.ProfileTemp.Value = 65538;
+            Assert.Equal(CMMOBaseVarsT.FhppProfilesEnum.ManufacturerSpecific, fieldbus.Profile.Value);
+            // 0 (automatic) keeps the profile
+            fieldbus.ProfileTemp.Value = 0;
+            Assert.Equal(CMMOBaseVarsT.FhppProfilesEnum.ManufacturerSpecific, fieldbus.Profile.Value);
+            fieldbus.ProfileTemp.Value = 7;
+            Assert.Equal(CMMOBaseVarsT.FhppProfilesEnum.Standard, fieldbus.Profile.Value);
         }
 
         [Fact]
