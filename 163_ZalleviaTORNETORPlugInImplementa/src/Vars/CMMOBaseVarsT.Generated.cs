@@ -2907,6 +2907,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.FieldbusT.IProfiNetT ProfiNet { get; }
                         IntVar Profibus { get; }
                         CMMOBaseVarsT.FhppProfilesT Profile { get; }
+                        IntVar ProfileTemp { get; }
                         FieldbusT GetVar();
                     }
 
@@ -4673,6 +4674,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         private ProfiNetT profiNet;
                         private IntVar profibus;
                         private FhppProfilesT profile;
+                        private IntVar profileTemp;
 
                         public FieldbusT(string name, VariantFactory varFactory)
                             : base(name)
@@ -4688,6 +4690,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             Add(profibus = new IntVar("Profibus"));
                             profibus.DefaultSaveData = true;
                             Add(profile = new FhppProfilesT("Profile", varFactory));
+                            Add(profileTemp = new IntVar("ProfileTemp"));
+                            profileTemp.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -4705,6 +4709,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         private void SetFields()
                         {
+                            profileTemp = (IntVar)Members["ProfileTemp"];
                             canOpen = (CanOpenT)Members["CanOpen"];
                             etherCAT = (EtherCATT)Members["EtherCAT"];
                             ethernetIp = (EthernetIpT)Members["EthernetIp"];
@@ -4759,6 +4764,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.FhppProfilesT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IFieldbusT.Profile
                         {
                             get { return profile; }
+                        }
+
+                        IntVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IFieldbusT.ProfileTemp
+                        {
+                            get { return profileTemp; }
                         }
 
                         FieldbusT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IFieldbusT.GetVar()
@@ -9043,6 +9053,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.CmmoBaseT.DeviceT.ControllerT.FieldbusT.ICanOpenT CanOpen { get; }
                         CMMOBaseVarsT.CmmoBaseT.DeviceT.ControllerT.FieldbusT.IModbusTCPT ModbusTCP { get; }
                         CMMOBaseVarsT.FhppProfilesT Profile { get; }
+                        IntVar ProfileTemp { get; }
                         FieldbusT GetVar();
                     }
 
@@ -9110,6 +9121,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         private CanOpenT canOpen;
                         private ModbusTCPT modbusTCP;
                         private FhppProfilesT profile;
+                        private IntVar profileTemp;
 
                         public FieldbusT(string name, VariantFactory varFactory)
                             : base(name)
@@ -9118,6 +9130,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             Add(canOpen = new CanOpenT("CanOpen", varFactory));
                             Add(modbusTCP = new ModbusTCPT("ModbusTCP", varFactory));
                             Add(profile = new FhppProfilesT("Profile", varFactory));
+                            Add(profileTemp = new IntVar("ProfileTemp"));
+                            profileTemp.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -9135,6 +9149,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         private void SetFields()
                         {
+                            profileTemp = (IntVar)Members["ProfileTemp"];
                             canOpen = (CanOpenT)Members["CanOpen"];
                             modbusTCP = (ModbusTCPT)Members["ModbusTCP"];
                             profile = (FhppProfilesT)Members["Profile"];
@@ -9153,6 +9168,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.FhppProfilesT CMMOBaseVarsT.CmmoBaseT.DeviceT.ControllerT.IFieldbusT.Profile
                         {
                             get { return profile; }
+                        }
+
+                        IntVar CMMOBaseVarsT.CmmoBaseT.DeviceT.ControllerT.IFieldbusT.ProfileTemp
+                        {
+                            get { return profileTemp; }
                         }
 
                         FieldbusT CMMOBaseVarsT.CmmoBaseT.DeviceT.ControllerT.IFieldbusT.GetVar()
@@ -10484,6 +10504,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             BoolVar SwitchInput1 { get; }
                             BoolVar SwitchInput2 { get; }
                             BoolVar Teach { get; }
+                            BoolVar RecordSelection1 { get; }
+                            BoolVar RecordSelection2 { get; }
+                            BoolVar RecordSelection3 { get; }
+                            BoolVar RecordSelection4 { get; }
+                            BoolVar RecordSelection5 { get; }
+                            BoolVar RecordSelection6 { get; }
+                            BoolVar Enable { get; }
+                            IntVar RecordNumber { get; }
                             InputsT GetVar();
                         }
 
@@ -10508,6 +10536,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             BoolVar Referenced { get; }
                             BoolVar Stopped { get; }
                             BoolVar TorqueLimitReached { get; }
+                            BoolVar Fault { get; }
+                            BoolVar LoadVoltage { get; }
                             OutputsT GetVar();
                         }
 
@@ -10582,6 +10612,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private BoolVar switchInput1;
                             private BoolVar switchInput2;
                             private BoolVar teach;
+                            private BoolVar recordSelection1;
+                            private BoolVar recordSelection2;
+                            private BoolVar recordSelection3;
+                            private BoolVar recordSelection4;
+                            private BoolVar recordSelection5;
+                            private BoolVar recordSelection6;
+                            private BoolVar enable;
+                            private IntVar recordNumber;
 
                             public InputsT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -10635,6 +10673,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 switchInput2.DefaultSaveData = true;
                                 Add(teach = new BoolVar("Teach"));
                                 teach.DefaultSaveData = true;
+                                Add(recordSelection1 = new BoolVar("RecordSelection1"));
+                                recordSelection1.DefaultSaveData = true;
+                                Add(recordSelection2 = new BoolVar("RecordSelection2"));
+                                recordSelection2.DefaultSaveData = true;
+                                Add(recordSelection3 = new BoolVar("RecordSelection3"));
+                                recordSelection3.DefaultSaveData = true;
+                                Add(recordSelection4 = new BoolVar("RecordSelection4"));
+                                recordSelection4.DefaultSaveData = true;
+                                Add(recordSelection5 = new BoolVar("RecordSelection5"));
+                                recordSelection5.DefaultSaveData = true;
+                                Add(recordSelection6 = new BoolVar("RecordSelection6"));
+                                recordSelection6.DefaultSaveData = true;
+                                Add(enable = new BoolVar("Enable"));
+                                enable.DefaultSaveData = true;
+                                Add(recordNumber = new IntVar("RecordNumber"));
+                                recordNumber.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -10652,6 +10706,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                             private void SetFields()
                             {
+                                recordNumber = (IntVar)Members["RecordNumber"];
+                                enable = (BoolVar)Members["Enable"];
+                                recordSelection6 = (BoolVar)Members["RecordSelection6"];
+                                recordSelection5 = (BoolVar)Members["RecordSelection5"];
+                                recordSelection4 = (BoolVar)Members["RecordSelection4"];
+                                recordSelection3 = (BoolVar)Members["RecordSelection3"];
+                                recordSelection2 = (BoolVar)Members["RecordSelection2"];
+                                recordSelection1 = (BoolVar)Members["RecordSelection1"];
                                 brakeControl = (BoolVar)Members["BrakeControl"];
                                 controlEnable = (BoolVar)Members["ControlEnable"];
                                 flyingMeasure = (BoolVar)Members["FlyingMeasure"];
@@ -10798,6 +10860,46 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return teach; }
                             }
 
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection1
+                            {
+                                get { return recordSelection1; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection2
+                            {
+                                get { return recordSelection2; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection3
+                            {
+                                get { return recordSelection3; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection4
+                            {
+                                get { return recordSelection4; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection5
+                            {
+                                get { return recordSelection5; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordSelection6
+                            {
+                                get { return recordSelection6; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.Enable
+                            {
+                                get { return enable; }
+                            }
+
+                            IntVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.RecordNumber
+                            {
+                                get { return recordNumber; }
+                            }
+
                             InputsT CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IInputsT.GetVar()
                             {
                                 return this;
@@ -10825,6 +10927,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private BoolVar referenced;
                             private BoolVar stopped;
                             private BoolVar torqueLimitReached;
+                            private BoolVar fault;
+                            private BoolVar loadVoltage;
 
                             public OutputsT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -10868,6 +10972,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 stopped.DefaultSaveData = true;
                                 Add(torqueLimitReached = new BoolVar("TorqueLimitReached"));
                                 torqueLimitReached.DefaultSaveData = true;
+                                Add(fault = new BoolVar("Fault"));
+                                fault.DefaultSaveData = true;
+                                Add(loadVoltage = new BoolVar("LoadVoltage"));
+                                loadVoltage.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -10885,6 +10993,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                             private void SetFields()
                             {
+                                loadVoltage = (BoolVar)Members["LoadVoltage"];
+                                fault = (BoolVar)Members["Fault"];
                                 ackStart = (BoolVar)Members["AckStart"];
                                 ackTeach = (BoolVar)Members["AckTeach"];
                                 alarm = (BoolVar)Members["Alarm"];
@@ -10999,6 +11109,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IOutputsT.TorqueLimitReached
                             {
                                 get { return torqueLimitReached; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IOutputsT.Fault
+                            {
+                                get { return fault; }
+                            }
+
+                            BoolVar CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IOutputsT.LoadVoltage
+                            {
+                                get { return loadVoltage; }
                             }
 
                             OutputsT CMMOBaseVarsT.CmmoBaseT.DeviceT.StatusT.IOBusT.IOutputsT.GetVar()
@@ -11343,6 +11463,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 public interface IConfigurationWizardT
                 {
                     CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT Axis { get; }
+                    CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT Controller { get; }
+                    BoolVar CreateConfiguration { get; }
+                    CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT Motor { get; }
                     ConfigurationWizardT GetVar();
                 }
 
@@ -11830,17 +11953,42 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 {
                     public interface IAxisT
                     {
+                        AxisMotorUnitsT AxisMotorUnitType { get; }
                         CMMOBaseVarsT.ExcmSizesT Size { get; }
+                        DoubleVar WorkspaceX { get; }
+                        DoubleVar WorkspaceY { get; }
                         AxisT GetVar();
                     }
 
+                    public interface IControllerT
+                    {
+                        ControlInterfacesT ControlInterface { get; }
+                        ControllerLoadVoltagesT LoadVoltage { get; }
+                        CmxhControllersT Typecode { get; }
+                        ControllerT GetVar();
+                    }
+
+                    public interface IMotorT
+                    {
+                        BoolVar IsBrakeInstalled { get; }
+                        MotorPositionsT MotorPosition { get; }
+                        MotorT GetVar();
+                    }
+
                     private AxisT axis;
+                    private ControllerT controller;
+                    private BoolVar createConfiguration;
+                    private MotorT motor;
 
                     public ConfigurationWizardT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
                         Add(axis = new AxisT("Axis", varFactory));
+                        Add(controller = new ControllerT("Controller", varFactory));
+                        Add(createConfiguration = new BoolVar("CreateConfiguration"));
+                        createConfiguration.DefaultSaveData = true;
+                        Add(motor = new MotorT("Motor", varFactory));
                         Fixed = true;
                     }
 
@@ -11859,11 +12007,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     private void SetFields()
                     {
                         axis = (AxisT)Members["Axis"];
+                        controller = (ControllerT)Members["Controller"];
+                        createConfiguration = (BoolVar)Members["CreateConfiguration"];
+                        motor = (MotorT)Members["Motor"];
                     }
 
                     CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationWizardT.Axis
                     {
                         get { return axis; }
+                    }
+
+                    CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationWizardT.Controller
+                    {
+                        get { return controller; }
+                    }
+
+                    BoolVar CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationWizardT.CreateConfiguration
+                    {
+                        get { return createConfiguration; }
+                    }
+
+                    CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationWizardT.Motor
+                    {
+                        get { return motor; }
                     }
 
                     ConfigurationWizardT CMMOBaseVarsT.CmmoBaseT.PluginT.IConfigurationWizardT.GetVar()
@@ -11873,13 +12039,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                     public partial class AxisT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT
                     {
+                        private AxisMotorUnitsT axisMotorUnitType;
                         private ExcmSizesT size;
+                        private DoubleVar workspaceX;
+                        private DoubleVar workspaceY;
 
                         public AxisT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
+                            Add(axisMotorUnitType = new AxisMotorUnitsT("AxisMotorUnitType", varFactory));
                             Add(size = new ExcmSizesT("Size", varFactory));
+                            Add(workspaceX = new DoubleVar("WorkspaceX"));
+                            workspaceX.DefaultSaveData = true;
+                            Add(workspaceY = new DoubleVar("WorkspaceY"));
+                            workspaceY.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -11897,7 +12071,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         private void SetFields()
                         {
+                            axisMotorUnitType = (AxisMotorUnitsT)Members["AxisMotorUnitType"];
                             size = (ExcmSizesT)Members["Size"];
+                            workspaceX = (DoubleVar)Members["WorkspaceX"];
+                            workspaceY = (DoubleVar)Members["WorkspaceY"];
+                        }
+
+                        AxisMotorUnitsT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT.AxisMotorUnitType
+                        {
+                            get { return axisMotorUnitType; }
                         }
 
                         CMMOBaseVarsT.ExcmSizesT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT.Size
@@ -11905,7 +12087,122 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             get { return size; }
                         }
 
+                        DoubleVar CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT.WorkspaceX
+                        {
+                            get { return workspaceX; }
+                        }
+
+                        DoubleVar CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT.WorkspaceY
+                        {
+                            get { return workspaceY; }
+                        }
+
                         AxisT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IAxisT.GetVar()
+                        {
+                            return this;
+                        }
+                    }
+
+                    public partial class ControllerT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT
+                    {
+                        private ControlInterfacesT controlInterface;
+                        private ControllerLoadVoltagesT loadVoltage;
+                        private CmxhControllersT typecode;
+
+                        public ControllerT(string name, VariantFactory varFactory)
+                            : base(name)
+                        {
+                            DefaultSaveData = true;
+                            Add(controlInterface = new ControlInterfacesT("ControlInterface", varFactory));
+                            Add(loadVoltage = new ControllerLoadVoltagesT("LoadVoltage", varFactory));
+                            Add(typecode = new CmxhControllersT("Typecode", varFactory));
+                            Fixed = true;
+                        }
+
+                        public ControllerT(ControllerT source)
+                            : base(source)
+                        {
+                            SetFields();
+                        }
+
+                        protected ControllerT(ControllerT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                            SetFields();
+                        }
+
+                        private void SetFields()
+                        {
+                            controlInterface = (ControlInterfacesT)Members["ControlInterface"];
+                            loadVoltage = (ControllerLoadVoltagesT)Members["LoadVoltage"];
+                            typecode = (CmxhControllersT)Members["Typecode"];
+                        }
+
+                        ControlInterfacesT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT.ControlInterface
+                        {
+                            get { return controlInterface; }
+                        }
+
+                        ControllerLoadVoltagesT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT.LoadVoltage
+                        {
+                            get { return loadVoltage; }
+                        }
+
+                        CmxhControllersT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT.Typecode
+                        {
+                            get { return typecode; }
+                        }
+
+                        ControllerT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IControllerT.GetVar()
+                        {
+                            return this;
+                        }
+                    }
+
+                    public partial class MotorT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT
+                    {
+                        private BoolVar isBrakeInstalled;
+                        private MotorPositionsT motorPosition;
+
+                        public MotorT(string name, VariantFactory varFactory)
+                            : base(name)
+                        {
+                            DefaultSaveData = true;
+                            Add(isBrakeInstalled = new BoolVar("IsBrakeInstalled"));
+                            isBrakeInstalled.DefaultSaveData = true;
+                            Add(motorPosition = new MotorPositionsT("MotorPosition", varFactory));
+                            Fixed = true;
+                        }
+
+                        public MotorT(MotorT source)
+                            : base(source)
+                        {
+                            SetFields();
+                        }
+
+                        protected MotorT(MotorT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                            SetFields();
+                        }
+
+                        private void SetFields()
+                        {
+                            isBrakeInstalled = (BoolVar)Members["IsBrakeInstalled"];
+                            motorPosition = (MotorPositionsT)Members["MotorPosition"];
+                        }
+
+                        BoolVar CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT.IsBrakeInstalled
+                        {
+                            get { return isBrakeInstalled; }
+                        }
+
+                        MotorPositionsT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT.MotorPosition
+                        {
+                            get { return motorPosition; }
+                        }
+
+                        MotorT CMMOBaseVarsT.CmmoBaseT.PluginT.ConfigurationWizardT.IMotorT.GetVar()
                         {
                             return this;
                         }
@@ -12986,6 +13283,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     StringVar MotorDescription { get; }
                     BoolVar Present { get; }
                     CMMOBaseVarsT.CmmoBaseT.RuntimeT.ConfigurationT.ITotalGearT TotalGear { get; }
+                    StringVar ControllerTypeCode { get; }
                     ConfigurationT GetVar();
                 }
 
@@ -13603,6 +13901,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     private StringVar motorDescription;
                     private BoolVar present;
                     private TotalGearT totalGear;
+                    private StringVar controllerTypeCode;
 
                     public ConfigurationT(string name, VariantFactory varFactory)
                         : base(name)
@@ -13625,6 +13924,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         Add(present = new BoolVar("Present"));
                         present.DefaultSaveData = true;
                         Add(totalGear = new TotalGearT("TotalGear", varFactory));
+                        Add(controllerTypeCode = new StringVar("ControllerTypeCode"));
+                        controllerTypeCode.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -13642,6 +13943,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                     private void SetFields()
                     {
+                        controllerTypeCode = (StringVar)Members["ControllerTypeCode"];
                         axisDescription = (StringVar)Members["AxisDescription"];
                         controllerDescription = (StringVar)Members["ControllerDescription"];
                         deviceNameValid = (BoolVar)Members["DeviceNameValid"];
@@ -13696,6 +13998,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     CMMOBaseVarsT.CmmoBaseT.RuntimeT.ConfigurationT.ITotalGearT CMMOBaseVarsT.CmmoBaseT.RuntimeT.IConfigurationT.TotalGear
                     {
                         get { return totalGear; }
+                    }
+
+                    StringVar CMMOBaseVarsT.CmmoBaseT.RuntimeT.IConfigurationT.ControllerTypeCode
+                    {
+                        get { return controllerTypeCode; }
                     }
 
                     ConfigurationT CMMOBaseVarsT.CmmoBaseT.RuntimeT.IConfigurationT.GetVar()
@@ -14847,6 +15154,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.TypeTimeT Maximum { get; }
                         CMMOBaseVarsT.TypeTimeT Minimum { get; }
                         CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.TimeT.ITimeoutT Timeout { get; }
+                        // the CMXH plug-in's name for the same limits (the fieldbus communication timeout)
+                        CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.TimeT.ITimeoutT CommunicationTimeout { get; }
                         CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.TimeT.ITraceT Trace { get; }
                         TimeT GetVar();
                     }
@@ -17690,6 +17999,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.TimeT.ITraceT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.ITimeT.Trace
                         {
                             get { return trace; }
+                        }
+
+                        CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.TimeT.ITimeoutT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.ITimeT.CommunicationTimeout
+                        {
+                            get { return timeout; }
                         }
 
                         TimeT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.ITimeT.GetVar()
