@@ -304,7 +304,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             /// <summary>
             /// American
             /// </summary>
-            Imperial = 1
+            Imperial = 1,
+
+            // Written for this build: the CMMS-ST plug-in (194) names them so.
+            SI = Metric,
+            US = Imperial
         }
 
         /// <summary>
@@ -325,7 +329,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             /// <summary>
             /// Degree
             /// </summary>
-            Degree = 3
+            Degree = 3,
+
+            // Written for this build: the CMMS-ST plug-in (194) takes degrees as the SI unit and revolutions as the US one.
+            SI = Degree,
+            US = Revolution
         }
 
 

@@ -118,7 +118,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             BlockWithZeroPulsePositive = -2,
             BlockWithZeroPulseNegative = -1,
             ZeroPulsePositive = 34,
-            ZeroPulseNegative = 33
+            ZeroPulseNegative = 33,
+            // Written for this build: the names the CMMS-ST plug-in (194) sets; the same codes where the method is the same.
+            CalibrationTo_0__Neg_End_POS = BlockPositive,
+            CalibrationTo_0__Neg_End_NEG = BlockNegative,
+            CalibrationTo_0__LimitSwitch_POS = LimitSwitchPositive,
+            CalibrationTo_0__LimitSwitch_NEG = LimitSwitchNegative,
+            CalibrationTo_0__IndexPulse_POS = ZeroPulsePositive,
+            CalibrationTo_0__IndexPulse_NEG = ZeroPulseNegative,
+            CalibrationTo_0__Current_Pos = ActualPosition,
+            // CMMS-ST methods with no counterpart above: codes of their own, distinct from the others.
+            CalibrationTo_0__Pos_End_POS = -34,
+            CalibrationTo_0__Pos_End_NEG = -33,
+            CalibrationTo_0__In_Place_POS = 37,
+            CalibrationTo_0__In_Place_NEG = 36
         }
 
         /// <summary>
@@ -133,7 +146,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             /// kept consistent with the combined method code above.
             /// </summary>
             Positive = 0,
-            Negative = 1
+            Negative = 1,
+            // Written for this build: the CMMS-ST plug-in (194) names the directions so.
+            HomingThenPos = Positive,
+            HomingThenNeg = Negative
         }
 
         /// <summary>
@@ -152,7 +168,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             ActualPosition = 2,
             LimitSwitchWithZeroPulse = 3,
             BlockWithZeroPulse = 4,
-            ZeroPulse = 5
+            ZeroPulse = 5,
+            // Written for this build: the CMMS-ST plug-in (194) names the destinations so; the last two have no counterpart.
+            HomePosition = Block,
+            IndexPulse = ZeroPulse,
+            CurrentPosition = ActualPosition,
+            StopperHomePosition = 6,
+            CenterReferenceTravel = 7
         }
 
         /// <summary>
@@ -181,7 +203,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             RS485 = 0x400,
             DriveBus = 0x500, 
             Synchronisation = 0x600,
-            AnalogInput = 0x700
+            AnalogInput = 0x700,
+            // Written for this build: the CMMS-ST plug-in (194) names the interfaces so; EtherCAT takes the next free step.
+            IO = DigitalIO,
+            PROFIBUS = Profibus,
+            CANOpen = CanOpen,
+            EtherCAT = 0x800
         }
 
         /// <summary>
@@ -265,7 +292,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             /// </summary>
             Standard = 0x00,
             Guided = 0x01,
-            Synchronized = 0x02
+            Synchronized = 0x02,
+            // Written for this build: the CMMS-ST plug-in (194) names the standard axis so and adds the axis with connection shaft.
+            STD_AXIS = Standard,
+            HorizontalOrVertical = Standard,
+            WCS = 0x03
         }
         #endregion
     }

@@ -47,6 +47,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             UnsupportedValuesManuallyChanged,
             OnlineOptimizedValuesManuallyChanged,
             InvalidValues,
+            // Written for this build: the CMMS-ST plug-in (194) names the unsupported values so.
+            ClosedLoopUnsupported = UnsupportedValues,
         }
 
         /// <summary>
@@ -71,6 +73,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             InvalidEnumEntry = 0,
             Entry24 = 1572864,
             Entry48 = 3145728,
+            // Written for this build: the CMMS-ST plug-in (194) names the voltages so.
+            CVL_24 = Entry24,
+            CVL_48 = Entry48,
+            V24 = Entry24,
+            V48 = Entry48,
+            VarLoadVoltage24 = Entry24,
+            VarLoadVoltage48 = Entry48,
         }
 
         /// <summary>
@@ -84,6 +93,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             Empty = 65535,
             Profibus = 512,
             DeviceNet = 560,
+            // Written for this build: the CMMS-ST plug-in (194) names the empty slot and Profibus so, and adds two modules.
+            None = Empty,
+            PROFIBUS = Profibus,
+            EthernetCAN = 528,
+            EtherCAT = 544,
         }
 
         /// <summary>
@@ -94,6 +108,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
         {
             Open = 0,
             Closed = 4,
+            // Written for this build: the CMMS-ST plug-in (194) names them normally closed / normally open.
+            NC = Closed,
+            NO = Open,
         }
 
         /// <summary>

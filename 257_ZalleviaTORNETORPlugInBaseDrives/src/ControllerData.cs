@@ -9,6 +9,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DataAccess
     /// </summary>
     public class ControllerData
     {
+        /// <summary>
+        /// Rows of a controller's working stroke table (one bound per unit system; the CMMX plug-ins' Default.WorkingStrokeMin
+        /// and WorkingStrokeMax hold them in this order).
+        /// </summary>
+        public enum WorkingStrokeTableRows
+        {
+            MillimeterStd = 0,
+            InchStd = 1,
+            RevolutionStd = 2,
+            DegreeStd = 3
+        }
+
         // Basics
         private string controllerName;
         private int controllerNumber;

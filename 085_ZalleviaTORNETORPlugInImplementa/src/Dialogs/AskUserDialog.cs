@@ -14,7 +14,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         {
             Cancel,
             ResetAllPages,
-            ResetAffectedPages
+            ResetAffectedPages,
+            // The CMMS-ST plug-in (194) names the answers so.
+            DoNotReset = Cancel,
+            ResetLimitedData = ResetAffectedPages
         }
 
         public AskUserDialogResult(ResetActions resetAction, bool deletePositionTable)

@@ -158,5 +158,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
         /// highest implicit value.
         /// </summary>
         FieldReductionEnable,
+
+        // Written for this build: the names the CMMS-ST plug-in (194) uses for the same changes.
+        ControllerIdChanged = Controller,
+        OptionSlot0Changed = OptionSlot,
+        ControllerLoadVoltageChanged = LoadVoltage,
+        MotorIdChanged = Motor,
+        MotorGearChanged = InternalGear,
+        IsBrakeInstalledChanged = BrakeInstalled,
+        AxisIdChanged = Axis,
+        AxisWorkingStrokeChanged = WorkingStroke,
+        AxisFeedChanged = FeedConstant,
+        AxisExternalGearChanged = ExternalGear,
+        AxisParallelMountChanged = ParallelMount,
+        AxisSetupChanged = AxisSetup,
+        MountingKitChanged = MountingKit,
+        MountingKitConnectionShaftChanged = MountingKitConnectionShaft,
+        AxisConnectionShaftLengthChanged = ConnectionShaftLength,
     }
 }

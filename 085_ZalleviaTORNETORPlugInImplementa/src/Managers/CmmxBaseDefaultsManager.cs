@@ -1605,7 +1605,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
         /// Resets the homing acceleration.
         /// </summary>
         /// <param name="axisIndex">Index of the axis.</param>
-        public void ResetHomingAcceleration(int axisIndex)
+        public void ResetHomingAcceleration(int axisIndex = 0)
         {
             int editPrecision = ServiceProvider.UnitTable[UnitTypeManager.GetAccelerationUnitType(axisIndex)].EditPrecision;
             double value = 0;
@@ -1637,7 +1637,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
         /// Resets the homing velocity.
         /// </summary>
         /// <param name="axisIndex">Index of the axis.</param>
-        public void ResetHomingVelocity(int axisIndex)
+        public void ResetHomingVelocity(int axisIndex = 0)
         {
             int editPrecision = ServiceProvider.UnitTable[UnitTypeManager.GetVelocityUnitType(axisIndex)].EditPrecision;
             double running = 0;

@@ -247,7 +247,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         Write = Download,
         Activate = Download,
         // the CMMO-ST's name: the device's value is read into the project
-        Read = Upload
+        Read = Upload,
+        // the CMMS-ST's names: the variable is written with the others, or left out of the synchronisation
+        Install = Download,
+        Remove = None
     }
 
     /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>

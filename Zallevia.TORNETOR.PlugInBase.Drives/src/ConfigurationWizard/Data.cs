@@ -68,6 +68,22 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
         public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction MotorGearRatio { get; set; }
         public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup AxisSetup { get; set; }
 
+        /// <summary>The data of the motor when the user defines it himself (Motor.IsUserDefinedMotor).</summary>
+        public UserDefinedMotor UserDefinedMotor { get; set; }
+
+        /// <summary>The bounds of the working stroke the wizard accepts, per unit system (the plug-in sets them).</summary>
+        public double MinimumLinearWorkingStrokeMetric { get; set; }
+        public double MaximumLinearWorkingStrokeMetric { get; set; }
+        public double MinimumLinearWorkingStrokeImperial { get; set; }
+        public double MaximumLinearWorkingStrokeImperial { get; set; }
+        public double MinimumRotativeWorkingStrokeRevolution { get; set; }
+        public double MaximumRotativeWorkingStrokeRevolution { get; set; }
+        public double MinimumRotativeWorkingStrokeDegree { get; set; }
+        public double MaximumRotativeWorkingStrokeDegree { get; set; }
+
+        /// <summary>The plug-in's calculation of the longest working stroke from motor gear, external gear, feed constant and axis type.</summary>
+        public Func<Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction, Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction, double, AxisConstructionType, double> CalculateMaximumWorkingStroke { get; set; }
+
         /// <summary>Whether nothing is chosen yet (a new device): no controller, motor or axis.</summary>
         public bool Virgin
         {
@@ -141,6 +157,24 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
             }
             return copy;
         }
+    }
+
+    /// <summary>A motor the user defines himself, by its data.</summary>
+    public class UserDefinedMotor
+    {
+        public UserDefinedMotor()
+        {
+            MotorData = new MotorData();
+        }
+
+        public MotorData MotorData { get; set; }
+    }
+
+    /// <summary>The data of a user-defined motor.</summary>
+    public class MotorData
+    {
+        /// <summary>V.</summary>
+        public double? NominalVoltage { get; set; }
     }
 
     /// <summary>Data a plug-in keeps in a configuration (Configuration.Data) beside the components.</summary>

@@ -261,6 +261,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
     {
         /// <summary>Whether the wizard warns that the closed loop of a user-defined axis is not simulated.</summary>
         public bool ShowClosedLoopWarningForUserDefinedAxes { get; set; }
+
+        /// <summary>Whether the wizard lets the user choose the axis setup (alone or with a connecting shaft).</summary>
+        public bool SupportsAxisSetup { get; set; }
     }
 
     /// <summary>
@@ -272,6 +275,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
         private RepositoryFactory repositoryFactory;
         private ConfigurationWizardUserControl summaryPanel;
         private Type customSummaryPanelType;
+        private Label invalidConfigurationLabel;
         private bool configurationChangeable = true;
         private readonly Button changeButton = new Button { Text = "...", Dock = DockStyle.Bottom, Name = "changeButton" };
 
@@ -350,7 +354,32 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
                 Controls.Add(summaryPanel);
                 summaryPanel.ServiceProvider = ServiceProvider;
             }
+            if (invalidConfigurationLabel != null) invalidConfigurationLabel.Visible = false;
+            summaryPanel.Visible = true;
             summaryPanel.Entering();
+        }
+
+        /// <summary>
+        /// Shows the configuration the project stores when the database no longer holds its components (or it was made by
+        /// another plug-in version): the stored descriptions in place of the summary.
+        /// </summary>
+        public void ShowInvalidConfiguration(string motorDescription, string motorGearFactor, bool motorBrake, bool motorEncoder,
+                                             string axisDescription, string axisExternalGearFactor, string axisParallelMount,
+                                             Version configurationVersion, Version plugInVersion)
+        {
+            if (summaryPanel != null) summaryPanel.Visible = false;
+            if (invalidConfigurationLabel == null)
+            {
+                invalidConfigurationLabel = new Label { Dock = DockStyle.Fill, Name = "invalidConfigurationLabel" };
+                Controls.Add(invalidConfigurationLabel);
+            }
+            invalidConfigurationLabel.Text = string.Join(Environment.NewLine, new[]
+            {
+                "Motor: " + motorDescription + " (gear " + motorGearFactor + ", brake " + motorBrake + ", encoder " + motorEncoder + ")",
+                "Axis: " + axisDescription + " (external gear " + axisExternalGearFactor + ", parallel mount " + axisParallelMount + ")",
+                "Configuration " + configurationVersion + ", plug-in " + plugInVersion
+            });
+            invalidConfigurationLabel.Visible = true;
         }
 
         /// <summary>Runs the wizard on a copy of the configuration and takes the result (ChangeConfiguration).</summary>

@@ -42,6 +42,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data
             get { return (double)Numerator / Denominator; }
         }
 
+        public double ToDouble()
+        {
+            return Value;
+        }
+
         public override string ToString()
         {
             return Numerator.ToString(CultureInfo.InvariantCulture) + "/" + Denominator.ToString(CultureInfo.InvariantCulture);

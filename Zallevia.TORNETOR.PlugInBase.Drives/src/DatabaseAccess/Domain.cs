@@ -58,6 +58,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public bool Released { get; set; }
         public bool Brake { get; set; }
         public bool HasEncoder { get; set; }
+        /// <summary>Whether the controller can calibrate / store the motor's encoder, and simulate the motor (null: not known, not supported).</summary>
+        public bool CalibrateEncoderSupported { get; set; }
+        public bool? StoreEncoderSupported { get; set; }
+        public bool? SimulationSupported { get; set; }
+        /// <summary>Nominal voltage of the motor (V; null: any load voltage).</summary>
+        public double? Voltage { get; set; }
         public bool? HasMultiTurnEncoder { get; set; }
         public bool? HasSingleTurnEncoder { get; set; }
         public bool? HasEnDatEncoder { get; set; }
@@ -138,6 +144,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public string TypeCode { get; set; }
         public bool Linear { get; set; }
         public bool IsUserDefinedAxis { get; set; }
+        /// <summary>Whether the axis can be simulated (null: not known, not supported).</summary>
+        public bool? SimulationSupported { get; set; }
+        /// <summary>How the axis is set up: alone or driven through a connecting shaft.</summary>
+        public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup AxisSetup { get; set; }
         public int? MechanicalType { get; set; }
         public int? Size { get; set; }
         public int? AxisTypeID { get; set; }
@@ -298,6 +308,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     {
         public int Numerator { get; set; }
         public int Denominator { get; set; }
+
+        public double ToDouble()
+        {
+            return (double)Numerator / Denominator;
+        }
     }
 
 }

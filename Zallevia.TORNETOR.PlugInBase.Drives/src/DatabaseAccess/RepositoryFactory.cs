@@ -291,6 +291,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
             return catalog.GetGearByDataId(dataId);
         }
 
+        /// <summary>
+        /// Whether the controller drives the motor: the motor names the controller (or no controller at all) and its nominal
+        /// voltage is not above the controller's load voltage.
+        /// </summary>
+        public bool IsMotorSupportedByController(Motor motor, Controller controller)
+        {
+            if (motor == null || controller == null) return false;
+            if (motor.ControllerIds != null && motor.ControllerIds.Count > 0 && !motor.ControllerIds.Contains(controller.Id)) return false;
+            return !motor.Voltage.HasValue || !controller.LoadVoltage.HasValue || motor.Voltage.Value <= controller.LoadVoltage.Value;
+        }
+
         /// <summary>The motor with this id (for the controller: the database keeps one record per motor); null if none.</summary>
         public Motor GetMotorById(Controller controller, int id)
         {
