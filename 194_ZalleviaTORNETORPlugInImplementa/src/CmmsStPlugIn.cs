@@ -13,7 +13,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 using Zallevia.TornetorProjectGenerator.Contracts;
 
@@ -619,7 +619,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt
             // homing
             if (driveConfiguration.Axis.HomingMethod != null)
             {
-                Params.Cmmx.Axis.Homing.Method.Value = driveConfiguration.Axis.HomingMethod.Value;
+                Params.Cmmx.Axis.Homing.Method.Value = (AxisHomingMethodEnum)driveConfiguration.Axis.HomingMethod.Value;
                 // The switch reads back the stored method. Methods not listed leave destination
                 // and direction unchanged, and Current_Pos sets only the destination.
                 switch (Params.Cmmx.Axis.Homing.Method.Value)

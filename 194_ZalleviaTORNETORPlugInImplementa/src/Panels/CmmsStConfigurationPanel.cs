@@ -11,7 +11,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.IdentcodeParser;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Filters;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
 {

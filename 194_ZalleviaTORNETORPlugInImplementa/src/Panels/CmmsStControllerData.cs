@@ -1,7 +1,7 @@
 using System;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
 {

@@ -4,7 +4,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.UserControls;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase;
-using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmxBase.CMMXBaseVarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
 {

@@ -9,27 +9,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
     using System.Drawing;
     using System.Windows.Forms;
     using Common.Translation;
-    using CopyPaste;
-    using DatabaseAccess;
-    using DatabaseAccess.Data;
-    using DatabaseAccess.Domain;
-    using Dialog;
-    using Drives.ConfigurationWizard;
-    using Drives.ConfigurationWizard.Classes;
-    using Drives.ConfigurationWizard.Data;
-    using Drives.ConfigurationWizard.UI;
+    using PlugInBase.Drives.CopyPaste;
+    using PlugInBase.Drives.DatabaseAccess;
+    using PlugInBase.Drives.DatabaseAccess.Data;
+    using PlugInBase.Drives.DatabaseAccess.Domain;
+    using PlugInBase.Drives.Dialog;
+    using PlugInBase.Drives.ConfigurationWizard;
+    using PlugInBase.Drives.ConfigurationWizard.Classes;
+    using PlugInBase.Drives.ConfigurationWizard.Data;
+    using PlugInBase.Drives.ConfigurationWizard.UI;
     using EditorSDK;
     using EditorSDK.CommandIF;
     using EditorSDK.Data;
     using Interfaces.GUI.ToolboxIF;
     using Managers;
+    using CmmxBase;
     using CmmxBase.Dialogs;
     using CmmxBase.Managers;
     using CmmxBase.Panels;
     using HelpData;
     using PlugInBase.Drives;
     using PlugInBase.Drives.Communication;
-    using Debug = Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Debug;
+    using Debug = System.Diagnostics.Debug;
+    using ControllerData = PlugInBase.Drives.DataAccess.ControllerData;
 
     #endregion
 
@@ -221,7 +223,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
                     isUnlimited,
                     feedConstant,
                     externalGear,
-                    axisSetup,
+                    (AxisSetup)axisSetup,
                     false,
                     shaftLegth,
                     mountingKitId,
@@ -401,7 +403,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
                 Params.Runtime.Plugin.Configuration.ConfigurationChanging.Value = false;
 
                 // Reset pages only if we're not uploading or syncing, otherwise it will be done at the end
-                if (!Params.Drives.Plugin.Status.Uploading.Value && !Params.Drives.Plugin.Status.Syncing.Value
+                if (!Params.Runtime.Device.State.Mode.Uploading.Value && !Params.Runtime.Device.State.Mode.Syncing.Value
                     && this._resetRequired)
                 {
                     // While uploading or syncing, the reset is left for the end of that process.
@@ -412,7 +414,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
                 UpdateDescriptions();
 
                 // Reset position data table only if we're not uploading or syncing
-                if (!Params.Drives.Plugin.Status.Uploading.Value && !Params.Drives.Plugin.Status.Syncing.Value
+                if (!Params.Runtime.Device.State.Mode.Uploading.Value && !Params.Runtime.Device.State.Mode.Syncing.Value
                     && this._simulationRequired)
                 {
                     // Cleared after reset
@@ -686,7 +688,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
                 changingItems.Add(ChangingItems.AxisParallelMountChanged);
             }
 
-            if (configuration.Axis.AxisSetup != Params.Cmmx.Axis.Configuration.Axis.Setup.Value)
+            if ((CMMXBaseVarsT.AxisSetupEnum)configuration.Axis.AxisSetup != Params.Cmmx.Axis.Configuration.Axis.Setup.Value)
             {
                 changingItems.Add(ChangingItems.AxisSetupChanged);
             }
@@ -857,7 +859,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
                     Params.Cmmx.Axis.Configuration.MountingKitConnectionShaft.Id.Value = configurationPanel.Configuration.MountingKitConnectionShaft.Id;
                 }
 
-                Params.Cmmx.Axis.Configuration.Axis.Setup.Value = axis.AxisSetup;
+                Params.Cmmx.Axis.Configuration.Axis.Setup.Value = (CMMXBaseVarsT.AxisSetupEnum)axis.AxisSetup;
                 // Convert.ToInt32 rounds to the nearest integer, with halves going to the even
                 // neighbour. For example, 12.5 is stored as 12.
                 Params.Cmmx.Axis.Configuration.Axis.ConnectionShaftLength.Value = Convert.ToInt32(axis.ConnectionShaftLength ?? -1);
