@@ -250,7 +250,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         Read = Upload,
         // the CMMS-ST's names: the variable is written with the others, or left out of the synchronisation
         Install = Download,
-        Remove = None
+        Remove = None,
+        // the EMCA's names: the value goes both ways
+        ReadWrite = Both,
+        UploadDownload = Both
     }
 
     /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>
