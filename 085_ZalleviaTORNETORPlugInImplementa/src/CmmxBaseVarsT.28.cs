@@ -293,10 +293,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             Standard = 0x00,
             Guided = 0x01,
             Synchronized = 0x02,
-            // Written for this build: the CMMS-ST plug-in (194) names the standard axis so and adds the axis with connection shaft.
+            // Written for this build: the CMMS-ST plug-in (194) names the standard axis so, and the axis with connection shaft
+            // (synchronised with its second axis through the shaft).
             STD_AXIS = Standard,
             HorizontalOrVertical = Standard,
-            WCS = 0x03
+            WCS = Synchronized
         }
         #endregion
     }

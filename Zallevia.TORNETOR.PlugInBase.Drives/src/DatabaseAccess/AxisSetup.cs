@@ -13,6 +13,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data
         DefaultSetup = Load,
         // the EMCA's name of the axis alone when its current limit is taken
         Performance = Load,
-        ConnectingShaft
+        ConnectingShaft = Driven
     }
 }
