@@ -25,7 +25,7 @@ namespace TornetorCmmsSt.Tests
             return new DriveConfiguration
             {
                 Controller = new DriveController { SapCacosId = 9000201, LoadVoltage = 24, Fieldbus = fieldbus },
-                Motor = new DriveMotor { SapCacosId = 9000703 },
+                Motor = new DriveMotor { SapCacosId = 9000704 },
                 Axis = new DriveAxis { SapCacosId = 9001003, Length1 = 300, Load = 2 }
             };
         }
@@ -43,7 +43,7 @@ namespace TornetorCmmsSt.Tests
                 var cmmx = plugin.DataManager.Params.Cmmx;
                 Assert.Equal(201, cmmx.Configuration.Controller.Id.Value);
                 Assert.Equal(CMMXBaseVarsT.ConfigurationLoadVoltageEnum.Entry24, cmmx.Configuration.Controller.LoadVoltage.Value);
-                Assert.Equal(703, cmmx.Axis.Configuration.Motor.Id.Value);
+                Assert.Equal(704, cmmx.Axis.Configuration.Motor.Id.Value);
                 Assert.True(cmmx.Axis.Configuration.Motor.IsSimulationSupported.Value);
                 Assert.Equal(1003, cmmx.Axis.Configuration.Axis.Id.Value);
                 Assert.Equal(300, cmmx.Axis.Configuration.Axis.WorkingStroke.Value);

@@ -46,6 +46,33 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Classes
 
         public Configuration NewConfiguration { get; private set; }
     }
+
+    /// <summary>What the wizard shows beside its steps.</summary>
+    public class WizardOptions
+    {
+        /// <summary>The parts of a configuration loaded into the wizard before it starts (the EMCA loads them from a file).</summary>
+        public enum PreloadedValue
+        {
+            Controller,
+            Motor,
+            MotorGearRatio,
+            Axis
+        }
+
+        private readonly System.Collections.Generic.List<PreloadedValue> preloadedValues = new System.Collections.Generic.List<PreloadedValue>();
+
+        /// <summary>Whether the wizard warns that the closed loop of a user-defined axis is not simulated.</summary>
+        public bool ShowClosedLoopWarningForUserDefinedAxes { get; set; }
+
+        /// <summary>Whether the wizard lets the user choose the axis setup (alone or with a connecting shaft).</summary>
+        public bool SupportsAxisSetup { get; set; }
+
+        /// <summary>The parts the wizard starts with as loaded (cleared when the wizard closes).</summary>
+        public System.Collections.Generic.List<PreloadedValue> PreloadedValues
+        {
+            get { return preloadedValues; }
+        }
+    }
 }
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.UserControls
@@ -256,16 +283,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
 {
-    /// <summary>What the wizard shows beside its steps.</summary>
-    public class WizardOptions
-    {
-        /// <summary>Whether the wizard warns that the closed loop of a user-defined axis is not simulated.</summary>
-        public bool ShowClosedLoopWarningForUserDefinedAxes { get; set; }
-
-        /// <summary>Whether the wizard lets the user choose the axis setup (alone or with a connecting shaft).</summary>
-        public bool SupportsAxisSetup { get; set; }
-    }
-
     /// <summary>
     /// The configuration of the project (the plug-in's summary panel shows it) and the wizard that changes it. The
     /// page loads the project's configuration into Configuration and takes a changed one on ConfigurationChanged.
@@ -282,7 +299,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
         public ConfigurationPanel()
         {
             Configuration = new Configuration();
-            WizardOptions = new WizardOptions();
+            WizardOptions = new Classes.WizardOptions();
             Controls.Add(changeButton);
             changeButton.Click += (sender, e) => ShowConfigurationWizardDialog();
         }
@@ -319,7 +336,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
         /// <summary>The first step of the wizard.</summary>
         public ConfigurationStep InitialWizardStep { get; set; }
 
-        public WizardOptions WizardOptions { get; private set; }
+        public Classes.WizardOptions WizardOptions { get; private set; }
 
         public Configuration.LinearMeasurementSystems LinearMeasurementSystem { get; set; }
 
