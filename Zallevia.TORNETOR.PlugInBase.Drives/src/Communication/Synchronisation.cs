@@ -248,6 +248,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         Activate = Download,
         // the CMMO-ST's name: the device's value is read into the project
         Read = Upload,
+        // the CMMS-ST's names: the variable is written with the others, or left out of the synchronisation
+        Install = Download,
+        Remove = None,
         // the EMCA's names: the value goes both ways
         ReadWrite = Both,
         UploadDownload = Both,
