@@ -122,7 +122,7 @@ namespace Zallevia.SuiteFundamentals.Application.StandaloneTool
                     projectFileExtension));
             var recentProjectProvider = new ProjectModel.Core.DataAccess.RecentProjectsProvider(new Uri(recentProjectPath), new WindowsFileAccess());
 
-            _suiteObjects.ProjectController = new ProjectController(projectSourceHandlerRepository, recentProjectProvider, Environment.UserName, "New Project");
+            _suiteObjects.ProjectController = new ProjectController(projectSourceHandlerRepository, recentProjectProvider, null, Environment.UserName, "New Project");
             // A "New Project" exists from startup, so CurrentProject is set before the window
             // title reads it.
             _suiteObjects.ProjectController.CreateNewProject();
