@@ -236,7 +236,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Dialogs
 			}
 
 			// Sent after all slot values are written, so the command sees the final configuration.
-			ServiceProvider.SendCommand(CmmpAsDataManager.Commands.ChangeToCompatibleM3Controller, null);
+			ServiceProvider.SendCommand(CmmpAs.Commands.ChangeToCompatibleM3Controller, null);
 
 			Params.Runtime.Plugin.Status.ChangingToCompatibleM3Controller.Value = false;
 		}

@@ -109,8 +109,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
             {
                 // Live status is requested on selection only when already online. If the
                 // connection comes up later, Online_ValueChanged sends the same two commands.
-                ServiceProvider.SendCommand(CmmpAsCommManager.Commands.RefreshEthernetIpStatus);
-                ServiceProvider.SendCommand(CmmpAsCommManager.Commands.StartUploadEthernetIpIpAddressStatus);
+                ServiceProvider.SendCommand(CmmpAs.Commands.RefreshEthernetIpStatus);
+                ServiceProvider.SendCommand(CmmpAs.Commands.StartUploadEthernetIpIpAddressStatus);
             }
             // The page is refreshed after subscribing, so changes made while it was hidden are
             // reflected.
@@ -125,7 +125,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
 
             // The status upload is stopped on every deselection, even when offline, so nothing
             // started in OnSelection or Online_ValueChanged keeps running after the page is left.
-            ServiceProvider.SendCommand(CmmpAsCommManager.Commands.StopUploadEthernetIpIpAddressStatus);
+            ServiceProvider.SendCommand(CmmpAs.Commands.StopUploadEthernetIpIpAddressStatus);
 
             base.OnDeselection();
         }
@@ -283,8 +283,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
             // UpdateControls.
             if (Params.Drives.Device.Status.Online.Value)
             {
-                ServiceProvider.SendCommand(CmmpAsCommManager.Commands.RefreshEthernetIpStatus);
-                ServiceProvider.SendCommand(CmmpAsCommManager.Commands.StartUploadEthernetIpIpAddressStatus);
+                ServiceProvider.SendCommand(CmmpAs.Commands.RefreshEthernetIpStatus);
+                ServiceProvider.SendCommand(CmmpAs.Commands.StartUploadEthernetIpIpAddressStatus);
             }
 
             UpdateControls();

@@ -106,9 +106,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
             if (Params.Drives.Device.Status.Online.Value)
             {
                 // refresh port status for their value
-                ServiceProvider.SendCommand(CmmpAs.Managers.CmmpAsCommManager.Commands.RefreshEthernetIpPortStatus);
+                ServiceProvider.SendCommand(CmmpAs.Commands.RefreshEthernetIpPortStatus);
                 // start cyclic upload
-                ServiceProvider.SendCommand(CmmpAs.Managers.CmmpAsCommManager.Commands.StartUploadEthernetIpPortStatus);
+                ServiceProvider.SendCommand(CmmpAs.Commands.StartUploadEthernetIpPortStatus);
             }
         }
 
@@ -119,7 +119,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
             Params.Drives.Device.Status.Online.ValueChanged -= new EventHandler(Online_ValueChanged);
             // Sent whether or not the device is online, so leaving the page always ends any cyclic
             // upload this page started.
-            ServiceProvider.SendCommand(CmmpAs.Managers.CmmpAsCommManager.Commands.StopUploadEthernetIpPortStatus);
+            ServiceProvider.SendCommand(CmmpAs.Commands.StopUploadEthernetIpPortStatus);
 
             base.OnDeselection();
         }
@@ -208,9 +208,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
             if (Params.Drives.Device.Status.Online.Value)
             {
                 // refresh port status for their value
-                ServiceProvider.SendCommand(CmmpAs.Managers.CmmpAsCommManager.Commands.RefreshEthernetIpPortStatus);
+                ServiceProvider.SendCommand(CmmpAs.Commands.RefreshEthernetIpPortStatus);
                 // start cyclic upload
-                ServiceProvider.SendCommand(CmmpAs.Managers.CmmpAsCommManager.Commands.StartUploadEthernetIpPortStatus);
+                ServiceProvider.SendCommand(CmmpAs.Commands.StartUploadEthernetIpPortStatus);
             }
         }
 

@@ -1,0 +1,74 @@
+// Written for this build from its callers (the parameter pages of the plug-in derive from these bases and override their
+// setup steps): the first commit holds no declaration. Laid out as the CMMX base's main pages (085).
+using System.ComponentModel;
+using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
+using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
+{
+    /// <summary>
+    /// Base main page of the plug-in: runs help, data binding, units, translations and tooltips setup in a fixed order
+    /// when the service provider is set.
+    /// </summary>
+    public class CmmpAsMainPage : DrivesMainPage
+    {
+        private IContainer components = null;
+        private CMMPASTranslationTable translationTable;
+
+        public CmmpAsMainPage()
+        {
+            components = new Container();
+        }
+
+        /// <summary>Without a service provider (as in the designer) a local table is created once and reused.</summary>
+        protected CMMPASTranslationTable Translations => ServiceProvider == null
+            ? translationTable ?? (translationTable = new CMMPASTranslationTable())
+            : (CMMPASTranslationTable)ServiceProvider.TransTable;
+
+        protected ICMMPASVarsT Params => (ICMMPASVarsT)ServiceProvider.GlobalVariables;
+
+        protected RepositoryFactory RepositoryFactory => ((CmmpAsDataManager)ServiceProvider).RepositoryFactory;
+
+        protected override void InitSP()
+        {
+            SetupHelp();
+            base.InitSP();
+
+            SetupDataBinding();
+            SetupUnitTypes();
+            SetupTranslations();
+            SetupToolTips();
+        }
+
+        protected virtual void SetupDataBinding() { }
+        protected virtual void SetupUnitTypes() { }
+        protected virtual void SetupTranslations() { }
+        protected virtual void SetupHelp() { }
+        protected virtual void SetupToolTips() { }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>A main page that shows other main pages in tabs, with typed access to the plug-in's table and variables.</summary>
+    public class TabableCmmpAsMainPage : TabableDrivesMainPage
+    {
+        protected CMMPASTranslationTable Translations => (CMMPASTranslationTable)ServiceProvider.TransTable;
+
+        protected ICMMPASVarsT Params => (ICMMPASVarsT)ServiceProvider.GlobalVariables;
+    }
+
+    /// <summary>A page of the functional-safety module: its parameters are marked as safety related.</summary>
+    public class SafetyBasePanel : CmmpAsMainPage
+    {
+        /// <summary>Whether the page edits safety-related parameters.</summary>
+        protected bool SafetyRelated { get; set; }
+    }
+}

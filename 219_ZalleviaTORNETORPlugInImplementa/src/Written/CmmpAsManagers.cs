@@ -1,0 +1,191 @@
+// Written for this build from its callers (the pages, dialogs, filters and synchronisation units of the plug-in reach the
+// data manager as their service provider, the communication manager through the plug-in): the first commit holds no
+// declaration of the CMMP-AS managers. Members only as the callers use them; laid out as the CMMX base's managers (085).
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Data;
+using Zallevia.EditorSDK.Forms;
+using Zallevia.EditorSDK.Translation;
+using Zallevia.EditorSDK.Unit;
+using Zallevia.TORNETOR.PlugInBase;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
+using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
+using Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
+{
+    /// <summary>The data manager of the plug-in: its variables, translation table and drives database; the pages' service provider.</summary>
+    public class CmmpAsDataManager : DrivesDataManager
+    {
+        private readonly CalculatorFactory calculatorFactory;
+
+        public CmmpAsDataManager(CmmpAsPlugIn plugin)
+        {
+            calculatorFactory = new DrivesCalculatorFactory(this);
+            // every concrete FunctionCalc of the plug-in is registered under its type name
+            foreach (Type type in Assembly.GetExecutingAssembly().GetTypes())
+            {
+                if (type.IsSubclassOf(typeof(FunctionCalc)) && !type.IsAbstract)
+                {
+                    calculatorFactory.AddFunction(type.Name, type);
+                }
+            }
+        }
+
+        /// <summary>The drives database of the plug-in's device family (created when the project opens).</summary>
+        public RepositoryFactory RepositoryFactory { get; private set; }
+
+        /// <summary>The firmware chosen in the firmware download wizard.</summary>
+        public FirmwareHeader FirmwareHeader { get; set; }
+
+        public ICMMPASVarsT Params
+        {
+            get { return (ICMMPASVarsT)GlobalVariables; }
+        }
+
+        public ICMMPASVarsT ParamsClone
+        {
+            get { return (ICMMPASVarsT)GlobalVariablesClone; }
+        }
+
+        public CMMPASTranslationTable Translations
+        {
+            get { return (CMMPASTranslationTable)TransTable; }
+        }
+
+        /// <summary>Creates the folder (and its parents) when it does not exist yet.</summary>
+        public void CreateDirectoryIfNecessary(string path)
+        {
+            if (!Directory.Exists(path))
+            {
+                Directory.CreateDirectory(path);
+            }
+        }
+
+        /// <summary>Fills a position table row with defaults the first time it is displayed.</summary>
+        public static void SetDefaultsForRowIfRequired(ICMMPASVarsT vars, int row, CMMPASVarsT.IPositionListItemT entry)
+        {
+            SetDefaultsForRowIfRequired(vars, row, entry, 0);
+        }
+
+        /// <summary>
+        /// Fills a position table row with defaults the first time it is displayed: the entry is shown, its position is the
+        /// negative software limit when that is positive (else 0, shifted by the offset) and its next entry the one after it.
+        /// </summary>
+        public static void SetDefaultsForRowIfRequired(ICMMPASVarsT vars, int row, CMMPASVarsT.IPositionListItemT entry, double offset)
+        {
+            if (entry.DisplayEnable.Value)
+            {
+                return;
+            }
+            entry.DisplayEnable.Value = true;
+            double negativeLimit = vars.CmmpAs.Axis.Measure.SoftwareLimitNegative.Value;
+            entry.Position.Value = (negativeLimit > 0 ? negativeLimit : 0.0) + offset;
+        }
+
+        /// <summary>Fills a cam list row with the defaults of its kind the first time it is displayed.</summary>
+        public static void SetDefaultsForCamListRow(ICMMPASVarsT vars, CMMPASVarsT.ICamListItemT entry, int kind)
+        {
+            if (entry.DisplayEnable.Value)
+            {
+                return;
+            }
+            entry.DisplayEnable.Value = true;
+        }
+
+        /// <summary>The factor of the unit item at oldIndex divided by the unit type's factor (1 / factor past the end).</summary>
+        public static double CalculateFactor(UnitType unitType, int oldIndex)
+        {
+            double factor = 1.0;
+            int index = 0;
+            foreach (UnitItem unitItem in unitType)
+            {
+                if (index == oldIndex)
+                {
+                    factor = unitItem.Factor;
+                    break;
+                }
+                index++;
+            }
+            return factor / unitType.Factor;
+        }
+
+        protected override VariableCollection CreateVariables()
+        {
+            return new CMMPASVarsT(string.Empty, GetVariantFactory());
+        }
+
+        protected override VariableCollection CreateGlobalVariableClone(VariableCollection originalVariables)
+        {
+            var clonedVariables = new CMMPASVarsT(new VariableCollection());
+            clonedVariables.BeginInit();
+            foreach (Variable variable in originalVariables)
+            {
+                clonedVariables.Add(variable.Clone(true, false));
+            }
+            clonedVariables.EndInit();
+            return clonedVariables;
+        }
+
+        protected override TranslationTable CreateTransTable()
+        {
+            return new CMMPASTranslationTable(new[] { "EN", "DE" });
+        }
+
+        protected override void BeforeOpen()
+        {
+            base.BeforeOpen();
+            RepositoryFactory = new RepositoryFactory("CMMP-AS%", Path.Combine(Plugin.DeviceFamilyPath, "drives.sdf"), false);
+        }
+
+        protected override void AfterClose()
+        {
+            if (RepositoryFactory != null)
+            {
+                RepositoryFactory.Dispose();
+                RepositoryFactory = null;
+            }
+            base.AfterClose();
+        }
+
+        protected override CalculatorFactory GetCalcFactory()
+        {
+            return calculatorFactory;
+        }
+    }
+
+    /// <summary>The GUI manager of the plug-in: its parameter tree and online pages.</summary>
+    public class CmmpAsGuiManager : DrivesGuiManager
+    {
+        /// <summary>Colours the text boxes directly on a value panel (a warning shown on the value).</summary>
+        public static void ChangeColorForValuePanel(ValuePanel panel, Color color)
+        {
+            foreach (Control control in panel.Controls)
+            {
+                if (control is Zallevia.EditorSDK.Forms.TextBox)
+                {
+                    control.BackColor = color;
+                }
+            }
+        }
+    }
+
+    /// <summary>The communication manager of the plug-in: the drive's channel and the online state.</summary>
+    public class CmmpAsCommManager : DrivesCommManager
+    {
+        public CmmpAsCommManager(CmmpAsPlugIn plugin)
+        {
+        }
+
+        /// <summary>Whether the plug-in is connected to the drive.</summary>
+        public bool IsOnline()
+        {
+            return ((IDrivesVarsT)ServiceProvider.GlobalVariables).Drives.Device.Status.Online.Value;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+// Written for this build from its callers and the sibling drive plug-ins (the TORNETOR host creates the plug-in by its
+// class name; the pages and managers reach the managers through it): the first commit holds no plug-in entry class.
+using Zallevia.TORNETOR.PlugInBase;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInBase.Drives.Defaults;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
+
+namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
+{
+    /// <summary>The TORNETOR plug-in of the CMMP-AS servo controller.</summary>
+    public class CmmpAsPlugIn : DrivesPlugin
+    {
+        public CmmpAsPlugIn()
+        {
+            SetDeviceFamilyName("Zallevia.TORNETOR.PlugInImplementation.CMMP-AS");
+        }
+
+        public new CmmpAsDataManager DataManager
+        {
+            get { return (CmmpAsDataManager)base.DataManager; }
+        }
+
+        protected override DataManager CreateDataManager()
+        {
+            return new CmmpAsDataManager(this);
+        }
+
+        protected override CommManager CreateCommManager()
+        {
+            return new CmmpAsCommManager(this);
+        }
+
+        protected override GUIManager CreateGuiManager()
+        {
+            return new CmmpAsGuiManager();
+        }
+
+        protected override DefaultsManager CreateDefaultsManager()
+        {
+            return new CmmpAsDefaultsManager(this);
+        }
+    }
+}
