@@ -157,13 +157,13 @@ namespace ScanDeviceStandIn
                                 Send(udp, "OK", remote);
                                 break;
                             case "REBOOT":
-                                device.Reboots++;
                                 if (device.NewIp != null)
                                 {
                                     device.Ip = device.NewIp;
                                     device.NewIp = null;
                                     Bind(device.Ip);
                                 }
+                                device.Reboots++;
                                 Send(udp, "OK", remote);
                                 break;
                         }

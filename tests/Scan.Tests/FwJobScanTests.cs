@@ -30,14 +30,8 @@ namespace Scan.Tests
             var ways = Path.Combine(Folder, "way-devices.txt");
             File.WriteAllText(ways, "00:0E:F0:BB:00:33|127.0.0.1|255.0.0.0|CPX-FB33 ProfiNet IO V 3.1.6|RTOS 2.1|fb33-node|ARM|000EF0BB0033\n");
             Way = new WayResponder(WayDevice.Load(ways), 0);
-            int port;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Node = new CpxProfinetNode("CPX-FB33", NodeProfile.CpxBusNode, port);
+            Node = new CpxProfinetNode("CPX-FB33", NodeProfile.CpxBusNode);
             Environment.SetEnvironmentVariable("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + Way.Port);
-            Environment.SetEnvironmentVariable("FMT_STANDIN_PORT", port.ToString());
         }
 
         public string Folder { get; }

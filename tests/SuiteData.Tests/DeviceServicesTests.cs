@@ -43,9 +43,8 @@ namespace SuiteData.Tests
             File.WriteAllText(ways, "00:0E:F0:BB:00:33|127.0.0.1|255.0.0.0|CPX-FB33 ProfiNet IO V 3.1.6|RTOS 2.1|fb33-node|ARM|000EF0BB0033\n" +
                                     "00:0E:F0:BB:00:47|127.0.0.7|255.0.0.0|CPX-AP-A-PN-M12 8129241 [ENGT]|RTOS 3.0|ap-node|ARM|000EF0BB0047\n");
             Way = new WayResponder(WayDevice.Load(ways), 0);
-            Node = new CpxProfinetNode("CPX-FB33", NodeProfile.CpxBusNode, FreeTcpPort());
+            Node = new CpxProfinetNode("CPX-FB33", NodeProfile.CpxBusNode);
             Environment.SetEnvironmentVariable("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + Way.Port);
-            Environment.SetEnvironmentVariable("FMT_STANDIN_PORT", Node.Port.ToString());
             Zallevia.Scan.Protocol.NFSNetscan.Scanner.Destination = new IPEndPoint(IPAddress.Loopback, FreeUdpPort());
             Gateway = new EngtGateway(ApSystem.CreateDefault(), 0, ApAddress);
             Gateway.Start();
@@ -94,15 +93,6 @@ namespace SuiteData.Tests
             files.AddReleaseNote("EN", "Faster start-up");
             Assert.Null(files.CreateContainerFile());
             return files.OutputFileName;
-        }
-
-        internal static int FreeTcpPort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
         }
 
         internal static int FreeUdpPort()

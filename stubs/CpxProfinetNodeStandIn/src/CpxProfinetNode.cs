@@ -34,15 +34,15 @@ namespace CpxProfinetNodeStandIn
         private int _written;
         private int _state;
 
-        public CpxProfinetNode(string deviceType, NodeProfile profile, int port = DefaultPort)
+        /// <summary>Listens on the port given (0: a free one) and points the firmware tool library stand-in of this process at it.</summary>
+        public CpxProfinetNode(string deviceType, NodeProfile profile, int port = 0)
         {
             DeviceType = deviceType;
             Profile = profile;
             _listener = new TcpListener(IPAddress.Loopback, port);
-            // Nodes are started one after another on the same port (tests); closed connections may still linger.
-            _listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             _listener.Start();
             Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
+            Environment.SetEnvironmentVariable("FMT_STANDIN_PORT", Port.ToString(CultureInfo.InvariantCulture));
             _thread = new Thread(Accept) { IsBackground = true, Name = "CPX PROFINET stand-in" };
             _thread.Start();
         }
