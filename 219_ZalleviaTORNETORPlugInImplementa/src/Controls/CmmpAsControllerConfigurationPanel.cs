@@ -8,6 +8,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Enums;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.Common.Translation;
 using Zallevia.Common.Parameter;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ConfigurationWizard.Data;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 {

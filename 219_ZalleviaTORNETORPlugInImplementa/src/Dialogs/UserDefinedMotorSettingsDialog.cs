@@ -8,6 +8,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
+using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 {

@@ -1,6 +1,7 @@
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
+using Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Filters
 {

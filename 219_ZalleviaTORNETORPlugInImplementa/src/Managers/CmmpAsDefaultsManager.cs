@@ -18,6 +18,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Controller.IO;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Util;
 using AxisSetup = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Helper;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 {

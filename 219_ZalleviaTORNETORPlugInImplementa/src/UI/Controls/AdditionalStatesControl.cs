@@ -5,6 +5,7 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
 {

@@ -20,6 +20,8 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Exceptions;
 using Zallevia.Common.Translation;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Forms;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
 {

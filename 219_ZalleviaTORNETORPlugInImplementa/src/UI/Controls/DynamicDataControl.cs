@@ -2,6 +2,7 @@ using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
 {

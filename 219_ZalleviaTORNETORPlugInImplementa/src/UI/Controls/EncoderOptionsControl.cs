@@ -2,6 +2,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 #endregion
 
 

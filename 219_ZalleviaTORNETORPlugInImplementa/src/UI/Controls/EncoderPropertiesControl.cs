@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Helper;
 using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
 {

@@ -17,6 +17,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.ControlInterface;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 #endregion
  
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls

@@ -18,6 +18,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Util;
 using SourceGrid2.Cells;
 using Button = Zallevia.EditorSDK.Forms.Button;
 using Label = Zallevia.EditorSDK.Forms.Label;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
 {

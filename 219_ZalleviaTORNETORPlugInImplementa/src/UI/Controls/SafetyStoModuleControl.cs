@@ -20,6 +20,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Limits;
 using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 using Zallevia.TORNETOR.Interfaces.Gui;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
 {

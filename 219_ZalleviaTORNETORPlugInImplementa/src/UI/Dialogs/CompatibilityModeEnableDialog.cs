@@ -12,6 +12,7 @@ using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.UiHelpers;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Properties;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Dialogs
 {

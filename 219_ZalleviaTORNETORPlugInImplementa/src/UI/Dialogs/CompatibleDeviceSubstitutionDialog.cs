@@ -11,6 +11,7 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Filters;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Dialogs
 {

@@ -1,4 +1,5 @@
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Filters;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Filters
 {

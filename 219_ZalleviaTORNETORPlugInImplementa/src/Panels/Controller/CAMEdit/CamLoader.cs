@@ -8,7 +8,7 @@ using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs;
-using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Commands;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Commands;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.DataAccess;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.Managers;

@@ -7,7 +7,7 @@ using Zallevia.TORNETOR.PlugInBase.Communication.CMMPPARProtocol;
 using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs;
-using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Commands;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Commands;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms.Layouts;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInBase.Drives.Forms.TabableDrivesMainPage;
+using static Zallevia.TORNETOR.PlugInBase.Drives.Forms.TabableDrivesMainPage;
 using System.ComponentModel;
 using Zallevia.Common.Translation;
 

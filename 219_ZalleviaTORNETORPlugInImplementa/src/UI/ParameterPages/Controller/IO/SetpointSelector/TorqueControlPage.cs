@@ -12,6 +12,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication.SynchronisationUnits;
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Properties;
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 
     /// <summary>
     /// This settings page assigns inputs, fixed values, fieldbus and synchronous speed to the

@@ -12,6 +12,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using System.Collections.Generic;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Controller.IO.SetpointSelector
 {
