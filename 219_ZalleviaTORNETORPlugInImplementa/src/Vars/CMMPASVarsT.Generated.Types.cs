@@ -4046,40 +4046,5 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeTraceTriggerEdgeT : IntVar
-        {
-            public TypeTraceTriggerEdgeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_TraceTriggerEdgeEnum_Trailing", (int)TraceTriggerEdgeEnum.Trailing);
-                enumEntries.Add("Enum_TraceTriggerEdgeEnum_Rising", (int)TraceTriggerEdgeEnum.Rising);
-                EnumEntries = enumEntries;
-            }
-
-            public TypeTraceTriggerEdgeT(TypeTraceTriggerEdgeT source)
-                : base(source)
-            {
-            }
-
-            protected TypeTraceTriggerEdgeT(TypeTraceTriggerEdgeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new TraceTriggerEdgeEnum Value
-            {
-                get { return (TraceTriggerEdgeEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
     }
 }

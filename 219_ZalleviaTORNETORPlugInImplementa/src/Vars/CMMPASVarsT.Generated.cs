@@ -97,6 +97,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             CamListItemT GetVar();
         }
 
+        public interface ITypeGearT
+        {
+            IntVar Motor { get; }
+            IntVar Shaft { get; }
+            TypeGearT GetVar();
+        }
+
+        public interface ITypeAnalogOutputT
+        {
+            IntVar AnalogMonitor { get; }
+            IntVar NumericOverflowBound { get; }
+            TypeAnalogOutputT GetVar();
+        }
+
         public interface ICamSelectorItemT
         {
             IntVar Mapping { get; }
@@ -160,16 +174,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             TypeDecimalDefinitionItemT GetVar();
         }
 
-        public interface IChannelsItemT
-        {
-            IntVar CommandObject { get; }
-            IntVar DigitalSignal { get; }
-            CMMPASVarsT.TypeSpeedFilterT Filter { get; }
-            IntVar NumericSignal { get; }
-            CMMPASVarsT.TypeTraceSignalT SignalType { get; }
-            ChannelsItemT GetVar();
-        }
-
         public interface IDiagnosisListItemT
         {
             DiagnosisListItemT GetVar();
@@ -179,6 +183,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
             IntVar SwitchedOn { get; }
             SwitchesItemT GetVar();
+        }
+
+        public interface ITypeDefaultT
+        {
+            CMMPASVarsT.TypeAccelerationT Acceleration { get; }
+            CMMPASVarsT.TypeAccelerationT Deceleration { get; }
+            CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
+            CMMPASVarsT.TypeMessagesPositionT RemainingDistance { get; }
+            CMMPASVarsT.TypeDefaultT.ISmoothingT Smoothing { get; }
+            CMMPASVarsT.TypeStartDelayT StartDelay { get; }
+            IntVar TorqueFeedForward { get; }
+            CMMPASVarsT.TypeTorqueT TorqueLimitation { get; }
+            CMMPASVarsT.TypeVelocityT Velocity { get; }
+            IntVar DefaultMask { get; }
+            TypeDefaultT GetVar();
         }
 
         public partial class CamMotionPlanDataT : GenBaseComplexVar, CMMPASVarsT.ICamMotionPlanDataT
@@ -8716,7 +8735,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.TypeFactorGroupExponentT ExponentAcceleration { get; }
                         CMMPASVarsT.TypeFactorGroupExponentT ExponentPosition { get; }
                         CMMPASVarsT.TypeFactorGroupExponentT ExponentVelocity { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.FactorsT.IGearT Gear { get; }
+                        CMMPASVarsT.ITypeGearT Gear { get; }
                         CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.FactorsT.IPositionT Position { get; }
                         CMMPASVarsT.TypeFactorGroupUnitT Unit { get; }
                         CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.FactorsT.IVelocityT Velocity { get; }
@@ -9361,13 +9380,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             AccelerationT GetVar();
                         }
 
-                        public interface IGearT
-                        {
-                            IntVar Motor { get; }
-                            IntVar Shaft { get; }
-                            GearT GetVar();
-                        }
-
                         public interface IPositionT
                         {
                             IntVar Motor { get; }
@@ -9387,7 +9399,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private TypeFactorGroupExponentT exponentAcceleration;
                         private TypeFactorGroupExponentT exponentPosition;
                         private TypeFactorGroupExponentT exponentVelocity;
-                        private GearT gear;
+                        private TypeGearT gear;
                         private PositionT position;
                         private TypeFactorGroupUnitT unit;
                         private VelocityT velocity;
@@ -9402,7 +9414,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(exponentAcceleration = new TypeFactorGroupExponentT("ExponentAcceleration", varFactory));
                             Add(exponentPosition = new TypeFactorGroupExponentT("ExponentPosition", varFactory));
                             Add(exponentVelocity = new TypeFactorGroupExponentT("ExponentVelocity", varFactory));
-                            Add(gear = new GearT("Gear", varFactory));
+                            Add(gear = new TypeGearT("Gear", varFactory));
                             Add(position = new PositionT("Position", varFactory));
                             Add(unit = new TypeFactorGroupUnitT("Unit", varFactory));
                             Add(velocity = new VelocityT("Velocity", varFactory));
@@ -9428,7 +9440,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             exponentAcceleration = (TypeFactorGroupExponentT)Members["ExponentAcceleration"];
                             exponentPosition = (TypeFactorGroupExponentT)Members["ExponentPosition"];
                             exponentVelocity = (TypeFactorGroupExponentT)Members["ExponentVelocity"];
-                            gear = (GearT)Members["Gear"];
+                            gear = (TypeGearT)Members["Gear"];
                             position = (PositionT)Members["Position"];
                             unit = (TypeFactorGroupUnitT)Members["Unit"];
                             velocity = (VelocityT)Members["Velocity"];
@@ -9459,7 +9471,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return exponentVelocity; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.FactorsT.IGearT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IFactorsT.Gear
+                        CMMPASVarsT.ITypeGearT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IFactorsT.Gear
                         {
                             get { return gear; }
                         }
@@ -9529,56 +9541,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             }
 
                             AccelerationT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.FactorsT.IAccelerationT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class GearT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.FactorsT.IGearT
-                        {
-                            private IntVar motor;
-                            private IntVar shaft;
-
-                            public GearT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(motor = new IntVar("Motor"));
-                                motor.DefaultSaveData = true;
-                                Add(shaft = new IntVar("Shaft"));
-                                shaft.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public GearT(GearT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected GearT(GearT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                motor = (IntVar)Members["Motor"];
-                                shaft = (IntVar)Members["Shaft"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.FactorsT.IGearT.Motor
-                            {
-                                get { return motor; }
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.FactorsT.IGearT.Shaft
-                            {
-                                get { return shaft; }
-                            }
-
-                            GearT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.FactorsT.IGearT.GetVar()
                             {
                                 return this;
                             }
@@ -9881,8 +9843,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface IAnalogOutputsT
                     {
-                        CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput0T AnalogOutput0 { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput1T AnalogOutput1 { get; }
+                        CMMPASVarsT.ITypeAnalogOutputT AnalogOutput0 { get; }
+                        CMMPASVarsT.ITypeAnalogOutputT AnalogOutput1 { get; }
                         AnalogOutputsT GetVar();
                     }
 
@@ -10336,29 +10298,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class AnalogOutputsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IAnalogOutputsT
                     {
-                        public interface IAnalogOutput0T
-                        {
-                            IntVar AnalogMonitor { get; }
-                            IntVar NumericOverflowBound { get; }
-                            AnalogOutput0T GetVar();
-                        }
-
-                        public interface IAnalogOutput1T
-                        {
-                            IntVar AnalogMonitor { get; }
-                            IntVar NumericOverflowBound { get; }
-                            AnalogOutput1T GetVar();
-                        }
-
-                        private AnalogOutput0T analogOutput0;
-                        private AnalogOutput1T analogOutput1;
+                        private TypeAnalogOutputT analogOutput0;
+                        private TypeAnalogOutputT analogOutput1;
 
                         public AnalogOutputsT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(analogOutput0 = new AnalogOutput0T("AnalogOutput0", varFactory));
-                            Add(analogOutput1 = new AnalogOutput1T("AnalogOutput1", varFactory));
+                            Add(analogOutput0 = new TypeAnalogOutputT("AnalogOutput0", varFactory));
+                            Add(analogOutput1 = new TypeAnalogOutputT("AnalogOutput1", varFactory));
                             Fixed = true;
                         }
 
@@ -10376,16 +10324,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            analogOutput0 = (AnalogOutput0T)Members["AnalogOutput0"];
-                            analogOutput1 = (AnalogOutput1T)Members["AnalogOutput1"];
+                            analogOutput0 = (TypeAnalogOutputT)Members["AnalogOutput0"];
+                            analogOutput1 = (TypeAnalogOutputT)Members["AnalogOutput1"];
                         }
 
-                        CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput0T CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IAnalogOutputsT.AnalogOutput0
+                        CMMPASVarsT.ITypeAnalogOutputT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IAnalogOutputsT.AnalogOutput0
                         {
                             get { return analogOutput0; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput1T CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IAnalogOutputsT.AnalogOutput1
+                        CMMPASVarsT.ITypeAnalogOutputT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IAnalogOutputsT.AnalogOutput1
                         {
                             get { return analogOutput1; }
                         }
@@ -10393,106 +10341,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         AnalogOutputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IAnalogOutputsT.GetVar()
                         {
                             return this;
-                        }
-
-                        public partial class AnalogOutput0T : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput0T
-                        {
-                            private IntVar analogMonitor;
-                            private IntVar numericOverflowBound;
-
-                            public AnalogOutput0T(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(analogMonitor = new IntVar("AnalogMonitor"));
-                                analogMonitor.DefaultSaveData = true;
-                                Add(numericOverflowBound = new IntVar("NumericOverflowBound"));
-                                numericOverflowBound.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public AnalogOutput0T(AnalogOutput0T source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected AnalogOutput0T(AnalogOutput0T source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                analogMonitor = (IntVar)Members["AnalogMonitor"];
-                                numericOverflowBound = (IntVar)Members["NumericOverflowBound"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput0T.AnalogMonitor
-                            {
-                                get { return analogMonitor; }
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput0T.NumericOverflowBound
-                            {
-                                get { return numericOverflowBound; }
-                            }
-
-                            AnalogOutput0T CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput0T.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class AnalogOutput1T : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput1T
-                        {
-                            private IntVar analogMonitor;
-                            private IntVar numericOverflowBound;
-
-                            public AnalogOutput1T(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(analogMonitor = new IntVar("AnalogMonitor"));
-                                analogMonitor.DefaultSaveData = true;
-                                Add(numericOverflowBound = new IntVar("NumericOverflowBound"));
-                                numericOverflowBound.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public AnalogOutput1T(AnalogOutput1T source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected AnalogOutput1T(AnalogOutput1T source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                analogMonitor = (IntVar)Members["AnalogMonitor"];
-                                numericOverflowBound = (IntVar)Members["NumericOverflowBound"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput1T.AnalogMonitor
-                            {
-                                get { return analogMonitor; }
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput1T.NumericOverflowBound
-                            {
-                                get { return numericOverflowBound; }
-                            }
-
-                            AnalogOutput1T CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogOutputsT.IAnalogOutput1T.GetVar()
-                            {
-                                return this;
-                            }
                         }
                     }
 
@@ -15394,9 +15242,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class TraceConfigurationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ITraceConfigurationT
             {
-                public interface IChannelsT : IEnumerable<CMMPASVarsT.IChannelsItemT>
+                public interface IChannelsT : IEnumerable<CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT>
                 {
-                    CMMPASVarsT.IChannelsItemT this[int i] { get; }
+                    CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT this[int i] { get; }
                     int GetCount();
                     ChannelsT GetVar();
                 }
@@ -15543,13 +15391,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public class ChannelsT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.TraceConfigurationT.IChannelsT
                 {
                     public ChannelsT(string name, VariantFactory varFactory)
-                        : base(name, new ChannelsItemT("Item", varFactory))
+                        : base(name, new CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.ChannelT("Item", varFactory))
                     {
                         DefaultSaveData = true;
                         TemplateMember.BeginInit();
                         for (int i = 0; i < 1; i++)
                         {
-                            Add(new ChannelsItemT("Item" + i, varFactory));
+                            Add(new CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.ChannelT("Item" + i, varFactory));
                         }
                     }
 
@@ -15563,9 +15411,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                     }
 
-                    CMMPASVarsT.IChannelsItemT CMMPASVarsT.CmmpAsT.TraceConfigurationT.IChannelsT.this[int i]
+                    CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT CMMPASVarsT.CmmpAsT.TraceConfigurationT.IChannelsT.this[int i]
                     {
-                        get { return (CMMPASVarsT.IChannelsItemT)Members[i]; }
+                        get { return (CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT)Members[i]; }
                     }
 
                     int CMMPASVarsT.CmmpAsT.TraceConfigurationT.IChannelsT.GetCount()
@@ -15583,9 +15431,94 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         return Members.GetEnumerator();
                     }
 
-                    IEnumerator<CMMPASVarsT.IChannelsItemT> IEnumerable<CMMPASVarsT.IChannelsItemT>.GetEnumerator()
+                    IEnumerator<CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT> IEnumerable<CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT>.GetEnumerator()
                     {
-                        foreach (object member in Members) yield return (CMMPASVarsT.IChannelsItemT)member;
+                        foreach (object member in Members) yield return (CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT)member;
+                    }
+
+                    public interface IChannelT
+                    {
+                        IntVar CommandObject { get; }
+                        IntVar DigitalSignal { get; }
+                        CMMPASVarsT.TypeSpeedFilterT Filter { get; }
+                        IntVar NumericSignal { get; }
+                        CMMPASVarsT.TypeTraceSignalT SignalType { get; }
+                        ChannelT GetVar();
+                    }
+
+                    public partial class ChannelT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT
+                    {
+                        private IntVar commandObject;
+                        private IntVar digitalSignal;
+                        private TypeSpeedFilterT filter;
+                        private IntVar numericSignal;
+                        private TypeTraceSignalT signalType;
+
+                        public ChannelT(string name, VariantFactory varFactory)
+                            : base(name)
+                        {
+                            DefaultSaveData = true;
+                            Add(commandObject = new IntVar("CommandObject"));
+                            commandObject.DefaultSaveData = true;
+                            Add(digitalSignal = new IntVar("DigitalSignal"));
+                            digitalSignal.DefaultSaveData = true;
+                            Add(filter = new TypeSpeedFilterT("Filter", varFactory));
+                            Add(numericSignal = new IntVar("NumericSignal"));
+                            numericSignal.DefaultSaveData = true;
+                            Add(signalType = new TypeTraceSignalT("SignalType", varFactory));
+                            Fixed = true;
+                        }
+
+                        public ChannelT(ChannelT source)
+                            : base(source)
+                        {
+                            SetFields();
+                        }
+
+                        protected ChannelT(ChannelT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                            SetFields();
+                        }
+
+                        private void SetFields()
+                        {
+                            commandObject = (IntVar)Members["CommandObject"];
+                            digitalSignal = (IntVar)Members["DigitalSignal"];
+                            filter = (TypeSpeedFilterT)Members["Filter"];
+                            numericSignal = (IntVar)Members["NumericSignal"];
+                            signalType = (TypeTraceSignalT)Members["SignalType"];
+                        }
+
+                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.CommandObject
+                        {
+                            get { return commandObject; }
+                        }
+
+                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.DigitalSignal
+                        {
+                            get { return digitalSignal; }
+                        }
+
+                        CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.Filter
+                        {
+                            get { return filter; }
+                        }
+
+                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.NumericSignal
+                        {
+                            get { return numericSignal; }
+                        }
+
+                        CMMPASVarsT.TypeTraceSignalT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.SignalType
+                        {
+                            get { return signalType; }
+                        }
+
+                        ChannelT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.GetVar()
+                        {
+                            return this;
+                        }
                     }
                 }
 
@@ -20729,8 +20662,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IDefaultsT
                 {
-                    CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT Current { get; }
-                    CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT Temporary { get; }
+                    CMMPASVarsT.ITypeDefaultT Current { get; }
+                    CMMPASVarsT.ITypeDefaultT Temporary { get; }
                     DefaultsT GetVar();
                 }
 
@@ -22821,44 +22754,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class DefaultsT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.IDefaultsT
                 {
-                    public interface ICurrentT
-                    {
-                        CMMPASVarsT.TypeAccelerationT Acceleration { get; }
-                        CMMPASVarsT.TypeAccelerationT Deceleration { get; }
-                        CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
-                        CMMPASVarsT.TypeMessagesPositionT RemainingDistance { get; }
-                        CMMPASVarsT.RuntimeT.PluginT.DefaultsT.CurrentT.ISmoothingT Smoothing { get; }
-                        CMMPASVarsT.TypeStartDelayT StartDelay { get; }
-                        IntVar TorqueFeedForward { get; }
-                        CMMPASVarsT.TypeTorqueT TorqueLimitation { get; }
-                        CMMPASVarsT.TypeVelocityT Velocity { get; }
-                        CurrentT GetVar();
-                    }
-
-                    public interface ITemporaryT
-                    {
-                        CMMPASVarsT.TypeAccelerationT Acceleration { get; }
-                        CMMPASVarsT.TypeAccelerationT Deceleration { get; }
-                        IntVar DefaultMask { get; }
-                        CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
-                        CMMPASVarsT.TypeMessagesPositionT RemainingDistance { get; }
-                        CMMPASVarsT.RuntimeT.PluginT.DefaultsT.TemporaryT.ISmoothingT Smoothing { get; }
-                        CMMPASVarsT.TypeStartDelayT StartDelay { get; }
-                        IntVar TorqueFeedForward { get; }
-                        CMMPASVarsT.TypeTorqueT TorqueLimitation { get; }
-                        CMMPASVarsT.TypeVelocityT Velocity { get; }
-                        TemporaryT GetVar();
-                    }
-
-                    private CurrentT current;
-                    private TemporaryT temporary;
+                    private TypeDefaultT current;
+                    private TypeDefaultT temporary;
 
                     public DefaultsT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(current = new CurrentT("Current", varFactory));
-                        Add(temporary = new TemporaryT("Temporary", varFactory));
+                        Add(current = new TypeDefaultT("Current", varFactory));
+                        Add(temporary = new TypeDefaultT("Temporary", varFactory));
                         Fixed = true;
                     }
 
@@ -22876,16 +22780,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        current = (CurrentT)Members["Current"];
-                        temporary = (TemporaryT)Members["Temporary"];
+                        current = (TypeDefaultT)Members["Current"];
+                        temporary = (TypeDefaultT)Members["Temporary"];
                     }
 
-                    CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT CMMPASVarsT.RuntimeT.PluginT.IDefaultsT.Current
+                    CMMPASVarsT.ITypeDefaultT CMMPASVarsT.RuntimeT.PluginT.IDefaultsT.Current
                     {
                         get { return current; }
                     }
 
-                    CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT CMMPASVarsT.RuntimeT.PluginT.IDefaultsT.Temporary
+                    CMMPASVarsT.ITypeDefaultT CMMPASVarsT.RuntimeT.PluginT.IDefaultsT.Temporary
                     {
                         get { return temporary; }
                     }
@@ -22893,319 +22797,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     DefaultsT CMMPASVarsT.RuntimeT.PluginT.IDefaultsT.GetVar()
                     {
                         return this;
-                    }
-
-                    public partial class CurrentT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT
-                    {
-                        public interface ISmoothingT
-                        {
-                            DoubleVar DisplayValue { get; }
-                            SmoothingT GetVar();
-                        }
-
-                        private TypeAccelerationT acceleration;
-                        private TypeAccelerationT deceleration;
-                        private TypeFieldReductionVelocityT endVelocity;
-                        private TypeMessagesPositionT remainingDistance;
-                        private SmoothingT smoothing;
-                        private TypeStartDelayT startDelay;
-                        private IntVar torqueFeedForward;
-                        private TypeTorqueT torqueLimitation;
-                        private TypeVelocityT velocity;
-
-                        public CurrentT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
-                            Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
-                            Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
-                            Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                            Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
-                            Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
-                            torqueFeedForward.DefaultSaveData = true;
-                            Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
-                            Fixed = true;
-                        }
-
-                        public CurrentT(CurrentT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected CurrentT(CurrentT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
-                            deceleration = (TypeAccelerationT)Members["Deceleration"];
-                            endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
-                            remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
-                            smoothing = (SmoothingT)Members["Smoothing"];
-                            startDelay = (TypeStartDelayT)Members["StartDelay"];
-                            torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                            torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
-                        }
-
-                        CMMPASVarsT.TypeAccelerationT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT.Acceleration
-                        {
-                            get { return acceleration; }
-                        }
-
-                        CMMPASVarsT.TypeAccelerationT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT.Deceleration
-                        {
-                            get { return deceleration; }
-                        }
-
-                        CMMPASVarsT.TypeFieldReductionVelocityT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT.EndVelocity
-                        {
-                            get { return endVelocity; }
-                        }
-
-                        CMMPASVarsT.TypeMessagesPositionT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT.RemainingDistance
-                        {
-                            get { return remainingDistance; }
-                        }
-
-                        CMMPASVarsT.RuntimeT.PluginT.DefaultsT.CurrentT.ISmoothingT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT.Smoothing
-                        {
-                            get { return smoothing; }
-                        }
-
-                        CMMPASVarsT.TypeStartDelayT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT.StartDelay
-                        {
-                            get { return startDelay; }
-                        }
-
-                        IntVar CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT.TorqueFeedForward
-                        {
-                            get { return torqueFeedForward; }
-                        }
-
-                        CMMPASVarsT.TypeTorqueT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT.TorqueLimitation
-                        {
-                            get { return torqueLimitation; }
-                        }
-
-                        CMMPASVarsT.TypeVelocityT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT.Velocity
-                        {
-                            get { return velocity; }
-                        }
-
-                        CurrentT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ICurrentT.GetVar()
-                        {
-                            return this;
-                        }
-
-                        public partial class SmoothingT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.DefaultsT.CurrentT.ISmoothingT
-                        {
-                            private DoubleVar displayValue;
-
-                            public SmoothingT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DoubleVar("DisplayValue"));
-                                displayValue.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public SmoothingT(SmoothingT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected SmoothingT(SmoothingT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DoubleVar)Members["DisplayValue"];
-                            }
-
-                            DoubleVar CMMPASVarsT.RuntimeT.PluginT.DefaultsT.CurrentT.ISmoothingT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            SmoothingT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.CurrentT.ISmoothingT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-                    }
-
-                    public partial class TemporaryT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT
-                    {
-                        public interface ISmoothingT
-                        {
-                            DoubleVar DisplayValue { get; }
-                            SmoothingT GetVar();
-                        }
-
-                        private TypeAccelerationT acceleration;
-                        private TypeAccelerationT deceleration;
-                        private IntVar defaultMask;
-                        private TypeFieldReductionVelocityT endVelocity;
-                        private TypeMessagesPositionT remainingDistance;
-                        private SmoothingT smoothing;
-                        private TypeStartDelayT startDelay;
-                        private IntVar torqueFeedForward;
-                        private TypeTorqueT torqueLimitation;
-                        private TypeVelocityT velocity;
-
-                        public TemporaryT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
-                            Add(defaultMask = new IntVar("DefaultMask"));
-                            defaultMask.DefaultSaveData = true;
-                            Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
-                            Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
-                            Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                            Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
-                            Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
-                            torqueFeedForward.DefaultSaveData = true;
-                            Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
-                            Fixed = true;
-                        }
-
-                        public TemporaryT(TemporaryT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected TemporaryT(TemporaryT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
-                            deceleration = (TypeAccelerationT)Members["Deceleration"];
-                            defaultMask = (IntVar)Members["DefaultMask"];
-                            endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
-                            remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
-                            smoothing = (SmoothingT)Members["Smoothing"];
-                            startDelay = (TypeStartDelayT)Members["StartDelay"];
-                            torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                            torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
-                        }
-
-                        CMMPASVarsT.TypeAccelerationT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT.Acceleration
-                        {
-                            get { return acceleration; }
-                        }
-
-                        CMMPASVarsT.TypeAccelerationT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT.Deceleration
-                        {
-                            get { return deceleration; }
-                        }
-
-                        IntVar CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT.DefaultMask
-                        {
-                            get { return defaultMask; }
-                        }
-
-                        CMMPASVarsT.TypeFieldReductionVelocityT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT.EndVelocity
-                        {
-                            get { return endVelocity; }
-                        }
-
-                        CMMPASVarsT.TypeMessagesPositionT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT.RemainingDistance
-                        {
-                            get { return remainingDistance; }
-                        }
-
-                        CMMPASVarsT.RuntimeT.PluginT.DefaultsT.TemporaryT.ISmoothingT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT.Smoothing
-                        {
-                            get { return smoothing; }
-                        }
-
-                        CMMPASVarsT.TypeStartDelayT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT.StartDelay
-                        {
-                            get { return startDelay; }
-                        }
-
-                        IntVar CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT.TorqueFeedForward
-                        {
-                            get { return torqueFeedForward; }
-                        }
-
-                        CMMPASVarsT.TypeTorqueT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT.TorqueLimitation
-                        {
-                            get { return torqueLimitation; }
-                        }
-
-                        CMMPASVarsT.TypeVelocityT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT.Velocity
-                        {
-                            get { return velocity; }
-                        }
-
-                        TemporaryT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.ITemporaryT.GetVar()
-                        {
-                            return this;
-                        }
-
-                        public partial class SmoothingT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.DefaultsT.TemporaryT.ISmoothingT
-                        {
-                            private DoubleVar displayValue;
-
-                            public SmoothingT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DoubleVar("DisplayValue"));
-                                displayValue.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public SmoothingT(SmoothingT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected SmoothingT(SmoothingT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DoubleVar)Members["DisplayValue"];
-                            }
-
-                            DoubleVar CMMPASVarsT.RuntimeT.PluginT.DefaultsT.TemporaryT.ISmoothingT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            SmoothingT CMMPASVarsT.RuntimeT.PluginT.DefaultsT.TemporaryT.ISmoothingT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
                     }
                 }
 
@@ -24558,6 +24149,106 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
+        public partial class TypeGearT : GenBaseComplexVar, CMMPASVarsT.ITypeGearT
+        {
+            private IntVar motor;
+            private IntVar shaft;
+
+            public TypeGearT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(motor = new IntVar("Motor"));
+                motor.DefaultSaveData = true;
+                Add(shaft = new IntVar("Shaft"));
+                shaft.DefaultSaveData = true;
+                Fixed = true;
+            }
+
+            public TypeGearT(TypeGearT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected TypeGearT(TypeGearT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                motor = (IntVar)Members["Motor"];
+                shaft = (IntVar)Members["Shaft"];
+            }
+
+            IntVar CMMPASVarsT.ITypeGearT.Motor
+            {
+                get { return motor; }
+            }
+
+            IntVar CMMPASVarsT.ITypeGearT.Shaft
+            {
+                get { return shaft; }
+            }
+
+            TypeGearT CMMPASVarsT.ITypeGearT.GetVar()
+            {
+                return this;
+            }
+        }
+
+        public partial class TypeAnalogOutputT : GenBaseComplexVar, CMMPASVarsT.ITypeAnalogOutputT
+        {
+            private IntVar analogMonitor;
+            private IntVar numericOverflowBound;
+
+            public TypeAnalogOutputT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(analogMonitor = new IntVar("AnalogMonitor"));
+                analogMonitor.DefaultSaveData = true;
+                Add(numericOverflowBound = new IntVar("NumericOverflowBound"));
+                numericOverflowBound.DefaultSaveData = true;
+                Fixed = true;
+            }
+
+            public TypeAnalogOutputT(TypeAnalogOutputT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected TypeAnalogOutputT(TypeAnalogOutputT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                analogMonitor = (IntVar)Members["AnalogMonitor"];
+                numericOverflowBound = (IntVar)Members["NumericOverflowBound"];
+            }
+
+            IntVar CMMPASVarsT.ITypeAnalogOutputT.AnalogMonitor
+            {
+                get { return analogMonitor; }
+            }
+
+            IntVar CMMPASVarsT.ITypeAnalogOutputT.NumericOverflowBound
+            {
+                get { return numericOverflowBound; }
+            }
+
+            TypeAnalogOutputT CMMPASVarsT.ITypeAnalogOutputT.GetVar()
+            {
+                return this;
+            }
+        }
+
         public partial class CamSelectorItemT : GenBaseComplexVar, CMMPASVarsT.ICamSelectorItemT
         {
             private IntVar mapping;
@@ -25327,81 +25018,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public partial class ChannelsItemT : GenBaseComplexVar, CMMPASVarsT.IChannelsItemT
-        {
-            private IntVar commandObject;
-            private IntVar digitalSignal;
-            private TypeSpeedFilterT filter;
-            private IntVar numericSignal;
-            private TypeTraceSignalT signalType;
-
-            public ChannelsItemT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                Add(commandObject = new IntVar("CommandObject"));
-                commandObject.DefaultSaveData = true;
-                Add(digitalSignal = new IntVar("DigitalSignal"));
-                digitalSignal.DefaultSaveData = true;
-                Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                Add(numericSignal = new IntVar("NumericSignal"));
-                numericSignal.DefaultSaveData = true;
-                Add(signalType = new TypeTraceSignalT("SignalType", varFactory));
-                Fixed = true;
-            }
-
-            public ChannelsItemT(ChannelsItemT source)
-                : base(source)
-            {
-                SetFields();
-            }
-
-            protected ChannelsItemT(ChannelsItemT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-                SetFields();
-            }
-
-            private void SetFields()
-            {
-                commandObject = (IntVar)Members["CommandObject"];
-                digitalSignal = (IntVar)Members["DigitalSignal"];
-                filter = (TypeSpeedFilterT)Members["Filter"];
-                numericSignal = (IntVar)Members["NumericSignal"];
-                signalType = (TypeTraceSignalT)Members["SignalType"];
-            }
-
-            IntVar CMMPASVarsT.IChannelsItemT.CommandObject
-            {
-                get { return commandObject; }
-            }
-
-            IntVar CMMPASVarsT.IChannelsItemT.DigitalSignal
-            {
-                get { return digitalSignal; }
-            }
-
-            CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.IChannelsItemT.Filter
-            {
-                get { return filter; }
-            }
-
-            IntVar CMMPASVarsT.IChannelsItemT.NumericSignal
-            {
-                get { return numericSignal; }
-            }
-
-            CMMPASVarsT.TypeTraceSignalT CMMPASVarsT.IChannelsItemT.SignalType
-            {
-                get { return signalType; }
-            }
-
-            ChannelsItemT CMMPASVarsT.IChannelsItemT.GetVar()
-            {
-                return this;
-            }
-        }
-
         public partial class DiagnosisListItemT : GenBaseComplexVar, CMMPASVarsT.IDiagnosisListItemT
         {
 
@@ -25472,6 +25088,167 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             SwitchesItemT CMMPASVarsT.ISwitchesItemT.GetVar()
             {
                 return this;
+            }
+        }
+
+        public partial class TypeDefaultT : GenBaseComplexVar, CMMPASVarsT.ITypeDefaultT
+        {
+            public interface ISmoothingT
+            {
+                DoubleVar DisplayValue { get; }
+                SmoothingT GetVar();
+            }
+
+            private TypeAccelerationT acceleration;
+            private TypeAccelerationT deceleration;
+            private TypeFieldReductionVelocityT endVelocity;
+            private TypeMessagesPositionT remainingDistance;
+            private SmoothingT smoothing;
+            private TypeStartDelayT startDelay;
+            private IntVar torqueFeedForward;
+            private TypeTorqueT torqueLimitation;
+            private TypeVelocityT velocity;
+            private IntVar defaultMask;
+
+            public TypeDefaultT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
+                Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
+                Add(smoothing = new SmoothingT("Smoothing", varFactory));
+                Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
+                Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
+                torqueFeedForward.DefaultSaveData = true;
+                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
+                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(defaultMask = new IntVar("DefaultMask"));
+                defaultMask.DefaultSaveData = true;
+                Fixed = true;
+            }
+
+            public TypeDefaultT(TypeDefaultT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected TypeDefaultT(TypeDefaultT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                deceleration = (TypeAccelerationT)Members["Deceleration"];
+                endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
+                remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
+                smoothing = (SmoothingT)Members["Smoothing"];
+                startDelay = (TypeStartDelayT)Members["StartDelay"];
+                torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
+                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
+                velocity = (TypeVelocityT)Members["Velocity"];
+                defaultMask = (IntVar)Members["DefaultMask"];
+            }
+
+            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.ITypeDefaultT.Acceleration
+            {
+                get { return acceleration; }
+            }
+
+            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.ITypeDefaultT.Deceleration
+            {
+                get { return deceleration; }
+            }
+
+            CMMPASVarsT.TypeFieldReductionVelocityT CMMPASVarsT.ITypeDefaultT.EndVelocity
+            {
+                get { return endVelocity; }
+            }
+
+            CMMPASVarsT.TypeMessagesPositionT CMMPASVarsT.ITypeDefaultT.RemainingDistance
+            {
+                get { return remainingDistance; }
+            }
+
+            CMMPASVarsT.TypeDefaultT.ISmoothingT CMMPASVarsT.ITypeDefaultT.Smoothing
+            {
+                get { return smoothing; }
+            }
+
+            CMMPASVarsT.TypeStartDelayT CMMPASVarsT.ITypeDefaultT.StartDelay
+            {
+                get { return startDelay; }
+            }
+
+            IntVar CMMPASVarsT.ITypeDefaultT.TorqueFeedForward
+            {
+                get { return torqueFeedForward; }
+            }
+
+            CMMPASVarsT.TypeTorqueT CMMPASVarsT.ITypeDefaultT.TorqueLimitation
+            {
+                get { return torqueLimitation; }
+            }
+
+            CMMPASVarsT.TypeVelocityT CMMPASVarsT.ITypeDefaultT.Velocity
+            {
+                get { return velocity; }
+            }
+
+            IntVar CMMPASVarsT.ITypeDefaultT.DefaultMask
+            {
+                get { return defaultMask; }
+            }
+
+            TypeDefaultT CMMPASVarsT.ITypeDefaultT.GetVar()
+            {
+                return this;
+            }
+
+            public partial class SmoothingT : GenBaseComplexVar, CMMPASVarsT.TypeDefaultT.ISmoothingT
+            {
+                private DoubleVar displayValue;
+
+                public SmoothingT(string name, VariantFactory varFactory)
+                    : base(name)
+                {
+                    DefaultSaveData = true;
+                    Add(displayValue = new DoubleVar("DisplayValue"));
+                    displayValue.DefaultSaveData = true;
+                    Fixed = true;
+                }
+
+                public SmoothingT(SmoothingT source)
+                    : base(source)
+                {
+                    SetFields();
+                }
+
+                protected SmoothingT(SmoothingT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                    SetFields();
+                }
+
+                private void SetFields()
+                {
+                    displayValue = (DoubleVar)Members["DisplayValue"];
+                }
+
+                DoubleVar CMMPASVarsT.TypeDefaultT.ISmoothingT.DisplayValue
+                {
+                    get { return displayValue; }
+                }
+
+                SmoothingT CMMPASVarsT.TypeDefaultT.ISmoothingT.GetVar()
+                {
+                    return this;
+                }
             }
         }
 

@@ -1,5 +1,6 @@
 using Zallevia.Common;
 using Zallevia.EditorSDK.Forms;
+using Label = Zallevia.EditorSDK.Forms.Label;
 using Zallevia.EditorSDK.Restrictions;
 using Zallevia.EditorSDK.Trace;
 using Zallevia.TORNETOR.PlugInBase;

@@ -1,5 +1,6 @@
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
+using Label = Zallevia.EditorSDK.Forms.Label;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using System;
 using System.ComponentModel;

@@ -15,6 +15,7 @@ using Zallevia.TORNETOR.Managers;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
+using ProgressBar = Zallevia.EditorSDK.Forms.ProgressBar;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdit
 {
