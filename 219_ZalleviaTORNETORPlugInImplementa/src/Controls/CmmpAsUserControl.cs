@@ -33,6 +33,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 
         #endregion
 
+        #region Setup steps
+
+        /// <summary>Runs the setup steps of a derived control when the service provider is set.</summary>
+        protected override void InitSP()
+        {
+            SetupHelp();
+            base.InitSP();
+
+            SetupDataBinding();
+            SetupUnitTypes();
+            SetupTranslations();
+        }
+
+        protected virtual void SetupHelp() { }
+        protected virtual void SetupDataBinding() { }
+        protected virtual void SetupUnitTypes() { }
+        protected virtual void SetupTranslations() { }
+
+        #endregion
+
         #region overrides/eventHandler
 
         /// <summary>

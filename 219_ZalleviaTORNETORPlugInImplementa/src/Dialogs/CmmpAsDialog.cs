@@ -21,6 +21,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
             get { return (ICMMPASVarsT)this.ServiceProvider.GlobalVariables; }
         }
 
+        #region Setup steps
+
+        /// <summary>Runs the setup steps of a derived control when the service provider is set.</summary>
+        protected override void InitSP()
+        {
+            SetupHelp();
+            base.InitSP();
+
+            SetupDataBinding();
+            SetupUnitTypes();
+            SetupTranslations();
+        }
+
+        protected virtual void SetupHelp() { }
+        protected virtual void SetupDataBinding() { }
+        protected virtual void SetupUnitTypes() { }
+        protected virtual void SetupTranslations() { }
+
+        #endregion
+
         public CmmpAsDialog()
         {
         }

@@ -8,9 +8,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller {
         private Zallevia.EditorSDK.Forms.Label labelGear;
         private Zallevia.TORNETOR.PlugInBase.Drives.Forms.Gearbox gearBox;
         private Zallevia.EditorSDK.Forms.GroupBox groupBoxProperties;
-        private Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.EncoderPropertiesControl encoderPropertiesControl;
+        private Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderPropertiesControl encoderPropertiesControl;
         private Zallevia.EditorSDK.Forms.GroupBox groupBoxOptions;
-        private Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.EncoderOptionsControl encoderOptionsControl;
+        private Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderOptionsControl encoderOptionsControl;
         private Zallevia.EditorSDK.Forms.GroupBox groupBoxDifferenceControl;
         private Zallevia.EditorSDK.Forms.CheckBox checkBoxActive;
         private Zallevia.EditorSDK.Forms.ValuePanel valuePanelDifference;
@@ -39,9 +39,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller {
             this.checkBoxActive = new Zallevia.EditorSDK.Forms.CheckBox();
             this.warningControl = new Zallevia.TORNETOR.PlugInBase.Drives.Forms.WarningControl();
             this.groupBoxProperties = new Zallevia.EditorSDK.Forms.GroupBox(this.components);
-            this.encoderPropertiesControl = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.EncoderPropertiesControl();
+            this.encoderPropertiesControl = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderPropertiesControl();
             this.groupBoxOptions = new Zallevia.EditorSDK.Forms.GroupBox(this.components);
-            this.encoderOptionsControl = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.EncoderOptionsControl();
+            this.encoderOptionsControl = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderOptionsControl();
             this.comboPanelEncoderInterface = new Zallevia.EditorSDK.Forms.ComboPanel();
             this.groupBoxSettingsHallEncoder = new Zallevia.EditorSDK.Forms.GroupBox(this.components);
             this.labelSignalSwitch = new Zallevia.EditorSDK.Forms.Label();
@@ -201,7 +201,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller {
             // encoderOptionsControl
             // 
             this.encoderOptionsControl.Command = null;
-            this.encoderOptionsControl.DisplayMode = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.EncoderOptionsControl.DisplayModes.None;
+            this.encoderOptionsControl.DisplayMode = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderOptionsControl.DisplayModes.None;
             this.encoderOptionsControl.HelpInfo.HelpFile = "EncoderOptions";
             this.encoderOptionsControl.LinkedVar = null;
             this.encoderOptionsControl.Location = new System.Drawing.Point(8, 18);

@@ -8,7 +8,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
     using Zallevia.EditorSDK.Forms;
     using Zallevia.Common.Parameter;
 
-    public class EthernetIpPortConfigurationControl : Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.CmmpAsUserControl
+    public class EthernetIpPortConfigurationControl : Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.CmmpAsUserControl
     {
         public EthernetIpPortConfigurationControl( )
         {

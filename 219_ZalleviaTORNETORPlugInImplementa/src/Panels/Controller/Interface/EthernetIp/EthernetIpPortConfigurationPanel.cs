@@ -236,8 +236,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
         {
             this.components = new System.ComponentModel.Container();
             this.groupLine1 = new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.GroupLine();
-            this.ethernetIpPortConfigurationControl1 = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.EthernetIpPortConfigurationControl();
-            this.ethernetIpPortConfigurationControl2 = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.EthernetIpPortConfigurationControl();
+            this.ethernetIpPortConfigurationControl1 = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EthernetIpPortConfigurationControl();
+            this.ethernetIpPortConfigurationControl2 = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EthernetIpPortConfigurationControl();
             this.groupBoxControllerSettings = new Zallevia.EditorSDK.Forms.GroupBox(this.components);
             this.groupBoxConfigSettings = new Zallevia.EditorSDK.Forms.GroupBox(this.components);
             this.groupLine2 = new Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.GroupLine();
