@@ -165,9 +165,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
             Error,
             Application,
             RESET,
-            // the names the EMCA plug-in's pages give them
+            // the names the EMCA and CMMP-AS plug-ins' pages give them
             Info = Hint,
             info = Hint,
+            warning = Warning,
             WARNING = Warning,
             WarningIcon = Warning
         }
