@@ -8,7 +8,7 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Base;
 using Zallevia.EditorSDK;
 using Zallevia.Common.Translation;
-using CMMPASVarsT = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.CmmPasVarsTransfer;
+using CMMPASVarsT = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.CMMPASVarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CMMPASVarsT = Zallevia.TORNETOR.PlugInBase.Drives.CMMPASVarsT;
+using CMMPASVarsT = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.CMMPASVarsT;
 using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.Common.Translation;
 

@@ -3666,25 +3666,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class GenBaseComplexVar : IntVar
-        {
-            public GenBaseComplexVar(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public GenBaseComplexVar(GenBaseComplexVar source)
-                : base(source)
-            {
-            }
-
-            protected GenBaseComplexVar(GenBaseComplexVar source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
         public class TypeConfigurationT : GenBaseComplexVar
         {
             public TypeConfigurationT(string name, VariantFactory varFactory)

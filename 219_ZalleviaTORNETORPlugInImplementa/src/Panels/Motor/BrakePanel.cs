@@ -44,7 +44,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Motor
         /// Builds a new adapter on every get. The optional unit ties the auto delay value to its
         /// checkbox, and the lock and unlock delays are always synchronised.
         /// </summary>
-        public override Communication.CommunicationAdapter CommunicationAdapter
+        public override CommunicationAdapter CommunicationAdapter
         {
             get
             {
@@ -54,7 +54,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Motor
                 synchronisationUnits.Add(new SynchronisationUnit(this.valuePanelUnlockDelay));
                 synchronisationUnits.Add(new SynchronisationUnitOptional(this.checkBoxAutoBrakeCheck, this.valuePanelAutoDelay));
 
-                return new Communication.CommunicationAdapter(Translations.TreeViewMotor.ID, new string[] { "UploadPageMotorBrake" }, null, (SynchronisationUnit[])synchronisationUnits.ToArray(typeof(SynchronisationUnit)));
+                return new CommunicationAdapter(Translations.TreeViewMotor.ID, new string[] { "UploadPageMotorBrake" }, null, (SynchronisationUnit[])synchronisationUnits.ToArray(typeof(SynchronisationUnit)));
             }
         }
 

@@ -9,7 +9,7 @@ using System.Collections;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using CMMPASVarsT = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.VarDataT;
+using CMMPASVarsT = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.CMMPASVarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.DirectMode
 {

@@ -16,9 +16,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
     {
 		#region Variables
         private TORNETOR.PlugInBase.Drives.UI.UserControls.GroupLine groupLine1;
-        private Controls.EthernetIpPortConfigurationControl ethernetIpPortConfigurationControl1;
+        private UI.Controls.EthernetIpPortConfigurationControl ethernetIpPortConfigurationControl1;
         private System.ComponentModel.IContainer components;
-        private Controls.EthernetIpPortConfigurationControl ethernetIpPortConfigurationControl2;
+        private UI.Controls.EthernetIpPortConfigurationControl ethernetIpPortConfigurationControl2;
         private Zallevia.EditorSDK.Forms.GroupBox groupBoxControllerSettings;
         private Zallevia.EditorSDK.Forms.GroupBox groupBoxConfigSettings;
         private TORNETOR.PlugInBase.Drives.UI.UserControls.GroupLine groupLine2;

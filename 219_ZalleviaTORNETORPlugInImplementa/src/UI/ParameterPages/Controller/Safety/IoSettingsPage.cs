@@ -5,7 +5,7 @@ using System;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Controller.Safety
 {
-    public partial class IoSettingsPage : Zallevia.TORNETOR.PlugInBase.Drives.UI.BaseSafetyPage
+    public partial class IoSettingsPage : BaseSafetyPage
     {
         public IoSettingsPage()
         {
