@@ -15,6 +15,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Linear = 1,
         }
 
+        public enum RotatingAxisModeEnum
+        {
+            FeedConstant = 0,
+            Slope = 1,
+            Inactive = 2,
+            PositionSet = 3,
+        }
+
+        public enum MasterTypeEnum
+        {
+            Virtual = 0,
+            Physical = 1,
+            Master0 = 2,
+        }
+
         public enum ApplicationDataOrientationEnum
         {
             Horizontal = 0,
@@ -39,12 +54,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Synchronization = 1798,
         }
 
-        public enum RotatingAxisModeEnum
+        public enum AxisHomingDestinationEnum
         {
-            FeedConstant = 0,
-            Slope = 1,
-            Inactive = 2,
-            PositionSet = 3,
+            LimitSwitch = 0,
+            Block = 1,
+            ActualPosition = 2,
+            LimitSwitchWithZeroPulse = 3,
+            BlockWithZeroPulse = 4,
+            ZeroPulse = 5,
+            ReferenceSwitch = 6,
         }
 
         public enum AxisHomingDirectionEnum
@@ -404,13 +422,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             LinkDetached = 2,
         }
 
-        public enum MasterTypeEnum
-        {
-            Virtual = 0,
-            Physical = 1,
-            Master0 = 2,
-        }
-
         public enum DiagnosisTypeEnum
         {
             Error = 0,
@@ -653,17 +664,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             AMax = 10,
         }
 
-        public enum AxisHomingDestinationEnum
-        {
-            LimitSwitch = 0,
-            Block = 1,
-            ActualPosition = 2,
-            LimitSwitchWithZeroPulse = 3,
-            BlockWithZeroPulse = 4,
-            ZeroPulse = 5,
-            ReferenceSwitch = 6,
-        }
-
         public enum TraceSignalTypeEnum
         {
             MovNumeric = 0,
@@ -875,6 +875,79 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new MasterConstructionTypeEnum Value
             {
                 get { return (MasterConstructionTypeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class RotatingAxisModeT : IntVar
+        {
+            public RotatingAxisModeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_RotatingAxisModeEnum_FeedConstant", (int)RotatingAxisModeEnum.FeedConstant);
+                enumEntries.Add("Enum_RotatingAxisModeEnum_Slope", (int)RotatingAxisModeEnum.Slope);
+                enumEntries.Add("Enum_RotatingAxisModeEnum_Inactive", (int)RotatingAxisModeEnum.Inactive);
+                enumEntries.Add("Enum_RotatingAxisModeEnum_PositionSet", (int)RotatingAxisModeEnum.PositionSet);
+                EnumEntries = enumEntries;
+            }
+
+            public RotatingAxisModeT(RotatingAxisModeT source)
+                : base(source)
+            {
+            }
+
+            protected RotatingAxisModeT(RotatingAxisModeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new RotatingAxisModeEnum Value
+            {
+                get { return (RotatingAxisModeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class MasterTypeT : IntVar
+        {
+            public MasterTypeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_MasterTypeEnum_Virtual", (int)MasterTypeEnum.Virtual);
+                enumEntries.Add("Enum_MasterTypeEnum_Physical", (int)MasterTypeEnum.Physical);
+                enumEntries.Add("Enum_MasterTypeEnum_Master0", (int)MasterTypeEnum.Master0);
+                EnumEntries = enumEntries;
+            }
+
+            public MasterTypeT(MasterTypeT source)
+                : base(source)
+            {
+            }
+
+            protected MasterTypeT(MasterTypeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new MasterTypeEnum Value
+            {
+                get { return (MasterTypeEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -1119,43 +1192,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class RotatingAxisModeT : IntVar
-        {
-            public RotatingAxisModeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_RotatingAxisModeEnum_FeedConstant", (int)RotatingAxisModeEnum.FeedConstant);
-                enumEntries.Add("Enum_RotatingAxisModeEnum_Slope", (int)RotatingAxisModeEnum.Slope);
-                enumEntries.Add("Enum_RotatingAxisModeEnum_Inactive", (int)RotatingAxisModeEnum.Inactive);
-                enumEntries.Add("Enum_RotatingAxisModeEnum_PositionSet", (int)RotatingAxisModeEnum.PositionSet);
-                EnumEntries = enumEntries;
-            }
-
-            public RotatingAxisModeT(RotatingAxisModeT source)
-                : base(source)
-            {
-            }
-
-            protected RotatingAxisModeT(RotatingAxisModeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new RotatingAxisModeEnum Value
-            {
-                get { return (RotatingAxisModeEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
         public class TypePositionBaseT : DoubleVar
         {
             public TypePositionBaseT(string name, VariantFactory varFactory)
@@ -1248,6 +1284,46 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             protected TypeVelocityT(TypeVelocityT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+        }
+
+        public class AxisHomingDestinationT : IntVar
+        {
+            public AxisHomingDestinationT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_LimitSwitch", (int)AxisHomingDestinationEnum.LimitSwitch);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_Block", (int)AxisHomingDestinationEnum.Block);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_ActualPosition", (int)AxisHomingDestinationEnum.ActualPosition);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_LimitSwitchWithZeroPulse", (int)AxisHomingDestinationEnum.LimitSwitchWithZeroPulse);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_BlockWithZeroPulse", (int)AxisHomingDestinationEnum.BlockWithZeroPulse);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_ZeroPulse", (int)AxisHomingDestinationEnum.ZeroPulse);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_ReferenceSwitch", (int)AxisHomingDestinationEnum.ReferenceSwitch);
+                EnumEntries = enumEntries;
+            }
+
+            public AxisHomingDestinationT(AxisHomingDestinationT source)
+                : base(source)
+            {
+            }
+
+            protected AxisHomingDestinationT(AxisHomingDestinationT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new AxisHomingDestinationEnum Value
+            {
+                get { return (AxisHomingDestinationEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
             }
         }
 
@@ -2910,6 +2986,82 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
+        public class TypeCurrentBaseT : DoubleVar
+        {
+            public TypeCurrentBaseT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeCurrentBaseT(TypeCurrentBaseT source)
+                : base(source)
+            {
+            }
+
+            protected TypeCurrentBaseT(TypeCurrentBaseT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeCurrentUnlimitedT : TypeCurrentBaseT
+        {
+            public TypeCurrentUnlimitedT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeCurrentUnlimitedT(TypeCurrentUnlimitedT source)
+                : base(source)
+            {
+            }
+
+            protected TypeCurrentUnlimitedT(TypeCurrentUnlimitedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeTorqueConstantBaseT : DoubleVar
+        {
+            public TypeTorqueConstantBaseT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeTorqueConstantBaseT(TypeTorqueConstantBaseT source)
+                : base(source)
+            {
+            }
+
+            protected TypeTorqueConstantBaseT(TypeTorqueConstantBaseT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeTorqueConstantT : TypeTorqueConstantBaseT
+        {
+            public TypeTorqueConstantT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeTorqueConstantT(TypeTorqueConstantT source)
+                : base(source)
+            {
+            }
+
+            protected TypeTorqueConstantT(TypeTorqueConstantT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
         public class PhaseSequenceT : IntVar
         {
             public PhaseSequenceT(string name, VariantFactory varFactory)
@@ -3087,44 +3239,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeCurrentBaseT : DoubleVar
-        {
-            public TypeCurrentBaseT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeCurrentBaseT(TypeCurrentBaseT source)
-                : base(source)
-            {
-            }
-
-            protected TypeCurrentBaseT(TypeCurrentBaseT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeCurrentUnlimitedT : TypeCurrentBaseT
-        {
-            public TypeCurrentUnlimitedT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeCurrentUnlimitedT(TypeCurrentUnlimitedT source)
-                : base(source)
-            {
-            }
-
-            protected TypeCurrentUnlimitedT(TypeCurrentUnlimitedT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
         public class TypeDegreeBaseT : DoubleVar
         {
             public TypeDegreeBaseT(string name, VariantFactory varFactory)
@@ -3234,42 +3348,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             protected TypeTemperatureT(TypeTemperatureT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
-            }
-        }
-
-        public class MasterTypeT : IntVar
-        {
-            public MasterTypeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_MasterTypeEnum_Virtual", (int)MasterTypeEnum.Virtual);
-                enumEntries.Add("Enum_MasterTypeEnum_Physical", (int)MasterTypeEnum.Physical);
-                enumEntries.Add("Enum_MasterTypeEnum_Master0", (int)MasterTypeEnum.Master0);
-                EnumEntries = enumEntries;
-            }
-
-            public MasterTypeT(MasterTypeT source)
-                : base(source)
-            {
-            }
-
-            protected MasterTypeT(MasterTypeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new MasterTypeEnum Value
-            {
-                get { return (MasterTypeEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
             }
         }
 

@@ -82,13 +82,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar CyclesPerMinute { get; }
             BoolVar DisplayEnable { get; }
             IntVar Einheit { get; }
-            IntVar MasterNominalValue { get; }
             DoubleVar MaxPosition { get; }
             IntVar MotionLaw { get; }
             StringVar Name { get; }
             IntVar NolteData { get; }
-            CMMPASVarsT.TypeVoltageLimitedT Offset { get; }
             IntVar Points { get; }
+            CMMPASVarsT.TypePositionBaseT Position { get; }
             IntVar SMax { get; }
             IntVar SMin { get; }
             IntVar VMax { get; }
@@ -108,6 +107,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
             IntVar AnalogMonitor { get; }
             IntVar NumericOverflowBound { get; }
+            CMMPASVarsT.TypeAnalogOutputT.IScalingT Scaling { get; }
             TypeAnalogOutputT GetVar();
         }
 
@@ -149,20 +149,30 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             TriggersItemT GetVar();
         }
 
-        public interface IListItemT
-        {
-            IntVar ErrorGroup { get; }
-            IntVar Id { get; }
-            ListItemT GetVar();
-        }
-
         public interface IPositionListItemT
         {
+            CMMPASVarsT.TypeAccelerationT Acceleration { get; }
             StringVar Comment { get; }
+            CMMPASVarsT.TypeAccelerationT Deceleration { get; }
             IntVar DefaultMask { get; }
             BoolVar DisplayEnable { get; }
+            CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
+            IntVar IgnoreStop { get; }
             CMMPASVarsT.TypePositioningModeT Mode { get; }
+            IntVar Next1 { get; }
+            IntVar Next2 { get; }
             CMMPASVarsT.TypePositionTablePositionT Position { get; }
+            CMMPASVarsT.TypeMessagesPositionT RemainingDistance { get; }
+            IntVar RotatingDirection { get; }
+            IntVar SequenceControl { get; }
+            CMMPASVarsT.PositionListItemT.ISmoothingT Smoothing { get; }
+            CMMPASVarsT.TypeStartDelayT StartDelay { get; }
+            IntVar StartOption { get; }
+            IntVar SynchronizationMode { get; }
+            IntVar Synchronized { get; }
+            IntVar TorqueFeedForward { get; }
+            CMMPASVarsT.TypeTorqueT TorqueLimitation { get; }
+            CMMPASVarsT.TypeVelocityT Velocity { get; }
             PositionListItemT GetVar();
         }
 
@@ -188,7 +198,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public interface ITypeDefaultT
         {
             CMMPASVarsT.TypeAccelerationT Acceleration { get; }
+            DoubleVar AccelerationTime { get; }
             CMMPASVarsT.TypeAccelerationT Deceleration { get; }
+            DoubleVar DecelerationTime { get; }
+            IntVar DefaultMask { get; }
             CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
             CMMPASVarsT.TypeMessagesPositionT RemainingDistance { get; }
             CMMPASVarsT.TypeDefaultT.ISmoothingT Smoothing { get; }
@@ -196,7 +209,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar TorqueFeedForward { get; }
             CMMPASVarsT.TypeTorqueT TorqueLimitation { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
-            IntVar DefaultMask { get; }
             TypeDefaultT GetVar();
         }
 
@@ -235,8 +247,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IFeedConstantT FeedConstant { get; }
                 IntVar ModuloPositioningRangeLimitNegative { get; }
                 IntVar ModuloPositioningRangeLimitPositive { get; }
-                CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IRotatingAxisModeT RotatingAxisMode { get; }
-                CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.ITypeT Type { get; }
+                CMMPASVarsT.RotatingAxisModeT RotatingAxisMode { get; }
+                CMMPASVarsT.MasterTypeT Type { get; }
                 MasterSettingsT GetVar();
             }
 
@@ -831,25 +843,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     FeedConstantT GetVar();
                 }
 
-                public interface IRotatingAxisModeT
-                {
-                    IntVar Fullname { get; }
-                    RotatingAxisModeT GetVar();
-                }
-
-                public interface ITypeT
-                {
-                    IntVar Fullname { get; }
-                    TypeT GetVar();
-                }
-
                 private BoolVar autoResetSetpoint;
                 private MasterConstructionTypeT constructionType;
                 private FeedConstantT feedConstant;
                 private IntVar moduloPositioningRangeLimitNegative;
                 private IntVar moduloPositioningRangeLimitPositive;
                 private RotatingAxisModeT rotatingAxisMode;
-                private TypeT type;
+                private MasterTypeT type;
 
                 public MasterSettingsT(string name, VariantFactory varFactory)
                     : base(name)
@@ -864,7 +864,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     Add(moduloPositioningRangeLimitPositive = new IntVar("ModuloPositioningRangeLimitPositive"));
                     moduloPositioningRangeLimitPositive.DefaultSaveData = true;
                     Add(rotatingAxisMode = new RotatingAxisModeT("RotatingAxisMode", varFactory));
-                    Add(type = new TypeT("Type", varFactory));
+                    Add(type = new MasterTypeT("Type", varFactory));
                     Fixed = true;
                 }
 
@@ -888,7 +888,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     moduloPositioningRangeLimitNegative = (IntVar)Members["ModuloPositioningRangeLimitNegative"];
                     moduloPositioningRangeLimitPositive = (IntVar)Members["ModuloPositioningRangeLimitPositive"];
                     rotatingAxisMode = (RotatingAxisModeT)Members["RotatingAxisMode"];
-                    type = (TypeT)Members["Type"];
+                    type = (MasterTypeT)Members["Type"];
                 }
 
                 BoolVar CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.AutoResetSetpoint
@@ -916,12 +916,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return moduloPositioningRangeLimitPositive; }
                 }
 
-                CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IRotatingAxisModeT CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.RotatingAxisMode
+                CMMPASVarsT.RotatingAxisModeT CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.RotatingAxisMode
                 {
                     get { return rotatingAxisMode; }
                 }
 
-                CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.ITypeT CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.Type
+                CMMPASVarsT.MasterTypeT CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.Type
                 {
                     get { return type; }
                 }
@@ -980,88 +980,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         return this;
                     }
                 }
-
-                public partial class RotatingAxisModeT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IRotatingAxisModeT
-                {
-                    private IntVar fullname;
-
-                    public RotatingAxisModeT(string name, VariantFactory varFactory)
-                        : base(name)
-                    {
-                        DefaultSaveData = true;
-                        Add(fullname = new IntVar("Fullname"));
-                        fullname.DefaultSaveData = true;
-                        Fixed = true;
-                    }
-
-                    public RotatingAxisModeT(RotatingAxisModeT source)
-                        : base(source)
-                    {
-                        SetFields();
-                    }
-
-                    protected RotatingAxisModeT(RotatingAxisModeT source, bool beginInit, bool excludeExpressions)
-                        : base(source, beginInit, excludeExpressions)
-                    {
-                        SetFields();
-                    }
-
-                    private void SetFields()
-                    {
-                        fullname = (IntVar)Members["Fullname"];
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IRotatingAxisModeT.Fullname
-                    {
-                        get { return fullname; }
-                    }
-
-                    RotatingAxisModeT CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IRotatingAxisModeT.GetVar()
-                    {
-                        return this;
-                    }
-                }
-
-                public partial class TypeT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.ITypeT
-                {
-                    private IntVar fullname;
-
-                    public TypeT(string name, VariantFactory varFactory)
-                        : base(name)
-                    {
-                        DefaultSaveData = true;
-                        Add(fullname = new IntVar("Fullname"));
-                        fullname.DefaultSaveData = true;
-                        Fixed = true;
-                    }
-
-                    public TypeT(TypeT source)
-                        : base(source)
-                    {
-                        SetFields();
-                    }
-
-                    protected TypeT(TypeT source, bool beginInit, bool excludeExpressions)
-                        : base(source, beginInit, excludeExpressions)
-                    {
-                        SetFields();
-                    }
-
-                    private void SetFields()
-                    {
-                        fullname = (IntVar)Members["Fullname"];
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.ITypeT.Fullname
-                    {
-                        get { return fullname; }
-                    }
-
-                    TypeT CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.ITypeT.GetVar()
-                    {
-                        return this;
-                    }
-                }
             }
         }
 
@@ -1087,7 +1005,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public interface IConfigurationT
             {
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IAxisT Axis { get; }
-                IntVar BrakeInstalled { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.ICableSetT CableSet { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IControllerT Controller { get; }
                 BoolVar Exists { get; }
@@ -1114,7 +1031,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.CmmpAsT.ControllerT.IFieldBusT FieldBus { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IIOConfigurationT IOConfiguration { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IJogModeT JogMode { get; }
-                CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT Messages { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IPositionTableT PositionTable { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.ISafetyT Safety { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.ISecondEncoderT SecondEncoder { get; }
@@ -1261,7 +1177,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IComparableTorqueReachedT ComparableTorqueReached { get; }
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveHaltedT DriveHalted { get; }
-                    CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT DriveIsMoving { get; }
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT FollowingError { get; }
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT MotorVelocity { get; }
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IToleranceWindowT ToleranceWindow { get; }
@@ -1394,13 +1309,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DriveHaltedT GetVar();
                     }
 
-                    public interface IDriveIsMovingT
-                    {
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.IQuietTimeT QuietTime { get; }
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.ITargetWindowT TargetWindow { get; }
-                        DriveIsMovingT GetVar();
-                    }
-
                     public interface IFollowingErrorT
                     {
                         CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT DistanceNegative { get; }
@@ -1413,8 +1321,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public interface IMotorVelocityT
                     {
                         CMMPASVarsT.TypeVelocityPositiveNegativeT DeclaredVelocity { get; }
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IMessageWindowT MessageWindow { get; }
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IResponseDelayT ResponseDelay { get; }
+                        CMMPASVarsT.TypeMessagesVelocityT MessageWindow { get; }
+                        DoubleVar ResponseDelay { get; }
                         MotorVelocityT GetVar();
                     }
 
@@ -1429,7 +1337,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private ComparableTorqueReachedT comparableTorqueReached;
                     private DriveHaltedT driveHalted;
-                    private DriveIsMovingT driveIsMoving;
                     private FollowingErrorT followingError;
                     private MotorVelocityT motorVelocity;
                     private ToleranceWindowT toleranceWindow;
@@ -1440,7 +1347,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(comparableTorqueReached = new ComparableTorqueReachedT("ComparableTorqueReached", varFactory));
                         Add(driveHalted = new DriveHaltedT("DriveHalted", varFactory));
-                        Add(driveIsMoving = new DriveIsMovingT("DriveIsMoving", varFactory));
                         Add(followingError = new FollowingErrorT("FollowingError", varFactory));
                         Add(motorVelocity = new MotorVelocityT("MotorVelocity", varFactory));
                         Add(toleranceWindow = new ToleranceWindowT("ToleranceWindow", varFactory));
@@ -1463,7 +1369,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         comparableTorqueReached = (ComparableTorqueReachedT)Members["ComparableTorqueReached"];
                         driveHalted = (DriveHaltedT)Members["DriveHalted"];
-                        driveIsMoving = (DriveIsMovingT)Members["DriveIsMoving"];
                         followingError = (FollowingErrorT)Members["FollowingError"];
                         motorVelocity = (MotorVelocityT)Members["MotorVelocity"];
                         toleranceWindow = (ToleranceWindowT)Members["ToleranceWindow"];
@@ -1477,11 +1382,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveHaltedT CMMPASVarsT.CmmpAsT.ApplicationDataT.IMessagesT.DriveHalted
                     {
                         get { return driveHalted; }
-                    }
-
-                    CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT CMMPASVarsT.CmmpAsT.ApplicationDataT.IMessagesT.DriveIsMoving
-                    {
-                        get { return driveIsMoving; }
                     }
 
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT CMMPASVarsT.CmmpAsT.ApplicationDataT.IMessagesT.FollowingError
@@ -1609,240 +1509,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DriveHaltedT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveHaltedT.GetVar()
                         {
                             return this;
-                        }
-                    }
-
-                    public partial class DriveIsMovingT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT
-                    {
-                        public interface IQuietTimeT
-                        {
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.QuietTimeT.IDisplayValueT DisplayValue { get; }
-                            QuietTimeT GetVar();
-                        }
-
-                        public interface ITargetWindowT
-                        {
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.TargetWindowT.IDisplayValueT DisplayValue { get; }
-                            TargetWindowT GetVar();
-                        }
-
-                        private QuietTimeT quietTime;
-                        private TargetWindowT targetWindow;
-
-                        public DriveIsMovingT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(quietTime = new QuietTimeT("QuietTime", varFactory));
-                            Add(targetWindow = new TargetWindowT("TargetWindow", varFactory));
-                            Fixed = true;
-                        }
-
-                        public DriveIsMovingT(DriveIsMovingT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected DriveIsMovingT(DriveIsMovingT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            quietTime = (QuietTimeT)Members["QuietTime"];
-                            targetWindow = (TargetWindowT)Members["TargetWindow"];
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.IQuietTimeT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT.QuietTime
-                        {
-                            get { return quietTime; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.ITargetWindowT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT.TargetWindow
-                        {
-                            get { return targetWindow; }
-                        }
-
-                        DriveIsMovingT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT.GetVar()
-                        {
-                            return this;
-                        }
-
-                        public partial class QuietTimeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.IQuietTimeT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public QuietTimeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public QuietTimeT(QuietTimeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected QuietTimeT(QuietTimeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.QuietTimeT.IDisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.IQuietTimeT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            QuietTimeT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.IQuietTimeT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.QuietTimeT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.QuietTimeT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.QuietTimeT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
-                        public partial class TargetWindowT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.ITargetWindowT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public TargetWindowT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public TargetWindowT(TargetWindowT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected TargetWindowT(TargetWindowT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.TargetWindowT.IDisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.ITargetWindowT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            TargetWindowT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.ITargetWindowT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.TargetWindowT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.TargetWindowT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.TargetWindowT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
                         }
                     }
 
@@ -2007,29 +1673,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class MotorVelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT
                     {
-                        public interface IMessageWindowT
-                        {
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.MessageWindowT.IDisplayValueT DisplayValue { get; }
-                            MessageWindowT GetVar();
-                        }
-
-                        public interface IResponseDelayT
-                        {
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.ResponseDelayT.IDisplayValueT DisplayValue { get; }
-                            ResponseDelayT GetVar();
-                        }
-
                         private TypeVelocityPositiveNegativeT declaredVelocity;
-                        private MessageWindowT messageWindow;
-                        private ResponseDelayT responseDelay;
+                        private TypeMessagesVelocityT messageWindow;
+                        private DoubleVar responseDelay;
 
                         public MotorVelocityT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
                             Add(declaredVelocity = new TypeVelocityPositiveNegativeT("DeclaredVelocity", varFactory));
-                            Add(messageWindow = new MessageWindowT("MessageWindow", varFactory));
-                            Add(responseDelay = new ResponseDelayT("ResponseDelay", varFactory));
+                            Add(messageWindow = new TypeMessagesVelocityT("MessageWindow", varFactory));
+                            Add(responseDelay = new DoubleVar("ResponseDelay"));
+                            responseDelay.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -2048,8 +1703,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             declaredVelocity = (TypeVelocityPositiveNegativeT)Members["DeclaredVelocity"];
-                            messageWindow = (MessageWindowT)Members["MessageWindow"];
-                            responseDelay = (ResponseDelayT)Members["ResponseDelay"];
+                            messageWindow = (TypeMessagesVelocityT)Members["MessageWindow"];
+                            responseDelay = (DoubleVar)Members["ResponseDelay"];
                         }
 
                         CMMPASVarsT.TypeVelocityPositiveNegativeT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT.DeclaredVelocity
@@ -2057,12 +1712,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return declaredVelocity; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IMessageWindowT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT.MessageWindow
+                        CMMPASVarsT.TypeMessagesVelocityT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT.MessageWindow
                         {
                             get { return messageWindow; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IResponseDelayT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT.ResponseDelay
+                        DoubleVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT.ResponseDelay
                         {
                             get { return responseDelay; }
                         }
@@ -2070,180 +1725,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         MotorVelocityT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT.GetVar()
                         {
                             return this;
-                        }
-
-                        public partial class MessageWindowT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IMessageWindowT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public MessageWindowT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public MessageWindowT(MessageWindowT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected MessageWindowT(MessageWindowT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.MessageWindowT.IDisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IMessageWindowT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            MessageWindowT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IMessageWindowT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.MessageWindowT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.MessageWindowT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.MessageWindowT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
-                        public partial class ResponseDelayT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IResponseDelayT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public ResponseDelayT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public ResponseDelayT(ResponseDelayT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected ResponseDelayT(ResponseDelayT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.ResponseDelayT.IDisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IResponseDelayT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            ResponseDelayT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IResponseDelayT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.ResponseDelayT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.ResponseDelayT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.ResponseDelayT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
                         }
                     }
 
@@ -3724,7 +3205,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         CMMPASVarsT.TypeAxisZeroPointT AxisZeroPoint { get; }
                         CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ICrawlT Crawl { get; }
-                        CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IDestinationT Destination { get; }
+                        CMMPASVarsT.AxisHomingDestinationT Destination { get; }
                         CMMPASVarsT.AxisHomingDirectionT Direction { get; }
                         CMMPASVarsT.AxisHomingExtrasT Extras { get; }
                         IntVar ExtrasChecked { get; }
@@ -3732,7 +3213,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IRunningT Running { get; }
                         CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ISearchT Search { get; }
                         CMMPASVarsT.AxisHomingMethodT SelectedMethod { get; }
-                        CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IZeroPulseT ZeroPulse { get; }
+                        IntVar ZeroPulse { get; }
                         MethodT GetVar();
                     }
 
@@ -3807,12 +3288,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             CrawlT GetVar();
                         }
 
-                        public interface IDestinationT
-                        {
-                            IntVar Fullname { get; }
-                            DestinationT GetVar();
-                        }
-
                         public interface IRunningT
                         {
                             CMMPASVarsT.TypeAccelerationT Acceleration { get; }
@@ -3829,15 +3304,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SearchT GetVar();
                         }
 
-                        public interface IZeroPulseT
-                        {
-                            IntVar Fullname { get; }
-                            ZeroPulseT GetVar();
-                        }
-
                         private TypeAxisZeroPointT axisZeroPoint;
                         private CrawlT crawl;
-                        private DestinationT destination;
+                        private AxisHomingDestinationT destination;
                         private AxisHomingDirectionT direction;
                         private AxisHomingExtrasT extras;
                         private IntVar extrasChecked;
@@ -3845,7 +3314,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private RunningT running;
                         private SearchT search;
                         private AxisHomingMethodT selectedMethod;
-                        private ZeroPulseT zeroPulse;
+                        private IntVar zeroPulse;
 
                         public MethodT(string name, VariantFactory varFactory)
                             : base(name)
@@ -3853,7 +3322,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(axisZeroPoint = new TypeAxisZeroPointT("AxisZeroPoint", varFactory));
                             Add(crawl = new CrawlT("Crawl", varFactory));
-                            Add(destination = new DestinationT("Destination", varFactory));
+                            Add(destination = new AxisHomingDestinationT("Destination", varFactory));
                             Add(direction = new AxisHomingDirectionT("Direction", varFactory));
                             Add(extras = new AxisHomingExtrasT("Extras", varFactory));
                             Add(extrasChecked = new IntVar("ExtrasChecked"));
@@ -3863,7 +3332,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(running = new RunningT("Running", varFactory));
                             Add(search = new SearchT("Search", varFactory));
                             Add(selectedMethod = new AxisHomingMethodT("SelectedMethod", varFactory));
-                            Add(zeroPulse = new ZeroPulseT("ZeroPulse", varFactory));
+                            Add(zeroPulse = new IntVar("ZeroPulse"));
+                            zeroPulse.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -3883,7 +3353,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             axisZeroPoint = (TypeAxisZeroPointT)Members["AxisZeroPoint"];
                             crawl = (CrawlT)Members["Crawl"];
-                            destination = (DestinationT)Members["Destination"];
+                            destination = (AxisHomingDestinationT)Members["Destination"];
                             direction = (AxisHomingDirectionT)Members["Direction"];
                             extras = (AxisHomingExtrasT)Members["Extras"];
                             extrasChecked = (IntVar)Members["ExtrasChecked"];
@@ -3891,7 +3361,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             running = (RunningT)Members["Running"];
                             search = (SearchT)Members["Search"];
                             selectedMethod = (AxisHomingMethodT)Members["SelectedMethod"];
-                            zeroPulse = (ZeroPulseT)Members["ZeroPulse"];
+                            zeroPulse = (IntVar)Members["ZeroPulse"];
                         }
 
                         CMMPASVarsT.TypeAxisZeroPointT CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.AxisZeroPoint
@@ -3904,7 +3374,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return crawl; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IDestinationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.Destination
+                        CMMPASVarsT.AxisHomingDestinationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.Destination
                         {
                             get { return destination; }
                         }
@@ -3944,7 +3414,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return selectedMethod; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IZeroPulseT CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.ZeroPulse
+                        IntVar CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.ZeroPulse
                         {
                             get { return zeroPulse; }
                         }
@@ -4054,47 +3524,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 {
                                     return this;
                                 }
-                            }
-                        }
-
-                        public partial class DestinationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IDestinationT
-                        {
-                            private IntVar fullname;
-
-                            public DestinationT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(fullname = new IntVar("Fullname"));
-                                fullname.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public DestinationT(DestinationT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected DestinationT(DestinationT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                fullname = (IntVar)Members["Fullname"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IDestinationT.Fullname
-                            {
-                                get { return fullname; }
-                            }
-
-                            DestinationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IDestinationT.GetVar()
-                            {
-                                return this;
                             }
                         }
 
@@ -4301,47 +3730,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 {
                                     return this;
                                 }
-                            }
-                        }
-
-                        public partial class ZeroPulseT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IZeroPulseT
-                        {
-                            private IntVar fullname;
-
-                            public ZeroPulseT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(fullname = new IntVar("Fullname"));
-                                fullname.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public ZeroPulseT(ZeroPulseT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected ZeroPulseT(ZeroPulseT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                fullname = (IntVar)Members["Fullname"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IZeroPulseT.Fullname
-                            {
-                                get { return fullname; }
-                            }
-
-                            ZeroPulseT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IZeroPulseT.GetVar()
-                            {
-                                return this;
                             }
                         }
                     }
@@ -5010,13 +4398,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IMeasuringSystemT MeasuringSystem { get; }
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IMotorDataT MotorData { get; }
                     StringVar MotorName { get; }
-                    CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT Parameters { get; }
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT TemperatureMonitoring { get; }
                     UserDefinedMotorT GetVar();
                 }
 
                 private AxisT axis;
-                private IntVar brakeInstalled;
                 private CableSetT cableSet;
                 private ControllerT controller;
                 private BoolVar exists;
@@ -5037,8 +4423,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     DefaultSaveData = true;
                     Add(axis = new AxisT("Axis", varFactory));
-                    Add(brakeInstalled = new IntVar("BrakeInstalled"));
-                    brakeInstalled.DefaultSaveData = true;
                     Add(cableSet = new CableSetT("CableSet", varFactory));
                     Add(controller = new ControllerT("Controller", varFactory));
                     Add(exists = new BoolVar("Exists"));
@@ -5074,7 +4458,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private void SetFields()
                 {
                     axis = (AxisT)Members["Axis"];
-                    brakeInstalled = (IntVar)Members["BrakeInstalled"];
                     cableSet = (CableSetT)Members["CableSet"];
                     controller = (ControllerT)Members["Controller"];
                     exists = (BoolVar)Members["Exists"];
@@ -5094,11 +4477,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IAxisT CMMPASVarsT.CmmpAsT.IConfigurationT.Axis
                 {
                     get { return axis; }
-                }
-
-                IntVar CMMPASVarsT.CmmpAsT.IConfigurationT.BrakeInstalled
-                {
-                    get { return brakeInstalled; }
                 }
 
                 CMMPASVarsT.CmmpAsT.ConfigurationT.ICableSetT CMMPASVarsT.CmmpAsT.IConfigurationT.CableSet
@@ -6196,17 +5574,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         MotorDataT GetVar();
                     }
 
-                    public interface IParametersT
-                    {
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IEncoderTypeT EncoderType { get; }
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT MaximumCurrent { get; }
-                        IntVar PolePairs { get; }
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT RatedCurrentTemp { get; }
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringTypeT TemperatureMonitoringType { get; }
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT TorqueConstant { get; }
-                        ParametersT GetVar();
-                    }
-
                     public interface ITemperatureMonitoringT
                     {
                         CMMPASVarsT.UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT AnalogueSensorType { get; }
@@ -6227,7 +5594,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private MeasuringSystemT measuringSystem;
                     private MotorDataT motorData;
                     private StringVar motorName;
-                    private ParametersT parameters;
                     private TemperatureMonitoringT temperatureMonitoring;
 
                     public UserDefinedMotorT(string name, VariantFactory varFactory)
@@ -6238,7 +5604,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(motorData = new MotorDataT("MotorData", varFactory));
                         Add(motorName = new StringVar("MotorName"));
                         motorName.DefaultSaveData = true;
-                        Add(parameters = new ParametersT("Parameters", varFactory));
                         Add(temperatureMonitoring = new TemperatureMonitoringT("TemperatureMonitoring", varFactory));
                         Fixed = true;
                     }
@@ -6260,7 +5625,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         measuringSystem = (MeasuringSystemT)Members["MeasuringSystem"];
                         motorData = (MotorDataT)Members["MotorData"];
                         motorName = (StringVar)Members["MotorName"];
-                        parameters = (ParametersT)Members["Parameters"];
                         temperatureMonitoring = (TemperatureMonitoringT)Members["TemperatureMonitoring"];
                     }
 
@@ -6277,11 +5641,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     StringVar CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.MotorName
                     {
                         get { return motorName; }
-                    }
-
-                    CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.Parameters
-                    {
-                        get { return parameters; }
                     }
 
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.TemperatureMonitoring
@@ -6527,322 +5886,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         }
                     }
 
-                    public partial class ParametersT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT
-                    {
-                        public interface IEncoderTypeT
-                        {
-                            IntVar Fullname { get; }
-                            EncoderTypeT GetVar();
-                        }
-
-                        public interface IMaximumCurrentT
-                        {
-                            DoubleVar DisplayValue { get; }
-                            MaximumCurrentT GetVar();
-                        }
-
-                        public interface IRatedCurrentTempT
-                        {
-                            DoubleVar DisplayValue { get; }
-                            RatedCurrentTempT GetVar();
-                        }
-
-                        public interface ITemperatureMonitoringTypeT
-                        {
-                            IntVar Fullname { get; }
-                            TemperatureMonitoringTypeT GetVar();
-                        }
-
-                        public interface ITorqueConstantT
-                        {
-                            DoubleVar DisplayValue { get; }
-                            TorqueConstantT GetVar();
-                        }
-
-                        private EncoderTypeT encoderType;
-                        private MaximumCurrentT maximumCurrent;
-                        private IntVar polePairs;
-                        private RatedCurrentTempT ratedCurrentTemp;
-                        private TemperatureMonitoringTypeT temperatureMonitoringType;
-                        private TorqueConstantT torqueConstant;
-
-                        public ParametersT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(encoderType = new EncoderTypeT("EncoderType", varFactory));
-                            Add(maximumCurrent = new MaximumCurrentT("MaximumCurrent", varFactory));
-                            Add(polePairs = new IntVar("PolePairs"));
-                            polePairs.DefaultSaveData = true;
-                            Add(ratedCurrentTemp = new RatedCurrentTempT("RatedCurrentTemp", varFactory));
-                            Add(temperatureMonitoringType = new TemperatureMonitoringTypeT("TemperatureMonitoringType", varFactory));
-                            Add(torqueConstant = new TorqueConstantT("TorqueConstant", varFactory));
-                            Fixed = true;
-                        }
-
-                        public ParametersT(ParametersT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected ParametersT(ParametersT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            encoderType = (EncoderTypeT)Members["EncoderType"];
-                            maximumCurrent = (MaximumCurrentT)Members["MaximumCurrent"];
-                            polePairs = (IntVar)Members["PolePairs"];
-                            ratedCurrentTemp = (RatedCurrentTempT)Members["RatedCurrentTemp"];
-                            temperatureMonitoringType = (TemperatureMonitoringTypeT)Members["TemperatureMonitoringType"];
-                            torqueConstant = (TorqueConstantT)Members["TorqueConstant"];
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IEncoderTypeT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderType
-                        {
-                            get { return encoderType; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.MaximumCurrent
-                        {
-                            get { return maximumCurrent; }
-                        }
-
-                        IntVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.PolePairs
-                        {
-                            get { return polePairs; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.RatedCurrentTemp
-                        {
-                            get { return ratedCurrentTemp; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringTypeT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringType
-                        {
-                            get { return temperatureMonitoringType; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.TorqueConstant
-                        {
-                            get { return torqueConstant; }
-                        }
-
-                        ParametersT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.GetVar()
-                        {
-                            return this;
-                        }
-
-                        public partial class EncoderTypeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IEncoderTypeT
-                        {
-                            private IntVar fullname;
-
-                            public EncoderTypeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(fullname = new IntVar("Fullname"));
-                                fullname.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public EncoderTypeT(EncoderTypeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected EncoderTypeT(EncoderTypeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                fullname = (IntVar)Members["Fullname"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IEncoderTypeT.Fullname
-                            {
-                                get { return fullname; }
-                            }
-
-                            EncoderTypeT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IEncoderTypeT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class MaximumCurrentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT
-                        {
-                            private DoubleVar displayValue;
-
-                            public MaximumCurrentT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DoubleVar("DisplayValue"));
-                                displayValue.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public MaximumCurrentT(MaximumCurrentT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected MaximumCurrentT(MaximumCurrentT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DoubleVar)Members["DisplayValue"];
-                            }
-
-                            DoubleVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            MaximumCurrentT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class RatedCurrentTempT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT
-                        {
-                            private DoubleVar displayValue;
-
-                            public RatedCurrentTempT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DoubleVar("DisplayValue"));
-                                displayValue.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public RatedCurrentTempT(RatedCurrentTempT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected RatedCurrentTempT(RatedCurrentTempT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DoubleVar)Members["DisplayValue"];
-                            }
-
-                            DoubleVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            RatedCurrentTempT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class TemperatureMonitoringTypeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringTypeT
-                        {
-                            private IntVar fullname;
-
-                            public TemperatureMonitoringTypeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(fullname = new IntVar("Fullname"));
-                                fullname.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public TemperatureMonitoringTypeT(TemperatureMonitoringTypeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected TemperatureMonitoringTypeT(TemperatureMonitoringTypeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                fullname = (IntVar)Members["Fullname"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringTypeT.Fullname
-                            {
-                                get { return fullname; }
-                            }
-
-                            TemperatureMonitoringTypeT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringTypeT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class TorqueConstantT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT
-                        {
-                            private DoubleVar displayValue;
-
-                            public TorqueConstantT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DoubleVar("DisplayValue"));
-                                displayValue.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public TorqueConstantT(TorqueConstantT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected TorqueConstantT(TorqueConstantT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DoubleVar)Members["DisplayValue"];
-                            }
-
-                            DoubleVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            TorqueConstantT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-                    }
-
                     public partial class TemperatureMonitoringT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT
                     {
                         private UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT analogueSensorType;
@@ -7052,12 +6095,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     JogModeT GetVar();
                 }
 
-                public interface IMessagesT
-                {
-                    CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT List { get; }
-                    MessagesT GetVar();
-                }
-
                 public interface IPositionTableT
                 {
                     CMMPASVarsT.CmmpAsT.ControllerT.PositionTableT.IPositionListT PositionList { get; }
@@ -7066,7 +6103,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface ISafetyT
                 {
-                    IntVar IncludeWarningsInLogfile { get; }
                     CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T S3 { get; }
                     SafetyT GetVar();
                 }
@@ -7114,7 +6150,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private FieldBusT fieldBus;
                 private IOConfigurationT iOConfiguration;
                 private JogModeT jogMode;
-                private MessagesT messages;
                 private PositionTableT positionTable;
                 private SafetyT safety;
                 private SecondEncoderT secondEncoder;
@@ -7133,7 +6168,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     Add(fieldBus = new FieldBusT("FieldBus", varFactory));
                     Add(iOConfiguration = new IOConfigurationT("IOConfiguration", varFactory));
                     Add(jogMode = new JogModeT("JogMode", varFactory));
-                    Add(messages = new MessagesT("Messages", varFactory));
                     Add(positionTable = new PositionTableT("PositionTable", varFactory));
                     Add(safety = new SafetyT("Safety", varFactory));
                     Add(secondEncoder = new SecondEncoderT("SecondEncoder", varFactory));
@@ -7163,7 +6197,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     fieldBus = (FieldBusT)Members["FieldBus"];
                     iOConfiguration = (IOConfigurationT)Members["IOConfiguration"];
                     jogMode = (JogModeT)Members["JogMode"];
-                    messages = (MessagesT)Members["Messages"];
                     positionTable = (PositionTableT)Members["PositionTable"];
                     safety = (SafetyT)Members["Safety"];
                     secondEncoder = (SecondEncoderT)Members["SecondEncoder"];
@@ -7204,11 +6237,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.CmmpAsT.ControllerT.IJogModeT CMMPASVarsT.CmmpAsT.IControllerT.JogMode
                 {
                     get { return jogMode; }
-                }
-
-                CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT CMMPASVarsT.CmmpAsT.IControllerT.Messages
-                {
-                    get { return messages; }
                 }
 
                 CMMPASVarsT.CmmpAsT.ControllerT.IPositionTableT CMMPASVarsT.CmmpAsT.IControllerT.PositionTable
@@ -7783,20 +6811,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     public interface IPositionT
                     {
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IAccelerationT Acceleration { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IDecelerationT Deceleration { get; }
-                        IntVar Fullname { get; }
+                        CMMPASVarsT.TypeAccelerationT Acceleration { get; }
+                        CMMPASVarsT.TypeAccelerationT Deceleration { get; }
                         CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.ISmoothingT Smoothing { get; }
                         IntVar TorqueFF { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IVelocityT Velocity { get; }
+                        CMMPASVarsT.TypeVelocityT Velocity { get; }
                         PositionT GetVar();
                     }
 
                     public interface ITorqueT
                     {
-                        IntVar Fullname { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.IQuietTimeT QuietTime { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.ITargetWindowT TargetWindow { get; }
                         IntVar TorqueRamp { get; }
                         TorqueT GetVar();
                     }
@@ -7862,49 +6886,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT
                     {
-                        public interface IAccelerationT
-                        {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.AccelerationT.IDisplayValueT DisplayValue { get; }
-                            AccelerationT GetVar();
-                        }
-
-                        public interface IDecelerationT
-                        {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.DecelerationT.IDisplayValueT DisplayValue { get; }
-                            DecelerationT GetVar();
-                        }
-
                         public interface ISmoothingT
                         {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.SmoothingT.IDisplayValueT DisplayValue { get; }
+                            DoubleVar DisplayValue { get; }
                             SmoothingT GetVar();
                         }
 
-                        public interface IVelocityT
-                        {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.VelocityT.IDisplayValueT DisplayValue { get; }
-                            VelocityT GetVar();
-                        }
-
-                        private AccelerationT acceleration;
-                        private DecelerationT deceleration;
-                        private IntVar fullname;
+                        private TypeAccelerationT acceleration;
+                        private TypeAccelerationT deceleration;
                         private SmoothingT smoothing;
                         private IntVar torqueFF;
-                        private VelocityT velocity;
+                        private TypeVelocityT velocity;
 
                         public PositionT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new AccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new DecelerationT("Deceleration", varFactory));
-                            Add(fullname = new IntVar("Fullname"));
-                            fullname.DefaultSaveData = true;
+                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                            Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
                             Add(smoothing = new SmoothingT("Smoothing", varFactory));
                             Add(torqueFF = new IntVar("TorqueFF"));
                             torqueFF.DefaultSaveData = true;
-                            Add(velocity = new VelocityT("Velocity", varFactory));
+                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -7922,27 +6925,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (AccelerationT)Members["Acceleration"];
-                            deceleration = (DecelerationT)Members["Deceleration"];
-                            fullname = (IntVar)Members["Fullname"];
+                            acceleration = (TypeAccelerationT)Members["Acceleration"];
+                            deceleration = (TypeAccelerationT)Members["Deceleration"];
                             smoothing = (SmoothingT)Members["Smoothing"];
                             torqueFF = (IntVar)Members["TorqueFF"];
-                            velocity = (VelocityT)Members["Velocity"];
+                            velocity = (TypeVelocityT)Members["Velocity"];
                         }
 
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Acceleration
+                        CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Acceleration
                         {
                             get { return acceleration; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IDecelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Deceleration
+                        CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Deceleration
                         {
                             get { return deceleration; }
-                        }
-
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Fullname
-                        {
-                            get { return fullname; }
                         }
 
                         CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.ISmoothingT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Smoothing
@@ -7955,7 +6952,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return torqueFF; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IVelocityT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Velocity
+                        CMMPASVarsT.TypeVelocityT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Velocity
                         {
                             get { return velocity; }
                         }
@@ -7965,195 +6962,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             return this;
                         }
 
-                        public partial class AccelerationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IAccelerationT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public AccelerationT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public AccelerationT(AccelerationT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected AccelerationT(AccelerationT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.AccelerationT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IAccelerationT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            AccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IAccelerationT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.AccelerationT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.AccelerationT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.AccelerationT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
-                        public partial class DecelerationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IDecelerationT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public DecelerationT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public DecelerationT(DecelerationT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected DecelerationT(DecelerationT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.DecelerationT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IDecelerationT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            DecelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IDecelerationT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.DecelerationT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.DecelerationT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.DecelerationT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
                         public partial class SmoothingT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.ISmoothingT
                         {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
+                            private DoubleVar displayValue;
 
                             public SmoothingT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
+                                Add(displayValue = new DoubleVar("DisplayValue"));
+                                displayValue.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -8171,10 +6989,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
+                                displayValue = (DoubleVar)Members["DisplayValue"];
                             }
 
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.SmoothingT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.ISmoothingT.DisplayValue
+                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.ISmoothingT.DisplayValue
                             {
                                 get { return displayValue; }
                             }
@@ -8183,164 +7001,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                                 return this;
                             }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.SmoothingT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.SmoothingT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.SmoothingT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
-                        public partial class VelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IVelocityT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public VelocityT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public VelocityT(VelocityT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected VelocityT(VelocityT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.VelocityT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IVelocityT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            VelocityT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IVelocityT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.VelocityT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.VelocityT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.VelocityT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
                         }
                     }
 
                     public partial class TorqueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.ITorqueT
                     {
-                        public interface IQuietTimeT
-                        {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.QuietTimeT.IDisplayValueT DisplayValue { get; }
-                            QuietTimeT GetVar();
-                        }
-
-                        public interface ITargetWindowT
-                        {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.TargetWindowT.IDisplayValueT DisplayValue { get; }
-                            TargetWindowT GetVar();
-                        }
-
-                        private IntVar fullname;
-                        private QuietTimeT quietTime;
-                        private TargetWindowT targetWindow;
                         private IntVar torqueRamp;
 
                         public TorqueT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(fullname = new IntVar("Fullname"));
-                            fullname.DefaultSaveData = true;
-                            Add(quietTime = new QuietTimeT("QuietTime", varFactory));
-                            Add(targetWindow = new TargetWindowT("TargetWindow", varFactory));
                             Add(torqueRamp = new IntVar("TorqueRamp"));
                             torqueRamp.DefaultSaveData = true;
                             Fixed = true;
@@ -8360,25 +7031,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            fullname = (IntVar)Members["Fullname"];
-                            quietTime = (QuietTimeT)Members["QuietTime"];
-                            targetWindow = (TargetWindowT)Members["TargetWindow"];
                             torqueRamp = (IntVar)Members["TorqueRamp"];
-                        }
-
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.ITorqueT.Fullname
-                        {
-                            get { return fullname; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.IQuietTimeT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.ITorqueT.QuietTime
-                        {
-                            get { return quietTime; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.ITargetWindowT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.ITorqueT.TargetWindow
-                        {
-                            get { return targetWindow; }
                         }
 
                         IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.ITorqueT.TorqueRamp
@@ -8389,180 +7042,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         TorqueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.ITorqueT.GetVar()
                         {
                             return this;
-                        }
-
-                        public partial class QuietTimeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.IQuietTimeT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public QuietTimeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public QuietTimeT(QuietTimeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected QuietTimeT(QuietTimeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.QuietTimeT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.IQuietTimeT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            QuietTimeT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.IQuietTimeT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.QuietTimeT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.QuietTimeT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.QuietTimeT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
-                        public partial class TargetWindowT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.ITargetWindowT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public TargetWindowT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public TargetWindowT(TargetWindowT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected TargetWindowT(TargetWindowT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.TargetWindowT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.ITargetWindowT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            TargetWindowT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.ITargetWindowT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.TargetWindowT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.TargetWindowT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.TargetWindowT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
                         }
                     }
 
@@ -9852,7 +8331,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICamSelectorT CamSelector { get; }
                         CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT Common { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT JogMode { get; }
                         CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT PathProgram { get; }
                         DigitalInputsT GetVar();
                     }
@@ -10372,14 +8850,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             CommonT GetVar();
                         }
 
-                        public interface IJogModeT
-                        {
-                            IntVar Fullname { get; }
-                            CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.INegativeT Negative { get; }
-                            CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.IPositiveT Positive { get; }
-                            JogModeT GetVar();
-                        }
-
                         public interface IPathProgramT
                         {
                             IntVar CombinedStartStop { get; }
@@ -10395,7 +8865,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private CamSelectorT camSelector;
                         private CommonT common;
-                        private JogModeT jogMode;
                         private PathProgramT pathProgram;
 
                         public DigitalInputsT(string name, VariantFactory varFactory)
@@ -10404,7 +8873,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(camSelector = new CamSelectorT("CamSelector", varFactory));
                             Add(common = new CommonT("Common", varFactory));
-                            Add(jogMode = new JogModeT("JogMode", varFactory));
                             Add(pathProgram = new PathProgramT("PathProgram", varFactory));
                             Fixed = true;
                         }
@@ -10425,7 +8893,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             camSelector = (CamSelectorT)Members["CamSelector"];
                             common = (CommonT)Members["Common"];
-                            jogMode = (JogModeT)Members["JogMode"];
                             pathProgram = (PathProgramT)Members["PathProgram"];
                         }
 
@@ -10437,11 +8904,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalInputsT.Common
                         {
                             get { return common; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalInputsT.JogMode
-                        {
-                            get { return jogMode; }
                         }
 
                         CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalInputsT.PathProgram
@@ -10709,157 +9171,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 IEnumerator<CMMPASVarsT.IPositionSelectorItemT> IEnumerable<CMMPASVarsT.IPositionSelectorItemT>.GetEnumerator()
                                 {
                                     foreach (object member in Members) yield return (CMMPASVarsT.IPositionSelectorItemT)member;
-                                }
-                            }
-                        }
-
-                        public partial class JogModeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT
-                        {
-                            public interface INegativeT
-                            {
-                                IntVar Fullname { get; }
-                                NegativeT GetVar();
-                            }
-
-                            public interface IPositiveT
-                            {
-                                IntVar Fullname { get; }
-                                PositiveT GetVar();
-                            }
-
-                            private IntVar fullname;
-                            private NegativeT negative;
-                            private PositiveT positive;
-
-                            public JogModeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(fullname = new IntVar("Fullname"));
-                                fullname.DefaultSaveData = true;
-                                Add(negative = new NegativeT("Negative", varFactory));
-                                Add(positive = new PositiveT("Positive", varFactory));
-                                Fixed = true;
-                            }
-
-                            public JogModeT(JogModeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected JogModeT(JogModeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                fullname = (IntVar)Members["Fullname"];
-                                negative = (NegativeT)Members["Negative"];
-                                positive = (PositiveT)Members["Positive"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT.Fullname
-                            {
-                                get { return fullname; }
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.INegativeT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT.Negative
-                            {
-                                get { return negative; }
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.IPositiveT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT.Positive
-                            {
-                                get { return positive; }
-                            }
-
-                            JogModeT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class NegativeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.INegativeT
-                            {
-                                private IntVar fullname;
-
-                                public NegativeT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public NegativeT(NegativeT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected NegativeT(NegativeT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.INegativeT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                NegativeT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.INegativeT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class PositiveT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.IPositiveT
-                            {
-                                private IntVar fullname;
-
-                                public PositiveT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public PositiveT(PositiveT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected PositiveT(PositiveT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.IPositiveT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                PositiveT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.IPositiveT.GetVar()
-                                {
-                                    return this;
                                 }
                             }
                         }
@@ -12772,102 +11083,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     }
                 }
 
-                public partial class MessagesT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT
-                {
-                    public interface IListT : IEnumerable<CMMPASVarsT.IListItemT>
-                    {
-                        CMMPASVarsT.IListItemT this[int i] { get; }
-                        int GetCount();
-                        ListT GetVar();
-                    }
-
-                    private ListT list;
-
-                    public MessagesT(string name, VariantFactory varFactory)
-                        : base(name)
-                    {
-                        DefaultSaveData = true;
-                        Add(list = new ListT("List", varFactory));
-                        Fixed = true;
-                    }
-
-                    public MessagesT(MessagesT source)
-                        : base(source)
-                    {
-                        SetFields();
-                    }
-
-                    protected MessagesT(MessagesT source, bool beginInit, bool excludeExpressions)
-                        : base(source, beginInit, excludeExpressions)
-                    {
-                        SetFields();
-                    }
-
-                    private void SetFields()
-                    {
-                        list = (ListT)Members["List"];
-                    }
-
-                    CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT.List
-                    {
-                        get { return list; }
-                    }
-
-                    MessagesT CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT.GetVar()
-                    {
-                        return this;
-                    }
-
-                    public class ListT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT
-                    {
-                        public ListT(string name, VariantFactory varFactory)
-                            : base(name, new ListItemT("Item", varFactory))
-                        {
-                            DefaultSaveData = true;
-                            TemplateMember.BeginInit();
-                            for (int i = 0; i < 1; i++)
-                            {
-                                Add(new ListItemT("Item" + i, varFactory));
-                            }
-                        }
-
-                        public ListT(ListT source)
-                            : base(source)
-                        {
-                        }
-
-                        protected ListT(ListT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                        }
-
-                        CMMPASVarsT.IListItemT CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT.this[int i]
-                        {
-                            get { return (CMMPASVarsT.IListItemT)Members[i]; }
-                        }
-
-                        int CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT.GetCount()
-                        {
-                            return Count;
-                        }
-
-                        ListT CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT.GetVar()
-                        {
-                            return this;
-                        }
-
-                        IEnumerator IEnumerable.GetEnumerator()
-                        {
-                            return Members.GetEnumerator();
-                        }
-
-                        IEnumerator<CMMPASVarsT.IListItemT> IEnumerable<CMMPASVarsT.IListItemT>.GetEnumerator()
-                        {
-                            foreach (object member in Members) yield return (CMMPASVarsT.IListItemT)member;
-                        }
-                    }
-                }
-
                 public partial class PositionTableT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IPositionTableT
                 {
                     public interface IPositionListT : IEnumerable<CMMPASVarsT.IPositionListItemT>
@@ -12996,15 +11211,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         S3T GetVar();
                     }
 
-                    private IntVar includeWarningsInLogfile;
                     private S3T s3;
 
                     public SafetyT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(includeWarningsInLogfile = new IntVar("IncludeWarningsInLogfile"));
-                        includeWarningsInLogfile.DefaultSaveData = true;
                         Add(s3 = new S3T("S3", varFactory));
                         Fixed = true;
                     }
@@ -13023,13 +11235,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        includeWarningsInLogfile = (IntVar)Members["IncludeWarningsInLogfile"];
                         s3 = (S3T)Members["S3"];
-                    }
-
-                    IntVar CMMPASVarsT.CmmpAsT.ControllerT.ISafetyT.IncludeWarningsInLogfile
-                    {
-                        get { return includeWarningsInLogfile; }
                     }
 
                     CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T CMMPASVarsT.CmmpAsT.ControllerT.ISafetyT.S3
@@ -14609,15 +12815,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface ICurrentT
                 {
                     CMMPASVarsT.TypeI2TTimeT I2TTime { get; }
-                    CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IMaximumCurrentT MaximumCurrent { get; }
-                    CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IRatedCurrentT RatedCurrent { get; }
+                    DoubleVar MaximumCurrent { get; }
+                    CMMPASVarsT.TypeCurrentUnlimitedT RatedCurrent { get; }
                     CurrentT GetVar();
                 }
 
                 public interface IDataT
                 {
                     IntVar PolePairs { get; }
-                    CMMPASVarsT.CmmpAsT.MotorT.DataT.ITorqueConstantT TorqueConstant { get; }
+                    CMMPASVarsT.TypeTorqueConstantT TorqueConstant { get; }
                     DataT GetVar();
                 }
 
@@ -14788,29 +12994,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class CurrentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.ICurrentT
                 {
-                    public interface IMaximumCurrentT
-                    {
-                        DoubleVar DisplayValue { get; }
-                        MaximumCurrentT GetVar();
-                    }
-
-                    public interface IRatedCurrentT
-                    {
-                        DoubleVar DisplayValue { get; }
-                        RatedCurrentT GetVar();
-                    }
-
                     private TypeI2TTimeT i2TTime;
-                    private MaximumCurrentT maximumCurrent;
-                    private RatedCurrentT ratedCurrent;
+                    private DoubleVar maximumCurrent;
+                    private TypeCurrentUnlimitedT ratedCurrent;
 
                     public CurrentT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
                         Add(i2TTime = new TypeI2TTimeT("I2TTime", varFactory));
-                        Add(maximumCurrent = new MaximumCurrentT("MaximumCurrent", varFactory));
-                        Add(ratedCurrent = new RatedCurrentT("RatedCurrent", varFactory));
+                        Add(maximumCurrent = new DoubleVar("MaximumCurrent"));
+                        maximumCurrent.DefaultSaveData = true;
+                        Add(ratedCurrent = new TypeCurrentUnlimitedT("RatedCurrent", varFactory));
                         Fixed = true;
                     }
 
@@ -14829,8 +13024,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         i2TTime = (TypeI2TTimeT)Members["I2TTime"];
-                        maximumCurrent = (MaximumCurrentT)Members["MaximumCurrent"];
-                        ratedCurrent = (RatedCurrentT)Members["RatedCurrent"];
+                        maximumCurrent = (DoubleVar)Members["MaximumCurrent"];
+                        ratedCurrent = (TypeCurrentUnlimitedT)Members["RatedCurrent"];
                     }
 
                     CMMPASVarsT.TypeI2TTimeT CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.I2TTime
@@ -14838,12 +13033,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return i2TTime; }
                     }
 
-                    CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IMaximumCurrentT CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.MaximumCurrent
+                    DoubleVar CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.MaximumCurrent
                     {
                         get { return maximumCurrent; }
                     }
 
-                    CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IRatedCurrentT CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.RatedCurrent
+                    CMMPASVarsT.TypeCurrentUnlimitedT CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.RatedCurrent
                     {
                         get { return ratedCurrent; }
                     }
@@ -14852,100 +13047,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         return this;
                     }
-
-                    public partial class MaximumCurrentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IMaximumCurrentT
-                    {
-                        private DoubleVar displayValue;
-
-                        public MaximumCurrentT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(displayValue = new DoubleVar("DisplayValue"));
-                            displayValue.DefaultSaveData = true;
-                            Fixed = true;
-                        }
-
-                        public MaximumCurrentT(MaximumCurrentT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected MaximumCurrentT(MaximumCurrentT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            displayValue = (DoubleVar)Members["DisplayValue"];
-                        }
-
-                        DoubleVar CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IMaximumCurrentT.DisplayValue
-                        {
-                            get { return displayValue; }
-                        }
-
-                        MaximumCurrentT CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IMaximumCurrentT.GetVar()
-                        {
-                            return this;
-                        }
-                    }
-
-                    public partial class RatedCurrentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IRatedCurrentT
-                    {
-                        private DoubleVar displayValue;
-
-                        public RatedCurrentT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(displayValue = new DoubleVar("DisplayValue"));
-                            displayValue.DefaultSaveData = true;
-                            Fixed = true;
-                        }
-
-                        public RatedCurrentT(RatedCurrentT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected RatedCurrentT(RatedCurrentT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            displayValue = (DoubleVar)Members["DisplayValue"];
-                        }
-
-                        DoubleVar CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IRatedCurrentT.DisplayValue
-                        {
-                            get { return displayValue; }
-                        }
-
-                        RatedCurrentT CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IRatedCurrentT.GetVar()
-                        {
-                            return this;
-                        }
-                    }
                 }
 
                 public partial class DataT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.IDataT
                 {
-                    public interface ITorqueConstantT
-                    {
-                        DoubleVar DisplayValue { get; }
-                        TorqueConstantT GetVar();
-                    }
-
                     private IntVar polePairs;
-                    private TorqueConstantT torqueConstant;
+                    private TypeTorqueConstantT torqueConstant;
 
                     public DataT(string name, VariantFactory varFactory)
                         : base(name)
@@ -14953,7 +13060,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(polePairs = new IntVar("PolePairs"));
                         polePairs.DefaultSaveData = true;
-                        Add(torqueConstant = new TorqueConstantT("TorqueConstant", varFactory));
+                        Add(torqueConstant = new TypeTorqueConstantT("TorqueConstant", varFactory));
                         Fixed = true;
                     }
 
@@ -14972,7 +13079,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         polePairs = (IntVar)Members["PolePairs"];
-                        torqueConstant = (TorqueConstantT)Members["TorqueConstant"];
+                        torqueConstant = (TypeTorqueConstantT)Members["TorqueConstant"];
                     }
 
                     IntVar CMMPASVarsT.CmmpAsT.MotorT.IDataT.PolePairs
@@ -14980,7 +13087,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return polePairs; }
                     }
 
-                    CMMPASVarsT.CmmpAsT.MotorT.DataT.ITorqueConstantT CMMPASVarsT.CmmpAsT.MotorT.IDataT.TorqueConstant
+                    CMMPASVarsT.TypeTorqueConstantT CMMPASVarsT.CmmpAsT.MotorT.IDataT.TorqueConstant
                     {
                         get { return torqueConstant; }
                     }
@@ -14988,47 +13095,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     DataT CMMPASVarsT.CmmpAsT.MotorT.IDataT.GetVar()
                     {
                         return this;
-                    }
-
-                    public partial class TorqueConstantT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.DataT.ITorqueConstantT
-                    {
-                        private DoubleVar displayValue;
-
-                        public TorqueConstantT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(displayValue = new DoubleVar("DisplayValue"));
-                            displayValue.DefaultSaveData = true;
-                            Fixed = true;
-                        }
-
-                        public TorqueConstantT(TorqueConstantT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected TorqueConstantT(TorqueConstantT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            displayValue = (DoubleVar)Members["DisplayValue"];
-                        }
-
-                        DoubleVar CMMPASVarsT.CmmpAsT.MotorT.DataT.ITorqueConstantT.DisplayValue
-                        {
-                            get { return displayValue; }
-                        }
-
-                        TorqueConstantT CMMPASVarsT.CmmpAsT.MotorT.DataT.ITorqueConstantT.GetVar()
-                        {
-                            return this;
-                        }
                     }
                 }
 
@@ -17991,7 +16057,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
             public interface IDeviceT
             {
-                CMMPASVarsT.RuntimeT.DeviceT.ICamT Cam { get; }
                 CMMPASVarsT.RuntimeT.DeviceT.IDataT Data { get; }
                 CMMPASVarsT.RuntimeT.DeviceT.IFieldbusSettingsT FieldbusSettings { get; }
                 CMMPASVarsT.RuntimeT.DeviceT.IFirmwareDownloadT FirmwareDownload { get; }
@@ -18062,12 +16127,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class DeviceT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.IDeviceT
             {
-                public interface ICamT
-                {
-                    DoubleVar TempPosition { get; }
-                    CamT GetVar();
-                }
-
                 public interface IDataT
                 {
                     CMMPASVarsT.TypeVoltageT ActualBusVoltage { get; }
@@ -18081,7 +16140,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.TypeVelocityBaseT ActualVelocity { get; }
                     IntVar BrakeActivated { get; }
                     BoolVar BrakeControlEnabled { get; }
-                    BoolVar BrakeManuallyDeactivated { get; }
                     IntVar CamActivated { get; }
                     IntVar CamDiscIndex { get; }
                     CMMPASVarsT.MasterTypeT CamMasterType { get; }
@@ -18165,7 +16223,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     TempDataT GetVar();
                 }
 
-                private CamT cam;
                 private DataT data;
                 private FieldbusSettingsT fieldbusSettings;
                 private FirmwareDownloadT firmwareDownload;
@@ -18178,7 +16235,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     : base(name)
                 {
                     DefaultSaveData = true;
-                    Add(cam = new CamT("Cam", varFactory));
                     Add(data = new DataT("Data", varFactory));
                     Add(fieldbusSettings = new FieldbusSettingsT("FieldbusSettings", varFactory));
                     Add(firmwareDownload = new FirmwareDownloadT("FirmwareDownload", varFactory));
@@ -18204,7 +16260,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 private void SetFields()
                 {
-                    cam = (CamT)Members["Cam"];
                     data = (DataT)Members["Data"];
                     fieldbusSettings = (FieldbusSettingsT)Members["FieldbusSettings"];
                     firmwareDownload = (FirmwareDownloadT)Members["FirmwareDownload"];
@@ -18212,11 +16267,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     safety = (SafetyT)Members["Safety"];
                     state = (StateT)Members["State"];
                     tempData = (TempDataT)Members["TempData"];
-                }
-
-                CMMPASVarsT.RuntimeT.DeviceT.ICamT CMMPASVarsT.RuntimeT.IDeviceT.Cam
-                {
-                    get { return cam; }
                 }
 
                 CMMPASVarsT.RuntimeT.DeviceT.IDataT CMMPASVarsT.RuntimeT.IDeviceT.Data
@@ -18259,47 +16309,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     return this;
                 }
 
-                public partial class CamT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.ICamT
-                {
-                    private DoubleVar tempPosition;
-
-                    public CamT(string name, VariantFactory varFactory)
-                        : base(name)
-                    {
-                        DefaultSaveData = true;
-                        Add(tempPosition = new DoubleVar("TempPosition"));
-                        tempPosition.DefaultSaveData = true;
-                        Fixed = true;
-                    }
-
-                    public CamT(CamT source)
-                        : base(source)
-                    {
-                        SetFields();
-                    }
-
-                    protected CamT(CamT source, bool beginInit, bool excludeExpressions)
-                        : base(source, beginInit, excludeExpressions)
-                    {
-                        SetFields();
-                    }
-
-                    private void SetFields()
-                    {
-                        tempPosition = (DoubleVar)Members["TempPosition"];
-                    }
-
-                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ICamT.TempPosition
-                    {
-                        get { return tempPosition; }
-                    }
-
-                    CamT CMMPASVarsT.RuntimeT.DeviceT.ICamT.GetVar()
-                    {
-                        return this;
-                    }
-                }
-
                 public partial class DataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.IDataT
                 {
                     public interface IDigitalIOT
@@ -18335,10 +16344,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface ITransDiagnosisMemoryT
                     {
-                        IntVar DiagnosisData { get; }
-                        CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT DiagnosisList { get; }
+                        IntVar DiagnosisList { get; }
                         CMMPASVarsT.DiagnosisTypeT DiagnosisType { get; }
-                        IntVar TimestampResolution { get; }
                         TransDiagnosisMemoryT GetVar();
                     }
 
@@ -18353,7 +16360,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private TypeVelocityBaseT actualVelocity;
                     private IntVar brakeActivated;
                     private BoolVar brakeControlEnabled;
-                    private BoolVar brakeManuallyDeactivated;
                     private IntVar camActivated;
                     private IntVar camDiscIndex;
                     private MasterTypeT camMasterType;
@@ -18396,8 +16402,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         brakeActivated.DefaultSaveData = true;
                         Add(brakeControlEnabled = new BoolVar("BrakeControlEnabled"));
                         brakeControlEnabled.DefaultSaveData = true;
-                        Add(brakeManuallyDeactivated = new BoolVar("BrakeManuallyDeactivated"));
-                        brakeManuallyDeactivated.DefaultSaveData = true;
                         Add(camActivated = new IntVar("CamActivated"));
                         camActivated.DefaultSaveData = true;
                         Add(camDiscIndex = new IntVar("CamDiscIndex"));
@@ -18464,7 +16468,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         actualVelocity = (TypeVelocityBaseT)Members["ActualVelocity"];
                         brakeActivated = (IntVar)Members["BrakeActivated"];
                         brakeControlEnabled = (BoolVar)Members["BrakeControlEnabled"];
-                        brakeManuallyDeactivated = (BoolVar)Members["BrakeManuallyDeactivated"];
                         camActivated = (IntVar)Members["CamActivated"];
                         camDiscIndex = (IntVar)Members["CamDiscIndex"];
                         camMasterType = (MasterTypeT)Members["CamMasterType"];
@@ -18542,11 +16545,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     BoolVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeControlEnabled
                     {
                         get { return brakeControlEnabled; }
-                    }
-
-                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeManuallyDeactivated
-                    {
-                        get { return brakeManuallyDeactivated; }
                     }
 
                     IntVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.CamActivated
@@ -19139,28 +17137,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class TransDiagnosisMemoryT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT
                     {
-                        public interface IDiagnosisListT : IEnumerable<CMMPASVarsT.IDiagnosisListItemT>
-                        {
-                            CMMPASVarsT.IDiagnosisListItemT this[int i] { get; }
-                            int GetCount();
-                            DiagnosisListT GetVar();
-                        }
-
-                        private IntVar diagnosisData;
-                        private DiagnosisListT diagnosisList;
+                        private IntVar diagnosisList;
                         private DiagnosisTypeT diagnosisType;
-                        private IntVar timestampResolution;
 
                         public TransDiagnosisMemoryT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(diagnosisData = new IntVar("DiagnosisData"));
-                            diagnosisData.DefaultSaveData = true;
-                            Add(diagnosisList = new DiagnosisListT("DiagnosisList", varFactory));
+                            Add(diagnosisList = new IntVar("DiagnosisList"));
+                            diagnosisList.DefaultSaveData = true;
                             Add(diagnosisType = new DiagnosisTypeT("DiagnosisType", varFactory));
-                            Add(timestampResolution = new IntVar("TimestampResolution"));
-                            timestampResolution.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -19178,18 +17164,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            diagnosisData = (IntVar)Members["DiagnosisData"];
-                            diagnosisList = (DiagnosisListT)Members["DiagnosisList"];
+                            diagnosisList = (IntVar)Members["DiagnosisList"];
                             diagnosisType = (DiagnosisTypeT)Members["DiagnosisType"];
-                            timestampResolution = (IntVar)Members["TimestampResolution"];
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisData
-                        {
-                            get { return diagnosisData; }
-                        }
-
-                        CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisList
+                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisList
                         {
                             get { return diagnosisList; }
                         }
@@ -19199,63 +17178,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return diagnosisType; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.TimestampResolution
-                        {
-                            get { return timestampResolution; }
-                        }
-
                         TransDiagnosisMemoryT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.GetVar()
                         {
                             return this;
-                        }
-
-                        public class DiagnosisListT : GenBaseArrayVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT
-                        {
-                            public DiagnosisListT(string name, VariantFactory varFactory)
-                                : base(name, new DiagnosisListItemT("Item", varFactory))
-                            {
-                                DefaultSaveData = true;
-                                TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
-                                {
-                                    Add(new DiagnosisListItemT("Item" + i, varFactory));
-                                }
-                            }
-
-                            public DiagnosisListT(DiagnosisListT source)
-                                : base(source)
-                            {
-                            }
-
-                            protected DiagnosisListT(DiagnosisListT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                            }
-
-                            CMMPASVarsT.IDiagnosisListItemT CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.this[int i]
-                            {
-                                get { return (CMMPASVarsT.IDiagnosisListItemT)Members[i]; }
-                            }
-
-                            int CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.GetCount()
-                            {
-                                return Count;
-                            }
-
-                            DiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            IEnumerator IEnumerable.GetEnumerator()
-                            {
-                                return Members.GetEnumerator();
-                            }
-
-                            IEnumerator<CMMPASVarsT.IDiagnosisListItemT> IEnumerable<CMMPASVarsT.IDiagnosisListItemT>.GetEnumerator()
-                            {
-                                foreach (object member in Members) yield return (CMMPASVarsT.IDiagnosisListItemT)member;
-                            }
                         }
                     }
                 }
@@ -20303,7 +18228,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         BoolVar Homing { get; }
                         BoolVar Moving { get; }
                         BoolVar Positioning { get; }
-                        BoolVar StopButtonEnabled { get; }
                         BoolVar Syncing { get; }
                         BoolVar Uploading { get; }
                         ModeT GetVar();
@@ -20452,7 +18376,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private BoolVar homing;
                         private BoolVar moving;
                         private BoolVar positioning;
-                        private BoolVar stopButtonEnabled;
                         private BoolVar syncing;
                         private BoolVar uploading;
 
@@ -20470,8 +18393,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             moving.DefaultSaveData = true;
                             Add(positioning = new BoolVar("Positioning"));
                             positioning.DefaultSaveData = true;
-                            Add(stopButtonEnabled = new BoolVar("StopButtonEnabled"));
-                            stopButtonEnabled.DefaultSaveData = true;
                             Add(syncing = new BoolVar("Syncing"));
                             syncing.DefaultSaveData = true;
                             Add(uploading = new BoolVar("Uploading"));
@@ -20498,7 +18419,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             homing = (BoolVar)Members["Homing"];
                             moving = (BoolVar)Members["Moving"];
                             positioning = (BoolVar)Members["Positioning"];
-                            stopButtonEnabled = (BoolVar)Members["StopButtonEnabled"];
                             syncing = (BoolVar)Members["Syncing"];
                             uploading = (BoolVar)Members["Uploading"];
                         }
@@ -20526,11 +18446,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         BoolVar CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT.Positioning
                         {
                             get { return positioning; }
-                        }
-
-                        BoolVar CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT.StopButtonEnabled
-                        {
-                            get { return stopButtonEnabled; }
                         }
 
                         BoolVar CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT.Syncing
@@ -20650,11 +18565,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     IntVar Override { get; }
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IPositionDetailsDataT PositionDetailsData { get; }
                     IntVar PositionListIndex { get; }
-                    IntVar PositionListNumber { get; }
                     BoolVar PositionTableSelected { get; }
                     BoolVar SimulationPending { get; }
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT SystemOfMeasurement { get; }
-                    CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IUserDefinedMotorT UserDefinedMotor { get; }
                     BoolVar UserWantsToDeletePositionTable { get; }
                     BoolVar UserWantsToReset { get; }
                     ConfigurationT GetVar();
@@ -20825,9 +18738,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     public interface IManualDataT
                     {
-                        BoolVar JogMovementEnabled { get; }
                         CMMPASVarsT.TypePositionBaseT Position { get; }
-                        BoolVar SingleStepMovementEnabled { get; }
                         CMMPASVarsT.TypeVelocityT Velocity { get; }
                         ManualDataT GetVar();
                     }
@@ -20860,16 +18771,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.TypeUnitTypeRotationT UnitTypeRotation { get; }
                         IntVar UserDefinedMotorIndexLinear { get; }
                         IntVar UserDefinedMotorIndexRotation { get; }
-                        IntVar UserDefinedMotorRotorMomentOfInertiaIndex { get; }
-                        IntVar UserDefinedMotorSpeedIndex { get; }
-                        IntVar UserDefinedMotorTorqueIndex { get; }
                         SystemOfMeasurementT GetVar();
-                    }
-
-                    public interface IUserDefinedMotorT
-                    {
-                        CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT Parameters { get; }
-                        UserDefinedMotorT GetVar();
                     }
 
                     private BoolVar changingMeasurementSystem;
@@ -20881,11 +18783,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private IntVar _override;
                     private PositionDetailsDataT positionDetailsData;
                     private IntVar positionListIndex;
-                    private IntVar positionListNumber;
                     private BoolVar positionTableSelected;
                     private BoolVar simulationPending;
                     private SystemOfMeasurementT systemOfMeasurement;
-                    private UserDefinedMotorT userDefinedMotor;
                     private BoolVar userWantsToDeletePositionTable;
                     private BoolVar userWantsToReset;
 
@@ -20908,14 +18808,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(positionDetailsData = new PositionDetailsDataT("PositionDetailsData", varFactory));
                         Add(positionListIndex = new IntVar("PositionListIndex"));
                         positionListIndex.DefaultSaveData = true;
-                        Add(positionListNumber = new IntVar("PositionListNumber"));
-                        positionListNumber.DefaultSaveData = true;
                         Add(positionTableSelected = new BoolVar("PositionTableSelected"));
                         positionTableSelected.DefaultSaveData = true;
                         Add(simulationPending = new BoolVar("SimulationPending"));
                         simulationPending.DefaultSaveData = true;
                         Add(systemOfMeasurement = new SystemOfMeasurementT("SystemOfMeasurement", varFactory));
-                        Add(userDefinedMotor = new UserDefinedMotorT("UserDefinedMotor", varFactory));
                         Add(userWantsToDeletePositionTable = new BoolVar("UserWantsToDeletePositionTable"));
                         userWantsToDeletePositionTable.DefaultSaveData = true;
                         Add(userWantsToReset = new BoolVar("UserWantsToReset"));
@@ -20946,11 +18843,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         _override = (IntVar)Members["Override"];
                         positionDetailsData = (PositionDetailsDataT)Members["PositionDetailsData"];
                         positionListIndex = (IntVar)Members["PositionListIndex"];
-                        positionListNumber = (IntVar)Members["PositionListNumber"];
                         positionTableSelected = (BoolVar)Members["PositionTableSelected"];
                         simulationPending = (BoolVar)Members["SimulationPending"];
                         systemOfMeasurement = (SystemOfMeasurementT)Members["SystemOfMeasurement"];
-                        userDefinedMotor = (UserDefinedMotorT)Members["UserDefinedMotor"];
                         userWantsToDeletePositionTable = (BoolVar)Members["UserWantsToDeletePositionTable"];
                         userWantsToReset = (BoolVar)Members["UserWantsToReset"];
                     }
@@ -21000,11 +18895,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return positionListIndex; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.PositionListNumber
-                    {
-                        get { return positionListNumber; }
-                    }
-
                     BoolVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.PositionTableSelected
                     {
                         get { return positionTableSelected; }
@@ -21018,11 +18908,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.SystemOfMeasurement
                     {
                         get { return systemOfMeasurement; }
-                    }
-
-                    CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IUserDefinedMotorT CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.UserDefinedMotor
-                    {
-                        get { return userDefinedMotor; }
                     }
 
                     BoolVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.UserWantsToDeletePositionTable
@@ -21042,20 +18927,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class ManualDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT
                     {
-                        private BoolVar jogMovementEnabled;
                         private TypePositionBaseT position;
-                        private BoolVar singleStepMovementEnabled;
                         private TypeVelocityT velocity;
 
                         public ManualDataT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(jogMovementEnabled = new BoolVar("JogMovementEnabled"));
-                            jogMovementEnabled.DefaultSaveData = true;
                             Add(position = new TypePositionBaseT("Position", varFactory));
-                            Add(singleStepMovementEnabled = new BoolVar("SingleStepMovementEnabled"));
-                            singleStepMovementEnabled.DefaultSaveData = true;
                             Add(velocity = new TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
@@ -21074,25 +18953,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            jogMovementEnabled = (BoolVar)Members["JogMovementEnabled"];
                             position = (TypePositionBaseT)Members["Position"];
-                            singleStepMovementEnabled = (BoolVar)Members["SingleStepMovementEnabled"];
                             velocity = (TypeVelocityT)Members["Velocity"];
-                        }
-
-                        BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.JogMovementEnabled
-                        {
-                            get { return jogMovementEnabled; }
                         }
 
                         CMMPASVarsT.TypePositionBaseT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.Position
                         {
                             get { return position; }
-                        }
-
-                        BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.SingleStepMovementEnabled
-                        {
-                            get { return singleStepMovementEnabled; }
                         }
 
                         CMMPASVarsT.TypeVelocityT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.Velocity
@@ -21545,9 +19412,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private TypeUnitTypeRotationT unitTypeRotation;
                         private IntVar userDefinedMotorIndexLinear;
                         private IntVar userDefinedMotorIndexRotation;
-                        private IntVar userDefinedMotorRotorMomentOfInertiaIndex;
-                        private IntVar userDefinedMotorSpeedIndex;
-                        private IntVar userDefinedMotorTorqueIndex;
 
                         public SystemOfMeasurementT(string name, VariantFactory varFactory)
                             : base(name)
@@ -21567,12 +19431,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             userDefinedMotorIndexLinear.DefaultSaveData = true;
                             Add(userDefinedMotorIndexRotation = new IntVar("UserDefinedMotorIndexRotation"));
                             userDefinedMotorIndexRotation.DefaultSaveData = true;
-                            Add(userDefinedMotorRotorMomentOfInertiaIndex = new IntVar("UserDefinedMotorRotorMomentOfInertiaIndex"));
-                            userDefinedMotorRotorMomentOfInertiaIndex.DefaultSaveData = true;
-                            Add(userDefinedMotorSpeedIndex = new IntVar("UserDefinedMotorSpeedIndex"));
-                            userDefinedMotorSpeedIndex.DefaultSaveData = true;
-                            Add(userDefinedMotorTorqueIndex = new IntVar("UserDefinedMotorTorqueIndex"));
-                            userDefinedMotorTorqueIndex.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -21598,9 +19456,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             unitTypeRotation = (TypeUnitTypeRotationT)Members["UnitTypeRotation"];
                             userDefinedMotorIndexLinear = (IntVar)Members["UserDefinedMotorIndexLinear"];
                             userDefinedMotorIndexRotation = (IntVar)Members["UserDefinedMotorIndexRotation"];
-                            userDefinedMotorRotorMomentOfInertiaIndex = (IntVar)Members["UserDefinedMotorRotorMomentOfInertiaIndex"];
-                            userDefinedMotorSpeedIndex = (IntVar)Members["UserDefinedMotorSpeedIndex"];
-                            userDefinedMotorTorqueIndex = (IntVar)Members["UserDefinedMotorTorqueIndex"];
                         }
 
                         BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.CamMasterIndex
@@ -21643,1111 +19498,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return userDefinedMotorIndexRotation; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorRotorMomentOfInertiaIndex
-                        {
-                            get { return userDefinedMotorRotorMomentOfInertiaIndex; }
-                        }
-
-                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorSpeedIndex
-                        {
-                            get { return userDefinedMotorSpeedIndex; }
-                        }
-
-                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorTorqueIndex
-                        {
-                            get { return userDefinedMotorTorqueIndex; }
-                        }
-
                         SystemOfMeasurementT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.GetVar()
                         {
                             return this;
-                        }
-                    }
-
-                    public partial class UserDefinedMotorT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IUserDefinedMotorT
-                    {
-                        public interface IParametersT
-                        {
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IBrakeT Brake { get; }
-                            IntVar EncoderLineCount { get; }
-                            IntVar EncoderOptionABTrackOrZ0Track { get; }
-                            IntVar EncoderOptionHallSignalOrZ1Track { get; }
-                            IntVar EncoderOptionYaskawaInterface { get; }
-                            IntVar EncoderOptionZeroTrackOrReferencePulse { get; }
-                            IntVar EncoderPowerSupply { get; }
-                            IntVar EncoderType { get; }
-                            BoolVar IsValid { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT MaximumCurrent { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumTorqueT MaximumTorque { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorInductanceT MotorInductance { get; }
-                            StringVar MotorName { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorResistanceT MotorResistance { get; }
-                            DoubleVar NominalVoltage { get; }
-                            IntVar PolePairs { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT RatedCurrentTemp { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRotorMomentOfInertiaT RotorMomentOfInertia { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ISpeedLimitT SpeedLimit { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueOverTemperatureValueT TemperatureMonitoringAnalogueOverTemperatureValue { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance100T TemperatureMonitoringAnalogueResistance100 { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance25T TemperatureMonitoringAnalogueResistance25 { get; }
-                            IntVar TemperatureMonitoringAnalogueSensorType { get; }
-                            BoolVar TemperatureMonitoringAnalogueShortCircuitMonitoringActive { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT TemperatureMonitoringAnalogueShortCircuitMonitoringValue { get; }
-                            BoolVar TemperatureMonitoringAnalogueWarningActive { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWarningValueT TemperatureMonitoringAnalogueWarningValue { get; }
-                            BoolVar TemperatureMonitoringAnalogueWireBreakageMonitoringActive { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT TemperatureMonitoringAnalogueWireBreakageMonitoringValue { get; }
-                            IntVar TemperatureMonitoringDigitalSensorType { get; }
-                            IntVar TemperatureMonitoringType { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT TorqueConstant { get; }
-                            ParametersT GetVar();
-                        }
-
-                        private ParametersT parameters;
-
-                        public UserDefinedMotorT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(parameters = new ParametersT("Parameters", varFactory));
-                            Fixed = true;
-                        }
-
-                        public UserDefinedMotorT(UserDefinedMotorT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected UserDefinedMotorT(UserDefinedMotorT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            parameters = (ParametersT)Members["Parameters"];
-                        }
-
-                        CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IUserDefinedMotorT.Parameters
-                        {
-                            get { return parameters; }
-                        }
-
-                        UserDefinedMotorT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IUserDefinedMotorT.GetVar()
-                        {
-                            return this;
-                        }
-
-                        public partial class ParametersT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT
-                        {
-                            public interface IBrakeT
-                            {
-                                IntVar Fullname { get; }
-                                BrakeT GetVar();
-                            }
-
-                            public interface IMaximumCurrentT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                MaximumCurrentT GetVar();
-                            }
-
-                            public interface IMaximumTorqueT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                MaximumTorqueT GetVar();
-                            }
-
-                            public interface IMotorInductanceT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                MotorInductanceT GetVar();
-                            }
-
-                            public interface IMotorResistanceT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                MotorResistanceT GetVar();
-                            }
-
-                            public interface IRatedCurrentTempT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                RatedCurrentTempT GetVar();
-                            }
-
-                            public interface IRotorMomentOfInertiaT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                RotorMomentOfInertiaT GetVar();
-                            }
-
-                            public interface ISpeedLimitT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                SpeedLimitT GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueOverTemperatureValueT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueOverTemperatureValueT GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueResistance100T
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueResistance100T GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueResistance25T
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueResistance25T GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueShortCircuitMonitoringValueT GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueWarningValueT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueWarningValueT GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueWireBreakageMonitoringValueT GetVar();
-                            }
-
-                            public interface ITorqueConstantT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TorqueConstantT GetVar();
-                            }
-
-                            private BrakeT brake;
-                            private IntVar encoderLineCount;
-                            private IntVar encoderOptionABTrackOrZ0Track;
-                            private IntVar encoderOptionHallSignalOrZ1Track;
-                            private IntVar encoderOptionYaskawaInterface;
-                            private IntVar encoderOptionZeroTrackOrReferencePulse;
-                            private IntVar encoderPowerSupply;
-                            private IntVar encoderType;
-                            private BoolVar isValid;
-                            private MaximumCurrentT maximumCurrent;
-                            private MaximumTorqueT maximumTorque;
-                            private MotorInductanceT motorInductance;
-                            private StringVar motorName;
-                            private MotorResistanceT motorResistance;
-                            private DoubleVar nominalVoltage;
-                            private IntVar polePairs;
-                            private RatedCurrentTempT ratedCurrentTemp;
-                            private RotorMomentOfInertiaT rotorMomentOfInertia;
-                            private SpeedLimitT speedLimit;
-                            private TemperatureMonitoringAnalogueOverTemperatureValueT temperatureMonitoringAnalogueOverTemperatureValue;
-                            private TemperatureMonitoringAnalogueResistance100T temperatureMonitoringAnalogueResistance100;
-                            private TemperatureMonitoringAnalogueResistance25T temperatureMonitoringAnalogueResistance25;
-                            private IntVar temperatureMonitoringAnalogueSensorType;
-                            private BoolVar temperatureMonitoringAnalogueShortCircuitMonitoringActive;
-                            private TemperatureMonitoringAnalogueShortCircuitMonitoringValueT temperatureMonitoringAnalogueShortCircuitMonitoringValue;
-                            private BoolVar temperatureMonitoringAnalogueWarningActive;
-                            private TemperatureMonitoringAnalogueWarningValueT temperatureMonitoringAnalogueWarningValue;
-                            private BoolVar temperatureMonitoringAnalogueWireBreakageMonitoringActive;
-                            private TemperatureMonitoringAnalogueWireBreakageMonitoringValueT temperatureMonitoringAnalogueWireBreakageMonitoringValue;
-                            private IntVar temperatureMonitoringDigitalSensorType;
-                            private IntVar temperatureMonitoringType;
-                            private TorqueConstantT torqueConstant;
-
-                            public ParametersT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(brake = new BrakeT("Brake", varFactory));
-                                Add(encoderLineCount = new IntVar("EncoderLineCount"));
-                                encoderLineCount.DefaultSaveData = true;
-                                Add(encoderOptionABTrackOrZ0Track = new IntVar("EncoderOptionABTrackOrZ0Track"));
-                                encoderOptionABTrackOrZ0Track.DefaultSaveData = true;
-                                Add(encoderOptionHallSignalOrZ1Track = new IntVar("EncoderOptionHallSignalOrZ1Track"));
-                                encoderOptionHallSignalOrZ1Track.DefaultSaveData = true;
-                                Add(encoderOptionYaskawaInterface = new IntVar("EncoderOptionYaskawaInterface"));
-                                encoderOptionYaskawaInterface.DefaultSaveData = true;
-                                Add(encoderOptionZeroTrackOrReferencePulse = new IntVar("EncoderOptionZeroTrackOrReferencePulse"));
-                                encoderOptionZeroTrackOrReferencePulse.DefaultSaveData = true;
-                                Add(encoderPowerSupply = new IntVar("EncoderPowerSupply"));
-                                encoderPowerSupply.DefaultSaveData = true;
-                                Add(encoderType = new IntVar("EncoderType"));
-                                encoderType.DefaultSaveData = true;
-                                Add(isValid = new BoolVar("IsValid"));
-                                isValid.DefaultSaveData = true;
-                                Add(maximumCurrent = new MaximumCurrentT("MaximumCurrent", varFactory));
-                                Add(maximumTorque = new MaximumTorqueT("MaximumTorque", varFactory));
-                                Add(motorInductance = new MotorInductanceT("MotorInductance", varFactory));
-                                Add(motorName = new StringVar("MotorName"));
-                                motorName.DefaultSaveData = true;
-                                Add(motorResistance = new MotorResistanceT("MotorResistance", varFactory));
-                                Add(nominalVoltage = new DoubleVar("NominalVoltage"));
-                                nominalVoltage.DefaultSaveData = true;
-                                Add(polePairs = new IntVar("PolePairs"));
-                                polePairs.DefaultSaveData = true;
-                                Add(ratedCurrentTemp = new RatedCurrentTempT("RatedCurrentTemp", varFactory));
-                                Add(rotorMomentOfInertia = new RotorMomentOfInertiaT("RotorMomentOfInertia", varFactory));
-                                Add(speedLimit = new SpeedLimitT("SpeedLimit", varFactory));
-                                Add(temperatureMonitoringAnalogueOverTemperatureValue = new TemperatureMonitoringAnalogueOverTemperatureValueT("TemperatureMonitoringAnalogueOverTemperatureValue", varFactory));
-                                Add(temperatureMonitoringAnalogueResistance100 = new TemperatureMonitoringAnalogueResistance100T("TemperatureMonitoringAnalogueResistance100", varFactory));
-                                Add(temperatureMonitoringAnalogueResistance25 = new TemperatureMonitoringAnalogueResistance25T("TemperatureMonitoringAnalogueResistance25", varFactory));
-                                Add(temperatureMonitoringAnalogueSensorType = new IntVar("TemperatureMonitoringAnalogueSensorType"));
-                                temperatureMonitoringAnalogueSensorType.DefaultSaveData = true;
-                                Add(temperatureMonitoringAnalogueShortCircuitMonitoringActive = new BoolVar("TemperatureMonitoringAnalogueShortCircuitMonitoringActive"));
-                                temperatureMonitoringAnalogueShortCircuitMonitoringActive.DefaultSaveData = true;
-                                Add(temperatureMonitoringAnalogueShortCircuitMonitoringValue = new TemperatureMonitoringAnalogueShortCircuitMonitoringValueT("TemperatureMonitoringAnalogueShortCircuitMonitoringValue", varFactory));
-                                Add(temperatureMonitoringAnalogueWarningActive = new BoolVar("TemperatureMonitoringAnalogueWarningActive"));
-                                temperatureMonitoringAnalogueWarningActive.DefaultSaveData = true;
-                                Add(temperatureMonitoringAnalogueWarningValue = new TemperatureMonitoringAnalogueWarningValueT("TemperatureMonitoringAnalogueWarningValue", varFactory));
-                                Add(temperatureMonitoringAnalogueWireBreakageMonitoringActive = new BoolVar("TemperatureMonitoringAnalogueWireBreakageMonitoringActive"));
-                                temperatureMonitoringAnalogueWireBreakageMonitoringActive.DefaultSaveData = true;
-                                Add(temperatureMonitoringAnalogueWireBreakageMonitoringValue = new TemperatureMonitoringAnalogueWireBreakageMonitoringValueT("TemperatureMonitoringAnalogueWireBreakageMonitoringValue", varFactory));
-                                Add(temperatureMonitoringDigitalSensorType = new IntVar("TemperatureMonitoringDigitalSensorType"));
-                                temperatureMonitoringDigitalSensorType.DefaultSaveData = true;
-                                Add(temperatureMonitoringType = new IntVar("TemperatureMonitoringType"));
-                                temperatureMonitoringType.DefaultSaveData = true;
-                                Add(torqueConstant = new TorqueConstantT("TorqueConstant", varFactory));
-                                Fixed = true;
-                            }
-
-                            public ParametersT(ParametersT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected ParametersT(ParametersT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                brake = (BrakeT)Members["Brake"];
-                                encoderLineCount = (IntVar)Members["EncoderLineCount"];
-                                encoderOptionABTrackOrZ0Track = (IntVar)Members["EncoderOptionABTrackOrZ0Track"];
-                                encoderOptionHallSignalOrZ1Track = (IntVar)Members["EncoderOptionHallSignalOrZ1Track"];
-                                encoderOptionYaskawaInterface = (IntVar)Members["EncoderOptionYaskawaInterface"];
-                                encoderOptionZeroTrackOrReferencePulse = (IntVar)Members["EncoderOptionZeroTrackOrReferencePulse"];
-                                encoderPowerSupply = (IntVar)Members["EncoderPowerSupply"];
-                                encoderType = (IntVar)Members["EncoderType"];
-                                isValid = (BoolVar)Members["IsValid"];
-                                maximumCurrent = (MaximumCurrentT)Members["MaximumCurrent"];
-                                maximumTorque = (MaximumTorqueT)Members["MaximumTorque"];
-                                motorInductance = (MotorInductanceT)Members["MotorInductance"];
-                                motorName = (StringVar)Members["MotorName"];
-                                motorResistance = (MotorResistanceT)Members["MotorResistance"];
-                                nominalVoltage = (DoubleVar)Members["NominalVoltage"];
-                                polePairs = (IntVar)Members["PolePairs"];
-                                ratedCurrentTemp = (RatedCurrentTempT)Members["RatedCurrentTemp"];
-                                rotorMomentOfInertia = (RotorMomentOfInertiaT)Members["RotorMomentOfInertia"];
-                                speedLimit = (SpeedLimitT)Members["SpeedLimit"];
-                                temperatureMonitoringAnalogueOverTemperatureValue = (TemperatureMonitoringAnalogueOverTemperatureValueT)Members["TemperatureMonitoringAnalogueOverTemperatureValue"];
-                                temperatureMonitoringAnalogueResistance100 = (TemperatureMonitoringAnalogueResistance100T)Members["TemperatureMonitoringAnalogueResistance100"];
-                                temperatureMonitoringAnalogueResistance25 = (TemperatureMonitoringAnalogueResistance25T)Members["TemperatureMonitoringAnalogueResistance25"];
-                                temperatureMonitoringAnalogueSensorType = (IntVar)Members["TemperatureMonitoringAnalogueSensorType"];
-                                temperatureMonitoringAnalogueShortCircuitMonitoringActive = (BoolVar)Members["TemperatureMonitoringAnalogueShortCircuitMonitoringActive"];
-                                temperatureMonitoringAnalogueShortCircuitMonitoringValue = (TemperatureMonitoringAnalogueShortCircuitMonitoringValueT)Members["TemperatureMonitoringAnalogueShortCircuitMonitoringValue"];
-                                temperatureMonitoringAnalogueWarningActive = (BoolVar)Members["TemperatureMonitoringAnalogueWarningActive"];
-                                temperatureMonitoringAnalogueWarningValue = (TemperatureMonitoringAnalogueWarningValueT)Members["TemperatureMonitoringAnalogueWarningValue"];
-                                temperatureMonitoringAnalogueWireBreakageMonitoringActive = (BoolVar)Members["TemperatureMonitoringAnalogueWireBreakageMonitoringActive"];
-                                temperatureMonitoringAnalogueWireBreakageMonitoringValue = (TemperatureMonitoringAnalogueWireBreakageMonitoringValueT)Members["TemperatureMonitoringAnalogueWireBreakageMonitoringValue"];
-                                temperatureMonitoringDigitalSensorType = (IntVar)Members["TemperatureMonitoringDigitalSensorType"];
-                                temperatureMonitoringType = (IntVar)Members["TemperatureMonitoringType"];
-                                torqueConstant = (TorqueConstantT)Members["TorqueConstant"];
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IBrakeT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.Brake
-                            {
-                                get { return brake; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderLineCount
-                            {
-                                get { return encoderLineCount; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderOptionABTrackOrZ0Track
-                            {
-                                get { return encoderOptionABTrackOrZ0Track; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderOptionHallSignalOrZ1Track
-                            {
-                                get { return encoderOptionHallSignalOrZ1Track; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderOptionYaskawaInterface
-                            {
-                                get { return encoderOptionYaskawaInterface; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderOptionZeroTrackOrReferencePulse
-                            {
-                                get { return encoderOptionZeroTrackOrReferencePulse; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderPowerSupply
-                            {
-                                get { return encoderPowerSupply; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderType
-                            {
-                                get { return encoderType; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.IsValid
-                            {
-                                get { return isValid; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.MaximumCurrent
-                            {
-                                get { return maximumCurrent; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumTorqueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.MaximumTorque
-                            {
-                                get { return maximumTorque; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorInductanceT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.MotorInductance
-                            {
-                                get { return motorInductance; }
-                            }
-
-                            StringVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.MotorName
-                            {
-                                get { return motorName; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorResistanceT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.MotorResistance
-                            {
-                                get { return motorResistance; }
-                            }
-
-                            DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.NominalVoltage
-                            {
-                                get { return nominalVoltage; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.PolePairs
-                            {
-                                get { return polePairs; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.RatedCurrentTemp
-                            {
-                                get { return ratedCurrentTemp; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRotorMomentOfInertiaT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.RotorMomentOfInertia
-                            {
-                                get { return rotorMomentOfInertia; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ISpeedLimitT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.SpeedLimit
-                            {
-                                get { return speedLimit; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueOverTemperatureValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueOverTemperatureValue
-                            {
-                                get { return temperatureMonitoringAnalogueOverTemperatureValue; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance100T CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueResistance100
-                            {
-                                get { return temperatureMonitoringAnalogueResistance100; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance25T CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueResistance25
-                            {
-                                get { return temperatureMonitoringAnalogueResistance25; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueSensorType
-                            {
-                                get { return temperatureMonitoringAnalogueSensorType; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueShortCircuitMonitoringActive
-                            {
-                                get { return temperatureMonitoringAnalogueShortCircuitMonitoringActive; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueShortCircuitMonitoringValue
-                            {
-                                get { return temperatureMonitoringAnalogueShortCircuitMonitoringValue; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueWarningActive
-                            {
-                                get { return temperatureMonitoringAnalogueWarningActive; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWarningValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueWarningValue
-                            {
-                                get { return temperatureMonitoringAnalogueWarningValue; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueWireBreakageMonitoringActive
-                            {
-                                get { return temperatureMonitoringAnalogueWireBreakageMonitoringActive; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueWireBreakageMonitoringValue
-                            {
-                                get { return temperatureMonitoringAnalogueWireBreakageMonitoringValue; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringDigitalSensorType
-                            {
-                                get { return temperatureMonitoringDigitalSensorType; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringType
-                            {
-                                get { return temperatureMonitoringType; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TorqueConstant
-                            {
-                                get { return torqueConstant; }
-                            }
-
-                            ParametersT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class BrakeT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IBrakeT
-                            {
-                                private IntVar fullname;
-
-                                public BrakeT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public BrakeT(BrakeT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected BrakeT(BrakeT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IBrakeT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                BrakeT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IBrakeT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class MaximumCurrentT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT
-                            {
-                                private DoubleVar displayValue;
-
-                                public MaximumCurrentT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public MaximumCurrentT(MaximumCurrentT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected MaximumCurrentT(MaximumCurrentT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                MaximumCurrentT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class MaximumTorqueT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumTorqueT
-                            {
-                                private DoubleVar displayValue;
-
-                                public MaximumTorqueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public MaximumTorqueT(MaximumTorqueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected MaximumTorqueT(MaximumTorqueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumTorqueT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                MaximumTorqueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumTorqueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class MotorInductanceT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorInductanceT
-                            {
-                                private DoubleVar displayValue;
-
-                                public MotorInductanceT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public MotorInductanceT(MotorInductanceT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected MotorInductanceT(MotorInductanceT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorInductanceT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                MotorInductanceT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorInductanceT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class MotorResistanceT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorResistanceT
-                            {
-                                private DoubleVar displayValue;
-
-                                public MotorResistanceT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public MotorResistanceT(MotorResistanceT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected MotorResistanceT(MotorResistanceT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorResistanceT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                MotorResistanceT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorResistanceT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class RatedCurrentTempT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT
-                            {
-                                private DoubleVar displayValue;
-
-                                public RatedCurrentTempT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public RatedCurrentTempT(RatedCurrentTempT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected RatedCurrentTempT(RatedCurrentTempT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                RatedCurrentTempT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class RotorMomentOfInertiaT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRotorMomentOfInertiaT
-                            {
-                                private DoubleVar displayValue;
-
-                                public RotorMomentOfInertiaT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public RotorMomentOfInertiaT(RotorMomentOfInertiaT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected RotorMomentOfInertiaT(RotorMomentOfInertiaT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRotorMomentOfInertiaT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                RotorMomentOfInertiaT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRotorMomentOfInertiaT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class SpeedLimitT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ISpeedLimitT
-                            {
-                                private DoubleVar displayValue;
-
-                                public SpeedLimitT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public SpeedLimitT(SpeedLimitT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected SpeedLimitT(SpeedLimitT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ISpeedLimitT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                SpeedLimitT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ISpeedLimitT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueOverTemperatureValueT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueOverTemperatureValueT
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueOverTemperatureValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueOverTemperatureValueT(TemperatureMonitoringAnalogueOverTemperatureValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueOverTemperatureValueT(TemperatureMonitoringAnalogueOverTemperatureValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueOverTemperatureValueT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueOverTemperatureValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueOverTemperatureValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueResistance100T : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance100T
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueResistance100T(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueResistance100T(TemperatureMonitoringAnalogueResistance100T source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueResistance100T(TemperatureMonitoringAnalogueResistance100T source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance100T.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueResistance100T CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance100T.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueResistance25T : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance25T
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueResistance25T(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueResistance25T(TemperatureMonitoringAnalogueResistance25T source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueResistance25T(TemperatureMonitoringAnalogueResistance25T source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance25T.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueResistance25T CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance25T.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueShortCircuitMonitoringValueT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueShortCircuitMonitoringValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueShortCircuitMonitoringValueT(TemperatureMonitoringAnalogueShortCircuitMonitoringValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueShortCircuitMonitoringValueT(TemperatureMonitoringAnalogueShortCircuitMonitoringValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueShortCircuitMonitoringValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueWarningValueT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWarningValueT
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueWarningValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueWarningValueT(TemperatureMonitoringAnalogueWarningValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueWarningValueT(TemperatureMonitoringAnalogueWarningValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWarningValueT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueWarningValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWarningValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueWireBreakageMonitoringValueT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueWireBreakageMonitoringValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueWireBreakageMonitoringValueT(TemperatureMonitoringAnalogueWireBreakageMonitoringValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueWireBreakageMonitoringValueT(TemperatureMonitoringAnalogueWireBreakageMonitoringValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueWireBreakageMonitoringValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TorqueConstantT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT
-                            {
-                                private DoubleVar displayValue;
-
-                                public TorqueConstantT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TorqueConstantT(TorqueConstantT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TorqueConstantT(TorqueConstantT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TorqueConstantT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
                         }
                     }
                 }
@@ -23948,13 +20701,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private IntVar cyclesPerMinute;
             private BoolVar displayEnable;
             private IntVar einheit;
-            private IntVar masterNominalValue;
             private DoubleVar maxPosition;
             private IntVar motionLaw;
             private StringVar _name;
             private IntVar nolteData;
-            private TypeVoltageLimitedT offset;
             private IntVar points;
+            private TypePositionBaseT position;
             private IntVar sMax;
             private IntVar sMin;
             private IntVar vMax;
@@ -23981,8 +20733,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 displayEnable.DefaultSaveData = true;
                 Add(einheit = new IntVar("Einheit"));
                 einheit.DefaultSaveData = true;
-                Add(masterNominalValue = new IntVar("MasterNominalValue"));
-                masterNominalValue.DefaultSaveData = true;
                 Add(maxPosition = new DoubleVar("MaxPosition"));
                 maxPosition.DefaultSaveData = true;
                 Add(motionLaw = new IntVar("MotionLaw"));
@@ -23991,9 +20741,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 _name.DefaultSaveData = true;
                 Add(nolteData = new IntVar("NolteData"));
                 nolteData.DefaultSaveData = true;
-                Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
                 Add(points = new IntVar("Points"));
                 points.DefaultSaveData = true;
+                Add(position = new TypePositionBaseT("Position", varFactory));
                 Add(sMax = new IntVar("SMax"));
                 sMax.DefaultSaveData = true;
                 Add(sMin = new IntVar("SMin"));
@@ -24029,13 +20779,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 cyclesPerMinute = (IntVar)Members["CyclesPerMinute"];
                 displayEnable = (BoolVar)Members["DisplayEnable"];
                 einheit = (IntVar)Members["Einheit"];
-                masterNominalValue = (IntVar)Members["MasterNominalValue"];
                 maxPosition = (DoubleVar)Members["MaxPosition"];
                 motionLaw = (IntVar)Members["MotionLaw"];
                 _name = (StringVar)Members["Name"];
                 nolteData = (IntVar)Members["NolteData"];
-                offset = (TypeVoltageLimitedT)Members["Offset"];
                 points = (IntVar)Members["Points"];
+                position = (TypePositionBaseT)Members["Position"];
                 sMax = (IntVar)Members["SMax"];
                 sMin = (IntVar)Members["SMin"];
                 vMax = (IntVar)Members["VMax"];
@@ -24083,11 +20832,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return einheit; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.MasterNominalValue
-            {
-                get { return masterNominalValue; }
-            }
-
             DoubleVar CMMPASVarsT.ICamListItemT.MaxPosition
             {
                 get { return maxPosition; }
@@ -24108,14 +20852,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return nolteData; }
             }
 
-            CMMPASVarsT.TypeVoltageLimitedT CMMPASVarsT.ICamListItemT.Offset
-            {
-                get { return offset; }
-            }
-
             IntVar CMMPASVarsT.ICamListItemT.Points
             {
                 get { return points; }
+            }
+
+            CMMPASVarsT.TypePositionBaseT CMMPASVarsT.ICamListItemT.Position
+            {
+                get { return position; }
             }
 
             IntVar CMMPASVarsT.ICamListItemT.SMax
@@ -24201,8 +20945,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class TypeAnalogOutputT : GenBaseComplexVar, CMMPASVarsT.ITypeAnalogOutputT
         {
+            public interface IScalingT
+            {
+                CMMPASVarsT.TypeCurrentUnlimitedT Current { get; }
+                CMMPASVarsT.TypeDegreeBaseT Degree { get; }
+                IntVar DeviceValue { get; }
+                CMMPASVarsT.TypePositionBaseT Position { get; }
+                CMMPASVarsT.TypeVelocityT Velocity { get; }
+                CMMPASVarsT.TypeVoltageT Voltage { get; }
+                IntVar VoltageFixed { get; }
+                ScalingT GetVar();
+            }
+
             private IntVar analogMonitor;
             private IntVar numericOverflowBound;
+            private ScalingT scaling;
 
             public TypeAnalogOutputT(string name, VariantFactory varFactory)
                 : base(name)
@@ -24212,6 +20969,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 analogMonitor.DefaultSaveData = true;
                 Add(numericOverflowBound = new IntVar("NumericOverflowBound"));
                 numericOverflowBound.DefaultSaveData = true;
+                Add(scaling = new ScalingT("Scaling", varFactory));
                 Fixed = true;
             }
 
@@ -24231,6 +20989,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             {
                 analogMonitor = (IntVar)Members["AnalogMonitor"];
                 numericOverflowBound = (IntVar)Members["NumericOverflowBound"];
+                scaling = (ScalingT)Members["Scaling"];
             }
 
             IntVar CMMPASVarsT.ITypeAnalogOutputT.AnalogMonitor
@@ -24243,9 +21002,104 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return numericOverflowBound; }
             }
 
+            CMMPASVarsT.TypeAnalogOutputT.IScalingT CMMPASVarsT.ITypeAnalogOutputT.Scaling
+            {
+                get { return scaling; }
+            }
+
             TypeAnalogOutputT CMMPASVarsT.ITypeAnalogOutputT.GetVar()
             {
                 return this;
+            }
+
+            public partial class ScalingT : GenBaseComplexVar, CMMPASVarsT.TypeAnalogOutputT.IScalingT
+            {
+                private TypeCurrentUnlimitedT current;
+                private TypeDegreeBaseT degree;
+                private IntVar deviceValue;
+                private TypePositionBaseT position;
+                private TypeVelocityT velocity;
+                private TypeVoltageT voltage;
+                private IntVar voltageFixed;
+
+                public ScalingT(string name, VariantFactory varFactory)
+                    : base(name)
+                {
+                    DefaultSaveData = true;
+                    Add(current = new TypeCurrentUnlimitedT("Current", varFactory));
+                    Add(degree = new TypeDegreeBaseT("Degree", varFactory));
+                    Add(deviceValue = new IntVar("DeviceValue"));
+                    deviceValue.DefaultSaveData = true;
+                    Add(position = new TypePositionBaseT("Position", varFactory));
+                    Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                    Add(voltage = new TypeVoltageT("Voltage", varFactory));
+                    Add(voltageFixed = new IntVar("VoltageFixed"));
+                    voltageFixed.DefaultSaveData = true;
+                    Fixed = true;
+                }
+
+                public ScalingT(ScalingT source)
+                    : base(source)
+                {
+                    SetFields();
+                }
+
+                protected ScalingT(ScalingT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                    SetFields();
+                }
+
+                private void SetFields()
+                {
+                    current = (TypeCurrentUnlimitedT)Members["Current"];
+                    degree = (TypeDegreeBaseT)Members["Degree"];
+                    deviceValue = (IntVar)Members["DeviceValue"];
+                    position = (TypePositionBaseT)Members["Position"];
+                    velocity = (TypeVelocityT)Members["Velocity"];
+                    voltage = (TypeVoltageT)Members["Voltage"];
+                    voltageFixed = (IntVar)Members["VoltageFixed"];
+                }
+
+                CMMPASVarsT.TypeCurrentUnlimitedT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Current
+                {
+                    get { return current; }
+                }
+
+                CMMPASVarsT.TypeDegreeBaseT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Degree
+                {
+                    get { return degree; }
+                }
+
+                IntVar CMMPASVarsT.TypeAnalogOutputT.IScalingT.DeviceValue
+                {
+                    get { return deviceValue; }
+                }
+
+                CMMPASVarsT.TypePositionBaseT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Position
+                {
+                    get { return position; }
+                }
+
+                CMMPASVarsT.TypeVelocityT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Velocity
+                {
+                    get { return velocity; }
+                }
+
+                CMMPASVarsT.TypeVoltageT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Voltage
+                {
+                    get { return voltage; }
+                }
+
+                IntVar CMMPASVarsT.TypeAnalogOutputT.IScalingT.VoltageFixed
+                {
+                    get { return voltageFixed; }
+                }
+
+                ScalingT CMMPASVarsT.TypeAnalogOutputT.IScalingT.GetVar()
+                {
+                    return this;
+                }
             }
         }
 
@@ -24636,76 +21490,75 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public partial class ListItemT : GenBaseComplexVar, CMMPASVarsT.IListItemT
-        {
-            private IntVar errorGroup;
-            private IntVar id;
-
-            public ListItemT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                Add(errorGroup = new IntVar("ErrorGroup"));
-                errorGroup.DefaultSaveData = true;
-                Add(id = new IntVar("Id"));
-                id.DefaultSaveData = true;
-                Fixed = true;
-            }
-
-            public ListItemT(ListItemT source)
-                : base(source)
-            {
-                SetFields();
-            }
-
-            protected ListItemT(ListItemT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-                SetFields();
-            }
-
-            private void SetFields()
-            {
-                errorGroup = (IntVar)Members["ErrorGroup"];
-                id = (IntVar)Members["Id"];
-            }
-
-            IntVar CMMPASVarsT.IListItemT.ErrorGroup
-            {
-                get { return errorGroup; }
-            }
-
-            IntVar CMMPASVarsT.IListItemT.Id
-            {
-                get { return id; }
-            }
-
-            ListItemT CMMPASVarsT.IListItemT.GetVar()
-            {
-                return this;
-            }
-        }
-
         public partial class PositionListItemT : GenBaseComplexVar, CMMPASVarsT.IPositionListItemT
         {
+            public interface ISmoothingT
+            {
+                DoubleVar DisplayValue { get; }
+                SmoothingT GetVar();
+            }
+
+            private TypeAccelerationT acceleration;
             private StringVar comment;
+            private TypeAccelerationT deceleration;
             private IntVar defaultMask;
             private BoolVar displayEnable;
+            private TypeFieldReductionVelocityT endVelocity;
+            private IntVar ignoreStop;
             private TypePositioningModeT mode;
+            private IntVar next1;
+            private IntVar next2;
             private TypePositionTablePositionT position;
+            private TypeMessagesPositionT remainingDistance;
+            private IntVar rotatingDirection;
+            private IntVar sequenceControl;
+            private SmoothingT smoothing;
+            private TypeStartDelayT startDelay;
+            private IntVar startOption;
+            private IntVar synchronizationMode;
+            private IntVar synchronized;
+            private IntVar torqueFeedForward;
+            private TypeTorqueT torqueLimitation;
+            private TypeVelocityT velocity;
 
             public PositionListItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
                 Add(comment = new StringVar("Comment"));
                 comment.DefaultSaveData = true;
+                Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
                 Add(defaultMask = new IntVar("DefaultMask"));
                 defaultMask.DefaultSaveData = true;
                 Add(displayEnable = new BoolVar("DisplayEnable"));
                 displayEnable.DefaultSaveData = true;
+                Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
+                Add(ignoreStop = new IntVar("IgnoreStop"));
+                ignoreStop.DefaultSaveData = true;
                 Add(mode = new TypePositioningModeT("Mode", varFactory));
+                Add(next1 = new IntVar("Next1"));
+                next1.DefaultSaveData = true;
+                Add(next2 = new IntVar("Next2"));
+                next2.DefaultSaveData = true;
                 Add(position = new TypePositionTablePositionT("Position", varFactory));
+                Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
+                Add(rotatingDirection = new IntVar("RotatingDirection"));
+                rotatingDirection.DefaultSaveData = true;
+                Add(sequenceControl = new IntVar("SequenceControl"));
+                sequenceControl.DefaultSaveData = true;
+                Add(smoothing = new SmoothingT("Smoothing", varFactory));
+                Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
+                Add(startOption = new IntVar("StartOption"));
+                startOption.DefaultSaveData = true;
+                Add(synchronizationMode = new IntVar("SynchronizationMode"));
+                synchronizationMode.DefaultSaveData = true;
+                Add(synchronized = new IntVar("Synchronized"));
+                synchronized.DefaultSaveData = true;
+                Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
+                torqueFeedForward.DefaultSaveData = true;
+                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
+                Add(velocity = new TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -24723,16 +21576,43 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
+                acceleration = (TypeAccelerationT)Members["Acceleration"];
                 comment = (StringVar)Members["Comment"];
+                deceleration = (TypeAccelerationT)Members["Deceleration"];
                 defaultMask = (IntVar)Members["DefaultMask"];
                 displayEnable = (BoolVar)Members["DisplayEnable"];
+                endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
+                ignoreStop = (IntVar)Members["IgnoreStop"];
                 mode = (TypePositioningModeT)Members["Mode"];
+                next1 = (IntVar)Members["Next1"];
+                next2 = (IntVar)Members["Next2"];
                 position = (TypePositionTablePositionT)Members["Position"];
+                remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
+                rotatingDirection = (IntVar)Members["RotatingDirection"];
+                sequenceControl = (IntVar)Members["SequenceControl"];
+                smoothing = (SmoothingT)Members["Smoothing"];
+                startDelay = (TypeStartDelayT)Members["StartDelay"];
+                startOption = (IntVar)Members["StartOption"];
+                synchronizationMode = (IntVar)Members["SynchronizationMode"];
+                synchronized = (IntVar)Members["Synchronized"];
+                torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
+                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
+                velocity = (TypeVelocityT)Members["Velocity"];
+            }
+
+            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IPositionListItemT.Acceleration
+            {
+                get { return acceleration; }
             }
 
             StringVar CMMPASVarsT.IPositionListItemT.Comment
             {
                 get { return comment; }
+            }
+
+            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IPositionListItemT.Deceleration
+            {
+                get { return deceleration; }
             }
 
             IntVar CMMPASVarsT.IPositionListItemT.DefaultMask
@@ -24745,9 +21625,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return displayEnable; }
             }
 
+            CMMPASVarsT.TypeFieldReductionVelocityT CMMPASVarsT.IPositionListItemT.EndVelocity
+            {
+                get { return endVelocity; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.IgnoreStop
+            {
+                get { return ignoreStop; }
+            }
+
             CMMPASVarsT.TypePositioningModeT CMMPASVarsT.IPositionListItemT.Mode
             {
                 get { return mode; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.Next1
+            {
+                get { return next1; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.Next2
+            {
+                get { return next2; }
             }
 
             CMMPASVarsT.TypePositionTablePositionT CMMPASVarsT.IPositionListItemT.Position
@@ -24755,9 +21655,105 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return position; }
             }
 
+            CMMPASVarsT.TypeMessagesPositionT CMMPASVarsT.IPositionListItemT.RemainingDistance
+            {
+                get { return remainingDistance; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.RotatingDirection
+            {
+                get { return rotatingDirection; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.SequenceControl
+            {
+                get { return sequenceControl; }
+            }
+
+            CMMPASVarsT.PositionListItemT.ISmoothingT CMMPASVarsT.IPositionListItemT.Smoothing
+            {
+                get { return smoothing; }
+            }
+
+            CMMPASVarsT.TypeStartDelayT CMMPASVarsT.IPositionListItemT.StartDelay
+            {
+                get { return startDelay; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.StartOption
+            {
+                get { return startOption; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.SynchronizationMode
+            {
+                get { return synchronizationMode; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.Synchronized
+            {
+                get { return synchronized; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.TorqueFeedForward
+            {
+                get { return torqueFeedForward; }
+            }
+
+            CMMPASVarsT.TypeTorqueT CMMPASVarsT.IPositionListItemT.TorqueLimitation
+            {
+                get { return torqueLimitation; }
+            }
+
+            CMMPASVarsT.TypeVelocityT CMMPASVarsT.IPositionListItemT.Velocity
+            {
+                get { return velocity; }
+            }
+
             PositionListItemT CMMPASVarsT.IPositionListItemT.GetVar()
             {
                 return this;
+            }
+
+            public partial class SmoothingT : GenBaseComplexVar, CMMPASVarsT.PositionListItemT.ISmoothingT
+            {
+                private DoubleVar displayValue;
+
+                public SmoothingT(string name, VariantFactory varFactory)
+                    : base(name)
+                {
+                    DefaultSaveData = true;
+                    Add(displayValue = new DoubleVar("DisplayValue"));
+                    displayValue.DefaultSaveData = true;
+                    Fixed = true;
+                }
+
+                public SmoothingT(SmoothingT source)
+                    : base(source)
+                {
+                    SetFields();
+                }
+
+                protected SmoothingT(SmoothingT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                    SetFields();
+                }
+
+                private void SetFields()
+                {
+                    displayValue = (DoubleVar)Members["DisplayValue"];
+                }
+
+                DoubleVar CMMPASVarsT.PositionListItemT.ISmoothingT.DisplayValue
+                {
+                    get { return displayValue; }
+                }
+
+                SmoothingT CMMPASVarsT.PositionListItemT.ISmoothingT.GetVar()
+                {
+                    return this;
+                }
             }
         }
 
@@ -25100,7 +22096,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
 
             private TypeAccelerationT acceleration;
+            private DoubleVar accelerationTime;
             private TypeAccelerationT deceleration;
+            private DoubleVar decelerationTime;
+            private IntVar defaultMask;
             private TypeFieldReductionVelocityT endVelocity;
             private TypeMessagesPositionT remainingDistance;
             private SmoothingT smoothing;
@@ -25108,14 +22107,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private IntVar torqueFeedForward;
             private TypeTorqueT torqueLimitation;
             private TypeVelocityT velocity;
-            private IntVar defaultMask;
 
             public TypeDefaultT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
                 Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                Add(accelerationTime = new DoubleVar("AccelerationTime"));
+                accelerationTime.DefaultSaveData = true;
                 Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                Add(decelerationTime = new DoubleVar("DecelerationTime"));
+                decelerationTime.DefaultSaveData = true;
+                Add(defaultMask = new IntVar("DefaultMask"));
+                defaultMask.DefaultSaveData = true;
                 Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
                 Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
@@ -25124,8 +22128,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 torqueFeedForward.DefaultSaveData = true;
                 Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
                 Add(velocity = new TypeVelocityT("Velocity", varFactory));
-                Add(defaultMask = new IntVar("DefaultMask"));
-                defaultMask.DefaultSaveData = true;
                 Fixed = true;
             }
 
@@ -25144,7 +22146,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private void SetFields()
             {
                 acceleration = (TypeAccelerationT)Members["Acceleration"];
+                accelerationTime = (DoubleVar)Members["AccelerationTime"];
                 deceleration = (TypeAccelerationT)Members["Deceleration"];
+                decelerationTime = (DoubleVar)Members["DecelerationTime"];
+                defaultMask = (IntVar)Members["DefaultMask"];
                 endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
                 remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
                 smoothing = (SmoothingT)Members["Smoothing"];
@@ -25152,7 +22157,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
                 torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
                 velocity = (TypeVelocityT)Members["Velocity"];
-                defaultMask = (IntVar)Members["DefaultMask"];
             }
 
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.ITypeDefaultT.Acceleration
@@ -25160,9 +22164,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return acceleration; }
             }
 
+            DoubleVar CMMPASVarsT.ITypeDefaultT.AccelerationTime
+            {
+                get { return accelerationTime; }
+            }
+
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.ITypeDefaultT.Deceleration
             {
                 get { return deceleration; }
+            }
+
+            DoubleVar CMMPASVarsT.ITypeDefaultT.DecelerationTime
+            {
+                get { return decelerationTime; }
+            }
+
+            IntVar CMMPASVarsT.ITypeDefaultT.DefaultMask
+            {
+                get { return defaultMask; }
             }
 
             CMMPASVarsT.TypeFieldReductionVelocityT CMMPASVarsT.ITypeDefaultT.EndVelocity
@@ -25198,11 +22217,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             CMMPASVarsT.TypeVelocityT CMMPASVarsT.ITypeDefaultT.Velocity
             {
                 get { return velocity; }
-            }
-
-            IntVar CMMPASVarsT.ITypeDefaultT.DefaultMask
-            {
-                get { return defaultMask; }
             }
 
             TypeDefaultT CMMPASVarsT.ITypeDefaultT.GetVar()
