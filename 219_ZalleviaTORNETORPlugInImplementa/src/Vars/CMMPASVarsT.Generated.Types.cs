@@ -469,6 +469,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Degree = 3,
         }
 
+        public enum ErrorMessageReactionEnum
+        {
+            StopImmediate = 0,
+            StopControlled = 1,
+            ShowWarning = 2,
+            Ignore = 3,
+        }
+
         public enum TraceSignalEnum
         {
             Inactive = 0x40,
@@ -3667,6 +3675,43 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
+        public class TypeErrorMessageReactionT : IntVar
+        {
+            public TypeErrorMessageReactionT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_StopImmediate", (int)ErrorMessageReactionEnum.StopImmediate);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_StopControlled", (int)ErrorMessageReactionEnum.StopControlled);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_ShowWarning", (int)ErrorMessageReactionEnum.ShowWarning);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_Ignore", (int)ErrorMessageReactionEnum.Ignore);
+                EnumEntries = enumEntries;
+            }
+
+            public TypeErrorMessageReactionT(TypeErrorMessageReactionT source)
+                : base(source)
+            {
+            }
+
+            protected TypeErrorMessageReactionT(TypeErrorMessageReactionT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new ErrorMessageReactionEnum Value
+            {
+                get { return (ErrorMessageReactionEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
         public class TypePositionTablePositionT : TypePositionBaseT
         {
             public TypePositionTablePositionT(string name, VariantFactory varFactory)
@@ -3747,7 +3792,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public class TypeConfigurationT : GenBaseComplexVar
         {
             public TypeConfigurationT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
+                : base(name)
             {
                 DefaultSaveData = true;
             }

@@ -42,10 +42,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public interface IFactorGroupT
         {
+            CMMPASVarsT.TypeAccelerationT Acceleration { get; }
+            DoubleVar CamMasterPosition { get; }
             DoubleVar Position { get; }
             DoubleVar Ratio { get; }
             IntVar TorqueFeedForeward { get; }
             DoubleVar TriggerRatio { get; }
+            DoubleVar UserDefinedMotorMotorInductance { get; }
+            DoubleVar UserDefinedMotorMotorResistance { get; }
+            BoolVar UserDefinedMotorRotorMomentOfInertia { get; }
+            DoubleVar UserDefinedMotorSpeedLimit { get; }
+            DoubleVar UserDefinedMotorTorque { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
             FactorGroupT GetVar();
         }
@@ -67,7 +74,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public interface IUnitFactorGroupT
         {
             CMMPASVarsT.TypeAccelerationT Acceleration { get; }
+            DoubleVar CamMasterPosition { get; }
             DoubleVar Position { get; }
+            BoolVar UserDefinedMotorRotorMomentOfInertia { get; }
+            DoubleVar UserDefinedMotorSpeedLimit { get; }
+            DoubleVar UserDefinedMotorTorque { get; }
+            BoolVar UserDefinedMotorTorqueConstant { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
             UnitFactorGroupT GetVar();
         }
@@ -82,10 +94,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar CyclesPerMinute { get; }
             BoolVar DisplayEnable { get; }
             IntVar Einheit { get; }
+            IntVar MasterNominalValue { get; }
             DoubleVar MaxPosition { get; }
             IntVar MotionLaw { get; }
-            StringVar Name { get; }
             IntVar NolteData { get; }
+            CMMPASVarsT.TypeVoltageLimitedT Offset { get; }
             IntVar Points { get; }
             CMMPASVarsT.TypePositionBaseT Position { get; }
             IntVar SMax { get; }
@@ -94,6 +107,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar VMin { get; }
             IntVar ValidCourse { get; }
             CamListItemT GetVar();
+        }
+
+        public interface IItemsItemT
+        {
+            CMMPASVarsT.TypeFactorGroupUnitT Unit { get; }
+            ItemsItemT GetVar();
         }
 
         public interface ITypeGearT
@@ -147,6 +166,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             CMMPASVarsT.TriggersItemT.IPositionSwitchesT PositionSwitches { get; }
             CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT RotorPositionSwitches { get; }
             TriggersItemT GetVar();
+        }
+
+        public interface IListItemT
+        {
+            IntVar ErrorGroup { get; }
+            IntVar Id { get; }
+            DoubleVar Minimum { get; }
+            CMMPASVarsT.TypeErrorMessageReactionT Reaction { get; }
+            ListItemT GetVar();
         }
 
         public interface IPositionListItemT
@@ -582,7 +610,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private IntVar masterNominalValue;
                     private DoubleVar maxPosition;
                     private StringVar _name;
-                    private TypeVoltageLimitedT offset;
+                    private CMMPASVarsT.TypeVoltageLimitedT offset;
                     private IntVar points;
                     private IntVar sMax;
                     private IntVar sMin;
@@ -611,7 +639,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         maxPosition.DefaultSaveData = true;
                         Add(_name = new StringVar("Name"));
                         _name.DefaultSaveData = true;
-                        Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                        Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                         Add(points = new IntVar("Points"));
                         points.DefaultSaveData = true;
                         Add(sMax = new IntVar("SMax"));
@@ -648,7 +676,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         masterNominalValue = (IntVar)Members["MasterNominalValue"];
                         maxPosition = (DoubleVar)Members["MaxPosition"];
                         _name = (StringVar)Members["Name"];
-                        offset = (TypeVoltageLimitedT)Members["Offset"];
+                        offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                         points = (IntVar)Members["Points"];
                         sMax = (IntVar)Members["SMax"];
                         sMin = (IntVar)Members["SMin"];
@@ -844,12 +872,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 }
 
                 private BoolVar autoResetSetpoint;
-                private MasterConstructionTypeT constructionType;
+                private CMMPASVarsT.MasterConstructionTypeT constructionType;
                 private FeedConstantT feedConstant;
                 private IntVar moduloPositioningRangeLimitNegative;
                 private IntVar moduloPositioningRangeLimitPositive;
-                private RotatingAxisModeT rotatingAxisMode;
-                private MasterTypeT type;
+                private CMMPASVarsT.RotatingAxisModeT rotatingAxisMode;
+                private CMMPASVarsT.MasterTypeT type;
 
                 public MasterSettingsT(string name, VariantFactory varFactory)
                     : base(name)
@@ -857,14 +885,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     DefaultSaveData = true;
                     Add(autoResetSetpoint = new BoolVar("AutoResetSetpoint"));
                     autoResetSetpoint.DefaultSaveData = true;
-                    Add(constructionType = new MasterConstructionTypeT("ConstructionType", varFactory));
+                    Add(constructionType = new CMMPASVarsT.MasterConstructionTypeT("ConstructionType", varFactory));
                     Add(feedConstant = new FeedConstantT("FeedConstant", varFactory));
                     Add(moduloPositioningRangeLimitNegative = new IntVar("ModuloPositioningRangeLimitNegative"));
                     moduloPositioningRangeLimitNegative.DefaultSaveData = true;
                     Add(moduloPositioningRangeLimitPositive = new IntVar("ModuloPositioningRangeLimitPositive"));
                     moduloPositioningRangeLimitPositive.DefaultSaveData = true;
-                    Add(rotatingAxisMode = new RotatingAxisModeT("RotatingAxisMode", varFactory));
-                    Add(type = new MasterTypeT("Type", varFactory));
+                    Add(rotatingAxisMode = new CMMPASVarsT.RotatingAxisModeT("RotatingAxisMode", varFactory));
+                    Add(type = new CMMPASVarsT.MasterTypeT("Type", varFactory));
                     Fixed = true;
                 }
 
@@ -883,12 +911,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private void SetFields()
                 {
                     autoResetSetpoint = (BoolVar)Members["AutoResetSetpoint"];
-                    constructionType = (MasterConstructionTypeT)Members["ConstructionType"];
+                    constructionType = (CMMPASVarsT.MasterConstructionTypeT)Members["ConstructionType"];
                     feedConstant = (FeedConstantT)Members["FeedConstant"];
                     moduloPositioningRangeLimitNegative = (IntVar)Members["ModuloPositioningRangeLimitNegative"];
                     moduloPositioningRangeLimitPositive = (IntVar)Members["ModuloPositioningRangeLimitPositive"];
-                    rotatingAxisMode = (RotatingAxisModeT)Members["RotatingAxisMode"];
-                    type = (MasterTypeT)Members["Type"];
+                    rotatingAxisMode = (CMMPASVarsT.RotatingAxisModeT)Members["RotatingAxisMode"];
+                    type = (CMMPASVarsT.MasterTypeT)Members["Type"];
                 }
 
                 BoolVar CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.AutoResetSetpoint
@@ -1024,13 +1052,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public interface IControllerT
             {
-                IntVar AxisLink { get; }
+                CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT AxisLink { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IClosedLoopSettingsT ClosedLoopSettings { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IDirectModeT DirectMode { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IEncoderEmulationT EncoderEmulation { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IFieldBusT FieldBus { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IIOConfigurationT IOConfiguration { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IJogModeT JogMode { get; }
+                CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT Messages { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IPositionTableT PositionTable { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.ISafetyT Safety { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.ISecondEncoderT SecondEncoder { get; }
@@ -1078,7 +1107,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private DecimalsT decimals;
             private MotorT motor;
             private TraceConfigurationT traceConfiguration;
-            private USBLinkStatusT uSBLinkStatus;
+            private CMMPASVarsT.USBLinkStatusT uSBLinkStatus;
 
             public CmmpAsT(string name, VariantFactory varFactory)
                 : base(name)
@@ -1091,7 +1120,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Add(decimals = new DecimalsT("Decimals", varFactory));
                 Add(motor = new MotorT("Motor", varFactory));
                 Add(traceConfiguration = new TraceConfigurationT("TraceConfiguration", varFactory));
-                Add(uSBLinkStatus = new USBLinkStatusT("USBLinkStatus", varFactory));
+                Add(uSBLinkStatus = new CMMPASVarsT.USBLinkStatusT("USBLinkStatus", varFactory));
                 Fixed = true;
             }
 
@@ -1116,7 +1145,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 decimals = (DecimalsT)Members["Decimals"];
                 motor = (MotorT)Members["Motor"];
                 traceConfiguration = (TraceConfigurationT)Members["TraceConfiguration"];
-                uSBLinkStatus = (USBLinkStatusT)Members["USBLinkStatus"];
+                uSBLinkStatus = (CMMPASVarsT.USBLinkStatusT)Members["USBLinkStatus"];
             }
 
             CMMPASVarsT.CmmpAsT.IApplicationDataT CMMPASVarsT.ICmmpAsT.ApplicationData
@@ -1246,15 +1275,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class EnvironmentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.IEnvironmentT
                 {
-                    private ApplicationDataOrientationT orientation;
-                    private TypeWeightPositiveUnlimitedT totalLoad;
+                    private CMMPASVarsT.ApplicationDataOrientationT orientation;
+                    private CMMPASVarsT.TypeWeightPositiveUnlimitedT totalLoad;
 
                     public EnvironmentT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(orientation = new ApplicationDataOrientationT("Orientation", varFactory));
-                        Add(totalLoad = new TypeWeightPositiveUnlimitedT("TotalLoad", varFactory));
+                        Add(orientation = new CMMPASVarsT.ApplicationDataOrientationT("Orientation", varFactory));
+                        Add(totalLoad = new CMMPASVarsT.TypeWeightPositiveUnlimitedT("TotalLoad", varFactory));
                         Fixed = true;
                     }
 
@@ -1272,8 +1301,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        orientation = (ApplicationDataOrientationT)Members["Orientation"];
-                        totalLoad = (TypeWeightPositiveUnlimitedT)Members["TotalLoad"];
+                        orientation = (CMMPASVarsT.ApplicationDataOrientationT)Members["Orientation"];
+                        totalLoad = (CMMPASVarsT.TypeWeightPositiveUnlimitedT)Members["TotalLoad"];
                     }
 
                     CMMPASVarsT.ApplicationDataOrientationT CMMPASVarsT.CmmpAsT.ApplicationDataT.IEnvironmentT.Orientation
@@ -1407,7 +1436,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public partial class ComparableTorqueReachedT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IComparableTorqueReachedT
                     {
                         private DoubleVar comparableTorque;
-                        private TypeMessagesVelocityT messageWindow;
+                        private CMMPASVarsT.TypeMessagesVelocityT messageWindow;
                         private DoubleVar quietTime;
 
                         public ComparableTorqueReachedT(string name, VariantFactory varFactory)
@@ -1416,7 +1445,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(comparableTorque = new DoubleVar("ComparableTorque"));
                             comparableTorque.DefaultSaveData = true;
-                            Add(messageWindow = new TypeMessagesVelocityT("MessageWindow", varFactory));
+                            Add(messageWindow = new CMMPASVarsT.TypeMessagesVelocityT("MessageWindow", varFactory));
                             Add(quietTime = new DoubleVar("QuietTime"));
                             quietTime.DefaultSaveData = true;
                             Fixed = true;
@@ -1437,7 +1466,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             comparableTorque = (DoubleVar)Members["ComparableTorque"];
-                            messageWindow = (TypeMessagesVelocityT)Members["MessageWindow"];
+                            messageWindow = (CMMPASVarsT.TypeMessagesVelocityT)Members["MessageWindow"];
                             quietTime = (DoubleVar)Members["QuietTime"];
                         }
 
@@ -1517,18 +1546,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public interface IDistanceNegativeT
                         {
                             IntVar Validating { get; }
+                            string FullName { get; }
                             DistanceNegativeT GetVar();
                         }
 
                         public interface IDistancePositiveT
                         {
                             IntVar Validating { get; }
+                            string FullName { get; }
                             DistancePositiveT GetVar();
                         }
 
                         private DistanceNegativeT distanceNegative;
                         private DistancePositiveT distancePositive;
-                        private TypeMessagesTimeT messageDelay;
+                        private CMMPASVarsT.TypeMessagesTimeT messageDelay;
                         private IntVar negativeDifferent;
 
                         public FollowingErrorT(string name, VariantFactory varFactory)
@@ -1537,7 +1568,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(distanceNegative = new DistanceNegativeT("DistanceNegative", varFactory));
                             Add(distancePositive = new DistancePositiveT("DistancePositive", varFactory));
-                            Add(messageDelay = new TypeMessagesTimeT("MessageDelay", varFactory));
+                            Add(messageDelay = new CMMPASVarsT.TypeMessagesTimeT("MessageDelay", varFactory));
                             Add(negativeDifferent = new IntVar("NegativeDifferent"));
                             negativeDifferent.DefaultSaveData = true;
                             Fixed = true;
@@ -1559,7 +1590,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             distanceNegative = (DistanceNegativeT)Members["DistanceNegative"];
                             distancePositive = (DistancePositiveT)Members["DistancePositive"];
-                            messageDelay = (TypeMessagesTimeT)Members["MessageDelay"];
+                            messageDelay = (CMMPASVarsT.TypeMessagesTimeT)Members["MessageDelay"];
                             negativeDifferent = (IntVar)Members["NegativeDifferent"];
                         }
 
@@ -1673,16 +1704,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class MotorVelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT
                     {
-                        private TypeVelocityPositiveNegativeT declaredVelocity;
-                        private TypeMessagesVelocityT messageWindow;
+                        private CMMPASVarsT.TypeVelocityPositiveNegativeT declaredVelocity;
+                        private CMMPASVarsT.TypeMessagesVelocityT messageWindow;
                         private DoubleVar responseDelay;
 
                         public MotorVelocityT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(declaredVelocity = new TypeVelocityPositiveNegativeT("DeclaredVelocity", varFactory));
-                            Add(messageWindow = new TypeMessagesVelocityT("MessageWindow", varFactory));
+                            Add(declaredVelocity = new CMMPASVarsT.TypeVelocityPositiveNegativeT("DeclaredVelocity", varFactory));
+                            Add(messageWindow = new CMMPASVarsT.TypeMessagesVelocityT("MessageWindow", varFactory));
                             Add(responseDelay = new DoubleVar("ResponseDelay"));
                             responseDelay.DefaultSaveData = true;
                             Fixed = true;
@@ -1702,8 +1733,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            declaredVelocity = (TypeVelocityPositiveNegativeT)Members["DeclaredVelocity"];
-                            messageWindow = (TypeMessagesVelocityT)Members["MessageWindow"];
+                            declaredVelocity = (CMMPASVarsT.TypeVelocityPositiveNegativeT)Members["DeclaredVelocity"];
+                            messageWindow = (CMMPASVarsT.TypeMessagesVelocityT)Members["MessageWindow"];
                             responseDelay = (DoubleVar)Members["ResponseDelay"];
                         }
 
@@ -1730,7 +1761,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class ToleranceWindowT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IToleranceWindowT
                     {
-                        private TypeMessagesTimeT dampingTime;
+                        private CMMPASVarsT.TypeMessagesTimeT dampingTime;
                         private IntVar distanceNegative;
                         private IntVar distancePositive;
                         private IntVar negativeDifferent;
@@ -1739,7 +1770,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(dampingTime = new TypeMessagesTimeT("DampingTime", varFactory));
+                            Add(dampingTime = new CMMPASVarsT.TypeMessagesTimeT("DampingTime", varFactory));
                             Add(distanceNegative = new IntVar("DistanceNegative"));
                             distanceNegative.DefaultSaveData = true;
                             Add(distancePositive = new IntVar("DistancePositive"));
@@ -1763,7 +1794,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            dampingTime = (TypeMessagesTimeT)Members["DampingTime"];
+                            dampingTime = (CMMPASVarsT.TypeMessagesTimeT)Members["DampingTime"];
                             distanceNegative = (IntVar)Members["DistanceNegative"];
                             distancePositive = (IntVar)Members["DistancePositive"];
                             negativeDifferent = (IntVar)Members["NegativeDifferent"];
@@ -1829,7 +1860,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         OperationModeDataT GetVar();
                     }
 
-                    private ApplicationDataControlInterfaceT controlInterface;
+                    private CMMPASVarsT.ApplicationDataControlInterfaceT controlInterface;
                     private ModuloPositioningT moduloPositioning;
                     private OperationModeDataT operationModeData;
 
@@ -1837,7 +1868,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(controlInterface = new ApplicationDataControlInterfaceT("ControlInterface", varFactory));
+                        Add(controlInterface = new CMMPASVarsT.ApplicationDataControlInterfaceT("ControlInterface", varFactory));
                         Add(moduloPositioning = new ModuloPositioningT("ModuloPositioning", varFactory));
                         Add(operationModeData = new OperationModeDataT("OperationModeData", varFactory));
                         Fixed = true;
@@ -1857,7 +1888,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        controlInterface = (ApplicationDataControlInterfaceT)Members["ControlInterface"];
+                        controlInterface = (CMMPASVarsT.ApplicationDataControlInterfaceT)Members["ControlInterface"];
                         moduloPositioning = (ModuloPositioningT)Members["ModuloPositioning"];
                         operationModeData = (OperationModeDataT)Members["OperationModeData"];
                     }
@@ -1886,7 +1917,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         private IntVar rangeLimitNegative;
                         private IntVar rangeLimitPositive;
-                        private RotatingAxisModeT rotatingAxisMode;
+                        private CMMPASVarsT.RotatingAxisModeT rotatingAxisMode;
 
                         public ModuloPositioningT(string name, VariantFactory varFactory)
                             : base(name)
@@ -1896,7 +1927,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             rangeLimitNegative.DefaultSaveData = true;
                             Add(rangeLimitPositive = new IntVar("RangeLimitPositive"));
                             rangeLimitPositive.DefaultSaveData = true;
-                            Add(rotatingAxisMode = new RotatingAxisModeT("RotatingAxisMode", varFactory));
+                            Add(rotatingAxisMode = new CMMPASVarsT.RotatingAxisModeT("RotatingAxisMode", varFactory));
                             Fixed = true;
                         }
 
@@ -1916,7 +1947,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             rangeLimitNegative = (IntVar)Members["RangeLimitNegative"];
                             rangeLimitPositive = (IntVar)Members["RangeLimitPositive"];
-                            rotatingAxisMode = (RotatingAxisModeT)Members["RotatingAxisMode"];
+                            rotatingAxisMode = (CMMPASVarsT.RotatingAxisModeT)Members["RotatingAxisMode"];
                         }
 
                         IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.OperationT.IModuloPositioningT.RangeLimitNegative
@@ -3304,34 +3335,34 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SearchT GetVar();
                         }
 
-                        private TypeAxisZeroPointT axisZeroPoint;
+                        private CMMPASVarsT.TypeAxisZeroPointT axisZeroPoint;
                         private CrawlT crawl;
-                        private AxisHomingDestinationT destination;
-                        private AxisHomingDirectionT direction;
-                        private AxisHomingExtrasT extras;
+                        private CMMPASVarsT.AxisHomingDestinationT destination;
+                        private CMMPASVarsT.AxisHomingDirectionT direction;
+                        private CMMPASVarsT.AxisHomingExtrasT extras;
                         private IntVar extrasChecked;
                         private BoolVar noReversionWhenBlocking;
                         private RunningT running;
                         private SearchT search;
-                        private AxisHomingMethodT selectedMethod;
+                        private CMMPASVarsT.AxisHomingMethodT selectedMethod;
                         private IntVar zeroPulse;
 
                         public MethodT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(axisZeroPoint = new TypeAxisZeroPointT("AxisZeroPoint", varFactory));
+                            Add(axisZeroPoint = new CMMPASVarsT.TypeAxisZeroPointT("AxisZeroPoint", varFactory));
                             Add(crawl = new CrawlT("Crawl", varFactory));
-                            Add(destination = new AxisHomingDestinationT("Destination", varFactory));
-                            Add(direction = new AxisHomingDirectionT("Direction", varFactory));
-                            Add(extras = new AxisHomingExtrasT("Extras", varFactory));
+                            Add(destination = new CMMPASVarsT.AxisHomingDestinationT("Destination", varFactory));
+                            Add(direction = new CMMPASVarsT.AxisHomingDirectionT("Direction", varFactory));
+                            Add(extras = new CMMPASVarsT.AxisHomingExtrasT("Extras", varFactory));
                             Add(extrasChecked = new IntVar("ExtrasChecked"));
                             extrasChecked.DefaultSaveData = true;
                             Add(noReversionWhenBlocking = new BoolVar("NoReversionWhenBlocking"));
                             noReversionWhenBlocking.DefaultSaveData = true;
                             Add(running = new RunningT("Running", varFactory));
                             Add(search = new SearchT("Search", varFactory));
-                            Add(selectedMethod = new AxisHomingMethodT("SelectedMethod", varFactory));
+                            Add(selectedMethod = new CMMPASVarsT.AxisHomingMethodT("SelectedMethod", varFactory));
                             Add(zeroPulse = new IntVar("ZeroPulse"));
                             zeroPulse.DefaultSaveData = true;
                             Fixed = true;
@@ -3351,16 +3382,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            axisZeroPoint = (TypeAxisZeroPointT)Members["AxisZeroPoint"];
+                            axisZeroPoint = (CMMPASVarsT.TypeAxisZeroPointT)Members["AxisZeroPoint"];
                             crawl = (CrawlT)Members["Crawl"];
-                            destination = (AxisHomingDestinationT)Members["Destination"];
-                            direction = (AxisHomingDirectionT)Members["Direction"];
-                            extras = (AxisHomingExtrasT)Members["Extras"];
+                            destination = (CMMPASVarsT.AxisHomingDestinationT)Members["Destination"];
+                            direction = (CMMPASVarsT.AxisHomingDirectionT)Members["Direction"];
+                            extras = (CMMPASVarsT.AxisHomingExtrasT)Members["Extras"];
                             extrasChecked = (IntVar)Members["ExtrasChecked"];
                             noReversionWhenBlocking = (BoolVar)Members["NoReversionWhenBlocking"];
                             running = (RunningT)Members["Running"];
                             search = (SearchT)Members["Search"];
-                            selectedMethod = (AxisHomingMethodT)Members["SelectedMethod"];
+                            selectedMethod = (CMMPASVarsT.AxisHomingMethodT)Members["SelectedMethod"];
                             zeroPulse = (IntVar)Members["ZeroPulse"];
                         }
 
@@ -3432,17 +3463,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private SmoothingT smoothing;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public CrawlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -3460,9 +3491,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ICrawlT.Acceleration
@@ -3535,17 +3566,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private SmoothingT smoothing;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public RunningT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -3563,9 +3594,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IRunningT.Acceleration
@@ -3638,17 +3669,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private SmoothingT smoothing;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public SearchT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -3666,9 +3697,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ISearchT.Acceleration
@@ -4132,9 +4163,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public partial class StopDecelerationsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.AxisT.LimitSettingsT.IStopDecelerationsT
                     {
                         private BoolVar followingErrorSuppression;
-                        private TypeStopDecelerationT limitSwitch;
+                        private CMMPASVarsT.TypeStopDecelerationT limitSwitch;
                         private IntVar positionRange;
-                        private TypeStopDecelerationT quickStop;
+                        private CMMPASVarsT.TypeStopDecelerationT quickStop;
 
                         public StopDecelerationsT(string name, VariantFactory varFactory)
                             : base(name)
@@ -4142,10 +4173,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(followingErrorSuppression = new BoolVar("FollowingErrorSuppression"));
                             followingErrorSuppression.DefaultSaveData = true;
-                            Add(limitSwitch = new TypeStopDecelerationT("LimitSwitch", varFactory));
+                            Add(limitSwitch = new CMMPASVarsT.TypeStopDecelerationT("LimitSwitch", varFactory));
                             Add(positionRange = new IntVar("PositionRange"));
                             positionRange.DefaultSaveData = true;
-                            Add(quickStop = new TypeStopDecelerationT("QuickStop", varFactory));
+                            Add(quickStop = new CMMPASVarsT.TypeStopDecelerationT("QuickStop", varFactory));
                             Fixed = true;
                         }
 
@@ -4164,9 +4195,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             followingErrorSuppression = (BoolVar)Members["FollowingErrorSuppression"];
-                            limitSwitch = (TypeStopDecelerationT)Members["LimitSwitch"];
+                            limitSwitch = (CMMPASVarsT.TypeStopDecelerationT)Members["LimitSwitch"];
                             positionRange = (IntVar)Members["PositionRange"];
-                            quickStop = (TypeStopDecelerationT)Members["QuickStop"];
+                            quickStop = (CMMPASVarsT.TypeStopDecelerationT)Members["QuickStop"];
                         }
 
                         BoolVar CMMPASVarsT.CmmpAsT.AxisT.LimitSettingsT.IStopDecelerationsT.FollowingErrorSuppression
@@ -4198,19 +4229,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class MeasureT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.AxisT.IMeasureT
                 {
-                    private TypePositionUnlimitedT projectZeroPoint;
-                    private TypeSoftwareLimitNegativeT softwareLimitNegative;
-                    private TypeSoftwareLimitPositiveT softwareLimitPositive;
-                    private TypePositionUnlimitedT usableStroke;
+                    private CMMPASVarsT.TypePositionUnlimitedT projectZeroPoint;
+                    private CMMPASVarsT.TypeSoftwareLimitNegativeT softwareLimitNegative;
+                    private CMMPASVarsT.TypeSoftwareLimitPositiveT softwareLimitPositive;
+                    private CMMPASVarsT.TypePositionUnlimitedT usableStroke;
 
                     public MeasureT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(projectZeroPoint = new TypePositionUnlimitedT("ProjectZeroPoint", varFactory));
-                        Add(softwareLimitNegative = new TypeSoftwareLimitNegativeT("SoftwareLimitNegative", varFactory));
-                        Add(softwareLimitPositive = new TypeSoftwareLimitPositiveT("SoftwareLimitPositive", varFactory));
-                        Add(usableStroke = new TypePositionUnlimitedT("UsableStroke", varFactory));
+                        Add(projectZeroPoint = new CMMPASVarsT.TypePositionUnlimitedT("ProjectZeroPoint", varFactory));
+                        Add(softwareLimitNegative = new CMMPASVarsT.TypeSoftwareLimitNegativeT("SoftwareLimitNegative", varFactory));
+                        Add(softwareLimitPositive = new CMMPASVarsT.TypeSoftwareLimitPositiveT("SoftwareLimitPositive", varFactory));
+                        Add(usableStroke = new CMMPASVarsT.TypePositionUnlimitedT("UsableStroke", varFactory));
                         Fixed = true;
                     }
 
@@ -4228,10 +4259,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        projectZeroPoint = (TypePositionUnlimitedT)Members["ProjectZeroPoint"];
-                        softwareLimitNegative = (TypeSoftwareLimitNegativeT)Members["SoftwareLimitNegative"];
-                        softwareLimitPositive = (TypeSoftwareLimitPositiveT)Members["SoftwareLimitPositive"];
-                        usableStroke = (TypePositionUnlimitedT)Members["UsableStroke"];
+                        projectZeroPoint = (CMMPASVarsT.TypePositionUnlimitedT)Members["ProjectZeroPoint"];
+                        softwareLimitNegative = (CMMPASVarsT.TypeSoftwareLimitNegativeT)Members["SoftwareLimitNegative"];
+                        softwareLimitPositive = (CMMPASVarsT.TypeSoftwareLimitPositiveT)Members["SoftwareLimitPositive"];
+                        usableStroke = (CMMPASVarsT.TypePositionUnlimitedT)Members["UsableStroke"];
                     }
 
                     CMMPASVarsT.TypePositionUnlimitedT CMMPASVarsT.CmmpAsT.AxisT.IMeasureT.ProjectZeroPoint
@@ -4412,9 +4443,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private BoolVar iOExtension1Used;
                 private BoolVar iOExtension2Used;
                 private MotorT motor;
-                private TypeConfigurationOptionSlotT optionSlot1;
-                private ConfigurationOptionSlotT optionSlot2;
-                private ConfigurationOptionSlotSafetyT optionSlot3;
+                private CMMPASVarsT.TypeConfigurationOptionSlotT optionSlot1;
+                private CMMPASVarsT.ConfigurationOptionSlotT optionSlot2;
+                private CMMPASVarsT.ConfigurationOptionSlotSafetyT optionSlot3;
                 private PluginT plugin;
                 private UserDefinedMotorT userDefinedMotor;
 
@@ -4435,9 +4466,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     Add(iOExtension2Used = new BoolVar("IOExtension2Used"));
                     iOExtension2Used.DefaultSaveData = true;
                     Add(motor = new MotorT("Motor", varFactory));
-                    Add(optionSlot1 = new TypeConfigurationOptionSlotT("OptionSlot1", varFactory));
-                    Add(optionSlot2 = new ConfigurationOptionSlotT("OptionSlot2", varFactory));
-                    Add(optionSlot3 = new ConfigurationOptionSlotSafetyT("OptionSlot3", varFactory));
+                    Add(optionSlot1 = new CMMPASVarsT.TypeConfigurationOptionSlotT("OptionSlot1", varFactory));
+                    Add(optionSlot2 = new CMMPASVarsT.ConfigurationOptionSlotT("OptionSlot2", varFactory));
+                    Add(optionSlot3 = new CMMPASVarsT.ConfigurationOptionSlotSafetyT("OptionSlot3", varFactory));
                     Add(plugin = new PluginT("Plugin", varFactory));
                     Add(userDefinedMotor = new UserDefinedMotorT("UserDefinedMotor", varFactory));
                     Fixed = true;
@@ -4467,9 +4498,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     iOExtension1Used = (BoolVar)Members["IOExtension1Used"];
                     iOExtension2Used = (BoolVar)Members["IOExtension2Used"];
                     motor = (MotorT)Members["Motor"];
-                    optionSlot1 = (TypeConfigurationOptionSlotT)Members["OptionSlot1"];
-                    optionSlot2 = (ConfigurationOptionSlotT)Members["OptionSlot2"];
-                    optionSlot3 = (ConfigurationOptionSlotSafetyT)Members["OptionSlot3"];
+                    optionSlot1 = (CMMPASVarsT.TypeConfigurationOptionSlotT)Members["OptionSlot1"];
+                    optionSlot2 = (CMMPASVarsT.ConfigurationOptionSlotT)Members["OptionSlot2"];
+                    optionSlot3 = (CMMPASVarsT.ConfigurationOptionSlotSafetyT)Members["OptionSlot3"];
                     plugin = (PluginT)Members["Plugin"];
                     userDefinedMotor = (UserDefinedMotorT)Members["UserDefinedMotor"];
                 }
@@ -4581,7 +4612,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private BoolVar isUnlimited;
                     private BoolVar isUserDefined;
                     private ParallelMountT parallelMount;
-                    private TypeAxisSetupT setup;
+                    private CMMPASVarsT.TypeAxisSetupT setup;
                     private DoubleVar workingStroke;
 
                     public AxisT(string name, VariantFactory varFactory)
@@ -4608,7 +4639,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(isUserDefined = new BoolVar("IsUserDefined"));
                         isUserDefined.DefaultSaveData = true;
                         Add(parallelMount = new ParallelMountT("ParallelMount", varFactory));
-                        Add(setup = new TypeAxisSetupT("Setup", varFactory));
+                        Add(setup = new CMMPASVarsT.TypeAxisSetupT("Setup", varFactory));
                         Add(workingStroke = new DoubleVar("WorkingStroke"));
                         workingStroke.DefaultSaveData = true;
                         Fixed = true;
@@ -4639,7 +4670,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         isUnlimited = (BoolVar)Members["IsUnlimited"];
                         isUserDefined = (BoolVar)Members["IsUserDefined"];
                         parallelMount = (ParallelMountT)Members["ParallelMount"];
-                        setup = (TypeAxisSetupT)Members["Setup"];
+                        setup = (CMMPASVarsT.TypeAxisSetupT)Members["Setup"];
                         workingStroke = (DoubleVar)Members["WorkingStroke"];
                     }
 
@@ -4992,12 +5023,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private IntVar cacosId;
                     private BoolVar compatibilityModeEnabled;
                     private DoubleVar cycleTimeCurrent;
-                    private ControllerCycleTimeCurrentT cycleTimeCurrentNominal;
+                    private CMMPASVarsT.ControllerCycleTimeCurrentT cycleTimeCurrentNominal;
                     private DoubleVar cycleTimePosition;
                     private DoubleVar cycleTimeVelocity;
                     private StringVar description;
                     private IntVar id;
-                    private ControllerIntermediateCircuitCouplingT powerSupply;
+                    private CMMPASVarsT.ControllerIntermediateCircuitCouplingT powerSupply;
 
                     public ControllerT(string name, VariantFactory varFactory)
                         : base(name)
@@ -5009,7 +5040,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         compatibilityModeEnabled.DefaultSaveData = true;
                         Add(cycleTimeCurrent = new DoubleVar("CycleTimeCurrent"));
                         cycleTimeCurrent.DefaultSaveData = true;
-                        Add(cycleTimeCurrentNominal = new ControllerCycleTimeCurrentT("CycleTimeCurrentNominal", varFactory));
+                        Add(cycleTimeCurrentNominal = new CMMPASVarsT.ControllerCycleTimeCurrentT("CycleTimeCurrentNominal", varFactory));
                         Add(cycleTimePosition = new DoubleVar("CycleTimePosition"));
                         cycleTimePosition.DefaultSaveData = true;
                         Add(cycleTimeVelocity = new DoubleVar("CycleTimeVelocity"));
@@ -5018,7 +5049,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         description.DefaultSaveData = true;
                         Add(id = new IntVar("Id"));
                         id.DefaultSaveData = true;
-                        Add(powerSupply = new ControllerIntermediateCircuitCouplingT("PowerSupply", varFactory));
+                        Add(powerSupply = new CMMPASVarsT.ControllerIntermediateCircuitCouplingT("PowerSupply", varFactory));
                         Fixed = true;
                     }
 
@@ -5039,12 +5070,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         cacosId = (IntVar)Members["CacosId"];
                         compatibilityModeEnabled = (BoolVar)Members["CompatibilityModeEnabled"];
                         cycleTimeCurrent = (DoubleVar)Members["CycleTimeCurrent"];
-                        cycleTimeCurrentNominal = (ControllerCycleTimeCurrentT)Members["CycleTimeCurrentNominal"];
+                        cycleTimeCurrentNominal = (CMMPASVarsT.ControllerCycleTimeCurrentT)Members["CycleTimeCurrentNominal"];
                         cycleTimePosition = (DoubleVar)Members["CycleTimePosition"];
                         cycleTimeVelocity = (DoubleVar)Members["CycleTimeVelocity"];
                         description = (StringVar)Members["Description"];
                         id = (IntVar)Members["Id"];
-                        powerSupply = (ControllerIntermediateCircuitCouplingT)Members["PowerSupply"];
+                        powerSupply = (CMMPASVarsT.ControllerIntermediateCircuitCouplingT)Members["PowerSupply"];
                     }
 
                     IntVar CMMPASVarsT.CmmpAsT.ConfigurationT.IControllerT.CacosId
@@ -5655,9 +5686,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class MeasuringSystemT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IMeasuringSystemT
                     {
-                        private UserDefinedMotorEncoderTypesT encoderType;
+                        private CMMPASVarsT.UserDefinedMotorEncoderTypesT encoderType;
                         private IntVar lineCount;
-                        private UserDefinedMotorEncoderPowerSuppliesT powerSupply;
+                        private CMMPASVarsT.UserDefinedMotorEncoderPowerSuppliesT powerSupply;
                         private BoolVar withABTrack;
                         private BoolVar withIndexTrack;
                         private BoolVar withReferencePulse;
@@ -5669,10 +5700,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(encoderType = new UserDefinedMotorEncoderTypesT("EncoderType", varFactory));
+                            Add(encoderType = new CMMPASVarsT.UserDefinedMotorEncoderTypesT("EncoderType", varFactory));
                             Add(lineCount = new IntVar("LineCount"));
                             lineCount.DefaultSaveData = true;
-                            Add(powerSupply = new UserDefinedMotorEncoderPowerSuppliesT("PowerSupply", varFactory));
+                            Add(powerSupply = new CMMPASVarsT.UserDefinedMotorEncoderPowerSuppliesT("PowerSupply", varFactory));
                             Add(withABTrack = new BoolVar("WithABTrack"));
                             withABTrack.DefaultSaveData = true;
                             Add(withIndexTrack = new BoolVar("WithIndexTrack"));
@@ -5702,9 +5733,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            encoderType = (UserDefinedMotorEncoderTypesT)Members["EncoderType"];
+                            encoderType = (CMMPASVarsT.UserDefinedMotorEncoderTypesT)Members["EncoderType"];
                             lineCount = (IntVar)Members["LineCount"];
-                            powerSupply = (UserDefinedMotorEncoderPowerSuppliesT)Members["PowerSupply"];
+                            powerSupply = (CMMPASVarsT.UserDefinedMotorEncoderPowerSuppliesT)Members["PowerSupply"];
                             withABTrack = (BoolVar)Members["WithABTrack"];
                             withIndexTrack = (BoolVar)Members["WithIndexTrack"];
                             withReferencePulse = (BoolVar)Members["WithReferencePulse"];
@@ -5888,8 +5919,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class TemperatureMonitoringT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT
                     {
-                        private UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT analogueSensorType;
-                        private UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT digitalSensorType;
+                        private CMMPASVarsT.UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT analogueSensorType;
+                        private CMMPASVarsT.UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT digitalSensorType;
                         private IntVar motorTemperatureWarning;
                         private BoolVar motorTemperatureWarningActive;
                         private IntVar overtemperatureMotor;
@@ -5897,7 +5928,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar resistance25;
                         private IntVar shortCircuitMonitoring;
                         private BoolVar shortCircuitMonitoringActive;
-                        private UserDefinedMotorTemperatureMonitoringTypesT type;
+                        private CMMPASVarsT.UserDefinedMotorTemperatureMonitoringTypesT type;
                         private IntVar wireBreakMonitoring;
                         private BoolVar wireBreakMonitoringActive;
 
@@ -5905,8 +5936,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(analogueSensorType = new UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT("AnalogueSensorType", varFactory));
-                            Add(digitalSensorType = new UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT("DigitalSensorType", varFactory));
+                            Add(analogueSensorType = new CMMPASVarsT.UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT("AnalogueSensorType", varFactory));
+                            Add(digitalSensorType = new CMMPASVarsT.UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT("DigitalSensorType", varFactory));
                             Add(motorTemperatureWarning = new IntVar("MotorTemperatureWarning"));
                             motorTemperatureWarning.DefaultSaveData = true;
                             Add(motorTemperatureWarningActive = new BoolVar("MotorTemperatureWarningActive"));
@@ -5921,7 +5952,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             shortCircuitMonitoring.DefaultSaveData = true;
                             Add(shortCircuitMonitoringActive = new BoolVar("ShortCircuitMonitoringActive"));
                             shortCircuitMonitoringActive.DefaultSaveData = true;
-                            Add(type = new UserDefinedMotorTemperatureMonitoringTypesT("Type", varFactory));
+                            Add(type = new CMMPASVarsT.UserDefinedMotorTemperatureMonitoringTypesT("Type", varFactory));
                             Add(wireBreakMonitoring = new IntVar("WireBreakMonitoring"));
                             wireBreakMonitoring.DefaultSaveData = true;
                             Add(wireBreakMonitoringActive = new BoolVar("WireBreakMonitoringActive"));
@@ -5943,8 +5974,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            analogueSensorType = (UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT)Members["AnalogueSensorType"];
-                            digitalSensorType = (UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT)Members["DigitalSensorType"];
+                            analogueSensorType = (CMMPASVarsT.UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT)Members["AnalogueSensorType"];
+                            digitalSensorType = (CMMPASVarsT.UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT)Members["DigitalSensorType"];
                             motorTemperatureWarning = (IntVar)Members["MotorTemperatureWarning"];
                             motorTemperatureWarningActive = (BoolVar)Members["MotorTemperatureWarningActive"];
                             overtemperatureMotor = (IntVar)Members["OvertemperatureMotor"];
@@ -5952,7 +5983,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             resistance25 = (IntVar)Members["Resistance25"];
                             shortCircuitMonitoring = (IntVar)Members["ShortCircuitMonitoring"];
                             shortCircuitMonitoringActive = (BoolVar)Members["ShortCircuitMonitoringActive"];
-                            type = (UserDefinedMotorTemperatureMonitoringTypesT)Members["Type"];
+                            type = (CMMPASVarsT.UserDefinedMotorTemperatureMonitoringTypesT)Members["Type"];
                             wireBreakMonitoring = (IntVar)Members["WireBreakMonitoring"];
                             wireBreakMonitoringActive = (BoolVar)Members["WireBreakMonitoringActive"];
                         }
@@ -6027,6 +6058,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class ControllerT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.IControllerT
             {
+                public interface IAxisLinkT
+                {
+                    CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT Items { get; }
+                    AxisLinkT GetVar();
+                }
+
                 public interface IClosedLoopSettingsT
                 {
                     IntVar AdjustmentValue { get; }
@@ -6095,6 +6132,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     JogModeT GetVar();
                 }
 
+                public interface IMessagesT
+                {
+                    CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT List { get; }
+                    MessagesT GetVar();
+                }
+
                 public interface IPositionTableT
                 {
                     CMMPASVarsT.CmmpAsT.ControllerT.PositionTableT.IPositionListT PositionList { get; }
@@ -6103,6 +6146,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface ISafetyT
                 {
+                    IntVar IncludeWarningsInLogfile { get; }
                     CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T S3 { get; }
                     SafetyT GetVar();
                 }
@@ -6143,13 +6187,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     SynchronizationT GetVar();
                 }
 
-                private IntVar axisLink;
+                private AxisLinkT axisLink;
                 private ClosedLoopSettingsT closedLoopSettings;
                 private DirectModeT directMode;
                 private EncoderEmulationT encoderEmulation;
                 private FieldBusT fieldBus;
                 private IOConfigurationT iOConfiguration;
                 private JogModeT jogMode;
+                private MessagesT messages;
                 private PositionTableT positionTable;
                 private SafetyT safety;
                 private SecondEncoderT secondEncoder;
@@ -6160,14 +6205,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     : base(name)
                 {
                     DefaultSaveData = true;
-                    Add(axisLink = new IntVar("AxisLink"));
-                    axisLink.DefaultSaveData = true;
+                    Add(axisLink = new AxisLinkT("AxisLink", varFactory));
                     Add(closedLoopSettings = new ClosedLoopSettingsT("ClosedLoopSettings", varFactory));
                     Add(directMode = new DirectModeT("DirectMode", varFactory));
                     Add(encoderEmulation = new EncoderEmulationT("EncoderEmulation", varFactory));
                     Add(fieldBus = new FieldBusT("FieldBus", varFactory));
                     Add(iOConfiguration = new IOConfigurationT("IOConfiguration", varFactory));
                     Add(jogMode = new JogModeT("JogMode", varFactory));
+                    Add(messages = new MessagesT("Messages", varFactory));
                     Add(positionTable = new PositionTableT("PositionTable", varFactory));
                     Add(safety = new SafetyT("Safety", varFactory));
                     Add(secondEncoder = new SecondEncoderT("SecondEncoder", varFactory));
@@ -6190,13 +6235,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 private void SetFields()
                 {
-                    axisLink = (IntVar)Members["AxisLink"];
+                    axisLink = (AxisLinkT)Members["AxisLink"];
                     closedLoopSettings = (ClosedLoopSettingsT)Members["ClosedLoopSettings"];
                     directMode = (DirectModeT)Members["DirectMode"];
                     encoderEmulation = (EncoderEmulationT)Members["EncoderEmulation"];
                     fieldBus = (FieldBusT)Members["FieldBus"];
                     iOConfiguration = (IOConfigurationT)Members["IOConfiguration"];
                     jogMode = (JogModeT)Members["JogMode"];
+                    messages = (MessagesT)Members["Messages"];
                     positionTable = (PositionTableT)Members["PositionTable"];
                     safety = (SafetyT)Members["Safety"];
                     secondEncoder = (SecondEncoderT)Members["SecondEncoder"];
@@ -6204,7 +6250,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     synchronization = (SynchronizationT)Members["Synchronization"];
                 }
 
-                IntVar CMMPASVarsT.CmmpAsT.IControllerT.AxisLink
+                CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT CMMPASVarsT.CmmpAsT.IControllerT.AxisLink
                 {
                     get { return axisLink; }
                 }
@@ -6239,6 +6285,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return jogMode; }
                 }
 
+                CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT CMMPASVarsT.CmmpAsT.IControllerT.Messages
+                {
+                    get { return messages; }
+                }
+
                 CMMPASVarsT.CmmpAsT.ControllerT.IPositionTableT CMMPASVarsT.CmmpAsT.IControllerT.PositionTable
                 {
                     get { return positionTable; }
@@ -6267,6 +6318,102 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 ControllerT CMMPASVarsT.CmmpAsT.IControllerT.GetVar()
                 {
                     return this;
+                }
+
+                public partial class AxisLinkT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT
+                {
+                    public interface IItemsT : IEnumerable<CMMPASVarsT.IItemsItemT>
+                    {
+                        CMMPASVarsT.IItemsItemT this[int i] { get; }
+                        int GetCount();
+                        ItemsT GetVar();
+                    }
+
+                    private ItemsT items;
+
+                    public AxisLinkT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(items = new ItemsT("Items", varFactory));
+                        Fixed = true;
+                    }
+
+                    public AxisLinkT(AxisLinkT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected AxisLinkT(AxisLinkT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        items = (ItemsT)Members["Items"];
+                    }
+
+                    CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT.Items
+                    {
+                        get { return items; }
+                    }
+
+                    AxisLinkT CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT.GetVar()
+                    {
+                        return this;
+                    }
+
+                    public class ItemsT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT
+                    {
+                        public ItemsT(string name, VariantFactory varFactory)
+                            : base(name, new ItemsItemT("Item", varFactory))
+                        {
+                            DefaultSaveData = true;
+                            TemplateMember.BeginInit();
+                            for (int i = 0; i < 1; i++)
+                            {
+                                Add(new ItemsItemT("Item" + i, varFactory));
+                            }
+                        }
+
+                        public ItemsT(ItemsT source)
+                            : base(source)
+                        {
+                        }
+
+                        protected ItemsT(ItemsT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                        }
+
+                        CMMPASVarsT.IItemsItemT CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT.this[int i]
+                        {
+                            get { return (CMMPASVarsT.IItemsItemT)Members[i]; }
+                        }
+
+                        int CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT.GetCount()
+                        {
+                            return Count;
+                        }
+
+                        ItemsT CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT.GetVar()
+                        {
+                            return this;
+                        }
+
+                        IEnumerator IEnumerable.GetEnumerator()
+                        {
+                            return Members.GetEnumerator();
+                        }
+
+                        IEnumerator<CMMPASVarsT.IItemsItemT> IEnumerable<CMMPASVarsT.IItemsItemT>.GetEnumerator()
+                        {
+                            foreach (object member in Members) yield return (CMMPASVarsT.IItemsItemT)member;
+                        }
+                    }
                 }
 
                 public partial class ClosedLoopSettingsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IClosedLoopSettingsT
@@ -6303,8 +6450,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     }
 
                     private IntVar adjustmentValue;
-                    private ClosedLoopEditModeT closedLoopEditMode;
-                    private ClosedLoopSettingsConditionT closedLoopSettingsCondition;
+                    private CMMPASVarsT.ClosedLoopEditModeT closedLoopEditMode;
+                    private CMMPASVarsT.ClosedLoopSettingsConditionT closedLoopSettingsCondition;
                     private CurrentControlT currentControl;
                     private DefaultsT defaults;
                     private BoolVar expertMode;
@@ -6318,8 +6465,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(adjustmentValue = new IntVar("AdjustmentValue"));
                         adjustmentValue.DefaultSaveData = true;
-                        Add(closedLoopEditMode = new ClosedLoopEditModeT("ClosedLoopEditMode", varFactory));
-                        Add(closedLoopSettingsCondition = new ClosedLoopSettingsConditionT("ClosedLoopSettingsCondition", varFactory));
+                        Add(closedLoopEditMode = new CMMPASVarsT.ClosedLoopEditModeT("ClosedLoopEditMode", varFactory));
+                        Add(closedLoopSettingsCondition = new CMMPASVarsT.ClosedLoopSettingsConditionT("ClosedLoopSettingsCondition", varFactory));
                         Add(currentControl = new CurrentControlT("CurrentControl", varFactory));
                         Add(defaults = new DefaultsT("Defaults", varFactory));
                         Add(expertMode = new BoolVar("ExpertMode"));
@@ -6346,8 +6493,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         adjustmentValue = (IntVar)Members["AdjustmentValue"];
-                        closedLoopEditMode = (ClosedLoopEditModeT)Members["ClosedLoopEditMode"];
-                        closedLoopSettingsCondition = (ClosedLoopSettingsConditionT)Members["ClosedLoopSettingsCondition"];
+                        closedLoopEditMode = (CMMPASVarsT.ClosedLoopEditModeT)Members["ClosedLoopEditMode"];
+                        closedLoopSettingsCondition = (CMMPASVarsT.ClosedLoopSettingsConditionT)Members["ClosedLoopSettingsCondition"];
                         currentControl = (CurrentControlT)Members["CurrentControl"];
                         defaults = (DefaultsT)Members["Defaults"];
                         expertMode = (BoolVar)Members["ExpertMode"];
@@ -6408,15 +6555,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class CurrentControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ICurrentControlT
                     {
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public CurrentControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -6434,8 +6581,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeGainT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ICurrentControlT.Gain
@@ -6534,15 +6681,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class CurrentControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ICurrentControlT
                         {
-                            private TypeGainT gain;
-                            private TypeTimeConstantCurrentControlT timeConstant;
+                            private CMMPASVarsT.TypeGainT gain;
+                            private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                             public CurrentControlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(gain = new TypeGainT("Gain", varFactory));
-                                Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                                Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                                Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                                 Fixed = true;
                             }
 
@@ -6560,8 +6707,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                gain = (TypeGainT)Members["Gain"];
-                                timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                                gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                                timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                             }
 
                             CMMPASVarsT.TypeGainT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ICurrentControlT.Gain
@@ -6582,17 +6729,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class PositionControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.IPositionControlT
                         {
-                            private TypeCorrectionSpeedT correctionSpeed;
-                            private TypeDeadRangeT deadRange;
-                            private TypeGainT gain;
+                            private CMMPASVarsT.TypeCorrectionSpeedT correctionSpeed;
+                            private CMMPASVarsT.TypeDeadRangeT deadRange;
+                            private CMMPASVarsT.TypeGainT gain;
 
                             public PositionControlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(correctionSpeed = new TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
-                                Add(deadRange = new TypeDeadRangeT("DeadRange", varFactory));
-                                Add(gain = new TypeGainT("Gain", varFactory));
+                                Add(correctionSpeed = new CMMPASVarsT.TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
+                                Add(deadRange = new CMMPASVarsT.TypeDeadRangeT("DeadRange", varFactory));
+                                Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
                                 Fixed = true;
                             }
 
@@ -6610,9 +6757,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                correctionSpeed = (TypeCorrectionSpeedT)Members["CorrectionSpeed"];
-                                deadRange = (TypeDeadRangeT)Members["DeadRange"];
-                                gain = (TypeGainT)Members["Gain"];
+                                correctionSpeed = (CMMPASVarsT.TypeCorrectionSpeedT)Members["CorrectionSpeed"];
+                                deadRange = (CMMPASVarsT.TypeDeadRangeT)Members["DeadRange"];
+                                gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
                             }
 
                             CMMPASVarsT.TypeCorrectionSpeedT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.IPositionControlT.CorrectionSpeed
@@ -6638,17 +6785,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class SpeedControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ISpeedControlT
                         {
-                            private TypeSpeedFilterT filter;
-                            private TypeGainT gain;
-                            private TypeTimeConstantCurrentControlT timeConstant;
+                            private CMMPASVarsT.TypeSpeedFilterT filter;
+                            private CMMPASVarsT.TypeGainT gain;
+                            private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                             public SpeedControlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                                Add(gain = new TypeGainT("Gain", varFactory));
-                                Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                                Add(filter = new CMMPASVarsT.TypeSpeedFilterT("Filter", varFactory));
+                                Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                                Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                                 Fixed = true;
                             }
 
@@ -6666,9 +6813,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                filter = (TypeSpeedFilterT)Members["Filter"];
-                                gain = (TypeGainT)Members["Gain"];
-                                timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                                filter = (CMMPASVarsT.TypeSpeedFilterT)Members["Filter"];
+                                gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                                timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                             }
 
                             CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ISpeedControlT.Filter
@@ -6695,16 +6842,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.IPositionControlT
                     {
-                        private TypeCorrectionSpeedT correctionSpeed;
-                        private TypeDeadRangeT deadRange;
+                        private CMMPASVarsT.TypeCorrectionSpeedT correctionSpeed;
+                        private CMMPASVarsT.TypeDeadRangeT deadRange;
                         private DoubleVar gain;
 
                         public PositionControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(correctionSpeed = new TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
-                            Add(deadRange = new TypeDeadRangeT("DeadRange", varFactory));
+                            Add(correctionSpeed = new CMMPASVarsT.TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
+                            Add(deadRange = new CMMPASVarsT.TypeDeadRangeT("DeadRange", varFactory));
                             Add(gain = new DoubleVar("Gain"));
                             gain.DefaultSaveData = true;
                             Fixed = true;
@@ -6724,8 +6871,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            correctionSpeed = (TypeCorrectionSpeedT)Members["CorrectionSpeed"];
-                            deadRange = (TypeDeadRangeT)Members["DeadRange"];
+                            correctionSpeed = (CMMPASVarsT.TypeCorrectionSpeedT)Members["CorrectionSpeed"];
+                            deadRange = (CMMPASVarsT.TypeDeadRangeT)Members["DeadRange"];
                             gain = (DoubleVar)Members["Gain"];
                         }
 
@@ -6752,17 +6899,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class SpeedControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ISpeedControlT
                     {
-                        private TypeSpeedFilterT filter;
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeSpeedFilterT filter;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public SpeedControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(filter = new CMMPASVarsT.TypeSpeedFilterT("Filter", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -6780,9 +6927,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            filter = (TypeSpeedFilterT)Members["Filter"];
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            filter = (CMMPASVarsT.TypeSpeedFilterT)Members["Filter"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ISpeedControlT.Filter
@@ -6892,22 +7039,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SmoothingT GetVar();
                         }
 
-                        private TypeAccelerationT acceleration;
-                        private TypeAccelerationT deceleration;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT deceleration;
                         private SmoothingT smoothing;
                         private IntVar torqueFF;
-                        private TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public PositionT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                            Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                             Add(smoothing = new SmoothingT("Smoothing", varFactory));
                             Add(torqueFF = new IntVar("TorqueFF"));
                             torqueFF.DefaultSaveData = true;
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -6925,11 +7072,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
-                            deceleration = (TypeAccelerationT)Members["Deceleration"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                            deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                             smoothing = (SmoothingT)Members["Smoothing"];
                             torqueFF = (IntVar)Members["TorqueFF"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                         }
 
                         CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Acceleration
@@ -7047,13 +7194,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class VelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IVelocityT
                     {
-                        private TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
 
                         public VelocityT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                             Fixed = true;
                         }
 
@@ -7071,7 +7218,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                         }
 
                         CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IVelocityT.Acceleration
@@ -7089,8 +7236,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class EncoderEmulationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IEncoderEmulationT
                 {
                     private BoolVar disableABTrace;
-                    private EncoderOutputT encoderOutput;
-                    private TypeSynchronisationIncrementsT numberOfIncrements;
+                    private CMMPASVarsT.EncoderOutputT encoderOutput;
+                    private CMMPASVarsT.TypeSynchronisationIncrementsT numberOfIncrements;
                     private IntVar offsetAngle;
                     private IntVar reversalOfRotationAngle;
                     private IntVar supressZeroPulse;
@@ -7101,8 +7248,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(disableABTrace = new BoolVar("DisableABTrace"));
                         disableABTrace.DefaultSaveData = true;
-                        Add(encoderOutput = new EncoderOutputT("EncoderOutput", varFactory));
-                        Add(numberOfIncrements = new TypeSynchronisationIncrementsT("NumberOfIncrements", varFactory));
+                        Add(encoderOutput = new CMMPASVarsT.EncoderOutputT("EncoderOutput", varFactory));
+                        Add(numberOfIncrements = new CMMPASVarsT.TypeSynchronisationIncrementsT("NumberOfIncrements", varFactory));
                         Add(offsetAngle = new IntVar("OffsetAngle"));
                         offsetAngle.DefaultSaveData = true;
                         Add(reversalOfRotationAngle = new IntVar("ReversalOfRotationAngle"));
@@ -7127,8 +7274,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         disableABTrace = (BoolVar)Members["DisableABTrace"];
-                        encoderOutput = (EncoderOutputT)Members["EncoderOutput"];
-                        numberOfIncrements = (TypeSynchronisationIncrementsT)Members["NumberOfIncrements"];
+                        encoderOutput = (CMMPASVarsT.EncoderOutputT)Members["EncoderOutput"];
+                        numberOfIncrements = (CMMPASVarsT.TypeSynchronisationIncrementsT)Members["NumberOfIncrements"];
                         offsetAngle = (IntVar)Members["OffsetAngle"];
                         reversalOfRotationAngle = (IntVar)Members["ReversalOfRotationAngle"];
                         supressZeroPulse = (IntVar)Members["SupressZeroPulse"];
@@ -7373,21 +7520,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class OperationParametersT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.CANopenT.IOperationParametersT
                         {
-                            private CANopenBaudrateT baudrate;
+                            private CMMPASVarsT.CANopenBaudrateT baudrate;
                             private DoubleVar cycleTime;
                             private IntVar nodeBase;
-                            private CANopenProtocolT protocol;
+                            private CMMPASVarsT.CANopenProtocolT protocol;
 
                             public OperationParametersT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(baudrate = new CANopenBaudrateT("Baudrate", varFactory));
+                                Add(baudrate = new CMMPASVarsT.CANopenBaudrateT("Baudrate", varFactory));
                                 Add(cycleTime = new DoubleVar("CycleTime"));
                                 cycleTime.DefaultSaveData = true;
                                 Add(nodeBase = new IntVar("NodeBase"));
                                 nodeBase.DefaultSaveData = true;
-                                Add(protocol = new CANopenProtocolT("Protocol", varFactory));
+                                Add(protocol = new CMMPASVarsT.CANopenProtocolT("Protocol", varFactory));
                                 Fixed = true;
                             }
 
@@ -7405,10 +7552,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                baudrate = (CANopenBaudrateT)Members["Baudrate"];
+                                baudrate = (CMMPASVarsT.CANopenBaudrateT)Members["Baudrate"];
                                 cycleTime = (DoubleVar)Members["CycleTime"];
                                 nodeBase = (IntVar)Members["NodeBase"];
-                                protocol = (CANopenProtocolT)Members["Protocol"];
+                                protocol = (CMMPASVarsT.CANopenProtocolT)Members["Protocol"];
                             }
 
                             CMMPASVarsT.CANopenBaudrateT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.CANopenT.IOperationParametersT.Baudrate
@@ -7629,7 +7776,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public partial class OperationParametersT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EtherCATT.IOperationParametersT
                         {
                             private DoubleVar cycleTime;
-                            private CANopenProtocolT protocol;
+                            private CMMPASVarsT.CANopenProtocolT protocol;
 
                             public OperationParametersT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -7637,7 +7784,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(cycleTime = new DoubleVar("CycleTime"));
                                 cycleTime.DefaultSaveData = true;
-                                Add(protocol = new CANopenProtocolT("Protocol", varFactory));
+                                Add(protocol = new CMMPASVarsT.CANopenProtocolT("Protocol", varFactory));
                                 Fixed = true;
                             }
 
@@ -7656,7 +7803,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 cycleTime = (DoubleVar)Members["CycleTime"];
-                                protocol = (CANopenProtocolT)Members["Protocol"];
+                                protocol = (CMMPASVarsT.CANopenProtocolT)Members["Protocol"];
                             }
 
                             DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EtherCATT.IOperationParametersT.CycleTime
@@ -7681,17 +7828,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public interface IParameterisationInterfaceT
                         {
                             IntVar ClearValidators { get; }
+                            string FullName { get; }
                             ParameterisationInterfaceT GetVar();
                         }
 
-                        private EthernetIpAddressModeT addressMode;
+                        private CMMPASVarsT.EthernetIpAddressModeT addressMode;
                         private UIntVar defaultGateway;
                         private UIntVar ipAddress;
                         private ParameterisationInterfaceT parameterisationInterface;
-                        private EthernetIpPortConfigurationModeT port1ConfigMode;
+                        private CMMPASVarsT.EthernetIpPortConfigurationModeT port1ConfigMode;
                         private IntVar port1DuplexMode;
                         private IntVar port1Speed;
-                        private EthernetIpPortConfigurationModeT port2ConfigMode;
+                        private CMMPASVarsT.EthernetIpPortConfigurationModeT port2ConfigMode;
                         private IntVar port2DuplexMode;
                         private IntVar port2Speed;
                         private UIntVar subnetMask;
@@ -7700,18 +7848,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(addressMode = new EthernetIpAddressModeT("AddressMode", varFactory));
+                            Add(addressMode = new CMMPASVarsT.EthernetIpAddressModeT("AddressMode", varFactory));
                             Add(defaultGateway = new UIntVar("DefaultGateway"));
                             defaultGateway.DefaultSaveData = true;
                             Add(ipAddress = new UIntVar("IpAddress"));
                             ipAddress.DefaultSaveData = true;
                             Add(parameterisationInterface = new ParameterisationInterfaceT("ParameterisationInterface", varFactory));
-                            Add(port1ConfigMode = new EthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
+                            Add(port1ConfigMode = new CMMPASVarsT.EthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
                             Add(port1DuplexMode = new IntVar("Port1DuplexMode"));
                             port1DuplexMode.DefaultSaveData = true;
                             Add(port1Speed = new IntVar("Port1Speed"));
                             port1Speed.DefaultSaveData = true;
-                            Add(port2ConfigMode = new EthernetIpPortConfigurationModeT("Port2ConfigMode", varFactory));
+                            Add(port2ConfigMode = new CMMPASVarsT.EthernetIpPortConfigurationModeT("Port2ConfigMode", varFactory));
                             Add(port2DuplexMode = new IntVar("Port2DuplexMode"));
                             port2DuplexMode.DefaultSaveData = true;
                             Add(port2Speed = new IntVar("Port2Speed"));
@@ -7735,14 +7883,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            addressMode = (EthernetIpAddressModeT)Members["AddressMode"];
+                            addressMode = (CMMPASVarsT.EthernetIpAddressModeT)Members["AddressMode"];
                             defaultGateway = (UIntVar)Members["DefaultGateway"];
                             ipAddress = (UIntVar)Members["IpAddress"];
                             parameterisationInterface = (ParameterisationInterfaceT)Members["ParameterisationInterface"];
-                            port1ConfigMode = (EthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
+                            port1ConfigMode = (CMMPASVarsT.EthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
                             port1DuplexMode = (IntVar)Members["Port1DuplexMode"];
                             port1Speed = (IntVar)Members["Port1Speed"];
-                            port2ConfigMode = (EthernetIpPortConfigurationModeT)Members["Port2ConfigMode"];
+                            port2ConfigMode = (CMMPASVarsT.EthernetIpPortConfigurationModeT)Members["Port2ConfigMode"];
                             port2DuplexMode = (IntVar)Members["Port2DuplexMode"];
                             port2Speed = (IntVar)Members["Port2Speed"];
                             subnetMask = (UIntVar)Members["SubnetMask"];
@@ -7875,12 +8023,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private AccelerationT acceleration;
                         private BoolVar enabled;
-                        private TypeFactorGroupExponentT exponentAcceleration;
-                        private TypeFactorGroupExponentT exponentPosition;
-                        private TypeFactorGroupExponentT exponentVelocity;
+                        private CMMPASVarsT.TypeFactorGroupExponentT exponentAcceleration;
+                        private CMMPASVarsT.TypeFactorGroupExponentT exponentPosition;
+                        private CMMPASVarsT.TypeFactorGroupExponentT exponentVelocity;
                         private TypeGearT gear;
                         private PositionT position;
-                        private TypeFactorGroupUnitT unit;
+                        private CMMPASVarsT.TypeFactorGroupUnitT unit;
                         private VelocityT velocity;
 
                         public FactorsT(string name, VariantFactory varFactory)
@@ -7890,12 +8038,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(acceleration = new AccelerationT("Acceleration", varFactory));
                             Add(enabled = new BoolVar("Enabled"));
                             enabled.DefaultSaveData = true;
-                            Add(exponentAcceleration = new TypeFactorGroupExponentT("ExponentAcceleration", varFactory));
-                            Add(exponentPosition = new TypeFactorGroupExponentT("ExponentPosition", varFactory));
-                            Add(exponentVelocity = new TypeFactorGroupExponentT("ExponentVelocity", varFactory));
+                            Add(exponentAcceleration = new CMMPASVarsT.TypeFactorGroupExponentT("ExponentAcceleration", varFactory));
+                            Add(exponentPosition = new CMMPASVarsT.TypeFactorGroupExponentT("ExponentPosition", varFactory));
+                            Add(exponentVelocity = new CMMPASVarsT.TypeFactorGroupExponentT("ExponentVelocity", varFactory));
                             Add(gear = new TypeGearT("Gear", varFactory));
                             Add(position = new PositionT("Position", varFactory));
-                            Add(unit = new TypeFactorGroupUnitT("Unit", varFactory));
+                            Add(unit = new CMMPASVarsT.TypeFactorGroupUnitT("Unit", varFactory));
                             Add(velocity = new VelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
@@ -7916,12 +8064,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             acceleration = (AccelerationT)Members["Acceleration"];
                             enabled = (BoolVar)Members["Enabled"];
-                            exponentAcceleration = (TypeFactorGroupExponentT)Members["ExponentAcceleration"];
-                            exponentPosition = (TypeFactorGroupExponentT)Members["ExponentPosition"];
-                            exponentVelocity = (TypeFactorGroupExponentT)Members["ExponentVelocity"];
+                            exponentAcceleration = (CMMPASVarsT.TypeFactorGroupExponentT)Members["ExponentAcceleration"];
+                            exponentPosition = (CMMPASVarsT.TypeFactorGroupExponentT)Members["ExponentPosition"];
+                            exponentVelocity = (CMMPASVarsT.TypeFactorGroupExponentT)Members["ExponentVelocity"];
                             gear = (TypeGearT)Members["Gear"];
                             position = (PositionT)Members["Position"];
-                            unit = (TypeFactorGroupUnitT)Members["Unit"];
+                            unit = (CMMPASVarsT.TypeFactorGroupUnitT)Members["Unit"];
                             velocity = (VelocityT)Members["Velocity"];
                         }
 
@@ -8575,7 +8723,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public partial class AnalogInput0T : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogInputsT.IAnalogInput0T
                         {
                             private DoubleVar constantFilterTime;
-                            private TypeVoltageLimitedT offset;
+                            private CMMPASVarsT.TypeVoltageLimitedT offset;
                             private IntVar safeZero;
                             private DoubleVar setPointTorque;
                             private DoubleVar setpointPosition;
@@ -8587,7 +8735,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(constantFilterTime = new DoubleVar("ConstantFilterTime"));
                                 constantFilterTime.DefaultSaveData = true;
-                                Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                                 Add(safeZero = new IntVar("SafeZero"));
                                 safeZero.DefaultSaveData = true;
                                 Add(setPointTorque = new DoubleVar("SetPointTorque"));
@@ -8614,7 +8762,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 constantFilterTime = (DoubleVar)Members["ConstantFilterTime"];
-                                offset = (TypeVoltageLimitedT)Members["Offset"];
+                                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                                 safeZero = (IntVar)Members["SafeZero"];
                                 setPointTorque = (DoubleVar)Members["SetPointTorque"];
                                 setpointPosition = (DoubleVar)Members["SetpointPosition"];
@@ -8659,7 +8807,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class AnalogInput1T : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogInputsT.IAnalogInput1T
                         {
-                            private TypeVoltageLimitedT offset;
+                            private CMMPASVarsT.TypeVoltageLimitedT offset;
                             private DoubleVar setPointTorque;
                             private DoubleVar setpointVelocity;
 
@@ -8667,7 +8815,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                                 Add(setPointTorque = new DoubleVar("SetPointTorque"));
                                 setPointTorque.DefaultSaveData = true;
                                 Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
@@ -8689,7 +8837,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                offset = (TypeVoltageLimitedT)Members["Offset"];
+                                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                                 setPointTorque = (DoubleVar)Members["SetPointTorque"];
                                 setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
                             }
@@ -8717,7 +8865,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class AnalogInput2T : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogInputsT.IAnalogInput2T
                         {
-                            private TypeVoltageLimitedT offset;
+                            private CMMPASVarsT.TypeVoltageLimitedT offset;
                             private DoubleVar setPointTorque;
                             private DoubleVar setpointVelocity;
 
@@ -8725,7 +8873,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                                 Add(setPointTorque = new DoubleVar("SetPointTorque"));
                                 setPointTorque.DefaultSaveData = true;
                                 Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
@@ -8747,7 +8895,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                offset = (TypeVoltageLimitedT)Members["Offset"];
+                                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                                 setPointTorque = (DoubleVar)Members["SetPointTorque"];
                                 setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
                             }
@@ -8974,8 +9122,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 PositionSelectorT GetVar();
                             }
 
-                            private DigitalInputsT brake;
-                            private DigitalInputsT digitalHalt;
+                            private CMMPASVarsT.DigitalInputsT brake;
+                            private CMMPASVarsT.DigitalInputsT digitalHalt;
                             private IntVar digitalHaltPolarity;
                             private IntVar homingStart;
                             private IntVar homingSwitch;
@@ -8986,15 +9134,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private IntVar sampleInput;
                             private DoubleVar savePosition;
                             private IntVar start;
-                            private DigitalInputsT sync;
+                            private CMMPASVarsT.DigitalInputsT sync;
                             private DoubleVar teachPosition;
 
                             public CommonT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(brake = new DigitalInputsT("Brake", varFactory));
-                                Add(digitalHalt = new DigitalInputsT("DigitalHalt", varFactory));
+                                Add(brake = new CMMPASVarsT.DigitalInputsT("Brake", varFactory));
+                                Add(digitalHalt = new CMMPASVarsT.DigitalInputsT("DigitalHalt", varFactory));
                                 Add(digitalHaltPolarity = new IntVar("DigitalHaltPolarity"));
                                 digitalHaltPolarity.DefaultSaveData = true;
                                 Add(homingStart = new IntVar("HomingStart"));
@@ -9014,7 +9162,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 savePosition.DefaultSaveData = true;
                                 Add(start = new IntVar("Start"));
                                 start.DefaultSaveData = true;
-                                Add(sync = new DigitalInputsT("Sync", varFactory));
+                                Add(sync = new CMMPASVarsT.DigitalInputsT("Sync", varFactory));
                                 Add(teachPosition = new DoubleVar("TeachPosition"));
                                 teachPosition.DefaultSaveData = true;
                                 Fixed = true;
@@ -9034,8 +9182,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                brake = (DigitalInputsT)Members["Brake"];
-                                digitalHalt = (DigitalInputsT)Members["DigitalHalt"];
+                                brake = (CMMPASVarsT.DigitalInputsT)Members["Brake"];
+                                digitalHalt = (CMMPASVarsT.DigitalInputsT)Members["DigitalHalt"];
                                 digitalHaltPolarity = (IntVar)Members["DigitalHaltPolarity"];
                                 homingStart = (IntVar)Members["HomingStart"];
                                 homingSwitch = (IntVar)Members["HomingSwitch"];
@@ -9046,7 +9194,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 sampleInput = (IntVar)Members["SampleInput"];
                                 savePosition = (DoubleVar)Members["SavePosition"];
                                 start = (IntVar)Members["Start"];
-                                sync = (DigitalInputsT)Members["Sync"];
+                                sync = (CMMPASVarsT.DigitalInputsT)Members["Sync"];
                                 teachPosition = (DoubleVar)Members["TeachPosition"];
                             }
 
@@ -10093,9 +10241,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 private IntVar analogInput1;
                                 private IntVar analogInput2;
                                 private IntVar fieldBus;
-                                private SetpointSelectorValueAssignmentT fixedValue1;
-                                private SetpointSelectorValueAssignmentT fixedValue2;
-                                private SetpointSelectorValueAssignmentT fixedValue3;
+                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue1;
+                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue2;
+                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue3;
                                 private IntVar synchronRevolution;
 
                                 public SelectorAssignmentsT(string name, VariantFactory varFactory)
@@ -10110,9 +10258,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     analogInput2.DefaultSaveData = true;
                                     Add(fieldBus = new IntVar("FieldBus"));
                                     fieldBus.DefaultSaveData = true;
-                                    Add(fixedValue1 = new SetpointSelectorValueAssignmentT("FixedValue1", varFactory));
-                                    Add(fixedValue2 = new SetpointSelectorValueAssignmentT("FixedValue2", varFactory));
-                                    Add(fixedValue3 = new SetpointSelectorValueAssignmentT("FixedValue3", varFactory));
+                                    Add(fixedValue1 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue3", varFactory));
                                     Add(synchronRevolution = new IntVar("SynchronRevolution"));
                                     synchronRevolution.DefaultSaveData = true;
                                     Fixed = true;
@@ -10136,9 +10284,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     analogInput1 = (IntVar)Members["AnalogInput1"];
                                     analogInput2 = (IntVar)Members["AnalogInput2"];
                                     fieldBus = (IntVar)Members["FieldBus"];
-                                    fixedValue1 = (SetpointSelectorValueAssignmentT)Members["FixedValue1"];
-                                    fixedValue2 = (SetpointSelectorValueAssignmentT)Members["FixedValue2"];
-                                    fixedValue3 = (SetpointSelectorValueAssignmentT)Members["FixedValue3"];
+                                    fixedValue1 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue3"];
                                     synchronRevolution = (IntVar)Members["SynchronRevolution"];
                                 }
 
@@ -10190,21 +10338,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SetpointRampT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISetpointRampT
                             {
-                                private TypeAccelerationT negativeAcceleration;
-                                private TypeAccelerationT negativeDeceleration;
-                                private TypeAccelerationT positiveAcceleration;
-                                private TypeAccelerationT positiveDeceleration;
-                                private TypeInterfaceRampConnectionsT rampConnections;
+                                private CMMPASVarsT.TypeAccelerationT negativeAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT negativeDeceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveDeceleration;
+                                private CMMPASVarsT.TypeInterfaceRampConnectionsT rampConnections;
 
                                 public SetpointRampT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(negativeAcceleration = new TypeAccelerationT("NegativeAcceleration", varFactory));
-                                    Add(negativeDeceleration = new TypeAccelerationT("NegativeDeceleration", varFactory));
-                                    Add(positiveAcceleration = new TypeAccelerationT("PositiveAcceleration", varFactory));
-                                    Add(positiveDeceleration = new TypeAccelerationT("PositiveDeceleration", varFactory));
-                                    Add(rampConnections = new TypeInterfaceRampConnectionsT("RampConnections", varFactory));
+                                    Add(negativeAcceleration = new CMMPASVarsT.TypeAccelerationT("NegativeAcceleration", varFactory));
+                                    Add(negativeDeceleration = new CMMPASVarsT.TypeAccelerationT("NegativeDeceleration", varFactory));
+                                    Add(positiveAcceleration = new CMMPASVarsT.TypeAccelerationT("PositiveAcceleration", varFactory));
+                                    Add(positiveDeceleration = new CMMPASVarsT.TypeAccelerationT("PositiveDeceleration", varFactory));
+                                    Add(rampConnections = new CMMPASVarsT.TypeInterfaceRampConnectionsT("RampConnections", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10222,11 +10370,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    negativeAcceleration = (TypeAccelerationT)Members["NegativeAcceleration"];
-                                    negativeDeceleration = (TypeAccelerationT)Members["NegativeDeceleration"];
-                                    positiveAcceleration = (TypeAccelerationT)Members["PositiveAcceleration"];
-                                    positiveDeceleration = (TypeAccelerationT)Members["PositiveDeceleration"];
-                                    rampConnections = (TypeInterfaceRampConnectionsT)Members["RampConnections"];
+                                    negativeAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeAcceleration"];
+                                    negativeDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeDeceleration"];
+                                    positiveAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveAcceleration"];
+                                    positiveDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveDeceleration"];
+                                    rampConnections = (CMMPASVarsT.TypeInterfaceRampConnectionsT)Members["RampConnections"];
                                 }
 
                                 CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISetpointRampT.NegativeAcceleration
@@ -10468,9 +10616,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 private IntVar analogInput1;
                                 private IntVar analogInput2;
                                 private IntVar fieldBus;
-                                private SetpointSelectorValueAssignmentT fixedValue1;
-                                private SetpointSelectorValueAssignmentT fixedValue2;
-                                private SetpointSelectorValueAssignmentT fixedValue3;
+                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue1;
+                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue2;
+                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue3;
                                 private IntVar synchronRevolution;
 
                                 public SelectorAssignmentsT(string name, VariantFactory varFactory)
@@ -10485,9 +10633,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     analogInput2.DefaultSaveData = true;
                                     Add(fieldBus = new IntVar("FieldBus"));
                                     fieldBus.DefaultSaveData = true;
-                                    Add(fixedValue1 = new SetpointSelectorValueAssignmentT("FixedValue1", varFactory));
-                                    Add(fixedValue2 = new SetpointSelectorValueAssignmentT("FixedValue2", varFactory));
-                                    Add(fixedValue3 = new SetpointSelectorValueAssignmentT("FixedValue3", varFactory));
+                                    Add(fixedValue1 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue3", varFactory));
                                     Add(synchronRevolution = new IntVar("SynchronRevolution"));
                                     synchronRevolution.DefaultSaveData = true;
                                     Fixed = true;
@@ -10511,9 +10659,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     analogInput1 = (IntVar)Members["AnalogInput1"];
                                     analogInput2 = (IntVar)Members["AnalogInput2"];
                                     fieldBus = (IntVar)Members["FieldBus"];
-                                    fixedValue1 = (SetpointSelectorValueAssignmentT)Members["FixedValue1"];
-                                    fixedValue2 = (SetpointSelectorValueAssignmentT)Members["FixedValue2"];
-                                    fixedValue3 = (SetpointSelectorValueAssignmentT)Members["FixedValue3"];
+                                    fixedValue1 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue3"];
                                     synchronRevolution = (IntVar)Members["SynchronRevolution"];
                                 }
 
@@ -10565,21 +10713,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SetpointRampT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISetpointRampT
                             {
-                                private TypeAccelerationT negativeAcceleration;
-                                private TypeAccelerationT negativeDeceleration;
-                                private TypeAccelerationT positiveAcceleration;
-                                private TypeAccelerationT positiveDeceleration;
-                                private TypeInterfaceRampConnectionsT rampConnections;
+                                private CMMPASVarsT.TypeAccelerationT negativeAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT negativeDeceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveDeceleration;
+                                private CMMPASVarsT.TypeInterfaceRampConnectionsT rampConnections;
 
                                 public SetpointRampT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(negativeAcceleration = new TypeAccelerationT("NegativeAcceleration", varFactory));
-                                    Add(negativeDeceleration = new TypeAccelerationT("NegativeDeceleration", varFactory));
-                                    Add(positiveAcceleration = new TypeAccelerationT("PositiveAcceleration", varFactory));
-                                    Add(positiveDeceleration = new TypeAccelerationT("PositiveDeceleration", varFactory));
-                                    Add(rampConnections = new TypeInterfaceRampConnectionsT("RampConnections", varFactory));
+                                    Add(negativeAcceleration = new CMMPASVarsT.TypeAccelerationT("NegativeAcceleration", varFactory));
+                                    Add(negativeDeceleration = new CMMPASVarsT.TypeAccelerationT("NegativeDeceleration", varFactory));
+                                    Add(positiveAcceleration = new CMMPASVarsT.TypeAccelerationT("PositiveAcceleration", varFactory));
+                                    Add(positiveDeceleration = new CMMPASVarsT.TypeAccelerationT("PositiveDeceleration", varFactory));
+                                    Add(rampConnections = new CMMPASVarsT.TypeInterfaceRampConnectionsT("RampConnections", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10597,11 +10745,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    negativeAcceleration = (TypeAccelerationT)Members["NegativeAcceleration"];
-                                    negativeDeceleration = (TypeAccelerationT)Members["NegativeDeceleration"];
-                                    positiveAcceleration = (TypeAccelerationT)Members["PositiveAcceleration"];
-                                    positiveDeceleration = (TypeAccelerationT)Members["PositiveDeceleration"];
-                                    rampConnections = (TypeInterfaceRampConnectionsT)Members["RampConnections"];
+                                    negativeAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeAcceleration"];
+                                    negativeDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeDeceleration"];
+                                    positiveAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveAcceleration"];
+                                    positiveDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveDeceleration"];
+                                    rampConnections = (CMMPASVarsT.TypeInterfaceRampConnectionsT)Members["RampConnections"];
                                 }
 
                                 CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISetpointRampT.NegativeAcceleration
@@ -10638,7 +10786,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             public partial class TorqueLimitationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ITorqueLimitationT
                             {
                                 private BoolVar active;
-                                private TorqueLimitationFunctionT function;
+                                private CMMPASVarsT.TorqueLimitationFunctionT function;
 
                                 public TorqueLimitationT(string name, VariantFactory varFactory)
                                     : base(name)
@@ -10646,7 +10794,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     DefaultSaveData = true;
                                     Add(active = new BoolVar("Active"));
                                     active.DefaultSaveData = true;
-                                    Add(function = new TorqueLimitationFunctionT("Function", varFactory));
+                                    Add(function = new CMMPASVarsT.TorqueLimitationFunctionT("Function", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10665,7 +10813,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 private void SetFields()
                                 {
                                     active = (BoolVar)Members["Active"];
-                                    function = (TorqueLimitationFunctionT)Members["Function"];
+                                    function = (CMMPASVarsT.TorqueLimitationFunctionT)Members["Function"];
                                 }
 
                                 BoolVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ITorqueLimitationT.Active
@@ -10832,25 +10980,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SmoothingT GetVar();
                         }
 
-                        private TypeAccelerationT acceleration;
-                        private TypeAccelerationT deceleration;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT deceleration;
                         private DoubleVar maxVelocity;
                         private DoubleVar slowMotionTime;
                         private SmoothingT smoothing;
-                        private TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public NegativeT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                            Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                             Add(maxVelocity = new DoubleVar("MaxVelocity"));
                             maxVelocity.DefaultSaveData = true;
                             Add(slowMotionTime = new DoubleVar("SlowMotionTime"));
                             slowMotionTime.DefaultSaveData = true;
                             Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -10868,12 +11016,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
-                            deceleration = (TypeAccelerationT)Members["Deceleration"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                            deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                             maxVelocity = (DoubleVar)Members["MaxVelocity"];
                             slowMotionTime = (DoubleVar)Members["SlowMotionTime"];
                             smoothing = (SmoothingT)Members["Smoothing"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                         }
 
                         CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.JogModeT.INegativeT.Acceleration
@@ -10961,25 +11109,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SmoothingT GetVar();
                         }
 
-                        private TypeAccelerationT acceleration;
-                        private TypeAccelerationT deceleration;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT deceleration;
                         private DoubleVar maxVelocity;
                         private DoubleVar slowMotionTime;
                         private SmoothingT smoothing;
-                        private TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public PositiveT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                            Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                             Add(maxVelocity = new DoubleVar("MaxVelocity"));
                             maxVelocity.DefaultSaveData = true;
                             Add(slowMotionTime = new DoubleVar("SlowMotionTime"));
                             slowMotionTime.DefaultSaveData = true;
                             Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -10997,12 +11145,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
-                            deceleration = (TypeAccelerationT)Members["Deceleration"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                            deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                             maxVelocity = (DoubleVar)Members["MaxVelocity"];
                             slowMotionTime = (DoubleVar)Members["SlowMotionTime"];
                             smoothing = (SmoothingT)Members["Smoothing"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                         }
 
                         CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.JogModeT.IPositiveT.Acceleration
@@ -11079,6 +11227,102 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                                 return this;
                             }
+                        }
+                    }
+                }
+
+                public partial class MessagesT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT
+                {
+                    public interface IListT : IEnumerable<CMMPASVarsT.IListItemT>
+                    {
+                        CMMPASVarsT.IListItemT this[int i] { get; }
+                        int GetCount();
+                        ListT GetVar();
+                    }
+
+                    private ListT list;
+
+                    public MessagesT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(list = new ListT("List", varFactory));
+                        Fixed = true;
+                    }
+
+                    public MessagesT(MessagesT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected MessagesT(MessagesT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        list = (ListT)Members["List"];
+                    }
+
+                    CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT.List
+                    {
+                        get { return list; }
+                    }
+
+                    MessagesT CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT.GetVar()
+                    {
+                        return this;
+                    }
+
+                    public class ListT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT
+                    {
+                        public ListT(string name, VariantFactory varFactory)
+                            : base(name, new ListItemT("Item", varFactory))
+                        {
+                            DefaultSaveData = true;
+                            TemplateMember.BeginInit();
+                            for (int i = 0; i < 1; i++)
+                            {
+                                Add(new ListItemT("Item" + i, varFactory));
+                            }
+                        }
+
+                        public ListT(ListT source)
+                            : base(source)
+                        {
+                        }
+
+                        protected ListT(ListT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                        }
+
+                        CMMPASVarsT.IListItemT CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT.this[int i]
+                        {
+                            get { return (CMMPASVarsT.IListItemT)Members[i]; }
+                        }
+
+                        int CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT.GetCount()
+                        {
+                            return Count;
+                        }
+
+                        ListT CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT.GetVar()
+                        {
+                            return this;
+                        }
+
+                        IEnumerator IEnumerable.GetEnumerator()
+                        {
+                            return Members.GetEnumerator();
+                        }
+
+                        IEnumerator<CMMPASVarsT.IListItemT> IEnumerable<CMMPASVarsT.IListItemT>.GetEnumerator()
+                        {
+                            foreach (object member in Members) yield return (CMMPASVarsT.IListItemT)member;
                         }
                     }
                 }
@@ -11211,12 +11455,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         S3T GetVar();
                     }
 
+                    private IntVar includeWarningsInLogfile;
                     private S3T s3;
 
                     public SafetyT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
+                        Add(includeWarningsInLogfile = new IntVar("IncludeWarningsInLogfile"));
+                        includeWarningsInLogfile.DefaultSaveData = true;
                         Add(s3 = new S3T("S3", varFactory));
                         Fixed = true;
                     }
@@ -11235,7 +11482,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
+                        includeWarningsInLogfile = (IntVar)Members["IncludeWarningsInLogfile"];
                         s3 = (S3T)Members["S3"];
+                    }
+
+                    IntVar CMMPASVarsT.CmmpAsT.ControllerT.ISafetyT.IncludeWarningsInLogfile
+                    {
+                        get { return includeWarningsInLogfile; }
                     }
 
                     CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T CMMPASVarsT.CmmpAsT.ControllerT.ISafetyT.S3
@@ -11273,7 +11526,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar moduleSafetyIODout40;
                         private IntVar moduleSafetyIODout41;
                         private IntVar moduleSafetyIODout42;
-                        private SafetyCurrentStatusT moduleSafetyStatus;
+                        private CMMPASVarsT.SafetyCurrentStatusT moduleSafetyStatus;
                         private IntVar moduleSerialNumber;
 
                         public S3T(string name, VariantFactory varFactory)
@@ -11326,7 +11579,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             moduleSafetyIODout41.DefaultSaveData = true;
                             Add(moduleSafetyIODout42 = new IntVar("ModuleSafetyIODout42"));
                             moduleSafetyIODout42.DefaultSaveData = true;
-                            Add(moduleSafetyStatus = new SafetyCurrentStatusT("ModuleSafetyStatus", varFactory));
+                            Add(moduleSafetyStatus = new CMMPASVarsT.SafetyCurrentStatusT("ModuleSafetyStatus", varFactory));
                             Add(moduleSerialNumber = new IntVar("ModuleSerialNumber"));
                             moduleSerialNumber.DefaultSaveData = true;
                             Fixed = true;
@@ -11369,7 +11622,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             moduleSafetyIODout40 = (IntVar)Members["ModuleSafetyIODout40"];
                             moduleSafetyIODout41 = (IntVar)Members["ModuleSafetyIODout41"];
                             moduleSafetyIODout42 = (IntVar)Members["ModuleSafetyIODout42"];
-                            moduleSafetyStatus = (SafetyCurrentStatusT)Members["ModuleSafetyStatus"];
+                            moduleSafetyStatus = (CMMPASVarsT.SafetyCurrentStatusT)Members["ModuleSafetyStatus"];
                             moduleSerialNumber = (IntVar)Members["ModuleSerialNumber"];
                         }
 
@@ -11536,7 +11789,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     }
 
                     private EncoderDifferenceControlT encoderDifferenceControl;
-                    private SecondEncoderInputT input;
+                    private CMMPASVarsT.SecondEncoderInputT input;
                     private X2AT x2A;
                     private X2BT x2B;
                     private DoubleVar zeroPulseDistance;
@@ -11546,7 +11799,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         DefaultSaveData = true;
                         Add(encoderDifferenceControl = new EncoderDifferenceControlT("EncoderDifferenceControl", varFactory));
-                        Add(input = new SecondEncoderInputT("Input", varFactory));
+                        Add(input = new CMMPASVarsT.SecondEncoderInputT("Input", varFactory));
                         Add(x2A = new X2AT("X2A", varFactory));
                         Add(x2B = new X2BT("X2B", varFactory));
                         Add(zeroPulseDistance = new DoubleVar("ZeroPulseDistance"));
@@ -11569,7 +11822,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         encoderDifferenceControl = (EncoderDifferenceControlT)Members["EncoderDifferenceControl"];
-                        input = (SecondEncoderInputT)Members["Input"];
+                        input = (CMMPASVarsT.SecondEncoderInputT)Members["Input"];
                         x2A = (X2AT)Members["X2A"];
                         x2B = (X2BT)Members["X2B"];
                         zeroPulseDistance = (DoubleVar)Members["ZeroPulseDistance"];
@@ -11665,7 +11918,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private IntVar displayMotor;
                         private GearT gear;
-                        private TypePositioningModeT mode;
+                        private CMMPASVarsT.TypePositioningModeT mode;
                         private IntVar reverseDirection;
 
                         public X2AT(string name, VariantFactory varFactory)
@@ -11675,7 +11928,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(displayMotor = new IntVar("DisplayMotor"));
                             displayMotor.DefaultSaveData = true;
                             Add(gear = new GearT("Gear", varFactory));
-                            Add(mode = new TypePositioningModeT("Mode", varFactory));
+                            Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
                             Add(reverseDirection = new IntVar("ReverseDirection"));
                             reverseDirection.DefaultSaveData = true;
                             Fixed = true;
@@ -11697,7 +11950,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             displayMotor = (IntVar)Members["DisplayMotor"];
                             gear = (GearT)Members["Gear"];
-                            mode = (TypePositioningModeT)Members["Mode"];
+                            mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
                             reverseDirection = (IntVar)Members["ReverseDirection"];
                         }
 
@@ -11798,8 +12051,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private IntVar displayMotor;
                         private GearT gear;
-                        private EncoderInterfaceT _interface;
-                        private EncoderModeX2BT mode;
+                        private CMMPASVarsT.EncoderInterfaceT _interface;
+                        private CMMPASVarsT.EncoderModeX2BT mode;
                         private OptionsT options;
                         private PropertiesT properties;
                         private IntVar reverseDirection;
@@ -11811,8 +12064,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(displayMotor = new IntVar("DisplayMotor"));
                             displayMotor.DefaultSaveData = true;
                             Add(gear = new GearT("Gear", varFactory));
-                            Add(_interface = new EncoderInterfaceT("Interface", varFactory));
-                            Add(mode = new EncoderModeX2BT("Mode", varFactory));
+                            Add(_interface = new CMMPASVarsT.EncoderInterfaceT("Interface", varFactory));
+                            Add(mode = new CMMPASVarsT.EncoderModeX2BT("Mode", varFactory));
                             Add(options = new OptionsT("Options", varFactory));
                             Add(properties = new PropertiesT("Properties", varFactory));
                             Add(reverseDirection = new IntVar("ReverseDirection"));
@@ -11836,8 +12089,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             displayMotor = (IntVar)Members["DisplayMotor"];
                             gear = (GearT)Members["Gear"];
-                            _interface = (EncoderInterfaceT)Members["Interface"];
-                            mode = (EncoderModeX2BT)Members["Mode"];
+                            _interface = (CMMPASVarsT.EncoderInterfaceT)Members["Interface"];
+                            mode = (CMMPASVarsT.EncoderModeX2BT)Members["Mode"];
                             options = (OptionsT)Members["Options"];
                             properties = (PropertiesT)Members["Properties"];
                             reverseDirection = (IntVar)Members["ReverseDirection"];
@@ -12075,8 +12328,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class HallSignalT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.OptionsT.IHallSignalT
                             {
-                                private TypeVoltageLimitedT offset;
-                                private TypePhaseSequenceT phaseSequence;
+                                private CMMPASVarsT.TypeVoltageLimitedT offset;
+                                private CMMPASVarsT.TypePhaseSequenceT phaseSequence;
                                 private IntVar segmentSize;
                                 private IntVar signalSwitch;
 
@@ -12084,8 +12337,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
-                                    Add(phaseSequence = new TypePhaseSequenceT("PhaseSequence", varFactory));
+                                    Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
+                                    Add(phaseSequence = new CMMPASVarsT.TypePhaseSequenceT("PhaseSequence", varFactory));
                                     Add(segmentSize = new IntVar("SegmentSize"));
                                     segmentSize.DefaultSaveData = true;
                                     Add(signalSwitch = new IntVar("SignalSwitch"));
@@ -12107,8 +12360,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    offset = (TypeVoltageLimitedT)Members["Offset"];
-                                    phaseSequence = (TypePhaseSequenceT)Members["PhaseSequence"];
+                                    offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
+                                    phaseSequence = (CMMPASVarsT.TypePhaseSequenceT)Members["PhaseSequence"];
                                     segmentSize = (IntVar)Members["SegmentSize"];
                                     signalSwitch = (IntVar)Members["SignalSwitch"];
                                 }
@@ -12142,21 +12395,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class PropertiesT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT
                         {
-                            private ConstructionTypeT constructionType;
+                            private CMMPASVarsT.ConstructionTypeT constructionType;
                             private IntVar lineCount;
                             private IntVar partitionPeriod;
-                            private EncoderPowerSupplyT powerSupply;
+                            private CMMPASVarsT.EncoderPowerSupplyT powerSupply;
 
                             public PropertiesT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(constructionType = new ConstructionTypeT("ConstructionType", varFactory));
+                                Add(constructionType = new CMMPASVarsT.ConstructionTypeT("ConstructionType", varFactory));
                                 Add(lineCount = new IntVar("LineCount"));
                                 lineCount.DefaultSaveData = true;
                                 Add(partitionPeriod = new IntVar("PartitionPeriod"));
                                 partitionPeriod.DefaultSaveData = true;
-                                Add(powerSupply = new EncoderPowerSupplyT("PowerSupply", varFactory));
+                                Add(powerSupply = new CMMPASVarsT.EncoderPowerSupplyT("PowerSupply", varFactory));
                                 Fixed = true;
                             }
 
@@ -12174,10 +12427,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                constructionType = (ConstructionTypeT)Members["ConstructionType"];
+                                constructionType = (CMMPASVarsT.ConstructionTypeT)Members["ConstructionType"];
                                 lineCount = (IntVar)Members["LineCount"];
                                 partitionPeriod = (IntVar)Members["PartitionPeriod"];
-                                powerSupply = (EncoderPowerSupplyT)Members["PowerSupply"];
+                                powerSupply = (CMMPASVarsT.EncoderPowerSupplyT)Members["PowerSupply"];
                             }
 
                             CMMPASVarsT.ConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT.ConstructionType
@@ -12519,13 +12772,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         GearT GetVar();
                     }
 
-                    private SynchronizationConstructionTypeT constructionType;
+                    private CMMPASVarsT.SynchronizationConstructionTypeT constructionType;
                     private BoolVar deactiveCounterSignals;
                     private BoolVar disableABTrace;
                     private IntVar displayMotor;
                     private GearT gear;
                     private IntVar lineCount;
-                    private SynchronizationModeT mode;
+                    private CMMPASVarsT.SynchronizationModeT mode;
                     private IntVar partitionPeriod;
                     private IntVar reverseDirection;
                     private IntVar speedFilter;
@@ -12536,7 +12789,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(constructionType = new SynchronizationConstructionTypeT("ConstructionType", varFactory));
+                        Add(constructionType = new CMMPASVarsT.SynchronizationConstructionTypeT("ConstructionType", varFactory));
                         Add(deactiveCounterSignals = new BoolVar("DeactiveCounterSignals"));
                         deactiveCounterSignals.DefaultSaveData = true;
                         Add(disableABTrace = new BoolVar("DisableABTrace"));
@@ -12546,7 +12799,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(gear = new GearT("Gear", varFactory));
                         Add(lineCount = new IntVar("LineCount"));
                         lineCount.DefaultSaveData = true;
-                        Add(mode = new SynchronizationModeT("Mode", varFactory));
+                        Add(mode = new CMMPASVarsT.SynchronizationModeT("Mode", varFactory));
                         Add(partitionPeriod = new IntVar("PartitionPeriod"));
                         partitionPeriod.DefaultSaveData = true;
                         Add(reverseDirection = new IntVar("ReverseDirection"));
@@ -12574,13 +12827,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        constructionType = (SynchronizationConstructionTypeT)Members["ConstructionType"];
+                        constructionType = (CMMPASVarsT.SynchronizationConstructionTypeT)Members["ConstructionType"];
                         deactiveCounterSignals = (BoolVar)Members["DeactiveCounterSignals"];
                         disableABTrace = (BoolVar)Members["DisableABTrace"];
                         displayMotor = (IntVar)Members["DisplayMotor"];
                         gear = (GearT)Members["Gear"];
                         lineCount = (IntVar)Members["LineCount"];
-                        mode = (SynchronizationModeT)Members["Mode"];
+                        mode = (CMMPASVarsT.SynchronizationModeT)Members["Mode"];
                         partitionPeriod = (IntVar)Members["PartitionPeriod"];
                         reverseDirection = (IntVar)Members["ReverseDirection"];
                         speedFilter = (IntVar)Members["SpeedFilter"];
@@ -12930,8 +13183,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     private DoubleVar autoBrakeActivationDelay;
                     private BoolVar autoBrakeEnable;
-                    private TypeBrakeTimeT lockDelay;
-                    private TypeBrakeTimeT unlockDelay;
+                    private CMMPASVarsT.TypeBrakeTimeT lockDelay;
+                    private CMMPASVarsT.TypeBrakeTimeT unlockDelay;
 
                     public BrakeT(string name, VariantFactory varFactory)
                         : base(name)
@@ -12941,8 +13194,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         autoBrakeActivationDelay.DefaultSaveData = true;
                         Add(autoBrakeEnable = new BoolVar("AutoBrakeEnable"));
                         autoBrakeEnable.DefaultSaveData = true;
-                        Add(lockDelay = new TypeBrakeTimeT("LockDelay", varFactory));
-                        Add(unlockDelay = new TypeBrakeTimeT("UnlockDelay", varFactory));
+                        Add(lockDelay = new CMMPASVarsT.TypeBrakeTimeT("LockDelay", varFactory));
+                        Add(unlockDelay = new CMMPASVarsT.TypeBrakeTimeT("UnlockDelay", varFactory));
                         Fixed = true;
                     }
 
@@ -12962,8 +13215,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         autoBrakeActivationDelay = (DoubleVar)Members["AutoBrakeActivationDelay"];
                         autoBrakeEnable = (BoolVar)Members["AutoBrakeEnable"];
-                        lockDelay = (TypeBrakeTimeT)Members["LockDelay"];
-                        unlockDelay = (TypeBrakeTimeT)Members["UnlockDelay"];
+                        lockDelay = (CMMPASVarsT.TypeBrakeTimeT)Members["LockDelay"];
+                        unlockDelay = (CMMPASVarsT.TypeBrakeTimeT)Members["UnlockDelay"];
                     }
 
                     DoubleVar CMMPASVarsT.CmmpAsT.MotorT.IBrakeT.AutoBrakeActivationDelay
@@ -12994,18 +13247,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class CurrentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.ICurrentT
                 {
-                    private TypeI2TTimeT i2TTime;
+                    private CMMPASVarsT.TypeI2TTimeT i2TTime;
                     private DoubleVar maximumCurrent;
-                    private TypeCurrentUnlimitedT ratedCurrent;
+                    private CMMPASVarsT.TypeCurrentUnlimitedT ratedCurrent;
 
                     public CurrentT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(i2TTime = new TypeI2TTimeT("I2TTime", varFactory));
+                        Add(i2TTime = new CMMPASVarsT.TypeI2TTimeT("I2TTime", varFactory));
                         Add(maximumCurrent = new DoubleVar("MaximumCurrent"));
                         maximumCurrent.DefaultSaveData = true;
-                        Add(ratedCurrent = new TypeCurrentUnlimitedT("RatedCurrent", varFactory));
+                        Add(ratedCurrent = new CMMPASVarsT.TypeCurrentUnlimitedT("RatedCurrent", varFactory));
                         Fixed = true;
                     }
 
@@ -13023,9 +13276,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        i2TTime = (TypeI2TTimeT)Members["I2TTime"];
+                        i2TTime = (CMMPASVarsT.TypeI2TTimeT)Members["I2TTime"];
                         maximumCurrent = (DoubleVar)Members["MaximumCurrent"];
-                        ratedCurrent = (TypeCurrentUnlimitedT)Members["RatedCurrent"];
+                        ratedCurrent = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["RatedCurrent"];
                     }
 
                     CMMPASVarsT.TypeI2TTimeT CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.I2TTime
@@ -13052,7 +13305,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class DataT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.IDataT
                 {
                     private IntVar polePairs;
-                    private TypeTorqueConstantT torqueConstant;
+                    private CMMPASVarsT.TypeTorqueConstantT torqueConstant;
 
                     public DataT(string name, VariantFactory varFactory)
                         : base(name)
@@ -13060,7 +13313,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(polePairs = new IntVar("PolePairs"));
                         polePairs.DefaultSaveData = true;
-                        Add(torqueConstant = new TypeTorqueConstantT("TorqueConstant", varFactory));
+                        Add(torqueConstant = new CMMPASVarsT.TypeTorqueConstantT("TorqueConstant", varFactory));
                         Fixed = true;
                     }
 
@@ -13079,7 +13332,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         polePairs = (IntVar)Members["PolePairs"];
-                        torqueConstant = (TypeTorqueConstantT)Members["TorqueConstant"];
+                        torqueConstant = (CMMPASVarsT.TypeTorqueConstantT)Members["TorqueConstant"];
                     }
 
                     IntVar CMMPASVarsT.CmmpAsT.MotorT.IDataT.PolePairs
@@ -13108,8 +13361,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private AbsoluteValueRangeOffsetT absoluteValueRangeOffset;
                     private BoolVar expertMode;
-                    private TypeVoltageLimitedT offset;
-                    private PhaseSequenceT phaseSequence;
+                    private CMMPASVarsT.TypeVoltageLimitedT offset;
+                    private CMMPASVarsT.PhaseSequenceT phaseSequence;
 
                     public EncoderT(string name, VariantFactory varFactory)
                         : base(name)
@@ -13118,8 +13371,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(absoluteValueRangeOffset = new AbsoluteValueRangeOffsetT("AbsoluteValueRangeOffset", varFactory));
                         Add(expertMode = new BoolVar("ExpertMode"));
                         expertMode.DefaultSaveData = true;
-                        Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
-                        Add(phaseSequence = new PhaseSequenceT("PhaseSequence", varFactory));
+                        Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
+                        Add(phaseSequence = new CMMPASVarsT.PhaseSequenceT("PhaseSequence", varFactory));
                         Fixed = true;
                     }
 
@@ -13139,8 +13392,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         absoluteValueRangeOffset = (AbsoluteValueRangeOffsetT)Members["AbsoluteValueRangeOffset"];
                         expertMode = (BoolVar)Members["ExpertMode"];
-                        offset = (TypeVoltageLimitedT)Members["Offset"];
-                        phaseSequence = (PhaseSequenceT)Members["PhaseSequence"];
+                        offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
+                        phaseSequence = (CMMPASVarsT.PhaseSequenceT)Members["PhaseSequence"];
                     }
 
                     CMMPASVarsT.CmmpAsT.MotorT.EncoderT.IAbsoluteValueRangeOffsetT CMMPASVarsT.CmmpAsT.MotorT.IEncoderT.AbsoluteValueRangeOffset
@@ -13516,9 +13769,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         private IntVar commandObject;
                         private IntVar digitalSignal;
-                        private TypeSpeedFilterT filter;
+                        private CMMPASVarsT.TypeSpeedFilterT filter;
                         private IntVar numericSignal;
-                        private TypeTraceSignalT signalType;
+                        private CMMPASVarsT.TypeTraceSignalT signalType;
 
                         public ChannelT(string name, VariantFactory varFactory)
                             : base(name)
@@ -13528,10 +13781,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             commandObject.DefaultSaveData = true;
                             Add(digitalSignal = new IntVar("DigitalSignal"));
                             digitalSignal.DefaultSaveData = true;
-                            Add(filter = new TypeSpeedFilterT("Filter", varFactory));
+                            Add(filter = new CMMPASVarsT.TypeSpeedFilterT("Filter", varFactory));
                             Add(numericSignal = new IntVar("NumericSignal"));
                             numericSignal.DefaultSaveData = true;
-                            Add(signalType = new TypeTraceSignalT("SignalType", varFactory));
+                            Add(signalType = new CMMPASVarsT.TypeTraceSignalT("SignalType", varFactory));
                             Fixed = true;
                         }
 
@@ -13551,9 +13804,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             commandObject = (IntVar)Members["CommandObject"];
                             digitalSignal = (IntVar)Members["DigitalSignal"];
-                            filter = (TypeSpeedFilterT)Members["Filter"];
+                            filter = (CMMPASVarsT.TypeSpeedFilterT)Members["Filter"];
                             numericSignal = (IntVar)Members["NumericSignal"];
-                            signalType = (TypeTraceSignalT)Members["SignalType"];
+                            signalType = (CMMPASVarsT.TypeTraceSignalT)Members["SignalType"];
                         }
 
                         IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.CommandObject
@@ -13590,15 +13843,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class DisplayModeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.TraceConfigurationT.IDisplayModeT
                 {
-                    private TraceOverrideModeT overrideMode;
-                    private TraceTargetT target;
+                    private CMMPASVarsT.TraceOverrideModeT overrideMode;
+                    private CMMPASVarsT.TraceTargetT target;
 
                     public DisplayModeT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(overrideMode = new TraceOverrideModeT("OverrideMode", varFactory));
-                        Add(target = new TraceTargetT("Target", varFactory));
+                        Add(overrideMode = new CMMPASVarsT.TraceOverrideModeT("OverrideMode", varFactory));
+                        Add(target = new CMMPASVarsT.TraceTargetT("Target", varFactory));
                         Fixed = true;
                     }
 
@@ -13616,8 +13869,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        overrideMode = (TraceOverrideModeT)Members["OverrideMode"];
-                        target = (TraceTargetT)Members["Target"];
+                        overrideMode = (CMMPASVarsT.TraceOverrideModeT)Members["OverrideMode"];
+                        target = (CMMPASVarsT.TraceTargetT)Members["Target"];
                     }
 
                     CMMPASVarsT.TraceOverrideModeT CMMPASVarsT.CmmpAsT.TraceConfigurationT.IDisplayModeT.OverrideMode
@@ -13756,21 +14009,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         ThresholdT GetVar();
                     }
 
-                    private TraceTriggerEdgeT edge;
+                    private CMMPASVarsT.TraceTriggerEdgeT edge;
                     private DoubleVar force;
-                    private TypePositioningModeT mode;
-                    private TraceTriggerSourceT _source;
+                    private CMMPASVarsT.TypePositioningModeT mode;
+                    private CMMPASVarsT.TraceTriggerSourceT _source;
                     private ThresholdT threshold;
 
                     public TriggerT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(edge = new TraceTriggerEdgeT("Edge", varFactory));
+                        Add(edge = new CMMPASVarsT.TraceTriggerEdgeT("Edge", varFactory));
                         Add(force = new DoubleVar("Force"));
                         force.DefaultSaveData = true;
-                        Add(mode = new TypePositioningModeT("Mode", varFactory));
-                        Add(_source = new TraceTriggerSourceT("Source", varFactory));
+                        Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
+                        Add(_source = new CMMPASVarsT.TraceTriggerSourceT("Source", varFactory));
                         Add(threshold = new ThresholdT("Threshold", varFactory));
                         Fixed = true;
                     }
@@ -13789,10 +14042,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        edge = (TraceTriggerEdgeT)Members["Edge"];
+                        edge = (CMMPASVarsT.TraceTriggerEdgeT)Members["Edge"];
                         force = (DoubleVar)Members["Force"];
-                        mode = (TypePositioningModeT)Members["Mode"];
-                        _source = (TraceTriggerSourceT)Members["Source"];
+                        mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
+                        _source = (CMMPASVarsT.TraceTriggerSourceT)Members["Source"];
                         threshold = (ThresholdT)Members["Threshold"];
                     }
 
@@ -13835,26 +14088,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             NumericT GetVar();
                         }
 
-                        private TypeCurrentUnlimitedT current;
-                        private TypeDegreeBaseT degree;
+                        private CMMPASVarsT.TypeCurrentUnlimitedT current;
+                        private CMMPASVarsT.TypeDegreeBaseT degree;
                         private IntVar deviceValue;
                         private NumericT numeric;
-                        private TypePositionBaseT position;
-                        private TypeVelocityT velocity;
-                        private TypeVoltageT voltage;
+                        private CMMPASVarsT.TypePositionBaseT position;
+                        private CMMPASVarsT.TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVoltageT voltage;
 
                         public ThresholdT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(current = new TypeCurrentUnlimitedT("Current", varFactory));
-                            Add(degree = new TypeDegreeBaseT("Degree", varFactory));
+                            Add(current = new CMMPASVarsT.TypeCurrentUnlimitedT("Current", varFactory));
+                            Add(degree = new CMMPASVarsT.TypeDegreeBaseT("Degree", varFactory));
                             Add(deviceValue = new IntVar("DeviceValue"));
                             deviceValue.DefaultSaveData = true;
                             Add(numeric = new NumericT("Numeric", varFactory));
-                            Add(position = new TypePositionBaseT("Position", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
-                            Add(voltage = new TypeVoltageT("Voltage", varFactory));
+                            Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
+                            Add(voltage = new CMMPASVarsT.TypeVoltageT("Voltage", varFactory));
                             Fixed = true;
                         }
 
@@ -13872,13 +14125,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            current = (TypeCurrentUnlimitedT)Members["Current"];
-                            degree = (TypeDegreeBaseT)Members["Degree"];
+                            current = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["Current"];
+                            degree = (CMMPASVarsT.TypeDegreeBaseT)Members["Degree"];
                             deviceValue = (IntVar)Members["DeviceValue"];
                             numeric = (NumericT)Members["Numeric"];
-                            position = (TypePositionBaseT)Members["Position"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
-                            voltage = (TypeVoltageT)Members["Voltage"];
+                            position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+                            voltage = (CMMPASVarsT.TypeVoltageT)Members["Voltage"];
                         }
 
                         CMMPASVarsT.TypeCurrentUnlimitedT CMMPASVarsT.CmmpAsT.TraceConfigurationT.TriggerT.IThresholdT.Current
@@ -13977,16 +14230,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class FactorGroupT : GenBaseComplexVar, CMMPASVarsT.IFactorGroupT
         {
+            private CMMPASVarsT.TypeAccelerationT acceleration;
+            private DoubleVar camMasterPosition;
             private DoubleVar position;
             private DoubleVar ratio;
             private IntVar torqueFeedForeward;
             private DoubleVar triggerRatio;
-            private TypeVelocityT velocity;
+            private DoubleVar userDefinedMotorMotorInductance;
+            private DoubleVar userDefinedMotorMotorResistance;
+            private BoolVar userDefinedMotorRotorMomentOfInertia;
+            private DoubleVar userDefinedMotorSpeedLimit;
+            private DoubleVar userDefinedMotorTorque;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public FactorGroupT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                Add(camMasterPosition = new DoubleVar("CamMasterPosition"));
+                camMasterPosition.DefaultSaveData = true;
                 Add(position = new DoubleVar("Position"));
                 position.DefaultSaveData = true;
                 Add(ratio = new DoubleVar("Ratio"));
@@ -13995,7 +14258,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 torqueFeedForeward.DefaultSaveData = true;
                 Add(triggerRatio = new DoubleVar("TriggerRatio"));
                 triggerRatio.DefaultSaveData = true;
-                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(userDefinedMotorMotorInductance = new DoubleVar("UserDefinedMotorMotorInductance"));
+                userDefinedMotorMotorInductance.DefaultSaveData = true;
+                Add(userDefinedMotorMotorResistance = new DoubleVar("UserDefinedMotorMotorResistance"));
+                userDefinedMotorMotorResistance.DefaultSaveData = true;
+                Add(userDefinedMotorRotorMomentOfInertia = new BoolVar("UserDefinedMotorRotorMomentOfInertia"));
+                userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
+                Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
+                userDefinedMotorSpeedLimit.DefaultSaveData = true;
+                Add(userDefinedMotorTorque = new DoubleVar("UserDefinedMotorTorque"));
+                userDefinedMotorTorque.DefaultSaveData = true;
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -14013,11 +14286,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                camMasterPosition = (DoubleVar)Members["CamMasterPosition"];
                 position = (DoubleVar)Members["Position"];
                 ratio = (DoubleVar)Members["Ratio"];
                 torqueFeedForeward = (IntVar)Members["TorqueFeedForeward"];
                 triggerRatio = (DoubleVar)Members["TriggerRatio"];
-                velocity = (TypeVelocityT)Members["Velocity"];
+                userDefinedMotorMotorInductance = (DoubleVar)Members["UserDefinedMotorMotorInductance"];
+                userDefinedMotorMotorResistance = (DoubleVar)Members["UserDefinedMotorMotorResistance"];
+                userDefinedMotorRotorMomentOfInertia = (BoolVar)Members["UserDefinedMotorRotorMomentOfInertia"];
+                userDefinedMotorSpeedLimit = (DoubleVar)Members["UserDefinedMotorSpeedLimit"];
+                userDefinedMotorTorque = (DoubleVar)Members["UserDefinedMotorTorque"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+            }
+
+            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IFactorGroupT.Acceleration
+            {
+                get { return acceleration; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.CamMasterPosition
+            {
+                get { return camMasterPosition; }
             }
 
             DoubleVar CMMPASVarsT.IFactorGroupT.Position
@@ -14038,6 +14328,31 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DoubleVar CMMPASVarsT.IFactorGroupT.TriggerRatio
             {
                 get { return triggerRatio; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorMotorInductance
+            {
+                get { return userDefinedMotorMotorInductance; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorMotorResistance
+            {
+                get { return userDefinedMotorMotorResistance; }
+            }
+
+            BoolVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorRotorMomentOfInertia
+            {
+                get { return userDefinedMotorRotorMomentOfInertia; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorSpeedLimit
+            {
+                get { return userDefinedMotorSpeedLimit; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorTorque
+            {
+                get { return userDefinedMotorTorque; }
             }
 
             CMMPASVarsT.TypeVelocityT CMMPASVarsT.IFactorGroupT.Velocity
@@ -16057,6 +16372,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
             public interface IDeviceT
             {
+                CMMPASVarsT.RuntimeT.DeviceT.ICamT Cam { get; }
                 CMMPASVarsT.RuntimeT.DeviceT.IDataT Data { get; }
                 CMMPASVarsT.RuntimeT.DeviceT.IFieldbusSettingsT FieldbusSettings { get; }
                 CMMPASVarsT.RuntimeT.DeviceT.IFirmwareDownloadT FirmwareDownload { get; }
@@ -16127,6 +16443,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class DeviceT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.IDeviceT
             {
+                public interface ICamT
+                {
+                    DoubleVar TempPosition { get; }
+                    CamT GetVar();
+                }
+
                 public interface IDataT
                 {
                     CMMPASVarsT.TypeVoltageT ActualBusVoltage { get; }
@@ -16140,6 +16462,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.TypeVelocityBaseT ActualVelocity { get; }
                     IntVar BrakeActivated { get; }
                     BoolVar BrakeControlEnabled { get; }
+                    BoolVar BrakeManuallyDeactivated { get; }
                     IntVar CamActivated { get; }
                     IntVar CamDiscIndex { get; }
                     CMMPASVarsT.MasterTypeT CamMasterType { get; }
@@ -16223,6 +16546,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     TempDataT GetVar();
                 }
 
+                private CamT cam;
                 private DataT data;
                 private FieldbusSettingsT fieldbusSettings;
                 private FirmwareDownloadT firmwareDownload;
@@ -16235,6 +16559,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     : base(name)
                 {
                     DefaultSaveData = true;
+                    Add(cam = new CamT("Cam", varFactory));
                     Add(data = new DataT("Data", varFactory));
                     Add(fieldbusSettings = new FieldbusSettingsT("FieldbusSettings", varFactory));
                     Add(firmwareDownload = new FirmwareDownloadT("FirmwareDownload", varFactory));
@@ -16260,6 +16585,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 private void SetFields()
                 {
+                    cam = (CamT)Members["Cam"];
                     data = (DataT)Members["Data"];
                     fieldbusSettings = (FieldbusSettingsT)Members["FieldbusSettings"];
                     firmwareDownload = (FirmwareDownloadT)Members["FirmwareDownload"];
@@ -16267,6 +16593,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     safety = (SafetyT)Members["Safety"];
                     state = (StateT)Members["State"];
                     tempData = (TempDataT)Members["TempData"];
+                }
+
+                CMMPASVarsT.RuntimeT.DeviceT.ICamT CMMPASVarsT.RuntimeT.IDeviceT.Cam
+                {
+                    get { return cam; }
                 }
 
                 CMMPASVarsT.RuntimeT.DeviceT.IDataT CMMPASVarsT.RuntimeT.IDeviceT.Data
@@ -16309,6 +16640,47 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     return this;
                 }
 
+                public partial class CamT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.ICamT
+                {
+                    private DoubleVar tempPosition;
+
+                    public CamT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(tempPosition = new DoubleVar("TempPosition"));
+                        tempPosition.DefaultSaveData = true;
+                        Fixed = true;
+                    }
+
+                    public CamT(CamT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected CamT(CamT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        tempPosition = (DoubleVar)Members["TempPosition"];
+                    }
+
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ICamT.TempPosition
+                    {
+                        get { return tempPosition; }
+                    }
+
+                    CamT CMMPASVarsT.RuntimeT.DeviceT.ICamT.GetVar()
+                    {
+                        return this;
+                    }
+                }
+
                 public partial class DataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.IDataT
                 {
                     public interface IDigitalIOT
@@ -16344,25 +16716,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface ITransDiagnosisMemoryT
                     {
-                        IntVar DiagnosisList { get; }
+                        IntVar DiagnosisData { get; }
+                        CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT DiagnosisList { get; }
                         CMMPASVarsT.DiagnosisTypeT DiagnosisType { get; }
+                        IntVar TimestampResolution { get; }
                         TransDiagnosisMemoryT GetVar();
                     }
 
-                    private TypeVoltageT actualBusVoltage;
-                    private TypeI2tBaseT actualI2tMotor;
-                    private TypeI2tBaseT actualI2tPowerStage;
+                    private CMMPASVarsT.TypeVoltageT actualBusVoltage;
+                    private CMMPASVarsT.TypeI2tBaseT actualI2tMotor;
+                    private CMMPASVarsT.TypeI2tBaseT actualI2tPowerStage;
                     private IntVar actualMeasuredPositionFalling;
                     private IntVar actualMeasuredPositionRising;
-                    private TypeCurrentUnlimitedT actualMotorCurrent;
-                    private TypePositionBaseT actualPosition;
-                    private TypeTemperatureT actualTemperature;
-                    private TypeVelocityBaseT actualVelocity;
+                    private CMMPASVarsT.TypeCurrentUnlimitedT actualMotorCurrent;
+                    private CMMPASVarsT.TypePositionBaseT actualPosition;
+                    private CMMPASVarsT.TypeTemperatureT actualTemperature;
+                    private CMMPASVarsT.TypeVelocityBaseT actualVelocity;
                     private IntVar brakeActivated;
                     private BoolVar brakeControlEnabled;
+                    private BoolVar brakeManuallyDeactivated;
                     private IntVar camActivated;
                     private IntVar camDiscIndex;
-                    private MasterTypeT camMasterType;
+                    private CMMPASVarsT.MasterTypeT camMasterType;
                     private DoubleVar currentTargetPosition;
                     private DigitalIOT digitalIO;
                     private StringVar expectedManufacturer;
@@ -16379,7 +16754,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private LongVar serialNumber;
                     private IntVar setpointCamDisc;
                     private IntVar setpointMaster;
-                    private TypePositionBaseT targetPosition;
+                    private CMMPASVarsT.TypePositionBaseT targetPosition;
                     private TransDiagnosisMemoryT transDiagnosisMemory;
                     private IntVar x10Input;
 
@@ -16387,26 +16762,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(actualBusVoltage = new TypeVoltageT("ActualBusVoltage", varFactory));
-                        Add(actualI2tMotor = new TypeI2tBaseT("ActualI2tMotor", varFactory));
-                        Add(actualI2tPowerStage = new TypeI2tBaseT("ActualI2tPowerStage", varFactory));
+                        Add(actualBusVoltage = new CMMPASVarsT.TypeVoltageT("ActualBusVoltage", varFactory));
+                        Add(actualI2tMotor = new CMMPASVarsT.TypeI2tBaseT("ActualI2tMotor", varFactory));
+                        Add(actualI2tPowerStage = new CMMPASVarsT.TypeI2tBaseT("ActualI2tPowerStage", varFactory));
                         Add(actualMeasuredPositionFalling = new IntVar("ActualMeasuredPositionFalling"));
                         actualMeasuredPositionFalling.DefaultSaveData = true;
                         Add(actualMeasuredPositionRising = new IntVar("ActualMeasuredPositionRising"));
                         actualMeasuredPositionRising.DefaultSaveData = true;
-                        Add(actualMotorCurrent = new TypeCurrentUnlimitedT("ActualMotorCurrent", varFactory));
-                        Add(actualPosition = new TypePositionBaseT("ActualPosition", varFactory));
-                        Add(actualTemperature = new TypeTemperatureT("ActualTemperature", varFactory));
-                        Add(actualVelocity = new TypeVelocityBaseT("ActualVelocity", varFactory));
+                        Add(actualMotorCurrent = new CMMPASVarsT.TypeCurrentUnlimitedT("ActualMotorCurrent", varFactory));
+                        Add(actualPosition = new CMMPASVarsT.TypePositionBaseT("ActualPosition", varFactory));
+                        Add(actualTemperature = new CMMPASVarsT.TypeTemperatureT("ActualTemperature", varFactory));
+                        Add(actualVelocity = new CMMPASVarsT.TypeVelocityBaseT("ActualVelocity", varFactory));
                         Add(brakeActivated = new IntVar("BrakeActivated"));
                         brakeActivated.DefaultSaveData = true;
                         Add(brakeControlEnabled = new BoolVar("BrakeControlEnabled"));
                         brakeControlEnabled.DefaultSaveData = true;
+                        Add(brakeManuallyDeactivated = new BoolVar("BrakeManuallyDeactivated"));
+                        brakeManuallyDeactivated.DefaultSaveData = true;
                         Add(camActivated = new IntVar("CamActivated"));
                         camActivated.DefaultSaveData = true;
                         Add(camDiscIndex = new IntVar("CamDiscIndex"));
                         camDiscIndex.DefaultSaveData = true;
-                        Add(camMasterType = new MasterTypeT("CamMasterType", varFactory));
+                        Add(camMasterType = new CMMPASVarsT.MasterTypeT("CamMasterType", varFactory));
                         Add(currentTargetPosition = new DoubleVar("CurrentTargetPosition"));
                         currentTargetPosition.DefaultSaveData = true;
                         Add(digitalIO = new DigitalIOT("DigitalIO", varFactory));
@@ -16436,7 +16813,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         setpointCamDisc.DefaultSaveData = true;
                         Add(setpointMaster = new IntVar("SetpointMaster"));
                         setpointMaster.DefaultSaveData = true;
-                        Add(targetPosition = new TypePositionBaseT("TargetPosition", varFactory));
+                        Add(targetPosition = new CMMPASVarsT.TypePositionBaseT("TargetPosition", varFactory));
                         Add(transDiagnosisMemory = new TransDiagnosisMemoryT("TransDiagnosisMemory", varFactory));
                         Add(x10Input = new IntVar("X10Input"));
                         x10Input.DefaultSaveData = true;
@@ -16457,20 +16834,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        actualBusVoltage = (TypeVoltageT)Members["ActualBusVoltage"];
-                        actualI2tMotor = (TypeI2tBaseT)Members["ActualI2tMotor"];
-                        actualI2tPowerStage = (TypeI2tBaseT)Members["ActualI2tPowerStage"];
+                        actualBusVoltage = (CMMPASVarsT.TypeVoltageT)Members["ActualBusVoltage"];
+                        actualI2tMotor = (CMMPASVarsT.TypeI2tBaseT)Members["ActualI2tMotor"];
+                        actualI2tPowerStage = (CMMPASVarsT.TypeI2tBaseT)Members["ActualI2tPowerStage"];
                         actualMeasuredPositionFalling = (IntVar)Members["ActualMeasuredPositionFalling"];
                         actualMeasuredPositionRising = (IntVar)Members["ActualMeasuredPositionRising"];
-                        actualMotorCurrent = (TypeCurrentUnlimitedT)Members["ActualMotorCurrent"];
-                        actualPosition = (TypePositionBaseT)Members["ActualPosition"];
-                        actualTemperature = (TypeTemperatureT)Members["ActualTemperature"];
-                        actualVelocity = (TypeVelocityBaseT)Members["ActualVelocity"];
+                        actualMotorCurrent = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["ActualMotorCurrent"];
+                        actualPosition = (CMMPASVarsT.TypePositionBaseT)Members["ActualPosition"];
+                        actualTemperature = (CMMPASVarsT.TypeTemperatureT)Members["ActualTemperature"];
+                        actualVelocity = (CMMPASVarsT.TypeVelocityBaseT)Members["ActualVelocity"];
                         brakeActivated = (IntVar)Members["BrakeActivated"];
                         brakeControlEnabled = (BoolVar)Members["BrakeControlEnabled"];
+                        brakeManuallyDeactivated = (BoolVar)Members["BrakeManuallyDeactivated"];
                         camActivated = (IntVar)Members["CamActivated"];
                         camDiscIndex = (IntVar)Members["CamDiscIndex"];
-                        camMasterType = (MasterTypeT)Members["CamMasterType"];
+                        camMasterType = (CMMPASVarsT.MasterTypeT)Members["CamMasterType"];
                         currentTargetPosition = (DoubleVar)Members["CurrentTargetPosition"];
                         digitalIO = (DigitalIOT)Members["DigitalIO"];
                         expectedManufacturer = (StringVar)Members["ExpectedManufacturer"];
@@ -16487,7 +16865,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         serialNumber = (LongVar)Members["SerialNumber"];
                         setpointCamDisc = (IntVar)Members["SetpointCamDisc"];
                         setpointMaster = (IntVar)Members["SetpointMaster"];
-                        targetPosition = (TypePositionBaseT)Members["TargetPosition"];
+                        targetPosition = (CMMPASVarsT.TypePositionBaseT)Members["TargetPosition"];
                         transDiagnosisMemory = (TransDiagnosisMemoryT)Members["TransDiagnosisMemory"];
                         x10Input = (IntVar)Members["X10Input"];
                     }
@@ -16545,6 +16923,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     BoolVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeControlEnabled
                     {
                         get { return brakeControlEnabled; }
+                    }
+
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeManuallyDeactivated
+                    {
+                        get { return brakeManuallyDeactivated; }
                     }
 
                     IntVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.CamActivated
@@ -17137,16 +17520,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class TransDiagnosisMemoryT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT
                     {
-                        private IntVar diagnosisList;
-                        private DiagnosisTypeT diagnosisType;
+                        public interface IDiagnosisListT : IEnumerable<CMMPASVarsT.IDiagnosisListItemT>
+                        {
+                            CMMPASVarsT.IDiagnosisListItemT this[int i] { get; }
+                            int GetCount();
+                            DiagnosisListT GetVar();
+                        }
+
+                        private IntVar diagnosisData;
+                        private DiagnosisListT diagnosisList;
+                        private CMMPASVarsT.DiagnosisTypeT diagnosisType;
+                        private IntVar timestampResolution;
 
                         public TransDiagnosisMemoryT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(diagnosisList = new IntVar("DiagnosisList"));
-                            diagnosisList.DefaultSaveData = true;
-                            Add(diagnosisType = new DiagnosisTypeT("DiagnosisType", varFactory));
+                            Add(diagnosisData = new IntVar("DiagnosisData"));
+                            diagnosisData.DefaultSaveData = true;
+                            Add(diagnosisList = new DiagnosisListT("DiagnosisList", varFactory));
+                            Add(diagnosisType = new CMMPASVarsT.DiagnosisTypeT("DiagnosisType", varFactory));
+                            Add(timestampResolution = new IntVar("TimestampResolution"));
+                            timestampResolution.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -17164,11 +17559,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            diagnosisList = (IntVar)Members["DiagnosisList"];
-                            diagnosisType = (DiagnosisTypeT)Members["DiagnosisType"];
+                            diagnosisData = (IntVar)Members["DiagnosisData"];
+                            diagnosisList = (DiagnosisListT)Members["DiagnosisList"];
+                            diagnosisType = (CMMPASVarsT.DiagnosisTypeT)Members["DiagnosisType"];
+                            timestampResolution = (IntVar)Members["TimestampResolution"];
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisList
+                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisData
+                        {
+                            get { return diagnosisData; }
+                        }
+
+                        CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisList
                         {
                             get { return diagnosisList; }
                         }
@@ -17178,9 +17580,63 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return diagnosisType; }
                         }
 
+                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.TimestampResolution
+                        {
+                            get { return timestampResolution; }
+                        }
+
                         TransDiagnosisMemoryT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.GetVar()
                         {
                             return this;
+                        }
+
+                        public class DiagnosisListT : GenBaseArrayVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT
+                        {
+                            public DiagnosisListT(string name, VariantFactory varFactory)
+                                : base(name, new DiagnosisListItemT("Item", varFactory))
+                            {
+                                DefaultSaveData = true;
+                                TemplateMember.BeginInit();
+                                for (int i = 0; i < 1; i++)
+                                {
+                                    Add(new DiagnosisListItemT("Item" + i, varFactory));
+                                }
+                            }
+
+                            public DiagnosisListT(DiagnosisListT source)
+                                : base(source)
+                            {
+                            }
+
+                            protected DiagnosisListT(DiagnosisListT source, bool beginInit, bool excludeExpressions)
+                                : base(source, beginInit, excludeExpressions)
+                            {
+                            }
+
+                            CMMPASVarsT.IDiagnosisListItemT CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.this[int i]
+                            {
+                                get { return (CMMPASVarsT.IDiagnosisListItemT)Members[i]; }
+                            }
+
+                            int CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.GetCount()
+                            {
+                                return Count;
+                            }
+
+                            DiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.GetVar()
+                            {
+                                return this;
+                            }
+
+                            IEnumerator IEnumerable.GetEnumerator()
+                            {
+                                return Members.GetEnumerator();
+                            }
+
+                            IEnumerator<CMMPASVarsT.IDiagnosisListItemT> IEnumerable<CMMPASVarsT.IDiagnosisListItemT>.GetEnumerator()
+                            {
+                                foreach (object member in Members) yield return (CMMPASVarsT.IDiagnosisListItemT)member;
+                            }
                         }
                     }
                 }
@@ -17351,7 +17807,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private StringVar deviceName;
                         private UIntVar ipAddress;
                         private IntVar macAddress;
-                        private EhternetIPNRTChannelSupportT nRTChannelSupport;
+                        private CMMPASVarsT.EhternetIPNRTChannelSupportT nRTChannelSupport;
                         private IntVar parameterisationInterface;
                         private IntVar port1ConfigMode;
                         private IntVar port1DuplexMode;
@@ -17375,7 +17831,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             ipAddress.DefaultSaveData = true;
                             Add(macAddress = new IntVar("MacAddress"));
                             macAddress.DefaultSaveData = true;
-                            Add(nRTChannelSupport = new EhternetIPNRTChannelSupportT("NRTChannelSupport", varFactory));
+                            Add(nRTChannelSupport = new CMMPASVarsT.EhternetIPNRTChannelSupportT("NRTChannelSupport", varFactory));
                             Add(parameterisationInterface = new IntVar("ParameterisationInterface"));
                             parameterisationInterface.DefaultSaveData = true;
                             Add(port1ConfigMode = new IntVar("Port1ConfigMode"));
@@ -17414,7 +17870,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             deviceName = (StringVar)Members["DeviceName"];
                             ipAddress = (UIntVar)Members["IpAddress"];
                             macAddress = (IntVar)Members["MacAddress"];
-                            nRTChannelSupport = (EhternetIPNRTChannelSupportT)Members["NRTChannelSupport"];
+                            nRTChannelSupport = (CMMPASVarsT.EhternetIPNRTChannelSupportT)Members["NRTChannelSupport"];
                             parameterisationInterface = (IntVar)Members["ParameterisationInterface"];
                             port1ConfigMode = (IntVar)Members["Port1ConfigMode"];
                             port1DuplexMode = (IntVar)Members["Port1DuplexMode"];
@@ -17833,6 +18289,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public interface IDipSwitchT
                         {
                             CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.DipSwitchT.ISwitchesT Switches { get; }
+                            IntVar Value { get; }
                             DipSwitchT GetVar();
                         }
 
@@ -17853,6 +18310,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public interface IModuleStatusT
                         {
                             IntVar SafetyStateReached { get; }
+                            IntVar Value { get; }
                             ModuleStatusT GetVar();
                         }
 
@@ -17950,12 +18408,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             }
 
                             private SwitchesT switches;
+                            private IntVar value;
 
                             public DipSwitchT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(switches = new SwitchesT("Switches", varFactory));
+                                Add(value = new IntVar("Value"));
+                                value.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -17974,11 +18435,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 switches = (SwitchesT)Members["Switches"];
+                                value = (IntVar)Members["Value"];
                             }
 
                             CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.DipSwitchT.ISwitchesT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IDipSwitchT.Switches
                             {
                                 get { return switches; }
+                            }
+
+                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IDipSwitchT.Value
+                            {
+                                get { return value; }
                             }
 
                             DipSwitchT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IDipSwitchT.GetVar()
@@ -18139,6 +18606,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public partial class ModuleStatusT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT
                         {
                             private IntVar safetyStateReached;
+                            private IntVar value;
 
                             public ModuleStatusT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -18146,6 +18614,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(safetyStateReached = new IntVar("SafetyStateReached"));
                                 safetyStateReached.DefaultSaveData = true;
+                                Add(value = new IntVar("Value"));
+                                value.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -18164,11 +18634,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 safetyStateReached = (IntVar)Members["SafetyStateReached"];
+                                value = (IntVar)Members["Value"];
                             }
 
                             IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.SafetyStateReached
                             {
                                 get { return safetyStateReached; }
+                            }
+
+                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.Value
+                            {
+                                get { return value; }
                             }
 
                             ModuleStatusT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.GetVar()
@@ -18179,13 +18655,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class StoStateMachineT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IStoStateMachineT
                         {
-                            private STOModuleStatusT currentState;
+                            private CMMPASVarsT.STOModuleStatusT currentState;
 
                             public StoStateMachineT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(currentState = new STOModuleStatusT("CurrentState", varFactory));
+                                Add(currentState = new CMMPASVarsT.STOModuleStatusT("CurrentState", varFactory));
                                 Fixed = true;
                             }
 
@@ -18203,7 +18679,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                currentState = (STOModuleStatusT)Members["CurrentState"];
+                                currentState = (CMMPASVarsT.STOModuleStatusT)Members["CurrentState"];
                             }
 
                             CMMPASVarsT.STOModuleStatusT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IStoStateMachineT.CurrentState
@@ -18228,6 +18704,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         BoolVar Homing { get; }
                         BoolVar Moving { get; }
                         BoolVar Positioning { get; }
+                        BoolVar StopButtonEnabled { get; }
                         BoolVar Syncing { get; }
                         BoolVar Uploading { get; }
                         ModeT GetVar();
@@ -18376,6 +18853,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private BoolVar homing;
                         private BoolVar moving;
                         private BoolVar positioning;
+                        private BoolVar stopButtonEnabled;
                         private BoolVar syncing;
                         private BoolVar uploading;
 
@@ -18393,6 +18871,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             moving.DefaultSaveData = true;
                             Add(positioning = new BoolVar("Positioning"));
                             positioning.DefaultSaveData = true;
+                            Add(stopButtonEnabled = new BoolVar("StopButtonEnabled"));
+                            stopButtonEnabled.DefaultSaveData = true;
                             Add(syncing = new BoolVar("Syncing"));
                             syncing.DefaultSaveData = true;
                             Add(uploading = new BoolVar("Uploading"));
@@ -18419,6 +18899,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             homing = (BoolVar)Members["Homing"];
                             moving = (BoolVar)Members["Moving"];
                             positioning = (BoolVar)Members["Positioning"];
+                            stopButtonEnabled = (BoolVar)Members["StopButtonEnabled"];
                             syncing = (BoolVar)Members["Syncing"];
                             uploading = (BoolVar)Members["Uploading"];
                         }
@@ -18446,6 +18927,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         BoolVar CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT.Positioning
                         {
                             get { return positioning; }
+                        }
+
+                        BoolVar CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT.StopButtonEnabled
+                        {
+                            get { return stopButtonEnabled; }
                         }
 
                         BoolVar CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT.Syncing
@@ -18565,6 +19051,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     IntVar Override { get; }
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IPositionDetailsDataT PositionDetailsData { get; }
                     IntVar PositionListIndex { get; }
+                    IntVar PositionListNumber { get; }
                     BoolVar PositionTableSelected { get; }
                     BoolVar SimulationPending { get; }
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT SystemOfMeasurement { get; }
@@ -18738,7 +19225,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     public interface IManualDataT
                     {
+                        BoolVar JogMovementEnabled { get; }
                         CMMPASVarsT.TypePositionBaseT Position { get; }
+                        BoolVar SingleStepMovementEnabled { get; }
                         CMMPASVarsT.TypeVelocityT Velocity { get; }
                         ManualDataT GetVar();
                     }
@@ -18783,6 +19272,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private IntVar _override;
                     private PositionDetailsDataT positionDetailsData;
                     private IntVar positionListIndex;
+                    private IntVar positionListNumber;
                     private BoolVar positionTableSelected;
                     private BoolVar simulationPending;
                     private SystemOfMeasurementT systemOfMeasurement;
@@ -18808,6 +19298,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(positionDetailsData = new PositionDetailsDataT("PositionDetailsData", varFactory));
                         Add(positionListIndex = new IntVar("PositionListIndex"));
                         positionListIndex.DefaultSaveData = true;
+                        Add(positionListNumber = new IntVar("PositionListNumber"));
+                        positionListNumber.DefaultSaveData = true;
                         Add(positionTableSelected = new BoolVar("PositionTableSelected"));
                         positionTableSelected.DefaultSaveData = true;
                         Add(simulationPending = new BoolVar("SimulationPending"));
@@ -18843,6 +19335,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         _override = (IntVar)Members["Override"];
                         positionDetailsData = (PositionDetailsDataT)Members["PositionDetailsData"];
                         positionListIndex = (IntVar)Members["PositionListIndex"];
+                        positionListNumber = (IntVar)Members["PositionListNumber"];
                         positionTableSelected = (BoolVar)Members["PositionTableSelected"];
                         simulationPending = (BoolVar)Members["SimulationPending"];
                         systemOfMeasurement = (SystemOfMeasurementT)Members["SystemOfMeasurement"];
@@ -18895,6 +19388,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return positionListIndex; }
                     }
 
+                    IntVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.PositionListNumber
+                    {
+                        get { return positionListNumber; }
+                    }
+
                     BoolVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.PositionTableSelected
                     {
                         get { return positionTableSelected; }
@@ -18927,15 +19425,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class ManualDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT
                     {
-                        private TypePositionBaseT position;
-                        private TypeVelocityT velocity;
+                        private BoolVar jogMovementEnabled;
+                        private CMMPASVarsT.TypePositionBaseT position;
+                        private BoolVar singleStepMovementEnabled;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public ManualDataT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(position = new TypePositionBaseT("Position", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                            Add(jogMovementEnabled = new BoolVar("JogMovementEnabled"));
+                            jogMovementEnabled.DefaultSaveData = true;
+                            Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
+                            Add(singleStepMovementEnabled = new BoolVar("SingleStepMovementEnabled"));
+                            singleStepMovementEnabled.DefaultSaveData = true;
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -18953,13 +19457,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            position = (TypePositionBaseT)Members["Position"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
+                            jogMovementEnabled = (BoolVar)Members["JogMovementEnabled"];
+                            position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
+                            singleStepMovementEnabled = (BoolVar)Members["SingleStepMovementEnabled"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+                        }
+
+                        BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.JogMovementEnabled
+                        {
+                            get { return jogMovementEnabled; }
                         }
 
                         CMMPASVarsT.TypePositionBaseT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.Position
                         {
                             get { return position; }
+                        }
+
+                        BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.SingleStepMovementEnabled
+                        {
+                            get { return singleStepMovementEnabled; }
                         }
 
                         CMMPASVarsT.TypeVelocityT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.Velocity
@@ -19142,40 +19658,40 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private StringVar comment;
-                            private TypeAccelerationT deceleration;
-                            private DefaultMaskT defaultMask;
+                            private CMMPASVarsT.TypeAccelerationT deceleration;
+                            private CMMPASVarsT.DefaultMaskT defaultMask;
                             private BoolVar displayEnable;
-                            private TypeFieldReductionVelocityT endVelocity;
+                            private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
                             private IntVar ignoreStop;
                             private BoolVar mode;
                             private IntVar next1;
                             private IntVar next2;
-                            private TypePositionBaseT position;
-                            private TypeMessagesPositionT remainingDistance;
+                            private CMMPASVarsT.TypePositionBaseT position;
+                            private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
                             private IntVar rotatingDirection;
                             private IntVar sequenceControl;
                             private SmoothingT smoothing;
-                            private TypeStartDelayT startDelay;
+                            private CMMPASVarsT.TypeStartDelayT startDelay;
                             private IntVar startOption;
                             private IntVar synchronizationMode;
                             private IntVar torqueFeedForward;
-                            private TypeTorqueT torqueLimitation;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeTorqueT torqueLimitation;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public PositionDetailsEntryT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(comment = new StringVar("Comment"));
                                 comment.DefaultSaveData = true;
-                                Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
-                                Add(defaultMask = new DefaultMaskT("DefaultMask", varFactory));
+                                Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
+                                Add(defaultMask = new CMMPASVarsT.DefaultMaskT("DefaultMask", varFactory));
                                 Add(displayEnable = new BoolVar("DisplayEnable"));
                                 displayEnable.DefaultSaveData = true;
-                                Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
+                                Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
                                 Add(ignoreStop = new IntVar("IgnoreStop"));
                                 ignoreStop.DefaultSaveData = true;
                                 Add(mode = new BoolVar("Mode"));
@@ -19184,22 +19700,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 next1.DefaultSaveData = true;
                                 Add(next2 = new IntVar("Next2"));
                                 next2.DefaultSaveData = true;
-                                Add(position = new TypePositionBaseT("Position", varFactory));
-                                Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
+                                Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
+                                Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
                                 Add(rotatingDirection = new IntVar("RotatingDirection"));
                                 rotatingDirection.DefaultSaveData = true;
                                 Add(sequenceControl = new IntVar("SequenceControl"));
                                 sequenceControl.DefaultSaveData = true;
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
+                                Add(startDelay = new CMMPASVarsT.TypeStartDelayT("StartDelay", varFactory));
                                 Add(startOption = new IntVar("StartOption"));
                                 startOption.DefaultSaveData = true;
                                 Add(synchronizationMode = new IntVar("SynchronizationMode"));
                                 synchronizationMode.DefaultSaveData = true;
                                 Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
                                 torqueFeedForward.DefaultSaveData = true;
-                                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -19217,27 +19733,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 comment = (StringVar)Members["Comment"];
-                                deceleration = (TypeAccelerationT)Members["Deceleration"];
-                                defaultMask = (DefaultMaskT)Members["DefaultMask"];
+                                deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
+                                defaultMask = (CMMPASVarsT.DefaultMaskT)Members["DefaultMask"];
                                 displayEnable = (BoolVar)Members["DisplayEnable"];
-                                endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
+                                endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
                                 ignoreStop = (IntVar)Members["IgnoreStop"];
                                 mode = (BoolVar)Members["Mode"];
                                 next1 = (IntVar)Members["Next1"];
                                 next2 = (IntVar)Members["Next2"];
-                                position = (TypePositionBaseT)Members["Position"];
-                                remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
+                                position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
+                                remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
                                 rotatingDirection = (IntVar)Members["RotatingDirection"];
                                 sequenceControl = (IntVar)Members["SequenceControl"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                startDelay = (TypeStartDelayT)Members["StartDelay"];
+                                startDelay = (CMMPASVarsT.TypeStartDelayT)Members["StartDelay"];
                                 startOption = (IntVar)Members["StartOption"];
                                 synchronizationMode = (IntVar)Members["SynchronizationMode"];
                                 torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Acceleration
@@ -19408,8 +19924,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar index;
                         private IntVar oldCamMasterIndex;
                         private IntVar oldIndex;
-                        private TypeUnitTypeLinearT unitTypeLinear;
-                        private TypeUnitTypeRotationT unitTypeRotation;
+                        private CMMPASVarsT.TypeUnitTypeLinearT unitTypeLinear;
+                        private CMMPASVarsT.TypeUnitTypeRotationT unitTypeRotation;
                         private IntVar userDefinedMotorIndexLinear;
                         private IntVar userDefinedMotorIndexRotation;
 
@@ -19425,8 +19941,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             oldCamMasterIndex.DefaultSaveData = true;
                             Add(oldIndex = new IntVar("OldIndex"));
                             oldIndex.DefaultSaveData = true;
-                            Add(unitTypeLinear = new TypeUnitTypeLinearT("UnitTypeLinear", varFactory));
-                            Add(unitTypeRotation = new TypeUnitTypeRotationT("UnitTypeRotation", varFactory));
+                            Add(unitTypeLinear = new CMMPASVarsT.TypeUnitTypeLinearT("UnitTypeLinear", varFactory));
+                            Add(unitTypeRotation = new CMMPASVarsT.TypeUnitTypeRotationT("UnitTypeRotation", varFactory));
                             Add(userDefinedMotorIndexLinear = new IntVar("UserDefinedMotorIndexLinear"));
                             userDefinedMotorIndexLinear.DefaultSaveData = true;
                             Add(userDefinedMotorIndexRotation = new IntVar("UserDefinedMotorIndexRotation"));
@@ -19452,8 +19968,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             index = (IntVar)Members["Index"];
                             oldCamMasterIndex = (IntVar)Members["OldCamMasterIndex"];
                             oldIndex = (IntVar)Members["OldIndex"];
-                            unitTypeLinear = (TypeUnitTypeLinearT)Members["UnitTypeLinear"];
-                            unitTypeRotation = (TypeUnitTypeRotationT)Members["UnitTypeRotation"];
+                            unitTypeLinear = (CMMPASVarsT.TypeUnitTypeLinearT)Members["UnitTypeLinear"];
+                            unitTypeRotation = (CMMPASVarsT.TypeUnitTypeRotationT)Members["UnitTypeRotation"];
                             userDefinedMotorIndexLinear = (IntVar)Members["UserDefinedMotorIndexLinear"];
                             userDefinedMotorIndexRotation = (IntVar)Members["UserDefinedMotorIndexRotation"];
                         }
@@ -19850,15 +20366,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class CurrentControlT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ICurrentControlT
                     {
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public CurrentControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -19876,8 +20392,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeGainT CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ICurrentControlT.Gain
@@ -19898,17 +20414,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionControlT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.OptimizeT.IPositionControlT
                     {
-                        private TypeCorrectionSpeedT correctionSpeed;
-                        private TypeDeadRangeT deadRange;
-                        private TypeGainT gain;
+                        private CMMPASVarsT.TypeCorrectionSpeedT correctionSpeed;
+                        private CMMPASVarsT.TypeDeadRangeT deadRange;
+                        private CMMPASVarsT.TypeGainT gain;
 
                         public PositionControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(correctionSpeed = new TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
-                            Add(deadRange = new TypeDeadRangeT("DeadRange", varFactory));
-                            Add(gain = new TypeGainT("Gain", varFactory));
+                            Add(correctionSpeed = new CMMPASVarsT.TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
+                            Add(deadRange = new CMMPASVarsT.TypeDeadRangeT("DeadRange", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
                             Fixed = true;
                         }
 
@@ -19926,9 +20442,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            correctionSpeed = (TypeCorrectionSpeedT)Members["CorrectionSpeed"];
-                            deadRange = (TypeDeadRangeT)Members["DeadRange"];
-                            gain = (TypeGainT)Members["Gain"];
+                            correctionSpeed = (CMMPASVarsT.TypeCorrectionSpeedT)Members["CorrectionSpeed"];
+                            deadRange = (CMMPASVarsT.TypeDeadRangeT)Members["DeadRange"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
                         }
 
                         CMMPASVarsT.TypeCorrectionSpeedT CMMPASVarsT.RuntimeT.PluginT.OptimizeT.IPositionControlT.CorrectionSpeed
@@ -19954,17 +20470,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class SpeedControlT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ISpeedControlT
                     {
-                        private TypeSpeedFilterT filter;
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeSpeedFilterT filter;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public SpeedControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(filter = new CMMPASVarsT.TypeSpeedFilterT("Filter", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -19982,9 +20498,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            filter = (TypeSpeedFilterT)Members["Filter"];
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            filter = (CMMPASVarsT.TypeSpeedFilterT)Members["Filter"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ISpeedControlT.Filter
@@ -20108,7 +20624,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public partial class DynamicDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.IDynamicDataT
                     {
                         private DoubleVar actualTorque;
-                        private TypeVelocityBaseT actualVelocity;
+                        private CMMPASVarsT.TypeVelocityBaseT actualVelocity;
                         private DoubleVar setpointTorque;
                         private DoubleVar setpointVelocity;
 
@@ -20118,7 +20634,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(actualTorque = new DoubleVar("ActualTorque"));
                             actualTorque.DefaultSaveData = true;
-                            Add(actualVelocity = new TypeVelocityBaseT("ActualVelocity", varFactory));
+                            Add(actualVelocity = new CMMPASVarsT.TypeVelocityBaseT("ActualVelocity", varFactory));
                             Add(setpointTorque = new DoubleVar("SetpointTorque"));
                             setpointTorque.DefaultSaveData = true;
                             Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
@@ -20141,7 +20657,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             actualTorque = (DoubleVar)Members["ActualTorque"];
-                            actualVelocity = (TypeVelocityBaseT)Members["ActualVelocity"];
+                            actualVelocity = (CMMPASVarsT.TypeVelocityBaseT)Members["ActualVelocity"];
                             setpointTorque = (DoubleVar)Members["SetpointTorque"];
                             setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
                         }
@@ -20259,14 +20775,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         }
 
                         private DirectValuesT directValues;
-                        private TypePositioningModeT mode;
+                        private CMMPASVarsT.TypePositioningModeT mode;
 
                         public TorqueRegulationT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
                             Add(directValues = new DirectValuesT("DirectValues", varFactory));
-                            Add(mode = new TypePositioningModeT("Mode", varFactory));
+                            Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
                             Fixed = true;
                         }
 
@@ -20285,7 +20801,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             directValues = (DirectValuesT)Members["DirectValues"];
-                            mode = (TypePositioningModeT)Members["Mode"];
+                            mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
                         }
 
                         CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.TorqueRegulationT.IDirectValuesT CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.ITorqueRegulationT.DirectValues
@@ -20364,14 +20880,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         }
 
                         private DirectValuesT directValues;
-                        private TypePositioningModeT mode;
+                        private CMMPASVarsT.TypePositioningModeT mode;
 
                         public VelocityRegulationT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
                             Add(directValues = new DirectValuesT("DirectValues", varFactory));
-                            Add(mode = new TypePositioningModeT("Mode", varFactory));
+                            Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
                             Fixed = true;
                         }
 
@@ -20390,7 +20906,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             directValues = (DirectValuesT)Members["DirectValues"];
-                            mode = (TypePositioningModeT)Members["Mode"];
+                            mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
                         }
 
                         CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.VelocityRegulationT.IDirectValuesT CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.IVelocityRegulationT.DirectValues
@@ -20411,7 +20927,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public partial class DirectValuesT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.VelocityRegulationT.IDirectValuesT
                         {
                             private DoubleVar setpointVelocity;
-                            private TypeTorqueT torqueLimitation;
+                            private CMMPASVarsT.TypeTorqueT torqueLimitation;
 
                             public DirectValuesT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -20419,7 +20935,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
                                 setpointVelocity.DefaultSaveData = true;
-                                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
+                                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
                                 Fixed = true;
                             }
 
@@ -20438,7 +20954,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
-                                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
+                                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
                             }
 
                             DoubleVar CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.VelocityRegulationT.IDirectValuesT.SetpointVelocity
@@ -20636,18 +21152,33 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class UnitFactorGroupT : GenBaseComplexVar, CMMPASVarsT.IUnitFactorGroupT
         {
-            private TypeAccelerationT acceleration;
+            private CMMPASVarsT.TypeAccelerationT acceleration;
+            private DoubleVar camMasterPosition;
             private DoubleVar position;
-            private TypeVelocityT velocity;
+            private BoolVar userDefinedMotorRotorMomentOfInertia;
+            private DoubleVar userDefinedMotorSpeedLimit;
+            private DoubleVar userDefinedMotorTorque;
+            private BoolVar userDefinedMotorTorqueConstant;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public UnitFactorGroupT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                Add(camMasterPosition = new DoubleVar("CamMasterPosition"));
+                camMasterPosition.DefaultSaveData = true;
                 Add(position = new DoubleVar("Position"));
                 position.DefaultSaveData = true;
-                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(userDefinedMotorRotorMomentOfInertia = new BoolVar("UserDefinedMotorRotorMomentOfInertia"));
+                userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
+                Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
+                userDefinedMotorSpeedLimit.DefaultSaveData = true;
+                Add(userDefinedMotorTorque = new DoubleVar("UserDefinedMotorTorque"));
+                userDefinedMotorTorque.DefaultSaveData = true;
+                Add(userDefinedMotorTorqueConstant = new BoolVar("UserDefinedMotorTorqueConstant"));
+                userDefinedMotorTorqueConstant.DefaultSaveData = true;
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -20665,9 +21196,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                camMasterPosition = (DoubleVar)Members["CamMasterPosition"];
                 position = (DoubleVar)Members["Position"];
-                velocity = (TypeVelocityT)Members["Velocity"];
+                userDefinedMotorRotorMomentOfInertia = (BoolVar)Members["UserDefinedMotorRotorMomentOfInertia"];
+                userDefinedMotorSpeedLimit = (DoubleVar)Members["UserDefinedMotorSpeedLimit"];
+                userDefinedMotorTorque = (DoubleVar)Members["UserDefinedMotorTorque"];
+                userDefinedMotorTorqueConstant = (BoolVar)Members["UserDefinedMotorTorqueConstant"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
             }
 
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IUnitFactorGroupT.Acceleration
@@ -20675,9 +21211,34 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return acceleration; }
             }
 
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.CamMasterPosition
+            {
+                get { return camMasterPosition; }
+            }
+
             DoubleVar CMMPASVarsT.IUnitFactorGroupT.Position
             {
                 get { return position; }
+            }
+
+            BoolVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorRotorMomentOfInertia
+            {
+                get { return userDefinedMotorRotorMomentOfInertia; }
+            }
+
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorSpeedLimit
+            {
+                get { return userDefinedMotorSpeedLimit; }
+            }
+
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorTorque
+            {
+                get { return userDefinedMotorTorque; }
+            }
+
+            BoolVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorTorqueConstant
+            {
+                get { return userDefinedMotorTorqueConstant; }
             }
 
             CMMPASVarsT.TypeVelocityT CMMPASVarsT.IUnitFactorGroupT.Velocity
@@ -20701,12 +21262,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private IntVar cyclesPerMinute;
             private BoolVar displayEnable;
             private IntVar einheit;
+            private IntVar masterNominalValue;
             private DoubleVar maxPosition;
             private IntVar motionLaw;
-            private StringVar _name;
             private IntVar nolteData;
+            private CMMPASVarsT.TypeVoltageLimitedT offset;
             private IntVar points;
-            private TypePositionBaseT position;
+            private CMMPASVarsT.TypePositionBaseT position;
             private IntVar sMax;
             private IntVar sMin;
             private IntVar vMax;
@@ -20733,17 +21295,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 displayEnable.DefaultSaveData = true;
                 Add(einheit = new IntVar("Einheit"));
                 einheit.DefaultSaveData = true;
+                Add(masterNominalValue = new IntVar("MasterNominalValue"));
+                masterNominalValue.DefaultSaveData = true;
                 Add(maxPosition = new DoubleVar("MaxPosition"));
                 maxPosition.DefaultSaveData = true;
                 Add(motionLaw = new IntVar("MotionLaw"));
                 motionLaw.DefaultSaveData = true;
-                Add(_name = new StringVar("Name"));
-                _name.DefaultSaveData = true;
                 Add(nolteData = new IntVar("NolteData"));
                 nolteData.DefaultSaveData = true;
+                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                 Add(points = new IntVar("Points"));
                 points.DefaultSaveData = true;
-                Add(position = new TypePositionBaseT("Position", varFactory));
+                Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
                 Add(sMax = new IntVar("SMax"));
                 sMax.DefaultSaveData = true;
                 Add(sMin = new IntVar("SMin"));
@@ -20779,12 +21342,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 cyclesPerMinute = (IntVar)Members["CyclesPerMinute"];
                 displayEnable = (BoolVar)Members["DisplayEnable"];
                 einheit = (IntVar)Members["Einheit"];
+                masterNominalValue = (IntVar)Members["MasterNominalValue"];
                 maxPosition = (DoubleVar)Members["MaxPosition"];
                 motionLaw = (IntVar)Members["MotionLaw"];
-                _name = (StringVar)Members["Name"];
                 nolteData = (IntVar)Members["NolteData"];
+                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                 points = (IntVar)Members["Points"];
-                position = (TypePositionBaseT)Members["Position"];
+                position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
                 sMax = (IntVar)Members["SMax"];
                 sMin = (IntVar)Members["SMin"];
                 vMax = (IntVar)Members["VMax"];
@@ -20832,6 +21396,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return einheit; }
             }
 
+            IntVar CMMPASVarsT.ICamListItemT.MasterNominalValue
+            {
+                get { return masterNominalValue; }
+            }
+
             DoubleVar CMMPASVarsT.ICamListItemT.MaxPosition
             {
                 get { return maxPosition; }
@@ -20842,14 +21411,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return motionLaw; }
             }
 
-            StringVar CMMPASVarsT.ICamListItemT.Name
-            {
-                get { return _name; }
-            }
-
             IntVar CMMPASVarsT.ICamListItemT.NolteData
             {
                 get { return nolteData; }
+            }
+
+            CMMPASVarsT.TypeVoltageLimitedT CMMPASVarsT.ICamListItemT.Offset
+            {
+                get { return offset; }
             }
 
             IntVar CMMPASVarsT.ICamListItemT.Points
@@ -20888,6 +21457,46 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
 
             CamListItemT CMMPASVarsT.ICamListItemT.GetVar()
+            {
+                return this;
+            }
+        }
+
+        public partial class ItemsItemT : GenBaseComplexVar, CMMPASVarsT.IItemsItemT
+        {
+            private CMMPASVarsT.TypeFactorGroupUnitT unit;
+
+            public ItemsItemT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(unit = new CMMPASVarsT.TypeFactorGroupUnitT("Unit", varFactory));
+                Fixed = true;
+            }
+
+            public ItemsItemT(ItemsItemT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected ItemsItemT(ItemsItemT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                unit = (CMMPASVarsT.TypeFactorGroupUnitT)Members["Unit"];
+            }
+
+            CMMPASVarsT.TypeFactorGroupUnitT CMMPASVarsT.IItemsItemT.Unit
+            {
+                get { return unit; }
+            }
+
+            ItemsItemT CMMPASVarsT.IItemsItemT.GetVar()
             {
                 return this;
             }
@@ -21014,25 +21623,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class ScalingT : GenBaseComplexVar, CMMPASVarsT.TypeAnalogOutputT.IScalingT
             {
-                private TypeCurrentUnlimitedT current;
-                private TypeDegreeBaseT degree;
+                private CMMPASVarsT.TypeCurrentUnlimitedT current;
+                private CMMPASVarsT.TypeDegreeBaseT degree;
                 private IntVar deviceValue;
-                private TypePositionBaseT position;
-                private TypeVelocityT velocity;
-                private TypeVoltageT voltage;
+                private CMMPASVarsT.TypePositionBaseT position;
+                private CMMPASVarsT.TypeVelocityT velocity;
+                private CMMPASVarsT.TypeVoltageT voltage;
                 private IntVar voltageFixed;
 
                 public ScalingT(string name, VariantFactory varFactory)
                     : base(name)
                 {
                     DefaultSaveData = true;
-                    Add(current = new TypeCurrentUnlimitedT("Current", varFactory));
-                    Add(degree = new TypeDegreeBaseT("Degree", varFactory));
+                    Add(current = new CMMPASVarsT.TypeCurrentUnlimitedT("Current", varFactory));
+                    Add(degree = new CMMPASVarsT.TypeDegreeBaseT("Degree", varFactory));
                     Add(deviceValue = new IntVar("DeviceValue"));
                     deviceValue.DefaultSaveData = true;
-                    Add(position = new TypePositionBaseT("Position", varFactory));
-                    Add(velocity = new TypeVelocityT("Velocity", varFactory));
-                    Add(voltage = new TypeVoltageT("Voltage", varFactory));
+                    Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
+                    Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
+                    Add(voltage = new CMMPASVarsT.TypeVoltageT("Voltage", varFactory));
                     Add(voltageFixed = new IntVar("VoltageFixed"));
                     voltageFixed.DefaultSaveData = true;
                     Fixed = true;
@@ -21052,12 +21661,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 private void SetFields()
                 {
-                    current = (TypeCurrentUnlimitedT)Members["Current"];
-                    degree = (TypeDegreeBaseT)Members["Degree"];
+                    current = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["Current"];
+                    degree = (CMMPASVarsT.TypeDegreeBaseT)Members["Degree"];
                     deviceValue = (IntVar)Members["DeviceValue"];
-                    position = (TypePositionBaseT)Members["Position"];
-                    velocity = (TypeVelocityT)Members["Velocity"];
-                    voltage = (TypeVoltageT)Members["Voltage"];
+                    position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
+                    velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+                    voltage = (CMMPASVarsT.TypeVoltageT)Members["Voltage"];
                     voltageFixed = (IntVar)Members["VoltageFixed"];
                 }
 
@@ -21490,6 +22099,73 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
+        public partial class ListItemT : GenBaseComplexVar, CMMPASVarsT.IListItemT
+        {
+            private IntVar errorGroup;
+            private IntVar id;
+            private DoubleVar minimum;
+            private CMMPASVarsT.TypeErrorMessageReactionT reaction;
+
+            public ListItemT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(errorGroup = new IntVar("ErrorGroup"));
+                errorGroup.DefaultSaveData = true;
+                Add(id = new IntVar("Id"));
+                id.DefaultSaveData = true;
+                Add(minimum = new DoubleVar("Minimum"));
+                minimum.DefaultSaveData = true;
+                Add(reaction = new CMMPASVarsT.TypeErrorMessageReactionT("Reaction", varFactory));
+                Fixed = true;
+            }
+
+            public ListItemT(ListItemT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected ListItemT(ListItemT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                errorGroup = (IntVar)Members["ErrorGroup"];
+                id = (IntVar)Members["Id"];
+                minimum = (DoubleVar)Members["Minimum"];
+                reaction = (CMMPASVarsT.TypeErrorMessageReactionT)Members["Reaction"];
+            }
+
+            IntVar CMMPASVarsT.IListItemT.ErrorGroup
+            {
+                get { return errorGroup; }
+            }
+
+            IntVar CMMPASVarsT.IListItemT.Id
+            {
+                get { return id; }
+            }
+
+            DoubleVar CMMPASVarsT.IListItemT.Minimum
+            {
+                get { return minimum; }
+            }
+
+            CMMPASVarsT.TypeErrorMessageReactionT CMMPASVarsT.IListItemT.Reaction
+            {
+                get { return reaction; }
+            }
+
+            ListItemT CMMPASVarsT.IListItemT.GetVar()
+            {
+                return this;
+            }
+        }
+
         public partial class PositionListItemT : GenBaseComplexVar, CMMPASVarsT.IPositionListItemT
         {
             public interface ISmoothingT
@@ -21498,57 +22174,57 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 SmoothingT GetVar();
             }
 
-            private TypeAccelerationT acceleration;
+            private CMMPASVarsT.TypeAccelerationT acceleration;
             private StringVar comment;
-            private TypeAccelerationT deceleration;
+            private CMMPASVarsT.TypeAccelerationT deceleration;
             private IntVar defaultMask;
             private BoolVar displayEnable;
-            private TypeFieldReductionVelocityT endVelocity;
+            private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
             private IntVar ignoreStop;
-            private TypePositioningModeT mode;
+            private CMMPASVarsT.TypePositioningModeT mode;
             private IntVar next1;
             private IntVar next2;
-            private TypePositionTablePositionT position;
-            private TypeMessagesPositionT remainingDistance;
+            private CMMPASVarsT.TypePositionTablePositionT position;
+            private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
             private IntVar rotatingDirection;
             private IntVar sequenceControl;
             private SmoothingT smoothing;
-            private TypeStartDelayT startDelay;
+            private CMMPASVarsT.TypeStartDelayT startDelay;
             private IntVar startOption;
             private IntVar synchronizationMode;
             private IntVar synchronized;
             private IntVar torqueFeedForward;
-            private TypeTorqueT torqueLimitation;
-            private TypeVelocityT velocity;
+            private CMMPASVarsT.TypeTorqueT torqueLimitation;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public PositionListItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                 Add(comment = new StringVar("Comment"));
                 comment.DefaultSaveData = true;
-                Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                 Add(defaultMask = new IntVar("DefaultMask"));
                 defaultMask.DefaultSaveData = true;
                 Add(displayEnable = new BoolVar("DisplayEnable"));
                 displayEnable.DefaultSaveData = true;
-                Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
+                Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
                 Add(ignoreStop = new IntVar("IgnoreStop"));
                 ignoreStop.DefaultSaveData = true;
-                Add(mode = new TypePositioningModeT("Mode", varFactory));
+                Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
                 Add(next1 = new IntVar("Next1"));
                 next1.DefaultSaveData = true;
                 Add(next2 = new IntVar("Next2"));
                 next2.DefaultSaveData = true;
-                Add(position = new TypePositionTablePositionT("Position", varFactory));
-                Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
+                Add(position = new CMMPASVarsT.TypePositionTablePositionT("Position", varFactory));
+                Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
                 Add(rotatingDirection = new IntVar("RotatingDirection"));
                 rotatingDirection.DefaultSaveData = true;
                 Add(sequenceControl = new IntVar("SequenceControl"));
                 sequenceControl.DefaultSaveData = true;
                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
+                Add(startDelay = new CMMPASVarsT.TypeStartDelayT("StartDelay", varFactory));
                 Add(startOption = new IntVar("StartOption"));
                 startOption.DefaultSaveData = true;
                 Add(synchronizationMode = new IntVar("SynchronizationMode"));
@@ -21557,8 +22233,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 synchronized.DefaultSaveData = true;
                 Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
                 torqueFeedForward.DefaultSaveData = true;
-                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
-                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -21576,28 +22252,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                 comment = (StringVar)Members["Comment"];
-                deceleration = (TypeAccelerationT)Members["Deceleration"];
+                deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                 defaultMask = (IntVar)Members["DefaultMask"];
                 displayEnable = (BoolVar)Members["DisplayEnable"];
-                endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
+                endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
                 ignoreStop = (IntVar)Members["IgnoreStop"];
-                mode = (TypePositioningModeT)Members["Mode"];
+                mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
                 next1 = (IntVar)Members["Next1"];
                 next2 = (IntVar)Members["Next2"];
-                position = (TypePositionTablePositionT)Members["Position"];
-                remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
+                position = (CMMPASVarsT.TypePositionTablePositionT)Members["Position"];
+                remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
                 rotatingDirection = (IntVar)Members["RotatingDirection"];
                 sequenceControl = (IntVar)Members["SequenceControl"];
                 smoothing = (SmoothingT)Members["Smoothing"];
-                startDelay = (TypeStartDelayT)Members["StartDelay"];
+                startDelay = (CMMPASVarsT.TypeStartDelayT)Members["StartDelay"];
                 startOption = (IntVar)Members["StartOption"];
                 synchronizationMode = (IntVar)Members["SynchronizationMode"];
                 synchronized = (IntVar)Members["Synchronized"];
                 torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
-                velocity = (TypeVelocityT)Members["Velocity"];
+                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
             }
 
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IPositionListItemT.Acceleration
@@ -22095,39 +22771,39 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 SmoothingT GetVar();
             }
 
-            private TypeAccelerationT acceleration;
+            private CMMPASVarsT.TypeAccelerationT acceleration;
             private DoubleVar accelerationTime;
-            private TypeAccelerationT deceleration;
+            private CMMPASVarsT.TypeAccelerationT deceleration;
             private DoubleVar decelerationTime;
             private IntVar defaultMask;
-            private TypeFieldReductionVelocityT endVelocity;
-            private TypeMessagesPositionT remainingDistance;
+            private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
+            private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
             private SmoothingT smoothing;
-            private TypeStartDelayT startDelay;
+            private CMMPASVarsT.TypeStartDelayT startDelay;
             private IntVar torqueFeedForward;
-            private TypeTorqueT torqueLimitation;
-            private TypeVelocityT velocity;
+            private CMMPASVarsT.TypeTorqueT torqueLimitation;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public TypeDefaultT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                 Add(accelerationTime = new DoubleVar("AccelerationTime"));
                 accelerationTime.DefaultSaveData = true;
-                Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                 Add(decelerationTime = new DoubleVar("DecelerationTime"));
                 decelerationTime.DefaultSaveData = true;
                 Add(defaultMask = new IntVar("DefaultMask"));
                 defaultMask.DefaultSaveData = true;
-                Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
-                Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
+                Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
+                Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
+                Add(startDelay = new CMMPASVarsT.TypeStartDelayT("StartDelay", varFactory));
                 Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
                 torqueFeedForward.DefaultSaveData = true;
-                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
-                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -22145,18 +22821,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                 accelerationTime = (DoubleVar)Members["AccelerationTime"];
-                deceleration = (TypeAccelerationT)Members["Deceleration"];
+                deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                 decelerationTime = (DoubleVar)Members["DecelerationTime"];
                 defaultMask = (IntVar)Members["DefaultMask"];
-                endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
-                remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
+                endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
+                remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
                 smoothing = (SmoothingT)Members["Smoothing"];
-                startDelay = (TypeStartDelayT)Members["StartDelay"];
+                startDelay = (CMMPASVarsT.TypeStartDelayT)Members["StartDelay"];
                 torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
-                velocity = (TypeVelocityT)Members["Velocity"];
+                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
             }
 
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.ITypeDefaultT.Acceleration
