@@ -9,6 +9,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 {
     public partial class CMMPASVarsT
     {
+        public enum CamListMaskEnum
+        {
+            CycleTime = 0,
+            MaxPosition = 1,
+            Points = 2,
+            MasterNominalValue = 3,
+            Offset = 4,
+            SMin = 5,
+            SMax = 6,
+            VMin = 7,
+            VMax = 8,
+            AMin = 9,
+            AMax = 10,
+        }
+
         public enum MasterConstructionTypeEnum
         {
             Rotative = 0,
@@ -127,17 +142,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             EthernetDiagnostics = 65542,
         }
 
-        public enum ConfigurationOptionSlotSafetyEnum
-        {
-            SwitchModule = 0,
-            StoModule = 1,
-            SafeMoveModule = 2,
-            CAMCGF1 = 3,
-            CAMCDSM1 = 4,
-            CAMCGF3 = 5,
-            MovModule = 6,
-        }
-
         public enum UserDefinedMotorEncoderTypesEnum
         {
             Resolver = 0,
@@ -228,11 +232,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Automatic = 0,
         }
 
-        public enum EthernetIpPortConfigurationModeEnum
-        {
-            Automatic = 0,
-        }
-
         public enum FactorGroupExponentEnum
         {
             Negative7 = 0,
@@ -296,14 +295,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DigitalInput4 = 30,
         }
 
-        public enum SetpointSelectorValueAssignmentEnum
-        {
-            SelectorA = 0,
-            SelectorB = 1,
-            SelectorC = 2,
-            None = 3,
-        }
-
         public enum InterfaceRampConnectionsEnum
         {
             None = 0,
@@ -317,6 +308,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
             Asymmetric = 0,
             Symmetric = 1,
+        }
+
+        public enum SafetyFunctionStatusEnum
+        {
+            NormalOperation = 0,
+            FunctionRequested = 1,
+            FunctionReached = 2,
+            FunctionViolated = 3,
         }
 
         public enum SafetyCurrentStatusEnum
@@ -379,11 +378,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Entry5V = 0,
         }
 
-        public enum SynchronizationConstructionTypeEnum
-        {
-            Linear = 0,
-        }
-
         public enum SynchronizationModeEnum
         {
             ABN = 0,
@@ -434,14 +428,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             NotSupported = 0,
         }
 
-        public enum STOModuleStatusEnum
-        {
-            NormalOperation = 0,
-            SafetyFunctionRequested = 1,
-            StoReached = 2,
-            ErrorSafetyCircuit = 3,
-        }
-
         public enum DefaultMaskEnum
         {
             Velocity = 0,
@@ -477,6 +463,63 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Ignore = 3,
         }
 
+        public enum TraceSignalDigitalEnum
+        {
+            Inactive = 0,
+            DigitalInputLimitSwitch0 = 1,
+            DigitalInputLimitSwitch1 = 2,
+            DigitalFollowingError = 3,
+            DigitalHomingRunActive = 4,
+            DigitalPowerStageActive = 5,
+            DigitalPositioningStarted = 6,
+            DigitalTargetReached = 7,
+            DigitalAlternativeTargetReached = 8,
+            DigitalIntermediateCircuitLoaded = 9,
+            DigitalComparableSpeedReached = 10,
+            DigitalI2TMotor = 11,
+            DigitalI2TBreakResistor = 12,
+            DigitalI2TPFC = 13,
+            DigitalControllerEnable = 14,
+            DigitalComparableTorqueReached = 15,
+            DigitalCommutationPositionFound = 16,
+            DigitalErrorGeneral = 17,
+        }
+
+        public enum TraceSignalNumericEnum
+        {
+            Inactive = 0,
+            NumericFollowingDistance = 1,
+            NumericDCBusVoltage = 2,
+            NumericAnalogInput0 = 3,
+            NumericAnalogInput1 = 4,
+            NumericAnalogInput2 = 5,
+            NumericAnalogOutput0 = 6,
+            NumericAnalogOutput1 = 7,
+            NumericPhaseCurrent = 8,
+            NumericPositionActualValue = 9,
+            NumericPositionSetpoint = 10,
+            NumericRotorPosition = 11,
+            NumericRealCurrentActualValue = 12,
+            NumericRealCurrentSetpoint = 13,
+            NumericReactiveCurrentActualValue = 14,
+            NumericReactiveCurrentSetpoint = 15,
+            NumericSpeedActualValue = 16,
+            NumericSpeedActualValueFiltered = 17,
+            NumericSpeedSetpoint = 18,
+            NumericOperatingMode = 19,
+            NumericStatusDigitalInput = 20,
+            NumericStatusDigitalOutput = 21,
+            NumericFreelySelectableCommunicationObject = 22,
+        }
+
+        public enum TraceSignalTypeEnum
+        {
+            MovNumeric = 0,
+            MovDigital = 1,
+            Numeric = 2,
+            Digital = 3,
+        }
+
         public enum TraceSignalEnum
         {
             Inactive = 0x40,
@@ -510,12 +553,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
         }
 
-        public enum SafetyFunctionStatusEnum
+        public enum ConfigurationOptionSlotSafetyEnum
         {
-            NormalOperation = 0,
-            FunctionRequested = 1,
-            FunctionReached = 2,
-            FunctionViolated = 3,
+            SwitchModule = 0,
+            StoModule = 1,
+            SafeMoveModule = 2,
+            CAMCGF1 = 3,
+            CAMCDSM1 = 4,
+            CAMCGF3 = 5,
+            MovModule = 6,
+        }
+
+        public enum SynchronizationConstructionTypeEnum
+        {
+            Linear = 0,
+        }
+
+        public enum SetpointSelectorValueAssignmentEnum
+        {
+            SelectorA = 0,
+            SelectorB = 1,
+            SelectorC = 2,
+            None = 3,
         }
 
         public enum ParameterisationInterfaceEnum
@@ -535,6 +594,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Entry10MBits = 0,
             Entry100MBits = 1,
             Auto = 2,
+        }
+
+        public enum STOModuleStatusEnum
+        {
+            NormalOperation = 0,
+            SafetyFunctionRequested = 1,
+            StoReached = 2,
+            ErrorSafetyCircuit = 3,
         }
 
         public enum SERCOSLightPowerLevelEnum
@@ -657,81 +724,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Entry16M = 3,
         }
 
-        public enum CamListMaskEnum
-        {
-            CycleTime = 0,
-            MaxPosition = 1,
-            Points = 2,
-            MasterNominalValue = 3,
-            Offset = 4,
-            SMin = 5,
-            SMax = 6,
-            VMin = 7,
-            VMax = 8,
-            AMin = 9,
-            AMax = 10,
-        }
-
-        public enum TraceSignalTypeEnum
-        {
-            MovNumeric = 0,
-            MovDigital = 1,
-            Numeric = 2,
-            Digital = 3,
-        }
-
-        public enum TraceSignalNumericEnum
-        {
-            Inactive = 0,
-            NumericFollowingDistance = 1,
-            NumericDCBusVoltage = 2,
-            NumericAnalogInput0 = 3,
-            NumericAnalogInput1 = 4,
-            NumericAnalogInput2 = 5,
-            NumericAnalogOutput0 = 6,
-            NumericAnalogOutput1 = 7,
-            NumericPhaseCurrent = 8,
-            NumericPositionActualValue = 9,
-            NumericPositionSetpoint = 10,
-            NumericRotorPosition = 11,
-            NumericRealCurrentActualValue = 12,
-            NumericRealCurrentSetpoint = 13,
-            NumericReactiveCurrentActualValue = 14,
-            NumericReactiveCurrentSetpoint = 15,
-            NumericSpeedActualValue = 16,
-            NumericSpeedActualValueFiltered = 17,
-            NumericSpeedSetpoint = 18,
-            NumericOperatingMode = 19,
-            NumericStatusDigitalInput = 20,
-            NumericStatusDigitalOutput = 21,
-            NumericFreelySelectableCommunicationObject = 22,
-        }
-
-        public enum TraceSignalDigitalEnum
-        {
-            Inactive = 0,
-            DigitalInputLimitSwitch0 = 1,
-            DigitalInputLimitSwitch1 = 2,
-            DigitalFollowingError = 3,
-            DigitalHomingRunActive = 4,
-            DigitalPowerStageActive = 5,
-            DigitalPositioningStarted = 6,
-            DigitalTargetReached = 7,
-            DigitalAlternativeTargetReached = 8,
-            DigitalIntermediateCircuitLoaded = 9,
-            DigitalComparableSpeedReached = 10,
-            DigitalI2TMotor = 11,
-            DigitalI2TBreakResistor = 12,
-            DigitalI2TPFC = 13,
-            DigitalControllerEnable = 14,
-            DigitalComparableTorqueReached = 15,
-            DigitalCommutationPositionFound = 16,
-            DigitalErrorGeneral = 17,
-        }
-
         public enum TraceUnitTypeEnum
         {
             Numeric = 0,
+        }
+
+        public enum EthernetIpPortConfigurationModeEnum
+        {
+            Automatic = 0,
         }
 
         public enum TraceTriggerModeEnum
@@ -799,6 +799,50 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             ConfiguratorModeRealized = 36,
             FSMOut2 = 37,
             FSMOut1 = 38,
+        }
+
+        public class CamListMaskT : IntVar
+        {
+            public CamListMaskT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_CamListMaskEnum_CycleTime", (int)CamListMaskEnum.CycleTime);
+                enumEntries.Add("Enum_CamListMaskEnum_MaxPosition", (int)CamListMaskEnum.MaxPosition);
+                enumEntries.Add("Enum_CamListMaskEnum_Points", (int)CamListMaskEnum.Points);
+                enumEntries.Add("Enum_CamListMaskEnum_MasterNominalValue", (int)CamListMaskEnum.MasterNominalValue);
+                enumEntries.Add("Enum_CamListMaskEnum_Offset", (int)CamListMaskEnum.Offset);
+                enumEntries.Add("Enum_CamListMaskEnum_SMin", (int)CamListMaskEnum.SMin);
+                enumEntries.Add("Enum_CamListMaskEnum_SMax", (int)CamListMaskEnum.SMax);
+                enumEntries.Add("Enum_CamListMaskEnum_VMin", (int)CamListMaskEnum.VMin);
+                enumEntries.Add("Enum_CamListMaskEnum_VMax", (int)CamListMaskEnum.VMax);
+                enumEntries.Add("Enum_CamListMaskEnum_AMin", (int)CamListMaskEnum.AMin);
+                enumEntries.Add("Enum_CamListMaskEnum_AMax", (int)CamListMaskEnum.AMax);
+                EnumEntries = enumEntries;
+            }
+
+            public CamListMaskT(CamListMaskT source)
+                : base(source)
+            {
+            }
+
+            protected CamListMaskT(CamListMaskT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new CamListMaskEnum Value
+            {
+                get { return (CamListMaskEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
         }
 
         public class TypeVoltageBaseT : DoubleVar
@@ -1720,46 +1764,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class ConfigurationOptionSlotSafetyT : IntVar
-        {
-            public ConfigurationOptionSlotSafetyT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_SwitchModule", (int)ConfigurationOptionSlotSafetyEnum.SwitchModule);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_StoModule", (int)ConfigurationOptionSlotSafetyEnum.StoModule);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_SafeMoveModule", (int)ConfigurationOptionSlotSafetyEnum.SafeMoveModule);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCGF1", (int)ConfigurationOptionSlotSafetyEnum.CAMCGF1);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCDSM1", (int)ConfigurationOptionSlotSafetyEnum.CAMCDSM1);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCGF3", (int)ConfigurationOptionSlotSafetyEnum.CAMCGF3);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_MovModule", (int)ConfigurationOptionSlotSafetyEnum.MovModule);
-                EnumEntries = enumEntries;
-            }
-
-            public ConfigurationOptionSlotSafetyT(ConfigurationOptionSlotSafetyT source)
-                : base(source)
-            {
-            }
-
-            protected ConfigurationOptionSlotSafetyT(ConfigurationOptionSlotSafetyT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new ConfigurationOptionSlotSafetyEnum Value
-            {
-                get { return (ConfigurationOptionSlotSafetyEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
         public class UserDefinedMotorEncoderTypesT : IntVar
         {
             public UserDefinedMotorEncoderTypesT(string name, VariantFactory varFactory)
@@ -2302,37 +2306,60 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class EthernetIpPortConfigurationModeT : IntVar
+        public class TypeEthernetIpPortConfigurationModeT : DoubleVar
         {
-            public EthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
+            public TypeEthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_EthernetIpPortConfigurationModeEnum_Automatic", (int)EthernetIpPortConfigurationModeEnum.Automatic);
-                EnumEntries = enumEntries;
             }
 
-            public EthernetIpPortConfigurationModeT(EthernetIpPortConfigurationModeT source)
+            public TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source)
                 : base(source)
             {
             }
 
-            protected EthernetIpPortConfigurationModeT(EthernetIpPortConfigurationModeT source, bool beginInit, bool excludeExpressions)
+            protected TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
+        }
 
-            public new EthernetIpPortConfigurationModeEnum Value
+        public class TypeEthernetIpPortDuplexModeT : DoubleVar
+        {
+            public TypeEthernetIpPortDuplexModeT(string name, VariantFactory varFactory)
+                : base(name)
             {
-                get { return (EthernetIpPortConfigurationModeEnum)base.Value; }
-                set { base.Value = (int)value; }
+                DefaultSaveData = true;
             }
 
-            public int IntValue
+            public TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source)
+                : base(source)
             {
-                get { return base.Value; }
-                set { base.Value = value; }
+            }
+
+            protected TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeEthernetIpPortSpeedT : DoubleVar
+        {
+            public TypeEthernetIpPortSpeedT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source)
+                : base(source)
+            {
+            }
+
+            protected TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
             }
         }
 
@@ -2486,40 +2513,98 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class SetpointSelectorValueAssignmentT : IntVar
+        public class TypeTorqueBaseT : DoubleVar
         {
-            public SetpointSelectorValueAssignmentT(string name, VariantFactory varFactory)
+            public TypeTorqueBaseT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorA", (int)SetpointSelectorValueAssignmentEnum.SelectorA);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorB", (int)SetpointSelectorValueAssignmentEnum.SelectorB);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorC", (int)SetpointSelectorValueAssignmentEnum.SelectorC);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_None", (int)SetpointSelectorValueAssignmentEnum.None);
-                EnumEntries = enumEntries;
             }
 
-            public SetpointSelectorValueAssignmentT(SetpointSelectorValueAssignmentT source)
+            public TypeTorqueBaseT(TypeTorqueBaseT source)
                 : base(source)
             {
             }
 
-            protected SetpointSelectorValueAssignmentT(SetpointSelectorValueAssignmentT source, bool beginInit, bool excludeExpressions)
+            protected TypeTorqueBaseT(TypeTorqueBaseT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
+        }
 
-            public new SetpointSelectorValueAssignmentEnum Value
+        public class TypeTorqueT : TypeTorqueBaseT
+        {
+            public TypeTorqueT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
             {
-                get { return (SetpointSelectorValueAssignmentEnum)base.Value; }
-                set { base.Value = (int)value; }
+                DefaultSaveData = true;
             }
 
-            public int IntValue
+            public TypeTorqueT(TypeTorqueT source)
+                : base(source)
             {
-                get { return base.Value; }
-                set { base.Value = value; }
+            }
+
+            protected TypeTorqueT(TypeTorqueT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeTorqueFixedT : TypeTorqueT
+        {
+            public TypeTorqueFixedT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeTorqueFixedT(TypeTorqueFixedT source)
+                : base(source)
+            {
+            }
+
+            protected TypeTorqueFixedT(TypeTorqueFixedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeFixedVelocityT : DoubleVar
+        {
+            public TypeFixedVelocityT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeFixedVelocityT(TypeFixedVelocityT source)
+                : base(source)
+            {
+            }
+
+            protected TypeFixedVelocityT(TypeFixedVelocityT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeSetpointSelectorValueAssignmentT : DoubleVar
+        {
+            public TypeSetpointSelectorValueAssignmentT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source)
+                : base(source)
+            {
+            }
+
+            protected TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
             }
         }
 
@@ -2586,6 +2671,43 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new TorqueLimitationFunctionEnum Value
             {
                 get { return (TorqueLimitationFunctionEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class SafetyFunctionStatusT : IntVar
+        {
+            public SafetyFunctionStatusT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_NormalOperation", (int)SafetyFunctionStatusEnum.NormalOperation);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_FunctionRequested", (int)SafetyFunctionStatusEnum.FunctionRequested);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_FunctionReached", (int)SafetyFunctionStatusEnum.FunctionReached);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_FunctionViolated", (int)SafetyFunctionStatusEnum.FunctionViolated);
+                EnumEntries = enumEntries;
+            }
+
+            public SafetyFunctionStatusT(SafetyFunctionStatusT source)
+                : base(source)
+            {
+            }
+
+            protected SafetyFunctionStatusT(SafetyFunctionStatusT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new SafetyFunctionStatusEnum Value
+            {
+                get { return (SafetyFunctionStatusEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -2878,40 +3000,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new EncoderPowerSupplyEnum Value
             {
                 get { return (EncoderPowerSupplyEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
-        public class SynchronizationConstructionTypeT : IntVar
-        {
-            public SynchronizationConstructionTypeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_SynchronizationConstructionTypeEnum_Linear", (int)SynchronizationConstructionTypeEnum.Linear);
-                EnumEntries = enumEntries;
-            }
-
-            public SynchronizationConstructionTypeT(SynchronizationConstructionTypeT source)
-                : base(source)
-            {
-            }
-
-            protected SynchronizationConstructionTypeT(SynchronizationConstructionTypeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new SynchronizationConstructionTypeEnum Value
-            {
-                get { return (SynchronizationConstructionTypeEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -3429,43 +3517,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class STOModuleStatusT : IntVar
-        {
-            public STOModuleStatusT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_STOModuleStatusEnum_NormalOperation", (int)STOModuleStatusEnum.NormalOperation);
-                enumEntries.Add("Enum_STOModuleStatusEnum_SafetyFunctionRequested", (int)STOModuleStatusEnum.SafetyFunctionRequested);
-                enumEntries.Add("Enum_STOModuleStatusEnum_StoReached", (int)STOModuleStatusEnum.StoReached);
-                enumEntries.Add("Enum_STOModuleStatusEnum_ErrorSafetyCircuit", (int)STOModuleStatusEnum.ErrorSafetyCircuit);
-                EnumEntries = enumEntries;
-            }
-
-            public STOModuleStatusT(STOModuleStatusT source)
-                : base(source)
-            {
-            }
-
-            protected STOModuleStatusT(STOModuleStatusT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new STOModuleStatusEnum Value
-            {
-                get { return (STOModuleStatusEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
         public class DefaultMaskT : IntVar
         {
             public DefaultMaskT(string name, VariantFactory varFactory)
@@ -3561,44 +3612,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
 
             protected TypeStartDelayT(TypeStartDelayT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeTorqueBaseT : DoubleVar
-        {
-            public TypeTorqueBaseT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeTorqueBaseT(TypeTorqueBaseT source)
-                : base(source)
-            {
-            }
-
-            protected TypeTorqueBaseT(TypeTorqueBaseT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeTorqueT : TypeTorqueBaseT
-        {
-            public TypeTorqueT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeTorqueT(TypeTorqueT source)
-                : base(source)
-            {
-            }
-
-            protected TypeTorqueT(TypeTorqueT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
@@ -3731,54 +3744,140 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeTraceSignalT : IntVar
+        public class TraceSignalDigitalT : IntVar
         {
-            public TypeTraceSignalT(string name, VariantFactory varFactory)
+            public TraceSignalDigitalT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
                 ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_TraceSignalEnum_Inactive", (int)TraceSignalEnum.Inactive);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionSetpoint", (int)TraceSignalEnum.RevolutionSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionRaw", (int)TraceSignalEnum.RevolutionRaw);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionFiltered", (int)TraceSignalEnum.RevolutionFiltered);
-                enumEntries.Add("Enum_TraceSignalEnum_ActiveCurrentSetpoint", (int)TraceSignalEnum.ActiveCurrentSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_ActiveCurrentActualValue", (int)TraceSignalEnum.ActiveCurrentActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_ReactiveCurrentSetpoint", (int)TraceSignalEnum.ReactiveCurrentSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_ReactiveCurrentActualValue", (int)TraceSignalEnum.ReactiveCurrentActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_PhaseCurrent", (int)TraceSignalEnum.PhaseCurrent);
-                enumEntries.Add("Enum_TraceSignalEnum_RotorPosition", (int)TraceSignalEnum.RotorPosition);
-                enumEntries.Add("Enum_TraceSignalEnum_PositionSetpoint", (int)TraceSignalEnum.PositionSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_PositionActualValue", (int)TraceSignalEnum.PositionActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_DCBusVoltage", (int)TraceSignalEnum.DCBusVoltage);
-                enumEntries.Add("Enum_TraceSignalEnum_FollowingError", (int)TraceSignalEnum.FollowingError);
-                enumEntries.Add("Enum_TraceSignalEnum_DigitalInLimitSwitch0", (int)TraceSignalEnum.DigitalInLimitSwitch0);
-                enumEntries.Add("Enum_TraceSignalEnum_DigitalInLimitSwitch1", (int)TraceSignalEnum.DigitalInLimitSwitch1);
-                enumEntries.Add("Enum_TraceSignalEnum_PositioningStarted", (int)TraceSignalEnum.PositioningStarted);
-                enumEntries.Add("Enum_TraceSignalEnum_TargetReached", (int)TraceSignalEnum.TargetReached);
-                enumEntries.Add("Enum_TraceSignalEnum_FollowingErrorMessage", (int)TraceSignalEnum.FollowingErrorMessage);
-                enumEntries.Add("Enum_TraceSignalEnum_ErrorOfAnyKind", (int)TraceSignalEnum.ErrorOfAnyKind);
-                enumEntries.Add("Enum_TraceSignalEnum_OutputStageActive", (int)TraceSignalEnum.OutputStageActive);
-                enumEntries.Add("Enum_TraceSignalEnum_HomingRunActive", (int)TraceSignalEnum.HomingRunActive);
-                enumEntries.Add("Enum_TraceSignalEnum_ControllerEnable", (int)TraceSignalEnum.ControllerEnable);
-                enumEntries.Add("Enum_TraceSignalEnum_CustomObject", (int)TraceSignalEnum.CustomObject);
-                enumEntries.Add("Enum_TraceSignalEnum_Force", (int)TraceSignalEnum.Force);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_Inactive", (int)TraceSignalDigitalEnum.Inactive);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalInputLimitSwitch0", (int)TraceSignalDigitalEnum.DigitalInputLimitSwitch0);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalInputLimitSwitch1", (int)TraceSignalDigitalEnum.DigitalInputLimitSwitch1);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalFollowingError", (int)TraceSignalDigitalEnum.DigitalFollowingError);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalHomingRunActive", (int)TraceSignalDigitalEnum.DigitalHomingRunActive);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalPowerStageActive", (int)TraceSignalDigitalEnum.DigitalPowerStageActive);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalPositioningStarted", (int)TraceSignalDigitalEnum.DigitalPositioningStarted);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalTargetReached", (int)TraceSignalDigitalEnum.DigitalTargetReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalAlternativeTargetReached", (int)TraceSignalDigitalEnum.DigitalAlternativeTargetReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalIntermediateCircuitLoaded", (int)TraceSignalDigitalEnum.DigitalIntermediateCircuitLoaded);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalComparableSpeedReached", (int)TraceSignalDigitalEnum.DigitalComparableSpeedReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalI2TMotor", (int)TraceSignalDigitalEnum.DigitalI2TMotor);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalI2TBreakResistor", (int)TraceSignalDigitalEnum.DigitalI2TBreakResistor);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalI2TPFC", (int)TraceSignalDigitalEnum.DigitalI2TPFC);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalControllerEnable", (int)TraceSignalDigitalEnum.DigitalControllerEnable);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalComparableTorqueReached", (int)TraceSignalDigitalEnum.DigitalComparableTorqueReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalCommutationPositionFound", (int)TraceSignalDigitalEnum.DigitalCommutationPositionFound);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalErrorGeneral", (int)TraceSignalDigitalEnum.DigitalErrorGeneral);
                 EnumEntries = enumEntries;
             }
 
-            public TypeTraceSignalT(TypeTraceSignalT source)
+            public TraceSignalDigitalT(TraceSignalDigitalT source)
                 : base(source)
             {
             }
 
-            protected TypeTraceSignalT(TypeTraceSignalT source, bool beginInit, bool excludeExpressions)
+            protected TraceSignalDigitalT(TraceSignalDigitalT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
 
-            public new TraceSignalEnum Value
+            public new TraceSignalDigitalEnum Value
             {
-                get { return (TraceSignalEnum)base.Value; }
+                get { return (TraceSignalDigitalEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class TraceSignalNumericT : IntVar
+        {
+            public TraceSignalNumericT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_Inactive", (int)TraceSignalNumericEnum.Inactive);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericFollowingDistance", (int)TraceSignalNumericEnum.NumericFollowingDistance);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericDCBusVoltage", (int)TraceSignalNumericEnum.NumericDCBusVoltage);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogInput0", (int)TraceSignalNumericEnum.NumericAnalogInput0);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogInput1", (int)TraceSignalNumericEnum.NumericAnalogInput1);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogInput2", (int)TraceSignalNumericEnum.NumericAnalogInput2);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogOutput0", (int)TraceSignalNumericEnum.NumericAnalogOutput0);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogOutput1", (int)TraceSignalNumericEnum.NumericAnalogOutput1);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericPhaseCurrent", (int)TraceSignalNumericEnum.NumericPhaseCurrent);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericPositionActualValue", (int)TraceSignalNumericEnum.NumericPositionActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericPositionSetpoint", (int)TraceSignalNumericEnum.NumericPositionSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericRotorPosition", (int)TraceSignalNumericEnum.NumericRotorPosition);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericRealCurrentActualValue", (int)TraceSignalNumericEnum.NumericRealCurrentActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericRealCurrentSetpoint", (int)TraceSignalNumericEnum.NumericRealCurrentSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericReactiveCurrentActualValue", (int)TraceSignalNumericEnum.NumericReactiveCurrentActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericReactiveCurrentSetpoint", (int)TraceSignalNumericEnum.NumericReactiveCurrentSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericSpeedActualValue", (int)TraceSignalNumericEnum.NumericSpeedActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericSpeedActualValueFiltered", (int)TraceSignalNumericEnum.NumericSpeedActualValueFiltered);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericSpeedSetpoint", (int)TraceSignalNumericEnum.NumericSpeedSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericOperatingMode", (int)TraceSignalNumericEnum.NumericOperatingMode);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericStatusDigitalInput", (int)TraceSignalNumericEnum.NumericStatusDigitalInput);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericStatusDigitalOutput", (int)TraceSignalNumericEnum.NumericStatusDigitalOutput);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericFreelySelectableCommunicationObject", (int)TraceSignalNumericEnum.NumericFreelySelectableCommunicationObject);
+                EnumEntries = enumEntries;
+            }
+
+            public TraceSignalNumericT(TraceSignalNumericT source)
+                : base(source)
+            {
+            }
+
+            protected TraceSignalNumericT(TraceSignalNumericT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new TraceSignalNumericEnum Value
+            {
+                get { return (TraceSignalNumericEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class TraceSignalTypeT : IntVar
+        {
+            public TraceSignalTypeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_MovNumeric", (int)TraceSignalTypeEnum.MovNumeric);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_MovDigital", (int)TraceSignalTypeEnum.MovDigital);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_Numeric", (int)TraceSignalTypeEnum.Numeric);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_Digital", (int)TraceSignalTypeEnum.Digital);
+                EnumEntries = enumEntries;
+            }
+
+            public TraceSignalTypeT(TraceSignalTypeT source)
+                : base(source)
+            {
+            }
+
+            protected TraceSignalTypeT(TraceSignalTypeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new TraceSignalTypeEnum Value
+            {
+                get { return (TraceSignalTypeEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -3960,82 +4059,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeEthernetIpPortConfigurationModeT : DoubleVar
-        {
-            public TypeEthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source)
-                : base(source)
-            {
-            }
-
-            protected TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeEthernetIpPortDuplexModeT : DoubleVar
-        {
-            public TypeEthernetIpPortDuplexModeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source)
-                : base(source)
-            {
-            }
-
-            protected TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeEthernetIpPortSpeedT : DoubleVar
-        {
-            public TypeEthernetIpPortSpeedT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source)
-                : base(source)
-            {
-            }
-
-            protected TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeFixedVelocityT : DoubleVar
-        {
-            public TypeFixedVelocityT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeFixedVelocityT(TypeFixedVelocityT source)
-                : base(source)
-            {
-            }
-
-            protected TypeFixedVelocityT(TypeFixedVelocityT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
         public class TypePermanentDiagnosisDataT : DoubleVar
         {
             public TypePermanentDiagnosisDataT(string name, VariantFactory varFactory)
@@ -4112,41 +4135,61 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeSetpointSelectorValueAssignmentT : DoubleVar
+        public class TypeTraceSignalT : IntVar
         {
-            public TypeSetpointSelectorValueAssignmentT(string name, VariantFactory varFactory)
+            public TypeTraceSignalT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_TraceSignalEnum_Inactive", (int)TraceSignalEnum.Inactive);
+                enumEntries.Add("Enum_TraceSignalEnum_RevolutionSetpoint", (int)TraceSignalEnum.RevolutionSetpoint);
+                enumEntries.Add("Enum_TraceSignalEnum_RevolutionRaw", (int)TraceSignalEnum.RevolutionRaw);
+                enumEntries.Add("Enum_TraceSignalEnum_RevolutionFiltered", (int)TraceSignalEnum.RevolutionFiltered);
+                enumEntries.Add("Enum_TraceSignalEnum_ActiveCurrentSetpoint", (int)TraceSignalEnum.ActiveCurrentSetpoint);
+                enumEntries.Add("Enum_TraceSignalEnum_ActiveCurrentActualValue", (int)TraceSignalEnum.ActiveCurrentActualValue);
+                enumEntries.Add("Enum_TraceSignalEnum_ReactiveCurrentSetpoint", (int)TraceSignalEnum.ReactiveCurrentSetpoint);
+                enumEntries.Add("Enum_TraceSignalEnum_ReactiveCurrentActualValue", (int)TraceSignalEnum.ReactiveCurrentActualValue);
+                enumEntries.Add("Enum_TraceSignalEnum_PhaseCurrent", (int)TraceSignalEnum.PhaseCurrent);
+                enumEntries.Add("Enum_TraceSignalEnum_RotorPosition", (int)TraceSignalEnum.RotorPosition);
+                enumEntries.Add("Enum_TraceSignalEnum_PositionSetpoint", (int)TraceSignalEnum.PositionSetpoint);
+                enumEntries.Add("Enum_TraceSignalEnum_PositionActualValue", (int)TraceSignalEnum.PositionActualValue);
+                enumEntries.Add("Enum_TraceSignalEnum_DCBusVoltage", (int)TraceSignalEnum.DCBusVoltage);
+                enumEntries.Add("Enum_TraceSignalEnum_FollowingError", (int)TraceSignalEnum.FollowingError);
+                enumEntries.Add("Enum_TraceSignalEnum_DigitalInLimitSwitch0", (int)TraceSignalEnum.DigitalInLimitSwitch0);
+                enumEntries.Add("Enum_TraceSignalEnum_DigitalInLimitSwitch1", (int)TraceSignalEnum.DigitalInLimitSwitch1);
+                enumEntries.Add("Enum_TraceSignalEnum_PositioningStarted", (int)TraceSignalEnum.PositioningStarted);
+                enumEntries.Add("Enum_TraceSignalEnum_TargetReached", (int)TraceSignalEnum.TargetReached);
+                enumEntries.Add("Enum_TraceSignalEnum_FollowingErrorMessage", (int)TraceSignalEnum.FollowingErrorMessage);
+                enumEntries.Add("Enum_TraceSignalEnum_ErrorOfAnyKind", (int)TraceSignalEnum.ErrorOfAnyKind);
+                enumEntries.Add("Enum_TraceSignalEnum_OutputStageActive", (int)TraceSignalEnum.OutputStageActive);
+                enumEntries.Add("Enum_TraceSignalEnum_HomingRunActive", (int)TraceSignalEnum.HomingRunActive);
+                enumEntries.Add("Enum_TraceSignalEnum_ControllerEnable", (int)TraceSignalEnum.ControllerEnable);
+                enumEntries.Add("Enum_TraceSignalEnum_CustomObject", (int)TraceSignalEnum.CustomObject);
+                enumEntries.Add("Enum_TraceSignalEnum_Force", (int)TraceSignalEnum.Force);
+                EnumEntries = enumEntries;
             }
 
-            public TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source)
+            public TypeTraceSignalT(TypeTraceSignalT source)
                 : base(source)
             {
             }
 
-            protected TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source, bool beginInit, bool excludeExpressions)
+            protected TypeTraceSignalT(TypeTraceSignalT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
-        }
 
-        public class TypeTorqueFixedT : TypeTorqueT
-        {
-            public TypeTorqueFixedT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
+            public new TraceSignalEnum Value
             {
-                DefaultSaveData = true;
+                get { return (TraceSignalEnum)base.Value; }
+                set { base.Value = (int)value; }
             }
 
-            public TypeTorqueFixedT(TypeTorqueFixedT source)
-                : base(source)
+            public int IntValue
             {
-            }
-
-            protected TypeTorqueFixedT(TypeTorqueFixedT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
+                get { return base.Value; }
+                set { base.Value = value; }
             }
         }
 

@@ -50,7 +50,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DoubleVar TriggerRatio { get; }
             DoubleVar UserDefinedMotorMotorInductance { get; }
             DoubleVar UserDefinedMotorMotorResistance { get; }
-            BoolVar UserDefinedMotorRotorMomentOfInertia { get; }
+            DoubleVar UserDefinedMotorRotorMomentOfInertia { get; }
             DoubleVar UserDefinedMotorSpeedLimit { get; }
             DoubleVar UserDefinedMotorTorque { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
@@ -76,10 +76,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             CMMPASVarsT.TypeAccelerationT Acceleration { get; }
             DoubleVar CamMasterPosition { get; }
             DoubleVar Position { get; }
-            BoolVar UserDefinedMotorRotorMomentOfInertia { get; }
+            DoubleVar UserDefinedMotorRotorMomentOfInertia { get; }
             DoubleVar UserDefinedMotorSpeedLimit { get; }
             DoubleVar UserDefinedMotorTorque { get; }
-            BoolVar UserDefinedMotorTorqueConstant { get; }
+            DoubleVar UserDefinedMotorTorqueConstant { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
             UnitFactorGroupT GetVar();
         }
@@ -87,8 +87,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public interface ICamListItemT
         {
             IntVar AMax { get; }
-            IntVar AMin { get; }
-            IntVar CamListMask { get; }
+            DoubleVar AMin { get; }
+            CMMPASVarsT.CamListMaskT CamListMask { get; }
             StringVar Comment { get; }
             DoubleVar CycleTime { get; }
             IntVar CyclesPerMinute { get; }
@@ -97,21 +97,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar MasterNominalValue { get; }
             DoubleVar MaxPosition { get; }
             IntVar MotionLaw { get; }
-            IntVar NolteData { get; }
+            StringVar NolteData { get; }
             CMMPASVarsT.TypeVoltageLimitedT Offset { get; }
             IntVar Points { get; }
             CMMPASVarsT.TypePositionBaseT Position { get; }
             IntVar SMax { get; }
             IntVar SMin { get; }
             IntVar VMax { get; }
-            IntVar VMin { get; }
+            DoubleVar VMin { get; }
             IntVar ValidCourse { get; }
             CamListItemT GetVar();
         }
 
         public interface IItemsItemT
         {
-            CMMPASVarsT.TypeFactorGroupUnitT Unit { get; }
+            StringVar Unit { get; }
             ItemsItemT GetVar();
         }
 
@@ -132,7 +132,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public interface ICamSelectorItemT
         {
-            IntVar Mapping { get; }
+            CMMPASVarsT.DigitalInputsT Mapping { get; }
             CamSelectorItemT GetVar();
         }
 
@@ -182,7 +182,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             CMMPASVarsT.TypeAccelerationT Acceleration { get; }
             StringVar Comment { get; }
             CMMPASVarsT.TypeAccelerationT Deceleration { get; }
-            IntVar DefaultMask { get; }
+            CMMPASVarsT.DefaultMaskT DefaultMask { get; }
             BoolVar DisplayEnable { get; }
             CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
             IntVar IgnoreStop { get; }
@@ -219,7 +219,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public interface ISwitchesItemT
         {
-            IntVar SwitchedOn { get; }
+            BoolVar SwitchedOn { get; }
             SwitchesItemT GetVar();
         }
 
@@ -545,8 +545,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface IItemT
                 {
                     IntVar AMax { get; }
-                    IntVar AMin { get; }
-                    IntVar CamListMask { get; }
+                    DoubleVar AMin { get; }
+                    CMMPASVarsT.CamListMaskT CamListMask { get; }
                     StringVar Comment { get; }
                     DoubleVar CycleTime { get; }
                     BoolVar DisplayEnable { get; }
@@ -558,7 +558,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     IntVar SMax { get; }
                     IntVar SMin { get; }
                     IntVar VMax { get; }
-                    IntVar VMin { get; }
+                    DoubleVar VMin { get; }
                     ItemT GetVar();
                 }
 
@@ -602,8 +602,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class ItemT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT
                 {
                     private IntVar aMax;
-                    private IntVar aMin;
-                    private IntVar camListMask;
+                    private DoubleVar aMin;
+                    private CMMPASVarsT.CamListMaskT camListMask;
                     private StringVar comment;
                     private DoubleVar cycleTime;
                     private BoolVar displayEnable;
@@ -615,7 +615,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private IntVar sMax;
                     private IntVar sMin;
                     private IntVar vMax;
-                    private IntVar vMin;
+                    private DoubleVar vMin;
 
                     public ItemT(string name, VariantFactory varFactory)
                         : base(name)
@@ -623,10 +623,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(aMax = new IntVar("AMax"));
                         aMax.DefaultSaveData = true;
-                        Add(aMin = new IntVar("AMin"));
+                        Add(aMin = new DoubleVar("AMin"));
                         aMin.DefaultSaveData = true;
-                        Add(camListMask = new IntVar("CamListMask"));
-                        camListMask.DefaultSaveData = true;
+                        Add(camListMask = new CMMPASVarsT.CamListMaskT("CamListMask", varFactory));
                         Add(comment = new StringVar("Comment"));
                         comment.DefaultSaveData = true;
                         Add(cycleTime = new DoubleVar("CycleTime"));
@@ -648,7 +647,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         sMin.DefaultSaveData = true;
                         Add(vMax = new IntVar("VMax"));
                         vMax.DefaultSaveData = true;
-                        Add(vMin = new IntVar("VMin"));
+                        Add(vMin = new DoubleVar("VMin"));
                         vMin.DefaultSaveData = true;
                         Fixed = true;
                     }
@@ -668,8 +667,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         aMax = (IntVar)Members["AMax"];
-                        aMin = (IntVar)Members["AMin"];
-                        camListMask = (IntVar)Members["CamListMask"];
+                        aMin = (DoubleVar)Members["AMin"];
+                        camListMask = (CMMPASVarsT.CamListMaskT)Members["CamListMask"];
                         comment = (StringVar)Members["Comment"];
                         cycleTime = (DoubleVar)Members["CycleTime"];
                         displayEnable = (BoolVar)Members["DisplayEnable"];
@@ -681,7 +680,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         sMax = (IntVar)Members["SMax"];
                         sMin = (IntVar)Members["SMin"];
                         vMax = (IntVar)Members["VMax"];
-                        vMin = (IntVar)Members["VMin"];
+                        vMin = (DoubleVar)Members["VMin"];
                     }
 
                     IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMax
@@ -689,12 +688,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return aMax; }
                     }
 
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMin
+                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMin
                     {
                         get { return aMin; }
                     }
 
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.CamListMask
+                    CMMPASVarsT.CamListMaskT CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.CamListMask
                     {
                         get { return camListMask; }
                     }
@@ -754,7 +753,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return vMax; }
                     }
 
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.VMin
+                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.VMin
                     {
                         get { return vMin; }
                     }
@@ -1044,7 +1043,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IMotorT Motor { get; }
                 CMMPASVarsT.TypeConfigurationOptionSlotT OptionSlot1 { get; }
                 CMMPASVarsT.ConfigurationOptionSlotT OptionSlot2 { get; }
-                CMMPASVarsT.ConfigurationOptionSlotSafetyT OptionSlot3 { get; }
+                CMMPASVarsT.ConfigurationOptionSlotT OptionSlot3 { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IPluginT Plugin { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT UserDefinedMotor { get; }
                 ConfigurationT GetVar();
@@ -1088,9 +1087,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public interface ITraceConfigurationT
             {
                 CMMPASVarsT.CmmpAsT.TraceConfigurationT.IChannelsT Channels { get; }
-                IntVar DataPath { get; }
+                StringVar DataPath { get; }
                 CMMPASVarsT.CmmpAsT.TraceConfigurationT.IDisplayModeT DisplayMode { get; }
-                IntVar ExportPath { get; }
+                StringVar ExportPath { get; }
                 IntVar PersistencePath { get; }
                 IntVar TempCommandObject { get; }
                 IntVar TempFilter { get; }
@@ -3244,7 +3243,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IRunningT Running { get; }
                         CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ISearchT Search { get; }
                         CMMPASVarsT.AxisHomingMethodT SelectedMethod { get; }
-                        IntVar ZeroPulse { get; }
+                        BoolVar ZeroPulse { get; }
                         MethodT GetVar();
                     }
 
@@ -3345,7 +3344,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private RunningT running;
                         private SearchT search;
                         private CMMPASVarsT.AxisHomingMethodT selectedMethod;
-                        private IntVar zeroPulse;
+                        private BoolVar zeroPulse;
 
                         public MethodT(string name, VariantFactory varFactory)
                             : base(name)
@@ -3363,7 +3362,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(running = new RunningT("Running", varFactory));
                             Add(search = new SearchT("Search", varFactory));
                             Add(selectedMethod = new CMMPASVarsT.AxisHomingMethodT("SelectedMethod", varFactory));
-                            Add(zeroPulse = new IntVar("ZeroPulse"));
+                            Add(zeroPulse = new BoolVar("ZeroPulse"));
                             zeroPulse.DefaultSaveData = true;
                             Fixed = true;
                         }
@@ -3392,7 +3391,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             running = (RunningT)Members["Running"];
                             search = (SearchT)Members["Search"];
                             selectedMethod = (CMMPASVarsT.AxisHomingMethodT)Members["SelectedMethod"];
-                            zeroPulse = (IntVar)Members["ZeroPulse"];
+                            zeroPulse = (BoolVar)Members["ZeroPulse"];
                         }
 
                         CMMPASVarsT.TypeAxisZeroPointT CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.AxisZeroPoint
@@ -3445,7 +3444,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return selectedMethod; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.ZeroPulse
+                        BoolVar CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.ZeroPulse
                         {
                             get { return zeroPulse; }
                         }
@@ -4445,7 +4444,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private MotorT motor;
                 private CMMPASVarsT.TypeConfigurationOptionSlotT optionSlot1;
                 private CMMPASVarsT.ConfigurationOptionSlotT optionSlot2;
-                private CMMPASVarsT.ConfigurationOptionSlotSafetyT optionSlot3;
+                private CMMPASVarsT.ConfigurationOptionSlotT optionSlot3;
                 private PluginT plugin;
                 private UserDefinedMotorT userDefinedMotor;
 
@@ -4468,7 +4467,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     Add(motor = new MotorT("Motor", varFactory));
                     Add(optionSlot1 = new CMMPASVarsT.TypeConfigurationOptionSlotT("OptionSlot1", varFactory));
                     Add(optionSlot2 = new CMMPASVarsT.ConfigurationOptionSlotT("OptionSlot2", varFactory));
-                    Add(optionSlot3 = new CMMPASVarsT.ConfigurationOptionSlotSafetyT("OptionSlot3", varFactory));
+                    Add(optionSlot3 = new CMMPASVarsT.ConfigurationOptionSlotT("OptionSlot3", varFactory));
                     Add(plugin = new PluginT("Plugin", varFactory));
                     Add(userDefinedMotor = new UserDefinedMotorT("UserDefinedMotor", varFactory));
                     Fixed = true;
@@ -4500,7 +4499,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     motor = (MotorT)Members["Motor"];
                     optionSlot1 = (CMMPASVarsT.TypeConfigurationOptionSlotT)Members["OptionSlot1"];
                     optionSlot2 = (CMMPASVarsT.ConfigurationOptionSlotT)Members["OptionSlot2"];
-                    optionSlot3 = (CMMPASVarsT.ConfigurationOptionSlotSafetyT)Members["OptionSlot3"];
+                    optionSlot3 = (CMMPASVarsT.ConfigurationOptionSlotT)Members["OptionSlot3"];
                     plugin = (PluginT)Members["Plugin"];
                     userDefinedMotor = (UserDefinedMotorT)Members["UserDefinedMotor"];
                 }
@@ -4565,7 +4564,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return optionSlot2; }
                 }
 
-                CMMPASVarsT.ConfigurationOptionSlotSafetyT CMMPASVarsT.CmmpAsT.IConfigurationT.OptionSlot3
+                CMMPASVarsT.ConfigurationOptionSlotT CMMPASVarsT.CmmpAsT.IConfigurationT.OptionSlot3
                 {
                     get { return optionSlot3; }
                 }
@@ -6172,15 +6171,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface ISynchronizationT
                 {
-                    CMMPASVarsT.SynchronizationConstructionTypeT ConstructionType { get; }
+                    CMMPASVarsT.ConstructionTypeT ConstructionType { get; }
                     BoolVar DeactiveCounterSignals { get; }
                     BoolVar DisableABTrace { get; }
                     IntVar DisplayMotor { get; }
                     CMMPASVarsT.CmmpAsT.ControllerT.SynchronizationT.IGearT Gear { get; }
                     IntVar LineCount { get; }
                     CMMPASVarsT.SynchronizationModeT Mode { get; }
-                    IntVar PartitionPeriod { get; }
-                    IntVar ReverseDirection { get; }
+                    DoubleVar PartitionPeriod { get; }
+                    BoolVar ReverseDirection { get; }
                     IntVar SpeedFilter { get; }
                     BoolVar SupressZeroPulse { get; }
                     IntVar SupressZeroPulseSelectable { get; }
@@ -7344,12 +7343,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         UIntVar DefaultGateway { get; }
                         UIntVar IpAddress { get; }
                         CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT ParameterisationInterface { get; }
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT Port1ConfigMode { get; }
-                        IntVar Port1DuplexMode { get; }
-                        IntVar Port1Speed { get; }
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT Port2ConfigMode { get; }
-                        IntVar Port2DuplexMode { get; }
-                        IntVar Port2Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port1ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port1DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port1Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port2ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port2DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port2Speed { get; }
                         UIntVar SubnetMask { get; }
                         EthernetIpT GetVar();
                     }
@@ -7836,12 +7835,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private UIntVar defaultGateway;
                         private UIntVar ipAddress;
                         private ParameterisationInterfaceT parameterisationInterface;
-                        private CMMPASVarsT.EthernetIpPortConfigurationModeT port1ConfigMode;
-                        private IntVar port1DuplexMode;
-                        private IntVar port1Speed;
-                        private CMMPASVarsT.EthernetIpPortConfigurationModeT port2ConfigMode;
-                        private IntVar port2DuplexMode;
-                        private IntVar port2Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port1ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port1DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port1Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port2ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port2DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port2Speed;
                         private UIntVar subnetMask;
 
                         public EthernetIpT(string name, VariantFactory varFactory)
@@ -7854,16 +7853,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(ipAddress = new UIntVar("IpAddress"));
                             ipAddress.DefaultSaveData = true;
                             Add(parameterisationInterface = new ParameterisationInterfaceT("ParameterisationInterface", varFactory));
-                            Add(port1ConfigMode = new CMMPASVarsT.EthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
-                            Add(port1DuplexMode = new IntVar("Port1DuplexMode"));
-                            port1DuplexMode.DefaultSaveData = true;
-                            Add(port1Speed = new IntVar("Port1Speed"));
-                            port1Speed.DefaultSaveData = true;
-                            Add(port2ConfigMode = new CMMPASVarsT.EthernetIpPortConfigurationModeT("Port2ConfigMode", varFactory));
-                            Add(port2DuplexMode = new IntVar("Port2DuplexMode"));
-                            port2DuplexMode.DefaultSaveData = true;
-                            Add(port2Speed = new IntVar("Port2Speed"));
-                            port2Speed.DefaultSaveData = true;
+                            Add(port1ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
+                            Add(port1DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port1DuplexMode", varFactory));
+                            Add(port1Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port1Speed", varFactory));
+                            Add(port2ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port2ConfigMode", varFactory));
+                            Add(port2DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port2DuplexMode", varFactory));
+                            Add(port2Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port2Speed", varFactory));
                             Add(subnetMask = new UIntVar("SubnetMask"));
                             subnetMask.DefaultSaveData = true;
                             Fixed = true;
@@ -7887,12 +7882,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             defaultGateway = (UIntVar)Members["DefaultGateway"];
                             ipAddress = (UIntVar)Members["IpAddress"];
                             parameterisationInterface = (ParameterisationInterfaceT)Members["ParameterisationInterface"];
-                            port1ConfigMode = (CMMPASVarsT.EthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
-                            port1DuplexMode = (IntVar)Members["Port1DuplexMode"];
-                            port1Speed = (IntVar)Members["Port1Speed"];
-                            port2ConfigMode = (CMMPASVarsT.EthernetIpPortConfigurationModeT)Members["Port2ConfigMode"];
-                            port2DuplexMode = (IntVar)Members["Port2DuplexMode"];
-                            port2Speed = (IntVar)Members["Port2Speed"];
+                            port1ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
+                            port1DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port1DuplexMode"];
+                            port1Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port1Speed"];
+                            port2ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port2ConfigMode"];
+                            port2DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port2DuplexMode"];
+                            port2Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port2Speed"];
                             subnetMask = (UIntVar)Members["SubnetMask"];
                         }
 
@@ -7916,32 +7911,32 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return parameterisationInterface; }
                         }
 
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1ConfigMode
                         {
                             get { return port1ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1DuplexMode
                         {
                             get { return port1DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1Speed
                         {
                             get { return port1Speed; }
                         }
 
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2ConfigMode
                         {
                             get { return port2ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2DuplexMode
                         {
                             get { return port2DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2Speed
                         {
                             get { return port2Speed; }
                         }
@@ -9957,17 +9952,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             public interface ITorqueT
                             {
-                                IntVar FixedValue1 { get; }
-                                IntVar FixedValue2 { get; }
-                                IntVar FixedValue3 { get; }
+                                CMMPASVarsT.TypeTorqueFixedT FixedValue1 { get; }
+                                CMMPASVarsT.TypeTorqueFixedT FixedValue2 { get; }
+                                CMMPASVarsT.TypeTorqueFixedT FixedValue3 { get; }
                                 TorqueT GetVar();
                             }
 
                             public interface IVelocityT
                             {
-                                IntVar FixedValue1 { get; }
-                                IntVar FixedValue2 { get; }
-                                IntVar FixedValue3 { get; }
+                                CMMPASVarsT.TypeFixedVelocityT FixedValue1 { get; }
+                                CMMPASVarsT.TypeFixedVelocityT FixedValue2 { get; }
+                                CMMPASVarsT.TypeFixedVelocityT FixedValue3 { get; }
                                 VelocityT GetVar();
                             }
 
@@ -10018,20 +10013,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class TorqueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT
                             {
-                                private IntVar fixedValue1;
-                                private IntVar fixedValue2;
-                                private IntVar fixedValue3;
+                                private CMMPASVarsT.TypeTorqueFixedT fixedValue1;
+                                private CMMPASVarsT.TypeTorqueFixedT fixedValue2;
+                                private CMMPASVarsT.TypeTorqueFixedT fixedValue3;
 
                                 public TorqueT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(fixedValue1 = new IntVar("FixedValue1"));
-                                    fixedValue1.DefaultSaveData = true;
-                                    Add(fixedValue2 = new IntVar("FixedValue2"));
-                                    fixedValue2.DefaultSaveData = true;
-                                    Add(fixedValue3 = new IntVar("FixedValue3"));
-                                    fixedValue3.DefaultSaveData = true;
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeTorqueFixedT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeTorqueFixedT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeTorqueFixedT("FixedValue3", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10049,22 +10041,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    fixedValue1 = (IntVar)Members["FixedValue1"];
-                                    fixedValue2 = (IntVar)Members["FixedValue2"];
-                                    fixedValue3 = (IntVar)Members["FixedValue3"];
+                                    fixedValue1 = (CMMPASVarsT.TypeTorqueFixedT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeTorqueFixedT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeTorqueFixedT)Members["FixedValue3"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue1
+                                CMMPASVarsT.TypeTorqueFixedT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue2
+                                CMMPASVarsT.TypeTorqueFixedT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue3
+                                CMMPASVarsT.TypeTorqueFixedT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
@@ -10077,20 +10069,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class VelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT
                             {
-                                private IntVar fixedValue1;
-                                private IntVar fixedValue2;
-                                private IntVar fixedValue3;
+                                private CMMPASVarsT.TypeFixedVelocityT fixedValue1;
+                                private CMMPASVarsT.TypeFixedVelocityT fixedValue2;
+                                private CMMPASVarsT.TypeFixedVelocityT fixedValue3;
 
                                 public VelocityT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(fixedValue1 = new IntVar("FixedValue1"));
-                                    fixedValue1.DefaultSaveData = true;
-                                    Add(fixedValue2 = new IntVar("FixedValue2"));
-                                    fixedValue2.DefaultSaveData = true;
-                                    Add(fixedValue3 = new IntVar("FixedValue3"));
-                                    fixedValue3.DefaultSaveData = true;
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeFixedVelocityT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeFixedVelocityT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeFixedVelocityT("FixedValue3", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10108,22 +10097,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    fixedValue1 = (IntVar)Members["FixedValue1"];
-                                    fixedValue2 = (IntVar)Members["FixedValue2"];
-                                    fixedValue3 = (IntVar)Members["FixedValue3"];
+                                    fixedValue1 = (CMMPASVarsT.TypeFixedVelocityT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeFixedVelocityT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeFixedVelocityT)Members["FixedValue3"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue1
+                                CMMPASVarsT.TypeFixedVelocityT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue2
+                                CMMPASVarsT.TypeFixedVelocityT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue3
+                                CMMPASVarsT.TypeFixedVelocityT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
@@ -10139,14 +10128,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             public interface ISelectorAssignmentsT
                             {
-                                IntVar AnalogInput0 { get; }
-                                IntVar AnalogInput1 { get; }
-                                IntVar AnalogInput2 { get; }
-                                IntVar FieldBus { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue1 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue2 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue3 { get; }
-                                IntVar SynchronRevolution { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput0 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FieldBus { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue3 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT SynchronRevolution { get; }
                                 SelectorAssignmentsT GetVar();
                             }
 
@@ -10237,32 +10226,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SelectorAssignmentsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT
                             {
-                                private IntVar analogInput0;
-                                private IntVar analogInput1;
-                                private IntVar analogInput2;
-                                private IntVar fieldBus;
-                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue1;
-                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue2;
-                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue3;
-                                private IntVar synchronRevolution;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput0;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fieldBus;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue3;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT synchronRevolution;
 
                                 public SelectorAssignmentsT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(analogInput0 = new IntVar("AnalogInput0"));
-                                    analogInput0.DefaultSaveData = true;
-                                    Add(analogInput1 = new IntVar("AnalogInput1"));
-                                    analogInput1.DefaultSaveData = true;
-                                    Add(analogInput2 = new IntVar("AnalogInput2"));
-                                    analogInput2.DefaultSaveData = true;
-                                    Add(fieldBus = new IntVar("FieldBus"));
-                                    fieldBus.DefaultSaveData = true;
-                                    Add(fixedValue1 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue1", varFactory));
-                                    Add(fixedValue2 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue2", varFactory));
-                                    Add(fixedValue3 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue3", varFactory));
-                                    Add(synchronRevolution = new IntVar("SynchronRevolution"));
-                                    synchronRevolution.DefaultSaveData = true;
+                                    Add(analogInput0 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput0", varFactory));
+                                    Add(analogInput1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput1", varFactory));
+                                    Add(analogInput2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput2", varFactory));
+                                    Add(fieldBus = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FieldBus", varFactory));
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue3", varFactory));
+                                    Add(synchronRevolution = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("SynchronRevolution", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10280,52 +10264,52 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    analogInput0 = (IntVar)Members["AnalogInput0"];
-                                    analogInput1 = (IntVar)Members["AnalogInput1"];
-                                    analogInput2 = (IntVar)Members["AnalogInput2"];
-                                    fieldBus = (IntVar)Members["FieldBus"];
-                                    fixedValue1 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue1"];
-                                    fixedValue2 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue2"];
-                                    fixedValue3 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue3"];
-                                    synchronRevolution = (IntVar)Members["SynchronRevolution"];
+                                    analogInput0 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput0"];
+                                    analogInput1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput1"];
+                                    analogInput2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput2"];
+                                    fieldBus = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FieldBus"];
+                                    fixedValue1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue3"];
+                                    synchronRevolution = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["SynchronRevolution"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput0
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput0
                                 {
                                     get { return analogInput0; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput1
                                 {
                                     get { return analogInput1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput2
                                 {
                                     get { return analogInput2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FieldBus
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FieldBus
                                 {
                                     get { return fieldBus; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue3
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.SynchronRevolution
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.SynchronRevolution
                                 {
                                     get { return synchronRevolution; }
                                 }
@@ -10513,14 +10497,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             public interface ISelectorAssignmentsT
                             {
-                                IntVar AnalogInput0 { get; }
-                                IntVar AnalogInput1 { get; }
-                                IntVar AnalogInput2 { get; }
-                                IntVar FieldBus { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue1 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue2 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue3 { get; }
-                                IntVar SynchronRevolution { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput0 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FieldBus { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue3 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT SynchronRevolution { get; }
                                 SelectorAssignmentsT GetVar();
                             }
 
@@ -10612,32 +10596,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SelectorAssignmentsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT
                             {
-                                private IntVar analogInput0;
-                                private IntVar analogInput1;
-                                private IntVar analogInput2;
-                                private IntVar fieldBus;
-                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue1;
-                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue2;
-                                private CMMPASVarsT.SetpointSelectorValueAssignmentT fixedValue3;
-                                private IntVar synchronRevolution;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput0;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fieldBus;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue3;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT synchronRevolution;
 
                                 public SelectorAssignmentsT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(analogInput0 = new IntVar("AnalogInput0"));
-                                    analogInput0.DefaultSaveData = true;
-                                    Add(analogInput1 = new IntVar("AnalogInput1"));
-                                    analogInput1.DefaultSaveData = true;
-                                    Add(analogInput2 = new IntVar("AnalogInput2"));
-                                    analogInput2.DefaultSaveData = true;
-                                    Add(fieldBus = new IntVar("FieldBus"));
-                                    fieldBus.DefaultSaveData = true;
-                                    Add(fixedValue1 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue1", varFactory));
-                                    Add(fixedValue2 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue2", varFactory));
-                                    Add(fixedValue3 = new CMMPASVarsT.SetpointSelectorValueAssignmentT("FixedValue3", varFactory));
-                                    Add(synchronRevolution = new IntVar("SynchronRevolution"));
-                                    synchronRevolution.DefaultSaveData = true;
+                                    Add(analogInput0 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput0", varFactory));
+                                    Add(analogInput1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput1", varFactory));
+                                    Add(analogInput2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput2", varFactory));
+                                    Add(fieldBus = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FieldBus", varFactory));
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue3", varFactory));
+                                    Add(synchronRevolution = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("SynchronRevolution", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10655,52 +10634,52 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    analogInput0 = (IntVar)Members["AnalogInput0"];
-                                    analogInput1 = (IntVar)Members["AnalogInput1"];
-                                    analogInput2 = (IntVar)Members["AnalogInput2"];
-                                    fieldBus = (IntVar)Members["FieldBus"];
-                                    fixedValue1 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue1"];
-                                    fixedValue2 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue2"];
-                                    fixedValue3 = (CMMPASVarsT.SetpointSelectorValueAssignmentT)Members["FixedValue3"];
-                                    synchronRevolution = (IntVar)Members["SynchronRevolution"];
+                                    analogInput0 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput0"];
+                                    analogInput1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput1"];
+                                    analogInput2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput2"];
+                                    fieldBus = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FieldBus"];
+                                    fixedValue1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue3"];
+                                    synchronRevolution = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["SynchronRevolution"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput0
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput0
                                 {
                                     get { return analogInput0; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput1
                                 {
                                     get { return analogInput1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput2
                                 {
                                     get { return analogInput2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FieldBus
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FieldBus
                                 {
                                     get { return fieldBus; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue3
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.SynchronRevolution
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.SynchronRevolution
                                 {
                                     get { return synchronRevolution; }
                                 }
@@ -11429,27 +11408,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         StringVar ModuleFirmwareVersion { get; }
                         IntVar ModuleRevision { get; }
-                        IntVar ModuleSafetyFunctionSliStatus { get; }
-                        IntVar ModuleSafetyFunctionSosStatus { get; }
-                        IntVar ModuleSafetyFunctionSs1Status { get; }
-                        IntVar ModuleSafetyFunctionSs2Status { get; }
-                        IntVar ModuleSafetyFunctionSsrStatus { get; }
-                        IntVar ModuleSafetyFunctionStmStatus { get; }
-                        IntVar ModuleSafetyFunctionStoStatus { get; }
-                        IntVar ModuleSafetyIOC { get; }
-                        IntVar ModuleSafetyIODin40 { get; }
-                        IntVar ModuleSafetyIODin41 { get; }
-                        IntVar ModuleSafetyIODin42 { get; }
-                        IntVar ModuleSafetyIODin43 { get; }
-                        IntVar ModuleSafetyIODin44 { get; }
-                        IntVar ModuleSafetyIODin45 { get; }
-                        IntVar ModuleSafetyIODin46 { get; }
-                        IntVar ModuleSafetyIODin47 { get; }
-                        IntVar ModuleSafetyIODin48 { get; }
-                        IntVar ModuleSafetyIODin49 { get; }
-                        IntVar ModuleSafetyIODout40 { get; }
-                        IntVar ModuleSafetyIODout41 { get; }
-                        IntVar ModuleSafetyIODout42 { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSliStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSosStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSs1Status { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSs2Status { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSsrStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionStmStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionStoStatus { get; }
+                        BoolVar ModuleSafetyIOC { get; }
+                        BoolVar ModuleSafetyIODin40 { get; }
+                        BoolVar ModuleSafetyIODin41 { get; }
+                        BoolVar ModuleSafetyIODin42 { get; }
+                        BoolVar ModuleSafetyIODin43 { get; }
+                        BoolVar ModuleSafetyIODin44 { get; }
+                        BoolVar ModuleSafetyIODin45 { get; }
+                        BoolVar ModuleSafetyIODin46 { get; }
+                        BoolVar ModuleSafetyIODin47 { get; }
+                        BoolVar ModuleSafetyIODin48 { get; }
+                        BoolVar ModuleSafetyIODin49 { get; }
+                        BoolVar ModuleSafetyIODout40 { get; }
+                        BoolVar ModuleSafetyIODout41 { get; }
+                        BoolVar ModuleSafetyIODout42 { get; }
                         CMMPASVarsT.SafetyCurrentStatusT ModuleSafetyStatus { get; }
                         IntVar ModuleSerialNumber { get; }
                         S3T GetVar();
@@ -11505,27 +11484,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         private StringVar moduleFirmwareVersion;
                         private IntVar moduleRevision;
-                        private IntVar moduleSafetyFunctionSliStatus;
-                        private IntVar moduleSafetyFunctionSosStatus;
-                        private IntVar moduleSafetyFunctionSs1Status;
-                        private IntVar moduleSafetyFunctionSs2Status;
-                        private IntVar moduleSafetyFunctionSsrStatus;
-                        private IntVar moduleSafetyFunctionStmStatus;
-                        private IntVar moduleSafetyFunctionStoStatus;
-                        private IntVar moduleSafetyIOC;
-                        private IntVar moduleSafetyIODin40;
-                        private IntVar moduleSafetyIODin41;
-                        private IntVar moduleSafetyIODin42;
-                        private IntVar moduleSafetyIODin43;
-                        private IntVar moduleSafetyIODin44;
-                        private IntVar moduleSafetyIODin45;
-                        private IntVar moduleSafetyIODin46;
-                        private IntVar moduleSafetyIODin47;
-                        private IntVar moduleSafetyIODin48;
-                        private IntVar moduleSafetyIODin49;
-                        private IntVar moduleSafetyIODout40;
-                        private IntVar moduleSafetyIODout41;
-                        private IntVar moduleSafetyIODout42;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSliStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSosStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSs1Status;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSs2Status;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSsrStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionStmStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionStoStatus;
+                        private BoolVar moduleSafetyIOC;
+                        private BoolVar moduleSafetyIODin40;
+                        private BoolVar moduleSafetyIODin41;
+                        private BoolVar moduleSafetyIODin42;
+                        private BoolVar moduleSafetyIODin43;
+                        private BoolVar moduleSafetyIODin44;
+                        private BoolVar moduleSafetyIODin45;
+                        private BoolVar moduleSafetyIODin46;
+                        private BoolVar moduleSafetyIODin47;
+                        private BoolVar moduleSafetyIODin48;
+                        private BoolVar moduleSafetyIODin49;
+                        private BoolVar moduleSafetyIODout40;
+                        private BoolVar moduleSafetyIODout41;
+                        private BoolVar moduleSafetyIODout42;
                         private CMMPASVarsT.SafetyCurrentStatusT moduleSafetyStatus;
                         private IntVar moduleSerialNumber;
 
@@ -11537,47 +11516,40 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             moduleFirmwareVersion.DefaultSaveData = true;
                             Add(moduleRevision = new IntVar("ModuleRevision"));
                             moduleRevision.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSliStatus = new IntVar("ModuleSafetyFunctionSliStatus"));
-                            moduleSafetyFunctionSliStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSosStatus = new IntVar("ModuleSafetyFunctionSosStatus"));
-                            moduleSafetyFunctionSosStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSs1Status = new IntVar("ModuleSafetyFunctionSs1Status"));
-                            moduleSafetyFunctionSs1Status.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSs2Status = new IntVar("ModuleSafetyFunctionSs2Status"));
-                            moduleSafetyFunctionSs2Status.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSsrStatus = new IntVar("ModuleSafetyFunctionSsrStatus"));
-                            moduleSafetyFunctionSsrStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionStmStatus = new IntVar("ModuleSafetyFunctionStmStatus"));
-                            moduleSafetyFunctionStmStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionStoStatus = new IntVar("ModuleSafetyFunctionStoStatus"));
-                            moduleSafetyFunctionStoStatus.DefaultSaveData = true;
-                            Add(moduleSafetyIOC = new IntVar("ModuleSafetyIOC"));
+                            Add(moduleSafetyFunctionSliStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSliStatus", varFactory));
+                            Add(moduleSafetyFunctionSosStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSosStatus", varFactory));
+                            Add(moduleSafetyFunctionSs1Status = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSs1Status", varFactory));
+                            Add(moduleSafetyFunctionSs2Status = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSs2Status", varFactory));
+                            Add(moduleSafetyFunctionSsrStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSsrStatus", varFactory));
+                            Add(moduleSafetyFunctionStmStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionStmStatus", varFactory));
+                            Add(moduleSafetyFunctionStoStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionStoStatus", varFactory));
+                            Add(moduleSafetyIOC = new BoolVar("ModuleSafetyIOC"));
                             moduleSafetyIOC.DefaultSaveData = true;
-                            Add(moduleSafetyIODin40 = new IntVar("ModuleSafetyIODin40"));
+                            Add(moduleSafetyIODin40 = new BoolVar("ModuleSafetyIODin40"));
                             moduleSafetyIODin40.DefaultSaveData = true;
-                            Add(moduleSafetyIODin41 = new IntVar("ModuleSafetyIODin41"));
+                            Add(moduleSafetyIODin41 = new BoolVar("ModuleSafetyIODin41"));
                             moduleSafetyIODin41.DefaultSaveData = true;
-                            Add(moduleSafetyIODin42 = new IntVar("ModuleSafetyIODin42"));
+                            Add(moduleSafetyIODin42 = new BoolVar("ModuleSafetyIODin42"));
                             moduleSafetyIODin42.DefaultSaveData = true;
-                            Add(moduleSafetyIODin43 = new IntVar("ModuleSafetyIODin43"));
+                            Add(moduleSafetyIODin43 = new BoolVar("ModuleSafetyIODin43"));
                             moduleSafetyIODin43.DefaultSaveData = true;
-                            Add(moduleSafetyIODin44 = new IntVar("ModuleSafetyIODin44"));
+                            Add(moduleSafetyIODin44 = new BoolVar("ModuleSafetyIODin44"));
                             moduleSafetyIODin44.DefaultSaveData = true;
-                            Add(moduleSafetyIODin45 = new IntVar("ModuleSafetyIODin45"));
+                            Add(moduleSafetyIODin45 = new BoolVar("ModuleSafetyIODin45"));
                             moduleSafetyIODin45.DefaultSaveData = true;
-                            Add(moduleSafetyIODin46 = new IntVar("ModuleSafetyIODin46"));
+                            Add(moduleSafetyIODin46 = new BoolVar("ModuleSafetyIODin46"));
                             moduleSafetyIODin46.DefaultSaveData = true;
-                            Add(moduleSafetyIODin47 = new IntVar("ModuleSafetyIODin47"));
+                            Add(moduleSafetyIODin47 = new BoolVar("ModuleSafetyIODin47"));
                             moduleSafetyIODin47.DefaultSaveData = true;
-                            Add(moduleSafetyIODin48 = new IntVar("ModuleSafetyIODin48"));
+                            Add(moduleSafetyIODin48 = new BoolVar("ModuleSafetyIODin48"));
                             moduleSafetyIODin48.DefaultSaveData = true;
-                            Add(moduleSafetyIODin49 = new IntVar("ModuleSafetyIODin49"));
+                            Add(moduleSafetyIODin49 = new BoolVar("ModuleSafetyIODin49"));
                             moduleSafetyIODin49.DefaultSaveData = true;
-                            Add(moduleSafetyIODout40 = new IntVar("ModuleSafetyIODout40"));
+                            Add(moduleSafetyIODout40 = new BoolVar("ModuleSafetyIODout40"));
                             moduleSafetyIODout40.DefaultSaveData = true;
-                            Add(moduleSafetyIODout41 = new IntVar("ModuleSafetyIODout41"));
+                            Add(moduleSafetyIODout41 = new BoolVar("ModuleSafetyIODout41"));
                             moduleSafetyIODout41.DefaultSaveData = true;
-                            Add(moduleSafetyIODout42 = new IntVar("ModuleSafetyIODout42"));
+                            Add(moduleSafetyIODout42 = new BoolVar("ModuleSafetyIODout42"));
                             moduleSafetyIODout42.DefaultSaveData = true;
                             Add(moduleSafetyStatus = new CMMPASVarsT.SafetyCurrentStatusT("ModuleSafetyStatus", varFactory));
                             Add(moduleSerialNumber = new IntVar("ModuleSerialNumber"));
@@ -11601,27 +11573,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             moduleFirmwareVersion = (StringVar)Members["ModuleFirmwareVersion"];
                             moduleRevision = (IntVar)Members["ModuleRevision"];
-                            moduleSafetyFunctionSliStatus = (IntVar)Members["ModuleSafetyFunctionSliStatus"];
-                            moduleSafetyFunctionSosStatus = (IntVar)Members["ModuleSafetyFunctionSosStatus"];
-                            moduleSafetyFunctionSs1Status = (IntVar)Members["ModuleSafetyFunctionSs1Status"];
-                            moduleSafetyFunctionSs2Status = (IntVar)Members["ModuleSafetyFunctionSs2Status"];
-                            moduleSafetyFunctionSsrStatus = (IntVar)Members["ModuleSafetyFunctionSsrStatus"];
-                            moduleSafetyFunctionStmStatus = (IntVar)Members["ModuleSafetyFunctionStmStatus"];
-                            moduleSafetyFunctionStoStatus = (IntVar)Members["ModuleSafetyFunctionStoStatus"];
-                            moduleSafetyIOC = (IntVar)Members["ModuleSafetyIOC"];
-                            moduleSafetyIODin40 = (IntVar)Members["ModuleSafetyIODin40"];
-                            moduleSafetyIODin41 = (IntVar)Members["ModuleSafetyIODin41"];
-                            moduleSafetyIODin42 = (IntVar)Members["ModuleSafetyIODin42"];
-                            moduleSafetyIODin43 = (IntVar)Members["ModuleSafetyIODin43"];
-                            moduleSafetyIODin44 = (IntVar)Members["ModuleSafetyIODin44"];
-                            moduleSafetyIODin45 = (IntVar)Members["ModuleSafetyIODin45"];
-                            moduleSafetyIODin46 = (IntVar)Members["ModuleSafetyIODin46"];
-                            moduleSafetyIODin47 = (IntVar)Members["ModuleSafetyIODin47"];
-                            moduleSafetyIODin48 = (IntVar)Members["ModuleSafetyIODin48"];
-                            moduleSafetyIODin49 = (IntVar)Members["ModuleSafetyIODin49"];
-                            moduleSafetyIODout40 = (IntVar)Members["ModuleSafetyIODout40"];
-                            moduleSafetyIODout41 = (IntVar)Members["ModuleSafetyIODout41"];
-                            moduleSafetyIODout42 = (IntVar)Members["ModuleSafetyIODout42"];
+                            moduleSafetyFunctionSliStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSliStatus"];
+                            moduleSafetyFunctionSosStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSosStatus"];
+                            moduleSafetyFunctionSs1Status = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSs1Status"];
+                            moduleSafetyFunctionSs2Status = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSs2Status"];
+                            moduleSafetyFunctionSsrStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSsrStatus"];
+                            moduleSafetyFunctionStmStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionStmStatus"];
+                            moduleSafetyFunctionStoStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionStoStatus"];
+                            moduleSafetyIOC = (BoolVar)Members["ModuleSafetyIOC"];
+                            moduleSafetyIODin40 = (BoolVar)Members["ModuleSafetyIODin40"];
+                            moduleSafetyIODin41 = (BoolVar)Members["ModuleSafetyIODin41"];
+                            moduleSafetyIODin42 = (BoolVar)Members["ModuleSafetyIODin42"];
+                            moduleSafetyIODin43 = (BoolVar)Members["ModuleSafetyIODin43"];
+                            moduleSafetyIODin44 = (BoolVar)Members["ModuleSafetyIODin44"];
+                            moduleSafetyIODin45 = (BoolVar)Members["ModuleSafetyIODin45"];
+                            moduleSafetyIODin46 = (BoolVar)Members["ModuleSafetyIODin46"];
+                            moduleSafetyIODin47 = (BoolVar)Members["ModuleSafetyIODin47"];
+                            moduleSafetyIODin48 = (BoolVar)Members["ModuleSafetyIODin48"];
+                            moduleSafetyIODin49 = (BoolVar)Members["ModuleSafetyIODin49"];
+                            moduleSafetyIODout40 = (BoolVar)Members["ModuleSafetyIODout40"];
+                            moduleSafetyIODout41 = (BoolVar)Members["ModuleSafetyIODout41"];
+                            moduleSafetyIODout42 = (BoolVar)Members["ModuleSafetyIODout42"];
                             moduleSafetyStatus = (CMMPASVarsT.SafetyCurrentStatusT)Members["ModuleSafetyStatus"];
                             moduleSerialNumber = (IntVar)Members["ModuleSerialNumber"];
                         }
@@ -11636,107 +11608,107 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return moduleRevision; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSliStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSliStatus
                         {
                             get { return moduleSafetyFunctionSliStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSosStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSosStatus
                         {
                             get { return moduleSafetyFunctionSosStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs1Status
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs1Status
                         {
                             get { return moduleSafetyFunctionSs1Status; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs2Status
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs2Status
                         {
                             get { return moduleSafetyFunctionSs2Status; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSsrStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSsrStatus
                         {
                             get { return moduleSafetyFunctionSsrStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStmStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStmStatus
                         {
                             get { return moduleSafetyFunctionStmStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStoStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStoStatus
                         {
                             get { return moduleSafetyFunctionStoStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIOC
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIOC
                         {
                             get { return moduleSafetyIOC; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin40
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin40
                         {
                             get { return moduleSafetyIODin40; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin41
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin41
                         {
                             get { return moduleSafetyIODin41; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin42
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin42
                         {
                             get { return moduleSafetyIODin42; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin43
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin43
                         {
                             get { return moduleSafetyIODin43; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin44
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin44
                         {
                             get { return moduleSafetyIODin44; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin45
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin45
                         {
                             get { return moduleSafetyIODin45; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin46
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin46
                         {
                             get { return moduleSafetyIODin46; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin47
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin47
                         {
                             get { return moduleSafetyIODin47; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin48
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin48
                         {
                             get { return moduleSafetyIODin48; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin49
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin49
                         {
                             get { return moduleSafetyIODin49; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout40
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout40
                         {
                             get { return moduleSafetyIODout40; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout41
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout41
                         {
                             get { return moduleSafetyIODout41; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout42
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout42
                         {
                             get { return moduleSafetyIODout42; }
                         }
@@ -12044,7 +12016,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             CMMPASVarsT.ConstructionTypeT ConstructionType { get; }
                             IntVar LineCount { get; }
-                            IntVar PartitionPeriod { get; }
+                            DoubleVar PartitionPeriod { get; }
                             CMMPASVarsT.EncoderPowerSupplyT PowerSupply { get; }
                             PropertiesT GetVar();
                         }
@@ -12397,7 +12369,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             private CMMPASVarsT.ConstructionTypeT constructionType;
                             private IntVar lineCount;
-                            private IntVar partitionPeriod;
+                            private DoubleVar partitionPeriod;
                             private CMMPASVarsT.EncoderPowerSupplyT powerSupply;
 
                             public PropertiesT(string name, VariantFactory varFactory)
@@ -12407,7 +12379,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 Add(constructionType = new CMMPASVarsT.ConstructionTypeT("ConstructionType", varFactory));
                                 Add(lineCount = new IntVar("LineCount"));
                                 lineCount.DefaultSaveData = true;
-                                Add(partitionPeriod = new IntVar("PartitionPeriod"));
+                                Add(partitionPeriod = new DoubleVar("PartitionPeriod"));
                                 partitionPeriod.DefaultSaveData = true;
                                 Add(powerSupply = new CMMPASVarsT.EncoderPowerSupplyT("PowerSupply", varFactory));
                                 Fixed = true;
@@ -12429,7 +12401,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                                 constructionType = (CMMPASVarsT.ConstructionTypeT)Members["ConstructionType"];
                                 lineCount = (IntVar)Members["LineCount"];
-                                partitionPeriod = (IntVar)Members["PartitionPeriod"];
+                                partitionPeriod = (DoubleVar)Members["PartitionPeriod"];
                                 powerSupply = (CMMPASVarsT.EncoderPowerSupplyT)Members["PowerSupply"];
                             }
 
@@ -12443,7 +12415,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 get { return lineCount; }
                             }
 
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT.PartitionPeriod
+                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT.PartitionPeriod
                             {
                                 get { return partitionPeriod; }
                             }
@@ -12772,15 +12744,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         GearT GetVar();
                     }
 
-                    private CMMPASVarsT.SynchronizationConstructionTypeT constructionType;
+                    private CMMPASVarsT.ConstructionTypeT constructionType;
                     private BoolVar deactiveCounterSignals;
                     private BoolVar disableABTrace;
                     private IntVar displayMotor;
                     private GearT gear;
                     private IntVar lineCount;
                     private CMMPASVarsT.SynchronizationModeT mode;
-                    private IntVar partitionPeriod;
-                    private IntVar reverseDirection;
+                    private DoubleVar partitionPeriod;
+                    private BoolVar reverseDirection;
                     private IntVar speedFilter;
                     private BoolVar supressZeroPulse;
                     private IntVar supressZeroPulseSelectable;
@@ -12789,7 +12761,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(constructionType = new CMMPASVarsT.SynchronizationConstructionTypeT("ConstructionType", varFactory));
+                        Add(constructionType = new CMMPASVarsT.ConstructionTypeT("ConstructionType", varFactory));
                         Add(deactiveCounterSignals = new BoolVar("DeactiveCounterSignals"));
                         deactiveCounterSignals.DefaultSaveData = true;
                         Add(disableABTrace = new BoolVar("DisableABTrace"));
@@ -12800,9 +12772,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(lineCount = new IntVar("LineCount"));
                         lineCount.DefaultSaveData = true;
                         Add(mode = new CMMPASVarsT.SynchronizationModeT("Mode", varFactory));
-                        Add(partitionPeriod = new IntVar("PartitionPeriod"));
+                        Add(partitionPeriod = new DoubleVar("PartitionPeriod"));
                         partitionPeriod.DefaultSaveData = true;
-                        Add(reverseDirection = new IntVar("ReverseDirection"));
+                        Add(reverseDirection = new BoolVar("ReverseDirection"));
                         reverseDirection.DefaultSaveData = true;
                         Add(speedFilter = new IntVar("SpeedFilter"));
                         speedFilter.DefaultSaveData = true;
@@ -12827,21 +12799,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        constructionType = (CMMPASVarsT.SynchronizationConstructionTypeT)Members["ConstructionType"];
+                        constructionType = (CMMPASVarsT.ConstructionTypeT)Members["ConstructionType"];
                         deactiveCounterSignals = (BoolVar)Members["DeactiveCounterSignals"];
                         disableABTrace = (BoolVar)Members["DisableABTrace"];
                         displayMotor = (IntVar)Members["DisplayMotor"];
                         gear = (GearT)Members["Gear"];
                         lineCount = (IntVar)Members["LineCount"];
                         mode = (CMMPASVarsT.SynchronizationModeT)Members["Mode"];
-                        partitionPeriod = (IntVar)Members["PartitionPeriod"];
-                        reverseDirection = (IntVar)Members["ReverseDirection"];
+                        partitionPeriod = (DoubleVar)Members["PartitionPeriod"];
+                        reverseDirection = (BoolVar)Members["ReverseDirection"];
                         speedFilter = (IntVar)Members["SpeedFilter"];
                         supressZeroPulse = (BoolVar)Members["SupressZeroPulse"];
                         supressZeroPulseSelectable = (IntVar)Members["SupressZeroPulseSelectable"];
                     }
 
-                    CMMPASVarsT.SynchronizationConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ConstructionType
+                    CMMPASVarsT.ConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ConstructionType
                     {
                         get { return constructionType; }
                     }
@@ -12876,12 +12848,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return mode; }
                     }
 
-                    IntVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.PartitionPeriod
+                    DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.PartitionPeriod
                     {
                         get { return partitionPeriod; }
                     }
 
-                    IntVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ReverseDirection
+                    BoolVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ReverseDirection
                     {
                         get { return reverseDirection; }
                     }
@@ -13593,9 +13565,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 }
 
                 private ChannelsT channels;
-                private IntVar dataPath;
+                private StringVar dataPath;
                 private DisplayModeT displayMode;
-                private IntVar exportPath;
+                private StringVar exportPath;
                 private IntVar persistencePath;
                 private IntVar tempCommandObject;
                 private IntVar tempFilter;
@@ -13608,10 +13580,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     DefaultSaveData = true;
                     Add(channels = new ChannelsT("Channels", varFactory));
-                    Add(dataPath = new IntVar("DataPath"));
+                    Add(dataPath = new StringVar("DataPath"));
                     dataPath.DefaultSaveData = true;
                     Add(displayMode = new DisplayModeT("DisplayMode", varFactory));
-                    Add(exportPath = new IntVar("ExportPath"));
+                    Add(exportPath = new StringVar("ExportPath"));
                     exportPath.DefaultSaveData = true;
                     Add(persistencePath = new IntVar("PersistencePath"));
                     persistencePath.DefaultSaveData = true;
@@ -13641,9 +13613,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private void SetFields()
                 {
                     channels = (ChannelsT)Members["Channels"];
-                    dataPath = (IntVar)Members["DataPath"];
+                    dataPath = (StringVar)Members["DataPath"];
                     displayMode = (DisplayModeT)Members["DisplayMode"];
-                    exportPath = (IntVar)Members["ExportPath"];
+                    exportPath = (StringVar)Members["ExportPath"];
                     persistencePath = (IntVar)Members["PersistencePath"];
                     tempCommandObject = (IntVar)Members["TempCommandObject"];
                     tempFilter = (IntVar)Members["TempFilter"];
@@ -13657,7 +13629,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return channels; }
                 }
 
-                IntVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.DataPath
+                StringVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.DataPath
                 {
                     get { return dataPath; }
                 }
@@ -13667,7 +13639,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return displayMode; }
                 }
 
-                IntVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.ExportPath
+                StringVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.ExportPath
                 {
                     get { return exportPath; }
                 }
@@ -13758,20 +13730,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public interface IChannelT
                     {
                         IntVar CommandObject { get; }
-                        IntVar DigitalSignal { get; }
-                        CMMPASVarsT.TypeSpeedFilterT Filter { get; }
-                        IntVar NumericSignal { get; }
-                        CMMPASVarsT.TypeTraceSignalT SignalType { get; }
+                        CMMPASVarsT.TraceSignalDigitalT DigitalSignal { get; }
+                        IntVar Filter { get; }
+                        CMMPASVarsT.TraceSignalNumericT NumericSignal { get; }
+                        CMMPASVarsT.TraceSignalTypeT SignalType { get; }
                         ChannelT GetVar();
                     }
 
                     public partial class ChannelT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT
                     {
                         private IntVar commandObject;
-                        private IntVar digitalSignal;
-                        private CMMPASVarsT.TypeSpeedFilterT filter;
-                        private IntVar numericSignal;
-                        private CMMPASVarsT.TypeTraceSignalT signalType;
+                        private CMMPASVarsT.TraceSignalDigitalT digitalSignal;
+                        private IntVar filter;
+                        private CMMPASVarsT.TraceSignalNumericT numericSignal;
+                        private CMMPASVarsT.TraceSignalTypeT signalType;
 
                         public ChannelT(string name, VariantFactory varFactory)
                             : base(name)
@@ -13779,12 +13751,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(commandObject = new IntVar("CommandObject"));
                             commandObject.DefaultSaveData = true;
-                            Add(digitalSignal = new IntVar("DigitalSignal"));
-                            digitalSignal.DefaultSaveData = true;
-                            Add(filter = new CMMPASVarsT.TypeSpeedFilterT("Filter", varFactory));
-                            Add(numericSignal = new IntVar("NumericSignal"));
-                            numericSignal.DefaultSaveData = true;
-                            Add(signalType = new CMMPASVarsT.TypeTraceSignalT("SignalType", varFactory));
+                            Add(digitalSignal = new CMMPASVarsT.TraceSignalDigitalT("DigitalSignal", varFactory));
+                            Add(filter = new IntVar("Filter"));
+                            filter.DefaultSaveData = true;
+                            Add(numericSignal = new CMMPASVarsT.TraceSignalNumericT("NumericSignal", varFactory));
+                            Add(signalType = new CMMPASVarsT.TraceSignalTypeT("SignalType", varFactory));
                             Fixed = true;
                         }
 
@@ -13803,10 +13774,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             commandObject = (IntVar)Members["CommandObject"];
-                            digitalSignal = (IntVar)Members["DigitalSignal"];
-                            filter = (CMMPASVarsT.TypeSpeedFilterT)Members["Filter"];
-                            numericSignal = (IntVar)Members["NumericSignal"];
-                            signalType = (CMMPASVarsT.TypeTraceSignalT)Members["SignalType"];
+                            digitalSignal = (CMMPASVarsT.TraceSignalDigitalT)Members["DigitalSignal"];
+                            filter = (IntVar)Members["Filter"];
+                            numericSignal = (CMMPASVarsT.TraceSignalNumericT)Members["NumericSignal"];
+                            signalType = (CMMPASVarsT.TraceSignalTypeT)Members["SignalType"];
                         }
 
                         IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.CommandObject
@@ -13814,22 +13785,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return commandObject; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.DigitalSignal
+                        CMMPASVarsT.TraceSignalDigitalT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.DigitalSignal
                         {
                             get { return digitalSignal; }
                         }
 
-                        CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.Filter
+                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.Filter
                         {
                             get { return filter; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.NumericSignal
+                        CMMPASVarsT.TraceSignalNumericT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.NumericSignal
                         {
                             get { return numericSignal; }
                         }
 
-                        CMMPASVarsT.TypeTraceSignalT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.SignalType
+                        CMMPASVarsT.TraceSignalTypeT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.SignalType
                         {
                             get { return signalType; }
                         }
@@ -14238,7 +14209,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private DoubleVar triggerRatio;
             private DoubleVar userDefinedMotorMotorInductance;
             private DoubleVar userDefinedMotorMotorResistance;
-            private BoolVar userDefinedMotorRotorMomentOfInertia;
+            private DoubleVar userDefinedMotorRotorMomentOfInertia;
             private DoubleVar userDefinedMotorSpeedLimit;
             private DoubleVar userDefinedMotorTorque;
             private CMMPASVarsT.TypeVelocityT velocity;
@@ -14262,7 +14233,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 userDefinedMotorMotorInductance.DefaultSaveData = true;
                 Add(userDefinedMotorMotorResistance = new DoubleVar("UserDefinedMotorMotorResistance"));
                 userDefinedMotorMotorResistance.DefaultSaveData = true;
-                Add(userDefinedMotorRotorMomentOfInertia = new BoolVar("UserDefinedMotorRotorMomentOfInertia"));
+                Add(userDefinedMotorRotorMomentOfInertia = new DoubleVar("UserDefinedMotorRotorMomentOfInertia"));
                 userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
                 Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
                 userDefinedMotorSpeedLimit.DefaultSaveData = true;
@@ -14294,7 +14265,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 triggerRatio = (DoubleVar)Members["TriggerRatio"];
                 userDefinedMotorMotorInductance = (DoubleVar)Members["UserDefinedMotorMotorInductance"];
                 userDefinedMotorMotorResistance = (DoubleVar)Members["UserDefinedMotorMotorResistance"];
-                userDefinedMotorRotorMomentOfInertia = (BoolVar)Members["UserDefinedMotorRotorMomentOfInertia"];
+                userDefinedMotorRotorMomentOfInertia = (DoubleVar)Members["UserDefinedMotorRotorMomentOfInertia"];
                 userDefinedMotorSpeedLimit = (DoubleVar)Members["UserDefinedMotorSpeedLimit"];
                 userDefinedMotorTorque = (DoubleVar)Members["UserDefinedMotorTorque"];
                 velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
@@ -14340,7 +14311,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return userDefinedMotorMotorResistance; }
             }
 
-            BoolVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorRotorMomentOfInertia
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorRotorMomentOfInertia
             {
                 get { return userDefinedMotorRotorMomentOfInertia; }
             }
@@ -14460,9 +14431,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IAccelerationT
                 {
-                    BoolVar Maximum { get; }
+                    DoubleVar Maximum { get; }
                     IntVar MaximumDefault { get; }
-                    BoolVar Minimum { get; }
+                    DoubleVar Minimum { get; }
                     AccelerationT GetVar();
                 }
 
@@ -14599,7 +14570,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IVelocityT
                 {
-                    BoolVar Maximum { get; }
+                    DoubleVar Maximum { get; }
                     DoubleVar Minimum { get; }
                     VelocityT GetVar();
                 }
@@ -14876,19 +14847,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class AccelerationT : GenBaseComplexVar, CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT
                 {
-                    private BoolVar maximum;
+                    private DoubleVar maximum;
                     private IntVar maximumDefault;
-                    private BoolVar minimum;
+                    private DoubleVar minimum;
 
                     public AccelerationT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(maximum = new BoolVar("Maximum"));
+                        Add(maximum = new DoubleVar("Maximum"));
                         maximum.DefaultSaveData = true;
                         Add(maximumDefault = new IntVar("MaximumDefault"));
                         maximumDefault.DefaultSaveData = true;
-                        Add(minimum = new BoolVar("Minimum"));
+                        Add(minimum = new DoubleVar("Minimum"));
                         minimum.DefaultSaveData = true;
                         Fixed = true;
                     }
@@ -14907,12 +14878,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        maximum = (BoolVar)Members["Maximum"];
+                        maximum = (DoubleVar)Members["Maximum"];
                         maximumDefault = (IntVar)Members["MaximumDefault"];
-                        minimum = (BoolVar)Members["Minimum"];
+                        minimum = (DoubleVar)Members["Minimum"];
                     }
 
-                    BoolVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Maximum
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Maximum
                     {
                         get { return maximum; }
                     }
@@ -14922,7 +14893,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return maximumDefault; }
                     }
 
-                    BoolVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Minimum
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Minimum
                     {
                         get { return minimum; }
                     }
@@ -16051,14 +16022,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class VelocityT : GenBaseComplexVar, CMMPASVarsT.LimitsT.ApplicationT.IVelocityT
                 {
-                    private BoolVar maximum;
+                    private DoubleVar maximum;
                     private DoubleVar minimum;
 
                     public VelocityT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(maximum = new BoolVar("Maximum"));
+                        Add(maximum = new DoubleVar("Maximum"));
                         maximum.DefaultSaveData = true;
                         Add(minimum = new DoubleVar("Minimum"));
                         minimum.DefaultSaveData = true;
@@ -16079,11 +16050,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        maximum = (BoolVar)Members["Maximum"];
+                        maximum = (DoubleVar)Members["Maximum"];
                         minimum = (DoubleVar)Members["Minimum"];
                     }
 
-                    BoolVar CMMPASVarsT.LimitsT.ApplicationT.IVelocityT.Maximum
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IVelocityT.Maximum
                     {
                         get { return maximum; }
                     }
@@ -16460,7 +16431,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.TypePositionBaseT ActualPosition { get; }
                     CMMPASVarsT.TypeTemperatureT ActualTemperature { get; }
                     CMMPASVarsT.TypeVelocityBaseT ActualVelocity { get; }
-                    IntVar BrakeActivated { get; }
+                    BoolVar BrakeActivated { get; }
                     BoolVar BrakeControlEnabled { get; }
                     BoolVar BrakeManuallyDeactivated { get; }
                     IntVar CamActivated { get; }
@@ -16525,7 +16496,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     IntVar ExternalResistor { get; }
                     BoolVar HomingValid { get; }
                     CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT Mode { get; }
-                    IntVar PowerEnable { get; }
+                    BoolVar PowerEnable { get; }
                     BoolVar PowerStageActive { get; }
                     IntVar SafeHalt { get; }
                     BoolVar SafeTorqueOff { get; }
@@ -16537,11 +16508,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface ITempDataT
                 {
-                    IntVar MessagesFollowingErrorNegative { get; }
+                    DoubleVar MessagesFollowingErrorNegative { get; }
                     IntVar MessagesFollowingErrorNegativeMax { get; }
-                    IntVar MessagesFollowingErrorNegativeMin { get; }
-                    IntVar MessagesFollowingErrorPositive { get; }
-                    IntVar MessagesFollowingErrorPositiveMax { get; }
+                    DoubleVar MessagesFollowingErrorNegativeMin { get; }
+                    DoubleVar MessagesFollowingErrorPositive { get; }
+                    DoubleVar MessagesFollowingErrorPositiveMax { get; }
                     IntVar MessagesFollowingErrorPositiveMin { get; }
                     TempDataT GetVar();
                 }
@@ -16708,7 +16679,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar EntriesToBeRead { get; }
                         BoolVar EntryValid { get; }
                         IntVar MaxEntries { get; }
-                        IntVar ReadMaxEntries { get; }
+                        BoolVar ReadMaxEntries { get; }
                         BoolVar ReadOutInProgress { get; }
                         IntVar TimestampResolution { get; }
                         PersDiagnosisMemoryT GetVar();
@@ -16732,7 +16703,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private CMMPASVarsT.TypePositionBaseT actualPosition;
                     private CMMPASVarsT.TypeTemperatureT actualTemperature;
                     private CMMPASVarsT.TypeVelocityBaseT actualVelocity;
-                    private IntVar brakeActivated;
+                    private BoolVar brakeActivated;
                     private BoolVar brakeControlEnabled;
                     private BoolVar brakeManuallyDeactivated;
                     private IntVar camActivated;
@@ -16773,7 +16744,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(actualPosition = new CMMPASVarsT.TypePositionBaseT("ActualPosition", varFactory));
                         Add(actualTemperature = new CMMPASVarsT.TypeTemperatureT("ActualTemperature", varFactory));
                         Add(actualVelocity = new CMMPASVarsT.TypeVelocityBaseT("ActualVelocity", varFactory));
-                        Add(brakeActivated = new IntVar("BrakeActivated"));
+                        Add(brakeActivated = new BoolVar("BrakeActivated"));
                         brakeActivated.DefaultSaveData = true;
                         Add(brakeControlEnabled = new BoolVar("BrakeControlEnabled"));
                         brakeControlEnabled.DefaultSaveData = true;
@@ -16843,7 +16814,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         actualPosition = (CMMPASVarsT.TypePositionBaseT)Members["ActualPosition"];
                         actualTemperature = (CMMPASVarsT.TypeTemperatureT)Members["ActualTemperature"];
                         actualVelocity = (CMMPASVarsT.TypeVelocityBaseT)Members["ActualVelocity"];
-                        brakeActivated = (IntVar)Members["BrakeActivated"];
+                        brakeActivated = (BoolVar)Members["BrakeActivated"];
                         brakeControlEnabled = (BoolVar)Members["BrakeControlEnabled"];
                         brakeManuallyDeactivated = (BoolVar)Members["BrakeManuallyDeactivated"];
                         camActivated = (IntVar)Members["CamActivated"];
@@ -16915,7 +16886,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return actualVelocity; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeActivated
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeActivated
                     {
                         get { return brakeActivated; }
                     }
@@ -17357,7 +17328,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar entriesToBeRead;
                         private BoolVar entryValid;
                         private IntVar maxEntries;
-                        private IntVar readMaxEntries;
+                        private BoolVar readMaxEntries;
                         private BoolVar readOutInProgress;
                         private IntVar timestampResolution;
 
@@ -17378,7 +17349,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             entryValid.DefaultSaveData = true;
                             Add(maxEntries = new IntVar("MaxEntries"));
                             maxEntries.DefaultSaveData = true;
-                            Add(readMaxEntries = new IntVar("ReadMaxEntries"));
+                            Add(readMaxEntries = new BoolVar("ReadMaxEntries"));
                             readMaxEntries.DefaultSaveData = true;
                             Add(readOutInProgress = new BoolVar("ReadOutInProgress"));
                             readOutInProgress.DefaultSaveData = true;
@@ -17408,7 +17379,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             entriesToBeRead = (IntVar)Members["EntriesToBeRead"];
                             entryValid = (BoolVar)Members["EntryValid"];
                             maxEntries = (IntVar)Members["MaxEntries"];
-                            readMaxEntries = (IntVar)Members["ReadMaxEntries"];
+                            readMaxEntries = (BoolVar)Members["ReadMaxEntries"];
                             readOutInProgress = (BoolVar)Members["ReadOutInProgress"];
                             timestampResolution = (IntVar)Members["TimestampResolution"];
                         }
@@ -17448,7 +17419,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return maxEntries; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.ReadMaxEntries
+                        BoolVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.ReadMaxEntries
                         {
                             get { return readMaxEntries; }
                         }
@@ -17659,12 +17630,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar MacAddress { get; }
                         CMMPASVarsT.EhternetIPNRTChannelSupportT NRTChannelSupport { get; }
                         IntVar ParameterisationInterface { get; }
-                        IntVar Port1ConfigMode { get; }
-                        IntVar Port1DuplexMode { get; }
-                        IntVar Port1Speed { get; }
-                        IntVar Port2ConfigMode { get; }
-                        IntVar Port2DuplexMode { get; }
-                        IntVar Port2Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port1ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port1DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port1Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port2ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port2DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port2Speed { get; }
                         UIntVar SubnetMask { get; }
                         EthernetIpSettingsT GetVar();
                     }
@@ -17809,12 +17780,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar macAddress;
                         private CMMPASVarsT.EhternetIPNRTChannelSupportT nRTChannelSupport;
                         private IntVar parameterisationInterface;
-                        private IntVar port1ConfigMode;
-                        private IntVar port1DuplexMode;
-                        private IntVar port1Speed;
-                        private IntVar port2ConfigMode;
-                        private IntVar port2DuplexMode;
-                        private IntVar port2Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port1ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port1DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port1Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port2ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port2DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port2Speed;
                         private UIntVar subnetMask;
 
                         public EthernetIpSettingsT(string name, VariantFactory varFactory)
@@ -17834,18 +17805,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(nRTChannelSupport = new CMMPASVarsT.EhternetIPNRTChannelSupportT("NRTChannelSupport", varFactory));
                             Add(parameterisationInterface = new IntVar("ParameterisationInterface"));
                             parameterisationInterface.DefaultSaveData = true;
-                            Add(port1ConfigMode = new IntVar("Port1ConfigMode"));
-                            port1ConfigMode.DefaultSaveData = true;
-                            Add(port1DuplexMode = new IntVar("Port1DuplexMode"));
-                            port1DuplexMode.DefaultSaveData = true;
-                            Add(port1Speed = new IntVar("Port1Speed"));
-                            port1Speed.DefaultSaveData = true;
-                            Add(port2ConfigMode = new IntVar("Port2ConfigMode"));
-                            port2ConfigMode.DefaultSaveData = true;
-                            Add(port2DuplexMode = new IntVar("Port2DuplexMode"));
-                            port2DuplexMode.DefaultSaveData = true;
-                            Add(port2Speed = new IntVar("Port2Speed"));
-                            port2Speed.DefaultSaveData = true;
+                            Add(port1ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
+                            Add(port1DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port1DuplexMode", varFactory));
+                            Add(port1Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port1Speed", varFactory));
+                            Add(port2ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port2ConfigMode", varFactory));
+                            Add(port2DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port2DuplexMode", varFactory));
+                            Add(port2Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port2Speed", varFactory));
                             Add(subnetMask = new UIntVar("SubnetMask"));
                             subnetMask.DefaultSaveData = true;
                             Fixed = true;
@@ -17872,12 +17837,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             macAddress = (IntVar)Members["MacAddress"];
                             nRTChannelSupport = (CMMPASVarsT.EhternetIPNRTChannelSupportT)Members["NRTChannelSupport"];
                             parameterisationInterface = (IntVar)Members["ParameterisationInterface"];
-                            port1ConfigMode = (IntVar)Members["Port1ConfigMode"];
-                            port1DuplexMode = (IntVar)Members["Port1DuplexMode"];
-                            port1Speed = (IntVar)Members["Port1Speed"];
-                            port2ConfigMode = (IntVar)Members["Port2ConfigMode"];
-                            port2DuplexMode = (IntVar)Members["Port2DuplexMode"];
-                            port2Speed = (IntVar)Members["Port2Speed"];
+                            port1ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
+                            port1DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port1DuplexMode"];
+                            port1Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port1Speed"];
+                            port2ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port2ConfigMode"];
+                            port2DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port2DuplexMode"];
+                            port2Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port2Speed"];
                             subnetMask = (UIntVar)Members["SubnetMask"];
                         }
 
@@ -17916,32 +17881,32 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return parameterisationInterface; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1ConfigMode
                         {
                             get { return port1ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1DuplexMode
                         {
                             get { return port1DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1Speed
                         {
                             get { return port1Speed; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2ConfigMode
                         {
                             get { return port2ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2DuplexMode
                         {
                             get { return port2DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2Speed
                         {
                             get { return port2Speed; }
                         }
@@ -18309,14 +18274,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public interface IModuleStatusT
                         {
-                            IntVar SafetyStateReached { get; }
+                            BoolVar SafetyStateReached { get; }
                             IntVar Value { get; }
                             ModuleStatusT GetVar();
                         }
 
                         public interface IStoStateMachineT
                         {
-                            CMMPASVarsT.STOModuleStatusT CurrentState { get; }
+                            IntVar CurrentState { get; }
                             StoStateMachineT GetVar();
                         }
 
@@ -18605,14 +18570,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class ModuleStatusT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT
                         {
-                            private IntVar safetyStateReached;
+                            private BoolVar safetyStateReached;
                             private IntVar value;
 
                             public ModuleStatusT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(safetyStateReached = new IntVar("SafetyStateReached"));
+                                Add(safetyStateReached = new BoolVar("SafetyStateReached"));
                                 safetyStateReached.DefaultSaveData = true;
                                 Add(value = new IntVar("Value"));
                                 value.DefaultSaveData = true;
@@ -18633,11 +18598,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                safetyStateReached = (IntVar)Members["SafetyStateReached"];
+                                safetyStateReached = (BoolVar)Members["SafetyStateReached"];
                                 value = (IntVar)Members["Value"];
                             }
 
-                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.SafetyStateReached
+                            BoolVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.SafetyStateReached
                             {
                                 get { return safetyStateReached; }
                             }
@@ -18655,13 +18620,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class StoStateMachineT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IStoStateMachineT
                         {
-                            private CMMPASVarsT.STOModuleStatusT currentState;
+                            private IntVar currentState;
 
                             public StoStateMachineT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(currentState = new CMMPASVarsT.STOModuleStatusT("CurrentState", varFactory));
+                                Add(currentState = new IntVar("CurrentState"));
+                                currentState.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -18679,10 +18645,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                currentState = (CMMPASVarsT.STOModuleStatusT)Members["CurrentState"];
+                                currentState = (IntVar)Members["CurrentState"];
                             }
 
-                            CMMPASVarsT.STOModuleStatusT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IStoStateMachineT.CurrentState
+                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IStoStateMachineT.CurrentState
                             {
                                 get { return currentState; }
                             }
@@ -18715,7 +18681,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private IntVar externalResistor;
                     private BoolVar homingValid;
                     private ModeT mode;
-                    private IntVar powerEnable;
+                    private BoolVar powerEnable;
                     private BoolVar powerStageActive;
                     private IntVar safeHalt;
                     private BoolVar safeTorqueOff;
@@ -18736,7 +18702,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(homingValid = new BoolVar("HomingValid"));
                         homingValid.DefaultSaveData = true;
                         Add(mode = new ModeT("Mode", varFactory));
-                        Add(powerEnable = new IntVar("PowerEnable"));
+                        Add(powerEnable = new BoolVar("PowerEnable"));
                         powerEnable.DefaultSaveData = true;
                         Add(powerStageActive = new BoolVar("PowerStageActive"));
                         powerStageActive.DefaultSaveData = true;
@@ -18772,7 +18738,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         externalResistor = (IntVar)Members["ExternalResistor"];
                         homingValid = (BoolVar)Members["HomingValid"];
                         mode = (ModeT)Members["Mode"];
-                        powerEnable = (IntVar)Members["PowerEnable"];
+                        powerEnable = (BoolVar)Members["PowerEnable"];
                         powerStageActive = (BoolVar)Members["PowerStageActive"];
                         safeHalt = (IntVar)Members["SafeHalt"];
                         safeTorqueOff = (BoolVar)Members["SafeTorqueOff"];
@@ -18806,7 +18772,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return mode; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.PowerEnable
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.PowerEnable
                     {
                         get { return powerEnable; }
                     }
@@ -18953,26 +18919,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class TempDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.ITempDataT
                 {
-                    private IntVar messagesFollowingErrorNegative;
+                    private DoubleVar messagesFollowingErrorNegative;
                     private IntVar messagesFollowingErrorNegativeMax;
-                    private IntVar messagesFollowingErrorNegativeMin;
-                    private IntVar messagesFollowingErrorPositive;
-                    private IntVar messagesFollowingErrorPositiveMax;
+                    private DoubleVar messagesFollowingErrorNegativeMin;
+                    private DoubleVar messagesFollowingErrorPositive;
+                    private DoubleVar messagesFollowingErrorPositiveMax;
                     private IntVar messagesFollowingErrorPositiveMin;
 
                     public TempDataT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(messagesFollowingErrorNegative = new IntVar("MessagesFollowingErrorNegative"));
+                        Add(messagesFollowingErrorNegative = new DoubleVar("MessagesFollowingErrorNegative"));
                         messagesFollowingErrorNegative.DefaultSaveData = true;
                         Add(messagesFollowingErrorNegativeMax = new IntVar("MessagesFollowingErrorNegativeMax"));
                         messagesFollowingErrorNegativeMax.DefaultSaveData = true;
-                        Add(messagesFollowingErrorNegativeMin = new IntVar("MessagesFollowingErrorNegativeMin"));
+                        Add(messagesFollowingErrorNegativeMin = new DoubleVar("MessagesFollowingErrorNegativeMin"));
                         messagesFollowingErrorNegativeMin.DefaultSaveData = true;
-                        Add(messagesFollowingErrorPositive = new IntVar("MessagesFollowingErrorPositive"));
+                        Add(messagesFollowingErrorPositive = new DoubleVar("MessagesFollowingErrorPositive"));
                         messagesFollowingErrorPositive.DefaultSaveData = true;
-                        Add(messagesFollowingErrorPositiveMax = new IntVar("MessagesFollowingErrorPositiveMax"));
+                        Add(messagesFollowingErrorPositiveMax = new DoubleVar("MessagesFollowingErrorPositiveMax"));
                         messagesFollowingErrorPositiveMax.DefaultSaveData = true;
                         Add(messagesFollowingErrorPositiveMin = new IntVar("MessagesFollowingErrorPositiveMin"));
                         messagesFollowingErrorPositiveMin.DefaultSaveData = true;
@@ -18993,15 +18959,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        messagesFollowingErrorNegative = (IntVar)Members["MessagesFollowingErrorNegative"];
+                        messagesFollowingErrorNegative = (DoubleVar)Members["MessagesFollowingErrorNegative"];
                         messagesFollowingErrorNegativeMax = (IntVar)Members["MessagesFollowingErrorNegativeMax"];
-                        messagesFollowingErrorNegativeMin = (IntVar)Members["MessagesFollowingErrorNegativeMin"];
-                        messagesFollowingErrorPositive = (IntVar)Members["MessagesFollowingErrorPositive"];
-                        messagesFollowingErrorPositiveMax = (IntVar)Members["MessagesFollowingErrorPositiveMax"];
+                        messagesFollowingErrorNegativeMin = (DoubleVar)Members["MessagesFollowingErrorNegativeMin"];
+                        messagesFollowingErrorPositive = (DoubleVar)Members["MessagesFollowingErrorPositive"];
+                        messagesFollowingErrorPositiveMax = (DoubleVar)Members["MessagesFollowingErrorPositiveMax"];
                         messagesFollowingErrorPositiveMin = (IntVar)Members["MessagesFollowingErrorPositiveMin"];
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegative
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegative
                     {
                         get { return messagesFollowingErrorNegative; }
                     }
@@ -19011,17 +18977,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return messagesFollowingErrorNegativeMax; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegativeMin
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegativeMin
                     {
                         get { return messagesFollowingErrorNegativeMin; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositive
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositive
                     {
                         get { return messagesFollowingErrorPositive; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositiveMax
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositiveMax
                     {
                         get { return messagesFollowingErrorPositiveMax; }
                     }
@@ -19078,18 +19044,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IDynamicDataT
                 {
-                    DoubleVar EnableActualBusVoltage { get; }
+                    BoolVar EnableActualBusVoltage { get; }
                     BoolVar EnableActualI2tMotor { get; }
                     BoolVar EnableActualI2tPowerStage { get; }
                     BoolVar EnableActualMeasuredPositionFalling { get; }
                     BoolVar EnableActualMeasuredPositionRaising { get; }
-                    DoubleVar EnableActualMotorCurrent { get; }
-                    DoubleVar EnableActualPosition { get; }
-                    DoubleVar EnableActualTemperature { get; }
-                    DoubleVar EnableActualVelocity { get; }
-                    DoubleVar EnableCurrentTargetPosition { get; }
-                    IntVar EnablePositionIndex { get; }
-                    DoubleVar EnableTargetPosition { get; }
+                    BoolVar EnableActualMotorCurrent { get; }
+                    BoolVar EnableActualPosition { get; }
+                    BoolVar EnableActualTemperature { get; }
+                    BoolVar EnableActualVelocity { get; }
+                    BoolVar EnableCurrentTargetPosition { get; }
+                    BoolVar EnablePositionIndex { get; }
+                    BoolVar EnableTargetPosition { get; }
                     BoolVar EnableX10Input { get; }
                     DynamicDataT GetVar();
                 }
@@ -19252,7 +19218,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface ISystemOfMeasurementT
                     {
-                        BoolVar CamMasterIndex { get; }
+                        IntVar CamMasterIndex { get; }
                         IntVar Index { get; }
                         IntVar OldCamMasterIndex { get; }
                         IntVar OldIndex { get; }
@@ -19920,7 +19886,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class SystemOfMeasurementT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT
                     {
-                        private BoolVar camMasterIndex;
+                        private IntVar camMasterIndex;
                         private IntVar index;
                         private IntVar oldCamMasterIndex;
                         private IntVar oldIndex;
@@ -19933,7 +19899,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(camMasterIndex = new BoolVar("CamMasterIndex"));
+                            Add(camMasterIndex = new IntVar("CamMasterIndex"));
                             camMasterIndex.DefaultSaveData = true;
                             Add(index = new IntVar("Index"));
                             index.DefaultSaveData = true;
@@ -19964,7 +19930,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            camMasterIndex = (BoolVar)Members["CamMasterIndex"];
+                            camMasterIndex = (IntVar)Members["CamMasterIndex"];
                             index = (IntVar)Members["Index"];
                             oldCamMasterIndex = (IntVar)Members["OldCamMasterIndex"];
                             oldIndex = (IntVar)Members["OldIndex"];
@@ -19974,7 +19940,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             userDefinedMotorIndexRotation = (IntVar)Members["UserDefinedMotorIndexRotation"];
                         }
 
-                        BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.CamMasterIndex
+                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.CamMasterIndex
                         {
                             get { return camMasterIndex; }
                         }
@@ -20139,25 +20105,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class DynamicDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT
                 {
-                    private DoubleVar enableActualBusVoltage;
+                    private BoolVar enableActualBusVoltage;
                     private BoolVar enableActualI2tMotor;
                     private BoolVar enableActualI2tPowerStage;
                     private BoolVar enableActualMeasuredPositionFalling;
                     private BoolVar enableActualMeasuredPositionRaising;
-                    private DoubleVar enableActualMotorCurrent;
-                    private DoubleVar enableActualPosition;
-                    private DoubleVar enableActualTemperature;
-                    private DoubleVar enableActualVelocity;
-                    private DoubleVar enableCurrentTargetPosition;
-                    private IntVar enablePositionIndex;
-                    private DoubleVar enableTargetPosition;
+                    private BoolVar enableActualMotorCurrent;
+                    private BoolVar enableActualPosition;
+                    private BoolVar enableActualTemperature;
+                    private BoolVar enableActualVelocity;
+                    private BoolVar enableCurrentTargetPosition;
+                    private BoolVar enablePositionIndex;
+                    private BoolVar enableTargetPosition;
                     private BoolVar enableX10Input;
 
                     public DynamicDataT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(enableActualBusVoltage = new DoubleVar("EnableActualBusVoltage"));
+                        Add(enableActualBusVoltage = new BoolVar("EnableActualBusVoltage"));
                         enableActualBusVoltage.DefaultSaveData = true;
                         Add(enableActualI2tMotor = new BoolVar("EnableActualI2tMotor"));
                         enableActualI2tMotor.DefaultSaveData = true;
@@ -20167,19 +20133,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         enableActualMeasuredPositionFalling.DefaultSaveData = true;
                         Add(enableActualMeasuredPositionRaising = new BoolVar("EnableActualMeasuredPositionRaising"));
                         enableActualMeasuredPositionRaising.DefaultSaveData = true;
-                        Add(enableActualMotorCurrent = new DoubleVar("EnableActualMotorCurrent"));
+                        Add(enableActualMotorCurrent = new BoolVar("EnableActualMotorCurrent"));
                         enableActualMotorCurrent.DefaultSaveData = true;
-                        Add(enableActualPosition = new DoubleVar("EnableActualPosition"));
+                        Add(enableActualPosition = new BoolVar("EnableActualPosition"));
                         enableActualPosition.DefaultSaveData = true;
-                        Add(enableActualTemperature = new DoubleVar("EnableActualTemperature"));
+                        Add(enableActualTemperature = new BoolVar("EnableActualTemperature"));
                         enableActualTemperature.DefaultSaveData = true;
-                        Add(enableActualVelocity = new DoubleVar("EnableActualVelocity"));
+                        Add(enableActualVelocity = new BoolVar("EnableActualVelocity"));
                         enableActualVelocity.DefaultSaveData = true;
-                        Add(enableCurrentTargetPosition = new DoubleVar("EnableCurrentTargetPosition"));
+                        Add(enableCurrentTargetPosition = new BoolVar("EnableCurrentTargetPosition"));
                         enableCurrentTargetPosition.DefaultSaveData = true;
-                        Add(enablePositionIndex = new IntVar("EnablePositionIndex"));
+                        Add(enablePositionIndex = new BoolVar("EnablePositionIndex"));
                         enablePositionIndex.DefaultSaveData = true;
-                        Add(enableTargetPosition = new DoubleVar("EnableTargetPosition"));
+                        Add(enableTargetPosition = new BoolVar("EnableTargetPosition"));
                         enableTargetPosition.DefaultSaveData = true;
                         Add(enableX10Input = new BoolVar("EnableX10Input"));
                         enableX10Input.DefaultSaveData = true;
@@ -20200,22 +20166,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        enableActualBusVoltage = (DoubleVar)Members["EnableActualBusVoltage"];
+                        enableActualBusVoltage = (BoolVar)Members["EnableActualBusVoltage"];
                         enableActualI2tMotor = (BoolVar)Members["EnableActualI2tMotor"];
                         enableActualI2tPowerStage = (BoolVar)Members["EnableActualI2tPowerStage"];
                         enableActualMeasuredPositionFalling = (BoolVar)Members["EnableActualMeasuredPositionFalling"];
                         enableActualMeasuredPositionRaising = (BoolVar)Members["EnableActualMeasuredPositionRaising"];
-                        enableActualMotorCurrent = (DoubleVar)Members["EnableActualMotorCurrent"];
-                        enableActualPosition = (DoubleVar)Members["EnableActualPosition"];
-                        enableActualTemperature = (DoubleVar)Members["EnableActualTemperature"];
-                        enableActualVelocity = (DoubleVar)Members["EnableActualVelocity"];
-                        enableCurrentTargetPosition = (DoubleVar)Members["EnableCurrentTargetPosition"];
-                        enablePositionIndex = (IntVar)Members["EnablePositionIndex"];
-                        enableTargetPosition = (DoubleVar)Members["EnableTargetPosition"];
+                        enableActualMotorCurrent = (BoolVar)Members["EnableActualMotorCurrent"];
+                        enableActualPosition = (BoolVar)Members["EnableActualPosition"];
+                        enableActualTemperature = (BoolVar)Members["EnableActualTemperature"];
+                        enableActualVelocity = (BoolVar)Members["EnableActualVelocity"];
+                        enableCurrentTargetPosition = (BoolVar)Members["EnableCurrentTargetPosition"];
+                        enablePositionIndex = (BoolVar)Members["EnablePositionIndex"];
+                        enableTargetPosition = (BoolVar)Members["EnableTargetPosition"];
                         enableX10Input = (BoolVar)Members["EnableX10Input"];
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualBusVoltage
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualBusVoltage
                     {
                         get { return enableActualBusVoltage; }
                     }
@@ -20240,37 +20206,37 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return enableActualMeasuredPositionRaising; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualMotorCurrent
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualMotorCurrent
                     {
                         get { return enableActualMotorCurrent; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualPosition
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualPosition
                     {
                         get { return enableActualPosition; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualTemperature
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualTemperature
                     {
                         get { return enableActualTemperature; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualVelocity
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualVelocity
                     {
                         get { return enableActualVelocity; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableCurrentTargetPosition
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableCurrentTargetPosition
                     {
                         get { return enableCurrentTargetPosition; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnablePositionIndex
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnablePositionIndex
                     {
                         get { return enablePositionIndex; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableTargetPosition
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableTargetPosition
                     {
                         get { return enableTargetPosition; }
                     }
@@ -21155,10 +21121,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private CMMPASVarsT.TypeAccelerationT acceleration;
             private DoubleVar camMasterPosition;
             private DoubleVar position;
-            private BoolVar userDefinedMotorRotorMomentOfInertia;
+            private DoubleVar userDefinedMotorRotorMomentOfInertia;
             private DoubleVar userDefinedMotorSpeedLimit;
             private DoubleVar userDefinedMotorTorque;
-            private BoolVar userDefinedMotorTorqueConstant;
+            private DoubleVar userDefinedMotorTorqueConstant;
             private CMMPASVarsT.TypeVelocityT velocity;
 
             public UnitFactorGroupT(string name, VariantFactory varFactory)
@@ -21170,13 +21136,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 camMasterPosition.DefaultSaveData = true;
                 Add(position = new DoubleVar("Position"));
                 position.DefaultSaveData = true;
-                Add(userDefinedMotorRotorMomentOfInertia = new BoolVar("UserDefinedMotorRotorMomentOfInertia"));
+                Add(userDefinedMotorRotorMomentOfInertia = new DoubleVar("UserDefinedMotorRotorMomentOfInertia"));
                 userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
                 Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
                 userDefinedMotorSpeedLimit.DefaultSaveData = true;
                 Add(userDefinedMotorTorque = new DoubleVar("UserDefinedMotorTorque"));
                 userDefinedMotorTorque.DefaultSaveData = true;
-                Add(userDefinedMotorTorqueConstant = new BoolVar("UserDefinedMotorTorqueConstant"));
+                Add(userDefinedMotorTorqueConstant = new DoubleVar("UserDefinedMotorTorqueConstant"));
                 userDefinedMotorTorqueConstant.DefaultSaveData = true;
                 Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
@@ -21199,10 +21165,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                 camMasterPosition = (DoubleVar)Members["CamMasterPosition"];
                 position = (DoubleVar)Members["Position"];
-                userDefinedMotorRotorMomentOfInertia = (BoolVar)Members["UserDefinedMotorRotorMomentOfInertia"];
+                userDefinedMotorRotorMomentOfInertia = (DoubleVar)Members["UserDefinedMotorRotorMomentOfInertia"];
                 userDefinedMotorSpeedLimit = (DoubleVar)Members["UserDefinedMotorSpeedLimit"];
                 userDefinedMotorTorque = (DoubleVar)Members["UserDefinedMotorTorque"];
-                userDefinedMotorTorqueConstant = (BoolVar)Members["UserDefinedMotorTorqueConstant"];
+                userDefinedMotorTorqueConstant = (DoubleVar)Members["UserDefinedMotorTorqueConstant"];
                 velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
             }
 
@@ -21221,7 +21187,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return position; }
             }
 
-            BoolVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorRotorMomentOfInertia
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorRotorMomentOfInertia
             {
                 get { return userDefinedMotorRotorMomentOfInertia; }
             }
@@ -21236,7 +21202,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return userDefinedMotorTorque; }
             }
 
-            BoolVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorTorqueConstant
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorTorqueConstant
             {
                 get { return userDefinedMotorTorqueConstant; }
             }
@@ -21255,8 +21221,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public partial class CamListItemT : GenBaseComplexVar, CMMPASVarsT.ICamListItemT
         {
             private IntVar aMax;
-            private IntVar aMin;
-            private IntVar camListMask;
+            private DoubleVar aMin;
+            private CMMPASVarsT.CamListMaskT camListMask;
             private StringVar comment;
             private DoubleVar cycleTime;
             private IntVar cyclesPerMinute;
@@ -21265,14 +21231,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private IntVar masterNominalValue;
             private DoubleVar maxPosition;
             private IntVar motionLaw;
-            private IntVar nolteData;
+            private StringVar nolteData;
             private CMMPASVarsT.TypeVoltageLimitedT offset;
             private IntVar points;
             private CMMPASVarsT.TypePositionBaseT position;
             private IntVar sMax;
             private IntVar sMin;
             private IntVar vMax;
-            private IntVar vMin;
+            private DoubleVar vMin;
             private IntVar validCourse;
 
             public CamListItemT(string name, VariantFactory varFactory)
@@ -21281,10 +21247,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 DefaultSaveData = true;
                 Add(aMax = new IntVar("AMax"));
                 aMax.DefaultSaveData = true;
-                Add(aMin = new IntVar("AMin"));
+                Add(aMin = new DoubleVar("AMin"));
                 aMin.DefaultSaveData = true;
-                Add(camListMask = new IntVar("CamListMask"));
-                camListMask.DefaultSaveData = true;
+                Add(camListMask = new CMMPASVarsT.CamListMaskT("CamListMask", varFactory));
                 Add(comment = new StringVar("Comment"));
                 comment.DefaultSaveData = true;
                 Add(cycleTime = new DoubleVar("CycleTime"));
@@ -21301,7 +21266,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 maxPosition.DefaultSaveData = true;
                 Add(motionLaw = new IntVar("MotionLaw"));
                 motionLaw.DefaultSaveData = true;
-                Add(nolteData = new IntVar("NolteData"));
+                Add(nolteData = new StringVar("NolteData"));
                 nolteData.DefaultSaveData = true;
                 Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                 Add(points = new IntVar("Points"));
@@ -21313,7 +21278,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 sMin.DefaultSaveData = true;
                 Add(vMax = new IntVar("VMax"));
                 vMax.DefaultSaveData = true;
-                Add(vMin = new IntVar("VMin"));
+                Add(vMin = new DoubleVar("VMin"));
                 vMin.DefaultSaveData = true;
                 Add(validCourse = new IntVar("ValidCourse"));
                 validCourse.DefaultSaveData = true;
@@ -21335,8 +21300,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private void SetFields()
             {
                 aMax = (IntVar)Members["AMax"];
-                aMin = (IntVar)Members["AMin"];
-                camListMask = (IntVar)Members["CamListMask"];
+                aMin = (DoubleVar)Members["AMin"];
+                camListMask = (CMMPASVarsT.CamListMaskT)Members["CamListMask"];
                 comment = (StringVar)Members["Comment"];
                 cycleTime = (DoubleVar)Members["CycleTime"];
                 cyclesPerMinute = (IntVar)Members["CyclesPerMinute"];
@@ -21345,14 +21310,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 masterNominalValue = (IntVar)Members["MasterNominalValue"];
                 maxPosition = (DoubleVar)Members["MaxPosition"];
                 motionLaw = (IntVar)Members["MotionLaw"];
-                nolteData = (IntVar)Members["NolteData"];
+                nolteData = (StringVar)Members["NolteData"];
                 offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                 points = (IntVar)Members["Points"];
                 position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
                 sMax = (IntVar)Members["SMax"];
                 sMin = (IntVar)Members["SMin"];
                 vMax = (IntVar)Members["VMax"];
-                vMin = (IntVar)Members["VMin"];
+                vMin = (DoubleVar)Members["VMin"];
                 validCourse = (IntVar)Members["ValidCourse"];
             }
 
@@ -21361,12 +21326,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return aMax; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.AMin
+            DoubleVar CMMPASVarsT.ICamListItemT.AMin
             {
                 get { return aMin; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.CamListMask
+            CMMPASVarsT.CamListMaskT CMMPASVarsT.ICamListItemT.CamListMask
             {
                 get { return camListMask; }
             }
@@ -21411,7 +21376,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return motionLaw; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.NolteData
+            StringVar CMMPASVarsT.ICamListItemT.NolteData
             {
                 get { return nolteData; }
             }
@@ -21446,7 +21411,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return vMax; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.VMin
+            DoubleVar CMMPASVarsT.ICamListItemT.VMin
             {
                 get { return vMin; }
             }
@@ -21464,13 +21429,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class ItemsItemT : GenBaseComplexVar, CMMPASVarsT.IItemsItemT
         {
-            private CMMPASVarsT.TypeFactorGroupUnitT unit;
+            private StringVar unit;
 
             public ItemsItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(unit = new CMMPASVarsT.TypeFactorGroupUnitT("Unit", varFactory));
+                Add(unit = new StringVar("Unit"));
+                unit.DefaultSaveData = true;
                 Fixed = true;
             }
 
@@ -21488,10 +21454,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                unit = (CMMPASVarsT.TypeFactorGroupUnitT)Members["Unit"];
+                unit = (StringVar)Members["Unit"];
             }
 
-            CMMPASVarsT.TypeFactorGroupUnitT CMMPASVarsT.IItemsItemT.Unit
+            StringVar CMMPASVarsT.IItemsItemT.Unit
             {
                 get { return unit; }
             }
@@ -21714,14 +21680,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class CamSelectorItemT : GenBaseComplexVar, CMMPASVarsT.ICamSelectorItemT
         {
-            private IntVar mapping;
+            private CMMPASVarsT.DigitalInputsT mapping;
 
             public CamSelectorItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(mapping = new IntVar("Mapping"));
-                mapping.DefaultSaveData = true;
+                Add(mapping = new CMMPASVarsT.DigitalInputsT("Mapping", varFactory));
                 Fixed = true;
             }
 
@@ -21739,10 +21704,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                mapping = (IntVar)Members["Mapping"];
+                mapping = (CMMPASVarsT.DigitalInputsT)Members["Mapping"];
             }
 
-            IntVar CMMPASVarsT.ICamSelectorItemT.Mapping
+            CMMPASVarsT.DigitalInputsT CMMPASVarsT.ICamSelectorItemT.Mapping
             {
                 get { return mapping; }
             }
@@ -22177,7 +22142,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private CMMPASVarsT.TypeAccelerationT acceleration;
             private StringVar comment;
             private CMMPASVarsT.TypeAccelerationT deceleration;
-            private IntVar defaultMask;
+            private CMMPASVarsT.DefaultMaskT defaultMask;
             private BoolVar displayEnable;
             private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
             private IntVar ignoreStop;
@@ -22205,8 +22170,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Add(comment = new StringVar("Comment"));
                 comment.DefaultSaveData = true;
                 Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
-                Add(defaultMask = new IntVar("DefaultMask"));
-                defaultMask.DefaultSaveData = true;
+                Add(defaultMask = new CMMPASVarsT.DefaultMaskT("DefaultMask", varFactory));
                 Add(displayEnable = new BoolVar("DisplayEnable"));
                 displayEnable.DefaultSaveData = true;
                 Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
@@ -22255,7 +22219,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                 comment = (StringVar)Members["Comment"];
                 deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
-                defaultMask = (IntVar)Members["DefaultMask"];
+                defaultMask = (CMMPASVarsT.DefaultMaskT)Members["DefaultMask"];
                 displayEnable = (BoolVar)Members["DisplayEnable"];
                 endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
                 ignoreStop = (IntVar)Members["IgnoreStop"];
@@ -22291,7 +22255,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return deceleration; }
             }
 
-            IntVar CMMPASVarsT.IPositionListItemT.DefaultMask
+            CMMPASVarsT.DefaultMaskT CMMPASVarsT.IPositionListItemT.DefaultMask
             {
                 get { return defaultMask; }
             }
@@ -22724,13 +22688,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class SwitchesItemT : GenBaseComplexVar, CMMPASVarsT.ISwitchesItemT
         {
-            private IntVar switchedOn;
+            private BoolVar switchedOn;
 
             public SwitchesItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(switchedOn = new IntVar("SwitchedOn"));
+                Add(switchedOn = new BoolVar("SwitchedOn"));
                 switchedOn.DefaultSaveData = true;
                 Fixed = true;
             }
@@ -22749,10 +22713,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                switchedOn = (IntVar)Members["SwitchedOn"];
+                switchedOn = (BoolVar)Members["SwitchedOn"];
             }
 
-            IntVar CMMPASVarsT.ISwitchesItemT.SwitchedOn
+            BoolVar CMMPASVarsT.ISwitchesItemT.SwitchedOn
             {
                 get { return switchedOn; }
             }
