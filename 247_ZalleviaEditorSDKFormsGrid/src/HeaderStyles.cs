@@ -13,6 +13,12 @@ namespace Zallevia.EditorSDK.Forms.Grid
         /// <summary>
         /// Standard-Flach.
         /// </summary>
-        FlatHeader = 1
+        FlatHeader = 1,
+
+        /// <summary>
+        /// The names the CMMP-AS's diagnosis grids use.
+        /// </summary>
+        Flat = FlatHeader,
+        ThreeD = StandardHeader
     }
 }

@@ -21,6 +21,12 @@ namespace Zallevia.EditorSDK.Forms
 		/// <summary>
 		/// The value is shown and edited within its range (the drive plug-ins' name for Ranged).
 		/// </summary>
-		RangedReadWrite = Ranged
+		RangedReadWrite = Ranged,
+		/// <summary>
+		/// The value is shown as it is (the CMMP-AS pages' names for Default).
+		/// </summary>
+		FixedPoint = Default,
+		Normal = Default,
+		Minimal = Default
 	}
 }

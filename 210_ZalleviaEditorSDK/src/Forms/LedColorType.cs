@@ -50,6 +50,24 @@ namespace Zallevia.EditorSDK.Forms
 		Dark = Yellow,
 		// the capitals the CMAX uses
 		GREEN = Green,
-		YELLOW = Yellow
+		YELLOW = Yellow,
+		// the names the CMMP-AS's safety pages use: an LED that is off (or of an unknown state) is gray
+		ledColorOff = Gray,
+		Off = Gray,
+		Aus = Gray,
+		Undefined = Gray,
+		DISABLED = Gray,
+		InvisibleAndOn = Gray,
+		ledColorGreen = Green,
+		Gruen = Green,
+		SuccessAndOn = Green,
+		ledColorYellow = Yellow,
+		Gelb = Yellow,
+		LT_YELLOW = Yellow,
+		ledColorRed = Red,
+		Rote = Red,
+		ErrorAndOn = Red,
+		ledColorOrange = Orange,
+		WarningAndOn = Orange
 	}
 }

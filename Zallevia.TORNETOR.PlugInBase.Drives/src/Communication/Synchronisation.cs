@@ -256,7 +256,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         UploadDownload = Both,
         // the CMXH's names: the project's value is transferred, or the variable is kept out of the download
         Transfer = Download,
-        Refuse = None
+        Refuse = None,
+        // the CMMP-AS's names: the project's value is written (with the others, shown, or set), or left out
+        NoAction = Download,
+        UploadToDevice = Download,
+        DownloadDisplayed = Download,
+        Set = Download,
+        NotSync = None
     }
 
     /// <summary>A variable of a synchronisation unit, shown in its unit type.</summary>

@@ -100,6 +100,29 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         {
         }
 
+        private Dictionary<string, Zallevia.EditorSDK.Data.Variant> copyPasteValueMap;
+
+        /// <summary>Keeps the values of a paste by variable name, for PasteValueIntoVariable.</summary>
+        protected void SetupCopyPasteValueMap(CopyPasteVariable[] pastedVariables)
+        {
+            copyPasteValueMap = new Dictionary<string, Zallevia.EditorSDK.Data.Variant>();
+            if (pastedVariables == null) return;
+            foreach (CopyPasteVariable pasted in pastedVariables)
+            {
+                copyPasteValueMap[pasted.VariableName] = pasted.VariableValue;
+            }
+        }
+
+        /// <summary>Writes the pasted value of a variable (when the paste holds one) into the plug-in's variable.</summary>
+        protected void PasteValueIntoVariable(string variableName)
+        {
+            Zallevia.EditorSDK.Data.Variant value;
+            if (copyPasteValueMap != null && copyPasteValueMap.TryGetValue(variableName, out value))
+            {
+                ServiceProvider.GlobalVariables[variableName].Value = value;
+            }
+        }
+
         /// <summary>A page in a tab of a tabable page.</summary>
         public class TabablePage
         {
