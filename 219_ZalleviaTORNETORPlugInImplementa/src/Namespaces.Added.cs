@@ -1,5 +1,4 @@
 // Written for this build: namespaces the files import but use no type from; declared so that those imports resolve.
-namespace CMMPASVarsT { }
 namespace DotNetMagic.Common { }
 namespace DotNetMagic.Controls { }
 namespace EditorSDKLibrary.Data { }

@@ -3,6 +3,7 @@ using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Unit;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Util;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.UserDefinedMotorInductance
 {

@@ -2,6 +2,7 @@ using System;
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Util;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.UserDefinedMotorVelocity
 {

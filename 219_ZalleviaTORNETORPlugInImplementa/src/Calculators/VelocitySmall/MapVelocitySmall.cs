@@ -1,6 +1,7 @@
 using System;
 using Zallevia.EditorSDK;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Util;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.VelocitySmall
 {

@@ -10,6 +10,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication.Synchronis
     using Zallevia.TORNETOR.PlugInBase.Drives;
     using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Util;
+    using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 
     /// <summary>
     /// Shows the acceleration and deceleration values of a velocity or torque setpoint ramp as one

@@ -11,6 +11,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Filters;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller {
     public partial class SecondEncoderPanel : CmmpAsMainPage {

@@ -19,6 +19,7 @@ using SourceGrid2.Cells;
 using Button = Zallevia.EditorSDK.Forms.Button;
 using Label = Zallevia.EditorSDK.Forms.Label;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
 {

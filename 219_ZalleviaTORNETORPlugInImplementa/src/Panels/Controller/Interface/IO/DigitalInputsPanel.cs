@@ -13,7 +13,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.MessageBox;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.RMS_Types;
-using CMMPASVarsT;
+using static Zallevia.TORNETOR.PlugInImplementation.CmmpAs.CMMPASVarsT;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.IO
 {
