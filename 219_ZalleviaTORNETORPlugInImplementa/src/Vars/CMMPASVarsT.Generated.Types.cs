@@ -520,35 +520,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Digital = 3,
         }
 
-        public enum TraceSignalEnum
-        {
-            Inactive = 0x40,
-            RevolutionSetpoint = 0xE0,
-            RevolutionRaw = 0xE1,
-            RevolutionFiltered = 0x100,
-            ActiveCurrentSetpoint = 0xC2,
-            ActiveCurrentActualValue = 0xC0,
-            ReactiveCurrentSetpoint = 0xC3,
-            ReactiveCurrentActualValue = 0xC1,
-            PhaseCurrent = 0x80,
-            RotorPosition = 0xA0,
-            PositionSetpoint = 0x130,
-            PositionActualValue = 0x110,
-            DCBusVoltage = 0x82,
-            FollowingError = 0x137,
-            DigitalInLimitSwitch0 = 0x32,
-            DigitalInLimitSwitch1 = 0x10032,
-            PositioningStarted = 0x20032,
-            TargetReached = 0x30032,
-            FollowingErrorMessage = 0x70032,
-            ErrorOfAnyKind = 0x40032,
-            OutputStageActive = 0x50032,
-            HomingRunActive = 0x60032,
-            ControllerEnable = 0x30,
-            CustomObject = 0x10040,
-            Force = 0x00,
-        }
-
         public enum PermanentEntryTypeEnum
         {
         }
@@ -4132,64 +4103,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             protected TypePositionTriggerT(TypePositionTriggerT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
-            }
-        }
-
-        public class TypeTraceSignalT : IntVar
-        {
-            public TypeTraceSignalT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_TraceSignalEnum_Inactive", (int)TraceSignalEnum.Inactive);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionSetpoint", (int)TraceSignalEnum.RevolutionSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionRaw", (int)TraceSignalEnum.RevolutionRaw);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionFiltered", (int)TraceSignalEnum.RevolutionFiltered);
-                enumEntries.Add("Enum_TraceSignalEnum_ActiveCurrentSetpoint", (int)TraceSignalEnum.ActiveCurrentSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_ActiveCurrentActualValue", (int)TraceSignalEnum.ActiveCurrentActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_ReactiveCurrentSetpoint", (int)TraceSignalEnum.ReactiveCurrentSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_ReactiveCurrentActualValue", (int)TraceSignalEnum.ReactiveCurrentActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_PhaseCurrent", (int)TraceSignalEnum.PhaseCurrent);
-                enumEntries.Add("Enum_TraceSignalEnum_RotorPosition", (int)TraceSignalEnum.RotorPosition);
-                enumEntries.Add("Enum_TraceSignalEnum_PositionSetpoint", (int)TraceSignalEnum.PositionSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_PositionActualValue", (int)TraceSignalEnum.PositionActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_DCBusVoltage", (int)TraceSignalEnum.DCBusVoltage);
-                enumEntries.Add("Enum_TraceSignalEnum_FollowingError", (int)TraceSignalEnum.FollowingError);
-                enumEntries.Add("Enum_TraceSignalEnum_DigitalInLimitSwitch0", (int)TraceSignalEnum.DigitalInLimitSwitch0);
-                enumEntries.Add("Enum_TraceSignalEnum_DigitalInLimitSwitch1", (int)TraceSignalEnum.DigitalInLimitSwitch1);
-                enumEntries.Add("Enum_TraceSignalEnum_PositioningStarted", (int)TraceSignalEnum.PositioningStarted);
-                enumEntries.Add("Enum_TraceSignalEnum_TargetReached", (int)TraceSignalEnum.TargetReached);
-                enumEntries.Add("Enum_TraceSignalEnum_FollowingErrorMessage", (int)TraceSignalEnum.FollowingErrorMessage);
-                enumEntries.Add("Enum_TraceSignalEnum_ErrorOfAnyKind", (int)TraceSignalEnum.ErrorOfAnyKind);
-                enumEntries.Add("Enum_TraceSignalEnum_OutputStageActive", (int)TraceSignalEnum.OutputStageActive);
-                enumEntries.Add("Enum_TraceSignalEnum_HomingRunActive", (int)TraceSignalEnum.HomingRunActive);
-                enumEntries.Add("Enum_TraceSignalEnum_ControllerEnable", (int)TraceSignalEnum.ControllerEnable);
-                enumEntries.Add("Enum_TraceSignalEnum_CustomObject", (int)TraceSignalEnum.CustomObject);
-                enumEntries.Add("Enum_TraceSignalEnum_Force", (int)TraceSignalEnum.Force);
-                EnumEntries = enumEntries;
-            }
-
-            public TypeTraceSignalT(TypeTraceSignalT source)
-                : base(source)
-            {
-            }
-
-            protected TypeTraceSignalT(TypeTraceSignalT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new TraceSignalEnum Value
-            {
-                get { return (TraceSignalEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
             }
         }
 

@@ -97,6 +97,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar MasterNominalValue { get; }
             DoubleVar MaxPosition { get; }
             IntVar MotionLaw { get; }
+            StringVar Name { get; }
             StringVar NolteData { get; }
             CMMPASVarsT.TypeVoltageLimitedT Offset { get; }
             IntVar Points { get; }
@@ -112,6 +113,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public interface IItemsItemT
         {
             StringVar Unit { get; }
+            StringVar Value { get; }
             ItemsItemT GetVar();
         }
 
@@ -21231,6 +21233,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private IntVar masterNominalValue;
             private DoubleVar maxPosition;
             private IntVar motionLaw;
+            private StringVar _name;
             private StringVar nolteData;
             private CMMPASVarsT.TypeVoltageLimitedT offset;
             private IntVar points;
@@ -21266,6 +21269,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 maxPosition.DefaultSaveData = true;
                 Add(motionLaw = new IntVar("MotionLaw"));
                 motionLaw.DefaultSaveData = true;
+                Add(_name = new StringVar("Name"));
+                _name.DefaultSaveData = true;
                 Add(nolteData = new StringVar("NolteData"));
                 nolteData.DefaultSaveData = true;
                 Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
@@ -21310,6 +21315,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 masterNominalValue = (IntVar)Members["MasterNominalValue"];
                 maxPosition = (DoubleVar)Members["MaxPosition"];
                 motionLaw = (IntVar)Members["MotionLaw"];
+                _name = (StringVar)Members["Name"];
                 nolteData = (StringVar)Members["NolteData"];
                 offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                 points = (IntVar)Members["Points"];
@@ -21376,6 +21382,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return motionLaw; }
             }
 
+            StringVar CMMPASVarsT.ICamListItemT.Name
+            {
+                get { return _name; }
+            }
+
             StringVar CMMPASVarsT.ICamListItemT.NolteData
             {
                 get { return nolteData; }
@@ -21430,6 +21441,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public partial class ItemsItemT : GenBaseComplexVar, CMMPASVarsT.IItemsItemT
         {
             private StringVar unit;
+            private StringVar value;
 
             public ItemsItemT(string name, VariantFactory varFactory)
                 : base(name)
@@ -21437,6 +21449,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 DefaultSaveData = true;
                 Add(unit = new StringVar("Unit"));
                 unit.DefaultSaveData = true;
+                Add(value = new StringVar("Value"));
+                value.DefaultSaveData = true;
                 Fixed = true;
             }
 
@@ -21455,11 +21469,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private void SetFields()
             {
                 unit = (StringVar)Members["Unit"];
+                value = (StringVar)Members["Value"];
             }
 
             StringVar CMMPASVarsT.IItemsItemT.Unit
             {
                 get { return unit; }
+            }
+
+            StringVar CMMPASVarsT.IItemsItemT.Value
+            {
+                get { return value; }
             }
 
             ItemsItemT CMMPASVarsT.IItemsItemT.GetVar()

@@ -16,6 +16,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdit;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 {
@@ -23,6 +24,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
     public class CmmpAsDataManager : DrivesDataManager
     {
         private readonly CalculatorFactory calculatorFactory;
+        private CamDesigner camDesigner;
 
         public CmmpAsDataManager(CmmpAsPlugIn plugin)
         {
@@ -39,6 +41,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
         /// <summary>The drives database of the plug-in's device family (created when the project opens).</summary>
         public RepositoryFactory RepositoryFactory { get; private set; }
+
+        /// <summary>The cam discs' data points (edited by the cam pages, loaded into the drive by the cam loader).</summary>
+        public CamData CamData { get; } = new CamData();
+
+        /// <summary>The cam designer of the project's cam discs (created on first use).</summary>
+        public CamDesigner CamDesigner
+        {
+            get { return camDesigner ?? (camDesigner = new CamDesigner(this)); }
+        }
 
         /// <summary>The firmware chosen in the firmware download wizard.</summary>
         public FirmwareHeader FirmwareHeader { get; set; }

@@ -72,16 +72,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
             // Each control gets two sets of links. The Settings links point to the editable
             // project parameters, and the Controller links point to the runtime values reported by
             // the device for the same port.
-            this.ethernetIpPortConfigurationControl1.SettingsConfigModeGroupVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode;
-            this.ethernetIpPortConfigurationControl1.SettingsSpeedValueVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed;
-            this.ethernetIpPortConfigurationControl1.SettingsDuplexModeValueVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode;
+            this.ethernetIpPortConfigurationControl1.SettingsConfigModeGroupVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode;
+            this.ethernetIpPortConfigurationControl1.SettingsSpeedValueVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed;
+            this.ethernetIpPortConfigurationControl1.SettingsDuplexModeValueVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode;
             this.ethernetIpPortConfigurationControl1.ControllerConfigModeValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port1ConfigMode;
             this.ethernetIpPortConfigurationControl1.ControllerSpeedValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port1Speed;
             this.ethernetIpPortConfigurationControl1.ControllerDuplexModeValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port1DuplexMode;
 
-            this.ethernetIpPortConfigurationControl2.SettingsConfigModeGroupVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode;
-            this.ethernetIpPortConfigurationControl2.SettingsSpeedValueVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed;
-            this.ethernetIpPortConfigurationControl2.SettingsDuplexModeValueVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode;
+            this.ethernetIpPortConfigurationControl2.SettingsConfigModeGroupVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode;
+            this.ethernetIpPortConfigurationControl2.SettingsSpeedValueVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed;
+            this.ethernetIpPortConfigurationControl2.SettingsDuplexModeValueVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode;
             this.ethernetIpPortConfigurationControl2.ControllerConfigModeValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port2ConfigMode;
             this.ethernetIpPortConfigurationControl2.ControllerSpeedValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port2Speed;
             this.ethernetIpPortConfigurationControl2.ControllerDuplexModeValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port2DuplexMode;
