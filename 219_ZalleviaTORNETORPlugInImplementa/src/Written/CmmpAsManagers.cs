@@ -16,6 +16,9 @@ using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.DataManagerExtensions;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.DataManagerExtensions.ParameterPageExtensions;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.ManagerExtensions;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdit;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
@@ -25,6 +28,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
     {
         private readonly CalculatorFactory calculatorFactory;
         private CamDesigner camDesigner;
+        private readonly ManagerExtension[] extensions;
 
         public CmmpAsDataManager(CmmpAsPlugIn plugin)
         {
@@ -37,6 +41,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
                     calculatorFactory.AddFunction(type.Name, type);
                 }
             }
+            // the logic pieces of the safety module and the pages, told when the project opens and closes
+            extensions = new ManagerExtension[]
+            {
+                new CmmpStoModuleLogic(this),
+                new EthernetIpPortConfigurationPageExtension(this),
+            };
+        }
+
+        /// <summary>An upload has filled the variable clone: the extensions adjust it before its values are taken.</summary>
+        public void AfterUploadToVariableCollectionClone()
+        {
+            foreach (ManagerExtension extension in extensions) extension.AfterUploadToVariableCollectionClone();
+        }
+
+        protected override void AfterOpen()
+        {
+            base.AfterOpen();
+            foreach (ManagerExtension extension in extensions) extension.AfterOpen();
         }
 
         /// <summary>The drives database of the plug-in's device family (created when the project opens).</summary>
@@ -156,6 +178,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
         protected override void AfterClose()
         {
+            foreach (ManagerExtension extension in extensions) extension.AfterClose();
             if (RepositoryFactory != null)
             {
                 RepositoryFactory.Dispose();

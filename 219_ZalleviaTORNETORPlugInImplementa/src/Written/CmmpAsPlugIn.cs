@@ -35,6 +35,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             return new CmmpAsGuiManager();
         }
 
+        protected override void AfterUploadToVariableCollectionClone()
+        {
+            base.AfterUploadToVariableCollectionClone();
+            DataManager.AfterUploadToVariableCollectionClone();
+        }
+
         protected override DefaultsManager CreateDefaultsManager()
         {
             return new CmmpAsDefaultsManager(this);

@@ -133,13 +133,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
                 // The configuration modes are read-only sync units, while duplex and speed are
                 // plain sync units. Both ports share one label key, so the key alone does not say
                 // which port a unit belongs to.
-                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName));
-                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName));
+                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName));
+                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName));
 
-                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.DuplexMode", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName));
-                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.DuplexMode", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName));
-                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.Speed", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName));
-                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.Speed", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName));
+                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.DuplexMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName));
+                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.DuplexMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName));
+                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.Speed", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName));
+                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.Speed", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName));
 
                 // Bundles this page's upload and download command names with the sync units. A new
                 // adapter and list are built on every get, so callers never share one instance.
@@ -158,7 +158,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
         {
             // Validity is taken from the whole EthernetIp parameter group, not just the six port
             // values shown here.
-            return CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.GetVar().Valid;
+            return Params.CmmpAs.Controller.FieldBus.EthernetIp.GetVar().Valid;
         }
 
 
@@ -170,12 +170,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
 
             // Each port's configuration mode is pasted before its speed and duplex mode, so
             // changes in mode-dependent settings happen in that order.
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName);
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName);
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName);
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName);
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName);
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName);
         }
 
 
@@ -188,12 +188,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
 
             // Values are stored as invariant-culture integers so that pasting reads them the same
             // way under any UI culture.
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.IntValue.ToString(CultureInfo.InvariantCulture)));
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.IntValue.ToString(CultureInfo.InvariantCulture)));
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.IntValue.ToString(CultureInfo.InvariantCulture)));
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.IntValue.ToString(CultureInfo.InvariantCulture)));
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.IntValue.ToString(CultureInfo.InvariantCulture)));
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.IntValue.ToString(CultureInfo.InvariantCulture)));
 
             return variables.ToArray();
         }
