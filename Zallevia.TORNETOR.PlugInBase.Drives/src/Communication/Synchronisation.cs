@@ -279,6 +279,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         {
         }
 
+        /// <summary>A variable without a unit, written with the others (without a caption of its own).</summary>
+        public SynchronizedVariable(string variableName)
+            : this(null, variableName, null, SyncAction.Download)
+        {
+        }
+
         public SynchronizedVariable(string translationKey, string variableName, string unitType, SyncAction syncAction)
         {
             TranslationKey = translationKey;
