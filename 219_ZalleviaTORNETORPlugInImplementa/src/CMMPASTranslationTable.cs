@@ -11,8 +11,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         private readonly TranslationItem abort;
         private readonly TranslationItem absoluteDescription;
         private readonly TranslationItem analogueAbsolueContinuousDescription;
+        private readonly TranslationItem analogueAbsolute;
+        private readonly TranslationItem analogueAbsoluteContinuous;
         private readonly TranslationItem analogueAbsoluteDescription;
+        private readonly TranslationItem analogueRelativeActual;
         private readonly TranslationItem analogueRelativeActualDescription;
+        private readonly TranslationItem analogueRelativeNominal;
         private readonly TranslationItem analogueRelativeNominalDescription;
         private readonly TranslationItem applicationDataAnalogPositioning;
         private readonly TranslationItem applicationDataAxisType;
@@ -263,6 +267,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         private readonly TranslationItem diagnosisPersistentMemory;
         private readonly TranslationItem diagnosisTransientMemory;
         private readonly TranslationItem dialogButtonHelp;
+        private readonly TranslationItem digitalInputInUseWarningCaption;
+        private readonly TranslationItem digitalInputInUseWarningMessage;
+        private readonly TranslationItem digitalOutputInUseWarningCaption;
+        private readonly TranslationItem digitalOutputInUseWarningMessage;
         private readonly TranslationItem directModeAcceleration;
         private readonly TranslationItem directModeDeceleration;
         private readonly TranslationItem directModeSmoothing;
@@ -452,6 +460,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         private readonly TranslationItem iOConfigurationAnalogOutputsFixedVoltageValue;
         private readonly TranslationItem iOConfigurationAnalogOutputsNumericOverflowBound;
         private readonly TranslationItem iOConfigurationAnalogOutputsScale;
+        private readonly TranslationItem iOConfigurationCommonAnalogInput0;
+        private readonly TranslationItem iOConfigurationCommonAnalogInput1;
+        private readonly TranslationItem iOConfigurationCommonAnalogInput2;
+        private readonly TranslationItem iOConfigurationCommonAnalogInputs;
+        private readonly TranslationItem iOConfigurationCommonDigitalInputExt1;
+        private readonly TranslationItem iOConfigurationCommonDigitalInputExt2;
+        private readonly TranslationItem iOConfigurationCommonDigitalInputStatus;
+        private readonly TranslationItem iOConfigurationCommonDigitalOutput0;
+        private readonly TranslationItem iOConfigurationCommonDigitalOutput1;
+        private readonly TranslationItem iOConfigurationCommonDigitalOutput2;
+        private readonly TranslationItem iOConfigurationCommonDigitalOutput3;
+        private readonly TranslationItem iOConfigurationCommonDigitalOutputExt1;
+        private readonly TranslationItem iOConfigurationCommonDigitalOutputExt2;
+        private readonly TranslationItem iOConfigurationCommonDigitalOutputs;
+        private readonly TranslationItem iOConfigurationCommonSummary;
         private readonly TranslationItem iOConfigurationDigitalGroupNodeCamDisc;
         private readonly TranslationItem iOConfigurationDigitalGroupNodeError;
         private readonly TranslationItem iOConfigurationDigitalGroupNodeFSM;
@@ -633,6 +656,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         private readonly TranslationItem measurementsSettingsTitle;
         private readonly TranslationItem messageDialogCaptionWarning;
         private readonly TranslationItem messageDialogFirmwareFileMissing;
+        private readonly TranslationItem messageDialogPleaseWait;
         private readonly TranslationItem messageDialogReleaseBrake;
         private readonly TranslationItem messageDialogWarningTitle;
         private readonly TranslationItem messageDialogX10AlreadyUsedBySecondEncoder;
@@ -824,6 +848,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         private readonly TranslationItem rS485Parameter;
         private readonly TranslationItem relativeActualDescription;
         private readonly TranslationItem relativeNominalDescription;
+        private readonly TranslationItem resetDataAnalogIo;
+        private readonly TranslationItem resetDataAxis;
+        private readonly TranslationItem resetDataClosedLoopSettings;
+        private readonly TranslationItem resetDataControlInterface;
+        private readonly TranslationItem resetDataDigitalOutputs;
+        private readonly TranslationItem resetDataDigitalOutputsSafety;
+        private readonly TranslationItem resetDataDirectMode;
+        private readonly TranslationItem resetDataFieldBus;
+        private readonly TranslationItem resetDataHoming;
+        private readonly TranslationItem resetDataHomingMethod;
+        private readonly TranslationItem resetDataIoDigitalMode;
+        private readonly TranslationItem resetDataJogMode;
+        private readonly TranslationItem resetDataLimits;
+        private readonly TranslationItem resetDataMeasure;
+        private readonly TranslationItem resetDataMotorData;
+        private readonly TranslationItem resetDataOperationModes;
+        private readonly TranslationItem resetDataOperationModesAndDependencies;
+        private readonly TranslationItem resetDataOptionsInPositiontable;
+        private readonly TranslationItem resetDataSetpointSelection;
+        private readonly TranslationItem resetDataSoftwareLimits;
+        private readonly TranslationItem resetDataSynchronization;
         private readonly TranslationItem rotatingDirection;
         private readonly TranslationItem safetyAutoBrakeDelay;
         private readonly TranslationItem safetyAutoBrakeEnabledDelay;
@@ -1008,12 +1053,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         private readonly TranslationItem treeViewEncoderEmulation;
         private readonly TranslationItem treeViewFieldBus;
         private readonly TranslationItem treeViewHoming;
+        private readonly TranslationItem treeViewIOConfiguration;
         private readonly TranslationItem treeViewJogMode;
         private readonly TranslationItem treeViewMeasurements;
         private readonly TranslationItem treeViewMessages;
         private readonly TranslationItem treeViewMotor;
         private readonly TranslationItem treeViewPositionTable;
         private readonly TranslationItem treeViewPositionTrigger;
+        private readonly TranslationItem treeViewSafetyFunction;
         private readonly TranslationItem treeViewSecondEncoder;
         private readonly TranslationItem treeViewSetPointSelector;
         private readonly TranslationItem treeViewSynchronization;
@@ -1084,8 +1131,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             abort = CreateItem("Abort");
             absoluteDescription = CreateItem("AbsoluteDescription");
             analogueAbsolueContinuousDescription = CreateItem("AnalogueAbsolueContinuousDescription");
+            analogueAbsolute = CreateItem("AnalogueAbsolute");
+            analogueAbsoluteContinuous = CreateItem("AnalogueAbsoluteContinuous");
             analogueAbsoluteDescription = CreateItem("AnalogueAbsoluteDescription");
+            analogueRelativeActual = CreateItem("AnalogueRelativeActual");
             analogueRelativeActualDescription = CreateItem("AnalogueRelativeActualDescription");
+            analogueRelativeNominal = CreateItem("AnalogueRelativeNominal");
             analogueRelativeNominalDescription = CreateItem("AnalogueRelativeNominalDescription");
             applicationDataAnalogPositioning = CreateItem("ApplicationDataAnalogPositioning");
             applicationDataAxisType = CreateItem("ApplicationDataAxisType");
@@ -1336,6 +1387,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             diagnosisPersistentMemory = CreateItem("DiagnosisPersistentMemory");
             diagnosisTransientMemory = CreateItem("DiagnosisTransientMemory");
             dialogButtonHelp = CreateItem("DialogButtonHelp");
+            digitalInputInUseWarningCaption = CreateItem("DigitalInputInUseWarningCaption");
+            digitalInputInUseWarningMessage = CreateItem("DigitalInputInUseWarningMessage");
+            digitalOutputInUseWarningCaption = CreateItem("DigitalOutputInUseWarningCaption");
+            digitalOutputInUseWarningMessage = CreateItem("DigitalOutputInUseWarningMessage");
             directModeAcceleration = CreateItem("DirectModeAcceleration");
             directModeDeceleration = CreateItem("DirectModeDeceleration");
             directModeSmoothing = CreateItem("DirectModeSmoothing");
@@ -1525,6 +1580,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             iOConfigurationAnalogOutputsFixedVoltageValue = CreateItem("IOConfigurationAnalogOutputsFixedVoltageValue");
             iOConfigurationAnalogOutputsNumericOverflowBound = CreateItem("IOConfigurationAnalogOutputsNumericOverflowBound");
             iOConfigurationAnalogOutputsScale = CreateItem("IOConfigurationAnalogOutputsScale");
+            iOConfigurationCommonAnalogInput0 = CreateItem("IOConfigurationCommonAnalogInput0");
+            iOConfigurationCommonAnalogInput1 = CreateItem("IOConfigurationCommonAnalogInput1");
+            iOConfigurationCommonAnalogInput2 = CreateItem("IOConfigurationCommonAnalogInput2");
+            iOConfigurationCommonAnalogInputs = CreateItem("IOConfigurationCommonAnalogInputs");
+            iOConfigurationCommonDigitalInputExt1 = CreateItem("IOConfigurationCommonDigitalInputExt1");
+            iOConfigurationCommonDigitalInputExt2 = CreateItem("IOConfigurationCommonDigitalInputExt2");
+            iOConfigurationCommonDigitalInputStatus = CreateItem("IOConfigurationCommonDigitalInputStatus");
+            iOConfigurationCommonDigitalOutput0 = CreateItem("IOConfigurationCommonDigitalOutput0");
+            iOConfigurationCommonDigitalOutput1 = CreateItem("IOConfigurationCommonDigitalOutput1");
+            iOConfigurationCommonDigitalOutput2 = CreateItem("IOConfigurationCommonDigitalOutput2");
+            iOConfigurationCommonDigitalOutput3 = CreateItem("IOConfigurationCommonDigitalOutput3");
+            iOConfigurationCommonDigitalOutputExt1 = CreateItem("IOConfigurationCommonDigitalOutputExt1");
+            iOConfigurationCommonDigitalOutputExt2 = CreateItem("IOConfigurationCommonDigitalOutputExt2");
+            iOConfigurationCommonDigitalOutputs = CreateItem("IOConfigurationCommonDigitalOutputs");
+            iOConfigurationCommonSummary = CreateItem("IOConfigurationCommonSummary");
             iOConfigurationDigitalGroupNodeCamDisc = CreateItem("IOConfigurationDigitalGroupNodeCamDisc");
             iOConfigurationDigitalGroupNodeError = CreateItem("IOConfigurationDigitalGroupNodeError");
             iOConfigurationDigitalGroupNodeFSM = CreateItem("IOConfigurationDigitalGroupNodeFSM");
@@ -1706,6 +1776,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             measurementsSettingsTitle = CreateItem("MeasurementsSettingsTitle");
             messageDialogCaptionWarning = CreateItem("MessageDialogCaptionWarning");
             messageDialogFirmwareFileMissing = CreateItem("MessageDialogFirmwareFileMissing");
+            messageDialogPleaseWait = CreateItem("MessageDialogPleaseWait");
             messageDialogReleaseBrake = CreateItem("MessageDialogReleaseBrake");
             messageDialogWarningTitle = CreateItem("MessageDialogWarningTitle");
             messageDialogX10AlreadyUsedBySecondEncoder = CreateItem("MessageDialogX10AlreadyUsedBySecondEncoder");
@@ -1897,6 +1968,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             rS485Parameter = CreateItem("RS485Parameter");
             relativeActualDescription = CreateItem("RelativeActualDescription");
             relativeNominalDescription = CreateItem("RelativeNominalDescription");
+            resetDataAnalogIo = CreateItem("ResetDataAnalogIo");
+            resetDataAxis = CreateItem("ResetDataAxis");
+            resetDataClosedLoopSettings = CreateItem("ResetDataClosedLoopSettings");
+            resetDataControlInterface = CreateItem("ResetDataControlInterface");
+            resetDataDigitalOutputs = CreateItem("ResetDataDigitalOutputs");
+            resetDataDigitalOutputsSafety = CreateItem("ResetDataDigitalOutputsSafety");
+            resetDataDirectMode = CreateItem("ResetDataDirectMode");
+            resetDataFieldBus = CreateItem("ResetDataFieldBus");
+            resetDataHoming = CreateItem("ResetDataHoming");
+            resetDataHomingMethod = CreateItem("ResetDataHomingMethod");
+            resetDataIoDigitalMode = CreateItem("ResetDataIoDigitalMode");
+            resetDataJogMode = CreateItem("ResetDataJogMode");
+            resetDataLimits = CreateItem("ResetDataLimits");
+            resetDataMeasure = CreateItem("ResetDataMeasure");
+            resetDataMotorData = CreateItem("ResetDataMotorData");
+            resetDataOperationModes = CreateItem("ResetDataOperationModes");
+            resetDataOperationModesAndDependencies = CreateItem("ResetDataOperationModesAndDependencies");
+            resetDataOptionsInPositiontable = CreateItem("ResetDataOptionsInPositiontable");
+            resetDataSetpointSelection = CreateItem("ResetDataSetpointSelection");
+            resetDataSoftwareLimits = CreateItem("ResetDataSoftwareLimits");
+            resetDataSynchronization = CreateItem("ResetDataSynchronization");
             rotatingDirection = CreateItem("RotatingDirection");
             safetyAutoBrakeDelay = CreateItem("SafetyAutoBrakeDelay");
             safetyAutoBrakeEnabledDelay = CreateItem("SafetyAutoBrakeEnabledDelay");
@@ -2081,12 +2173,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             treeViewEncoderEmulation = CreateItem("TreeViewEncoderEmulation");
             treeViewFieldBus = CreateItem("TreeViewFieldBus");
             treeViewHoming = CreateItem("TreeViewHoming");
+            treeViewIOConfiguration = CreateItem("TreeViewIOConfiguration");
             treeViewJogMode = CreateItem("TreeViewJogMode");
             treeViewMeasurements = CreateItem("TreeViewMeasurements");
             treeViewMessages = CreateItem("TreeViewMessages");
             treeViewMotor = CreateItem("TreeViewMotor");
             treeViewPositionTable = CreateItem("TreeViewPositionTable");
             treeViewPositionTrigger = CreateItem("TreeViewPositionTrigger");
+            treeViewSafetyFunction = CreateItem("TreeViewSafetyFunction");
             treeViewSecondEncoder = CreateItem("TreeViewSecondEncoder");
             treeViewSetPointSelector = CreateItem("TreeViewSetPointSelector");
             treeViewSynchronization = CreateItem("TreeViewSynchronization");
@@ -2167,14 +2261,34 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             get { return analogueAbsolueContinuousDescription; }
         }
 
+        public TranslationItem AnalogueAbsolute
+        {
+            get { return analogueAbsolute; }
+        }
+
+        public TranslationItem AnalogueAbsoluteContinuous
+        {
+            get { return analogueAbsoluteContinuous; }
+        }
+
         public TranslationItem AnalogueAbsoluteDescription
         {
             get { return analogueAbsoluteDescription; }
         }
 
+        public TranslationItem AnalogueRelativeActual
+        {
+            get { return analogueRelativeActual; }
+        }
+
         public TranslationItem AnalogueRelativeActualDescription
         {
             get { return analogueRelativeActualDescription; }
+        }
+
+        public TranslationItem AnalogueRelativeNominal
+        {
+            get { return analogueRelativeNominal; }
         }
 
         public TranslationItem AnalogueRelativeNominalDescription
@@ -3427,6 +3541,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             get { return dialogButtonHelp; }
         }
 
+        public TranslationItem DigitalInputInUseWarningCaption
+        {
+            get { return digitalInputInUseWarningCaption; }
+        }
+
+        public TranslationItem DigitalInputInUseWarningMessage
+        {
+            get { return digitalInputInUseWarningMessage; }
+        }
+
+        public TranslationItem DigitalOutputInUseWarningCaption
+        {
+            get { return digitalOutputInUseWarningCaption; }
+        }
+
+        public TranslationItem DigitalOutputInUseWarningMessage
+        {
+            get { return digitalOutputInUseWarningMessage; }
+        }
+
         public TranslationItem DirectModeAcceleration
         {
             get { return directModeAcceleration; }
@@ -4372,6 +4506,81 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             get { return iOConfigurationAnalogOutputsScale; }
         }
 
+        public TranslationItem IOConfigurationCommonAnalogInput0
+        {
+            get { return iOConfigurationCommonAnalogInput0; }
+        }
+
+        public TranslationItem IOConfigurationCommonAnalogInput1
+        {
+            get { return iOConfigurationCommonAnalogInput1; }
+        }
+
+        public TranslationItem IOConfigurationCommonAnalogInput2
+        {
+            get { return iOConfigurationCommonAnalogInput2; }
+        }
+
+        public TranslationItem IOConfigurationCommonAnalogInputs
+        {
+            get { return iOConfigurationCommonAnalogInputs; }
+        }
+
+        public TranslationItem IOConfigurationCommonDigitalInputExt1
+        {
+            get { return iOConfigurationCommonDigitalInputExt1; }
+        }
+
+        public TranslationItem IOConfigurationCommonDigitalInputExt2
+        {
+            get { return iOConfigurationCommonDigitalInputExt2; }
+        }
+
+        public TranslationItem IOConfigurationCommonDigitalInputStatus
+        {
+            get { return iOConfigurationCommonDigitalInputStatus; }
+        }
+
+        public TranslationItem IOConfigurationCommonDigitalOutput0
+        {
+            get { return iOConfigurationCommonDigitalOutput0; }
+        }
+
+        public TranslationItem IOConfigurationCommonDigitalOutput1
+        {
+            get { return iOConfigurationCommonDigitalOutput1; }
+        }
+
+        public TranslationItem IOConfigurationCommonDigitalOutput2
+        {
+            get { return iOConfigurationCommonDigitalOutput2; }
+        }
+
+        public TranslationItem IOConfigurationCommonDigitalOutput3
+        {
+            get { return iOConfigurationCommonDigitalOutput3; }
+        }
+
+        public TranslationItem IOConfigurationCommonDigitalOutputExt1
+        {
+            get { return iOConfigurationCommonDigitalOutputExt1; }
+        }
+
+        public TranslationItem IOConfigurationCommonDigitalOutputExt2
+        {
+            get { return iOConfigurationCommonDigitalOutputExt2; }
+        }
+
+        public TranslationItem IOConfigurationCommonDigitalOutputs
+        {
+            get { return iOConfigurationCommonDigitalOutputs; }
+        }
+
+        public TranslationItem IOConfigurationCommonSummary
+        {
+            get { return iOConfigurationCommonSummary; }
+        }
+
         public TranslationItem IOConfigurationDigitalGroupNodeCamDisc
         {
             get { return iOConfigurationDigitalGroupNodeCamDisc; }
@@ -5275,6 +5484,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public TranslationItem MessageDialogFirmwareFileMissing
         {
             get { return messageDialogFirmwareFileMissing; }
+        }
+
+        public TranslationItem MessageDialogPleaseWait
+        {
+            get { return messageDialogPleaseWait; }
         }
 
         public TranslationItem MessageDialogReleaseBrake
@@ -6232,6 +6446,111 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             get { return relativeNominalDescription; }
         }
 
+        public TranslationItem ResetDataAnalogIo
+        {
+            get { return resetDataAnalogIo; }
+        }
+
+        public TranslationItem ResetDataAxis
+        {
+            get { return resetDataAxis; }
+        }
+
+        public TranslationItem ResetDataClosedLoopSettings
+        {
+            get { return resetDataClosedLoopSettings; }
+        }
+
+        public TranslationItem ResetDataControlInterface
+        {
+            get { return resetDataControlInterface; }
+        }
+
+        public TranslationItem ResetDataDigitalOutputs
+        {
+            get { return resetDataDigitalOutputs; }
+        }
+
+        public TranslationItem ResetDataDigitalOutputsSafety
+        {
+            get { return resetDataDigitalOutputsSafety; }
+        }
+
+        public TranslationItem ResetDataDirectMode
+        {
+            get { return resetDataDirectMode; }
+        }
+
+        public TranslationItem ResetDataFieldBus
+        {
+            get { return resetDataFieldBus; }
+        }
+
+        public TranslationItem ResetDataHoming
+        {
+            get { return resetDataHoming; }
+        }
+
+        public TranslationItem ResetDataHomingMethod
+        {
+            get { return resetDataHomingMethod; }
+        }
+
+        public TranslationItem ResetDataIoDigitalMode
+        {
+            get { return resetDataIoDigitalMode; }
+        }
+
+        public TranslationItem ResetDataJogMode
+        {
+            get { return resetDataJogMode; }
+        }
+
+        public TranslationItem ResetDataLimits
+        {
+            get { return resetDataLimits; }
+        }
+
+        public TranslationItem ResetDataMeasure
+        {
+            get { return resetDataMeasure; }
+        }
+
+        public TranslationItem ResetDataMotorData
+        {
+            get { return resetDataMotorData; }
+        }
+
+        public TranslationItem ResetDataOperationModes
+        {
+            get { return resetDataOperationModes; }
+        }
+
+        public TranslationItem ResetDataOperationModesAndDependencies
+        {
+            get { return resetDataOperationModesAndDependencies; }
+        }
+
+        public TranslationItem ResetDataOptionsInPositiontable
+        {
+            get { return resetDataOptionsInPositiontable; }
+        }
+
+        public TranslationItem ResetDataSetpointSelection
+        {
+            get { return resetDataSetpointSelection; }
+        }
+
+        public TranslationItem ResetDataSoftwareLimits
+        {
+            get { return resetDataSoftwareLimits; }
+        }
+
+        public TranslationItem ResetDataSynchronization
+        {
+            get { return resetDataSynchronization; }
+        }
+
         public TranslationItem RotatingDirection
         {
             get { return rotatingDirection; }
@@ -7152,6 +7471,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             get { return treeViewHoming; }
         }
 
+        public TranslationItem TreeViewIOConfiguration
+        {
+            get { return treeViewIOConfiguration; }
+        }
+
         public TranslationItem TreeViewJogMode
         {
             get { return treeViewJogMode; }
@@ -7180,6 +7504,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public TranslationItem TreeViewPositionTrigger
         {
             get { return treeViewPositionTrigger; }
+        }
+
+        public TranslationItem TreeViewSafetyFunction
+        {
+            get { return treeViewSafetyFunction; }
         }
 
         public TranslationItem TreeViewSecondEncoder

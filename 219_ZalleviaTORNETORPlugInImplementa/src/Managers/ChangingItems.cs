@@ -162,6 +162,37 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         /// <summary>
         /// Changing setting related to the encoder emulation
         /// </summary>
-        EncoderEmulation 
+        EncoderEmulation,
+
+        // named by the pages (the changes they report)
+        ActiveAxis,
+        AdjustingGearToMasterVelocity,
+        EndlessLoop,
+        EventSelection,
+        EventType,
+        FaultMaxVelocityError,
+        FirstPositionNumber,
+        FreeAxisResolutionNumber,
+        GearRatioEncoderEmulation,
+        GearRatioSlaveEncoder,
+        LimitsMonitoring,
+        Mirrored,
+        ModuloJogDistance,
+        MonitoringInPositionWindow,
+        MonitoringStandStillWindow,
+        MotorBrakeRelay,
+        PauseReaction,
+        ProgramAdvance,
+        ReferencingActive,
+        Reversed,
+        SfeInputLogic,
+        SlewRateTime,
+        SoftwareLimit1,
+        SoftwareLimit2,
+        StartInputLogic,
+        StartMode,
+        StoInputLogic,
+        StoReaction,
+        WithinModuloJogDistanceLimitProtocol
     }
 }
