@@ -463,7 +463,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             None = 0,
             Notification = 1,
             DangerousParameter = 2,
-            ConnectedOnline = 4
+            ConnectedOnline = 4,
+            // the CMMP-AS pages' modes: their own kinds of warning, or the names above
+            Current = 8,
+            StagePower = 16,
+            HardwareReset = 32,
+            GlobalAlwaysVisible = 64,
+            DangerousAndAllFieldbusParameters = 128,
+            Max = 256,
+            Info = Notification,
+            Warning = DangerousParameter,
+            DangerGroup = DangerousParameter
         }
 
         private readonly Label label;
