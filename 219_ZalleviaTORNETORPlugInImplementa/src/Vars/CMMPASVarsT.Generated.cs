@@ -150,6 +150,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar High { get; }
             IntVar InvertSignal { get; }
             IntVar Low { get; }
+            string FullName { get; }
             PositionSwitchesItemT GetVar();
         }
 
@@ -159,6 +160,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar High { get; }
             IntVar InvertSignal { get; }
             IntVar Low { get; }
+            string FullName { get; }
             RotorPositionSwitchesItemT GetVar();
         }
 
