@@ -3973,44 +3973,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeDiagnosisDataT : DoubleVar
-        {
-            public TypeDiagnosisDataT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeDiagnosisDataT(TypeDiagnosisDataT source)
-                : base(source)
-            {
-            }
-
-            protected TypeDiagnosisDataT(TypeDiagnosisDataT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeDiagnosisListT : DoubleVar
-        {
-            public TypeDiagnosisListT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeDiagnosisListT(TypeDiagnosisListT source)
-                : base(source)
-            {
-            }
-
-            protected TypeDiagnosisListT(TypeDiagnosisListT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
         public class TypeDigitalOutputMappingT : DoubleVar
         {
             public TypeDigitalOutputMappingT(string name, VariantFactory varFactory)
@@ -4025,44 +3987,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
 
             protected TypeDigitalOutputMappingT(TypeDigitalOutputMappingT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypePermanentDiagnosisDataT : DoubleVar
-        {
-            public TypePermanentDiagnosisDataT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypePermanentDiagnosisDataT(TypePermanentDiagnosisDataT source)
-                : base(source)
-            {
-            }
-
-            protected TypePermanentDiagnosisDataT(TypePermanentDiagnosisDataT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypePermanentDiagnosisListT : DoubleVar
-        {
-            public TypePermanentDiagnosisListT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypePermanentDiagnosisListT(TypePermanentDiagnosisListT source)
-                : base(source)
-            {
-            }
-
-            protected TypePermanentDiagnosisListT(TypePermanentDiagnosisListT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }

@@ -216,11 +216,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             TypeDecimalDefinitionItemT GetVar();
         }
 
-        public interface IDiagnosisListItemT
-        {
-            DiagnosisListItemT GetVar();
-        }
-
         public interface ISwitchesItemT
         {
             BoolVar SwitchedOn { get; }
@@ -16677,8 +16672,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public interface IPersDiagnosisMemoryT
                     {
                         IntVar CurrentEntry { get; }
-                        IntVar DiagnosisData { get; }
-                        CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT DiagnosisList { get; }
+                        CMMPASVarsT.ITypePermanentDiagnosisDataT DiagnosisData { get; }
+                        CMMPASVarsT.ITypePermanentDiagnosisListT DiagnosisList { get; }
                         BoolVar EntriesAlreadyRead { get; }
                         IntVar EntriesToBeRead { get; }
                         BoolVar EntryValid { get; }
@@ -16691,8 +16686,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface ITransDiagnosisMemoryT
                     {
-                        IntVar DiagnosisData { get; }
-                        CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT DiagnosisList { get; }
+                        CMMPASVarsT.ITypeDiagnosisDataT DiagnosisData { get; }
+                        CMMPASVarsT.ITypeDiagnosisListT DiagnosisList { get; }
                         CMMPASVarsT.DiagnosisTypeT DiagnosisType { get; }
                         IntVar TimestampResolution { get; }
                         TransDiagnosisMemoryT GetVar();
@@ -17318,16 +17313,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PersDiagnosisMemoryT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT
                     {
-                        public interface IDiagnosisListT : IEnumerable<CMMPASVarsT.IDiagnosisListItemT>
-                        {
-                            CMMPASVarsT.IDiagnosisListItemT this[int i] { get; }
-                            int GetCount();
-                            DiagnosisListT GetVar();
-                        }
-
                         private IntVar currentEntry;
-                        private IntVar diagnosisData;
-                        private DiagnosisListT diagnosisList;
+                        private TypePermanentDiagnosisDataT diagnosisData;
+                        private TypePermanentDiagnosisListT diagnosisList;
                         private BoolVar entriesAlreadyRead;
                         private IntVar entriesToBeRead;
                         private BoolVar entryValid;
@@ -17342,9 +17330,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(currentEntry = new IntVar("CurrentEntry"));
                             currentEntry.DefaultSaveData = true;
-                            Add(diagnosisData = new IntVar("DiagnosisData"));
-                            diagnosisData.DefaultSaveData = true;
-                            Add(diagnosisList = new DiagnosisListT("DiagnosisList", varFactory));
+                            Add(diagnosisData = new TypePermanentDiagnosisDataT("DiagnosisData", varFactory));
+                            Add(diagnosisList = new TypePermanentDiagnosisListT("DiagnosisList", varFactory));
                             Add(entriesAlreadyRead = new BoolVar("EntriesAlreadyRead"));
                             entriesAlreadyRead.DefaultSaveData = true;
                             Add(entriesToBeRead = new IntVar("EntriesToBeRead"));
@@ -17377,8 +17364,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             currentEntry = (IntVar)Members["CurrentEntry"];
-                            diagnosisData = (IntVar)Members["DiagnosisData"];
-                            diagnosisList = (DiagnosisListT)Members["DiagnosisList"];
+                            diagnosisData = (TypePermanentDiagnosisDataT)Members["DiagnosisData"];
+                            diagnosisList = (TypePermanentDiagnosisListT)Members["DiagnosisList"];
                             entriesAlreadyRead = (BoolVar)Members["EntriesAlreadyRead"];
                             entriesToBeRead = (IntVar)Members["EntriesToBeRead"];
                             entryValid = (BoolVar)Members["EntryValid"];
@@ -17393,12 +17380,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return currentEntry; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.DiagnosisData
+                        CMMPASVarsT.ITypePermanentDiagnosisDataT CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.DiagnosisData
                         {
                             get { return diagnosisData; }
                         }
 
-                        CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.DiagnosisList
+                        CMMPASVarsT.ITypePermanentDiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.DiagnosisList
                         {
                             get { return diagnosisList; }
                         }
@@ -17442,68 +17429,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             return this;
                         }
-
-                        public class DiagnosisListT : GenBaseArrayVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT
-                        {
-                            public DiagnosisListT(string name, VariantFactory varFactory)
-                                : base(name, new DiagnosisListItemT("Item", varFactory))
-                            {
-                                DefaultSaveData = true;
-                                TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
-                                {
-                                    Add(new DiagnosisListItemT("Item" + i, varFactory));
-                                }
-                            }
-
-                            public DiagnosisListT(DiagnosisListT source)
-                                : base(source)
-                            {
-                            }
-
-                            protected DiagnosisListT(DiagnosisListT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                            }
-
-                            CMMPASVarsT.IDiagnosisListItemT CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT.this[int i]
-                            {
-                                get { return (CMMPASVarsT.IDiagnosisListItemT)Members[i]; }
-                            }
-
-                            int CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT.GetCount()
-                            {
-                                return Count;
-                            }
-
-                            DiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            IEnumerator IEnumerable.GetEnumerator()
-                            {
-                                return Members.GetEnumerator();
-                            }
-
-                            IEnumerator<CMMPASVarsT.IDiagnosisListItemT> IEnumerable<CMMPASVarsT.IDiagnosisListItemT>.GetEnumerator()
-                            {
-                                foreach (object member in Members) yield return (CMMPASVarsT.IDiagnosisListItemT)member;
-                            }
-                        }
                     }
 
                     public partial class TransDiagnosisMemoryT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT
                     {
-                        public interface IDiagnosisListT : IEnumerable<CMMPASVarsT.IDiagnosisListItemT>
-                        {
-                            CMMPASVarsT.IDiagnosisListItemT this[int i] { get; }
-                            int GetCount();
-                            DiagnosisListT GetVar();
-                        }
-
-                        private IntVar diagnosisData;
-                        private DiagnosisListT diagnosisList;
+                        private TypeDiagnosisDataT diagnosisData;
+                        private TypeDiagnosisListT diagnosisList;
                         private CMMPASVarsT.DiagnosisTypeT diagnosisType;
                         private IntVar timestampResolution;
 
@@ -17511,9 +17442,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(diagnosisData = new IntVar("DiagnosisData"));
-                            diagnosisData.DefaultSaveData = true;
-                            Add(diagnosisList = new DiagnosisListT("DiagnosisList", varFactory));
+                            Add(diagnosisData = new TypeDiagnosisDataT("DiagnosisData", varFactory));
+                            Add(diagnosisList = new TypeDiagnosisListT("DiagnosisList", varFactory));
                             Add(diagnosisType = new CMMPASVarsT.DiagnosisTypeT("DiagnosisType", varFactory));
                             Add(timestampResolution = new IntVar("TimestampResolution"));
                             timestampResolution.DefaultSaveData = true;
@@ -17534,18 +17464,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            diagnosisData = (IntVar)Members["DiagnosisData"];
-                            diagnosisList = (DiagnosisListT)Members["DiagnosisList"];
+                            diagnosisData = (TypeDiagnosisDataT)Members["DiagnosisData"];
+                            diagnosisList = (TypeDiagnosisListT)Members["DiagnosisList"];
                             diagnosisType = (CMMPASVarsT.DiagnosisTypeT)Members["DiagnosisType"];
                             timestampResolution = (IntVar)Members["TimestampResolution"];
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisData
+                        CMMPASVarsT.ITypeDiagnosisDataT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisData
                         {
                             get { return diagnosisData; }
                         }
 
-                        CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisList
+                        CMMPASVarsT.ITypeDiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisList
                         {
                             get { return diagnosisList; }
                         }
@@ -17563,55 +17493,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         TransDiagnosisMemoryT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.GetVar()
                         {
                             return this;
-                        }
-
-                        public class DiagnosisListT : GenBaseArrayVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT
-                        {
-                            public DiagnosisListT(string name, VariantFactory varFactory)
-                                : base(name, new DiagnosisListItemT("Item", varFactory))
-                            {
-                                DefaultSaveData = true;
-                                TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
-                                {
-                                    Add(new DiagnosisListItemT("Item" + i, varFactory));
-                                }
-                            }
-
-                            public DiagnosisListT(DiagnosisListT source)
-                                : base(source)
-                            {
-                            }
-
-                            protected DiagnosisListT(DiagnosisListT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                            }
-
-                            CMMPASVarsT.IDiagnosisListItemT CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.this[int i]
-                            {
-                                get { return (CMMPASVarsT.IDiagnosisListItemT)Members[i]; }
-                            }
-
-                            int CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.GetCount()
-                            {
-                                return Count;
-                            }
-
-                            DiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            IEnumerator IEnumerable.GetEnumerator()
-                            {
-                                return Members.GetEnumerator();
-                            }
-
-                            IEnumerator<CMMPASVarsT.IDiagnosisListItemT> IEnumerable<CMMPASVarsT.IDiagnosisListItemT>.GetEnumerator()
-                            {
-                                foreach (object member in Members) yield return (CMMPASVarsT.IDiagnosisListItemT)member;
-                            }
                         }
                     }
                 }
@@ -22673,38 +22554,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     return this;
                 }
-            }
-        }
-
-        public partial class DiagnosisListItemT : GenBaseComplexVar, CMMPASVarsT.IDiagnosisListItemT
-        {
-
-            public DiagnosisListItemT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                Fixed = true;
-            }
-
-            public DiagnosisListItemT(DiagnosisListItemT source)
-                : base(source)
-            {
-                SetFields();
-            }
-
-            protected DiagnosisListItemT(DiagnosisListItemT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-                SetFields();
-            }
-
-            private void SetFields()
-            {
-            }
-
-            DiagnosisListItemT CMMPASVarsT.IDiagnosisListItemT.GetVar()
-            {
-                return this;
             }
         }
 
