@@ -171,5 +171,19 @@ namespace Crownwood.DotNetMagic.Controls
 
         /// <summary>The space around the pages (a Padding, where the WinForms tab control has a Point).</summary>
         public new Padding Padding { get; set; }
+
+        /// <summary>The look of the tabs in the office appearance (drawn by the WinForms tab control as it draws).</summary>
+        public OfficeStyle OfficeStyle { get; set; }
+        public bool OfficeHeaderBorder { get; set; }
+        public bool OfficePixelBorder { get; set; }
+    }
+
+    /// <summary>The office looks of the tab control.</summary>
+    public enum OfficeStyle
+    {
+        Light,
+        LightEnhanced,
+        Professional2003,
+        IDE2005
     }
 }
