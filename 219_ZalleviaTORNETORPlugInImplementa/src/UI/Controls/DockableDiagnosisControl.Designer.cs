@@ -12,7 +12,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
-using Label = Zallevia.EditorSDK.Forms.Label;
+using Label = System.Windows.Forms.Label;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.Exceptions;
 using Zallevia.TORNETOR.PlugInBase.Communication.CMMPPARProtocol;
