@@ -12,6 +12,8 @@ using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 using CmmpAsTranslator = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.CMMPASTranslationTable;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ConfigurationWizard.Data;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Dialogs;
 
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls

@@ -18,6 +18,7 @@ using Label = Zallevia.EditorSDK.Forms.Label;
 using Panel = Zallevia.EditorSDK.Forms.Panel;
 using TabControl = Zallevia.EditorSDK.Forms.TabControl;
 using TabPage = Crownwood.DotNetMagic.Controls.TabPage;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ConfigurationWizard.Data;
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 {
 	public class CmmpComPortSelectionDialog : CmmpAsDialog

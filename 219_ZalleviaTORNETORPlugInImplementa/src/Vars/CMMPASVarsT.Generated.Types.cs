@@ -295,6 +295,57 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DigitalInput4 = 30,
         }
 
+        public enum DigitalOutputMappingEnum
+        {
+            Off = 0,
+            PositionXSet = 1,
+            PositionXAct = 2,
+            RemainingDistance = 3,
+            HomingActive = 4,
+            SpeedReached = 5,
+            MonitoringActive = 6,
+            FollowingError = 7,
+            UnderVoltage = 8,
+            BrakeUnlocked = 9,
+            PowerStageActive = 10,
+            On = 11,
+            CommonErrorActive = 12,
+            SetPointLockActive = 13,
+            LinearMotorIdentified = 14,
+            HomingPositionValid = 15,
+            CommonStatusReady = 16,
+            PositionTrigger1 = 17,
+            PositionTrigger2 = 18,
+            PositionTrigger3 = 19,
+            PositionTrigger4 = 20,
+            AlternativeTargetReached = 21,
+            ComparableTorqueReached = 22,
+            AcknowledgeStartPosition = 23,
+            HandshakeTargetReached = 24,
+            CamActive = 25,
+            CamInActive = 26,
+            CamChange = 27,
+            CamOut = 28,
+            LevelOutputStageRelease = 29,
+            SafeHaltActive = 30,
+            CamStartPointReached = 31,
+            SpeedZero = 32,
+            MotionComplete = 33,
+            ActiveOnPositionSet = 34,
+            TeachAck = 35,
+            SaveRunning = 36,
+            STORequested = 37,
+            STOActive = 38,
+            MovVoutReady = 39,
+            MovVoutService = 40,
+            MovVoutSfr = 41,
+            MovVoutSsr = 42,
+            MovVoutError = 43,
+            MovVoutScv = 44,
+            MovVoutWarn = 45,
+            MovVoutPsEn = 46,
+        }
+
         public enum InterfaceRampConnectionsEnum
         {
             None = 0,
@@ -598,57 +649,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             InvalidEnumEntry = 2,
             M3 = 3,
             M0 = 4,
-        }
-
-        public enum DigitalOutputMappingEnum
-        {
-            Off = 0,
-            PositionXSet = 1,
-            PositionXAct = 2,
-            RemainingDistance = 3,
-            HomingActive = 4,
-            SpeedReached = 5,
-            MonitoringActive = 6,
-            FollowingError = 7,
-            UnderVoltage = 8,
-            BrakeUnlocked = 9,
-            PowerStageActive = 10,
-            On = 11,
-            CommonErrorActive = 12,
-            SetPointLockActive = 13,
-            LinearMotorIdentified = 14,
-            HomingPositionValid = 15,
-            CommonStatusReady = 16,
-            PositionTrigger1 = 17,
-            PositionTrigger2 = 18,
-            PositionTrigger3 = 19,
-            PositionTrigger4 = 20,
-            AlternativeTargetReached = 21,
-            ComparableTorqueReached = 22,
-            AcknowledgeStartPosition = 23,
-            HandshakeTargetReached = 24,
-            CamActive = 25,
-            CamInActive = 26,
-            CamChange = 27,
-            CamOut = 28,
-            LevelOutputStageRelease = 29,
-            SafeHaltActive = 30,
-            CamStartPointReached = 31,
-            SpeedZero = 32,
-            MotionComplete = 33,
-            ActiveOnPositionSet = 34,
-            TeachAck = 35,
-            SaveRunning = 36,
-            STORequested = 37,
-            STOActive = 38,
-            MovVoutReady = 39,
-            MovVoutService = 40,
-            MovVoutSfr = 41,
-            MovVoutSsr = 42,
-            MovVoutError = 43,
-            MovVoutScv = 44,
-            MovVoutWarn = 45,
-            MovVoutPsEn = 46,
         }
 
         public enum ControllerEnableLogicEnum
@@ -2277,6 +2277,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
+        public class SimpleVar : IntVar
+        {
+            public SimpleVar(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public SimpleVar(SimpleVar source)
+                : base(source)
+            {
+            }
+
+            protected SimpleVar(SimpleVar source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
         public class TypeEthernetIpPortConfigurationModeT : DoubleVar
         {
             public TypeEthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
@@ -2474,6 +2493,86 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new DigitalInputsEnum Value
             {
                 get { return (DigitalInputsEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class DigitalOutputMappingT : IntVar
+        {
+            public DigitalOutputMappingT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_Off", (int)DigitalOutputMappingEnum.Off);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionXSet", (int)DigitalOutputMappingEnum.PositionXSet);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionXAct", (int)DigitalOutputMappingEnum.PositionXAct);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_RemainingDistance", (int)DigitalOutputMappingEnum.RemainingDistance);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_HomingActive", (int)DigitalOutputMappingEnum.HomingActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SpeedReached", (int)DigitalOutputMappingEnum.SpeedReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MonitoringActive", (int)DigitalOutputMappingEnum.MonitoringActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_FollowingError", (int)DigitalOutputMappingEnum.FollowingError);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_UnderVoltage", (int)DigitalOutputMappingEnum.UnderVoltage);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_BrakeUnlocked", (int)DigitalOutputMappingEnum.BrakeUnlocked);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PowerStageActive", (int)DigitalOutputMappingEnum.PowerStageActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_On", (int)DigitalOutputMappingEnum.On);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CommonErrorActive", (int)DigitalOutputMappingEnum.CommonErrorActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SetPointLockActive", (int)DigitalOutputMappingEnum.SetPointLockActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_LinearMotorIdentified", (int)DigitalOutputMappingEnum.LinearMotorIdentified);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_HomingPositionValid", (int)DigitalOutputMappingEnum.HomingPositionValid);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CommonStatusReady", (int)DigitalOutputMappingEnum.CommonStatusReady);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger1", (int)DigitalOutputMappingEnum.PositionTrigger1);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger2", (int)DigitalOutputMappingEnum.PositionTrigger2);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger3", (int)DigitalOutputMappingEnum.PositionTrigger3);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger4", (int)DigitalOutputMappingEnum.PositionTrigger4);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_AlternativeTargetReached", (int)DigitalOutputMappingEnum.AlternativeTargetReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_ComparableTorqueReached", (int)DigitalOutputMappingEnum.ComparableTorqueReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_AcknowledgeStartPosition", (int)DigitalOutputMappingEnum.AcknowledgeStartPosition);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_HandshakeTargetReached", (int)DigitalOutputMappingEnum.HandshakeTargetReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamActive", (int)DigitalOutputMappingEnum.CamActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamInActive", (int)DigitalOutputMappingEnum.CamInActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamChange", (int)DigitalOutputMappingEnum.CamChange);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamOut", (int)DigitalOutputMappingEnum.CamOut);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_LevelOutputStageRelease", (int)DigitalOutputMappingEnum.LevelOutputStageRelease);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SafeHaltActive", (int)DigitalOutputMappingEnum.SafeHaltActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamStartPointReached", (int)DigitalOutputMappingEnum.CamStartPointReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SpeedZero", (int)DigitalOutputMappingEnum.SpeedZero);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MotionComplete", (int)DigitalOutputMappingEnum.MotionComplete);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_ActiveOnPositionSet", (int)DigitalOutputMappingEnum.ActiveOnPositionSet);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_TeachAck", (int)DigitalOutputMappingEnum.TeachAck);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SaveRunning", (int)DigitalOutputMappingEnum.SaveRunning);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_STORequested", (int)DigitalOutputMappingEnum.STORequested);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_STOActive", (int)DigitalOutputMappingEnum.STOActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutReady", (int)DigitalOutputMappingEnum.MovVoutReady);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutService", (int)DigitalOutputMappingEnum.MovVoutService);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutSfr", (int)DigitalOutputMappingEnum.MovVoutSfr);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutSsr", (int)DigitalOutputMappingEnum.MovVoutSsr);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutError", (int)DigitalOutputMappingEnum.MovVoutError);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutScv", (int)DigitalOutputMappingEnum.MovVoutScv);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutWarn", (int)DigitalOutputMappingEnum.MovVoutWarn);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutPsEn", (int)DigitalOutputMappingEnum.MovVoutPsEn);
+                EnumEntries = enumEntries;
+            }
+
+            public DigitalOutputMappingT(DigitalOutputMappingT source)
+                : base(source)
+            {
+            }
+
+            protected DigitalOutputMappingT(DigitalOutputMappingT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new DigitalOutputMappingEnum Value
+            {
+                get { return (DigitalOutputMappingEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 

@@ -7341,7 +7341,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.EthernetIpAddressModeT AddressMode { get; }
                         UIntVar DefaultGateway { get; }
                         UIntVar IpAddress { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT ParameterisationInterface { get; }
+                        CMMPASVarsT.SimpleVar ParameterisationInterface { get; }
                         CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port1ConfigMode { get; }
                         CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port1DuplexMode { get; }
                         CMMPASVarsT.TypeEthernetIpPortSpeedT Port1Speed { get; }
@@ -7823,17 +7823,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class EthernetIpT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT
                     {
-                        public interface IParameterisationInterfaceT
-                        {
-                            IntVar ClearValidators { get; }
-                            string FullName { get; }
-                            ParameterisationInterfaceT GetVar();
-                        }
-
                         private CMMPASVarsT.EthernetIpAddressModeT addressMode;
                         private UIntVar defaultGateway;
                         private UIntVar ipAddress;
-                        private ParameterisationInterfaceT parameterisationInterface;
+                        private CMMPASVarsT.SimpleVar parameterisationInterface;
                         private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port1ConfigMode;
                         private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port1DuplexMode;
                         private CMMPASVarsT.TypeEthernetIpPortSpeedT port1Speed;
@@ -7851,7 +7844,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             defaultGateway.DefaultSaveData = true;
                             Add(ipAddress = new UIntVar("IpAddress"));
                             ipAddress.DefaultSaveData = true;
-                            Add(parameterisationInterface = new ParameterisationInterfaceT("ParameterisationInterface", varFactory));
+                            Add(parameterisationInterface = new CMMPASVarsT.SimpleVar("ParameterisationInterface", varFactory));
                             Add(port1ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
                             Add(port1DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port1DuplexMode", varFactory));
                             Add(port1Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port1Speed", varFactory));
@@ -7880,7 +7873,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             addressMode = (CMMPASVarsT.EthernetIpAddressModeT)Members["AddressMode"];
                             defaultGateway = (UIntVar)Members["DefaultGateway"];
                             ipAddress = (UIntVar)Members["IpAddress"];
-                            parameterisationInterface = (ParameterisationInterfaceT)Members["ParameterisationInterface"];
+                            parameterisationInterface = (CMMPASVarsT.SimpleVar)Members["ParameterisationInterface"];
                             port1ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
                             port1DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port1DuplexMode"];
                             port1Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port1Speed"];
@@ -7905,7 +7898,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return ipAddress; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.ParameterisationInterface
+                        CMMPASVarsT.SimpleVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.ParameterisationInterface
                         {
                             get { return parameterisationInterface; }
                         }
@@ -7948,47 +7941,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         EthernetIpT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.GetVar()
                         {
                             return this;
-                        }
-
-                        public partial class ParameterisationInterfaceT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT
-                        {
-                            private IntVar clearValidators;
-
-                            public ParameterisationInterfaceT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(clearValidators = new IntVar("ClearValidators"));
-                                clearValidators.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public ParameterisationInterfaceT(ParameterisationInterfaceT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected ParameterisationInterfaceT(ParameterisationInterfaceT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                clearValidators = (IntVar)Members["ClearValidators"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT.ClearValidators
-                            {
-                                get { return clearValidators; }
-                            }
-
-                            ParameterisationInterfaceT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT.GetVar()
-                            {
-                                return this;
-                            }
                         }
                     }
 
@@ -8496,9 +8448,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar DigitalOutput026 { get; }
                         IntVar DigitalOutput027 { get; }
                         IntVar DigitalOutput1 { get; }
-                        IntVar DigitalOutput2 { get; }
+                        CMMPASVarsT.DigitalOutputMappingT DigitalOutput2 { get; }
                         BoolVar DigitalOutput2Enabled { get; }
-                        IntVar DigitalOutput3 { get; }
+                        CMMPASVarsT.DigitalOutputMappingT DigitalOutput3 { get; }
                         BoolVar DigitalOutput3Enabled { get; }
                         DigitalOutputsT GetVar();
                     }
@@ -9441,9 +9393,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar digitalOutput026;
                         private IntVar digitalOutput027;
                         private IntVar digitalOutput1;
-                        private IntVar digitalOutput2;
+                        private CMMPASVarsT.DigitalOutputMappingT digitalOutput2;
                         private BoolVar digitalOutput2Enabled;
-                        private IntVar digitalOutput3;
+                        private CMMPASVarsT.DigitalOutputMappingT digitalOutput3;
                         private BoolVar digitalOutput3Enabled;
 
                         public DigitalOutputsT(string name, VariantFactory varFactory)
@@ -9484,12 +9436,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             digitalOutput027.DefaultSaveData = true;
                             Add(digitalOutput1 = new IntVar("DigitalOutput1"));
                             digitalOutput1.DefaultSaveData = true;
-                            Add(digitalOutput2 = new IntVar("DigitalOutput2"));
-                            digitalOutput2.DefaultSaveData = true;
+                            Add(digitalOutput2 = new CMMPASVarsT.DigitalOutputMappingT("DigitalOutput2", varFactory));
                             Add(digitalOutput2Enabled = new BoolVar("DigitalOutput2Enabled"));
                             digitalOutput2Enabled.DefaultSaveData = true;
-                            Add(digitalOutput3 = new IntVar("DigitalOutput3"));
-                            digitalOutput3.DefaultSaveData = true;
+                            Add(digitalOutput3 = new CMMPASVarsT.DigitalOutputMappingT("DigitalOutput3", varFactory));
                             Add(digitalOutput3Enabled = new BoolVar("DigitalOutput3Enabled"));
                             digitalOutput3Enabled.DefaultSaveData = true;
                             Fixed = true;
@@ -9526,9 +9476,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             digitalOutput026 = (IntVar)Members["DigitalOutput026"];
                             digitalOutput027 = (IntVar)Members["DigitalOutput027"];
                             digitalOutput1 = (IntVar)Members["DigitalOutput1"];
-                            digitalOutput2 = (IntVar)Members["DigitalOutput2"];
+                            digitalOutput2 = (CMMPASVarsT.DigitalOutputMappingT)Members["DigitalOutput2"];
                             digitalOutput2Enabled = (BoolVar)Members["DigitalOutput2Enabled"];
-                            digitalOutput3 = (IntVar)Members["DigitalOutput3"];
+                            digitalOutput3 = (CMMPASVarsT.DigitalOutputMappingT)Members["DigitalOutput3"];
                             digitalOutput3Enabled = (BoolVar)Members["DigitalOutput3Enabled"];
                         }
 
@@ -9617,7 +9567,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return digitalOutput1; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput2
+                        CMMPASVarsT.DigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput2
                         {
                             get { return digitalOutput2; }
                         }
@@ -9627,7 +9577,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return digitalOutput2Enabled; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput3
+                        CMMPASVarsT.DigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput3
                         {
                             get { return digitalOutput3; }
                         }

@@ -20,6 +20,8 @@ using Button = Zallevia.EditorSDK.Forms.Button;
 using Label = Zallevia.EditorSDK.Forms.Label;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs;
+using ColumnStyle = Zallevia.EditorSDK.Forms.Grid.ColumnStyle;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
 {

@@ -21,6 +21,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Forms;
     using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
     using Zallevia.Common;
+    using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits;
 
     /// <summary>
     /// CmmP-As Port Configuration page.

@@ -13,6 +13,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Properties;
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits;
 
     /// <summary>
     /// This settings page assigns inputs, fixed values, fieldbus and synchronous speed to the

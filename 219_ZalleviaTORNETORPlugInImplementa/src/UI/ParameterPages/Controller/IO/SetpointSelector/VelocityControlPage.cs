@@ -287,7 +287,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
                         // UpdateFixedValues call.
                         if (selectors.FixedValue1UnitType == "Percent")
                         {
-                            communicationUnits.Add(new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication.SynchronisationUnits.SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.IO.SetpointSelector.VelocityControlPage.Text.FixedValue1", selectors.FixedValue1ValueVar, selectors.FixedValue1UnitType));
+                            communicationUnits.Add(new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits.SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.IO.SetpointSelector.VelocityControlPage.Text.FixedValue1", selectors.FixedValue1ValueVar, selectors.FixedValue1UnitType));
                         }
                         else
                         {
@@ -300,7 +300,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
                 {
                   if (selectors.FixedValue2UnitType == "Percent")
                   {
-                    communicationUnits.Add(new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication.SynchronisationUnits.SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.IO.SetpointSelector.VelocityControlPage.Text.FixedValue2", selectors.FixedValue2ValueVar, selectors.FixedValue2UnitType));
+                    communicationUnits.Add(new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits.SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.IO.SetpointSelector.VelocityControlPage.Text.FixedValue2", selectors.FixedValue2ValueVar, selectors.FixedValue2UnitType));
                   }
                   else
                   {
@@ -312,7 +312,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
                 {
                   if (selectors.FixedValue3UnitType == "Percent")
                   {
-                    communicationUnits.Add(new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication.SynchronisationUnits.SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.IO.SetpointSelector.VelocityControlPage.Text.FixedValue3", selectors.FixedValue3ValueVar, selectors.FixedValue3UnitType));
+                    communicationUnits.Add(new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits.SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.IO.SetpointSelector.VelocityControlPage.Text.FixedValue3", selectors.FixedValue3ValueVar, selectors.FixedValue3UnitType));
                   }
                   else
                   {
