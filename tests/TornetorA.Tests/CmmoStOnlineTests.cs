@@ -47,11 +47,12 @@ namespace TornetorA.Tests
         }
 
         private DeviceDataSyncDialog offered;
+        private DeviceDataSyncDialog.DialogAction answer = DeviceDataSyncDialog.DialogAction.Cancel;
 
         private void Sync(object sender, DeviceDataSyncShowingEventArgs e)
         {
             offered = e.Dialog;
-            e.Action = DeviceDataSyncDialog.DialogAction.Cancel;
+            e.Action = answer;
         }
 
         public void Dispose()
@@ -63,20 +64,59 @@ namespace TornetorA.Tests
             window.Dispose();
         }
 
-        [Fact]
-        public void TheCmmoStIsIdentifiedAndStaysOfflineWhenTheDataSyncIsCancelled()
+        /// <summary>A CMMO-ST of firmware 1.8 with its feed constants (numerator, denominator of motor 1 and 2).</summary>
+        private void SetUpDevice()
         {
             drive.SetObject(0x2030, 1, FedpDrive.UInt32, BitConverter.GetBytes(CmmoStProductType));
             var firmware = new byte[16];
             System.Text.Encoding.ASCII.GetBytes("1.8.0.0").CopyTo(firmware, 0);
             drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
-            // its feed constants (numerator, denominator of motor 1 and 2)
             for (int sub = 1; sub <= 4; sub++) drive.SetObject(0x2104, sub, FedpDrive.SInt32, BitConverter.GetBytes(1));
+        }
+
+        [Fact]
+        public void TheCmmoStIsIdentifiedAndStaysOfflineWhenTheDataSyncIsCancelled()
+        {
+            SetUpDevice();
             Assert.False(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
             Assert.Equal(CmmoStProductType, plugin.Params.CmmoBase.Device.Identification.ProductType.Value);
             Assert.Equal("1.8.0.0", plugin.Params.CmmoBase.Device.Information.FirmwareVersion.Value);
             Assert.NotNull(offered);
             Assert.False(plugin.CommManager.Online);
+        }
+        // the objects of the closed loop and of the records' target positions (subindex: record number + 1) in the CMMO base's object list
+        private const int Configuration = 8256, ClosedLoop = 8458, RecordTargetX = 8466;
+
+        private void Set(int index, int subindex, int value)
+        {
+            drive.SetObject(index, subindex, FedpDrive.SInt32, BitConverter.GetBytes(value));
+        }
+
+        [Fact]
+        public void TheCmmoStGoesOnlineUploadsItsPagesAndDownloadsAChangedValue()
+        {
+            SetUpDevice();
+            // the device is set up with the stepper motor and toothed belt axis, the project is new: its data come from the device
+            drive.SetObject("MotorId", 701);
+            drive.SetObject("AxisId", 1001);
+            for (int sub = 7; sub <= 10; sub++) Set(Configuration, sub, 1); // gear and external gear ratio 1:1
+            var name = new byte[32];
+            System.Text.Encoding.ASCII.GetBytes("Axis1").CopyTo(name, 0);
+            drive.SetObject(0x2001, 0, FedpDrive.String32, name);
+            Set(ClosedLoop, 1, 3);
+            Set(RecordTargetX, 1, 120);
+            answer = DeviceDataSyncDialog.DialogAction.Upload;
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            Assert.Equal(3.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
+            Assert.Equal(120.0, plugin.Params.CmmoBase.Data.Controller.RecordTable.List[0].TargetX.Value);
+
+            // a value changed in the project goes to the device with the download and comes back with the next upload
+            plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value = 5;
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
+            Set(ClosedLoop, 1, 7);
+            plugin.DataManager.SendCommand("UploadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(7.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
         }
     }
 }
