@@ -84,29 +84,39 @@ namespace TornetorA.Tests
             Assert.NotNull(offered);
             Assert.False(plugin.CommManager.Online);
         }
-        // the objects of the closed loop and of the records' target positions (subindex: record number + 1) in the CMMO base's object list
-        private const int Configuration = 8256, ClosedLoop = 8458, RecordTargetX = 8466;
+
+        // objects of the CMMO base's object list: configuration, closed loop, the records' target positions (subindex: record
+        // number + 1) and the digital inputs' image
+        private const int Configuration = 8256, ClosedLoop = 8458, RecordTargetX = 8466, IOBusInputs = 8263;
 
         private void Set(int index, int subindex, int value)
         {
             drive.SetObject(index, subindex, FedpDrive.SInt32, BitConverter.GetBytes(value));
         }
 
-        [Fact]
-        public void TheCmmoStGoesOnlineUploadsItsPagesAndDownloadsAChangedValue()
+        /// <summary>
+        /// The device is set up with the stepper motor and toothed belt axis (gear ratios 1:1, a name), the project is new: going
+        /// online takes the device's data (the data synchronisation's upload of every page).
+        /// </summary>
+        private void GoOnlineWithTheDevicesData()
         {
             SetUpDevice();
-            // the device is set up with the stepper motor and toothed belt axis, the project is new: its data come from the device
             drive.SetObject("MotorId", 701);
             drive.SetObject("AxisId", 1001);
-            for (int sub = 7; sub <= 10; sub++) Set(Configuration, sub, 1); // gear and external gear ratio 1:1
+            for (int sub = 7; sub <= 10; sub++) Set(Configuration, sub, 1);
             var name = new byte[32];
             System.Text.Encoding.ASCII.GetBytes("Axis1").CopyTo(name, 0);
             drive.SetObject(0x2001, 0, FedpDrive.String32, name);
-            Set(ClosedLoop, 1, 3);
-            Set(RecordTargetX, 1, 120);
             answer = DeviceDataSyncDialog.DialogAction.Upload;
             Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+        }
+
+        [Fact]
+        public void TheCmmoStGoesOnlineUploadsItsPagesAndDownloadsAChangedValue()
+        {
+            Set(ClosedLoop, 1, 3);
+            Set(RecordTargetX, 1, 120);
+            GoOnlineWithTheDevicesData();
             Assert.Equal(3.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
             Assert.Equal(120.0, plugin.Params.CmmoBase.Data.Controller.RecordTable.List[0].TargetX.Value);
 
@@ -117,6 +127,21 @@ namespace TornetorA.Tests
             Set(ClosedLoop, 1, 7);
             plugin.DataManager.SendCommand("UploadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(7.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
+        }
+
+        [Fact]
+        public void OnlineTheCmmoStWatchesItsDigitalInputs()
+        {
+            GoOnlineWithTheDevicesData();
+            var controlEnable = plugin.Params.CmmoBase.Device.Status.IOBus.Inputs.ControlEnable;
+            using (var changed = new System.Threading.ManualResetEventSlim())
+            {
+                controlEnable.ValueChanged += (sender, e) => changed.Set();
+                drive.SetObject(IOBusInputs, 2, FedpDrive.UInt08, new byte[] { 1 });
+                Assert.True(changed.Wait(5000));
+            }
+            Assert.True(controlEnable.Value);
+            plugin.CommManager.GoOffline();
         }
     }
 }
