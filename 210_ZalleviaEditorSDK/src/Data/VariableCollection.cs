@@ -235,8 +235,12 @@ namespace Zallevia.EditorSDK.Data
 		protected override void OnInsertComplete(int index, object value)
 		{
 			Variable var = (Variable)value;
-			if (owner != null) var.Parent = owner;
-			var.GlobalVariables = GlobalVariables;
+			// a member of another complex variable (added to a view of it, e.g. a sorted array) keeps its place there
+			if (owner == null || var.Parent == null || var.Parent == owner)
+			{
+				if (owner != null) var.Parent = owner;
+				var.GlobalVariables = GlobalVariables;
+			}
 			var.ValueChanged += new EventHandler(Variable_ValueChanged);
 			OnChanged(new VarColEventArgs(var, VarColEventArgs.Actions.Add, index));
 		}
