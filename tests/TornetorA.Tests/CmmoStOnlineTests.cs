@@ -6,6 +6,7 @@ using FedpDriveStandIn;
 using Xunit;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt;
 using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
 using MessageShowingEventArgs = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageShowingEventArgs;
@@ -95,8 +96,8 @@ namespace TornetorA.Tests
         }
 
         /// <summary>
-        /// The device is set up with the stepper motor and toothed belt axis (gear ratios 1:1, a name), the project is new: going
-        /// online takes the device's data (the data synchronisation's upload of every page).
+        /// The device is set up with the stepper motor and toothed belt axis (gear ratios 1:1, a name, digital I/O control), the
+        /// project is new: going online takes the device's data (the data synchronisation's upload of every page).
         /// </summary>
         private void GoOnlineWithTheDevicesData()
         {
@@ -104,6 +105,7 @@ namespace TornetorA.Tests
             drive.SetObject("MotorId", 701);
             drive.SetObject("AxisId", 1001);
             for (int sub = 7; sub <= 10; sub++) Set(Configuration, sub, 1);
+            Set(Configuration, 1, (int)CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo);
             var name = new byte[32];
             System.Text.Encoding.ASCII.GetBytes("Axis1").CopyTo(name, 0);
             drive.SetObject(0x2001, 0, FedpDrive.String32, name);
@@ -142,6 +144,17 @@ namespace TornetorA.Tests
             }
             Assert.True(controlEnable.Value);
             plugin.CommManager.GoOffline();
+        }
+
+        [Fact]
+        public void TheSynchronisationWritesThePageThatDiffersFromTheDevice()
+        {
+            Set(ClosedLoop, 1, 3);
+            GoOnlineWithTheDevicesData();
+            plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value = 5;
+            plugin.DataManager.SendCommand("SyncCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
+            Assert.Equal(5.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
         }
     }
 }
