@@ -4,6 +4,8 @@
 global using Zallevia.Drives.Configuration.Contract;
 global using Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages;
 global using Zallevia.Tool.CommonUIComponents.PopupWizard.Wizards;
+// The older generation (ViewModels/, ConfiguredParts/) takes RelayCommand from the UI base's Helpers namespace; it stands in the common UI components (058).
+global using Zallevia.Tool.CommonUIComponents.Helpers;
 
 // Namespaces the files import but use no type from; declared so that those imports resolve.
 namespace Zallevia.Drives.Configuration.Contract.Common { }

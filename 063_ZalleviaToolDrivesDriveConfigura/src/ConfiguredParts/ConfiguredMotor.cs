@@ -827,7 +827,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts
             {
                 if (motor.HasEncoder == true)
                 {
-                    if (motor.MotorType == Zallevia.Drives.Configuration.Contract.MotorType.StepperMotor)
+                    if (motor.MotorType == Zallevia.Drives.Configuration.Contract.MotorType.Stepper)
                     {
                         SetStepperEncoderProperties(motor);
                     }
@@ -880,7 +880,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts
                 }
                 else
                 {
-                    if (motor.MotorType == Zallevia.Drives.Configuration.Contract.MotorType.StepperMotor)
+                    if (motor.MotorType == Zallevia.Drives.Configuration.Contract.MotorType.Stepper)
                     {
                         SetStepperEncoderProperties(motor);
                     }

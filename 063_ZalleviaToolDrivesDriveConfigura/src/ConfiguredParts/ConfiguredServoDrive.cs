@@ -11,7 +11,7 @@ using Zallevia.Drives.Configuration.Contract;
 using System.Windows;
 using System.Windows.Input;
 using Zallevia.Tool.Drives.UIBase.Helpers;
-using Zallevia.Tool.Drives.DriveConfiguration.Views;
+using Zallevia.Tool.Drives.DriveConfiguration.Converters;
 using System.Globalization;
 
 namespace Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts
@@ -77,7 +77,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts
             {
                 // A missing rating is shown as the formatted value 0, not left blank. _servoDrive
                 // must not be null here.
-                return string.Format("{0}", _doubleKnowledge.ValueToString(_servoDrive.LoadVoltage ?? 0d));
+                return string.Format("{0}", _doubleKnowledge.ValueToString(_servoDrive.LoadVoltage ?? 0d, null));
             }
         }
 
@@ -85,7 +85,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts
         {
             get
             {
-                return string.Format("{0}", _doubleKnowledge.ValueToString(_servoDrive.MaximumCurrent ?? 0d));
+                return string.Format("{0}", _doubleKnowledge.ValueToString(_servoDrive.MaximumCurrent ?? 0d, null));
             }
         }
 

@@ -46,7 +46,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
             _messageHub?.Publish(new AxisClearedMessage());
         }
 
-        public override Component ComponentIdentifikationKey => Component.Axis;
+        public override string ComponentIdentifikationKey => Component.Axis;
 
         public override string EditDescriptionText => Translation.ServoDriveWizardEditAxisText;
 

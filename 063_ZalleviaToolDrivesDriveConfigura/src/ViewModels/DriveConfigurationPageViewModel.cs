@@ -25,7 +25,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
 
         private bool _passedByUser;
         private bool _isDeveloperModeActive;
-        private IDriveConfiguratorViewModel _driveConfigurator;
+        private ElectricDrives.IDriveConfiguratorViewModel _driveConfigurator;
 
         #endregion
 
@@ -35,7 +35,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
 
         protected abstract bool NoDriveComponentConfigured();
 
-        public IDriveConfiguratorViewModel DriveConfigurator
+        public ElectricDrives.IDriveConfiguratorViewModel DriveConfigurator
         {
             get => _driveConfigurator;
             // Swapping configurators detaches the old one from this page's messenger and dialog

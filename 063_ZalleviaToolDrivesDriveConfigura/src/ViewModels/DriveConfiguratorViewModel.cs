@@ -20,7 +20,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
     /// <summary>
     /// Drive configuration view model
     /// </summary>
-    public abstract class DriveConfiguratorViewModel : IDriveConfiguratorViewModel, INotifyPropertyChanged, INeedMessenger
+    public abstract class DriveConfiguratorViewModel : ElectricDrives.IDriveConfiguratorViewModel, INotifyPropertyChanged, INeedMessenger
     {
         #region Fields
         private readonly ILogic _logic;

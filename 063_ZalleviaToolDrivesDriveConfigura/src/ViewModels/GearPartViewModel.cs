@@ -14,7 +14,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
     {
         private readonly IMessageHub _messageHub;
 
-        public GearPartViewModel(Component componentIdentifikationKey, IMessageHub messageHub, GearWizard wizard) : base(messageHub)
+        public GearPartViewModel(string componentIdentifikationKey, IMessageHub messageHub, GearWizard wizard) : base(messageHub)
         {
             ComponentIdentifikationKey = componentIdentifikationKey;
             _messageHub = messageHub;
@@ -69,7 +69,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
             _messageHub?.Publish(new GearClearedMessage(Wizard as GearWizard));
         }
 
-        public override Component ComponentIdentifikationKey { get; }
+        public override string ComponentIdentifikationKey { get; }
 
         public override string EditDescriptionText => Translation.ServoDriveWizardEditGearText;
         public override string ClearDescriptionText => Translation.ServoDriveWizardClearGearText;

@@ -64,7 +64,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
             _messageHub?.Publish(new MotorClearedMessage());
         }
 
-        public override Component ComponentIdentifikationKey => Component.Motor;
+        public override string ComponentIdentifikationKey => Component.Motor;
 
         public override string EditDescriptionText => Translation.ServoDriveWizardEditMotorText;
 

@@ -64,7 +64,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
         /// Gets the component identifikation key.
         /// </summary>
         /// <value>The component identifikation key.</value>
-        public override Component ComponentIdentifikationKey => Component.MountingKit;
+        public override string ComponentIdentifikationKey => Component.MountingKit;
 
         /// <inheritdoc />
         public override string EditDescriptionText => Translation.ServoDriveWizardEditMountingKitText;

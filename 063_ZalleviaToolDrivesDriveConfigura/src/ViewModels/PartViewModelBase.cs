@@ -33,7 +33,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
 
         protected abstract void PublishClear();
 
-        public abstract Component ComponentIdentifikationKey { get; }
+        public abstract string ComponentIdentifikationKey { get; }
 
         public abstract string EditDescriptionText { get; }
 
@@ -259,7 +259,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
         /// <summary>
         /// A new command is created on every read; subclasses override to give it behaviour.
         /// </summary>
-        public virtual ICommand ShowLicenseInformationCommand => new RelayCommand();
+        public virtual ICommand ShowLicenseInformationCommand => new RelayCommand(_ => { });
 
         public bool ShowInfoTextIcon
         {

@@ -51,7 +51,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
             _messageHub?.Publish(new ServoDriveClearedMessage());
         }
 
-        public override Component ComponentIdentifikationKey => Component.ServoController;
+        public override string ComponentIdentifikationKey => Component.ServoDrive;
 
         public override string EditDescriptionText => Translation.ServoDriveWizardEditServoDriveText;
 

@@ -2,8 +2,6 @@ using ApplicationDispatcher = Zallevia.Tool.Drives.UIBase.Helpers.ApplicationDis
 using System;
 using Zallevia.Tool.CommonUIComponents.Helpers;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
-using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PartViewModels;
-using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
 using Zallevia.Tool.Drives.Interfaces.ComponentsContainer;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
@@ -20,6 +18,10 @@ using Zallevia.SuiteUI.Contract.Dialog;
 
 namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives
 {
+    // Imported inside the namespace, so that these win over the older generation's classes of the same names in the enclosing ViewModels namespace.
+    using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PartViewModels;
+    using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
+
     /// <summary>
     /// View model for an electric drive train: owns one part view model per component slot, keeps
     /// at most one of them selected, and mirrors the selection into

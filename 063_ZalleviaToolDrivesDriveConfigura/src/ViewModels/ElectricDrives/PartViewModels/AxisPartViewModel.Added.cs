@@ -2,13 +2,15 @@
 // in the form of the motor, gear and mounting kit part view models beside it: the axis of the train, edited in the axis wizard.
 using System.Linq;
 using Zallevia.Tool.Drives.DriveConfiguration.Helpers.ElectricDrives.ConfigurationContainerWrappers;
-using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using Zallevia.Tool.Drives.Interfaces.Messenger;
 using Zallevia.Tool.Drives.Localisation;
 
 namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PartViewModels
 {
+    // Imported inside the namespace, so that these win over the older generation's classes of the same names in the enclosing ViewModels namespace.
+    using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
+
     public class AxisPartViewModel : PartViewModelBase
     {
         public AxisPartViewModel(IElectricDriveComponents driveComponents, AxisWizard wizard) : base(driveComponents)

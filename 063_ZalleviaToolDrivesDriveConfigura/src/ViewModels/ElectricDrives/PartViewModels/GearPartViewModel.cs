@@ -1,6 +1,5 @@
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PartViewModels;
-using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
 using System.Windows.Input;
 using Zallevia.Tool.Drives.Localisation;
 using Zallevia.Tool.Drives.Interfaces.Messenger;
@@ -9,6 +8,9 @@ using System.Linq;
 
 namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PartViewModels
 {
+    // Imported inside the namespace, so that these win over the older generation's classes of the same names in the enclosing ViewModels namespace.
+    using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
+
     /// <summary>
     /// Screen model for one of up to three gear slots; the slot is chosen by the key given to the
     /// constructor.

@@ -1,5 +1,4 @@
 using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PartViewModels;
-using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using Zallevia.Tool.Drives.Interfaces.Messenger;
@@ -8,6 +7,9 @@ using System.Linq;
 
 namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PartViewModels
 {
+    // Imported inside the namespace, so that these win over the older generation's classes of the same names in the enclosing ViewModels namespace.
+    using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
+
     /// <summary>
     /// Screen model for the single motor part; its key is always "Motor".
     /// </summary>

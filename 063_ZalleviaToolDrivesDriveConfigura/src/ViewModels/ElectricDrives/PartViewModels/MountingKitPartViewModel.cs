@@ -1,6 +1,5 @@
 using Zallevia.Drives.Configuration.Interfaces;
 using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PartViewModels;
-using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using Zallevia.Tool.Drives.Interfaces.Messenger;
 using Zallevia.Tool.Drives.Localisation;
@@ -8,6 +7,9 @@ using System.Linq;
 
 namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PartViewModels
 {
+    // Imported inside the namespace, so that these win over the older generation's classes of the same names in the enclosing ViewModels namespace.
+    using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
+
     /// <summary>
     /// Screen model for the mounting kit part; its key is always "MountingKit".
     /// </summary>

@@ -1,7 +1,6 @@
 using Zallevia.Tool.CommonUIComponents.Helpers;
 using Zallevia.Tool.Drives.DriveConfiguration.Helpers.ElectricDrives.ConfigurationContainerWrappers;
 using Zallevia.Tool.Drives.DriveConfiguration.View;
-using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using Zallevia.Tool.Drives.Interfaces.Messenger;
@@ -10,6 +9,9 @@ using System.Linq;
 
 namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PartViewModels
 {
+    // Imported inside the namespace, so that these win over the older generation's classes of the same names in the enclosing ViewModels namespace.
+    using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.PopupWizards;
+
     /// <summary>
     /// Part view model for the servo drive: wraps the current servo drive configuration container
     /// and drives the ServoDriveWizard for edit or first-time setup.
