@@ -1,4 +1,4 @@
-using Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
+using static Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
 using Zallevia.Tool.Drives.DriveConfiguration.Logic;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;

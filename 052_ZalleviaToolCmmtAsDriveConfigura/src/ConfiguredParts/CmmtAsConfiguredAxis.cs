@@ -1,6 +1,7 @@
 using Zallevia.Drives.Configuration.Contract;
-using Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
-using Zallevia.Tool.CmmtAs.CommonLib.PhysicalQuantities;
+using static Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
+using Enumerations = Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.PhysicalQuantities;
 using Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
@@ -13,13 +14,13 @@ namespace Zallevia.Tool.CmmtAs.DriveConfiguration.ConfiguredParts
         {
         }
 
-        protected override EnumEntry RevolutionMinutesBasedEnumEntry => UserUnit.USER_UNIT_ROUND_PM_PMS_PMS2;
+        protected override EnumEntry RevolutionMinutesBasedEnumEntry => Enumerations.UserUnit.USER_UNIT_ROUND_PM_PMS_PMS2;
 
-        protected override EnumEntry RevolutionSecondsBasedEnumEntry => UserUnit.USER_UNIT_ROUND_PS_PS2_PS3;
+        protected override EnumEntry RevolutionSecondsBasedEnumEntry => Enumerations.UserUnit.USER_UNIT_ROUND_PS_PS2_PS3;
 
-        protected override EnumEntry MeterEnumEntry => UserUnit.USER_UNIT_METER_PS_PS2_PS3;
+        protected override EnumEntry MeterEnumEntry => Enumerations.UserUnit.USER_UNIT_METER_PS_PS2_PS3;
 
-        protected override EnumEntry InchEnumEntry => UserUnit.USER_UNIT_INCH_PS_PS2_PS3;
+        protected override EnumEntry InchEnumEntry => Enumerations.UserUnit.USER_UNIT_INCH_PS_PS2_PS3;
 
         protected override PhysicalUnitDefinition RevolutionUnitDefinition => Position.Revolution;
 

@@ -1,6 +1,7 @@
 using Zallevia.Drives.Configuration.Contract;
-using Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
-using Zallevia.Tool.CmmtAs.CommonLib.InternalEnumerations;
+using static Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
+using Enumerations = Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
+using static Zallevia.Tool.CmmtAs.CommonLib.InternalEnumerations;
 using Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
@@ -13,7 +14,7 @@ namespace Zallevia.Tool.CmmtAs.DriveConfiguration.ConfiguredParts
         {
         }
 
-        protected override EnumEntry InternalMotorType => MotorType.MotorTypeServo;
+        protected override EnumEntry InternalMotorType => Enumerations.MotorType.MotorTypeServo;
 
         protected override EnumEntry EncoderTypeSingleTurnEnumEntry => EncoderTypeConfiguration.SingleTurn;
 
