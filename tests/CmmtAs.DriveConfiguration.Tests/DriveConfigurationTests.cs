@@ -1,12 +1,17 @@
 using Xunit;
 using Zallevia.Drives.Configuration.Contract;
+using Zallevia.Tool.CmmtAs.Communication;
+using Zallevia.Tool.CmmtAs.DataModelRepository;
 using Zallevia.Tool.CmmtAs.DriveConfiguration;
 using Zallevia.Tool.CmmtAs.DriveConfiguration.ConfiguredParts;
+using Zallevia.Tool.CmmtAs.Logic;
+using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using Zallevia.Tool.Drives.Localisation;
 using Zallevia.Tool.Drives.LogicBase.DriveComponents;
+using CmmtAs.Tests;
 
-namespace CmmtAs.Tests
+namespace CmmtAs.DriveConfiguration.Tests
 {
     /// <summary>
     /// 052 over the older drive configurator of 063: the CMMT-AS part factory gives the CMMT-AS parts of the drive-component
@@ -15,6 +20,26 @@ namespace CmmtAs.Tests
     /// </summary>
     public class DriveConfigurationTests
     {
+        /// <summary>The CMMT-AS logic on its data model and communication, joined as in tests/CmmtAs.Tests (offline).</summary>
+        private static CmmtAsLogic Logic()
+        {
+            CmmtAsDescription.WriteArchive();
+            var architecture = new TestArchitecture();
+            var messenger = TestLogger.Messenger();
+            var model = new CmmtAsDataModel { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };
+            var communication = new CmmtAsCommunication { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };
+            var logic = new CmmtAsLogic
+            {
+                Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture,
+                DataModelRequestDelegate = () => model, CommunicationRequestDelegate = () => communication
+            };
+            model.Initialise();
+            communication.Initialise();
+            logic.Initialise();
+            Assert.True(logic.SetDefaultDeviceXmlFile(CmmtAsDescription.NocCode, DeviceFileChangeReason.LoadFromDisk));
+            return logic;
+        }
+
         [Fact]
         public void TheCmmtAsFactoryGivesCmmtAsPartsAndTheValidatorReportsAnAxisWithoutMotor()
         {
@@ -24,7 +49,7 @@ namespace CmmtAs.Tests
             Assert.IsType<CmmtAsConfiguredAxis>(axis.Clone());
 
             // the logic's chain: a servo drive and an axis, but no motor on the axis
-            var components = (IElectricDriveComponents)LogicTests.Compose().DriveComponents;
+            var components = (IElectricDriveComponents)Logic().DriveComponents;
             components.ServoDriveConfigurationContainer.FillWithDatabaseValues(service.FindById<IController>("101"));
             components.AxisConfigurationContainer.FillWithDatabaseValues(axis.Axis);
 
