@@ -157,7 +157,7 @@ namespace Zallevia.Tool.CmmtAs.UI
             {
                 if(_parameterisationDeviceSettingsPage == null)
                 {
-                    _parameterisationDeviceSettingsPage = new GenericParameterPageLazyLoadingWrapper<DeviceSettingsPage,
+                    _parameterisationDeviceSettingsPage = new GenericParameterPageLazyLoadingWrapper<Views.Parameterisation.DeviceSettingsPage,
                         CmmtAsDeviceSettingsPageViewModel>(Translation.ParameterGroupEnumToTitleDevicesSettingsText,
                             contextKey: "DeviceSettings");
 
@@ -373,7 +373,7 @@ namespace Zallevia.Tool.CmmtAs.UI
             {
                 if(_parameterisationEncoderInterfacePage == null)
                 {
-                    _parameterisationEncoderInterfacePage = new GenericParameterPageLazyLoadingWrapper<EncoderInterfacePage, CmmtAsEncoderInterfacePageViewModel>(
+                    _parameterisationEncoderInterfacePage = new GenericParameterPageLazyLoadingWrapper<EncoderInterfacePage, Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation.EncoderInterfacePageViewModel>(
                         Translation.ParameterGroupEnumToTitleEncoderInterfaceText, "EncoderInterface");
 
                     InitialisePage(_parameterisationEncoderInterfacePage);

@@ -18,7 +18,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.CopyPaste
         /// The file name, data state, scope and target Guid go straight to the base class without
         /// checks.
         /// </summary>
-        public CmmtAsCsvCopyPasteToolData(string fileName, DataState toolDataTreeState, IEnumerable<ParameterAddress> readOnlyParameterAddressesNeededInProjectDataModel, Func<IEnumerable<IToolParameter>> valueListCallback, Func<IEnumerable<IToolValue>> internalValueListCallback, DataScope dataScope, Guid targetGuid)
+        public CmmtAsCsvCopyPasteToolData(string fileName, DataState toolDataTreeState, IEnumerable<ParameterAddress> readOnlyParameterAddressesNeededInProjectDataModel, Func<IEnumerable<IToolParameter>> valueListCallback, Func<IEnumerable<IToolValue>> internalValueListCallback, DataScope dataScope = DataScope.Project, Guid targetGuid = default)
             : base(fileName, toolDataTreeState, new CmmtAsControllerCopyPasteCsvHandler(valueListCallback, readOnlyParameterAddressesNeededInProjectDataModel), new InternalCopyPasteCsvHandler(internalValueListCallback), dataScope, targetGuid) { }
     }
 }

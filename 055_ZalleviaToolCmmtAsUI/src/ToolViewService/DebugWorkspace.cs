@@ -7,6 +7,7 @@ using Zallevia.Tool.Drives.Interfaces.UserInterface;
 using Zallevia.Tool.Drives.UIBase.DeviceData;
 using Zallevia.Tool.Drives.UIBase.ToolViewService;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
+using ViewReferences = Zallevia.SuiteUI.Contract.ViewReferences;
 
 namespace Zallevia.Tool.CmmtAs.UI.ToolViewService
 {

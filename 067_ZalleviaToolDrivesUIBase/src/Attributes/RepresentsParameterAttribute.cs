@@ -15,18 +15,19 @@ namespace Zallevia.Tool.Drives.UIBase.Attributes
         /// <summary>
         /// Constructor of a parameter represents attribute, where the address string is given directly.
         /// </summary>
-        /// <param name="parameterAddressString">the address of the parameter</param>
+        /// <param name="iD">the address of the parameter</param>
         /// <param name="essentialType">how the parameter is used in the UI - might be used for validations</param>
-        /// <param name="group">if you are not sure which <see cref="EssentialType"/> to indicate here, you can put it in a combined group</param>
-        public RepresentsParameterAttribute(string parameterAddressString, EssentialType essentialType, string group = "")
+        /// <param name="description">if you are not sure which <see cref="EssentialType"/> to indicate here, you can put it in a combined group
+        /// (the CMMT-AS pages (055) give the parameter's user manual text here)</param>
+        public RepresentsParameterAttribute(string iD, EssentialType essentialType = EssentialType.None, string description = "")
         {
             // This constructor always treats the string as kind Attribute. For a path with
             // variables, use the second constructor and give the kind explicitly.
             AttributeAddressType = RequiresMethodsAttributeType.Attribute;
-            AddressString = parameterAddressString;
+            AddressString = iD;
             EssentialType = essentialType;
             // Group is empty unless given.
-            Group = group;
+            Group = description;
         }
 
         /// <summary>

@@ -6,7 +6,8 @@ using Zallevia.Tool.Drives.UIBase.Views.Diagnosis;
 
 namespace Zallevia.Tool.Drives.UIBase.ViewLazyLoadingWrappers
 {
-    public sealed class TraceVisualisationPageLazyLoadingWrapper : GenericPageLazyLoadingWrapper<TraceVisualisationPage>
+    public sealed class TraceVisualisationPageLazyLoadingWrapper<TTypeViewModel> : GenericPageLazyLoadingWrapper<TraceVisualisationPage, TTypeViewModel>
+        where TTypeViewModel : ViewModels.BasePageViewModel, new()
     {
         public TraceVisualisationPageLazyLoadingWrapper(string name, string helpPageKey)
             : base(name, helpPageKey)

@@ -1,10 +1,10 @@
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.UIBase.Attributes;
 using Zallevia.Tool.Drives.UIBase.Helpers;
-using Zallevia.Tool.CmmtAs.CommonLib.InternalEnumerations;
+using static Zallevia.Tool.CmmtAs.CommonLib.InternalEnumerations;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.Interfaces.Logic.ClosedLoopTable;
 using Zallevia.Tool.Drives.Localisation;

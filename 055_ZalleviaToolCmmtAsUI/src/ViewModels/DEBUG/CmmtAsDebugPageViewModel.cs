@@ -1,5 +1,5 @@
-using Zallevia.Tool.CmmtAs.Logic.FileHandlers.CopyPaste;
-using Zallevia.Tool.CmmtAs.Logic.FileHandlers.SaveLoad;
+using Zallevia.Tool.CmmtAs.Logic.CopyPaste;
+using Zallevia.Tool.CmmtAs.Logic.SaveLoad;
 using Zallevia.Tool.Drives.LogicBase.FileHandlers.CopyPaste;
 using Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad;
 using Zallevia.Tool.Drives.UIBase.Attributes;
@@ -52,7 +52,7 @@ using Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG;
  /// state, so it throws if the delegate is unset.
  /// </summary>
  protected override CsvCopyPasteToolData CreateCsvCopyPasteToolData(string fileName) {
- return new CmmtAsCsvCopyPasteToolData(fileName, LogicRequestDelegate.Invoke().DataTreeState, () => LogicRequestDelegate.Invoke().GetDataList(false), LogicRequestDelegate?.Invoke()?.ReadOnlyParameterAddressesNeededInProjectDataModel, () => LogicRequestDelegate.Invoke().GetToolValueList());
+ return new CmmtAsCsvCopyPasteToolData(fileName, LogicRequestDelegate.Invoke().DataTreeState, LogicRequestDelegate?.Invoke()?.ReadOnlyParameterAddressesNeededInProjectDataModel, () => LogicRequestDelegate.Invoke().GetDataList(false), () => LogicRequestDelegate.Invoke().GetToolValueList());
  }
 
  /// <summary>
@@ -60,7 +60,7 @@ using Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG;
  /// data class.
  /// </summary>
  protected override CsvDeviceParametersData CreateCsvDeviceParametersData() {
- return new CmmtAsCsvDeviceParametersData1_1(LogicRequestDelegate.Invoke(), Messenger);
+ return new CmmtAsCsvDeviceParametersData(LogicRequestDelegate.Invoke(), Messenger);
  }
 
  /// <summary>

@@ -11,6 +11,9 @@ using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.EssentialTypes;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
+using MethodAddresses = Zallevia.Tool.CmmtAs.CommonLib.MethodAddresses;
+using Enumerations = Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
 
 namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Diagnosis
 {

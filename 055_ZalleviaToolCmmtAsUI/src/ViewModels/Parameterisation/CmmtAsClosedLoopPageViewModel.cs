@@ -48,7 +48,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
         /// </summary>
         private ToolParameterWrapper _applicationMass;
 
-        [RepresentsParameter(ParameterAddresses.P1_1193_0_0)]
+        [RepresentsParameter("P1.1193.0.0")]
         public override ToolParameterWrapper ApplicationMass
         {
             get { return _applicationMass; }
@@ -68,7 +68,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
         /// Shares address P1_221_0_0 with DeadBandFilterToolParameterWrapper, so both properties
         /// show the same drive parameter.
         /// </summary>
-        [RepresentsParameter(ParameterAddresses.P1_221_0_0)]
+        [RepresentsParameter("P1.221.0.0")]
         public override ToolParameterWrapper DeadTime
         {
             get { return _deadTime; }
@@ -84,7 +84,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
         /// <summary>
         /// Shares address P1_220_0_0 with PositionGainToolParameterWrapper.
         /// </summary>
-        [RepresentsParameter(ParameterAddresses.P1_220_0_0)]
+        [RepresentsParameter("P1.220.0.0")]
         public override ToolParameterWrapper PositionGain
         {
             get { return _positionGain; }
@@ -97,7 +97,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _velocityActualValueFilter;
 
-        [RepresentsParameter(ParameterAddresses.P0_11618_0_0)]
+        [RepresentsParameter("P0.11618.0.0")]
         public override ToolParameterWrapper VelocityActualValueFilter
         {
             get { return _velocityActualValueFilter; }
@@ -118,7 +118,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
         /// </summary>
         private ReadableToolParameterWrapper _velocityKi;
 
-        [RepresentsParameter(ParameterAddresses.P1_225_0_0)]
+        [RepresentsParameter("P1.225.0.0")]
         public override ReadableToolParameterWrapper VelocityKI
         {
             get { return _velocityKi; }
@@ -131,7 +131,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _velocityKp;
 
-        [RepresentsParameter(ParameterAddresses.P1_224_0_0)]
+        [RepresentsParameter("P1.224.0.0")]
         public override ToolParameterWrapper VelocityKP
         {
             get { return _velocityKp; }
@@ -148,7 +148,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ReadableToolParameterWrapper _currentKiq;
 
-        [RepresentsParameter(ParameterAddresses.P1_83_0_0)]
+        [RepresentsParameter("P1.83.0.0")]
         public override ReadableToolParameterWrapper CurrentKIQ
         {
             get { return _currentKiq; }
@@ -161,7 +161,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _currentKid;
 
-        [RepresentsParameter(ParameterAddresses.P1_81_0_0)]
+        [RepresentsParameter("P1.81.0.0")]
         public override ToolParameterWrapper CurrentKID
         {
             get { return _currentKid; }
@@ -174,7 +174,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _currentKpq;
 
-        [RepresentsParameter(ParameterAddresses.P1_82_0_0)]
+        [RepresentsParameter("P1.82.0.0")]
         public override ToolParameterWrapper CurrentKPQ
         {
             get { return _currentKpq; }
@@ -187,7 +187,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _currentKpd;
 
-        [RepresentsParameter(ParameterAddresses.P1_80_0_0)]
+        [RepresentsParameter("P1.80.0.0")]
         public override ToolParameterWrapper CurrentKPD
         {
             get { return _currentKpd; }
@@ -204,7 +204,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ReadableToolParameterWrapper _totalInertia;
 
-        [RepresentsParameter(ParameterAddresses.P1_973_0_0)]
+        [RepresentsParameter("P1.973.0.0")]
         public override ReadableToolParameterWrapper TotalInertia
         {
             get { return _totalInertia; }
@@ -222,7 +222,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
         /// I-prefixed addresses such as I30, I55, I61 and I62 are bound through value wrappers
         /// rather than parameter wrappers.
         /// </summary>
-        [RepresentsParameter(ParameterAddresses.I30)]
+        [RepresentsParameter("I30")]
         public override ReadableToolValueWrapper CalculationStatus
         {
             get { return _calculationStatus; }
@@ -236,7 +236,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolValueWrapper _inertiaRatio;
 
-        [RepresentsParameter(ParameterAddresses.I55)]
+        [RepresentsParameter("I55")]
         public override ToolValueWrapper InertiaRatio
         {
             get { return _inertiaRatio; }
@@ -253,7 +253,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
         /// </summary>
         private ToolParameterWrapper _setPontPositionToolParameterWrapper;
 
-        [RepresentsParameter(ParameterAddresses.P1_90_0_0)]
+        [RepresentsParameter("P1.90.0.0")]
         public override ToolParameterWrapper SetPontPositionToolParameterWrapper
         {
             get { return _setPontPositionToolParameterWrapper; }
@@ -266,7 +266,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _actualPositionToolParameterWrapper;
 
-        [RepresentsParameter(ParameterAddresses.P1_128_0_0)]
+        [RepresentsParameter("P1.128.0.0")]
         public override ToolParameterWrapper ActualPositionToolParameterWrapper
         {
             get { return _actualPositionToolParameterWrapper; }
@@ -283,7 +283,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
         /// Same address as DeadTime. Both wrappers track a single value, and changing one is a
         /// change to the other.
         /// </summary>
-        [RepresentsParameter(ParameterAddresses.P1_221_0_0)]
+        [RepresentsParameter("P1.221.0.0")]
         public override ToolParameterWrapper DeadBandFilterToolParameterWrapper
         {
             get { return _deadBandFilterToolParameterWrapper; }
@@ -299,7 +299,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
         /// <summary>
         /// Same address as PositionGain.
         /// </summary>
-        [RepresentsParameter(ParameterAddresses.P1_220_0_0)]
+        [RepresentsParameter("P1.220.0.0")]
         public override ToolParameterWrapper PositionGainToolParameterWrapper
         {
             get { return _positionGainToolParameterWrapper; }
@@ -312,7 +312,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _pcCorrectionVelocityMinToolParameterWrapper;
 
-        [RepresentsParameter(ParameterAddresses.P1_222_0_0)]
+        [RepresentsParameter("P1.222.0.0")]
         public override ToolParameterWrapper PcCorrectionVelocityMinParameterWrapper
         {
             get { return _pcCorrectionVelocityMinToolParameterWrapper; }
@@ -325,7 +325,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _pcCorrectionVelocityMaxParameterWrapper;
 
-        [RepresentsParameter(ParameterAddresses.P1_223_0_0)]
+        [RepresentsParameter("P1.223.0.0")]
         public override ToolParameterWrapper PcCorrectionVelocityMaxParameterWrapper
         {
             get { return _pcCorrectionVelocityMaxParameterWrapper; }
@@ -338,7 +338,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _xDiffToolParameterWrapper;
 
-        [RepresentsParameter(ParameterAddresses.P1_2217_0_0)]
+        [RepresentsParameter("P1.2217.0.0")]
         public override ToolParameterWrapper XDiffToolParameterWrapper
         {
             get { return _xDiffToolParameterWrapper; }
@@ -351,7 +351,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolValueWrapper _velocityIntegralTimeWrapper;
 
-        [RepresentsParameter(ParameterAddresses.I61)]
+        [RepresentsParameter("I61")]
         public override ToolValueWrapper VelocityIntegralTimeWrapper
         {
             get { return _velocityIntegralTimeWrapper; }
@@ -364,7 +364,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolValueWrapper _currentIntegralTimeWrapper;
 
-        [RepresentsParameter(ParameterAddresses.I62)]
+        [RepresentsParameter("I62")]
         public override ToolValueWrapper CurrentIntegralTimeWrapper
         {
             get { return _currentIntegralTimeWrapper; }
@@ -379,7 +379,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _outputVelocityRef;
 
-        [RepresentsParameter(ParameterAddresses.P1_91_0_0)]
+        [RepresentsParameter("P1.91.0.0")]
         public override ToolParameterWrapper OutputVelocityRef
         {
             get { return _outputVelocityRef; }
@@ -392,7 +392,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _vRef;
 
-        [RepresentsParameter(ParameterAddresses.P1_2216_0_0)]
+        [RepresentsParameter("P1.2216.0.0")]
         public override ToolParameterWrapper VRef
         {
             get { return _vRef; }
@@ -422,7 +422,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _vMax;
 
-        [RepresentsParameter(ParameterAddresses.P1_6101_0_0)]
+        [RepresentsParameter("P1.6101.0.0")]
         public override ToolParameterWrapper VMax
         {
             get { return _vMax; }
@@ -435,7 +435,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _vDiff;
 
-        [RepresentsParameter(ParameterAddresses.P1_2215_0_0)]
+        [RepresentsParameter("P1.2215.0.0")]
         public override ToolParameterWrapper VDiff
         {
             get { return _vDiff; }
@@ -448,7 +448,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _vMin;
 
-        [RepresentsParameter(ParameterAddresses.P1_6100_0_0)]
+        [RepresentsParameter("P1.6100.0.0")]
         public override ToolParameterWrapper VMin
         {
             get { return _vMin; }
@@ -461,7 +461,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _outputV0;
 
-        [RepresentsParameter(ParameterAddresses.P1_1210_0_0)]
+        [RepresentsParameter("P1.1210.0.0")]
         public override ToolParameterWrapper OutputV0
         {
             get { return _outputV0; }
@@ -478,7 +478,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _outputTorqueRef;
 
-        [RepresentsParameter(ParameterAddresses.P1_94_0_0)]
+        [RepresentsParameter("P1.94.0.0")]
         public override ToolParameterWrapper OutputTorqueRef
         {
             get { return _outputTorqueRef; }
@@ -507,7 +507,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _torqueMax;
 
-        [RepresentsParameter(ParameterAddresses.P1_2219_0_0)]
+        [RepresentsParameter("P1.2219.0.0")]
         public override ToolParameterWrapper TorqueMax
         {
             get { return _torqueMax; }
@@ -520,7 +520,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _torqueMin;
 
-        [RepresentsParameter(ParameterAddresses.P1_2218_0_0)]
+        [RepresentsParameter("P1.2218.0.0")]
         public override ToolParameterWrapper TorqueMin
         {
             get { return _torqueMin; }
@@ -533,7 +533,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _torqueMaxSymUser;
 
-        [RepresentsParameter(ParameterAddresses.P1_526796_0_0)]
+        [RepresentsParameter("P1.526796.0.0")]
         public override ToolParameterWrapper TorqueMaxSymUser
         {
             get { return _torqueMaxSymUser; }
@@ -546,7 +546,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _torqueRef;
 
-        [RepresentsParameter(ParameterAddresses.P1_2220_0_0)]
+        [RepresentsParameter("P1.2220.0.0")]
         public override ToolParameterWrapper TorqueRef
         {
             get { return _torqueRef; }
@@ -559,7 +559,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _iqRef;
 
-        [RepresentsParameter(ParameterAddresses.P1_86_0_0)]
+        [RepresentsParameter("P1.86.0.0")]
         public override ToolParameterWrapper IqRef
         {
             get { return _iqRef; }
@@ -572,7 +572,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _idActualValue;
 
-        [RepresentsParameter(ParameterAddresses.P1_814_0_0)]
+        [RepresentsParameter("P1.814.0.0")]
         public override ToolParameterWrapper IdActualValue
         {
             get { return _idActualValue; }
@@ -585,7 +585,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 
         private ToolParameterWrapper _iqDiff;
 
-        [RepresentsParameter(ParameterAddresses.P1_825_0_0)]
+        [RepresentsParameter("P1.825.0.0")]
         public override ToolParameterWrapper IqDiff
         {
             get { return _iqDiff; }

@@ -11,6 +11,7 @@ using Zallevia.Tool.Drives.UIBase.Helpers;
 using Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation;
 using Zallevia.Tool.Drives.UIBase.ViewModels.Wrappers.Commands;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using MethodAddresses = Zallevia.Tool.CmmtAs.CommonLib.MethodAddresses;
 
 namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 {

@@ -1,10 +1,11 @@
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.Drives.Interfaces.Configuration;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives;
 using Zallevia.Tool.Drives.Localisation;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using UserUnit = Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations.UserUnit;
 
 
 namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation

@@ -1,5 +1,5 @@
 using Zallevia.Tool.CmmtAs.CommonLib;
-using Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
+using static Zallevia.Tool.CmmtAs.DeviceDescription.Enumerations;
 using Zallevia.Tool.Drives.Interfaces;
 using Zallevia.Tool.Drives.UIBase;
 using Zallevia.Tool.Drives.UIBase.Attributes;

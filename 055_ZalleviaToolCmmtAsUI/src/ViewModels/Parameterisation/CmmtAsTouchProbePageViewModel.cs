@@ -9,6 +9,8 @@ using Zallevia.Tool.Drives.UIBase.Attributes;
 using Zallevia.Tool.Drives.UIBase.Helpers;
 using Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
+using ParameterAddresses = Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses;
+using Enumerations = Zallevia.Tool.CmmtAs.CommonLib.Enumerations;
 
 namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
 {

@@ -18,5 +18,41 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
 
         /// <summary>Whether the configured drive needs the supply voltage to be set.</summary>
         public abstract bool IsSupplyVoltageRequired { get; }
+
+        protected override void OnlineStateChanged(bool onlineState)
+        {
+        }
+
+        protected override void DeviceDataModelChanged()
+        {
+        }
+
+        protected override void InternalDataModelChanged()
+        {
+        }
+
+        protected override void ActiveRoleChanged()
+        {
+        }
+
+        protected override void ResumeAsync()
+        {
+        }
+
+        protected override void SuspendAsync()
+        {
+        }
+
+        protected override void ReportGroupEssentialAttibuteValid(bool groupIsAvailable, string group)
+        {
+        }
+
+        protected override void ReportSingleEssentialAttibuteValid(bool propertyIsAvailable, string propertyName)
+        {
+        }
+
+        protected override void HandlePropertyChanges(string propertyName)
+        {
+        }
     }
 }

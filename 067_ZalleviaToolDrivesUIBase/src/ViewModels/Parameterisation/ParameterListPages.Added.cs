@@ -1,4 +1,5 @@
-// Written for this build from their callers (the direct mode and custom pages name them as their view models; the designer
+// Written for this build from their callers (the direct mode, custom, and the CMMT-AS motor, encoder interface and
+// monitoring functions pages name them as their view models; the designer
 // models derive from them with nothing of their own), after the common parameters page (CommonParametersPageViewModel):
 // pages that list the parameters of their parameter group.
 using Zallevia.Tool.Drives.Interfaces.UserInterface;
@@ -16,6 +17,27 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
     /// A custom page: the parameters of the group it is opened with, in the list.
     /// </summary>
     public class CustomPageViewModel : ParameterListPageViewModelBase
+    {
+    }
+
+    /// <summary>
+    /// The motor page (the CMMT-AS tool, 055, shows it): the parameters of its group, in the list.
+    /// </summary>
+    public class MotorPageViewModel : ParameterListPageViewModelBase
+    {
+    }
+
+    /// <summary>
+    /// The encoder interface page (055): the parameters of its group, in the list.
+    /// </summary>
+    public class EncoderInterfacePageViewModel : ParameterListPageViewModelBase
+    {
+    }
+
+    /// <summary>
+    /// The monitoring functions page (055): the parameters of its group, in the list.
+    /// </summary>
+    public class MonitoringFunctionsPageViewModel : ParameterListPageViewModelBase
     {
     }
 

@@ -1,6 +1,7 @@
 // Written for this build from its callers (the first-setup wizard makes it its last page and tells it whether the drive was
 // configured at the start; the CMMT-AS tool, 055, and the designer data name its parameters): the software limits page of
 // the first setup. The limits can be written only while the software limits are enabled.
+using System.Collections.Generic;
 using System.ComponentModel;
 using Zallevia.Tool.Drives.UIBase.Attributes;
 using Zallevia.Tool.Drives.UIBase.Helpers;
@@ -69,6 +70,20 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels
             {
                 PositiveSoftwareLimit.IsConfiguredWriteable = enabled;
             }
+        }
+
+        protected override void HandlePropertyChanges(string propertyName)
+        {
+        }
+
+        protected override IEnumerable<ParameterAddress> GetAdditionalFastUpdateParameterAddresses()
+        {
+            return null;
+        }
+
+        protected override IEnumerable<ParameterAddress> GetAdditionalUrgentUpdateParameterAddresses()
+        {
+            return null;
         }
     }
 }
