@@ -43,7 +43,7 @@ namespace CmmtAs.Tests
         }
 
         /// <summary>The logic connected to the drive stand-in, logged in with the user's name and password.</summary>
-        private static async Task<CmmtAsLogic> Connected(string address)
+        internal static async Task<CmmtAsLogic> Connected(string address)
         {
             var logic = Compose();
             Assert.True(logic.SetConnectionAddress(address));

@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Threading.Tasks;
+using CmmtAsDriveStandIn;
+using Xunit;
+using Zallevia.Tool.CmmtAs.UI.ViewModels.Control;
+using Zallevia.Tool.CmmtAs.UI.ViewModels.Diagnosis;
+using static CmmtAs.Tests.TestLogger;
+
+namespace CmmtAs.Tests
+{
+    /// <summary>
+    /// 055: the code under the CMMT-AS tool's WPF screens (WPF does not run here), joined to the CMMT-AS logic as the
+    /// page wrappers join them (logic request delegate and messenger).
+    /// </summary>
+    public class UITests
+    {
+        /// <summary>
+        /// The UI library is not copied beside the tests (the tool composes every CMMT-AS library beside it, and Mono cannot
+        /// reflect a WPF library); it is loaded from its own build folder.
+        /// </summary>
+        static UITests()
+        {
+            var testDirectory = Path.GetDirectoryName(new Uri(typeof(UITests).Assembly.CodeBase).LocalPath);
+            var uiDirectory = Path.GetFullPath(Path.Combine(testDirectory, "..", "..", "..", "..", "..", "055_ZalleviaToolCmmtAsUI", "bin",
+                Path.GetFileName(Path.GetDirectoryName(testDirectory)), Path.GetFileName(testDirectory)));
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
+            {
+                var file = Path.Combine(uiDirectory, new AssemblyName(args.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
+        }
+
+        [Fact]
+        public async Task TheManualMovementsPageJogsTheAxis()
+        {
+            const string address = "127.0.49.40";
+            using (var drive = new CmmtAsDrive(IPAddress.Parse(address)))
+            {
+                CmmtAsDescription.LoadDefaults(drive);
+                var logic = await LogicTests.Connected(address);
+                CommunicationTests.PowerOn(logic.CommunicationRequestDelegate());
+                var page = new CmmtAsManualMovementsPageViewModel { LogicRequestDelegate = () => logic, Messenger = logic.Messenger };
+                Assert.True(page.IsOnline);
+                var answered = new TaskCompletionSource<bool?>();
+                page.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(page.LastCommandSucceeded)) answered.TrySetResult(page.LastCommandSucceeded); };
+                page.JogRightCommand.Execute(null);
+                Assert.True(Wait(answered));
+                Assert.Equal("Jog", drive.Motion);
+            }
+        }
+
+        [Fact]
+        public async Task TheDeviceStatePageListsTheDrivesMessagesAndAcknowledgesThem()
+        {
+            const string address = "127.0.49.41";
+            using (var drive = new CmmtAsDrive(IPAddress.Parse(address)))
+            {
+                CmmtAsDescription.LoadDefaults(drive);
+                var logic = await LogicTests.Connected(address);
+                drive.RaiseDiagnosis(0x1234, 1, 42, 16);
+                var page = new CmmtAsDiagnosisDeviceStatePageViewModel { LogicRequestDelegate = () => logic, Messenger = logic.Messenger };
+                TaskCompletionSource<int> read = null;
+                page.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(page.DiagnosisMessages)) read.TrySetResult(page.DiagnosisMessages.Count); };
+
+                read = new TaskCompletionSource<int>();
+                page.RefreshDiagnosisMessagesCommand.Execute(null);
+                Assert.Equal(1, Wait(read));
+
+                // an acknowledgement reads the messages again
+                read = new TaskCompletionSource<int>();
+                page.AcknowledgeAllDiagnosisMessagesCommand.Execute(null);
+                Assert.Equal(0, Wait(read));
+                Assert.Equal(0, drive.CurrentDiagnosisCount);
+            }
+        }
+    }
+}
