@@ -48,6 +48,8 @@ namespace CmmtAs.Tests
             new Parameter { Address = ParameterAddresses.P1_224_0_0, Name = "VelocityIntegralTime", Default = "0.01", Minimum = "0", Maximum = "10" },
             new Parameter { Address = ParameterAddresses.P1_225_0_0, Name = "VelocityGain", Default = "0.5", Minimum = "0", Maximum = "100" },
             new Parameter { Address = ParameterAddresses.P1_86_0_0, Name = "ActualVelocity", Default = "0", Writeable = false },
+            new Parameter { Address = ParameterAddresses.P1_976_0_0, Name = "FrictionVelocity", Default = "0", ArraySize = 3 },
+            new Parameter { Address = ParameterAddresses.P1_977_0_0, Name = "FrictionTorque", Default = "0", ArraySize = 3 },
             new Parameter { Address = ParameterAddresses.P0_5500_0_0, Name = "TraceChannelActive", Default = "false", ArraySize = 4 },
             new Parameter { Address = ParameterAddresses.P0_5501_0_0, Name = "TraceChannelAxis", Default = "0", ArraySize = 4 },
             new Parameter { Address = ParameterAddresses.P0_5502_0_0, Name = "TraceChannelId", Default = "0", ArraySize = 4 },

@@ -1,12 +1,15 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Threading.Tasks;
 using CmmtAsDriveStandIn;
 using Xunit;
 using Zallevia.Tool.CmmtAs.UI.ViewModels.Control;
+using Zallevia.Tool.CmmtAs.UI.PopUpWizards.WizardPages;
 using Zallevia.Tool.CmmtAs.UI.ViewModels.Diagnosis;
+using Zallevia.Tool.Drives.UIBase.Wizards;
 using static CmmtAs.Tests.TestLogger;
 
 namespace CmmtAs.Tests
@@ -75,6 +78,24 @@ namespace CmmtAs.Tests
                 Assert.Equal(0, Wait(read));
                 Assert.Equal(0, drive.CurrentDiagnosisCount);
             }
+        }
+
+        [Fact]
+        public void TheFrictionWizardWritesTheEditedCharacteristicWhenApplied()
+        {
+            var logic = LogicTests.Compose();
+            // as the feed forward control page opens it
+            var wizard = new FrictionWizard<CmmtAsWizardFrictionParameterViewModel>(logic);
+            var page = (CmmtAsWizardFrictionParameterViewModel)wizard.WizardViewModels.Single();
+            Assert.Equal(3, page.VelocityEntries.Count);
+            Assert.Equal(3, page.TorqueEntries.Count);
+
+            var torque = logic.GetToolParameter(1, 977, 0, 1);
+            page.TorqueEntries[1].SetAs(0.25f);
+            // the entries are copies until the wizard is applied
+            Assert.Equal(0f, torque.GetAs<float>());
+            wizard.ApplyRelayCommand.Execute(null);
+            Assert.Equal(0.25f, torque.GetAs<float>());
         }
     }
 }
