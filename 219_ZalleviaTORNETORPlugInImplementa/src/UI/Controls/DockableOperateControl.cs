@@ -1,10 +1,12 @@
 using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
+using Label = Zallevia.EditorSDK.Forms.Label;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
 {
