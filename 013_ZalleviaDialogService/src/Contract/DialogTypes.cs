@@ -37,7 +37,9 @@ namespace Zallevia.DialogService
         Critical,
         Success,
         MessageIcon,
-        Stop
+        Stop,
+        // Written for this build: the licence wizard's icon (300).
+        Ticket
     }
 
     /// <summary>

@@ -1287,5 +1287,300 @@ namespace Zallevia.DeviceServices.View.Properties {
                 return ResourceManager.GetString("SuiteDeviceServicesView_NoAnswer", resourceCulture);
             }
         }
+    
+        // Written for this build: names the view models and workflows read and this designer lacks (no text is known).
+        public static string Suite_DeviceServicesViewFirmwareTransferFailed {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesViewFirmwareTransferFailed", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ActionDownloadingDocumentFromMyPS {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ActionDownloadingDocumentFromMyPS", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ActionDownloadingFirmwareToDevice {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ActionDownloadingFirmwareToDevice", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ActionOpeningFile {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ActionOpeningFile", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ActionsDeviceDetails {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ActionsDeviceDetails", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ActionsDeviceName {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ActionsDeviceName", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ActionsFirmware {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ActionsFirmware", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ActionsNetworkSettings {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ActionsNetworkSettings", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_DeviceName {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_DeviceName", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_DeviceRenamingError {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_DeviceRenamingError", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_FileMismatch {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_FileMismatch", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_FirmwareTransferFailed {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_FirmwareTransferFailed", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_InvalidHostName {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_InvalidHostName", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_LicenseErrorOccured {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_LicenseErrorOccured", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_Licensing_QueryLicenses {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_Licensing_QueryLicenses", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_MessageDownloadOfFirmware0To1WasSuccessful {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_MessageDownloadOfFirmware0To1WasSuccessful", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_No {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_No", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_NoDownloadDocs {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_NoDownloadDocs", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_PossibleRebootUpdateSetting {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_PossibleRebootUpdateSetting", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_RescanFailed {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_RescanFailed", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ScanDeviceCouldNotBeUpdated {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ScanDeviceCouldNotBeUpdated", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ScanPasswordInvalid {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ScanPasswordInvalid", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ScanUpdatingNetworksettingsFailed {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ScanUpdatingNetworksettingsFailed", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ServerError {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ServerError", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ServerTimeout {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ServerTimeout", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_ServerUnavailable {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_ServerUnavailable", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TitleDeviceName {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TitleDeviceName", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TitleDownloadFailed {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TitleDownloadFailed", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TitleDownloadSuccessful {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TitleDownloadSuccessful", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TitleDownloads {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TitleDownloads", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TitleFirmware {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TitleFirmware", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TitleNetworkSettings {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TitleNetworkSettings", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TitleNetworkUpdateSuccessful {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TitleNetworkUpdateSuccessful", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TitleRenamingSuccessful {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TitleRenamingSuccessful", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TitleUpdateFailed {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TitleUpdateFailed", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TooltipDnsAddress_Invalid {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TooltipDnsAddress_Invalid", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TooltipGwAddress_Invalid {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TooltipGwAddress_Invalid", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TooltipIpAddress_Invalid {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TooltipIpAddress_Invalid", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_TooltipSubnetAddress_Invalid {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_TooltipSubnetAddress_Invalid", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_UpdateSuccessful {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_UpdateSuccessful", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_UpdateSuccessfulReboot {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_UpdateSuccessfulReboot", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_WF_ExportCaption {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_WF_ExportCaption", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_WF_ExportMessage {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_WF_ExportMessage", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_WF_FailedExportMessage {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_WF_FailedExportMessage", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_WarningOngoingFirmwareTransfer {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_WarningOngoingFirmwareTransfer", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServicesView_Yes {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServicesView_Yes", resourceCulture);
+            }
+        }
+        
+        public static string Suite_DeviceServices_TitleDownloadFailed {
+            get {
+                return ResourceManager.GetString("Suite_DeviceServices_TitleDownloadFailed", resourceCulture);
+            }
+        }
+        
+        public static string Suite_ExceptionWhileScanning {
+            get {
+                return ResourceManager.GetString("Suite_ExceptionWhileScanning", resourceCulture);
+            }
+        }
+        
+        public static string Suite_FirmwareDownloadInProgress {
+            get {
+                return ResourceManager.GetString("Suite_FirmwareDownloadInProgress", resourceCulture);
+            }
+        }
     }
 }

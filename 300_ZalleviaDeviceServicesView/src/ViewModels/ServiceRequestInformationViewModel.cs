@@ -20,6 +20,8 @@ using Zallevia.ToolSuite.SDK.Threading;
 using Newtonsoft.Json;
 using Win32Mapi;
 using Resources = Zallevia.DeviceServices.View.Properties.Resources;
+using Zallevia.ProjectModel.Core.DataAccess;
+using IArchive = Zallevia.ToolSuite.Core.ProjectManagement.DataAccess.IArchive;
 
 namespace Zallevia.DeviceServices.View.ViewModels
 {

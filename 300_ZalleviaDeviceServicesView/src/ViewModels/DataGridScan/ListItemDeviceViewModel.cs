@@ -33,6 +33,7 @@ using Zallevia.ToolSuite.SDK.Data;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.Core.Managers.Telemetry;
 using Zallevia.Theme.Infrastructure;
+using MutexSlim = Zallevia.ToolSuite.SDK.Threading.MutexSlim;
 
 namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
 {

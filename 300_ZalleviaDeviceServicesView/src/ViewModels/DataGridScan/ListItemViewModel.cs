@@ -5,19 +5,10 @@ using Zallevia.DeviceServices.View.ViewModels.SidebarFunctionHost;
 using Zallevia.ToolSuite.Core;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Data;
+using Zallevia.ToolSuite.SDK.Collections;
 
 namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
 {
-    public enum DeviceStatusEnum
-    {
-        Ok,
-        Information,
-        Maintenance,
-        Warning,
-        Error,
-        NoStateInfo
-    }
-
     /// <summary>
     /// Base for all scan list rows, holding the tree position, selection, expand state and the
     /// mutually exclusive progress, success and error overlays.

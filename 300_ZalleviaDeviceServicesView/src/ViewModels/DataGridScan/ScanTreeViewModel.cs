@@ -40,6 +40,7 @@ using Zallevia.ToolSuite.SDK.Data;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
 using Point = System.Windows.Point;
+using Zallevia.ToolSuite.SDK.Collections;
 
 namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
 {
@@ -108,7 +109,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
             _allDevicesView = new ListCollectionView(_allDevices);
             _allDevicesView.Filter += o => FilterAllItems((ListItemViewModel)o);
 
-            ScanCommand = new TriggerableRelayCommand(
+            ScanCommand = new RelayCommand(
                 o => ScanDevicesAsync().ApplyExceptionHandler(),
                 o => _disableTopCommandCount == 0 &&
                      !systemInstances.DeviceServicesManager.IsDeviceJobSchedulerActive &&
@@ -790,7 +791,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
         /// <summary>
         /// Command to refresh the tree with new data
         /// </summary>
-        public TriggerableRelayCommand ScanCommand { get; }
+        public RelayCommand ScanCommand { get; }
 
         /// <summary>
         /// Collection for searching and filtering all rendered devices.

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Media.Imaging;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Suite.Design.ComponentDetails.ViewModels.Functions;
+using Zallevia.Suite.Design.ComponentDetails.ViewModels;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
 {

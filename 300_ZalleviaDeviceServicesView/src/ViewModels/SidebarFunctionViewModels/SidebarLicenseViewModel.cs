@@ -28,6 +28,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
     using WPF.Infrastructure.Extensions;
 
     using License = Zallevia.Cloud.Interfaces.License;
+    using ILicenseHandler = Zallevia.MyProjects.Facade.Interfaces.ILicenseHandler;
 
     /// <summary>
     /// ViewModel for the general device info and function view. The device info part is not bindable if function view

@@ -19,6 +19,7 @@ using Zallevia.ToolSuite.Core.Services;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.SDK.Threading;
 using log4net;
+using Zallevia.ToolSuite.Core.Licensing;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
 {

@@ -25,6 +25,7 @@ using Zallevia.ToolSuite.AutomationIds;
 using Zallevia.Cloud.Interfaces;
 using Zallevia.DeviceServices.Model;
 using System.ComponentModel;
+using AppInfo = Zallevia.Connection.Contract.Device.DeviceFunctions.AppInfo;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
 {

@@ -29,7 +29,7 @@ using Zallevia.ToolSuite.Core.DeviceService;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.Core.Workflows.DeviceStorage;
 using Zallevia.ToolSuite.SDK.Events;
-using Zallevia.ToolSuite.SDK.Extensions;
+using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Validation;
 using Zallevia.ToolSuite.SDK.Workflows;

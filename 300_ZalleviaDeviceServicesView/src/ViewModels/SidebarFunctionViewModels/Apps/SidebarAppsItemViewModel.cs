@@ -20,7 +20,7 @@ using Zallevia.ToolSuite.Core;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.Core.Workflows.DeviceStorage;
 using Zallevia.ToolSuite.SDK.Events;
-using Zallevia.ToolSuite.SDK.Extensions;
+using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
 using File = System.IO.File;

@@ -614,7 +614,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
                 return Task.CompletedTask;
             }
 
-            protected override Task<(AppModel model, AppRepositoryActionResult result)> AddAppLocallyAsync(AdapterAppInfo info, Stream stream, CancellationToken cancellationToken)
+            protected override Task<(AppModel, AppRepositoryActionResult)> AddAppLocallyAsync(AdapterAppInfo info, Stream stream, CancellationToken cancellationToken)
             {
                 // The local add runs on the shared runner, so it is serialized with list rebuilds
                 // and item removals.

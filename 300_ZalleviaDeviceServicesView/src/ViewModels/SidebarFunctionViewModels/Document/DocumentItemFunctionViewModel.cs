@@ -23,6 +23,7 @@ using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.Suite.Design.ComponentDetails.Views.Main.Sidebar.DeviceDetails;
 using Zallevia.ToolSuite.Core.Managers.Telemetry;
 using System.Web;
+using IContentHandler = Zallevia.MyProjects.Facade.Interfaces.IContentHandler;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document
 {

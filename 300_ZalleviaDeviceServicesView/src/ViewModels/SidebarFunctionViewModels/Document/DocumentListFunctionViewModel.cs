@@ -21,6 +21,7 @@ using Zallevia.ToolSuite.Core.Managers.Telemetry;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.SDK.Data;
 using Zallevia.ToolSuite.SDK.Threading;
+using IContentHandler = Zallevia.MyProjects.Facade.Interfaces.IContentHandler;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document
 {

@@ -8,6 +8,7 @@ using Zallevia.MyProjects.Facade.Interfaces;
 using Zallevia.Suite.Design.ComponentDetails.ViewModels;
 using Zallevia.Suite.Design.ComponentDetails.ViewModels.Functions;
 using Zallevia.ToolSuite.Core;
+using IContentHandler = Zallevia.MyProjects.Facade.Interfaces.IContentHandler;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document
 {

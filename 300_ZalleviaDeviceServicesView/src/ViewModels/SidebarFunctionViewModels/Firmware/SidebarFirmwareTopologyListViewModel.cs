@@ -20,6 +20,7 @@ using Zallevia.ToolSuite.Core.Managers.Telemetry;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
+using Zallevia.DeviceServices.Model;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firmware
 {
