@@ -1,13 +1,12 @@
+using ObservableBase = Zallevia.Commissioning.Common.ObservableBase;
 using Zallevia.CoDeSys.Contract;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.Log;
-using Zallevia.Common.Contract.Serialization;
-using Zallevia.ComponentData.Annotations;
+using Zallevia.Plugin.CPX_AP.Common.Properties;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Connection.Contract.DeviceConnection;
-using Zallevia.Engt.Contract.ProjectData.Module;
 using Zallevia.Plugin.CPX_AP.Common;
 using Zallevia.Plugin.CPX_AP.Data;
 using Zallevia.Plugin.CPX_AP.Data.DataStore;

@@ -8,7 +8,6 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Common;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
 using Zallevia.Plugin.UI.Controls.Interfaces;
-using Zallevia.Plugin.UI.Controls.Interfaces.Slots;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using JetBrains.Annotations;
 

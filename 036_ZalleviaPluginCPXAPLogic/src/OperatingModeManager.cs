@@ -1,5 +1,6 @@
 using Zallevia.ComponentData.Contract;
 using Zallevia.Plugin.CPX_AP.Interfaces;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Common;
 using Zallevia.Plugin.CPX_AP.Interfaces.Logic;
 using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;

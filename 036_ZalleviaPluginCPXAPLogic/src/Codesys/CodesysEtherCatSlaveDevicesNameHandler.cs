@@ -3,8 +3,6 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using Zallevia.CoDeSys.Contract;
-using Zallevia.CoDeSys.Contract.TreeView.Utilities;
-using Zallevia.CoDeSys.Contract.Workflows.ActiveApplication.FileSystem;
 using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.PlugIn.ComponentData.Shared;
@@ -27,7 +25,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
     internal class CodesysEtherCatSlaveDevicesNameHandler : DisposableBase, INeedDeviceManager,
         INeedDeviceComponentConfigurationManager, 
         INeedCodesys, INeedEcMasterManager, INeedApMasterComponentManager,
-        INeedComponentManager, HostDialogService.INeedHostDialogService
+        INeedComponentManager, INeedHostDialogService
     {
         /// <summary>
         /// Resolved once in the constructor, so renaming works only if the CODESYS instance

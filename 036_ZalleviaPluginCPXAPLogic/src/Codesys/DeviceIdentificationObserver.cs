@@ -1,7 +1,7 @@
+using DisposableBase = Zallevia.Plugin.CPX_AP.Common.DisposableBase;
 using System.Linq;
 using System.Threading.Tasks;
 using Zallevia.CoDeSys.Contract;
-using Zallevia.CoDeSys.Contract.Workflows.ActiveApplication.FileSystemResource.ApplicationFilesCreator;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Modules.Interfaces;
 using Zallevia.Commissioning.PlugIn.ComponentData.Shared;

@@ -1,3 +1,4 @@
+using IEngpDevice = Zallevia.Engp.Workflows.IEngpDevice;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +11,6 @@ using Zallevia.Common.Contract;
 using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters;
-using Zallevia.Commissioning.PlugInEssentials.DataStructure.Graph;
 using Zallevia.Connection.Contract;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Methods;
@@ -30,17 +30,14 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication.Diagnosis;
-using Zallevia.Plugin.CPX_AP.Interfaces.Communication.Parametrization;
 using Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis;
 using Zallevia.Plugin.CPX_AP.Logic.Communication.ENGP.Workflows;
 using Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization;
-using Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization.DeviceParameterWriter;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.ChannelDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ChannelDefinition;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.Engp.Methods.Diag;
 using GetApSystemDiagnosisWorkflow = Zallevia.Engp.Workflows.AP.Diagnosis.GetApSystemDiagnosisWorkflow;
-using Zallevia.Plugin.CPX_AP.Interfaces.Communication.ENGP.Workflows;
 using Zallevia.Engp.Workflows.AP.ProcessData;
 using Zallevia.Engp.Workflows.AP.Diagnosis.ErrorLog;
 
@@ -794,6 +791,56 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             }
 
             return new Result {Successful = true};
+        }
+
+        /// <summary>
+        /// Written for this build: releases the given channels only, by writing their mask bits (and value bits) as
+        /// zero through the same read-modify-write as ForceImplAsync; other forced channels stay forced.
+        /// </summary>
+        protected override Task<IResult> UnforceImplAsync(IEnumerable<IChannelDefinition> channelsToUnforce,
+            CancellationToken ct = default)
+        {
+            return ForceImplAsync(channelsToUnforce.Select(channel => (IIoForceData)new ChannelUnforceData(channel)).ToList(), ct);
+        }
+
+        private sealed class ChannelUnforceData : IIoForceData
+        {
+            public ChannelUnforceData(IChannelDefinition channel)
+            {
+                Channel = channel;
+                ForceMask = new BitArray((int)(channel.GetBits() ?? 0));
+                ForceData = new BitArray(ForceMask.Length);
+            }
+
+            public IChannelDefinition Channel { get; }
+
+            public BitArray ForceData { get; }
+
+            public BitArray ForceMask { get; }
+        }
+
+        /// <summary>
+        /// Written for this build: reads a file of the device through the ENGP file workflow (open, read, close).
+        /// </summary>
+        protected override async Task<IResult<byte[]>> ReadFileImplAsync(string fileIdentifier, CancellationToken ct = default)
+        {
+            await TaskContext.ToThreadPool();
+            IResult<byte[]> result = null;
+            await CommunicationHelper.ExecuteSafeAsync(() =>
+            {
+                result = new Zallevia.Engp.Workflows.FileOperations.ReadFileWorkflow(EngpPackageIdProvider.Value, fileIdentifier)
+                    .ExecuteAsync(_engpDevice, ct: ct)
+                    .ResultEx(OnlineModeManager.DeviceCommunicationTimeoutMillis)
+                    .Value;
+                return Task.CompletedTask;
+            }, Messenger, nameof(ReadFileImplAsync));
+
+            return new Result<byte[]>
+            {
+                Successful = result?.Successful ?? false,
+                Message = result?.Message ?? "Result is Null",
+                Data = result?.Data,
+            };
         }
 
         /// <summary>

@@ -3,9 +3,6 @@ using Zallevia.Engp.Workflows;
 using Zallevia.Engp.Workflows.AP;
 using Zallevia.Engp.Workflows.FileOperations;
 using Zallevia.Engp.Workflows.Sys;
-using Zallevia.Engt.Contract.Connectivity;
-using Zallevia.Plugin.CPX_AP.Data.Shared.Communication;
-using Zallevia.Plugin.CPX_AP.Logic.ProductConfigurator.Data;
 
 namespace Zallevia.Plugin.CPX_AP.Logic.Communication
 {

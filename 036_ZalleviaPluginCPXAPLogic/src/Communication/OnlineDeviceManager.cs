@@ -1,3 +1,5 @@
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
+using IEngpDevice = Zallevia.Engp.Workflows.IEngpDevice;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.Log;

@@ -1,3 +1,4 @@
+using DisposableBase = Zallevia.Plugin.CPX_AP.Common.DisposableBase;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.Log;
@@ -21,7 +22,6 @@ using System.Threading.Tasks;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Commissioning.PlugIn.ComponentData.Shared;
-using Zallevia.Plugin.CPX_AP.Interfaces.Examination;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.SuiteUI.PlugInSide.Dialog;
 using Zallevia.ToolSuite.SDK.Threading;

@@ -124,9 +124,9 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication {
                 // before the increment. Example: with 4 components, the reports are 0, 25, 50 and
                 // 75, and the final report of 100 comes after the loop. An empty list skips the
                 // loop and reports only 100.
-                progress?.Report(new ProgressData(priority: (int)(100 / ((double)components.Count) * i), descriptionLabel: GetCollectingParameterComparisonDataLabel(component.Name.UIValue)));
+                progress?.Report(new ProgressData(percentageCompleted: (int)(100 / ((double)components.Count) * i), currentlyRunningTask: GetCollectingParameterComparisonDataLabel(component.Name.UIValue)));
             }
-            progress?.Report(new ProgressData(priority: 100));
+            progress?.Report(new ProgressData(percentageCompleted: 100));
             return results;
         }
 

@@ -1,3 +1,4 @@
+using IComponent = Zallevia.ComponentData.Contract.IComponent;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.DataModel;
@@ -6,7 +7,6 @@ using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialo
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Models;
 using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.Log;
-using Zallevia.Common.Extensions;
 using Zallevia.Connection.Contract.DeviceConnection;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Plugin.CPX_AP.Common;

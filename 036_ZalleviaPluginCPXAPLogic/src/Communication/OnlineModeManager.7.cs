@@ -1,16 +1,11 @@
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Common;
-using Zallevia.Common.Extensions;
 using Zallevia.Common.Contract;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.DataModel;
 using Zallevia.Commissioning.PlugIn.ComponentData.Shared;
 using Zallevia.Connection.Contract.Device;
-using Zallevia.Connection.Contract.Device.Common;
 using Zallevia.Connection.Contract.DeviceConnection;
-using Zallevia.Connection.Contract.Services;
 using Zallevia.Plugin.CPX_AP.Codesys;
-using Zallevia.Plugin.CPX_AP.Codesys.Online;
-using Zallevia.Plugin.CPX_AP.Codesys.StateTransfer;
 using Zallevia.Plugin.CPX_AP.Common;
 using Zallevia.Plugin.CPX_AP.Data.Export;
 using Zallevia.Plugin.CPX_AP.Data.Export.ParameterComparison;
@@ -19,10 +14,6 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Logic;
 using Zallevia.Plugin.CPX_AP.Logic.TopologyComparison;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ComponentData.Contract;
-using Zallevia.ComponentData.Contract.EngineeringData;
-using Zallevia.ComponentData.Contract.EngineeringData.Products;
-using Zallevia.Commissioning.Common.Interfaces.DataModel.Modules;
-using Zallevia.Commissioning.Common.Interfaces.ProtectedElementAccess;
 using Zallevia.Commissioning.DataModel.Modules;
 using Zallevia.Engp.Workflows;
 using Zallevia.SuiteUI.PlugInSide;
@@ -33,22 +24,11 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Zallevia.Connection.Contract.Device.Backup;
 using Zallevia.Engp.Parser.Interface;
-using Zallevia.Engp.Parser.Interface.Data.Architecture;
-using Zallevia.Engp.Parser.Interface.Data.Architecture.rep;
-using Zallevia.Engp.Parser.Interface.Xsd;
-using Zallevia.ComponentData.Contract.Controls;
-using Zallevia.ComponentData.Contract.Events;
-using Zallevia.Connection.Contract.Device.Common.ParameterData;
 using Zallevia.ProductDefinition;
 using Zallevia.Tool.ToolToToolContractAgreements;
 using Zallevia.ToolData.Contract;
-using Zallevia.ToolData.Contract.State;
-using Zallevia.Commissioning.Common.Exceptions;
 using Zallevia.Engp.Factory.Interface;
-using Zallevia.Engp.Workflows.Workflows;
-using Zallevia.ToolSuite.SDK.Exceptions;
 
 // ReSharper disable ArgumentsStyleAnonymousFunction
 // ReSharper disable ArgumentsStyleLiteral
@@ -64,7 +44,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
         /// result after reporting 100.
         /// </summary>
         private async Task<IReadOnlyList<IResult<IComponent>>> ConnectSlaveDevicesAsync(IReadOnlyList<IComponent> apNetworkComponents,
-            Zallevia.Connection.Contract.DeviceConnection.ConflictResolution conflictResolution = Zallevia.Connection.Contract.DeviceConnection.ConflictResolution.Ask,
+            Zallevia.Connection.Contract.DeviceConnection.ConflictResolution conflictResolution = Zallevia.Connection.Contract.DeviceConnection.ConflictResolution.Interactive,
             CancellationTokenSource cts = null, IProgress<ProgressData> connectSlaveDevicesProgress = null)
         {
             var errors = new List<IResult<IComponent>>();

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Zallevia.Commissioning.Common.Interfaces.Dialog;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.Common.DataContainers;
 using Zallevia.Common.Contract;
@@ -10,20 +9,15 @@ using Zallevia.ComponentData.Contract;
 using Zallevia.Connection.Contract;
 using Zallevia.Connection.Contract.DeviceConnection;
 using Zallevia.Engp.Contract;
-using Zallevia.Engp.Contract.CommunicationService.Data;
 using Zallevia.Plugin.CPX_AP.Common;
 using Zallevia.Plugin.CPX_AP.Interfaces;
-using Zallevia.Plugin.CPX_AP.Interfaces.BufferSize;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
 using Zallevia.Plugin.CPX_AP.Interfaces.Logic;
-using Zallevia.Plugin.CPX_AP.Interfaces.Proxies;
 using Zallevia.Plugin.CPX_AP.Localization;
-using Zallevia.ProductDefinition.Interfaces.ApDeviceDescription;
 using Zallevia.SuiteUI.Contract.Dialog;
 using Zallevia.SuiteUI.PlugInSide.Dialog;
-using Zallevia.ToolData.Services;
 using Zallevia.Tool.Contract;
 using Zallevia.ToolSuite.SDK.Threading;
 

@@ -1,10 +1,10 @@
+using Zallevia.Plugin.CPX_AP.Interfaces;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.PlugIn.ComponentData.Shared;
-using Zallevia.Commissioning.PlugIn.ComponentData.Shared.ParameterValue;
+using static Zallevia.Commissioning.PlugIn.ComponentData.Shared.ParameterValue;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Connection.Contract.DeviceConnection;
 using Zallevia.Plugin.CPX_AP.Common;
-using Zallevia.Plugin.CPX_AP.Interfaces.AutomationSuite;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
 using Zallevia.Plugin.CPX_AP.Interfaces.Logic;
 using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;

@@ -1,5 +1,4 @@
 using Zallevia.Plugin.CPX_AP.Common;
-using Zallevia.Plugin.CPX_AP.Common.Log;
 using Zallevia.Plugin.CPX_AP.Interfaces;
 using Zallevia.Plugin.CPX_AP.Interfaces.Common;
 using Zallevia.Plugin.CPX_AP.Interfaces.Connection;
@@ -9,7 +8,7 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
 using Zallevia.Plugin.CPX_AP.Interfaces.Messenger.MessageArgs;
 
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.PlugIn.ComponentData.Shared.Component.Notification.Request.ConnectionDashboard;
+using static Zallevia.Commissioning.PlugIn.ComponentData.Shared.Component.Notification.Request.ConnectionDashboard;
 using Zallevia.Common.Contract;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Connection.Contract.DeviceConnection;

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Commissioning.PlugIn.ComponentData.Shared;
 using Zallevia.Common.Contract.Log;
-using Zallevia.Plugin.CPX_AP.ApddAbstraction;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;

@@ -1,3 +1,6 @@
+using EngineeringComponent = Zallevia.ComponentData.EngineeringComponent;
+using Connector = Zallevia.ComponentData.Connector;
+using Component = Zallevia.ComponentData.Component;
 using System.Collections.Generic;
 using System.Linq;
 using Zallevia.ComponentData;

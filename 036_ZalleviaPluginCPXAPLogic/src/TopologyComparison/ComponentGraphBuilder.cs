@@ -1,3 +1,4 @@
+using Connector = Zallevia.ComponentData.Connector;
 using System.Collections.Generic;
 using System.Linq;
 using Zallevia.ComponentData;

@@ -35,6 +35,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist
             _channelInstance = channelInstance;
             _parsedProcessDataInstance = parsedProcessDataInstance;
         }
+        public override string VisualAddressPrefix => "C";
+
         public override string this[int index] => GetSegmentAs<string>(index);
         
         public override string this[string key] => GetSegmentAs<string>(key);

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
@@ -50,6 +51,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist
         public TTarget GetAsWithOffset<TTarget>()
         {
             throw new NotImplementedException();
+        }
+
+        // A process data channel carries no bit definitions (only parameters do).
+        public IEnumerable<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterBitDefinition.IParameterBitDefinition> GetBitDefinitions()
+        {
+            return Enumerable.Empty<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterBitDefinition.IParameterBitDefinition>();
         }
 
         public string GetObjectValueAsBitString()

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
@@ -42,6 +43,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist
         {
             throw new NotImplementedException();
         }
+        // A process data channel carries no bit definitions (only parameters do).
+        public IEnumerable<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterBitDefinition.IParameterBitDefinition> GetBitDefinitions()
+        {
+            return Enumerable.Empty<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ParameterBitDefinition.IParameterBitDefinition>();
+        }
+
         public string GetObjectValueAsBitString()
         {
             return BindableValueText;

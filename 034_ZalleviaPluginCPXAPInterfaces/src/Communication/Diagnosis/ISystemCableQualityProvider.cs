@@ -31,7 +31,7 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Communication.Diagnosis
 
         event EventHandler<AnalysisStateChangedEventArgs> AnalysisStateChanged;
 
-        (List<IModuleCableQualityDataSnapshots<ushort>>, List<IModuleCableQualityDataSnapshots<byte>>, List<List<ApModuleData>>)
+        (List<IModuleCableQualityDataSnapshots<ushort>> crcDataRead, List<IModuleCableQualityDataSnapshots<byte>> evmDataRead, List<List<ApModuleData>> apModuleDataRead)
             GetDataSnapshots();
 
         /// <summary>

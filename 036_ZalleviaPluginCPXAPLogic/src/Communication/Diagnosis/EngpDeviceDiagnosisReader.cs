@@ -1,3 +1,4 @@
+using IEngpDevice = Zallevia.Engp.Workflows.IEngpDevice;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Common.Contract;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication.Diagnosis;

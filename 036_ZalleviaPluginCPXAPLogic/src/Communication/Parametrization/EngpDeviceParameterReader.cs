@@ -1,3 +1,4 @@
+using IEngpDevice = Zallevia.Engp.Workflows.IEngpDevice;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,7 +8,6 @@ using Zallevia.Common.Contract;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
-using Zallevia.Plugin.CPX_AP.Logic.Communication.DeviceReading;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
 using Zallevia.Plugin.CPX_AP.Localization;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
@@ -17,7 +16,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.Engp.Workflows;
 using Zallevia.Engp.Workflows.ParameterOperations;
-using Zallevia.Plugin.CPX_AP.Logic.Communication.Methods.Exporting.MD5;
 
 namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
 {

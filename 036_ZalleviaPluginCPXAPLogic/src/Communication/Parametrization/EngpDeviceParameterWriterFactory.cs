@@ -1,12 +1,10 @@
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
-using Zallevia.Plugin.CPX_AP.Logic.Communication.DeviceReading;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.Engp.Workflows;
-using Zallevia.Plugin.CPX_AP.Logic.Communication.Methods.Exporting.MD5;
 
 namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
 {

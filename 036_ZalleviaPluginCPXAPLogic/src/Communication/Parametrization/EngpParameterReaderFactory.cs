@@ -1,7 +1,7 @@
+using IEngpDevice = Zallevia.Engp.Workflows.IEngpDevice;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
-using Zallevia.Plugin.CPX_AP.Logic.UI.WPF.ViewModels.DeviceParameters;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Workflows;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;

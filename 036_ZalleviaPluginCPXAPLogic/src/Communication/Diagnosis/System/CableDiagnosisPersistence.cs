@@ -1,13 +1,10 @@
-using Zallevia.Plugin.CPX_AP.Codesys.API;
 using Zallevia.Plugin.CPX_AP.Interfaces;
 using Zallevia.Plugin.CPX_AP.Interfaces.Common;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication.Diagnosis;
 using Zallevia.Plugin.CPX_AP.Interfaces.Connection;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
-using Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.CommunicationErrorCounter;
 using Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQualityAnalysis;
 using Zallevia.Commissioning.Common;
-using Zallevia.Engp.Workflows.AP.ModuleData.Concrete;
 using Zallevia.Engp.Workflows.AP.Topology.Interpreter;
 using Newtonsoft.Json;
 using System;

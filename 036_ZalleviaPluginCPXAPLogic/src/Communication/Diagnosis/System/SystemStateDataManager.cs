@@ -359,7 +359,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
         public ILazyRequest<IComponentManager> ComponentManager { get; set; }
         public ILazyRequest<Engp.Contract.IEngpPackageIdProvider> EngpPackageIdProvider { get; set; }
         public ILazyRequest<IOperatingModeManager> OperatingModeManager { get; set; }
-        public Logic.Communication.Parametrization.IDeviceParameterReaderFactory ParameterReaderFactory { private get; set; }
+        public IDeviceParameterReaderFactory ParameterReaderFactory { private get; set; }
 
         public IMessenger Messenger
         {

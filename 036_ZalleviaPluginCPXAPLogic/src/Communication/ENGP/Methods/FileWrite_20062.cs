@@ -1,3 +1,4 @@
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using System.Collections.Generic;
 using System;
 using System.IO;

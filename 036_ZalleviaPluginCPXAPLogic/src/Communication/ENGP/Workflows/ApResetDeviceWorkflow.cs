@@ -1,3 +1,6 @@
+using EngpMethodTarget = Zallevia.Engp.Parser.Interface.EngpMethodTarget;
+using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
+using IEngpDevice = Zallevia.Engp.Workflows.IEngpDevice;
 using IResult = Zallevia.Common.Contract.IResult;
 using System.Collections.Generic;
 using Zallevia.Plugin.CPX_AP.Logic.Communication.ENGP.Methods;

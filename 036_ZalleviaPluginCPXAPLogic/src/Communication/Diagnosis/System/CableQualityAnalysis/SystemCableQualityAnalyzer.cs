@@ -1,3 +1,5 @@
+using EngineeringComponent = Zallevia.ComponentData.EngineeringComponent;
+using Connector = Zallevia.ComponentData.Connector;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -18,7 +20,6 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Common;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication.Diagnosis;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication.Events;
-using Zallevia.Plugin.CPX_AP.Interfaces.Common.Extensions;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
 using Zallevia.Plugin.CPX_AP.Interfaces.Logic;

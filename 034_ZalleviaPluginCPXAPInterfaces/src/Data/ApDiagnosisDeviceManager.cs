@@ -1,0 +1,19 @@
+// Written for this build: the diagnosis device list the bootstrapper creates, the logic initialises and hands on to the
+// diagnosis pages through INeedApDiagnosisDeviceManager.
+using System.Collections.ObjectModel;
+
+namespace Zallevia.Plugin.CPX_AP.Interfaces.Data
+{
+    public class ApDiagnosisDeviceManager : IApDiagnosisDeviceManager
+    {
+        public ObservableCollection<ApTopologyDeviceExtended> APList { get; set; }
+
+        /// <summary>
+        /// Starts with an empty device list; a list set before stays.
+        /// </summary>
+        public void Initialise()
+        {
+            APList ??= new ObservableCollection<ApTopologyDeviceExtended>();
+        }
+    }
+}

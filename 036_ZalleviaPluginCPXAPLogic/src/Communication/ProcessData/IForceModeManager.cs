@@ -1,0 +1,11 @@
+// Written for this build: the force data refresh the vacuum and process data pages (038) call after a force command.
+using System.Threading.Tasks;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data;
+
+namespace Zallevia.Plugin.CPX_AP.Logic.Communication.ProcessData
+{
+    public interface IForceModeManager
+    {
+        Task ReadAndUpdateSingleDeviceForceDataAsync(IApDevice apDevice);
+    }
+}

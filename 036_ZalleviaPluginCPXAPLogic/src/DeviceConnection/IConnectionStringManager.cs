@@ -1,0 +1,8 @@
+// Written for this build: the connection string manager as the logic and the bootstrapper hold it.
+namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
+{
+    public interface IConnectionStringManager
+    {
+        void Initialize();
+    }
+}

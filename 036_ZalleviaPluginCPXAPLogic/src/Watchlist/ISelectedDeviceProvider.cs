@@ -1,0 +1,13 @@
+// Written for this build: the watch list's source of the selected device (the parameter workspace of 038 implements it).
+using System;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data;
+
+namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist
+{
+    public interface ISelectedDeviceProvider
+    {
+        event EventHandler<SelectedDeviceChangedEventArgs> SelectedDeviceChanged;
+
+        IApDevice GetSelectedDevice();
+    }
+}
