@@ -12,6 +12,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Forms;
+using Label = Zallevia.EditorSDK.Forms.Label;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.Exceptions;
 using Zallevia.TORNETOR.PlugInBase.Communication.CMMPPARProtocol;
@@ -20,6 +21,8 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Exceptions;
 using Zallevia.Common.Translation;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Forms;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
 {
