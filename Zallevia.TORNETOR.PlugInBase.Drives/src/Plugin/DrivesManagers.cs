@@ -100,12 +100,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
 
         /// <summary>
         /// Goes online: opens the channel, checks the device (IsValidDeviceConnected, IsDeviceConfigurationValid,
-        /// IsPluginVersionCompatible) and sets the device status variables; a device that fails a check is left.
+        /// IsDeviceConnected: the device plug-ins read the device's information there, IsPluginVersionCompatible) and sets
+        /// the device status variables; a device that fails a check is left.
         /// </summary>
         public override bool GoOnline()
         {
             if (!base.GoOnline()) return false;
-            if (!IsValidDeviceConnected() || !IsDeviceConfigurationValid() || !IsPluginVersionCompatible())
+            if (!IsValidDeviceConnected() || !IsDeviceConfigurationValid() || !IsDeviceConnected() || !IsPluginVersionCompatible())
             {
                 if (Online) base.GoOffline();
                 SetOnlineStatus(false);
