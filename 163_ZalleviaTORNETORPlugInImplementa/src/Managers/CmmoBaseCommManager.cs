@@ -889,7 +889,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 				{
 					// A constraint error from the motor lookup is treated the same as an unknown
 					// controller, which leads to the unknown-device message below.
-					motorDevice = GetMotorDevice(motorRepository, controllerTypeCodeDevice, null);
+					motorDevice = GetMotorDevice(motorRepository, this.GetControllerType(), null);
 				}
 				catch (System.Data.ConstraintException)
 				{
