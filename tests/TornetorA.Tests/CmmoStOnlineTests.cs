@@ -65,10 +65,15 @@ namespace TornetorA.Tests
             window.Dispose();
         }
 
-        /// <summary>A CMMO-ST of firmware 1.8 with its feed constants (numerator, denominator of motor 1 and 2).</summary>
+        /// <summary>A CMMO-ST of firmware 1.8 with its type and feed constants (numerator, denominator of motor 1 and 2).</summary>
         private void SetUpDevice()
         {
             drive.SetObject(0x2030, 1, FedpDrive.UInt32, BitConverter.GetBytes(CmmoStProductType));
+            // its type: stepper motor, 5 A, 24 V, digital I/O (bus protocol 0), PNP: CMMO-ST-C5-1-DIOP
+            foreach (var field in new[] { new[] { 3, 2 }, new[] { 4, 1 }, new[] { 5, 1 }, new[] { 6, 1 } })
+            {
+                drive.SetObject(0x2030, field[0], FedpDrive.UInt32, BitConverter.GetBytes(field[1]));
+            }
             var firmware = new byte[16];
             System.Text.Encoding.ASCII.GetBytes("1.8.0.0").CopyTo(firmware, 0);
             drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);

@@ -54,9 +54,9 @@ namespace TornetorA.Tests
 
         private void Sync(object sender, DeviceDataSyncShowingEventArgs e)
         {
-            // the device's motor is not known by its identification: the dialog offers the project's data
-            Assert.True(e.Dialog.DownloadEnabled);
-            e.Action = DeviceDataSyncDialog.DialogAction.Download;
+            // the project is not set up: the dialog offers the device's data
+            Assert.True(e.Dialog.UploadEnabled);
+            e.Action = DeviceDataSyncDialog.DialogAction.Upload;
         }
 
         public void Dispose()
@@ -81,31 +81,37 @@ namespace TornetorA.Tests
         }
 
         [Fact]
-        public void TheEmcaGoesOnlineWithTheProjectsDataAndUploadsAndDownloadsItsPages()
+        public void TheEmcaGoesOnlineUploadsItsPagesAndDownloadsAChangedValue()
         {
-            // an EMCA of firmware 1.3 with 1:1 feed constants and gear ratios, its name and digital I/O; the project is set up with its
-            // controller, integrated motor and axis
+            // an EMCA of firmware 1.3, its type (EC motor, flange 67, size M, 24 V, connection T, encoder E, no brake, PROFINET:
+            // EMCA-EC-67-M-1TE-PN, the integrated motor 703), 1:1 feed constants and gear ratios, its name and digital I/O
             Set(Identification, 1, FedpDrive.UInt32, unchecked((int)EmcaProductType));
+            Set(Identification, 2, FedpDrive.UInt32, (int)CMMOBaseVarsT.BusProtocolsEnum.ProfiNet);
+            int[] type = { 1, 0, 1, 0, 67, 1, 1, 2, 1 }; // subindex 3 to 11: technology, -, voltage, -, flange, size, connection, encoder, brake
+            for (int i = 0; i < type.Length; i++) Set(Identification, 3 + i, FedpDrive.UInt32, type[i]);
             drive.SetObject(FirmwareVersion, 0, FedpDrive.String16, Text(16, "1.3.0.0"));
             drive.SetObject(DeviceName, 0, FedpDrive.String32, Text(32, "Axis1"));
+            drive.SetObject("MotorId", 703);
+            drive.SetObject("AxisId", 1001);
             for (int sub = 1; sub <= 4; sub++) Set(Axis, sub, FedpDrive.SInt32, 1);
             for (int sub = 7; sub <= 10; sub++) Set(Configuration, sub, FedpDrive.SInt32, 1);
             Set(Configuration, 1, FedpDrive.SInt32, (int)CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo);
-            plugin.Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value = CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo;
-            plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = 46812;
-            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 703;
-            plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1001;
-            plugin.Params.CmmoBase.Data.Controller.Fieldbus.CanOpen.CanID.Value = 12;
-            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
-            Assert.Equal(12, BitConverter.ToInt32(drive.GetObject(CanOpen, 2), 0));
-
-            // the device's values come into the project with the upload of all pages, a changed one goes back with the download
             Set(ClosedLoop, 1, FedpDrive.SInt32, 3);
-            plugin.DataManager.SendCommand("UploadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Set(CanOpen, 2, FedpDrive.SInt32, 12);
+            // the project has the EMCA's controller, no motor and axis yet
+            plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = 46812;
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            Assert.Equal(703, plugin.Params.CmmoBase.Device.Configuration.Motor.TypeID.Value);
             Assert.Equal(3.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
+            Assert.Equal(12, (int)plugin.Params.CmmoBase.Data.Controller.Fieldbus.CanOpen.CanID.Value);
+
+            // a value changed in the project goes to the device with the download and comes back with the next upload
             plugin.Params.CmmoBase.Data.Controller.Fieldbus.CanOpen.CanID.Value = 21;
             plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(21, BitConverter.ToInt32(drive.GetObject(CanOpen, 2), 0));
+            Set(CanOpen, 2, FedpDrive.SInt32, 30);
+            plugin.DataManager.SendCommand("UploadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(30, (int)plugin.Params.CmmoBase.Data.Controller.Fieldbus.CanOpen.CanID.Value);
         }
     }
 }
