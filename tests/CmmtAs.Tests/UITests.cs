@@ -44,11 +44,19 @@ namespace CmmtAs.Tests
             {
                 CmmtAsDescription.LoadDefaults(drive);
                 var logic = await LogicTests.Connected(address);
-                CommunicationTests.PowerOn(logic.CommunicationRequestDelegate());
                 var page = new CmmtAsManualMovementsPageViewModel { LogicRequestDelegate = () => logic, Messenger = logic.Messenger };
                 Assert.True(page.IsOnline);
-                var answered = new TaskCompletionSource<bool?>();
+                TaskCompletionSource<bool?> answered = null;
                 page.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(page.LastCommandSucceeded)) answered.TrySetResult(page.LastCommandSucceeded); };
+
+                // the drive refuses to move with its power stage off, and the page shows the refusal
+                answered = new TaskCompletionSource<bool?>();
+                page.JogRightCommand.Execute(null);
+                Assert.False(Wait(answered));
+                Assert.Null(drive.Motion);
+
+                CommunicationTests.PowerOn(logic.CommunicationRequestDelegate());
+                answered = new TaskCompletionSource<bool?>();
                 page.JogRightCommand.Execute(null);
                 Assert.True(Wait(answered));
                 Assert.Equal("Jog", drive.Motion);
