@@ -23,7 +23,10 @@ namespace Zallevia.Connection.Contract.Device
         /// <summary>
         /// Information type
         /// </summary>
-        Info
+        Info,
+
+        // Written for this build: the acknowledged state the scan list (300) tells apart by the notification's identifier.
+        Acknowledge
     }
 
     /// <summary>

@@ -51,6 +51,46 @@ namespace Zallevia.ToolSuite.SDK.Collections
                 Parent?.InnerItems.Remove(self);
         }
 
+        // Written for this build: the neighbours in the parent's list that the scan tree (300) inserts a new node beside,
+        // and the topmost node of a type above a node (the device row of a sub-device row).
+
+        /// <summary>
+        /// The topmost node of type TRoot on the way from this node up to the tree's root; this node itself when no
+        /// node above it is one, or null when neither is.
+        /// </summary>
+        public TRoot GetRoot<TRoot>() where TRoot : class
+        {
+            TRoot root = this as TRoot;
+            for (var node = Parent; node != null; node = node.Parent)
+            {
+                if (node is TRoot match)
+                {
+                    root = match;
+                }
+            }
+            return root;
+        }
+
+        /// <summary>
+        /// The sibling before this node in its parent's list, or null for the first node or one without a parent.
+        /// </summary>
+        public T GetPrevItem()
+        {
+            var siblings = Parent?.InnerItems;
+            var index = siblings?.IndexOf(this as T) ?? -1;
+            return index > 0 ? siblings[index - 1] : null;
+        }
+
+        /// <summary>
+        /// The sibling after this node in its parent's list, or null for the last node or one without a parent.
+        /// </summary>
+        public T GetNextItem()
+        {
+            var siblings = Parent?.InnerItems;
+            var index = siblings?.IndexOf(this as T) ?? -1;
+            return index >= 0 && index < siblings.Count - 1 ? siblings[index + 1] : null;
+        }
+
         /// <summary>
         /// This node (when it is a T) and all nodes below it, depth first.
         /// </summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using System.Windows.Threading;
 
 namespace Zallevia.ToolSuite.SDK.Threading
@@ -11,6 +12,35 @@ namespace Zallevia.ToolSuite.SDK.Threading
             // default pending input and rendering are processed first; it blocks when called off
             // the dispatcher thread.
             dispatcher.Invoke(new Action(() => { }), priority);
+        }
+
+        // Written for this build: the dispatcher calls of the suite's view models (083, 300) that run at once on the
+        // dispatcher's own thread and are queued from any other thread.
+
+        /// <summary>
+        /// Runs the action now when called on the dispatcher's thread, else queues it there.
+        /// </summary>
+        public static Task InvokeAsyncIfRequired(this Dispatcher dispatcher, Action action)
+        {
+            if (dispatcher.CheckAccess())
+            {
+                action();
+                return Task.CompletedTask;
+            }
+            return dispatcher.InvokeAsync(action).Task;
+        }
+
+        /// <summary>
+        /// Starts the asynchronous function now when called on the dispatcher's thread, else queues it there; the task
+        /// ends with the function's own task.
+        /// </summary>
+        public static Task InvokeAsyncIfRequired(this Dispatcher dispatcher, Func<Task> function)
+        {
+            if (dispatcher.CheckAccess())
+            {
+                return function();
+            }
+            return dispatcher.InvokeAsync(function).Task.Unwrap();
         }
     }
 }

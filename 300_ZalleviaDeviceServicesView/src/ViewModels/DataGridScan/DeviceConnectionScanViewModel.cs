@@ -52,7 +52,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
             SystemInstancesBase systemInstances, IDialogService dialogService,
             IDeviceServicesManager deviceServicesManager,
             IConnectionDashboardFilterProvider connectionDashboardFilterProvider,
-            IPeriodicItemDeviceViewModelUpdateService periodicItemDeviceViewModelUpdateService) : base(functionHost)
+            IPeriodicItemDeviceViewModelUpdateService periodicItemDeviceViewModelUpdateService) : base(functionHost, null)
         {
             _systemInstances = systemInstances;
             _dialogService = dialogService;
@@ -333,7 +333,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
                 await _deviceServicesManager.ScanListAsync(device => _uiContext.Dispatcher.InvokeAsync(() =>
                     {
                         ExtractScanResult(device);
-                    }, System.Windows.Threading.DispatcherPriority.Background), scanIpDevices: true)
+                    }, System.Windows.Threading.DispatcherPriority.Background))
                     .ConfigureAwait(continueOnCapturedContext: true);
 
                 var networkDevice = SelectedItem?.Device as IPDevice;
@@ -440,13 +440,13 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
 
             switch (reason)
             {
-                case RescanReason.ModifiedName:
+                case RescanReason.NameChanged:
                     device.ShowNameRescan = true;
                     break;
-                case RescanReason.ModifiedSettings:
+                case RescanReason.SettingsChanged:
                     device.ShowSettingsRescan = true;
                     break;
-                case RescanReason.FirmwareUpdate:
+                case RescanReason.FirmwareChanged:
                     device.ShowFirmwareRescan = true;
                     break;
                 default:
@@ -540,7 +540,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
                                 // out of the rebuilt list and scanning continues.
                                 deviceList.Remove(vm);
                             }
-                        }, System.Windows.Threading.DispatcherPriority.Background), scanIpDevices: true);
+                        }, System.Windows.Threading.DispatcherPriority.Background));
 
                     // Whole seconds only, and the loop stops only once elapsed is strictly greater
                     // than scanLengthSec. With scanLengthSec = 10 a pass ending at 10.9 s still

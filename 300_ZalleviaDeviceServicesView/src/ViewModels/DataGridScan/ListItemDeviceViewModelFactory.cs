@@ -21,7 +21,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
         {
             // The CoDeSys check comes first, so a DHCP device that also passes it becomes a
             // CoDeSys master row rather than a DHCP row.
-            if (device.HasCoDeSysDevice(64, _systemInstances.CatalogManager))
+            if (ToolSuite.DeviceHelper.HasCoDeSysDevice(device, 64, _systemInstances.CatalogManager))
             {
                 return new ListItemCodesysMasterViewModel(device, 64, _systemInstances);
             }
@@ -40,7 +40,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
         /// </summary>
         public Type CheckType(Device device)
         {
-            if (device.HasCoDeSysDevice(64, _systemInstances.CatalogManager))
+            if (ToolSuite.DeviceHelper.HasCoDeSysDevice(device, 64, _systemInstances.CatalogManager))
             {
                 return typeof(ListItemCodesysMasterViewModel);
             }

@@ -41,6 +41,7 @@ using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
 using Point = System.Windows.Point;
 using Zallevia.ToolSuite.SDK.Collections;
+using Zallevia.Scan.Net.Utils;
 
 namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
 {
@@ -268,7 +269,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
                         case "Request":
                             // already scanned --> update class if data changed
                             string serverIdentifier = null;
-                            if (device.TryGetParameter("ServerIdentifier", ref serverIdentifier)
+                            if (device.TryGetParameter("ServerIdentifier", out serverIdentifier)
                                 && IPAddress.TryParse(serverIdentifier, out var serverAddress))
                             {
                                 // If the ip address changes a device with a new mac is added. The old device
@@ -279,7 +280,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
                                 // stale DHCP row is removed.
                                 var existingDhcpViewModel = InnerItems.OfType<ListItemDhcpViewModel>()
                                     .FirstOrDefault(item => item.Mac.Equals(device.MAC, StringComparison.InvariantCultureIgnoreCase));
-                                if (existingDhcpViewModel != null && existingDhcpViewModel.Device.TryGetParameter("LocalIpAddress", ref ipAddress)
+                                if (existingDhcpViewModel != null && existingDhcpViewModel.Device.TryGetParameter("LocalIpAddress", out ipAddress)
                                     && IPAddress.TryParse(ipAddress, out var deviceAddress) && !serverAddress.Equals(deviceAddress))
                                 {
                                     Logger.Debug(() => $"Removing DHCP device {existingDhcpViewModel.DeviceName}");
@@ -930,10 +931,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
                                 Logger.Info(() => $"Scanned {scannedDevice.Name}; protocolsFound = {protocolFoundList}");
                             }
                         },
-                    useRawSocket: true,
-                    useZalleviaDefaultConfigurationIfInvalid: false,
-                    cancellationTokenSource: tokenSource,
-                    ignoreFalseDevice: false)) != null;
+                    cancelLastScan: false,
+                    canBeCancelled: true,
+                    tokenSource: tokenSource)) != null;
             });
         }
 
@@ -951,13 +951,13 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
             var scanCount = _scanCount;
             switch (reason)
             {
-                case RescanReason.Name:
+                case RescanReason.NameChanged:
                     listItem.ShowNameRescan = true;
                     break;
-                case RescanReason.Settings:
+                case RescanReason.SettingsChanged:
                     listItem.ShowSettingsRescan = true;
                     break;
-                case RescanReason.Firmware:
+                case RescanReason.FirmwareChanged:
                     listItem.ShowFirmwareRescan = true;
                     break;
                 default:
@@ -1398,7 +1398,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
                     {
                         index = _allDevices.IndexOf(nextItem);
                     }
-                    else if (collection.Parent is ListItemViewModel parent)
+                    else if (collection.Owner is ListItemViewModel parent)
                     {
                         // This case is the first child of a parent with no siblings. The position
                         // is just past the parent. Example: the parent is at index 10, the

@@ -77,7 +77,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.RscLicenseWizardModels
                 // Assumes the device has at least one connection string. The first one is shown as
                 // the address.
                 Address = device.ConnectionStrings[0].Value;
-                if (device.AdditionalInformation.TryGetProductKey(out var productKey))
+                if (Zallevia.DeviceServices.Model.ExtensionMethods.TryGetProductKey(device.AdditionalInformation, out var productKey))
                 {
                     ProductKey = productKey;
                 }

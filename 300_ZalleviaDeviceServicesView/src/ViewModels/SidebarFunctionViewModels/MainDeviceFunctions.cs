@@ -29,6 +29,7 @@ using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.Core.Managers.Updating;
 using Zallevia.ToolSuite.Core.ProjectManagement;
 using Zallevia.ToolSuite.Core.Managers.CodeSys;
+using DialogButtons = Zallevia.DialogService.DialogButtons;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
 {
@@ -108,7 +109,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
         /// property setter.
         /// </summary>
         public MainDeviceFunctions(IFunctionHost functionHost, IFunctionViewModel previousFunctionViewModel, SystemInstancesBase systemInstancesBase, IDialogService dialogService, IUpdateManager updateManager, IProjectManager projectManager, ICodesysManager codesysManager, Func<IReadOnlyCollection<Device>, Task> addDevicesToProjectAsync, ListItemDeviceViewModel listItem, RescanDeviceHandler rescanHandler)
-            : base(functionHost, previousFunctionViewModel, Resources.Suite_DeviceServicesView_ActionsActions)
+            : base(functionHost, previousFunctionViewModel, Resources.Suite_DeviceServicesView_ActionsActions, null)
         {
             _systemInstancesBase = systemInstancesBase;
             _updateManager = updateManager;
@@ -686,7 +687,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
 
             var deviceName = ActualDevice.Name;
             var result = await _dialogService.ShowMessageDialogAsync(string.Format(Resources.Suite_DeviceServicesView_ExecuteRebootAcknowlegment, deviceName), Resources.Suite_DeviceServicesView_ExecuteRebootRebootDevice, DialogIcon.Question, DialogButtons.YesNo);
-            if(result == DialogResult.No)
+            if(result == (int)DialogResult.No)
             {
                 return;
             }

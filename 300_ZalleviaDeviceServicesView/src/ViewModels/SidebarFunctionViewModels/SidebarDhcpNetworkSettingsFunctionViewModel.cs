@@ -52,7 +52,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
                 Dns = NewIsDnsVisible ? NewDNS : null,
                 Gateway = NewIsGatewayVisible ? NewGateway : null,
 
-                RescanAsync = d => RescanHandler.Invoke(d, 2, 10),
+                RescanAsync = d => RescanHandler.Invoke(d, 2, 10, RescanReason.SettingsChanged),
                 RequestPasswordAsync = RequestPasswordAsync,
             };
             // prevent multiple clicking 

@@ -221,7 +221,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
                 // Types other than these three are never added, whatever the filters say.
                 switch (deviceNotification.NotificationType)
                 {
-                    case NotificationType.Information:
+                    case NotificationType.Info:
                         if (ShowInfo)
                             AddItem(new SidebarDiagnosisViewModel(_functionHost, this, deviceNotification));
                         break;

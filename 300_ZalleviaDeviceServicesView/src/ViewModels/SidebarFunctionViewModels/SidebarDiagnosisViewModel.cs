@@ -64,7 +64,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
             // Types other than these three leave StatusIcon null.
             switch (deviceNotification.NotificationType)
             {
-                case NotificationType.Information:
+                case NotificationType.Info:
                     StatusIcon = new BitmapImage(new Uri("pack://application:,,,/Zallevia.DeviceServices.View;component/Resources/Info_32x32.png"));
                     break;
                 case NotificationType.Warning:

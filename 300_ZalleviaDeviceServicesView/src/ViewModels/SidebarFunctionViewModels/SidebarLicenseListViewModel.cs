@@ -182,7 +182,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
                 IsSearching = true;
             }
 
-            if (_device.AdditionalInformation.TryGetProductKey(out string productKey))
+            if (Zallevia.DeviceServices.Model.ExtensionMethods.TryGetProductKey(_device.AdditionalInformation, out string productKey))
             {
                 try
                 {

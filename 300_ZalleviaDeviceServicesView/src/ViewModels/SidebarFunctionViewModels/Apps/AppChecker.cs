@@ -119,7 +119,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
                     var appModel = appItem.AppDownloadHelper.AppModel;
 
                     // Only apps in the cloud are checked; other items keep their current status.
-                    if(appModel.DocumentLocation.HasFlag(ItemLocationType.InCloud))
+                    if(appModel.DocumentLocation.HasFlag(ItemLocationType.Remote))
                     {
                         // Example: an app targeting devices A and B, where only A can install, is
                         // checked against A alone.
@@ -205,7 +205,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
                                     appStream.Open(),
                                     new Progress<int>(),
                                     appModel.Hash);
-                                if(checkResult == AppCheckResult.FileIsCorrupted)
+                                if(checkResult == AppCheckResult.AppFileIsCorrupted)
                                 {
                                     fileIsCorrupted = true;
                                     _systemInstances.NotificationService.AddSuiteNotification(
@@ -213,12 +213,12 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
                                         string.Format(ToolSuiteResources.AppFileCorrupted, appModel.FileName));
                                 }
                                 // A corrupted file also counts as incompatible.
-                                compatible = checkResult == AppCheckResult.Compatible;
+                                compatible = checkResult == AppCheckResult.Ok;
                             }
                             else
                             {
                                 var checkResult = await installFunction.CheckAppAsync(appStream.Open(), new Progress<int>());
-                                compatible = checkResult == AppCheckResult.Compatible;
+                                compatible = checkResult == AppCheckResult.Ok;
                             }
                         }
                     }
@@ -234,7 +234,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
                 {
                     // Example: a helper that is remote only, with the app installed, yields
                     // RemoteOnly | InstalledOnDevice.
-                    item.Status = (associatedDownloadHelper.IsRemoteOnly ? AppFileStatus.RemoteOnly : associatedDownloadHelper.IsLocalOnly ? AppFileStatus.LocalOnly : AppFileStatus.InstantiatedOnActiveDevice) | installedFlag;
+                    item.Status = (associatedDownloadHelper.IsRemoteOnly ? AppFileStatus.Remote : associatedDownloadHelper.IsLocalOnly ? AppFileStatus.Local : AppFileStatus.InstalledOnDevice) | installedFlag;
                     item.StatusToolTip = null;
                 }
                 else

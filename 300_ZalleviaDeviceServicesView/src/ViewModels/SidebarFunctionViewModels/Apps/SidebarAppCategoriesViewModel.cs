@@ -26,6 +26,7 @@ using Zallevia.Cloud.Interfaces;
 using Zallevia.DeviceServices.Model;
 using System.ComponentModel;
 using AppInfo = Zallevia.Connection.Contract.Device.DeviceFunctions.AppInfo;
+using System.Threading;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
 {
@@ -70,7 +71,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
                     {
                         // The returned task is not awaited, so asynchronous failures are not
                         // caught here; the catch only covers synchronous throws.
-                        AppInstallFunction?.DisconnectAsync();
+                        AppInstallFunction?.DisconnectAsync(CancellationToken.None);
                     }
                     catch
                     {
@@ -137,7 +138,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
             Items?.DisposeMany();
             try
             {
-                AppInstallFunction?.DisconnectAsync();
+                AppInstallFunction?.DisconnectAsync(CancellationToken.None);
             }
             catch
             {

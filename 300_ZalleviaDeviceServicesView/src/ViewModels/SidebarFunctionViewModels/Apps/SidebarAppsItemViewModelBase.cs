@@ -18,7 +18,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
   {
     #region Member
     private string _statusToolTip;
-    private AppFileStatus _status = AppFileStatus.OnDevice;
+    private AppFileStatus _status = AppFileStatus.InstalledOnDevice;
     /// <summary>
     /// Captured at construction, so the instance must be created on the UI thread for this context
     /// to target it.

@@ -30,6 +30,7 @@ using Zallevia.ToolSuite.SDK.Workflows;
 using Zallevia.DeviceServices.View.Properties;
 using Zallevia.Theme.Icons;
 using log4net.Core;
+using DialogButtons = Zallevia.DialogService.DialogButtons;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
 {

@@ -45,7 +45,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Devi
             _deviceDescription = deviceDescription;
             // A locally stored description counts as up to date, and the install button is shown
             // only when the file is not local.
-            Status = deviceDescription.IsLocal ? DDStatus.UpToDate : DDStatus.NotInstalled;
+            Status = deviceDescription.IsLocal ? DDStatus.Local : DDStatus.Remote;
             Version = deviceDescription.DeviceIdentification.Version;
             CommandButtonSettings.IsVisible = !deviceDescription.IsLocal;
             // Runs asynchronously; Revision, Filename, ReleaseDate and SupportedProducts stay at

@@ -351,7 +351,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Devi
             {
                 // On any failure the error is shown and the list is left empty rather than
                 // partial.
-                await _dialogService.ShowMessageDialogAsync(ex.Message, Zallevia.ToolSuite.Core.Properties.Resources.SuiteCore_ErrorOccurred);
+                await _dialogService.ShowMessageDialogAsync(ex.Message, Zallevia.ToolSuite.Core.Properties.Resources.SuiteCore_ErrorOccurred, DialogIcon.Error, Zallevia.DialogService.DialogButtons.Ok);
                 Items.Clear();
             }
             finally

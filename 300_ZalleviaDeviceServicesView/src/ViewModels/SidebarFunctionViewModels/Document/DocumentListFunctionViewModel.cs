@@ -232,9 +232,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Docu
                 return;
             }
 
-            if (serviceResult.ResponseInfo.RequestStatus != HttpRequestStatusType.Ok || serviceResult.ResponseInfo.ResponseStatus != (int)HttpStatusCode.OK)
+            if (serviceResult.ResponseInfo.RequestStatus != HttpRequestStatusType.Complete || serviceResult.ResponseInfo.ResponseStatus != (int)HttpStatusCode.OK)
             {
-                if (serviceResult.ResponseInfo.RequestStatus == HttpRequestStatusType.ConnectionFailed)
+                if (serviceResult.ResponseInfo.RequestStatus == HttpRequestStatusType.HostNotReachable)
                 {
                     ServerUnavailable = true;
                 }

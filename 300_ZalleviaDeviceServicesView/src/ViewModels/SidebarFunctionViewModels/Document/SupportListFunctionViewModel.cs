@@ -16,6 +16,8 @@ using Zallevia.ToolSuite.AutomationIds;
 using Zallevia.DeviceServices.View.Properties;
 using Zallevia.DeviceServices.View.Views;
 using Zallevia.ToolSuite.SDK.Threading;
+using Zallevia.ProjectModel.Core.DataAccess;
+using IArchive = Zallevia.ToolSuite.Core.ProjectManagement.DataAccess.IArchive;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document
 {
@@ -220,10 +222,10 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Docu
             item.PropertyChanged += VmOnPropertyChanged;
             AddItem(item);
 
-            var action1 = new ActionFunctionViewModel(_functionHost, Resources.Suite_DeviceServicesView_VideoTutorial, OpenWebPage, this);
+            var action1 = new ActionFunctionViewModel(_functionHost, Resources.Suite_DeviceServicesView_VideoTutorial, OpenWebPage, this, null);
             AddItem(action1);
 
-            var action2 = new ActionFunctionViewModel(_functionHost, Resources.Suite_DeviceServicesView_CreateServiceInformation, OpenCreateServiceInformationDialog, this);
+            var action2 = new ActionFunctionViewModel(_functionHost, Resources.Suite_DeviceServicesView_CreateServiceInformation, OpenCreateServiceInformationDialog, this, null);
             AddItem(action2);
 
             // Every category starts loading at once; their IsSearching changes drive the aggregate

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using FirmwareInfo = Zallevia.Cloud.Interfaces.FirmwareInfo;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firmware
 {
@@ -142,7 +143,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
                     FirmwareModel firmwareModel = firmwareItem.FirmwareDownloadHelper.FirmwareModel;
 
                     // Only local firmware files should be checked for compatibility.
-                    if (firmwareModel.DocumentLocation.HasFlag(ItemLocationType.MyProjectsRepository) && channelManagers.Length is not 0)
+                    if (firmwareModel.DocumentLocation.HasFlag(ItemLocationType.Local) && channelManagers.Length is not 0)
                     {
                         // Only devices that got a channel manager are kept; devices without a
                         // check function or a supported mode are skipped.

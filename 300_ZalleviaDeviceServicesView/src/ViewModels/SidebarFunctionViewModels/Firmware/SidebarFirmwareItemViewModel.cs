@@ -19,6 +19,7 @@ using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
 using log4net;
+using Workflow = Zallevia.ToolSuite.SDK.Workflows.Workflow;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firmware
 {

@@ -33,6 +33,8 @@ using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Data;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
+using FirmwareInfo = Zallevia.Cloud.Interfaces.FirmwareInfo;
+using Localization = Zallevia.Cloud.Interfaces.Localization;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firmware
 {
@@ -774,8 +776,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
 
                 // when remote file then not checked
                 item.Status = item.FirmwareDownloadHelper.IsRemoteOnly
-                    ? FirmwareFileStatus.NotChecked
-                    : FirmwareFileStatus.Checking;
+                    ? FirmwareFileStatus.Remote
+                    : FirmwareFileStatus.CompatibilityCheckPending;
                 item.StatusToolTip = item.FirmwareDownloadHelper.IsRemoteOnly
                     ? null
                     : Resources.Suite_DeviceServicesView_CheckingVersionCompatibilityListItem;

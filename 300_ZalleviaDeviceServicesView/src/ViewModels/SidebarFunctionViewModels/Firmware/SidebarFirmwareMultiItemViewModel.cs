@@ -83,16 +83,16 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
                 case nameof(FirmwareDownloadHelper.IsDownloadingOrTransferring):
                 case nameof(FirmwareDownloadHelper.IsDeviceBusy):
                     UpdateCommandButtonSettings();
-                    OnPropertyChanged(nameof(ViewModelBase.IsEnabled));
-                    OnPropertyChanged(nameof(ViewModelBase.IsDownloading));
+                    OnPropertyChanged(nameof(SidebarFirmwareItemViewModelBase.IsEnabled));
+                    OnPropertyChanged(nameof(SidebarFirmwareItemViewModelBase.IsDownloading));
                     break;
                 // A swapped device brings a different firmware function, so the subscription list
                 // is rebuilt before the enabled state is recomputed.
                 case nameof(FirmwareDownloadHelper.Device):
                     InitFunctionList();
                     UpdateCommandButtonSettings();
-                    OnPropertyChanged(nameof(ViewModelBase.IsEnabled));
-                    OnPropertyChanged(nameof(ViewModelBase.IsDownloading));
+                    OnPropertyChanged(nameof(SidebarFirmwareItemViewModelBase.IsEnabled));
+                    OnPropertyChanged(nameof(SidebarFirmwareItemViewModelBase.IsDownloading));
                     break;
             }
         }
@@ -214,8 +214,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
         {
             if (e.PropertyName == nameof(FirmwareDownloadHelper.IsDownloadingOrTransferring))
             {
-                OnPropertyChanged(nameof(ViewModelBase.IsEnabled));
-                OnPropertyChanged(nameof(ViewModelBase.IsDownloading));
+                OnPropertyChanged(nameof(SidebarFirmwareItemViewModelBase.IsEnabled));
+                OnPropertyChanged(nameof(SidebarFirmwareItemViewModelBase.IsDownloading));
             }
         }
 

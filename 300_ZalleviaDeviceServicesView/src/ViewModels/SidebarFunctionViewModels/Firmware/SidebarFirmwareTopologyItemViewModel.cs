@@ -40,13 +40,13 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
                 // Other location values leave Status at its previous value.
                 switch (_firmwareModel.DocumentLocation)
                 {
-                    case global::Zallevia.Cloud.Interfaces.ItemLocationType.LocalItem:
+                    case global::Zallevia.Cloud.Interfaces.ItemLocationType.Local:
                         Status = FirmwareFileStatus.Local;
                         break;
-                    case global::Zallevia.Cloud.Interfaces.ItemLocationType.BothLocalAndRemote:
+                    case global::Zallevia.Cloud.Interfaces.ItemLocationType.LocalAndRemote:
                         Status = FirmwareFileStatus.LocalAndRemote;
                         break;
-                    case global::Zallevia.Cloud.Interfaces.ItemLocationType.OnlineItem:
+                    case global::Zallevia.Cloud.Interfaces.ItemLocationType.Remote:
                         Status = FirmwareFileStatus.Remote;
                         break;
                 }
