@@ -11,6 +11,7 @@ using Zallevia.EditorSDK.Data;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Filters;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Dialogs
 {
@@ -236,7 +237,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Dialogs
 			}
 
 			// Sent after all slot values are written, so the command sees the final configuration.
-			ServiceProvider.SendCommand(CmmpAsDataManager.Commands.ChangeToCompatibleM3Controller, null);
+			ServiceProvider.SendCommand(CmmpAs.Commands.ChangeToCompatibleM3Controller, null);
 
 			Params.Runtime.Plugin.Status.ChangingToCompatibleM3Controller.Value = false;
 		}
