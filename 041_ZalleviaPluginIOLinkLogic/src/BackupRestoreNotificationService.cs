@@ -136,7 +136,7 @@ namespace Zallevia.Plugin.IOLink.Logic
                 LocalizedTexts.BackupRestoreConfirmOfflineTitle,
                 DialogIcon.Question,
                 DialogButtons.YesNo);
-            return result == DialogResult.Yes;
+            return result == (int)DialogResult.Yes;
         }
 
         private async Task ExecutePhase2Async()
@@ -190,7 +190,7 @@ namespace Zallevia.Plugin.IOLink.Logic
                 DialogIcon.Question,
                 DialogButtons.YesNo);
 
-            if (result == DialogResult.Yes)
+            if (result == (int)DialogResult.Yes)
                 await Task.Run(_reconnectAsync);
         }
 

@@ -30,7 +30,7 @@ public class ConnectionDashboardDataManager : DisposableBase, INeedMessenger
 
     private readonly Func<ConnectionString> _getConnectionString;
     private readonly Func<Guid, Task<IDeviceConnectionService>> _getDeviceConnectionServiceAsync;
-    private ConnectionString? _connectionString;
+    private ConnectionString _connectionString;
     private DeviceAddress? _deviceAddress;
     private IEngineeringComponent? _ioLinkMaster;
     private IDeviceConnectionService? _ioLinkMasterDeviceConnectionService;
@@ -44,7 +44,7 @@ public class ConnectionDashboardDataManager : DisposableBase, INeedMessenger
         _getConnectionString = getConnectionString ?? throw new ArgumentNullException(nameof(getConnectionString));
     }
 
-    public ConnectionString? ConnectionString
+    public ConnectionString ConnectionString
     {
         get { return _connectionString; }
         private set
@@ -57,10 +57,10 @@ public class ConnectionDashboardDataManager : DisposableBase, INeedMessenger
                 return;
             }
 
-            ConnectionString? oldData = _connectionString;
+            ConnectionString oldData = _connectionString;
             _connectionString = value;
 
-            Messenger?.Send(MessageTypes.IOLinkConnection.ConnectionStringChanged, this, new DataChangedMessageArgs<ConnectionString?>(oldData, _connectionString, LoggingLevel.Info, $"ConnectionString changed. old: {oldData.GetLogString()}, new: {_connectionString.GetLogString()}"));
+            Messenger?.Send(MessageTypes.IOLinkConnection.ConnectionStringChanged, this, new DataChangedMessageArgs<ConnectionString>(oldData, _connectionString, LoggingLevel.Info, $"ConnectionString changed. old: {oldData.GetLogString()}, new: {_connectionString.GetLogString()}"));
         }
     }
 
@@ -110,7 +110,7 @@ public class ConnectionDashboardDataManager : DisposableBase, INeedMessenger
         // Registered after the initial address request and rebuild, so the answer to that request
         // is not handled twice.
         Messenger?.Register<DataChangedMessageArgs<DeviceAddress?>>(MessageTypes.IOLinkCommunication.DeviceAddressChanged, OnDeviceAddressChanged);
-        Messenger?.RegisterRequest<ConnectionString?>(MessageTypes.IOLinkConnection.ConnectionStringRequest, OnConnectionStringRequest);
+        Messenger?.RegisterRequest<ConnectionString>(MessageTypes.IOLinkConnection.ConnectionStringRequest, OnConnectionStringRequest);
         Messenger?.RegisterRequest<bool>(MessageTypes.ConnectionDashboard.IsConnectionDashboardPassiveRequest, OnConnectionDashboardPassiveRequest);
 
         IsInitialized = true;
@@ -121,7 +121,7 @@ public class ConnectionDashboardDataManager : DisposableBase, INeedMessenger
         args?.AnswerMethod?.Invoke(IsConnectionDashboardPassive());
     }
 
-    private void OnConnectionStringRequest(object? sender, RequestMessageArgs<ConnectionString?> args)
+    private void OnConnectionStringRequest(object? sender, RequestMessageArgs<ConnectionString> args)
     {
         args?.AnswerMethod?.Invoke(ConnectionString);
     }
@@ -145,7 +145,7 @@ public class ConnectionDashboardDataManager : DisposableBase, INeedMessenger
 
         Messenger?.Deregister<DataChangedMessageArgs<IEngineeringComponent?>>(MessageTypes.IOLinkMaster.IOLinkMasterEngineeringComponentChanged, OnIOLinkMasterEngineeringComponentChanged);
         Messenger?.Deregister<DataChangedMessageArgs<DeviceAddress?>>(MessageTypes.IOLinkCommunication.DeviceAddressChanged, OnDeviceAddressChanged);
-        Messenger?.DeregisterRequest<ConnectionString?>(MessageTypes.IOLinkConnection.ConnectionStringRequest, OnConnectionStringRequest);
+        Messenger?.DeregisterRequest<ConnectionString>(MessageTypes.IOLinkConnection.ConnectionStringRequest, OnConnectionStringRequest);
         Messenger?.DeregisterRequest<bool>(MessageTypes.ConnectionDashboard.IsConnectionDashboardPassiveRequest, OnConnectionDashboardPassiveRequest);
     }
 

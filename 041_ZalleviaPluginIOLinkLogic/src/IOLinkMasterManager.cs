@@ -8,7 +8,7 @@ using Zallevia.ComponentData.Contract;
 using Zallevia.Plugin.IOLink.Interfaces;
 using Zallevia.Plugin.IOLink.Interfaces.ComponentData;
 using Zallevia.Plugin.IOLink.Interfaces.Messenger.MessageArgs;
-using Zallevia.Plugin.IOLink.Interfaces.Messenger.MessageTypes;
+using Zallevia.Plugin.IOLink.Interfaces.Messenger;
 using Zallevia.Plugin.IOLink.Interfaces.NeedyStuff;
 using Zallevia.Plugin.IOLink.Logic.Helper;
 
@@ -60,15 +60,15 @@ public class IOLinkMasterManager : ObservableBase, INeedMessenger, INeedComponen
                 // exist. SingleOrDefault throws if a component has more than one composite
                 // connector of the same type.
                 IConnector ioLinkConnector = _currentEngineeringComponent.Connectors
-                    .GetConnectors(connectorRole: ConnectorRole.CompositeConnectorRole,
-                                      connectionTypeId: ConnectionTypes.IoLinkWiredConnectionTypeId)
+                    .GetConnectors(connectorNameRegex: null, role: ConnectorRole.GenericConnector,
+                                      connectionType: ConnectionTypes.IoLinkWiredConnectionTypeId)
                     .SingleOrDefault();
 
                 if (ioLinkConnector == null)
                 {
                     ioLinkConnector = _currentEngineeringComponent.Connectors
-                                                                  .GetConnectors(connectorRole: ConnectorRole.CompositeConnectorRole,
-                                                                                    connectionTypeId: ConnectionTypes.IoLinkWirelessConnectionTypeId)
+                                                                  .GetConnectors(connectorNameRegex: null, role: ConnectorRole.GenericConnector,
+                                                                                    connectionType: ConnectionTypes.IoLinkWirelessConnectionTypeId)
                                                                   .SingleOrDefault();
                 }
 

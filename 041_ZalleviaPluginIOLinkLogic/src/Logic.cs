@@ -11,7 +11,6 @@ using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Iodd;
 using Zallevia.Commissioning.DataModel.Modules.Interfaces.WatchList;
-using Zallevia.Commissioning.DataModel.Modules.Interfaces.WatchList.DTO;
 using Zallevia.Commissioning.PlugIn.ComponentData.Shared;
 using Zallevia.Connection.Contract.DeviceConnection;
 using Zallevia.Plugin.IOLink.Interfaces;
@@ -28,7 +27,6 @@ using Zallevia.Plugin.IOLink.Logic.Communication.SmiAdapter;
 using Zallevia.Plugin.IOLink.Logic.DeviceConnection;
 using Zallevia.Plugin.IOLink.Logic.Helper;
 using Zallevia.Plugin.IOLink.Logic.ProcessData;
-using Zallevia.Plugin.IOLink.Logic.Usecase.DTO;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.VariantDefinition;
 using Zallevia.ProductDefinition.IoddHandling;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.RoleDefinition;
@@ -113,7 +111,7 @@ namespace Zallevia.Plugin.IOLink.Logic
                 // number, and the role is set to the IODD User role. Either can stay null when
                 // nothing matches.
                 dataModel.VariantDefinition = dataModel.GetVariantDefinitions().FirstOrDefault(x => Equals(x.Address.ToString(), this._getComponentDataManager().Component.MainEngineeringComponent.Product.PartNumber));
-                dataModel.RoleDefinition = dataModel.GetRoleDefinitions().FirstOrDefault(x => (x as IoddRoleDefinition)?.Role == IoddRole.User);
+                dataModel.RoleDefinition = dataModel.GetRoleDefinitions().FirstOrDefault(x => (x as IoddRoleDefinition)?.Role == IoddRole.Specialist);
             }
 
             this.VariantsManager.Initialize();
@@ -294,11 +292,11 @@ namespace Zallevia.Plugin.IOLink.Logic
                     .WaitEx();
             }
 
-            // Handles the Connecting to DiagnosisModuleRequested transition. It reuses the dialog
+            // Handles the Connecting to Connected transition. It reuses the dialog
             // created on the Connecting step, so it relies on that step having run first;
             // otherwise _deviceConnectionDialog is null here.
             if ((ConnectionState2)args.Data.CurrentState == ConnectionState2.Connecting
-                && (ConnectionState2)args.Data.NextState == ConnectionState2.DiagnosisModuleRequested)
+                && (ConnectionState2)args.Data.NextState == ConnectionState2.Connected)
             {
                 // If the user pressed Cancel in the dialog, this throws before any device work
                 // starts. The exception reaches the messenger's caller rather than being caught
@@ -455,7 +453,7 @@ namespace Zallevia.Plugin.IOLink.Logic
         {
             // Online work starts only after the diagnosis manager has been initialized, because
             // OnlineLogic was built with a getter to it.
-            if (args.Data == ConnectionState2.DiagnosisModuleRequested)
+            if (args.Data == ConnectionState2.Connected)
             {
                 _getDiagnosisManager().Initialize();
                 OnlineLogic.Start();

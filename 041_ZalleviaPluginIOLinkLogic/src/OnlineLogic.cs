@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
-using Zallevia.Common.Contract;
 using Zallevia.Commissioning.Common.AsyncJobServer;
 using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.Commissioning.Common.Interfaces.AsyncJobServer;
@@ -50,9 +49,13 @@ using Zallevia.ToolSuite.SDK.Threading;
 using log4net;
 using Zallevia.Commissioning.Common;
 using DataModel = Zallevia.Commissioning.DataModel.DataModel;
+using MessageArgs = Zallevia.Plugin.IOLink.Interfaces.Messenger.MessageArgs;
 
 namespace Zallevia.Plugin.IOLink.Logic
 {
+    // Inside the namespace, so that Result and Result<T> are the contract's (Zallevia.Commissioning.Common has its own).
+    using Zallevia.Common.Contract;
+
     internal class OnlineLogic : DisposableBase, INeedMessenger, INeedHostDialogService, INeedComponentDataManager, IOnlineLogic
     {
         private static readonly ILog Logger = LogManager.GetLogger("OnlineLogic");
@@ -229,7 +232,7 @@ namespace Zallevia.Plugin.IOLink.Logic
 
                         var dataModel = (DataModel)_getDataModel();
                         dataModel.CopyOnlineToProjectParameters();
-                        dataModel.SetDataState(DataState.Local);
+                        dataModel.SetDataState(DataState.ProjectData);
                     }
                     else
                     {
@@ -298,12 +301,12 @@ namespace Zallevia.Plugin.IOLink.Logic
                     LocalizedTexts.ParameterSynchronizationFailureDialogTitle, DialogIcon.Warning,
                     DialogButtons.Ok);
             }
-            ConflictResolution dialogResult = ConflictResolution.UseDeviceData;
+            ConflictResolution dialogResult = ConflictResolution.ReadFromDevice;
 
             ParameterComparisonDeviceData deviceData = PrepareDeviceData(ioddDataModel, parameters);
             ct.ThrowIfCancellationRequested();
             // Returning false means the comparison dialog could not be shown. The default remains
-            // UseDeviceData, which is the value used when dialogs are suppressed.
+            // ReadFromDevice, which is the value used when dialogs are suppressed.
             if (!preventDialogPopups && !Messenger.SendRequest<ConflictResolution>(
                 MessageTypes.OnlineFeatures.ShowParameterComparisonDialog,
                 this,
@@ -320,7 +323,7 @@ namespace Zallevia.Plugin.IOLink.Logic
 
             ct.ThrowIfCancellationRequested();
 
-            if (dialogResult == ConflictResolution.UseProjectData)
+            if (dialogResult == ConflictResolution.WriteToDevice)
             {
                 // Only writable parameters that differ from the project, or that could not be
                 // read, are written. A failed read leaves the online value unknown, so writing it
@@ -402,7 +405,7 @@ namespace Zallevia.Plugin.IOLink.Logic
         {
             var dataModel = (DataModel)_getDataModel();
             dataModel.CopyOnlineToProjectParameters();
-            dataModel.SetDataState(DataState.Local);
+            dataModel.SetDataState(DataState.ProjectData);
         }
 
         private void OnUpdateAllParameters(object sender, IMessageArgs args)
@@ -948,7 +951,7 @@ namespace Zallevia.Plugin.IOLink.Logic
                 this.BlockWriteModeIsEnabled = false;
             }
 
-            ((DataModel)this._getDataModel()).SetDataState(DataState.Local);
+            ((DataModel)this._getDataModel()).SetDataState(DataState.ProjectData);
             // The lookup is cleared so that the next write or Start builds it from the current
             // model.
             this._parameterGroupingAddressLookup = null;
@@ -1006,7 +1009,7 @@ namespace Zallevia.Plugin.IOLink.Logic
                 IOLinkCommunicationJobServer.SuspendPending ||
                 IOLinkCommunicationJobServer.ShutdownPending ||
                 IOLinkCommunicationJobServer.State == AsyncJobServerState.Suspended ||
-                IOLinkCommunicationJobServer.State == AsyncJobServerState.Stopped)
+                IOLinkCommunicationJobServer.State == AsyncJobServerState.Shutdown)
             {
                 return;
             }
@@ -1610,7 +1613,7 @@ namespace Zallevia.Plugin.IOLink.Logic
 
             ct.ThrowIfCancellationRequested();
 
-            if (smiState == SmiState.NoDeviceConnected)
+            if (smiState == SmiState.NoDevice)
             {
                 HostDialogService().ShowMessageDialogAsync(LocalizedTexts.NoDevice,
                 LocalizedTexts.ErrorTitle,
@@ -1618,7 +1621,7 @@ namespace Zallevia.Plugin.IOLink.Logic
                 return Cleanup("No Device attached");
             }
 
-            if (smiState == SmiState.PortDeactivated)
+            if (smiState == SmiState.Deactivated)
             {
                 HostDialogService().ShowMessageDialogAsync(LocalizedTexts.PortIsDeactivated,
                 LocalizedTexts.ErrorTitle,
@@ -1692,18 +1695,18 @@ namespace Zallevia.Plugin.IOLink.Logic
             // matches the project.
             if (productIdParameter?.AreProjectAndOnlineValueEqual() == false)
             {
-                ConnectActions connectAction = ConnectActions.Cancel;
-                var productImagePng = ioddDataModel.VariantDefinition.GetVariantImages().png;
+                ConnectActions connectAction = ConnectActions.StayOffline;
+                var productImagePng = ioddDataModel.VariantDefinition.GetVariantImages().VariantImagesDefinitionAttribute;
 
                 // The project variants are searched for the online product ID. If none matches,
-                // the dialog is shown without an online image and UseOnline assigns null.
+                // the dialog is shown without an online image and ApplyAndConnect assigns null.
                 var variant = ioddDataModel.GetVariantDefinitions().FirstOrDefault(x => x.Address.ToString() == productIdParameter.OnlineItem.GetAs<string>());
 
                 DeviceMismatchData deviceMismatchData;
 
                 if (variant != null)
                 {
-                    var onlineProductImagePng = variant.GetVariantImages().png;
+                    var onlineProductImagePng = variant.GetVariantImages().VariantImagesDefinitionAttribute;
 
                     deviceMismatchData = new DeviceMismatchData(productIdParameter.ProjectItem.GetAs<string>(),
                         productIdParameter.OnlineItem.GetAs<string>(),
@@ -1718,7 +1721,7 @@ namespace Zallevia.Plugin.IOLink.Logic
                         projectVendorName, onlineVendorName, projectDeviceId, onlineDeviceId, productImagePng, null, false);
                 }
 
-                // With dialogs suppressed, connectAction stays Cancel, so a product mismatch
+                // With dialogs suppressed, connectAction stays StayOffline, so a product mismatch
                 // always fails the prepare.
                 if (!preventDialogPopups && !Messenger.SendRequest(MessageTypes.OnlineFeatures.ShowDeviceMismatchDialog,
                     this,
@@ -1730,12 +1733,12 @@ namespace Zallevia.Plugin.IOLink.Logic
 
                 switch (connectAction)
                 {
-                    // None continues with the current variant.
-                    case ConnectActions.None:
+                    // Connect continues with the current variant.
+                    case ConnectActions.Connect:
                         break;
-                    case ConnectActions.Cancel:
+                    case ConnectActions.StayOffline:
                         return Cleanup("Device mismatch");
-                    case ConnectActions.UseOnline:
+                    case ConnectActions.ApplyAndConnect:
                         ioddDataModel.VariantDefinition = variant;
                         break;
                     default:
@@ -1757,7 +1760,7 @@ namespace Zallevia.Plugin.IOLink.Logic
             }
 
             // With dialogs suppressed, device data is kept and no parameters are written.
-            ConflictResolution dialogResult = ConflictResolution.UseDeviceData;
+            ConflictResolution dialogResult = ConflictResolution.ReadFromDevice;
 
             var deviceData = PrepareDeviceData(ioddDataModel, parameters);
             ct.ThrowIfCancellationRequested();
@@ -1777,7 +1780,7 @@ namespace Zallevia.Plugin.IOLink.Logic
 
             ct.ThrowIfCancellationRequested();
 
-            if (dialogResult == ConflictResolution.UseProjectData)
+            if (dialogResult == ConflictResolution.WriteToDevice)
             {
                 progress?.Report(new ProgressData(70, "Writing parameters ..."));
                 var parametersToWrite = ioddDataModel.GetParameters(true, p => p.IsUserWritable && (!Equals(p.OnlineValue, p.ProjectValue) || paramsFailedToRead.Any(x => Equals(x.Data.Item1, p))));

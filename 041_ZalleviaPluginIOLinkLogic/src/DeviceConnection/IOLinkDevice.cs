@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Plugin.IOLink.Interfaces;
-using Zallevia.Plugin.IOLink.Logic.ComplianceCheckingStrategies;
 using Zallevia.Plugin.IOLink.Common;
-using Zallevia.Plugin.IOLink.Logic.ProcessDataRunTimeCheck;
 using Zallevia.Plugin.IOLink.Localization;
-using Zallevia.ToolSuite.PlugInSide;
 
 namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
 {

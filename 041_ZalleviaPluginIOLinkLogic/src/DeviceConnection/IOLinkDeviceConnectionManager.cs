@@ -5,7 +5,6 @@ using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Commissioning.Common;
-using Zallevia.Commissioning.Common.Interfaces.Connection;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.ComponentData.Contract;
@@ -84,7 +83,7 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
             // Connecting only starts from Offline; in any other state the call returns null
             // without showing a dialog, so a repeated connect while connecting or online does
             // nothing.
-            if (State2 != ConnectionState2.Offline)
+            if (State2 != ConnectionState2.Disconnected)
                 return null;
 
             IEngineeringComponent ioLinkMasterEngineeringComp = null;
@@ -121,7 +120,7 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
             //a prior check not reliable.
             if (_getIOLinkDeviceConnectionService().SmiTcpConnection != null
                 && _getIOLinkDeviceConnectionService().SmiTcpConnection.State != Zallevia.Smi.Net.ConnectionState.Connecting
-                && _getIOLinkDeviceConnectionService().SmiTcpConnection.State != Zallevia.Smi.Net.ConnectionState.Closing)
+                && _getIOLinkDeviceConnectionService().SmiTcpConnection.State != Zallevia.Smi.Net.ConnectionState.Disconnecting)
             {
                 // Notifications are refreshed right after a successful connect so that diagnostics
                 // already present on the device show up at once rather than on the next change.
@@ -152,7 +151,7 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
             get => _getIOLinkDeviceConnectionService().ConnectionString;
             set
             {
-                ConnectionString correctConnectionString = null;
+                ConnectionString correctConnectionString = default;
 
                 // A connection string answered through the messenger takes precedence over the
                 // value being assigned; the assigned value is used only when no handler answers

@@ -87,7 +87,7 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
     }
     private ConnectionState2 _state;
 
-    internal ConnectionQuality ConnectionQuality => ConnectionQuality.Optimum;
+    internal ConnectionQuality ConnectionQuality => ConnectionQuality.OK;
 
     internal bool IsConnectionStateChangeInProgress
     {
@@ -135,25 +135,25 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
         case ConnectionState2.Connected:
           return ConnectionState.Connected;
         case ConnectionState2.Disconnecting:
-          return ConnectionState.Connecting;
+          return ConnectionState.InProgress;
         case ConnectionState2.Connecting:
-          return ConnectionState.Connecting;
+          return ConnectionState.InProgress;
         default:
           throw new ArgumentOutOfRangeException();
       }
     }
 
-    private static ConnectionState2 GetConnectionState2(Common.Contract.Net.ConnectionState state)
+    private static ConnectionState2 GetConnectionState2(Zallevia.Common.Contract.Net.ConnectionState state)
     {
       switch (state)
       {
-        case Common.Contract.Net.ConnectionState.Disconnected:
+        case Zallevia.Common.Contract.Net.ConnectionState.Disconnected:
           return ConnectionState2.Disconnected;
-        case Common.Contract.Net.ConnectionState.Connected:
+        case Zallevia.Common.Contract.Net.ConnectionState.Connected:
           return ConnectionState2.Connected;
-        case Common.Contract.Net.ConnectionState.Disconnecting:
+        case Zallevia.Common.Contract.Net.ConnectionState.Disconnecting:
           return ConnectionState2.Disconnecting;
-        case Common.Contract.Net.ConnectionState.Connecting:
+        case Zallevia.Common.Contract.Net.ConnectionState.Connecting:
           return ConnectionState2.Connecting;
         default:
           throw new ArgumentOutOfRangeException();
@@ -171,7 +171,7 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
           return ConnectionState2.Disconnected;
         case Smi.Net.ConnectionState.Connected:
           return ConnectionState2.Connected;
-        case Smi.Net.ConnectionState.Closing:
+        case Smi.Net.ConnectionState.Disconnecting:
           return ConnectionState2.Disconnecting;
         case Smi.Net.ConnectionState.Connecting:
           return ConnectionState2.Connecting;
@@ -232,7 +232,7 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
 
       // The lock is skipped while the coarse state is Connecting, which also covers Disconnecting,
       // so a request arriving mid-transition does not wait behind it.
-      if (State != ConnectionState.Connecting)
+      if (State != ConnectionState.InProgress)
         await _stateChangeLock.WaitAsync(cancellationTokenSource.Token);
 
       try
@@ -333,7 +333,7 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
     /// ChangeState runs on a pool thread so transport listeners are not blocked by messenger
     /// handlers; the change is not cancellable.
     /// </summary>
-    private void OnSmiTcpConnectionStateChanged(object sender, Common.Contract.Net.ConnectionStateChangedEventArgs args)
+    private void OnSmiTcpConnectionStateChanged(object sender, Zallevia.Common.Contract.Net.ConnectionStateChangedEventArgs args)
     {
       Task.Run(() =>
       {
@@ -376,7 +376,7 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
 
       // Waits without a token, so a disconnect blocks until any running state change releases the
       // lock.
-      if (!calledFromConnect && State != ConnectionState.Connecting)
+      if (!calledFromConnect && State != ConnectionState.InProgress)
         await _stateChangeLock.WaitAsync();
 
       _isDisconnecting = true;

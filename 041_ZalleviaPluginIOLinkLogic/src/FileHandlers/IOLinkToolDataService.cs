@@ -11,7 +11,6 @@ using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.DataSerialization;
 using Zallevia.Commissioning.DataModel.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
-using Zallevia.Commissioning.DataModel.Interfaces.Project;
 using Zallevia.Commissioning.DataModel.Modules.Interfaces.WatchList;
 using Zallevia.ToolData.Contract;
 
@@ -52,7 +51,7 @@ namespace Zallevia.Plugin.IOLink.Logic.FileHandlers
                   // so the saved state matches the device rather than stale project edits.
                   if (IsOnline)
                   {
-                     dataModel.Value.CopyOnlineToProjectParameters(emitProjectParameterChanged: false);
+                     dataModel.Value.CopyOnlineToProjectParameters();
                   }
 
                   // The serializer writes the saved parameters, so project values must be copied
@@ -61,7 +60,7 @@ namespace Zallevia.Plugin.IOLink.Logic.FileHandlers
                }
             }
 
-            var data = DataModelsSerializer.CreateSaveData(DataModelManager?.Invoke());
+            var data = DataModelsSerializer.CreateSaveData(DataModelManager?.Invoke(), null);
             var dataSets = new List<IDataSet>();
             foreach (var deviceItems in data)
             {
@@ -133,7 +132,7 @@ namespace Zallevia.Plugin.IOLink.Logic.FileHandlers
                   // Same sync as in SaveAsync, so a copy carries what is shown online.
                   if (IsOnline)
                   {
-                     dataModel.Value.CopyOnlineToProjectParameters(emitProjectParameterChanged: false);
+                     dataModel.Value.CopyOnlineToProjectParameters();
                   }
 
                   dataModel.Value.CopyProjectToSavedParameters();
@@ -141,7 +140,7 @@ namespace Zallevia.Plugin.IOLink.Logic.FileHandlers
             }
 
             var dataSet = new List<IDataSet>();
-            foreach (var deviceItems in DataModelsSerializer.CreateSaveData(DataModelManager?.Invoke()))
+            foreach (var deviceItems in DataModelsSerializer.CreateSaveData(DataModelManager?.Invoke(), null))
             {
                dataSet.AddRange(deviceItems.Value.Select(dataContainer => new InstructionDataSet(dataContainer)));
             }

@@ -10,7 +10,7 @@ namespace Zallevia.Plugin.IOLink.Logic.Helper
     internal static class ComponentDataExtensions
     {
         /// <summary>
-        /// Returns the only connector on the engineering component that has a ConnectorRole of <see cref="ConnectorRole.Server"/> and an IO-Link connection type.
+        /// Returns the only connector on the engineering component that has a ConnectorRole of <see cref="ConnectorRole.GenericConnector"/> and an IO-Link connection type.
         /// </summary>
         /// <param name="engineeringComponent">The engineering component.</param>
         /// <returns>The IO-Link connector of the engineering component.</returns>
@@ -19,7 +19,7 @@ namespace Zallevia.Plugin.IOLink.Logic.Helper
             // Single throws when the component has no IO-Link server connector or has more than
             // one, whether wired or wireless.
             return engineeringComponent.Connectors
-                    .GetConnectors(connectorRole: ConnectorRole.Server)
+                    .GetConnectors(null, ConnectorRole.GenericConnector, null)
                     .Single(x =>
                         (x.ConnectionType == ConnectionTypes.IoLinkWiredConnectionTypeId) ||
                         (x.ConnectionType == ConnectionTypes.IoLinkWirelessConnectionTypeId));

@@ -55,7 +55,7 @@ namespace Zallevia.Plugin.IOLink.Logic.LiveTrace
                     dataValues: new List<IDataValue>(),
                     type: typeof(double),
                     color: CommonColorPicker.DefaultColor,
-                    isLiveData: true,
+                    isVisible: true,
                     false,
                     true)
             };
@@ -74,7 +74,7 @@ namespace Zallevia.Plugin.IOLink.Logic.LiveTrace
                     new List<IDataValue>(),
                     ch.Type ?? typeof(double),
                     _liveColorPicker.Next(),
-                    isLiveData: true));
+                    isVisible: true));
             }
 
             _currentLiveRecord = new TraceRecord(

@@ -5,7 +5,6 @@ using System.Linq;
 using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.Extensions;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValueBase;
-using Zallevia.Commissioning.DataModel.Modules.Interfaces.Definitions.ParameterDefinitions.DataPointDefinitions;
 using Zallevia.Plugin.IOLink.Interfaces.ProcessData;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ProcessDataDefinition;

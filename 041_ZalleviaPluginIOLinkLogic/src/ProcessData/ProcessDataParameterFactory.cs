@@ -3,7 +3,6 @@ using Zallevia.Plugin.IOLink.Interfaces.ProcessData;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ProcessDataDefinition;
 using Zallevia.ProductDefinition.Interfaces.UnitConverter;
-using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.PhysicalUnits;
 
 namespace Zallevia.Plugin.IOLink.Logic.ProcessData
 {

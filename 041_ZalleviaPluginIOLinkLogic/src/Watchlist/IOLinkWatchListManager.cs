@@ -151,7 +151,7 @@ namespace Zallevia.Plugin.IOLink.Logic.Watchlist
                 if (groupValueSignals.Any())
                 {
                     signalGroupTree.Add(new SignalGroupTreeEntry(groupName,
-                        new SignalGroupList(false, groupValueSignals)));
+                        new SignalGroupList(false, groupValueSignals), Array.Empty<ISignalGroupTreeEntry>()));
                 }
             }
 
@@ -173,7 +173,7 @@ namespace Zallevia.Plugin.IOLink.Logic.Watchlist
 
         #region IWatchListManager Overriden Methods
 
-        protected override IEnumerable<(IDataModel DataModel, IAddress Address)> DefaultWatchListParameterAddresses =>
+        protected override IEnumerable<(IDataModel, IAddress)> DefaultWatchListParameterAddresses =>
             InitialWatchListSignals;
 
         protected override void RegisterMessenger(IMessenger messenger)

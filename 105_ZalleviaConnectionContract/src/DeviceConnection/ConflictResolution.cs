@@ -21,5 +21,7 @@ namespace Zallevia.Connection.Contract.DeviceConnection
         ReadFromDevice,
         // Written for this build: values the suite core (171) uses.
         Undefined,
+        // Written for this build: values the IO-Link logic (041) uses.
+        Abort,
     }
 }

@@ -35,6 +35,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         // Names the drives UI (067) uses for the information and warning icons
         Info = Information,
         Exclamation = Warning,
+        // Written for this build: values the IO-Link logic (041) uses.
+        Success,
     }
 
     /// <summary>

@@ -26,7 +26,9 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         /// <summary>
         /// Status bar with error icon
         /// </summary>
-        Error
+        Error,
+        // Written for this build: values the IO-Link logic (041) uses.
+        Success,
     }
 
     /// <summary>

@@ -43,6 +43,23 @@ namespace Zallevia.Commissioning.Common.Extensions
             return bitArray;
         }
 
+        // Written for this build (the IO-Link process data, 041, shifts a value to its offset): the counterpart of
+        // ShiftRight, as the tool library's BitArrayExtensions (056) has it.
+        public static BitArray ShiftLeft(this BitArray bitArray, int count)
+        {
+            for (var i = 0; i < count; i++)
+            {
+                for (var j = bitArray.Length - 1; j > 0; j--)
+                {
+                    bitArray[j] = bitArray[j - 1];
+                }
+
+                bitArray[0] = false;
+            }
+
+            return bitArray;
+        }
+
         /// <summary>
         /// The bits as bytes, bit 0 in the lowest bit of the first byte.
         /// </summary>

@@ -62,7 +62,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
     /// <summary>
     /// A request: the receiver answers by calling <see cref="AnswerMethod"/>.
     /// </summary>
-    public class RequestMessageArgs<TReturnType> : MessageArgs
+    public class RequestMessageArgs<TReturnType> : MessageArgs, IRequestMessageArgs<TReturnType>
     {
         public RequestMessageArgs(Action<TReturnType> answerMethod, LoggingLevel loggingLevel = LoggingLevel.Silent, string loggingMessage = null)
             : base(loggingLevel, loggingMessage)
@@ -71,5 +71,14 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
         }
 
         public Action<TReturnType> AnswerMethod { get; }
+    }
+
+    /// <summary>
+    /// What a request handler sees of a request: the method it answers through (the IO-Link online logic, 041, takes its
+    /// trace-data requests as this interface).
+    /// </summary>
+    public interface IRequestMessageArgs<in TReturnType> : IMessageArgs
+    {
+        Action<TReturnType> AnswerMethod { get; }
     }
 }

@@ -1,7 +1,5 @@
 using Zallevia.Common.Contract;
-using Zallevia.Plugin.IOLink.Contract;
 using Zallevia.Plugin.IOLink.Logic.Helper;
-using Zallevia.Plugin.IOLink.Logic.Model;
 using Zallevia.Smi.ContractAdapter;
 using Zallevia.Smi.Frame;
 using Zallevia.ToolSuite.SDK;

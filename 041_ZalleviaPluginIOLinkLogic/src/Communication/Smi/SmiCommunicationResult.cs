@@ -55,7 +55,7 @@ namespace Zallevia.Plugin.IOLink.Logic.Communication.Smi
                 }
                 else
                 {
-                    Message = (LocalizedString)$"{new Smi.Data.SmiRequestException(readResPayload.Result)}";
+                    Message = (LocalizedString)$"{new Zallevia.Smi.Data.SmiRequestException(readResPayload.Result)}";
                 }
             }
             else

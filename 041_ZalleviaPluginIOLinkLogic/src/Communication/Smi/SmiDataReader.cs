@@ -1,6 +1,5 @@
 using Zallevia.Common.Contract;
 using Zallevia.Plugin.IOLink.Logic.Helper;
-using Zallevia.Plugin.IOLink.Logic.Model;
 using Zallevia.Smi.Data;
 using Zallevia.Smi.Frame;
 using Zallevia.ToolSuite.SDK;
@@ -105,7 +104,7 @@ namespace Zallevia.Plugin.IOLink.Logic.Communication.Smi
                     }
                     else
                     {
-                        result.Message = (LocalizedString)$"{new Smi.Data.SmiRequestException(readResPayload.Result)}";
+                        result.Message = (LocalizedString)$"{new Zallevia.Smi.Data.SmiRequestException(readResPayload.Result)}";
                     }
                 }
                 else

@@ -2,7 +2,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Common.Contract;
 using Zallevia.Plugin.IOLink.Logic.Helper;
-using Zallevia.Plugin.IOLink.Logic.Model;
 using Zallevia.Smi.ContractAdapter;
 using Zallevia.Smi.Data;
 using Zallevia.Smi.Frame;
@@ -75,7 +74,7 @@ namespace Zallevia.Plugin.IOLink.Logic.Communication.Smi
                     }
                     else
                     {
-                        result.Message = (LocalizedString)$"{new Smi.Data.SmiRequestException(writeResPayload.Result)}";
+                        result.Message = (LocalizedString)$"{new Zallevia.Smi.Data.SmiRequestException(writeResPayload.Result)}";
                     }
                 }
                 else
