@@ -1,12 +1,12 @@
 using System;
 using Zallevia.Common.Contract;
 
-namespace Zallevia.Connection.Contract.DeviceConnection
+namespace Zallevia.Plugin.IOLink.Logic
 {
-    // Declared nowhere in the checkout; written from its callers (the IO-Link plug-in's logic, 041, and the CPX-AP
-    // logic, 036): one progress report, a percentage (none when a step only changes the message) and a message that the
-    // connection dialogs show.
-    public class ProgressData
+    // Declared nowhere in the checkout; written from its callers (Logic and OnlineLogic going online): one progress report,
+    // a percentage (none when a step only changes the message) and a message that the connection dialog shows. The CPX-AP
+    // logic has its own (034, beside its IProgressData), which no IO-Link part can reach.
+    internal class ProgressData
     {
         public ProgressData(int? percentageCompleted)
             : this(percentageCompleted, LocalizedString.Empty)
@@ -26,7 +26,7 @@ namespace Zallevia.Connection.Contract.DeviceConnection
 
     // Declared nowhere in the checkout; written from its callers: links the progress of a sub-step into a part of the
     // range of an outer progress.
-    public static class ProgressHelper
+    internal static class ProgressHelper
     {
         /// <summary>
         /// Reports a sub-step's 0..100 percent as percentageStart..percentageTotal of the outer progress; the message

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
+using SmiMasterStandIn;
+using Xunit;
+using Zallevia.Commissioning.Common.Interfaces.Messenger;
+using Zallevia.Commissioning.Common.Messenger;
+using Zallevia.ComponentData;
+using Zallevia.ComponentData.Contract;
+using Zallevia.Connection.Contract.Device;
+using Zallevia.Connection.Contract.DeviceConnection;
+using Zallevia.FunctionTool.DeviceServices;
+using Zallevia.Plugin.IOLink.Interfaces.Messenger;
+using Zallevia.Plugin.IOLink.Logic.DeviceConnection;
+using Zallevia.Smi.Contract;
+using Zallevia.Smi.ContractAdapter;
+using Zallevia.Plugin.IOLink.Interfaces.Messenger.MessageArgs;
+
+namespace IoLink.Tests
+{
+    /// <summary>
+    /// 041: the IO-Link device goes online through its IO-Link master (the SMI TCP service the suite's device services hand
+    /// in, against the SMI master stand-in on loopback) and offline again.
+    /// </summary>
+    public class DeviceConnectionTests
+    {
+        internal static async Task<ISmiTcpService> HostSmiServiceAsync()
+        {
+            var tool = new DeviceServicesFunctionTool();
+            await tool.InitializeAsync(new NoServicesHost());
+            return await tool.GetServiceAsync<ISmiTcpService>();
+        }
+
+        internal static IOLinkDeviceConnectionManager CreateManager(ISmiTcpService smi, IMessenger messenger)
+        {
+            var service = new IOLinkDeviceConnectionService(() => new SmiTcpServiceAdapter(smi)) { Messenger = messenger };
+            var manager = new IOLinkDeviceConnectionManager(() => service, () => CancellationToken.None) { Messenger = messenger };
+            // the IO-Link master component the plug-in's master manager answers with
+            messenger.RegisterRequest(MessageTypes.IOLinkMaster.IOLinkMasterEngineeringComponentRequest,
+                (sender, args) => args.AnswerMethod(new EngineeringComponent()));
+            manager.Initialize();
+            manager.ConnectionString = new ConnectionString("eth0", "IPv4", IPAddress.Loopback.ToString());
+            return manager;
+        }
+
+        [Fact]
+        public async Task ConnectsThroughTheMasterAndDisconnects()
+        {
+            using (var master = new SmiMaster(2001))
+            {
+                master.Start();
+                var messenger = new Messenger(new object(), null, null);
+                var states = new List<ConnectionState2>();
+                messenger.Register<DataChangedMessageArgs<ConnectionState2>>(MessageTypes.IOLinkConnection.ConnectionStateChanged,
+                    (sender, args) => { lock (states) states.Add(args.Data); });
+                var manager = CreateManager(await HostSmiServiceAsync(), messenger);
+
+                var device = await manager.ConnectAsync(ConflictResolution.Interactive);
+
+                Assert.NotNull(device);
+                Assert.Equal(ConnectionState2.Connected, manager.State2);
+                Assert.True(manager.CanExecuteDisconnect);
+
+                await manager.DisconnectAsync();
+                Assert.Equal(ConnectionState2.Disconnected, manager.State2);
+                lock (states)
+                    Assert.Equal(new[] { ConnectionState2.Connecting, ConnectionState2.Connected }, states.Take(2).ToArray());
+            }
+        }
+
+        /// <summary>A suite host that offers the tool no services.</summary>
+        private sealed class NoServicesHost : Zallevia.Tool.Contract.IHost
+        {
+            public Guid InstanceGuid { get; } = Guid.NewGuid();
+
+            public Task<Zallevia.Tool.Contract.ILogger> CreateLoggerAsync() => Task.FromResult<Zallevia.Tool.Contract.ILogger>(null);
+
+            public Task<IEnumerable<Zallevia.Tool.Contract.IServiceToken<TService>>> GetServicesAsync<TService>() =>
+                Task.FromResult(Enumerable.Empty<Zallevia.Tool.Contract.IServiceToken<TService>>());
+
+            public Task<IEnumerable<Zallevia.Tool.Contract.IServiceToken<TService>>> GetServicesAsync<TService>(Guid sourceInstanceGuid) =>
+                GetServicesAsync<TService>();
+
+            public Task<IEnumerable<Guid>> GetListOfToolInstancesAsync() => Task.FromResult(Enumerable.Empty<Guid>());
+
+            public Task<IEnumerable<Guid>> GetListOfToolInstancesAsync(Guid toolGuid) => GetListOfToolInstancesAsync();
+        }
+    }
+}
