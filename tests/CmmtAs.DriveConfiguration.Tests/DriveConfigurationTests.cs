@@ -48,10 +48,15 @@ namespace CmmtAs.DriveConfiguration.Tests
             var axis = new CmmtAsConfiguredPartFactory(service).NewConfiguredAxis(service.FindById<IAxis>("301"));
             Assert.IsType<CmmtAsConfiguredAxis>(axis.Clone());
 
-            // the logic's chain: a servo drive and an axis, but no motor on the axis
+            // the logic's chain, applied as the configurator applies it: a servo drive and an axis, but no motor on the axis
             var components = (IElectricDriveComponents)Logic().DriveComponents;
-            components.ServoDriveConfigurationContainer.FillWithDatabaseValues(service.FindById<IController>("101"));
-            components.AxisConfigurationContainer.FillWithDatabaseValues(axis.Axis);
+            var servoDrive = components.ServoDriveConfigurationContainer.Clone();
+            servoDrive.FillWithDatabaseValues(service.FindById<IController>("101"));
+            components.ApplyServoDriveConfigurationContainerAsync(servoDrive).Wait();
+            var axisContainer = components.AxisConfigurationContainer.Clone();
+            axisContainer.FillWithDatabaseValues(axis.Axis);
+            components.ApplyAxisConfigurationContainerAsync(axisContainer, null).Wait();
+            Assert.Equal(301, components.AxisConfigurationContainer.Axis.IdentificationId);
 
             var result = new CmmtAsDriveComponentSetValidator(service).Validate(components);
             Assert.Equal(new[] { Translation.ValidateMotorGearMotorText }, result.Warnings["Motor"]);

@@ -55,6 +55,40 @@ namespace CmmtAs.Tests
             new Parameter { Address = ParameterAddresses.P0_5502_0_0, Name = "TraceChannelId", Default = "0", ArraySize = 4 },
             new Parameter { Address = ParameterAddresses.P0_5503_0_0, Name = "TraceChannelIndexer", Default = "0", ArraySize = 4 },
             new Parameter { Address = ParameterAddresses.P0_5504_0_0, Name = "TraceChannelListIndexer", Default = "0", ArraySize = 4 },
+#if DRIVE_CONFIGURATION
+            // the drive chain's parameters that the logic's drive components (053) bind and a motor or axis apply writes
+            new Parameter { Address = ParameterAddresses.P0_70_0_0, Name = "ServoDriveId", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7184_0_0, Name = "MotorId", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7182_0_0, Name = "MotorIdentCode", Default = "", ArraySize = 64 },
+            new Parameter { Address = ParameterAddresses.P1_7117_0_0, Name = "MotorRatedCurrent", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7120_0_0, Name = "MotorMaxCurrent", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_71424_0_0, Name = "MotorStandstillCurrent", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_71421_0_0, Name = "MotorRatedVoltage", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7123_0_0, Name = "MotorMaxRevolutions", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7126_0_0, Name = "MotorRatedVelocity", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7135_0_0, Name = "MotorTorqueConstant", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7132_0_0, Name = "MotorResistance", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7129_0_0, Name = "MotorInductance", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7111_0_0, Name = "MotorRotorInertia", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_718_0_0, Name = "MotorPolePairs", Default = "1" },
+            new Parameter { Address = ParameterAddresses.P1_668_0_0, Name = "ZeroAngleDetection", Default = Enumerations.ZADMode.ZAD_AUTOMATIC.Name },
+            new Parameter { Address = ParameterAddresses.P1_71432_0_0, Name = "MotorType", Default = Enumerations.MotorType.Definition.EnumPossibilities.First().Name },
+            new Parameter { Address = ParameterAddresses.P0_11616_0_0, Name = "EncoderProtocol", Default = Enumerations.ENCC_EncoderTypes.ENCC_None.Name },
+            new Parameter { Address = ParameterAddresses.P1_7159_0_0, Name = "BrakeAvailable", Default = "false" },
+            new Parameter { Address = ParameterAddresses.P1_7153_0_0, Name = "TemperatureSensorType", Default = Enumerations.TemperatureSensorType.TEMPSENSOR_TYPE_NOT_CONNECTED.Name },
+            new Parameter { Address = ParameterAddresses.P1_7156_0_0, Name = "TemperatureSensorCharacteristic", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7165_0_0, Name = "BrakeClosingDelay", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7162_0_0, Name = "BrakeOpeningDelay", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_7144_0_0, Name = "MotorThermalTimeConstant", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_1206_0_0, Name = "MotorCableLength", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P0_103805_0_0, Name = "MultiturnSupport", Default = "false" },
+            new Parameter { Address = ParameterAddresses.P1_1191_0_0, Name = "AxisId", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_1192_0_0, Name = "AxisIdentCode", Default = "", ArraySize = 64 },
+            new Parameter { Address = ParameterAddresses.P1_1197_0_0, Name = "AxisSetup", Default = Enumerations.AxisSetup.AS_SingleAxis.Name },
+            new Parameter { Address = ParameterAddresses.P1_2424_0_0, Name = "Unlimited", Default = "false" },
+            new Parameter { Address = ParameterAddresses.P1_1199_0_0, Name = "AxisMaximumTorque", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_1196_0_0, Name = "WorkingStroke", Default = "0" },
+#endif
         };
 
         /// <summary>The enums of the description: those the parameters use and the diagnosis level and state.</summary>
@@ -63,9 +97,20 @@ namespace CmmtAs.Tests
             Enumerations.UserUnit.Definition,
             Enumerations.DiagnosisLevel.Definition,
             Enumerations.DiagnosisMessageState.Definition,
+#if DRIVE_CONFIGURATION
+            Enumerations.ZADMode.Definition,
+            Enumerations.MotorType.Definition,
+            Enumerations.ENCC_EncoderTypes.Definition,
+            Enumerations.TemperatureSensorType.Definition,
+            Enumerations.AxisSetup.Definition,
+#endif
         };
 
+#if DRIVE_CONFIGURATION
+        private static readonly string[] SimpleTypes = { "BOOL", "CHAR", "UINT16", "UINT32", "FLOAT32", "SINT64" };
+#else
         private static readonly string[] SimpleTypes = { "BOOL", "CHAR", "UINT16", "UINT32", "FLOAT32" };
+#endif
 
         public static string Xml()
         {
@@ -79,8 +124,9 @@ namespace CmmtAs.Tests
             uint typeId = 1;
             foreach (var simple in SimpleTypes)
             {
-                var size = simple == "UINT32" || simple == "FLOAT32" ? 4 : simple == "UINT16" ? 2 : 1;
-                text.AppendLine($@"      <DataTypeDefinition Id=""{typeId++}"" Name=""{simple}""><SimpleType ByteSize=""{size}"" ValueSigned=""false"" /></DataTypeDefinition>");
+                var size = simple == "SINT64" ? 8 : simple == "UINT32" || simple == "FLOAT32" ? 4 : simple == "UINT16" ? 2 : 1;
+                var signed = simple.StartsWith("S") ? "true" : "false";
+                text.AppendLine($@"      <DataTypeDefinition Id=""{typeId++}"" Name=""{simple}""><SimpleType ByteSize=""{size}"" ValueSigned=""{signed}"" /></DataTypeDefinition>");
             }
 
             foreach (var definition in Enums)
