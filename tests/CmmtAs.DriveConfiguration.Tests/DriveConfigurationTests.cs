@@ -41,7 +41,7 @@ namespace CmmtAs.DriveConfiguration.Tests
         }
 
         [Fact]
-        public void TheCmmtAsFactoryGivesCmmtAsPartsAndTheValidatorReportsAnAxisWithoutMotor()
+        public void TheCmmtAsFactoryGivesCmmtAsPartsAndTheValidatorChecksTheChainAppliedThroughTheLogic()
         {
             DriveComponentService.Initialise("Drives");
             var service = DriveComponentService.Current;
@@ -58,9 +58,17 @@ namespace CmmtAs.DriveConfiguration.Tests
             components.ApplyAxisConfigurationContainerAsync(axisContainer, null).Wait();
             Assert.Equal(301, components.AxisConfigurationContainer.Axis.IdentificationId);
 
-            var result = new CmmtAsDriveComponentSetValidator(service).Validate(components);
+            var validator = new CmmtAsDriveComponentSetValidator(service);
+            var result = validator.Validate(components);
             Assert.Equal(new[] { Translation.ValidateMotorGearMotorText }, result.Warnings["Motor"]);
             Assert.Empty(result.Errors);
+
+            // the motor applied to the chain (its closed loop computed): the axis has its motor
+            var motor = components.MotorConfigurationContainer.Clone();
+            motor.FillWithDatabaseValues(service.FindById<IMotor>("201"));
+            components.ApplyMotorConfigurationContainerAsync(motor).Wait();
+            Assert.Equal(201, components.MotorConfigurationContainer.Motor.IdentificationId);
+            Assert.False(validator.Validate(components).Warnings.ContainsKey("Motor"));
         }
     }
 }

@@ -88,6 +88,18 @@ namespace CmmtAs.Tests
             new Parameter { Address = ParameterAddresses.P1_2424_0_0, Name = "Unlimited", Default = "false" },
             new Parameter { Address = ParameterAddresses.P1_1199_0_0, Name = "AxisMaximumTorque", Default = "0" },
             new Parameter { Address = ParameterAddresses.P1_1196_0_0, Name = "WorkingStroke", Default = "0" },
+            // the closed loop a motor apply computes
+            new Parameter { Address = ParameterAddresses.P0_11618_0_0, Name = "VelocityFilterTime", Default = "0.0005" },
+            new Parameter { Address = ParameterAddresses.P1_80_0_0, Name = "CurrentKpd", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_81_0_0, Name = "CurrentKid", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_82_0_0, Name = "CurrentKpq", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_83_0_0, Name = "CurrentKiq", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_819_0_0, Name = "SynchronizeCurrentControllers", Default = "true" },
+            new Parameter { Address = ParameterAddresses.P1_958_0_0, Name = "VelocityFilterTimeFfp", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_973_0_0, Name = "TotalInertia", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_220_0_0, Name = "PositionGain", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_221_0_0, Name = "PositionDeadZone", Default = "0" },
+            new Parameter { Address = ParameterAddresses.P1_1193_0_0, Name = "Weight", Default = "0" },
 #endif
         };
 
