@@ -42,10 +42,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public interface IFactorGroupT
         {
+            CMMPASVarsT.TypeAccelerationT Acceleration { get; }
+            DoubleVar CamMasterPosition { get; }
             DoubleVar Position { get; }
             DoubleVar Ratio { get; }
             IntVar TorqueFeedForeward { get; }
             DoubleVar TriggerRatio { get; }
+            DoubleVar UserDefinedMotorMotorInductance { get; }
+            DoubleVar UserDefinedMotorMotorResistance { get; }
+            DoubleVar UserDefinedMotorRotorMomentOfInertia { get; }
+            DoubleVar UserDefinedMotorSpeedLimit { get; }
+            DoubleVar UserDefinedMotorTorque { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
             FactorGroupT GetVar();
         }
@@ -67,7 +74,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public interface IUnitFactorGroupT
         {
             CMMPASVarsT.TypeAccelerationT Acceleration { get; }
+            DoubleVar CamMasterPosition { get; }
             DoubleVar Position { get; }
+            DoubleVar UserDefinedMotorRotorMomentOfInertia { get; }
+            DoubleVar UserDefinedMotorSpeedLimit { get; }
+            DoubleVar UserDefinedMotorTorque { get; }
+            DoubleVar UserDefinedMotorTorqueConstant { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
             UnitFactorGroupT GetVar();
         }
@@ -75,25 +87,34 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public interface ICamListItemT
         {
             IntVar AMax { get; }
-            IntVar AMin { get; }
-            IntVar CamListMask { get; }
+            DoubleVar AMin { get; }
+            CMMPASVarsT.CamListMaskT CamListMask { get; }
             StringVar Comment { get; }
             DoubleVar CycleTime { get; }
             IntVar CyclesPerMinute { get; }
             BoolVar DisplayEnable { get; }
             IntVar Einheit { get; }
+            IntVar MasterNominalValue { get; }
             DoubleVar MaxPosition { get; }
             IntVar MotionLaw { get; }
             StringVar Name { get; }
-            IntVar NolteData { get; }
+            StringVar NolteData { get; }
+            CMMPASVarsT.TypeVoltageLimitedT Offset { get; }
             IntVar Points { get; }
             CMMPASVarsT.TypePositionBaseT Position { get; }
             IntVar SMax { get; }
             IntVar SMin { get; }
             IntVar VMax { get; }
-            IntVar VMin { get; }
+            DoubleVar VMin { get; }
             IntVar ValidCourse { get; }
             CamListItemT GetVar();
+        }
+
+        public interface IItemsItemT
+        {
+            StringVar Unit { get; }
+            StringVar Value { get; }
+            ItemsItemT GetVar();
         }
 
         public interface ITypeGearT
@@ -113,7 +134,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public interface ICamSelectorItemT
         {
-            IntVar Mapping { get; }
+            CMMPASVarsT.DigitalInputsT Mapping { get; }
             CamSelectorItemT GetVar();
         }
 
@@ -149,12 +170,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             TriggersItemT GetVar();
         }
 
+        public interface IListItemT
+        {
+            IntVar ErrorGroup { get; }
+            IntVar Id { get; }
+            DoubleVar Minimum { get; }
+            CMMPASVarsT.TypeErrorMessageReactionT Reaction { get; }
+            ListItemT GetVar();
+        }
+
         public interface IPositionListItemT
         {
             CMMPASVarsT.TypeAccelerationT Acceleration { get; }
             StringVar Comment { get; }
             CMMPASVarsT.TypeAccelerationT Deceleration { get; }
-            IntVar DefaultMask { get; }
+            CMMPASVarsT.DefaultMaskT DefaultMask { get; }
             BoolVar DisplayEnable { get; }
             CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
             IntVar IgnoreStop { get; }
@@ -191,7 +221,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public interface ISwitchesItemT
         {
-            IntVar SwitchedOn { get; }
+            BoolVar SwitchedOn { get; }
             SwitchesItemT GetVar();
         }
 
@@ -517,8 +547,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface IItemT
                 {
                     IntVar AMax { get; }
-                    IntVar AMin { get; }
-                    IntVar CamListMask { get; }
+                    DoubleVar AMin { get; }
+                    CMMPASVarsT.CamListMaskT CamListMask { get; }
                     StringVar Comment { get; }
                     DoubleVar CycleTime { get; }
                     BoolVar DisplayEnable { get; }
@@ -530,7 +560,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     IntVar SMax { get; }
                     IntVar SMin { get; }
                     IntVar VMax { get; }
-                    IntVar VMin { get; }
+                    DoubleVar VMin { get; }
                     ItemT GetVar();
                 }
 
@@ -574,20 +604,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class ItemT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT
                 {
                     private IntVar aMax;
-                    private IntVar aMin;
-                    private IntVar camListMask;
+                    private DoubleVar aMin;
+                    private CMMPASVarsT.CamListMaskT camListMask;
                     private StringVar comment;
                     private DoubleVar cycleTime;
                     private BoolVar displayEnable;
                     private IntVar masterNominalValue;
                     private DoubleVar maxPosition;
                     private StringVar _name;
-                    private TypeVoltageLimitedT offset;
+                    private CMMPASVarsT.TypeVoltageLimitedT offset;
                     private IntVar points;
                     private IntVar sMax;
                     private IntVar sMin;
                     private IntVar vMax;
-                    private IntVar vMin;
+                    private DoubleVar vMin;
 
                     public ItemT(string name, VariantFactory varFactory)
                         : base(name)
@@ -595,10 +625,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(aMax = new IntVar("AMax"));
                         aMax.DefaultSaveData = true;
-                        Add(aMin = new IntVar("AMin"));
+                        Add(aMin = new DoubleVar("AMin"));
                         aMin.DefaultSaveData = true;
-                        Add(camListMask = new IntVar("CamListMask"));
-                        camListMask.DefaultSaveData = true;
+                        Add(camListMask = new CMMPASVarsT.CamListMaskT("CamListMask", varFactory));
                         Add(comment = new StringVar("Comment"));
                         comment.DefaultSaveData = true;
                         Add(cycleTime = new DoubleVar("CycleTime"));
@@ -611,7 +640,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         maxPosition.DefaultSaveData = true;
                         Add(_name = new StringVar("Name"));
                         _name.DefaultSaveData = true;
-                        Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                        Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                         Add(points = new IntVar("Points"));
                         points.DefaultSaveData = true;
                         Add(sMax = new IntVar("SMax"));
@@ -620,7 +649,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         sMin.DefaultSaveData = true;
                         Add(vMax = new IntVar("VMax"));
                         vMax.DefaultSaveData = true;
-                        Add(vMin = new IntVar("VMin"));
+                        Add(vMin = new DoubleVar("VMin"));
                         vMin.DefaultSaveData = true;
                         Fixed = true;
                     }
@@ -640,20 +669,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         aMax = (IntVar)Members["AMax"];
-                        aMin = (IntVar)Members["AMin"];
-                        camListMask = (IntVar)Members["CamListMask"];
+                        aMin = (DoubleVar)Members["AMin"];
+                        camListMask = (CMMPASVarsT.CamListMaskT)Members["CamListMask"];
                         comment = (StringVar)Members["Comment"];
                         cycleTime = (DoubleVar)Members["CycleTime"];
                         displayEnable = (BoolVar)Members["DisplayEnable"];
                         masterNominalValue = (IntVar)Members["MasterNominalValue"];
                         maxPosition = (DoubleVar)Members["MaxPosition"];
                         _name = (StringVar)Members["Name"];
-                        offset = (TypeVoltageLimitedT)Members["Offset"];
+                        offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                         points = (IntVar)Members["Points"];
                         sMax = (IntVar)Members["SMax"];
                         sMin = (IntVar)Members["SMin"];
                         vMax = (IntVar)Members["VMax"];
-                        vMin = (IntVar)Members["VMin"];
+                        vMin = (DoubleVar)Members["VMin"];
                     }
 
                     IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMax
@@ -661,12 +690,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return aMax; }
                     }
 
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMin
+                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMin
                     {
                         get { return aMin; }
                     }
 
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.CamListMask
+                    CMMPASVarsT.CamListMaskT CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.CamListMask
                     {
                         get { return camListMask; }
                     }
@@ -726,7 +755,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return vMax; }
                     }
 
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.VMin
+                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.VMin
                     {
                         get { return vMin; }
                     }
@@ -844,12 +873,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 }
 
                 private BoolVar autoResetSetpoint;
-                private MasterConstructionTypeT constructionType;
+                private CMMPASVarsT.MasterConstructionTypeT constructionType;
                 private FeedConstantT feedConstant;
                 private IntVar moduloPositioningRangeLimitNegative;
                 private IntVar moduloPositioningRangeLimitPositive;
-                private RotatingAxisModeT rotatingAxisMode;
-                private MasterTypeT type;
+                private CMMPASVarsT.RotatingAxisModeT rotatingAxisMode;
+                private CMMPASVarsT.MasterTypeT type;
 
                 public MasterSettingsT(string name, VariantFactory varFactory)
                     : base(name)
@@ -857,14 +886,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     DefaultSaveData = true;
                     Add(autoResetSetpoint = new BoolVar("AutoResetSetpoint"));
                     autoResetSetpoint.DefaultSaveData = true;
-                    Add(constructionType = new MasterConstructionTypeT("ConstructionType", varFactory));
+                    Add(constructionType = new CMMPASVarsT.MasterConstructionTypeT("ConstructionType", varFactory));
                     Add(feedConstant = new FeedConstantT("FeedConstant", varFactory));
                     Add(moduloPositioningRangeLimitNegative = new IntVar("ModuloPositioningRangeLimitNegative"));
                     moduloPositioningRangeLimitNegative.DefaultSaveData = true;
                     Add(moduloPositioningRangeLimitPositive = new IntVar("ModuloPositioningRangeLimitPositive"));
                     moduloPositioningRangeLimitPositive.DefaultSaveData = true;
-                    Add(rotatingAxisMode = new RotatingAxisModeT("RotatingAxisMode", varFactory));
-                    Add(type = new MasterTypeT("Type", varFactory));
+                    Add(rotatingAxisMode = new CMMPASVarsT.RotatingAxisModeT("RotatingAxisMode", varFactory));
+                    Add(type = new CMMPASVarsT.MasterTypeT("Type", varFactory));
                     Fixed = true;
                 }
 
@@ -883,12 +912,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private void SetFields()
                 {
                     autoResetSetpoint = (BoolVar)Members["AutoResetSetpoint"];
-                    constructionType = (MasterConstructionTypeT)Members["ConstructionType"];
+                    constructionType = (CMMPASVarsT.MasterConstructionTypeT)Members["ConstructionType"];
                     feedConstant = (FeedConstantT)Members["FeedConstant"];
                     moduloPositioningRangeLimitNegative = (IntVar)Members["ModuloPositioningRangeLimitNegative"];
                     moduloPositioningRangeLimitPositive = (IntVar)Members["ModuloPositioningRangeLimitPositive"];
-                    rotatingAxisMode = (RotatingAxisModeT)Members["RotatingAxisMode"];
-                    type = (MasterTypeT)Members["Type"];
+                    rotatingAxisMode = (CMMPASVarsT.RotatingAxisModeT)Members["RotatingAxisMode"];
+                    type = (CMMPASVarsT.MasterTypeT)Members["Type"];
                 }
 
                 BoolVar CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.AutoResetSetpoint
@@ -1016,7 +1045,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IMotorT Motor { get; }
                 CMMPASVarsT.TypeConfigurationOptionSlotT OptionSlot1 { get; }
                 CMMPASVarsT.ConfigurationOptionSlotT OptionSlot2 { get; }
-                CMMPASVarsT.ConfigurationOptionSlotSafetyT OptionSlot3 { get; }
+                CMMPASVarsT.ConfigurationOptionSlotT OptionSlot3 { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IPluginT Plugin { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT UserDefinedMotor { get; }
                 ConfigurationT GetVar();
@@ -1024,13 +1053,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public interface IControllerT
             {
-                IntVar AxisLink { get; }
+                CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT AxisLink { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IClosedLoopSettingsT ClosedLoopSettings { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IDirectModeT DirectMode { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IEncoderEmulationT EncoderEmulation { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IFieldBusT FieldBus { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IIOConfigurationT IOConfiguration { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IJogModeT JogMode { get; }
+                CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT Messages { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IPositionTableT PositionTable { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.ISafetyT Safety { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.ISecondEncoderT SecondEncoder { get; }
@@ -1059,9 +1089,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public interface ITraceConfigurationT
             {
                 CMMPASVarsT.CmmpAsT.TraceConfigurationT.IChannelsT Channels { get; }
-                IntVar DataPath { get; }
+                StringVar DataPath { get; }
                 CMMPASVarsT.CmmpAsT.TraceConfigurationT.IDisplayModeT DisplayMode { get; }
-                IntVar ExportPath { get; }
+                StringVar ExportPath { get; }
                 IntVar PersistencePath { get; }
                 IntVar TempCommandObject { get; }
                 IntVar TempFilter { get; }
@@ -1078,7 +1108,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private DecimalsT decimals;
             private MotorT motor;
             private TraceConfigurationT traceConfiguration;
-            private USBLinkStatusT uSBLinkStatus;
+            private CMMPASVarsT.USBLinkStatusT uSBLinkStatus;
 
             public CmmpAsT(string name, VariantFactory varFactory)
                 : base(name)
@@ -1091,7 +1121,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Add(decimals = new DecimalsT("Decimals", varFactory));
                 Add(motor = new MotorT("Motor", varFactory));
                 Add(traceConfiguration = new TraceConfigurationT("TraceConfiguration", varFactory));
-                Add(uSBLinkStatus = new USBLinkStatusT("USBLinkStatus", varFactory));
+                Add(uSBLinkStatus = new CMMPASVarsT.USBLinkStatusT("USBLinkStatus", varFactory));
                 Fixed = true;
             }
 
@@ -1116,7 +1146,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 decimals = (DecimalsT)Members["Decimals"];
                 motor = (MotorT)Members["Motor"];
                 traceConfiguration = (TraceConfigurationT)Members["TraceConfiguration"];
-                uSBLinkStatus = (USBLinkStatusT)Members["USBLinkStatus"];
+                uSBLinkStatus = (CMMPASVarsT.USBLinkStatusT)Members["USBLinkStatus"];
             }
 
             CMMPASVarsT.CmmpAsT.IApplicationDataT CMMPASVarsT.ICmmpAsT.ApplicationData
@@ -1246,15 +1276,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class EnvironmentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.IEnvironmentT
                 {
-                    private ApplicationDataOrientationT orientation;
-                    private TypeWeightPositiveUnlimitedT totalLoad;
+                    private CMMPASVarsT.ApplicationDataOrientationT orientation;
+                    private CMMPASVarsT.TypeWeightPositiveUnlimitedT totalLoad;
 
                     public EnvironmentT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(orientation = new ApplicationDataOrientationT("Orientation", varFactory));
-                        Add(totalLoad = new TypeWeightPositiveUnlimitedT("TotalLoad", varFactory));
+                        Add(orientation = new CMMPASVarsT.ApplicationDataOrientationT("Orientation", varFactory));
+                        Add(totalLoad = new CMMPASVarsT.TypeWeightPositiveUnlimitedT("TotalLoad", varFactory));
                         Fixed = true;
                     }
 
@@ -1272,8 +1302,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        orientation = (ApplicationDataOrientationT)Members["Orientation"];
-                        totalLoad = (TypeWeightPositiveUnlimitedT)Members["TotalLoad"];
+                        orientation = (CMMPASVarsT.ApplicationDataOrientationT)Members["Orientation"];
+                        totalLoad = (CMMPASVarsT.TypeWeightPositiveUnlimitedT)Members["TotalLoad"];
                     }
 
                     CMMPASVarsT.ApplicationDataOrientationT CMMPASVarsT.CmmpAsT.ApplicationDataT.IEnvironmentT.Orientation
@@ -1407,7 +1437,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public partial class ComparableTorqueReachedT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IComparableTorqueReachedT
                     {
                         private DoubleVar comparableTorque;
-                        private TypeMessagesVelocityT messageWindow;
+                        private CMMPASVarsT.TypeMessagesVelocityT messageWindow;
                         private DoubleVar quietTime;
 
                         public ComparableTorqueReachedT(string name, VariantFactory varFactory)
@@ -1416,7 +1446,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(comparableTorque = new DoubleVar("ComparableTorque"));
                             comparableTorque.DefaultSaveData = true;
-                            Add(messageWindow = new TypeMessagesVelocityT("MessageWindow", varFactory));
+                            Add(messageWindow = new CMMPASVarsT.TypeMessagesVelocityT("MessageWindow", varFactory));
                             Add(quietTime = new DoubleVar("QuietTime"));
                             quietTime.DefaultSaveData = true;
                             Fixed = true;
@@ -1437,7 +1467,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             comparableTorque = (DoubleVar)Members["ComparableTorque"];
-                            messageWindow = (TypeMessagesVelocityT)Members["MessageWindow"];
+                            messageWindow = (CMMPASVarsT.TypeMessagesVelocityT)Members["MessageWindow"];
                             quietTime = (DoubleVar)Members["QuietTime"];
                         }
 
@@ -1517,18 +1547,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public interface IDistanceNegativeT
                         {
                             IntVar Validating { get; }
+                            string FullName { get; }
                             DistanceNegativeT GetVar();
                         }
 
                         public interface IDistancePositiveT
                         {
                             IntVar Validating { get; }
+                            string FullName { get; }
                             DistancePositiveT GetVar();
                         }
 
                         private DistanceNegativeT distanceNegative;
                         private DistancePositiveT distancePositive;
-                        private TypeMessagesTimeT messageDelay;
+                        private CMMPASVarsT.TypeMessagesTimeT messageDelay;
                         private IntVar negativeDifferent;
 
                         public FollowingErrorT(string name, VariantFactory varFactory)
@@ -1537,7 +1569,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(distanceNegative = new DistanceNegativeT("DistanceNegative", varFactory));
                             Add(distancePositive = new DistancePositiveT("DistancePositive", varFactory));
-                            Add(messageDelay = new TypeMessagesTimeT("MessageDelay", varFactory));
+                            Add(messageDelay = new CMMPASVarsT.TypeMessagesTimeT("MessageDelay", varFactory));
                             Add(negativeDifferent = new IntVar("NegativeDifferent"));
                             negativeDifferent.DefaultSaveData = true;
                             Fixed = true;
@@ -1559,7 +1591,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             distanceNegative = (DistanceNegativeT)Members["DistanceNegative"];
                             distancePositive = (DistancePositiveT)Members["DistancePositive"];
-                            messageDelay = (TypeMessagesTimeT)Members["MessageDelay"];
+                            messageDelay = (CMMPASVarsT.TypeMessagesTimeT)Members["MessageDelay"];
                             negativeDifferent = (IntVar)Members["NegativeDifferent"];
                         }
 
@@ -1673,16 +1705,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class MotorVelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT
                     {
-                        private TypeVelocityPositiveNegativeT declaredVelocity;
-                        private TypeMessagesVelocityT messageWindow;
+                        private CMMPASVarsT.TypeVelocityPositiveNegativeT declaredVelocity;
+                        private CMMPASVarsT.TypeMessagesVelocityT messageWindow;
                         private DoubleVar responseDelay;
 
                         public MotorVelocityT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(declaredVelocity = new TypeVelocityPositiveNegativeT("DeclaredVelocity", varFactory));
-                            Add(messageWindow = new TypeMessagesVelocityT("MessageWindow", varFactory));
+                            Add(declaredVelocity = new CMMPASVarsT.TypeVelocityPositiveNegativeT("DeclaredVelocity", varFactory));
+                            Add(messageWindow = new CMMPASVarsT.TypeMessagesVelocityT("MessageWindow", varFactory));
                             Add(responseDelay = new DoubleVar("ResponseDelay"));
                             responseDelay.DefaultSaveData = true;
                             Fixed = true;
@@ -1702,8 +1734,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            declaredVelocity = (TypeVelocityPositiveNegativeT)Members["DeclaredVelocity"];
-                            messageWindow = (TypeMessagesVelocityT)Members["MessageWindow"];
+                            declaredVelocity = (CMMPASVarsT.TypeVelocityPositiveNegativeT)Members["DeclaredVelocity"];
+                            messageWindow = (CMMPASVarsT.TypeMessagesVelocityT)Members["MessageWindow"];
                             responseDelay = (DoubleVar)Members["ResponseDelay"];
                         }
 
@@ -1730,7 +1762,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class ToleranceWindowT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IToleranceWindowT
                     {
-                        private TypeMessagesTimeT dampingTime;
+                        private CMMPASVarsT.TypeMessagesTimeT dampingTime;
                         private IntVar distanceNegative;
                         private IntVar distancePositive;
                         private IntVar negativeDifferent;
@@ -1739,7 +1771,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(dampingTime = new TypeMessagesTimeT("DampingTime", varFactory));
+                            Add(dampingTime = new CMMPASVarsT.TypeMessagesTimeT("DampingTime", varFactory));
                             Add(distanceNegative = new IntVar("DistanceNegative"));
                             distanceNegative.DefaultSaveData = true;
                             Add(distancePositive = new IntVar("DistancePositive"));
@@ -1763,7 +1795,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            dampingTime = (TypeMessagesTimeT)Members["DampingTime"];
+                            dampingTime = (CMMPASVarsT.TypeMessagesTimeT)Members["DampingTime"];
                             distanceNegative = (IntVar)Members["DistanceNegative"];
                             distancePositive = (IntVar)Members["DistancePositive"];
                             negativeDifferent = (IntVar)Members["NegativeDifferent"];
@@ -1829,7 +1861,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         OperationModeDataT GetVar();
                     }
 
-                    private ApplicationDataControlInterfaceT controlInterface;
+                    private CMMPASVarsT.ApplicationDataControlInterfaceT controlInterface;
                     private ModuloPositioningT moduloPositioning;
                     private OperationModeDataT operationModeData;
 
@@ -1837,7 +1869,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(controlInterface = new ApplicationDataControlInterfaceT("ControlInterface", varFactory));
+                        Add(controlInterface = new CMMPASVarsT.ApplicationDataControlInterfaceT("ControlInterface", varFactory));
                         Add(moduloPositioning = new ModuloPositioningT("ModuloPositioning", varFactory));
                         Add(operationModeData = new OperationModeDataT("OperationModeData", varFactory));
                         Fixed = true;
@@ -1857,7 +1889,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        controlInterface = (ApplicationDataControlInterfaceT)Members["ControlInterface"];
+                        controlInterface = (CMMPASVarsT.ApplicationDataControlInterfaceT)Members["ControlInterface"];
                         moduloPositioning = (ModuloPositioningT)Members["ModuloPositioning"];
                         operationModeData = (OperationModeDataT)Members["OperationModeData"];
                     }
@@ -1886,7 +1918,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         private IntVar rangeLimitNegative;
                         private IntVar rangeLimitPositive;
-                        private RotatingAxisModeT rotatingAxisMode;
+                        private CMMPASVarsT.RotatingAxisModeT rotatingAxisMode;
 
                         public ModuloPositioningT(string name, VariantFactory varFactory)
                             : base(name)
@@ -1896,7 +1928,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             rangeLimitNegative.DefaultSaveData = true;
                             Add(rangeLimitPositive = new IntVar("RangeLimitPositive"));
                             rangeLimitPositive.DefaultSaveData = true;
-                            Add(rotatingAxisMode = new RotatingAxisModeT("RotatingAxisMode", varFactory));
+                            Add(rotatingAxisMode = new CMMPASVarsT.RotatingAxisModeT("RotatingAxisMode", varFactory));
                             Fixed = true;
                         }
 
@@ -1916,7 +1948,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             rangeLimitNegative = (IntVar)Members["RangeLimitNegative"];
                             rangeLimitPositive = (IntVar)Members["RangeLimitPositive"];
-                            rotatingAxisMode = (RotatingAxisModeT)Members["RotatingAxisMode"];
+                            rotatingAxisMode = (CMMPASVarsT.RotatingAxisModeT)Members["RotatingAxisMode"];
                         }
 
                         IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.OperationT.IModuloPositioningT.RangeLimitNegative
@@ -3213,7 +3245,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IRunningT Running { get; }
                         CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ISearchT Search { get; }
                         CMMPASVarsT.AxisHomingMethodT SelectedMethod { get; }
-                        IntVar ZeroPulse { get; }
+                        BoolVar ZeroPulse { get; }
                         MethodT GetVar();
                     }
 
@@ -3304,35 +3336,35 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SearchT GetVar();
                         }
 
-                        private TypeAxisZeroPointT axisZeroPoint;
+                        private CMMPASVarsT.TypeAxisZeroPointT axisZeroPoint;
                         private CrawlT crawl;
-                        private AxisHomingDestinationT destination;
-                        private AxisHomingDirectionT direction;
-                        private AxisHomingExtrasT extras;
+                        private CMMPASVarsT.AxisHomingDestinationT destination;
+                        private CMMPASVarsT.AxisHomingDirectionT direction;
+                        private CMMPASVarsT.AxisHomingExtrasT extras;
                         private IntVar extrasChecked;
                         private BoolVar noReversionWhenBlocking;
                         private RunningT running;
                         private SearchT search;
-                        private AxisHomingMethodT selectedMethod;
-                        private IntVar zeroPulse;
+                        private CMMPASVarsT.AxisHomingMethodT selectedMethod;
+                        private BoolVar zeroPulse;
 
                         public MethodT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(axisZeroPoint = new TypeAxisZeroPointT("AxisZeroPoint", varFactory));
+                            Add(axisZeroPoint = new CMMPASVarsT.TypeAxisZeroPointT("AxisZeroPoint", varFactory));
                             Add(crawl = new CrawlT("Crawl", varFactory));
-                            Add(destination = new AxisHomingDestinationT("Destination", varFactory));
-                            Add(direction = new AxisHomingDirectionT("Direction", varFactory));
-                            Add(extras = new AxisHomingExtrasT("Extras", varFactory));
+                            Add(destination = new CMMPASVarsT.AxisHomingDestinationT("Destination", varFactory));
+                            Add(direction = new CMMPASVarsT.AxisHomingDirectionT("Direction", varFactory));
+                            Add(extras = new CMMPASVarsT.AxisHomingExtrasT("Extras", varFactory));
                             Add(extrasChecked = new IntVar("ExtrasChecked"));
                             extrasChecked.DefaultSaveData = true;
                             Add(noReversionWhenBlocking = new BoolVar("NoReversionWhenBlocking"));
                             noReversionWhenBlocking.DefaultSaveData = true;
                             Add(running = new RunningT("Running", varFactory));
                             Add(search = new SearchT("Search", varFactory));
-                            Add(selectedMethod = new AxisHomingMethodT("SelectedMethod", varFactory));
-                            Add(zeroPulse = new IntVar("ZeroPulse"));
+                            Add(selectedMethod = new CMMPASVarsT.AxisHomingMethodT("SelectedMethod", varFactory));
+                            Add(zeroPulse = new BoolVar("ZeroPulse"));
                             zeroPulse.DefaultSaveData = true;
                             Fixed = true;
                         }
@@ -3351,17 +3383,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            axisZeroPoint = (TypeAxisZeroPointT)Members["AxisZeroPoint"];
+                            axisZeroPoint = (CMMPASVarsT.TypeAxisZeroPointT)Members["AxisZeroPoint"];
                             crawl = (CrawlT)Members["Crawl"];
-                            destination = (AxisHomingDestinationT)Members["Destination"];
-                            direction = (AxisHomingDirectionT)Members["Direction"];
-                            extras = (AxisHomingExtrasT)Members["Extras"];
+                            destination = (CMMPASVarsT.AxisHomingDestinationT)Members["Destination"];
+                            direction = (CMMPASVarsT.AxisHomingDirectionT)Members["Direction"];
+                            extras = (CMMPASVarsT.AxisHomingExtrasT)Members["Extras"];
                             extrasChecked = (IntVar)Members["ExtrasChecked"];
                             noReversionWhenBlocking = (BoolVar)Members["NoReversionWhenBlocking"];
                             running = (RunningT)Members["Running"];
                             search = (SearchT)Members["Search"];
-                            selectedMethod = (AxisHomingMethodT)Members["SelectedMethod"];
-                            zeroPulse = (IntVar)Members["ZeroPulse"];
+                            selectedMethod = (CMMPASVarsT.AxisHomingMethodT)Members["SelectedMethod"];
+                            zeroPulse = (BoolVar)Members["ZeroPulse"];
                         }
 
                         CMMPASVarsT.TypeAxisZeroPointT CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.AxisZeroPoint
@@ -3414,7 +3446,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return selectedMethod; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.ZeroPulse
+                        BoolVar CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.ZeroPulse
                         {
                             get { return zeroPulse; }
                         }
@@ -3432,17 +3464,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private SmoothingT smoothing;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public CrawlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -3460,9 +3492,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ICrawlT.Acceleration
@@ -3535,17 +3567,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private SmoothingT smoothing;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public RunningT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -3563,9 +3595,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IRunningT.Acceleration
@@ -3638,17 +3670,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private SmoothingT smoothing;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public SearchT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -3666,9 +3698,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ISearchT.Acceleration
@@ -4132,9 +4164,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public partial class StopDecelerationsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.AxisT.LimitSettingsT.IStopDecelerationsT
                     {
                         private BoolVar followingErrorSuppression;
-                        private TypeStopDecelerationT limitSwitch;
+                        private CMMPASVarsT.TypeStopDecelerationT limitSwitch;
                         private IntVar positionRange;
-                        private TypeStopDecelerationT quickStop;
+                        private CMMPASVarsT.TypeStopDecelerationT quickStop;
 
                         public StopDecelerationsT(string name, VariantFactory varFactory)
                             : base(name)
@@ -4142,10 +4174,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(followingErrorSuppression = new BoolVar("FollowingErrorSuppression"));
                             followingErrorSuppression.DefaultSaveData = true;
-                            Add(limitSwitch = new TypeStopDecelerationT("LimitSwitch", varFactory));
+                            Add(limitSwitch = new CMMPASVarsT.TypeStopDecelerationT("LimitSwitch", varFactory));
                             Add(positionRange = new IntVar("PositionRange"));
                             positionRange.DefaultSaveData = true;
-                            Add(quickStop = new TypeStopDecelerationT("QuickStop", varFactory));
+                            Add(quickStop = new CMMPASVarsT.TypeStopDecelerationT("QuickStop", varFactory));
                             Fixed = true;
                         }
 
@@ -4164,9 +4196,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             followingErrorSuppression = (BoolVar)Members["FollowingErrorSuppression"];
-                            limitSwitch = (TypeStopDecelerationT)Members["LimitSwitch"];
+                            limitSwitch = (CMMPASVarsT.TypeStopDecelerationT)Members["LimitSwitch"];
                             positionRange = (IntVar)Members["PositionRange"];
-                            quickStop = (TypeStopDecelerationT)Members["QuickStop"];
+                            quickStop = (CMMPASVarsT.TypeStopDecelerationT)Members["QuickStop"];
                         }
 
                         BoolVar CMMPASVarsT.CmmpAsT.AxisT.LimitSettingsT.IStopDecelerationsT.FollowingErrorSuppression
@@ -4198,19 +4230,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class MeasureT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.AxisT.IMeasureT
                 {
-                    private TypePositionUnlimitedT projectZeroPoint;
-                    private TypeSoftwareLimitNegativeT softwareLimitNegative;
-                    private TypeSoftwareLimitPositiveT softwareLimitPositive;
-                    private TypePositionUnlimitedT usableStroke;
+                    private CMMPASVarsT.TypePositionUnlimitedT projectZeroPoint;
+                    private CMMPASVarsT.TypeSoftwareLimitNegativeT softwareLimitNegative;
+                    private CMMPASVarsT.TypeSoftwareLimitPositiveT softwareLimitPositive;
+                    private CMMPASVarsT.TypePositionUnlimitedT usableStroke;
 
                     public MeasureT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(projectZeroPoint = new TypePositionUnlimitedT("ProjectZeroPoint", varFactory));
-                        Add(softwareLimitNegative = new TypeSoftwareLimitNegativeT("SoftwareLimitNegative", varFactory));
-                        Add(softwareLimitPositive = new TypeSoftwareLimitPositiveT("SoftwareLimitPositive", varFactory));
-                        Add(usableStroke = new TypePositionUnlimitedT("UsableStroke", varFactory));
+                        Add(projectZeroPoint = new CMMPASVarsT.TypePositionUnlimitedT("ProjectZeroPoint", varFactory));
+                        Add(softwareLimitNegative = new CMMPASVarsT.TypeSoftwareLimitNegativeT("SoftwareLimitNegative", varFactory));
+                        Add(softwareLimitPositive = new CMMPASVarsT.TypeSoftwareLimitPositiveT("SoftwareLimitPositive", varFactory));
+                        Add(usableStroke = new CMMPASVarsT.TypePositionUnlimitedT("UsableStroke", varFactory));
                         Fixed = true;
                     }
 
@@ -4228,10 +4260,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        projectZeroPoint = (TypePositionUnlimitedT)Members["ProjectZeroPoint"];
-                        softwareLimitNegative = (TypeSoftwareLimitNegativeT)Members["SoftwareLimitNegative"];
-                        softwareLimitPositive = (TypeSoftwareLimitPositiveT)Members["SoftwareLimitPositive"];
-                        usableStroke = (TypePositionUnlimitedT)Members["UsableStroke"];
+                        projectZeroPoint = (CMMPASVarsT.TypePositionUnlimitedT)Members["ProjectZeroPoint"];
+                        softwareLimitNegative = (CMMPASVarsT.TypeSoftwareLimitNegativeT)Members["SoftwareLimitNegative"];
+                        softwareLimitPositive = (CMMPASVarsT.TypeSoftwareLimitPositiveT)Members["SoftwareLimitPositive"];
+                        usableStroke = (CMMPASVarsT.TypePositionUnlimitedT)Members["UsableStroke"];
                     }
 
                     CMMPASVarsT.TypePositionUnlimitedT CMMPASVarsT.CmmpAsT.AxisT.IMeasureT.ProjectZeroPoint
@@ -4412,9 +4444,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private BoolVar iOExtension1Used;
                 private BoolVar iOExtension2Used;
                 private MotorT motor;
-                private TypeConfigurationOptionSlotT optionSlot1;
-                private ConfigurationOptionSlotT optionSlot2;
-                private ConfigurationOptionSlotSafetyT optionSlot3;
+                private CMMPASVarsT.TypeConfigurationOptionSlotT optionSlot1;
+                private CMMPASVarsT.ConfigurationOptionSlotT optionSlot2;
+                private CMMPASVarsT.ConfigurationOptionSlotT optionSlot3;
                 private PluginT plugin;
                 private UserDefinedMotorT userDefinedMotor;
 
@@ -4435,9 +4467,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     Add(iOExtension2Used = new BoolVar("IOExtension2Used"));
                     iOExtension2Used.DefaultSaveData = true;
                     Add(motor = new MotorT("Motor", varFactory));
-                    Add(optionSlot1 = new TypeConfigurationOptionSlotT("OptionSlot1", varFactory));
-                    Add(optionSlot2 = new ConfigurationOptionSlotT("OptionSlot2", varFactory));
-                    Add(optionSlot3 = new ConfigurationOptionSlotSafetyT("OptionSlot3", varFactory));
+                    Add(optionSlot1 = new CMMPASVarsT.TypeConfigurationOptionSlotT("OptionSlot1", varFactory));
+                    Add(optionSlot2 = new CMMPASVarsT.ConfigurationOptionSlotT("OptionSlot2", varFactory));
+                    Add(optionSlot3 = new CMMPASVarsT.ConfigurationOptionSlotT("OptionSlot3", varFactory));
                     Add(plugin = new PluginT("Plugin", varFactory));
                     Add(userDefinedMotor = new UserDefinedMotorT("UserDefinedMotor", varFactory));
                     Fixed = true;
@@ -4467,9 +4499,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     iOExtension1Used = (BoolVar)Members["IOExtension1Used"];
                     iOExtension2Used = (BoolVar)Members["IOExtension2Used"];
                     motor = (MotorT)Members["Motor"];
-                    optionSlot1 = (TypeConfigurationOptionSlotT)Members["OptionSlot1"];
-                    optionSlot2 = (ConfigurationOptionSlotT)Members["OptionSlot2"];
-                    optionSlot3 = (ConfigurationOptionSlotSafetyT)Members["OptionSlot3"];
+                    optionSlot1 = (CMMPASVarsT.TypeConfigurationOptionSlotT)Members["OptionSlot1"];
+                    optionSlot2 = (CMMPASVarsT.ConfigurationOptionSlotT)Members["OptionSlot2"];
+                    optionSlot3 = (CMMPASVarsT.ConfigurationOptionSlotT)Members["OptionSlot3"];
                     plugin = (PluginT)Members["Plugin"];
                     userDefinedMotor = (UserDefinedMotorT)Members["UserDefinedMotor"];
                 }
@@ -4534,7 +4566,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return optionSlot2; }
                 }
 
-                CMMPASVarsT.ConfigurationOptionSlotSafetyT CMMPASVarsT.CmmpAsT.IConfigurationT.OptionSlot3
+                CMMPASVarsT.ConfigurationOptionSlotT CMMPASVarsT.CmmpAsT.IConfigurationT.OptionSlot3
                 {
                     get { return optionSlot3; }
                 }
@@ -4581,7 +4613,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private BoolVar isUnlimited;
                     private BoolVar isUserDefined;
                     private ParallelMountT parallelMount;
-                    private TypeAxisSetupT setup;
+                    private CMMPASVarsT.TypeAxisSetupT setup;
                     private DoubleVar workingStroke;
 
                     public AxisT(string name, VariantFactory varFactory)
@@ -4608,7 +4640,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(isUserDefined = new BoolVar("IsUserDefined"));
                         isUserDefined.DefaultSaveData = true;
                         Add(parallelMount = new ParallelMountT("ParallelMount", varFactory));
-                        Add(setup = new TypeAxisSetupT("Setup", varFactory));
+                        Add(setup = new CMMPASVarsT.TypeAxisSetupT("Setup", varFactory));
                         Add(workingStroke = new DoubleVar("WorkingStroke"));
                         workingStroke.DefaultSaveData = true;
                         Fixed = true;
@@ -4639,7 +4671,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         isUnlimited = (BoolVar)Members["IsUnlimited"];
                         isUserDefined = (BoolVar)Members["IsUserDefined"];
                         parallelMount = (ParallelMountT)Members["ParallelMount"];
-                        setup = (TypeAxisSetupT)Members["Setup"];
+                        setup = (CMMPASVarsT.TypeAxisSetupT)Members["Setup"];
                         workingStroke = (DoubleVar)Members["WorkingStroke"];
                     }
 
@@ -4992,12 +5024,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private IntVar cacosId;
                     private BoolVar compatibilityModeEnabled;
                     private DoubleVar cycleTimeCurrent;
-                    private ControllerCycleTimeCurrentT cycleTimeCurrentNominal;
+                    private CMMPASVarsT.ControllerCycleTimeCurrentT cycleTimeCurrentNominal;
                     private DoubleVar cycleTimePosition;
                     private DoubleVar cycleTimeVelocity;
                     private StringVar description;
                     private IntVar id;
-                    private ControllerIntermediateCircuitCouplingT powerSupply;
+                    private CMMPASVarsT.ControllerIntermediateCircuitCouplingT powerSupply;
 
                     public ControllerT(string name, VariantFactory varFactory)
                         : base(name)
@@ -5009,7 +5041,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         compatibilityModeEnabled.DefaultSaveData = true;
                         Add(cycleTimeCurrent = new DoubleVar("CycleTimeCurrent"));
                         cycleTimeCurrent.DefaultSaveData = true;
-                        Add(cycleTimeCurrentNominal = new ControllerCycleTimeCurrentT("CycleTimeCurrentNominal", varFactory));
+                        Add(cycleTimeCurrentNominal = new CMMPASVarsT.ControllerCycleTimeCurrentT("CycleTimeCurrentNominal", varFactory));
                         Add(cycleTimePosition = new DoubleVar("CycleTimePosition"));
                         cycleTimePosition.DefaultSaveData = true;
                         Add(cycleTimeVelocity = new DoubleVar("CycleTimeVelocity"));
@@ -5018,7 +5050,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         description.DefaultSaveData = true;
                         Add(id = new IntVar("Id"));
                         id.DefaultSaveData = true;
-                        Add(powerSupply = new ControllerIntermediateCircuitCouplingT("PowerSupply", varFactory));
+                        Add(powerSupply = new CMMPASVarsT.ControllerIntermediateCircuitCouplingT("PowerSupply", varFactory));
                         Fixed = true;
                     }
 
@@ -5039,12 +5071,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         cacosId = (IntVar)Members["CacosId"];
                         compatibilityModeEnabled = (BoolVar)Members["CompatibilityModeEnabled"];
                         cycleTimeCurrent = (DoubleVar)Members["CycleTimeCurrent"];
-                        cycleTimeCurrentNominal = (ControllerCycleTimeCurrentT)Members["CycleTimeCurrentNominal"];
+                        cycleTimeCurrentNominal = (CMMPASVarsT.ControllerCycleTimeCurrentT)Members["CycleTimeCurrentNominal"];
                         cycleTimePosition = (DoubleVar)Members["CycleTimePosition"];
                         cycleTimeVelocity = (DoubleVar)Members["CycleTimeVelocity"];
                         description = (StringVar)Members["Description"];
                         id = (IntVar)Members["Id"];
-                        powerSupply = (ControllerIntermediateCircuitCouplingT)Members["PowerSupply"];
+                        powerSupply = (CMMPASVarsT.ControllerIntermediateCircuitCouplingT)Members["PowerSupply"];
                     }
 
                     IntVar CMMPASVarsT.CmmpAsT.ConfigurationT.IControllerT.CacosId
@@ -5655,9 +5687,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class MeasuringSystemT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IMeasuringSystemT
                     {
-                        private UserDefinedMotorEncoderTypesT encoderType;
+                        private CMMPASVarsT.UserDefinedMotorEncoderTypesT encoderType;
                         private IntVar lineCount;
-                        private UserDefinedMotorEncoderPowerSuppliesT powerSupply;
+                        private CMMPASVarsT.UserDefinedMotorEncoderPowerSuppliesT powerSupply;
                         private BoolVar withABTrack;
                         private BoolVar withIndexTrack;
                         private BoolVar withReferencePulse;
@@ -5669,10 +5701,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(encoderType = new UserDefinedMotorEncoderTypesT("EncoderType", varFactory));
+                            Add(encoderType = new CMMPASVarsT.UserDefinedMotorEncoderTypesT("EncoderType", varFactory));
                             Add(lineCount = new IntVar("LineCount"));
                             lineCount.DefaultSaveData = true;
-                            Add(powerSupply = new UserDefinedMotorEncoderPowerSuppliesT("PowerSupply", varFactory));
+                            Add(powerSupply = new CMMPASVarsT.UserDefinedMotorEncoderPowerSuppliesT("PowerSupply", varFactory));
                             Add(withABTrack = new BoolVar("WithABTrack"));
                             withABTrack.DefaultSaveData = true;
                             Add(withIndexTrack = new BoolVar("WithIndexTrack"));
@@ -5702,9 +5734,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            encoderType = (UserDefinedMotorEncoderTypesT)Members["EncoderType"];
+                            encoderType = (CMMPASVarsT.UserDefinedMotorEncoderTypesT)Members["EncoderType"];
                             lineCount = (IntVar)Members["LineCount"];
-                            powerSupply = (UserDefinedMotorEncoderPowerSuppliesT)Members["PowerSupply"];
+                            powerSupply = (CMMPASVarsT.UserDefinedMotorEncoderPowerSuppliesT)Members["PowerSupply"];
                             withABTrack = (BoolVar)Members["WithABTrack"];
                             withIndexTrack = (BoolVar)Members["WithIndexTrack"];
                             withReferencePulse = (BoolVar)Members["WithReferencePulse"];
@@ -5888,8 +5920,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class TemperatureMonitoringT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT
                     {
-                        private UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT analogueSensorType;
-                        private UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT digitalSensorType;
+                        private CMMPASVarsT.UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT analogueSensorType;
+                        private CMMPASVarsT.UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT digitalSensorType;
                         private IntVar motorTemperatureWarning;
                         private BoolVar motorTemperatureWarningActive;
                         private IntVar overtemperatureMotor;
@@ -5897,7 +5929,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar resistance25;
                         private IntVar shortCircuitMonitoring;
                         private BoolVar shortCircuitMonitoringActive;
-                        private UserDefinedMotorTemperatureMonitoringTypesT type;
+                        private CMMPASVarsT.UserDefinedMotorTemperatureMonitoringTypesT type;
                         private IntVar wireBreakMonitoring;
                         private BoolVar wireBreakMonitoringActive;
 
@@ -5905,8 +5937,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(analogueSensorType = new UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT("AnalogueSensorType", varFactory));
-                            Add(digitalSensorType = new UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT("DigitalSensorType", varFactory));
+                            Add(analogueSensorType = new CMMPASVarsT.UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT("AnalogueSensorType", varFactory));
+                            Add(digitalSensorType = new CMMPASVarsT.UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT("DigitalSensorType", varFactory));
                             Add(motorTemperatureWarning = new IntVar("MotorTemperatureWarning"));
                             motorTemperatureWarning.DefaultSaveData = true;
                             Add(motorTemperatureWarningActive = new BoolVar("MotorTemperatureWarningActive"));
@@ -5921,7 +5953,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             shortCircuitMonitoring.DefaultSaveData = true;
                             Add(shortCircuitMonitoringActive = new BoolVar("ShortCircuitMonitoringActive"));
                             shortCircuitMonitoringActive.DefaultSaveData = true;
-                            Add(type = new UserDefinedMotorTemperatureMonitoringTypesT("Type", varFactory));
+                            Add(type = new CMMPASVarsT.UserDefinedMotorTemperatureMonitoringTypesT("Type", varFactory));
                             Add(wireBreakMonitoring = new IntVar("WireBreakMonitoring"));
                             wireBreakMonitoring.DefaultSaveData = true;
                             Add(wireBreakMonitoringActive = new BoolVar("WireBreakMonitoringActive"));
@@ -5943,8 +5975,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            analogueSensorType = (UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT)Members["AnalogueSensorType"];
-                            digitalSensorType = (UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT)Members["DigitalSensorType"];
+                            analogueSensorType = (CMMPASVarsT.UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT)Members["AnalogueSensorType"];
+                            digitalSensorType = (CMMPASVarsT.UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT)Members["DigitalSensorType"];
                             motorTemperatureWarning = (IntVar)Members["MotorTemperatureWarning"];
                             motorTemperatureWarningActive = (BoolVar)Members["MotorTemperatureWarningActive"];
                             overtemperatureMotor = (IntVar)Members["OvertemperatureMotor"];
@@ -5952,7 +5984,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             resistance25 = (IntVar)Members["Resistance25"];
                             shortCircuitMonitoring = (IntVar)Members["ShortCircuitMonitoring"];
                             shortCircuitMonitoringActive = (BoolVar)Members["ShortCircuitMonitoringActive"];
-                            type = (UserDefinedMotorTemperatureMonitoringTypesT)Members["Type"];
+                            type = (CMMPASVarsT.UserDefinedMotorTemperatureMonitoringTypesT)Members["Type"];
                             wireBreakMonitoring = (IntVar)Members["WireBreakMonitoring"];
                             wireBreakMonitoringActive = (BoolVar)Members["WireBreakMonitoringActive"];
                         }
@@ -6027,6 +6059,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class ControllerT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.IControllerT
             {
+                public interface IAxisLinkT
+                {
+                    CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT Items { get; }
+                    AxisLinkT GetVar();
+                }
+
                 public interface IClosedLoopSettingsT
                 {
                     IntVar AdjustmentValue { get; }
@@ -6095,6 +6133,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     JogModeT GetVar();
                 }
 
+                public interface IMessagesT
+                {
+                    CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT List { get; }
+                    MessagesT GetVar();
+                }
+
                 public interface IPositionTableT
                 {
                     CMMPASVarsT.CmmpAsT.ControllerT.PositionTableT.IPositionListT PositionList { get; }
@@ -6103,6 +6147,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface ISafetyT
                 {
+                    IntVar IncludeWarningsInLogfile { get; }
                     CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T S3 { get; }
                     SafetyT GetVar();
                 }
@@ -6128,28 +6173,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface ISynchronizationT
                 {
-                    CMMPASVarsT.SynchronizationConstructionTypeT ConstructionType { get; }
+                    CMMPASVarsT.ConstructionTypeT ConstructionType { get; }
                     BoolVar DeactiveCounterSignals { get; }
                     BoolVar DisableABTrace { get; }
                     IntVar DisplayMotor { get; }
                     CMMPASVarsT.CmmpAsT.ControllerT.SynchronizationT.IGearT Gear { get; }
                     IntVar LineCount { get; }
                     CMMPASVarsT.SynchronizationModeT Mode { get; }
-                    IntVar PartitionPeriod { get; }
-                    IntVar ReverseDirection { get; }
+                    DoubleVar PartitionPeriod { get; }
+                    BoolVar ReverseDirection { get; }
                     IntVar SpeedFilter { get; }
                     BoolVar SupressZeroPulse { get; }
                     IntVar SupressZeroPulseSelectable { get; }
                     SynchronizationT GetVar();
                 }
 
-                private IntVar axisLink;
+                private AxisLinkT axisLink;
                 private ClosedLoopSettingsT closedLoopSettings;
                 private DirectModeT directMode;
                 private EncoderEmulationT encoderEmulation;
                 private FieldBusT fieldBus;
                 private IOConfigurationT iOConfiguration;
                 private JogModeT jogMode;
+                private MessagesT messages;
                 private PositionTableT positionTable;
                 private SafetyT safety;
                 private SecondEncoderT secondEncoder;
@@ -6160,14 +6206,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     : base(name)
                 {
                     DefaultSaveData = true;
-                    Add(axisLink = new IntVar("AxisLink"));
-                    axisLink.DefaultSaveData = true;
+                    Add(axisLink = new AxisLinkT("AxisLink", varFactory));
                     Add(closedLoopSettings = new ClosedLoopSettingsT("ClosedLoopSettings", varFactory));
                     Add(directMode = new DirectModeT("DirectMode", varFactory));
                     Add(encoderEmulation = new EncoderEmulationT("EncoderEmulation", varFactory));
                     Add(fieldBus = new FieldBusT("FieldBus", varFactory));
                     Add(iOConfiguration = new IOConfigurationT("IOConfiguration", varFactory));
                     Add(jogMode = new JogModeT("JogMode", varFactory));
+                    Add(messages = new MessagesT("Messages", varFactory));
                     Add(positionTable = new PositionTableT("PositionTable", varFactory));
                     Add(safety = new SafetyT("Safety", varFactory));
                     Add(secondEncoder = new SecondEncoderT("SecondEncoder", varFactory));
@@ -6190,13 +6236,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 private void SetFields()
                 {
-                    axisLink = (IntVar)Members["AxisLink"];
+                    axisLink = (AxisLinkT)Members["AxisLink"];
                     closedLoopSettings = (ClosedLoopSettingsT)Members["ClosedLoopSettings"];
                     directMode = (DirectModeT)Members["DirectMode"];
                     encoderEmulation = (EncoderEmulationT)Members["EncoderEmulation"];
                     fieldBus = (FieldBusT)Members["FieldBus"];
                     iOConfiguration = (IOConfigurationT)Members["IOConfiguration"];
                     jogMode = (JogModeT)Members["JogMode"];
+                    messages = (MessagesT)Members["Messages"];
                     positionTable = (PositionTableT)Members["PositionTable"];
                     safety = (SafetyT)Members["Safety"];
                     secondEncoder = (SecondEncoderT)Members["SecondEncoder"];
@@ -6204,7 +6251,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     synchronization = (SynchronizationT)Members["Synchronization"];
                 }
 
-                IntVar CMMPASVarsT.CmmpAsT.IControllerT.AxisLink
+                CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT CMMPASVarsT.CmmpAsT.IControllerT.AxisLink
                 {
                     get { return axisLink; }
                 }
@@ -6239,6 +6286,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return jogMode; }
                 }
 
+                CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT CMMPASVarsT.CmmpAsT.IControllerT.Messages
+                {
+                    get { return messages; }
+                }
+
                 CMMPASVarsT.CmmpAsT.ControllerT.IPositionTableT CMMPASVarsT.CmmpAsT.IControllerT.PositionTable
                 {
                     get { return positionTable; }
@@ -6267,6 +6319,102 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 ControllerT CMMPASVarsT.CmmpAsT.IControllerT.GetVar()
                 {
                     return this;
+                }
+
+                public partial class AxisLinkT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT
+                {
+                    public interface IItemsT : IEnumerable<CMMPASVarsT.IItemsItemT>
+                    {
+                        CMMPASVarsT.IItemsItemT this[int i] { get; }
+                        int GetCount();
+                        ItemsT GetVar();
+                    }
+
+                    private ItemsT items;
+
+                    public AxisLinkT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(items = new ItemsT("Items", varFactory));
+                        Fixed = true;
+                    }
+
+                    public AxisLinkT(AxisLinkT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected AxisLinkT(AxisLinkT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        items = (ItemsT)Members["Items"];
+                    }
+
+                    CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT.Items
+                    {
+                        get { return items; }
+                    }
+
+                    AxisLinkT CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT.GetVar()
+                    {
+                        return this;
+                    }
+
+                    public class ItemsT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT
+                    {
+                        public ItemsT(string name, VariantFactory varFactory)
+                            : base(name, new ItemsItemT("Item", varFactory))
+                        {
+                            DefaultSaveData = true;
+                            TemplateMember.BeginInit();
+                            for (int i = 0; i < 1; i++)
+                            {
+                                Add(new ItemsItemT("Item" + i, varFactory));
+                            }
+                        }
+
+                        public ItemsT(ItemsT source)
+                            : base(source)
+                        {
+                        }
+
+                        protected ItemsT(ItemsT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                        }
+
+                        CMMPASVarsT.IItemsItemT CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT.this[int i]
+                        {
+                            get { return (CMMPASVarsT.IItemsItemT)Members[i]; }
+                        }
+
+                        int CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT.GetCount()
+                        {
+                            return Count;
+                        }
+
+                        ItemsT CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT.GetVar()
+                        {
+                            return this;
+                        }
+
+                        IEnumerator IEnumerable.GetEnumerator()
+                        {
+                            return Members.GetEnumerator();
+                        }
+
+                        IEnumerator<CMMPASVarsT.IItemsItemT> IEnumerable<CMMPASVarsT.IItemsItemT>.GetEnumerator()
+                        {
+                            foreach (object member in Members) yield return (CMMPASVarsT.IItemsItemT)member;
+                        }
+                    }
                 }
 
                 public partial class ClosedLoopSettingsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IClosedLoopSettingsT
@@ -6303,8 +6451,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     }
 
                     private IntVar adjustmentValue;
-                    private ClosedLoopEditModeT closedLoopEditMode;
-                    private ClosedLoopSettingsConditionT closedLoopSettingsCondition;
+                    private CMMPASVarsT.ClosedLoopEditModeT closedLoopEditMode;
+                    private CMMPASVarsT.ClosedLoopSettingsConditionT closedLoopSettingsCondition;
                     private CurrentControlT currentControl;
                     private DefaultsT defaults;
                     private BoolVar expertMode;
@@ -6318,8 +6466,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(adjustmentValue = new IntVar("AdjustmentValue"));
                         adjustmentValue.DefaultSaveData = true;
-                        Add(closedLoopEditMode = new ClosedLoopEditModeT("ClosedLoopEditMode", varFactory));
-                        Add(closedLoopSettingsCondition = new ClosedLoopSettingsConditionT("ClosedLoopSettingsCondition", varFactory));
+                        Add(closedLoopEditMode = new CMMPASVarsT.ClosedLoopEditModeT("ClosedLoopEditMode", varFactory));
+                        Add(closedLoopSettingsCondition = new CMMPASVarsT.ClosedLoopSettingsConditionT("ClosedLoopSettingsCondition", varFactory));
                         Add(currentControl = new CurrentControlT("CurrentControl", varFactory));
                         Add(defaults = new DefaultsT("Defaults", varFactory));
                         Add(expertMode = new BoolVar("ExpertMode"));
@@ -6346,8 +6494,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         adjustmentValue = (IntVar)Members["AdjustmentValue"];
-                        closedLoopEditMode = (ClosedLoopEditModeT)Members["ClosedLoopEditMode"];
-                        closedLoopSettingsCondition = (ClosedLoopSettingsConditionT)Members["ClosedLoopSettingsCondition"];
+                        closedLoopEditMode = (CMMPASVarsT.ClosedLoopEditModeT)Members["ClosedLoopEditMode"];
+                        closedLoopSettingsCondition = (CMMPASVarsT.ClosedLoopSettingsConditionT)Members["ClosedLoopSettingsCondition"];
                         currentControl = (CurrentControlT)Members["CurrentControl"];
                         defaults = (DefaultsT)Members["Defaults"];
                         expertMode = (BoolVar)Members["ExpertMode"];
@@ -6408,15 +6556,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class CurrentControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ICurrentControlT
                     {
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public CurrentControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -6434,8 +6582,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeGainT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ICurrentControlT.Gain
@@ -6534,15 +6682,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class CurrentControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ICurrentControlT
                         {
-                            private TypeGainT gain;
-                            private TypeTimeConstantCurrentControlT timeConstant;
+                            private CMMPASVarsT.TypeGainT gain;
+                            private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                             public CurrentControlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(gain = new TypeGainT("Gain", varFactory));
-                                Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                                Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                                Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                                 Fixed = true;
                             }
 
@@ -6560,8 +6708,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                gain = (TypeGainT)Members["Gain"];
-                                timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                                gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                                timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                             }
 
                             CMMPASVarsT.TypeGainT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ICurrentControlT.Gain
@@ -6582,17 +6730,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class PositionControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.IPositionControlT
                         {
-                            private TypeCorrectionSpeedT correctionSpeed;
-                            private TypeDeadRangeT deadRange;
-                            private TypeGainT gain;
+                            private CMMPASVarsT.TypeCorrectionSpeedT correctionSpeed;
+                            private CMMPASVarsT.TypeDeadRangeT deadRange;
+                            private CMMPASVarsT.TypeGainT gain;
 
                             public PositionControlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(correctionSpeed = new TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
-                                Add(deadRange = new TypeDeadRangeT("DeadRange", varFactory));
-                                Add(gain = new TypeGainT("Gain", varFactory));
+                                Add(correctionSpeed = new CMMPASVarsT.TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
+                                Add(deadRange = new CMMPASVarsT.TypeDeadRangeT("DeadRange", varFactory));
+                                Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
                                 Fixed = true;
                             }
 
@@ -6610,9 +6758,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                correctionSpeed = (TypeCorrectionSpeedT)Members["CorrectionSpeed"];
-                                deadRange = (TypeDeadRangeT)Members["DeadRange"];
-                                gain = (TypeGainT)Members["Gain"];
+                                correctionSpeed = (CMMPASVarsT.TypeCorrectionSpeedT)Members["CorrectionSpeed"];
+                                deadRange = (CMMPASVarsT.TypeDeadRangeT)Members["DeadRange"];
+                                gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
                             }
 
                             CMMPASVarsT.TypeCorrectionSpeedT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.IPositionControlT.CorrectionSpeed
@@ -6638,17 +6786,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class SpeedControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ISpeedControlT
                         {
-                            private TypeSpeedFilterT filter;
-                            private TypeGainT gain;
-                            private TypeTimeConstantCurrentControlT timeConstant;
+                            private CMMPASVarsT.TypeSpeedFilterT filter;
+                            private CMMPASVarsT.TypeGainT gain;
+                            private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                             public SpeedControlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                                Add(gain = new TypeGainT("Gain", varFactory));
-                                Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                                Add(filter = new CMMPASVarsT.TypeSpeedFilterT("Filter", varFactory));
+                                Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                                Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                                 Fixed = true;
                             }
 
@@ -6666,9 +6814,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                filter = (TypeSpeedFilterT)Members["Filter"];
-                                gain = (TypeGainT)Members["Gain"];
-                                timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                                filter = (CMMPASVarsT.TypeSpeedFilterT)Members["Filter"];
+                                gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                                timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                             }
 
                             CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ISpeedControlT.Filter
@@ -6695,16 +6843,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.IPositionControlT
                     {
-                        private TypeCorrectionSpeedT correctionSpeed;
-                        private TypeDeadRangeT deadRange;
+                        private CMMPASVarsT.TypeCorrectionSpeedT correctionSpeed;
+                        private CMMPASVarsT.TypeDeadRangeT deadRange;
                         private DoubleVar gain;
 
                         public PositionControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(correctionSpeed = new TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
-                            Add(deadRange = new TypeDeadRangeT("DeadRange", varFactory));
+                            Add(correctionSpeed = new CMMPASVarsT.TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
+                            Add(deadRange = new CMMPASVarsT.TypeDeadRangeT("DeadRange", varFactory));
                             Add(gain = new DoubleVar("Gain"));
                             gain.DefaultSaveData = true;
                             Fixed = true;
@@ -6724,8 +6872,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            correctionSpeed = (TypeCorrectionSpeedT)Members["CorrectionSpeed"];
-                            deadRange = (TypeDeadRangeT)Members["DeadRange"];
+                            correctionSpeed = (CMMPASVarsT.TypeCorrectionSpeedT)Members["CorrectionSpeed"];
+                            deadRange = (CMMPASVarsT.TypeDeadRangeT)Members["DeadRange"];
                             gain = (DoubleVar)Members["Gain"];
                         }
 
@@ -6752,17 +6900,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class SpeedControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ISpeedControlT
                     {
-                        private TypeSpeedFilterT filter;
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeSpeedFilterT filter;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public SpeedControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(filter = new CMMPASVarsT.TypeSpeedFilterT("Filter", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -6780,9 +6928,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            filter = (TypeSpeedFilterT)Members["Filter"];
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            filter = (CMMPASVarsT.TypeSpeedFilterT)Members["Filter"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ISpeedControlT.Filter
@@ -6892,22 +7040,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SmoothingT GetVar();
                         }
 
-                        private TypeAccelerationT acceleration;
-                        private TypeAccelerationT deceleration;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT deceleration;
                         private SmoothingT smoothing;
                         private IntVar torqueFF;
-                        private TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public PositionT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                            Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                             Add(smoothing = new SmoothingT("Smoothing", varFactory));
                             Add(torqueFF = new IntVar("TorqueFF"));
                             torqueFF.DefaultSaveData = true;
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -6925,11 +7073,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
-                            deceleration = (TypeAccelerationT)Members["Deceleration"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                            deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                             smoothing = (SmoothingT)Members["Smoothing"];
                             torqueFF = (IntVar)Members["TorqueFF"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                         }
 
                         CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Acceleration
@@ -7047,13 +7195,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class VelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IVelocityT
                     {
-                        private TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
 
                         public VelocityT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                             Fixed = true;
                         }
 
@@ -7071,7 +7219,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                         }
 
                         CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IVelocityT.Acceleration
@@ -7089,8 +7237,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class EncoderEmulationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IEncoderEmulationT
                 {
                     private BoolVar disableABTrace;
-                    private EncoderOutputT encoderOutput;
-                    private TypeSynchronisationIncrementsT numberOfIncrements;
+                    private CMMPASVarsT.EncoderOutputT encoderOutput;
+                    private CMMPASVarsT.TypeSynchronisationIncrementsT numberOfIncrements;
                     private IntVar offsetAngle;
                     private IntVar reversalOfRotationAngle;
                     private IntVar supressZeroPulse;
@@ -7101,8 +7249,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(disableABTrace = new BoolVar("DisableABTrace"));
                         disableABTrace.DefaultSaveData = true;
-                        Add(encoderOutput = new EncoderOutputT("EncoderOutput", varFactory));
-                        Add(numberOfIncrements = new TypeSynchronisationIncrementsT("NumberOfIncrements", varFactory));
+                        Add(encoderOutput = new CMMPASVarsT.EncoderOutputT("EncoderOutput", varFactory));
+                        Add(numberOfIncrements = new CMMPASVarsT.TypeSynchronisationIncrementsT("NumberOfIncrements", varFactory));
                         Add(offsetAngle = new IntVar("OffsetAngle"));
                         offsetAngle.DefaultSaveData = true;
                         Add(reversalOfRotationAngle = new IntVar("ReversalOfRotationAngle"));
@@ -7127,8 +7275,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         disableABTrace = (BoolVar)Members["DisableABTrace"];
-                        encoderOutput = (EncoderOutputT)Members["EncoderOutput"];
-                        numberOfIncrements = (TypeSynchronisationIncrementsT)Members["NumberOfIncrements"];
+                        encoderOutput = (CMMPASVarsT.EncoderOutputT)Members["EncoderOutput"];
+                        numberOfIncrements = (CMMPASVarsT.TypeSynchronisationIncrementsT)Members["NumberOfIncrements"];
                         offsetAngle = (IntVar)Members["OffsetAngle"];
                         reversalOfRotationAngle = (IntVar)Members["ReversalOfRotationAngle"];
                         supressZeroPulse = (IntVar)Members["SupressZeroPulse"];
@@ -7197,12 +7345,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         UIntVar DefaultGateway { get; }
                         UIntVar IpAddress { get; }
                         CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT ParameterisationInterface { get; }
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT Port1ConfigMode { get; }
-                        IntVar Port1DuplexMode { get; }
-                        IntVar Port1Speed { get; }
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT Port2ConfigMode { get; }
-                        IntVar Port2DuplexMode { get; }
-                        IntVar Port2Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port1ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port1DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port1Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port2ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port2DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port2Speed { get; }
                         UIntVar SubnetMask { get; }
                         EthernetIpT GetVar();
                     }
@@ -7373,21 +7521,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class OperationParametersT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.CANopenT.IOperationParametersT
                         {
-                            private CANopenBaudrateT baudrate;
+                            private CMMPASVarsT.CANopenBaudrateT baudrate;
                             private DoubleVar cycleTime;
                             private IntVar nodeBase;
-                            private CANopenProtocolT protocol;
+                            private CMMPASVarsT.CANopenProtocolT protocol;
 
                             public OperationParametersT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(baudrate = new CANopenBaudrateT("Baudrate", varFactory));
+                                Add(baudrate = new CMMPASVarsT.CANopenBaudrateT("Baudrate", varFactory));
                                 Add(cycleTime = new DoubleVar("CycleTime"));
                                 cycleTime.DefaultSaveData = true;
                                 Add(nodeBase = new IntVar("NodeBase"));
                                 nodeBase.DefaultSaveData = true;
-                                Add(protocol = new CANopenProtocolT("Protocol", varFactory));
+                                Add(protocol = new CMMPASVarsT.CANopenProtocolT("Protocol", varFactory));
                                 Fixed = true;
                             }
 
@@ -7405,10 +7553,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                baudrate = (CANopenBaudrateT)Members["Baudrate"];
+                                baudrate = (CMMPASVarsT.CANopenBaudrateT)Members["Baudrate"];
                                 cycleTime = (DoubleVar)Members["CycleTime"];
                                 nodeBase = (IntVar)Members["NodeBase"];
-                                protocol = (CANopenProtocolT)Members["Protocol"];
+                                protocol = (CMMPASVarsT.CANopenProtocolT)Members["Protocol"];
                             }
 
                             CMMPASVarsT.CANopenBaudrateT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.CANopenT.IOperationParametersT.Baudrate
@@ -7629,7 +7777,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public partial class OperationParametersT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EtherCATT.IOperationParametersT
                         {
                             private DoubleVar cycleTime;
-                            private CANopenProtocolT protocol;
+                            private CMMPASVarsT.CANopenProtocolT protocol;
 
                             public OperationParametersT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -7637,7 +7785,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(cycleTime = new DoubleVar("CycleTime"));
                                 cycleTime.DefaultSaveData = true;
-                                Add(protocol = new CANopenProtocolT("Protocol", varFactory));
+                                Add(protocol = new CMMPASVarsT.CANopenProtocolT("Protocol", varFactory));
                                 Fixed = true;
                             }
 
@@ -7656,7 +7804,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 cycleTime = (DoubleVar)Members["CycleTime"];
-                                protocol = (CANopenProtocolT)Members["Protocol"];
+                                protocol = (CMMPASVarsT.CANopenProtocolT)Members["Protocol"];
                             }
 
                             DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EtherCATT.IOperationParametersT.CycleTime
@@ -7681,41 +7829,38 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public interface IParameterisationInterfaceT
                         {
                             IntVar ClearValidators { get; }
+                            string FullName { get; }
                             ParameterisationInterfaceT GetVar();
                         }
 
-                        private EthernetIpAddressModeT addressMode;
+                        private CMMPASVarsT.EthernetIpAddressModeT addressMode;
                         private UIntVar defaultGateway;
                         private UIntVar ipAddress;
                         private ParameterisationInterfaceT parameterisationInterface;
-                        private EthernetIpPortConfigurationModeT port1ConfigMode;
-                        private IntVar port1DuplexMode;
-                        private IntVar port1Speed;
-                        private EthernetIpPortConfigurationModeT port2ConfigMode;
-                        private IntVar port2DuplexMode;
-                        private IntVar port2Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port1ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port1DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port1Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port2ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port2DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port2Speed;
                         private UIntVar subnetMask;
 
                         public EthernetIpT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(addressMode = new EthernetIpAddressModeT("AddressMode", varFactory));
+                            Add(addressMode = new CMMPASVarsT.EthernetIpAddressModeT("AddressMode", varFactory));
                             Add(defaultGateway = new UIntVar("DefaultGateway"));
                             defaultGateway.DefaultSaveData = true;
                             Add(ipAddress = new UIntVar("IpAddress"));
                             ipAddress.DefaultSaveData = true;
                             Add(parameterisationInterface = new ParameterisationInterfaceT("ParameterisationInterface", varFactory));
-                            Add(port1ConfigMode = new EthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
-                            Add(port1DuplexMode = new IntVar("Port1DuplexMode"));
-                            port1DuplexMode.DefaultSaveData = true;
-                            Add(port1Speed = new IntVar("Port1Speed"));
-                            port1Speed.DefaultSaveData = true;
-                            Add(port2ConfigMode = new EthernetIpPortConfigurationModeT("Port2ConfigMode", varFactory));
-                            Add(port2DuplexMode = new IntVar("Port2DuplexMode"));
-                            port2DuplexMode.DefaultSaveData = true;
-                            Add(port2Speed = new IntVar("Port2Speed"));
-                            port2Speed.DefaultSaveData = true;
+                            Add(port1ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
+                            Add(port1DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port1DuplexMode", varFactory));
+                            Add(port1Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port1Speed", varFactory));
+                            Add(port2ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port2ConfigMode", varFactory));
+                            Add(port2DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port2DuplexMode", varFactory));
+                            Add(port2Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port2Speed", varFactory));
                             Add(subnetMask = new UIntVar("SubnetMask"));
                             subnetMask.DefaultSaveData = true;
                             Fixed = true;
@@ -7735,16 +7880,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            addressMode = (EthernetIpAddressModeT)Members["AddressMode"];
+                            addressMode = (CMMPASVarsT.EthernetIpAddressModeT)Members["AddressMode"];
                             defaultGateway = (UIntVar)Members["DefaultGateway"];
                             ipAddress = (UIntVar)Members["IpAddress"];
                             parameterisationInterface = (ParameterisationInterfaceT)Members["ParameterisationInterface"];
-                            port1ConfigMode = (EthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
-                            port1DuplexMode = (IntVar)Members["Port1DuplexMode"];
-                            port1Speed = (IntVar)Members["Port1Speed"];
-                            port2ConfigMode = (EthernetIpPortConfigurationModeT)Members["Port2ConfigMode"];
-                            port2DuplexMode = (IntVar)Members["Port2DuplexMode"];
-                            port2Speed = (IntVar)Members["Port2Speed"];
+                            port1ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
+                            port1DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port1DuplexMode"];
+                            port1Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port1Speed"];
+                            port2ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port2ConfigMode"];
+                            port2DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port2DuplexMode"];
+                            port2Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port2Speed"];
                             subnetMask = (UIntVar)Members["SubnetMask"];
                         }
 
@@ -7768,32 +7913,32 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return parameterisationInterface; }
                         }
 
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1ConfigMode
                         {
                             get { return port1ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1DuplexMode
                         {
                             get { return port1DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1Speed
                         {
                             get { return port1Speed; }
                         }
 
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2ConfigMode
                         {
                             get { return port2ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2DuplexMode
                         {
                             get { return port2DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2Speed
                         {
                             get { return port2Speed; }
                         }
@@ -7875,12 +8020,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private AccelerationT acceleration;
                         private BoolVar enabled;
-                        private TypeFactorGroupExponentT exponentAcceleration;
-                        private TypeFactorGroupExponentT exponentPosition;
-                        private TypeFactorGroupExponentT exponentVelocity;
+                        private CMMPASVarsT.TypeFactorGroupExponentT exponentAcceleration;
+                        private CMMPASVarsT.TypeFactorGroupExponentT exponentPosition;
+                        private CMMPASVarsT.TypeFactorGroupExponentT exponentVelocity;
                         private TypeGearT gear;
                         private PositionT position;
-                        private TypeFactorGroupUnitT unit;
+                        private CMMPASVarsT.TypeFactorGroupUnitT unit;
                         private VelocityT velocity;
 
                         public FactorsT(string name, VariantFactory varFactory)
@@ -7890,12 +8035,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(acceleration = new AccelerationT("Acceleration", varFactory));
                             Add(enabled = new BoolVar("Enabled"));
                             enabled.DefaultSaveData = true;
-                            Add(exponentAcceleration = new TypeFactorGroupExponentT("ExponentAcceleration", varFactory));
-                            Add(exponentPosition = new TypeFactorGroupExponentT("ExponentPosition", varFactory));
-                            Add(exponentVelocity = new TypeFactorGroupExponentT("ExponentVelocity", varFactory));
+                            Add(exponentAcceleration = new CMMPASVarsT.TypeFactorGroupExponentT("ExponentAcceleration", varFactory));
+                            Add(exponentPosition = new CMMPASVarsT.TypeFactorGroupExponentT("ExponentPosition", varFactory));
+                            Add(exponentVelocity = new CMMPASVarsT.TypeFactorGroupExponentT("ExponentVelocity", varFactory));
                             Add(gear = new TypeGearT("Gear", varFactory));
                             Add(position = new PositionT("Position", varFactory));
-                            Add(unit = new TypeFactorGroupUnitT("Unit", varFactory));
+                            Add(unit = new CMMPASVarsT.TypeFactorGroupUnitT("Unit", varFactory));
                             Add(velocity = new VelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
@@ -7916,12 +8061,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             acceleration = (AccelerationT)Members["Acceleration"];
                             enabled = (BoolVar)Members["Enabled"];
-                            exponentAcceleration = (TypeFactorGroupExponentT)Members["ExponentAcceleration"];
-                            exponentPosition = (TypeFactorGroupExponentT)Members["ExponentPosition"];
-                            exponentVelocity = (TypeFactorGroupExponentT)Members["ExponentVelocity"];
+                            exponentAcceleration = (CMMPASVarsT.TypeFactorGroupExponentT)Members["ExponentAcceleration"];
+                            exponentPosition = (CMMPASVarsT.TypeFactorGroupExponentT)Members["ExponentPosition"];
+                            exponentVelocity = (CMMPASVarsT.TypeFactorGroupExponentT)Members["ExponentVelocity"];
                             gear = (TypeGearT)Members["Gear"];
                             position = (PositionT)Members["Position"];
-                            unit = (TypeFactorGroupUnitT)Members["Unit"];
+                            unit = (CMMPASVarsT.TypeFactorGroupUnitT)Members["Unit"];
                             velocity = (VelocityT)Members["Velocity"];
                         }
 
@@ -8575,7 +8720,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public partial class AnalogInput0T : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogInputsT.IAnalogInput0T
                         {
                             private DoubleVar constantFilterTime;
-                            private TypeVoltageLimitedT offset;
+                            private CMMPASVarsT.TypeVoltageLimitedT offset;
                             private IntVar safeZero;
                             private DoubleVar setPointTorque;
                             private DoubleVar setpointPosition;
@@ -8587,7 +8732,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(constantFilterTime = new DoubleVar("ConstantFilterTime"));
                                 constantFilterTime.DefaultSaveData = true;
-                                Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                                 Add(safeZero = new IntVar("SafeZero"));
                                 safeZero.DefaultSaveData = true;
                                 Add(setPointTorque = new DoubleVar("SetPointTorque"));
@@ -8614,7 +8759,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 constantFilterTime = (DoubleVar)Members["ConstantFilterTime"];
-                                offset = (TypeVoltageLimitedT)Members["Offset"];
+                                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                                 safeZero = (IntVar)Members["SafeZero"];
                                 setPointTorque = (DoubleVar)Members["SetPointTorque"];
                                 setpointPosition = (DoubleVar)Members["SetpointPosition"];
@@ -8659,7 +8804,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class AnalogInput1T : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogInputsT.IAnalogInput1T
                         {
-                            private TypeVoltageLimitedT offset;
+                            private CMMPASVarsT.TypeVoltageLimitedT offset;
                             private DoubleVar setPointTorque;
                             private DoubleVar setpointVelocity;
 
@@ -8667,7 +8812,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                                 Add(setPointTorque = new DoubleVar("SetPointTorque"));
                                 setPointTorque.DefaultSaveData = true;
                                 Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
@@ -8689,7 +8834,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                offset = (TypeVoltageLimitedT)Members["Offset"];
+                                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                                 setPointTorque = (DoubleVar)Members["SetPointTorque"];
                                 setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
                             }
@@ -8717,7 +8862,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class AnalogInput2T : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogInputsT.IAnalogInput2T
                         {
-                            private TypeVoltageLimitedT offset;
+                            private CMMPASVarsT.TypeVoltageLimitedT offset;
                             private DoubleVar setPointTorque;
                             private DoubleVar setpointVelocity;
 
@@ -8725,7 +8870,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                                 Add(setPointTorque = new DoubleVar("SetPointTorque"));
                                 setPointTorque.DefaultSaveData = true;
                                 Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
@@ -8747,7 +8892,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                offset = (TypeVoltageLimitedT)Members["Offset"];
+                                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                                 setPointTorque = (DoubleVar)Members["SetPointTorque"];
                                 setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
                             }
@@ -8974,8 +9119,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 PositionSelectorT GetVar();
                             }
 
-                            private DigitalInputsT brake;
-                            private DigitalInputsT digitalHalt;
+                            private CMMPASVarsT.DigitalInputsT brake;
+                            private CMMPASVarsT.DigitalInputsT digitalHalt;
                             private IntVar digitalHaltPolarity;
                             private IntVar homingStart;
                             private IntVar homingSwitch;
@@ -8986,15 +9131,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private IntVar sampleInput;
                             private DoubleVar savePosition;
                             private IntVar start;
-                            private DigitalInputsT sync;
+                            private CMMPASVarsT.DigitalInputsT sync;
                             private DoubleVar teachPosition;
 
                             public CommonT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(brake = new DigitalInputsT("Brake", varFactory));
-                                Add(digitalHalt = new DigitalInputsT("DigitalHalt", varFactory));
+                                Add(brake = new CMMPASVarsT.DigitalInputsT("Brake", varFactory));
+                                Add(digitalHalt = new CMMPASVarsT.DigitalInputsT("DigitalHalt", varFactory));
                                 Add(digitalHaltPolarity = new IntVar("DigitalHaltPolarity"));
                                 digitalHaltPolarity.DefaultSaveData = true;
                                 Add(homingStart = new IntVar("HomingStart"));
@@ -9014,7 +9159,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 savePosition.DefaultSaveData = true;
                                 Add(start = new IntVar("Start"));
                                 start.DefaultSaveData = true;
-                                Add(sync = new DigitalInputsT("Sync", varFactory));
+                                Add(sync = new CMMPASVarsT.DigitalInputsT("Sync", varFactory));
                                 Add(teachPosition = new DoubleVar("TeachPosition"));
                                 teachPosition.DefaultSaveData = true;
                                 Fixed = true;
@@ -9034,8 +9179,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                brake = (DigitalInputsT)Members["Brake"];
-                                digitalHalt = (DigitalInputsT)Members["DigitalHalt"];
+                                brake = (CMMPASVarsT.DigitalInputsT)Members["Brake"];
+                                digitalHalt = (CMMPASVarsT.DigitalInputsT)Members["DigitalHalt"];
                                 digitalHaltPolarity = (IntVar)Members["DigitalHaltPolarity"];
                                 homingStart = (IntVar)Members["HomingStart"];
                                 homingSwitch = (IntVar)Members["HomingSwitch"];
@@ -9046,7 +9191,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 sampleInput = (IntVar)Members["SampleInput"];
                                 savePosition = (DoubleVar)Members["SavePosition"];
                                 start = (IntVar)Members["Start"];
-                                sync = (DigitalInputsT)Members["Sync"];
+                                sync = (CMMPASVarsT.DigitalInputsT)Members["Sync"];
                                 teachPosition = (DoubleVar)Members["TeachPosition"];
                             }
 
@@ -9809,17 +9954,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             public interface ITorqueT
                             {
-                                IntVar FixedValue1 { get; }
-                                IntVar FixedValue2 { get; }
-                                IntVar FixedValue3 { get; }
+                                CMMPASVarsT.TypeTorqueFixedT FixedValue1 { get; }
+                                CMMPASVarsT.TypeTorqueFixedT FixedValue2 { get; }
+                                CMMPASVarsT.TypeTorqueFixedT FixedValue3 { get; }
                                 TorqueT GetVar();
                             }
 
                             public interface IVelocityT
                             {
-                                IntVar FixedValue1 { get; }
-                                IntVar FixedValue2 { get; }
-                                IntVar FixedValue3 { get; }
+                                CMMPASVarsT.TypeFixedVelocityT FixedValue1 { get; }
+                                CMMPASVarsT.TypeFixedVelocityT FixedValue2 { get; }
+                                CMMPASVarsT.TypeFixedVelocityT FixedValue3 { get; }
                                 VelocityT GetVar();
                             }
 
@@ -9870,20 +10015,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class TorqueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT
                             {
-                                private IntVar fixedValue1;
-                                private IntVar fixedValue2;
-                                private IntVar fixedValue3;
+                                private CMMPASVarsT.TypeTorqueFixedT fixedValue1;
+                                private CMMPASVarsT.TypeTorqueFixedT fixedValue2;
+                                private CMMPASVarsT.TypeTorqueFixedT fixedValue3;
 
                                 public TorqueT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(fixedValue1 = new IntVar("FixedValue1"));
-                                    fixedValue1.DefaultSaveData = true;
-                                    Add(fixedValue2 = new IntVar("FixedValue2"));
-                                    fixedValue2.DefaultSaveData = true;
-                                    Add(fixedValue3 = new IntVar("FixedValue3"));
-                                    fixedValue3.DefaultSaveData = true;
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeTorqueFixedT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeTorqueFixedT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeTorqueFixedT("FixedValue3", varFactory));
                                     Fixed = true;
                                 }
 
@@ -9901,22 +10043,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    fixedValue1 = (IntVar)Members["FixedValue1"];
-                                    fixedValue2 = (IntVar)Members["FixedValue2"];
-                                    fixedValue3 = (IntVar)Members["FixedValue3"];
+                                    fixedValue1 = (CMMPASVarsT.TypeTorqueFixedT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeTorqueFixedT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeTorqueFixedT)Members["FixedValue3"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue1
+                                CMMPASVarsT.TypeTorqueFixedT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue2
+                                CMMPASVarsT.TypeTorqueFixedT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue3
+                                CMMPASVarsT.TypeTorqueFixedT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
@@ -9929,20 +10071,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class VelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT
                             {
-                                private IntVar fixedValue1;
-                                private IntVar fixedValue2;
-                                private IntVar fixedValue3;
+                                private CMMPASVarsT.TypeFixedVelocityT fixedValue1;
+                                private CMMPASVarsT.TypeFixedVelocityT fixedValue2;
+                                private CMMPASVarsT.TypeFixedVelocityT fixedValue3;
 
                                 public VelocityT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(fixedValue1 = new IntVar("FixedValue1"));
-                                    fixedValue1.DefaultSaveData = true;
-                                    Add(fixedValue2 = new IntVar("FixedValue2"));
-                                    fixedValue2.DefaultSaveData = true;
-                                    Add(fixedValue3 = new IntVar("FixedValue3"));
-                                    fixedValue3.DefaultSaveData = true;
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeFixedVelocityT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeFixedVelocityT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeFixedVelocityT("FixedValue3", varFactory));
                                     Fixed = true;
                                 }
 
@@ -9960,22 +10099,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    fixedValue1 = (IntVar)Members["FixedValue1"];
-                                    fixedValue2 = (IntVar)Members["FixedValue2"];
-                                    fixedValue3 = (IntVar)Members["FixedValue3"];
+                                    fixedValue1 = (CMMPASVarsT.TypeFixedVelocityT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeFixedVelocityT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeFixedVelocityT)Members["FixedValue3"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue1
+                                CMMPASVarsT.TypeFixedVelocityT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue2
+                                CMMPASVarsT.TypeFixedVelocityT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue3
+                                CMMPASVarsT.TypeFixedVelocityT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
@@ -9991,14 +10130,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             public interface ISelectorAssignmentsT
                             {
-                                IntVar AnalogInput0 { get; }
-                                IntVar AnalogInput1 { get; }
-                                IntVar AnalogInput2 { get; }
-                                IntVar FieldBus { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue1 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue2 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue3 { get; }
-                                IntVar SynchronRevolution { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput0 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FieldBus { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue3 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT SynchronRevolution { get; }
                                 SelectorAssignmentsT GetVar();
                             }
 
@@ -10089,32 +10228,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SelectorAssignmentsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT
                             {
-                                private IntVar analogInput0;
-                                private IntVar analogInput1;
-                                private IntVar analogInput2;
-                                private IntVar fieldBus;
-                                private SetpointSelectorValueAssignmentT fixedValue1;
-                                private SetpointSelectorValueAssignmentT fixedValue2;
-                                private SetpointSelectorValueAssignmentT fixedValue3;
-                                private IntVar synchronRevolution;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput0;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fieldBus;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue3;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT synchronRevolution;
 
                                 public SelectorAssignmentsT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(analogInput0 = new IntVar("AnalogInput0"));
-                                    analogInput0.DefaultSaveData = true;
-                                    Add(analogInput1 = new IntVar("AnalogInput1"));
-                                    analogInput1.DefaultSaveData = true;
-                                    Add(analogInput2 = new IntVar("AnalogInput2"));
-                                    analogInput2.DefaultSaveData = true;
-                                    Add(fieldBus = new IntVar("FieldBus"));
-                                    fieldBus.DefaultSaveData = true;
-                                    Add(fixedValue1 = new SetpointSelectorValueAssignmentT("FixedValue1", varFactory));
-                                    Add(fixedValue2 = new SetpointSelectorValueAssignmentT("FixedValue2", varFactory));
-                                    Add(fixedValue3 = new SetpointSelectorValueAssignmentT("FixedValue3", varFactory));
-                                    Add(synchronRevolution = new IntVar("SynchronRevolution"));
-                                    synchronRevolution.DefaultSaveData = true;
+                                    Add(analogInput0 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput0", varFactory));
+                                    Add(analogInput1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput1", varFactory));
+                                    Add(analogInput2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput2", varFactory));
+                                    Add(fieldBus = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FieldBus", varFactory));
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue3", varFactory));
+                                    Add(synchronRevolution = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("SynchronRevolution", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10132,52 +10266,52 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    analogInput0 = (IntVar)Members["AnalogInput0"];
-                                    analogInput1 = (IntVar)Members["AnalogInput1"];
-                                    analogInput2 = (IntVar)Members["AnalogInput2"];
-                                    fieldBus = (IntVar)Members["FieldBus"];
-                                    fixedValue1 = (SetpointSelectorValueAssignmentT)Members["FixedValue1"];
-                                    fixedValue2 = (SetpointSelectorValueAssignmentT)Members["FixedValue2"];
-                                    fixedValue3 = (SetpointSelectorValueAssignmentT)Members["FixedValue3"];
-                                    synchronRevolution = (IntVar)Members["SynchronRevolution"];
+                                    analogInput0 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput0"];
+                                    analogInput1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput1"];
+                                    analogInput2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput2"];
+                                    fieldBus = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FieldBus"];
+                                    fixedValue1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue3"];
+                                    synchronRevolution = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["SynchronRevolution"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput0
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput0
                                 {
                                     get { return analogInput0; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput1
                                 {
                                     get { return analogInput1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput2
                                 {
                                     get { return analogInput2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FieldBus
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FieldBus
                                 {
                                     get { return fieldBus; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue3
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.SynchronRevolution
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.SynchronRevolution
                                 {
                                     get { return synchronRevolution; }
                                 }
@@ -10190,21 +10324,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SetpointRampT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISetpointRampT
                             {
-                                private TypeAccelerationT negativeAcceleration;
-                                private TypeAccelerationT negativeDeceleration;
-                                private TypeAccelerationT positiveAcceleration;
-                                private TypeAccelerationT positiveDeceleration;
-                                private TypeInterfaceRampConnectionsT rampConnections;
+                                private CMMPASVarsT.TypeAccelerationT negativeAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT negativeDeceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveDeceleration;
+                                private CMMPASVarsT.TypeInterfaceRampConnectionsT rampConnections;
 
                                 public SetpointRampT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(negativeAcceleration = new TypeAccelerationT("NegativeAcceleration", varFactory));
-                                    Add(negativeDeceleration = new TypeAccelerationT("NegativeDeceleration", varFactory));
-                                    Add(positiveAcceleration = new TypeAccelerationT("PositiveAcceleration", varFactory));
-                                    Add(positiveDeceleration = new TypeAccelerationT("PositiveDeceleration", varFactory));
-                                    Add(rampConnections = new TypeInterfaceRampConnectionsT("RampConnections", varFactory));
+                                    Add(negativeAcceleration = new CMMPASVarsT.TypeAccelerationT("NegativeAcceleration", varFactory));
+                                    Add(negativeDeceleration = new CMMPASVarsT.TypeAccelerationT("NegativeDeceleration", varFactory));
+                                    Add(positiveAcceleration = new CMMPASVarsT.TypeAccelerationT("PositiveAcceleration", varFactory));
+                                    Add(positiveDeceleration = new CMMPASVarsT.TypeAccelerationT("PositiveDeceleration", varFactory));
+                                    Add(rampConnections = new CMMPASVarsT.TypeInterfaceRampConnectionsT("RampConnections", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10222,11 +10356,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    negativeAcceleration = (TypeAccelerationT)Members["NegativeAcceleration"];
-                                    negativeDeceleration = (TypeAccelerationT)Members["NegativeDeceleration"];
-                                    positiveAcceleration = (TypeAccelerationT)Members["PositiveAcceleration"];
-                                    positiveDeceleration = (TypeAccelerationT)Members["PositiveDeceleration"];
-                                    rampConnections = (TypeInterfaceRampConnectionsT)Members["RampConnections"];
+                                    negativeAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeAcceleration"];
+                                    negativeDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeDeceleration"];
+                                    positiveAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveAcceleration"];
+                                    positiveDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveDeceleration"];
+                                    rampConnections = (CMMPASVarsT.TypeInterfaceRampConnectionsT)Members["RampConnections"];
                                 }
 
                                 CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISetpointRampT.NegativeAcceleration
@@ -10365,14 +10499,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             public interface ISelectorAssignmentsT
                             {
-                                IntVar AnalogInput0 { get; }
-                                IntVar AnalogInput1 { get; }
-                                IntVar AnalogInput2 { get; }
-                                IntVar FieldBus { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue1 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue2 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue3 { get; }
-                                IntVar SynchronRevolution { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput0 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FieldBus { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue3 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT SynchronRevolution { get; }
                                 SelectorAssignmentsT GetVar();
                             }
 
@@ -10464,32 +10598,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SelectorAssignmentsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT
                             {
-                                private IntVar analogInput0;
-                                private IntVar analogInput1;
-                                private IntVar analogInput2;
-                                private IntVar fieldBus;
-                                private SetpointSelectorValueAssignmentT fixedValue1;
-                                private SetpointSelectorValueAssignmentT fixedValue2;
-                                private SetpointSelectorValueAssignmentT fixedValue3;
-                                private IntVar synchronRevolution;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput0;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fieldBus;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue3;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT synchronRevolution;
 
                                 public SelectorAssignmentsT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(analogInput0 = new IntVar("AnalogInput0"));
-                                    analogInput0.DefaultSaveData = true;
-                                    Add(analogInput1 = new IntVar("AnalogInput1"));
-                                    analogInput1.DefaultSaveData = true;
-                                    Add(analogInput2 = new IntVar("AnalogInput2"));
-                                    analogInput2.DefaultSaveData = true;
-                                    Add(fieldBus = new IntVar("FieldBus"));
-                                    fieldBus.DefaultSaveData = true;
-                                    Add(fixedValue1 = new SetpointSelectorValueAssignmentT("FixedValue1", varFactory));
-                                    Add(fixedValue2 = new SetpointSelectorValueAssignmentT("FixedValue2", varFactory));
-                                    Add(fixedValue3 = new SetpointSelectorValueAssignmentT("FixedValue3", varFactory));
-                                    Add(synchronRevolution = new IntVar("SynchronRevolution"));
-                                    synchronRevolution.DefaultSaveData = true;
+                                    Add(analogInput0 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput0", varFactory));
+                                    Add(analogInput1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput1", varFactory));
+                                    Add(analogInput2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput2", varFactory));
+                                    Add(fieldBus = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FieldBus", varFactory));
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue3", varFactory));
+                                    Add(synchronRevolution = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("SynchronRevolution", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10507,52 +10636,52 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    analogInput0 = (IntVar)Members["AnalogInput0"];
-                                    analogInput1 = (IntVar)Members["AnalogInput1"];
-                                    analogInput2 = (IntVar)Members["AnalogInput2"];
-                                    fieldBus = (IntVar)Members["FieldBus"];
-                                    fixedValue1 = (SetpointSelectorValueAssignmentT)Members["FixedValue1"];
-                                    fixedValue2 = (SetpointSelectorValueAssignmentT)Members["FixedValue2"];
-                                    fixedValue3 = (SetpointSelectorValueAssignmentT)Members["FixedValue3"];
-                                    synchronRevolution = (IntVar)Members["SynchronRevolution"];
+                                    analogInput0 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput0"];
+                                    analogInput1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput1"];
+                                    analogInput2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput2"];
+                                    fieldBus = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FieldBus"];
+                                    fixedValue1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue3"];
+                                    synchronRevolution = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["SynchronRevolution"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput0
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput0
                                 {
                                     get { return analogInput0; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput1
                                 {
                                     get { return analogInput1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput2
                                 {
                                     get { return analogInput2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FieldBus
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FieldBus
                                 {
                                     get { return fieldBus; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue3
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.SynchronRevolution
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.SynchronRevolution
                                 {
                                     get { return synchronRevolution; }
                                 }
@@ -10565,21 +10694,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SetpointRampT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISetpointRampT
                             {
-                                private TypeAccelerationT negativeAcceleration;
-                                private TypeAccelerationT negativeDeceleration;
-                                private TypeAccelerationT positiveAcceleration;
-                                private TypeAccelerationT positiveDeceleration;
-                                private TypeInterfaceRampConnectionsT rampConnections;
+                                private CMMPASVarsT.TypeAccelerationT negativeAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT negativeDeceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveDeceleration;
+                                private CMMPASVarsT.TypeInterfaceRampConnectionsT rampConnections;
 
                                 public SetpointRampT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(negativeAcceleration = new TypeAccelerationT("NegativeAcceleration", varFactory));
-                                    Add(negativeDeceleration = new TypeAccelerationT("NegativeDeceleration", varFactory));
-                                    Add(positiveAcceleration = new TypeAccelerationT("PositiveAcceleration", varFactory));
-                                    Add(positiveDeceleration = new TypeAccelerationT("PositiveDeceleration", varFactory));
-                                    Add(rampConnections = new TypeInterfaceRampConnectionsT("RampConnections", varFactory));
+                                    Add(negativeAcceleration = new CMMPASVarsT.TypeAccelerationT("NegativeAcceleration", varFactory));
+                                    Add(negativeDeceleration = new CMMPASVarsT.TypeAccelerationT("NegativeDeceleration", varFactory));
+                                    Add(positiveAcceleration = new CMMPASVarsT.TypeAccelerationT("PositiveAcceleration", varFactory));
+                                    Add(positiveDeceleration = new CMMPASVarsT.TypeAccelerationT("PositiveDeceleration", varFactory));
+                                    Add(rampConnections = new CMMPASVarsT.TypeInterfaceRampConnectionsT("RampConnections", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10597,11 +10726,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    negativeAcceleration = (TypeAccelerationT)Members["NegativeAcceleration"];
-                                    negativeDeceleration = (TypeAccelerationT)Members["NegativeDeceleration"];
-                                    positiveAcceleration = (TypeAccelerationT)Members["PositiveAcceleration"];
-                                    positiveDeceleration = (TypeAccelerationT)Members["PositiveDeceleration"];
-                                    rampConnections = (TypeInterfaceRampConnectionsT)Members["RampConnections"];
+                                    negativeAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeAcceleration"];
+                                    negativeDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeDeceleration"];
+                                    positiveAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveAcceleration"];
+                                    positiveDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveDeceleration"];
+                                    rampConnections = (CMMPASVarsT.TypeInterfaceRampConnectionsT)Members["RampConnections"];
                                 }
 
                                 CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISetpointRampT.NegativeAcceleration
@@ -10638,7 +10767,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             public partial class TorqueLimitationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ITorqueLimitationT
                             {
                                 private BoolVar active;
-                                private TorqueLimitationFunctionT function;
+                                private CMMPASVarsT.TorqueLimitationFunctionT function;
 
                                 public TorqueLimitationT(string name, VariantFactory varFactory)
                                     : base(name)
@@ -10646,7 +10775,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     DefaultSaveData = true;
                                     Add(active = new BoolVar("Active"));
                                     active.DefaultSaveData = true;
-                                    Add(function = new TorqueLimitationFunctionT("Function", varFactory));
+                                    Add(function = new CMMPASVarsT.TorqueLimitationFunctionT("Function", varFactory));
                                     Fixed = true;
                                 }
 
@@ -10665,7 +10794,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 private void SetFields()
                                 {
                                     active = (BoolVar)Members["Active"];
-                                    function = (TorqueLimitationFunctionT)Members["Function"];
+                                    function = (CMMPASVarsT.TorqueLimitationFunctionT)Members["Function"];
                                 }
 
                                 BoolVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ITorqueLimitationT.Active
@@ -10832,25 +10961,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SmoothingT GetVar();
                         }
 
-                        private TypeAccelerationT acceleration;
-                        private TypeAccelerationT deceleration;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT deceleration;
                         private DoubleVar maxVelocity;
                         private DoubleVar slowMotionTime;
                         private SmoothingT smoothing;
-                        private TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public NegativeT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                            Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                             Add(maxVelocity = new DoubleVar("MaxVelocity"));
                             maxVelocity.DefaultSaveData = true;
                             Add(slowMotionTime = new DoubleVar("SlowMotionTime"));
                             slowMotionTime.DefaultSaveData = true;
                             Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -10868,12 +10997,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
-                            deceleration = (TypeAccelerationT)Members["Deceleration"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                            deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                             maxVelocity = (DoubleVar)Members["MaxVelocity"];
                             slowMotionTime = (DoubleVar)Members["SlowMotionTime"];
                             smoothing = (SmoothingT)Members["Smoothing"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                         }
 
                         CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.JogModeT.INegativeT.Acceleration
@@ -10961,25 +11090,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SmoothingT GetVar();
                         }
 
-                        private TypeAccelerationT acceleration;
-                        private TypeAccelerationT deceleration;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT deceleration;
                         private DoubleVar maxVelocity;
                         private DoubleVar slowMotionTime;
                         private SmoothingT smoothing;
-                        private TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public PositiveT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                            Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                             Add(maxVelocity = new DoubleVar("MaxVelocity"));
                             maxVelocity.DefaultSaveData = true;
                             Add(slowMotionTime = new DoubleVar("SlowMotionTime"));
                             slowMotionTime.DefaultSaveData = true;
                             Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -10997,12 +11126,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
-                            deceleration = (TypeAccelerationT)Members["Deceleration"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                            deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                             maxVelocity = (DoubleVar)Members["MaxVelocity"];
                             slowMotionTime = (DoubleVar)Members["SlowMotionTime"];
                             smoothing = (SmoothingT)Members["Smoothing"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                         }
 
                         CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.JogModeT.IPositiveT.Acceleration
@@ -11079,6 +11208,102 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                                 return this;
                             }
+                        }
+                    }
+                }
+
+                public partial class MessagesT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT
+                {
+                    public interface IListT : IEnumerable<CMMPASVarsT.IListItemT>
+                    {
+                        CMMPASVarsT.IListItemT this[int i] { get; }
+                        int GetCount();
+                        ListT GetVar();
+                    }
+
+                    private ListT list;
+
+                    public MessagesT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(list = new ListT("List", varFactory));
+                        Fixed = true;
+                    }
+
+                    public MessagesT(MessagesT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected MessagesT(MessagesT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        list = (ListT)Members["List"];
+                    }
+
+                    CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT.List
+                    {
+                        get { return list; }
+                    }
+
+                    MessagesT CMMPASVarsT.CmmpAsT.ControllerT.IMessagesT.GetVar()
+                    {
+                        return this;
+                    }
+
+                    public class ListT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT
+                    {
+                        public ListT(string name, VariantFactory varFactory)
+                            : base(name, new ListItemT("Item", varFactory))
+                        {
+                            DefaultSaveData = true;
+                            TemplateMember.BeginInit();
+                            for (int i = 0; i < 1; i++)
+                            {
+                                Add(new ListItemT("Item" + i, varFactory));
+                            }
+                        }
+
+                        public ListT(ListT source)
+                            : base(source)
+                        {
+                        }
+
+                        protected ListT(ListT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                        }
+
+                        CMMPASVarsT.IListItemT CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT.this[int i]
+                        {
+                            get { return (CMMPASVarsT.IListItemT)Members[i]; }
+                        }
+
+                        int CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT.GetCount()
+                        {
+                            return Count;
+                        }
+
+                        ListT CMMPASVarsT.CmmpAsT.ControllerT.MessagesT.IListT.GetVar()
+                        {
+                            return this;
+                        }
+
+                        IEnumerator IEnumerable.GetEnumerator()
+                        {
+                            return Members.GetEnumerator();
+                        }
+
+                        IEnumerator<CMMPASVarsT.IListItemT> IEnumerable<CMMPASVarsT.IListItemT>.GetEnumerator()
+                        {
+                            foreach (object member in Members) yield return (CMMPASVarsT.IListItemT)member;
                         }
                     }
                 }
@@ -11185,38 +11410,41 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         StringVar ModuleFirmwareVersion { get; }
                         IntVar ModuleRevision { get; }
-                        IntVar ModuleSafetyFunctionSliStatus { get; }
-                        IntVar ModuleSafetyFunctionSosStatus { get; }
-                        IntVar ModuleSafetyFunctionSs1Status { get; }
-                        IntVar ModuleSafetyFunctionSs2Status { get; }
-                        IntVar ModuleSafetyFunctionSsrStatus { get; }
-                        IntVar ModuleSafetyFunctionStmStatus { get; }
-                        IntVar ModuleSafetyFunctionStoStatus { get; }
-                        IntVar ModuleSafetyIOC { get; }
-                        IntVar ModuleSafetyIODin40 { get; }
-                        IntVar ModuleSafetyIODin41 { get; }
-                        IntVar ModuleSafetyIODin42 { get; }
-                        IntVar ModuleSafetyIODin43 { get; }
-                        IntVar ModuleSafetyIODin44 { get; }
-                        IntVar ModuleSafetyIODin45 { get; }
-                        IntVar ModuleSafetyIODin46 { get; }
-                        IntVar ModuleSafetyIODin47 { get; }
-                        IntVar ModuleSafetyIODin48 { get; }
-                        IntVar ModuleSafetyIODin49 { get; }
-                        IntVar ModuleSafetyIODout40 { get; }
-                        IntVar ModuleSafetyIODout41 { get; }
-                        IntVar ModuleSafetyIODout42 { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSliStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSosStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSs1Status { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSs2Status { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSsrStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionStmStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionStoStatus { get; }
+                        BoolVar ModuleSafetyIOC { get; }
+                        BoolVar ModuleSafetyIODin40 { get; }
+                        BoolVar ModuleSafetyIODin41 { get; }
+                        BoolVar ModuleSafetyIODin42 { get; }
+                        BoolVar ModuleSafetyIODin43 { get; }
+                        BoolVar ModuleSafetyIODin44 { get; }
+                        BoolVar ModuleSafetyIODin45 { get; }
+                        BoolVar ModuleSafetyIODin46 { get; }
+                        BoolVar ModuleSafetyIODin47 { get; }
+                        BoolVar ModuleSafetyIODin48 { get; }
+                        BoolVar ModuleSafetyIODin49 { get; }
+                        BoolVar ModuleSafetyIODout40 { get; }
+                        BoolVar ModuleSafetyIODout41 { get; }
+                        BoolVar ModuleSafetyIODout42 { get; }
                         CMMPASVarsT.SafetyCurrentStatusT ModuleSafetyStatus { get; }
                         IntVar ModuleSerialNumber { get; }
                         S3T GetVar();
                     }
 
+                    private IntVar includeWarningsInLogfile;
                     private S3T s3;
 
                     public SafetyT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
+                        Add(includeWarningsInLogfile = new IntVar("IncludeWarningsInLogfile"));
+                        includeWarningsInLogfile.DefaultSaveData = true;
                         Add(s3 = new S3T("S3", varFactory));
                         Fixed = true;
                     }
@@ -11235,7 +11463,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
+                        includeWarningsInLogfile = (IntVar)Members["IncludeWarningsInLogfile"];
                         s3 = (S3T)Members["S3"];
+                    }
+
+                    IntVar CMMPASVarsT.CmmpAsT.ControllerT.ISafetyT.IncludeWarningsInLogfile
+                    {
+                        get { return includeWarningsInLogfile; }
                     }
 
                     CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T CMMPASVarsT.CmmpAsT.ControllerT.ISafetyT.S3
@@ -11252,28 +11486,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         private StringVar moduleFirmwareVersion;
                         private IntVar moduleRevision;
-                        private IntVar moduleSafetyFunctionSliStatus;
-                        private IntVar moduleSafetyFunctionSosStatus;
-                        private IntVar moduleSafetyFunctionSs1Status;
-                        private IntVar moduleSafetyFunctionSs2Status;
-                        private IntVar moduleSafetyFunctionSsrStatus;
-                        private IntVar moduleSafetyFunctionStmStatus;
-                        private IntVar moduleSafetyFunctionStoStatus;
-                        private IntVar moduleSafetyIOC;
-                        private IntVar moduleSafetyIODin40;
-                        private IntVar moduleSafetyIODin41;
-                        private IntVar moduleSafetyIODin42;
-                        private IntVar moduleSafetyIODin43;
-                        private IntVar moduleSafetyIODin44;
-                        private IntVar moduleSafetyIODin45;
-                        private IntVar moduleSafetyIODin46;
-                        private IntVar moduleSafetyIODin47;
-                        private IntVar moduleSafetyIODin48;
-                        private IntVar moduleSafetyIODin49;
-                        private IntVar moduleSafetyIODout40;
-                        private IntVar moduleSafetyIODout41;
-                        private IntVar moduleSafetyIODout42;
-                        private SafetyCurrentStatusT moduleSafetyStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSliStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSosStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSs1Status;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSs2Status;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSsrStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionStmStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionStoStatus;
+                        private BoolVar moduleSafetyIOC;
+                        private BoolVar moduleSafetyIODin40;
+                        private BoolVar moduleSafetyIODin41;
+                        private BoolVar moduleSafetyIODin42;
+                        private BoolVar moduleSafetyIODin43;
+                        private BoolVar moduleSafetyIODin44;
+                        private BoolVar moduleSafetyIODin45;
+                        private BoolVar moduleSafetyIODin46;
+                        private BoolVar moduleSafetyIODin47;
+                        private BoolVar moduleSafetyIODin48;
+                        private BoolVar moduleSafetyIODin49;
+                        private BoolVar moduleSafetyIODout40;
+                        private BoolVar moduleSafetyIODout41;
+                        private BoolVar moduleSafetyIODout42;
+                        private CMMPASVarsT.SafetyCurrentStatusT moduleSafetyStatus;
                         private IntVar moduleSerialNumber;
 
                         public S3T(string name, VariantFactory varFactory)
@@ -11284,49 +11518,42 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             moduleFirmwareVersion.DefaultSaveData = true;
                             Add(moduleRevision = new IntVar("ModuleRevision"));
                             moduleRevision.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSliStatus = new IntVar("ModuleSafetyFunctionSliStatus"));
-                            moduleSafetyFunctionSliStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSosStatus = new IntVar("ModuleSafetyFunctionSosStatus"));
-                            moduleSafetyFunctionSosStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSs1Status = new IntVar("ModuleSafetyFunctionSs1Status"));
-                            moduleSafetyFunctionSs1Status.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSs2Status = new IntVar("ModuleSafetyFunctionSs2Status"));
-                            moduleSafetyFunctionSs2Status.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSsrStatus = new IntVar("ModuleSafetyFunctionSsrStatus"));
-                            moduleSafetyFunctionSsrStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionStmStatus = new IntVar("ModuleSafetyFunctionStmStatus"));
-                            moduleSafetyFunctionStmStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionStoStatus = new IntVar("ModuleSafetyFunctionStoStatus"));
-                            moduleSafetyFunctionStoStatus.DefaultSaveData = true;
-                            Add(moduleSafetyIOC = new IntVar("ModuleSafetyIOC"));
+                            Add(moduleSafetyFunctionSliStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSliStatus", varFactory));
+                            Add(moduleSafetyFunctionSosStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSosStatus", varFactory));
+                            Add(moduleSafetyFunctionSs1Status = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSs1Status", varFactory));
+                            Add(moduleSafetyFunctionSs2Status = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSs2Status", varFactory));
+                            Add(moduleSafetyFunctionSsrStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSsrStatus", varFactory));
+                            Add(moduleSafetyFunctionStmStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionStmStatus", varFactory));
+                            Add(moduleSafetyFunctionStoStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionStoStatus", varFactory));
+                            Add(moduleSafetyIOC = new BoolVar("ModuleSafetyIOC"));
                             moduleSafetyIOC.DefaultSaveData = true;
-                            Add(moduleSafetyIODin40 = new IntVar("ModuleSafetyIODin40"));
+                            Add(moduleSafetyIODin40 = new BoolVar("ModuleSafetyIODin40"));
                             moduleSafetyIODin40.DefaultSaveData = true;
-                            Add(moduleSafetyIODin41 = new IntVar("ModuleSafetyIODin41"));
+                            Add(moduleSafetyIODin41 = new BoolVar("ModuleSafetyIODin41"));
                             moduleSafetyIODin41.DefaultSaveData = true;
-                            Add(moduleSafetyIODin42 = new IntVar("ModuleSafetyIODin42"));
+                            Add(moduleSafetyIODin42 = new BoolVar("ModuleSafetyIODin42"));
                             moduleSafetyIODin42.DefaultSaveData = true;
-                            Add(moduleSafetyIODin43 = new IntVar("ModuleSafetyIODin43"));
+                            Add(moduleSafetyIODin43 = new BoolVar("ModuleSafetyIODin43"));
                             moduleSafetyIODin43.DefaultSaveData = true;
-                            Add(moduleSafetyIODin44 = new IntVar("ModuleSafetyIODin44"));
+                            Add(moduleSafetyIODin44 = new BoolVar("ModuleSafetyIODin44"));
                             moduleSafetyIODin44.DefaultSaveData = true;
-                            Add(moduleSafetyIODin45 = new IntVar("ModuleSafetyIODin45"));
+                            Add(moduleSafetyIODin45 = new BoolVar("ModuleSafetyIODin45"));
                             moduleSafetyIODin45.DefaultSaveData = true;
-                            Add(moduleSafetyIODin46 = new IntVar("ModuleSafetyIODin46"));
+                            Add(moduleSafetyIODin46 = new BoolVar("ModuleSafetyIODin46"));
                             moduleSafetyIODin46.DefaultSaveData = true;
-                            Add(moduleSafetyIODin47 = new IntVar("ModuleSafetyIODin47"));
+                            Add(moduleSafetyIODin47 = new BoolVar("ModuleSafetyIODin47"));
                             moduleSafetyIODin47.DefaultSaveData = true;
-                            Add(moduleSafetyIODin48 = new IntVar("ModuleSafetyIODin48"));
+                            Add(moduleSafetyIODin48 = new BoolVar("ModuleSafetyIODin48"));
                             moduleSafetyIODin48.DefaultSaveData = true;
-                            Add(moduleSafetyIODin49 = new IntVar("ModuleSafetyIODin49"));
+                            Add(moduleSafetyIODin49 = new BoolVar("ModuleSafetyIODin49"));
                             moduleSafetyIODin49.DefaultSaveData = true;
-                            Add(moduleSafetyIODout40 = new IntVar("ModuleSafetyIODout40"));
+                            Add(moduleSafetyIODout40 = new BoolVar("ModuleSafetyIODout40"));
                             moduleSafetyIODout40.DefaultSaveData = true;
-                            Add(moduleSafetyIODout41 = new IntVar("ModuleSafetyIODout41"));
+                            Add(moduleSafetyIODout41 = new BoolVar("ModuleSafetyIODout41"));
                             moduleSafetyIODout41.DefaultSaveData = true;
-                            Add(moduleSafetyIODout42 = new IntVar("ModuleSafetyIODout42"));
+                            Add(moduleSafetyIODout42 = new BoolVar("ModuleSafetyIODout42"));
                             moduleSafetyIODout42.DefaultSaveData = true;
-                            Add(moduleSafetyStatus = new SafetyCurrentStatusT("ModuleSafetyStatus", varFactory));
+                            Add(moduleSafetyStatus = new CMMPASVarsT.SafetyCurrentStatusT("ModuleSafetyStatus", varFactory));
                             Add(moduleSerialNumber = new IntVar("ModuleSerialNumber"));
                             moduleSerialNumber.DefaultSaveData = true;
                             Fixed = true;
@@ -11348,28 +11575,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             moduleFirmwareVersion = (StringVar)Members["ModuleFirmwareVersion"];
                             moduleRevision = (IntVar)Members["ModuleRevision"];
-                            moduleSafetyFunctionSliStatus = (IntVar)Members["ModuleSafetyFunctionSliStatus"];
-                            moduleSafetyFunctionSosStatus = (IntVar)Members["ModuleSafetyFunctionSosStatus"];
-                            moduleSafetyFunctionSs1Status = (IntVar)Members["ModuleSafetyFunctionSs1Status"];
-                            moduleSafetyFunctionSs2Status = (IntVar)Members["ModuleSafetyFunctionSs2Status"];
-                            moduleSafetyFunctionSsrStatus = (IntVar)Members["ModuleSafetyFunctionSsrStatus"];
-                            moduleSafetyFunctionStmStatus = (IntVar)Members["ModuleSafetyFunctionStmStatus"];
-                            moduleSafetyFunctionStoStatus = (IntVar)Members["ModuleSafetyFunctionStoStatus"];
-                            moduleSafetyIOC = (IntVar)Members["ModuleSafetyIOC"];
-                            moduleSafetyIODin40 = (IntVar)Members["ModuleSafetyIODin40"];
-                            moduleSafetyIODin41 = (IntVar)Members["ModuleSafetyIODin41"];
-                            moduleSafetyIODin42 = (IntVar)Members["ModuleSafetyIODin42"];
-                            moduleSafetyIODin43 = (IntVar)Members["ModuleSafetyIODin43"];
-                            moduleSafetyIODin44 = (IntVar)Members["ModuleSafetyIODin44"];
-                            moduleSafetyIODin45 = (IntVar)Members["ModuleSafetyIODin45"];
-                            moduleSafetyIODin46 = (IntVar)Members["ModuleSafetyIODin46"];
-                            moduleSafetyIODin47 = (IntVar)Members["ModuleSafetyIODin47"];
-                            moduleSafetyIODin48 = (IntVar)Members["ModuleSafetyIODin48"];
-                            moduleSafetyIODin49 = (IntVar)Members["ModuleSafetyIODin49"];
-                            moduleSafetyIODout40 = (IntVar)Members["ModuleSafetyIODout40"];
-                            moduleSafetyIODout41 = (IntVar)Members["ModuleSafetyIODout41"];
-                            moduleSafetyIODout42 = (IntVar)Members["ModuleSafetyIODout42"];
-                            moduleSafetyStatus = (SafetyCurrentStatusT)Members["ModuleSafetyStatus"];
+                            moduleSafetyFunctionSliStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSliStatus"];
+                            moduleSafetyFunctionSosStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSosStatus"];
+                            moduleSafetyFunctionSs1Status = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSs1Status"];
+                            moduleSafetyFunctionSs2Status = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSs2Status"];
+                            moduleSafetyFunctionSsrStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSsrStatus"];
+                            moduleSafetyFunctionStmStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionStmStatus"];
+                            moduleSafetyFunctionStoStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionStoStatus"];
+                            moduleSafetyIOC = (BoolVar)Members["ModuleSafetyIOC"];
+                            moduleSafetyIODin40 = (BoolVar)Members["ModuleSafetyIODin40"];
+                            moduleSafetyIODin41 = (BoolVar)Members["ModuleSafetyIODin41"];
+                            moduleSafetyIODin42 = (BoolVar)Members["ModuleSafetyIODin42"];
+                            moduleSafetyIODin43 = (BoolVar)Members["ModuleSafetyIODin43"];
+                            moduleSafetyIODin44 = (BoolVar)Members["ModuleSafetyIODin44"];
+                            moduleSafetyIODin45 = (BoolVar)Members["ModuleSafetyIODin45"];
+                            moduleSafetyIODin46 = (BoolVar)Members["ModuleSafetyIODin46"];
+                            moduleSafetyIODin47 = (BoolVar)Members["ModuleSafetyIODin47"];
+                            moduleSafetyIODin48 = (BoolVar)Members["ModuleSafetyIODin48"];
+                            moduleSafetyIODin49 = (BoolVar)Members["ModuleSafetyIODin49"];
+                            moduleSafetyIODout40 = (BoolVar)Members["ModuleSafetyIODout40"];
+                            moduleSafetyIODout41 = (BoolVar)Members["ModuleSafetyIODout41"];
+                            moduleSafetyIODout42 = (BoolVar)Members["ModuleSafetyIODout42"];
+                            moduleSafetyStatus = (CMMPASVarsT.SafetyCurrentStatusT)Members["ModuleSafetyStatus"];
                             moduleSerialNumber = (IntVar)Members["ModuleSerialNumber"];
                         }
 
@@ -11383,107 +11610,107 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return moduleRevision; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSliStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSliStatus
                         {
                             get { return moduleSafetyFunctionSliStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSosStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSosStatus
                         {
                             get { return moduleSafetyFunctionSosStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs1Status
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs1Status
                         {
                             get { return moduleSafetyFunctionSs1Status; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs2Status
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs2Status
                         {
                             get { return moduleSafetyFunctionSs2Status; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSsrStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSsrStatus
                         {
                             get { return moduleSafetyFunctionSsrStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStmStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStmStatus
                         {
                             get { return moduleSafetyFunctionStmStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStoStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStoStatus
                         {
                             get { return moduleSafetyFunctionStoStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIOC
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIOC
                         {
                             get { return moduleSafetyIOC; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin40
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin40
                         {
                             get { return moduleSafetyIODin40; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin41
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin41
                         {
                             get { return moduleSafetyIODin41; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin42
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin42
                         {
                             get { return moduleSafetyIODin42; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin43
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin43
                         {
                             get { return moduleSafetyIODin43; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin44
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin44
                         {
                             get { return moduleSafetyIODin44; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin45
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin45
                         {
                             get { return moduleSafetyIODin45; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin46
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin46
                         {
                             get { return moduleSafetyIODin46; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin47
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin47
                         {
                             get { return moduleSafetyIODin47; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin48
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin48
                         {
                             get { return moduleSafetyIODin48; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin49
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin49
                         {
                             get { return moduleSafetyIODin49; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout40
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout40
                         {
                             get { return moduleSafetyIODout40; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout41
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout41
                         {
                             get { return moduleSafetyIODout41; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout42
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout42
                         {
                             get { return moduleSafetyIODout42; }
                         }
@@ -11536,7 +11763,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     }
 
                     private EncoderDifferenceControlT encoderDifferenceControl;
-                    private SecondEncoderInputT input;
+                    private CMMPASVarsT.SecondEncoderInputT input;
                     private X2AT x2A;
                     private X2BT x2B;
                     private DoubleVar zeroPulseDistance;
@@ -11546,7 +11773,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         DefaultSaveData = true;
                         Add(encoderDifferenceControl = new EncoderDifferenceControlT("EncoderDifferenceControl", varFactory));
-                        Add(input = new SecondEncoderInputT("Input", varFactory));
+                        Add(input = new CMMPASVarsT.SecondEncoderInputT("Input", varFactory));
                         Add(x2A = new X2AT("X2A", varFactory));
                         Add(x2B = new X2BT("X2B", varFactory));
                         Add(zeroPulseDistance = new DoubleVar("ZeroPulseDistance"));
@@ -11569,7 +11796,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         encoderDifferenceControl = (EncoderDifferenceControlT)Members["EncoderDifferenceControl"];
-                        input = (SecondEncoderInputT)Members["Input"];
+                        input = (CMMPASVarsT.SecondEncoderInputT)Members["Input"];
                         x2A = (X2AT)Members["X2A"];
                         x2B = (X2BT)Members["X2B"];
                         zeroPulseDistance = (DoubleVar)Members["ZeroPulseDistance"];
@@ -11665,7 +11892,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private IntVar displayMotor;
                         private GearT gear;
-                        private TypePositioningModeT mode;
+                        private CMMPASVarsT.TypePositioningModeT mode;
                         private IntVar reverseDirection;
 
                         public X2AT(string name, VariantFactory varFactory)
@@ -11675,7 +11902,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(displayMotor = new IntVar("DisplayMotor"));
                             displayMotor.DefaultSaveData = true;
                             Add(gear = new GearT("Gear", varFactory));
-                            Add(mode = new TypePositioningModeT("Mode", varFactory));
+                            Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
                             Add(reverseDirection = new IntVar("ReverseDirection"));
                             reverseDirection.DefaultSaveData = true;
                             Fixed = true;
@@ -11697,7 +11924,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             displayMotor = (IntVar)Members["DisplayMotor"];
                             gear = (GearT)Members["Gear"];
-                            mode = (TypePositioningModeT)Members["Mode"];
+                            mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
                             reverseDirection = (IntVar)Members["ReverseDirection"];
                         }
 
@@ -11791,15 +12018,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             CMMPASVarsT.ConstructionTypeT ConstructionType { get; }
                             IntVar LineCount { get; }
-                            IntVar PartitionPeriod { get; }
+                            DoubleVar PartitionPeriod { get; }
                             CMMPASVarsT.EncoderPowerSupplyT PowerSupply { get; }
                             PropertiesT GetVar();
                         }
 
                         private IntVar displayMotor;
                         private GearT gear;
-                        private EncoderInterfaceT _interface;
-                        private EncoderModeX2BT mode;
+                        private CMMPASVarsT.EncoderInterfaceT _interface;
+                        private CMMPASVarsT.EncoderModeX2BT mode;
                         private OptionsT options;
                         private PropertiesT properties;
                         private IntVar reverseDirection;
@@ -11811,8 +12038,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(displayMotor = new IntVar("DisplayMotor"));
                             displayMotor.DefaultSaveData = true;
                             Add(gear = new GearT("Gear", varFactory));
-                            Add(_interface = new EncoderInterfaceT("Interface", varFactory));
-                            Add(mode = new EncoderModeX2BT("Mode", varFactory));
+                            Add(_interface = new CMMPASVarsT.EncoderInterfaceT("Interface", varFactory));
+                            Add(mode = new CMMPASVarsT.EncoderModeX2BT("Mode", varFactory));
                             Add(options = new OptionsT("Options", varFactory));
                             Add(properties = new PropertiesT("Properties", varFactory));
                             Add(reverseDirection = new IntVar("ReverseDirection"));
@@ -11836,8 +12063,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             displayMotor = (IntVar)Members["DisplayMotor"];
                             gear = (GearT)Members["Gear"];
-                            _interface = (EncoderInterfaceT)Members["Interface"];
-                            mode = (EncoderModeX2BT)Members["Mode"];
+                            _interface = (CMMPASVarsT.EncoderInterfaceT)Members["Interface"];
+                            mode = (CMMPASVarsT.EncoderModeX2BT)Members["Mode"];
                             options = (OptionsT)Members["Options"];
                             properties = (PropertiesT)Members["Properties"];
                             reverseDirection = (IntVar)Members["ReverseDirection"];
@@ -12075,8 +12302,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class HallSignalT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.OptionsT.IHallSignalT
                             {
-                                private TypeVoltageLimitedT offset;
-                                private TypePhaseSequenceT phaseSequence;
+                                private CMMPASVarsT.TypeVoltageLimitedT offset;
+                                private CMMPASVarsT.TypePhaseSequenceT phaseSequence;
                                 private IntVar segmentSize;
                                 private IntVar signalSwitch;
 
@@ -12084,8 +12311,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
-                                    Add(phaseSequence = new TypePhaseSequenceT("PhaseSequence", varFactory));
+                                    Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
+                                    Add(phaseSequence = new CMMPASVarsT.TypePhaseSequenceT("PhaseSequence", varFactory));
                                     Add(segmentSize = new IntVar("SegmentSize"));
                                     segmentSize.DefaultSaveData = true;
                                     Add(signalSwitch = new IntVar("SignalSwitch"));
@@ -12107,8 +12334,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    offset = (TypeVoltageLimitedT)Members["Offset"];
-                                    phaseSequence = (TypePhaseSequenceT)Members["PhaseSequence"];
+                                    offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
+                                    phaseSequence = (CMMPASVarsT.TypePhaseSequenceT)Members["PhaseSequence"];
                                     segmentSize = (IntVar)Members["SegmentSize"];
                                     signalSwitch = (IntVar)Members["SignalSwitch"];
                                 }
@@ -12142,21 +12369,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class PropertiesT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT
                         {
-                            private ConstructionTypeT constructionType;
+                            private CMMPASVarsT.ConstructionTypeT constructionType;
                             private IntVar lineCount;
-                            private IntVar partitionPeriod;
-                            private EncoderPowerSupplyT powerSupply;
+                            private DoubleVar partitionPeriod;
+                            private CMMPASVarsT.EncoderPowerSupplyT powerSupply;
 
                             public PropertiesT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(constructionType = new ConstructionTypeT("ConstructionType", varFactory));
+                                Add(constructionType = new CMMPASVarsT.ConstructionTypeT("ConstructionType", varFactory));
                                 Add(lineCount = new IntVar("LineCount"));
                                 lineCount.DefaultSaveData = true;
-                                Add(partitionPeriod = new IntVar("PartitionPeriod"));
+                                Add(partitionPeriod = new DoubleVar("PartitionPeriod"));
                                 partitionPeriod.DefaultSaveData = true;
-                                Add(powerSupply = new EncoderPowerSupplyT("PowerSupply", varFactory));
+                                Add(powerSupply = new CMMPASVarsT.EncoderPowerSupplyT("PowerSupply", varFactory));
                                 Fixed = true;
                             }
 
@@ -12174,10 +12401,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                constructionType = (ConstructionTypeT)Members["ConstructionType"];
+                                constructionType = (CMMPASVarsT.ConstructionTypeT)Members["ConstructionType"];
                                 lineCount = (IntVar)Members["LineCount"];
-                                partitionPeriod = (IntVar)Members["PartitionPeriod"];
-                                powerSupply = (EncoderPowerSupplyT)Members["PowerSupply"];
+                                partitionPeriod = (DoubleVar)Members["PartitionPeriod"];
+                                powerSupply = (CMMPASVarsT.EncoderPowerSupplyT)Members["PowerSupply"];
                             }
 
                             CMMPASVarsT.ConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT.ConstructionType
@@ -12190,7 +12417,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 get { return lineCount; }
                             }
 
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT.PartitionPeriod
+                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT.PartitionPeriod
                             {
                                 get { return partitionPeriod; }
                             }
@@ -12519,15 +12746,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         GearT GetVar();
                     }
 
-                    private SynchronizationConstructionTypeT constructionType;
+                    private CMMPASVarsT.ConstructionTypeT constructionType;
                     private BoolVar deactiveCounterSignals;
                     private BoolVar disableABTrace;
                     private IntVar displayMotor;
                     private GearT gear;
                     private IntVar lineCount;
-                    private SynchronizationModeT mode;
-                    private IntVar partitionPeriod;
-                    private IntVar reverseDirection;
+                    private CMMPASVarsT.SynchronizationModeT mode;
+                    private DoubleVar partitionPeriod;
+                    private BoolVar reverseDirection;
                     private IntVar speedFilter;
                     private BoolVar supressZeroPulse;
                     private IntVar supressZeroPulseSelectable;
@@ -12536,7 +12763,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(constructionType = new SynchronizationConstructionTypeT("ConstructionType", varFactory));
+                        Add(constructionType = new CMMPASVarsT.ConstructionTypeT("ConstructionType", varFactory));
                         Add(deactiveCounterSignals = new BoolVar("DeactiveCounterSignals"));
                         deactiveCounterSignals.DefaultSaveData = true;
                         Add(disableABTrace = new BoolVar("DisableABTrace"));
@@ -12546,10 +12773,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(gear = new GearT("Gear", varFactory));
                         Add(lineCount = new IntVar("LineCount"));
                         lineCount.DefaultSaveData = true;
-                        Add(mode = new SynchronizationModeT("Mode", varFactory));
-                        Add(partitionPeriod = new IntVar("PartitionPeriod"));
+                        Add(mode = new CMMPASVarsT.SynchronizationModeT("Mode", varFactory));
+                        Add(partitionPeriod = new DoubleVar("PartitionPeriod"));
                         partitionPeriod.DefaultSaveData = true;
-                        Add(reverseDirection = new IntVar("ReverseDirection"));
+                        Add(reverseDirection = new BoolVar("ReverseDirection"));
                         reverseDirection.DefaultSaveData = true;
                         Add(speedFilter = new IntVar("SpeedFilter"));
                         speedFilter.DefaultSaveData = true;
@@ -12574,21 +12801,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        constructionType = (SynchronizationConstructionTypeT)Members["ConstructionType"];
+                        constructionType = (CMMPASVarsT.ConstructionTypeT)Members["ConstructionType"];
                         deactiveCounterSignals = (BoolVar)Members["DeactiveCounterSignals"];
                         disableABTrace = (BoolVar)Members["DisableABTrace"];
                         displayMotor = (IntVar)Members["DisplayMotor"];
                         gear = (GearT)Members["Gear"];
                         lineCount = (IntVar)Members["LineCount"];
-                        mode = (SynchronizationModeT)Members["Mode"];
-                        partitionPeriod = (IntVar)Members["PartitionPeriod"];
-                        reverseDirection = (IntVar)Members["ReverseDirection"];
+                        mode = (CMMPASVarsT.SynchronizationModeT)Members["Mode"];
+                        partitionPeriod = (DoubleVar)Members["PartitionPeriod"];
+                        reverseDirection = (BoolVar)Members["ReverseDirection"];
                         speedFilter = (IntVar)Members["SpeedFilter"];
                         supressZeroPulse = (BoolVar)Members["SupressZeroPulse"];
                         supressZeroPulseSelectable = (IntVar)Members["SupressZeroPulseSelectable"];
                     }
 
-                    CMMPASVarsT.SynchronizationConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ConstructionType
+                    CMMPASVarsT.ConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ConstructionType
                     {
                         get { return constructionType; }
                     }
@@ -12623,12 +12850,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return mode; }
                     }
 
-                    IntVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.PartitionPeriod
+                    DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.PartitionPeriod
                     {
                         get { return partitionPeriod; }
                     }
 
-                    IntVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ReverseDirection
+                    BoolVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ReverseDirection
                     {
                         get { return reverseDirection; }
                     }
@@ -12930,8 +13157,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     private DoubleVar autoBrakeActivationDelay;
                     private BoolVar autoBrakeEnable;
-                    private TypeBrakeTimeT lockDelay;
-                    private TypeBrakeTimeT unlockDelay;
+                    private CMMPASVarsT.TypeBrakeTimeT lockDelay;
+                    private CMMPASVarsT.TypeBrakeTimeT unlockDelay;
 
                     public BrakeT(string name, VariantFactory varFactory)
                         : base(name)
@@ -12941,8 +13168,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         autoBrakeActivationDelay.DefaultSaveData = true;
                         Add(autoBrakeEnable = new BoolVar("AutoBrakeEnable"));
                         autoBrakeEnable.DefaultSaveData = true;
-                        Add(lockDelay = new TypeBrakeTimeT("LockDelay", varFactory));
-                        Add(unlockDelay = new TypeBrakeTimeT("UnlockDelay", varFactory));
+                        Add(lockDelay = new CMMPASVarsT.TypeBrakeTimeT("LockDelay", varFactory));
+                        Add(unlockDelay = new CMMPASVarsT.TypeBrakeTimeT("UnlockDelay", varFactory));
                         Fixed = true;
                     }
 
@@ -12962,8 +13189,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         autoBrakeActivationDelay = (DoubleVar)Members["AutoBrakeActivationDelay"];
                         autoBrakeEnable = (BoolVar)Members["AutoBrakeEnable"];
-                        lockDelay = (TypeBrakeTimeT)Members["LockDelay"];
-                        unlockDelay = (TypeBrakeTimeT)Members["UnlockDelay"];
+                        lockDelay = (CMMPASVarsT.TypeBrakeTimeT)Members["LockDelay"];
+                        unlockDelay = (CMMPASVarsT.TypeBrakeTimeT)Members["UnlockDelay"];
                     }
 
                     DoubleVar CMMPASVarsT.CmmpAsT.MotorT.IBrakeT.AutoBrakeActivationDelay
@@ -12994,18 +13221,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class CurrentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.ICurrentT
                 {
-                    private TypeI2TTimeT i2TTime;
+                    private CMMPASVarsT.TypeI2TTimeT i2TTime;
                     private DoubleVar maximumCurrent;
-                    private TypeCurrentUnlimitedT ratedCurrent;
+                    private CMMPASVarsT.TypeCurrentUnlimitedT ratedCurrent;
 
                     public CurrentT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(i2TTime = new TypeI2TTimeT("I2TTime", varFactory));
+                        Add(i2TTime = new CMMPASVarsT.TypeI2TTimeT("I2TTime", varFactory));
                         Add(maximumCurrent = new DoubleVar("MaximumCurrent"));
                         maximumCurrent.DefaultSaveData = true;
-                        Add(ratedCurrent = new TypeCurrentUnlimitedT("RatedCurrent", varFactory));
+                        Add(ratedCurrent = new CMMPASVarsT.TypeCurrentUnlimitedT("RatedCurrent", varFactory));
                         Fixed = true;
                     }
 
@@ -13023,9 +13250,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        i2TTime = (TypeI2TTimeT)Members["I2TTime"];
+                        i2TTime = (CMMPASVarsT.TypeI2TTimeT)Members["I2TTime"];
                         maximumCurrent = (DoubleVar)Members["MaximumCurrent"];
-                        ratedCurrent = (TypeCurrentUnlimitedT)Members["RatedCurrent"];
+                        ratedCurrent = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["RatedCurrent"];
                     }
 
                     CMMPASVarsT.TypeI2TTimeT CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.I2TTime
@@ -13052,7 +13279,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class DataT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.IDataT
                 {
                     private IntVar polePairs;
-                    private TypeTorqueConstantT torqueConstant;
+                    private CMMPASVarsT.TypeTorqueConstantT torqueConstant;
 
                     public DataT(string name, VariantFactory varFactory)
                         : base(name)
@@ -13060,7 +13287,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(polePairs = new IntVar("PolePairs"));
                         polePairs.DefaultSaveData = true;
-                        Add(torqueConstant = new TypeTorqueConstantT("TorqueConstant", varFactory));
+                        Add(torqueConstant = new CMMPASVarsT.TypeTorqueConstantT("TorqueConstant", varFactory));
                         Fixed = true;
                     }
 
@@ -13079,7 +13306,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         polePairs = (IntVar)Members["PolePairs"];
-                        torqueConstant = (TypeTorqueConstantT)Members["TorqueConstant"];
+                        torqueConstant = (CMMPASVarsT.TypeTorqueConstantT)Members["TorqueConstant"];
                     }
 
                     IntVar CMMPASVarsT.CmmpAsT.MotorT.IDataT.PolePairs
@@ -13108,8 +13335,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private AbsoluteValueRangeOffsetT absoluteValueRangeOffset;
                     private BoolVar expertMode;
-                    private TypeVoltageLimitedT offset;
-                    private PhaseSequenceT phaseSequence;
+                    private CMMPASVarsT.TypeVoltageLimitedT offset;
+                    private CMMPASVarsT.PhaseSequenceT phaseSequence;
 
                     public EncoderT(string name, VariantFactory varFactory)
                         : base(name)
@@ -13118,8 +13345,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(absoluteValueRangeOffset = new AbsoluteValueRangeOffsetT("AbsoluteValueRangeOffset", varFactory));
                         Add(expertMode = new BoolVar("ExpertMode"));
                         expertMode.DefaultSaveData = true;
-                        Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
-                        Add(phaseSequence = new PhaseSequenceT("PhaseSequence", varFactory));
+                        Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
+                        Add(phaseSequence = new CMMPASVarsT.PhaseSequenceT("PhaseSequence", varFactory));
                         Fixed = true;
                     }
 
@@ -13139,8 +13366,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         absoluteValueRangeOffset = (AbsoluteValueRangeOffsetT)Members["AbsoluteValueRangeOffset"];
                         expertMode = (BoolVar)Members["ExpertMode"];
-                        offset = (TypeVoltageLimitedT)Members["Offset"];
-                        phaseSequence = (PhaseSequenceT)Members["PhaseSequence"];
+                        offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
+                        phaseSequence = (CMMPASVarsT.PhaseSequenceT)Members["PhaseSequence"];
                     }
 
                     CMMPASVarsT.CmmpAsT.MotorT.EncoderT.IAbsoluteValueRangeOffsetT CMMPASVarsT.CmmpAsT.MotorT.IEncoderT.AbsoluteValueRangeOffset
@@ -13340,9 +13567,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 }
 
                 private ChannelsT channels;
-                private IntVar dataPath;
+                private StringVar dataPath;
                 private DisplayModeT displayMode;
-                private IntVar exportPath;
+                private StringVar exportPath;
                 private IntVar persistencePath;
                 private IntVar tempCommandObject;
                 private IntVar tempFilter;
@@ -13355,10 +13582,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     DefaultSaveData = true;
                     Add(channels = new ChannelsT("Channels", varFactory));
-                    Add(dataPath = new IntVar("DataPath"));
+                    Add(dataPath = new StringVar("DataPath"));
                     dataPath.DefaultSaveData = true;
                     Add(displayMode = new DisplayModeT("DisplayMode", varFactory));
-                    Add(exportPath = new IntVar("ExportPath"));
+                    Add(exportPath = new StringVar("ExportPath"));
                     exportPath.DefaultSaveData = true;
                     Add(persistencePath = new IntVar("PersistencePath"));
                     persistencePath.DefaultSaveData = true;
@@ -13388,9 +13615,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private void SetFields()
                 {
                     channels = (ChannelsT)Members["Channels"];
-                    dataPath = (IntVar)Members["DataPath"];
+                    dataPath = (StringVar)Members["DataPath"];
                     displayMode = (DisplayModeT)Members["DisplayMode"];
-                    exportPath = (IntVar)Members["ExportPath"];
+                    exportPath = (StringVar)Members["ExportPath"];
                     persistencePath = (IntVar)Members["PersistencePath"];
                     tempCommandObject = (IntVar)Members["TempCommandObject"];
                     tempFilter = (IntVar)Members["TempFilter"];
@@ -13404,7 +13631,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return channels; }
                 }
 
-                IntVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.DataPath
+                StringVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.DataPath
                 {
                     get { return dataPath; }
                 }
@@ -13414,7 +13641,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return displayMode; }
                 }
 
-                IntVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.ExportPath
+                StringVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.ExportPath
                 {
                     get { return exportPath; }
                 }
@@ -13505,20 +13732,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public interface IChannelT
                     {
                         IntVar CommandObject { get; }
-                        IntVar DigitalSignal { get; }
-                        CMMPASVarsT.TypeSpeedFilterT Filter { get; }
-                        IntVar NumericSignal { get; }
-                        CMMPASVarsT.TypeTraceSignalT SignalType { get; }
+                        CMMPASVarsT.TraceSignalDigitalT DigitalSignal { get; }
+                        IntVar Filter { get; }
+                        CMMPASVarsT.TraceSignalNumericT NumericSignal { get; }
+                        CMMPASVarsT.TraceSignalTypeT SignalType { get; }
                         ChannelT GetVar();
                     }
 
                     public partial class ChannelT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT
                     {
                         private IntVar commandObject;
-                        private IntVar digitalSignal;
-                        private TypeSpeedFilterT filter;
-                        private IntVar numericSignal;
-                        private TypeTraceSignalT signalType;
+                        private CMMPASVarsT.TraceSignalDigitalT digitalSignal;
+                        private IntVar filter;
+                        private CMMPASVarsT.TraceSignalNumericT numericSignal;
+                        private CMMPASVarsT.TraceSignalTypeT signalType;
 
                         public ChannelT(string name, VariantFactory varFactory)
                             : base(name)
@@ -13526,12 +13753,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(commandObject = new IntVar("CommandObject"));
                             commandObject.DefaultSaveData = true;
-                            Add(digitalSignal = new IntVar("DigitalSignal"));
-                            digitalSignal.DefaultSaveData = true;
-                            Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                            Add(numericSignal = new IntVar("NumericSignal"));
-                            numericSignal.DefaultSaveData = true;
-                            Add(signalType = new TypeTraceSignalT("SignalType", varFactory));
+                            Add(digitalSignal = new CMMPASVarsT.TraceSignalDigitalT("DigitalSignal", varFactory));
+                            Add(filter = new IntVar("Filter"));
+                            filter.DefaultSaveData = true;
+                            Add(numericSignal = new CMMPASVarsT.TraceSignalNumericT("NumericSignal", varFactory));
+                            Add(signalType = new CMMPASVarsT.TraceSignalTypeT("SignalType", varFactory));
                             Fixed = true;
                         }
 
@@ -13550,10 +13776,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             commandObject = (IntVar)Members["CommandObject"];
-                            digitalSignal = (IntVar)Members["DigitalSignal"];
-                            filter = (TypeSpeedFilterT)Members["Filter"];
-                            numericSignal = (IntVar)Members["NumericSignal"];
-                            signalType = (TypeTraceSignalT)Members["SignalType"];
+                            digitalSignal = (CMMPASVarsT.TraceSignalDigitalT)Members["DigitalSignal"];
+                            filter = (IntVar)Members["Filter"];
+                            numericSignal = (CMMPASVarsT.TraceSignalNumericT)Members["NumericSignal"];
+                            signalType = (CMMPASVarsT.TraceSignalTypeT)Members["SignalType"];
                         }
 
                         IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.CommandObject
@@ -13561,22 +13787,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return commandObject; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.DigitalSignal
+                        CMMPASVarsT.TraceSignalDigitalT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.DigitalSignal
                         {
                             get { return digitalSignal; }
                         }
 
-                        CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.Filter
+                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.Filter
                         {
                             get { return filter; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.NumericSignal
+                        CMMPASVarsT.TraceSignalNumericT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.NumericSignal
                         {
                             get { return numericSignal; }
                         }
 
-                        CMMPASVarsT.TypeTraceSignalT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.SignalType
+                        CMMPASVarsT.TraceSignalTypeT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.SignalType
                         {
                             get { return signalType; }
                         }
@@ -13590,15 +13816,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class DisplayModeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.TraceConfigurationT.IDisplayModeT
                 {
-                    private TraceOverrideModeT overrideMode;
-                    private TraceTargetT target;
+                    private CMMPASVarsT.TraceOverrideModeT overrideMode;
+                    private CMMPASVarsT.TraceTargetT target;
 
                     public DisplayModeT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(overrideMode = new TraceOverrideModeT("OverrideMode", varFactory));
-                        Add(target = new TraceTargetT("Target", varFactory));
+                        Add(overrideMode = new CMMPASVarsT.TraceOverrideModeT("OverrideMode", varFactory));
+                        Add(target = new CMMPASVarsT.TraceTargetT("Target", varFactory));
                         Fixed = true;
                     }
 
@@ -13616,8 +13842,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        overrideMode = (TraceOverrideModeT)Members["OverrideMode"];
-                        target = (TraceTargetT)Members["Target"];
+                        overrideMode = (CMMPASVarsT.TraceOverrideModeT)Members["OverrideMode"];
+                        target = (CMMPASVarsT.TraceTargetT)Members["Target"];
                     }
 
                     CMMPASVarsT.TraceOverrideModeT CMMPASVarsT.CmmpAsT.TraceConfigurationT.IDisplayModeT.OverrideMode
@@ -13756,21 +13982,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         ThresholdT GetVar();
                     }
 
-                    private TraceTriggerEdgeT edge;
+                    private CMMPASVarsT.TraceTriggerEdgeT edge;
                     private DoubleVar force;
-                    private TypePositioningModeT mode;
-                    private TraceTriggerSourceT _source;
+                    private CMMPASVarsT.TypePositioningModeT mode;
+                    private CMMPASVarsT.TraceTriggerSourceT _source;
                     private ThresholdT threshold;
 
                     public TriggerT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(edge = new TraceTriggerEdgeT("Edge", varFactory));
+                        Add(edge = new CMMPASVarsT.TraceTriggerEdgeT("Edge", varFactory));
                         Add(force = new DoubleVar("Force"));
                         force.DefaultSaveData = true;
-                        Add(mode = new TypePositioningModeT("Mode", varFactory));
-                        Add(_source = new TraceTriggerSourceT("Source", varFactory));
+                        Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
+                        Add(_source = new CMMPASVarsT.TraceTriggerSourceT("Source", varFactory));
                         Add(threshold = new ThresholdT("Threshold", varFactory));
                         Fixed = true;
                     }
@@ -13789,10 +14015,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        edge = (TraceTriggerEdgeT)Members["Edge"];
+                        edge = (CMMPASVarsT.TraceTriggerEdgeT)Members["Edge"];
                         force = (DoubleVar)Members["Force"];
-                        mode = (TypePositioningModeT)Members["Mode"];
-                        _source = (TraceTriggerSourceT)Members["Source"];
+                        mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
+                        _source = (CMMPASVarsT.TraceTriggerSourceT)Members["Source"];
                         threshold = (ThresholdT)Members["Threshold"];
                     }
 
@@ -13835,26 +14061,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             NumericT GetVar();
                         }
 
-                        private TypeCurrentUnlimitedT current;
-                        private TypeDegreeBaseT degree;
+                        private CMMPASVarsT.TypeCurrentUnlimitedT current;
+                        private CMMPASVarsT.TypeDegreeBaseT degree;
                         private IntVar deviceValue;
                         private NumericT numeric;
-                        private TypePositionBaseT position;
-                        private TypeVelocityT velocity;
-                        private TypeVoltageT voltage;
+                        private CMMPASVarsT.TypePositionBaseT position;
+                        private CMMPASVarsT.TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVoltageT voltage;
 
                         public ThresholdT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(current = new TypeCurrentUnlimitedT("Current", varFactory));
-                            Add(degree = new TypeDegreeBaseT("Degree", varFactory));
+                            Add(current = new CMMPASVarsT.TypeCurrentUnlimitedT("Current", varFactory));
+                            Add(degree = new CMMPASVarsT.TypeDegreeBaseT("Degree", varFactory));
                             Add(deviceValue = new IntVar("DeviceValue"));
                             deviceValue.DefaultSaveData = true;
                             Add(numeric = new NumericT("Numeric", varFactory));
-                            Add(position = new TypePositionBaseT("Position", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
-                            Add(voltage = new TypeVoltageT("Voltage", varFactory));
+                            Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
+                            Add(voltage = new CMMPASVarsT.TypeVoltageT("Voltage", varFactory));
                             Fixed = true;
                         }
 
@@ -13872,13 +14098,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            current = (TypeCurrentUnlimitedT)Members["Current"];
-                            degree = (TypeDegreeBaseT)Members["Degree"];
+                            current = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["Current"];
+                            degree = (CMMPASVarsT.TypeDegreeBaseT)Members["Degree"];
                             deviceValue = (IntVar)Members["DeviceValue"];
                             numeric = (NumericT)Members["Numeric"];
-                            position = (TypePositionBaseT)Members["Position"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
-                            voltage = (TypeVoltageT)Members["Voltage"];
+                            position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+                            voltage = (CMMPASVarsT.TypeVoltageT)Members["Voltage"];
                         }
 
                         CMMPASVarsT.TypeCurrentUnlimitedT CMMPASVarsT.CmmpAsT.TraceConfigurationT.TriggerT.IThresholdT.Current
@@ -13977,16 +14203,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class FactorGroupT : GenBaseComplexVar, CMMPASVarsT.IFactorGroupT
         {
+            private CMMPASVarsT.TypeAccelerationT acceleration;
+            private DoubleVar camMasterPosition;
             private DoubleVar position;
             private DoubleVar ratio;
             private IntVar torqueFeedForeward;
             private DoubleVar triggerRatio;
-            private TypeVelocityT velocity;
+            private DoubleVar userDefinedMotorMotorInductance;
+            private DoubleVar userDefinedMotorMotorResistance;
+            private DoubleVar userDefinedMotorRotorMomentOfInertia;
+            private DoubleVar userDefinedMotorSpeedLimit;
+            private DoubleVar userDefinedMotorTorque;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public FactorGroupT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                Add(camMasterPosition = new DoubleVar("CamMasterPosition"));
+                camMasterPosition.DefaultSaveData = true;
                 Add(position = new DoubleVar("Position"));
                 position.DefaultSaveData = true;
                 Add(ratio = new DoubleVar("Ratio"));
@@ -13995,7 +14231,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 torqueFeedForeward.DefaultSaveData = true;
                 Add(triggerRatio = new DoubleVar("TriggerRatio"));
                 triggerRatio.DefaultSaveData = true;
-                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(userDefinedMotorMotorInductance = new DoubleVar("UserDefinedMotorMotorInductance"));
+                userDefinedMotorMotorInductance.DefaultSaveData = true;
+                Add(userDefinedMotorMotorResistance = new DoubleVar("UserDefinedMotorMotorResistance"));
+                userDefinedMotorMotorResistance.DefaultSaveData = true;
+                Add(userDefinedMotorRotorMomentOfInertia = new DoubleVar("UserDefinedMotorRotorMomentOfInertia"));
+                userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
+                Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
+                userDefinedMotorSpeedLimit.DefaultSaveData = true;
+                Add(userDefinedMotorTorque = new DoubleVar("UserDefinedMotorTorque"));
+                userDefinedMotorTorque.DefaultSaveData = true;
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -14013,11 +14259,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                camMasterPosition = (DoubleVar)Members["CamMasterPosition"];
                 position = (DoubleVar)Members["Position"];
                 ratio = (DoubleVar)Members["Ratio"];
                 torqueFeedForeward = (IntVar)Members["TorqueFeedForeward"];
                 triggerRatio = (DoubleVar)Members["TriggerRatio"];
-                velocity = (TypeVelocityT)Members["Velocity"];
+                userDefinedMotorMotorInductance = (DoubleVar)Members["UserDefinedMotorMotorInductance"];
+                userDefinedMotorMotorResistance = (DoubleVar)Members["UserDefinedMotorMotorResistance"];
+                userDefinedMotorRotorMomentOfInertia = (DoubleVar)Members["UserDefinedMotorRotorMomentOfInertia"];
+                userDefinedMotorSpeedLimit = (DoubleVar)Members["UserDefinedMotorSpeedLimit"];
+                userDefinedMotorTorque = (DoubleVar)Members["UserDefinedMotorTorque"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+            }
+
+            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IFactorGroupT.Acceleration
+            {
+                get { return acceleration; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.CamMasterPosition
+            {
+                get { return camMasterPosition; }
             }
 
             DoubleVar CMMPASVarsT.IFactorGroupT.Position
@@ -14038,6 +14301,31 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DoubleVar CMMPASVarsT.IFactorGroupT.TriggerRatio
             {
                 get { return triggerRatio; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorMotorInductance
+            {
+                get { return userDefinedMotorMotorInductance; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorMotorResistance
+            {
+                get { return userDefinedMotorMotorResistance; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorRotorMomentOfInertia
+            {
+                get { return userDefinedMotorRotorMomentOfInertia; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorSpeedLimit
+            {
+                get { return userDefinedMotorSpeedLimit; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorTorque
+            {
+                get { return userDefinedMotorTorque; }
             }
 
             CMMPASVarsT.TypeVelocityT CMMPASVarsT.IFactorGroupT.Velocity
@@ -14145,9 +14433,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IAccelerationT
                 {
-                    BoolVar Maximum { get; }
+                    DoubleVar Maximum { get; }
                     IntVar MaximumDefault { get; }
-                    BoolVar Minimum { get; }
+                    DoubleVar Minimum { get; }
                     AccelerationT GetVar();
                 }
 
@@ -14284,7 +14572,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IVelocityT
                 {
-                    BoolVar Maximum { get; }
+                    DoubleVar Maximum { get; }
                     DoubleVar Minimum { get; }
                     VelocityT GetVar();
                 }
@@ -14561,19 +14849,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class AccelerationT : GenBaseComplexVar, CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT
                 {
-                    private BoolVar maximum;
+                    private DoubleVar maximum;
                     private IntVar maximumDefault;
-                    private BoolVar minimum;
+                    private DoubleVar minimum;
 
                     public AccelerationT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(maximum = new BoolVar("Maximum"));
+                        Add(maximum = new DoubleVar("Maximum"));
                         maximum.DefaultSaveData = true;
                         Add(maximumDefault = new IntVar("MaximumDefault"));
                         maximumDefault.DefaultSaveData = true;
-                        Add(minimum = new BoolVar("Minimum"));
+                        Add(minimum = new DoubleVar("Minimum"));
                         minimum.DefaultSaveData = true;
                         Fixed = true;
                     }
@@ -14592,12 +14880,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        maximum = (BoolVar)Members["Maximum"];
+                        maximum = (DoubleVar)Members["Maximum"];
                         maximumDefault = (IntVar)Members["MaximumDefault"];
-                        minimum = (BoolVar)Members["Minimum"];
+                        minimum = (DoubleVar)Members["Minimum"];
                     }
 
-                    BoolVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Maximum
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Maximum
                     {
                         get { return maximum; }
                     }
@@ -14607,7 +14895,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return maximumDefault; }
                     }
 
-                    BoolVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Minimum
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Minimum
                     {
                         get { return minimum; }
                     }
@@ -15736,14 +16024,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class VelocityT : GenBaseComplexVar, CMMPASVarsT.LimitsT.ApplicationT.IVelocityT
                 {
-                    private BoolVar maximum;
+                    private DoubleVar maximum;
                     private DoubleVar minimum;
 
                     public VelocityT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(maximum = new BoolVar("Maximum"));
+                        Add(maximum = new DoubleVar("Maximum"));
                         maximum.DefaultSaveData = true;
                         Add(minimum = new DoubleVar("Minimum"));
                         minimum.DefaultSaveData = true;
@@ -15764,11 +16052,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        maximum = (BoolVar)Members["Maximum"];
+                        maximum = (DoubleVar)Members["Maximum"];
                         minimum = (DoubleVar)Members["Minimum"];
                     }
 
-                    BoolVar CMMPASVarsT.LimitsT.ApplicationT.IVelocityT.Maximum
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IVelocityT.Maximum
                     {
                         get { return maximum; }
                     }
@@ -16057,6 +16345,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
             public interface IDeviceT
             {
+                CMMPASVarsT.RuntimeT.DeviceT.ICamT Cam { get; }
                 CMMPASVarsT.RuntimeT.DeviceT.IDataT Data { get; }
                 CMMPASVarsT.RuntimeT.DeviceT.IFieldbusSettingsT FieldbusSettings { get; }
                 CMMPASVarsT.RuntimeT.DeviceT.IFirmwareDownloadT FirmwareDownload { get; }
@@ -16127,6 +16416,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class DeviceT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.IDeviceT
             {
+                public interface ICamT
+                {
+                    DoubleVar TempPosition { get; }
+                    CamT GetVar();
+                }
+
                 public interface IDataT
                 {
                     CMMPASVarsT.TypeVoltageT ActualBusVoltage { get; }
@@ -16138,8 +16433,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.TypePositionBaseT ActualPosition { get; }
                     CMMPASVarsT.TypeTemperatureT ActualTemperature { get; }
                     CMMPASVarsT.TypeVelocityBaseT ActualVelocity { get; }
-                    IntVar BrakeActivated { get; }
+                    BoolVar BrakeActivated { get; }
                     BoolVar BrakeControlEnabled { get; }
+                    BoolVar BrakeManuallyDeactivated { get; }
                     IntVar CamActivated { get; }
                     IntVar CamDiscIndex { get; }
                     CMMPASVarsT.MasterTypeT CamMasterType { get; }
@@ -16202,7 +16498,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     IntVar ExternalResistor { get; }
                     BoolVar HomingValid { get; }
                     CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT Mode { get; }
-                    IntVar PowerEnable { get; }
+                    BoolVar PowerEnable { get; }
                     BoolVar PowerStageActive { get; }
                     IntVar SafeHalt { get; }
                     BoolVar SafeTorqueOff { get; }
@@ -16214,15 +16510,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface ITempDataT
                 {
-                    IntVar MessagesFollowingErrorNegative { get; }
+                    DoubleVar MessagesFollowingErrorNegative { get; }
                     IntVar MessagesFollowingErrorNegativeMax { get; }
-                    IntVar MessagesFollowingErrorNegativeMin { get; }
-                    IntVar MessagesFollowingErrorPositive { get; }
-                    IntVar MessagesFollowingErrorPositiveMax { get; }
+                    DoubleVar MessagesFollowingErrorNegativeMin { get; }
+                    DoubleVar MessagesFollowingErrorPositive { get; }
+                    DoubleVar MessagesFollowingErrorPositiveMax { get; }
                     IntVar MessagesFollowingErrorPositiveMin { get; }
                     TempDataT GetVar();
                 }
 
+                private CamT cam;
                 private DataT data;
                 private FieldbusSettingsT fieldbusSettings;
                 private FirmwareDownloadT firmwareDownload;
@@ -16235,6 +16532,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     : base(name)
                 {
                     DefaultSaveData = true;
+                    Add(cam = new CamT("Cam", varFactory));
                     Add(data = new DataT("Data", varFactory));
                     Add(fieldbusSettings = new FieldbusSettingsT("FieldbusSettings", varFactory));
                     Add(firmwareDownload = new FirmwareDownloadT("FirmwareDownload", varFactory));
@@ -16260,6 +16558,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 private void SetFields()
                 {
+                    cam = (CamT)Members["Cam"];
                     data = (DataT)Members["Data"];
                     fieldbusSettings = (FieldbusSettingsT)Members["FieldbusSettings"];
                     firmwareDownload = (FirmwareDownloadT)Members["FirmwareDownload"];
@@ -16267,6 +16566,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     safety = (SafetyT)Members["Safety"];
                     state = (StateT)Members["State"];
                     tempData = (TempDataT)Members["TempData"];
+                }
+
+                CMMPASVarsT.RuntimeT.DeviceT.ICamT CMMPASVarsT.RuntimeT.IDeviceT.Cam
+                {
+                    get { return cam; }
                 }
 
                 CMMPASVarsT.RuntimeT.DeviceT.IDataT CMMPASVarsT.RuntimeT.IDeviceT.Data
@@ -16309,6 +16613,47 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     return this;
                 }
 
+                public partial class CamT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.ICamT
+                {
+                    private DoubleVar tempPosition;
+
+                    public CamT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(tempPosition = new DoubleVar("TempPosition"));
+                        tempPosition.DefaultSaveData = true;
+                        Fixed = true;
+                    }
+
+                    public CamT(CamT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected CamT(CamT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        tempPosition = (DoubleVar)Members["TempPosition"];
+                    }
+
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ICamT.TempPosition
+                    {
+                        get { return tempPosition; }
+                    }
+
+                    CamT CMMPASVarsT.RuntimeT.DeviceT.ICamT.GetVar()
+                    {
+                        return this;
+                    }
+                }
+
                 public partial class DataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.IDataT
                 {
                     public interface IDigitalIOT
@@ -16336,7 +16681,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar EntriesToBeRead { get; }
                         BoolVar EntryValid { get; }
                         IntVar MaxEntries { get; }
-                        IntVar ReadMaxEntries { get; }
+                        BoolVar ReadMaxEntries { get; }
                         BoolVar ReadOutInProgress { get; }
                         IntVar TimestampResolution { get; }
                         PersDiagnosisMemoryT GetVar();
@@ -16344,25 +16689,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface ITransDiagnosisMemoryT
                     {
-                        IntVar DiagnosisList { get; }
+                        IntVar DiagnosisData { get; }
+                        CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT DiagnosisList { get; }
                         CMMPASVarsT.DiagnosisTypeT DiagnosisType { get; }
+                        IntVar TimestampResolution { get; }
                         TransDiagnosisMemoryT GetVar();
                     }
 
-                    private TypeVoltageT actualBusVoltage;
-                    private TypeI2tBaseT actualI2tMotor;
-                    private TypeI2tBaseT actualI2tPowerStage;
+                    private CMMPASVarsT.TypeVoltageT actualBusVoltage;
+                    private CMMPASVarsT.TypeI2tBaseT actualI2tMotor;
+                    private CMMPASVarsT.TypeI2tBaseT actualI2tPowerStage;
                     private IntVar actualMeasuredPositionFalling;
                     private IntVar actualMeasuredPositionRising;
-                    private TypeCurrentUnlimitedT actualMotorCurrent;
-                    private TypePositionBaseT actualPosition;
-                    private TypeTemperatureT actualTemperature;
-                    private TypeVelocityBaseT actualVelocity;
-                    private IntVar brakeActivated;
+                    private CMMPASVarsT.TypeCurrentUnlimitedT actualMotorCurrent;
+                    private CMMPASVarsT.TypePositionBaseT actualPosition;
+                    private CMMPASVarsT.TypeTemperatureT actualTemperature;
+                    private CMMPASVarsT.TypeVelocityBaseT actualVelocity;
+                    private BoolVar brakeActivated;
                     private BoolVar brakeControlEnabled;
+                    private BoolVar brakeManuallyDeactivated;
                     private IntVar camActivated;
                     private IntVar camDiscIndex;
-                    private MasterTypeT camMasterType;
+                    private CMMPASVarsT.MasterTypeT camMasterType;
                     private DoubleVar currentTargetPosition;
                     private DigitalIOT digitalIO;
                     private StringVar expectedManufacturer;
@@ -16379,7 +16727,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private LongVar serialNumber;
                     private IntVar setpointCamDisc;
                     private IntVar setpointMaster;
-                    private TypePositionBaseT targetPosition;
+                    private CMMPASVarsT.TypePositionBaseT targetPosition;
                     private TransDiagnosisMemoryT transDiagnosisMemory;
                     private IntVar x10Input;
 
@@ -16387,26 +16735,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(actualBusVoltage = new TypeVoltageT("ActualBusVoltage", varFactory));
-                        Add(actualI2tMotor = new TypeI2tBaseT("ActualI2tMotor", varFactory));
-                        Add(actualI2tPowerStage = new TypeI2tBaseT("ActualI2tPowerStage", varFactory));
+                        Add(actualBusVoltage = new CMMPASVarsT.TypeVoltageT("ActualBusVoltage", varFactory));
+                        Add(actualI2tMotor = new CMMPASVarsT.TypeI2tBaseT("ActualI2tMotor", varFactory));
+                        Add(actualI2tPowerStage = new CMMPASVarsT.TypeI2tBaseT("ActualI2tPowerStage", varFactory));
                         Add(actualMeasuredPositionFalling = new IntVar("ActualMeasuredPositionFalling"));
                         actualMeasuredPositionFalling.DefaultSaveData = true;
                         Add(actualMeasuredPositionRising = new IntVar("ActualMeasuredPositionRising"));
                         actualMeasuredPositionRising.DefaultSaveData = true;
-                        Add(actualMotorCurrent = new TypeCurrentUnlimitedT("ActualMotorCurrent", varFactory));
-                        Add(actualPosition = new TypePositionBaseT("ActualPosition", varFactory));
-                        Add(actualTemperature = new TypeTemperatureT("ActualTemperature", varFactory));
-                        Add(actualVelocity = new TypeVelocityBaseT("ActualVelocity", varFactory));
-                        Add(brakeActivated = new IntVar("BrakeActivated"));
+                        Add(actualMotorCurrent = new CMMPASVarsT.TypeCurrentUnlimitedT("ActualMotorCurrent", varFactory));
+                        Add(actualPosition = new CMMPASVarsT.TypePositionBaseT("ActualPosition", varFactory));
+                        Add(actualTemperature = new CMMPASVarsT.TypeTemperatureT("ActualTemperature", varFactory));
+                        Add(actualVelocity = new CMMPASVarsT.TypeVelocityBaseT("ActualVelocity", varFactory));
+                        Add(brakeActivated = new BoolVar("BrakeActivated"));
                         brakeActivated.DefaultSaveData = true;
                         Add(brakeControlEnabled = new BoolVar("BrakeControlEnabled"));
                         brakeControlEnabled.DefaultSaveData = true;
+                        Add(brakeManuallyDeactivated = new BoolVar("BrakeManuallyDeactivated"));
+                        brakeManuallyDeactivated.DefaultSaveData = true;
                         Add(camActivated = new IntVar("CamActivated"));
                         camActivated.DefaultSaveData = true;
                         Add(camDiscIndex = new IntVar("CamDiscIndex"));
                         camDiscIndex.DefaultSaveData = true;
-                        Add(camMasterType = new MasterTypeT("CamMasterType", varFactory));
+                        Add(camMasterType = new CMMPASVarsT.MasterTypeT("CamMasterType", varFactory));
                         Add(currentTargetPosition = new DoubleVar("CurrentTargetPosition"));
                         currentTargetPosition.DefaultSaveData = true;
                         Add(digitalIO = new DigitalIOT("DigitalIO", varFactory));
@@ -16436,7 +16786,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         setpointCamDisc.DefaultSaveData = true;
                         Add(setpointMaster = new IntVar("SetpointMaster"));
                         setpointMaster.DefaultSaveData = true;
-                        Add(targetPosition = new TypePositionBaseT("TargetPosition", varFactory));
+                        Add(targetPosition = new CMMPASVarsT.TypePositionBaseT("TargetPosition", varFactory));
                         Add(transDiagnosisMemory = new TransDiagnosisMemoryT("TransDiagnosisMemory", varFactory));
                         Add(x10Input = new IntVar("X10Input"));
                         x10Input.DefaultSaveData = true;
@@ -16457,20 +16807,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        actualBusVoltage = (TypeVoltageT)Members["ActualBusVoltage"];
-                        actualI2tMotor = (TypeI2tBaseT)Members["ActualI2tMotor"];
-                        actualI2tPowerStage = (TypeI2tBaseT)Members["ActualI2tPowerStage"];
+                        actualBusVoltage = (CMMPASVarsT.TypeVoltageT)Members["ActualBusVoltage"];
+                        actualI2tMotor = (CMMPASVarsT.TypeI2tBaseT)Members["ActualI2tMotor"];
+                        actualI2tPowerStage = (CMMPASVarsT.TypeI2tBaseT)Members["ActualI2tPowerStage"];
                         actualMeasuredPositionFalling = (IntVar)Members["ActualMeasuredPositionFalling"];
                         actualMeasuredPositionRising = (IntVar)Members["ActualMeasuredPositionRising"];
-                        actualMotorCurrent = (TypeCurrentUnlimitedT)Members["ActualMotorCurrent"];
-                        actualPosition = (TypePositionBaseT)Members["ActualPosition"];
-                        actualTemperature = (TypeTemperatureT)Members["ActualTemperature"];
-                        actualVelocity = (TypeVelocityBaseT)Members["ActualVelocity"];
-                        brakeActivated = (IntVar)Members["BrakeActivated"];
+                        actualMotorCurrent = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["ActualMotorCurrent"];
+                        actualPosition = (CMMPASVarsT.TypePositionBaseT)Members["ActualPosition"];
+                        actualTemperature = (CMMPASVarsT.TypeTemperatureT)Members["ActualTemperature"];
+                        actualVelocity = (CMMPASVarsT.TypeVelocityBaseT)Members["ActualVelocity"];
+                        brakeActivated = (BoolVar)Members["BrakeActivated"];
                         brakeControlEnabled = (BoolVar)Members["BrakeControlEnabled"];
+                        brakeManuallyDeactivated = (BoolVar)Members["BrakeManuallyDeactivated"];
                         camActivated = (IntVar)Members["CamActivated"];
                         camDiscIndex = (IntVar)Members["CamDiscIndex"];
-                        camMasterType = (MasterTypeT)Members["CamMasterType"];
+                        camMasterType = (CMMPASVarsT.MasterTypeT)Members["CamMasterType"];
                         currentTargetPosition = (DoubleVar)Members["CurrentTargetPosition"];
                         digitalIO = (DigitalIOT)Members["DigitalIO"];
                         expectedManufacturer = (StringVar)Members["ExpectedManufacturer"];
@@ -16487,7 +16838,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         serialNumber = (LongVar)Members["SerialNumber"];
                         setpointCamDisc = (IntVar)Members["SetpointCamDisc"];
                         setpointMaster = (IntVar)Members["SetpointMaster"];
-                        targetPosition = (TypePositionBaseT)Members["TargetPosition"];
+                        targetPosition = (CMMPASVarsT.TypePositionBaseT)Members["TargetPosition"];
                         transDiagnosisMemory = (TransDiagnosisMemoryT)Members["TransDiagnosisMemory"];
                         x10Input = (IntVar)Members["X10Input"];
                     }
@@ -16537,7 +16888,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return actualVelocity; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeActivated
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeActivated
                     {
                         get { return brakeActivated; }
                     }
@@ -16545,6 +16896,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     BoolVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeControlEnabled
                     {
                         get { return brakeControlEnabled; }
+                    }
+
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeManuallyDeactivated
+                    {
+                        get { return brakeManuallyDeactivated; }
                     }
 
                     IntVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.CamActivated
@@ -16974,7 +17330,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar entriesToBeRead;
                         private BoolVar entryValid;
                         private IntVar maxEntries;
-                        private IntVar readMaxEntries;
+                        private BoolVar readMaxEntries;
                         private BoolVar readOutInProgress;
                         private IntVar timestampResolution;
 
@@ -16995,7 +17351,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             entryValid.DefaultSaveData = true;
                             Add(maxEntries = new IntVar("MaxEntries"));
                             maxEntries.DefaultSaveData = true;
-                            Add(readMaxEntries = new IntVar("ReadMaxEntries"));
+                            Add(readMaxEntries = new BoolVar("ReadMaxEntries"));
                             readMaxEntries.DefaultSaveData = true;
                             Add(readOutInProgress = new BoolVar("ReadOutInProgress"));
                             readOutInProgress.DefaultSaveData = true;
@@ -17025,7 +17381,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             entriesToBeRead = (IntVar)Members["EntriesToBeRead"];
                             entryValid = (BoolVar)Members["EntryValid"];
                             maxEntries = (IntVar)Members["MaxEntries"];
-                            readMaxEntries = (IntVar)Members["ReadMaxEntries"];
+                            readMaxEntries = (BoolVar)Members["ReadMaxEntries"];
                             readOutInProgress = (BoolVar)Members["ReadOutInProgress"];
                             timestampResolution = (IntVar)Members["TimestampResolution"];
                         }
@@ -17065,7 +17421,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return maxEntries; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.ReadMaxEntries
+                        BoolVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.ReadMaxEntries
                         {
                             get { return readMaxEntries; }
                         }
@@ -17137,16 +17493,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class TransDiagnosisMemoryT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT
                     {
-                        private IntVar diagnosisList;
-                        private DiagnosisTypeT diagnosisType;
+                        public interface IDiagnosisListT : IEnumerable<CMMPASVarsT.IDiagnosisListItemT>
+                        {
+                            CMMPASVarsT.IDiagnosisListItemT this[int i] { get; }
+                            int GetCount();
+                            DiagnosisListT GetVar();
+                        }
+
+                        private IntVar diagnosisData;
+                        private DiagnosisListT diagnosisList;
+                        private CMMPASVarsT.DiagnosisTypeT diagnosisType;
+                        private IntVar timestampResolution;
 
                         public TransDiagnosisMemoryT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(diagnosisList = new IntVar("DiagnosisList"));
-                            diagnosisList.DefaultSaveData = true;
-                            Add(diagnosisType = new DiagnosisTypeT("DiagnosisType", varFactory));
+                            Add(diagnosisData = new IntVar("DiagnosisData"));
+                            diagnosisData.DefaultSaveData = true;
+                            Add(diagnosisList = new DiagnosisListT("DiagnosisList", varFactory));
+                            Add(diagnosisType = new CMMPASVarsT.DiagnosisTypeT("DiagnosisType", varFactory));
+                            Add(timestampResolution = new IntVar("TimestampResolution"));
+                            timestampResolution.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -17164,11 +17532,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            diagnosisList = (IntVar)Members["DiagnosisList"];
-                            diagnosisType = (DiagnosisTypeT)Members["DiagnosisType"];
+                            diagnosisData = (IntVar)Members["DiagnosisData"];
+                            diagnosisList = (DiagnosisListT)Members["DiagnosisList"];
+                            diagnosisType = (CMMPASVarsT.DiagnosisTypeT)Members["DiagnosisType"];
+                            timestampResolution = (IntVar)Members["TimestampResolution"];
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisList
+                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisData
+                        {
+                            get { return diagnosisData; }
+                        }
+
+                        CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisList
                         {
                             get { return diagnosisList; }
                         }
@@ -17178,9 +17553,63 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return diagnosisType; }
                         }
 
+                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.TimestampResolution
+                        {
+                            get { return timestampResolution; }
+                        }
+
                         TransDiagnosisMemoryT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.GetVar()
                         {
                             return this;
+                        }
+
+                        public class DiagnosisListT : GenBaseArrayVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT
+                        {
+                            public DiagnosisListT(string name, VariantFactory varFactory)
+                                : base(name, new DiagnosisListItemT("Item", varFactory))
+                            {
+                                DefaultSaveData = true;
+                                TemplateMember.BeginInit();
+                                for (int i = 0; i < 1; i++)
+                                {
+                                    Add(new DiagnosisListItemT("Item" + i, varFactory));
+                                }
+                            }
+
+                            public DiagnosisListT(DiagnosisListT source)
+                                : base(source)
+                            {
+                            }
+
+                            protected DiagnosisListT(DiagnosisListT source, bool beginInit, bool excludeExpressions)
+                                : base(source, beginInit, excludeExpressions)
+                            {
+                            }
+
+                            CMMPASVarsT.IDiagnosisListItemT CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.this[int i]
+                            {
+                                get { return (CMMPASVarsT.IDiagnosisListItemT)Members[i]; }
+                            }
+
+                            int CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.GetCount()
+                            {
+                                return Count;
+                            }
+
+                            DiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.GetVar()
+                            {
+                                return this;
+                            }
+
+                            IEnumerator IEnumerable.GetEnumerator()
+                            {
+                                return Members.GetEnumerator();
+                            }
+
+                            IEnumerator<CMMPASVarsT.IDiagnosisListItemT> IEnumerable<CMMPASVarsT.IDiagnosisListItemT>.GetEnumerator()
+                            {
+                                foreach (object member in Members) yield return (CMMPASVarsT.IDiagnosisListItemT)member;
+                            }
                         }
                     }
                 }
@@ -17203,12 +17632,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar MacAddress { get; }
                         CMMPASVarsT.EhternetIPNRTChannelSupportT NRTChannelSupport { get; }
                         IntVar ParameterisationInterface { get; }
-                        IntVar Port1ConfigMode { get; }
-                        IntVar Port1DuplexMode { get; }
-                        IntVar Port1Speed { get; }
-                        IntVar Port2ConfigMode { get; }
-                        IntVar Port2DuplexMode { get; }
-                        IntVar Port2Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port1ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port1DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port1Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port2ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port2DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port2Speed { get; }
                         UIntVar SubnetMask { get; }
                         EthernetIpSettingsT GetVar();
                     }
@@ -17351,14 +17780,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private StringVar deviceName;
                         private UIntVar ipAddress;
                         private IntVar macAddress;
-                        private EhternetIPNRTChannelSupportT nRTChannelSupport;
+                        private CMMPASVarsT.EhternetIPNRTChannelSupportT nRTChannelSupport;
                         private IntVar parameterisationInterface;
-                        private IntVar port1ConfigMode;
-                        private IntVar port1DuplexMode;
-                        private IntVar port1Speed;
-                        private IntVar port2ConfigMode;
-                        private IntVar port2DuplexMode;
-                        private IntVar port2Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port1ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port1DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port1Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port2ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port2DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port2Speed;
                         private UIntVar subnetMask;
 
                         public EthernetIpSettingsT(string name, VariantFactory varFactory)
@@ -17375,21 +17804,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             ipAddress.DefaultSaveData = true;
                             Add(macAddress = new IntVar("MacAddress"));
                             macAddress.DefaultSaveData = true;
-                            Add(nRTChannelSupport = new EhternetIPNRTChannelSupportT("NRTChannelSupport", varFactory));
+                            Add(nRTChannelSupport = new CMMPASVarsT.EhternetIPNRTChannelSupportT("NRTChannelSupport", varFactory));
                             Add(parameterisationInterface = new IntVar("ParameterisationInterface"));
                             parameterisationInterface.DefaultSaveData = true;
-                            Add(port1ConfigMode = new IntVar("Port1ConfigMode"));
-                            port1ConfigMode.DefaultSaveData = true;
-                            Add(port1DuplexMode = new IntVar("Port1DuplexMode"));
-                            port1DuplexMode.DefaultSaveData = true;
-                            Add(port1Speed = new IntVar("Port1Speed"));
-                            port1Speed.DefaultSaveData = true;
-                            Add(port2ConfigMode = new IntVar("Port2ConfigMode"));
-                            port2ConfigMode.DefaultSaveData = true;
-                            Add(port2DuplexMode = new IntVar("Port2DuplexMode"));
-                            port2DuplexMode.DefaultSaveData = true;
-                            Add(port2Speed = new IntVar("Port2Speed"));
-                            port2Speed.DefaultSaveData = true;
+                            Add(port1ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
+                            Add(port1DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port1DuplexMode", varFactory));
+                            Add(port1Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port1Speed", varFactory));
+                            Add(port2ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port2ConfigMode", varFactory));
+                            Add(port2DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port2DuplexMode", varFactory));
+                            Add(port2Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port2Speed", varFactory));
                             Add(subnetMask = new UIntVar("SubnetMask"));
                             subnetMask.DefaultSaveData = true;
                             Fixed = true;
@@ -17414,14 +17837,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             deviceName = (StringVar)Members["DeviceName"];
                             ipAddress = (UIntVar)Members["IpAddress"];
                             macAddress = (IntVar)Members["MacAddress"];
-                            nRTChannelSupport = (EhternetIPNRTChannelSupportT)Members["NRTChannelSupport"];
+                            nRTChannelSupport = (CMMPASVarsT.EhternetIPNRTChannelSupportT)Members["NRTChannelSupport"];
                             parameterisationInterface = (IntVar)Members["ParameterisationInterface"];
-                            port1ConfigMode = (IntVar)Members["Port1ConfigMode"];
-                            port1DuplexMode = (IntVar)Members["Port1DuplexMode"];
-                            port1Speed = (IntVar)Members["Port1Speed"];
-                            port2ConfigMode = (IntVar)Members["Port2ConfigMode"];
-                            port2DuplexMode = (IntVar)Members["Port2DuplexMode"];
-                            port2Speed = (IntVar)Members["Port2Speed"];
+                            port1ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
+                            port1DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port1DuplexMode"];
+                            port1Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port1Speed"];
+                            port2ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port2ConfigMode"];
+                            port2DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port2DuplexMode"];
+                            port2Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port2Speed"];
                             subnetMask = (UIntVar)Members["SubnetMask"];
                         }
 
@@ -17460,32 +17883,32 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return parameterisationInterface; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1ConfigMode
                         {
                             get { return port1ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1DuplexMode
                         {
                             get { return port1DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1Speed
                         {
                             get { return port1Speed; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2ConfigMode
                         {
                             get { return port2ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2DuplexMode
                         {
                             get { return port2DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2Speed
                         {
                             get { return port2Speed; }
                         }
@@ -17833,6 +18256,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public interface IDipSwitchT
                         {
                             CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.DipSwitchT.ISwitchesT Switches { get; }
+                            IntVar Value { get; }
                             DipSwitchT GetVar();
                         }
 
@@ -17852,13 +18276,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public interface IModuleStatusT
                         {
-                            IntVar SafetyStateReached { get; }
+                            BoolVar SafetyStateReached { get; }
+                            IntVar Value { get; }
                             ModuleStatusT GetVar();
                         }
 
                         public interface IStoStateMachineT
                         {
-                            CMMPASVarsT.STOModuleStatusT CurrentState { get; }
+                            IntVar CurrentState { get; }
                             StoStateMachineT GetVar();
                         }
 
@@ -17950,12 +18375,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             }
 
                             private SwitchesT switches;
+                            private IntVar value;
 
                             public DipSwitchT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(switches = new SwitchesT("Switches", varFactory));
+                                Add(value = new IntVar("Value"));
+                                value.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -17974,11 +18402,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 switches = (SwitchesT)Members["Switches"];
+                                value = (IntVar)Members["Value"];
                             }
 
                             CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.DipSwitchT.ISwitchesT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IDipSwitchT.Switches
                             {
                                 get { return switches; }
+                            }
+
+                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IDipSwitchT.Value
+                            {
+                                get { return value; }
                             }
 
                             DipSwitchT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IDipSwitchT.GetVar()
@@ -18138,14 +18572,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class ModuleStatusT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT
                         {
-                            private IntVar safetyStateReached;
+                            private BoolVar safetyStateReached;
+                            private IntVar value;
 
                             public ModuleStatusT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(safetyStateReached = new IntVar("SafetyStateReached"));
+                                Add(safetyStateReached = new BoolVar("SafetyStateReached"));
                                 safetyStateReached.DefaultSaveData = true;
+                                Add(value = new IntVar("Value"));
+                                value.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -18163,12 +18600,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                safetyStateReached = (IntVar)Members["SafetyStateReached"];
+                                safetyStateReached = (BoolVar)Members["SafetyStateReached"];
+                                value = (IntVar)Members["Value"];
                             }
 
-                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.SafetyStateReached
+                            BoolVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.SafetyStateReached
                             {
                                 get { return safetyStateReached; }
+                            }
+
+                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.Value
+                            {
+                                get { return value; }
                             }
 
                             ModuleStatusT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.GetVar()
@@ -18179,13 +18622,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class StoStateMachineT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IStoStateMachineT
                         {
-                            private STOModuleStatusT currentState;
+                            private IntVar currentState;
 
                             public StoStateMachineT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(currentState = new STOModuleStatusT("CurrentState", varFactory));
+                                Add(currentState = new IntVar("CurrentState"));
+                                currentState.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -18203,10 +18647,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                currentState = (STOModuleStatusT)Members["CurrentState"];
+                                currentState = (IntVar)Members["CurrentState"];
                             }
 
-                            CMMPASVarsT.STOModuleStatusT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IStoStateMachineT.CurrentState
+                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IStoStateMachineT.CurrentState
                             {
                                 get { return currentState; }
                             }
@@ -18228,6 +18672,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         BoolVar Homing { get; }
                         BoolVar Moving { get; }
                         BoolVar Positioning { get; }
+                        BoolVar StopButtonEnabled { get; }
                         BoolVar Syncing { get; }
                         BoolVar Uploading { get; }
                         ModeT GetVar();
@@ -18238,7 +18683,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private IntVar externalResistor;
                     private BoolVar homingValid;
                     private ModeT mode;
-                    private IntVar powerEnable;
+                    private BoolVar powerEnable;
                     private BoolVar powerStageActive;
                     private IntVar safeHalt;
                     private BoolVar safeTorqueOff;
@@ -18259,7 +18704,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(homingValid = new BoolVar("HomingValid"));
                         homingValid.DefaultSaveData = true;
                         Add(mode = new ModeT("Mode", varFactory));
-                        Add(powerEnable = new IntVar("PowerEnable"));
+                        Add(powerEnable = new BoolVar("PowerEnable"));
                         powerEnable.DefaultSaveData = true;
                         Add(powerStageActive = new BoolVar("PowerStageActive"));
                         powerStageActive.DefaultSaveData = true;
@@ -18295,7 +18740,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         externalResistor = (IntVar)Members["ExternalResistor"];
                         homingValid = (BoolVar)Members["HomingValid"];
                         mode = (ModeT)Members["Mode"];
-                        powerEnable = (IntVar)Members["PowerEnable"];
+                        powerEnable = (BoolVar)Members["PowerEnable"];
                         powerStageActive = (BoolVar)Members["PowerStageActive"];
                         safeHalt = (IntVar)Members["SafeHalt"];
                         safeTorqueOff = (BoolVar)Members["SafeTorqueOff"];
@@ -18329,7 +18774,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return mode; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.PowerEnable
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.PowerEnable
                     {
                         get { return powerEnable; }
                     }
@@ -18376,6 +18821,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private BoolVar homing;
                         private BoolVar moving;
                         private BoolVar positioning;
+                        private BoolVar stopButtonEnabled;
                         private BoolVar syncing;
                         private BoolVar uploading;
 
@@ -18393,6 +18839,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             moving.DefaultSaveData = true;
                             Add(positioning = new BoolVar("Positioning"));
                             positioning.DefaultSaveData = true;
+                            Add(stopButtonEnabled = new BoolVar("StopButtonEnabled"));
+                            stopButtonEnabled.DefaultSaveData = true;
                             Add(syncing = new BoolVar("Syncing"));
                             syncing.DefaultSaveData = true;
                             Add(uploading = new BoolVar("Uploading"));
@@ -18419,6 +18867,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             homing = (BoolVar)Members["Homing"];
                             moving = (BoolVar)Members["Moving"];
                             positioning = (BoolVar)Members["Positioning"];
+                            stopButtonEnabled = (BoolVar)Members["StopButtonEnabled"];
                             syncing = (BoolVar)Members["Syncing"];
                             uploading = (BoolVar)Members["Uploading"];
                         }
@@ -18448,6 +18897,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return positioning; }
                         }
 
+                        BoolVar CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT.StopButtonEnabled
+                        {
+                            get { return stopButtonEnabled; }
+                        }
+
                         BoolVar CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT.Syncing
                         {
                             get { return syncing; }
@@ -18467,26 +18921,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class TempDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.ITempDataT
                 {
-                    private IntVar messagesFollowingErrorNegative;
+                    private DoubleVar messagesFollowingErrorNegative;
                     private IntVar messagesFollowingErrorNegativeMax;
-                    private IntVar messagesFollowingErrorNegativeMin;
-                    private IntVar messagesFollowingErrorPositive;
-                    private IntVar messagesFollowingErrorPositiveMax;
+                    private DoubleVar messagesFollowingErrorNegativeMin;
+                    private DoubleVar messagesFollowingErrorPositive;
+                    private DoubleVar messagesFollowingErrorPositiveMax;
                     private IntVar messagesFollowingErrorPositiveMin;
 
                     public TempDataT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(messagesFollowingErrorNegative = new IntVar("MessagesFollowingErrorNegative"));
+                        Add(messagesFollowingErrorNegative = new DoubleVar("MessagesFollowingErrorNegative"));
                         messagesFollowingErrorNegative.DefaultSaveData = true;
                         Add(messagesFollowingErrorNegativeMax = new IntVar("MessagesFollowingErrorNegativeMax"));
                         messagesFollowingErrorNegativeMax.DefaultSaveData = true;
-                        Add(messagesFollowingErrorNegativeMin = new IntVar("MessagesFollowingErrorNegativeMin"));
+                        Add(messagesFollowingErrorNegativeMin = new DoubleVar("MessagesFollowingErrorNegativeMin"));
                         messagesFollowingErrorNegativeMin.DefaultSaveData = true;
-                        Add(messagesFollowingErrorPositive = new IntVar("MessagesFollowingErrorPositive"));
+                        Add(messagesFollowingErrorPositive = new DoubleVar("MessagesFollowingErrorPositive"));
                         messagesFollowingErrorPositive.DefaultSaveData = true;
-                        Add(messagesFollowingErrorPositiveMax = new IntVar("MessagesFollowingErrorPositiveMax"));
+                        Add(messagesFollowingErrorPositiveMax = new DoubleVar("MessagesFollowingErrorPositiveMax"));
                         messagesFollowingErrorPositiveMax.DefaultSaveData = true;
                         Add(messagesFollowingErrorPositiveMin = new IntVar("MessagesFollowingErrorPositiveMin"));
                         messagesFollowingErrorPositiveMin.DefaultSaveData = true;
@@ -18507,15 +18961,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        messagesFollowingErrorNegative = (IntVar)Members["MessagesFollowingErrorNegative"];
+                        messagesFollowingErrorNegative = (DoubleVar)Members["MessagesFollowingErrorNegative"];
                         messagesFollowingErrorNegativeMax = (IntVar)Members["MessagesFollowingErrorNegativeMax"];
-                        messagesFollowingErrorNegativeMin = (IntVar)Members["MessagesFollowingErrorNegativeMin"];
-                        messagesFollowingErrorPositive = (IntVar)Members["MessagesFollowingErrorPositive"];
-                        messagesFollowingErrorPositiveMax = (IntVar)Members["MessagesFollowingErrorPositiveMax"];
+                        messagesFollowingErrorNegativeMin = (DoubleVar)Members["MessagesFollowingErrorNegativeMin"];
+                        messagesFollowingErrorPositive = (DoubleVar)Members["MessagesFollowingErrorPositive"];
+                        messagesFollowingErrorPositiveMax = (DoubleVar)Members["MessagesFollowingErrorPositiveMax"];
                         messagesFollowingErrorPositiveMin = (IntVar)Members["MessagesFollowingErrorPositiveMin"];
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegative
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegative
                     {
                         get { return messagesFollowingErrorNegative; }
                     }
@@ -18525,17 +18979,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return messagesFollowingErrorNegativeMax; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegativeMin
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegativeMin
                     {
                         get { return messagesFollowingErrorNegativeMin; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositive
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositive
                     {
                         get { return messagesFollowingErrorPositive; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositiveMax
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositiveMax
                     {
                         get { return messagesFollowingErrorPositiveMax; }
                     }
@@ -18565,6 +19019,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     IntVar Override { get; }
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IPositionDetailsDataT PositionDetailsData { get; }
                     IntVar PositionListIndex { get; }
+                    IntVar PositionListNumber { get; }
                     BoolVar PositionTableSelected { get; }
                     BoolVar SimulationPending { get; }
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT SystemOfMeasurement { get; }
@@ -18591,18 +19046,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IDynamicDataT
                 {
-                    DoubleVar EnableActualBusVoltage { get; }
+                    BoolVar EnableActualBusVoltage { get; }
                     BoolVar EnableActualI2tMotor { get; }
                     BoolVar EnableActualI2tPowerStage { get; }
                     BoolVar EnableActualMeasuredPositionFalling { get; }
                     BoolVar EnableActualMeasuredPositionRaising { get; }
-                    DoubleVar EnableActualMotorCurrent { get; }
-                    DoubleVar EnableActualPosition { get; }
-                    DoubleVar EnableActualTemperature { get; }
-                    DoubleVar EnableActualVelocity { get; }
-                    DoubleVar EnableCurrentTargetPosition { get; }
-                    IntVar EnablePositionIndex { get; }
-                    DoubleVar EnableTargetPosition { get; }
+                    BoolVar EnableActualMotorCurrent { get; }
+                    BoolVar EnableActualPosition { get; }
+                    BoolVar EnableActualTemperature { get; }
+                    BoolVar EnableActualVelocity { get; }
+                    BoolVar EnableCurrentTargetPosition { get; }
+                    BoolVar EnablePositionIndex { get; }
+                    BoolVar EnableTargetPosition { get; }
                     BoolVar EnableX10Input { get; }
                     DynamicDataT GetVar();
                 }
@@ -18738,7 +19193,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     public interface IManualDataT
                     {
+                        BoolVar JogMovementEnabled { get; }
                         CMMPASVarsT.TypePositionBaseT Position { get; }
+                        BoolVar SingleStepMovementEnabled { get; }
                         CMMPASVarsT.TypeVelocityT Velocity { get; }
                         ManualDataT GetVar();
                     }
@@ -18763,7 +19220,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface ISystemOfMeasurementT
                     {
-                        BoolVar CamMasterIndex { get; }
+                        IntVar CamMasterIndex { get; }
                         IntVar Index { get; }
                         IntVar OldCamMasterIndex { get; }
                         IntVar OldIndex { get; }
@@ -18783,6 +19240,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private IntVar _override;
                     private PositionDetailsDataT positionDetailsData;
                     private IntVar positionListIndex;
+                    private IntVar positionListNumber;
                     private BoolVar positionTableSelected;
                     private BoolVar simulationPending;
                     private SystemOfMeasurementT systemOfMeasurement;
@@ -18808,6 +19266,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(positionDetailsData = new PositionDetailsDataT("PositionDetailsData", varFactory));
                         Add(positionListIndex = new IntVar("PositionListIndex"));
                         positionListIndex.DefaultSaveData = true;
+                        Add(positionListNumber = new IntVar("PositionListNumber"));
+                        positionListNumber.DefaultSaveData = true;
                         Add(positionTableSelected = new BoolVar("PositionTableSelected"));
                         positionTableSelected.DefaultSaveData = true;
                         Add(simulationPending = new BoolVar("SimulationPending"));
@@ -18843,6 +19303,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         _override = (IntVar)Members["Override"];
                         positionDetailsData = (PositionDetailsDataT)Members["PositionDetailsData"];
                         positionListIndex = (IntVar)Members["PositionListIndex"];
+                        positionListNumber = (IntVar)Members["PositionListNumber"];
                         positionTableSelected = (BoolVar)Members["PositionTableSelected"];
                         simulationPending = (BoolVar)Members["SimulationPending"];
                         systemOfMeasurement = (SystemOfMeasurementT)Members["SystemOfMeasurement"];
@@ -18895,6 +19356,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return positionListIndex; }
                     }
 
+                    IntVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.PositionListNumber
+                    {
+                        get { return positionListNumber; }
+                    }
+
                     BoolVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.PositionTableSelected
                     {
                         get { return positionTableSelected; }
@@ -18927,15 +19393,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class ManualDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT
                     {
-                        private TypePositionBaseT position;
-                        private TypeVelocityT velocity;
+                        private BoolVar jogMovementEnabled;
+                        private CMMPASVarsT.TypePositionBaseT position;
+                        private BoolVar singleStepMovementEnabled;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public ManualDataT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(position = new TypePositionBaseT("Position", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                            Add(jogMovementEnabled = new BoolVar("JogMovementEnabled"));
+                            jogMovementEnabled.DefaultSaveData = true;
+                            Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
+                            Add(singleStepMovementEnabled = new BoolVar("SingleStepMovementEnabled"));
+                            singleStepMovementEnabled.DefaultSaveData = true;
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -18953,13 +19425,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            position = (TypePositionBaseT)Members["Position"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
+                            jogMovementEnabled = (BoolVar)Members["JogMovementEnabled"];
+                            position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
+                            singleStepMovementEnabled = (BoolVar)Members["SingleStepMovementEnabled"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+                        }
+
+                        BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.JogMovementEnabled
+                        {
+                            get { return jogMovementEnabled; }
                         }
 
                         CMMPASVarsT.TypePositionBaseT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.Position
                         {
                             get { return position; }
+                        }
+
+                        BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.SingleStepMovementEnabled
+                        {
+                            get { return singleStepMovementEnabled; }
                         }
 
                         CMMPASVarsT.TypeVelocityT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.Velocity
@@ -19142,40 +19626,40 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private StringVar comment;
-                            private TypeAccelerationT deceleration;
-                            private DefaultMaskT defaultMask;
+                            private CMMPASVarsT.TypeAccelerationT deceleration;
+                            private CMMPASVarsT.DefaultMaskT defaultMask;
                             private BoolVar displayEnable;
-                            private TypeFieldReductionVelocityT endVelocity;
+                            private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
                             private IntVar ignoreStop;
                             private BoolVar mode;
                             private IntVar next1;
                             private IntVar next2;
-                            private TypePositionBaseT position;
-                            private TypeMessagesPositionT remainingDistance;
+                            private CMMPASVarsT.TypePositionBaseT position;
+                            private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
                             private IntVar rotatingDirection;
                             private IntVar sequenceControl;
                             private SmoothingT smoothing;
-                            private TypeStartDelayT startDelay;
+                            private CMMPASVarsT.TypeStartDelayT startDelay;
                             private IntVar startOption;
                             private IntVar synchronizationMode;
                             private IntVar torqueFeedForward;
-                            private TypeTorqueT torqueLimitation;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeTorqueT torqueLimitation;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public PositionDetailsEntryT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(comment = new StringVar("Comment"));
                                 comment.DefaultSaveData = true;
-                                Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
-                                Add(defaultMask = new DefaultMaskT("DefaultMask", varFactory));
+                                Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
+                                Add(defaultMask = new CMMPASVarsT.DefaultMaskT("DefaultMask", varFactory));
                                 Add(displayEnable = new BoolVar("DisplayEnable"));
                                 displayEnable.DefaultSaveData = true;
-                                Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
+                                Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
                                 Add(ignoreStop = new IntVar("IgnoreStop"));
                                 ignoreStop.DefaultSaveData = true;
                                 Add(mode = new BoolVar("Mode"));
@@ -19184,22 +19668,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 next1.DefaultSaveData = true;
                                 Add(next2 = new IntVar("Next2"));
                                 next2.DefaultSaveData = true;
-                                Add(position = new TypePositionBaseT("Position", varFactory));
-                                Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
+                                Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
+                                Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
                                 Add(rotatingDirection = new IntVar("RotatingDirection"));
                                 rotatingDirection.DefaultSaveData = true;
                                 Add(sequenceControl = new IntVar("SequenceControl"));
                                 sequenceControl.DefaultSaveData = true;
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
+                                Add(startDelay = new CMMPASVarsT.TypeStartDelayT("StartDelay", varFactory));
                                 Add(startOption = new IntVar("StartOption"));
                                 startOption.DefaultSaveData = true;
                                 Add(synchronizationMode = new IntVar("SynchronizationMode"));
                                 synchronizationMode.DefaultSaveData = true;
                                 Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
                                 torqueFeedForward.DefaultSaveData = true;
-                                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -19217,27 +19701,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 comment = (StringVar)Members["Comment"];
-                                deceleration = (TypeAccelerationT)Members["Deceleration"];
-                                defaultMask = (DefaultMaskT)Members["DefaultMask"];
+                                deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
+                                defaultMask = (CMMPASVarsT.DefaultMaskT)Members["DefaultMask"];
                                 displayEnable = (BoolVar)Members["DisplayEnable"];
-                                endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
+                                endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
                                 ignoreStop = (IntVar)Members["IgnoreStop"];
                                 mode = (BoolVar)Members["Mode"];
                                 next1 = (IntVar)Members["Next1"];
                                 next2 = (IntVar)Members["Next2"];
-                                position = (TypePositionBaseT)Members["Position"];
-                                remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
+                                position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
+                                remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
                                 rotatingDirection = (IntVar)Members["RotatingDirection"];
                                 sequenceControl = (IntVar)Members["SequenceControl"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                startDelay = (TypeStartDelayT)Members["StartDelay"];
+                                startDelay = (CMMPASVarsT.TypeStartDelayT)Members["StartDelay"];
                                 startOption = (IntVar)Members["StartOption"];
                                 synchronizationMode = (IntVar)Members["SynchronizationMode"];
                                 torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Acceleration
@@ -19404,12 +19888,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class SystemOfMeasurementT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT
                     {
-                        private BoolVar camMasterIndex;
+                        private IntVar camMasterIndex;
                         private IntVar index;
                         private IntVar oldCamMasterIndex;
                         private IntVar oldIndex;
-                        private TypeUnitTypeLinearT unitTypeLinear;
-                        private TypeUnitTypeRotationT unitTypeRotation;
+                        private CMMPASVarsT.TypeUnitTypeLinearT unitTypeLinear;
+                        private CMMPASVarsT.TypeUnitTypeRotationT unitTypeRotation;
                         private IntVar userDefinedMotorIndexLinear;
                         private IntVar userDefinedMotorIndexRotation;
 
@@ -19417,7 +19901,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(camMasterIndex = new BoolVar("CamMasterIndex"));
+                            Add(camMasterIndex = new IntVar("CamMasterIndex"));
                             camMasterIndex.DefaultSaveData = true;
                             Add(index = new IntVar("Index"));
                             index.DefaultSaveData = true;
@@ -19425,8 +19909,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             oldCamMasterIndex.DefaultSaveData = true;
                             Add(oldIndex = new IntVar("OldIndex"));
                             oldIndex.DefaultSaveData = true;
-                            Add(unitTypeLinear = new TypeUnitTypeLinearT("UnitTypeLinear", varFactory));
-                            Add(unitTypeRotation = new TypeUnitTypeRotationT("UnitTypeRotation", varFactory));
+                            Add(unitTypeLinear = new CMMPASVarsT.TypeUnitTypeLinearT("UnitTypeLinear", varFactory));
+                            Add(unitTypeRotation = new CMMPASVarsT.TypeUnitTypeRotationT("UnitTypeRotation", varFactory));
                             Add(userDefinedMotorIndexLinear = new IntVar("UserDefinedMotorIndexLinear"));
                             userDefinedMotorIndexLinear.DefaultSaveData = true;
                             Add(userDefinedMotorIndexRotation = new IntVar("UserDefinedMotorIndexRotation"));
@@ -19448,17 +19932,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            camMasterIndex = (BoolVar)Members["CamMasterIndex"];
+                            camMasterIndex = (IntVar)Members["CamMasterIndex"];
                             index = (IntVar)Members["Index"];
                             oldCamMasterIndex = (IntVar)Members["OldCamMasterIndex"];
                             oldIndex = (IntVar)Members["OldIndex"];
-                            unitTypeLinear = (TypeUnitTypeLinearT)Members["UnitTypeLinear"];
-                            unitTypeRotation = (TypeUnitTypeRotationT)Members["UnitTypeRotation"];
+                            unitTypeLinear = (CMMPASVarsT.TypeUnitTypeLinearT)Members["UnitTypeLinear"];
+                            unitTypeRotation = (CMMPASVarsT.TypeUnitTypeRotationT)Members["UnitTypeRotation"];
                             userDefinedMotorIndexLinear = (IntVar)Members["UserDefinedMotorIndexLinear"];
                             userDefinedMotorIndexRotation = (IntVar)Members["UserDefinedMotorIndexRotation"];
                         }
 
-                        BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.CamMasterIndex
+                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.CamMasterIndex
                         {
                             get { return camMasterIndex; }
                         }
@@ -19623,25 +20107,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class DynamicDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT
                 {
-                    private DoubleVar enableActualBusVoltage;
+                    private BoolVar enableActualBusVoltage;
                     private BoolVar enableActualI2tMotor;
                     private BoolVar enableActualI2tPowerStage;
                     private BoolVar enableActualMeasuredPositionFalling;
                     private BoolVar enableActualMeasuredPositionRaising;
-                    private DoubleVar enableActualMotorCurrent;
-                    private DoubleVar enableActualPosition;
-                    private DoubleVar enableActualTemperature;
-                    private DoubleVar enableActualVelocity;
-                    private DoubleVar enableCurrentTargetPosition;
-                    private IntVar enablePositionIndex;
-                    private DoubleVar enableTargetPosition;
+                    private BoolVar enableActualMotorCurrent;
+                    private BoolVar enableActualPosition;
+                    private BoolVar enableActualTemperature;
+                    private BoolVar enableActualVelocity;
+                    private BoolVar enableCurrentTargetPosition;
+                    private BoolVar enablePositionIndex;
+                    private BoolVar enableTargetPosition;
                     private BoolVar enableX10Input;
 
                     public DynamicDataT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(enableActualBusVoltage = new DoubleVar("EnableActualBusVoltage"));
+                        Add(enableActualBusVoltage = new BoolVar("EnableActualBusVoltage"));
                         enableActualBusVoltage.DefaultSaveData = true;
                         Add(enableActualI2tMotor = new BoolVar("EnableActualI2tMotor"));
                         enableActualI2tMotor.DefaultSaveData = true;
@@ -19651,19 +20135,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         enableActualMeasuredPositionFalling.DefaultSaveData = true;
                         Add(enableActualMeasuredPositionRaising = new BoolVar("EnableActualMeasuredPositionRaising"));
                         enableActualMeasuredPositionRaising.DefaultSaveData = true;
-                        Add(enableActualMotorCurrent = new DoubleVar("EnableActualMotorCurrent"));
+                        Add(enableActualMotorCurrent = new BoolVar("EnableActualMotorCurrent"));
                         enableActualMotorCurrent.DefaultSaveData = true;
-                        Add(enableActualPosition = new DoubleVar("EnableActualPosition"));
+                        Add(enableActualPosition = new BoolVar("EnableActualPosition"));
                         enableActualPosition.DefaultSaveData = true;
-                        Add(enableActualTemperature = new DoubleVar("EnableActualTemperature"));
+                        Add(enableActualTemperature = new BoolVar("EnableActualTemperature"));
                         enableActualTemperature.DefaultSaveData = true;
-                        Add(enableActualVelocity = new DoubleVar("EnableActualVelocity"));
+                        Add(enableActualVelocity = new BoolVar("EnableActualVelocity"));
                         enableActualVelocity.DefaultSaveData = true;
-                        Add(enableCurrentTargetPosition = new DoubleVar("EnableCurrentTargetPosition"));
+                        Add(enableCurrentTargetPosition = new BoolVar("EnableCurrentTargetPosition"));
                         enableCurrentTargetPosition.DefaultSaveData = true;
-                        Add(enablePositionIndex = new IntVar("EnablePositionIndex"));
+                        Add(enablePositionIndex = new BoolVar("EnablePositionIndex"));
                         enablePositionIndex.DefaultSaveData = true;
-                        Add(enableTargetPosition = new DoubleVar("EnableTargetPosition"));
+                        Add(enableTargetPosition = new BoolVar("EnableTargetPosition"));
                         enableTargetPosition.DefaultSaveData = true;
                         Add(enableX10Input = new BoolVar("EnableX10Input"));
                         enableX10Input.DefaultSaveData = true;
@@ -19684,22 +20168,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        enableActualBusVoltage = (DoubleVar)Members["EnableActualBusVoltage"];
+                        enableActualBusVoltage = (BoolVar)Members["EnableActualBusVoltage"];
                         enableActualI2tMotor = (BoolVar)Members["EnableActualI2tMotor"];
                         enableActualI2tPowerStage = (BoolVar)Members["EnableActualI2tPowerStage"];
                         enableActualMeasuredPositionFalling = (BoolVar)Members["EnableActualMeasuredPositionFalling"];
                         enableActualMeasuredPositionRaising = (BoolVar)Members["EnableActualMeasuredPositionRaising"];
-                        enableActualMotorCurrent = (DoubleVar)Members["EnableActualMotorCurrent"];
-                        enableActualPosition = (DoubleVar)Members["EnableActualPosition"];
-                        enableActualTemperature = (DoubleVar)Members["EnableActualTemperature"];
-                        enableActualVelocity = (DoubleVar)Members["EnableActualVelocity"];
-                        enableCurrentTargetPosition = (DoubleVar)Members["EnableCurrentTargetPosition"];
-                        enablePositionIndex = (IntVar)Members["EnablePositionIndex"];
-                        enableTargetPosition = (DoubleVar)Members["EnableTargetPosition"];
+                        enableActualMotorCurrent = (BoolVar)Members["EnableActualMotorCurrent"];
+                        enableActualPosition = (BoolVar)Members["EnableActualPosition"];
+                        enableActualTemperature = (BoolVar)Members["EnableActualTemperature"];
+                        enableActualVelocity = (BoolVar)Members["EnableActualVelocity"];
+                        enableCurrentTargetPosition = (BoolVar)Members["EnableCurrentTargetPosition"];
+                        enablePositionIndex = (BoolVar)Members["EnablePositionIndex"];
+                        enableTargetPosition = (BoolVar)Members["EnableTargetPosition"];
                         enableX10Input = (BoolVar)Members["EnableX10Input"];
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualBusVoltage
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualBusVoltage
                     {
                         get { return enableActualBusVoltage; }
                     }
@@ -19724,37 +20208,37 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return enableActualMeasuredPositionRaising; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualMotorCurrent
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualMotorCurrent
                     {
                         get { return enableActualMotorCurrent; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualPosition
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualPosition
                     {
                         get { return enableActualPosition; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualTemperature
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualTemperature
                     {
                         get { return enableActualTemperature; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualVelocity
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualVelocity
                     {
                         get { return enableActualVelocity; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableCurrentTargetPosition
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableCurrentTargetPosition
                     {
                         get { return enableCurrentTargetPosition; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnablePositionIndex
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnablePositionIndex
                     {
                         get { return enablePositionIndex; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableTargetPosition
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableTargetPosition
                     {
                         get { return enableTargetPosition; }
                     }
@@ -19850,15 +20334,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class CurrentControlT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ICurrentControlT
                     {
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public CurrentControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -19876,8 +20360,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeGainT CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ICurrentControlT.Gain
@@ -19898,17 +20382,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionControlT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.OptimizeT.IPositionControlT
                     {
-                        private TypeCorrectionSpeedT correctionSpeed;
-                        private TypeDeadRangeT deadRange;
-                        private TypeGainT gain;
+                        private CMMPASVarsT.TypeCorrectionSpeedT correctionSpeed;
+                        private CMMPASVarsT.TypeDeadRangeT deadRange;
+                        private CMMPASVarsT.TypeGainT gain;
 
                         public PositionControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(correctionSpeed = new TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
-                            Add(deadRange = new TypeDeadRangeT("DeadRange", varFactory));
-                            Add(gain = new TypeGainT("Gain", varFactory));
+                            Add(correctionSpeed = new CMMPASVarsT.TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
+                            Add(deadRange = new CMMPASVarsT.TypeDeadRangeT("DeadRange", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
                             Fixed = true;
                         }
 
@@ -19926,9 +20410,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            correctionSpeed = (TypeCorrectionSpeedT)Members["CorrectionSpeed"];
-                            deadRange = (TypeDeadRangeT)Members["DeadRange"];
-                            gain = (TypeGainT)Members["Gain"];
+                            correctionSpeed = (CMMPASVarsT.TypeCorrectionSpeedT)Members["CorrectionSpeed"];
+                            deadRange = (CMMPASVarsT.TypeDeadRangeT)Members["DeadRange"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
                         }
 
                         CMMPASVarsT.TypeCorrectionSpeedT CMMPASVarsT.RuntimeT.PluginT.OptimizeT.IPositionControlT.CorrectionSpeed
@@ -19954,17 +20438,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class SpeedControlT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ISpeedControlT
                     {
-                        private TypeSpeedFilterT filter;
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeSpeedFilterT filter;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public SpeedControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(filter = new CMMPASVarsT.TypeSpeedFilterT("Filter", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -19982,9 +20466,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            filter = (TypeSpeedFilterT)Members["Filter"];
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            filter = (CMMPASVarsT.TypeSpeedFilterT)Members["Filter"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ISpeedControlT.Filter
@@ -20108,7 +20592,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public partial class DynamicDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.IDynamicDataT
                     {
                         private DoubleVar actualTorque;
-                        private TypeVelocityBaseT actualVelocity;
+                        private CMMPASVarsT.TypeVelocityBaseT actualVelocity;
                         private DoubleVar setpointTorque;
                         private DoubleVar setpointVelocity;
 
@@ -20118,7 +20602,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(actualTorque = new DoubleVar("ActualTorque"));
                             actualTorque.DefaultSaveData = true;
-                            Add(actualVelocity = new TypeVelocityBaseT("ActualVelocity", varFactory));
+                            Add(actualVelocity = new CMMPASVarsT.TypeVelocityBaseT("ActualVelocity", varFactory));
                             Add(setpointTorque = new DoubleVar("SetpointTorque"));
                             setpointTorque.DefaultSaveData = true;
                             Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
@@ -20141,7 +20625,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             actualTorque = (DoubleVar)Members["ActualTorque"];
-                            actualVelocity = (TypeVelocityBaseT)Members["ActualVelocity"];
+                            actualVelocity = (CMMPASVarsT.TypeVelocityBaseT)Members["ActualVelocity"];
                             setpointTorque = (DoubleVar)Members["SetpointTorque"];
                             setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
                         }
@@ -20259,14 +20743,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         }
 
                         private DirectValuesT directValues;
-                        private TypePositioningModeT mode;
+                        private CMMPASVarsT.TypePositioningModeT mode;
 
                         public TorqueRegulationT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
                             Add(directValues = new DirectValuesT("DirectValues", varFactory));
-                            Add(mode = new TypePositioningModeT("Mode", varFactory));
+                            Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
                             Fixed = true;
                         }
 
@@ -20285,7 +20769,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             directValues = (DirectValuesT)Members["DirectValues"];
-                            mode = (TypePositioningModeT)Members["Mode"];
+                            mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
                         }
 
                         CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.TorqueRegulationT.IDirectValuesT CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.ITorqueRegulationT.DirectValues
@@ -20364,14 +20848,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         }
 
                         private DirectValuesT directValues;
-                        private TypePositioningModeT mode;
+                        private CMMPASVarsT.TypePositioningModeT mode;
 
                         public VelocityRegulationT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
                             Add(directValues = new DirectValuesT("DirectValues", varFactory));
-                            Add(mode = new TypePositioningModeT("Mode", varFactory));
+                            Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
                             Fixed = true;
                         }
 
@@ -20390,7 +20874,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             directValues = (DirectValuesT)Members["DirectValues"];
-                            mode = (TypePositioningModeT)Members["Mode"];
+                            mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
                         }
 
                         CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.VelocityRegulationT.IDirectValuesT CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.IVelocityRegulationT.DirectValues
@@ -20411,7 +20895,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public partial class DirectValuesT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.VelocityRegulationT.IDirectValuesT
                         {
                             private DoubleVar setpointVelocity;
-                            private TypeTorqueT torqueLimitation;
+                            private CMMPASVarsT.TypeTorqueT torqueLimitation;
 
                             public DirectValuesT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -20419,7 +20903,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
                                 setpointVelocity.DefaultSaveData = true;
-                                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
+                                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
                                 Fixed = true;
                             }
 
@@ -20438,7 +20922,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
-                                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
+                                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
                             }
 
                             DoubleVar CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.VelocityRegulationT.IDirectValuesT.SetpointVelocity
@@ -20636,18 +21120,33 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class UnitFactorGroupT : GenBaseComplexVar, CMMPASVarsT.IUnitFactorGroupT
         {
-            private TypeAccelerationT acceleration;
+            private CMMPASVarsT.TypeAccelerationT acceleration;
+            private DoubleVar camMasterPosition;
             private DoubleVar position;
-            private TypeVelocityT velocity;
+            private DoubleVar userDefinedMotorRotorMomentOfInertia;
+            private DoubleVar userDefinedMotorSpeedLimit;
+            private DoubleVar userDefinedMotorTorque;
+            private DoubleVar userDefinedMotorTorqueConstant;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public UnitFactorGroupT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                Add(camMasterPosition = new DoubleVar("CamMasterPosition"));
+                camMasterPosition.DefaultSaveData = true;
                 Add(position = new DoubleVar("Position"));
                 position.DefaultSaveData = true;
-                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(userDefinedMotorRotorMomentOfInertia = new DoubleVar("UserDefinedMotorRotorMomentOfInertia"));
+                userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
+                Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
+                userDefinedMotorSpeedLimit.DefaultSaveData = true;
+                Add(userDefinedMotorTorque = new DoubleVar("UserDefinedMotorTorque"));
+                userDefinedMotorTorque.DefaultSaveData = true;
+                Add(userDefinedMotorTorqueConstant = new DoubleVar("UserDefinedMotorTorqueConstant"));
+                userDefinedMotorTorqueConstant.DefaultSaveData = true;
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -20665,9 +21164,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                camMasterPosition = (DoubleVar)Members["CamMasterPosition"];
                 position = (DoubleVar)Members["Position"];
-                velocity = (TypeVelocityT)Members["Velocity"];
+                userDefinedMotorRotorMomentOfInertia = (DoubleVar)Members["UserDefinedMotorRotorMomentOfInertia"];
+                userDefinedMotorSpeedLimit = (DoubleVar)Members["UserDefinedMotorSpeedLimit"];
+                userDefinedMotorTorque = (DoubleVar)Members["UserDefinedMotorTorque"];
+                userDefinedMotorTorqueConstant = (DoubleVar)Members["UserDefinedMotorTorqueConstant"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
             }
 
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IUnitFactorGroupT.Acceleration
@@ -20675,9 +21179,34 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return acceleration; }
             }
 
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.CamMasterPosition
+            {
+                get { return camMasterPosition; }
+            }
+
             DoubleVar CMMPASVarsT.IUnitFactorGroupT.Position
             {
                 get { return position; }
+            }
+
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorRotorMomentOfInertia
+            {
+                get { return userDefinedMotorRotorMomentOfInertia; }
+            }
+
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorSpeedLimit
+            {
+                get { return userDefinedMotorSpeedLimit; }
+            }
+
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorTorque
+            {
+                get { return userDefinedMotorTorque; }
+            }
+
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorTorqueConstant
+            {
+                get { return userDefinedMotorTorqueConstant; }
             }
 
             CMMPASVarsT.TypeVelocityT CMMPASVarsT.IUnitFactorGroupT.Velocity
@@ -20694,23 +21223,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public partial class CamListItemT : GenBaseComplexVar, CMMPASVarsT.ICamListItemT
         {
             private IntVar aMax;
-            private IntVar aMin;
-            private IntVar camListMask;
+            private DoubleVar aMin;
+            private CMMPASVarsT.CamListMaskT camListMask;
             private StringVar comment;
             private DoubleVar cycleTime;
             private IntVar cyclesPerMinute;
             private BoolVar displayEnable;
             private IntVar einheit;
+            private IntVar masterNominalValue;
             private DoubleVar maxPosition;
             private IntVar motionLaw;
             private StringVar _name;
-            private IntVar nolteData;
+            private StringVar nolteData;
+            private CMMPASVarsT.TypeVoltageLimitedT offset;
             private IntVar points;
-            private TypePositionBaseT position;
+            private CMMPASVarsT.TypePositionBaseT position;
             private IntVar sMax;
             private IntVar sMin;
             private IntVar vMax;
-            private IntVar vMin;
+            private DoubleVar vMin;
             private IntVar validCourse;
 
             public CamListItemT(string name, VariantFactory varFactory)
@@ -20719,10 +21250,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 DefaultSaveData = true;
                 Add(aMax = new IntVar("AMax"));
                 aMax.DefaultSaveData = true;
-                Add(aMin = new IntVar("AMin"));
+                Add(aMin = new DoubleVar("AMin"));
                 aMin.DefaultSaveData = true;
-                Add(camListMask = new IntVar("CamListMask"));
-                camListMask.DefaultSaveData = true;
+                Add(camListMask = new CMMPASVarsT.CamListMaskT("CamListMask", varFactory));
                 Add(comment = new StringVar("Comment"));
                 comment.DefaultSaveData = true;
                 Add(cycleTime = new DoubleVar("CycleTime"));
@@ -20733,24 +21263,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 displayEnable.DefaultSaveData = true;
                 Add(einheit = new IntVar("Einheit"));
                 einheit.DefaultSaveData = true;
+                Add(masterNominalValue = new IntVar("MasterNominalValue"));
+                masterNominalValue.DefaultSaveData = true;
                 Add(maxPosition = new DoubleVar("MaxPosition"));
                 maxPosition.DefaultSaveData = true;
                 Add(motionLaw = new IntVar("MotionLaw"));
                 motionLaw.DefaultSaveData = true;
                 Add(_name = new StringVar("Name"));
                 _name.DefaultSaveData = true;
-                Add(nolteData = new IntVar("NolteData"));
+                Add(nolteData = new StringVar("NolteData"));
                 nolteData.DefaultSaveData = true;
+                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                 Add(points = new IntVar("Points"));
                 points.DefaultSaveData = true;
-                Add(position = new TypePositionBaseT("Position", varFactory));
+                Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
                 Add(sMax = new IntVar("SMax"));
                 sMax.DefaultSaveData = true;
                 Add(sMin = new IntVar("SMin"));
                 sMin.DefaultSaveData = true;
                 Add(vMax = new IntVar("VMax"));
                 vMax.DefaultSaveData = true;
-                Add(vMin = new IntVar("VMin"));
+                Add(vMin = new DoubleVar("VMin"));
                 vMin.DefaultSaveData = true;
                 Add(validCourse = new IntVar("ValidCourse"));
                 validCourse.DefaultSaveData = true;
@@ -20772,23 +21305,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private void SetFields()
             {
                 aMax = (IntVar)Members["AMax"];
-                aMin = (IntVar)Members["AMin"];
-                camListMask = (IntVar)Members["CamListMask"];
+                aMin = (DoubleVar)Members["AMin"];
+                camListMask = (CMMPASVarsT.CamListMaskT)Members["CamListMask"];
                 comment = (StringVar)Members["Comment"];
                 cycleTime = (DoubleVar)Members["CycleTime"];
                 cyclesPerMinute = (IntVar)Members["CyclesPerMinute"];
                 displayEnable = (BoolVar)Members["DisplayEnable"];
                 einheit = (IntVar)Members["Einheit"];
+                masterNominalValue = (IntVar)Members["MasterNominalValue"];
                 maxPosition = (DoubleVar)Members["MaxPosition"];
                 motionLaw = (IntVar)Members["MotionLaw"];
                 _name = (StringVar)Members["Name"];
-                nolteData = (IntVar)Members["NolteData"];
+                nolteData = (StringVar)Members["NolteData"];
+                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                 points = (IntVar)Members["Points"];
-                position = (TypePositionBaseT)Members["Position"];
+                position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
                 sMax = (IntVar)Members["SMax"];
                 sMin = (IntVar)Members["SMin"];
                 vMax = (IntVar)Members["VMax"];
-                vMin = (IntVar)Members["VMin"];
+                vMin = (DoubleVar)Members["VMin"];
                 validCourse = (IntVar)Members["ValidCourse"];
             }
 
@@ -20797,12 +21332,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return aMax; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.AMin
+            DoubleVar CMMPASVarsT.ICamListItemT.AMin
             {
                 get { return aMin; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.CamListMask
+            CMMPASVarsT.CamListMaskT CMMPASVarsT.ICamListItemT.CamListMask
             {
                 get { return camListMask; }
             }
@@ -20832,6 +21367,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return einheit; }
             }
 
+            IntVar CMMPASVarsT.ICamListItemT.MasterNominalValue
+            {
+                get { return masterNominalValue; }
+            }
+
             DoubleVar CMMPASVarsT.ICamListItemT.MaxPosition
             {
                 get { return maxPosition; }
@@ -20847,9 +21387,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return _name; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.NolteData
+            StringVar CMMPASVarsT.ICamListItemT.NolteData
             {
                 get { return nolteData; }
+            }
+
+            CMMPASVarsT.TypeVoltageLimitedT CMMPASVarsT.ICamListItemT.Offset
+            {
+                get { return offset; }
             }
 
             IntVar CMMPASVarsT.ICamListItemT.Points
@@ -20877,7 +21422,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return vMax; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.VMin
+            DoubleVar CMMPASVarsT.ICamListItemT.VMin
             {
                 get { return vMin; }
             }
@@ -20888,6 +21433,56 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
 
             CamListItemT CMMPASVarsT.ICamListItemT.GetVar()
+            {
+                return this;
+            }
+        }
+
+        public partial class ItemsItemT : GenBaseComplexVar, CMMPASVarsT.IItemsItemT
+        {
+            private StringVar unit;
+            private StringVar value;
+
+            public ItemsItemT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(unit = new StringVar("Unit"));
+                unit.DefaultSaveData = true;
+                Add(value = new StringVar("Value"));
+                value.DefaultSaveData = true;
+                Fixed = true;
+            }
+
+            public ItemsItemT(ItemsItemT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected ItemsItemT(ItemsItemT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                unit = (StringVar)Members["Unit"];
+                value = (StringVar)Members["Value"];
+            }
+
+            StringVar CMMPASVarsT.IItemsItemT.Unit
+            {
+                get { return unit; }
+            }
+
+            StringVar CMMPASVarsT.IItemsItemT.Value
+            {
+                get { return value; }
+            }
+
+            ItemsItemT CMMPASVarsT.IItemsItemT.GetVar()
             {
                 return this;
             }
@@ -21014,25 +21609,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class ScalingT : GenBaseComplexVar, CMMPASVarsT.TypeAnalogOutputT.IScalingT
             {
-                private TypeCurrentUnlimitedT current;
-                private TypeDegreeBaseT degree;
+                private CMMPASVarsT.TypeCurrentUnlimitedT current;
+                private CMMPASVarsT.TypeDegreeBaseT degree;
                 private IntVar deviceValue;
-                private TypePositionBaseT position;
-                private TypeVelocityT velocity;
-                private TypeVoltageT voltage;
+                private CMMPASVarsT.TypePositionBaseT position;
+                private CMMPASVarsT.TypeVelocityT velocity;
+                private CMMPASVarsT.TypeVoltageT voltage;
                 private IntVar voltageFixed;
 
                 public ScalingT(string name, VariantFactory varFactory)
                     : base(name)
                 {
                     DefaultSaveData = true;
-                    Add(current = new TypeCurrentUnlimitedT("Current", varFactory));
-                    Add(degree = new TypeDegreeBaseT("Degree", varFactory));
+                    Add(current = new CMMPASVarsT.TypeCurrentUnlimitedT("Current", varFactory));
+                    Add(degree = new CMMPASVarsT.TypeDegreeBaseT("Degree", varFactory));
                     Add(deviceValue = new IntVar("DeviceValue"));
                     deviceValue.DefaultSaveData = true;
-                    Add(position = new TypePositionBaseT("Position", varFactory));
-                    Add(velocity = new TypeVelocityT("Velocity", varFactory));
-                    Add(voltage = new TypeVoltageT("Voltage", varFactory));
+                    Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
+                    Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
+                    Add(voltage = new CMMPASVarsT.TypeVoltageT("Voltage", varFactory));
                     Add(voltageFixed = new IntVar("VoltageFixed"));
                     voltageFixed.DefaultSaveData = true;
                     Fixed = true;
@@ -21052,12 +21647,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 private void SetFields()
                 {
-                    current = (TypeCurrentUnlimitedT)Members["Current"];
-                    degree = (TypeDegreeBaseT)Members["Degree"];
+                    current = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["Current"];
+                    degree = (CMMPASVarsT.TypeDegreeBaseT)Members["Degree"];
                     deviceValue = (IntVar)Members["DeviceValue"];
-                    position = (TypePositionBaseT)Members["Position"];
-                    velocity = (TypeVelocityT)Members["Velocity"];
-                    voltage = (TypeVoltageT)Members["Voltage"];
+                    position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
+                    velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+                    voltage = (CMMPASVarsT.TypeVoltageT)Members["Voltage"];
                     voltageFixed = (IntVar)Members["VoltageFixed"];
                 }
 
@@ -21105,14 +21700,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class CamSelectorItemT : GenBaseComplexVar, CMMPASVarsT.ICamSelectorItemT
         {
-            private IntVar mapping;
+            private CMMPASVarsT.DigitalInputsT mapping;
 
             public CamSelectorItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(mapping = new IntVar("Mapping"));
-                mapping.DefaultSaveData = true;
+                Add(mapping = new CMMPASVarsT.DigitalInputsT("Mapping", varFactory));
                 Fixed = true;
             }
 
@@ -21130,10 +21724,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                mapping = (IntVar)Members["Mapping"];
+                mapping = (CMMPASVarsT.DigitalInputsT)Members["Mapping"];
             }
 
-            IntVar CMMPASVarsT.ICamSelectorItemT.Mapping
+            CMMPASVarsT.DigitalInputsT CMMPASVarsT.ICamSelectorItemT.Mapping
             {
                 get { return mapping; }
             }
@@ -21490,6 +22084,73 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
+        public partial class ListItemT : GenBaseComplexVar, CMMPASVarsT.IListItemT
+        {
+            private IntVar errorGroup;
+            private IntVar id;
+            private DoubleVar minimum;
+            private CMMPASVarsT.TypeErrorMessageReactionT reaction;
+
+            public ListItemT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(errorGroup = new IntVar("ErrorGroup"));
+                errorGroup.DefaultSaveData = true;
+                Add(id = new IntVar("Id"));
+                id.DefaultSaveData = true;
+                Add(minimum = new DoubleVar("Minimum"));
+                minimum.DefaultSaveData = true;
+                Add(reaction = new CMMPASVarsT.TypeErrorMessageReactionT("Reaction", varFactory));
+                Fixed = true;
+            }
+
+            public ListItemT(ListItemT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected ListItemT(ListItemT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                errorGroup = (IntVar)Members["ErrorGroup"];
+                id = (IntVar)Members["Id"];
+                minimum = (DoubleVar)Members["Minimum"];
+                reaction = (CMMPASVarsT.TypeErrorMessageReactionT)Members["Reaction"];
+            }
+
+            IntVar CMMPASVarsT.IListItemT.ErrorGroup
+            {
+                get { return errorGroup; }
+            }
+
+            IntVar CMMPASVarsT.IListItemT.Id
+            {
+                get { return id; }
+            }
+
+            DoubleVar CMMPASVarsT.IListItemT.Minimum
+            {
+                get { return minimum; }
+            }
+
+            CMMPASVarsT.TypeErrorMessageReactionT CMMPASVarsT.IListItemT.Reaction
+            {
+                get { return reaction; }
+            }
+
+            ListItemT CMMPASVarsT.IListItemT.GetVar()
+            {
+                return this;
+            }
+        }
+
         public partial class PositionListItemT : GenBaseComplexVar, CMMPASVarsT.IPositionListItemT
         {
             public interface ISmoothingT
@@ -21498,57 +22159,56 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 SmoothingT GetVar();
             }
 
-            private TypeAccelerationT acceleration;
+            private CMMPASVarsT.TypeAccelerationT acceleration;
             private StringVar comment;
-            private TypeAccelerationT deceleration;
-            private IntVar defaultMask;
+            private CMMPASVarsT.TypeAccelerationT deceleration;
+            private CMMPASVarsT.DefaultMaskT defaultMask;
             private BoolVar displayEnable;
-            private TypeFieldReductionVelocityT endVelocity;
+            private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
             private IntVar ignoreStop;
-            private TypePositioningModeT mode;
+            private CMMPASVarsT.TypePositioningModeT mode;
             private IntVar next1;
             private IntVar next2;
-            private TypePositionTablePositionT position;
-            private TypeMessagesPositionT remainingDistance;
+            private CMMPASVarsT.TypePositionTablePositionT position;
+            private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
             private IntVar rotatingDirection;
             private IntVar sequenceControl;
             private SmoothingT smoothing;
-            private TypeStartDelayT startDelay;
+            private CMMPASVarsT.TypeStartDelayT startDelay;
             private IntVar startOption;
             private IntVar synchronizationMode;
             private IntVar synchronized;
             private IntVar torqueFeedForward;
-            private TypeTorqueT torqueLimitation;
-            private TypeVelocityT velocity;
+            private CMMPASVarsT.TypeTorqueT torqueLimitation;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public PositionListItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                 Add(comment = new StringVar("Comment"));
                 comment.DefaultSaveData = true;
-                Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
-                Add(defaultMask = new IntVar("DefaultMask"));
-                defaultMask.DefaultSaveData = true;
+                Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
+                Add(defaultMask = new CMMPASVarsT.DefaultMaskT("DefaultMask", varFactory));
                 Add(displayEnable = new BoolVar("DisplayEnable"));
                 displayEnable.DefaultSaveData = true;
-                Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
+                Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
                 Add(ignoreStop = new IntVar("IgnoreStop"));
                 ignoreStop.DefaultSaveData = true;
-                Add(mode = new TypePositioningModeT("Mode", varFactory));
+                Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
                 Add(next1 = new IntVar("Next1"));
                 next1.DefaultSaveData = true;
                 Add(next2 = new IntVar("Next2"));
                 next2.DefaultSaveData = true;
-                Add(position = new TypePositionTablePositionT("Position", varFactory));
-                Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
+                Add(position = new CMMPASVarsT.TypePositionTablePositionT("Position", varFactory));
+                Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
                 Add(rotatingDirection = new IntVar("RotatingDirection"));
                 rotatingDirection.DefaultSaveData = true;
                 Add(sequenceControl = new IntVar("SequenceControl"));
                 sequenceControl.DefaultSaveData = true;
                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
+                Add(startDelay = new CMMPASVarsT.TypeStartDelayT("StartDelay", varFactory));
                 Add(startOption = new IntVar("StartOption"));
                 startOption.DefaultSaveData = true;
                 Add(synchronizationMode = new IntVar("SynchronizationMode"));
@@ -21557,8 +22217,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 synchronized.DefaultSaveData = true;
                 Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
                 torqueFeedForward.DefaultSaveData = true;
-                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
-                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -21576,28 +22236,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                 comment = (StringVar)Members["Comment"];
-                deceleration = (TypeAccelerationT)Members["Deceleration"];
-                defaultMask = (IntVar)Members["DefaultMask"];
+                deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
+                defaultMask = (CMMPASVarsT.DefaultMaskT)Members["DefaultMask"];
                 displayEnable = (BoolVar)Members["DisplayEnable"];
-                endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
+                endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
                 ignoreStop = (IntVar)Members["IgnoreStop"];
-                mode = (TypePositioningModeT)Members["Mode"];
+                mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
                 next1 = (IntVar)Members["Next1"];
                 next2 = (IntVar)Members["Next2"];
-                position = (TypePositionTablePositionT)Members["Position"];
-                remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
+                position = (CMMPASVarsT.TypePositionTablePositionT)Members["Position"];
+                remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
                 rotatingDirection = (IntVar)Members["RotatingDirection"];
                 sequenceControl = (IntVar)Members["SequenceControl"];
                 smoothing = (SmoothingT)Members["Smoothing"];
-                startDelay = (TypeStartDelayT)Members["StartDelay"];
+                startDelay = (CMMPASVarsT.TypeStartDelayT)Members["StartDelay"];
                 startOption = (IntVar)Members["StartOption"];
                 synchronizationMode = (IntVar)Members["SynchronizationMode"];
                 synchronized = (IntVar)Members["Synchronized"];
                 torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
-                velocity = (TypeVelocityT)Members["Velocity"];
+                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
             }
 
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IPositionListItemT.Acceleration
@@ -21615,7 +22275,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return deceleration; }
             }
 
-            IntVar CMMPASVarsT.IPositionListItemT.DefaultMask
+            CMMPASVarsT.DefaultMaskT CMMPASVarsT.IPositionListItemT.DefaultMask
             {
                 get { return defaultMask; }
             }
@@ -22048,13 +22708,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class SwitchesItemT : GenBaseComplexVar, CMMPASVarsT.ISwitchesItemT
         {
-            private IntVar switchedOn;
+            private BoolVar switchedOn;
 
             public SwitchesItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(switchedOn = new IntVar("SwitchedOn"));
+                Add(switchedOn = new BoolVar("SwitchedOn"));
                 switchedOn.DefaultSaveData = true;
                 Fixed = true;
             }
@@ -22073,10 +22733,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                switchedOn = (IntVar)Members["SwitchedOn"];
+                switchedOn = (BoolVar)Members["SwitchedOn"];
             }
 
-            IntVar CMMPASVarsT.ISwitchesItemT.SwitchedOn
+            BoolVar CMMPASVarsT.ISwitchesItemT.SwitchedOn
             {
                 get { return switchedOn; }
             }
@@ -22095,39 +22755,39 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 SmoothingT GetVar();
             }
 
-            private TypeAccelerationT acceleration;
+            private CMMPASVarsT.TypeAccelerationT acceleration;
             private DoubleVar accelerationTime;
-            private TypeAccelerationT deceleration;
+            private CMMPASVarsT.TypeAccelerationT deceleration;
             private DoubleVar decelerationTime;
             private IntVar defaultMask;
-            private TypeFieldReductionVelocityT endVelocity;
-            private TypeMessagesPositionT remainingDistance;
+            private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
+            private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
             private SmoothingT smoothing;
-            private TypeStartDelayT startDelay;
+            private CMMPASVarsT.TypeStartDelayT startDelay;
             private IntVar torqueFeedForward;
-            private TypeTorqueT torqueLimitation;
-            private TypeVelocityT velocity;
+            private CMMPASVarsT.TypeTorqueT torqueLimitation;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public TypeDefaultT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                 Add(accelerationTime = new DoubleVar("AccelerationTime"));
                 accelerationTime.DefaultSaveData = true;
-                Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                 Add(decelerationTime = new DoubleVar("DecelerationTime"));
                 decelerationTime.DefaultSaveData = true;
                 Add(defaultMask = new IntVar("DefaultMask"));
                 defaultMask.DefaultSaveData = true;
-                Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
-                Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
+                Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
+                Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
+                Add(startDelay = new CMMPASVarsT.TypeStartDelayT("StartDelay", varFactory));
                 Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
                 torqueFeedForward.DefaultSaveData = true;
-                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
-                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -22145,18 +22805,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                 accelerationTime = (DoubleVar)Members["AccelerationTime"];
-                deceleration = (TypeAccelerationT)Members["Deceleration"];
+                deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                 decelerationTime = (DoubleVar)Members["DecelerationTime"];
                 defaultMask = (IntVar)Members["DefaultMask"];
-                endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
-                remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
+                endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
+                remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
                 smoothing = (SmoothingT)Members["Smoothing"];
-                startDelay = (TypeStartDelayT)Members["StartDelay"];
+                startDelay = (CMMPASVarsT.TypeStartDelayT)Members["StartDelay"];
                 torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
-                velocity = (TypeVelocityT)Members["Velocity"];
+                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
             }
 
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.ITypeDefaultT.Acceleration
