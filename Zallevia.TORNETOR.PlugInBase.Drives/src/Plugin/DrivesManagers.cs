@@ -161,8 +161,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         /// <summary>
         /// Loads the plug-in's communication methods: for each assembly of the plug-in's class and its bases, the
         /// channel file &lt;assembly&gt;.Channel.xml and the communication objects &lt;assembly&gt;.&lt;protocol&gt;Objects.xml
-        /// (with &lt;assembly&gt;.&lt;protocol&gt;ObjectTypes.xml) beside it, if there are any. Methods of a derived plug-in
-        /// replace those of the same name of its base.
+        /// (with &lt;assembly&gt;.&lt;protocol&gt;ObjectTypes.xml) beside it, if there are any: FEDP objects (Fedp), PNU objects
+        /// (Pnu, the parameters of a module behind a CPX terminal, a plain parameter list) and CI objects (CI, the terminal's own commands). A
+        /// method takes the objects of its protocol: the CI method (GenericCICommunicationMethod) the PNU objects, the
+        /// CPX-routed method (GenericCPXPARCommunicationMethod) the CI objects, the others the FEDP objects. Methods of a
+        /// derived plug-in replace those of the same name of its base.
         /// </summary>
         protected override void AfterInit()
         {
@@ -174,6 +177,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             }
             var objects = new FedpCommunicationObjects();
             bool anyObjects = false;
+            ICommunicationObjects pnuObjects = null, ciObjects = null;
             var files = new System.Collections.Generic.List<CommunicationChannelFile>();
             foreach (System.Reflection.Assembly assembly in assemblies)
             {
@@ -183,21 +187,39 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     objects.Load(baseName + ".FedpObjects.xml", baseName + ".FedpObjectTypes.xml");
                     anyObjects = true;
                 }
+                if (System.IO.File.Exists(baseName + ".PnuObjects.xml"))
+                {
+                    // a plain parameter list of PNU objects (PNU, Index, Type, r/w: what the CMAX rules read)
+                    pnuObjects = new FedpCommunicationObjects();
+                    pnuObjects.Load(baseName + ".PnuObjects.xml", baseName + ".PnuObjectTypes.xml");
+                }
+                if (System.IO.File.Exists(baseName + ".CIObjects.xml"))
+                {
+                    ciObjects = new CICommunicationObjects();
+                    ciObjects.Load(baseName + ".CIObjects.xml", baseName + ".CIObjectTypes.xml");
+                }
                 if (System.IO.File.Exists(baseName + ".Channel.xml")) files.Add(CommunicationChannelFile.Load(baseName + ".Channel.xml"));
             }
-            if (anyObjects)
+            foreach (CommunicationMethodList list in new[] { MethodList, cloneMethods })
             {
-                MethodList.SetCommunicationObjects("Fedp", objects);
-                cloneMethods.SetCommunicationObjects("Fedp", objects);
+                if (anyObjects) list.SetCommunicationObjects("Fedp", objects);
+                if (pnuObjects != null) list.SetCommunicationObjects("Pnu", pnuObjects);
+                if (ciObjects != null) list.SetCommunicationObjects("CI", ciObjects);
             }
             CalculatorFactory calcFactory = ServiceProvider.CalcFactory;
+            DrivesDataManager data = base.Plugin.DataManager as DrivesDataManager;
             foreach (CommunicationChannelFile file in files)
             {
-                MethodList.AddRange(file.CreateMethods(ServiceProvider.GlobalVariables, objects, calcFactory));
-                DrivesDataManager data = base.Plugin.DataManager as DrivesDataManager;
-                if (data != null && data.GlobalVariablesClone != null)
+                foreach (InternalCommunicationMethod method in file.Methods ?? new InternalCommunicationMethod[0])
                 {
-                    cloneMethods.AddRange(file.CreateMethods(data.GlobalVariablesClone, objects, calcFactory));
+                    ICommunicationObjects methodObjects = objects;
+                    if (method.MethodClass == typeof(GenericCICommunicationMethod).Name) methodObjects = pnuObjects ?? objects;
+                    else if (method.MethodClass == typeof(GenericCPXPARCommunicationMethod).Name) methodObjects = ciObjects ?? objects;
+                    MethodList.Add(method.Id, CommunicationChannelFile.CreateMethod(method, ServiceProvider.GlobalVariables, methodObjects, calcFactory));
+                    if (data != null && data.GlobalVariablesClone != null)
+                    {
+                        cloneMethods.Add(method.Id, CommunicationChannelFile.CreateMethod(method, data.GlobalVariablesClone, methodObjects, calcFactory));
+                    }
                 }
             }
         }
@@ -298,6 +320,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     {
                         method = GetCommunicationMethod(name);
                     }
+                    else if (methods != MethodList && MethodList[name] != null)
+                    {
+                        TakeSettings(method, MethodList[name]);
+                    }
                     BeforeDynamicMethodProcessed(method, upload);
                     SyncMethodCallResult result = ExecuteSyncCustomMethod(method);
                     if (!result.Success)
@@ -309,6 +335,33 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// A method on the variable clone runs as its twin in MethodList is set up by the plug-in (end signs, timeouts, the
+        /// CI methods' prefix and send/receive mode).
+        /// </summary>
+        private static void TakeSettings(CommunicationMethod method, CommunicationMethod twin)
+        {
+            method.SendEndSign = twin.SendEndSign;
+            method.RecvEndSign = twin.RecvEndSign;
+            method.SentTimeout = twin.SentTimeout;
+            method.ReceivedTimeout = twin.ReceivedTimeout;
+            method.StreamReceiveTimeout = twin.StreamReceiveTimeout;
+            var ci = method as GenericCICommunicationMethod;
+            var ciTwin = twin as GenericCICommunicationMethod;
+            if (ci != null && ciTwin != null)
+            {
+                ci.Prefix = ciTwin.Prefix;
+                ci.SendReceiveMode = ciTwin.SendReceiveMode;
+            }
+            var cpx = method as GenericCPXPARCommunicationMethod;
+            var cpxTwin = twin as GenericCPXPARCommunicationMethod;
+            if (cpx != null && cpxTwin != null)
+            {
+                cpx.Prefix = cpxTwin.Prefix;
+                cpx.SendReceiveMode = cpxTwin.SendReceiveMode;
+            }
         }
 
         protected virtual void BeforeDynamicMethodProcessed(CommunicationMethod method, bool upload) { }

@@ -132,10 +132,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             return CommManager != null && CommManager.Online;
         }
 
-        /// <summary>As CheckIfTornetorControlIsActive; the message (translation key) is written when control is not active.</summary>
+        /// <summary>
+        /// Whether the device is under TORNETOR control (online); the message (translation key) is written when it is not.
+        /// It does not call the overridable check: a plug-in's override calls this one through base.
+        /// </summary>
         protected bool CheckIfTornetorControlIsActive(string messageTranslationKey)
         {
-            bool active = CheckIfTornetorControlIsActive();
+            bool active = CommManager != null && CommManager.Online;
             if (!active) WriteToOutputWindow(OutputMessageType.Warning, messageTranslationKey);
             return active;
         }
