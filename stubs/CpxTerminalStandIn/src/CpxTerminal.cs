@@ -149,6 +149,7 @@ namespace CpxTerminalStandIn
             if (cmd.StartsWith("DME")) { var m = Mod(cmd.Substring(3)); return Join(m.InputCount, m.InputWidth, m.InputFormat); }
             if (cmd.StartsWith("DMA")) { var m = Mod(cmd.Substring(3)); return Join(m.OutputCount, m.OutputWidth, m.OutputFormat); }
             if (cmd == "DM") return Modules.Count.ToString();
+            if (cmd.StartsWith("DM") && int.Parse(cmd.Substring(2)) >= Modules.Count) return "0,0,-,-";   // an empty slot
             if (cmd.StartsWith("DM")) { var m = Mod(cmd.Substring(2)); return string.Format("{0},{1},{2},{3}", m.Code, m.Subcode, m.ShortText, m.LongText); }
             if (cmd == "DS") return SystemDiagnosis();
             if (cmd.StartsWith("DSE")) { var n = Nums(cmd.Substring(3)); return Modules[n[0]].InputErrors[n[1]].ToString(); }
@@ -464,7 +465,29 @@ namespace CpxTerminalStandIn
         StandInModule busyModule;
 
         static readonly System.Text.RegularExpressions.Regex PnuCommand =
-            new System.Text.RegularExpressions.Regex("^(?<type>\\d)PC(?<index>[0-9A-Fa-f]{2})(?<request>[68])(?<pnu>[0-9A-Fa-f]{3})(?<value>[0-9A-Fa-f]*)$");
+            new System.Text.RegularExpressions.Regex("^(?<type>\\d)PC(?<index>[0-9A-Fa-f]{2})(?<request>[68])(?<pnu>[0-9A-Fa-f]{3})(?<value>.*)$");
+
+        /// <summary>
+        /// The CMAX's own commands beside the PNU ones: application name (0AN), file transfer status (F, none running), FHPP
+        /// input bytes (0DE, 16 hex digits) and output bytes (0MA with 16 hex digits), firmware checksums by segment (0SR
+        /// nominal, 0SC actual, 8 hex digits), trace status of axis 1 or 2 (1TR3, 2TR3). The answer, or null for another command.
+        /// </summary>
+        static string CmaxOwnCommand(StandInModule m, string payload)
+        {
+            if (payload == "0AN") return "R" + m.ApplicationName;
+            if (payload == "F") return "RN";
+            if (payload == "0DE") return "R" + string.Concat(m.FhppInputs.Select(b => b.ToString("X2")));
+            if (payload.StartsWith("0MA") && payload.Length == 3 + 16)
+            {
+                for (int i = 0; i < 8; i++) m.FhppOutputs[i] = byte.Parse(payload.Substring(3 + 2 * i, 2), NumberStyles.HexNumber);
+                return "R";
+            }
+            uint checksum;
+            if (payload.StartsWith("0SR")) { m.NominalChecksums.TryGetValue(int.Parse(payload.Substring(3)), out checksum); return "R" + checksum.ToString("X8"); }
+            if (payload.StartsWith("0SC")) { m.ActualChecksums.TryGetValue(int.Parse(payload.Substring(3)), out checksum); return "R" + checksum.ToString("X8"); }
+            if (payload == "1TR3" || payload == "2TR3") return "R" + m.TraceStatus;
+            return null;
+        }
 
         /// <summary>
         /// A CMAX command: "S" (status) leaves the pending answer, "C" (cancel) makes the module ready with no value,
@@ -482,6 +505,12 @@ namespace CpxTerminalStandIn
                 pendingBr2 = string.Format("0,{0},R", number);
                 return "OK";
             }
+            string own = CmaxOwnCommand(m, payload);
+            if (own != null)
+            {
+                pendingBr2 = string.Format("0,{0},{1}", number, own);
+                return "OK";
+            }
             var match = PnuCommand.Match(payload);
             if (!match.Success)
             {
@@ -491,6 +520,14 @@ namespace CpxTerminalStandIn
             string index = match.Groups["index"].Value.ToUpperInvariant(), pnu = match.Groups["pnu"].Value.ToUpperInvariant();
             int key = (int.Parse(pnu, NumberStyles.HexNumber) << 8) | int.Parse(index, NumberStyles.HexNumber);
             uint value;
+            string text;
+            if (m.PnuTexts.TryGetValue(key, out text))
+            {
+                // a char parameter: the text travels as it is
+                if (match.Groups["request"].Value == "8") m.PnuTexts[key] = text = match.Groups["value"].Value;
+                pendingBr2 = string.Format("0,{0},R{1}5{2}{3}", number, index, pnu, text);
+                return "OK";
+            }
             if (!m.PnuValues.TryGetValue(key, out value))
             {
                 pendingBr2 = string.Format("0,{0},R{1}7{2}{3:X8}", number, index, pnu, 2);
@@ -498,20 +535,45 @@ namespace CpxTerminalStandIn
             }
             if (match.Groups["request"].Value == "8")
             {
-                value = uint.Parse(match.Groups["value"].Value, NumberStyles.HexNumber);
+                if (!uint.TryParse(match.Groups["value"].Value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value))
+                {
+                    pendingBr2 = string.Format("0,{0},R{1}7{2}{3:X8}", number, index, pnu, 3);
+                    return "OK";
+                }
                 m.PnuValues[key] = value;
             }
             pendingBr2 = string.Format("0,{0},R{1}5{2}{3:X8}", number, index, pnu, value);
             return "OK";
         }
 
-        /// <summary>The default terminal with a CMAX axis controller module after its modules.</summary>
+        /// <summary>
+        /// The default terminal with a CMAX axis controller module (type code 176) after its modules: firmware 2.1 build 5,
+        /// an axis configured (cylinder type 5, 32 mm, 270, potentiometer, valve type 1) and ready, metric units.
+        /// </summary>
         public static CpxTerminal CreateWithAxisController()
         {
             var t = CreateDefault();
-            var cmax = new StandInModule(240, 0, "CMAX", "Axis controller", 0, 0, 0, 0) { IsCmax = true };
+            var cmax = new StandInModule(176, 0, "CMAX", "Axis controller", 0, 0, 0, 0) { IsCmax = true };
             cmax.PnuValues[(0x3FC << 8) | 0x00] = 1500;   // a setpoint
             cmax.PnuValues[(0x0C8 << 8) | 0x01] = 0x0102;  // a firmware version word
+            Action<int, int, uint> number = (pnu, index, value) => cmax.PnuValues[(pnu << 8) | index] = value;
+            Action<int, int, string> text = (pnu, index, value) => cmax.PnuTexts[(pnu << 8) | index] = value;
+            // device information
+            number(100, 1, 0x0102); number(101, 1, 0x00050201); number(102, 1, 0x0100); text(103, 1, "01.02.2024");
+            number(104, 1, 0); number(104, 2, 0); number(105, 1, 0x00010101); number(107, 1, 0); text(108, 1, "CMAX-C1-1");
+            number(114, 1, 0x00012345); text(116, 1, ""); text(120, 1, "CMAX-C1-1"); text(121, 1, ""); text(122, 1, "Zallevia");
+            text(124, 1, "0000000"); number(155, 1, 2); number(154, 1, 0);
+            // the axis: name, configuration, start configuration, units, status
+            text(180, 1, "");
+            number(1100, 1, 5); number(1101, 1, 270); number(1102, 1, 32); number(1103, 1, 0);
+            for (int i = 1; i <= 6; i++) number(1104, i, 0);
+            number(1110, 1, 3); number(1111, 1, 290); number(1112, 1, 0x1111); number(1120, 1, 1); number(1121, 1, 0x2222);
+            number(1143, 2, 0); number(1143, 3, 0); number(1143, 4, 0);
+            foreach (int i in new[] { 1, 2, 3, 4, 5, 10, 11, 12, 13, 14, 15, 16, 20, 21, 22, 23 }) number(1190, i, 0);   // not identified
+            number(1192, 1, 0); number(1192, 2, 4); number(1192, 5, 1); number(1192, 6, 0);
+            number(1198, 1, 3);
+            number(220, 1, 0); number(221, 1, 0);
+            cmax.NominalChecksums[3] = cmax.ActualChecksums[3] = 0x5A5A1234;   // firmware segment
             var list = new List<StandInModule>(t.Modules) { cmax };
             var withCmax = new CpxTerminal(list);
             withCmax.GlobalConfigurationParameters.AddRange(t.GlobalConfigurationParameters);

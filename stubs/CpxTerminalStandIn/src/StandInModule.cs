@@ -76,6 +76,18 @@ namespace CpxTerminalStandIn
         public bool IsCmax;
         /// <summary>CMAX parameters, key PNU &lt;&lt; 8 | index.</summary>
         public Dictionary<int, uint> PnuValues = new Dictionary<int, uint>();
+        /// <summary>CMAX text parameters (char PNUs: names, order number), same keys.</summary>
+        public Dictionary<int, string> PnuTexts = new Dictionary<int, string>();
+        /// <summary>The CMAX application's name (AN); one holding "BOOT" is the boot loader.</summary>
+        public string ApplicationName = "CMAX APPLICATION";
+        /// <summary>The CMAX's FHPP input bytes (status bytes, DE) and the output bytes last written (MA).</summary>
+        public byte[] FhppInputs = new byte[8];
+        public byte[] FhppOutputs = new byte[8];
+        /// <summary>The firmware checksums of the CMAX by segment: nominal (SR) and actual (SC).</summary>
+        public Dictionary<int, uint> NominalChecksums = new Dictionary<int, uint>();
+        public Dictionary<int, uint> ActualChecksums = new Dictionary<int, uint>();
+        /// <summary>The CMAX's trace status (0: waiting for start).</summary>
+        public int TraceStatus;
         /// <summary>Number of BR2 polls the CMAX module answers "busy" before its answer is ready.</summary>
         public int BusyPolls;
         public int BusyPollsLeft;

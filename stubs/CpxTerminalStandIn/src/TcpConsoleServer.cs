@@ -9,7 +9,8 @@ namespace CpxTerminalStandIn
 {
     /// <summary>
     /// The CI console: a command ends with CR; the terminal echoes it, adds "=" and the reply when there is one, then the
-    /// prompt "\r\n>" and XON (0x11). A leading "!49" (the CPX routing prefix) is echoed and not passed on.
+    /// prompt "\r\n>" and XON (0x11). A leading "!49" (the CPX routing prefix) is echoed and not passed on. Ctrl+T alone
+    /// (the CI mode) is answered at once.
     /// </summary>
     public class TcpConsoleServer : IDisposable
     {
@@ -55,7 +56,8 @@ namespace CpxTerminalStandIn
                             {
                                 char c = (char)buffer[i];
                                 if (c == '\n') continue;
-                                if (c != '\r') { line.Append(c); continue; }
+                                if (c == '\x14' && line.Length == 0) line.Append(c);   // Ctrl+T (CI mode) is a command of its own
+                                else if (c != '\r') { line.Append(c); continue; }
                                 string command = line.ToString();
                                 line.Clear();
                                 string routed = command.StartsWith(UdpTerminalServer.Prefix) ? command.Substring(UdpTerminalServer.Prefix.Length) : command;
