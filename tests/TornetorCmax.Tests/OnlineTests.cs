@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using CpxTerminalStandIn;
+using Xunit;
+using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInImplementation.CMAX;
+using Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages.AxisX;
+using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
+using MessageShowingEventArgs = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageShowingEventArgs;
+
+namespace TornetorCmax.Tests
+{
+    /// <summary>
+    /// The CMAX plug-in goes online through a CPX terminal (the stand-in's CI console, the serial CI line over TCP) to the
+    /// terminal's CMAX module (CMAXCommManager and the channel file beside the plug-in).
+    /// </summary>
+    public class OnlineTests : IDisposable
+    {
+        private const int CmaxModule = 6;
+        private readonly CpxTerminal terminal = CpxTerminal.CreateWithAxisController();
+        private readonly TcpConsoleServer console;
+        private readonly OpenedCmax cmax;
+        private readonly List<string> messages = new List<string>();
+
+        public OnlineTests()
+        {
+            console = new TcpConsoleServer(terminal, "127.0.0.1", 0);
+            MessageBox.Showing += Answer;
+            cmax = new OpenedCmax();
+            var comm = (DrivesCommManager)cmax.PlugIn.CommManager;
+            VariableCollection variables = cmax.PlugIn.DataManager.GlobalVariables;
+            variables[comm.ComSettingsVariableName + ".IP"].Value = (Variant)0x7F000001u;
+            variables[comm.ComSettingsVariableName + ".Port"].Value = (Variant)console.LocalEndPoint.Port;
+            // the project: the CMAX at module 6 of a terminal on a serial CI line, its axis X as the device's
+            var p = cmax.Params;
+            cmax.PlugIn.PluginName = "Lift1";
+            Cmax.PnuTexts[(121 << 8) | 1] = "Lift1";   // the device carries the project's name
+            p.Drives.Plugin.Configuration.ActiveComport.Value = "COM1";
+            p.CMAX.Configuration.ModulPosition.Value = CmaxModule;
+            p.CMAX.Axis[0].IsUsed.Value = true;
+            // (as a loaded project holds them: the recalculations of a changed value need the units, which are not in the checkout)
+            var configuration = p.CMAX.Axis[0].Configuration;
+            configuration.GetVar().SuspendValueChangedEvents();
+            configuration.Cylinder.Type.Value = CMAXVarsT.CylinderTypeEnum.DSMI;
+            configuration.Cylinder.Length.Value = 270;
+            configuration.Cylinder.Diameter.Value = 32;
+            configuration.Cylinder.PistonRodDiameter.Value = 0;
+            configuration.Sensor.Type.Value = CMAXVarsT.SensorTypeEnum.Potentiometer;
+            configuration.Sensor.Length.Value = 290;
+            configuration.Sensor.SerialNumber.Value = 0x1111u;
+            configuration.Valve.Type.Value = CMAXVarsT.ValveTypeEnum.VPWPSPM5;
+            configuration.Valve.SerialNumber.Value = 0x2222u;
+            configuration.GetVar().ResumeValueChangedEvents(false);
+        }
+
+        private void Answer(object sender, MessageShowingEventArgs e)
+        {
+            messages.Add(e.Text);
+            e.Result = DialogResult.OK;
+        }
+
+        public void Dispose()
+        {
+            MessageBox.Showing -= Answer;
+            cmax.Dispose();
+            console.Dispose();
+        }
+
+        private StandInModule Cmax
+        {
+            get { return terminal.Modules[CmaxModule]; }
+        }
+
+        [Fact]
+        public void TheCmaxGoesOnlineAndItsAxisNameIsDownloadedAndUploaded()
+        {
+            Assert.True(cmax.Params.CMAX.Axis[0].Configuration.GetVar().Valid);
+            Assert.True(cmax.PlugIn.CommManager.GoOnline(), string.Join(" | ", messages));
+            Assert.Equal("2.1.5", cmax.Params.CMAX.Info.FirmwareVersion.Value);
+            Assert.Equal("CMAX", cmax.Params.Runtime.CPXModules[CmaxModule].ShortName.Value);
+
+            // the axis line page: a changed name is downloaded into the module and a name the module has is uploaded
+            cmax.Params.CMAX.Axis[0].Name.Value = "Lift";
+            var page = new AxisLineXPage { ServiceProvider = cmax.ServiceProvider };
+            cmax.ServiceProvider.SendCommand("DownloadSinglePageCommand", new CommandEventArgs(page));
+            Assert.Equal("Lift", Cmax.PnuTexts[(180 << 8) | 1]);
+            Cmax.PnuTexts[(180 << 8) | 1] = "Gripper";
+            cmax.ServiceProvider.SendCommand("UploadSinglePageCommand", new CommandEventArgs(page));
+            Assert.Equal("Gripper", cmax.Params.CMAX.Axis[0].Name.Value);
+
+            // going offline ends the polling at once (the rest is posted to the window: under Mono a posted base call runs
+            // the override again, so the window's messages are not run here)
+            var comm = (DrivesCommManager)cmax.PlugIn.CommManager;
+            Assert.Contains("ReadDeviceWarningErrorAsync", comm.CyclicAsyncCalls);
+            comm.GoOffline();
+            Assert.Empty(comm.CyclicAsyncCalls);
+        }
+    }
+}
