@@ -163,7 +163,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
                 this.Messenger?.Send(
                     MessageTypes.ApMasterEngineeringComponentChanged,
                     sender: this,
-                    new DataChangedMessageArgs<IEngineeringComponent>(oldValue, _apMasterEngineeringComponent, message: $"{nameof(ApMasterComponentManager)} notifies of changed AP master engineering component: {_apMasterEngineeringComponent?.Name}", loggingLevel: LoggingLevel.Debug));
+                    new DataChangedMessageArgs<IEngineeringComponent>(oldValue, _apMasterEngineeringComponent, logMessage: $"{nameof(ApMasterComponentManager)} notifies of changed AP master engineering component: {_apMasterEngineeringComponent?.Name}", logLevel: LoggingLevel.Debug));
             }
         }
 

@@ -164,7 +164,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
         {
             // Only AP master and AP gateway plugin types manage the open-tool actions, and only on
             // the instance that leads the system.
-            if (this.PluginTypeManager.Value.Type != ApPluginType.ApMaster && this.PluginTypeManager.Value.Type != ApPluginType.ApGateway)
+            if (this.PluginTypeManager.Value.Type != ApPluginType.AP_I && this.PluginTypeManager.Value.Type != ApPluginType.AP_A)
             {
                 return;
             }
@@ -187,7 +187,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
 
             // Enable or disable all connectors of this component.
             string description = enableState ? null : LocalizedTexts.CPX_AP_ConnectorDisabled_ApSystemIsOnline;
-            foreach (IConnector connector in thisComponentData.GetConnectors(connectorRole: null, connectionType: null))
+            foreach (IConnector connector in thisComponentData.GetConnectors(role: null, connectionType: null))
             {
                 connector.SetEnabled(enableState, false, description);
             }

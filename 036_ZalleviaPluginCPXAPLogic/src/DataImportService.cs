@@ -75,8 +75,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic
                             ApDeviceDescriptionProxy.Value.GetLatestApDeviceDescriptionForCulture(
                                 moduleCode,
                                 CultureInfo.CurrentUICulture,
-                                isHardwareDescription: true,
-                                partNumber: partNumber
+                                fallBack: true,
+                                fallBackPartNumber: partNumber
                             );
                         // A null or blank order code means no variant matched both the module code
                         // and the part number.

@@ -1,3 +1,6 @@
+using Zallevia.Plugin.CPX_AP.Logic.Communication;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
+using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
 using ObservableBase = Zallevia.Commissioning.Common.ObservableBase;
 using Zallevia.CoDeSys.Contract;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
@@ -466,7 +469,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
             // an EtherCAT master exists and the component carries at least one import entry. Only
             // the first import entry is checked, and only when its "Source" parameter is
             // "CODESYSScan".
-            if (_operatingModeManager.Value.Mode == OperatingMode.StandAlone &&
+            if (_operatingModeManager.Value.Mode == OperatingMode.APSlave &&
                 _apMasterManager.Value.ApMasterEngineeringComponent != null &&
                  _apMasterManager.Value.ApMasterEngineeringComponent.IsEcSlave() &&
                 _ecMasterManager.Value.EcMaster != null &&
@@ -549,12 +552,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic
         }
         /// <summary>
         /// Only in group mode, and only when the AP system answers that it is online, the device
-        /// connection is opened with ConflictResolution.UseBoth. The call blocks until the
+        /// connection is opened with ConflictResolution.Undefined. The call blocks until the
         /// connection finishes.
         /// </summary>
         public void ExecuteSubsequentConnectIfNeeded()
         {
-            if (_operatingModeManager?.Value?.Mode == OperatingMode.Group)
+            if (_operatingModeManager?.Value?.Mode == OperatingMode.APSlave)
             {
                 var isApSystemOnline = false;
                 // The answer is assumed to arrive synchronously inside SendRequest. If no handler
@@ -566,7 +569,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
 
                 if (isApSystemOnline)
                 {
-                    _deviceConnectionServiceManager?.Value?.DeviceConnectionService?.ConnectAsync(ConflictResolution.UseBoth, new CancellationTokenSource()).WaitEx();
+                    _deviceConnectionServiceManager?.Value?.DeviceConnectionService?.ConnectAsync(ConflictResolution.Undefined, new CancellationTokenSource()).WaitEx();
                 }
             }
         }

@@ -89,11 +89,11 @@ namespace Zallevia.Plugin.CPX_AP.Logic
             var mode = ApMasterComponentManager.Value.ApMasterEngineeringComponent;
             if (mode?.Component != null && Equals(mode?.Component?.Id, ComponentManager.Value.ComponentDataService.Component.Id))
             {
-                Mode = OperatingMode.Master;
+                Mode = OperatingMode.APMaster;
             }
             else
             {
-                Mode = OperatingMode.Device;
+                Mode = OperatingMode.APSlave;
             }
         }
 

@@ -87,14 +87,14 @@ namespace Zallevia.Plugin.CPX_AP.Logic
             {
                 return;
             }
-            Type = deviceDescription.ProductDefinition.GetProductFamily().GetAssociatedPluginType();
+            Type = deviceDescription.ProductDefinition.GetAssociatedPluginType();
             // A plain master becomes ApAMaster whenever any mapped device belongs to the CPX-AP-A
             // family.
-            if (Type == ApPluginType.ApMaster)
+            if (Type == ApPluginType.AP_I)
             {
                 if (DeviceComponentConfigurationManager.Value.DeviceComponentMapping.Values.Any(x => x.ProductFamily == "CPX-AP-A"))
                 {
-                    Type = ApPluginType.ApAMaster;
+                    Type = ApPluginType.AP_A;
                 }
             }
         }

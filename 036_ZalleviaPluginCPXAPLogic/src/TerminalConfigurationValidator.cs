@@ -30,19 +30,19 @@ namespace Zallevia.Plugin.CPX_AP.Logic
             // A null device list means the state is unknown, so the change is refused.
             if (devices == null)
             {
-                return TerminalConfigurationChangeValidationResult.OperationIsNotAllowed(TerminalConfigurationChangeInformation.Unknown);
+                return TerminalConfigurationChangeValidationResult.OperationIsNotAllowed(TerminalConfigurationChangeInformation.None);
             }
 
             // With no devices, or with a single module that has no slot-in, the arrangement counts
             // as the initial service modules and is always allowed.
             if (devices.Count == 0)
             {
-                return TerminalConfigurationChangeValidationResult.OperationIsAllowed(TerminalConfigurationChangeInformation.InitialServiceModules);
+                return TerminalConfigurationChangeValidationResult.OperationIsAllowed(TerminalConfigurationChangeInformation.NoDeviceInTerminal);
             }
 
             if (modules.Count == 1 && modules[0].SlotIn == null)
             {
-                return TerminalConfigurationChangeValidationResult.OperationIsAllowed(TerminalConfigurationChangeInformation.InitialServiceModules);
+                return TerminalConfigurationChangeValidationResult.OperationIsAllowed(TerminalConfigurationChangeInformation.NoDeviceInTerminal);
             }
 
             var checkModulesValidationResult = CheckModulePairs(modules);
@@ -66,17 +66,17 @@ namespace Zallevia.Plugin.CPX_AP.Logic
                 if (!CheckLeftModule(previousModule, moduleConnectorData) ||
                     !CheckRightModule(moduleConnectorData, nextModule))
                 {
-                    return TerminalConfigurationChangeValidationResult.OperationIsNotAllowed(TerminalConfigurationChangeInformation.IncompatibleModules);
+                    return TerminalConfigurationChangeValidationResult.OperationIsNotAllowed(TerminalConfigurationChangeInformation.DevicePlacementIncompatible);
                 }
 
                 if (moduleToCheck.IsSlotIn &&
                     !CheckSlotInModule(moduleToCheck))
                 {
-                    return TerminalConfigurationChangeValidationResult.OperationIsNotAllowed(TerminalConfigurationChangeInformation.Unknown);
+                    return TerminalConfigurationChangeValidationResult.OperationIsNotAllowed(TerminalConfigurationChangeInformation.None);
                 }
             }
 
-            return TerminalConfigurationChangeValidationResult.OperationIsAllowed(TerminalConfigurationChangeInformation.Unknown);
+            return TerminalConfigurationChangeValidationResult.OperationIsAllowed(TerminalConfigurationChangeInformation.None);
         }
 
         /// <summary>
@@ -168,7 +168,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
         {
             // A slot-in is valid only if it has at least one connector with the Backplane role
             // that also counts as a backplane connector.
-            var connectors = _engineeringProductDataProvider.GetConnectorData(module.OrderCode).Where(x => x.Role == ConnectorRole.Backplane && x.IsBackplaneConnector()).ToList();
+            var connectors = _engineeringProductDataProvider.GetConnectorData(module.OrderCode).Where(x => x.Role == ConnectorRole.In && x.IsBackplaneConnector()).ToList();
             return connectors.Any();
         }
 
@@ -184,7 +184,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
                 var productData = _engineeringProductDataProvider.GetEngineeringProductData(currentModule.OrderCode);
                 if (existingEsi && productData.IsApMasterComponent())
                 {
-                    return TerminalConfigurationChangeValidationResult.OperationIsNotAllowed(TerminalConfigurationChangeInformation.MultipleEsiModulesAvailable);
+                    return TerminalConfigurationChangeValidationResult.OperationIsNotAllowed(TerminalConfigurationChangeInformation.MultipleMasterDevicesInTerminal);
                 }
 
                 // Fetches the same order code again, so this returns the same result as the check
@@ -194,7 +194,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
                     productData = _engineeringProductDataProvider.GetEngineeringProductData(currentModule.OrderCode);
                     if (existingEsi && productData.IsApMasterComponent())
                     {
-                        return TerminalConfigurationChangeValidationResult.OperationIsNotAllowed(TerminalConfigurationChangeInformation.MultipleEsiModulesAvailable);
+                        return TerminalConfigurationChangeValidationResult.OperationIsNotAllowed(TerminalConfigurationChangeInformation.MultipleMasterDevicesInTerminal);
                     }
                 }
 
@@ -204,7 +204,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
                 }
             }
 
-            return TerminalConfigurationChangeValidationResult.OperationIsAllowed(TerminalConfigurationChangeInformation.Unknown);
+            return TerminalConfigurationChangeValidationResult.OperationIsAllowed(TerminalConfigurationChangeInformation.None);
         }
     }
 }

@@ -21,5 +21,8 @@ public enum ConnectorActions
 	// Written for this build: actions the CPX-AP plug-in (031) offers on its connectors.
 	OnlineParameterComparison = 16,
 	ReadFirmwareVersion = 32,
-	ReadOrderCode = 64
+	ReadOrderCode = 64,
+	// Written for this build: the open-tool actions the CPX-AP connector manager (036) sets on the AP master's connectors.
+	OpenDevicesOnlineSearch = 128,
+	OpenDeviceConfiguration = 256
 }

@@ -48,6 +48,12 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Common
         /// Instantiate a plugin for CPX-AP-L.
         /// </summary>
         [Description(ProductFamily.CpxApL)]
-        AP_L = 6
+        AP_L = 6,
+
+        /// <summary>
+        /// Written for this build: the plug-in type the logic (036) refuses to fill device data for (CODESYS EtherNet/IP master);
+        /// no product family maps to it.
+        /// </summary>
+        MasterCodesysEip = 7
     }
 }

@@ -37,7 +37,7 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data
         /// <returns>
         /// The found <see cref="IComponent"/>
         /// </returns>
-        IEnumerable<IComponent> GetNetworkComponents(Guid startComponentId, Guid busConnectionTypeId, bool includeStartComponent);
+        IEnumerable<IComponent> GetNetworkComponents(Guid startComponentId, Guid busConnectionTypeId, bool includeStartComponent = false);
 
         /// <summary>Gets all the operational <see cref="IEngineeringComponent"/> in network specified by the components bus connection type id.</summary>
         /// <param name="startComponentId">The operational component id used to start network search.</param>

@@ -50,7 +50,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ApAddressDistribution
                 return;
             }
 
-            if (OperatingModeManager.Value.Mode == OperatingMode.Online)
+            if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
             {
                 // Addresses are assigned before the handlers are hooked, so this first pass
                 // triggers none of them.
@@ -93,14 +93,14 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ApAddressDistribution
         {
             // Leaving online mode unhooks the network and AP master handlers. The device handlers
             // stay attached, and each one checks the mode itself.
-            if (args.OldData == OperatingMode.Online)
+            if (args.OldData == OperatingMode.APMaster)
             {
                 DeregisterComponentManagerEvents();
                 _messenger.Value.Deregister<DataChangedMessageArgs<IEngineeringComponent>>(MessageTypes.ApMasterEngineeringComponentChanged, OnApMasterChanged);
 
             }
 
-            if (args.Data == OperatingMode.Online)
+            if (args.Data == OperatingMode.APMaster)
             {
                 RegisterComponentManagerEvents();
                 RegisterDeviceComponentConfigurationManagerEvents();
@@ -126,7 +126,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ApAddressDistribution
         private void OnComponentDisconnectedFromNetwork(object sender,
             ComponentDisconnectedFromNetworkArgs componentDisconnectedFromNetworkArgs)
         {
-            if (OperatingModeManager.Value.Mode != OperatingMode.Online)
+            if (OperatingModeManager.Value.Mode != OperatingMode.APMaster)
             {
                 return;
             }
@@ -166,7 +166,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ApAddressDistribution
 
         private void OnComponentConnectedToSystem(object sender, ComponentConnectedToNetworkArgs componentConnectedToNetworkArgs)
         {
-            if (OperatingModeManager.Value.Mode != OperatingMode.Online)
+            if (OperatingModeManager.Value.Mode != OperatingMode.APMaster)
             {
                 return;
             }
@@ -310,7 +310,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ApAddressDistribution
         {
             // The device handlers are attached only in online mode; otherwise Initialize or an
             // operating mode change attaches them later.
-            if (_deviceComponentConfigurationManager?.Value == null || OperatingModeManager.Value.Mode != OperatingMode.Online)
+            if (_deviceComponentConfigurationManager?.Value == null || OperatingModeManager.Value.Mode != OperatingMode.APMaster)
             {
                 return;
             }
@@ -324,7 +324,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ApAddressDistribution
 
         private void OnDeviceMoved(IEngineeringComponent arg1, IApDevice arg2)
         {
-            if (OperatingModeManager.Value.Mode != OperatingMode.Online)
+            if (OperatingModeManager.Value.Mode != OperatingMode.APMaster)
             {
                 return;
             }
@@ -334,7 +334,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ApAddressDistribution
 
         private void OnDeviceRemoved(IEngineeringComponent arg1, IApDevice arg2)
         {
-            if (OperatingModeManager.Value.Mode != OperatingMode.Online)
+            if (OperatingModeManager.Value.Mode != OperatingMode.APMaster)
             {
                 return;
             }
@@ -344,7 +344,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ApAddressDistribution
 
         private void OnDeviceAdded(IEngineeringComponent arg1, IApDevice arg2)
         {
-            if (OperatingModeManager.Value.Mode != OperatingMode.Online)
+            if (OperatingModeManager.Value.Mode != OperatingMode.APMaster)
             {
                 return;
             }

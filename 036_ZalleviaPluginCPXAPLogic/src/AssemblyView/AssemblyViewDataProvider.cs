@@ -446,9 +446,9 @@ namespace Zallevia.Plugin.CPX_AP.Logic.AssemblyView
 
         private static bool IsCorrectDirection(IChannelData channel, AssemblyType assemblyType)
         {
-            // Unknown on either side matches every direction.
-            return assemblyType.Direction == ChannelDirection.Unknown
-                   || channel.Direction == ChannelDirection.Unknown
+            // InOut on either side matches every direction.
+            return assemblyType.Direction == ChannelDirection.InOut
+                   || channel.Direction == ChannelDirection.InOut
                    || assemblyType.Direction == channel.Direction;
         }
 
@@ -686,8 +686,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.AssemblyView
         {
             // Intermediate connection states do not invalidate the tables. Only reaching Online or
             // Offline does.
-            if (args.Data == Connection.Contract.DeviceConnection.ConnectionState2.Online ||
-                args.Data == Connection.Contract.DeviceConnection.ConnectionState2.Offline)
+            if (args.Data == Connection.Contract.DeviceConnection.ConnectionState2.Connected ||
+                args.Data == Connection.Contract.DeviceConnection.ConnectionState2.Disconnected)
             {
                 _isDirty = true;
                 TopologyChangeHandler?.Invoke(this, null);

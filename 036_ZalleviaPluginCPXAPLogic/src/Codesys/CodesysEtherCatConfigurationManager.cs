@@ -111,7 +111,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
             _messenger?.Value.Register<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged, OnOperatingModeChanged);
             // When offline, the mode change message alone is registered; RegisterEvents runs once
             // the mode becomes Online.
-            if (_operatingModeManager.Value.Mode != OperatingMode.Online)
+            if (_operatingModeManager.Value.Mode != OperatingMode.APSlave)
                 return;
 
             UpdateEcSlaveData();
@@ -835,14 +835,14 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
         {
             // Leaving Online tears everything down before a possible re-entry, so handlers are
             // never registered twice.
-            if (args.OldData == OperatingMode.Online)
+            if (args.OldData == OperatingMode.APSlave)
             {
                 _ecSlaveData = null;
                 DeregisterEvents();
             }
                 
 
-            if (args.Data == OperatingMode.Online)
+            if (args.Data == OperatingMode.APSlave)
             {
                 UpdateEcSlaveData();
                 RegisterEvents();

@@ -1,3 +1,4 @@
+using IComponent = Zallevia.ComponentData.Contract.IComponent;
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -210,11 +211,11 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
             {
                 deviceObjectId = associatedEngineeringComponent
                     .Connectors
-                    .GetConnectors(null, ConnectorRole.ParentConnection, (Guid?)Zallevia.Commissioning.PlugIn.ComponentData.Shared.ConnectionTypes.ApConnectionTypeId)
+                    .GetConnectors(null, ConnectorRole.In, (Guid?)Zallevia.Commissioning.PlugIn.ComponentData.Shared.ConnectionTypes.ApConnectionTypeId)
                     .First()
                     .ParameterSet.GetValue<Guid>(Zallevia.Commissioning.PlugIn.ComponentData.Shared.Connector.ParameterName.CoDeSys.DeviceObjectId);
             }
-            var actualName = ProjectStructure.FindNode(deviceObjectId)?.Name;
+            var actualName = ProjectStructure.FindNode(deviceObjectId, true)?.Name;
             if (actualName == name)
             {
                 return; // do not spam action log with name change actions
@@ -238,10 +239,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
             {
                 return; // do not spam action log with name change actions
             }
-            var device = ProjectStructure.FindNode(deviceObjectId);
+            var device = ProjectStructure.FindNode(deviceObjectId, true);
             // A failed Rename still counts as success if the node already carries the target name;
             // the error dialog appears only when the node is missing or both checks fail.
-            if (device == null || !(ProjectStructure.Rename(deviceObjectId, validName) ||  device.Name.Equals(validName)))
+            if (device == null || !(ProjectStructure.Rename(deviceObjectId, validName, false) ||  device.Name.Equals(validName)))
             {
                 // No dialog appears if no dialog service is set; WaitEx blocks until the user
                 // closes it.
@@ -264,7 +265,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
         /// </summary>
         private bool IsAPISlave(EngineeringComponentData engcompdata)
         {
-            return engcompdata.Connectors.Any(x => x.Role == ConnectorRole.ParentConnection &&
+            return engcompdata.Connectors.Any(x => x.Role == ConnectorRole.In &&
                                                    x.ConnectionType == ConnectionTypes.ApConnectionTypeId &&
                                                    !x.IsBackplaneConnector());
         }

@@ -92,7 +92,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
                 return;
             }
             // Modules without an AP parent connector are left unchanged.
-            var connectorData = engineeringComponentData.Connectors.FirstOrDefault(x => x.Role == ConnectorRole.ParentConnection && x.ConnectionType == ConnectionTypes.ApConnectionTypeId);
+            var connectorData = engineeringComponentData.Connectors.FirstOrDefault(x => x.Role == ConnectorRole.In && x.ConnectionType == ConnectionTypes.ApConnectionTypeId);
             if (connectorData == null)
             {
                 return;

@@ -40,16 +40,16 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
 			}
 
 			var systemState = GetSystemState(onlineDevice);
-			if (systemState == ApSystemState.CONFIGURED_STOP)
+			if (systemState == ApSystemState.Configuration)
 			{
 				// The state reported back by the set call is used, not the requested one, so a
 				// master that refuses the change still yields false.
-				systemState = SetSystemState(onlineDevice, ApSystemState.OPERATION);
+				systemState = SetSystemState(onlineDevice, ApSystemState.Operation);
 			}
 
 			// A null state from a failed read or write compares unequal to OPERATION, so any
 			// communication failure yields false.
-			return systemState == ApSystemState.OPERATION;
+			return systemState == ApSystemState.Operation;
 		}
 
 		/// <summary>

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Common;
 using Zallevia.Common.Contract;
-using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters;
 using Zallevia.Connection.Contract;
@@ -828,7 +827,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             IResult<byte[]> result = null;
             await CommunicationHelper.ExecuteSafeAsync(() =>
             {
-                result = new Zallevia.Engp.Workflows.FileOperations.ReadFileWorkflow(EngpPackageIdProvider.Value, fileIdentifier)
+                result = new Zallevia.Engp.Workflows.FileOperations.ReadFileWorkflow(EngpPackageIdProvider.Value, fileIdentifier, null)
                     .ExecuteAsync(_engpDevice, ct: ct)
                     .ResultEx(OnlineModeManager.DeviceCommunicationTimeoutMillis)
                     .Value;

@@ -15,7 +15,7 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Communication.Diagnosis;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication.ProcessData;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
-using Zallevia.Commissioning.Common;
+using ObservableBase = Zallevia.Commissioning.Common.ObservableBase;
 using Zallevia.Engp.Workflows;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
 using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
@@ -527,8 +527,8 @@ internal abstract class OnlineDeviceBase : ObservableBase, IOnlineDevice
     /// CanReadInputs needs at least one input channel, and CanReadOutputs needs at least one output
     /// channel. A device without channels enables neither.
     /// </summary>
-    public bool CanReadInputs => CanReadIO && IOChannels.Any(x => x.Direction == ChannelDirection.Input);
-    public bool CanReadOutputs => CanReadIO && IOChannels.Any(x => x.Direction == ChannelDirection.Output);
+    public bool CanReadInputs => CanReadIO && IOChannels.Any(x => x.Direction == ChannelDirection.In);
+    public bool CanReadOutputs => CanReadIO && IOChannels.Any(x => x.Direction == ChannelDirection.Out);
 
     public bool CanReadIO => CanCommunicate && IOChannels.Any();
 

@@ -4,7 +4,7 @@ using Zallevia.ComponentData.Contract;
 using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.Log;
 using Zallevia.Common.Contract.Net;
-using Zallevia.Commissioning.Common;
+using ObservableBase = Zallevia.Commissioning.Common.ObservableBase;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Connection.Contract.DeviceConnection;
 using Zallevia.Engp.Contract;
@@ -103,7 +103,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
         private void OnConnectionStateChanged(object sender, DataMessageArgs<ConnectionState2> args)
         {
             // Only the Off state clears the cached devices; other state changes keep them.
-            if (args.Data == ConnectionState2.Off)
+            if (args.Data == ConnectionState2.Disconnected)
             {
                 CleanUp();
             }
@@ -184,7 +184,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             if (engtAddressPath == null)
             {
                 throw new OnlineDeviceManagerException(string.Format(FailedGettingEngpDeviceMsg, "Failed to resolve ENGT logic address path"),
-                    GetEngpDeviceReturnCode.ComChannelResolvingFailed);
+                    GetEngpDeviceReturnCode.FailedToResolveEngtAddressPath);
             }
 
             var comChannel = _comChannelProvider.Value.GetComChannel(engtAddressPath);
@@ -255,7 +255,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                 var profile = ApProfileHelper.GetProfileDefinition((ushort)profileType);
                 if (profile == null)
                 {
-                    Logger.Debug($"Failed to get profile definition for profile: {profileType}. -> Skipped".Format());
+                    Logger.Debug($"Failed to get profile definition for profile: {profileType}. -> Skipped");
                     continue;
                 }
 
@@ -318,7 +318,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             }
 
             throw new OnlineDeviceManagerException($@"Unable to get device description for {engCompData.Product.OrderCode}",
-                GetEngpDeviceReturnCode.ReadFirmwareVersionFailed);
+                GetEngpDeviceReturnCode.FailedToReadFirmwareVersion);
         }
 
         private List<uint> GetSupportedFileServiceMethods(EngpDevice engpDevice, CancellationToken ct)
@@ -329,7 +329,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             {
                 var msg = string.Format(FailedGettingEngpDeviceMsg, "Failed to get supported file service type");
                 Logger.Debug(msg + (fileServiceTypeResult.HasMessage() ? $" {fileServiceTypeResult.Message}" : string.Empty));
-                throw new OnlineDeviceManagerException($@"Failed to get supported file service type", GetEngpDeviceReturnCode.GetSupportedFileServiceTypeFailed);
+                throw new OnlineDeviceManagerException($@"Failed to get supported file service type", GetEngpDeviceReturnCode.FailedToGetSupportedFileServiceType);
             }
 
             // An unknown file service profile yields an empty list rather than an error.
@@ -354,7 +354,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                     Logger.Debug($"{supportedBufferSizeResult.Message}");
                 }
 
-                throw new OnlineDeviceManagerException($@"Failed to get supported buffer size", GetEngpDeviceReturnCode.GetSupportedBufferSizeFailed);
+                throw new OnlineDeviceManagerException($@"Failed to get supported buffer size", GetEngpDeviceReturnCode.FailedToGetSupportedBufferSize);
             }
 
             engpDevice.EngpDeviceInfo.SupportedBufferSize = supportedBufferSizeResult.Data.BufferSize;
@@ -388,7 +388,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             if (parameterDefinition == null)
             {
                 throw new OnlineDeviceManagerException(
-                    $"{errMsg} (Failed to get firmware version parameter info)", GetEngpDeviceReturnCode.ReadFirmwareVersionFailed);
+                    $"{errMsg} (Failed to get firmware version parameter info)", GetEngpDeviceReturnCode.FailedToReadFirmwareVersion);
             }
 
             var devParameterReader = _deviceParameterReaderFactory.CreateDeviceParameterReader(engpDevice);
@@ -397,7 +397,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             // never sees an empty firmware version.
             if (firmwareVersionResult == null || !firmwareVersionResult.Successful || string.IsNullOrWhiteSpace(firmwareVersionResult.Data))
             {
-                throw new OnlineDeviceManagerException(errMsg, GetEngpDeviceReturnCode.ReadFirmwareVersionFailed);
+                throw new OnlineDeviceManagerException(errMsg, GetEngpDeviceReturnCode.FailedToReadFirmwareVersion);
             }
 
             return firmwareVersionResult.Data;
@@ -467,7 +467,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
 
             // In offline mode the description is read from the device itself over ENGP; otherwise
             // it comes from the AP master's ApddData export.
-            if (OperatingModeManager.Value.Mode == OperatingMode.Offline)
+            if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
             {
                 return Task.FromResult(GetOnlineApddForMasterAsync(orderCode, partNumber, firmwareVersion, engpDevice, ct));
             }
@@ -481,12 +481,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             ct.ThrowIfCancellationRequested();
             if (readApddResult == null || !readApddResult.Successful)
             {
-                throw new OnlineDeviceManagerException(readApddResult?.Message.Value, GetEngpDeviceReturnCode.CouldNotGetApdd);
+                throw new OnlineDeviceManagerException(readApddResult?.Message.Value, GetEngpDeviceReturnCode.FailedToReadApddFromDevice);
             }
 
-            // Wrapped with an empty path and FileSource.EngpDevice, since this description was
+            // Wrapped with an empty path and FileSource.Firmware, since this description was
             // read from the device and not from a file.
-            return new ApDeviceDescription(string.Empty, FileSource.EngpDevice, readApddResult.Data, firmwareVersion);
+            return new ApDeviceDescription(string.Empty, FileSource.Firmware, readApddResult.Data, firmwareVersion);
         }
 
         private async Task<IApDeviceDescription> GetOnlineApddFromMasterAsync(uint partNumber, string orderCode, string firmwareVersion, CancellationToken ct)
@@ -500,7 +500,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                 if (cptService == null)
                 {
                     throw new OnlineDeviceManagerException(
-                        "Failed to get APDD from master. AP master did not provide IDataSerializer", GetEngpDeviceReturnCode.CouldNotGetApdd);
+                        "Failed to get APDD from master. AP master did not provide IDataSerializer", GetEngpDeviceReturnCode.FailedToReadApddFromDevice);
                 }
 
                 try
@@ -509,13 +509,13 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                     {
                         // The serializer writes into the stream and the stream is read back right
                         // after; DeserializeAsync must start reading where the data begins.
-                        await cptService.SerializeAsync(ms, new SerializationDescriptor("json, JavaScript Object Notation", "ApddData"), ct: ct);
+                        await cptService.SerializeAsync(ms, new SerializationDescriptor("json, JavaScript Object Notation", "ApddData"), cancellationToken: ct);
                         _onlineApddData = await ApddDataSerializer.DeserializeAsync(ms);
                     }
                 }
                 catch (Exception e)
                 {
-                    throw new OnlineDeviceManagerException("Failed to get APDD from master. Error during Serialization/Deserialization of apdd", GetEngpDeviceReturnCode.CouldNotGetApdd, e);
+                    throw new OnlineDeviceManagerException("Failed to get APDD from master. Error during Serialization/Deserialization of apdd", GetEngpDeviceReturnCode.FailedToReadApddFromDevice, e);
                 }
             }
 
@@ -538,13 +538,13 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             if (description == null)
             {
                 throw new OnlineDeviceManagerException(
-                    "Failed to retrieve online APDD from master", GetEngpDeviceReturnCode.CouldNotGetApdd);
+                    "Failed to retrieve online APDD from master", GetEngpDeviceReturnCode.FailedToReadApddFromDevice);
             }
 
             if (description.ProductDefinition == null)
             {
                 throw new OnlineDeviceManagerException(
-                    "Failed to retrieve valid online APDD from master", GetEngpDeviceReturnCode.CouldNotGetApdd);
+                    "Failed to retrieve valid online APDD from master", GetEngpDeviceReturnCode.FailedToReadApddFromDevice);
             }
         }
 

@@ -1,3 +1,4 @@
+using IResult = Zallevia.Common.Contract.IResult;
 #region Usings
 
 using System;
@@ -84,7 +85,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             // This is a looping job; AnswerMethod sets when it runs next.
             _updateParametersJob = new AwaitableJob<object>
             {
-                Priority = QueuePriority.Medium,
+                Priority = QueuePriority.Normal,
                 LoopJob = true,
 
                 ExecuteMethod = j =>
@@ -94,8 +95,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                         // Cancellation ends this run with false. Suspended or Ended only stops the
                         // loop, and the run still returns true below.
                         if (ct.IsCancellationRequested) return Task.FromResult(false);
-                        if (j.State == AsyncJobState.Suspended) break;
-                        if (j.State == AsyncJobState.Ended) break;
+                        if (j.State == AsyncJobState.Abort) break;
+                        if (j.State == AsyncJobState.Succeeded) break;
                         var device = entry.Key.Item1;
                         var onlineDevice = entry.Key.Item2;
                         var parameters = entry.Value;
@@ -134,7 +135,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                         Messenger?.Logger?.Error($"Updating parameters failed.\n{exception}");
                 }
             };
-            _ = _asyncJobServer?.Value?.AsyncJobQueue.Enqueue(_updateParametersJob.Priority, _updateParametersJob);
+            _asyncJobServer?.Value?.AsyncJobQueue.Enqueue(_updateParametersJob.Priority, _updateParametersJob);
             Messenger?.Logger?.Debug("Cyclic parameter update enabled.");
         }
 
@@ -143,7 +144,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             // Repeated reports of the same state do nothing. Only the master changes its own state
             // and fans the change out to the network components.
             if (_isApSystemOnline == isOnline) return;
-            if (OperatingModeManager.Value!.Mode != OperatingMode.Master) return;
+            if (OperatingModeManager.Value!.Mode != OperatingMode.APMaster) return;
             // Local state is switched before the network components are told.
             OnApSystemOnlineStateChanged(isOnline);
             var apSystem = ComponentManager.Value!.ComponentDataService.Component!;
@@ -188,7 +189,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                 {
                     // This blocks until suspension completes. Jobs still queued are invalidated in
                     // the callback so they do not run after resuming.
-                    _ = _asyncJobServer.Value.SuspendAsync(() =>
+                    _asyncJobServer.Value.SuspendAsync(() =>
                     {
                         Messenger?.Logger?.Debug("JobServer suspending - getting current queue content");
                         var content = _asyncJobServer.Value.AsyncJobQueue.GetCurrentQueueContent();
@@ -214,17 +215,17 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                 // The token is cancelled first so running reads and writes stop before offline
                 // handling.
                 DeviceCommunicationCancellationTokenSource.Cancel();
-                if (OperatingModeManager.Value!.Mode == OperatingMode.Master)
+                if (OperatingModeManager.Value!.Mode == OperatingMode.APMaster)
                     MasterOnApSystemOnlineStateChanged(false);
             }
-            else if (args.OldData != ConnectionState2.Configuring &&
-                     args.Data == ConnectionState2.Configuring)
+            else if (args.OldData != ConnectionState2.Busy &&
+                     args.Data == ConnectionState2.Busy)
             {
                 // When entering Configuring, device identification is turned off and parameter
                 // edits start being forwarded to devices.
                 DisableDeviceIdentification();
                 RegisterForDeviceParameterOnlineValueChanges(true);
-                if (OperatingModeManager.Value!.Mode == OperatingMode.Master)
+                if (OperatingModeManager.Value!.Mode == OperatingMode.APMaster)
                     MasterOnApSystemOnlineStateChanged(true);
                 else OnApSystemOnlineStateChanged(GetIsOnline());
             }
@@ -234,7 +235,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                 // A cancelled token source cannot be reset, so each reconnect gets a new one.
                 DeviceCommunicationCancellationTokenSource = new CancellationTokenSource();
             }
-            else if (args.OldData == ConnectionState2.Configuring &&
+            else if (args.OldData == ConnectionState2.Busy &&
                      args.Data == ConnectionState2.Connecting)
             {
                 // Leaving Configuring for Connecting stops cyclic reads and edit forwarding, but
@@ -261,11 +262,11 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
         {
             // Deregistering first means calling this twice with true never attaches the handler
             // twice. Calling it with false only removes it.
-            _ = Messenger?.Deregister<DataMessageArgs<IParameter>>(
+            Messenger?.Deregister<DataMessageArgs<IParameter>>(
                 DataModelMessageTypeDefines.OnlineParameterValueChanged,
                 OnDeviceOnlineParameterValueChanged);
             if (register)
-                _ = Messenger?.Register<DataMessageArgs<IParameter>>(
+                Messenger?.Register<DataMessageArgs<IParameter>>(
                     DataModelMessageTypeDefines.OnlineParameterValueChanged,
                     OnDeviceOnlineParameterValueChanged);
         }
@@ -292,7 +293,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             // Later notifications for this address are ignored until the finally block removes it,
             // so the read-back after a failed write cannot start another write for the same
             // parameter.
-            _ = _ignoredParameterOnlineValueChanges.Add(parameter.ParameterAddress);
+            _ignoredParameterOnlineValueChanges.Add(parameter.ParameterAddress);
             try
             {
                 var onlineDevice = OnlineDeviceManager.Value.GetOnlineDeviceAsync(device, DeviceCommunicationCancellationTokenSource.Token)

@@ -1,3 +1,7 @@
+using ApTopologyHelper = Zallevia.Plugin.CPX_AP.Logic.TopologyComparison.ApTopologyHelper;
+using Zallevia.Commissioning.DataModel.Interfaces;
+using Zallevia.SuiteUI.Contract.Dialog;
+using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
 using DisposableBase = Zallevia.Plugin.CPX_AP.Common.DisposableBase;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Common.Contract;
@@ -25,7 +29,6 @@ using Zallevia.Commissioning.PlugIn.ComponentData.Shared;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.SuiteUI.PlugInSide.Dialog;
 using Zallevia.ToolSuite.SDK.Threading;
-using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using SharpCompress;
 using ConnectionTypes = Zallevia.Commissioning.PlugIn.ComponentData.Shared.ConnectionTypes;
@@ -105,8 +108,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             {
                 // The graphs are built for every plugin type, but only CpxAp and AxH2 are actually
                 // compared. Other types report success with an empty mismatch list.
-                if (PluginTypeManager.Value.Type != ApPluginType.CpxAp &&
-                    PluginTypeManager.Value.Type != ApPluginType.AxH2)
+                if (PluginTypeManager.Value.Type != ApPluginType.AP_I &&
+                    PluginTypeManager.Value.Type != ApPluginType.AP_A)
                 {
                     //No comparison for other plugin types. Return a successful result with zero mismatches.
                     return new Result<ApTopologyComparisonResult>()
@@ -159,7 +162,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
         {
             // Clearing the scan data, resetting process-data support and the forced-I/O check only
             // happen in master mode. Slave mode only detaches the parameter-change handler.
-            if (OperatingModeManager.Value.Mode == OperatingMode.MasterMode)
+            if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
             {
                 var apComponent = ComponentManager.Value.ComponentDataService.Component;
                 NotifyApNetworkComponent(apComponent);
@@ -332,14 +335,14 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             IResult<ConflictResolution> goOnlineResult = null;
             ct.ThrowIfCancellationRequested();
             
-            if (OperatingModeManager.Value.Mode == OperatingMode.MasterMode)
+            if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
             {
                 //Cancel communication when connecting as Master (one time on connecting)
                 ct.Register(() => DeviceCommunicationCancellationTokenSource.Cancel());
                 goOnlineResult = await GoOnlineAsMasterAsync(conflictResolution, 
                     ProgressHelper.CreateLinkedSubProgress(progress, false, false, currentProgressGoal, previousProgressGoal));
             }
-            else if (OperatingModeManager.Value.Mode == OperatingMode.SlaveMode)
+            else if (OperatingModeManager.Value.Mode == OperatingMode.APSlave)
             {
                 //Cancel communication when connecting as Slave
                 ct.Register(() => DeviceCommunicationCancellationTokenSource.Cancel());
@@ -386,7 +389,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
 
                 // Devices are only written when the resolution is WriteParameter. In every other
                 // case each device is still switched to the online data state.
-                if (conflictResolution == ConflictResolution.WriteParameter)
+                if (conflictResolution == ConflictResolution.WriteToDevice)
                 {
                     parametrizeDeviceLabel = $"Writing parameters to device: {apDevice.DisplayName}";
                     var getOnlineDeviceResult = OnlineDeviceManager.Value

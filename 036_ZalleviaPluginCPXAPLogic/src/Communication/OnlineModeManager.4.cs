@@ -146,7 +146,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication {
             }
 
             using (var ms = new System.IO.MemoryStream()) {
-                await dataSerializer.SerializeAsync(ms, descriptor, ct: ct);
+                await dataSerializer.SerializeAsync(ms, descriptor, cancellationToken: ct);
                 var formatter = new BinaryFormatter();
                 // The stream must be rewound after writing, otherwise Deserialize starts reading
                 // at the end of the stream.

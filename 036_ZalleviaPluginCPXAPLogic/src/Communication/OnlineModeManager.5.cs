@@ -138,7 +138,7 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
         IReadOnlyList<IParameterComparisonEntry> parameterComparisonData)
     {
         // Open window
-        var conflictResolution = ConflictResolution.AskUser;
+        var conflictResolution = ConflictResolution.Interactive;
         // The callback sets conflictResolution synchronously inside SendRequest, so the value read
         // below is the one the user chose. If no handler invokes the callback, the value stays
         // AskUser.
@@ -146,19 +146,19 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
                 new RequestMessageWithDataArgs<ParametersComparisonDialogResultValue,
                     IEnumerable<IParameterComparisonEntry>>(dialogResultValue =>
                 {
-                    if (dialogResultValue == ParametersComparisonDialogResultValue.Ok)
+                    if (dialogResultValue == ParametersComparisonDialogResultValue.Write)
                     {
-                        conflictResolution = ConflictResolution.UsePageValues;
+                        conflictResolution = ConflictResolution.WriteToDevice;
                     }
-                    else if (dialogResultValue == ParametersComparisonDialogResultValue.Abort)
+                    else if (dialogResultValue == ParametersComparisonDialogResultValue.Read)
                     {
-                        conflictResolution = ConflictResolution.DeviceRead;
+                        conflictResolution = ConflictResolution.ReadFromDevice;
                     }
                     else
                     {
                         // Cancel and any other dialog value fall back to AskUser. The caller
                         // treats AskUser after the dialog as cancellation.
-                        conflictResolution = ConflictResolution.AskUser;
+                        conflictResolution = ConflictResolution.Interactive;
                     }
                 }, LoggingLevel.Info, "Ask User",
                     parameterComparisonData)))
@@ -333,7 +333,7 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
             .ToList();
 
         // If "Ask user" is set in configuration or is set by the calling plugin, open the parameter comparison dialog
-        if (conflictResolution == ConflictResolution.AskUser && comparisonData.Any())
+        if (conflictResolution == ConflictResolution.Interactive && comparisonData.Any())
         {
             // This checks for cancellation before blocking on the modal dialog, so a connection
             // already cancelled does not prompt the user.
@@ -353,11 +353,11 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
         {
             // This runs after the dialog, so it can override a DeviceRead choice when Messenger is
             // null. With no mismatches there is nothing to resolve, and page values are used.
-            conflictResolution = ConflictResolution.UsePageValues;
+            conflictResolution = ConflictResolution.WriteToDevice;
         }
 
         // Cancel everything standing still
-        if (conflictResolution == ConflictResolution.AskUser)
+        if (conflictResolution == ConflictResolution.Interactive)
         {
             DeviceCommunicationCancellationTokenSource.Cancel();
         }

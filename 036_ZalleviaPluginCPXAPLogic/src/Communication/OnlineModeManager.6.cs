@@ -53,11 +53,11 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                         // The notification handler was attached according to the operating mode,
                         // so the handler removed here has to match that mode. Any other mode has
                         // no handler to remove.
-                        if (OperatingModeManager.Value.Mode == OperatingMode.ApMaster)
+                        if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
                         {
                                 EventHelper.RemoveHandler<IComponent, INotifyEventArgs>(ComponentManager.Value.ComponentDataService.Component.Notify, OnApMasterNotification);
                         }
-                        else if (OperatingModeManager.Value.Mode == OperatingMode.ApSlave)
+                        else if (OperatingModeManager.Value.Mode == OperatingMode.APSlave)
                         {
                                 EventHelper.RemoveHandler<IComponent, INotifyEventArgs>(ComponentManager.Value.ComponentDataService.Component.Notify, OnApSlaveNotification);
                         }

@@ -207,7 +207,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                 .Where(ParameterNotHidden).ToList();
             // The dialog is shown only when the caller passed None. A resolution already given by
             // the caller is used as it stands.
-            if (conflictResolution == ConflictResolution.None &&
+            if (conflictResolution == ConflictResolution.Undefined &&
                 conflictingParameters.Any())
             {
                 var conflictResolutionResult =
@@ -224,12 +224,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             // even a choice made in the dialog when there is no messenger.
             if (Messenger is null || conflictingParameters.Any() is false)
             {
-                conflictResolution = ConflictResolution.UseLocalHigh;
+                conflictResolution = ConflictResolution.WriteToDevice;
             }
 
             // If the resolution is still None here, the dialog produced no choice. The operation
             // is then cancelled and throws on the next line.
-            if (conflictResolution == ConflictResolution.None)
+            if (conflictResolution == ConflictResolution.Undefined)
             {
                 DeviceCommunicationCancellationTokenSource.Cancel();
             }
@@ -289,7 +289,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                         new DataMessageArgs<(IComponent, int?, string)>(
                             (slaveComponent, OverrideNotificationStatus.Error,
                                 LocalizedTexts.ConnectionDashboardDeviceNotification_Error_ModuleNotFound),
-                            LoggingLevel.Information,
+                            LoggingLevel.Info,
                             string.Empty));
                 }
             }

@@ -91,11 +91,11 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
 
             // Only Master and Slave get a notification handler; any other mode subscribes to
             // nothing until OnOperatingModeChanged switches to one of them.
-            if (OperatingModeManager.Value.Mode == OperatingMode.Master)
+            if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
             {
                 EventHelper.AddHandler<IComponent, INotifyEventArgs>(ComponentManager.Value.ComponentDataService.Component.Notify, OnApMasterNotification);
             }
-            else if (OperatingModeManager.Value.Mode == OperatingMode.Slave)
+            else if (OperatingModeManager.Value.Mode == OperatingMode.APSlave)
             {
                 EventHelper.AddHandler<IComponent, INotifyEventArgs>(ComponentManager.Value.ComponentDataService.Component.Notify, OnApSlaveNotification);
             }
@@ -121,20 +121,20 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
         {
             var component = ComponentManager.Value.ComponentDataService.Component;
 
-            if (args.OldData == OperatingMode.Master)
+            if (args.OldData == OperatingMode.APMaster)
             {
                 EventHelper.RemoveHandler<IComponent, INotifyEventArgs>(component.Notify, OnApMasterNotification);
             }
-            else if (args.OldData == OperatingMode.Slave)
+            else if (args.OldData == OperatingMode.APSlave)
             {
                 EventHelper.RemoveHandler<IComponent, INotifyEventArgs>(component.Notify, OnApSlaveNotification);
             }
 
-            if (args.Data == OperatingMode.Master)
+            if (args.Data == OperatingMode.APMaster)
             {
                 EventHelper.AddHandler<IComponent, INotifyEventArgs>(component.Notify, OnApMasterNotification);
             }
-            else if (args.Data == OperatingMode.Slave)
+            else if (args.Data == OperatingMode.APSlave)
             {
                 EventHelper.AddHandler<IComponent, INotifyEventArgs>(component.Notify, OnApSlaveNotification);
             }
@@ -188,7 +188,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
         /// </summary>
         private bool GetIsOnline()
         {
-            if (OperatingModeManager.Value.Mode == OperatingMode.Master)
+            if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
             {
                 // Starts as Disconnected so that a missing messenger or an unanswered request
                 // reads as offline.
@@ -200,10 +200,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                     {
                         connectionState = state;
                     }));
-                return (connectionState == ConnectionState2.Online);
+                return (connectionState == ConnectionState2.Connected);
             }
 
-            if (OperatingModeManager.Value.Mode == OperatingMode.Slave)
+            if (OperatingModeManager.Value.Mode == OperatingMode.APSlave)
             {
                 var masterComponent = ApMasterComponentManager.Value.ApMasterEngineeringComponent?.Component;
                 if (masterComponent == null)
@@ -259,7 +259,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                     MessageTypes.ConnectionStateRequest,
                     this,
                     new RequestMessageArgs<ConnectionState2>(state => { currentState = state; }));
-                if (currentState == ConnectionState2.Online)
+                if (currentState == ConnectionState2.Connected)
                 {
                     e.AddResult(Commissioning.PlugIn.ComponentData.Shared.Component.Notification.ApSystem.States.IsOnline);
                 }

@@ -195,7 +195,7 @@ class ApMasterDeviceConnectionService : InternalDeviceConnectionServiceBase, INe
 
         var connectedDevices =
             _componentManager.Value.GetNetworkComponents(
-                    component.Id, ConnectionTypes.ApConnectionTypeId)
+                    component.Id, Commissioning.PlugIn.ComponentData.Shared.ConnectionTypes.ApConnectionTypeId)
                 .ToList();
 
         _currentProgressDialog.IsCancelPossible = false;
@@ -275,7 +275,7 @@ class ApMasterDeviceConnectionService : InternalDeviceConnectionServiceBase, INe
         // Cable-quality recording is stopped before any disconnect step.
         // SystemCableQualityProvider must be assigned by then, or this throws a
         // NullReferenceException.
-        SystemCableQualityProvider!.EnableCableQualityAnalysisRecording(false);
+        SystemCableQualityProvider!.EnableCableQualityAnalysisRecording(false, null);
         return Task.FromResult(false);
     }
 
@@ -292,8 +292,8 @@ class ApMasterDeviceConnectionService : InternalDeviceConnectionServiceBase, INe
         // throws.
         var connectionState = e.New switch
         {
-            ConnectionState.Connecting => Connection.Contract.DeviceConnection.ConnectionState.Connecting,
-            ConnectionState.Authenticating => Connection.Contract.DeviceConnection.ConnectionState.Connecting,
+            ConnectionState.Connecting => Connection.Contract.DeviceConnection.ConnectionState.InProgress,
+            ConnectionState.Authenticating => Connection.Contract.DeviceConnection.ConnectionState.InProgress,
             ConnectionState.Connected => Connection.Contract.DeviceConnection.ConnectionState.Connected,
             ConnectionState.Disconnected => Connection.Contract.DeviceConnection.ConnectionState.Disconnected,
             _ => throw new Exception(Invariant($"Unknown state: {e.New}"))

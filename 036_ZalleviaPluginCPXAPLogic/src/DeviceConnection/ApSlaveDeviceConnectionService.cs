@@ -138,7 +138,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             {
                 // On a first connect, a data refresh or a disconnected master returns failure with
                 // the current component and never goes online.
-                if (conflictResolution == ConflictResolution.RefreshData ||
+                if (conflictResolution == ConflictResolution.ReadFromDevice ||
                     ApMasterDeviceConnectionService.State2 == ConnectionState2.Disconnected)
                 {
                     return new Result<IComponent>
@@ -232,7 +232,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             if (ApMasterDeviceConnectionService.State2 == ConnectionState2.Disconnected)
             {
                 await ApMasterDeviceConnectionService.ConnectAsync(conflictResolution, cts);
-                return ApMasterDeviceConnectionService.State2 == ConnectionState2.Online;
+                return ApMasterDeviceConnectionService.State2 == ConnectionState2.Connected;
             }
 
             return false;
@@ -250,7 +250,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
 
             // Only an online master is disconnected; pending or partially online masters are left
             // as they are and false is returned.
-            if (ApMasterDeviceConnectionService.State2 == ConnectionState2.Online)
+            if (ApMasterDeviceConnectionService.State2 == ConnectionState2.Connected)
             {
                 await ApMasterDeviceConnectionService.DisconnectAsync();
                 return true;
@@ -264,9 +264,9 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             // Pending and partial-online count as established, so a master still connecting
             // already counts as a live connection.
             return ApMasterDeviceConnectionService != null
-                   && (ApMasterDeviceConnectionService.State2 == ConnectionState2.Pending
-                       || ApMasterDeviceConnectionService.State2 == ConnectionState2.PartialOnline 
-                       || ApMasterDeviceConnectionService.State2 == ConnectionState2.Online);
+                   && (ApMasterDeviceConnectionService.State2 == ConnectionState2.Connecting
+                       || ApMasterDeviceConnectionService.State2 == ConnectionState2.Busy 
+                       || ApMasterDeviceConnectionService.State2 == ConnectionState2.Connected);
         }
     }
 }

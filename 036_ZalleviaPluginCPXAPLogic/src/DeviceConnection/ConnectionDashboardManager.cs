@@ -88,7 +88,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
                 return true;
             }
 
-            if (OperatingModeManager.Value.Mode == Interfaces.Common.OperatingMode.ApMaster)
+            if (OperatingModeManager.Value.Mode == Interfaces.Common.OperatingMode.APMaster)
             {
                 if (IsConnectedToApMasterControlledApSystem())
                 {
@@ -124,7 +124,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
         private void OnOperatingModeChanged(Interfaces.Common.OperatingMode old, Interfaces.Common.OperatingMode @new, bool onlyIfInitialized)
         {
             //If the operating mode changed then was a removal / creation of an AP master
-            if (@new == Interfaces.Common.OperatingMode.ApMaster)
+            if (@new == Interfaces.Common.OperatingMode.APMaster)
             {
                 OnApMasterChanged(null, ApMasterComponentManager.Value.ApMasterEngineeringComponent?.Component,
                     onlyIfInitialized);
@@ -217,7 +217,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
 
                 // In case we are AP Slave (i.e., the AP master exists and the AP master id is set) and also
                 // do not have any active AP master dltcom channel we try to establish on again.
-                if (OperatingModeManager.Value.Mode == Interfaces.Common.OperatingMode.ApMaster && @new != null)
+                if (OperatingModeManager.Value.Mode == Interfaces.Common.OperatingMode.APMaster && @new != null)
                 {
                     UpdateApMasterDeviceConnectionService(@new.Id);
                 }
@@ -256,7 +256,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
 
             // Example with no explicit state: mode ApSlave gives false; any other mode with a
             // master present gives false; otherwise true.
-            return OperatingModeManager.Value.Mode != Interfaces.Common.OperatingMode.ApSlave &&
+            return OperatingModeManager.Value.Mode != Interfaces.Common.OperatingMode.APSlave &&
                    !IsConnectedToApMasterControlledApSystem();
         }
 

@@ -168,7 +168,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
         {
             if (e.Contains(ParameterName.TechAddress))
             {
-                if (_operatingModeManager.Value.Mode != OperatingMode.Slave)
+                if (_operatingModeManager.Value.Mode != OperatingMode.APSlave)
                     return;
 
                 UpdateApSlaveConnectionString();
@@ -194,7 +194,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             DeregisterApMasterComponentEvents();
             _apMasterDeviceConnectionService = null;
 
-            if (_operatingModeManager.Value.Mode == OperatingMode.Slave)
+            if (_operatingModeManager.Value.Mode == OperatingMode.APSlave)
             {
                 if (@new != null)
                 {
@@ -233,7 +233,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             {
                 // This handler is only attached in subordinate mode, so a call in any other mode
                 // breaks that invariant and throws.
-                if (_operatingModeManager.Value.Mode != OperatingMode.Slave)
+                if (_operatingModeManager.Value.Mode != OperatingMode.APSlave)
                 {
                     throw new Exception("Internal implementation fault.");
                 }
@@ -334,7 +334,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             // && binds tighter than ||, so this reads: no main module, OR (service resolved AND
             // state not Initial). A main module whose service is unresolved therefore leaves the
             // entry editable.
-            if (!hasApMasterEngineeringComponent || _apMasterDeviceConnectionService is not null && _apMasterDeviceConnectionService.State2 != ConnectionState2.Initial)
+            if (!hasApMasterEngineeringComponent || _apMasterDeviceConnectionService is not null && _apMasterDeviceConnectionService.State2 != ConnectionState2.Undefined)
             {
                 newParameters.Add(IsReadonlyParameter);
             }
@@ -381,11 +381,11 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
         {
             if (e.PropertyName == nameof(IDeviceConnectionService.ConnectionString))
             {
-                if (_operatingModeManager.Value.Mode == OperatingMode.Slave)
+                if (_operatingModeManager.Value.Mode == OperatingMode.APSlave)
                 {
                     UpdateApSlaveConnectionString();
                 }
-                else if (_operatingModeManager.Value.Mode == OperatingMode.Master)
+                else if (_operatingModeManager.Value.Mode == OperatingMode.APMaster)
                 {
                     UpdateApMasterConnectionString();
                 }
@@ -446,17 +446,17 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
         /// </summary>
         private void OnOperatingModeChanged(OperatingMode old, OperatingMode @new)
         {
-            if (old == OperatingMode.Slave && @new != OperatingMode.Slave)
+            if (old == OperatingMode.APSlave && @new != OperatingMode.APSlave)
             {
                 DeregisterSlaveModeEvents();
             }
 
-            if (@new == OperatingMode.Slave)
+            if (@new == OperatingMode.APSlave)
             {
                 OnApMasterChanged(null, _apMasterManager.Value.ApMasterEngineeringComponent?.Component);
                 RegisterSlaveModeEvents();
             }
-            else if (@new == OperatingMode.Master)
+            else if (@new == OperatingMode.APMaster)
             {
                 UpdateApMasterConnectionString();
             }

@@ -66,7 +66,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
 
 				// Slave mode depends on the AP master component, so its change messages are only
 				// listened to in that mode.
-				if (_operatingModeManager.Value.Mode == OperatingMode.ApSlaveMode)
+				if (_operatingModeManager.Value.Mode == OperatingMode.APSlave)
 				{
 					 RegisterSlaveModeEvents();
 				}
@@ -118,24 +118,24 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
 					 }
 				}
 
-				if (_operatingModeManager.Value.Mode == OperatingMode.ApSlaveMode && args.Data != null)
+				if (_operatingModeManager.Value.Mode == OperatingMode.APSlave && args.Data != null)
 				{
 					 // Passing equal modes keeps the existing slave service and only links it to
 					 // the new master.
-					 UpdateInternalDeviceConnectionService(OperatingMode.ApSlaveMode, OperatingMode.ApSlaveMode);
+					 UpdateInternalDeviceConnectionService(OperatingMode.APSlave, OperatingMode.APSlave);
 				}
 		  }
 
 		  private void OnOperatingModeChanged(object sender, DataChangedMessageArgs<OperatingMode> args)
 		  {
-				if (args.OldData == OperatingMode.ApSlaveMode)
+				if (args.OldData == OperatingMode.APSlave)
 				{
 					 // Deregister on leaving slave mode before the update, so a master change
 					 // message is not handled against a non-slave service.
 					 UnregisterSlaveModeEvents();
 				}
 
-				if (args.Data == OperatingMode.ApSlaveMode)
+				if (args.Data == OperatingMode.APSlave)
 				{
 					 RegisterSlaveModeEvents();
 				}
@@ -152,7 +152,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
 	                _deviceConnectionService.InternalDeviceConnectionService = null;
 				}
 
-				if (@new == OperatingMode.ApMasterMode)
+				if (@new == OperatingMode.APMaster)
 				{
 					 // Fetched once and cached, since each visit to master mode builds a new
 					 // service from the same IP connection service.
@@ -167,7 +167,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
 
 					 _resolveNeeds(_deviceConnectionService.InternalDeviceConnectionService);
 				}
-				else if (@new == OperatingMode.ApSlaveMode)
+				else if (@new == OperatingMode.APSlave)
 				{
 					 if (_deviceConnectionService.InternalDeviceConnectionService == null)
 					 {

@@ -223,7 +223,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
                         var message = args[0];
                         args.RemoveAt(0);
 
-                        var devNotification = new DeviceNotification(notificationType, null, message);
+                        var devNotification = new DeviceNotification(notificationType, null, message, message);
                         ExplicitNotifications.Add(devNotification);
                     }
                 }
@@ -814,7 +814,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             }
         }
 
-        public ConnectionQuality ConnectionQuality => ConnectionQuality.Good;
+        public ConnectionQuality ConnectionQuality => ConnectionQuality.OK;
 
         /// <summary>
         /// The explicit notifications.

@@ -60,7 +60,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
 
             _messenger?.Value.Register<DataChangedMessageArgs<OperatingMode>>(Interfaces.Messenger.MessageTypes.OperatingModeChanged, OnOperatingModeChanged);
 
-            if (_operatingModeManager.Value.Mode == OperatingMode.Connected)
+            if (_operatingModeManager.Value.Mode == OperatingMode.APSlave)
             {
                 RegisterEvents();
             }
@@ -78,7 +78,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
         /// </summary>
         private void RegisterEvents()
         {
-            if (_operatingModeManager.Value.Mode != OperatingMode.Connected)
+            if (_operatingModeManager.Value.Mode != OperatingMode.APSlave)
             {
                 return;
             }
@@ -215,7 +215,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
             ecSlaveDeviceObjectId = Guid.Empty;
 
             var connector = ecBusInterface.Connectors.FirstOrDefault(x =>
-                x.Role == ConnectorRole.Client &&
+                x.Role == ConnectorRole.ECIn &&
                 x.ConnectionType == Commissioning.PlugIn.ComponentData.Shared.ConnectionTypes
                     .EtherCatConnectionTypeId);
 
@@ -271,7 +271,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
 
             var message = new Commissioning.Common.Interfaces.Messenger.DataMessageArgs<WriteCodesysEtherCatStartupParametersData>(
                 new WriteCodesysEtherCatStartupParametersData(ecSlaveDeviceObjectId, etherCatStartupParameterDatas),
-                Commissioning.Common.Interfaces.Messenger.LoggingLevel.Information,
+                Commissioning.Common.Interfaces.Messenger.LoggingLevel.Info,
                 "CodesysEtherCatStartupParameterizationManager requests writing of CODESYS EtherCAT startup parameters");
             _messenger?.Value.Send(Interfaces.Messenger.MessageTypes.WriteCodesysEtherCatStartupParameters, this, message);
         }
@@ -340,12 +340,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
         /// </summary>
         private void OnOperatingModeChanged(object sender, DataChangedMessageArgs<OperatingMode> args)
         {
-            if (OperatingMode.Connected == args.OldData)
+            if (OperatingMode.APSlave == args.OldData)
             {
                 UnregisterEvents();
             }
 
-            if (OperatingMode.Connected == args.Data)
+            if (OperatingMode.APSlave == args.Data)
             {
                 RegisterEvents();
             }

@@ -1,3 +1,4 @@
+using Zallevia.ToolSuite.Importer;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -44,7 +44,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
 
         private void InitializeConnector()
         {
-            _previousComponentOutConnector = MainEngineeringComponent.GetNonBackplaneApConnector(ConnectorRole.Output);
+            _previousComponentOutConnector = MainEngineeringComponent.GetNonBackplaneApConnector(ConnectorRole.Out);
         }
 
         public void AddEcSlave(ImportComponent ecSlave, CancellationToken ct)
@@ -108,7 +108,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
                 return;
             }
 
-            var currentCompInConnector = addedComponent.GetNonBackplaneApConnector(ConnectorRole.Input);
+            var currentCompInConnector = addedComponent.GetNonBackplaneApConnector(ConnectorRole.In);
             // A component without a non-backplane input is left unconnected, and the chain keeps
             // pointing at the earlier output.
             if (currentCompInConnector == null)
@@ -123,7 +123,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
 
             // The chain moves on even when the connection failed; this may set it to null, which
             // stops all later connections.
-            _previousComponentOutConnector = addedComponent.GetNonBackplaneApConnector(ConnectorRole.Output);
+            _previousComponentOutConnector = addedComponent.GetNonBackplaneApConnector(ConnectorRole.Out);
         }
 
         private Task<IConnection> ConnectAsync(IConnector from, IConnector to)

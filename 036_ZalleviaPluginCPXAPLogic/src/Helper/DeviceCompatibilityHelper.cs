@@ -20,8 +20,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Helper
         public static bool AreDevicesCompatible(IReadOnlyList<ConnectorData> leftDeviceConnectors, IReadOnlyList<ConnectorData> rightDeviceConnectors)
         {
             // Get connectors for checking compatibility
-            List<ConnectorData> rightDeviceBackPlaneInConnectors = GetBackplaneConnectors(rightDeviceConnectors, ConnectorRole.InConnector);
-            List<ConnectorData> leftDeviceBackPlaneOutConnectors = GetBackplaneConnectors(leftDeviceConnectors, ConnectorRole.OutConnector);
+            List<ConnectorData> rightDeviceBackPlaneInConnectors = GetBackplaneConnectors(rightDeviceConnectors, ConnectorRole.In);
+            List<ConnectorData> leftDeviceBackPlaneOutConnectors = GetBackplaneConnectors(leftDeviceConnectors, ConnectorRole.Out);
 
             foreach (ConnectorData rightDeviceInConnector in rightDeviceBackPlaneInConnectors)
             {

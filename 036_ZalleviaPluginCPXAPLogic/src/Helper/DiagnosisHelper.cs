@@ -138,7 +138,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Helper
                     return NotificationType.Warning;
 
                 default:
-                    return NotificationType.Information;
+                    return NotificationType.Info;
             }
         }
     }

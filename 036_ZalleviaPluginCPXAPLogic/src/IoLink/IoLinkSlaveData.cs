@@ -75,7 +75,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.IoLink
         private bool IsIoLinkSlaveConnector(IConnector connector)
         {
             var connectionType = connector.ConnectionType;
-            return connector.Role == ConnectorRole.IoLinkInDevice &&
+            return connector.Role == ConnectorRole.IoLinkDevice &&
                    (connectionType == ConnectionTypes.IoLinkWiredConnectionTypeId ||
                     connectionType == ConnectionTypes.IoLinkWirelessConnectionTypeId);
         }

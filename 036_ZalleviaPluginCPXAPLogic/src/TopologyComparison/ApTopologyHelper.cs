@@ -1,3 +1,4 @@
+using Connector = Zallevia.ComponentData.Connector;
 namespace Zallevia.Plugin.CPX_AP.Logic.TopologyComparison;
 
 using System.Collections.Generic;
@@ -46,10 +47,10 @@ internal static class ApTopologyHelper
         var targetGraphWithConnectors = new ConnectorGraph(targetGraph);
 
         var sourceMasterAps = sourceMaster.Connectors
-            .GetConnectors(connectionType: ConnectionTypes.ApConnectionTypeId)
+            .GetConnectors(null, null, ConnectionTypes.ApConnectionTypeId)
             .ToList();
         var targetMasterAps = targetMaster.Connectors
-            .GetConnectors(connectionType: ConnectionTypes.ApConnectionTypeId)
+            .GetConnectors(null, null, ConnectionTypes.ApConnectionTypeId)
             .ToList();
 
         // Only the source head decides the layout; the target's connectors are then looked up with
@@ -65,20 +66,20 @@ internal static class ApTopologyHelper
             mismatches = [
                 .. mismatches,
                 .. CreateMismatchList(
-                    sourceMasterAps.FirstOrDefault(c => c.IsBackplaneConnector() && c.Role == ConnectorRole.OUT),
-                    targetMasterAps.FirstOrDefault(c => c.IsBackplaneConnector() && c.Role == ConnectorRole.OUT),
+                    sourceMasterAps.FirstOrDefault(c => c.IsBackplaneConnector() && c.Role == ConnectorRole.Out),
+                    targetMasterAps.FirstOrDefault(c => c.IsBackplaneConnector() && c.Role == ConnectorRole.Out),
                     sourceGraphWithConnectors,
                     targetGraphWithConnectors
                 ),
                 .. CreateMismatchList(
-                    sourceMasterAps.FirstOrDefault(c => c.IsBackplaneConnector() && c.Role == ConnectorRole.IN),
-                    targetMasterAps.FirstOrDefault(c => c.IsBackplaneConnector() && c.Role == ConnectorRole.IN),
+                    sourceMasterAps.FirstOrDefault(c => c.IsBackplaneConnector() && c.Role == ConnectorRole.In),
+                    targetMasterAps.FirstOrDefault(c => c.IsBackplaneConnector() && c.Role == ConnectorRole.In),
                     sourceGraphWithConnectors,
                     targetGraphWithConnectors
                 ),
                 .. CreateMismatchList(
-                    sourceMasterAps.FirstOrDefault(c => !c.IsBackplaneConnector() && c.Role == ConnectorRole.OUT),
-                    targetMasterAps.FirstOrDefault(c => !c.IsBackplaneConnector() && c.Role == ConnectorRole.OUT),
+                    sourceMasterAps.FirstOrDefault(c => !c.IsBackplaneConnector() && c.Role == ConnectorRole.Out),
+                    targetMasterAps.FirstOrDefault(c => !c.IsBackplaneConnector() && c.Role == ConnectorRole.Out),
                     sourceGraphWithConnectors,
                     targetGraphWithConnectors
                 ),
@@ -141,7 +142,7 @@ internal static class ApTopologyHelper
     {
         var sourceBranchIterator = new ConnectionNetworkIterator(
             sourceGraph,
-            sourceConnector as Connector,
+            sourceConnector as Zallevia.ComponentData.Connector,
             sourceConnector.IsApInConnector()
         );
 
@@ -149,7 +150,7 @@ internal static class ApTopologyHelper
         // are read the same way even if the target connector is null or has a different role.
         var targetBranchIterator = new ConnectionNetworkIterator(
             targetGraph,
-            targetConnector as Connector,
+            targetConnector as Zallevia.ComponentData.Connector,
             sourceConnector.IsApInConnector()
         );
 
@@ -181,7 +182,7 @@ internal static class ApTopologyHelper
         // module.
         var startEc = startConnector.EngineeringComponent.Id;
 
-        if (startConnector.Role == ConnectorRole.IN)
+        if (startConnector.Role == ConnectorRole.In)
         {
             return !(connection.SourceEngineeringComponent.Id == startEc);
         }
@@ -277,8 +278,8 @@ internal static class ApTopologyHelper
 
         var rootEc = components
             .SelectMany(ec => ec.EngineeringComponents)
-            .FirstOrDefault(ec => ec.GetNonBackplaneApConnector(ConnectorRole.IN) is null &&
-            ec.GetNonBackplaneApConnector(ConnectorRole.OUT) is not null);
+            .FirstOrDefault(ec => ec.GetNonBackplaneApConnector(ConnectorRole.In) is null &&
+            ec.GetNonBackplaneApConnector(ConnectorRole.Out) is not null);
 
         return rootEc;
     }

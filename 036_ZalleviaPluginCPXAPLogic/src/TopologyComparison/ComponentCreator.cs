@@ -1,3 +1,4 @@
+using EngineeringProduct = Zallevia.ComponentData.EngineeringProduct;
 using EngineeringComponent = Zallevia.ComponentData.EngineeringComponent;
 using Connector = Zallevia.ComponentData.Connector;
 using Component = Zallevia.ComponentData.Component;
@@ -157,9 +158,9 @@ namespace Zallevia.Plugin.CPX_AP.Logic.TopologyComparison
 
         private static bool MatchConnectorRole(EcConnectorRole ecRole, ConnectorRole apRole)
         {
-            // Any engineering role other than OutIn matches scanned OUT; OutIn matches scanned IN
+            // Any engineering role other than In matches scanned OUT; In matches scanned IN
             // only.
-            return ecRole != EcConnectorRole.OutIn ? apRole == ConnectorRole.Out : apRole == ConnectorRole.In;
+            return ecRole != EcConnectorRole.In ? apRole == ConnectorRole.Out : apRole == ConnectorRole.In;
         }
 
         private static bool MatchConnectorSocketType(IConnector ecConnector, ConnectorType apType)
@@ -169,7 +170,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.TopologyComparison
             return apType.IsCableBased() ? !ecConnector.IsBackplaneConnector() :
                        // Do the check for fieldbusmaster explicitly since in this case the connector role is InOut - so we don't know the type
                        // from the role but from the parameters of the component data provider used to create the enginerring component (e.g. legacy one).
-                   apType != ConnectorType.FieldBusMaster || ecConnector.IsBackplaneConnector();
+                   apType != ConnectorType.Backplane || ecConnector.IsBackplaneConnector();
         }
     }
 }

@@ -106,7 +106,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.TopologyComparison
                         {
                             // The indexer throws if either connector found no engineering match
                             // when components were created.
-                            topologyGraph.Connections.Add(new Connection(_connectorLookup[outConnector], _connectorLookup[inConnector]));
+                            topologyGraph.Connections.Add(new Zallevia.ComponentData.Connection(_connectorLookup[outConnector], _connectorLookup[inConnector]));
                         }
                     });
             }

@@ -5,12 +5,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.TopologyComparison
     public static class ConnectorTypeExtension
     {
         /// <summary>
-        /// Only CPX and redundant connections count as cable-based; every other type is treated as
+        /// Only sockets and AP RJ45 connections count as cable-based; every other type is treated as
         /// non-cable.
         /// </summary>
         public static bool IsCableBased(this ConnectorType connectorType)
         {
-            return connectorType == ConnectorType.CPX || connectorType == ConnectorType.RedundantConnection;
+            return connectorType == ConnectorType.Socket || connectorType == ConnectorType.ApRj45;
         }
     }
 }

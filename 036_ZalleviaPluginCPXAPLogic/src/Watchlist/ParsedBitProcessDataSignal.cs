@@ -75,7 +75,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist
         /// </summary>
         private bool ExtractBit()
         {
-            var bits = new BitArray(Channel.ChannelDefinition.Direction == ChannelDirection.OUT ? Channel.ValueOut : Channel.ValueIn);
+            var bits = new BitArray(Channel.ChannelDefinition.Direction == ChannelDirection.Out ? Channel.ValueOut : Channel.ValueIn);
             return bits.Get((int) ParsedBitProcessDataDefinition.Bit);
         }
     }

@@ -74,6 +74,8 @@ namespace Zallevia.Plugin.UI.Controls.Terminal
 
         public IModule SlotIn => _slotIn;
 
+        object IModule.Placeholder => Placeholder;
+
         public bool HasSlotIn => _slotIn != null;
 
         public bool IsSlotIn

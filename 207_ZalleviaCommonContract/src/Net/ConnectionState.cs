@@ -11,6 +11,8 @@ namespace Zallevia.Common.Contract.Net
         Disconnected,
         Disconnecting,
         Connecting,
-        Connected
+        Connected,
+        // Written for this build: the authentication step the CPX-AP master connection (036) reports as connecting.
+        Authenticating
     }
 }

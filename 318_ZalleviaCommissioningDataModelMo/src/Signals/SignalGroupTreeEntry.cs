@@ -25,7 +25,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
         public SignalGroupTreeEntry(
             string groupName,
             ISignalGroupList signalGroupList,
-            IEnumerable<ISignalGroupTreeEntry> children)
+            IEnumerable<ISignalGroupTreeEntry> children = null)
         {
             GroupName = groupName;
             // Children is kept as given without copying, so a lazy sequence is evaluated each time

@@ -10,6 +10,9 @@ namespace Zallevia.Plugin.UI.Controls.Interfaces
         /// <summary>The slot-in module plugged into this one, or null.</summary>
         IModule SlotIn { get; }
 
+        /// <summary>The place in the module's image that takes a slot-in, or null when it has none.</summary>
+        object Placeholder { get; }
+
         bool IsSlotIn { get; }
 
         /// <summary>Takes the slot-in out of this module (the terminal's validation copies do so before a move).</summary>

@@ -101,8 +101,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis
                     // Returning false ends the loop job, once cancelled or after the server has
                     // finished it.
                     if (ct.IsCancellationRequested ||
-                        j.State == AsyncJobState.Finished ||
-                        j.State == AsyncJobState.FinishedWithException)
+                        j.State == AsyncJobState.Succeeded ||
+                        j.State == AsyncJobState.ExecutionError)
                     {
                         return false;
                     }

@@ -137,7 +137,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
             foreach (var paramAddress in parametersToRead)
             {
                 ct.ThrowIfCancellationRequested();
-                var getParamMethod = new GetParameterMethod20007(_engpPackageIdProvider, _engpDevice.SupportedEngpVersion, paramAddress.GetId(), paramAddress.GetInstanceNumber());
+                var getParamMethod = new GetParameterMethod20007(_engpPackageIdProvider, _engpDevice.SupportedEngpVersion, paramAddress.GetId(), paramAddress.GetInstanceNumber(), 3);
 
                 var res = getParamMethod.PrepareRequest();
                 prepareResults.Add((paramAddress, getParamMethod, res.Data.Item1, res.Data.Item2));
@@ -219,7 +219,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
                 ct.ThrowIfCancellationRequested();
                 var parameter = distinctParameterGroup.First();
                 {
-                    var getParamMethod = new GetParameterMethod20007(_engpPackageIdProvider, _engpDevice.SupportedEngpVersion, parameter.GetId(), parameter.GetInstanceNumber());
+                    var getParamMethod = new GetParameterMethod20007(_engpPackageIdProvider, _engpDevice.SupportedEngpVersion, parameter.GetId(), parameter.GetInstanceNumber(), 3);
 
                     var res = getParamMethod.PrepareRequest();
                     prepareResults.Add((parameter, getParamMethod, res.Data.Item1, res.Data.Item2));

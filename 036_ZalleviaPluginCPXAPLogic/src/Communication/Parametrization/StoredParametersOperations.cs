@@ -132,7 +132,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
 
         public bool IsOperationsVisible()
         {
-            return this._operatingMode == Interfaces.Common.OperatingMode.Configuration &&
+            return this._operatingMode == Interfaces.Common.OperatingMode.APMaster &&
                    this._supportsStoredParameterOperations;
         }
 
@@ -180,7 +180,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
                 SuiteUI.PlugInSide.Dialog.DialogButtons.YesNo);
 
             // The host returns the result as an int, so the enum is cast before comparing.
-            if (dialogResult == (int) SuiteUI.PlugInSide.Dialog.DialogResult.Yes)
+            if (dialogResult == (int) SuiteUI.Contract.Dialog.DialogResult.Yes)
             {
                 var onlineDevice = await this.WriteModeParameterAsync(ParameterValue_Restore);
                 await this.ShowConfirmationWaitingDialogAsync(onlineDevice.DeviceParameterReader);
@@ -195,7 +195,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
                 Zallevia.SuiteUI.Contract.Dialog.DialogIcon.Warning,
                 SuiteUI.PlugInSide.Dialog.DialogButtons.OkCancel);
 
-            if (dialogResult == (int) SuiteUI.PlugInSide.Dialog.DialogResult.Ok)
+            if (dialogResult == (int) SuiteUI.Contract.Dialog.DialogResult.Ok)
             {
                 var onlineDevice = await this.WriteModeParameterAsync(ParameterValue_Delete);
                 await this.ShowConfirmationWaitingDialogAsync(onlineDevice.DeviceParameterReader);
@@ -351,7 +351,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
             // Outside Configuration mode, or without a master component, the parameter lookup is
             // skipped. This matches IsOperationsVisible, which hides the buttons in that state
             // anyway.
-            if (this._operatingMode != Interfaces.Common.OperatingMode.Configuration ||
+            if (this._operatingMode != Interfaces.Common.OperatingMode.APMaster ||
                 this._apMasterComponentManager.ApMasterEngineeringComponent == null)
             {
                 this._supportsStoredParameterOperations = false;

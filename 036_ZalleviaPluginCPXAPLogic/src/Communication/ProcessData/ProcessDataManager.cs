@@ -71,14 +71,14 @@ internal class ProcessDataManager : DisposableBase, INeedMessenger, INeedOnlineD
 
         _updateProcessDataJob = new AwaitableJob<object>
         {
-            Priority = QueuePriority.Low,
+            Priority = QueuePriority.Normal,
             LoopJob = true,
             ExecuteMethod = job =>
             {
                 // Returning false ends the loop job; this is checked before each pass so a
                 // cancelled token stops it without another device round trip.
-                if (ct.IsCancellationRequested || job.State == AsyncJobState.Canceled ||
-                    job.State == AsyncJobState.Faulted)
+                if (ct.IsCancellationRequested || job.State == AsyncJobState.Abort ||
+                    job.State == AsyncJobState.ExecutionError)
                     return false;
                 // Each pass waits at most one communication timeout; the next run is then
                 // scheduled about 1500 ms after the answer, so the period is the read time plus

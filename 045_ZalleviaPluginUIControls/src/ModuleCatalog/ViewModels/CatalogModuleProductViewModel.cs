@@ -22,6 +22,8 @@ namespace Zallevia.Plugin.UI.Controls.ModuleCatalog.ViewModels
         /// <summary>A catalog entry holds no slot-in.</summary>
         public IModule SlotIn => null;
 
+        object IModule.Placeholder => null;
+
         public bool IsSlotIn { get; set; }
 
         public void ClearSlotIn()

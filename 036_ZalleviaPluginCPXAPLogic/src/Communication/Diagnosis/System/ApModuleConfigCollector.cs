@@ -1,3 +1,4 @@
+using EngineeringComponent = Zallevia.ComponentData.EngineeringComponent;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication.Diagnosis;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;

@@ -343,8 +343,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
             {
                 // Documentation and Notification both map to Info, so they show as plain
                 // connected.
-                case ApDiagnosisStatus.Documentation:
-                case ApDiagnosisStatus.Notification:
+                case ApDiagnosisStatus.Maintenance:
+                case ApDiagnosisStatus.Info:
                     return ParameterValue.OverrideNotificationStatus.Info;
                 case ApDiagnosisStatus.Warning:
                     return ParameterValue.OverrideNotificationStatus.Warning;
@@ -365,7 +365,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
         {
             if (data == null)
             {
-                return ApDiagnosisStatus.NoDiagnostics;
+                return ApDiagnosisStatus.Undefined;
             }
 
             if (data.Any(x => x.Status == ApDiagnosisStatus.Error))
@@ -378,12 +378,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
                 return ApDiagnosisStatus.Warning;
             }
 
-            if (data.Any(x => x.Status == ApDiagnosisStatus.Notification || x.Status == ApDiagnosisStatus.Documentation))
+            if (data.Any(x => x.Status == ApDiagnosisStatus.Info || x.Status == ApDiagnosisStatus.Maintenance))
             {
-                return ApDiagnosisStatus.Notification;
+                return ApDiagnosisStatus.Info;
             }
 
-            return ApDiagnosisStatus.NoDiagnostics;
+            return ApDiagnosisStatus.Undefined;
         }
 
         private IEnumerable<IComponent> GetApSlaveComponents()
@@ -461,7 +461,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
 
             // Online-only events are hooked up only in online mode; OnOperatingModeChanged handles
             // later transitions.
-            if (OperatingModeManager.Value.Mode == OperatingMode.Online)
+            if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
             {
                 RegisterMessengerEvents();
 
@@ -478,12 +478,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
         {
             // Leaving online drops the online events but does not clear the shown overrides; that
             // happens only when the system reports offline or on dispose.
-            if (args.OldData == OperatingMode.Online)
+            if (args.OldData == OperatingMode.APMaster)
             {
                 DeregisterMessengerEvents();
             }
 
-            if (args.Data == OperatingMode.Online)
+            if (args.Data == OperatingMode.APMaster)
             {
                 RegisterMessengerEvents();
             }

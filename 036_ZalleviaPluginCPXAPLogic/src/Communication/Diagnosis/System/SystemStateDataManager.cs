@@ -44,7 +44,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
         public SystemStateDataManager(ILazyRequest<Commissioning.Common.AsyncJobServer.AsyncJobServerImpl<object>> asyncJobServer)
         {
             _asyncJobServer = asyncJobServer ?? throw new ArgumentNullException(nameof(asyncJobServer));
-            _systemState = new SystemState();
+            _systemState = new SystemState(new Dictionary<IComponent, IReadOnlyDictionary<ushort, SystemStateDeviceData>>());
         }
 
         private void EnableCyclicSystemDiagnosisDataUpdate(bool enable)
@@ -52,7 +52,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
             // Enabling and disabling both do nothing unless the operating mode is Online, so a
             // disable request that arrives after the mode has left Online leaves the job, device
             // map and snapshot data as they are.
-            if (OperatingModeManager.Value.Mode !=  Interfaces.Common.OperatingMode.Online)
+            if (OperatingModeManager.Value.Mode !=  Interfaces.Common.OperatingMode.APMaster)
             {
                 return;
             }
@@ -124,20 +124,20 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
                 // The device map holds one entry per component, so each inner dictionary gets
                 // exactly one AP address and Add cannot hit a duplicate key here.
                 deviceSystemStateData.Add(apAddress,
-                    new SystemStateDeviceData(apAddress, ApDiagnosisStatus.Ok, 0, 0));
+                    new SystemStateDeviceData(apAddress, ApDiagnosisStatus.Undefined, 0, 0));
             }
 
             _systemState.Data = systemStateData.ToDictionary(x => x.Key, y => (IReadOnlyDictionary<ushort, SystemStateDeviceData>)y.Value);
 
             _updateSystemDiagnosisDataJob = new AwaitableJob<object>
             {
-                Priority = QueuePriority.Low,
+                Priority = QueuePriority.Normal,
                 LoopJob = true,
                 ExecuteMethod = j =>
                 {
                     // Returning false stops the loop. This is how Invalidate in the disable path
                     // ends polling.
-                    if (j.State == AsyncJobState.Cancelled || j.State == AsyncJobState.Invalidated)
+                    if (j.State == AsyncJobState.Abort || j.State == AsyncJobState.Invalidated)
                     {
                         return false;
                     }
@@ -270,7 +270,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
             ushort loadVoltage = ConvertSupplyVoltageValueBytes(valueBytes);
 
             //Diagnosis status
-            var diagnosisStatus = ApDiagnosisStatus.Ok;
+            var diagnosisStatus = ApDiagnosisStatus.Undefined;
             var apAddress = itemToDiagnose.Value.ApAddress;
 
             // A device that is missing from the system diagnosis keeps the default status Ok.
@@ -292,7 +292,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
             }
             if (deviceDiagnosis.HasWarning)
             {
-                return ApDiagnosisStatus.FunctionalWarning;
+                return ApDiagnosisStatus.Warning;
             }
             if (deviceDiagnosis.HasMaintenance)
             {
@@ -300,10 +300,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
             }
             if (deviceDiagnosis.HasInfo)
             {
-                return ApDiagnosisStatus.Information;
+                return ApDiagnosisStatus.Info;
             }
 
-            return ApDiagnosisStatus.Ok;
+            return ApDiagnosisStatus.Undefined;
         }
 
         private ushort ConvertSupplyVoltageValueBytes(byte[] valueBytes)
@@ -427,7 +427,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
             // switching to Online later also starts the online handling.
             Messenger?.Register<Interfaces.Messenger.MessageArgs.DataChangedMessageArgs<Interfaces.Common.OperatingMode>>(MessageTypes.OperatingModeChanged, OnOperatingModeChanged);
 
-            if (OperatingModeManager.Value.Mode == Interfaces.Common.OperatingMode.Online)
+            if (OperatingModeManager.Value.Mode == Interfaces.Common.OperatingMode.APMaster)
             {
                 RegisterMessengerEvents();
 
@@ -447,12 +447,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
         {
             // Leaving Online stops listening for connection changes. Entering Online registers
             // again and requests the current connection state.
-            if (args.OldData == Interfaces.Common.OperatingMode.Online)
+            if (args.OldData == Interfaces.Common.OperatingMode.APMaster)
             {
                 DeregisterMessengerEvents();
             }
 
-            if (args.Data == Interfaces.Common.OperatingMode.Online)
+            if (args.Data == Interfaces.Common.OperatingMode.APMaster)
             {
                 RegisterMessengerEvents();
 

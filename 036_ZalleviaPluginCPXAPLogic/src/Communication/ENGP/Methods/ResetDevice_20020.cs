@@ -1,3 +1,4 @@
+using EngpMethodReturnCodes = Zallevia.Engp.Methods.EngpMethodReturnCodes;
 using EngpVersion = Zallevia.Engp.Parser.Interface.EngpVersion;
 using System;
 using System.Collections.Generic;
@@ -141,7 +142,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.ENGP.Methods
             // method code into OperationFailed.
             if (RequestBlockCount > 1)
             {
-                engpMethodReturnCode = !readResult.All(x => x.StatusCode == 0) ? ResultCodes.OperationFailed : ResultCodes.OperationSuccessResult0x0000;
+                engpMethodReturnCode = !readResult.All(x => x.StatusCode == 0) ? EngpMethodReturnCodes.UnspecifiedError : EngpMethodReturnCodes.Ok;
             }
             else
             {
@@ -156,7 +157,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.ENGP.Methods
                 responses.Add(
                     new Result<ApResetDeviceMethod20020Result>()
                     {
-                        Successful = result.StatusCode == ResultCodes.OperationSuccessResult0x0000,
+                        Successful = result.StatusCode == EngpMethodReturnCodes.Ok,
                         Data = new ApResetDeviceMethod20020Result()
                         {
                             StatusCode = result.StatusCode

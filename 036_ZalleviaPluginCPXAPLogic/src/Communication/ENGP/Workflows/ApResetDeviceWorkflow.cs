@@ -75,7 +75,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.ENGP.Workflows
             // request.
             if (deviceSupportedMethods.Contains(ApResetDeviceMethod20020.MethodDescription.MethodId))
             {
-                var method20020 = new ApResetDeviceMethod20020(this.PackageIdProvider, version);
+                var method20020 = new ApResetDeviceMethod20020(this.PackageIdProvider, version, 0, 0);
                 var methodResult20020 = await method20020.ExecuteAsync(comChannel, target, ct);
 
                 EngpMethodResult<IEnumerable<IResult<ApResetDeviceMethod20020Result>>> result = new EngpMethodResult<IEnumerable<IResult<ApResetDeviceMethod20020Result>>>();

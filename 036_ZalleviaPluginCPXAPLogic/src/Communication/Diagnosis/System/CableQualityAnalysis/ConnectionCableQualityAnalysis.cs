@@ -13,7 +13,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQuali
         {
             LinkedApAddress = linkedApAddress;
             CableQualityAnalyses = new List<CableQuality>();
-            CableQuality = CableQuality.Unknown;
+            CableQuality = CableQuality.NotAnalysed;
         }
 
         /// <summary>

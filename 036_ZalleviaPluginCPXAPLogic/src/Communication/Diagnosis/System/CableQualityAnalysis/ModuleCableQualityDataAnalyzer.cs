@@ -83,7 +83,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQuali
         /// </summary>
         private static bool IsEvaluationNeeded(CableQuality cq)
         {
-            return cq != CableQuality.WeakByCableLost;
+            return cq != CableQuality.Weak;
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQuali
         /// </summary>
         private static bool IsAnalysisNeeded(CableQuality cq)
         {
-            return cq != CableQuality.WeakByCableLost;
+            return cq != CableQuality.Weak;
         }
 
         private void Analyze(ModuleCableQualityEvaluation moduleCableQualityEvaluation, out bool cableQualityChanged, out bool weakByCableLost)
@@ -124,9 +124,9 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQuali
             if (moduleCableQualityEvaluation.ModuleCableQualityData.ApModuleDataSnapshots.Any(snapshot => !snapshot.apDiagnosticStatus) && moduleCableQualityEvaluation.InPortCableQualityAnalysis != null)
             {
                 CableQuality currentCableQuality = moduleCableQualityEvaluation.InPortCableQualityAnalysis.CableQuality;
-                moduleCableQualityEvaluation.InPortCableQualityAnalysis.CableQualityAnalyses.Add(CableQuality.WeakByCableLost);
+                moduleCableQualityEvaluation.InPortCableQualityAnalysis.CableQualityAnalyses.Add(CableQuality.Weak);
                 // Reported as a change only if the In port was not already weak.
-                cableQualityChanged = currentCableQuality != CableQuality.WeakByCableLost;
+                cableQualityChanged = currentCableQuality != CableQuality.Weak;
                 weakByCableLost = true;
                 return;
             }
@@ -193,10 +193,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQuali
         {
             if (ExceedsCrcErrorCounterValueThreshold(crcErrorDataSnapshots) && ExceedsEvmAverageValueThreshold(getEvmDataSnapshots()))
             {
-                return CableQuality.WeakByCableLost;
+                return CableQuality.Weak;
             }
 
-            return CableQuality.OK;
+            return CableQuality.Good;
         }
 
         private static void Evaluate(ModuleCableQualityEvaluation moduleCableQualityEvaluation, bool weakByCableLost, out bool cableQualityChanged)
@@ -259,12 +259,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQuali
 
         private static CableQuality EvaluateCableQuality(IReadOnlyList<CableQuality> cableQualityAnalysis)
         {
-            if (cableQualityAnalysis.All(quality => quality == CableQuality.WeakByCableLost))
+            if (cableQualityAnalysis.All(quality => quality == CableQuality.Weak))
             {
-                return CableQuality.WeakByCableLost;
+                return CableQuality.Weak;
             }
 
-            return CableQuality.OK;
+            return CableQuality.Good;
         }
 
         /// <summary>

@@ -194,9 +194,9 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
         catch (Exception exception)
         {
             Logger.Error("Exception during setup of cable quality analyzer.", exception);
-            AnalysisInterrupted?.Invoke(this, new CableQualityAnalysisInterruptedEventArgs(ApAnalysisBreak.CommunicationError,
+            AnalysisInterrupted?.Invoke(this, new CableQualityAnalysisInterruptedEventArgs(ApAnalysisBreak.CollectionNotPossible,
                                                                 apMasterEngComp.Name.Value, () => Task.CompletedTask));
-            AnalysisStateChanged?.Invoke(this, new AnalysisStateChangedEventArgs { State = AnalysisState.Aborted });
+            AnalysisStateChanged?.Invoke(this, new AnalysisStateChangedEventArgs { State = AnalysisState.Interrupted });
             IsAnalysing = false;
             return false;
         }
@@ -291,11 +291,11 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
             _devicesToCheck.Add((apAddress, devInfoResult.Value.Data, paramReader), GetCancellationToken());
         }
 
-        if (connector.Role == ConnectorRole.ApInConnector)
+        if (connector.Role == ConnectorRole.In)
         {
             moduleCableQualityEvaluation.SetInConnection(linkedApAddress);
         }
-        else if (connector.Role == ConnectorRole.ApOutConnector)
+        else if (connector.Role == ConnectorRole.Out)
         {
             // The first out connector is the main out port and the second is the T port. Any
             // further connectors are ignored.
@@ -315,7 +315,7 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
         IReadOnlyList<IModuleCableQualityDataSnapshots<byte>> evmDataRead, IReadOnlyList<List<ApModuleData>> apModuleDataRead) EnableCyclicCableQualityAnalysis(bool enable)
     {
         // Outside online mode nothing changes, and the default tuple of null lists is returned.
-        if (OperatingModeManager.Value.Mode != OperatingMode.Online)
+        if (OperatingModeManager.Value.Mode != OperatingMode.APMaster)
         {
             return default;
         }
@@ -358,7 +358,7 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
         // returned. The Running state is still raised.
         if (!SetupCableQualityAnalyzer(ct))
         {
-            AnalysisStateChanged?.Invoke(this, new AnalysisStateChangedEventArgs { State = AnalysisState.Running });
+            AnalysisStateChanged?.Invoke(this, new AnalysisStateChangedEventArgs { State = AnalysisState.Started });
             return (new List<IModuleCableQualityDataSnapshots<ushort>>(), new List<IModuleCableQualityDataSnapshots<byte>>(), new List<List<ApModuleData>>());
         }
 
@@ -372,7 +372,7 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
                 // even when a cycle returns early.
                 job.NextExecutionTime = DateTime.UtcNow + TimeSpan.FromMilliseconds(CheckCableQualityIntervalMillis);
 
-                if (job.State is AsyncJobState.Abort or AsyncJobState.Stopped)
+                if (job.State is AsyncJobState.Abort or AsyncJobState.Abort)
                 {
                     // Abort current execution.
                     return false;
@@ -395,7 +395,7 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
         };
 
         SetAllCableStatus2Analyzing();
-        AnalysisStateChanged?.Invoke(this, new AnalysisStateChangedEventArgs { State = AnalysisState.Running });
+        AnalysisStateChanged?.Invoke(this, new AnalysisStateChangedEventArgs { State = AnalysisState.Started });
         _asyncJobServer?.Value?.AsyncJobQueue.Enqueue(_checkCableQualityJob.Priority, _checkCableQualityJob);
         Logger.Debug("Cyclic cable quality check enabled.");
 
@@ -413,15 +413,15 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
         {
             if (moduleData.InPortCableQualityAnalysis?.CableQuality == CableQuality.Analysing)
             {
-                moduleData.InPortCableQualityAnalysis.CableQuality = CableQuality.NotAvailable;
+                moduleData.InPortCableQualityAnalysis.CableQuality = CableQuality.NotAnalysed;
             }
             if (moduleData.OutPortCableQualityAnalysis?.CableQuality == CableQuality.Analysing)
             {
-                moduleData.OutPortCableQualityAnalysis.CableQuality = CableQuality.NotAvailable;
+                moduleData.OutPortCableQualityAnalysis.CableQuality = CableQuality.NotAnalysed;
             }
             if (moduleData.TPortCableQualityAnalysis?.CableQuality == CableQuality.Analysing)
             {
-                moduleData.TPortCableQualityAnalysis.CableQuality = CableQuality.NotAvailable;
+                moduleData.TPortCableQualityAnalysis.CableQuality = CableQuality.NotAnalysed;
             }
         }
 
@@ -665,19 +665,19 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
         // Stopping inline would invalidate and dispose what is currently being iterated.
         Task.Run(() => EnableCyclicCableQualityAnalysis(false));
         IsAnalysing = false;
-        AnalysisStateChanged?.Invoke(this, new AnalysisStateChangedEventArgs { State = AnalysisState.Aborted });
+        AnalysisStateChanged?.Invoke(this, new AnalysisStateChangedEventArgs { State = AnalysisState.Interrupted });
 
         // If no ApModuleData has ever been recorded, communication failed before the first good
         // cycle. Only then is a master restart offered as the recovery action. First() throws if
         // the analyzer holds no modules.
         if (_cableQualityAnalyzer.ModuleCableQualityEvaluationData.Values.First().ModuleCableQualityData.ApModuleDataSnapshots.Count == 0)
         {
-            AnalysisInterrupted?.Invoke(this, new CableQualityAnalysisInterruptedEventArgs(ApAnalysisBreak.CommunicationError,
+            AnalysisInterrupted?.Invoke(this, new CableQualityAnalysisInterruptedEventArgs(ApAnalysisBreak.CollectionNotPossible,
                                                                 apMasterEngComp.Name.Value, async () => await RestartApMaster()));
         }
         else
         {
-            AnalysisInterrupted?.Invoke(this, new CableQualityAnalysisInterruptedEventArgs(ApAnalysisBreak.None,
+            AnalysisInterrupted?.Invoke(this, new CableQualityAnalysisInterruptedEventArgs(ApAnalysisBreak.CableLost,
                                                                 apMasterEngComp.Name.Value, () => Task.CompletedTask));
         }
     }
@@ -763,7 +763,7 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
         // only needed while online.
         Messenger?.Register<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged, OnOperatingModeChanged);
 
-        if (OperatingModeManager.Value.Mode == OperatingMode.Online)
+        if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
         {
             RegisterMessengerEvents();
         }
@@ -772,12 +772,12 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
     }
     private void OnOperatingModeChanged(object sender, DataChangedMessageArgs<OperatingMode> args)
     {
-        if (args.OldData == OperatingMode.Online)
+        if (args.OldData == OperatingMode.APMaster)
         {
             DeregisterMessengerEvents();
         }
 
-        if (args.Data == OperatingMode.Online)
+        if (args.Data == OperatingMode.APMaster)
         {
             RegisterMessengerEvents();
         }
