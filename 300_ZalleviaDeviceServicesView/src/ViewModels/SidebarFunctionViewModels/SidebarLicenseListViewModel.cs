@@ -28,6 +28,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
     using ToolSuite.AutomationIds;
 
     using WPF.CustomControls;
+    using ILicenseHandler = Zallevia.MyProjects.Facade.Interfaces.ILicenseHandler;
 
     /// <summary>
     /// ViewModel for the general device info and function view. The device info part is not bindable if function view
@@ -181,7 +182,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
                 IsSearching = true;
             }
 
-            if (_device.AdditionalInformation.TryGetProductKey(out string productKey))
+            if (Zallevia.DeviceServices.Model.ExtensionMethods.TryGetProductKey(_device.AdditionalInformation, out string productKey))
             {
                 try
                 {

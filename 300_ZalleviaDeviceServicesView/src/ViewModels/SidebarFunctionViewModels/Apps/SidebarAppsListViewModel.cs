@@ -30,6 +30,7 @@ using Zallevia.ToolSuite.SDK.Workflows;
 using Zallevia.DeviceServices.View.Properties;
 using Zallevia.Theme.Icons;
 using log4net.Core;
+using DialogButtons = Zallevia.DialogService.DialogButtons;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
 {
@@ -614,7 +615,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
                 return Task.CompletedTask;
             }
 
-            protected override Task<(AppModel model, AppRepositoryActionResult result)> AddAppLocallyAsync(AdapterAppInfo info, Stream stream, CancellationToken cancellationToken)
+            protected override Task<(AppModel, AppRepositoryActionResult)> AddAppLocallyAsync(AdapterAppInfo info, Stream stream, CancellationToken cancellationToken)
             {
                 // The local add runs on the shared runner, so it is serialized with list rebuilds
                 // and item removals.
