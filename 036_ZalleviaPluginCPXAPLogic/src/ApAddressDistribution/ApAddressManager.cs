@@ -1,3 +1,4 @@
+using Zallevia.Common.Contract;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -212,13 +213,13 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ApAddressDistribution
         {
             // Removing the handler first keeps it from being attached twice when the same
             // component is registered again.
-            component.EngineeringComponents.Changed -= OnEngineeringComponentsChanged;
-            component.EngineeringComponents.Changed += OnEngineeringComponentsChanged;
+            component.EngineeringComponents.Changed.RemoveHandler(OnEngineeringComponentsChanged);
+            component.EngineeringComponents.Changed.AddHandler(OnEngineeringComponentsChanged);
         }
 
         private void DeregisterEngineeringComponentsChanged(IComponent component)
         {
-            component.EngineeringComponents.Changed -= OnEngineeringComponentsChanged;
+            component.EngineeringComponents.Changed.RemoveHandler(OnEngineeringComponentsChanged);
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using Zallevia.Common.Contract;
 using IComponent = Zallevia.ComponentData.Contract.IComponent;
 using System;
 using System.Collections.Specialized;

@@ -304,7 +304,7 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
         var apMasterEngineeringComponent = ApMasterComponentManager.Value.ApMasterEngineeringComponent;
         // This subscribes on every call without unsubscribing first. Repeated calls add the
         // handler again, and each change then sends one message per subscription.
-        apMasterEngineeringComponent?.ParameterSet.ParametersChanged += OnApMasterSupportsProcessDataChanged;
+        apMasterEngineeringComponent?.ParameterSet.ParametersChanged.AddHandler(OnApMasterSupportsProcessDataChanged);
 
         // Only reads parameters of subsequent connections
         if (!isSubsequentConnect)

@@ -288,7 +288,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
         protected override void DisposeManaged()
         {
             base.DisposeManaged();
-            ComponentManager.Value.ComponentDataService.Component.Notify -= OnComponentNotification;
+            ComponentManager.Value.ComponentDataService.Component.Notify.RemoveHandler(OnComponentNotification);
             Messenger = null;
         }
 
@@ -772,14 +772,14 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             {
                 if (_componentManager != null)
                 {
-                    ComponentManager.Value.ComponentDataService.Component.Notify -= OnComponentNotification;
+                    ComponentManager.Value.ComponentDataService.Component.Notify.RemoveHandler(OnComponentNotification);
                 }
 
                 _componentManager = value;
 
                 if (_componentManager != null)
                 {
-                    ComponentManager.Value.ComponentDataService.Component.Notify += OnComponentNotification;
+                    ComponentManager.Value.ComponentDataService.Component.Notify.AddHandler(OnComponentNotification);
                 }
             }
         }
