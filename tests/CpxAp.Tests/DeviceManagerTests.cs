@@ -21,7 +21,7 @@ namespace CpxAp.Tests
 
         private static ApDataModelManager _dataModelManager;
 
-        private static IApDevice[] CreateDevices(params string[] orderCodes)
+        internal static IApDevice[] CreateDevices(params string[] orderCodes)
         {
             // The plug-in hands its messenger to the data model manager, which initializes each added device data model with it.
             var dataModelManager = _dataModelManager = new ApDataModelManager(DataModelOrderCriteria.Default) { Messenger = new Messenger(null, null, null) };

@@ -74,19 +74,20 @@ namespace CpxAp.Tests
                 new RockwellExportWrapperFactory());
         }
 
-        private sealed class Lazy<T> : ILazyRequest<T>
+        internal sealed class Lazy<T> : ILazyRequest<T>
         {
             public Lazy(T value) => Value = value;
 
             public T Value { get; }
         }
 
-        private sealed class Channel : IChannelData
+        internal sealed class Channel : IChannelData
         {
-            public Channel(ChannelDirection direction, uint bits)
+            public Channel(ChannelDirection direction, uint bits, IDataTypeDefinition dataType = null)
             {
                 Direction = direction;
                 Bits = bits;
+                DataType = dataType;
             }
 
             public uint Id => 1;
@@ -94,12 +95,12 @@ namespace CpxAp.Tests
             public string Name => "Channel";
             public string Description => "";
             public ChannelDirection Direction { get; }
-            public IDataTypeDefinition DataType => null;
+            public IDataTypeDefinition DataType { get; }
             public uint Bits { get; }
             public uint ArraySize => 0;
         }
 
-        private sealed class Parameter : IParameterData
+        internal sealed class Parameter : IParameterData
         {
             public Parameter(byte[] data) => Data = data;
 
@@ -107,7 +108,7 @@ namespace CpxAp.Tests
             public uint Instance => 0;
             public string Name => "Diagnosis";
             public byte[] Data { get; }
-            public IDataTypeDefinition DataType => null;
+            public IDataTypeDefinition DataType => new Zallevia.ProductDefinition.GeneratorClasses.GeneratorDataTypeDefinition(3, "UINT16", typeof(ushort), 16);
             public uint Bits => 16;
             public uint BitOffset => 0;
             public bool IsChannelParameter => false;
@@ -115,7 +116,7 @@ namespace CpxAp.Tests
         }
 
         /// <summary>One AP module as the plug-in instance describes it to the export: identity, parameters, description.</summary>
-        private sealed class Module : IModuleDataService, IParameterDataService, IProductDefinitionDataService
+        internal sealed class Module : IModuleDataService, IParameterDataService, IProductDefinitionDataService
         {
             private readonly Channel _channel;
 
@@ -152,7 +153,7 @@ namespace CpxAp.Tests
             }
         }
 
-        private sealed class Instance : IInstanceDataServiceFactory
+        internal sealed class Instance : IInstanceDataServiceFactory
         {
             private readonly Module[] _modules;
 
@@ -163,7 +164,7 @@ namespace CpxAp.Tests
             public IEnumerable<IModuleDataService> GetModuleDataServices() => _modules;
         }
 
-        private sealed class Tool : ITool
+        internal sealed class Tool : ITool
         {
             private readonly Instance _instance;
 
@@ -181,7 +182,7 @@ namespace CpxAp.Tests
             }
         }
 
-        private sealed class Services : IServiceProvider
+        internal sealed class Services : IServiceProvider
         {
             private readonly Tool _tool;
 
@@ -194,7 +195,7 @@ namespace CpxAp.Tests
         }
 
         /// <summary>The project's component data: a graph of the one terminal component.</summary>
-        private sealed class ComponentDataService : IComponentDataService, IComponentGraph
+        internal sealed class ComponentDataService : IComponentDataService, IComponentGraph
         {
             public ComponentDataService(Component terminal) => Component = terminal;
 
@@ -207,11 +208,11 @@ namespace CpxAp.Tests
             public IParameterSet ParameterSet => throw new NotSupportedException();
             public int Index => 0;
             public IEventSource<IItemBase, string> PropertyChanged => throw new NotSupportedException();
-            public IEventSource<IComponentGraph, IConnection> Connected => throw new NotSupportedException();
-            public IEventSource<IComponentGraph, IConnection> Disconnected => throw new NotSupportedException();
+            public IEventSource<IComponentGraph, IConnection> Connected => null;
+            public IEventSource<IComponentGraph, IConnection> Disconnected => null;
             public IEventSource<IComponentGraph, IComponent> ComponentAdded => throw new NotSupportedException();
             public IEventSource<IComponentGraph, IComponent> ComponentRemoved => throw new NotSupportedException();
-            public IComponentGraphBase GetFilteredGraph(Guid componentId, Guid connectionType) => throw new NotSupportedException();
+            public IComponentGraphBase GetFilteredGraph(Guid componentId, Guid connectionType) => this;
             public IEnumerable<IConnection> Connections => Enumerable.Empty<IConnection>();
             public bool ContainsComponent(Guid componentId) => componentId == Component.Id;
             public bool ContainsConnection(Guid connectionId) => false;
