@@ -1,0 +1,59 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using Xunit;
+using Zallevia.Commissioning.Common.DataContainers;
+using Zallevia.Commissioning.Common.Messenger;
+using Zallevia.Commissioning.DataModel.Iodd;
+using Zallevia.Plugin.IOLink.Logic.ProcessData;
+
+namespace IoLink.Tests
+{
+    /// <summary>
+    /// 041: the device's process data as the plug-in reads and writes it through the master: the input frame (length,
+    /// control byte, data most significant byte first) fills the input items at their bit offsets; the output items give
+    /// the frame written to the device.
+    /// </summary>
+    public class ProcessDataTests
+    {
+        private const string IoddKey = "Test-PressureSwitch-20240301-IODD1.1.xml";
+
+        // the test IODD with a one-byte output record beside its 16-bit input record
+        private static IoddDataModel LoadDataModel()
+        {
+            var iodd = IoddRepositoryTests.PressureSwitchIodd.Replace("crc=\"1337\"", "crc=\"0\"")
+                .Replace("</ProcessDataIn>", "</ProcessDataIn>\n          <ProcessDataOut id=\"PO_Data\" bitLength=\"8\"><Datatype xsi:type=\"RecordT\" bitLength=\"8\" subindexAccessSupported=\"false\"><RecordItem subindex=\"1\" bitOffset=\"0\"><SimpleDatatype xsi:type=\"UIntegerT\" bitLength=\"8\" /><Name textId=\"TI_PD_Switch\" /></RecordItem></Datatype><Name textId=\"TI_PD_In\" /></ProcessDataOut>");
+            var bytes = Encoding.UTF8.GetBytes(iodd);
+            var dataModel = new IoddDataModel(new[] { (IoddKey, 1u) }) { Messenger = new Messenger(new object(), null, null) };
+            dataModel.Initialize();
+            Assert.True(dataModel.SetProductDescriptionDataContainers((IoddKey, new DataContainerLazyStream(IoddKey, () => new MemoryStream(bytes), null))));
+            return dataModel;
+        }
+
+        [Fact]
+        public void InputFrameFillsTheItemsAndOutputItemsGiveTheWriteFrame()
+        {
+            var dataModel = LoadDataModel();
+            var manager = new ProcessDataManager(() => dataModel);
+            manager.Initialize();
+            var instance = manager.SelectedProcessDataInstance;
+            Assert.Equal(2u, instance.InByteCount);
+            Assert.Equal(1u, instance.OutByteCount);
+
+            // pressure 100 at bit 2, switch on at bit 0: 0x0191; the output byte 0x2A
+            instance.UpdateData(new byte[] { 4, 0x01, 0x01, 0x91, 3, 0x02, 0x2A });
+
+            Assert.Equal(new byte[] { 0x91, 0x01 }, instance.InBytes);
+            var switchItem = instance.InProcessDataItems.Single(i => i.BitOffset == 0);
+            Assert.True(switchItem.CurrentParameter.GetAs<bool>());
+            var pressure = instance.InProcessDataItems.Single(i => i.BitOffset == 2);
+            Assert.Equal(100L, pressure.CurrentParameter.GetAs<long>());
+
+            var output = instance.OutProcessDataItems.Single();
+            output.PreparedParameter.SetAs((ulong)7);
+            output.PreparedParameter.BindableValueText = "7";
+            Assert.Equal(new byte[] { 3, 0x03, 7 }, instance.GetWriteDataForOutputChannels());
+            Assert.Equal(new byte[] { 3, 0x03, 0x12 }, instance.GetWriteProcessData(new byte[] { 0x12 }));
+        }
+    }
+}
