@@ -246,9 +246,9 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
             {
                 Directory.CreateDirectory(TempPath);
             }
-            // Takes the container's file name with a .bin extension inside the per-instance temp
-            // folder.
-            _nativeFirmwareFile = Path.Combine(TempPath, _firmwareFile.Name);
+            // Takes the container's file name (a nameless one: "firmware") with a .bin extension
+            // inside the per-instance temp folder.
+            _nativeFirmwareFile = Path.Combine(TempPath, string.IsNullOrEmpty(_firmwareFile.Name) ? "firmware" : _firmwareFile.Name);
             _nativeFirmwareFile = Path.ChangeExtension(_nativeFirmwareFile, ".bin");
             _fwFileManager.WriteNativeFirmwareData(_nativeFirmwareFile);
 
