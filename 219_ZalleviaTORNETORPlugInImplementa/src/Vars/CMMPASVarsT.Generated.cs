@@ -42,10 +42,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public interface IFactorGroupT
         {
+            CMMPASVarsT.TypeAccelerationT Acceleration { get; }
+            DoubleVar CamMasterPosition { get; }
             DoubleVar Position { get; }
             DoubleVar Ratio { get; }
             IntVar TorqueFeedForeward { get; }
             DoubleVar TriggerRatio { get; }
+            DoubleVar UserDefinedMotorMotorInductance { get; }
+            DoubleVar UserDefinedMotorMotorResistance { get; }
+            DoubleVar UserDefinedMotorRotorMomentOfInertia { get; }
+            DoubleVar UserDefinedMotorSpeedLimit { get; }
+            DoubleVar UserDefinedMotorTorque { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
             FactorGroupT GetVar();
         }
@@ -67,7 +74,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public interface IUnitFactorGroupT
         {
             CMMPASVarsT.TypeAccelerationT Acceleration { get; }
+            DoubleVar CamMasterPosition { get; }
             DoubleVar Position { get; }
+            DoubleVar UserDefinedMotorRotorMomentOfInertia { get; }
+            DoubleVar UserDefinedMotorSpeedLimit { get; }
+            DoubleVar UserDefinedMotorTorque { get; }
+            DoubleVar UserDefinedMotorTorqueConstant { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
             UnitFactorGroupT GetVar();
         }
@@ -75,8 +87,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public interface ICamListItemT
         {
             IntVar AMax { get; }
-            IntVar AMin { get; }
-            IntVar CamListMask { get; }
+            DoubleVar AMin { get; }
+            CMMPASVarsT.CamListMaskT CamListMask { get; }
             StringVar Comment { get; }
             DoubleVar CycleTime { get; }
             IntVar CyclesPerMinute { get; }
@@ -86,15 +98,23 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DoubleVar MaxPosition { get; }
             IntVar MotionLaw { get; }
             StringVar Name { get; }
-            IntVar NolteData { get; }
+            StringVar NolteData { get; }
             CMMPASVarsT.TypeVoltageLimitedT Offset { get; }
             IntVar Points { get; }
+            CMMPASVarsT.TypePositionBaseT Position { get; }
             IntVar SMax { get; }
             IntVar SMin { get; }
             IntVar VMax { get; }
-            IntVar VMin { get; }
+            DoubleVar VMin { get; }
             IntVar ValidCourse { get; }
             CamListItemT GetVar();
+        }
+
+        public interface IItemsItemT
+        {
+            StringVar Unit { get; }
+            StringVar Value { get; }
+            ItemsItemT GetVar();
         }
 
         public interface ITypeGearT
@@ -108,12 +128,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
             IntVar AnalogMonitor { get; }
             IntVar NumericOverflowBound { get; }
+            CMMPASVarsT.TypeAnalogOutputT.IScalingT Scaling { get; }
             TypeAnalogOutputT GetVar();
         }
 
         public interface ICamSelectorItemT
         {
-            IntVar Mapping { get; }
+            CMMPASVarsT.DigitalInputsT Mapping { get; }
             CamSelectorItemT GetVar();
         }
 
@@ -153,16 +174,35 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
             IntVar ErrorGroup { get; }
             IntVar Id { get; }
+            DoubleVar Minimum { get; }
+            CMMPASVarsT.TypeErrorMessageReactionT Reaction { get; }
             ListItemT GetVar();
         }
 
         public interface IPositionListItemT
         {
+            CMMPASVarsT.TypeAccelerationT Acceleration { get; }
             StringVar Comment { get; }
-            IntVar DefaultMask { get; }
+            CMMPASVarsT.TypeAccelerationT Deceleration { get; }
+            CMMPASVarsT.DefaultMaskT DefaultMask { get; }
             BoolVar DisplayEnable { get; }
+            CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
+            IntVar IgnoreStop { get; }
             CMMPASVarsT.TypePositioningModeT Mode { get; }
+            IntVar Next1 { get; }
+            IntVar Next2 { get; }
             CMMPASVarsT.TypePositionTablePositionT Position { get; }
+            CMMPASVarsT.TypeMessagesPositionT RemainingDistance { get; }
+            IntVar RotatingDirection { get; }
+            IntVar SequenceControl { get; }
+            CMMPASVarsT.PositionListItemT.ISmoothingT Smoothing { get; }
+            CMMPASVarsT.TypeStartDelayT StartDelay { get; }
+            IntVar StartOption { get; }
+            IntVar SynchronizationMode { get; }
+            IntVar Synchronized { get; }
+            IntVar TorqueFeedForward { get; }
+            CMMPASVarsT.TypeTorqueT TorqueLimitation { get; }
+            CMMPASVarsT.TypeVelocityT Velocity { get; }
             PositionListItemT GetVar();
         }
 
@@ -181,14 +221,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public interface ISwitchesItemT
         {
-            IntVar SwitchedOn { get; }
+            BoolVar SwitchedOn { get; }
             SwitchesItemT GetVar();
         }
 
         public interface ITypeDefaultT
         {
             CMMPASVarsT.TypeAccelerationT Acceleration { get; }
+            DoubleVar AccelerationTime { get; }
             CMMPASVarsT.TypeAccelerationT Deceleration { get; }
+            DoubleVar DecelerationTime { get; }
+            IntVar DefaultMask { get; }
             CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
             CMMPASVarsT.TypeMessagesPositionT RemainingDistance { get; }
             CMMPASVarsT.TypeDefaultT.ISmoothingT Smoothing { get; }
@@ -196,7 +239,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar TorqueFeedForward { get; }
             CMMPASVarsT.TypeTorqueT TorqueLimitation { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
-            IntVar DefaultMask { get; }
             TypeDefaultT GetVar();
         }
 
@@ -235,8 +277,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IFeedConstantT FeedConstant { get; }
                 IntVar ModuloPositioningRangeLimitNegative { get; }
                 IntVar ModuloPositioningRangeLimitPositive { get; }
-                CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IRotatingAxisModeT RotatingAxisMode { get; }
-                CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.ITypeT Type { get; }
+                CMMPASVarsT.RotatingAxisModeT RotatingAxisMode { get; }
+                CMMPASVarsT.MasterTypeT Type { get; }
                 MasterSettingsT GetVar();
             }
 
@@ -505,8 +547,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface IItemT
                 {
                     IntVar AMax { get; }
-                    IntVar AMin { get; }
-                    IntVar CamListMask { get; }
+                    DoubleVar AMin { get; }
+                    CMMPASVarsT.CamListMaskT CamListMask { get; }
                     StringVar Comment { get; }
                     DoubleVar CycleTime { get; }
                     BoolVar DisplayEnable { get; }
@@ -518,7 +560,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     IntVar SMax { get; }
                     IntVar SMin { get; }
                     IntVar VMax { get; }
-                    IntVar VMin { get; }
+                    DoubleVar VMin { get; }
                     ItemT GetVar();
                 }
 
@@ -562,20 +604,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class ItemT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT
                 {
                     private IntVar aMax;
-                    private IntVar aMin;
-                    private IntVar camListMask;
+                    private DoubleVar aMin;
+                    private CMMPASVarsT.CamListMaskT camListMask;
                     private StringVar comment;
                     private DoubleVar cycleTime;
                     private BoolVar displayEnable;
                     private IntVar masterNominalValue;
                     private DoubleVar maxPosition;
                     private StringVar _name;
-                    private TypeVoltageLimitedT offset;
+                    private CMMPASVarsT.TypeVoltageLimitedT offset;
                     private IntVar points;
                     private IntVar sMax;
                     private IntVar sMin;
                     private IntVar vMax;
-                    private IntVar vMin;
+                    private DoubleVar vMin;
 
                     public ItemT(string name, VariantFactory varFactory)
                         : base(name)
@@ -583,10 +625,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(aMax = new IntVar("AMax"));
                         aMax.DefaultSaveData = true;
-                        Add(aMin = new IntVar("AMin"));
+                        Add(aMin = new DoubleVar("AMin"));
                         aMin.DefaultSaveData = true;
-                        Add(camListMask = new IntVar("CamListMask"));
-                        camListMask.DefaultSaveData = true;
+                        Add(camListMask = new CMMPASVarsT.CamListMaskT("CamListMask", varFactory));
                         Add(comment = new StringVar("Comment"));
                         comment.DefaultSaveData = true;
                         Add(cycleTime = new DoubleVar("CycleTime"));
@@ -599,7 +640,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         maxPosition.DefaultSaveData = true;
                         Add(_name = new StringVar("Name"));
                         _name.DefaultSaveData = true;
-                        Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                        Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                         Add(points = new IntVar("Points"));
                         points.DefaultSaveData = true;
                         Add(sMax = new IntVar("SMax"));
@@ -608,7 +649,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         sMin.DefaultSaveData = true;
                         Add(vMax = new IntVar("VMax"));
                         vMax.DefaultSaveData = true;
-                        Add(vMin = new IntVar("VMin"));
+                        Add(vMin = new DoubleVar("VMin"));
                         vMin.DefaultSaveData = true;
                         Fixed = true;
                     }
@@ -628,20 +669,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         aMax = (IntVar)Members["AMax"];
-                        aMin = (IntVar)Members["AMin"];
-                        camListMask = (IntVar)Members["CamListMask"];
+                        aMin = (DoubleVar)Members["AMin"];
+                        camListMask = (CMMPASVarsT.CamListMaskT)Members["CamListMask"];
                         comment = (StringVar)Members["Comment"];
                         cycleTime = (DoubleVar)Members["CycleTime"];
                         displayEnable = (BoolVar)Members["DisplayEnable"];
                         masterNominalValue = (IntVar)Members["MasterNominalValue"];
                         maxPosition = (DoubleVar)Members["MaxPosition"];
                         _name = (StringVar)Members["Name"];
-                        offset = (TypeVoltageLimitedT)Members["Offset"];
+                        offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                         points = (IntVar)Members["Points"];
                         sMax = (IntVar)Members["SMax"];
                         sMin = (IntVar)Members["SMin"];
                         vMax = (IntVar)Members["VMax"];
-                        vMin = (IntVar)Members["VMin"];
+                        vMin = (DoubleVar)Members["VMin"];
                     }
 
                     IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMax
@@ -649,12 +690,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return aMax; }
                     }
 
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMin
+                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMin
                     {
                         get { return aMin; }
                     }
 
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.CamListMask
+                    CMMPASVarsT.CamListMaskT CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.CamListMask
                     {
                         get { return camListMask; }
                     }
@@ -714,7 +755,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return vMax; }
                     }
 
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.VMin
+                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.VMin
                     {
                         get { return vMin; }
                     }
@@ -831,25 +872,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     FeedConstantT GetVar();
                 }
 
-                public interface IRotatingAxisModeT
-                {
-                    IntVar Fullname { get; }
-                    RotatingAxisModeT GetVar();
-                }
-
-                public interface ITypeT
-                {
-                    IntVar Fullname { get; }
-                    TypeT GetVar();
-                }
-
                 private BoolVar autoResetSetpoint;
-                private MasterConstructionTypeT constructionType;
+                private CMMPASVarsT.MasterConstructionTypeT constructionType;
                 private FeedConstantT feedConstant;
                 private IntVar moduloPositioningRangeLimitNegative;
                 private IntVar moduloPositioningRangeLimitPositive;
-                private RotatingAxisModeT rotatingAxisMode;
-                private TypeT type;
+                private CMMPASVarsT.RotatingAxisModeT rotatingAxisMode;
+                private CMMPASVarsT.MasterTypeT type;
 
                 public MasterSettingsT(string name, VariantFactory varFactory)
                     : base(name)
@@ -857,14 +886,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     DefaultSaveData = true;
                     Add(autoResetSetpoint = new BoolVar("AutoResetSetpoint"));
                     autoResetSetpoint.DefaultSaveData = true;
-                    Add(constructionType = new MasterConstructionTypeT("ConstructionType", varFactory));
+                    Add(constructionType = new CMMPASVarsT.MasterConstructionTypeT("ConstructionType", varFactory));
                     Add(feedConstant = new FeedConstantT("FeedConstant", varFactory));
                     Add(moduloPositioningRangeLimitNegative = new IntVar("ModuloPositioningRangeLimitNegative"));
                     moduloPositioningRangeLimitNegative.DefaultSaveData = true;
                     Add(moduloPositioningRangeLimitPositive = new IntVar("ModuloPositioningRangeLimitPositive"));
                     moduloPositioningRangeLimitPositive.DefaultSaveData = true;
-                    Add(rotatingAxisMode = new RotatingAxisModeT("RotatingAxisMode", varFactory));
-                    Add(type = new TypeT("Type", varFactory));
+                    Add(rotatingAxisMode = new CMMPASVarsT.RotatingAxisModeT("RotatingAxisMode", varFactory));
+                    Add(type = new CMMPASVarsT.MasterTypeT("Type", varFactory));
                     Fixed = true;
                 }
 
@@ -883,12 +912,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private void SetFields()
                 {
                     autoResetSetpoint = (BoolVar)Members["AutoResetSetpoint"];
-                    constructionType = (MasterConstructionTypeT)Members["ConstructionType"];
+                    constructionType = (CMMPASVarsT.MasterConstructionTypeT)Members["ConstructionType"];
                     feedConstant = (FeedConstantT)Members["FeedConstant"];
                     moduloPositioningRangeLimitNegative = (IntVar)Members["ModuloPositioningRangeLimitNegative"];
                     moduloPositioningRangeLimitPositive = (IntVar)Members["ModuloPositioningRangeLimitPositive"];
-                    rotatingAxisMode = (RotatingAxisModeT)Members["RotatingAxisMode"];
-                    type = (TypeT)Members["Type"];
+                    rotatingAxisMode = (CMMPASVarsT.RotatingAxisModeT)Members["RotatingAxisMode"];
+                    type = (CMMPASVarsT.MasterTypeT)Members["Type"];
                 }
 
                 BoolVar CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.AutoResetSetpoint
@@ -916,12 +945,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return moduloPositioningRangeLimitPositive; }
                 }
 
-                CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IRotatingAxisModeT CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.RotatingAxisMode
+                CMMPASVarsT.RotatingAxisModeT CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.RotatingAxisMode
                 {
                     get { return rotatingAxisMode; }
                 }
 
-                CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.ITypeT CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.Type
+                CMMPASVarsT.MasterTypeT CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT.Type
                 {
                     get { return type; }
                 }
@@ -980,88 +1009,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         return this;
                     }
                 }
-
-                public partial class RotatingAxisModeT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IRotatingAxisModeT
-                {
-                    private IntVar fullname;
-
-                    public RotatingAxisModeT(string name, VariantFactory varFactory)
-                        : base(name)
-                    {
-                        DefaultSaveData = true;
-                        Add(fullname = new IntVar("Fullname"));
-                        fullname.DefaultSaveData = true;
-                        Fixed = true;
-                    }
-
-                    public RotatingAxisModeT(RotatingAxisModeT source)
-                        : base(source)
-                    {
-                        SetFields();
-                    }
-
-                    protected RotatingAxisModeT(RotatingAxisModeT source, bool beginInit, bool excludeExpressions)
-                        : base(source, beginInit, excludeExpressions)
-                    {
-                        SetFields();
-                    }
-
-                    private void SetFields()
-                    {
-                        fullname = (IntVar)Members["Fullname"];
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IRotatingAxisModeT.Fullname
-                    {
-                        get { return fullname; }
-                    }
-
-                    RotatingAxisModeT CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.IRotatingAxisModeT.GetVar()
-                    {
-                        return this;
-                    }
-                }
-
-                public partial class TypeT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.ITypeT
-                {
-                    private IntVar fullname;
-
-                    public TypeT(string name, VariantFactory varFactory)
-                        : base(name)
-                    {
-                        DefaultSaveData = true;
-                        Add(fullname = new IntVar("Fullname"));
-                        fullname.DefaultSaveData = true;
-                        Fixed = true;
-                    }
-
-                    public TypeT(TypeT source)
-                        : base(source)
-                    {
-                        SetFields();
-                    }
-
-                    protected TypeT(TypeT source, bool beginInit, bool excludeExpressions)
-                        : base(source, beginInit, excludeExpressions)
-                    {
-                        SetFields();
-                    }
-
-                    private void SetFields()
-                    {
-                        fullname = (IntVar)Members["Fullname"];
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.ITypeT.Fullname
-                    {
-                        get { return fullname; }
-                    }
-
-                    TypeT CMMPASVarsT.CamMotionPlanDataT.MasterSettingsT.ITypeT.GetVar()
-                    {
-                        return this;
-                    }
-                }
             }
         }
 
@@ -1087,7 +1034,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public interface IConfigurationT
             {
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IAxisT Axis { get; }
-                IntVar BrakeInstalled { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.ICableSetT CableSet { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IControllerT Controller { get; }
                 BoolVar Exists { get; }
@@ -1099,7 +1045,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IMotorT Motor { get; }
                 CMMPASVarsT.TypeConfigurationOptionSlotT OptionSlot1 { get; }
                 CMMPASVarsT.ConfigurationOptionSlotT OptionSlot2 { get; }
-                CMMPASVarsT.ConfigurationOptionSlotSafetyT OptionSlot3 { get; }
+                CMMPASVarsT.ConfigurationOptionSlotT OptionSlot3 { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IPluginT Plugin { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT UserDefinedMotor { get; }
                 ConfigurationT GetVar();
@@ -1107,7 +1053,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public interface IControllerT
             {
-                IntVar AxisLink { get; }
+                CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT AxisLink { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IClosedLoopSettingsT ClosedLoopSettings { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IDirectModeT DirectMode { get; }
                 CMMPASVarsT.CmmpAsT.ControllerT.IEncoderEmulationT EncoderEmulation { get; }
@@ -1143,9 +1089,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public interface ITraceConfigurationT
             {
                 CMMPASVarsT.CmmpAsT.TraceConfigurationT.IChannelsT Channels { get; }
-                IntVar DataPath { get; }
+                StringVar DataPath { get; }
                 CMMPASVarsT.CmmpAsT.TraceConfigurationT.IDisplayModeT DisplayMode { get; }
-                IntVar ExportPath { get; }
+                StringVar ExportPath { get; }
                 IntVar PersistencePath { get; }
                 IntVar TempCommandObject { get; }
                 IntVar TempFilter { get; }
@@ -1162,7 +1108,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private DecimalsT decimals;
             private MotorT motor;
             private TraceConfigurationT traceConfiguration;
-            private USBLinkStatusT uSBLinkStatus;
+            private CMMPASVarsT.USBLinkStatusT uSBLinkStatus;
 
             public CmmpAsT(string name, VariantFactory varFactory)
                 : base(name)
@@ -1175,7 +1121,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Add(decimals = new DecimalsT("Decimals", varFactory));
                 Add(motor = new MotorT("Motor", varFactory));
                 Add(traceConfiguration = new TraceConfigurationT("TraceConfiguration", varFactory));
-                Add(uSBLinkStatus = new USBLinkStatusT("USBLinkStatus", varFactory));
+                Add(uSBLinkStatus = new CMMPASVarsT.USBLinkStatusT("USBLinkStatus", varFactory));
                 Fixed = true;
             }
 
@@ -1200,7 +1146,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 decimals = (DecimalsT)Members["Decimals"];
                 motor = (MotorT)Members["Motor"];
                 traceConfiguration = (TraceConfigurationT)Members["TraceConfiguration"];
-                uSBLinkStatus = (USBLinkStatusT)Members["USBLinkStatus"];
+                uSBLinkStatus = (CMMPASVarsT.USBLinkStatusT)Members["USBLinkStatus"];
             }
 
             CMMPASVarsT.CmmpAsT.IApplicationDataT CMMPASVarsT.ICmmpAsT.ApplicationData
@@ -1261,7 +1207,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IComparableTorqueReachedT ComparableTorqueReached { get; }
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveHaltedT DriveHalted { get; }
-                    CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT DriveIsMoving { get; }
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT FollowingError { get; }
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT MotorVelocity { get; }
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IToleranceWindowT ToleranceWindow { get; }
@@ -1331,15 +1276,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class EnvironmentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.IEnvironmentT
                 {
-                    private ApplicationDataOrientationT orientation;
-                    private TypeWeightPositiveUnlimitedT totalLoad;
+                    private CMMPASVarsT.ApplicationDataOrientationT orientation;
+                    private CMMPASVarsT.TypeWeightPositiveUnlimitedT totalLoad;
 
                     public EnvironmentT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(orientation = new ApplicationDataOrientationT("Orientation", varFactory));
-                        Add(totalLoad = new TypeWeightPositiveUnlimitedT("TotalLoad", varFactory));
+                        Add(orientation = new CMMPASVarsT.ApplicationDataOrientationT("Orientation", varFactory));
+                        Add(totalLoad = new CMMPASVarsT.TypeWeightPositiveUnlimitedT("TotalLoad", varFactory));
                         Fixed = true;
                     }
 
@@ -1357,8 +1302,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        orientation = (ApplicationDataOrientationT)Members["Orientation"];
-                        totalLoad = (TypeWeightPositiveUnlimitedT)Members["TotalLoad"];
+                        orientation = (CMMPASVarsT.ApplicationDataOrientationT)Members["Orientation"];
+                        totalLoad = (CMMPASVarsT.TypeWeightPositiveUnlimitedT)Members["TotalLoad"];
                     }
 
                     CMMPASVarsT.ApplicationDataOrientationT CMMPASVarsT.CmmpAsT.ApplicationDataT.IEnvironmentT.Orientation
@@ -1394,13 +1339,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DriveHaltedT GetVar();
                     }
 
-                    public interface IDriveIsMovingT
-                    {
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.IQuietTimeT QuietTime { get; }
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.ITargetWindowT TargetWindow { get; }
-                        DriveIsMovingT GetVar();
-                    }
-
                     public interface IFollowingErrorT
                     {
                         CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT DistanceNegative { get; }
@@ -1413,8 +1351,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public interface IMotorVelocityT
                     {
                         CMMPASVarsT.TypeVelocityPositiveNegativeT DeclaredVelocity { get; }
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IMessageWindowT MessageWindow { get; }
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IResponseDelayT ResponseDelay { get; }
+                        CMMPASVarsT.TypeMessagesVelocityT MessageWindow { get; }
+                        DoubleVar ResponseDelay { get; }
                         MotorVelocityT GetVar();
                     }
 
@@ -1429,7 +1367,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private ComparableTorqueReachedT comparableTorqueReached;
                     private DriveHaltedT driveHalted;
-                    private DriveIsMovingT driveIsMoving;
                     private FollowingErrorT followingError;
                     private MotorVelocityT motorVelocity;
                     private ToleranceWindowT toleranceWindow;
@@ -1440,7 +1377,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(comparableTorqueReached = new ComparableTorqueReachedT("ComparableTorqueReached", varFactory));
                         Add(driveHalted = new DriveHaltedT("DriveHalted", varFactory));
-                        Add(driveIsMoving = new DriveIsMovingT("DriveIsMoving", varFactory));
                         Add(followingError = new FollowingErrorT("FollowingError", varFactory));
                         Add(motorVelocity = new MotorVelocityT("MotorVelocity", varFactory));
                         Add(toleranceWindow = new ToleranceWindowT("ToleranceWindow", varFactory));
@@ -1463,7 +1399,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         comparableTorqueReached = (ComparableTorqueReachedT)Members["ComparableTorqueReached"];
                         driveHalted = (DriveHaltedT)Members["DriveHalted"];
-                        driveIsMoving = (DriveIsMovingT)Members["DriveIsMoving"];
                         followingError = (FollowingErrorT)Members["FollowingError"];
                         motorVelocity = (MotorVelocityT)Members["MotorVelocity"];
                         toleranceWindow = (ToleranceWindowT)Members["ToleranceWindow"];
@@ -1477,11 +1412,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveHaltedT CMMPASVarsT.CmmpAsT.ApplicationDataT.IMessagesT.DriveHalted
                     {
                         get { return driveHalted; }
-                    }
-
-                    CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT CMMPASVarsT.CmmpAsT.ApplicationDataT.IMessagesT.DriveIsMoving
-                    {
-                        get { return driveIsMoving; }
                     }
 
                     CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT CMMPASVarsT.CmmpAsT.ApplicationDataT.IMessagesT.FollowingError
@@ -1507,7 +1437,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public partial class ComparableTorqueReachedT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IComparableTorqueReachedT
                     {
                         private DoubleVar comparableTorque;
-                        private TypeMessagesVelocityT messageWindow;
+                        private CMMPASVarsT.TypeMessagesVelocityT messageWindow;
                         private DoubleVar quietTime;
 
                         public ComparableTorqueReachedT(string name, VariantFactory varFactory)
@@ -1516,7 +1446,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(comparableTorque = new DoubleVar("ComparableTorque"));
                             comparableTorque.DefaultSaveData = true;
-                            Add(messageWindow = new TypeMessagesVelocityT("MessageWindow", varFactory));
+                            Add(messageWindow = new CMMPASVarsT.TypeMessagesVelocityT("MessageWindow", varFactory));
                             Add(quietTime = new DoubleVar("QuietTime"));
                             quietTime.DefaultSaveData = true;
                             Fixed = true;
@@ -1537,7 +1467,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             comparableTorque = (DoubleVar)Members["ComparableTorque"];
-                            messageWindow = (TypeMessagesVelocityT)Members["MessageWindow"];
+                            messageWindow = (CMMPASVarsT.TypeMessagesVelocityT)Members["MessageWindow"];
                             quietTime = (DoubleVar)Members["QuietTime"];
                         }
 
@@ -1612,257 +1542,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         }
                     }
 
-                    public partial class DriveIsMovingT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT
-                    {
-                        public interface IQuietTimeT
-                        {
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.QuietTimeT.IDisplayValueT DisplayValue { get; }
-                            QuietTimeT GetVar();
-                        }
-
-                        public interface ITargetWindowT
-                        {
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.TargetWindowT.IDisplayValueT DisplayValue { get; }
-                            TargetWindowT GetVar();
-                        }
-
-                        private QuietTimeT quietTime;
-                        private TargetWindowT targetWindow;
-
-                        public DriveIsMovingT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(quietTime = new QuietTimeT("QuietTime", varFactory));
-                            Add(targetWindow = new TargetWindowT("TargetWindow", varFactory));
-                            Fixed = true;
-                        }
-
-                        public DriveIsMovingT(DriveIsMovingT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected DriveIsMovingT(DriveIsMovingT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            quietTime = (QuietTimeT)Members["QuietTime"];
-                            targetWindow = (TargetWindowT)Members["TargetWindow"];
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.IQuietTimeT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT.QuietTime
-                        {
-                            get { return quietTime; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.ITargetWindowT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT.TargetWindow
-                        {
-                            get { return targetWindow; }
-                        }
-
-                        DriveIsMovingT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IDriveIsMovingT.GetVar()
-                        {
-                            return this;
-                        }
-
-                        public partial class QuietTimeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.IQuietTimeT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public QuietTimeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public QuietTimeT(QuietTimeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected QuietTimeT(QuietTimeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.QuietTimeT.IDisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.IQuietTimeT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            QuietTimeT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.IQuietTimeT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.QuietTimeT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.QuietTimeT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.QuietTimeT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
-                        public partial class TargetWindowT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.ITargetWindowT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public TargetWindowT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public TargetWindowT(TargetWindowT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected TargetWindowT(TargetWindowT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.TargetWindowT.IDisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.ITargetWindowT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            TargetWindowT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.ITargetWindowT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.TargetWindowT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.TargetWindowT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.DriveIsMovingT.TargetWindowT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-                    }
-
                     public partial class FollowingErrorT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT
                     {
                         public interface IDistanceNegativeT
                         {
                             IntVar Validating { get; }
+                            string FullName { get; }
                             DistanceNegativeT GetVar();
                         }
 
                         public interface IDistancePositiveT
                         {
                             IntVar Validating { get; }
+                            string FullName { get; }
                             DistancePositiveT GetVar();
                         }
 
                         private DistanceNegativeT distanceNegative;
                         private DistancePositiveT distancePositive;
-                        private TypeMessagesTimeT messageDelay;
+                        private CMMPASVarsT.TypeMessagesTimeT messageDelay;
                         private IntVar negativeDifferent;
 
                         public FollowingErrorT(string name, VariantFactory varFactory)
@@ -1871,7 +1569,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(distanceNegative = new DistanceNegativeT("DistanceNegative", varFactory));
                             Add(distancePositive = new DistancePositiveT("DistancePositive", varFactory));
-                            Add(messageDelay = new TypeMessagesTimeT("MessageDelay", varFactory));
+                            Add(messageDelay = new CMMPASVarsT.TypeMessagesTimeT("MessageDelay", varFactory));
                             Add(negativeDifferent = new IntVar("NegativeDifferent"));
                             negativeDifferent.DefaultSaveData = true;
                             Fixed = true;
@@ -1893,7 +1591,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             distanceNegative = (DistanceNegativeT)Members["DistanceNegative"];
                             distancePositive = (DistancePositiveT)Members["DistancePositive"];
-                            messageDelay = (TypeMessagesTimeT)Members["MessageDelay"];
+                            messageDelay = (CMMPASVarsT.TypeMessagesTimeT)Members["MessageDelay"];
                             negativeDifferent = (IntVar)Members["NegativeDifferent"];
                         }
 
@@ -2007,29 +1705,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class MotorVelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT
                     {
-                        public interface IMessageWindowT
-                        {
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.MessageWindowT.IDisplayValueT DisplayValue { get; }
-                            MessageWindowT GetVar();
-                        }
-
-                        public interface IResponseDelayT
-                        {
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.ResponseDelayT.IDisplayValueT DisplayValue { get; }
-                            ResponseDelayT GetVar();
-                        }
-
-                        private TypeVelocityPositiveNegativeT declaredVelocity;
-                        private MessageWindowT messageWindow;
-                        private ResponseDelayT responseDelay;
+                        private CMMPASVarsT.TypeVelocityPositiveNegativeT declaredVelocity;
+                        private CMMPASVarsT.TypeMessagesVelocityT messageWindow;
+                        private DoubleVar responseDelay;
 
                         public MotorVelocityT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(declaredVelocity = new TypeVelocityPositiveNegativeT("DeclaredVelocity", varFactory));
-                            Add(messageWindow = new MessageWindowT("MessageWindow", varFactory));
-                            Add(responseDelay = new ResponseDelayT("ResponseDelay", varFactory));
+                            Add(declaredVelocity = new CMMPASVarsT.TypeVelocityPositiveNegativeT("DeclaredVelocity", varFactory));
+                            Add(messageWindow = new CMMPASVarsT.TypeMessagesVelocityT("MessageWindow", varFactory));
+                            Add(responseDelay = new DoubleVar("ResponseDelay"));
+                            responseDelay.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -2047,9 +1734,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            declaredVelocity = (TypeVelocityPositiveNegativeT)Members["DeclaredVelocity"];
-                            messageWindow = (MessageWindowT)Members["MessageWindow"];
-                            responseDelay = (ResponseDelayT)Members["ResponseDelay"];
+                            declaredVelocity = (CMMPASVarsT.TypeVelocityPositiveNegativeT)Members["DeclaredVelocity"];
+                            messageWindow = (CMMPASVarsT.TypeMessagesVelocityT)Members["MessageWindow"];
+                            responseDelay = (DoubleVar)Members["ResponseDelay"];
                         }
 
                         CMMPASVarsT.TypeVelocityPositiveNegativeT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT.DeclaredVelocity
@@ -2057,12 +1744,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return declaredVelocity; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IMessageWindowT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT.MessageWindow
+                        CMMPASVarsT.TypeMessagesVelocityT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT.MessageWindow
                         {
                             get { return messageWindow; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IResponseDelayT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT.ResponseDelay
+                        DoubleVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT.ResponseDelay
                         {
                             get { return responseDelay; }
                         }
@@ -2071,185 +1758,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             return this;
                         }
-
-                        public partial class MessageWindowT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IMessageWindowT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public MessageWindowT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public MessageWindowT(MessageWindowT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected MessageWindowT(MessageWindowT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.MessageWindowT.IDisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IMessageWindowT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            MessageWindowT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IMessageWindowT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.MessageWindowT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.MessageWindowT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.MessageWindowT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
-                        public partial class ResponseDelayT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IResponseDelayT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public ResponseDelayT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public ResponseDelayT(ResponseDelayT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected ResponseDelayT(ResponseDelayT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.ResponseDelayT.IDisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IResponseDelayT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            ResponseDelayT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.IResponseDelayT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.ResponseDelayT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.ResponseDelayT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.MotorVelocityT.ResponseDelayT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
                     }
 
                     public partial class ToleranceWindowT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IToleranceWindowT
                     {
-                        private TypeMessagesTimeT dampingTime;
+                        private CMMPASVarsT.TypeMessagesTimeT dampingTime;
                         private IntVar distanceNegative;
                         private IntVar distancePositive;
                         private IntVar negativeDifferent;
@@ -2258,7 +1771,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(dampingTime = new TypeMessagesTimeT("DampingTime", varFactory));
+                            Add(dampingTime = new CMMPASVarsT.TypeMessagesTimeT("DampingTime", varFactory));
                             Add(distanceNegative = new IntVar("DistanceNegative"));
                             distanceNegative.DefaultSaveData = true;
                             Add(distancePositive = new IntVar("DistancePositive"));
@@ -2282,7 +1795,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            dampingTime = (TypeMessagesTimeT)Members["DampingTime"];
+                            dampingTime = (CMMPASVarsT.TypeMessagesTimeT)Members["DampingTime"];
                             distanceNegative = (IntVar)Members["DistanceNegative"];
                             distancePositive = (IntVar)Members["DistancePositive"];
                             negativeDifferent = (IntVar)Members["NegativeDifferent"];
@@ -2348,7 +1861,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         OperationModeDataT GetVar();
                     }
 
-                    private ApplicationDataControlInterfaceT controlInterface;
+                    private CMMPASVarsT.ApplicationDataControlInterfaceT controlInterface;
                     private ModuloPositioningT moduloPositioning;
                     private OperationModeDataT operationModeData;
 
@@ -2356,7 +1869,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(controlInterface = new ApplicationDataControlInterfaceT("ControlInterface", varFactory));
+                        Add(controlInterface = new CMMPASVarsT.ApplicationDataControlInterfaceT("ControlInterface", varFactory));
                         Add(moduloPositioning = new ModuloPositioningT("ModuloPositioning", varFactory));
                         Add(operationModeData = new OperationModeDataT("OperationModeData", varFactory));
                         Fixed = true;
@@ -2376,7 +1889,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        controlInterface = (ApplicationDataControlInterfaceT)Members["ControlInterface"];
+                        controlInterface = (CMMPASVarsT.ApplicationDataControlInterfaceT)Members["ControlInterface"];
                         moduloPositioning = (ModuloPositioningT)Members["ModuloPositioning"];
                         operationModeData = (OperationModeDataT)Members["OperationModeData"];
                     }
@@ -2405,7 +1918,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         private IntVar rangeLimitNegative;
                         private IntVar rangeLimitPositive;
-                        private RotatingAxisModeT rotatingAxisMode;
+                        private CMMPASVarsT.RotatingAxisModeT rotatingAxisMode;
 
                         public ModuloPositioningT(string name, VariantFactory varFactory)
                             : base(name)
@@ -2415,7 +1928,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             rangeLimitNegative.DefaultSaveData = true;
                             Add(rangeLimitPositive = new IntVar("RangeLimitPositive"));
                             rangeLimitPositive.DefaultSaveData = true;
-                            Add(rotatingAxisMode = new RotatingAxisModeT("RotatingAxisMode", varFactory));
+                            Add(rotatingAxisMode = new CMMPASVarsT.RotatingAxisModeT("RotatingAxisMode", varFactory));
                             Fixed = true;
                         }
 
@@ -2435,7 +1948,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             rangeLimitNegative = (IntVar)Members["RangeLimitNegative"];
                             rangeLimitPositive = (IntVar)Members["RangeLimitPositive"];
-                            rotatingAxisMode = (RotatingAxisModeT)Members["RotatingAxisMode"];
+                            rotatingAxisMode = (CMMPASVarsT.RotatingAxisModeT)Members["RotatingAxisMode"];
                         }
 
                         IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.OperationT.IModuloPositioningT.RangeLimitNegative
@@ -3724,7 +3237,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         CMMPASVarsT.TypeAxisZeroPointT AxisZeroPoint { get; }
                         CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ICrawlT Crawl { get; }
-                        CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IDestinationT Destination { get; }
+                        CMMPASVarsT.AxisHomingDestinationT Destination { get; }
                         CMMPASVarsT.AxisHomingDirectionT Direction { get; }
                         CMMPASVarsT.AxisHomingExtrasT Extras { get; }
                         IntVar ExtrasChecked { get; }
@@ -3732,7 +3245,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IRunningT Running { get; }
                         CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ISearchT Search { get; }
                         CMMPASVarsT.AxisHomingMethodT SelectedMethod { get; }
-                        CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IZeroPulseT ZeroPulse { get; }
+                        BoolVar ZeroPulse { get; }
                         MethodT GetVar();
                     }
 
@@ -3807,12 +3320,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             CrawlT GetVar();
                         }
 
-                        public interface IDestinationT
-                        {
-                            IntVar Fullname { get; }
-                            DestinationT GetVar();
-                        }
-
                         public interface IRunningT
                         {
                             CMMPASVarsT.TypeAccelerationT Acceleration { get; }
@@ -3829,41 +3336,36 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SearchT GetVar();
                         }
 
-                        public interface IZeroPulseT
-                        {
-                            IntVar Fullname { get; }
-                            ZeroPulseT GetVar();
-                        }
-
-                        private TypeAxisZeroPointT axisZeroPoint;
+                        private CMMPASVarsT.TypeAxisZeroPointT axisZeroPoint;
                         private CrawlT crawl;
-                        private DestinationT destination;
-                        private AxisHomingDirectionT direction;
-                        private AxisHomingExtrasT extras;
+                        private CMMPASVarsT.AxisHomingDestinationT destination;
+                        private CMMPASVarsT.AxisHomingDirectionT direction;
+                        private CMMPASVarsT.AxisHomingExtrasT extras;
                         private IntVar extrasChecked;
                         private BoolVar noReversionWhenBlocking;
                         private RunningT running;
                         private SearchT search;
-                        private AxisHomingMethodT selectedMethod;
-                        private ZeroPulseT zeroPulse;
+                        private CMMPASVarsT.AxisHomingMethodT selectedMethod;
+                        private BoolVar zeroPulse;
 
                         public MethodT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(axisZeroPoint = new TypeAxisZeroPointT("AxisZeroPoint", varFactory));
+                            Add(axisZeroPoint = new CMMPASVarsT.TypeAxisZeroPointT("AxisZeroPoint", varFactory));
                             Add(crawl = new CrawlT("Crawl", varFactory));
-                            Add(destination = new DestinationT("Destination", varFactory));
-                            Add(direction = new AxisHomingDirectionT("Direction", varFactory));
-                            Add(extras = new AxisHomingExtrasT("Extras", varFactory));
+                            Add(destination = new CMMPASVarsT.AxisHomingDestinationT("Destination", varFactory));
+                            Add(direction = new CMMPASVarsT.AxisHomingDirectionT("Direction", varFactory));
+                            Add(extras = new CMMPASVarsT.AxisHomingExtrasT("Extras", varFactory));
                             Add(extrasChecked = new IntVar("ExtrasChecked"));
                             extrasChecked.DefaultSaveData = true;
                             Add(noReversionWhenBlocking = new BoolVar("NoReversionWhenBlocking"));
                             noReversionWhenBlocking.DefaultSaveData = true;
                             Add(running = new RunningT("Running", varFactory));
                             Add(search = new SearchT("Search", varFactory));
-                            Add(selectedMethod = new AxisHomingMethodT("SelectedMethod", varFactory));
-                            Add(zeroPulse = new ZeroPulseT("ZeroPulse", varFactory));
+                            Add(selectedMethod = new CMMPASVarsT.AxisHomingMethodT("SelectedMethod", varFactory));
+                            Add(zeroPulse = new BoolVar("ZeroPulse"));
+                            zeroPulse.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -3881,17 +3383,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            axisZeroPoint = (TypeAxisZeroPointT)Members["AxisZeroPoint"];
+                            axisZeroPoint = (CMMPASVarsT.TypeAxisZeroPointT)Members["AxisZeroPoint"];
                             crawl = (CrawlT)Members["Crawl"];
-                            destination = (DestinationT)Members["Destination"];
-                            direction = (AxisHomingDirectionT)Members["Direction"];
-                            extras = (AxisHomingExtrasT)Members["Extras"];
+                            destination = (CMMPASVarsT.AxisHomingDestinationT)Members["Destination"];
+                            direction = (CMMPASVarsT.AxisHomingDirectionT)Members["Direction"];
+                            extras = (CMMPASVarsT.AxisHomingExtrasT)Members["Extras"];
                             extrasChecked = (IntVar)Members["ExtrasChecked"];
                             noReversionWhenBlocking = (BoolVar)Members["NoReversionWhenBlocking"];
                             running = (RunningT)Members["Running"];
                             search = (SearchT)Members["Search"];
-                            selectedMethod = (AxisHomingMethodT)Members["SelectedMethod"];
-                            zeroPulse = (ZeroPulseT)Members["ZeroPulse"];
+                            selectedMethod = (CMMPASVarsT.AxisHomingMethodT)Members["SelectedMethod"];
+                            zeroPulse = (BoolVar)Members["ZeroPulse"];
                         }
 
                         CMMPASVarsT.TypeAxisZeroPointT CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.AxisZeroPoint
@@ -3904,7 +3406,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return crawl; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IDestinationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.Destination
+                        CMMPASVarsT.AxisHomingDestinationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.Destination
                         {
                             get { return destination; }
                         }
@@ -3944,7 +3446,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return selectedMethod; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IZeroPulseT CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.ZeroPulse
+                        BoolVar CMMPASVarsT.CmmpAsT.AxisT.HomingT.IMethodT.ZeroPulse
                         {
                             get { return zeroPulse; }
                         }
@@ -3962,17 +3464,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private SmoothingT smoothing;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public CrawlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -3990,9 +3492,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ICrawlT.Acceleration
@@ -4057,47 +3559,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             }
                         }
 
-                        public partial class DestinationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IDestinationT
-                        {
-                            private IntVar fullname;
-
-                            public DestinationT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(fullname = new IntVar("Fullname"));
-                                fullname.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public DestinationT(DestinationT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected DestinationT(DestinationT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                fullname = (IntVar)Members["Fullname"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IDestinationT.Fullname
-                            {
-                                get { return fullname; }
-                            }
-
-                            DestinationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IDestinationT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
                         public partial class RunningT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IRunningT
                         {
                             public interface ISmoothingT
@@ -4106,17 +3567,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private SmoothingT smoothing;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public RunningT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -4134,9 +3595,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IRunningT.Acceleration
@@ -4209,17 +3670,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private SmoothingT smoothing;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public SearchT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -4237,9 +3698,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.ISearchT.Acceleration
@@ -4301,47 +3762,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 {
                                     return this;
                                 }
-                            }
-                        }
-
-                        public partial class ZeroPulseT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IZeroPulseT
-                        {
-                            private IntVar fullname;
-
-                            public ZeroPulseT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(fullname = new IntVar("Fullname"));
-                                fullname.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public ZeroPulseT(ZeroPulseT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected ZeroPulseT(ZeroPulseT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                fullname = (IntVar)Members["Fullname"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IZeroPulseT.Fullname
-                            {
-                                get { return fullname; }
-                            }
-
-                            ZeroPulseT CMMPASVarsT.CmmpAsT.AxisT.HomingT.MethodT.IZeroPulseT.GetVar()
-                            {
-                                return this;
                             }
                         }
                     }
@@ -4744,9 +4164,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public partial class StopDecelerationsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.AxisT.LimitSettingsT.IStopDecelerationsT
                     {
                         private BoolVar followingErrorSuppression;
-                        private TypeStopDecelerationT limitSwitch;
+                        private CMMPASVarsT.TypeStopDecelerationT limitSwitch;
                         private IntVar positionRange;
-                        private TypeStopDecelerationT quickStop;
+                        private CMMPASVarsT.TypeStopDecelerationT quickStop;
 
                         public StopDecelerationsT(string name, VariantFactory varFactory)
                             : base(name)
@@ -4754,10 +4174,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(followingErrorSuppression = new BoolVar("FollowingErrorSuppression"));
                             followingErrorSuppression.DefaultSaveData = true;
-                            Add(limitSwitch = new TypeStopDecelerationT("LimitSwitch", varFactory));
+                            Add(limitSwitch = new CMMPASVarsT.TypeStopDecelerationT("LimitSwitch", varFactory));
                             Add(positionRange = new IntVar("PositionRange"));
                             positionRange.DefaultSaveData = true;
-                            Add(quickStop = new TypeStopDecelerationT("QuickStop", varFactory));
+                            Add(quickStop = new CMMPASVarsT.TypeStopDecelerationT("QuickStop", varFactory));
                             Fixed = true;
                         }
 
@@ -4776,9 +4196,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             followingErrorSuppression = (BoolVar)Members["FollowingErrorSuppression"];
-                            limitSwitch = (TypeStopDecelerationT)Members["LimitSwitch"];
+                            limitSwitch = (CMMPASVarsT.TypeStopDecelerationT)Members["LimitSwitch"];
                             positionRange = (IntVar)Members["PositionRange"];
-                            quickStop = (TypeStopDecelerationT)Members["QuickStop"];
+                            quickStop = (CMMPASVarsT.TypeStopDecelerationT)Members["QuickStop"];
                         }
 
                         BoolVar CMMPASVarsT.CmmpAsT.AxisT.LimitSettingsT.IStopDecelerationsT.FollowingErrorSuppression
@@ -4810,19 +4230,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class MeasureT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.AxisT.IMeasureT
                 {
-                    private TypePositionUnlimitedT projectZeroPoint;
-                    private TypeSoftwareLimitNegativeT softwareLimitNegative;
-                    private TypeSoftwareLimitPositiveT softwareLimitPositive;
-                    private TypePositionUnlimitedT usableStroke;
+                    private CMMPASVarsT.TypePositionUnlimitedT projectZeroPoint;
+                    private CMMPASVarsT.TypeSoftwareLimitNegativeT softwareLimitNegative;
+                    private CMMPASVarsT.TypeSoftwareLimitPositiveT softwareLimitPositive;
+                    private CMMPASVarsT.TypePositionUnlimitedT usableStroke;
 
                     public MeasureT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(projectZeroPoint = new TypePositionUnlimitedT("ProjectZeroPoint", varFactory));
-                        Add(softwareLimitNegative = new TypeSoftwareLimitNegativeT("SoftwareLimitNegative", varFactory));
-                        Add(softwareLimitPositive = new TypeSoftwareLimitPositiveT("SoftwareLimitPositive", varFactory));
-                        Add(usableStroke = new TypePositionUnlimitedT("UsableStroke", varFactory));
+                        Add(projectZeroPoint = new CMMPASVarsT.TypePositionUnlimitedT("ProjectZeroPoint", varFactory));
+                        Add(softwareLimitNegative = new CMMPASVarsT.TypeSoftwareLimitNegativeT("SoftwareLimitNegative", varFactory));
+                        Add(softwareLimitPositive = new CMMPASVarsT.TypeSoftwareLimitPositiveT("SoftwareLimitPositive", varFactory));
+                        Add(usableStroke = new CMMPASVarsT.TypePositionUnlimitedT("UsableStroke", varFactory));
                         Fixed = true;
                     }
 
@@ -4840,10 +4260,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        projectZeroPoint = (TypePositionUnlimitedT)Members["ProjectZeroPoint"];
-                        softwareLimitNegative = (TypeSoftwareLimitNegativeT)Members["SoftwareLimitNegative"];
-                        softwareLimitPositive = (TypeSoftwareLimitPositiveT)Members["SoftwareLimitPositive"];
-                        usableStroke = (TypePositionUnlimitedT)Members["UsableStroke"];
+                        projectZeroPoint = (CMMPASVarsT.TypePositionUnlimitedT)Members["ProjectZeroPoint"];
+                        softwareLimitNegative = (CMMPASVarsT.TypeSoftwareLimitNegativeT)Members["SoftwareLimitNegative"];
+                        softwareLimitPositive = (CMMPASVarsT.TypeSoftwareLimitPositiveT)Members["SoftwareLimitPositive"];
+                        usableStroke = (CMMPASVarsT.TypePositionUnlimitedT)Members["UsableStroke"];
                     }
 
                     CMMPASVarsT.TypePositionUnlimitedT CMMPASVarsT.CmmpAsT.AxisT.IMeasureT.ProjectZeroPoint
@@ -5010,13 +4430,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IMeasuringSystemT MeasuringSystem { get; }
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IMotorDataT MotorData { get; }
                     StringVar MotorName { get; }
-                    CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT Parameters { get; }
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT TemperatureMonitoring { get; }
                     UserDefinedMotorT GetVar();
                 }
 
                 private AxisT axis;
-                private IntVar brakeInstalled;
                 private CableSetT cableSet;
                 private ControllerT controller;
                 private BoolVar exists;
@@ -5026,9 +4444,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private BoolVar iOExtension1Used;
                 private BoolVar iOExtension2Used;
                 private MotorT motor;
-                private TypeConfigurationOptionSlotT optionSlot1;
-                private ConfigurationOptionSlotT optionSlot2;
-                private ConfigurationOptionSlotSafetyT optionSlot3;
+                private CMMPASVarsT.TypeConfigurationOptionSlotT optionSlot1;
+                private CMMPASVarsT.ConfigurationOptionSlotT optionSlot2;
+                private CMMPASVarsT.ConfigurationOptionSlotT optionSlot3;
                 private PluginT plugin;
                 private UserDefinedMotorT userDefinedMotor;
 
@@ -5037,8 +4455,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     DefaultSaveData = true;
                     Add(axis = new AxisT("Axis", varFactory));
-                    Add(brakeInstalled = new IntVar("BrakeInstalled"));
-                    brakeInstalled.DefaultSaveData = true;
                     Add(cableSet = new CableSetT("CableSet", varFactory));
                     Add(controller = new ControllerT("Controller", varFactory));
                     Add(exists = new BoolVar("Exists"));
@@ -5051,9 +4467,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     Add(iOExtension2Used = new BoolVar("IOExtension2Used"));
                     iOExtension2Used.DefaultSaveData = true;
                     Add(motor = new MotorT("Motor", varFactory));
-                    Add(optionSlot1 = new TypeConfigurationOptionSlotT("OptionSlot1", varFactory));
-                    Add(optionSlot2 = new ConfigurationOptionSlotT("OptionSlot2", varFactory));
-                    Add(optionSlot3 = new ConfigurationOptionSlotSafetyT("OptionSlot3", varFactory));
+                    Add(optionSlot1 = new CMMPASVarsT.TypeConfigurationOptionSlotT("OptionSlot1", varFactory));
+                    Add(optionSlot2 = new CMMPASVarsT.ConfigurationOptionSlotT("OptionSlot2", varFactory));
+                    Add(optionSlot3 = new CMMPASVarsT.ConfigurationOptionSlotT("OptionSlot3", varFactory));
                     Add(plugin = new PluginT("Plugin", varFactory));
                     Add(userDefinedMotor = new UserDefinedMotorT("UserDefinedMotor", varFactory));
                     Fixed = true;
@@ -5074,7 +4490,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private void SetFields()
                 {
                     axis = (AxisT)Members["Axis"];
-                    brakeInstalled = (IntVar)Members["BrakeInstalled"];
                     cableSet = (CableSetT)Members["CableSet"];
                     controller = (ControllerT)Members["Controller"];
                     exists = (BoolVar)Members["Exists"];
@@ -5084,9 +4499,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     iOExtension1Used = (BoolVar)Members["IOExtension1Used"];
                     iOExtension2Used = (BoolVar)Members["IOExtension2Used"];
                     motor = (MotorT)Members["Motor"];
-                    optionSlot1 = (TypeConfigurationOptionSlotT)Members["OptionSlot1"];
-                    optionSlot2 = (ConfigurationOptionSlotT)Members["OptionSlot2"];
-                    optionSlot3 = (ConfigurationOptionSlotSafetyT)Members["OptionSlot3"];
+                    optionSlot1 = (CMMPASVarsT.TypeConfigurationOptionSlotT)Members["OptionSlot1"];
+                    optionSlot2 = (CMMPASVarsT.ConfigurationOptionSlotT)Members["OptionSlot2"];
+                    optionSlot3 = (CMMPASVarsT.ConfigurationOptionSlotT)Members["OptionSlot3"];
                     plugin = (PluginT)Members["Plugin"];
                     userDefinedMotor = (UserDefinedMotorT)Members["UserDefinedMotor"];
                 }
@@ -5094,11 +4509,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IAxisT CMMPASVarsT.CmmpAsT.IConfigurationT.Axis
                 {
                     get { return axis; }
-                }
-
-                IntVar CMMPASVarsT.CmmpAsT.IConfigurationT.BrakeInstalled
-                {
-                    get { return brakeInstalled; }
                 }
 
                 CMMPASVarsT.CmmpAsT.ConfigurationT.ICableSetT CMMPASVarsT.CmmpAsT.IConfigurationT.CableSet
@@ -5156,7 +4566,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return optionSlot2; }
                 }
 
-                CMMPASVarsT.ConfigurationOptionSlotSafetyT CMMPASVarsT.CmmpAsT.IConfigurationT.OptionSlot3
+                CMMPASVarsT.ConfigurationOptionSlotT CMMPASVarsT.CmmpAsT.IConfigurationT.OptionSlot3
                 {
                     get { return optionSlot3; }
                 }
@@ -5203,7 +4613,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private BoolVar isUnlimited;
                     private BoolVar isUserDefined;
                     private ParallelMountT parallelMount;
-                    private TypeAxisSetupT setup;
+                    private CMMPASVarsT.TypeAxisSetupT setup;
                     private DoubleVar workingStroke;
 
                     public AxisT(string name, VariantFactory varFactory)
@@ -5230,7 +4640,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(isUserDefined = new BoolVar("IsUserDefined"));
                         isUserDefined.DefaultSaveData = true;
                         Add(parallelMount = new ParallelMountT("ParallelMount", varFactory));
-                        Add(setup = new TypeAxisSetupT("Setup", varFactory));
+                        Add(setup = new CMMPASVarsT.TypeAxisSetupT("Setup", varFactory));
                         Add(workingStroke = new DoubleVar("WorkingStroke"));
                         workingStroke.DefaultSaveData = true;
                         Fixed = true;
@@ -5261,7 +4671,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         isUnlimited = (BoolVar)Members["IsUnlimited"];
                         isUserDefined = (BoolVar)Members["IsUserDefined"];
                         parallelMount = (ParallelMountT)Members["ParallelMount"];
-                        setup = (TypeAxisSetupT)Members["Setup"];
+                        setup = (CMMPASVarsT.TypeAxisSetupT)Members["Setup"];
                         workingStroke = (DoubleVar)Members["WorkingStroke"];
                     }
 
@@ -5614,12 +5024,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private IntVar cacosId;
                     private BoolVar compatibilityModeEnabled;
                     private DoubleVar cycleTimeCurrent;
-                    private ControllerCycleTimeCurrentT cycleTimeCurrentNominal;
+                    private CMMPASVarsT.ControllerCycleTimeCurrentT cycleTimeCurrentNominal;
                     private DoubleVar cycleTimePosition;
                     private DoubleVar cycleTimeVelocity;
                     private StringVar description;
                     private IntVar id;
-                    private ControllerIntermediateCircuitCouplingT powerSupply;
+                    private CMMPASVarsT.ControllerIntermediateCircuitCouplingT powerSupply;
 
                     public ControllerT(string name, VariantFactory varFactory)
                         : base(name)
@@ -5631,7 +5041,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         compatibilityModeEnabled.DefaultSaveData = true;
                         Add(cycleTimeCurrent = new DoubleVar("CycleTimeCurrent"));
                         cycleTimeCurrent.DefaultSaveData = true;
-                        Add(cycleTimeCurrentNominal = new ControllerCycleTimeCurrentT("CycleTimeCurrentNominal", varFactory));
+                        Add(cycleTimeCurrentNominal = new CMMPASVarsT.ControllerCycleTimeCurrentT("CycleTimeCurrentNominal", varFactory));
                         Add(cycleTimePosition = new DoubleVar("CycleTimePosition"));
                         cycleTimePosition.DefaultSaveData = true;
                         Add(cycleTimeVelocity = new DoubleVar("CycleTimeVelocity"));
@@ -5640,7 +5050,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         description.DefaultSaveData = true;
                         Add(id = new IntVar("Id"));
                         id.DefaultSaveData = true;
-                        Add(powerSupply = new ControllerIntermediateCircuitCouplingT("PowerSupply", varFactory));
+                        Add(powerSupply = new CMMPASVarsT.ControllerIntermediateCircuitCouplingT("PowerSupply", varFactory));
                         Fixed = true;
                     }
 
@@ -5661,12 +5071,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         cacosId = (IntVar)Members["CacosId"];
                         compatibilityModeEnabled = (BoolVar)Members["CompatibilityModeEnabled"];
                         cycleTimeCurrent = (DoubleVar)Members["CycleTimeCurrent"];
-                        cycleTimeCurrentNominal = (ControllerCycleTimeCurrentT)Members["CycleTimeCurrentNominal"];
+                        cycleTimeCurrentNominal = (CMMPASVarsT.ControllerCycleTimeCurrentT)Members["CycleTimeCurrentNominal"];
                         cycleTimePosition = (DoubleVar)Members["CycleTimePosition"];
                         cycleTimeVelocity = (DoubleVar)Members["CycleTimeVelocity"];
                         description = (StringVar)Members["Description"];
                         id = (IntVar)Members["Id"];
-                        powerSupply = (ControllerIntermediateCircuitCouplingT)Members["PowerSupply"];
+                        powerSupply = (CMMPASVarsT.ControllerIntermediateCircuitCouplingT)Members["PowerSupply"];
                     }
 
                     IntVar CMMPASVarsT.CmmpAsT.ConfigurationT.IControllerT.CacosId
@@ -6196,17 +5606,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         MotorDataT GetVar();
                     }
 
-                    public interface IParametersT
-                    {
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IEncoderTypeT EncoderType { get; }
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT MaximumCurrent { get; }
-                        IntVar PolePairs { get; }
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT RatedCurrentTemp { get; }
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringTypeT TemperatureMonitoringType { get; }
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT TorqueConstant { get; }
-                        ParametersT GetVar();
-                    }
-
                     public interface ITemperatureMonitoringT
                     {
                         CMMPASVarsT.UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT AnalogueSensorType { get; }
@@ -6227,7 +5626,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private MeasuringSystemT measuringSystem;
                     private MotorDataT motorData;
                     private StringVar motorName;
-                    private ParametersT parameters;
                     private TemperatureMonitoringT temperatureMonitoring;
 
                     public UserDefinedMotorT(string name, VariantFactory varFactory)
@@ -6238,7 +5636,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(motorData = new MotorDataT("MotorData", varFactory));
                         Add(motorName = new StringVar("MotorName"));
                         motorName.DefaultSaveData = true;
-                        Add(parameters = new ParametersT("Parameters", varFactory));
                         Add(temperatureMonitoring = new TemperatureMonitoringT("TemperatureMonitoring", varFactory));
                         Fixed = true;
                     }
@@ -6260,7 +5657,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         measuringSystem = (MeasuringSystemT)Members["MeasuringSystem"];
                         motorData = (MotorDataT)Members["MotorData"];
                         motorName = (StringVar)Members["MotorName"];
-                        parameters = (ParametersT)Members["Parameters"];
                         temperatureMonitoring = (TemperatureMonitoringT)Members["TemperatureMonitoring"];
                     }
 
@@ -6279,11 +5675,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return motorName; }
                     }
 
-                    CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.Parameters
-                    {
-                        get { return parameters; }
-                    }
-
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.TemperatureMonitoring
                     {
                         get { return temperatureMonitoring; }
@@ -6296,9 +5687,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class MeasuringSystemT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IMeasuringSystemT
                     {
-                        private UserDefinedMotorEncoderTypesT encoderType;
+                        private CMMPASVarsT.UserDefinedMotorEncoderTypesT encoderType;
                         private IntVar lineCount;
-                        private UserDefinedMotorEncoderPowerSuppliesT powerSupply;
+                        private CMMPASVarsT.UserDefinedMotorEncoderPowerSuppliesT powerSupply;
                         private BoolVar withABTrack;
                         private BoolVar withIndexTrack;
                         private BoolVar withReferencePulse;
@@ -6310,10 +5701,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(encoderType = new UserDefinedMotorEncoderTypesT("EncoderType", varFactory));
+                            Add(encoderType = new CMMPASVarsT.UserDefinedMotorEncoderTypesT("EncoderType", varFactory));
                             Add(lineCount = new IntVar("LineCount"));
                             lineCount.DefaultSaveData = true;
-                            Add(powerSupply = new UserDefinedMotorEncoderPowerSuppliesT("PowerSupply", varFactory));
+                            Add(powerSupply = new CMMPASVarsT.UserDefinedMotorEncoderPowerSuppliesT("PowerSupply", varFactory));
                             Add(withABTrack = new BoolVar("WithABTrack"));
                             withABTrack.DefaultSaveData = true;
                             Add(withIndexTrack = new BoolVar("WithIndexTrack"));
@@ -6343,9 +5734,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            encoderType = (UserDefinedMotorEncoderTypesT)Members["EncoderType"];
+                            encoderType = (CMMPASVarsT.UserDefinedMotorEncoderTypesT)Members["EncoderType"];
                             lineCount = (IntVar)Members["LineCount"];
-                            powerSupply = (UserDefinedMotorEncoderPowerSuppliesT)Members["PowerSupply"];
+                            powerSupply = (CMMPASVarsT.UserDefinedMotorEncoderPowerSuppliesT)Members["PowerSupply"];
                             withABTrack = (BoolVar)Members["WithABTrack"];
                             withIndexTrack = (BoolVar)Members["WithIndexTrack"];
                             withReferencePulse = (BoolVar)Members["WithReferencePulse"];
@@ -6527,326 +5918,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         }
                     }
 
-                    public partial class ParametersT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT
-                    {
-                        public interface IEncoderTypeT
-                        {
-                            IntVar Fullname { get; }
-                            EncoderTypeT GetVar();
-                        }
-
-                        public interface IMaximumCurrentT
-                        {
-                            DoubleVar DisplayValue { get; }
-                            MaximumCurrentT GetVar();
-                        }
-
-                        public interface IRatedCurrentTempT
-                        {
-                            DoubleVar DisplayValue { get; }
-                            RatedCurrentTempT GetVar();
-                        }
-
-                        public interface ITemperatureMonitoringTypeT
-                        {
-                            IntVar Fullname { get; }
-                            TemperatureMonitoringTypeT GetVar();
-                        }
-
-                        public interface ITorqueConstantT
-                        {
-                            DoubleVar DisplayValue { get; }
-                            TorqueConstantT GetVar();
-                        }
-
-                        private EncoderTypeT encoderType;
-                        private MaximumCurrentT maximumCurrent;
-                        private IntVar polePairs;
-                        private RatedCurrentTempT ratedCurrentTemp;
-                        private TemperatureMonitoringTypeT temperatureMonitoringType;
-                        private TorqueConstantT torqueConstant;
-
-                        public ParametersT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(encoderType = new EncoderTypeT("EncoderType", varFactory));
-                            Add(maximumCurrent = new MaximumCurrentT("MaximumCurrent", varFactory));
-                            Add(polePairs = new IntVar("PolePairs"));
-                            polePairs.DefaultSaveData = true;
-                            Add(ratedCurrentTemp = new RatedCurrentTempT("RatedCurrentTemp", varFactory));
-                            Add(temperatureMonitoringType = new TemperatureMonitoringTypeT("TemperatureMonitoringType", varFactory));
-                            Add(torqueConstant = new TorqueConstantT("TorqueConstant", varFactory));
-                            Fixed = true;
-                        }
-
-                        public ParametersT(ParametersT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected ParametersT(ParametersT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            encoderType = (EncoderTypeT)Members["EncoderType"];
-                            maximumCurrent = (MaximumCurrentT)Members["MaximumCurrent"];
-                            polePairs = (IntVar)Members["PolePairs"];
-                            ratedCurrentTemp = (RatedCurrentTempT)Members["RatedCurrentTemp"];
-                            temperatureMonitoringType = (TemperatureMonitoringTypeT)Members["TemperatureMonitoringType"];
-                            torqueConstant = (TorqueConstantT)Members["TorqueConstant"];
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IEncoderTypeT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderType
-                        {
-                            get { return encoderType; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.MaximumCurrent
-                        {
-                            get { return maximumCurrent; }
-                        }
-
-                        IntVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.PolePairs
-                        {
-                            get { return polePairs; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.RatedCurrentTemp
-                        {
-                            get { return ratedCurrentTemp; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringTypeT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringType
-                        {
-                            get { return temperatureMonitoringType; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.TorqueConstant
-                        {
-                            get { return torqueConstant; }
-                        }
-
-                        ParametersT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IParametersT.GetVar()
-                        {
-                            return this;
-                        }
-
-                        public partial class EncoderTypeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IEncoderTypeT
-                        {
-                            private IntVar fullname;
-
-                            public EncoderTypeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(fullname = new IntVar("Fullname"));
-                                fullname.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public EncoderTypeT(EncoderTypeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected EncoderTypeT(EncoderTypeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                fullname = (IntVar)Members["Fullname"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IEncoderTypeT.Fullname
-                            {
-                                get { return fullname; }
-                            }
-
-                            EncoderTypeT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IEncoderTypeT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class MaximumCurrentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT
-                        {
-                            private DoubleVar displayValue;
-
-                            public MaximumCurrentT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DoubleVar("DisplayValue"));
-                                displayValue.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public MaximumCurrentT(MaximumCurrentT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected MaximumCurrentT(MaximumCurrentT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DoubleVar)Members["DisplayValue"];
-                            }
-
-                            DoubleVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            MaximumCurrentT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class RatedCurrentTempT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT
-                        {
-                            private DoubleVar displayValue;
-
-                            public RatedCurrentTempT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DoubleVar("DisplayValue"));
-                                displayValue.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public RatedCurrentTempT(RatedCurrentTempT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected RatedCurrentTempT(RatedCurrentTempT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DoubleVar)Members["DisplayValue"];
-                            }
-
-                            DoubleVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            RatedCurrentTempT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class TemperatureMonitoringTypeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringTypeT
-                        {
-                            private IntVar fullname;
-
-                            public TemperatureMonitoringTypeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(fullname = new IntVar("Fullname"));
-                                fullname.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public TemperatureMonitoringTypeT(TemperatureMonitoringTypeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected TemperatureMonitoringTypeT(TemperatureMonitoringTypeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                fullname = (IntVar)Members["Fullname"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringTypeT.Fullname
-                            {
-                                get { return fullname; }
-                            }
-
-                            TemperatureMonitoringTypeT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringTypeT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class TorqueConstantT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT
-                        {
-                            private DoubleVar displayValue;
-
-                            public TorqueConstantT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DoubleVar("DisplayValue"));
-                                displayValue.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public TorqueConstantT(TorqueConstantT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected TorqueConstantT(TorqueConstantT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DoubleVar)Members["DisplayValue"];
-                            }
-
-                            DoubleVar CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            TorqueConstantT CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-                    }
-
                     public partial class TemperatureMonitoringT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT
                     {
-                        private UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT analogueSensorType;
-                        private UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT digitalSensorType;
+                        private CMMPASVarsT.UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT analogueSensorType;
+                        private CMMPASVarsT.UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT digitalSensorType;
                         private IntVar motorTemperatureWarning;
                         private BoolVar motorTemperatureWarningActive;
                         private IntVar overtemperatureMotor;
@@ -6854,7 +5929,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar resistance25;
                         private IntVar shortCircuitMonitoring;
                         private BoolVar shortCircuitMonitoringActive;
-                        private UserDefinedMotorTemperatureMonitoringTypesT type;
+                        private CMMPASVarsT.UserDefinedMotorTemperatureMonitoringTypesT type;
                         private IntVar wireBreakMonitoring;
                         private BoolVar wireBreakMonitoringActive;
 
@@ -6862,8 +5937,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(analogueSensorType = new UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT("AnalogueSensorType", varFactory));
-                            Add(digitalSensorType = new UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT("DigitalSensorType", varFactory));
+                            Add(analogueSensorType = new CMMPASVarsT.UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT("AnalogueSensorType", varFactory));
+                            Add(digitalSensorType = new CMMPASVarsT.UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT("DigitalSensorType", varFactory));
                             Add(motorTemperatureWarning = new IntVar("MotorTemperatureWarning"));
                             motorTemperatureWarning.DefaultSaveData = true;
                             Add(motorTemperatureWarningActive = new BoolVar("MotorTemperatureWarningActive"));
@@ -6878,7 +5953,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             shortCircuitMonitoring.DefaultSaveData = true;
                             Add(shortCircuitMonitoringActive = new BoolVar("ShortCircuitMonitoringActive"));
                             shortCircuitMonitoringActive.DefaultSaveData = true;
-                            Add(type = new UserDefinedMotorTemperatureMonitoringTypesT("Type", varFactory));
+                            Add(type = new CMMPASVarsT.UserDefinedMotorTemperatureMonitoringTypesT("Type", varFactory));
                             Add(wireBreakMonitoring = new IntVar("WireBreakMonitoring"));
                             wireBreakMonitoring.DefaultSaveData = true;
                             Add(wireBreakMonitoringActive = new BoolVar("WireBreakMonitoringActive"));
@@ -6900,8 +5975,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            analogueSensorType = (UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT)Members["AnalogueSensorType"];
-                            digitalSensorType = (UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT)Members["DigitalSensorType"];
+                            analogueSensorType = (CMMPASVarsT.UserDefinedMotorTemperatureMonitoringAnalogueSensorTypesT)Members["AnalogueSensorType"];
+                            digitalSensorType = (CMMPASVarsT.UserDefinedMotorTemperatureMonitoringDigitalSensorTypesT)Members["DigitalSensorType"];
                             motorTemperatureWarning = (IntVar)Members["MotorTemperatureWarning"];
                             motorTemperatureWarningActive = (BoolVar)Members["MotorTemperatureWarningActive"];
                             overtemperatureMotor = (IntVar)Members["OvertemperatureMotor"];
@@ -6909,7 +5984,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             resistance25 = (IntVar)Members["Resistance25"];
                             shortCircuitMonitoring = (IntVar)Members["ShortCircuitMonitoring"];
                             shortCircuitMonitoringActive = (BoolVar)Members["ShortCircuitMonitoringActive"];
-                            type = (UserDefinedMotorTemperatureMonitoringTypesT)Members["Type"];
+                            type = (CMMPASVarsT.UserDefinedMotorTemperatureMonitoringTypesT)Members["Type"];
                             wireBreakMonitoring = (IntVar)Members["WireBreakMonitoring"];
                             wireBreakMonitoringActive = (BoolVar)Members["WireBreakMonitoringActive"];
                         }
@@ -6984,6 +6059,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class ControllerT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.IControllerT
             {
+                public interface IAxisLinkT
+                {
+                    CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT Items { get; }
+                    AxisLinkT GetVar();
+                }
+
                 public interface IClosedLoopSettingsT
                 {
                     IntVar AdjustmentValue { get; }
@@ -7092,22 +6173,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface ISynchronizationT
                 {
-                    CMMPASVarsT.SynchronizationConstructionTypeT ConstructionType { get; }
+                    CMMPASVarsT.ConstructionTypeT ConstructionType { get; }
                     BoolVar DeactiveCounterSignals { get; }
                     BoolVar DisableABTrace { get; }
                     IntVar DisplayMotor { get; }
                     CMMPASVarsT.CmmpAsT.ControllerT.SynchronizationT.IGearT Gear { get; }
                     IntVar LineCount { get; }
                     CMMPASVarsT.SynchronizationModeT Mode { get; }
-                    IntVar PartitionPeriod { get; }
-                    IntVar ReverseDirection { get; }
+                    DoubleVar PartitionPeriod { get; }
+                    BoolVar ReverseDirection { get; }
                     IntVar SpeedFilter { get; }
                     BoolVar SupressZeroPulse { get; }
                     IntVar SupressZeroPulseSelectable { get; }
                     SynchronizationT GetVar();
                 }
 
-                private IntVar axisLink;
+                private AxisLinkT axisLink;
                 private ClosedLoopSettingsT closedLoopSettings;
                 private DirectModeT directMode;
                 private EncoderEmulationT encoderEmulation;
@@ -7125,8 +6206,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     : base(name)
                 {
                     DefaultSaveData = true;
-                    Add(axisLink = new IntVar("AxisLink"));
-                    axisLink.DefaultSaveData = true;
+                    Add(axisLink = new AxisLinkT("AxisLink", varFactory));
                     Add(closedLoopSettings = new ClosedLoopSettingsT("ClosedLoopSettings", varFactory));
                     Add(directMode = new DirectModeT("DirectMode", varFactory));
                     Add(encoderEmulation = new EncoderEmulationT("EncoderEmulation", varFactory));
@@ -7156,7 +6236,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 private void SetFields()
                 {
-                    axisLink = (IntVar)Members["AxisLink"];
+                    axisLink = (AxisLinkT)Members["AxisLink"];
                     closedLoopSettings = (ClosedLoopSettingsT)Members["ClosedLoopSettings"];
                     directMode = (DirectModeT)Members["DirectMode"];
                     encoderEmulation = (EncoderEmulationT)Members["EncoderEmulation"];
@@ -7171,7 +6251,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     synchronization = (SynchronizationT)Members["Synchronization"];
                 }
 
-                IntVar CMMPASVarsT.CmmpAsT.IControllerT.AxisLink
+                CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT CMMPASVarsT.CmmpAsT.IControllerT.AxisLink
                 {
                     get { return axisLink; }
                 }
@@ -7241,6 +6321,102 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     return this;
                 }
 
+                public partial class AxisLinkT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT
+                {
+                    public interface IItemsT : IEnumerable<CMMPASVarsT.IItemsItemT>
+                    {
+                        CMMPASVarsT.IItemsItemT this[int i] { get; }
+                        int GetCount();
+                        ItemsT GetVar();
+                    }
+
+                    private ItemsT items;
+
+                    public AxisLinkT(string name, VariantFactory varFactory)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                        Add(items = new ItemsT("Items", varFactory));
+                        Fixed = true;
+                    }
+
+                    public AxisLinkT(AxisLinkT source)
+                        : base(source)
+                    {
+                        SetFields();
+                    }
+
+                    protected AxisLinkT(AxisLinkT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                        SetFields();
+                    }
+
+                    private void SetFields()
+                    {
+                        items = (ItemsT)Members["Items"];
+                    }
+
+                    CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT.Items
+                    {
+                        get { return items; }
+                    }
+
+                    AxisLinkT CMMPASVarsT.CmmpAsT.ControllerT.IAxisLinkT.GetVar()
+                    {
+                        return this;
+                    }
+
+                    public class ItemsT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT
+                    {
+                        public ItemsT(string name, VariantFactory varFactory)
+                            : base(name, new ItemsItemT("Item", varFactory))
+                        {
+                            DefaultSaveData = true;
+                            TemplateMember.BeginInit();
+                            for (int i = 0; i < 1; i++)
+                            {
+                                Add(new ItemsItemT("Item" + i, varFactory));
+                            }
+                        }
+
+                        public ItemsT(ItemsT source)
+                            : base(source)
+                        {
+                        }
+
+                        protected ItemsT(ItemsT source, bool beginInit, bool excludeExpressions)
+                            : base(source, beginInit, excludeExpressions)
+                        {
+                        }
+
+                        CMMPASVarsT.IItemsItemT CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT.this[int i]
+                        {
+                            get { return (CMMPASVarsT.IItemsItemT)Members[i]; }
+                        }
+
+                        int CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT.GetCount()
+                        {
+                            return Count;
+                        }
+
+                        ItemsT CMMPASVarsT.CmmpAsT.ControllerT.AxisLinkT.IItemsT.GetVar()
+                        {
+                            return this;
+                        }
+
+                        IEnumerator IEnumerable.GetEnumerator()
+                        {
+                            return Members.GetEnumerator();
+                        }
+
+                        IEnumerator<CMMPASVarsT.IItemsItemT> IEnumerable<CMMPASVarsT.IItemsItemT>.GetEnumerator()
+                        {
+                            foreach (object member in Members) yield return (CMMPASVarsT.IItemsItemT)member;
+                        }
+                    }
+                }
+
                 public partial class ClosedLoopSettingsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IClosedLoopSettingsT
                 {
                     public interface ICurrentControlT
@@ -7275,8 +6451,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     }
 
                     private IntVar adjustmentValue;
-                    private ClosedLoopEditModeT closedLoopEditMode;
-                    private ClosedLoopSettingsConditionT closedLoopSettingsCondition;
+                    private CMMPASVarsT.ClosedLoopEditModeT closedLoopEditMode;
+                    private CMMPASVarsT.ClosedLoopSettingsConditionT closedLoopSettingsCondition;
                     private CurrentControlT currentControl;
                     private DefaultsT defaults;
                     private BoolVar expertMode;
@@ -7290,8 +6466,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(adjustmentValue = new IntVar("AdjustmentValue"));
                         adjustmentValue.DefaultSaveData = true;
-                        Add(closedLoopEditMode = new ClosedLoopEditModeT("ClosedLoopEditMode", varFactory));
-                        Add(closedLoopSettingsCondition = new ClosedLoopSettingsConditionT("ClosedLoopSettingsCondition", varFactory));
+                        Add(closedLoopEditMode = new CMMPASVarsT.ClosedLoopEditModeT("ClosedLoopEditMode", varFactory));
+                        Add(closedLoopSettingsCondition = new CMMPASVarsT.ClosedLoopSettingsConditionT("ClosedLoopSettingsCondition", varFactory));
                         Add(currentControl = new CurrentControlT("CurrentControl", varFactory));
                         Add(defaults = new DefaultsT("Defaults", varFactory));
                         Add(expertMode = new BoolVar("ExpertMode"));
@@ -7318,8 +6494,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         adjustmentValue = (IntVar)Members["AdjustmentValue"];
-                        closedLoopEditMode = (ClosedLoopEditModeT)Members["ClosedLoopEditMode"];
-                        closedLoopSettingsCondition = (ClosedLoopSettingsConditionT)Members["ClosedLoopSettingsCondition"];
+                        closedLoopEditMode = (CMMPASVarsT.ClosedLoopEditModeT)Members["ClosedLoopEditMode"];
+                        closedLoopSettingsCondition = (CMMPASVarsT.ClosedLoopSettingsConditionT)Members["ClosedLoopSettingsCondition"];
                         currentControl = (CurrentControlT)Members["CurrentControl"];
                         defaults = (DefaultsT)Members["Defaults"];
                         expertMode = (BoolVar)Members["ExpertMode"];
@@ -7380,15 +6556,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class CurrentControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ICurrentControlT
                     {
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public CurrentControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -7406,8 +6582,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeGainT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ICurrentControlT.Gain
@@ -7506,15 +6682,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class CurrentControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ICurrentControlT
                         {
-                            private TypeGainT gain;
-                            private TypeTimeConstantCurrentControlT timeConstant;
+                            private CMMPASVarsT.TypeGainT gain;
+                            private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                             public CurrentControlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(gain = new TypeGainT("Gain", varFactory));
-                                Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                                Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                                Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                                 Fixed = true;
                             }
 
@@ -7532,8 +6708,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                gain = (TypeGainT)Members["Gain"];
-                                timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                                gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                                timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                             }
 
                             CMMPASVarsT.TypeGainT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ICurrentControlT.Gain
@@ -7554,17 +6730,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class PositionControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.IPositionControlT
                         {
-                            private TypeCorrectionSpeedT correctionSpeed;
-                            private TypeDeadRangeT deadRange;
-                            private TypeGainT gain;
+                            private CMMPASVarsT.TypeCorrectionSpeedT correctionSpeed;
+                            private CMMPASVarsT.TypeDeadRangeT deadRange;
+                            private CMMPASVarsT.TypeGainT gain;
 
                             public PositionControlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(correctionSpeed = new TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
-                                Add(deadRange = new TypeDeadRangeT("DeadRange", varFactory));
-                                Add(gain = new TypeGainT("Gain", varFactory));
+                                Add(correctionSpeed = new CMMPASVarsT.TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
+                                Add(deadRange = new CMMPASVarsT.TypeDeadRangeT("DeadRange", varFactory));
+                                Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
                                 Fixed = true;
                             }
 
@@ -7582,9 +6758,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                correctionSpeed = (TypeCorrectionSpeedT)Members["CorrectionSpeed"];
-                                deadRange = (TypeDeadRangeT)Members["DeadRange"];
-                                gain = (TypeGainT)Members["Gain"];
+                                correctionSpeed = (CMMPASVarsT.TypeCorrectionSpeedT)Members["CorrectionSpeed"];
+                                deadRange = (CMMPASVarsT.TypeDeadRangeT)Members["DeadRange"];
+                                gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
                             }
 
                             CMMPASVarsT.TypeCorrectionSpeedT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.IPositionControlT.CorrectionSpeed
@@ -7610,17 +6786,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class SpeedControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ISpeedControlT
                         {
-                            private TypeSpeedFilterT filter;
-                            private TypeGainT gain;
-                            private TypeTimeConstantCurrentControlT timeConstant;
+                            private CMMPASVarsT.TypeSpeedFilterT filter;
+                            private CMMPASVarsT.TypeGainT gain;
+                            private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                             public SpeedControlT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                                Add(gain = new TypeGainT("Gain", varFactory));
-                                Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                                Add(filter = new CMMPASVarsT.TypeSpeedFilterT("Filter", varFactory));
+                                Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                                Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                                 Fixed = true;
                             }
 
@@ -7638,9 +6814,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                filter = (TypeSpeedFilterT)Members["Filter"];
-                                gain = (TypeGainT)Members["Gain"];
-                                timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                                filter = (CMMPASVarsT.TypeSpeedFilterT)Members["Filter"];
+                                gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                                timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                             }
 
                             CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.DefaultsT.ISpeedControlT.Filter
@@ -7667,16 +6843,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.IPositionControlT
                     {
-                        private TypeCorrectionSpeedT correctionSpeed;
-                        private TypeDeadRangeT deadRange;
+                        private CMMPASVarsT.TypeCorrectionSpeedT correctionSpeed;
+                        private CMMPASVarsT.TypeDeadRangeT deadRange;
                         private DoubleVar gain;
 
                         public PositionControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(correctionSpeed = new TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
-                            Add(deadRange = new TypeDeadRangeT("DeadRange", varFactory));
+                            Add(correctionSpeed = new CMMPASVarsT.TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
+                            Add(deadRange = new CMMPASVarsT.TypeDeadRangeT("DeadRange", varFactory));
                             Add(gain = new DoubleVar("Gain"));
                             gain.DefaultSaveData = true;
                             Fixed = true;
@@ -7696,8 +6872,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            correctionSpeed = (TypeCorrectionSpeedT)Members["CorrectionSpeed"];
-                            deadRange = (TypeDeadRangeT)Members["DeadRange"];
+                            correctionSpeed = (CMMPASVarsT.TypeCorrectionSpeedT)Members["CorrectionSpeed"];
+                            deadRange = (CMMPASVarsT.TypeDeadRangeT)Members["DeadRange"];
                             gain = (DoubleVar)Members["Gain"];
                         }
 
@@ -7724,17 +6900,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class SpeedControlT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ISpeedControlT
                     {
-                        private TypeSpeedFilterT filter;
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeSpeedFilterT filter;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public SpeedControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(filter = new CMMPASVarsT.TypeSpeedFilterT("Filter", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -7752,9 +6928,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            filter = (TypeSpeedFilterT)Members["Filter"];
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            filter = (CMMPASVarsT.TypeSpeedFilterT)Members["Filter"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.CmmpAsT.ControllerT.ClosedLoopSettingsT.ISpeedControlT.Filter
@@ -7783,20 +6959,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     public interface IPositionT
                     {
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IAccelerationT Acceleration { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IDecelerationT Deceleration { get; }
-                        IntVar Fullname { get; }
+                        CMMPASVarsT.TypeAccelerationT Acceleration { get; }
+                        CMMPASVarsT.TypeAccelerationT Deceleration { get; }
                         CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.ISmoothingT Smoothing { get; }
                         IntVar TorqueFF { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IVelocityT Velocity { get; }
+                        CMMPASVarsT.TypeVelocityT Velocity { get; }
                         PositionT GetVar();
                     }
 
                     public interface ITorqueT
                     {
-                        IntVar Fullname { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.IQuietTimeT QuietTime { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.ITargetWindowT TargetWindow { get; }
                         IntVar TorqueRamp { get; }
                         TorqueT GetVar();
                     }
@@ -7862,49 +7034,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT
                     {
-                        public interface IAccelerationT
-                        {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.AccelerationT.IDisplayValueT DisplayValue { get; }
-                            AccelerationT GetVar();
-                        }
-
-                        public interface IDecelerationT
-                        {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.DecelerationT.IDisplayValueT DisplayValue { get; }
-                            DecelerationT GetVar();
-                        }
-
                         public interface ISmoothingT
                         {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.SmoothingT.IDisplayValueT DisplayValue { get; }
+                            DoubleVar DisplayValue { get; }
                             SmoothingT GetVar();
                         }
 
-                        public interface IVelocityT
-                        {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.VelocityT.IDisplayValueT DisplayValue { get; }
-                            VelocityT GetVar();
-                        }
-
-                        private AccelerationT acceleration;
-                        private DecelerationT deceleration;
-                        private IntVar fullname;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT deceleration;
                         private SmoothingT smoothing;
                         private IntVar torqueFF;
-                        private VelocityT velocity;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public PositionT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new AccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new DecelerationT("Deceleration", varFactory));
-                            Add(fullname = new IntVar("Fullname"));
-                            fullname.DefaultSaveData = true;
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                            Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                             Add(smoothing = new SmoothingT("Smoothing", varFactory));
                             Add(torqueFF = new IntVar("TorqueFF"));
                             torqueFF.DefaultSaveData = true;
-                            Add(velocity = new VelocityT("Velocity", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -7922,27 +7073,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (AccelerationT)Members["Acceleration"];
-                            deceleration = (DecelerationT)Members["Deceleration"];
-                            fullname = (IntVar)Members["Fullname"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                            deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                             smoothing = (SmoothingT)Members["Smoothing"];
                             torqueFF = (IntVar)Members["TorqueFF"];
-                            velocity = (VelocityT)Members["Velocity"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                         }
 
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Acceleration
+                        CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Acceleration
                         {
                             get { return acceleration; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IDecelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Deceleration
+                        CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Deceleration
                         {
                             get { return deceleration; }
-                        }
-
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Fullname
-                        {
-                            get { return fullname; }
                         }
 
                         CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.ISmoothingT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Smoothing
@@ -7955,7 +7100,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return torqueFF; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IVelocityT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Velocity
+                        CMMPASVarsT.TypeVelocityT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IPositionT.Velocity
                         {
                             get { return velocity; }
                         }
@@ -7965,195 +7110,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             return this;
                         }
 
-                        public partial class AccelerationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IAccelerationT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public AccelerationT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public AccelerationT(AccelerationT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected AccelerationT(AccelerationT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.AccelerationT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IAccelerationT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            AccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IAccelerationT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.AccelerationT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.AccelerationT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.AccelerationT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
-                        public partial class DecelerationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IDecelerationT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public DecelerationT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public DecelerationT(DecelerationT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected DecelerationT(DecelerationT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.DecelerationT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IDecelerationT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            DecelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IDecelerationT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.DecelerationT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.DecelerationT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.DecelerationT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
                         public partial class SmoothingT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.ISmoothingT
                         {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
+                            private DoubleVar displayValue;
 
                             public SmoothingT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
+                                Add(displayValue = new DoubleVar("DisplayValue"));
+                                displayValue.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -8171,10 +7137,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
+                                displayValue = (DoubleVar)Members["DisplayValue"];
                             }
 
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.SmoothingT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.ISmoothingT.DisplayValue
+                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.ISmoothingT.DisplayValue
                             {
                                 get { return displayValue; }
                             }
@@ -8183,164 +7149,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                                 return this;
                             }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.SmoothingT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.SmoothingT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.SmoothingT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
-                        public partial class VelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IVelocityT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public VelocityT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public VelocityT(VelocityT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected VelocityT(VelocityT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.VelocityT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IVelocityT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            VelocityT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.IVelocityT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.VelocityT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.VelocityT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.PositionT.VelocityT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
                         }
                     }
 
                     public partial class TorqueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.ITorqueT
                     {
-                        public interface IQuietTimeT
-                        {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.QuietTimeT.IDisplayValueT DisplayValue { get; }
-                            QuietTimeT GetVar();
-                        }
-
-                        public interface ITargetWindowT
-                        {
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.TargetWindowT.IDisplayValueT DisplayValue { get; }
-                            TargetWindowT GetVar();
-                        }
-
-                        private IntVar fullname;
-                        private QuietTimeT quietTime;
-                        private TargetWindowT targetWindow;
                         private IntVar torqueRamp;
 
                         public TorqueT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(fullname = new IntVar("Fullname"));
-                            fullname.DefaultSaveData = true;
-                            Add(quietTime = new QuietTimeT("QuietTime", varFactory));
-                            Add(targetWindow = new TargetWindowT("TargetWindow", varFactory));
                             Add(torqueRamp = new IntVar("TorqueRamp"));
                             torqueRamp.DefaultSaveData = true;
                             Fixed = true;
@@ -8360,25 +7179,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            fullname = (IntVar)Members["Fullname"];
-                            quietTime = (QuietTimeT)Members["QuietTime"];
-                            targetWindow = (TargetWindowT)Members["TargetWindow"];
                             torqueRamp = (IntVar)Members["TorqueRamp"];
-                        }
-
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.ITorqueT.Fullname
-                        {
-                            get { return fullname; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.IQuietTimeT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.ITorqueT.QuietTime
-                        {
-                            get { return quietTime; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.ITargetWindowT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.ITorqueT.TargetWindow
-                        {
-                            get { return targetWindow; }
                         }
 
                         IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.ITorqueT.TorqueRamp
@@ -8390,191 +7191,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             return this;
                         }
-
-                        public partial class QuietTimeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.IQuietTimeT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public QuietTimeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public QuietTimeT(QuietTimeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected QuietTimeT(QuietTimeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.QuietTimeT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.IQuietTimeT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            QuietTimeT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.IQuietTimeT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.QuietTimeT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.QuietTimeT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.QuietTimeT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
-
-                        public partial class TargetWindowT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.ITargetWindowT
-                        {
-                            public interface IDisplayValueT
-                            {
-                                IntVar Fullname { get; }
-                                DisplayValueT GetVar();
-                            }
-
-                            private DisplayValueT displayValue;
-
-                            public TargetWindowT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(displayValue = new DisplayValueT("DisplayValue", varFactory));
-                                Fixed = true;
-                            }
-
-                            public TargetWindowT(TargetWindowT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected TargetWindowT(TargetWindowT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                displayValue = (DisplayValueT)Members["DisplayValue"];
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.TargetWindowT.IDisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.ITargetWindowT.DisplayValue
-                            {
-                                get { return displayValue; }
-                            }
-
-                            TargetWindowT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.ITargetWindowT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class DisplayValueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.TargetWindowT.IDisplayValueT
-                            {
-                                private IntVar fullname;
-
-                                public DisplayValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public DisplayValueT(DisplayValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected DisplayValueT(DisplayValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.TargetWindowT.IDisplayValueT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                DisplayValueT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.TorqueT.TargetWindowT.IDisplayValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
                     }
 
                     public partial class VelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IVelocityT
                     {
-                        private TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
 
                         public VelocityT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                             Fixed = true;
                         }
 
@@ -8592,7 +7219,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                         }
 
                         CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.DirectModeT.IVelocityT.Acceleration
@@ -8610,8 +7237,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class EncoderEmulationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IEncoderEmulationT
                 {
                     private BoolVar disableABTrace;
-                    private EncoderOutputT encoderOutput;
-                    private TypeSynchronisationIncrementsT numberOfIncrements;
+                    private CMMPASVarsT.EncoderOutputT encoderOutput;
+                    private CMMPASVarsT.TypeSynchronisationIncrementsT numberOfIncrements;
                     private IntVar offsetAngle;
                     private IntVar reversalOfRotationAngle;
                     private IntVar supressZeroPulse;
@@ -8622,8 +7249,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(disableABTrace = new BoolVar("DisableABTrace"));
                         disableABTrace.DefaultSaveData = true;
-                        Add(encoderOutput = new EncoderOutputT("EncoderOutput", varFactory));
-                        Add(numberOfIncrements = new TypeSynchronisationIncrementsT("NumberOfIncrements", varFactory));
+                        Add(encoderOutput = new CMMPASVarsT.EncoderOutputT("EncoderOutput", varFactory));
+                        Add(numberOfIncrements = new CMMPASVarsT.TypeSynchronisationIncrementsT("NumberOfIncrements", varFactory));
                         Add(offsetAngle = new IntVar("OffsetAngle"));
                         offsetAngle.DefaultSaveData = true;
                         Add(reversalOfRotationAngle = new IntVar("ReversalOfRotationAngle"));
@@ -8648,8 +7275,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         disableABTrace = (BoolVar)Members["DisableABTrace"];
-                        encoderOutput = (EncoderOutputT)Members["EncoderOutput"];
-                        numberOfIncrements = (TypeSynchronisationIncrementsT)Members["NumberOfIncrements"];
+                        encoderOutput = (CMMPASVarsT.EncoderOutputT)Members["EncoderOutput"];
+                        numberOfIncrements = (CMMPASVarsT.TypeSynchronisationIncrementsT)Members["NumberOfIncrements"];
                         offsetAngle = (IntVar)Members["OffsetAngle"];
                         reversalOfRotationAngle = (IntVar)Members["ReversalOfRotationAngle"];
                         supressZeroPulse = (IntVar)Members["SupressZeroPulse"];
@@ -8718,12 +7345,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         UIntVar DefaultGateway { get; }
                         UIntVar IpAddress { get; }
                         CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT ParameterisationInterface { get; }
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT Port1ConfigMode { get; }
-                        IntVar Port1DuplexMode { get; }
-                        IntVar Port1Speed { get; }
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT Port2ConfigMode { get; }
-                        IntVar Port2DuplexMode { get; }
-                        IntVar Port2Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port1ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port1DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port1Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port2ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port2DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port2Speed { get; }
                         UIntVar SubnetMask { get; }
                         EthernetIpT GetVar();
                     }
@@ -8894,21 +7521,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class OperationParametersT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.CANopenT.IOperationParametersT
                         {
-                            private CANopenBaudrateT baudrate;
+                            private CMMPASVarsT.CANopenBaudrateT baudrate;
                             private DoubleVar cycleTime;
                             private IntVar nodeBase;
-                            private CANopenProtocolT protocol;
+                            private CMMPASVarsT.CANopenProtocolT protocol;
 
                             public OperationParametersT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(baudrate = new CANopenBaudrateT("Baudrate", varFactory));
+                                Add(baudrate = new CMMPASVarsT.CANopenBaudrateT("Baudrate", varFactory));
                                 Add(cycleTime = new DoubleVar("CycleTime"));
                                 cycleTime.DefaultSaveData = true;
                                 Add(nodeBase = new IntVar("NodeBase"));
                                 nodeBase.DefaultSaveData = true;
-                                Add(protocol = new CANopenProtocolT("Protocol", varFactory));
+                                Add(protocol = new CMMPASVarsT.CANopenProtocolT("Protocol", varFactory));
                                 Fixed = true;
                             }
 
@@ -8926,10 +7553,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                baudrate = (CANopenBaudrateT)Members["Baudrate"];
+                                baudrate = (CMMPASVarsT.CANopenBaudrateT)Members["Baudrate"];
                                 cycleTime = (DoubleVar)Members["CycleTime"];
                                 nodeBase = (IntVar)Members["NodeBase"];
-                                protocol = (CANopenProtocolT)Members["Protocol"];
+                                protocol = (CMMPASVarsT.CANopenProtocolT)Members["Protocol"];
                             }
 
                             CMMPASVarsT.CANopenBaudrateT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.CANopenT.IOperationParametersT.Baudrate
@@ -9150,7 +7777,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public partial class OperationParametersT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EtherCATT.IOperationParametersT
                         {
                             private DoubleVar cycleTime;
-                            private CANopenProtocolT protocol;
+                            private CMMPASVarsT.CANopenProtocolT protocol;
 
                             public OperationParametersT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -9158,7 +7785,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(cycleTime = new DoubleVar("CycleTime"));
                                 cycleTime.DefaultSaveData = true;
-                                Add(protocol = new CANopenProtocolT("Protocol", varFactory));
+                                Add(protocol = new CMMPASVarsT.CANopenProtocolT("Protocol", varFactory));
                                 Fixed = true;
                             }
 
@@ -9177,7 +7804,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 cycleTime = (DoubleVar)Members["CycleTime"];
-                                protocol = (CANopenProtocolT)Members["Protocol"];
+                                protocol = (CMMPASVarsT.CANopenProtocolT)Members["Protocol"];
                             }
 
                             DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EtherCATT.IOperationParametersT.CycleTime
@@ -9202,41 +7829,38 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public interface IParameterisationInterfaceT
                         {
                             IntVar ClearValidators { get; }
+                            string FullName { get; }
                             ParameterisationInterfaceT GetVar();
                         }
 
-                        private EthernetIpAddressModeT addressMode;
+                        private CMMPASVarsT.EthernetIpAddressModeT addressMode;
                         private UIntVar defaultGateway;
                         private UIntVar ipAddress;
                         private ParameterisationInterfaceT parameterisationInterface;
-                        private EthernetIpPortConfigurationModeT port1ConfigMode;
-                        private IntVar port1DuplexMode;
-                        private IntVar port1Speed;
-                        private EthernetIpPortConfigurationModeT port2ConfigMode;
-                        private IntVar port2DuplexMode;
-                        private IntVar port2Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port1ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port1DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port1Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port2ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port2DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port2Speed;
                         private UIntVar subnetMask;
 
                         public EthernetIpT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(addressMode = new EthernetIpAddressModeT("AddressMode", varFactory));
+                            Add(addressMode = new CMMPASVarsT.EthernetIpAddressModeT("AddressMode", varFactory));
                             Add(defaultGateway = new UIntVar("DefaultGateway"));
                             defaultGateway.DefaultSaveData = true;
                             Add(ipAddress = new UIntVar("IpAddress"));
                             ipAddress.DefaultSaveData = true;
                             Add(parameterisationInterface = new ParameterisationInterfaceT("ParameterisationInterface", varFactory));
-                            Add(port1ConfigMode = new EthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
-                            Add(port1DuplexMode = new IntVar("Port1DuplexMode"));
-                            port1DuplexMode.DefaultSaveData = true;
-                            Add(port1Speed = new IntVar("Port1Speed"));
-                            port1Speed.DefaultSaveData = true;
-                            Add(port2ConfigMode = new EthernetIpPortConfigurationModeT("Port2ConfigMode", varFactory));
-                            Add(port2DuplexMode = new IntVar("Port2DuplexMode"));
-                            port2DuplexMode.DefaultSaveData = true;
-                            Add(port2Speed = new IntVar("Port2Speed"));
-                            port2Speed.DefaultSaveData = true;
+                            Add(port1ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
+                            Add(port1DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port1DuplexMode", varFactory));
+                            Add(port1Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port1Speed", varFactory));
+                            Add(port2ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port2ConfigMode", varFactory));
+                            Add(port2DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port2DuplexMode", varFactory));
+                            Add(port2Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port2Speed", varFactory));
                             Add(subnetMask = new UIntVar("SubnetMask"));
                             subnetMask.DefaultSaveData = true;
                             Fixed = true;
@@ -9256,16 +7880,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            addressMode = (EthernetIpAddressModeT)Members["AddressMode"];
+                            addressMode = (CMMPASVarsT.EthernetIpAddressModeT)Members["AddressMode"];
                             defaultGateway = (UIntVar)Members["DefaultGateway"];
                             ipAddress = (UIntVar)Members["IpAddress"];
                             parameterisationInterface = (ParameterisationInterfaceT)Members["ParameterisationInterface"];
-                            port1ConfigMode = (EthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
-                            port1DuplexMode = (IntVar)Members["Port1DuplexMode"];
-                            port1Speed = (IntVar)Members["Port1Speed"];
-                            port2ConfigMode = (EthernetIpPortConfigurationModeT)Members["Port2ConfigMode"];
-                            port2DuplexMode = (IntVar)Members["Port2DuplexMode"];
-                            port2Speed = (IntVar)Members["Port2Speed"];
+                            port1ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
+                            port1DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port1DuplexMode"];
+                            port1Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port1Speed"];
+                            port2ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port2ConfigMode"];
+                            port2DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port2DuplexMode"];
+                            port2Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port2Speed"];
                             subnetMask = (UIntVar)Members["SubnetMask"];
                         }
 
@@ -9289,32 +7913,32 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return parameterisationInterface; }
                         }
 
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1ConfigMode
                         {
                             get { return port1ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1DuplexMode
                         {
                             get { return port1DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port1Speed
                         {
                             get { return port1Speed; }
                         }
 
-                        CMMPASVarsT.EthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2ConfigMode
                         {
                             get { return port2ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2DuplexMode
                         {
                             get { return port2DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.Port2Speed
                         {
                             get { return port2Speed; }
                         }
@@ -9396,12 +8020,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private AccelerationT acceleration;
                         private BoolVar enabled;
-                        private TypeFactorGroupExponentT exponentAcceleration;
-                        private TypeFactorGroupExponentT exponentPosition;
-                        private TypeFactorGroupExponentT exponentVelocity;
+                        private CMMPASVarsT.TypeFactorGroupExponentT exponentAcceleration;
+                        private CMMPASVarsT.TypeFactorGroupExponentT exponentPosition;
+                        private CMMPASVarsT.TypeFactorGroupExponentT exponentVelocity;
                         private TypeGearT gear;
                         private PositionT position;
-                        private TypeFactorGroupUnitT unit;
+                        private CMMPASVarsT.TypeFactorGroupUnitT unit;
                         private VelocityT velocity;
 
                         public FactorsT(string name, VariantFactory varFactory)
@@ -9411,12 +8035,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(acceleration = new AccelerationT("Acceleration", varFactory));
                             Add(enabled = new BoolVar("Enabled"));
                             enabled.DefaultSaveData = true;
-                            Add(exponentAcceleration = new TypeFactorGroupExponentT("ExponentAcceleration", varFactory));
-                            Add(exponentPosition = new TypeFactorGroupExponentT("ExponentPosition", varFactory));
-                            Add(exponentVelocity = new TypeFactorGroupExponentT("ExponentVelocity", varFactory));
+                            Add(exponentAcceleration = new CMMPASVarsT.TypeFactorGroupExponentT("ExponentAcceleration", varFactory));
+                            Add(exponentPosition = new CMMPASVarsT.TypeFactorGroupExponentT("ExponentPosition", varFactory));
+                            Add(exponentVelocity = new CMMPASVarsT.TypeFactorGroupExponentT("ExponentVelocity", varFactory));
                             Add(gear = new TypeGearT("Gear", varFactory));
                             Add(position = new PositionT("Position", varFactory));
-                            Add(unit = new TypeFactorGroupUnitT("Unit", varFactory));
+                            Add(unit = new CMMPASVarsT.TypeFactorGroupUnitT("Unit", varFactory));
                             Add(velocity = new VelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
@@ -9437,12 +8061,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             acceleration = (AccelerationT)Members["Acceleration"];
                             enabled = (BoolVar)Members["Enabled"];
-                            exponentAcceleration = (TypeFactorGroupExponentT)Members["ExponentAcceleration"];
-                            exponentPosition = (TypeFactorGroupExponentT)Members["ExponentPosition"];
-                            exponentVelocity = (TypeFactorGroupExponentT)Members["ExponentVelocity"];
+                            exponentAcceleration = (CMMPASVarsT.TypeFactorGroupExponentT)Members["ExponentAcceleration"];
+                            exponentPosition = (CMMPASVarsT.TypeFactorGroupExponentT)Members["ExponentPosition"];
+                            exponentVelocity = (CMMPASVarsT.TypeFactorGroupExponentT)Members["ExponentVelocity"];
                             gear = (TypeGearT)Members["Gear"];
                             position = (PositionT)Members["Position"];
-                            unit = (TypeFactorGroupUnitT)Members["Unit"];
+                            unit = (CMMPASVarsT.TypeFactorGroupUnitT)Members["Unit"];
                             velocity = (VelocityT)Members["Velocity"];
                         }
 
@@ -9852,7 +8476,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICamSelectorT CamSelector { get; }
                         CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT Common { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT JogMode { get; }
                         CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT PathProgram { get; }
                         DigitalInputsT GetVar();
                     }
@@ -10097,7 +8720,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public partial class AnalogInput0T : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogInputsT.IAnalogInput0T
                         {
                             private DoubleVar constantFilterTime;
-                            private TypeVoltageLimitedT offset;
+                            private CMMPASVarsT.TypeVoltageLimitedT offset;
                             private IntVar safeZero;
                             private DoubleVar setPointTorque;
                             private DoubleVar setpointPosition;
@@ -10109,7 +8732,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(constantFilterTime = new DoubleVar("ConstantFilterTime"));
                                 constantFilterTime.DefaultSaveData = true;
-                                Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                                 Add(safeZero = new IntVar("SafeZero"));
                                 safeZero.DefaultSaveData = true;
                                 Add(setPointTorque = new DoubleVar("SetPointTorque"));
@@ -10136,7 +8759,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 constantFilterTime = (DoubleVar)Members["ConstantFilterTime"];
-                                offset = (TypeVoltageLimitedT)Members["Offset"];
+                                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                                 safeZero = (IntVar)Members["SafeZero"];
                                 setPointTorque = (DoubleVar)Members["SetPointTorque"];
                                 setpointPosition = (DoubleVar)Members["SetpointPosition"];
@@ -10181,7 +8804,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class AnalogInput1T : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogInputsT.IAnalogInput1T
                         {
-                            private TypeVoltageLimitedT offset;
+                            private CMMPASVarsT.TypeVoltageLimitedT offset;
                             private DoubleVar setPointTorque;
                             private DoubleVar setpointVelocity;
 
@@ -10189,7 +8812,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                                 Add(setPointTorque = new DoubleVar("SetPointTorque"));
                                 setPointTorque.DefaultSaveData = true;
                                 Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
@@ -10211,7 +8834,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                offset = (TypeVoltageLimitedT)Members["Offset"];
+                                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                                 setPointTorque = (DoubleVar)Members["SetPointTorque"];
                                 setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
                             }
@@ -10239,7 +8862,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class AnalogInput2T : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.AnalogInputsT.IAnalogInput2T
                         {
-                            private TypeVoltageLimitedT offset;
+                            private CMMPASVarsT.TypeVoltageLimitedT offset;
                             private DoubleVar setPointTorque;
                             private DoubleVar setpointVelocity;
 
@@ -10247,7 +8870,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                                 Add(setPointTorque = new DoubleVar("SetPointTorque"));
                                 setPointTorque.DefaultSaveData = true;
                                 Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
@@ -10269,7 +8892,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                offset = (TypeVoltageLimitedT)Members["Offset"];
+                                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                                 setPointTorque = (DoubleVar)Members["SetPointTorque"];
                                 setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
                             }
@@ -10372,14 +8995,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             CommonT GetVar();
                         }
 
-                        public interface IJogModeT
-                        {
-                            IntVar Fullname { get; }
-                            CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.INegativeT Negative { get; }
-                            CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.IPositiveT Positive { get; }
-                            JogModeT GetVar();
-                        }
-
                         public interface IPathProgramT
                         {
                             IntVar CombinedStartStop { get; }
@@ -10395,7 +9010,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private CamSelectorT camSelector;
                         private CommonT common;
-                        private JogModeT jogMode;
                         private PathProgramT pathProgram;
 
                         public DigitalInputsT(string name, VariantFactory varFactory)
@@ -10404,7 +9018,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(camSelector = new CamSelectorT("CamSelector", varFactory));
                             Add(common = new CommonT("Common", varFactory));
-                            Add(jogMode = new JogModeT("JogMode", varFactory));
                             Add(pathProgram = new PathProgramT("PathProgram", varFactory));
                             Fixed = true;
                         }
@@ -10425,7 +9038,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             camSelector = (CamSelectorT)Members["CamSelector"];
                             common = (CommonT)Members["Common"];
-                            jogMode = (JogModeT)Members["JogMode"];
                             pathProgram = (PathProgramT)Members["PathProgram"];
                         }
 
@@ -10437,11 +9049,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalInputsT.Common
                         {
                             get { return common; }
-                        }
-
-                        CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalInputsT.JogMode
-                        {
-                            get { return jogMode; }
                         }
 
                         CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalInputsT.PathProgram
@@ -10512,8 +9119,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 PositionSelectorT GetVar();
                             }
 
-                            private DigitalInputsT brake;
-                            private DigitalInputsT digitalHalt;
+                            private CMMPASVarsT.DigitalInputsT brake;
+                            private CMMPASVarsT.DigitalInputsT digitalHalt;
                             private IntVar digitalHaltPolarity;
                             private IntVar homingStart;
                             private IntVar homingSwitch;
@@ -10524,15 +9131,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private IntVar sampleInput;
                             private DoubleVar savePosition;
                             private IntVar start;
-                            private DigitalInputsT sync;
+                            private CMMPASVarsT.DigitalInputsT sync;
                             private DoubleVar teachPosition;
 
                             public CommonT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(brake = new DigitalInputsT("Brake", varFactory));
-                                Add(digitalHalt = new DigitalInputsT("DigitalHalt", varFactory));
+                                Add(brake = new CMMPASVarsT.DigitalInputsT("Brake", varFactory));
+                                Add(digitalHalt = new CMMPASVarsT.DigitalInputsT("DigitalHalt", varFactory));
                                 Add(digitalHaltPolarity = new IntVar("DigitalHaltPolarity"));
                                 digitalHaltPolarity.DefaultSaveData = true;
                                 Add(homingStart = new IntVar("HomingStart"));
@@ -10552,7 +9159,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 savePosition.DefaultSaveData = true;
                                 Add(start = new IntVar("Start"));
                                 start.DefaultSaveData = true;
-                                Add(sync = new DigitalInputsT("Sync", varFactory));
+                                Add(sync = new CMMPASVarsT.DigitalInputsT("Sync", varFactory));
                                 Add(teachPosition = new DoubleVar("TeachPosition"));
                                 teachPosition.DefaultSaveData = true;
                                 Fixed = true;
@@ -10572,8 +9179,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                brake = (DigitalInputsT)Members["Brake"];
-                                digitalHalt = (DigitalInputsT)Members["DigitalHalt"];
+                                brake = (CMMPASVarsT.DigitalInputsT)Members["Brake"];
+                                digitalHalt = (CMMPASVarsT.DigitalInputsT)Members["DigitalHalt"];
                                 digitalHaltPolarity = (IntVar)Members["DigitalHaltPolarity"];
                                 homingStart = (IntVar)Members["HomingStart"];
                                 homingSwitch = (IntVar)Members["HomingSwitch"];
@@ -10584,7 +9191,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 sampleInput = (IntVar)Members["SampleInput"];
                                 savePosition = (DoubleVar)Members["SavePosition"];
                                 start = (IntVar)Members["Start"];
-                                sync = (DigitalInputsT)Members["Sync"];
+                                sync = (CMMPASVarsT.DigitalInputsT)Members["Sync"];
                                 teachPosition = (DoubleVar)Members["TeachPosition"];
                             }
 
@@ -10709,157 +9316,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 IEnumerator<CMMPASVarsT.IPositionSelectorItemT> IEnumerable<CMMPASVarsT.IPositionSelectorItemT>.GetEnumerator()
                                 {
                                     foreach (object member in Members) yield return (CMMPASVarsT.IPositionSelectorItemT)member;
-                                }
-                            }
-                        }
-
-                        public partial class JogModeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT
-                        {
-                            public interface INegativeT
-                            {
-                                IntVar Fullname { get; }
-                                NegativeT GetVar();
-                            }
-
-                            public interface IPositiveT
-                            {
-                                IntVar Fullname { get; }
-                                PositiveT GetVar();
-                            }
-
-                            private IntVar fullname;
-                            private NegativeT negative;
-                            private PositiveT positive;
-
-                            public JogModeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(fullname = new IntVar("Fullname"));
-                                fullname.DefaultSaveData = true;
-                                Add(negative = new NegativeT("Negative", varFactory));
-                                Add(positive = new PositiveT("Positive", varFactory));
-                                Fixed = true;
-                            }
-
-                            public JogModeT(JogModeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected JogModeT(JogModeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                fullname = (IntVar)Members["Fullname"];
-                                negative = (NegativeT)Members["Negative"];
-                                positive = (PositiveT)Members["Positive"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT.Fullname
-                            {
-                                get { return fullname; }
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.INegativeT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT.Negative
-                            {
-                                get { return negative; }
-                            }
-
-                            CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.IPositiveT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT.Positive
-                            {
-                                get { return positive; }
-                            }
-
-                            JogModeT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IJogModeT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class NegativeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.INegativeT
-                            {
-                                private IntVar fullname;
-
-                                public NegativeT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public NegativeT(NegativeT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected NegativeT(NegativeT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.INegativeT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                NegativeT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.INegativeT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class PositiveT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.IPositiveT
-                            {
-                                private IntVar fullname;
-
-                                public PositiveT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public PositiveT(PositiveT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected PositiveT(PositiveT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.IPositiveT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                PositiveT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.JogModeT.IPositiveT.GetVar()
-                                {
-                                    return this;
                                 }
                             }
                         }
@@ -11498,17 +9954,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             public interface ITorqueT
                             {
-                                IntVar FixedValue1 { get; }
-                                IntVar FixedValue2 { get; }
-                                IntVar FixedValue3 { get; }
+                                CMMPASVarsT.TypeTorqueFixedT FixedValue1 { get; }
+                                CMMPASVarsT.TypeTorqueFixedT FixedValue2 { get; }
+                                CMMPASVarsT.TypeTorqueFixedT FixedValue3 { get; }
                                 TorqueT GetVar();
                             }
 
                             public interface IVelocityT
                             {
-                                IntVar FixedValue1 { get; }
-                                IntVar FixedValue2 { get; }
-                                IntVar FixedValue3 { get; }
+                                CMMPASVarsT.TypeFixedVelocityT FixedValue1 { get; }
+                                CMMPASVarsT.TypeFixedVelocityT FixedValue2 { get; }
+                                CMMPASVarsT.TypeFixedVelocityT FixedValue3 { get; }
                                 VelocityT GetVar();
                             }
 
@@ -11559,20 +10015,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class TorqueT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT
                             {
-                                private IntVar fixedValue1;
-                                private IntVar fixedValue2;
-                                private IntVar fixedValue3;
+                                private CMMPASVarsT.TypeTorqueFixedT fixedValue1;
+                                private CMMPASVarsT.TypeTorqueFixedT fixedValue2;
+                                private CMMPASVarsT.TypeTorqueFixedT fixedValue3;
 
                                 public TorqueT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(fixedValue1 = new IntVar("FixedValue1"));
-                                    fixedValue1.DefaultSaveData = true;
-                                    Add(fixedValue2 = new IntVar("FixedValue2"));
-                                    fixedValue2.DefaultSaveData = true;
-                                    Add(fixedValue3 = new IntVar("FixedValue3"));
-                                    fixedValue3.DefaultSaveData = true;
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeTorqueFixedT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeTorqueFixedT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeTorqueFixedT("FixedValue3", varFactory));
                                     Fixed = true;
                                 }
 
@@ -11590,22 +10043,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    fixedValue1 = (IntVar)Members["FixedValue1"];
-                                    fixedValue2 = (IntVar)Members["FixedValue2"];
-                                    fixedValue3 = (IntVar)Members["FixedValue3"];
+                                    fixedValue1 = (CMMPASVarsT.TypeTorqueFixedT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeTorqueFixedT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeTorqueFixedT)Members["FixedValue3"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue1
+                                CMMPASVarsT.TypeTorqueFixedT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue2
+                                CMMPASVarsT.TypeTorqueFixedT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue3
+                                CMMPASVarsT.TypeTorqueFixedT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.ITorqueT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
@@ -11618,20 +10071,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class VelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT
                             {
-                                private IntVar fixedValue1;
-                                private IntVar fixedValue2;
-                                private IntVar fixedValue3;
+                                private CMMPASVarsT.TypeFixedVelocityT fixedValue1;
+                                private CMMPASVarsT.TypeFixedVelocityT fixedValue2;
+                                private CMMPASVarsT.TypeFixedVelocityT fixedValue3;
 
                                 public VelocityT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(fixedValue1 = new IntVar("FixedValue1"));
-                                    fixedValue1.DefaultSaveData = true;
-                                    Add(fixedValue2 = new IntVar("FixedValue2"));
-                                    fixedValue2.DefaultSaveData = true;
-                                    Add(fixedValue3 = new IntVar("FixedValue3"));
-                                    fixedValue3.DefaultSaveData = true;
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeFixedVelocityT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeFixedVelocityT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeFixedVelocityT("FixedValue3", varFactory));
                                     Fixed = true;
                                 }
 
@@ -11649,22 +10099,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    fixedValue1 = (IntVar)Members["FixedValue1"];
-                                    fixedValue2 = (IntVar)Members["FixedValue2"];
-                                    fixedValue3 = (IntVar)Members["FixedValue3"];
+                                    fixedValue1 = (CMMPASVarsT.TypeFixedVelocityT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeFixedVelocityT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeFixedVelocityT)Members["FixedValue3"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue1
+                                CMMPASVarsT.TypeFixedVelocityT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue2
+                                CMMPASVarsT.TypeFixedVelocityT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue3
+                                CMMPASVarsT.TypeFixedVelocityT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.FixedValuesT.IVelocityT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
@@ -11680,14 +10130,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             public interface ISelectorAssignmentsT
                             {
-                                IntVar AnalogInput0 { get; }
-                                IntVar AnalogInput1 { get; }
-                                IntVar AnalogInput2 { get; }
-                                IntVar FieldBus { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue1 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue2 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue3 { get; }
-                                IntVar SynchronRevolution { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput0 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FieldBus { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue3 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT SynchronRevolution { get; }
                                 SelectorAssignmentsT GetVar();
                             }
 
@@ -11778,32 +10228,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SelectorAssignmentsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT
                             {
-                                private IntVar analogInput0;
-                                private IntVar analogInput1;
-                                private IntVar analogInput2;
-                                private IntVar fieldBus;
-                                private SetpointSelectorValueAssignmentT fixedValue1;
-                                private SetpointSelectorValueAssignmentT fixedValue2;
-                                private SetpointSelectorValueAssignmentT fixedValue3;
-                                private IntVar synchronRevolution;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput0;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fieldBus;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue3;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT synchronRevolution;
 
                                 public SelectorAssignmentsT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(analogInput0 = new IntVar("AnalogInput0"));
-                                    analogInput0.DefaultSaveData = true;
-                                    Add(analogInput1 = new IntVar("AnalogInput1"));
-                                    analogInput1.DefaultSaveData = true;
-                                    Add(analogInput2 = new IntVar("AnalogInput2"));
-                                    analogInput2.DefaultSaveData = true;
-                                    Add(fieldBus = new IntVar("FieldBus"));
-                                    fieldBus.DefaultSaveData = true;
-                                    Add(fixedValue1 = new SetpointSelectorValueAssignmentT("FixedValue1", varFactory));
-                                    Add(fixedValue2 = new SetpointSelectorValueAssignmentT("FixedValue2", varFactory));
-                                    Add(fixedValue3 = new SetpointSelectorValueAssignmentT("FixedValue3", varFactory));
-                                    Add(synchronRevolution = new IntVar("SynchronRevolution"));
-                                    synchronRevolution.DefaultSaveData = true;
+                                    Add(analogInput0 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput0", varFactory));
+                                    Add(analogInput1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput1", varFactory));
+                                    Add(analogInput2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput2", varFactory));
+                                    Add(fieldBus = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FieldBus", varFactory));
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue3", varFactory));
+                                    Add(synchronRevolution = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("SynchronRevolution", varFactory));
                                     Fixed = true;
                                 }
 
@@ -11821,52 +10266,52 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    analogInput0 = (IntVar)Members["AnalogInput0"];
-                                    analogInput1 = (IntVar)Members["AnalogInput1"];
-                                    analogInput2 = (IntVar)Members["AnalogInput2"];
-                                    fieldBus = (IntVar)Members["FieldBus"];
-                                    fixedValue1 = (SetpointSelectorValueAssignmentT)Members["FixedValue1"];
-                                    fixedValue2 = (SetpointSelectorValueAssignmentT)Members["FixedValue2"];
-                                    fixedValue3 = (SetpointSelectorValueAssignmentT)Members["FixedValue3"];
-                                    synchronRevolution = (IntVar)Members["SynchronRevolution"];
+                                    analogInput0 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput0"];
+                                    analogInput1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput1"];
+                                    analogInput2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput2"];
+                                    fieldBus = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FieldBus"];
+                                    fixedValue1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue3"];
+                                    synchronRevolution = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["SynchronRevolution"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput0
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput0
                                 {
                                     get { return analogInput0; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput1
                                 {
                                     get { return analogInput1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.AnalogInput2
                                 {
                                     get { return analogInput2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FieldBus
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FieldBus
                                 {
                                     get { return fieldBus; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue3
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.SynchronRevolution
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISelectorAssignmentsT.SynchronRevolution
                                 {
                                     get { return synchronRevolution; }
                                 }
@@ -11879,21 +10324,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SetpointRampT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISetpointRampT
                             {
-                                private TypeAccelerationT negativeAcceleration;
-                                private TypeAccelerationT negativeDeceleration;
-                                private TypeAccelerationT positiveAcceleration;
-                                private TypeAccelerationT positiveDeceleration;
-                                private TypeInterfaceRampConnectionsT rampConnections;
+                                private CMMPASVarsT.TypeAccelerationT negativeAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT negativeDeceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveDeceleration;
+                                private CMMPASVarsT.TypeInterfaceRampConnectionsT rampConnections;
 
                                 public SetpointRampT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(negativeAcceleration = new TypeAccelerationT("NegativeAcceleration", varFactory));
-                                    Add(negativeDeceleration = new TypeAccelerationT("NegativeDeceleration", varFactory));
-                                    Add(positiveAcceleration = new TypeAccelerationT("PositiveAcceleration", varFactory));
-                                    Add(positiveDeceleration = new TypeAccelerationT("PositiveDeceleration", varFactory));
-                                    Add(rampConnections = new TypeInterfaceRampConnectionsT("RampConnections", varFactory));
+                                    Add(negativeAcceleration = new CMMPASVarsT.TypeAccelerationT("NegativeAcceleration", varFactory));
+                                    Add(negativeDeceleration = new CMMPASVarsT.TypeAccelerationT("NegativeDeceleration", varFactory));
+                                    Add(positiveAcceleration = new CMMPASVarsT.TypeAccelerationT("PositiveAcceleration", varFactory));
+                                    Add(positiveDeceleration = new CMMPASVarsT.TypeAccelerationT("PositiveDeceleration", varFactory));
+                                    Add(rampConnections = new CMMPASVarsT.TypeInterfaceRampConnectionsT("RampConnections", varFactory));
                                     Fixed = true;
                                 }
 
@@ -11911,11 +10356,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    negativeAcceleration = (TypeAccelerationT)Members["NegativeAcceleration"];
-                                    negativeDeceleration = (TypeAccelerationT)Members["NegativeDeceleration"];
-                                    positiveAcceleration = (TypeAccelerationT)Members["PositiveAcceleration"];
-                                    positiveDeceleration = (TypeAccelerationT)Members["PositiveDeceleration"];
-                                    rampConnections = (TypeInterfaceRampConnectionsT)Members["RampConnections"];
+                                    negativeAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeAcceleration"];
+                                    negativeDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeDeceleration"];
+                                    positiveAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveAcceleration"];
+                                    positiveDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveDeceleration"];
+                                    rampConnections = (CMMPASVarsT.TypeInterfaceRampConnectionsT)Members["RampConnections"];
                                 }
 
                                 CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.TorqueRegulationT.ISetpointRampT.NegativeAcceleration
@@ -12054,14 +10499,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             public interface ISelectorAssignmentsT
                             {
-                                IntVar AnalogInput0 { get; }
-                                IntVar AnalogInput1 { get; }
-                                IntVar AnalogInput2 { get; }
-                                IntVar FieldBus { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue1 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue2 { get; }
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT FixedValue3 { get; }
-                                IntVar SynchronRevolution { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput0 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT AnalogInput2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FieldBus { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue1 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue2 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT FixedValue3 { get; }
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT SynchronRevolution { get; }
                                 SelectorAssignmentsT GetVar();
                             }
 
@@ -12153,32 +10598,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SelectorAssignmentsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT
                             {
-                                private IntVar analogInput0;
-                                private IntVar analogInput1;
-                                private IntVar analogInput2;
-                                private IntVar fieldBus;
-                                private SetpointSelectorValueAssignmentT fixedValue1;
-                                private SetpointSelectorValueAssignmentT fixedValue2;
-                                private SetpointSelectorValueAssignmentT fixedValue3;
-                                private IntVar synchronRevolution;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput0;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT analogInput2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fieldBus;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue1;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue2;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValue3;
+                                private CMMPASVarsT.TypeSetpointSelectorValueAssignmentT synchronRevolution;
 
                                 public SelectorAssignmentsT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(analogInput0 = new IntVar("AnalogInput0"));
-                                    analogInput0.DefaultSaveData = true;
-                                    Add(analogInput1 = new IntVar("AnalogInput1"));
-                                    analogInput1.DefaultSaveData = true;
-                                    Add(analogInput2 = new IntVar("AnalogInput2"));
-                                    analogInput2.DefaultSaveData = true;
-                                    Add(fieldBus = new IntVar("FieldBus"));
-                                    fieldBus.DefaultSaveData = true;
-                                    Add(fixedValue1 = new SetpointSelectorValueAssignmentT("FixedValue1", varFactory));
-                                    Add(fixedValue2 = new SetpointSelectorValueAssignmentT("FixedValue2", varFactory));
-                                    Add(fixedValue3 = new SetpointSelectorValueAssignmentT("FixedValue3", varFactory));
-                                    Add(synchronRevolution = new IntVar("SynchronRevolution"));
-                                    synchronRevolution.DefaultSaveData = true;
+                                    Add(analogInput0 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput0", varFactory));
+                                    Add(analogInput1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput1", varFactory));
+                                    Add(analogInput2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("AnalogInput2", varFactory));
+                                    Add(fieldBus = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FieldBus", varFactory));
+                                    Add(fixedValue1 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue1", varFactory));
+                                    Add(fixedValue2 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue2", varFactory));
+                                    Add(fixedValue3 = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("FixedValue3", varFactory));
+                                    Add(synchronRevolution = new CMMPASVarsT.TypeSetpointSelectorValueAssignmentT("SynchronRevolution", varFactory));
                                     Fixed = true;
                                 }
 
@@ -12196,52 +10636,52 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    analogInput0 = (IntVar)Members["AnalogInput0"];
-                                    analogInput1 = (IntVar)Members["AnalogInput1"];
-                                    analogInput2 = (IntVar)Members["AnalogInput2"];
-                                    fieldBus = (IntVar)Members["FieldBus"];
-                                    fixedValue1 = (SetpointSelectorValueAssignmentT)Members["FixedValue1"];
-                                    fixedValue2 = (SetpointSelectorValueAssignmentT)Members["FixedValue2"];
-                                    fixedValue3 = (SetpointSelectorValueAssignmentT)Members["FixedValue3"];
-                                    synchronRevolution = (IntVar)Members["SynchronRevolution"];
+                                    analogInput0 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput0"];
+                                    analogInput1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput1"];
+                                    analogInput2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["AnalogInput2"];
+                                    fieldBus = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FieldBus"];
+                                    fixedValue1 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue1"];
+                                    fixedValue2 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue2"];
+                                    fixedValue3 = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["FixedValue3"];
+                                    synchronRevolution = (CMMPASVarsT.TypeSetpointSelectorValueAssignmentT)Members["SynchronRevolution"];
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput0
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput0
                                 {
                                     get { return analogInput0; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput1
                                 {
                                     get { return analogInput1; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.AnalogInput2
                                 {
                                     get { return analogInput2; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FieldBus
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FieldBus
                                 {
                                     get { return fieldBus; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue1
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue1
                                 {
                                     get { return fixedValue1; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue2
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue2
                                 {
                                     get { return fixedValue2; }
                                 }
 
-                                CMMPASVarsT.SetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue3
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.FixedValue3
                                 {
                                     get { return fixedValue3; }
                                 }
 
-                                IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.SynchronRevolution
+                                CMMPASVarsT.TypeSetpointSelectorValueAssignmentT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISelectorAssignmentsT.SynchronRevolution
                                 {
                                     get { return synchronRevolution; }
                                 }
@@ -12254,21 +10694,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class SetpointRampT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISetpointRampT
                             {
-                                private TypeAccelerationT negativeAcceleration;
-                                private TypeAccelerationT negativeDeceleration;
-                                private TypeAccelerationT positiveAcceleration;
-                                private TypeAccelerationT positiveDeceleration;
-                                private TypeInterfaceRampConnectionsT rampConnections;
+                                private CMMPASVarsT.TypeAccelerationT negativeAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT negativeDeceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveAcceleration;
+                                private CMMPASVarsT.TypeAccelerationT positiveDeceleration;
+                                private CMMPASVarsT.TypeInterfaceRampConnectionsT rampConnections;
 
                                 public SetpointRampT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(negativeAcceleration = new TypeAccelerationT("NegativeAcceleration", varFactory));
-                                    Add(negativeDeceleration = new TypeAccelerationT("NegativeDeceleration", varFactory));
-                                    Add(positiveAcceleration = new TypeAccelerationT("PositiveAcceleration", varFactory));
-                                    Add(positiveDeceleration = new TypeAccelerationT("PositiveDeceleration", varFactory));
-                                    Add(rampConnections = new TypeInterfaceRampConnectionsT("RampConnections", varFactory));
+                                    Add(negativeAcceleration = new CMMPASVarsT.TypeAccelerationT("NegativeAcceleration", varFactory));
+                                    Add(negativeDeceleration = new CMMPASVarsT.TypeAccelerationT("NegativeDeceleration", varFactory));
+                                    Add(positiveAcceleration = new CMMPASVarsT.TypeAccelerationT("PositiveAcceleration", varFactory));
+                                    Add(positiveDeceleration = new CMMPASVarsT.TypeAccelerationT("PositiveDeceleration", varFactory));
+                                    Add(rampConnections = new CMMPASVarsT.TypeInterfaceRampConnectionsT("RampConnections", varFactory));
                                     Fixed = true;
                                 }
 
@@ -12286,11 +10726,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    negativeAcceleration = (TypeAccelerationT)Members["NegativeAcceleration"];
-                                    negativeDeceleration = (TypeAccelerationT)Members["NegativeDeceleration"];
-                                    positiveAcceleration = (TypeAccelerationT)Members["PositiveAcceleration"];
-                                    positiveDeceleration = (TypeAccelerationT)Members["PositiveDeceleration"];
-                                    rampConnections = (TypeInterfaceRampConnectionsT)Members["RampConnections"];
+                                    negativeAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeAcceleration"];
+                                    negativeDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["NegativeDeceleration"];
+                                    positiveAcceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveAcceleration"];
+                                    positiveDeceleration = (CMMPASVarsT.TypeAccelerationT)Members["PositiveDeceleration"];
+                                    rampConnections = (CMMPASVarsT.TypeInterfaceRampConnectionsT)Members["RampConnections"];
                                 }
 
                                 CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ISetpointRampT.NegativeAcceleration
@@ -12327,7 +10767,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             public partial class TorqueLimitationT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ITorqueLimitationT
                             {
                                 private BoolVar active;
-                                private TorqueLimitationFunctionT function;
+                                private CMMPASVarsT.TorqueLimitationFunctionT function;
 
                                 public TorqueLimitationT(string name, VariantFactory varFactory)
                                     : base(name)
@@ -12335,7 +10775,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     DefaultSaveData = true;
                                     Add(active = new BoolVar("Active"));
                                     active.DefaultSaveData = true;
-                                    Add(function = new TorqueLimitationFunctionT("Function", varFactory));
+                                    Add(function = new CMMPASVarsT.TorqueLimitationFunctionT("Function", varFactory));
                                     Fixed = true;
                                 }
 
@@ -12354,7 +10794,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 private void SetFields()
                                 {
                                     active = (BoolVar)Members["Active"];
-                                    function = (TorqueLimitationFunctionT)Members["Function"];
+                                    function = (CMMPASVarsT.TorqueLimitationFunctionT)Members["Function"];
                                 }
 
                                 BoolVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.SetpointSelectorT.VelocityRegulationT.ITorqueLimitationT.Active
@@ -12521,25 +10961,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SmoothingT GetVar();
                         }
 
-                        private TypeAccelerationT acceleration;
-                        private TypeAccelerationT deceleration;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT deceleration;
                         private DoubleVar maxVelocity;
                         private DoubleVar slowMotionTime;
                         private SmoothingT smoothing;
-                        private TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public NegativeT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                            Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                             Add(maxVelocity = new DoubleVar("MaxVelocity"));
                             maxVelocity.DefaultSaveData = true;
                             Add(slowMotionTime = new DoubleVar("SlowMotionTime"));
                             slowMotionTime.DefaultSaveData = true;
                             Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -12557,12 +10997,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
-                            deceleration = (TypeAccelerationT)Members["Deceleration"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                            deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                             maxVelocity = (DoubleVar)Members["MaxVelocity"];
                             slowMotionTime = (DoubleVar)Members["SlowMotionTime"];
                             smoothing = (SmoothingT)Members["Smoothing"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                         }
 
                         CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.JogModeT.INegativeT.Acceleration
@@ -12650,25 +11090,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             SmoothingT GetVar();
                         }
 
-                        private TypeAccelerationT acceleration;
-                        private TypeAccelerationT deceleration;
+                        private CMMPASVarsT.TypeAccelerationT acceleration;
+                        private CMMPASVarsT.TypeAccelerationT deceleration;
                         private DoubleVar maxVelocity;
                         private DoubleVar slowMotionTime;
                         private SmoothingT smoothing;
-                        private TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public PositiveT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
-                            Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
+                            Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                            Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                             Add(maxVelocity = new DoubleVar("MaxVelocity"));
                             maxVelocity.DefaultSaveData = true;
                             Add(slowMotionTime = new DoubleVar("SlowMotionTime"));
                             slowMotionTime.DefaultSaveData = true;
                             Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -12686,12 +11126,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            acceleration = (TypeAccelerationT)Members["Acceleration"];
-                            deceleration = (TypeAccelerationT)Members["Deceleration"];
+                            acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                            deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                             maxVelocity = (DoubleVar)Members["MaxVelocity"];
                             slowMotionTime = (DoubleVar)Members["SlowMotionTime"];
                             smoothing = (SmoothingT)Members["Smoothing"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                         }
 
                         CMMPASVarsT.TypeAccelerationT CMMPASVarsT.CmmpAsT.ControllerT.JogModeT.IPositiveT.Acceleration
@@ -12970,27 +11410,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         StringVar ModuleFirmwareVersion { get; }
                         IntVar ModuleRevision { get; }
-                        IntVar ModuleSafetyFunctionSliStatus { get; }
-                        IntVar ModuleSafetyFunctionSosStatus { get; }
-                        IntVar ModuleSafetyFunctionSs1Status { get; }
-                        IntVar ModuleSafetyFunctionSs2Status { get; }
-                        IntVar ModuleSafetyFunctionSsrStatus { get; }
-                        IntVar ModuleSafetyFunctionStmStatus { get; }
-                        IntVar ModuleSafetyFunctionStoStatus { get; }
-                        IntVar ModuleSafetyIOC { get; }
-                        IntVar ModuleSafetyIODin40 { get; }
-                        IntVar ModuleSafetyIODin41 { get; }
-                        IntVar ModuleSafetyIODin42 { get; }
-                        IntVar ModuleSafetyIODin43 { get; }
-                        IntVar ModuleSafetyIODin44 { get; }
-                        IntVar ModuleSafetyIODin45 { get; }
-                        IntVar ModuleSafetyIODin46 { get; }
-                        IntVar ModuleSafetyIODin47 { get; }
-                        IntVar ModuleSafetyIODin48 { get; }
-                        IntVar ModuleSafetyIODin49 { get; }
-                        IntVar ModuleSafetyIODout40 { get; }
-                        IntVar ModuleSafetyIODout41 { get; }
-                        IntVar ModuleSafetyIODout42 { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSliStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSosStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSs1Status { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSs2Status { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionSsrStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionStmStatus { get; }
+                        CMMPASVarsT.SafetyFunctionStatusT ModuleSafetyFunctionStoStatus { get; }
+                        BoolVar ModuleSafetyIOC { get; }
+                        BoolVar ModuleSafetyIODin40 { get; }
+                        BoolVar ModuleSafetyIODin41 { get; }
+                        BoolVar ModuleSafetyIODin42 { get; }
+                        BoolVar ModuleSafetyIODin43 { get; }
+                        BoolVar ModuleSafetyIODin44 { get; }
+                        BoolVar ModuleSafetyIODin45 { get; }
+                        BoolVar ModuleSafetyIODin46 { get; }
+                        BoolVar ModuleSafetyIODin47 { get; }
+                        BoolVar ModuleSafetyIODin48 { get; }
+                        BoolVar ModuleSafetyIODin49 { get; }
+                        BoolVar ModuleSafetyIODout40 { get; }
+                        BoolVar ModuleSafetyIODout41 { get; }
+                        BoolVar ModuleSafetyIODout42 { get; }
                         CMMPASVarsT.SafetyCurrentStatusT ModuleSafetyStatus { get; }
                         IntVar ModuleSerialNumber { get; }
                         S3T GetVar();
@@ -13046,28 +11486,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         private StringVar moduleFirmwareVersion;
                         private IntVar moduleRevision;
-                        private IntVar moduleSafetyFunctionSliStatus;
-                        private IntVar moduleSafetyFunctionSosStatus;
-                        private IntVar moduleSafetyFunctionSs1Status;
-                        private IntVar moduleSafetyFunctionSs2Status;
-                        private IntVar moduleSafetyFunctionSsrStatus;
-                        private IntVar moduleSafetyFunctionStmStatus;
-                        private IntVar moduleSafetyFunctionStoStatus;
-                        private IntVar moduleSafetyIOC;
-                        private IntVar moduleSafetyIODin40;
-                        private IntVar moduleSafetyIODin41;
-                        private IntVar moduleSafetyIODin42;
-                        private IntVar moduleSafetyIODin43;
-                        private IntVar moduleSafetyIODin44;
-                        private IntVar moduleSafetyIODin45;
-                        private IntVar moduleSafetyIODin46;
-                        private IntVar moduleSafetyIODin47;
-                        private IntVar moduleSafetyIODin48;
-                        private IntVar moduleSafetyIODin49;
-                        private IntVar moduleSafetyIODout40;
-                        private IntVar moduleSafetyIODout41;
-                        private IntVar moduleSafetyIODout42;
-                        private SafetyCurrentStatusT moduleSafetyStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSliStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSosStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSs1Status;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSs2Status;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionSsrStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionStmStatus;
+                        private CMMPASVarsT.SafetyFunctionStatusT moduleSafetyFunctionStoStatus;
+                        private BoolVar moduleSafetyIOC;
+                        private BoolVar moduleSafetyIODin40;
+                        private BoolVar moduleSafetyIODin41;
+                        private BoolVar moduleSafetyIODin42;
+                        private BoolVar moduleSafetyIODin43;
+                        private BoolVar moduleSafetyIODin44;
+                        private BoolVar moduleSafetyIODin45;
+                        private BoolVar moduleSafetyIODin46;
+                        private BoolVar moduleSafetyIODin47;
+                        private BoolVar moduleSafetyIODin48;
+                        private BoolVar moduleSafetyIODin49;
+                        private BoolVar moduleSafetyIODout40;
+                        private BoolVar moduleSafetyIODout41;
+                        private BoolVar moduleSafetyIODout42;
+                        private CMMPASVarsT.SafetyCurrentStatusT moduleSafetyStatus;
                         private IntVar moduleSerialNumber;
 
                         public S3T(string name, VariantFactory varFactory)
@@ -13078,49 +11518,42 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             moduleFirmwareVersion.DefaultSaveData = true;
                             Add(moduleRevision = new IntVar("ModuleRevision"));
                             moduleRevision.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSliStatus = new IntVar("ModuleSafetyFunctionSliStatus"));
-                            moduleSafetyFunctionSliStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSosStatus = new IntVar("ModuleSafetyFunctionSosStatus"));
-                            moduleSafetyFunctionSosStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSs1Status = new IntVar("ModuleSafetyFunctionSs1Status"));
-                            moduleSafetyFunctionSs1Status.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSs2Status = new IntVar("ModuleSafetyFunctionSs2Status"));
-                            moduleSafetyFunctionSs2Status.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionSsrStatus = new IntVar("ModuleSafetyFunctionSsrStatus"));
-                            moduleSafetyFunctionSsrStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionStmStatus = new IntVar("ModuleSafetyFunctionStmStatus"));
-                            moduleSafetyFunctionStmStatus.DefaultSaveData = true;
-                            Add(moduleSafetyFunctionStoStatus = new IntVar("ModuleSafetyFunctionStoStatus"));
-                            moduleSafetyFunctionStoStatus.DefaultSaveData = true;
-                            Add(moduleSafetyIOC = new IntVar("ModuleSafetyIOC"));
+                            Add(moduleSafetyFunctionSliStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSliStatus", varFactory));
+                            Add(moduleSafetyFunctionSosStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSosStatus", varFactory));
+                            Add(moduleSafetyFunctionSs1Status = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSs1Status", varFactory));
+                            Add(moduleSafetyFunctionSs2Status = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSs2Status", varFactory));
+                            Add(moduleSafetyFunctionSsrStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionSsrStatus", varFactory));
+                            Add(moduleSafetyFunctionStmStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionStmStatus", varFactory));
+                            Add(moduleSafetyFunctionStoStatus = new CMMPASVarsT.SafetyFunctionStatusT("ModuleSafetyFunctionStoStatus", varFactory));
+                            Add(moduleSafetyIOC = new BoolVar("ModuleSafetyIOC"));
                             moduleSafetyIOC.DefaultSaveData = true;
-                            Add(moduleSafetyIODin40 = new IntVar("ModuleSafetyIODin40"));
+                            Add(moduleSafetyIODin40 = new BoolVar("ModuleSafetyIODin40"));
                             moduleSafetyIODin40.DefaultSaveData = true;
-                            Add(moduleSafetyIODin41 = new IntVar("ModuleSafetyIODin41"));
+                            Add(moduleSafetyIODin41 = new BoolVar("ModuleSafetyIODin41"));
                             moduleSafetyIODin41.DefaultSaveData = true;
-                            Add(moduleSafetyIODin42 = new IntVar("ModuleSafetyIODin42"));
+                            Add(moduleSafetyIODin42 = new BoolVar("ModuleSafetyIODin42"));
                             moduleSafetyIODin42.DefaultSaveData = true;
-                            Add(moduleSafetyIODin43 = new IntVar("ModuleSafetyIODin43"));
+                            Add(moduleSafetyIODin43 = new BoolVar("ModuleSafetyIODin43"));
                             moduleSafetyIODin43.DefaultSaveData = true;
-                            Add(moduleSafetyIODin44 = new IntVar("ModuleSafetyIODin44"));
+                            Add(moduleSafetyIODin44 = new BoolVar("ModuleSafetyIODin44"));
                             moduleSafetyIODin44.DefaultSaveData = true;
-                            Add(moduleSafetyIODin45 = new IntVar("ModuleSafetyIODin45"));
+                            Add(moduleSafetyIODin45 = new BoolVar("ModuleSafetyIODin45"));
                             moduleSafetyIODin45.DefaultSaveData = true;
-                            Add(moduleSafetyIODin46 = new IntVar("ModuleSafetyIODin46"));
+                            Add(moduleSafetyIODin46 = new BoolVar("ModuleSafetyIODin46"));
                             moduleSafetyIODin46.DefaultSaveData = true;
-                            Add(moduleSafetyIODin47 = new IntVar("ModuleSafetyIODin47"));
+                            Add(moduleSafetyIODin47 = new BoolVar("ModuleSafetyIODin47"));
                             moduleSafetyIODin47.DefaultSaveData = true;
-                            Add(moduleSafetyIODin48 = new IntVar("ModuleSafetyIODin48"));
+                            Add(moduleSafetyIODin48 = new BoolVar("ModuleSafetyIODin48"));
                             moduleSafetyIODin48.DefaultSaveData = true;
-                            Add(moduleSafetyIODin49 = new IntVar("ModuleSafetyIODin49"));
+                            Add(moduleSafetyIODin49 = new BoolVar("ModuleSafetyIODin49"));
                             moduleSafetyIODin49.DefaultSaveData = true;
-                            Add(moduleSafetyIODout40 = new IntVar("ModuleSafetyIODout40"));
+                            Add(moduleSafetyIODout40 = new BoolVar("ModuleSafetyIODout40"));
                             moduleSafetyIODout40.DefaultSaveData = true;
-                            Add(moduleSafetyIODout41 = new IntVar("ModuleSafetyIODout41"));
+                            Add(moduleSafetyIODout41 = new BoolVar("ModuleSafetyIODout41"));
                             moduleSafetyIODout41.DefaultSaveData = true;
-                            Add(moduleSafetyIODout42 = new IntVar("ModuleSafetyIODout42"));
+                            Add(moduleSafetyIODout42 = new BoolVar("ModuleSafetyIODout42"));
                             moduleSafetyIODout42.DefaultSaveData = true;
-                            Add(moduleSafetyStatus = new SafetyCurrentStatusT("ModuleSafetyStatus", varFactory));
+                            Add(moduleSafetyStatus = new CMMPASVarsT.SafetyCurrentStatusT("ModuleSafetyStatus", varFactory));
                             Add(moduleSerialNumber = new IntVar("ModuleSerialNumber"));
                             moduleSerialNumber.DefaultSaveData = true;
                             Fixed = true;
@@ -13142,28 +11575,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             moduleFirmwareVersion = (StringVar)Members["ModuleFirmwareVersion"];
                             moduleRevision = (IntVar)Members["ModuleRevision"];
-                            moduleSafetyFunctionSliStatus = (IntVar)Members["ModuleSafetyFunctionSliStatus"];
-                            moduleSafetyFunctionSosStatus = (IntVar)Members["ModuleSafetyFunctionSosStatus"];
-                            moduleSafetyFunctionSs1Status = (IntVar)Members["ModuleSafetyFunctionSs1Status"];
-                            moduleSafetyFunctionSs2Status = (IntVar)Members["ModuleSafetyFunctionSs2Status"];
-                            moduleSafetyFunctionSsrStatus = (IntVar)Members["ModuleSafetyFunctionSsrStatus"];
-                            moduleSafetyFunctionStmStatus = (IntVar)Members["ModuleSafetyFunctionStmStatus"];
-                            moduleSafetyFunctionStoStatus = (IntVar)Members["ModuleSafetyFunctionStoStatus"];
-                            moduleSafetyIOC = (IntVar)Members["ModuleSafetyIOC"];
-                            moduleSafetyIODin40 = (IntVar)Members["ModuleSafetyIODin40"];
-                            moduleSafetyIODin41 = (IntVar)Members["ModuleSafetyIODin41"];
-                            moduleSafetyIODin42 = (IntVar)Members["ModuleSafetyIODin42"];
-                            moduleSafetyIODin43 = (IntVar)Members["ModuleSafetyIODin43"];
-                            moduleSafetyIODin44 = (IntVar)Members["ModuleSafetyIODin44"];
-                            moduleSafetyIODin45 = (IntVar)Members["ModuleSafetyIODin45"];
-                            moduleSafetyIODin46 = (IntVar)Members["ModuleSafetyIODin46"];
-                            moduleSafetyIODin47 = (IntVar)Members["ModuleSafetyIODin47"];
-                            moduleSafetyIODin48 = (IntVar)Members["ModuleSafetyIODin48"];
-                            moduleSafetyIODin49 = (IntVar)Members["ModuleSafetyIODin49"];
-                            moduleSafetyIODout40 = (IntVar)Members["ModuleSafetyIODout40"];
-                            moduleSafetyIODout41 = (IntVar)Members["ModuleSafetyIODout41"];
-                            moduleSafetyIODout42 = (IntVar)Members["ModuleSafetyIODout42"];
-                            moduleSafetyStatus = (SafetyCurrentStatusT)Members["ModuleSafetyStatus"];
+                            moduleSafetyFunctionSliStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSliStatus"];
+                            moduleSafetyFunctionSosStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSosStatus"];
+                            moduleSafetyFunctionSs1Status = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSs1Status"];
+                            moduleSafetyFunctionSs2Status = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSs2Status"];
+                            moduleSafetyFunctionSsrStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionSsrStatus"];
+                            moduleSafetyFunctionStmStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionStmStatus"];
+                            moduleSafetyFunctionStoStatus = (CMMPASVarsT.SafetyFunctionStatusT)Members["ModuleSafetyFunctionStoStatus"];
+                            moduleSafetyIOC = (BoolVar)Members["ModuleSafetyIOC"];
+                            moduleSafetyIODin40 = (BoolVar)Members["ModuleSafetyIODin40"];
+                            moduleSafetyIODin41 = (BoolVar)Members["ModuleSafetyIODin41"];
+                            moduleSafetyIODin42 = (BoolVar)Members["ModuleSafetyIODin42"];
+                            moduleSafetyIODin43 = (BoolVar)Members["ModuleSafetyIODin43"];
+                            moduleSafetyIODin44 = (BoolVar)Members["ModuleSafetyIODin44"];
+                            moduleSafetyIODin45 = (BoolVar)Members["ModuleSafetyIODin45"];
+                            moduleSafetyIODin46 = (BoolVar)Members["ModuleSafetyIODin46"];
+                            moduleSafetyIODin47 = (BoolVar)Members["ModuleSafetyIODin47"];
+                            moduleSafetyIODin48 = (BoolVar)Members["ModuleSafetyIODin48"];
+                            moduleSafetyIODin49 = (BoolVar)Members["ModuleSafetyIODin49"];
+                            moduleSafetyIODout40 = (BoolVar)Members["ModuleSafetyIODout40"];
+                            moduleSafetyIODout41 = (BoolVar)Members["ModuleSafetyIODout41"];
+                            moduleSafetyIODout42 = (BoolVar)Members["ModuleSafetyIODout42"];
+                            moduleSafetyStatus = (CMMPASVarsT.SafetyCurrentStatusT)Members["ModuleSafetyStatus"];
                             moduleSerialNumber = (IntVar)Members["ModuleSerialNumber"];
                         }
 
@@ -13177,107 +11610,107 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return moduleRevision; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSliStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSliStatus
                         {
                             get { return moduleSafetyFunctionSliStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSosStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSosStatus
                         {
                             get { return moduleSafetyFunctionSosStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs1Status
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs1Status
                         {
                             get { return moduleSafetyFunctionSs1Status; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs2Status
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSs2Status
                         {
                             get { return moduleSafetyFunctionSs2Status; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSsrStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionSsrStatus
                         {
                             get { return moduleSafetyFunctionSsrStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStmStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStmStatus
                         {
                             get { return moduleSafetyFunctionStmStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStoStatus
+                        CMMPASVarsT.SafetyFunctionStatusT CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyFunctionStoStatus
                         {
                             get { return moduleSafetyFunctionStoStatus; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIOC
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIOC
                         {
                             get { return moduleSafetyIOC; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin40
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin40
                         {
                             get { return moduleSafetyIODin40; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin41
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin41
                         {
                             get { return moduleSafetyIODin41; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin42
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin42
                         {
                             get { return moduleSafetyIODin42; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin43
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin43
                         {
                             get { return moduleSafetyIODin43; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin44
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin44
                         {
                             get { return moduleSafetyIODin44; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin45
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin45
                         {
                             get { return moduleSafetyIODin45; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin46
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin46
                         {
                             get { return moduleSafetyIODin46; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin47
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin47
                         {
                             get { return moduleSafetyIODin47; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin48
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin48
                         {
                             get { return moduleSafetyIODin48; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin49
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODin49
                         {
                             get { return moduleSafetyIODin49; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout40
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout40
                         {
                             get { return moduleSafetyIODout40; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout41
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout41
                         {
                             get { return moduleSafetyIODout41; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout42
+                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SafetyT.IS3T.ModuleSafetyIODout42
                         {
                             get { return moduleSafetyIODout42; }
                         }
@@ -13330,7 +11763,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     }
 
                     private EncoderDifferenceControlT encoderDifferenceControl;
-                    private SecondEncoderInputT input;
+                    private CMMPASVarsT.SecondEncoderInputT input;
                     private X2AT x2A;
                     private X2BT x2B;
                     private DoubleVar zeroPulseDistance;
@@ -13340,7 +11773,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         DefaultSaveData = true;
                         Add(encoderDifferenceControl = new EncoderDifferenceControlT("EncoderDifferenceControl", varFactory));
-                        Add(input = new SecondEncoderInputT("Input", varFactory));
+                        Add(input = new CMMPASVarsT.SecondEncoderInputT("Input", varFactory));
                         Add(x2A = new X2AT("X2A", varFactory));
                         Add(x2B = new X2BT("X2B", varFactory));
                         Add(zeroPulseDistance = new DoubleVar("ZeroPulseDistance"));
@@ -13363,7 +11796,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         encoderDifferenceControl = (EncoderDifferenceControlT)Members["EncoderDifferenceControl"];
-                        input = (SecondEncoderInputT)Members["Input"];
+                        input = (CMMPASVarsT.SecondEncoderInputT)Members["Input"];
                         x2A = (X2AT)Members["X2A"];
                         x2B = (X2BT)Members["X2B"];
                         zeroPulseDistance = (DoubleVar)Members["ZeroPulseDistance"];
@@ -13459,7 +11892,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private IntVar displayMotor;
                         private GearT gear;
-                        private TypePositioningModeT mode;
+                        private CMMPASVarsT.TypePositioningModeT mode;
                         private IntVar reverseDirection;
 
                         public X2AT(string name, VariantFactory varFactory)
@@ -13469,7 +11902,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(displayMotor = new IntVar("DisplayMotor"));
                             displayMotor.DefaultSaveData = true;
                             Add(gear = new GearT("Gear", varFactory));
-                            Add(mode = new TypePositioningModeT("Mode", varFactory));
+                            Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
                             Add(reverseDirection = new IntVar("ReverseDirection"));
                             reverseDirection.DefaultSaveData = true;
                             Fixed = true;
@@ -13491,7 +11924,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             displayMotor = (IntVar)Members["DisplayMotor"];
                             gear = (GearT)Members["Gear"];
-                            mode = (TypePositioningModeT)Members["Mode"];
+                            mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
                             reverseDirection = (IntVar)Members["ReverseDirection"];
                         }
 
@@ -13585,15 +12018,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             CMMPASVarsT.ConstructionTypeT ConstructionType { get; }
                             IntVar LineCount { get; }
-                            IntVar PartitionPeriod { get; }
+                            DoubleVar PartitionPeriod { get; }
                             CMMPASVarsT.EncoderPowerSupplyT PowerSupply { get; }
                             PropertiesT GetVar();
                         }
 
                         private IntVar displayMotor;
                         private GearT gear;
-                        private EncoderInterfaceT _interface;
-                        private EncoderModeX2BT mode;
+                        private CMMPASVarsT.EncoderInterfaceT _interface;
+                        private CMMPASVarsT.EncoderModeX2BT mode;
                         private OptionsT options;
                         private PropertiesT properties;
                         private IntVar reverseDirection;
@@ -13605,8 +12038,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(displayMotor = new IntVar("DisplayMotor"));
                             displayMotor.DefaultSaveData = true;
                             Add(gear = new GearT("Gear", varFactory));
-                            Add(_interface = new EncoderInterfaceT("Interface", varFactory));
-                            Add(mode = new EncoderModeX2BT("Mode", varFactory));
+                            Add(_interface = new CMMPASVarsT.EncoderInterfaceT("Interface", varFactory));
+                            Add(mode = new CMMPASVarsT.EncoderModeX2BT("Mode", varFactory));
                             Add(options = new OptionsT("Options", varFactory));
                             Add(properties = new PropertiesT("Properties", varFactory));
                             Add(reverseDirection = new IntVar("ReverseDirection"));
@@ -13630,8 +12063,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             displayMotor = (IntVar)Members["DisplayMotor"];
                             gear = (GearT)Members["Gear"];
-                            _interface = (EncoderInterfaceT)Members["Interface"];
-                            mode = (EncoderModeX2BT)Members["Mode"];
+                            _interface = (CMMPASVarsT.EncoderInterfaceT)Members["Interface"];
+                            mode = (CMMPASVarsT.EncoderModeX2BT)Members["Mode"];
                             options = (OptionsT)Members["Options"];
                             properties = (PropertiesT)Members["Properties"];
                             reverseDirection = (IntVar)Members["ReverseDirection"];
@@ -13869,8 +12302,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             public partial class HallSignalT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.OptionsT.IHallSignalT
                             {
-                                private TypeVoltageLimitedT offset;
-                                private TypePhaseSequenceT phaseSequence;
+                                private CMMPASVarsT.TypeVoltageLimitedT offset;
+                                private CMMPASVarsT.TypePhaseSequenceT phaseSequence;
                                 private IntVar segmentSize;
                                 private IntVar signalSwitch;
 
@@ -13878,8 +12311,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
-                                    Add(phaseSequence = new TypePhaseSequenceT("PhaseSequence", varFactory));
+                                    Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
+                                    Add(phaseSequence = new CMMPASVarsT.TypePhaseSequenceT("PhaseSequence", varFactory));
                                     Add(segmentSize = new IntVar("SegmentSize"));
                                     segmentSize.DefaultSaveData = true;
                                     Add(signalSwitch = new IntVar("SignalSwitch"));
@@ -13901,8 +12334,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                                 private void SetFields()
                                 {
-                                    offset = (TypeVoltageLimitedT)Members["Offset"];
-                                    phaseSequence = (TypePhaseSequenceT)Members["PhaseSequence"];
+                                    offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
+                                    phaseSequence = (CMMPASVarsT.TypePhaseSequenceT)Members["PhaseSequence"];
                                     segmentSize = (IntVar)Members["SegmentSize"];
                                     signalSwitch = (IntVar)Members["SignalSwitch"];
                                 }
@@ -13936,21 +12369,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class PropertiesT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT
                         {
-                            private ConstructionTypeT constructionType;
+                            private CMMPASVarsT.ConstructionTypeT constructionType;
                             private IntVar lineCount;
-                            private IntVar partitionPeriod;
-                            private EncoderPowerSupplyT powerSupply;
+                            private DoubleVar partitionPeriod;
+                            private CMMPASVarsT.EncoderPowerSupplyT powerSupply;
 
                             public PropertiesT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(constructionType = new ConstructionTypeT("ConstructionType", varFactory));
+                                Add(constructionType = new CMMPASVarsT.ConstructionTypeT("ConstructionType", varFactory));
                                 Add(lineCount = new IntVar("LineCount"));
                                 lineCount.DefaultSaveData = true;
-                                Add(partitionPeriod = new IntVar("PartitionPeriod"));
+                                Add(partitionPeriod = new DoubleVar("PartitionPeriod"));
                                 partitionPeriod.DefaultSaveData = true;
-                                Add(powerSupply = new EncoderPowerSupplyT("PowerSupply", varFactory));
+                                Add(powerSupply = new CMMPASVarsT.EncoderPowerSupplyT("PowerSupply", varFactory));
                                 Fixed = true;
                             }
 
@@ -13968,10 +12401,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                constructionType = (ConstructionTypeT)Members["ConstructionType"];
+                                constructionType = (CMMPASVarsT.ConstructionTypeT)Members["ConstructionType"];
                                 lineCount = (IntVar)Members["LineCount"];
-                                partitionPeriod = (IntVar)Members["PartitionPeriod"];
-                                powerSupply = (EncoderPowerSupplyT)Members["PowerSupply"];
+                                partitionPeriod = (DoubleVar)Members["PartitionPeriod"];
+                                powerSupply = (CMMPASVarsT.EncoderPowerSupplyT)Members["PowerSupply"];
                             }
 
                             CMMPASVarsT.ConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT.ConstructionType
@@ -13984,7 +12417,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 get { return lineCount; }
                             }
 
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT.PartitionPeriod
+                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.SecondEncoderT.X2BT.IPropertiesT.PartitionPeriod
                             {
                                 get { return partitionPeriod; }
                             }
@@ -14313,15 +12746,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         GearT GetVar();
                     }
 
-                    private SynchronizationConstructionTypeT constructionType;
+                    private CMMPASVarsT.ConstructionTypeT constructionType;
                     private BoolVar deactiveCounterSignals;
                     private BoolVar disableABTrace;
                     private IntVar displayMotor;
                     private GearT gear;
                     private IntVar lineCount;
-                    private SynchronizationModeT mode;
-                    private IntVar partitionPeriod;
-                    private IntVar reverseDirection;
+                    private CMMPASVarsT.SynchronizationModeT mode;
+                    private DoubleVar partitionPeriod;
+                    private BoolVar reverseDirection;
                     private IntVar speedFilter;
                     private BoolVar supressZeroPulse;
                     private IntVar supressZeroPulseSelectable;
@@ -14330,7 +12763,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(constructionType = new SynchronizationConstructionTypeT("ConstructionType", varFactory));
+                        Add(constructionType = new CMMPASVarsT.ConstructionTypeT("ConstructionType", varFactory));
                         Add(deactiveCounterSignals = new BoolVar("DeactiveCounterSignals"));
                         deactiveCounterSignals.DefaultSaveData = true;
                         Add(disableABTrace = new BoolVar("DisableABTrace"));
@@ -14340,10 +12773,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(gear = new GearT("Gear", varFactory));
                         Add(lineCount = new IntVar("LineCount"));
                         lineCount.DefaultSaveData = true;
-                        Add(mode = new SynchronizationModeT("Mode", varFactory));
-                        Add(partitionPeriod = new IntVar("PartitionPeriod"));
+                        Add(mode = new CMMPASVarsT.SynchronizationModeT("Mode", varFactory));
+                        Add(partitionPeriod = new DoubleVar("PartitionPeriod"));
                         partitionPeriod.DefaultSaveData = true;
-                        Add(reverseDirection = new IntVar("ReverseDirection"));
+                        Add(reverseDirection = new BoolVar("ReverseDirection"));
                         reverseDirection.DefaultSaveData = true;
                         Add(speedFilter = new IntVar("SpeedFilter"));
                         speedFilter.DefaultSaveData = true;
@@ -14368,21 +12801,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        constructionType = (SynchronizationConstructionTypeT)Members["ConstructionType"];
+                        constructionType = (CMMPASVarsT.ConstructionTypeT)Members["ConstructionType"];
                         deactiveCounterSignals = (BoolVar)Members["DeactiveCounterSignals"];
                         disableABTrace = (BoolVar)Members["DisableABTrace"];
                         displayMotor = (IntVar)Members["DisplayMotor"];
                         gear = (GearT)Members["Gear"];
                         lineCount = (IntVar)Members["LineCount"];
-                        mode = (SynchronizationModeT)Members["Mode"];
-                        partitionPeriod = (IntVar)Members["PartitionPeriod"];
-                        reverseDirection = (IntVar)Members["ReverseDirection"];
+                        mode = (CMMPASVarsT.SynchronizationModeT)Members["Mode"];
+                        partitionPeriod = (DoubleVar)Members["PartitionPeriod"];
+                        reverseDirection = (BoolVar)Members["ReverseDirection"];
                         speedFilter = (IntVar)Members["SpeedFilter"];
                         supressZeroPulse = (BoolVar)Members["SupressZeroPulse"];
                         supressZeroPulseSelectable = (IntVar)Members["SupressZeroPulseSelectable"];
                     }
 
-                    CMMPASVarsT.SynchronizationConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ConstructionType
+                    CMMPASVarsT.ConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ConstructionType
                     {
                         get { return constructionType; }
                     }
@@ -14417,12 +12850,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return mode; }
                     }
 
-                    IntVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.PartitionPeriod
+                    DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.PartitionPeriod
                     {
                         get { return partitionPeriod; }
                     }
 
-                    IntVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ReverseDirection
+                    BoolVar CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ReverseDirection
                     {
                         get { return reverseDirection; }
                     }
@@ -14609,15 +13042,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface ICurrentT
                 {
                     CMMPASVarsT.TypeI2TTimeT I2TTime { get; }
-                    CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IMaximumCurrentT MaximumCurrent { get; }
-                    CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IRatedCurrentT RatedCurrent { get; }
+                    DoubleVar MaximumCurrent { get; }
+                    CMMPASVarsT.TypeCurrentUnlimitedT RatedCurrent { get; }
                     CurrentT GetVar();
                 }
 
                 public interface IDataT
                 {
                     IntVar PolePairs { get; }
-                    CMMPASVarsT.CmmpAsT.MotorT.DataT.ITorqueConstantT TorqueConstant { get; }
+                    CMMPASVarsT.TypeTorqueConstantT TorqueConstant { get; }
                     DataT GetVar();
                 }
 
@@ -14724,8 +13157,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     private DoubleVar autoBrakeActivationDelay;
                     private BoolVar autoBrakeEnable;
-                    private TypeBrakeTimeT lockDelay;
-                    private TypeBrakeTimeT unlockDelay;
+                    private CMMPASVarsT.TypeBrakeTimeT lockDelay;
+                    private CMMPASVarsT.TypeBrakeTimeT unlockDelay;
 
                     public BrakeT(string name, VariantFactory varFactory)
                         : base(name)
@@ -14735,8 +13168,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         autoBrakeActivationDelay.DefaultSaveData = true;
                         Add(autoBrakeEnable = new BoolVar("AutoBrakeEnable"));
                         autoBrakeEnable.DefaultSaveData = true;
-                        Add(lockDelay = new TypeBrakeTimeT("LockDelay", varFactory));
-                        Add(unlockDelay = new TypeBrakeTimeT("UnlockDelay", varFactory));
+                        Add(lockDelay = new CMMPASVarsT.TypeBrakeTimeT("LockDelay", varFactory));
+                        Add(unlockDelay = new CMMPASVarsT.TypeBrakeTimeT("UnlockDelay", varFactory));
                         Fixed = true;
                     }
 
@@ -14756,8 +13189,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         autoBrakeActivationDelay = (DoubleVar)Members["AutoBrakeActivationDelay"];
                         autoBrakeEnable = (BoolVar)Members["AutoBrakeEnable"];
-                        lockDelay = (TypeBrakeTimeT)Members["LockDelay"];
-                        unlockDelay = (TypeBrakeTimeT)Members["UnlockDelay"];
+                        lockDelay = (CMMPASVarsT.TypeBrakeTimeT)Members["LockDelay"];
+                        unlockDelay = (CMMPASVarsT.TypeBrakeTimeT)Members["UnlockDelay"];
                     }
 
                     DoubleVar CMMPASVarsT.CmmpAsT.MotorT.IBrakeT.AutoBrakeActivationDelay
@@ -14788,29 +13221,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class CurrentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.ICurrentT
                 {
-                    public interface IMaximumCurrentT
-                    {
-                        DoubleVar DisplayValue { get; }
-                        MaximumCurrentT GetVar();
-                    }
-
-                    public interface IRatedCurrentT
-                    {
-                        DoubleVar DisplayValue { get; }
-                        RatedCurrentT GetVar();
-                    }
-
-                    private TypeI2TTimeT i2TTime;
-                    private MaximumCurrentT maximumCurrent;
-                    private RatedCurrentT ratedCurrent;
+                    private CMMPASVarsT.TypeI2TTimeT i2TTime;
+                    private DoubleVar maximumCurrent;
+                    private CMMPASVarsT.TypeCurrentUnlimitedT ratedCurrent;
 
                     public CurrentT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(i2TTime = new TypeI2TTimeT("I2TTime", varFactory));
-                        Add(maximumCurrent = new MaximumCurrentT("MaximumCurrent", varFactory));
-                        Add(ratedCurrent = new RatedCurrentT("RatedCurrent", varFactory));
+                        Add(i2TTime = new CMMPASVarsT.TypeI2TTimeT("I2TTime", varFactory));
+                        Add(maximumCurrent = new DoubleVar("MaximumCurrent"));
+                        maximumCurrent.DefaultSaveData = true;
+                        Add(ratedCurrent = new CMMPASVarsT.TypeCurrentUnlimitedT("RatedCurrent", varFactory));
                         Fixed = true;
                     }
 
@@ -14828,9 +13250,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        i2TTime = (TypeI2TTimeT)Members["I2TTime"];
-                        maximumCurrent = (MaximumCurrentT)Members["MaximumCurrent"];
-                        ratedCurrent = (RatedCurrentT)Members["RatedCurrent"];
+                        i2TTime = (CMMPASVarsT.TypeI2TTimeT)Members["I2TTime"];
+                        maximumCurrent = (DoubleVar)Members["MaximumCurrent"];
+                        ratedCurrent = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["RatedCurrent"];
                     }
 
                     CMMPASVarsT.TypeI2TTimeT CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.I2TTime
@@ -14838,12 +13260,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return i2TTime; }
                     }
 
-                    CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IMaximumCurrentT CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.MaximumCurrent
+                    DoubleVar CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.MaximumCurrent
                     {
                         get { return maximumCurrent; }
                     }
 
-                    CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IRatedCurrentT CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.RatedCurrent
+                    CMMPASVarsT.TypeCurrentUnlimitedT CMMPASVarsT.CmmpAsT.MotorT.ICurrentT.RatedCurrent
                     {
                         get { return ratedCurrent; }
                     }
@@ -14852,100 +13274,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         return this;
                     }
-
-                    public partial class MaximumCurrentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IMaximumCurrentT
-                    {
-                        private DoubleVar displayValue;
-
-                        public MaximumCurrentT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(displayValue = new DoubleVar("DisplayValue"));
-                            displayValue.DefaultSaveData = true;
-                            Fixed = true;
-                        }
-
-                        public MaximumCurrentT(MaximumCurrentT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected MaximumCurrentT(MaximumCurrentT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            displayValue = (DoubleVar)Members["DisplayValue"];
-                        }
-
-                        DoubleVar CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IMaximumCurrentT.DisplayValue
-                        {
-                            get { return displayValue; }
-                        }
-
-                        MaximumCurrentT CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IMaximumCurrentT.GetVar()
-                        {
-                            return this;
-                        }
-                    }
-
-                    public partial class RatedCurrentT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IRatedCurrentT
-                    {
-                        private DoubleVar displayValue;
-
-                        public RatedCurrentT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(displayValue = new DoubleVar("DisplayValue"));
-                            displayValue.DefaultSaveData = true;
-                            Fixed = true;
-                        }
-
-                        public RatedCurrentT(RatedCurrentT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected RatedCurrentT(RatedCurrentT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            displayValue = (DoubleVar)Members["DisplayValue"];
-                        }
-
-                        DoubleVar CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IRatedCurrentT.DisplayValue
-                        {
-                            get { return displayValue; }
-                        }
-
-                        RatedCurrentT CMMPASVarsT.CmmpAsT.MotorT.CurrentT.IRatedCurrentT.GetVar()
-                        {
-                            return this;
-                        }
-                    }
                 }
 
                 public partial class DataT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.IDataT
                 {
-                    public interface ITorqueConstantT
-                    {
-                        DoubleVar DisplayValue { get; }
-                        TorqueConstantT GetVar();
-                    }
-
                     private IntVar polePairs;
-                    private TorqueConstantT torqueConstant;
+                    private CMMPASVarsT.TypeTorqueConstantT torqueConstant;
 
                     public DataT(string name, VariantFactory varFactory)
                         : base(name)
@@ -14953,7 +13287,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(polePairs = new IntVar("PolePairs"));
                         polePairs.DefaultSaveData = true;
-                        Add(torqueConstant = new TorqueConstantT("TorqueConstant", varFactory));
+                        Add(torqueConstant = new CMMPASVarsT.TypeTorqueConstantT("TorqueConstant", varFactory));
                         Fixed = true;
                     }
 
@@ -14972,7 +13306,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         polePairs = (IntVar)Members["PolePairs"];
-                        torqueConstant = (TorqueConstantT)Members["TorqueConstant"];
+                        torqueConstant = (CMMPASVarsT.TypeTorqueConstantT)Members["TorqueConstant"];
                     }
 
                     IntVar CMMPASVarsT.CmmpAsT.MotorT.IDataT.PolePairs
@@ -14980,7 +13314,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return polePairs; }
                     }
 
-                    CMMPASVarsT.CmmpAsT.MotorT.DataT.ITorqueConstantT CMMPASVarsT.CmmpAsT.MotorT.IDataT.TorqueConstant
+                    CMMPASVarsT.TypeTorqueConstantT CMMPASVarsT.CmmpAsT.MotorT.IDataT.TorqueConstant
                     {
                         get { return torqueConstant; }
                     }
@@ -14988,47 +13322,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     DataT CMMPASVarsT.CmmpAsT.MotorT.IDataT.GetVar()
                     {
                         return this;
-                    }
-
-                    public partial class TorqueConstantT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.DataT.ITorqueConstantT
-                    {
-                        private DoubleVar displayValue;
-
-                        public TorqueConstantT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(displayValue = new DoubleVar("DisplayValue"));
-                            displayValue.DefaultSaveData = true;
-                            Fixed = true;
-                        }
-
-                        public TorqueConstantT(TorqueConstantT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected TorqueConstantT(TorqueConstantT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            displayValue = (DoubleVar)Members["DisplayValue"];
-                        }
-
-                        DoubleVar CMMPASVarsT.CmmpAsT.MotorT.DataT.ITorqueConstantT.DisplayValue
-                        {
-                            get { return displayValue; }
-                        }
-
-                        TorqueConstantT CMMPASVarsT.CmmpAsT.MotorT.DataT.ITorqueConstantT.GetVar()
-                        {
-                            return this;
-                        }
                     }
                 }
 
@@ -15042,8 +13335,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private AbsoluteValueRangeOffsetT absoluteValueRangeOffset;
                     private BoolVar expertMode;
-                    private TypeVoltageLimitedT offset;
-                    private PhaseSequenceT phaseSequence;
+                    private CMMPASVarsT.TypeVoltageLimitedT offset;
+                    private CMMPASVarsT.PhaseSequenceT phaseSequence;
 
                     public EncoderT(string name, VariantFactory varFactory)
                         : base(name)
@@ -15052,8 +13345,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(absoluteValueRangeOffset = new AbsoluteValueRangeOffsetT("AbsoluteValueRangeOffset", varFactory));
                         Add(expertMode = new BoolVar("ExpertMode"));
                         expertMode.DefaultSaveData = true;
-                        Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
-                        Add(phaseSequence = new PhaseSequenceT("PhaseSequence", varFactory));
+                        Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
+                        Add(phaseSequence = new CMMPASVarsT.PhaseSequenceT("PhaseSequence", varFactory));
                         Fixed = true;
                     }
 
@@ -15073,8 +13366,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         absoluteValueRangeOffset = (AbsoluteValueRangeOffsetT)Members["AbsoluteValueRangeOffset"];
                         expertMode = (BoolVar)Members["ExpertMode"];
-                        offset = (TypeVoltageLimitedT)Members["Offset"];
-                        phaseSequence = (PhaseSequenceT)Members["PhaseSequence"];
+                        offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
+                        phaseSequence = (CMMPASVarsT.PhaseSequenceT)Members["PhaseSequence"];
                     }
 
                     CMMPASVarsT.CmmpAsT.MotorT.EncoderT.IAbsoluteValueRangeOffsetT CMMPASVarsT.CmmpAsT.MotorT.IEncoderT.AbsoluteValueRangeOffset
@@ -15274,9 +13567,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 }
 
                 private ChannelsT channels;
-                private IntVar dataPath;
+                private StringVar dataPath;
                 private DisplayModeT displayMode;
-                private IntVar exportPath;
+                private StringVar exportPath;
                 private IntVar persistencePath;
                 private IntVar tempCommandObject;
                 private IntVar tempFilter;
@@ -15289,10 +13582,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     DefaultSaveData = true;
                     Add(channels = new ChannelsT("Channels", varFactory));
-                    Add(dataPath = new IntVar("DataPath"));
+                    Add(dataPath = new StringVar("DataPath"));
                     dataPath.DefaultSaveData = true;
                     Add(displayMode = new DisplayModeT("DisplayMode", varFactory));
-                    Add(exportPath = new IntVar("ExportPath"));
+                    Add(exportPath = new StringVar("ExportPath"));
                     exportPath.DefaultSaveData = true;
                     Add(persistencePath = new IntVar("PersistencePath"));
                     persistencePath.DefaultSaveData = true;
@@ -15322,9 +13615,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private void SetFields()
                 {
                     channels = (ChannelsT)Members["Channels"];
-                    dataPath = (IntVar)Members["DataPath"];
+                    dataPath = (StringVar)Members["DataPath"];
                     displayMode = (DisplayModeT)Members["DisplayMode"];
-                    exportPath = (IntVar)Members["ExportPath"];
+                    exportPath = (StringVar)Members["ExportPath"];
                     persistencePath = (IntVar)Members["PersistencePath"];
                     tempCommandObject = (IntVar)Members["TempCommandObject"];
                     tempFilter = (IntVar)Members["TempFilter"];
@@ -15338,7 +13631,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return channels; }
                 }
 
-                IntVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.DataPath
+                StringVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.DataPath
                 {
                     get { return dataPath; }
                 }
@@ -15348,7 +13641,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return displayMode; }
                 }
 
-                IntVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.ExportPath
+                StringVar CMMPASVarsT.CmmpAsT.ITraceConfigurationT.ExportPath
                 {
                     get { return exportPath; }
                 }
@@ -15439,20 +13732,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public interface IChannelT
                     {
                         IntVar CommandObject { get; }
-                        IntVar DigitalSignal { get; }
-                        CMMPASVarsT.TypeSpeedFilterT Filter { get; }
-                        IntVar NumericSignal { get; }
-                        CMMPASVarsT.TypeTraceSignalT SignalType { get; }
+                        CMMPASVarsT.TraceSignalDigitalT DigitalSignal { get; }
+                        IntVar Filter { get; }
+                        CMMPASVarsT.TraceSignalNumericT NumericSignal { get; }
+                        CMMPASVarsT.TraceSignalTypeT SignalType { get; }
                         ChannelT GetVar();
                     }
 
                     public partial class ChannelT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT
                     {
                         private IntVar commandObject;
-                        private IntVar digitalSignal;
-                        private TypeSpeedFilterT filter;
-                        private IntVar numericSignal;
-                        private TypeTraceSignalT signalType;
+                        private CMMPASVarsT.TraceSignalDigitalT digitalSignal;
+                        private IntVar filter;
+                        private CMMPASVarsT.TraceSignalNumericT numericSignal;
+                        private CMMPASVarsT.TraceSignalTypeT signalType;
 
                         public ChannelT(string name, VariantFactory varFactory)
                             : base(name)
@@ -15460,12 +13753,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(commandObject = new IntVar("CommandObject"));
                             commandObject.DefaultSaveData = true;
-                            Add(digitalSignal = new IntVar("DigitalSignal"));
-                            digitalSignal.DefaultSaveData = true;
-                            Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                            Add(numericSignal = new IntVar("NumericSignal"));
-                            numericSignal.DefaultSaveData = true;
-                            Add(signalType = new TypeTraceSignalT("SignalType", varFactory));
+                            Add(digitalSignal = new CMMPASVarsT.TraceSignalDigitalT("DigitalSignal", varFactory));
+                            Add(filter = new IntVar("Filter"));
+                            filter.DefaultSaveData = true;
+                            Add(numericSignal = new CMMPASVarsT.TraceSignalNumericT("NumericSignal", varFactory));
+                            Add(signalType = new CMMPASVarsT.TraceSignalTypeT("SignalType", varFactory));
                             Fixed = true;
                         }
 
@@ -15484,10 +13776,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             commandObject = (IntVar)Members["CommandObject"];
-                            digitalSignal = (IntVar)Members["DigitalSignal"];
-                            filter = (TypeSpeedFilterT)Members["Filter"];
-                            numericSignal = (IntVar)Members["NumericSignal"];
-                            signalType = (TypeTraceSignalT)Members["SignalType"];
+                            digitalSignal = (CMMPASVarsT.TraceSignalDigitalT)Members["DigitalSignal"];
+                            filter = (IntVar)Members["Filter"];
+                            numericSignal = (CMMPASVarsT.TraceSignalNumericT)Members["NumericSignal"];
+                            signalType = (CMMPASVarsT.TraceSignalTypeT)Members["SignalType"];
                         }
 
                         IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.CommandObject
@@ -15495,22 +13787,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return commandObject; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.DigitalSignal
+                        CMMPASVarsT.TraceSignalDigitalT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.DigitalSignal
                         {
                             get { return digitalSignal; }
                         }
 
-                        CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.Filter
+                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.Filter
                         {
                             get { return filter; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.NumericSignal
+                        CMMPASVarsT.TraceSignalNumericT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.NumericSignal
                         {
                             get { return numericSignal; }
                         }
 
-                        CMMPASVarsT.TypeTraceSignalT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.SignalType
+                        CMMPASVarsT.TraceSignalTypeT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.SignalType
                         {
                             get { return signalType; }
                         }
@@ -15524,15 +13816,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class DisplayModeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.TraceConfigurationT.IDisplayModeT
                 {
-                    private TraceOverrideModeT overrideMode;
-                    private TraceTargetT target;
+                    private CMMPASVarsT.TraceOverrideModeT overrideMode;
+                    private CMMPASVarsT.TraceTargetT target;
 
                     public DisplayModeT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(overrideMode = new TraceOverrideModeT("OverrideMode", varFactory));
-                        Add(target = new TraceTargetT("Target", varFactory));
+                        Add(overrideMode = new CMMPASVarsT.TraceOverrideModeT("OverrideMode", varFactory));
+                        Add(target = new CMMPASVarsT.TraceTargetT("Target", varFactory));
                         Fixed = true;
                     }
 
@@ -15550,8 +13842,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        overrideMode = (TraceOverrideModeT)Members["OverrideMode"];
-                        target = (TraceTargetT)Members["Target"];
+                        overrideMode = (CMMPASVarsT.TraceOverrideModeT)Members["OverrideMode"];
+                        target = (CMMPASVarsT.TraceTargetT)Members["Target"];
                     }
 
                     CMMPASVarsT.TraceOverrideModeT CMMPASVarsT.CmmpAsT.TraceConfigurationT.IDisplayModeT.OverrideMode
@@ -15690,21 +13982,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         ThresholdT GetVar();
                     }
 
-                    private TraceTriggerEdgeT edge;
+                    private CMMPASVarsT.TraceTriggerEdgeT edge;
                     private DoubleVar force;
-                    private TypePositioningModeT mode;
-                    private TraceTriggerSourceT _source;
+                    private CMMPASVarsT.TypePositioningModeT mode;
+                    private CMMPASVarsT.TraceTriggerSourceT _source;
                     private ThresholdT threshold;
 
                     public TriggerT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(edge = new TraceTriggerEdgeT("Edge", varFactory));
+                        Add(edge = new CMMPASVarsT.TraceTriggerEdgeT("Edge", varFactory));
                         Add(force = new DoubleVar("Force"));
                         force.DefaultSaveData = true;
-                        Add(mode = new TypePositioningModeT("Mode", varFactory));
-                        Add(_source = new TraceTriggerSourceT("Source", varFactory));
+                        Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
+                        Add(_source = new CMMPASVarsT.TraceTriggerSourceT("Source", varFactory));
                         Add(threshold = new ThresholdT("Threshold", varFactory));
                         Fixed = true;
                     }
@@ -15723,10 +14015,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        edge = (TraceTriggerEdgeT)Members["Edge"];
+                        edge = (CMMPASVarsT.TraceTriggerEdgeT)Members["Edge"];
                         force = (DoubleVar)Members["Force"];
-                        mode = (TypePositioningModeT)Members["Mode"];
-                        _source = (TraceTriggerSourceT)Members["Source"];
+                        mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
+                        _source = (CMMPASVarsT.TraceTriggerSourceT)Members["Source"];
                         threshold = (ThresholdT)Members["Threshold"];
                     }
 
@@ -15769,26 +14061,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             NumericT GetVar();
                         }
 
-                        private TypeCurrentUnlimitedT current;
-                        private TypeDegreeBaseT degree;
+                        private CMMPASVarsT.TypeCurrentUnlimitedT current;
+                        private CMMPASVarsT.TypeDegreeBaseT degree;
                         private IntVar deviceValue;
                         private NumericT numeric;
-                        private TypePositionBaseT position;
-                        private TypeVelocityT velocity;
-                        private TypeVoltageT voltage;
+                        private CMMPASVarsT.TypePositionBaseT position;
+                        private CMMPASVarsT.TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVoltageT voltage;
 
                         public ThresholdT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(current = new TypeCurrentUnlimitedT("Current", varFactory));
-                            Add(degree = new TypeDegreeBaseT("Degree", varFactory));
+                            Add(current = new CMMPASVarsT.TypeCurrentUnlimitedT("Current", varFactory));
+                            Add(degree = new CMMPASVarsT.TypeDegreeBaseT("Degree", varFactory));
                             Add(deviceValue = new IntVar("DeviceValue"));
                             deviceValue.DefaultSaveData = true;
                             Add(numeric = new NumericT("Numeric", varFactory));
-                            Add(position = new TypePositionBaseT("Position", varFactory));
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
-                            Add(voltage = new TypeVoltageT("Voltage", varFactory));
+                            Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
+                            Add(voltage = new CMMPASVarsT.TypeVoltageT("Voltage", varFactory));
                             Fixed = true;
                         }
 
@@ -15806,13 +14098,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            current = (TypeCurrentUnlimitedT)Members["Current"];
-                            degree = (TypeDegreeBaseT)Members["Degree"];
+                            current = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["Current"];
+                            degree = (CMMPASVarsT.TypeDegreeBaseT)Members["Degree"];
                             deviceValue = (IntVar)Members["DeviceValue"];
                             numeric = (NumericT)Members["Numeric"];
-                            position = (TypePositionBaseT)Members["Position"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
-                            voltage = (TypeVoltageT)Members["Voltage"];
+                            position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+                            voltage = (CMMPASVarsT.TypeVoltageT)Members["Voltage"];
                         }
 
                         CMMPASVarsT.TypeCurrentUnlimitedT CMMPASVarsT.CmmpAsT.TraceConfigurationT.TriggerT.IThresholdT.Current
@@ -15911,16 +14203,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class FactorGroupT : GenBaseComplexVar, CMMPASVarsT.IFactorGroupT
         {
+            private CMMPASVarsT.TypeAccelerationT acceleration;
+            private DoubleVar camMasterPosition;
             private DoubleVar position;
             private DoubleVar ratio;
             private IntVar torqueFeedForeward;
             private DoubleVar triggerRatio;
-            private TypeVelocityT velocity;
+            private DoubleVar userDefinedMotorMotorInductance;
+            private DoubleVar userDefinedMotorMotorResistance;
+            private DoubleVar userDefinedMotorRotorMomentOfInertia;
+            private DoubleVar userDefinedMotorSpeedLimit;
+            private DoubleVar userDefinedMotorTorque;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public FactorGroupT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                Add(camMasterPosition = new DoubleVar("CamMasterPosition"));
+                camMasterPosition.DefaultSaveData = true;
                 Add(position = new DoubleVar("Position"));
                 position.DefaultSaveData = true;
                 Add(ratio = new DoubleVar("Ratio"));
@@ -15929,7 +14231,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 torqueFeedForeward.DefaultSaveData = true;
                 Add(triggerRatio = new DoubleVar("TriggerRatio"));
                 triggerRatio.DefaultSaveData = true;
-                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(userDefinedMotorMotorInductance = new DoubleVar("UserDefinedMotorMotorInductance"));
+                userDefinedMotorMotorInductance.DefaultSaveData = true;
+                Add(userDefinedMotorMotorResistance = new DoubleVar("UserDefinedMotorMotorResistance"));
+                userDefinedMotorMotorResistance.DefaultSaveData = true;
+                Add(userDefinedMotorRotorMomentOfInertia = new DoubleVar("UserDefinedMotorRotorMomentOfInertia"));
+                userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
+                Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
+                userDefinedMotorSpeedLimit.DefaultSaveData = true;
+                Add(userDefinedMotorTorque = new DoubleVar("UserDefinedMotorTorque"));
+                userDefinedMotorTorque.DefaultSaveData = true;
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -15947,11 +14259,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                camMasterPosition = (DoubleVar)Members["CamMasterPosition"];
                 position = (DoubleVar)Members["Position"];
                 ratio = (DoubleVar)Members["Ratio"];
                 torqueFeedForeward = (IntVar)Members["TorqueFeedForeward"];
                 triggerRatio = (DoubleVar)Members["TriggerRatio"];
-                velocity = (TypeVelocityT)Members["Velocity"];
+                userDefinedMotorMotorInductance = (DoubleVar)Members["UserDefinedMotorMotorInductance"];
+                userDefinedMotorMotorResistance = (DoubleVar)Members["UserDefinedMotorMotorResistance"];
+                userDefinedMotorRotorMomentOfInertia = (DoubleVar)Members["UserDefinedMotorRotorMomentOfInertia"];
+                userDefinedMotorSpeedLimit = (DoubleVar)Members["UserDefinedMotorSpeedLimit"];
+                userDefinedMotorTorque = (DoubleVar)Members["UserDefinedMotorTorque"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+            }
+
+            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IFactorGroupT.Acceleration
+            {
+                get { return acceleration; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.CamMasterPosition
+            {
+                get { return camMasterPosition; }
             }
 
             DoubleVar CMMPASVarsT.IFactorGroupT.Position
@@ -15972,6 +14301,31 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DoubleVar CMMPASVarsT.IFactorGroupT.TriggerRatio
             {
                 get { return triggerRatio; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorMotorInductance
+            {
+                get { return userDefinedMotorMotorInductance; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorMotorResistance
+            {
+                get { return userDefinedMotorMotorResistance; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorRotorMomentOfInertia
+            {
+                get { return userDefinedMotorRotorMomentOfInertia; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorSpeedLimit
+            {
+                get { return userDefinedMotorSpeedLimit; }
+            }
+
+            DoubleVar CMMPASVarsT.IFactorGroupT.UserDefinedMotorTorque
+            {
+                get { return userDefinedMotorTorque; }
             }
 
             CMMPASVarsT.TypeVelocityT CMMPASVarsT.IFactorGroupT.Velocity
@@ -16079,9 +14433,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IAccelerationT
                 {
-                    BoolVar Maximum { get; }
+                    DoubleVar Maximum { get; }
                     IntVar MaximumDefault { get; }
-                    BoolVar Minimum { get; }
+                    DoubleVar Minimum { get; }
                     AccelerationT GetVar();
                 }
 
@@ -16218,7 +14572,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IVelocityT
                 {
-                    BoolVar Maximum { get; }
+                    DoubleVar Maximum { get; }
                     DoubleVar Minimum { get; }
                     VelocityT GetVar();
                 }
@@ -16495,19 +14849,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class AccelerationT : GenBaseComplexVar, CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT
                 {
-                    private BoolVar maximum;
+                    private DoubleVar maximum;
                     private IntVar maximumDefault;
-                    private BoolVar minimum;
+                    private DoubleVar minimum;
 
                     public AccelerationT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(maximum = new BoolVar("Maximum"));
+                        Add(maximum = new DoubleVar("Maximum"));
                         maximum.DefaultSaveData = true;
                         Add(maximumDefault = new IntVar("MaximumDefault"));
                         maximumDefault.DefaultSaveData = true;
-                        Add(minimum = new BoolVar("Minimum"));
+                        Add(minimum = new DoubleVar("Minimum"));
                         minimum.DefaultSaveData = true;
                         Fixed = true;
                     }
@@ -16526,12 +14880,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        maximum = (BoolVar)Members["Maximum"];
+                        maximum = (DoubleVar)Members["Maximum"];
                         maximumDefault = (IntVar)Members["MaximumDefault"];
-                        minimum = (BoolVar)Members["Minimum"];
+                        minimum = (DoubleVar)Members["Minimum"];
                     }
 
-                    BoolVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Maximum
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Maximum
                     {
                         get { return maximum; }
                     }
@@ -16541,7 +14895,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return maximumDefault; }
                     }
 
-                    BoolVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Minimum
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.Minimum
                     {
                         get { return minimum; }
                     }
@@ -17670,14 +16024,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class VelocityT : GenBaseComplexVar, CMMPASVarsT.LimitsT.ApplicationT.IVelocityT
                 {
-                    private BoolVar maximum;
+                    private DoubleVar maximum;
                     private DoubleVar minimum;
 
                     public VelocityT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(maximum = new BoolVar("Maximum"));
+                        Add(maximum = new DoubleVar("Maximum"));
                         maximum.DefaultSaveData = true;
                         Add(minimum = new DoubleVar("Minimum"));
                         minimum.DefaultSaveData = true;
@@ -17698,11 +16052,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        maximum = (BoolVar)Members["Maximum"];
+                        maximum = (DoubleVar)Members["Maximum"];
                         minimum = (DoubleVar)Members["Minimum"];
                     }
 
-                    BoolVar CMMPASVarsT.LimitsT.ApplicationT.IVelocityT.Maximum
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IVelocityT.Maximum
                     {
                         get { return maximum; }
                     }
@@ -18079,7 +16433,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.TypePositionBaseT ActualPosition { get; }
                     CMMPASVarsT.TypeTemperatureT ActualTemperature { get; }
                     CMMPASVarsT.TypeVelocityBaseT ActualVelocity { get; }
-                    IntVar BrakeActivated { get; }
+                    BoolVar BrakeActivated { get; }
                     BoolVar BrakeControlEnabled { get; }
                     BoolVar BrakeManuallyDeactivated { get; }
                     IntVar CamActivated { get; }
@@ -18144,7 +16498,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     IntVar ExternalResistor { get; }
                     BoolVar HomingValid { get; }
                     CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT Mode { get; }
-                    IntVar PowerEnable { get; }
+                    BoolVar PowerEnable { get; }
                     BoolVar PowerStageActive { get; }
                     IntVar SafeHalt { get; }
                     BoolVar SafeTorqueOff { get; }
@@ -18156,11 +16510,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface ITempDataT
                 {
-                    IntVar MessagesFollowingErrorNegative { get; }
+                    DoubleVar MessagesFollowingErrorNegative { get; }
                     IntVar MessagesFollowingErrorNegativeMax { get; }
-                    IntVar MessagesFollowingErrorNegativeMin { get; }
-                    IntVar MessagesFollowingErrorPositive { get; }
-                    IntVar MessagesFollowingErrorPositiveMax { get; }
+                    DoubleVar MessagesFollowingErrorNegativeMin { get; }
+                    DoubleVar MessagesFollowingErrorPositive { get; }
+                    DoubleVar MessagesFollowingErrorPositiveMax { get; }
                     IntVar MessagesFollowingErrorPositiveMin { get; }
                     TempDataT GetVar();
                 }
@@ -18327,7 +16681,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar EntriesToBeRead { get; }
                         BoolVar EntryValid { get; }
                         IntVar MaxEntries { get; }
-                        IntVar ReadMaxEntries { get; }
+                        BoolVar ReadMaxEntries { get; }
                         BoolVar ReadOutInProgress { get; }
                         IntVar TimestampResolution { get; }
                         PersDiagnosisMemoryT GetVar();
@@ -18342,21 +16696,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         TransDiagnosisMemoryT GetVar();
                     }
 
-                    private TypeVoltageT actualBusVoltage;
-                    private TypeI2tBaseT actualI2tMotor;
-                    private TypeI2tBaseT actualI2tPowerStage;
+                    private CMMPASVarsT.TypeVoltageT actualBusVoltage;
+                    private CMMPASVarsT.TypeI2tBaseT actualI2tMotor;
+                    private CMMPASVarsT.TypeI2tBaseT actualI2tPowerStage;
                     private IntVar actualMeasuredPositionFalling;
                     private IntVar actualMeasuredPositionRising;
-                    private TypeCurrentUnlimitedT actualMotorCurrent;
-                    private TypePositionBaseT actualPosition;
-                    private TypeTemperatureT actualTemperature;
-                    private TypeVelocityBaseT actualVelocity;
-                    private IntVar brakeActivated;
+                    private CMMPASVarsT.TypeCurrentUnlimitedT actualMotorCurrent;
+                    private CMMPASVarsT.TypePositionBaseT actualPosition;
+                    private CMMPASVarsT.TypeTemperatureT actualTemperature;
+                    private CMMPASVarsT.TypeVelocityBaseT actualVelocity;
+                    private BoolVar brakeActivated;
                     private BoolVar brakeControlEnabled;
                     private BoolVar brakeManuallyDeactivated;
                     private IntVar camActivated;
                     private IntVar camDiscIndex;
-                    private MasterTypeT camMasterType;
+                    private CMMPASVarsT.MasterTypeT camMasterType;
                     private DoubleVar currentTargetPosition;
                     private DigitalIOT digitalIO;
                     private StringVar expectedManufacturer;
@@ -18373,7 +16727,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private LongVar serialNumber;
                     private IntVar setpointCamDisc;
                     private IntVar setpointMaster;
-                    private TypePositionBaseT targetPosition;
+                    private CMMPASVarsT.TypePositionBaseT targetPosition;
                     private TransDiagnosisMemoryT transDiagnosisMemory;
                     private IntVar x10Input;
 
@@ -18381,18 +16735,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(actualBusVoltage = new TypeVoltageT("ActualBusVoltage", varFactory));
-                        Add(actualI2tMotor = new TypeI2tBaseT("ActualI2tMotor", varFactory));
-                        Add(actualI2tPowerStage = new TypeI2tBaseT("ActualI2tPowerStage", varFactory));
+                        Add(actualBusVoltage = new CMMPASVarsT.TypeVoltageT("ActualBusVoltage", varFactory));
+                        Add(actualI2tMotor = new CMMPASVarsT.TypeI2tBaseT("ActualI2tMotor", varFactory));
+                        Add(actualI2tPowerStage = new CMMPASVarsT.TypeI2tBaseT("ActualI2tPowerStage", varFactory));
                         Add(actualMeasuredPositionFalling = new IntVar("ActualMeasuredPositionFalling"));
                         actualMeasuredPositionFalling.DefaultSaveData = true;
                         Add(actualMeasuredPositionRising = new IntVar("ActualMeasuredPositionRising"));
                         actualMeasuredPositionRising.DefaultSaveData = true;
-                        Add(actualMotorCurrent = new TypeCurrentUnlimitedT("ActualMotorCurrent", varFactory));
-                        Add(actualPosition = new TypePositionBaseT("ActualPosition", varFactory));
-                        Add(actualTemperature = new TypeTemperatureT("ActualTemperature", varFactory));
-                        Add(actualVelocity = new TypeVelocityBaseT("ActualVelocity", varFactory));
-                        Add(brakeActivated = new IntVar("BrakeActivated"));
+                        Add(actualMotorCurrent = new CMMPASVarsT.TypeCurrentUnlimitedT("ActualMotorCurrent", varFactory));
+                        Add(actualPosition = new CMMPASVarsT.TypePositionBaseT("ActualPosition", varFactory));
+                        Add(actualTemperature = new CMMPASVarsT.TypeTemperatureT("ActualTemperature", varFactory));
+                        Add(actualVelocity = new CMMPASVarsT.TypeVelocityBaseT("ActualVelocity", varFactory));
+                        Add(brakeActivated = new BoolVar("BrakeActivated"));
                         brakeActivated.DefaultSaveData = true;
                         Add(brakeControlEnabled = new BoolVar("BrakeControlEnabled"));
                         brakeControlEnabled.DefaultSaveData = true;
@@ -18402,7 +16756,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         camActivated.DefaultSaveData = true;
                         Add(camDiscIndex = new IntVar("CamDiscIndex"));
                         camDiscIndex.DefaultSaveData = true;
-                        Add(camMasterType = new MasterTypeT("CamMasterType", varFactory));
+                        Add(camMasterType = new CMMPASVarsT.MasterTypeT("CamMasterType", varFactory));
                         Add(currentTargetPosition = new DoubleVar("CurrentTargetPosition"));
                         currentTargetPosition.DefaultSaveData = true;
                         Add(digitalIO = new DigitalIOT("DigitalIO", varFactory));
@@ -18432,7 +16786,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         setpointCamDisc.DefaultSaveData = true;
                         Add(setpointMaster = new IntVar("SetpointMaster"));
                         setpointMaster.DefaultSaveData = true;
-                        Add(targetPosition = new TypePositionBaseT("TargetPosition", varFactory));
+                        Add(targetPosition = new CMMPASVarsT.TypePositionBaseT("TargetPosition", varFactory));
                         Add(transDiagnosisMemory = new TransDiagnosisMemoryT("TransDiagnosisMemory", varFactory));
                         Add(x10Input = new IntVar("X10Input"));
                         x10Input.DefaultSaveData = true;
@@ -18453,21 +16807,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        actualBusVoltage = (TypeVoltageT)Members["ActualBusVoltage"];
-                        actualI2tMotor = (TypeI2tBaseT)Members["ActualI2tMotor"];
-                        actualI2tPowerStage = (TypeI2tBaseT)Members["ActualI2tPowerStage"];
+                        actualBusVoltage = (CMMPASVarsT.TypeVoltageT)Members["ActualBusVoltage"];
+                        actualI2tMotor = (CMMPASVarsT.TypeI2tBaseT)Members["ActualI2tMotor"];
+                        actualI2tPowerStage = (CMMPASVarsT.TypeI2tBaseT)Members["ActualI2tPowerStage"];
                         actualMeasuredPositionFalling = (IntVar)Members["ActualMeasuredPositionFalling"];
                         actualMeasuredPositionRising = (IntVar)Members["ActualMeasuredPositionRising"];
-                        actualMotorCurrent = (TypeCurrentUnlimitedT)Members["ActualMotorCurrent"];
-                        actualPosition = (TypePositionBaseT)Members["ActualPosition"];
-                        actualTemperature = (TypeTemperatureT)Members["ActualTemperature"];
-                        actualVelocity = (TypeVelocityBaseT)Members["ActualVelocity"];
-                        brakeActivated = (IntVar)Members["BrakeActivated"];
+                        actualMotorCurrent = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["ActualMotorCurrent"];
+                        actualPosition = (CMMPASVarsT.TypePositionBaseT)Members["ActualPosition"];
+                        actualTemperature = (CMMPASVarsT.TypeTemperatureT)Members["ActualTemperature"];
+                        actualVelocity = (CMMPASVarsT.TypeVelocityBaseT)Members["ActualVelocity"];
+                        brakeActivated = (BoolVar)Members["BrakeActivated"];
                         brakeControlEnabled = (BoolVar)Members["BrakeControlEnabled"];
                         brakeManuallyDeactivated = (BoolVar)Members["BrakeManuallyDeactivated"];
                         camActivated = (IntVar)Members["CamActivated"];
                         camDiscIndex = (IntVar)Members["CamDiscIndex"];
-                        camMasterType = (MasterTypeT)Members["CamMasterType"];
+                        camMasterType = (CMMPASVarsT.MasterTypeT)Members["CamMasterType"];
                         currentTargetPosition = (DoubleVar)Members["CurrentTargetPosition"];
                         digitalIO = (DigitalIOT)Members["DigitalIO"];
                         expectedManufacturer = (StringVar)Members["ExpectedManufacturer"];
@@ -18484,7 +16838,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         serialNumber = (LongVar)Members["SerialNumber"];
                         setpointCamDisc = (IntVar)Members["SetpointCamDisc"];
                         setpointMaster = (IntVar)Members["SetpointMaster"];
-                        targetPosition = (TypePositionBaseT)Members["TargetPosition"];
+                        targetPosition = (CMMPASVarsT.TypePositionBaseT)Members["TargetPosition"];
                         transDiagnosisMemory = (TransDiagnosisMemoryT)Members["TransDiagnosisMemory"];
                         x10Input = (IntVar)Members["X10Input"];
                     }
@@ -18534,7 +16888,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return actualVelocity; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeActivated
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IDataT.BrakeActivated
                     {
                         get { return brakeActivated; }
                     }
@@ -18976,7 +17330,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar entriesToBeRead;
                         private BoolVar entryValid;
                         private IntVar maxEntries;
-                        private IntVar readMaxEntries;
+                        private BoolVar readMaxEntries;
                         private BoolVar readOutInProgress;
                         private IntVar timestampResolution;
 
@@ -18997,7 +17351,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             entryValid.DefaultSaveData = true;
                             Add(maxEntries = new IntVar("MaxEntries"));
                             maxEntries.DefaultSaveData = true;
-                            Add(readMaxEntries = new IntVar("ReadMaxEntries"));
+                            Add(readMaxEntries = new BoolVar("ReadMaxEntries"));
                             readMaxEntries.DefaultSaveData = true;
                             Add(readOutInProgress = new BoolVar("ReadOutInProgress"));
                             readOutInProgress.DefaultSaveData = true;
@@ -19027,7 +17381,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             entriesToBeRead = (IntVar)Members["EntriesToBeRead"];
                             entryValid = (BoolVar)Members["EntryValid"];
                             maxEntries = (IntVar)Members["MaxEntries"];
-                            readMaxEntries = (IntVar)Members["ReadMaxEntries"];
+                            readMaxEntries = (BoolVar)Members["ReadMaxEntries"];
                             readOutInProgress = (BoolVar)Members["ReadOutInProgress"];
                             timestampResolution = (IntVar)Members["TimestampResolution"];
                         }
@@ -19067,7 +17421,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return maxEntries; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.ReadMaxEntries
+                        BoolVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.ReadMaxEntries
                         {
                             get { return readMaxEntries; }
                         }
@@ -19148,7 +17502,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private IntVar diagnosisData;
                         private DiagnosisListT diagnosisList;
-                        private DiagnosisTypeT diagnosisType;
+                        private CMMPASVarsT.DiagnosisTypeT diagnosisType;
                         private IntVar timestampResolution;
 
                         public TransDiagnosisMemoryT(string name, VariantFactory varFactory)
@@ -19158,7 +17512,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             Add(diagnosisData = new IntVar("DiagnosisData"));
                             diagnosisData.DefaultSaveData = true;
                             Add(diagnosisList = new DiagnosisListT("DiagnosisList", varFactory));
-                            Add(diagnosisType = new DiagnosisTypeT("DiagnosisType", varFactory));
+                            Add(diagnosisType = new CMMPASVarsT.DiagnosisTypeT("DiagnosisType", varFactory));
                             Add(timestampResolution = new IntVar("TimestampResolution"));
                             timestampResolution.DefaultSaveData = true;
                             Fixed = true;
@@ -19180,7 +17534,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             diagnosisData = (IntVar)Members["DiagnosisData"];
                             diagnosisList = (DiagnosisListT)Members["DiagnosisList"];
-                            diagnosisType = (DiagnosisTypeT)Members["DiagnosisType"];
+                            diagnosisType = (CMMPASVarsT.DiagnosisTypeT)Members["DiagnosisType"];
                             timestampResolution = (IntVar)Members["TimestampResolution"];
                         }
 
@@ -19278,12 +17632,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar MacAddress { get; }
                         CMMPASVarsT.EhternetIPNRTChannelSupportT NRTChannelSupport { get; }
                         IntVar ParameterisationInterface { get; }
-                        IntVar Port1ConfigMode { get; }
-                        IntVar Port1DuplexMode { get; }
-                        IntVar Port1Speed { get; }
-                        IntVar Port2ConfigMode { get; }
-                        IntVar Port2DuplexMode { get; }
-                        IntVar Port2Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port1ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port1DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port1Speed { get; }
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port2ConfigMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port2DuplexMode { get; }
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT Port2Speed { get; }
                         UIntVar SubnetMask { get; }
                         EthernetIpSettingsT GetVar();
                     }
@@ -19426,14 +17780,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private StringVar deviceName;
                         private UIntVar ipAddress;
                         private IntVar macAddress;
-                        private EhternetIPNRTChannelSupportT nRTChannelSupport;
+                        private CMMPASVarsT.EhternetIPNRTChannelSupportT nRTChannelSupport;
                         private IntVar parameterisationInterface;
-                        private IntVar port1ConfigMode;
-                        private IntVar port1DuplexMode;
-                        private IntVar port1Speed;
-                        private IntVar port2ConfigMode;
-                        private IntVar port2DuplexMode;
-                        private IntVar port2Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port1ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port1DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port1Speed;
+                        private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port2ConfigMode;
+                        private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port2DuplexMode;
+                        private CMMPASVarsT.TypeEthernetIpPortSpeedT port2Speed;
                         private UIntVar subnetMask;
 
                         public EthernetIpSettingsT(string name, VariantFactory varFactory)
@@ -19450,21 +17804,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             ipAddress.DefaultSaveData = true;
                             Add(macAddress = new IntVar("MacAddress"));
                             macAddress.DefaultSaveData = true;
-                            Add(nRTChannelSupport = new EhternetIPNRTChannelSupportT("NRTChannelSupport", varFactory));
+                            Add(nRTChannelSupport = new CMMPASVarsT.EhternetIPNRTChannelSupportT("NRTChannelSupport", varFactory));
                             Add(parameterisationInterface = new IntVar("ParameterisationInterface"));
                             parameterisationInterface.DefaultSaveData = true;
-                            Add(port1ConfigMode = new IntVar("Port1ConfigMode"));
-                            port1ConfigMode.DefaultSaveData = true;
-                            Add(port1DuplexMode = new IntVar("Port1DuplexMode"));
-                            port1DuplexMode.DefaultSaveData = true;
-                            Add(port1Speed = new IntVar("Port1Speed"));
-                            port1Speed.DefaultSaveData = true;
-                            Add(port2ConfigMode = new IntVar("Port2ConfigMode"));
-                            port2ConfigMode.DefaultSaveData = true;
-                            Add(port2DuplexMode = new IntVar("Port2DuplexMode"));
-                            port2DuplexMode.DefaultSaveData = true;
-                            Add(port2Speed = new IntVar("Port2Speed"));
-                            port2Speed.DefaultSaveData = true;
+                            Add(port1ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
+                            Add(port1DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port1DuplexMode", varFactory));
+                            Add(port1Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port1Speed", varFactory));
+                            Add(port2ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port2ConfigMode", varFactory));
+                            Add(port2DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port2DuplexMode", varFactory));
+                            Add(port2Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port2Speed", varFactory));
                             Add(subnetMask = new UIntVar("SubnetMask"));
                             subnetMask.DefaultSaveData = true;
                             Fixed = true;
@@ -19489,14 +17837,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             deviceName = (StringVar)Members["DeviceName"];
                             ipAddress = (UIntVar)Members["IpAddress"];
                             macAddress = (IntVar)Members["MacAddress"];
-                            nRTChannelSupport = (EhternetIPNRTChannelSupportT)Members["NRTChannelSupport"];
+                            nRTChannelSupport = (CMMPASVarsT.EhternetIPNRTChannelSupportT)Members["NRTChannelSupport"];
                             parameterisationInterface = (IntVar)Members["ParameterisationInterface"];
-                            port1ConfigMode = (IntVar)Members["Port1ConfigMode"];
-                            port1DuplexMode = (IntVar)Members["Port1DuplexMode"];
-                            port1Speed = (IntVar)Members["Port1Speed"];
-                            port2ConfigMode = (IntVar)Members["Port2ConfigMode"];
-                            port2DuplexMode = (IntVar)Members["Port2DuplexMode"];
-                            port2Speed = (IntVar)Members["Port2Speed"];
+                            port1ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
+                            port1DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port1DuplexMode"];
+                            port1Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port1Speed"];
+                            port2ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port2ConfigMode"];
+                            port2DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port2DuplexMode"];
+                            port2Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port2Speed"];
                             subnetMask = (UIntVar)Members["SubnetMask"];
                         }
 
@@ -19535,32 +17883,32 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return parameterisationInterface; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1ConfigMode
                         {
                             get { return port1ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1DuplexMode
                         {
                             get { return port1DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port1Speed
                         {
                             get { return port1Speed; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2ConfigMode
+                        CMMPASVarsT.TypeEthernetIpPortConfigurationModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2ConfigMode
                         {
                             get { return port2ConfigMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2DuplexMode
+                        CMMPASVarsT.TypeEthernetIpPortDuplexModeT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2DuplexMode
                         {
                             get { return port2DuplexMode; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2Speed
+                        CMMPASVarsT.TypeEthernetIpPortSpeedT CMMPASVarsT.RuntimeT.DeviceT.FieldbusSettingsT.IEthernetIpSettingsT.Port2Speed
                         {
                             get { return port2Speed; }
                         }
@@ -19908,6 +18256,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public interface IDipSwitchT
                         {
                             CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.DipSwitchT.ISwitchesT Switches { get; }
+                            IntVar Value { get; }
                             DipSwitchT GetVar();
                         }
 
@@ -19927,13 +18276,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public interface IModuleStatusT
                         {
-                            IntVar SafetyStateReached { get; }
+                            BoolVar SafetyStateReached { get; }
+                            IntVar Value { get; }
                             ModuleStatusT GetVar();
                         }
 
                         public interface IStoStateMachineT
                         {
-                            CMMPASVarsT.STOModuleStatusT CurrentState { get; }
+                            IntVar CurrentState { get; }
                             StoStateMachineT GetVar();
                         }
 
@@ -20025,12 +18375,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             }
 
                             private SwitchesT switches;
+                            private IntVar value;
 
                             public DipSwitchT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(switches = new SwitchesT("Switches", varFactory));
+                                Add(value = new IntVar("Value"));
+                                value.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -20049,11 +18402,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 switches = (SwitchesT)Members["Switches"];
+                                value = (IntVar)Members["Value"];
                             }
 
                             CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.DipSwitchT.ISwitchesT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IDipSwitchT.Switches
                             {
                                 get { return switches; }
+                            }
+
+                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IDipSwitchT.Value
+                            {
+                                get { return value; }
                             }
 
                             DipSwitchT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IDipSwitchT.GetVar()
@@ -20213,14 +18572,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class ModuleStatusT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT
                         {
-                            private IntVar safetyStateReached;
+                            private BoolVar safetyStateReached;
+                            private IntVar value;
 
                             public ModuleStatusT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(safetyStateReached = new IntVar("SafetyStateReached"));
+                                Add(safetyStateReached = new BoolVar("SafetyStateReached"));
                                 safetyStateReached.DefaultSaveData = true;
+                                Add(value = new IntVar("Value"));
+                                value.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -20238,12 +18600,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                safetyStateReached = (IntVar)Members["SafetyStateReached"];
+                                safetyStateReached = (BoolVar)Members["SafetyStateReached"];
+                                value = (IntVar)Members["Value"];
                             }
 
-                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.SafetyStateReached
+                            BoolVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.SafetyStateReached
                             {
                                 get { return safetyStateReached; }
+                            }
+
+                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.Value
+                            {
+                                get { return value; }
                             }
 
                             ModuleStatusT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IModuleStatusT.GetVar()
@@ -20254,13 +18622,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         public partial class StoStateMachineT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IStoStateMachineT
                         {
-                            private STOModuleStatusT currentState;
+                            private IntVar currentState;
 
                             public StoStateMachineT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(currentState = new STOModuleStatusT("CurrentState", varFactory));
+                                Add(currentState = new IntVar("CurrentState"));
+                                currentState.DefaultSaveData = true;
                                 Fixed = true;
                             }
 
@@ -20278,10 +18647,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                currentState = (STOModuleStatusT)Members["CurrentState"];
+                                currentState = (IntVar)Members["CurrentState"];
                             }
 
-                            CMMPASVarsT.STOModuleStatusT CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IStoStateMachineT.CurrentState
+                            IntVar CMMPASVarsT.RuntimeT.DeviceT.SafetyT.FSMT.IStoStateMachineT.CurrentState
                             {
                                 get { return currentState; }
                             }
@@ -20314,7 +18683,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private IntVar externalResistor;
                     private BoolVar homingValid;
                     private ModeT mode;
-                    private IntVar powerEnable;
+                    private BoolVar powerEnable;
                     private BoolVar powerStageActive;
                     private IntVar safeHalt;
                     private BoolVar safeTorqueOff;
@@ -20335,7 +18704,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(homingValid = new BoolVar("HomingValid"));
                         homingValid.DefaultSaveData = true;
                         Add(mode = new ModeT("Mode", varFactory));
-                        Add(powerEnable = new IntVar("PowerEnable"));
+                        Add(powerEnable = new BoolVar("PowerEnable"));
                         powerEnable.DefaultSaveData = true;
                         Add(powerStageActive = new BoolVar("PowerStageActive"));
                         powerStageActive.DefaultSaveData = true;
@@ -20371,7 +18740,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         externalResistor = (IntVar)Members["ExternalResistor"];
                         homingValid = (BoolVar)Members["HomingValid"];
                         mode = (ModeT)Members["Mode"];
-                        powerEnable = (IntVar)Members["PowerEnable"];
+                        powerEnable = (BoolVar)Members["PowerEnable"];
                         powerStageActive = (BoolVar)Members["PowerStageActive"];
                         safeHalt = (IntVar)Members["SafeHalt"];
                         safeTorqueOff = (BoolVar)Members["SafeTorqueOff"];
@@ -20405,7 +18774,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return mode; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.PowerEnable
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.PowerEnable
                     {
                         get { return powerEnable; }
                     }
@@ -20552,26 +18921,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class TempDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.ITempDataT
                 {
-                    private IntVar messagesFollowingErrorNegative;
+                    private DoubleVar messagesFollowingErrorNegative;
                     private IntVar messagesFollowingErrorNegativeMax;
-                    private IntVar messagesFollowingErrorNegativeMin;
-                    private IntVar messagesFollowingErrorPositive;
-                    private IntVar messagesFollowingErrorPositiveMax;
+                    private DoubleVar messagesFollowingErrorNegativeMin;
+                    private DoubleVar messagesFollowingErrorPositive;
+                    private DoubleVar messagesFollowingErrorPositiveMax;
                     private IntVar messagesFollowingErrorPositiveMin;
 
                     public TempDataT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(messagesFollowingErrorNegative = new IntVar("MessagesFollowingErrorNegative"));
+                        Add(messagesFollowingErrorNegative = new DoubleVar("MessagesFollowingErrorNegative"));
                         messagesFollowingErrorNegative.DefaultSaveData = true;
                         Add(messagesFollowingErrorNegativeMax = new IntVar("MessagesFollowingErrorNegativeMax"));
                         messagesFollowingErrorNegativeMax.DefaultSaveData = true;
-                        Add(messagesFollowingErrorNegativeMin = new IntVar("MessagesFollowingErrorNegativeMin"));
+                        Add(messagesFollowingErrorNegativeMin = new DoubleVar("MessagesFollowingErrorNegativeMin"));
                         messagesFollowingErrorNegativeMin.DefaultSaveData = true;
-                        Add(messagesFollowingErrorPositive = new IntVar("MessagesFollowingErrorPositive"));
+                        Add(messagesFollowingErrorPositive = new DoubleVar("MessagesFollowingErrorPositive"));
                         messagesFollowingErrorPositive.DefaultSaveData = true;
-                        Add(messagesFollowingErrorPositiveMax = new IntVar("MessagesFollowingErrorPositiveMax"));
+                        Add(messagesFollowingErrorPositiveMax = new DoubleVar("MessagesFollowingErrorPositiveMax"));
                         messagesFollowingErrorPositiveMax.DefaultSaveData = true;
                         Add(messagesFollowingErrorPositiveMin = new IntVar("MessagesFollowingErrorPositiveMin"));
                         messagesFollowingErrorPositiveMin.DefaultSaveData = true;
@@ -20592,15 +18961,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        messagesFollowingErrorNegative = (IntVar)Members["MessagesFollowingErrorNegative"];
+                        messagesFollowingErrorNegative = (DoubleVar)Members["MessagesFollowingErrorNegative"];
                         messagesFollowingErrorNegativeMax = (IntVar)Members["MessagesFollowingErrorNegativeMax"];
-                        messagesFollowingErrorNegativeMin = (IntVar)Members["MessagesFollowingErrorNegativeMin"];
-                        messagesFollowingErrorPositive = (IntVar)Members["MessagesFollowingErrorPositive"];
-                        messagesFollowingErrorPositiveMax = (IntVar)Members["MessagesFollowingErrorPositiveMax"];
+                        messagesFollowingErrorNegativeMin = (DoubleVar)Members["MessagesFollowingErrorNegativeMin"];
+                        messagesFollowingErrorPositive = (DoubleVar)Members["MessagesFollowingErrorPositive"];
+                        messagesFollowingErrorPositiveMax = (DoubleVar)Members["MessagesFollowingErrorPositiveMax"];
                         messagesFollowingErrorPositiveMin = (IntVar)Members["MessagesFollowingErrorPositiveMin"];
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegative
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegative
                     {
                         get { return messagesFollowingErrorNegative; }
                     }
@@ -20610,17 +18979,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return messagesFollowingErrorNegativeMax; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegativeMin
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorNegativeMin
                     {
                         get { return messagesFollowingErrorNegativeMin; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositive
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositive
                     {
                         get { return messagesFollowingErrorPositive; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositiveMax
+                    DoubleVar CMMPASVarsT.RuntimeT.DeviceT.ITempDataT.MessagesFollowingErrorPositiveMax
                     {
                         get { return messagesFollowingErrorPositiveMax; }
                     }
@@ -20654,7 +19023,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     BoolVar PositionTableSelected { get; }
                     BoolVar SimulationPending { get; }
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT SystemOfMeasurement { get; }
-                    CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IUserDefinedMotorT UserDefinedMotor { get; }
                     BoolVar UserWantsToDeletePositionTable { get; }
                     BoolVar UserWantsToReset { get; }
                     ConfigurationT GetVar();
@@ -20678,18 +19046,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IDynamicDataT
                 {
-                    DoubleVar EnableActualBusVoltage { get; }
+                    BoolVar EnableActualBusVoltage { get; }
                     BoolVar EnableActualI2tMotor { get; }
                     BoolVar EnableActualI2tPowerStage { get; }
                     BoolVar EnableActualMeasuredPositionFalling { get; }
                     BoolVar EnableActualMeasuredPositionRaising { get; }
-                    DoubleVar EnableActualMotorCurrent { get; }
-                    DoubleVar EnableActualPosition { get; }
-                    DoubleVar EnableActualTemperature { get; }
-                    DoubleVar EnableActualVelocity { get; }
-                    DoubleVar EnableCurrentTargetPosition { get; }
-                    IntVar EnablePositionIndex { get; }
-                    DoubleVar EnableTargetPosition { get; }
+                    BoolVar EnableActualMotorCurrent { get; }
+                    BoolVar EnableActualPosition { get; }
+                    BoolVar EnableActualTemperature { get; }
+                    BoolVar EnableActualVelocity { get; }
+                    BoolVar EnableCurrentTargetPosition { get; }
+                    BoolVar EnablePositionIndex { get; }
+                    BoolVar EnableTargetPosition { get; }
                     BoolVar EnableX10Input { get; }
                     DynamicDataT GetVar();
                 }
@@ -20852,7 +19220,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface ISystemOfMeasurementT
                     {
-                        BoolVar CamMasterIndex { get; }
+                        IntVar CamMasterIndex { get; }
                         IntVar Index { get; }
                         IntVar OldCamMasterIndex { get; }
                         IntVar OldIndex { get; }
@@ -20860,16 +19228,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.TypeUnitTypeRotationT UnitTypeRotation { get; }
                         IntVar UserDefinedMotorIndexLinear { get; }
                         IntVar UserDefinedMotorIndexRotation { get; }
-                        IntVar UserDefinedMotorRotorMomentOfInertiaIndex { get; }
-                        IntVar UserDefinedMotorSpeedIndex { get; }
-                        IntVar UserDefinedMotorTorqueIndex { get; }
                         SystemOfMeasurementT GetVar();
-                    }
-
-                    public interface IUserDefinedMotorT
-                    {
-                        CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT Parameters { get; }
-                        UserDefinedMotorT GetVar();
                     }
 
                     private BoolVar changingMeasurementSystem;
@@ -20885,7 +19244,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private BoolVar positionTableSelected;
                     private BoolVar simulationPending;
                     private SystemOfMeasurementT systemOfMeasurement;
-                    private UserDefinedMotorT userDefinedMotor;
                     private BoolVar userWantsToDeletePositionTable;
                     private BoolVar userWantsToReset;
 
@@ -20915,7 +19273,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(simulationPending = new BoolVar("SimulationPending"));
                         simulationPending.DefaultSaveData = true;
                         Add(systemOfMeasurement = new SystemOfMeasurementT("SystemOfMeasurement", varFactory));
-                        Add(userDefinedMotor = new UserDefinedMotorT("UserDefinedMotor", varFactory));
                         Add(userWantsToDeletePositionTable = new BoolVar("UserWantsToDeletePositionTable"));
                         userWantsToDeletePositionTable.DefaultSaveData = true;
                         Add(userWantsToReset = new BoolVar("UserWantsToReset"));
@@ -20950,7 +19307,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         positionTableSelected = (BoolVar)Members["PositionTableSelected"];
                         simulationPending = (BoolVar)Members["SimulationPending"];
                         systemOfMeasurement = (SystemOfMeasurementT)Members["SystemOfMeasurement"];
-                        userDefinedMotor = (UserDefinedMotorT)Members["UserDefinedMotor"];
                         userWantsToDeletePositionTable = (BoolVar)Members["UserWantsToDeletePositionTable"];
                         userWantsToReset = (BoolVar)Members["UserWantsToReset"];
                     }
@@ -21020,11 +19376,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return systemOfMeasurement; }
                     }
 
-                    CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IUserDefinedMotorT CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.UserDefinedMotor
-                    {
-                        get { return userDefinedMotor; }
-                    }
-
                     BoolVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.UserWantsToDeletePositionTable
                     {
                         get { return userWantsToDeletePositionTable; }
@@ -21043,9 +19394,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public partial class ManualDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT
                     {
                         private BoolVar jogMovementEnabled;
-                        private TypePositionBaseT position;
+                        private CMMPASVarsT.TypePositionBaseT position;
                         private BoolVar singleStepMovementEnabled;
-                        private TypeVelocityT velocity;
+                        private CMMPASVarsT.TypeVelocityT velocity;
 
                         public ManualDataT(string name, VariantFactory varFactory)
                             : base(name)
@@ -21053,10 +19404,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(jogMovementEnabled = new BoolVar("JogMovementEnabled"));
                             jogMovementEnabled.DefaultSaveData = true;
-                            Add(position = new TypePositionBaseT("Position", varFactory));
+                            Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
                             Add(singleStepMovementEnabled = new BoolVar("SingleStepMovementEnabled"));
                             singleStepMovementEnabled.DefaultSaveData = true;
-                            Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                            Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                             Fixed = true;
                         }
 
@@ -21075,9 +19426,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             jogMovementEnabled = (BoolVar)Members["JogMovementEnabled"];
-                            position = (TypePositionBaseT)Members["Position"];
+                            position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
                             singleStepMovementEnabled = (BoolVar)Members["SingleStepMovementEnabled"];
-                            velocity = (TypeVelocityT)Members["Velocity"];
+                            velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                         }
 
                         BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT.JogMovementEnabled
@@ -21275,40 +19626,40 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 SmoothingT GetVar();
                             }
 
-                            private TypeAccelerationT acceleration;
+                            private CMMPASVarsT.TypeAccelerationT acceleration;
                             private StringVar comment;
-                            private TypeAccelerationT deceleration;
-                            private DefaultMaskT defaultMask;
+                            private CMMPASVarsT.TypeAccelerationT deceleration;
+                            private CMMPASVarsT.DefaultMaskT defaultMask;
                             private BoolVar displayEnable;
-                            private TypeFieldReductionVelocityT endVelocity;
+                            private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
                             private IntVar ignoreStop;
                             private BoolVar mode;
                             private IntVar next1;
                             private IntVar next2;
-                            private TypePositionBaseT position;
-                            private TypeMessagesPositionT remainingDistance;
+                            private CMMPASVarsT.TypePositionBaseT position;
+                            private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
                             private IntVar rotatingDirection;
                             private IntVar sequenceControl;
                             private SmoothingT smoothing;
-                            private TypeStartDelayT startDelay;
+                            private CMMPASVarsT.TypeStartDelayT startDelay;
                             private IntVar startOption;
                             private IntVar synchronizationMode;
                             private IntVar torqueFeedForward;
-                            private TypeTorqueT torqueLimitation;
-                            private TypeVelocityT velocity;
+                            private CMMPASVarsT.TypeTorqueT torqueLimitation;
+                            private CMMPASVarsT.TypeVelocityT velocity;
 
                             public PositionDetailsEntryT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                                 Add(comment = new StringVar("Comment"));
                                 comment.DefaultSaveData = true;
-                                Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
-                                Add(defaultMask = new DefaultMaskT("DefaultMask", varFactory));
+                                Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
+                                Add(defaultMask = new CMMPASVarsT.DefaultMaskT("DefaultMask", varFactory));
                                 Add(displayEnable = new BoolVar("DisplayEnable"));
                                 displayEnable.DefaultSaveData = true;
-                                Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
+                                Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
                                 Add(ignoreStop = new IntVar("IgnoreStop"));
                                 ignoreStop.DefaultSaveData = true;
                                 Add(mode = new BoolVar("Mode"));
@@ -21317,22 +19668,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 next1.DefaultSaveData = true;
                                 Add(next2 = new IntVar("Next2"));
                                 next2.DefaultSaveData = true;
-                                Add(position = new TypePositionBaseT("Position", varFactory));
-                                Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
+                                Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
+                                Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
                                 Add(rotatingDirection = new IntVar("RotatingDirection"));
                                 rotatingDirection.DefaultSaveData = true;
                                 Add(sequenceControl = new IntVar("SequenceControl"));
                                 sequenceControl.DefaultSaveData = true;
                                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
+                                Add(startDelay = new CMMPASVarsT.TypeStartDelayT("StartDelay", varFactory));
                                 Add(startOption = new IntVar("StartOption"));
                                 startOption.DefaultSaveData = true;
                                 Add(synchronizationMode = new IntVar("SynchronizationMode"));
                                 synchronizationMode.DefaultSaveData = true;
                                 Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
                                 torqueFeedForward.DefaultSaveData = true;
-                                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
-                                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
+                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -21350,27 +19701,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                                 comment = (StringVar)Members["Comment"];
-                                deceleration = (TypeAccelerationT)Members["Deceleration"];
-                                defaultMask = (DefaultMaskT)Members["DefaultMask"];
+                                deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
+                                defaultMask = (CMMPASVarsT.DefaultMaskT)Members["DefaultMask"];
                                 displayEnable = (BoolVar)Members["DisplayEnable"];
-                                endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
+                                endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
                                 ignoreStop = (IntVar)Members["IgnoreStop"];
                                 mode = (BoolVar)Members["Mode"];
                                 next1 = (IntVar)Members["Next1"];
                                 next2 = (IntVar)Members["Next2"];
-                                position = (TypePositionBaseT)Members["Position"];
-                                remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
+                                position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
+                                remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
                                 rotatingDirection = (IntVar)Members["RotatingDirection"];
                                 sequenceControl = (IntVar)Members["SequenceControl"];
                                 smoothing = (SmoothingT)Members["Smoothing"];
-                                startDelay = (TypeStartDelayT)Members["StartDelay"];
+                                startDelay = (CMMPASVarsT.TypeStartDelayT)Members["StartDelay"];
                                 startOption = (IntVar)Members["StartOption"];
                                 synchronizationMode = (IntVar)Members["SynchronizationMode"];
                                 torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
-                                velocity = (TypeVelocityT)Members["Velocity"];
+                                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
+                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                             }
 
                             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Acceleration
@@ -21537,23 +19888,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class SystemOfMeasurementT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT
                     {
-                        private BoolVar camMasterIndex;
+                        private IntVar camMasterIndex;
                         private IntVar index;
                         private IntVar oldCamMasterIndex;
                         private IntVar oldIndex;
-                        private TypeUnitTypeLinearT unitTypeLinear;
-                        private TypeUnitTypeRotationT unitTypeRotation;
+                        private CMMPASVarsT.TypeUnitTypeLinearT unitTypeLinear;
+                        private CMMPASVarsT.TypeUnitTypeRotationT unitTypeRotation;
                         private IntVar userDefinedMotorIndexLinear;
                         private IntVar userDefinedMotorIndexRotation;
-                        private IntVar userDefinedMotorRotorMomentOfInertiaIndex;
-                        private IntVar userDefinedMotorSpeedIndex;
-                        private IntVar userDefinedMotorTorqueIndex;
 
                         public SystemOfMeasurementT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(camMasterIndex = new BoolVar("CamMasterIndex"));
+                            Add(camMasterIndex = new IntVar("CamMasterIndex"));
                             camMasterIndex.DefaultSaveData = true;
                             Add(index = new IntVar("Index"));
                             index.DefaultSaveData = true;
@@ -21561,18 +19909,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             oldCamMasterIndex.DefaultSaveData = true;
                             Add(oldIndex = new IntVar("OldIndex"));
                             oldIndex.DefaultSaveData = true;
-                            Add(unitTypeLinear = new TypeUnitTypeLinearT("UnitTypeLinear", varFactory));
-                            Add(unitTypeRotation = new TypeUnitTypeRotationT("UnitTypeRotation", varFactory));
+                            Add(unitTypeLinear = new CMMPASVarsT.TypeUnitTypeLinearT("UnitTypeLinear", varFactory));
+                            Add(unitTypeRotation = new CMMPASVarsT.TypeUnitTypeRotationT("UnitTypeRotation", varFactory));
                             Add(userDefinedMotorIndexLinear = new IntVar("UserDefinedMotorIndexLinear"));
                             userDefinedMotorIndexLinear.DefaultSaveData = true;
                             Add(userDefinedMotorIndexRotation = new IntVar("UserDefinedMotorIndexRotation"));
                             userDefinedMotorIndexRotation.DefaultSaveData = true;
-                            Add(userDefinedMotorRotorMomentOfInertiaIndex = new IntVar("UserDefinedMotorRotorMomentOfInertiaIndex"));
-                            userDefinedMotorRotorMomentOfInertiaIndex.DefaultSaveData = true;
-                            Add(userDefinedMotorSpeedIndex = new IntVar("UserDefinedMotorSpeedIndex"));
-                            userDefinedMotorSpeedIndex.DefaultSaveData = true;
-                            Add(userDefinedMotorTorqueIndex = new IntVar("UserDefinedMotorTorqueIndex"));
-                            userDefinedMotorTorqueIndex.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -21590,20 +19932,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            camMasterIndex = (BoolVar)Members["CamMasterIndex"];
+                            camMasterIndex = (IntVar)Members["CamMasterIndex"];
                             index = (IntVar)Members["Index"];
                             oldCamMasterIndex = (IntVar)Members["OldCamMasterIndex"];
                             oldIndex = (IntVar)Members["OldIndex"];
-                            unitTypeLinear = (TypeUnitTypeLinearT)Members["UnitTypeLinear"];
-                            unitTypeRotation = (TypeUnitTypeRotationT)Members["UnitTypeRotation"];
+                            unitTypeLinear = (CMMPASVarsT.TypeUnitTypeLinearT)Members["UnitTypeLinear"];
+                            unitTypeRotation = (CMMPASVarsT.TypeUnitTypeRotationT)Members["UnitTypeRotation"];
                             userDefinedMotorIndexLinear = (IntVar)Members["UserDefinedMotorIndexLinear"];
                             userDefinedMotorIndexRotation = (IntVar)Members["UserDefinedMotorIndexRotation"];
-                            userDefinedMotorRotorMomentOfInertiaIndex = (IntVar)Members["UserDefinedMotorRotorMomentOfInertiaIndex"];
-                            userDefinedMotorSpeedIndex = (IntVar)Members["UserDefinedMotorSpeedIndex"];
-                            userDefinedMotorTorqueIndex = (IntVar)Members["UserDefinedMotorTorqueIndex"];
                         }
 
-                        BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.CamMasterIndex
+                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.CamMasterIndex
                         {
                             get { return camMasterIndex; }
                         }
@@ -21643,1111 +19982,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return userDefinedMotorIndexRotation; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorRotorMomentOfInertiaIndex
-                        {
-                            get { return userDefinedMotorRotorMomentOfInertiaIndex; }
-                        }
-
-                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorSpeedIndex
-                        {
-                            get { return userDefinedMotorSpeedIndex; }
-                        }
-
-                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorTorqueIndex
-                        {
-                            get { return userDefinedMotorTorqueIndex; }
-                        }
-
                         SystemOfMeasurementT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.GetVar()
                         {
                             return this;
-                        }
-                    }
-
-                    public partial class UserDefinedMotorT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IUserDefinedMotorT
-                    {
-                        public interface IParametersT
-                        {
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IBrakeT Brake { get; }
-                            IntVar EncoderLineCount { get; }
-                            IntVar EncoderOptionABTrackOrZ0Track { get; }
-                            IntVar EncoderOptionHallSignalOrZ1Track { get; }
-                            IntVar EncoderOptionYaskawaInterface { get; }
-                            IntVar EncoderOptionZeroTrackOrReferencePulse { get; }
-                            IntVar EncoderPowerSupply { get; }
-                            IntVar EncoderType { get; }
-                            BoolVar IsValid { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT MaximumCurrent { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumTorqueT MaximumTorque { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorInductanceT MotorInductance { get; }
-                            StringVar MotorName { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorResistanceT MotorResistance { get; }
-                            DoubleVar NominalVoltage { get; }
-                            IntVar PolePairs { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT RatedCurrentTemp { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRotorMomentOfInertiaT RotorMomentOfInertia { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ISpeedLimitT SpeedLimit { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueOverTemperatureValueT TemperatureMonitoringAnalogueOverTemperatureValue { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance100T TemperatureMonitoringAnalogueResistance100 { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance25T TemperatureMonitoringAnalogueResistance25 { get; }
-                            IntVar TemperatureMonitoringAnalogueSensorType { get; }
-                            BoolVar TemperatureMonitoringAnalogueShortCircuitMonitoringActive { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT TemperatureMonitoringAnalogueShortCircuitMonitoringValue { get; }
-                            BoolVar TemperatureMonitoringAnalogueWarningActive { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWarningValueT TemperatureMonitoringAnalogueWarningValue { get; }
-                            BoolVar TemperatureMonitoringAnalogueWireBreakageMonitoringActive { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT TemperatureMonitoringAnalogueWireBreakageMonitoringValue { get; }
-                            IntVar TemperatureMonitoringDigitalSensorType { get; }
-                            IntVar TemperatureMonitoringType { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT TorqueConstant { get; }
-                            ParametersT GetVar();
-                        }
-
-                        private ParametersT parameters;
-
-                        public UserDefinedMotorT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(parameters = new ParametersT("Parameters", varFactory));
-                            Fixed = true;
-                        }
-
-                        public UserDefinedMotorT(UserDefinedMotorT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected UserDefinedMotorT(UserDefinedMotorT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            parameters = (ParametersT)Members["Parameters"];
-                        }
-
-                        CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IUserDefinedMotorT.Parameters
-                        {
-                            get { return parameters; }
-                        }
-
-                        UserDefinedMotorT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IUserDefinedMotorT.GetVar()
-                        {
-                            return this;
-                        }
-
-                        public partial class ParametersT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT
-                        {
-                            public interface IBrakeT
-                            {
-                                IntVar Fullname { get; }
-                                BrakeT GetVar();
-                            }
-
-                            public interface IMaximumCurrentT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                MaximumCurrentT GetVar();
-                            }
-
-                            public interface IMaximumTorqueT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                MaximumTorqueT GetVar();
-                            }
-
-                            public interface IMotorInductanceT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                MotorInductanceT GetVar();
-                            }
-
-                            public interface IMotorResistanceT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                MotorResistanceT GetVar();
-                            }
-
-                            public interface IRatedCurrentTempT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                RatedCurrentTempT GetVar();
-                            }
-
-                            public interface IRotorMomentOfInertiaT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                RotorMomentOfInertiaT GetVar();
-                            }
-
-                            public interface ISpeedLimitT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                SpeedLimitT GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueOverTemperatureValueT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueOverTemperatureValueT GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueResistance100T
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueResistance100T GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueResistance25T
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueResistance25T GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueShortCircuitMonitoringValueT GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueWarningValueT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueWarningValueT GetVar();
-                            }
-
-                            public interface ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TemperatureMonitoringAnalogueWireBreakageMonitoringValueT GetVar();
-                            }
-
-                            public interface ITorqueConstantT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                TorqueConstantT GetVar();
-                            }
-
-                            private BrakeT brake;
-                            private IntVar encoderLineCount;
-                            private IntVar encoderOptionABTrackOrZ0Track;
-                            private IntVar encoderOptionHallSignalOrZ1Track;
-                            private IntVar encoderOptionYaskawaInterface;
-                            private IntVar encoderOptionZeroTrackOrReferencePulse;
-                            private IntVar encoderPowerSupply;
-                            private IntVar encoderType;
-                            private BoolVar isValid;
-                            private MaximumCurrentT maximumCurrent;
-                            private MaximumTorqueT maximumTorque;
-                            private MotorInductanceT motorInductance;
-                            private StringVar motorName;
-                            private MotorResistanceT motorResistance;
-                            private DoubleVar nominalVoltage;
-                            private IntVar polePairs;
-                            private RatedCurrentTempT ratedCurrentTemp;
-                            private RotorMomentOfInertiaT rotorMomentOfInertia;
-                            private SpeedLimitT speedLimit;
-                            private TemperatureMonitoringAnalogueOverTemperatureValueT temperatureMonitoringAnalogueOverTemperatureValue;
-                            private TemperatureMonitoringAnalogueResistance100T temperatureMonitoringAnalogueResistance100;
-                            private TemperatureMonitoringAnalogueResistance25T temperatureMonitoringAnalogueResistance25;
-                            private IntVar temperatureMonitoringAnalogueSensorType;
-                            private BoolVar temperatureMonitoringAnalogueShortCircuitMonitoringActive;
-                            private TemperatureMonitoringAnalogueShortCircuitMonitoringValueT temperatureMonitoringAnalogueShortCircuitMonitoringValue;
-                            private BoolVar temperatureMonitoringAnalogueWarningActive;
-                            private TemperatureMonitoringAnalogueWarningValueT temperatureMonitoringAnalogueWarningValue;
-                            private BoolVar temperatureMonitoringAnalogueWireBreakageMonitoringActive;
-                            private TemperatureMonitoringAnalogueWireBreakageMonitoringValueT temperatureMonitoringAnalogueWireBreakageMonitoringValue;
-                            private IntVar temperatureMonitoringDigitalSensorType;
-                            private IntVar temperatureMonitoringType;
-                            private TorqueConstantT torqueConstant;
-
-                            public ParametersT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(brake = new BrakeT("Brake", varFactory));
-                                Add(encoderLineCount = new IntVar("EncoderLineCount"));
-                                encoderLineCount.DefaultSaveData = true;
-                                Add(encoderOptionABTrackOrZ0Track = new IntVar("EncoderOptionABTrackOrZ0Track"));
-                                encoderOptionABTrackOrZ0Track.DefaultSaveData = true;
-                                Add(encoderOptionHallSignalOrZ1Track = new IntVar("EncoderOptionHallSignalOrZ1Track"));
-                                encoderOptionHallSignalOrZ1Track.DefaultSaveData = true;
-                                Add(encoderOptionYaskawaInterface = new IntVar("EncoderOptionYaskawaInterface"));
-                                encoderOptionYaskawaInterface.DefaultSaveData = true;
-                                Add(encoderOptionZeroTrackOrReferencePulse = new IntVar("EncoderOptionZeroTrackOrReferencePulse"));
-                                encoderOptionZeroTrackOrReferencePulse.DefaultSaveData = true;
-                                Add(encoderPowerSupply = new IntVar("EncoderPowerSupply"));
-                                encoderPowerSupply.DefaultSaveData = true;
-                                Add(encoderType = new IntVar("EncoderType"));
-                                encoderType.DefaultSaveData = true;
-                                Add(isValid = new BoolVar("IsValid"));
-                                isValid.DefaultSaveData = true;
-                                Add(maximumCurrent = new MaximumCurrentT("MaximumCurrent", varFactory));
-                                Add(maximumTorque = new MaximumTorqueT("MaximumTorque", varFactory));
-                                Add(motorInductance = new MotorInductanceT("MotorInductance", varFactory));
-                                Add(motorName = new StringVar("MotorName"));
-                                motorName.DefaultSaveData = true;
-                                Add(motorResistance = new MotorResistanceT("MotorResistance", varFactory));
-                                Add(nominalVoltage = new DoubleVar("NominalVoltage"));
-                                nominalVoltage.DefaultSaveData = true;
-                                Add(polePairs = new IntVar("PolePairs"));
-                                polePairs.DefaultSaveData = true;
-                                Add(ratedCurrentTemp = new RatedCurrentTempT("RatedCurrentTemp", varFactory));
-                                Add(rotorMomentOfInertia = new RotorMomentOfInertiaT("RotorMomentOfInertia", varFactory));
-                                Add(speedLimit = new SpeedLimitT("SpeedLimit", varFactory));
-                                Add(temperatureMonitoringAnalogueOverTemperatureValue = new TemperatureMonitoringAnalogueOverTemperatureValueT("TemperatureMonitoringAnalogueOverTemperatureValue", varFactory));
-                                Add(temperatureMonitoringAnalogueResistance100 = new TemperatureMonitoringAnalogueResistance100T("TemperatureMonitoringAnalogueResistance100", varFactory));
-                                Add(temperatureMonitoringAnalogueResistance25 = new TemperatureMonitoringAnalogueResistance25T("TemperatureMonitoringAnalogueResistance25", varFactory));
-                                Add(temperatureMonitoringAnalogueSensorType = new IntVar("TemperatureMonitoringAnalogueSensorType"));
-                                temperatureMonitoringAnalogueSensorType.DefaultSaveData = true;
-                                Add(temperatureMonitoringAnalogueShortCircuitMonitoringActive = new BoolVar("TemperatureMonitoringAnalogueShortCircuitMonitoringActive"));
-                                temperatureMonitoringAnalogueShortCircuitMonitoringActive.DefaultSaveData = true;
-                                Add(temperatureMonitoringAnalogueShortCircuitMonitoringValue = new TemperatureMonitoringAnalogueShortCircuitMonitoringValueT("TemperatureMonitoringAnalogueShortCircuitMonitoringValue", varFactory));
-                                Add(temperatureMonitoringAnalogueWarningActive = new BoolVar("TemperatureMonitoringAnalogueWarningActive"));
-                                temperatureMonitoringAnalogueWarningActive.DefaultSaveData = true;
-                                Add(temperatureMonitoringAnalogueWarningValue = new TemperatureMonitoringAnalogueWarningValueT("TemperatureMonitoringAnalogueWarningValue", varFactory));
-                                Add(temperatureMonitoringAnalogueWireBreakageMonitoringActive = new BoolVar("TemperatureMonitoringAnalogueWireBreakageMonitoringActive"));
-                                temperatureMonitoringAnalogueWireBreakageMonitoringActive.DefaultSaveData = true;
-                                Add(temperatureMonitoringAnalogueWireBreakageMonitoringValue = new TemperatureMonitoringAnalogueWireBreakageMonitoringValueT("TemperatureMonitoringAnalogueWireBreakageMonitoringValue", varFactory));
-                                Add(temperatureMonitoringDigitalSensorType = new IntVar("TemperatureMonitoringDigitalSensorType"));
-                                temperatureMonitoringDigitalSensorType.DefaultSaveData = true;
-                                Add(temperatureMonitoringType = new IntVar("TemperatureMonitoringType"));
-                                temperatureMonitoringType.DefaultSaveData = true;
-                                Add(torqueConstant = new TorqueConstantT("TorqueConstant", varFactory));
-                                Fixed = true;
-                            }
-
-                            public ParametersT(ParametersT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected ParametersT(ParametersT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                brake = (BrakeT)Members["Brake"];
-                                encoderLineCount = (IntVar)Members["EncoderLineCount"];
-                                encoderOptionABTrackOrZ0Track = (IntVar)Members["EncoderOptionABTrackOrZ0Track"];
-                                encoderOptionHallSignalOrZ1Track = (IntVar)Members["EncoderOptionHallSignalOrZ1Track"];
-                                encoderOptionYaskawaInterface = (IntVar)Members["EncoderOptionYaskawaInterface"];
-                                encoderOptionZeroTrackOrReferencePulse = (IntVar)Members["EncoderOptionZeroTrackOrReferencePulse"];
-                                encoderPowerSupply = (IntVar)Members["EncoderPowerSupply"];
-                                encoderType = (IntVar)Members["EncoderType"];
-                                isValid = (BoolVar)Members["IsValid"];
-                                maximumCurrent = (MaximumCurrentT)Members["MaximumCurrent"];
-                                maximumTorque = (MaximumTorqueT)Members["MaximumTorque"];
-                                motorInductance = (MotorInductanceT)Members["MotorInductance"];
-                                motorName = (StringVar)Members["MotorName"];
-                                motorResistance = (MotorResistanceT)Members["MotorResistance"];
-                                nominalVoltage = (DoubleVar)Members["NominalVoltage"];
-                                polePairs = (IntVar)Members["PolePairs"];
-                                ratedCurrentTemp = (RatedCurrentTempT)Members["RatedCurrentTemp"];
-                                rotorMomentOfInertia = (RotorMomentOfInertiaT)Members["RotorMomentOfInertia"];
-                                speedLimit = (SpeedLimitT)Members["SpeedLimit"];
-                                temperatureMonitoringAnalogueOverTemperatureValue = (TemperatureMonitoringAnalogueOverTemperatureValueT)Members["TemperatureMonitoringAnalogueOverTemperatureValue"];
-                                temperatureMonitoringAnalogueResistance100 = (TemperatureMonitoringAnalogueResistance100T)Members["TemperatureMonitoringAnalogueResistance100"];
-                                temperatureMonitoringAnalogueResistance25 = (TemperatureMonitoringAnalogueResistance25T)Members["TemperatureMonitoringAnalogueResistance25"];
-                                temperatureMonitoringAnalogueSensorType = (IntVar)Members["TemperatureMonitoringAnalogueSensorType"];
-                                temperatureMonitoringAnalogueShortCircuitMonitoringActive = (BoolVar)Members["TemperatureMonitoringAnalogueShortCircuitMonitoringActive"];
-                                temperatureMonitoringAnalogueShortCircuitMonitoringValue = (TemperatureMonitoringAnalogueShortCircuitMonitoringValueT)Members["TemperatureMonitoringAnalogueShortCircuitMonitoringValue"];
-                                temperatureMonitoringAnalogueWarningActive = (BoolVar)Members["TemperatureMonitoringAnalogueWarningActive"];
-                                temperatureMonitoringAnalogueWarningValue = (TemperatureMonitoringAnalogueWarningValueT)Members["TemperatureMonitoringAnalogueWarningValue"];
-                                temperatureMonitoringAnalogueWireBreakageMonitoringActive = (BoolVar)Members["TemperatureMonitoringAnalogueWireBreakageMonitoringActive"];
-                                temperatureMonitoringAnalogueWireBreakageMonitoringValue = (TemperatureMonitoringAnalogueWireBreakageMonitoringValueT)Members["TemperatureMonitoringAnalogueWireBreakageMonitoringValue"];
-                                temperatureMonitoringDigitalSensorType = (IntVar)Members["TemperatureMonitoringDigitalSensorType"];
-                                temperatureMonitoringType = (IntVar)Members["TemperatureMonitoringType"];
-                                torqueConstant = (TorqueConstantT)Members["TorqueConstant"];
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IBrakeT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.Brake
-                            {
-                                get { return brake; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderLineCount
-                            {
-                                get { return encoderLineCount; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderOptionABTrackOrZ0Track
-                            {
-                                get { return encoderOptionABTrackOrZ0Track; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderOptionHallSignalOrZ1Track
-                            {
-                                get { return encoderOptionHallSignalOrZ1Track; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderOptionYaskawaInterface
-                            {
-                                get { return encoderOptionYaskawaInterface; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderOptionZeroTrackOrReferencePulse
-                            {
-                                get { return encoderOptionZeroTrackOrReferencePulse; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderPowerSupply
-                            {
-                                get { return encoderPowerSupply; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.EncoderType
-                            {
-                                get { return encoderType; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.IsValid
-                            {
-                                get { return isValid; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.MaximumCurrent
-                            {
-                                get { return maximumCurrent; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumTorqueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.MaximumTorque
-                            {
-                                get { return maximumTorque; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorInductanceT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.MotorInductance
-                            {
-                                get { return motorInductance; }
-                            }
-
-                            StringVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.MotorName
-                            {
-                                get { return motorName; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorResistanceT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.MotorResistance
-                            {
-                                get { return motorResistance; }
-                            }
-
-                            DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.NominalVoltage
-                            {
-                                get { return nominalVoltage; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.PolePairs
-                            {
-                                get { return polePairs; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.RatedCurrentTemp
-                            {
-                                get { return ratedCurrentTemp; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRotorMomentOfInertiaT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.RotorMomentOfInertia
-                            {
-                                get { return rotorMomentOfInertia; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ISpeedLimitT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.SpeedLimit
-                            {
-                                get { return speedLimit; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueOverTemperatureValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueOverTemperatureValue
-                            {
-                                get { return temperatureMonitoringAnalogueOverTemperatureValue; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance100T CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueResistance100
-                            {
-                                get { return temperatureMonitoringAnalogueResistance100; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance25T CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueResistance25
-                            {
-                                get { return temperatureMonitoringAnalogueResistance25; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueSensorType
-                            {
-                                get { return temperatureMonitoringAnalogueSensorType; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueShortCircuitMonitoringActive
-                            {
-                                get { return temperatureMonitoringAnalogueShortCircuitMonitoringActive; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueShortCircuitMonitoringValue
-                            {
-                                get { return temperatureMonitoringAnalogueShortCircuitMonitoringValue; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueWarningActive
-                            {
-                                get { return temperatureMonitoringAnalogueWarningActive; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWarningValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueWarningValue
-                            {
-                                get { return temperatureMonitoringAnalogueWarningValue; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueWireBreakageMonitoringActive
-                            {
-                                get { return temperatureMonitoringAnalogueWireBreakageMonitoringActive; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringAnalogueWireBreakageMonitoringValue
-                            {
-                                get { return temperatureMonitoringAnalogueWireBreakageMonitoringValue; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringDigitalSensorType
-                            {
-                                get { return temperatureMonitoringDigitalSensorType; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TemperatureMonitoringType
-                            {
-                                get { return temperatureMonitoringType; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.TorqueConstant
-                            {
-                                get { return torqueConstant; }
-                            }
-
-                            ParametersT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.IParametersT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class BrakeT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IBrakeT
-                            {
-                                private IntVar fullname;
-
-                                public BrakeT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(fullname = new IntVar("Fullname"));
-                                    fullname.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public BrakeT(BrakeT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected BrakeT(BrakeT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    fullname = (IntVar)Members["Fullname"];
-                                }
-
-                                IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IBrakeT.Fullname
-                                {
-                                    get { return fullname; }
-                                }
-
-                                BrakeT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IBrakeT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class MaximumCurrentT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT
-                            {
-                                private DoubleVar displayValue;
-
-                                public MaximumCurrentT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public MaximumCurrentT(MaximumCurrentT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected MaximumCurrentT(MaximumCurrentT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                MaximumCurrentT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumCurrentT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class MaximumTorqueT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumTorqueT
-                            {
-                                private DoubleVar displayValue;
-
-                                public MaximumTorqueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public MaximumTorqueT(MaximumTorqueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected MaximumTorqueT(MaximumTorqueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumTorqueT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                MaximumTorqueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMaximumTorqueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class MotorInductanceT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorInductanceT
-                            {
-                                private DoubleVar displayValue;
-
-                                public MotorInductanceT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public MotorInductanceT(MotorInductanceT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected MotorInductanceT(MotorInductanceT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorInductanceT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                MotorInductanceT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorInductanceT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class MotorResistanceT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorResistanceT
-                            {
-                                private DoubleVar displayValue;
-
-                                public MotorResistanceT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public MotorResistanceT(MotorResistanceT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected MotorResistanceT(MotorResistanceT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorResistanceT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                MotorResistanceT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IMotorResistanceT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class RatedCurrentTempT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT
-                            {
-                                private DoubleVar displayValue;
-
-                                public RatedCurrentTempT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public RatedCurrentTempT(RatedCurrentTempT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected RatedCurrentTempT(RatedCurrentTempT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                RatedCurrentTempT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRatedCurrentTempT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class RotorMomentOfInertiaT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRotorMomentOfInertiaT
-                            {
-                                private DoubleVar displayValue;
-
-                                public RotorMomentOfInertiaT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public RotorMomentOfInertiaT(RotorMomentOfInertiaT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected RotorMomentOfInertiaT(RotorMomentOfInertiaT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRotorMomentOfInertiaT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                RotorMomentOfInertiaT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.IRotorMomentOfInertiaT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class SpeedLimitT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ISpeedLimitT
-                            {
-                                private DoubleVar displayValue;
-
-                                public SpeedLimitT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public SpeedLimitT(SpeedLimitT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected SpeedLimitT(SpeedLimitT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ISpeedLimitT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                SpeedLimitT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ISpeedLimitT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueOverTemperatureValueT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueOverTemperatureValueT
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueOverTemperatureValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueOverTemperatureValueT(TemperatureMonitoringAnalogueOverTemperatureValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueOverTemperatureValueT(TemperatureMonitoringAnalogueOverTemperatureValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueOverTemperatureValueT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueOverTemperatureValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueOverTemperatureValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueResistance100T : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance100T
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueResistance100T(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueResistance100T(TemperatureMonitoringAnalogueResistance100T source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueResistance100T(TemperatureMonitoringAnalogueResistance100T source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance100T.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueResistance100T CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance100T.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueResistance25T : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance25T
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueResistance25T(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueResistance25T(TemperatureMonitoringAnalogueResistance25T source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueResistance25T(TemperatureMonitoringAnalogueResistance25T source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance25T.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueResistance25T CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueResistance25T.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueShortCircuitMonitoringValueT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueShortCircuitMonitoringValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueShortCircuitMonitoringValueT(TemperatureMonitoringAnalogueShortCircuitMonitoringValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueShortCircuitMonitoringValueT(TemperatureMonitoringAnalogueShortCircuitMonitoringValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueShortCircuitMonitoringValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueShortCircuitMonitoringValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueWarningValueT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWarningValueT
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueWarningValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueWarningValueT(TemperatureMonitoringAnalogueWarningValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueWarningValueT(TemperatureMonitoringAnalogueWarningValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWarningValueT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueWarningValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWarningValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TemperatureMonitoringAnalogueWireBreakageMonitoringValueT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT
-                            {
-                                private DoubleVar displayValue;
-
-                                public TemperatureMonitoringAnalogueWireBreakageMonitoringValueT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TemperatureMonitoringAnalogueWireBreakageMonitoringValueT(TemperatureMonitoringAnalogueWireBreakageMonitoringValueT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TemperatureMonitoringAnalogueWireBreakageMonitoringValueT(TemperatureMonitoringAnalogueWireBreakageMonitoringValueT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TemperatureMonitoringAnalogueWireBreakageMonitoringValueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITemperatureMonitoringAnalogueWireBreakageMonitoringValueT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-
-                            public partial class TorqueConstantT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT
-                            {
-                                private DoubleVar displayValue;
-
-                                public TorqueConstantT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public TorqueConstantT(TorqueConstantT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected TorqueConstantT(TorqueConstantT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                TorqueConstantT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.UserDefinedMotorT.ParametersT.ITorqueConstantT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
                         }
                     }
                 }
@@ -22870,25 +20107,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class DynamicDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT
                 {
-                    private DoubleVar enableActualBusVoltage;
+                    private BoolVar enableActualBusVoltage;
                     private BoolVar enableActualI2tMotor;
                     private BoolVar enableActualI2tPowerStage;
                     private BoolVar enableActualMeasuredPositionFalling;
                     private BoolVar enableActualMeasuredPositionRaising;
-                    private DoubleVar enableActualMotorCurrent;
-                    private DoubleVar enableActualPosition;
-                    private DoubleVar enableActualTemperature;
-                    private DoubleVar enableActualVelocity;
-                    private DoubleVar enableCurrentTargetPosition;
-                    private IntVar enablePositionIndex;
-                    private DoubleVar enableTargetPosition;
+                    private BoolVar enableActualMotorCurrent;
+                    private BoolVar enableActualPosition;
+                    private BoolVar enableActualTemperature;
+                    private BoolVar enableActualVelocity;
+                    private BoolVar enableCurrentTargetPosition;
+                    private BoolVar enablePositionIndex;
+                    private BoolVar enableTargetPosition;
                     private BoolVar enableX10Input;
 
                     public DynamicDataT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(enableActualBusVoltage = new DoubleVar("EnableActualBusVoltage"));
+                        Add(enableActualBusVoltage = new BoolVar("EnableActualBusVoltage"));
                         enableActualBusVoltage.DefaultSaveData = true;
                         Add(enableActualI2tMotor = new BoolVar("EnableActualI2tMotor"));
                         enableActualI2tMotor.DefaultSaveData = true;
@@ -22898,19 +20135,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         enableActualMeasuredPositionFalling.DefaultSaveData = true;
                         Add(enableActualMeasuredPositionRaising = new BoolVar("EnableActualMeasuredPositionRaising"));
                         enableActualMeasuredPositionRaising.DefaultSaveData = true;
-                        Add(enableActualMotorCurrent = new DoubleVar("EnableActualMotorCurrent"));
+                        Add(enableActualMotorCurrent = new BoolVar("EnableActualMotorCurrent"));
                         enableActualMotorCurrent.DefaultSaveData = true;
-                        Add(enableActualPosition = new DoubleVar("EnableActualPosition"));
+                        Add(enableActualPosition = new BoolVar("EnableActualPosition"));
                         enableActualPosition.DefaultSaveData = true;
-                        Add(enableActualTemperature = new DoubleVar("EnableActualTemperature"));
+                        Add(enableActualTemperature = new BoolVar("EnableActualTemperature"));
                         enableActualTemperature.DefaultSaveData = true;
-                        Add(enableActualVelocity = new DoubleVar("EnableActualVelocity"));
+                        Add(enableActualVelocity = new BoolVar("EnableActualVelocity"));
                         enableActualVelocity.DefaultSaveData = true;
-                        Add(enableCurrentTargetPosition = new DoubleVar("EnableCurrentTargetPosition"));
+                        Add(enableCurrentTargetPosition = new BoolVar("EnableCurrentTargetPosition"));
                         enableCurrentTargetPosition.DefaultSaveData = true;
-                        Add(enablePositionIndex = new IntVar("EnablePositionIndex"));
+                        Add(enablePositionIndex = new BoolVar("EnablePositionIndex"));
                         enablePositionIndex.DefaultSaveData = true;
-                        Add(enableTargetPosition = new DoubleVar("EnableTargetPosition"));
+                        Add(enableTargetPosition = new BoolVar("EnableTargetPosition"));
                         enableTargetPosition.DefaultSaveData = true;
                         Add(enableX10Input = new BoolVar("EnableX10Input"));
                         enableX10Input.DefaultSaveData = true;
@@ -22931,22 +20168,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        enableActualBusVoltage = (DoubleVar)Members["EnableActualBusVoltage"];
+                        enableActualBusVoltage = (BoolVar)Members["EnableActualBusVoltage"];
                         enableActualI2tMotor = (BoolVar)Members["EnableActualI2tMotor"];
                         enableActualI2tPowerStage = (BoolVar)Members["EnableActualI2tPowerStage"];
                         enableActualMeasuredPositionFalling = (BoolVar)Members["EnableActualMeasuredPositionFalling"];
                         enableActualMeasuredPositionRaising = (BoolVar)Members["EnableActualMeasuredPositionRaising"];
-                        enableActualMotorCurrent = (DoubleVar)Members["EnableActualMotorCurrent"];
-                        enableActualPosition = (DoubleVar)Members["EnableActualPosition"];
-                        enableActualTemperature = (DoubleVar)Members["EnableActualTemperature"];
-                        enableActualVelocity = (DoubleVar)Members["EnableActualVelocity"];
-                        enableCurrentTargetPosition = (DoubleVar)Members["EnableCurrentTargetPosition"];
-                        enablePositionIndex = (IntVar)Members["EnablePositionIndex"];
-                        enableTargetPosition = (DoubleVar)Members["EnableTargetPosition"];
+                        enableActualMotorCurrent = (BoolVar)Members["EnableActualMotorCurrent"];
+                        enableActualPosition = (BoolVar)Members["EnableActualPosition"];
+                        enableActualTemperature = (BoolVar)Members["EnableActualTemperature"];
+                        enableActualVelocity = (BoolVar)Members["EnableActualVelocity"];
+                        enableCurrentTargetPosition = (BoolVar)Members["EnableCurrentTargetPosition"];
+                        enablePositionIndex = (BoolVar)Members["EnablePositionIndex"];
+                        enableTargetPosition = (BoolVar)Members["EnableTargetPosition"];
                         enableX10Input = (BoolVar)Members["EnableX10Input"];
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualBusVoltage
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualBusVoltage
                     {
                         get { return enableActualBusVoltage; }
                     }
@@ -22971,37 +20208,37 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return enableActualMeasuredPositionRaising; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualMotorCurrent
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualMotorCurrent
                     {
                         get { return enableActualMotorCurrent; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualPosition
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualPosition
                     {
                         get { return enableActualPosition; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualTemperature
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualTemperature
                     {
                         get { return enableActualTemperature; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualVelocity
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableActualVelocity
                     {
                         get { return enableActualVelocity; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableCurrentTargetPosition
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableCurrentTargetPosition
                     {
                         get { return enableCurrentTargetPosition; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnablePositionIndex
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnablePositionIndex
                     {
                         get { return enablePositionIndex; }
                     }
 
-                    DoubleVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableTargetPosition
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDynamicDataT.EnableTargetPosition
                     {
                         get { return enableTargetPosition; }
                     }
@@ -23097,15 +20334,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class CurrentControlT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ICurrentControlT
                     {
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public CurrentControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -23123,8 +20360,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeGainT CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ICurrentControlT.Gain
@@ -23145,17 +20382,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionControlT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.OptimizeT.IPositionControlT
                     {
-                        private TypeCorrectionSpeedT correctionSpeed;
-                        private TypeDeadRangeT deadRange;
-                        private TypeGainT gain;
+                        private CMMPASVarsT.TypeCorrectionSpeedT correctionSpeed;
+                        private CMMPASVarsT.TypeDeadRangeT deadRange;
+                        private CMMPASVarsT.TypeGainT gain;
 
                         public PositionControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(correctionSpeed = new TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
-                            Add(deadRange = new TypeDeadRangeT("DeadRange", varFactory));
-                            Add(gain = new TypeGainT("Gain", varFactory));
+                            Add(correctionSpeed = new CMMPASVarsT.TypeCorrectionSpeedT("CorrectionSpeed", varFactory));
+                            Add(deadRange = new CMMPASVarsT.TypeDeadRangeT("DeadRange", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
                             Fixed = true;
                         }
 
@@ -23173,9 +20410,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            correctionSpeed = (TypeCorrectionSpeedT)Members["CorrectionSpeed"];
-                            deadRange = (TypeDeadRangeT)Members["DeadRange"];
-                            gain = (TypeGainT)Members["Gain"];
+                            correctionSpeed = (CMMPASVarsT.TypeCorrectionSpeedT)Members["CorrectionSpeed"];
+                            deadRange = (CMMPASVarsT.TypeDeadRangeT)Members["DeadRange"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
                         }
 
                         CMMPASVarsT.TypeCorrectionSpeedT CMMPASVarsT.RuntimeT.PluginT.OptimizeT.IPositionControlT.CorrectionSpeed
@@ -23201,17 +20438,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class SpeedControlT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ISpeedControlT
                     {
-                        private TypeSpeedFilterT filter;
-                        private TypeGainT gain;
-                        private TypeTimeConstantCurrentControlT timeConstant;
+                        private CMMPASVarsT.TypeSpeedFilterT filter;
+                        private CMMPASVarsT.TypeGainT gain;
+                        private CMMPASVarsT.TypeTimeConstantCurrentControlT timeConstant;
 
                         public SpeedControlT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(filter = new TypeSpeedFilterT("Filter", varFactory));
-                            Add(gain = new TypeGainT("Gain", varFactory));
-                            Add(timeConstant = new TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
+                            Add(filter = new CMMPASVarsT.TypeSpeedFilterT("Filter", varFactory));
+                            Add(gain = new CMMPASVarsT.TypeGainT("Gain", varFactory));
+                            Add(timeConstant = new CMMPASVarsT.TypeTimeConstantCurrentControlT("TimeConstant", varFactory));
                             Fixed = true;
                         }
 
@@ -23229,9 +20466,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            filter = (TypeSpeedFilterT)Members["Filter"];
-                            gain = (TypeGainT)Members["Gain"];
-                            timeConstant = (TypeTimeConstantCurrentControlT)Members["TimeConstant"];
+                            filter = (CMMPASVarsT.TypeSpeedFilterT)Members["Filter"];
+                            gain = (CMMPASVarsT.TypeGainT)Members["Gain"];
+                            timeConstant = (CMMPASVarsT.TypeTimeConstantCurrentControlT)Members["TimeConstant"];
                         }
 
                         CMMPASVarsT.TypeSpeedFilterT CMMPASVarsT.RuntimeT.PluginT.OptimizeT.ISpeedControlT.Filter
@@ -23355,7 +20592,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public partial class DynamicDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.IDynamicDataT
                     {
                         private DoubleVar actualTorque;
-                        private TypeVelocityBaseT actualVelocity;
+                        private CMMPASVarsT.TypeVelocityBaseT actualVelocity;
                         private DoubleVar setpointTorque;
                         private DoubleVar setpointVelocity;
 
@@ -23365,7 +20602,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(actualTorque = new DoubleVar("ActualTorque"));
                             actualTorque.DefaultSaveData = true;
-                            Add(actualVelocity = new TypeVelocityBaseT("ActualVelocity", varFactory));
+                            Add(actualVelocity = new CMMPASVarsT.TypeVelocityBaseT("ActualVelocity", varFactory));
                             Add(setpointTorque = new DoubleVar("SetpointTorque"));
                             setpointTorque.DefaultSaveData = true;
                             Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
@@ -23388,7 +20625,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             actualTorque = (DoubleVar)Members["ActualTorque"];
-                            actualVelocity = (TypeVelocityBaseT)Members["ActualVelocity"];
+                            actualVelocity = (CMMPASVarsT.TypeVelocityBaseT)Members["ActualVelocity"];
                             setpointTorque = (DoubleVar)Members["SetpointTorque"];
                             setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
                         }
@@ -23506,14 +20743,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         }
 
                         private DirectValuesT directValues;
-                        private TypePositioningModeT mode;
+                        private CMMPASVarsT.TypePositioningModeT mode;
 
                         public TorqueRegulationT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
                             Add(directValues = new DirectValuesT("DirectValues", varFactory));
-                            Add(mode = new TypePositioningModeT("Mode", varFactory));
+                            Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
                             Fixed = true;
                         }
 
@@ -23532,7 +20769,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             directValues = (DirectValuesT)Members["DirectValues"];
-                            mode = (TypePositioningModeT)Members["Mode"];
+                            mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
                         }
 
                         CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.TorqueRegulationT.IDirectValuesT CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.ITorqueRegulationT.DirectValues
@@ -23611,14 +20848,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         }
 
                         private DirectValuesT directValues;
-                        private TypePositioningModeT mode;
+                        private CMMPASVarsT.TypePositioningModeT mode;
 
                         public VelocityRegulationT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
                             Add(directValues = new DirectValuesT("DirectValues", varFactory));
-                            Add(mode = new TypePositioningModeT("Mode", varFactory));
+                            Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
                             Fixed = true;
                         }
 
@@ -23637,7 +20874,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             directValues = (DirectValuesT)Members["DirectValues"];
-                            mode = (TypePositioningModeT)Members["Mode"];
+                            mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
                         }
 
                         CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.VelocityRegulationT.IDirectValuesT CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.IVelocityRegulationT.DirectValues
@@ -23658,7 +20895,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public partial class DirectValuesT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.VelocityRegulationT.IDirectValuesT
                         {
                             private DoubleVar setpointVelocity;
-                            private TypeTorqueT torqueLimitation;
+                            private CMMPASVarsT.TypeTorqueT torqueLimitation;
 
                             public DirectValuesT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -23666,7 +20903,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(setpointVelocity = new DoubleVar("SetpointVelocity"));
                                 setpointVelocity.DefaultSaveData = true;
-                                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
+                                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
                                 Fixed = true;
                             }
 
@@ -23685,7 +20922,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private void SetFields()
                             {
                                 setpointVelocity = (DoubleVar)Members["SetpointVelocity"];
-                                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
+                                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
                             }
 
                             DoubleVar CMMPASVarsT.RuntimeT.PluginT.SetpointRegulationT.VelocityRegulationT.IDirectValuesT.SetpointVelocity
@@ -23883,18 +21120,33 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class UnitFactorGroupT : GenBaseComplexVar, CMMPASVarsT.IUnitFactorGroupT
         {
-            private TypeAccelerationT acceleration;
+            private CMMPASVarsT.TypeAccelerationT acceleration;
+            private DoubleVar camMasterPosition;
             private DoubleVar position;
-            private TypeVelocityT velocity;
+            private DoubleVar userDefinedMotorRotorMomentOfInertia;
+            private DoubleVar userDefinedMotorSpeedLimit;
+            private DoubleVar userDefinedMotorTorque;
+            private DoubleVar userDefinedMotorTorqueConstant;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public UnitFactorGroupT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                Add(camMasterPosition = new DoubleVar("CamMasterPosition"));
+                camMasterPosition.DefaultSaveData = true;
                 Add(position = new DoubleVar("Position"));
                 position.DefaultSaveData = true;
-                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(userDefinedMotorRotorMomentOfInertia = new DoubleVar("UserDefinedMotorRotorMomentOfInertia"));
+                userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
+                Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
+                userDefinedMotorSpeedLimit.DefaultSaveData = true;
+                Add(userDefinedMotorTorque = new DoubleVar("UserDefinedMotorTorque"));
+                userDefinedMotorTorque.DefaultSaveData = true;
+                Add(userDefinedMotorTorqueConstant = new DoubleVar("UserDefinedMotorTorqueConstant"));
+                userDefinedMotorTorqueConstant.DefaultSaveData = true;
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -23912,9 +21164,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                acceleration = (TypeAccelerationT)Members["Acceleration"];
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                camMasterPosition = (DoubleVar)Members["CamMasterPosition"];
                 position = (DoubleVar)Members["Position"];
-                velocity = (TypeVelocityT)Members["Velocity"];
+                userDefinedMotorRotorMomentOfInertia = (DoubleVar)Members["UserDefinedMotorRotorMomentOfInertia"];
+                userDefinedMotorSpeedLimit = (DoubleVar)Members["UserDefinedMotorSpeedLimit"];
+                userDefinedMotorTorque = (DoubleVar)Members["UserDefinedMotorTorque"];
+                userDefinedMotorTorqueConstant = (DoubleVar)Members["UserDefinedMotorTorqueConstant"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
             }
 
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IUnitFactorGroupT.Acceleration
@@ -23922,9 +21179,34 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return acceleration; }
             }
 
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.CamMasterPosition
+            {
+                get { return camMasterPosition; }
+            }
+
             DoubleVar CMMPASVarsT.IUnitFactorGroupT.Position
             {
                 get { return position; }
+            }
+
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorRotorMomentOfInertia
+            {
+                get { return userDefinedMotorRotorMomentOfInertia; }
+            }
+
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorSpeedLimit
+            {
+                get { return userDefinedMotorSpeedLimit; }
+            }
+
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorTorque
+            {
+                get { return userDefinedMotorTorque; }
+            }
+
+            DoubleVar CMMPASVarsT.IUnitFactorGroupT.UserDefinedMotorTorqueConstant
+            {
+                get { return userDefinedMotorTorqueConstant; }
             }
 
             CMMPASVarsT.TypeVelocityT CMMPASVarsT.IUnitFactorGroupT.Velocity
@@ -23941,8 +21223,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public partial class CamListItemT : GenBaseComplexVar, CMMPASVarsT.ICamListItemT
         {
             private IntVar aMax;
-            private IntVar aMin;
-            private IntVar camListMask;
+            private DoubleVar aMin;
+            private CMMPASVarsT.CamListMaskT camListMask;
             private StringVar comment;
             private DoubleVar cycleTime;
             private IntVar cyclesPerMinute;
@@ -23952,13 +21234,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private DoubleVar maxPosition;
             private IntVar motionLaw;
             private StringVar _name;
-            private IntVar nolteData;
-            private TypeVoltageLimitedT offset;
+            private StringVar nolteData;
+            private CMMPASVarsT.TypeVoltageLimitedT offset;
             private IntVar points;
+            private CMMPASVarsT.TypePositionBaseT position;
             private IntVar sMax;
             private IntVar sMin;
             private IntVar vMax;
-            private IntVar vMin;
+            private DoubleVar vMin;
             private IntVar validCourse;
 
             public CamListItemT(string name, VariantFactory varFactory)
@@ -23967,10 +21250,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 DefaultSaveData = true;
                 Add(aMax = new IntVar("AMax"));
                 aMax.DefaultSaveData = true;
-                Add(aMin = new IntVar("AMin"));
+                Add(aMin = new DoubleVar("AMin"));
                 aMin.DefaultSaveData = true;
-                Add(camListMask = new IntVar("CamListMask"));
-                camListMask.DefaultSaveData = true;
+                Add(camListMask = new CMMPASVarsT.CamListMaskT("CamListMask", varFactory));
                 Add(comment = new StringVar("Comment"));
                 comment.DefaultSaveData = true;
                 Add(cycleTime = new DoubleVar("CycleTime"));
@@ -23989,18 +21271,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 motionLaw.DefaultSaveData = true;
                 Add(_name = new StringVar("Name"));
                 _name.DefaultSaveData = true;
-                Add(nolteData = new IntVar("NolteData"));
+                Add(nolteData = new StringVar("NolteData"));
                 nolteData.DefaultSaveData = true;
-                Add(offset = new TypeVoltageLimitedT("Offset", varFactory));
+                Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
                 Add(points = new IntVar("Points"));
                 points.DefaultSaveData = true;
+                Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
                 Add(sMax = new IntVar("SMax"));
                 sMax.DefaultSaveData = true;
                 Add(sMin = new IntVar("SMin"));
                 sMin.DefaultSaveData = true;
                 Add(vMax = new IntVar("VMax"));
                 vMax.DefaultSaveData = true;
-                Add(vMin = new IntVar("VMin"));
+                Add(vMin = new DoubleVar("VMin"));
                 vMin.DefaultSaveData = true;
                 Add(validCourse = new IntVar("ValidCourse"));
                 validCourse.DefaultSaveData = true;
@@ -24022,8 +21305,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private void SetFields()
             {
                 aMax = (IntVar)Members["AMax"];
-                aMin = (IntVar)Members["AMin"];
-                camListMask = (IntVar)Members["CamListMask"];
+                aMin = (DoubleVar)Members["AMin"];
+                camListMask = (CMMPASVarsT.CamListMaskT)Members["CamListMask"];
                 comment = (StringVar)Members["Comment"];
                 cycleTime = (DoubleVar)Members["CycleTime"];
                 cyclesPerMinute = (IntVar)Members["CyclesPerMinute"];
@@ -24033,13 +21316,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 maxPosition = (DoubleVar)Members["MaxPosition"];
                 motionLaw = (IntVar)Members["MotionLaw"];
                 _name = (StringVar)Members["Name"];
-                nolteData = (IntVar)Members["NolteData"];
-                offset = (TypeVoltageLimitedT)Members["Offset"];
+                nolteData = (StringVar)Members["NolteData"];
+                offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
                 points = (IntVar)Members["Points"];
+                position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
                 sMax = (IntVar)Members["SMax"];
                 sMin = (IntVar)Members["SMin"];
                 vMax = (IntVar)Members["VMax"];
-                vMin = (IntVar)Members["VMin"];
+                vMin = (DoubleVar)Members["VMin"];
                 validCourse = (IntVar)Members["ValidCourse"];
             }
 
@@ -24048,12 +21332,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return aMax; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.AMin
+            DoubleVar CMMPASVarsT.ICamListItemT.AMin
             {
                 get { return aMin; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.CamListMask
+            CMMPASVarsT.CamListMaskT CMMPASVarsT.ICamListItemT.CamListMask
             {
                 get { return camListMask; }
             }
@@ -24103,7 +21387,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return _name; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.NolteData
+            StringVar CMMPASVarsT.ICamListItemT.NolteData
             {
                 get { return nolteData; }
             }
@@ -24116,6 +21400,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar CMMPASVarsT.ICamListItemT.Points
             {
                 get { return points; }
+            }
+
+            CMMPASVarsT.TypePositionBaseT CMMPASVarsT.ICamListItemT.Position
+            {
+                get { return position; }
             }
 
             IntVar CMMPASVarsT.ICamListItemT.SMax
@@ -24133,7 +21422,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return vMax; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.VMin
+            DoubleVar CMMPASVarsT.ICamListItemT.VMin
             {
                 get { return vMin; }
             }
@@ -24144,6 +21433,56 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
 
             CamListItemT CMMPASVarsT.ICamListItemT.GetVar()
+            {
+                return this;
+            }
+        }
+
+        public partial class ItemsItemT : GenBaseComplexVar, CMMPASVarsT.IItemsItemT
+        {
+            private StringVar unit;
+            private StringVar value;
+
+            public ItemsItemT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                Add(unit = new StringVar("Unit"));
+                unit.DefaultSaveData = true;
+                Add(value = new StringVar("Value"));
+                value.DefaultSaveData = true;
+                Fixed = true;
+            }
+
+            public ItemsItemT(ItemsItemT source)
+                : base(source)
+            {
+                SetFields();
+            }
+
+            protected ItemsItemT(ItemsItemT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+                SetFields();
+            }
+
+            private void SetFields()
+            {
+                unit = (StringVar)Members["Unit"];
+                value = (StringVar)Members["Value"];
+            }
+
+            StringVar CMMPASVarsT.IItemsItemT.Unit
+            {
+                get { return unit; }
+            }
+
+            StringVar CMMPASVarsT.IItemsItemT.Value
+            {
+                get { return value; }
+            }
+
+            ItemsItemT CMMPASVarsT.IItemsItemT.GetVar()
             {
                 return this;
             }
@@ -24201,8 +21540,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class TypeAnalogOutputT : GenBaseComplexVar, CMMPASVarsT.ITypeAnalogOutputT
         {
+            public interface IScalingT
+            {
+                CMMPASVarsT.TypeCurrentUnlimitedT Current { get; }
+                CMMPASVarsT.TypeDegreeBaseT Degree { get; }
+                IntVar DeviceValue { get; }
+                CMMPASVarsT.TypePositionBaseT Position { get; }
+                CMMPASVarsT.TypeVelocityT Velocity { get; }
+                CMMPASVarsT.TypeVoltageT Voltage { get; }
+                IntVar VoltageFixed { get; }
+                ScalingT GetVar();
+            }
+
             private IntVar analogMonitor;
             private IntVar numericOverflowBound;
+            private ScalingT scaling;
 
             public TypeAnalogOutputT(string name, VariantFactory varFactory)
                 : base(name)
@@ -24212,6 +21564,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 analogMonitor.DefaultSaveData = true;
                 Add(numericOverflowBound = new IntVar("NumericOverflowBound"));
                 numericOverflowBound.DefaultSaveData = true;
+                Add(scaling = new ScalingT("Scaling", varFactory));
                 Fixed = true;
             }
 
@@ -24231,6 +21584,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             {
                 analogMonitor = (IntVar)Members["AnalogMonitor"];
                 numericOverflowBound = (IntVar)Members["NumericOverflowBound"];
+                scaling = (ScalingT)Members["Scaling"];
             }
 
             IntVar CMMPASVarsT.ITypeAnalogOutputT.AnalogMonitor
@@ -24243,22 +21597,116 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return numericOverflowBound; }
             }
 
+            CMMPASVarsT.TypeAnalogOutputT.IScalingT CMMPASVarsT.ITypeAnalogOutputT.Scaling
+            {
+                get { return scaling; }
+            }
+
             TypeAnalogOutputT CMMPASVarsT.ITypeAnalogOutputT.GetVar()
             {
                 return this;
+            }
+
+            public partial class ScalingT : GenBaseComplexVar, CMMPASVarsT.TypeAnalogOutputT.IScalingT
+            {
+                private CMMPASVarsT.TypeCurrentUnlimitedT current;
+                private CMMPASVarsT.TypeDegreeBaseT degree;
+                private IntVar deviceValue;
+                private CMMPASVarsT.TypePositionBaseT position;
+                private CMMPASVarsT.TypeVelocityT velocity;
+                private CMMPASVarsT.TypeVoltageT voltage;
+                private IntVar voltageFixed;
+
+                public ScalingT(string name, VariantFactory varFactory)
+                    : base(name)
+                {
+                    DefaultSaveData = true;
+                    Add(current = new CMMPASVarsT.TypeCurrentUnlimitedT("Current", varFactory));
+                    Add(degree = new CMMPASVarsT.TypeDegreeBaseT("Degree", varFactory));
+                    Add(deviceValue = new IntVar("DeviceValue"));
+                    deviceValue.DefaultSaveData = true;
+                    Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
+                    Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
+                    Add(voltage = new CMMPASVarsT.TypeVoltageT("Voltage", varFactory));
+                    Add(voltageFixed = new IntVar("VoltageFixed"));
+                    voltageFixed.DefaultSaveData = true;
+                    Fixed = true;
+                }
+
+                public ScalingT(ScalingT source)
+                    : base(source)
+                {
+                    SetFields();
+                }
+
+                protected ScalingT(ScalingT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                    SetFields();
+                }
+
+                private void SetFields()
+                {
+                    current = (CMMPASVarsT.TypeCurrentUnlimitedT)Members["Current"];
+                    degree = (CMMPASVarsT.TypeDegreeBaseT)Members["Degree"];
+                    deviceValue = (IntVar)Members["DeviceValue"];
+                    position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
+                    velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+                    voltage = (CMMPASVarsT.TypeVoltageT)Members["Voltage"];
+                    voltageFixed = (IntVar)Members["VoltageFixed"];
+                }
+
+                CMMPASVarsT.TypeCurrentUnlimitedT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Current
+                {
+                    get { return current; }
+                }
+
+                CMMPASVarsT.TypeDegreeBaseT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Degree
+                {
+                    get { return degree; }
+                }
+
+                IntVar CMMPASVarsT.TypeAnalogOutputT.IScalingT.DeviceValue
+                {
+                    get { return deviceValue; }
+                }
+
+                CMMPASVarsT.TypePositionBaseT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Position
+                {
+                    get { return position; }
+                }
+
+                CMMPASVarsT.TypeVelocityT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Velocity
+                {
+                    get { return velocity; }
+                }
+
+                CMMPASVarsT.TypeVoltageT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Voltage
+                {
+                    get { return voltage; }
+                }
+
+                IntVar CMMPASVarsT.TypeAnalogOutputT.IScalingT.VoltageFixed
+                {
+                    get { return voltageFixed; }
+                }
+
+                ScalingT CMMPASVarsT.TypeAnalogOutputT.IScalingT.GetVar()
+                {
+                    return this;
+                }
             }
         }
 
         public partial class CamSelectorItemT : GenBaseComplexVar, CMMPASVarsT.ICamSelectorItemT
         {
-            private IntVar mapping;
+            private CMMPASVarsT.DigitalInputsT mapping;
 
             public CamSelectorItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(mapping = new IntVar("Mapping"));
-                mapping.DefaultSaveData = true;
+                Add(mapping = new CMMPASVarsT.DigitalInputsT("Mapping", varFactory));
                 Fixed = true;
             }
 
@@ -24276,10 +21724,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                mapping = (IntVar)Members["Mapping"];
+                mapping = (CMMPASVarsT.DigitalInputsT)Members["Mapping"];
             }
 
-            IntVar CMMPASVarsT.ICamSelectorItemT.Mapping
+            CMMPASVarsT.DigitalInputsT CMMPASVarsT.ICamSelectorItemT.Mapping
             {
                 get { return mapping; }
             }
@@ -24640,6 +22088,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
             private IntVar errorGroup;
             private IntVar id;
+            private DoubleVar minimum;
+            private CMMPASVarsT.TypeErrorMessageReactionT reaction;
 
             public ListItemT(string name, VariantFactory varFactory)
                 : base(name)
@@ -24649,6 +22099,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 errorGroup.DefaultSaveData = true;
                 Add(id = new IntVar("Id"));
                 id.DefaultSaveData = true;
+                Add(minimum = new DoubleVar("Minimum"));
+                minimum.DefaultSaveData = true;
+                Add(reaction = new CMMPASVarsT.TypeErrorMessageReactionT("Reaction", varFactory));
                 Fixed = true;
             }
 
@@ -24668,6 +22121,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             {
                 errorGroup = (IntVar)Members["ErrorGroup"];
                 id = (IntVar)Members["Id"];
+                minimum = (DoubleVar)Members["Minimum"];
+                reaction = (CMMPASVarsT.TypeErrorMessageReactionT)Members["Reaction"];
             }
 
             IntVar CMMPASVarsT.IListItemT.ErrorGroup
@@ -24680,6 +22135,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return id; }
             }
 
+            DoubleVar CMMPASVarsT.IListItemT.Minimum
+            {
+                get { return minimum; }
+            }
+
+            CMMPASVarsT.TypeErrorMessageReactionT CMMPASVarsT.IListItemT.Reaction
+            {
+                get { return reaction; }
+            }
+
             ListItemT CMMPASVarsT.IListItemT.GetVar()
             {
                 return this;
@@ -24688,24 +22153,72 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class PositionListItemT : GenBaseComplexVar, CMMPASVarsT.IPositionListItemT
         {
+            public interface ISmoothingT
+            {
+                DoubleVar DisplayValue { get; }
+                SmoothingT GetVar();
+            }
+
+            private CMMPASVarsT.TypeAccelerationT acceleration;
             private StringVar comment;
-            private IntVar defaultMask;
+            private CMMPASVarsT.TypeAccelerationT deceleration;
+            private CMMPASVarsT.DefaultMaskT defaultMask;
             private BoolVar displayEnable;
-            private TypePositioningModeT mode;
-            private TypePositionTablePositionT position;
+            private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
+            private IntVar ignoreStop;
+            private CMMPASVarsT.TypePositioningModeT mode;
+            private IntVar next1;
+            private IntVar next2;
+            private CMMPASVarsT.TypePositionTablePositionT position;
+            private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
+            private IntVar rotatingDirection;
+            private IntVar sequenceControl;
+            private SmoothingT smoothing;
+            private CMMPASVarsT.TypeStartDelayT startDelay;
+            private IntVar startOption;
+            private IntVar synchronizationMode;
+            private IntVar synchronized;
+            private IntVar torqueFeedForward;
+            private CMMPASVarsT.TypeTorqueT torqueLimitation;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public PositionListItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                 Add(comment = new StringVar("Comment"));
                 comment.DefaultSaveData = true;
-                Add(defaultMask = new IntVar("DefaultMask"));
-                defaultMask.DefaultSaveData = true;
+                Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
+                Add(defaultMask = new CMMPASVarsT.DefaultMaskT("DefaultMask", varFactory));
                 Add(displayEnable = new BoolVar("DisplayEnable"));
                 displayEnable.DefaultSaveData = true;
-                Add(mode = new TypePositioningModeT("Mode", varFactory));
-                Add(position = new TypePositionTablePositionT("Position", varFactory));
+                Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
+                Add(ignoreStop = new IntVar("IgnoreStop"));
+                ignoreStop.DefaultSaveData = true;
+                Add(mode = new CMMPASVarsT.TypePositioningModeT("Mode", varFactory));
+                Add(next1 = new IntVar("Next1"));
+                next1.DefaultSaveData = true;
+                Add(next2 = new IntVar("Next2"));
+                next2.DefaultSaveData = true;
+                Add(position = new CMMPASVarsT.TypePositionTablePositionT("Position", varFactory));
+                Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
+                Add(rotatingDirection = new IntVar("RotatingDirection"));
+                rotatingDirection.DefaultSaveData = true;
+                Add(sequenceControl = new IntVar("SequenceControl"));
+                sequenceControl.DefaultSaveData = true;
+                Add(smoothing = new SmoothingT("Smoothing", varFactory));
+                Add(startDelay = new CMMPASVarsT.TypeStartDelayT("StartDelay", varFactory));
+                Add(startOption = new IntVar("StartOption"));
+                startOption.DefaultSaveData = true;
+                Add(synchronizationMode = new IntVar("SynchronizationMode"));
+                synchronizationMode.DefaultSaveData = true;
+                Add(synchronized = new IntVar("Synchronized"));
+                synchronized.DefaultSaveData = true;
+                Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
+                torqueFeedForward.DefaultSaveData = true;
+                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -24723,11 +22236,33 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
                 comment = (StringVar)Members["Comment"];
-                defaultMask = (IntVar)Members["DefaultMask"];
+                deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
+                defaultMask = (CMMPASVarsT.DefaultMaskT)Members["DefaultMask"];
                 displayEnable = (BoolVar)Members["DisplayEnable"];
-                mode = (TypePositioningModeT)Members["Mode"];
-                position = (TypePositionTablePositionT)Members["Position"];
+                endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
+                ignoreStop = (IntVar)Members["IgnoreStop"];
+                mode = (CMMPASVarsT.TypePositioningModeT)Members["Mode"];
+                next1 = (IntVar)Members["Next1"];
+                next2 = (IntVar)Members["Next2"];
+                position = (CMMPASVarsT.TypePositionTablePositionT)Members["Position"];
+                remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
+                rotatingDirection = (IntVar)Members["RotatingDirection"];
+                sequenceControl = (IntVar)Members["SequenceControl"];
+                smoothing = (SmoothingT)Members["Smoothing"];
+                startDelay = (CMMPASVarsT.TypeStartDelayT)Members["StartDelay"];
+                startOption = (IntVar)Members["StartOption"];
+                synchronizationMode = (IntVar)Members["SynchronizationMode"];
+                synchronized = (IntVar)Members["Synchronized"];
+                torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
+                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+            }
+
+            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IPositionListItemT.Acceleration
+            {
+                get { return acceleration; }
             }
 
             StringVar CMMPASVarsT.IPositionListItemT.Comment
@@ -24735,7 +22270,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return comment; }
             }
 
-            IntVar CMMPASVarsT.IPositionListItemT.DefaultMask
+            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IPositionListItemT.Deceleration
+            {
+                get { return deceleration; }
+            }
+
+            CMMPASVarsT.DefaultMaskT CMMPASVarsT.IPositionListItemT.DefaultMask
             {
                 get { return defaultMask; }
             }
@@ -24745,9 +22285,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return displayEnable; }
             }
 
+            CMMPASVarsT.TypeFieldReductionVelocityT CMMPASVarsT.IPositionListItemT.EndVelocity
+            {
+                get { return endVelocity; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.IgnoreStop
+            {
+                get { return ignoreStop; }
+            }
+
             CMMPASVarsT.TypePositioningModeT CMMPASVarsT.IPositionListItemT.Mode
             {
                 get { return mode; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.Next1
+            {
+                get { return next1; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.Next2
+            {
+                get { return next2; }
             }
 
             CMMPASVarsT.TypePositionTablePositionT CMMPASVarsT.IPositionListItemT.Position
@@ -24755,9 +22315,105 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return position; }
             }
 
+            CMMPASVarsT.TypeMessagesPositionT CMMPASVarsT.IPositionListItemT.RemainingDistance
+            {
+                get { return remainingDistance; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.RotatingDirection
+            {
+                get { return rotatingDirection; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.SequenceControl
+            {
+                get { return sequenceControl; }
+            }
+
+            CMMPASVarsT.PositionListItemT.ISmoothingT CMMPASVarsT.IPositionListItemT.Smoothing
+            {
+                get { return smoothing; }
+            }
+
+            CMMPASVarsT.TypeStartDelayT CMMPASVarsT.IPositionListItemT.StartDelay
+            {
+                get { return startDelay; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.StartOption
+            {
+                get { return startOption; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.SynchronizationMode
+            {
+                get { return synchronizationMode; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.Synchronized
+            {
+                get { return synchronized; }
+            }
+
+            IntVar CMMPASVarsT.IPositionListItemT.TorqueFeedForward
+            {
+                get { return torqueFeedForward; }
+            }
+
+            CMMPASVarsT.TypeTorqueT CMMPASVarsT.IPositionListItemT.TorqueLimitation
+            {
+                get { return torqueLimitation; }
+            }
+
+            CMMPASVarsT.TypeVelocityT CMMPASVarsT.IPositionListItemT.Velocity
+            {
+                get { return velocity; }
+            }
+
             PositionListItemT CMMPASVarsT.IPositionListItemT.GetVar()
             {
                 return this;
+            }
+
+            public partial class SmoothingT : GenBaseComplexVar, CMMPASVarsT.PositionListItemT.ISmoothingT
+            {
+                private DoubleVar displayValue;
+
+                public SmoothingT(string name, VariantFactory varFactory)
+                    : base(name)
+                {
+                    DefaultSaveData = true;
+                    Add(displayValue = new DoubleVar("DisplayValue"));
+                    displayValue.DefaultSaveData = true;
+                    Fixed = true;
+                }
+
+                public SmoothingT(SmoothingT source)
+                    : base(source)
+                {
+                    SetFields();
+                }
+
+                protected SmoothingT(SmoothingT source, bool beginInit, bool excludeExpressions)
+                    : base(source, beginInit, excludeExpressions)
+                {
+                    SetFields();
+                }
+
+                private void SetFields()
+                {
+                    displayValue = (DoubleVar)Members["DisplayValue"];
+                }
+
+                DoubleVar CMMPASVarsT.PositionListItemT.ISmoothingT.DisplayValue
+                {
+                    get { return displayValue; }
+                }
+
+                SmoothingT CMMPASVarsT.PositionListItemT.ISmoothingT.GetVar()
+                {
+                    return this;
+                }
             }
         }
 
@@ -25052,13 +22708,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class SwitchesItemT : GenBaseComplexVar, CMMPASVarsT.ISwitchesItemT
         {
-            private IntVar switchedOn;
+            private BoolVar switchedOn;
 
             public SwitchesItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(switchedOn = new IntVar("SwitchedOn"));
+                Add(switchedOn = new BoolVar("SwitchedOn"));
                 switchedOn.DefaultSaveData = true;
                 Fixed = true;
             }
@@ -25077,10 +22733,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                switchedOn = (IntVar)Members["SwitchedOn"];
+                switchedOn = (BoolVar)Members["SwitchedOn"];
             }
 
-            IntVar CMMPASVarsT.ISwitchesItemT.SwitchedOn
+            BoolVar CMMPASVarsT.ISwitchesItemT.SwitchedOn
             {
                 get { return switchedOn; }
             }
@@ -25099,33 +22755,39 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 SmoothingT GetVar();
             }
 
-            private TypeAccelerationT acceleration;
-            private TypeAccelerationT deceleration;
-            private TypeFieldReductionVelocityT endVelocity;
-            private TypeMessagesPositionT remainingDistance;
-            private SmoothingT smoothing;
-            private TypeStartDelayT startDelay;
-            private IntVar torqueFeedForward;
-            private TypeTorqueT torqueLimitation;
-            private TypeVelocityT velocity;
+            private CMMPASVarsT.TypeAccelerationT acceleration;
+            private DoubleVar accelerationTime;
+            private CMMPASVarsT.TypeAccelerationT deceleration;
+            private DoubleVar decelerationTime;
             private IntVar defaultMask;
+            private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
+            private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
+            private SmoothingT smoothing;
+            private CMMPASVarsT.TypeStartDelayT startDelay;
+            private IntVar torqueFeedForward;
+            private CMMPASVarsT.TypeTorqueT torqueLimitation;
+            private CMMPASVarsT.TypeVelocityT velocity;
 
             public TypeDefaultT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(acceleration = new TypeAccelerationT("Acceleration", varFactory));
-                Add(deceleration = new TypeAccelerationT("Deceleration", varFactory));
-                Add(endVelocity = new TypeFieldReductionVelocityT("EndVelocity", varFactory));
-                Add(remainingDistance = new TypeMessagesPositionT("RemainingDistance", varFactory));
-                Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                Add(startDelay = new TypeStartDelayT("StartDelay", varFactory));
-                Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
-                torqueFeedForward.DefaultSaveData = true;
-                Add(torqueLimitation = new TypeTorqueT("TorqueLimitation", varFactory));
-                Add(velocity = new TypeVelocityT("Velocity", varFactory));
+                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
+                Add(accelerationTime = new DoubleVar("AccelerationTime"));
+                accelerationTime.DefaultSaveData = true;
+                Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
+                Add(decelerationTime = new DoubleVar("DecelerationTime"));
+                decelerationTime.DefaultSaveData = true;
                 Add(defaultMask = new IntVar("DefaultMask"));
                 defaultMask.DefaultSaveData = true;
+                Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
+                Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
+                Add(smoothing = new SmoothingT("Smoothing", varFactory));
+                Add(startDelay = new CMMPASVarsT.TypeStartDelayT("StartDelay", varFactory));
+                Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
+                torqueFeedForward.DefaultSaveData = true;
+                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
+                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
 
@@ -25143,16 +22805,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                acceleration = (TypeAccelerationT)Members["Acceleration"];
-                deceleration = (TypeAccelerationT)Members["Deceleration"];
-                endVelocity = (TypeFieldReductionVelocityT)Members["EndVelocity"];
-                remainingDistance = (TypeMessagesPositionT)Members["RemainingDistance"];
-                smoothing = (SmoothingT)Members["Smoothing"];
-                startDelay = (TypeStartDelayT)Members["StartDelay"];
-                torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                torqueLimitation = (TypeTorqueT)Members["TorqueLimitation"];
-                velocity = (TypeVelocityT)Members["Velocity"];
+                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
+                accelerationTime = (DoubleVar)Members["AccelerationTime"];
+                deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
+                decelerationTime = (DoubleVar)Members["DecelerationTime"];
                 defaultMask = (IntVar)Members["DefaultMask"];
+                endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
+                remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
+                smoothing = (SmoothingT)Members["Smoothing"];
+                startDelay = (CMMPASVarsT.TypeStartDelayT)Members["StartDelay"];
+                torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
+                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
+                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
             }
 
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.ITypeDefaultT.Acceleration
@@ -25160,9 +22824,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return acceleration; }
             }
 
+            DoubleVar CMMPASVarsT.ITypeDefaultT.AccelerationTime
+            {
+                get { return accelerationTime; }
+            }
+
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.ITypeDefaultT.Deceleration
             {
                 get { return deceleration; }
+            }
+
+            DoubleVar CMMPASVarsT.ITypeDefaultT.DecelerationTime
+            {
+                get { return decelerationTime; }
+            }
+
+            IntVar CMMPASVarsT.ITypeDefaultT.DefaultMask
+            {
+                get { return defaultMask; }
             }
 
             CMMPASVarsT.TypeFieldReductionVelocityT CMMPASVarsT.ITypeDefaultT.EndVelocity
@@ -25198,11 +22877,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             CMMPASVarsT.TypeVelocityT CMMPASVarsT.ITypeDefaultT.Velocity
             {
                 get { return velocity; }
-            }
-
-            IntVar CMMPASVarsT.ITypeDefaultT.DefaultMask
-            {
-                get { return defaultMask; }
             }
 
             TypeDefaultT CMMPASVarsT.ITypeDefaultT.GetVar()
