@@ -101,7 +101,7 @@ namespace TornetorA.Tests
             // the project has the EMCA's controller, no motor and axis yet
             plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = 46812;
             Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
-            Assert.Equal(703, plugin.Params.CmmoBase.Device.Configuration.Motor.TypeID.Value);
+            Assert.Equal("EMCA-EC-67-M-1TE", plugin.Params.CmmoBase.Runtime.Configuration.MotorDescription.Value);
             Assert.Equal(3.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
             Assert.Equal(12, (int)plugin.Params.CmmoBase.Data.Controller.Fieldbus.CanOpen.CanID.Value);
 
