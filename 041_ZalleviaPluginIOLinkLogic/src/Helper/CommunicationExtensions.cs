@@ -86,21 +86,6 @@ namespace Zallevia.Plugin.IOLink.Logic.Helper
             return data.Reverse().ToArray();
         }
 
-        /// <summary>Releases the semaphore; a release of a semaphore that is not held is ignored.</summary>
-        public static void SafeRelease(this SemaphoreSlim semaphore)
-        {
-            try
-            {
-                semaphore?.Release();
-            }
-            catch (SemaphoreFullException)
-            {
-            }
-            catch (ObjectDisposedException)
-            {
-            }
-        }
-
         private static bool IsNumber(Type type)
         {
             type = Nullable.GetUnderlyingType(type) ?? type;
