@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using FedpDriveStandIn;
+using Xunit;
+using Zallevia.EditorSDK.Data;
+using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
+using Zallevia.TORNETOR.PlugInImplementation.Cmxh;
+using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
+using MessageShowingEventArgs = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageShowingEventArgs;
+
+namespace TornetorCmxh.Tests
+{
+    /// <summary>The CMXH plug-in goes online to the FEDP drive stand-in that holds the objects of its channel files (CmxhCommManager).</summary>
+    public class OnlineTests : IDisposable
+    {
+        private const uint CmxhProductType = 117703432;
+        private readonly CmxhPlugIn plugin = new CmxhPlugIn();
+        private readonly FedpDrive drive = new FedpDrive(IPAddress.Loopback, 0);
+        private readonly List<string> messages = new List<string>();
+        private readonly System.Windows.Forms.Form window = new System.Windows.Forms.Form();
+
+        public OnlineTests()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string cmmo = Path.Combine(dir, "Zallevia.TORNETOR.PlugInImplementation.CmmoBase");
+            string cmxh = Path.Combine(dir, "Zallevia.TORNETOR.PlugInImplementation.Cmxh");
+            drive.LoadObjects(cmmo + ".FedpObjects.xml", cmmo + ".Channel.xml");
+            drive.LoadObjects(cmmo + ".FedpObjects.xml", cmxh + ".Channel.xml");
+            drive.LoadObjects(cmxh + ".FedpObjects.xml", cmxh + ".Channel.xml");
+            MessageBox.Showing += Answer;
+            Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.Showing += Sync;
+            plugin.Initialize(null);
+            plugin.Open();
+            // the host's window owns the plug-in's dialogs
+            ((DrivesGuiManager)plugin.GUIManager).FrameworkForm = window;
+            // the interface settings of the device (as the host writes them)
+            var comm = (DrivesCommManager)plugin.CommManager;
+            VariableCollection variables = plugin.DataManager.GlobalVariables;
+            variables[comm.ComSettingsVariableName + ".IP"].Value = (Variant)0x7F000001u;
+            variables[comm.ComSettingsVariableName + ".Port"].Value = (Variant)drive.Port;
+        }
+
+        private void Answer(object sender, MessageShowingEventArgs e)
+        {
+            messages.Add(e.Text);
+            e.Result = System.Windows.Forms.DialogResult.OK;
+        }
+
+        private Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog offered;
+        private Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction answer =
+            Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Cancel;
+
+        private void Sync(object sender, Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncShowingEventArgs e)
+        {
+            offered = e.Dialog;
+            e.Action = answer;
+        }
+
+        public void Dispose()
+        {
+            MessageBox.Showing -= Answer;
+            Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.Showing -= Sync;
+            plugin.Exit();
+            drive.Dispose();
+            window.Dispose();
+        }
+
+        /// <summary>The stand-in as a CMXH of the project's gantry (motor 702, axis 1002).</summary>
+        private void DeviceIsTheProjectsCmxh()
+        {
+            drive.SetObject(0x2030, 1, FedpDrive.UInt32, BitConverter.GetBytes(CmxhProductType));
+            drive.SetObject(0x91, 0, FedpDrive.SInt32, BitConverter.GetBytes(702));
+            drive.SetObject(0x92, 0, FedpDrive.SInt32, BitConverter.GetBytes(1002));
+            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 702;
+            plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1002;
+            var configuration = plugin.Params.CmmoBase.Data.Configuration.Excm;
+            configuration.Size.Value = CMMOBaseVarsT.ExcmSizesEnum.EXCM_30;
+            int[] gantry = { (int)configuration.Size.Value, (int)configuration.WorkspaceX.Value, (int)configuration.WorkspaceY.Value, (int)configuration.MotorPosition.Value, (int)configuration.BrakeAvailable.Value };
+            for (int sub = 1; sub <= gantry.Length; sub++) drive.SetObject(0x2041, sub, FedpDrive.SInt32, BitConverter.GetBytes(gantry[sub - 1]));
+            // controlled through its digital I/O
+            plugin.Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value = CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo;
+            drive.SetObject(0x2040, 1, FedpDrive.SInt32, BitConverter.GetBytes((int)CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo));
+            // the feed constants of the gantry's motors (numerator, denominator)
+            foreach (int index in new[] { 0x2104, 0x2044 })
+            {
+                drive.SetObject(index, 1, FedpDrive.SInt32, BitConverter.GetBytes(30));
+                drive.SetObject(index, 2, FedpDrive.SInt32, BitConverter.GetBytes(1));
+            }
+        }
+
+        [Fact]
+        public void TheProjectsDataAreDownloadedAndTheCmxhGoesOnlineAndOffline()
+        {
+            DeviceIsTheProjectsCmxh();
+            var firmware = new byte[16];
+            System.Text.Encoding.ASCII.GetBytes("1.3.0.0").CopyTo(firmware, 0);
+            drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
+            plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1].TargetX.Value = 55;
+            answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Download;
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            Assert.Equal(55, BitConverter.ToInt32(drive.GetObject(0x2112, 2), 0));   // the CMMO base's record table, record 1
+            Assert.Equal("1.3.0.0", plugin.Params.CmmoBase.Device.Information.FirmwareVersion.Value);
+            // the I/O image is read while online
+            drive.SetObject(0x2047, 2, FedpDrive.UInt08, new byte[] { 1 });
+            plugin.CommManager.ExecuteSyncMethod("ReadIOBusStatus");
+            Assert.True(plugin.Params.CmmoBase.Device.Status.IOBus.Inputs.ControlEnable.Value);
+            plugin.CommManager.GoOffline();
+            Assert.False(plugin.CommManager.Online);
+        }
+
+        [Fact]
+        public void AnotherDeviceIsRefused()
+        {
+            DeviceIsTheProjectsCmxh();
+            drive.SetObject(0x2030, 1, FedpDrive.UInt32, BitConverter.GetBytes(117702927u)); // a CMMO-ST
+            Assert.False(plugin.CommManager.GoOnline());
+            Assert.Null(offered);
+            Assert.Contains(messages, m => m.Contains("MessageDialogWrongDevice"));
+            Assert.False(plugin.CommManager.Online);
+        }
+    }
+}
