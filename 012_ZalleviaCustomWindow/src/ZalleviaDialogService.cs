@@ -204,6 +204,53 @@ namespace Zallevia.CustomWindow
                 return await ShowMessageDialogAsFullScreen(message, caption, buttons, icon, activeWindow);
             }
         }
+
+        // Written for this build: the device login dialog (IDialogService.ShowExtendedPasswordDialogAsync), shown in a dialog
+        // window as a message dialog is; the entered values are written back onto the caller's object.
+        public virtual Task<(DialogResult dialogResult, string username, string password)> ShowExtendedPasswordDialogAsync(IExtendedPasswordDialog extendedPasswordDialog)
+        {
+            return Task.Run(() =>
+            {
+                ExtendedPasswordDialog dlg = null;
+                ZalleviaDialogWindow dialogWindow = null;
+
+                ManualResetEvent mre = new ManualResetEvent(false);
+
+                EventHandler eventHandler = (sender, args) => { mre?.Set(); };
+
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    dialogWindow = new ZalleviaDialogWindow(extendedPasswordDialog.IsCloseButtonVisible)
+                    {
+                        Owner = GetOwnerWindow(out _)
+                    };
+
+                    dlg = new ExtendedPasswordDialog(extendedPasswordDialog, mre);
+
+                    this.ShowGrayScreenOverlay();
+
+                    dialogWindow.Content = dlg;
+                    dialogWindow.Closed += eventHandler;
+
+                    dialogWindow.ShowDialog();
+                }));
+
+                mre.WaitOne();
+                mre.Dispose();
+                mre = null;
+
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    dialogWindow.Closed -= eventHandler;
+                    dialogWindow.Close();
+                    this.HideGrayScreenOverlay();
+                }));
+
+                extendedPasswordDialog.Username = dlg.Username;
+                extendedPasswordDialog.Password = dlg.Password;
+                return ((DialogResult)dlg.Result, dlg.Username, dlg.Password);
+            });
+        }
         #endregion
 
         #region Helper methods

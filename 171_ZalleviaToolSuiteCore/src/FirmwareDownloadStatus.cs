@@ -9,6 +9,9 @@ namespace Zallevia.ToolSuite.Core
 		DownloadPending,
 		Downloading,
 		TransferPending,
-		Transferring
+		Transferring,
+		// Written for this build: the state after a successful transfer that the device services view (300) locks the
+		// device tree on; no workflow of the core sets it yet.
+		TransferSuccess
 	}
 }

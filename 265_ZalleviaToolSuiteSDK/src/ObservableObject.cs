@@ -45,6 +45,22 @@ namespace Zallevia.ToolSuite.SDK
             return true;
         }
 
+        // Written for this build: the form the suite's view models (300, 087) call, with the old and the new value.
+
+        /// <summary>
+        /// As the overload above; onChanged gets the old and the new value.
+        /// </summary>
+        protected virtual bool SetProperty<T>(ref T storage, T value, Action<T, T> onChanged, [CallerMemberName] string propertyName = null)
+        {
+            if (Equals(storage, value)) return false;
+
+            var oldValue = storage;
+            storage = value;
+            onChanged?.Invoke(oldValue, value);
+            RaisePropertyChanged(propertyName);
+            return true;
+        }
+
         /// <summary>
         /// Raise <see cref="PropertyChanged"/> event
         /// </summary>

@@ -41,19 +41,5 @@ namespace Zallevia.ToolSuite.SDK
             var member = propertyExpression?.Body as MemberExpression;
             return SetProperty(ref storage, value, member?.Member.Name);
         }
-
-        // Written for this build: the form the device route view model (300) calls, with a hook on the old and new value.
-
-        /// <summary>
-        /// Same, and on a change calls onChanged with the old and the new value after the change is raised.
-        /// </summary>
-        protected bool SetProperty<T>(ref T storage, T value, Action<T, T> onChanged, [CallerMemberName] string propertyName = null)
-        {
-            var oldValue = storage;
-            if (!SetProperty(ref storage, value, propertyName))
-                return false;
-            onChanged?.Invoke(oldValue, value);
-            return true;
-        }
     }
 }

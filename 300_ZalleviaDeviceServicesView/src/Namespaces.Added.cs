@@ -10,7 +10,6 @@ namespace Zallevia.Connection.Contract.Device.Queries { }
 namespace Zallevia.Connection.Contract.NetConfig { }
 namespace Zallevia.CustomControls.Avalon { }
 namespace Zallevia.CustomControls.Services { }
-namespace Zallevia.CustomWindow.ExtendedPasswordViewModels { }
 namespace Zallevia.DeviceServices.Model.BackendFunctions { }
 namespace Zallevia.DeviceServices.Model.HistoryManagement { }
 namespace Zallevia.DeviceServices.Model.Managers { }

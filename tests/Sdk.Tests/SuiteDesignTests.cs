@@ -22,6 +22,7 @@ namespace Sdk.Tests
             public Task<DialogResult> ShowSaveFileDialogAsync(IFileDialog fileDialog) { throw new NotSupportedException(); }
             public Task<DialogResult> ShowFolderBrowserDialogAsync(IFolderBrowserDialog folderBrowserDialog) { throw new NotSupportedException(); }
             public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, params DialogButton[] buttons) { throw new NotSupportedException(); }
+            public Task<(DialogResult dialogResult, string username, string password)> ShowExtendedPasswordDialogAsync(IExtendedPasswordDialog extendedPasswordDialog) { throw new NotSupportedException(); }
         }
 
         [Fact]

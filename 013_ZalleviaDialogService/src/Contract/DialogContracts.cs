@@ -20,6 +20,13 @@ namespace Zallevia.DialogService
 
         Task ShowProgressDialogAsync(IProgressDialog progressDialog);
 
+        // Written for this build: the login dialog the device services view (300) asks a device's user name and password with.
+
+        /// <summary>
+        /// Asks for a user name and a password; gives the pressed button's result and what was entered.
+        /// </summary>
+        Task<(DialogResult dialogResult, string username, string password)> ShowExtendedPasswordDialogAsync(IExtendedPasswordDialog extendedPasswordDialog);
+
         /// <summary>
         /// Returns the id of the pressed button.
         /// </summary>
@@ -29,6 +36,22 @@ namespace Zallevia.DialogService
     /// <summary>
     /// Settings and result of an open or save file dialog.
     /// </summary>
+    // Written for this build: what the login dialog shows and gives back (300's ExtendedPasswordViewModel, 083's
+    // SuiteExtendedPasswordDialogViewModel).
+
+    /// <summary>
+    /// Text, preset user name and password and look of a login dialog; the dialog writes the entered values back.
+    /// </summary>
+    public interface IExtendedPasswordDialog
+    {
+        string Message { get; }
+        string Caption { get; }
+        string Username { get; set; }
+        string Password { get; set; }
+        DialogIcon? Icon { get; }
+        bool IsCloseButtonVisible { get; }
+    }
+
     public interface IFileDialog
     {
         bool AddExtension { get; set; }

@@ -38,8 +38,11 @@ namespace Zallevia.DialogService
         Success,
         MessageIcon,
         Stop,
-        // Written for this build: the licence wizard's icon (300).
-        Ticket
+        // Written for this build: the licence wizard's, login and service request icons (300).
+        Ticket,
+        Activate,
+        Lock,
+        CircleMaximize
     }
 
     /// <summary>
@@ -99,6 +102,13 @@ namespace Zallevia.DialogService
         public static DialogButton[] OkCancel => new[]
         {
             new DialogButton("OK", DialogResult.Ok, true),
+            new DialogButton("Cancel", DialogResult.Cancel, false, true)
+        };
+
+        // Written for this build: the buttons of the device login dialog (300).
+        public static DialogButton[] LoginCancel => new[]
+        {
+            new DialogButton("Login", DialogResult.Login, true),
             new DialogButton("Cancel", DialogResult.Cancel, false, true)
         };
     }

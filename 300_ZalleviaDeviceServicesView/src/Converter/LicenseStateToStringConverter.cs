@@ -31,12 +31,11 @@ namespace Zallevia.DeviceServices.View.Converter
 
             switch (converterValue)
             {
-                // Activated and Assigned deliberately share one display text, so the user cannot
-                // tell them apart in this view.
+                // The core's licence status names an assigned licence Activated and an available one
+                // Deactivated.
                 case RscLicenseStatus.StateEnum.Activated:
-                case RscLicenseStatus.StateEnum.Assigned:
                     return Resources.SuiteCore_LicenseState_Activated;
-                case RscLicenseStatus.StateEnum.Available:
+                case RscLicenseStatus.StateEnum.Deactivated:
                     return Resources.SuiteCore_LicenseState_Available;
                 case RscLicenseStatus.StateEnum.ConfirmationNeeded:
                     return Resources.SuiteCore_LicenseState_ConfirmationNeeded;

@@ -22,6 +22,7 @@ using Win32Mapi;
 using Resources = Zallevia.DeviceServices.View.Properties.Resources;
 using Zallevia.ProjectModel.Core.DataAccess;
 using IArchive = Zallevia.ToolSuite.Core.ProjectManagement.DataAccess.IArchive;
+using static Zallevia.ProjectModel.Core.Extensions;
 
 namespace Zallevia.DeviceServices.View.ViewModels
 {
@@ -249,8 +250,8 @@ namespace Zallevia.DeviceServices.View.ViewModels
                     try
                     {
                         // The name is built from the time to the second, so two requests in the
-                        // same second share a path; OverwriteIfExists in the archive call lets the
-                        // later one replace the earlier.
+                        // same second share a path; the archive call writes the
+                        // later file over the earlier one.
                         var fileName = Path.Combine(PathManager.ApplicationDataPath, $"ServiceRequest_{DateTime.Now:yyyyMMdd_HHmmss}.zip");
 
                         await CreateServiceRequestInformationAsync(fileName);
@@ -275,7 +276,7 @@ namespace Zallevia.DeviceServices.View.ViewModels
                     catch (Exception ex)
                     {
                         Log.Error($"Error while executing '{nameof(SendServiceRequestInformationAction)}'.\nMessage:\n{ex.Message}", ex);
-                        await _dialogService.ShowMessageDialogAsync(ex.Message, ToolSuite.Core.Properties.Resources.SuiteCore_ErrorOccurred);
+                        await _dialogService.ShowMessageDialogAsync(ex.Message, ToolSuite.Core.Properties.Resources.SuiteCore_ErrorOccurred, DialogIcon.Error, Zallevia.DialogService.DialogButtons.Ok);
                     }
 
                 });
@@ -287,7 +288,7 @@ namespace Zallevia.DeviceServices.View.ViewModels
             catch (Exception e)
             {
                 Log.Error($"Error while executing '{nameof(SendServiceRequestInformationAction)}'.\nMessage:\n{e.Message}", e);
-                await _dialogService.ShowMessageDialogAsync(e.Message, ToolSuite.Core.Properties.Resources.SuiteCore_ErrorOccurred);
+                await _dialogService.ShowMessageDialogAsync(e.Message, ToolSuite.Core.Properties.Resources.SuiteCore_ErrorOccurred, DialogIcon.Error, Zallevia.DialogService.DialogButtons.Ok);
             }
             finally
             {
@@ -332,7 +333,7 @@ namespace Zallevia.DeviceServices.View.ViewModels
             catch (Exception e)
             {
                 Log.Error($"Error while executing '{nameof(SaveServiceRequestInformationAction)}'.\nMessage:\n{e.Message}", e);
-                await _dialogService.ShowMessageDialogAsync(e.Message, ToolSuite.Core.Properties.Resources.SuiteCore_ErrorOccurred);
+                await _dialogService.ShowMessageDialogAsync(e.Message, ToolSuite.Core.Properties.Resources.SuiteCore_ErrorOccurred, DialogIcon.Error, Zallevia.DialogService.DialogButtons.Ok);
             }
             finally
             {
@@ -372,9 +373,9 @@ namespace Zallevia.DeviceServices.View.ViewModels
                 requestInfo["CodeSysInstallation"] = GetCodesysInformation(_codesysManager?.SelectedInstallInfo);
                 requestInfo["SystemInformation"] = GetSystemInformation(configurationList);
                 requestInfo["DotNetFramework"] = GetConfigurationInformation(configurationList, ConfigurationType.DotNetFramework);
-                requestInfo["AutomationSuite"] = GetConfigurationInformation(configurationList, ConfigurationType.AutomationSuite);
-                requestInfo["InstalledPlugins"] = GetToolInformation(configurationList, ConfigurationType.Tool);
-                requestInfo["InstalledExtensions"] = GetToolInformation(configurationList, ConfigurationType.Extension);
+                requestInfo["AutomationSuite"] = GetConfigurationInformation(configurationList, ConfigurationType.AutomationSuiteApplication);
+                requestInfo["InstalledPlugins"] = GetToolInformation(configurationList, ConfigurationType.AutomationSuiteEngineeringTool);
+                requestInfo["InstalledExtensions"] = GetToolInformation(configurationList, ConfigurationType.AutomationSuiteFunctionTool);
 
                 // Software version and operating system details are always written; only device
                 // info, logs, comments and the project archive depend on the user's choices.
@@ -415,17 +416,17 @@ namespace Zallevia.DeviceServices.View.ViewModels
                 setProgress(Resources.Suite_DeviceServicesView_CreateServiceInformationProgressCreatingFile);
                 // The JSON is written last so it is in the directory before it is zipped; every
                 // value in requestInfo must be serializable by Json.NET.
-                _fileAccess.WriteAllText(new Uri(location.AppendFile("RequestInfo.json").AbsolutePath), JsonConvert.SerializeObject(requestInfo, Formatting.Indented));
+                using (var writer = new StreamWriter(_fileAccess.CreateWritableStream(new Uri(location.AppendFile("RequestInfo.json").AbsolutePath)))) writer.Write(JsonConvert.SerializeObject(requestInfo, Formatting.Indented));
 
                 // A false result becomes an exception so it reaches the same log and message path
                 // as other failures.
-                if(!_zipArchive.ComposeAndTestArchive(location, new Uri(fileName), ArchiveOptions.IncludeCreationDate | ArchiveOptions.OverwriteIfExists))
+                if(!_zipArchive.ComposeAndTestArchive(location, new Uri(fileName)))
                     throw new Exception("The ServiceRequestInformation file could not be created.");
             }
             catch (Exception ex)
             {
                 Log.Error($"Error while executing '{nameof(SaveServiceRequestInformationAction)}'.\nMessage:\n{ex.Message}", ex);
-                await _dialogService.ShowMessageDialogAsync(ex.Message, ToolSuite.Core.Properties.Resources.SuiteCore_ErrorOccurred);
+                await _dialogService.ShowMessageDialogAsync(ex.Message, ToolSuite.Core.Properties.Resources.SuiteCore_ErrorOccurred, DialogIcon.Error, Zallevia.DialogService.DialogButtons.Ok);
             }
             finally
             {
@@ -461,12 +462,12 @@ namespace Zallevia.DeviceServices.View.ViewModels
 
             // First throws if no Personalization configuration exists, which aborts the whole
             // request through the caller's catch.
-            var configuration = configurationList.First(w => w.Type == ConfigurationType.Personalization);
+            var configuration = configurationList.First(w => w.Type == ConfigurationType.Language);
 
             // Assumes the language is the first entry of the Personalization configuration.
             dictionary.Add("ApplicationLanguage", configuration.Configurations[0].Value);
 
-            foreach (var systemArchitecture in configurationList.Where(w => w.Type == ConfigurationType.Architecture))
+            foreach (var systemArchitecture in configurationList.Where(w => w.Type == ConfigurationType.SystemInformation))
             {
                 // First throws if an Architecture configuration has no "Index" entry.
                 var configurationIndex = systemArchitecture.Configurations.First(f => f.Key == "Index").Value;

@@ -4,7 +4,6 @@ using Zallevia.DialogService;
 using Zallevia.MyProjects.Facade.Interfaces;
 using Zallevia.ToolSuite.Core.Workflows;
 using log4net;
-using Zallevia.ToolSuite.Core;
 
 namespace Zallevia.DeviceServices.View.Workflows
 {

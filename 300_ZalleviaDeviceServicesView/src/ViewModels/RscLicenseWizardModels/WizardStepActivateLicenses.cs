@@ -88,9 +88,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.RscLicenseWizardModels
                         var activateLicenseWorkflow = new HandleRscLicenseWorkflow(license.LicenseStatus,
                             _licenseServiceWrapper, _dialogService,
                             EnsureConnectionToDeviceAsync,
-                            outputProgress: true,
-                            addLicenseToTicket: true,
-                            ticketId: Context.TicketId);
+                            ticketIdToProcess: Context.TicketId);
 
                         // A failure in one license does not stop the loop. _success stays false
                         // once any workflow fails.

@@ -83,8 +83,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.RscLicenseWizardModels
                             var licenseStatus = new RscLicenseStatus(item, Context.Device);
                             // Licences already assigned or waiting for key release are left out,
                             // so they cannot be picked again.
-                            if (licenseStatus.State != RscLicenseStatus.StateEnum.LicenseAssigned
-                                && licenseStatus.State != RscLicenseStatus.StateEnum.KeyReleasePending)
+                            if (licenseStatus.State != RscLicenseStatus.StateEnum.Activated
+                                && licenseStatus.State != RscLicenseStatus.StateEnum.ConfirmationNeeded)
                             {
                                 licensesToAdd.Add(new WizardContext.LicenseDisplayItem()
                                 {

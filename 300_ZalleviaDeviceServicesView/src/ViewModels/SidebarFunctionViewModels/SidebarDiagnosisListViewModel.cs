@@ -244,8 +244,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
         public async Task DeleteDiagnosisBufferAsync()
         {
             if (await _dialogService.ShowMessageDialogAsync(Resources.Suite_DeviceServicesView_DeleteQuestion, Resources.Suite_DeviceServicesView_ActionsDiagnosis,
-                    DialogIcon.Question, new DialogButton(DialogService.Properties.Resources.Yes, ResultValue.Yes, true, false),
-                    new DialogButton(DialogService.Properties.Resources.No, ResultValue.No, false, true)) == ResultValue.Yes)
+                    DialogIcon.Question, Zallevia.DialogService.DialogButtons.YesNo) == (int)DialogResult.Yes)
             {
                 await _device.GetDeviceFunction<IDeviceDiagnosis>().DeleteDiagnosisMemoryAsync();
                 await LoadDiagnosisDataAsync();

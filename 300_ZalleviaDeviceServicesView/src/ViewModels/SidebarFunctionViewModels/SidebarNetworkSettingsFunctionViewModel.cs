@@ -92,7 +92,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
                 // left mid-update.
                 CommandButtonSettings.IsEnabled = false;
                 IsBackNavigationEnabled = false;
-                res = await UpdateNetworkSettingsAsync(NewSubnetMask, NewIpAddress, NewDNS, NewGateway, NewDHCPEnabled);
+                res = await UpdateNetworkSettingsAsync(NewSubnetMask, NewIpAddress, NewDNS, NewGateway, NewDHCPEnabled, null);
             }
 
             catch

@@ -95,7 +95,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
 
                 // Any exception from the update, including a cancelled password request, is
                 // swallowed here; the finally block still restores the buttons.
-                await this.UpdateDevicenameAsync();
+                await this.UpdateDevicenameAsync(null, null, null, null, null, NewDeviceName);
             }
             catch
             {
@@ -153,7 +153,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
 
             // Showing the login view deactivates this view; because the login view model is set,
             // StatusCheckOnLeave keeps the edited description.
-            _functionHost.SetContent(_loginViewModel, setActive: true);
+            _functionHost.SetContent(_loginViewModel, true);
             return loginCompletionSource.Task;
         }
 
@@ -193,12 +193,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
                 // updated name while the device is rescanned.
                 ItemViewModel.DeviceName = device.Name;
                 ItemViewModel.ParentDeviceName = device.Parent?.Name;
-                // Items in the scan tree, or without a parent, are rescanned with full
-                // information; others stop after identification and update the known device.
-                newDevice = await RescanHandler(
-                Device,
-                ItemViewModel.Parent is ScanTreeViewModel || ItemViewModel.Parent == null ? (uint)DataGridOption.ReadFullInformation : (uint)DataGridOption.StopAfterIdentify | (uint)DataGridOption.KnownDeviceUpdate,
-                (uint)DataGridOption.StopAfterIdentify | (uint)DataGridOption.KnownDeviceUpdate);
+                // The core's rescan handler takes the delays the other settings pages give it (2 s before, 10 s of
+                // scanning); the reason is not known here.
+                newDevice = await RescanHandler(Device, 2, 10, RescanReason.Unknown);
             }
             else
             {

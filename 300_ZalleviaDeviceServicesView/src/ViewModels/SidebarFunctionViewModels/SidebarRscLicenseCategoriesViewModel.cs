@@ -9,6 +9,7 @@ using Zallevia.ToolSuite.Core.Services;
 using Zallevia.ToolSuite.AutomationIds;
 using Zallevia.ToolSuite.Core;
 using Zallevia.Theme.Infrastructure;
+using Zallevia.CustomWindow.Dialogs;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
 {

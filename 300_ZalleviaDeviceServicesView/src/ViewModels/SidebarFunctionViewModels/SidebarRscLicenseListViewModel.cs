@@ -18,7 +18,6 @@ using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.Theme.Infrastructure;
 using log4net;
-using MutexSlim = Zallevia.ToolSuite.SDK.Threading.MutexSlim;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
 {

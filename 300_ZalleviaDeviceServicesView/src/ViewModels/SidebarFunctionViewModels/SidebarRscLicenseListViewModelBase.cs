@@ -250,7 +250,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
                         false,
                         imageBytes);
                     var (result, password, userName) = await _dialogService.ShowExtendedPasswordDialogAsync(loginViewModel);
-                    if (result != DialogResult.Ok)
+                    if (result != DialogResult.Ok && result != DialogResult.Login)
                     {
                         return false;
                     }

@@ -194,7 +194,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
                     Zallevia.ToolSuite.Core.Properties.Resources.SuiteCore_DeviceLogin, "admin", null,
                     DialogButtons.LoginCancel, DialogIcon.Lock, false, imageBytes);
                 var (result, password, userName) = await _dialogService.ShowExtendedPasswordDialogAsync(loginViewModel);
-                if (result != DialogResult.Ok)
+                if (result != DialogResult.Ok && result != DialogResult.Login)
                 {
                     return false;
                 }

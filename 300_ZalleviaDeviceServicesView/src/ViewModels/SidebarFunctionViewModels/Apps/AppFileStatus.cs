@@ -18,6 +18,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
         Incompatible = 1 << 2,
         CompatibilityCheckPending = 1 << 3,
         InstalledOnDevice = 1 << 4,
-        FileIsCorrupted = 1 << 5
+        FileIsCorrupted = 1 << 5,
+        // Written for this build: the mask of the bits that mark a running operation, which the status icon converter
+        // clears; no value of this enum marks one, so the mask is empty.
+        AnyOperationRunningMask = 0
     }
 }

@@ -79,7 +79,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
 
                 // y and x are passed in swapped order on purpose, so equal titles come out in the
                 // reverse of the version comparer's order.
-                return VersionedItemComparer.Default.Compare(y, x);
+                return VersionedItemComparer.Default.Compare(y as IVersionedItem, x as IVersionedItem);
 
             }
 
@@ -520,7 +520,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
             // Only extensions that every selected device accepts are offered, each with a leading
             // dot. For example, {"a","b"} and {"b"} give {".b"}. extensions[0] requires at least
             // one shared extension.
-            var extensions = _itemViewModels.Select(vm => vm.Device).Aggregate(appInstall.GetFileExtensions(), (current, d) => current.Intersect(d.InstallAppFunction.GetFileExtensions())).Select(ext => "." + ext).ToArray();
+            var extensions = _itemViewModels.Select(vm => vm.Device).Aggregate(appInstall.GetFileExtensions(), (current, d) => current.Intersect(d.InstallAppFunction.GetFileExtensions()).ToArray()).Select(ext => "." + ext).ToArray();
 
             var wf = new InstallWorkflow(_systemInstances, _systemInstances.UpdateManager, _systemInstances.AppRepositoryManager, _dialogService, _taskRunner)
             {

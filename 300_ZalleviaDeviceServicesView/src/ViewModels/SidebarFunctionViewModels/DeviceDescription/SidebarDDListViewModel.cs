@@ -20,6 +20,7 @@ using Zallevia.ToolSuite.Core.Managers.DeviceRepository;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
+using System.Threading;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.DeviceDescription
 {
@@ -143,8 +144,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Devi
                     if (scanTree != null)
                     {
                         return root != null
-                            ? scanTree.RescanSubDevice(root.Device, new SubScanDevice(_listItem.Device))
-                            : scanTree.RescanSubDevice(_listItem);
+                            ? (Task)scanTree.RescanSubDevice(root.Device, new SubScanDevice(_listItem.Device), 2, 10, RescanReason.Unknown)
+                            : scanTree.RescanSubDevice(_listItem, 2, 10, RescanReason.Unknown);
                     }
 
                     return Task.CompletedTask;
@@ -312,7 +313,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Devi
                     {
                         deviceDescriptions.Add(dd);
                         return Task.CompletedTask;
-                    }));
+                    }), CancellationToken.None);
                 }
 
                 _node = _repository.GetNode(id);

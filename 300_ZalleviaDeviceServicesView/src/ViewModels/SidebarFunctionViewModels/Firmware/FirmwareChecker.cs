@@ -100,11 +100,11 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
                 }
 
                 // A device that supports both modes is always checked with file upload.
-                if (checkFirmwareFunction.CanCheckFirmware(FirmwareCheckMode.DeviceFunctionWithFileUpload))
+                if (checkFirmwareFunction.CanCheckFirmware(FirmwareCheckMode.Online))
                 {
                     devicesDownloadedFromFunction.Add(device);
                 }
-                else if (checkFirmwareFunction.CanCheckFirmware(FirmwareCheckMode.DeviceFunctionWithoutFileUpload))
+                else if (checkFirmwareFunction.CanCheckFirmware(FirmwareCheckMode.Offline))
                 {
                     devicesToDownloadFirmware.Add(device);
                 }
@@ -125,10 +125,10 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
                 // only when exactly one device is involved.
                 bool singleSelect = devicesOfSelectedFirmware.Length is 1;
                 channelManagers = devicesDownloadedFromFunction
-                    .Select(device => new ChannelManager(device, FirmwareCheckMode.DeviceFunctionWithFileUpload, singleSelect))
+                    .Select(device => new ChannelManager(device, FirmwareCheckMode.Online, singleSelect))
                     .Concat(
                         devicesToDownloadFirmware
-                            .Select(device => new ChannelManager(device, FirmwareCheckMode.DeviceFunctionWithoutFileUpload, singleSelect))
+                            .Select(device => new ChannelManager(device, FirmwareCheckMode.Offline, singleSelect))
                     )
                     .ToArray();
 
@@ -363,7 +363,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
             _systemInstances.TelemetryManager.TrackEvent(
                 TelemetryNames.FirmwareCompatibilityCheck,
                 properties: null,
-                measurements: new Dictionary<string, double>
+                metrics: new Dictionary<string, double>
                 {
                     { "DurationSeconds", timerManager.GetTotalSecondsWithMilliseconds(durationMeasurement.Value) }
                 }

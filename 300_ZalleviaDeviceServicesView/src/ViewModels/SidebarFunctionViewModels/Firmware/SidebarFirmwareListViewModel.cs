@@ -96,8 +96,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
             // there, one piece after another, which is what allows Items to be touched inside
             // those delegates.
             _taskRunner = new SynchronizedTaskRunner(
-                scheduler: TaskScheduler.FromCurrentSynchronizationContext(),
-                options: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
+                defaultScheduler: TaskScheduler.FromCurrentSynchronizationContext(),
+                defaultContinuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
             _systemInstances = systemInstances;
             _dialogService = dialogService;
             _rescanHandler = rescanHandler;
@@ -125,9 +125,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
             };
 
             _toggle = new ToggleCommandButtonSettings(
-                activateCommandAction: () => { ToggleFilterIncompatibleFirmware(true); },
-                deactivateCommandAction: () => { ToggleFilterIncompatibleFirmware(false); },
-                initialState: systemInstances.SettingsManager.HideIncompatibleFirmware)
+                checkedAction: () => { ToggleFilterIncompatibleFirmware(true); },
+                uncheckedAction: () => { ToggleFilterIncompatibleFirmware(false); },
+                isToggled: systemInstances.SettingsManager.HideIncompatibleFirmware)
             {
                 IsEnabled = true,
                 Title = Theme.Icons.ControlIcons.GetIcon(@"filter3"),
@@ -629,14 +629,14 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
 
                     // Device-specific checking is preferred, and any-firmware checking is the
                     // fallback.
-                    if (_firmwareCheckFunction.CanCheckFirmware(FirmwareCheckMode.DeviceSpecificFirmware))
+                    if (_firmwareCheckFunction.CanCheckFirmware(FirmwareCheckMode.Online))
                     {
-                        firmwareCheckChannel = await _firmwareCheckFunction.CreateChannelAsync(FirmwareCheckMode.DeviceSpecificFirmware).ApplyExceptionHandler();
+                        firmwareCheckChannel = await _firmwareCheckFunction.CreateChannelAsync(FirmwareCheckMode.Online, false, cancellationToken).ApplyExceptionHandler();
 
                     }
-                    else if (_firmwareCheckFunction.CanCheckFirmware(FirmwareCheckMode.AnyFirmware))
+                    else if (_firmwareCheckFunction.CanCheckFirmware(FirmwareCheckMode.Offline))
                     {
-                        firmwareCheckChannel = await _firmwareCheckFunction.CreateChannelAsync(FirmwareCheckMode.AnyFirmware).ApplyExceptionHandler();
+                        firmwareCheckChannel = await _firmwareCheckFunction.CreateChannelAsync(FirmwareCheckMode.Offline, false, cancellationToken).ApplyExceptionHandler();
                     }
 
                     // A missing channel counts as a failed check.

@@ -1,0 +1,42 @@
+using Zallevia.DialogService;
+
+namespace Zallevia.CustomWindow.ExtendedPasswordViewModels
+{
+    // Declared nowhere in the checkout; written from its callers in the device services view (300), which open the device
+    // login with it: message, caption, preset user name and password, buttons, icon, close button and the device's picture.
+
+    /// <summary>
+    /// The content of a login dialog; the dialog writes the entered user name and password back.
+    /// </summary>
+    public class ExtendedPasswordViewModel : IExtendedPasswordDialog
+    {
+        public ExtendedPasswordViewModel(string message, string caption, string username, string password, DialogButton[] buttons,
+            DialogIcon icon, bool isCloseButtonVisible, byte[] imageData)
+        {
+            Message = message;
+            Caption = caption;
+            Username = username;
+            Password = password;
+            Buttons = buttons;
+            Icon = icon;
+            IsCloseButtonVisible = isCloseButtonVisible;
+            ImageData = imageData;
+        }
+
+        public string Message { get; }
+
+        public string Caption { get; }
+
+        public string Username { get; set; }
+
+        public string Password { get; set; }
+
+        public DialogButton[] Buttons { get; }
+
+        public DialogIcon? Icon { get; }
+
+        public bool IsCloseButtonVisible { get; }
+
+        public byte[] ImageData { get; }
+    }
+}
