@@ -9,10 +9,40 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 {
     public partial class CMMPASVarsT
     {
+        public enum CamListMaskEnum
+        {
+            CycleTime = 0,
+            MaxPosition = 1,
+            Points = 2,
+            MasterNominalValue = 3,
+            Offset = 4,
+            SMin = 5,
+            SMax = 6,
+            VMin = 7,
+            VMax = 8,
+            AMin = 9,
+            AMax = 10,
+        }
+
         public enum MasterConstructionTypeEnum
         {
             Rotative = 0,
             Linear = 1,
+        }
+
+        public enum RotatingAxisModeEnum
+        {
+            FeedConstant = 0,
+            Slope = 1,
+            Inactive = 2,
+            PositionSet = 3,
+        }
+
+        public enum MasterTypeEnum
+        {
+            Virtual = 0,
+            Physical = 1,
+            Master0 = 2,
         }
 
         public enum ApplicationDataOrientationEnum
@@ -39,12 +69,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Synchronization = 1798,
         }
 
-        public enum RotatingAxisModeEnum
+        public enum AxisHomingDestinationEnum
         {
-            FeedConstant = 0,
-            Slope = 1,
-            Inactive = 2,
-            PositionSet = 3,
+            LimitSwitch = 0,
+            Block = 1,
+            ActualPosition = 2,
+            LimitSwitchWithZeroPulse = 3,
+            BlockWithZeroPulse = 4,
+            ZeroPulse = 5,
+            ReferenceSwitch = 6,
         }
 
         public enum AxisHomingDirectionEnum
@@ -107,17 +140,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             EthernetIP = 65540,
             ProfiNet = 65541,
             EthernetDiagnostics = 65542,
-        }
-
-        public enum ConfigurationOptionSlotSafetyEnum
-        {
-            SwitchModule = 0,
-            StoModule = 1,
-            SafeMoveModule = 2,
-            CAMCGF1 = 3,
-            CAMCDSM1 = 4,
-            CAMCGF3 = 5,
-            MovModule = 6,
         }
 
         public enum UserDefinedMotorEncoderTypesEnum
@@ -210,11 +232,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Automatic = 0,
         }
 
-        public enum EthernetIpPortConfigurationModeEnum
-        {
-            Automatic = 0,
-        }
-
         public enum FactorGroupExponentEnum
         {
             Negative7 = 0,
@@ -278,14 +295,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DigitalInput4 = 30,
         }
 
-        public enum SetpointSelectorValueAssignmentEnum
-        {
-            SelectorA = 0,
-            SelectorB = 1,
-            SelectorC = 2,
-            None = 3,
-        }
-
         public enum InterfaceRampConnectionsEnum
         {
             None = 0,
@@ -299,6 +308,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
             Asymmetric = 0,
             Symmetric = 1,
+        }
+
+        public enum SafetyFunctionStatusEnum
+        {
+            NormalOperation = 0,
+            FunctionRequested = 1,
+            FunctionReached = 2,
+            FunctionViolated = 3,
         }
 
         public enum SafetyCurrentStatusEnum
@@ -361,11 +378,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Entry5V = 0,
         }
 
-        public enum SynchronizationConstructionTypeEnum
-        {
-            Linear = 0,
-        }
-
         public enum SynchronizationModeEnum
         {
             ABN = 0,
@@ -404,13 +416,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             LinkDetached = 2,
         }
 
-        public enum MasterTypeEnum
-        {
-            Virtual = 0,
-            Physical = 1,
-            Master0 = 2,
-        }
-
         public enum DiagnosisTypeEnum
         {
             Error = 0,
@@ -421,14 +426,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public enum EhternetIPNRTChannelSupportEnum
         {
             NotSupported = 0,
-        }
-
-        public enum STOModuleStatusEnum
-        {
-            NormalOperation = 0,
-            SafetyFunctionRequested = 1,
-            StoReached = 2,
-            ErrorSafetyCircuit = 3,
         }
 
         public enum DefaultMaskEnum
@@ -458,45 +455,97 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Degree = 3,
         }
 
-        public enum TraceSignalEnum
+        public enum ErrorMessageReactionEnum
         {
-            Inactive = 0x40,
-            RevolutionSetpoint = 0xE0,
-            RevolutionRaw = 0xE1,
-            RevolutionFiltered = 0x100,
-            ActiveCurrentSetpoint = 0xC2,
-            ActiveCurrentActualValue = 0xC0,
-            ReactiveCurrentSetpoint = 0xC3,
-            ReactiveCurrentActualValue = 0xC1,
-            PhaseCurrent = 0x80,
-            RotorPosition = 0xA0,
-            PositionSetpoint = 0x130,
-            PositionActualValue = 0x110,
-            DCBusVoltage = 0x82,
-            FollowingError = 0x137,
-            DigitalInLimitSwitch0 = 0x32,
-            DigitalInLimitSwitch1 = 0x10032,
-            PositioningStarted = 0x20032,
-            TargetReached = 0x30032,
-            FollowingErrorMessage = 0x70032,
-            ErrorOfAnyKind = 0x40032,
-            OutputStageActive = 0x50032,
-            HomingRunActive = 0x60032,
-            ControllerEnable = 0x30,
-            CustomObject = 0x10040,
-            Force = 0x00,
+            StopImmediate = 0,
+            StopControlled = 1,
+            ShowWarning = 2,
+            Ignore = 3,
+        }
+
+        public enum TraceSignalDigitalEnum
+        {
+            Inactive = 0,
+            DigitalInputLimitSwitch0 = 1,
+            DigitalInputLimitSwitch1 = 2,
+            DigitalFollowingError = 3,
+            DigitalHomingRunActive = 4,
+            DigitalPowerStageActive = 5,
+            DigitalPositioningStarted = 6,
+            DigitalTargetReached = 7,
+            DigitalAlternativeTargetReached = 8,
+            DigitalIntermediateCircuitLoaded = 9,
+            DigitalComparableSpeedReached = 10,
+            DigitalI2TMotor = 11,
+            DigitalI2TBreakResistor = 12,
+            DigitalI2TPFC = 13,
+            DigitalControllerEnable = 14,
+            DigitalComparableTorqueReached = 15,
+            DigitalCommutationPositionFound = 16,
+            DigitalErrorGeneral = 17,
+        }
+
+        public enum TraceSignalNumericEnum
+        {
+            Inactive = 0,
+            NumericFollowingDistance = 1,
+            NumericDCBusVoltage = 2,
+            NumericAnalogInput0 = 3,
+            NumericAnalogInput1 = 4,
+            NumericAnalogInput2 = 5,
+            NumericAnalogOutput0 = 6,
+            NumericAnalogOutput1 = 7,
+            NumericPhaseCurrent = 8,
+            NumericPositionActualValue = 9,
+            NumericPositionSetpoint = 10,
+            NumericRotorPosition = 11,
+            NumericRealCurrentActualValue = 12,
+            NumericRealCurrentSetpoint = 13,
+            NumericReactiveCurrentActualValue = 14,
+            NumericReactiveCurrentSetpoint = 15,
+            NumericSpeedActualValue = 16,
+            NumericSpeedActualValueFiltered = 17,
+            NumericSpeedSetpoint = 18,
+            NumericOperatingMode = 19,
+            NumericStatusDigitalInput = 20,
+            NumericStatusDigitalOutput = 21,
+            NumericFreelySelectableCommunicationObject = 22,
+        }
+
+        public enum TraceSignalTypeEnum
+        {
+            MovNumeric = 0,
+            MovDigital = 1,
+            Numeric = 2,
+            Digital = 3,
         }
 
         public enum PermanentEntryTypeEnum
         {
         }
 
-        public enum SafetyFunctionStatusEnum
+        public enum ConfigurationOptionSlotSafetyEnum
         {
-            NormalOperation = 0,
-            FunctionRequested = 1,
-            FunctionReached = 2,
-            FunctionViolated = 3,
+            SwitchModule = 0,
+            StoModule = 1,
+            SafeMoveModule = 2,
+            CAMCGF1 = 3,
+            CAMCDSM1 = 4,
+            CAMCGF3 = 5,
+            MovModule = 6,
+        }
+
+        public enum SynchronizationConstructionTypeEnum
+        {
+            Linear = 0,
+        }
+
+        public enum SetpointSelectorValueAssignmentEnum
+        {
+            SelectorA = 0,
+            SelectorB = 1,
+            SelectorC = 2,
+            None = 3,
         }
 
         public enum ParameterisationInterfaceEnum
@@ -516,6 +565,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Entry10MBits = 0,
             Entry100MBits = 1,
             Auto = 2,
+        }
+
+        public enum STOModuleStatusEnum
+        {
+            NormalOperation = 0,
+            SafetyFunctionRequested = 1,
+            StoReached = 2,
+            ErrorSafetyCircuit = 3,
         }
 
         public enum SERCOSLightPowerLevelEnum
@@ -638,92 +695,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Entry16M = 3,
         }
 
-        public enum CamListMaskEnum
-        {
-            CycleTime = 0,
-            MaxPosition = 1,
-            Points = 2,
-            MasterNominalValue = 3,
-            Offset = 4,
-            SMin = 5,
-            SMax = 6,
-            VMin = 7,
-            VMax = 8,
-            AMin = 9,
-            AMax = 10,
-        }
-
-        public enum AxisHomingDestinationEnum
-        {
-            LimitSwitch = 0,
-            Block = 1,
-            ActualPosition = 2,
-            LimitSwitchWithZeroPulse = 3,
-            BlockWithZeroPulse = 4,
-            ZeroPulse = 5,
-            ReferenceSwitch = 6,
-        }
-
-        public enum TraceSignalTypeEnum
-        {
-            MovNumeric = 0,
-            MovDigital = 1,
-            Numeric = 2,
-            Digital = 3,
-        }
-
-        public enum TraceSignalNumericEnum
-        {
-            Inactive = 0,
-            NumericFollowingDistance = 1,
-            NumericDCBusVoltage = 2,
-            NumericAnalogInput0 = 3,
-            NumericAnalogInput1 = 4,
-            NumericAnalogInput2 = 5,
-            NumericAnalogOutput0 = 6,
-            NumericAnalogOutput1 = 7,
-            NumericPhaseCurrent = 8,
-            NumericPositionActualValue = 9,
-            NumericPositionSetpoint = 10,
-            NumericRotorPosition = 11,
-            NumericRealCurrentActualValue = 12,
-            NumericRealCurrentSetpoint = 13,
-            NumericReactiveCurrentActualValue = 14,
-            NumericReactiveCurrentSetpoint = 15,
-            NumericSpeedActualValue = 16,
-            NumericSpeedActualValueFiltered = 17,
-            NumericSpeedSetpoint = 18,
-            NumericOperatingMode = 19,
-            NumericStatusDigitalInput = 20,
-            NumericStatusDigitalOutput = 21,
-            NumericFreelySelectableCommunicationObject = 22,
-        }
-
-        public enum TraceSignalDigitalEnum
-        {
-            Inactive = 0,
-            DigitalInputLimitSwitch0 = 1,
-            DigitalInputLimitSwitch1 = 2,
-            DigitalFollowingError = 3,
-            DigitalHomingRunActive = 4,
-            DigitalPowerStageActive = 5,
-            DigitalPositioningStarted = 6,
-            DigitalTargetReached = 7,
-            DigitalAlternativeTargetReached = 8,
-            DigitalIntermediateCircuitLoaded = 9,
-            DigitalComparableSpeedReached = 10,
-            DigitalI2TMotor = 11,
-            DigitalI2TBreakResistor = 12,
-            DigitalI2TPFC = 13,
-            DigitalControllerEnable = 14,
-            DigitalComparableTorqueReached = 15,
-            DigitalCommutationPositionFound = 16,
-            DigitalErrorGeneral = 17,
-        }
-
         public enum TraceUnitTypeEnum
         {
             Numeric = 0,
+        }
+
+        public enum EthernetIpPortConfigurationModeEnum
+        {
+            Automatic = 0,
         }
 
         public enum TraceTriggerModeEnum
@@ -791,6 +770,50 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             ConfiguratorModeRealized = 36,
             FSMOut2 = 37,
             FSMOut1 = 38,
+        }
+
+        public class CamListMaskT : IntVar
+        {
+            public CamListMaskT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_CamListMaskEnum_CycleTime", (int)CamListMaskEnum.CycleTime);
+                enumEntries.Add("Enum_CamListMaskEnum_MaxPosition", (int)CamListMaskEnum.MaxPosition);
+                enumEntries.Add("Enum_CamListMaskEnum_Points", (int)CamListMaskEnum.Points);
+                enumEntries.Add("Enum_CamListMaskEnum_MasterNominalValue", (int)CamListMaskEnum.MasterNominalValue);
+                enumEntries.Add("Enum_CamListMaskEnum_Offset", (int)CamListMaskEnum.Offset);
+                enumEntries.Add("Enum_CamListMaskEnum_SMin", (int)CamListMaskEnum.SMin);
+                enumEntries.Add("Enum_CamListMaskEnum_SMax", (int)CamListMaskEnum.SMax);
+                enumEntries.Add("Enum_CamListMaskEnum_VMin", (int)CamListMaskEnum.VMin);
+                enumEntries.Add("Enum_CamListMaskEnum_VMax", (int)CamListMaskEnum.VMax);
+                enumEntries.Add("Enum_CamListMaskEnum_AMin", (int)CamListMaskEnum.AMin);
+                enumEntries.Add("Enum_CamListMaskEnum_AMax", (int)CamListMaskEnum.AMax);
+                EnumEntries = enumEntries;
+            }
+
+            public CamListMaskT(CamListMaskT source)
+                : base(source)
+            {
+            }
+
+            protected CamListMaskT(CamListMaskT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new CamListMaskEnum Value
+            {
+                get { return (CamListMaskEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
         }
 
         public class TypeVoltageBaseT : DoubleVar
@@ -875,6 +898,79 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new MasterConstructionTypeEnum Value
             {
                 get { return (MasterConstructionTypeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class RotatingAxisModeT : IntVar
+        {
+            public RotatingAxisModeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_RotatingAxisModeEnum_FeedConstant", (int)RotatingAxisModeEnum.FeedConstant);
+                enumEntries.Add("Enum_RotatingAxisModeEnum_Slope", (int)RotatingAxisModeEnum.Slope);
+                enumEntries.Add("Enum_RotatingAxisModeEnum_Inactive", (int)RotatingAxisModeEnum.Inactive);
+                enumEntries.Add("Enum_RotatingAxisModeEnum_PositionSet", (int)RotatingAxisModeEnum.PositionSet);
+                EnumEntries = enumEntries;
+            }
+
+            public RotatingAxisModeT(RotatingAxisModeT source)
+                : base(source)
+            {
+            }
+
+            protected RotatingAxisModeT(RotatingAxisModeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new RotatingAxisModeEnum Value
+            {
+                get { return (RotatingAxisModeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class MasterTypeT : IntVar
+        {
+            public MasterTypeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_MasterTypeEnum_Virtual", (int)MasterTypeEnum.Virtual);
+                enumEntries.Add("Enum_MasterTypeEnum_Physical", (int)MasterTypeEnum.Physical);
+                enumEntries.Add("Enum_MasterTypeEnum_Master0", (int)MasterTypeEnum.Master0);
+                EnumEntries = enumEntries;
+            }
+
+            public MasterTypeT(MasterTypeT source)
+                : base(source)
+            {
+            }
+
+            protected MasterTypeT(MasterTypeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new MasterTypeEnum Value
+            {
+                get { return (MasterTypeEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -1119,43 +1215,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class RotatingAxisModeT : IntVar
-        {
-            public RotatingAxisModeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_RotatingAxisModeEnum_FeedConstant", (int)RotatingAxisModeEnum.FeedConstant);
-                enumEntries.Add("Enum_RotatingAxisModeEnum_Slope", (int)RotatingAxisModeEnum.Slope);
-                enumEntries.Add("Enum_RotatingAxisModeEnum_Inactive", (int)RotatingAxisModeEnum.Inactive);
-                enumEntries.Add("Enum_RotatingAxisModeEnum_PositionSet", (int)RotatingAxisModeEnum.PositionSet);
-                EnumEntries = enumEntries;
-            }
-
-            public RotatingAxisModeT(RotatingAxisModeT source)
-                : base(source)
-            {
-            }
-
-            protected RotatingAxisModeT(RotatingAxisModeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new RotatingAxisModeEnum Value
-            {
-                get { return (RotatingAxisModeEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
         public class TypePositionBaseT : DoubleVar
         {
             public TypePositionBaseT(string name, VariantFactory varFactory)
@@ -1248,6 +1307,46 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             protected TypeVelocityT(TypeVelocityT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+        }
+
+        public class AxisHomingDestinationT : IntVar
+        {
+            public AxisHomingDestinationT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_LimitSwitch", (int)AxisHomingDestinationEnum.LimitSwitch);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_Block", (int)AxisHomingDestinationEnum.Block);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_ActualPosition", (int)AxisHomingDestinationEnum.ActualPosition);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_LimitSwitchWithZeroPulse", (int)AxisHomingDestinationEnum.LimitSwitchWithZeroPulse);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_BlockWithZeroPulse", (int)AxisHomingDestinationEnum.BlockWithZeroPulse);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_ZeroPulse", (int)AxisHomingDestinationEnum.ZeroPulse);
+                enumEntries.Add("Enum_AxisHomingDestinationEnum_ReferenceSwitch", (int)AxisHomingDestinationEnum.ReferenceSwitch);
+                EnumEntries = enumEntries;
+            }
+
+            public AxisHomingDestinationT(AxisHomingDestinationT source)
+                : base(source)
+            {
+            }
+
+            protected AxisHomingDestinationT(AxisHomingDestinationT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new AxisHomingDestinationEnum Value
+            {
+                get { return (AxisHomingDestinationEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
             }
         }
 
@@ -1626,46 +1725,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new ConfigurationOptionSlotEnum Value
             {
                 get { return (ConfigurationOptionSlotEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
-        public class ConfigurationOptionSlotSafetyT : IntVar
-        {
-            public ConfigurationOptionSlotSafetyT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_SwitchModule", (int)ConfigurationOptionSlotSafetyEnum.SwitchModule);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_StoModule", (int)ConfigurationOptionSlotSafetyEnum.StoModule);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_SafeMoveModule", (int)ConfigurationOptionSlotSafetyEnum.SafeMoveModule);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCGF1", (int)ConfigurationOptionSlotSafetyEnum.CAMCGF1);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCDSM1", (int)ConfigurationOptionSlotSafetyEnum.CAMCDSM1);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCGF3", (int)ConfigurationOptionSlotSafetyEnum.CAMCGF3);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_MovModule", (int)ConfigurationOptionSlotSafetyEnum.MovModule);
-                EnumEntries = enumEntries;
-            }
-
-            public ConfigurationOptionSlotSafetyT(ConfigurationOptionSlotSafetyT source)
-                : base(source)
-            {
-            }
-
-            protected ConfigurationOptionSlotSafetyT(ConfigurationOptionSlotSafetyT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new ConfigurationOptionSlotSafetyEnum Value
-            {
-                get { return (ConfigurationOptionSlotSafetyEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -2218,37 +2277,60 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class EthernetIpPortConfigurationModeT : IntVar
+        public class TypeEthernetIpPortConfigurationModeT : DoubleVar
         {
-            public EthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
+            public TypeEthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_EthernetIpPortConfigurationModeEnum_Automatic", (int)EthernetIpPortConfigurationModeEnum.Automatic);
-                EnumEntries = enumEntries;
             }
 
-            public EthernetIpPortConfigurationModeT(EthernetIpPortConfigurationModeT source)
+            public TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source)
                 : base(source)
             {
             }
 
-            protected EthernetIpPortConfigurationModeT(EthernetIpPortConfigurationModeT source, bool beginInit, bool excludeExpressions)
+            protected TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
+        }
 
-            public new EthernetIpPortConfigurationModeEnum Value
+        public class TypeEthernetIpPortDuplexModeT : DoubleVar
+        {
+            public TypeEthernetIpPortDuplexModeT(string name, VariantFactory varFactory)
+                : base(name)
             {
-                get { return (EthernetIpPortConfigurationModeEnum)base.Value; }
-                set { base.Value = (int)value; }
+                DefaultSaveData = true;
             }
 
-            public int IntValue
+            public TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source)
+                : base(source)
             {
-                get { return base.Value; }
-                set { base.Value = value; }
+            }
+
+            protected TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeEthernetIpPortSpeedT : DoubleVar
+        {
+            public TypeEthernetIpPortSpeedT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source)
+                : base(source)
+            {
+            }
+
+            protected TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
             }
         }
 
@@ -2402,40 +2484,98 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class SetpointSelectorValueAssignmentT : IntVar
+        public class TypeTorqueBaseT : DoubleVar
         {
-            public SetpointSelectorValueAssignmentT(string name, VariantFactory varFactory)
+            public TypeTorqueBaseT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorA", (int)SetpointSelectorValueAssignmentEnum.SelectorA);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorB", (int)SetpointSelectorValueAssignmentEnum.SelectorB);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorC", (int)SetpointSelectorValueAssignmentEnum.SelectorC);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_None", (int)SetpointSelectorValueAssignmentEnum.None);
-                EnumEntries = enumEntries;
             }
 
-            public SetpointSelectorValueAssignmentT(SetpointSelectorValueAssignmentT source)
+            public TypeTorqueBaseT(TypeTorqueBaseT source)
                 : base(source)
             {
             }
 
-            protected SetpointSelectorValueAssignmentT(SetpointSelectorValueAssignmentT source, bool beginInit, bool excludeExpressions)
+            protected TypeTorqueBaseT(TypeTorqueBaseT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
+        }
 
-            public new SetpointSelectorValueAssignmentEnum Value
+        public class TypeTorqueT : TypeTorqueBaseT
+        {
+            public TypeTorqueT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
             {
-                get { return (SetpointSelectorValueAssignmentEnum)base.Value; }
-                set { base.Value = (int)value; }
+                DefaultSaveData = true;
             }
 
-            public int IntValue
+            public TypeTorqueT(TypeTorqueT source)
+                : base(source)
             {
-                get { return base.Value; }
-                set { base.Value = value; }
+            }
+
+            protected TypeTorqueT(TypeTorqueT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeTorqueFixedT : TypeTorqueT
+        {
+            public TypeTorqueFixedT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeTorqueFixedT(TypeTorqueFixedT source)
+                : base(source)
+            {
+            }
+
+            protected TypeTorqueFixedT(TypeTorqueFixedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeFixedVelocityT : DoubleVar
+        {
+            public TypeFixedVelocityT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeFixedVelocityT(TypeFixedVelocityT source)
+                : base(source)
+            {
+            }
+
+            protected TypeFixedVelocityT(TypeFixedVelocityT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeSetpointSelectorValueAssignmentT : DoubleVar
+        {
+            public TypeSetpointSelectorValueAssignmentT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source)
+                : base(source)
+            {
+            }
+
+            protected TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
             }
         }
 
@@ -2502,6 +2642,43 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new TorqueLimitationFunctionEnum Value
             {
                 get { return (TorqueLimitationFunctionEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class SafetyFunctionStatusT : IntVar
+        {
+            public SafetyFunctionStatusT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_NormalOperation", (int)SafetyFunctionStatusEnum.NormalOperation);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_FunctionRequested", (int)SafetyFunctionStatusEnum.FunctionRequested);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_FunctionReached", (int)SafetyFunctionStatusEnum.FunctionReached);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_FunctionViolated", (int)SafetyFunctionStatusEnum.FunctionViolated);
+                EnumEntries = enumEntries;
+            }
+
+            public SafetyFunctionStatusT(SafetyFunctionStatusT source)
+                : base(source)
+            {
+            }
+
+            protected SafetyFunctionStatusT(SafetyFunctionStatusT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new SafetyFunctionStatusEnum Value
+            {
+                get { return (SafetyFunctionStatusEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -2804,40 +2981,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class SynchronizationConstructionTypeT : IntVar
-        {
-            public SynchronizationConstructionTypeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_SynchronizationConstructionTypeEnum_Linear", (int)SynchronizationConstructionTypeEnum.Linear);
-                EnumEntries = enumEntries;
-            }
-
-            public SynchronizationConstructionTypeT(SynchronizationConstructionTypeT source)
-                : base(source)
-            {
-            }
-
-            protected SynchronizationConstructionTypeT(SynchronizationConstructionTypeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new SynchronizationConstructionTypeEnum Value
-            {
-                get { return (SynchronizationConstructionTypeEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
         public class SynchronizationModeT : IntVar
         {
             public SynchronizationModeT(string name, VariantFactory varFactory)
@@ -2905,6 +3048,82 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
 
             protected TypeI2TTimeT(TypeI2TTimeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeCurrentBaseT : DoubleVar
+        {
+            public TypeCurrentBaseT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeCurrentBaseT(TypeCurrentBaseT source)
+                : base(source)
+            {
+            }
+
+            protected TypeCurrentBaseT(TypeCurrentBaseT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeCurrentUnlimitedT : TypeCurrentBaseT
+        {
+            public TypeCurrentUnlimitedT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeCurrentUnlimitedT(TypeCurrentUnlimitedT source)
+                : base(source)
+            {
+            }
+
+            protected TypeCurrentUnlimitedT(TypeCurrentUnlimitedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeTorqueConstantBaseT : DoubleVar
+        {
+            public TypeTorqueConstantBaseT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeTorqueConstantBaseT(TypeTorqueConstantBaseT source)
+                : base(source)
+            {
+            }
+
+            protected TypeTorqueConstantBaseT(TypeTorqueConstantBaseT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeTorqueConstantT : TypeTorqueConstantBaseT
+        {
+            public TypeTorqueConstantT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeTorqueConstantT(TypeTorqueConstantT source)
+                : base(source)
+            {
+            }
+
+            protected TypeTorqueConstantT(TypeTorqueConstantT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
@@ -3087,44 +3306,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeCurrentBaseT : DoubleVar
-        {
-            public TypeCurrentBaseT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeCurrentBaseT(TypeCurrentBaseT source)
-                : base(source)
-            {
-            }
-
-            protected TypeCurrentBaseT(TypeCurrentBaseT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeCurrentUnlimitedT : TypeCurrentBaseT
-        {
-            public TypeCurrentUnlimitedT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeCurrentUnlimitedT(TypeCurrentUnlimitedT source)
-                : base(source)
-            {
-            }
-
-            protected TypeCurrentUnlimitedT(TypeCurrentUnlimitedT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
         public class TypeDegreeBaseT : DoubleVar
         {
             public TypeDegreeBaseT(string name, VariantFactory varFactory)
@@ -3237,42 +3418,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class MasterTypeT : IntVar
-        {
-            public MasterTypeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_MasterTypeEnum_Virtual", (int)MasterTypeEnum.Virtual);
-                enumEntries.Add("Enum_MasterTypeEnum_Physical", (int)MasterTypeEnum.Physical);
-                enumEntries.Add("Enum_MasterTypeEnum_Master0", (int)MasterTypeEnum.Master0);
-                EnumEntries = enumEntries;
-            }
-
-            public MasterTypeT(MasterTypeT source)
-                : base(source)
-            {
-            }
-
-            protected MasterTypeT(MasterTypeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new MasterTypeEnum Value
-            {
-                get { return (MasterTypeEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
         public class DiagnosisTypeT : IntVar
         {
             public DiagnosisTypeT(string name, VariantFactory varFactory)
@@ -3333,43 +3478,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new EhternetIPNRTChannelSupportEnum Value
             {
                 get { return (EhternetIPNRTChannelSupportEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
-        public class STOModuleStatusT : IntVar
-        {
-            public STOModuleStatusT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_STOModuleStatusEnum_NormalOperation", (int)STOModuleStatusEnum.NormalOperation);
-                enumEntries.Add("Enum_STOModuleStatusEnum_SafetyFunctionRequested", (int)STOModuleStatusEnum.SafetyFunctionRequested);
-                enumEntries.Add("Enum_STOModuleStatusEnum_StoReached", (int)STOModuleStatusEnum.StoReached);
-                enumEntries.Add("Enum_STOModuleStatusEnum_ErrorSafetyCircuit", (int)STOModuleStatusEnum.ErrorSafetyCircuit);
-                EnumEntries = enumEntries;
-            }
-
-            public STOModuleStatusT(STOModuleStatusT source)
-                : base(source)
-            {
-            }
-
-            protected STOModuleStatusT(STOModuleStatusT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new STOModuleStatusEnum Value
-            {
-                get { return (STOModuleStatusEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -3480,44 +3588,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeTorqueBaseT : DoubleVar
-        {
-            public TypeTorqueBaseT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeTorqueBaseT(TypeTorqueBaseT source)
-                : base(source)
-            {
-            }
-
-            protected TypeTorqueBaseT(TypeTorqueBaseT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeTorqueT : TypeTorqueBaseT
-        {
-            public TypeTorqueT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeTorqueT(TypeTorqueT source)
-                : base(source)
-            {
-            }
-
-            protected TypeTorqueT(TypeTorqueT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
         public class TypeUnitTypeLinearT : IntVar
         {
             public TypeUnitTypeLinearT(string name, VariantFactory varFactory)
@@ -3589,6 +3659,43 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
+        public class TypeErrorMessageReactionT : IntVar
+        {
+            public TypeErrorMessageReactionT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_StopImmediate", (int)ErrorMessageReactionEnum.StopImmediate);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_StopControlled", (int)ErrorMessageReactionEnum.StopControlled);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_ShowWarning", (int)ErrorMessageReactionEnum.ShowWarning);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_Ignore", (int)ErrorMessageReactionEnum.Ignore);
+                EnumEntries = enumEntries;
+            }
+
+            public TypeErrorMessageReactionT(TypeErrorMessageReactionT source)
+                : base(source)
+            {
+            }
+
+            protected TypeErrorMessageReactionT(TypeErrorMessageReactionT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new ErrorMessageReactionEnum Value
+            {
+                get { return (ErrorMessageReactionEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
         public class TypePositionTablePositionT : TypePositionBaseT
         {
             public TypePositionTablePositionT(string name, VariantFactory varFactory)
@@ -3608,54 +3715,47 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeTraceSignalT : IntVar
+        public class TraceSignalDigitalT : IntVar
         {
-            public TypeTraceSignalT(string name, VariantFactory varFactory)
+            public TraceSignalDigitalT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
                 ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_TraceSignalEnum_Inactive", (int)TraceSignalEnum.Inactive);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionSetpoint", (int)TraceSignalEnum.RevolutionSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionRaw", (int)TraceSignalEnum.RevolutionRaw);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionFiltered", (int)TraceSignalEnum.RevolutionFiltered);
-                enumEntries.Add("Enum_TraceSignalEnum_ActiveCurrentSetpoint", (int)TraceSignalEnum.ActiveCurrentSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_ActiveCurrentActualValue", (int)TraceSignalEnum.ActiveCurrentActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_ReactiveCurrentSetpoint", (int)TraceSignalEnum.ReactiveCurrentSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_ReactiveCurrentActualValue", (int)TraceSignalEnum.ReactiveCurrentActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_PhaseCurrent", (int)TraceSignalEnum.PhaseCurrent);
-                enumEntries.Add("Enum_TraceSignalEnum_RotorPosition", (int)TraceSignalEnum.RotorPosition);
-                enumEntries.Add("Enum_TraceSignalEnum_PositionSetpoint", (int)TraceSignalEnum.PositionSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_PositionActualValue", (int)TraceSignalEnum.PositionActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_DCBusVoltage", (int)TraceSignalEnum.DCBusVoltage);
-                enumEntries.Add("Enum_TraceSignalEnum_FollowingError", (int)TraceSignalEnum.FollowingError);
-                enumEntries.Add("Enum_TraceSignalEnum_DigitalInLimitSwitch0", (int)TraceSignalEnum.DigitalInLimitSwitch0);
-                enumEntries.Add("Enum_TraceSignalEnum_DigitalInLimitSwitch1", (int)TraceSignalEnum.DigitalInLimitSwitch1);
-                enumEntries.Add("Enum_TraceSignalEnum_PositioningStarted", (int)TraceSignalEnum.PositioningStarted);
-                enumEntries.Add("Enum_TraceSignalEnum_TargetReached", (int)TraceSignalEnum.TargetReached);
-                enumEntries.Add("Enum_TraceSignalEnum_FollowingErrorMessage", (int)TraceSignalEnum.FollowingErrorMessage);
-                enumEntries.Add("Enum_TraceSignalEnum_ErrorOfAnyKind", (int)TraceSignalEnum.ErrorOfAnyKind);
-                enumEntries.Add("Enum_TraceSignalEnum_OutputStageActive", (int)TraceSignalEnum.OutputStageActive);
-                enumEntries.Add("Enum_TraceSignalEnum_HomingRunActive", (int)TraceSignalEnum.HomingRunActive);
-                enumEntries.Add("Enum_TraceSignalEnum_ControllerEnable", (int)TraceSignalEnum.ControllerEnable);
-                enumEntries.Add("Enum_TraceSignalEnum_CustomObject", (int)TraceSignalEnum.CustomObject);
-                enumEntries.Add("Enum_TraceSignalEnum_Force", (int)TraceSignalEnum.Force);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_Inactive", (int)TraceSignalDigitalEnum.Inactive);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalInputLimitSwitch0", (int)TraceSignalDigitalEnum.DigitalInputLimitSwitch0);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalInputLimitSwitch1", (int)TraceSignalDigitalEnum.DigitalInputLimitSwitch1);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalFollowingError", (int)TraceSignalDigitalEnum.DigitalFollowingError);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalHomingRunActive", (int)TraceSignalDigitalEnum.DigitalHomingRunActive);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalPowerStageActive", (int)TraceSignalDigitalEnum.DigitalPowerStageActive);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalPositioningStarted", (int)TraceSignalDigitalEnum.DigitalPositioningStarted);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalTargetReached", (int)TraceSignalDigitalEnum.DigitalTargetReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalAlternativeTargetReached", (int)TraceSignalDigitalEnum.DigitalAlternativeTargetReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalIntermediateCircuitLoaded", (int)TraceSignalDigitalEnum.DigitalIntermediateCircuitLoaded);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalComparableSpeedReached", (int)TraceSignalDigitalEnum.DigitalComparableSpeedReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalI2TMotor", (int)TraceSignalDigitalEnum.DigitalI2TMotor);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalI2TBreakResistor", (int)TraceSignalDigitalEnum.DigitalI2TBreakResistor);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalI2TPFC", (int)TraceSignalDigitalEnum.DigitalI2TPFC);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalControllerEnable", (int)TraceSignalDigitalEnum.DigitalControllerEnable);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalComparableTorqueReached", (int)TraceSignalDigitalEnum.DigitalComparableTorqueReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalCommutationPositionFound", (int)TraceSignalDigitalEnum.DigitalCommutationPositionFound);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalErrorGeneral", (int)TraceSignalDigitalEnum.DigitalErrorGeneral);
                 EnumEntries = enumEntries;
             }
 
-            public TypeTraceSignalT(TypeTraceSignalT source)
+            public TraceSignalDigitalT(TraceSignalDigitalT source)
                 : base(source)
             {
             }
 
-            protected TypeTraceSignalT(TypeTraceSignalT source, bool beginInit, bool excludeExpressions)
+            protected TraceSignalDigitalT(TraceSignalDigitalT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
 
-            public new TraceSignalEnum Value
+            public new TraceSignalDigitalEnum Value
             {
-                get { return (TraceSignalEnum)base.Value; }
+                get { return (TraceSignalDigitalEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -3666,29 +3766,103 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class GenBaseComplexVar : IntVar
+        public class TraceSignalNumericT : IntVar
         {
-            public GenBaseComplexVar(string name, VariantFactory varFactory)
+            public TraceSignalNumericT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_Inactive", (int)TraceSignalNumericEnum.Inactive);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericFollowingDistance", (int)TraceSignalNumericEnum.NumericFollowingDistance);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericDCBusVoltage", (int)TraceSignalNumericEnum.NumericDCBusVoltage);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogInput0", (int)TraceSignalNumericEnum.NumericAnalogInput0);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogInput1", (int)TraceSignalNumericEnum.NumericAnalogInput1);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogInput2", (int)TraceSignalNumericEnum.NumericAnalogInput2);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogOutput0", (int)TraceSignalNumericEnum.NumericAnalogOutput0);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogOutput1", (int)TraceSignalNumericEnum.NumericAnalogOutput1);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericPhaseCurrent", (int)TraceSignalNumericEnum.NumericPhaseCurrent);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericPositionActualValue", (int)TraceSignalNumericEnum.NumericPositionActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericPositionSetpoint", (int)TraceSignalNumericEnum.NumericPositionSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericRotorPosition", (int)TraceSignalNumericEnum.NumericRotorPosition);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericRealCurrentActualValue", (int)TraceSignalNumericEnum.NumericRealCurrentActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericRealCurrentSetpoint", (int)TraceSignalNumericEnum.NumericRealCurrentSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericReactiveCurrentActualValue", (int)TraceSignalNumericEnum.NumericReactiveCurrentActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericReactiveCurrentSetpoint", (int)TraceSignalNumericEnum.NumericReactiveCurrentSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericSpeedActualValue", (int)TraceSignalNumericEnum.NumericSpeedActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericSpeedActualValueFiltered", (int)TraceSignalNumericEnum.NumericSpeedActualValueFiltered);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericSpeedSetpoint", (int)TraceSignalNumericEnum.NumericSpeedSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericOperatingMode", (int)TraceSignalNumericEnum.NumericOperatingMode);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericStatusDigitalInput", (int)TraceSignalNumericEnum.NumericStatusDigitalInput);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericStatusDigitalOutput", (int)TraceSignalNumericEnum.NumericStatusDigitalOutput);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericFreelySelectableCommunicationObject", (int)TraceSignalNumericEnum.NumericFreelySelectableCommunicationObject);
+                EnumEntries = enumEntries;
             }
 
-            public GenBaseComplexVar(GenBaseComplexVar source)
+            public TraceSignalNumericT(TraceSignalNumericT source)
                 : base(source)
             {
             }
 
-            protected GenBaseComplexVar(GenBaseComplexVar source, bool beginInit, bool excludeExpressions)
+            protected TraceSignalNumericT(TraceSignalNumericT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            public new TraceSignalNumericEnum Value
+            {
+                get { return (TraceSignalNumericEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class TraceSignalTypeT : IntVar
+        {
+            public TraceSignalTypeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_MovNumeric", (int)TraceSignalTypeEnum.MovNumeric);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_MovDigital", (int)TraceSignalTypeEnum.MovDigital);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_Numeric", (int)TraceSignalTypeEnum.Numeric);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_Digital", (int)TraceSignalTypeEnum.Digital);
+                EnumEntries = enumEntries;
+            }
+
+            public TraceSignalTypeT(TraceSignalTypeT source)
+                : base(source)
+            {
+            }
+
+            protected TraceSignalTypeT(TraceSignalTypeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new TraceSignalTypeEnum Value
+            {
+                get { return (TraceSignalTypeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
             }
         }
 
         public class TypeConfigurationT : GenBaseComplexVar
         {
             public TypeConfigurationT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
+                : base(name)
             {
                 DefaultSaveData = true;
             }
@@ -3856,82 +4030,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeEthernetIpPortConfigurationModeT : DoubleVar
-        {
-            public TypeEthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source)
-                : base(source)
-            {
-            }
-
-            protected TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeEthernetIpPortDuplexModeT : DoubleVar
-        {
-            public TypeEthernetIpPortDuplexModeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source)
-                : base(source)
-            {
-            }
-
-            protected TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeEthernetIpPortSpeedT : DoubleVar
-        {
-            public TypeEthernetIpPortSpeedT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source)
-                : base(source)
-            {
-            }
-
-            protected TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeFixedVelocityT : DoubleVar
-        {
-            public TypeFixedVelocityT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeFixedVelocityT(TypeFixedVelocityT source)
-                : base(source)
-            {
-            }
-
-            protected TypeFixedVelocityT(TypeFixedVelocityT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
         public class TypePermanentDiagnosisDataT : DoubleVar
         {
             public TypePermanentDiagnosisDataT(string name, VariantFactory varFactory)
@@ -4003,44 +4101,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
 
             protected TypePositionTriggerT(TypePositionTriggerT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeSetpointSelectorValueAssignmentT : DoubleVar
-        {
-            public TypeSetpointSelectorValueAssignmentT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source)
-                : base(source)
-            {
-            }
-
-            protected TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeTorqueFixedT : TypeTorqueT
-        {
-            public TypeTorqueFixedT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeTorqueFixedT(TypeTorqueFixedT source)
-                : base(source)
-            {
-            }
-
-            protected TypeTorqueFixedT(TypeTorqueFixedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
