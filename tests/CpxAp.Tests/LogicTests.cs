@@ -8,7 +8,11 @@ using Zallevia.Commissioning.DataModel.Modules.Interfaces.Signals;
 using Zallevia.ComponentData;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Plugin.CPX_AP.Interfaces.AssemblyView;
+using Zallevia.Plugin.CPX_AP.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data.Validation;
+using Zallevia.Plugin.CPX_AP.Logic;
+using Zallevia.Plugin.UI.Controls.Interfaces;
 using Zallevia.Plugin.CPX_AP.Logic.AssemblyView;
 using Zallevia.Plugin.CPX_AP.Logic.Watchlist;
 using Zallevia.ProductDefinition.GeneratorClasses;
@@ -63,8 +67,72 @@ namespace CpxAp.Tests
             Assert.Equal(4, names.Count(n => n == "Input"));
         }
 
+        [Fact]
+        public void TheTerminalRefusesAModuleWhoseBackplaneDoesNotFitItsLeftNeighbour()
+        {
+            var deviceManager = new DeviceManager();
+            deviceManager.AddDevice(DeviceManagerTests.CreateDevices("IN-4").Single());
+            // backplane connector types of the catalog: 10 fits any, 52 is the VTUX valve terminal's, 1 a plain AP one
+            var validator = new TerminalConfigurationValidator(deviceManager, new Catalog(("ANY", 10), ("VTUX", 52), ("PLAIN", 1)));
+
+            var fitting = validator.ValidateTerminalConfigurationChange(new[] { new TerminalModule("ANY"), new TerminalModule("VTUX") });
+            var refused = validator.ValidateTerminalConfigurationChange(new[] { new TerminalModule("PLAIN"), new TerminalModule("VTUX") });
+
+            Assert.True(fitting.IsOperationAllowed);
+            Assert.False(refused.IsOperationAllowed);
+            Assert.Equal(TerminalConfigurationChangeInformation.DevicePlacementIncompatible, refused.TerminalConfigurationChangeInformation);
+        }
+
         private static IEnumerable<ISignalGroupTreeEntry> Flatten(ISignalGroupTreeEntry entry) =>
             new[] { entry }.Concat((entry.Children ?? Enumerable.Empty<ISignalGroupTreeEntry>()).SelectMany(Flatten));
+
+        /// <summary>A module on the terminal as the terminal controls (045) hand it to the validator.</summary>
+        private sealed class TerminalModule : IModule
+        {
+            public TerminalModule(string orderCode) => OrderCode = orderCode;
+
+            public string OrderCode { get; }
+            public IModule SlotIn => null;
+            public object Placeholder => null;
+            public bool IsSlotIn => false;
+
+            public void ClearSlotIn()
+            {
+            }
+        }
+
+        /// <summary>The product catalog's part: each order code's backplane in and out connector with its connector type.</summary>
+        private sealed class Catalog : IEngineeringProductDataProvider
+        {
+            private readonly Dictionary<string, ushort> _connectorTypes;
+
+            public Catalog(params (string OrderCode, ushort ConnectorType)[] modules) =>
+                _connectorTypes = modules.ToDictionary(m => m.OrderCode, m => m.ConnectorType);
+
+            public IReadOnlyList<ConnectorData> GetConnectorData(string orderCode) => new[]
+            {
+                Backplane(ConnectorRole.In, _connectorTypes[orderCode]), Backplane(ConnectorRole.Out, _connectorTypes[orderCode])
+            };
+
+            private static ConnectorData Backplane(ConnectorRole role, ushort connectorType)
+            {
+                return new ConnectorData("XF", role, Guid.Empty)
+                {
+                    Attributes = ConnectorAttributes.Backplane,
+                    ParameterSet = new ParameterSetData(new ParameterData[] { new ParameterData<ushort>("ConnectorType", connectorType) })
+                };
+            }
+
+            public EngineeringProductData GetEngineeringProductData(string orderCode) => new EngineeringProductData();
+            public EngineeringProductData GetEngineeringProductData(uint moduleCode, string fallBackPartNumber = null) => throw new NotSupportedException();
+            public IEngineeringProductDataResult GetEngineeringProductDataResult(string orderCode) => throw new NotSupportedException();
+            public IReadOnlyList<string> GetSupportedExportFormats(string orderCode) => throw new NotSupportedException();
+            public IReadOnlyList<string> GetSupportedExportTypes(string orderCode) => throw new NotSupportedException();
+
+            public void Dispose()
+            {
+            }
+        }
 
         /// <summary>The parameter workspace's part (038): the device the user has selected.</summary>
         private sealed class SelectedDevice : ISelectedDeviceProvider

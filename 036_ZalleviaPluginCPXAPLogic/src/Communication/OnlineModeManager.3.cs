@@ -73,7 +73,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             var apConnectedDevice = getOnlineDeviceResult.Data;
 
             progress?.Report(new ProgressData(0, $"Scanning AP topology of device: {apDevice.DisplayName}"));
-            var scanDeviceResult = apConnectedDevice.ScanDeviceAsync(ct).ResultEx(DeviceCommunicationTimeoutMillis).Value;
+            var scanDeviceResult = apConnectedDevice.ScanDeviceAsync<(ApTopology, byte[])>(ct).ResultEx(DeviceCommunicationTimeoutMillis).Value;
             if (scanDeviceResult?.Successful != true)
             {
                 if (scanDeviceResult != null && !scanDeviceResult.Message.IsDefaultOrEmpty)
@@ -101,7 +101,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             progress?.Report(new ProgressData(50, $"Comparing topology to project configuration"));
             var componentGraphBuilder = new ComponentGraphBuilder(ComponentManager.Value.ComponentDataService, EngineeringProductDataProvider.Value);
             var projectGraph = componentGraphBuilder.CreateGraphFromProject();
-            var topologyGraph = componentGraphBuilder.CreateGraphFromApTopology(_apTopologyScanData.Value.apTopology);
+            var topologyGraph = componentGraphBuilder.CreateGraphFromApTopology(_apTopologyScanData.Value.Topology);
             progress?.Report(new ProgressData(100));
 
             try
@@ -202,7 +202,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                     // offline.
                     deviceDataModel.CopyOnlineToProjectParameters(false);
                 }
-                deviceDataModel.SetDataState(DataState.Offline);
+                deviceDataModel.SetDataState(DataState.Project);
             });
             return new Result() { Successful = true };
         }
