@@ -300,8 +300,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                         $"Preparing device: {device.Value.DisplayName}");
                     progress?.Report(currentProgress);
                     
-                    var apDevicePrepareResult = await PrepareToGoOnlineAsync(device.Value, device.Key,
-                        ProgressHelper.CreateLinkedSubProgress(progress, false, true, 0, 0), ct);
+                    var apDevicePrepareResult = await InitializeOnlineDeviceAsync(device.Value, device.Key, ct,
+                        ProgressHelper.CreateLinkedSubProgress(progress, false, true, 0, 0));
 
                     // Preparation stops at the first device that fails, so later devices stay
                     // unprepared, and that device's result is returned unchanged.
@@ -365,7 +365,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
 
             if (!goOnlineResult.Successful)
             {
-                await ShowFailedToGoOnlineDialogAsync();
+                await ShowConnectToDeviceFailedDialogAsync();
             }
             if (!goOnlineResult.Successful)
             {

@@ -92,7 +92,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication {
             // The dialog is shown only on the AP master instance or on a subsequent connect. In
             // every case the original prepare result is returned unchanged.
             if (ApMasterComponentManager.Value.IsCurrentInstanceApMaster || isSubsequentConnect) {
-                await ShowFailedToGoOnlineDialogAsync();
+                await ShowConnectToDeviceFailedDialogAsync();
             }
             return prepareResult;
         }
@@ -223,7 +223,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication {
         public static SerializableParameterComparisonEntry[] CreateParameterComparisonData(IApDevice device) {
             // The entries are built from the device data model with the optional arguments left as
             // null and the final flag set to true.
-            return ParameterComparisonEntryFactory.CreateSerializableParameterComparisonEntries(device.DeviceDataModel, null, null, null, true, Helper.CreateParameterComparisonEntryHeader(device)).ToList().ToArray();
+            return ParameterComparisonEntryFactory.CreateSerializableParameterComparisonEntries(device.DeviceDataModel, null, (System.Func<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalQuantityDefinition, Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalUnitDefinition>)null, null, true, Helper.ParameterComparisonEntryExtensions.CreateParameterComparisonEntryHeader(device)).ToList().ToArray();
         }
 
         /// <summary>

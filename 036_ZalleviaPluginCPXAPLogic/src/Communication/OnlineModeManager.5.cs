@@ -190,7 +190,8 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
         // Write-only entries are excluded so the filter never matches parameters that cannot be
         // read back for comparison.
         var usedParameters = ParameterComparisonEntryFactory.CreateParameterComparisonEntries(
-            device.DeviceDataModel, excludeWriteOnly: excludeWriteOnly).ToList();
+            device.DeviceDataModel, null, (System.Func<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalQuantityDefinition, Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalUnitDefinition>)null,
+            parameter => !excludeWriteOnly || parameter.IsReadable).ToList();
         if (!usedParameters.Any())
         {
             // Returning null means no filtering at all, not "filter everything out". Callers must
@@ -209,7 +210,7 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
     {
         // ParametersChanged fires for any parameter on the master. Only a change of
         // SupportsReadingOfProcessData is relayed.
-        if (!e.Contains(nameof(IApMasterComponentManager.SupportsReadingOfProcessData)))
+        if (!e.Contains("SupportsReadingOfProcessData"))
         {
             return;
         }
@@ -315,7 +316,7 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
         }
 
         // Collect page values of subsequent connections
-        var pageValues = await CollectCurrentComponentParameterComparisonDataAsync(
+        var pageValues = await GetOnlineParameterComparisonDataAsync(
             progress.CreateLinkedSubProgress(), ct);
         // If any component fails to collect its page values, the whole step fails. No partial
         // comparison is shown.

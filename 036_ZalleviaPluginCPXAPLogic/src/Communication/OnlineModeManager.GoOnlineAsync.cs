@@ -124,7 +124,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             // Parameter data for the current component is collected between 20 and 50 percent of
             // the progress.
             var currentComponentParameterComparisonDataResult =
-                await CollectCurrentComponentParameterComparisonDataAsync(
+                await GetOnlineParameterComparisonDataAsync(
                     ProgressHelper.CreateLinkedSubProgress(progress, false, false, 50, 20),
                     DeviceCommunicationCancellationTokenSource.Token);
             
@@ -245,8 +245,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             var connectResults = await ConnectSlaveDevicesAsync(
                 componentsToConnect,
                 conflictResolution,
-                ProgressHelper.CreateLinkedSubProgress(progress, false, false, 80, 70),
-                DeviceCommunicationCancellationTokenSource);
+                DeviceCommunicationCancellationTokenSource,
+                ProgressHelper.CreateLinkedSubProgress(progress, false, false, 80, 70));
             var errorComponents = connectResults
                 .Where(x => x.Successful is false)
                 .Select(y => y.Data).ToList();

@@ -5,6 +5,14 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Helper
     internal static class ParameterComparisonEntryExtensions
     {
         /// <summary>
+        /// Written for this build: the header the comparison entries of one device are grouped under (its display name).
+        /// </summary>
+        public static string CreateParameterComparisonEntryHeader(Zallevia.Plugin.CPX_AP.Interfaces.Data.IApDevice device)
+        {
+            return device?.DisplayName;
+        }
+
+        /// <summary>
         /// A mismatch is either absence from the highest priority definition or differing online
         /// and project texts; two null texts count as equal.
         /// </summary>
