@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using EngtGatewayStandIn;
+using Xunit;
+using Zallevia.Commissioning.Common.Messenger;
+using Zallevia.Commissioning.DataModel;
+using Zallevia.Engp.Engt;
+using Zallevia.Plugin.CPX_AP.Data;
+using Zallevia.Plugin.CPX_AP.Data.DeviceDescription;
+using Zallevia.Plugin.CPX_AP.Data.Factories;
+using Zallevia.Plugin.CPX_AP.Interfaces.Common;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
+using Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization;
+
+namespace CpxAp.Tests
+{
+    /// <summary>
+    /// The online jobs of the logic (036) against the AP system stand-in behind its ENGT gateway on a free loopback port:
+    /// a terminal of a bus interface and two AP modules, reached through the ENGP/ENGT stack as the plug-in reaches it.
+    /// </summary>
+    public sealed class OnlineTests : IDisposable
+    {
+        private readonly EngtGateway _gateway;
+        private readonly LibEngpEngt _lib;
+
+        public OnlineTests()
+        {
+            _gateway = new EngtGateway(ApSystem.CreateDefault(), 0);
+            _gateway.Start();
+            _lib = new LibEngpEngt();
+            var endPoint = new IPEndPoint(IPAddress.Loopback, _gateway.Port);
+            Assert.True(_lib.ConnectionService.ConnectAsync(endPoint).GetAwaiter().GetResult().Successful);
+            var scan = _lib.DeviceManager.ScanDeviceAsync(_lib.AddressResolver.GetLogicAddressPath(endPoint)).GetAwaiter().GetResult();
+            Assert.True(scan.Successful, scan.Message.Value);
+        }
+
+        [Fact]
+        public async Task TheModulesParametersAreReadFromTheDeviceIntoItsDataModel()
+        {
+            // the module's description names the stand-in's debounce parameter (20100)
+            var apdd = DeviceDescriptionTests.InputModuleApdd.Replace("\"ParameterId\": 2,", "\"ParameterId\": 20100,").Replace("\"ParameterIds\": [ 1, 2 ]", "\"ParameterIds\": [ 1, 20100 ]");
+            var description = new ApDeviceDescription("input-module.apdd", FileSource.Default, Encoding.UTF8.GetBytes(apdd));
+            var dataModelManager = new ApDataModelManager(DataModelOrderCriteria.Default) { Messenger = new Messenger(null, null, null) };
+            var device = new DeviceFactory(null, new LazyRequest<IApDataModelManager>(() => dataModelManager), null).CreateDevice("IN-4", description, 0);
+            _gateway.System.FindModule(2).Parameters[(ApSystem.ParameterDebounceTime, 0)].Value = BitConverter.GetBytes((ushort)12);
+            var root = _lib.AddressResolver.GetLogicAddressPath(new IPEndPoint(IPAddress.Loopback, _gateway.Port));
+            var module = await _lib.EngpDeviceProvider.GetEngpDeviceAsync(new Zallevia.Engt.Contract.LogicAddressPath(new[] { root.Value[0], (ushort)2 }));
+            var reader = new EngpParameterReaderFactory(_lib.EngpPackageIdProvider, dataModelManager.Messenger).CreateDeviceParameterReader(module);
+
+            // the plug-in's managers call the reader from worker threads (its waits refuse a test's synchronization context)
+            var results = await Task.Run(() => reader.ReadAndApplyDeviceParameterValuesAsync(device, p => p.GetId() == ApSystem.ParameterDebounceTime));
+
+            Assert.True(results.Single().Successful);
+            Assert.Equal((ushort)12, device.GetDeviceParameters(p => p.GetId() == ApSystem.ParameterDebounceTime).Single().OnlineValue);
+        }
+
+        public void Dispose()
+        {
+            _lib.Dispose();
+            _gateway.Dispose();
+        }
+    }
+}
