@@ -1,13 +1,15 @@
+using Zallevia.Plugin.CPX_AP.Logic.Communication;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
+using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
+using ObservableBase = Zallevia.Commissioning.Common.ObservableBase;
 using Zallevia.CoDeSys.Contract;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.Log;
-using Zallevia.Common.Contract.Serialization;
-using Zallevia.ComponentData.Annotations;
+using Zallevia.Plugin.CPX_AP.Common.Properties;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Connection.Contract.DeviceConnection;
-using Zallevia.Engt.Contract.ProjectData.Module;
 using Zallevia.Plugin.CPX_AP.Common;
 using Zallevia.Plugin.CPX_AP.Data;
 using Zallevia.Plugin.CPX_AP.Data.DataStore;
@@ -467,7 +469,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
             // an EtherCAT master exists and the component carries at least one import entry. Only
             // the first import entry is checked, and only when its "Source" parameter is
             // "CODESYSScan".
-            if (_operatingModeManager.Value.Mode == OperatingMode.StandAlone &&
+            if (_operatingModeManager.Value.Mode == OperatingMode.APSlave &&
                 _apMasterManager.Value.ApMasterEngineeringComponent != null &&
                  _apMasterManager.Value.ApMasterEngineeringComponent.IsEcSlave() &&
                 _ecMasterManager.Value.EcMaster != null &&
@@ -550,12 +552,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic
         }
         /// <summary>
         /// Only in group mode, and only when the AP system answers that it is online, the device
-        /// connection is opened with ConflictResolution.UseBoth. The call blocks until the
+        /// connection is opened with ConflictResolution.Undefined. The call blocks until the
         /// connection finishes.
         /// </summary>
         public void ExecuteSubsequentConnectIfNeeded()
         {
-            if (_operatingModeManager?.Value?.Mode == OperatingMode.Group)
+            if (_operatingModeManager?.Value?.Mode == OperatingMode.APSlave)
             {
                 var isApSystemOnline = false;
                 // The answer is assumed to arrive synchronously inside SendRequest. If no handler
@@ -567,7 +569,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
 
                 if (isApSystemOnline)
                 {
-                    _deviceConnectionServiceManager?.Value?.DeviceConnectionService?.ConnectAsync(ConflictResolution.UseBoth, new CancellationTokenSource()).WaitEx();
+                    _deviceConnectionServiceManager?.Value?.DeviceConnectionService?.ConnectAsync(ConflictResolution.Undefined, new CancellationTokenSource()).WaitEx();
                 }
             }
         }

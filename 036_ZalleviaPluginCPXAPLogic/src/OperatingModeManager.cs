@@ -1,5 +1,6 @@
 using Zallevia.ComponentData.Contract;
 using Zallevia.Plugin.CPX_AP.Interfaces;
+using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Common;
 using Zallevia.Plugin.CPX_AP.Interfaces.Logic;
 using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
@@ -88,11 +89,11 @@ namespace Zallevia.Plugin.CPX_AP.Logic
             var mode = ApMasterComponentManager.Value.ApMasterEngineeringComponent;
             if (mode?.Component != null && Equals(mode?.Component?.Id, ComponentManager.Value.ComponentDataService.Component.Id))
             {
-                Mode = OperatingMode.Master;
+                Mode = OperatingMode.APMaster;
             }
             else
             {
-                Mode = OperatingMode.Device;
+                Mode = OperatingMode.APSlave;
             }
         }
 

@@ -1,7 +1,7 @@
+using DisposableBase = Zallevia.Plugin.CPX_AP.Common.DisposableBase;
 using System.Linq;
 using System.Threading.Tasks;
 using Zallevia.CoDeSys.Contract;
-using Zallevia.CoDeSys.Contract.Workflows.ActiveApplication.FileSystemResource.ApplicationFilesCreator;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.Modules.Interfaces;
 using Zallevia.Commissioning.PlugIn.ComponentData.Shared;
@@ -92,7 +92,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
                 return;
             }
             // Modules without an AP parent connector are left unchanged.
-            var connectorData = engineeringComponentData.Connectors.FirstOrDefault(x => x.Role == ConnectorRole.ParentConnection && x.ConnectionType == ConnectionTypes.ApConnectionTypeId);
+            var connectorData = engineeringComponentData.Connectors.FirstOrDefault(x => x.Role == ConnectorRole.In && x.ConnectionType == ConnectionTypes.ApConnectionTypeId);
             if (connectorData == null)
             {
                 return;

@@ -1,3 +1,8 @@
+using ApTopologyHelper = Zallevia.Plugin.CPX_AP.Logic.TopologyComparison.ApTopologyHelper;
+using Zallevia.Commissioning.DataModel.Interfaces;
+using Zallevia.SuiteUI.Contract.Dialog;
+using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
+using DisposableBase = Zallevia.Plugin.CPX_AP.Common.DisposableBase;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.Log;
@@ -21,11 +26,9 @@ using System.Threading.Tasks;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Commissioning.PlugIn.ComponentData.Shared;
-using Zallevia.Plugin.CPX_AP.Interfaces.Examination;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.SuiteUI.PlugInSide.Dialog;
 using Zallevia.ToolSuite.SDK.Threading;
-using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using SharpCompress;
 using ConnectionTypes = Zallevia.Commissioning.PlugIn.ComponentData.Shared.ConnectionTypes;
@@ -70,7 +73,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             var apConnectedDevice = getOnlineDeviceResult.Data;
 
             progress?.Report(new ProgressData(0, $"Scanning AP topology of device: {apDevice.DisplayName}"));
-            var scanDeviceResult = apConnectedDevice.ScanDeviceAsync(ct).ResultEx(DeviceCommunicationTimeoutMillis).Value;
+            var scanDeviceResult = apConnectedDevice.ScanDeviceAsync<(ApTopology, byte[])>(ct).ResultEx(DeviceCommunicationTimeoutMillis).Value;
             if (scanDeviceResult?.Successful != true)
             {
                 if (scanDeviceResult != null && !scanDeviceResult.Message.IsDefaultOrEmpty)
@@ -98,15 +101,15 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             progress?.Report(new ProgressData(50, $"Comparing topology to project configuration"));
             var componentGraphBuilder = new ComponentGraphBuilder(ComponentManager.Value.ComponentDataService, EngineeringProductDataProvider.Value);
             var projectGraph = componentGraphBuilder.CreateGraphFromProject();
-            var topologyGraph = componentGraphBuilder.CreateGraphFromApTopology(_apTopologyScanData.Value.apTopology);
+            var topologyGraph = componentGraphBuilder.CreateGraphFromApTopology(_apTopologyScanData.Value.Topology);
             progress?.Report(new ProgressData(100));
 
             try
             {
                 // The graphs are built for every plugin type, but only CpxAp and AxH2 are actually
                 // compared. Other types report success with an empty mismatch list.
-                if (PluginTypeManager.Value.Type != ApPluginType.CpxAp &&
-                    PluginTypeManager.Value.Type != ApPluginType.AxH2)
+                if (PluginTypeManager.Value.Type != ApPluginType.AP_I &&
+                    PluginTypeManager.Value.Type != ApPluginType.AP_A)
                 {
                     //No comparison for other plugin types. Return a successful result with zero mismatches.
                     return new Result<ApTopologyComparisonResult>()
@@ -159,7 +162,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
         {
             // Clearing the scan data, resetting process-data support and the forced-I/O check only
             // happen in master mode. Slave mode only detaches the parameter-change handler.
-            if (OperatingModeManager.Value.Mode == OperatingMode.MasterMode)
+            if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
             {
                 var apComponent = ComponentManager.Value.ComponentDataService.Component;
                 NotifyApNetworkComponent(apComponent);
@@ -199,7 +202,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                     // offline.
                     deviceDataModel.CopyOnlineToProjectParameters(false);
                 }
-                deviceDataModel.SetDataState(DataState.Offline);
+                deviceDataModel.SetDataState(DataState.Project);
             });
             return new Result() { Successful = true };
         }
@@ -297,8 +300,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                         $"Preparing device: {device.Value.DisplayName}");
                     progress?.Report(currentProgress);
                     
-                    var apDevicePrepareResult = await PrepareToGoOnlineAsync(device.Value, device.Key,
-                        ProgressHelper.CreateLinkedSubProgress(progress, false, true, 0, 0), ct);
+                    var apDevicePrepareResult = await InitializeOnlineDeviceAsync(device.Value, device.Key, ct,
+                        ProgressHelper.CreateLinkedSubProgress(progress, false, true, 0, 0));
 
                     // Preparation stops at the first device that fails, so later devices stay
                     // unprepared, and that device's result is returned unchanged.
@@ -332,14 +335,14 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             IResult<ConflictResolution> goOnlineResult = null;
             ct.ThrowIfCancellationRequested();
             
-            if (OperatingModeManager.Value.Mode == OperatingMode.MasterMode)
+            if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
             {
                 //Cancel communication when connecting as Master (one time on connecting)
                 ct.Register(() => DeviceCommunicationCancellationTokenSource.Cancel());
                 goOnlineResult = await GoOnlineAsMasterAsync(conflictResolution, 
                     ProgressHelper.CreateLinkedSubProgress(progress, false, false, currentProgressGoal, previousProgressGoal));
             }
-            else if (OperatingModeManager.Value.Mode == OperatingMode.SlaveMode)
+            else if (OperatingModeManager.Value.Mode == OperatingMode.APSlave)
             {
                 //Cancel communication when connecting as Slave
                 ct.Register(() => DeviceCommunicationCancellationTokenSource.Cancel());
@@ -362,7 +365,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
 
             if (!goOnlineResult.Successful)
             {
-                await ShowFailedToGoOnlineDialogAsync();
+                await ShowConnectToDeviceFailedDialogAsync();
             }
             if (!goOnlineResult.Successful)
             {
@@ -386,7 +389,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
 
                 // Devices are only written when the resolution is WriteParameter. In every other
                 // case each device is still switched to the online data state.
-                if (conflictResolution == ConflictResolution.WriteParameter)
+                if (conflictResolution == ConflictResolution.WriteToDevice)
                 {
                     parametrizeDeviceLabel = $"Writing parameters to device: {apDevice.DisplayName}";
                     var getOnlineDeviceResult = OnlineDeviceManager.Value

@@ -10,12 +10,11 @@ using Zallevia.Common.Contract.Log;
 using Zallevia.Commissioning.Common;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
-using Zallevia.Commissioning.PlugIn.ComponentData.Shared.Component.Notification.Request.ConnectionDashboard;
+using static Zallevia.Commissioning.PlugIn.ComponentData.Shared.Component.Notification.Request.ConnectionDashboard;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.DeviceConnection;
 using Zallevia.Plugin.CPX_AP.Common;
-using Zallevia.Plugin.CPX_AP.Common.Navigation;
 using Zallevia.Plugin.CPX_AP.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces;
 using Zallevia.Plugin.CPX_AP.Interfaces.Common;
@@ -24,7 +23,6 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Connection;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
 using Zallevia.Plugin.CPX_AP.Localization;
-using Zallevia.Plugin.CPX_AP.Logic.Extensions;
 using Zallevia.Plugin.CPX_AP.Logic.Helper;
 using Zallevia.SuiteUI.Contract.Dialog;
 using Zallevia.ToolSuite.SDK.Collections;
@@ -225,7 +223,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
                         var message = args[0];
                         args.RemoveAt(0);
 
-                        var devNotification = new DeviceNotification(notificationType, null, message);
+                        var devNotification = new DeviceNotification(notificationType, null, message, message);
                         ExplicitNotifications.Add(devNotification);
                     }
                 }
@@ -290,7 +288,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
         protected override void DisposeManaged()
         {
             base.DisposeManaged();
-            ComponentManager.Value.ComponentDataService.Component.Notify -= OnComponentNotification;
+            ComponentManager.Value.ComponentDataService.Component.Notify.RemoveHandler(OnComponentNotification);
             Messenger = null;
         }
 
@@ -774,14 +772,14 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             {
                 if (_componentManager != null)
                 {
-                    ComponentManager.Value.ComponentDataService.Component.Notify -= OnComponentNotification;
+                    ComponentManager.Value.ComponentDataService.Component.Notify.RemoveHandler(OnComponentNotification);
                 }
 
                 _componentManager = value;
 
                 if (_componentManager != null)
                 {
-                    ComponentManager.Value.ComponentDataService.Component.Notify += OnComponentNotification;
+                    ComponentManager.Value.ComponentDataService.Component.Notify.AddHandler(OnComponentNotification);
                 }
             }
         }
@@ -816,7 +814,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             }
         }
 
-        public ConnectionQuality ConnectionQuality => ConnectionQuality.Good;
+        public ConnectionQuality ConnectionQuality => ConnectionQuality.OK;
 
         /// <summary>
         /// The explicit notifications.

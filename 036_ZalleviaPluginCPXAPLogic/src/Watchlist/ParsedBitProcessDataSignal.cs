@@ -3,10 +3,8 @@ using Zallevia.Commissioning.Common.Interfaces.Types;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
-using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Selectables;
 using Zallevia.Commissioning.DataModel.Modules.Interfaces.Signals;
 using Zallevia.Commissioning.DataModel.Modules.Signals;
-using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Common.Attributes;
 using Zallevia.Plugin.CPX_AP.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
@@ -77,7 +75,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist
         /// </summary>
         private bool ExtractBit()
         {
-            var bits = new BitArray(Channel.ChannelDefinition.Direction == ChannelDirection.OUT ? Channel.ValueOut : Channel.ValueIn);
+            var bits = new BitArray(Channel.ChannelDefinition.Direction == ChannelDirection.Out ? Channel.ValueOut : Channel.ValueIn);
             return bits.Get((int) ParsedBitProcessDataDefinition.Bit);
         }
     }

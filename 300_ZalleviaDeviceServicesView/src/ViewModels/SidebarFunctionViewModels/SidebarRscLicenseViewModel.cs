@@ -19,6 +19,7 @@ using Zallevia.ToolSuite.Core.Services;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.SDK.Threading;
 using log4net;
+using Zallevia.ToolSuite.Core.Licensing;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
 {
@@ -193,7 +194,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
                     Zallevia.ToolSuite.Core.Properties.Resources.SuiteCore_DeviceLogin, "admin", null,
                     DialogButtons.LoginCancel, DialogIcon.Lock, false, imageBytes);
                 var (result, password, userName) = await _dialogService.ShowExtendedPasswordDialogAsync(loginViewModel);
-                if (result != DialogResult.Ok)
+                if (result != DialogResult.Ok && result != DialogResult.Login)
                 {
                     return false;
                 }

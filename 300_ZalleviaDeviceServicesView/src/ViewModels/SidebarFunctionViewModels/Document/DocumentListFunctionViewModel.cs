@@ -21,6 +21,7 @@ using Zallevia.ToolSuite.Core.Managers.Telemetry;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.SDK.Data;
 using Zallevia.ToolSuite.SDK.Threading;
+using IContentHandler = Zallevia.MyProjects.Facade.Interfaces.IContentHandler;
 
 namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document
 {
@@ -231,9 +232,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Docu
                 return;
             }
 
-            if (serviceResult.ResponseInfo.RequestStatus != HttpRequestStatusType.Ok || serviceResult.ResponseInfo.ResponseStatus != (int)HttpStatusCode.OK)
+            if (serviceResult.ResponseInfo.RequestStatus != HttpRequestStatusType.Complete || serviceResult.ResponseInfo.ResponseStatus != (int)HttpStatusCode.OK)
             {
-                if (serviceResult.ResponseInfo.RequestStatus == HttpRequestStatusType.ConnectionFailed)
+                if (serviceResult.ResponseInfo.RequestStatus == HttpRequestStatusType.HostNotReachable)
                 {
                     ServerUnavailable = true;
                 }
