@@ -232,6 +232,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Automatic = 0,
         }
 
+        public enum EthernetIpPortConfigurationModeEnum
+        {
+            Automatic = 0,
+        }
+
+        public enum EthernetIpPortDuplexModeEnum
+        {
+            Half = 0,
+            Full = 1,
+            Auto = 2,
+        }
+
+        public enum EthernetIpPortSpeedEnum
+        {
+            Entry10MBits = 0,
+            Entry100MBits = 1,
+            Auto = 2,
+        }
+
         public enum FactorGroupExponentEnum
         {
             Negative7 = 0,
@@ -344,6 +363,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             MovVoutScv = 44,
             MovVoutWarn = 45,
             MovVoutPsEn = 46,
+        }
+
+        public enum SetpointSelectorValueAssignmentEnum
+        {
+            SelectorA = 0,
+            SelectorB = 1,
+            SelectorC = 2,
+            None = 3,
         }
 
         public enum InterfaceRampConnectionsEnum
@@ -571,8 +598,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Digital = 3,
         }
 
-        public enum PermanentEntryTypeEnum
+        public enum ConfigurationControllerFamilyEnum
         {
+            Advanced = 0,
+            Classic = 1,
+            InvalidEnumEntry = 2,
+            M3 = 3,
+            M0 = 4,
         }
 
         public enum ConfigurationOptionSlotSafetyEnum
@@ -586,36 +618,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             MovModule = 6,
         }
 
+        public enum PermanentEntryTypeEnum
+        {
+        }
+
         public enum SynchronizationConstructionTypeEnum
         {
             Linear = 0,
         }
 
-        public enum SetpointSelectorValueAssignmentEnum
-        {
-            SelectorA = 0,
-            SelectorB = 1,
-            SelectorC = 2,
-            None = 3,
-        }
-
         public enum ParameterisationInterfaceEnum
         {
             AuxiliaryModul = 0,
-        }
-
-        public enum EthernetIpPortDuplexModeEnum
-        {
-            Half = 0,
-            Full = 1,
-            Auto = 2,
-        }
-
-        public enum EthernetIpPortSpeedEnum
-        {
-            Entry10MBits = 0,
-            Entry100MBits = 1,
-            Auto = 2,
         }
 
         public enum STOModuleStatusEnum
@@ -640,15 +654,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Entry9 = 9,
             Entry10 = 10,
             Entry11 = 11,
-        }
-
-        public enum ConfigurationControllerFamilyEnum
-        {
-            Advanced = 0,
-            Classic = 1,
-            InvalidEnumEntry = 2,
-            M3 = 3,
-            M0 = 4,
         }
 
         public enum ControllerEnableLogicEnum
@@ -698,11 +703,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public enum TraceUnitTypeEnum
         {
             Numeric = 0,
-        }
-
-        public enum EthernetIpPortConfigurationModeEnum
-        {
-            Automatic = 0,
         }
 
         public enum TraceTriggerModeEnum
@@ -2296,12 +2296,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeEthernetIpPortConfigurationModeT : DoubleVar
+        public class TypeEthernetIpPortConfigurationModeT : IntVar
         {
             public TypeEthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_EthernetIpPortConfigurationModeEnum_Automatic", (int)EthernetIpPortConfigurationModeEnum.Automatic);
+                EnumEntries = enumEntries;
             }
 
             public TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source)
@@ -2313,14 +2316,31 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            public new EthernetIpPortConfigurationModeEnum Value
+            {
+                get { return (EthernetIpPortConfigurationModeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
         }
 
-        public class TypeEthernetIpPortDuplexModeT : DoubleVar
+        public class TypeEthernetIpPortDuplexModeT : IntVar
         {
             public TypeEthernetIpPortDuplexModeT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_EthernetIpPortDuplexModeEnum_Half", (int)EthernetIpPortDuplexModeEnum.Half);
+                enumEntries.Add("Enum_EthernetIpPortDuplexModeEnum_Full", (int)EthernetIpPortDuplexModeEnum.Full);
+                enumEntries.Add("Enum_EthernetIpPortDuplexModeEnum_Auto", (int)EthernetIpPortDuplexModeEnum.Auto);
+                EnumEntries = enumEntries;
             }
 
             public TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source)
@@ -2332,14 +2352,31 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            public new EthernetIpPortDuplexModeEnum Value
+            {
+                get { return (EthernetIpPortDuplexModeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
         }
 
-        public class TypeEthernetIpPortSpeedT : DoubleVar
+        public class TypeEthernetIpPortSpeedT : IntVar
         {
             public TypeEthernetIpPortSpeedT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_EthernetIpPortSpeedEnum_Entry10MBits", (int)EthernetIpPortSpeedEnum.Entry10MBits);
+                enumEntries.Add("Enum_EthernetIpPortSpeedEnum_Entry100MBits", (int)EthernetIpPortSpeedEnum.Entry100MBits);
+                enumEntries.Add("Enum_EthernetIpPortSpeedEnum_Auto", (int)EthernetIpPortSpeedEnum.Auto);
+                EnumEntries = enumEntries;
             }
 
             public TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source)
@@ -2350,6 +2387,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             protected TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            public new EthernetIpPortSpeedEnum Value
+            {
+                get { return (EthernetIpPortSpeedEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
             }
         }
 
@@ -2659,12 +2708,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeSetpointSelectorValueAssignmentT : DoubleVar
+        public class TypeSetpointSelectorValueAssignmentT : IntVar
         {
             public TypeSetpointSelectorValueAssignmentT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorA", (int)SetpointSelectorValueAssignmentEnum.SelectorA);
+                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorB", (int)SetpointSelectorValueAssignmentEnum.SelectorB);
+                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorC", (int)SetpointSelectorValueAssignmentEnum.SelectorC);
+                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_None", (int)SetpointSelectorValueAssignmentEnum.None);
+                EnumEntries = enumEntries;
             }
 
             public TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source)
@@ -2675,6 +2730,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             protected TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            public new SetpointSelectorValueAssignmentEnum Value
+            {
+                get { return (SetpointSelectorValueAssignmentEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
             }
         }
 
@@ -3958,31 +4025,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeConfigurationT : GenBaseComplexVar
+        public class TypeConfigurationControllerFamilyT : IntVar
         {
-            public TypeConfigurationT(string name, VariantFactory varFactory)
+            public TypeConfigurationControllerFamilyT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-            }
-
-            public TypeConfigurationT(TypeConfigurationT source)
-                : base(source)
-            {
-            }
-
-            protected TypeConfigurationT(TypeConfigurationT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeConfigurationControllerFamilyT : TypeConfigurationT
-        {
-            public TypeConfigurationControllerFamilyT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
-            {
-                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_ConfigurationControllerFamilyEnum_Advanced", (int)ConfigurationControllerFamilyEnum.Advanced);
+                enumEntries.Add("Enum_ConfigurationControllerFamilyEnum_Classic", (int)ConfigurationControllerFamilyEnum.Classic);
+                enumEntries.Add("Enum_ConfigurationControllerFamilyEnum_InvalidEnumEntry", (int)ConfigurationControllerFamilyEnum.InvalidEnumEntry);
+                enumEntries.Add("Enum_ConfigurationControllerFamilyEnum_M3", (int)ConfigurationControllerFamilyEnum.M3);
+                enumEntries.Add("Enum_ConfigurationControllerFamilyEnum_M0", (int)ConfigurationControllerFamilyEnum.M0);
+                EnumEntries = enumEntries;
             }
 
             public TypeConfigurationControllerFamilyT(TypeConfigurationControllerFamilyT source)
@@ -3994,14 +4049,35 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            public new ConfigurationControllerFamilyEnum Value
+            {
+                get { return (ConfigurationControllerFamilyEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
         }
 
-        public class TypeConfigurationOptionSlotSafetyT : TypeConfigurationOptionSlotT
+        public class TypeConfigurationOptionSlotSafetyT : IntVar
         {
             public TypeConfigurationOptionSlotSafetyT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
+                : base(name)
             {
                 DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_SwitchModule", (int)ConfigurationOptionSlotSafetyEnum.SwitchModule);
+                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_StoModule", (int)ConfigurationOptionSlotSafetyEnum.StoModule);
+                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_SafeMoveModule", (int)ConfigurationOptionSlotSafetyEnum.SafeMoveModule);
+                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCGF1", (int)ConfigurationOptionSlotSafetyEnum.CAMCGF1);
+                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCDSM1", (int)ConfigurationOptionSlotSafetyEnum.CAMCDSM1);
+                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCGF3", (int)ConfigurationOptionSlotSafetyEnum.CAMCGF3);
+                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_MovModule", (int)ConfigurationOptionSlotSafetyEnum.MovModule);
+                EnumEntries = enumEntries;
             }
 
             public TypeConfigurationOptionSlotSafetyT(TypeConfigurationOptionSlotSafetyT source)
@@ -4013,52 +4089,30 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            public new ConfigurationOptionSlotSafetyEnum Value
+            {
+                get { return (ConfigurationOptionSlotSafetyEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
         }
 
-        public class ITypeControllerT : IntVar
+        public class TypeControllerIntermediateCircuitCouplingT : IntVar
         {
-            public ITypeControllerT(string name, VariantFactory varFactory)
+            public TypeControllerIntermediateCircuitCouplingT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-            }
-
-            public ITypeControllerT(ITypeControllerT source)
-                : base(source)
-            {
-            }
-
-            protected ITypeControllerT(ITypeControllerT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeControllerT : ITypeControllerT
-        {
-            public TypeControllerT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeControllerT(TypeControllerT source)
-                : base(source)
-            {
-            }
-
-            protected TypeControllerT(TypeControllerT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeControllerIntermediateCircuitCouplingT : TypeControllerT
-        {
-            public TypeControllerIntermediateCircuitCouplingT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
-            {
-                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_ControllerIntermediateCircuitCouplingEnum_Yes", (int)ControllerIntermediateCircuitCouplingEnum.Yes);
+                enumEntries.Add("Enum_ControllerIntermediateCircuitCouplingEnum_No", (int)ControllerIntermediateCircuitCouplingEnum.No);
+                EnumEntries = enumEntries;
             }
 
             public TypeControllerIntermediateCircuitCouplingT(TypeControllerIntermediateCircuitCouplingT source)
@@ -4070,14 +4124,75 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            public new ControllerIntermediateCircuitCouplingEnum Value
+            {
+                get { return (ControllerIntermediateCircuitCouplingEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
         }
 
-        public class TypeDigitalOutputMappingT : DoubleVar
+        public class TypeDigitalOutputMappingT : IntVar
         {
             public TypeDigitalOutputMappingT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_Off", (int)DigitalOutputMappingEnum.Off);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionXSet", (int)DigitalOutputMappingEnum.PositionXSet);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionXAct", (int)DigitalOutputMappingEnum.PositionXAct);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_RemainingDistance", (int)DigitalOutputMappingEnum.RemainingDistance);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_HomingActive", (int)DigitalOutputMappingEnum.HomingActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SpeedReached", (int)DigitalOutputMappingEnum.SpeedReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MonitoringActive", (int)DigitalOutputMappingEnum.MonitoringActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_FollowingError", (int)DigitalOutputMappingEnum.FollowingError);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_UnderVoltage", (int)DigitalOutputMappingEnum.UnderVoltage);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_BrakeUnlocked", (int)DigitalOutputMappingEnum.BrakeUnlocked);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PowerStageActive", (int)DigitalOutputMappingEnum.PowerStageActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_On", (int)DigitalOutputMappingEnum.On);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CommonErrorActive", (int)DigitalOutputMappingEnum.CommonErrorActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SetPointLockActive", (int)DigitalOutputMappingEnum.SetPointLockActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_LinearMotorIdentified", (int)DigitalOutputMappingEnum.LinearMotorIdentified);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_HomingPositionValid", (int)DigitalOutputMappingEnum.HomingPositionValid);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CommonStatusReady", (int)DigitalOutputMappingEnum.CommonStatusReady);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger1", (int)DigitalOutputMappingEnum.PositionTrigger1);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger2", (int)DigitalOutputMappingEnum.PositionTrigger2);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger3", (int)DigitalOutputMappingEnum.PositionTrigger3);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger4", (int)DigitalOutputMappingEnum.PositionTrigger4);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_AlternativeTargetReached", (int)DigitalOutputMappingEnum.AlternativeTargetReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_ComparableTorqueReached", (int)DigitalOutputMappingEnum.ComparableTorqueReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_AcknowledgeStartPosition", (int)DigitalOutputMappingEnum.AcknowledgeStartPosition);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_HandshakeTargetReached", (int)DigitalOutputMappingEnum.HandshakeTargetReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamActive", (int)DigitalOutputMappingEnum.CamActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamInActive", (int)DigitalOutputMappingEnum.CamInActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamChange", (int)DigitalOutputMappingEnum.CamChange);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamOut", (int)DigitalOutputMappingEnum.CamOut);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_LevelOutputStageRelease", (int)DigitalOutputMappingEnum.LevelOutputStageRelease);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SafeHaltActive", (int)DigitalOutputMappingEnum.SafeHaltActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamStartPointReached", (int)DigitalOutputMappingEnum.CamStartPointReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SpeedZero", (int)DigitalOutputMappingEnum.SpeedZero);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MotionComplete", (int)DigitalOutputMappingEnum.MotionComplete);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_ActiveOnPositionSet", (int)DigitalOutputMappingEnum.ActiveOnPositionSet);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_TeachAck", (int)DigitalOutputMappingEnum.TeachAck);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SaveRunning", (int)DigitalOutputMappingEnum.SaveRunning);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_STORequested", (int)DigitalOutputMappingEnum.STORequested);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_STOActive", (int)DigitalOutputMappingEnum.STOActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutReady", (int)DigitalOutputMappingEnum.MovVoutReady);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutService", (int)DigitalOutputMappingEnum.MovVoutService);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutSfr", (int)DigitalOutputMappingEnum.MovVoutSfr);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutSsr", (int)DigitalOutputMappingEnum.MovVoutSsr);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutError", (int)DigitalOutputMappingEnum.MovVoutError);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutScv", (int)DigitalOutputMappingEnum.MovVoutScv);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutWarn", (int)DigitalOutputMappingEnum.MovVoutWarn);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutPsEn", (int)DigitalOutputMappingEnum.MovVoutPsEn);
+                EnumEntries = enumEntries;
             }
 
             public TypeDigitalOutputMappingT(TypeDigitalOutputMappingT source)
@@ -4088,6 +4203,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             protected TypeDigitalOutputMappingT(TypeDigitalOutputMappingT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            public new DigitalOutputMappingEnum Value
+            {
+                get { return (DigitalOutputMappingEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
             }
         }
 
