@@ -149,7 +149,6 @@ namespace CpxTerminalStandIn
             if (cmd.StartsWith("DME")) { var m = Mod(cmd.Substring(3)); return Join(m.InputCount, m.InputWidth, m.InputFormat); }
             if (cmd.StartsWith("DMA")) { var m = Mod(cmd.Substring(3)); return Join(m.OutputCount, m.OutputWidth, m.OutputFormat); }
             if (cmd == "DM") return Modules.Count.ToString();
-            if (cmd.StartsWith("DM") && int.Parse(cmd.Substring(2)) >= Modules.Count) return "0,0,-,-";   // an empty slot
             if (cmd.StartsWith("DM")) { var m = Mod(cmd.Substring(2)); return string.Format("{0},{1},{2},{3}", m.Code, m.Subcode, m.ShortText, m.LongText); }
             if (cmd == "DS") return SystemDiagnosis();
             if (cmd.StartsWith("DSE")) { var n = Nums(cmd.Substring(3)); return Modules[n[0]].InputErrors[n[1]].ToString(); }
