@@ -119,12 +119,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
 
         private uint GetModuleCode(IApDevice device)
         {
-            // For a variant whose name converts through OeVariantNameConverter, the code of the
+            // For an OE variant (name ending in "OE"), the code of the
             // matching converted variant is used; otherwise, or when no such variant exists, the
             // device's own module code is used.
             if (device.CurrentDeviceVariant != null)
             {
-                if (OeVariantNameConverter.TryConvert(device.CurrentDeviceVariant.Name.Value, out var nonOeVariant))
+                if (Zallevia.Plugin.CPX_AP.Interfaces.VariantDefinitionExtensions.IsOEVariant(device.CurrentDeviceVariant.Name.Value, out var nonOeVariant))
                 {
                     var matchingVariant = device.Variants.FirstOrDefault(x => x.Name.Value == nonOeVariant);
                     if (matchingVariant != null)

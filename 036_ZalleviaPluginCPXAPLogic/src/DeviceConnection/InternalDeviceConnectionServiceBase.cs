@@ -1,3 +1,4 @@
+using Zallevia.Plugin.CPX_AP.Common.Navigation;
 #region Using Directives
 
 using System;

@@ -131,7 +131,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
             var connectionFrom = new EndpointRef(from.Component.Id, from.EngineeringComponent.Id, from.Id);
             var connectionTo = new EndpointRef(to.Component.Id, to.EngineeringComponent.Id, to.Id);
 
-            return _componentManager.ComponentDataService.ConnectAsync(connectionFrom, connectionTo);
+            return ((IComponentDataService2)_componentManager.ComponentDataService).ConnectAsync(connectionFrom, connectionTo);
         }
     }
 }
