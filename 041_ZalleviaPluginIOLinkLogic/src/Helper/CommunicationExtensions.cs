@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using System.Threading;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValueBase;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
@@ -84,21 +83,6 @@ namespace Zallevia.Plugin.IOLink.Logic.Helper
             }
 
             return data.Reverse().ToArray();
-        }
-
-        /// <summary>Releases the semaphore; a release of a semaphore that is not held is ignored.</summary>
-        public static void SafeRelease(this SemaphoreSlim semaphore)
-        {
-            try
-            {
-                semaphore?.Release();
-            }
-            catch (SemaphoreFullException)
-            {
-            }
-            catch (ObjectDisposedException)
-            {
-            }
         }
 
         private static bool IsNumber(Type type)
