@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using System.Threading;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValueBase;
 using Zallevia.ProductDefinition.Interfaces.Addresses;
