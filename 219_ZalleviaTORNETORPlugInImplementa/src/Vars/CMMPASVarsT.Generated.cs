@@ -216,11 +216,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             TypeDecimalDefinitionItemT GetVar();
         }
 
-        public interface IDiagnosisListItemT
-        {
-            DiagnosisListItemT GetVar();
-        }
-
         public interface ISwitchesItemT
         {
             BoolVar SwitchedOn { get; }
@@ -7346,7 +7341,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.EthernetIpAddressModeT AddressMode { get; }
                         UIntVar DefaultGateway { get; }
                         UIntVar IpAddress { get; }
-                        CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT ParameterisationInterface { get; }
+                        CMMPASVarsT.SimpleVar ParameterisationInterface { get; }
                         CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port1ConfigMode { get; }
                         CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port1DuplexMode { get; }
                         CMMPASVarsT.TypeEthernetIpPortSpeedT Port1Speed { get; }
@@ -7828,17 +7823,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class EthernetIpT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT
                     {
-                        public interface IParameterisationInterfaceT
-                        {
-                            IntVar ClearValidators { get; }
-                            string FullName { get; }
-                            ParameterisationInterfaceT GetVar();
-                        }
-
                         private CMMPASVarsT.EthernetIpAddressModeT addressMode;
                         private UIntVar defaultGateway;
                         private UIntVar ipAddress;
-                        private ParameterisationInterfaceT parameterisationInterface;
+                        private CMMPASVarsT.SimpleVar parameterisationInterface;
                         private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port1ConfigMode;
                         private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port1DuplexMode;
                         private CMMPASVarsT.TypeEthernetIpPortSpeedT port1Speed;
@@ -7856,7 +7844,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             defaultGateway.DefaultSaveData = true;
                             Add(ipAddress = new UIntVar("IpAddress"));
                             ipAddress.DefaultSaveData = true;
-                            Add(parameterisationInterface = new ParameterisationInterfaceT("ParameterisationInterface", varFactory));
+                            Add(parameterisationInterface = new CMMPASVarsT.SimpleVar("ParameterisationInterface", varFactory));
                             Add(port1ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
                             Add(port1DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port1DuplexMode", varFactory));
                             Add(port1Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port1Speed", varFactory));
@@ -7885,7 +7873,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             addressMode = (CMMPASVarsT.EthernetIpAddressModeT)Members["AddressMode"];
                             defaultGateway = (UIntVar)Members["DefaultGateway"];
                             ipAddress = (UIntVar)Members["IpAddress"];
-                            parameterisationInterface = (ParameterisationInterfaceT)Members["ParameterisationInterface"];
+                            parameterisationInterface = (CMMPASVarsT.SimpleVar)Members["ParameterisationInterface"];
                             port1ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
                             port1DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port1DuplexMode"];
                             port1Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port1Speed"];
@@ -7910,7 +7898,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return ipAddress; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.ParameterisationInterface
+                        CMMPASVarsT.SimpleVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.ParameterisationInterface
                         {
                             get { return parameterisationInterface; }
                         }
@@ -7953,47 +7941,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         EthernetIpT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.GetVar()
                         {
                             return this;
-                        }
-
-                        public partial class ParameterisationInterfaceT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT
-                        {
-                            private IntVar clearValidators;
-
-                            public ParameterisationInterfaceT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(clearValidators = new IntVar("ClearValidators"));
-                                clearValidators.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public ParameterisationInterfaceT(ParameterisationInterfaceT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected ParameterisationInterfaceT(ParameterisationInterfaceT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                clearValidators = (IntVar)Members["ClearValidators"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT.ClearValidators
-                            {
-                                get { return clearValidators; }
-                            }
-
-                            ParameterisationInterfaceT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.EthernetIpT.IParameterisationInterfaceT.GetVar()
-                            {
-                                return this;
-                            }
                         }
                     }
 
@@ -8501,9 +8448,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar DigitalOutput026 { get; }
                         IntVar DigitalOutput027 { get; }
                         IntVar DigitalOutput1 { get; }
-                        IntVar DigitalOutput2 { get; }
+                        CMMPASVarsT.DigitalOutputMappingT DigitalOutput2 { get; }
                         BoolVar DigitalOutput2Enabled { get; }
-                        IntVar DigitalOutput3 { get; }
+                        CMMPASVarsT.DigitalOutputMappingT DigitalOutput3 { get; }
                         BoolVar DigitalOutput3Enabled { get; }
                         DigitalOutputsT GetVar();
                     }
@@ -9446,9 +9393,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar digitalOutput026;
                         private IntVar digitalOutput027;
                         private IntVar digitalOutput1;
-                        private IntVar digitalOutput2;
+                        private CMMPASVarsT.DigitalOutputMappingT digitalOutput2;
                         private BoolVar digitalOutput2Enabled;
-                        private IntVar digitalOutput3;
+                        private CMMPASVarsT.DigitalOutputMappingT digitalOutput3;
                         private BoolVar digitalOutput3Enabled;
 
                         public DigitalOutputsT(string name, VariantFactory varFactory)
@@ -9489,12 +9436,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             digitalOutput027.DefaultSaveData = true;
                             Add(digitalOutput1 = new IntVar("DigitalOutput1"));
                             digitalOutput1.DefaultSaveData = true;
-                            Add(digitalOutput2 = new IntVar("DigitalOutput2"));
-                            digitalOutput2.DefaultSaveData = true;
+                            Add(digitalOutput2 = new CMMPASVarsT.DigitalOutputMappingT("DigitalOutput2", varFactory));
                             Add(digitalOutput2Enabled = new BoolVar("DigitalOutput2Enabled"));
                             digitalOutput2Enabled.DefaultSaveData = true;
-                            Add(digitalOutput3 = new IntVar("DigitalOutput3"));
-                            digitalOutput3.DefaultSaveData = true;
+                            Add(digitalOutput3 = new CMMPASVarsT.DigitalOutputMappingT("DigitalOutput3", varFactory));
                             Add(digitalOutput3Enabled = new BoolVar("DigitalOutput3Enabled"));
                             digitalOutput3Enabled.DefaultSaveData = true;
                             Fixed = true;
@@ -9531,9 +9476,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             digitalOutput026 = (IntVar)Members["DigitalOutput026"];
                             digitalOutput027 = (IntVar)Members["DigitalOutput027"];
                             digitalOutput1 = (IntVar)Members["DigitalOutput1"];
-                            digitalOutput2 = (IntVar)Members["DigitalOutput2"];
+                            digitalOutput2 = (CMMPASVarsT.DigitalOutputMappingT)Members["DigitalOutput2"];
                             digitalOutput2Enabled = (BoolVar)Members["DigitalOutput2Enabled"];
-                            digitalOutput3 = (IntVar)Members["DigitalOutput3"];
+                            digitalOutput3 = (CMMPASVarsT.DigitalOutputMappingT)Members["DigitalOutput3"];
                             digitalOutput3Enabled = (BoolVar)Members["DigitalOutput3Enabled"];
                         }
 
@@ -9622,7 +9567,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return digitalOutput1; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput2
+                        CMMPASVarsT.DigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput2
                         {
                             get { return digitalOutput2; }
                         }
@@ -9632,7 +9577,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return digitalOutput2Enabled; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput3
+                        CMMPASVarsT.DigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput3
                         {
                             get { return digitalOutput3; }
                         }
@@ -16677,8 +16622,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     public interface IPersDiagnosisMemoryT
                     {
                         IntVar CurrentEntry { get; }
-                        IntVar DiagnosisData { get; }
-                        CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT DiagnosisList { get; }
+                        CMMPASVarsT.ITypePermanentDiagnosisDataT DiagnosisData { get; }
+                        CMMPASVarsT.ITypePermanentDiagnosisListT DiagnosisList { get; }
                         BoolVar EntriesAlreadyRead { get; }
                         IntVar EntriesToBeRead { get; }
                         BoolVar EntryValid { get; }
@@ -16691,8 +16636,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface ITransDiagnosisMemoryT
                     {
-                        IntVar DiagnosisData { get; }
-                        CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT DiagnosisList { get; }
+                        CMMPASVarsT.ITypeDiagnosisDataT DiagnosisData { get; }
+                        CMMPASVarsT.ITypeDiagnosisListT DiagnosisList { get; }
                         CMMPASVarsT.DiagnosisTypeT DiagnosisType { get; }
                         IntVar TimestampResolution { get; }
                         TransDiagnosisMemoryT GetVar();
@@ -17318,16 +17263,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PersDiagnosisMemoryT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT
                     {
-                        public interface IDiagnosisListT : IEnumerable<CMMPASVarsT.IDiagnosisListItemT>
-                        {
-                            CMMPASVarsT.IDiagnosisListItemT this[int i] { get; }
-                            int GetCount();
-                            DiagnosisListT GetVar();
-                        }
-
                         private IntVar currentEntry;
-                        private IntVar diagnosisData;
-                        private DiagnosisListT diagnosisList;
+                        private TypePermanentDiagnosisDataT diagnosisData;
+                        private TypePermanentDiagnosisListT diagnosisList;
                         private BoolVar entriesAlreadyRead;
                         private IntVar entriesToBeRead;
                         private BoolVar entryValid;
@@ -17342,9 +17280,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             DefaultSaveData = true;
                             Add(currentEntry = new IntVar("CurrentEntry"));
                             currentEntry.DefaultSaveData = true;
-                            Add(diagnosisData = new IntVar("DiagnosisData"));
-                            diagnosisData.DefaultSaveData = true;
-                            Add(diagnosisList = new DiagnosisListT("DiagnosisList", varFactory));
+                            Add(diagnosisData = new TypePermanentDiagnosisDataT("DiagnosisData", varFactory));
+                            Add(diagnosisList = new TypePermanentDiagnosisListT("DiagnosisList", varFactory));
                             Add(entriesAlreadyRead = new BoolVar("EntriesAlreadyRead"));
                             entriesAlreadyRead.DefaultSaveData = true;
                             Add(entriesToBeRead = new IntVar("EntriesToBeRead"));
@@ -17377,8 +17314,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private void SetFields()
                         {
                             currentEntry = (IntVar)Members["CurrentEntry"];
-                            diagnosisData = (IntVar)Members["DiagnosisData"];
-                            diagnosisList = (DiagnosisListT)Members["DiagnosisList"];
+                            diagnosisData = (TypePermanentDiagnosisDataT)Members["DiagnosisData"];
+                            diagnosisList = (TypePermanentDiagnosisListT)Members["DiagnosisList"];
                             entriesAlreadyRead = (BoolVar)Members["EntriesAlreadyRead"];
                             entriesToBeRead = (IntVar)Members["EntriesToBeRead"];
                             entryValid = (BoolVar)Members["EntryValid"];
@@ -17393,12 +17330,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return currentEntry; }
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.DiagnosisData
+                        CMMPASVarsT.ITypePermanentDiagnosisDataT CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.DiagnosisData
                         {
                             get { return diagnosisData; }
                         }
 
-                        CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.DiagnosisList
+                        CMMPASVarsT.ITypePermanentDiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.DiagnosisList
                         {
                             get { return diagnosisList; }
                         }
@@ -17442,68 +17379,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             return this;
                         }
-
-                        public class DiagnosisListT : GenBaseArrayVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT
-                        {
-                            public DiagnosisListT(string name, VariantFactory varFactory)
-                                : base(name, new DiagnosisListItemT("Item", varFactory))
-                            {
-                                DefaultSaveData = true;
-                                TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
-                                {
-                                    Add(new DiagnosisListItemT("Item" + i, varFactory));
-                                }
-                            }
-
-                            public DiagnosisListT(DiagnosisListT source)
-                                : base(source)
-                            {
-                            }
-
-                            protected DiagnosisListT(DiagnosisListT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                            }
-
-                            CMMPASVarsT.IDiagnosisListItemT CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT.this[int i]
-                            {
-                                get { return (CMMPASVarsT.IDiagnosisListItemT)Members[i]; }
-                            }
-
-                            int CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT.GetCount()
-                            {
-                                return Count;
-                            }
-
-                            DiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.PersDiagnosisMemoryT.IDiagnosisListT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            IEnumerator IEnumerable.GetEnumerator()
-                            {
-                                return Members.GetEnumerator();
-                            }
-
-                            IEnumerator<CMMPASVarsT.IDiagnosisListItemT> IEnumerable<CMMPASVarsT.IDiagnosisListItemT>.GetEnumerator()
-                            {
-                                foreach (object member in Members) yield return (CMMPASVarsT.IDiagnosisListItemT)member;
-                            }
-                        }
                     }
 
                     public partial class TransDiagnosisMemoryT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT
                     {
-                        public interface IDiagnosisListT : IEnumerable<CMMPASVarsT.IDiagnosisListItemT>
-                        {
-                            CMMPASVarsT.IDiagnosisListItemT this[int i] { get; }
-                            int GetCount();
-                            DiagnosisListT GetVar();
-                        }
-
-                        private IntVar diagnosisData;
-                        private DiagnosisListT diagnosisList;
+                        private TypeDiagnosisDataT diagnosisData;
+                        private TypeDiagnosisListT diagnosisList;
                         private CMMPASVarsT.DiagnosisTypeT diagnosisType;
                         private IntVar timestampResolution;
 
@@ -17511,9 +17392,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(diagnosisData = new IntVar("DiagnosisData"));
-                            diagnosisData.DefaultSaveData = true;
-                            Add(diagnosisList = new DiagnosisListT("DiagnosisList", varFactory));
+                            Add(diagnosisData = new TypeDiagnosisDataT("DiagnosisData", varFactory));
+                            Add(diagnosisList = new TypeDiagnosisListT("DiagnosisList", varFactory));
                             Add(diagnosisType = new CMMPASVarsT.DiagnosisTypeT("DiagnosisType", varFactory));
                             Add(timestampResolution = new IntVar("TimestampResolution"));
                             timestampResolution.DefaultSaveData = true;
@@ -17534,18 +17414,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            diagnosisData = (IntVar)Members["DiagnosisData"];
-                            diagnosisList = (DiagnosisListT)Members["DiagnosisList"];
+                            diagnosisData = (TypeDiagnosisDataT)Members["DiagnosisData"];
+                            diagnosisList = (TypeDiagnosisListT)Members["DiagnosisList"];
                             diagnosisType = (CMMPASVarsT.DiagnosisTypeT)Members["DiagnosisType"];
                             timestampResolution = (IntVar)Members["TimestampResolution"];
                         }
 
-                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisData
+                        CMMPASVarsT.ITypeDiagnosisDataT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisData
                         {
                             get { return diagnosisData; }
                         }
 
-                        CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisList
+                        CMMPASVarsT.ITypeDiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.DiagnosisList
                         {
                             get { return diagnosisList; }
                         }
@@ -17563,55 +17443,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         TransDiagnosisMemoryT CMMPASVarsT.RuntimeT.DeviceT.DataT.ITransDiagnosisMemoryT.GetVar()
                         {
                             return this;
-                        }
-
-                        public class DiagnosisListT : GenBaseArrayVar, CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT
-                        {
-                            public DiagnosisListT(string name, VariantFactory varFactory)
-                                : base(name, new DiagnosisListItemT("Item", varFactory))
-                            {
-                                DefaultSaveData = true;
-                                TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
-                                {
-                                    Add(new DiagnosisListItemT("Item" + i, varFactory));
-                                }
-                            }
-
-                            public DiagnosisListT(DiagnosisListT source)
-                                : base(source)
-                            {
-                            }
-
-                            protected DiagnosisListT(DiagnosisListT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                            }
-
-                            CMMPASVarsT.IDiagnosisListItemT CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.this[int i]
-                            {
-                                get { return (CMMPASVarsT.IDiagnosisListItemT)Members[i]; }
-                            }
-
-                            int CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.GetCount()
-                            {
-                                return Count;
-                            }
-
-                            DiagnosisListT CMMPASVarsT.RuntimeT.DeviceT.DataT.TransDiagnosisMemoryT.IDiagnosisListT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            IEnumerator IEnumerable.GetEnumerator()
-                            {
-                                return Members.GetEnumerator();
-                            }
-
-                            IEnumerator<CMMPASVarsT.IDiagnosisListItemT> IEnumerable<CMMPASVarsT.IDiagnosisListItemT>.GetEnumerator()
-                            {
-                                foreach (object member in Members) yield return (CMMPASVarsT.IDiagnosisListItemT)member;
-                            }
                         }
                     }
                 }
@@ -22673,38 +22504,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     return this;
                 }
-            }
-        }
-
-        public partial class DiagnosisListItemT : GenBaseComplexVar, CMMPASVarsT.IDiagnosisListItemT
-        {
-
-            public DiagnosisListItemT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                Fixed = true;
-            }
-
-            public DiagnosisListItemT(DiagnosisListItemT source)
-                : base(source)
-            {
-                SetFields();
-            }
-
-            protected DiagnosisListItemT(DiagnosisListItemT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-                SetFields();
-            }
-
-            private void SetFields()
-            {
-            }
-
-            DiagnosisListItemT CMMPASVarsT.IDiagnosisListItemT.GetVar()
-            {
-                return this;
             }
         }
 
