@@ -65,9 +65,10 @@ namespace Cpx.Tests
                 Assert.True(c.GetInputChannelValue(3, 1, out value));
                 Assert.Equal(40000ul, value);
 
-                // a module the terminal does not have
+                // a slot without a module: the terminal answers it with module code 0
                 CIModuleInfo none;
-                Assert.False(c.GetModuleInfo(9, out none));
+                Assert.True(c.GetModuleInfo(9, out none));
+                Assert.Equal(0, none.Code);
             }
         }
 

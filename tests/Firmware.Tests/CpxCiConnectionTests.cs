@@ -13,15 +13,17 @@ namespace Firmware.Tests
         public void Ci_connection_reads_module_count_master_index_and_module_info()
         {
             var terminal = CpxTerminal.CreateDefault();
+            // this project's terminal has a loopback address of its own (StandIn.settings)
+            string address = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "StandIn.settings"))[0].Split('=')[1].Trim();
             UdpTerminalServer server = null;
             // The CI port is fixed (991); another test run may hold it for a moment.
             for (var attempt = 0; server == null; attempt++)
             {
-                try { server = new UdpTerminalServer(terminal, "127.0.0.1", UdpTerminalServer.CiPort); }
+                try { server = new UdpTerminalServer(terminal, address, UdpTerminalServer.CiPort); }
                 catch (System.Net.Sockets.SocketException) when (attempt < 100) { System.Threading.Thread.Sleep(100); }
             }
             using (server)
-            using (var connection = new UdpCIConnection("127.0.0.1"))
+            using (var connection = new UdpCIConnection(address))
             {
                 Assert.True(connection.GetModuleCount(out var count), connection.LastError);
                 Assert.Equal(terminal.Modules.Count, count);
