@@ -65,10 +65,9 @@ namespace Cpx.Tests
                 Assert.True(c.GetInputChannelValue(3, 1, out value));
                 Assert.Equal(40000ul, value);
 
-                // a slot without a module: the terminal answers it with module code 0
+                // a module the terminal does not have
                 CIModuleInfo none;
-                Assert.True(c.GetModuleInfo(9, out none));
-                Assert.Equal(0, none.Code);
+                Assert.False(c.GetModuleInfo(9, out none));
             }
         }
 
