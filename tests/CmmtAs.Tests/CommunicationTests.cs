@@ -68,7 +68,7 @@ namespace CmmtAs.Tests
         [Fact]
         public void ConnectsLogsInReadsTheConnectionIdAndLogsOut()
         {
-            using (var online = new Online("127.0.49.1"))
+            using (var online = new Online(CmmtAsDrive.LoopbackAddress(1)))
             {
                 Assert.Equal("Admin", online.Drive.LoggedInUser);
                 var id = new TaskCompletionSource<uint>();
@@ -84,7 +84,7 @@ namespace CmmtAs.Tests
         [Fact]
         public void ReadsAndWritesParametersAndArraysAndKeepsParameterSets()
         {
-            using (var online = new Online("127.0.49.2"))
+            using (var online = new Online(CmmtAsDrive.LoopbackAddress(2)))
             {
                 var parameterisation = online.Communication.Parameterisation;
                 var gain = online.Parameter(1, 225);
@@ -119,7 +119,7 @@ namespace CmmtAs.Tests
         [Fact]
         public void ExchangesDeviceDescriptionParameterAndLicenceFilesAndTheDriveRefusesAWrittenLicence()
         {
-            using (var online = new Online("127.0.49.3"))
+            using (var online = new Online(CmmtAsDrive.LoopbackAddress(3)))
             {
                 var exchange = online.Communication.DataExchange;
                 var xml = new TaskCompletionSource<IDataExchangeResult>();
@@ -149,7 +149,7 @@ namespace CmmtAs.Tests
         [Fact]
         public void ControlsTheDeviceMasterControlBeforePowerStage()
         {
-            using (var online = new Online("127.0.49.4"))
+            using (var online = new Online(CmmtAsDrive.LoopbackAddress(4)))
             {
                 var control = online.Communication.DeviceControl;
                 var refused = new TaskCompletionSource<bool>();
@@ -175,7 +175,7 @@ namespace CmmtAs.Tests
         [Fact]
         public void MovesTheAxisOnlyWithThePowerStageOn()
         {
-            using (var online = new Online("127.0.49.5"))
+            using (var online = new Online(CmmtAsDrive.LoopbackAddress(5)))
             {
                 var movement = online.Communication.Movement;
                 var refused = new TaskCompletionSource<bool>();
@@ -198,7 +198,7 @@ namespace CmmtAs.Tests
         [Fact]
         public void ReadsAndAcknowledgesDiagnosisMessages()
         {
-            using (var online = new Online("127.0.49.6"))
+            using (var online = new Online(CmmtAsDrive.LoopbackAddress(6)))
             {
                 var diagnosis = online.Communication.Diagnosis;
                 online.Drive.RaiseDiagnosis(0x1234, 1, 42, 16);
@@ -219,7 +219,7 @@ namespace CmmtAs.Tests
         [Fact]
         public void RecordsATraceAndReadsAutotuningSamples()
         {
-            using (var online = new Online("127.0.49.7"))
+            using (var online = new Online(CmmtAsDrive.LoopbackAddress(7)))
             {
                 // channel 0 traces the velocity gain (P1.225)
                 online.Drive.SetParameter(0, 5500, 0, 0, new byte[] { 1 });
@@ -252,7 +252,7 @@ namespace CmmtAs.Tests
         [Fact]
         public void TriggersTheFirmwareUpdateOfASlot()
         {
-            using (var online = new Online("127.0.49.8"))
+            using (var online = new Online(CmmtAsDrive.LoopbackAddress(8)))
             {
                 var empty = new TaskCompletionSource<MethodReturnCode>();
                 online.Communication.DataExchange.UpdateFirmwareFileAsync(2, code => empty.TrySetResult(code));

@@ -56,7 +56,7 @@ namespace CmmtAs.Tests
         [Fact]
         public async Task TheLogicConnectsLogsInAndReadsTheDriveIntoTheProject()
         {
-            const string address = "127.0.49.20";
+            var address = CmmtAsDrive.LoopbackAddress(20);
             using (var drive = new CmmtAsDrive(IPAddress.Parse(address)))
             {
                 CmmtAsDescription.LoadDefaults(drive);
@@ -77,7 +77,7 @@ namespace CmmtAs.Tests
         [Fact]
         public async Task TheLogicReadsTheResultOfAnAutotuningRunFromTheDrive()
         {
-            const string address = "127.0.49.21";
+            var address = CmmtAsDrive.LoopbackAddress(21);
             using (var drive = new CmmtAsDrive(IPAddress.Parse(address)))
             {
                 CmmtAsDescription.LoadDefaults(drive);

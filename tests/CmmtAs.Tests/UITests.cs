@@ -39,7 +39,7 @@ namespace CmmtAs.Tests
         [Fact]
         public async Task TheManualMovementsPageJogsTheAxis()
         {
-            const string address = "127.0.49.40";
+            var address = CmmtAsDrive.LoopbackAddress(40);
             using (var drive = new CmmtAsDrive(IPAddress.Parse(address)))
             {
                 CmmtAsDescription.LoadDefaults(drive);
@@ -66,7 +66,7 @@ namespace CmmtAs.Tests
         [Fact]
         public async Task TheDeviceStatePageListsTheDrivesMessagesAndAcknowledgesThem()
         {
-            const string address = "127.0.49.41";
+            var address = CmmtAsDrive.LoopbackAddress(41);
             using (var drive = new CmmtAsDrive(IPAddress.Parse(address)))
             {
                 CmmtAsDescription.LoadDefaults(drive);

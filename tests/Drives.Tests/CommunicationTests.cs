@@ -27,7 +27,7 @@ namespace Drives.Tests
         [Fact]
         public void ConnectsLogsInAndReadsAndWritesParametersOfTheDrive()
         {
-            const string address = "127.0.0.61";
+            var address = CmmtAsDrive.LoopbackAddress(61);
             using (var drive = new CmmtAsDrive(IPAddress.Parse(address)))
             {
                 drive.SetParameter(0, 1234, 0, 0, BitConverter.GetBytes(500u));

@@ -46,7 +46,7 @@ namespace Drives.Tests
         [Fact]
         public async Task TheToolComposesItsServicesAndTheirConnectionReachesTheDrive()
         {
-            const string address = "127.0.0.59";
+            var address = CmmtAsDrive.LoopbackAddress(59);
             var states = new List<ToolState>();
             var tool = new DrivesTestTool(Dispatcher.CurrentDispatcher);
             tool.StateChanged += (s, e) => states.Add(e.State);

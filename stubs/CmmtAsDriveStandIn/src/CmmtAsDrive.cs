@@ -67,6 +67,16 @@ namespace CmmtAsDriveStandIn
             thread.Start();
         }
 
+        /// <summary>
+        /// A loopback address of this process's own, 127.a.b.host with a.b from the process id: the client's port is fixed,
+        /// so test runs in several processes at once (the solution's test run) reach each their own drives.
+        /// </summary>
+        public static string LoopbackAddress(byte host)
+        {
+            var id = System.Diagnostics.Process.GetCurrentProcess().Id;
+            return string.Format(CultureInfo.InvariantCulture, "127.{0}.{1}.{2}", (id >> 8) & 0xFF, id & 0xFF, host);
+        }
+
         public uint BufferSize { get; set; } = 1024;
         public string NocCode { get; set; } = "CMMT-AS-C2-3A-PN-S1";
         public string PartNumber { get; set; } = "5340819";
