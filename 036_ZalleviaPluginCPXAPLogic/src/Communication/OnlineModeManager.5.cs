@@ -138,7 +138,7 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
         IReadOnlyList<IParameterComparisonEntry> parameterComparisonData)
     {
         // Open window
-        var conflictResolution = ConflictResolution.AskUser;
+        var conflictResolution = ConflictResolution.Interactive;
         // The callback sets conflictResolution synchronously inside SendRequest, so the value read
         // below is the one the user chose. If no handler invokes the callback, the value stays
         // AskUser.
@@ -146,19 +146,19 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
                 new RequestMessageWithDataArgs<ParametersComparisonDialogResultValue,
                     IEnumerable<IParameterComparisonEntry>>(dialogResultValue =>
                 {
-                    if (dialogResultValue == ParametersComparisonDialogResultValue.Ok)
+                    if (dialogResultValue == ParametersComparisonDialogResultValue.Write)
                     {
-                        conflictResolution = ConflictResolution.UsePageValues;
+                        conflictResolution = ConflictResolution.WriteToDevice;
                     }
-                    else if (dialogResultValue == ParametersComparisonDialogResultValue.Abort)
+                    else if (dialogResultValue == ParametersComparisonDialogResultValue.Read)
                     {
-                        conflictResolution = ConflictResolution.DeviceRead;
+                        conflictResolution = ConflictResolution.ReadFromDevice;
                     }
                     else
                     {
                         // Cancel and any other dialog value fall back to AskUser. The caller
                         // treats AskUser after the dialog as cancellation.
-                        conflictResolution = ConflictResolution.AskUser;
+                        conflictResolution = ConflictResolution.Interactive;
                     }
                 }, LoggingLevel.Info, "Ask User",
                     parameterComparisonData)))
@@ -190,7 +190,8 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
         // Write-only entries are excluded so the filter never matches parameters that cannot be
         // read back for comparison.
         var usedParameters = ParameterComparisonEntryFactory.CreateParameterComparisonEntries(
-            device.DeviceDataModel, excludeWriteOnly: excludeWriteOnly).ToList();
+            device.DeviceDataModel, null, (System.Func<Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalQuantityDefinition, Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.PhysicalQuantityDefinition.IPhysicalUnitDefinition>)null,
+            parameter => !excludeWriteOnly || parameter.IsReadable).ToList();
         if (!usedParameters.Any())
         {
             // Returning null means no filtering at all, not "filter everything out". Callers must
@@ -209,7 +210,7 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
     {
         // ParametersChanged fires for any parameter on the master. Only a change of
         // SupportsReadingOfProcessData is relayed.
-        if (!e.Contains(nameof(IApMasterComponentManager.SupportsReadingOfProcessData)))
+        if (!e.Contains("SupportsReadingOfProcessData"))
         {
             return;
         }
@@ -304,7 +305,7 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
         var apMasterEngineeringComponent = ApMasterComponentManager.Value.ApMasterEngineeringComponent;
         // This subscribes on every call without unsubscribing first. Repeated calls add the
         // handler again, and each change then sends one message per subscription.
-        apMasterEngineeringComponent?.ParameterSet.ParametersChanged += OnApMasterSupportsProcessDataChanged;
+        apMasterEngineeringComponent?.ParameterSet.ParametersChanged.AddHandler(OnApMasterSupportsProcessDataChanged);
 
         // Only reads parameters of subsequent connections
         if (!isSubsequentConnect)
@@ -315,7 +316,7 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
         }
 
         // Collect page values of subsequent connections
-        var pageValues = await CollectCurrentComponentParameterComparisonDataAsync(
+        var pageValues = await GetOnlineParameterComparisonDataAsync(
             progress.CreateLinkedSubProgress(), ct);
         // If any component fails to collect its page values, the whole step fails. No partial
         // comparison is shown.
@@ -333,7 +334,7 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
             .ToList();
 
         // If "Ask user" is set in configuration or is set by the calling plugin, open the parameter comparison dialog
-        if (conflictResolution == ConflictResolution.AskUser && comparisonData.Any())
+        if (conflictResolution == ConflictResolution.Interactive && comparisonData.Any())
         {
             // This checks for cancellation before blocking on the modal dialog, so a connection
             // already cancelled does not prompt the user.
@@ -353,11 +354,11 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
         {
             // This runs after the dialog, so it can override a DeviceRead choice when Messenger is
             // null. With no mismatches there is nothing to resolve, and page values are used.
-            conflictResolution = ConflictResolution.UsePageValues;
+            conflictResolution = ConflictResolution.WriteToDevice;
         }
 
         // Cancel everything standing still
-        if (conflictResolution == ConflictResolution.AskUser)
+        if (conflictResolution == ConflictResolution.Interactive)
         {
             DeviceCommunicationCancellationTokenSource.Cancel();
         }

@@ -124,7 +124,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             // Parameter data for the current component is collected between 20 and 50 percent of
             // the progress.
             var currentComponentParameterComparisonDataResult =
-                await CollectCurrentComponentParameterComparisonDataAsync(
+                await GetOnlineParameterComparisonDataAsync(
                     ProgressHelper.CreateLinkedSubProgress(progress, false, false, 50, 20),
                     DeviceCommunicationCancellationTokenSource.Token);
             
@@ -207,7 +207,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                 .Where(ParameterNotHidden).ToList();
             // The dialog is shown only when the caller passed None. A resolution already given by
             // the caller is used as it stands.
-            if (conflictResolution == ConflictResolution.None &&
+            if (conflictResolution == ConflictResolution.Undefined &&
                 conflictingParameters.Any())
             {
                 var conflictResolutionResult =
@@ -224,12 +224,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             // even a choice made in the dialog when there is no messenger.
             if (Messenger is null || conflictingParameters.Any() is false)
             {
-                conflictResolution = ConflictResolution.UseLocalHigh;
+                conflictResolution = ConflictResolution.WriteToDevice;
             }
 
             // If the resolution is still None here, the dialog produced no choice. The operation
             // is then cancelled and throws on the next line.
-            if (conflictResolution == ConflictResolution.None)
+            if (conflictResolution == ConflictResolution.Undefined)
             {
                 DeviceCommunicationCancellationTokenSource.Cancel();
             }
@@ -245,8 +245,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             var connectResults = await ConnectSlaveDevicesAsync(
                 componentsToConnect,
                 conflictResolution,
-                ProgressHelper.CreateLinkedSubProgress(progress, false, false, 80, 70),
-                DeviceCommunicationCancellationTokenSource);
+                DeviceCommunicationCancellationTokenSource,
+                ProgressHelper.CreateLinkedSubProgress(progress, false, false, 80, 70));
             var errorComponents = connectResults
                 .Where(x => x.Successful is false)
                 .Select(y => y.Data).ToList();
@@ -289,7 +289,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                         new DataMessageArgs<(IComponent, int?, string)>(
                             (slaveComponent, OverrideNotificationStatus.Error,
                                 LocalizedTexts.ConnectionDashboardDeviceNotification_Error_ModuleNotFound),
-                            LoggingLevel.Information,
+                            LoggingLevel.Info,
                             string.Empty));
                 }
             }

@@ -1,3 +1,4 @@
+using Zallevia.Plugin.CPX_AP.Common.Navigation;
 #region Using Directives
 
 using System;
@@ -223,7 +224,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
                         var message = args[0];
                         args.RemoveAt(0);
 
-                        var devNotification = new DeviceNotification(notificationType, null, message);
+                        var devNotification = new DeviceNotification(notificationType, null, message, message);
                         ExplicitNotifications.Add(devNotification);
                     }
                 }
@@ -288,7 +289,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
         protected override void DisposeManaged()
         {
             base.DisposeManaged();
-            ComponentManager.Value.ComponentDataService.Component.Notify -= OnComponentNotification;
+            ComponentManager.Value.ComponentDataService.Component.Notify.RemoveHandler(OnComponentNotification);
             Messenger = null;
         }
 
@@ -772,14 +773,14 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             {
                 if (_componentManager != null)
                 {
-                    ComponentManager.Value.ComponentDataService.Component.Notify -= OnComponentNotification;
+                    ComponentManager.Value.ComponentDataService.Component.Notify.RemoveHandler(OnComponentNotification);
                 }
 
                 _componentManager = value;
 
                 if (_componentManager != null)
                 {
-                    ComponentManager.Value.ComponentDataService.Component.Notify += OnComponentNotification;
+                    ComponentManager.Value.ComponentDataService.Component.Notify.AddHandler(OnComponentNotification);
                 }
             }
         }
@@ -814,7 +815,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             }
         }
 
-        public ConnectionQuality ConnectionQuality => ConnectionQuality.Good;
+        public ConnectionQuality ConnectionQuality => ConnectionQuality.OK;
 
         /// <summary>
         /// The explicit notifications.

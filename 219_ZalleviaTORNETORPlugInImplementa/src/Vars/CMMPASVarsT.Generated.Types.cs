@@ -9,6 +9,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 {
     public partial class CMMPASVarsT
     {
+        public enum CamListMaskEnum
+        {
+            CycleTime = 0,
+            MaxPosition = 1,
+            Points = 2,
+            MasterNominalValue = 3,
+            Offset = 4,
+            SMin = 5,
+            SMax = 6,
+            VMin = 7,
+            VMax = 8,
+            AMin = 9,
+            AMax = 10,
+        }
+
         public enum MasterConstructionTypeEnum
         {
             Rotative = 0,
@@ -127,17 +142,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             EthernetDiagnostics = 65542,
         }
 
-        public enum ConfigurationOptionSlotSafetyEnum
-        {
-            SwitchModule = 0,
-            StoModule = 1,
-            SafeMoveModule = 2,
-            CAMCGF1 = 3,
-            CAMCDSM1 = 4,
-            CAMCGF3 = 5,
-            MovModule = 6,
-        }
-
         public enum UserDefinedMotorEncoderTypesEnum
         {
             Resolver = 0,
@@ -228,11 +232,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Automatic = 0,
         }
 
-        public enum EthernetIpPortConfigurationModeEnum
-        {
-            Automatic = 0,
-        }
-
         public enum FactorGroupExponentEnum
         {
             Negative7 = 0,
@@ -296,12 +295,55 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DigitalInput4 = 30,
         }
 
-        public enum SetpointSelectorValueAssignmentEnum
+        public enum DigitalOutputMappingEnum
         {
-            SelectorA = 0,
-            SelectorB = 1,
-            SelectorC = 2,
-            None = 3,
+            Off = 0,
+            PositionXSet = 1,
+            PositionXAct = 2,
+            RemainingDistance = 3,
+            HomingActive = 4,
+            SpeedReached = 5,
+            MonitoringActive = 6,
+            FollowingError = 7,
+            UnderVoltage = 8,
+            BrakeUnlocked = 9,
+            PowerStageActive = 10,
+            On = 11,
+            CommonErrorActive = 12,
+            SetPointLockActive = 13,
+            LinearMotorIdentified = 14,
+            HomingPositionValid = 15,
+            CommonStatusReady = 16,
+            PositionTrigger1 = 17,
+            PositionTrigger2 = 18,
+            PositionTrigger3 = 19,
+            PositionTrigger4 = 20,
+            AlternativeTargetReached = 21,
+            ComparableTorqueReached = 22,
+            AcknowledgeStartPosition = 23,
+            HandshakeTargetReached = 24,
+            CamActive = 25,
+            CamInActive = 26,
+            CamChange = 27,
+            CamOut = 28,
+            LevelOutputStageRelease = 29,
+            SafeHaltActive = 30,
+            CamStartPointReached = 31,
+            SpeedZero = 32,
+            MotionComplete = 33,
+            ActiveOnPositionSet = 34,
+            TeachAck = 35,
+            SaveRunning = 36,
+            STORequested = 37,
+            STOActive = 38,
+            MovVoutReady = 39,
+            MovVoutService = 40,
+            MovVoutSfr = 41,
+            MovVoutSsr = 42,
+            MovVoutError = 43,
+            MovVoutScv = 44,
+            MovVoutWarn = 45,
+            MovVoutPsEn = 46,
         }
 
         public enum InterfaceRampConnectionsEnum
@@ -317,6 +359,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
             Asymmetric = 0,
             Symmetric = 1,
+        }
+
+        public enum SafetyFunctionStatusEnum
+        {
+            NormalOperation = 0,
+            FunctionRequested = 1,
+            FunctionReached = 2,
+            FunctionViolated = 3,
         }
 
         public enum SafetyCurrentStatusEnum
@@ -379,11 +429,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Entry5V = 0,
         }
 
-        public enum SynchronizationConstructionTypeEnum
-        {
-            Linear = 0,
-        }
-
         public enum SynchronizationModeEnum
         {
             ABN = 0,
@@ -434,14 +479,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             NotSupported = 0,
         }
 
-        public enum STOModuleStatusEnum
-        {
-            NormalOperation = 0,
-            SafetyFunctionRequested = 1,
-            StoReached = 2,
-            ErrorSafetyCircuit = 3,
-        }
-
         public enum DefaultMaskEnum
         {
             Velocity = 0,
@@ -469,45 +506,97 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Degree = 3,
         }
 
-        public enum TraceSignalEnum
+        public enum ErrorMessageReactionEnum
         {
-            Inactive = 0x40,
-            RevolutionSetpoint = 0xE0,
-            RevolutionRaw = 0xE1,
-            RevolutionFiltered = 0x100,
-            ActiveCurrentSetpoint = 0xC2,
-            ActiveCurrentActualValue = 0xC0,
-            ReactiveCurrentSetpoint = 0xC3,
-            ReactiveCurrentActualValue = 0xC1,
-            PhaseCurrent = 0x80,
-            RotorPosition = 0xA0,
-            PositionSetpoint = 0x130,
-            PositionActualValue = 0x110,
-            DCBusVoltage = 0x82,
-            FollowingError = 0x137,
-            DigitalInLimitSwitch0 = 0x32,
-            DigitalInLimitSwitch1 = 0x10032,
-            PositioningStarted = 0x20032,
-            TargetReached = 0x30032,
-            FollowingErrorMessage = 0x70032,
-            ErrorOfAnyKind = 0x40032,
-            OutputStageActive = 0x50032,
-            HomingRunActive = 0x60032,
-            ControllerEnable = 0x30,
-            CustomObject = 0x10040,
-            Force = 0x00,
+            StopImmediate = 0,
+            StopControlled = 1,
+            ShowWarning = 2,
+            Ignore = 3,
+        }
+
+        public enum TraceSignalDigitalEnum
+        {
+            Inactive = 0,
+            DigitalInputLimitSwitch0 = 1,
+            DigitalInputLimitSwitch1 = 2,
+            DigitalFollowingError = 3,
+            DigitalHomingRunActive = 4,
+            DigitalPowerStageActive = 5,
+            DigitalPositioningStarted = 6,
+            DigitalTargetReached = 7,
+            DigitalAlternativeTargetReached = 8,
+            DigitalIntermediateCircuitLoaded = 9,
+            DigitalComparableSpeedReached = 10,
+            DigitalI2TMotor = 11,
+            DigitalI2TBreakResistor = 12,
+            DigitalI2TPFC = 13,
+            DigitalControllerEnable = 14,
+            DigitalComparableTorqueReached = 15,
+            DigitalCommutationPositionFound = 16,
+            DigitalErrorGeneral = 17,
+        }
+
+        public enum TraceSignalNumericEnum
+        {
+            Inactive = 0,
+            NumericFollowingDistance = 1,
+            NumericDCBusVoltage = 2,
+            NumericAnalogInput0 = 3,
+            NumericAnalogInput1 = 4,
+            NumericAnalogInput2 = 5,
+            NumericAnalogOutput0 = 6,
+            NumericAnalogOutput1 = 7,
+            NumericPhaseCurrent = 8,
+            NumericPositionActualValue = 9,
+            NumericPositionSetpoint = 10,
+            NumericRotorPosition = 11,
+            NumericRealCurrentActualValue = 12,
+            NumericRealCurrentSetpoint = 13,
+            NumericReactiveCurrentActualValue = 14,
+            NumericReactiveCurrentSetpoint = 15,
+            NumericSpeedActualValue = 16,
+            NumericSpeedActualValueFiltered = 17,
+            NumericSpeedSetpoint = 18,
+            NumericOperatingMode = 19,
+            NumericStatusDigitalInput = 20,
+            NumericStatusDigitalOutput = 21,
+            NumericFreelySelectableCommunicationObject = 22,
+        }
+
+        public enum TraceSignalTypeEnum
+        {
+            MovNumeric = 0,
+            MovDigital = 1,
+            Numeric = 2,
+            Digital = 3,
         }
 
         public enum PermanentEntryTypeEnum
         {
         }
 
-        public enum SafetyFunctionStatusEnum
+        public enum ConfigurationOptionSlotSafetyEnum
         {
-            NormalOperation = 0,
-            FunctionRequested = 1,
-            FunctionReached = 2,
-            FunctionViolated = 3,
+            SwitchModule = 0,
+            StoModule = 1,
+            SafeMoveModule = 2,
+            CAMCGF1 = 3,
+            CAMCDSM1 = 4,
+            CAMCGF3 = 5,
+            MovModule = 6,
+        }
+
+        public enum SynchronizationConstructionTypeEnum
+        {
+            Linear = 0,
+        }
+
+        public enum SetpointSelectorValueAssignmentEnum
+        {
+            SelectorA = 0,
+            SelectorB = 1,
+            SelectorC = 2,
+            None = 3,
         }
 
         public enum ParameterisationInterfaceEnum
@@ -527,6 +616,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Entry10MBits = 0,
             Entry100MBits = 1,
             Auto = 2,
+        }
+
+        public enum STOModuleStatusEnum
+        {
+            NormalOperation = 0,
+            SafetyFunctionRequested = 1,
+            StoReached = 2,
+            ErrorSafetyCircuit = 3,
         }
 
         public enum SERCOSLightPowerLevelEnum
@@ -552,57 +649,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             InvalidEnumEntry = 2,
             M3 = 3,
             M0 = 4,
-        }
-
-        public enum DigitalOutputMappingEnum
-        {
-            Off = 0,
-            PositionXSet = 1,
-            PositionXAct = 2,
-            RemainingDistance = 3,
-            HomingActive = 4,
-            SpeedReached = 5,
-            MonitoringActive = 6,
-            FollowingError = 7,
-            UnderVoltage = 8,
-            BrakeUnlocked = 9,
-            PowerStageActive = 10,
-            On = 11,
-            CommonErrorActive = 12,
-            SetPointLockActive = 13,
-            LinearMotorIdentified = 14,
-            HomingPositionValid = 15,
-            CommonStatusReady = 16,
-            PositionTrigger1 = 17,
-            PositionTrigger2 = 18,
-            PositionTrigger3 = 19,
-            PositionTrigger4 = 20,
-            AlternativeTargetReached = 21,
-            ComparableTorqueReached = 22,
-            AcknowledgeStartPosition = 23,
-            HandshakeTargetReached = 24,
-            CamActive = 25,
-            CamInActive = 26,
-            CamChange = 27,
-            CamOut = 28,
-            LevelOutputStageRelease = 29,
-            SafeHaltActive = 30,
-            CamStartPointReached = 31,
-            SpeedZero = 32,
-            MotionComplete = 33,
-            ActiveOnPositionSet = 34,
-            TeachAck = 35,
-            SaveRunning = 36,
-            STORequested = 37,
-            STOActive = 38,
-            MovVoutReady = 39,
-            MovVoutService = 40,
-            MovVoutSfr = 41,
-            MovVoutSsr = 42,
-            MovVoutError = 43,
-            MovVoutScv = 44,
-            MovVoutWarn = 45,
-            MovVoutPsEn = 46,
         }
 
         public enum ControllerEnableLogicEnum
@@ -649,81 +695,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             Entry16M = 3,
         }
 
-        public enum CamListMaskEnum
-        {
-            CycleTime = 0,
-            MaxPosition = 1,
-            Points = 2,
-            MasterNominalValue = 3,
-            Offset = 4,
-            SMin = 5,
-            SMax = 6,
-            VMin = 7,
-            VMax = 8,
-            AMin = 9,
-            AMax = 10,
-        }
-
-        public enum TraceSignalTypeEnum
-        {
-            MovNumeric = 0,
-            MovDigital = 1,
-            Numeric = 2,
-            Digital = 3,
-        }
-
-        public enum TraceSignalNumericEnum
-        {
-            Inactive = 0,
-            NumericFollowingDistance = 1,
-            NumericDCBusVoltage = 2,
-            NumericAnalogInput0 = 3,
-            NumericAnalogInput1 = 4,
-            NumericAnalogInput2 = 5,
-            NumericAnalogOutput0 = 6,
-            NumericAnalogOutput1 = 7,
-            NumericPhaseCurrent = 8,
-            NumericPositionActualValue = 9,
-            NumericPositionSetpoint = 10,
-            NumericRotorPosition = 11,
-            NumericRealCurrentActualValue = 12,
-            NumericRealCurrentSetpoint = 13,
-            NumericReactiveCurrentActualValue = 14,
-            NumericReactiveCurrentSetpoint = 15,
-            NumericSpeedActualValue = 16,
-            NumericSpeedActualValueFiltered = 17,
-            NumericSpeedSetpoint = 18,
-            NumericOperatingMode = 19,
-            NumericStatusDigitalInput = 20,
-            NumericStatusDigitalOutput = 21,
-            NumericFreelySelectableCommunicationObject = 22,
-        }
-
-        public enum TraceSignalDigitalEnum
-        {
-            Inactive = 0,
-            DigitalInputLimitSwitch0 = 1,
-            DigitalInputLimitSwitch1 = 2,
-            DigitalFollowingError = 3,
-            DigitalHomingRunActive = 4,
-            DigitalPowerStageActive = 5,
-            DigitalPositioningStarted = 6,
-            DigitalTargetReached = 7,
-            DigitalAlternativeTargetReached = 8,
-            DigitalIntermediateCircuitLoaded = 9,
-            DigitalComparableSpeedReached = 10,
-            DigitalI2TMotor = 11,
-            DigitalI2TBreakResistor = 12,
-            DigitalI2TPFC = 13,
-            DigitalControllerEnable = 14,
-            DigitalComparableTorqueReached = 15,
-            DigitalCommutationPositionFound = 16,
-            DigitalErrorGeneral = 17,
-        }
-
         public enum TraceUnitTypeEnum
         {
             Numeric = 0,
+        }
+
+        public enum EthernetIpPortConfigurationModeEnum
+        {
+            Automatic = 0,
         }
 
         public enum TraceTriggerModeEnum
@@ -791,6 +770,50 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             ConfiguratorModeRealized = 36,
             FSMOut2 = 37,
             FSMOut1 = 38,
+        }
+
+        public class CamListMaskT : IntVar
+        {
+            public CamListMaskT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_CamListMaskEnum_CycleTime", (int)CamListMaskEnum.CycleTime);
+                enumEntries.Add("Enum_CamListMaskEnum_MaxPosition", (int)CamListMaskEnum.MaxPosition);
+                enumEntries.Add("Enum_CamListMaskEnum_Points", (int)CamListMaskEnum.Points);
+                enumEntries.Add("Enum_CamListMaskEnum_MasterNominalValue", (int)CamListMaskEnum.MasterNominalValue);
+                enumEntries.Add("Enum_CamListMaskEnum_Offset", (int)CamListMaskEnum.Offset);
+                enumEntries.Add("Enum_CamListMaskEnum_SMin", (int)CamListMaskEnum.SMin);
+                enumEntries.Add("Enum_CamListMaskEnum_SMax", (int)CamListMaskEnum.SMax);
+                enumEntries.Add("Enum_CamListMaskEnum_VMin", (int)CamListMaskEnum.VMin);
+                enumEntries.Add("Enum_CamListMaskEnum_VMax", (int)CamListMaskEnum.VMax);
+                enumEntries.Add("Enum_CamListMaskEnum_AMin", (int)CamListMaskEnum.AMin);
+                enumEntries.Add("Enum_CamListMaskEnum_AMax", (int)CamListMaskEnum.AMax);
+                EnumEntries = enumEntries;
+            }
+
+            public CamListMaskT(CamListMaskT source)
+                : base(source)
+            {
+            }
+
+            protected CamListMaskT(CamListMaskT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new CamListMaskEnum Value
+            {
+                get { return (CamListMaskEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
         }
 
         public class TypeVoltageBaseT : DoubleVar
@@ -1712,46 +1735,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class ConfigurationOptionSlotSafetyT : IntVar
-        {
-            public ConfigurationOptionSlotSafetyT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_SwitchModule", (int)ConfigurationOptionSlotSafetyEnum.SwitchModule);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_StoModule", (int)ConfigurationOptionSlotSafetyEnum.StoModule);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_SafeMoveModule", (int)ConfigurationOptionSlotSafetyEnum.SafeMoveModule);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCGF1", (int)ConfigurationOptionSlotSafetyEnum.CAMCGF1);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCDSM1", (int)ConfigurationOptionSlotSafetyEnum.CAMCDSM1);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_CAMCGF3", (int)ConfigurationOptionSlotSafetyEnum.CAMCGF3);
-                enumEntries.Add("Enum_ConfigurationOptionSlotSafetyEnum_MovModule", (int)ConfigurationOptionSlotSafetyEnum.MovModule);
-                EnumEntries = enumEntries;
-            }
-
-            public ConfigurationOptionSlotSafetyT(ConfigurationOptionSlotSafetyT source)
-                : base(source)
-            {
-            }
-
-            protected ConfigurationOptionSlotSafetyT(ConfigurationOptionSlotSafetyT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new ConfigurationOptionSlotSafetyEnum Value
-            {
-                get { return (ConfigurationOptionSlotSafetyEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
         public class UserDefinedMotorEncoderTypesT : IntVar
         {
             public UserDefinedMotorEncoderTypesT(string name, VariantFactory varFactory)
@@ -2294,37 +2277,79 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class EthernetIpPortConfigurationModeT : IntVar
+        public class SimpleVar : IntVar
         {
-            public EthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
+            public SimpleVar(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_EthernetIpPortConfigurationModeEnum_Automatic", (int)EthernetIpPortConfigurationModeEnum.Automatic);
-                EnumEntries = enumEntries;
             }
 
-            public EthernetIpPortConfigurationModeT(EthernetIpPortConfigurationModeT source)
+            public SimpleVar(SimpleVar source)
                 : base(source)
             {
             }
 
-            protected EthernetIpPortConfigurationModeT(EthernetIpPortConfigurationModeT source, bool beginInit, bool excludeExpressions)
+            protected SimpleVar(SimpleVar source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
+        }
 
-            public new EthernetIpPortConfigurationModeEnum Value
+        public class TypeEthernetIpPortConfigurationModeT : DoubleVar
+        {
+            public TypeEthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
+                : base(name)
             {
-                get { return (EthernetIpPortConfigurationModeEnum)base.Value; }
-                set { base.Value = (int)value; }
+                DefaultSaveData = true;
             }
 
-            public int IntValue
+            public TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source)
+                : base(source)
             {
-                get { return base.Value; }
-                set { base.Value = value; }
+            }
+
+            protected TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeEthernetIpPortDuplexModeT : DoubleVar
+        {
+            public TypeEthernetIpPortDuplexModeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source)
+                : base(source)
+            {
+            }
+
+            protected TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeEthernetIpPortSpeedT : DoubleVar
+        {
+            public TypeEthernetIpPortSpeedT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source)
+                : base(source)
+            {
+            }
+
+            protected TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
             }
         }
 
@@ -2478,33 +2503,76 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class SetpointSelectorValueAssignmentT : IntVar
+        public class DigitalOutputMappingT : IntVar
         {
-            public SetpointSelectorValueAssignmentT(string name, VariantFactory varFactory)
+            public DigitalOutputMappingT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
                 ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorA", (int)SetpointSelectorValueAssignmentEnum.SelectorA);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorB", (int)SetpointSelectorValueAssignmentEnum.SelectorB);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_SelectorC", (int)SetpointSelectorValueAssignmentEnum.SelectorC);
-                enumEntries.Add("Enum_SetpointSelectorValueAssignmentEnum_None", (int)SetpointSelectorValueAssignmentEnum.None);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_Off", (int)DigitalOutputMappingEnum.Off);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionXSet", (int)DigitalOutputMappingEnum.PositionXSet);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionXAct", (int)DigitalOutputMappingEnum.PositionXAct);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_RemainingDistance", (int)DigitalOutputMappingEnum.RemainingDistance);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_HomingActive", (int)DigitalOutputMappingEnum.HomingActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SpeedReached", (int)DigitalOutputMappingEnum.SpeedReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MonitoringActive", (int)DigitalOutputMappingEnum.MonitoringActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_FollowingError", (int)DigitalOutputMappingEnum.FollowingError);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_UnderVoltage", (int)DigitalOutputMappingEnum.UnderVoltage);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_BrakeUnlocked", (int)DigitalOutputMappingEnum.BrakeUnlocked);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PowerStageActive", (int)DigitalOutputMappingEnum.PowerStageActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_On", (int)DigitalOutputMappingEnum.On);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CommonErrorActive", (int)DigitalOutputMappingEnum.CommonErrorActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SetPointLockActive", (int)DigitalOutputMappingEnum.SetPointLockActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_LinearMotorIdentified", (int)DigitalOutputMappingEnum.LinearMotorIdentified);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_HomingPositionValid", (int)DigitalOutputMappingEnum.HomingPositionValid);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CommonStatusReady", (int)DigitalOutputMappingEnum.CommonStatusReady);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger1", (int)DigitalOutputMappingEnum.PositionTrigger1);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger2", (int)DigitalOutputMappingEnum.PositionTrigger2);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger3", (int)DigitalOutputMappingEnum.PositionTrigger3);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_PositionTrigger4", (int)DigitalOutputMappingEnum.PositionTrigger4);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_AlternativeTargetReached", (int)DigitalOutputMappingEnum.AlternativeTargetReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_ComparableTorqueReached", (int)DigitalOutputMappingEnum.ComparableTorqueReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_AcknowledgeStartPosition", (int)DigitalOutputMappingEnum.AcknowledgeStartPosition);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_HandshakeTargetReached", (int)DigitalOutputMappingEnum.HandshakeTargetReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamActive", (int)DigitalOutputMappingEnum.CamActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamInActive", (int)DigitalOutputMappingEnum.CamInActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamChange", (int)DigitalOutputMappingEnum.CamChange);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamOut", (int)DigitalOutputMappingEnum.CamOut);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_LevelOutputStageRelease", (int)DigitalOutputMappingEnum.LevelOutputStageRelease);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SafeHaltActive", (int)DigitalOutputMappingEnum.SafeHaltActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_CamStartPointReached", (int)DigitalOutputMappingEnum.CamStartPointReached);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SpeedZero", (int)DigitalOutputMappingEnum.SpeedZero);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MotionComplete", (int)DigitalOutputMappingEnum.MotionComplete);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_ActiveOnPositionSet", (int)DigitalOutputMappingEnum.ActiveOnPositionSet);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_TeachAck", (int)DigitalOutputMappingEnum.TeachAck);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_SaveRunning", (int)DigitalOutputMappingEnum.SaveRunning);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_STORequested", (int)DigitalOutputMappingEnum.STORequested);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_STOActive", (int)DigitalOutputMappingEnum.STOActive);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutReady", (int)DigitalOutputMappingEnum.MovVoutReady);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutService", (int)DigitalOutputMappingEnum.MovVoutService);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutSfr", (int)DigitalOutputMappingEnum.MovVoutSfr);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutSsr", (int)DigitalOutputMappingEnum.MovVoutSsr);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutError", (int)DigitalOutputMappingEnum.MovVoutError);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutScv", (int)DigitalOutputMappingEnum.MovVoutScv);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutWarn", (int)DigitalOutputMappingEnum.MovVoutWarn);
+                enumEntries.Add("Enum_DigitalOutputMappingEnum_MovVoutPsEn", (int)DigitalOutputMappingEnum.MovVoutPsEn);
                 EnumEntries = enumEntries;
             }
 
-            public SetpointSelectorValueAssignmentT(SetpointSelectorValueAssignmentT source)
+            public DigitalOutputMappingT(DigitalOutputMappingT source)
                 : base(source)
             {
             }
 
-            protected SetpointSelectorValueAssignmentT(SetpointSelectorValueAssignmentT source, bool beginInit, bool excludeExpressions)
+            protected DigitalOutputMappingT(DigitalOutputMappingT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
 
-            public new SetpointSelectorValueAssignmentEnum Value
+            public new DigitalOutputMappingEnum Value
             {
-                get { return (SetpointSelectorValueAssignmentEnum)base.Value; }
+                get { return (DigitalOutputMappingEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -2512,6 +2580,101 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             {
                 get { return base.Value; }
                 set { base.Value = value; }
+            }
+        }
+
+        public class TypeTorqueBaseT : DoubleVar
+        {
+            public TypeTorqueBaseT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeTorqueBaseT(TypeTorqueBaseT source)
+                : base(source)
+            {
+            }
+
+            protected TypeTorqueBaseT(TypeTorqueBaseT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeTorqueT : TypeTorqueBaseT
+        {
+            public TypeTorqueT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeTorqueT(TypeTorqueT source)
+                : base(source)
+            {
+            }
+
+            protected TypeTorqueT(TypeTorqueT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeTorqueFixedT : TypeTorqueT
+        {
+            public TypeTorqueFixedT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeTorqueFixedT(TypeTorqueFixedT source)
+                : base(source)
+            {
+            }
+
+            protected TypeTorqueFixedT(TypeTorqueFixedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeFixedVelocityT : DoubleVar
+        {
+            public TypeFixedVelocityT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeFixedVelocityT(TypeFixedVelocityT source)
+                : base(source)
+            {
+            }
+
+            protected TypeFixedVelocityT(TypeFixedVelocityT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+        }
+
+        public class TypeSetpointSelectorValueAssignmentT : DoubleVar
+        {
+            public TypeSetpointSelectorValueAssignmentT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source)
+                : base(source)
+            {
+            }
+
+            protected TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
             }
         }
 
@@ -2578,6 +2741,43 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new TorqueLimitationFunctionEnum Value
             {
                 get { return (TorqueLimitationFunctionEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class SafetyFunctionStatusT : IntVar
+        {
+            public SafetyFunctionStatusT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_NormalOperation", (int)SafetyFunctionStatusEnum.NormalOperation);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_FunctionRequested", (int)SafetyFunctionStatusEnum.FunctionRequested);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_FunctionReached", (int)SafetyFunctionStatusEnum.FunctionReached);
+                enumEntries.Add("Enum_SafetyFunctionStatusEnum_FunctionViolated", (int)SafetyFunctionStatusEnum.FunctionViolated);
+                EnumEntries = enumEntries;
+            }
+
+            public SafetyFunctionStatusT(SafetyFunctionStatusT source)
+                : base(source)
+            {
+            }
+
+            protected SafetyFunctionStatusT(SafetyFunctionStatusT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new SafetyFunctionStatusEnum Value
+            {
+                get { return (SafetyFunctionStatusEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -2870,40 +3070,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new EncoderPowerSupplyEnum Value
             {
                 get { return (EncoderPowerSupplyEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
-        public class SynchronizationConstructionTypeT : IntVar
-        {
-            public SynchronizationConstructionTypeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_SynchronizationConstructionTypeEnum_Linear", (int)SynchronizationConstructionTypeEnum.Linear);
-                EnumEntries = enumEntries;
-            }
-
-            public SynchronizationConstructionTypeT(SynchronizationConstructionTypeT source)
-                : base(source)
-            {
-            }
-
-            protected SynchronizationConstructionTypeT(SynchronizationConstructionTypeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new SynchronizationConstructionTypeEnum Value
-            {
-                get { return (SynchronizationConstructionTypeEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -3421,43 +3587,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class STOModuleStatusT : IntVar
-        {
-            public STOModuleStatusT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_STOModuleStatusEnum_NormalOperation", (int)STOModuleStatusEnum.NormalOperation);
-                enumEntries.Add("Enum_STOModuleStatusEnum_SafetyFunctionRequested", (int)STOModuleStatusEnum.SafetyFunctionRequested);
-                enumEntries.Add("Enum_STOModuleStatusEnum_StoReached", (int)STOModuleStatusEnum.StoReached);
-                enumEntries.Add("Enum_STOModuleStatusEnum_ErrorSafetyCircuit", (int)STOModuleStatusEnum.ErrorSafetyCircuit);
-                EnumEntries = enumEntries;
-            }
-
-            public STOModuleStatusT(STOModuleStatusT source)
-                : base(source)
-            {
-            }
-
-            protected STOModuleStatusT(STOModuleStatusT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new STOModuleStatusEnum Value
-            {
-                get { return (STOModuleStatusEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
         public class DefaultMaskT : IntVar
         {
             public DefaultMaskT(string name, VariantFactory varFactory)
@@ -3558,44 +3687,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeTorqueBaseT : DoubleVar
-        {
-            public TypeTorqueBaseT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeTorqueBaseT(TypeTorqueBaseT source)
-                : base(source)
-            {
-            }
-
-            protected TypeTorqueBaseT(TypeTorqueBaseT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeTorqueT : TypeTorqueBaseT
-        {
-            public TypeTorqueT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeTorqueT(TypeTorqueT source)
-                : base(source)
-            {
-            }
-
-            protected TypeTorqueT(TypeTorqueT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
         public class TypeUnitTypeLinearT : IntVar
         {
             public TypeUnitTypeLinearT(string name, VariantFactory varFactory)
@@ -3667,6 +3758,43 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
+        public class TypeErrorMessageReactionT : IntVar
+        {
+            public TypeErrorMessageReactionT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_StopImmediate", (int)ErrorMessageReactionEnum.StopImmediate);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_StopControlled", (int)ErrorMessageReactionEnum.StopControlled);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_ShowWarning", (int)ErrorMessageReactionEnum.ShowWarning);
+                enumEntries.Add("Enum_ErrorMessageReactionEnum_Ignore", (int)ErrorMessageReactionEnum.Ignore);
+                EnumEntries = enumEntries;
+            }
+
+            public TypeErrorMessageReactionT(TypeErrorMessageReactionT source)
+                : base(source)
+            {
+            }
+
+            protected TypeErrorMessageReactionT(TypeErrorMessageReactionT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new ErrorMessageReactionEnum Value
+            {
+                get { return (ErrorMessageReactionEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
         public class TypePositionTablePositionT : TypePositionBaseT
         {
             public TypePositionTablePositionT(string name, VariantFactory varFactory)
@@ -3686,54 +3814,140 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeTraceSignalT : IntVar
+        public class TraceSignalDigitalT : IntVar
         {
-            public TypeTraceSignalT(string name, VariantFactory varFactory)
+            public TraceSignalDigitalT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
                 ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_TraceSignalEnum_Inactive", (int)TraceSignalEnum.Inactive);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionSetpoint", (int)TraceSignalEnum.RevolutionSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionRaw", (int)TraceSignalEnum.RevolutionRaw);
-                enumEntries.Add("Enum_TraceSignalEnum_RevolutionFiltered", (int)TraceSignalEnum.RevolutionFiltered);
-                enumEntries.Add("Enum_TraceSignalEnum_ActiveCurrentSetpoint", (int)TraceSignalEnum.ActiveCurrentSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_ActiveCurrentActualValue", (int)TraceSignalEnum.ActiveCurrentActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_ReactiveCurrentSetpoint", (int)TraceSignalEnum.ReactiveCurrentSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_ReactiveCurrentActualValue", (int)TraceSignalEnum.ReactiveCurrentActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_PhaseCurrent", (int)TraceSignalEnum.PhaseCurrent);
-                enumEntries.Add("Enum_TraceSignalEnum_RotorPosition", (int)TraceSignalEnum.RotorPosition);
-                enumEntries.Add("Enum_TraceSignalEnum_PositionSetpoint", (int)TraceSignalEnum.PositionSetpoint);
-                enumEntries.Add("Enum_TraceSignalEnum_PositionActualValue", (int)TraceSignalEnum.PositionActualValue);
-                enumEntries.Add("Enum_TraceSignalEnum_DCBusVoltage", (int)TraceSignalEnum.DCBusVoltage);
-                enumEntries.Add("Enum_TraceSignalEnum_FollowingError", (int)TraceSignalEnum.FollowingError);
-                enumEntries.Add("Enum_TraceSignalEnum_DigitalInLimitSwitch0", (int)TraceSignalEnum.DigitalInLimitSwitch0);
-                enumEntries.Add("Enum_TraceSignalEnum_DigitalInLimitSwitch1", (int)TraceSignalEnum.DigitalInLimitSwitch1);
-                enumEntries.Add("Enum_TraceSignalEnum_PositioningStarted", (int)TraceSignalEnum.PositioningStarted);
-                enumEntries.Add("Enum_TraceSignalEnum_TargetReached", (int)TraceSignalEnum.TargetReached);
-                enumEntries.Add("Enum_TraceSignalEnum_FollowingErrorMessage", (int)TraceSignalEnum.FollowingErrorMessage);
-                enumEntries.Add("Enum_TraceSignalEnum_ErrorOfAnyKind", (int)TraceSignalEnum.ErrorOfAnyKind);
-                enumEntries.Add("Enum_TraceSignalEnum_OutputStageActive", (int)TraceSignalEnum.OutputStageActive);
-                enumEntries.Add("Enum_TraceSignalEnum_HomingRunActive", (int)TraceSignalEnum.HomingRunActive);
-                enumEntries.Add("Enum_TraceSignalEnum_ControllerEnable", (int)TraceSignalEnum.ControllerEnable);
-                enumEntries.Add("Enum_TraceSignalEnum_CustomObject", (int)TraceSignalEnum.CustomObject);
-                enumEntries.Add("Enum_TraceSignalEnum_Force", (int)TraceSignalEnum.Force);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_Inactive", (int)TraceSignalDigitalEnum.Inactive);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalInputLimitSwitch0", (int)TraceSignalDigitalEnum.DigitalInputLimitSwitch0);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalInputLimitSwitch1", (int)TraceSignalDigitalEnum.DigitalInputLimitSwitch1);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalFollowingError", (int)TraceSignalDigitalEnum.DigitalFollowingError);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalHomingRunActive", (int)TraceSignalDigitalEnum.DigitalHomingRunActive);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalPowerStageActive", (int)TraceSignalDigitalEnum.DigitalPowerStageActive);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalPositioningStarted", (int)TraceSignalDigitalEnum.DigitalPositioningStarted);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalTargetReached", (int)TraceSignalDigitalEnum.DigitalTargetReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalAlternativeTargetReached", (int)TraceSignalDigitalEnum.DigitalAlternativeTargetReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalIntermediateCircuitLoaded", (int)TraceSignalDigitalEnum.DigitalIntermediateCircuitLoaded);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalComparableSpeedReached", (int)TraceSignalDigitalEnum.DigitalComparableSpeedReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalI2TMotor", (int)TraceSignalDigitalEnum.DigitalI2TMotor);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalI2TBreakResistor", (int)TraceSignalDigitalEnum.DigitalI2TBreakResistor);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalI2TPFC", (int)TraceSignalDigitalEnum.DigitalI2TPFC);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalControllerEnable", (int)TraceSignalDigitalEnum.DigitalControllerEnable);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalComparableTorqueReached", (int)TraceSignalDigitalEnum.DigitalComparableTorqueReached);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalCommutationPositionFound", (int)TraceSignalDigitalEnum.DigitalCommutationPositionFound);
+                enumEntries.Add("Enum_TraceSignalDigitalEnum_DigitalErrorGeneral", (int)TraceSignalDigitalEnum.DigitalErrorGeneral);
                 EnumEntries = enumEntries;
             }
 
-            public TypeTraceSignalT(TypeTraceSignalT source)
+            public TraceSignalDigitalT(TraceSignalDigitalT source)
                 : base(source)
             {
             }
 
-            protected TypeTraceSignalT(TypeTraceSignalT source, bool beginInit, bool excludeExpressions)
+            protected TraceSignalDigitalT(TraceSignalDigitalT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
 
-            public new TraceSignalEnum Value
+            public new TraceSignalDigitalEnum Value
             {
-                get { return (TraceSignalEnum)base.Value; }
+                get { return (TraceSignalDigitalEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class TraceSignalNumericT : IntVar
+        {
+            public TraceSignalNumericT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_Inactive", (int)TraceSignalNumericEnum.Inactive);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericFollowingDistance", (int)TraceSignalNumericEnum.NumericFollowingDistance);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericDCBusVoltage", (int)TraceSignalNumericEnum.NumericDCBusVoltage);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogInput0", (int)TraceSignalNumericEnum.NumericAnalogInput0);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogInput1", (int)TraceSignalNumericEnum.NumericAnalogInput1);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogInput2", (int)TraceSignalNumericEnum.NumericAnalogInput2);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogOutput0", (int)TraceSignalNumericEnum.NumericAnalogOutput0);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericAnalogOutput1", (int)TraceSignalNumericEnum.NumericAnalogOutput1);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericPhaseCurrent", (int)TraceSignalNumericEnum.NumericPhaseCurrent);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericPositionActualValue", (int)TraceSignalNumericEnum.NumericPositionActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericPositionSetpoint", (int)TraceSignalNumericEnum.NumericPositionSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericRotorPosition", (int)TraceSignalNumericEnum.NumericRotorPosition);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericRealCurrentActualValue", (int)TraceSignalNumericEnum.NumericRealCurrentActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericRealCurrentSetpoint", (int)TraceSignalNumericEnum.NumericRealCurrentSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericReactiveCurrentActualValue", (int)TraceSignalNumericEnum.NumericReactiveCurrentActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericReactiveCurrentSetpoint", (int)TraceSignalNumericEnum.NumericReactiveCurrentSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericSpeedActualValue", (int)TraceSignalNumericEnum.NumericSpeedActualValue);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericSpeedActualValueFiltered", (int)TraceSignalNumericEnum.NumericSpeedActualValueFiltered);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericSpeedSetpoint", (int)TraceSignalNumericEnum.NumericSpeedSetpoint);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericOperatingMode", (int)TraceSignalNumericEnum.NumericOperatingMode);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericStatusDigitalInput", (int)TraceSignalNumericEnum.NumericStatusDigitalInput);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericStatusDigitalOutput", (int)TraceSignalNumericEnum.NumericStatusDigitalOutput);
+                enumEntries.Add("Enum_TraceSignalNumericEnum_NumericFreelySelectableCommunicationObject", (int)TraceSignalNumericEnum.NumericFreelySelectableCommunicationObject);
+                EnumEntries = enumEntries;
+            }
+
+            public TraceSignalNumericT(TraceSignalNumericT source)
+                : base(source)
+            {
+            }
+
+            protected TraceSignalNumericT(TraceSignalNumericT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new TraceSignalNumericEnum Value
+            {
+                get { return (TraceSignalNumericEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class TraceSignalTypeT : IntVar
+        {
+            public TraceSignalTypeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_MovNumeric", (int)TraceSignalTypeEnum.MovNumeric);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_MovDigital", (int)TraceSignalTypeEnum.MovDigital);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_Numeric", (int)TraceSignalTypeEnum.Numeric);
+                enumEntries.Add("Enum_TraceSignalTypeEnum_Digital", (int)TraceSignalTypeEnum.Digital);
+                EnumEntries = enumEntries;
+            }
+
+            public TraceSignalTypeT(TraceSignalTypeT source)
+                : base(source)
+            {
+            }
+
+            protected TraceSignalTypeT(TraceSignalTypeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new TraceSignalTypeEnum Value
+            {
+                get { return (TraceSignalTypeEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -3747,7 +3961,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public class TypeConfigurationT : GenBaseComplexVar
         {
             public TypeConfigurationT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
+                : base(name)
             {
                 DefaultSaveData = true;
             }
@@ -3858,44 +4072,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypeDiagnosisDataT : DoubleVar
-        {
-            public TypeDiagnosisDataT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeDiagnosisDataT(TypeDiagnosisDataT source)
-                : base(source)
-            {
-            }
-
-            protected TypeDiagnosisDataT(TypeDiagnosisDataT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeDiagnosisListT : DoubleVar
-        {
-            public TypeDiagnosisListT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeDiagnosisListT(TypeDiagnosisListT source)
-                : base(source)
-            {
-            }
-
-            protected TypeDiagnosisListT(TypeDiagnosisListT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
         public class TypeDigitalOutputMappingT : DoubleVar
         {
             public TypeDigitalOutputMappingT(string name, VariantFactory varFactory)
@@ -3910,120 +4086,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
 
             protected TypeDigitalOutputMappingT(TypeDigitalOutputMappingT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeEthernetIpPortConfigurationModeT : DoubleVar
-        {
-            public TypeEthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source)
-                : base(source)
-            {
-            }
-
-            protected TypeEthernetIpPortConfigurationModeT(TypeEthernetIpPortConfigurationModeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeEthernetIpPortDuplexModeT : DoubleVar
-        {
-            public TypeEthernetIpPortDuplexModeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source)
-                : base(source)
-            {
-            }
-
-            protected TypeEthernetIpPortDuplexModeT(TypeEthernetIpPortDuplexModeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeEthernetIpPortSpeedT : DoubleVar
-        {
-            public TypeEthernetIpPortSpeedT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source)
-                : base(source)
-            {
-            }
-
-            protected TypeEthernetIpPortSpeedT(TypeEthernetIpPortSpeedT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeFixedVelocityT : DoubleVar
-        {
-            public TypeFixedVelocityT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeFixedVelocityT(TypeFixedVelocityT source)
-                : base(source)
-            {
-            }
-
-            protected TypeFixedVelocityT(TypeFixedVelocityT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypePermanentDiagnosisDataT : DoubleVar
-        {
-            public TypePermanentDiagnosisDataT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypePermanentDiagnosisDataT(TypePermanentDiagnosisDataT source)
-                : base(source)
-            {
-            }
-
-            protected TypePermanentDiagnosisDataT(TypePermanentDiagnosisDataT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypePermanentDiagnosisListT : DoubleVar
-        {
-            public TypePermanentDiagnosisListT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypePermanentDiagnosisListT(TypePermanentDiagnosisListT source)
-                : base(source)
-            {
-            }
-
-            protected TypePermanentDiagnosisListT(TypePermanentDiagnosisListT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
@@ -4062,44 +4124,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
 
             protected TypePositionTriggerT(TypePositionTriggerT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeSetpointSelectorValueAssignmentT : DoubleVar
-        {
-            public TypeSetpointSelectorValueAssignmentT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source)
-                : base(source)
-            {
-            }
-
-            protected TypeSetpointSelectorValueAssignmentT(TypeSetpointSelectorValueAssignmentT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
-        public class TypeTorqueFixedT : TypeTorqueT
-        {
-            public TypeTorqueFixedT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypeTorqueFixedT(TypeTorqueFixedT source)
-                : base(source)
-            {
-            }
-
-            protected TypeTorqueFixedT(TypeTorqueFixedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }

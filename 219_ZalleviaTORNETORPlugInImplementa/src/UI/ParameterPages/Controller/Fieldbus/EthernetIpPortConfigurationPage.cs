@@ -21,6 +21,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Forms;
     using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
     using Zallevia.Common;
+    using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits;
 
     /// <summary>
     /// CmmP-As Port Configuration page.
@@ -72,16 +73,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
             // Each control gets two sets of links. The Settings links point to the editable
             // project parameters, and the Controller links point to the runtime values reported by
             // the device for the same port.
-            this.ethernetIpPortConfigurationControl1.SettingsConfigModeGroupVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode;
-            this.ethernetIpPortConfigurationControl1.SettingsSpeedValueVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed;
-            this.ethernetIpPortConfigurationControl1.SettingsDuplexModeValueVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode;
+            this.ethernetIpPortConfigurationControl1.SettingsConfigModeGroupVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode;
+            this.ethernetIpPortConfigurationControl1.SettingsSpeedValueVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed;
+            this.ethernetIpPortConfigurationControl1.SettingsDuplexModeValueVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode;
             this.ethernetIpPortConfigurationControl1.ControllerConfigModeValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port1ConfigMode;
             this.ethernetIpPortConfigurationControl1.ControllerSpeedValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port1Speed;
             this.ethernetIpPortConfigurationControl1.ControllerDuplexModeValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port1DuplexMode;
 
-            this.ethernetIpPortConfigurationControl2.SettingsConfigModeGroupVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode;
-            this.ethernetIpPortConfigurationControl2.SettingsSpeedValueVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed;
-            this.ethernetIpPortConfigurationControl2.SettingsDuplexModeValueVarLink = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode;
+            this.ethernetIpPortConfigurationControl2.SettingsConfigModeGroupVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode;
+            this.ethernetIpPortConfigurationControl2.SettingsSpeedValueVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed;
+            this.ethernetIpPortConfigurationControl2.SettingsDuplexModeValueVarLink = Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode;
             this.ethernetIpPortConfigurationControl2.ControllerConfigModeValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port2ConfigMode;
             this.ethernetIpPortConfigurationControl2.ControllerSpeedValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port2Speed;
             this.ethernetIpPortConfigurationControl2.ControllerDuplexModeValueVarLink = Params.Runtime.Device.FieldbusSettings.EthernetIpSettings.Port2DuplexMode;
@@ -133,13 +134,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
                 // The configuration modes are read-only sync units, while duplex and speed are
                 // plain sync units. Both ports share one label key, so the key alone does not say
                 // which port a unit belongs to.
-                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName));
-                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName));
+                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName));
+                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName));
 
-                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.DuplexMode", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName));
-                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.DuplexMode", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName));
-                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.Speed", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName));
-                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.Speed", CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName));
+                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.DuplexMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName));
+                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.DuplexMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName));
+                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.Speed", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName));
+                syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.Speed", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName));
 
                 // Bundles this page's upload and download command names with the sync units. A new
                 // adapter and list are built on every get, so callers never share one instance.
@@ -158,7 +159,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
         {
             // Validity is taken from the whole EthernetIp parameter group, not just the six port
             // values shown here.
-            return CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.GetVar().Valid;
+            return Params.CmmpAs.Controller.FieldBus.EthernetIp.GetVar().Valid;
         }
 
 
@@ -170,12 +171,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
 
             // Each port's configuration mode is pasted before its speed and duplex mode, so
             // changes in mode-dependent settings happen in that order.
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName);
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName);
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName);
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName);
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName);
-            PasteValueIntoVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName);
+            PasteValueIntoVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName);
         }
 
 
@@ -188,12 +189,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
 
             // Values are stored as invariant-culture integers so that pasting reads them the same
             // way under any UI culture.
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.IntValue.ToString(CultureInfo.InvariantCulture)));
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.IntValue.ToString(CultureInfo.InvariantCulture)));
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.IntValue.ToString(CultureInfo.InvariantCulture)));
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.IntValue.ToString(CultureInfo.InvariantCulture)));
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.IntValue.ToString(CultureInfo.InvariantCulture)));
-            variables.Add(new CopyPasteVariable(CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName, CmmpAs.Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1Speed.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2Speed.IntValue.ToString(CultureInfo.InvariantCulture)));
+            variables.Add(new CopyPasteVariable(Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName, Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.IntValue.ToString(CultureInfo.InvariantCulture)));
 
             return variables.ToArray();
         }
