@@ -140,9 +140,9 @@ namespace Scan.Tests
             }
         }
 
-        private static InternetFrameUpdateManager CheckFrame(IEditorServiceProvider sp, InternetFrameUpdateManager manager = null)
+        private static InternetFrameUpdateManager CheckFrame(IEditorServiceProvider sp)
         {
-            manager = manager ?? new InternetFrameUpdateManager(sp, new FrameManager { ServiceProvider = sp });
+            var manager = new InternetFrameUpdateManager(sp, new FrameManager { ServiceProvider = sp });
             var done = new ManualResetEvent(false);
             EventHandler<EventArgs> set = (s, e) => done.Set();
             manager.OnAfterUpdateCheck += set;
@@ -194,8 +194,9 @@ namespace Scan.Tests
             SystemInstances.ViewFactory = views;
             var sp = NewServiceProvider();
             InternetFrameUpdateManager manager = CheckFrame(sp);
+            // a second manager: the first one's worker may still be ending, and a manager restarts no running check
             if (mode == "twice")
-                CheckFrame(sp, manager);
+                CheckFrame(sp);
             if (mode == "install")
                 manager.ShowUpdateDialog(null);
             string content = manager.FramePath != string.Empty ? File.ReadAllText(manager.FramePath) : string.Empty;
