@@ -18,11 +18,13 @@ namespace IoLink.Tests
     {
         private const string IoddKey = "Test-PressureSwitch-20240301-IODD1.1.xml";
 
-        // the test IODD with a one-byte output record beside its 16-bit input record
-        private static IoddDataModel LoadDataModel()
+        private const string OutputRecord = "<Datatype xsi:type=\"RecordT\" bitLength=\"8\" subindexAccessSupported=\"false\"><RecordItem subindex=\"1\" bitOffset=\"0\"><SimpleDatatype xsi:type=\"UIntegerT\" bitLength=\"8\" /><Name textId=\"TI_PD_Switch\" /></RecordItem></Datatype>";
+
+        // the test IODD with a one-byte output of the given data type beside its 16-bit input record
+        private static IoddDataModel LoadDataModel(string outputDatatype)
         {
             var iodd = IoddRepositoryTests.PressureSwitchIodd.Replace("crc=\"1337\"", "crc=\"0\"")
-                .Replace("</ProcessDataIn>", "</ProcessDataIn>\n          <ProcessDataOut id=\"PO_Data\" bitLength=\"8\"><Datatype xsi:type=\"RecordT\" bitLength=\"8\" subindexAccessSupported=\"false\"><RecordItem subindex=\"1\" bitOffset=\"0\"><SimpleDatatype xsi:type=\"UIntegerT\" bitLength=\"8\" /><Name textId=\"TI_PD_Switch\" /></RecordItem></Datatype><Name textId=\"TI_PD_In\" /></ProcessDataOut>");
+                .Replace("</ProcessDataIn>", "</ProcessDataIn>\n          <ProcessDataOut id=\"PO_Data\" bitLength=\"8\">" + outputDatatype + "<Name textId=\"TI_PD_In\" /></ProcessDataOut>");
             var bytes = Encoding.UTF8.GetBytes(iodd);
             var dataModel = new IoddDataModel(new[] { (IoddKey, 1u) }) { Messenger = new Messenger(new object(), null, null) };
             dataModel.Initialize();
@@ -33,7 +35,7 @@ namespace IoLink.Tests
         [Fact]
         public void InputFrameFillsTheItemsAndOutputItemsGiveTheWriteFrame()
         {
-            var dataModel = LoadDataModel();
+            var dataModel = LoadDataModel(OutputRecord);
             var manager = new ProcessDataManager(() => dataModel);
             manager.Initialize();
             var instance = manager.SelectedProcessDataInstance;
@@ -54,6 +56,15 @@ namespace IoLink.Tests
             output.PreparedParameter.BindableValueText = "7";
             Assert.Equal(new byte[] { 3, 0x03, 7 }, instance.GetWriteDataForOutputChannels());
             Assert.Equal(new byte[] { 3, 0x03, 0x12 }, instance.GetWriteProcessData(new byte[] { 0x12 }));
+        }
+
+        [Fact]
+        public void OutputOfAnEightBitUIntegerIsOneByte()
+        {
+            var dataModel = LoadDataModel("<Datatype xsi:type=\"UIntegerT\" bitLength=\"8\" />");
+            var manager = new ProcessDataManager(() => dataModel);
+            manager.Initialize();
+            Assert.Equal(1u, manager.SelectedProcessDataInstance.OutByteCount);
         }
     }
 }

@@ -34,10 +34,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             {
                 case IntegerT integerT:
                     {
-                        // Definitions are shared by name, so the first IntegerT seen fixes the CLR
-                        // type and bit count for every later IntegerT, whatever its own bit length
-                        // or override.
-                        var dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => (x.Name.DefaultValue == "IntegerT"));
+                        var dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => (x.Name.DefaultValue == "IntegerT") && x.BitCount == (bitCountOverride ?? integerT.BitLength));
                         if (dataTypeDefinition != null)
                             return dataTypeDefinition;
 
@@ -74,7 +71,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
                 case UIntegerT uIntegerT:
                     {
-                        var dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => (x.Name.DefaultValue == "UIntegerT"));
+                        var dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => (x.Name.DefaultValue == "UIntegerT") && x.BitCount == (bitCountOverride ?? uIntegerT.BitLength));
                         if (dataTypeDefinition != null)
                             return dataTypeDefinition;
 
