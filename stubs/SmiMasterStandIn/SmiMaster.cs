@@ -27,9 +27,14 @@ namespace SmiMasterStandIn
         private readonly object _syncRoot = new object();
         private Thread _acceptThread;
 
-        public SmiMaster(int port)
+        public SmiMaster(int port) : this(IPAddress.Loopback, port)
         {
-            _listener = new TcpListener(IPAddress.Loopback, port);
+        }
+
+        /// <summary>A master on a loopback address of its own (test projects that run at once each take one).</summary>
+        public SmiMaster(IPAddress address, int port)
+        {
+            _listener = new TcpListener(address, port);
         }
 
         public int RequestCount { get; private set; }

@@ -27,6 +27,9 @@ namespace IoLink.Tests
     /// </summary>
     public class DeviceConnectionTests
     {
+        /// <summary>The SMI port is fixed (2001): Hosting.Tests' master, in a process beside this one, keeps to 127.0.0.1.</summary>
+        private static readonly IPAddress MasterAddress = IPAddress.Parse("127.0.41.1");
+
         internal static async Task<ISmiTcpService> HostSmiServiceAsync()
         {
             var tool = new DeviceServicesFunctionTool();
@@ -42,14 +45,14 @@ namespace IoLink.Tests
             messenger.RegisterRequest(MessageTypes.IOLinkMaster.IOLinkMasterEngineeringComponentRequest,
                 (sender, args) => args.AnswerMethod(new EngineeringComponent()));
             manager.Initialize();
-            manager.ConnectionString = new ConnectionString("eth0", "IPv4", IPAddress.Loopback.ToString());
+            manager.ConnectionString = new ConnectionString("eth0", "IPv4", MasterAddress.ToString());
             return manager;
         }
 
         [Fact]
         public async Task ConnectsThroughTheMasterAndDisconnects()
         {
-            using (var master = new SmiMaster(2001))
+            using (var master = new SmiMaster(MasterAddress, 2001))
             {
                 master.Start();
                 var messenger = new Messenger(new object(), null, null);
