@@ -113,7 +113,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
                 case OctetStringT octetStringT:
                     {
-                        var dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => (x.Name.DefaultValue == "OctetStringT"));
+                        var dataTypeDefinition = dataTypeDefinitions.FirstOrDefault(x => (x.Name.DefaultValue == "OctetStringT") && x.BitCount == octetStringT.FixedLength * 8);
                         if (dataTypeDefinition != null)
                             return dataTypeDefinition;
 
