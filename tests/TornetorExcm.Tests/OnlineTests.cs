@@ -150,5 +150,23 @@ namespace TornetorExcm.Tests
             plugin.DataManager.SendCommand("DeleteDiagnosticMemory", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(1, drive.GetObject(0x2049, 1)[0]);
         }
+        [Fact]
+        public void TheOptimisationPageDownloadsTheProjectsGainAndUploadsTheDevices()
+        {
+            DeviceIsTheProjectsExcm();
+            var firmware = new byte[16];
+            System.Text.Encoding.ASCII.GetBytes("1.2.0.0").CopyTo(firmware, 0);
+            drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
+            answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Download;
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            // the velocity control tab's download writes the project's gain into the closed loop object (0x210A, sub-index 3)
+            plugin.Params.CmmoBase.Data.Controller.ClosedLoop.VelocityControl.Gain.Value = 5;
+            plugin.DataManager.SendCommand("DownloadOptimizeVelocityControl", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(0x210A, 3), 0));
+            // the position control tab's upload shows the device's gain (sub-index 6) beside the project's
+            drive.SetObject(0x210A, 6, FedpDrive.SInt32, BitConverter.GetBytes(7));
+            plugin.DataManager.SendCommand("UploadOptimizePositionControl", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(7.0, plugin.Params.CmmoBase.Device.ClosedLoop.PositionControl.Gain.Value);
+        }
     }
 }
