@@ -109,9 +109,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.FedpRules.Messages
     }
 
     /// <summary>Reads the recorded trace.</summary>
-    public class ReadTraceDataMessage : DataResponseMessage
+    public class ReadTraceDataMessage : DataResponseMessage, IFileUploadMessage
     {
         public Byte[] TraceData
+        {
+            get { return ResponseData; }
+        }
+
+        /// <summary>The trace read is an upload: the method keeps its data (the CMMO base's trace upload shows them).</summary>
+        public Byte[] FileData
         {
             get { return ResponseData; }
         }
