@@ -157,5 +157,22 @@ namespace TornetorCmxh.Tests
             plugin.DataManager.SendCommand("UploadOptimizePositionControl", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(7.0, plugin.Params.CmmoBase.Device.ClosedLoop.PositionControl.Gain.Value);
         }
+        [Fact]
+        public void TheTraceRecordedInTheDeviceIsUploadedAndShown()
+        {
+            DeviceIsTheProjectsCmxh();
+            var firmware = new byte[16];
+            System.Text.Encoding.ASCII.GetBytes("1.3.0.0").CopyTo(firmware, 0);
+            drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
+            answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Download;
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            drive.TraceData = new byte[] { 9, 8, 7, 6, 5 };
+            object shown = null;
+            Zallevia.EditorSDK.CommandEventHandler show = (command, e) => shown = e.Parameter;
+            plugin.DataManager.RegCommandHandler("ShowTrace", show);
+            plugin.DataManager.SendCommand("UploadTrace", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            plugin.DataManager.UnregCommandHandler("ShowTrace", show);
+            Assert.Equal(drive.TraceData, Assert.IsType<byte[]>(shown));
+        }
     }
 }
