@@ -174,5 +174,20 @@ namespace TornetorCmxh.Tests
             plugin.DataManager.UnregCommandHandler("ShowTrace", show);
             Assert.Equal(drive.TraceData, Assert.IsType<byte[]>(shown));
         }
+        [Fact]
+        public void TheFieldbusPageUploadsTheDevicesFieldbusSettings()
+        {
+            DeviceIsTheProjectsCmxh();
+            var firmware = new byte[16];
+            System.Text.Encoding.ASCII.GetBytes("1.3.0.0").CopyTo(firmware, 0);
+            drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
+            answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Download;
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            drive.SetObject(0x2050, 3, FedpDrive.UInt32, BitConverter.GetBytes(12u));   // the CANopen node id
+            drive.SetObject(0x2050, 4, FedpDrive.UInt32, BitConverter.GetBytes(1502u)); // the Modbus TCP port
+            plugin.CommManager.ExecuteSyncMethod("UploadFieldbusData");
+            Assert.Equal(12L, Convert.ToInt64(plugin.Params.CmmoBase.Data.Controller.Fieldbus.CanOpen.CanID.Value));
+            Assert.Equal(1502L, Convert.ToInt64(plugin.Params.CmmoBase.Data.Controller.Fieldbus.ModbusTCP.Port.Value));
+        }
     }
 }
