@@ -93,7 +93,7 @@ namespace TornetorA.Tests
 
         // objects of the CMMO base's object list: configuration, closed loop, the records' target positions (subindex: record
         // number + 1) and the digital inputs' image
-        private const int Configuration = 8256, ClosedLoop = 8458, RecordTargetX = 8466, IOBusInputs = 8263;
+        private const int Configuration = 8256, ClosedLoop = 8458, RecordTargetX = 8466, IOBusInputs = 8263, DiagnosisFaultNumber = 8496;
 
         private void Set(int index, int subindex, int value)
         {
@@ -160,6 +160,21 @@ namespace TornetorA.Tests
             plugin.DataManager.SendCommand("SyncCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
             Assert.Equal(5.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
+        }
+
+        [Fact]
+        public void OnlineTheDiagnosticMemoryIsReadFromTheDevice()
+        {
+            GoOnlineWithTheDevicesData();
+            // the newest entry: fault number, its timestamp and counter (objects of the diagnostic memory, subindex: entry + 1)
+            Set(DiagnosisFaultNumber, 1, 27);
+            drive.SetObject(DiagnosisFaultNumber + 2, 1, FedpDrive.UInt32, BitConverter.GetBytes(3600u));
+            drive.SetObject(DiagnosisFaultNumber + 4, 1, FedpDrive.UInt32, BitConverter.GetBytes(2u));
+            plugin.DataManager.SendCommand("ReadDiagnosticMemory", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            var entry = plugin.Params.CmmoBase.Device.Data.Diagnosis.DiagnosticMemory[0];
+            Assert.Equal(27, entry.FaultNumber.Value);
+            Assert.Equal(3600u, entry.TimestampRaw.Value);
+            Assert.Equal(2u, entry.Counter.Value);
         }
     }
 }
