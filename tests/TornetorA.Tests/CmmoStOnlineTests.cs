@@ -176,5 +176,18 @@ namespace TornetorA.Tests
             Assert.Equal(3600u, entry.TimestampRaw.Value);
             Assert.Equal(2u, entry.Counter.Value);
         }
+
+        [Fact]
+        public void AnIdleTraceIsConfiguredAndStartedInTheDevice()
+        {
+            GoOnlineWithTheDevicesData();
+            const int Trace = 8304;
+            drive.SetObject(Trace, 1, FedpDrive.UInt32, BitConverter.GetBytes((uint)CMMOBaseVarsT.TraceStatesEnum.Idle));
+            plugin.Params.CmmoBase.Data.Trace.Configuration.TraceSettings.ValueCount.Value = 500;
+            plugin.DataManager.SendCommand("StartTrace", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.True(plugin.Params.CmmoBase.Data.Trace.Configuration.TraceActive.Value);
+            Assert.Equal(500, BitConverter.ToInt32(drive.GetObject(Trace, 2), 0));
+            Assert.Equal(1, BitConverter.ToInt32(drive.GetObject(Trace, 1), 0));
+        }
     }
 }
