@@ -189,5 +189,15 @@ namespace TornetorA.Tests
             Assert.Equal(500, BitConverter.ToInt32(drive.GetObject(Trace, 2), 0));
             Assert.Equal(1, BitConverter.ToInt32(drive.GetObject(Trace, 1), 0));
         }
+
+        [Fact]
+        public void TheFhppPageReadsTheSettingsTheDeviceRunsWith()
+        {
+            GoOnlineWithTheDevicesData();
+            const int FieldbusStatus = 8273;
+            drive.SetObject(FieldbusStatus, 4, FedpDrive.UInt32, BitConverter.GetBytes(502u));
+            plugin.DataManager.SendCommand("UploadStatusFhppPage", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(502.0, Convert.ToDouble(plugin.Params.CmmoBase.Runtime.FhppSettings.Port.Value));
+        }
     }
 }
