@@ -20,7 +20,7 @@ namespace TornetorA.Tests
     {
         private const uint EmcaProductType = 34079233;
         // objects of the CMMO base's and the EMCA's object lists: identification, firmware, name, configuration, closed loop, CANopen
-        private const int Identification = 0x2030, FirmwareVersion = 0x2005, DeviceName = 0x2001, Configuration = 8256, Axis = 8452,
+        private const int FhppPlusMonitor = 8488, Identification = 0x2030, FirmwareVersion = 0x2005, DeviceName = 0x2001, Configuration = 8256, Axis = 8452,
                           ClosedLoop = 8458, CanOpen = 8480;
         private readonly EmcaPlugIn plugin = new EmcaPlugIn();
         private readonly FedpDrive drive = new FedpDrive(IPAddress.Loopback, 0);
@@ -80,13 +80,12 @@ namespace TornetorA.Tests
             return field;
         }
 
-        [Fact]
-        public void TheEmcaGoesOnlineUploadsItsPagesAndDownloadsAChangedValue()
+        private void GoOnline(CMMOBaseVarsT.BusProtocolsEnum protocol = CMMOBaseVarsT.BusProtocolsEnum.ProfiNet)
         {
             // an EMCA of firmware 1.3, its type (EC motor, flange 67, size M, 24 V, connection T, encoder E, no brake, PROFINET:
             // EMCA-EC-67-M-1TE-PN, the integrated motor 703), 1:1 feed constants and gear ratios, its name and digital I/O
             Set(Identification, 1, FedpDrive.UInt32, unchecked((int)EmcaProductType));
-            Set(Identification, 2, FedpDrive.UInt32, (int)CMMOBaseVarsT.BusProtocolsEnum.ProfiNet);
+            Set(Identification, 2, FedpDrive.UInt32, (int)protocol);
             int[] type = { 1, 0, 1, 0, 67, 1, 1, 2, 1 }; // subindex 3 to 11: technology, -, voltage, -, flange, size, connection, encoder, brake
             for (int i = 0; i < type.Length; i++) Set(Identification, 3 + i, FedpDrive.UInt32, type[i]);
             drive.SetObject(FirmwareVersion, 0, FedpDrive.String16, Text(16, "1.3.0.0"));
@@ -101,6 +100,12 @@ namespace TornetorA.Tests
             // the project has the EMCA's controller, no motor and axis yet
             plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = 46812;
             Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+        }
+
+        [Fact]
+        public void TheEmcaGoesOnlineUploadsItsPagesAndDownloadsAChangedValue()
+        {
+            GoOnline();
             Assert.Equal("EMCA-EC-67-M-1TE", plugin.Params.CmmoBase.Runtime.Configuration.MotorDescription.Value);
             Assert.Equal(3.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
             Assert.Equal(12, (int)plugin.Params.CmmoBase.Data.Controller.Fieldbus.CanOpen.CanID.Value);
@@ -112,6 +117,18 @@ namespace TornetorA.Tests
             Set(CanOpen, 2, FedpDrive.SInt32, 30);
             plugin.DataManager.SendCommand("UploadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(30, (int)plugin.Params.CmmoBase.Data.Controller.Fieldbus.CanOpen.CanID.Value);
+        }
+
+        [Fact]
+        public void OnlineWithAFieldbusTheFhppPlusMonitorsDataIsRead()
+        {
+            Set(FhppPlusMonitor, 1, FedpDrive.SInt32, 0x1234);
+            Set(FhppPlusMonitor, 2, FedpDrive.SInt32, 0x4321);
+            // a project of an EMCA with EtherNet/IP (its FHPP profile always active)
+            plugin.Params.CmmoBase.Data.Identification.BusProtocol.Value = CMMOBaseVarsT.BusProtocolsEnum.EthernetIP;
+            GoOnline(CMMOBaseVarsT.BusProtocolsEnum.EthernetIP);
+            Assert.Equal(0x1234, plugin.Params.CmmoBase.Runtime.FHPPPlusMonitorDataRequest[0].Value);
+            Assert.Equal(0x4321, plugin.Params.CmmoBase.Runtime.FHPPPlusMonitorDataResponse[0].Value);
         }
     }
 }
