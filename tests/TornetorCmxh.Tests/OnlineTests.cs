@@ -130,14 +130,14 @@ namespace TornetorCmxh.Tests
             drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
             answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Download;
             Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
-            drive.SetObject(0x2130, 1, FedpDrive.SInt32, BitConverter.GetBytes(17));      // entry 1: fault number
-            drive.SetObject(0x2131, 1, FedpDrive.UInt32, BitConverter.GetBytes(123456u)); // and its time stamp
+            drive.SetObject(0x2130, 1, FedpDrive.SInt32, BitConverter.GetBytes(17));      // the first entry: fault number
+            drive.SetObject(0x2132, 1, FedpDrive.UInt32, BitConverter.GetBytes(123456u)); // and its time stamp
             plugin.DataManager.SendCommand("ReadDiagnosticMemory", Zallevia.EditorSDK.CommandEventArgs.Empty);
-            var entry = plugin.Params.CmmoBase.Device.Data.Diagnosis.DiagnosticMemory[1];
+            var entry = plugin.Params.CmmoBase.Device.Data.Diagnosis.DiagnosticMemory[0];
             Assert.Equal(17, entry.FaultNumber.Value);
             Assert.Equal(123456u, entry.TimestampRaw.Value);
             plugin.DataManager.SendCommand("DeleteDiagnosticMemory", Zallevia.EditorSDK.CommandEventArgs.Empty);
-            Assert.Equal(1, drive.GetObject(0x2049, 1)[0]);
+            Assert.Equal(1, drive.GetObject(0x2200, 11)[0]);
         }
         [Fact]
         public void TheOptimisationPageDownloadsTheProjectsGainAndUploadsTheDevices()
