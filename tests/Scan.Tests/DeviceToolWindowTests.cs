@@ -19,6 +19,8 @@ namespace Scan.Tests
         [DllImport("libX11.so.6")] private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out uint count);
         [DllImport("libX11.so.6")] private static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
         [DllImport("libX11.so.6")] private static extern int XFree(IntPtr data);
+        [DllImport("libX11.so.6")] private static extern int XGrabServer(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern int XUngrabServer(IntPtr display);
 
         /// <summary>True when a top-level window of the display has the given title.</summary>
         private static bool TopLevelWindowExists(string title)
@@ -26,6 +28,8 @@ namespace Scan.Tests
             IntPtr display = XOpenDisplay(IntPtr.Zero);
             if (display == IntPtr.Zero)
                 return false;
+            // no client destroys a window between the query and the name fetch (a gone window is an X error)
+            XGrabServer(display);
             try
             {
                 if (XQueryTree(display, XDefaultRootWindow(display), out _, out _, out IntPtr children, out uint count) == 0)
@@ -45,6 +49,7 @@ namespace Scan.Tests
             }
             finally
             {
+                XUngrabServer(display);
                 XCloseDisplay(display);
             }
         }
