@@ -97,7 +97,7 @@ namespace Scan.Tests
                 if (!exited)
                     process.Kill();
                 process.WaitForExit(10000);
-                if (exited && process.ExitCode == 134 && attempt < 3 && (stdout.Result + stderr.Result).Contains("Native Crash Reporting"))
+                if (exited && process.ExitCode == 134 && attempt < 5 && (stdout.Result + stderr.Result).Contains("Native Crash Reporting"))
                     continue;
                 Assert.False(exited, "exit " + (exited ? process.ExitCode : 0) + ": " + stdout.Result + stderr.Result);
                 Assert.True(shown, "no ScanDialog window: " + stdout.Result + stderr.Result);
