@@ -1,6 +1,7 @@
 using Zallevia.DialogService;
 using Zallevia.CustomWindow.Dialogs;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -17,8 +18,54 @@ namespace Zallevia.CustomWindow
     /// </summary>
     public class ZalleviaDialogService : IDialogService
     {
+        private readonly Dictionary<Guid, string> _deactivatedDialogs = new Dictionary<Guid, string>();
+
         #region Implementation of IDialogService
+        public event EventHandler DialogOpening;
+
+        public event EventHandler DialogClosed;
+
         public virtual async Task ShowCustomDialogAsync(ICustomDialog customDialog)
+        {
+            await ShowCustomDialogCoreAsync(customDialog, false);
+        }
+
+        public virtual Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction)
+        {
+            return ShowCustomDialogAsync(customDialog, dialogId, dialogResultAction, Enumerable.Empty<string>());
+        }
+
+        public virtual async Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction, IEnumerable<string> nonRememberableResults)
+        {
+            if (TryGetDeactivatedResult(dialogId, out var savedResult))
+            {
+                return savedResult;
+            }
+
+            var deactivate = await ShowCustomDialogCoreAsync(customDialog, dialogId != Guid.Empty);
+            var result = dialogResultAction?.Invoke();
+            if (deactivate && !(nonRememberableResults ?? Enumerable.Empty<string>()).Contains(result))
+            {
+                DeactivateDialog(dialogId, result);
+            }
+
+            return result;
+        }
+
+        public virtual async Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction, bool isReturningSavedResult)
+        {
+            if (TryGetDeactivatedResult(dialogId, out var savedResult))
+            {
+                return isReturningSavedResult ? savedResult : null;
+            }
+
+            return await ShowCustomDialogAsync(customDialog, dialogId, dialogResultAction, Enumerable.Empty<string>());
+        }
+
+        /// <summary>
+        /// Shows the custom dialog; gives whether the user asked not to show it again.
+        /// </summary>
+        private async Task<bool> ShowCustomDialogCoreAsync(ICustomDialog customDialog, bool canDeactivate)
         {
             Window activeWindow = null;
             bool isMultiWindow = false;
@@ -32,13 +79,21 @@ namespace Zallevia.CustomWindow
 
             // With more than one window, or none, a separate modal window is used; with exactly
             // one window the dialog is drawn as an overlay in that window.
-            if (isMultiWindow)
+            DialogOpening?.Invoke(this, EventArgs.Empty);
+            try
             {
-                await ShowCustomDialogAsDialog(customDialog, activeWindow);
+                if (isMultiWindow)
+                {
+                    return (await ShowCustomDialogAsDialog(customDialog, activeWindow, canDeactivate)).IsDeactivated;
+                }
+                else
+                {
+                    return (await ShowCustomDialogAsFullScreen(customDialog, activeWindow, canDeactivate)).IsDeactivated;
+                }
             }
-            else
+            finally
             {
-                await ShowCustomDialogAsFullScreen(customDialog, activeWindow);
+                DialogClosed?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -187,6 +242,48 @@ namespace Zallevia.CustomWindow
 
         public virtual async Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, params DialogButton[] buttons)
         {
+            return (await ShowMessageDialogCoreAsync(message, caption, icon, buttons, false)).Result;
+        }
+
+        public virtual Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, params DialogButton[] buttons)
+        {
+            return ShowMessageDialogAsync(message, caption, icon, dialogId, buttons, new DialogButton[0]);
+        }
+
+        public virtual async Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, DialogButton[] buttons, DialogButton[] nonRememberableButtons)
+        {
+            if (TryGetDeactivatedResult(dialogId, out var savedResult) && int.TryParse(savedResult, out var savedId))
+            {
+                return savedId;
+            }
+
+            buttons = buttons ?? new DialogButton[0];
+            var allButtons = buttons.Concat(nonRememberableButtons ?? new DialogButton[0]).ToArray();
+            var dialog = await ShowMessageDialogCoreAsync(message, caption, icon, allButtons, dialogId != Guid.Empty);
+            if (dialog.IsDeactivated && buttons.Any(button => button.Id == dialog.Result))
+            {
+                DeactivateDialog(dialogId, dialog.Result.ToString());
+            }
+
+            return dialog.Result;
+        }
+
+        public virtual async Task<int?> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, bool isReturningSavedResult, params DialogButton[] buttons)
+        {
+            if (TryGetDeactivatedResult(dialogId, out var savedResult))
+            {
+                return isReturningSavedResult && int.TryParse(savedResult, out var savedId) ? savedId : (int?)null;
+            }
+
+            return await ShowMessageDialogAsync(message, caption, icon, dialogId, buttons, new DialogButton[0]);
+        }
+
+        /// <summary>
+        /// Shows the message dialog; the returned dialog holds the pressed button's id and whether the user asked not to
+        /// show it again.
+        /// </summary>
+        private async Task<MessageDialog> ShowMessageDialogCoreAsync(string message, string caption, DialogIcon icon, DialogButton[] buttons, bool canDeactivate)
+        {
             Window activeWindow = null;
             bool isMultiWindow = false;
 
@@ -195,13 +292,21 @@ namespace Zallevia.CustomWindow
                 activeWindow = GetOwnerWindow(out isMultiWindow);
             }));
 
-            if (isMultiWindow)
+            DialogOpening?.Invoke(this, EventArgs.Empty);
+            try
             {
-                return await ShowMessageDialogAsDialog(message, caption, buttons, icon, activeWindow);
+                if (isMultiWindow)
+                {
+                    return await ShowMessageDialogAsDialog(message, caption, buttons, icon, activeWindow, canDeactivate);
+                }
+                else
+                {
+                    return await ShowMessageDialogAsFullScreen(message, caption, buttons, icon, activeWindow, canDeactivate);
+                }
             }
-            else
+            finally
             {
-                return await ShowMessageDialogAsFullScreen(message, caption, buttons, icon, activeWindow);
+                DialogClosed?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -250,6 +355,105 @@ namespace Zallevia.CustomWindow
                 extendedPasswordDialog.Password = dlg.Password;
                 return ((DialogResult)dlg.Result, dlg.Username, dlg.Password);
             });
+        }
+
+        public virtual async Task<(DialogResult dialogResult, string password)> ShowPasswordDialogAsync(string message, string caption, DialogIcon icon)
+        {
+            var completed = new TaskCompletionSource<(DialogResult dialogResult, string password)>();
+
+            DialogOpening?.Invoke(this, EventArgs.Empty);
+            await Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                var dialogWindow = new ZalleviaDialogWindow(false)
+                {
+                    Owner = GetOwnerWindow(out _)
+                };
+
+                // A button sets the result and closes the window; closing it otherwise counts as Cancel.
+                dialogWindow.Content = new PasswordDialog(message, caption, DialogButtons.OkCancel, icon, result =>
+                {
+                    completed.TrySetResult(result);
+                    dialogWindow.Close();
+                });
+                dialogWindow.Closed += (sender, args) =>
+                {
+                    this.HideGrayScreenOverlay();
+                    completed.TrySetResult((DialogResult.Cancel, string.Empty));
+                };
+
+                this.ShowGrayScreenOverlay();
+                dialogWindow.ShowDialog();
+            }));
+
+            try
+            {
+                return await completed.Task;
+            }
+            finally
+            {
+                DialogClosed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+        #endregion
+
+        #region Deactivated dialogs
+        /// <summary>
+        /// Raised when the user deactivated a dialog ("don't show again"), so that the owner can store
+        /// <see cref="DeactivatedDialogs"/>.
+        /// </summary>
+        public event EventHandler DeactivatedDialogsChanged;
+
+        /// <summary>
+        /// The deactivated dialogs by their id, with the result each gives while deactivated.
+        /// </summary>
+        public Dictionary<Guid, string> DeactivatedDialogs
+        {
+            get
+            {
+                lock (_deactivatedDialogs)
+                {
+                    return new Dictionary<Guid, string>(_deactivatedDialogs);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Takes over the deactivated dialogs stored before (null: none).
+        /// </summary>
+        public void InitializeDeactivatedDialogs(Dictionary<Guid, string> deactivatedDialogs)
+        {
+            lock (_deactivatedDialogs)
+            {
+                _deactivatedDialogs.Clear();
+                foreach (var deactivatedDialog in deactivatedDialogs ?? new Dictionary<Guid, string>())
+                {
+                    _deactivatedDialogs[deactivatedDialog.Key] = deactivatedDialog.Value;
+                }
+            }
+        }
+
+        private bool TryGetDeactivatedResult(Guid dialogId, out string result)
+        {
+            result = null;
+            if (dialogId == Guid.Empty)
+            {
+                return false;
+            }
+
+            lock (_deactivatedDialogs)
+            {
+                return _deactivatedDialogs.TryGetValue(dialogId, out result);
+            }
+        }
+
+        private void DeactivateDialog(Guid dialogId, string result)
+        {
+            lock (_deactivatedDialogs)
+            {
+                _deactivatedDialogs[dialogId] = result;
+            }
+
+            DeactivatedDialogsChanged?.Invoke(this, EventArgs.Empty);
         }
         #endregion
 
@@ -430,7 +634,7 @@ namespace Zallevia.CustomWindow
         /// Runs on a worker thread that blocks on the reset event until the dialog signals it, then
         /// removes the overlay on the UI thread.
         /// </summary>
-        private Task ShowCustomDialogAsFullScreen(ICustomDialog customDialog, Window activeWindow)
+        private Task<CustomDialog> ShowCustomDialogAsFullScreen(ICustomDialog customDialog, Window activeWindow, bool canDeactivate)
         {
             // A direct cast: a single window that is not ZalleviaMainWindow throws
             // InvalidCastException.
@@ -444,7 +648,7 @@ namespace Zallevia.CustomWindow
                 // Create the dialog user control in the main window
                 activeWindow.Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    dlg = new CustomDialog(customDialog, true, mre);
+                    dlg = new CustomDialog(customDialog, true, mre, canDeactivate);
                     window.AddFullScreenOverlay(dlg);
                 }));
 
@@ -456,10 +660,12 @@ namespace Zallevia.CustomWindow
                 {
                     window.RemoveFullScreenOverlay(dlg);
                 }));
+
+                return dlg;
             });
         }
 
-        private Task ShowCustomDialogAsDialog(ICustomDialog customDialog, Window activeWindow)
+        private Task<CustomDialog> ShowCustomDialogAsDialog(ICustomDialog customDialog, Window activeWindow, bool canDeactivate)
         {
             return Task.Run(() =>
             {
@@ -482,7 +688,7 @@ namespace Zallevia.CustomWindow
 
                     // Gets the same reset event, so either the dialog content or the window
                     // closing can end the wait.
-                    dlg = new CustomDialog(customDialog, false, mre); ;
+                    dlg = new CustomDialog(customDialog, false, mre, canDeactivate); ;
 
                     this.ShowGrayScreenOverlay();
 
@@ -506,10 +712,12 @@ namespace Zallevia.CustomWindow
                     dialogWindow.Close();
                     this.HideGrayScreenOverlay();
                 }));
+
+                return dlg;
             });
         }
 
-        private Task<int> ShowMessageDialogAsFullScreen(string message, string caption, DialogButton[] buttons, DialogIcon icon, Window activeWindow)
+        private Task<MessageDialog> ShowMessageDialogAsFullScreen(string message, string caption, DialogButton[] buttons, DialogIcon icon, Window activeWindow, bool canDeactivate)
         {
             ZalleviaMainWindow window = (ZalleviaMainWindow)activeWindow;
 
@@ -521,7 +729,7 @@ namespace Zallevia.CustomWindow
                 activeWindow.Dispatcher.BeginInvoke(new Action(() =>
                 {
                     // Create message dialog
-                    dlg = new MessageDialog(message, caption, buttons, icon, mre);
+                    dlg = new MessageDialog(message, caption, buttons, icon, mre, canDeactivate);
                     window.AddFullScreenOverlay(dlg);
                 }));
 
@@ -536,11 +744,11 @@ namespace Zallevia.CustomWindow
 
                 // dlg is read after WaitOne, by which point the UI callback has created it and the
                 // dialog has set its result.
-                return dlg.Result;
+                return dlg;
             });
         }
 
-        private Task<int> ShowMessageDialogAsDialog(string message, string caption, DialogButton[] buttons, DialogIcon icon, Window activeWindow)
+        private Task<MessageDialog> ShowMessageDialogAsDialog(string message, string caption, DialogButton[] buttons, DialogIcon icon, Window activeWindow, bool canDeactivate)
         {
             return Task.Run(() =>
             {
@@ -559,7 +767,7 @@ namespace Zallevia.CustomWindow
                         Owner = activeWindow
                     };
 
-                    dlg = new MessageDialog(message, caption, buttons, icon, mre);
+                    dlg = new MessageDialog(message, caption, buttons, icon, mre, canDeactivate);
 
                     this.ShowGrayScreenOverlay();
 
@@ -582,11 +790,11 @@ namespace Zallevia.CustomWindow
                 }));
 
                 // The result is returned while the close is still queued on the dispatcher.
-                return dlg.Result;
+                return dlg;
             });
         }
 
-        private void ShowGrayScreenOverlay()
+        public void ShowGrayScreenOverlay()
         {
             foreach (Window window in Application.Current.Windows)
             {
@@ -604,7 +812,7 @@ namespace Zallevia.CustomWindow
         /// Keeps the overlay while any dialog window is still open, so nested dialogs do not un-dim
         /// the main window early.
         /// </summary>
-        private void HideGrayScreenOverlay()
+        public void HideGrayScreenOverlay()
         {
             // Another dialog window is still open
             if (Application.Current?.Windows.OfType<ZalleviaDialogWindow>().FirstOrDefault() != null)

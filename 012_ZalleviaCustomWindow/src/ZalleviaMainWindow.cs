@@ -40,6 +40,18 @@ namespace Zallevia.CustomWindow
             }
         }
 
+        public static readonly DependencyProperty CloseButtonToolTipProperty = DependencyProperty.Register(
+            nameof(CloseButtonToolTip), typeof(string), typeof(ZalleviaMainWindow), new PropertyMetadata(null));
+
+        /// <summary>
+        /// Tool tip of the window's close button (an undocked page's window says that closing docks it again).
+        /// </summary>
+        public string CloseButtonToolTip
+        {
+            get => (string)GetValue(CloseButtonToolTipProperty);
+            set => SetValue(CloseButtonToolTipProperty, value);
+        }
+
         public void AddFullScreenOverlay(UIElement overlay)
         {
             if (overlay == null)

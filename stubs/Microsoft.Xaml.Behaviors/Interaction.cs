@@ -1,5 +1,6 @@
-// Stand-in for Microsoft.Xaml.Behaviors.Wpf (not served here): the Interaction.Behaviors collection that views fill in
-// XAML (xmlns http://schemas.microsoft.com/xaml/behaviors); added behaviors attach to the element, removed ones detach.
+// Stand-in for Microsoft.Xaml.Behaviors.Wpf (not served here): the Interaction.Behaviors and Interaction.Triggers
+// collections that views fill in XAML (xmlns http://schemas.microsoft.com/xaml/behaviors); added behaviors and triggers
+// attach to the element, removed ones detach.
 // WPF-only: it compiles.
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -27,11 +28,26 @@ namespace Microsoft.Xaml.Behaviors
         }
     }
 
-    /// <summary>The attached behaviors of elements.</summary>
+    /// <summary>The attached behaviors and triggers of elements.</summary>
     public static class Interaction
     {
         private static readonly DependencyProperty BehaviorsProperty = DependencyProperty.RegisterAttached(
             "ShadowBehaviors", typeof(BehaviorCollection), typeof(Interaction), new PropertyMetadata(null));
+
+        private static readonly DependencyProperty TriggersProperty = DependencyProperty.RegisterAttached(
+            "ShadowTriggers", typeof(TriggerCollection), typeof(Interaction), new PropertyMetadata(null));
+
+        public static TriggerCollection GetTriggers(DependencyObject obj)
+        {
+            var triggers = (TriggerCollection)obj.GetValue(TriggersProperty);
+            if (triggers == null)
+            {
+                triggers = new TriggerCollection { Owner = obj };
+                obj.SetValue(TriggersProperty, triggers);
+            }
+
+            return triggers;
+        }
 
         public static BehaviorCollection GetBehaviors(DependencyObject obj)
         {

@@ -23,6 +23,17 @@ namespace Sdk.Tests
             public Task<DialogResult> ShowFolderBrowserDialogAsync(IFolderBrowserDialog folderBrowserDialog) { throw new NotSupportedException(); }
             public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, params DialogButton[] buttons) { throw new NotSupportedException(); }
             public Task<(DialogResult dialogResult, string username, string password)> ShowExtendedPasswordDialogAsync(IExtendedPasswordDialog extendedPasswordDialog) { throw new NotSupportedException(); }
+            public event EventHandler DialogOpening { add { } remove { } }
+            public event EventHandler DialogClosed { add { } remove { } }
+            public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, params DialogButton[] buttons) { throw new NotSupportedException(); }
+            public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, DialogButton[] buttons, DialogButton[] nonRememberableButtons) { throw new NotSupportedException(); }
+            public Task<int?> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, bool isReturningSavedResult, params DialogButton[] buttons) { throw new NotSupportedException(); }
+            public Task<(DialogResult dialogResult, string password)> ShowPasswordDialogAsync(string message, string caption, DialogIcon icon) { throw new NotSupportedException(); }
+            public Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction) { throw new NotSupportedException(); }
+            public Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction, IEnumerable<string> nonRememberableResults) { throw new NotSupportedException(); }
+            public Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction, bool isReturningSavedResult) { throw new NotSupportedException(); }
+            public void ShowGrayScreenOverlay() { }
+            public void HideGrayScreenOverlay() { }
         }
 
         [Fact]

@@ -14,13 +14,17 @@ namespace Zallevia.CustomWindow.Dialogs
 
     /// <summary>
     /// Shows caption, message and one button per <see cref="DialogButton"/>; a click stores the
-    /// button's id in <see cref="Result"/> and sets the wait handle.
+    /// button's id in <see cref="Result"/> and sets the wait handle. A dialog that can be deactivated
+    /// also shows a "don't show again" box.
     /// </summary>
     public class MessageDialog : UserControl
     {
         private readonly ManualResetEvent _done;
+        private readonly CheckBox _deactivate = new CheckBox { Content = DeactivateText, Margin = new Thickness(0, 12, 0, 0) };
 
-        public MessageDialog(string message, string caption, DialogButton[] buttons, DialogIcon icon, ManualResetEvent done)
+        internal const string DeactivateText = "Don't show this message again";
+
+        public MessageDialog(string message, string caption, DialogButton[] buttons, DialogIcon icon, ManualResetEvent done, bool canDeactivate = false)
         {
             _done = done;
             Icon = icon;
@@ -42,11 +46,21 @@ namespace Zallevia.CustomWindow.Dialogs
                 button.Click += (s, e) => Close(dialogButton.Id);
                 buttonRow.Children.Add(button);
             }
+            if (canDeactivate)
+            {
+                _deactivate.Click += (s, e) => IsDeactivated = _deactivate.IsChecked == true;
+                panel.Children.Add(_deactivate);
+            }
             panel.Children.Add(buttonRow);
             Content = panel;
         }
 
         public DialogIcon Icon { get; }
+
+        /// <summary>
+        /// True when the user asked not to show the dialog again (kept apart from the box, so any thread can read it).
+        /// </summary>
+        public bool IsDeactivated { get; private set; }
 
         /// <summary>
         /// Id of the pressed button (<see cref="DialogResult.None"/> until one is pressed).
@@ -67,8 +81,9 @@ namespace Zallevia.CustomWindow.Dialogs
     {
         private readonly ICustomDialog _customDialog;
         private readonly ManualResetEvent _done;
+        private readonly CheckBox _deactivate = new CheckBox { Content = MessageDialog.DeactivateText, Margin = new Thickness(0, 12, 0, 0) };
 
-        public CustomDialog(ICustomDialog customDialog, bool isFullScreen, ManualResetEvent done)
+        public CustomDialog(ICustomDialog customDialog, bool isFullScreen, ManualResetEvent done, bool canDeactivate = false)
         {
             _customDialog = customDialog ?? throw new ArgumentNullException(nameof(customDialog));
             _done = done;
@@ -78,12 +93,23 @@ namespace Zallevia.CustomWindow.Dialogs
             var header = new TextBlock { Text = customDialog.Caption ?? string.Empty, FontWeight = FontWeights.Bold, Margin = new Thickness(0, 0, 0, 8) };
             DockPanel.SetDock(header, Dock.Top);
             panel.Children.Add(header);
+            if (canDeactivate)
+            {
+                _deactivate.Click += (s, e) => IsDeactivated = _deactivate.IsChecked == true;
+                DockPanel.SetDock(_deactivate, Dock.Bottom);
+                panel.Children.Add(_deactivate);
+            }
             panel.Children.Add(new ContentPresenter { Content = customDialog.Content });
             Content = panel;
             customDialog.ClosingRequired += OnClosingRequired;
         }
 
         public bool IsFullScreen { get; }
+
+        /// <summary>
+        /// True when the user asked not to show the dialog again (kept apart from the box, so any thread can read it).
+        /// </summary>
+        public bool IsDeactivated { get; private set; }
 
         private void OnClosingRequired(object sender, EventArgs e)
         {

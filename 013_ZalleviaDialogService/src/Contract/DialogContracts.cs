@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -31,6 +32,65 @@ namespace Zallevia.DialogService
         /// Returns the id of the pressed button.
         /// </summary>
         Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, params DialogButton[] buttons);
+
+        /// <summary>
+        /// Raised before a dialog is shown.
+        /// </summary>
+        event EventHandler DialogOpening;
+
+        /// <summary>
+        /// Raised after a dialog was closed.
+        /// </summary>
+        event EventHandler DialogClosed;
+
+        /// <summary>
+        /// A message dialog the user can deactivate ("don't show again") under <paramref name="dialogId"/>: while it is
+        /// deactivated, the stored button id is returned without showing it. An empty id shows the dialog each time.
+        /// </summary>
+        Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, params DialogButton[] buttons);
+
+        /// <summary>
+        /// As the overload before; a press of one of <paramref name="nonRememberableButtons"/> is never stored.
+        /// </summary>
+        Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, DialogButton[] buttons, DialogButton[] nonRememberableButtons);
+
+        /// <summary>
+        /// As the deactivatable message dialog; while it is deactivated, the stored button id is returned when
+        /// <paramref name="isReturningSavedResult"/> is set, else null.
+        /// </summary>
+        Task<int?> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, bool isReturningSavedResult, params DialogButton[] buttons);
+
+        /// <summary>
+        /// Asks for a password; gives the pressed button's result and the entered password.
+        /// </summary>
+        Task<(DialogResult dialogResult, string password)> ShowPasswordDialogAsync(string message, string caption, DialogIcon icon);
+
+        /// <summary>
+        /// A custom dialog the user can deactivate under <paramref name="dialogId"/>; its result is what
+        /// <paramref name="dialogResultAction"/> gives when it closes, and the stored one while it is deactivated.
+        /// </summary>
+        Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction);
+
+        /// <summary>
+        /// As the overload before; none of <paramref name="nonRememberableResults"/> is stored.
+        /// </summary>
+        Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction, IEnumerable<string> nonRememberableResults);
+
+        /// <summary>
+        /// As the deactivatable custom dialog; while it is deactivated, the stored result is returned when
+        /// <paramref name="isReturningSavedResult"/> is set, else null.
+        /// </summary>
+        Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction, bool isReturningSavedResult);
+
+        /// <summary>
+        /// Greys the main windows while a dialog is open.
+        /// </summary>
+        void ShowGrayScreenOverlay();
+
+        /// <summary>
+        /// Takes the grey away again once no dialog window is open.
+        /// </summary>
+        void HideGrayScreenOverlay();
     }
 
     /// <summary>

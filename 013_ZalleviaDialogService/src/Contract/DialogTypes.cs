@@ -20,7 +20,8 @@ namespace Zallevia.DialogService
         Login,
         Details,
         Custom,
-        TokenCopy
+        TokenCopy,
+        Retry
     }
 
     /// <summary>
@@ -71,6 +72,14 @@ namespace Zallevia.DialogService
 
         public DialogButton(string label, DialogResult result, bool isDefault = false, bool isCancel = false)
             : this(label, (int)result, isDefault, isCancel)
+        {
+        }
+
+        /// <summary>
+        /// A button that accepts the dialog (its id is <see cref="DialogResult.Ok"/>).
+        /// </summary>
+        public DialogButton(string label)
+            : this(label, DialogResult.Ok)
         {
         }
 

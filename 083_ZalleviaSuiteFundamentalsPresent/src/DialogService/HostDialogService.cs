@@ -54,12 +54,12 @@ namespace Zallevia.SuiteFundamentals.Presentation.DialogService
       {
         switch (customDialog2.DialogStyle) {
           case SuiteUI.Contract.Dialog.DialogStyle.Default: DialogStyle = Zallevia.DialogService.DialogStyle.Default; break;
-          case SuiteUI.Contract.Dialog.DialogStyle.MainWindow: DialogStyle = Zallevia.DialogService.DialogStyle.MainWindow; break;
+          case SuiteUI.Contract.Dialog.DialogStyle.NotSizeRestricted: DialogStyle = Zallevia.DialogService.DialogStyle.NotSizeRestricted; break;
         }
 
         switch (customDialog2.Icon) {
           case SuiteUI.Contract.Dialog.DialogIcon.Error: Icon = Zallevia.DialogService.DialogIcon.Error; break;
-          case SuiteUI.Contract.Dialog.DialogIcon.Info: Icon = Zallevia.DialogService.DialogIcon.Info; break;
+          case SuiteUI.Contract.Dialog.DialogIcon.Info: Icon = Zallevia.DialogService.DialogIcon.Information; break;
           case SuiteUI.Contract.Dialog.DialogIcon.Question: Icon = Zallevia.DialogService.DialogIcon.Question; break;
           case SuiteUI.Contract.Dialog.DialogIcon.Warning: Icon = Zallevia.DialogService.DialogIcon.Warning; break;
           case SuiteUI.Contract.Dialog.DialogIcon.None: Icon = Zallevia.DialogService.DialogIcon.None; break;
@@ -488,7 +488,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.DialogService
       switch (icon)
       {
         case SuiteUI.Contract.Dialog.DialogIcon.Error: return Zallevia.DialogService.DialogIcon.Error;
-        case SuiteUI.Contract.Dialog.DialogIcon.Info: return Zallevia.DialogService.DialogIcon.Info;
+        case SuiteUI.Contract.Dialog.DialogIcon.Info: return Zallevia.DialogService.DialogIcon.Information;
         case SuiteUI.Contract.Dialog.DialogIcon.Question: return Zallevia.DialogService.DialogIcon.Question;
         case SuiteUI.Contract.Dialog.DialogIcon.Warning: return Zallevia.DialogService.DialogIcon.Warning;
         // None and any unknown icon both map to None.
@@ -505,7 +505,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.DialogService
         case Zallevia.DialogService.DialogResult.None: return SuiteUI.Contract.Dialog.DialogResult.None;
         case Zallevia.DialogService.DialogResult.Retry: return SuiteUI.Contract.Dialog.DialogResult.Retry;
         case Zallevia.DialogService.DialogResult.Yes: return SuiteUI.Contract.Dialog.DialogResult.Yes;
-        case Zallevia.DialogService.DialogResult.OK: return SuiteUI.Contract.Dialog.DialogResult.OK;
+        case Zallevia.DialogService.DialogResult.Ok: return SuiteUI.Contract.Dialog.DialogResult.OK;
         // New result values in the host enum throw here instead of being mapped silently.
         default: throw new NotSupportedException("Unkown result");
       }

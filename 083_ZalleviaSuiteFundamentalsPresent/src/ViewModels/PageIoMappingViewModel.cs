@@ -10,7 +10,6 @@ using System.Windows.Markup;
 using Zallevia.ToolSuite;
 using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteUI.Contract.ToolView;
-using Zallevia.SuiteUI.Contract.IoConnectorNotification;
 using Zallevia.SuiteFundamentals.Presentation.Views;
 using Zallevia.ToolSuite.SDK.Threading;
 

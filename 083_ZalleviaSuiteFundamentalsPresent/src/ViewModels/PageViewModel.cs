@@ -7,7 +7,6 @@ using Zallevia.SuiteUI.Contract.ToolView;
 using Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
-using Zallevia.SuiteFundamentals.Presentation.Controller;
 using Zallevia.SuiteFundamentals.Presentation.Views;
 using Zallevia.ToolSuite.Core;
 using log4net;
@@ -386,7 +385,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
                     return page.SafetyPageStatus;
                 }
 
-                return SafetyPageStatus.NotSafety;
+                return SafetyPageStatus.Undefined;
             }
         }
 

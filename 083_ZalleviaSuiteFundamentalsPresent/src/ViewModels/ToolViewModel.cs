@@ -1,28 +1,20 @@
 using Zallevia.Connection.Contract;
-using Zallevia.CustomWindow.Helper;
 using Zallevia.DialogService;
-using Zallevia.Plugin.Annotations.Pages;
 using Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels;
 using Zallevia.SuiteFundamentals.Presentation.Helpers;
 using Zallevia.SuiteFundamentals.Presentation.Properties;
 using Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels;
 using Zallevia.SuiteFundamentals.Presentation.Sidebar.Views;
 using Zallevia.SuiteFundamentals.Presentation.ViewProvider;
-using Zallevia.SuiteFundamentals.Presentation.ViewProvider.Helper;
 using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteUI.Contract.Navigation;
 using Zallevia.SuiteUI.Contract.ToolView;
-using Zallevia.SuiteUI.WPF.Contract.Navigation;
 using Zallevia.Telemetry.Contract;
 using Zallevia.ToolSuite.Core;
-using Zallevia.ToolSuite.Core.Engineering;
-using Zallevia.ToolSuite.Core.Events;
 using Zallevia.ToolSuite.Core.Managers;
 using Zallevia.ToolSuite.Core.Managers.Telemetry;
-using Zallevia.ToolSuite.Core.Translation;
 using Zallevia.ToolSuite.Graph;
 using Zallevia.ToolSuite.SDK.Threading;
-using Zallevia.ToolSuite.SDK.Translation;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -35,7 +27,6 @@ using log4net;
 using Zallevia.Tool.Contract;
 using Zallevia.Theme;
 using Zallevia.Theme.Infrastructure;
-using Zallevia.Theme.View;
 
 namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
 {
@@ -68,7 +59,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
 
         private readonly IDialogService _dialogService;
         private bool _isMenuBarVisible;
-        private readonly ConnectionDashboardViewModel.SharedState _sharedState = new ConnectionDashboardViewModel.SharedState() { PreviousState = DeviceConnection.ConnectionState.Idle };
+        private readonly ConnectionDashboardViewModel.SharedState _sharedState = new ConnectionDashboardViewModel.SharedState() { PreviousState = Connection.Contract.DeviceConnection.ConnectionState.Idle };
 
         /// <summary>
         /// Admits one caller at a time, so concurrent sidebar view requests initialize the shared

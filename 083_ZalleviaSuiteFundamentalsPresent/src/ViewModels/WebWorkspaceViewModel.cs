@@ -12,9 +12,7 @@ using Microsoft.Web.WebView2.Wpf;
 using Zallevia.Plugin.Hosting;
 using Zallevia.ToolSuite.SDK.Threading;
 using System.IO;
-using Zallevia.ToolSuite.Core.Translation;
 using Zallevia.SuiteUI.Contract;
-using Zallevia.ToolSuite.SDK.Translation;
 
 namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
 {

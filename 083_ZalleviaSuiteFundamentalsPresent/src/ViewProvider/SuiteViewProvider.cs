@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteUI.WPF.Contract;
 using Zallevia.ToolSuite.Core;
-using Zallevia.ToolSuite.Graph.Device;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Remoting;

@@ -22,6 +22,11 @@ namespace Zallevia.Connection.Contract.DeviceConnection
         /// Connection is troubled but not disconnected.
         /// </summary>
         /// <remarks>Value of <see cref="IDeviceConnectionService.CanExecuteAcknowledgeErrors"/> should be true.</remarks>
-        BadConnection
+        BadConnection,
+        /// <summary>
+        /// No connection has been made or asked for yet (the start value of the suite's connection dashboards).
+        /// </summary>
+        // Chosen because no file names its value: after the contract's values, so none of them changes.
+        Idle
     }
 }

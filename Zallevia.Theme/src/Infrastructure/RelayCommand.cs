@@ -9,7 +9,7 @@ namespace Zallevia.Theme.Infrastructure
     /// <summary>
     /// A command that runs a delegate; it can run while the optional predicate allows it.
     /// </summary>
-    public class RelayCommand : ICommand
+    public class RelayCommand : ICommand, IDisposable
     {
         private readonly Action<object> _execute;
         private readonly Predicate<object> _canExecute;
@@ -56,6 +56,22 @@ namespace Zallevia.Theme.Infrastructure
         public void RaiseCanExecuteChanged()
         {
             _canExecuteChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Removes every handler from this command and from the requery event.
+        /// </summary>
+        public void Dispose()
+        {
+            if (_canExecuteChanged != null)
+            {
+                foreach (var handler in _canExecuteChanged.GetInvocationList())
+                {
+                    CommandManager.RequerySuggested -= (EventHandler)handler;
+                }
+
+                _canExecuteChanged = null;
+            }
         }
     }
 }

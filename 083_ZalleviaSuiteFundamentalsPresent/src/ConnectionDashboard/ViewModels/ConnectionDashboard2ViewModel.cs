@@ -16,6 +16,8 @@ using Zallevia.SuiteUI.Contract.Navigation;
 using Zallevia.SuiteUI.PlugInSide.Dialog;
 using Zallevia.Theme.Infrastructure;
 using log4net;
+using DialogButtons = Zallevia.SuiteUI.PlugInSide.Dialog.DialogButtons;
+using DialogIcon = Zallevia.SuiteUI.Contract.Dialog.DialogIcon;
 using Zallevia.ComponentData.Contract;
 using Zallevia.ToolManagement;
 using Zallevia.SuiteUI.Contract.ToolView;
@@ -502,7 +504,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
         HasActiveError = false;
         NotificationIcon = _stateOkImage;
         NotificationName = "NoError";
-        MostImportantError = new DeviceNotification(NotificationType.Information, null, Properties.Resource.SuiteFundamentals_SatusMessageDeviceConnectedAndFreeOfError, null);
+        MostImportantError = new DeviceNotification(NotificationType.Info, null, Properties.Resource.SuiteFundamentals_SatusMessageDeviceConnectedAndFreeOfError, null);
         IsAcknowledgeVisible = false;
         return;
       }
@@ -535,7 +537,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
       }
       foreach (DeviceNotification deviceNotification in DeviceConnectionAdapter.ActiveNotifications)
       {
-        if (deviceNotification.NotificationType == NotificationType.Information)
+        if (deviceNotification.NotificationType == NotificationType.Info)
         {
           MostImportantError = deviceNotification;
           NotificationIcon = _stateInfoImage;
@@ -584,7 +586,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
         // The source is stored in a field so that ExecuteCancel can reach it while the connect is
         // still pending.
         _cancelSource = new CancellationTokenSource();
-        await DeviceConnectionAdapter.ConnectAsync(ConflictResolution.Prompt, _cancelSource, 0);
+        await DeviceConnectionAdapter.ConnectAsync(ConflictResolution.Interactive, _cancelSource, 0);
       }
       catch (TaskCanceledException)
       {
@@ -778,10 +780,10 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
     private void SetConnectionQualityProperties()
     {
       var connectionQuality = DeviceConnectionAdapter.ConnectionQuality;
-      IsBadConnection = connectionQuality == ConnectionQuality.Bad;
+      IsBadConnection = connectionQuality == ConnectionQuality.BadConnection;
       // The Disconnect wrapper checks this flag as well, so disconnect is blocked while the
       // quality is bad.
-      IsDisconnectButtonEnabled = connectionQuality != ConnectionQuality.Bad;
+      IsDisconnectButtonEnabled = connectionQuality != ConnectionQuality.BadConnection;
     }
 
     private void UpdateGroupNotificationMessage()

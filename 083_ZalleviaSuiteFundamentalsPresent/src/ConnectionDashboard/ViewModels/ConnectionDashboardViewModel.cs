@@ -10,7 +10,6 @@ using Zallevia.DeviceServices.View.ViewModels.SidebarFunctionHost;
 using Zallevia.DialogService;
 using Zallevia.Plugin;
 using Zallevia.SuiteFundamentals.Presentation.Properties;
-using Zallevia.SuiteUI.Contract.ConnectionDashboard;
 using Zallevia.SuiteUI.Contract.Dialog;
 using Zallevia.SuiteUI.Contract.Navigation;
 using Zallevia.SuiteUI.Contract.ToolView;
@@ -19,17 +18,18 @@ using Zallevia.SuiteUI.WPF.Contract;
 using Zallevia.Telemetry.Contract;
 using Zallevia.Theme.Infrastructure;
 using Zallevia.ToolManagement;
-using Zallevia.ToolObjectStorage;
 using Zallevia.ToolSuite.Core;
 using Zallevia.ToolSuite.Core.Busy;
 using Zallevia.ToolSuite.Core.Data;
+using Zallevia.ToolSuite.Core.Managers.Connection;
 using Zallevia.ToolSuite.Core.Managers.Settings;
 using Zallevia.ToolSuite.Core.Managers.Telemetry;
 using Zallevia.ToolSuite.Graph;
-using Zallevia.ToolSuite.Project;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
 using log4net;
+using DialogButtons = Zallevia.SuiteUI.PlugInSide.Dialog.DialogButtons;
+using DialogIcon = Zallevia.SuiteUI.Contract.Dialog.DialogIcon;
 
 
 namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
@@ -649,7 +649,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
                 HasActiveError = false;
                 NotificationIcon = _stateOkImage;
                 NotificationName = "NoError";
-                MostImportantError = new DeviceNotification(NotificationType.Information, null,
+                MostImportantError = new DeviceNotification(NotificationType.Info, null,
                     Resource.SuiteFundamentals_SatusMessageDeviceConnectedAndFreeOfError, null, null);
                 IsAcknowledgeVisible = false;
             }
@@ -685,7 +685,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
 
                 foreach (var active in DeviceConnectionAdapter.ActiveNotifications)
                 {
-                    if (active.NotificationType is NotificationType.Information)
+                    if (active.NotificationType is NotificationType.Info)
                     {
                         MostImportantError = active;
                         NotificationIcon = _stateInfoImage;
@@ -746,7 +746,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
                 // "connecting" for the in-progress state, and lets CanExecuteCancel return true
                 // during the attempt.
                 _sharedState.PreviousState = ConnectionState.Disconnected;
-                await DeviceConnectionAdapter.ConnectAsync(ConflictResolution.UseDeviceSettings, _sharedState.TokenSource, 0);
+                await DeviceConnectionAdapter.ConnectAsync(ConflictResolution.ReadFromDevice, _sharedState.TokenSource, 0);
             }
             catch (System.Threading.Tasks.TaskCanceledException)
             {
@@ -897,16 +897,16 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
 
             switch (propertyName)
             {
-                case nameof(IDeviceConnectionServiceLogic.State2):
+                case nameof(IConnectionServiceAdapter.State2):
                     ProcessConnectionState(DeviceConnectionAdapter.State2);
                     break;
-                case nameof(IDeviceConnectionServiceLogic.CanExecuteDisconnect):
+                case nameof(IConnectionServiceAdapter.CanExecuteDisconnect):
                     DisconnectCommand.RaiseCanExecuteChanged();
                     break;
-                case nameof(IDeviceConnectionServiceLogic.CanExecuteConnect):
+                case nameof(IConnectionServiceAdapter.CanExecuteConnect):
                     ConnectCommand.RaiseCanExecuteChanged();
                     break;
-                case nameof(IDeviceConnectionServiceLogic.ConnectionString):
+                case nameof(IConnectionServiceAdapter.ConnectionString):
                     // A route change from the adapter marks the current project dirty so that the
                     // new connection string gets saved.
                     _systemInstances.ProjectManager.CurrentProject.IsDirty = true;
@@ -918,8 +918,8 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
 
                     ToolTip = DeviceConnectionAdapter.ConnectionString.Parameters?.FirstOrDefault(parameter => parameter.Key.Equals("ToolTip")).Value;
                     break;
-                case nameof(IDeviceConnectionServiceLogic.NotCanExecuteConnectMessage):
-                case nameof(IDeviceConnectionServiceLogic.NotCanExecuteDisconnectMessage):
+                case nameof(IConnectionServiceAdapter.NotCanExecuteConnectMessage):
+                case nameof(IConnectionServiceAdapter.NotCanExecuteDisconnectMessage):
                     UpdateProperties();
                     break;
             }
@@ -963,7 +963,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
                     // IsConnected still holds the value from the previous state here, because it
                     // is only updated below. A bad connection quality is therefore flagged only
                     // when the link was already connected before this state change.
-                    if (IsConnected && DeviceConnectionAdapter.ConnectionQuality is ConnectionQuality.Bad)
+                    if (IsConnected && DeviceConnectionAdapter.ConnectionQuality is ConnectionQuality.BadConnection)
                     {
                         IsBadConnection = true;
                     }

@@ -11,8 +11,6 @@ using Zallevia.ParameterObserver.Contract;
 using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteFundamentals.Presentation.ViewProvider;
 using Zallevia.Theme.Infrastructure;
-using Zallevia.ToolSuite.Contract;
-using Zallevia.ToolSuite.Contract.Tool;
 using Zallevia.ToolSuite.Core;
 using Zallevia.ToolSuite.Core.ProjectManagement.Resources;
 using Zallevia.ToolSuite.Core.RealTimeValuesDocument;

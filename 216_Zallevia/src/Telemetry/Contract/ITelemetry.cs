@@ -8,7 +8,7 @@ namespace Zallevia.Telemetry.Contract
     /// </summary>
     public interface ITelemetry
     {
-        void TrackEvent(string trackName, Dictionary<string, string> properties, Dictionary<string, double> metrics);
+        void TrackEvent(string trackName, Dictionary<string, string> properties = null, Dictionary<string, double> metrics = null);
 
         void TrackMetric(string metricName, double value, Dictionary<string, string> properties);
     }
