@@ -498,6 +498,26 @@ namespace Zallevia.ToolManagement
         public IToolMonitor GetToolMonitor(ITool tool) => DeviceToolMonitors.Concat(FunctionToolMonitors).SingleOrDefault(monitor => monitor.Instance == tool);
 
         /// <summary>
+        /// Gets the instance guid of <paramref name="tool"/> (empty when this manager does not know the tool).
+        /// </summary>
+        public Guid GetInstanceGuid(ITool tool) => GetToolMonitor(tool)?.InstanceGuid ?? Guid.Empty;
+
+        /// <summary>
+        /// Gives the tool instance known as <paramref name="oldId"/> the instance guid <paramref name="newId"/> (e.g. the
+        /// guid the loaded project keeps its data under).
+        /// </summary>
+        public void ChangeToolInstanceGuid(Guid oldId, Guid newId)
+        {
+            _syncRoot.DoWrite(() =>
+            {
+                foreach (var monitor in _deviceToolMonitors.Concat(_functionToolMonitors).Where(m => m.InstanceGuid == oldId))
+                {
+                    monitor.InstanceGuid = newId;
+                }
+            });
+        }
+
+        /// <summary>
         /// Gets the Tool Host of <paramref name="tool"/>.
         /// </summary>
         /// <param name="tool">Instance of tool</param>

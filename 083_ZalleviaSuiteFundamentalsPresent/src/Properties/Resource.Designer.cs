@@ -483,5 +483,23 @@ namespace Zallevia.SuiteFundamentals.Presentation.Properties {
                 return ResourceManager.GetString("SuiteFundamentals_WeReSorry", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Quit.
+        /// </summary>
+        public static string Suite_Quit {
+            get {
+                return ResourceManager.GetString("Suite_Quit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An error report was created; it is sent when you quit..
+        /// </summary>
+        public static string Suite_SendReportAdditionalText {
+            get {
+                return ResourceManager.GetString("Suite_SendReportAdditionalText", resourceCulture);
+            }
+        }
     }
 }

@@ -29,7 +29,7 @@ namespace Zallevia.SuiteFundamentals.Application.ErrorHandling
 
             SendButton.Content = isReportCreated
               ? Resource.Suite_Quit
-              : Resources.Suite_DeviceServicesView_Ok;
+              : DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_Ok;
 
             // The details pane shows the report and the exception text, separated by a blank line.
             DetailsTextBox.Text = customUiEventArgs.Report + Environment.NewLine + Environment.NewLine + customUiEventArgs.Exception + customUiEventArgs;

@@ -70,18 +70,18 @@ namespace Zallevia.SuiteFundamentals.Application.StandaloneTool
             }
         }
 
-        protected override async Task InitializeDeviceToolAsync(Guid guid, ITool tool, IHost host)
+        protected override void OnDeviceToolInitialized(Guid guid, ITool tool)
         {
-            await base.InitializeDeviceToolAsync(guid, tool, host);
+            base.OnDeviceToolInitialized(guid, tool);
             // Registration comes after the base init, so the tool is set up before its data
-            // service is asked for.
-            await this.RegisterHandleSaveRequiredAsync(tool);
+            // service is asked for; the tool's initialization ends when it is registered.
+            this.RegisterHandleSaveRequiredAsync(tool).Wait();
         }
 
-        protected override async Task InitializeFunctionToolAsync(Guid guid, ITool tool, IHost host)
+        protected override void OnFunctionToolInitialized(Guid guid, ITool tool)
         {
-            await base.InitializeFunctionToolAsync(guid, tool, host);
-            await this.RegisterHandleSaveRequiredAsync(tool);
+            base.OnFunctionToolInitialized(guid, tool);
+            this.RegisterHandleSaveRequiredAsync(tool).Wait();
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace Zallevia.SuiteFundamentals.Application.StandaloneTool
             {
                 var dataSet = new ToolDataSet(resource)
                                   {
-                                      DataScope = DataScope.Local,
+                                      DataScope = DataScope.Component,
                                       TargetGuid = targetGuid
                                   };
 
@@ -182,7 +182,7 @@ namespace Zallevia.SuiteFundamentals.Application.StandaloneTool
                 {
                     // Looks the function tool up by its monitor key first, then by the plug-in's
                     // tool GUID.
-                    var pluginMonitor = this.FunctionToolMonitors.TryGetValue(tool.Guid, out var monitor) ? monitor : this.FunctionToolMonitors.FirstOrDefault(m => m.Value.Token.PluginMetadata.ToolGuid == tool.Guid).Value;
+                    var pluginMonitor = this.FunctionToolMonitors.FirstOrDefault(m => m.InstanceGuid == tool.Guid) ?? this.FunctionToolMonitors.FirstOrDefault(m => m.Token.Manifest.ToolGuid == tool.Guid);
                     Zallevia.ToolData.Contract.IToolDataService dataService;
 
                     if (this._dataServiceToolMapping.TryGetValue(pluginMonitor.Instance, out dataService))
@@ -202,7 +202,7 @@ namespace Zallevia.SuiteFundamentals.Application.StandaloneTool
                     // Device tools are matched only by plug-in tool GUID, but take the component's
                     // instance GUID.
                     var pluginMonitor = this.DeviceToolMonitors.FirstOrDefault(
-                        m => m.Value.Token.PluginMetadata.ToolGuid == component.Guid).Value;
+                        m => m.Token.Manifest.ToolGuid == component.Guid);
                     IToolDataService dataService;
 
                     if (this._dataServiceToolMapping.TryGetValue(pluginMonitor.Instance, out dataService))
@@ -234,7 +234,7 @@ namespace Zallevia.SuiteFundamentals.Application.StandaloneTool
                 // report unsaved data are written.
                 foreach (var monitor in this.FunctionToolMonitors)
                 {
-                    var tool = monitor.Value.Instance;
+                    var tool = monitor.Instance;
                     IToolDataService dataService;
 
                     if (this._dataServiceToolMapping.TryGetValue(tool, out dataService))
@@ -248,8 +248,8 @@ namespace Zallevia.SuiteFundamentals.Application.StandaloneTool
                                     {
                                         // Changed and new data sets are written before deletions
                                         // are applied, both from the same transaction.
-                                        this.UpdateDataSets(transaction, monitor.Value.Token.PluginMetadata.ToolGuid, monitor.Key);
-                                        this.DeleteObsoleteDataSets(transaction, monitor.Value.Token.PluginMetadata.ToolGuid, monitor.Key);
+                                        this.UpdateDataSets(transaction, monitor.Token.Manifest.ToolGuid, monitor.InstanceGuid);
+                                        this.DeleteObsoleteDataSets(transaction, monitor.Token.Manifest.ToolGuid, monitor.InstanceGuid);
                                     }).Wait();
                         }
                     }
@@ -258,7 +258,7 @@ namespace Zallevia.SuiteFundamentals.Application.StandaloneTool
                 // Only the first device tool monitor is saved; when none exists its Instance is
                 // null and this step is skipped.
                 var mainToolMonitor = this.DeviceToolMonitors.FirstOrDefault();
-                var mainTool = mainToolMonitor.Value.Instance;
+                var mainTool = mainToolMonitor?.Instance;
 
                 if (mainTool != null)
                 {
@@ -273,8 +273,8 @@ namespace Zallevia.SuiteFundamentals.Application.StandaloneTool
                                 .ContinueWith(
                                     o =>
                                     {
-                                        this.UpdateDataSets(transaction, mainToolMonitor.Value.Token.PluginMetadata.ToolGuid, mainToolMonitor.Key);
-                                        this.DeleteObsoleteDataSets(transaction, mainToolMonitor.Value.Token.PluginMetadata.ToolGuid, mainToolMonitor.Key);
+                                        this.UpdateDataSets(transaction, mainToolMonitor.Token.Manifest.ToolGuid, mainToolMonitor.InstanceGuid);
+                                        this.DeleteObsoleteDataSets(transaction, mainToolMonitor.Token.Manifest.ToolGuid, mainToolMonitor.InstanceGuid);
                                     }).Wait();
                         }
                     }
@@ -384,7 +384,7 @@ namespace Zallevia.SuiteFundamentals.Application.StandaloneTool
 
             switch (dataSet.DataScope)
             {
-                case DataScope.Local:
+                case DataScope.Component:
                     containingElement = _projectController.CurrentProject.Components.FirstOrDefault(c => c.InstanceGuid == instanceGuid);
 
                     if (containingElement == null)
@@ -393,7 +393,7 @@ namespace Zallevia.SuiteFundamentals.Application.StandaloneTool
                     }
 
                     break;
-                case DataScope.InstanceShared:
+                case DataScope.Tool:
                     containingElement = _projectController.CurrentProject.Tools.FirstOrDefault(t => t.Guid == toolIdentifier);
 
                     if (containingElement == null)
