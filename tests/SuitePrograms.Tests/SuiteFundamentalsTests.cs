@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Threading;
+using Xunit;
+using Zallevia.CustomWindow;
+using Zallevia.SuiteFundamentals.Application.ErrorHandling;
+using Zallevia.SuiteFundamentals.Logic.ContextMenu;
+using Zallevia.SuiteFundamentals.Logic.NavigationService;
+using Zallevia.SuiteFundamentals.Logic.RealTimeValuesDocument;
+using Zallevia.SuiteFundamentals.Presentation.DialogService;
+using Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels;
+using Zallevia.SuiteUI.Contract;
+using Zallevia.SuiteUI.Contract.ToolView;
+using Zallevia.ToolSuite.SDK.Threading;
+using ContractDialog = Zallevia.SuiteUI.Contract.Dialog;
+using SuiteDialog = Zallevia.DialogService;
+
+namespace SuitePrograms.Tests
+{
+    /// <summary>
+    /// The suite's fundamentals a tool is hosted with: navigation, context menus, watched-value documents (082), the host
+    /// dialogs and page status of the tool view (083), and the crash reports of a standalone tool (134).
+    /// </summary>
+    public class SuiteFundamentalsTests
+    {
+        /// <summary>Runs the test on a UI thread of its own (the view models capture its dispatcher).</summary>
+        private static void OnUiThread(Func<Task> test)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                var dispatcher = Dispatcher.CurrentDispatcher;
+                SynchronizationContext.SetSynchronizationContext(new DispatcherSynchronizationContext(dispatcher));
+                dispatcher.InvokeAsync(async () =>
+                {
+                    try { await test(); }
+                    catch (Exception e) { error = e; }
+                    finally { dispatcher.InvokeShutdown(); }
+                });
+                Dispatcher.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        private sealed class Navigator : INavigator
+        {
+            public readonly List<Uri> Visited = new List<Uri>();
+
+            public Task NavigateToAsync(Uri uri)
+            {
+                Visited.Add(uri);
+                return Task.CompletedTask;
+            }
+        }
+
+        [Fact]
+        public async Task HostNavigationHandsAToolPageLinkToTheToolsNavigator()
+        {
+            var local = new Navigator();
+            var help = new Navigator();
+            var navigation = new HostNavigationService { LocalNavigator = local, HelpNavigator = help };
+
+            await navigation.NavigateToAsync(new Uri("local://parameterization/axis1"));
+            await navigation.NavigateToAsync(new Uri("component://other"));
+
+            Assert.Equal(new[] { new Uri("local://parameterization/axis1") }, local.Visited);
+            Assert.Empty(help.Visited);
+        }
+
+        [Fact]
+        public void ToggleMenuCommandRunsTheActionOfTheNewState()
+        {
+            var calls = new List<string>();
+            var command = new ToggleCommand(p => calls.Add("on " + p), p => calls.Add("off " + p));
+
+            command.IsChecked = true; // the checkable menu item toggles before it runs its command
+            command.Execute("trace");
+            command.IsChecked = false;
+            command.Execute("trace");
+
+            Assert.Equal(new[] { "on trace", "off trace" }, calls);
+        }
+
+        [Fact]
+        public void WatchedValuesDocumentOpensAsSaved()
+        {
+            var saved = new RealTimeValuesConfigurationV100 { ObservedRealTimeValues = new List<string> { "Axis1.Position", "Axis1.Velocity" } };
+            var stream = new MemoryStream();
+            saved.Save(stream);
+
+            var opened = new RealTimeValuesConfigurationManager().OpenDocument(new MemoryStream(stream.ToArray()));
+
+            Assert.IsType<RealTimeValuesConfigurationV100>(opened);
+            Assert.Equal(new[] { "Axis1.Position", "Axis1.Velocity" }, opened.ObservedRealTimeValues);
+        }
+
+        /// <summary>The suite's dialog backend as far as a message dialog goes: it answers with a button it was given.</summary>
+        private sealed class AnsweringDialogService : ZalleviaDialogService
+        {
+            public SuiteDialog.DialogButton[] Shown;
+            public SuiteDialog.DialogIcon ShownIcon;
+
+            public override Task<int> ShowMessageDialogAsync(string message, string caption, SuiteDialog.DialogIcon icon, params SuiteDialog.DialogButton[] buttons)
+            {
+                ShownIcon = icon;
+                Shown = buttons;
+                return Task.FromResult(buttons.Last().Id);
+            }
+        }
+
+        [Fact]
+        public void APluginsMessageDialogIsShownByTheSuiteAndAnswersWithThePressedButton()
+        {
+            OnUiThread(async () =>
+            {
+                var suiteDialogs = new AnsweringDialogService();
+                var hostDialogs = new HostDialogService(null, null, null, suiteDialogs, Task.CompletedTask, UIContext.FromCurrentThread(), null);
+
+                var pressed = await hostDialogs.ShowMessageDialogAsync("Overwrite the device?", "Download", ContractDialog.DialogIcon.Question,
+                    new ContractDialog.DialogButton("Yes", 6, true, false), new ContractDialog.DialogButton("No", 7, false, true));
+
+                Assert.Equal(7, pressed);
+                Assert.Equal(SuiteDialog.DialogIcon.Question, suiteDialogs.ShownIcon);
+                Assert.Equal(new[] { "Yes", "No" }, suiteDialogs.Shown.Select(b => b.Label));
+                Assert.True(suiteDialogs.Shown[0].IsDefault);
+                Assert.True(suiteDialogs.Shown[1].IsCancel);
+            });
+        }
+
+        [Fact]
+        public void ADeactivatedDialogAnswersWithTheStoredChoiceWithoutShowing()
+        {
+            OnUiThread(async () =>
+            {
+                var dialogId = Guid.NewGuid();
+                var suiteDialogs = new ZalleviaDialogService();
+                suiteDialogs.InitializeDeactivatedDialogs(new Dictionary<Guid, string> { { dialogId, "7" } });
+                var hostDialogs = new HostDialogService(null, null, null, suiteDialogs, Task.CompletedTask, UIContext.FromCurrentThread(), null);
+
+                var pressed = await hostDialogs.ShowMessageDialogAsync("Overwrite the device?", "Download", ContractDialog.DialogIcon.Question, dialogId,
+                    new ContractDialog.DialogButton("Yes", 6), new ContractDialog.DialogButton("No", 7));
+                var notReturned = await hostDialogs.ShowMessageDialogAsync("Overwrite the device?", "Download", ContractDialog.DialogIcon.Question, dialogId,
+                    new[] { new ContractDialog.DialogButton("Yes", 6) }, false);
+
+                Assert.Equal(7, pressed);
+                Assert.Null(notReturned);
+            });
+        }
+
+        private sealed class Page : IPage2
+        {
+            public event PropertyChangedEventHandler PropertyChanged;
+            public event EventHandler ContentHeaderRefresh { add { } remove { } }
+            public Guid Id { get; } = Guid.NewGuid();
+            public string Name => "Axis";
+            public string IconKey => null;
+            public bool IsUndockAllowed => true;
+            public ViewReference ContentHeader => default(ViewReference);
+            public ViewReference Content => default(ViewReference);
+            public PageStatus Status => PageStatus.None;
+            public string StatusMessage => null;
+            public int IssueCount => ErrorCount + WarningCount + InfoCount;
+            public bool IsUndocked { get; set; }
+            public int ErrorCount { get; set; }
+            public int WarningCount { get; set; }
+            public int InfoCount { get; set; }
+
+            public void Report(int errors, int warnings)
+            {
+                ErrorCount = errors;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(ErrorCount)));
+                WarningCount = warnings;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(WarningCount)));
+            }
+
+            public void Dispose()
+            {
+            }
+        }
+
+        [Fact]
+        public void PageStatusShowsTheErrorsBeforeTheWarningsAPageReports()
+        {
+            OnUiThread(() =>
+            {
+                var page = new Page { WarningCount = 3 };
+                var status = new PageStatusViewModel(page);
+                var changes = 0;
+                status.NotificationCountChanged += (s, e) => changes++;
+                Assert.Equal(3, status.NotificationCount);
+
+                page.Report(errors: 1, warnings: 3);
+                Assert.Equal(1, status.NotificationCount);
+                Assert.True(status.IsNotificationDisplay);
+                Assert.Equal(1, changes);
+
+                status.ChildWarningCount = 2;
+                page.Report(errors: 0, warnings: 0);
+                Assert.True(status.IsChildNotificationDisplay);
+                Assert.Equal("Warnings occurred during startup of the pages. The workspace might be incomplete", status.ToolTipMessage);
+                return Task.CompletedTask;
+            });
+        }
+
+        /// <summary>The crash reporter with the user's answer in place of its window: send the report.</summary>
+        private sealed class SendingCrashReporter : CrashReporter
+        {
+            public SendingCrashReporter(Func<IEnumerable<string>> additionalFiles) : base(additionalFiles)
+            {
+            }
+
+            protected override NBug.Core.UI.SendReport ShowCrashReportView(NBug.Events.CustomUIEventArgs customUiEventArgs) => NBug.Core.UI.SendReport.Send;
+        }
+
+        [Fact]
+        public void AnUnhandledErrorIsReportedWithTheLogFiles()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "crash-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var log = Path.Combine(folder, "Zallevia.StandaloneTool.log");
+                File.WriteAllText(log, "started");
+                var reporter = new SendingCrashReporter(() => new[] { log, Path.Combine(folder, "missing.log") });
+                NBug.Settings.StoragePath = Path.Combine(folder, "reports");
+
+                reporter.UnhandledException(this, new UnhandledExceptionEventArgs(new InvalidOperationException("lost the device"), false));
+
+                using (var report = ZipFile.OpenRead(NBug.Handler.LastReportFile))
+                {
+                    Assert.StartsWith(Path.Combine(folder, "reports"), NBug.Handler.LastReportFile);
+                    Assert.Equal(new[] { "Exception.txt", "Zallevia.StandaloneTool.log" }, report.Entries.Select(e => e.Name));
+                    using (var reader = new StreamReader(report.GetEntry("Exception.txt").Open()))
+                        Assert.Contains("lost the device", reader.ReadToEnd());
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
