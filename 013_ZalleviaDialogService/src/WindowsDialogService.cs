@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace Zallevia.DialogService
 {
-    public class WindowsDialogService : IDialogService
+    public partial class WindowsDialogService : IDialogService
     {
         readonly HashSet<FrameworkElement> _registeredParents = new HashSet<FrameworkElement>();
 

@@ -98,6 +98,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             PROFIBUS = Profibus,
             EthernetCAN = 528,
             EtherCAT = 544,
+            // The I/O extension card's value is chosen here: no file names it.
+            IOExtension = 576,
         }
 
         /// <summary>

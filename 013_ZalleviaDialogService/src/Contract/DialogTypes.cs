@@ -81,6 +81,14 @@ namespace Zallevia.DialogService
         public bool IsDefault { get; }
 
         public bool IsCancel { get; }
+
+        /// <summary>
+        /// The button sets of <see cref="WindowsDialogService"/>'s message box, told apart by reference.
+        /// </summary>
+        public static readonly DialogButton OK = new DialogButton("OK", DialogResult.Ok, true, true);
+        public static readonly DialogButton OkCancel = new DialogButton("OK", DialogResult.Ok, true);
+        public static readonly DialogButton YesNo = new DialogButton("Yes", DialogResult.Yes, true);
+        public static readonly DialogButton YesNoCancel = new DialogButton("Yes", DialogResult.Yes, true);
     }
 
     /// <summary>
