@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
@@ -13,6 +14,10 @@ namespace Zallevia.DialogService
     /// </summary>
     public partial class WindowsDialogService
     {
+        public event EventHandler DialogOpening;
+
+        public event EventHandler DialogClosed;
+
         public Task<DialogResult> ShowOpenFileDialogAsync(IFileDialog fileDialog)
         {
             return ShowOpenFileDialogAsync(fileDialog, null);
@@ -40,16 +45,75 @@ namespace Zallevia.DialogService
             else if (ids.Contains((int)DialogResult.Cancel))
                 button = DialogButton.OkCancel;
 
-            return (int)await ShowMessageDialogAsync(message, caption, button, icon);
+            DialogOpening?.Invoke(this, EventArgs.Empty);
+            try
+            {
+                return (int)await ShowMessageDialogAsync(message, caption, button, icon);
+            }
+            finally
+            {
+                DialogClosed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// The standard message box offers no "don't show again": these dialogs are shown each time.
+        /// </summary>
+        public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, params DialogButton[] buttons)
+        {
+            return ShowMessageDialogAsync(message, caption, icon, buttons);
+        }
+
+        public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, DialogButton[] buttons, DialogButton[] nonRememberableButtons)
+        {
+            return ShowMessageDialogAsync(message, caption, icon, (buttons ?? new DialogButton[0]).Concat(nonRememberableButtons ?? new DialogButton[0]).ToArray());
+        }
+
+        public async Task<int?> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, bool isReturningSavedResult, params DialogButton[] buttons)
+        {
+            return await ShowMessageDialogAsync(message, caption, icon, buttons);
+        }
+
+        public Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction)
+        {
+            return ShowCustomDialogAsync(customDialog, dialogId, dialogResultAction, Enumerable.Empty<string>());
+        }
+
+        public async Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction, IEnumerable<string> nonRememberableResults)
+        {
+            await ShowCustomDialogAsync(customDialog);
+            return dialogResultAction?.Invoke();
+        }
+
+        public Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction, bool isReturningSavedResult)
+        {
+            return ShowCustomDialogAsync(customDialog, dialogId, dialogResultAction, Enumerable.Empty<string>());
+        }
+
+        /// <summary>
+        /// Dims the registered owner windows while a dialog is open.
+        /// </summary>
+        public void ShowGrayScreenOverlay()
+        {
+            foreach (var parent in _registeredParents)
+                parent.Opacity = 0.5;
+        }
+
+        public void HideGrayScreenOverlay()
+        {
+            foreach (var parent in _registeredParents)
+                parent.ClearValue(UIElement.OpacityProperty);
         }
 
         public Task ShowCustomDialogAsync(ICustomDialog customDialog)
         {
+            DialogOpening?.Invoke(this, EventArgs.Empty);
             var window = CreateWindow(customDialog.Caption, customDialog.Content);
             EventHandler closingRequired = (sender, args) => window.Dispatcher.BeginInvoke(new Action(window.Close));
             customDialog.ClosingRequired += closingRequired;
             window.Closed += (sender, args) => customDialog.ClosingRequired -= closingRequired;
             window.ShowDialog();
+            DialogClosed?.Invoke(this, EventArgs.Empty);
             return Task.FromResult(0);
         }
 
@@ -99,6 +163,27 @@ namespace Zallevia.DialogService
             }
 
             return Task.FromResult((result, extendedPasswordDialog.Username, extendedPasswordDialog.Password));
+        }
+
+        public Task<(DialogResult dialogResult, string password)> ShowPasswordDialogAsync(string message, string caption, DialogIcon icon)
+        {
+            var password = new PasswordBox { Margin = new Thickness(8) };
+            var result = DialogResult.Cancel;
+            var ok = new Button { Content = "OK", IsDefault = true, Margin = new Thickness(8) };
+            var cancel = new Button { Content = "Cancel", IsCancel = true, Margin = new Thickness(8) };
+            var panel = new StackPanel();
+            panel.Children.Add(new TextBlock { Text = message, Margin = new Thickness(8) });
+            panel.Children.Add(password);
+            panel.Children.Add(ok);
+            panel.Children.Add(cancel);
+
+            DialogOpening?.Invoke(this, EventArgs.Empty);
+            var window = CreateWindow(caption, panel);
+            ok.Click += (sender, args) => { result = DialogResult.Ok; window.Close(); };
+            window.ShowDialog();
+            DialogClosed?.Invoke(this, EventArgs.Empty);
+
+            return Task.FromResult((result, result == DialogResult.Ok ? password.Password : string.Empty));
         }
 
         private Window CreateWindow(string caption, object content)
