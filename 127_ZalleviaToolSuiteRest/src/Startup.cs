@@ -1,3 +1,7 @@
+using System.Web.Http;
+using System.Web.Http.Routing;
+using Microsoft.Web.Http.Routing;
+using Owin;
 using Zallevia.ToolSuite.Core;
 using Zallevia.ToolSuite.Rest.Utils.Di;
 
@@ -13,6 +17,22 @@ namespace Zallevia.ToolSuite.Rest
         {
             _parser = new CommandLineParser();
             _parser.Parse(args);
+        }
+
+        /// <summary>
+        /// Serves the controllers on their attribute routes (api/v{version:apiVersion}/...), each one built by the resolver.
+        /// </summary>
+        public void Configuration(IAppBuilder builder)
+        {
+            var config = new HttpConfiguration();
+
+            var constraintResolver = new DefaultInlineConstraintResolver();
+            constraintResolver.ConstraintMap.Add("apiVersion", typeof(ApiVersionRouteConstraint));
+            config.MapHttpAttributeRoutes(constraintResolver);
+
+            config.DependencyResolver = SetupResolver();
+
+            builder.UseWebApi(config);
         }
 
         private ZalleviaResolver SetupResolver()

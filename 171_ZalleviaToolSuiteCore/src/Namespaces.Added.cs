@@ -14,7 +14,6 @@ namespace Zallevia.Tool.Contract.Adapter { }
 namespace Zallevia.ToolData.Contract.ExecutionPlatform { }
 namespace Zallevia.ToolManagement.Api { }
 namespace Zallevia.ToolSuite.Core.ExpressionEngine { }
-namespace Zallevia.ToolSuite.Core.Extensions { }
 namespace Zallevia.ToolSuite.Core.Managers.Catalog.Converters { }
 namespace Zallevia.ToolSuite.Core.Managers.Deployment { }
 namespace Zallevia.ToolSuite.Core.Managers.FirmwareTransfer { }

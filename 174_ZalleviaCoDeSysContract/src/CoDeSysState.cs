@@ -29,5 +29,6 @@ namespace Zallevia.CoDeSys.Contract
         Error,
         // Written for this build: values the suite core (171) uses.
         StartupBeforeProfileLoading,
+        Disconnected,
     }
 }

@@ -277,7 +277,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
 
             baseUri = HttpUtility.UrlDecode(baseUri);
 
-            ResponseData response = await currentComponent.RequestAsync(new RequestData(MethodType.POST, baseUri, "ResetToFactorySettings", ""));
+            ResponseData response = await currentComponent.RequestAsync(new RequestData2(MethodType.Post, baseUri, "ResetToFactorySettings", ""));
 
             // The device's numeric response code is cast directly to the HTTP status, so any code
             // the device returns is passed on unchanged.
@@ -332,7 +332,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
             if (Request.Method == HttpMethod.Get)
             {
                 ResponseData response =
-                    await currentComponent.RequestAsync(new RequestData(MethodType.GET, baseUri, parameterString, bodyText));
+                    await currentComponent.RequestAsync(new RequestData2(MethodType.Get, baseUri, parameterString, bodyText));
 
                 // Only GET responses are URL-decoded before they are returned. The other verbs
                 // pass the device content through unchanged.
@@ -344,7 +344,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
             else if (Request.Method == HttpMethod.Post)
             {
                 ResponseData response =
-                    await currentComponent.RequestAsync(new RequestData(MethodType.POST, baseUri, parameterString, bodyText));
+                    await currentComponent.RequestAsync(new RequestData2(MethodType.Post, baseUri, parameterString, bodyText));
 
                 return new HttpResponseMessage((System.Net.HttpStatusCode)response.ResponseCode)
                 {
@@ -354,7 +354,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
             else if (Request.Method == HttpMethod.Delete)
             {
                 ResponseData response =
-                    await currentComponent.RequestAsync(new RequestData(MethodType.DELETE, baseUri, parameterString, bodyText));
+                    await currentComponent.RequestAsync(new RequestData2(MethodType.Delete, baseUri, parameterString, bodyText));
 
                 return new HttpResponseMessage((System.Net.HttpStatusCode)response.ResponseCode)
                 {
@@ -364,7 +364,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
             else if (Request.Method == HttpMethod.Put)
             {
                 ResponseData response =
-                    await currentComponent.RequestAsync(new RequestData(MethodType.PUT, baseUri, parameterString, bodyText));
+                    await currentComponent.RequestAsync(new RequestData2(MethodType.Put, baseUri, parameterString, bodyText));
                 return new HttpResponseMessage((System.Net.HttpStatusCode)response.ResponseCode)
                 {
                     Content = new StringContent(response.ResponseContent, Encoding.UTF8)
@@ -373,7 +373,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
             else if (Request.Method == patchMethod)
             {
                 ResponseData response =
-                    await currentComponent.RequestAsync(new RequestData(MethodType.PATCH, baseUri, parameterString, bodyText));
+                    await currentComponent.RequestAsync(new RequestData2(MethodType.Patch, baseUri, parameterString, bodyText));
 
                 return new HttpResponseMessage((System.Net.HttpStatusCode)response.ResponseCode)
                 {

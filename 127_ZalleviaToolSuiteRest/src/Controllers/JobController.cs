@@ -408,7 +408,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
         [ApiVersion("2.0", Deprecated = false)]
         [Route("jobs/diagnoseDevice")]
         [SwaggerResponse(200, typeof(JobInfo), Description = "Successful call")]
-        [SwaggerResponse(202, typeof(DeviceNotification),
+        [SwaggerResponse(202, typeof(Models.Device.DeviceNotification),
             Description = "Sample-Result from this sample-link:<br> http://localhost:9000/api/v1.0/jobs/18967e2d-078f-43d7-8b6f-db9c2ff2264b/content")]
         public JobInfo DiagnoseDevice([FromBody] RestDescForDeviceId request)
         {

@@ -1,6 +1,5 @@
 using Zallevia.Cloud.Interfaces;
 using Zallevia.ToolSuite.Rest.Client;
-using Zallevia.ToolSuite.Rest.Log;
 using Zallevia.ToolSuite.Rest.Models.Options;
 using Zallevia.ToolSuite.Rest.Services;
 using Zallevia.ToolSuite.Rest.Utils.ExceptionFilters;

@@ -30,6 +30,7 @@ using ComponentConnector = Zallevia.ToolSuite.Rest.Models.Component.ComponentCon
 using ComponentSetup = Zallevia.ToolSuite.Rest.Models.Component.ComponentSetup;
 using ConnectionString = Zallevia.ToolSuite.Rest.Models.Component.ConnectionString;
 using Device = Zallevia.ToolSuite.Rest.Models.Device.Device;
+using Project = Zallevia.ToolSuite.Rest.Models.Projects.Project;
 using JsonSerializerSettings = Newtonsoft.Json.JsonSerializerSettings;
 
 #endregion

@@ -43,7 +43,7 @@ namespace Zallevia.ToolSuite.Rest.Services
             {
                 // An id that matches no component gives a not-found error rather than a null
                 // result.
-                Component component = _componentManager.Components.FirstOrDefault(c => c.Id == componentId);
+                SuiteComponent component = _componentManager.Components.FirstOrDefault(c => c.Id == componentId);
                 if (component is null)
                 {
                     throw new ResourceNotFoundException(

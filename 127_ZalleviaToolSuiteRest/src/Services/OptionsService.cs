@@ -5,7 +5,6 @@ using Zallevia.Plugin.Contract.Metadata;
 using Zallevia.ToolManagement;
 using Zallevia.ToolSuite.Core;
 using Zallevia.ToolSuite.Core.Managers.Configuration;
-using Zallevia.ToolSuite.Rest.Models.MyProjects;
 using Zallevia.ToolSuite.Rest.Models.Options;
 using Zallevia.ToolSuite.Rest.Utils.Exceptions;
 using Zallevia.ToolSuite.Rest.Utils.Facades;

@@ -15,6 +15,9 @@ using Zallevia.ToolSuite.Rest.Models.Requests;
 using Zallevia.ToolSuite.Rest.Utils.Exceptions;
 using Zallevia.ToolSuite.Rest.Models.Component;
 using log4net;
+using ConnectionResult = Zallevia.ToolSuite.Core.Managers.Component.ConnectionResult;
+using Connector = Zallevia.ComponentData.Connector;
+using Project = Zallevia.ToolSuite.Rest.Models.Projects.Project;
 
 namespace Zallevia.ToolSuite.Rest.Services {
   public class ProjectService : IDisposable
@@ -288,7 +291,7 @@ namespace Zallevia.ToolSuite.Rest.Services {
       return connections;
     }
 
-    public async Task<Connection> GetConnection(Guid projectId, Guid connectionId)
+    public async Task<SuiteConnection> GetConnection(Guid projectId, Guid connectionId)
     {
       var connection = (await GetConnections(projectId))
         .SingleOrDefault(c => c.Id == connectionId);
@@ -320,7 +323,7 @@ namespace Zallevia.ToolSuite.Rest.Services {
     {
       var (sourceConnector, destinationConnector) = await GetConnectors(projectId, request);
       var result = _componentManager.CanConnect(sourceConnector, destinationConnector);
-      if (result != ConnectionResult.Okay)
+      if (result != ConnectionResult.Success)
       {
         throw new BadRequestException($"The connection cannot be established due to an error: {result}");
       }
@@ -480,7 +483,7 @@ namespace Zallevia.ToolSuite.Rest.Services {
       }
 
       var result = _componentManager.CanConnect(sourceConnector, destinationConnector);
-      if (result != ConnectionResult.Okay)
+      if (result != ConnectionResult.Success)
       {
         var errorMessage = $"The connection cannot be established due to an error: {result}";
         _logger.Error(errorMessage);
@@ -529,7 +532,7 @@ namespace Zallevia.ToolSuite.Rest.Services {
       }
 
       var result = _componentManager.CanRemoveConnection(connections.FirstOrDefault());
-      if (result != ConnectionResult.Okay)
+      if (result != ConnectionResult.Success)
       {
         throw new BadRequestException($"The connection cannot be established due to an error: {result}");
       }

@@ -122,9 +122,9 @@ namespace Zallevia.ToolSuite.Rest.Services
                     (uint)0,
                     tokenSource);
 
-                // Any error code other than NONE becomes a server error carrying both the code and
+                // Any error code other than ERR_OK becomes a server error carrying both the code and
                 // the message.
-                if (ethercatScanResult.ErrorCode != CmpError.NONE)
+                if (ethercatScanResult.ErrorCode != CmpError.ERR_OK)
                 {
                     throw new ServerErrorException(string.Format("Scan failed with {0} {1}",
                         ethercatScanResult.ErrorCode,
@@ -153,10 +153,17 @@ namespace Zallevia.ToolSuite.Rest.Services
             // empty.
             foreach (var device in _scannedDevicesList)
             {
-                SubDeviceScanWrapper scanWrapper = await _systemInstances.DeviceServicesManager.ScanSubDevicesOfDeviceAsync(device.Device.ConnectionString, cancellationToken);
-                deviceList.AddRange(scanWrapper.FoundSubDevices);
-                deviceScans.Add(new ScannedSubDevices(device.Id, scanWrapper.FoundSubDevices));
+                SubDeviceScanWrapper scanWrapper = device.Device.SubDeviceScan;
+                var foundSubDevices = scanWrapper.HasSubScan
+                    ? (await scanWrapper.ScanDevicesAsync(cancellationToken, Core.Managers.Telemetry.TelemetryNames.SubScan, _systemInstances.TelemetryManager.TrackEvent)).ToList()
+                    : new List<DeviceModel.Device>();
+                deviceList.AddRange(foundSubDevices);
+                deviceScans.Add(new ScannedSubDevices(device, foundSubDevices));
             }
+#if false
+            // The tool findings of the sub-devices (a tool's HardwareInformation, CreateFinding,
+            // ScannedSubDevicesProperties) are written against an API that no part holds; they only
+            // fill deviceList, which is not returned.
             // First throws InvalidOperationException when no tool matches a sub-device's type and
             // revision, which fails the whole call.
             foreach (var tt in from scan in deviceScans from tt in scan.FoundSubDevices let first = ToolSuiteRest.toolService.GetTools().First(t => t.HardwareInformation.DeviceIdentity.DeviceType == tt.DeviceType &&
@@ -164,6 +171,7 @@ namespace Zallevia.ToolSuite.Rest.Services
             {
                 deviceList.Add(tt.Device);
             }
+#endif
             // Only deviceScans is returned; the entries added to deviceList are not part of the
             // result.
             return deviceScans;

@@ -1,5 +1,5 @@
 using Zallevia.Cloud.Interfaces;
-using Zallevia.MyProjects.Facade.UpdateResult;
+using static Zallevia.MyProjects.Facade.UpdateResult;
 using Zallevia.ToolManagement;
 using Zallevia.ToolSuite.Core.Managers.Updating;
 using Zallevia.ToolSuite.Rest.Utils.Exceptions;
@@ -10,6 +10,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using static Zallevia.ToolSuite.Core.KnownDocumentTypes;
+using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
 
 namespace Zallevia.ToolSuite.Rest.Services
 {
@@ -87,9 +88,9 @@ namespace Zallevia.ToolSuite.Rest.Services
             (UpdateConclusion updateConclusion, string updateFile) =
                 _updateManager.GetUpdate(new[] { updateInfo.Info }, progress, cancellationToken);
 
-            if (updateConclusion != UpdateConclusion.Updated)
+            if (updateConclusion != UpdateConclusion.Success)
             {
-                // On any outcome other than Updated, the second tuple value is used as the failure
+                // On any outcome other than Success, the second tuple value is used as the failure
                 // message.
                 throw new JobFailedException(updateFile);
             }

@@ -82,7 +82,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Component
                 foreach (DeviceNotification deviceNotification in connectionServiceAdapter.ActiveNotifications)
                 {
                     // Finally check if there is an information
-                    if (deviceNotification.NotificationType == NotificationType.Information)
+                    if (deviceNotification.NotificationType == NotificationType.Info)
                     {
                         NotificationMessage = deviceNotification.Description;
                         NotificationType = deviceNotification.NotificationType;

@@ -20,7 +20,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Device
                     this.NotificationType = NotificationType.Error;
                     break;
                 }
-                case Zallevia.Connection.Contract.Device.NotificationType.Information:
+                case Zallevia.Connection.Contract.Device.NotificationType.Info:
                 {
                     this.NotificationType = NotificationType.Info;
                     break;

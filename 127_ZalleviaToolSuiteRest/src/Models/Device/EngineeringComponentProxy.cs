@@ -10,10 +10,10 @@ namespace Zallevia.ToolSuite.Rest.Models.Device
     /// </summary>
     public class EngineeringComponentProxy
     {
-        private EngineeringComponent _engineeringComponent;
+        private Zallevia.EngineeringData.Contract.EngineeringComponent _engineeringComponent;
         private List<int> _path;
 
-        public EngineeringComponentProxy(EngineeringComponent engineeringComponent, IList<int> path)
+        public EngineeringComponentProxy(Zallevia.EngineeringData.Contract.EngineeringComponent engineeringComponent, IList<int> path)
         {
             _engineeringComponent = engineeringComponent;
             // The caller's path list is copied, so it can be reused for siblings.

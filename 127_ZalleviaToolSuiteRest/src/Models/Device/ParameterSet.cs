@@ -21,7 +21,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Device
         public ParameterSet(ComponentData.ParameterSet parameterSet)
         {
             // Each value is read as object. A null source parameter set throws here.
-            this.ComponentConnectorParameter = parameterSet.Select(p => new Parameter(p.Name, p.GetValue<object>())).ToList();
+            this.ComponentConnectorParameter = parameterSet.Parameters.Select(p => new Parameter(p.Name, p.GetValue<object>())).ToList();
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Zallevia.ToolSuite.Rest.Core;
 using Zallevia.ToolSuite.Rest.Models.Jobs.Results;
 using Zallevia.ToolSuite.Rest.Services;
 

@@ -69,7 +69,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
 
             // Uses the device from the most recent scan with this ID, so a scan must have run
             // before this job starts.
-            Device device = this._scanService.GetLastScanResultById(_deviceId).Device;
+            Zallevia.DeviceServices.Model.Device device = this._scanService.GetLastScanResultById(_deviceId).Device;
             // When the device cannot run a firmware update, the job only logs an error and still
             // finishes as Succeeded.
             if (device.GetDeviceFunction<Zallevia.Connection.Contract.Device.DeviceFunctions.IFirmwareUpdate>().CanExecute)
@@ -163,12 +163,12 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
                                         {
                                            _logger.Info($"Could not add firmware for entry \"{entry.FullName}\", because the firmware file was partially incompatible");
                                         }
-                                        // Item2 of False means an entry with the same metadata
+                                        // Item2 of AlreadyPresent means an entry with the same metadata
                                         // already exists; the entry is counted as ignored, not as
                                         // a failure.
                                         var result = await _systemInstances.FirmwareRepositoryManager.AddFirmwareLocallyAsync(localFirmware, memStream, CancellationToken.None);
 
-                                        if (result.Item2 == FirmwareRepositoryActionResult.False)
+                                        if (result.Item2 == FirmwareRepositoryActionResult.AlreadyPresent)
                                         {
                                             firmwareFilesIgnored.Add(localFirmware);
                                             _logger.Info($"Could not add firmware for entry \"{entry.FullName}\", because a firmware file with the same metadata is already existing");
@@ -244,7 +244,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
                         {
                             var result = await _systemInstances.FirmwareRepositoryManager.AddFirmwareLocallyAsync(localFirmware, firmwareFileStream, CancellationToken.None);
 
-                            if (result.Item2 == FirmwareRepositoryActionResult.False)
+                            if (result.Item2 == FirmwareRepositoryActionResult.AlreadyPresent)
                             {
                                 _logger.Error("The selected firmware file could not be added, because it already exists in the repository.");
                                 return;

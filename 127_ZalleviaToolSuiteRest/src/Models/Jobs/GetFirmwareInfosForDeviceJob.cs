@@ -56,7 +56,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
         {
             // Needs a previous scan of this device ID; the firmware list is filtered by the
             // scanned device's part number.
-            Device device = this._scanService.GetLastScanResultById(_deviceId).Device;
+            Zallevia.DeviceServices.Model.Device device = this._scanService.GetLastScanResultById(_deviceId).Device;
             return await _systemInstances.FirmwareRepositoryManager.GetFirmwareInfosAsync(device.PartNumber);
 
         }

@@ -13,7 +13,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
     {
         private readonly ScanService _scanService;
         private readonly ConnectionString _connectionString;
-        private Device _scannedDevice;
+        private Zallevia.DeviceServices.Model.Device _scannedDevice;
 
         public ScanSingleDeviceJob(ScanService scanService, ConnectionString connectionString)
         {

@@ -10,7 +10,7 @@ namespace Zallevia.ToolSuite.Rest.Utils.JsonConverter
     /// ConnectorData has no parameterless constructor, so the required values are read first and
     /// passed to its constructor.
     /// </summary>
-    public class ConnectorDataConverter : JsonConverter
+    public class ConnectorDataConverter : Newtonsoft.Json.JsonConverter
     {
         public override bool CanConvert(Type objectType)
         {

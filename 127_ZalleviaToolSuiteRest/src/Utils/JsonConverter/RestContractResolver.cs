@@ -46,6 +46,11 @@ namespace Zallevia.ToolSuite.Rest.Utils.JsonConverter
                     // Virgin is never written.
                     property.ShouldSerialize = instance => false;
                 }
+                else if (property.PropertyName == nameof(SuiteComponentData.ImageKey))
+                {
+                    // ImageKey depends on Name being non-empty, not on its own value.
+                    property.ShouldSerialize = instance => !string.IsNullOrEmpty(((SuiteComponentData)instance).Name.Value);
+                }
             }
             else if (property.DeclaringType == typeof(ConnectionData))
             {
@@ -63,14 +68,6 @@ namespace Zallevia.ToolSuite.Rest.Utils.JsonConverter
                 {
                     // A null or empty Name value omits the property from the output.
                     property.ShouldSerialize = instance => !string.IsNullOrEmpty(((ComponentDataBase)instance).Name.Value);
-                }
-            }
-            else if (property.DeclaringType == typeof(ComponentData.Contract.ComponentData))
-            {
-                if (property.PropertyName == nameof(ComponentData.Contract.ComponentData.ImageKey))
-                {
-                    // ImageKey depends on Name being non-empty, not on its own value.
-                    property.ShouldSerialize = instance => !string.IsNullOrEmpty(((ComponentData.Contract.ComponentData)instance).Name.Value);
                 }
             }
             else if (property.DeclaringType == typeof(EngineeringProductData))

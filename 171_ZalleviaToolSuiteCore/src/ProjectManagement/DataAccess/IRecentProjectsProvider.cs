@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
 namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
 {
     /// <summary>
@@ -6,5 +9,9 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
     /// </summary>
     public interface IRecentProjectsProvider : Zallevia.ProjectModel.Core.DataAccess.IRecentProjectsProvider
     {
+        /// <summary>
+        /// The descriptors of the recent projects that a registered source handler can open.
+        /// </summary>
+        Task<IEnumerable<ProjectDescriptor>> GetRecentProjectsAsync();
     }
 }

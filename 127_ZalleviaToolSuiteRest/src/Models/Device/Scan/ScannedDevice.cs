@@ -16,7 +16,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Device.Scan
         /// Device object from the DeviceServices.
         /// </summary>
         [JsonIgnore]
-        public DeviceServices.Model.Device Device;
+        public Zallevia.DeviceServices.Model.Device Device;
 
         /// <summary>
         /// Universal unique identifier of device object.
@@ -52,7 +52,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Device.Scan
         /// Initializes a new instance of the <see cref="ScannedDevice" /> class.
         /// </summary>
         /// <param name="device">device object from the DeviceServices</param>
-        public ScannedDevice(DeviceServices.Model.Device device)
+        public ScannedDevice(Zallevia.DeviceServices.Model.Device device)
         {
             // A fresh Guid is made for every construction, so two wrappers of the same device get
             // different Ids.

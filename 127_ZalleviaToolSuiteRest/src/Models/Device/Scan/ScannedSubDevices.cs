@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 
 namespace Zallevia.ToolSuite.Rest.Models.Device.Scan
@@ -10,6 +11,20 @@ namespace Zallevia.ToolSuite.Rest.Models.Device.Scan
     /// </summary>
     public class ScannedSubDevices
     {
+        /// <summary>
+        /// The master device as the last scan found it and the sub-devices its sub-device scan found.
+        /// </summary>
+        public ScannedSubDevices(ScannedDevice masterDevice, IEnumerable<Zallevia.DeviceServices.Model.Device> subDevices)
+        {
+            MasterDeviceName = masterDevice.Name;
+            MaserDeviceIp = masterDevice.Device.ConnectionString.Value;
+            SubDeviceInfos = subDevices.Select(d => new SubDeviceInfo { SubDeviceName = d.Name, SubDeviceIP = d.ConnectionString.Value }).ToList();
+            if (SubDeviceInfos.Count == 0)
+            {
+                Massage = "No sub-devices found.";
+            }
+        }
+
         /// <summary>
         /// Per the class summary, Massage is used only to tell the front end there are no
         /// subdevices.

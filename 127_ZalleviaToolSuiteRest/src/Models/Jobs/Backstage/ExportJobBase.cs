@@ -99,7 +99,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs.Backstage
                     {
                         _logger.Info("Creating Component Tool");
                         var result = await _systemInstancesBase.ComponentManager.CreateComponentToolAsync(comp);
-                        if (result != ComponentResult.Ok)
+                        if (result != Core.Managers.Component.ComponentResult.Ok)
                         {
                             _logger.Error(string.Format("Result of creating component-tool: {0}", result));
                             // A single failure aborts the export for every component.

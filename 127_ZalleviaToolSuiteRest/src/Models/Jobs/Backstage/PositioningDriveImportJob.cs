@@ -103,15 +103,14 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs.Backstage
             }
 
             _logger.Info("Create workflow");
-            // The buffer is linked to the import file itself. copyOnEveryModification is set, so
-            // changes made during the import are written to copies.
-            IBuffer dataBuffer = new LinkedFileBuffer(importfile: new FileInfo(_importpath), copyOnEveryModification: true);
+            // The buffer is linked to the import file itself, read-only.
+            IBuffer dataBuffer = new LinkedFileBuffer(file: new FileInfo(_importpath), readOnly: true);
             // The importer gets the file name without extension, not a full path. For
             // "C:\in\drive.xpd" it receives "drive".
-            this.wf = new ImportWorkflow(importer: new XpdImporter(directoryPath: Path.GetFileNameWithoutExtension(_importpath)),
+            this.wf = new ImportWorkflow(importer: new XpdImporter(configurationName: Path.GetFileNameWithoutExtension(_importpath)),
                  dataModelRunner: _dataModelRunner,
-                 dataTreeRepresentationHelper: _systemInstances.ProductInstallationHelper,
-                 dataBuffer: dataBuffer);
+                 productInstallationHelper: _systemInstances.ProductInstallationHelper,
+                 buffer: dataBuffer);
             _logger.Info("start execution");
             // Any exception from the workflow passes straight to the Job base, because this method
             // has no try/catch.

@@ -55,8 +55,8 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs.Backstage
                 _logger.Info("Downloading the suite update file.");
                 // GetUpdate returns its outcome as a value, so failure is checked here rather than
                 // caught.
-                var (conclusion, errorMessage) = updateManager.GetUpdate(new[] { _updateInfo.Info });
-                if (conclusion != MyProjects.Facade.UpdateResult.UpdateConclusion.Succeeded)
+                var (conclusion, errorMessage) = updateManager.GetUpdate(new[] { _updateInfo.Info }, new Progress<int>(i => State = State.ChangeProgress(i)), System.Threading.CancellationToken.None);
+                if (conclusion != MyProjects.Facade.UpdateResult.UpdateConclusion.Success)
                 {
                     throw new JobFailedException(errorMessage ?? "Failed to download suite update.");
                 }
