@@ -1,4 +1,6 @@
 using System.Web.Http;
+using System.Web.Http.Controllers;
+using System.Web.Http.Dispatcher;
 using System.Web.Http.Routing;
 using Microsoft.Web.Http.Routing;
 using Owin;
@@ -25,6 +27,11 @@ namespace Zallevia.ToolSuite.Rest
         public void Configuration(IAppBuilder builder)
         {
             var config = new HttpConfiguration();
+
+            // The controllers are this program's own public ...Controller classes.
+            config.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(type =>
+                type.Assembly == typeof(Startup).Assembly && type.IsClass && type.IsPublic && !type.IsAbstract &&
+                typeof(IHttpController).IsAssignableFrom(type) && type.Name.EndsWith("Controller")));
 
             var constraintResolver = new DefaultInlineConstraintResolver();
             constraintResolver.ConstraintMap.Add("apiVersion", typeof(ApiVersionRouteConstraint));

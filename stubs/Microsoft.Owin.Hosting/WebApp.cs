@@ -95,6 +95,7 @@ namespace Microsoft.Owin.Hosting
                 }
                 catch (Exception e)
                 {
+                    Console.Error.WriteLine(e);
                     try
                     {
                         context.Response.StatusCode = (int)HttpStatusCode.InternalServerError;
