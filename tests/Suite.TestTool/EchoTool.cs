@@ -43,6 +43,8 @@ namespace Suite.TestTool
             Version = "1.0";
             ToolGuid = Guid;
             BusinessLogicAssemblyPath = "Suite.TestTool.Manifest.dll";
+            // The product the suite's catalog lists for this tool.
+            Metadata.Add("CatalogV2.0", "{\"CatalogItems\":[{\"ToolGuid\":\"" + Guid + "\",\"OrderCode\":\"ECHO-1\",\"PartNumber\":\"4711\",\"State\":\"Valid\"}]}");
         }
 
         public override bool Maintains(string typecode) => false;
