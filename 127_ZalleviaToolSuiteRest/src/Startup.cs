@@ -1,3 +1,9 @@
+using System.Web.Http;
+using System.Web.Http.Controllers;
+using System.Web.Http.Dispatcher;
+using System.Web.Http.Routing;
+using Microsoft.Web.Http.Routing;
+using Owin;
 using Zallevia.ToolSuite.Core;
 using Zallevia.ToolSuite.Rest.Utils.Di;
 
@@ -13,6 +19,27 @@ namespace Zallevia.ToolSuite.Rest
         {
             _parser = new CommandLineParser();
             _parser.Parse(args);
+        }
+
+        /// <summary>
+        /// Serves the controllers on their attribute routes (api/v{version:apiVersion}/...), each one built by the resolver.
+        /// </summary>
+        public void Configuration(IAppBuilder builder)
+        {
+            var config = new HttpConfiguration();
+
+            // The controllers are this program's own public ...Controller classes.
+            config.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(type =>
+                type.Assembly == typeof(Startup).Assembly && type.IsClass && type.IsPublic && !type.IsAbstract &&
+                typeof(IHttpController).IsAssignableFrom(type) && type.Name.EndsWith("Controller")));
+
+            var constraintResolver = new DefaultInlineConstraintResolver();
+            constraintResolver.ConstraintMap.Add("apiVersion", typeof(ApiVersionRouteConstraint));
+            config.MapHttpAttributeRoutes(constraintResolver);
+
+            config.DependencyResolver = SetupResolver();
+
+            builder.UseWebApi(config);
         }
 
         private ZalleviaResolver SetupResolver()
