@@ -16,14 +16,14 @@ namespace Firmware.Tests
     [Collection("CPX PROFINET node")]
     public class CpxFb4xFirmwareTests
     {
-        private static string Fb4xFile(string folder, string family, byte[] image, string hwRevisions = "3")
+        private static string Fb4xFile(string folder, string family, byte[] image, string hwRevisions = "3", string moduleCodes = "222.1")
         {
             var path = Path.Combine(folder, "node.fb45f");
             File.WriteAllText(path,
                 "<firmware version=\"1\"><head><version>V3.0.1</version><device-family>" + family + "</device-family>" +
                 "<changelog lang=\"en\">New web server</changelog><changelog lang=\"de\">Neuer Webserver</changelog>" +
                 "<date>2024-03-01</date><whitelist><device key=\"hw.revision\" match=\"" + hwRevisions + "\" />" +
-                "<device key=\"module.code\" match=\"222.1\" /></whitelist></head>" +
+                "<device key=\"module.code\" match=\"" + moduleCodes + "\" /></whitelist></head>" +
                 "<image>" + Convert.ToBase64String(image) + "</image></firmware>");
             return path;
         }
@@ -86,6 +86,19 @@ namespace Firmware.Tests
             }
             using (var manager = new Zallevia.Firmware.CPX_FB44.FirmwareManager())
                 Assert.False(manager.LoadFirmware(new FileDataReader(Fb4xFile(PackageFiles.Folder(), "99", new byte[] { 1 })), true));
+        }
+
+        [Fact]
+        public void A_file_whose_whitelist_lacks_the_node_module_code_fails_the_check()
+        {
+            using (var node = new CpxProfinetNode("CPX-FB43", NodeProfile.CpxBusNode))
+            using (var manager = new Zallevia.Firmware.CPX_FB43.FirmwareManager())
+            {
+                // the node reports module code 222.1
+                Assert.True(manager.LoadFirmware(new FileDataReader(Fb4xFile(PackageFiles.Folder(), "30", new byte[] { 1 }, "3", "999.1")), true));
+                Assert.Equal(0, manager.Connect("127.0.0.1", false, out _));
+                Assert.False(manager.CheckFirmware());
+            }
         }
     }
 }

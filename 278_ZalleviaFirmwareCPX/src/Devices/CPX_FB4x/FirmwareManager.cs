@@ -22,6 +22,8 @@ namespace Zallevia.Firmware.CPX_FB4x.Base
         {
             NodeType = nodeType;
             _fileManager = firmwareFileManager;
+            // The nodes report their module code, which the file's whitelist is checked against.
+            IsModuleCodeSupported = true;
         }
 
         /// <summary>
