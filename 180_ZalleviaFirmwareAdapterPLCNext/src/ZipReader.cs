@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace Zallevia.Firmware.Adapter.PLCNext
 {
-    public class ZipReader : FirmwareReaderBase
+    public class ZipReader : FirmwareReaderBase, IFirmwareReader2
     {
         public ZipReader()
             : base()

@@ -96,6 +96,20 @@ namespace Firmware.Tests
         }
 
         [Fact]
+        public void PlcNext_zip_gives_the_firmware_transfer_the_bundle_inside_it()
+        {
+            // as the suite's firmware transfer (171) looks for the reader that unpacks the container
+            using (var stream = File.OpenRead(PackageFiles.PlcNextZip(_folder, "1.2")))
+            {
+                var reader = Assert.Single(Manager.GetMatchingFirmwareReaders(stream, "plcnext.zip").OfType<IFirmwareReader2>());
+                stream.Position = 0;
+                var bundle = new MemoryStream();
+                reader.GetStream(stream).CopyTo(bundle);
+                Assert.Equal(new byte[] { 9, 9, 9, 9 }, bundle.ToArray());
+            }
+        }
+
+        [Fact]
         public void Cpx_profinet_fb4x_file_maps_device_family_to_product()
         {
             var (info, result, reader) = ReadThroughManager(PackageFiles.Fb4x(_folder, ".fb45f", "32"));
