@@ -636,9 +636,8 @@ namespace Zallevia.Firmware.CIX
             {
                 serialPort.BaudRate = 57600;
                 serialPort.Open();
-                // FB13 application firmware is first switched to its bootloader at 57600 baud. The
-                // code then falls through, because this update type doesn't match any of the
-                // branches below.
+                // FB13 application firmware is first switched to its bootloader at 57600 baud, then
+                // flashed through the bootloader below.
                 if (cixConnection.Logon(out var keyWord))
                 {
                     OnTextOut("Data Received: {0}", keyWord);
@@ -657,7 +656,7 @@ namespace Zallevia.Firmware.CIX
             }
 
             if (firmwareVar.UpdateType == FirmwareVar.UpdateTypes.FB13_Bootloader_Seraux
-                || firmwareVar.UpdateType == FirmwareVar.UpdateTypes.FB13_Bootloader_Seraux)
+                || firmwareVar.UpdateType == FirmwareVar.UpdateTypes.FB13_Application)
             {
                 serialPort.BaudRate = 115200;
                 if (!serialPort.IsOpen)
