@@ -16,8 +16,8 @@ namespace Zallevia.FirmwareInterfaces.CIX
         MaybeInBootloaderMode,
         CIConnectionError,
         // Names the CIX firmware handler of Zallevia.Scan tells apart.
-        NoError = None,
-        FirmwareMismatch
+        FirmwareMismatch,
+        NoError = None
     }
     
     /// <summary>
