@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 using libFFWP;
 using libFFWP.Container;
@@ -23,6 +24,20 @@ namespace Firmware.Tests
 
             var corrupt = PackageFiles.Ffwp(PackageFiles.Folder(), true, false);
             Assert.Equal(libFFWPErrors.FFWP_CRC_ERROR, new cFFWPContainer().ParseFFWPFromFile(corrupt));
+        }
+    
+        [Fact]
+        public void A_package_with_an_image_is_read_from_a_stream_and_a_damaged_one_refused()
+        {
+            using (var stream = File.OpenRead(PackageFiles.Ffwp(PackageFiles.Folder(), false, (8321, 1))))
+            {
+                var image = cFFWPContainer.GenerateFFWPFromStream(stream).pImages.Single().pImageMeta;
+                Assert.Equal(new byte[] { 7, 7 }, image.pUpdateProcedureMeta.pData);
+                Assert.Equal(8321u, ((libFFWP.Image.Compatibility.cFFWPImageCompatibilityListEntryMCHV)image.pCompatibilityList.pCompatibilityList.Single()).cModuleCode);
+            }
+            // 251's firmware update and check refuse a package that can't be read
+            using (var stream = File.OpenRead(PackageFiles.Ffwp(PackageFiles.Folder(), true, (8321, 1))))
+                Assert.ThrowsAny<InvalidDataException>(() => cFFWPContainer.GenerateFFWPFromStream(stream));
         }
     }
 }

@@ -159,7 +159,9 @@ namespace Firmware.Tests
                 iw.Write(module.HwRev);
                 iw.Write((ushort)0);
             }
-            iw.Write((ushort)2); iw.Write(new byte[] { 7, 7 }); // update procedure
+            // libFFWP skips (position % 4) bytes after the list; the image starts at 76, a multiple of 4
+            iw.Write(new byte[image.Position % 4]);
+            iw.Write(2u); iw.Write(new byte[] { 7, 7 }); // update procedure
             iw.Write(new byte[] { 0xDE, 0xAD, 0xBE, 0xEF }); // blob
             image.Position = imageSizePosition; iw.Write((uint)image.Length);
             image.Position = headerSizePosition; iw.Write(headerSize);

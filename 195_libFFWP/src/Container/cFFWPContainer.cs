@@ -37,7 +37,9 @@ namespace libFFWP.Container {
 
         public static cFFWPContainer GenerateFFWPFromStream( Stream pStream){
             cFFWPContainer pContainer = new cFFWPContainer();
-            pContainer.ParseFFWPFromStream(pStream);
+            libFFWPErrors iErr = pContainer.ParseFFWPFromStream(pStream);
+            if ( iErr != libFFWPErrors.FFWP_OK )
+                throw new InvalidDataException( "the FFWP container can't be read: " + iErr.ToString() );
             return  pContainer;
         }
 
