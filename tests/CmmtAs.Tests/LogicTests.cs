@@ -128,5 +128,16 @@ namespace CmmtAs.Tests
             logic.GetToolParameter(1, 225, 0, 0, false).ObjectValue = 4f;
             Assert.Equal(0.005, integralTime.GetAs<double>(), 6);
         }
+    
+        [Fact]
+        public void TheTraceTakesAChannelIntoTheChannelArraysOfTheLoadedDescription()
+        {
+            var logic = Compose();
+            var trace = logic.TraceConfiguration;
+            var row = trace.CreateNewTraceChannel();
+            row.Parameter = logic.GetToolParameter(1, 225, 0, 0);
+            Assert.True(trace.AddOrUpdateTraceChannel(row));
+            Assert.Equal(225u, logic.GetToolParameter(0, 5502, 0, 0).GetAs<uint>());
+        }
     }
 }

@@ -12,6 +12,7 @@ using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.Interfaces.Logic.TraceConfiguration;
+using Zallevia.Tool.Drives.Interfaces.Messenger;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using Color = Zallevia.Tool.Drives.Interfaces.Logic.TraceConfiguration.Color;
@@ -28,6 +29,7 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceConfiguration
         private bool _eventingSuspended;
         private bool _isWriting;
         private ushort _maxCount;
+        private IMessenger _messenger;
 
         protected abstract ParameterAddress TraceChannelActiveFirstArrayElementParameterAddress { get; }
         protected abstract ParameterAddress TraceChannelAddressField0FirstArrayElementParameterAddress { get; }
@@ -46,7 +48,17 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceConfiguration
 
         public event EventHandler TraceChannelsListActiveFlagsChanged;
 
-        public IMessenger Messenger { get; set; }
+        /// <summary>The channel arrays are read again whenever a device description is loaded.</summary>
+        public IMessenger Messenger
+        {
+            get => _messenger;
+            set
+            {
+                _messenger?.Deregister<MessageArgs>(MessageTypeDefines.DataModelLoaded, DataModelLoadedMethod);
+                _messenger = value;
+                _messenger?.Register<MessageArgs>(MessageTypeDefines.DataModelLoaded, DataModelLoadedMethod);
+            }
+        }
 
         public ILogic Logic { get; set; }
 
@@ -295,6 +307,11 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceConfiguration
             {
                 ReadRows();
             }
+        }
+
+        private void DataModelLoadedMethod(MessageArgs messageArgs)
+        {
+            Initialise();
         }
 
         private void RaiseListChanged()
