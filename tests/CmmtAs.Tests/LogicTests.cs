@@ -139,5 +139,17 @@ namespace CmmtAs.Tests
             Assert.True(trace.AddOrUpdateTraceChannel(row));
             Assert.Equal(225u, logic.GetToolParameter(0, 5502, 0, 0).GetAs<uint>());
         }
+
+        [Fact]
+        public void TheTraceHasAChannelForEachElementOfTheChannelArrays()
+        {
+            var logic = Compose();
+            var trace = logic.TraceConfiguration;
+            Assert.Equal(4, trace.MaxCount);
+            var row = trace.CreateNewTraceChannel(3);
+            row.Parameter = logic.GetToolParameter(1, 86, 0, 0);
+            Assert.True(trace.AddOrUpdateTraceChannel(row));
+            Assert.Equal(86u, logic.GetToolParameter(0, 5502, 0, 3).GetAs<uint>());
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
     /// <summary>
     /// Identifies a whole list (array) parameter: axis, data id, instance and list size.
     /// </summary>
-    public class ParameterArrayIdentifier
+    public class ParameterArrayIdentifier : IEquatable<ParameterArrayIdentifier>
     {
         public ParameterArrayIdentifier(DataTypeDefinition dataTypeDefinition, ushort axisId, uint dataId, ushort indexer, ushort size,
             EnumDefinition enumDefinition, UnionDefinition unionDefinition)
@@ -36,6 +36,11 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public Type Type => DataTypeDefinition?.Type;
         public uint Id => DataId;
         public ushort ArraySize => Size;
+
+        // Each element of a list carries its own identifier of the list; they are equal when they name the same list.
+        public bool Equals(ParameterArrayIdentifier other) => other != null && other.AxisId == AxisId && other.DataId == DataId && other.Indexer == Indexer && other.Size == Size;
+        public override bool Equals(object obj) => Equals(obj as ParameterArrayIdentifier);
+        public override int GetHashCode() => (int)(DataId ^ ((uint)AxisId << 24) ^ ((uint)Indexer << 16));
     }
 
     public class DiagnosisIdentifier : IEquatable<DiagnosisIdentifier>
