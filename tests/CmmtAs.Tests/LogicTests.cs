@@ -141,6 +141,14 @@ namespace CmmtAs.Tests
         }
 
         [Fact]
+        public void TheTouchProbeManagerCreatesATriggerSourceEntryForEachProbe()
+        {
+            var logic = Compose();
+            Assert.NotNull(logic.GetToolValue(InternalParameterAddresses.I58.GetInternalParameterAddressWithAppendix("0")));
+            Assert.NotNull(logic.GetToolValue(InternalParameterAddresses.I58.GetInternalParameterAddressWithAppendix("1")));
+        }
+
+        [Fact]
         public void TheTraceHasAChannelForEachElementOfTheChannelArrays()
         {
             var logic = Compose();

@@ -23,7 +23,6 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
         private readonly List<Tuple<object, object, IAdditionalAction>> _warningPossibilities = new List<Tuple<object, object, IAdditionalAction>>();
         private readonly List<Tuple<object, IAdditionalAction>> _additionalActions = new List<Tuple<object, IAdditionalAction>>();
         private readonly List<Tuple<object, TType>> _commonValues = new List<Tuple<object, TType>>();
-        private readonly List<string> _dictionaryListHeadAppendices = new List<string>();
         private IDataTypeKnowledge<TType> _knowledge;
         private string _bindableValueText;
         private bool _isEditedByUser;
@@ -132,9 +131,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
             {
                 if (_unitOverride != null)
                     return _unitOverride;
-                var unit = SelectedPhysicalUnitDefinition?.Symbol ?? string.Empty;
-                var appendix = string.Concat(_dictionaryListHeadAppendices);
-                return appendix.Length == 0 ? unit : unit + appendix;
+                return SelectedPhysicalUnitDefinition?.Symbol ?? string.Empty;
             }
         }
 
@@ -451,17 +448,23 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
             OnPropertyChanged(nameof(Unit));
         }
 
+        /// <summary>Asks the data model, through the dictionary head this value holds, for the entry with the key text.</summary>
         public void AddDictionaryItemForDictionaryListHeads(string appendix)
         {
-            _dictionaryListHeadAppendices.Add(appendix);
-            OnPropertyChanged(nameof(Unit));
+            if (ObjectValue is IDictionaryListHead head)
+                head.NewDictionaryValueRequestedContainer.InvokeEvent(this, DictionaryListEventArgs(head, appendix));
         }
 
         public void RemoveDictionaryItemForDictionaryListHeads(string appendix)
         {
-            _dictionaryListHeadAppendices.Remove(appendix);
-            OnPropertyChanged(nameof(Unit));
+            if (ObjectValue is IDictionaryListHead head)
+                head.RemoveDictionaryValueRequestedContainer.InvokeEvent(this, DictionaryListEventArgs(head, appendix));
         }
+
+        private static DictionaryListNewEventArgs DictionaryListEventArgs(IDictionaryListHead head, string keyText)
+            => head.IsInternal
+                ? new DictionaryListNewEventArgs(head.InternalKeyParameterInfo, keyText, head.InternalValueParameterInfo)
+                : new DictionaryListNewEventArgs(head.KeyParameterInfo, keyText, head.ValueParameterInfo);
 
         public void AddDictionaryItemForDictionaryListHeads() => AddDictionaryItemForDictionaryListHeads(string.Empty);
 
