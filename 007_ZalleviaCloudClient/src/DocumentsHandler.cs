@@ -166,12 +166,13 @@ namespace Zallevia.Cloud.Client
 			var (json, statusCode) = await HttpAction(cancellationToken, relPath, ActionMode.Get)
 									   .ConfigureAwait(false);
 
-			// Parsed before the status check, like the single-document lookup; Data carries the
-			// list only for a 200 response.
-			var info = JsonConvert.DeserializeObject<IList<DocumentInfo>>(json, new JsonSerializerSettings
-			{
-				NullValueHandling = NullValueHandling.Ignore
-			});
+			// Only a 200 response carries the list; an error body is no list.
+			var info = statusCode == HttpStatusCode.OK
+				? JsonConvert.DeserializeObject<IList<DocumentInfo>>(json, new JsonSerializerSettings
+				{
+					NullValueHandling = NullValueHandling.Ignore
+				})
+				: null;
 
 			if (Log.IsDebugEnabled)
 			{

@@ -84,6 +84,17 @@ namespace Cloud.Tests
         }
 
         [Fact]
+        public async Task Job_AsksForTheDocumentsOfAnUnknownPartNumberAndGetsNone()
+        {
+            using (var client = NewClient())
+            {
+                var found = await client.DocumentsHandler.GetDocumentInfosAsync("0000000", new CultureInfo("en-US"));
+                Assert.Equal((int)HttpStatusCode.NotFound, found.ResponseInfo.ResponseStatus);
+                Assert.Null(found.Data);
+            }
+        }
+
+        [Fact]
         public async Task Job_UploadsReportContentAndReadsTheBlobBackWithProgress()
         {
             using (var client = NewClient())
