@@ -7,6 +7,7 @@ using Xunit;
 using Zallevia.EditorSDK.Data;
 using Zallevia.Scan;
 using Zallevia.Scan.Net.Utils;
+using Zallevia.Scan.Services;
 using Zallevia.Sys.Persistance;
 using TaltetoInformationVar = Zallevia.Scan.TaltetoMulticast.TaltetoInformationVar;
 using TaltetoScanHandler = Zallevia.Scan.TaltetoMulticast.ScanHandler;
@@ -85,6 +86,38 @@ namespace Scan.Tests
                 Assert.Equal(ScanHandlerContainerException.Errors.IPAddressSettingNotPossible, error.Error);
                 Assert.Equal(new object[] { "127.0.0.2", null, 0 }, new object[] { robot.Ip.ToString(), robot.NewIp, robot.Reboots });
             });
+        }
+
+        [Fact]
+        public void BackupOfACecxControllerSavesItsBootProjectFromItsFtpServer()
+        {
+            using (var standIn = new StandIn())
+            {
+                var project = Path.Combine(standIn.FtpRoot, "harddisk0", "application", "CONTROL", "ieccontrol");
+                Directory.CreateDirectory(project);
+                File.WriteAllText(Path.Combine(project, "BOOT.SDB"), "boot project");
+                FtpPortSetting.Host(string.Empty); // adds the setting
+                Settings.Get(FtpPortSetting.Key).SetValue(standIn.Ftp.Port);
+                var backup = Path.Combine(Path.GetTempPath(), "cecx-" + Guid.NewGuid().ToString("N"));
+                try
+                {
+                    WithContainer(container =>
+                    {
+                        var selection = DeviceType.BackupSelection.BootApp;
+                        container.Backup("127.0.0.1", "admin", "secret", ref backup, null, out var unsaved, ref selection, out _, "CECX-X-C1");
+                        Assert.Empty(unsaved);
+                    });
+                    Directory.CreateDirectory(backup + "-content");
+                    Zallevia.Scan.Utils.ZipWrapper.Extract(backup, backup + "-content", "*.*", new Zallevia.Scan.Utils.ZipWrapper.Option { Overwrite = true, Recursive = true });
+                    Assert.Equal("boot project", File.ReadAllText(Directory.GetFiles(backup + "-content", "BOOT.SDB", SearchOption.AllDirectories).Single()));
+                }
+                finally
+                {
+                    Settings.Get(FtpPortSetting.Key).SetValue(FtpPortSetting.DefaultPort);
+                    File.Delete(backup);
+                    if (Directory.Exists(backup + "-content")) Directory.Delete(backup + "-content", true);
+                }
+            }
         }
     }
 }

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using Zallevia.EditorSDK;
 using Zallevia.Scan.Protocol.Talteto.Multicast;
+using Zallevia.Scan.Services;
+using Zallevia.Scan.TaltetoMulticast.Services;
 using Zallevia.Scan.Utils;
 
 namespace Zallevia.Scan.TaltetoMulticast.Devices
@@ -64,6 +67,12 @@ namespace Zallevia.Scan.TaltetoMulticast.Devices
         public override string GetProductFamilyName(ScanInformationVar device)
         {
             return "CECX";
+        }
+
+        /// <summary>The controllers that offer a backup (M1, C1) save it over FTP.</summary>
+        public override IBackupService BackupService(ScanInformationVar device, IEditorServiceProvider serviceProvider, uint timeout)
+        {
+            return new BackupServiceCECX(serviceProvider) { Timeout = timeout };
         }
     }
 }

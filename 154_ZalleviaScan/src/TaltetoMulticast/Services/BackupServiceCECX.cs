@@ -36,7 +36,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Services
                 var ftpClient = new Zallevia.Sys.Net.FtpClient.FtpClient
                 {
                     Credentials = new System.Net.NetworkCredential(user, pwd),
-                    Host = ipAddress,
+                    Host = FtpPortSetting.Host(ipAddress),
                     ConnectTimeout = Zallevia.Sys.Persistance.Settings.Get("TimeOut").GetIntValue()
                 };
 
