@@ -25,6 +25,12 @@ namespace EngtGatewayStandIn
         public byte[] Outputs { get; set; } = new byte[0];
         public bool Identify { get; set; }
         public ushort FirmwareRevision { get; set; } = 1;
+        public byte HardwareRevision { get; set; } = 1;
+
+        /// <summary>
+        /// The firmware version text the module reports; its minor number is the firmware revision.
+        /// </summary>
+        public string FirmwareVersion => "1." + FirmwareRevision.ToString(CultureInfo.InvariantCulture) + ".0";
 
         /// <summary>
         /// Parameters by id and instance.
@@ -105,6 +111,10 @@ namespace EngtGatewayStandIn
         public const uint ParameterSystemName = 20010;
         public const uint ParameterSerialNumber = 20011;
         public const uint ParameterFirmwareRevision = 20012;
+        public const uint ParameterModuleCode = 20000;
+        public const uint ParameterHardwareRevision = 20093;
+        public const uint ParameterFirmwareVersion = 960;
+        public const uint ParameterApplicationTag = 20118;
         public const uint ParameterDebounceTime = 20100;
 
         /// <summary>
@@ -181,6 +191,7 @@ namespace EngtGatewayStandIn
             foreach (var module in system.Modules)
             {
                 module.AddParameter(ParameterSerialNumber, "Serial number", BitConverter.GetBytes(0x00A10000u + module.ApAddress), false);
+                module.AddParameter(ParameterApplicationTag, "Application tag", new byte[] { 0 }, true);
             }
             system.ErrorLog.Add(new ApErrorLogRecord { Timestamp = 15000000000UL, Module = 3, OriginType = 2, DiagnosisId = 0x0101000B, NotificationType = 1, Severity = 0x04 });
             system.ErrorLog.Add(new ApErrorLogRecord { Timestamp = 16000000000UL, Module = 1, OriginType = 1, DiagnosisId = 0x01010001, NotificationType = 0, Severity = 0x01 });
@@ -363,9 +374,10 @@ namespace EngtGatewayStandIn
                 value = systemValue;
                 return ParameterOk;
             }
-            if (id == ParameterFirmwareRevision && instance == 0)
+            var identification = IdentificationValue(device, id, instance);
+            if (identification != null)
             {
-                value = attribute == 3 ? BitConverter.GetBytes(device.FirmwareRevision) : null;
+                value = attribute == 3 ? identification : null;
                 return attribute == 3 ? ParameterOk : ParameterAttributeNotSupported;
             }
             if (!device.Parameters.TryGetValue((id, instance), out var parameter))
@@ -382,6 +394,31 @@ namespace EngtGatewayStandIn
                     return ParameterOk;
                 default:
                     return ParameterAttributeNotSupported;
+            }
+        }
+
+        /// <summary>
+        /// What a module reports of itself (read only): firmware revision and version text, module code (u16), hardware
+        /// revision (u8).
+        /// </summary>
+        private static byte[] IdentificationValue(ApModule device, uint id, ushort instance)
+        {
+            if (instance != 0)
+            {
+                return null;
+            }
+            switch (id)
+            {
+                case ParameterFirmwareRevision:
+                    return BitConverter.GetBytes(device.FirmwareRevision);
+                case ParameterFirmwareVersion:
+                    return Encoding.UTF8.GetBytes(device.FirmwareVersion + "\0");
+                case ParameterModuleCode:
+                    return BitConverter.GetBytes((ushort)device.ModuleCode);
+                case ParameterHardwareRevision:
+                    return new[] { device.HardwareRevision };
+                default:
+                    return null;
             }
         }
 
@@ -432,7 +469,7 @@ namespace EngtGatewayStandIn
                 }
                 return ParameterOk;
             }
-            if (device == Gateway && TryReadSystemParameter(id, instance, out _) || id == ParameterFirmwareRevision)
+            if (device == Gateway && TryReadSystemParameter(id, instance, out _) || IdentificationValue(device, id, instance) != null)
             {
                 return ParameterReadOnly;
             }
@@ -452,7 +489,8 @@ namespace EngtGatewayStandIn
             {
                 return ParameterWrongLength;
             }
-            parameter.Value = value;
+            // a text keeps its terminating NUL
+            parameter.Value = IsText(parameter.Value) && !IsText(value) ? value.Concat(new byte[] { 0 }).ToArray() : value;
             return ParameterOk;
         }
 

@@ -1,7 +1,9 @@
 /* Stand-in for the native EtherCAT master driver Zallevia.Ethercat.Native.dll used by part 098 (EcatApi),
    mapped under Mono by Zallevia.Ethercat.DotNet.dll.config. No network is touched: Init accepts only the
    adapter name "standin" (or "standin:<n>" for n slaves, 1..8) and simulates that many slaves, each with
-   an EtherCAT state machine and a small CoE object dictionary (SDO write stores, SDO read returns it). */
+   an EtherCAT state machine and a small CoE object dictionary (SDO write stores, SDO read returns it): identity
+   (0x1008, 0x1018), device name (0x6503, 128 bytes), part number and device type (0x2103 sub 1 and 2, 50 bytes)
+   and MAC address (0x2203 sub 0..5, a byte each). */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -19,7 +21,7 @@ typedef struct {
 
 #define MAX_SLAVES 8
 #define MAX_OBJECTS 32
-#define MAX_DATA 64
+#define MAX_DATA 128
 
 typedef struct { uint16_t index; uint8_t sub; int size; uint8_t data[MAX_DATA]; } SdoObject;
 typedef struct { SlaveInfo info; SdoObject objects[MAX_OBJECTS]; int objectCount; } Slave;
@@ -76,6 +78,16 @@ int Init(const char *device)
         put(s, 0x1018, 1, &vendor, 4);
         put(s, 0x1018, 2, &product, 4);
         put(s, 0x1018, 3, &revision, 4);
+        /* part number, device type and MAC are chosen here: no file names those of the stand-in's slaves */
+        uint32_t partNumber = 8000001u + (uint32_t)i;
+        uint8_t name[128] = {0}, type[50] = {0}, mac[6] = {0x00, 0x0E, 0xF0, 0xEC, 0x00, (uint8_t)(i + 1)};
+        memcpy(name, s->info.name, strlen(s->info.name));
+        memcpy(type, "StandIn-IO", 10);
+        put(s, 0x6503, 0, name, sizeof name);
+        put(s, 0x2103, 1, &partNumber, 4);
+        put(s, 0x2103, 2, type, sizeof type);
+        for (int b = 0; b < 6; b++)
+            put(s, 0x2203, (uint8_t)b, &mac[b], 1);
     }
     opened = 1;
     return 1;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using EngtGatewayStandIn;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -48,6 +49,50 @@ namespace SuiteData.Tests
 
             var topology = await functions.OfType<ITopologyFunction>().Single().GetTopologyAsync<ITopology>();
             Assert.Contains(topology.GetTopologyDevices(), d => d.Device is EngtDeviceWrapper wrapper && wrapper.DeviceType.OrderCode == "VAEM-L1-S-8-PT");
+        }
+
+        [Fact]
+        public async Task AnApModuleIsOfferedFirmwareUpdateCheckAndRenameFromWhatItReportsOfItself()
+        {
+            var apInterface = await DeviceServicesTests.ScanAsync(_standIn, "CPX-AP-A-PN");
+            var modules = (await apInterface.GetAllDeviceFunctions().OfType<ISubDeviceScan>().Single().ScanDevicesAsync(CancellationToken.None)).OfType<EngtDeviceWrapper>();
+            var inputs = modules.Single(m => m.DeviceType.OrderCode == "CPX-AP-I-8DI-M8-3P");
+            var functions = inputs.GetAllDeviceFunctions();
+            Assert.Contains(functions, f => f is IFirmwareUpdate);
+            Assert.Contains(functions, f => f is IFirmwareCheckFunction);
+
+            var settings = new ConnectionString("Ethernet", "IPv4", "127.0.0.1", new KeyValuePair<string, string>("DeviceName", "inputs-left"));
+            await functions.OfType<IChangeCommunicationSettings>().Single().WriteCommunicationSettingsAsync(settings);
+            Assert.Equal("inputs-left", inputs.Name);
+            Assert.Equal("inputs-left\0", System.Text.Encoding.UTF8.GetString(_standIn.Gateway.System.FindModule(2).Parameters[(ApSystem.ParameterApplicationTag, 0)].Value));
+        }
+
+        [Fact]
+        public async Task EthercatScanReportsEachSlaveWithTheNameTypePartNumberAndMacItHolds()
+        {
+            var found = new List<IDevice>();
+            void OnFound(object sender, DeviceEventArgs e)
+            {
+                lock (found) found.Add(e.Device);
+            }
+
+            _standIn.Service.DeviceFound += OnFound;
+            try
+            {
+                using (var source = new CancellationTokenSource())
+                    await _standIn.Service.ScanDevicesAsync(new[] { new KeyValuePair<string, string>(@"\Ethercat", "standin:2") }, source);
+            }
+            finally
+            {
+                _standIn.Service.DeviceFound -= OnFound;
+            }
+            lock (found)
+            {
+                Assert.Equal(new[] { "StandIn-IO-1 StandIn-IO", "StandIn-IO-2 StandIn-IO" }, found.Select(d => d.Name + " " + d.Type));
+                var second = found[1].ConnectionStrings.Single().Parameters;
+                Assert.Contains(second, p => p.Key == "MAC" && p.Value == "00-0E-F0-EC-00-02");
+                Assert.Contains(second, p => p.Key == "Partnumber" && p.Value == "8000002");
+            }
         }
 
         [Fact]
