@@ -1,17 +1,24 @@
 using System;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using EngtGatewayStandIn;
 using Xunit;
+using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.Messenger;
 using Zallevia.Commissioning.DataModel;
 using Zallevia.Engp.Engt;
 using Zallevia.Plugin.CPX_AP.Data;
 using Zallevia.Plugin.CPX_AP.Data.DeviceDescription;
 using Zallevia.Plugin.CPX_AP.Data.Factories;
+using Zallevia.Plugin.CPX_AP.Interfaces;
 using Zallevia.Plugin.CPX_AP.Interfaces.Common;
+using Zallevia.Plugin.CPX_AP.Interfaces.Communication;
+using Zallevia.Plugin.CPX_AP.Interfaces.Communication.ProcessData;
+using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
+using Zallevia.Plugin.CPX_AP.Logic.Communication;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
@@ -57,6 +64,34 @@ namespace CpxAp.Tests
 
             Assert.True(results.Single().Successful);
             Assert.Equal((ushort)12, device.GetDeviceParameters(p => p.GetId() == ApSystem.ParameterDebounceTime).Single().OnlineValue);
+        }
+
+        [Fact]
+        public async Task ForceOnAModuleWhoseDescriptionHasNoForceParametersIsRefused()
+        {
+            var online = await OnlineDeviceAsync(DeviceDescriptionTests.InputModuleApdd, "IN-4", 2);
+            var result = await online.ForceAsync(new IIoForceData[0]);
+            Assert.False(result.Successful);
+            Assert.Equal("Requirements to force not met.", result.Message);
+        }
+
+        /// <summary>
+        /// The online device the plug-in's online device manager creates for a module of the connected AP system, with the
+        /// needs it resolves and the connection established.
+        /// </summary>
+        private async Task<IOnlineDevice> OnlineDeviceAsync(string apdd, string orderCode, ushort apAddress)
+        {
+            var description = new ApDeviceDescription("module.apdd", FileSource.Default, Encoding.UTF8.GetBytes(apdd));
+            var dataModelManager = new ApDataModelManager(DataModelOrderCriteria.Default) { Messenger = new Messenger(null, null, null) };
+            var device = new DeviceFactory(null, new LazyRequest<IApDataModelManager>(() => dataModelManager), null).CreateDevice(orderCode, description, 0);
+            var root = _lib.AddressResolver.GetLogicAddressPath(new IPEndPoint(IPAddress.Loopback, _gateway.Port));
+            var module = await _lib.EngpDeviceProvider.GetEngpDeviceAsync(new Zallevia.Engt.Contract.LogicAddressPath(new[] { root.Value[0], apAddress }));
+            var type = typeof(OnlineDeviceManager).Assembly.GetType("Zallevia.Plugin.CPX_AP.Logic.Communication.EngpOnlineDevice");
+            var online = (IOnlineDevice)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { device, module }, null);
+            ((INeedEngpPackageIdProvider)online).EngpPackageIdProvider = new LazyRequest<Zallevia.Engp.Contract.IEngpPackageIdProvider>(() => _lib.EngpPackageIdProvider);
+            type.GetProperty("Messenger").SetValue(online, dataModelManager.Messenger);
+            dataModelManager.Messenger.Send(MessageTypes.DeviceConnectionEstablishedChanged, this, new DataMessageArgs<bool>(true));
+            return online;
         }
 
         public void Dispose()

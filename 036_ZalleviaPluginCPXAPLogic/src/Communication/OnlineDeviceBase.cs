@@ -554,21 +554,19 @@ internal abstract class OnlineDeviceBase : ObservableBase, IOnlineDevice
                 return _hasForceParameters.Value;
 
             var parameters = _device.GetDeviceParameters();
-            // Looks up the device parameters with ids 20081u and 20082u. If either one is absent,
-            // FirstOrDefault yields null and the following dereference throws, so this getter is
-            // not a plain false check for devices without them.
+            // Looks up the device parameters with ids 20081u and 20082u; a device without either
+            // one can't be forced.
             var forceMaskParameters =
                 parameters.FirstOrDefault(parameter => parameter.GetId() == 20081u);
-            ForceMaskParameters = forceMaskParameters!.ParameterAddress.GetAllInstancesArrayParameters(_device).ToList();
+            ForceMaskParameters = forceMaskParameters?.ParameterAddress.GetAllInstancesArrayParameters(_device).ToList();
             // The instance count is narrowed to ushort. A count above 65535 would wrap when cast.
-            ForceMaskParameterInstanceCount = (ushort)ForceMaskParameters.GetParameterInstanceCount();
+            ForceMaskParameterInstanceCount = (ushort)(ForceMaskParameters?.GetParameterInstanceCount() ?? 0);
 
             var forceValueParameters = parameters.FirstOrDefault(parameter => parameter.GetId() == 20082u);
-            ForceValueParameters = forceValueParameters!.ParameterAddress.GetAllInstancesArrayParameters(_device).ToList();
+            ForceValueParameters = forceValueParameters?.ParameterAddress.GetAllInstancesArrayParameters(_device).ToList();
 
-            // Both lists were just assigned from ToList, so once this line is reached the cached
-            // result is true. The cache is never cleared, so a later change to the device
-            // parameters is not picked up.
+            // The cache is never cleared, so a later change to the device parameters is not
+            // picked up.
             _hasForceParameters = ForceMaskParameters != null && ForceValueParameters != null;
             return _hasForceParameters.Value;
         }
