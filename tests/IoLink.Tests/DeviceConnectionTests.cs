@@ -14,9 +14,12 @@ using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.DeviceConnection;
 using Zallevia.FunctionTool.DeviceServices;
 using Zallevia.Plugin.IOLink.Interfaces.Messenger;
+using Zallevia.Plugin.IOLink.Logic.Communication.Smi;
 using Zallevia.Plugin.IOLink.Logic.DeviceConnection;
 using Zallevia.Smi.Contract;
 using Zallevia.Smi.ContractAdapter;
+using Zallevia.Smi.Data;
+using Zallevia.Smi.Frame;
 using Zallevia.Plugin.IOLink.Interfaces.Messenger.MessageArgs;
 
 namespace IoLink.Tests
@@ -30,12 +33,15 @@ namespace IoLink.Tests
         /// <summary>The SMI port is fixed (2001): Hosting.Tests' master, in a process beside this one, keeps to 127.0.0.1.</summary>
         private static readonly IPAddress MasterAddress = IPAddress.Parse("127.0.41.1");
 
-        internal static async Task<ISmiTcpService> HostSmiServiceAsync()
+        /// <summary>The device services tool, initialised once in the process (it adds its settings).</summary>
+        private static readonly Lazy<Task<ISmiTcpService>> SmiService = new Lazy<Task<ISmiTcpService>>(async () =>
         {
             var tool = new DeviceServicesFunctionTool();
             await tool.InitializeAsync(new NoServicesHost());
             return await tool.GetServiceAsync<ISmiTcpService>();
-        }
+        });
+
+        internal static Task<ISmiTcpService> HostSmiServiceAsync() => SmiService.Value;
 
         internal static IOLinkDeviceConnectionManager CreateManager(ISmiTcpService smi, IMessenger messenger)
         {
@@ -72,6 +78,37 @@ namespace IoLink.Tests
                 lock (states)
                     Assert.Equal(new[] { ConnectionState2.Connecting, ConnectionState2.Connected }, states.Take(2).ToArray());
             }
+        }
+
+        [Fact]
+        public async Task ReadingVariablesKeepsTheValuesReadWhenTheMasterRefusesOneIndex()
+        {
+            using (var master = new SmiMaster(MasterAddress, 2001))
+            {
+                master.Start();
+                master.SetVariable(1, 60, 0, new byte[] { 50 });
+                var connection = await new SmiTcpServiceAdapter(await HostSmiServiceAsync()).ConnectAsync(MasterAddress);
+                var reads = new[] { 60, 61 }.Select(index => new SmiDataReadResult(new SmiFrame
+                {
+                    DeviceAddress = new DeviceAddress { Port = 1 }, Payload = new SmiReadReqPayload { Address = new VarAddress(index, 0) }
+                })).ToList();
+
+                await new VariableReader(connection).ReadAsync(reads);
+
+                Assert.True(reads[0].Successful);
+                Assert.False(reads[1].Successful);
+                Assert.StartsWith("device specific error", reads[1].Message.ToString());
+            }
+        }
+
+        /// <summary>The SMI reads of the plug-in's variable reader (several variables in one exchange).</summary>
+        private sealed class VariableReader : SmiCommunication
+        {
+            public VariableReader(SmiTcpConnectionAdapter connection) : base(() => connection, null)
+            {
+            }
+
+            public Task ReadAsync(IReadOnlyList<SmiCommunicationResult> reads) => SendReceiveMultiAsync(reads);
         }
 
         /// <summary>A suite host that offers the tool no services.</summary>
