@@ -1,6 +1,7 @@
 // Stand-in for a CPX-AP system (a bus interface with AP modules behind it) as an ENGP device: answers the ENGP methods
-// from its own state: topology files, parameters (read/write), files, AP system state, process data, diagnosis and
-// error log, identify mode, restart, and the firmware update steps with their update log.
+// from its own state: topology files, parameters (read/write), files, AP system state, process data (with forced
+// channels), diagnosis and error log, identify mode, device reset, restart, and the firmware update steps with their
+// update log.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -59,6 +60,41 @@ namespace EngtGatewayStandIn
         {
             Parameters[(id, instance)] = new ApParameter { Name = name, Value = value, Writable = writable };
         }
+
+        /// <summary>
+        /// The inputs and outputs as the module reports them: a channel whose force mask bit (parameter 20081, the inputs'
+        /// bits followed by the outputs') is set takes its force value (parameter 20082).
+        /// </summary>
+        public byte[] ReportedInputs => Forced(Inputs, 0);
+
+        public byte[] ReportedOutputs => Forced(Outputs, Inputs.Length);
+
+        /// <summary>
+        /// Device reset (method 20020): the module starts again, identify mode off and no channel forced.
+        /// </summary>
+        public void Reset()
+        {
+            Identify = false;
+            if (Parameters.TryGetValue((ApSystem.ParameterForceMask, 0), out var mask))
+            {
+                mask.Value = new byte[mask.Value.Length];
+            }
+        }
+
+        private byte[] Forced(byte[] data, int offset)
+        {
+            if (!Parameters.TryGetValue((ApSystem.ParameterForceMask, 0), out var mask) ||
+                !Parameters.TryGetValue((ApSystem.ParameterForceValues, 0), out var values))
+            {
+                return data;
+            }
+            var result = (byte[])data.Clone();
+            for (var i = 0; i < result.Length && offset + i < mask.Value.Length && offset + i < values.Value.Length; i++)
+            {
+                result[i] = (byte)(result[i] & ~mask.Value[offset + i] | values.Value[offset + i] & mask.Value[offset + i]);
+            }
+            return result;
+        }
     }
 
     public sealed class ApParameter
@@ -93,7 +129,7 @@ namespace EngtGatewayStandIn
     /// <summary>
     /// The AP system and the ENGP methods it answers. The gateway (hop 1) answers system methods (buffer size, file
     /// services, ENGT topology scan, files, AP system state, restart, firmware update) and the system parameters; a module
-    /// (hop 2) answers its own parameters, process data, diagnosis and identify mode and refuses the others.
+    /// (hop 2) answers its own parameters, process data, diagnosis, identify mode and device reset and refuses the others.
     /// </summary>
     public sealed class ApSystem
     {
@@ -115,6 +151,8 @@ namespace EngtGatewayStandIn
         public const uint ParameterHardwareRevision = 20093;
         public const uint ParameterFirmwareVersion = 960;
         public const uint ParameterApplicationTag = 20118;
+        public const uint ParameterForceMask = 20081;
+        public const uint ParameterForceValues = 20082;
         public const uint ParameterDebounceTime = 20100;
 
         /// <summary>
@@ -192,6 +230,12 @@ namespace EngtGatewayStandIn
             {
                 module.AddParameter(ParameterSerialNumber, "Serial number", BitConverter.GetBytes(0x00A10000u + module.ApAddress), false);
                 module.AddParameter(ParameterApplicationTag, "Application tag", new byte[] { 0 }, true);
+                var channelBytes = module.Inputs.Length + module.Outputs.Length;
+                if (channelBytes > 0)
+                {
+                    module.AddParameter(ParameterForceMask, "Force mask", new byte[channelBytes], true);
+                    module.AddParameter(ParameterForceValues, "Force values", new byte[channelBytes], true);
+                }
             }
             system.ErrorLog.Add(new ApErrorLogRecord { Timestamp = 15000000000UL, Module = 3, OriginType = 2, DiagnosisId = 0x0101000B, NotificationType = 1, Severity = 0x04 });
             system.ErrorLog.Add(new ApErrorLogRecord { Timestamp = 16000000000UL, Module = 1, OriginType = 1, DiagnosisId = 0x01010001, NotificationType = 0, Severity = 0x01 });
@@ -244,9 +288,11 @@ namespace EngtGatewayStandIn
                         device.Identify = data[0] != 0;
                         return Ok(request, Code(0));
                     case 20046:
-                        return Ok(request, Concat(Code(0), new byte[] { 0 }, BitConverter.GetBytes((ushort)device.Inputs.Length), device.Inputs));
+                        return Ok(request, Concat(Code(0), new byte[] { 0 }, BitConverter.GetBytes((ushort)device.Inputs.Length), device.ReportedInputs));
                     case 20047:
-                        return Ok(request, Concat(Code(0), new byte[] { 0 }, BitConverter.GetBytes((ushort)device.Outputs.Length), device.Outputs));
+                        return Ok(request, Concat(Code(0), new byte[] { 0 }, BitConverter.GetBytes((ushort)device.Outputs.Length), device.ReportedOutputs));
+                    case 20020:
+                        return ResetDevice(device, request);
                 }
 
                 if (!isGateway)
@@ -335,6 +381,19 @@ namespace EngtGatewayStandIn
                 blocks.Add(ParameterBlock(attribute, id, instance, status, value));
             }
             return Ok(request, Concat(blocks.ToArray()));
+        }
+
+        /// <summary>
+        /// Device reset: each request block (delay u16, options u8, reserved u8) is answered with a status u16.
+        /// </summary>
+        private static EngpFrame ResetDevice(ApModule device, EngpFrame request)
+        {
+            if (request.BlockCount == 0 || request.Data.Length != 4 * request.BlockCount)
+            {
+                return request.Reply(AckInvalidBlockCount, null);
+            }
+            device.Reset();
+            return Ok(request, Concat(Enumerable.Repeat(Code(0), (int)request.BlockCount).ToArray()));
         }
 
         private EngpFrame SetParameter(ApModule device, EngpFrame request)
@@ -447,7 +506,7 @@ namespace EngtGatewayStandIn
                     return true;
                 case ParameterProcessDataInput:
                     var module2 = Modules.FirstOrDefault(m => m.ApAddress == instance);
-                    value = module2?.Inputs;
+                    value = module2?.ReportedInputs;
                     return module2 != null;
                 default:
                     return false;

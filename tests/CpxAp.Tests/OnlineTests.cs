@@ -23,6 +23,7 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
 using Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization;
+using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.ChannelDefinition;
 
 namespace CpxAp.Tests
 {
@@ -69,17 +70,55 @@ namespace CpxAp.Tests
         [Fact]
         public async Task ForceOnAModuleWhoseDescriptionHasNoForceParametersIsRefused()
         {
-            var online = await OnlineDeviceAsync(DeviceDescriptionTests.InputModuleApdd, "IN-4", 2);
+            var (_, online) = await OnlineDeviceAsync(DeviceDescriptionTests.InputModuleApdd, "IN-4", 2);
             var result = await online.ForceAsync(new IIoForceData[0]);
             Assert.False(result.Successful);
             Assert.Equal("Requirements to force not met.", result.Message);
+        }
+
+        [Fact]
+        public async Task AForcedInputIsReportedWithItsForceValueUntilTheModuleIsReset()
+        {
+            // the 8 input module's description with the force mask and value of its inputs (a byte each)
+            var forceParameters = string.Join(",", new[] { (20081, "Force mask"), (20082, "Force values") }.Select(p =>
+                "{ \"ParameterId\": " + p.Item1 + ", \"ParameterInstances\": { \"FirstIndex\": 0, \"NumberOfInstances\": 1 }, \"IsWritable\": true, \"StorageLocation\": 0, " +
+                "\"DataDefinition\": { \"Name\": \"" + p.Item2 + "\", \"Description\": \"" + p.Item2 + "\", \"DataType\": \"UINT8\", \"DefaultValue\": 0 } }"));
+            var apdd = DeviceDescriptionTests.InputModuleApdd.Replace("\"ParameterIds\": [ 1, 2 ]", "\"ParameterIds\": [ 1, 2, 20081, 20082 ]")
+                .Replace("\"ParameterList\": [", "\"ParameterList\": [ " + forceParameters + ",");
+            var (device, online) = await OnlineDeviceAsync(apdd, "IN-8", 2);
+            var input2 = device.GetChannels().Single(c => c.GetBitOffset() == 1);
+
+            // on worker threads, as the plug-in's managers call the device (its waits refuse a test's synchronization context)
+            var forced = await Task.Run(() => online.ForceAsync(new[] { new ChannelForce(input2, true) }));
+            Assert.True(forced.Successful, forced.Message.ToString());
+            Assert.Equal(new byte[] { 0x07 }, (await Task.Run(() => online.ReadInputsAsync())).Data); // the module's inputs are 0x05
+
+            Assert.True((await Task.Run(() => online.ResetSystemAsync())).Successful);
+            Assert.Equal(new byte[] { 0x05 }, (await Task.Run(() => online.ReadInputsAsync())).Data);
+        }
+
+        /// <summary>A channel to force to a value, as the process data view prepares it.</summary>
+        private sealed class ChannelForce : IIoForceData
+        {
+            public ChannelForce(Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ChannelDefinition.IChannelDefinition channel, bool value)
+            {
+                Channel = channel;
+                ForceData = new System.Collections.BitArray(new[] { value });
+                ForceMask = new System.Collections.BitArray(new[] { true });
+            }
+
+            public Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ChannelDefinition.IChannelDefinition Channel { get; }
+
+            public System.Collections.BitArray ForceData { get; }
+
+            public System.Collections.BitArray ForceMask { get; }
         }
 
         /// <summary>
         /// The online device the plug-in's online device manager creates for a module of the connected AP system, with the
         /// needs it resolves and the connection established.
         /// </summary>
-        private async Task<IOnlineDevice> OnlineDeviceAsync(string apdd, string orderCode, ushort apAddress)
+        private async Task<(IApDevice, IOnlineDevice)> OnlineDeviceAsync(string apdd, string orderCode, ushort apAddress)
         {
             var description = new ApDeviceDescription("module.apdd", FileSource.Default, Encoding.UTF8.GetBytes(apdd));
             var dataModelManager = new ApDataModelManager(DataModelOrderCriteria.Default) { Messenger = new Messenger(null, null, null) };
@@ -91,7 +130,7 @@ namespace CpxAp.Tests
             ((INeedEngpPackageIdProvider)online).EngpPackageIdProvider = new LazyRequest<Zallevia.Engp.Contract.IEngpPackageIdProvider>(() => _lib.EngpPackageIdProvider);
             type.GetProperty("Messenger").SetValue(online, dataModelManager.Messenger);
             dataModelManager.Messenger.Send(MessageTypes.DeviceConnectionEstablishedChanged, this, new DataMessageArgs<bool>(true));
-            return online;
+            return (device, online);
         }
 
         public void Dispose()
