@@ -1,6 +1,7 @@
 // Stand-in for a CPX-AP system (a bus interface with AP modules behind it) as an ENGP device: answers the ENGP methods
-// from its own state: topology files, parameters (read/write), files, AP system state, process data, diagnosis and
-// error log, identify mode, restart, and the firmware update steps with their update log.
+// from its own state: topology files, parameters (read/write), files, AP system state, process data (with forced
+// channels), diagnosis and error log, identify mode, device reset, restart, and the firmware update steps with their
+// update log.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +26,12 @@ namespace EngtGatewayStandIn
         public byte[] Outputs { get; set; } = new byte[0];
         public bool Identify { get; set; }
         public ushort FirmwareRevision { get; set; } = 1;
+        public byte HardwareRevision { get; set; } = 1;
+
+        /// <summary>
+        /// The firmware version text the module reports; its minor number is the firmware revision.
+        /// </summary>
+        public string FirmwareVersion => "1." + FirmwareRevision.ToString(CultureInfo.InvariantCulture) + ".0";
 
         /// <summary>
         /// Parameters by id and instance.
@@ -52,6 +59,41 @@ namespace EngtGatewayStandIn
         public void AddParameter(uint id, string name, byte[] value, bool writable, ushort instance = 0)
         {
             Parameters[(id, instance)] = new ApParameter { Name = name, Value = value, Writable = writable };
+        }
+
+        /// <summary>
+        /// The inputs and outputs as the module reports them: a channel whose force mask bit (parameter 20081, the inputs'
+        /// bits followed by the outputs') is set takes its force value (parameter 20082).
+        /// </summary>
+        public byte[] ReportedInputs => Forced(Inputs, 0);
+
+        public byte[] ReportedOutputs => Forced(Outputs, Inputs.Length);
+
+        /// <summary>
+        /// Device reset (method 20020): the module starts again, identify mode off and no channel forced.
+        /// </summary>
+        public void Reset()
+        {
+            Identify = false;
+            if (Parameters.TryGetValue((ApSystem.ParameterForceMask, 0), out var mask))
+            {
+                mask.Value = new byte[mask.Value.Length];
+            }
+        }
+
+        private byte[] Forced(byte[] data, int offset)
+        {
+            if (!Parameters.TryGetValue((ApSystem.ParameterForceMask, 0), out var mask) ||
+                !Parameters.TryGetValue((ApSystem.ParameterForceValues, 0), out var values))
+            {
+                return data;
+            }
+            var result = (byte[])data.Clone();
+            for (var i = 0; i < result.Length && offset + i < mask.Value.Length && offset + i < values.Value.Length; i++)
+            {
+                result[i] = (byte)(result[i] & ~mask.Value[offset + i] | values.Value[offset + i] & mask.Value[offset + i]);
+            }
+            return result;
         }
     }
 
@@ -87,7 +129,7 @@ namespace EngtGatewayStandIn
     /// <summary>
     /// The AP system and the ENGP methods it answers. The gateway (hop 1) answers system methods (buffer size, file
     /// services, ENGT topology scan, files, AP system state, restart, firmware update) and the system parameters; a module
-    /// (hop 2) answers its own parameters, process data, diagnosis and identify mode and refuses the others.
+    /// (hop 2) answers its own parameters, process data, diagnosis, identify mode and device reset and refuses the others.
     /// </summary>
     public sealed class ApSystem
     {
@@ -105,6 +147,12 @@ namespace EngtGatewayStandIn
         public const uint ParameterSystemName = 20010;
         public const uint ParameterSerialNumber = 20011;
         public const uint ParameterFirmwareRevision = 20012;
+        public const uint ParameterModuleCode = 20000;
+        public const uint ParameterHardwareRevision = 20093;
+        public const uint ParameterFirmwareVersion = 960;
+        public const uint ParameterApplicationTag = 20118;
+        public const uint ParameterForceMask = 20081;
+        public const uint ParameterForceValues = 20082;
         public const uint ParameterDebounceTime = 20100;
 
         /// <summary>
@@ -181,6 +229,13 @@ namespace EngtGatewayStandIn
             foreach (var module in system.Modules)
             {
                 module.AddParameter(ParameterSerialNumber, "Serial number", BitConverter.GetBytes(0x00A10000u + module.ApAddress), false);
+                module.AddParameter(ParameterApplicationTag, "Application tag", new byte[] { 0 }, true);
+                var channelBytes = module.Inputs.Length + module.Outputs.Length;
+                if (channelBytes > 0)
+                {
+                    module.AddParameter(ParameterForceMask, "Force mask", new byte[channelBytes], true);
+                    module.AddParameter(ParameterForceValues, "Force values", new byte[channelBytes], true);
+                }
             }
             system.ErrorLog.Add(new ApErrorLogRecord { Timestamp = 15000000000UL, Module = 3, OriginType = 2, DiagnosisId = 0x0101000B, NotificationType = 1, Severity = 0x04 });
             system.ErrorLog.Add(new ApErrorLogRecord { Timestamp = 16000000000UL, Module = 1, OriginType = 1, DiagnosisId = 0x01010001, NotificationType = 0, Severity = 0x01 });
@@ -233,9 +288,11 @@ namespace EngtGatewayStandIn
                         device.Identify = data[0] != 0;
                         return Ok(request, Code(0));
                     case 20046:
-                        return Ok(request, Concat(Code(0), new byte[] { 0 }, BitConverter.GetBytes((ushort)device.Inputs.Length), device.Inputs));
+                        return Ok(request, Concat(Code(0), new byte[] { 0 }, BitConverter.GetBytes((ushort)device.Inputs.Length), device.ReportedInputs));
                     case 20047:
-                        return Ok(request, Concat(Code(0), new byte[] { 0 }, BitConverter.GetBytes((ushort)device.Outputs.Length), device.Outputs));
+                        return Ok(request, Concat(Code(0), new byte[] { 0 }, BitConverter.GetBytes((ushort)device.Outputs.Length), device.ReportedOutputs));
+                    case 20020:
+                        return ResetDevice(device, request);
                 }
 
                 if (!isGateway)
@@ -326,6 +383,19 @@ namespace EngtGatewayStandIn
             return Ok(request, Concat(blocks.ToArray()));
         }
 
+        /// <summary>
+        /// Device reset: each request block (delay u16, options u8, reserved u8) is answered with a status u16.
+        /// </summary>
+        private static EngpFrame ResetDevice(ApModule device, EngpFrame request)
+        {
+            if (request.BlockCount == 0 || request.Data.Length != 4 * request.BlockCount)
+            {
+                return request.Reply(AckInvalidBlockCount, null);
+            }
+            device.Reset();
+            return Ok(request, Concat(Enumerable.Repeat(Code(0), (int)request.BlockCount).ToArray()));
+        }
+
         private EngpFrame SetParameter(ApModule device, EngpFrame request)
         {
             var data = request.Data;
@@ -363,9 +433,10 @@ namespace EngtGatewayStandIn
                 value = systemValue;
                 return ParameterOk;
             }
-            if (id == ParameterFirmwareRevision && instance == 0)
+            var identification = IdentificationValue(device, id, instance);
+            if (identification != null)
             {
-                value = attribute == 3 ? BitConverter.GetBytes(device.FirmwareRevision) : null;
+                value = attribute == 3 ? identification : null;
                 return attribute == 3 ? ParameterOk : ParameterAttributeNotSupported;
             }
             if (!device.Parameters.TryGetValue((id, instance), out var parameter))
@@ -382,6 +453,31 @@ namespace EngtGatewayStandIn
                     return ParameterOk;
                 default:
                     return ParameterAttributeNotSupported;
+            }
+        }
+
+        /// <summary>
+        /// What a module reports of itself (read only): firmware revision and version text, module code (u16), hardware
+        /// revision (u8).
+        /// </summary>
+        private static byte[] IdentificationValue(ApModule device, uint id, ushort instance)
+        {
+            if (instance != 0)
+            {
+                return null;
+            }
+            switch (id)
+            {
+                case ParameterFirmwareRevision:
+                    return BitConverter.GetBytes(device.FirmwareRevision);
+                case ParameterFirmwareVersion:
+                    return Encoding.UTF8.GetBytes(device.FirmwareVersion + "\0");
+                case ParameterModuleCode:
+                    return BitConverter.GetBytes((ushort)device.ModuleCode);
+                case ParameterHardwareRevision:
+                    return new[] { device.HardwareRevision };
+                default:
+                    return null;
             }
         }
 
@@ -410,7 +506,7 @@ namespace EngtGatewayStandIn
                     return true;
                 case ParameterProcessDataInput:
                     var module2 = Modules.FirstOrDefault(m => m.ApAddress == instance);
-                    value = module2?.Inputs;
+                    value = module2?.ReportedInputs;
                     return module2 != null;
                 default:
                     return false;
@@ -432,7 +528,7 @@ namespace EngtGatewayStandIn
                 }
                 return ParameterOk;
             }
-            if (device == Gateway && TryReadSystemParameter(id, instance, out _) || id == ParameterFirmwareRevision)
+            if (device == Gateway && TryReadSystemParameter(id, instance, out _) || IdentificationValue(device, id, instance) != null)
             {
                 return ParameterReadOnly;
             }
@@ -452,7 +548,8 @@ namespace EngtGatewayStandIn
             {
                 return ParameterWrongLength;
             }
-            parameter.Value = value;
+            // a text keeps its terminating NUL
+            parameter.Value = IsText(parameter.Value) && !IsText(value) ? value.Concat(new byte[] { 0 }).ToArray() : value;
             return ParameterOk;
         }
 

@@ -128,5 +128,36 @@ namespace CmmtAs.Tests
             logic.GetToolParameter(1, 225, 0, 0, false).ObjectValue = 4f;
             Assert.Equal(0.005, integralTime.GetAs<double>(), 6);
         }
+    
+        [Fact]
+        public void TheTraceTakesAChannelIntoTheChannelArraysOfTheLoadedDescription()
+        {
+            var logic = Compose();
+            var trace = logic.TraceConfiguration;
+            var row = trace.CreateNewTraceChannel();
+            row.Parameter = logic.GetToolParameter(1, 225, 0, 0);
+            Assert.True(trace.AddOrUpdateTraceChannel(row));
+            Assert.Equal(225u, logic.GetToolParameter(0, 5502, 0, 0).GetAs<uint>());
+        }
+
+        [Fact]
+        public void TheTouchProbeManagerCreatesATriggerSourceEntryForEachProbe()
+        {
+            var logic = Compose();
+            Assert.NotNull(logic.GetToolValue(InternalParameterAddresses.I58.GetInternalParameterAddressWithAppendix("0")));
+            Assert.NotNull(logic.GetToolValue(InternalParameterAddresses.I58.GetInternalParameterAddressWithAppendix("1")));
+        }
+
+        [Fact]
+        public void TheTraceHasAChannelForEachElementOfTheChannelArrays()
+        {
+            var logic = Compose();
+            var trace = logic.TraceConfiguration;
+            Assert.Equal(4, trace.MaxCount);
+            var row = trace.CreateNewTraceChannel(3);
+            row.Parameter = logic.GetToolParameter(1, 86, 0, 0);
+            Assert.True(trace.AddOrUpdateTraceChannel(row));
+            Assert.Equal(86u, logic.GetToolParameter(0, 5502, 0, 3).GetAs<uint>());
+        }
     }
 }
