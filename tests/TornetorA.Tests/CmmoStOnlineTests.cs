@@ -199,5 +199,60 @@ namespace TornetorA.Tests
             plugin.DataManager.SendCommand("UploadStatusFhppPage", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(502.0, Convert.ToDouble(plugin.Params.CmmoBase.Runtime.FhppSettings.Port.Value));
         }
+
+        /// <summary>
+        /// Online with the device's data, downloaded again (the motions start on a project that is up to date with the device):
+        /// the tool takes control of the drive and enables its operation.
+        /// </summary>
+        private void GoOnlineAndEnableTheDrive()
+        {
+            GoOnlineWithTheDevicesData();
+            // the project's data in the device (the motions start on an up-to-date project only)
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            var data = (DrivesDataManager)plugin.DataManager;
+            data.SetTORNETORControlInDevice(true);
+            data.SetEnableOperationInDevice(true);
+            Assert.True(plugin.Params.Drives.Device.Status.EnableOperation.Value, string.Join(" | ", messages));
+        }
+
+        /// <summary>Sends the start command and waits until the motion it started has ended; returns the drive's mode of operation.</summary>
+        private long RunMotion(string startCommand, string stopCommand = null)
+        {
+            var moving = plugin.Params.CmmoBase.Plugin.Status.Motion.Moving;
+            using (var stopped = new System.Threading.ManualResetEventSlim())
+            {
+                EventHandler ended = (sender, e) => { if (!moving.Value) stopped.Set(); };
+                moving.ValueChanged += ended;
+                plugin.DataManager.SendCommand(startCommand, Zallevia.EditorSDK.CommandEventArgs.Empty);
+                Assert.True(moving.Value, string.Join(" | ", messages));
+                long mode = drive.GetObject("ModeOfOperation");
+                if (stopCommand != null) plugin.DataManager.SendCommand(stopCommand, Zallevia.EditorSDK.CommandEventArgs.Empty);
+                Assert.True(stopped.Wait(5000));
+                moving.ValueChanged -= ended;
+                return mode;
+            }
+        }
+
+        [Fact]
+        public void HomingRunsUntilTheDriveReportsTheAxisReferenced()
+        {
+            GoOnlineAndEnableTheDrive();
+            Assert.Equal((long)CMMOBaseVarsT.ModeOfOperationEnum.Homing, RunMotion("StartHoming"));
+            Assert.True(plugin.Params.CmmoBase.Device.Status.HomingValid.Value);
+        }
+
+        [Fact]
+        public void AJogRunsUntilItIsStopped()
+        {
+            GoOnlineAndEnableTheDrive();
+            Assert.Equal((long)CMMOBaseVarsT.ModeOfOperationEnum.JoggingPositiveX, RunMotion("StartJogRightX", "StopCommand"));
+        }
+
+        [Fact]
+        public void ARecordIsPositionedToItsEnd()
+        {
+            GoOnlineAndEnableTheDrive();
+            Assert.Equal((long)CMMOBaseVarsT.ModeOfOperationEnum.Position, RunMotion("StartPositioning"));
+        }
     }
 }

@@ -232,6 +232,7 @@ namespace FedpDriveStandIn
         public void Dispose()
         {
             running = false;
+            if (motionTimer != null) motionTimer.Dispose();
             listener.Stop();
             thread.Join(2000);
         }

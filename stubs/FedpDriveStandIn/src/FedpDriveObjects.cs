@@ -1,17 +1,25 @@
 // Stand-in for a drive that speaks FEDP: the object table of a plug-in's device (every object its channel file names) and
-// the drive's answer to the control word (the CiA 402 state machine, as far as a drive plug-in follows it).
+// the drive's answer to the control word (the CiA 402 state machine, as far as a drive plug-in follows it, and its motions).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 
 namespace FedpDriveStandIn
 {
     public partial class FedpDrive
     {
-        private long controlWordKey = -1, stateWordKey = -1;
+        private long controlWordKey = -1, stateWordKey = -1, modeKey = -1;
         private uint lastControlWord;
+
+        /// <summary>How long a motion (positioning, homing) takes in the stand-in, in ms; a jog runs until it is stopped.</summary>
+        public int MotionTime { get; set; } = 300;
+
+        private bool moving;
+        private int motionNumber;
+        private Timer motionTimer;
 
         /// <summary>The objects of a plug-in by their names in its object list (index, subindex), after LoadObjects.</summary>
         public Dictionary<string, KeyValuePair<int, int>> ObjectsByName { get; } = new Dictionary<string, KeyValuePair<int, int>>();
@@ -57,6 +65,7 @@ namespace FedpDriveStandIn
                     ObjectsByName[name] = new KeyValuePair<int, int>(definition.Key, sub);
                     if (name == "ControlWord") controlWordKey = key;
                     if (name == "StateWord") stateWordKey = key;
+                    if (name == "ModeOfOperation") modeKey = key;
                 }
                 if (FollowsControlWord) SetState(0);
             }
@@ -142,17 +151,59 @@ namespace FedpDriveStandIn
             }
             if ((state & OperationEnabled) != 0 && (control & Start) != 0 && (lastControlWord & Start) == 0)
             {
-                // a motion (positioning, jog, homing): acknowledged and, the stand-in not moving, at once complete
-                state |= SetpointAcknowledge | TargetReached | Referenced;
+                // a motion (positioning, jog, homing) in the mode of operation: acknowledged, target reached drops while it moves
+                state = (state & ~TargetReached) | SetpointAcknowledge;
+                StartMotion();
+            }
+            else if (moving && ((state & OperationEnabled) == 0 || (control & Stop) != 0 || ((control & Start) == 0 && Jogging)))
+            {
+                // stopped, disabled or a jog released: the motion ends where it is
+                moving = false;
+                state |= TargetReached;
             }
             else if ((control & Start) != 0)
             {
-                state &= ~TargetReached;
-                state |= SetpointAcknowledge | TargetReached;
+                state |= SetpointAcknowledge;
             }
-            if ((control & Stop) != 0) state |= TargetReached;
             lastControlWord = control;
             SetState(state);
+        }
+
+        private const sbyte Homing = 6;
+
+        /// <summary>Whether the mode of operation is a jog (the CMMO modes -3, -4 and 8 to 11).</summary>
+        private bool Jogging
+        {
+            get
+            {
+                sbyte mode = Mode;
+                return mode == -3 || mode == -4 || (mode >= 8 && mode <= 11);
+            }
+        }
+
+        private sbyte Mode
+        {
+            get { return modeKey >= 0 ? (sbyte)objects[modeKey].Value[0] : (sbyte)0; }
+        }
+
+        /// <summary>Starts a motion; one that is no jog ends after MotionTime with target reached (a homing also referenced).</summary>
+        private void StartMotion()
+        {
+            moving = true;
+            int number = ++motionNumber;
+            if (Jogging) return;
+            bool homing = Mode == Homing;
+            if (motionTimer != null) motionTimer.Dispose();
+            motionTimer = new Timer(_ =>
+            {
+                lock (sync)
+                {
+                    if (!moving || number != motionNumber) return;
+                    moving = false;
+                    uint state = BitConverter.ToUInt32(Pad(objects[stateWordKey].Value), 0) | TargetReached;
+                    SetState(homing ? state | Referenced : state);
+                }
+            }, null, MotionTime, Timeout.Infinite);
         }
 
         private void SetState(uint state)
