@@ -434,7 +434,15 @@ namespace Zallevia.TORNETOR.PlugInBase
         /// <summary>Opens the interface and goes online; false if the device is not there.</summary>
         public virtual bool GoOnline()
         {
-            OpenInterface();
+            try
+            {
+                OpenInterface();
+            }
+            catch (OpenCommException)
+            {
+                Online = false;
+                return false;
+            }
             Online = Channel != null;
             return Online;
         }

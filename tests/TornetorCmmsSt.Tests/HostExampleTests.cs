@@ -44,5 +44,32 @@ namespace TornetorCmmsSt.Tests
                 Assert.True(drive.Requests > 0);
             }
         }
+
+        [Fact]
+        public void WithNoDeviceAtThePortTheExampleHostStaysOffline()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            var free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var start = new ProcessStartInfo("mono",
+                "\"" + Path.Combine(dir, "TornetorHostExample.exe") + "\" \"" + Path.Combine(dir, "Zallevia.TORNETOR.PlugInImplementation.CmmsSt.dll") +
+                "\" Zallevia.TORNETOR.PlugInImplementation.CmmsSt.CmmsStPlugIn --device 127.0.0.1:" + port + " --online --exit")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                WorkingDirectory = dir
+            };
+            using (Process host = Process.Start(start))
+            {
+                string output = host.StandardOutput.ReadToEnd();
+                string errors = host.StandardError.ReadToEnd();
+                Assert.True(host.WaitForExit(120000));
+                Assert.Contains("online: False", output + errors);
+                Assert.Contains("closed", output);
+            }
+        }
     }
 }
