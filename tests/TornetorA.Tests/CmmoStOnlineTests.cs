@@ -254,5 +254,48 @@ namespace TornetorA.Tests
             GoOnlineAndEnableTheDrive();
             Assert.Equal((long)CMMOBaseVarsT.ModeOfOperationEnum.Position, RunMotion("StartPositioning"));
         }
+
+        [Fact]
+        public void APasswordSetInTheDeviceRefusesAWrongOneAndAcceptsTheRightOne()
+        {
+            GoOnlineWithTheDevicesData();
+            var password = ((DrivesCommManager)plugin.CommManager).CreatePasswordAlgorithm();
+            Assert.False(password.IsPasswordProtected());
+            Assert.True(password.ApplyNewPassword("secret"));
+            Assert.True(drive.PasswordProtected);
+            Assert.False(password.VerifyPassword("wrong"));
+            Assert.True(password.VerifyPassword("secret"));
+            // changed with the old one: afterwards only the new one is accepted
+            Assert.True(password.ChangePassword("secret", "other"));
+            Assert.False(password.VerifyPassword("secret"));
+            Assert.True(password.VerifyPassword("other"));
+        }
+
+        [Fact]
+        public void TheOptimisationPageDownloadsTheProjectsCurrentControlAndUploadsTheDevices()
+        {
+            GoOnlineWithTheDevicesData();
+            plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value = 5;
+            plugin.DataManager.SendCommand("DownloadOptimizeCurrentControl", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
+            Set(ClosedLoop, 2, 8);
+            plugin.DataManager.SendCommand("UploadOptimizeCurrentControl", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(8.0, plugin.Params.CmmoBase.Device.ClosedLoop.CurrentControl.TimeConstant.Value);
+        }
+
+        [Fact]
+        public void TheTerminalPageReadsAndWritesTheObjectChosen()
+        {
+            GoOnlineWithTheDevicesData();
+            var terminal = plugin.Params.CmmoBase.Plugin.Terminal;
+            Set(ClosedLoop, 3, 12);
+            terminal.Index.Value = ClosedLoop;
+            terminal.SubIndex.Value = 3;
+            plugin.DataManager.SendCommand("ReadCustomParameter", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal("12", terminal.ValueAnswer.Value);
+            terminal.ValueWriteObject.Value = "15";
+            plugin.DataManager.SendCommand("WriteCustomParameter", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(15, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 3), 0));
+        }
     }
 }

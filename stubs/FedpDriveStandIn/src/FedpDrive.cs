@@ -100,6 +100,7 @@ namespace FedpDriveStandIn
                 catch (ObjectDisposedException) { return; }
                 using (client)
                 {
+                    lock (sync) LogOut();
                     var stream = client.GetStream();
                     try
                     {

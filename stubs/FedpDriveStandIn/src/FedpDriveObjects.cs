@@ -53,7 +53,8 @@ namespace FedpDriveStandIn
                 {
                     string name = (string)item.Attribute("Address");
                     KeyValuePair<int, byte> definition;
-                    if (name == null || !definitions.TryGetValue(name, out definition)) continue;
+                    // index 0 is no object (the placeholder of an object chosen at run time)
+                    if (name == null || !definitions.TryGetValue(name, out definition) || definition.Key == 0) continue;
                     int sub;
                     int.TryParse((string)item.Attribute("Argument0") ?? "0", NumberStyles.Integer, CultureInfo.InvariantCulture, out sub);
                     long key = Key(definition.Key, sub);
@@ -66,6 +67,8 @@ namespace FedpDriveStandIn
                     if (name == "ControlWord") controlWordKey = key;
                     if (name == "StateWord") stateWordKey = key;
                     if (name == "ModeOfOperation") modeKey = key;
+                    if (name == "Password") passwordIndex = definition.Key;
+                    if (name == "PasswordProtection") protectionKey = key;
                 }
                 if (FollowsControlWord) SetState(0);
             }
@@ -133,9 +136,17 @@ namespace FedpDriveStandIn
                            QuickStop = 1 << 5, SwitchOnDisabled = 1 << 6, TargetReached = 1 << 10, SetpointAcknowledge = 1 << 12,
                            HardwareOperational = 1 << 14, Referenced = 1 << 15;
 
-        /// <summary>Called with the lock held after an object was written: the state word answers a new control word.</summary>
+        /// <summary>
+        /// Called with the lock held after an object was written: the state word answers a new control word, the password
+        /// objects change the device's password state.
+        /// </summary>
         private void AfterWrite(ushort index, byte sub)
         {
+            if (index == passwordIndex)
+            {
+                PasswordWritten(sub);
+                return;
+            }
             if (!FollowsControlWord || Key(index, sub) != controlWordKey) return;
             uint control = BitConverter.ToUInt32(Pad(objects[controlWordKey].Value), 0);
             uint state = BitConverter.ToUInt32(Pad(objects[stateWordKey].Value), 0) & (Fault | Referenced | TargetReached);
