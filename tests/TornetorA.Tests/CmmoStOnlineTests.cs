@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using FedpDriveStandIn;
 using Xunit;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt;
 using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
@@ -187,7 +189,8 @@ namespace TornetorA.Tests
             plugin.DataManager.SendCommand("StartTrace", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.True(plugin.Params.CmmoBase.Data.Trace.Configuration.TraceActive.Value);
             Assert.Equal(500, BitConverter.ToInt32(drive.GetObject(Trace, 2), 0));
-            Assert.Equal(1, BitConverter.ToInt32(drive.GetObject(Trace, 1), 0));
+            // the device records the trace
+            Assert.Equal((int)CMMOBaseVarsT.TraceStatesEnum.Finish, BitConverter.ToInt32(drive.GetObject(Trace, 1), 0));
         }
 
         [Fact]
@@ -296,6 +299,41 @@ namespace TornetorA.Tests
             terminal.ValueWriteObject.Value = "15";
             plugin.DataManager.SendCommand("WriteCustomParameter", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(15, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 3), 0));
+        }
+
+        [Fact]
+        public void TheTraceRecordedInTheDeviceIsUploadedOntoTheTracePage()
+        {
+            GoOnlineWithTheDevicesData();
+            const int ActualValues = 8224;
+            drive.SetObject("SystemOfMeasurement", 1);
+            Set(ActualValues, 1, 250);
+            var configuration = plugin.Params.CmmoBase.Data.Trace.Configuration;
+            configuration.Channel[0].DataType.Value = CMMOBaseVarsT.TraceDataTypesEnum.Numeric;
+            configuration.Channel[0].NumericData.Value = CMMOBaseVarsT.TraceNumericDataEnum.PositionActual;
+            configuration.TraceSettings.ValueCount.Value = 100;
+            var gui = (DrivesGuiManager)plugin.GUIManager;
+            window.Controls.Add(gui.MainControl);
+            window.Show();
+            var node = AllNodes(gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.TracePage));
+            gui.MainControlPanel.DeviceTree.SelectedNode = node;
+            var page = gui.GetPage(node);
+
+            plugin.DataManager.SendCommand("StartTrace", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            plugin.DataManager.SendCommand("UploadTrace", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            var trace = page.Controls.OfType<Zallevia.EditorSDK.Forms.Trace.TraceControl>().Single().TraceManager.Current;
+            var position = Assert.Single(trace.Containers);
+            Assert.Equal(100, position.Values.Length);
+            Assert.Equal(250.0, position.Values[0]);
+        }
+
+        private static IEnumerable<DrivesTreeNode> AllNodes(System.Windows.Forms.TreeNodeCollection nodes)
+        {
+            foreach (DrivesTreeNode node in nodes.OfType<DrivesTreeNode>())
+            {
+                yield return node;
+                foreach (DrivesTreeNode child in AllNodes(node.Nodes)) yield return child;
+            }
         }
     }
 }

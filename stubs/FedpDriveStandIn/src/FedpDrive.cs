@@ -20,7 +20,7 @@ namespace FedpDriveStandIn
                           SInt08 = 0x08, String64 = 0x09, String32 = 0x0a, String16 = 0x0b, Raw64 = 0x0c, Raw32 = 0x0d, Raw16 = 0x0e;
 
         private const byte AckOk = 0x00, AckNotSupported = 0x01, AckInvalidLength = 0x03, AckErrorInData = 0x10;
-        private const byte IndexInvalid = 0xA2, WrongType = 0xAC;
+        private const byte IndexInvalid = 0xA2, WrongType = 0xAC, NoTraceData = 0x80;
 
         private readonly object sync = new object();
         private readonly Dictionary<long, KeyValuePair<byte, byte[]>> objects = new Dictionary<long, KeyValuePair<byte, byte[]>>();
@@ -36,7 +36,6 @@ namespace FedpDriveStandIn
             SetObject(0x2000, 2, UInt16, BitConverter.GetBytes((ushort)50));   // a time
             SetObject(0x1008, 0, String16, Text(16, "FEDP stand-in"));         // device name
             ParameterFile = new byte[0];
-            TraceData = new byte[] { 1, 2, 3, 4 };
             listener = new TcpListener(address, port);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -49,6 +48,7 @@ namespace FedpDriveStandIn
         /// <summary>The parameter file the drive holds (WriteFile stores it, ReadFile returns it).</summary>
         public byte[] ParameterFile { get; set; }
 
+        /// <summary>The trace recorded (its file), null while there is none.</summary>
         public byte[] TraceData { get; set; }
 
         public bool BlockTransferActive { get; private set; }
@@ -197,7 +197,10 @@ namespace FedpDriveStandIn
                     case 0x15: BlockTransferActive = false; break;
                     case 0x20: w.Write(ParameterFile); break;
                     case 0x21: ParameterFile = data; break;
-                    case 0x40: w.Write(TraceData); break;
+                    case 0x40: // ReadTraceData
+                        if (TraceData == null) ack = NoTraceData;
+                        else w.Write(TraceData);
+                        break;
                     default: ack = AckNotSupported; break;
                 }
             }

@@ -69,8 +69,10 @@ namespace FedpDriveStandIn
                     if (name == "ModeOfOperation") modeKey = key;
                     if (name == "Password") passwordIndex = definition.Key;
                     if (name == "PasswordProtection") protectionKey = key;
+                    if (name == "Trace") traceIndex = definition.Key;
                 }
                 if (FollowsControlWord) SetState(0);
+                if (traceIndex >= 0) TraceLoaded(traceIndex);
             }
             return count;
         }
@@ -138,13 +140,18 @@ namespace FedpDriveStandIn
 
         /// <summary>
         /// Called with the lock held after an object was written: the state word answers a new control word, the password
-        /// objects change the device's password state.
+        /// objects change the device's password state, the trace's state starts, stops or deletes the trace.
         /// </summary>
         private void AfterWrite(ushort index, byte sub)
         {
             if (index == passwordIndex)
             {
                 PasswordWritten(sub);
+                return;
+            }
+            if (index == traceIndex)
+            {
+                TraceWritten(sub);
                 return;
             }
             if (!FollowsControlWord || Key(index, sub) != controlWordKey) return;
