@@ -185,5 +185,44 @@ namespace TornetorExcm.Tests
             plugin.DataManager.UnregCommandHandler("ShowTrace", show);
             Assert.Equal(drive.TraceData, Assert.IsType<byte[]>(shown));
         }
+
+        [Fact]
+        public void TheStandInStartedAsTheReadmeSaysIsTakenAsTheExcm()
+        {
+            // the README's start of the stand-in: the object lists and channel files, then the EXCM's values
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string cmmo = Path.Combine(dir, "Zallevia.TORNETOR.PlugInImplementation.CmmoBase");
+            string excm = Path.Combine(dir, "Zallevia.TORNETOR.PlugInImplementation.Excm");
+            string[] files = { cmmo + ".FedpObjects.xml", cmmo + ".Channel.xml", cmmo + ".FedpObjects.xml", excm + ".Channel.xml",
+                               excm + ".FedpObjects.xml", excm + ".Channel.xml" };
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(dir, "FedpDriveStandIn.exe") + "\" 127.0.0.1 0 \"" +
+                                                                string.Join("\" \"", files) + "\" --values \"" + Path.Combine(dir, "excm.txt") + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            using (var standIn = System.Diagnostics.Process.Start(start))
+            {
+                int port = 0;
+                string line;
+                while (port == 0 && (line = standIn.StandardOutput.ReadLine()) != null)
+                {
+                    var listening = System.Text.RegularExpressions.Regex.Match(line, @"listening on 127\.0\.0\.1:(\d+)");
+                    if (listening.Success) port = int.Parse(listening.Groups[1].Value);
+                }
+                if (port == 0) Assert.Fail(standIn.StandardError.ReadToEnd());
+                var comm = (DrivesCommManager)plugin.CommManager;
+                plugin.DataManager.GlobalVariables[comm.ComSettingsVariableName + ".Port"].Value = (Variant)port;
+                answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Upload;
+                Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+                Assert.Equal(CMMOBaseVarsT.ExcmSizesEnum.EXCM_30, plugin.Params.CmmoBase.Data.Configuration.Excm.Size.Value);
+                Assert.Equal("1.2.0.0", plugin.Params.CmmoBase.Device.Information.FirmwareVersion.Value);
+                plugin.CommManager.GoOffline();
+                standIn.StandardInput.WriteLine();
+                Assert.True(standIn.WaitForExit(10000));
+            }
+        }
     }
 }

@@ -246,24 +246,47 @@ namespace FedpDriveStandIn
     {
         /// <summary>
         /// Usage: FedpDriveStandIn.exe [address=127.0.0.1] [port=0: any] [objects file, channel file: the objects a plug-in's
-        /// channel file names, all zero]; runs until Enter is pressed.
+        /// channel file names, all zero]... [--set Name[.subindex]=value]... [--values file: one such assignment a line, # a
+        /// comment]: the assignments give the objects the device's values (its identity); runs until Enter is pressed.
         /// </summary>
         public static int Main(string[] args)
         {
-            var address = IPAddress.Parse(args.Length > 0 ? args[0] : "127.0.0.1");
+            var positional = new List<string>();
+            var assignments = new List<string>();
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--set" && i + 1 < args.Length) assignments.Add(args[++i]);
+                else if (args[i] == "--values" && i + 1 < args.Length)
+                {
+                    foreach (string line in File.ReadAllLines(args[++i]))
+                    {
+                        if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#", StringComparison.Ordinal)) assignments.Add(line);
+                    }
+                }
+                else positional.Add(args[i]);
+            }
+            var address = IPAddress.Parse(positional.Count > 0 ? positional[0] : "127.0.0.1");
             if (!IPAddress.IsLoopback(address))
             {
                 Console.Error.WriteLine("The stand-in listens on loopback addresses only.");
                 return 1;
             }
-            using (var drive = new FedpDrive(address, args.Length > 1 ? int.Parse(args[1]) : 0))
+            using (var drive = new FedpDrive(address, positional.Count > 1 ? int.Parse(positional[1]) : 0))
             {
                 // pairs of an object list and a channel file (a plug-in and its base each have theirs)
-                for (int i = 2; i + 1 < args.Length; i += 2)
+                for (int i = 2; i + 1 < positional.Count; i += 2)
                 {
-                    int count = drive.LoadObjects(args[i], args[i + 1]);
-                    Console.WriteLine("{0} objects of {1} named in {2}{3}.", count, args[i], args[i + 1],
+                    int count = drive.LoadObjects(positional[i], positional[i + 1]);
+                    Console.WriteLine("{0} objects of {1} named in {2}{3}.", count, positional[i], positional[i + 1],
                                       drive.FollowsControlWord ? " (the state word follows the control word)" : "");
+                }
+                foreach (string assignment in assignments)
+                {
+                    if (!drive.SetValue(assignment))
+                    {
+                        Console.Error.WriteLine("No such object: " + assignment);
+                        return 1;
+                    }
                 }
                 Console.WriteLine("FEDP drive stand-in listening on {0}:{1} (TCP). Press Enter to stop.", address, drive.Port);
                 Console.ReadLine();

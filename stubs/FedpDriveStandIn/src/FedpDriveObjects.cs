@@ -88,6 +88,31 @@ namespace FedpDriveStandIn
             }
         }
 
+        /// <summary>
+        /// Sets an object by an assignment of its name (see LoadObjects), subindex and value: Name[.subindex]=value, a number or
+        /// (for a string object) a text; without a subindex the one the channel file names. False if the drive has no such object.
+        /// </summary>
+        public bool SetValue(string assignment)
+        {
+            int equals = assignment.IndexOf('=');
+            if (equals <= 0) return false;
+            string name = assignment.Substring(0, equals).Trim(), value = assignment.Substring(equals + 1).Trim();
+            int sub = -1, dot = name.LastIndexOf('.');
+            if (dot > 0 && int.TryParse(name.Substring(dot + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out sub)) name = name.Substring(0, dot);
+            KeyValuePair<int, int> address;
+            if (!ObjectsByName.TryGetValue(name, out address)) return false;
+            long key = Key(address.Key, sub < 0 ? address.Value : sub);
+            lock (sync)
+            {
+                KeyValuePair<byte, byte[]> o;
+                if (!objects.TryGetValue(key, out o)) return false;
+                bool text = o.Key == String16 || o.Key == String32 || o.Key == String64;
+                objects[key] = new KeyValuePair<byte, byte[]>(o.Key, text ? Text(o.Value.Length, value)
+                                                                           : Bytes(o.Key, long.Parse(value, CultureInfo.InvariantCulture)));
+            }
+            return true;
+        }
+
         /// <summary>The value of a named object (see LoadObjects), as a number.</summary>
         public long GetObject(string name)
         {
