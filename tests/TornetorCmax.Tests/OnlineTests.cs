@@ -99,5 +99,26 @@ namespace TornetorCmax.Tests
             comm.GoOffline();
             Assert.Empty(comm.CyclicAsyncCalls);
         }
+
+        [Fact]
+        public void ThePagesOfBothAxesAreDownloadedAndUploaded()
+        {
+            // the module has every parameter the plug-in's PNU list names
+            terminal.LoadCmaxParameters(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Zallevia.TORNETOR.PlugInImplementation.CMAX.PnuObjects.xml"));
+            Assert.True(cmax.PlugIn.CommManager.GoOnline(), string.Join(" | ", messages));
+
+            // axis X's homing page: the velocity goes to the module in the device's unit (times the velocity's device factor)
+            var x = cmax.Params.CMAX.Axis[0];
+            int factor = x.SystemOfMeasurement.Velocity.Factor.DeviceFactor.Value;
+            x.HomingData.Velocity.Value = x.Limits.Application.VelocityHoming.Maximum.Value;
+            cmax.ServiceProvider.SendCommand("DownloadSinglePageCommand", new CommandEventArgs(new HomingXPage { ServiceProvider = cmax.ServiceProvider }));
+            Assert.Equal((uint)(x.HomingData.Velocity.Value * factor), Cmax.PnuValues[CpxTerminal.PnuKey(1, 1132, 1)]);
+
+            // axis Y's jog page (the module's second axis): the module's values come back in the project's units
+            Cmax.PnuValues[CpxTerminal.PnuKey(2, 532, 1)] = 3u * (uint)cmax.Params.CMAX.Axis[1].SystemOfMeasurement.Acceleration.Factor.DeviceFactor.Value;
+            cmax.ServiceProvider.SendCommand("UploadSinglePageCommand", new CommandEventArgs(new Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages.AxisY.JogModeYPage { ServiceProvider = cmax.ServiceProvider }));
+            Assert.Equal(3.0, cmax.Params.CMAX.Axis[1].JogData.Acceleration.Value, 6);
+            Assert.NotEqual(3.0, x.JogData.Acceleration.Value);
+        }
     }
 }

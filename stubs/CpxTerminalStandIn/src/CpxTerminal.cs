@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 
 namespace CpxTerminalStandIn
 {
@@ -517,7 +518,7 @@ namespace CpxTerminalStandIn
                 return "OK";
             }
             string index = match.Groups["index"].Value.ToUpperInvariant(), pnu = match.Groups["pnu"].Value.ToUpperInvariant();
-            int key = (int.Parse(pnu, NumberStyles.HexNumber) << 8) | int.Parse(index, NumberStyles.HexNumber);
+            int key = PnuKey(match.Groups["type"].Value == "2" ? 2 : 1, int.Parse(pnu, NumberStyles.HexNumber), int.Parse(index, NumberStyles.HexNumber));
             uint value;
             string text;
             if (m.PnuTexts.TryGetValue(key, out text))
@@ -543,6 +544,40 @@ namespace CpxTerminalStandIn
             }
             pendingBr2 = string.Format("0,{0},R{1}5{2}{3:X8}", number, index, pnu, value);
             return "OK";
+        }
+
+        /// <summary>
+        /// The key of a CMAX parameter: PNU &lt;&lt; 8 | index for the first axis (command type 0 or 1, the module's own
+        /// parameters with it), with 2 &lt;&lt; 24 for the second (command type 2).
+        /// </summary>
+        public static int PnuKey(int axis, int pnu, int index)
+        {
+            return (axis == 2 ? 2 << 24 : 0) | (pnu << 8) | index;
+        }
+
+        /// <summary>
+        /// Gives the CMAX module every parameter of a PNU object list (PNU, Index, Type) that it lacks, for both axes: a char
+        /// parameter empty, the others zero. Returns the number of parameters added.
+        /// </summary>
+        public int LoadCmaxParameters(string pnuObjectList)
+        {
+            XNamespace p = "http://Zallevia.Common.Parameter";
+            StandInModule cmax = Modules.First(m => m.IsCmax);
+            int count = 0;
+            foreach (XElement typeRef in XDocument.Load(pnuObjectList).Descendants(p + "TypeRef"))
+            {
+                var data = typeRef.Descendants(p + "SimpleData").ToDictionary(d => (string)d.Attribute("Name"), d => (string)d.Attribute("Value"));
+                int pnu = int.Parse(data["PNU"], CultureInfo.InvariantCulture), index = int.Parse(data["Index"], CultureInfo.InvariantCulture);
+                foreach (int axis in new[] { 1, 2 })
+                {
+                    int key = PnuKey(axis, pnu, index);
+                    if (cmax.PnuTexts.ContainsKey(key) || cmax.PnuValues.ContainsKey(key)) continue;
+                    if (data["Type"] == "Char") cmax.PnuTexts[key] = string.Empty;
+                    else cmax.PnuValues[key] = 0;
+                    count++;
+                }
+            }
+            return count;
         }
 
         /// <summary>

@@ -8,9 +8,11 @@ namespace CpxTerminalStandIn
     {
         /// <summary>
         /// CpxTerminalStandIn.exe --address 127.0.0.1 [--port 991] [--error module:number]... [--console-port N] [--online-port N] [--cmax]
+        /// [--cmax-parameters file]
         /// The address is required and must be a loopback address. --console-port also serves the CI console over TCP;
         /// --online-port serves the CODESYS controller's online services (CI pass-through, diagnosis log) over TCP;
-        /// --cmax adds an axis controller module (CMAX) after the default modules.
+        /// --cmax adds an axis controller module (CMAX) after the default modules; --cmax-parameters gives it the parameters of a
+        /// PNU object list (the CMAX plug-in's) it lacks.
         /// </summary>
         public static int Main(string[] args)
         {
@@ -27,6 +29,7 @@ namespace CpxTerminalStandIn
                     case "--online-port": onlinePort = int.Parse(args[i + 1]); break;
                     case "--address": address = args[i + 1]; break;
                     case "--port": port = int.Parse(args[i + 1]); break;
+                    case "--cmax-parameters": terminal.LoadCmaxParameters(args[i + 1]); break;
                     case "--error":
                         var p = args[i + 1].Split(':');
                         terminal.SetModuleError(int.Parse(p[0]), int.Parse(p[1]));
