@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using FedpDriveStandIn;
 using Xunit;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives;
+using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt;
 using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
@@ -187,7 +189,8 @@ namespace TornetorA.Tests
             plugin.DataManager.SendCommand("StartTrace", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.True(plugin.Params.CmmoBase.Data.Trace.Configuration.TraceActive.Value);
             Assert.Equal(500, BitConverter.ToInt32(drive.GetObject(Trace, 2), 0));
-            Assert.Equal(1, BitConverter.ToInt32(drive.GetObject(Trace, 1), 0));
+            // the device records the trace
+            Assert.Equal((int)CMMOBaseVarsT.TraceStatesEnum.Finish, BitConverter.ToInt32(drive.GetObject(Trace, 1), 0));
         }
 
         [Fact]
@@ -198,6 +201,139 @@ namespace TornetorA.Tests
             drive.SetObject(FieldbusStatus, 4, FedpDrive.UInt32, BitConverter.GetBytes(502u));
             plugin.DataManager.SendCommand("UploadStatusFhppPage", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(502.0, Convert.ToDouble(plugin.Params.CmmoBase.Runtime.FhppSettings.Port.Value));
+        }
+
+        /// <summary>
+        /// Online with the device's data, downloaded again (the motions start on a project that is up to date with the device):
+        /// the tool takes control of the drive and enables its operation.
+        /// </summary>
+        private void GoOnlineAndEnableTheDrive()
+        {
+            GoOnlineWithTheDevicesData();
+            // the project's data in the device (the motions start on an up-to-date project only)
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            var data = (DrivesDataManager)plugin.DataManager;
+            data.SetTORNETORControlInDevice(true);
+            data.SetEnableOperationInDevice(true);
+            Assert.True(plugin.Params.Drives.Device.Status.EnableOperation.Value, string.Join(" | ", messages));
+        }
+
+        /// <summary>Sends the start command and waits until the motion it started has ended; returns the drive's mode of operation.</summary>
+        private long RunMotion(string startCommand, string stopCommand = null)
+        {
+            var moving = plugin.Params.CmmoBase.Plugin.Status.Motion.Moving;
+            using (var stopped = new System.Threading.ManualResetEventSlim())
+            {
+                EventHandler ended = (sender, e) => { if (!moving.Value) stopped.Set(); };
+                moving.ValueChanged += ended;
+                plugin.DataManager.SendCommand(startCommand, Zallevia.EditorSDK.CommandEventArgs.Empty);
+                Assert.True(moving.Value, string.Join(" | ", messages));
+                long mode = drive.GetObject("ModeOfOperation");
+                if (stopCommand != null) plugin.DataManager.SendCommand(stopCommand, Zallevia.EditorSDK.CommandEventArgs.Empty);
+                Assert.True(stopped.Wait(5000));
+                moving.ValueChanged -= ended;
+                return mode;
+            }
+        }
+
+        [Fact]
+        public void HomingRunsUntilTheDriveReportsTheAxisReferenced()
+        {
+            GoOnlineAndEnableTheDrive();
+            Assert.Equal((long)CMMOBaseVarsT.ModeOfOperationEnum.Homing, RunMotion("StartHoming"));
+            Assert.True(plugin.Params.CmmoBase.Device.Status.HomingValid.Value);
+        }
+
+        [Fact]
+        public void AJogRunsUntilItIsStopped()
+        {
+            GoOnlineAndEnableTheDrive();
+            Assert.Equal((long)CMMOBaseVarsT.ModeOfOperationEnum.JoggingPositiveX, RunMotion("StartJogRightX", "StopCommand"));
+        }
+
+        [Fact]
+        public void ARecordIsPositionedToItsEnd()
+        {
+            GoOnlineAndEnableTheDrive();
+            Assert.Equal((long)CMMOBaseVarsT.ModeOfOperationEnum.Position, RunMotion("StartPositioning"));
+        }
+
+        [Fact]
+        public void APasswordSetInTheDeviceRefusesAWrongOneAndAcceptsTheRightOne()
+        {
+            GoOnlineWithTheDevicesData();
+            var password = ((DrivesCommManager)plugin.CommManager).CreatePasswordAlgorithm();
+            Assert.False(password.IsPasswordProtected());
+            Assert.True(password.ApplyNewPassword("secret"));
+            Assert.True(drive.PasswordProtected);
+            Assert.False(password.VerifyPassword("wrong"));
+            Assert.True(password.VerifyPassword("secret"));
+            // changed with the old one: afterwards only the new one is accepted
+            Assert.True(password.ChangePassword("secret", "other"));
+            Assert.False(password.VerifyPassword("secret"));
+            Assert.True(password.VerifyPassword("other"));
+        }
+
+        [Fact]
+        public void TheOptimisationPageDownloadsTheProjectsCurrentControlAndUploadsTheDevices()
+        {
+            GoOnlineWithTheDevicesData();
+            plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value = 5;
+            plugin.DataManager.SendCommand("DownloadOptimizeCurrentControl", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
+            Set(ClosedLoop, 2, 8);
+            plugin.DataManager.SendCommand("UploadOptimizeCurrentControl", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(8.0, plugin.Params.CmmoBase.Device.ClosedLoop.CurrentControl.TimeConstant.Value);
+        }
+
+        [Fact]
+        public void TheTerminalPageReadsAndWritesTheObjectChosen()
+        {
+            GoOnlineWithTheDevicesData();
+            var terminal = plugin.Params.CmmoBase.Plugin.Terminal;
+            Set(ClosedLoop, 3, 12);
+            terminal.Index.Value = ClosedLoop;
+            terminal.SubIndex.Value = 3;
+            plugin.DataManager.SendCommand("ReadCustomParameter", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal("12", terminal.ValueAnswer.Value);
+            terminal.ValueWriteObject.Value = "15";
+            plugin.DataManager.SendCommand("WriteCustomParameter", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(15, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 3), 0));
+        }
+
+        [Fact]
+        public void TheTraceRecordedInTheDeviceIsUploadedOntoTheTracePage()
+        {
+            GoOnlineWithTheDevicesData();
+            const int ActualValues = 8224;
+            drive.SetObject("SystemOfMeasurement", 1);
+            Set(ActualValues, 1, 250);
+            var configuration = plugin.Params.CmmoBase.Data.Trace.Configuration;
+            configuration.Channel[0].DataType.Value = CMMOBaseVarsT.TraceDataTypesEnum.Numeric;
+            configuration.Channel[0].NumericData.Value = CMMOBaseVarsT.TraceNumericDataEnum.PositionActual;
+            configuration.TraceSettings.ValueCount.Value = 100;
+            var gui = (DrivesGuiManager)plugin.GUIManager;
+            window.Controls.Add(gui.MainControl);
+            window.Show();
+            var node = AllNodes(gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.TracePage));
+            gui.MainControlPanel.DeviceTree.SelectedNode = node;
+            var page = gui.GetPage(node);
+
+            plugin.DataManager.SendCommand("StartTrace", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            plugin.DataManager.SendCommand("UploadTrace", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            var trace = page.Controls.OfType<Zallevia.EditorSDK.Forms.Trace.TraceControl>().Single().TraceManager.Current;
+            var position = Assert.Single(trace.Containers);
+            Assert.Equal(100, position.Values.Length);
+            Assert.Equal(250.0, position.Values[0]);
+        }
+
+        private static IEnumerable<DrivesTreeNode> AllNodes(System.Windows.Forms.TreeNodeCollection nodes)
+        {
+            foreach (DrivesTreeNode node in nodes.OfType<DrivesTreeNode>())
+            {
+                yield return node;
+                foreach (DrivesTreeNode child in AllNodes(node.Nodes)) yield return child;
+            }
         }
     }
 }

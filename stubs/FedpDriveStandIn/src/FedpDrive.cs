@@ -20,7 +20,7 @@ namespace FedpDriveStandIn
                           SInt08 = 0x08, String64 = 0x09, String32 = 0x0a, String16 = 0x0b, Raw64 = 0x0c, Raw32 = 0x0d, Raw16 = 0x0e;
 
         private const byte AckOk = 0x00, AckNotSupported = 0x01, AckInvalidLength = 0x03, AckErrorInData = 0x10;
-        private const byte IndexInvalid = 0xA2, WrongType = 0xAC;
+        private const byte IndexInvalid = 0xA2, WrongType = 0xAC, NoTraceData = 0x80;
 
         private readonly object sync = new object();
         private readonly Dictionary<long, KeyValuePair<byte, byte[]>> objects = new Dictionary<long, KeyValuePair<byte, byte[]>>();
@@ -36,7 +36,6 @@ namespace FedpDriveStandIn
             SetObject(0x2000, 2, UInt16, BitConverter.GetBytes((ushort)50));   // a time
             SetObject(0x1008, 0, String16, Text(16, "FEDP stand-in"));         // device name
             ParameterFile = new byte[0];
-            TraceData = new byte[] { 1, 2, 3, 4 };
             listener = new TcpListener(address, port);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -49,6 +48,7 @@ namespace FedpDriveStandIn
         /// <summary>The parameter file the drive holds (WriteFile stores it, ReadFile returns it).</summary>
         public byte[] ParameterFile { get; set; }
 
+        /// <summary>The trace recorded (its file), null while there is none.</summary>
         public byte[] TraceData { get; set; }
 
         public bool BlockTransferActive { get; private set; }
@@ -100,6 +100,7 @@ namespace FedpDriveStandIn
                 catch (ObjectDisposedException) { return; }
                 using (client)
                 {
+                    lock (sync) LogOut();
                     var stream = client.GetStream();
                     try
                     {
@@ -196,7 +197,10 @@ namespace FedpDriveStandIn
                     case 0x15: BlockTransferActive = false; break;
                     case 0x20: w.Write(ParameterFile); break;
                     case 0x21: ParameterFile = data; break;
-                    case 0x40: w.Write(TraceData); break;
+                    case 0x40: // ReadTraceData
+                        if (TraceData == null) ack = NoTraceData;
+                        else w.Write(TraceData);
+                        break;
                     default: ack = AckNotSupported; break;
                 }
             }
@@ -232,6 +236,7 @@ namespace FedpDriveStandIn
         public void Dispose()
         {
             running = false;
+            if (motionTimer != null) motionTimer.Dispose();
             listener.Stop();
             thread.Join(2000);
         }
@@ -241,24 +246,47 @@ namespace FedpDriveStandIn
     {
         /// <summary>
         /// Usage: FedpDriveStandIn.exe [address=127.0.0.1] [port=0: any] [objects file, channel file: the objects a plug-in's
-        /// channel file names, all zero]; runs until Enter is pressed.
+        /// channel file names, all zero]... [--set Name[.subindex]=value]... [--values file: one such assignment a line, # a
+        /// comment]: the assignments give the objects the device's values (its identity); runs until Enter is pressed.
         /// </summary>
         public static int Main(string[] args)
         {
-            var address = IPAddress.Parse(args.Length > 0 ? args[0] : "127.0.0.1");
+            var positional = new List<string>();
+            var assignments = new List<string>();
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--set" && i + 1 < args.Length) assignments.Add(args[++i]);
+                else if (args[i] == "--values" && i + 1 < args.Length)
+                {
+                    foreach (string line in File.ReadAllLines(args[++i]))
+                    {
+                        if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#", StringComparison.Ordinal)) assignments.Add(line);
+                    }
+                }
+                else positional.Add(args[i]);
+            }
+            var address = IPAddress.Parse(positional.Count > 0 ? positional[0] : "127.0.0.1");
             if (!IPAddress.IsLoopback(address))
             {
                 Console.Error.WriteLine("The stand-in listens on loopback addresses only.");
                 return 1;
             }
-            using (var drive = new FedpDrive(address, args.Length > 1 ? int.Parse(args[1]) : 0))
+            using (var drive = new FedpDrive(address, positional.Count > 1 ? int.Parse(positional[1]) : 0))
             {
                 // pairs of an object list and a channel file (a plug-in and its base each have theirs)
-                for (int i = 2; i + 1 < args.Length; i += 2)
+                for (int i = 2; i + 1 < positional.Count; i += 2)
                 {
-                    int count = drive.LoadObjects(args[i], args[i + 1]);
-                    Console.WriteLine("{0} objects of {1} named in {2}{3}.", count, args[i], args[i + 1],
+                    int count = drive.LoadObjects(positional[i], positional[i + 1]);
+                    Console.WriteLine("{0} objects of {1} named in {2}{3}.", count, positional[i], positional[i + 1],
                                       drive.FollowsControlWord ? " (the state word follows the control word)" : "");
+                }
+                foreach (string assignment in assignments)
+                {
+                    if (!drive.SetValue(assignment))
+                    {
+                        Console.Error.WriteLine("No such object: " + assignment);
+                        return 1;
+                    }
                 }
                 Console.WriteLine("FEDP drive stand-in listening on {0}:{1} (TCP). Press Enter to stop.", address, drive.Port);
                 Console.ReadLine();

@@ -1,17 +1,25 @@
 // Stand-in for a drive that speaks FEDP: the object table of a plug-in's device (every object its channel file names) and
-// the drive's answer to the control word (the CiA 402 state machine, as far as a drive plug-in follows it).
+// the drive's answer to the control word (the CiA 402 state machine, as far as a drive plug-in follows it, and its motions).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 
 namespace FedpDriveStandIn
 {
     public partial class FedpDrive
     {
-        private long controlWordKey = -1, stateWordKey = -1;
+        private long controlWordKey = -1, stateWordKey = -1, modeKey = -1;
         private uint lastControlWord;
+
+        /// <summary>How long a motion (positioning, homing) takes in the stand-in, in ms; a jog runs until it is stopped.</summary>
+        public int MotionTime { get; set; } = 300;
+
+        private bool moving;
+        private int motionNumber;
+        private Timer motionTimer;
 
         /// <summary>The objects of a plug-in by their names in its object list (index, subindex), after LoadObjects.</summary>
         public Dictionary<string, KeyValuePair<int, int>> ObjectsByName { get; } = new Dictionary<string, KeyValuePair<int, int>>();
@@ -45,7 +53,8 @@ namespace FedpDriveStandIn
                 {
                     string name = (string)item.Attribute("Address");
                     KeyValuePair<int, byte> definition;
-                    if (name == null || !definitions.TryGetValue(name, out definition)) continue;
+                    // index 0 is no object (the placeholder of an object chosen at run time)
+                    if (name == null || !definitions.TryGetValue(name, out definition) || definition.Key == 0) continue;
                     int sub;
                     int.TryParse((string)item.Attribute("Argument0") ?? "0", NumberStyles.Integer, CultureInfo.InvariantCulture, out sub);
                     long key = Key(definition.Key, sub);
@@ -57,8 +66,13 @@ namespace FedpDriveStandIn
                     ObjectsByName[name] = new KeyValuePair<int, int>(definition.Key, sub);
                     if (name == "ControlWord") controlWordKey = key;
                     if (name == "StateWord") stateWordKey = key;
+                    if (name == "ModeOfOperation") modeKey = key;
+                    if (name == "Password") passwordIndex = definition.Key;
+                    if (name == "PasswordProtection") protectionKey = key;
+                    if (name == "Trace") traceIndex = definition.Key;
                 }
                 if (FollowsControlWord) SetState(0);
+                if (traceIndex >= 0) TraceLoaded(traceIndex);
             }
             return count;
         }
@@ -72,6 +86,31 @@ namespace FedpDriveStandIn
                 var o = objects[Key(address.Key, address.Value)];
                 objects[Key(address.Key, address.Value)] = new KeyValuePair<byte, byte[]>(o.Key, Bytes(o.Key, value));
             }
+        }
+
+        /// <summary>
+        /// Sets an object by an assignment of its name (see LoadObjects), subindex and value: Name[.subindex]=value, a number or
+        /// (for a string object) a text; without a subindex the one the channel file names. False if the drive has no such object.
+        /// </summary>
+        public bool SetValue(string assignment)
+        {
+            int equals = assignment.IndexOf('=');
+            if (equals <= 0) return false;
+            string name = assignment.Substring(0, equals).Trim(), value = assignment.Substring(equals + 1).Trim();
+            int sub = -1, dot = name.LastIndexOf('.');
+            if (dot > 0 && int.TryParse(name.Substring(dot + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out sub)) name = name.Substring(0, dot);
+            KeyValuePair<int, int> address;
+            if (!ObjectsByName.TryGetValue(name, out address)) return false;
+            long key = Key(address.Key, sub < 0 ? address.Value : sub);
+            lock (sync)
+            {
+                KeyValuePair<byte, byte[]> o;
+                if (!objects.TryGetValue(key, out o)) return false;
+                bool text = o.Key == String16 || o.Key == String32 || o.Key == String64;
+                objects[key] = new KeyValuePair<byte, byte[]>(o.Key, text ? Text(o.Value.Length, value)
+                                                                           : Bytes(o.Key, long.Parse(value, CultureInfo.InvariantCulture)));
+            }
+            return true;
         }
 
         /// <summary>The value of a named object (see LoadObjects), as a number.</summary>
@@ -124,9 +163,22 @@ namespace FedpDriveStandIn
                            QuickStop = 1 << 5, SwitchOnDisabled = 1 << 6, TargetReached = 1 << 10, SetpointAcknowledge = 1 << 12,
                            HardwareOperational = 1 << 14, Referenced = 1 << 15;
 
-        /// <summary>Called with the lock held after an object was written: the state word answers a new control word.</summary>
+        /// <summary>
+        /// Called with the lock held after an object was written: the state word answers a new control word, the password
+        /// objects change the device's password state, the trace's state starts, stops or deletes the trace.
+        /// </summary>
         private void AfterWrite(ushort index, byte sub)
         {
+            if (index == passwordIndex)
+            {
+                PasswordWritten(sub);
+                return;
+            }
+            if (index == traceIndex)
+            {
+                TraceWritten(sub);
+                return;
+            }
             if (!FollowsControlWord || Key(index, sub) != controlWordKey) return;
             uint control = BitConverter.ToUInt32(Pad(objects[controlWordKey].Value), 0);
             uint state = BitConverter.ToUInt32(Pad(objects[stateWordKey].Value), 0) & (Fault | Referenced | TargetReached);
@@ -142,17 +194,59 @@ namespace FedpDriveStandIn
             }
             if ((state & OperationEnabled) != 0 && (control & Start) != 0 && (lastControlWord & Start) == 0)
             {
-                // a motion (positioning, jog, homing): acknowledged and, the stand-in not moving, at once complete
-                state |= SetpointAcknowledge | TargetReached | Referenced;
+                // a motion (positioning, jog, homing) in the mode of operation: acknowledged, target reached drops while it moves
+                state = (state & ~TargetReached) | SetpointAcknowledge;
+                StartMotion();
+            }
+            else if (moving && ((state & OperationEnabled) == 0 || (control & Stop) != 0 || ((control & Start) == 0 && Jogging)))
+            {
+                // stopped, disabled or a jog released: the motion ends where it is
+                moving = false;
+                state |= TargetReached;
             }
             else if ((control & Start) != 0)
             {
-                state &= ~TargetReached;
-                state |= SetpointAcknowledge | TargetReached;
+                state |= SetpointAcknowledge;
             }
-            if ((control & Stop) != 0) state |= TargetReached;
             lastControlWord = control;
             SetState(state);
+        }
+
+        private const sbyte Homing = 6;
+
+        /// <summary>Whether the mode of operation is a jog (the CMMO modes -3, -4 and 8 to 11).</summary>
+        private bool Jogging
+        {
+            get
+            {
+                sbyte mode = Mode;
+                return mode == -3 || mode == -4 || (mode >= 8 && mode <= 11);
+            }
+        }
+
+        private sbyte Mode
+        {
+            get { return modeKey >= 0 ? (sbyte)objects[modeKey].Value[0] : (sbyte)0; }
+        }
+
+        /// <summary>Starts a motion; one that is no jog ends after MotionTime with target reached (a homing also referenced).</summary>
+        private void StartMotion()
+        {
+            moving = true;
+            int number = ++motionNumber;
+            if (Jogging) return;
+            bool homing = Mode == Homing;
+            if (motionTimer != null) motionTimer.Dispose();
+            motionTimer = new Timer(_ =>
+            {
+                lock (sync)
+                {
+                    if (!moving || number != motionNumber) return;
+                    moving = false;
+                    uint state = BitConverter.ToUInt32(Pad(objects[stateWordKey].Value), 0) | TargetReached;
+                    SetState(homing ? state | Referenced : state);
+                }
+            }, null, MotionTime, Timeout.Infinite);
         }
 
         private void SetState(uint state)
