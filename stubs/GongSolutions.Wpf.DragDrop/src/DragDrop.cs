@@ -53,7 +53,7 @@ namespace GongSolutions.Wpf.DragDrop
     /// <summary>The drop in progress: the dragged data, the target and where it would be inserted.</summary>
     public interface IDropInfo
     {
-        object Data { get; }
+        object Data { get; set; }
 
         IDragInfo DragInfo { get; }
 
@@ -159,7 +159,7 @@ namespace GongSolutions.Wpf.DragDrop
             VisualTargetItem = visualTargetItem;
         }
 
-        public object Data { get; }
+        public object Data { get; set; }
 
         public IDragInfo DragInfo { get; }
 

@@ -14,4 +14,9 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.NavigationService
     {
         Task NavigateToAsync(Uri uri);
     }
+
+    public interface INeedNavigationService
+    {
+        Func<IToolNavigationService> NavigationService { get; set; }
+    }
 }
