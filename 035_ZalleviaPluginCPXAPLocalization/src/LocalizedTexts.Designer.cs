@@ -3972,5 +3972,50 @@ namespace Zallevia.Plugin.CPX_AP.Localization {
                 return ResourceManager.GetString("WriteParameterFailedTitle", resourceCulture);
             }
         }
+            
+        /// <summary>
+        ///   Looks up a localized string similar to Port In
+        /// </summary>
+        public static string CPX_AP_Diagnosis_Charts_PortIn {
+            get {
+                return ResourceManager.GetString("CPX_AP_Diagnosis_Charts_PortIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Port Out
+        /// </summary>
+        public static string CPX_AP_Diagnosis_Charts_PortOut {
+            get {
+                return ResourceManager.GetString("CPX_AP_Diagnosis_Charts_PortOut", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Port T
+        /// </summary>
+        public static string CPX_AP_Diagnosis_Charts_PortT {
+            get {
+                return ResourceManager.GetString("CPX_AP_Diagnosis_Charts_PortT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Writing EtherCAT startup parameters...
+        /// </summary>
+        public static string CPX_AP_WritingEtherCatStartupParametersProgress {
+            get {
+                return ResourceManager.GetString("CPX_AP_WritingEtherCatStartupParametersProgress", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Writing the EtherCAT startup parameters failed.
+        /// </summary>
+        public static string CPX_AP_ExceptionWhileWritingEtherCatStartupParameters {
+            get {
+                return ResourceManager.GetString("CPX_AP_ExceptionWhileWritingEtherCatStartupParameters", resourceCulture);
+            }
+        }
     }
 }

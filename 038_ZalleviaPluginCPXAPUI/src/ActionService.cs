@@ -1,17 +1,16 @@
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Services;
 using Zallevia.Shortcuts.Contract;
 using Zallevia.Shortcuts.Contract.ActionService;
-using Zallevia.Shortcuts.Contract.Tool;
 using System.Collections.Generic;
 using System.Windows.Input;
 
 namespace Zallevia.Plugin.CPX_AP.UI
 {
     /// <summary>
-    /// implements the <see cref="ActionServiceBase"/>
+    /// implements the <see cref="PluginActionService"/>
     /// </summary>
-    /// <seealso cref="Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Services.ActionServiceBase" />
-    public class ActionService : ActionServiceBase
+    /// <seealso cref="Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Services.PluginActionService" />
+    public class ActionService : PluginActionService
     {
         #region Action Services
 

@@ -25,7 +25,7 @@ namespace Zallevia.Plugin.CPX_AP.UI
     /// (parameterization, diagnosis, debug), so switching pages shows that context's selection
     /// again.
     /// </summary>
-    public class ItemDetailService : Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ItemDetails.ItemDetailService
+    public class ItemDetailService : PluginItemDetailService
     {
         public ItemDetailService(Action<object> resolveNeeds, bool autoFocus) : base(resolveNeeds, autoFocus)
         {
@@ -223,7 +223,7 @@ namespace Zallevia.Plugin.CPX_AP.UI
             {
                 using (var memoryStream = new MemoryStream())
                 {
-                    new XamlToPngConverter().Convert(device.DeviceImageBytes, 0, 0, 0, 0, ScaleTO.width, memoryStream);
+                    new XamlToPngConverter().Convert(device.DeviceImageBytes, 0, 0, 0, 0, ScaleTO.OriginalSize, memoryStream);
                     var image = new ImageContainer(memoryStream.ToArray());
                     _orderCodeImageDict.Add(device.OrderCode, image);
                 }

@@ -1,4 +1,3 @@
-using Zallevia.Commissioning.PlugInEssentials.Interfaces.ViewModels.Parameterization;
 
 namespace Zallevia.Plugin.CPX_AP.UI
 {

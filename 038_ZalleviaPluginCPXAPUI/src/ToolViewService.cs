@@ -16,6 +16,7 @@ using Zallevia.Plugin.CPX_AP.UI.Workspaces;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Plugin.CPX_AP.Common;
 using Zallevia.Plugin.CPX_AP.Interfaces;
+using Zallevia.Plugin.CPX_AP.Interfaces.Common;
 using Zallevia.Plugin.CPX_AP.Logic.Diagnosis;
 using Zallevia.Plugin.CPX_AP.UI.ViewModels;
 using Zallevia.SuiteUI.PlugInSide.ToolView;
@@ -159,7 +160,7 @@ namespace Zallevia.Plugin.CPX_AP.UI
 
         private void SetHelpFileKey(IPluginPage page)
         {
-            var model = ((PageBase)page).GetViewModel();
+            var model = ((PageBase)page).GetOrCreateViewModel();
             // The view model may rewrite the page's navigation URL before the lookup, so the
             // resource keys must match the rewritten form.
             var navigationUrl = model.AdoptNavigationKey(page.NavigationUrl);

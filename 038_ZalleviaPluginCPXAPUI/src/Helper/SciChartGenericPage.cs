@@ -1,3 +1,4 @@
+using Zallevia.Commissioning.Modules.Trace.UI.WPF.SciChartImplementations;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Base;
@@ -18,7 +19,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Helper
         {
             base.RegisterMessenger(messenger);
 
-            SciChartInitialiser.Init();
+            SciChartInitializer.Initialize(messenger);
         }
     }
 }

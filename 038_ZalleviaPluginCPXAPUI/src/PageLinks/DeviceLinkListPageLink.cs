@@ -67,7 +67,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.PageLinks
 		{
 			// The cast assumes the linked page's view model is a LinkListPageViewModel. Any other
 			// type makes it throw.
-			var viewModel = (LinkListPageViewModel)basePage.GetViewModel();
+			var viewModel = (LinkListPageViewModel)basePage.GetOrCreateViewModel();
 			foreach (LinkCategory category in viewModel.LinkCategories)
 			{
 				category.Title = Device.DisplayName;

@@ -71,7 +71,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.PageLinks
                         _resolveNeeds,
                         _keepActiveOnSuspended);
 
-                    ((LinkListPageViewModel)_linkListPage.GetViewModel()).LinkCategories = new ObservableCollection<LinkCategory>
+                    ((LinkListPageViewModel)_linkListPage.GetOrCreateViewModel()).LinkCategories = new ObservableCollection<LinkCategory>
                     {
                         new LinkCategory(new ObservableCollection<ILinkItem>(), _linkListPage.Name)
                     };
@@ -176,7 +176,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.PageLinks
         {
             // Single throws unless exactly one category exists; Link creates exactly one, and the
             // list must keep it that way.
-            var linkCategory = ((LinkListPageViewModel)((PageBase)_linkListPageLink.PluginPage).GetViewModel())
+            var linkCategory = ((LinkListPageViewModel)((PageBase)_linkListPageLink.PluginPage).GetOrCreateViewModel())
                 .LinkCategories.Single();
 
             // Recreate category list

@@ -630,7 +630,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels
             var result = HostDialogService?.Invoke().ShowMessageDialogAsync(
                 LocalizedTexts.CPX_AP_Ctrls_Terminal_Force_Multiple_ConfirmDlg_Message,
                 LocalizedTexts.CPX_AP_Ctrls_Terminal_Force_Multiple_ConfirmDlg_Title,
-                DialogIcon.Information, DialogButtons.OkCancel).ResultEx();
+                DialogIcon.Information, Zallevia.SuiteUI.PlugInSide.Dialog.DialogButtons.OkCancel).ResultEx();
 
             // A missing host dialog service yields a null result, which also counts as not Ok and
             // aborts the operation.
@@ -661,15 +661,15 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels
             {
                 var device = GetDeviceFromModule(module);
                 var channels = device.Channels.ToList();
-                var commandChannel = channels.GetChannel(CommonProcessDataChannelType.Command);
-                var statusChannel = channels.GetChannel(CommonProcessDataChannelType.State);
+                var commandChannel = channels.GetChannel(VacuumDeviceOperations.CommandChannelId);
+                var statusChannel = channels.GetChannel(VacuumDeviceOperations.StatusChannelId);
 
                 var connectionResult = await OnlineDeviceManager.Value.GetOnlineDeviceAsync(device);
                 moduleList.Add(new VacuumSaveInfoCustomDialogViewModel.ModuleDialogModelEntry(device.ApAddress , module.Name, statusChannel));
                 if (connectionResult.Successful)
                 {
                     VacuumDeviceOperations.SavePermanently(connectionResult.Data,
-                        commandChannel.ChannelDefinition, isEnabled: false, autostart: false, commitments:module.Name);
+                        commandChannel.ChannelDefinition, isSucking: false, isEjecting: false, deviceName: module.Name);
                 }
             }));
         }

@@ -61,14 +61,14 @@ internal class DebugWorkspace : StandardWorkspaceBase, INeedRockwellParamManager
 		leftSidebarManager.AddSidebar(value);
 	}
 
-	protected override void InitializePageNavigation(PluginPageNavigation pageNavigation, IPageManager pageManager, Action<object> resolveNeeds)
+	protected override void InitializePageNavigation(Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.PluginPageNavigation pageNavigation, IPageManager pageManager, Action<object> resolveNeeds)
 	{
 		base.InitializePageNavigation(pageNavigation, pageManager, resolveNeeds);
 		// When the base adds a terminal page, the debug workspace hides it. It clears the view
 		// model's device manager and removes the matching link, found by ViewGuid.
 		if (base.TerminalPage != null)
 		{
-			(base.TerminalPage.GetViewModel() as TerminalViewModel).DeviceManager = null;
+			(base.TerminalPage.GetOrCreateViewModel() as TerminalViewModel).DeviceManager = null;
 			IPageLink pageLink = base.PageNavigation.Links.FirstOrDefault((IPageLink x) => object.Equals(x.Page.Content.ViewGuid, base.TerminalPage.Content.ViewGuid));
 			// The link is removed only when it is a PluginPageLink; a missing link or another link
 			// type is left as is.
@@ -116,7 +116,7 @@ internal class DebugWorkspace : StandardWorkspaceBase, INeedRockwellParamManager
 		});
 		// Only AP or Undefined plugin types get the per-device pages; other types get just the
 		// debug pages above and, if enabled, side-loading.
-		if (PluginTypeManager.Value.Type == ApPluginType.AP || PluginTypeManager.Value.Type == ApPluginType.Undefined)
+		if (PluginTypeManager.Value.Type == ApPluginType.AP_I || PluginTypeManager.Value.Type == ApPluginType.Undefined)
 		{
 			// Only the first device gets pages here. With no devices the method returns early, so
 			// the side-loading page below is also skipped in that case.
@@ -181,7 +181,7 @@ internal class DebugWorkspace : StandardWorkspaceBase, INeedRockwellParamManager
 		{
 			// Messenger may be null, and then nothing is sent. The order code in the log text is
 			// null when the selection is cleared.
-			base.Messenger?.Send(MessageTypes.DebugContextSelectedModuleChanged, this, new DataChangedMessageArgs<IApDevice>(previouslySelectedDevice, currentlySelectedDevice, LoggingLevel.MethodEntry, string.Format("{0} notifies of selected module changed to {1}", GetType(), currentlySelectedDevice?.OrderCode)));
+			base.Messenger?.Send(MessageTypes.DebugContextSelectedModuleChanged, this, new DataChangedMessageArgs<IApDevice>(previouslySelectedDevice, currentlySelectedDevice, LoggingLevel.Trace, string.Format("{0} notifies of selected module changed to {1}", GetType(), currentlySelectedDevice?.OrderCode)));
 			return Task.CompletedTask;
 		});
 	}
@@ -226,7 +226,7 @@ internal class DebugWorkspace : StandardWorkspaceBase, INeedRockwellParamManager
 	/// </summary>
 	private DevicePageLink CreateModuleExpertListPageLink(IApDevice device, Action<object> resolveNeeds)
 	{
-		GenericPluginPage<ParameterListPageView, DebugParameterListPageViewModel> genericPluginPage = new GenericPluginPage<ParameterListPageView, DebugParameterListPageViewModel>("Parameters list", NavigationKeys.GetDeviceExpertListNavigationKey(device.Index), null, null, resolveNeeds, isDynamicPage: true);
+		GenericPluginPage<ParameterListPageView, DebugParameterListPageViewModel> genericPluginPage = new GenericPluginPage<ParameterListPageView, DebugParameterListPageViewModel>("Parameters list", NavigationKeys.GetDeviceExpertListNavigationKey(device.Index), null, null, resolveNeeds);
 		resolveNeeds(genericPluginPage);
 		return new DevicePageLink(genericPluginPage, device);
 	}
@@ -237,7 +237,7 @@ internal class DebugWorkspace : StandardWorkspaceBase, INeedRockwellParamManager
 	/// </summary>
 	private PluginPageLink CreateOptionalDeviceDescriptionPageLink(IApDevice device, Action<object> resolveNeeds)
 	{
-		GenericPluginPage<DeviceDescriptionPageView, DebugDeviceDescriptionPageViewModel> genericPluginPage = new GenericPluginPage<DeviceDescriptionPageView, DebugDeviceDescriptionPageViewModel>("DEBUG Optional device description", NavigationKeys.GetDeviceOptionalDeviceDescriptionNavigationKey(device.Index), null, null, resolveNeeds, isDynamicPage: true);
+		GenericPluginPage<DeviceDescriptionPageView, DebugDeviceDescriptionPageViewModel> genericPluginPage = new GenericPluginPage<DeviceDescriptionPageView, DebugDeviceDescriptionPageViewModel>("DEBUG Optional device description", NavigationKeys.GetDeviceOptionalDeviceDescriptionNavigationKey(device.Index), null, null, resolveNeeds);
 		ResolveNeedsIncludingDevice(genericPluginPage, device);
 		return new DevicePageLink(genericPluginPage, device);
 	}
@@ -248,7 +248,7 @@ internal class DebugWorkspace : StandardWorkspaceBase, INeedRockwellParamManager
 	/// </summary>
 	private DevicePageLink CreateVoltageMeasurementPageLink(IApDevice device, Action<object> resolveNeeds)
 	{
-		GenericPluginPage<DebugVoltageMeasurementView, DebugVoltageMeasurementViewModel> genericPluginPage = new GenericPluginPage<DebugVoltageMeasurementView, DebugVoltageMeasurementViewModel>("Voltage Measurement", NavigationKeys.GetVoltageMeasurementNavigationKey(device.Index), null, null, resolveNeeds, isDynamicPage: true);
+		GenericPluginPage<DebugVoltageMeasurementView, DebugVoltageMeasurementViewModel> genericPluginPage = new GenericPluginPage<DebugVoltageMeasurementView, DebugVoltageMeasurementViewModel>("Voltage Measurement", NavigationKeys.GetVoltageMeasurementNavigationKey(device.Index), null, null, resolveNeeds);
 		ResolveNeedsIncludingDevice(genericPluginPage, device);
 		return new DevicePageLink(genericPluginPage, device);
 	}

@@ -64,7 +64,7 @@ internal class DiagWorkspace : StandardWorkspaceBase, INeedApMasterComponentMana
     {
         get
         {
-            return OperatingModeManager.Value.Mode == OperatingMode.Physical;
+            return OperatingModeManager.Value.Mode == OperatingMode.APMaster;
         }
     }
 
@@ -72,7 +72,7 @@ internal class DiagWorkspace : StandardWorkspaceBase, INeedApMasterComponentMana
     {
         get
         {
-            return OperatingModeManager.Value.Mode == OperatingMode.Physical;
+            return OperatingModeManager.Value.Mode == OperatingMode.APMaster;
         }
     }
 
@@ -80,7 +80,7 @@ internal class DiagWorkspace : StandardWorkspaceBase, INeedApMasterComponentMana
     {
         get
         {
-            return OperatingModeManager.Value.Mode == OperatingMode.Physical;
+            return OperatingModeManager.Value.Mode == OperatingMode.APMaster;
         }
     }
 
@@ -98,7 +98,7 @@ internal class DiagWorkspace : StandardWorkspaceBase, INeedApMasterComponentMana
 
     protected override IToolbarMenu CreateMenu(Action<object> resolveNeed)
     {
-        GenericToolbarMenu<DiagCtxToolbarMenuView, ToolbarMenuViewModel> toolbarMenu = new GenericToolbarMenu<DiagCtxToolbarMenuView, ToolbarMenuViewModel>(resolveNeed, needSortButtons: false);
+        GenericToolbarMenu<DiagCtxToolbarMenuView, ToolbarMenuViewModel> toolbarMenu = new GenericToolbarMenu<DiagCtxToolbarMenuView, ToolbarMenuViewModel>(resolveNeed);
         ToolbarMenuViewModel toolbarMenuViewModel = (ToolbarMenuViewModel)toolbarMenu.GetViewModel();
         SetupToolbarCableAnalysisAvailability(toolbarMenuViewModel);
         return toolbarMenu;
@@ -111,7 +111,7 @@ internal class DiagWorkspace : StandardWorkspaceBase, INeedApMasterComponentMana
     protected override void OnOperatingModeChanged(OperatingMode old, OperatingMode @new)
     {
         base.OnOperatingModeChanged(old, @new);
-        if (old == OperatingMode.Physical && @new != OperatingMode.Physical)
+        if (old == OperatingMode.APMaster && @new != OperatingMode.APMaster)
         {
             ToolbarMenuViewModel toolbarMenuViewModel = (ToolbarMenuViewModel)((ToolbarMenuBase)base.Menu).GetViewModel();
             SetupToolbarCableAnalysisAvailability(toolbarMenuViewModel);            
@@ -120,7 +120,7 @@ internal class DiagWorkspace : StandardWorkspaceBase, INeedApMasterComponentMana
 
     private void SetupToolbarCableAnalysisAvailability(ToolbarMenuViewModel vm)
     {
-        vm.IsCableAnalysisAvailable = OperatingModeManager.Value.Mode == OperatingMode.Physical;
+        vm.IsCableAnalysisAvailable = OperatingModeManager.Value.Mode == OperatingMode.APMaster;
     }
 
     /// <summary>
@@ -181,15 +181,15 @@ internal class DiagWorkspace : StandardWorkspaceBase, INeedApMasterComponentMana
     /// then module parameters last. That is why the parameters link is created early but added only
     /// at the end.
     /// </summary>
-    protected override void InitializePageNavigation(PluginPageNavigation pageNavigation, IPageManager pageManager, Action<object> resolveNeeds)
+    protected override void InitializePageNavigation(Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.PluginPageNavigation pageNavigation, IPageManager pageManager, Action<object> resolveNeeds)
     {
         base.InitializePageNavigation(pageNavigation, pageManager, resolveNeeds);
 
         DevicePageLink moduleParametersPageLink = null;
         // Only these two plugin types get a single device page at top level, built from the first
         // device; other types use CreateDevicePageLink per device.
-        if (PluginTypeManager.Value.Type == ApPluginType.DiagPluginAsNetwork ||
-            PluginTypeManager.Value.Type == ApPluginType.DiagPluginAsModule)
+        if (PluginTypeManager.Value.Type == ApPluginType.MasterCodesysEip ||
+            PluginTypeManager.Value.Type == ApPluginType.AP_I)
         {
             var device = DeviceManager.Value.Devices.FirstOrDefault();
             // With no device, the method returns early and skips the physical-mode pages too, not
@@ -258,8 +258,8 @@ internal class DiagWorkspace : StandardWorkspaceBase, INeedApMasterComponentMana
                   resolveNeeds,
                   true);
 
-            ((ErrorLogViewModel)errorlogPage.GetViewModel()).SetErrorMessageDeviceAdapter(this._errorMessagesDeviceAdapter);
-            ((ErrorLogViewModel)errorlogPage.GetViewModel()).SetDiagnosisDefinitionProvider(this._diagnosisDefinitionProvider);
+            ((ErrorLogViewModel)errorlogPage.GetOrCreateViewModel()).SetErrorMessageDeviceAdapter(this._errorMessagesDeviceAdapter);
+            ((ErrorLogViewModel)errorlogPage.GetOrCreateViewModel()).SetDiagnosisDefinitionProvider(this._diagnosisDefinitionProvider);
 
             resolveNeeds?.Invoke(errorlogPage);
 
@@ -281,7 +281,7 @@ internal class DiagWorkspace : StandardWorkspaceBase, INeedApMasterComponentMana
     protected override GenericPluginPage<TerminalView, TerminalViewModel> CreateTerminalPage(Action<object> resolveNeeds)
     {
         var terminalPage = base.CreateTerminalPage(resolveNeeds);
-        var terminalVm = (TerminalViewModel)terminalPage.GetViewModel();
+        var terminalVm = (TerminalViewModel)terminalPage.GetOrCreateViewModel();
         terminalVm.PropertyChanged += TerminalViewModelOnPropertyChanged;
         terminalVm.IsReadOnly = true;
 
@@ -319,7 +319,7 @@ internal class DiagWorkspace : StandardWorkspaceBase, INeedApMasterComponentMana
         ApplicationDispatcher.InvokeAsyncOnMainThread(() =>
         {
             Messenger?.Send(MessageTypes.DiagContextSelectedModuleChanged, this, 
-                new DataChangedMessageArgs<IApDevice>(previouslySelectedDevice, currentlySelectedDevice, localizedMessage: $"{GetType()} notifies of selected module changed to {currentlySelectedDevice?.OrderCode}"));
+                new DataChangedMessageArgs<IApDevice>(previouslySelectedDevice, currentlySelectedDevice, logMessage: $"{GetType()} notifies of selected module changed to {currentlySelectedDevice?.OrderCode}"));
             return System.Threading.Tasks.Task.CompletedTask;
         });
     }

@@ -33,10 +33,10 @@ internal class ExportParameterWorkspace : StandardWorkspaceBase, INeedRockwellPa
 
     protected override IToolbarMenu CreateMenu(Action<object> resolveNeed)
     {
-        return new GenericToolbarMenu<ParamCtxToolbarMenuView, ParamCtxToolbarMenuViewModel>(resolveNeed, needSortButtons: false);
+        return new GenericToolbarMenu<ParamCtxToolbarMenuView, ParamCtxToolbarMenuViewModel>(resolveNeed);
     }
 
-    protected override void InitializePageNavigation(PluginPageNavigation pageNavigation, IPageManager pageManager, Action<object> resolveNeeds)
+    protected override void InitializePageNavigation(Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.PluginPageNavigation pageNavigation, IPageManager pageManager, Action<object> resolveNeeds)
     {
         base.InitializePageNavigation(pageNavigation, pageManager, resolveNeeds);
         // The parameter page is added at top level only when at least one device is an AP master

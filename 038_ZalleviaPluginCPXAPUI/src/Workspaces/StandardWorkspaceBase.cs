@@ -10,12 +10,9 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces.NavigationService;
 using Zallevia.Commissioning.DataModel.DataIssues;
 using Zallevia.Commissioning.DataModel.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces.DataIssueHandler;
-using Zallevia.Commissioning.DataModel.Interfaces.Model;
-using Zallevia.Commissioning.DataModel.Model;
 using Zallevia.Commissioning.DataModel.Modules;
 using Zallevia.Commissioning.DataModel.Modules.Interfaces;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
-using Zallevia.Commissioning.PlugInEssentials.Interfaces.PlugInResolving;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Contexts;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces;
@@ -160,7 +157,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces
 
         public ILazyRequest<IPluginTypeManager> PluginTypeManager { get; set; }
 
-        protected override void InitializePageNavigation(PluginPageNavigation pageNavigation, IPageManager pageManager, Action<object> resolveNeeds)
+        protected override void InitializePageNavigation(Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.PluginPageNavigation pageNavigation, IPageManager pageManager, Action<object> resolveNeeds)
         {
 			// This subscription is undone in DisposeManaged.
 			pageNavigation.SelectedLinkChanged += NavigationSelectedLinkChangedBase;
@@ -174,7 +171,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces
 				pageNavigation.AddPageLink(new PluginPageLink(TerminalPage) { IsExpanded = true });
 
 				_modulesPageLinkWrapper = new LinkListPageLink(NavigationService?.Invoke(), ContextKey, LocalizedTexts.CPX_AP_CtxParam_Modules,
-					NavigationKeys.Modules, resolveNeeds: resolveNeeds);
+					NavigationKeys.Modules, null, null, resolveNeeds);
 				resolveNeeds?.Invoke(_modulesPageLinkWrapper);
 				// The Modules page is registered with the page manager before its link is added,
 				// so the link has a page to point at.
@@ -210,7 +207,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces
 			// selection. It is null when there is no view model or no selected module.
 			if (page is GenericPluginPage<TerminalView, TerminalViewModel> terminalPage)
 			{
-				var viewModel = terminalPage.GetViewModel() as TerminalViewModel;
+				var viewModel = terminalPage.GetOrCreateViewModel() as TerminalViewModel;
 				var device = viewModel?.GetDeviceFromModule(viewModel.SelectedModule);
 				SelectedDevice = device;
 			}
@@ -257,7 +254,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces
             var page = new GenericPluginPage<TerminalView, TerminalViewModel>(LocalizedTexts.CPX_AP_CtxParam_Terminal,
                 NavigationKeys.Terminal, resolveNeeds: resolveNeeds);
 
-			var viewModel = (TerminalViewModel) page.GetViewModel();
+			var viewModel = (TerminalViewModel) page.GetOrCreateViewModel();
             // The view model is configured before the needs are resolved, so the double-click
             // action and the serializer are in place when resolution runs.
             viewModel.ModuleConfigurationSerializer = _moduleConfigurationSerializer;

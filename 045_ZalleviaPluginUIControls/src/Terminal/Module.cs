@@ -22,6 +22,8 @@ namespace Zallevia.Plugin.UI.Controls.Terminal
         private bool _isMouseOverPlaceholder;
         private bool _signalReplaceDrop;
         private MousePositionWithinModule _positionOnDrag;
+        private string _name;
+        private ushort? _apAddress;
 
         public Module(byte[] imageBytes, string orderCode, uint partNumber, string description, string name, ushort? apAddress = null)
         {
@@ -60,9 +62,17 @@ namespace Zallevia.Plugin.UI.Controls.Terminal
 
         public string Description { get; }
 
-        public string Name { get; }
+        public string Name
+        {
+            get => _name;
+            set => Set(ref _name, value);
+        }
 
-        public ushort? ApAddress { get; }
+        public ushort? ApAddress
+        {
+            get => _apAddress;
+            set => Set(ref _apAddress, value);
+        }
 
         /// <summary>The module's image (null when it has no markup or the markup can't be read).</summary>
         public FrameworkElement DeviceImage =>

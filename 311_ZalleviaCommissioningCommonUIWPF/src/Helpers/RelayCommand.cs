@@ -23,18 +23,26 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
             _canExecute = canExecute;
         }
 
+        /// <summary>
+        /// A command with only an enablement rule: the view that binds it carries out the action itself.
+        /// </summary>
+        public RelayCommand(Func<bool> CanExecute)
+        {
+            _canExecute = CanExecute ?? throw new ArgumentNullException(nameof(CanExecute));
+        }
+
         public event EventHandler CanExecuteChanged;
 
         /// <summary>The tool tip of the command's button (parameter views).</summary>
         public string ToolTipText { get; set; }
 
-        public bool CanExecute(object parameter) => _execute != null && (_canExecute?.Invoke() ?? true);
+        public bool CanExecute(object parameter) => (_execute != null || _canExecute != null) && (_canExecute?.Invoke() ?? true);
 
         public void Execute(object parameter)
         {
             if (CanExecute(parameter))
             {
-                _execute(parameter);
+                _execute?.Invoke(parameter);
             }
         }
 

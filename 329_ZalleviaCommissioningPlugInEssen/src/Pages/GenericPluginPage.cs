@@ -17,9 +17,9 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages
     {
         public GenericPluginPage(
             string name, string pageKey
-            , Func<string> helpFileName
-            , string fullQualifiedHelpPageName
-            , Action<object> resolveNeeds, bool keepActiveOnSuspended = false)
+            , Func<string> helpFileName = null
+            , string fullQualifiedHelpPageName = null
+            , Action<object> resolveNeeds = null, bool keepActiveOnSuspended = false)
             : base(name, pageKey, helpFileName, fullQualifiedHelpPageName, resolveNeeds, keepActiveOnSuspended)
         {
         }

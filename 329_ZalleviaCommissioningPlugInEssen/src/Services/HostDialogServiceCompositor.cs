@@ -13,7 +13,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Service
     /// <summary>
     /// Compositor class for HostDialogService used by dialogs.
     /// </summary>
-    public class HostDialogServiceCompositor : DisposableBase, IToolHostDialogService, INeedOverlayPageManager, INeedMessenger
+    public class HostDialogServiceCompositor : DisposableBase, IToolHostDialogService, IHostDialogService2, INeedOverlayPageManager, INeedMessenger
     {
         /// <summary>
         /// Owned by this instance: DisposeManaged disposes it, so the host service must not be

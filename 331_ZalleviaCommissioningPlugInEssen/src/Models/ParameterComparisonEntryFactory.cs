@@ -162,6 +162,13 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Models
             }
         }
 
+        /// <summary>
+        /// The entries of all parameters of the data model that differ from their online values, without forced
+        /// parameters and online units.
+        /// </summary>
+        public static IEnumerable<ParameterComparisonEntry> CreateParameterComparisonEntries(IDataModel dataModel)
+            => CreateParameterComparisonEntries(dataModel, null, (Func<IParameterDefinition, IPhysicalQuantityDefinition, IPhysicalUnitDefinition>)null);
+
         /// <inheritdoc cref="CreateParameterComparisonEntries(IDataModel, IEnumerable{IParameterAddress}, Func{IPhysicalQuantityDefinition, IPhysicalUnitDefinition}, Func{IParameter, bool}, bool, string)"/>
         [Obsolete("Use CreateParameterComparisonEntries with Func<IParameterDefinition, IPhysicalQuantityDefinition, IPhysicalUnitDefinition> instead.")]
         public static IEnumerable<ParameterComparisonEntry> CreateParameterComparisonEntries(IDataModel dataModel, IEnumerable<IParameterAddress> forceCheckParameters, Func<IPhysicalQuantityDefinition, IPhysicalUnitDefinition> onlinePhysicalUnitRequestFunc, Func<IParameter, bool> additionalFilterCondition = null)

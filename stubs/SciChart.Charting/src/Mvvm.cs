@@ -172,6 +172,9 @@ namespace SciChart.Charting.Model.DataSeries
 
         public string SeriesName { get; set; }
 
+        /// <summary>The object writers lock while they change the series.</summary>
+        public object SyncRoot { get; } = new object();
+
         public int Count => _xValues.Count;
 
         public IList<TX> XValues => _xValues;
@@ -220,6 +223,9 @@ namespace SciChart.Charting.Model.DataSeries
         public double XStep { get; set; }
 
         public void Append(TY y) => Append(XStart + XStep * Count, y);
+
+        /// <summary>Replaces the Y value at the given index.</summary>
+        public void Update(int index, TY y) => YValues[index] = y;
 
         public void Append(IEnumerable<TY> y, IEnumerable<IPointMetadata> metadata)
         {

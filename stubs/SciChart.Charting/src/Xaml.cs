@@ -74,6 +74,9 @@ namespace SciChart.Charting.Visuals
         /// <summary>Holds back redrawing until the returned object is disposed.</summary>
         public IDisposable SuspendUpdates() => new RedrawSuspender();
 
+        /// <summary>Lets go of the series the chart shows.</summary>
+        public void Dispose() => RenderableSeries.Clear();
+
         /// <summary>The chart as a bitmap of its current size.</summary>
         public System.Windows.Media.Imaging.BitmapSource ExportToBitmapSource()
         {
@@ -494,6 +497,9 @@ namespace SciChart.Core.Extensions
     /// <summary>Conversions the chart library offers for axis values and colours.</summary>
     public static class ChartExtensions
     {
+        /// <summary>Whether the sequence has no items.</summary>
+        public static bool IsEmpty<T>(this System.Collections.Generic.IEnumerable<T> items) => !System.Linq.Enumerable.Any(items);
+
         /// <summary>Runs the action on each item.</summary>
         public static void ForEachDo<T>(this System.Collections.Generic.IEnumerable<T> items, Action<T> action)
         {

@@ -84,7 +84,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Pages.ParamCtx
 			}
 
 			var view = new CodesysEditorView();
-			var viewModel = GetViewModel();
+			var viewModel = GetOrCreateViewModel();
 			view.DataContext = viewModel;
 
 			// Runs without awaiting, so the view is returned before the view model has finished
@@ -115,7 +115,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Pages.ParamCtx
 					_deviceObjectId,
 					CodesysCommands.DisableDevice,
 					CodesysCommands.DisplayDeviceProperties,
-					HostDialogService,
+					() => HostDialogService?.Invoke() as IHostDialogService2,
 					ComponentManager.Value.ComponentDataService);
 			return CodesysEditorViewModel;
 		}

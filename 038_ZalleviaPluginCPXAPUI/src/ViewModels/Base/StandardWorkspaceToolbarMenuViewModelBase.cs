@@ -30,7 +30,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.Base
 
 			// Identification is offered only for the modular plugin type. UpdateOnlineDeviceAsync
 			// checks this flag first, so it must be set before the online device is fetched.
-			IsIdentifyAvailable = PluginTypeManager.Value.Type == ApPluginType.Modular;
+			IsIdentifyAvailable = PluginTypeManager.Value.Type == ApPluginType.AP_A;
 			OnPropertyChanged(nameof(IsIdentifyAvailable));
 			if ((_onlineDevice == null) && IsOnline)
 			{

@@ -13,7 +13,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
 using Zallevia.Commissioning.Common.UI.WPF.ViewModels;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Base;
 using Zallevia.ComponentData.Contract;
-using Zallevia.ComponentData.Contract.Data.Communication.DeviceCommunication;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.DeviceConnection;
 using Zallevia.Engp.Contract;
@@ -168,7 +167,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx
             Messenger?.SendRequest<IApDevice>(Interfaces.Messenger.MessageTypes.ApMasterDeviceRequest, this, new RequestMessageArgs<IApDevice>((IApDevice device) => 
             {
                 masterDevice = device;
-            }, LoggingLevel.NoLogging, "ApMasterDeviceRequest"));
+            }, LoggingLevel.None, "ApMasterDeviceRequest"));
             return masterDevice;
         }
         private async void CISend()

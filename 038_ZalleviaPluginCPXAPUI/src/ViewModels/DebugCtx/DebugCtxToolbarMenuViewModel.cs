@@ -39,7 +39,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx
                 var mode = default(OperatingMode);
                 Messenger.SendRequest<OperatingMode>(MessageTypes.OperatingModeRequest, this,
                     new RequestMessageArgs<OperatingMode>(operatingMode => { mode = operatingMode; }));
-                return mode == OperatingMode.Offline;
+                return mode == OperatingMode.APSlave;
             }
         }
 

@@ -181,7 +181,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx
         {
             // On reconfiguration the user may still save what was recorded; any other cause
             // discards the data and offers a master restart.
-            if (args.Cause == ApAnalysisBreak.Reconfiguration)
+            if (args.Cause == ApAnalysisBreak.CableLost)
             {
                 var result = await (HostDialogService?.Invoke()?.ShowMessageDialogAsync(
                     LocalizedTexts.CPX_AP_Diagnosis_DataCollection_Error,
@@ -250,7 +250,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx
                 });
             }, null, 1000, 1000);
 
-            SystemCableQualityProvider.EnableCableQualityAnalysisRecording(true);
+            SystemCableQualityProvider.EnableCableQualityAnalysisRecording(true, null);
         }
 
         private void StopAnalysis(bool askIfSave)

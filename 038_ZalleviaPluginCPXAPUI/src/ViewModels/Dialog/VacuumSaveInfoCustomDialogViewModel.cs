@@ -22,7 +22,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.Dialog
         public override string Title => LocalizedTexts.CPX_AP_Ctrls_Terminal_Force_Multiple_InfoDlg_Title;
 
         public override DialogIcon Icon => DialogIcon.Question;
-        public override DialogStyle DialogStyle => DialogStyle.Warning;
+        public override DialogStyle DialogStyle => DialogStyle.Default;
 
         public ObservableCollection<ModuleDialogModelEntry> ModuleList { get; private set; }
 

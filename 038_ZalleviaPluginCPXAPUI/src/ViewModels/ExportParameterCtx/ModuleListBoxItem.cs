@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using Zallevia.Plugin.CPX_AP.Localization;
 using Zallevia.Commissioning.Common;
 using Zallevia.Common.Contract;
+using IComponent = Zallevia.ComponentData.Contract.IComponent;
 
 namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ExportParameterCtx
 {

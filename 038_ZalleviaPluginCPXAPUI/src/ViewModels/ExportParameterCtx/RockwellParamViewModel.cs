@@ -443,7 +443,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ExportParameterCtx
             ConfigurationAssemblies = new List<Tuple<RockwellConfigurationAssembly, string>>
             {
                 new Tuple<RockwellConfigurationAssembly, string>(RockwellConfigurationAssembly.Disabled, _configurationAssembly[0]),
-                new Tuple<RockwellConfigurationAssembly, string>(RockwellConfigurationAssembly.ComplateSystem, _configurationAssembly[1]),
+                new Tuple<RockwellConfigurationAssembly, string>(RockwellConfigurationAssembly.CompleteSystem, _configurationAssembly[1]),
                 new Tuple<RockwellConfigurationAssembly, string>(RockwellConfigurationAssembly.ModuleSpecific, _configurationAssembly[2])
             };
 

@@ -184,7 +184,7 @@ internal class AssemblyViewModel : DataPageViewModelBase
     
     private void Copy()
     {
-        if (!SafeClipboardAccess.SetText(AssemblyExportGenerator.GetCopyData(_assemblyEntries,_dataProvider.ComponentName())))
+        if (!SafeClipboard.SetText(AssemblyExportGenerator.GetCopyData(_assemblyEntries,_dataProvider.ComponentName())))
         {
             Logger.Error("Copy to clipboard failed. Please ensure no other application is locking the clipboard.");
         }

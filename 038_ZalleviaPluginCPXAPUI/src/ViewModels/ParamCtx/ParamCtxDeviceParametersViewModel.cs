@@ -86,7 +86,10 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ParamCtx
                     parameter.Name,
                     parameter.Description,
                     parameter.ParameterAddress,
-                    enumDef);
+                    enumDef,
+                    true,
+                    null,
+                    null);
                 // The value is set from the module code before the change handler is attached, so
                 // this initial selection is not written back to the device.
                 UpdateVariantSwitchParameterValue();
@@ -103,7 +106,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ParamCtx
             {
                 // The wrapper is kept so it can be locked later by a LockSafetyParametersUserInput
                 // message.
-                var wrapper = new LockableParameterWrapper(parameter);
+                var wrapper = new LockableParameterWrapper(parameter, null);
                 _safetyParameterWrappers.Add(wrapper);
                 return wrapper;
             }
@@ -232,12 +235,12 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ParamCtx
             // Taken as a snapshot, so adding illegal possibilities below does not change the
             // collection being looped over.
             var legalPossibilities = _variantSwitchParameter.LegalPossibilities.Cast<EnumEntry>().ToArray();
-            var oeVariants = legalPossibilities.Where(x => OeVariantNameConverter.IsOeVariant(x.Name.Value));
+            var oeVariants = legalPossibilities.Where(x => Zallevia.Plugin.CPX_AP.Interfaces.VariantDefinitionExtensions.IsOEVariant(x.Name.Value, out _));
 
             // Different AP devices require different switching behavior. AXC F XF are not supporting OE variants.
             // Checking the EcBus within Ethernet does not work, since this would be a AXC F XF.
             // => Currently checking for AXC F XF.
-            IComponent? apMaster = null;
+            Zallevia.ComponentData.Contract.IComponent? apMaster = null;
             // The request callback sets apMaster. If there is no messenger or no reply, apMaster
             // stays null and all OE variants are allowed again.
             Messenger?.SendRequest<IEngineeringComponent>(MessageTypes.ApMasterEngineeringComponentRequest, this, new RequestMessageArgs<IEngineeringComponent>(
@@ -255,7 +258,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ParamCtx
                 if (currentVariant != null)
                 {
                     // Convert back to normal variant if it is supported.
-                    if (OeVariantNameConverter.TryConvert(currentVariant.Name.Value, out string nonOeVariantName))
+                    if (Zallevia.Plugin.CPX_AP.Interfaces.VariantDefinitionExtensions.IsOEVariant(currentVariant.Name.Value, out string nonOeVariantName))
                     {
                         // Matched by display name, which is why CreateEnumEntries strips the order
                         // code the same way for every entry.

@@ -2,7 +2,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Base;
 using Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx;
-using Zallevia.Plugin.CPX_AP.Localization.Resources;
 
 namespace Zallevia.Plugin.CPX_AP.UI.Views.DebugCtx
 {

@@ -2,7 +2,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Controls;
 using System.Windows;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces;
 using System.Windows.Controls.Primitives;
-using Zallevia.Plugin.CPX_AP.UI.Resources.Wpf;
 
 namespace Zallevia.Plugin.CPX_AP.UI.Views.DiagnosisCtx
 {

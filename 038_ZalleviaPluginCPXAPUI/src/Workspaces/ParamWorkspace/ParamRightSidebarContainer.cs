@@ -22,16 +22,16 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace
         private TerminalViewModel _terminalViewModel;
 
         private static GenericCustomSidebar<CatalogView, CatalogViewModel> CreateModuleCatalogSidebar(Action<object> resolveNeeds) => new GenericCustomSidebar<CatalogView, CatalogViewModel>(
-            Header: LocalizedTexts.CPX_AP_CtxParam_ModuleCatalog,
-            ResolveNeeds: resolveNeeds,
-            IconNameOrPath: "folder",
-            AccessibilityName: LocalizedTexts.CPX_AP_CtxParam_ModuleCatalog);
+            name: LocalizedTexts.CPX_AP_CtxParam_ModuleCatalog,
+            resolveNeeds: resolveNeeds,
+            iconKey: "folder",
+            toolTip: LocalizedTexts.CPX_AP_CtxParam_ModuleCatalog);
 
         private static ISidebar CreateWatchlistSidebar(Action<object> resolveNeeds) => new GenericCustomSidebar<WatchListSidebarView, WatchListSidebarViewModel>(
-            Header: LocalizedTexts.CPX_AP_CtxParam_Watchlist,
-            ResolveNeeds: resolveNeeds,
-            IconNameOrPath: "meter-slow",
-            AccessibilityName: LocalizedTexts.CPX_AP_CtxParam_Watchlist);
+            name: LocalizedTexts.CPX_AP_CtxParam_Watchlist,
+            resolveNeeds: resolveNeeds,
+            iconKey: "meter-slow",
+            toolTip: LocalizedTexts.CPX_AP_CtxParam_Watchlist);
 
         public ParamRightSidebarContainer(ISidebarManager rightSidebarManager, Action<object> resolveNeeds)
             : base(rightSidebarManager)

@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Zallevia.Commissioning.Common;
-using Zallevia.Commissioning.Common.Base;
 using Zallevia.Commissioning.Common.Interfaces;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.Common.UI.Controls;
 using Zallevia.Commissioning.Common.UI.WPF;
 using Zallevia.Commissioning.Common.UI.WPF.Controls;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces;
@@ -28,9 +26,7 @@ using Zallevia.ComponentData.Contract;
 using Zallevia.CoDeSys.Contract;
 using Zallevia.Engp.Contract;
 using Zallevia.Engp.Workflows;
-using Zallevia.ProductDefinition.Interfaces.Contracts.DDB;
 using Zallevia.Plugin.CPX_AP.Common;
-using Zallevia.Plugin.CPX_AP.Common.Localization;
 using Zallevia.Plugin.CPX_AP.Common.Navigation;
 using Zallevia.Plugin.CPX_AP.Data.Factories;
 using Zallevia.Plugin.CPX_AP.Data.Serialization;
@@ -42,15 +38,12 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Factories;
-using Zallevia.Plugin.CPX_AP.Interfaces.Data.IOModuleInfos;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Validation;
 using Zallevia.Plugin.CPX_AP.Interfaces.Logic;
 using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
 using Zallevia.Plugin.CPX_AP.Interfaces.Messenger.MessageArgs;
-using Zallevia.Plugin.CPX_AP.Interfaces.Networking;
 using Zallevia.Plugin.CPX_AP.Logic;
 using Zallevia.Plugin.CPX_AP.Logic.Communication.ProcessData;
-using Zallevia.Plugin.CPX_AP.Logic.Error;
 using Zallevia.Plugin.CPX_AP.Logic.Watchlist;
 using Zallevia.Plugin.CPX_AP.Localization;
 using Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization;
@@ -66,7 +59,6 @@ using Zallevia.Plugin.CPX_AP.UI.Views.ParamCtx;
 using Zallevia.Plugin.CPX_AP.UI.Views.ParamCtx.ProcessData;
 using Zallevia.Plugin.CPX_AP.UI.Views.ParamCtx.Vacuum;
 using Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace.Terminal;
-using Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace.Terminal.Actions;
 using Zallevia.Plugin.UI.Controls.CodesysEditor.ViewModels;
 using Zallevia.Plugin.UI.Controls.Interfaces;
 using Zallevia.Plugin.UI.Controls.ModuleCatalog.ViewModels;
@@ -92,7 +84,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace
         INeedEcMasterManager,
         INeedCodesys,
         INeedApMasterComponentManager,
-        HostDialogService.INeedHostDialogService,
+        INeedHostDialogService,
         INeedEngineeringProductDataProvider,
         INeedAssemblyViewDataProvider,
         INeedApDeviceDescriptionProxy
@@ -336,12 +328,12 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace
         }
 
         /// <inheritdoc />
-        protected override void InitializePageNavigation(PluginPageNavigation pageNavigation, IPageManager pageManager, Action<object> resolveNeeds)
+        protected override void InitializePageNavigation(Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.PluginPageNavigation pageNavigation, IPageManager pageManager, Action<object> resolveNeeds)
         {
             base.InitializePageNavigation(pageNavigation, pageManager, resolveNeeds);
             // For Cpx and Ethernetip, only the first device gets pages, added as top-level links.
             // Other plugin types receive nested per-device links through CreateDevicePageLink.
-            if (PluginTypeManager.Value.Type == ApPluginType.Cpx || PluginTypeManager.Value.Type == ApPluginType.Ethernetip)
+            if (PluginTypeManager.Value.Type == ApPluginType.AP_I || PluginTypeManager.Value.Type == ApPluginType.MasterCodesysEip)
             {
                 var device = DeviceManager.Value.Devices.FirstOrDefault();
                 // When there are no devices, the method returns before ManageCodesysPageLink runs,
@@ -379,7 +371,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace
             var terminalPage = base.CreateTerminalPage(resolveNeeds);
             // The module edit callbacks are wired here because the terminal view model only exists
             // once this page has been created.
-            _terminalViewModel = (TerminalViewModel)terminalPage.GetViewModel();
+            _terminalViewModel = (TerminalViewModel)terminalPage.GetOrCreateViewModel();
             _terminalViewModel.ModuleDeletedAction = DeleteTerminalModule;
             _terminalViewModel.ModuleMovedAction = MoveTerminalModule;
             _terminalViewModel.OnInsertModuleAction = OnInsertModuleAction;
@@ -516,7 +508,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace
 
             // For Cpx and Ethernetip, the device link is just the parameters page. The other pages
             // are added separately in InitializePageNavigation.
-            if (PluginTypeManager.Value.Type == ApPluginType.Cpx || PluginTypeManager.Value.Type == ApPluginType.Ethernetip)
+            if (PluginTypeManager.Value.Type == ApPluginType.AP_I || PluginTypeManager.Value.Type == ApPluginType.MasterCodesysEip)
             {
                 return CreateModuleParametersPageLink(device, resolveNeeds);
             }
@@ -592,8 +584,8 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace
                 null, 
                 resolveNeeds: resolveNeeds);
 
-            ((AssemblyViewModel)page.GetViewModel()).SetAssemblyViewDataProvider(AssemblyViewDataProvider.Value);
-            ((AssemblyViewModel)page.GetViewModel()).SetHostDialogService(HostDialogService);
+            ((AssemblyViewModel)page.GetOrCreateViewModel()).SetAssemblyViewDataProvider(AssemblyViewDataProvider.Value);
+            ((AssemblyViewModel)page.GetOrCreateViewModel()).SetHostDialogService(HostDialogService);
             ResolveNeedsIncludingDevice(page, device);
 
             pageLink = new DevicePageLink(page, device);
@@ -606,8 +598,8 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace
                 LocalizedTexts.CPX_AP_CtxParam_ModuleVacuum,
                 NavigationKeys.GetDeviceVacuumNavigationKey(device.Index), null,
                 resolveNeeds: resolveNeeds);
-            ((VacuumViewModel)page.GetViewModel()).SetOnlineDevice(deviceWrapper);
-            ((VacuumViewModel)page.GetViewModel()).SetForceModeManager(_forceModeManager);
+            ((VacuumViewModel)page.GetOrCreateViewModel()).SetOnlineDevice(deviceWrapper);
+            ((VacuumViewModel)page.GetOrCreateViewModel()).SetForceModeManager(_forceModeManager);
             ResolveNeedsIncludingDevice(page, device);
 
             return new DevicePageLink(page, device);
@@ -619,7 +611,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace
                 LocalizedTexts.CPX_AP_CtxParamProcessDataPageTitle,
                 NavigationKeys.GetProcessDataNavigationKey(device.Index), null,
                 resolveNeeds: resolveNeeds);
-            ((ProcessDataViewModel)page.GetViewModel()).SetOnlineDevice(deviceWrapper);
+            ((ProcessDataViewModel)page.GetOrCreateViewModel()).SetOnlineDevice(deviceWrapper);
             ResolveNeedsIncludingDevice(page, device);
 
             return new DevicePageLink(page, device);
@@ -704,7 +696,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace
 
             if (_codesysPageLink == null)
             {
-                var page = new ParamCtxCodesysPage(_resolveNeeds, Codesys, codesysEtherCatSlaveDeviceObjectId, LocalizedTexts.CPX_AP_CtxParam_Codesys, NavigationKeys.Codesys);
+                var page = new ParamCtxCodesysPage(_resolveNeeds, Codesys, codesysEtherCatSlaveDeviceObjectId, LocalizedTexts.CPX_AP_CtxParam_Codesys, NavigationKeys.Codesys, null, null);
                 _resolveNeeds(page);
 
                 _codesysPageLink = new PluginPageLink(page);

@@ -1,5 +1,5 @@
 using System;
-using System.Threading.Tasks;
+using Zallevia.SuiteUI.Contract.Navigation;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.NavigationService
 {
@@ -10,9 +10,8 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.NavigationService
     /// <summary>
     /// Opens an address (a help page or a web link) for a plug-in.
     /// </summary>
-    public interface IToolNavigationService
+    public interface IToolNavigationService : INavigationService
     {
-        Task NavigateToAsync(Uri uri);
     }
 
     public interface INeedNavigationService

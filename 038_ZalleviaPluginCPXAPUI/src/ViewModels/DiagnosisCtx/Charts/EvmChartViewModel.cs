@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Media;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication.Diagnosis;
 using Zallevia.Plugin.CPX_AP.Localization;
-using Zallevia.Plugin.UI.Controls.Helper.ZalleviaColorHelper;
+using static Zallevia.Plugin.UI.Controls.Helper.ZalleviaColorHelper;
 using JetBrains.Annotations;
 using SciChart.Charting.Model.ChartSeries;
 using SciChart.Charting.Model.DataSeries;

@@ -1,7 +1,7 @@
 using System.Collections.ObjectModel;
 using Zallevia.Commissioning.Common;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication.Diagnosis;
-using Zallevia.Plugin.UI.Controls.Helper.ZalleviaColorHelper;
+using static Zallevia.Plugin.UI.Controls.Helper.ZalleviaColorHelper;
 using JetBrains.Annotations;
 using SciChart.Charting.Model.ChartSeries;
 

@@ -58,7 +58,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.ErrorLog
                         return "Raise";
                     case ErrorLogEntryEventType.Resolve:
                         return "Resolve";
-                    case ErrorLogEntryEventType.SingleShot:
+                    case ErrorLogEntryEventType.Singleshot:
                         return "Singleshot";
                     default:
                         return "Unknown";
@@ -67,11 +67,11 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.ErrorLog
         }
 
         /// <summary>
-        /// With no entry, the status falls back to Undefined, which StatusCategory shows through
+        /// With no entry, the status falls back to Unknown, which StatusCategory shows through
         /// its default branch.
         /// </summary>
         public ApErrorLogStatus DiagnosisStatus =>
-            DiagnosticTraceEntry?.Severity ?? ApErrorLogStatus.Undefined;
+            DiagnosticTraceEntry?.Severity ?? ApErrorLogStatus.Unknown;
 
         public string StatusCategory
         {
@@ -100,11 +100,11 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.ErrorLog
         public string Name => DiagnosisDefinition?.Name.Value;
 
         /// <summary>
-        /// With no entry, the origin falls back to Undefined, which OriginText shows as the unknown
+        /// With no entry, the origin falls back to Unknown, which OriginText shows as the unknown
         /// origin.
         /// </summary>
         public ErrorLogEntryOrigin Origin =>
-            _diagnosticTraceEntry?.Origin ?? ErrorLogEntryOrigin.Undefined;
+            _diagnosticTraceEntry?.Origin ?? ErrorLogEntryOrigin.Unknown;
 
         public string OriginText
         {
@@ -118,15 +118,15 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.ErrorLog
                         return LocalizedTexts.ApDiagnosisOrigin_Module;
                     case ErrorLogEntryOrigin.Master:
                         return LocalizedTexts.ApDiagnosisOrigin_Master;
-                    case ErrorLogEntryOrigin.SubModule:
+                    case ErrorLogEntryOrigin.Submodule:
                         // The channel or submodule text is only appended for these origins; the
                         // others show the origin name alone.
                         return $"{LocalizedTexts.ApDiagnosisOrigin_SubModule} ({DiagnosticTraceEntry.ChannelsSubmodules})";
                     case ErrorLogEntryOrigin.Device:
                         return LocalizedTexts.ApDiagnosisOrigin_Device;
-                    case ErrorLogEntryOrigin.InputChannel:
+                    case ErrorLogEntryOrigin.ChannelIn:
                         return $"{LocalizedTexts.ApDiagnosisOrigin_InputChannel} ({DiagnosticTraceEntry.ChannelsSubmodules})";
-                    case ErrorLogEntryOrigin.OutputChannel:
+                    case ErrorLogEntryOrigin.ChannelOut:
                         return $"{LocalizedTexts.ApDiagnosisOrigin_OutputChannel} ({DiagnosticTraceEntry.ChannelsSubmodules})";
                     case ErrorLogEntryOrigin.ChannelInOut:
                         return $"{LocalizedTexts.ApDiagnosisOrigin_ChannelInOut} ({DiagnosticTraceEntry.ChannelsSubmodules})";

@@ -270,7 +270,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.ErrorLog
         {
             // Display confirm dialog.
             if (HostDialogService?.Invoke() is { } hostDialogService &&
-                await hostDialogService.ShowMessageDialogAsync(LocalizedTexts.CPX_AP_ErrorLogViewDeleteDialogText, LocalizedTexts.CPX_AP_ErrorLogViewDeleteText, Zallevia.SuiteUI.Contract.Dialog.DialogIcon.Question, DialogButtons.YesNo) != ResultButton.Yes)
+                await hostDialogService.ShowMessageDialogAsync(LocalizedTexts.CPX_AP_ErrorLogViewDeleteDialogText, LocalizedTexts.CPX_AP_ErrorLogViewDeleteText, Zallevia.SuiteUI.Contract.Dialog.DialogIcon.Question, DialogButtons.YesNo) != (int)Zallevia.SuiteUI.Contract.Dialog.DialogResult.Yes)
             {
                 return;
             }

@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Engp.Workflows.AP.Topology;
+using ConnectorRole = Zallevia.Engp.Workflows.AP.Topology.ConnectorRole;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication.Diagnosis;
 using Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQualityAnalysis;
 using Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Table;
@@ -103,12 +104,12 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.OfflineDiagnosis
 
         private CableQuality GetCableQuality(ushort deviceApAddress, List<ModuleCableQualityEvaluation> evaluations)
         {
-            // A missing or below-Yellow rating on the In link shows Green, so upstream links can
-            // only worsen a rating that is already Yellow or worse.
+            // A missing or below-Weak rating on the In link shows Good, so upstream links can
+            // only worsen a rating that is already Weak or worse.
             CableQuality? inEvaluation = evaluations.FirstOrDefault(x => x.ApAddress == deviceApAddress)?.InConnectionCableQualityAnalysis?.CableQuality;
             if (!IsRelevant(inEvaluation))
             {
-                return CableQuality.Green;
+                return CableQuality.Good;
             }
 
             // Looks for the neighbour whose Out link ends at this device. Only the first match
@@ -117,7 +118,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.OfflineDiagnosis
             if (outEvaluation.HasValue)
             {
                 // Shows the worse of the two ends of the same cable. This relies on the enum
-                // values rising from Green through Yellow.
+                // values rising from Good through Weak.
                 return Max(inEvaluation.Value, outEvaluation.Value);
             }
 
@@ -132,8 +133,8 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.OfflineDiagnosis
 
         private static bool IsRelevant(CableQuality? inEvaluation)
         {
-            // This compares enum values, so it depends on Green ordering below Yellow.
-            return inEvaluation.HasValue && inEvaluation.Value >= CableQuality.Yellow;
+            // This compares enum values, so it depends on Good ordering below Weak.
+            return inEvaluation.HasValue && inEvaluation.Value >= CableQuality.Weak;
         }
 
         private static CableQuality Max(CableQuality a, CableQuality b)

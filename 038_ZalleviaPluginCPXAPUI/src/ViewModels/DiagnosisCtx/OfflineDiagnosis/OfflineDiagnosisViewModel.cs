@@ -1,3 +1,4 @@
+using Zallevia.Commissioning.Modules.Trace.UI.WPF.SciChartImplementations;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
@@ -39,7 +40,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.OfflineDiagnosis
         {
             // SciChart is set up once when this view model is built, before any chart page from a
             // loaded file can render.
-            Helper.SciChartInitialiser.Init();
+            SciChartInitializer.Initialize(Messenger);
         }
 
         /// <summary>

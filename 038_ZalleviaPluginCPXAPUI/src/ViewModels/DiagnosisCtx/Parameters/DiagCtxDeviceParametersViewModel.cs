@@ -1,16 +1,10 @@
 using System;
-using Zallevia.Commissioning.Common.Interfaces.Data.TemporaryData;
-using Zallevia.Commissioning.Common.UI.WPF.Data;
-using Zallevia.Commissioning.Common.UI.WPF.ValueConverter;
 using Zallevia.Commissioning.DataModel.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Commissioning.DataModel.UI.WPF.ExternalSourceResolver;
 using Zallevia.Commissioning.DataModel.UI.WPF.Wrappers;
-using Zallevia.Commissioning.PlugInEssentials.UI.WPF.Data;
-using Zallevia.Plugin.CPX_AP.Common.Parameter;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions;
 using Zallevia.Plugin.CPX_AP.UI.DeviceParameterWrappers;
-using Zallevia.Plugin.CPX_AP.UI.DeviceParameterWrappers.ControlWordToggleWrappers;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.ParameterDefinition;
 
 namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Parameters

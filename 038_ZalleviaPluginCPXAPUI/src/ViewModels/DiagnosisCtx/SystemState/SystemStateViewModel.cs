@@ -1,9 +1,6 @@
 using Zallevia.Commissioning.Common.Interfaces;
-using Zallevia.Commissioning.Common.Interfaces.Logging;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.Common.Utility.Convert;
 using Zallevia.Commissioning.Common.Extensions;
-using Zallevia.Commissioning.Common.Utility;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Contexts;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages;
@@ -17,9 +14,6 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Messenger;
 using Zallevia.Plugin.CPX_AP.Localization;
 using Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Charts;
 using Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Charts.Analysable;
-using Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Charts.Offline.Device;
-using Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Charts.Offline.Overview;
-using Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Charts.OverviewPage.Log;
 using Zallevia.SuiteUI.Contract.ToolView;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
 using System;
@@ -193,7 +187,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.SystemState
                     {
                         // The pages are reused and only their charts get the new snapshots,
                         // keeping navigation and selection in place.
-                        var deviceViewModel = (OnlineDetailedDeviceViewModel)devicePage.GetViewModel();
+                        var deviceViewModel = (OnlineDetailedDeviceViewModel)devicePage.GetOrCreateViewModel();
                         var (crcData, evmData, moduleData) = GetDataForDevice(deviceViewModel.Device, data);
                         deviceViewModel.ResetCharts(crcData, evmData, moduleData);
                     }
@@ -282,7 +276,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.SystemState
         {
             // Event can also be triggered by StateMachine
             // so we check here if state really changed
-            if (args.State != AnalysisState.Analysing)
+            if (args.State != AnalysisState.Started)
             {
                 return;
             }

@@ -133,14 +133,14 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Table
         {
             switch (CableQuality)
             {
-                case CableQuality.Analyzing:
+                case CableQuality.Analysing:
                     return LocalizedTexts.CPX_AP_CableQuality_State_Analyzing;
                 case CableQuality.Good:
                     return LocalizedTexts.CPX_AP_CableQuality_State_Good;
                 case CableQuality.Weak:
                     return LocalizedTexts.CPX_AP_CableQuality_State_Weak;
                 // The initial state shows an empty cell rather than a status text.
-                case CableQuality.Init:
+                case CableQuality.NotAnalysed:
                     return String.Empty;
                 // Any other value, including ones added to the enum later, is shown as not
                 // available.

@@ -59,7 +59,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace.Terminal
         /// </summary>
         private static bool IsProductCompatible(ApPluginType pluginType, ApPluginType productPluginType)
         {
-            return productPluginType == pluginType || (pluginType == ApPluginType.CpxComplex && productPluginType == ApPluginType.VTSeries);
+            return productPluginType == pluginType || (pluginType == ApPluginType.AP_A && productPluginType == ApPluginType.VTUX);
         }
         /// <summary>
         /// Validates each product once, then copies its result to every unchecked product with
