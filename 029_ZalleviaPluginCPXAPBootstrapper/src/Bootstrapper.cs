@@ -491,7 +491,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
         /// </summary>
         private void InitializeItemDetailsService()
         {
-            _itemDetailService = new ItemDetailService(ResolveNeeds);
+            _itemDetailService = new ItemDetailService(ResolveNeeds, false);
             ResolveNeeds(_itemDetailService);
         }
 
@@ -503,7 +503,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
         private IModuleConfigurationSerializer CreateModuleConfigurationSerializer()
         {
             var dedicatedParameterListCopyPasteSerializer =
-                new DedicatedParameterListCopyPasteSerializer(new Messenger(this), PluginType, _pluginVersion);
+                new DedicatedParameterListCopyPasteSerializer(new Messenger(this, null, null), PluginType, _pluginVersion);
             var moduleConfigurationCopyPasteManager = new ModuleConfigurationCopyPasteManager(PluginType,
                 _pluginVersion, dedicatedParameterListCopyPasteSerializer, CustomDialogManager);
             var moduleConfigurationSerializer = new ModuleConfigurationSerializer(Messenger, DataModelManager,
@@ -541,7 +541,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
                     };
 
                     // Logging is not resolved here; the messenger logger asks for it on first use.
-                    _messenger = new Messenger(this, messengerLogger);
+                    _messenger = new Messenger(this, messengerLogger, null);
                 }
                 return _messenger;
             }
@@ -749,7 +749,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
                         return _dataModelManager;
                     }
 
-                    _dataModelManager = new ApDataModelManager
+                    _dataModelManager = new ApDataModelManager(Zallevia.Commissioning.DataModel.DataModelOrderCriteria.Default)
                     {
                         Messenger = Messenger
                     };
@@ -1118,7 +1118,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
                         new LazyRequest<IServiceProvider>(() => ServiceProvider),
                         new LazyRequest<IApMasterComponentManager>(() => ApMasterComponentManager),
                         new LazyRequest<IComponentManager>(() => ComponentManager),
-                        new LazyRequest<IHostDialogService2>(() => HostDialogService),
+                        new LazyRequest<IHostDialogService2>(() => HostDialogService as IHostDialogService2),
                         new LazyRequest<OnlineModeManager>(() => OnlineModeManager))
                     {
                         //neeeds to be injected becaus there is a cyclic dependency (Logging <-> Messenger)
@@ -1300,7 +1300,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
                     _toolDataService = new ToolDataService(new LazyRequest<IMessenger>(() => Messenger),
                         new LazyRequest<IComponentManager>(() => ComponentManager),
                         new LazyRequest<IApDataModelManager>(() => DataModelManager),
-                        new LazyRequest<IHostDialogService>(() => HostDialogService),
+                        new LazyRequest<IHostDialogService>(() => HostDialogService as IHostDialogService),
                         new LazyRequest<ApDataModelsSerializer>(() => DataModelSerializerV1_0),
                         new LazyRequest<ApDataModelsDeserializerV0_9>(() => DataModelsDeserializerV0_9),
                         new LazyRequest<APDDProductDefinitionFactory>(() => new APDDProductDefinitionFactory()),
@@ -1334,7 +1334,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
                     // The default used when no handler answers PluginTypeRequest. The type is read
                     // once, when the serializer is created, and its description is fixed into the
                     // serializer from then on.
-                    var currentPluginType = ApPluginType.ap01F;
+                    var currentPluginType = ApPluginType.Undefined;
                     Messenger?.SendRequest<ApPluginType>(
                         MessageTypes.PluginTypeRequest, this,
                         new RequestMessageArgs<ApPluginType>(pluginType => { currentPluginType = pluginType; }));
@@ -2235,7 +2235,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
                         new LazyRequest<IToolDataService>(() => ToolDataService),
                         new LazyRequest<IComponentManager>(() => ComponentManager),
                         new LazyRequest<IDataSerializerExt>(() => DataSerializer),
-                        new LazyRequest<IHostDialogService>(() => HostDialogService),
+                        new LazyRequest<IHostDialogService>(() => HostDialogService as IHostDialogService),
                         new LazyRequest<IOperatingModeManager>(() => OperatingModeManager),
                         new LazyRequest<IApAddressManager>(() => ApAddressManager),
                         new LazyRequest<IApMasterComponentManager>(() => ApMasterComponentManager),

@@ -37,7 +37,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
         {
             get
             {
-                var state = ConnectionState2.NotConnected;
+                var state = ConnectionState2.Disconnected;
                 Messenger?.SendRequest(MessageTypes.ConnectionStateRequest, this, new RequestMessageArgs<ConnectionState2>(s => { state = s; }));
                 return state == ConnectionState2.Connected;
             }

@@ -55,11 +55,11 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
             string fallback;
             // The product family string is checked with a case-sensitive Contains; families
             // matching neither plugin type use the standard generic file.
-            if (productFamily.Contains(ApPluginType.CharacteristicAp.GetDescription()))
+            if (productFamily.Contains(ApPluginType.AP_A.GetDescription()))
             {
                 fallback = "CPX-AP-A_Generic.xaml";
             }
-            else if (productFamily.Contains(ApPluginType.Standard.GetDescription()))
+            else if (productFamily.Contains(ApPluginType.AP_I.GetDescription()))
             {
                 fallback = "CPX-AP-I_Generic_Standard.xaml";
             }

@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Data
 {
-    public class ApDiagnosisDeviceManager : IApDiagnosisDeviceManager
+    public class ApDiagnosisDeviceManager : IApDiagnosisDeviceManager, System.IDisposable
     {
         public ObservableCollection<ApTopologyDeviceExtended> APList { get; set; }
 
@@ -14,6 +14,14 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data
         public void Initialise()
         {
             APList ??= new ObservableCollection<ApTopologyDeviceExtended>();
+        }
+
+        /// <summary>
+        /// Lets go of the device list.
+        /// </summary>
+        public void Dispose()
+        {
+            APList?.Clear();
         }
     }
 }

@@ -1,7 +1,7 @@
 // Written for this build: the connection string manager as the logic and the bootstrapper hold it.
 namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
 {
-    public interface IConnectionStringManager
+    public interface IConnectionStringManager : System.IDisposable
     {
         void Initialize();
     }

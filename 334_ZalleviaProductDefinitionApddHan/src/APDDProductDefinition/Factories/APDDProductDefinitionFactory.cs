@@ -285,8 +285,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Factorie
             }
         }
 
-        public APDDProductDefinitionFactory(IProductDefinitionHandlingLogger logger,
-            Action<Commissioning.Common.TimeMeasurement.TimeMeasureInformation> reportTimeMeasureInformation)
+        public APDDProductDefinitionFactory(IProductDefinitionHandlingLogger logger = null,
+            Action<Commissioning.Common.TimeMeasurement.TimeMeasureInformation> reportTimeMeasureInformation = null)
         {
             _logger = logger;
 

@@ -1,0 +1,3 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Zallevia.Plugin.CPX_AP.Bootstrapper")]
