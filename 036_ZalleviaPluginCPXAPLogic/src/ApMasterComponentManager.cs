@@ -20,7 +20,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic
     /// <summary>
     /// Provides access to information about the AP master component.
     /// </summary>
-    public class ApMasterComponentManager : ObservableBase, IApMasterComponentManager
+    public class ApMasterComponentManager : ObservableBase, IApMasterComponentManager, INeedComponentManager,
+        INeedDeviceComponentConfigurationManager
     {
         /// <summary>
         /// Cached master; every change goes through the ApMasterEngineeringComponent setter so the

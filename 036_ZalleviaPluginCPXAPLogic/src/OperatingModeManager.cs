@@ -14,7 +14,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic
     /// Decides whether this device runs as master or as a plain device, and broadcasts every
     /// change.
     /// </summary>
-    public class OperatingModeManager : ObservableBase, IOperatingModeManager
+    public class OperatingModeManager : ObservableBase, IOperatingModeManager, INeedDeviceComponentConfigurationManager,
+        INeedComponentManager, INeedApMasterComponentManager
     {
         #region Fields
 

@@ -16,7 +16,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic
     /// Derives the plugin type from the device description of the main engineering component's
     /// order code.
     /// </summary>
-    public class PluginTypeManager : ObservableBase, IPluginTypeManager
+    public class PluginTypeManager : ObservableBase, IPluginTypeManager, INeedDeviceComponentConfigurationManager, INeedComponentManager,
+        INeedApDeviceDescriptionProxy
     {
         #region Fields
 

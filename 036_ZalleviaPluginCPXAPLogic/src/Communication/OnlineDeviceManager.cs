@@ -42,7 +42,8 @@ using System.Threading.Tasks;
 
 namespace Zallevia.Plugin.CPX_AP.Logic.Communication
 {
-    public class OnlineDeviceManager : ObservableBase, IOnlineDeviceManager
+    public class OnlineDeviceManager : ObservableBase, IOnlineDeviceManager, INeedEngpPackageIdProvider, INeedServiceProvider,
+        INeedComponentManager, INeedDeviceComponentConfigurationManager, INeedOperatingModeManager, INeedApMasterComponentManager
     {
         private static readonly ILogAdapter Logger = LogInstances.Manager.GetLogger("OnlineDeviceManager");
 
