@@ -24,5 +24,9 @@ public enum ConnectorActions
 	ReadOrderCode = 64,
 	// Written for this build: the open-tool actions the CPX-AP connector manager (036) sets on the AP master's connectors.
 	OpenDevicesOnlineSearch = 128,
-	OpenDeviceConfiguration = 256
+	OpenDeviceConfiguration = 256,
+	// Actions the AP services (022) offer on AP and EtherCAT connectors; numbered for this build.
+	RequiredPower = 512,
+	IOMappingViewer = 1024,
+	ExportMapping = 2048
 }

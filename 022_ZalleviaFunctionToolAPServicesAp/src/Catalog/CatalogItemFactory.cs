@@ -128,7 +128,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                 DeviceTypes = new[] { deviceType },
                 Subcategories = subcategories,
                 MainEngineeringComponent = productInfo.GetMainEngineeringComponentData(),
-                Actions = ComponentActions.Add,
+                Actions = ComponentActions.Default,
                 State = state
             };
             return catalogItemData;
@@ -141,7 +141,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                 DeviceTypes = new[] { (LocalizedIdentifier) CatalogItemDeviceTypeAp },
                 Subcategories = CreateCatalogItemSubcategories(ProductCategoryInterfaceModules),
                 MainEngineeringComponent = productInfo.GetMainEngineeringComponentData(),
-                Actions = ComponentActions.Add,
+                Actions = ComponentActions.Default,
                 State = state
             };
             return catalogItemData;

@@ -46,7 +46,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                 // is hidden.
                 if (HideGeneralizedCatalogItems(productInfo, catalogItemState.Value))
                 {
-                    catalogItemState = CatalogItemState.Hidden;
+                    catalogItemState = CatalogItemState.ActiveHidden;
                 }
 
                 productGenerationResult.Data.CatalogItemData = _catalogItemFactory.CreateCatalogItemData(productInfo, catalogItemState.Value);
@@ -76,7 +76,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
         private static ushort GetDeviceDevelopmentStatus(ProductInfo productInfo)
         {
             return productInfo.GetOrderInformation().ConfiguratorCode == "PB"
-                ? 30
+                ? (ushort) 30
                 : (ushort) 50;
         }
 
@@ -105,7 +105,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
             // for catalog items that can be configured check if device is handled as generic or exact with ignore flag
             // generic items are treated with lower priority and are hidden if the exact orderCode (ProductInfo.IsGeneric) is present
             // device for simulation are never hidden
-            return catalogItemState == CatalogItemState.Normal &&
+            return catalogItemState == CatalogItemState.Active &&
                    productInfo.HasAlternativeOrderInformation() &&
                    !productInfo.IgnoreAlternativeOrderInfo() &&
                    productInfo.OrderCode.Equals(productInfo.GetDefaultOrderCode())

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using Zallevia.Commissioning.PlugIn.ComponentData.Shared;
 using Zallevia.ComponentData.Contract;
+using Zallevia.Common.Contract;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.FieldbusPortDefinition;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.PortDefinition;
-using Zallevia.ComponentData.Contract.Extensions;
 
 namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
 {
@@ -110,7 +110,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
         {
             return new List<ConnectorConstraint>
             {
-                new(ConnectorConstraintType.MaximalIntermedianNumberOfConnections, "1")
+                new(ConnectorConstraintType.MaxConnections, "1")
             };
         }
 
@@ -118,12 +118,12 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
         {
             switch (portType)
             {
-                case ApPortType.Input:
-                    return ConnectorRole.Male;
-                case ApPortType.BiDirectional:
-                case ApPortType.Output:
-                case ApPortType.TerminalInput:
-                    return ConnectorRole.Female;
+                case ApPortType.In:
+                    return ConnectorRole.In;
+                case ApPortType.InOut:
+                case ApPortType.Out:
+                case ApPortType.T:
+                    return ConnectorRole.Out;
                 default:
                     // Any other port type throws and aborts building this product's connectors.
                     throw new NotImplementedException($"Fieldbus role is not supported: {portType}");
@@ -140,9 +140,9 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                     return "CANOpen";
                 case FieldbusType.IOLink:
                     return "IO-Link";
-                case FieldbusType.EtherNetIP:
+                case FieldbusType.EtherNetIp:
                     return "EtherNet IP";
-                case FieldbusType.Profibus:
+                case FieldbusType.PROFIBUS:
                     return "PROFIBUS";
                 case FieldbusType.PROFINET:
                     return "PROFINET";
@@ -167,13 +167,13 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
         {
             switch (portType)
             {
-                case ApPortType.Input:
+                case ApPortType.In:
                     return "In";
-                case ApPortType.Output:
-                case ApPortType.TerminalInput:
+                case ApPortType.Out:
+                case ApPortType.T:
                     // Terminal inputs are shown as outputs, matching their female role.
                     return "Out";
-                case ApPortType.BiDirectional:
+                case ApPortType.InOut:
                     return "In/Out";
                 default:
                     throw new NotImplementedException($"Fieldbus type is not supported: {portType}");

@@ -16,10 +16,10 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                 case ApDeviceDevelopmentState.TechnicalRelease:
                 case ApDeviceDevelopmentState.SalesRelease:
                 case ApDeviceDevelopmentState.Deprecated:
-                    return CatalogItemState.Normal;
+                    return CatalogItemState.Active;
                 case ApDeviceDevelopmentState.Alpha:
                 case ApDeviceDevelopmentState.Beta:
-                    return CatalogItemState.Test;
+                    return CatalogItemState.Inactive;
                 default:
                     return null;
             }

@@ -1,6 +1,8 @@
 using Zallevia.Commissioning.Common;
+using ConnectionTypes = Zallevia.Tool.ToolToToolContractAgreements.ConnectionTypes;
+using ParameterName = Zallevia.Tool.ToolToToolContractAgreements.ParameterName;
 using Zallevia.Common.Contract.Log;
-using Zallevia.ComponentData.Annotations;
+using JetBrains.Annotations;
 using Zallevia.ComponentData.Contract;
 using Zallevia.ComponentData.Device;
 using Zallevia.ComponentData.Extensions;
@@ -161,7 +163,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
             // First throws if no EtherCAT connector with the EtherCatSlave role exists, so every
             // product for which IsEcSlave is true must have produced such a connector in
             // AddConnectors.
-            var ecPort = productData.Connectors.First(x => x.ConnectionType == ConnectionTypes.EtherCatConnectionTypeId && x.Role == ConnectorRole.EtherCatSlave);
+            var ecPort = productData.Connectors.First(x => x.ConnectionType == ConnectionTypes.EtherCatConnectionTypeId && x.Role == ConnectorRole.ECIn);
             // The EC slave identification is always built with the fixed code 65, not with a code
             // derived from the module.
             string parameterSetIdFormat = _codesysDeviceIdentificationFactory.GetParameterSetFormattedCodesysDeviceIdentification(65, ecSlaveIdRegex);
@@ -457,7 +459,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
             {
                 SourceConnector = gwInConnector,
                 TargetConnector = gwOutConnector,
-                Attributes = ConnectionAttributes.IsGateway
+                Attributes = ConnectionAttributes.Gateway
             };
         }
 
@@ -494,7 +496,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                         // The internal AP connection whose source is the GatewayOut connector
                         // becomes the target of the EC gateway link. CreateInternalConnection
                         // always places a GatewayOut connector as the source when one is present.
-                        var ecInConnectorConnection = connection.FirstOrDefault(x => x.SourceConnector.Role == ConnectorRole.GatewayOut);
+                        var ecInConnectorConnection = connection.FirstOrDefault(x => x.SourceConnector.Role == ConnectorRole.Out);
 
                         ConnectorData ecInConnector;
                         if (ecInConnectorConnection is not null && ecInConnectorConnection.SourceConnector is not null)
@@ -504,7 +506,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                         else
                         {
                             // No InConnector found -> use Backplane connector as source
-                            ecInConnector = connection.First(x => x.SourceConnector.Role == ConnectorRole.BackplaneModule).SourceConnector;
+                            ecInConnector = connection.First(x => x.SourceConnector.Role == ConnectorRole.In).SourceConnector;
                         }
 
                         // The EC side's source connector is the gateway input, and the AP side is
@@ -544,7 +546,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
 
             // A GatewayOut connector is preferred as the source; otherwise the first connector is
             // used. With two connectors of identical reference the First below would throw.
-            var sourceConnector = connectors.FirstOrDefault(c => c.Role == ConnectorRole.GatewayOut) ?? connectors[0];
+            var sourceConnector = connectors.FirstOrDefault(c => c.Role == ConnectorRole.Out) ?? connectors[0];
             var targetConnector = connectors.First(c => c != sourceConnector);
 
             var connection = new ConnectionData
@@ -569,15 +571,15 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
 
             // Backplane port definition
             var backplaneConnectorsLeft = connectors.Where(x => 
-                !x.Key.IsBackplaneConnector() && (x.Value.PortType == ApPortType.ApPort0 || x.Value.PortType == ApPortType.ApPort1)).Select(y => y.Key).ToList();
+                !x.Key.IsBackplaneConnector() && (x.Value.PortType == ApPortType.Out || x.Value.PortType == ApPortType.T)).Select(y => y.Key).ToList();
 
             // Left backplane is found first
-            var backplaneConnectorsRight = connectors.FirstOrDefault(x => x.Value.PortType == ApPortType.ApDistributionLeft).Key;
+            var backplaneConnectorsRight = connectors.FirstOrDefault(x => x.Value.PortType == ApPortType.In).Key;
 
             if (backplaneConnectorsRight is not null)
             {
                 // AP modules with 2 Backplanes
-                var backplaneExtension = connectors.FirstOrDefault(x => x.Key.IsBackplaneConnector() && (x.Value.PortType == ApPortType.ApPort0 || x.Value.PortType == ApPortType.ApPort1)).Key;
+                var backplaneExtension = connectors.FirstOrDefault(x => x.Key.IsBackplaneConnector() && (x.Value.PortType == ApPortType.Out || x.Value.PortType == ApPortType.T)).Key;
 
                 if (backplaneExtension is not null)
                 {
@@ -624,7 +626,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                     Latency = 0,
                     Name = "XF10",
                     PhyMapping = 0x01,
-                    PortType = ApPortType.ApDistributionLeft
+                    PortType = ApPortType.In
                 };
 
                 var xf20PortDefinition = new PortDefinition
@@ -632,7 +634,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                     Latency = 0,
                     Name = "XF20",
                     PhyMapping = 0x00,
-                    PortType = ApPortType.ApPort0
+                    PortType = ApPortType.Out
                 };
 
                 var xf21PortDefinition = new PortDefinition
@@ -640,15 +642,15 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                     Latency = 0,
                     Name = "XF21",
                     PhyMapping = 0x01,
-                    PortType = ApPortType.ApPort1
+                    PortType = ApPortType.T
                 };
 
                 if (orderCode is "CPX-AP-I-4DI-M8-3P")
                 {
                     var fieldbusPortDefinition = new FieldbusPortDefinition
                     {
-                        Type = FieldbusType.ApEthernet,
-                        Role = FieldbusRole.Gateway,
+                        Type = FieldbusType.AP,
+                        Role = FieldbusRole.Slave,
                         Ports = new List<PortDefinition> {
                             xf10PortDefinition}
                     };
@@ -659,7 +661,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                 {
                     var apPortDefinition = new FieldbusPortDefinition
                     {
-                        Type = FieldbusType.ApEthernet,
+                        Type = FieldbusType.AP,
                         Role = FieldbusRole.Master,
                         Ports = new List<PortDefinition>
                         {
@@ -669,7 +671,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                     var epPortDefinition = new FieldbusPortDefinition
                     {
                         Type = FieldbusType.EtherNetIp,
-                        Role = FieldbusRole.Gateway,
+                        Role = FieldbusRole.Slave,
                         Ports = new List<PortDefinition>()
                     };
 
@@ -680,7 +682,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                 {
                     var apPortDefinition = new FieldbusPortDefinition
                     {
-                        Type = FieldbusType.ApEthernet,
+                        Type = FieldbusType.AP,
                         Role = FieldbusRole.Master,
                         Ports = new List<PortDefinition>
                         {
@@ -689,8 +691,8 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                     };
                     var pnPortDefinition = new FieldbusPortDefinition
                     {
-                        Type = FieldbusType.ProfinetIO,
-                        Role = FieldbusRole.Gateway,
+                        Type = FieldbusType.PROFINET,
+                        Role = FieldbusRole.Slave,
                         Ports = new List<PortDefinition>()
                     };
 
@@ -701,7 +703,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                 {
                     var apPortDefinition = new FieldbusPortDefinition
                     {
-                        Type = FieldbusType.ApEthernet,
+                        Type = FieldbusType.AP,
                         Role = FieldbusRole.Master,
                         Ports = new List<PortDefinition>
                         {
@@ -710,8 +712,8 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                     };
                     var pbPortDefinition = new FieldbusPortDefinition
                     {
-                        Type = FieldbusType.ProfibusDp,
-                        Role = FieldbusRole.Gateway,
+                        Type = FieldbusType.PROFIBUS,
+                        Role = FieldbusRole.Slave,
                         Ports = new List<PortDefinition>
                         {
                             new PortDefinition
@@ -720,7 +722,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                                 Name = $"{Constants.ProfibusPortIdentifier}1",
                                 PhyMapping = -1,    // 0xFF = unknown
                                 ConnectorType = ConnectorType.Connector,
-                                PortType = ApPortType.ProfibusDp,
+                                PortType = ApPortType.Profibus,
                                 PortPriority = 0    // 0 = primary
                             },
                             new PortDefinition
@@ -729,7 +731,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                                 Name = $"{Constants.ProfibusPortIdentifier}2",
                                 PhyMapping = -1,    // 0xFF = unknown
                                 ConnectorType = ConnectorType.Connector,
-                                PortType = ApPortType.ProfibusDp,
+                                PortType = ApPortType.Profibus,
                                 PortPriority = 0    // 0 = primary
                             }
                         }
@@ -742,7 +744,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                 {
                     var apPortDefinition = new FieldbusPortDefinition
                     {
-                        Type = FieldbusType.ApEthernet,
+                        Type = FieldbusType.AP,
                         Role = FieldbusRole.Master,
                         Ports = new List<PortDefinition>
                         {
@@ -753,7 +755,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                     var ecPortDefinition = new FieldbusPortDefinition
                     {
                         Type = FieldbusType.EtherCAT,
-                        Role = FieldbusRole.Gateway,
+                        Role = FieldbusRole.Slave,
                         Ports = new List<PortDefinition>()
                     };
 
@@ -764,8 +766,8 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                 {
                     var fieldbusPortDefinition = new FieldbusPortDefinition
                     {
-                        Type = FieldbusType.ApEthernet,
-                        Role = FieldbusRole.Gateway,
+                        Type = FieldbusType.AP,
+                        Role = FieldbusRole.Slave,
                         Ports = new List<PortDefinition>
                         {
                         xf10PortDefinition,
@@ -805,7 +807,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
         {
             // Single throws unless exactly one EtherCAT slave connector exists, which is stricter
             // than the First used in SetDeviceIdentificationRegex.
-            var ecConnector = engProduct.Connectors.Single(x => x.ConnectionType == ConnectionTypes.EtherCatConnectionTypeId && x.Role == ConnectorRole.EtherCatSlave);
+            var ecConnector = engProduct.Connectors.Single(x => x.ConnectionType == ConnectionTypes.EtherCatConnectionTypeId && x.Role == ConnectorRole.ECIn);
             ecConnector.Actions |= ConnectorActions.ExportMapping;
         }
 

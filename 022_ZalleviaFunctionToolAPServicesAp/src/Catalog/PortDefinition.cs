@@ -1,3 +1,5 @@
+using System.ComponentModel;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.PortDefinition;
 
 namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
@@ -13,5 +15,16 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
         public ushort Latency { get; set; }
         public byte? PortPriority { get; set; }
         public ConnectorType? ConnectorType { get; set; }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Equal to another port definition of the same name and port type.
+        /// </summary>
+        public bool Equals(IPropertyDefinition other)
+        {
+            return Equals(Name, (other as IPortDefinition)?.Name) &&
+                   Equals(PortType, (other as IPortDefinition)?.PortType);
+        }
     }
 }

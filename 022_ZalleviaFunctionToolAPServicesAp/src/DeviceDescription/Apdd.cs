@@ -4,6 +4,7 @@ using Zallevia.FunctionTool.APServices.ApddHandling.Exceptions;
 using Zallevia.FunctionTool.APServices.ApddHandling.Extensions;
 using Zallevia.FunctionTool.APServices.ApddHandling.IO;
 using Zallevia.FunctionTool.APServices.ApddHandling.Properties;
+using Zallevia.ProductDefinition;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresses;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Factories;
 using Zallevia.ProductDefinition.Interfaces;

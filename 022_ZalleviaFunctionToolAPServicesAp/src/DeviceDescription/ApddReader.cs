@@ -37,7 +37,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.DeviceDescription
             string fileName = fileInfo.Name;
             // An explicit source wins; otherwise embedded resources count as Factory and all other
             // files as Default.
-            return new Apdd(data, fileName, source ?? ((fileInfo is EmbeddedFileInfo) ? FileSource.Factory : FileSource.Default));
+            return new Apdd(data, fileName, source ?? ((fileInfo is EmbeddedFileInfo) ? FileSource.Embedded : FileSource.Default));
         }
 
         /// <summary>

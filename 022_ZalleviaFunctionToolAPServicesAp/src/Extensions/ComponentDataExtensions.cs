@@ -85,8 +85,8 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
             var ecConnectors = connectors.Where(x => x.ConnectionType == ConnectionTypes.EtherCatConnectionTypeId).ToList();
 
             return IsEcSlave(
-                ecConnectors.Any(x => x.Role == ConnectorRole.EtherCatIn),
-                ecConnectors.Any(x => x.Role == ConnectorRole.EtherCatOut));
+                ecConnectors.Any(x => x.Role == ConnectorRole.ECIn),
+                ecConnectors.Any(x => x.Role == ConnectorRole.ECOut));
         }
 
         public static IEngineeringComponent GetEcBusInterfaceComponent(this IComponent component)
@@ -101,8 +101,8 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
                 .ToList();
 
             return IsEcSlave(
-                ecConnectors.Any(x => x.Role == ConnectorRole.EtherCatIn),
-                ecConnectors.Any(x => x.Role == ConnectorRole.EtherCatOut));
+                ecConnectors.Any(x => x.Role == ConnectorRole.ECIn),
+                ecConnectors.Any(x => x.Role == ConnectorRole.ECOut));
         }
 
         private static bool IsEcSlave(bool hasEcInConnector, bool hasEcOutConnector)
@@ -115,7 +115,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
         /// have the EtherCat out role. A component without EtherCat connectors is skipped, and an
         /// empty component list yields false.
         /// </summary>
-        public static bool IsEcMasterComponent(this ComponentData component)
+        public static bool IsEcMasterComponent(this Zallevia.ComponentData.Contract.ComponentData component)
         {
             foreach (EngineeringComponentData componentData in component.EngineeringComponents)
             {
@@ -125,7 +125,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
                 // Any() is needed because All() on an empty list is true, which would make every
                 // component without EtherCat connectors a master.
                 if (ecConnectors != null && ecConnectors.Any()
-                    && ecConnectors.All(x => x.Role == ConnectorRole.EtherCatOut))
+                    && ecConnectors.All(x => x.Role == ConnectorRole.ECOut))
                 {
                     return true;
                 }
@@ -208,7 +208,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
         {
             return engComponentData.Connectors.FirstOrDefault(
                 x => IsBackplaneConnector(x.Attributes)
-                     && x.Role == ConnectorRole.BackplaneOut);
+                     && x.Role == ConnectorRole.Out);
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
         /// </summary>
         private static bool IsApInConnector(ConnectorRole role, Guid connectionType)
         {
-            return role == ConnectorRole.BackplaneIn && connectionType == ConnectionTypes.ApConnectionTypeId;
+            return role == ConnectorRole.In && connectionType == ConnectionTypes.ApConnectionTypeId;
         }
 
         public static bool IsBackplaneConnector(this IConnector connector)
@@ -236,17 +236,17 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
         /// </summary>
         private static bool IsBackplaneConnector(ConnectorAttributes attributes)
         {
-            return attributes.HasFlag(ConnectorAttributes.IsBackplane);
+            return attributes.HasFlag(ConnectorAttributes.Backplane);
         }
 
         public static IConnector GetEcInConnector(this IEngineeringComponent engineeringComponent)
         {
-            return engineeringComponent.Connectors.GetConnectors(connectionType: ConnectionTypes.EtherCatConnectionTypeId, role: ConnectorRole.EtherCatIn).FirstOrDefault();
+            return engineeringComponent.Connectors.GetConnectors(connectorNameRegex: null, connectionType: ConnectionTypes.EtherCatConnectionTypeId, role: ConnectorRole.ECIn).FirstOrDefault();
         }
 
         public static IConnector GetEcInConnector(this IEngineeringProduct engineeringProduct)
         {
-            return engineeringProduct.Connectors.GetConnectors(connectionType: ConnectionTypes.EtherCatConnectionTypeId, role: ConnectorRole.EtherCatIn).FirstOrDefault();
+            return engineeringProduct.Connectors.GetConnectors(connectorNameRegex: null, connectionType: ConnectionTypes.EtherCatConnectionTypeId, role: ConnectorRole.ECIn).FirstOrDefault();
         }
 
         /// <summary>
@@ -254,14 +254,14 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
         /// </summary>
         public static IReadOnlyList<IConnector> GetApOutConnectors(this IEngineeringComponent engineeringComponent)
         {
-            return engineeringComponent?.Connectors?.GetConnectors(connectionType: ConnectionTypes.ApConnectionTypeId, role: ConnectorRole.BackplaneOut).ToList();
+            return engineeringComponent?.Connectors?.GetConnectors(connectorNameRegex: null, connectionType: ConnectionTypes.ApConnectionTypeId, role: ConnectorRole.Out).ToList();
         }
 
         public static IReadOnlyList<ConnectorData> GetApOutConnectors(this EngineeringComponentData engineeringComponentData)
         {
             return engineeringComponentData?.Connectors?.
                 Where(x => 
-                    x.Role == ConnectorRole.BackplaneOut && 
+                    x.Role == ConnectorRole.Out && 
                     x.ConnectionType == ConnectionTypes.ApConnectionTypeId).ToList();
         }
 
@@ -443,7 +443,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
             {
                 var apConnectors = engineeringComponent.Connectors.Items
                     .Where(x => x.ConnectionType == ConnectionTypes.ApConnectionTypeId).ToList();
-                var ecConnectors = apConnectors.Where(x => x.Role == ConnectorRole.EtherCatIn).ToList();
+                var ecConnectors = apConnectors.Where(x => x.Role == ConnectorRole.ECIn).ToList();
 
                 if (ecConnectors.Any())
                 {
@@ -451,7 +451,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
                 }
                 else
                 {
-                     resultConnectors.AddRange(apConnectors.Where(x => x.Role == ConnectorRole.BackplaneOut));
+                     resultConnectors.AddRange(apConnectors.Where(x => x.Role == ConnectorRole.Out));
                 }
             }
 
@@ -481,7 +481,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
             {
                 var apConnectors = engineeringComponentData.Connectors
                     .Where(x => x.ConnectionType == ConnectionTypes.ApConnectionTypeId).ToList();
-                var ecConnectors = apConnectors.Where(x => x.Role == ConnectorRole.EtherCatIn).ToList();
+                var ecConnectors = apConnectors.Where(x => x.Role == ConnectorRole.ECIn).ToList();
 
                 if (ecConnectors.Any())
                 {
@@ -489,7 +489,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
                 }
                 else
                 {
-                    resultConnectors.AddRange(apConnectors.Where(x => x.Role == ConnectorRole.BackplaneOut));
+                    resultConnectors.AddRange(apConnectors.Where(x => x.Role == ConnectorRole.Out));
                 }
             }
 

@@ -17,7 +17,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
         private static readonly LocalizedIdentifier DeviceTypeAp = new LocalizedIdentifier("Zallevia AP");
         private static readonly LocalizedIdentifier DeviceTypeNone = new LocalizedIdentifier("none");
 
-        private static readonly FieldbusPortDefinition.FieldbusType[] BusInterfaceTypes = { FieldbusPortDefinition.FieldbusType.Profinet, FieldbusPortDefinition.FieldbusType.Profibus, FieldbusPortDefinition.FieldbusType.Ethernet_Ip, FieldbusPortDefinition.FieldbusType.EtherCAT_Slave, FieldbusPortDefinition.FieldbusType.AP };
+        private static readonly FieldbusType[] BusInterfaceTypes = { FieldbusType.PROFINET, FieldbusType.PROFIBUS, FieldbusType.EtherNetIp, FieldbusType.EtherCAT, FieldbusType.AP };
         private static readonly LocalizedIdentifier[] BusInterfaceDeviceTypes = { DeviceTypeProfinet, DeviceTypeProfibus, DeviceTypeEthernetIp, DeviceTypeEtherCatSlave, DeviceTypeAp };
 
         /// <summary>
@@ -59,20 +59,20 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
         {
             switch (fbPortDef.Type)
             {
-                case FieldbusPortDefinition.FieldbusType.Profinet:
+                case FieldbusType.PROFINET:
                     return DeviceTypeProfinet;
-                case FieldbusPortDefinition.FieldbusType.Ethernet_Ip:
+                case FieldbusType.EtherNetIp:
                     return DeviceTypeEthernetIp;
-                case FieldbusPortDefinition.FieldbusType.Profibus:
+                case FieldbusType.PROFIBUS:
                     return DeviceTypeProfibus;
-                case FieldbusPortDefinition.FieldbusType.EtherCAT_Slave:
+                case FieldbusType.EtherCAT:
                     return DeviceTypeEtherCatSlave;
                 // An AP definition counts as AP only if it has at least one RJ45 port, otherwise
                 // it counts as "none".
-                case FieldbusPortDefinition.FieldbusType.AP:
+                case FieldbusType.AP:
                     // Deviation from AP interface spec: Use of 'AP' is reserved for ethernet based AP devices.
                     // 'none' will be used instead of 'AP' if no RJ45 port is present.
-                    return fbPortDef.Ports.Any(portDef => portDef.ConnectorType == PortDefinition.ConnectorType.RJ45) ? DeviceTypeAp : DeviceTypeNone;
+                    return fbPortDef.Ports.Any(portDef => portDef.ConnectorType == ConnectorType.RJ45) ? DeviceTypeAp : DeviceTypeNone;
                 default:
                     return DeviceTypeNone;
             }
@@ -100,7 +100,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
 
         private static bool SupportsEtherCAT(this IEnumerable<IFieldbusPortDefinition> fbPortDefinitions)
         {
-            return fbPortDefinitions.Any(fbPortDef => fbPortDef.Type == FieldbusPortDefinition.FieldbusType.EtherCAT_Slave);
+            return fbPortDefinitions.Any(fbPortDef => fbPortDef.Type == FieldbusType.EtherCAT);
         }
 
         private static bool SupportsMultipleProtocols(this IEnumerable<IFieldbusPortDefinition> fbPortDefinitions)

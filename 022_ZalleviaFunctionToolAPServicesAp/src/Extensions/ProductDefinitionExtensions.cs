@@ -252,11 +252,10 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
 
         public static IReadOnlyList<IFieldbusPortDefinition> GetFieldbusPortDefinitions(this IProductDefinition productDefinition)
         {
-            // The null argument is passed on to GetFieldbusPortDefinitions as is. Only the
-            // concrete APDD property type is matched, so other implementations of the interface
-            // are skipped.
+            // Only the concrete APDD property type is matched, so other implementations of the
+            // interface are skipped.
             return productDefinition.ProductPropertyDefinitions.OfType<APDDProductPropertyFieldbusPortDefinitions>()
-                .FirstOrDefault()?.GetFieldbusPortDefinitions(null);
+                .FirstOrDefault()?.GetFieldbusPortDefinitions();
         }
 
         public static IReadOnlyList<IPortDefinition> GetPortDefinitions(this IProductDefinition productDefinition)

@@ -38,6 +38,17 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Property
         VtuxPower = 90,
         VtuxLogic = 91,
         VtuxPowerPlusLogic = 92,
-        VtuxPlus24VPower = 93
+        VtuxPlus24VPower = 93,
+        // The M12 S- and X-coded sockets and pins, the M8 connectors, a plain connector, RJ45 and an unknown type the AP services
+        // (022) name; numbered for this build because no file numbers them.
+        M12SSocket = 100,
+        M12SPin = 101,
+        M12XFemale = 102,
+        M12XMale = 103,
+        M8Male = 104,
+        M8Female = 105,
+        Connector = 106,
+        RJ45 = 107,
+        Unknown = 0xFFFF
     }
 }

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Zallevia.Common.Contract.IO;
 
-namespace Zallevia.FunctionTool.IOLinkServices.IO
+namespace Zallevia.Common.Contract.IO
 {
-    // Declared nowhere in the checkout; written from its two subclasses (DirectoryInfoWrapper, MemoryDirectoryInfo), which
-    // override the file-system members and leave the path navigation (Root, GetDirectory, GetFile, name lists) to this base.
-
     /// <summary>
     /// Base of the repository's directories: the navigation members of <see cref="IDirectoryInfo"/> built on the
     /// members each kind of directory supplies.
