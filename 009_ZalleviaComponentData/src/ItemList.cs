@@ -467,11 +467,16 @@ namespace Zallevia.ComponentData
         public List<TData> ExportData() => ExportData(new Dictionary<object, object>());
 
         /// <summary>
-        /// Exports every item through the shared cache, so an item reached twice is written once.
+        /// Whether the item is written when the list is exported; every item is by default.
+        /// </summary>
+        protected virtual bool CanExportItem(T item) => true;
+
+        /// <summary>
+        /// Exports the items that can be exported through the shared cache, so an item reached twice is written once.
         /// </summary>
         public List<TData> ExportData(Dictionary<object, object> exportCache)
         {
-            return Items.Select(i => i.ExportData(exportCache)).ToList();
+            return Items.Where(CanExportItem).Select(i => i.ExportData(exportCache)).ToList();
         }
 
         public void ImportData(IEnumerable<TData> data) => ImportData(data, new Dictionary<object, object>());
