@@ -8,11 +8,13 @@ using Zallevia.FunctionTool.APServices.ApddHandling.IO;
 namespace Zallevia.FunctionTool.APServices.ApddHandling.XamlMarkup
 {
     /// <summary>
-    /// The product images (XAML markup) embedded in the AP services, found by order code, else by product family.
+    /// The product images (XAML markup) embedded in the AP services, found by order code, else by product family, else the
+    /// generic image.
     /// </summary>
     public class XamlMarkupManager
     {
         private const string ResourceFolder = "Zallevia.FunctionTool.APServices.ApddHandling.Resources.XamlMarkups";
+        private const string GenericMarkup = "Generic.xaml";
 
         public static XamlMarkupManager Default { get; } = new XamlMarkupManager();
 
@@ -25,7 +27,8 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.XamlMarkup
             {
                 var files = EmbeddedResourceProvider.Get(Assembly.GetExecutingAssembly()).GetEmbeddedFiles(ResourceFolder, ".xaml").ToList();
                 var file = files.FirstOrDefault(f => string.Equals(f.Name, orderCode + ".xaml", StringComparison.OrdinalIgnoreCase))
-                           ?? files.FirstOrDefault(f => string.Equals(f.Name, productFamily + ".xaml", StringComparison.OrdinalIgnoreCase));
+                           ?? files.FirstOrDefault(f => string.Equals(f.Name, productFamily + ".xaml", StringComparison.OrdinalIgnoreCase))
+                           ?? files.FirstOrDefault(f => string.Equals(f.Name, GenericMarkup, StringComparison.OrdinalIgnoreCase));
 
                 xamlMarkup = null;
                 if (file == null)

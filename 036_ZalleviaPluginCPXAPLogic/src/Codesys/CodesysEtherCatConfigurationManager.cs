@@ -331,7 +331,14 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
                 RegisterComponentEvents(_componentManager.Value.ComponentDataService.Component);
             }
 
-            foreach (var component in _componentManager.Value.GetNetworkComponents(_apMasterManager.Value.ApMasterEngineeringComponent.Component.Id, Commissioning.PlugIn.ComponentData.Shared.ConnectionTypes.ApConnectionTypeId, false))
+            // A module not (yet) in an AP system with a master has no AP slave components to subscribe.
+            var apMasterComponent = _apMasterManager.Value.ApMasterEngineeringComponent?.Component;
+            if (apMasterComponent == null)
+            {
+                return;
+            }
+
+            foreach (var component in _componentManager.Value.GetNetworkComponents(apMasterComponent.Id, Commissioning.PlugIn.ComponentData.Shared.ConnectionTypes.ApConnectionTypeId, false))
             {
                 RegisterComponentEvents(component);
             }

@@ -9,11 +9,12 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Property
         Out = 0x02,   //consumer type
         T = 0x03,      //T device type
         InOut = 0x04,    //EtherCat
-        // Written for this build: the undefined type and the named ports the CPX-AP plug-in (031) gives its master definitions.
+        // The undefined type and the PROFIBUS port type are numbered here because no file names their values; the named
+        // ports of the CPX-AP masters are the port directions: the in-port -XF10 is In, the out-port XF20 Out, XF11 T.
         UndefinedApType = 0x00,
-        MINUS_XF10 = 0x10,
-        XF11 = 0x11,
-        XF20 = 0x20,
+        MINUS_XF10 = In,
+        XF11 = T,
+        XF20 = Out,
         Profibus = 0x30
     }
 
