@@ -102,7 +102,7 @@ namespace CpxAp.Tests
         }
 
         /// <summary>The product catalog's part: each order code's backplane in and out connector with its connector type.</summary>
-        private sealed class Catalog : IEngineeringProductDataProvider
+        internal sealed class Catalog : IEngineeringProductDataProvider
         {
             private readonly Dictionary<string, ushort> _connectorTypes;
 

@@ -1,0 +1,97 @@
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Xunit;
+using Zallevia.ComponentData.Contract.Device;
+using Zallevia.ComponentData.Device;
+using Zallevia.FunctionTool.APServices.Repository;
+
+namespace CpxAp.Tests
+{
+    /// <summary>021: the AP device repository keeps its descriptions in a tree of nodes that knows what can be saved and uninstalled.</summary>
+    public class ApRepositoryTests
+    {
+        private static ApDeviceDescription Description(string id, bool isLocal, params uint[] moduleCodes) =>
+            new ApDeviceDescription
+            {
+                DeviceIdentification = new DeviceIdentification("AP", id, "1.0"),
+                IsLocal = isLocal,
+                ModuleCodes = moduleCodes
+            };
+
+        private static (ApDeviceRepository Repository, ApNode Vendor, ApNode Family) Tree(params ApDeviceDescription[] descriptions)
+        {
+            var repository = new ApDeviceRepository();
+            var vendor = new ApNode { Name = "Vendor", Repository = repository };
+            repository.Nodes.Add(vendor);
+            var family = new ApNode { Name = "Family" };
+            vendor.Children.Add(family);
+            foreach (var description in descriptions)
+            {
+                family.DeviceDescriptions.Add(description);
+            }
+
+            return (repository, vendor, family);
+        }
+
+        [Fact]
+        public async Task UninstallingANodeRemovesItsLocalDescriptionsAndTheNodesLeftEmpty()
+        {
+            var local = Description("Z_64", true, 100);
+            var (repository, vendor, family) = Tree(local);
+
+            Assert.Same(family, local.Node);
+            Assert.True(vendor.CanSave);
+            Assert.True(vendor.CanDelete);
+            Assert.NotNull(vendor.Action);
+
+            await vendor.Action.ExecuteAsync(CancellationToken.None, null);
+
+            Assert.Empty(family.DeviceDescriptions);
+            Assert.Empty(vendor.Children);
+            Assert.Empty(repository.Nodes);
+        }
+
+        [Fact]
+        public void ADescriptionThatCameWithTheSuiteMakesItsNodesUndeletable()
+        {
+            var (_, vendor, family) = Tree(Description("Z_64", true, 100), Description("Z_65", false, 101));
+
+            Assert.False(family.CanDelete);
+            Assert.False(vendor.CanDelete);
+            Assert.Null(vendor.Action);
+            Assert.True(vendor.CanSave);
+
+            family.DeviceDescriptions.Remove(family.DeviceDescriptions.Single(dd => !dd.IsLocal));
+
+            Assert.True(vendor.CanDelete);
+            Assert.NotNull(vendor.Action);
+        }
+
+        [Fact]
+        public void SynchronizeTakesOverTheReadTreeAndDropsLocalDescriptionsNoLongerThere()
+        {
+            var (repository, _, family) = Tree(Description("Z_64", true, 100), Description("Z_65", false, 101));
+            var (read, _, _) = Tree(Description("Z_66", true, 102));
+            var other = new ApNode { Name = "Other" };
+            read.Nodes.Add(other);
+            other.DeviceDescriptions.Add(Description("Y_01", true, 1));
+            var refreshCatalog = false;
+
+            repository.Nodes.Synchronize(read.Nodes, ref refreshCatalog);
+
+            Assert.Equal(new[] { "Z_65", "Z_66" }, family.DeviceDescriptions.Select(dd => dd.DeviceIdentification.Id).OrderBy(id => id).ToArray());
+            Assert.Equal(new[] { "Vendor", "Other" }, repository.Nodes.Select(n => n.Name.Id).ToArray());
+        }
+
+        [Fact]
+        public void FindMatchesReadsVendorAndHexModuleCodeFromTheId()
+        {
+            var descriptions = new DeviceDescription[] { Description("Z_64", true, 100, 0x1A), Description("Z_65", true, 101) };
+
+            Assert.Equal("Z_64", descriptions.FindMatches(new DeviceIdentification("AP", "Z_1A", null)).Single().DeviceIdentification.Id);
+            Assert.Empty(descriptions.FindMatches(new DeviceIdentification("AP", "Y_1A", null)));
+            Assert.Null(descriptions.FindMatches(new DeviceIdentification("AP", "Z1A", null)));
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using Xunit;
+using Zallevia.ComponentData.Contract;
+using Zallevia.FunctionTool.APServices.ApddHandling.Catalog;
+using Zallevia.FunctionTool.APServices.ApddHandling.DeviceDescription;
+
+namespace CpxAp.Tests
+{
+    /// <summary>022 and 021: the AP services read APDDs into the AP product catalog and keep the AP device repository.</summary>
+    public class ApServicesTests
+    {
+        // The input module as an AP slave (module class 200) with its AP ports as a fieldbus: XF10 in from the master, XF20 out
+        // to the next module.
+        internal static readonly string InputModuleWithApPorts = DeviceDescriptionTests.InputModuleApdd.Replace(
+            @"""ApPorts"": { ""PortList"": [ { ""Name"": ""XF10"", ""Type"": 1, ""PhyMapping"": 0, ""Latency"": 10, ""ConnectorType"": 1 } ] }",
+            @"""ApPorts"": { ""PortList"": [ { ""$id"": ""1"", ""Name"": ""XF10"", ""Type"": 1, ""PhyMapping"": 0, ""Latency"": 10, ""ConnectorType"": 1 },
+                                     { ""$id"": ""2"", ""Name"": ""XF20"", ""Type"": 2, ""PhyMapping"": 1, ""Latency"": 10, ""ConnectorType"": 1 } ],
+                         ""FieldbusList"": [ { ""FieldbusType"": 21, ""Role"": 1, ""FieldbusPortList"": [ { ""$ref"": ""1"" }, { ""$ref"": ""2"" } ] } ] }")
+            .Replace(@"""ModuleClass"": 1,", @"""ModuleClass"": 200,");
+
+        [Fact]
+        public async Task TheCatalogIsGeneratedFromTheApdd()
+        {
+            Assert.Contains("FieldbusList", InputModuleWithApPorts);
+            var apdd = new Apdd(Encoding.UTF8.GetBytes(InputModuleWithApPorts), "input-module.json");
+
+            var result = await GenerationHelper.GenerateCatalogAsync(new[] { apdd });
+
+            // One product per variant, each with the AP ports as its connectors: in from the master, out to the next module.
+            Assert.True(result.Successful);
+            Assert.Equal(new[] { "IN-4", "IN-8" }, result.CatalogData.EngineeringProductCatalog.Select(p => p.OrderCode).ToArray());
+            var product = result.CatalogData.EngineeringProductCatalog[0];
+            Assert.Equal("5001", product.PartNumber);
+            Assert.Equal(new[] { "XF10 In", "XF20 Out" }, product.Connectors.Select(c => $"{c.Name.Value} {c.Role}").ToArray());
+            Assert.Equal(product.Connectors[0].ConnectionType, product.Connectors[1].ConnectionType);
+
+            // One catalog entry per product, offered for use; AP ports without an RJ45 connector make the device type "none"
+            // (the AP device type is kept for Ethernet based AP devices).
+            Assert.Equal(2, result.CatalogData.CatalogItems.Count);
+            Assert.All(result.CatalogData.CatalogItems, item =>
+            {
+                Assert.Equal("none", item.DeviceTypes.Single().Id);
+                Assert.Equal(CatalogItemState.Active, item.State);
+                Assert.NotNull(item.MainEngineeringComponent);
+            });
+        }
+    }
+}
