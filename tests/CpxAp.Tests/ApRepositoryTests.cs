@@ -1,16 +1,37 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Remoting;
 using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 using Zallevia.ComponentData.Contract.Device;
 using Zallevia.ComponentData.Device;
+using Zallevia.FunctionTool.APServices.Remoting;
 using Zallevia.FunctionTool.APServices.Repository;
+using Zallevia.Tool.Contract;
 
 namespace CpxAp.Tests
 {
-    /// <summary>021: the AP device repository keeps its descriptions in a tree of nodes that knows what can be saved and uninstalled.</summary>
+    /// <summary>021: the AP device repository keeps its descriptions in a tree of nodes that knows what can be saved and uninstalled; the tool logs to the host.</summary>
     public class ApRepositoryTests
     {
+        [Fact]
+        public async Task TheLoggerForwardsToTheHostUntilTheHostIsGone()
+        {
+            var host = new HostLogger();
+            var logger = new RemoteLoggerWrapper(host);
+
+            await logger.InfoAsync("installed");
+            host.Gone = true;
+            await logger.InfoAsync("lost");
+            host.Gone = false;
+            await logger.InfoAsync("after");
+
+            Assert.Equal(new[] { "installed" }, host.Messages);
+            Assert.False(logger.IsInfoEnabled);
+        }
+
         private static ApDeviceDescription Description(string id, bool isLocal, params uint[] moduleCodes) =>
             new ApDeviceDescription
             {
@@ -92,6 +113,41 @@ namespace CpxAp.Tests
             Assert.Equal("Z_64", descriptions.FindMatches(new DeviceIdentification("AP", "Z_1A", null)).Single().DeviceIdentification.Id);
             Assert.Empty(descriptions.FindMatches(new DeviceIdentification("AP", "Y_1A", null)));
             Assert.Null(descriptions.FindMatches(new DeviceIdentification("AP", "Z1A", null)));
+        }
+
+        /// <summary>The host's logger across the process boundary; once the host is gone, each call fails as remoting does.</summary>
+        private sealed class HostLogger : ILogger
+        {
+            public List<string> Messages { get; } = new List<string>();
+
+            public bool Gone { get; set; }
+
+            private Task Log(string message)
+            {
+                if (Gone)
+                {
+                    throw new RemotingException("The host process has ended.");
+                }
+
+                Messages.Add(message);
+                return Task.CompletedTask;
+            }
+
+            public bool IsDebugEnabled => Gone ? throw new RemotingException() : true;
+            public bool IsInfoEnabled => Gone ? throw new RemotingException() : true;
+            public bool IsWarnEnabled => true;
+            public bool IsErrorEnabled => true;
+            public bool IsFatalEnabled => true;
+            public Task DebugAsync(string message) => Log(message);
+            public Task DebugAsync(string message, Exception exception) => Log(message);
+            public Task InfoAsync(string message) => Log(message);
+            public Task InfoAsync(string message, Exception exception) => Log(message);
+            public Task WarnAsync(string message) => Log(message);
+            public Task WarnAsync(string message, Exception exception) => Log(message);
+            public Task ErrorAsync(string message) => Log(message);
+            public Task ErrorAsync(string message, Exception exception) => Log(message);
+            public Task FatalAsync(string message) => Log(message);
+            public Task FatalAsync(string message, Exception exception) => Log(message);
         }
     }
 }
