@@ -1,10 +1,13 @@
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Xunit;
+using Zallevia.Common.Contract.IO;
 using Zallevia.ComponentData.Contract;
 using Zallevia.FunctionTool.APServices.ApddHandling.Catalog;
 using Zallevia.FunctionTool.APServices.ApddHandling.DeviceDescription;
+using Zallevia.FunctionTool.APServices.ApddHandling.IO;
 
 namespace CpxAp.Tests
 {
@@ -21,12 +24,18 @@ namespace CpxAp.Tests
             .Replace(@"""ModuleClass"": 1,", @"""ModuleClass"": 200,");
 
         [Fact]
-        public async Task TheCatalogIsGeneratedFromTheApdd()
+        public async Task TheCatalogIsGeneratedFromTheApddFilesRead()
         {
             Assert.Contains("FieldbusList", InputModuleWithApPorts);
-            var apdd = new Apdd(Encoding.UTF8.GetBytes(InputModuleWithApPorts), "input-module.json");
+            // the APDD files as read from disk; one of them is gone by the time it is read
+            var missing = new MemoryFileInfo("removed.json", new byte[0]);
+            missing.Delete();
+            var apdds = ApddReader.Read(new IFileInfo[] { new MemoryFileInfo("input-module.json", Encoding.UTF8.GetBytes(InputModuleWithApPorts)), missing },
+                out var invalidApddFiles);
+            Assert.Same(missing, invalidApddFiles.Single().File);
+            Assert.IsType<FileNotFoundException>(invalidApddFiles.Single().Reason);
 
-            var result = await GenerationHelper.GenerateCatalogAsync(new[] { apdd });
+            var result = await GenerationHelper.GenerateCatalogAsync(apdds);
 
             // One product per variant, each with the AP ports as its connectors: in from the master, out to the next module.
             Assert.True(result.Successful);
