@@ -25,7 +25,7 @@ public enum ConnectorActions
 	// Written for this build: the open-tool actions the CPX-AP connector manager (036) sets on the AP master's connectors.
 	OpenDevicesOnlineSearch = 128,
 	OpenDeviceConfiguration = 256,
-	// Actions the AP services (022) offer on AP and EtherCAT connectors; numbered for this build.
+	// Actions the AP services (022) offer on AP and EtherCAT connectors; their values are chosen because no file names them.
 	RequiredPower = 512,
 	IOMappingViewer = 1024,
 	ExportMapping = 2048

@@ -27,7 +27,7 @@ public enum ConnectorAttributes
 	// Written for this build: set by the CPX-AP plug-in (031) on hidden power/logic connectors and on possible sources.
 	Hidden = 512,
 	PotentialSource = 1024,
-	// Set by the AP services (022) on rearward M12/M8 connectors and on connectors of unknown type; numbered for this build.
+	// Set by the AP services (022) on rearward M12/M8 connectors and on connectors of unknown type; the values are chosen because no file names them.
 	Rearwards = 2048,
 	Unknown = 4096,
 }

@@ -8,8 +8,8 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Meta
     /// </summary>
     public class ApMetaDataProvider : IProductCategoryProvider
     {
-        // The category numbers of the AP device descriptions and their names; chosen because no file of the checkout
-        // holds the AP meta data.
+        // The category numbers of the AP device descriptions and their names; chosen because no file names the AP meta
+        // data.
         private static readonly Dictionary<ushort, string> ProductCategories = new Dictionary<ushort, string>
         {
             { 1, "Infrastructure" },

@@ -41,7 +41,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Property
         VtuxPowerPlusLogic = 92,
         VtuxPlus24VPower = 93,
         // The M12 S- and X-coded sockets and pins, the M8 connectors, a plain connector, RJ45 and an unknown type the AP services
-        // (022) name; numbered for this build because no file numbers them.
+        // (022) name; their values are chosen because no file numbers them.
         M12SSocket = 100,
         M12SPin = 101,
         M12XFemale = 102,
