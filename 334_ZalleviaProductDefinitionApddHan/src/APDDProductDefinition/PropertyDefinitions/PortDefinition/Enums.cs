@@ -9,11 +9,12 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Property
         Out = 0x02,   //consumer type
         T = 0x03,      //T device type
         InOut = 0x04,    //EtherCat
-        // Written for this build: the undefined type and the named ports the CPX-AP plug-in (031) gives its master definitions.
+        // The undefined type and the PROFIBUS port type are numbered here because no file names their values; the named
+        // ports of the CPX-AP masters are the port directions: the in-port -XF10 is In, the out-port XF20 Out, XF11 T.
         UndefinedApType = 0x00,
-        MINUS_XF10 = 0x10,
-        XF11 = 0x11,
-        XF20 = 0x20,
+        MINUS_XF10 = In,
+        XF11 = T,
+        XF20 = Out,
         Profibus = 0x30
     }
 
@@ -38,6 +39,17 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Property
         VtuxPower = 90,
         VtuxLogic = 91,
         VtuxPowerPlusLogic = 92,
-        VtuxPlus24VPower = 93
+        VtuxPlus24VPower = 93,
+        // The M12 S- and X-coded sockets and pins, the M8 connectors, a plain connector, RJ45 and an unknown type the AP services
+        // (022) name; their values are chosen because no file numbers them.
+        M12SSocket = 100,
+        M12SPin = 101,
+        M12XFemale = 102,
+        M12XMale = 103,
+        M8Male = 104,
+        M8Female = 105,
+        Connector = 106,
+        RJ45 = 107,
+        Unknown = 0xFFFF
     }
 }
