@@ -101,7 +101,7 @@ namespace Zallevia.Plugin.Hosting
             if (dispatcher == null)
             {
                 dispatcher = Dispatcher.CurrentDispatcher;
-                dispatcher.InvokeAsync(() => { dispatcher = null; });
+                dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => { dispatcher = null; }));
             }
 
             // An invalid culture name throws CultureNotFoundException before any resolver setup.

@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using System.Windows.Threading;
 
@@ -41,7 +42,7 @@ namespace Zallevia.Plugin.Hosting
         {
             this.Dispatcher = Dispatcher.CurrentDispatcher;
             // Queued work runs only after Dispatcher.Run starts, which proves the loop is live.
-            this.Dispatcher.InvokeAsync(() => this._running.Set());
+            this.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => this._running.Set()));
 
             Dispatcher.Run();
         }

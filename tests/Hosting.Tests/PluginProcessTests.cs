@@ -27,6 +27,7 @@ namespace Hosting.Tests
         [Theory]
         [InlineData(IsolationType.ProcessAny, false)]
         [InlineData(IsolationType.AppDomain, true)]
+        [InlineData(IsolationType.AppDomainWithOwnMainThread, true)]
         public async Task Activate_LoadsThePlugin_AndItsMethodsAreCalledAcrossTheBoundary(IsolationType isolation, bool sameProcess)
         {
             var monitor = FindTestPlugin<IEchoPlugin>().CreatePluginMonitor();

@@ -14,35 +14,42 @@ namespace Suite.Tests
     public class ToolManagementTests
     {
         [Fact]
-        public async Task FindsTheToolsByTheirManifestsAndCreatesThemThroughThePluginProcess()
+        public async Task FindsTheToolsByTheirManifests()
         {
             var errors = new List<Exception>();
             var loaded = new List<ToolManifest>();
-            using (var manager = new ToolManager())
+            var manager = new ToolManager();
+            manager.ToolManifestLoaded += (s, m) => loaded.Add(m);
+            manager.Initialize(null, null, null, ex => { errors.Add(ex); return true; });
+
+            // the tools of the application folder, found by their manifests
+            Assert.Empty(errors);
+            Assert.Equal(new[] { EchoToolManifest.Guid }, manager.DeviceToolTokens.Select(t => t.Manifest.ToolGuid));
+            Assert.Equal(new[] { EchoFunctionToolManifest.Guid }, manager.FunctionToolTokens.Select(t => t.Manifest.ToolGuid));
+            Assert.Equal(new[] { "Suite.TestTool.Echo", "Suite.TestTool.EchoFunction" }, loaded.Select(m => m.Id));
+            Assert.Same(manager.GetToolToken(EchoToolManifest.Guid), manager.DeviceToolTokens.Single());
+
+            manager.ExcludeFunctionTool(EchoFunctionToolManifest.Guid);
+            Assert.True(manager.IsFunctionToolExcluded(EchoFunctionToolManifest.Guid));
+            Assert.False(manager.IsFunctionToolExcluded(EchoToolManifest.Guid));
+
+            await Assert.ThrowsAsync<ToolNotFoundException>(() => manager.CreateToolAsync(Guid.NewGuid()));
+
+            // the manager waits for its tools' deactivation, which it refuses on a thread with a synchronization context
+            await Task.Run(manager.Dispose);
+        }
+
+        [Fact]
+        public async Task StartsAToolInThePluginProcessAndStopsIt()
+        {
+            // created in its plug-in process through the tool pipeline's adapters; its states come back across the boundary
+            using (var hosted = await HostedTool.StartAsync(EchoToolManifest.Guid))
             {
-                manager.ToolManifestLoaded += (s, m) => loaded.Add(m);
-                manager.Initialize(null, null, null, ex => { errors.Add(ex); return true; });
-
-                // the tools of the application folder, found by their manifests
-                Assert.Empty(errors);
-                Assert.Equal(new[] { EchoToolManifest.Guid }, manager.DeviceToolTokens.Select(t => t.Manifest.ToolGuid));
-                Assert.Equal(new[] { EchoFunctionToolManifest.Guid }, manager.FunctionToolTokens.Select(t => t.Manifest.ToolGuid));
-                Assert.Equal(new[] { "Suite.TestTool.Echo", "Suite.TestTool.EchoFunction" }, loaded.Select(m => m.Id));
-                Assert.Same(manager.GetToolToken(EchoToolManifest.Guid), manager.DeviceToolTokens.Single());
-
-                manager.ExcludeFunctionTool(EchoFunctionToolManifest.Guid);
-                Assert.True(manager.IsFunctionToolExcluded(EchoFunctionToolManifest.Guid));
-                Assert.False(manager.IsFunctionToolExcluded(EchoToolManifest.Guid));
-
-                await Assert.ThrowsAsync<ToolNotFoundException>(() => manager.CreateToolAsync(Guid.NewGuid()));
-
-                // The hosting starts the plug-in process, which connects back and is told to load the tool; under
-                // Mono its loader stops there (the WPF dispatcher and the System.AddIn pipeline are missing), and
-                // that failure comes back over the link.
-                var error = await Assert.ThrowsAsync<PluginActivationException>(() => manager.CreateToolAsync(EchoToolManifest.Guid, IsolationType.ProcessAny));
-                Assert.Contains("Server stack trace", error.InnerException.StackTrace);
-                Assert.Contains("PluginLoader.LoadPlugin", error.InnerException.StackTrace);
-                Assert.Empty(manager.DeviceToolMonitors);
+                Assert.Single(hosted.Manager.DeviceToolMonitors);
+                Assert.True(hosted.Manager.IsToolInitialized(hosted.Tool));
+                Assert.Null(await hosted.Tool.GetServiceAsync<IFormattable>());
+                await hosted.StopAsync();
+                Assert.Equal(new[] { ToolState.Started, ToolState.Stopped }, hosted.States.ToArray());
             }
         }
 

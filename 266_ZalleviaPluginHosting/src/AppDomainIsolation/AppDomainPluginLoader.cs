@@ -27,7 +27,7 @@ namespace Zallevia.Plugin.Hosting.AppDomainIsolation
       {
         // Blocks until the dedicated thread's dispatcher has shut down. This is done only for a
         // thread this loader created.
-        UiDispatcher.BeginInvokeShutdown(DispatcherPriority.Normal);
+        UiDispatcher.BeginInvoke(DispatcherPriority.Normal, new System.Action(UiDispatcher.InvokeShutdown));
         UiDispatcher.Thread.Join();
         UiDispatcher = null;
       }

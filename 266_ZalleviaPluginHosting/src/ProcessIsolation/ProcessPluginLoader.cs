@@ -18,7 +18,7 @@ namespace Zallevia.Plugin.Hosting.ProcessIsolation
         /// </summary>
         public void Shutdown()
         {
-            UiDispatcher?.BeginInvokeShutdown(DispatcherPriority.Normal);
+            UiDispatcher?.BeginInvoke(DispatcherPriority.Normal, new Action(UiDispatcher.InvokeShutdown));
         }
 
         /// <summary>

@@ -75,9 +75,9 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 
                             // The contract has to be created on the thread that owns the element,
                             // which is that element's dispatcher.
+                            INativeHandleContract convertedResult = null;
                             resultAsFrameworkElement.Dispatcher.InvokeAsync(() =>
                             {
-                                INativeHandleContract convertedResult = null;
                                 // With AppDomain isolation the contract from the raw adapter is
                                 // used as is. Otherwise it is wrapped so that its lease is
                                 // released when the contract is revoked.
@@ -101,17 +101,17 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
                                                         FrameworkElementAdapters.ViewToContractAdapter((FrameworkElement) (object) c)));
 
                                 }
-                                return convertedResult;
                             }).Task.ContinueWith(r =>
                             {
                                 try
                                 {
                                     try
                                     {
-                                        // If the dispatcher delegate threw, reading r.Result
-                                        // throws here, and the exception is reported through the
-                                        // catch below.
-                                        marshaler.SetResult<T>(r.Result);
+                                        // If the dispatcher delegate threw, waiting on r throws
+                                        // here, and the exception is reported through the catch
+                                        // below.
+                                        r.Wait();
+                                        marshaler.SetResult<T>(convertedResult);
                                     }
                                     catch (Exception ex)
                                     {

@@ -1,0 +1,5 @@
+// Stand-in for WPF's PresentationFramework: its identity (the version the framework's reference assembly carries).
+using System.Reflection;
+
+[assembly: AssemblyVersion("4.0.0.0")]
+[assembly: AssemblyFileVersion("4.0.0.0")]
