@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Threading;
+using Suite.Tests;
 using Xunit;
-using Zallevia.Plugin.Hosting.Portable;
+using Zallevia.ParameterObserver.Contract;
 using Zallevia.Tool.CmmtAs;
 using Zallevia.Tool.CmmtAs.Communication;
 using Zallevia.Tool.CmmtAs.DataModelRepository;
@@ -23,25 +24,24 @@ namespace CmmtAs.Tests
     public class ToolTests
     {
         [Fact]
-        public async Task TheToolManagementFindsTheCmmtAsToolByItsManifestAndStartsItThroughThePluginProcess()
+        public async Task TheToolManagementStartsTheCmmtAsToolFromItsManifestAndItAnswersTheSuite()
         {
-            var errors = new List<Exception>();
-            using (var manager = new ToolManager())
-            {
-                manager.Initialize(null, null, null, ex => { errors.Add(ex); return true; });
+            var manifest = new CmmtAsToolManifest();
+            Assert.Equal("Zallevia.Tool.CmmtAs.BusinessLogic.dll", System.IO.Path.GetFileName(manifest.BusinessLogicAssemblyPath));
 
-                Assert.Empty(errors);
-                var manifest = new CmmtAsToolManifest();
-                var token = manager.DeviceToolTokens.Single(t => t.Manifest.ToolGuid == manifest.ToolGuid);
+            // isolated in a domain of its own: in a plug-in process Mono's remoting refuses the tool's request for the
+            // host's services (IHost.GetServicesAsync, an overloaded generic method)
+            using (var hosted = await HostedTool.StartAsync(manifest.ToolGuid, IsolationType.AppDomain))
+            {
+                var token = hosted.Manager.GetToolToken(manifest.ToolGuid);
                 Assert.Equal(manifest.Id, token.Manifest.Id);
-                Assert.Equal("Zallevia.Tool.CmmtAs.BusinessLogic.dll", System.IO.Path.GetFileName(manifest.BusinessLogicAssemblyPath));
                 Assert.Contains("CMMT-AS-C2-3A-PN-S1", token.Manifest.Metadata["Products_V0.1"]);
 
-                // the plug-in process connects back and is told to load the tool; under Mono its loader stops there
-                // (no WPF dispatcher, no add-in pipeline) and the failure comes back over the link
-                var error = await Assert.ThrowsAsync<PluginActivationException>(() => manager.CreateToolAsync(manifest.ToolGuid, IsolationType.ProcessAny));
-                Assert.Contains("PluginLoader.LoadPlugin", error.InnerException.StackTrace);
-                Assert.Empty(manager.DeviceToolMonitors);
+                // the tool's parameter observer, asked across the boundary as the suite asks it
+                var observer = await hosted.Tool.GetServiceAsync<IParameterObserverService>();
+                Assert.NotNull(await observer.GetObservableParametersAsync());
+                await hosted.StopAsync();
+                Assert.Equal(new[] { ToolState.Started, ToolState.Stopped, ToolState.Unloaded }, hosted.States.ToArray());
             }
         }
 

@@ -7,11 +7,9 @@ using System.Windows.Threading;
 using CmmtAsDriveStandIn;
 using Drives.TestTool;
 using Xunit;
-using Zallevia.Plugin.Hosting.Portable;
 using Zallevia.Tool.Contract;
 using Zallevia.Tool.Drives.Interfaces.Communication;
 using Zallevia.ToolManagement;
-using IsolationType = Zallevia.ToolManagement.IsolationType;
 
 namespace Drives.Tests
 {
@@ -23,24 +21,20 @@ namespace Drives.Tests
     public class ToolTests
     {
         [Fact]
-        public async Task TheToolManagementFindsTheDriveToolAndStartsItThroughThePluginProcess()
+        public async Task TheToolManagementFindsTheDriveToolByItsManifest()
         {
+            // its start through the plug-in hosting is the CMMT-AS tool's (tests/CmmtAs.Tests)
             var errors = new List<Exception>();
-            using (var manager = new ToolManager())
-            {
-                manager.Initialize(null, null, null, ex => { errors.Add(ex); return true; });
+            var manager = new ToolManager();
+            manager.Initialize(null, null, null, ex => { errors.Add(ex); return true; });
 
-                Assert.Empty(errors);
-                var token = manager.DeviceToolTokens.Single();
-                Assert.Equal(DrivesTestToolManifest.Guid, token.Manifest.ToolGuid);
-                Assert.Equal("Drives.TestTool", token.Manifest.Id);
+            Assert.Empty(errors);
+            var token = manager.DeviceToolTokens.Single();
+            Assert.Equal(DrivesTestToolManifest.Guid, token.Manifest.ToolGuid);
+            Assert.Equal("Drives.TestTool", token.Manifest.Id);
 
-                // The hosting starts the plug-in process, which connects back and is told to load the tool; under Mono
-                // its loader stops there (no WPF dispatcher, no add-in pipeline) and the failure comes back over the link.
-                var error = await Assert.ThrowsAsync<PluginActivationException>(() => manager.CreateToolAsync(DrivesTestToolManifest.Guid, IsolationType.ProcessAny));
-                Assert.Contains("PluginLoader.LoadPlugin", error.InnerException.StackTrace);
-                Assert.Empty(manager.DeviceToolMonitors);
-            }
+            // the manager waits for its tools' deactivation, which it refuses on a thread with a synchronization context
+            await Task.Run(manager.Dispose);
         }
 
         [Fact]

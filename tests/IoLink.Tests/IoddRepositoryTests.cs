@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using ICSharpCode.SharpZipLib.Zip;
+using Suite.Tests;
 using Xunit;
 using DeviceIdentification = Zallevia.ComponentData.Contract.Device.DeviceIdentification;
 using Zallevia.Common.Contract.IO;
@@ -300,23 +301,23 @@ namespace IoLink.Tests
         }
 
         [Fact]
-        public async Task TheToolManagementFindsTheFunctionToolByItsManifestAndStartsItThroughThePluginProcess()
+        public async Task TheToolManagementStartsTheFunctionToolFromItsManifestAndTheSuiteReadsItsRepository()
         {
-            var errors = new List<Exception>();
-            using (var manager = new ToolManager())
+            var manifest = new IOLinkFunctionToolManifest();
+            Assert.Equal("IO-Link", manifest.Id);
+            Assert.Equal("Zallevia.FunctionTool.IOLinkServices.dll", manifest.BusinessLogicAssemblyPath);
+
+            // isolated in a domain of its own: in a plug-in process Mono's remoting refuses the tool's request for the
+            // host's services (IHost.GetServicesAsync, an overloaded generic method)
+            using (var rootService = new RootService())
+            using (var hosted = await HostedTool.StartAsync(manifest.ToolGuid, IsolationType.AppDomain, rootService))
             {
-                manager.Initialize(null, null, null, ex => { errors.Add(ex); return true; });
-
-                Assert.Empty(errors);
-                var manifest = new IOLinkFunctionToolManifest();
-                var token = manager.FunctionToolTokens.Single(t => t.Manifest.ToolGuid == manifest.ToolGuid);
-                Assert.Equal("IO-Link", token.Manifest.Id);
-                Assert.Equal("Zallevia.FunctionTool.IOLinkServices.dll", manifest.BusinessLogicAssemblyPath);
-
-                // the plug-in process connects back and is told to load the tool; under Mono its loader stops there
-                // (no WPF dispatcher, no add-in pipeline) and the failure comes back over the link
-                var error = await Assert.ThrowsAsync<PluginActivationException>(() => manager.CreateToolAsync(manifest.ToolGuid, IsolationType.ProcessAny));
-                Assert.Contains("PluginLoader.LoadPlugin", error.InnerException.StackTrace);
+                var service = await hosted.Tool.GetServiceAsync<IDeviceRepositoryService>();
+                var repository = service.DeviceRepositories.Single();
+                Assert.Equal("IO-Link", repository.Identifier);
+                Assert.Equal("IO-Link", service.GetRepository("IO-Link").Name);
+                await hosted.StopAsync();
+                Assert.Equal(new[] { ToolState.Started, ToolState.Stopped }, hosted.States.ToArray());
             }
         }
     }

@@ -11,9 +11,10 @@ namespace Suite.Tests
 {
     /// <summary>
     /// A tool started as the suite starts it: the tool management (132) finds it by its manifest in the test's folder,
-    /// creates it in a plug-in process (Hosting.Windows.exe), initializes it with the host's services and starts it.
-    /// The test project needs 132, 303, ToolPipeline.targets and the System.AddIn stand-ins
-    /// (stubs/System.AddIn/AddInStandIns.targets); other test projects link this file.
+    /// creates it isolated by the plug-in hosting (in a plug-in process, Hosting.Windows.exe, or in an application domain
+    /// of its own), initializes it with the host's services and starts it. The test project needs 132, 303,
+    /// ToolPipeline.targets and the framework stand-ins (stubs/System.AddIn/AddInStandIns.targets); other test projects
+    /// link this file.
     /// </summary>
     public sealed class HostedTool : IDisposable
     {
@@ -32,7 +33,7 @@ namespace Suite.Tests
         /// <summary>The states the tool reported back across the boundary after its start.</summary>
         public List<ToolState> States { get; } = new List<ToolState>();
 
-        public static async Task<HostedTool> StartAsync(Guid toolGuid, params object[] hostServices)
+        public static async Task<HostedTool> StartAsync(Guid toolGuid, IsolationType isolation, params object[] hostServices)
         {
             var errors = new List<Exception>();
             var manager = new ToolManager();
@@ -40,7 +41,7 @@ namespace Suite.Tests
             {
                 manager.Initialize(null, null, null, ex => { errors.Add(ex); return true; });
                 Assert.Empty(errors);
-                var tool = await manager.CreateToolAsync(toolGuid, IsolationType.ProcessAny);
+                var tool = await manager.CreateToolAsync(toolGuid, isolation);
                 await manager.InitializeToolAsync(tool, hostServices);
                 var hosted = new HostedTool(manager, tool);
                 await tool.StartAsync();
@@ -53,7 +54,7 @@ namespace Suite.Tests
             }
         }
 
-        /// <summary>Stops and disposes the tool as the suite does; its plug-in process ends.</summary>
+        /// <summary>Stops and disposes the tool as the suite does; its plug-in process or domain ends.</summary>
         public async Task StopAsync()
         {
             var monitor = Manager.GetToolMonitor(Tool);

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Suite.TestTool;
 using Xunit;
-using Zallevia.Plugin.Hosting.Portable;
 using Zallevia.Tool.Contract;
 using Zallevia.ToolManagement;
 using IsolationType = Zallevia.ToolManagement.IsolationType;
@@ -43,7 +42,7 @@ namespace Suite.Tests
         public async Task StartsAToolInThePluginProcessAndStopsIt()
         {
             // created in its plug-in process through the tool pipeline's adapters; its states come back across the boundary
-            using (var hosted = await HostedTool.StartAsync(EchoToolManifest.Guid))
+            using (var hosted = await HostedTool.StartAsync(EchoToolManifest.Guid, IsolationType.ProcessAny))
             {
                 Assert.Single(hosted.Manager.DeviceToolMonitors);
                 Assert.True(hosted.Manager.IsToolInitialized(hosted.Tool));
