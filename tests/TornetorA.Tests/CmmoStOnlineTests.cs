@@ -241,7 +241,8 @@ namespace TornetorA.Tests
         {
             GoOnlineAndEnableTheDrive();
             Assert.Equal((long)CMMOBaseVarsT.ModeOfOperationEnum.Homing, RunMotion("StartHoming"));
-            Assert.True(plugin.Params.CmmoBase.Device.Status.HomingValid.Value);
+            // the status that reports the axis referenced may come with the cycle after the motion's end
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => plugin.Params.CmmoBase.Device.Status.HomingValid.Value, 5000));
         }
 
         [Fact]
