@@ -59,6 +59,11 @@
         /// </summary>
         Manual = None,
         /// <summary>
+        /// All columns stretched to the grid's width (the CMXR plug-in's peripherals pages' names for Linear).
+        /// </summary>
+        StretchAllColumns = Linear,
+        AutoScale = Linear,
+        /// <summary>
         /// The columns keep their widths, the last one fills the width (the CMMX plug-in's name for LastColumn).
         /// </summary>
         FixedWidthExtended = LastColumn,

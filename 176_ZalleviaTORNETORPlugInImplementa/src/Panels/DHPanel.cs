@@ -9,11 +9,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
     using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
     using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;
     using Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls;
+    using Zallevia.TORNETOR.PlugInImplementation.CMXR.Grid;
 
     /// <summary>
     ///  Page showing the handling type and the DH transformation parameters.
     /// </summary>
-    public class DHPanel : DrivesMainPage
+    public class DHPanel : CmxrMainPage
     {
         #region Fields
 
@@ -24,8 +25,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         private ValuePanel valuePanelHandlingType;
         private DHTable table;
 
-        private string dataSource;
-        private string counterOffsetVar;
+        private Zallevia.EditorSDK.Data.Variable dataSource;
+        private Zallevia.EditorSDK.Data.Variable counterOffsetVar;
         private Zallevia.EditorSDK.Forms.Button buttonEditEnable;
         private bool isEditable;
         private Zallevia.EditorSDK.Forms.GhostBox ghostBox1;
@@ -41,12 +42,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             // Required designer initialization
             this.InitializeComponent();
 
-            this.valuePanelHandlingType.LabelTranslationKey = "AxisLink_HandlingType";
+            this.valuePanelHandlingType.LabelTranslationKey = "AxisLinkHandlingType";
             buttonEditEnable.TranslationKey = "EnableEditing";
 
-            this.valuePanelHandlingType.ValueVar = Constants.Params.Cmxr.Handling.HandlingType.Fullname;
-
-            this.valuePanelHandlingType.HelpInfo.Bookmark = "AxisLink_HandlingType";
+            this.valuePanelHandlingType.HelpInfo.Bookmark = "AxisLinkHandlingType";
             table.HelpInfo.Bookmark = table.Name;
             buttonEditEnable.HelpInfo.Bookmark = "EnableEditing";
             this.HelpInfo.HelpFile = "Transformations";
@@ -83,7 +82,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         /// <returns>True, if panel states indicate a proper configuration of the device, false, otherwise.</returns>
         public override bool IsValid()
         {
-            return Constants.Params.Cmxr.Transformations.DH.IsValid(this.ServiceProvider);
+            return Params.Cmxr.Transformations.DH.GetVar().Valid;
         }
 
         #endregion
@@ -192,6 +191,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         {
             base.InitSP();
 
+            this.valuePanelHandlingType.ValueVarLink = Params.Cmxr.Handling.HandlingType;
             this.table.CounterOffsetVar = counterOffsetVar;
             this.table.DataSource = dataSource;
         }

@@ -15,8 +15,6 @@ using SourceGrid2;
 
 using System.Globalization;
 
-using Constants.Enums;
-using Constants.Types;
 #endregion
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
@@ -27,7 +25,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 		private PlugInImplementation.CMXR.Controls.DeviceProperties deviceProperties;		
 		private DrivesTable table;
 		private System.ComponentModel.IContainer components;
-        private TypeDeviceListEntry deviceEntry;
+        private CMXRC2VarsT.ITypeDeviceListEntryT deviceEntry;
         private Zallevia.EditorSDK.Forms.Grid.TextBoxColumnStyle tBCStaleName;
         private Zallevia.EditorSDK.Forms.Grid.TextBoxColumnStyle tBCStaleComment;
 		
@@ -160,11 +158,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         {
             base.InitSP();
 
-            ServiceProvider.GlobalVariables[deviceEntry.CyclicIOs.IO.Fullname].InitStarted += new EventHandler(CyclicIOArray_InitStarted);
-            ServiceProvider.GlobalVariables[deviceEntry.CyclicIOs.IO.Fullname].InitFinished += new EventHandler(CyclicIOArray_InitFinished);
+            deviceEntry.CyclicIOs.IO.GetVar().InitStarted += new EventHandler(CyclicIOArray_InitStarted);
+            deviceEntry.CyclicIOs.IO.GetVar().InitFinished += new EventHandler(CyclicIOArray_InitFinished);
 
             // attach plc variable to the datagrid
-            table.DataSource = deviceEntry.CyclicIOs.IO.Fullname;
+            table.DataSource = deviceEntry.CyclicIOs.IO.GetVar().FullName;
             tBCStaleComment.Width = 150;
             
             // refresh the table
@@ -173,8 +171,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         
         protected override void CleanupSP()
         {
-            ServiceProvider.GlobalVariables[deviceEntry.CyclicIOs.IO.Fullname].InitStarted -= new EventHandler(CyclicIOArray_InitStarted);
-            ServiceProvider.GlobalVariables[deviceEntry.CyclicIOs.IO.Fullname].InitFinished -= new EventHandler(CyclicIOArray_InitFinished);
+            deviceEntry.CyclicIOs.IO.GetVar().InitStarted -= new EventHandler(CyclicIOArray_InitStarted);
+            deviceEntry.CyclicIOs.IO.GetVar().InitFinished -= new EventHandler(CyclicIOArray_InitFinished);
 
             base.CleanupSP();
         }
@@ -186,7 +184,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             deviceProperties.Initialize(deviceEntry);
 
             // for peripherals acyclic,visible CP_IOs set invisible
-            if (deviceEntry.Type.GetValue(ServiceProvider) == PeripheralDeviceType.Acyclic)
+            if (deviceEntry.Type.Value == CMXRC2VarsT.PeripheralDeviceTypeEnum.Acyclic)
             {
                 deviceProperties.CPIOs.Hide();
                 table.Hide();
@@ -204,44 +202,44 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         private void UpdateTable()
         {
             table.BeginInit();
-            table.DataSource = deviceEntry.CyclicIOs.IO.Fullname;
+            table.DataSource = deviceEntry.CyclicIOs.IO.GetVar().FullName;
             UpdateTableView();
             table.EndInit();
         }
 
         private void GetIOCount(out int inputCount, out int outputCount)
         {
-            switch (deviceEntry.CyclicIOs.IOCount.GetValue(ServiceProvider))
+            switch (deviceEntry.CyclicIOs.IOCount.Value)
             {
-                case PeripheralIOCount.Entry0I16Q:
+                case CMXRC2VarsT.PeripheralIOCountEnum.Entry0I16Q:
                     inputCount = 0;
                     outputCount = 16;
                     break;
-                case PeripheralIOCount.Entry0I32Q:
+                case CMXRC2VarsT.PeripheralIOCountEnum.Entry0I32Q:
                     inputCount = 0;
                     outputCount = 32;
                     break;
-                case PeripheralIOCount.Entry16I0Q:
+                case CMXRC2VarsT.PeripheralIOCountEnum.Entry16I0Q:
                     inputCount = 16;
                     outputCount = 0;
                     break;
-                case PeripheralIOCount.Entry16I16Q:
+                case CMXRC2VarsT.PeripheralIOCountEnum.Entry16I16Q:
                     inputCount = 16;
                     outputCount = 16;
                     break;
-                case PeripheralIOCount.Entry16I32Q:
+                case CMXRC2VarsT.PeripheralIOCountEnum.Entry16I32Q:
                     inputCount = 16;
                     outputCount = 32;
                     break;
-                case PeripheralIOCount.Entry32I0Q:
+                case CMXRC2VarsT.PeripheralIOCountEnum.Entry32I0Q:
                     inputCount = 32;
                     outputCount = 0;
                     break;
-                case PeripheralIOCount.Entry32I16Q:
+                case CMXRC2VarsT.PeripheralIOCountEnum.Entry32I16Q:
                     inputCount = 32;
                     outputCount = 16;
                     break;
-                case PeripheralIOCount.Entry32I32Q:
+                case CMXRC2VarsT.PeripheralIOCountEnum.Entry32I32Q:
                     inputCount = 32;
                     outputCount = 32;
                     break;
@@ -307,9 +305,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
                 {
                     string name_temp = table[tempCell.Row, 0].Value.ToString();
                     if (name_temp.IndexOf("DO") != -1)
-                        tempCell.Value = "doCO_" + deviceEntry.CANID.GetValue(ServiceProvider).ToString(CultureInfo.InvariantCulture) + "_" + name_temp.Substring(3, name_temp.Length - 3);
+                        tempCell.Value = "doCO_" + deviceEntry.CANID.Value.ToString(CultureInfo.InvariantCulture) + "_" + name_temp.Substring(3, name_temp.Length - 3);
                     else
-                        tempCell.Value = "diCO_" + deviceEntry.CANID.GetValue(ServiceProvider).ToString(CultureInfo.InvariantCulture) + "_" + name_temp.Substring(3, name_temp.Length - 3);
+                        tempCell.Value = "diCO_" + deviceEntry.CANID.Value.ToString(CultureInfo.InvariantCulture) + "_" + name_temp.Substring(3, name_temp.Length - 3);
                 }
             }
         }
@@ -329,9 +327,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 
     public class PeripheralDeviceConfiguration : DrivesMainPageConfiguration
     {
-        private TypeDeviceListEntry deviceEntry;
+        private CMXRC2VarsT.ITypeDeviceListEntryT deviceEntry;
 
-        public TypeDeviceListEntry DeviceEntry 
+        public CMXRC2VarsT.ITypeDeviceListEntryT DeviceEntry 
         { 
             get 
             { 
@@ -339,7 +337,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             } 
         }
 
-        public PeripheralDeviceConfiguration(TypeDeviceListEntry deviceEntry)
+        public PeripheralDeviceConfiguration(CMXRC2VarsT.ITypeDeviceListEntryT deviceEntry)
         {
             this.deviceEntry = deviceEntry;
         }

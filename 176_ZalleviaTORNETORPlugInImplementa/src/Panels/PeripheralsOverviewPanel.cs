@@ -12,12 +12,10 @@ using Zallevia.EditorSDK.Forms;
 using Zallevia.EditorSDK.Forms.Grid;
 using Zallevia.EditorSDK.Resources;
 using Zallevia.Common;
-using Zallevia.TORNETOR.PlugInImplementation.CMXR.Constants;
-using Zallevia.TORNETOR.PlugInImplementation.CMXR.Constants.Types;
-using Zallevia.TORNETOR.PlugInImplementation.CMXR.Constants.Enums;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms;
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Grid;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 
@@ -26,7 +24,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
     /// <summary>
     /// Implements the overview panel of the peripheral CAN devices
     /// </summary>
-    public class PeripheralsOverviewPanel : DrivesMainPage
+    public class PeripheralsOverviewPanel : CmxrMainPage
     {
         private ComboPanel comboPanelBaudRate;
         private Zallevia.EditorSDK.Forms.Grid.SDataGrid sDGDeviceList;
@@ -60,10 +58,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             //  therefor don't set the translation key at TranslatableVar in the panels resource!
 
             comboPanelBaudRate.LabelTranslationKey = "CanBaudrate";
-            labelAdvice.TranslationKey = "Peripherals_Advice";
-
-            // Setup the link vars.
-            comboPanelBaudRate.ValueVar = Params.Cmxr.Peripheral.CANBaudrate.Fullname;
+            labelAdvice.TranslationKey = "PeripheralsAdvice";
 
             // Contextsensitive help.
             comboPanelBaudRate.HelpInfo.Bookmark = "CanBaudrate";
@@ -266,12 +261,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         /// </returns>
         public override bool IsValid()
         {
-            return Params.Cmxr.Peripheral.DeviceList.IsValid(ServiceProvider);
+            return Params.Cmxr.Peripheral.DeviceList.GetVar().Valid;
         }
 
         protected override void InitSP()
         {
             base.InitSP();
+
+            // Setup the link vars.
+            comboPanelBaudRate.ValueVarLink = Params.Cmxr.Peripheral.CANBaudrate;
 
             deviceListCount = sDGDeviceList.Rows.Count - 1;
 
@@ -283,9 +281,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
                 }
             }
 
-            foreach(TypeDeviceListEntry entry in Params.Cmxr.Peripheral.DeviceList.GetEnumerator(ServiceProvider))
+            foreach(CMXRC2VarsT.ITypeDeviceListEntryT entry in Params.Cmxr.Peripheral.DeviceList)
             {
-                ServiceProvider.GlobalVariables[entry.DeviceName.Fullname].AsyncValueChanged += new EventHandler(PeripheralDeviceName_AsyncValueChanged);
+                entry.DeviceName.AsyncValueChanged += new EventHandler(PeripheralDeviceName_AsyncValueChanged);
             }
 
             RefreshList();
@@ -299,9 +297,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 
         protected override void CleanupSP()
         {
-            foreach (TypeDeviceListEntry entry in Params.Cmxr.Peripheral.DeviceList.GetEnumerator(ServiceProvider))
+            foreach (CMXRC2VarsT.ITypeDeviceListEntryT entry in Params.Cmxr.Peripheral.DeviceList)
             {
-                ServiceProvider.GlobalVariables[entry.DeviceName.Fullname].AsyncValueChanged -= new EventHandler(PeripheralDeviceName_AsyncValueChanged);
+                entry.DeviceName.AsyncValueChanged -= new EventHandler(PeripheralDeviceName_AsyncValueChanged);
             }
 
             sDGDeviceList.FocusRowEntered -= new SourceGrid2.RowEventHandler(OnFocusRowEntered);
@@ -367,11 +365,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
                 bool unSelectable = cell.Behaviors.Contains(SourceGrid2.BehaviorModels.Unselectable.Default);
                 if (row > 0 && column == 1 && unSelectable == false)
                 {
-                    if (Params.Cmxr.Peripheral.DeviceList[row - 1].DeviceName.GetValue(ServiceProvider).Length == 0)
+                    if (Params.Cmxr.Peripheral.DeviceList[row - 1].DeviceName.Value.Length == 0)
                     {
                         String deviceName = GetDefaultNodeName();
-                        Params.Cmxr.Peripheral.DeviceList[row - 1].DeviceName.SetValue(ServiceProvider, deviceName);
-                        Params.Cmxr.Peripheral.DeviceList[row - 1].Activated.SetValue(ServiceProvider, true);
+                        Params.Cmxr.Peripheral.DeviceList[row - 1].DeviceName.Value = deviceName;
+                        Params.Cmxr.Peripheral.DeviceList[row - 1].Activated.Value = true;
                     }
                 }
 
@@ -396,7 +394,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 
         private void UpdateCellEditability(int countEmptyRows)
         {
-            SetGridCellsEditability.SetCellsEditability(ServiceProvider, sDGDeviceList, deviceListCount, countEmptyRows, Params.Cmxr.Peripheral.DeviceList.Fullname + ".Item", "DeviceName");
+            SetGridCellsEditability.SetCellsEditability(ServiceProvider, sDGDeviceList, deviceListCount, countEmptyRows, Params.Cmxr.Peripheral.DeviceList.GetVar().FullName + ".Item", "DeviceName");
             UpdateButtonVisibility();
         }
 
@@ -433,7 +431,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             int newRowIndex = 0;
             for (int i = 0; i < deviceListCount; i++) // Eine Zeile nach der anderen prüfen
             {
-                if (Params.Cmxr.Peripheral.DeviceList[i].DeviceName.GetValue(ServiceProvider).Length == 0) // Zeile ist leer
+                if (Params.Cmxr.Peripheral.DeviceList[i].DeviceName.Value.Length == 0) // Zeile ist leer
                 {
                     ClearRow(i);  // => löschen
                 }
@@ -453,7 +451,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             int emptyRows = 0;
             for (int i = 0; i < deviceListCount; i++) // Leere Zeilen zählen
             {
-                if(Params.Cmxr.Peripheral.DeviceList[i].DeviceName.GetValue(ServiceProvider).Length==0)
+                if(Params.Cmxr.Peripheral.DeviceList[i].DeviceName.Value.Length==0)
                 {
                     emptyRows++;
                 }
@@ -463,7 +461,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 
         private void MoveRow(int oldIndex, int newIndex)
         {
-            Params.Cmxr.Peripheral.DeviceList[newIndex].GetValueFrom(ServiceProvider, Params.Cmxr.Peripheral.DeviceList[oldIndex]);
+            Params.Cmxr.Peripheral.DeviceList[newIndex].GetVar().GetValueFrom(Params.Cmxr.Peripheral.DeviceList[oldIndex].GetVar());
             ClearRow(oldIndex);
         }
 
@@ -471,27 +469,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         {
             if (index >= deviceListCount) return; //prevent error while deleting a device
 
-            TypeDeviceListEntry deviceListEntry = Params.Cmxr.Peripheral.DeviceList[index];
-            deviceListEntry.DeviceName.SetValue(ServiceProvider, "");
-            deviceListEntry.Type.SetValue(ServiceProvider, PeripheralDeviceType.CyclicIO);
-            deviceListEntry.CANID.SetValue(ServiceProvider, 0);
-            deviceListEntry.Activated.SetValue(ServiceProvider, false);
-            deviceListEntry.SdoList.SetValue(ServiceProvider, "SDO:(0)");
-            deviceListEntry.Comment.SetValue(ServiceProvider, "");
+            CMXRC2VarsT.ITypeDeviceListEntryT deviceListEntry = Params.Cmxr.Peripheral.DeviceList[index];
+            deviceListEntry.DeviceName.Value = "";
+            deviceListEntry.Type.Value = CMXRC2VarsT.PeripheralDeviceTypeEnum.CyclicIO;
+            deviceListEntry.CANID.Value = 0;
+            deviceListEntry.Activated.Value = false;
+            deviceListEntry.SdoList.Value = "SDO:(0)";
+            deviceListEntry.Comment.Value = "";
 
             //Cyclic IOs initialisieren
-            deviceListEntry.CyclicIOs.IOCount.SetValue(ServiceProvider, PeripheralIOCount.Entry16I0Q);
-            deviceListEntry.CyclicIOs.IO.Clear(ServiceProvider);
+            deviceListEntry.CyclicIOs.IOCount.Value = CMXRC2VarsT.PeripheralIOCountEnum.Entry16I0Q;
+            deviceListEntry.CyclicIOs.IO.GetVar().Clear();
             for (int j = 0; j < 16; j++)
             {
-                ((ArrayVar)ServiceProvider.GlobalVariables[deviceListEntry.CyclicIOs.IO.Fullname]).AddNew();
+                deviceListEntry.CyclicIOs.IO.GetVar().AddNew();
             }
 
             //SdoListEntry initialisieren
-            deviceListEntry.SdoListEntry.Clear(ServiceProvider);
+            deviceListEntry.SdoListEntry.GetVar().Clear();
             for (int j = 0; j < 5; j++)
             {
-                ((ArrayVar)ServiceProvider.GlobalVariables[deviceListEntry.SdoListEntry.Fullname]).AddNew();
+                deviceListEntry.SdoListEntry.GetVar().AddNew();
             }
         }
 
@@ -509,9 +507,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             if (deviceName == null || deviceName.Length == 0)
                 return false;
 
-            foreach (TypeDeviceListEntry entry in Params.Cmxr.Peripheral.DeviceList.GetEnumerator(ServiceProvider))
+            foreach (CMXRC2VarsT.ITypeDeviceListEntryT entry in Params.Cmxr.Peripheral.DeviceList)
             {
-                if (deviceName.Equals(entry.DeviceName.GetValue(ServiceProvider)))
+                if (deviceName.Equals(entry.DeviceName.Value))
                     return true;
             }
             return false;
@@ -519,20 +517,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 
         private void UpdateSdoListCount()
         {
-            foreach (TypeDeviceListEntry entry in Params.Cmxr.Peripheral.DeviceList.GetEnumerator(ServiceProvider))
+            foreach (CMXRC2VarsT.ITypeDeviceListEntryT entry in Params.Cmxr.Peripheral.DeviceList)
             {
                 // SdoList-String neu setzen
                 int sdoListCount = 0;
-                foreach(TypeSdoListEntry sdoEntry in entry.SdoListEntry.GetEnumerator(ServiceProvider))
+                foreach(CMXRC2VarsT.ITypeSdoListEntryT sdoEntry in entry.SdoListEntry)
                 {
-                    String objectID = sdoEntry.ObjectID.GetValue(ServiceProvider);
+                    String objectID = sdoEntry.ObjectID.Value;
                     if (objectID != null && objectID.Length > 0)
                     {
                         sdoListCount++;
                     }
                 }
-                entry.SdoList.SetValue(ServiceProvider, "SDO:(" + sdoListCount.ToString(CultureInfo.InvariantCulture) + ")");
-                entry.SdoListCount.SetValue(ServiceProvider, sdoListCount);
+                entry.SdoList.Value = "SDO:(" + sdoListCount.ToString(CultureInfo.InvariantCulture) + ")";
+                entry.SdoListCount.Value = sdoListCount;
             }
         }
         # endregion

@@ -13,7 +13,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 	/// <summary>
 	/// panel for io configuration
 	/// </summary>
-	public class PeripheralsPanel : TabableDrivesMainPage
+	public class PeripheralsPanel : TabableCmxrMainPage
 	{
 		private System.ComponentModel.Container components = null;
 
@@ -55,22 +55,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 			base.InitSP();
 
 			// initialize overview
-			base.AddTabPage("Peripherals_Overview", typeof(PeripheralsOverviewPanel));
+			base.AddTabPage("PeripheralsOverview", typeof(PeripheralsOverviewPanel));
 
 			// add device configurattion tabs
 			for(int i = 0; i < devices.Length; i++)
 			{
 				devices[i] = base.AddTabPage(
-					Constants.Params.Cmxr.Peripheral.DeviceList[i].DeviceName.GetValue(this.ServiceProvider),
+					Params.Cmxr.Peripheral.DeviceList[i].DeviceName.Value,
 					typeof(PeripheralsDevicePanel),
-					new PeripheralDeviceConfiguration(Constants.Params.Cmxr.Peripheral.DeviceList[i]));
+					new PeripheralDeviceConfiguration(Params.Cmxr.Peripheral.DeviceList[i]));
 			}
 
 			// subscribe to device name ValueChanging 
 			// -> update titles of the tabs
-			foreach(Constants.Types.TypeDeviceListEntry deviceEntry in Constants.Params.Cmxr.Peripheral.DeviceList.GetEnumerator(this.ServiceProvider))
+			foreach(CMXRC2VarsT.ITypeDeviceListEntryT deviceEntry in Params.Cmxr.Peripheral.DeviceList)
 			{
-				this.ServiceProvider.GlobalVariables[deviceEntry.DeviceName.Fullname].ValueChanging += new Variable.VariableChangingEventHandler(this.CopDeviceNames_ValueChanging);
+				deviceEntry.DeviceName.ValueChanging += new Variable.VariableChangingEventHandler(this.CopDeviceNames_ValueChanging);
 			}
 
 			this.UpdateTabsVisibility();
@@ -78,9 +78,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 
 		protected override void CleanupSP()
 		{
-			foreach(Constants.Types.TypeDeviceListEntry deviceEntry in Constants.Params.Cmxr.Peripheral.DeviceList.GetEnumerator(this.ServiceProvider))
+			foreach(CMXRC2VarsT.ITypeDeviceListEntryT deviceEntry in Params.Cmxr.Peripheral.DeviceList)
 			{
-				this.ServiceProvider.GlobalVariables[deviceEntry.DeviceName.Fullname].ValueChanging -= new Variable.VariableChangingEventHandler(this.CopDeviceNames_ValueChanging);
+				deviceEntry.DeviceName.ValueChanging -= new Variable.VariableChangingEventHandler(this.CopDeviceNames_ValueChanging);
 			}
 		
 			base.CleanupSP();
@@ -95,7 +95,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 		{
 			for(int i = 0; i < devices.Length; i++)
 			{
-				string deviceName = Constants.Params.Cmxr.Peripheral.DeviceList[i].DeviceName.GetValue(this.ServiceProvider);
+				string deviceName = Params.Cmxr.Peripheral.DeviceList[i].DeviceName.Value;
 				this.devices[i].Visible = (deviceName != null && deviceName.Length > 0);
 				this.devices[i].TitleTranslationKey = deviceName;
 			}

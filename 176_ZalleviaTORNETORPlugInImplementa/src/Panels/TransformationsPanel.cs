@@ -19,7 +19,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
     /// <summary>
     /// Summary description for TransformationsPanel.
     /// </summary>
-    public class TransformationsPanel : TabableDrivesMainPage
+    public class TransformationsPanel : TabableCmxrMainPage
     {
         #region Fields
 
@@ -34,13 +34,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 		{
 			// Required for Windows Form Designer support
 			InitializeComponent();
-
-			mainAxesPage = AddTabPage("AxisLink_KinematicAxes", typeof(DHPanel), new AxisLinkPanelConfiguration(
-				Constants.Params.Cmxr.Transformations.DH.MainAxes.Fullname, null));
-            wristAxesPage = AddTabPage("AxisLink_WristAxes", typeof(DHPanel), new AxisLinkPanelConfiguration(
-                Constants.Params.Cmxr.Transformations.DH.WristAxes.Fullname, Constants.Params.Runtime.Gui.WristAxisOffset.Fullname));
-            mainTripodAxesPage = AddTabPage("AxisLink_KinematicAxes", typeof(TripodPanel), new AxisLinkPanelConfiguration(
-                Constants.Params.Cmxr.Transformations.Tripod.MainAxes.Fullname, null));
 		}
 
         #region methods
@@ -63,17 +56,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         protected override void InitSP()
         {
             base.InitSP();
-            ServiceProvider.GlobalVariables[Constants.Params.Cmxr.Handling.KinematicAxesCount.Fullname].ValueChanged += AxesCount_ValueChanged;
-            ServiceProvider.GlobalVariables[Constants.Params.Cmxr.Handling.WristAxesCount.Fullname].ValueChanged += AxesCount_ValueChanged;
-            ServiceProvider.GlobalVariables[Constants.Params.Cmxr.Handling.HandlingType.Fullname].ValueChanged += HandlingType_ValueChanged;
+
+			mainAxesPage = AddTabPage(Translations.AxisLinkKinematicAxes.ID, typeof(DHPanel), new AxisLinkPanelConfiguration(
+				Params.Cmxr.Transformations.DH.MainAxes.GetVar(), null));
+            wristAxesPage = AddTabPage(Translations.AxisLinkWristAxes.ID, typeof(DHPanel), new AxisLinkPanelConfiguration(
+                Params.Cmxr.Transformations.DH.WristAxes.GetVar(), Params.Runtime.Gui.WristAxisOffset));
+            mainTripodAxesPage = AddTabPage(Translations.AxisLinkKinematicAxes.ID, typeof(TripodTransformationsPanel));
+
+            Params.Cmxr.Handling.KinematicAxesCount.ValueChanged += AxesCount_ValueChanged;
+            Params.Cmxr.Handling.WristAxesCount.ValueChanged += AxesCount_ValueChanged;
+            Params.Cmxr.Handling.HandlingType.ValueChanged += HandlingType_ValueChanged;
             UpdateTabsVisibility();
         }
 
         protected override void CleanupSP()
         {
-            ServiceProvider.GlobalVariables[Constants.Params.Cmxr.Handling.KinematicAxesCount.Fullname].ValueChanged -= AxesCount_ValueChanged;
-            ServiceProvider.GlobalVariables[Constants.Params.Cmxr.Handling.WristAxesCount.Fullname].ValueChanged -= AxesCount_ValueChanged;
-            ServiceProvider.GlobalVariables[Constants.Params.Cmxr.Handling.HandlingType.Fullname].ValueChanged -= HandlingType_ValueChanged;
+            Params.Cmxr.Handling.KinematicAxesCount.ValueChanged -= AxesCount_ValueChanged;
+            Params.Cmxr.Handling.WristAxesCount.ValueChanged -= AxesCount_ValueChanged;
+            Params.Cmxr.Handling.HandlingType.ValueChanged -= HandlingType_ValueChanged;
             base.CleanupSP();
         }
         #endregion
@@ -94,7 +94,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 
         private void UpdateTabsVisibility()
         {
-            if (Constants.Params.Cmxr.Handling.HandlingType.GetValue(ServiceProvider) == Constants.Enums.HandlingType.Tripod)
+            if (Params.Cmxr.Handling.HandlingType.Value == CMXRC2VarsT.HandlingTypeEnum.Tripod)
             {
                 mainTripodAxesPage.Visible = true;
                 mainAxesPage.Visible = false;
@@ -104,7 +104,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             {
                 mainAxesPage.Visible = true;
                 mainTripodAxesPage.Visible = false;
-                wristAxesPage.Visible = Constants.Params.Cmxr.Handling.WristAxesCount.GetValue(ServiceProvider) != 0;
+                wristAxesPage.Visible = Params.Cmxr.Handling.WristAxesCount.Value != 0;
             }
         }
 

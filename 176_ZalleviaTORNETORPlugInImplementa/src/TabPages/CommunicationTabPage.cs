@@ -2,15 +2,14 @@ using System;
 using System.ComponentModel;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
-using Con = Zallevia.TORNETOR.PlugInImplementation.CMXR.Constants.Enums;
-using Param = Zallevia.TORNETOR.PlugInImplementation.CMXR.Constants.Params;
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
 {
     /// <summary>
     /// Represents the communication tabpage.
     /// </summary>
-    public class CommunicationTabPage : UserControl, ITabSelection
+    public class CommunicationTabPage : CmxrUserControl, ITabSelection
 	{
         #region Variables
 
@@ -32,9 +31,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
         {
             // Needed for Windows Form Designer support
             InitializeComponent();
-
-            // Enable read output data button, if device is online
-            this.buttonReadVariable.EnabledVar = Param.Drives.Device.Status.Online.Fullname;
         }
 
 		#endregion
@@ -48,8 +44,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
 			// Super call
 			base.InitSP();
 
+            // Enable read output data button, if device is online
+            this.buttonReadVariable.EnabledVarLink = Params.Drives.Device.Status.Online;
+
 			// Catch device status updates
-            ServiceProvider.GlobalVariables[Param.Drives.Device.Status.Online.Fullname].ValueChanged +=
+            Params.Drives.Device.Status.Online.ValueChanged +=
                 OnlineStatus_ValueChanged;
 		}
 
@@ -60,7 +59,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
 		protected override void CleanupSP()
 		{
 			// Disable update
-            ServiceProvider.GlobalVariables[Param.Drives.Device.Status.Online.Fullname].ValueChanged -=
+            Params.Drives.Device.Status.Online.ValueChanged -=
                 OnlineStatus_ValueChanged;
 
 			// Super call
@@ -227,7 +226,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
         private void OnlineStatus_ValueChanged(object sender, EventArgs e)
         {
             // Clear the value when the device is offline
-            if (!Param.Drives.Device.Status.Online.GetValue(ServiceProvider))
+            if (!Params.Drives.Device.Status.Online.Value)
             {
                 valueValuePanel.ValueText = String.Empty;
             }

@@ -6,13 +6,13 @@ using System.Collections;
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
-using Zallevia.TORNETOR.PlugInImplementation.CMXR.Constants;
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.EditorSDK.Forms;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
 {
-    public class MessagesTabPage : Zallevia.EditorSDK.Forms.UserControl, ITabSelection
+    public class MessagesTabPage : CmxrUserControl, ITabSelection
     {
         private Zallevia.EditorSDK.Forms.GroupBox groupBoxConfiguration;
         private System.ComponentModel.IContainer components;
@@ -35,15 +35,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
         {
             this.InitializeComponent();
 
-            this.groupBoxConfiguration.TransKey = "MessageTabPage_SettingsTitle";
-            this.checkBoxAutoScrollCheckbox.TranslationKey = "MessageTabPage_Autoscroll";
-            this.checkBoxEnableHwint.TranslationKey = "MessageTabPage_Hwint";
-            this.checkBoxEnablePcibus.TranslationKey = "MessageTabPage_Pcibus";
-            this.checkBoxEnableRepsys.TranslationKey = "MessageTabPage_Repsys";
-            this.checkBoxEnableKbus.TranslationKey = "MessageTabPage_Kbus";
-            this.checkBoxEnableUos.TranslationKey = "MessageTabPage_UOS";
-            this.groupBoxFilter.TransKey = "MessageTabPage_SelectionTitle";
-            this.checkBoxEnableOther.TranslationKey = "MessageTabPage_Other";
+            this.groupBoxConfiguration.TransKey = "MessageTabPageSettingsTitle";
+            this.checkBoxAutoScrollCheckbox.TranslationKey = "MessageTabPageAutoscroll";
+            this.checkBoxEnableHwint.TranslationKey = "MessageTabPageHwint";
+            this.checkBoxEnablePcibus.TranslationKey = "MessageTabPagePcibus";
+            this.checkBoxEnableRepsys.TranslationKey = "MessageTabPageRepsys";
+            this.checkBoxEnableKbus.TranslationKey = "MessageTabPageKbus";
+            this.checkBoxEnableUos.TranslationKey = "MessageTabPageUOS";
+            this.groupBoxFilter.TransKey = "MessageTabPageSelectionTitle";
+            this.checkBoxEnableOther.TranslationKey = "MessageTabPageOther";
 
             this.messageReceiver = new MessageReceiver();
             this.messageReceiver.NewMessage += new MessageReceiver.NewMessageDelegate(messageReceiver_NewMessage);
@@ -67,7 +67,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
         {
             base.InitSP();
 
-            ServiceProvider.GlobalVariables[Params.Drives.Device.Status.Online.Fullname].ValueChanged += new EventHandler(OnlineStatus_ValueChanged);
+            Params.Drives.Device.Status.Online.ValueChanged += new EventHandler(OnlineStatus_ValueChanged);
             ServiceProvider.TransTable.LanguageChanged += new EventHandler(TransTable_LanguageChanged);
             
             this.messageReceiver.TranslationTable = ServiceProvider.TransTable;
@@ -76,14 +76,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
 
         private void SetListHeaders()
         {
-            this.columnType.Text = ServiceProvider.TransTable.Translate("MessageTabPage_Header_Type");
-            this.columnDate.Text = ServiceProvider.TransTable.Translate("MessageTabPage_Header_Date");
-            this.columnMessage.Text = ServiceProvider.TransTable.Translate("MessageTabPage_Header_Message");
+            this.columnType.Text = ServiceProvider.TransTable.Translate("MessageTabPageHeaderType");
+            this.columnDate.Text = ServiceProvider.TransTable.Translate("MessageTabPageHeaderDate");
+            this.columnMessage.Text = ServiceProvider.TransTable.Translate("MessageTabPageHeaderMessage");
         }
 
         protected override void CleanupSP()
         {
-            ServiceProvider.GlobalVariables[Params.Drives.Device.Status.Online.Fullname].ValueChanged -= new EventHandler(OnlineStatus_ValueChanged);
+            Params.Drives.Device.Status.Online.ValueChanged -= new EventHandler(OnlineStatus_ValueChanged);
             ServiceProvider.TransTable.LanguageChanged -= new EventHandler(TransTable_LanguageChanged);
 
             base.CleanupSP();
@@ -391,11 +391,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
 
         private void OnlineStatus_ValueChanged(object sender, EventArgs e)
         {
-            if (Params.Drives.Device.Status.Online.GetValue(ServiceProvider))
+            if (Params.Drives.Device.Status.Online.Value)
             {
                 this.messageView.Items.Clear();
                 this.messages.Clear();
-                long ipAddress = Params.InterfaceSettings.IpAddress.GetValue(ServiceProvider);
+                long ipAddress = Params.InterfaceSettings.IpAddress.Value;
                 string ipAddressString = String.Format(Zallevia.EditorSDK.Data.VariantFormat.DefaultFormat, "{0:IP}", ipAddress); 
                 this.messageReceiver.Connect(ipAddressString);
             }
@@ -499,7 +499,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
                     {
                         TraceServerMessage header = new TraceServerMessage();
                         header.Text = String.Format(CultureInfo.InvariantCulture,
-                            this.translationTable.Translate("MessageTabPage_Output_Connecting"), this.ipAddress);
+                            this.translationTable.Translate("MessageTabPageOutputConnecting"), this.ipAddress);
                         PublishMessages(new TraceServerMessage[] {header});
 
                         client = new TcpClient();
@@ -548,7 +548,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
                     {
                         // Couldn't connect
                         TraceServerMessage message = new TraceServerMessage();
-                        message.Text = this.translationTable.Translate("MessageTabPage_Output_CouldNotConnect");
+                        message.Text = this.translationTable.Translate("MessageTabPageOutputCouldNotConnect");
                         PublishMessages(new TraceServerMessage[] {message});
                         return;
                     }
@@ -564,8 +564,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
                         // Connection lost
                         lostMessages[0].Text = String.Empty;
                         lostMessages[1].Text = "+++++++++++++++++++++++++++++++++++++++++++";
-                        lostMessages[2].Text = this.translationTable.Translate("MessageTabPage_Output_ConnectionLost_Part1");
-                        lostMessages[3].Text = this.translationTable.Translate("MessageTabPage_Output_ConnectionLost_Part2");
+                        lostMessages[2].Text = this.translationTable.Translate("MessageTabPageOutputConnectionLostPart1");
+                        lostMessages[3].Text = this.translationTable.Translate("MessageTabPageOutputConnectionLostPart2");
                         lostMessages[4].Text = "+++++++++++++++++++++++++++++++++++++++++++";
                         PublishMessages(lostMessages);
                     }
@@ -580,7 +580,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
                 catch (ThreadAbortException)
                 {
                     TraceServerMessage message = new TraceServerMessage();
-                    message.Text = this.translationTable.Translate("MessageTabPage_Output_ConnectionTerminated");
+                    message.Text = this.translationTable.Translate("MessageTabPageOutputConnectionTerminated");
                     PublishMessages(new TraceServerMessage[] {message});
                     Thread.ResetAbort();
                 }

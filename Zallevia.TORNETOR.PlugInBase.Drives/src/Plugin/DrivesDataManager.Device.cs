@@ -8,7 +8,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
     public abstract partial class DrivesDataManager
     {
         /// <summary>The plug-in's communication.</summary>
-        protected DrivesCommManager DrivesCommManager
+        public DrivesCommManager DrivesCommManager
         {
             get { return Plugin.DrivesCommManager; }
         }

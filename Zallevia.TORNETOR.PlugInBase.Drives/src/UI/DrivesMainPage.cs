@@ -130,6 +130,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             private readonly TabControl owner;
             private bool visible = true;
             private int index;
+            private string titleTranslationKey;
 
             internal TabablePage(TabControl owner, TabPage tabPage, DrivesMainPage page, int index, string titleTranslationKey)
             {
@@ -142,7 +143,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 
             public DrivesMainPage Page { get; private set; }
 
-            public string TitleTranslationKey { get; internal set; }
+            /// <summary>The translation key of the tab's title; setting it retitles the tab.</summary>
+            public string TitleTranslationKey
+            {
+                get { return titleTranslationKey; }
+                set
+                {
+                    titleTranslationKey = value;
+                    if (tabPage != null) tabPage.Text = Page.ServiceProvider != null ? Page.ServiceProvider.TransTable.Translate(value) : value;
+                }
+            }
 
             public TabPage TabPage
             {

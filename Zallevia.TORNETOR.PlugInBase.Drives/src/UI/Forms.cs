@@ -209,6 +209,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             /// <summary>Width and height up to the parent's borders (the CMAX plug-in's names).</summary>
             Fill,
             ExpandToFit,
+            /// <summary>Width and height up to the parent's borders (the CMXR plug-in's peripherals page's name).</summary>
+            FillAllSpace,
             /// <summary>The size set stays; rows are not deleted (the CMAX plug-in's name).</summary>
             DisableDelete,
             /// <summary>The size set stays; the columns keep their widths (the CMXR plug-in's names).</summary>
@@ -387,6 +389,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
                 case SizeModeType.FitSameFlex:
                 case SizeModeType.Fill:
                 case SizeModeType.ExpandToFit:
+                case SizeModeType.FillAllSpace:
                     Size = new System.Drawing.Size(width, height);
                     break;
                 case SizeModeType.OptimalWidth:

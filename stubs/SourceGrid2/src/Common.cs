@@ -145,7 +145,9 @@ namespace SourceGrid2
     public enum ContextMenuStyle
     {
         None = 0, ColumnResize = 1, RowResize = 2, AutoSize = 4, ClearSelection = 8, CopyPasteSelection = 16,
-        CellContextMenu = 32, PropertySelection = 64, AllowAutoSize = 128, CustomForm = 256
+        CellContextMenu = 32, PropertySelection = 64, AllowAutoSize = 128, CustomForm = 256,
+        // the CMXR plug-in's peripherals pages' names: copy, paste and clear of the selection; the focused cell's menu
+        ClipboardStandard = CopyPasteSelection | ClearSelection, SmartFocusPosition = CellContextMenu
     }
 
     public class SourceGridException : ApplicationException
