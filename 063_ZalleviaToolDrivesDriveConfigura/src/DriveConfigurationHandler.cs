@@ -150,7 +150,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
 
         private void OnGearTrainConfigurationChanged(object sender, EventArgs e)
         {
-            IDriveComponents driveComponents = LogicRequestDelegate().DriveComponents;
+            IElectricDriveComponents driveComponents = LogicRequestDelegate().DriveComponents as IElectricDriveComponents;
             driveComponents.GearTrainNumeratorToolParameter.SetAs<int>(DriveConfigurator.GearTrainNumerator);
             driveComponents.GearTrainDenominatorToolParameter.SetAs<int>(DriveConfigurator.GearTrainDenominator);
         }
@@ -186,7 +186,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             if (LogicRequestDelegate().DriveComponents != null)
             {
-                LogicRequestDelegate().DriveComponents.GearTrainChanged += DriveComponentsConfigurationContainerChanged;
+                (LogicRequestDelegate().DriveComponents as IElectricDriveComponents).GearTrainChanged += DriveComponentsConfigurationContainerChanged;
                 LogicRequestDelegate().DriveComponents.ConfigurationContainerChanged += DriveComponentsConfigurationContainerChanged;
             }
             Reload();
@@ -216,7 +216,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
             DriveConfigurator.Gear1ConfigurationChanged -= Gear1ConfigurationToDataModel;
             DriveConfigurator.Gear2ConfigurationChanged -= Gear2ConfigurationToDataModel;
             DriveConfigurator.Gear3ConfigurationChanged -= Gear3ConfigurationToDataModel;
-            LogicRequestDelegate().DriveComponents.GearTrainChanged -= DriveComponentsConfigurationContainerChanged;
+            (LogicRequestDelegate().DriveComponents as IElectricDriveComponents).GearTrainChanged -= DriveComponentsConfigurationContainerChanged;
             DriveConfigurator.MountingKitConfigurationChanged -=
                 MountingKitConfigurationToDataModel;
             DriveConfigurator.AxisConfigurationAndMountingKitConfigurationChanged -=
@@ -251,7 +251,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         private DriveComponentSet CreateComponentSet()
         {
             //collect current data model properties
-            var driveComponents = LogicRequestDelegate?.Invoke()?.DriveComponents;
+            var driveComponents = LogicRequestDelegate?.Invoke()?.DriveComponents as IElectricDriveComponents;
             if (driveComponents == null) throw new InvalidOperationException($"CreateComponentSet called without a valid DriveComponents object");
 
             var servoDriveConfigurationContainer = driveComponents.ServoDriveConfigurationContainer;
@@ -465,7 +465,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             LockableConfigValueContainerWrapper wrapper =
                 new LockableConfigValueContainerWrapper(ConfigValueContainerFactory.Create(motorConfigurationContainer?.MotorRotorInertia?.ParameterInfo,
-                    motorConfigurationContainer?.MotorRotorInertia?.UserUnitConverter, motorConfigurationContainer?.MotorRotorInertia?.SelectedPhysicalUnitDefinition, selectedUserUnit: "kgcm²"), TranslationContainer);
+                    motorConfigurationContainer?.MotorRotorInertia?.UserUnitConverter, motorConfigurationContainer?.MotorRotorInertia?.SelectedPhysicalUnitDefinition, alternatveUnitText: "kgcm²"), TranslationContainer);
             wrapper.SetValueOf(motorConfigurationContainer?.MotorRotorInertia);
             return wrapper;
         }
@@ -724,7 +724,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         private void OnConnectionShaftConfigurationCleared(object sender, EventArgs e)
         {
             LockAllParts();
-            LogicRequestDelegate().DriveComponents.RemoveConnectionShaftConfigurationContainerAsync(() =>
+            (LogicRequestDelegate().DriveComponents as IElectricDriveComponents).RemoveConnectionShaftConfigurationContainerAsync(() =>
             {
                 UnlockAllParts();
             });
@@ -734,7 +734,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetMountingKitApplyData(true);
             LockAllParts();
-            LogicRequestDelegate().DriveComponents.RemoveMountingKitConfigurationContainerAsync(() =>
+            (LogicRequestDelegate().DriveComponents as IElectricDriveComponents).RemoveMountingKitConfigurationContainerAsync(() =>
             {
                 UnlockAllParts();
                 SetMountingKitApplyData(false);
@@ -745,7 +745,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetAxisExternalGearPartApplyData(true);
             LockAllParts();
-            LogicRequestDelegate().DriveComponents.RemoveGear3ConfigurationContainerAsync(() =>
+            (LogicRequestDelegate().DriveComponents as IElectricDriveComponents).RemoveGear3ConfigurationContainerAsync(() =>
             {
                 UnlockAllParts();
                 SetAxisExternalGearPartApplyData(false);
@@ -756,7 +756,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetAxisInternalGearPartApplyData(true);
             LockAllParts();
-            LogicRequestDelegate().DriveComponents.RemoveGear2ConfigurationContainerAsync(() =>
+            (LogicRequestDelegate().DriveComponents as IElectricDriveComponents).RemoveGear2ConfigurationContainerAsync(() =>
             {
                 UnlockAllParts();
                 SetAxisInternalGearPartApplyData(false);
@@ -767,7 +767,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetGearPartApplyData(true);
             LockAllParts();
-            LogicRequestDelegate().DriveComponents.RemoveGear1ConfigurationContainerAsync(() =>
+            (LogicRequestDelegate().DriveComponents as IElectricDriveComponents).RemoveGear1ConfigurationContainerAsync(() =>
             {
                 UnlockAllParts();
                 SetGearPartApplyData(false);
@@ -778,7 +778,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetAxisPartApplyData(true);
             LockAllParts();
-            LogicRequestDelegate().DriveComponents.RemoveAxisConfigurationContainerAsync(() =>
+            (LogicRequestDelegate().DriveComponents as IElectricDriveComponents).RemoveAxisConfigurationContainerAsync(() =>
             {
                 UnlockAllParts();
                 SetAxisPartApplyData(false);
@@ -789,7 +789,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetMotorPartApplyData(true);
             LockAllParts();
-            LogicRequestDelegate().DriveComponents.RemoveMotorConfigurationContainerAsync(() =>
+            (LogicRequestDelegate().DriveComponents as IElectricDriveComponents).RemoveMotorConfigurationContainerAsync(() =>
             {
                 UnlockAllParts();
                 SetMotorPartApplyData(false);
@@ -805,7 +805,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetMountingKitApplyData(true);
             LockAllParts();
-            IDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents;
+            IElectricDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents as IElectricDriveComponents;
 
             if (driveComponents == null)
             {
@@ -839,7 +839,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetGearPartApplyData(true);
             LockAllParts();
-            IDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents;
+            IElectricDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents as IElectricDriveComponents;
 
             if (driveComponents == null)
             {
@@ -873,7 +873,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetAxisInternalGearPartApplyData(true);
             LockAllParts();
-            IDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents;
+            IElectricDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents as IElectricDriveComponents;
 
             if (driveComponents == null)
             {
@@ -909,7 +909,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetAxisExternalGearPartApplyData(true);
             LockAllParts();
-            IDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents;
+            IElectricDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents as IElectricDriveComponents;
 
             if (driveComponents == null)
             {
@@ -943,7 +943,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetAxisPartApplyData(true);
             LockAllParts();
-            IDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents;
+            IElectricDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents as IElectricDriveComponents;
 
             if (driveComponents == null)
             {
@@ -993,7 +993,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetMountingKitApplyData(true);
             LockAllParts();
-            IDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents;
+            IElectricDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents as IElectricDriveComponents;
 
             if (driveComponents == null)
             {
@@ -1046,7 +1046,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetMotorPartApplyData(true);
             LockAllParts();
-            IDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents;
+            IElectricDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents as IElectricDriveComponents;
 
             if (driveComponents == null)
             {
@@ -1107,7 +1107,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetMountingKitApplyData(true);
             LockAllParts();
-            IDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents;
+            IElectricDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents as IElectricDriveComponents;
 
             if (driveComponents == null)
             {
@@ -1140,7 +1140,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             SetServoDrivePartApplyData(true);
             LockAllParts();
-            IDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents;
+            IElectricDriveComponents driveComponents = this.LogicRequestDelegate().DriveComponents as IElectricDriveComponents;
 
             if (driveComponents == null)
             {

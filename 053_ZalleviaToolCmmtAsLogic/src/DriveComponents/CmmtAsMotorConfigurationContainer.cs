@@ -125,6 +125,9 @@ namespace Zallevia.Tool.CmmtAs.Logic.DriveComponents
         public IInternalConfigValueContainer MotorRatedTorque { get; }
         public IInternalConfigValueContainer MotorEMKConstant { get; }
 
+        /// <summary>None: the CMMT-AS internal parameters hold no computing time of the measuring system.</summary>
+        public IInternalConfigValueContainer MotorComputingTimeMeasuringSystem { get; }
+
         /// <summary>A motor the user entered by its values (a user-defined record or none from the database).</summary>
         public bool IsMotorUserDefined => _motor == null ? MotorRatedCurrent?.ObjectValue != null && !Equals(MotorRatedCurrent.ObjectValue, MotorRatedCurrent.ObjectDefault) : _motor.IsUserDefinedMotor;
 

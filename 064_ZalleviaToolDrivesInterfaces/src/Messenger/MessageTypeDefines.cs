@@ -611,6 +611,20 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
         public static readonly IMessageType<DataMessageArgs<string>> DriveConfigurationVisualSelectionChanged =
             new MessageType<DataMessageArgs<string>>(ObjectNameFor.DriveConfigurationVisualSelectionChanged, typeof(IDriveComponents), typeof(INotifyPropertyChanged));
 
+        /// <summary>DriveConfigurationChanging - the drive configuration starts (true) or ends (false) applying a component.</summary>
+        /// <remarks>BoolMessageArgs contains the state.</remarks>
+        public static readonly IMessageType<BoolMessageArgs> DriveConfigurationChanging =
+            new MessageType<BoolMessageArgs>(ObjectNameFor.DriveConfigurationChanging);
+
+        /// <summary>DriveConfigurationChangingRequest - Request whether the drive configuration is applying a component.</summary>
+        public static readonly RequestMessageType<bool> DriveConfigurationChangingRequest = new RequestMessageType<bool>(ObjectNameFor.DriveConfigurationChangingRequest);
+
+        /// <summary>DisableDriveConfiguration - the drive configuration stops following the drive components.</summary>
+        public static readonly MessageType<SdkMessageArgs> DisableDriveConfiguration = new MessageType<SdkMessageArgs>(ObjectNameFor.DisableDriveConfiguration);
+
+        /// <summary>EnableDriveConfiguration - the drive configuration follows the drive components again.</summary>
+        public static readonly MessageType<SdkMessageArgs> EnableDriveConfiguration = new MessageType<SdkMessageArgs>(ObjectNameFor.EnableDriveConfiguration);
+
         /// <summary>ServoDriveSelectionChanged - Indicates that the user has selected another controller type.</summary>
         public static readonly IMessageType<BoolMessageArgs> ServoDriveSelectionChanged =
             new MessageType<BoolMessageArgs>(ObjectNameFor.ServoDriveSelectionChanged);

@@ -38,8 +38,11 @@ namespace Zallevia.Plugin
         public const string DeveloperModeChanged = nameof(DeveloperModeChanged);
         public const string DeviceAnsweringStateChanged = nameof(DeviceAnsweringStateChanged);
         public const string DiagnosisDefinitionsRequest = nameof(DiagnosisDefinitionsRequest);
+        public const string DisableDriveConfiguration = nameof(DisableDriveConfiguration);
         public const string DisconnectFinished = nameof(DisconnectFinished);
         public const string DriveConfigurationChanged = nameof(DriveConfigurationChanged);
+        public const string DriveConfigurationChanging = nameof(DriveConfigurationChanging);
+        public const string DriveConfigurationChangingRequest = nameof(DriveConfigurationChangingRequest);
         public const string DriveConfigurationIsInApplyAxisChanged = nameof(DriveConfigurationIsInApplyAxisChanged);
         public const string DriveConfigurationIsInApplyConnectionShaftChanged = nameof(DriveConfigurationIsInApplyConnectionShaftChanged);
         public const string DriveConfigurationIsInApplyGearChanged = nameof(DriveConfigurationIsInApplyGearChanged);
@@ -47,6 +50,7 @@ namespace Zallevia.Plugin
         public const string DriveConfigurationIsInApplyMountingKitChanged = nameof(DriveConfigurationIsInApplyMountingKitChanged);
         public const string DriveConfigurationIsInApplyServoDriveChanged = nameof(DriveConfigurationIsInApplyServoDriveChanged);
         public const string DriveConfigurationVisualSelectionChanged = nameof(DriveConfigurationVisualSelectionChanged);
+        public const string EnableDriveConfiguration = nameof(EnableDriveConfiguration);
         public const string EnumDefinitionsRequest = nameof(EnumDefinitionsRequest);
         public const string ErroneousDisconectionChanged = nameof(ErroneousDisconectionChanged);
         public const string EtherCatConnectionDataChanged = nameof(EtherCatConnectionDataChanged);

@@ -43,6 +43,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents
         IInternalConfigValueContainer MotorMaxTorque { get; }
         IInternalConfigValueContainer MotorRatedTorque { get; }
         IInternalConfigValueContainer MotorEMKConstant { get; }
+        IInternalConfigValueContainer MotorComputingTimeMeasuringSystem { get; }
 
         #endregion
 
