@@ -82,7 +82,7 @@ namespace Zallevia.Scan.Protocol.Multicast
                     if (stop != true && suspend != true)
                     {
                         // Header with 0 as first argument, no data, and a TTL of 255.
-                        commandHandler.SendTo(null, HeaderFactory.GetNewHeader(0, command), null, 255);
+                        commandHandler.SendTo(null, new Header(0u, string.Empty, (int)command.Command, command.CommandVersion), null, 255);
                     }
                     suspender.Set();
                 }

@@ -12,7 +12,7 @@ namespace Zallevia.Scan.Protocol.Multicast
         /// Gets or sets the command.
         /// </summary>
         /// <value>The command.</value>
-        public ProtocolDefinitions.Commandos Command
+        public ProtocolDefinitions.Command Command
         {
             get;
             set;
@@ -34,7 +34,7 @@ namespace Zallevia.Scan.Protocol.Multicast
         /// </summary>
         /// <param name="command">The command.</param>
         /// <param name="commandVersion">The command version.</param>
-        public ProtocolCommand(ProtocolDefinitions.Commandos command, ushort commandVersion)
+        public ProtocolCommand(ProtocolDefinitions.Command command, ushort commandVersion)
         {
             // No check is made that the command is supported or that its version is known.
             this.Command = command;

@@ -109,6 +109,20 @@ namespace Zallevia.Scan.Protocol.Multicast
             COMMAND_READ_APP_TYPE = 26, // wire number not given by the code
             GET_CHILD_DEVICES = 27, // wire number not given by the code
             IdentificationPacket = 28, // wire number not given by the code
+
+            // Names of the older command handler (CommandLayer/CommandHandler.cs) for the commands above.
+            Discovery = UploadNetInformation,
+            DownloadAndStoreNetInformation = DownloadNetInformationWithReboot,
+            UploadDeviceInformation = 29, // wire number not given by the code
+            MakeStartupConnection = 30, // wire number not given by the code
+            UndoStartupConnection = 31, // wire number not given by the code
+            ReDiscover = 32, // wire number not given by the code
+
+            // Answer commands of a device that does not support the sent command (a negative command, see
+            // CommandHandlerEventArgs.CommandSucceded); numbers not given by the code.
+            CommandNotSupported = -1,
+            CommandNotSupportedForService = -2,
+            CommandNotSupportedForAxis = -3,
         }
     }
 }

@@ -6,6 +6,9 @@ using Zallevia.Scan.Net;
 using Zallevia.Scan.Protocol.Multicast.Packet;
 using Zallevia.Scan.Protocol.Multicast.SegmentLayer;
 using System.Collections.Generic;
+using System.Linq;
+using Zallevia.Data;
+using Message = Zallevia.Data.Message;
 
 namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 {
@@ -92,12 +95,12 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                 {
                     // Discovery counts as successful whatever the error or timeout state, since it
                     // is sent to many devices and has no single reply to wait for.
-                    case (byte)ProtocolDefinitions.Commandos.Discovery:
+                    case (byte)ProtocolDefinitions.Command.Discovery:
                         return true;
 
-                    case (byte) ProtocolDefinitions.Commandos.DiagnoseOverview:
+                    case (byte) ProtocolDefinitions.Command.DiagnoseOverview:
                      
-                    case (byte) ProtocolDefinitions.Commandos.UploadDeviceInformation:
+                    case (byte) ProtocolDefinitions.Command.UploadDeviceInformation:
                         // Success needs both no error frame and no timeout; with a false
                         // CommandFinished this answer says nothing.
                         if (error == null && timeoutOccured == false)
@@ -370,10 +373,10 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 		/// <param name="segmentHandler">The segment handler.</param>
 		/// <param name="segmentData">The segment data.</param>
 		/// <returns></returns>
-		protected override ProtocolDefinitions.Errors CheckCommandResponse(SegmentHandler segmentHandler, SegmentData segmentData)
+		protected override ProtocolDefinitions.Error CheckCommandResponse(SegmentHandler segmentHandler, SegmentData segmentData)
         {
-			ProtocolDefinitions.Errors error = base.CheckCommandResponse(segmentHandler, segmentData); 
-			if (error != ProtocolDefinitions.Errors.Ok)
+			ProtocolDefinitions.Error error = base.CheckCommandResponse(segmentHandler, segmentData); 
+			if (error != ProtocolDefinitions.Error.Ok)
 				return error;
 
 			// A reply with no payload counts as length 0 rather than failing on null.
@@ -387,17 +390,17 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 			        string.Format(
 			            "The received data length {0} does not fit with the expected one, therefore does not correspond to the sent command {1} ...  packet discarded.",
 			            packetLengthWithoutHeader, sentHeader.Command);
-                messageHandler.AddMessage(Message.Types.Error, message, (int)Message.Content.DataPacketLengthIncorrect, null);
+                messageHandler.AddMessage(MessageType.Error, message, (int)ProtocolDefinitions.Error.DataPacketLengthIncorrect, null);
 
-                return ProtocolDefinitions.Errors.DataPacketLengthIncorrect;
+                return ProtocolDefinitions.Error.DataPacketLengthIncorrect;
             }
 
-			return ProtocolDefinitions.Errors.Ok;
+			return ProtocolDefinitions.Error.Ok;
         }
 
 		#region WorkUpResponse
 
-		protected override ProtocolDefinitions.Errors WorkUpDiagnoseOverview(SegmentHandler segmentHandler, CommandData commandData, out object diagnoseOverview)
+		protected override ProtocolDefinitions.Error WorkUpDiagnoseOverview(SegmentHandler segmentHandler, CommandData commandData, out object diagnoseOverview)
         {
             diagnoseOverview = commandData.Header.GetDiagnoseOverview(commandData.Data);
 
@@ -408,20 +411,20 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                 commandFinished = sentHeader.IsDirected(); 
 
                 string logMessage = String.Format("Received a diagnose overview from {0}.", commandData.RemoteEndPoint);
-                messageHandler.AddMessage(Message.Types.Debug, logMessage, (int)Message.Content.OK, null);
+                messageHandler.AddMessage(MessageType.Debug, logMessage, (int)ProtocolDefinitions.Error.Ok, null);
 
-                return ProtocolDefinitions.Errors.Ok;
+                return ProtocolDefinitions.Error.Ok;
             }
 
             string logMessageError =
                 String.Format("Received the diagnose overview from {0}, but the data packet is wrong (size).",
                     commandData.RemoteEndPoint);
-            messageHandler.AddMessage(Message.Types.Error, logMessageError, (int) Message.Content.GetDiagnoseOverviewPacketIsWrong, null);
+            messageHandler.AddMessage(MessageType.Error, logMessageError, (int) ProtocolDefinitions.Error.GetDiagnoseOverviewPacketIsWrong, null);
 
-            return ProtocolDefinitions.Errors.GetDiagnoseOverviewPacketIsWrong;
+            return ProtocolDefinitions.Error.GetDiagnoseOverviewPacketIsWrong;
         }
 
-        protected override ProtocolDefinitions.Errors WorkUpUploadNetInformation(SegmentHandler segmentHandler, CommandData commandData, out object netInformation)
+        protected override ProtocolDefinitions.Error WorkUpUploadNetInformation(SegmentHandler segmentHandler, CommandData commandData, out object netInformation)
         {
             netInformation = commandData.Header.GetUploadNetInformation(commandData.Data);
 
@@ -430,20 +433,20 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                 commandFinished = sentHeader.IsDirected(); 
 
                 string logMessage = String.Format("Received a netinformation from {0} (command was upload).", commandData.RemoteEndPoint);
-                messageHandler.AddMessage(Message.Types.Debug, logMessage, (int)Message.Content.OK, null);
+                messageHandler.AddMessage(MessageType.Debug, logMessage, (int)ProtocolDefinitions.Error.Ok, null);
 
-                return ProtocolDefinitions.Errors.Ok;
+                return ProtocolDefinitions.Error.Ok;
             }
             string logMessageError =
                 String.Format("Received the netinformation from {0} (command was upload, but the netInformation data packet is wrong (size).).",
                     commandData.RemoteEndPoint); 
-            messageHandler.AddMessage(Message.Types.Error, logMessageError,
-                (int)Message.Content.NetInformationPacketIsWrong, null);
+            messageHandler.AddMessage(MessageType.Error, logMessageError,
+                (int)ProtocolDefinitions.Error.NetInformationPacketIsWrong, null);
 
-            return ProtocolDefinitions.Errors.NetInformationPacketIsWrong;
+            return ProtocolDefinitions.Error.NetInformationPacketIsWrong;
         }
 
-        protected override ProtocolDefinitions.Errors WorkUpGetVersion(SegmentHandler segmentHandler, CommandData commandData, ModuleVersions moduleVersions)
+        protected override ProtocolDefinitions.Error WorkUpGetVersion(SegmentHandler segmentHandler, CommandData commandData, ModuleVersions moduleVersions)
         {
             commandData.Header.GetModuleVersion(commandData.Data, moduleVersions);
 
@@ -452,21 +455,21 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                 commandFinished = sentHeader.IsDirected(); 
 
                 string logMessage = String.Format("Received the modules version information from {0}.", commandData.RemoteEndPoint);
-                messageHandler.AddMessage(Message.Types.Debug, logMessage, (int) Message.Content.OK, null);
+                messageHandler.AddMessage(MessageType.Debug, logMessage, (int) ProtocolDefinitions.Error.Ok, null);
 
-                return ProtocolDefinitions.Errors.Ok;
+                return ProtocolDefinitions.Error.Ok;
             }
             string logMessageError =
                 String.Format(
                     "Received the modules version from {0}, but the data packet is wrong (e.g. size).).",
                         commandData.RemoteEndPoint);
-            messageHandler.AddMessage(Message.Types.Error, logMessageError,
-                (int) Message.Content.GetVersionPacketIsWrong, null);
+            messageHandler.AddMessage(MessageType.Error, logMessageError,
+                (int) ProtocolDefinitions.Error.GetVersionPacketIsWrong, null);
 
-            return ProtocolDefinitions.Errors.GetVersionPacketIsWrong;
+            return ProtocolDefinitions.Error.GetVersionPacketIsWrong;
         }
 
-        protected override ProtocolDefinitions.Errors WorkUpGetSupportedCommands(SegmentHandler segmentHandler, CommandData commandData, CommandList commandList)
+        protected override ProtocolDefinitions.Error WorkUpGetSupportedCommands(SegmentHandler segmentHandler, CommandData commandData, CommandList commandList)
         {
             commandData.Header.GetSupportedCommands(commandData.Data, commandList);
 
@@ -475,19 +478,19 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                 commandFinished = sentHeader.IsDirected(); 
 
                 string logMessage = String.Format("Received the supported commands from {0}.", commandData.RemoteEndPoint);
-                messageHandler.AddMessage(Message.Types.Debug, logMessage, (int)Message.Content.OK, null);
+                messageHandler.AddMessage(MessageType.Debug, logMessage, (int)ProtocolDefinitions.Error.Ok, null);
 
-                return ProtocolDefinitions.Errors.Ok;
+                return ProtocolDefinitions.Error.Ok;
             }
             string logMessageError =
                 String.Format("Received the supported commands from {0}, but the data packet is wrong (e.g. size).).",
                     commandData.RemoteEndPoint);
-            messageHandler.AddMessage(Message.Types.Error, logMessageError,
-                (int) Message.Content.GetSupportedCommandsIsWrong, null);
+            messageHandler.AddMessage(MessageType.Error, logMessageError,
+                (int) ProtocolDefinitions.Error.GetSupportedCommandsIsWrong, null);
 
-            return ProtocolDefinitions.Errors.GetSupportedCommandsIsWrong;
+            return ProtocolDefinitions.Error.GetSupportedCommandsIsWrong;
         }
-        protected override ProtocolDefinitions.Errors WorkUpGetDiagnosisDetail(SegmentHandler segmentHandler, CommandData commandData, DiagnosisDetailList diagnosisDetailList)
+        protected override ProtocolDefinitions.Error WorkUpGetDiagnosisDetail(SegmentHandler segmentHandler, CommandData commandData, DiagnosisDetailList diagnosisDetailList)
         {
             commandData.Header.GetDiagnosisDetail(commandData.Data, diagnosisDetailList);
 
@@ -496,20 +499,20 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                 commandFinished = sentHeader.IsDirected(); 
 
                 string logMessage = String.Format("Received the diagnose detail from {0}.", commandData.RemoteEndPoint);
-                messageHandler.AddMessage(Message.Types.Debug, logMessage, (int)Message.Content.OK, null);
+                messageHandler.AddMessage(MessageType.Debug, logMessage, (int)ProtocolDefinitions.Error.Ok, null);
 
-                return ProtocolDefinitions.Errors.Ok;
+                return ProtocolDefinitions.Error.Ok;
             }
 
             string logMessageError =
                 String.Format("Received the diagnose detail from {0}, but the data packet is wrong (e.g. size).).",
                     commandData.RemoteEndPoint);
-            messageHandler.AddMessage(Message.Types.Error, logMessageError,
-                (int)Message.Content.GetDiagnoseDetailPacketIsWrong, null);
+            messageHandler.AddMessage(MessageType.Error, logMessageError,
+                (int)ProtocolDefinitions.Error.GetDiagnoseDetailPacketIsWrong, null);
 
-            return ProtocolDefinitions.Errors.GetDiagnoseDetailPacketIsWrong;
+            return ProtocolDefinitions.Error.GetDiagnoseDetailPacketIsWrong;
         }
-        protected override ProtocolDefinitions.Errors WorkUpGetFirmwareVersion(SegmentHandler segmentHandler, CommandData commandData, out string firmwareVersion)
+        protected override ProtocolDefinitions.Error WorkUpGetFirmwareVersion(SegmentHandler segmentHandler, CommandData commandData, out string firmwareVersion)
         {
             firmwareVersion = commandData.Header.GetFirmwareVersion(commandData.Data);
 
@@ -518,21 +521,21 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                 commandFinished = sentHeader.IsDirected(); 
 
                 string logMessage = String.Format("Received a firmwareVersion from {0}.", commandData.RemoteEndPoint);
-                messageHandler.AddMessage(Message.Types.Debug, logMessage, (int)Message.Content.OK, null);
+                messageHandler.AddMessage(MessageType.Debug, logMessage, (int)ProtocolDefinitions.Error.Ok, null);
 
-                return ProtocolDefinitions.Errors.Ok;
+                return ProtocolDefinitions.Error.Ok;
             }
 
             string logMessageError =
                 String.Format("Received the firmwareVersion from {0}, but the data packet is wrong (size).",
                     commandData.RemoteEndPoint);
-            messageHandler.AddMessage(Message.Types.Error, logMessageError,
-                (int) Message.Content.GetFirmwareVersionPacketIsWrong, null);
+            messageHandler.AddMessage(MessageType.Error, logMessageError,
+                (int) ProtocolDefinitions.Error.GetFirmwareVersionPacketIsWrong, null);
 
-            return ProtocolDefinitions.Errors.GetFirmwareVersionPacketIsWrong;
+            return ProtocolDefinitions.Error.GetFirmwareVersionPacketIsWrong;
         }
 
-        protected override ProtocolDefinitions.Errors WorkUpReadFile(SegmentHandler segmentHandler, CommandData commandData, out byte[] readFile)
+        protected override ProtocolDefinitions.Error WorkUpReadFile(SegmentHandler segmentHandler, CommandData commandData, out byte[] readFile)
         {
             readFile = commandData.Header.GetReadFileData(commandData.Data);
 
@@ -541,20 +544,20 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                 commandFinished = sentHeader.IsDirected(); 
 
                 string logMessage = String.Format("Received the readfile response from {0}.", commandData.RemoteEndPoint);
-                messageHandler.AddMessage(Message.Types.Debug, logMessage, (int)Message.Content.OK, null);
+                messageHandler.AddMessage(MessageType.Debug, logMessage, (int)ProtocolDefinitions.Error.Ok, null);
 
-                return ProtocolDefinitions.Errors.Ok;
+                return ProtocolDefinitions.Error.Ok;
             }
             string logMessageError =
                 String.Format("Received the readfile response from {0}, but the data packet is wrong (size).).",
                     commandData.RemoteEndPoint);
-            messageHandler.AddMessage(Message.Types.Error, logMessageError,
-                (int) Message.Content.ReadFilePacketIsWrong, null);
+            messageHandler.AddMessage(MessageType.Error, logMessageError,
+                (int) ProtocolDefinitions.Error.ReadFilePacketIsWrong, null);
 
-            return ProtocolDefinitions.Errors.ReadFilePacketIsWrong;
+            return ProtocolDefinitions.Error.ReadFilePacketIsWrong;
         }
 
-        protected override ProtocolDefinitions.Errors WorkUpDownloadNetInformation(SegmentHandler segmentHandler, CommandData commandData, out object netInformation)
+        protected override ProtocolDefinitions.Error WorkUpDownloadNetInformation(SegmentHandler segmentHandler, CommandData commandData, out object netInformation)
         {
             // The download acknowledgement carries no payload, so it is accepted as it comes and
             // netInformation is always null.
@@ -563,12 +566,12 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
             netInformation = null;
 
             string logMessage = String.Format("Received the ack package from '{0}' (command was download).", commandData.RemoteEndPoint);
-            messageHandler.AddMessage(Message.Types.Debug, logMessage, (int)Message.Content.OK, null);
+            messageHandler.AddMessage(MessageType.Debug, logMessage, (int)ProtocolDefinitions.Error.Ok, null);
             
-            return ProtocolDefinitions.Errors.Ok;
+            return ProtocolDefinitions.Error.Ok;
         }
 
-        protected override ProtocolDefinitions.Errors WorkUpCommandWithoutData(SegmentHandler segmentHandler, CommandData commandData)
+        protected override ProtocolDefinitions.Error WorkUpCommandWithoutData(SegmentHandler segmentHandler, CommandData commandData)
         {
             // A command without data must be answered with an empty acknowledgement; any payload
             // is refused as a length error.
@@ -577,19 +580,19 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                 string logMessage =
                     String.Format(@"Received data from the command '{0}' which does not expect some (endpoint:'{1}').",
                     commandData.Header.Command, commandData.RemoteEndPoint);
-                messageHandler.AddMessage(Message.Types.Debug, logMessage,
-                    (int) Message.Content.DataPacketLengthIncorrect, null); 
+                messageHandler.AddMessage(MessageType.Debug, logMessage,
+                    (int) ProtocolDefinitions.Error.DataPacketLengthIncorrect, null); 
 
-                return ProtocolDefinitions.Errors.DataPacketLengthIncorrect; 
+                return ProtocolDefinitions.Error.DataPacketLengthIncorrect; 
             }
 
             string logMessageAck =String.Format("Received ack from the command '{0}' (endpoint:'{1}').",
                         commandData.Header.Command, commandData.RemoteEndPoint);
-            messageHandler.AddMessage(Message.Types.Debug, logMessageAck,
-                (int)Message.Content.DataPacketLengthIncorrect, null);
+            messageHandler.AddMessage(MessageType.Debug, logMessageAck,
+                (int)ProtocolDefinitions.Error.DataPacketLengthIncorrect, null);
 
             commandFinished = sentHeader.IsDirected(); 
-            return ProtocolDefinitions.Errors.Ok; 
+            return ProtocolDefinitions.Error.Ok; 
         }
 
 		protected override Error WorkUpErrorPacket(CommandData commandData)
@@ -600,8 +603,8 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 		    this.error = base.WorkUpErrorPacket(commandData);
 
             string logMessage = String.Format("Received an error from '{0}', therefore the command was not successfull.", commandData.RemoteEndPoint);
-            messageHandler.AddMessage(Message.Types.Debug, logMessage,
-                (int)Message.Content.ErrorFrameReceived, null);
+            messageHandler.AddMessage(MessageType.Debug, logMessage,
+                (int)ProtocolDefinitions.Error.CommandCausedAnError, null);
 
 		    return this.error;
 		}
@@ -651,7 +654,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 	    {
 	        if (BeforeSend != null)
 	            BeforeSend(this,
-	                new CommandHandlerEventArgs(sentHeader, null, null, sendToData.TTL, timeout, progressMaxValue, retry, sendToData.Data));
+	                new CommandHandlerEventArgs(sentHeader, null, null, sendToData.TTL, timeout, retry, sendToData.Data, null));
 	    }
 
 		#region workerfunction
@@ -698,7 +701,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                         //Refresh of SegmentHandlers
 
                         if (sendToData.IpAddresses == null)
-                            sendToData.IpAddresses = IPAdapter.GetAvailableIPAddresses(typeof(IPAddress)) as IPAddress[];
+                            sendToData.IpAddresses = NetworkManager.GetInstance().GetActiveIPAddresses().ToArray();
 
                         foreach (IPAddress localIpAddress in sendToData.IpAddresses)
                         {
@@ -720,9 +723,9 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                             }
                             catch (Exception exception)
                             {
-                                messageHandler.AddMessage(Message.Types.Error,
+                                messageHandler.AddMessage(MessageType.Error,
                                     String.Format("ClientSegmentHandler creation failed for {0}",
-                                        localIpAddress), (int) Message.Content.ExceptionOccured, exception);
+                                        localIpAddress), (int) ProtocolDefinitions.Error.Other, exception);
                             }
                         }
 
@@ -740,7 +743,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                             catch (Exception exception)
                             {
                                 string message = String.Format("Exception occured by calling 'OnBeforeSend': {0}", exception);
-                                messageHandler.AddMessage(Message.Types.Warning, message, (int)Message.Content.OK, exception);
+                                messageHandler.AddMessage(MessageType.Warning, message, (int)ProtocolDefinitions.Error.Ok, exception);
                             }
 
                             //Send data
@@ -751,10 +754,10 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 
                                 ClientSegmentHandler segmentHandler = (ClientSegmentHandler)segmentHandlers[localIpAddress.ToString()];
 
-                                segmentHandler.SendToMultiCastGroup(sentHeader, Net.Data.Base.GetData(sendToData.Data));
+                                segmentHandler.SendToMultiCastGroup(sentHeader, new MarshalingDataReader(sendToData.Data), false, timeout);
                                 string logMessageSendCommand = String.Format("Sent command {0} over {1}", sentHeader.Command, segmentHandler.IPAddressBounded);
-                                messageHandler.AddMessage(Message.Types.Debug, logMessageSendCommand,
-                                    (int)Message.Content.OK, null);
+                                messageHandler.AddMessage(MessageType.Debug, logMessageSendCommand,
+                                    (int)ProtocolDefinitions.Error.Ok, null);
                             }
 
 							//wait an respond
@@ -776,7 +779,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                                   catch (Exception exception)
 								  {
                                       string message = String.Format("Exception occured by calling 'OnProgress': {0}", exception);
-                                      messageHandler.AddMessage(Message.Types.Warning, message, (int)Message.Content.OK, exception);
+                                      messageHandler.AddMessage(MessageType.Warning, message, (int)ProtocolDefinitions.Error.Ok, exception);
 								  }
 								}
 							}
@@ -799,7 +802,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                         }catch(Exception exception)
                         {
                             string message = String.Format("Exception occured by calling 'OnProgress': {0}", exception);
-                            messageHandler.AddMessage(Message.Types.Warning, message, (int)Message.Content.OK, exception);
+                            messageHandler.AddMessage(MessageType.Warning, message, (int)ProtocolDefinitions.Error.Ok, exception);
                         }
                     }
 					// Queue items that arrive once disposing is set are dropped here.

@@ -6,20 +6,23 @@ using Zallevia.Scan.Protocol.Multicast.SegmentLayer;
 using Zallevia.Scan.Protocol.Multicast.Packet;
 using Zallevia.Scan.Net.Data;
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
+using Zallevia.Data;
+using Message = Zallevia.Data.Message;
+using MessageHandler = Zallevia.Data.MessageHandler;
 
 namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 {
     /// <summary>
     /// command handler.
     /// </summary>
-    public partial class CommandHandler : IDisposable
+    public abstract partial class CommandHandler : IDisposable
     {
 		#region variables
 
 		/// <summary>
 		/// message queue which is read out by messageHandler.
 		/// </summary>
-        protected readonly Queue        messages = new Queue();
+        protected readonly Queue<Message> messages = new Queue<Message>();
 		/// <summary>
 		/// the timeout.
 		/// </summary>
@@ -88,7 +91,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 		/// <param name="segmentHandler"></param>
 		/// <param name="segmentData"></param>
 		/// <returns>The answer of the error checking.</returns>
-        protected virtual ProtocolDefinitions.Errors CheckHeaderAndCommand(SegmentHandler segmentHandler, SegmentData segmentData)
+        protected virtual ProtocolDefinitions.Error CheckHeaderAndCommand(SegmentHandler segmentHandler, SegmentData segmentData)
 		{
 			// Cleared on every check so that a stale error from an earlier reply is not carried
 			// over to this one.
@@ -101,12 +104,12 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 				String receivedName = (segmentData.Header == null ? "" : segmentData.Header.Name);
 				String msg = String.Format("The protocol headers name does not fit (expected '{0}', received '{1}' ... packet discarded.", this.sentHeader.Name, receivedName);
 				// save message
-				this.messageHandler.AddMessage(Net.Message.Types.Error, msg, 1);
+				this.messageHandler.AddMessage(MessageType.Error, msg, 1);
 				// Returning a non-Ok value makes SegmentDataReceived discard the packet before any
 				// decoding.
-				return ProtocolDefinitions.Errors.WrongHeader;
+				return ProtocolDefinitions.Error.WrongHeader;
 			}
-			return ProtocolDefinitions.Errors.Ok;
+			return ProtocolDefinitions.Error.Ok;
 		}
 
 		/// <summary>
@@ -115,7 +118,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 		/// <param name="segmentHandler"></param>
 		/// <param name="segmentData"></param>
 		/// <returns>Returns the error of the commandresponse.</returns>
-		protected virtual ProtocolDefinitions.Errors CheckCommandResponse(SegmentHandler segmentHandler, SegmentData segmentData)
+		protected virtual ProtocolDefinitions.Error CheckCommandResponse(SegmentHandler segmentHandler, SegmentData segmentData)
 		{
 			// check command
 			if (sentHeader == null || !this.sentHeader.IsCommandCompatible(segmentData.Header.Command))
@@ -123,11 +126,11 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 				String msg = String.Format("The received protocol command {0} does not correspond to the sent command {1} ...  packet discarded.", 
 												segmentData.Header.Command, 
 												this.sentHeader != null ? this.sentHeader.Command.ToString() : "nothing sent yet");
-				this.messageHandler.AddMessage(Net.Message.Types.Error, msg, 21);
+				this.messageHandler.AddMessage(MessageType.Error, msg, 21);
 				// A non-Ok result stops SegmentDataReceived before the header check and decoding.
-				return ProtocolDefinitions.Errors.CommandMismatch;
+				return ProtocolDefinitions.Error.CommandMismatch;
 			}
-			return ProtocolDefinitions.Errors.Ok;
+			return ProtocolDefinitions.Error.Ok;
 		}
 
 		/// <summary>
@@ -149,10 +152,10 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
         private void OnDataReceived(SegmentHandler segmentHandler, CommandData commandData, object data)
         {
             // With no subscribers, the decoded data is silently dropped. The event args take the
-            // current values of sentHeader, timeout, progressMaxValue and retry at the moment of
+            // current values of sentHeader, timeout and retry at the moment of
             // raising, not the values from when the command was sent.
             if (this.DataReceived != null)
-                this.DataReceived(this, new CommandHandlerEventArgs(this.sentHeader, commandData.Header, segmentHandler.IPAddressBounded, segmentHandler.TTL, this.timeout, this.progressMaxValue, this.retry, data));
+                this.DataReceived(this, new CommandHandlerEventArgs(this.sentHeader, commandData.Header, segmentHandler.IPAddressBounded, segmentHandler.TTL, this.timeout, this.retry, data, null));
         }
 
 		/// <summary>
@@ -169,7 +172,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 			{
 				Error error = this.WorkUpErrorPacket(commandData);
 				String msg = String.Format("The server {0} reported an error (header error {1}): {2}", commandData.RemoteEndPoint, commandData.Header.ErrorCode.ToString(), error.ErrorDescription);
-				this.messageHandler.AddMessage(Net.Message.Types.Error, msg, 2);
+				this.messageHandler.AddMessage(MessageType.Error, msg, 2);
 				this.OnDataReceived(segmentHandler, commandData, error);
 				return;
 			}
@@ -179,29 +182,29 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
             object data;
 			
 			// all SegmentDataReceiver
-			switch(commandData.Header.Command)
+			switch((ProtocolDefinitions.Command)commandData.Header.Command)
 			{
 				// net configuration commands
-				case ProtocolDefinitions.Commands.UploadNetInformation:
-					if (this.WorkUpUploadNetInformation(segmentHandler, commandData, out data) == ProtocolDefinitions.Errors.Ok)
+				case ProtocolDefinitions.Command.UploadNetInformation:
+					if (this.WorkUpUploadNetInformation(segmentHandler, commandData, out data) == ProtocolDefinitions.Error.Ok)
 						this.OnDataReceived(segmentHandler, commandData, data);
 					break;
-				case ProtocolDefinitions.Commands.DownloadNetInformation:
+				case ProtocolDefinitions.Command.DownloadNetInformation:
 				// Both download variants share one decoder and both reach subscribers under their
 				// own header command.
-				case ProtocolDefinitions.Commands.DownloadAndStoreNetInformation:
-					if (this.WorkUpDownloadNetInformation(segmentHandler, commandData, out data) == ProtocolDefinitions.Errors.Ok)
+				case ProtocolDefinitions.Command.DownloadAndStoreNetInformation:
+					if (this.WorkUpDownloadNetInformation(segmentHandler, commandData, out data) == ProtocolDefinitions.Error.Ok)
 						this.OnDataReceived(segmentHandler, commandData, data);
 					break;
-				case ProtocolDefinitions.Commands.MakeStartupConnection:
-				case ProtocolDefinitions.Commands.UndoStartupConnection:
-				case ProtocolDefinitions.Commands.ReDiscover:
-					if (this.WorkUpCommandWithoutData(segmentHandler, commandData) == ProtocolDefinitions.Errors.Ok)
+				case ProtocolDefinitions.Command.MakeStartupConnection:
+				case ProtocolDefinitions.Command.UndoStartupConnection:
+				case ProtocolDefinitions.Command.ReDiscover:
+					if (this.WorkUpCommandWithoutData(segmentHandler, commandData) == ProtocolDefinitions.Error.Ok)
 						this.OnDataReceived(segmentHandler, commandData, null);
 					break;
 				// generic commands
-				case ProtocolDefinitions.Commands.Identify:
-					if (this.WorkUpCommandWithoutData(segmentHandler, commandData) == ProtocolDefinitions.Errors.Ok)
+				case ProtocolDefinitions.Command.Identify:
+					if (this.WorkUpCommandWithoutData(segmentHandler, commandData) == ProtocolDefinitions.Error.Ok)
                     {
                         // Identify data is null when the payload is null or empty. The event is
                         // still raised in that case, so subscribers must accept a null Identify.
@@ -210,44 +213,44 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                     }
 					break;
 				// maintenance specific command
-				case ProtocolDefinitions.Commands.GetVersion:
+				case ProtocolDefinitions.Command.GetVersions:
 					// The container is created before decoding and filled by the worker method. If
 					// the result is not Ok, it is dropped and no event is raised.
 					ModuleVersions moduleVersions = new ModuleVersions();
-					if (this.WorkUpGetVersion(segmentHandler, commandData, moduleVersions) == ProtocolDefinitions.Errors.Ok)
+					if (this.WorkUpGetVersion(segmentHandler, commandData, moduleVersions) == ProtocolDefinitions.Error.Ok)
 						this.OnDataReceived(segmentHandler, commandData, moduleVersions);
 					break;
-				case ProtocolDefinitions.Commands.ReadFile:
+				case ProtocolDefinitions.Command.ReadFile:
 					byte[] readFile;
-					if (this.WorkUpReadFile(segmentHandler, commandData, out readFile) == ProtocolDefinitions.Errors.Ok)
+					if (this.WorkUpReadFile(segmentHandler, commandData, out readFile) == ProtocolDefinitions.Error.Ok)
 						this.OnDataReceived(segmentHandler, commandData, readFile);
 					break;
-				case ProtocolDefinitions.Commands.GetFirmwareVersion:
+				case ProtocolDefinitions.Command.GetFirmwareVersion:
 					string firmwareVersion;
-					if (this.WorkUpGetFirmwareVersion(segmentHandler, commandData, out firmwareVersion) == ProtocolDefinitions.Errors.Ok)
+					if (this.WorkUpGetFirmwareVersion(segmentHandler, commandData, out firmwareVersion) == ProtocolDefinitions.Error.Ok)
 						this.OnDataReceived(segmentHandler, commandData, firmwareVersion);
 					break;
-				case ProtocolDefinitions.Commands.GetSupportedCommands:
+				case ProtocolDefinitions.Command.GetSupportedCommands:
 					CommandList commandList = new CommandList();
-					if (this.WorkUpGetSupportedCommands(segmentHandler, commandData, commandList) == ProtocolDefinitions.Errors.Ok)
+					if (this.WorkUpGetSupportedCommands(segmentHandler, commandData, commandList) == ProtocolDefinitions.Error.Ok)
 						this.OnDataReceived(segmentHandler, commandData, commandList);
 					break;
-				case ProtocolDefinitions.Commands.GetDiagnosisDetail:
+				case ProtocolDefinitions.Command.DiagnoseDetail:
 					DiagnosisDetailList diagnosisDetailList = new DiagnosisDetailList();
-					if (this.WorkUpGetDiagnosisDetail(segmentHandler, commandData, diagnosisDetailList) == ProtocolDefinitions.Errors.Ok)
+					if (this.WorkUpGetDiagnosisDetail(segmentHandler, commandData, diagnosisDetailList) == ProtocolDefinitions.Error.Ok)
 						this.OnDataReceived(segmentHandler, commandData, diagnosisDetailList);
 					break;
-				case ProtocolDefinitions.Commands.DiagnoseOverview:
-					if (this.WorkUpDiagnoseOverview(segmentHandler, commandData, out data) == ProtocolDefinitions.Errors.Ok)
+				case ProtocolDefinitions.Command.DiagnoseOverview:
+					if (this.WorkUpDiagnoseOverview(segmentHandler, commandData, out data) == ProtocolDefinitions.Error.Ok)
 						this.OnDataReceived(segmentHandler, commandData, data);
 					break;
 				// error
-				case ProtocolDefinitions.Commands.CommandNotSupportedForService:
-				case ProtocolDefinitions.Commands.CommandNotSupportedForAxis:
-				case ProtocolDefinitions.Commands.CommandNotSupported:
+				case ProtocolDefinitions.Command.CommandNotSupportedForService:
+				case ProtocolDefinitions.Command.CommandNotSupportedForAxis:
+				case ProtocolDefinitions.Command.CommandNotSupported:
 					{
 						String msg = String.Format("The server {0} does not support the command '{1}'.", commandData.RemoteEndPoint, commandData.Header.Command);
-						this.messageHandler.AddMessage(Net.Message.Types.Error, msg, 2);
+						this.messageHandler.AddMessage(MessageType.Error, msg, 2);
 						Error error = this.WorkUpErrorPacket(commandData);
 						this.OnDataReceived(segmentHandler, commandData, error);
 					}
@@ -258,7 +261,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 				default:
 					{
 						String msg = String.Format("The command '{0}' is not supported.", commandData.Header.Command);
-						this.messageHandler.AddMessage(Net.Message.Types.Warning, msg, 2);
+						this.messageHandler.AddMessage(MessageType.Warning, msg, 2);
 					}
                     break;
 			}
@@ -272,14 +275,14 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
         protected void SegmentDataReceived(Object sender, SegmentHandlerEventArgs e)
 		{
 			// protocol checks
-			if (this.CheckCommandResponse((SegmentHandler)sender, e.SegmentData) != ProtocolDefinitions.Errors.Ok)
+			if (this.CheckCommandResponse((SegmentHandler)sender, e.SegmentData) != ProtocolDefinitions.Error.Ok)
 				return;
 			// The command check runs before this header check, so a reply to the wrong command is
 			// discarded and logged once, as a command mismatch, and never reaches the header
 			// comparison.
-			if (this.CheckHeaderAndCommand((SegmentHandler)sender, e.SegmentData) != ProtocolDefinitions.Errors.Ok)
+			if (this.CheckHeaderAndCommand((SegmentHandler)sender, e.SegmentData) != ProtocolDefinitions.Error.Ok)
 				return;
-			this.CommandDataReceiver((SegmentHandler)sender, new CommandData(e.SegmentData));
+			this.CommandDataReceiver((SegmentHandler)sender, new CommandData(e.SegmentData, e.SentHeader));
 		}
 
 		#endregion
@@ -308,10 +311,15 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 		/// Returns all the messages that have not been retrieved before.
 		/// </summary>
 		/// <returns>Message array.</returns>
-		public Net.Message[] GetMessages()
+		public Message[] GetMessages()
 		{
 			// Each message is returned only once. Later calls return only messages added since.
-			return this.messageHandler.GetMessages();
+			lock (this.messages)
+			{
+				Message[] result = this.messageHandler.GetMessages();
+				this.messageHandler.Clear();
+				return result;
+			}
 		}
 
 		/// <summary>
@@ -341,6 +349,24 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
             // InvalidCastException instead of yielding null.
             return (Error)Base.GetObject(commandData.Data, typeof(Error));
         }
+
+		protected abstract ProtocolDefinitions.Error WorkUpUploadNetInformation(SegmentHandler segmentHandler, CommandData commandData, out object netInformation);
+
+		protected abstract ProtocolDefinitions.Error WorkUpDownloadNetInformation(SegmentHandler segmentHandler, CommandData commandData, out object netInformation);
+
+		protected abstract ProtocolDefinitions.Error WorkUpCommandWithoutData(SegmentHandler segmentHandler, CommandData commandData);
+
+		protected abstract ProtocolDefinitions.Error WorkUpGetVersion(SegmentHandler segmentHandler, CommandData commandData, ModuleVersions moduleVersions);
+
+		protected abstract ProtocolDefinitions.Error WorkUpReadFile(SegmentHandler segmentHandler, CommandData commandData, out byte[] readFile);
+
+		protected abstract ProtocolDefinitions.Error WorkUpGetFirmwareVersion(SegmentHandler segmentHandler, CommandData commandData, out string firmwareVersion);
+
+		protected abstract ProtocolDefinitions.Error WorkUpGetSupportedCommands(SegmentHandler segmentHandler, CommandData commandData, CommandList commandList);
+
+		protected abstract ProtocolDefinitions.Error WorkUpGetDiagnosisDetail(SegmentHandler segmentHandler, CommandData commandData, DiagnosisDetailList diagnosisDetailList);
+
+		protected abstract ProtocolDefinitions.Error WorkUpDiagnoseOverview(SegmentHandler segmentHandler, CommandData commandData, out object diagnoseOverview);
 
 		#endregion
     }

@@ -24,6 +24,15 @@ namespace Zallevia.Scan.Protocol.Multicast.SegmentLayer
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="ClientSegmentHandler" /> class with the TTL of its sends.
+        /// </summary>
+        public ClientSegmentHandler(IPAddress localIPAddress, IPAddress remoteIpAddress, int ttl, int port)
+            : this(localIPAddress, remoteIpAddress, port)
+        {
+            TTL = ttl;
+        }
+
+        /// <summary>
         /// This overload takes a ready-made handler, so the caller chooses its addresses and buffer
         /// size.
         /// </summary>

@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 
@@ -207,6 +208,50 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
         {
             DeviceType = deviceType ?? string.Empty;
         }
+
+        // The net information as the device side (CommandLayer/ServerCommandHandler.cs) keeps it: the addresses in use as text,
+        // the static settings, DNS, TTL and connection state beside them.
+        public string DeviceName => Name;
+        public string MACAddress => Mac;
+        public IPAddressType IPAddressType => Dhcp ? IPAddressType.Dynamic : IPAddressType.Static;
+        public string IPv4Address => IPAddress.ToString();
+        public string IPv4Netmask => SubnetMask.ToString();
+        public string IPv4Gateway => Gateway.ToString();
+        public string IPv4DNS { get; private set; } = string.Empty;
+        public string IPv4StaticAddress { get; private set; } = string.Empty;
+        public string IPv4StaticNetmask { get; private set; } = string.Empty;
+        public string IPv4StaticGateway { get; private set; } = string.Empty;
+        public string IPv4StaticDNS { get; private set; } = string.Empty;
+        public int TTL { get; private set; }
+        public byte ConnectionState { get; private set; }
+        public uint ApplicationType => HardwareTypeId;
+        public uint ApplicationVersion { get; private set; }
+        public uint ApplicationVersionRevision { get; private set; }
+
+        public void SetDeviceName(string name) => Name = name ?? string.Empty;
+        public void SetMACAddress(string mac) => MacAddress = Header.ParseDestination(mac).Take(6).ToArray();
+        /// <summary>
+        /// A locally administered MAC (02-00) followed by the four bytes of the address; chosen because no file names how the device
+        /// side forms it.
+        /// </summary>
+        public void InitMACAddress(IPAddress ipAddress) => MacAddress = new byte[] { 0x02, 0x00 }.Concat(ipAddress.GetAddressBytes().Take(4)).ToArray();
+        public void SetIPAddressType(IPAddressType type) => Dhcp = type == IPAddressType.Dynamic;
+        public void SetIPv4Address(string address) => IPAddress = IPAddress.Parse(address);
+        public void SetIPv4Netmask(string netmask) => SubnetMask = IPAddress.Parse(netmask);
+        public void SetIPv4Gateway(string gateway) => Gateway = IPAddress.Parse(gateway);
+        public void SetIPv4DNS(string dns) => IPv4DNS = dns ?? string.Empty;
+        public void SetIPv4StaticAddress(string address) => IPv4StaticAddress = address ?? string.Empty;
+        public void SetIPv4StaticNetmask(string netmask) => IPv4StaticNetmask = netmask ?? string.Empty;
+        public void SetIPv4StaticGateway(string gateway) => IPv4StaticGateway = gateway ?? string.Empty;
+        public void SetIPv4StaticDNS(string dns) => IPv4StaticDNS = dns ?? string.Empty;
+        public void SetTTL(int ttl) => TTL = ttl;
+        public void SetConnectionState(byte connectionState) => ConnectionState = connectionState;
+        public void SetSerialNumber(string serialNumber) => SerialNumber = serialNumber ?? string.Empty;
+        public void SetApplicationType(uint applicationType) => HardwareTypeId = applicationType;
+        public void SetApplicationVersion(uint version) => ApplicationVersion = version;
+        public void SetApplicationVersionRevision(uint revision) => ApplicationVersionRevision = revision;
+        public void SetGenericInformation(byte[] genericInformation) => GenericInformation = genericInformation ?? new byte[0];
+        public void SetGenericInformation(string genericInformation) => GenericInformation = Encoding.ASCII.GetBytes(genericInformation ?? string.Empty);
 
         public static UploadNetInformation Parse(uint hardwareTypeId, byte[] data)
         {
