@@ -1,9 +1,11 @@
+using System;
+
 namespace Zallevia.Scan
 {
     /// <summary>
     /// The address, subnet mask and host name entered in a network properties dialog and what the check found.
     /// </summary>
-    public class NetworkPropertiesValidationArgs
+    public class NetworkPropertiesValidationArgs : EventArgs
     {
         public NetworkPropertiesValidationArgs(string ipAddress, string subnetMask, string hostName)
         {
@@ -16,7 +18,18 @@ namespace Zallevia.Scan
             ResultHostMessage = string.Empty;
         }
 
+        /// <summary>
+        /// The settings of the older network properties forms, which also take the gateway.
+        /// </summary>
+        public NetworkPropertiesValidationArgs(string ipAddress, string subnetMask, string gateway, string hostName)
+            : this(ipAddress, subnetMask, hostName)
+        {
+            Gateway = gateway;
+        }
+
         public string IPAddress { get; private set; }
+
+        public string Gateway { get; private set; }
 
         public string SubnetMask { get; private set; }
 

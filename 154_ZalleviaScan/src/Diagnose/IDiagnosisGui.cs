@@ -13,7 +13,7 @@ namespace Zallevia.Scan.Diagnose
         event EventHandler<EventArgs> Load;
         event EventHandler<System.ComponentModel.CancelEventArgs> Closing;
         void SetTitle(string title);
-        void SetMessageList(Zallevia.Scan.Forms.DiagnosisDialog.MessageList list);
+        void SetMessageList(Zallevia.Scan.Forms.MessageDialog.MessageList list);
         /// <summary>
         /// Takes both a parent control and an owner window, so it can be shown docked or as an
         /// owned window.

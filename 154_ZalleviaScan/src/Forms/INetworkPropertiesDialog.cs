@@ -20,7 +20,7 @@ namespace Zallevia.Scan.Forms
         /// Called when the command sent to the device has finished, with whether it worked.
         /// </summary>
         void OnCommandCompleted(bool commandSuccess);
-        event ScanHandlerContainer.DialogResultDelegate DialogResultHandler;
+        event DialogViewResultDelegate DialogResultHandler;
         event EventHandler CheckArgsHandler;
         ScanInformationVar ScanInformationVar { get; }
     }

@@ -102,6 +102,25 @@ namespace Zallevia.Scan.WhereAreYou
             }
         }
 
+        /// <summary>
+        /// Whether the device takes its address by DHCP (the address type).
+        /// </summary>
+        [JsonIgnore]
+        public bool DHCP
+        {
+            get { return AddressType == IPUtils.IPAddressConfig.DHCP; }
+            set { AddressType = value ? IPUtils.IPAddressConfig.DHCP : IPUtils.IPAddressConfig.Static; }
+        }
+
+        /// <summary>
+        /// Whether the device type allows switching between DHCP and a static address.
+        /// </summary>
+        [JsonIgnore]
+        public bool IsDHCPSettingPossible
+        {
+            get { return (DeviceTypeAttached.IPAddressConfigPossibility(this) & (int)IPConfigurationFeatures.Dhcp) != 0; }
+        }
+
         public override void SetConnectionState(ConnectionChecker.DeviceState state, IPAddress current, IPAddress scanned)
         {
             base.SetConnectionState(state, current, scanned);

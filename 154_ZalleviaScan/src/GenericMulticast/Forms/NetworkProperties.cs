@@ -51,7 +51,7 @@ namespace Zallevia.Scan.GenericMulticast.Forms
 		{
 			this.InitializeComponent();
 
-			UserControl.SetServiceProvider(this, serviceProvider);
+			Zallevia.EditorSDK.Forms.UserControl.SetServiceProvider(this, serviceProvider);
 			
 			//bind the 'devicename'-variable to the screenelement
 			this.textbox_deviceName.ValueVarLink = scanInformationVar["DeviceName"];
@@ -145,7 +145,7 @@ namespace Zallevia.Scan.GenericMulticast.Forms
 
 			// Static fields are validated even in dynamic mode, so after the restore they hold the
 			// values reloaded by GetOldValues.
-			NetworkpropertiesValidationArgs args = new NetworkpropertiesValidationArgs(this.textbox_ipAddressStatic.Text, this.textbox_netmaskStatic.Text, this.textbox_gatewayStatic.Text, this.textbox_deviceName.Text);
+			NetworkPropertiesValidationArgs args = new NetworkPropertiesValidationArgs(this.textbox_ipAddressStatic.Text, this.textbox_netmaskStatic.Text, this.textbox_gatewayStatic.Text, this.textbox_deviceName.Text);
 			this.OnCheckArgs(args);
 
 			// Either check failing shows both messages joined with a space; a passing check may
@@ -162,7 +162,7 @@ namespace Zallevia.Scan.GenericMulticast.Forms
 			{
                 if (this.ScanInformationVar.DeviceTypeAttached.IsPwdRequired(this.ScanInformationVar))
 				{
-					Login loginForm = new Login(this.ServiceProvider);
+					UserLogin loginForm = new UserLogin(this.ServiceProvider);
 					DialogResult passwordDR = loginForm.ShowDialog ();
 
 					// If the login is cancelled, no password is stored and the dialog stays open

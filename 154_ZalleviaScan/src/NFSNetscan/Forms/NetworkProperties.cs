@@ -74,11 +74,11 @@ namespace Zallevia.Scan.NFSNetscan.Forms
          // whenever the device reports a mode this dialog does not know.
          switch (netInformationVar.IpConfiguration.IpMode)
          {
-            case IpMode.DhcpServer:
-            case IpMode.Dynamic:
+            case IpMode.Dchp:
+            case IpMode.AutoIp:
                StaticNetworkSettings(false);
-               radioButtonDhcpServer.Checked = (netInformationVar.IpConfiguration.IpMode == IpMode.DhcpServer);
-               radiobuttonDynamic.Checked = (netInformationVar.IpConfiguration.IpMode == IpMode.Dynamic);
+               radioButtonDhcpServer.Checked = (netInformationVar.IpConfiguration.IpMode == IpMode.Dchp);
+               radiobuttonDynamic.Checked = (netInformationVar.IpConfiguration.IpMode == IpMode.AutoIp);
                break;
             case IpMode.Static:
             default:
@@ -136,17 +136,17 @@ namespace Zallevia.Scan.NFSNetscan.Forms
          if (radioButtonDhcpServer.Checked)
          {
             GetOldValues();
-            ip.IpMode = IpMode.DhcpServer;
+            ip.IpMode = IpMode.Dchp;
          }
          else if (radiobuttonDynamic.Checked)
          {
             GetOldValues();
-            ip.IpMode = IpMode.Dynamic;
+            ip.IpMode = IpMode.AutoIp;
          }
          else
          {
             // The last argument is always empty; only address, mask and gateway are checked here.
-            NetworkpropertiesValidationArgs args = new NetworkpropertiesValidationArgs(textboxIPAddressStatic.Text, textboxNetmaskStatic.Text, textboxGatewayStatic.Text, string.Empty);
+            NetworkPropertiesValidationArgs args = new NetworkPropertiesValidationArgs(textboxIPAddressStatic.Text, textboxNetmaskStatic.Text, textboxGatewayStatic.Text, string.Empty);
             OnCheckArgs(args);
             if (!args.IsAddressValid)
             {
@@ -164,7 +164,7 @@ namespace Zallevia.Scan.NFSNetscan.Forms
          // IP configuration has already been changed above.
          if (ScanInformationVar.DeviceTypeAttached.IsPwdRequired(ScanInformationVar))
          {
-            Login login = new Login(ServiceProvider);
+            UserLogin login = new UserLogin(ServiceProvider);
             if (login.ShowDialog() == DialogResult.OK)
             {
                // Disabling the form blocks a second OK click while the result is being handled.

@@ -123,7 +123,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Forms
 			if ( !this.radiobuttonDynamic.Checked )
 			{
 				//check the user entries
-				NetworkpropertiesValidationArgs opArgs = new NetworkpropertiesValidationArgs(this.textboxIPAddressStatic.Text, this.textboxNetmaskStatic.Text, this.textboxGatewayStatic.Text, this.textboxDeviceName.Text);
+				NetworkPropertiesValidationArgs opArgs = new NetworkPropertiesValidationArgs(this.textboxIPAddressStatic.Text, this.textboxNetmaskStatic.Text, this.textboxGatewayStatic.Text, this.textboxDeviceName.Text);
 				// The base class fills the validity flags and result messages of opArgs.
 				base.OnCheckArgs(opArgs);
 

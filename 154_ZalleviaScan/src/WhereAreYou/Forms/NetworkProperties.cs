@@ -98,7 +98,7 @@ namespace Zallevia.Scan.WhereAreYou.Forms
             }
             else
             {
-                NetworkpropertiesValidationArgs args = new NetworkpropertiesValidationArgs(textboxIPAddressStatic.Text, textboxNetmaskStatic.Text, null, string.Empty);
+                NetworkPropertiesValidationArgs args = new NetworkPropertiesValidationArgs(textboxIPAddressStatic.Text, textboxNetmaskStatic.Text, null, string.Empty);
                 OnCheckArgs(args);
                 if (args.IsAddressValid)
                 {
