@@ -25,6 +25,26 @@ namespace Zallevia.Scan.Forms.Firmware
     }
 
     /// <summary>
+    /// Row of a firmware file list that shows the device type: state image, device type (check box), file, version and
+    /// release date of the file information.
+    /// </summary>
+    public class GLFirmwareItem : GLItem
+    {
+        public GLFirmwareItem(IFileInformationBase firmwareInformation, string deviceType)
+        {
+            FirmwareInformation = firmwareInformation;
+            Tag = firmwareInformation;
+            SubItems.Add(new GLSubItem());
+            SubItems.Add(new GLSubItem { Text = deviceType });
+            SubItems.Add(new GLSubItem { Text = Path.GetFileName(firmwareInformation.File ?? string.Empty) });
+            SubItems.Add(new GLSubItem { Text = firmwareInformation.Version });
+            SubItems.Add(new GLSubItem { Text = firmwareInformation.ReleaseDate == DateTime.MinValue ? string.Empty : firmwareInformation.ReleaseDate.ToShortDateString() });
+        }
+
+        public IFileInformationBase FirmwareInformation { get; private set; }
+    }
+
+    /// <summary>
     /// List of firmware files (file, version, release date), one row per IFirmwareInformation. A click on a row selects
     /// it and raises SelectionChanged with its information; a double click raises DoubleClick with the region hit.
     /// </summary>
@@ -56,7 +76,7 @@ namespace Zallevia.Scan.Forms.Firmware
 
         private IEditorServiceProvider serviceProvider;
 
-        public IEditorServiceProvider ServiceProvider
+        public virtual IEditorServiceProvider ServiceProvider
         {
             get { return serviceProvider; }
             set
@@ -64,11 +84,52 @@ namespace Zallevia.Scan.Forms.Firmware
                 serviceProvider = value;
                 if (serviceProvider != null && serviceProvider.TransTable != null)
                 {
-                    Columns[0].Text = serviceProvider.TransTable.Translate("File");
-                    Columns[1].Text = serviceProvider.TransTable.Translate("Version");
-                    Columns[2].Text = serviceProvider.TransTable.Translate("Release date");
+                    foreach (GLColumn column in Columns)
+                    {
+                        if (column.Name == "File" || column.Name == "Version" || column.Name == "DeviceType")
+                            column.Text = serviceProvider.TransTable.Translate(column.Name);
+                        else if (column.Name == "ReleaseDate")
+                            column.Text = serviceProvider.TransTable.Translate("Release date");
+                    }
                 }
             }
+        }
+
+        /// <summary>
+        /// Columns a list shows besides the file: the device type (with a state image column before it and a check box in
+        /// each row), the version and the release date.
+        /// </summary>
+        public enum ColumnTypes
+        {
+            DeviceType,
+            Version,
+            ReleaseDate
+        }
+
+        public void ShowColumn(ColumnTypes columnType)
+        {
+            if (Columns[columnType.ToString()] != null)
+                return;
+            switch (columnType)
+            {
+                case ColumnTypes.DeviceType:
+                    Columns.Insert(0, new GLColumn(string.Empty) { Name = "State", Width = 24 });
+                    Columns.Insert(1, new GLColumn("DeviceType") { Name = "DeviceType", Width = 120, CheckBoxes = true });
+                    break;
+                case ColumnTypes.Version:
+                    Columns.Insert(Columns.IndexOf(Columns["File"]) + 1, new GLColumn("Version") { Name = "Version", Width = 90 });
+                    break;
+                case ColumnTypes.ReleaseDate:
+                    Columns.Insert(Columns.IndexOf(Columns["Version"] ?? Columns["File"]) + 1, new GLColumn("Release date") { Name = "ReleaseDate", Width = 90 });
+                    break;
+            }
+        }
+
+        public void HideColumn(ColumnTypes columnType)
+        {
+            Columns.Remove(Columns[columnType.ToString()]);
+            if (columnType == ColumnTypes.DeviceType)
+                Columns.Remove(Columns["State"]);
         }
 
         public GLItem Add(IFirmwareInformation firmwareInformation)
@@ -101,7 +162,7 @@ namespace Zallevia.Scan.Forms.Firmware
             List<GLItem> rows = new List<GLItem>();
             foreach (GLItem item in Items)
                 rows.Add(item);
-            Comparison<GLItem> compare = (a, b) => CompareCells(column, a, b);
+            Comparison<GLItem> compare = (a, b) => CompareCells(column, Columns[column].Name, a, b);
             rows.Sort(compare);
             if (Columns[column].LastSortState == SortDirections.SortDescending)
                 rows.Reverse();
@@ -110,16 +171,16 @@ namespace Zallevia.Scan.Forms.Firmware
                 Items.Add(row);
         }
 
-        private static int CompareCells(int column, GLItem a, GLItem b)
+        private static int CompareCells(int column, string name, GLItem a, GLItem b)
         {
-            if (column == 1)
+            if (name == "Version")
             {
                 Version va, vb;
-                if (System.Version.TryParse((a.SubItems[1].Text ?? string.Empty).TrimStart('V', 'v'), out va)
-                    && System.Version.TryParse((b.SubItems[1].Text ?? string.Empty).TrimStart('V', 'v'), out vb))
+                if (System.Version.TryParse((a.SubItems[column].Text ?? string.Empty).TrimStart('V', 'v'), out va)
+                    && System.Version.TryParse((b.SubItems[column].Text ?? string.Empty).TrimStart('V', 'v'), out vb))
                     return va.CompareTo(vb);
             }
-            if (column == 2)
+            if (name == "ReleaseDate")
             {
                 IFirmwareInformation fa = a.Tag as IFirmwareInformation, fb = b.Tag as IFirmwareInformation;
                 if (fa != null && fb != null)

@@ -219,6 +219,23 @@ namespace Zallevia.Scan.Forms.GlacialListView
             owner.OnContentChanged();
         }
 
+        public void Insert(int index, GLColumn column)
+        {
+            columns.Insert(index, column);
+            owner.OnContentChanged();
+        }
+
+        public void Remove(GLColumn column)
+        {
+            columns.Remove(column);
+            owner.OnContentChanged();
+        }
+
+        public int IndexOf(GLColumn column)
+        {
+            return columns.IndexOf(column);
+        }
+
         public void Clear()
         {
             columns.Clear();
@@ -256,8 +273,16 @@ namespace Zallevia.Scan.Forms.GlacialListView
             get { return items[index]; }
         }
 
+        /// <summary>
+        /// A cell of a column with an embedded progress bar gets its bar when the row is added.
+        /// </summary>
         public GLItem Add(GLItem item)
         {
+            for (int column = 0; column < owner.Columns.Count; column++)
+            {
+                if (owner.Columns[column].ActivatedEmbeddedType == GLActivatedEmbeddedTypes.ProgressBar && item.SubItems[column].Control == null)
+                    item.SubItems[column].Control = new ProgressBar();
+            }
             items.Add(item);
             owner.OnContentChanged();
             return item;
