@@ -778,6 +778,7 @@ namespace Zallevia.Scan
             Firmware = 0x40,
             NameAndIP = 0x80,
             NONE = None,
+            NotSupported = None,
         }
 
         /// <summary>

@@ -3,13 +3,11 @@ using System.Windows.Forms;
 
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
-using Zallevia.Communication;
 using Zallevia.Common;
 using Zallevia.Scan.Protocol.WAY;
 using System.IO;
-using Zallevia.Scan.Core;
 
-namespace Zallevia.Scan.Forms
+namespace Zallevia.Scan.Forms.Restore
 {
 	/// <summary>
 	/// Restore dialog; the caller reads RestoreFilePath, User, Password and Selection after it
