@@ -127,6 +127,34 @@ namespace Zallevia.Scan.Firmware
 
         public FirmwareLoadState FirmwareFileLoadState { get; protected set; }
 
+        public FirmwareLoadStatus FirmwareFileLoadStatus
+        {
+            get
+            {
+                switch (FirmwareFileLoadState)
+                {
+                    case FirmwareLoadState.FirmwareFileLoaded:
+                    case FirmwareLoadState.FirmwareFileMatch:
+                        return FirmwareLoadStatus.FirmwareLoaded;
+                    case FirmwareLoadState.FirmwareFileNotLoaded:
+                        return FirmwareLoadStatus.NoFirmwareFileLoaded;
+                    case FirmwareLoadState.FirmwareFileNotFound:
+                        return FirmwareLoadStatus.FirmwareFileNotFound;
+                    case FirmwareLoadState.FirmwareFileMismatch:
+                        return FirmwareLoadStatus.FirmwareMismatch;
+                    default:
+                        return FirmwareLoadStatus.OtherLoadingError;
+                }
+            }
+        }
+
+        public string FirmwareFile
+        {
+            get { return Data != null && Data.Path != null ? Data.Path : string.Empty; }
+        }
+
+        public System.Windows.Forms.IWin32Window ParentWindow { get; set; }
+
         public string LastError { get; protected set; }
 
         public DataReader Data { get; protected set; }
@@ -269,6 +297,33 @@ namespace Zallevia.Scan.Firmware
             {
                 LastError = exception.Message;
                 FirmwareFileLoadState = FirmwareLoadState.OtherLoadingError;
+            }
+        }
+
+        public FirmwareLoadStatus LoadFirmware(string firmwareFile)
+        {
+            LoadFirmware(new FileDataReader(firmwareFile), false);
+            return FirmwareFileLoadStatus;
+        }
+
+        public string BrowseFirmware(out FirmwareLoadStatus status)
+        {
+            string filter = string.Empty;
+            foreach (string extension in GetFirmwareFileExtensions())
+            {
+                if (!string.IsNullOrEmpty(filter))
+                    filter += "|";
+                filter += string.Format("{0}|*.{1}", extension.ToUpperInvariant(), extension);
+            }
+            using (System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog { Filter = filter, RestoreDirectory = true })
+            {
+                if (dialog.ShowDialog(ParentWindow) != System.Windows.Forms.DialogResult.OK)
+                {
+                    status = FirmwareFileLoadStatus;
+                    return FirmwareFile;
+                }
+                status = LoadFirmware(dialog.FileName);
+                return dialog.FileName;
             }
         }
 

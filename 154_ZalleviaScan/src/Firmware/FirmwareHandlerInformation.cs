@@ -22,6 +22,15 @@ namespace Zallevia.Scan.Firmware
             return controls.GetValue(firmwareHandler, handler => new FirmwareInformationControl(handler));
         }
 
+        /// <summary>
+        /// The device information view of the firmware downloader forms: the handler's device information as it reads it
+        /// (GetDeviceInformation), shown again after each step of its progress.
+        /// </summary>
+        public static UserControl GetDeviceInformation(this IFirmwareHandler firmwareHandler)
+        {
+            return new DeviceInformationControl(firmwareHandler);
+        }
+
         public static void RemoveFirmwareInformation(this IFirmwareHandler firmwareHandler)
         {
             FirmwareInformationControl control;
@@ -29,6 +38,48 @@ namespace Zallevia.Scan.Firmware
             {
                 controls.Remove(firmwareHandler);
                 control.Dispose();
+            }
+        }
+
+        private sealed class DeviceInformationControl : UserControl
+        {
+            private readonly IFirmwareHandler firmwareHandler;
+            private readonly TextBox information;
+
+            public DeviceInformationControl(IFirmwareHandler firmwareHandler)
+            {
+                this.firmwareHandler = firmwareHandler;
+                information = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Vertical };
+                Controls.Add(information);
+                ShowInformation();
+                firmwareHandler.Progress += FirmwareHandlerProgress;
+            }
+
+            private void FirmwareHandlerProgress(object sender, FirmwareHandlerProgressEventArgs e)
+            {
+                if (IsDisposed)
+                    return;
+                if (InvokeRequired)
+                    BeginInvoke(new MethodInvoker(ShowInformation));
+                else
+                    ShowInformation();
+            }
+
+            private void ShowInformation()
+            {
+                StringBuilder text = new StringBuilder();
+                if (firmwareHandler.Device != null)
+                    text.AppendLine(firmwareHandler.Device.DeviceName + " " + firmwareHandler.Device.Address);
+                foreach (KeyValuePair<string, object> pair in firmwareHandler.GetDeviceInformation(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName))
+                    text.AppendLine(pair.Key + ": " + pair.Value);
+                information.Text = text.ToString();
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing)
+                    firmwareHandler.Progress -= FirmwareHandlerProgress;
+                base.Dispose(disposing);
             }
         }
 

@@ -185,5 +185,27 @@ namespace Zallevia.Scan.Firmware
 
         InterfaceType ActiveInterfaceType { get; set; }
         Communication.Interface ActiveInterface { get; set; }
+
+        /// <summary>
+        /// The load state as the firmware downloader forms show it.
+        /// </summary>
+        FirmwareLoadStatus FirmwareFileLoadStatus { get; }
+
+        /// <summary>
+        /// Path of the loaded firmware file; empty while none is loaded.
+        /// </summary>
+        string FirmwareFile { get; }
+
+        /// <summary>
+        /// Owner of the windows the handler opens (the firmware file selection).
+        /// </summary>
+        System.Windows.Forms.IWin32Window ParentWindow { get; set; }
+
+        FirmwareLoadStatus LoadFirmware(string firmwareFile);
+
+        /// <summary>
+        /// Lets the user pick a firmware file and loads it; a cancelled selection keeps the loaded file.
+        /// </summary>
+        string BrowseFirmware(out FirmwareLoadStatus status);
     }
 }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using Zallevia.Scan.Firmware;
 
 namespace Zallevia.Scan.Forms.Firmware
 {
@@ -22,7 +23,7 @@ namespace Zallevia.Scan.Forms.Firmware
 		bool virginActivated;
 		bool cancelConnecting;
 
-		IScanControlDevice scanControlDevice;
+		IDeviceType scanControlDevice;
 		readonly bool immediatlyConnect;
 		
 		bool closing;
@@ -59,31 +60,31 @@ namespace Zallevia.Scan.Forms.Firmware
 			this.closing = false;
 		}
 		
-		public FirmwareDownloader(EditorSDK.IEditorServiceProvider serviceProvider, ScanInformationVar scanInformationVar, IScanControlDevice scanControlDevice, Firmware.IFirmwareHandler firmwareHandler, bool connect) : this()
+		public FirmwareDownloader(EditorSDK.IEditorServiceProvider serviceProvider, ScanInformationVar scanInformationVar, IDeviceType scanControlDevice, Firmware.IFirmwareHandler firmwareHandler, bool connect) : this()
 		{
 		   immediatlyConnect = connect;
 		   Initialize(serviceProvider, scanInformationVar, scanControlDevice, firmwareHandler);
 		}
 		
-		public FirmwareDownloader(EditorSDK.IEditorServiceProvider serviceProvider, ScanInformationVar scanInformationVar, IScanControlDevice scanControlDevice, Firmware.IFirmwareHandler firmwareHandler) : this(serviceProvider, scanInformationVar, scanControlDevice, firmwareHandler, true)
+		public FirmwareDownloader(EditorSDK.IEditorServiceProvider serviceProvider, ScanInformationVar scanInformationVar, IDeviceType scanControlDevice, Firmware.IFirmwareHandler firmwareHandler) : this(serviceProvider, scanInformationVar, scanControlDevice, firmwareHandler, true)
 		{
 		}
 
-        public FirmwareDownloader(EditorSDK.IEditorServiceProvider serviceProvider, ScanControlDevice scanControlDevice, Firmware.IFirmwareHandler firmwareHandler) : this()
+        public FirmwareDownloader(EditorSDK.IEditorServiceProvider serviceProvider, DeviceType scanControlDevice, Firmware.IFirmwareHandler firmwareHandler) : this()
 		{
 		    Initialize(serviceProvider, null, scanControlDevice, firmwareHandler);
 		}
 
-		void Initialize(EditorSDK.IEditorServiceProvider serviceProvider, ScanInformationVar scanInformationVar, IScanControlDevice scanControlDevice, Firmware.IFirmwareHandler firmwareHandler)
+		void Initialize(EditorSDK.IEditorServiceProvider serviceProvider, ScanInformationVar scanInformationVar, IDeviceType scanControlDevice, Firmware.IFirmwareHandler firmwareHandler)
 		{
 			this.ScanInformationVar = scanInformationVar;
 			this.scanControlDevice = scanControlDevice;
 
             // A ScanInformationVar takes precedence over the control device when both are passed.
             if (scanInformationVar != null)
-                firmwareHandler.SetScanDevice(scanInformationVar);
+                firmwareHandler.Device = scanInformationVar;
             else if (scanControlDevice != null)
-                firmwareHandler.SetScanDevice(scanControlDevice as ScanControlDevice);
+                firmwareHandler.DeviceType = scanControlDevice;
 
 		    SetDeviceInformation(firmwareHandler);
 			SetFirmwareInformation(firmwareHandler);
@@ -377,7 +378,7 @@ namespace Zallevia.Scan.Forms.Firmware
             this.fwLoadedState = new System.Windows.Forms.ImageList(this.components);
             this.picZalleviaLogo = new System.Windows.Forms.PictureBox();
             this.zalleviaLogo = new System.Windows.Forms.ImageList(this.components);
-            this.progressStatus = new Zallevia.Scan.Forms.Firmware.ProgressStatus();
+            this.progressStatus = new Zallevia.Scan.Forms.ProgressStatus();
             this.firmwareGroup.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picFWLoaded)).BeginInit();
             this.deviceConnectionStatusGroup.SuspendLayout();
@@ -653,7 +654,7 @@ namespace Zallevia.Scan.Forms.Firmware
             FirmwareHandler.Progress += FirmwareHandlerProgress;
 
             this.progressStatus.CurrentAction = ServiceProvider.TransTable.Translate("Waiting for device connection ...");
-            FirmwareHandler.Connect(this.ScanInformationVar);
+            FirmwareHandler.Connect();
         }
 
         protected bool IsFirmwareLoaded()
@@ -696,16 +697,15 @@ namespace Zallevia.Scan.Forms.Firmware
 		    if (!IsFirmwareLoaded())
                 return;
 
-            if (FirmwareHandler.Connected)
+            if (FirmwareHandler.IsConnected)
             {
                 try
                 {
                     // Subscribes for download progress. The subscription is removed by the error
                     // or end event, or here if DownloadFirmware throws.
                     FirmwareHandler.Progress += FirmwareHandlerProgress;
-                    string msg;
-                    if (!FirmwareHandler.DownloadFirmware(out msg))
-                        progressStatus.CurrentAction = msg;
+                    if (!FirmwareHandler.DownloadFirmware())
+                        progressStatus.CurrentAction = FirmwareHandler.LastError;
                 }
                 catch (Exception)
                 {
@@ -892,7 +892,7 @@ namespace Zallevia.Scan.Forms.Firmware
                     this.browse.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => this.browse.Enabled = true));
                     this.connectToDevice.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => this.connectToDevice.Enabled = true));
 					break;
-				case Firmware.DeviceActions.EndFirwmareDownload:
+				case Firmware.DeviceActions.EndFirmwareDownload:
 					Debug.WriteLine("DeviceActions.EndFirwmareDownload: FirmwareHandler.Progress -= FirmwareHandlerProgress");
 					FirmwareHandler.Progress -= FirmwareHandlerProgress;
 					this.State = Firmware.DeviceActions.Idle;

@@ -173,7 +173,7 @@ namespace Zallevia.Scan.Forms.Firmware
             GLItem item = guiDevices[scanInformationVar];
             this.BeginInvoke(new MethodInvoker(delegate
             {
-                ((ProgressBar)item.SubItems[7].Control).Value = (int)(progress * 100);
+                ((System.Windows.Forms.ProgressBar)item.SubItems[7].Control).Value = (int)(progress * 100);
             }));
         }
 
@@ -271,7 +271,7 @@ namespace Zallevia.Scan.Forms.Firmware
             Debug.WriteLine("FirmwareHandlerProgress after base.FirmwareHandlerProgress(sender, e) " + System.Enum.GetName(typeof(Zallevia.Scan.Firmware.DeviceActions), e.Action));
             switch (e.Action)
             {
-                case Zallevia.Scan.Firmware.DeviceActions.EndFirwmareDownload:
+                case Zallevia.Scan.Firmware.DeviceActions.EndFirmwareDownload:
                     // downloadFailed is written before Set so the worker sees the result once it
                     // wakes.
                     downloadFailed = false; 
