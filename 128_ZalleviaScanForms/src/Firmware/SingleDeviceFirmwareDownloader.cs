@@ -56,6 +56,23 @@ namespace Zallevia.Scan.Forms.Firmware
             StartPosition = (System.Windows.Forms.FormStartPosition)startPosition;
         }
 
+        /// <summary>
+        /// The controls the older multi-device view derived from this one (MultipleDeviceSerialFirmwareDownloader) places
+        /// and enables: download and connect button and progress status of the main panel, the device information panel.
+        /// </summary>
+        protected EditorSDK.Forms.Button fwDownload => _mainPanel.DownloadButton;
+
+        protected EditorSDK.Forms.Button connectToDevice => _mainPanel.ConnectButton;
+
+        protected ProgressStatus progressStatus => _mainPanel.ProgressStatus;
+
+        protected Control deviceConnectionStatusGroup => deviceInfoPanel;
+
+        /// <summary>
+        /// Closes the window after a successful download.
+        /// </summary>
+        protected bool CloseOnEndFirwmareDownload { get; set; }
+
         public SingleDeviceFirmwareDownloader(IEditorServiceProvider serviceProvider)
             : base(serviceProvider)
         {
@@ -342,6 +359,23 @@ namespace Zallevia.Scan.Forms.Firmware
             base.SetProgress(device, actionText, progress, subprogress, additionalInfo);
         }
 
+        /// <summary>
+        /// Progress of a device's action.
+        /// </summary>
+        public virtual void SetProgress(ScanInformationVar device, DeviceActions action, string actionText, double progress, double subprogress)
+        {
+            SetProgress(device, actionText, progress, subprogress, string.Empty);
+        }
+
+        /// <summary>
+        /// Shows the loaded firmware's version, release date and notes.
+        /// </summary>
+        public virtual void SetInformationOnLoadedFirmware(IFirmwareInformation firmwareInformation)
+        {
+            SetGuiFirmwareInformation(new Dictionary<string, object> { { "Version", firmwareInformation.Version } }, firmwareInformation.ReleaseDate,
+                firmwareInformation.ShortReleaseNotes, firmwareInformation.LongReleaseNotes);
+        }
+
         public override void SetGuiDeviceTypeInformation(ScanInformationVar device, Dictionary<string, object> deviceInfo)
         {
             if (InvokeRequired)
@@ -403,6 +437,11 @@ namespace Zallevia.Scan.Forms.Firmware
                 _mainPanel.ConnectButtonEnabled = true;
             Update();
             base.EndFirmwareDownload(device, text, success);
+            if (success && CloseOnEndFirwmareDownload)
+            {
+                DialogResult = DialogResult.OK;
+                Close();
+            }
         }
 
         public override void AddLogMessage(string message)

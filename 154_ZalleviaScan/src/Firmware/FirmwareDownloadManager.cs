@@ -44,6 +44,24 @@ namespace Zallevia.Scan.Firmware
         }
 
 
+        /// <summary>
+        /// Constructor for the downloads of one firmware handler.
+        /// </summary>
+        /// <param name="firmwareDownloaderGUI">The gui (its view type).</param>
+        /// <param name="firmwareHandler">The firmware handler.</param>
+        /// <param name="serviceProvider">The service provider.</param>
+        /// <param name="downloadImmediately">perform download after a connect if true</param>
+        public FirmwareDownloadManager(IFirmwareDownloaderGui firmwareDownloaderGUI, IFirmwareHandler firmwareHandler, IEditorServiceProvider serviceProvider, bool downloadImmediately)
+            : base(firmwareDownloaderGUI, serviceProvider, null)
+        {
+            DownloadImmediatly = downloadImmediately;
+            ActiveFirmwareHandler = firmwareHandler;
+
+            FirmwareDownloaderGUI.LoadFirmwareFile += LoadFirmwareFile;
+            FirmwareDownloaderGUI.DownloadFirmware += DownloadFirmware;
+            FirmwareDownloaderGUI.AddFirmware += AddFirmware;
+        }
+
         #endregion
 
         #region Non-public methods

@@ -46,7 +46,7 @@ namespace Zallevia.Scan.Firmware
         protected override void ConnectionStarted(IFirmwareHandler firmwareHandler, FirmwareHandlerProgressEventArgs e)
         {
             base.ConnectionStarted(firmwareHandler, e);
-            FirmwareDownloaderGUI.SetGuiDeviceTypeInformation(null, firmwareHandler.GetDeviceInformation());
+            FirmwareDownloaderGUI.SetGuiDeviceTypeInformation(null, firmwareHandler.GetDeviceInformation(ServiceProvider.TransTable.CurrentLanguageName));
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Zallevia.Scan.Firmware
             try
             {
                 System.Diagnostics.Debug.WriteLine(String.Format("MultipleDeviceFirmwareDownloadManager: EndFirmwareDownload - {0} (LastDevice:{1})", e.Device.DeviceName, Convert.ToString(firmwareHandler.LastDevice)));
-                FirmwareDownloaderGUI.EndFirmwareDownload(e.Device, e.ActionMessage, e.Action == DeviceActions.EndFirwmareDownload);
+                FirmwareDownloaderGUI.EndFirmwareDownload(e.Device, e.ActionMessage, e.Action == DeviceActions.EndFirmwareDownload);
             }
             catch (Exception){}
             if (firmwareHandler.LastDevice)
@@ -111,8 +111,8 @@ namespace Zallevia.Scan.Firmware
             // The handler learns about the stop through this flag and the cancel call. Both the
             // Stop and the Continue click raise this event, and the CancelEventArgs value is not
             // read here.
-            FirmwareHandler.StopMultipleDeviceFirmwareDownload = true;
-            CancelConnection(FirmwareHandler);
+            ActiveFirmwareHandler.StopMultipleDeviceFirmwareDownload = true;
+            CancelConnection(ActiveFirmwareHandler);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace Zallevia.Scan.Firmware
         /// <param name="e"></param>
         private void LastDevice(object sender, StateEventArgs e)
         {
-            e.State = FirmwareHandler.LastDevice;
+            e.State = ActiveFirmwareHandler.LastDevice;
         }
 
         /// <summary>
@@ -140,10 +140,10 @@ namespace Zallevia.Scan.Firmware
             {
                 //all device updated
                 FirmwareDownloaderGUI.ShowMessageBox(Title, ServiceProvider.TransTable.Translate("DevicesUpToDate"),
-                    ShowMessageBoxButton.OK, ShowMessageBoxIcon.Information);
+                    Zallevia.Scan.Interfaces.MsgBoxButtons.OK, Zallevia.Scan.Interfaces.MsgBoxIcon.Information);
             }
-            else if (IsFirmwareLoaded(FirmwareHandler, e))
-                Download(devices.Clone(), e);
+            else if (IsFirmwareLoaded(ActiveFirmwareHandler, e))
+                Download(new ScanInformationVarList(devices), e);
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace Zallevia.Scan.Firmware
         /// </summary>
         protected override bool IsConnecting()
         {
-            return FirmwareHandler.IsConnecting;
+            return ActiveFirmwareHandler.IsConnecting;
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace Zallevia.Scan.Firmware
         /// </summary>
         protected override bool IsDownloading()
         {
-            return FirmwareHandler.IsDownloading;
+            return ActiveFirmwareHandler.IsDownloading;
         }
 
         /// <summary>
@@ -167,10 +167,10 @@ namespace Zallevia.Scan.Firmware
         /// </summary>
         private void SetFailedDevices()
         {
-            ((IMultipleDeviceFirmwareDownloaderGui)FirmwareDownloaderGUI).SetDevicesStateToFailed(FirmwareHandler.FailedDevices);
+            ((IMultipleDeviceFirmwareDownloaderGui)FirmwareDownloaderGUI).SetDevicesStateToFailed(ActiveFirmwareHandler.FailedDevices);
             // The next download retries only the devices that failed. The list is cloned so the
             // handler can reuse its own.
-            devices = FirmwareHandler.FailedDevices.Clone();
+            devices = new ScanInformationVarList(ActiveFirmwareHandler.FailedDevices);
         }
 
         /// <summary>
@@ -184,23 +184,23 @@ namespace Zallevia.Scan.Firmware
                 return;
             try
             {
-                AttachFirmwareConnectionHandler(FirmwareHandler);
-                AttachFirmwareDownloadProgressHandler(FirmwareHandler);
+                AttachFirmwareConnectionHandler(ActiveFirmwareHandler);
+                AttachFirmwareDownloadProgressHandler(ActiveFirmwareHandler);
                 string filepath;
                 // When the serial download does not start, handlers are detached right away,
                 // because no finish event will arrive to detach them.
-                if (!(FirmwareHandler.DownloadFirmwareSerial(scanInformationVarList, out filepath)))
+                if (!(ActiveFirmwareHandler.DownloadFirmwareSerial(scanInformationVarList, out filepath)))
                 {
-                    DetachFirmwareConnectionHandler(FirmwareHandler);
-                    DetachFirmwareDownloadProgressHandler(FirmwareHandler);
+                    DetachFirmwareConnectionHandler(ActiveFirmwareHandler);
+                    DetachFirmwareDownloadProgressHandler(ActiveFirmwareHandler);
                 }
             }
             catch (Exception)
             {
                 // Any exception while starting also detaches both handlers, so a later attempt
                 // does not attach them twice.
-                DetachFirmwareConnectionHandler(FirmwareHandler);
-                DetachFirmwareDownloadProgressHandler(FirmwareHandler);
+                DetachFirmwareConnectionHandler(ActiveFirmwareHandler);
+                DetachFirmwareDownloadProgressHandler(ActiveFirmwareHandler);
             }
         }
 

@@ -66,6 +66,15 @@ namespace Zallevia.Scan.Forms.Firmware.Panels
             }
         }
 
+        /// <summary>
+        /// The download and connect buttons and the progress status, for downloader views that place them themselves.
+        /// </summary>
+        public EditorSDK.Forms.Button DownloadButton => fwDownload;
+
+        public EditorSDK.Forms.Button ConnectButton => connectToDevice;
+
+        public ProgressStatus ProgressStatus => progressStatus;
+
         public bool DownloadButtonEnabled
         {
             get

@@ -53,11 +53,21 @@ namespace Zallevia.Scan.Forms.Firmware
         /// <param name="serviceProvider"></param>
         /// <param name="scanInformationVars">The scan information vars.</param>
         public MultipleDeviceSerialFirmwareDownloader(IEditorServiceProvider serviceProvider, ScanInformationVarList scanInformationVars)
-            : base(scanInformationVars[0].DeviceTypeAttached, serviceProvider, false)
+            : base(scanInformationVars[0].DeviceTypeAttached, serviceProvider, false, Zallevia.Scan.Interfaces.DialogStartPosition.CenterScreen)
         {
             InitializeComponent();
             CloseOnEndFirwmareDownload = false;
             guiDevices = new Dictionary<ScanInformationVar, GLItem>();
+            Initialize(serviceProvider, scanInformationVars, Zallevia.Scan.Interfaces.DialogStartPosition.CenterScreen);
+        }
+
+        /// <summary>
+        /// Fills the device list, one row per device, and places the window.
+        /// </summary>
+        public void Initialize(IEditorServiceProvider serviceProvider, ScanInformationVarList scanInformationVars, Zallevia.Scan.Interfaces.DialogStartPosition startPosition)
+        {
+            ServiceProvider = serviceProvider;
+            StartPosition = (FormStartPosition)startPosition;
 
             // Column 0 is the image column, and columns 4 (MAC) and 5 (firmware) keep their
             // designer captions. Translating by index means these indices must match the designer
