@@ -267,6 +267,7 @@ namespace TornetorA.Tests
             Assert.True(password.ApplyNewPassword("secret"));
             Assert.True(drive.PasswordProtected);
             Assert.False(password.VerifyPassword("wrong"));
+            Assert.False(password.VerifyPassword(string.Empty));
             Assert.True(password.VerifyPassword("secret"));
             // changed with the old one: afterwards only the new one is accepted
             Assert.True(password.ChangePassword("secret", "other"));

@@ -25,7 +25,8 @@ namespace FedpDriveStandIn
         /// <summary>
         /// A password object was written (subindex 1: a new password, taken where the device has none or the right one was
         /// entered on this connection, an empty one removes it; 2: the password entered, read back as entered while it is the
-        /// device's, else empty; 3: the master password). The written text is not kept in the objects 1 and 3.
+        /// device's, else erased (the empty entry too is refused); 3: the master password). The written text
+        /// is not kept in the objects 1 and 3.
         /// </summary>
         private void PasswordWritten(byte sub)
         {
@@ -43,7 +44,8 @@ namespace FedpDriveStandIn
                     break;
                 case 2:
                     loggedIn = password.Length == 0 || text == password;
-                    SetText(2, loggedIn ? text : string.Empty);
+                    if (loggedIn) SetText(2, text);
+                    else Erase(2);
                     break;
                 case 3:
                     if (MasterPassword != null && text == MasterPassword) password = string.Empty;
@@ -72,6 +74,17 @@ namespace FedpDriveStandIn
             long key = Key(passwordIndex, sub);
             KeyValuePair<byte, byte[]> o;
             if (objects.TryGetValue(key, out o)) objects[key] = new KeyValuePair<byte, byte[]>(o.Key, Text(o.Value.Length, text));
+        }
+
+        /// <summary>A refused entry: the object's bytes erased (0xFF).</summary>
+        private void Erase(byte sub)
+        {
+            long key = Key(passwordIndex, sub);
+            KeyValuePair<byte, byte[]> o;
+            if (!objects.TryGetValue(key, out o)) return;
+            var erased = new byte[o.Value.Length];
+            for (int i = 0; i < erased.Length; i++) erased[i] = 0xFF;
+            objects[key] = new KeyValuePair<byte, byte[]>(o.Key, erased);
         }
 
         private static string TextOf(byte[] value)
