@@ -12,6 +12,8 @@ using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.WizardSteps;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.DocumentManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers;
@@ -107,6 +109,38 @@ namespace TornetorA.Tests
             Assert.Equal("CMMO-ST-C5-1-DION", result.Controller);
             Assert.Equal("EMMS-ST-42-S-SE", result.Motor);
             Assert.Equal("CMMO-ST", result.Comment);
+        }
+
+        [Fact]
+        public void TheDeviceDataExportedAsParameterFileAreImportedBackIntoTheProject()
+        {
+            plugin.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value = "CMMO-ST-C5-1-DION";
+            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 701;
+            plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1001;
+            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 250;
+            string file = Path.Combine(dir, "export.fpf");
+            var messages = new List<string>();
+            EventHandler<Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageShowingEventArgs> answer = (sender, e) => messages.Add(e.Text);
+            Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Showing += answer;
+            try
+            {
+                // the export dialog's command: the CMMO-ST's own file, for its firmware 1.7
+                var information = new DeviceDataExportInformation { ExportFormat = ExportFormat.ZalleviaParameterFile, FilePath = file, Comment = "export" };
+                plugin.DataManager.SendCommand("ExportDeviceData", new Zallevia.EditorSDK.CommandEventArgs(information));
+                Assert.Empty(messages);
+                Assert.Equal(7, plugin.DataManager.ParameterFileManager.Import(file).Document.FirmwareMinorVersion);
+
+                // the import dialog's command takes the file's data into the project
+                plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 1;
+                var import = new Zallevia.EditorSDK.CommandEventArgs(file);
+                plugin.DataManager.SendCommand("ImportDeviceData", import);
+                Assert.Null(import.ReturnValue);
+                Assert.Equal(250, plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value);
+            }
+            finally
+            {
+                Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Showing -= answer;
+            }
         }
 
         [Fact]

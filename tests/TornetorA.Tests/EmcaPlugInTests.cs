@@ -12,6 +12,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using Size = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.Size;
 using Zallevia.TORNETOR.PlugInImplementation.Emca;
 using Zallevia.TORNETOR.PlugInImplementation.Emca.DocumentManagement;
@@ -95,6 +96,38 @@ namespace TornetorA.Tests
             Assert.Equal("controller EMCA-EC-1 integrated", result.Controller);
             Assert.Equal("EMCA-EC-67-M-1TE", result.Motor);
             Assert.Equal("EMCA", result.Comment);
+        }
+
+        [Fact]
+        public void TheDeviceDataExportedAsParameterFileAreImportedBackIntoTheProject()
+        {
+            plugin.Params.CmmoBase.Runtime.Configuration.MotorDescription.Value = "EMCA-EC-67-M-1TE-PN";
+            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 703;
+            plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1001;
+            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 250;
+            string file = Path.Combine(dir, "export.fpf");
+            var messages = new List<string>();
+            EventHandler<Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageShowingEventArgs> answer = (sender, e) => messages.Add(e.Text);
+            Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Showing += answer;
+            try
+            {
+                // the export dialog's command: the EMCA's own file (V2, for its firmware 1.3), which its manager reads
+                var information = new DeviceDataExportInformation { ExportFormat = ExportFormat.ZalleviaParameterFile, FilePath = file, Comment = "export" };
+                plugin.DataManager.SendCommand("ExportDeviceData", new Zallevia.EditorSDK.CommandEventArgs(information));
+                Assert.Empty(messages);
+                Assert.Equal(3, plugin.DataManager.ParameterFileManager.Import(file).Document.FirmwareMinorVersion);
+
+                // the import dialog's command takes the file's data into the project
+                plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 1;
+                var import = new Zallevia.EditorSDK.CommandEventArgs(file);
+                plugin.DataManager.SendCommand("ImportDeviceData", import);
+                Assert.Null(import.ReturnValue);
+                Assert.Equal(250, plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value);
+            }
+            finally
+            {
+                Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Showing -= answer;
+            }
         }
 
         [Fact]

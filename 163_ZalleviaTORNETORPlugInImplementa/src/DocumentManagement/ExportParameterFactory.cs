@@ -45,7 +45,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
         case ExportFormat.Xml:
           return new XmlFileExportManager();
         case ExportFormat.ZalleviaParameterFile:
-          return new ZalleviaParameterFileManager( ServiceProvider );
+          // the device plug-in's manager: the file version and firmware it writes for
+          return ( (Managers.CmmoBaseDataManager)ServiceProvider ).ParameterFileManager;
         default:
           // Any format without a case, including values outside the enum, throws
           // NotSupportedException.

@@ -1480,6 +1480,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 			this.ServiceProvider.RegCommandHandler("RestoreFactorySettings", new Zallevia.EditorSDK.CommandEventHandler(this.RestoreFactorySettings));
 			this.ServiceProvider.RegCommandHandler("FirmwareUpdate", new Zallevia.EditorSDK.CommandEventHandler(this.UpdateFirmware));
 			this.ServiceProvider.RegCommandHandler("BackupRecovery", new Zallevia.EditorSDK.CommandEventHandler(this.BackupRecovery));
+			this.ServiceProvider.RegCommandHandler("BackupDeviceData", new Zallevia.EditorSDK.CommandEventHandler(this.BackupDeviceData));
+			this.ServiceProvider.RegCommandHandler("RestoreDeviceData", new Zallevia.EditorSDK.CommandEventHandler(this.RestoreDeviceData));
+			this.ServiceProvider.RegCommandHandler("ImportDeviceData", new Zallevia.EditorSDK.CommandEventHandler(this.ImportDeviceData));
 			this.ServiceProvider.RegCommandHandler("ReadDiagnosticMemory", new Zallevia.EditorSDK.CommandEventHandler(this.ReadDiagnosticMemory));
 			this.ServiceProvider.RegCommandHandler("DeleteDiagnosticMemory", new Zallevia.EditorSDK.CommandEventHandler(this.DeleteDiagnosticMemory));
 			this.ServiceProvider.RegCommandHandler("ReadCurrentNetworkSettings", new Zallevia.EditorSDK.CommandEventHandler(this.ReadCurrentNetworkSettings));
@@ -1553,6 +1556,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 			this.ServiceProvider.UnregCommandHandler("RestoreFactorySettings", new Zallevia.EditorSDK.CommandEventHandler(this.RestoreFactorySettings));
 			this.ServiceProvider.UnregCommandHandler("FirmwareUpdate", new Zallevia.EditorSDK.CommandEventHandler(this.UpdateFirmware));
 			this.ServiceProvider.UnregCommandHandler("BackupRecovery", new Zallevia.EditorSDK.CommandEventHandler(this.BackupRecovery));
+			this.ServiceProvider.UnregCommandHandler("BackupDeviceData", new Zallevia.EditorSDK.CommandEventHandler(this.BackupDeviceData));
+			this.ServiceProvider.UnregCommandHandler("RestoreDeviceData", new Zallevia.EditorSDK.CommandEventHandler(this.RestoreDeviceData));
+			this.ServiceProvider.UnregCommandHandler("ImportDeviceData", new Zallevia.EditorSDK.CommandEventHandler(this.ImportDeviceData));
 			this.ServiceProvider.UnregCommandHandler("ReadDiagnosticMemory", new Zallevia.EditorSDK.CommandEventHandler(this.ReadDiagnosticMemory));
 			this.ServiceProvider.UnregCommandHandler("DeleteDiagnosticMemory", new Zallevia.EditorSDK.CommandEventHandler(this.DeleteDiagnosticMemory));
 			this.ServiceProvider.UnregCommandHandler("ReadCurrentNetworkSettings", new Zallevia.EditorSDK.CommandEventHandler(this.ReadCurrentNetworkSettings));
@@ -2325,6 +2331,111 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 					// has been already raised through Goffline, but to make sure
 					this._onlyBackupRecovery = false;
 				}
+			}
+		}
+
+		/// <summary>
+		/// The device's data of a parameter file as one method on the variable clone: the methods named, then the upload or
+		/// download methods of every page.
+		/// </summary>
+		private GenericMultiParameterFedpCommunicationMethod DeviceDataMethod(bool upload, params string[] methods)
+		{
+			var names = new System.Collections.Generic.List<string>(methods);
+			foreach (Zallevia.TORNETOR.PlugInBase.Drives.Communication.CommunicationAdapter adapter in base.Plugin.DrivesGuiManager.GetCommunicationAdapters())
+			{
+				names.AddRange(upload ? adapter.GetUploadMethods() : adapter.GetDownloadMethods());
+			}
+			base.CloneMethodList.Merge("DynamicDeviceDataMethod", names.ToArray());
+			var method = (GenericMultiParameterFedpCommunicationMethod)base.CloneMethodList["DynamicDeviceDataMethod"];
+			base.CloneMethodList.Remove("DynamicDeviceDataMethod");
+			return method;
+		}
+
+		/// <summary>
+		/// Saves the device's data in a parameter file (the command's parameter: its name): every page is uploaded into the
+		/// variable clone, so the project keeps its values, and written with the configuration (the project's, which the
+		/// device has while online).
+		/// </summary>
+		private void BackupDeviceData(string command, CommandEventArgs e)
+		{
+			CmmoBaseDataManager data = (CmmoBaseDataManager)base.Plugin.DataManager;
+			try
+			{
+				data.CopyValuesToClone();
+				SyncMethodCallResult result = this.ExecuteSyncCustomMethod(this.DeviceDataMethod(true));
+				if (!result.Success)
+				{
+					this.ShowCommunicationError(result.Timeout ? CommStatus.TimeOut : CommStatus.Error, result.ErrorDescription.Description, new CallErrorEventArgs(result.ErrorDescription));
+					return;
+				}
+				var entries = this.DeviceDataMethod(false, "DownloadComponentDescriptions", "DownloadMotorAndAxisConfiguration", "DownloadMotorParameter").Export();
+				data.ParameterFileManager.Export(entries, (string)e.Parameter, ((IDrivesVarsT)Params).Drives.Device.Data.DeviceName.Value);
+			}
+			catch (Exception)
+			{
+				base.Plugin.DrivesGuiManager.ShowMessageBox(this.Translations.DialogErrorMessagesExportDeviceData.ID, this.Translations.DialogErrorMessagesTitle.ID, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+			}
+		}
+
+		/// <summary>
+		/// Writes the pages of a parameter file (the command's parameter: its name) into the device and stores them there;
+		/// the file's values go through the variable clone, so the project keeps its values until the user uploads them.
+		/// </summary>
+		private void RestoreDeviceData(string command, CommandEventArgs e)
+		{
+			if (!((CmmoBasePlugIn)this.Plugin).CheckRestoreDeviceDataIsPossible())
+			{
+				return;
+			}
+
+			CmmoBaseDataManager data = (CmmoBaseDataManager)base.Plugin.DataManager;
+			try
+			{
+				ZalleviaParameterFile document = data.ParameterFileManager.Import((string)e.Parameter).Document;
+				data.CopyValuesToClone();
+				this.DeviceDataMethod(true).Import(document.ExportEntries);
+				SyncMethodCallResult result = this.ExecuteSyncCustomMethod(this.DeviceDataMethod(false));
+				if (!result.Success)
+				{
+					this.ShowCommunicationError(result.Timeout ? CommStatus.TimeOut : CommStatus.Error, result.ErrorDescription.Description, new CallErrorEventArgs(result.ErrorDescription));
+					return;
+				}
+				if (!this.ExecuteStoreDataInDevice())
+				{
+					base.Plugin.DrivesGuiManager.ShowMessageBox(this.Translations.DialogStoreDataInDeviceError.ID, this.Translations.DialogStoreDataInDeviceTitle.ID, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+					return;
+				}
+			}
+			catch (Exception ex)
+			{
+				base.Plugin.DrivesGuiManager.ShowMessageBox(ex.Message, this.Translations.DialogDeviceDataImportImportErrorCaption.ID, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+				return;
+			}
+
+			if (RecoverySuccessDialog.ShowDialog(base.Plugin.DrivesGuiManager.FrameworkForm, base.ServiceProvider) == RecoverySuccessDialogResult.Upload)
+			{
+				base.ServiceProvider.SendCommand("UploadCommand", CommandEventArgs.Empty);
+			}
+		}
+
+		/// <summary>
+		/// Takes the device data of a parameter file (the command's parameter: its name) into the project as an upload takes
+		/// the device's: the configuration, then every page; ReturnValue is the exception when the file can't be taken.
+		/// </summary>
+		private void ImportDeviceData(string command, CommandEventArgs e)
+		{
+			try
+			{
+				CmmoBaseDataManager data = (CmmoBaseDataManager)base.Plugin.DataManager;
+				ZalleviaParameterFile document = data.ParameterFileManager.Import((string)e.Parameter).Document;
+				this.ReadDeviceConfigurationFromImport(document);
+				data.CopyValuesToClone();
+				this.DeviceDataMethod(true).Import(document.ExportEntries);
+				data.TakeCloneValues();
+			}
+			catch (Exception ex)
+			{
+				e.ReturnValue = ex;
 			}
 		}
 

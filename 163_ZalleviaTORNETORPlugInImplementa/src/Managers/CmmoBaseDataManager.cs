@@ -130,6 +130,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             }
 
             ErrorGroupMapping = new CmmoBaseErrorGroupMapping();
+            // the device plug-ins set their own manager when they open
+            ParameterFileManager = new ZalleviaParameterFileManager(this);
         }
 
 

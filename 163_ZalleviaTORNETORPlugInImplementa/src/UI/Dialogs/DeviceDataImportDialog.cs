@@ -287,7 +287,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
 				try
 				{
 					// read file
-					ZalleviaParameterFileManager manager = new ZalleviaParameterFileManager( this.ServiceProvider );
+					ZalleviaParameterFileManager manager = ( (Managers.CmmoBaseDataManager)this.ServiceProvider ).ParameterFileManager;
 					// Import only reads the file to fill the preview. The device itself is changed
 					// only later, by the Import button, which sends a command naming the same
 					// file.
