@@ -276,6 +276,28 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void AFirmwareFileIsDownloadedAndTheDriveReportsItsVersion()
+        {
+            GoOnlineWithTheDevicesData();
+            // a firmware file whose header names the main controller's version 1.9.0.0
+            var firmware = new byte[284];
+            BitConverter.GetBytes((ushort)1).CopyTo(firmware, 144);
+            BitConverter.GetBytes((ushort)9).CopyTo(firmware, 146);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zfw");
+            File.WriteAllBytes(file, firmware);
+            object finished = null;
+            Zallevia.EditorSDK.CommandEventHandler done = (command, e) => finished = e.Parameter;
+            plugin.DataManager.RegCommandHandler("WizardDownloadFirmwareFinished", done);
+            // the firmware wizard's command
+            plugin.DataManager.SendCommand("DownloadFirmware", new Zallevia.EditorSDK.CommandEventArgs(file));
+            plugin.DataManager.UnregCommandHandler("WizardDownloadFirmwareFinished", done);
+            File.Delete(file);
+            Assert.Equal(true, finished);
+            Assert.Equal(firmware, drive.FirmwareFile);
+            Assert.StartsWith("1.9.0.0", System.Text.Encoding.ASCII.GetString(drive.GetObject(0x2005, 0)));
+        }
+
+        [Fact]
         public void TheOptimisationPageDownloadsTheProjectsCurrentControlAndUploadsTheDevices()
         {
             GoOnlineWithTheDevicesData();

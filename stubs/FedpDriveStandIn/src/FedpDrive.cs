@@ -1,5 +1,5 @@
 // Stand-in for a drive that speaks FEDP (the binary parameter protocol of the TORNETOR FEDP methods, parts 136 and 301)
-// over TCP on loopback: answers the parameter, block and file services from its own object table.
+// over TCP on loopback: answers the parameter, block, file and firmware services from its own object table.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -197,6 +197,7 @@ namespace FedpDriveStandIn
                     case 0x15: BlockTransferActive = false; break;
                     case 0x20: w.Write(ParameterFile); break;
                     case 0x21: ParameterFile = data; break;
+                    case 0x31: ack = FirmwareWritten(data); break;
                     case 0x40: // ReadTraceData
                         if (TraceData == null) ack = NoTraceData;
                         else w.Write(TraceData);
