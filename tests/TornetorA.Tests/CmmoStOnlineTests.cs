@@ -297,6 +297,55 @@ namespace TornetorA.Tests
             Assert.StartsWith("1.9.0.0", System.Text.Encoding.ASCII.GetString(drive.GetObject(0x2005, 0)));
         }
 
+        /// <summary>Sends the command and closes the dialog of the type it shows; false if it shows none.</summary>
+        private bool CloseWhenShown<T>(string command, object parameter) where T : System.Windows.Forms.Form
+        {
+            bool shown = false;
+            EventHandler close = (sender, e) =>
+            {
+                foreach (T form in System.Windows.Forms.Application.OpenForms.OfType<T>().ToList())
+                {
+                    shown = true;
+                    form.Close();
+                }
+            };
+            System.Windows.Forms.Application.Idle += close;
+            try
+            {
+                plugin.DataManager.SendCommand(command, new Zallevia.EditorSDK.CommandEventArgs(parameter));
+            }
+            finally
+            {
+                System.Windows.Forms.Application.Idle -= close;
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void ABackupOfTheDevicesDataIsWrittenToAFileAndRestoredIntoTheDevice()
+        {
+            GoOnlineWithTheDevicesData();
+            // the project's controller and motor, as its configuration names them (the upload leaves the CMMO-ST's motor id -1)
+            plugin.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value = "CMMO-ST-C5-1-DIOP";
+            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 701;
+            const int Jog = 8448;
+            double projectVelocity = plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value;
+            Set(Jog, 1, 4321);
+            // the online menu's command shows the backup dialog
+            Assert.True(CloseWhenShown<Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.BackupRecoveryDialog>("BackupRecovery", null));
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fpf");
+            // the backup dialog's save: the device's data in a file, the project keeps its own
+            plugin.DataManager.SendCommand("BackupDeviceData", new Zallevia.EditorSDK.CommandEventArgs(file));
+            Assert.True(File.Exists(file), string.Join(" | ", messages));
+            Assert.Equal(projectVelocity, plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value);
+
+            // its recovery writes the file's data into the device and asks whether to upload them (here: no)
+            Set(Jog, 1, 1);
+            Assert.True(CloseWhenShown<Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.RecoverySuccessDialog>("RestoreDeviceData", file), string.Join(" | ", messages));
+            File.Delete(file);
+            Assert.Equal(4321, BitConverter.ToInt32(drive.GetObject(Jog, 1), 0));
+        }
+
         [Fact]
         public void TheOptimisationPageDownloadsTheProjectsCurrentControlAndUploadsTheDevices()
         {

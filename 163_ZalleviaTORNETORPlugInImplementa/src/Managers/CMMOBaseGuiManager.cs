@@ -122,6 +122,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             ServiceProvider.RegCommandHandler("TraceCommand", TraceCommand);
             ServiceProvider.RegCommandHandler("ShowIpConfiguration", ShowIpConfigurationCommand);
             ServiceProvider.RegCommandHandler("ShowFirmwareDownload", ShowFirmwareDownloadCommand);
+            ServiceProvider.RegCommandHandler(CmmoBaseCommands.ShowBackupRecoveryDialog, ShowBackupRecoveryDialogCommand);
             ServiceProvider.RegCommandHandler("SelectTracePage", SelectTracePage);
             // The trace button is shown only in developer mode; the same rule is applied again on
             // each change of the trace configuration.
@@ -157,6 +158,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
           	ServiceProvider.UnregCommandHandler("TraceCommand", TraceCommand);
             ServiceProvider.UnregCommandHandler("ShowIpConfiguration", ShowIpConfigurationCommand);
             ServiceProvider.UnregCommandHandler("ShowFirmwareDownload", ShowFirmwareDownloadCommand);
+            ServiceProvider.UnregCommandHandler(CmmoBaseCommands.ShowBackupRecoveryDialog, ShowBackupRecoveryDialogCommand);
             ServiceProvider.UnregCommandHandler("SelectTracePage", SelectTracePage);
             Params.Drives.Device.Status.Online.ValueChanged -= StateOnline_Changed;
             Params.Drives.Plugin.Status.WriteAccess.ValueChanged -= WriteAccess_Changed;
@@ -417,6 +419,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         private void ShowFirmwareDownloadCommand(string command, CommandEventArgs e)
         {
             FirmwareDownloadWizard.ShowDialog(FrameworkForm, ServiceProvider);
+        }
+
+        private void ShowBackupRecoveryDialogCommand(string command, CommandEventArgs e)
+        {
+            using (UI.Dialogs.BackupRecoveryDialog dialog = new UI.Dialogs.BackupRecoveryDialog())
+            {
+                dialog.ServiceProvider = ServiceProvider;
+                dialog.ShowDialog(FrameworkForm);
+            }
         }
 
         private void SelectTracePage(string command, CommandEventArgs e)

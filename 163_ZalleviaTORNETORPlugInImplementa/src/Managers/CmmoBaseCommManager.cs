@@ -2371,6 +2371,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 				var entries = this.DeviceDataMethod(false, "DownloadComponentDescriptions", "DownloadMotorAndAxisConfiguration", "DownloadMotorParameter").Export();
 				data.ParameterFileManager.Export(entries, (string)e.Parameter, ((IDrivesVarsT)Params).Drives.Device.Data.DeviceName.Value);
 			}
+			catch (NotSupportedException)
+			{
+				base.Plugin.DrivesGuiManager.ShowMessageBox(this.Translations.DialogErrorMessagesExportDeviceDataEmptyProject.ID, this.Translations.DialogErrorMessagesTitle.ID, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+			}
 			catch (Exception)
 			{
 				base.Plugin.DrivesGuiManager.ShowMessageBox(this.Translations.DialogErrorMessagesExportDeviceData.ID, this.Translations.DialogErrorMessagesTitle.ID, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
