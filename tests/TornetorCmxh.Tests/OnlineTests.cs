@@ -105,8 +105,17 @@ namespace TornetorCmxh.Tests
             Assert.Equal("1.3.0.0", plugin.Params.CmmoBase.Device.Information.FirmwareVersion.Value);
             // the I/O image is read while online
             drive.SetObject(0x2047, 2, FedpDrive.UInt08, new byte[] { 1 });
+            // the digital I/O page's record selection 1, enable and record number, fault and load voltage
+            drive.SetObject(0x2047, 25, FedpDrive.UInt08, new byte[] { 1 });
+            drive.SetObject(0x2047, 31, FedpDrive.UInt08, new byte[] { 1 });
+            drive.SetObject(0x2047, 32, FedpDrive.UInt08, new byte[] { 5 });
+            drive.SetObject(0x2048, 20, FedpDrive.UInt08, new byte[] { 1 });
+            drive.SetObject(0x2048, 21, FedpDrive.UInt08, new byte[] { 1 });
             plugin.CommManager.ExecuteSyncMethod("ReadIOBusStatus");
-            Assert.True(plugin.Params.CmmoBase.Device.Status.IOBus.Inputs.ControlEnable.Value);
+            var io = plugin.Params.CmmoBase.Device.Status.IOBus;
+            Assert.True(io.Inputs.ControlEnable.Value);
+            Assert.True(io.Inputs.RecordSelection1.Value && io.Inputs.Enable.Value && io.Outputs.Fault.Value && io.Outputs.LoadVoltage.Value);
+            Assert.Equal(5, io.Inputs.RecordNumber.Value);
             plugin.CommManager.GoOffline();
             Assert.False(plugin.CommManager.Online);
         }
