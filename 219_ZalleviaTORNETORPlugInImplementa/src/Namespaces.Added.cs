@@ -56,7 +56,6 @@ namespace Zallevia.EditorSDK.Forms.CurveEditor { }
 namespace Zallevia.EditorSDK.Forms.Grid.Extensionmethods { }
 namespace Zallevia.EditorSDK.Forms.KeyboardShortcut { }
 namespace Zallevia.EditorSDK.Forms.Layouts { }
-namespace Zallevia.EditorSDK.Forms.ListView { }
 namespace Zallevia.EditorSDK.Forms.Menu { }
 namespace Zallevia.EditorSDK.Forms.ParameterEdit { }
 namespace Zallevia.EditorSDK.Forms.TreeView { }
@@ -115,7 +114,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.LangDatabase { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Declaration { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.EditorSDKExtensions.Events { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.Controls { }
-namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.FHPPControls { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.Grid { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Framework { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.IdentcodeParser { }
@@ -132,7 +130,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes.USB { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.MessageBox { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Page { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Properties { }
-namespace Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement.XMLSchema { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Util { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Variables { }
@@ -150,7 +147,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Classes { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ClosedLoop { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Common { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication.GeneratorAndNotifier { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Configuration { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Data { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Data.Common { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.DataAccess { }

@@ -294,9 +294,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 		/// Search for a Controller using all supported mechanism and set it directly as the controller from the properties.
 		/// </summary>
 		/// <param name="searchPattern">The pattern by which a device shall be searched.</param>
-		protected override void FindDevice(string searchPattern)
+		protected override IList<ISearchResult<IDevice>> FindDevice(string searchPattern)
 		{
 			Int32 id = FindController(searchPattern);
+			var found = new List<ISearchResult<IDevice>>();
 
 			// FindController returns -1 when nothing matches, and the current selection is then
 			// kept. The family is set before the type because the family handler replaces the type
@@ -306,7 +307,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 				TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Controller controller = _controllerRepository.GetControllerById(id);
 				_controllerFamily.Value = CmmpAsLogic.GetControllerFamilyByController(controller);
 				_controllerType.Value = id;
+				found.Add(new SearchResult<IDevice>(controller, searchPattern));
 			}
+			return found;
 		}
 
 		#endregion Protected methods

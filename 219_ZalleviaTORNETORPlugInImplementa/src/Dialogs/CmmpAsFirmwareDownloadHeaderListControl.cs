@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard;
 using Zallevia.EditorSDK;
-using Zallevia.EditorSDK.Forms.ListView;
 using ColumnHeader = Zallevia.EditorSDK.Forms.ListView.ColumnHeader;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs

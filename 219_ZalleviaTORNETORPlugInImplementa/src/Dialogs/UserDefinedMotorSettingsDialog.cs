@@ -9,6 +9,7 @@ using System.Collections;
 using System.Windows.Forms;
 using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
+using UserDefinedMotor = Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement.UserDefinedMotor;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 {

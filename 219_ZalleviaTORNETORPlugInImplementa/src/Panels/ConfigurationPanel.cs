@@ -10,6 +10,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
+using UserDefinedMotor = Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data.UserDefinedMotor;
 using Zallevia.Common.Translation;
 using Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Classes;

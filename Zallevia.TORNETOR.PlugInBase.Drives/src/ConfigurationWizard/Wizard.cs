@@ -191,6 +191,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.UserControl
         {
         }
 
+        /// <summary>The id of the first controller found for the user's input; -1 if none is found.</summary>
+        protected int FindController(string pattern)
+        {
+            using (var deviceBroker = Configuration.DeviceBrokerFactory.GetControllerDeviceBroker())
+            {
+                var searchResults = deviceBroker.GetDevice(pattern);
+                return searchResults != null && searchResults.Count > 0 ? searchResults[0].Device.Id : -1;
+            }
+        }
+
         /// <summary>The devices found, as the wizard lists them.</summary>
         protected static IList<ISearchResult<IDevice>> PrepareSearchResults<T>(IList<ISearchResult<T>> searchResults) where T : class, IDevice
         {

@@ -189,6 +189,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog
         {
         }
 
+        /// <summary>An edit variable of the entry was changed (its full name): the entry takes it as its own value.</summary>
+        protected virtual void ApplyDefaults(string sourceVariable)
+        {
+        }
+
         /// <summary>Whether the entry shown may be taken over (OK).</summary>
         protected virtual bool IsDataValid()
         {

@@ -22,7 +22,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
     /// </summary>
     public class FirmwareDownloadHeaderListControl : BaseUserControl
     {
-        protected ListView listViewFirmware = new ListView();
+        protected Zallevia.EditorSDK.Forms.ListView listViewFirmware = new Zallevia.EditorSDK.Forms.ListView();
         private readonly Dictionary<ListViewItem, FirmwareHeader> headers = new Dictionary<ListViewItem, FirmwareHeader>();
         private FirmwareFilter filter = FirmwareFilter.Empty;
         private bool columnsSet;

@@ -196,6 +196,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Interfaces
     /// <summary>A page of the communication settings dialog (one interface: Ethernet, serial, ...).</summary>
     public interface ICommunicationSettingsControl
     {
+        System.Drawing.Size Size { get; }
+
+        System.Drawing.Point Location { get; set; }
     }
 }
 

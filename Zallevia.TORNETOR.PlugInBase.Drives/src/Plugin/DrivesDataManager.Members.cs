@@ -26,6 +26,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             get { return Path.Combine(Path.Combine(Plugin.DeviceFamilyPath, "Firmware_files"), Plugin.DeviceFamilyShortName + "_1"); }
         }
 
+        /// <summary>The folder of the user-defined motors' files (UserDefinedMotors in the device family folder).</summary>
+        public string UserDefinedMotorFilesPath
+        {
+            get { return Path.Combine(Plugin.DeviceFamilyPath, "UserDefinedMotors"); }
+        }
+
         /// <summary>Reads the headers of the plug-in's firmware files; null where the plug-in has no firmware download.</summary>
         protected virtual FirmwareHeaderTemplate FirmwareHeaderTemplate
         {

@@ -111,6 +111,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             deviceStateUserControl.ControllerEnabledVar = (Zallevia.EditorSDK.Data.BoolVar)variables[DrivesConstants.Params.Drives.Device.Status.EnableOperation.FullName];
             deviceStateUserControl.ErrorVar = (Zallevia.EditorSDK.Data.BoolVar)variables["Drives.Device.Status.Error"];
             SetupLEDs();
+            SetupStates();
         }
 
         protected override void CleanupSP()
@@ -123,6 +124,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 
         /// <summary>Binds the LEDs to the device state variables.</summary>
         protected virtual void SetupLEDs()
+        {
+        }
+
+        /// <summary>Adds the further states (value panels beside the LEDs).</summary>
+        protected virtual void SetupStates()
         {
         }
 

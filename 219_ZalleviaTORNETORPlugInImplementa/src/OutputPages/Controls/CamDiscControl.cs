@@ -9,7 +9,6 @@ using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.Variables;
 
-using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Configuration;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls
