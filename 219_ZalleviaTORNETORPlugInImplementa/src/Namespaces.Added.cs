@@ -104,7 +104,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.CMMPPARProtocol.SDO { }
 namespace Zallevia.TORNETOR.PlugInBase.ComponentModel { }
 namespace Zallevia.TORNETOR.PlugInBase.ControlInterface { }
 namespace Zallevia.TORNETOR.PlugInBase.Core { }
-namespace Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Limits { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication.CMMPPARProtocol { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Config { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Configuration { }
@@ -142,7 +141,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Variables { }
 namespace Zallevia.TORNETOR.PlugInByteCode { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Adapters { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.VelocityFormat { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.DeviceDisplayValueMapping.Velocity { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Classes { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ClosedLoop { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Common { }

@@ -27,6 +27,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
             }
         }
 
+        /// <summary>
+        /// As GetMaximumAcceleration above, in the form the CMMP-AS calls it with the axis setup (it doesn't enter the
+        /// acceleration limit).
+        /// </summary>
+        public static double GetMaximumAcceleration(Axis axis, double weight, double gearExternal, double ratio,
+           double siWorkingStroke, Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup axisSetup)
+        {
+            return GetMaximumAcceleration(axis, weight, gearExternal, ratio, siWorkingStroke);
+        }
+
         public static double GetMaximumAcceleration(Axis axis, double weight, double gearExternal, double ratio, 
            double siWorkingStroke)
         {

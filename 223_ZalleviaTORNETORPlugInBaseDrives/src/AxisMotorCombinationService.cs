@@ -10,7 +10,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
         SinusoidalModulation,
         Normal,
         // the EMCA's name: positioning from the record list uses the voltage as Normal does
-        PositioningList = Normal
+        PositioningList = Normal,
+        // the CMMP-AS's names: sine commutation modulates the voltage, block commutation uses it as Normal does
+        Sinusodial = SinusoidalModulation,
+        Trapezoidal = Normal
     }
 
     /// <summary>

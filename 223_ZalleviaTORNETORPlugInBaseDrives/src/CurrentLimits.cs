@@ -144,6 +144,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
         /// <param name="gearCorrection">if set to <c>true</c> [gear correction].</param>
         /// <param name="ratedCurrent">The rated current.</param>
         /// <returns></returns>
+        /// <summary>
+        /// As GetRatedCurrent above, in the form the CMMP-AS calls it with the axis setup, the gear and the mounting kit
+        /// (they don't enter the current limit).
+        /// </summary>
+        public static double GetRatedCurrent(Motor motor, Axis axis, double gearRatio,
+            double minCurrent, bool gearCorrection, double ratedCurrent, double siWorkingStroke,
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup axisSetup, Gear gear, MountingKit mountingKit)
+        {
+            return GetRatedCurrent(motor, axis, gearRatio, minCurrent, gearCorrection, ratedCurrent, siWorkingStroke);
+        }
+
         public static double GetRatedCurrent(Motor motor, Axis axis, double gearRatio,
             double minCurrent, bool gearCorrection, double ratedCurrent, double siWorkingStroke)
         {

@@ -118,6 +118,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Limits
         /// </summary>
         /// <param name="ratio">The gearbox ratio.</param>
         /// <returns>the maximum possible velocity</returns>
+        /// <summary>
+        /// As GetMaximumVelocity(axis, ratio, siWorkingStroke), in the form the CMMP-AS calls it with the axis setup, the
+        /// connection shaft, the gear and the mounting kit (they don't enter the velocity limit: the axis, the ratio and the
+        /// stroke do).
+        /// </summary>
+        public static double GetMaximumVelocity(Axis axis, double ratio, double siWorkingStroke,
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup axisSetup, MountingKit connectionShaft,
+            double connectionShaftLength, Gear gear, MountingKit mountingKit)
+        {
+            return GetMaximumVelocity(axis, ratio, siWorkingStroke);
+        }
+
         public static double GetMaximumVelocity(Axis axis, double ratio, double siWorkingStroke)
         {
             int axisOption;

@@ -7,13 +7,13 @@ using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 using Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoop.Domain;
-using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Limits;
+using Zallevia.TORNETOR.PlugInBase.Drives.Limits;
 using Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoop;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.Defaults;
 using Zallevia.TORNETOR.PlugInBase.Drives.Defaults.Sources;
-using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.DeviceDisplayValueMapping.Velocity;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.Velocity;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Controller.IO;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Util;
@@ -392,7 +392,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
                     // The real feed constant is suspended before it is written, so the write does
                     // not fire its own triggers; the nominal and plain values are not suspended.
-                    suspendTable.SuspendVariable(Params.CmmpAs.Configuration.FeedConstantReal.Ratio.FullName);
+                    suspendTable.SuspendVariable(Params.CmmpAs.Configuration.FeedConstantReal.Ratio);
                     Params.CmmpAs.Configuration.FeedConstantReal.Ratio.Value = Math.Round(Axis.FeedConstant.Value, ServiceProvider.UnitTable["FeedConstantReal"].EditPrecision);
                 }
                 else
@@ -401,7 +401,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
                     Params.CmmpAs.Configuration.FeedConstant.Ratio.Value = 1d;
                     Params.CmmpAs.Configuration.FeedConstantNominal.Ratio.Value = 1d;
 
-                    suspendTable.SuspendVariable(Params.CmmpAs.Configuration.FeedConstantReal.Ratio.FullName);
+                    suspendTable.SuspendVariable(Params.CmmpAs.Configuration.FeedConstantReal.Ratio);
                     Params.CmmpAs.Configuration.FeedConstantReal.Ratio.Value = 1d;
                 }
             }
@@ -1251,7 +1251,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
                     }
                         // Checking if using emms-as selected with resovler as encoder
                     else if (Params.Runtime.Plugin.Configuration.Motor.IsEmms.Value &&
-                        CmmpAsLogic.IsMotorWithResolver(selectedMotor) &&
+                        CmmpAsLogic.IsMotorWithResolver(selectedMotor, Params.CmmpAs.Configuration.UserDefinedMotor.MeasuringSystem.EncoderType.Value) &&
                         emmsAsMatch.Success)
                     {
                         // Same size split as MTR: up to 70 gets -157.2, larger sizes get 165.
@@ -1364,7 +1364,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
             try
             {
                 // get and set rated current motor unit
-                controllerFormulaSelector.Select(ratedCurrentMotor, peakCurrentMotor, cableLength);
+                controllerFormulaSelector.Select(ratedCurrentMotor, peakCurrentMotor);
 
                 // check of fast option possible
                 var startValueCurrentCyleTime = CMMPASVarsT.ControllerCycleTimeCurrentEnum.Entry125;
@@ -1403,7 +1403,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
                 // I2T time from the selector is multiplied by 1000 and cut to an integer. Example:
                 // 2.5 gives 2500.
-                Params.Limits.Application.I2TTime.Maximum.Value = (int) (controllerFormulaSelector.I2TTime*1000);
+                Params.Limits.Application.I2TTime.Maximum.Value = (int) (controllerFormulaSelector.I2tTime*1000);
 
                 suspendTable.SuspendVariable(Params.CmmpAs.Motor.Current.I2TTime);
                 Params.CmmpAs.Motor.Current.I2TTime.Value = Params.Limits.Application.I2TTime.Maximum.Value;

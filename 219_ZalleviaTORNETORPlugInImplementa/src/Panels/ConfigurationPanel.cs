@@ -1201,7 +1201,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
             // The motor data is reloaded from the parameters before the summary is refreshed, so
             // the summary shows the values another part of the plug-in just wrote.
             LoadUserDefinedMotor();
-            configurationPanel1.UpdateSummary();
+            configurationPanel1.ShowSummary();
         }
 
         /// <summary>

@@ -108,13 +108,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             ZeroPulseNegative = 33,
         }
 
-        public enum AxisSetupEnum
-        {
-            Standard = 0x00,
-            Guided = 0x01,
-            Synchronized = 0x02,
-        }
-
         public enum ControllerCycleTimeCurrentEnum
         {
             Entry125 = 0,
@@ -1548,9 +1541,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             {
                 DefaultSaveData = true;
                 ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_AxisSetupEnum_Standard", (int)AxisSetupEnum.Standard);
-                enumEntries.Add("Enum_AxisSetupEnum_Guided", (int)AxisSetupEnum.Guided);
-                enumEntries.Add("Enum_AxisSetupEnum_Synchronized", (int)AxisSetupEnum.Synchronized);
+                enumEntries.Add("Enum_AxisSetupEnum_Load", (int)Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup.Load);
+                enumEntries.Add("Enum_AxisSetupEnum_Hanging", (int)Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup.Hanging);
+                enumEntries.Add("Enum_AxisSetupEnum_Driven", (int)Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup.Driven);
                 EnumEntries = enumEntries;
             }
 
@@ -1564,9 +1557,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             {
             }
 
-            public new AxisSetupEnum Value
+            public new Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup Value
             {
-                get { return (AxisSetupEnum)base.Value; }
+                get { return (Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -4253,6 +4246,136 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             protected TypePositionTriggerT(TypePositionTriggerT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+        }
+
+            public class ControllerEnableLogicT : IntVar
+        {
+            public ControllerEnableLogicT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_OnlyDIN5", (int)ControllerEnableLogicEnum.OnlyDIN5);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndTORNETOR", (int)ControllerEnableLogicEnum.DIN5AndTORNETOR);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndProfibusOrPROFINET", (int)ControllerEnableLogicEnum.DIN5AndProfibusOrPROFINET);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndDeviceNetOrEtherNetIp", (int)ControllerEnableLogicEnum.DIN5AndDeviceNetOrEtherNetIp);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndCANBus", (int)ControllerEnableLogicEnum.DIN5AndCANBus);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndSERCOS", (int)ControllerEnableLogicEnum.DIN5AndSERCOS);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndModbusTcp", (int)ControllerEnableLogicEnum.DIN5AndModbusTcp);
+                EnumEntries = enumEntries;
+            }
+
+            public ControllerEnableLogicT(ControllerEnableLogicT source)
+                : base(source)
+            {
+            }
+
+            protected ControllerEnableLogicT(ControllerEnableLogicT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new ControllerEnableLogicEnum Value
+            {
+                get { return (ControllerEnableLogicEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+        }
+
+            public class TraceUnitTypeT : IntVar
+        {
+            public TraceUnitTypeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_TraceUnitTypeEnum_Numeric", (int)TraceUnitTypeEnum.Numeric);
+                EnumEntries = enumEntries;
+            }
+
+            public TraceUnitTypeT(TraceUnitTypeT source)
+                : base(source)
+            {
+            }
+
+            protected TraceUnitTypeT(TraceUnitTypeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new TraceUnitTypeEnum Value
+            {
+                get { return (TraceUnitTypeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+        }
+
+            public class PositionEncoderCommutationTypeT : IntVar
+        {
+            public PositionEncoderCommutationTypeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_CommutationTypeEnum_SelfAdjustment", (int)CmmpAsT.MotorT.PositionEncoderT.CommutationTypeEnum.SelfAdjustment);
+                EnumEntries = enumEntries;
+            }
+
+            public PositionEncoderCommutationTypeT(PositionEncoderCommutationTypeT source)
+                : base(source)
+            {
+            }
+
+            protected PositionEncoderCommutationTypeT(PositionEncoderCommutationTypeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new CmmpAsT.MotorT.PositionEncoderT.CommutationTypeEnum Value
+            {
+                get { return (CmmpAsT.MotorT.PositionEncoderT.CommutationTypeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+        }
+
+            public class AnalogMonitorT : IntVar
+        {
+            public AnalogMonitorT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_AnalogMonitorEnum_FixedVoltageValue", (int)AnalogMonitorEnum.FixedVoltageValue);
+                enumEntries.Add("Enum_AnalogMonitorEnum_SpeedSetpoint", (int)AnalogMonitorEnum.SpeedSetpoint);
+                enumEntries.Add("Enum_AnalogMonitorEnum_SpeedActualValue", (int)AnalogMonitorEnum.SpeedActualValue);
+                enumEntries.Add("Enum_AnalogMonitorEnum_SpeedActualValueFiltered", (int)AnalogMonitorEnum.SpeedActualValueFiltered);
+                enumEntries.Add("Enum_AnalogMonitorEnum_PositionSetpoint", (int)AnalogMonitorEnum.PositionSetpoint);
+                enumEntries.Add("Enum_AnalogMonitorEnum_PositionActualValue", (int)AnalogMonitorEnum.PositionActualValue);
+                enumEntries.Add("Enum_AnalogMonitorEnum_RealCurrentSetpoint", (int)AnalogMonitorEnum.RealCurrentSetpoint);
+                enumEntries.Add("Enum_AnalogMonitorEnum_RealCurrentActualValue", (int)AnalogMonitorEnum.RealCurrentActualValue);
+                enumEntries.Add("Enum_AnalogMonitorEnum_ReactiveCurrentSetpoint", (int)AnalogMonitorEnum.ReactiveCurrentSetpoint);
+                enumEntries.Add("Enum_AnalogMonitorEnum_ReactiveCurrentActualValue", (int)AnalogMonitorEnum.ReactiveCurrentActualValue);
+                enumEntries.Add("Enum_AnalogMonitorEnum_PhaseCurrent", (int)AnalogMonitorEnum.PhaseCurrent);
+                enumEntries.Add("Enum_AnalogMonitorEnum_RotorPosition", (int)AnalogMonitorEnum.RotorPosition);
+                enumEntries.Add("Enum_AnalogMonitorEnum_DCBusVoltage", (int)AnalogMonitorEnum.DCBusVoltage);
+                EnumEntries = enumEntries;
+            }
+
+            public AnalogMonitorT(AnalogMonitorT source)
+                : base(source)
+            {
+            }
+
+            protected AnalogMonitorT(AnalogMonitorT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new AnalogMonitorEnum Value
+            {
+                get { return (AnalogMonitorEnum)base.Value; }
+                set { base.Value = (int)value; }
             }
         }
 

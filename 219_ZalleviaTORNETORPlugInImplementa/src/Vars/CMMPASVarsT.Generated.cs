@@ -46,7 +46,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DoubleVar CamMasterPosition { get; }
             DoubleVar Position { get; }
             DoubleVar Ratio { get; }
-            IntVar TorqueFeedForeward { get; }
+            DoubleVar TorqueFeedForeward { get; }
             DoubleVar TriggerRatio { get; }
             DoubleVar UserDefinedMotorMotorInductance { get; }
             DoubleVar UserDefinedMotorMotorResistance { get; }
@@ -126,7 +126,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public interface ITypeAnalogOutputT
         {
-            IntVar AnalogMonitor { get; }
+            CMMPASVarsT.AnalogMonitorT AnalogMonitor { get; }
             IntVar NumericOverflowBound { get; }
             CMMPASVarsT.TypeAnalogOutputT.IScalingT Scaling { get; }
             TypeAnalogOutputT GetVar();
@@ -205,6 +205,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar TorqueFeedForward { get; }
             CMMPASVarsT.TypeTorqueT TorqueLimitation { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
+            DoubleVar AccelerationTime { get; }
+            DoubleVar DecelerationTime { get; }
             PositionListItemT GetVar();
         }
 
@@ -228,7 +230,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DoubleVar AccelerationTime { get; }
             CMMPASVarsT.TypeAccelerationT Deceleration { get; }
             DoubleVar DecelerationTime { get; }
-            IntVar DefaultMask { get; }
+            CMMPASVarsT.DefaultMaskT DefaultMask { get; }
             CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
             CMMPASVarsT.TypeMessagesPositionT RemainingDistance { get; }
             CMMPASVarsT.TypeDefaultT.ISmoothingT Smoothing { get; }
@@ -1042,7 +1044,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IMotorT Motor { get; }
                 CMMPASVarsT.TypeConfigurationOptionSlotT OptionSlot1 { get; }
                 CMMPASVarsT.ConfigurationOptionSlotT OptionSlot2 { get; }
-                CMMPASVarsT.ConfigurationOptionSlotT OptionSlot3 { get; }
+                CMMPASVarsT.TypeConfigurationOptionSlotSafetyT OptionSlot3 { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IPluginT Plugin { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT UserDefinedMotor { get; }
                 ConfigurationT GetVar();
@@ -4443,7 +4445,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private MotorT motor;
                 private CMMPASVarsT.TypeConfigurationOptionSlotT optionSlot1;
                 private CMMPASVarsT.ConfigurationOptionSlotT optionSlot2;
-                private CMMPASVarsT.ConfigurationOptionSlotT optionSlot3;
+                private CMMPASVarsT.TypeConfigurationOptionSlotSafetyT optionSlot3;
                 private PluginT plugin;
                 private UserDefinedMotorT userDefinedMotor;
 
@@ -4466,7 +4468,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     Add(motor = new MotorT("Motor", varFactory));
                     Add(optionSlot1 = new CMMPASVarsT.TypeConfigurationOptionSlotT("OptionSlot1", varFactory));
                     Add(optionSlot2 = new CMMPASVarsT.ConfigurationOptionSlotT("OptionSlot2", varFactory));
-                    Add(optionSlot3 = new CMMPASVarsT.ConfigurationOptionSlotT("OptionSlot3", varFactory));
+                    Add(optionSlot3 = new CMMPASVarsT.TypeConfigurationOptionSlotSafetyT("OptionSlot3", varFactory));
                     Add(plugin = new PluginT("Plugin", varFactory));
                     Add(userDefinedMotor = new UserDefinedMotorT("UserDefinedMotor", varFactory));
                     Fixed = true;
@@ -4498,7 +4500,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     motor = (MotorT)Members["Motor"];
                     optionSlot1 = (CMMPASVarsT.TypeConfigurationOptionSlotT)Members["OptionSlot1"];
                     optionSlot2 = (CMMPASVarsT.ConfigurationOptionSlotT)Members["OptionSlot2"];
-                    optionSlot3 = (CMMPASVarsT.ConfigurationOptionSlotT)Members["OptionSlot3"];
+                    optionSlot3 = (CMMPASVarsT.TypeConfigurationOptionSlotSafetyT)Members["OptionSlot3"];
                     plugin = (PluginT)Members["Plugin"];
                     userDefinedMotor = (UserDefinedMotorT)Members["UserDefinedMotor"];
                 }
@@ -4563,7 +4565,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return optionSlot2; }
                 }
 
-                CMMPASVarsT.ConfigurationOptionSlotT CMMPASVarsT.CmmpAsT.IConfigurationT.OptionSlot3
+                CMMPASVarsT.TypeConfigurationOptionSlotSafetyT CMMPASVarsT.CmmpAsT.IConfigurationT.OptionSlot3
                 {
                     get { return optionSlot3; }
                 }
@@ -8431,26 +8433,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface IDigitalOutputsT
                     {
-                        IntVar DigitalOutput010 { get; }
-                        IntVar DigitalOutput011 { get; }
-                        IntVar DigitalOutput012 { get; }
-                        IntVar DigitalOutput013 { get; }
-                        IntVar DigitalOutput014 { get; }
-                        IntVar DigitalOutput015 { get; }
-                        IntVar DigitalOutput016 { get; }
-                        IntVar DigitalOutput017 { get; }
-                        IntVar DigitalOutput020 { get; }
-                        IntVar DigitalOutput021 { get; }
-                        IntVar DigitalOutput022 { get; }
-                        IntVar DigitalOutput023 { get; }
-                        IntVar DigitalOutput024 { get; }
-                        IntVar DigitalOutput025 { get; }
-                        IntVar DigitalOutput026 { get; }
-                        IntVar DigitalOutput027 { get; }
-                        IntVar DigitalOutput1 { get; }
-                        CMMPASVarsT.DigitalOutputMappingT DigitalOutput2 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput010 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput011 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput012 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput013 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput014 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput015 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput016 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput017 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput020 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput021 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput022 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput023 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput024 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput025 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput026 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput027 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput1 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput2 { get; }
                         BoolVar DigitalOutput2Enabled { get; }
-                        CMMPASVarsT.DigitalOutputMappingT DigitalOutput3 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput3 { get; }
                         BoolVar DigitalOutput3Enabled { get; }
                         DigitalOutputsT GetVar();
                     }
@@ -9376,70 +9378,53 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class DigitalOutputsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT
                     {
-                        private IntVar digitalOutput010;
-                        private IntVar digitalOutput011;
-                        private IntVar digitalOutput012;
-                        private IntVar digitalOutput013;
-                        private IntVar digitalOutput014;
-                        private IntVar digitalOutput015;
-                        private IntVar digitalOutput016;
-                        private IntVar digitalOutput017;
-                        private IntVar digitalOutput020;
-                        private IntVar digitalOutput021;
-                        private IntVar digitalOutput022;
-                        private IntVar digitalOutput023;
-                        private IntVar digitalOutput024;
-                        private IntVar digitalOutput025;
-                        private IntVar digitalOutput026;
-                        private IntVar digitalOutput027;
-                        private IntVar digitalOutput1;
-                        private CMMPASVarsT.DigitalOutputMappingT digitalOutput2;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput010;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput011;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput012;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput013;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput014;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput015;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput016;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput017;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput020;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput021;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput022;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput023;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput024;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput025;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput026;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput027;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput1;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput2;
                         private BoolVar digitalOutput2Enabled;
-                        private CMMPASVarsT.DigitalOutputMappingT digitalOutput3;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput3;
                         private BoolVar digitalOutput3Enabled;
 
                         public DigitalOutputsT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(digitalOutput010 = new IntVar("DigitalOutput010"));
-                            digitalOutput010.DefaultSaveData = true;
-                            Add(digitalOutput011 = new IntVar("DigitalOutput011"));
-                            digitalOutput011.DefaultSaveData = true;
-                            Add(digitalOutput012 = new IntVar("DigitalOutput012"));
-                            digitalOutput012.DefaultSaveData = true;
-                            Add(digitalOutput013 = new IntVar("DigitalOutput013"));
-                            digitalOutput013.DefaultSaveData = true;
-                            Add(digitalOutput014 = new IntVar("DigitalOutput014"));
-                            digitalOutput014.DefaultSaveData = true;
-                            Add(digitalOutput015 = new IntVar("DigitalOutput015"));
-                            digitalOutput015.DefaultSaveData = true;
-                            Add(digitalOutput016 = new IntVar("DigitalOutput016"));
-                            digitalOutput016.DefaultSaveData = true;
-                            Add(digitalOutput017 = new IntVar("DigitalOutput017"));
-                            digitalOutput017.DefaultSaveData = true;
-                            Add(digitalOutput020 = new IntVar("DigitalOutput020"));
-                            digitalOutput020.DefaultSaveData = true;
-                            Add(digitalOutput021 = new IntVar("DigitalOutput021"));
-                            digitalOutput021.DefaultSaveData = true;
-                            Add(digitalOutput022 = new IntVar("DigitalOutput022"));
-                            digitalOutput022.DefaultSaveData = true;
-                            Add(digitalOutput023 = new IntVar("DigitalOutput023"));
-                            digitalOutput023.DefaultSaveData = true;
-                            Add(digitalOutput024 = new IntVar("DigitalOutput024"));
-                            digitalOutput024.DefaultSaveData = true;
-                            Add(digitalOutput025 = new IntVar("DigitalOutput025"));
-                            digitalOutput025.DefaultSaveData = true;
-                            Add(digitalOutput026 = new IntVar("DigitalOutput026"));
-                            digitalOutput026.DefaultSaveData = true;
-                            Add(digitalOutput027 = new IntVar("DigitalOutput027"));
-                            digitalOutput027.DefaultSaveData = true;
-                            Add(digitalOutput1 = new IntVar("DigitalOutput1"));
-                            digitalOutput1.DefaultSaveData = true;
-                            Add(digitalOutput2 = new CMMPASVarsT.DigitalOutputMappingT("DigitalOutput2", varFactory));
+                            Add(digitalOutput010 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput010", varFactory));
+                            Add(digitalOutput011 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput011", varFactory));
+                            Add(digitalOutput012 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput012", varFactory));
+                            Add(digitalOutput013 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput013", varFactory));
+                            Add(digitalOutput014 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput014", varFactory));
+                            Add(digitalOutput015 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput015", varFactory));
+                            Add(digitalOutput016 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput016", varFactory));
+                            Add(digitalOutput017 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput017", varFactory));
+                            Add(digitalOutput020 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput020", varFactory));
+                            Add(digitalOutput021 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput021", varFactory));
+                            Add(digitalOutput022 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput022", varFactory));
+                            Add(digitalOutput023 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput023", varFactory));
+                            Add(digitalOutput024 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput024", varFactory));
+                            Add(digitalOutput025 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput025", varFactory));
+                            Add(digitalOutput026 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput026", varFactory));
+                            Add(digitalOutput027 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput027", varFactory));
+                            Add(digitalOutput1 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput1", varFactory));
+                            Add(digitalOutput2 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput2", varFactory));
                             Add(digitalOutput2Enabled = new BoolVar("DigitalOutput2Enabled"));
                             digitalOutput2Enabled.DefaultSaveData = true;
-                            Add(digitalOutput3 = new CMMPASVarsT.DigitalOutputMappingT("DigitalOutput3", varFactory));
+                            Add(digitalOutput3 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput3", varFactory));
                             Add(digitalOutput3Enabled = new BoolVar("DigitalOutput3Enabled"));
                             digitalOutput3Enabled.DefaultSaveData = true;
                             Fixed = true;
@@ -9459,115 +9444,115 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            digitalOutput010 = (IntVar)Members["DigitalOutput010"];
-                            digitalOutput011 = (IntVar)Members["DigitalOutput011"];
-                            digitalOutput012 = (IntVar)Members["DigitalOutput012"];
-                            digitalOutput013 = (IntVar)Members["DigitalOutput013"];
-                            digitalOutput014 = (IntVar)Members["DigitalOutput014"];
-                            digitalOutput015 = (IntVar)Members["DigitalOutput015"];
-                            digitalOutput016 = (IntVar)Members["DigitalOutput016"];
-                            digitalOutput017 = (IntVar)Members["DigitalOutput017"];
-                            digitalOutput020 = (IntVar)Members["DigitalOutput020"];
-                            digitalOutput021 = (IntVar)Members["DigitalOutput021"];
-                            digitalOutput022 = (IntVar)Members["DigitalOutput022"];
-                            digitalOutput023 = (IntVar)Members["DigitalOutput023"];
-                            digitalOutput024 = (IntVar)Members["DigitalOutput024"];
-                            digitalOutput025 = (IntVar)Members["DigitalOutput025"];
-                            digitalOutput026 = (IntVar)Members["DigitalOutput026"];
-                            digitalOutput027 = (IntVar)Members["DigitalOutput027"];
-                            digitalOutput1 = (IntVar)Members["DigitalOutput1"];
-                            digitalOutput2 = (CMMPASVarsT.DigitalOutputMappingT)Members["DigitalOutput2"];
+                            digitalOutput010 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput010"];
+                            digitalOutput011 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput011"];
+                            digitalOutput012 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput012"];
+                            digitalOutput013 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput013"];
+                            digitalOutput014 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput014"];
+                            digitalOutput015 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput015"];
+                            digitalOutput016 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput016"];
+                            digitalOutput017 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput017"];
+                            digitalOutput020 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput020"];
+                            digitalOutput021 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput021"];
+                            digitalOutput022 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput022"];
+                            digitalOutput023 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput023"];
+                            digitalOutput024 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput024"];
+                            digitalOutput025 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput025"];
+                            digitalOutput026 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput026"];
+                            digitalOutput027 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput027"];
+                            digitalOutput1 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput1"];
+                            digitalOutput2 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput2"];
                             digitalOutput2Enabled = (BoolVar)Members["DigitalOutput2Enabled"];
-                            digitalOutput3 = (CMMPASVarsT.DigitalOutputMappingT)Members["DigitalOutput3"];
+                            digitalOutput3 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput3"];
                             digitalOutput3Enabled = (BoolVar)Members["DigitalOutput3Enabled"];
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput010
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput010
                         {
                             get { return digitalOutput010; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput011
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput011
                         {
                             get { return digitalOutput011; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput012
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput012
                         {
                             get { return digitalOutput012; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput013
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput013
                         {
                             get { return digitalOutput013; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput014
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput014
                         {
                             get { return digitalOutput014; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput015
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput015
                         {
                             get { return digitalOutput015; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput016
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput016
                         {
                             get { return digitalOutput016; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput017
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput017
                         {
                             get { return digitalOutput017; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput020
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput020
                         {
                             get { return digitalOutput020; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput021
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput021
                         {
                             get { return digitalOutput021; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput022
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput022
                         {
                             get { return digitalOutput022; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput023
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput023
                         {
                             get { return digitalOutput023; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput024
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput024
                         {
                             get { return digitalOutput024; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput025
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput025
                         {
                             get { return digitalOutput025; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput026
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput026
                         {
                             get { return digitalOutput026; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput027
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput027
                         {
                             get { return digitalOutput027; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput1
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput1
                         {
                             get { return digitalOutput1; }
                         }
 
-                        CMMPASVarsT.DigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput2
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput2
                         {
                             get { return digitalOutput2; }
                         }
@@ -9577,7 +9562,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return digitalOutput2Enabled; }
                         }
 
-                        CMMPASVarsT.DigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput3
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput3
                         {
                             get { return digitalOutput3; }
                         }
@@ -12393,7 +12378,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface IEnableLogicT
                     {
-                        BoolVar EnabledBy { get; }
+                        CMMPASVarsT.ControllerEnableLogicT EnabledBy { get; }
                         EnableLogicT GetVar();
                     }
 
@@ -12526,14 +12511,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class EnableLogicT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.SettingsT.IEnableLogicT
                     {
-                        private BoolVar enabledBy;
+                        private CMMPASVarsT.ControllerEnableLogicT enabledBy;
 
                         public EnableLogicT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(enabledBy = new BoolVar("EnabledBy"));
-                            enabledBy.DefaultSaveData = true;
+                            Add(enabledBy = new CMMPASVarsT.ControllerEnableLogicT("EnabledBy", varFactory));
                             Fixed = true;
                         }
 
@@ -12551,10 +12535,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            enabledBy = (BoolVar)Members["EnabledBy"];
+                            enabledBy = (CMMPASVarsT.ControllerEnableLogicT)Members["EnabledBy"];
                         }
 
-                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SettingsT.IEnableLogicT.EnabledBy
+                        CMMPASVarsT.ControllerEnableLogicT CMMPASVarsT.CmmpAsT.ControllerT.SettingsT.IEnableLogicT.EnabledBy
                         {
                             get { return enabledBy; }
                         }
@@ -13013,8 +12997,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface IPositionEncoderT
                 {
                     DoubleVar CheckThreshold { get; }
-                    IntVar CommutationType { get; }
-                    IntVar RotateProtection { get; }
+                    CMMPASVarsT.PositionEncoderCommutationTypeT CommutationType { get; }
+                    DoubleVar RotateProtection { get; }
                     DoubleVar ScalingTestCurrent { get; }
                     DoubleVar SearchRange { get; }
                     DoubleVar SearchSpeed { get; }
@@ -13386,9 +13370,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class PositionEncoderT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.IPositionEncoderT
                 {
+                    public enum CommutationTypeEnum
+                    {
+                        SelfAdjustment = 0,
+                    }
+
                     private DoubleVar checkThreshold;
-                    private IntVar commutationType;
-                    private IntVar rotateProtection;
+                    private CMMPASVarsT.PositionEncoderCommutationTypeT commutationType;
+                    private DoubleVar rotateProtection;
                     private DoubleVar scalingTestCurrent;
                     private DoubleVar searchRange;
                     private DoubleVar searchSpeed;
@@ -13400,9 +13389,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(checkThreshold = new DoubleVar("CheckThreshold"));
                         checkThreshold.DefaultSaveData = true;
-                        Add(commutationType = new IntVar("CommutationType"));
-                        commutationType.DefaultSaveData = true;
-                        Add(rotateProtection = new IntVar("RotateProtection"));
+                        Add(commutationType = new CMMPASVarsT.PositionEncoderCommutationTypeT("CommutationType", varFactory));
+                        Add(rotateProtection = new DoubleVar("RotateProtection"));
                         rotateProtection.DefaultSaveData = true;
                         Add(scalingTestCurrent = new DoubleVar("ScalingTestCurrent"));
                         scalingTestCurrent.DefaultSaveData = true;
@@ -13430,8 +13418,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         checkThreshold = (DoubleVar)Members["CheckThreshold"];
-                        commutationType = (IntVar)Members["CommutationType"];
-                        rotateProtection = (IntVar)Members["RotateProtection"];
+                        commutationType = (CMMPASVarsT.PositionEncoderCommutationTypeT)Members["CommutationType"];
+                        rotateProtection = (DoubleVar)Members["RotateProtection"];
                         scalingTestCurrent = (DoubleVar)Members["ScalingTestCurrent"];
                         searchRange = (DoubleVar)Members["SearchRange"];
                         searchSpeed = (DoubleVar)Members["SearchSpeed"];
@@ -13443,12 +13431,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return checkThreshold; }
                     }
 
-                    IntVar CMMPASVarsT.CmmpAsT.MotorT.IPositionEncoderT.CommutationType
+                    CMMPASVarsT.PositionEncoderCommutationTypeT CMMPASVarsT.CmmpAsT.MotorT.IPositionEncoderT.CommutationType
                     {
                         get { return commutationType; }
                     }
 
-                    IntVar CMMPASVarsT.CmmpAsT.MotorT.IPositionEncoderT.RotateProtection
+                    DoubleVar CMMPASVarsT.CmmpAsT.MotorT.IPositionEncoderT.RotateProtection
                     {
                         get { return rotateProtection; }
                     }
@@ -13683,6 +13671,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar Filter { get; }
                         CMMPASVarsT.TraceSignalNumericT NumericSignal { get; }
                         CMMPASVarsT.TraceSignalTypeT SignalType { get; }
+                        IntVar FsmDiagChCommandObject { get; }
+                        CMMPASVarsT.TraceUnitTypeT UnitType { get; }
                         ChannelT GetVar();
                     }
 
@@ -13693,6 +13683,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar filter;
                         private CMMPASVarsT.TraceSignalNumericT numericSignal;
                         private CMMPASVarsT.TraceSignalTypeT signalType;
+                        private IntVar fsmDiagChCommandObject;
+                        private CMMPASVarsT.TraceUnitTypeT unitType;
 
                         public ChannelT(string name, VariantFactory varFactory)
                             : base(name)
@@ -13705,6 +13697,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             filter.DefaultSaveData = true;
                             Add(numericSignal = new CMMPASVarsT.TraceSignalNumericT("NumericSignal", varFactory));
                             Add(signalType = new CMMPASVarsT.TraceSignalTypeT("SignalType", varFactory));
+                            Add(fsmDiagChCommandObject = new IntVar("FsmDiagChCommandObject"));
+                            fsmDiagChCommandObject.DefaultSaveData = true;
+                            Add(unitType = new CMMPASVarsT.TraceUnitTypeT("UnitType", varFactory));
                             Fixed = true;
                         }
 
@@ -13727,6 +13722,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             filter = (IntVar)Members["Filter"];
                             numericSignal = (CMMPASVarsT.TraceSignalNumericT)Members["NumericSignal"];
                             signalType = (CMMPASVarsT.TraceSignalTypeT)Members["SignalType"];
+                            fsmDiagChCommandObject = (IntVar)Members["FsmDiagChCommandObject"];
+                            unitType = (CMMPASVarsT.TraceUnitTypeT)Members["UnitType"];
                         }
 
                         IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.CommandObject
@@ -13752,6 +13749,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.TraceSignalTypeT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.SignalType
                         {
                             get { return signalType; }
+                        }
+
+                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.FsmDiagChCommandObject
+                        {
+                            get { return fsmDiagChCommandObject; }
+                        }
+
+                        CMMPASVarsT.TraceUnitTypeT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.UnitType
+                        {
+                            get { return unitType; }
                         }
 
                         ChannelT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.GetVar()
@@ -14154,7 +14161,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private DoubleVar camMasterPosition;
             private DoubleVar position;
             private DoubleVar ratio;
-            private IntVar torqueFeedForeward;
+            private DoubleVar torqueFeedForeward;
             private DoubleVar triggerRatio;
             private DoubleVar userDefinedMotorMotorInductance;
             private DoubleVar userDefinedMotorMotorResistance;
@@ -14174,7 +14181,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 position.DefaultSaveData = true;
                 Add(ratio = new DoubleVar("Ratio"));
                 ratio.DefaultSaveData = true;
-                Add(torqueFeedForeward = new IntVar("TorqueFeedForeward"));
+                Add(torqueFeedForeward = new DoubleVar("TorqueFeedForeward"));
                 torqueFeedForeward.DefaultSaveData = true;
                 Add(triggerRatio = new DoubleVar("TriggerRatio"));
                 triggerRatio.DefaultSaveData = true;
@@ -14210,7 +14217,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 camMasterPosition = (DoubleVar)Members["CamMasterPosition"];
                 position = (DoubleVar)Members["Position"];
                 ratio = (DoubleVar)Members["Ratio"];
-                torqueFeedForeward = (IntVar)Members["TorqueFeedForeward"];
+                torqueFeedForeward = (DoubleVar)Members["TorqueFeedForeward"];
                 triggerRatio = (DoubleVar)Members["TriggerRatio"];
                 userDefinedMotorMotorInductance = (DoubleVar)Members["UserDefinedMotorMotorInductance"];
                 userDefinedMotorMotorResistance = (DoubleVar)Members["UserDefinedMotorMotorResistance"];
@@ -14240,7 +14247,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return ratio; }
             }
 
-            IntVar CMMPASVarsT.IFactorGroupT.TorqueFeedForeward
+            DoubleVar CMMPASVarsT.IFactorGroupT.TorqueFeedForeward
             {
                 get { return torqueFeedForeward; }
             }
@@ -14381,7 +14388,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface IAccelerationT
                 {
                     DoubleVar Maximum { get; }
-                    IntVar MaximumDefault { get; }
+                    DoubleVar MaximumDefault { get; }
                     DoubleVar Minimum { get; }
                     AccelerationT GetVar();
                 }
@@ -14451,7 +14458,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface IQuickStopAccelerationT
                 {
                     DoubleVar Maximum { get; }
-                    IntVar MaximumDefault { get; }
+                    DoubleVar MaximumDefault { get; }
                     DoubleVar Minimum { get; }
                     QuickStopAccelerationT GetVar();
                 }
@@ -14797,7 +14804,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class AccelerationT : GenBaseComplexVar, CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT
                 {
                     private DoubleVar maximum;
-                    private IntVar maximumDefault;
+                    private DoubleVar maximumDefault;
                     private DoubleVar minimum;
 
                     public AccelerationT(string name, VariantFactory varFactory)
@@ -14806,7 +14813,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(maximum = new DoubleVar("Maximum"));
                         maximum.DefaultSaveData = true;
-                        Add(maximumDefault = new IntVar("MaximumDefault"));
+                        Add(maximumDefault = new DoubleVar("MaximumDefault"));
                         maximumDefault.DefaultSaveData = true;
                         Add(minimum = new DoubleVar("Minimum"));
                         minimum.DefaultSaveData = true;
@@ -14828,7 +14835,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         maximum = (DoubleVar)Members["Maximum"];
-                        maximumDefault = (IntVar)Members["MaximumDefault"];
+                        maximumDefault = (DoubleVar)Members["MaximumDefault"];
                         minimum = (DoubleVar)Members["Minimum"];
                     }
 
@@ -14837,7 +14844,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return maximum; }
                     }
 
-                    IntVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.MaximumDefault
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.MaximumDefault
                     {
                         get { return maximumDefault; }
                     }
@@ -15481,7 +15488,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class QuickStopAccelerationT : GenBaseComplexVar, CMMPASVarsT.LimitsT.ApplicationT.IQuickStopAccelerationT
                 {
                     private DoubleVar maximum;
-                    private IntVar maximumDefault;
+                    private DoubleVar maximumDefault;
                     private DoubleVar minimum;
 
                     public QuickStopAccelerationT(string name, VariantFactory varFactory)
@@ -15490,7 +15497,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(maximum = new DoubleVar("Maximum"));
                         maximum.DefaultSaveData = true;
-                        Add(maximumDefault = new IntVar("MaximumDefault"));
+                        Add(maximumDefault = new DoubleVar("MaximumDefault"));
                         maximumDefault.DefaultSaveData = true;
                         Add(minimum = new DoubleVar("Minimum"));
                         minimum.DefaultSaveData = true;
@@ -15512,7 +15519,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         maximum = (DoubleVar)Members["Maximum"];
-                        maximumDefault = (IntVar)Members["MaximumDefault"];
+                        maximumDefault = (DoubleVar)Members["MaximumDefault"];
                         minimum = (DoubleVar)Members["Minimum"];
                     }
 
@@ -15521,7 +15528,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return maximum; }
                     }
 
-                    IntVar CMMPASVarsT.LimitsT.ApplicationT.IQuickStopAccelerationT.MaximumDefault
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IQuickStopAccelerationT.MaximumDefault
                     {
                         get { return maximumDefault; }
                     }
@@ -21381,11 +21388,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.TypePositionBaseT Position { get; }
                 CMMPASVarsT.TypeVelocityT Velocity { get; }
                 CMMPASVarsT.TypeVoltageT Voltage { get; }
-                IntVar VoltageFixed { get; }
+                DoubleVar VoltageFixed { get; }
                 ScalingT GetVar();
             }
 
-            private IntVar analogMonitor;
+            private CMMPASVarsT.AnalogMonitorT analogMonitor;
             private IntVar numericOverflowBound;
             private ScalingT scaling;
 
@@ -21393,8 +21400,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(analogMonitor = new IntVar("AnalogMonitor"));
-                analogMonitor.DefaultSaveData = true;
+                Add(analogMonitor = new CMMPASVarsT.AnalogMonitorT("AnalogMonitor", varFactory));
                 Add(numericOverflowBound = new IntVar("NumericOverflowBound"));
                 numericOverflowBound.DefaultSaveData = true;
                 Add(scaling = new ScalingT("Scaling", varFactory));
@@ -21415,12 +21421,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                analogMonitor = (IntVar)Members["AnalogMonitor"];
+                analogMonitor = (CMMPASVarsT.AnalogMonitorT)Members["AnalogMonitor"];
                 numericOverflowBound = (IntVar)Members["NumericOverflowBound"];
                 scaling = (ScalingT)Members["Scaling"];
             }
 
-            IntVar CMMPASVarsT.ITypeAnalogOutputT.AnalogMonitor
+            CMMPASVarsT.AnalogMonitorT CMMPASVarsT.ITypeAnalogOutputT.AnalogMonitor
             {
                 get { return analogMonitor; }
             }
@@ -21448,7 +21454,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private CMMPASVarsT.TypePositionBaseT position;
                 private CMMPASVarsT.TypeVelocityT velocity;
                 private CMMPASVarsT.TypeVoltageT voltage;
-                private IntVar voltageFixed;
+                private DoubleVar voltageFixed;
 
                 public ScalingT(string name, VariantFactory varFactory)
                     : base(name)
@@ -21461,7 +21467,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
                     Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                     Add(voltage = new CMMPASVarsT.TypeVoltageT("Voltage", varFactory));
-                    Add(voltageFixed = new IntVar("VoltageFixed"));
+                    Add(voltageFixed = new DoubleVar("VoltageFixed"));
                     voltageFixed.DefaultSaveData = true;
                     Fixed = true;
                 }
@@ -21486,7 +21492,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
                     velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                     voltage = (CMMPASVarsT.TypeVoltageT)Members["Voltage"];
-                    voltageFixed = (IntVar)Members["VoltageFixed"];
+                    voltageFixed = (DoubleVar)Members["VoltageFixed"];
                 }
 
                 CMMPASVarsT.TypeCurrentUnlimitedT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Current
@@ -21519,7 +21525,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return voltage; }
                 }
 
-                IntVar CMMPASVarsT.TypeAnalogOutputT.IScalingT.VoltageFixed
+                DoubleVar CMMPASVarsT.TypeAnalogOutputT.IScalingT.VoltageFixed
                 {
                     get { return voltageFixed; }
                 }
@@ -22014,6 +22020,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private IntVar torqueFeedForward;
             private CMMPASVarsT.TypeTorqueT torqueLimitation;
             private CMMPASVarsT.TypeVelocityT velocity;
+            private DoubleVar accelerationTime;
+            private DoubleVar decelerationTime;
 
             public PositionListItemT(string name, VariantFactory varFactory)
                 : base(name)
@@ -22052,6 +22060,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 torqueFeedForward.DefaultSaveData = true;
                 Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
                 Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
+                Add(accelerationTime = new DoubleVar("AccelerationTime"));
+                accelerationTime.DefaultSaveData = true;
+                Add(decelerationTime = new DoubleVar("DecelerationTime"));
+                decelerationTime.DefaultSaveData = true;
                 Fixed = true;
             }
 
@@ -22091,6 +22103,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
                 torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
                 velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+                accelerationTime = (DoubleVar)Members["AccelerationTime"];
+                decelerationTime = (DoubleVar)Members["DecelerationTime"];
             }
 
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IPositionListItemT.Acceleration
@@ -22201,6 +22215,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             CMMPASVarsT.TypeVelocityT CMMPASVarsT.IPositionListItemT.Velocity
             {
                 get { return velocity; }
+            }
+
+            DoubleVar CMMPASVarsT.IPositionListItemT.AccelerationTime
+            {
+                get { return accelerationTime; }
+            }
+
+            DoubleVar CMMPASVarsT.IPositionListItemT.DecelerationTime
+            {
+                get { return decelerationTime; }
             }
 
             PositionListItemT CMMPASVarsT.IPositionListItemT.GetVar()
@@ -22560,7 +22584,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private DoubleVar accelerationTime;
             private CMMPASVarsT.TypeAccelerationT deceleration;
             private DoubleVar decelerationTime;
-            private IntVar defaultMask;
+            private CMMPASVarsT.DefaultMaskT defaultMask;
             private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
             private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
             private SmoothingT smoothing;
@@ -22579,8 +22603,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                 Add(decelerationTime = new DoubleVar("DecelerationTime"));
                 decelerationTime.DefaultSaveData = true;
-                Add(defaultMask = new IntVar("DefaultMask"));
-                defaultMask.DefaultSaveData = true;
+                Add(defaultMask = new CMMPASVarsT.DefaultMaskT("DefaultMask", varFactory));
                 Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
                 Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
@@ -22610,7 +22633,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 accelerationTime = (DoubleVar)Members["AccelerationTime"];
                 deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                 decelerationTime = (DoubleVar)Members["DecelerationTime"];
-                defaultMask = (IntVar)Members["DefaultMask"];
+                defaultMask = (CMMPASVarsT.DefaultMaskT)Members["DefaultMask"];
                 endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
                 remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
                 smoothing = (SmoothingT)Members["Smoothing"];
@@ -22640,7 +22663,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return decelerationTime; }
             }
 
-            IntVar CMMPASVarsT.ITypeDefaultT.DefaultMask
+            CMMPASVarsT.DefaultMaskT CMMPASVarsT.ITypeDefaultT.DefaultMask
             {
                 get { return defaultMask; }
             }

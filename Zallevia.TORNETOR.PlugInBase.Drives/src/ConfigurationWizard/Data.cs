@@ -29,8 +29,38 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
             Millimetre = SI,
             Inch = Imperial,
             // the EMCA's name
-            US = Imperial
+            US = Imperial,
+            // the CMMP-AS's names
+            MM = SI,
+            IN = Imperial
         }
+
+        /// <summary>The unit system the configuration's linear values are shown in.</summary>
+        public LinearMeasurementSystems LinearMeasurementSystem { get; set; }
+
+        /// <summary>The id of the controller (null: none); setting it looks the controller up in the repository factory.</summary>
+        public int? ControllerId
+        {
+            get { return Controller != null ? Controller.Id : (int?)null; }
+            set
+            {
+                Controller = value.HasValue && RepositoryFactory != null
+                    ? RepositoryFactory.GetControllerRepository().GetControllerById(value.Value)
+                    : null;
+            }
+        }
+
+        /// <summary>Looks the motor up again for the configuration's controller (after the controller changed).</summary>
+        public void ReloadMotor()
+        {
+            if (Motor != null && Controller != null && RepositoryFactory != null)
+            {
+                Motor = RepositoryFactory.GetMotorRepository().GetMotorById(Controller, Motor.Id);
+            }
+        }
+
+        /// <summary>Whether the configuration is the wizard's copy, not yet taken by the project.</summary>
+        public bool Uncommitted { get; set; }
 
         public enum RotativeMeasurementSystems
         {
@@ -153,7 +183,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
         public Configuration Clone()
         {
             var copy = (Configuration)MemberwiseClone();
-            copy.AxisOptions = new AxisOptions { ExternalGear = AxisOptions != null ? AxisOptions.ExternalGear : null };
+            copy.AxisOptions = new AxisOptions { ExternalGear = AxisOptions != null ? AxisOptions.ExternalGear : null, ParallelMount = AxisOptions != null ? AxisOptions.ParallelMount : null };
             copy.Data = new System.Collections.Generic.Dictionary<string, IConfigurationData>();
             foreach (var entry in Data)
             {
@@ -170,16 +200,105 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
         public UserDefinedMotor()
         {
             MotorData = new MotorData();
+            MeasuringSystem = new MeasuringSystem();
+            TemperatureMonitoring = new TemperatureMonitoring();
         }
 
+        public string MotorName { get; set; }
+
         public MotorData MotorData { get; set; }
+
+        public MeasuringSystem MeasuringSystem { get; set; }
+
+        public TemperatureMonitoring TemperatureMonitoring { get; set; }
+
+        /// <summary>The file of the motor (its folder where the motor is new).</summary>
+        public Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement.UserDefinedMotorDocument Document { get; set; }
     }
 
     /// <summary>The data of a user-defined motor.</summary>
     public class MotorData
     {
         /// <summary>V.</summary>
-        public double? NominalVoltage { get; set; }
+        public double NominalVoltage { get; set; }
+        public double MaximumTorque { get; set; }
+        public double MaximumCurrent { get; set; }
+        public double RatedCurrent { get; set; }
+        public double VelocityLimit { get; set; }
+        public double TorqueConstant { get; set; }
+        public double MotorResistance { get; set; }
+        public double MotorInductance { get; set; }
+        public double RotorMomentOfInertia { get; set; }
+        public int PolePairs { get; set; }
+    }
+
+    /// <summary>The encoder of a user-defined motor.</summary>
+    public class MeasuringSystem
+    {
+        public enum EncoderTypes
+        {
+            Analogue,
+            Digital,
+            SinCos,
+            SerialEnDat21,
+            SerialEnDat22,
+            SerialHiperface
+        }
+
+        public enum PowerSupplies
+        {
+            P5V,
+            P12V
+        }
+
+        public EncoderTypes EncoderType { get; set; }
+        public PowerSupplies PowerSupply { get; set; }
+        public int LineCount { get; set; }
+        public bool WithABTrack { get; set; }
+        public bool WithIndexTrack { get; set; }
+        public bool Yaskawa { get; set; }
+        public bool WithReferencePulse { get; set; }
+        public bool WithZ0Track { get; set; }
+        public bool WithZ1Track { get; set; }
+    }
+
+    /// <summary>The temperature monitoring of a user-defined motor.</summary>
+    public class TemperatureMonitoring
+    {
+        public enum Sensors
+        {
+            NotActive,
+            Switch,
+            Thermistor
+        }
+
+        public enum SwitchTypes
+        {
+            OpenConductOver,
+            ClosedConductOver
+        }
+
+        public enum AnalogueSensorTypes
+        {
+            KTY81_822xx,
+            KTY81_821xx,
+            KTY83_1xx,
+            KTY84_1xx,
+            UserDefined
+        }
+
+        public Sensors Sensor { get; set; }
+        public SwitchTypes SwitchType { get; set; }
+        public AnalogueSensorTypes SensorType { get; set; }
+        public int OvertemperatureMotor { get; set; }
+        public bool MotorTemperatureWarningActive { get; set; }
+        public int MotorTemperatureWarning { get; set; }
+        public bool ShortCircuitMonitoringActive { get; set; }
+        public int ShortCircuitMonitoring { get; set; }
+        public bool WireBreakMonitoringActive { get; set; }
+        public int WireBreakMonitoring { get; set; }
+        public int Resistance25 { get; set; }
+        public int Resistance100 { get; set; }
     }
 
     /// <summary>Data a plug-in keeps in a configuration (Configuration.Data) beside the components.</summary>
@@ -208,6 +327,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
     {
         /// <summary>The gear outside the axis (null: none).</summary>
         public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction ExternalGear { get; set; }
+
+        /// <summary>The parallel mounting of the motor (its ratio; null: none).</summary>
+        public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction ParallelMount { get; set; }
     }
 
     /// <summary>A controller/motor/axis unit sold as one (its order code Identcode and OMS id).</summary>

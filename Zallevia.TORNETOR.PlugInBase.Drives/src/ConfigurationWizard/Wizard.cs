@@ -348,7 +348,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
 
         public Classes.WizardOptions WizardOptions { get; private set; }
 
-        public Configuration.LinearMeasurementSystems LinearMeasurementSystem { get; set; }
+        public Configuration.LinearMeasurementSystems LinearMeasurementSystem
+        {
+            get { return Configuration.LinearMeasurementSystem; }
+            set { Configuration.LinearMeasurementSystem = value; }
+        }
 
         public Configuration.RotativeMeasurementSystems RotativeMeasurementSystem { get; set; }
 
@@ -413,7 +417,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
         public void ShowConfigurationWizardDialog()
         {
             if (!ConfigurationChangeable || InitialWizardStep == null) return;
-            using (var wizard = new ConfigurationWizardForm(ServiceProvider, Configuration.Clone(), InitialWizardStep))
+            Configuration copy = Configuration.Clone();
+            copy.Uncommitted = true;
+            using (var wizard = new ConfigurationWizardForm(ServiceProvider, copy, InitialWizardStep))
             {
                 if (wizard.ShowDialog(FindForm()) == DialogResult.OK)
                 {
@@ -432,6 +438,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
             EventHandler<ConfigurationChangingEventArgs> changing = ConfigurationChanging;
             if (changing != null) changing(this, args);
             if (args.Cancel) return false;
+            newConfiguration.Uncommitted = false;
             Configuration = newConfiguration;
             if (summaryPanel != null) summaryPanel.Configuration = newConfiguration;
             EventHandler changed = ConfigurationChanged;

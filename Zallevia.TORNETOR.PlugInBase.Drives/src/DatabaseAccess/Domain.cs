@@ -86,6 +86,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public double? MaximumCurrent { get; set; }
         /// <summary>s.</summary>
         public double? TimeLimitPeakTorque { get; set; }
+        /// <summary>The motor's order code (its fields separated by '-').</summary>
+        public string IdentCode { get; set; }
+        public string Name { get; set; }
+        public bool? HasResolverEncoder { get; set; }
+        public bool? HasBiSSEncoder { get; set; }
     }
 
     /// <summary>A motor controller of the drives database.</summary>
@@ -133,6 +138,62 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public double? MaximumCurrent { get; set; }
         /// <summary>s.</summary>
         public double? TimeLimitMaximumPower { get; set; }
+
+        /// <summary>The rated current (A) at each PWM frequency (kHz) of the power stage.</summary>
+        [System.Xml.Serialization.XmlArrayItem("Point")]
+        public System.Collections.Generic.List<RatedCurrentCharacteristic> RatedCurrentCharacteristics { get; set; }
+
+        /// <summary>The maximum current (A) the controller delivers for an I²t time (s) at a PWM frequency (kHz).</summary>
+        [System.Xml.Serialization.XmlArrayItem("Point")]
+        public System.Collections.Generic.List<MaximumCurrentCharacteristic> MaximumCurrentCharacteristics { get; set; }
+
+        /// <summary>Sets RatedCurrent to the rated current at the PWM frequency (kept where the characteristic has no point).</summary>
+        public void CalculateRatedCurrent(int pwmFrequency)
+        {
+            if (RatedCurrentCharacteristics == null) return;
+            foreach (RatedCurrentCharacteristic point in RatedCurrentCharacteristics)
+            {
+                if (point.PwmFrequency == pwmFrequency)
+                {
+                    RatedCurrent = point.RatedCurrent;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>Sets MaximumCurrent to the maximum current at the PWM frequency and I²t time (kept where there is no point).</summary>
+        public void CalculateMaximumCurrent(int pwmFrequency, double currentSquaredTimesTime)
+        {
+            if (MaximumCurrentCharacteristics == null) return;
+            foreach (MaximumCurrentCharacteristic point in MaximumCurrentCharacteristics)
+            {
+                if (point.PwmFrequency == pwmFrequency && point.CurrentSquaredTimesTime == currentSquaredTimesTime)
+                {
+                    MaximumCurrent = point.MaximumCurrent;
+                    return;
+                }
+            }
+        }
+    }
+
+    /// <summary>A point of a controller's rated current characteristic.</summary>
+    public class RatedCurrentCharacteristic
+    {
+        /// <summary>kHz.</summary>
+        public int PwmFrequency { get; set; }
+        /// <summary>A.</summary>
+        public double RatedCurrent { get; set; }
+    }
+
+    /// <summary>A point of a controller's maximum current characteristic.</summary>
+    public class MaximumCurrentCharacteristic
+    {
+        /// <summary>kHz.</summary>
+        public int PwmFrequency { get; set; }
+        /// <summary>The I²t time (s).</summary>
+        public double CurrentSquaredTimesTime { get; set; }
+        /// <summary>A.</summary>
+        public double MaximumCurrent { get; set; }
     }
 
     /// <summary>An axis (mechanics) of the drives database.</summary>
@@ -146,6 +207,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public string TypeCode { get; set; }
         public bool Linear { get; set; }
         public bool IsUserDefinedAxis { get; set; }
+        /// <summary>N.</summary>
+        public double? UsableForce { get; set; }
+        /// <summary>N.</summary>
+        public double? PermissibleForceZAxis { get; set; }
         /// <summary>Whether the axis can be simulated (null: not known, not supported).</summary>
         public bool? SimulationSupported { get; set; }
         /// <summary>How the axis is set up: alone or driven through a connecting shaft.</summary>
@@ -256,6 +321,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         /// <summary>The gear's name (a translation key of the database).</summary>
         public string Name { get; set; }
         public GearFactor Factor { get; set; }
+        /// <summary>A gear made for a customer (not of the standard range).</summary>
+        public bool IsSpecial { get; set; }
     }
 
     /// <summary>A mounting kit (motor to axis); a connection shaft carries its own clutch.</summary>
@@ -275,6 +342,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public bool IsInternalMountingKit { get; set; }
         /// <summary>Whether the kit is the default one of its axis and motor.</summary>
         public bool IsDefault { get; set; }
+        /// <summary>Whether the kit mounts the motor parallel to the axis.</summary>
+        public bool ParallelMount { get; set; }
     }
 
     /// <summary>A drive system (a product family of motors, axes and controllers) of the drives database.</summary>

@@ -281,6 +281,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
             return catalog.GetMotorById(controller, id);
         }
 
+        /// <summary>Whether the gear is made for a customer (not of the standard range).</summary>
+        public bool IsSpecialGear(Gear gear)
+        {
+            return gear != null && gear.IsSpecial;
+        }
+
         public Gear GetGearById(long id)
         {
             return catalog.GetGearById(id);
@@ -391,6 +397,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public bool IsDefaultMountingKit(MountingKit mountingKit)
         {
             return mountingKit != null && mountingKit.IsDefault;
+        }
+
+        /// <summary>The kit that joins the motor (with its gear, parallel or not) to the axis; null where the database names none.</summary>
+        public MountingKit GetMountingKit(Motor motor, Axis axis, Gear gear, bool parallelMount)
+        {
+            return mountingKits.FirstOrDefault(k => !k.IsConnectionShaft && motor != null && axis != null
+                                                    && k.MotorId == motor.Id && k.AxisId == axis.Id && k.ParallelMount == parallelMount
+                                                    && (k.GearId == null || (gear != null && k.GearId == gear.Id)));
+        }
+
+        /// <summary>The connection shaft of the axis; null where the database names none.</summary>
+        public MountingKit GetConnectionShaft(Axis axis)
+        {
+            return mountingKits.FirstOrDefault(k => k.IsConnectionShaft && axis != null && k.AxisId == axis.Id);
         }
     }
 

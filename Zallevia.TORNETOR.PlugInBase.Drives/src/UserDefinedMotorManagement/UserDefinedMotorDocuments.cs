@@ -25,6 +25,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement
         public double MotorInductance { get; set; }
         public double MotorResistance { get; set; }
         public double TorqueConstant { get; set; }
+        public double EmfConstant { get; set; }
         public double SpeedLimit { get; set; }
         public double RatedCurrent { get; set; }
         public double MaximumCurrent { get; set; }
