@@ -9,6 +9,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 	using Zallevia.Common;
 	using Zallevia.EditorSDK;
 	using Zallevia.EditorSDK.Forms;
+	using Zallevia.TORNETOR.PlugInBase.Drives;
 	using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 	using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 	using Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement;

@@ -20,6 +20,7 @@ using Zallevia.Common.Translation;
 
 using Zallevia.TORNETOR.PlugInBase.Communication;
 
+using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;

@@ -1,4 +1,5 @@
 using Zallevia.EditorSDK;
+using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement;

@@ -13,7 +13,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
     /// <summary>
     /// CmmpAs manager class for business logic
     /// </summary>
-    public class CmmpAsLogic : DrivesLogic
+    public partial class CmmpAsLogic : DrivesLogic
     {
         /// <summary>
         /// Maps a numeric device value to a controller type name. The name overloads below classify

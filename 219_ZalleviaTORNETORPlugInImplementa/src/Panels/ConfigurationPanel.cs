@@ -17,10 +17,15 @@ using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Classes;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ConfigurationWizard.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.WizardSteps;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
 {
+    using Axis = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Axis;
+    using Controller = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Controller;
+    using Motor = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Motor;
+
     /// <summary>
     /// Provides a panel to edit the configuration.
     /// </summary>

@@ -19,7 +19,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public CmmpAsMainPage()
         {
             components = new Container();
+            DependsOnConfiguration = true;
         }
+
+        /// <summary>Whether the page can only be used once the device has a configuration (else it is disabled).</summary>
+        protected bool DependsOnConfiguration { get; set; }
 
         /// <summary>Without a service provider (as in the designer) a local table is created once and reused.</summary>
         protected CMMPASTranslationTable Translations => ServiceProvider == null
