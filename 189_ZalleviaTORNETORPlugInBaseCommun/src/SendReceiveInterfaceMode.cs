@@ -24,5 +24,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
         CIProtocol = Ethernet,
         CPXPAREthernet = Ethernet,
         Ip = Ethernet,
+        // the CMMP-AS's names: the serial line, USB, and the interface over which the drive stays online after a firmware
+        // download (Ethernet)
+        Com = RS232,
+        Usb = USB,
+        online = Ethernet,
     }
 }

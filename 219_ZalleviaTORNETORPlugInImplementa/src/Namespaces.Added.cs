@@ -125,7 +125,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.RTE { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Tools { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Trace.TraceControl { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Types { }
-namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes.USB { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.MessageBox { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Page { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Properties { }

@@ -62,8 +62,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
             this.ledDigitalInput.LabelText = "DIN";
             this.ledDigitalInput.LabelTranslationKey = null;
             this.ledDigitalInput.LabelWidth = 68;
-            this.ledDigitalInput.LEDColor = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.CmmxLedPictureBox.LED_STATI.YELLOW;
-            this.ledDigitalInput.LEDType = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.CmmxLedPictureBox.LED_TYPES.SQUARE;
+            this.ledDigitalInput.LEDColor = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.CmmxLedPictureBox.LED_STATI.YELLOW;
+            this.ledDigitalInput.LEDType = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.CmmxLedPictureBox.LED_TYPES.SQUARE;
             this.ledDigitalInput.LinkedVar = null;
             this.ledDigitalInput.Location = new System.Drawing.Point(0, 0);
             this.ledDigitalInput.Name = "ledDigitalInput";

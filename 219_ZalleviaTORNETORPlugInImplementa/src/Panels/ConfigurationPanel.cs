@@ -22,10 +22,6 @@ using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.WizardSteps;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
 {
-    using Axis = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Axis;
-    using Controller = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Controller;
-    using Motor = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Motor;
-
     /// <summary>
     /// Provides a panel to edit the configuration.
     /// </summary>
@@ -507,8 +503,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
         {
             List<ChangingItems> changingItems = new List<ChangingItems>();
 
-            Controller currentController = RepositoryFactory.GetControllerRepository().GetControllerById(Params.CmmpAs.Configuration.Controller.Id.Value);
-            Controller newController = null;
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Controller currentController = RepositoryFactory.GetControllerRepository().GetControllerById(Params.CmmpAs.Configuration.Controller.Id.Value);
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Controller newController = null;
             if (configuration.ControllerId != null)
                 newController = RepositoryFactory.GetControllerRepository().GetControllerById((int)configuration.ControllerId);
 
@@ -718,7 +714,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                                 
                 // CacosId and the description come from the repository. Both stay consistent with
                 // the selected Id.
-                Controller result = RepositoryFactory.GetControllerRepository().GetControllerById(Params.CmmpAs.Configuration.Controller.Id.Value);
+                Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Controller result = RepositoryFactory.GetControllerRepository().GetControllerById(Params.CmmpAs.Configuration.Controller.Id.Value);
                 if (result != null)
                 {
                     Params.CmmpAs.Configuration.Controller.CacosId.Value = result.CacosId;
@@ -744,7 +740,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                 Params.CmmpAs.Configuration.Controller.Description.Value = ServiceProvider.TransTable.Translate(Translations.ConfigurationTypeSelect.ID);
             }
 
-            Motor motor = configurationPanel1.Configuration.Motor;
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Motor motor = configurationPanel1.Configuration.Motor;
             if (motor != null)
             {
                 Params.CmmpAs.Configuration.Motor.Id.Value = motor.Id;
@@ -828,7 +824,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                 Params.CmmpAs.Configuration.Motor.Gear.Factor.Denominator.Value = 1;
             }
 
-            Axis axis = configurationPanel1.Configuration.Axis;
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Axis axis = configurationPanel1.Configuration.Axis;
             AxisOptions axisOptions = configurationPanel1.Configuration.AxisOptions;
             if (axis != null)
             {

@@ -259,7 +259,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public interface ICamListEntryItemT
             {
-                CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT Item { get; }
+                CMMPASVarsT.ICamListItemT Item { get; }
                 CamListEntryItemT GetVar();
             }
 
@@ -543,33 +543,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class CamListEntryItemT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.ICamListEntryItemT
             {
-                public interface IItemT
-                {
-                    IntVar AMax { get; }
-                    DoubleVar AMin { get; }
-                    CMMPASVarsT.CamListMaskT CamListMask { get; }
-                    StringVar Comment { get; }
-                    DoubleVar CycleTime { get; }
-                    BoolVar DisplayEnable { get; }
-                    IntVar MasterNominalValue { get; }
-                    DoubleVar MaxPosition { get; }
-                    StringVar Name { get; }
-                    CMMPASVarsT.TypeVoltageLimitedT Offset { get; }
-                    IntVar Points { get; }
-                    IntVar SMax { get; }
-                    IntVar SMin { get; }
-                    IntVar VMax { get; }
-                    DoubleVar VMin { get; }
-                    ItemT GetVar();
-                }
-
-                private ItemT item;
+                private CMMPASVarsT.CamListItemT item;
 
                 public CamListEntryItemT(string name, VariantFactory varFactory)
                     : base(name)
                 {
                     DefaultSaveData = true;
-                    Add(item = new ItemT("Item", varFactory));
+                    Add(item = new CMMPASVarsT.CamListItemT("Item", varFactory));
                     Fixed = true;
                 }
 
@@ -587,10 +567,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 private void SetFields()
                 {
-                    item = (ItemT)Members["Item"];
+                    item = (CMMPASVarsT.CamListItemT)Members["Item"];
                 }
 
-                CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT CMMPASVarsT.CamMotionPlanDataT.ICamListEntryItemT.Item
+                CMMPASVarsT.ICamListItemT CMMPASVarsT.CamMotionPlanDataT.ICamListEntryItemT.Item
                 {
                     get { return item; }
                 }
@@ -600,170 +580,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     return this;
                 }
 
-                public partial class ItemT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT
-                {
-                    private IntVar aMax;
-                    private DoubleVar aMin;
-                    private CMMPASVarsT.CamListMaskT camListMask;
-                    private StringVar comment;
-                    private DoubleVar cycleTime;
-                    private BoolVar displayEnable;
-                    private IntVar masterNominalValue;
-                    private DoubleVar maxPosition;
-                    private StringVar _name;
-                    private CMMPASVarsT.TypeVoltageLimitedT offset;
-                    private IntVar points;
-                    private IntVar sMax;
-                    private IntVar sMin;
-                    private IntVar vMax;
-                    private DoubleVar vMin;
-
-                    public ItemT(string name, VariantFactory varFactory)
-                        : base(name)
-                    {
-                        DefaultSaveData = true;
-                        Add(aMax = new IntVar("AMax"));
-                        aMax.DefaultSaveData = true;
-                        Add(aMin = new DoubleVar("AMin"));
-                        aMin.DefaultSaveData = true;
-                        Add(camListMask = new CMMPASVarsT.CamListMaskT("CamListMask", varFactory));
-                        Add(comment = new StringVar("Comment"));
-                        comment.DefaultSaveData = true;
-                        Add(cycleTime = new DoubleVar("CycleTime"));
-                        cycleTime.DefaultSaveData = true;
-                        Add(displayEnable = new BoolVar("DisplayEnable"));
-                        displayEnable.DefaultSaveData = true;
-                        Add(masterNominalValue = new IntVar("MasterNominalValue"));
-                        masterNominalValue.DefaultSaveData = true;
-                        Add(maxPosition = new DoubleVar("MaxPosition"));
-                        maxPosition.DefaultSaveData = true;
-                        Add(_name = new StringVar("Name"));
-                        _name.DefaultSaveData = true;
-                        Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
-                        Add(points = new IntVar("Points"));
-                        points.DefaultSaveData = true;
-                        Add(sMax = new IntVar("SMax"));
-                        sMax.DefaultSaveData = true;
-                        Add(sMin = new IntVar("SMin"));
-                        sMin.DefaultSaveData = true;
-                        Add(vMax = new IntVar("VMax"));
-                        vMax.DefaultSaveData = true;
-                        Add(vMin = new DoubleVar("VMin"));
-                        vMin.DefaultSaveData = true;
-                        Fixed = true;
-                    }
-
-                    public ItemT(ItemT source)
-                        : base(source)
-                    {
-                        SetFields();
-                    }
-
-                    protected ItemT(ItemT source, bool beginInit, bool excludeExpressions)
-                        : base(source, beginInit, excludeExpressions)
-                    {
-                        SetFields();
-                    }
-
-                    private void SetFields()
-                    {
-                        aMax = (IntVar)Members["AMax"];
-                        aMin = (DoubleVar)Members["AMin"];
-                        camListMask = (CMMPASVarsT.CamListMaskT)Members["CamListMask"];
-                        comment = (StringVar)Members["Comment"];
-                        cycleTime = (DoubleVar)Members["CycleTime"];
-                        displayEnable = (BoolVar)Members["DisplayEnable"];
-                        masterNominalValue = (IntVar)Members["MasterNominalValue"];
-                        maxPosition = (DoubleVar)Members["MaxPosition"];
-                        _name = (StringVar)Members["Name"];
-                        offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
-                        points = (IntVar)Members["Points"];
-                        sMax = (IntVar)Members["SMax"];
-                        sMin = (IntVar)Members["SMin"];
-                        vMax = (IntVar)Members["VMax"];
-                        vMin = (DoubleVar)Members["VMin"];
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMax
-                    {
-                        get { return aMax; }
-                    }
-
-                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMin
-                    {
-                        get { return aMin; }
-                    }
-
-                    CMMPASVarsT.CamListMaskT CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.CamListMask
-                    {
-                        get { return camListMask; }
-                    }
-
-                    StringVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.Comment
-                    {
-                        get { return comment; }
-                    }
-
-                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.CycleTime
-                    {
-                        get { return cycleTime; }
-                    }
-
-                    BoolVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.DisplayEnable
-                    {
-                        get { return displayEnable; }
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.MasterNominalValue
-                    {
-                        get { return masterNominalValue; }
-                    }
-
-                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.MaxPosition
-                    {
-                        get { return maxPosition; }
-                    }
-
-                    StringVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.Name
-                    {
-                        get { return _name; }
-                    }
-
-                    CMMPASVarsT.TypeVoltageLimitedT CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.Offset
-                    {
-                        get { return offset; }
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.Points
-                    {
-                        get { return points; }
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.SMax
-                    {
-                        get { return sMax; }
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.SMin
-                    {
-                        get { return sMin; }
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.VMax
-                    {
-                        get { return vMax; }
-                    }
-
-                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.VMin
-                    {
-                        get { return vMin; }
-                    }
-
-                    ItemT CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.GetVar()
-                    {
-                        return this;
-                    }
-                }
             }
 
             public partial class CamTableT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.ICamTableT
@@ -19054,7 +18870,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface IPositionDetailsDataT
                     {
-                        CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT PositionDetailsEntry { get; }
+                        CMMPASVarsT.IPositionListItemT PositionDetailsEntry { get; }
                         PositionDetailsDataT GetVar();
                     }
 
@@ -19394,39 +19210,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionDetailsDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IPositionDetailsDataT
                     {
-                        public interface IPositionDetailsEntryT
-                        {
-                            CMMPASVarsT.TypeAccelerationT Acceleration { get; }
-                            StringVar Comment { get; }
-                            CMMPASVarsT.TypeAccelerationT Deceleration { get; }
-                            CMMPASVarsT.DefaultMaskT DefaultMask { get; }
-                            BoolVar DisplayEnable { get; }
-                            CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
-                            IntVar IgnoreStop { get; }
-                            BoolVar Mode { get; }
-                            IntVar Next1 { get; }
-                            IntVar Next2 { get; }
-                            CMMPASVarsT.TypePositionBaseT Position { get; }
-                            CMMPASVarsT.TypeMessagesPositionT RemainingDistance { get; }
-                            IntVar RotatingDirection { get; }
-                            IntVar SequenceControl { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT Smoothing { get; }
-                            CMMPASVarsT.TypeStartDelayT StartDelay { get; }
-                            IntVar StartOption { get; }
-                            IntVar SynchronizationMode { get; }
-                            IntVar TorqueFeedForward { get; }
-                            CMMPASVarsT.TypeTorqueT TorqueLimitation { get; }
-                            CMMPASVarsT.TypeVelocityT Velocity { get; }
-                            PositionDetailsEntryT GetVar();
-                        }
-
-                        private PositionDetailsEntryT positionDetailsEntry;
+                        private CMMPASVarsT.PositionListItemT positionDetailsEntry;
 
                         public PositionDetailsDataT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(positionDetailsEntry = new PositionDetailsEntryT("PositionDetailsEntry", varFactory));
+                            Add(positionDetailsEntry = new CMMPASVarsT.PositionListItemT("PositionDetailsEntry", varFactory));
                             Fixed = true;
                         }
 
@@ -19444,10 +19234,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            positionDetailsEntry = (PositionDetailsEntryT)Members["PositionDetailsEntry"];
+                            positionDetailsEntry = (CMMPASVarsT.PositionListItemT)Members["PositionDetailsEntry"];
                         }
 
-                        CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IPositionDetailsDataT.PositionDetailsEntry
+                        CMMPASVarsT.IPositionListItemT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IPositionDetailsDataT.PositionDetailsEntry
                         {
                             get { return positionDetailsEntry; }
                         }
@@ -19457,273 +19247,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             return this;
                         }
 
-                        public partial class PositionDetailsEntryT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT
-                        {
-                            public interface ISmoothingT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                IntVar Jerkfree { get; }
-                                SmoothingT GetVar();
-                            }
-
-                            private CMMPASVarsT.TypeAccelerationT acceleration;
-                            private StringVar comment;
-                            private CMMPASVarsT.TypeAccelerationT deceleration;
-                            private CMMPASVarsT.DefaultMaskT defaultMask;
-                            private BoolVar displayEnable;
-                            private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
-                            private IntVar ignoreStop;
-                            private BoolVar mode;
-                            private IntVar next1;
-                            private IntVar next2;
-                            private CMMPASVarsT.TypePositionBaseT position;
-                            private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
-                            private IntVar rotatingDirection;
-                            private IntVar sequenceControl;
-                            private SmoothingT smoothing;
-                            private CMMPASVarsT.TypeStartDelayT startDelay;
-                            private IntVar startOption;
-                            private IntVar synchronizationMode;
-                            private IntVar torqueFeedForward;
-                            private CMMPASVarsT.TypeTorqueT torqueLimitation;
-                            private CMMPASVarsT.TypeVelocityT velocity;
-
-                            public PositionDetailsEntryT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
-                                Add(comment = new StringVar("Comment"));
-                                comment.DefaultSaveData = true;
-                                Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
-                                Add(defaultMask = new CMMPASVarsT.DefaultMaskT("DefaultMask", varFactory));
-                                Add(displayEnable = new BoolVar("DisplayEnable"));
-                                displayEnable.DefaultSaveData = true;
-                                Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
-                                Add(ignoreStop = new IntVar("IgnoreStop"));
-                                ignoreStop.DefaultSaveData = true;
-                                Add(mode = new BoolVar("Mode"));
-                                mode.DefaultSaveData = true;
-                                Add(next1 = new IntVar("Next1"));
-                                next1.DefaultSaveData = true;
-                                Add(next2 = new IntVar("Next2"));
-                                next2.DefaultSaveData = true;
-                                Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
-                                Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
-                                Add(rotatingDirection = new IntVar("RotatingDirection"));
-                                rotatingDirection.DefaultSaveData = true;
-                                Add(sequenceControl = new IntVar("SequenceControl"));
-                                sequenceControl.DefaultSaveData = true;
-                                Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(startDelay = new CMMPASVarsT.TypeStartDelayT("StartDelay", varFactory));
-                                Add(startOption = new IntVar("StartOption"));
-                                startOption.DefaultSaveData = true;
-                                Add(synchronizationMode = new IntVar("SynchronizationMode"));
-                                synchronizationMode.DefaultSaveData = true;
-                                Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
-                                torqueFeedForward.DefaultSaveData = true;
-                                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
-                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
-                                Fixed = true;
-                            }
-
-                            public PositionDetailsEntryT(PositionDetailsEntryT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected PositionDetailsEntryT(PositionDetailsEntryT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
-                                comment = (StringVar)Members["Comment"];
-                                deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
-                                defaultMask = (CMMPASVarsT.DefaultMaskT)Members["DefaultMask"];
-                                displayEnable = (BoolVar)Members["DisplayEnable"];
-                                endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
-                                ignoreStop = (IntVar)Members["IgnoreStop"];
-                                mode = (BoolVar)Members["Mode"];
-                                next1 = (IntVar)Members["Next1"];
-                                next2 = (IntVar)Members["Next2"];
-                                position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
-                                remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
-                                rotatingDirection = (IntVar)Members["RotatingDirection"];
-                                sequenceControl = (IntVar)Members["SequenceControl"];
-                                smoothing = (SmoothingT)Members["Smoothing"];
-                                startDelay = (CMMPASVarsT.TypeStartDelayT)Members["StartDelay"];
-                                startOption = (IntVar)Members["StartOption"];
-                                synchronizationMode = (IntVar)Members["SynchronizationMode"];
-                                torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
-                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
-                            }
-
-                            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Acceleration
-                            {
-                                get { return acceleration; }
-                            }
-
-                            StringVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Comment
-                            {
-                                get { return comment; }
-                            }
-
-                            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Deceleration
-                            {
-                                get { return deceleration; }
-                            }
-
-                            CMMPASVarsT.DefaultMaskT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.DefaultMask
-                            {
-                                get { return defaultMask; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.DisplayEnable
-                            {
-                                get { return displayEnable; }
-                            }
-
-                            CMMPASVarsT.TypeFieldReductionVelocityT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.EndVelocity
-                            {
-                                get { return endVelocity; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.IgnoreStop
-                            {
-                                get { return ignoreStop; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Mode
-                            {
-                                get { return mode; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Next1
-                            {
-                                get { return next1; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Next2
-                            {
-                                get { return next2; }
-                            }
-
-                            CMMPASVarsT.TypePositionBaseT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Position
-                            {
-                                get { return position; }
-                            }
-
-                            CMMPASVarsT.TypeMessagesPositionT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.RemainingDistance
-                            {
-                                get { return remainingDistance; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.RotatingDirection
-                            {
-                                get { return rotatingDirection; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.SequenceControl
-                            {
-                                get { return sequenceControl; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Smoothing
-                            {
-                                get { return smoothing; }
-                            }
-
-                            CMMPASVarsT.TypeStartDelayT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.StartDelay
-                            {
-                                get { return startDelay; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.StartOption
-                            {
-                                get { return startOption; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.SynchronizationMode
-                            {
-                                get { return synchronizationMode; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.TorqueFeedForward
-                            {
-                                get { return torqueFeedForward; }
-                            }
-
-                            CMMPASVarsT.TypeTorqueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.TorqueLimitation
-                            {
-                                get { return torqueLimitation; }
-                            }
-
-                            CMMPASVarsT.TypeVelocityT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Velocity
-                            {
-                                get { return velocity; }
-                            }
-
-                            PositionDetailsEntryT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class SmoothingT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT
-                            {
-                                private DoubleVar displayValue;
-                                private IntVar jerkfree;
-
-                                public SmoothingT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Add(jerkfree = new IntVar("Jerkfree"));
-                                    jerkfree.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public SmoothingT(SmoothingT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected SmoothingT(SmoothingT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                    jerkfree = (IntVar)Members["Jerkfree"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT.Jerkfree
-                                {
-                                    get { return jerkfree; }
-                                }
-
-                                SmoothingT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
                     }
 
                     public partial class SystemOfMeasurementT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT
@@ -21756,16 +21279,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class TriggersItemT : GenBaseComplexVar, CMMPASVarsT.ITriggersItemT
         {
-            public interface IPositionSwitchesT : IEnumerable<CMMPASVarsT.IPositionSwitchesItemT>
+            public interface IPositionSwitchesT : IEnumerable<BoolVar>
             {
-                CMMPASVarsT.IPositionSwitchesItemT this[int i] { get; }
+                BoolVar this[int i] { get; }
                 int GetCount();
                 PositionSwitchesT GetVar();
             }
 
-            public interface IRotorPositionSwitchesT : IEnumerable<CMMPASVarsT.IRotorPositionSwitchesItemT>
+            public interface IRotorPositionSwitchesT : IEnumerable<BoolVar>
             {
-                CMMPASVarsT.IRotorPositionSwitchesItemT this[int i] { get; }
+                BoolVar this[int i] { get; }
                 int GetCount();
                 RotorPositionSwitchesT GetVar();
             }
@@ -21827,13 +21350,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public class PositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.TriggersItemT.IPositionSwitchesT
             {
                 public PositionSwitchesT(string name, VariantFactory varFactory)
-                    : base(name, new PositionSwitchesItemT("Item", varFactory))
+                    : base(name, new BoolVar("Item"))
                 {
                     DefaultSaveData = true;
                     TemplateMember.BeginInit();
-                    for (int i = 0; i < 1; i++)
+                    for (int i = 0; i < 4; i++)
                     {
-                        Add(new PositionSwitchesItemT("Item" + i, varFactory));
+                        Add(new BoolVar("Item" + i));
                     }
                 }
 
@@ -21847,9 +21370,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                 }
 
-                CMMPASVarsT.IPositionSwitchesItemT CMMPASVarsT.TriggersItemT.IPositionSwitchesT.this[int i]
+                BoolVar CMMPASVarsT.TriggersItemT.IPositionSwitchesT.this[int i]
                 {
-                    get { return (CMMPASVarsT.IPositionSwitchesItemT)Members[i]; }
+                    get { return (BoolVar)Members[i]; }
                 }
 
                 int CMMPASVarsT.TriggersItemT.IPositionSwitchesT.GetCount()
@@ -21867,22 +21390,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     return Members.GetEnumerator();
                 }
 
-                IEnumerator<CMMPASVarsT.IPositionSwitchesItemT> IEnumerable<CMMPASVarsT.IPositionSwitchesItemT>.GetEnumerator()
+                IEnumerator<BoolVar> IEnumerable<BoolVar>.GetEnumerator()
                 {
-                    foreach (object member in Members) yield return (CMMPASVarsT.IPositionSwitchesItemT)member;
+                    foreach (object member in Members) yield return (BoolVar)member;
                 }
             }
 
             public class RotorPositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT
             {
                 public RotorPositionSwitchesT(string name, VariantFactory varFactory)
-                    : base(name, new RotorPositionSwitchesItemT("Item", varFactory))
+                    : base(name, new BoolVar("Item"))
                 {
                     DefaultSaveData = true;
                     TemplateMember.BeginInit();
-                    for (int i = 0; i < 1; i++)
+                    for (int i = 0; i < 4; i++)
                     {
-                        Add(new RotorPositionSwitchesItemT("Item" + i, varFactory));
+                        Add(new BoolVar("Item" + i));
                     }
                 }
 
@@ -21896,9 +21419,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                 }
 
-                CMMPASVarsT.IRotorPositionSwitchesItemT CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT.this[int i]
+                BoolVar CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT.this[int i]
                 {
-                    get { return (CMMPASVarsT.IRotorPositionSwitchesItemT)Members[i]; }
+                    get { return (BoolVar)Members[i]; }
                 }
 
                 int CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT.GetCount()
@@ -21916,9 +21439,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     return Members.GetEnumerator();
                 }
 
-                IEnumerator<CMMPASVarsT.IRotorPositionSwitchesItemT> IEnumerable<CMMPASVarsT.IRotorPositionSwitchesItemT>.GetEnumerator()
+                IEnumerator<BoolVar> IEnumerable<BoolVar>.GetEnumerator()
                 {
-                    foreach (object member in Members) yield return (CMMPASVarsT.IRotorPositionSwitchesItemT)member;
+                    foreach (object member in Members) yield return (BoolVar)member;
                 }
             }
         }

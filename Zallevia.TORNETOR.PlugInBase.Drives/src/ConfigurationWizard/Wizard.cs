@@ -125,6 +125,22 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.UserControl
         /// <summary>Whether the panel offers the search by part number (FindDevice).</summary>
         public bool SupportsPartNumber { get; set; }
 
+        private bool nextEnabled = true;
+
+        /// <summary>Whether the panel's values let the wizard go on (its Next button).</summary>
+        public bool NextEnabled
+        {
+            get { return nextEnabled; }
+            set
+            {
+                nextEnabled = value;
+                EventHandler changed = NextEnabledChanged;
+                if (changed != null) changed(this, EventArgs.Empty);
+            }
+        }
+
+        public event EventHandler NextEnabledChanged;
+
         protected virtual void SetupDataBinding()
         {
         }
@@ -281,6 +297,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard
                 ? serviceProvider.TransTable.Translate(step.TitleTranslationKey)
                 : step.TitleTranslationKey;
             stepControl = (ConfigurationWizardUserControl)Activator.CreateInstance(step.WizardControlType);
+            stepControl.NextEnabledChanged += (sender, e) => nextButton.Enabled = ((ConfigurationWizardUserControl)sender).NextEnabled;
+            nextButton.Enabled = stepControl.NextEnabled;
             stepControl.Configuration = Configuration;
             stepControl.Dock = DockStyle.Fill;
             stepPanel.Controls.Add(stepControl);

@@ -301,6 +301,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         /// Whether the controller drives the motor: the motor names the controller (or no controller at all) and its nominal
         /// voltage is not above the controller's load voltage.
         /// </summary>
+        /// <summary>Whether the controller (by id) drives the motor (by id).</summary>
+        public bool IsMotorSupportedByController(int motorId, int controllerId)
+        {
+            Controller controller = catalog.GetControllerById(controllerId);
+            return IsMotorSupportedByController(GetMotorById(controller, motorId), controller);
+        }
+
+        /// <summary>Whether the controller (by id) drives a motor of the nominal voltage (a user-defined motor).</summary>
+        public bool IsMotorSupportedByController(double motorNominalVoltage, int controllerId)
+        {
+            Controller controller = catalog.GetControllerById(controllerId);
+            return controller != null && (!controller.LoadVoltage.HasValue || motorNominalVoltage <= controller.LoadVoltage.Value);
+        }
+
         public bool IsMotorSupportedByController(Motor motor, Controller controller)
         {
             if (motor == null || controller == null) return false;

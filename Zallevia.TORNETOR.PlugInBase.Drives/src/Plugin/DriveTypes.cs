@@ -199,6 +199,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Interfaces
         System.Drawing.Size Size { get; }
 
         System.Drawing.Point Location { get; set; }
+
+        /// <summary>The control itself (placed in the dialog's page).</summary>
+        System.Windows.Forms.Control Control { get; }
+
+        /// <summary>The picture of the interface (null: none).</summary>
+        System.Drawing.Image Image { get; }
+
+        /// <summary>Whether the page's interface is the one in use (its page is shown first).</summary>
+        bool HasActiveComPort { get; }
+
+        /// <summary>Whether the settings entered can be taken.</summary>
+        bool IsValid { get; }
     }
 }
 
@@ -215,6 +227,27 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
     /// </summary>
     public class EthernetInterfaceSettingsControl : UserControl, ICommunicationSettingsControl
     {
+
+        System.Windows.Forms.Control ICommunicationSettingsControl.Control
+        {
+            get { return this; }
+        }
+
+        System.Drawing.Image ICommunicationSettingsControl.Image
+        {
+            get { return null; }
+        }
+
+        bool ICommunicationSettingsControl.HasActiveComPort
+        {
+            get { return false; }
+        }
+
+        bool ICommunicationSettingsControl.IsValid
+        {
+            get { return true; }
+        }
+
         /// <summary>The user asked to scan the network for devices; the handler sets the address found.</summary>
         public class ScanEthernetEventArgs : EventArgs
         {
@@ -295,6 +328,27 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
     /// <summary>The serial interface settings of the communication settings dialog: the port and the bit rate.</summary>
     public class SerialInterfaceSettingsControl : UserControl, ICommunicationSettingsControl
     {
+
+        System.Windows.Forms.Control ICommunicationSettingsControl.Control
+        {
+            get { return this; }
+        }
+
+        System.Drawing.Image ICommunicationSettingsControl.Image
+        {
+            get { return null; }
+        }
+
+        bool ICommunicationSettingsControl.HasActiveComPort
+        {
+            get { return false; }
+        }
+
+        bool ICommunicationSettingsControl.IsValid
+        {
+            get { return true; }
+        }
+
         private readonly ComboBox ports = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Left = 8, Top = 8, Width = 160 };
         private readonly ComboBox bitrates = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Left = 8, Top = 40, Width = 160 };
 

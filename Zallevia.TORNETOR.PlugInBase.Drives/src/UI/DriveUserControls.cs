@@ -229,8 +229,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
     public class RadioPanel : BaseUserControl
     {
         private readonly Zallevia.EditorSDK.Forms.Label label = new Zallevia.EditorSDK.Forms.Label();
-        private readonly RadioButton radioButton1 = new RadioButton();
-        private readonly RadioButton radioButton2 = new RadioButton();
+        private readonly Zallevia.EditorSDK.Forms.RadioButton radioButton1 = new Zallevia.EditorSDK.Forms.RadioButton();
+        private readonly Zallevia.EditorSDK.Forms.RadioButton radioButton2 = new Zallevia.EditorSDK.Forms.RadioButton();
         private Variable valueVarLink;
         private bool updating;
 
@@ -273,6 +273,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
 
         public string RadioButton1Text { get { return radioButton1.Text; } set { radioButton1.Text = value; } }
         public string RadioButton2Text { get { return radioButton2.Text; } set { radioButton2.Text = value; } }
+        public string RadioButton1TranslationKey { get { return radioButton1.TranslationKey; } set { radioButton1.TranslationKey = value; } }
+        public string RadioButton2TranslationKey { get { return radioButton2.TranslationKey; } set { radioButton2.TranslationKey = value; } }
         public int RadioButton1Width { get { return radioButton1.Width; } set { radioButton1.Width = value; radioButton2.Left = radioButton1.Right + 6; } }
         public int RadioButton2Width { get { return radioButton2.Width; } set { radioButton2.Width = value; } }
         public string RadioButton1Bookmark { get; set; }

@@ -43,7 +43,7 @@ namespace Crownwood.DotNetMagic.Controls
 
         public TabPage this[int index] { get { return (TabPage)List[index]; } }
 
-        public int Add(TabPage page) { return List.Add(page); }
+        public TabPage Add(TabPage page) { List.Add(page); return page; }
         public void Insert(int index, TabPage page) { List.Insert(index, page); }
         public void Remove(TabPage page) { List.Remove(page); }
         public bool Contains(TabPage page) { return List.Contains(page); }
@@ -158,6 +158,9 @@ namespace Crownwood.DotNetMagic.Controls
     {
         /// <summary>The control that gets the focus when the page is shown.</summary>
         public Control StartFocus { get; set; }
+
+        /// <summary>The images of the tab (its icon is ImageIndex of the list).</summary>
+        public ImageList ImageList { get; set; }
     }
 
     public partial class TabControl
@@ -176,6 +179,12 @@ namespace Crownwood.DotNetMagic.Controls
         public OfficeStyle OfficeStyle { get; set; }
         public bool OfficeHeaderBorder { get; set; }
         public bool OfficePixelBorder { get; set; }
+
+        /// <summary>The border and colours of the tabs (drawn by the WinForms tab control as it draws).</summary>
+        public BorderStyle BorderStyle { get; set; }
+        public System.Drawing.Color ButtonActiveColor { get; set; }
+        public System.Drawing.Color HotTextColor { get; set; }
+        public bool IDEPixelArea { get; set; }
     }
 
     /// <summary>The office looks of the tab control.</summary>
@@ -184,6 +193,7 @@ namespace Crownwood.DotNetMagic.Controls
         Light,
         LightEnhanced,
         Professional2003,
-        IDE2005
+        IDE2005,
+        WinXPTaskPane
     }
 }
