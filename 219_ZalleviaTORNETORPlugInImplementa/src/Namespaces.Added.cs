@@ -173,8 +173,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.PresentationLogic { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ProgramChart.Model { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ProgramChart.ProgramChartForms { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.RMS_Types { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Resources { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Resources.Translation { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Services { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Tools { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Translation { }

@@ -11,7 +11,6 @@ using Crownwood.DotNetMagic.Controls;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 using Zallevia.TORNETOR.PlugInBase.ComponentModel;
-using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Resources;
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Interfaces;
 using Button = Zallevia.EditorSDK.Forms.Button;
 using Label = Zallevia.EditorSDK.Forms.Label;

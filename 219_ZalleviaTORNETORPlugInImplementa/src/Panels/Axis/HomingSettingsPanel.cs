@@ -11,7 +11,6 @@ using Zallevia.EditorSDK.Parameters.Master;
 using Zallevia.EditorSDK.Plugs;
 using Zallevia.EditorSDK.Util;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
-using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Resources.Translation;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Layouts;

@@ -16,7 +16,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Adapters;
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication.SynchronisationUnits;
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.IdentcodeParser.Importers;
-    using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Resources;
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls;
     using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Forms;
     using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
