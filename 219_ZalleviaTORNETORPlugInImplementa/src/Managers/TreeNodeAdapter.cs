@@ -25,7 +25,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
             // nothing.
             if (afterSelectHandler != null)
             {
-                ((Zallevia.EditorSDK.Forms.TreeNode)treeNode).AfterSelect += afterSelectHandler;
+                treeNode.AfterSelect += afterSelectHandler;
             }
         }
 
@@ -37,7 +37,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         {
             if (afterSelectHandler != null)
             {
-                ((Zallevia.EditorSDK.Forms.TreeNode)TreeNode).AfterSelect -= afterSelectHandler;
+                TreeNode.AfterSelect -= afterSelectHandler;
             }
             TreeNode = null;
         }

@@ -540,7 +540,9 @@ namespace Zallevia.ClosedLoopSimulation.Contracts
     public enum OperatingMode
     {
         Controlled,
-        Operated
+        Operated,
+        // the CMMP-AS's defaults simulate the open shaft under the closed-loop control of the device
+        Hardware = Controlled
     }
 
 

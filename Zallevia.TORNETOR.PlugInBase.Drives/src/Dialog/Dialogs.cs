@@ -82,7 +82,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard
         Cancel = 16,
         // the names the CMAX's wizard pages use
         BackButton = Back,
-        NextButton = Next
+        NextButton = Next,
+        // the CMMP-AS's name of the button that ends the wizard
+        Close = Finish
     }
 
     /// <summary>The wizard moves from a page; the page may cancel it or name the next page (its type name).</summary>

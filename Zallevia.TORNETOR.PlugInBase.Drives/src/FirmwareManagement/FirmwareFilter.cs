@@ -14,10 +14,19 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement
             DeviceVariant = deviceVariant;
         }
 
+        /// <summary>Those of a device family (the family id the firmware files name).</summary>
+        public FirmwareFilter(int familyId)
+        {
+            FamilyId = familyId;
+        }
+
         public string DeviceVariant { get; private set; }
+
+        public int? FamilyId { get; private set; }
 
         public bool Matches(FirmwareHeader header)
         {
+            if (FamilyId.HasValue) return header.FamilyID == FamilyId.Value;
             if (DeviceVariant == null) return true;
             string[] columns = header.ToStringArray();
             return columns.Length > 0 && string.Equals(columns[0], DeviceVariant, StringComparison.OrdinalIgnoreCase);

@@ -25,7 +25,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement
         public byte DeviceIdentifier { get; private set; }
 
         /// <summary>The device family of the container.</summary>
-        public uint FamilyID { get; private set; }
+        public uint FamilyID { get; protected set; }
 
         /// <summary>The length of the whole header, from the file start.</summary>
         public uint HeaderLength { get; private set; }

@@ -119,7 +119,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls
             if (brakeActive)
             {
                 // if brake active show warning message.
-                DialogResult dr = Dialog.MessageBox.Show(null, this.ServiceProvider, Translations.MessageDialogReleaseBrake.ID, Translations.MessageDialogWarningTitle.ID, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+                DialogResult dr = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(null, this.ServiceProvider, Translations.MessageDialogReleaseBrake.ID, Translations.MessageDialogWarningTitle.ID, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
 
                 // Cancel, or closing the dialog, sends no command and leaves the brake as it is.
                 if (dr == DialogResult.OK)

@@ -175,7 +175,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs.Wizard.FirmwareD
 			{
 				readDeviceDataThread.Abort();
 			}
-			e.NewPage = typeof(Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs.Wizard.FirmwareDownload.StartPage).Name;
+			e.NewPage = typeof(Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs.StartPage).Name;
 		}
 
 		/// <summary>
