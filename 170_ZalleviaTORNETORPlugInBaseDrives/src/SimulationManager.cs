@@ -14,7 +14,9 @@ using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data;
     public enum OperatingMode
     {
         Controlled,
-        Operated
+        Operated,
+        // the CMMP-AS's defaults simulate the open shaft under the closed-loop control of the device
+        Hardware = Controlled
     };
 
     /// <summary>

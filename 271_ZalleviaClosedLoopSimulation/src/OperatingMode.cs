@@ -13,8 +13,6 @@ namespace Zallevia.ClosedLoopSimulation
         // the rotating open shaft the CMMO-ST's defaults simulate with
         Rotatory,
         // the EMCA's defaults simulate the open shaft started at once
-        ImmediateStart,
-        // the CMMP-AS's defaults simulate the open shaft under the closed-loop control of the device
-        Hardware = Controlled
+        ImmediateStart
     }
 }

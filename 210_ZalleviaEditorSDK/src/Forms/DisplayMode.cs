@@ -27,6 +27,7 @@ namespace Zallevia.EditorSDK.Forms
 		/// </summary>
 		FixedPoint = Default,
 		Normal = Default,
-		Minimal = Default
+		Minimal = Default,
+		UnitOnly = Default
 	}
 }

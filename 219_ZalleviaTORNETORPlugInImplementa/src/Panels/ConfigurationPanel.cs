@@ -717,7 +717,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                 Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Controller result = RepositoryFactory.GetControllerRepository().GetControllerById(Params.CmmpAs.Configuration.Controller.Id.Value);
                 if (result != null)
                 {
-                    Params.CmmpAs.Configuration.Controller.CacosId.Value = result.CacosId;
+                    Params.CmmpAs.Configuration.Controller.CacosId.Value = result.SapCacosId ?? -1;
                     Params.CmmpAs.Configuration.Controller.Description.Value = result.Name;
                 }
                 else
@@ -746,8 +746,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                 Params.CmmpAs.Configuration.Motor.Id.Value = motor.Id;
                 // Nullable catalogue fields are stored as -1 or false when absent, because the
                 // parameters cannot hold null.
-                if (motor.CacosId.HasValue)
-                    Params.CmmpAs.Configuration.Motor.CacosId.Value = motor.CacosId.Value;
+                if (motor.SapCacosId.HasValue)
+                    Params.CmmpAs.Configuration.Motor.CacosId.Value = motor.SapCacosId.Value;
                 else
                     Params.CmmpAs.Configuration.Motor.CacosId.Value = -1;
 
@@ -829,8 +829,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
             if (axis != null)
             {
                 Params.CmmpAs.Configuration.Axis.Id.Value = axis.Id;
-                if (axis.CacosID.HasValue)
-                    Params.CmmpAs.Configuration.Axis.CacosId.Value = axis.CacosID.Value;
+                if (axis.SapCacosId.HasValue)
+                    Params.CmmpAs.Configuration.Axis.CacosId.Value = axis.SapCacosId.Value;
                 else
                     Params.CmmpAs.Configuration.Axis.CacosId.Value = -1;
 

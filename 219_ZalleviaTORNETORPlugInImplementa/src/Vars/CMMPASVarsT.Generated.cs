@@ -862,7 +862,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.ConfigurationOptionSlotT OptionSlot2 { get; }
                 CMMPASVarsT.TypeConfigurationOptionSlotSafetyT OptionSlot3 { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IPluginT Plugin { get; }
-                CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT UserDefinedMotor { get; }
+                CMMPASVarsT.IUserDefinedMotorTypeT UserDefinedMotor { get; }
                 ConfigurationT GetVar();
             }
 
@@ -4246,6 +4246,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IMotorDataT MotorData { get; }
                     StringVar MotorName { get; }
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT TemperatureMonitoring { get; }
+                    CMMPASVarsT.TypeUserDefinedMotorParametersT Parameters { get; }
                     UserDefinedMotorT GetVar();
                 }
 
@@ -4391,7 +4392,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return plugin; }
                 }
 
-                CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT CMMPASVarsT.CmmpAsT.IConfigurationT.UserDefinedMotor
+                CMMPASVarsT.IUserDefinedMotorTypeT CMMPASVarsT.CmmpAsT.IConfigurationT.UserDefinedMotor
                 {
                     get { return userDefinedMotor; }
                 }
@@ -5442,6 +5443,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private MotorDataT motorData;
                     private StringVar motorName;
                     private TemperatureMonitoringT temperatureMonitoring;
+                    private CMMPASVarsT.TypeUserDefinedMotorParametersT parameters;
 
                     public UserDefinedMotorT(string name, VariantFactory varFactory)
                         : base(name)
@@ -5452,6 +5454,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(motorName = new StringVar("MotorName"));
                         motorName.DefaultSaveData = true;
                         Add(temperatureMonitoring = new TemperatureMonitoringT("TemperatureMonitoring", varFactory));
+                        Add(parameters = new CMMPASVarsT.TypeUserDefinedMotorParametersT("Parameters", varFactory));
                         Fixed = true;
                     }
 
@@ -5473,6 +5476,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         motorData = (MotorDataT)Members["MotorData"];
                         motorName = (StringVar)Members["MotorName"];
                         temperatureMonitoring = (TemperatureMonitoringT)Members["TemperatureMonitoring"];
+                        parameters = (CMMPASVarsT.TypeUserDefinedMotorParametersT)Members["Parameters"];
                     }
 
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IMeasuringSystemT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.MeasuringSystem
@@ -5493,6 +5497,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.TemperatureMonitoring
                     {
                         get { return temperatureMonitoring; }
+                    }
+
+                    CMMPASVarsT.TypeUserDefinedMotorParametersT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.Parameters
+                    {
+                        get { return parameters; }
                     }
 
                     UserDefinedMotorT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.GetVar()
@@ -18668,7 +18677,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     BoolVar ChangingMeasurementSystem { get; }
                     BoolVar ConfigurationChanging { get; }
-                    IntVar ControllerFamilyChanging { get; }
+                    BoolVar ControllerFamilyChanging { get; }
                     BoolVar DirectPositioningMode { get; }
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT ManualData { get; }
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IMotorT Motor { get; }
@@ -18681,6 +18690,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT SystemOfMeasurement { get; }
                     BoolVar UserWantsToDeletePositionTable { get; }
                     BoolVar UserWantsToReset { get; }
+                    CMMPASVarsT.IUserDefinedMotorTypeT UserDefinedMotor { get; }
                     ConfigurationT GetVar();
                 }
 
@@ -18884,12 +18894,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.TypeUnitTypeRotationT UnitTypeRotation { get; }
                         IntVar UserDefinedMotorIndexLinear { get; }
                         IntVar UserDefinedMotorIndexRotation { get; }
+                        IntVar UserDefinedMotorTorqueIndex { get; }
+                        IntVar UserDefinedMotorSpeedIndex { get; }
+                        IntVar UserDefinedMotorRotorMomentOfInertiaIndex { get; }
                         SystemOfMeasurementT GetVar();
                     }
 
                     private BoolVar changingMeasurementSystem;
                     private BoolVar configurationChanging;
-                    private IntVar controllerFamilyChanging;
+                    private BoolVar controllerFamilyChanging;
                     private BoolVar directPositioningMode;
                     private ManualDataT manualData;
                     private MotorT motor;
@@ -18902,6 +18915,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private SystemOfMeasurementT systemOfMeasurement;
                     private BoolVar userWantsToDeletePositionTable;
                     private BoolVar userWantsToReset;
+                    private CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT userDefinedMotor;
 
                     public ConfigurationT(string name, VariantFactory varFactory)
                         : base(name)
@@ -18911,7 +18925,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         changingMeasurementSystem.DefaultSaveData = true;
                         Add(configurationChanging = new BoolVar("ConfigurationChanging"));
                         configurationChanging.DefaultSaveData = true;
-                        Add(controllerFamilyChanging = new IntVar("ControllerFamilyChanging"));
+                        Add(controllerFamilyChanging = new BoolVar("ControllerFamilyChanging"));
                         controllerFamilyChanging.DefaultSaveData = true;
                         Add(directPositioningMode = new BoolVar("DirectPositioningMode"));
                         directPositioningMode.DefaultSaveData = true;
@@ -18933,6 +18947,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         userWantsToDeletePositionTable.DefaultSaveData = true;
                         Add(userWantsToReset = new BoolVar("UserWantsToReset"));
                         userWantsToReset.DefaultSaveData = true;
+                        Add(userDefinedMotor = new CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT("UserDefinedMotor", varFactory));
                         Fixed = true;
                     }
 
@@ -18952,7 +18967,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         changingMeasurementSystem = (BoolVar)Members["ChangingMeasurementSystem"];
                         configurationChanging = (BoolVar)Members["ConfigurationChanging"];
-                        controllerFamilyChanging = (IntVar)Members["ControllerFamilyChanging"];
+                        controllerFamilyChanging = (BoolVar)Members["ControllerFamilyChanging"];
                         directPositioningMode = (BoolVar)Members["DirectPositioningMode"];
                         manualData = (ManualDataT)Members["ManualData"];
                         motor = (MotorT)Members["Motor"];
@@ -18965,6 +18980,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         systemOfMeasurement = (SystemOfMeasurementT)Members["SystemOfMeasurement"];
                         userWantsToDeletePositionTable = (BoolVar)Members["UserWantsToDeletePositionTable"];
                         userWantsToReset = (BoolVar)Members["UserWantsToReset"];
+                        userDefinedMotor = (CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT)Members["UserDefinedMotor"];
                     }
 
                     BoolVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.ChangingMeasurementSystem
@@ -18977,7 +18993,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return configurationChanging; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.ControllerFamilyChanging
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.ControllerFamilyChanging
                     {
                         get { return controllerFamilyChanging; }
                     }
@@ -19040,6 +19056,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     BoolVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.UserWantsToReset
                     {
                         get { return userWantsToReset; }
+                    }
+
+                    CMMPASVarsT.IUserDefinedMotorTypeT CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.UserDefinedMotor
+                    {
+                        get { return userDefinedMotor; }
                     }
 
                     ConfigurationT CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.GetVar()
@@ -19259,6 +19280,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private CMMPASVarsT.TypeUnitTypeRotationT unitTypeRotation;
                         private IntVar userDefinedMotorIndexLinear;
                         private IntVar userDefinedMotorIndexRotation;
+                        private IntVar userDefinedMotorTorqueIndex;
+                        private IntVar userDefinedMotorSpeedIndex;
+                        private IntVar userDefinedMotorRotorMomentOfInertiaIndex;
 
                         public SystemOfMeasurementT(string name, VariantFactory varFactory)
                             : base(name)
@@ -19278,6 +19302,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             userDefinedMotorIndexLinear.DefaultSaveData = true;
                             Add(userDefinedMotorIndexRotation = new IntVar("UserDefinedMotorIndexRotation"));
                             userDefinedMotorIndexRotation.DefaultSaveData = true;
+                            Add(userDefinedMotorTorqueIndex = new IntVar("UserDefinedMotorTorqueIndex"));
+                            userDefinedMotorTorqueIndex.DefaultSaveData = true;
+                            Add(userDefinedMotorSpeedIndex = new IntVar("UserDefinedMotorSpeedIndex"));
+                            userDefinedMotorSpeedIndex.DefaultSaveData = true;
+                            Add(userDefinedMotorRotorMomentOfInertiaIndex = new IntVar("UserDefinedMotorRotorMomentOfInertiaIndex"));
+                            userDefinedMotorRotorMomentOfInertiaIndex.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -19303,6 +19333,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             unitTypeRotation = (CMMPASVarsT.TypeUnitTypeRotationT)Members["UnitTypeRotation"];
                             userDefinedMotorIndexLinear = (IntVar)Members["UserDefinedMotorIndexLinear"];
                             userDefinedMotorIndexRotation = (IntVar)Members["UserDefinedMotorIndexRotation"];
+                            userDefinedMotorTorqueIndex = (IntVar)Members["UserDefinedMotorTorqueIndex"];
+                            userDefinedMotorSpeedIndex = (IntVar)Members["UserDefinedMotorSpeedIndex"];
+                            userDefinedMotorRotorMomentOfInertiaIndex = (IntVar)Members["UserDefinedMotorRotorMomentOfInertiaIndex"];
                         }
 
                         IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.CamMasterIndex
@@ -19343,6 +19376,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorIndexRotation
                         {
                             get { return userDefinedMotorIndexRotation; }
+                        }
+
+                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorTorqueIndex
+                        {
+                            get { return userDefinedMotorTorqueIndex; }
+                        }
+
+                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorSpeedIndex
+                        {
+                            get { return userDefinedMotorSpeedIndex; }
+                        }
+
+                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorRotorMomentOfInertiaIndex
+                        {
+                            get { return userDefinedMotorRotorMomentOfInertiaIndex; }
                         }
 
                         SystemOfMeasurementT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.GetVar()
@@ -21518,6 +21566,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public interface ISmoothingT
             {
                 DoubleVar DisplayValue { get; }
+                DoubleVar Jerkfree { get; }
                 SmoothingT GetVar();
             }
 
@@ -21758,6 +21807,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public partial class SmoothingT : GenBaseComplexVar, CMMPASVarsT.PositionListItemT.ISmoothingT
             {
                 private DoubleVar displayValue;
+                private DoubleVar jerkfree;
 
                 public SmoothingT(string name, VariantFactory varFactory)
                     : base(name)
@@ -21765,6 +21815,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     DefaultSaveData = true;
                     Add(displayValue = new DoubleVar("DisplayValue"));
                     displayValue.DefaultSaveData = true;
+                    Add(jerkfree = new DoubleVar("Jerkfree"));
+                    jerkfree.DefaultSaveData = true;
                     Fixed = true;
                 }
 
@@ -21783,11 +21835,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private void SetFields()
                 {
                     displayValue = (DoubleVar)Members["DisplayValue"];
+                    jerkfree = (DoubleVar)Members["Jerkfree"];
                 }
 
                 DoubleVar CMMPASVarsT.PositionListItemT.ISmoothingT.DisplayValue
                 {
                     get { return displayValue; }
+                }
+
+                DoubleVar CMMPASVarsT.PositionListItemT.ISmoothingT.Jerkfree
+                {
+                    get { return jerkfree; }
                 }
 
                 SmoothingT CMMPASVarsT.PositionListItemT.ISmoothingT.GetVar()

@@ -282,6 +282,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public readonly SimpleTypeBool EncoderOptionZeroTrackOrReferencePulse;
                 public readonly SimpleTypeBool EncoderOptionHallSignalOrZ1Track;
                 public readonly SimpleTypeBool EncoderOptionYaskawaInterface;
+                public readonly SimpleTypeString Input;
                 public readonly SimpleTypeEnum<Enums.TemperatureMonitoringType> TemperatureMonitoringType;
                 public readonly SimpleTypeEnum<Enums.TemperatureMonitoringDigitalSensorType> TemperatureMonitoringDigitalSensorType;
                 public readonly SimpleTypeEnum<Enums.TemperatureMonitoringAnalogueSensorType> TemperatureMonitoringAnalogueSensorType;
@@ -316,6 +317,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     EncoderOptionZeroTrackOrReferencePulse = new SimpleTypeBool(this, "EncoderOptionZeroTrackOrReferencePulse");
                     EncoderOptionHallSignalOrZ1Track = new SimpleTypeBool(this, "EncoderOptionHallSignalOrZ1Track");
                     EncoderOptionYaskawaInterface = new SimpleTypeBool(this, "EncoderOptionYaskawaInterface");
+                    Input = new SimpleTypeString(this, "Input");
                     TemperatureMonitoringType = new SimpleTypeEnum<Enums.TemperatureMonitoringType>(this, "TemperatureMonitoringType");
                     TemperatureMonitoringDigitalSensorType = new SimpleTypeEnum<Enums.TemperatureMonitoringDigitalSensorType>(this, "TemperatureMonitoringDigitalSensorType");
                     TemperatureMonitoringAnalogueSensorType = new SimpleTypeEnum<Enums.TemperatureMonitoringAnalogueSensorType>(this, "TemperatureMonitoringAnalogueSensorType");

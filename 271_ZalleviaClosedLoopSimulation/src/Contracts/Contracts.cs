@@ -540,9 +540,7 @@ namespace Zallevia.ClosedLoopSimulation.Contracts
     public enum OperatingMode
     {
         Controlled,
-        Operated,
-        // the CMMP-AS's defaults simulate the open shaft under the closed-loop control of the device
-        Hardware = Controlled
+        Operated
     }
 
 

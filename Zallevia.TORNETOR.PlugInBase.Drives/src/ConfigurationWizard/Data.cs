@@ -71,7 +71,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
             Revolution = AngularInSeconds,
             // the EMCA's names (as its system of measurements: degrees in SI, revolutions in US units)
             SI = Degree,
-            US = Revolution
+            US = Revolution,
+            // the CMMP-AS's names
+            Deg = Degree,
+            U = Revolution
         }
 
         /// <summary>How the axis moves its load: along a line or around an axis.</summary>
@@ -148,6 +151,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
             FeedConstant = feedConstant;
             AxisSetup = axisSetup;
             AxisOptions = new AxisOptions { ExternalGear = externalGear };
+        }
+
+        /// <summary>
+        /// As Load above, in the CMMP-AS's form: the components by their ids (with the configuration's load voltage and axis
+        /// setup), the motor gear's ratio, and the external gear and the parallel mounting of the motor (null: none).
+        /// </summary>
+        public void Load(int controllerId, int motorId, int gearId, Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction gearRatio,
+                         int axisId, double workingStroke, bool unlimited, double feedConstant,
+                         Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction externalGear,
+                         Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.Fraction parallelMount)
+        {
+            Load(controllerId, LoadVoltage, motorId, gearId, gearRatio, axisId, workingStroke, unlimited, feedConstant, externalGear,
+                 AxisSetup, false, null, 0, null);
+            AxisOptions.ParallelMount = parallelMount;
         }
 
         /// <summary>Length of the motor cable (m).</summary>

@@ -91,6 +91,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public string Name { get; set; }
         public bool? HasResolverEncoder { get; set; }
         public bool? HasBiSSEncoder { get; set; }
+        /// <summary>The id of the motor's encoder in the database.</summary>
+        public int? EncoderID { get; set; }
     }
 
     /// <summary>A motor controller of the drives database.</summary>

@@ -187,6 +187,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     IntVar ErrorCode { get; }
                     IntVar ModeOfOperation { get; }
                     IntVar WarningCode { get; }
+                    UIntVar DigitalInputs { get; }
+                    UIntVar DigitalOutputs { get; }
                     DataT GetVar();
                 }
 
@@ -259,6 +261,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private IntVar errorCode;
                     private IntVar modeOfOperation;
                     private IntVar warningCode;
+                    private UIntVar digitalInputs;
+                    private UIntVar digitalOutputs;
 
                     public DataT(string name, VariantFactory varFactory)
                         : base(name)
@@ -272,6 +276,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         modeOfOperation.DefaultSaveData = true;
                         Add(warningCode = new IntVar("WarningCode"));
                         warningCode.DefaultSaveData = true;
+                        Add(digitalInputs = new UIntVar("DigitalInputs"));
+                        digitalInputs.DefaultSaveData = true;
+                        Add(digitalOutputs = new UIntVar("DigitalOutputs"));
+                        digitalOutputs.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -293,6 +301,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         errorCode = (IntVar)Members["ErrorCode"];
                         modeOfOperation = (IntVar)Members["ModeOfOperation"];
                         warningCode = (IntVar)Members["WarningCode"];
+                        digitalInputs = (UIntVar)Members["DigitalInputs"];
+                        digitalOutputs = (UIntVar)Members["DigitalOutputs"];
                     }
 
                     StringVar DrivesVarsT.DrivesT.DeviceT.IDataT.DeviceName
@@ -313,6 +323,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.WarningCode
                     {
                         get { return warningCode; }
+                    }
+
+                    UIntVar DrivesVarsT.DrivesT.DeviceT.IDataT.DigitalInputs
+                    {
+                        get { return digitalInputs; }
+                    }
+
+                    UIntVar DrivesVarsT.DrivesT.DeviceT.IDataT.DigitalOutputs
+                    {
+                        get { return digitalOutputs; }
                     }
 
                     DataT DrivesVarsT.DrivesT.DeviceT.IDataT.GetVar()
@@ -649,6 +669,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar WriteAccess { get; }
                     BoolVar StoreNecessary { get; }
                     BoolVar TORNETORPasswordEnteredCorrect { get; }
+                    BoolVar Uploading { get; }
+                    BoolVar Syncing { get; }
                     StatusT GetVar();
                 }
 
@@ -905,6 +927,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private BoolVar storeNecessary;
 
                     private BoolVar tORNETORPasswordEnteredCorrect;
+                    private BoolVar uploading;
+                    private BoolVar syncing;
 
                     public StatusT(string name, VariantFactory varFactory)
                         : base(name)
@@ -918,6 +942,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         storeNecessary.DefaultSaveData = true;
                         Add(tORNETORPasswordEnteredCorrect = new BoolVar("TORNETORPasswordEnteredCorrect"));
                         tORNETORPasswordEnteredCorrect.DefaultSaveData = true;
+                        Add(uploading = new BoolVar("Uploading"));
+                        uploading.DefaultSaveData = true;
+                        Add(syncing = new BoolVar("Syncing"));
+                        syncing.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -939,6 +967,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         writeAccess = (BoolVar)Members["WriteAccess"];
                         storeNecessary = (BoolVar)Members["StoreNecessary"];
                         tORNETORPasswordEnteredCorrect = (BoolVar)Members["TORNETORPasswordEnteredCorrect"];
+                        uploading = (BoolVar)Members["Uploading"];
+                        syncing = (BoolVar)Members["Syncing"];
                     }
 
                     BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.LastUploadDownloadSyncStoreOperationSucceeded
@@ -959,6 +989,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.TORNETORPasswordEnteredCorrect
                     {
                         get { return tORNETORPasswordEnteredCorrect; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.Uploading
+                    {
+                        get { return uploading; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.Syncing
+                    {
+                        get { return syncing; }
                     }
 
                     StatusT DrivesVarsT.DrivesT.PluginT.IStatusT.GetVar()

@@ -259,7 +259,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits;
             
                 // The ramp unit takes both the activation flag and the ramp group, so the ramp
                 // data travels together with its on/off state.
-                toWrite.Add(new SynchronisationUnitSetpointRamp(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.TorqueRegulation.TorqueSetpoint.SetpointRampActive, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.TorqueRegulation.SetpointRamp, "TorqueRegulation"));
+                toWrite.Add(new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication.SynchronisationUnits.SynchronisationUnitSetpointRamp(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.TorqueRegulation.TorqueSetpoint.SetpointRampActive, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.TorqueRegulation.SetpointRamp, "TorqueRegulation"));
 
                 // The upload and download identifiers name the drive-side page transfers for
                 // torque regulation. The title key is shared with the setpoint selector tab page.

@@ -38,11 +38,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
 		{
             this.components = new System.ComponentModel.Container();
             this.comboPanelRampType = new Zallevia.EditorSDK.Forms.ComboPanel();
-            this.selectors = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.VelocityRegulationSelectorsControl();
+            this.selectors = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.VelocityRegulationSelectorsControl();
             this.groupBoxTorqueLimitation = new Zallevia.EditorSDK.Forms.GroupBox(this.components);
             this.radioButtonAsymmetric = new Zallevia.EditorSDK.Forms.RadioButton(this.components);
             this.radioButtonSymmetric = new Zallevia.EditorSDK.Forms.RadioButton(this.components);
-            this.setpointRamp = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.VelocityRegulationSetpointRamp();
+            this.setpointRamp = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.VelocityRegulationSetpointRamp();
             this.pbxDiagram = new System.Windows.Forms.PictureBox();
             this.labelVelocitySetpoint = new Zallevia.EditorSDK.Forms.Label();
             this.groupBoxTorqueLimitation.SuspendLayout();
