@@ -36,6 +36,9 @@ namespace Zallevia.TORNETOR.PlugInBase
         {
             get { return ErrorDescription == null; }
         }
+
+        /// <summary>The data the method received (the text of its Data events; empty if none).</summary>
+        public string Answer { get; internal set; } = string.Empty;
     }
 
 }
@@ -212,14 +215,20 @@ namespace Zallevia.TORNETOR.PlugInBase
                 {
                     channel.MethodTimeout = timeout;
                     MethodSendReceiveEventHandler record = (sender, e) => OnSendReceive(e);
+                    var answer = new System.Text.StringBuilder();
+                    DataEventHandler data = (sender, e) => answer.Append(e.Data);
                     method.SendReceive += record;
+                    method.Data += data;
                     try
                     {
-                        return new SyncMethodCallResult(channel.Execute(method));
+                        var result = new SyncMethodCallResult(channel.Execute(method));
+                        result.Answer = answer.ToString();
+                        return result;
                     }
                     finally
                     {
                         method.SendReceive -= record;
+                        method.Data -= data;
                     }
                 }
             }

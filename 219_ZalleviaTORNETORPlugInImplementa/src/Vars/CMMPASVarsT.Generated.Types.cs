@@ -9,6 +9,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 {
     public partial class CMMPASVarsT
     {
+        public enum ValidCourseEnum
+        {
+            None = 0,
+            Modified = 1,
+            Course = 2,
+        }
+
         public enum CamListMaskEnum
         {
             CycleTime = 0,
@@ -2481,9 +2488,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class DigitalInputsT : IntVar
+        public class TypeDigitalInputsT : IntVar
         {
-            public DigitalInputsT(string name, VariantFactory varFactory)
+            public TypeDigitalInputsT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
@@ -2522,12 +2529,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 EnumEntries = enumEntries;
             }
 
-            public DigitalInputsT(DigitalInputsT source)
+            public TypeDigitalInputsT(TypeDigitalInputsT source)
                 : base(source)
             {
             }
 
-            protected DigitalInputsT(DigitalInputsT source, bool beginInit, bool excludeExpressions)
+            protected TypeDigitalInputsT(TypeDigitalInputsT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }

@@ -23,7 +23,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             BoolVar DynamicValuesAsymmetric { get; }
             CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT MasterSettings { get; }
             IntVar SelectedCourse { get; }
-            IntVar SelectedCourseInDevice { get; }
+            StringVar SelectedCourseInDevice { get; }
             CamMotionPlanDataT GetVar();
         }
 
@@ -132,16 +132,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             TypeAnalogOutputT GetVar();
         }
 
-        public interface ICamSelectorItemT
+        public interface ITypeBitPositionCAMT
         {
-            CMMPASVarsT.DigitalInputsT Mapping { get; }
-            CamSelectorItemT GetVar();
+            CMMPASVarsT.TypeDigitalInputsT Mapping { get; }
+            TypeBitPositionCAMT GetVar();
         }
 
-        public interface IPositionSelectorItemT
+        public interface ITypeBitPositionT
         {
             IntVar Mapping { get; }
-            PositionSelectorItemT GetVar();
+            TypeBitPositionT GetVar();
         }
 
         public interface IPositionSwitchesItemT
@@ -290,7 +290,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private BoolVar dynamicValuesAsymmetric;
             private MasterSettingsT masterSettings;
             private IntVar selectedCourse;
-            private IntVar selectedCourseInDevice;
+            private StringVar selectedCourseInDevice;
 
             public CamMotionPlanDataT(string name, VariantFactory varFactory)
                 : base(name)
@@ -309,7 +309,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Add(masterSettings = new MasterSettingsT("MasterSettings", varFactory));
                 Add(selectedCourse = new IntVar("SelectedCourse"));
                 selectedCourse.DefaultSaveData = true;
-                Add(selectedCourseInDevice = new IntVar("SelectedCourseInDevice"));
+                Add(selectedCourseInDevice = new StringVar("SelectedCourseInDevice"));
                 selectedCourseInDevice.DefaultSaveData = true;
                 Fixed = true;
             }
@@ -337,7 +337,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 dynamicValuesAsymmetric = (BoolVar)Members["DynamicValuesAsymmetric"];
                 masterSettings = (MasterSettingsT)Members["MasterSettings"];
                 selectedCourse = (IntVar)Members["SelectedCourse"];
-                selectedCourseInDevice = (IntVar)Members["SelectedCourseInDevice"];
+                selectedCourseInDevice = (StringVar)Members["SelectedCourseInDevice"];
             }
 
             IntVar CMMPASVarsT.ICamMotionPlanDataT.CamDeviceCount
@@ -385,7 +385,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return selectedCourse; }
             }
 
-            IntVar CMMPASVarsT.ICamMotionPlanDataT.SelectedCourseInDevice
+            StringVar CMMPASVarsT.ICamMotionPlanDataT.SelectedCourseInDevice
             {
                 get { return selectedCourseInDevice; }
             }
@@ -1156,8 +1156,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface IFollowingErrorT
                     {
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT DistanceNegative { get; }
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistancePositiveT DistancePositive { get; }
+                        DoubleVar DistanceNegative { get; }
+                        DoubleVar DistancePositive { get; }
                         CMMPASVarsT.TypeMessagesTimeT MessageDelay { get; }
                         IntVar NegativeDifferent { get; }
                         FollowingErrorT GetVar();
@@ -1359,22 +1359,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class FollowingErrorT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT
                     {
-                        public interface IDistanceNegativeT
-                        {
-                            IntVar Validating { get; }
-                            string FullName { get; }
-                            DistanceNegativeT GetVar();
-                        }
-
-                        public interface IDistancePositiveT
-                        {
-                            IntVar Validating { get; }
-                            string FullName { get; }
-                            DistancePositiveT GetVar();
-                        }
-
-                        private DistanceNegativeT distanceNegative;
-                        private DistancePositiveT distancePositive;
+                        private DoubleVar distanceNegative;
+                        private DoubleVar distancePositive;
                         private CMMPASVarsT.TypeMessagesTimeT messageDelay;
                         private IntVar negativeDifferent;
 
@@ -1382,8 +1368,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(distanceNegative = new DistanceNegativeT("DistanceNegative", varFactory));
-                            Add(distancePositive = new DistancePositiveT("DistancePositive", varFactory));
+                            Add(distanceNegative = new DoubleVar("DistanceNegative"));
+                            distanceNegative.DefaultSaveData = true;
+                            Add(distancePositive = new DoubleVar("DistancePositive"));
+                            distancePositive.DefaultSaveData = true;
                             Add(messageDelay = new CMMPASVarsT.TypeMessagesTimeT("MessageDelay", varFactory));
                             Add(negativeDifferent = new IntVar("NegativeDifferent"));
                             negativeDifferent.DefaultSaveData = true;
@@ -1404,18 +1392,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            distanceNegative = (DistanceNegativeT)Members["DistanceNegative"];
-                            distancePositive = (DistancePositiveT)Members["DistancePositive"];
+                            distanceNegative = (DoubleVar)Members["DistanceNegative"];
+                            distancePositive = (DoubleVar)Members["DistancePositive"];
                             messageDelay = (CMMPASVarsT.TypeMessagesTimeT)Members["MessageDelay"];
                             negativeDifferent = (IntVar)Members["NegativeDifferent"];
                         }
 
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT.DistanceNegative
+                        DoubleVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT.DistanceNegative
                         {
                             get { return distanceNegative; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistancePositiveT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT.DistancePositive
+                        DoubleVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT.DistancePositive
                         {
                             get { return distancePositive; }
                         }
@@ -1435,87 +1423,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             return this;
                         }
 
-                        public partial class DistanceNegativeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT
-                        {
-                            private IntVar validating;
-
-                            public DistanceNegativeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(validating = new IntVar("Validating"));
-                                validating.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public DistanceNegativeT(DistanceNegativeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected DistanceNegativeT(DistanceNegativeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                validating = (IntVar)Members["Validating"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT.Validating
-                            {
-                                get { return validating; }
-                            }
-
-                            DistanceNegativeT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class DistancePositiveT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistancePositiveT
-                        {
-                            private IntVar validating;
-
-                            public DistancePositiveT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(validating = new IntVar("Validating"));
-                                validating.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public DistancePositiveT(DistancePositiveT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected DistancePositiveT(DistancePositiveT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                validating = (IntVar)Members["Validating"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistancePositiveT.Validating
-                            {
-                                get { return validating; }
-                            }
-
-                            DistancePositiveT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistancePositiveT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
                     }
 
                     public partial class MotorVelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT
@@ -8745,17 +8652,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class DigitalInputsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalInputsT
                     {
-                        public interface ICamSelectorT : IEnumerable<CMMPASVarsT.ICamSelectorItemT>
+                        public interface ICamSelectorT : IEnumerable<CMMPASVarsT.ITypeBitPositionCAMT>
                         {
-                            CMMPASVarsT.ICamSelectorItemT this[int i] { get; }
+                            CMMPASVarsT.ITypeBitPositionCAMT this[int i] { get; }
                             int GetCount();
                             CamSelectorT GetVar();
                         }
 
                         public interface ICommonT
                         {
-                            CMMPASVarsT.DigitalInputsT Brake { get; }
-                            CMMPASVarsT.DigitalInputsT DigitalHalt { get; }
+                            CMMPASVarsT.TypeDigitalInputsT Brake { get; }
+                            CMMPASVarsT.TypeDigitalInputsT DigitalHalt { get; }
                             IntVar DigitalHaltPolarity { get; }
                             IntVar HomingStart { get; }
                             IntVar HomingSwitch { get; }
@@ -8766,7 +8673,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             IntVar SampleInput { get; }
                             DoubleVar SavePosition { get; }
                             IntVar Start { get; }
-                            CMMPASVarsT.DigitalInputsT Sync { get; }
+                            CMMPASVarsT.TypeDigitalInputsT Sync { get; }
                             DoubleVar TeachPosition { get; }
                             CommonT GetVar();
                         }
@@ -8840,13 +8747,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public class CamSelectorT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICamSelectorT
                         {
                             public CamSelectorT(string name, VariantFactory varFactory)
-                                : base(name, new CamSelectorItemT("Item", varFactory))
+                                : base(name, new TypeBitPositionCAMT("Item", varFactory))
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
                                 for (int i = 0; i < 1; i++)
                                 {
-                                    Add(new CamSelectorItemT("Item" + i, varFactory));
+                                    Add(new TypeBitPositionCAMT("Item" + i, varFactory));
                                 }
                             }
 
@@ -8860,9 +8767,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                             }
 
-                            CMMPASVarsT.ICamSelectorItemT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICamSelectorT.this[int i]
+                            CMMPASVarsT.ITypeBitPositionCAMT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICamSelectorT.this[int i]
                             {
-                                get { return (CMMPASVarsT.ICamSelectorItemT)Members[i]; }
+                                get { return (CMMPASVarsT.ITypeBitPositionCAMT)Members[i]; }
                             }
 
                             int CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICamSelectorT.GetCount()
@@ -8880,23 +8787,23 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 return Members.GetEnumerator();
                             }
 
-                            IEnumerator<CMMPASVarsT.ICamSelectorItemT> IEnumerable<CMMPASVarsT.ICamSelectorItemT>.GetEnumerator()
+                            IEnumerator<CMMPASVarsT.ITypeBitPositionCAMT> IEnumerable<CMMPASVarsT.ITypeBitPositionCAMT>.GetEnumerator()
                             {
-                                foreach (object member in Members) yield return (CMMPASVarsT.ICamSelectorItemT)member;
+                                foreach (object member in Members) yield return (CMMPASVarsT.ITypeBitPositionCAMT)member;
                             }
                         }
 
                         public partial class CommonT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT
                         {
-                            public interface IPositionSelectorT : IEnumerable<CMMPASVarsT.IPositionSelectorItemT>
+                            public interface IPositionSelectorT : IEnumerable<CMMPASVarsT.ITypeBitPositionT>
                             {
-                                CMMPASVarsT.IPositionSelectorItemT this[int i] { get; }
+                                CMMPASVarsT.ITypeBitPositionT this[int i] { get; }
                                 int GetCount();
                                 PositionSelectorT GetVar();
                             }
 
-                            private CMMPASVarsT.DigitalInputsT brake;
-                            private CMMPASVarsT.DigitalInputsT digitalHalt;
+                            private CMMPASVarsT.TypeDigitalInputsT brake;
+                            private CMMPASVarsT.TypeDigitalInputsT digitalHalt;
                             private IntVar digitalHaltPolarity;
                             private IntVar homingStart;
                             private IntVar homingSwitch;
@@ -8907,15 +8814,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private IntVar sampleInput;
                             private DoubleVar savePosition;
                             private IntVar start;
-                            private CMMPASVarsT.DigitalInputsT sync;
+                            private CMMPASVarsT.TypeDigitalInputsT sync;
                             private DoubleVar teachPosition;
 
                             public CommonT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(brake = new CMMPASVarsT.DigitalInputsT("Brake", varFactory));
-                                Add(digitalHalt = new CMMPASVarsT.DigitalInputsT("DigitalHalt", varFactory));
+                                Add(brake = new CMMPASVarsT.TypeDigitalInputsT("Brake", varFactory));
+                                Add(digitalHalt = new CMMPASVarsT.TypeDigitalInputsT("DigitalHalt", varFactory));
                                 Add(digitalHaltPolarity = new IntVar("DigitalHaltPolarity"));
                                 digitalHaltPolarity.DefaultSaveData = true;
                                 Add(homingStart = new IntVar("HomingStart"));
@@ -8935,7 +8842,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 savePosition.DefaultSaveData = true;
                                 Add(start = new IntVar("Start"));
                                 start.DefaultSaveData = true;
-                                Add(sync = new CMMPASVarsT.DigitalInputsT("Sync", varFactory));
+                                Add(sync = new CMMPASVarsT.TypeDigitalInputsT("Sync", varFactory));
                                 Add(teachPosition = new DoubleVar("TeachPosition"));
                                 teachPosition.DefaultSaveData = true;
                                 Fixed = true;
@@ -8955,8 +8862,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                brake = (CMMPASVarsT.DigitalInputsT)Members["Brake"];
-                                digitalHalt = (CMMPASVarsT.DigitalInputsT)Members["DigitalHalt"];
+                                brake = (CMMPASVarsT.TypeDigitalInputsT)Members["Brake"];
+                                digitalHalt = (CMMPASVarsT.TypeDigitalInputsT)Members["DigitalHalt"];
                                 digitalHaltPolarity = (IntVar)Members["DigitalHaltPolarity"];
                                 homingStart = (IntVar)Members["HomingStart"];
                                 homingSwitch = (IntVar)Members["HomingSwitch"];
@@ -8967,16 +8874,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 sampleInput = (IntVar)Members["SampleInput"];
                                 savePosition = (DoubleVar)Members["SavePosition"];
                                 start = (IntVar)Members["Start"];
-                                sync = (CMMPASVarsT.DigitalInputsT)Members["Sync"];
+                                sync = (CMMPASVarsT.TypeDigitalInputsT)Members["Sync"];
                                 teachPosition = (DoubleVar)Members["TeachPosition"];
                             }
 
-                            CMMPASVarsT.DigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.Brake
+                            CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.Brake
                             {
                                 get { return brake; }
                             }
 
-                            CMMPASVarsT.DigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.DigitalHalt
+                            CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.DigitalHalt
                             {
                                 get { return digitalHalt; }
                             }
@@ -9031,7 +8938,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 get { return start; }
                             }
 
-                            CMMPASVarsT.DigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.Sync
+                            CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.Sync
                             {
                                 get { return sync; }
                             }
@@ -9049,13 +8956,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             public class PositionSelectorT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.CommonT.IPositionSelectorT
                             {
                                 public PositionSelectorT(string name, VariantFactory varFactory)
-                                    : base(name, new PositionSelectorItemT("Item", varFactory))
+                                    : base(name, new TypeBitPositionT("Item", varFactory))
                                 {
                                     DefaultSaveData = true;
                                     TemplateMember.BeginInit();
                                     for (int i = 0; i < 1; i++)
                                     {
-                                        Add(new PositionSelectorItemT("Item" + i, varFactory));
+                                        Add(new TypeBitPositionT("Item" + i, varFactory));
                                     }
                                 }
 
@@ -9069,9 +8976,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 {
                                 }
 
-                                CMMPASVarsT.IPositionSelectorItemT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.CommonT.IPositionSelectorT.this[int i]
+                                CMMPASVarsT.ITypeBitPositionT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.CommonT.IPositionSelectorT.this[int i]
                                 {
-                                    get { return (CMMPASVarsT.IPositionSelectorItemT)Members[i]; }
+                                    get { return (CMMPASVarsT.ITypeBitPositionT)Members[i]; }
                                 }
 
                                 int CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.CommonT.IPositionSelectorT.GetCount()
@@ -9089,9 +8996,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     return Members.GetEnumerator();
                                 }
 
-                                IEnumerator<CMMPASVarsT.IPositionSelectorItemT> IEnumerable<CMMPASVarsT.IPositionSelectorItemT>.GetEnumerator()
+                                IEnumerator<CMMPASVarsT.ITypeBitPositionT> IEnumerable<CMMPASVarsT.ITypeBitPositionT>.GetEnumerator()
                                 {
-                                    foreach (object member in Members) yield return (CMMPASVarsT.IPositionSelectorItemT)member;
+                                    foreach (object member in Members) yield return (CMMPASVarsT.ITypeBitPositionT)member;
                                 }
                             }
                         }
@@ -18703,8 +18610,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IDockingT
                 {
-                    IntVar CamDiscUndocked { get; }
-                    IntVar DiagnosisControlUndocked { get; }
+                    BoolVar CamDiscUndocked { get; }
+                    BoolVar DiagnosisControlUndocked { get; }
                     BoolVar DynamicDataControlUndocked { get; }
                     BoolVar TestModeControlUndocked { get; }
                     DockingT GetVar();
@@ -18757,7 +18664,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     BoolVar ButtonAddEnabled { get; }
                     BoolVar ButtonSequenceEnabled { get; }
                     BoolVar PositionSetFinished { get; }
-                    CMMPASVarsT.RuntimeT.PluginT.TestModeT.ITestModeDataT TestModeData { get; }
+                    DrivesVarsT.ITestModeUserControlDataT TestModeData { get; }
                     BoolVar TestModeRunning { get; }
                     TestModeT GetVar();
                 }
@@ -19450,8 +19357,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class DockingT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.IDockingT
                 {
-                    private IntVar camDiscUndocked;
-                    private IntVar diagnosisControlUndocked;
+                    private BoolVar camDiscUndocked;
+                    private BoolVar diagnosisControlUndocked;
                     private BoolVar dynamicDataControlUndocked;
                     private BoolVar testModeControlUndocked;
 
@@ -19459,9 +19366,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(camDiscUndocked = new IntVar("CamDiscUndocked"));
+                        Add(camDiscUndocked = new BoolVar("CamDiscUndocked"));
                         camDiscUndocked.DefaultSaveData = true;
-                        Add(diagnosisControlUndocked = new IntVar("DiagnosisControlUndocked"));
+                        Add(diagnosisControlUndocked = new BoolVar("DiagnosisControlUndocked"));
                         diagnosisControlUndocked.DefaultSaveData = true;
                         Add(dynamicDataControlUndocked = new BoolVar("DynamicDataControlUndocked"));
                         dynamicDataControlUndocked.DefaultSaveData = true;
@@ -19484,18 +19391,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        camDiscUndocked = (IntVar)Members["CamDiscUndocked"];
-                        diagnosisControlUndocked = (IntVar)Members["DiagnosisControlUndocked"];
+                        camDiscUndocked = (BoolVar)Members["CamDiscUndocked"];
+                        diagnosisControlUndocked = (BoolVar)Members["DiagnosisControlUndocked"];
                         dynamicDataControlUndocked = (BoolVar)Members["DynamicDataControlUndocked"];
                         testModeControlUndocked = (BoolVar)Members["TestModeControlUndocked"];
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.PluginT.IDockingT.CamDiscUndocked
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDockingT.CamDiscUndocked
                     {
                         get { return camDiscUndocked; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.PluginT.IDockingT.DiagnosisControlUndocked
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDockingT.DiagnosisControlUndocked
                     {
                         get { return diagnosisControlUndocked; }
                     }
@@ -20406,16 +20313,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class TestModeT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ITestModeT
                 {
-                    public interface ITestModeDataT
-                    {
-                        DoubleVar DelayTime { get; }
-                        TestModeDataT GetVar();
-                    }
-
                     private BoolVar buttonAddEnabled;
                     private BoolVar buttonSequenceEnabled;
                     private BoolVar positionSetFinished;
-                    private TestModeDataT testModeData;
+                    private DrivesVarsT.TestModeUserControlDataT testModeData;
                     private BoolVar testModeRunning;
 
                     public TestModeT(string name, VariantFactory varFactory)
@@ -20428,7 +20329,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         buttonSequenceEnabled.DefaultSaveData = true;
                         Add(positionSetFinished = new BoolVar("PositionSetFinished"));
                         positionSetFinished.DefaultSaveData = true;
-                        Add(testModeData = new TestModeDataT("TestModeData", varFactory));
+                        Add(testModeData = new DrivesVarsT.TestModeUserControlDataT("TestModeData", varFactory));
                         Add(testModeRunning = new BoolVar("TestModeRunning"));
                         testModeRunning.DefaultSaveData = true;
                         Fixed = true;
@@ -20451,7 +20352,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         buttonAddEnabled = (BoolVar)Members["ButtonAddEnabled"];
                         buttonSequenceEnabled = (BoolVar)Members["ButtonSequenceEnabled"];
                         positionSetFinished = (BoolVar)Members["PositionSetFinished"];
-                        testModeData = (TestModeDataT)Members["TestModeData"];
+                        testModeData = (DrivesVarsT.TestModeUserControlDataT)Members["TestModeData"];
                         testModeRunning = (BoolVar)Members["TestModeRunning"];
                     }
 
@@ -20470,7 +20371,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return positionSetFinished; }
                     }
 
-                    CMMPASVarsT.RuntimeT.PluginT.TestModeT.ITestModeDataT CMMPASVarsT.RuntimeT.PluginT.ITestModeT.TestModeData
+                    DrivesVarsT.ITestModeUserControlDataT CMMPASVarsT.RuntimeT.PluginT.ITestModeT.TestModeData
                     {
                         get { return testModeData; }
                     }
@@ -20485,46 +20386,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         return this;
                     }
 
-                    public partial class TestModeDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.TestModeT.ITestModeDataT
-                    {
-                        private DoubleVar delayTime;
-
-                        public TestModeDataT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(delayTime = new DoubleVar("DelayTime"));
-                            delayTime.DefaultSaveData = true;
-                            Fixed = true;
-                        }
-
-                        public TestModeDataT(TestModeDataT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected TestModeDataT(TestModeDataT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            delayTime = (DoubleVar)Members["DelayTime"];
-                        }
-
-                        DoubleVar CMMPASVarsT.RuntimeT.PluginT.TestModeT.ITestModeDataT.DelayTime
-                        {
-                            get { return delayTime; }
-                        }
-
-                        TestModeDataT CMMPASVarsT.RuntimeT.PluginT.TestModeT.ITestModeDataT.GetVar()
-                        {
-                            return this;
-                        }
-                    }
                 }
             }
         }
@@ -21108,25 +20969,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public partial class CamSelectorItemT : GenBaseComplexVar, CMMPASVarsT.ICamSelectorItemT
+        public partial class TypeBitPositionCAMT : GenBaseComplexVar, CMMPASVarsT.ITypeBitPositionCAMT
         {
-            private CMMPASVarsT.DigitalInputsT mapping;
+            private CMMPASVarsT.TypeDigitalInputsT mapping;
 
-            public CamSelectorItemT(string name, VariantFactory varFactory)
+            public TypeBitPositionCAMT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(mapping = new CMMPASVarsT.DigitalInputsT("Mapping", varFactory));
+                Add(mapping = new CMMPASVarsT.TypeDigitalInputsT("Mapping", varFactory));
                 Fixed = true;
             }
 
-            public CamSelectorItemT(CamSelectorItemT source)
+            public TypeBitPositionCAMT(TypeBitPositionCAMT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected CamSelectorItemT(CamSelectorItemT source, bool beginInit, bool excludeExpressions)
+            protected TypeBitPositionCAMT(TypeBitPositionCAMT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -21134,25 +20995,25 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                mapping = (CMMPASVarsT.DigitalInputsT)Members["Mapping"];
+                mapping = (CMMPASVarsT.TypeDigitalInputsT)Members["Mapping"];
             }
 
-            CMMPASVarsT.DigitalInputsT CMMPASVarsT.ICamSelectorItemT.Mapping
+            CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.ITypeBitPositionCAMT.Mapping
             {
                 get { return mapping; }
             }
 
-            CamSelectorItemT CMMPASVarsT.ICamSelectorItemT.GetVar()
+            TypeBitPositionCAMT CMMPASVarsT.ITypeBitPositionCAMT.GetVar()
             {
                 return this;
             }
         }
 
-        public partial class PositionSelectorItemT : GenBaseComplexVar, CMMPASVarsT.IPositionSelectorItemT
+        public partial class TypeBitPositionT : GenBaseComplexVar, CMMPASVarsT.ITypeBitPositionT
         {
             private IntVar mapping;
 
-            public PositionSelectorItemT(string name, VariantFactory varFactory)
+            public TypeBitPositionT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
@@ -21161,13 +21022,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Fixed = true;
             }
 
-            public PositionSelectorItemT(PositionSelectorItemT source)
+            public TypeBitPositionT(TypeBitPositionT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected PositionSelectorItemT(PositionSelectorItemT source, bool beginInit, bool excludeExpressions)
+            protected TypeBitPositionT(TypeBitPositionT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -21178,12 +21039,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 mapping = (IntVar)Members["Mapping"];
             }
 
-            IntVar CMMPASVarsT.IPositionSelectorItemT.Mapping
+            IntVar CMMPASVarsT.ITypeBitPositionT.Mapping
             {
                 get { return mapping; }
             }
 
-            PositionSelectorItemT CMMPASVarsT.IPositionSelectorItemT.GetVar()
+            TypeBitPositionT CMMPASVarsT.ITypeBitPositionT.GetVar()
             {
                 return this;
             }

@@ -107,6 +107,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         }
 
         /// <summary>The number of decimals shown (negative: as the variables' unit type says).</summary>
+        /// <summary>The unit type the ratio is shown in.</summary>
+        public string UnitType { get; set; }
+
         public int MaxDigits
         {
             get { return maxDigits; }

@@ -561,7 +561,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         private readonly Zallevia.EditorSDK.Forms.TextBox increment = new Zallevia.EditorSDK.Forms.TextBox();
         private readonly Zallevia.EditorSDK.Forms.TextBox velocity = new Zallevia.EditorSDK.Forms.TextBox();
         private readonly Zallevia.EditorSDK.Forms.TextBox positionTableIndex = new Zallevia.EditorSDK.Forms.TextBox();
-        private BoolVar buttonStopEnabledVar, buttonTeachEnabledVar;
+        private BoolVar buttonStopEnabledVar, buttonTeachEnabledVar, singleStepButtonsEnabledVar, jogButtonsEnabledVar;
 
         public ManualMoveUserControl()
         {
@@ -652,12 +652,26 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
             set { Link(ref buttonTeachEnabledVar, value, teach); }
         }
 
-        private static void Link(ref BoolVar field, BoolVar value, Button button)
+        /// <summary>Whether the single step buttons can be used.</summary>
+        public BoolVar SingleStepButtonsEnabledVar
+        {
+            get { return singleStepButtonsEnabledVar; }
+            set { Link(ref singleStepButtonsEnabledVar, value, stepLeft, stepRight); }
+        }
+
+        /// <summary>Whether the jog buttons can be used.</summary>
+        public BoolVar JogButtonsEnabledVar
+        {
+            get { return jogButtonsEnabledVar; }
+            set { Link(ref jogButtonsEnabledVar, value, jogLeft, jogRight); }
+        }
+
+        private static void Link(ref BoolVar field, BoolVar value, params Button[] buttons)
         {
             field = value;
             if (value == null) return;
-            button.Enabled = value.Value;
-            value.ValueChanged += (sender, e) => button.Enabled = value.Value;
+            foreach (Button button in buttons) button.Enabled = value.Value;
+            value.ValueChanged += (sender, e) => { foreach (Button button in buttons) button.Enabled = value.Value; };
         }
 
         private static void Raise(MethodInvoker handler)

@@ -172,7 +172,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UndockableControl));
-            this.labelDocking = new System.Windows.Forms.Label();
+            this.labelDocking = new Zallevia.EditorSDK.Forms.Label();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.toolTipProvider = new Zallevia.EditorSDK.Forms.ToolTipProvider(this.components);
             this.SuspendLayout();

@@ -51,7 +51,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.labelDocking = new System.Windows.Forms.Label();
+            this.labelDocking = new Zallevia.EditorSDK.Forms.Label();
             this.additionalStatesControl = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.AdditionalStatesControl();
             this.dynamicDataControl = new Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.DynamicDataControl();
             this.toolTipProvider = new Zallevia.EditorSDK.Forms.ToolTipProvider(this.components);

@@ -222,7 +222,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdi
 			int camCount = 0;
 			for (int i = 0; i < CamData.MaxNumberOfCams; i++)
 			{
-				if (this.Params.CamMotionPlanData.CamTable.CamList[i].ValidCourse.Value == (int)ValidCourse.Valid)
+				if (this.Params.CamMotionPlanData.CamTable.CamList[i].ValidCourse.Value == (int)CMMPASVarsT.ValidCourseEnum.Course)
 				{
 					camCount = i + 1;
 				}
@@ -580,10 +580,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdi
 					}
 				}
 			}
-			catch (OpenCommException)
+			catch (OpenCommTimeoutException)
 			{
 			}
-			catch (OpenCommTimeoutException)
+			catch (OpenCommException)
 			{
 			}
 

@@ -223,12 +223,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
         private void UpdateGrid()
         {
             int rowPostoSelect = 1;
-            TypeCamListT camVar = Params.CamMotionPlanData.CamTable.CamList.GetVar();
+            var camVar = Params.CamMotionPlanData.CamTable.CamList.GetVar();
             
             // change enabel grid column for available cam
             for (int i = 1; i < camVar.Count + 1; i++)
             {
-                if (Params.CamMotionPlanData.CamTable.CamList[i - 1].ValidCourse.Value == ValidCourseEnum.Course)
+                if (Params.CamMotionPlanData.CamTable.CamList[i - 1].ValidCourse.Value == (int)ValidCourseEnum.Course)
                 {
                     sDGCamNumbers[i, 1].VisualModel.BackColor = SystemColors.Window;
                     sDGCamNumbers[i, 1].VisualModel.ForeColor = SystemColors.WindowText;
