@@ -665,7 +665,9 @@ namespace Zallevia.EditorSDK.Forms.Grid
 			/// <summary>Edited as a combo box: a click opens the list (the drive plug-ins' name for SingleClickEdit).</summary>
 			ComboBox = SingleClickEdit,
 			/// <summary>Chosen from the list as the data cells are edited (the drive plug-ins' name for Default).</summary>
-			List = Default
+			List = Default,
+			/// <summary>Edited as the data cells are (the CMMP-AS pages' name for Default).</summary>
+			Edit = Default
 		};
 
 		private Behavior mode;

@@ -65,6 +65,12 @@
         /// <summary>
         /// The columns share the width in the ratio of their widths (the CMMX plug-in's name for Linear).
         /// </summary>
-        FitSameFlex = Linear
+        FitSameFlex = Linear,
+        // the CMMP-AS pages' names: the columns share the width (Linear), keep their widths with the last one filling it
+        // (LastColumn), or keep the widths they are given (None)
+        AllAndOptimalSizes = Linear,
+        ScaleWholeData = Linear,
+        FirstUntilEnd = LastColumn,
+        DraggableBoth = None
     }
 }

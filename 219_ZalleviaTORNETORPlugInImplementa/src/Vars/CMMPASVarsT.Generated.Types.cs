@@ -4237,25 +4237,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypePositionTriggerT : TypePositionT
-        {
-            public TypePositionTriggerT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
-            {
-                DefaultSaveData = true;
-            }
-
-            public TypePositionTriggerT(TypePositionTriggerT source)
-                : base(source)
-            {
-            }
-
-            protected TypePositionTriggerT(TypePositionTriggerT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
             public class ControllerEnableLogicT : IntVar
         {
             public ControllerEnableLogicT(string name, VariantFactory varFactory)

@@ -144,32 +144,32 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             TypeBitPositionT GetVar();
         }
 
-        public interface IPositionSwitchesItemT
+        public interface ITypePositionSwitchT
         {
             BoolVar Active { get; }
             IntVar High { get; }
             IntVar InvertSignal { get; }
             IntVar Low { get; }
             string FullName { get; }
-            PositionSwitchesItemT GetVar();
+            TypePositionSwitchT GetVar();
         }
 
-        public interface IRotorPositionSwitchesItemT
+        public interface ITypeRotorPositionSwitchT
         {
             BoolVar Active { get; }
             IntVar High { get; }
             IntVar InvertSignal { get; }
             IntVar Low { get; }
             string FullName { get; }
-            RotorPositionSwitchesItemT GetVar();
+            TypeRotorPositionSwitchT GetVar();
         }
 
-        public interface ITriggersItemT
+        public interface ITypePositionTriggerT
         {
             BoolVar CamSwitchActive { get; }
-            CMMPASVarsT.TriggersItemT.IPositionSwitchesT PositionSwitches { get; }
-            CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT RotorPositionSwitches { get; }
-            TriggersItemT GetVar();
+            CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT PositionSwitches { get; }
+            CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT RotorPositionSwitches { get; }
+            TypePositionTriggerT GetVar();
         }
 
         public interface IListItemT
@@ -9312,23 +9312,23 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionTriggerT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IPositionTriggerT
                     {
-                        public interface IPositionSwitchesT : IEnumerable<CMMPASVarsT.IPositionSwitchesItemT>
+                        public interface IPositionSwitchesT : IEnumerable<CMMPASVarsT.ITypePositionSwitchT>
                         {
-                            CMMPASVarsT.IPositionSwitchesItemT this[int i] { get; }
+                            CMMPASVarsT.ITypePositionSwitchT this[int i] { get; }
                             int GetCount();
                             PositionSwitchesT GetVar();
                         }
 
-                        public interface IRotorPositionSwitchesT : IEnumerable<CMMPASVarsT.IRotorPositionSwitchesItemT>
+                        public interface IRotorPositionSwitchesT : IEnumerable<CMMPASVarsT.ITypeRotorPositionSwitchT>
                         {
-                            CMMPASVarsT.IRotorPositionSwitchesItemT this[int i] { get; }
+                            CMMPASVarsT.ITypeRotorPositionSwitchT this[int i] { get; }
                             int GetCount();
                             RotorPositionSwitchesT GetVar();
                         }
 
-                        public interface ITriggersT : IEnumerable<CMMPASVarsT.ITriggersItemT>
+                        public interface ITriggersT : IEnumerable<CMMPASVarsT.ITypePositionTriggerT>
                         {
-                            CMMPASVarsT.ITriggersItemT this[int i] { get; }
+                            CMMPASVarsT.ITypePositionTriggerT this[int i] { get; }
                             int GetCount();
                             TriggersT GetVar();
                         }
@@ -9389,13 +9389,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public class PositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IPositionSwitchesT
                         {
                             public PositionSwitchesT(string name, VariantFactory varFactory)
-                                : base(name, new PositionSwitchesItemT("Item", varFactory))
+                                : base(name, new TypePositionSwitchT("Item", varFactory))
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
                                 for (int i = 0; i < 1; i++)
                                 {
-                                    Add(new PositionSwitchesItemT("Item" + i, varFactory));
+                                    Add(new TypePositionSwitchT("Item" + i, varFactory));
                                 }
                             }
 
@@ -9409,9 +9409,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                             }
 
-                            CMMPASVarsT.IPositionSwitchesItemT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IPositionSwitchesT.this[int i]
+                            CMMPASVarsT.ITypePositionSwitchT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IPositionSwitchesT.this[int i]
                             {
-                                get { return (CMMPASVarsT.IPositionSwitchesItemT)Members[i]; }
+                                get { return (CMMPASVarsT.ITypePositionSwitchT)Members[i]; }
                             }
 
                             int CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IPositionSwitchesT.GetCount()
@@ -9429,22 +9429,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 return Members.GetEnumerator();
                             }
 
-                            IEnumerator<CMMPASVarsT.IPositionSwitchesItemT> IEnumerable<CMMPASVarsT.IPositionSwitchesItemT>.GetEnumerator()
+                            IEnumerator<CMMPASVarsT.ITypePositionSwitchT> IEnumerable<CMMPASVarsT.ITypePositionSwitchT>.GetEnumerator()
                             {
-                                foreach (object member in Members) yield return (CMMPASVarsT.IPositionSwitchesItemT)member;
+                                foreach (object member in Members) yield return (CMMPASVarsT.ITypePositionSwitchT)member;
                             }
                         }
 
                         public class RotorPositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IRotorPositionSwitchesT
                         {
                             public RotorPositionSwitchesT(string name, VariantFactory varFactory)
-                                : base(name, new RotorPositionSwitchesItemT("Item", varFactory))
+                                : base(name, new TypeRotorPositionSwitchT("Item", varFactory))
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
                                 for (int i = 0; i < 1; i++)
                                 {
-                                    Add(new RotorPositionSwitchesItemT("Item" + i, varFactory));
+                                    Add(new TypeRotorPositionSwitchT("Item" + i, varFactory));
                                 }
                             }
 
@@ -9458,9 +9458,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                             }
 
-                            CMMPASVarsT.IRotorPositionSwitchesItemT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IRotorPositionSwitchesT.this[int i]
+                            CMMPASVarsT.ITypeRotorPositionSwitchT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IRotorPositionSwitchesT.this[int i]
                             {
-                                get { return (CMMPASVarsT.IRotorPositionSwitchesItemT)Members[i]; }
+                                get { return (CMMPASVarsT.ITypeRotorPositionSwitchT)Members[i]; }
                             }
 
                             int CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IRotorPositionSwitchesT.GetCount()
@@ -9478,22 +9478,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 return Members.GetEnumerator();
                             }
 
-                            IEnumerator<CMMPASVarsT.IRotorPositionSwitchesItemT> IEnumerable<CMMPASVarsT.IRotorPositionSwitchesItemT>.GetEnumerator()
+                            IEnumerator<CMMPASVarsT.ITypeRotorPositionSwitchT> IEnumerable<CMMPASVarsT.ITypeRotorPositionSwitchT>.GetEnumerator()
                             {
-                                foreach (object member in Members) yield return (CMMPASVarsT.IRotorPositionSwitchesItemT)member;
+                                foreach (object member in Members) yield return (CMMPASVarsT.ITypeRotorPositionSwitchT)member;
                             }
                         }
 
                         public class TriggersT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.ITriggersT
                         {
                             public TriggersT(string name, VariantFactory varFactory)
-                                : base(name, new TriggersItemT("Item", varFactory))
+                                : base(name, new TypePositionTriggerT("Item", varFactory))
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
                                 for (int i = 0; i < 1; i++)
                                 {
-                                    Add(new TriggersItemT("Item" + i, varFactory));
+                                    Add(new TypePositionTriggerT("Item" + i, varFactory));
                                 }
                             }
 
@@ -9507,9 +9507,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                             }
 
-                            CMMPASVarsT.ITriggersItemT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.ITriggersT.this[int i]
+                            CMMPASVarsT.ITypePositionTriggerT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.ITriggersT.this[int i]
                             {
-                                get { return (CMMPASVarsT.ITriggersItemT)Members[i]; }
+                                get { return (CMMPASVarsT.ITypePositionTriggerT)Members[i]; }
                             }
 
                             int CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.ITriggersT.GetCount()
@@ -9527,9 +9527,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 return Members.GetEnumerator();
                             }
 
-                            IEnumerator<CMMPASVarsT.ITriggersItemT> IEnumerable<CMMPASVarsT.ITriggersItemT>.GetEnumerator()
+                            IEnumerator<CMMPASVarsT.ITypePositionTriggerT> IEnumerable<CMMPASVarsT.ITypePositionTriggerT>.GetEnumerator()
                             {
-                                foreach (object member in Members) yield return (CMMPASVarsT.ITriggersItemT)member;
+                                foreach (object member in Members) yield return (CMMPASVarsT.ITypePositionTriggerT)member;
                             }
                         }
                     }
@@ -21050,14 +21050,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public partial class PositionSwitchesItemT : GenBaseComplexVar, CMMPASVarsT.IPositionSwitchesItemT
+        public partial class TypePositionSwitchT : GenBaseComplexVar, CMMPASVarsT.ITypePositionSwitchT
         {
             private BoolVar active;
             private IntVar high;
             private IntVar invertSignal;
             private IntVar low;
 
-            public PositionSwitchesItemT(string name, VariantFactory varFactory)
+            public TypePositionSwitchT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
@@ -21072,13 +21072,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Fixed = true;
             }
 
-            public PositionSwitchesItemT(PositionSwitchesItemT source)
+            public TypePositionSwitchT(TypePositionSwitchT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected PositionSwitchesItemT(PositionSwitchesItemT source, bool beginInit, bool excludeExpressions)
+            protected TypePositionSwitchT(TypePositionSwitchT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -21092,40 +21092,40 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 low = (IntVar)Members["Low"];
             }
 
-            BoolVar CMMPASVarsT.IPositionSwitchesItemT.Active
+            BoolVar CMMPASVarsT.ITypePositionSwitchT.Active
             {
                 get { return active; }
             }
 
-            IntVar CMMPASVarsT.IPositionSwitchesItemT.High
+            IntVar CMMPASVarsT.ITypePositionSwitchT.High
             {
                 get { return high; }
             }
 
-            IntVar CMMPASVarsT.IPositionSwitchesItemT.InvertSignal
+            IntVar CMMPASVarsT.ITypePositionSwitchT.InvertSignal
             {
                 get { return invertSignal; }
             }
 
-            IntVar CMMPASVarsT.IPositionSwitchesItemT.Low
+            IntVar CMMPASVarsT.ITypePositionSwitchT.Low
             {
                 get { return low; }
             }
 
-            PositionSwitchesItemT CMMPASVarsT.IPositionSwitchesItemT.GetVar()
+            TypePositionSwitchT CMMPASVarsT.ITypePositionSwitchT.GetVar()
             {
                 return this;
             }
         }
 
-        public partial class RotorPositionSwitchesItemT : GenBaseComplexVar, CMMPASVarsT.IRotorPositionSwitchesItemT
+        public partial class TypeRotorPositionSwitchT : GenBaseComplexVar, CMMPASVarsT.ITypeRotorPositionSwitchT
         {
             private BoolVar active;
             private IntVar high;
             private IntVar invertSignal;
             private IntVar low;
 
-            public RotorPositionSwitchesItemT(string name, VariantFactory varFactory)
+            public TypeRotorPositionSwitchT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
@@ -21140,13 +21140,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Fixed = true;
             }
 
-            public RotorPositionSwitchesItemT(RotorPositionSwitchesItemT source)
+            public TypeRotorPositionSwitchT(TypeRotorPositionSwitchT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected RotorPositionSwitchesItemT(RotorPositionSwitchesItemT source, bool beginInit, bool excludeExpressions)
+            protected TypeRotorPositionSwitchT(TypeRotorPositionSwitchT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -21160,33 +21160,33 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 low = (IntVar)Members["Low"];
             }
 
-            BoolVar CMMPASVarsT.IRotorPositionSwitchesItemT.Active
+            BoolVar CMMPASVarsT.ITypeRotorPositionSwitchT.Active
             {
                 get { return active; }
             }
 
-            IntVar CMMPASVarsT.IRotorPositionSwitchesItemT.High
+            IntVar CMMPASVarsT.ITypeRotorPositionSwitchT.High
             {
                 get { return high; }
             }
 
-            IntVar CMMPASVarsT.IRotorPositionSwitchesItemT.InvertSignal
+            IntVar CMMPASVarsT.ITypeRotorPositionSwitchT.InvertSignal
             {
                 get { return invertSignal; }
             }
 
-            IntVar CMMPASVarsT.IRotorPositionSwitchesItemT.Low
+            IntVar CMMPASVarsT.ITypeRotorPositionSwitchT.Low
             {
                 get { return low; }
             }
 
-            RotorPositionSwitchesItemT CMMPASVarsT.IRotorPositionSwitchesItemT.GetVar()
+            TypeRotorPositionSwitchT CMMPASVarsT.ITypeRotorPositionSwitchT.GetVar()
             {
                 return this;
             }
         }
 
-        public partial class TriggersItemT : GenBaseComplexVar, CMMPASVarsT.ITriggersItemT
+        public partial class TypePositionTriggerT : GenBaseComplexVar, CMMPASVarsT.ITypePositionTriggerT
         {
             public interface IPositionSwitchesT : IEnumerable<BoolVar>
             {
@@ -21206,7 +21206,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private PositionSwitchesT positionSwitches;
             private RotorPositionSwitchesT rotorPositionSwitches;
 
-            public TriggersItemT(string name, VariantFactory varFactory)
+            public TypePositionTriggerT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
@@ -21217,13 +21217,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Fixed = true;
             }
 
-            public TriggersItemT(TriggersItemT source)
+            public TypePositionTriggerT(TypePositionTriggerT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected TriggersItemT(TriggersItemT source, bool beginInit, bool excludeExpressions)
+            protected TypePositionTriggerT(TypePositionTriggerT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -21236,36 +21236,56 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 rotorPositionSwitches = (RotorPositionSwitchesT)Members["RotorPositionSwitches"];
             }
 
-            BoolVar CMMPASVarsT.ITriggersItemT.CamSwitchActive
+            BoolVar CMMPASVarsT.ITypePositionTriggerT.CamSwitchActive
             {
                 get { return camSwitchActive; }
             }
 
-            CMMPASVarsT.TriggersItemT.IPositionSwitchesT CMMPASVarsT.ITriggersItemT.PositionSwitches
+            CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT CMMPASVarsT.ITypePositionTriggerT.PositionSwitches
             {
                 get { return positionSwitches; }
             }
 
-            CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT CMMPASVarsT.ITriggersItemT.RotorPositionSwitches
+            CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT CMMPASVarsT.ITypePositionTriggerT.RotorPositionSwitches
             {
                 get { return rotorPositionSwitches; }
             }
 
-            TriggersItemT CMMPASVarsT.ITriggersItemT.GetVar()
+            TypePositionTriggerT CMMPASVarsT.ITypePositionTriggerT.GetVar()
             {
                 return this;
             }
 
-            public class PositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.TriggersItemT.IPositionSwitchesT
+            public class PositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT
             {
+                /// <summary>A switch of the trigger: whether it is assigned.</summary>
+                public class ItemT : BoolVar
+                {
+                    public ItemT(string name)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                    }
+
+                    public ItemT(ItemT source)
+                        : base(source)
+                    {
+                    }
+
+                    protected ItemT(ItemT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                    }
+                }
+
                 public PositionSwitchesT(string name, VariantFactory varFactory)
-                    : base(name, new BoolVar("Item"))
+                    : base(name, new ItemT("Item"))
                 {
                     DefaultSaveData = true;
                     TemplateMember.BeginInit();
                     for (int i = 0; i < 4; i++)
                     {
-                        Add(new BoolVar("Item" + i));
+                        Add(new ItemT("Item" + i));
                     }
                 }
 
@@ -21279,17 +21299,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                 }
 
-                BoolVar CMMPASVarsT.TriggersItemT.IPositionSwitchesT.this[int i]
+                BoolVar CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT.this[int i]
                 {
                     get { return (BoolVar)Members[i]; }
                 }
 
-                int CMMPASVarsT.TriggersItemT.IPositionSwitchesT.GetCount()
+                int CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT.GetCount()
                 {
                     return Count;
                 }
 
-                PositionSwitchesT CMMPASVarsT.TriggersItemT.IPositionSwitchesT.GetVar()
+                PositionSwitchesT CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT.GetVar()
                 {
                     return this;
                 }
@@ -21305,16 +21325,36 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 }
             }
 
-            public class RotorPositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT
+            public class RotorPositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT
             {
+                /// <summary>A switch of the trigger: whether it is assigned.</summary>
+                public class ItemT : BoolVar
+                {
+                    public ItemT(string name)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                    }
+
+                    public ItemT(ItemT source)
+                        : base(source)
+                    {
+                    }
+
+                    protected ItemT(ItemT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                    }
+                }
+
                 public RotorPositionSwitchesT(string name, VariantFactory varFactory)
-                    : base(name, new BoolVar("Item"))
+                    : base(name, new ItemT("Item"))
                 {
                     DefaultSaveData = true;
                     TemplateMember.BeginInit();
                     for (int i = 0; i < 4; i++)
                     {
-                        Add(new BoolVar("Item" + i));
+                        Add(new ItemT("Item" + i));
                     }
                 }
 
@@ -21328,17 +21368,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                 }
 
-                BoolVar CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT.this[int i]
+                BoolVar CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT.this[int i]
                 {
                     get { return (BoolVar)Members[i]; }
                 }
 
-                int CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT.GetCount()
+                int CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT.GetCount()
                 {
                     return Count;
                 }
 
-                RotorPositionSwitchesT CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT.GetVar()
+                RotorPositionSwitchesT CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT.GetVar()
                 {
                     return this;
                 }

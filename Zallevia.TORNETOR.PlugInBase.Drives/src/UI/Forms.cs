@@ -226,7 +226,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             /// <summary>The size set stays; the last column takes the width that is left (the CMXR plug-in's names).</summary>
             AutoSize,
             Auto,
-            Adjust
+            Adjust,
+            /// <summary>The size set stays (the CMMP-AS's name).</summary>
+            Animated = PreferableAuto
         }
 
         private readonly ContextMenuStrip rowMenu = new ContextMenuStrip();

@@ -138,14 +138,18 @@ namespace SourceGrid2
         Control = 512, Shift = 1024, Space = 2048, Home = 4096, End = 8192, Control_A = 16384, Ctrl_R = 32768,
         CtrlC = Ctrl_C, CtrlV = Ctrl_V, CtrlA = Control_A, Ctrl_A = Control_A,
         Default = Ctrl_C | Ctrl_V | Ctrl_X | Delete | Arrows | Tab | PageDownUp | Enter | Escape,
-        GridStandard = Default
+        GridStandard = Default,
+        // the CMMP-AS grids' names: Ctrl+P, Escape restoring the value, Ctrl with the cursor keys, the grid's shortcuts
+        Ctrl_P = 65536, EscapeKeyRestore = Escape, Control_Cursors = Control | Arrows, GridShortcuts = Default
     }
 
     [Flags]
     public enum ContextMenuStyle
     {
         None = 0, ColumnResize = 1, RowResize = 2, AutoSize = 4, ClearSelection = 8, CopyPasteSelection = 16,
-        CellContextMenu = 32, PropertySelection = 64, AllowAutoSize = 128, CustomForm = 256
+        CellContextMenu = 32, PropertySelection = 64, AllowAutoSize = 128, CustomForm = 256,
+        // the CMMP-AS grids' names: copy and paste of the selection, deleting rows
+        ClipboardStandard = CopyPasteSelection, DeleteRows = 512
     }
 
     public class SourceGridException : ApplicationException

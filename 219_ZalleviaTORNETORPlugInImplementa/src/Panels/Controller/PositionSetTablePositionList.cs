@@ -128,7 +128,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 			
 			protected bool GetDefaultValue(DataCell dataCell)
 			{
-				IParams inst = ParamsAccessor.GetParams(pluginServiceProvider);			
+				ICMMPASVarsT inst = ParamsAccessor.GetParams(pluginServiceProvider);			
 				// Grid row r maps to list entry r-1 because grid row 0 is the header.
 				int mask = (int)inst.CmmpAs.Controller.PositionTable.PositionList[dataCell.Row-1].DefaultMask.Value;
 				// True when this column's bit is set in the row's mask. Example: a row mask of 6
@@ -908,7 +908,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 			// modeColumn
 			// 
 			this.modeColumn.Caption = "modeColumn";
-			this.modeColumn.DataStyle.Mode = SourceGrid2.Cells.Real.ComboBoxCellStyle.Behavior.ComboBox;
+			this.modeColumn.DataStyle.Mode = Zallevia.EditorSDK.Forms.Grid.ComboBoxCellStyle.Behavior.ComboBox;
 			this.modeColumn.DataStyle.TextAlignment = SourceLibrary.Drawing.ContentAlignment.MiddleRight;
 			this.modeColumn.DataStyle.ToolTipText = null;
 			this.modeColumn.HeaderStyle.ToolTipText = null;
@@ -1045,7 +1045,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 			// startOptionColumn
 			// 
 			this.startOptionColumn.Caption = "startOptionColumn";
-			this.startOptionColumn.DataStyle.Mode = SourceGrid2.Cells.Real.ComboBoxCellStyle.Behavior.ComboBox;
+			this.startOptionColumn.DataStyle.Mode = Zallevia.EditorSDK.Forms.Grid.ComboBoxCellStyle.Behavior.ComboBox;
 			this.startOptionColumn.DataStyle.ToolTipText = null;
 			this.startOptionColumn.DisplayEnableMapping = "DisplayEnable";
 			this.startOptionColumn.HeaderStyle.ToolTipText = null;
@@ -1056,7 +1056,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 			// cBStyleRotatingDirection
 			// 
 			this.cBStyleRotatingDirection.Caption = "rotatingDirectionColumn";
-			this.cBStyleRotatingDirection.DataStyle.Mode = SourceGrid2.Cells.Real.ComboBoxCellStyle.Behavior.ComboBox;
+			this.cBStyleRotatingDirection.DataStyle.Mode = Zallevia.EditorSDK.Forms.Grid.ComboBoxCellStyle.Behavior.ComboBox;
 			this.cBStyleRotatingDirection.DataStyle.ToolTipText = null;
 			this.cBStyleRotatingDirection.DisplayEnableMapping = "DisplayEnable";
 			this.cBStyleRotatingDirection.HeaderStyle.ToolTipText = null;
@@ -1075,7 +1075,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 			// seqControlColumn
 			// 
 			this.seqControlColumn.Caption = "seqControlColumn";
-			this.seqControlColumn.DataStyle.Mode = SourceGrid2.Cells.Real.ComboBoxCellStyle.Behavior.ComboBox;
+			this.seqControlColumn.DataStyle.Mode = Zallevia.EditorSDK.Forms.Grid.ComboBoxCellStyle.Behavior.ComboBox;
 			this.seqControlColumn.DataStyle.ToolTipText = null;
 			this.seqControlColumn.DisplayEnableMapping = "DisplayEnable";
 			this.seqControlColumn.HeaderStyle.ToolTipText = null;
@@ -1127,7 +1127,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 			// synchronizedColumn
 			// 
 			this.synchronizedColumn.Caption = "synchronizedColumn";
-			this.synchronizedColumn.DataStyle.Mode = SourceGrid2.Cells.Real.ComboBoxCellStyle.Behavior.ComboBox;
+			this.synchronizedColumn.DataStyle.Mode = Zallevia.EditorSDK.Forms.Grid.ComboBoxCellStyle.Behavior.ComboBox;
 			this.synchronizedColumn.DataStyle.ToolTipText = null;
 			this.synchronizedColumn.DisplayEnableMapping = "DisplayEnable";
 			this.synchronizedColumn.HeaderStyle.ToolTipText = null;
