@@ -84,7 +84,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             UnitFactorGroupT GetVar();
         }
 
-        public interface ICamListItemT
+        public interface ITypeCamListItemT
         {
             IntVar AMax { get; }
             DoubleVar AMin { get; }
@@ -107,7 +107,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar VMax { get; }
             DoubleVar VMin { get; }
             IntVar ValidCourse { get; }
-            CamListItemT GetVar();
+            TypeCamListItemT GetVar();
         }
 
         public interface IItemsItemT
@@ -135,6 +135,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public interface ITypeBitPositionCAMT
         {
             CMMPASVarsT.TypeDigitalInputsT Mapping { get; }
+            BoolVar IsValid { get; }
             TypeBitPositionCAMT GetVar();
         }
 
@@ -169,6 +170,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             BoolVar CamSwitchActive { get; }
             CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT PositionSwitches { get; }
             CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT RotorPositionSwitches { get; }
+            IntVar CamSwitchActiveValue { get; }
             TypePositionTriggerT GetVar();
         }
 
@@ -259,7 +261,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public interface ICamListEntryItemT
             {
-                CMMPASVarsT.ICamListItemT Item { get; }
+                CMMPASVarsT.ITypeCamListItemT Item { get; }
                 CamListEntryItemT GetVar();
             }
 
@@ -543,13 +545,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class CamListEntryItemT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.ICamListEntryItemT
             {
-                private CMMPASVarsT.CamListItemT item;
+                private CMMPASVarsT.TypeCamListItemT item;
 
                 public CamListEntryItemT(string name, VariantFactory varFactory)
                     : base(name)
                 {
                     DefaultSaveData = true;
-                    Add(item = new CMMPASVarsT.CamListItemT("Item", varFactory));
+                    Add(item = new CMMPASVarsT.TypeCamListItemT("Item", varFactory));
                     Fixed = true;
                 }
 
@@ -567,10 +569,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 private void SetFields()
                 {
-                    item = (CMMPASVarsT.CamListItemT)Members["Item"];
+                    item = (CMMPASVarsT.TypeCamListItemT)Members["Item"];
                 }
 
-                CMMPASVarsT.ICamListItemT CMMPASVarsT.CamMotionPlanDataT.ICamListEntryItemT.Item
+                CMMPASVarsT.ITypeCamListItemT CMMPASVarsT.CamMotionPlanDataT.ICamListEntryItemT.Item
                 {
                     get { return item; }
                 }
@@ -584,9 +586,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class CamTableT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.ICamTableT
             {
-                public interface ICamListT : IEnumerable<CMMPASVarsT.ICamListItemT>
+                public interface ICamListT : IEnumerable<CMMPASVarsT.ITypeCamListItemT>
                 {
-                    CMMPASVarsT.ICamListItemT this[int i] { get; }
+                    CMMPASVarsT.ITypeCamListItemT this[int i] { get; }
                     int GetCount();
                     CamListT GetVar();
                 }
@@ -631,13 +633,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public class CamListT : GenBaseArrayVar, CMMPASVarsT.CamMotionPlanDataT.CamTableT.ICamListT
                 {
                     public CamListT(string name, VariantFactory varFactory)
-                        : base(name, new CamListItemT("Item", varFactory))
+                        : base(name, new TypeCamListItemT("Item", varFactory))
                     {
                         DefaultSaveData = true;
                         TemplateMember.BeginInit();
                         for (int i = 0; i < 1; i++)
                         {
-                            Add(new CamListItemT("Item" + i, varFactory));
+                            Add(new TypeCamListItemT("Item" + i, varFactory));
                         }
                     }
 
@@ -651,9 +653,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                     }
 
-                    CMMPASVarsT.ICamListItemT CMMPASVarsT.CamMotionPlanDataT.CamTableT.ICamListT.this[int i]
+                    CMMPASVarsT.ITypeCamListItemT CMMPASVarsT.CamMotionPlanDataT.CamTableT.ICamListT.this[int i]
                     {
-                        get { return (CMMPASVarsT.ICamListItemT)Members[i]; }
+                        get { return (CMMPASVarsT.ITypeCamListItemT)Members[i]; }
                     }
 
                     int CMMPASVarsT.CamMotionPlanDataT.CamTableT.ICamListT.GetCount()
@@ -671,9 +673,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         return Members.GetEnumerator();
                     }
 
-                    IEnumerator<CMMPASVarsT.ICamListItemT> IEnumerable<CMMPASVarsT.ICamListItemT>.GetEnumerator()
+                    IEnumerator<CMMPASVarsT.ITypeCamListItemT> IEnumerable<CMMPASVarsT.ITypeCamListItemT>.GetEnumerator()
                     {
-                        foreach (object member in Members) yield return (CMMPASVarsT.ICamListItemT)member;
+                        foreach (object member in Members) yield return (CMMPASVarsT.ITypeCamListItemT)member;
                     }
                 }
             }
@@ -20492,7 +20494,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public partial class CamListItemT : GenBaseComplexVar, CMMPASVarsT.ICamListItemT
+        public partial class TypeCamListItemT : GenBaseComplexVar, CMMPASVarsT.ITypeCamListItemT
         {
             private IntVar aMax;
             private DoubleVar aMin;
@@ -20516,7 +20518,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private DoubleVar vMin;
             private IntVar validCourse;
 
-            public CamListItemT(string name, VariantFactory varFactory)
+            public TypeCamListItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
@@ -20562,13 +20564,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Fixed = true;
             }
 
-            public CamListItemT(CamListItemT source)
+            public TypeCamListItemT(TypeCamListItemT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected CamListItemT(CamListItemT source, bool beginInit, bool excludeExpressions)
+            protected TypeCamListItemT(TypeCamListItemT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -20599,112 +20601,112 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 validCourse = (IntVar)Members["ValidCourse"];
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.AMax
+            IntVar CMMPASVarsT.ITypeCamListItemT.AMax
             {
                 get { return aMax; }
             }
 
-            DoubleVar CMMPASVarsT.ICamListItemT.AMin
+            DoubleVar CMMPASVarsT.ITypeCamListItemT.AMin
             {
                 get { return aMin; }
             }
 
-            CMMPASVarsT.CamListMaskT CMMPASVarsT.ICamListItemT.CamListMask
+            CMMPASVarsT.CamListMaskT CMMPASVarsT.ITypeCamListItemT.CamListMask
             {
                 get { return camListMask; }
             }
 
-            StringVar CMMPASVarsT.ICamListItemT.Comment
+            StringVar CMMPASVarsT.ITypeCamListItemT.Comment
             {
                 get { return comment; }
             }
 
-            DoubleVar CMMPASVarsT.ICamListItemT.CycleTime
+            DoubleVar CMMPASVarsT.ITypeCamListItemT.CycleTime
             {
                 get { return cycleTime; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.CyclesPerMinute
+            IntVar CMMPASVarsT.ITypeCamListItemT.CyclesPerMinute
             {
                 get { return cyclesPerMinute; }
             }
 
-            BoolVar CMMPASVarsT.ICamListItemT.DisplayEnable
+            BoolVar CMMPASVarsT.ITypeCamListItemT.DisplayEnable
             {
                 get { return displayEnable; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.Einheit
+            IntVar CMMPASVarsT.ITypeCamListItemT.Einheit
             {
                 get { return einheit; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.MasterNominalValue
+            IntVar CMMPASVarsT.ITypeCamListItemT.MasterNominalValue
             {
                 get { return masterNominalValue; }
             }
 
-            DoubleVar CMMPASVarsT.ICamListItemT.MaxPosition
+            DoubleVar CMMPASVarsT.ITypeCamListItemT.MaxPosition
             {
                 get { return maxPosition; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.MotionLaw
+            IntVar CMMPASVarsT.ITypeCamListItemT.MotionLaw
             {
                 get { return motionLaw; }
             }
 
-            StringVar CMMPASVarsT.ICamListItemT.Name
+            StringVar CMMPASVarsT.ITypeCamListItemT.Name
             {
                 get { return _name; }
             }
 
-            StringVar CMMPASVarsT.ICamListItemT.NolteData
+            StringVar CMMPASVarsT.ITypeCamListItemT.NolteData
             {
                 get { return nolteData; }
             }
 
-            CMMPASVarsT.TypeVoltageLimitedT CMMPASVarsT.ICamListItemT.Offset
+            CMMPASVarsT.TypeVoltageLimitedT CMMPASVarsT.ITypeCamListItemT.Offset
             {
                 get { return offset; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.Points
+            IntVar CMMPASVarsT.ITypeCamListItemT.Points
             {
                 get { return points; }
             }
 
-            CMMPASVarsT.TypePositionBaseT CMMPASVarsT.ICamListItemT.Position
+            CMMPASVarsT.TypePositionBaseT CMMPASVarsT.ITypeCamListItemT.Position
             {
                 get { return position; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.SMax
+            IntVar CMMPASVarsT.ITypeCamListItemT.SMax
             {
                 get { return sMax; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.SMin
+            IntVar CMMPASVarsT.ITypeCamListItemT.SMin
             {
                 get { return sMin; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.VMax
+            IntVar CMMPASVarsT.ITypeCamListItemT.VMax
             {
                 get { return vMax; }
             }
 
-            DoubleVar CMMPASVarsT.ICamListItemT.VMin
+            DoubleVar CMMPASVarsT.ITypeCamListItemT.VMin
             {
                 get { return vMin; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.ValidCourse
+            IntVar CMMPASVarsT.ITypeCamListItemT.ValidCourse
             {
                 get { return validCourse; }
             }
 
-            CamListItemT CMMPASVarsT.ICamListItemT.GetVar()
+            TypeCamListItemT CMMPASVarsT.ITypeCamListItemT.GetVar()
             {
                 return this;
             }
@@ -20972,12 +20974,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public partial class TypeBitPositionCAMT : GenBaseComplexVar, CMMPASVarsT.ITypeBitPositionCAMT
         {
             private CMMPASVarsT.TypeDigitalInputsT mapping;
+            private BoolVar isValid;
 
             public TypeBitPositionCAMT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
                 Add(mapping = new CMMPASVarsT.TypeDigitalInputsT("Mapping", varFactory));
+                Add(isValid = new BoolVar("IsValid"));
+                isValid.DefaultSaveData = true;
                 Fixed = true;
             }
 
@@ -20996,11 +21001,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private void SetFields()
             {
                 mapping = (CMMPASVarsT.TypeDigitalInputsT)Members["Mapping"];
+                isValid = (BoolVar)Members["IsValid"];
             }
 
             CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.ITypeBitPositionCAMT.Mapping
             {
                 get { return mapping; }
+            }
+
+            BoolVar CMMPASVarsT.ITypeBitPositionCAMT.IsValid
+            {
+                get { return isValid; }
             }
 
             TypeBitPositionCAMT CMMPASVarsT.ITypeBitPositionCAMT.GetVar()
@@ -21205,6 +21216,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private BoolVar camSwitchActive;
             private PositionSwitchesT positionSwitches;
             private RotorPositionSwitchesT rotorPositionSwitches;
+            private IntVar camSwitchActiveValue;
 
             public TypePositionTriggerT(string name, VariantFactory varFactory)
                 : base(name)
@@ -21214,6 +21226,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 camSwitchActive.DefaultSaveData = true;
                 Add(positionSwitches = new PositionSwitchesT("PositionSwitches", varFactory));
                 Add(rotorPositionSwitches = new RotorPositionSwitchesT("RotorPositionSwitches", varFactory));
+                Add(camSwitchActiveValue = new IntVar("CamSwitchActiveValue"));
+                camSwitchActiveValue.DefaultSaveData = true;
                 Fixed = true;
             }
 
@@ -21234,6 +21248,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 camSwitchActive = (BoolVar)Members["CamSwitchActive"];
                 positionSwitches = (PositionSwitchesT)Members["PositionSwitches"];
                 rotorPositionSwitches = (RotorPositionSwitchesT)Members["RotorPositionSwitches"];
+                camSwitchActiveValue = (IntVar)Members["CamSwitchActiveValue"];
             }
 
             BoolVar CMMPASVarsT.ITypePositionTriggerT.CamSwitchActive
@@ -21249,6 +21264,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT CMMPASVarsT.ITypePositionTriggerT.RotorPositionSwitches
             {
                 get { return rotorPositionSwitches; }
+            }
+
+            IntVar CMMPASVarsT.ITypePositionTriggerT.CamSwitchActiveValue
+            {
+                get { return camSwitchActiveValue; }
             }
 
             TypePositionTriggerT CMMPASVarsT.ITypePositionTriggerT.GetVar()

@@ -15,7 +15,9 @@ using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
+using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.DataManagerExtensions;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.DataManagerExtensions.ParameterPageExtensions;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.ManagerExtensions;
@@ -58,6 +60,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         protected override void AfterOpen()
         {
             base.AfterOpen();
+            ReadCamDataFiles();
             foreach (ManagerExtension extension in extensions) extension.AfterOpen();
         }
 
@@ -91,6 +94,55 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
             get { return (CMMPASTranslationTable)TransTable; }
         }
 
+        /// <summary>The file of a cam disc's data points in the device folder (Cam&lt;index&gt;.cam).</summary>
+        private string CamDataFilePath(int index)
+        {
+            return Path.Combine(Plugin.DevicePath, "Cam" + index + ".cam");
+        }
+
+        /// <summary>Writes the data points of the cam disc into its file (the disc's positions and the switches' lobes).</summary>
+        public void CreateCamDataFile(int index)
+        {
+            CamData.DataPoints points = CamData.CamDataPoints[index];
+            using (var writer = new BinaryWriter(File.Create(CamDataFilePath(index))))
+            {
+                writer.Write(points.CamDiscPoints.Length);
+                foreach (long point in points.CamDiscPoints) writer.Write(point);
+                writer.Write(points.LobePoints.Length);
+                writer.Write(points.LobePoints);
+            }
+        }
+
+        /// <summary>Deletes the file of the cam disc (the disc is not shown).</summary>
+        public void DeleteCamDataFile(int index)
+        {
+            string path = CamDataFilePath(index);
+            if (File.Exists(path))
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>Reads the data points of the cam discs whose files the device folder holds.</summary>
+        private void ReadCamDataFiles()
+        {
+            for (int index = 0; index < CamData.MaxNumberOfCams; index++)
+            {
+                string path = CamDataFilePath(index);
+                if (!File.Exists(path))
+                {
+                    continue;
+                }
+                using (var reader = new BinaryReader(File.OpenRead(path)))
+                {
+                    var discPoints = new long[reader.ReadInt32()];
+                    for (int i = 0; i < discPoints.Length; i++) discPoints[i] = reader.ReadInt64();
+                    CamData.CamDataPoints[index].CamDiscPoints = discPoints;
+                    CamData.CamDataPoints[index].LobePoints = reader.ReadBytes(reader.ReadInt32());
+                }
+            }
+        }
+
         /// <summary>Creates the folder (and its parents) when it does not exist yet.</summary>
         public void CreateDirectoryIfNecessary(string path)
         {
@@ -122,7 +174,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         }
 
         /// <summary>Fills a cam list row with the defaults of its kind the first time it is displayed.</summary>
-        public static void SetDefaultsForCamListRow(ICMMPASVarsT vars, CMMPASVarsT.ICamListItemT entry, int kind)
+        public static void SetDefaultsForCamListRow(ICMMPASVarsT vars, CMMPASVarsT.ITypeCamListItemT entry, int kind)
         {
             if (entry.DisplayEnable.Value)
             {
@@ -212,8 +264,47 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
     /// <summary>The communication manager of the plug-in: the drive's channel and the online state.</summary>
     public class CmmpAsCommManager : DrivesCommManager
     {
+        private readonly CmmpAsPlugIn plugin;
+        private CamLoader loader;
+
         public CmmpAsCommManager(CmmpAsPlugIn plugin)
         {
+            this.plugin = plugin;
+        }
+
+        /// <summary>Loads the project's cam discs into the drive (created on first use).</summary>
+        public CamLoader camLoader
+        {
+            get { return loader ?? (loader = new CamLoader(plugin.DataManager)); }
+        }
+
+        /// <summary>Loads the project's cam discs into the drive.</summary>
+        public bool DownloadCamData()
+        {
+            return camLoader.DownloadCamData(plugin.DataManager.CamDesigner);
+        }
+
+        /// <summary>The interface the drive is reached through (serial, USB or Ethernet), by the active port.</summary>
+        public SendReceiveInterfaceMode SendReceiveMode
+        {
+            get { return CmmpAsLogic.GetSendReceiveMode(((IDrivesVarsT)ServiceProvider.GlobalVariables).Drives.Plugin.Configuration.ActiveComport.Value); }
+        }
+
+        /// <summary>The timeouts (ms) of a raw command sent to the drive.</summary>
+        public new int DeviceValidationSendTimeout
+        {
+            get { return base.DeviceValidationSendTimeout; }
+        }
+
+        public new int DeviceValidationReceiveTimeout
+        {
+            get { return base.DeviceValidationReceiveTimeout; }
+        }
+
+        /// <summary>A method that sends the command text to the drive as it is and takes its answer.</summary>
+        public RawDataCommunicationMethod CreateRawDataCommunicationMethod(string command, int sendTimeout, int receiveTimeout)
+        {
+            return new RawDataCommunicationMethod(command, sendTimeout, receiveTimeout);
         }
 
         /// <summary>Whether the plug-in is connected to the drive.</summary>
