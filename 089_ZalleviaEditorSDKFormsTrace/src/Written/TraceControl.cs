@@ -311,7 +311,14 @@ namespace Zallevia.EditorSDK.Forms.Trace
             /// <summary>Over the shown trace, channel by channel as they arrive (override mode "overlay").</summary>
             WhileTransfer,
             /// <summary>Instead of the shown trace once all channels are there (override mode "replace").</summary>
-            WhenFinished
+            WhenFinished,
+            // the CMMP-AS's names: its trace target "new page", override modes "replace" and "add", and a cam disc's view
+            // delivered anew or updated
+            NewPage = NewWindow,
+            Replace = ReplaceContainerOnPlotArea,
+            Add = InsertContainerOnPlotArea,
+            New = NewWindow,
+            Update = ReplaceContainerOnPlotArea
         }
 
         public TraceParameters(DateTime time, string deviceName, string title, ViewMode mode)
@@ -346,7 +353,19 @@ namespace Zallevia.EditorSDK.Forms.Trace
 
         public TraceParameters Parameters { get; private set; }
         public List<TraceContainer> Containers { get; private set; }
+
+        /// <summary>The key of a view delivered under one (a cam disc's view); empty for the device's traces.</summary>
+        public Guid Key { get; set; }
+
+        /// <summary>The positions of the master the cam disc's values are taken at (a cam disc's view).</summary>
+        public double[] InterpolationPoints { get; set; }
+
+        /// <summary>The positions the cam disc's curve is defined at (a cam disc's view).</summary>
+        public double[] ReferencePoints { get; set; }
     }
+
+    /// <summary>An action on a view of the trace control, by its key.</summary>
+    public delegate void ViewActionHandler(Guid viewKey);
 
     /// <summary>The traces of a control: each delivery adds a trace or changes the shown one, as its view mode says.</summary>
     /// <summary>The traces of a trace control: where they are kept and the delivery of uploaded ones.</summary>
@@ -407,6 +426,71 @@ namespace Zallevia.EditorSDK.Forms.Trace
             OnTracesChanged();
         }
 
+        /// <summary>The view of the key was double-clicked (a cam disc's view: its editor is asked for).</summary>
+        public event ViewActionHandler ViewDoubleClicked;
+
+        /// <summary>The view of the key is about to be deleted.</summary>
+        public event ViewActionHandler BeforeViewDeletion;
+
+        /// <summary>The switches of the cam disc shown in the view of the key were changed.</summary>
+        public event ViewActionHandler CamDataModified;
+
+        /// <summary>
+        /// Shows a cam disc's curve and switches under the view's key: a new view (mode New) or the one of the key
+        /// updated.
+        /// </summary>
+        public void DeliverCamDiscData(TraceContainer[] containers, TraceParameters parameters, double[] interpolationPoints,
+                                       double[] referencePoints, Guid key)
+        {
+            var trace = new DeliveredTrace(parameters, new List<TraceContainer>(containers ?? new TraceContainer[0]))
+            {
+                Key = key,
+                InterpolationPoints = interpolationPoints,
+                ReferencePoints = referencePoints
+            };
+            int index = traces.FindIndex(t => t.Key == key);
+            if (index >= 0) traces[index] = trace;
+            else traces.Add(trace);
+            OnTracesChanged();
+        }
+
+        /// <summary>Deletes the views of the keys (BeforeViewDeletion is raised for each).</summary>
+        public void DeleteViews(Guid[] keys)
+        {
+            foreach (Guid key in keys)
+            {
+                int index = traces.FindIndex(t => t.Key == key);
+                if (index < 0) continue;
+                ViewActionHandler handler = BeforeViewDeletion;
+                if (handler != null) handler(key);
+                traces.RemoveAt(index);
+            }
+            OnTracesChanged();
+        }
+
+        /// <summary>
+        /// The switch points of the cam disc shown in the view of the key: one array per switch channel (the channels
+        /// after the curve, values above 0 for a switch point on); null where there is no such view.
+        /// </summary>
+        public System.Collections.ArrayList GetSwitchCamData(Guid key)
+        {
+            DeliveredTrace trace = traces.Find(t => t.Key == key && key != Guid.Empty);
+            if (trace == null) return null;
+            var switches = new System.Collections.ArrayList();
+            for (int channel = 1; channel < trace.Containers.Count; channel++)
+            {
+                switches.Add((double[])trace.Containers[channel].Values.Clone());
+            }
+            return switches;
+        }
+
+        /// <summary>The view of the key was double-clicked.</summary>
+        public void OnViewDoubleClicked(Guid key)
+        {
+            ViewActionHandler handler = ViewDoubleClicked;
+            if (handler != null) handler(key);
+        }
+
         internal void SetTraces(IEnumerable<DeliveredTrace> loaded)
         {
             traces.Clear();
@@ -435,7 +519,9 @@ namespace Zallevia.EditorSDK.Forms.Trace
             SI = Physical,
             US,
             /// <summary>Metric units (mm, mm/s, A, ms).</summary>
-            STANDARD_METRIC
+            STANDARD_METRIC,
+            // the CMMP-AS's name
+            Metric = STANDARD_METRIC
         }
 
         private readonly PhysicalSet physicalSet = new PhysicalSet();
@@ -470,6 +556,11 @@ namespace Zallevia.EditorSDK.Forms.Trace
             Controls.Add(plot);
             Controls.Add(bar);
             traceManager.TracesChanged += (sender, e) => ShowTraces();
+            plot.DoubleClick += (sender, e) =>
+            {
+                DeliveredTrace shown = plot.Trace;
+                if (shown != null && shown.Key != Guid.Empty) traceManager.OnViewDoubleClicked(shown.Key);
+            };
         }
 
         public TraceManager TraceManager
@@ -491,6 +582,14 @@ namespace Zallevia.EditorSDK.Forms.Trace
         public void SetEnabledButtonOpenTrace(bool enabled)
         {
             buttonOpenTrace.Enabled = enabled;
+        }
+
+        /// <summary>Whether a trace can be imported from a file (the control imports none: its traces come delivered).</summary>
+        public bool ImportTraceEnabled { get; private set; }
+
+        public void SetEnabledButtonImportTrace(bool enabled)
+        {
+            ImportTraceEnabled = enabled;
         }
 
         private void UploadTrace()

@@ -16,6 +16,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Defaults.Sources;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.Velocity;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Controller.IO;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.IO;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Util;
 using AxisSetup = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Helper;

@@ -107,6 +107,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar VMax { get; }
             DoubleVar VMin { get; }
             IntVar ValidCourse { get; }
+            IntVar Mode { get; }
             TypeCamListItemT GetVar();
         }
 
@@ -16365,7 +16366,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar CurrentEntry { get; }
                         CMMPASVarsT.ITypePermanentDiagnosisDataT DiagnosisData { get; }
                         CMMPASVarsT.ITypePermanentDiagnosisListT DiagnosisList { get; }
-                        BoolVar EntriesAlreadyRead { get; }
+                        IntVar EntriesAlreadyRead { get; }
                         IntVar EntriesToBeRead { get; }
                         BoolVar EntryValid { get; }
                         IntVar MaxEntries { get; }
@@ -17007,7 +17008,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar currentEntry;
                         private TypePermanentDiagnosisDataT diagnosisData;
                         private TypePermanentDiagnosisListT diagnosisList;
-                        private BoolVar entriesAlreadyRead;
+                        private IntVar entriesAlreadyRead;
                         private IntVar entriesToBeRead;
                         private BoolVar entryValid;
                         private IntVar maxEntries;
@@ -17023,7 +17024,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             currentEntry.DefaultSaveData = true;
                             Add(diagnosisData = new TypePermanentDiagnosisDataT("DiagnosisData", varFactory));
                             Add(diagnosisList = new TypePermanentDiagnosisListT("DiagnosisList", varFactory));
-                            Add(entriesAlreadyRead = new BoolVar("EntriesAlreadyRead"));
+                            Add(entriesAlreadyRead = new IntVar("EntriesAlreadyRead"));
                             entriesAlreadyRead.DefaultSaveData = true;
                             Add(entriesToBeRead = new IntVar("EntriesToBeRead"));
                             entriesToBeRead.DefaultSaveData = true;
@@ -17057,7 +17058,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             currentEntry = (IntVar)Members["CurrentEntry"];
                             diagnosisData = (TypePermanentDiagnosisDataT)Members["DiagnosisData"];
                             diagnosisList = (TypePermanentDiagnosisListT)Members["DiagnosisList"];
-                            entriesAlreadyRead = (BoolVar)Members["EntriesAlreadyRead"];
+                            entriesAlreadyRead = (IntVar)Members["EntriesAlreadyRead"];
                             entriesToBeRead = (IntVar)Members["EntriesToBeRead"];
                             entryValid = (BoolVar)Members["EntryValid"];
                             maxEntries = (IntVar)Members["MaxEntries"];
@@ -17081,7 +17082,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return diagnosisList; }
                         }
 
-                        BoolVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.EntriesAlreadyRead
+                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.EntriesAlreadyRead
                         {
                             get { return entriesAlreadyRead; }
                         }
@@ -20517,6 +20518,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private IntVar vMax;
             private DoubleVar vMin;
             private IntVar validCourse;
+            private IntVar mode;
 
             public TypeCamListItemT(string name, VariantFactory varFactory)
                 : base(name)
@@ -20561,6 +20563,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 vMin.DefaultSaveData = true;
                 Add(validCourse = new IntVar("ValidCourse"));
                 validCourse.DefaultSaveData = true;
+                Add(mode = new IntVar("Mode"));
+                mode.DefaultSaveData = true;
                 Fixed = true;
             }
 
@@ -20599,6 +20603,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 vMax = (IntVar)Members["VMax"];
                 vMin = (DoubleVar)Members["VMin"];
                 validCourse = (IntVar)Members["ValidCourse"];
+                mode = (IntVar)Members["Mode"];
             }
 
             IntVar CMMPASVarsT.ITypeCamListItemT.AMax
@@ -20704,6 +20709,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar CMMPASVarsT.ITypeCamListItemT.ValidCourse
             {
                 get { return validCourse; }
+            }
+
+            IntVar CMMPASVarsT.ITypeCamListItemT.Mode
+            {
+                get { return mode; }
             }
 
             TypeCamListItemT CMMPASVarsT.ITypeCamListItemT.GetVar()

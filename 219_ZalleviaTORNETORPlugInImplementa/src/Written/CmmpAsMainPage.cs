@@ -27,7 +27,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         /// <summary>Without a service provider (as in the designer) a local table is created once and reused.</summary>
         protected CMMPASTranslationTable Translations => ServiceProvider == null
-            ? translationTable ?? (translationTable = new CMMPASTranslationTable())
+            ? translationTable ?? (translationTable = new CMMPASTranslationTable(new[] { "EN", "DE" }))
             : (CMMPASTranslationTable)ServiceProvider.TransTable;
 
         protected ICMMPASVarsT Params => (ICMMPASVarsT)ServiceProvider.GlobalVariables;
@@ -69,10 +69,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         protected ICMMPASVarsT Params => (ICMMPASVarsT)ServiceProvider.GlobalVariables;
     }
 
-    /// <summary>A page of the functional-safety module: its parameters are marked as safety related.</summary>
-    public class SafetyBasePanel : CmmpAsMainPage
+    /// <summary>A page of the functional-safety module (its parameters marked as safety related, the module's change confirmed).</summary>
+    public class SafetyBasePanel : Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Controller.Safety.BaseSafetyPage
     {
-        /// <summary>Whether the page edits safety-related parameters.</summary>
-        protected bool SafetyRelated { get; set; }
     }
 }

@@ -34,6 +34,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
         public CmmpAsDataManager(CmmpAsPlugIn plugin)
         {
+            // the pages read the plug-in's data (its device family) through their service provider
+            SetService(typeof(IPlugInBaseData), plugin);
             calculatorFactory = new DrivesCalculatorFactory(this);
             // every concrete FunctionCalc of the plug-in is registered under its type name
             foreach (Type type in Assembly.GetExecutingAssembly().GetTypes())
@@ -75,6 +77,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         {
             get { return camDesigner ?? (camDesigner = new CamDesigner(this)); }
         }
+
+        /// <summary>Whether the switches of a cam disc were changed in its view.</summary>
+        public bool CamSwitchesModified { get; set; }
 
         /// <summary>The firmware chosen in the firmware download wizard.</summary>
         public FirmwareHeader FirmwareHeader { get; set; }

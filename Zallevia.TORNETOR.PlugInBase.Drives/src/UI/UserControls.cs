@@ -192,6 +192,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         public string TranslationKey { get; private set; }
 
         public int[] Children { get; private set; }
+
+        /// <summary>Adds a value to the group.</summary>
+        public void Add(int child)
+        {
+            int[] children = new int[Children.Length + 1];
+            Children.CopyTo(children, 0);
+            children[Children.Length] = child;
+            Children = children;
+        }
     }
 
     /// <summary>

@@ -24,6 +24,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public interface IFHPPPlusMessageT
         {
             DrivesVarsT.FHPPPlusMessageT.IFHPPObjectsT FHPPObjects { get; }
+            BoolVar ParameterChannelUsed { get; }
             FHPPPlusMessageT GetVar();
         }
 
@@ -1019,12 +1020,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             }
 
             private FHPPObjectsT fHPPObjects;
+            private BoolVar parameterChannelUsed;
 
             public FHPPPlusMessageT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
                 Add(fHPPObjects = new FHPPObjectsT("FHPPObjects", varFactory));
+                Add(parameterChannelUsed = new BoolVar("ParameterChannelUsed"));
+                parameterChannelUsed.DefaultSaveData = true;
                 Fixed = true;
             }
 
@@ -1043,11 +1047,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             private void SetFields()
             {
                 fHPPObjects = (FHPPObjectsT)Members["FHPPObjects"];
+                parameterChannelUsed = (BoolVar)Members["ParameterChannelUsed"];
             }
 
             DrivesVarsT.FHPPPlusMessageT.IFHPPObjectsT DrivesVarsT.IFHPPPlusMessageT.FHPPObjects
             {
                 get { return fHPPObjects; }
+            }
+
+            BoolVar DrivesVarsT.IFHPPPlusMessageT.ParameterChannelUsed
+            {
+                get { return parameterChannelUsed; }
             }
 
             FHPPPlusMessageT DrivesVarsT.IFHPPPlusMessageT.GetVar()

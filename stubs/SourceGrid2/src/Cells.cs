@@ -69,6 +69,9 @@ namespace SourceGrid2.Cells
 
         /// <summary>Moves the grid's focus to the cell.</summary>
         bool Focus();
+
+        /// <summary>Whether the cell is selected.</summary>
+        bool Select { get; set; }
     }
 
     /// <summary>A header that sorts its column.</summary>
@@ -227,6 +230,8 @@ namespace SourceGrid2.Cells.Real
         public string ToolTipText { get; set; }
 
         public bool Locked { get; set; }
+
+        public bool Select { get; set; }
 
         /// <summary>The cell's background colour (on a copy of its visual model).</summary>
         public System.Drawing.Color BackColor

@@ -581,6 +581,9 @@ namespace SourceGrid2.DataModels
         bool SetCellValue(ICellVirtual cell, Position position, object newValue);
         string ValueToDisplayString(object value);
         object StringToValue(string text);
+
+        /// <summary>A new value was given to a cell.</summary>
+        event CellEventHandler Validated;
     }
 
     /// <summary>Converts values of one type; edits without an editor control (values are set directly).</summary>
@@ -592,6 +595,8 @@ namespace SourceGrid2.DataModels
         private bool allowNull = true;
 
         public event ValidatingCellEventHandler Validating;
+
+        public event CellEventHandler Validated;
 
         public DataModelBase(Type valueType)
         {
@@ -631,6 +636,8 @@ namespace SourceGrid2.DataModels
             if (Validating != null) Validating(this, e);
             if (e.Cancel) return false;
             cell.SetValue(position, e.NewValue);
+            var realCell = cell as Cells.ICell;
+            if (Validated != null && realCell != null) Validated(this, new CellEventArgs(realCell));
             return true;
         }
 

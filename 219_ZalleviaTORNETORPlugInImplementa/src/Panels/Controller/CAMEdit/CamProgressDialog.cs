@@ -26,7 +26,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdi
 	{
 		private Zallevia.EditorSDK.Forms.Label labelTime;
 		private Zallevia.EditorSDK.Forms.Label progressDescriptionLabel;
-		private ProgressBar progressBar;
+		private System.Windows.Forms.ProgressBar progressBar;
 		private DateTime startTime;
 		/// <summary>
 		/// Activated fires again each time the dialog regains focus, so this flag makes sure the
