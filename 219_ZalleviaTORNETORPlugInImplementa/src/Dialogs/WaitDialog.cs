@@ -14,7 +14,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
     /// <summary>
     /// This dialog can be used to inform the user that currently something is going on and no other action is currently possible.
     /// </summary>
-    public class WaitDialog : CmmpAsDialog
+    public partial class WaitDialog : CmmpAsDialog
     {		
         /// <summary>
         /// Work run on a thread-pool thread while the dialog is shown modally.

@@ -2277,25 +2277,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class SimpleVar : IntVar
-        {
-            public SimpleVar(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public SimpleVar(SimpleVar source)
-                : base(source)
-            {
-            }
-
-            protected SimpleVar(SimpleVar source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
         public class TypeEthernetIpPortConfigurationModeT : IntVar
         {
             public TypeEthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
@@ -4364,6 +4345,74 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             {
                 get { return (AnalogMonitorEnum)base.Value; }
                 set { base.Value = (int)value; }
+            }
+        }
+
+            public class ParameterisationInterfaceT : IntVar
+        {
+            public ParameterisationInterfaceT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_ParameterisationInterfaceEnum_AuxiliaryModul", (int)ParameterisationInterfaceEnum.AuxiliaryModul);
+                EnumEntries = enumEntries;
+            }
+
+            public ParameterisationInterfaceT(ParameterisationInterfaceT source)
+                : base(source)
+            {
+            }
+
+            protected ParameterisationInterfaceT(ParameterisationInterfaceT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new ParameterisationInterfaceEnum Value
+            {
+                get { return (ParameterisationInterfaceEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+            public class SynchronizationConstructionTypeT : IntVar
+        {
+            public SynchronizationConstructionTypeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_SynchronizationConstructionTypeEnum_Linear", (int)SynchronizationConstructionTypeEnum.Linear);
+                EnumEntries = enumEntries;
+            }
+
+            public SynchronizationConstructionTypeT(SynchronizationConstructionTypeT source)
+                : base(source)
+            {
+            }
+
+            protected SynchronizationConstructionTypeT(SynchronizationConstructionTypeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new SynchronizationConstructionTypeEnum Value
+            {
+                get { return (SynchronizationConstructionTypeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
             }
         }
 

@@ -142,7 +142,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public interface ITypeBitPositionT
         {
-            IntVar Mapping { get; }
+            CMMPASVarsT.TypeDigitalInputsT Mapping { get; }
             TypeBitPositionT GetVar();
         }
 
@@ -5907,7 +5907,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface ISynchronizationT
                 {
-                    CMMPASVarsT.ConstructionTypeT ConstructionType { get; }
+                    CMMPASVarsT.SynchronizationConstructionTypeT ConstructionType { get; }
                     BoolVar DeactiveCounterSignals { get; }
                     BoolVar DisableABTrace { get; }
                     IntVar DisplayMotor { get; }
@@ -7078,7 +7078,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.EthernetIpAddressModeT AddressMode { get; }
                         UIntVar DefaultGateway { get; }
                         UIntVar IpAddress { get; }
-                        CMMPASVarsT.SimpleVar ParameterisationInterface { get; }
+                        CMMPASVarsT.ParameterisationInterfaceT ParameterisationInterface { get; }
                         CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port1ConfigMode { get; }
                         CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port1DuplexMode { get; }
                         CMMPASVarsT.TypeEthernetIpPortSpeedT Port1Speed { get; }
@@ -7563,7 +7563,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private CMMPASVarsT.EthernetIpAddressModeT addressMode;
                         private UIntVar defaultGateway;
                         private UIntVar ipAddress;
-                        private CMMPASVarsT.SimpleVar parameterisationInterface;
+                        private CMMPASVarsT.ParameterisationInterfaceT parameterisationInterface;
                         private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port1ConfigMode;
                         private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port1DuplexMode;
                         private CMMPASVarsT.TypeEthernetIpPortSpeedT port1Speed;
@@ -7581,7 +7581,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             defaultGateway.DefaultSaveData = true;
                             Add(ipAddress = new UIntVar("IpAddress"));
                             ipAddress.DefaultSaveData = true;
-                            Add(parameterisationInterface = new CMMPASVarsT.SimpleVar("ParameterisationInterface", varFactory));
+                            Add(parameterisationInterface = new CMMPASVarsT.ParameterisationInterfaceT("ParameterisationInterface", varFactory));
                             Add(port1ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
                             Add(port1DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port1DuplexMode", varFactory));
                             Add(port1Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port1Speed", varFactory));
@@ -7610,7 +7610,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             addressMode = (CMMPASVarsT.EthernetIpAddressModeT)Members["AddressMode"];
                             defaultGateway = (UIntVar)Members["DefaultGateway"];
                             ipAddress = (UIntVar)Members["IpAddress"];
-                            parameterisationInterface = (CMMPASVarsT.SimpleVar)Members["ParameterisationInterface"];
+                            parameterisationInterface = (CMMPASVarsT.ParameterisationInterfaceT)Members["ParameterisationInterface"];
                             port1ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
                             port1DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port1DuplexMode"];
                             port1Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port1Speed"];
@@ -7635,7 +7635,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return ipAddress; }
                         }
 
-                        CMMPASVarsT.SimpleVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.ParameterisationInterface
+                        CMMPASVarsT.ParameterisationInterfaceT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.ParameterisationInterface
                         {
                             get { return parameterisationInterface; }
                         }
@@ -12412,7 +12412,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         GearT GetVar();
                     }
 
-                    private CMMPASVarsT.ConstructionTypeT constructionType;
+                    private CMMPASVarsT.SynchronizationConstructionTypeT constructionType;
                     private BoolVar deactiveCounterSignals;
                     private BoolVar disableABTrace;
                     private IntVar displayMotor;
@@ -12429,7 +12429,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(constructionType = new CMMPASVarsT.ConstructionTypeT("ConstructionType", varFactory));
+                        Add(constructionType = new CMMPASVarsT.SynchronizationConstructionTypeT("ConstructionType", varFactory));
                         Add(deactiveCounterSignals = new BoolVar("DeactiveCounterSignals"));
                         deactiveCounterSignals.DefaultSaveData = true;
                         Add(disableABTrace = new BoolVar("DisableABTrace"));
@@ -12467,7 +12467,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        constructionType = (CMMPASVarsT.ConstructionTypeT)Members["ConstructionType"];
+                        constructionType = (CMMPASVarsT.SynchronizationConstructionTypeT)Members["ConstructionType"];
                         deactiveCounterSignals = (BoolVar)Members["DeactiveCounterSignals"];
                         disableABTrace = (BoolVar)Members["DisableABTrace"];
                         displayMotor = (IntVar)Members["DisplayMotor"];
@@ -12481,7 +12481,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         supressZeroPulseSelectable = (IntVar)Members["SupressZeroPulseSelectable"];
                     }
 
-                    CMMPASVarsT.ConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ConstructionType
+                    CMMPASVarsT.SynchronizationConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ConstructionType
                     {
                         get { return constructionType; }
                     }
@@ -21032,14 +21032,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public partial class TypeBitPositionT : GenBaseComplexVar, CMMPASVarsT.ITypeBitPositionT
         {
-            private IntVar mapping;
+            private CMMPASVarsT.TypeDigitalInputsT mapping;
 
             public TypeBitPositionT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(mapping = new IntVar("Mapping"));
-                mapping.DefaultSaveData = true;
+                Add(mapping = new CMMPASVarsT.TypeDigitalInputsT("Mapping", varFactory));
                 Fixed = true;
             }
 
@@ -21057,10 +21056,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                mapping = (IntVar)Members["Mapping"];
+                mapping = (CMMPASVarsT.TypeDigitalInputsT)Members["Mapping"];
             }
 
-            IntVar CMMPASVarsT.ITypeBitPositionT.Mapping
+            CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.ITypeBitPositionT.Mapping
             {
                 get { return mapping; }
             }

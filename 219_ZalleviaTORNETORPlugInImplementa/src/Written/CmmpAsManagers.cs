@@ -78,6 +78,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
             get { return camDesigner ?? (camDesigner = new CamDesigner(this)); }
         }
 
+        /// <summary>The project's controller (from the drives database, by the configuration's controller id).</summary>
+        public Controller Controller
+        {
+            get { return RepositoryFactory != null ? RepositoryFactory.GetControllerRepository().GetControllerById(Params.CmmpAs.Configuration.Controller.Id.Value) : null; }
+        }
+
+        public new CmmpAsPlugIn Plugin
+        {
+            get { return (CmmpAsPlugIn)base.Plugin; }
+        }
+
         /// <summary>Whether the switches of a cam disc were changed in its view.</summary>
         public bool CamSwitchesModified { get; set; }
 

@@ -20,6 +20,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             get { return (CmmpAsDataManager)base.DataManager; }
         }
 
+        public new CmmpAsDefaultsManager DefaultsManager
+        {
+            get { return (CmmpAsDefaultsManager)base.DefaultsManager; }
+        }
+
         protected override DataManager CreateDataManager()
         {
             return new CmmpAsDataManager(this);

@@ -53,5 +53,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
     /// <summary>The base of the fieldbus parameter pages.</summary>
     public class FieldbusParametersPage : CmmpAsMainPage
     {
+        /// <summary>The plug-in's data manager (the page's service provider).</summary>
+        protected Managers.CmmpAsDataManager DataManager
+        {
+            get { return (Managers.CmmpAsDataManager)ServiceProvider; }
+        }
     }
 }

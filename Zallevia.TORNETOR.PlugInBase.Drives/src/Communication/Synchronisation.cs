@@ -166,7 +166,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication
         }
 
         /// <summary>The adapter of a page (template: its translation key) with the method groups that upload and download its units.</summary>
-        public CommunicationAdapter(string template, string[] uploadGroups, string[] downloadGroups, SynchronisationUnit[] synchronisationUnits)
+        public CommunicationAdapter(string template, string[] uploadGroups, string[] downloadGroups, params SynchronisationUnit[] synchronisationUnits)
             : this(template, uploadGroups, downloadGroups, synchronisationUnits, false)
         {
         }

@@ -48,7 +48,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
         public enum LEDColors
         {
             Round,
-            Square
+            Square,
+            // the CMMP-AS's looks: round LEDs lit red or yellow
+            RedLEDOn,
+            YellowLEDOn
         }
 
         private string valueVar;
@@ -138,7 +141,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             for (int i = 0; i < numberOfBits; i++)
             {
                 var area = new Rectangle(2 + i * (size + 4), 2, size, size);
-                using (var brush = new SolidBrush(IsLedOn(i) ? Color.LimeGreen : Color.DarkGreen))
+                Color on = LEDColor == LEDColors.RedLEDOn ? Color.Red : LEDColor == LEDColors.YellowLEDOn ? Color.Yellow : Color.LimeGreen;
+                using (var brush = new SolidBrush(IsLedOn(i) ? on : Color.DarkGreen))
                 {
                     if (LEDColor == LEDColors.Square) e.Graphics.FillRectangle(brush, area);
                     else e.Graphics.FillEllipse(brush, area);

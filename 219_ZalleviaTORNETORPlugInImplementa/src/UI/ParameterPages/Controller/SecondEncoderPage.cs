@@ -494,20 +494,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
                         switch (mode)
                         {
                             case CMMPASVarsT.EncoderModeX2BEnum.Digital:
-                                encoderOptionsControl.DisplayMode = Controls.EncoderOptionsControl.DisplayModes.X2BDigital;
+                                encoderOptionsControl.DisplayMode = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderOptionsControl.DisplayModes.X2BDigital;
                                 break;
                             case CMMPASVarsT.EncoderModeX2BEnum.Analogue:
-                                encoderOptionsControl.DisplayMode = Controls.EncoderOptionsControl.DisplayModes.X2BAnalog;
+                                encoderOptionsControl.DisplayMode = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderOptionsControl.DisplayModes.X2BAnalog;
                                 break;
                             case CMMPASVarsT.EncoderModeX2BEnum.Serial:
-                                encoderOptionsControl.DisplayMode = Controls.EncoderOptionsControl.DisplayModes.X2BSerial;
+                                encoderOptionsControl.DisplayMode = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderOptionsControl.DisplayModes.X2BSerial;
                                 break;
                         }
                     }
                     break;
 
                 case CMMPASVarsT.SecondEncoderInputEnum.Entry10:
-                    encoderOptionsControl.DisplayMode = Controls.EncoderOptionsControl.DisplayModes.X10;
+                    encoderOptionsControl.DisplayMode = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderOptionsControl.DisplayModes.X10;
                     break;
             }
 

@@ -291,7 +291,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
                 string[] downloads = { "UploadPageFieldbusProfiNet" };
                 string[] uploads = { "DownloadPageFieldbusProfiNet" };
                 return new CommunicationAdapter(
-                    Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Definition.Translations.TreeViewFieldBus.ID,
+                    Translations.TreeViewFieldBus.ID,
                     downloads,
                     uploads,
                     configurationList.ToArray());

@@ -133,8 +133,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
                 // The configuration modes are read-only sync units, while duplex and speed are
                 // plain sync units. Both ports share one label key, so the key alone does not say
                 // which port a unit belongs to.
-                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName));
-                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName));
+                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1ConfigMode.FullName, null));
+                syncUnits.Add(new SynchronisationUnitReadOnly("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ConfigurationMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2ConfigMode.FullName, null));
 
                 syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.DuplexMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port1DuplexMode.FullName));
                 syncUnits.Add(new SynchronisationUnit("CmmpAs.UI.ParameterPages.Controller.Fieldbus.EthernetIpPortConfigurationPage.Text.ManualConfiguration.DuplexMode", Params.CmmpAs.Controller.FieldBus.EthernetIp.Port2DuplexMode.FullName));
