@@ -159,11 +159,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.FirmwareManagement { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.IdentcodeParser.Importers { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.ManagerExtensions { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Internal { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.CanOpen { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.DeviceNet { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.DriveBus { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.Profibus { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.Sercos { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.SupportingControls { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Layouts { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ParamTree { }

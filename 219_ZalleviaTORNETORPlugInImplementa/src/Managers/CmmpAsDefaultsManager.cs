@@ -24,7 +24,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Helper;
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 {
     // ReSharper disable RedundantDelegateCreation
-    public class CmmpAsDefaultsManager : DefaultsManager
+    public partial class CmmpAsDefaultsManager : DefaultsManager
     {
         /// <summary>
         /// Signature every trigger action must match; the framework passes in the table used to

@@ -622,11 +622,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
         }
 
-        public enum SynchronizationConstructionTypeEnum
-        {
-            Linear = 0,
-        }
-
         public enum ParameterisationInterfaceEnum
         {
             AuxiliaryModul = 0,
@@ -4348,7 +4343,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-            public class ParameterisationInterfaceT : IntVar
+        public class ParameterisationInterfaceT : IntVar
         {
             public ParameterisationInterfaceT(string name, VariantFactory varFactory)
                 : base(name)
@@ -4372,40 +4367,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new ParameterisationInterfaceEnum Value
             {
                 get { return (ParameterisationInterfaceEnum)base.Value; }
-                set { base.Value = (int)value; }
-            }
-
-            public int IntValue
-            {
-                get { return base.Value; }
-                set { base.Value = value; }
-            }
-        }
-
-            public class SynchronizationConstructionTypeT : IntVar
-        {
-            public SynchronizationConstructionTypeT(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-                ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_SynchronizationConstructionTypeEnum_Linear", (int)SynchronizationConstructionTypeEnum.Linear);
-                EnumEntries = enumEntries;
-            }
-
-            public SynchronizationConstructionTypeT(SynchronizationConstructionTypeT source)
-                : base(source)
-            {
-            }
-
-            protected SynchronizationConstructionTypeT(SynchronizationConstructionTypeT source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-
-            public new SynchronizationConstructionTypeEnum Value
-            {
-                get { return (SynchronizationConstructionTypeEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 

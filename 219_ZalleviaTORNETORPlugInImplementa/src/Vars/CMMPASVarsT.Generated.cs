@@ -5907,7 +5907,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface ISynchronizationT
                 {
-                    CMMPASVarsT.SynchronizationConstructionTypeT ConstructionType { get; }
+                    CMMPASVarsT.ConstructionTypeT ConstructionType { get; }
                     BoolVar DeactiveCounterSignals { get; }
                     BoolVar DisableABTrace { get; }
                     IntVar DisplayMotor { get; }
@@ -12412,7 +12412,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         GearT GetVar();
                     }
 
-                    private CMMPASVarsT.SynchronizationConstructionTypeT constructionType;
+                    private CMMPASVarsT.ConstructionTypeT constructionType;
                     private BoolVar deactiveCounterSignals;
                     private BoolVar disableABTrace;
                     private IntVar displayMotor;
@@ -12429,7 +12429,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(constructionType = new CMMPASVarsT.SynchronizationConstructionTypeT("ConstructionType", varFactory));
+                        Add(constructionType = new CMMPASVarsT.ConstructionTypeT("ConstructionType", varFactory));
                         Add(deactiveCounterSignals = new BoolVar("DeactiveCounterSignals"));
                         deactiveCounterSignals.DefaultSaveData = true;
                         Add(disableABTrace = new BoolVar("DisableABTrace"));
@@ -12467,7 +12467,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        constructionType = (CMMPASVarsT.SynchronizationConstructionTypeT)Members["ConstructionType"];
+                        constructionType = (CMMPASVarsT.ConstructionTypeT)Members["ConstructionType"];
                         deactiveCounterSignals = (BoolVar)Members["DeactiveCounterSignals"];
                         disableABTrace = (BoolVar)Members["DisableABTrace"];
                         displayMotor = (IntVar)Members["DisplayMotor"];
@@ -12481,7 +12481,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         supressZeroPulseSelectable = (IntVar)Members["SupressZeroPulseSelectable"];
                     }
 
-                    CMMPASVarsT.SynchronizationConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ConstructionType
+                    CMMPASVarsT.ConstructionTypeT CMMPASVarsT.CmmpAsT.ControllerT.ISynchronizationT.ConstructionType
                     {
                         get { return constructionType; }
                     }

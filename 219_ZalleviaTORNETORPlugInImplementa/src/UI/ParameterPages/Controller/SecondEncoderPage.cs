@@ -464,7 +464,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
             groupBoxOptions.Visible = (encoderInput != CMMPASVarsT.SecondEncoderInputEnum.Entry2A);
             // A linear construction type has no gear ratio, so the label and gearbox are hidden.
             // X2A has no construction type here and always shows the gear.
-            if ((encoderInput == CMMPASVarsT.SecondEncoderInputEnum.Entry10 && Params.CmmpAs.Controller.Synchronization.ConstructionType.Value == CMMPASVarsT.SynchronizationConstructionTypeEnum.Linear) ||
+            if ((encoderInput == CMMPASVarsT.SecondEncoderInputEnum.Entry10 && Params.CmmpAs.Controller.Synchronization.ConstructionType.Value == CMMPASVarsT.ConstructionTypeEnum.Linear) ||
                 (encoderInput == CMMPASVarsT.SecondEncoderInputEnum.Entry2B && Params.CmmpAs.Controller.SecondEncoder.X2B.Properties.ConstructionType.Value == CMMPASVarsT.ConstructionTypeEnum.Linear))           
             { 
                 labelGear.Visible = false;
