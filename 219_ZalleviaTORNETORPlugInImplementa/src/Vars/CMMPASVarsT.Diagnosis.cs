@@ -120,6 +120,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(name, new ItemT("Item", varFactory))
             {
                 DefaultSaveData = false;
+                TemplateMember.BeginInit();
             }
 
             public TypePermanentDiagnosisDataT(TypePermanentDiagnosisDataT source)
@@ -256,6 +257,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(name, new ItemT("Item", varFactory))
             {
                 DefaultSaveData = false;
+                TemplateMember.BeginInit();
             }
 
             public TypePermanentDiagnosisListT(TypePermanentDiagnosisListT source)
@@ -364,6 +366,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(name, new ItemT("Item", varFactory))
             {
                 DefaultSaveData = false;
+                TemplateMember.BeginInit();
             }
 
             public TypeDiagnosisDataT(TypeDiagnosisDataT source)
@@ -486,6 +489,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(name, new ItemT("Item", varFactory))
             {
                 DefaultSaveData = false;
+                TemplateMember.BeginInit();
             }
 
             public TypeDiagnosisListT(TypeDiagnosisListT source)

@@ -662,22 +662,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DIN5AndModbusTcp = 6,
         }
 
+        // The values are the durations in 0.1 ms (the trace page divides them by 10000 for seconds); chosen here: no
+        // file names them.
         public enum TraceDurationEnum
         {
-            Entry10ms = 0,
-            Entry20ms = 1,
-            Entry50ms = 2,
-            Entry100ms = 3,
-            Entry200ms = 4,
-            Entry500ms = 5,
-            Entry1s = 6,
-            Entry2s = 7,
-            Entry5s = 8,
-            Entry10s = 9,
-            Entry20s = 10,
-            Entry50s = 11,
-            Entry100s = 12,
-            Entry200s = 13,
+            Entry10ms = 100,
+            Entry20ms = 200,
+            Entry50ms = 500,
+            Entry100ms = 1000,
+            Entry200ms = 2000,
+            Entry500ms = 5000,
+            Entry1s = 10000,
+            Entry2s = 20000,
+            Entry5s = 50000,
+            Entry10s = 100000,
+            Entry20s = 200000,
+            Entry50s = 500000,
+            Entry100s = 1000000,
+            Entry200s = 2000000,
         }
 
         public enum DeviceNetBaudrateEnum
@@ -4213,7 +4215,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-            public class ControllerEnableLogicT : IntVar
+        public class ControllerEnableLogicT : IntVar
         {
             public ControllerEnableLogicT(string name, VariantFactory varFactory)
                 : base(name)
@@ -4247,7 +4249,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-            public class TraceUnitTypeT : IntVar
+        public class TraceUnitTypeT : IntVar
         {
             public TraceUnitTypeT(string name, VariantFactory varFactory)
                 : base(name)
@@ -4275,7 +4277,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-            public class PositionEncoderCommutationTypeT : IntVar
+        public class PositionEncoderCommutationTypeT : IntVar
         {
             public PositionEncoderCommutationTypeT(string name, VariantFactory varFactory)
                 : base(name)
@@ -4303,7 +4305,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-            public class AnalogMonitorT : IntVar
+        public class AnalogMonitorT : IntVar
         {
             public AnalogMonitorT(string name, VariantFactory varFactory)
                 : base(name)
@@ -4367,6 +4369,55 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public new ParameterisationInterfaceEnum Value
             {
                 get { return (ParameterisationInterfaceEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class TraceDurationT : IntVar
+        {
+            public TraceDurationT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry10ms", (int)CMMPASVarsT.TraceDurationEnum.Entry10ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry20ms", (int)CMMPASVarsT.TraceDurationEnum.Entry20ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry50ms", (int)CMMPASVarsT.TraceDurationEnum.Entry50ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry100ms", (int)CMMPASVarsT.TraceDurationEnum.Entry100ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry200ms", (int)CMMPASVarsT.TraceDurationEnum.Entry200ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry500ms", (int)CMMPASVarsT.TraceDurationEnum.Entry500ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry1s", (int)CMMPASVarsT.TraceDurationEnum.Entry1s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry2s", (int)CMMPASVarsT.TraceDurationEnum.Entry2s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry5s", (int)CMMPASVarsT.TraceDurationEnum.Entry5s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry10s", (int)CMMPASVarsT.TraceDurationEnum.Entry10s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry20s", (int)CMMPASVarsT.TraceDurationEnum.Entry20s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry50s", (int)CMMPASVarsT.TraceDurationEnum.Entry50s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry100s", (int)CMMPASVarsT.TraceDurationEnum.Entry100s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry200s", (int)CMMPASVarsT.TraceDurationEnum.Entry200s);
+                EnumEntries = enumEntries;
+                // a new device records 100 ms (chosen here: no file names the default)
+                base.Value = (int)CMMPASVarsT.TraceDurationEnum.Entry100ms;
+            }
+
+            public TraceDurationT(TraceDurationT source)
+                : base(source)
+            {
+            }
+
+            protected TraceDurationT(TraceDurationT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new CMMPASVarsT.TraceDurationEnum Value
+            {
+                get { return (CMMPASVarsT.TraceDurationEnum)base.Value; }
                 set { base.Value = (int)value; }
             }
 

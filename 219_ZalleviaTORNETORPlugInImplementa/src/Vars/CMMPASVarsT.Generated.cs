@@ -638,7 +638,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         DefaultSaveData = true;
                         TemplateMember.BeginInit();
-                        for (int i = 0; i < 1; i++)
+                        for (int i = 0; i < 16; i++)
                         {
                             Add(new TypeCamListItemT("Item" + i, varFactory));
                         }
@@ -4539,10 +4539,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(denominator = new LongVar("Denominator"));
                                 denominator.DefaultSaveData = true;
+                                denominator.SetValue("1", (string)null);
                                 Add(numerator = new LongVar("Numerator"));
                                 numerator.DefaultSaveData = true;
+                                numerator.SetValue("1", (string)null);
                                 Add(quotient = new DoubleVar("Quotient"));
                                 quotient.DefaultSaveData = true;
+                                quotient.SetValue("1", (string)null);
                                 Fixed = true;
                             }
 
@@ -4655,10 +4658,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(denominator = new LongVar("Denominator"));
                                 denominator.DefaultSaveData = true;
+                                denominator.SetValue("1", (string)null);
                                 Add(numerator = new LongVar("Numerator"));
                                 numerator.DefaultSaveData = true;
+                                numerator.SetValue("1", (string)null);
                                 Add(quotient = new DoubleVar("Quotient"));
                                 quotient.DefaultSaveData = true;
+                                quotient.SetValue("1", (string)null);
                                 Fixed = true;
                             }
 
@@ -5202,10 +5208,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(denominator = new LongVar("Denominator"));
                                 denominator.DefaultSaveData = true;
+                                denominator.SetValue("1", (string)null);
                                 Add(numerator = new LongVar("Numerator"));
                                 numerator.DefaultSaveData = true;
+                                numerator.SetValue("1", (string)null);
                                 Add(quotient = new DoubleVar("Quotient"));
                                 quotient.DefaultSaveData = true;
+                                quotient.SetValue("1", (string)null);
                                 Fixed = true;
                             }
 
@@ -6108,7 +6117,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             DefaultSaveData = true;
                             TemplateMember.BeginInit();
-                            for (int i = 0; i < 1; i++)
+                            for (int i = 0; i < 11; i++)
                             {
                                 Add(new ItemsItemT("Item" + i, varFactory));
                             }
@@ -8674,10 +8683,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             IntVar JogPositive { get; }
                             CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.CommonT.IPositionSelectorT PositionSelector { get; }
                             IntVar SampleInput { get; }
-                            DoubleVar SavePosition { get; }
+                            IntVar SavePosition { get; }
                             IntVar Start { get; }
                             CMMPASVarsT.TypeDigitalInputsT Sync { get; }
-                            DoubleVar TeachPosition { get; }
+                            IntVar TeachPosition { get; }
                             CommonT GetVar();
                         }
 
@@ -8686,8 +8695,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             IntVar CombinedStartStop { get; }
                             IntVar GoToFollowingPosition1 { get; }
                             IntVar GoToFollowingPosition2 { get; }
-                            DoubleVar GoToHOMEPosition { get; }
-                            DoubleVar GoToSTARTPosition { get; }
+                            IntVar GoToHOMEPosition { get; }
+                            IntVar GoToSTARTPosition { get; }
                             DoubleVar HOMEPosition { get; }
                             DoubleVar STARTPosition { get; }
                             IntVar Stop { get; }
@@ -8754,7 +8763,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                // one selector for each of the 16 cam discs (CamData.MaxNumberOfCams; the input pages show CamSelector[0..15])
+                                for (int i = 0; i < 16; i++)
                                 {
                                     Add(new TypeBitPositionCAMT("Item" + i, varFactory));
                                 }
@@ -8815,10 +8825,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private IntVar jogPositive;
                             private PositionSelectorT positionSelector;
                             private IntVar sampleInput;
-                            private DoubleVar savePosition;
+                            private IntVar savePosition;
                             private IntVar start;
                             private CMMPASVarsT.TypeDigitalInputsT sync;
-                            private DoubleVar teachPosition;
+                            private IntVar teachPosition;
 
                             public CommonT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -8841,12 +8851,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 Add(positionSelector = new PositionSelectorT("PositionSelector", varFactory));
                                 Add(sampleInput = new IntVar("SampleInput"));
                                 sampleInput.DefaultSaveData = true;
-                                Add(savePosition = new DoubleVar("SavePosition"));
+                                Add(savePosition = new IntVar("SavePosition"));
                                 savePosition.DefaultSaveData = true;
                                 Add(start = new IntVar("Start"));
                                 start.DefaultSaveData = true;
                                 Add(sync = new CMMPASVarsT.TypeDigitalInputsT("Sync", varFactory));
-                                Add(teachPosition = new DoubleVar("TeachPosition"));
+                                Add(teachPosition = new IntVar("TeachPosition"));
                                 teachPosition.DefaultSaveData = true;
                                 Fixed = true;
                             }
@@ -8875,10 +8885,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 jogPositive = (IntVar)Members["JogPositive"];
                                 positionSelector = (PositionSelectorT)Members["PositionSelector"];
                                 sampleInput = (IntVar)Members["SampleInput"];
-                                savePosition = (DoubleVar)Members["SavePosition"];
+                                savePosition = (IntVar)Members["SavePosition"];
                                 start = (IntVar)Members["Start"];
                                 sync = (CMMPASVarsT.TypeDigitalInputsT)Members["Sync"];
-                                teachPosition = (DoubleVar)Members["TeachPosition"];
+                                teachPosition = (IntVar)Members["TeachPosition"];
                             }
 
                             CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.Brake
@@ -8931,7 +8941,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 get { return sampleInput; }
                             }
 
-                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.SavePosition
+                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.SavePosition
                             {
                                 get { return savePosition; }
                             }
@@ -8946,7 +8956,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 get { return sync; }
                             }
 
-                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.TeachPosition
+                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.TeachPosition
                             {
                                 get { return teachPosition; }
                             }
@@ -8963,7 +8973,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 {
                                     DefaultSaveData = true;
                                     TemplateMember.BeginInit();
-                                    for (int i = 0; i < 1; i++)
+                                    for (int i = 0; i < 8; i++)
                                     {
                                         Add(new TypeBitPositionT("Item" + i, varFactory));
                                     }
@@ -9011,8 +9021,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private IntVar combinedStartStop;
                             private IntVar goToFollowingPosition1;
                             private IntVar goToFollowingPosition2;
-                            private DoubleVar goToHOMEPosition;
-                            private DoubleVar goToSTARTPosition;
+                            private IntVar goToHOMEPosition;
+                            private IntVar goToSTARTPosition;
                             private DoubleVar hOMEPosition;
                             private DoubleVar sTARTPosition;
                             private IntVar stop;
@@ -9027,9 +9037,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 goToFollowingPosition1.DefaultSaveData = true;
                                 Add(goToFollowingPosition2 = new IntVar("GoToFollowingPosition2"));
                                 goToFollowingPosition2.DefaultSaveData = true;
-                                Add(goToHOMEPosition = new DoubleVar("GoToHOMEPosition"));
+                                Add(goToHOMEPosition = new IntVar("GoToHOMEPosition"));
                                 goToHOMEPosition.DefaultSaveData = true;
-                                Add(goToSTARTPosition = new DoubleVar("GoToSTARTPosition"));
+                                Add(goToSTARTPosition = new IntVar("GoToSTARTPosition"));
                                 goToSTARTPosition.DefaultSaveData = true;
                                 Add(hOMEPosition = new DoubleVar("HOMEPosition"));
                                 hOMEPosition.DefaultSaveData = true;
@@ -9057,8 +9067,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 combinedStartStop = (IntVar)Members["CombinedStartStop"];
                                 goToFollowingPosition1 = (IntVar)Members["GoToFollowingPosition1"];
                                 goToFollowingPosition2 = (IntVar)Members["GoToFollowingPosition2"];
-                                goToHOMEPosition = (DoubleVar)Members["GoToHOMEPosition"];
-                                goToSTARTPosition = (DoubleVar)Members["GoToSTARTPosition"];
+                                goToHOMEPosition = (IntVar)Members["GoToHOMEPosition"];
+                                goToSTARTPosition = (IntVar)Members["GoToSTARTPosition"];
                                 hOMEPosition = (DoubleVar)Members["HOMEPosition"];
                                 sTARTPosition = (DoubleVar)Members["STARTPosition"];
                                 stop = (IntVar)Members["Stop"];
@@ -9079,12 +9089,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 get { return goToFollowingPosition2; }
                             }
 
-                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT.GoToHOMEPosition
+                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT.GoToHOMEPosition
                             {
                                 get { return goToHOMEPosition; }
                             }
 
-                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT.GoToSTARTPosition
+                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT.GoToSTARTPosition
                             {
                                 get { return goToSTARTPosition; }
                             }
@@ -9396,7 +9406,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 4; i++)
                                 {
                                     Add(new TypePositionSwitchT("Item" + i, varFactory));
                                 }
@@ -9445,7 +9455,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 4; i++)
                                 {
                                     Add(new TypeRotorPositionSwitchT("Item" + i, varFactory));
                                 }
@@ -9494,7 +9504,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 4; i++)
                                 {
                                     Add(new TypePositionTriggerT("Item" + i, varFactory));
                                 }
@@ -11028,7 +11038,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             DefaultSaveData = true;
                             TemplateMember.BeginInit();
-                            for (int i = 0; i < 1; i++)
+                            // 256 records (the pages index up to 255); chosen here: no file names the size
+                            for (int i = 0; i < 256; i++)
                             {
                                 Add(new PositionListItemT("Item" + i, varFactory));
                             }
@@ -12651,7 +12662,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         DefaultSaveData = true;
                         TemplateMember.BeginInit();
-                        for (int i = 0; i < 1; i++)
+                        for (int i = 0; i < 4; i++)
                         {
                             Add(new TypeDecimalDefinitionItemT("Item" + i, varFactory));
                         }
@@ -13222,7 +13233,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface ITimeT
                 {
                     CMMPASVarsT.CmmpAsT.TraceConfigurationT.TimeT.IDelayT Delay { get; }
-                    DoubleVar Duration { get; }
+                    CMMPASVarsT.TraceDurationT Duration { get; }
                     TimeT GetVar();
                 }
 
@@ -13358,7 +13369,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         DefaultSaveData = true;
                         TemplateMember.BeginInit();
-                        for (int i = 0; i < 1; i++)
+                        for (int i = 0; i < 4; i++)
                         {
                             Add(new CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.ChannelT("Item" + i, varFactory));
                         }
@@ -13561,15 +13572,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     }
 
                     private DelayT delay;
-                    private DoubleVar duration;
+                    private CMMPASVarsT.TraceDurationT duration;
 
                     public TimeT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
                         Add(delay = new DelayT("Delay", varFactory));
-                        Add(duration = new DoubleVar("Duration"));
-                        duration.DefaultSaveData = true;
+                        Add(duration = new CMMPASVarsT.TraceDurationT("Duration", varFactory));
                         Fixed = true;
                     }
 
@@ -13588,7 +13598,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         delay = (DelayT)Members["Delay"];
-                        duration = (DoubleVar)Members["Duration"];
+                        duration = (CMMPASVarsT.TraceDurationT)Members["Duration"];
                     }
 
                     CMMPASVarsT.CmmpAsT.TraceConfigurationT.TimeT.IDelayT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ITimeT.Delay
@@ -13596,7 +13606,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return delay; }
                     }
 
-                    DoubleVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ITimeT.Duration
+                    CMMPASVarsT.TraceDurationT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ITimeT.Duration
                     {
                         get { return duration; }
                     }
@@ -16184,12 +16194,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     BoolVar CAMActive { get; }
                     BoolVar DipSwitch8WarningEnabled { get; }
-                    IntVar ExternalResistor { get; }
+                    BoolVar ExternalResistor { get; }
                     BoolVar HomingValid { get; }
                     CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT Mode { get; }
                     BoolVar PowerEnable { get; }
                     BoolVar PowerStageActive { get; }
-                    IntVar SafeHalt { get; }
+                    BoolVar SafeHalt { get; }
                     BoolVar SafeTorqueOff { get; }
                     BoolVar SwitchHigh { get; }
                     BoolVar SwitchLow { get; }
@@ -18002,7 +18012,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 {
                                     DefaultSaveData = true;
                                     TemplateMember.BeginInit();
-                                    for (int i = 0; i < 1; i++)
+                                    for (int i = 0; i < 8; i++)
                                     {
                                         Add(new SwitchesItemT("Item" + i, varFactory));
                                     }
@@ -18255,12 +18265,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private BoolVar cAMActive;
                     private BoolVar dipSwitch8WarningEnabled;
-                    private IntVar externalResistor;
+                    private BoolVar externalResistor;
                     private BoolVar homingValid;
                     private ModeT mode;
                     private BoolVar powerEnable;
                     private BoolVar powerStageActive;
-                    private IntVar safeHalt;
+                    private BoolVar safeHalt;
                     private BoolVar safeTorqueOff;
                     private BoolVar switchHigh;
                     private BoolVar switchLow;
@@ -18274,7 +18284,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         cAMActive.DefaultSaveData = true;
                         Add(dipSwitch8WarningEnabled = new BoolVar("DipSwitch8WarningEnabled"));
                         dipSwitch8WarningEnabled.DefaultSaveData = true;
-                        Add(externalResistor = new IntVar("ExternalResistor"));
+                        Add(externalResistor = new BoolVar("ExternalResistor"));
                         externalResistor.DefaultSaveData = true;
                         Add(homingValid = new BoolVar("HomingValid"));
                         homingValid.DefaultSaveData = true;
@@ -18283,7 +18293,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         powerEnable.DefaultSaveData = true;
                         Add(powerStageActive = new BoolVar("PowerStageActive"));
                         powerStageActive.DefaultSaveData = true;
-                        Add(safeHalt = new IntVar("SafeHalt"));
+                        Add(safeHalt = new BoolVar("SafeHalt"));
                         safeHalt.DefaultSaveData = true;
                         Add(safeTorqueOff = new BoolVar("SafeTorqueOff"));
                         safeTorqueOff.DefaultSaveData = true;
@@ -18312,12 +18322,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         cAMActive = (BoolVar)Members["CAMActive"];
                         dipSwitch8WarningEnabled = (BoolVar)Members["DipSwitch8WarningEnabled"];
-                        externalResistor = (IntVar)Members["ExternalResistor"];
+                        externalResistor = (BoolVar)Members["ExternalResistor"];
                         homingValid = (BoolVar)Members["HomingValid"];
                         mode = (ModeT)Members["Mode"];
                         powerEnable = (BoolVar)Members["PowerEnable"];
                         powerStageActive = (BoolVar)Members["PowerStageActive"];
-                        safeHalt = (IntVar)Members["SafeHalt"];
+                        safeHalt = (BoolVar)Members["SafeHalt"];
                         safeTorqueOff = (BoolVar)Members["SafeTorqueOff"];
                         switchHigh = (BoolVar)Members["SwitchHigh"];
                         switchLow = (BoolVar)Members["SwitchLow"];
@@ -18334,7 +18344,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return dipSwitch8WarningEnabled; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.ExternalResistor
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.ExternalResistor
                     {
                         get { return externalResistor; }
                     }
@@ -18359,7 +18369,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return powerStageActive; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.SafeHalt
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.SafeHalt
                     {
                         get { return safeHalt; }
                     }

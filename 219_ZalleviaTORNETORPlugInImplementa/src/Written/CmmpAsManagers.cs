@@ -4,6 +4,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
@@ -37,10 +38,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
             // the pages read the plug-in's data (its device family) through their service provider
             SetService(typeof(IPlugInBaseData), plugin);
             calculatorFactory = new DrivesCalculatorFactory(this);
-            // every concrete FunctionCalc of the plug-in is registered under its type name
-            foreach (Type type in Assembly.GetExecutingAssembly().GetTypes())
+            // every concrete FunctionCalc of the plug-in is registered under its type name; where the part holds two
+            // generations of a calculator (folders Calculator and Calculators), the fuller Calculator one is taken
+            foreach (Type type in Assembly.GetExecutingAssembly().GetTypes()
+                                          .Where(t => t.IsSubclassOf(typeof(FunctionCalc)) && !t.IsAbstract)
+                                          .OrderBy(t => t.Namespace == typeof(Calculator.MapToDeviceValue).Namespace ? 0 : 1))
             {
-                if (type.IsSubclassOf(typeof(FunctionCalc)) && !type.IsAbstract)
+                if (calculatorFactory.GetFunction(type.Name) == null)
                 {
                     calculatorFactory.AddFunction(type.Name, type);
                 }
@@ -258,22 +262,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         protected override CalculatorFactory GetCalcFactory()
         {
             return calculatorFactory;
-        }
-    }
-
-    /// <summary>The GUI manager of the plug-in: its parameter tree and online pages.</summary>
-    public class CmmpAsGuiManager : DrivesGuiManager
-    {
-        /// <summary>Colours the text boxes directly on a value panel (a warning shown on the value).</summary>
-        public static void ChangeColorForValuePanel(ValuePanel panel, Color color)
-        {
-            foreach (Control control in panel.Controls)
-            {
-                if (control is Zallevia.EditorSDK.Forms.TextBox)
-                {
-                    control.BackColor = color;
-                }
-            }
         }
     }
 

@@ -107,7 +107,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data
         public Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup AxisSetup { get; set; }
 
         /// <summary>The data of the motor when the user defines it himself (Motor.IsUserDefinedMotor).</summary>
-        public UserDefinedMotor UserDefinedMotor { get; set; }
+        public UserDefinedMotor UserDefinedMotor { get; set; } = new UserDefinedMotor();
 
         /// <summary>The bounds of the working stroke the wizard accepts, per unit system (the plug-in sets them).</summary>
         public double MinimumLinearWorkingStrokeMetric { get; set; }
