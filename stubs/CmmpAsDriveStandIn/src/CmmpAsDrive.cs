@@ -342,13 +342,16 @@ namespace CmmpAsDriveStandIn
                     if (ByteSum(telegram.Substring(0, telegram.Length - 2)) != int.Parse(telegram.Substring(telegram.Length - 2), NumberStyles.AllowHexSpecifier))
                         return "CHK-ERR";
                 }
-                if (payload.Length < 7 || (payload[0] != '?' && payload[0] != '=') ||
-                    !Regex.IsMatch(payload.Substring(1, 6), "^[0-9A-Fa-f]{6}$"))
+                bool canTelegram = payload.Length >= 7 && (payload[0] == '?' || payload[0] == '=') &&
+                                   Regex.IsMatch(payload.Substring(1, 6), "^[0-9A-Fa-f]{6}$");
+                // The drive's own commands (MTX objects OR/OW/..., BOOT?, SAVE!, RESET!, the firmware download FWD*) are
+                // taken on the text channel as on the service port.
+                if (!canTelegram && !IsDriveCommand(payload))
                     return "ERR!";
                 string answer;
                 try
                 {
-                    answer = CanObject(payload);
+                    answer = canTelegram ? CanObject(payload) : Execute(payload) ?? string.Empty;
                 }
                 catch (FormatException)
                 {
@@ -360,6 +363,12 @@ namespace CmmpAsDriveStandIn
                     return answer + ":" + ByteSum(answer + ":").ToString("X2", CultureInfo.InvariantCulture);
                 return ChecksumAnswers ? answer + ByteSum(answer).ToString("X2", CultureInfo.InvariantCulture) : answer;
             }
+        }
+
+        private static bool IsDriveCommand(string command)
+        {
+            return command == "BOOT?" || command == "SAVE!" || command == "RESET!" || command.StartsWith("FWD", StringComparison.Ordinal) ||
+                   Regex.IsMatch(command, "^O[RWNXI]:");
         }
 
         private static bool IsHex(string text)
