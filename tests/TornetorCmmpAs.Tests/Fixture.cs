@@ -70,17 +70,17 @@ namespace TornetorCmmpAs.Tests
             return result;
         }
 
-        /// <summary>Selects the node of the page type in the device tree and returns its page.</summary>
-        public T Select<T>() where T : Control
+        /// <summary>Selects the node of the page type (its class name) in the device tree and returns its page.</summary>
+        public Control Select(string pageType)
         {
             foreach (DrivesTreeNode node in TreeNodes())
             {
-                if (node.DrivesMainPageType != typeof(T)) continue;
+                if (node.DrivesMainPageType == null || node.DrivesMainPageType.Name != pageType) continue;
                 Gui.MainControl.DeviceTree.SelectedNode = node;
                 Application.DoEvents();
-                return (T)(Control)node.DrivesMainPage;
+                return node.DrivesMainPage;
             }
-            throw new InvalidOperationException("no page " + typeof(T).Name);
+            throw new InvalidOperationException("no page " + pageType);
         }
 
         public void Dispose()

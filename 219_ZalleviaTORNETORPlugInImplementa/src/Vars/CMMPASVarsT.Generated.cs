@@ -13921,25 +13921,35 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 DefaultSaveData = true;
                 Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                 Add(camMasterPosition = new DoubleVar("CamMasterPosition"));
+                // the factors of the display units to the device units are 1 (the units file's units have the factor 1)
                 camMasterPosition.DefaultSaveData = true;
+                camMasterPosition.SetValue("1", (string)null);
                 Add(position = new DoubleVar("Position"));
                 position.DefaultSaveData = true;
+                position.SetValue("1", (string)null);
                 Add(ratio = new DoubleVar("Ratio"));
                 ratio.DefaultSaveData = true;
+                ratio.SetValue("1", (string)null);
                 Add(torqueFeedForeward = new DoubleVar("TorqueFeedForeward"));
                 torqueFeedForeward.DefaultSaveData = true;
                 Add(triggerRatio = new DoubleVar("TriggerRatio"));
                 triggerRatio.DefaultSaveData = true;
+                triggerRatio.SetValue("1", (string)null);
                 Add(userDefinedMotorMotorInductance = new DoubleVar("UserDefinedMotorMotorInductance"));
                 userDefinedMotorMotorInductance.DefaultSaveData = true;
+                userDefinedMotorMotorInductance.SetValue("1", (string)null);
                 Add(userDefinedMotorMotorResistance = new DoubleVar("UserDefinedMotorMotorResistance"));
                 userDefinedMotorMotorResistance.DefaultSaveData = true;
+                userDefinedMotorMotorResistance.SetValue("1", (string)null);
                 Add(userDefinedMotorRotorMomentOfInertia = new DoubleVar("UserDefinedMotorRotorMomentOfInertia"));
                 userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
+                userDefinedMotorRotorMomentOfInertia.SetValue("1", (string)null);
                 Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
                 userDefinedMotorSpeedLimit.DefaultSaveData = true;
+                userDefinedMotorSpeedLimit.SetValue("1", (string)null);
                 Add(userDefinedMotorTorque = new DoubleVar("UserDefinedMotorTorque"));
                 userDefinedMotorTorque.DefaultSaveData = true;
+                userDefinedMotorTorque.SetValue("1", (string)null);
                 Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
@@ -20420,17 +20430,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 DefaultSaveData = true;
                 Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                 Add(camMasterPosition = new DoubleVar("CamMasterPosition"));
+                // the factors of the display units to the device units are 1 (the units file's units have the factor 1)
                 camMasterPosition.DefaultSaveData = true;
+                camMasterPosition.SetValue("1", (string)null);
                 Add(position = new DoubleVar("Position"));
                 position.DefaultSaveData = true;
+                position.SetValue("1", (string)null);
                 Add(userDefinedMotorRotorMomentOfInertia = new DoubleVar("UserDefinedMotorRotorMomentOfInertia"));
                 userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
+                userDefinedMotorRotorMomentOfInertia.SetValue("1", (string)null);
                 Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
                 userDefinedMotorSpeedLimit.DefaultSaveData = true;
+                userDefinedMotorSpeedLimit.SetValue("1", (string)null);
                 Add(userDefinedMotorTorque = new DoubleVar("UserDefinedMotorTorque"));
                 userDefinedMotorTorque.DefaultSaveData = true;
+                userDefinedMotorTorque.SetValue("1", (string)null);
                 Add(userDefinedMotorTorqueConstant = new DoubleVar("UserDefinedMotorTorqueConstant"));
                 userDefinedMotorTorqueConstant.DefaultSaveData = true;
+                userDefinedMotorTorqueConstant.SetValue("1", (string)null);
                 Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }

@@ -68,6 +68,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
             base.AfterOpen();
             ReadCamDataFiles();
             foreach (ManagerExtension extension in extensions) extension.AfterOpen();
+            Params.CmmpAs.Configuration.Controller.Id.ValueChanged += ConfigurationValueChanged;
+            Params.CmmpAs.Configuration.Motor.Id.ValueChanged += ConfigurationValueChanged;
+            Params.CmmpAs.Configuration.Axis.Id.ValueChanged += ConfigurationValueChanged;
+            UpdateDatabaseRecords();
+            // the defaults' rules run from now on (the project's values are loaded)
+            if (Plugin.DefaultsManager != null) Plugin.DefaultsManager.EnableTriggers();
+        }
+
+        private void ConfigurationValueChanged(object sender, EventArgs e)
+        {
+            UpdateDatabaseRecords();
+        }
+
+        /// <summary>The defaults manager takes the configuration's controller, motor and axis from the drives database.</summary>
+        private void UpdateDatabaseRecords()
+        {
+            CmmpAsDefaultsManager defaults = Plugin.DefaultsManager;
+            if (defaults == null || RepositoryFactory == null) return;
+            defaults.UpdateControllerFromDataBase();
+            defaults.UpdateMotorDataFromDatabase();
+            defaults.UpdateAxisDataFromDatabase();
         }
 
         /// <summary>The drives database of the plug-in's device family (created when the project opens).</summary>
@@ -250,6 +271,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
         protected override void AfterClose()
         {
+            if (Plugin.DefaultsManager != null) Plugin.DefaultsManager.DisableTriggers();
+            Params.CmmpAs.Configuration.Controller.Id.ValueChanged -= ConfigurationValueChanged;
+            Params.CmmpAs.Configuration.Motor.Id.ValueChanged -= ConfigurationValueChanged;
+            Params.CmmpAs.Configuration.Axis.Id.ValueChanged -= ConfigurationValueChanged;
             foreach (ManagerExtension extension in extensions) extension.AfterClose();
             if (RepositoryFactory != null)
             {

@@ -1,0 +1,44 @@
+using System.Linq;
+using Xunit;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs;
+
+namespace TornetorCmmpAs.Tests
+{
+    /// <summary>Configuring controller, motor, encoders, brake, axis and homing offline.</summary>
+    public class ConfigurationTests
+    {
+        [Fact]
+        public void ConfiguredControllerMotorAndAxisComeFromTheDrivesDatabase()
+        {
+            using (var open = new OpenPlugIn(show: true))
+            {
+                open.Configure();
+                var defaults = open.PlugIn.DefaultsManager;
+                Assert.Equal("CMMP-AS-C2-3A-M3", defaults.Controller.Name);
+                Assert.Equal(705, defaults.Motor.Id);
+                Assert.Equal(1004, defaults.Axis.Id);
+                Assert.NotNull(open.Select("ConfigurationPanel"));
+                Assert.NotNull(open.Select("MotorPanel"));
+                Assert.NotNull(open.Select("HomingPanel"));
+            }
+        }
+
+        [Fact]
+        public void MotorCurrentsAreResetFromControllerAndMotor()
+        {
+            using (var open = new OpenPlugIn())
+            {
+                open.Configure();
+                open.Data.SendCommand(Commands.ResetMotorCurrent, null);
+                Assert.True(open.Params.Limits.Application.RatedCurrent.Maximum.Value > 0);
+                double rated = open.Params.CmmpAs.Motor.Current.RatedCurrent.Value;
+                Assert.True(rated > 0 && rated <= 2.0, "rated current " + rated);
+                Assert.True(open.Params.CmmpAs.Motor.Current.MaximumCurrent.Value > rated);
+                // the motor's base data (brake, encoder pages read them) from the database
+                open.Data.SendCommand(Commands.ResetMotorBaseData, null);
+                Assert.Equal(4, open.Params.CmmpAs.Motor.Data.PolePairs.Value);
+                Assert.Equal(0.6, open.Params.CmmpAs.Motor.Data.TorqueConstant.Value, 3);
+            }
+        }
+    }
+}
