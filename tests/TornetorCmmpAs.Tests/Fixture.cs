@@ -83,6 +83,19 @@ namespace TornetorCmmpAs.Tests
             throw new InvalidOperationException("no page " + pageType);
         }
 
+        /// <summary>The types (class names) of the tabs a tabbed page shows.</summary>
+        public static System.Collections.Generic.List<string> Tabs(Control page)
+        {
+            var names = new System.Collections.Generic.List<string>();
+            var tabs = Find<TabControl>(page);
+            foreach (TabPage tab in tabs.TabPages)
+            {
+                var tabable = tab.Tag as TabableDrivesMainPage.TabablePage;
+                if (tabable != null) names.Add(tabable.Page.GetType().Name);
+            }
+            return names;
+        }
+
         public void Dispose()
         {
             if (PlugIn.CommManager != null && PlugIn.CommManager.Online) PlugIn.CommManager.GoOffline();

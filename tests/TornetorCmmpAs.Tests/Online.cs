@@ -64,6 +64,7 @@ namespace TornetorCmmpAs.Tests
             open.Params.CmmpAs.Configuration.Controller.Id.Value = 301;
             open.Params.CmmpAs.Configuration.Motor.Id.Value = 705;
             open.Params.CmmpAs.Configuration.Axis.Id.Value = 1004;
+            open.Params.CmmpAs.Configuration.Controller.Description.Value = "CMMP-AS-C2-3A-M3";
             open.Params.CmmpAs.Configuration.Exists.Value = true;
         }
 

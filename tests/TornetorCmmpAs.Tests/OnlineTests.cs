@@ -76,5 +76,27 @@ namespace TornetorCmmpAs.Tests
                 Assert.Equal("4.0.1501.1.2", open.Params.Runtime.Device.Data.FirmwareVersionText.Value);
             }
         }
+    
+        [Fact]
+        public void CamDiscIsLoadedIntoTheDrive()
+        {
+            using (var drive = new Drive())
+            using (var open = new OpenPlugIn(show: true))
+            {
+                open.Configure();
+                Assert.NotNull(open.Select("CamEditorPanel"));
+                Assert.True(open.GoOnline(drive));
+                // one cam disc of ten points (its data points as the cam designer leaves them)
+                var cam = open.Params.CamMotionPlanData.CamTable.CamList[0];
+                cam.ValidCourse.Value = (int)Zallevia.TORNETOR.PlugInImplementation.CmmpAs.CMMPASVarsT.ValidCourseEnum.Course;
+                var points = open.Data.CamData.CamDataPoints[0];
+                points.CamDiscPoints = new long[] { 0, 1000, 2000, 3000, 4000, 5000, 6000, 7000, 8000, 9000 };
+                points.LobePoints = new byte[10];
+                Assert.True(open.Comm().DownloadCamData());
+                // the drive took the number of cams (its object 04B4) and the disc's length (04B8)
+                Assert.Equal(1, drive.Device.GetValue(0, 0x04B4));
+                Assert.Equal(10, drive.Device.GetValue(0, 0x04B8));
+            }
+        }
     }
 }

@@ -357,7 +357,8 @@ namespace CmmpAsDriveStandIn
                 {
                     return "ERR!";
                 }
-                if (answer == "ERR!")
+                // the drive's own commands are answered as on the service port (without a checksum)
+                if (answer == "ERR!" || !canTelegram)
                     return answer;
                 if (withColon)
                     return answer + ":" + ByteSum(answer + ":").ToString("X2", CultureInfo.InvariantCulture);

@@ -509,6 +509,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 
 		private void dataGrid_UpdatePositioningButton(object sender, System.EventArgs e)
 		{
+			// the grid also reports its selection while the page is disposed (without its service provider)
+			if (ServiceProvider == null) return;
 			UpdateButtonEnable();
 		}
 

@@ -42,6 +42,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdi
 			this.HelpInfo.HelpFile = this.GetType().Name;
 
 			this.labelTime.Translate = false;
+			// without a window manager (X server alone) a dialog is not activated: it starts when shown
+			this.Shown += new System.EventHandler(this.CamProgressActivated);
 		}
 
 		#region private methods
