@@ -291,7 +291,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
     }
 
     /// <summary>The communication manager of the plug-in: the drive's channel and the online state.</summary>
-    public class CmmpAsCommManager : DrivesCommManager
+    public partial class CmmpAsCommManager : DrivesCommManager
     {
         private readonly CmmpAsPlugIn plugin;
         private CamLoader loader;
