@@ -95,5 +95,23 @@ namespace TornetorCmmpAs.Tests
                 open.Data.UnregCommandHandler(Commands.WizardDownloadFirmwareFinished, done);
             }
         }
+    
+        [Fact]
+        public void TraceIsRecordedAndShown()
+        {
+            using (var drive = new Drive())
+            using (var open = new OpenPlugIn(show: true))
+            {
+                open.Configure();
+                Assert.NotNull(open.Select("TraceConfigurationPanel"));
+                Assert.NotNull(open.Select("TracePanel"));
+                Assert.True(open.GoOnline(drive));
+                int[,] trace = open.Comm().RecordTrace();
+                Assert.NotNull(trace);
+                Assert.Equal(256, trace.GetLength(1));
+                Assert.Equal(20, trace[1, 10]);
+                Assert.False(open.Params.CmmpAs.TraceConfiguration.TraceActive.Value);
+            }
+        }
     }
 }

@@ -15,7 +15,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
     /// the diagnosis memories are this build's own (see the stand-in's object list): 2E00-2E03 the errors of the
     /// transient memory (fault number, additional information, time stamp, diagnosis; subindex: entry), 2E08-2E0B its
     /// warnings, 2E10 the number of entries of the permanent memory and 2E11-2E15 its entries (fault number, additional
-    /// information, time stamp, entry type, format version).
+    /// information, time stamp, entry type, format version); the trace: 2E20 its start (1) and end (0), 2E21 its state
+    /// (1: recorded) and 2E30-2E33 the 256 samples of its four channels (subindex: sample).
     /// </summary>
     public partial class CmmpAsCommManager
     {
@@ -24,6 +25,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         private const int PermanentCount = 0x2E10;
         private const int PermanentEntries = 0x2E11;
         private const int DiagnosisEntries = 32;
+        private const int TraceControl = 0x2E20;
+        private const int TraceState = 0x2E21;
+        private const int TraceBuffers = 0x2E30;
+        private const int TraceChannels = 4;
+        private const int TraceSamples = 256;
 
         private Dictionary<string, CommandEventHandler> deviceCommands;
 
@@ -42,7 +48,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
                 { Commands.UploadDiagnosisAmountLogEntries, (c, e) => UploadPermanentDiagnosisCount() },
                 { Commands.UploadDiagnosisLogEntries, (c, e) => UploadPermanentDiagnosis() },
                 { Commands.ReadDeviceData, (c, e) => ReadDeviceData() },
-                { Commands.WizardDownloadFirmware, (c, e) => DownloadFirmware() }
+                { Commands.WizardDownloadFirmware, (c, e) => DownloadFirmware() },
+                { "TraceCommand", (c, e) => RecordTrace() }
             };
             foreach (KeyValuePair<string, CommandEventHandler> command in deviceCommands)
             {
@@ -174,6 +181,39 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
             // the page waits until the last entry asked for is read
             memory.EntriesToBeRead.Value = count;
             memory.ReadOutInProgress.Value = false;
+        }
+
+        /// <summary>
+        /// Records a trace: the drive is told to start, its state is read until the trace is recorded (at most 10 s), the
+        /// four channels are uploaded and delivered to the trace page (TraceReceived).
+        /// </summary>
+        public int[,] RecordTrace()
+        {
+            if (!IsOnline() || Send(string.Format(CultureInfo.InvariantCulture, "={0:X4}00:00000001", TraceControl)) == null) return null;
+            Params.CmmpAs.TraceConfiguration.TraceActive.Value = true;
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while (ReadNumber(TraceState, 0) != 1 && DateTime.Now < until)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            var data = new int[TraceChannels, TraceSamples];
+            for (int channel = 0; channel < TraceChannels; channel++)
+            {
+                for (int sample = 0; sample < TraceSamples; sample++)
+                {
+                    data[channel, sample] = ReadNumber(TraceBuffers + channel, sample);
+                }
+            }
+            Send(string.Format(CultureInfo.InvariantCulture, "={0:X4}00:00000000", TraceControl));
+            Params.CmmpAs.TraceConfiguration.TraceActive.Value = false;
+            var plugin = (CmmpAsPlugIn)Plugin;
+            System.Windows.Forms.Form form = plugin.DrivesGuiManager != null && plugin.DrivesGuiManager.MainControl != null
+                ? plugin.DrivesGuiManager.MainControl.FindForm() : null;
+            if (form != null && form.IsHandleCreated)
+            {
+                ServiceProvider.SendCommand(Commands.TraceReceived, new Panels.TraceDeliverCommandEventArgs(data, form));
+            }
+            return data;
         }
 
         /// <summary>
