@@ -4,6 +4,10 @@ using System.Windows.Forms;
 using Zallevia.EditorSDK.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
+using Zallevia.TORNETOR.PlugInBase.Drives.UI.Interfaces;
+using Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.ApplicationData;
@@ -102,6 +106,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
             Params.CmmpAs.Configuration.Controller.Description.ValueChanged += ControllerDescriptionValueChanged;
             UpdateSafetyNodes();
+        }
+
+        /// <summary>
+        /// The interface settings: the drive's serial ports and its USB link (the CMMP-AS's USB ids are not in the checkout:
+        /// vendor and product id 0, chosen here).
+        /// </summary>
+        public CmmpComPortSelectionDialog CreateCommunicationSettingsDialog()
+        {
+            var dialog = new CmmpComPortSelectionDialog { ServiceProvider = ServiceProvider };
+            dialog.SettingsControls = new ICommunicationSettingsControl[]
+            {
+                new SerialInterfaceSettingsControl(System.IO.Ports.SerialPort.GetPortNames()),
+                new USBInterfaceSettingsControl(new Zallevia.EditorSDK.Data.IntVar("VendorId"), new Zallevia.EditorSDK.Data.IntVar("ProductId"))
+            };
+            return dialog;
+        }
+
+        protected override void OnShowCommunicationSettings()
+        {
+            using (CmmpComPortSelectionDialog dialog = CreateCommunicationSettingsDialog())
+            {
+                dialog.ShowDialog(FrameworkForm);
+            }
         }
 
         protected override void BeforeClose()

@@ -260,7 +260,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
         protected override TranslationTable CreateTransTable()
         {
-            return new CMMPASTranslationTable(new[] { "EN", "DE" });
+            var table = new CMMPASTranslationTable(new[] { "EN", "DE" });
+            table.AddLookedUpItems();
+            return table;
         }
 
         protected override void BeforeOpen()
