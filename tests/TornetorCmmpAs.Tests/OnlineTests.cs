@@ -98,5 +98,30 @@ namespace TornetorCmmpAs.Tests
                 Assert.Equal(10, drive.Device.GetValue(0, 0x04B8));
             }
         }
+    
+        [Fact]
+        public void OnlinePagesShowWhileOnline()
+        {
+            using (var drive = new Drive())
+            using (var open = new OpenPlugIn(show: true))
+            {
+                open.Configure();
+                Assert.True(open.GoOnline(drive));
+                var tabs = open.Gui.MainControl.OutputTabs;
+                Assert.True(tabs.TabPages.Count >= 8, "online pages: " + tabs.TabPages.Count);
+                int requests = drive.Device.Requests;
+                // the first page is selected at the start: from the last to the first
+                for (int i = tabs.TabPages.Count - 1; i >= 0; i--)
+                {
+                    System.Windows.Forms.TabPage page = tabs.TabPages[i];
+                    tabs.SelectedTab = page;
+                    System.Threading.Thread.Sleep(300);
+                    System.Windows.Forms.Application.DoEvents();
+                    Assert.Same(page.Controls[0], open.Gui.ShownOutputPage);
+                }
+                // the pages' cyclic uploads (manual move, optimisation, regulation, memory card) read the drive
+                Assert.True(drive.Device.Requests > requests);
+            }
+        }
     }
 }

@@ -277,7 +277,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             var left = shownOutputPage as ITabSelection;
             if (left != null)
             {
-                foreach (string method in left.GetCyclicCommands()) Plugin.CommManager.RemoveCyclicAsyncCall(method);
+                // a page without cyclic calls may name none (null)
+                foreach (string method in left.GetCyclicCommands() ?? new string[0]) Plugin.CommManager.RemoveCyclicAsyncCall(method);
                 left.OnDeselection();
             }
             shownOutputPage = page;
@@ -285,7 +286,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             if (shown != null)
             {
                 shown.OnSelection();
-                string[] methods = shown.GetCyclicCommands();
+                string[] methods = shown.GetCyclicCommands() ?? new string[0];
                 int[] intervals = shown.GetCyclicIntervals();
                 for (int i = 0; i < methods.Length; i++) Plugin.CommManager.AddCyclicAsyncCall(methods[i], intervals[i]);
             }
