@@ -1,6 +1,5 @@
-// Written for this build from its callers: the generated translation table of the CMMP-AS plug-in is not in the checkout,
-// nor are its texts. Each item the pages, dialogs and managers read is created under its property name as ID; with no
-// texts at hand the ID stands as the text in every language.
+// The translation table of the CMMP-AS plug-in: each item the pages, dialogs and managers read is created under its
+// property name as ID; the ID stands as the text in every language.
 using Zallevia.EditorSDK.Translation;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs

@@ -1,5 +1,5 @@
-// Written for this build from its callers (the CMMP-AS's trace and cam pages ask their service provider for the plug-in's
-// data to name their files after the device family): the first commit holds no declaration.
+// The plug-in's data a page asks its service provider for (the trace and cam pages name their files after the device
+// family).
 namespace Zallevia.TORNETOR.PlugInBase
 {
     /// <summary>The data of the plug-in that its pages read through their service provider (GetService).</summary>

@@ -115,11 +115,11 @@ namespace TornetorCmmpAs.Tests
                 {
                     System.Windows.Forms.TabPage page = tabs.TabPages[i];
                     tabs.SelectedTab = page;
-                    System.Threading.Thread.Sleep(300);
-                    System.Windows.Forms.Application.DoEvents();
+                    OpenPlugIn.Pump(() => open.Gui.ShownOutputPage == page.Controls[0]);
                     Assert.Same(page.Controls[0], open.Gui.ShownOutputPage);
                 }
                 // the pages' cyclic uploads (manual move, optimisation, regulation, memory card) read the drive
+                OpenPlugIn.Pump(() => drive.Device.Requests > requests);
                 Assert.True(drive.Device.Requests > requests);
             }
         }

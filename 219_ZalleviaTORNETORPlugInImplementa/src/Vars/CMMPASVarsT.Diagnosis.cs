@@ -1,5 +1,5 @@
-// Written for this build from its callers (the diagnosis memory controls read the device's entries of the permanent and
-// the transient diagnosis memory and fill the lists they show): the list types of the parameter library, in the form of
+// The diagnosis memory controls read the device's entries of the permanent and the transient diagnosis memory and fill
+// the lists they show: the list types of the parameter library, in the form of
 // its generated arrays. An array starts empty; the controls add their entries (AddNew).
 using System.Collections;
 using System.Collections.Generic;

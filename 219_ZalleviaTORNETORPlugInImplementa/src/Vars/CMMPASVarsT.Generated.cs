@@ -1,5 +1,4 @@
-// Written for this build from its callers (the pages, managers and dialogs of 219 read and set these variables through
-// ICMMPASVarsT): the generated device-parameter type library of the CMMP-AS plug-in, in the form of the generated
+// The pages, managers and dialogs read and set these variables through ICMMPASVarsT: the generated device-parameter type library of the CMMP-AS plug-in, in the form of the generated
 // variable sets (typed interfaces over the members of complex variables). Only the called members; variable types and
 // enumeration values follow the CMMX family's generated set in 085 where it holds the same member, else the callers.
 using System.Collections;

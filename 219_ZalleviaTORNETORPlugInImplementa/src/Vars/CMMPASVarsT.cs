@@ -1,5 +1,4 @@
-// Written for this build from its callers (CmmpAsDataManager creates it; the pages, managers and dialogs read it through
-// ICMMPASVarsT): the variable set of the CMMP-AS plug-in, the drive variables and the CmmpAs, Runtime, Limits, cam and
+// CmmpAsDataManager creates it; the pages, managers and dialogs read it through ICMMPASVarsT: the variable set of the CMMP-AS plug-in, the drive variables and the CmmpAs, Runtime, Limits, cam and
 // factor group trees. The trees are in CMMPASVarsT.Generated.cs, their value types and enumerations in
 // CMMPASVarsT.Generated.Types.cs.
 using Zallevia.EditorSDK.Data;

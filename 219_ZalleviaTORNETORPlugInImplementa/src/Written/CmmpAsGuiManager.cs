@@ -109,8 +109,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         }
 
         /// <summary>
-        /// The interface settings: the drive's serial ports and its USB link (the CMMP-AS's USB ids are not in the checkout:
-        /// vendor and product id 0, chosen here).
+        /// The interface settings: the drive's serial ports and its USB link (vendor and product id 0: chosen here, no file names the
+        /// CMMP-AS's USB ids).
         /// </summary>
         public CmmpComPortSelectionDialog CreateCommunicationSettingsDialog()
         {

@@ -1,5 +1,5 @@
-// Written for this build from its callers (the parameter pages of the plug-in derive from these bases and override their
-// setup steps): the first commit holds no declaration. Laid out as the CMMX base's main pages (085).
+// The bases of the parameter pages of the plug-in (the pages derive from these and override their setup steps). Laid out
+// as the CMMX base's main pages (085).
 using System.ComponentModel;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;

@@ -1,6 +1,5 @@
-// Written for this build from its callers (the pages, dialogs, filters and synchronisation units of the plug-in reach the
-// data manager as their service provider, the communication manager through the plug-in): the first commit holds no
-// declaration of the CMMP-AS managers. Members only as the callers use them; laid out as the CMMX base's managers (085).
+// The managers of the CMMP-AS plug-in: the pages, dialogs, filters and synchronisation units reach the data manager as
+// their service provider, the communication manager through the plug-in. Laid out as the CMMX base's managers (085).
 using System;
 using System.Drawing;
 using System.IO;

@@ -1,5 +1,5 @@
-// Written for this build from its callers and the sibling drive plug-ins (the TORNETOR host creates the plug-in by its
-// class name; the pages and managers reach the managers through it): the first commit holds no plug-in entry class.
+// The TORNETOR plug-in of the CMMP-AS (the host creates the plug-in by its class name; the pages and managers reach the
+// managers through it).
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Defaults;

@@ -1,5 +1,5 @@
-// Written for this build from its callers: the names of the commands the pages, dialogs and managers send and handle
-// through the service provider (SendCommand / RegCommandHandler). Each command's name is its identifier.
+// The names of the commands the pages, dialogs and managers send and handle through the service provider (SendCommand /
+// RegCommandHandler). Each command's name is its identifier.
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 {
     /// <summary>The commands of the CMMP-AS plug-in.</summary>

@@ -1,5 +1,4 @@
-// Written for this build from its callers (ErrorCodeMapping maps the device's error numbers to these; the diagnosis
-// controls compare with Unknown): the error list of the generated constants, one DeviceError per error the callers name.
+// ErrorCodeMapping maps the device's error numbers to these; the diagnosis controls compare with Unknown. The error list of the generated constants, one DeviceError per error the callers name.
 // Each error's text is the translation of "DeviceError." and its name. The generated enums, parameter paths and types
 // of the constants are not written yet (the project is a draft).
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;

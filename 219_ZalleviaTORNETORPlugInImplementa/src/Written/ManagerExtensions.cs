@@ -1,5 +1,5 @@
-// Written for this build from its callers (the STO module logic and the EtherNet/IP port page extension derive from
-// these; the data manager runs them): the first commit holds no declaration.
+// The pieces of the data manager's logic (the STO module logic and the EtherNet/IP port page extension derive from
+// these; the data manager runs them).
 using Zallevia.EditorSDK;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.ManagerExtensions

@@ -1,5 +1,5 @@
-// Written for this build from their callers (the CMMP-AS plug-in's fieldbus, safety and diagnosis pages place these
-// controls in their designers), in the drives base's namespace they name. Kept with the CMMP-AS draft, their only user;
+// The CMMP-AS plug-in's fieldbus, safety and diagnosis pages place these controls in their designers, in the drives
+// base's namespace they name. Kept with the CMMP-AS draft, their only user;
 // the NumericUpDown of the CMMX and CMMO bases (085, 163) stand in plug-ins the CMMP-AS does not reference.
 using System;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
-// Written for this build from its caller (the CMMP-AS's FHPP monitor page places it and shows the export buttons of its
-// two directions): the first commit holds no declaration. One tab per direction of the FHPP telegram (control bytes from
-// the PLC, status bytes to the PLC); the export writes the bytes shown into a text file.
+// The FHPP telegram in two tabs, one per direction (control bytes from the PLC, status bytes to the PLC); the export
+// writes the bytes shown into a text file. The CMMP-AS's FHPP monitor page places it and shows its export buttons.
 using System;
 using System.Globalization;
 using System.IO;

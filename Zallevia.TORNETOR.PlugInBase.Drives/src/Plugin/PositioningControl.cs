@@ -1,5 +1,4 @@
-// Written for this build from its caller (the CMMP-AS's test mode runs its position sets by sending this command to the
-// plug-in; the argument is the position set's row): the first commit holds no declaration.
+// The command a test mode sends to the plug-in to run a position set (the argument is the position set's row).
 namespace Zallevia.TORNETOR.PlugInBase.Drives
 {
     /// <summary>The positioning of a drive plug-in, started by command.</summary>

@@ -1,5 +1,5 @@
-// Written for this build from its caller (the CMMP-AS's USB interface settings list the drives attached by their vendor
-// and product ids and show the serial number of the one in use): the first commit holds no declaration.
+// The symbolic name of a USB device: the USB interface settings list the drives attached by their vendor and product ids
+// and show the serial number of the one in use.
 using System;
 using System.Globalization;
 

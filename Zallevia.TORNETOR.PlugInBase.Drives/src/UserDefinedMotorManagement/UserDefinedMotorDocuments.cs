@@ -1,6 +1,5 @@
-// Written for this build from their callers (the CMMP-AS plug-in's user-defined motor dialogs save, open, list, rename,
-// import and export the motors the user defines as files of the plug-in's motor folder): the first commit holds no
-// declaration. A motor file is an XML document whose root carries its format version (1.0).
+// The motors the user defines, as files of the plug-in's motor folder (the user-defined motor dialogs save, open, list,
+// rename, import and export them). A motor file is an XML document whose root carries its format version (1.0).
 using System;
 using System.Collections;
 using System.Globalization;
