@@ -1,5 +1,5 @@
-// Written for this build from its callers (the diagnosis memory controls read the device's entries of the permanent and
-// the transient diagnosis memory and fill the lists they show): the list types of the parameter library, in the form of
+// The diagnosis memory controls read the device's entries of the permanent and the transient diagnosis memory and fill
+// the lists they show: the list types of the parameter library, in the form of
 // its generated arrays. An array starts empty; the controls add their entries (AddNew).
 using System.Collections;
 using System.Collections.Generic;
@@ -120,6 +120,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(name, new ItemT("Item", varFactory))
             {
                 DefaultSaveData = false;
+                TemplateMember.BeginInit();
             }
 
             public TypePermanentDiagnosisDataT(TypePermanentDiagnosisDataT source)
@@ -256,6 +257,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(name, new ItemT("Item", varFactory))
             {
                 DefaultSaveData = false;
+                TemplateMember.BeginInit();
             }
 
             public TypePermanentDiagnosisListT(TypePermanentDiagnosisListT source)
@@ -364,6 +366,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(name, new ItemT("Item", varFactory))
             {
                 DefaultSaveData = false;
+                TemplateMember.BeginInit();
             }
 
             public TypeDiagnosisDataT(TypeDiagnosisDataT source)
@@ -486,6 +489,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(name, new ItemT("Item", varFactory))
             {
                 DefaultSaveData = false;
+                TemplateMember.BeginInit();
             }
 
             public TypeDiagnosisListT(TypeDiagnosisListT source)

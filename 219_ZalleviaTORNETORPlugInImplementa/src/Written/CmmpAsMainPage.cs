@@ -1,5 +1,5 @@
-// Written for this build from its callers (the parameter pages of the plug-in derive from these bases and override their
-// setup steps): the first commit holds no declaration. Laid out as the CMMX base's main pages (085).
+// The bases of the parameter pages of the plug-in (the pages derive from these and override their setup steps). Laid out
+// as the CMMX base's main pages (085).
 using System.ComponentModel;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
@@ -19,11 +19,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         public CmmpAsMainPage()
         {
             components = new Container();
+            DependsOnConfiguration = true;
         }
+
+        /// <summary>Whether the page can only be used once the device has a configuration (else it is disabled).</summary>
+        protected bool DependsOnConfiguration { get; set; }
 
         /// <summary>Without a service provider (as in the designer) a local table is created once and reused.</summary>
         protected CMMPASTranslationTable Translations => ServiceProvider == null
-            ? translationTable ?? (translationTable = new CMMPASTranslationTable())
+            ? translationTable ?? (translationTable = new CMMPASTranslationTable(new[] { "EN", "DE" }))
             : (CMMPASTranslationTable)ServiceProvider.TransTable;
 
         protected ICMMPASVarsT Params => (ICMMPASVarsT)ServiceProvider.GlobalVariables;
@@ -65,10 +69,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         protected ICMMPASVarsT Params => (ICMMPASVarsT)ServiceProvider.GlobalVariables;
     }
 
-    /// <summary>A page of the functional-safety module: its parameters are marked as safety related.</summary>
-    public class SafetyBasePanel : CmmpAsMainPage
+    /// <summary>A page of the functional-safety module (its parameters marked as safety related, the module's change confirmed).</summary>
+    public class SafetyBasePanel : Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Controller.Safety.BaseSafetyPage
     {
-        /// <summary>Whether the page edits safety-related parameters.</summary>
-        protected bool SafetyRelated { get; set; }
     }
 }
