@@ -293,12 +293,10 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                                         catch (Exception ex)
                                         {
                                             asyncJob.AnswerExceptionMethod?.Invoke(asyncJob, ex);
-                                            // When an answer fails and retries remain the job is
-                                            // reset, but its state stays Running, so the loop ends
-                                            // without executing it again.
                                             if ((asyncJob.MaxRetries - asyncJob.ActualRetry) > 0)
                                             {
                                                 asyncJob?.ResetJob();
+                                                asyncJob.State = AsyncJobState.Pending;
                                             }
                                             else
                                             {

@@ -104,6 +104,24 @@ namespace Sdk.Tests
                 Assert.Equal(3, errors);
             }
         }
+
+        [Fact]
+        public void JobWhoseAnswerThrowsIsTriedAgainThenEndsFailed()
+        {
+            using (var server = new AsyncJobServerImpl<int>(1, false))
+            {
+                var answers = 0;
+                var job = new AsyncJob<int>
+                {
+                    MaxRetries = 2,
+                    ExecuteMethod = j => 1,
+                    AnswerMethod = (j, r) => { Interlocked.Increment(ref answers); throw new InvalidOperationException("view gone"); },
+                };
+                server.AsyncJobQueue.Enqueue(QueuePriority.High, job);
+                Assert.True(SpinWait.SpinUntil(() => job.State == AsyncJobState.Failed, 10000));
+                Assert.Equal(2, answers);
+            }
+        }
     }
 
     public class Log4NetWrapperTests
