@@ -343,7 +343,7 @@ namespace Zallevia.ToolSuite.Importer
                 // Only controls of type ControllerPosition become positions. Each position is one
                 // "Position" attribute whose value is the control's Id and whose children are its
                 // parameters.
-                var positionListComponents = sysStructBlocks?.Descendants(_ns + "ControlBlock")
+                var positionListComponents = sysStructInformationArray?.Descendants(_ns + "ControlBlock")
                     .Descendants(_ns + "Control")
                     .Where(item => item != null && item.Attribute("TypeOfControl")?.Value == "ControllerPosition");
                 var movementParameters = new List<EngineeringAttributeData>();

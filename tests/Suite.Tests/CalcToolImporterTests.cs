@@ -71,6 +71,27 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ImportsAPositioningDrivesFileWithEachPositionOfItsController()
+        {
+            XElement Position(string id) => new XElement(Ns + "Control", new XAttribute("TypeOfControl", "ControllerPosition"), new XAttribute("Id", id),
+                new XElement(Ns + "ControlGroup", new XAttribute("TypeOfGroup", "Parameter"), Parameter("dTargetPosition", "0.25")));
+            var xpd = new XDocument(new XElement(Ns + "Project",
+                new XElement(Ns + "ProgramInformation",
+                    new XElement(Ns + "ProgramInformationGroup", new XAttribute("TypeOfGroup", "Settings"), new XAttribute("Id", "1"), Parameter("sKeyWord", "PositioningDrives"))),
+                new XElement(Ns + "SystemStructure", Parameter("bActive", "True"),
+                    new XElement(Ns + "SystemBlock",
+                        new XElement(Ns + "Component", new XAttribute("TypeOfComponent", "Controller"), Group("Info", Parameter("sOrderCode", "CMMT-AS-C2"))),
+                        new XElement(Ns + "Component", new XAttribute("TypeOfComponent", "Drive"), Group("Parameter", Parameter("dStartPosition", "0.1")))),
+                    new XElement(Ns + "ControlBlock", Position("P1"), Position("P2"))))).ToString();
+            using (var buffer = Buffer("axis.xpd", xpd))
+            {
+                Assert.True(new XpdImporter("Axis 1").TryCreateComponentInformation(buffer, out var graph, out var exception), exception?.ToString());
+                var controller = graph.Components.Single().MainEngineeringComponent;
+                Assert.Equal("2", Value(controller.ParameterSet, "PositionList"));
+            }
+        }
+
+        [Fact]
         public void AFileOfAnotherApplicationIsRefused()
         {
             using (var buffer = Buffer("axis.ems", EmsFile()))
