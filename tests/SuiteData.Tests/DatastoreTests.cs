@@ -80,6 +80,19 @@ namespace SuiteData.Tests
                 Assert.Empty(datastore.DocumentRepository.GetByPartNumberAndLanguage("999", new CultureInfo("de-DE")));
             }
         }
+
+        [Fact]
+        public void ProductWithoutTextsInTheAskedLanguageIsStillFound()
+        {
+            var info = new ProductInfo { Id = Guid.NewGuid(), PartNumber = "8047502", TypeCode = "CMMT-AS", Language = new CultureInfo("en-US"), Description = "Servo drive", Url = new Uri("https://127.0.0.1/p") };
+            using (var datastore = new Datastore(_fixture.Configuration))
+            {
+                datastore.ProductInfoRepository.Save(new ProductInfoEntity(info));
+
+                var found = datastore.ProductInfoRepository.GetLocalised(info.Id, new CultureInfo("de-DE"));
+                Assert.Equal("8047502", found.PartNumber);
+            }
+        }
     }
 }
 

@@ -69,7 +69,7 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                         c.Add(Restrictions.Eq("Id", p.productInfoId.ToString().ToLower()));
                         // A left outer join keeps the product even when it has no strings for the
                         // language; its LocalisedStrings may then be empty.
-                        c.CreateCriteria("LocalisedStrings", NHibernate.SqlCommand.JoinType.LeftOuterJoin).Add(Restrictions.Eq("Id.Language", p.language));
+                        c.CreateCriteria("LocalisedStrings", "s", NHibernate.SqlCommand.JoinType.LeftOuterJoin, Restrictions.Eq("s.Id.Language", p.language));
                         // UniqueResult gives null for an unknown id, and the next line then throws
                         // NullReferenceException, which is logged and rethrown.
                         var e = c.UniqueResult<ProductInfoEntity>();
