@@ -115,10 +115,10 @@ D4;Überstrom;Motorstrom zu hoch";
   ""Headers"": [ { ""Title"": ""Id"", ""Accessor"": ""D"" }, { ""Title"": ""Name"", ""Accessor"": ""I"" }, { ""Title"": ""Description"", ""Accessor"": ""K"" }, { ""Title"": ""Remedy"", ""Accessor"": ""L"" } ],
   ""Rows"": [ { ""Columns"": [ { ""Header"": ""D"", ""Value"": ""4"" }, { ""Header"": ""I"", ""Value"": ""Overcurrent"" }, { ""Header"": ""K"", ""Value"": ""Motor current too high"" }, { ""Header"": ""L"", ""Value"": ""-Check the motor cable-Reduce the acceleration"" } ] } ] }";
 
-        private static DataContainer Drive(string xml, string version = "0.16") =>
+        private static DataContainer Drive(string xml, string version = "0.16", string remedies = DiagnosisRemedies) =>
             TestData.Container("4711_DUO-A.xml", xml.Replace("xsdVersion=\"0.16\"", $"xsdVersion=\"{version}\""),
                 TestData.Container("4711_DUO-A_de.csv", GermanTexts),
-                TestData.Container("4711_DUO-A_diagnosis_en.json", DiagnosisRemedies));
+                TestData.Container("4711_DUO-A_diagnosis_en.json", remedies));
 
         private static IReadOnlyList<IParameterDefinition> Parameters(IProductDefinition productDefinition) =>
             productDefinition.ProductPropertyDefinitions.OfType<IProductPropertyParameterDefinitions>().Single().GetParameterDefinitions();
@@ -209,6 +209,22 @@ D4;Überstrom;Motorstrom zu hoch";
             Assert.Contains("P1.102.0.0", Parameters(merged).Select(x => x.Address.ToString()));
             Assert.Equal(5, Parameters(merged).Count);
             Assert.Single(merged.ProductPropertyDefinitions.OfType<IProductPropertyAssociationDefinitions>().Single().GetAssociationDefinitions());
+        }
+
+        [Fact]
+        public void Merger_CombinesRemedyListsOfDifferentLength()
+        {
+            var factory = new EngpXmlProductDefinitionFactory(null, null);
+            // Firmware 2.0.0 gives the diagnosis one remedy, 2.1.0 two.
+            var older = factory.Create(Drive(DualAxisDrive.Replace(@"VersionNumber=""2.1.0""", @"VersionNumber=""2.0.0"""), remedies: DiagnosisRemedies.Replace("-Reduce the acceleration", "")));
+            var newer = factory.Create(Drive(DualAxisDrive));
+
+            var merged = new EngpXmlProductDefinitionMergerFactory().CreateDefaultMerger().Merge(
+                null, new MergeableProductDefinition(older, 1), new MergeableProductDefinition(newer, 2));
+
+            var diagnosis = merged.ProductPropertyDefinitions.OfType<IProductPropertyDiagnosisDefinitions>().Single().GetDiagnosisDefinitions()[0];
+            Assert.Equal(new[] { "Check the motor cable", "Reduce the acceleration" },
+                diagnosis.AdditionalPropertyDefinitionAttributes.OfType<TroubleShootingDefinitionAttribute>().Single().TroubleShootings.Select(x => x.GetValue("en")));
         }
     }
 }

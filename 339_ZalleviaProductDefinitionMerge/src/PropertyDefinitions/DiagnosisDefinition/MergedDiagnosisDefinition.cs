@@ -190,10 +190,10 @@ namespace Zallevia.ProductDefinition.Merge.PropertyDefinitions.DiagnosisDefiniti
 					var definitionsByIndex = new List<LocalizedString>();
 					foreach (var definition in definitions)
 					{
-						// A source with fewer entries contributes a null at this position, which
-						// the merge receives alongside the texts of the longer sources. With lists
-						// of 3 and 1 entries, positions 1 and 2 merge one text with one null.
-						definitionsByIndex.Add(definition.TroubleShootings.ElementAtOrDefault(index));
+						// A source with fewer entries contributes nothing at this position. With
+						// lists of 3 and 1 entries, positions 1 and 2 take the longer source's text.
+						if (definition.TroubleShootings.Count() > index)
+							definitionsByIndex.Add(definition.TroubleShootings.ElementAt(index));
 					}
 					// Texts are merged by position, so entry i of the result joins entry i of
 					// every source.
