@@ -257,6 +257,13 @@ namespace ProductDef.Tests
         }
 
         [Fact]
+        public void ContinuedFraction_ApproximatesAValueWhoseScaledFormPassesTheIntRange()
+        {
+            var approximation = new ContinuedFraction(Math.PI).GetBestApproximation(400, 200);
+            Assert.Equal((355L, 113L), (approximation.Numerator, approximation.Denominator));
+        }
+
+        [Fact]
         public void ValueHelpers_GiveTheLimitsAndDefaultsOfEachValueType()
         {
             Assert.Equal(short.MinValue, MinimumValueHelper.GetMinimumValueOf<short>());

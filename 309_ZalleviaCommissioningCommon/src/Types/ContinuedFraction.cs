@@ -126,7 +126,7 @@ namespace Zallevia.Commissioning.Common.Types
             intLength = Math.Min(9, intLength);
 
             var mf = Math.Pow(10, (double) intLength);
-            var znum = (int) Math.Round(dValue * mf);
+            var znum = (long) Math.Round(dValue * mf);
             var nzen = (int) mf;
 
             return new Fraction(znum, nzen);
