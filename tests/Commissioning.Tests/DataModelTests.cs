@@ -71,6 +71,16 @@ namespace Commissioning.Tests
         }
 
         [Fact]
+        public void ValueMatchingAWarningPossibilityIsWarned()
+        {
+            var name = TestData.Param(TestData.InputModule(), "P5.0.0");
+            name.AddWarningPossibility("Spare", this, null);
+
+            name.BindableValueText = "Spare";
+            Assert.Contains(name.Warnings, x => x.IssueCauseKey == "PossibilityWarning");
+        }
+
+        [Fact]
         public void TransientParameter_IsBuiltFromTheDefinition_AndChecksItsRange()
         {
             var dataModel = TestData.InputModule();
