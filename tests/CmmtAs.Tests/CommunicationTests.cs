@@ -117,6 +117,18 @@ namespace CmmtAs.Tests
         }
 
         [Fact]
+        public void ReadsAStringParameterToItsEnd()
+        {
+            using (var online = new Online(CmmtAsDrive.LoopbackAddress(9)))
+            {
+                var nocCode = online.Parameter(0, 71);
+                var read = new TaskCompletionSource<IParameterisationResult>();
+                online.Communication.Parameterisation.ReadParametersAsync(new[] { nocCode }, r => read.TrySetResult(r));
+                Assert.Equal(CmmtAsDescription.NocCode, Wait(read).Parameters[nocCode].ElementValue);
+            }
+        }
+
+        [Fact]
         public void ExchangesDeviceDescriptionParameterAndLicenceFilesAndTheDriveRefusesAWrittenLicence()
         {
             using (var online = new Online(CmmtAsDrive.LoopbackAddress(3)))

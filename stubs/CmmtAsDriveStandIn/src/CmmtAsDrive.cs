@@ -38,7 +38,7 @@ namespace CmmtAsDriveStandIn
         public const string Protocol = "BIN/1.0";
 
         public const ushort ReturnOk = 0, ReturnDataNotAvailable = 1001, ReturnAccessDenied = 1004, ReturnInvalidValueLength = 1005,
-            ReturnSlotEmpty = 2001, ReturnFileNotValid = 2005;
+            ReturnSlotEmpty = 2001, ReturnFileNotValid = 2005, ReturnInvalidIndexRequest = 3004;
         public const ushort FileParameterSet = 0, FileFirmware = 1, FileDeviceDescription = 2, FileToolData = 5, FileLicense = 6;
         private const byte StateReply = 2, AckOk = 0, AckInvalidLength = 3;
         private const int HeaderSize = 22;
@@ -322,15 +322,18 @@ namespace CmmtAsDriveStandIn
                             var start = reader.ReadUInt16();
                             var maxCount = reader.ReadUInt16();
                             var values = new List<byte[]>();
+                            bool known;
                             lock (sync)
                             {
                                 for (var i = start; i < start + maxCount && parameters.TryGetValue(Tuple.Create(axisId, id, indexer, (ushort)i), out var element); i++)
                                 {
                                     values.Add(element);
                                 }
+                                known = parameters.ContainsKey(Tuple.Create(axisId, id, indexer, (ushort)0));
                             }
 
-                            writer.Write(values.Count > 0 ? ReturnOk : ReturnDataNotAvailable);
+                            // past the end of an array the drive holds (a string read to its end) the index is out of bounds
+                            writer.Write(values.Count > 0 ? ReturnOk : known ? ReturnInvalidIndexRequest : ReturnDataNotAvailable);
                             writer.Write(axisId);
                             writer.Write(id);
                             writer.Write(indexer);
