@@ -49,7 +49,8 @@ namespace CmmtAs.DriveConfiguration.Tests
             Assert.IsType<CmmtAsConfiguredAxis>(axis.Clone());
 
             // the logic's chain, applied as the configurator applies it: a servo drive and an axis, but no motor on the axis
-            var components = (IElectricDriveComponents)Logic().DriveComponents;
+            var logic = Logic();
+            var components = (IElectricDriveComponents)logic.DriveComponents;
             var servoDrive = components.ServoDriveConfigurationContainer.Clone();
             servoDrive.FillWithDatabaseValues(service.FindById<IController>("101"));
             components.ApplyServoDriveConfigurationContainerAsync(servoDrive).Wait();
@@ -63,11 +64,12 @@ namespace CmmtAs.DriveConfiguration.Tests
             Assert.Equal(new[] { Translation.ValidateMotorGearMotorText }, result.Warnings["Motor"]);
             Assert.Empty(result.Errors);
 
-            // the motor applied to the chain (its closed loop computed): the axis has its motor
+            // the motor applied to the chain: the axis has its motor, the closed loop of drive and motor is computed
             var motor = components.MotorConfigurationContainer.Clone();
             motor.FillWithDatabaseValues(service.FindById<IMotor>("201"));
             components.ApplyMotorConfigurationContainerAsync(motor).Wait();
             Assert.Equal(201, components.MotorConfigurationContainer.Motor.IdentificationId);
+            Assert.NotEqual(0f, logic.GetToolParameter(Zallevia.Tool.CmmtAs.CommonLib.ParameterAddresses.P1_82_0_0).GetAs<float>());
             Assert.False(validator.Validate(components).Warnings.ContainsKey("Motor"));
         }
     }

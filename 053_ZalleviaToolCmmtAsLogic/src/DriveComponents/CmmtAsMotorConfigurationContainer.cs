@@ -170,6 +170,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.DriveComponents
             SetValue(MotorRatedVelocity, motor.RatedRotationSpeed);
             SetValue(MotorTorqueConstant, motor.TorqueConstant);
             SetValue(MotorResistance, motor.MotorResistor);
+            SetValue(MotorInductance, motor.MotorInductor);
             SetValue(MotorRotorInertia, motor.RotorMomentOfInertia);
             SetValue(MotorPolePairs, motor.PolePairs);
             SetValue(MotorBrakeAvailable, motor.Brake);
