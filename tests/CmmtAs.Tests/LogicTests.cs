@@ -57,7 +57,7 @@ namespace CmmtAs.Tests
         }
 
         [Fact]
-        public async Task TheLogicConnectsLogsInAndReadsTheDriveIntoTheProject()
+        public async Task TheLogicConnectsLogsInReadsTheDriveAndWritesToIt()
         {
             var address = CmmtAsDrive.LoopbackAddress(20);
             using (var drive = new CmmtAsDrive(IPAddress.Parse(address)))
@@ -73,6 +73,13 @@ namespace CmmtAs.Tests
                 logic.ReadParametersFromDeviceAsync(new[] { gain }, r => read.TrySetResult(r), true);
                 Wait(read);
                 Assert.Equal(2.5f, gain.OnlineValue);
+
+                // write: the role of the login lets the user write the gain to the drive
+                gain.OnlineValue = 4f;
+                var written = new TaskCompletionSource<IParameterisationResult>();
+                logic.WriteParameterToDeviceAsync(gain, r => written.TrySetResult(r));
+                Wait(written);
+                Assert.Equal(4f, BitConverter.ToSingle(drive.GetParameter(1, 225, 0, 0), 0));
                 Assert.True(logic.Disconnect());
             }
         }
