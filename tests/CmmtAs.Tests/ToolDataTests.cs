@@ -6,6 +6,8 @@ using System.Text;
 using System.Threading.Tasks;
 using Xunit;
 using Zallevia.Tool.CmmtAs.Logic;
+using Zallevia.Tool.Drives.Interfaces.Logic;
+using Zallevia.Tool.Drives.Interfaces.Messenger;
 using Zallevia.ToolData.Contract;
 
 namespace CmmtAs.Tests
@@ -76,6 +78,22 @@ namespace CmmtAs.Tests
             var gain = logic.GetToolParameter(1, 225, 0, 0);
             await service.LoadAsync(new IDataSet[] { edited });
             Assert.Equal(3f, gain.ProjectValue);
+        }
+
+        [Fact]
+        public async Task ABrokenParameterFileIsReportedToTheUser()
+        {
+            var logic = LogicTests.Compose();
+            var messenger = TestLogger.Messenger();
+            var service = new CmmtAsToolDataService { Messenger = messenger, LogicRequestDelegate = () => logic, ArchitectureSpecificRequestDelegate = () => new TestArchitecture() };
+            var transaction = new Transaction();
+            await service.SaveAsync(transaction);
+            var shown = new List<InfoBoxMessageArgs>();
+            messenger.Register(MessageTypeDefines.ShowInfoBox, (Action<InfoBoxMessageArgs>)(a => shown.Add(a)));
+
+            var parameters = transaction.DataSets[0];
+            await service.LoadAsync(new IDataSet[] { new StoredDataSet(parameters, parameters.Metadata, Encoding.UTF8.GetBytes("not a parameter file")) });
+            Assert.Contains(shown, a => a.ContentKey.Contains("DeviceParameters.csv"));
         }
     }
 }
