@@ -6,8 +6,12 @@ using System.Text;
 using System.Threading.Tasks;
 using Xunit;
 using Zallevia.Tool.CmmtAs.Logic;
+using Zallevia.Tool.CmmtAs.Logic.FileHandlers;
+using Zallevia.Tool.Drives.CommonLibBase.TraceData;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.Interfaces.Messenger;
+using Zallevia.Tool.Drives.Localisation;
+using Zallevia.Tool.Drives.LogicBase.TraceRecord;
 using Zallevia.ToolData.Contract;
 
 namespace CmmtAs.Tests
@@ -94,6 +98,26 @@ namespace CmmtAs.Tests
             var parameters = transaction.DataSets[0];
             await service.LoadAsync(new IDataSet[] { new StoredDataSet(parameters, parameters.Metadata, Encoding.UTF8.GetBytes("not a parameter file")) });
             Assert.Contains(shown, a => a.ContentKey.Contains("DeviceParameters.csv"));
+        }
+
+        [Fact]
+        public void ASavedTraceLoadsBackWithItsChannels()
+        {
+            var logic = LogicTests.Compose();
+            var handler = new CmmtAsTraceDataFileHandler(new CmmtAsTraceDataCsvFileHandler(), new CmmtAsTraceDataJsonFileHandler(), () => new TestArchitecture());
+            handler.Initialise(logic.Messenger, logic);
+            var gain = logic.GetToolParameter(1, 225, 0, 0);
+            var trace = new TraceResult(logic.Messenger) { Name = "Run 1" };
+            trace.TimeChannel = new TimeTraceChannelResult(Translation.TimeText, 0.000125f, 4, 3, 0, null);
+            var channel = new TraceChannelResult(1) { Name = gain.Name, ParameterAddress = gain.ParameterIdentifier.ParameterAddress, DataTypeDefinition = gain.DataTypeDefinition };
+            channel.Initialise(new object[] { 0.5f, 1.5f, 2.5f });
+            trace.AllChannels.Add(trace.TimeChannel);
+            trace.AllChannels.Add(channel);
+            trace.Channels.Add(channel);
+
+            var loaded = handler.Deserialise(handler.Serialise(trace));
+            Assert.Equal(3u, loaded.SampleCount);
+            Assert.Equal(new object[] { 0.5f, 1.5f, 2.5f }, loaded.Channels.Single().RawValues);
         }
     }
 }

@@ -21,6 +21,7 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
         /// Initializes a new instance of the <see cref="TimeTraceChannelResult"/> class using a static list of time stamps.
         /// </summary>
         /// <param name="timeStamps">time stamp values in milliseconds.</param>
+        [Newtonsoft.Json.JsonConstructor]
         public TimeTraceChannelResult(IEnumerable<object> timeStamps)
         {
             // A null list leaves RawValues, Values, SampleCount and SampleTime unset, and
@@ -194,6 +195,7 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
             : this(timeStamps)
         {
             Name = name;
+            CreateGeneralMetaInfo();
         }
 
         public TimeTraceChannelResult(string name, float baseCaptureResolution, uint resolutionMultiple, uint captureSampleCount,
@@ -202,6 +204,7 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
         {
             Name = name;
             DataTypeDefinition = dataTypeDefinition;
+            CreateGeneralMetaInfo();
         }
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -243,6 +246,11 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
             // Each raw entry must be a boxed double, otherwise the cast throws. A null RawValues
             // leaves Values null.
             Values = RawValues?.Select(x => (IDataValue)new DataValue<double>((double)x, timeTypeKnowledge, this)).ToList();
+            CreateGeneralMetaInfo();
         }
+
+        /// <summary>The trace files find every channel, the time channel too, by its general meta info.</summary>
+        private void CreateGeneralMetaInfo() =>
+            MetaInfos[MetaInfoType.General] = new GeneralMetaInfo(ChannelId, ParameterAddress, PhysicalQuantity, PhysicalUnitDefinition, Name, DataTypeDefinition, ValueType, Unit);
     }
 }

@@ -35,9 +35,10 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.Trace
         Full,
         Copy,
         Raw,
-        // Export kinds the trace CSV handler (066) writes: Standard is the full export; generic, legacy and one-byte cyclic value files besides
+        // Export kinds the trace CSV handler (066) writes: Standard is the full export, Generic the raw one (the signals line
+        // the trace file reads its columns by); legacy and one-byte cyclic value files besides
         Standard = Full,
-        Generic = Raw + 1,
+        Generic = Raw,
         Legacy = Raw + 2,
         OneByteCyclicValues = Raw + 3,
     }
