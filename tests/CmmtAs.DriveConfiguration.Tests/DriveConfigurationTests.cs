@@ -24,7 +24,7 @@ namespace CmmtAs.DriveConfiguration.Tests
         private static CmmtAsLogic Logic()
         {
             CmmtAsDescription.WriteArchive();
-            var architecture = new TestArchitecture();
+            var architecture = new Zallevia.Tool.CmmtAs.CmmtAsArchitectureSpecific();
             var messenger = TestLogger.Messenger();
             var model = new CmmtAsDataModel { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };
             var communication = new CmmtAsCommunication { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };

@@ -35,7 +35,7 @@ namespace CmmtAs.Tests
                 CmmtAsDescription.LoadDefaults(Drive);
                 var messenger = Messenger();
                 Model = DataModelTests.LoadedModel(messenger);
-                var architecture = new TestArchitecture();
+                var architecture = new Zallevia.Tool.CmmtAs.CmmtAsArchitectureSpecific();
                 Communication = new CmmtAsCommunication { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };
                 var result = Communication.Connection.Connect(address, null, null);
                 Assert.True(result.IsOnline);

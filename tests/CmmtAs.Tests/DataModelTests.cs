@@ -16,7 +16,7 @@ namespace CmmtAs.Tests
         internal static CmmtAsDataModel LoadedModel(Zallevia.Tool.Sdk.Messenger.Interfaces.IMessenger messenger)
         {
             CmmtAsDescription.WriteArchive();
-            var architecture = new TestArchitecture();
+            var architecture = new Zallevia.Tool.CmmtAs.CmmtAsArchitectureSpecific();
             var model = new CmmtAsDataModel { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };
             var file = architecture.ZipContainerHandler.Uncompress(architecture.DefaultDeviceEngpXmlZip).Single();
             Assert.Equal(CmmtAsDescription.FileName, file.Key);

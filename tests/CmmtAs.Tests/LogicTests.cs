@@ -19,14 +19,14 @@ namespace CmmtAs.Tests
 {
     /// <summary>
     /// 053: the CMMT-AS logic on its data model and communication, joined as the drives tool joins its services (the
-    /// messenger without the WPF dispatcher, which Mono lacks; the host's architecture-specific services from the tests).
+    /// messenger without the WPF dispatcher, which Mono lacks; the architecture-specific services the tool composes).
     /// </summary>
     public class LogicTests
     {
         internal static CmmtAsLogic Compose()
         {
             CmmtAsDescription.WriteArchive();
-            var architecture = new TestArchitecture();
+            var architecture = new Zallevia.Tool.CmmtAs.CmmtAsArchitectureSpecific();
             var messenger = Messenger();
             var model = new CmmtAsDataModel { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };
             var communication = new CmmtAsCommunication { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };

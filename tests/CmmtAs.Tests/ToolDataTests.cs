@@ -70,7 +70,7 @@ namespace CmmtAs.Tests
         public async Task TheProjectIsSavedAsParameterFilesAndAParameterFileLoadsIntoTheProject()
         {
             var logic = LogicTests.Compose();
-            var service = new CmmtAsToolDataService { Messenger = TestLogger.Messenger(), LogicRequestDelegate = () => logic, ArchitectureSpecificRequestDelegate = () => new TestArchitecture() };
+            var service = new CmmtAsToolDataService { Messenger = TestLogger.Messenger(), LogicRequestDelegate = () => logic, ArchitectureSpecificRequestDelegate = () => new Zallevia.Tool.CmmtAs.CmmtAsArchitectureSpecific() };
             var transaction = new Transaction();
             await service.SaveAsync(transaction);
             Assert.Equal(new[] { "DeviceParameters.csv", "InternalParameters.csv" }, transaction.DataSets.Select(d => d.Identifier));
@@ -89,7 +89,7 @@ namespace CmmtAs.Tests
         {
             var logic = LogicTests.Compose();
             var messenger = TestLogger.Messenger();
-            var service = new CmmtAsToolDataService { Messenger = messenger, LogicRequestDelegate = () => logic, ArchitectureSpecificRequestDelegate = () => new TestArchitecture() };
+            var service = new CmmtAsToolDataService { Messenger = messenger, LogicRequestDelegate = () => logic, ArchitectureSpecificRequestDelegate = () => new Zallevia.Tool.CmmtAs.CmmtAsArchitectureSpecific() };
             var transaction = new Transaction();
             await service.SaveAsync(transaction);
             var shown = new List<InfoBoxMessageArgs>();
@@ -104,7 +104,7 @@ namespace CmmtAs.Tests
         public void ASavedTraceLoadsBackWithItsChannels()
         {
             var logic = LogicTests.Compose();
-            var handler = new CmmtAsTraceDataFileHandler(new CmmtAsTraceDataCsvFileHandler(), new CmmtAsTraceDataJsonFileHandler(), () => new TestArchitecture());
+            var handler = new CmmtAsTraceDataFileHandler(new CmmtAsTraceDataCsvFileHandler(), new CmmtAsTraceDataJsonFileHandler(), () => new Zallevia.Tool.CmmtAs.CmmtAsArchitectureSpecific());
             handler.Initialise(logic.Messenger, logic);
             var gain = logic.GetToolParameter(1, 225, 0, 0);
             var trace = new TraceResult(logic.Messenger) { Name = "Run 1" };

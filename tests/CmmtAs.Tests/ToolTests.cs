@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Threading.Tasks;
 using System.Windows.Threading;
+using CmmtAsDriveStandIn;
 using Xunit;
 using Zallevia.Plugin.Hosting.Portable;
 using Zallevia.Tool.CmmtAs;
@@ -61,6 +63,27 @@ namespace CmmtAs.Tests
             tool.Dispose();
             Assert.Equal(new[] { ToolState.Started, ToolState.Stopped, ToolState.Unloaded }, states.ToArray());
             host.DestroyHost();
+        }
+
+        [Fact]
+        public async Task TheComposedToolConnectsToTheDrive()
+        {
+            var address = CmmtAsDrive.LoopbackAddress(22);
+            using (var drive = new CmmtAsDrive(IPAddress.Parse(address)))
+            {
+                CmmtAsDescription.LoadDefaults(drive);
+                var tool = new CmmtAsTool(Dispatcher.CurrentDispatcher);
+                var host = new Host(new ToolServiceLocator(new ToolManager()));
+                await tool.InitializeAsync(host);
+                Assert.IsType<CmmtAsArchitectureSpecific>(tool.GetArchitectureSpecific());
+
+                // the communication the tool composed checks the drive's description against the versions the
+                // architecture-specific services support
+                var communication = tool.GetCommunication();
+                Assert.True(communication.Connection.Connect(address, null, null).IsOnline);
+                communication.Connection.Disconnect();
+                host.DestroyHost();
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Composition;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific;
 using Zallevia.Tool.XMLHandler.InternalXMLInterpreter;
@@ -6,14 +7,15 @@ using Zallevia.Tool.XMLHandler.XMLInterpreter.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.Net45;
 using CmmtAsPasswordHasher = Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Helpers.PasswordHasher;
 
-namespace CmmtAs.Tests
+namespace Zallevia.Tool.CmmtAs
 {
     /// <summary>
-    /// The architecture-specific services the suite host hands a drive tool (no part of the checkout exports one), made
-    /// of the parts that do the work: the schema validators (077, 074), the zip container handler (100), the CMMT-AS
-    /// password hash (154) and the default device descriptions as 051's Description reads them.
+    /// The architecture-specific services of the CMMT-AS tool, composed with its other services: the schema validators,
+    /// the zip container handler, the CMMT-AS password hash and the default device description of the description library.
     /// </summary>
-    internal sealed class TestArchitecture : IArchitectureSpecific
+    [Export(typeof(IArchitectureSpecific))]
+    [Shared]
+    public class CmmtAsArchitectureSpecific : IArchitectureSpecific
     {
         public byte[] DefaultDeviceEngpXmlZip => Description.DeviceDescriptionFile.Value;
 
@@ -29,7 +31,7 @@ namespace CmmtAs.Tests
 
         private sealed class ZipHandler : IZipContainerHandler
         {
-            private readonly Zallevia.Tool.Sdk.ZipContainerHandler.ZipContainerHandler handler = new Zallevia.Tool.Sdk.ZipContainerHandler.ZipContainerHandler();
+            private readonly Sdk.ZipContainerHandler.ZipContainerHandler handler = new Sdk.ZipContainerHandler.ZipContainerHandler();
 
             public Dictionary<string, byte[]> Uncompress(byte[] compressedFile) => handler.Uncompress(compressedFile);
 
