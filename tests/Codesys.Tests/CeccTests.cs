@@ -53,6 +53,22 @@ namespace Codesys.Tests
         }
 
         [Fact]
+        public void TheCpxCecDeviceEditorOpensAndTheIoLinkDevicePageOffersItsSettings()
+        {
+            IProject project = WizardTests.RunWizard(ide, new Zallevia.CPXCEC.ProjectWizard(), "CPX-CEC-C1");
+            ide.Run(() =>
+            {
+                // the controller's CPX bus connector is no IO-Link device, so it gets no IO-Link device page
+                var device = (DeviceObject)Ide.Child(project.Handle, Guid.Empty, "Device").Object;
+                var view = (DeviceEditorView)Host.Engine.Frame.OpenEditorView(device.MetaObject, Frame.DeviceEditorViewFactory, null);
+                Assert.Empty(view.Pages.OfType<Zallevia.CECC.IOLink.Device.EditorPage>());
+
+                var page = new Zallevia.CECC.IOLink.Device.EditorPage();
+                Assert.Equal(new[] { "2 bytes", "38.4 kBaud", "IO-Link 1.0" }, Dialogs.All(page).OfType<ComboBox>().Select(c => c.Text).OrderBy(t => t));
+            });
+        }
+
+        [Fact]
         public void UsbExportBuildsTheApplicationAndWritesItToTheStickFolders()
         {
             IProject project = WizardTests.RunWizard(ide, new Zallevia.CECC.ProjectWizard(), "CECC-LK");
