@@ -101,6 +101,7 @@ namespace Zallevia.CPX.Control
 
         public bool ReadSystemSettings(SystemSettings settings)
         {
+            if (settings == null) return Fail(string.Format(CpxStrings._CommunicationError, -1, "PS"));
             foreach (ParameterInstance p in settings.SystemParameters)
             {
                 ulong value;

@@ -171,6 +171,22 @@ namespace Codesys.Tests
         }
 
         [Fact]
+        public void ScanOfAModuleTheCatalogLacksEndsWithAMessage()
+        {
+            using (var cpx = new CpxProject(ide))
+            {
+                cpx.Terminal.Modules[2].Code = 99;
+                ide.Run(() =>
+                {
+                    CPXMasterEnvironment environment = cpx.MasterEnvironment();
+                    var scan = new ScanDialogViewModel(environment.ScanSystem, environment.CIConnection, cpx.Device(cpx.Master));
+                    scan.StartScanCommand.Execute(null);
+                    Assert.Contains(Host.MessageStorage.GetMessages(Zallevia.DeviceEditorCPX.Messages.CPXMessageCategory.Instance), m => m.Text.Contains("code 99"));
+                });
+            }
+        }
+
+        [Fact]
         public void ScanWithoutTheControllerLeavesNothingToApply()
         {
             using (var cpx = new CpxProject(ide))
