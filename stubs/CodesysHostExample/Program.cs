@@ -20,6 +20,7 @@ using _3S.CoDeSys.DeviceCommunicationEditor;
 using _3S.CoDeSys.DeviceEditor;
 using _3S.CoDeSys.DeviceObject;
 using Zallevia.CoDeSys.Management;
+using Scan = Zallevia.Scan.Interfaces;
 
 namespace CodesysHostExample
 {
@@ -36,7 +37,10 @@ namespace CodesysHostExample
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             string baseFolder = AppDomain.CurrentDomain.BaseDirectory;
             if (Setting("AnswerDialogs") == "true")
+            {
                 AnswerDialogs(Path.GetFullPath(Path.Combine(baseFolder, Setting("UsbFolder"))));
+                Scan.SystemInstances.MessageService = new AnsweringMessageService();
+            }
 
             // the IDE starts and loads the add-ins
             Host.Start();
@@ -142,12 +146,37 @@ namespace CodesysHostExample
         private static void AnswerDialogs(string usbFolder)
         {
             var answered = new HashSet<Form>();
+            var activated = new Dictionary<Form, DateTime>();
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !answered.Contains(f)).ToList())
                 {
+                    // the firmware downloader: it connects when it is first activated, which a window manager does (Xvfb has
+                    // none); the user starts the download once the device is connected, or closes it when that fails
+                    Button download = All(form).OfType<Button>().FirstOrDefault(b => b.Text == "Download Firmware");
+                    if (download != null && !download.Enabled)
+                    {
+                        if (!activated.ContainsKey(form))
+                        {
+                            activated[form] = DateTime.Now;
+                            typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
+                        }
+                        else if (DateTime.Now - activated[form] > TimeSpan.FromSeconds(double.Parse(Setting("WaitSeconds"))))
+                        {
+                            answered.Add(form);
+                            Console.WriteLine("Dialog '{0}': not connected, closed", form.Text);
+                            form.Close();
+                        }
+                        continue;
+                    }
                     answered.Add(form);
+                    if (download != null)
+                    {
+                        Console.WriteLine("Dialog '{0}': {1}", form.Text, download.Text);
+                        download.PerformClick();
+                        continue;
+                    }
                     Console.WriteLine("Dialog '{0}': OK", form.Text);
                     if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
                     {
@@ -162,6 +191,43 @@ namespace CodesysHostExample
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>The user's part in the questions the scan library asks through its message service: yes, or OK.</summary>
+        private sealed class AnsweringMessageService : Scan.IMessageService
+        {
+            public Scan.DialogViewResult DisplayMessage(bool silent, string message, string caption, Scan.MsgBoxButtons buttons,
+                Scan.MsgBoxIcon icon, Scan.MsgBoxDefaultButton defaultButton, Scan.DialogViewResult defaultDialogResult)
+            {
+                var answer = buttons == Scan.MsgBoxButtons.YesNo || buttons == Scan.MsgBoxButtons.YesNoCancel
+                    ? Scan.DialogViewResult.Yes : Scan.DialogViewResult.OK;
+                Console.WriteLine("Question '{0}': {1}", message, answer);
+                return answer;
+            }
+
+            public Scan.DialogViewResult DisplayMessage(string message, string caption, Scan.MsgBoxButtons buttons, Scan.MsgBoxIcon icon, Scan.MsgBoxDefaultButton defaultButton)
+                => DisplayMessage(false, message, caption, buttons, icon, defaultButton, Scan.DialogViewResult.None);
+
+            public Scan.DialogViewResult DisplayMessage(bool silent, string message, string caption, Scan.MsgBoxButtons buttons, Scan.MsgBoxIcon icon, Scan.DialogViewResult defaultDialogResult)
+                => DisplayMessage(silent, message, caption, buttons, icon, Scan.MsgBoxDefaultButton.Button1, defaultDialogResult);
+
+            public Scan.DialogViewResult DisplayMessage(string message, string caption, Scan.MsgBoxButtons buttons, Scan.MsgBoxIcon icon)
+                => DisplayMessage(message, caption, buttons, icon, Scan.MsgBoxDefaultButton.Button1);
+
+            public Scan.DialogViewResult DisplayMessage(string message, string caption, Scan.MsgBoxButtons buttons)
+                => DisplayMessage(message, caption, buttons, Scan.MsgBoxIcon.None);
+
+            public Scan.DialogViewResult DisplayMessage(string message) => DisplayMessage(message, string.Empty);
+
+            public Scan.DialogViewResult DisplayMessage(string message, string caption) => DisplayMessage(message, caption, Scan.MsgBoxButtons.OK);
+
+            public void WriteLine() => Console.WriteLine();
+
+            public void WriteLine(string message) => Console.WriteLine(message);
+
+            public void Write(string message) => Console.Write(message);
+
+            public int CursorLeft { get; set; }
         }
 
         private static IEnumerable<Control> All(Control parent)

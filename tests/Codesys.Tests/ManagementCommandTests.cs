@@ -154,10 +154,9 @@ namespace Codesys.Tests
                             Assert.True(command.Enabled);
                             command.ExecuteBatch(new string[0]);
                         });
-                        // the download starts by warning that the found controller will reboot; the console answers no
                         // the download of the controller found at the shell's address starts by asking whether it may reboot
                         // the controller (the scan's message output); nobody answers there, which declines
-                        WaitFor(() => console.ToString().Contains("FirmwareDownloadRebootsDevice") || Host.Engine.MessageService.Messages.Count > 0);
+                        WaitFor(() => console.ToString().Contains("restarts after the firmware download") || Host.Engine.MessageService.Messages.Count > 0);
                     }
                     finally
                     {
