@@ -8,6 +8,8 @@ using Zallevia.Commissioning.Common.Messenger;
 using Zallevia.Commissioning.DataModel.Iodd;
 using Zallevia.Plugin.IOLink.Interfaces.Messenger;
 using Zallevia.Plugin.IOLink.Logic.Communication.Diagnosis;
+using Zallevia.ProductDefinition.IoddHandling.Addresses;
+using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition;
 using Zallevia.Smi.Frame;
 
 namespace IoLink.Tests
@@ -21,9 +23,10 @@ namespace IoLink.Tests
     {
         private const string IoddKey = "Test-PressureSwitch-20240301-IODD1.1.xml";
 
-        internal static IoddDataModel LoadDataModel(IMessenger messenger)
+        internal static IoddDataModel LoadDataModel(IMessenger messenger, System.Func<string, string> edit = null)
         {
-            var bytes = Encoding.UTF8.GetBytes(IoddRepositoryTests.PressureSwitchIodd.Replace("crc=\"1337\"", "crc=\"0\""));
+            var iodd = IoddRepositoryTests.PressureSwitchIodd.Replace("crc=\"1337\"", "crc=\"0\"");
+            var bytes = Encoding.UTF8.GetBytes(edit == null ? iodd : edit(iodd));
             var dataModel = new IoddDataModel(new[] { (IoddKey, 1u) }) { Messenger = messenger };
             dataModel.Initialize();
             Assert.True(dataModel.SetProductDescriptionDataContainers((IoddKey, new DataContainerLazyStream(IoddKey, () => new MemoryStream(bytes), null))));
@@ -50,6 +53,8 @@ namespace IoLink.Tests
             // the same code from the master's port (local), and a code the IODD does not know
             Forward(messenger, 0x1800, 0xEC);
             Forward(messenger, 0x8D77, 0xE4);
+            // a device event that disappears (it had appeared before) is no entry of its own
+            Forward(messenger, 0x1800, 0xA4);
 
             var item = Assert.Single(diagnosis.DiagnosisDataItems);
             Assert.Equal("Sensor drift", item.DiagnosisDefinition.Name.Value);
@@ -57,6 +62,25 @@ namespace IoLink.Tests
 
             diagnosis.AcknowledgeAll();
             Assert.Empty(diagnosis.DiagnosisDataItems);
+        }
+
+        [Fact]
+        public void DetailedDeviceStatusEntriesAreTheDiagnosisUntilTheDeviceClearsThem()
+        {
+            var messenger = new Messenger(new object(), null, null);
+            // the device's Detailed Device Status: two entries of three bytes (qualifier, event code)
+            var dataModel = LoadDataModel(messenger, iodd => iodd
+                .Replace(@"<StdVariableRef id=""V_DeviceStatus"" />", @"<StdVariableRef id=""V_DeviceStatus"" /><StdVariableRef id=""V_DetailedDeviceStatus"" fixedLengthRestriction=""2"" />")
+                .Replace(@"<VariableRef variableId=""V_DeviceStatus"" />", @"<VariableRef variableId=""V_DeviceStatus"" /><VariableRef variableId=""V_DetailedDeviceStatus"" />"));
+            foreach (var entry in dataModel.GetParameters().Where(p => Equals(p.ParameterDefinition.GetArrayDefinition().Item1, new IoddParameterArrayAddress(37))))
+                entry.SetAs(new byte[] { 0xE4, 0x18, 0x00 });
+            var diagnosis = new DiagnosisManager(() => dataModel) { Messenger = messenger };
+            diagnosis.Initialize();
+            Assert.Equal(new[] { "Sensor drift", "Sensor drift" }, diagnosis.DiagnosisDataItems.Where(i => i != null).Select(i => i.DiagnosisDefinition.Name.Value));
+
+            // acknowledging keeps what the device still reports
+            diagnosis.AcknowledgeAll();
+            Assert.Equal(2, diagnosis.DiagnosisDataItems.Count(i => i != null));
         }
     }
 }

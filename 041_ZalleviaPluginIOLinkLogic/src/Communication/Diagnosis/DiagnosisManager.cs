@@ -149,8 +149,10 @@ namespace Zallevia.Plugin.IOLink.Logic.Communication.Diagnosis
                 return;
             }
 
-            // This only replaces an entry at an index that already exists. An element whose
-            // sub-index is past the end of the list is not added.
+            // The list grows to the element's sub-index; an element without a diagnosis keeps its
+            // position empty (null).
+            while (_diagnosisDataItems.Count <= subIndex)
+                _diagnosisDataItems.Add(null);
             if (_diagnosisDataItems.Count > subIndex)
             {
                 // Comparing by definition address means a repeated read of the same diagnosis
@@ -171,9 +173,9 @@ namespace Zallevia.Plugin.IOLink.Logic.Communication.Diagnosis
         {
 
 
-            // Events that pass ParseEvent are appended, so the same code arriving twice appears
-            // twice in the list.
-            if (ParseEvent(args.Data.EventCode, args.Data.EventQualifier, out var diagnosisDataItem))
+            // Events that pass ParseEvent with an item (appears or single) are appended, so the
+            // same code arriving twice appears twice in the list.
+            if (ParseEvent(args.Data.EventCode, args.Data.EventQualifier, out var diagnosisDataItem) && diagnosisDataItem != null)
             {
                 _diagnosisDataItems.Add(diagnosisDataItem);
                 Messenger?.Send(MessageTypes.OnlineFeatures.DiagnosisDataItemsChanged, this,

@@ -31,7 +31,8 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.DeviceErrorHandling
                 return ResponseObject.GetNotConnectedToDeviceResponseObject(request);
             }
 
-            var diagnosis = (items ?? new IDiagnosisDataItem[0]).Select(item => new
+            // the list keeps an empty (null) position for each Detailed Device Status entry without a diagnosis
+            var diagnosis = (items ?? new IDiagnosisDataItem[0]).Where(item => item != null).Select(item => new
             {
                 Code = item.DiagnosisDefinition?.Address?.ToString(),
                 Text = item.DiagnosisDefinition?.Name.DefaultValue,
