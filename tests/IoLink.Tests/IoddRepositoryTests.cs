@@ -252,6 +252,7 @@ namespace IoLink.Tests
                 Assert.NotNull(dd);
                 Assert.True(dd.IsLocal);
                 Assert.Equal(new[] { "PS-10", "PS-16" }, dd.CatalogItems.Select(c => c.PartNumber).ToArray());
+                Assert.Contains("Pressure switch 10 bar", await dd.GetDetailsAsync(System.Globalization.CultureInfo.InvariantCulture));
                 Assert.Equal("Test-PressureSwitch-20240301-IODD1.1.xml", repository.GetFiles(id).Single().Name);
                 Assert.Equal("Pressure switch", repository.GetNode(id).Name.Text.DefaultValue);
                 Assert.True(repository.Dirty);

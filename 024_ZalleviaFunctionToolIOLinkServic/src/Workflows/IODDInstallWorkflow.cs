@@ -168,6 +168,21 @@ namespace Zallevia.FunctionTool.IOLinkServices.Workflows
             InstalledDevice.Path =
                 $"{InstalledDevice.DeviceIdentification.Id}/{GetValidFileName(InstalledDevice.DeviceIdentification.Version, "_")}/{_ioddFile.Name}";
             InstalledDevice.CatalogItems = CreateCatalogItems(ioDevice, InstalledDevice);
+            // The details the repository shows: the IODD file, the device's identification and IO-Link revision, and the
+            // products it describes.
+            var texts = ioDevice.ExternalTextCollection?.PrimaryLanguage?.Text;
+            string Text(TextRefT textRef) => texts?.FirstOrDefault(t => t.Id == textRef?.TextId)?.Value?.Trim();
+            new Zallevia.Cloud.Interfaces.DeviceDescription
+            {
+                DeviceDescriptionFileNameWithoutExtension = Path.GetFileNameWithoutExtension(_ioddFile.Name),
+                VendorId = identity.VendorId,
+                DeviceId = (int)identity.DeviceId,
+                Revision = ioDevice.ProfileHeader?.ProfileRevision == ProfileHeaderTProfileRevision.Item10 ? "1.0" : "1.1",
+                ReleaseDate = ioDevice.DocumentInfo.ReleaseDate
+            }.RefreshDetails(InstalledDevice, identity.DeviceVariantCollection?.DeviceVariant?.Select(v => new Zallevia.Cloud.Interfaces.ProductVariantDto
+            {
+                ProductName = Text(v.Name), ProductId = v.ProductId, ProductDescription = Text(v.Description) ?? string.Empty
+            }).ToList());
 
             #region Add Files for copying
 
