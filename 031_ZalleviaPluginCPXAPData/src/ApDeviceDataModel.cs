@@ -30,7 +30,10 @@ namespace Zallevia.Plugin.CPX_AP.Data
             get
             {
                 var variantDefinition = VariantDefinition;
-                var moduleCode = variantDefinition == null ? ProductDefinition.GetDefaultVariantDefinition().GetModuleCode() : variantDefinition.GetModuleCode();
+                // Without a chosen variant: the variant of the order code the model was created for, else the default one.
+                var moduleCode = variantDefinition == null
+                    ? (GetVariantDefinitions().FirstOrDefault(v => v.GetOrderCode() == InitialOrderCode) ?? ProductDefinition.GetDefaultVariantDefinition()).GetModuleCode()
+                    : variantDefinition.GetModuleCode();
 
                 // Guarantee not null CurrentVariantDefinition
                 if (VariantDefinition == null)

@@ -11,6 +11,7 @@ using Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.DataModel;
 using Zallevia.Plugin.CPX_AP.Interfaces.Common;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data.DeviceDescription;
+using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.VariantDefinition;
 
 namespace CpxAp.Tests
 {
@@ -45,6 +46,14 @@ namespace CpxAp.Tests
             manager.RemoveDevice(devices[0]);
             Assert.Same(devices[2], manager.Devices.Single());
             Assert.Equal(0, devices[2].Index);
+        }
+
+        [Fact]
+        public void Devices_AreTheVariantOfTheirOrderCode()
+        {
+            var devices = CreateDevices("IN-8", "IN-4");
+            Assert.Equal(new[] { "IN-8", "IN-4" }, devices.Select(d => d.OrderCode));
+            Assert.Equal(new uint[] { 101, 100 }, devices.Select(d => d.DeviceDataModel.CurrentVariantDefinition.GetModuleCode()));
         }
 
         [Fact]
