@@ -37,5 +37,39 @@ namespace CmxrComm.Tests
                 connection.Disconnect();
             }
         }
+
+        [Fact]
+        public void ClosingAConnectionFromTwoThreadsAtOnceThrowsOnNeither()
+        {
+            // Disconnect closes the connection while its receive thread, woken by the shutdown, closes it once more
+            Type type = typeof(KLinkSocket).GetNestedType("SocketConnection", System.Reflection.BindingFlags.NonPublic);
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int failures = 0;
+            string first = null;
+            for (int i = 0; i < 100; i++)
+            {
+                var socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+                socket.Connect((System.Net.IPEndPoint)listener.LocalEndpoint);
+                using (var peer = listener.AcceptSocket())
+                {
+                    object connection = Activator.CreateInstance(type, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance, null, new object[] { socket, new ToolsCommSvcDotNet.TConnectInfo { mTimeout = 1000 } }, null);
+                    var close = type.GetMethod("Close");
+                    var start = new System.Threading.Barrier(2);
+                    System.Threading.ThreadStart closing = () =>
+                    {
+                        start.SignalAndWait();
+                        try { close.Invoke(connection, null); }
+                        catch (System.Reflection.TargetInvocationException e) { first = first ?? e.InnerException.ToString(); System.Threading.Interlocked.Increment(ref failures); }
+                    };
+                    var other = new System.Threading.Thread(closing);
+                    other.Start();
+                    closing();
+                    other.Join();
+                }
+            }
+            listener.Stop();
+            Assert.True(failures == 0, failures + " of 100 failed: " + first);
+        }
     }
 }

@@ -929,20 +929,21 @@ namespace ControlInterface.Internal
             public void Close()
             {
                 // The flag is set first so that both threads leave their loops once the events
-                // below wake them.
+                // below wake them. Disconnect and the receive thread it wakes both close the
+                // connection: only the caller that takes the socket closes it and the events.
                 mClosed = true;
-                if (mSocket != null)
+                Socket socket = Interlocked.Exchange(ref mSocket, null);
+                if (socket != null)
                 {
-                    mSocket.Shutdown(SocketShutdown.Both);
+                    socket.Shutdown(SocketShutdown.Both);
                     // The events are signalled before being closed so that blocked waiters wake up
                     // instead of waiting out their full timeout.
                     mCallbackEvent.Set();
                     mReceivedEvent.Set();
                     mReceivedEvent.Close();
                     mCallbackEvent.Close();
-                    mSocket.Close();
+                    socket.Close();
                 }
-                mSocket = null;
             }
 
             public TConnectInfo Info { get { return mInfo; } }
