@@ -205,6 +205,9 @@ namespace Zallevia.TORNETOR.PlugInBase
                 units = Plugin != null && Plugin.HostServiceProvider != null ? Plugin.HostServiceProvider.GetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable)) as Zallevia.EditorSDK.Unit.UnitTypeTable : null;
                 if (units != null) SetService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), units);
             }
+            // the host's help: the pages show their dynamic help through it
+            object help = Plugin != null && Plugin.HostServiceProvider != null ? Plugin.HostServiceProvider.GetService(typeof(Zallevia.EditorSDK.HelpSupport.EditorHelp)) : null;
+            if (help != null) SetService(typeof(Zallevia.EditorSDK.HelpSupport.EditorHelp), help);
             VariableCollection variables = CreateVariables();
             if (units != null && variables.IndexOf(UnitTypesVariableName) < 0)
             {

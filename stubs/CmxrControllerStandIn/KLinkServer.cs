@@ -132,7 +132,7 @@ namespace CmxrControllerStandIn
                         continue;
                     }
 
-                    byte[] result = services.Call(service, data);
+                    byte[] result = services.Call(service, false, data);
                     if (result == null)
                         Reply(stream, msgId, sendNo, ErrNoService, null);
                     else
@@ -161,7 +161,7 @@ namespace CmxrControllerStandIn
                 Reply(stream, msgId, sendNo, 0, new[] { handle });
                 return;
             }
-            byte[] result = services.Call(transfer.Service, transfer.Args.ToArray());
+            byte[] result = services.Call(transfer.Service, true, transfer.Args.ToArray());
             if (result == null)
             {
                 transfers.Remove(handle);

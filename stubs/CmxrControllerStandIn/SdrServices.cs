@@ -15,8 +15,8 @@ namespace CmxrControllerStandIn
     {
         private delegate void Handler(SdrReader request, SdrWriter reply);
 
-        private readonly Dictionary<int, Handler> handlers = new Dictionary<int, Handler>();
-        private readonly HashSet<int> split = new HashSet<int>();
+        // keyed by number and form: a number can name one service in the plain form and another in the split form
+        private readonly Dictionary<(int, bool), Handler> handlers = new Dictionary<(int, bool), Handler>();
         private readonly ControllerState state;
 
         public SdrServices(ControllerState state)
@@ -33,14 +33,14 @@ namespace CmxrControllerStandIn
 
         public bool IsSplit(int service)
         {
-            return split.Contains(service);
+            return handlers.ContainsKey((service, true));
         }
 
-        /// <summary>The reply to a request, or null for a service this controller does not have.</summary>
-        public byte[] Call(int service, byte[] request)
+        /// <summary>The reply to a request in the plain or the split form, or null for a service this controller does not have.</summary>
+        public byte[] Call(int service, bool isSplit, byte[] request)
         {
             Handler handler;
-            if (!handlers.TryGetValue(service, out handler))
+            if (!handlers.TryGetValue((service, isSplit), out handler))
                 return null;
             lock (state)
             {
@@ -56,14 +56,12 @@ namespace CmxrControllerStandIn
         /// <summary>The service numbers this controller answers (its service list).</summary>
         public uint[] ServiceNumbers
         {
-            get { return handlers.Keys.Select(k => (uint)k).OrderBy(k => k).ToArray(); }
+            get { return handlers.Keys.Select(k => (uint)k.Item1).Distinct().OrderBy(k => k).ToArray(); }
         }
 
         private void On(int service, bool isSplit, Handler handler)
         {
-            handlers[service] = handler;
-            if (isSplit)
-                split.Add(service);
+            handlers[(service, isSplit)] = handler;
         }
 
         private static T Read<T>(SdrReader reader) where T : ISdrElem, new()
@@ -362,6 +360,18 @@ namespace CmxrControllerStandIn
             {
                 TParAdminSetParamRequ requ = Read<TParAdminSetParamRequ>(r);
                 w.WriteEnum(state.SetParam(requ.index, requ.subindex, requ.value));
+            });
+            On(3102, true, (r, w) =>
+            {
+                uint count = r.ReadUInt();
+                w.WriteUInt(count);
+                for (uint i = 0; i < count; i++)
+                {
+                    TParAdminGetParamRequ requ = Read<TParAdminGetParamRequ>(r);
+                    byte[] value;
+                    TParAdminParSvcErr result = state.GetParam(requ.index, requ.subindex, requ.size, out value);
+                    new TParAdminGetParamResp { errorCode = result, value = value }.Write(w);
+                }
             });
         }
 

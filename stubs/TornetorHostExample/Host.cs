@@ -69,10 +69,13 @@ namespace TornetorHostExample
             return exitCode;
         }
 
-        /// <summary>What the host hands the plug-in: its unit table (Units.xml beside the host).</summary>
+        /// <summary>What the host hands the plug-in: its unit table (Units.xml beside the host) and its help (HelpProject.xml beside it; it has no help pages, so no dynamic help).</summary>
         public static IServiceProvider HostServices()
         {
             var services = new System.ComponentModel.Design.ServiceContainer();
+            string help = Path.Combine(Path.GetDirectoryName(typeof(Host).Assembly.Location), "HelpProject.xml");
+            services.AddService(typeof(Zallevia.EditorSDK.HelpSupport.EditorHelp), new Zallevia.EditorSDK.HelpSupport.EditorHelp(help, Path.GetDirectoryName(help), "ENU", Zallevia.EditorSDK.HelpSupport.EditorHelp.eTypeOfHelp.HTMLHelp, null));
+            Zallevia.EditorSDK.HelpSupport.EditorHelp.DynamicHelpActiveEnabled = false;
             string units = Path.Combine(Path.GetDirectoryName(typeof(Host).Assembly.Location), "Units.xml");
             if (File.Exists(units)) services.AddService(typeof(Zallevia.EditorSDK.Unit.UnitTypeTable), new Zallevia.EditorSDK.Unit.UnitTypeTable(units));
             return services;

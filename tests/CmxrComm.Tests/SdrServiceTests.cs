@@ -174,6 +174,11 @@ namespace CmxrComm.Tests
             Assert.Equal(42, BitConverter.ToInt32(value.value, 0));
             ParamAdmin.GetParam(new TParAdminGetParamRequ { index = 0x2000, size = 4 }, out value, sdr, station);
             Assert.Equal(TParAdminParSvcErr.eParAdminParSvcUnKnownParam, value.errorCode);
+            // the multi-get shares its call number with the user names, in the split form
+            System.Collections.IList values;
+            ParamAdmin.MultiGetParam(new[] { new TParAdminGetParamRequ { index = 0x1000, size = 4 }, new TParAdminGetParamRequ { index = 0x2000, size = 4 } }, out values, sdr, station);
+            Assert.Equal(new[] { "eParAdminParSvcOk", "eParAdminParSvcUnKnownParam" }, values.Cast<TParAdminGetParamResp>().Select(v => v.errorCode.ToString()));
+            Assert.Equal(42, BitConverter.ToInt32(((TParAdminGetParamResp)values[0]).value, 0));
         }
 
         [Fact]

@@ -53,6 +53,21 @@ namespace TornetorCmxr.Tests
             }
         }
 
+        /// <summary>The variables page of a project shows its data in the teach-language editor, with the host's dynamic help.</summary>
+        [Fact]
+        public void VariablesPageOfAProject_Opens()
+        {
+            using (var device = new CmxrDevice())
+            {
+                IEditorServiceProvider sp = device.Plugin.DataManager;
+                sp.SendCommand("AddProject", new CommandEventArgs(new CmxrGuiManager.AddProjectParameters("Demo", "a demo", false)));
+                var variables = device.Gui.MainControl.DeviceTree.Nodes.Cast<System.Windows.Forms.TreeNode>().SelectMany(Descendants)
+                    .OfType<Zallevia.TORNETOR.PlugInBase.Drives.Forms.DrivesTreeNode>().First(n => n.DrivesMainPageType == typeof(Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.VariablesPanel));
+                CmxrDevice.AnswerDialogs(() => device.Gui.MainControl.DeviceTree.SelectedNode = variables);
+                Assert.IsType<Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.VariablesPanel>(device.Gui.ActualControl);
+            }
+        }
+
         private static IEnumerable<System.Windows.Forms.TreeNode> Descendants(System.Windows.Forms.TreeNode node)
         {
             yield return node;
