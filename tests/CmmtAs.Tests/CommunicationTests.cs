@@ -35,7 +35,7 @@ namespace CmmtAs.Tests
                 CmmtAsDescription.LoadDefaults(Drive);
                 var messenger = Messenger();
                 Model = DataModelTests.LoadedModel(messenger);
-                var architecture = new TestArchitecture();
+                var architecture = new Zallevia.Tool.CmmtAs.CmmtAsArchitectureSpecific();
                 Communication = new CmmtAsCommunication { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };
                 var result = Communication.Connection.Connect(address, null, null);
                 Assert.True(result.IsOnline);
@@ -113,6 +113,18 @@ namespace CmmtAs.Tests
                 parameterisation.RemoveParameterSet(1, code => removed.TrySetResult(code));
                 Assert.Equal(MethodReturnCode.ExitOk, Wait(removed));
                 Assert.False(online.Drive.HasParameterSet(1));
+            }
+        }
+
+        [Fact]
+        public void ReadsAStringParameterToItsEnd()
+        {
+            using (var online = new Online(CmmtAsDrive.LoopbackAddress(9)))
+            {
+                var nocCode = online.Parameter(0, 71);
+                var read = new TaskCompletionSource<IParameterisationResult>();
+                online.Communication.Parameterisation.ReadParametersAsync(new[] { nocCode }, r => read.TrySetResult(r));
+                Assert.Equal(CmmtAsDescription.NocCode, Wait(read).Parameters[nocCode].ElementValue);
             }
         }
 
