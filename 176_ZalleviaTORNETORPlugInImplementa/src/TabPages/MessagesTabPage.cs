@@ -20,7 +20,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
         private MessagesTabPage.MessageReceiver messageReceiver;
         private ColumnHeader columnDate;
         private ColumnHeader columnMessage;
-        private ListView messageView;
+        private System.Windows.Forms.ListView messageView;
         private Zallevia.EditorSDK.Forms.CheckBox checkBoxEnableHwint;
         private Zallevia.EditorSDK.Forms.CheckBox checkBoxEnablePcibus;
         private Zallevia.EditorSDK.Forms.CheckBox checkBoxEnableRepsys;
