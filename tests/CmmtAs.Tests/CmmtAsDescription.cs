@@ -243,14 +243,17 @@ namespace CmmtAs.Tests
             {
                 var a = parameter.Address;
                 var count = Math.Max(1, parameter.ArraySize);
+                if (a.TypeName == "CHAR")
+                {
+                    drive.SetString(a.Axis, a.DataId, a.Instance, parameter.Default, (ushort)count);
+                    continue;
+                }
+
                 for (ushort i = 0; i < count; i++)
                 {
                     byte[] raw;
                     switch (a.TypeName)
                     {
-                        case "CHAR":
-                            raw = new[] { i < parameter.Default.Length ? (byte)parameter.Default[i] : (byte)0 };
-                            break;
                         case "BOOL": raw = Raw(a, bool.Parse(parameter.Default)); break;
                         case "UINT16": raw = Raw(a, ushort.Parse(parameter.Default, CultureInfo.InvariantCulture)); break;
                         case "UINT32": raw = Raw(a, uint.Parse(parameter.Default, CultureInfo.InvariantCulture)); break;

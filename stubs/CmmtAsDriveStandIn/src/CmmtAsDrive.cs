@@ -45,6 +45,8 @@ namespace CmmtAsDriveStandIn
 
         private readonly object sync = new object();
         private readonly Dictionary<Tuple<ushort, uint, ushort, ushort>, byte[]> parameters = new Dictionary<Tuple<ushort, uint, ushort, ushort>, byte[]>();
+        // the text (CHAR array) parameters: read past their end, the drive answers an invalid index, other arrays have no data there
+        private readonly HashSet<Tuple<ushort, uint, ushort>> strings = new HashSet<Tuple<ushort, uint, ushort>>();
         private readonly TcpListener listener;
         private readonly Thread thread;
         private readonly List<TcpClient> clients = new List<TcpClient>();
@@ -123,6 +125,17 @@ namespace CmmtAsDriveStandIn
         public void SetParameter(ushort axis, uint id, ushort indexer, ushort listIndexer, byte[] value)
         {
             lock (sync) Store(Tuple.Create(axis, id, indexer, listIndexer), value);
+        }
+
+        /// <summary>A text parameter of the given length (CHAR array, filled with zeros after the text).</summary>
+        public void SetString(ushort axis, uint id, ushort indexer, string value, ushort length)
+        {
+            lock (sync)
+            {
+                strings.Add(Tuple.Create(axis, id, indexer));
+                for (ushort i = 0; i < length; i++)
+                    Store(Tuple.Create(axis, id, indexer, i), new[] { i < value.Length ? (byte)value[i] : (byte)0 });
+            }
         }
 
         public byte[] GetParameter(ushort axis, uint id, ushort indexer, ushort listIndexer)
@@ -329,10 +342,10 @@ namespace CmmtAsDriveStandIn
                                 {
                                     values.Add(element);
                                 }
-                                known = parameters.ContainsKey(Tuple.Create(axisId, id, indexer, (ushort)0));
+                                known = strings.Contains(Tuple.Create(axisId, id, indexer));
                             }
 
-                            // past the end of an array the drive holds (a string read to its end) the index is out of bounds
+                            // past the end of a text (a string read to its end) the index is out of bounds
                             writer.Write(values.Count > 0 ? ReturnOk : known ? ReturnInvalidIndexRequest : ReturnDataNotAvailable);
                             writer.Write(axisId);
                             writer.Write(id);
