@@ -86,7 +86,9 @@ namespace Zallevia.ToolSuite
 
     using Newtonsoft.Json;
 
-    using ConnectionBusyReason = Zallevia.CoDeSys.Contract.Busy.ConnectionBusyReason;
+    using IsolationType = Zallevia.ToolManagement.IsolationType;
+    using MutexSlim = Zallevia.ToolSuite.SDK.Threading.MutexSlim;
+    using Workflow = Zallevia.ToolSuite.SDK.Workflows.Workflow;
     using DialogButton = Zallevia.DialogService.DialogButton;
     using DialogButtons = Zallevia.Suite.Design.DialogButtons;
     using Resources = Zallevia.ToolSuite.Properties.Resources;
@@ -255,6 +257,7 @@ namespace Zallevia.ToolSuite
 
             this.SystemInstances.Register<IActionServiceManager>(new ActionServiceManager(this.SystemInstances));
             this.SystemInstances.Register<ISuiteKeyDataActions>(new SuiteKeyDataActions(this.SystemInstances));
+            this.SystemInstances.GlobalDebugTimerManager?.InitShortCuts();
             this.SystemInstances.Register<IInternalSuiteContext>(new SuiteContext(this.SystemInstances));
 
             this.SystemInstances.ProjectConverterManager = new ProjectConverterManager(this.SystemInstances);

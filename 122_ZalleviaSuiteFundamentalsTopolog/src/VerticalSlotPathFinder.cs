@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using System.Windows;
-using Zallevia.SuiteFundamentals.TopologyEditor.ViewModels;
-using Zallevia.SuiteFundamentals.TopologyEditor.Views;
+using Zallevia.ToolSuite.TopologyEditor.Helpers;
+using Zallevia.ToolSuite.TopologyEditor.ViewModels;
+using Zallevia.ToolSuite.TopologyEditor.Views;
 
 namespace Zallevia.SuiteFundamentals.TopologyEditor.Helpers
 {
@@ -32,29 +33,30 @@ namespace Zallevia.SuiteFundamentals.TopologyEditor.Helpers
         /// <param name="source">Source connector.</param>
         /// <param name="sink">Sink connector.</param>
         /// <returns>Line path from source to sink.</returns>
-        public List<Point> GetConnectionLine(ConnectorViewModel source, ConnectorViewModel sink, bool showLastLine)
+        public IEnumerable<Point> GetConnectionLine(ITopologyConnectionPoint source, ITopologyConnectionPoint sink)
         {
             // A right-facing sink is entered from its right edge; any other orientation is entered
             // from above its top edge.
-            if (sink.Orientation == ConnectorOrientation.Right)
+            if (sink.ConnectorOutDirection == ConnectorOutDirection.Right)
             {
-                return GetConnectionLine(source, new Point(sink.DataItem.Left + sink.DataItem.Width + _connector,
-                       sink.DataItem.Top + sink.DataItem.Height / 2d));
+                return GetConnectionLine(source, new ConnectionPoint(new Point(sink.DataItem.Left + sink.DataItem.Width + _connector,
+                       sink.DataItem.Top + sink.DataItem.Height / 2d)));
             }
-            return GetConnectionLine(source, new Point(sink.DataItem.Left + sink.DataItem.Width / 2d,
-                   sink.DataItem.Top - _connector));
+            return GetConnectionLine(source, new ConnectionPoint(new Point(sink.DataItem.Left + sink.DataItem.Width / 2d,
+                   sink.DataItem.Top - _connector)));
         }
 
         /// <summary>
         /// Calculates the visible connection line between a source connection and an exact position.
         /// </summary>
         /// <param name="source">Source connector.</param>
-        /// <param name="sinkPoint">Destination point.</param>
+        /// <param name="sinkConnectionPoint">Destination point.</param>
         /// <returns>Line path from source to sinkPoint.</returns>
-        public List<Point> GetConnectionLine(ConnectorViewModel source, Point sinkPoint)
+        public IEnumerable<Point> GetConnectionLine(ITopologyConnectionPoint source, ConnectionPoint sinkConnectionPoint)
         {
+            var sinkPoint = sinkConnectionPoint.Point;
             var ret = new List<Point>();
-            if (source.Orientation == ConnectorOrientation.Right)
+            if (source.ConnectorOutDirection == ConnectorOutDirection.Right)
             {
                 ret.Add(new Point(source.DataItem.Left + source.DataItem.Width + _connector,
                     source.DataItem.Top + source.DataItem.Height / 2d));
@@ -81,7 +83,7 @@ namespace Zallevia.SuiteFundamentals.TopologyEditor.Helpers
             }
             // For a top source the path is built from the sink point, and the step counts are
             // negated so that the same layout logic applies in reverse.
-            bool sourceTop = source.Orientation == ConnectorOrientation.Top;
+            bool sourceTop = source.ConnectorOutDirection == ConnectorOutDirection.Up;
             ret.Add(sourceTop ? new Point(sinkPoint.X, sinkPoint.Y) :
                 new Point(source.DataItem.Left + source.DataItem.Width / 2d,
                     source.DataItem.Top + source.DataItem.Height + _connector));

@@ -29,6 +29,7 @@ using Zallevia.ToolSuite.ViewModels;
 using Zallevia.ToolSuite.ViewModels.SuiteWorkspace;
 using Zallevia.ToolSuite.Core;
 using Zallevia.Plugin.Hosting.Focus;
+using ToolEventArgs = Zallevia.ToolManagement.ToolEventArgs;
 
 namespace Zallevia.ToolSuite.FocusManager
 {

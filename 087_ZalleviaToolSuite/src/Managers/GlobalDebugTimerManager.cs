@@ -28,6 +28,22 @@ namespace Zallevia.ToolSuite.Managers
 
         public bool? IsRunning => _timer?.IsRunning;
 
+        /// <summary>
+        /// Registers the start and stop shortcuts with the suite's actions, once.
+        /// </summary>
+        public void InitShortCuts()
+        {
+            if (_isInit)
+            {
+                return;
+            }
+
+            var actions = _systemInstances.SuiteKeyDataActions;
+            actions.AddAction(actions.CreateSimpleAction(SystemCommands.StartDebugTimer, "Start debug timer", OnStartDebugTimer));
+            actions.AddAction(actions.CreateSimpleAction(SystemCommands.StopDebugTimer, "Stop debug timer", OnStopDebugTimer));
+            _isInit = true;
+        }
+
         public TimeSpan? LastRunTime
         {
             get => _lastRunTime;

@@ -18,6 +18,7 @@ using Zallevia.ToolSuite.SDK.Threading;
 namespace Zallevia.ToolSuite.Managers
 {
     using Log = Core.Log;
+    using IContentHandler = Zallevia.MyProjects.Facade.Interfaces.IContentHandler;
 
     public class HostDocumentsService : IDocumentsAccess
     {

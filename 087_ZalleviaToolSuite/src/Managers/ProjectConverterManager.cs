@@ -26,6 +26,8 @@ using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
 
 using Newtonsoft.Json;
+using ToolSuiteProject = Zallevia.ToolSuite.Core.ProjectManagement.ToolSuiteProject;
+using Connector = Zallevia.ComponentData.Connector;
 
 namespace Zallevia.ToolSuite.Managers
 {

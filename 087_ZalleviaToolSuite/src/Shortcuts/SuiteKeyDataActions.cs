@@ -21,6 +21,7 @@ using Zallevia.Shortcuts.Contract.ActionService;
 using Zallevia.Shortcuts.PlugInSide.ActionService;
 using Zallevia.SuiteFundamentals.Presentation.ViewModels;
 using Zallevia.ToolSuite.Shortcuts;
+using KeyData = Zallevia.Shortcuts.Contract.KeyData;
 
 namespace Zallevia.ToolSuite.Shortcuts
 {

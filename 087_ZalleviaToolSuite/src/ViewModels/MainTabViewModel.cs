@@ -49,6 +49,7 @@ namespace Zallevia.ToolSuite.ViewModels
     using Zallevia.SuiteUI.Contract.ToolView;
     using Zallevia.SuiteUI.WPF.Contract;
     using SDK;
+    using ToolEventArgs = Zallevia.ToolManagement.ToolEventArgs;
 
     public partial class MainTabViewModel : BindableBase, IMainNavigator, IDisposable
     {

@@ -22,6 +22,7 @@ using Zallevia.ToolSuite.Core;
 using Zallevia.ToolSuite.SDK.CodeSys;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.TopologyEditor.ViewModels;
+using IsDirtyChangedEventArgs = Zallevia.ProjectModel.Core.IsDirtyChangedEventArgs;
 
 namespace Zallevia.ToolSuite.ViewModels
 {

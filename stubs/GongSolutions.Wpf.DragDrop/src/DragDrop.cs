@@ -2,7 +2,8 @@
 // drop information a handler reads and sets, the attached properties and the drop target adorners, with the members the
 // drives UI (067: the process data page's drop handler and its highlight adorner), the commissioning watch list (321:
 // its drop handler moves or copies items between lists, its adorner draws the insert line) and the CPX-AP terminal controls
-// (045: the mouse position over a module) use. WPF only; it compiles and
+// (045: the mouse position over a module) and the suite's catalog, scan lists and topology designer (087: the dragged
+// items, the default drag handler, the drop hint) use. WPF only; it compiles and
 // keeps the values it is given, it starts no drag operation itself.
 using System;
 using System.Collections;
@@ -35,7 +36,13 @@ namespace GongSolutions.Wpf.DragDrop
 
         object SourceItem { get; }
 
+        /// <summary>The selected items the drag started with (the source item alone when nothing else is selected).</summary>
+        IEnumerable SourceItems { get; }
+
         int SourceIndex { get; }
+
+        /// <summary>Where the mouse grabbed the dragged item, relative to its container.</summary>
+        Point PositionInDraggedItem { get; }
 
         /// <summary>The control the drag started from.</summary>
         UIElement VisualSource { get; }
@@ -108,6 +115,11 @@ namespace GongSolutions.Wpf.DragDrop
         bool TryCatchOccurredException(Exception exception);
     }
 
+    /// <summary>What a drop target is told while the drag shows its hints.</summary>
+    public interface IDropHintInfo
+    {
+    }
+
     /// <summary>A view model that accepts drops.</summary>
     public interface IDropTarget
     {
@@ -123,6 +135,7 @@ namespace GongSolutions.Wpf.DragDrop
             Data = data;
             SourceCollection = sourceCollection;
             SourceItem = sourceItem;
+            SourceItems = Enumerable.Repeat(sourceItem, sourceItem == null ? 0 : 1).ToList();
             SourceIndex = sourceIndex;
         }
 
@@ -132,7 +145,11 @@ namespace GongSolutions.Wpf.DragDrop
 
         public object SourceItem { get; }
 
+        public IEnumerable SourceItems { get; set; }
+
         public int SourceIndex { get; }
+
+        public Point PositionInDraggedItem { get; set; }
 
         public UIElement VisualSource { get; set; }
 
@@ -227,6 +244,34 @@ namespace GongSolutions.Wpf.DragDrop
         }
     }
 
+    /// <summary>The drag handling the library does when a view model has none of its own: the dragged data is the source
+    /// item, or a list of the selected items when several are selected.</summary>
+    public class DefaultDragHandler : IDragSource
+    {
+        public virtual void StartDrag(IDragInfo dragInfo)
+        {
+            var items = dragInfo.SourceItems.Cast<object>().ToList();
+            dragInfo.Data = items.Count > 1 ? Utilities.TypeUtilities.CreateDynamicallyTypedList(items) : items.FirstOrDefault();
+            dragInfo.Effects = dragInfo.Data != null ? DragDropEffects.Copy | DragDropEffects.Move : DragDropEffects.None;
+        }
+
+        public virtual bool CanStartDrag(IDragInfo dragInfo) => true;
+
+        public virtual void Dropped(IDropInfo dropInfo)
+        {
+        }
+
+        public virtual void DragDropOperationFinished(DragDropEffects operationResult, IDragInfo dragInfo)
+        {
+        }
+
+        public virtual void DragCancelled()
+        {
+        }
+
+        public virtual bool TryCatchOccurredException(Exception exception) => false;
+    }
+
     /// <summary>The drop handling the library does when a view model has none of its own.</summary>
     public class DefaultDropHandler
     {
@@ -289,6 +334,18 @@ namespace GongSolutions.Wpf.DragDrop.Utilities
             }
 
             return enumerable as IList ?? enumerable?.OfType<object>().ToList();
+        }
+
+        /// <summary>A list typed to the most derived class all items derive from, holding the items.</summary>
+        public static IList CreateDynamicallyTypedList(IEnumerable source)
+        {
+            var list = (IList)Activator.CreateInstance(typeof(System.Collections.Generic.List<>).MakeGenericType(GetCommonBaseClass(source)));
+            foreach (var item in source)
+            {
+                list.Add(item);
+            }
+
+            return list;
         }
 
         /// <summary>The most derived class all items derive from (object for no items).</summary>

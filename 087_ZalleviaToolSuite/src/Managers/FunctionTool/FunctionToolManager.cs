@@ -5,12 +5,14 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Cloud.Interfaces;
 using Zallevia.DialogService;
-using Zallevia.MyProjects.Facade.UpdateResult;
+using static Zallevia.MyProjects.Facade.UpdateResult;
 using Zallevia.Suite.Design;
 using Zallevia.ToolManagement;
 using Zallevia.ToolSuite.Core;
 using Zallevia.ToolSuite.Core.Managers.Updating;
 using Zallevia.ToolSuite.Core.Properties;
+using ToolEventArgs = Zallevia.ToolManagement.ToolEventArgs;
+using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
 
 namespace Zallevia.ToolSuite.Managers.FunctionTool
 {
@@ -22,16 +24,16 @@ namespace Zallevia.ToolSuite.Managers.FunctionTool
         /// <summary>
         /// Unknown enum values throw rather than mapping to an empty Guid.
         /// </summary>
-        public static Guid ToolGuid(this Managers.FunctionTool tool) => tool switch
+        public static Guid ToolGuid(this FunctionTool tool) => tool switch
         {
-            Managers.FunctionTool.NoTool => Guid.Empty,
-            Managers.FunctionTool.Codesys => codesysGuid,
+            FunctionTool.Undefined => Guid.Empty,
+            FunctionTool.Codesys => codesysGuid,
             _ => throw new ArgumentOutOfRangeException(nameof(tool)),
         };
-        public static string Id(this Managers.FunctionTool tool) => tool switch
+        public static string Id(this FunctionTool tool) => tool switch
         {
-            Managers.FunctionTool.NoTool => string.Empty,
-            Managers.FunctionTool.Codesys => CodeSysName,
+            FunctionTool.Undefined => string.Empty,
+            FunctionTool.Codesys => CodeSysName,
             _ => throw new ArgumentOutOfRangeException(nameof(tool)),
         };
     }
@@ -57,7 +59,7 @@ namespace Zallevia.ToolSuite.Managers.FunctionTool
             };
         }
 
-        public Version? GetLocalToolVersion(Managers.FunctionTool functionTool)
+        public Version? GetLocalToolVersion(FunctionTool functionTool)
         {
             string? version = FunctionToolTokens
                 .FirstOrDefault(ft => ft.Manifest.ToolGuid == functionTool.ToolGuid())?
@@ -75,7 +77,7 @@ namespace Zallevia.ToolSuite.Managers.FunctionTool
         /// <summary>
         /// Returns null when the server lists no update for this tool.
         /// </summary>
-        public async Task<UpdateInfo?> GetLatestToolInfo(Managers.FunctionTool functionTool)
+        public async Task<UpdateInfo?> GetLatestToolInfo(FunctionTool functionTool)
         {
             IEnumerable<UpdateInfo> updateInfos = await _updateManager.GetUpdateInfosAsync(FunctionToolsDocumentTypeGuid);
             var guid = functionTool.ToolGuid();

@@ -61,7 +61,7 @@ namespace Zallevia.ToolSuite.Tool.ToolViews
         private static readonly Log Log = new Log("ItemDetailViewModel");
 
         private string _itemTitle;
-        private DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document.SupportListFunctionViewModel _partnumberSupportListFunctionViewModel;
+        private Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document.SupportListFunctionViewModel _partnumberSupportListFunctionViewModel;
         private ListFunctionViewModel _detailMainList;
         /// <summary>
         /// Capacity 1, so only one import of service data runs at a time and overlapping

@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows;
+using Connector = Zallevia.ComponentData.Connector;
 
 
 namespace Zallevia.ToolSuite.TopologyEditor.ViewModels

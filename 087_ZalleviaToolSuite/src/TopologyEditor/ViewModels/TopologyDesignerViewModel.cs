@@ -48,6 +48,8 @@ using log4net;
 using TY = Zallevia.ToolSuite.Properties.Resources;
 using Component = Zallevia.ComponentData.Component;
 using ScrollViewer = System.Windows.Controls.ScrollViewer;
+using Connector = Zallevia.ComponentData.Connector;
+using ProductViewModel = Zallevia.ToolSuite.ViewModels.Catalog.ProductViewModel;
 
 namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 {

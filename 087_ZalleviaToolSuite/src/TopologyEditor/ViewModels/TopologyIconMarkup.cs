@@ -23,6 +23,8 @@ using Zallevia.ToolSuite.TopologyEditor.Views;
 using Zallevia.Tool.ToolToToolContractAgreements;
 using Connector = Zallevia.ComponentData.Connector;
 using ConnectorView = Zallevia.ToolSuite.TopologyEditor.Views.Connector;
+using EngineeringComponent = Zallevia.ComponentData.EngineeringComponent;
+using ParameterSet = Zallevia.ComponentData.ParameterSet;
 
 namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 {

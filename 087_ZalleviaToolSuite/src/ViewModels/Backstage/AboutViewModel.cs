@@ -9,8 +9,9 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using Zallevia.CustomWindow.BackstageViewModels;
 using Zallevia.DialogService;
-using Zallevia.MyProjects.Facade.UpdateResult;
+using static Zallevia.MyProjects.Facade.UpdateResult;
 using Zallevia.Theme.Infrastructure;
 using Zallevia.ToolManagement;
 using Zallevia.ToolSuite.Core;
@@ -23,6 +24,7 @@ using Zallevia.Cloud.Interfaces;
 using Zallevia.ToolSuite.Core.Managers.Updating;
 using Zallevia.ToolSuite.AutomationIds;
 using Newtonsoft.Json;
+using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage
 {

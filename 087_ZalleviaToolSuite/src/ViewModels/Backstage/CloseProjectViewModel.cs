@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Zallevia.CustomWindow.BackstageViewModels;
 using Zallevia.DialogService;
 using Zallevia.MyProjects.Contract;
 using Zallevia.Theme.Infrastructure;

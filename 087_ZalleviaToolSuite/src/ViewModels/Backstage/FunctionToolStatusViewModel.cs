@@ -14,7 +14,7 @@ using Zallevia.ToolSuite.ViewModels.Backstage.Repositories;
 using Zallevia.Theme.Infrastructure;
 using Zallevia.ToolSuite.Properties;
 using log4net;
-using Zallevia.MyProjects.Facade.UpdateResult;
+using static Zallevia.MyProjects.Facade.UpdateResult;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -20,10 +20,11 @@ using Zallevia.ToolSuite.Core.Managers.Telemetry;
 using Zallevia.MyProjects.Facade.Interfaces;
 using Zallevia.ToolSuite.Properties;
 using Zallevia.ToolSuite.SDK;
-using Zallevia.ToolSuite.SDK.Extensions;
+using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.TopologyEditor.Helpers;
 using ICommand = System.Windows.Input.ICommand;
+using CatalogPath = Zallevia.ToolSuite.Core.Data.CatalogPath;
 
 namespace Zallevia.ToolSuite.ViewModels.Catalog
 {

@@ -6,17 +6,14 @@ using Zallevia.ToolSuite.ViewModels.SuiteWorkspace;
 using HomeAutomationIds = Zallevia.ToolSuite.AutomationIds.HomeAutomationIds;
 using System.Windows.Forms;
 using Zallevia.Tool.Contract;
-using Zallevia.ToolSuite.ComponentData.Device;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ComponentData.Contract;
 using Zallevia.ComponentData.Contract.Device;
 using IDeviceRepository = Zallevia.ComponentData.Contract.Device.IDeviceRepository;
 using Newtonsoft.Json;
 using Zallevia.ComponentData.Contract.Repository;
-using Zallevia.ToolSuite.ComponentData.EngineeringDataCollectionHelper;
 using Zallevia.ToolSuite.CatalogCommandExtension;
 using Zallevia.Common.Contract;
-using Zallevia.ToolSuite.ComponentData.EngineeringData;
 using Zallevia.DeviceServices.Model.Configuration;
 using System.CodeDom;
 

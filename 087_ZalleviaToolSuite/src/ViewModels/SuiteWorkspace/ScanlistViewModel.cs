@@ -26,6 +26,7 @@ using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Clipboard;
 using Zallevia.ToolSuite.SDK.Services;
 using GongSolutions.Wpf.DragDrop;
+using ToggleCommand = Zallevia.SuiteFundamentals.Logic.ContextMenu.ToggleCommand;
 
 namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
 {

@@ -10,6 +10,7 @@ using Zallevia.ToolSuite.Morphing;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Contract;
 using Zallevia.ToolSuite.SDK.Threading;
+using Zallevia.SuiteFundamentals.Presentation;
 using System.Net.Http;
 using System.Security.Authentication;
 using Zallevia.Suite.Design.ComponentDetails.ViewModels;

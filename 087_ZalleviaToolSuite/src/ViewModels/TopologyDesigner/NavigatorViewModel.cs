@@ -13,6 +13,7 @@ using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.Managers.Selection;
 using Zallevia.ToolSuite.Managers.Settings;
 using Zallevia.ToolSuite.SDK;
+using Zallevia.ToolSuite.SDK.Collections;
 using Zallevia.ToolSuite.SDK.Data;
 using Zallevia.ToolSuite.TopologyEditor.Helpers;
 using Zallevia.ToolSuite.TopologyEditor.ViewModels;

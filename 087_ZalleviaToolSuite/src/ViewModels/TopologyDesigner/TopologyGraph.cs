@@ -10,6 +10,7 @@ using Zallevia.ToolSuite.Core.Managers.Component;
 using Zallevia.ToolSuite.Graph;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.TopologyEditor.ViewModels;
+using IComponent = Zallevia.ComponentData.Contract.IComponent;
 
 namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 {

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Zallevia.ToolSuite.ViewModels.SuiteWorkspace;
-using Zallevia.ToolSuite.ViewModels.SuiteWorkspace.CoDeSysScanlistViewModel;
+using static Zallevia.ToolSuite.ViewModels.SuiteWorkspace.CoDeSysScanlistViewModel;
 
 namespace Zallevia.ToolSuite.Views.SuiteWorkspace
 {

@@ -12,7 +12,7 @@ using Zallevia.CustomWindow.BackstageViewModels;
 using Zallevia.ToolSuite.Common.Commandline.Utilities;
 using Zallevia.ToolSuite.Core.Constants;
 using Zallevia.ToolSuite.Core.Managers.CodeSys;
-using Zallevia.ToolSuite.SDK.Extensions;
+using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Threading;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage.Export

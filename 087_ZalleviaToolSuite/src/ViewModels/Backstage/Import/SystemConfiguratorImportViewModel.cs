@@ -19,7 +19,7 @@ using Zallevia.ToolSuite.MyProjects.Operations.Resources;
 using Zallevia.ToolSuite.MyProjects.Operations.View;
 using Zallevia.ToolSuite.SDK.Data;
 using Zallevia.ToolSuite.SDK.Event;
-using Zallevia.ToolSuite.SDK.Extensions;
+using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Messenger;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.Shared.Services.SystemService;

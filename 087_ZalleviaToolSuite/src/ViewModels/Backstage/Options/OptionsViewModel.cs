@@ -15,7 +15,7 @@ using CredentialManagement;
 using Zallevia.CustomWindow.BackstageViewModels;
 using Zallevia.DialogService;
 using Zallevia.ToolSuite.AutomationIds;
-using Zallevia.ToolSuite.Core.BootstrapperBase;
+using static Zallevia.ToolSuite.Core.BootstrapperBase;
 using Zallevia.ToolSuite.Core.Managers.OperationMode;
 using CoreResources = Zallevia.ToolSuite.Core.Properties.Resources;
 using Zallevia.ToolSuite.FocusManager;

@@ -18,7 +18,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 
         private readonly SortOption _sortOption;
 
-        public ApItemComparer(SortOption sortOption = SortOption.Default)
+        public ApItemComparer(SortOption sortOption = SortOption.Ascending)
         {
             _sortOption = sortOption;
         }
@@ -31,8 +31,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                 return 0;
             }
 
-            string xAsDeviceRepositoryItemViewModelVersion = _sortOption == SortOption.Default ? (x as DeviceRepositoryItemViewModel)?.Version : (y as DeviceRepositoryItemViewModel)?.Version;
-            string yAsDeviceRepositoryItemViewModelVersion = _sortOption == SortOption.Default ? (y as DeviceRepositoryItemViewModel)?.Version : (x as DeviceRepositoryItemViewModel)?.Version;
+            string xAsDeviceRepositoryItemViewModelVersion = _sortOption == SortOption.Ascending ? (x as DeviceRepositoryItemViewModel)?.Version : (y as DeviceRepositoryItemViewModel)?.Version;
+            string yAsDeviceRepositoryItemViewModelVersion = _sortOption == SortOption.Ascending ? (y as DeviceRepositoryItemViewModel)?.Version : (x as DeviceRepositoryItemViewModel)?.Version;
 
             // Versions of exactly two dot-separated parts are ordered by the second part as
             // case-insensitive text, then by the first part as a number. Example: "10.b" sorts

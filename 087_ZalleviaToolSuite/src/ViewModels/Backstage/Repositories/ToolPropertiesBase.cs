@@ -14,7 +14,6 @@ using Zallevia.ToolSuite.Core;
 using Zallevia.ToolSuite.Core.Enumerations;
 using Zallevia.ToolSuite.Core.LogFormat;
 using Zallevia.ToolSuite.Core.Managers.Updating;
-using Zallevia.ToolSuite.Managers.Updating;
 using Zallevia.ToolSuite.Properties;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
@@ -22,6 +21,7 @@ using Zallevia.ToolManagement;
 using Zallevia.Cloud.Interfaces;
 using Zallevia.Theme.Infrastructure;
 using IProgress = System.IProgress<int>;
+using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories;
 
