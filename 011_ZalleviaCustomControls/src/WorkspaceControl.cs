@@ -346,6 +346,8 @@ namespace Zallevia.CustomControls
                 return;
             }
         
+            ws.LeftSidebarExpandedChanged?.Invoke(ws, value);
+
 
             if(ws?._contentGrid == null) 
             {
@@ -372,6 +374,16 @@ namespace Zallevia.CustomControls
             ws.BeginAnimation(LeftMarginProperty, animationHide);
         }
         
+        /// <summary>
+        /// Raised when the right sidebar is expanded (true) or collapsed (false); not while it is hidden.
+        /// </summary>
+        public event EventHandler<bool> RightSidebarExpandedChanged;
+
+        /// <summary>
+        /// Raised when the left sidebar is expanded (true) or collapsed (false); not while it is hidden.
+        /// </summary>
+        public event EventHandler<bool> LeftSidebarExpandedChanged;
+
         public bool RightSidebarIsExpanded
         {
             get { return (bool)GetValue(RightSidebarIsExpandedProperty); }
@@ -397,6 +409,8 @@ namespace Zallevia.CustomControls
                 return;
             }
         
+            ws.RightSidebarExpandedChanged?.Invoke(ws, value);
+
 
             if(ws?._contentGrid == null) 
             {

@@ -69,7 +69,7 @@ namespace Zallevia.ToolSuite
                     // alongside IsBaseOf.
                     if (_systemInstances.WindowManager.StartPageVisible && RepositoriesUri.IsBaseOf(uri) && !uri.Equals(ImportUri))
                     {
-                        _systemInstances.OperationModeManager.SetOperationMode(OperationMode.Backstage);
+                        _systemInstances.OperationModeManager.SetOperationMode(OperationMode.PluginInstallation);
                     }
 
                     await NavigateToBackstage(uri);
@@ -164,15 +164,15 @@ namespace Zallevia.ToolSuite
             switch (mode)
             {
                 case NEW:
-                    SetupProjectMode(OperationMode.BackstageNew);
+                    SetupProjectMode(OperationMode.NewProjectOnly);
                     break;
 
                 case OPEN:
-                    SetupProjectMode(OperationMode.BackstageOpen);
+                    SetupProjectMode(OperationMode.OpenProjectOnly);
                     break;
 
                 case SAVEAS:
-                    SetupProjectMode(OperationMode.BackstageSaveAs);
+                    SetupProjectMode(OperationMode.SaveProjectAsOnly);
                     break;
 
                 default:
@@ -350,7 +350,7 @@ namespace Zallevia.ToolSuite
         private void OnBackstageViewModelClosed()
         {
             _systemInstances.BackstageViewModel.OnClosed -= OnBackstageViewModelClosed;
-            _systemInstances.OperationModeManager.SetOperationMode(OperationMode.Normal);
+            _systemInstances.OperationModeManager.SetOperationMode(OperationMode.Full);
 
             if (BoundToCodesys)
             {

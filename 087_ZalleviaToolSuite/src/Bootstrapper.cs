@@ -913,7 +913,7 @@ namespace Zallevia.ToolSuite
             {
                 var dialogResult = (DialogResult)await this._dialogService.ShowMessageDialogAsync(Resources.Suite_SendFiles + "\n" + Resources.Suite_SendFiles2, Resources.Suite_TitleSendCrashReport, DialogIcon.Question, DialogButtons.SendDontSendErrorReportDialogButtons);
 
-                if (dialogResult == DialogResult.Okay)
+                if (dialogResult == DialogResult.Ok)
                 {
                     _logger.Info("HandleErrorReports(IList<FileInfo>) - Show crash report details.");
                     try

@@ -140,8 +140,6 @@ namespace Zallevia.ToolSuite.REST.Contracts { }
 namespace Zallevia.ToolSuite.REST.Management { }
 namespace Zallevia.ToolSuite.REST.TypeModels { }
 namespace Zallevia.ToolSuite.REST.Wrappers.Acknowledgement { }
-namespace Zallevia.ToolSuite.Resource { }
-namespace Zallevia.ToolSuite.Resources { }
 namespace Zallevia.ToolSuite.SDK.Async { }
 namespace Zallevia.ToolSuite.SDK.Commands { }
 namespace Zallevia.ToolSuite.SDK.Contract { }

@@ -18,15 +18,15 @@ namespace Zallevia.ToolSuite.Converters
 
             // Null or a value that is not an InstallationState counts as NotInstalled. Any state
             // not listed in the switch passes an empty name to GetIcon.
-            switch ((value as InstallationState?) ?? InstallationState.NotInstalled)
+            switch ((value as InstallationState?) ?? InstallationState.Remote)
             {
-                case InstallationState.Installed:
+                case InstallationState.Local:
                     result = "checkmark-circle";
                     break;
-                case InstallationState.InstalledOutdated:
+                case InstallationState.Update:
                     result = "rotate-cw3";
                     break;
-                case InstallationState.NotInstalled:
+                case InstallationState.Remote:
                     result = "cloud2";
                     break;
             }

@@ -202,7 +202,7 @@ namespace Zallevia.ToolSuite.Managers
             var tags = new Tags(
                 s => documentTags = s,
                 () => documentTags);
-            DocumentLocationType documentLocationType = DocumentLocationType.None;
+            DocumentLocationType documentLocationType = DocumentLocationType.Unknown;
             if (tags.Contains(TagLocal))
             {
                 documentLocationType = DocumentLocationType.Local;
@@ -213,7 +213,7 @@ namespace Zallevia.ToolSuite.Managers
             }
             if (!tags.Contains(TagLocal) && !tags.Contains(TagRemote))
             {
-                documentLocationType = DocumentLocationType.None;
+                documentLocationType = DocumentLocationType.Unknown;
             }
 
             return documentLocationType;
@@ -229,7 +229,7 @@ namespace Zallevia.ToolSuite.Managers
             var tags = new Tags(
                 s => documentTags = s,
                 () => documentTags);
-            if (documentLocationType == DocumentLocationType.None)
+            if (documentLocationType == DocumentLocationType.Unknown)
             {
                 return documentTags;
             }

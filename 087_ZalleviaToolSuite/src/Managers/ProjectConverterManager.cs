@@ -530,9 +530,9 @@ namespace Zallevia.ToolSuite.Managers
                         }
 
                         // Forms connection from ethercat master to ethercat slave
-                        var inConnector = this._systemInstances.ComponentManager.Components.First(c => c.Id == childComponent.Id).GetConnectors().First(c => c.Role == ConnectorRole.InConnector); // Connection To Child
+                        var inConnector = this._systemInstances.ComponentManager.Components.First(c => c.Id == childComponent.Id).GetConnectors().First(c => c.Role == ConnectorRole.ECIn); // Connection To Child
                         newProject.ComponentGraph.AddEdge(new SuiteConnection(outConnector, inConnector));
-                        outConnector = this._systemInstances.ComponentManager.Components.First(c => c.Id == childComponent.Id).GetConnectors().First(c => c.Role == ConnectorRole.OutConnector);// For next connection
+                        outConnector = this._systemInstances.ComponentManager.Components.First(c => c.Id == childComponent.Id).GetConnectors().First(c => c.Role == ConnectorRole.ECOut);// For next connection
                     }
 
                     // The old project had connections, but this master has no slave nodes to
@@ -600,21 +600,21 @@ namespace Zallevia.ToolSuite.Managers
             static bool ConnectorMatches(ConnectorData con, string ident) => con.ParameterSet.First(par => par.Name == EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceIdentificationParameter).GetValue<string>() == ident;
             static bool ConnectorStartsWith(ConnectorData con, string ident) => con.ParameterSet.First(par => par.Name == EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceIdentificationParameter).GetValue<string>().StartsWith(ident);
             var itemsWithInConnectors = catalogItems.Where(item => item.MainEngineeringComponent?.Connectors != null
-                                                                   && item.MainEngineeringComponent.Connectors.Any(con => con.Role == ConnectorRole.InConnector));
+                                                                   && item.MainEngineeringComponent.Connectors.Any(con => con.Role == ConnectorRole.ECIn));
 
-            var catalogItem = itemsWithInConnectors.Where(item => ConnectorMatches(item.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.InConnector), deviceIdentString)).FirstOrDefault();
+            var catalogItem = itemsWithInConnectors.Where(item => ConnectorMatches(item.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.ECIn), deviceIdentString)).FirstOrDefault();
             if (catalogItem == null)
             {
                 // remove module type / minor revision
                 deviceIdentString = string.Join(";", di.Type, di.Id);
 
-                catalogItem = itemsWithInConnectors.Where(item => ConnectorStartsWith(item.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.InConnector), deviceIdentString)).FirstOrDefault();
+                catalogItem = itemsWithInConnectors.Where(item => ConnectorStartsWith(item.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.ECIn), deviceIdentString)).FirstOrDefault();
 
                 if (catalogItem != null)
                 {
                     // The last field after splitting on ';' is the catalog item's version, which
                     // is the value the device is reported as changed to.
-                    var currDeviceIdentString = catalogItem.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.InConnector)
+                    var currDeviceIdentString = catalogItem.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.ECIn)
                         .ParameterSet.First(par => par.Name == EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceIdentificationParameter).GetValue<string>()?.Split(';');
 
                     // catalog item not found, use newer one instead -> hint the difference, since this causes updating the device (minor revision in identification)
@@ -694,12 +694,12 @@ namespace Zallevia.ToolSuite.Managers
                         // Searching suitable component by SlaveDeviceIdentification is obsolete
                         // cpx_I_O_Module has the same Identification as an SlavDevice -> cpx_I_O_Module Virgin Component gets added
                         // Also one component can have serverall children of same type
-                        if (con.SourceConnector.Role == ConnectorRole.InConnector)
+                        if (con.SourceConnector.Role == ConnectorRole.ECIn)
                         {
                             SetCodesysGuidInComponents(node.ObjectGuid, con.SourceComponent);
                             return con.SourceComponent;
                         }
-                        else if (con.TargetConnector.Role == ConnectorRole.InConnector)
+                        else if (con.TargetConnector.Role == ConnectorRole.ECIn)
                         {
                             SetCodesysGuidInComponents(node.ObjectGuid, con.TargetComponent);
                             return con.TargetComponent;
@@ -714,7 +714,7 @@ namespace Zallevia.ToolSuite.Managers
             _log.Warn($"Alternate way of identifing Ethercat-Slave node.");
             foreach (var comp in componentGraph.Components)
             {
-                var inCon = comp.MainEngineeringComponent.Connectors.FirstOrDefault(con => con.Role == ConnectorRole.InConnector);
+                var inCon = comp.MainEngineeringComponent.Connectors.FirstOrDefault(con => con.Role == ConnectorRole.ECIn);
                 if (inCon != null && inCon.ParameterSet != null)
                 {
                     if (inCon.ParameterSet.Any(par => par.Name == _codesysGuid))

@@ -70,15 +70,15 @@ namespace Zallevia.ToolSuite.Shortcuts
             // A null or empty mode list means the action runs in Normal mode only.
             if (executeModes == null || executeModes.Length == 0)
             {
-                executeModes = new[] { OperationMode.Normal };
+                executeModes = new[] { OperationMode.Full };
             }
             else
             {
-                if (!executeModes.Contains(OperationMode.Normal))
+                if (!executeModes.Contains(OperationMode.Full))
                 {
                     // Normal is always added to the allowed modes, so every action can run in
                     // Normal mode. For example, {StartPage} becomes {StartPage, Normal}.
-                    executeModes = executeModes.Concat(new[] { OperationMode.Normal }).ToArray();
+                    executeModes = executeModes.Concat(new[] { OperationMode.Full }).ToArray();
                 }
             }
             Action<KeyData> wrappedAction = kd =>
@@ -324,7 +324,7 @@ namespace Zallevia.ToolSuite.Shortcuts
         private void CloseStartPage(KeyData obj)
         {
             // Closing the start page means switching the operation mode back to Normal.
-            _operationModeManager.SetOperationMode(OperationMode.Normal);
+            _operationModeManager.SetOperationMode(OperationMode.Full);
         }
 
         private void CloseBackstage(KeyData obj)

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.Remoting;
+using System.Windows.Input;
 using Zallevia.CustomWindow.TabViewModels;
 using Zallevia.ToolSuite.Core.Data;
 using Zallevia.ToolSuite.SDK.Threading;
@@ -50,6 +51,15 @@ namespace Zallevia.ToolSuite.ViewModels
         }
 
         public SuiteComponent Component { get; }
+
+        /// <summary>
+        /// The tab's context menu commands: close this tab, close all, close all others.
+        /// </summary>
+        public ICommand CloseItemCommand { get; set; }
+
+        public ICommand CloseAllItemsCommand { get; set; }
+
+        public ICommand CloseAllButThisCommand { get; set; }
 
         private void ComponentToolManager_ComponentToolDestroying(object sender, SuiteComponent e)
         {

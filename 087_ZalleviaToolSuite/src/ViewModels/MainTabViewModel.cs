@@ -464,7 +464,7 @@ namespace Zallevia.ToolSuite.ViewModels
                 case OperationMode.DeviceScan:
                     SetupFixedTabsVisibility(GetAllTabs());
                     break;
-                case OperationMode.Tool:
+                case OperationMode.PluginInstallation:
                     SetupFixedTabsVisibility(GetAllTabs());
                     break;
                 case OperationMode.FunctionTool:
@@ -472,7 +472,7 @@ namespace Zallevia.ToolSuite.ViewModels
                     break;
                 case OperationMode.BasicTools:
                     break;
-                case OperationMode.None:
+                case OperationMode.Undefined:
                     break;
                 default: //suite
                     SetupFixedTabsVisibility(GetAllTabs());
@@ -829,7 +829,7 @@ namespace Zallevia.ToolSuite.ViewModels
             // for the import page.
             if (_systemInstances.WindowManager.StartPageVisible && BackstageNavigator.RepositoriesUri.IsBaseOf(uri) && !uri.Equals(BackstageNavigator.ImportUri))
             {
-                _systemInstances.OperationModeManager.SetOperationMode(OperationMode.Tool);
+                _systemInstances.OperationModeManager.SetOperationMode(OperationMode.PluginInstallation);
             }
             return _backstageNavigator.NavigateToAsync(uri);
         }

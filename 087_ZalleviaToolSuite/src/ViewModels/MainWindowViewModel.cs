@@ -122,20 +122,20 @@ public class MainWindowViewModel : BindableBase, IDisposable
         // An external path to open wins over one to import. Both override the saved startup mode.
         if (!string.IsNullOrWhiteSpace(_systemInstances.ExternalProjectPathToOpen))
         {
-            startupMode = StartupMode.OpenProject;
+            startupMode = StartupMode.ExternalProject;
         }
         else if (!string.IsNullOrWhiteSpace(_systemInstances.ExternalProjectPathToImport))
         {
-            startupMode = StartupMode.ImportProject;
+            startupMode = StartupMode.ExternalImport;
         }
         else if (startupMode == StartupMode.Scan && !IsScanExtensionAvailable())
         {
-            startupMode = StartupMode.TopologyDesigner;
+            startupMode = StartupMode.NewProject;
         }
 
         // The command-line request for the PLC editor only replaces modes that leave the UI free.
         // The start page, Codesys itself and the project open or import flows are kept.
-        if (openCodesys && (startupMode is not StartupMode.StartPage and not StartupMode.Codesys and not StartupMode.OpenProject and not StartupMode.ImportProject))
+        if (openCodesys && (startupMode is not StartupMode.Undefined and not StartupMode.Codesys and not StartupMode.ExternalProject and not StartupMode.ExternalImport))
         {
             startupMode = StartupMode.Codesys;
         }
@@ -266,7 +266,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
         }
     }
 
-    public IBackstageViewModel BackstageViewModel => _systemInstances.BackstageViewModel;
+    public IProjectBackstageViewModel BackstageViewModel => _systemInstances.BackstageViewModel;
     public StartPageViewModel StartPageViewModel { get; }
     public MainTabViewModel MainTabViewModel { get; }
     public NotificationCenterViewModel NotificationCenterViewModel { get; }
@@ -490,7 +490,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
             case OperationMode.StartPage:
                 ShowStartPage();
                 return;
-            case OperationMode.TopologyDesigner:
+            case OperationMode.Project:
                 HideStartPage();
                 // Only the start page and Scan lead to a specific view; coming from other modes
                 // the current tab is kept.
@@ -504,7 +504,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
                 }
 
                 break;
-            case OperationMode.Manage:
+            case OperationMode.Full:
                 HideStartPage();
                 _systemInstances.MainNavigator.NavigateToTab("WorkSpace");
                 break;
@@ -512,7 +512,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
                 HideStartPage();
                 _systemInstances.MainNavigator.NavigateToTab("Scanlist");
                 break;
-            case OperationMode.Plugins:
+            case OperationMode.PluginInstallation:
                 // This waits synchronously for backstage navigation before hiding the start page,
                 // so the start page does not show through for a moment.
                 _systemInstances.MainNavigator.NavigateToBackstageAsync(BackstageNavigator.PluginsUri).WaitEx();

@@ -132,7 +132,7 @@ namespace Zallevia.ToolSuite.ViewModels
                         return 3;
                     case Zallevia.SuiteUI.Contract.ToolView.StatusBarStyle.Warning:
                         return 2;
-                    case Zallevia.SuiteUI.Contract.ToolView.StatusBarStyle.Info:
+                    case Zallevia.SuiteUI.Contract.ToolView.StatusBarStyle.Information:
                         return 1;
                     case Zallevia.SuiteUI.Contract.ToolView.StatusBarStyle.None:
                         return 0;

@@ -191,7 +191,7 @@ namespace Zallevia.ToolSuite.Workflows
         {
             switch (dialogResult)
             {
-                case DialogResult.OK:
+                case DialogResult.Ok:
                 // A Login press counts as Ok, so callers of the login prompts check for
                 // MessageOption.Ok.
                 case DialogResult.Login:

@@ -77,7 +77,7 @@ namespace Zallevia.ToolSuite.Managers.File
 
             // Blocks the caller until the save dialog closes.
             var result = _systemInstances.DialogService.ShowSaveFileDialogAsync(saveFileDialog).ResultEx();
-            if (result == DialogResult.OK)
+            if (result == DialogResult.Ok)
             {
                 if (string.IsNullOrWhiteSpace(saveFileDialog.FileName))
                 {

@@ -119,13 +119,13 @@ namespace Zallevia.ToolSuite.Managers.FunctionTool
 
             // None means success; every other result closes the progress dialog, and a user abort
             // shows no message.
-            if (result != UpdateConclusion.None)
+            if (result != UpdateConclusion.Success)
             {
                 progress.FireCompleted();
                 switch (result)
                 {
-                    case UpdateConclusion.UserAbort: break;
-                    case UpdateConclusion.DiskSpaceIssue:
+                    case UpdateConclusion.Canceled: break;
+                    case UpdateConclusion.NoDiscSpace:
                         {
                             await _systemInstances.DialogService.ShowMessageDialogAsync(
                                 string.Format(Resources.SuiteCore_DiskSpaceRequirements, message),
@@ -134,7 +134,7 @@ namespace Zallevia.ToolSuite.Managers.FunctionTool
                                 Suite.Design.DialogButtons.Ok);
                         }
                         break;
-                    case UpdateConclusion.ServerMaintenance:
+                    case UpdateConclusion.CloudUnderMaintanance:
                         {
                             await _systemInstances.DialogService.ShowMessageDialogAsync(
                                 string.Format(Resources.SuiteCore_CloudMaintenanceMessage, message),

@@ -105,11 +105,11 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
             {
                 switch (connector.Role)
                 {
-                    case ConnectorRole.EtherCatMaster:
+                    case ConnectorRole.Master:
                         ethercatMasterConnectors.Add(connector);
                         break;
 
-                    case ConnectorRole.EtherCatSlave:
+                    case ConnectorRole.Slave:
                         ethercatSlaveConnectors.Add(connector);
                         break;
                 }

@@ -1390,7 +1390,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             var connector = (Connector)((ParameterSet)sender).ParentItem;
 
             // Short circuit when the connector has no actions bound to the ParamaterChanged event
-            if (!connector.Actions.HasFlag(ConnectorActions.OnParamaterChanged))
+            if (!connector.Actions.HasFlag(ConnectorActions.OpenToolOnParameterChanged))
             {
                 return;
             }
@@ -2192,7 +2192,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         {
             var codesys = _systemInstances.CodesysManager.GetCoDeSys();
             // The main form is available only in the SystemInitialized or RecoveryMode states.
-            if ((codesys != null && codesys.State == CoDeSysState.SystemInitialized)
+            if ((codesys != null && codesys.State == CoDeSysState.Ready)
                 || (codesys != null && codesys.State == CoDeSysState.RecoveryMode))
             {
                 return true;

@@ -559,21 +559,21 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         {
             switch (e.Action)
             {
-                case ItemListChangeAction.Added:
+                case ItemListChangeAction.Add:
                     foreach (var item in e.NewItems)
                     {
                         item.PropertyChanged += EngineeringComponentOnPropertyChanged;
                     }
                     break;
-                case ItemListChangeAction.Cleared:
-                case ItemListChangeAction.Removed:
+                case ItemListChangeAction.Clear:
+                case ItemListChangeAction.Remove:
                     foreach (var item in e.OldItems)
                     {
                         item.PropertyChanged -= EngineeringComponentOnPropertyChanged;
                         RemovePossibleApConnectorEventHandlers(item);
                     }
                     break;
-                case ItemListChangeAction.Replaced:
+                case ItemListChangeAction.Replace:
                     foreach (var item in (e.OldItems))
                     {
                         item.PropertyChanged -= EngineeringComponentOnPropertyChanged;

@@ -467,7 +467,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                     {
                         DeviceNotificationStatusMessage = mostImportantNotification.Value.Description;
                     }
-                    else if (mostImportantNotification.Value.NotificationType == NotificationType.Exception)
+                    else if (mostImportantNotification.Value.NotificationType == NotificationType.Error)
                     {
                         DeviceNotificationStatusMessage = Resources.Suite_OnlineStatusConnectedWithFailures;
                     }
@@ -482,7 +482,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                 }
                 else
                 {
-                    DeviceNotificationStatus = NotificationStatus.StatusOk;
+                    DeviceNotificationStatus = NotificationStatus.Info;
                     DeviceNotificationStatusMessage = Resources.Suite_OnlineStatusConnected;
                 }
             }
@@ -503,7 +503,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                 }
                 else
                 {
-                    DeviceNotificationStatus = NotificationStatus.None;
+                    DeviceNotificationStatus = NotificationStatus.Undefined;
                     DeviceNotificationStatusMessage = string.Empty;
                 }
             }
@@ -567,7 +567,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             // Determine the most criticial notification to display in the status icon and its message text.
             return notificationList.OrderBy(n => n.NotificationType switch
             {
-                NotificationType.Exception => 1,
+                NotificationType.Error => 1,
                 NotificationType.Warning => 2,
                 _ => 3
             }).First();
@@ -599,18 +599,18 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         /// </summary>
         private static NotificationStatus ConvertNotificationTypeToStatus(NotificationType notificationType)
         {
-            var notificationStatus = NotificationStatus.None;
-            if (notificationType == NotificationType.Exception)
+            var notificationStatus = NotificationStatus.Undefined;
+            if (notificationType == NotificationType.Error)
             {
-                notificationStatus = NotificationStatus.StatusError;
+                notificationStatus = NotificationStatus.Error;
             }
             else if (notificationType == NotificationType.Warning)
             {
-                notificationStatus = NotificationStatus.StatusWarning;
+                notificationStatus = NotificationStatus.Warning;
             }
-            else if (notificationType == NotificationType.Information)
+            else if (notificationType == NotificationType.Info)
             {
-                notificationStatus = NotificationStatus.StatusOk;
+                notificationStatus = NotificationStatus.Info;
             }
 
             return notificationStatus;
@@ -890,7 +890,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             }
             else
             {
-                DeviceNotificationStatus = NotificationStatus.None;
+                DeviceNotificationStatus = NotificationStatus.Undefined;
                 DeviceNotificationStatusMessage = string.Empty;
             }
         }

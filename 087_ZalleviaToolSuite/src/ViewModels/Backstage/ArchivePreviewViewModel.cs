@@ -222,7 +222,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                     _codesysManager.Restarting += OnCodesysInitializing;
                     // If the control software is not running yet, the InitCompleted handler loads
                     // the options later; IsCodesysLoading stays true until then.
-                    if (codesys.State == CoDeSysState.Running)
+                    if (codesys.State == CoDeSysState.Ready)
                     {
                         // Called without awaiting; RefreshCodesysOptionsAsync swallows its own
                         // errors and always clears the loading flag.

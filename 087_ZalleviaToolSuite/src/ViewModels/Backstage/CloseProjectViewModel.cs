@@ -53,7 +53,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 if (await _backstageViewModel.CloseProjectProcedure())
                 {
                     _systemInstances.Get<IProjectManager>().CloseCurrentProject();
-                    _systemInstances.Get<IOperationModeManager>().SetOperationMode(OperationMode.Design);
+                    _systemInstances.Get<IOperationModeManager>().SetOperationMode(OperationMode.Project);
 
                     var codesys = _systemInstances.CodesysManager.MainForm;
                     if (codesys != null)

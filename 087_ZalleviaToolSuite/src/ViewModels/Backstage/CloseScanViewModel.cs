@@ -32,7 +32,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
         /// </summary>
         private void CloseProject(object o)
         {
-             _systemInstances.Get<OperationModeManager>().SetOperationMode(OperationMode.ProjectEdit);
+             _systemInstances.Get<OperationModeManager>().SetOperationMode(OperationMode.Project);
         }
     }
 }

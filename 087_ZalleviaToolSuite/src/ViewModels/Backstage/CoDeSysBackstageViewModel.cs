@@ -41,7 +41,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
 			// InitCompleted.
 			var codesys = _codesysManager.GetCoDeSys();
 			if (codesys != null &&
-				codesys.State == CoDeSysState.Loaded)
+				codesys.State == CoDeSysState.Ready)
 			{
 				Refresh();
 			}
@@ -71,7 +71,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
 
 				return !_commandsDisabled &&
 					   codesys != null &&
-					   codesys.State == CoDeSysState.Loaded;
+					   codesys.State == CoDeSysState.Ready;
 			}
 			catch { }
 

@@ -235,7 +235,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 CoDeSys.ActionReported.RemoveHandler(UpdateProgressMessage);
             }
 
-            if (res.ErrorCode != CmpError.CMPERR_OK)
+            if (res.ErrorCode != CmpError.ERR_OK)
             {
                 await _dialogService.ShowMessageDialogAsync(
                     res.ErrorMessage, "Error", DialogIcon.Information, DialogButtons.Ok);
@@ -645,7 +645,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             {
                 if (_projectStructure != null)
                     return _projectStructure;
-                if (CoDeSys == null || CoDeSys.State != CoDeSysState.ProjectLoaded)
+                if (CoDeSys == null || CoDeSys.State != CoDeSysState.Ready)
                     return null;
                 return _projectStructure = CoDeSys.ProjectManager.ProjectStructure;
             }

@@ -230,12 +230,12 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                     infos = initialCheck
                         ? await _systemInstances.UpdateManager.GetInitUpdateInfosAsync(FunctionToolsDocumentTypeGuid)
                         : await _systemInstances.UpdateManager.GetUpdateInfosAsync(FunctionToolsDocumentTypeGuid);
-                    onlineStatusType = OnlineStatusType.Online;
+                    onlineStatusType = OnlineStatusType.Ok;
                     Statustext = SuiteUIResources.SuiteCore_TextBlockSearchForUpdates;
                 }
                 catch (ServerUnavailableException)
                 {
-                    onlineStatusType = OnlineStatusType.Offline;
+                    onlineStatusType = OnlineStatusType.ServerNotAvailable;
                 }
                 catch (AggregateException aggregateException)
                 {
@@ -243,7 +243,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                     // offline; any other aggregate is rethrown to the caller.
                     if (aggregateException.InnerExceptions.Any(e => e is ServerUnavailableException))
                     {
-                        onlineStatusType = OnlineStatusType.Offline;
+                        onlineStatusType = OnlineStatusType.ServerNotAvailable;
                     }
                     else
                     {
@@ -253,7 +253,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
 
                 // A null infos result is treated like the offline case, so the list is left as it
                 // was and only the status text changes.
-                if (onlineStatusType != OnlineStatusType.Online || infos == null)
+                if (onlineStatusType != OnlineStatusType.Ok || infos == null)
                 {
                     Statustext = UiResources.Suite_ServerNotAvailiable;
                     IsSearchingForFunctionToolUpdate = false;
@@ -548,18 +548,18 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
 
                 switch (conclusion)
                 {
-                    case UpdateConclusion.Cancelled:
+                    case UpdateConclusion.Canceled:
                         Log.Info("Cancellation during Multi-extension update.");
                         return false;
-                    case UpdateConclusion.Packaged:
+                    case UpdateConclusion.CreatingPackage:
                         // Setting IsUpdatingAll lets the re-run delegate passed to GetUpdate
                         // report true once after the package is ready on the server.
                         IsUpdatingAll = true;
                         Log.Info("Multi-extension update is packaged on server.");
                         _systemInstances.DialogService.ShowMessageDialogAsync(error,
-                            SuiteUIResources.SuiteCore_InstallationDataIsPreparedMessage, DialogIcon.Checked, DialogButtons.Ok);
+                            SuiteUIResources.SuiteCore_InstallationDataIsPreparedMessage, DialogIcon.Success, DialogButtons.Ok);
                         return false;
-                    case UpdateConclusion.DiskFull:
+                    case UpdateConclusion.NoDiscSpace:
                         Log.Info("No disc space for Multi-extension update: " + error);
                         _systemInstances.DialogService.ShowMessageDialogAsync(String.Format(SuiteUIResources.SuiteCore_DiskSpaceRequirements, error),
                             SuiteUIResources.SuiteCore_InstallationProblem, DialogIcon.Warning, DialogButtons.Ok);

@@ -454,7 +454,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
         // Every entry is enabled first and then the flags below are applied, so new, open,
         // information, save, save as and close project end up disabled or removed in this mode.
         // The menu is also hidden.
-        case OperationMode.Sfcv3FirmwaresAndLib:
+        case OperationMode.PluginInstallation:
           if (BackstageItems != null)
             foreach (var backstageItem in BackstageItems)
               backstageItem.IsEnabled = true;
@@ -465,11 +465,11 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
           canShowAbout = true;
           this.IsBackstageVisible = false;
           break;
-        case OperationMode.Sfcv3Plugins:
-        case OperationMode.Sfcv3Repositories:
-        case OperationMode.CompleteOffline:
-        case OperationMode.CompleteOnline:
-        case OperationMode.FirmwaresAndCoDeSysLibs:
+        case OperationMode.StartPage:
+        case OperationMode.Scan:
+        case OperationMode.Project:
+        case OperationMode.Full:
+        case OperationMode.Import:
           canCreateNew = true;
           canOpenSaved = true;
           canShowInformation = true;
@@ -481,18 +481,18 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
           canShowOptions = true;
           canShowAbout = true;
           break;
-        case OperationMode.CoDeSysLibs:
+        case OperationMode.OpenProjectOnly:
           canOpenSaved = true;
           break;
-        case OperationMode.CreateProjectOnly:
+        case OperationMode.NewProjectOnly:
           canCreateNew = true;
           break;
-        case OperationMode.SaveAsOnly:
+        case OperationMode.SaveProjectAsOnly:
           canShowSaveAs = true;
           break;
         // Offline disables every entry and returns early, so close project stays in whatever place
         // it had.
-        case OperationMode.Offline:
+        case OperationMode.ProjectClosing:
           foreach (var backstageItem in BackstageItems)
               backstageItem.IsEnabled = false;
           return;

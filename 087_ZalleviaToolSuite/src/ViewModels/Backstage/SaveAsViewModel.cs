@@ -128,7 +128,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 var loaded = _enabled && projectManager.CurrentProject != null;
                 var isCodesysOpen = await Task.Run(() => codesys.ProjectManager.IsProjectOpen); // running this in the UI thread could cause deadlocks
                 // Only states from Ready up to, but not including, Stopping allow saving as.
-                IsEnabled = loaded && (state >= CoDeSys.Contract.CoDeSysState.Ready) && (state < CoDeSys.Contract.CoDeSysState.Stopping) && isCodesysOpen;
+                IsEnabled = loaded && (state >= CoDeSys.Contract.CoDeSysState.Ready) && (state < CoDeSys.Contract.CoDeSysState.EngineShutdown) && isCodesysOpen;
             }
             catch
             {

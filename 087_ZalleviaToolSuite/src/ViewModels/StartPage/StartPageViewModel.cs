@@ -75,27 +75,27 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                 Resources.Suite_LastUsedProjectCaption,
                 Resources.Suite_LastUsedProjectDescription,
                 "file-empty2",
-                _settingsManager.StartupMode == StartupMode.LastUsedProjectMode,
+                _settingsManager.StartupMode == StartupMode.LastProject,
                 new RelayCommand(o => OpenLastUsedProjectActionAsync().ApplyExceptionHandler(), o => ProjectList.Any()),
-                new RelayCommand(src => SetAsDefaultCommandAction(src as StartPageShortcutItem, StartupMode.LastUsedProjectMode)),
+                new RelayCommand(src => SetAsDefaultCommandAction(src as StartPageShortcutItem, StartupMode.LastProject)),
                 StartPageAutomationIds.OpenLastUsedProjectId);
 
             _openNewProjectItem = new StartPageShortcutItem(
                 Core.Properties.Resources.SuiteCore_BootstrapperNewProject,
                  Resources.Suite_NewProject_Description,
                 "file-empty",
-                _settingsManager.StartupMode == StartupMode.NewProjectMode,
+                _settingsManager.StartupMode == StartupMode.NewProject,
                 new RelayCommand(OpenNewProjectAction),
-                new RelayCommand(src=> SetAsDefaultCommandAction(src as StartPageShortcutItem, StartupMode.NewProjectMode)),
+                new RelayCommand(src=> SetAsDefaultCommandAction(src as StartPageShortcutItem, StartupMode.NewProject)),
                 StartPageAutomationIds.OpenNewProjectId);
 
             _scanItem = new StartPageShortcutItem(
                 Resources.Suite_ScanCaption,
                  Resources.Suite_ScanDescription,
                 "search",
-                _settingsManager.StartupMode == StartupMode.ScanMode,
+                _settingsManager.StartupMode == StartupMode.Scan,
                 new RelayCommand(OpenScanAction, o => _isScanAvailable),
-                new RelayCommand(src => SetAsDefaultCommandAction(src as StartPageShortcutItem, StartupMode.ScanMode)),
+                new RelayCommand(src => SetAsDefaultCommandAction(src as StartPageShortcutItem, StartupMode.Scan)),
                 StartPageAutomationIds.OpenScanId);
 
             _installPluginItem = new StartPageShortcutItem(
@@ -178,7 +178,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
             var cdsComponentManagerInitTask = _systemInstances.CodesysManager.ComponentManagerInitTask;
             if (!cdsComponentManagerInitTask.IsCompleted)
             {
-                _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                _operationModeManager.SetOperationMode(OperationMode.StartPage);
                 using (var progress = new LazyProgressDialog(_systemInstances.DialogService))
                 {
                     await progress.UpdateAsync(Core.Properties.Resources.SuiteCore_PreparingCODESYS, Core.Properties.Resources.SuiteCore_PreparingCodesysMessage);
@@ -191,29 +191,29 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
 
             switch (mode)
             {
-                case StartupMode.Default:
-                    _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                case StartupMode.Undefined:
+                    _operationModeManager.SetOperationMode(OperationMode.StartPage);
                     break;
-                case StartupMode.LastUsedProjectMode:
+                case StartupMode.LastProject:
                     await OpenLastUsedProjectActionAsync();
                     break;
-                case StartupMode.NewProjectMode:
+                case StartupMode.NewProject:
                     OpenNewProjectAction(this);
                     break;
                 // Scan needs a loaded project, so a new project is created and opened before
                 // switching to scan mode.
-                case StartupMode.ScanMode:
+                case StartupMode.Scan:
                     OpenNewProjectAction(this);
                     OpenScanAction(this);
                     break;
-                case StartupMode.OpenExternalProjectMode:
+                case StartupMode.ExternalProject:
                     await OpenExternalProjectAsync();
                     break;
-                case StartupMode.ImportExternalProjectMode:
+                case StartupMode.ExternalImport:
                     await ImportExternalProjectAsync();
                     break;
                 default:
-                    _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                    _operationModeManager.SetOperationMode(OperationMode.StartPage);
                     break;
             }
         }
@@ -233,13 +233,13 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
 
                 switch (_settingsManager.StartupMode)
                 {
-                    case StartupMode.LastUsedProjectMode:
+                    case StartupMode.LastProject:
                         _loadLastProjectItem.IsDefault = true;
                         break;
-                    case StartupMode.NewProjectMode:
+                    case StartupMode.NewProject:
                         _openNewProjectItem.IsDefault = true;
                         break;
-                    case StartupMode.ScanMode:
+                    case StartupMode.Scan:
                         _scanItem.IsDefault = true;
                         break;
                 }
@@ -253,12 +253,12 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
         /// </summary>
         void OnOperationModeChanging(OperationModeChangingEventArgs eventArgs)
         {
-            if (eventArgs.NewMode == OperationMode.StartPageMode && eventArgs.OldMode != OperationMode.StartPageMode)
+            if (eventArgs.NewMode == OperationMode.StartPage && eventArgs.OldMode != OperationMode.StartPage)
             {
                 LoadProjectList();
                 _loadLastProjectItem.RefreshCanExecute();
             }
-            else if (eventArgs.NewMode == OperationMode.NewProjectMode && eventArgs.OldMode == OperationMode.StartPageMode)
+            else if (eventArgs.NewMode == OperationMode.NewProjectOnly && eventArgs.OldMode == OperationMode.StartPage)
             {
                 ProjectManager.CreateNewCurrentProject();
             }
@@ -342,7 +342,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
             }
             else
             {
-                _settingsManager.StartupMode = StartupMode.Default;
+                _settingsManager.StartupMode = StartupMode.Undefined;
                 _settingsManager.Save();
             }
         }
@@ -351,7 +351,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
         {
             // Telemetry is skipped while the operation mode is None, as when this runs as a
             // startup action before any mode is set.
-            if (_operationModeManager.OperationMode != OperationMode.None)
+            if (_operationModeManager.OperationMode != OperationMode.Undefined)
             {
                 TrackSectionEvents(TelemetryNames.SectionNewProject, _openNewProjectItem.IsDefault);
             }
@@ -360,7 +360,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
             _log.Info("Before project loaded");
             ProjectManager.CreateNewCurrentProject();
             _log.Info("After project loaded");
-            _operationModeManager.SetOperationMode(OperationMode.LoadedProjectMode);
+            _operationModeManager.SetOperationMode(OperationMode.Project);
             _log.Info("After SetOperation");
         }
 
@@ -370,7 +370,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
 
             // A project is created only when the switch to scan mode was accepted and none is
             // loaded yet, so an open project is kept.
-            if (_operationModeManager.SetOperationMode(OperationMode.ScanMode) && (ProjectManager.CurrentProject == null))
+            if (_operationModeManager.SetOperationMode(OperationMode.Scan) && (ProjectManager.CurrentProject == null))
             {
                 ProjectManager.CreateNewCurrentProject();
             }
@@ -380,7 +380,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
         {
             TrackSectionEvents(TelemetryNames.SectionInstallDevicePlugIns);
             ProjectManager.CreateNewCurrentProject();
-            _operationModeManager.SetOperationMode(OperationMode.InstallProductMode);
+            _operationModeManager.SetOperationMode(OperationMode.PluginInstallation);
         }
 
         Uri GetLastProjectUri()
@@ -415,7 +415,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                     DialogIcon.Error,
                     Zallevia.Suite.Design.DialogButtons.Ok);
 
-                _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                _operationModeManager.SetOperationMode(OperationMode.StartPage);
                 return;
             }
 
@@ -432,7 +432,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                     Resources.Suite_InvalidTargetPath,
                     DialogIcon.Error,
                     Zallevia.Suite.Design.DialogButtons.Ok);
-                _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                _operationModeManager.SetOperationMode(OperationMode.StartPage);
                 return;
             }
 
@@ -458,7 +458,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                 try
                 {
                     await ProjectManager.LoadCurrentProjectAsync(projectUri);
-                    _operationModeManager.SetOperationMode(OperationMode.LoadedProjectMode);
+                    _operationModeManager.SetOperationMode(OperationMode.Project);
                     dlg.FireCompleted();
                 }
                 catch (OldFileFormatException)
@@ -501,7 +501,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                                 Resources.Suite_ProjectIsInvalid, DialogIcon.Error, Zallevia.DialogService.DialogButtons.Ok);
                             await loadReloadProjectListTask;
                             _loadLastProjectItem.RefreshCanExecute();
-                            _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                            _operationModeManager.SetOperationMode(OperationMode.StartPage);
                         }
                         return false;
 
@@ -509,7 +509,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                         dlg.FireCompleted();
                         await LoadProjectListAsync();
                         _loadLastProjectItem.RefreshCanExecute();
-                        _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                        _operationModeManager.SetOperationMode(OperationMode.StartPage);
                         return false;
 
                     case 3:
@@ -520,13 +520,13 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                             Resources.Suite_ProjectIsInvalid, DialogIcon.Error, Zallevia.DialogService.DialogButtons.Ok);
                         await reloadProjectTask;
                         _loadLastProjectItem.RefreshCanExecute();
-                        _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                        _operationModeManager.SetOperationMode(OperationMode.StartPage);
                         return false;
                 }
             }
             else
             {
-                _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                _operationModeManager.SetOperationMode(OperationMode.StartPage);
                 return false;
             }
 
@@ -553,7 +553,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                 if (importer == null)
                 {
                     _log.Error($"Unknown importer type: {argsParts[0]}");
-                    _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                    _operationModeManager.SetOperationMode(OperationMode.StartPage);
                     return;
                 }
 
@@ -572,7 +572,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                     Resources.Suite_InvalidTargetPath,
                     DialogIcon.Error,
                     Zallevia.Suite.Design.DialogButtons.Ok);
-                _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                _operationModeManager.SetOperationMode(OperationMode.StartPage);
                 return;
             }
 
@@ -586,22 +586,22 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
         /// </summary>
         private IImporter GetImporter(string importerType, string importPath)
         {
-            if (importerType.Equals(ImporterType.EmsPac.ToString()))
+            if (importerType.Equals(ImporterType.EmsImporter.ToString()))
             {
                 return new EmsImporter();
             }
 
-            if (importerType.Equals(ImporterType.Sst.ToString()))
+            if (importerType.Equals(ImporterType.SstImporter.ToString()))
             {
                 return new SstImporter();
             }
 
-            if (importerType.Equals(ImporterType.HgoPac.ToString()))
+            if (importerType.Equals(ImporterType.HgoImporter.ToString()))
             {
                 return new HgoImporter();
             }
 
-            if (importerType.Equals(ImporterType.xPac.ToString()))
+            if (importerType.Equals(ImporterType.XpdImporter.ToString()))
             {
                 return new XpdImporter(Path.GetFileNameWithoutExtension(importPath));
             }
@@ -639,7 +639,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                     await importWorkflow.ExecuteAsync();
                 }
 
-                _operationModeManager.SetOperationMode(OperationMode.LoadedProjectMode);
+                _operationModeManager.SetOperationMode(OperationMode.Project);
             }
             catch (Exception exception)
             {
@@ -649,7 +649,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                     Resources.Suite_Error,
                     DialogIcon.Error,
                     Zallevia.Suite.Design.DialogButtons.Ok);
-                _operationModeManager.SetOperationMode(OperationMode.StartPageMode);
+                _operationModeManager.SetOperationMode(OperationMode.StartPage);
             }
         }
 
@@ -725,7 +725,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                 Title = Resources.Suite_Open,
             };
 
-            if (await _systemInstances.DialogService.ShowOpenFileDialogAsync(bfd) == DialogResult.OK)
+            if (await _systemInstances.DialogService.ShowOpenFileDialogAsync(bfd) == DialogResult.Ok)
             {
                 await OpenProject(new Uri(bfd.FileName));
             }
@@ -748,7 +748,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                         Resources.Suite_CodesysIntallationConfirmationContent,
                         Resources.Suite_CodesysInstallationConfirmationCaption,
                         DialogIcon.Question,
-                        Zallevia.Suite.Design.DialogButtons.OkCancelDialogButtons) == DialogResult.OK)
+                        Zallevia.Suite.Design.DialogButtons.OkCancelDialogButtons) == DialogResult.Ok)
                 {
                     // Cancel stays disabled until download info is available. The cancel handler
                     // disables it again, so a second cancel cannot be requested.
@@ -822,7 +822,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
             _log.Info("Before project loaded");
             ProjectManager.CreateNewCurrentProject();
             _log.Info("After project loaded");
-            _operationModeManager.SetOperationMode(OperationMode.ImportProjectMode);
+            _operationModeManager.SetOperationMode(OperationMode.Import);
             _log.Info("After SetOperation");
         }
     }

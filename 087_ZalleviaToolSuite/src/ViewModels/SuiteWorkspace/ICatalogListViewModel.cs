@@ -1,6 +1,5 @@
 using System.Windows;
 using Zallevia.ToolSuite.ExtensionMethods;
-using Zallevia.ToolSuite.Resources;
 using Zallevia.ToolSuite.ViewModels.Localization;
 using Zallevia.ToolSuite.ViewModels.Progress;
 

@@ -58,7 +58,7 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
             foreach (var suiteComponent in suiteComponents)
             {
                 // Connectors are matched by reference, not by equality.
-                var outputConnectors = suiteComponent.GetConnectors(ConnectorRole.Output).Where(c => eligibleConnections.Exists(d => ReferenceEquals(d.SourceConnector, c) || ReferenceEquals(d.TargetConnector, c))).ToList();
+                var outputConnectors = suiteComponent.GetConnectors(ConnectorRole.Out).Where(c => eligibleConnections.Exists(d => ReferenceEquals(d.SourceConnector, c) || ReferenceEquals(d.TargetConnector, c))).ToList();
 
                 if (!outputConnectors.Any())
                 {

@@ -59,6 +59,27 @@ namespace Zallevia.ToolSuite.Core.Managers.OperationMode
         /// <summary>
         /// The Suite displays the *save as* project dialog. No other functions are allowed until...
         /// </summary>
-        SaveProjectAsOnly = 10
+        SaveProjectAsOnly = 10,
+
+        // The suite program's (087) tab setup and navigation name these modes; nothing of this build sets them.
+        // Chosen because no file names their values: after the values above, so none of them changes.
+
+        /// <summary>
+        /// The suite runs for CODESYS: the start page and tabs stay as they are.
+        /// </summary>
+        Codesys = 11,
+
+        /// <summary>
+        /// Standalone modes of single suite functions: all fixed tabs are shown (the office HMI opens on the workspace).
+        /// </summary>
+        Diag = 12,
+        OfficeHMI = 13,
+        DeviceScan = 14,
+        FunctionTool = 15,
+
+        /// <summary>
+        /// The basic tools mode: the tabs are left as they are.
+        /// </summary>
+        BasicTools = 16
     }
 }

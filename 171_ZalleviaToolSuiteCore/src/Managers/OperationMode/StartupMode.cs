@@ -28,6 +28,12 @@ namespace Zallevia.ToolSuite.Core.Managers.OperationMode
         /// <summary>
         /// Starts with an external import file, e.g. given as a command line parameter. MSV (only SuiteMotionExport).
         /// </summary>
-        ExternalImport
+        ExternalImport,
+
+        /// <summary>
+        /// Started for CODESYS (the command line's /OpenCodesys): the suite shows its start page behind the CODESYS main form.
+        /// </summary>
+        // Chosen because no file names its value: after the values above, so none of them changes.
+        Codesys
     }
 }

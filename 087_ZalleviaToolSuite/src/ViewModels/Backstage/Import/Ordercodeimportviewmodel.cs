@@ -101,17 +101,17 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Import
                     {
                         // A failed connection returns early; the finally block still runs and
                         // completes the dialog a second time.
-                        case OrderCodeResult.Connectivity.Failed:
+                        case OrderCodeResult.OrderCodeConclusion.Error:
                             progressDialog.FireCompleted();
                             await SystemInstances.DialogService.ShowMessageDialogAsync(Resources.Suite_ServiceTimeout, Resources.Suite_ImportTerminal, DialogIcon.Error);
                             return;
                         // No internet connection only shows a message; success stays false, so the
                         // designer is not opened.
-                        case OrderCodeResult.Connectivity.NoInternetConnection:
+                        case OrderCodeResult.OrderCodeConclusion.NotReachable:
                             progressDialog.FireCompleted();
                             await SystemInstances.DialogService.ShowMessageDialogAsync(Resources.Suite_OrderCodeImport_NoInternetConnection, Resources.Suite_ImportTerminal, DialogIcon.Error);
                             break;
-                        case OrderCodeResult.Connectivity.Success:
+                        case OrderCodeResult.OrderCodeConclusion.Success:
                             // The topology buffer is disposed once the workflow has finished with
                             // it, whether it succeeds or throws.
                             using (loadTopologyResult.TopologyBuffer)

@@ -50,7 +50,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Import
 
             // Show File Dialog and close if it's canceled.
             var result = this.SystemInstances.DialogService.ShowOpenFileDialogAsync(fDialog).ResultEx();
-            if (result == DialogResult.Canceled)
+            if (result == DialogResult.Cancel)
             {
                 return;
             }

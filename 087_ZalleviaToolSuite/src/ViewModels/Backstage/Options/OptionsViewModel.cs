@@ -42,9 +42,9 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
 
         public List<StartupModeItem> StartupModeList { get; } = new List<StartupModeItem>
         {
-            new StartupModeItem(StartupMode.ShowStartPage),
-            new StartupModeItem(StartupMode.LastUsedProject),
-            new StartupModeItem(StartupMode.CreateNewProject),
+            new StartupModeItem(StartupMode.Undefined),
+            new StartupModeItem(StartupMode.LastProject),
+            new StartupModeItem(StartupMode.NewProject),
             new StartupModeItem(StartupMode.Scan)
         };
 
@@ -1496,13 +1496,13 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
                     string name;
                     switch (Mode)
                     {
-                        case StartupMode.ShowStartPage:
+                        case StartupMode.Undefined:
                             name = Resources.Suite_ShowStartPage;
                             break;
-                        case StartupMode.LastUsedProject:
+                        case StartupMode.LastProject:
                             name = Resources.Suite_LastUsedProjectCaption;
                             break;
-                        case StartupMode.CreateNewProject:
+                        case StartupMode.NewProject:
                             name = Resources.Suite_CreateNewProject;
                             break;
                         case StartupMode.Scan:
@@ -1525,13 +1525,13 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
                     string id;
                     switch (Mode)
                     {
-                        case StartupMode.ShowStartPage:
+                        case StartupMode.Undefined:
                             id = BackstageAutomationIds.StartupUndefinedId;
                             break;
-                        case StartupMode.LastUsedProject:
+                        case StartupMode.LastProject:
                             id = BackstageAutomationIds.StartupLastProjectId;
                             break;
-                        case StartupMode.CreateNewProject:
+                        case StartupMode.NewProject:
                             id = BackstageAutomationIds.StartupNewProjectId;
                             break;
                         case StartupMode.Scan:

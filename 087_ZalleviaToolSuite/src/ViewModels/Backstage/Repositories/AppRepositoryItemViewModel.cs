@@ -151,7 +151,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             Details = appInfo.CurrentUILocalization.ReleaseNotes;
             // Only one of the three tag fields can be true, since each compares the same status to
             // a different value.
-            IsDeveloperVersion = appInfo.AppReleaseStatus == AppReleaseStatusType.DeveloperVersion;
+            IsDeveloperVersion = appInfo.AppReleaseStatus == AppReleaseStatusType.Developer;
             IsWithdrawn = appInfo.AppReleaseStatus == AppReleaseStatusType.Withdrawn;
             IsUnknown = appInfo.AppReleaseStatus == AppReleaseStatusType.Unknown;
             // Runs after the tag fields are set, so the notifications it raises already carry the
@@ -181,7 +181,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 
             Version = appInfo.Version;
             Details = appInfo.CurrentUILocalization.ReleaseNotes;
-            IsDeveloperVersion = appInfo.AppReleaseStatus == AppReleaseStatusType.DeveloperVersion;
+            IsDeveloperVersion = appInfo.AppReleaseStatus == AppReleaseStatusType.Developer;
             IsWithdrawn = appInfo.AppReleaseStatus == AppReleaseStatusType.Withdrawn;
             IsUnknown = appInfo.AppReleaseStatus == AppReleaseStatusType.Unknown;
             IsLocal = appInfo.DocumentLocation.HasFlag(ItemLocationType.Local);

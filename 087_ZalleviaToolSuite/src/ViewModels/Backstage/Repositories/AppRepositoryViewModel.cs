@@ -128,7 +128,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                     {
                         // A notice is raised only for products the user opted into, whose state is
                         // not Available, and whose newest version is not yet local.
-                        if (product.IsNotificationEnabled.Value && product.InstallationState != Zallevia.ComponentData.Contract.Device.InstallationState.Available && !first.IsLocal)
+                        if (product.IsNotificationEnabled.Value && product.InstallationState != Zallevia.ComponentData.Contract.Device.InstallationState.Remote && !first.IsLocal)
                         {
                             var notification = new SimpleNotification(nameof(Core.Properties.Resources.SuiteCore_AppUpdateCaption), nameof(Core.Properties.Resources.SuiteCore_AppUpdateMessage), first.Version, product.Title);
                             notification.AddNotificationActions(new SimpleNotificationAction(nameof(Core.Properties.Resources.SuiteCore_Show), () =>
@@ -623,10 +623,10 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                                                        {
                                                            switch (e.Action)
                                                            {
-                                                               case AppInfoChangedAction.Changed:
+                                                               case AppInfoChangedAction.Update:
                                                                    UpdateApp(e.AppInfo);
                                                                    break;
-                                                               case AppInfoChangedAction.Removed:
+                                                               case AppInfoChangedAction.Remove:
                                                                    var deletedAppModel = GetAppViewModels(e.AppInfo).FirstOrDefault();
 
                                                                    if (deletedAppModel != null)
@@ -647,7 +647,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                                                                    }
                                                                    
                                                                    break;
-                                                               case AppInfoChangedAction.Added:
+                                                               case AppInfoChangedAction.Add:
                                                                    AddApp(e.AppInfo);
                                                                    break;
                                                            }

@@ -320,7 +320,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 					}
 					else
 					{
-						await _dialogService.ShowMessageDialogAsync(Zallevia.ToolSuite.Properties.Resources.Suite_AutomaticallySearchForUpdateNotPossible, Zallevia.ToolSuite.Properties.Resources.Suite_NoInternetConnection, DialogIcon.NoConnection, DialogButtons.Ok);
+						await _dialogService.ShowMessageDialogAsync(Zallevia.ToolSuite.Properties.Resources.Suite_AutomaticallySearchForUpdateNotPossible, Zallevia.ToolSuite.Properties.Resources.Suite_NoInternetConnection, DialogIcon.Warning, DialogButtons.Ok);
 					}
 				}
 				else
@@ -611,7 +611,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 				break;
 			// Reset removes every node without re-adding; new content is expected to arrive
 			// through later Add events.
-			case ItemListChangeAction.Reset:
+			case ItemListChangeAction.Clear:
 				{
 					// Copied to an array first because removing nodes changes the collection being
 					// iterated.

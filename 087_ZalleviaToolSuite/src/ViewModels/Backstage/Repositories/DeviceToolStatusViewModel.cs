@@ -286,19 +286,19 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                     }
                     // The initial check uses a separate update-info call from the manual search.
                     infos = initialCheck ? await _systemInstances.UpdateManager.GetInitUpdateInfosAsync(EngineeringToolsDocumentTypeGuid) : await _systemInstances.UpdateManager.GetUpdateInfosAsync(EngineeringToolsDocumentTypeGuid);
-                    online = OnlineStatusType.Successful;
+                    online = OnlineStatusType.Ok;
                     Statustext = CoreResources.SuiteCore_TextBlockSearchForUpdates;
                 }
                 catch (ServerUnavailableException)
                 {
-                    online = OnlineStatusType.WebException;
+                    online = OnlineStatusType.ServerNotAvailable;
                 }
                 catch (AggregateException exception)
                 {
                     //only if its a server unavailable exception we show the web exception in the gui
                     if (exception.InnerExceptions.Any(e => e is ServerUnavailableException))
                     {
-                        online = OnlineStatusType.WebException;
+                        online = OnlineStatusType.ServerNotAvailable;
                     }
                     else
                     {
@@ -307,7 +307,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 
                 }
                 // A null result is treated the same as a server failure.
-                if (online != OnlineStatusType.Successful || infos == null)
+                if (online != OnlineStatusType.Ok || infos == null)
                 {
                     Statustext = Resources.Suite_ServerNotAvailiable;
                     IsSearchingForDeviceToolUpdate = false;

@@ -62,7 +62,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 
             Version = firmwareInfo.Version;
             ReleaseNotes = firmwareInfo.CurrentUILocalization.ReleaseNotes;
-            IsDeveloperVersion = firmwareInfo.FirmwareReleaseStatus == FirmwareReleaseStatusType.Development;
+            IsDeveloperVersion = firmwareInfo.FirmwareReleaseStatus == FirmwareReleaseStatusType.Developer;
             IsWithdrawn = firmwareInfo.FirmwareReleaseStatus == FirmwareReleaseStatusType.Withdrawn;
             IsUnknown = firmwareInfo.FirmwareReleaseStatus == FirmwareReleaseStatusType.Unknown;
             IsLocal = firmwareInfo.DocumentLocation.HasFlag(ItemLocationType.Local);
@@ -82,7 +82,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             FirmwareInfo = firmwareInfo;
             Version = firmwareInfo.Version;
             ReleaseNotes = firmwareInfo.CurrentUILocalization.ReleaseNotes;
-            IsDeveloperVersion = firmwareInfo.FirmwareReleaseStatus == FirmwareReleaseStatusType.Development;
+            IsDeveloperVersion = firmwareInfo.FirmwareReleaseStatus == FirmwareReleaseStatusType.Developer;
             IsWithdrawn = firmwareInfo.FirmwareReleaseStatus == FirmwareReleaseStatusType.Withdrawn;
             IsUnknown = firmwareInfo.FirmwareReleaseStatus == FirmwareReleaseStatusType.Unknown;
             IsLocal = firmwareInfo.DocumentLocation.HasFlag(ItemLocationType.Local);
@@ -202,7 +202,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                 // Clears only the Local bit and adds Online when not local; setting true adds
                 // Local without removing Online, so both flags can be present.
                 FirmwareInfo.DocumentLocation = (FirmwareInfo.DocumentLocation & ~ItemLocationType.Local) |
-                                                    (value ? ItemLocationType.Local : ItemLocationType.Online);
+                                                    (value ? ItemLocationType.Local : ItemLocationType.Remote);
                 OnPropertyChanged();
                 // The gated status flags and IsTagged depend on IsLocal, so they are re-raised
                 // whenever it changes.
@@ -335,7 +335,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                 OverwritePrompt = true,
             };
             var dialogResult = await _dialogService.ShowSaveFileDialogAsync(fileDialogViewModel);
-            if (dialogResult == DialogResult.OK && !string.IsNullOrWhiteSpace(fileDialogViewModel.FileName))
+            if (dialogResult == DialogResult.Ok && !string.IsNullOrWhiteSpace(fileDialogViewModel.FileName))
             {
                 var newFirmwareFilePath = fileDialogViewModel.FileName;
 

@@ -141,7 +141,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                     // preference and is skipped, the same as false.
                     if (product.IsNotificationEnabled is {} isEnabled)
                     {
-                        if (isEnabled && product.InstallationState != InstallationState.NotInstalled)
+                        if (isEnabled && product.InstallationState != InstallationState.Remote)
                         {
                             // Items are kept sorted newest first by the comparer in AddFirmware,
                             // so First() is the newest version. A product node only exists while
@@ -290,7 +290,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
         {
             // A product counts as one update when notifications are enabled for it and it is
             // installed. The number of pending versions does not affect the count.
-            UpdateCount = Nodes.SelectMany(pg => pg.Nodes).Count(p => p is {IsNotificationEnabled: true} && p.InstallationState != InstallationState.NotInstalled);
+            UpdateCount = Nodes.SelectMany(pg => pg.Nodes).Count(p => p is {IsNotificationEnabled: true} && p.InstallationState != InstallationState.Remote);
         }
 
         /// <summary>
@@ -706,10 +706,10 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             {
                 switch (e.Action)
                 {
-                    case FirmwareInfoChangedAction.Updated:
+                    case FirmwareInfoChangedAction.Update:
                         UpdateFirmware(e.FirmwareInfo);
                         break;
-                    case FirmwareInfoChangedAction.LocalStatusChanged:
+                    case FirmwareInfoChangedAction.Remove:
                         var viewModel = GetFirmwareViewModels(e.FirmwareInfo).FirstOrDefault();
                         
                         if(viewModel == null)
@@ -721,12 +721,12 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                         // tree. Note that the test reads the item's own model, not the event's
                         // model.
                         if(!viewModel.FirmwareInfo.DocumentLocation.HasFlag(ItemLocationType.Local) && 
-                            !viewModel.FirmwareInfo.DocumentLocation.HasFlag(ItemLocationType.Cloud))
+                            !viewModel.FirmwareInfo.DocumentLocation.HasFlag(ItemLocationType.Remote))
                         {
                             RemoveFirmware(viewModel.FirmwareInfo);
                         }
                         break;
-                    case FirmwareInfoChangedAction.Added:
+                    case FirmwareInfoChangedAction.Add:
                         AddFirmware(e.FirmwareInfo);
                         break;
                 }

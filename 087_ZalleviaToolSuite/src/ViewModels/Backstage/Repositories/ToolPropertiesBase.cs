@@ -550,16 +550,16 @@ public abstract class ToolPropertiesBase : BindableBase
 
                     switch(result)
                     {
-                        case UpdateResult.UpdateConclusion.Failure:
+                        case UpdateResult.UpdateConclusion.Error:
                             Logger.Warn(UpdateErrorMessage(message));
                             _systemInstances.DialogService.ShowMessageDialogAsync(string.Format(ErrorWhileDownloadingUpdatesFormat, message), DownloadFailedCaption, DialogIcon.Error);
                             return false;
 
-                        case UpdateResult.UpdateConclusion.Cancel:
+                        case UpdateResult.UpdateConclusion.Canceled:
                             Logger.Info(UpdateCanceledMessage);
                             return false;
 
-                        case UpdateResult.UpdateConclusion.UpdatePackaged:
+                        case UpdateResult.UpdateConclusion.CreatingPackage:
                             // A packaged update sets IsWaiting, which enables CancelWaitingCommand
                             // and lets the wait callback passed to GetUpdate see it once.
                             IsWaiting = true;
@@ -567,12 +567,12 @@ public abstract class ToolPropertiesBase : BindableBase
                             _systemInstances.DialogService.ShowMessageDialogAsync(message, InstallationDataPreparedMessage, DialogIcon.Information);
                             return false;
 
-                        case UpdateResult.UpdateConclusion.NoDisk:
+                        case UpdateResult.UpdateConclusion.NoDiscSpace:
                             Logger.Info(NoDiskSpaceMessage(message));
                             _systemInstances.DialogService.ShowMessageDialogAsync(string.Format(DiskSpaceRequirementsFormat, message), InstallationProblemMessage, DialogIcon.Warning);
                             return false;
 
-                        case UpdateResult.UpdateConclusion.CloudException:
+                        case UpdateResult.UpdateConclusion.CloudUnderMaintanance:
                             Logger.Info(CloudMaintenanceMessage(message));
                             _systemInstances.DialogService.ShowMessageDialogAsync(string.Format(CloudMaintenanceMessageFormat, message), CloudMaintenanceCaption, DialogIcon.Warning);
                             return false;

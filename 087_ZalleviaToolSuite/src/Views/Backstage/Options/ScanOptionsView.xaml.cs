@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Threading;
-using Zallevia.ToolSuite.Resource;
 using Zallevia.ToolSuite.ViewModels.Backstage.Options;
 using Zallevia.ToolSuite.ViewModels.Backstage.Repositories;
 
