@@ -21,9 +21,37 @@ namespace Zallevia.CustomWindow
         private readonly Dictionary<Guid, string> _deactivatedDialogs = new Dictionary<Guid, string>();
 
         #region Implementation of IDialogService
+        private int _openDialogs;
+
+        /// <summary>
+        /// Raised when a dialog opens, with <see cref="DialogEventArgs"/>: the custom dialog (null for other dialogs) and
+        /// the window it is shown in.
+        /// </summary>
         public event EventHandler DialogOpening;
 
         public event EventHandler DialogClosed;
+
+        /// <summary>
+        /// The suite's main window: the owner of dialogs while several windows are open and none of them is active.
+        /// </summary>
+        public Window MainWindow { get; set; }
+
+        /// <summary>
+        /// Whether a dialog of this service is open.
+        /// </summary>
+        public bool IsDialogOpen => Volatile.Read(ref _openDialogs) > 0;
+
+        private void OnDialogOpening(DialogEventArgs args)
+        {
+            Interlocked.Increment(ref _openDialogs);
+            DialogOpening?.Invoke(this, args);
+        }
+
+        private void OnDialogClosed()
+        {
+            Interlocked.Decrement(ref _openDialogs);
+            DialogClosed?.Invoke(this, EventArgs.Empty);
+        }
 
         public virtual async Task ShowCustomDialogAsync(ICustomDialog customDialog)
         {
@@ -79,7 +107,6 @@ namespace Zallevia.CustomWindow
 
             // With more than one window, or none, a separate modal window is used; with exactly
             // one window the dialog is drawn as an overlay in that window.
-            DialogOpening?.Invoke(this, EventArgs.Empty);
             try
             {
                 if (isMultiWindow)
@@ -93,7 +120,7 @@ namespace Zallevia.CustomWindow
             }
             finally
             {
-                DialogClosed?.Invoke(this, EventArgs.Empty);
+                OnDialogClosed();
             }
         }
 
@@ -292,7 +319,7 @@ namespace Zallevia.CustomWindow
                 activeWindow = GetOwnerWindow(out isMultiWindow);
             }));
 
-            DialogOpening?.Invoke(this, EventArgs.Empty);
+            OnDialogOpening(new DialogEventArgs(null, activeWindow));
             try
             {
                 if (isMultiWindow)
@@ -306,7 +333,7 @@ namespace Zallevia.CustomWindow
             }
             finally
             {
-                DialogClosed?.Invoke(this, EventArgs.Empty);
+                OnDialogClosed();
             }
         }
 
@@ -361,13 +388,13 @@ namespace Zallevia.CustomWindow
         {
             var completed = new TaskCompletionSource<(DialogResult dialogResult, string password)>();
 
-            DialogOpening?.Invoke(this, EventArgs.Empty);
             await Application.Current.Dispatcher.BeginInvoke(new Action(() =>
             {
                 var dialogWindow = new ZalleviaDialogWindow(false)
                 {
                     Owner = GetOwnerWindow(out _)
                 };
+                OnDialogOpening(new DialogEventArgs(null, dialogWindow));
 
                 // A button sets the result and closes the window; closing it otherwise counts as Cancel.
                 dialogWindow.Content = new PasswordDialog(message, caption, DialogButtons.OkCancel, icon, result =>
@@ -391,7 +418,7 @@ namespace Zallevia.CustomWindow
             }
             finally
             {
-                DialogClosed?.Invoke(this, EventArgs.Empty);
+                OnDialogClosed();
             }
         }
         #endregion
@@ -429,6 +456,31 @@ namespace Zallevia.CustomWindow
                 {
                     _deactivatedDialogs[deactivatedDialog.Key] = deactivatedDialog.Value;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Deactivates the dialog with the id: while deactivated it gives the result instead of showing.
+        /// </summary>
+        public void AddDeactivatedDialog(Guid dialogId, string result)
+        {
+            DeactivateDialog(dialogId, result);
+        }
+
+        /// <summary>
+        /// Shows the dialog with the id again.
+        /// </summary>
+        public void RemoveDeactivatedDialog(Guid dialogId)
+        {
+            bool removed;
+            lock (_deactivatedDialogs)
+            {
+                removed = _deactivatedDialogs.Remove(dialogId);
+            }
+
+            if (removed)
+            {
+                DeactivatedDialogsChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -649,6 +701,7 @@ namespace Zallevia.CustomWindow
                 activeWindow.Dispatcher.BeginInvoke(new Action(() =>
                 {
                     dlg = new CustomDialog(customDialog, true, mre, canDeactivate);
+                    OnDialogOpening(new DialogEventArgs(customDialog, window));
                     window.AddFullScreenOverlay(dlg);
                 }));
 
@@ -689,6 +742,7 @@ namespace Zallevia.CustomWindow
                     // Gets the same reset event, so either the dialog content or the window
                     // closing can end the wait.
                     dlg = new CustomDialog(customDialog, false, mre, canDeactivate); ;
+                    OnDialogOpening(new DialogEventArgs(customDialog, dialogWindow));
 
                     this.ShowGrayScreenOverlay();
 
@@ -848,7 +902,7 @@ namespace Zallevia.CustomWindow
             {
                 isMultiWindow = true;
                 // SingleOrDefault throws if more than one window reports IsActive.
-                Window window = Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive);
+                Window window = Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive) ?? MainWindow;
                 if (window != null)
                 {
                     return window;

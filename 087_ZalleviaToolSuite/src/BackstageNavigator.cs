@@ -375,7 +375,7 @@ namespace Zallevia.ToolSuite
                     mainForm.ActivateAsync().WaitEx();
 
                     // open device view
-                    mainForm.OpenDevicesViewAsync().WaitEx();
+                    mainForm.OpenDevicesViewAsync(null).WaitEx();
                 }, DispatcherPriority.Background);
             }
         }

@@ -67,6 +67,7 @@ namespace Zallevia.ToolSuite
     using Zallevia.ToolSuite.Properties;
     using Zallevia.ToolSuite.SDK;
     using Zallevia.ToolSuite.SDK.Busy;
+    using static Zallevia.ProjectModel.Core.Extensions;
     using Zallevia.ToolSuite.SDK.Clipboard;
     using Zallevia.ToolSuite.SDK.Threading;
     using Zallevia.ToolSuite.SDK.Workflows;
@@ -100,6 +101,7 @@ namespace Zallevia.ToolSuite
     using ICommand = System.Windows.Input.ICommand;
     using ICdsWinFormWrapper = Zallevia.CoDeSys.Contract.View.ICdsWinFormWrapper;
     using ICdsMainForm = Zallevia.CoDeSys.Contract.View.ICdsMainForm;
+    using WindowState = System.Windows.WindowState;
 
     public class Bootstrapper : BootstrapperBase
     {
@@ -155,12 +157,13 @@ namespace Zallevia.ToolSuite
             this._openCodesys = openCodesys;
             _logger.Debug("Bootstrapper(IsolationType,bool,int,bool,bool) - Entered constructor.");
             this.CrashReportPath = Path.Combine(Zallevia.ToolSuite.Core.Managers.Settings.PathManager.UserDataPath, "Crash Reports");
-            this.DialogService = new ZalleviaDialogService();
+            var dialogService = new ZalleviaDialogService();
+            this.DialogService = dialogService;
             // The deactivated-dialog map is loaded from settings and written back on every change,
             // so a "don't show again" choice persists.
             Dictionary<Guid, string> deactivatedDialogs = JsonConvert.DeserializeObject<Dictionary<Guid, string>>(SettingsManager.DeactivatedDialogs);
-            this.DialogService.DeactivatedDialogsChanged += (sender, args) => { SettingsManager.DeactivatedDialogs = JsonConvert.SerializeObject(this.DialogService.DeactivatedDialogs); };
-            this.DialogService.InitializeDeactivatedDialogs(deactivatedDialogs);
+            dialogService.DeactivatedDialogsChanged += (sender, args) => { SettingsManager.DeactivatedDialogs = JsonConvert.SerializeObject(dialogService.DeactivatedDialogs); };
+            dialogService.InitializeDeactivatedDialogs(deactivatedDialogs);
 
             // The splash view model may be created on the splash dispatcher, so the service is
             // handed over there asynchronously.
@@ -212,8 +215,8 @@ namespace Zallevia.ToolSuite
 
             this.SystemInstances.ComponentManager.UnhandledException += (sender, args) =>
             {
-                string message = $"UnhandledException: '{args.exception.Exception.Message}'\n{args.exception.StackTrace}";
-                _logger.Error(message, args.exception.Exception);
+                string message = $"UnhandledException: '{args.error.Exception.Message}'\n{args.error.StackTrace}";
+                _logger.Error(message, args.error.Exception);
 
                 this._uiContext.Dispatcher.InvokeAsync(() => this.OnComponentUnhandledException(message, args));
             };
@@ -528,7 +531,7 @@ namespace Zallevia.ToolSuite
             this.CreateAndInitializeTools();
 
             // init function tool. Must be done after tool initialization in order to wait for activation of the function tools.
-            this.SystemInstances.Mediator.NotifyColleagues<bool>("CheckFunctionToolManager", true);
+            this.SystemInstances.Mediator.NotifyColleagues("CheckFunctionToolManager", true);
 
             processLogRunner.Run(() =>
             {
@@ -720,8 +723,8 @@ namespace Zallevia.ToolSuite
             {
                 // Only missing plug-in files or unmet conditions are shown to the user and
                 // reported as handled. Every other load error returns false.
-                if (pluginLoadException.FailingReason == PluginErrorState.PluginFileNotFound ||
-                    pluginLoadException.FailingReason == PluginErrorState.PluginConditionNotMet)
+                if (pluginLoadException.FailingReason == PluginErrorState.PluginImplementationMissing ||
+                    pluginLoadException.FailingReason == PluginErrorState.InvalidStructure)
                 {
                     if (this._splash != null)
                     {
@@ -1461,7 +1464,7 @@ namespace Zallevia.ToolSuite
                 return;
             }
 
-            IToolHost host = this.SystemInstances.ToolManager.GetToolHost(functionTool);
+            Host host = this.SystemInstances.ToolManager.GetToolHost(functionTool);
             if (!(host?.GetHostService<INavigationService>() is HostNavigationService navigationService))
             {
                 return;
@@ -1770,7 +1773,7 @@ namespace Zallevia.ToolSuite
                     var factory = new HandlerFactory(new Uri(base.InstallSystemUrl),
                                                      new Uri(base.CloudSystemUrl + "/"),
                                                      SettingsManager.Proxy,
-                                                     null, null, null, apiToken: BootstrapperBase.ApiToken,
+                                                     null, null, null, null, apiToken: BootstrapperBase.ApiToken,
                                                      datastore: this.Datastore);
 
                     PostReportResult result = await factory.SystemApiHandler.PostReportAsync(errorModel, prog, cancelToken.Token);

@@ -200,11 +200,11 @@ namespace Zallevia.ToolSuite
             var guid = new Guid("{d70405c3-26bf-475a-8995-eb62322c2681}");
             if (installationSelectionViewModel.DontShowAtStartup)
             {
-                _dialogService.AddDeactivatedDialog(guid, "CodesysVersionDialog");
+                (_dialogService as ZalleviaDialogService)?.AddDeactivatedDialog(guid, "CodesysVersionDialog");
             }
             else
             {
-                _dialogService.RemoveDeactivatedDialog(guid);
+                (_dialogService as ZalleviaDialogService)?.RemoveDeactivatedDialog(guid);
             }
         }
 

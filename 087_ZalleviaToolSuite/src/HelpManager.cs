@@ -84,13 +84,13 @@ namespace Zallevia.ToolSuite
 
         //System.Windows.Forms.Help.ShowHelp is missing "NotTopMost" so we extended it to do that
         public static void ShowNonTopMostHelp([System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2000:DisposeObjectsBeforeLosingScope", Justification = "Form has to be live while showing a help window with a URL")] string url) // help can't be shown without having a parent control which delivers access to the window handle...
-            => Help.ShowHelp(new Form(), url);
+            => System.Windows.Forms.Help.ShowHelp(new Form(), url);
 
         /// <summary>
         /// Same as the single-argument overload, but passes a HelpNavigator command and its
         /// parameter through.
         /// </summary>
         public static void ShowNonTopMostHelp([System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2000:DisposeObjectsBeforeLosingScope", Justification = "Form has to be live while showing a help window with a URL")] string url, HelpNavigator command, object parameter)
-            => Help.ShowHelp(new Form(), url, command, parameter);
+            => System.Windows.Forms.Help.ShowHelp(new Form(), url, command, parameter);
     }
 }

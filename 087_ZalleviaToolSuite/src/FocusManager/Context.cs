@@ -31,7 +31,7 @@ namespace Zallevia.ToolSuite.FocusManager
             // call order; failures are only logged.
             _taskRunner = new SynchronizedTaskRunner(
                 exception => _logger.Error(() => $"'{exception.Message}' in Context task runner!", exception),
-                continuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
+                defaultContinuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
         }
 
         public event EventHandler SuiteContextChanged;

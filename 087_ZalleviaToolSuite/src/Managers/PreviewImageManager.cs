@@ -72,7 +72,7 @@ namespace Zallevia.ToolSuite.Managers
 
         private void ProjectManagerOnMetadataChanged(object sender, PropertyChangedEventArgs eventArgs)
         {
-            if (eventArgs.PropertyName.Equals(nameof(IProjectMetadata.PreviewImage)))
+            if (eventArgs.PropertyName.Equals("PreviewImage"))
             {
                 CheckUpdateAllowed();
                 RefreshPreviewImage();

@@ -73,7 +73,7 @@ namespace Zallevia.ToolSuite.Managers
                     message,
                     Properties.Resources.Suite_ProjectFileAlreadyExistsMessageCaption,
                     DialogIcon.Question,
-                    DialogButtons.OkCancel) != DialogResult.Ok)
+                    DialogButtons.OkCancel) != (int)DialogResult.Ok)
             {
                 return false;
             }
@@ -95,7 +95,7 @@ namespace Zallevia.ToolSuite.Managers
                     convertMessage,
                     Properties.Resources.Suite_ConversionRequiredCaption,
                     DialogIcon.Information,
-                    DialogButtons.OkCancel) != DialogResult.Ok)
+                    DialogButtons.OkCancel) != (int)DialogResult.Ok)
                 {
                     return null;
                 }

@@ -590,7 +590,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
                     Resources.Suite_UpdateRequired,
                     DialogIcon.Information,
                     DialogButtons.OkCancel);
-                if (decision != DialogResult.Cancel)
+                if (decision != (int)DialogResult.Cancel)
                 {
                     await systemInstances.MainNavigator.NavigateToBackstageAsync(new Uri($"backstage:repositories/{(isPluginIncompatible ? "plugins" : "extensions")}"));
                 }

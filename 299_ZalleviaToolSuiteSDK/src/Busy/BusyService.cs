@@ -180,7 +180,7 @@ namespace Zallevia.ToolSuite.SDK.Busy
         /// <summary>
         /// All constraints of the given reasons together.
         /// </summary>
-        public static AppConstraints GetAppConstraints(IEnumerable<BusyReason> reasons)
+        public static AppConstraints GetAppConstraints(this IEnumerable<BusyReason> reasons)
         {
             return (reasons ?? System.Linq.Enumerable.Empty<BusyReason>())
                 .OfType<AppReason>()

@@ -42,5 +42,17 @@ namespace Zallevia.ToolSuite.SDK.Threading
             }
             return dispatcher.InvokeAsync(function).Task.Unwrap();
         }
+
+        /// <summary>
+        /// Runs the function now when called on the dispatcher's thread, else queues it there; the task gives its result.
+        /// </summary>
+        public static Task<TResult> InvokeAsyncIfRequired<TResult>(this Dispatcher dispatcher, Func<TResult> function)
+        {
+            if (dispatcher.CheckAccess())
+            {
+                return Task.FromResult(function());
+            }
+            return dispatcher.InvokeAsync(function).Task;
+        }
     }
 }

@@ -18,7 +18,7 @@ namespace Zallevia.ToolSuite.Managers.FunctionTool
 {
     public static class FunctionToolEnumExtensions
     {
-        private static Guid codesysGuid = Constants.ToolSuiteConstants.ToolGuid.CodeSys;
+        private static Guid codesysGuid = Core.Constants.ToolSuiteConstants.ToolGuid.CodeSys;
         private static string CodeSysName = "CODESYS";
 
         /// <summary>
@@ -113,9 +113,9 @@ namespace Zallevia.ToolSuite.Managers.FunctionTool
                     new DocumentInfo[] { functionToolInfo.Info }, 
                     prog, 
                     cancellationToken,
-                    onInstall: null,
-                    afterAllInstalled: null,
-                    silentUpdate: false));
+                    null,
+                    null,
+                    false));
 
             // None means success; every other result closes the progress dialog, and a user abort
             // shows no message.

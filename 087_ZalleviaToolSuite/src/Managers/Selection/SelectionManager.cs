@@ -34,8 +34,8 @@ namespace Zallevia.ToolSuite.Managers.Selection
         /// Enumeration of items being selected
         /// </summary>
         public IEnumerable<SelectableTopologyItemViewModelBase> SelectedItems => _selectedItems.Synchronized(
-            lockEntry: () => _lock.EnterReadLock(),
-            lockExit: () => _lock.ExitReadLock());
+            enter: () => _lock.EnterReadLock(),
+            exit: () => _lock.ExitReadLock());
 
         /// <summary>
         /// Taken under the read lock so the count is never read in the middle of an update.

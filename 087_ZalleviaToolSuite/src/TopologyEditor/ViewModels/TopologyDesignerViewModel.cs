@@ -57,7 +57,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
     {
         private readonly ILog _logger;
         private readonly UIContext _uiContext = UIContext.FromCurrentThread();
-        private readonly SynchronizedTaskRunner _activateComponentRunner = new SynchronizedTaskRunner(additionalTaskOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
+        private readonly SynchronizedTaskRunner _activateComponentRunner = new SynchronizedTaskRunner(defaultContinuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
 
         private readonly SystemInstances _systemInstances;
         private readonly IComponentManager _componentManager;

@@ -95,7 +95,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                         string.Format(Properties.Resources.Suite_UpdateUpdateAvail, UpdateInfo.Version),
                         Properties.Resources.Suite_UpdateUpdateCaption,
                         DialogIcon.Warning,
-                        DialogButtons.YesNo) != DialogResult.Yes)
+                        DialogButtons.YesNo) != (int)DialogResult.Yes)
                 {
                     return;
                 }

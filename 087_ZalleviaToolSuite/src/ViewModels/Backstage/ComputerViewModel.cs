@@ -222,7 +222,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage {
 					string.Format(Resources.Suite_ProjectFileAlreadyExistsMessage, Path.GetFileName(targetFileName), Path.GetDirectoryName(targetFileName)),
 					Resources.Suite_ProjectFileAlreadyExistsMessageCaption,
 					DialogIcon.Warning,
-					DialogButtons.YesNo) == DialogResult.No) {
+					DialogButtons.YesNo) == (int)DialogResult.No) {
 					return false;
 				}
 			} else {
@@ -233,7 +233,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage {
 						string.Format(Resources.Suite_ProjectFileAlreadyExistsMessage, Path.GetFileName(targetFileName), Path.GetDirectoryName(targetFileName)),
 						Resources.Suite_ProjectFileAlreadyExistsMessageCaption,
 						DialogIcon.Warning,
-						DialogButtons.YesNo) == DialogResult.No) {
+						DialogButtons.YesNo) == (int)DialogResult.No) {
 						return false;
 					}
 

@@ -72,7 +72,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage {
 
 			// A fresh info view model is built on every visit so it shows the project that is
 			// current at that moment; the commands are created once and reused.
-			ProjectInfoViewModel = new ProjectInfoViewModel(ProjectManager.CurrentProject) {
+			ProjectInfoViewModel = new ProjectInfoViewModel(ProjectManager.CurrentProject as IProjectMetadata) {
 				IsEditable = true,
 				UseOwnImageCommand = _useOwnImageCommand ?? (_useOwnImageCommand = new AsyncRelayCommand(ExecuteUseOwnImageCommandAsync)),
 				RemoveImageCommand = _removeImageCommand ?? (_removeImageCommand = new RelayCommand(ExecuteRemoveImageCommandAsync))

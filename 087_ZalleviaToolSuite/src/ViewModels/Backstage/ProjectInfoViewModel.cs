@@ -47,7 +47,10 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
 
             // An empty property name tells bindings that every property may have changed, so any
             // metadata change refreshes the whole panel.
-            _projectInformation.PropertyChanged += (sender, s) => OnPropertyChanged(string.Empty);
+            if (_projectInformation is INotifyPropertyChanged notifyingProjectInformation)
+            {
+                notifyingProjectInformation.PropertyChanged += (sender, s) => OnPropertyChanged(string.Empty);
+            }
 
             Description = _projectInformation.Description;
             if (_projectInformation.Location != null)

@@ -748,7 +748,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                         Resources.Suite_CodesysIntallationConfirmationContent,
                         Resources.Suite_CodesysInstallationConfirmationCaption,
                         DialogIcon.Question,
-                        Zallevia.Suite.Design.DialogButtons.OkCancelDialogButtons) == DialogResult.Ok)
+                        Zallevia.Suite.Design.DialogButtons.OkCancelDialogButtons) == (int)DialogResult.Ok)
                 {
                     // Cancel stays disabled until download info is available. The cancel handler
                     // disables it again, so a second cancel cannot be requested.
