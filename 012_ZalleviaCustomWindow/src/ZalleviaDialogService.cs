@@ -468,6 +468,24 @@ namespace Zallevia.CustomWindow
         }
 
         /// <summary>
+        /// Shows all deactivated dialogs again (the suite's options page).
+        /// </summary>
+        public void RestoreDeactivatedDialogs()
+        {
+            bool removed;
+            lock (_deactivatedDialogs)
+            {
+                removed = _deactivatedDialogs.Count > 0;
+                _deactivatedDialogs.Clear();
+            }
+
+            if (removed)
+            {
+                DeactivatedDialogsChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
         /// Shows the dialog with the id again.
         /// </summary>
         public void RemoveDeactivatedDialog(Guid dialogId)

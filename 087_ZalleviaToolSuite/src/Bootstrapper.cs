@@ -69,6 +69,7 @@ namespace Zallevia.ToolSuite
     using Zallevia.ToolSuite.SDK.Busy;
     using static Zallevia.ProjectModel.Core.Extensions;
     using Zallevia.ToolSuite.SDK.Clipboard;
+    using Zallevia.ToolSuite.SDK.Enumerable;
     using Zallevia.ToolSuite.SDK.Threading;
     using Zallevia.ToolSuite.SDK.Workflows;
     using Zallevia.ToolSuite.Shortcuts;

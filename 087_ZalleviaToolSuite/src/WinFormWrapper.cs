@@ -25,7 +25,7 @@ public class WinFormWrapper : CoDeSys.Contract.View.ICdsWinFormWrapper
     /// </summary>
     private void _window_StateChanged(object sender, EventArgs e)
     {
-        _windowState = _window.WindowState;
+        _windowState = (WindowState)_window.WindowState;
     }
 
     public IntPtr Handle { get; private set; }
@@ -133,7 +133,7 @@ public class WinFormWrapper : CoDeSys.Contract.View.ICdsWinFormWrapper
 
             if (_uiContext.Dispatcher.CheckAccess())
             {
-                _window.WindowState = value;
+                _window.WindowState = (System.Windows.WindowState)value;
                 _windowState = value;
                 return;
             }
@@ -167,7 +167,7 @@ public class WinFormWrapper : CoDeSys.Contract.View.ICdsWinFormWrapper
 
             if (_window != null)
             {
-                _windowState = _window.WindowState;
+                _windowState = (WindowState)_window.WindowState;
 
                 // The native handle exists only after the window has loaded. Until then Handle
                 // stays zero and is filled in by the Loaded handler.

@@ -7,6 +7,13 @@ namespace Zallevia.Notifications.PlugInSide
     {
         private readonly Action _action;
 
+        /// <summary>
+        /// An action that only carries its name (the suite's test notifications of its options page).
+        /// </summary>
+        public SimpleNotificationAction(string name) : this(name, null)
+        {
+        }
+
         public SimpleNotificationAction(string name, Action action)
         {
             Name = name;

@@ -11,6 +11,12 @@ namespace Zallevia.ToolSuite.SDK
     /// </summary>
     public abstract class BindableBase : INotifyPropertyChanged
     {
+        /// <summary>
+        /// The object derived classes lock on to read their fields from any thread (the suite's cloud import tree
+        /// reads its nodes' fields under it).
+        /// </summary>
+        protected object Lock { get; } = new object();
+
         #region INotifyPropertyChanged implementation
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace Zallevia.CustomWindow.BackstageViewModels;
 
 // Declared nowhere in the checkout; written from IBackstageViewModel and from the suite's
 // backstage pages that derive from it (title, caption, icon, content, badge, sub items, click
-// command, navigation).
+// command, navigation, tool tip).
 
 /// <summary>
 /// One entry of the backstage (file menu): a page with title, icon and content, optionally
@@ -27,7 +27,8 @@ public class BackstageItemViewModel : INotifyPropertyChanged
     private ObservableCollection<BackstageItemViewModel> _subItems;
     private string _caption;
     private int _captionWidth;
-    private RelayCommand _clickCommand;
+    private System.Windows.Input.ICommand _clickCommand;
+    private string _toolTip;
 
     public event PropertyChangedEventHandler PropertyChanged;
 
@@ -52,9 +53,14 @@ public class BackstageItemViewModel : INotifyPropertyChanged
     /// </summary>
     public bool IsButton { get; set; }
 
-    public RelayCommand ClickCommand { get => _clickCommand; set => Set(ref _clickCommand, value); }
+    public System.Windows.Input.ICommand ClickCommand { get => _clickCommand; set => Set(ref _clickCommand, value); }
 
     public object Icon { get => _icon; set => Set(ref _icon, value); }
+
+    /// <summary>
+    /// The entry's tool tip, e.g. why it is disabled (null: none).
+    /// </summary>
+    public string ToolTip { get => _toolTip; set => Set(ref _toolTip, value); }
 
     public object Content { get => _content; set => Set(ref _content, value); }
 

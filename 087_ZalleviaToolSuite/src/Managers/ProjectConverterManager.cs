@@ -161,7 +161,7 @@ namespace Zallevia.ToolSuite.Managers
                 targetPath = Path.Combine(targetDirectory, Path.GetFileName(fileDialogViewModel.FileName));
 
                 var fileAccess = new WindowsFileAccess();
-                if (File.Exists(selectedPath))
+                if (System.IO.File.Exists(selectedPath))
                 {
                     // existing file selected
                     _log.Info($"File exists already {selectedPath}");
@@ -395,7 +395,7 @@ namespace Zallevia.ToolSuite.Managers
         /// </summary>
         public static bool IsEthercatMaster(SuiteComponent component)
         {
-            foreach (var con in component.GetConnectors(Zallevia.ComponentData.Contract.ConnectorRole.OutConnector, ConnectionTypes.EtherCatConnectionTypeId).Safe())
+            foreach (var con in component.GetConnectors(Zallevia.ComponentData.Contract.ConnectorRole.ECOut, ConnectionTypes.EtherCatConnectionTypeId).Safe())
             {
                 if (!component.Connections
                     .Where(conn => conn.SourceConnector.Name == con.Name || conn.TargetConnector.Name == con.Name).Any()
@@ -717,9 +717,9 @@ namespace Zallevia.ToolSuite.Managers
                 var inCon = comp.MainEngineeringComponent.Connectors.FirstOrDefault(con => con.Role == ConnectorRole.ECIn);
                 if (inCon != null && inCon.ParameterSet != null)
                 {
-                    if (inCon.ParameterSet.Any(par => par.Name == _codesysGuid))
+                    if (inCon.ParameterSet.Parameters.Any(par => par.Name == _codesysGuid))
                     {
-                        var parameter = inCon.ParameterSet.First(par => par.Name == _codesysGuid);
+                        var parameter = inCon.ParameterSet.Parameters.First(par => par.Name == _codesysGuid);
                         if (node.ObjectGuid == parameter.GetValue<Guid>())
                         {
 
@@ -750,13 +750,13 @@ namespace Zallevia.ToolSuite.Managers
         {
             // This throws if the component has no in-connector. A null component is passed through
             // as a null connector, which is then ignored.
-            var inConnector = suiteComponent?.MainEngineeringComponent.Connectors.First(con => con.Role == Zallevia.ComponentData.Contract.ConnectorRole.InConnector);
+            var inConnector = suiteComponent?.MainEngineeringComponent.Connectors.First(con => con.Role == Zallevia.ComponentData.Contract.ConnectorRole.ECIn);
             SetCodesysGuidInInConnector(nodeGuid, inConnector);
             if (suiteComponent?.ImportComponents != null
                 && suiteComponent.ImportComponents.Count > 0)
             {
                 var importEngComp = suiteComponent.ImportComponents[0];
-                var importInConnector = importEngComp.Connectors.FirstOrDefault(con => con.Role == Zallevia.ComponentData.Contract.ConnectorRole.InConnector);
+                var importInConnector = importEngComp.Connectors.FirstOrDefault(con => con.Role == Zallevia.ComponentData.Contract.ConnectorRole.ECIn);
                 SetCodesysGuidInInConnector(nodeGuid, importInConnector);
             }
         }
@@ -765,7 +765,7 @@ namespace Zallevia.ToolSuite.Managers
         {
             if (inConnector != null)
             {
-                if (!inConnector.ParameterSet.Any(par => par.Name == EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceObjectIdParameter))
+                if (!inConnector.ParameterSet.Parameters.Any(par => par.Name == EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceObjectIdParameter))
                 {
                     inConnector.ParameterSet.AddParameter(EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceObjectIdParameter, nodeGuid); // Parameter is underscored by TVS
                 }

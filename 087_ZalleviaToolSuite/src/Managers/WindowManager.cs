@@ -7,6 +7,7 @@ namespace Zallevia.ToolSuite.Managers
     using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Interop;
+    using System.Windows.Media;
 
     using log4net;
 

@@ -398,6 +398,18 @@ namespace Zallevia.ToolSuite.Properties {
             }
         }
         
+        public static string Suite_BadCODESYSVersionCaption {
+            get {
+                return ResourceManager.GetString("Suite_BadCODESYSVersionCaption", resourceCulture);
+            }
+        }
+        
+        public static string Suite_BadCODESYSVersionOnProjectLoad {
+            get {
+                return ResourceManager.GetString("Suite_BadCODESYSVersionOnProjectLoad", resourceCulture);
+            }
+        }
+        
         public static string Suite_BackendBadRequest {
             get {
                 return ResourceManager.GetString("Suite_BackendBadRequest", resourceCulture);
@@ -473,6 +485,12 @@ namespace Zallevia.ToolSuite.Properties {
         public static string Suite_ClickToSaveCopy {
             get {
                 return ResourceManager.GetString("Suite_ClickToSaveCopy", resourceCulture);
+            }
+        }
+        
+        public static string Suite_CloseScan {
+            get {
+                return ResourceManager.GetString("Suite_CloseScan", resourceCulture);
             }
         }
         
@@ -1793,6 +1811,12 @@ namespace Zallevia.ToolSuite.Properties {
         public static string Suite_InitializePluginErrorMessage {
             get {
                 return ResourceManager.GetString("Suite_InitializePluginErrorMessage", resourceCulture);
+            }
+        }
+        
+        public static string Suite_InstalledCODESYSVersion {
+            get {
+                return ResourceManager.GetString("Suite_InstalledCODESYSVersion", resourceCulture);
             }
         }
         

@@ -143,7 +143,7 @@ namespace Zallevia.ToolSuite.Shortcuts
         private void ExecuteAction(IActionService actionService, KeyDataForAction keyDataForAction)
         {
             // While a dialog is open, no shortcut action runs.
-            if ((_systemInstances.DialogService as ZalleviaDialogService)?.IsDialogOpen == true)
+            if ((_systemInstances.DialogService as Zallevia.CustomWindow.ZalleviaDialogService)?.IsDialogOpen == true)
             {
                 return;
             }

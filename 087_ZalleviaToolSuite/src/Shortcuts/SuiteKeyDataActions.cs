@@ -263,7 +263,7 @@ namespace Zallevia.ToolSuite.Shortcuts
 
         private void ChangeTabAction(KeyData keyData)
         {
-            if (_systemInstances.SuiteContext.ActiveContext.NavigationUrl.IsNavigationKeyInNavigationUrls(WorkSpaceViewModel.AllWorkspaceNavigationKeys))
+            if (ViewModelExtension.IsNavigationKeyInNavigationUrls(_systemInstances.SuiteContext.ActiveContext.NavigationUrl, WorkSpaceViewModel.AllWorkspaceNavigationKeys))
             {
                 // The flag gives the direction: true moves forward and false moves backward. The
                 // tab only changes when a workspace navigation key is active.
@@ -273,7 +273,7 @@ namespace Zallevia.ToolSuite.Shortcuts
 
         private void ChangeTabBackwardsAction(KeyData keyData)
         {
-            if (_systemInstances.SuiteContext.ActiveContext.NavigationUrl.IsNavigationKeyInNavigationUrls(WorkSpaceViewModel.AllWorkspaceNavigationKeys))
+            if (ViewModelExtension.IsNavigationKeyInNavigationUrls(_systemInstances.SuiteContext.ActiveContext.NavigationUrl, WorkSpaceViewModel.AllWorkspaceNavigationKeys))
             {
                 _systemInstances.Mediator.NotifyColleagues("ChangeTabInCurrentSidebar", false);
             }
@@ -334,7 +334,7 @@ namespace Zallevia.ToolSuite.Shortcuts
 
         private void ChangePanesAction(KeyData keyData)
         {
-            if (_systemInstances.SuiteContext.ActiveContext.NavigationUrl.IsNavigationKeyInNavigationUrls(
+            if (ViewModelExtension.IsNavigationKeyInNavigationUrls(_systemInstances.SuiteContext.ActiveContext.NavigationUrl, 
                 WorkSpaceViewModel.AllWorkspaceNavigationKeys))
             {
                 _systemInstances.Mediator.NotifyColleagues("FocusNextArea", true);
@@ -349,7 +349,7 @@ namespace Zallevia.ToolSuite.Shortcuts
 
         private void ChangePanesBackwardsAction(KeyData keyData)
         {
-            if (_systemInstances.SuiteContext.ActiveContext.NavigationUrl.IsNavigationKeyInNavigationUrls(
+            if (ViewModelExtension.IsNavigationKeyInNavigationUrls(_systemInstances.SuiteContext.ActiveContext.NavigationUrl, 
                 WorkSpaceViewModel.AllWorkspaceNavigationKeys))
             {
                 _systemInstances.Mediator.NotifyColleagues("FocusNextArea", false);

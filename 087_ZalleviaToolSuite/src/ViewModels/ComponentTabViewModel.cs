@@ -61,6 +61,14 @@ namespace Zallevia.ToolSuite.ViewModels
 
         public ICommand CloseAllButThisCommand { get; set; }
 
+        /// <summary>
+        /// Brings the tab forward again when its component is opened a second time.
+        /// </summary>
+        public void Activate()
+        {
+            IsSelected = true;
+        }
+
         private void ComponentToolManager_ComponentToolDestroying(object sender, SuiteComponent e)
         {
             // The event is raised for every component; only this tab's component detaches its

@@ -171,7 +171,7 @@ namespace Zallevia.ToolSuite.ViewModels
             var viewService = await tool.GetServiceAsync<IWpfViewProviderService>();
             if (mainView != null && viewService != null)
             {
-                var frameworkElement = await viewService.GetViewAsync(mainView.View.ViewGuid);
+                var frameworkElement = await viewService.GetViewAsync(mainView.View.ViewGuid, 0);
                 var iconKey = mainView.IconKey;
                 var tabViewModel = new TabViewModel
                 {
@@ -947,6 +947,14 @@ namespace Zallevia.ToolSuite.ViewModels
             }
         }
 
+        /// <summary>
+        /// The tab shortcuts (next and previous tab of the sidebar) are registered with the suite's others in
+        /// SuiteKeyDataActions; as the main window's, this registration has nothing of its own.
+        /// </summary>
+        private void RegisterShortcuts()
+        {
+        }
+
         private ComponentTabViewModel CreateComponentTab(SuiteComponent component, object content)
         {
             var componentTabViewModel = new ComponentTabViewModel(_systemInstances, component)
@@ -976,7 +984,7 @@ namespace Zallevia.ToolSuite.ViewModels
         /// </summary>
         public bool IsCurrentContextScanTab()
         {
-            if (_systemInstances.SuiteContext.ActiveContext.NavigationUrl.IsNavigationKeyInNavigationUrl("Scanlist"))
+            if (ViewModelExtension.IsNavigationKeyInNavigationUrl(_systemInstances.SuiteContext.ActiveContext.NavigationUrl, "Scanlist"))
             {
                 return true;
             }

@@ -56,6 +56,7 @@ using IdentityModel.OidcClient.Results;
 using Zallevia.Sampling;
 using Application = System.Windows.Application;
 using IdentityModel;
+using WindowState = System.Windows.WindowState;
 
 namespace Zallevia.ToolSuite.ViewModels;
 
@@ -87,7 +88,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
         _systemInstances.ProjectManager.MetadataChanged += (s, e) =>
         {
             // Only a rename changes the title; other metadata changes are ignored.
-            if (e.PropertyName == nameof(ProjectManifest.Name))
+            if (e.PropertyName == nameof(IProjectMetadata.Name))
             {
                 UpdateWindowTitle(_systemInstances.ProjectManager.CurrentProject!.IsDirty);
             }
@@ -108,7 +109,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
             {
                 Reset();
                 return true;
-            }).Task, handleExceptions: false);
+            }).Task);
         RegisterShortCuts();
 
         StatusBarViewModel = new StatusBarViewModel(_systemInstances);
@@ -168,7 +169,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
     {
         // Automatic sign-in only happens after a past success, so a first start never opens the
         // sign-in browser unasked.
-        if (Settings.Default.HasSuccessfulLogin)
+        if (Properties.Settings.Default.HasSuccessfulLogin)
         {
             LoginAsync();
         }
@@ -372,13 +373,13 @@ public class MainWindowViewModel : BindableBase, IDisposable
     {
         var mappedDictionary = new Dictionary<string, string>();
 
-        var languageConfig = configurationList.First(w => w.Type == ConfigurationType.Application).Configurations[0];
+        var languageConfig = configurationList.First(w => w.Type == ConfigurationType.Language).Configurations[0];
         mappedDictionary.Add("ApplicationLanguage", languageConfig!.Value!);
 
-        var renderTierConfig = configurationList.First(w => w.Type == ConfigurationType.PerformanceCounter).Configurations[1];
+        var renderTierConfig = configurationList.First(w => w.Type == ConfigurationType.AutomationSuiteApplication).Configurations[1];
         mappedDictionary.Add("RenderTier", renderTierConfig!.Value!);
 
-        var osConfiguration = configurationList.Where(w => w.Type == ConfigurationType.OperatingSystem);
+        var osConfiguration = configurationList.Where(w => w.Type == ConfigurationType.SystemInformation);
         foreach (var configuration in osConfiguration)
         {
             switch (configuration.Configurations.First(f => f.Key == "Index").Value)
@@ -400,14 +401,14 @@ public class MainWindowViewModel : BindableBase, IDisposable
         }
 
         var autoIdentifier = "_Version";
-        var versionsConfiguration = configurationList.Where(w => w.Type == ConfigurationType.Tools);
+        var versionsConfiguration = configurationList.Where(w => w.Type == ConfigurationType.AutomationSuiteEngineeringTool);
         foreach (var configuration in versionsConfiguration)
         {
             // Keys take the form "<name>_Version", for example "Designer_Version".
             mappedDictionary.Add($"{configuration.Configurations[0].Value}{autoIdentifier}", configuration.Configurations[1].Value!);
         }
 
-        var pluginVersionsConfiguration = configurationList.Where(w => w.Type == ConfigurationType.Plugins);
+        var pluginVersionsConfiguration = configurationList.Where(w => w.Type == ConfigurationType.AutomationSuiteFunctionTool);
         foreach (var configuration in pluginVersionsConfiguration)
         {
             mappedDictionary.Add($"{configuration.Configurations[0].Value}{autoIdentifier}", configuration.Configurations[1].Value!);
@@ -824,8 +825,8 @@ public class MainWindowViewModel : BindableBase, IDisposable
                         Resources.Suite_Login, DialogIcon.Warning, DialogButtons.Ok);
                 }
 
-                Settings.Default.HasSuccessfulLogin = false;
-                Settings.Default.Save();
+                Properties.Settings.Default.HasSuccessfulLogin = false;
+                Properties.Settings.Default.Save();
 
                 _authClient = null;
                 Username = null;
@@ -841,8 +842,8 @@ public class MainWindowViewModel : BindableBase, IDisposable
 
             bool refreshStatus = false;
             // The saved flag lets the constructor sign in again at the next start without a click.
-            Settings.Default.HasSuccessfulLogin = true;
-            Settings.Default.Save();
+            Properties.Settings.Default.HasSuccessfulLogin = true;
+            Properties.Settings.Default.Save();
             // Token source shared with other components through "TokenHandlerChanged". Passing
             // false returns the cached token; passing true exchanges the refresh token first. A
             // failed refresh still overwrites both tokens with whatever the result holds, and it
@@ -865,7 +866,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
             };
 
             var systemApi = _systemInstances.Create<ISystemApiHandler>();
-            var userInfo = await systemApi.GetUserInfoAsync(RefreshHandler);
+            var userInfo = await systemApi.GetUserInfoAsync(RefreshHandler, System.Threading.CancellationToken.None);
 
             // If user info reports a different email than the "upn" claim, the claim value becomes
             // the display name; otherwise the server's name is used.

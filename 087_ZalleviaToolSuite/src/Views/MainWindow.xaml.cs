@@ -45,7 +45,7 @@ namespace Zallevia.ToolSuite.Views
         /// <summary>
         /// Built once per window from an embedded resource and reused for every Space press.
         /// </summary>
-        private readonly Cursor _openHandCursor = CursorHelper.FromByteArray(Resources.HandOpened);
+        private readonly Cursor _openHandCursor = CursorHelper.FromByteArray(Properties.Resources.HandOpened);
 
         #endregion
 
@@ -258,7 +258,7 @@ namespace Zallevia.ToolSuite.Views
 
                 if (hitTest != null)
                 {
-                    var focusedElement = FocusManager.GetFocusedElement(this);
+                    var focusedElement = System.Windows.Input.FocusManager.GetFocusedElement(this);
                     // When the designer itself has focus it is assumed to handle Space, so no
                     // override is set here.
                     if (TopologyDesigner == focusedElement)

@@ -38,7 +38,7 @@ namespace Zallevia.ToolSuite.Workflows
             await SuspendProgressAsync();
             try
             {
-                var dialogResult = await _dialogService.ShowMessageDialogAsync(message, caption, severity,
+                var dialogResult = await _dialogService.ShowMessageDialogAsync(message, caption, GetDialogIcon(severity),
                     GetDialogButtons(options));
                 // Maps the pressed button back by id; returns null when no option carries that id,
                 // for example when the dialog is closed without a button.
@@ -142,7 +142,7 @@ namespace Zallevia.ToolSuite.Workflows
             IEnumerable<MessageOption> messageOptions, MessageOption defaultResult = null)
         {
             var (dialogResult, pwd) =
-                await _dialogService.ShowPasswordDialogAsync(message, caption, severity);
+                await _dialogService.ShowPasswordDialogAsync(message, caption, GetDialogIcon(severity));
             return (pwd, GetMessageOption(dialogResult));
         }
 
@@ -154,7 +154,7 @@ namespace Zallevia.ToolSuite.Workflows
             // The login dialog always shows Login and Cancel buttons; the messageOptions passed in
             // are not used to build buttons.
             var viewModel = new ExtendedPasswordViewModel(message, caption, null, null, DialogButtons.LoginCancel,
-                severity, false, null, null);
+                GetDialogIcon(severity), false, null);
             var (dialogResult, username, password) = await _dialogService.ShowExtendedPasswordDialogAsync(viewModel);
             return (username, password, GetMessageOption(dialogResult));
         }
@@ -171,7 +171,7 @@ namespace Zallevia.ToolSuite.Workflows
             // it.
             viewModel = new ExtendedPasswordViewModel(message, caption,
                 null, null, DialogButtons.LoginCancel,
-                severity, false, null, null);
+                GetDialogIcon(severity), false, null);
 
             var (dialogResult, username, password) = await _dialogService.ShowExtendedPasswordDialogAsync(viewModel);
             return (username, password, GetMessageOption(dialogResult));
@@ -185,6 +185,25 @@ namespace Zallevia.ToolSuite.Workflows
         {
             return messageOptions.Select(option =>
                 new DialogButton(option.Label, option.Id, option.IsDefault, option.IsCancel)).ToArray();
+        }
+
+        /// <summary>
+        /// The dialog icon of a severity, as the device services tool's message handler gives it.
+        /// </summary>
+        private static DialogIcon GetDialogIcon(SeverityLevel severity)
+        {
+            switch (severity)
+            {
+                case SeverityLevel.Question:
+                    return DialogIcon.Question;
+                case SeverityLevel.Warning:
+                    return DialogIcon.Warning;
+                case SeverityLevel.Error:
+                case SeverityLevel.Critical:
+                    return DialogIcon.Error;
+                default:
+                    return DialogIcon.Information;
+            }
         }
 
         private static MessageOption GetMessageOption(DialogResult dialogResult)

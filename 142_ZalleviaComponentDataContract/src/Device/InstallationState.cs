@@ -14,6 +14,16 @@ namespace Zallevia.ComponentData.Contract.Device {
     /// <summary>
     /// The actual installed version is an remote version.
     /// </summary>
-    Remote = 2
+    Remote = 2,
+    // States the suite program's repository pages (087) name besides the three above. Chosen because no file names
+    // their values: after the values above.
+    /// <summary>
+    /// Some, but not the newest, versions are installed.
+    /// </summary>
+    PartiallyInstalled = 3,
+    /// <summary>
+    /// The state is not known yet.
+    /// </summary>
+    Undefined = 4
   }
 }

@@ -27,6 +27,17 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
 
         public ToolSuiteProject ToolSuiteProject { get; }
 
+        /// <summary>
+        /// The project's tools that are not installed here; empty unless the loader fills it.
+        /// </summary>
+        public IEnumerable<Tool> MissingFunctionTools { get; set; } = Enumerable.Empty<Tool>();
+
+        /// <summary>
+        /// The CODESYS program files the project carries, with the CODESYS version each was saved with; empty unless
+        /// the loader fills it.
+        /// </summary>
+        public IEnumerable<ProgramFileImport> ProgramFileImports { get; set; } = Enumerable.Empty<ProgramFileImport>();
+
         public void DisableTool(Guid toolGuid)
         {
             // The set is created on first use; adding the same Guid twice keeps a single entry.

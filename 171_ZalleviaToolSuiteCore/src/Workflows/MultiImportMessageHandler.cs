@@ -20,7 +20,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
         /// Neither argument is checked here; a null allowed-levels array throws on the first
         /// message shown, and an empty one suppresses every message.
         /// </summary>
-        public MultiImportMessageHandler(IMessageHandler messageHandler, SeverityLevel[] allowedLevels)
+        public MultiImportMessageHandler(IMessageHandler messageHandler, params SeverityLevel[] allowedLevels)
         {
             _innerHandler = messageHandler;
             _allowedLevels = allowedLevels;

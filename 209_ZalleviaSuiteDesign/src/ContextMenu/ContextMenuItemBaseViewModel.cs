@@ -10,7 +10,7 @@ namespace Zallevia.Suite.Design.ContextMenu
 {
     // ContextMenuItemBaseViewModel and ToggleContextMenuItemViewModel are declared nowhere in this
     // namespace; written from AttachedContextMenuProperty (which builds the menu from them) and from
-    // the suite's view models that create them (label, order, command, context, automation id).
+    // the suite's view models that create them (label, order, command, context, automation id; the scan list's refresh).
 
     /// <summary>
     /// One entry of a context menu built by <see cref="AttachedProperties.AttachedContextMenuProperty"/>:
@@ -79,6 +79,16 @@ namespace Zallevia.Suite.Design.ContextMenu
                 _isBold = value;
                 OnPropertyChanged();
             }
+        }
+
+        /// <summary>
+        /// Makes the menu read the entry's state again, its command's availability included (the suite's scan list
+        /// before it shows a device's menu).
+        /// </summary>
+        public void Refresh()
+        {
+            OnPropertyChanged(string.Empty);
+            CommandManager.InvalidateRequerySuggested();
         }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)

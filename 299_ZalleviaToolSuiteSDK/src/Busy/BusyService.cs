@@ -8,7 +8,8 @@ namespace Zallevia.ToolSuite.SDK.Busy
 {
     // The SDK.Busy types are declared nowhere in the checkout; written from the suite's callers
     // (BusyService/IBusyService on the app, components and connections; reasons derived from
-    // AppReason such as NetworkReason; BusyExtensions.GetAppConstraints before saving/closing).
+    // AppReason such as NetworkReason; BusyExtensions.GetAppConstraints before saving/closing; BusyTime before a busy component's tab takes the
+    // selection).
 
     /// <summary>
     /// What the application must not do while a busy reason is set.
@@ -85,6 +86,11 @@ namespace Zallevia.ToolSuite.SDK.Busy
         IDisposable SetBusy(BusyReason reason);
 
         BusyReason[] GetReasons();
+
+        /// <summary>
+        /// How long the service has been busy without a pause; zero while it is not busy.
+        /// </summary>
+        TimeSpan BusyTime { get; }
     }
 
     /// <summary>
@@ -118,6 +124,7 @@ namespace Zallevia.ToolSuite.SDK.Busy
 
         private readonly BusyReason _defaultReason;
         private readonly List<Handle> _handles = new List<Handle>();
+        private DateTime _busySince;
 
         public BusyService() : this(null)
         {
@@ -148,10 +155,17 @@ namespace Zallevia.ToolSuite.SDK.Busy
             {
                 _handles.Add(handle);
                 changed = _handles.Count == 1;
+                if (changed)
+                    _busySince = DateTime.UtcNow;
             }
             if (changed)
                 OnIsBusyChanged();
             return handle;
+        }
+
+        public TimeSpan BusyTime
+        {
+            get { lock (_handles) return _handles.Count > 0 ? DateTime.UtcNow - _busySince : TimeSpan.Zero; }
         }
 
         public BusyReason[] GetReasons()

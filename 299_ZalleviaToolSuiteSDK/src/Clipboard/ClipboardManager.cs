@@ -9,6 +9,12 @@ namespace Zallevia.ToolSuite.SDK.Clipboard
     /// </summary>
     public class ClipboardManager : IClipboardManager
     {
+        /// <summary>
+        /// Raised after each copy and clear, with <see cref="ClipboardEventArgs"/> telling whether the clipboard took
+        /// the data (the suite's topology designer marks the copied devices or reports the failure).
+        /// </summary>
+        public event System.EventHandler ClipboardChanged;
+
         public void CopyToClipboard(object data, string format)
         {
             var dataObject = new DataObject();
@@ -16,7 +22,19 @@ namespace Zallevia.ToolSuite.SDK.Clipboard
             // the exact given format.
             dataObject.SetData(format, data, false);
             // The false flag leaves the data on the clipboard only while this process runs.
-            Clipboard.SetDataObject(dataObject, false);
+            // Another program holding the clipboard makes the copy fail; the failure is reported
+            // through ClipboardChanged.
+            var success = true;
+            try
+            {
+                Clipboard.SetDataObject(dataObject, false);
+            }
+            catch (System.Runtime.InteropServices.ExternalException)
+            {
+                success = false;
+            }
+
+            ClipboardChanged?.Invoke(this, new ClipboardEventArgs(success));
         }
 
         public object PasteFromClipboard(string format)
@@ -48,6 +66,7 @@ namespace Zallevia.ToolSuite.SDK.Clipboard
         public void ClearClipboard()
         {
             Clipboard.Clear();
+            ClipboardChanged?.Invoke(this, new ClipboardEventArgs(true));
         }
     }
 }

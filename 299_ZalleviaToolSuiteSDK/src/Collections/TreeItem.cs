@@ -161,7 +161,26 @@ namespace Zallevia.ToolSuite.SDK.Collections
     /// </summary>
     public abstract class TreeBase<T> : TreeItem<T> where T : TreeItem<T>
     {
+        /// <summary>
+        /// Raised when a collection anywhere in the tree changed (the suite's topology navigator follows the tree
+        /// with it).
+        /// </summary>
+        public event SubItemsChangedEventHandler<T> SubItemsChanged;
+
+        protected override void OnSubItemsChanged(TreeItemCollection<T> collection, NotifyCollectionChangedAction action,
+            IList newItems, int newStartingIndex, IList oldItems, int oldStartingIndex)
+        {
+            base.OnSubItemsChanged(collection, action, newItems, newStartingIndex, oldItems, oldStartingIndex);
+            SubItemsChanged?.Invoke(collection, action, newItems, newStartingIndex, oldItems, oldStartingIndex);
+        }
     }
+
+    /// <summary>
+    /// The change of a collection of a tree: the collection, what happened, and the items added and removed with
+    /// their places.
+    /// </summary>
+    public delegate void SubItemsChangedEventHandler<T>(TreeItemCollection<T> collection, NotifyCollectionChangedAction action,
+        IList newItems, int newStartingIndex, IList oldItems, int oldStartingIndex) where T : TreeItem<T>;
 
     /// <summary>
     /// The children of a tree node.

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Zallevia.ToolSuite.SDK.Enumerable
 {
     // Declared nowhere in the checkout; written from their callers (the tool management's token
-    // list, the suite's selection manager, the calculation tool importers).
+    // list, the suite's selection manager, the calculation tool importers, the suite's bootstrapper).
 
     public static class EnumerableExtensions
     {
@@ -41,6 +41,15 @@ namespace Zallevia.ToolSuite.SDK.Enumerable
                     yield return item;
                 }
             }
+        }
+
+        /// <summary>
+        /// The first item of each key where a key matches another only when all its members match (the suite's
+        /// CODESYS version check passes an anonymous type of the members to compare).
+        /// </summary>
+        public static IEnumerable<T> DistinctAND<T, TKey>(this IEnumerable<T> source, Func<T, TKey> keySelector)
+        {
+            return DistinctBy(source, keySelector);
         }
 
         /// <summary>

@@ -37,7 +37,8 @@ namespace Zallevia.ToolSuite.SDK.Workflows
         // other names the callers use for the same levels
         Info = Information,
         Informational = Information,
-        Warn = Warning
+        Warn = Warning,
+        Fatal = Critical
     }
 
     /// <summary>

@@ -116,7 +116,7 @@ namespace Zallevia.ToolSuite.Tool.ToolViews
 
             // Gets the list created just above and a callback for the title, so it reads the
             // current ItemTitle when asked instead of a copy made now.
-            _partnumberSupportListFunctionViewModel = new DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document.SupportListFunctionViewModel(
+            _partnumberSupportListFunctionViewModel = new Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document.SupportListFunctionViewModel(
                 ComponentDetailsViewModel,
                 _detailMainList,
                 _systemInstances,

@@ -9,6 +9,7 @@ using Zallevia.ToolSuite.Properties;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
+using Connector = Zallevia.ComponentData.Connector;
 
 namespace Zallevia.ToolSuite.TopologyEditor.Helpers
 {
@@ -75,14 +76,14 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
         }
 
         public static void AppendContextMenuItem(List<ContextMenuItemBaseViewModel> contextMenuItems,
-            string label, ICommand command, object context, string automationId, bool isBold = false)
+            string label, ICommand command, object context, string automationId = null, bool isBold = false)
         {
             // Menu items are numbered from 1 in insertion order, so the call order of the Add
             // methods decides the menu order.
             var index = contextMenuItems.Count;
 
             contextMenuItems.Add(new ContextMenuItemBaseViewModel(label, index + 1,
-                command, context, automationId, isBold));
+                command, context, automationId) { IsBold = isBold });
         }
 
         public static void AppendContextMenuItem(List<ContextMenuItemBaseViewModel> contextMenuItems,

@@ -11,6 +11,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows;
 using Connector = Zallevia.ComponentData.Connector;
+using ConnectionResult = Zallevia.ToolSuite.Core.Managers.Component.ConnectionResult;
 
 
 namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
@@ -314,7 +315,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                 connectionResult = ComponentManager.CanConnect(sourceViewModel.Connector, Connector);
             }
 
-            return ValidForConnection = connectionResult == ConnectionResult.Ok;
+            return ValidForConnection = connectionResult == ConnectionResult.Success;
         }
 
         #endregion

@@ -390,7 +390,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             }
 
             // Fall back to the ToolGuid if the ImageKey cannot be converted
-            if (propertyName == nameof(ImageKey) && !Converters.NameToImageConverter.Instance.IsConvertable(ImageKey))
+            if (propertyName == nameof(ImageKey) && !Zallevia.ToolSuite.Converters.NameToImageConverter.Instance.IsConvertable(ImageKey))
             {
                 // Assigning ImageKey here re-enters OnPropertyChanged. This only stops if the
                 // ToolGuid string can itself be converted.
@@ -606,7 +606,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                     Title = Resources.Suite_OpenPlugin,
                     IsEnabled = true,
                     IsVisible = true,
-                    AutomationId = AutomationIds.HomeAutomationIds.ComponentDetailsActionButtonId,
+                    AutomationId = Zallevia.ToolSuite.AutomationIds.HomeAutomationIds.ComponentDetailsActionButtonId,
                     ActivateCommand = this.OpenComponentCommand
                 }
             };

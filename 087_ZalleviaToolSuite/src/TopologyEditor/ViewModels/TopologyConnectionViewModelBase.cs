@@ -231,7 +231,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         {
             // Left and Top are the names from this class, compared against the changes the sink's
             // DataItem raises.
-            if (e.PropertyName == nameof(Left) || e.PropertyName == nameof(Top))
+            if (e.PropertyName == nameof(TopologyComponentViewModelBase.Left) || e.PropertyName == nameof(TopologyComponentViewModelBase.Top))
                 ConnectionReposition();
         }
 

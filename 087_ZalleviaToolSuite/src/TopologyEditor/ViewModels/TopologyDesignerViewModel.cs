@@ -50,6 +50,10 @@ using Component = Zallevia.ComponentData.Component;
 using ScrollViewer = System.Windows.Controls.ScrollViewer;
 using Connector = Zallevia.ComponentData.Connector;
 using ProductViewModel = Zallevia.ToolSuite.ViewModels.Catalog.ProductViewModel;
+using DialogButtons = Zallevia.DialogService.DialogButtons;
+using ConnectionResult = Zallevia.ToolSuite.Core.Managers.Component.ConnectionResult;
+using ComponentResult = Zallevia.ToolSuite.Core.Managers.Component.ComponentResult;
+using ParameterSet = Zallevia.ComponentData.ParameterSet;
 
 namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 {
@@ -626,7 +630,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 
             if (parameter is TopologyComponentViewModel component)
             {
-                if (component.IsBusy || _componentManager.CanRemoveComponent(component.Component) != ComponentResult.Success)
+                if (component.IsBusy || _componentManager.CanRemoveComponent(component.Component) != ComponentResult.Ok)
                 {
                     return false;
                 }
@@ -662,14 +666,14 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                 if (selectedItems == 1)
                 {
                     var selectedItem = SelectionManager.Instance.SelectedItems.OfType<TopologyComponentViewModelBase>().First();
-                    if (_systemInstances.DialogService.ShowMessageDialogAsync(string.Format(Resources.Suite_DeleteDeviceMessage, selectedItem.Name), Resources.Suite_DeleteDevice_Caption, DialogIcon.Question, DialogButtons.OkCancelDialogButtons).ResultEx() == 1)
+                    if (_systemInstances.DialogService.ShowMessageDialogAsync(string.Format(Resources.Suite_DeleteDeviceMessage, selectedItem.Name), Resources.Suite_DeleteDevice_Caption, DialogIcon.Question, Zallevia.Suite.Design.DialogButtons.OkCancelDialogButtons).ResultEx() == 1)
                     {
                         return;
                     }
                 }
                 else
                 {
-                    if (_systemInstances.DialogService.ShowMessageDialogAsync(string.Format(Resources.Suite_DeleteDevicesMessage, selectedItems), Resources.Suite_DeleteDevice_Caption, DialogIcon.Question, DialogButtons.OkCancelDialogButtons).ResultEx() == 1)
+                    if (_systemInstances.DialogService.ShowMessageDialogAsync(string.Format(Resources.Suite_DeleteDevicesMessage, selectedItems), Resources.Suite_DeleteDevice_Caption, DialogIcon.Question, Zallevia.Suite.Design.DialogButtons.OkCancelDialogButtons).ResultEx() == 1)
                     {
                         return;
                     }
@@ -1004,7 +1008,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             {
                 var showConfirmMessage = _systemInstances.DialogService.ShowMessageDialogAsync(Resources.Suite_AutoAlignMessage,
                     Resources.Suite_AutoAlignCaption,
-                    DialogIcon.Question, DialogButtons.YesNoDialogButtons);
+                    DialogIcon.Question, Zallevia.Suite.Design.DialogButtons.YesNoDialogButtons);
                 showConfirmMessage.WaitEx();
 
                 if (showConfirmMessage.Result == 4)
@@ -2025,7 +2029,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                                         var result2 =
                                             _systemInstances.DialogService.ShowMessageDialogAsync(
                                                 TY.Suite_AutoConnectDialogTitle, TY.Suite_AutoConnectDialogText, DialogIcon.Warning,
-                                                new Guid("{E135A606-258C-4965-AB7E-DDD514B9863B}"), false, DialogButtons.YesNoDialogButtons).ResultEx();
+                                                new Guid("{E135A606-258C-4965-AB7E-DDD514B9863B}"), false, Zallevia.Suite.Design.DialogButtons.YesNoDialogButtons).ResultEx();
 
                                         // Any other dialog result stops the search for this source
                                         // component. The outer loop then moves on to the next
@@ -2161,11 +2165,11 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             
             switch (e.State)
             {
-                case ProgressState.Initializing:
+                case ProgressState.Start:
                     _toolCreationProgressViewModel = CreateProgress(e);
                     break;
 
-                case ProgressState.InProgress:
+                case ProgressState.DoWork:
                     var viewModel = _toolCreationProgressViewModel ?? (_toolCreationProgressViewModel = CreateProgress(e));
                     viewModel.Caption = e.Component != null
                         ? string.Format(Zallevia.ToolSuite.Core.Properties.Resources.SuiteCore_CaptionInitiatingNamedComponent, e.Component.Name)
@@ -2173,7 +2177,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                     viewModel.Message = e.Message;
                     break;
 
-                case ProgressState.Completed:
+                case ProgressState.End:
                     // The stored dialog is cleared on completion, so the next Initializing state
                     // opens a fresh one.
                     _toolCreationProgressViewModel?.FireCompleted();

@@ -401,7 +401,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         private static void SetTechAddressParameterLabel(ParameterSet parameterSet, Label apLabel)
         {
             if (parameterSet.ContainsParameter(ParameterName.TechAddress)
-                && parameterSet[ParameterName.TechAddress].TryGetValue(out string techAddress))
+                && Zallevia.ComponentData.Extensions.ParameterSetExtensions.TryGetValue(parameterSet, ParameterName.TechAddress, out string techAddress))
             {
                 if (!String.IsNullOrEmpty(techAddress))
                 {
@@ -419,7 +419,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             {
                 foreach (var modulePlaceholder in element.ModulePlaceholderElements)
                 {
-                    Guid slotInEngineeringComponentId = Guid.Parse(modulePlaceholder.GetModulePlaceHolder());
+                    Guid slotInEngineeringComponentId = Guid.Parse(SuiteProps.GetModulePlaceHolder(modulePlaceholder));
 
                     //find module in the current level
                     var module = resolvedEngineeringComponentTree
@@ -457,7 +457,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             placeholder.ReplaceWithInVisualTree(newElement);
             try
             {
-                TranslateTransform tt = new TranslateTransform(placeholder.GetTranslateTransformX(), placeholder.GetTranslateTransformY());
+                TranslateTransform tt = new TranslateTransform(SuiteProps.GetTranslateTransformX(placeholder), SuiteProps.GetTranslateTransformY(placeholder));
                 newElement.RenderTransform = tt;
             }
             catch (Exception)

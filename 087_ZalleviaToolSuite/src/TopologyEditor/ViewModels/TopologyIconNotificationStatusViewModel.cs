@@ -32,6 +32,7 @@ using Zallevia.ToolSuite.SDK.Theme;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.TopologyEditor.Views;
 using Image = System.Windows.Controls.Image;
+using ParameterSet = Zallevia.ComponentData.ParameterSet;
 
 namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 {
@@ -406,8 +407,8 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             {
                 ((Panel)element).Children.Remove(placeholder);
                 // double precision because of WPF bindings
-                _deviceStatusUserControl.RenderTransform = new TranslateTransform(placeholder.GetTranslateTransformX(),
-                    placeholder.GetTranslateTransformY());
+                _deviceStatusUserControl.RenderTransform = new TranslateTransform(Zallevia.Suite.Design.AttachedProperties.SuiteProps.GetTranslateTransformX(placeholder),
+                    Zallevia.Suite.Design.AttachedProperties.SuiteProps.GetTranslateTransformY(placeholder));
             }
             else
             {
@@ -715,17 +716,17 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 
         private static FrameworkElement FindCodesysDeviceStatusIconPlaceholder(FrameworkElement element)
         {
-            return element.FindChild<FrameworkElement>(x => x.GetIsCodesysDeviceStatusIconPlaceHolder());
+            return element.FindChild<FrameworkElement>(x => Zallevia.Suite.Design.AttachedProperties.SuiteProps.GetIsCodesysDeviceStatusIconPlaceHolder(x));
         }
 
         private static FrameworkElement FindCodesysFieldBusMasterStatusIconPlaceholder(FrameworkElement element)
         {
-            return element.FindChild<FrameworkElement>(x => x.GetIsCodesysFieldbusMasterStatusIconPlaceHolder());
+            return element.FindChild<FrameworkElement>(x => Zallevia.Suite.Design.AttachedProperties.SuiteProps.GetIsCodesysFieldbusMasterStatusIconPlaceHolder(x));
         }
 
         private static FrameworkElement FindCodesysFieldBusSlaveStatusIconPlaceholder(FrameworkElement element)
         {
-            return element.FindChild<FrameworkElement>(x => x.GetIsCodesysFieldbusSlaveStatusIconPlaceHolder());
+            return element.FindChild<FrameworkElement>(x => Zallevia.Suite.Design.AttachedProperties.SuiteProps.GetIsCodesysFieldbusSlaveStatusIconPlaceHolder(x));
         }
 
         private Image SetCodesysDeviceStatusImage(FrameworkElement placeholder, Panel iconStackPanel)
@@ -934,7 +935,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 
         private static FrameworkElement FindStatusIconPlaceholder(FrameworkElement element)
         {
-            return element.FindChild<FrameworkElement>(x => x.GetIsStatusIconPlaceHolder());
+            return element.FindChild<FrameworkElement>(x => Zallevia.Suite.Design.AttachedProperties.SuiteProps.GetIsStatusIconPlaceHolder(x));
         }
 
         private static void ReplacePlaceHolder(FrameworkElement placeholder, FrameworkElement newElement)
@@ -949,8 +950,8 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             {
                 // double precision because of WPF bindings
                 var translateTransform = new TranslateTransform(
-                    placeholder.GetTranslateTransformX(),
-                    placeholder.GetTranslateTransformY());
+                    Zallevia.Suite.Design.AttachedProperties.SuiteProps.GetTranslateTransformX(placeholder),
+                    Zallevia.Suite.Design.AttachedProperties.SuiteProps.GetTranslateTransformY(placeholder));
                 newElement.RenderTransform = translateTransform;
             }
             catch (Exception)
@@ -1035,8 +1036,8 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         {
             // Only these three adapter properties can change the badge; other property changes are
             // ignored.
-            if (e.PropertyName == nameof(IConnectionServiceAdapter2.ActiveNotifications)
-                || e.PropertyName == nameof(IConnectionServiceAdapter2.GroupNotifications)
+            if (e.PropertyName == nameof(IConnectionServiceAdapter.ActiveNotifications)
+                || e.PropertyName == nameof(IConnectionServiceAdapter.GroupNotifications)
                 || e.PropertyName == nameof(IConnectionServiceAdapter.State2))
             {
                 UpdateDeviceNotificationStatus();

@@ -62,7 +62,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.Views
         {
             var userControl                                 = (NotificationStatusControlView)d;
             var notificationStatus = (NotificationStatus)e.NewValue;
-            userControl.IsOk       = notificationStatus == NotificationStatus.Ok;
+            userControl.IsOk       = notificationStatus == NotificationStatus.Info;
             userControl.IsWarning  = notificationStatus == NotificationStatus.Warning;
             userControl.IsError    = notificationStatus == NotificationStatus.Error;
 

@@ -25,6 +25,7 @@ using Zallevia.ToolSuite.Core.Managers.Updating;
 using Zallevia.ToolSuite.AutomationIds;
 using Newtonsoft.Json;
 using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
+using UpdateResult = Zallevia.MyProjects.Facade.UpdateResult;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage
 {
@@ -71,7 +72,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             // Cancelling a wait is only enabled while a paused download is waiting; it clears
             // IsWaiting, which also drops the remembered waiting update.
             CancelWaitingCommand = new RelayCommand(
-                o => (IsWaiting = false),
+                o => IsWaiting = false,
                 p => IsWaiting);
             LoadLicenseData();
             // The constructor starts a silent initial check; with initialCheck true, failures and
@@ -176,11 +177,11 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 {
                     // Any exception from the dialog or the download is treated as a failed
                     // conclusion and goes through the error dialog in the default branch below.
-                    conclusion = UpdateResult.UpdateConclusion.NotAvailable;
+                    conclusion = UpdateResult.UpdateConclusion.Error;
                     error = string.Format(Core.Properties.Resources.SuiteCore_ErrorWhileDownloadingUpdates, e.Message);
                 }
 
-                if (conclusion != UpdateResult.UpdateConclusion.NewlyAvailable)
+                if (conclusion != UpdateResult.UpdateConclusion.Success)
                 {
                     watch.Stop();
                     // Keeps the progress dialog visible for at least one second so it does not
@@ -195,9 +196,9 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
 
                     switch (conclusion)
                     {
-                        case UpdateResult.UpdateConclusion.AlreadyAvailable:
+                        case UpdateResult.UpdateConclusion.AlreadyInstalled:
                             break;
-                        case UpdateResult.UpdateConclusion.PackageCreationError:
+                        case UpdateResult.UpdateConclusion.CreatingPackage:
                             // Setting IsWaiting also stores the current UpdateInfo as the waiting
                             // update, so a later search can tell whether the version changed.
                             IsWaiting = true;
@@ -212,7 +213,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                                 Core.Properties.Resources.SuiteCore_InstallationDataIsPreparedMessage,
                                 icon:DialogIcon.Warning);
                             return false;
-                        case UpdateResult.UpdateConclusion.UpdateCancelled:
+                        case UpdateResult.UpdateConclusion.Canceled:
                             if (_log.IsInfoEnabled)
                             {
                                 _log.Info("CheckForUpdates(object): void - Download cancelled.");

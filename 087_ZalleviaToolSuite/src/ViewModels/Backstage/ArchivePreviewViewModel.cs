@@ -305,7 +305,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 try
                 {
                     view = await wpfViewProviderService.GetViewAsync(
-                        archiveService.DearchiveOptionsView.ContentViewGuid);
+                        archiveService.DearchiveOptionsView.ContentViewGuid, 0);
                 }
                 catch (Exception e)
                 {

@@ -63,7 +63,10 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
 
             // The handler is never removed here, so the project manager holds a reference to this
             // view model for as long as it lives.
-            _systemInstances.ProjectManager.PropertyChanged += OnProjectManagerPropertyChanged;
+            if (_systemInstances.ProjectManager is INotifyPropertyChanged notifyingProjectManager)
+            {
+                notifyingProjectManager.PropertyChanged += OnProjectManagerPropertyChanged;
+            }
         }
 
         private void OnProjectManagerPropertyChanged(object sender, PropertyChangedEventArgs e)

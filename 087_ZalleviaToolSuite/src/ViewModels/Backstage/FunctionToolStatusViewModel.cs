@@ -25,6 +25,7 @@ using Zallevia.ToolSuite.Core.Managers.Updating;
 using UiResources = Zallevia.ToolSuite.Properties.Resources;
 using SuiteUIResources = Zallevia.ToolSuite.Core.Properties.Resources;
 using Image = System.Windows.Controls.Image;
+using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage
 {
@@ -518,7 +519,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 {
                     var confirmation = await _systemInstances.DialogService.ShowMessageDialogAsync(SuiteUIResources.SuiteCore_UpdateAllPreparing,
                         UiResources.Suite_UpdateAllExtensions, DialogIcon.Question, DialogButtons.OkCancel).ConfigureAwait(true);
-                    if (confirmation != DialogResults.Ok)
+                    if (confirmation != (int)DialogResult.Ok)
                     {
                         return false;
                     }

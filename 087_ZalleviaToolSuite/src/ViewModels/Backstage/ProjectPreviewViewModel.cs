@@ -115,7 +115,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 }
 
                 // normal project
-                return ProjectDescriptor.Location.GetBeautifiedUri();
+                return Zallevia.ProjectModel.Core.Extensions.GetBeautifiedUri(ProjectDescriptor.Location);
             }
         }
 

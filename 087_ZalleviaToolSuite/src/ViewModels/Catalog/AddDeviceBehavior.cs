@@ -14,6 +14,9 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Point = System.Windows.Point;
+using DialogButtons = Zallevia.DialogService.DialogButtons;
+using SegmentedMemoryBuffer = Zallevia.MyProjects.Datastore.Entities.SegmentedMemoryBuffer;
+using AsyncDeviceProgress = Zallevia.DeviceServices.View.ViewModels.AsyncDeviceProgress;
 
 namespace Zallevia.ToolSuite.ViewModels.Catalog
 {
@@ -235,7 +238,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
                     var dialogResult = _catalogViewModel.SystemInstances.DialogService.ShowMessageDialogAsync(
                         string.Format(Core.Properties.Resources.SuiteCore_PluginMissing_Text, product.OrderCode),
                         Core.Properties.Resources.SuiteCore_PluginMissing_Caption, DialogIcon.Warning,
-                        DialogButtons.OkCancelDialogButtons
+                        Zallevia.Suite.Design.DialogButtons.OkCancelDialogButtons
                     ).ResultEx();
 
                     // Only OK installs the required tool; cancelling leaves ToolGuid empty, so

@@ -43,7 +43,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 		private static readonly CategoryListViewModel DefaultCategories =
 			new CategoryListViewModel(Array.Empty<CategoryViewModel>(), _ => { })
 			{
-				Title = RootCatalogPath.ToString(skip: 1, take: 0)
+				Title = RootCatalogPath.ToString(RootCatalogPath.Elements.Length - 1)
 			};
 
 		private bool _setFocusToProductList;

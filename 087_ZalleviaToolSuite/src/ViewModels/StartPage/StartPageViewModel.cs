@@ -603,7 +603,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
 
             if (importerType.Equals(ImporterType.XpdImporter.ToString()))
             {
-                return new XpdImporter(Path.GetFileNameWithoutExtension(importPath));
+                return new Zallevia.ToolSuite.Importer.XpdImporter(Path.GetFileNameWithoutExtension(importPath));
             }
 
             return null;
@@ -634,8 +634,7 @@ namespace Zallevia.ToolSuite.ViewModels.StartPage
                         importer,
                         _systemInstances.DataModelRunner,
                         _systemInstances.ProductInstallationHelper,
-                        buffer,
-                        showStartPage:true);
+                        buffer);
                     await importWorkflow.ExecuteAsync();
                 }
 

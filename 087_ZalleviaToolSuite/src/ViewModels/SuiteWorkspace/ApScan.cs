@@ -23,6 +23,7 @@ using Zallevia.Tool.Contract;
 using Zallevia.Tool.ToolToToolContractAgreements;
 using IDevice = Zallevia.Connection.Contract.Device.IDevice;
 using SuiteCoreResources = Zallevia.ToolSuite.Core.Properties.Resources;
+using DialogButtons = Zallevia.DialogService.DialogButtons;
 
 namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
 {
@@ -215,14 +216,14 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                         SuiteCoreResources.SuiteCore_DeviceDescriptionMissingMessage,
                         SuiteCoreResources.SuiteCore_DeviceDescriptionMissingCaption,
                         DialogIcon.Warning,
-                        DialogButtons.OkCancel) == DialogResult.Ok)
+                        DialogButtons.OkCancel) == (int)DialogResult.Ok)
                     {
                         using (var progress = new LazyProgressDialog(_systemInstances.DialogService))
                         {
                             await progress.UpdateCaptionAsync(Resources.Suite_InstallingDeviceDescriptionFiles);
                             foreach ((var topologyDevice, var enrichFunction) in enrichFunctions)
                             {
-                                if (await enrichFunction.EnrichDataSourceAsync())
+                                if (await enrichFunction.EnrichDataSourceAsync(System.Threading.CancellationToken.None, Zallevia.Connection.Contract.Device.DeviceFunctions.EnrichmentSource.Cloud))
                                 {
                                     refreshCatalog = true;
                                     // A device can match either a top-level component id or one of
@@ -314,7 +315,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                             Resources.Suite_ApSystemIsConfiguredText,
                             Resources.Suite_ApSystemIsConfiguredTitle,
                             DialogIcon.Warning,
-                            DialogButtons.YesNo) == DialogResult.Yes)
+                            DialogButtons.YesNo) == (int)DialogResult.Yes)
                         {
                             // All AP connections are removed before importing so the new topology
                             // does not duplicate the old links.
@@ -380,11 +381,11 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
         {
             _systemInstances.TelemetryManager.TrackEvent(
                 TelemetryNames.TopologyEditorWorkspacePopupApDevicesAdd,
-                propertyValues: new Dictionary<string, string>
+                properties: new Dictionary<string, string>
                 {
                     { "MasterDeviceType", lastComponent.MainEngineeringComponent.Product.OrderCode },
                 },
-                metricValues: new Dictionary<string, double>
+                metrics: new Dictionary<string, double>
                 {
                     { "Amount", deviceCount },
                 });

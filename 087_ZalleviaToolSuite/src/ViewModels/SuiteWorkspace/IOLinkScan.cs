@@ -14,6 +14,7 @@ using Zallevia.ToolSuite.Core.Managers.Telemetry;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.Exceptions;
 using Zallevia.Tool.ToolToToolContractAgreements;
+using ConnectionResult = Zallevia.ToolSuite.Core.Managers.Component.ConnectionResult;
 
 namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
 {
@@ -144,7 +145,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                             Core.Properties.Resources.SuiteCore_DeviceDescriptionMissingCaption,
                             Zallevia.DialogService.DialogIcon.Information,
                             Zallevia.DialogService.DialogButtons.OkCancel) ==
-                    Zallevia.DialogService.DialogResult.Ok)
+                    (int)Zallevia.DialogService.DialogResult.Ok)
                 {
                     using var progressDialog =
                         new LazyProgressDialog(_systemInstances.DialogService, 0);
@@ -157,7 +158,8 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                     {
                         if (await enrichFunction
                                 .EnrichDataSourceAsync(
-                                    downloadMissingDeviceDescriptions: true))
+                                    System.Threading.CancellationToken.None,
+                                    Zallevia.Connection.Contract.Device.DeviceFunctions.EnrichmentSource.Cloud))
                         {
                             addEnrichFunctions = true;
                         }
@@ -227,9 +229,9 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
 
                             deviceAddressCount++;
                             break;
-                        case ConnectionResult.Warning_OutputAlreadyConnect:
-                        case ConnectionResult.Warning_TargetIncomingAlreadyEstablished:
-                        case ConnectionResult.Warning_TargetIncomingLimitReached:
+                        case ConnectionResult.MaxConnectionsReached:
+                        case ConnectionResult.Exists:
+                        case ConnectionResult.MaxTargetConnectionsReached:
                             var replaceConnection = true;
                             // The user is only asked when an existing connection on this exact
                             // port is found; a warning without such a connection replaces
@@ -241,7 +243,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                                         Properties.Resources.Suite_IOLinkDevicesAlreadyConfiguredCaption,
                                         Zallevia.DialogService.DialogIcon.Information,
                                         Zallevia.DialogService.DialogButtons.YesNo) ==
-                                    Zallevia.DialogService.DialogResult.Yes;
+                                    (int)Zallevia.DialogService.DialogResult.Yes;
                             }
 
                             if (replaceConnection)

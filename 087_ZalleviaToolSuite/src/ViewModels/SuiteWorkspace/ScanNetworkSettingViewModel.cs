@@ -65,7 +65,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
 
                     // Apply button and back navigation stay off until the update finishes, so the
                     // settings cannot be sent twice or left mid-update.
-                    await UpdateNetworkSettingsAsync(NewSubnetMask, NewIpAddress, NewDNS, NewGateway, NewDHCPEnabled);
+                    await UpdateNetworkSettingsAsync(NewSubnetMask, NewIpAddress, NewDNS, NewGateway, NewDHCPEnabled, null);
 
                     return;
                 }

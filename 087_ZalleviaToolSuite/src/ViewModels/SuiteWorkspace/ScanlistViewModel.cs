@@ -365,8 +365,8 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                 if (Device?.DeviceIdentifyFunction?.CanExecute == false)
                 {
                     await _systemInstances.DialogService.ShowMessageDialogAsync(
-                        DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionIsNotAvailableWhileAFirmwareTransferIsActive,
-                        DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionsIdentification, DialogIcon.Information);
+                        Zallevia.DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionIsNotAvailableWhileAFirmwareTransferIsActive,
+                        Zallevia.DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionsIdentification, DialogIcon.Information);
                     IdentifyCommand.IsChecked = !IdentifyCommand.IsChecked;
                     return;
                 }
@@ -381,7 +381,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                 catch (Exception exc)
                 {
                     await _systemInstances.DialogService.ShowMessageDialogAsync(exc.Message,
-                        DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionsIdentification, DialogIcon.Information);
+                        Zallevia.DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionsIdentification, DialogIcon.Information);
                 }
             }
 
@@ -390,8 +390,8 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                 if (Device?.DeviceIdentifyFunction?.CanExecute == false)
                 {
                     await _systemInstances.DialogService.ShowMessageDialogAsync(
-                        DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionIsNotAvailableWhileAFirmwareTransferIsActive,
-                        DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionsIdentification, DialogIcon.Information);
+                        Zallevia.DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionIsNotAvailableWhileAFirmwareTransferIsActive,
+                        Zallevia.DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionsIdentification, DialogIcon.Information);
                     IdentifyCommand.IsChecked = !IdentifyCommand.IsChecked;
                     return;
                 }
@@ -403,7 +403,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                 catch (Exception exc)
                 {
                     await _systemInstances.DialogService.ShowMessageDialogAsync(exc.Message,
-                        DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionsIdentification, DialogIcon.Information);
+                        Zallevia.DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionsIdentification, DialogIcon.Information);
                 }
 
                 // This is reached even when SayHelloOff failed, so the flag clears and its setter
@@ -587,8 +587,8 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                 catch (Exception ex)
                 {
                     _systemInstances.DialogService.ShowMessageDialogAsync(
-                        DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_DeviceUnreachable,
-                        DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionsIdentification,
+                        Zallevia.DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_DeviceUnreachable,
+                        Zallevia.DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_ActionsIdentification,
                         DialogIcon.Error);
                     Logger.Error(ex);
                 }

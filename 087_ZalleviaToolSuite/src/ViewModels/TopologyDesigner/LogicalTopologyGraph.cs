@@ -156,7 +156,7 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
             // the remote controller vertex instead of the physical edge.
             foreach (var c in _componentGraph.GetNetworkComponents(connection.TargetConnector).Select(c => _topologyGraph.GetComponent(c)))
             {
-                var tgc = new TopologyGraphConnection(entryVertex, c);
+                var tgc = new TopologyGraphConnection(entryVertex, c, null);
                 AddEdge(tgc);
             }
 

@@ -358,6 +358,10 @@ namespace Zallevia.ToolSuite.Core.Managers.CodeSys
         /// </summary>
         /// <returns></returns>
         /// <inheritdoc />
+        /// <inheritdoc />
+        public string GetVersion() => SelectedInstallInfo?.DisplayName ?? string.Empty;
+
+        /// <inheritdoc />
         public CodesysInstallInfoSuite[] SearchInstallations() => _installManager.SearchInstallationsAsync().ResultEx().Cast<CodesysInstallInfoSuite>().ToArray();
 
         /// <summary>

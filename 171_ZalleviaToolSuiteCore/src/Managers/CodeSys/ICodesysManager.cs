@@ -188,6 +188,11 @@ namespace Zallevia.ToolSuite.Core.Managers.CodeSys
         /// </summary>
         bool IsBoundToCodesysObject(SuiteComponent component);
 
+        /// <summary>
+        /// The name of the CODESYS installation in use, empty while none is selected.
+        /// </summary>
+        string GetVersion();
+
         #endregion
         /// <summary>
         /// Set while the suite shuts down so CODESYS handling can behave differently during the

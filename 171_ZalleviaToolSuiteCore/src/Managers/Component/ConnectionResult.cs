@@ -18,6 +18,10 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
         SwapRequired,
         MaxConnectionsReached,
         MaxTargetConnectionsReached,
-        AlreadyOnline
+        AlreadyOnline,
+        // Results the suite program's topology designer (087) accepts besides Success when it connects peer-to-peer
+        // ports; CanConnect does not give them yet. Chosen because no file names their values: after the values above.
+        OverwriteSinkOrSource,
+        UpgradeRequired
     }
 }

@@ -72,5 +72,11 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
         void GeneratePackageFromRecipe(string recipe, string tempDir);
         Task<bool> CheckCloudAvailabilityAsync();
         Task<string> GetReleasedateAsync(string versionString, string elementName);
+
+        /// <summary>
+        /// The versions of the CODESYS installations found on this computer; the suite compares a loaded project's
+        /// CODESYS program versions with them.
+        /// </summary>
+        IEnumerable<Version> CodesysVersions { get; }
     }
 }

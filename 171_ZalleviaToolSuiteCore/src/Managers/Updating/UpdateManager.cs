@@ -1388,6 +1388,10 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
             return fullSystemData;
         }
 
+        /// <inheritdoc />
+        public IEnumerable<Version> CodesysVersions =>
+            _systemInstances.CodesysManager?.SearchInstallations().Select(i => i.Version) ?? Enumerable.Empty<Version>();
+
         public List<Configuration> GetVersions()
         {
             var fullSystemData = new List<Configuration>();

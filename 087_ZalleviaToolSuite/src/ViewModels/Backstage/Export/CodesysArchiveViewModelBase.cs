@@ -157,7 +157,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
                 try
                 {
                     view = await (viewService
-                        ?.GetViewAsync(((IContentViewReference)_codesysArchiveService.ArchiveOptionsView).ContentViewGuid)
+                        ?.GetViewAsync(((IContentViewReference)_codesysArchiveService.ArchiveOptionsView).ContentViewGuid, 0)
                         ?? Task.FromResult((FrameworkElement)null));
                 }
                 catch (Exception e)

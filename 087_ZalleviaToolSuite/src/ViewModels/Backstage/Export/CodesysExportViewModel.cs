@@ -178,13 +178,13 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
 						// The project file is written first and deleted after archiving, so only
 						// the archive remains.
 						_projectManager.SaveCodesysToolProject(uri);
-						await ArchiveCodesysAsync(uri, deleteProjectFile: true, Description);
+						await ArchiveCodesysAsync(uri, includeProjectFile: true, Description);
 					}
 				}
 				catch (Exception ex)
 				{
 					Log.Error("Failed to export codesys project. Message: " + ex.Message);
-					await _dialogService.ShowMessageDialogAsync(ex.Message, Resources.Suite_ExportFailed);
+					await _dialogService.ShowMessageDialogAsync(ex.Message, Resources.Suite_ExportFailed, DialogIcon.Error, DialogButtons.Ok);
 					return false;
 				}
 				finally

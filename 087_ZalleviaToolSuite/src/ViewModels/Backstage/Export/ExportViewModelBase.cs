@@ -24,6 +24,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
+using ComponentResult = Zallevia.ToolSuite.Core.Managers.Component.ComponentResult;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
 {

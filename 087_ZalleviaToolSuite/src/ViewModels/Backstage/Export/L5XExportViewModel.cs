@@ -12,6 +12,7 @@ using Zallevia.ToolSuite.ViewModels.Projects;
 using Zallevia.SuiteUI.Contract;
 using System.Collections.Generic;
 using System.Linq;
+using Connector = Zallevia.ComponentData.Connector;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
 {

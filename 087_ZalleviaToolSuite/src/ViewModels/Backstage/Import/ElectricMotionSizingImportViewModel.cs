@@ -153,7 +153,8 @@ class ElectricMotionSizingImportViewModel : ImportViewModelBase
       using (var buffer =
              await SystemInstances.Create<IProjectHandler>().GetFileAsync(result.Project.Visibility, result.Project.Id,
                                                                           result.Id, filterFile.Name,
-                                                                          RefreshTokenHandler))
+                                                                          RefreshTokenHandler,
+                                                                          System.Threading.CancellationToken.None))
       {
         // A null buffer aborts the whole batch: later results are not tried, no summary is shown,
         // and earlier imported components are not selected.

@@ -21,6 +21,8 @@ using Zallevia.ToolSuite.SDK.Workflows;
 using Zallevia.ToolSuite.TopologyEditor.ViewModels;
 using Zallevia.ToolSuite.Importer;
 using Resources = Zallevia.ToolSuite.Properties.Resources;
+using DialogButtons = Zallevia.DialogService.DialogButtons;
+using SegmentedMemoryBuffer = Zallevia.MyProjects.Datastore.Entities.SegmentedMemoryBuffer;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage.Import;
 

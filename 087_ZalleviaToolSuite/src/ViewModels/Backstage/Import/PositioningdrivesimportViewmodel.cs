@@ -59,7 +59,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Import
             // the bare file name.
             var linkedFileBuffer = new LinkedFileBuffer(new FileInfo(fDialog.FileName), true) { Name = fDialog.FileName };
 
-            var wf = new ImportWorkflow(new XpdImporter(Path.GetFileNameWithoutExtension(fDialog.FileName)), this.SystemInstances.DataModelRunner, this.SystemInstances.ProductInstallationHelper, linkedFileBuffer);
+            var wf = new ImportWorkflow(new Zallevia.ToolSuite.Importer.XpdImporter(Path.GetFileNameWithoutExtension(fDialog.FileName)), this.SystemInstances.DataModelRunner, this.SystemInstances.ProductInstallationHelper, linkedFileBuffer);
             bool success;
             try
             {

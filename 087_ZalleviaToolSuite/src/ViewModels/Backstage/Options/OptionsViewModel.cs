@@ -113,8 +113,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
 
             // The restore button is enabled only while the dialog service holds at least one
             // deactivated dialog; the handler below keeps it current.
-            IsRestoreDialogsEnabled = _systemInstances.DialogService.DeactivatedDialogs.Keys.Count() != 0;
-            _systemInstances.DialogService.DeactivatedDialogsChanged += DialogServiceOnDeactivatedDialogsChanged;
+            IsRestoreDialogsEnabled = ((Zallevia.CustomWindow.ZalleviaDialogService)_systemInstances.DialogService).DeactivatedDialogs.Keys.Count() != 0;
+            ((Zallevia.CustomWindow.ZalleviaDialogService)_systemInstances.DialogService).DeactivatedDialogsChanged += DialogServiceOnDeactivatedDialogsChanged;
 
             OpenMockFileCommand = new AsyncRelayCommand(ExecuteOpenMockFileCommand);
             SaveMockFileCommand = new AsyncRelayCommand(ExecuteSaveMockFileCommand);
@@ -155,7 +155,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
                 Caption = Resources.Suite_OptionsUsageAnalysis,
                 Icon = DialogIcon.Information,
                 IsCloseButtonVisible = false,
-                Content = new UsageAnalysisDialogView(),
+                Content = new Views.SuiteWorkspace.UsageAnalysisDialogView(),
             };
             await _systemInstances.DialogService.ShowCustomDialogAsync(usageAnalysisDialogViewModel);
 
@@ -236,7 +236,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
         {
             _systemInstances.CodesysManager.Options.DontShowAtStartup = false;
             _systemInstances.CodesysManager.Options.StoreOptions();
-            _systemInstances.DialogService.RestoreDeactivatedDialogs();
+            ((Zallevia.CustomWindow.ZalleviaDialogService)_systemInstances.DialogService).RestoreDeactivatedDialogs();
         }
 
         /// <summary>
@@ -641,7 +641,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
                     return;
                 }
 
-                bool checkValidPath = _systemInstances.PathManager.CheckAndCreateProjectPathIsValid(value, ref errorMessage);
+                bool checkValidPath = _systemInstances.PathManager.CheckAndCreateProjectPathIsValid(value, out errorMessage);
                 if (!checkValidPath)
                 {
                     _systemInstances.DialogService.ShowMessageDialogAsync(errorMessage, Resources.Suite_DefaultProjectPathChanged, DialogIcon.Warning, DialogButtons.Ok);
@@ -1473,7 +1473,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
 
         private void DialogServiceOnDeactivatedDialogsChanged(object sender, EventArgs e)
         {
-            IsRestoreDialogsEnabled = _systemInstances.DialogService.DeactivatedDialogs.Keys.Count() != 0;
+            IsRestoreDialogsEnabled = ((Zallevia.CustomWindow.ZalleviaDialogService)_systemInstances.DialogService).DeactivatedDialogs.Keys.Count() != 0;
         }
 
         /// <summary>

@@ -14,6 +14,7 @@ using System.Globalization;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using DialogButtons = Zallevia.DialogService.DialogButtons;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 {

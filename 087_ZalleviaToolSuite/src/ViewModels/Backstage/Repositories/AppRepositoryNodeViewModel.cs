@@ -73,28 +73,28 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             OnPropertyChanged(nameof(DownloadStateIconAutomationId));
             OnPropertyChanged(nameof(DownloadStateTextAutomationId));
             // Notification is offered only while something is missing or has an update.
-            CanNotify = !(InstallationState == InstallationState.AllInstalled);
+            CanNotify = !(InstallationState == InstallationState.Local);
         }
 
         protected virtual void UpdateInstallationState()
         {
             UpdateSubtitle();
-            var uninstalledNodeCount = Nodes.Count(p => p.InstallationState == InstallationState.NotInstalled);
-            var changedNodeCount = Nodes.Count(p => p.InstallationState == InstallationState.HasUpdate);
+            var uninstalledNodeCount = Nodes.Count(p => p.InstallationState == InstallationState.Remote);
+            var changedNodeCount = Nodes.Count(p => p.InstallationState == InstallationState.Update);
 
             // HasUpdate wins over NotInstalled; AllInstalled only when neither appears, which
             // includes an empty node list.
             if (uninstalledNodeCount > 0 && changedNodeCount == 0)
             {
-                InstallationState = InstallationState.NotInstalled;
+                InstallationState = InstallationState.Remote;
             }
             else if (changedNodeCount > 0)
             {
-                InstallationState = InstallationState.HasUpdate;
+                InstallationState = InstallationState.Update;
             }
             else
             {
-                InstallationState = InstallationState.AllInstalled;
+                InstallationState = InstallationState.Local;
             }
         }
 
@@ -207,7 +207,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
         private bool CanDownloadAllApp()
         {
             // Enabled when any child is installed or has an update, not only when one is missing.
-            return Nodes.Any(p => p.InstallationState != InstallationState.NotInstalled);
+            return Nodes.Any(p => p.InstallationState != InstallationState.Remote);
         }
 
         private async Task DownloadAllAppAsync(object arg)

@@ -62,7 +62,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             var localAppCount = Items.Count(fw => fw.IsLocal);
             if (isLocal)
             {
-                InstallationState = InstallationState.FullyInstalled;
+                InstallationState = InstallationState.Local;
             }
             else if (localAppCount > 0)
             {
@@ -70,7 +70,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             }
             else
             {
-                InstallationState = InstallationState.NotInstalled;
+                InstallationState = InstallationState.Remote;
             }
         }
 

@@ -13,6 +13,7 @@ using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using DialogButtons = Zallevia.DialogService.DialogButtons;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 {

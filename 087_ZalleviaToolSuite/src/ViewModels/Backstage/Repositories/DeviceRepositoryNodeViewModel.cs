@@ -28,6 +28,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
     using System.Windows.Data;
 
     using Resources = Zallevia.DeviceServices.View.Properties.Resources;
+    using DialogButtons = Zallevia.DialogService.DialogButtons;
+    using VersionStringComparer = Zallevia.ComponentData.VersionStringComparer;
 
 
     public class DeviceRepositoryNodeViewModel : DeviceRepositoryNodeViewModelBase
@@ -489,7 +491,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 
         private void UpdateState()
         {
-            this.InstallationState = this._node2 != null ? this._node2.State : (this._node.IsLocal ? InstallationState.Installed : InstallationState.Unavailable);
+            this.InstallationState = this._node2 != null ? this._node2.State : (this._node.IsLocal ? InstallationState.Local : InstallationState.Remote);
         }
 
         private bool IsNodeOrChildrenSelected(DeviceRepositoryNodeViewModel nodeViewModel)

@@ -223,9 +223,9 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             {
                 switch (this.InstallationState)
                 {
-                    case InstallationState.Installed:
+                    case InstallationState.Local:
                         return BackstageAutomationIds.RepositoriesTreeGroupDownloadedId;
-                    case InstallationState.Unavailable:
+                    case InstallationState.Remote:
                         return BackstageAutomationIds.RepositoriesTreeGroupCloudId;
                     default:
                         return BackstageAutomationIds.RepositoriesTreeGroupUpdateId;
@@ -240,7 +240,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                 // Every state except Installed uses the cloud text id, including update states.
                 switch (this.InstallationState)
                 {
-                    case InstallationState.Installed:
+                    case InstallationState.Local:
                         return BackstageAutomationIds.RepositoriesTreeGroupDownloadedTextId;
                     default:
                         return BackstageAutomationIds.RepositoriesTreeGroupCloudTextId;

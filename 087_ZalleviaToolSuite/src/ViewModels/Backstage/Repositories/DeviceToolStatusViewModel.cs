@@ -30,6 +30,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using CoreResources = Zallevia.ToolSuite.Core.Properties.Resources;
+using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 {

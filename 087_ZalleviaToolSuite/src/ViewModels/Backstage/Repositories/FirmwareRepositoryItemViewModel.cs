@@ -17,6 +17,7 @@ using Zallevia.ToolSuite.Properties;
 using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
 using CoreResources = Zallevia.ToolSuite.Core.Properties.Resources;
+using DialogButtons = Zallevia.DialogService.DialogButtons;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 {

@@ -83,17 +83,17 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
         {
             UpdateSubtitle();
 
-            var downloadedFirmware = Nodes.Count(p => p.InstallationState == InstallationState.Present);
-            var notDownloadedFirmware = Nodes.Count(p => p.InstallationState == InstallationState.Absent);
+            var downloadedFirmware = Nodes.Count(p => p.InstallationState == InstallationState.Local);
+            var notDownloadedFirmware = Nodes.Count(p => p.InstallationState == InstallationState.Remote);
             // Present only when no child is Absent and at least one is Present; a mix of Present
             // and Undefined children still gives Present, and any Absent child gives Absent.
             if (downloadedFirmware > 0 && notDownloadedFirmware == 0)
             {
-                InstallationState = InstallationState.Present;
+                InstallationState = InstallationState.Local;
             }
             else if (notDownloadedFirmware > 0)
             {
-                InstallationState = InstallationState.Absent;
+                InstallationState = InstallationState.Remote;
             }
             else
             {
@@ -166,7 +166,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 
         private bool CanDownloadAllFirmware()
         {
-            return Nodes.Any(p => p.InstallationState != InstallationState.Present);
+            return Nodes.Any(p => p.InstallationState != InstallationState.Local);
         }
 
         // "Download All"

@@ -53,7 +53,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 
             if (hasLocalItems)
             {
-                InstallationState = InstallationState.Installed;
+                InstallationState = InstallationState.Local;
             }
             else if (localItems > 0)
             {
@@ -63,7 +63,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             }
             else
             {
-                InstallationState = InstallationState.NotInstalled;
+                InstallationState = InstallationState.Remote;
             }
         }
 
