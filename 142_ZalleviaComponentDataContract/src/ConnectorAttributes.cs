@@ -27,8 +27,7 @@ public enum ConnectorAttributes
 	// Written for this build: set by the CPX-AP plug-in (031) on hidden power/logic connectors and on possible sources.
 	Hidden = 512,
 	PotentialSource = 1024,
-	// Flags the suite program's topology designer, catalog and layout (087) read; no device tool of the checkout sets them
-	// yet. Chosen because no file names their values: the next free bits.
+	// Chosen because no file names their values: the next free bits.
 	HasValidInstanceData = 2048,
 	InternallyConnected = 4096,
 	Physical = 8192,

@@ -56,8 +56,7 @@ public enum ConnectorRole
 	ECOut = 35,
 	Ap = 36,
 	SEB = 37,
-	// Roles the suite program's topology designer, scans and layout (087) name; no device tool of the checkout sets them
-	// yet. Chosen because no file names their values: after the values above.
+	// Chosen because no file names their values: after the values above.
 	ApSlave = 38,
 	PrimaryInOut = 39,
 	UsedInSlot = 40,

@@ -30,8 +30,8 @@ namespace Zallevia.CoDeSys.Contract
         // Written for this build: values the suite core (171) uses.
         StartupBeforeProfileLoading,
         Disconnected,
-        // The recovery mode in which the suite's topology designer (087) still offers the CODESYS main window; no adapter
-        // of the checkout reports it. Chosen because no file names its value: after the values above.
+        // The recovery mode, in which the topology designer still offers the CODESYS main window. Chosen because no
+        // file names its value: after the values above.
         RecoveryMode,
     }
 }

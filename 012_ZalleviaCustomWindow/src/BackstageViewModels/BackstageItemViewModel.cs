@@ -8,7 +8,7 @@ namespace Zallevia.CustomWindow.BackstageViewModels;
 
 // Declared nowhere in the checkout; written from IBackstageViewModel and from the suite's
 // backstage pages that derive from it (title, caption, icon, content, badge, sub items, click
-// command, navigation, tool tip).
+// command, navigation).
 
 /// <summary>
 /// One entry of the backstage (file menu): a page with title, icon and content, optionally

@@ -15,8 +15,7 @@ namespace Zallevia.ComponentData.Contract.Device {
     /// The actual installed version is an remote version.
     /// </summary>
     Remote = 2,
-    // States the suite program's repository pages (087) name besides the three above. Chosen because no file names
-    // their values: after the values above.
+    // Chosen because no file names their values: after the values above.
     /// <summary>
     /// Some, but not the newest, versions are installed.
     /// </summary>

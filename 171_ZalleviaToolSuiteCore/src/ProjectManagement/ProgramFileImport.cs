@@ -2,9 +2,6 @@ using System;
 
 namespace Zallevia.ToolSuite.Core.ProjectManagement
 {
-    // Declared nowhere in the checkout; written from its caller (the suite's CODESYS version check when a
-    // project preview is loaded).
-
     /// <summary>
     /// A CODESYS program file carried by a project and the CODESYS version it was saved with.
     /// </summary>

@@ -382,8 +382,8 @@ namespace Zallevia.CoDeSys.Contract.Runtime
         // Written for this build: the scan's "no devices" result that the sub-device scan (300) does not count as a
         // failure. Its runtime number is not in the checkout; it takes the next free value, which no scan result carries.
         ERR_SCAN_NO_DEVICES,
-        // The runtime's "busy" result, which the suite's CODESYS scan (087) does not count as a failure. Its runtime number
-        // is not in the checkout; chosen because no file names its value: the next free value, which no scan result carries.
+        // The runtime's "busy" result, which the CODESYS scan does not count as a failure. Chosen because no file names
+        // its value: the next free value, which no scan result carries.
         ERR_BUSY,
     }
 }

@@ -10,7 +10,7 @@ namespace Zallevia.Suite.Design.ContextMenu
 {
     // ContextMenuItemBaseViewModel and ToggleContextMenuItemViewModel are declared nowhere in this
     // namespace; written from AttachedContextMenuProperty (which builds the menu from them) and from
-    // the suite's view models that create them (label, order, command, context, automation id; the scan list's refresh).
+    // the suite's view models that create them (label, order, command, context, automation id).
 
     /// <summary>
     /// One entry of a context menu built by <see cref="AttachedProperties.AttachedContextMenuProperty"/>:

@@ -2,9 +2,6 @@ using System;
 
 namespace Zallevia.ToolSuite.SDK.Clipboard
 {
-    // Declared nowhere in the checkout; written from its caller (the suite's topology designer, which reports a
-    // failed copy).
-
     /// <summary>
     /// The change of the clipboard: whether the clipboard took the data.
     /// </summary>

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Zallevia.ToolSuite.SDK.Enumerable
 {
     // Declared nowhere in the checkout; written from their callers (the tool management's token
-    // list, the suite's selection manager, the calculation tool importers, the suite's bootstrapper).
+    // list, the suite's selection manager, the calculation tool importers).
 
     public static class EnumerableExtensions
     {

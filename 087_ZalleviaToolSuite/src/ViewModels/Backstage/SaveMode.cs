@@ -1,8 +1,5 @@
 namespace Zallevia.ToolSuite.ViewModels.Backstage
 {
-    // Declared nowhere in the checkout; written from its caller (the project backstage's question whether to save
-    // the changes before the project closes).
-
     /// <summary>
     /// The answers of the save question, as the results of its dialog buttons. Chosen because no file names its
     /// values.

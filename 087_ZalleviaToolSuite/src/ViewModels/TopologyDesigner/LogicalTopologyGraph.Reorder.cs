@@ -2,10 +2,6 @@ using System.Linq;
 
 namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 {
-    // The part of LogicalTopologyGraph that orders its root components is not in the checkout; written from the
-    // graph's other part, which calls it after every change of vertices, edges and positions and holds the position
-    // comparer it uses.
-
     public partial class LogicalTopologyGraph
     {
         /// <summary>

@@ -19,8 +19,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
         MaxConnectionsReached,
         MaxTargetConnectionsReached,
         AlreadyOnline,
-        // Results the suite program's topology designer (087) accepts besides Success when it connects peer-to-peer
-        // ports; CanConnect does not give them yet. Chosen because no file names their values: after the values above.
+        // Chosen because no file names their values: after the values above.
         OverwriteSinkOrSource,
         UpgradeRequired
     }

@@ -61,7 +61,6 @@ namespace Zallevia.ToolSuite.Core.Managers.OperationMode
         /// </summary>
         SaveProjectAsOnly = 10,
 
-        // The suite program's (087) tab setup and navigation name these modes; nothing of this build sets them.
         // Chosen because no file names their values: after the values above, so none of them changes.
 
         /// <summary>
