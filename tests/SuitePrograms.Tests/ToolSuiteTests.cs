@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Xunit;
+using Zallevia.DialogService;
+using Zallevia.ToolSuite;
+using Zallevia.ToolSuite.Core.ProjectManagement.SuiteProject;
+using Zallevia.ToolSuite.Managers;
+using Zallevia.ToolSuite.SDK.Workflows;
+using Zallevia.ToolSuite.Workflows;
+
+namespace SuitePrograms.Tests
+{
+    /// <summary>
+    /// The suite program (087) below its window: the project conversion the bootstrapper registers and the message
+    /// handler the suite's workflows ask the user through.
+    /// </summary>
+    public class ToolSuiteTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "suite-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(_folder))
+            {
+                Directory.Delete(_folder, true);
+            }
+        }
+
+        [Fact]
+        public void AnOlderProjectIsCopiedIntoANewFolderInTheCurrentFormat()
+        {
+            var oldFolder = Path.Combine(_folder, "plant");
+            Directory.CreateDirectory(Path.Combine(oldFolder, "Components"));
+            File.WriteAllText(Path.Combine(oldFolder, "Components", "valve.xml"), "<component />");
+            var oldProject = new ProjectDocumentV003 { Guid = Guid.NewGuid(), Description = "line 3" };
+            oldProject.AddComponent("Components/valve.xml");
+            var oldPath = Path.Combine(oldFolder, "plant.zsp");
+            using (var stream = File.Create(oldPath))
+            {
+                oldProject.Save(stream);
+            }
+
+            var newPath = Path.Combine(_folder, "plant_v2", "plant_v2.zsp");
+            var converter = new ProjectConverterManager(new SystemInstances());
+
+            Assert.True(converter.PrepareFolderStructure(oldPath, newPath));
+
+            Assert.Equal("<component />", File.ReadAllText(Path.Combine(_folder, "plant_v2", "Components", "valve.xml")));
+            Assert.False(File.Exists(Path.Combine(_folder, "plant_v2", "plant.zsp")));
+            var newProject = new ProjectDocumentV200();
+            using (var stream = File.OpenRead(newPath))
+            {
+                newProject.OpenDocument(stream);
+            }
+            Assert.Equal("2.00", newProject.FormatVersion);
+            Assert.Equal(oldProject.Guid, newProject.Guid);
+            Assert.Equal("line 3", newProject.Description);
+            Assert.Equal(new[] { "Components/valve.xml" }, newProject.Components);
+        }
+
+        [Fact]
+        public void AWorkflowsQuestionIsAskedWithItsOptionsAndGivesThePressedOne()
+        {
+            var dialogs = new AnsweringDialogService(pressedId: MessageOption.No.Id);
+            var handler = new MessageUiHandler(dialogs);
+
+            var answer = handler.ShowMessageAsync("Replace the devices?", "Import", SeverityLevel.Question, MessageOptions.YesNo).Result;
+
+            Assert.Same(MessageOption.No, answer);
+            Assert.Equal(DialogIcon.Question, dialogs.Icon);
+            Assert.Equal(new[] { MessageOption.Yes.Id, MessageOption.No.Id }, dialogs.Buttons.Select(b => b.Id));
+        }
+
+        /// <summary>Answers every message dialog with one button and keeps what it was shown.</summary>
+        private sealed class AnsweringDialogService : IDialogService
+        {
+            private readonly int _pressedId;
+
+            public AnsweringDialogService(int pressedId)
+            {
+                _pressedId = pressedId;
+            }
+
+            public DialogIcon Icon { get; private set; }
+
+            public DialogButton[] Buttons { get; private set; }
+
+            public event EventHandler DialogOpening;
+
+            public event EventHandler DialogClosed;
+
+            public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, params DialogButton[] buttons)
+            {
+                Icon = icon;
+                Buttons = buttons;
+                DialogOpening?.Invoke(this, EventArgs.Empty);
+                DialogClosed?.Invoke(this, EventArgs.Empty);
+                return Task.FromResult(_pressedId);
+            }
+
+            public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, params DialogButton[] buttons) => ShowMessageDialogAsync(message, caption, icon, buttons);
+
+            public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, DialogButton[] buttons, DialogButton[] nonRememberableButtons) => ShowMessageDialogAsync(message, caption, icon, buttons);
+
+            public async Task<int?> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, Guid dialogId, bool isReturningSavedResult, params DialogButton[] buttons) => await ShowMessageDialogAsync(message, caption, icon, buttons);
+
+            public Task ShowCustomDialogAsync(ICustomDialog customDialog) => throw new NotSupportedException();
+
+            public Task<DialogResult> ShowOpenFileDialogAsync(IFileDialog fileDialog) => throw new NotSupportedException();
+
+            public Task<DialogResult> ShowSaveFileDialogAsync(IFileDialog fileDialog) => throw new NotSupportedException();
+
+            public Task<DialogResult> ShowFolderBrowserDialogAsync(IFolderBrowserDialog folderBrowserDialog) => throw new NotSupportedException();
+
+            public Task ShowProgressDialogAsync(IProgressDialog progressDialog) => throw new NotSupportedException();
+
+            public Task<(DialogResult dialogResult, string username, string password)> ShowExtendedPasswordDialogAsync(IExtendedPasswordDialog extendedPasswordDialog) => throw new NotSupportedException();
+
+            public Task<(DialogResult dialogResult, string password)> ShowPasswordDialogAsync(string message, string caption, DialogIcon icon) => throw new NotSupportedException();
+
+            public Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction) => throw new NotSupportedException();
+
+            public Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction, IEnumerable<string> nonRememberableResults) => throw new NotSupportedException();
+
+            public Task<string> ShowCustomDialogAsync(ICustomDialog customDialog, Guid dialogId, Func<string> dialogResultAction, bool isReturningSavedResult) => throw new NotSupportedException();
+
+            public void ShowGrayScreenOverlay()
+            {
+            }
+
+            public void HideGrayScreenOverlay()
+            {
+            }
+        }
+    }
+}
