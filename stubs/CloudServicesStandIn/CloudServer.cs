@@ -33,6 +33,7 @@ namespace CloudServicesStandIn
             Iodd = new IoddApi(this);
             Azure = new AzureBlobApi(this);
             Telemetry = new TelemetryApi(this);
+            SignIn = new SignInApi(this);
         }
 
         public int Port { get; }
@@ -52,6 +53,8 @@ namespace CloudServicesStandIn
         internal AzureBlobApi Azure { get; }
 
         internal TelemetryApi Telemetry { get; }
+
+        internal SignInApi SignIn { get; }
 
         /// <summary>Raised after a batch of telemetry items was stored in <see cref="ServiceState.TelemetryItems"/>.</summary>
         public event EventHandler TelemetryReceived;
@@ -172,6 +175,9 @@ namespace CloudServicesStandIn
                 case "telemetry":
                     Telemetry.Handle(request.Shift(), reply);
                     break;
+                case "signin":
+                    SignIn.Handle(request.Shift(), reply);
+                    break;
                 default:
                     Portal.Handle(request, reply);
                     break;
@@ -196,6 +202,10 @@ namespace CloudServicesStandIn
                     break;
                 case "iodd":
                     Iodd.Handle(request, reply);
+                    break;
+                case "telemetry" when request.Segment(1) == "login":
+                    // The sign-in details: the provider is this server's sign-in service.
+                    SignIn.LoginDetails(reply);
                     break;
                 default:
                     reply.NotFound("id/" + string.Join("/", request.Segments));

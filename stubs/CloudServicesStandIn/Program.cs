@@ -26,6 +26,7 @@ namespace CloudServicesStandIn
                 Console.WriteLine("  Azure blob storage:   " + server.BaseUri + "azure (blob endpoint)");
                 Console.WriteLine("  PIM GraphQL:          " + server.BaseUri + "graphql");
                 Console.WriteLine("  telemetry ingestion:  " + server.BaseUri + "telemetry/ (connection string IngestionEndpoint)");
+                Console.WriteLine("  sign-in (OpenID):     " + server.BaseUri + "signin (details at id/telemetry/login)");
                 Console.WriteLine("Press Enter to stop.");
                 Console.ReadLine();
             }
