@@ -3,6 +3,7 @@ using CefSharp.Handler;
 using System;
 using IdentityModel.OidcClient;
 using IdentityModel.OidcClient.Browser;
+using IBrowser = CefSharp.IBrowser;
 
 namespace Zallevia.ToolSuite.Views.WebForms
 {
