@@ -30,4 +30,9 @@ public enum ConnectorAttributes
 	// Set by the AP services (022) on rearward M12/M8 connectors and on connectors of unknown type; the values are chosen because no file names them.
 	Rearwards = 2048,
 	Unknown = 4096,
+	// Chosen because no file names their values: the next free bits.
+	HasValidInstanceData = 8192,
+	InternallyConnected = 16384,
+	Physical = 32768,
+	PhysicalConnectorCouldNotBeCreated = 65536,
 }

@@ -30,5 +30,8 @@ namespace Zallevia.CoDeSys.Contract
         // Written for this build: values the suite core (171) uses.
         StartupBeforeProfileLoading,
         Disconnected,
+        // The recovery mode, in which the topology designer still offers the CODESYS main window. Chosen because no
+        // file names its value: after the values above.
+        RecoveryMode,
     }
 }

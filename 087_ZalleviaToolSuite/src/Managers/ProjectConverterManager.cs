@@ -26,6 +26,8 @@ using Zallevia.ToolSuite.SDK;
 using Zallevia.ToolSuite.SDK.Threading;
 
 using Newtonsoft.Json;
+using ToolSuiteProject = Zallevia.ToolSuite.Core.ProjectManagement.ToolSuiteProject;
+using Connector = Zallevia.ComponentData.Connector;
 
 namespace Zallevia.ToolSuite.Managers
 {
@@ -71,7 +73,7 @@ namespace Zallevia.ToolSuite.Managers
                     message,
                     Properties.Resources.Suite_ProjectFileAlreadyExistsMessageCaption,
                     DialogIcon.Question,
-                    DialogButtons.OkCancel) != DialogResult.Ok)
+                    DialogButtons.OkCancel) != (int)DialogResult.Ok)
             {
                 return false;
             }
@@ -93,7 +95,7 @@ namespace Zallevia.ToolSuite.Managers
                     convertMessage,
                     Properties.Resources.Suite_ConversionRequiredCaption,
                     DialogIcon.Information,
-                    DialogButtons.OkCancel) != DialogResult.Ok)
+                    DialogButtons.OkCancel) != (int)DialogResult.Ok)
                 {
                     return null;
                 }
@@ -159,7 +161,7 @@ namespace Zallevia.ToolSuite.Managers
                 targetPath = Path.Combine(targetDirectory, Path.GetFileName(fileDialogViewModel.FileName));
 
                 var fileAccess = new WindowsFileAccess();
-                if (File.Exists(selectedPath))
+                if (System.IO.File.Exists(selectedPath))
                 {
                     // existing file selected
                     _log.Info($"File exists already {selectedPath}");
@@ -393,7 +395,7 @@ namespace Zallevia.ToolSuite.Managers
         /// </summary>
         public static bool IsEthercatMaster(SuiteComponent component)
         {
-            foreach (var con in component.GetConnectors(Zallevia.ComponentData.Contract.ConnectorRole.OutConnector, ConnectionTypes.EtherCatConnectionTypeId).Safe())
+            foreach (var con in component.GetConnectors(Zallevia.ComponentData.Contract.ConnectorRole.ECOut, ConnectionTypes.EtherCatConnectionTypeId).Safe())
             {
                 if (!component.Connections
                     .Where(conn => conn.SourceConnector.Name == con.Name || conn.TargetConnector.Name == con.Name).Any()
@@ -528,9 +530,9 @@ namespace Zallevia.ToolSuite.Managers
                         }
 
                         // Forms connection from ethercat master to ethercat slave
-                        var inConnector = this._systemInstances.ComponentManager.Components.First(c => c.Id == childComponent.Id).GetConnectors().First(c => c.Role == ConnectorRole.InConnector); // Connection To Child
+                        var inConnector = this._systemInstances.ComponentManager.Components.First(c => c.Id == childComponent.Id).GetConnectors().First(c => c.Role == ConnectorRole.ECIn); // Connection To Child
                         newProject.ComponentGraph.AddEdge(new SuiteConnection(outConnector, inConnector));
-                        outConnector = this._systemInstances.ComponentManager.Components.First(c => c.Id == childComponent.Id).GetConnectors().First(c => c.Role == ConnectorRole.OutConnector);// For next connection
+                        outConnector = this._systemInstances.ComponentManager.Components.First(c => c.Id == childComponent.Id).GetConnectors().First(c => c.Role == ConnectorRole.ECOut);// For next connection
                     }
 
                     // The old project had connections, but this master has no slave nodes to
@@ -598,21 +600,21 @@ namespace Zallevia.ToolSuite.Managers
             static bool ConnectorMatches(ConnectorData con, string ident) => con.ParameterSet.First(par => par.Name == EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceIdentificationParameter).GetValue<string>() == ident;
             static bool ConnectorStartsWith(ConnectorData con, string ident) => con.ParameterSet.First(par => par.Name == EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceIdentificationParameter).GetValue<string>().StartsWith(ident);
             var itemsWithInConnectors = catalogItems.Where(item => item.MainEngineeringComponent?.Connectors != null
-                                                                   && item.MainEngineeringComponent.Connectors.Any(con => con.Role == ConnectorRole.InConnector));
+                                                                   && item.MainEngineeringComponent.Connectors.Any(con => con.Role == ConnectorRole.ECIn));
 
-            var catalogItem = itemsWithInConnectors.Where(item => ConnectorMatches(item.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.InConnector), deviceIdentString)).FirstOrDefault();
+            var catalogItem = itemsWithInConnectors.Where(item => ConnectorMatches(item.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.ECIn), deviceIdentString)).FirstOrDefault();
             if (catalogItem == null)
             {
                 // remove module type / minor revision
                 deviceIdentString = string.Join(";", di.Type, di.Id);
 
-                catalogItem = itemsWithInConnectors.Where(item => ConnectorStartsWith(item.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.InConnector), deviceIdentString)).FirstOrDefault();
+                catalogItem = itemsWithInConnectors.Where(item => ConnectorStartsWith(item.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.ECIn), deviceIdentString)).FirstOrDefault();
 
                 if (catalogItem != null)
                 {
                     // The last field after splitting on ';' is the catalog item's version, which
                     // is the value the device is reported as changed to.
-                    var currDeviceIdentString = catalogItem.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.InConnector)
+                    var currDeviceIdentString = catalogItem.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.ECIn)
                         .ParameterSet.First(par => par.Name == EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceIdentificationParameter).GetValue<string>()?.Split(';');
 
                     // catalog item not found, use newer one instead -> hint the difference, since this causes updating the device (minor revision in identification)
@@ -692,12 +694,12 @@ namespace Zallevia.ToolSuite.Managers
                         // Searching suitable component by SlaveDeviceIdentification is obsolete
                         // cpx_I_O_Module has the same Identification as an SlavDevice -> cpx_I_O_Module Virgin Component gets added
                         // Also one component can have serverall children of same type
-                        if (con.SourceConnector.Role == ConnectorRole.InConnector)
+                        if (con.SourceConnector.Role == ConnectorRole.ECIn)
                         {
                             SetCodesysGuidInComponents(node.ObjectGuid, con.SourceComponent);
                             return con.SourceComponent;
                         }
-                        else if (con.TargetConnector.Role == ConnectorRole.InConnector)
+                        else if (con.TargetConnector.Role == ConnectorRole.ECIn)
                         {
                             SetCodesysGuidInComponents(node.ObjectGuid, con.TargetComponent);
                             return con.TargetComponent;
@@ -712,12 +714,12 @@ namespace Zallevia.ToolSuite.Managers
             _log.Warn($"Alternate way of identifing Ethercat-Slave node.");
             foreach (var comp in componentGraph.Components)
             {
-                var inCon = comp.MainEngineeringComponent.Connectors.FirstOrDefault(con => con.Role == ConnectorRole.InConnector);
+                var inCon = comp.MainEngineeringComponent.Connectors.FirstOrDefault(con => con.Role == ConnectorRole.ECIn);
                 if (inCon != null && inCon.ParameterSet != null)
                 {
-                    if (inCon.ParameterSet.Any(par => par.Name == _codesysGuid))
+                    if (inCon.ParameterSet.Parameters.Any(par => par.Name == _codesysGuid))
                     {
-                        var parameter = inCon.ParameterSet.First(par => par.Name == _codesysGuid);
+                        var parameter = inCon.ParameterSet.Parameters.First(par => par.Name == _codesysGuid);
                         if (node.ObjectGuid == parameter.GetValue<Guid>())
                         {
 
@@ -748,13 +750,13 @@ namespace Zallevia.ToolSuite.Managers
         {
             // This throws if the component has no in-connector. A null component is passed through
             // as a null connector, which is then ignored.
-            var inConnector = suiteComponent?.MainEngineeringComponent.Connectors.First(con => con.Role == Zallevia.ComponentData.Contract.ConnectorRole.InConnector);
+            var inConnector = suiteComponent?.MainEngineeringComponent.Connectors.First(con => con.Role == Zallevia.ComponentData.Contract.ConnectorRole.ECIn);
             SetCodesysGuidInInConnector(nodeGuid, inConnector);
             if (suiteComponent?.ImportComponents != null
                 && suiteComponent.ImportComponents.Count > 0)
             {
                 var importEngComp = suiteComponent.ImportComponents[0];
-                var importInConnector = importEngComp.Connectors.FirstOrDefault(con => con.Role == Zallevia.ComponentData.Contract.ConnectorRole.InConnector);
+                var importInConnector = importEngComp.Connectors.FirstOrDefault(con => con.Role == Zallevia.ComponentData.Contract.ConnectorRole.ECIn);
                 SetCodesysGuidInInConnector(nodeGuid, importInConnector);
             }
         }
@@ -763,7 +765,7 @@ namespace Zallevia.ToolSuite.Managers
         {
             if (inConnector != null)
             {
-                if (!inConnector.ParameterSet.Any(par => par.Name == EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceObjectIdParameter))
+                if (!inConnector.ParameterSet.Parameters.Any(par => par.Name == EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceObjectIdParameter))
                 {
                     inConnector.ParameterSet.AddParameter(EtherCatSlaveInConnectorParameters.CodesysEtherCatSlaveDeviceObjectIdParameter, nodeGuid); // Parameter is underscored by TVS
                 }

@@ -49,6 +49,7 @@ namespace Zallevia.ToolSuite.ViewModels
     using Zallevia.SuiteUI.Contract.ToolView;
     using Zallevia.SuiteUI.WPF.Contract;
     using SDK;
+    using ToolEventArgs = Zallevia.ToolManagement.ToolEventArgs;
 
     public partial class MainTabViewModel : BindableBase, IMainNavigator, IDisposable
     {
@@ -170,7 +171,7 @@ namespace Zallevia.ToolSuite.ViewModels
             var viewService = await tool.GetServiceAsync<IWpfViewProviderService>();
             if (mainView != null && viewService != null)
             {
-                var frameworkElement = await viewService.GetViewAsync(mainView.View.ViewGuid);
+                var frameworkElement = await viewService.GetViewAsync(mainView.View.ViewGuid, 0);
                 var iconKey = mainView.IconKey;
                 var tabViewModel = new TabViewModel
                 {
@@ -463,7 +464,7 @@ namespace Zallevia.ToolSuite.ViewModels
                 case OperationMode.DeviceScan:
                     SetupFixedTabsVisibility(GetAllTabs());
                     break;
-                case OperationMode.Tool:
+                case OperationMode.PluginInstallation:
                     SetupFixedTabsVisibility(GetAllTabs());
                     break;
                 case OperationMode.FunctionTool:
@@ -471,7 +472,7 @@ namespace Zallevia.ToolSuite.ViewModels
                     break;
                 case OperationMode.BasicTools:
                     break;
-                case OperationMode.None:
+                case OperationMode.Undefined:
                     break;
                 default: //suite
                     SetupFixedTabsVisibility(GetAllTabs());
@@ -828,7 +829,7 @@ namespace Zallevia.ToolSuite.ViewModels
             // for the import page.
             if (_systemInstances.WindowManager.StartPageVisible && BackstageNavigator.RepositoriesUri.IsBaseOf(uri) && !uri.Equals(BackstageNavigator.ImportUri))
             {
-                _systemInstances.OperationModeManager.SetOperationMode(OperationMode.Tool);
+                _systemInstances.OperationModeManager.SetOperationMode(OperationMode.PluginInstallation);
             }
             return _backstageNavigator.NavigateToAsync(uri);
         }
@@ -946,6 +947,14 @@ namespace Zallevia.ToolSuite.ViewModels
             }
         }
 
+        /// <summary>
+        /// The tab shortcuts (next and previous tab of the sidebar) are registered with the suite's others in
+        /// SuiteKeyDataActions; as the main window's, this registration has nothing of its own.
+        /// </summary>
+        private void RegisterShortcuts()
+        {
+        }
+
         private ComponentTabViewModel CreateComponentTab(SuiteComponent component, object content)
         {
             var componentTabViewModel = new ComponentTabViewModel(_systemInstances, component)
@@ -975,7 +984,7 @@ namespace Zallevia.ToolSuite.ViewModels
         /// </summary>
         public bool IsCurrentContextScanTab()
         {
-            if (_systemInstances.SuiteContext.ActiveContext.NavigationUrl.IsNavigationKeyInNavigationUrl("Scanlist"))
+            if (ViewModelExtension.IsNavigationKeyInNavigationUrl(_systemInstances.SuiteContext.ActiveContext.NavigationUrl, "Scanlist"))
             {
                 return true;
             }

@@ -56,6 +56,7 @@ using IdentityModel.OidcClient.Results;
 using Zallevia.Sampling;
 using Application = System.Windows.Application;
 using IdentityModel;
+using WindowState = System.Windows.WindowState;
 
 namespace Zallevia.ToolSuite.ViewModels;
 
@@ -87,7 +88,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
         _systemInstances.ProjectManager.MetadataChanged += (s, e) =>
         {
             // Only a rename changes the title; other metadata changes are ignored.
-            if (e.PropertyName == nameof(ProjectManifest.Name))
+            if (e.PropertyName == nameof(IProjectMetadata.Name))
             {
                 UpdateWindowTitle(_systemInstances.ProjectManager.CurrentProject!.IsDirty);
             }
@@ -108,7 +109,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
             {
                 Reset();
                 return true;
-            }).Task, handleExceptions: false);
+            }).Task);
         RegisterShortCuts();
 
         StatusBarViewModel = new StatusBarViewModel(_systemInstances);
@@ -122,20 +123,20 @@ public class MainWindowViewModel : BindableBase, IDisposable
         // An external path to open wins over one to import. Both override the saved startup mode.
         if (!string.IsNullOrWhiteSpace(_systemInstances.ExternalProjectPathToOpen))
         {
-            startupMode = StartupMode.OpenProject;
+            startupMode = StartupMode.ExternalProject;
         }
         else if (!string.IsNullOrWhiteSpace(_systemInstances.ExternalProjectPathToImport))
         {
-            startupMode = StartupMode.ImportProject;
+            startupMode = StartupMode.ExternalImport;
         }
         else if (startupMode == StartupMode.Scan && !IsScanExtensionAvailable())
         {
-            startupMode = StartupMode.TopologyDesigner;
+            startupMode = StartupMode.NewProject;
         }
 
         // The command-line request for the PLC editor only replaces modes that leave the UI free.
         // The start page, Codesys itself and the project open or import flows are kept.
-        if (openCodesys && (startupMode is not StartupMode.StartPage and not StartupMode.Codesys and not StartupMode.OpenProject and not StartupMode.ImportProject))
+        if (openCodesys && (startupMode is not StartupMode.Undefined and not StartupMode.Codesys and not StartupMode.ExternalProject and not StartupMode.ExternalImport))
         {
             startupMode = StartupMode.Codesys;
         }
@@ -168,7 +169,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
     {
         // Automatic sign-in only happens after a past success, so a first start never opens the
         // sign-in browser unasked.
-        if (Settings.Default.HasSuccessfulLogin)
+        if (Properties.Settings.Default.HasSuccessfulLogin)
         {
             LoginAsync();
         }
@@ -266,7 +267,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
         }
     }
 
-    public IBackstageViewModel BackstageViewModel => _systemInstances.BackstageViewModel;
+    public IProjectBackstageViewModel BackstageViewModel => _systemInstances.BackstageViewModel;
     public StartPageViewModel StartPageViewModel { get; }
     public MainTabViewModel MainTabViewModel { get; }
     public NotificationCenterViewModel NotificationCenterViewModel { get; }
@@ -372,13 +373,13 @@ public class MainWindowViewModel : BindableBase, IDisposable
     {
         var mappedDictionary = new Dictionary<string, string>();
 
-        var languageConfig = configurationList.First(w => w.Type == ConfigurationType.Application).Configurations[0];
+        var languageConfig = configurationList.First(w => w.Type == ConfigurationType.Language).Configurations[0];
         mappedDictionary.Add("ApplicationLanguage", languageConfig!.Value!);
 
-        var renderTierConfig = configurationList.First(w => w.Type == ConfigurationType.PerformanceCounter).Configurations[1];
+        var renderTierConfig = configurationList.First(w => w.Type == ConfigurationType.AutomationSuiteApplication).Configurations[1];
         mappedDictionary.Add("RenderTier", renderTierConfig!.Value!);
 
-        var osConfiguration = configurationList.Where(w => w.Type == ConfigurationType.OperatingSystem);
+        var osConfiguration = configurationList.Where(w => w.Type == ConfigurationType.SystemInformation);
         foreach (var configuration in osConfiguration)
         {
             switch (configuration.Configurations.First(f => f.Key == "Index").Value)
@@ -400,14 +401,14 @@ public class MainWindowViewModel : BindableBase, IDisposable
         }
 
         var autoIdentifier = "_Version";
-        var versionsConfiguration = configurationList.Where(w => w.Type == ConfigurationType.Tools);
+        var versionsConfiguration = configurationList.Where(w => w.Type == ConfigurationType.AutomationSuiteEngineeringTool);
         foreach (var configuration in versionsConfiguration)
         {
             // Keys take the form "<name>_Version", for example "Designer_Version".
             mappedDictionary.Add($"{configuration.Configurations[0].Value}{autoIdentifier}", configuration.Configurations[1].Value!);
         }
 
-        var pluginVersionsConfiguration = configurationList.Where(w => w.Type == ConfigurationType.Plugins);
+        var pluginVersionsConfiguration = configurationList.Where(w => w.Type == ConfigurationType.AutomationSuiteFunctionTool);
         foreach (var configuration in pluginVersionsConfiguration)
         {
             mappedDictionary.Add($"{configuration.Configurations[0].Value}{autoIdentifier}", configuration.Configurations[1].Value!);
@@ -490,7 +491,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
             case OperationMode.StartPage:
                 ShowStartPage();
                 return;
-            case OperationMode.TopologyDesigner:
+            case OperationMode.Project:
                 HideStartPage();
                 // Only the start page and Scan lead to a specific view; coming from other modes
                 // the current tab is kept.
@@ -504,7 +505,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
                 }
 
                 break;
-            case OperationMode.Manage:
+            case OperationMode.Full:
                 HideStartPage();
                 _systemInstances.MainNavigator.NavigateToTab("WorkSpace");
                 break;
@@ -512,7 +513,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
                 HideStartPage();
                 _systemInstances.MainNavigator.NavigateToTab("Scanlist");
                 break;
-            case OperationMode.Plugins:
+            case OperationMode.PluginInstallation:
                 // This waits synchronously for backstage navigation before hiding the start page,
                 // so the start page does not show through for a moment.
                 _systemInstances.MainNavigator.NavigateToBackstageAsync(BackstageNavigator.PluginsUri).WaitEx();
@@ -590,7 +591,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
                     Resources.Suite_UpdateRequired,
                     DialogIcon.Information,
                     DialogButtons.OkCancel);
-                if (decision != DialogResult.Cancel)
+                if (decision != (int)DialogResult.Cancel)
                 {
                     await systemInstances.MainNavigator.NavigateToBackstageAsync(new Uri($"backstage:repositories/{(isPluginIncompatible ? "plugins" : "extensions")}"));
                 }
@@ -824,8 +825,8 @@ public class MainWindowViewModel : BindableBase, IDisposable
                         Resources.Suite_Login, DialogIcon.Warning, DialogButtons.Ok);
                 }
 
-                Settings.Default.HasSuccessfulLogin = false;
-                Settings.Default.Save();
+                Properties.Settings.Default.HasSuccessfulLogin = false;
+                Properties.Settings.Default.Save();
 
                 _authClient = null;
                 Username = null;
@@ -841,8 +842,8 @@ public class MainWindowViewModel : BindableBase, IDisposable
 
             bool refreshStatus = false;
             // The saved flag lets the constructor sign in again at the next start without a click.
-            Settings.Default.HasSuccessfulLogin = true;
-            Settings.Default.Save();
+            Properties.Settings.Default.HasSuccessfulLogin = true;
+            Properties.Settings.Default.Save();
             // Token source shared with other components through "TokenHandlerChanged". Passing
             // false returns the cached token; passing true exchanges the refresh token first. A
             // failed refresh still overwrites both tokens with whatever the result holds, and it
@@ -865,7 +866,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
             };
 
             var systemApi = _systemInstances.Create<ISystemApiHandler>();
-            var userInfo = await systemApi.GetUserInfoAsync(RefreshHandler);
+            var userInfo = await systemApi.GetUserInfoAsync(RefreshHandler, System.Threading.CancellationToken.None);
 
             // If user info reports a different email than the "upn" claim, the claim value becomes
             // the display name; otherwise the server's name is used.

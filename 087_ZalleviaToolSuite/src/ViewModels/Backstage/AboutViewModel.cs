@@ -9,8 +9,9 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using Zallevia.CustomWindow.BackstageViewModels;
 using Zallevia.DialogService;
-using Zallevia.MyProjects.Facade.UpdateResult;
+using static Zallevia.MyProjects.Facade.UpdateResult;
 using Zallevia.Theme.Infrastructure;
 using Zallevia.ToolManagement;
 using Zallevia.ToolSuite.Core;
@@ -23,6 +24,8 @@ using Zallevia.Cloud.Interfaces;
 using Zallevia.ToolSuite.Core.Managers.Updating;
 using Zallevia.ToolSuite.AutomationIds;
 using Newtonsoft.Json;
+using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
+using UpdateResult = Zallevia.MyProjects.Facade.UpdateResult;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage
 {
@@ -69,7 +72,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             // Cancelling a wait is only enabled while a paused download is waiting; it clears
             // IsWaiting, which also drops the remembered waiting update.
             CancelWaitingCommand = new RelayCommand(
-                o => (IsWaiting = false),
+                o => IsWaiting = false,
                 p => IsWaiting);
             LoadLicenseData();
             // The constructor starts a silent initial check; with initialCheck true, failures and
@@ -93,7 +96,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                         string.Format(Properties.Resources.Suite_UpdateUpdateAvail, UpdateInfo.Version),
                         Properties.Resources.Suite_UpdateUpdateCaption,
                         DialogIcon.Warning,
-                        DialogButtons.YesNo) != DialogResult.Yes)
+                        DialogButtons.YesNo) != (int)DialogResult.Yes)
                 {
                     return;
                 }
@@ -174,11 +177,11 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 {
                     // Any exception from the dialog or the download is treated as a failed
                     // conclusion and goes through the error dialog in the default branch below.
-                    conclusion = UpdateResult.UpdateConclusion.NotAvailable;
+                    conclusion = UpdateResult.UpdateConclusion.Error;
                     error = string.Format(Core.Properties.Resources.SuiteCore_ErrorWhileDownloadingUpdates, e.Message);
                 }
 
-                if (conclusion != UpdateResult.UpdateConclusion.NewlyAvailable)
+                if (conclusion != UpdateResult.UpdateConclusion.Success)
                 {
                     watch.Stop();
                     // Keeps the progress dialog visible for at least one second so it does not
@@ -193,9 +196,9 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
 
                     switch (conclusion)
                     {
-                        case UpdateResult.UpdateConclusion.AlreadyAvailable:
+                        case UpdateResult.UpdateConclusion.AlreadyInstalled:
                             break;
-                        case UpdateResult.UpdateConclusion.PackageCreationError:
+                        case UpdateResult.UpdateConclusion.CreatingPackage:
                             // Setting IsWaiting also stores the current UpdateInfo as the waiting
                             // update, so a later search can tell whether the version changed.
                             IsWaiting = true;
@@ -210,7 +213,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                                 Core.Properties.Resources.SuiteCore_InstallationDataIsPreparedMessage,
                                 icon:DialogIcon.Warning);
                             return false;
-                        case UpdateResult.UpdateConclusion.UpdateCancelled:
+                        case UpdateResult.UpdateConclusion.Canceled:
                             if (_log.IsInfoEnabled)
                             {
                                 _log.Info("CheckForUpdates(object): void - Download cancelled.");

@@ -12,7 +12,7 @@ using Zallevia.CustomWindow.BackstageViewModels;
 using Zallevia.ToolSuite.Common.Commandline.Utilities;
 using Zallevia.ToolSuite.Core.Constants;
 using Zallevia.ToolSuite.Core.Managers.CodeSys;
-using Zallevia.ToolSuite.SDK.Extensions;
+using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Threading;
 
 namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
@@ -157,7 +157,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
                 try
                 {
                     view = await (viewService
-                        ?.GetViewAsync(((IContentViewReference)_codesysArchiveService.ArchiveOptionsView).ContentViewGuid)
+                        ?.GetViewAsync(((IContentViewReference)_codesysArchiveService.ArchiveOptionsView).ContentViewGuid, 0)
                         ?? Task.FromResult((FrameworkElement)null));
                 }
                 catch (Exception e)
