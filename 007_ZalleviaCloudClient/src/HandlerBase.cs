@@ -12,7 +12,7 @@ namespace Zallevia.Cloud.Client
 {
     /// <summary>
     /// Common part of the cloud handlers: the shared client and base address that <see cref="CloudClient"/> assigns,
-    /// a request helper and the job parsing. Written from its callers (the handlers and CloudClient).
+    /// a request helper and the job parsing.
     /// </summary>
     public abstract class HandlerBase
     {

@@ -5,7 +5,7 @@ using Zallevia.Cloud.Interfaces;
 namespace Zallevia.Cloud.Client
 {
     /// <summary>
-    /// Builds the message handlers of the cloud clients. Written from its caller (CloudClient.Init): one handler follows
+    /// Builds the message handlers of the cloud clients: one handler follows
     /// redirects, the other leaves them to the caller (the IODD download reads the Location header itself).
     /// </summary>
     internal static class HttpClientHandlerBuilder

@@ -6,7 +6,7 @@ using Zallevia.Cloud.Client;
 namespace Zallevia.ToolSuite.SDK.Logging
 {
     /// <summary>
-    /// Logger handed out by <see cref="LogManager"/>. Written from its callers: it implements the cloud client's own
+    /// Logger handed out by <see cref="LogManager"/>. It implements the cloud client's own
     /// <see cref="ILog"/>, so it lives here and not in the SDK; the levels follow the SDK's <see cref="LogHelper"/> switches
     /// and the lines go to <see cref="Trace"/>.
     /// </summary>

@@ -1,4 +1,3 @@
-// Written from its callers (CloudClient builds it, ICloudClient users call it through its interface): the checkout had no class for it.
 using System;
 using System.Collections.Generic;
 using System.Net;

@@ -21,7 +21,7 @@ namespace Zallevia.Cloud.Interfaces
         UpdateRequestFunctionTool,
         Firmware,
         Filter,
-        // Written for this build: values the suite core (171) uses.
+        // The values of these members are chosen because no file names them.
         Products,
     }
 }

@@ -60,14 +60,13 @@ namespace Zallevia.Cloud.Interfaces
         public string Tags { get; set; }
 
         /// <summary>
-        /// Written for this build from its callers (the suite's firmware repository): whether the document is in the local
-        /// repository, in the cloud or both. Kept locally only.
+        /// Whether the document is in the suite's local firmware repository, in the cloud or both. Kept locally only.
         /// </summary>
         [JsonIgnore]
         public ItemLocationType DocumentInfoLocation { get; set; }
 
         /// <summary>
-        /// Written for this build from its callers: a developer build of the document (firmware) rather than a release.
+        /// A developer build of the document (firmware) rather than a release.
         /// </summary>
         public bool IsDeveloperVersion { get; set; }
 

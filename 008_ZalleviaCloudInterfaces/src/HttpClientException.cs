@@ -4,7 +4,6 @@ namespace Zallevia.Cloud.Interfaces
 {
     /// <summary>
     /// Failure of a cloud request (error status, time-out, cancellation or transport error).
-    /// Written from its callers (007 ContentHandler, 171): the checkout had no declaration here.
     /// </summary>
     public sealed class HttpClientException : Exception
     {

@@ -11,7 +11,7 @@ namespace Zallevia.Cloud.Interfaces
         Timeout,
         Abort,
         HostNotReachable,
-        // Written for this build: values the suite core (171) uses.
+        // The values of these members are chosen because no file names them.
         NoInternetConnection,
         Processing,
     }

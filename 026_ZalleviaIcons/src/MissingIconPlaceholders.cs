@@ -1,6 +1,6 @@
-// Blank placeholders for icon controls whose .xaml is not in the checkout (their markup
-// extensions create them when no size is given). Each is an empty image, like the icons'
-// own XAML (a UserControl holding one Image), so a missing picture shows as blank.
+// Icon controls without a picture (their markup extensions create them when no size is
+// given). Each is an empty image, like the other icons (a UserControl holding one Image),
+// so it shows as blank.
 using System.Windows.Controls;
 
 namespace Zallevia.Icons

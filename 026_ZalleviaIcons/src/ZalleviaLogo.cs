@@ -1,8 +1,8 @@
 namespace Zallevia.Icons
 {
     /// <summary>
-    /// The Zallevia logo icon. The checkout holds no image for it: a blank placeholder control,
-    /// like the other icon controls of this assembly without their picture.
+    /// The Zallevia logo icon: a blank control, like the other icon controls of this assembly
+    /// without a picture.
     /// </summary>
     public class ZalleviaLogo : System.Windows.Controls.UserControl
     {

@@ -1,8 +1,8 @@
 namespace Zallevia.Plugin.CPX_AP.FirmwareLibrary.Wrapper
 {
-    // Declared nowhere in the checkout: the codes of the native FirmwareLibrary that the export service (032) reads. The
-    // wrapper's own codes (RockwellExportWrapperBase: 12 empty buffer text, 13 buffer not readable, 14 no buffer) keep their
-    // numbers; the rest are numbered here and used the same way by the native stand-in (stubs/FirmwareLibrary).
+    // Codes of the native FirmwareLibrary that the export service (032) reads. The wrapper's own codes
+    // (RockwellExportWrapperBase: 12 empty buffer text, 13 buffer not readable, 14 no buffer) keep their numbers;
+    // the other numbers are chosen because no file names them, and the native stand-in (stubs/FirmwareLibrary) uses the same.
 
     /// <summary>Results of run_rockwell_export.</summary>
     public static class RockwellExportTypes

@@ -1,7 +1,7 @@
 namespace Zallevia.Tool.Manifest.ManifestHelpers
 {
-    // Declared nowhere in the checkout; written from the converters in Converter.cs, which read
-    // these manifest entries through their interface (same shape as the tool manifests' entries).
+    // Manifest entries the converters in Converter.cs read through their interface
+    // (same shape as the tool manifests' entries).
 
     /// <summary>
     /// A language entry of a tool manifest.

@@ -1,7 +1,7 @@
 namespace Zallevia.Common.HelpSupport.Help {
     
     /// <summary>
-    /// Reader half of PROJECT_HELPSerializer (the generated reader is not in the first commit):
+    /// Reader half of PROJECT_HELPSerializer:
     /// reads the PROJECT_HELP document through the framework serializer for the same attributed types.
     /// </summary>
     public class XmlSerializationReaderPROJECT_HELP : System.Xml.Serialization.XmlSerializationReader {

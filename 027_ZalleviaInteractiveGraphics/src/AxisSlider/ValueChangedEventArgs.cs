@@ -2,8 +2,7 @@ using System;
 
 namespace Zallevia.InteractiveGraphics.AxisSlider
 {
-    // Declared nowhere in the checkout; written from ThumbItem.PositionChanged, which raises it
-    // with the old and the new position.
+    // ThumbItem.PositionChanged raises it with the old and the new position.
 
     /// <summary>
     /// Old and new value of a changed value.

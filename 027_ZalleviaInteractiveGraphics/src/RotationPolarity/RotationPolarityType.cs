@@ -30,6 +30,7 @@ namespace Zallevia.InteractiveGraphics.RotationPolarity
 
         // The drawings the first setup of the drive configurator (063) chooses: an axis of no known type, and a spindle axis
         // driven at its nut or its flange, with the motor mounted in parallel or not
+        // (the values after Rotative are chosen because no file names them)
         Undefined = Unknown,
         NutParallelMountFalse = Rotative + 1,
         NutParallelMountTrue = Rotative + 2,

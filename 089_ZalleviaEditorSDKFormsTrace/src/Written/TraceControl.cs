@@ -1,7 +1,6 @@
-// Written for this build from its callers (the drive plug-ins' trace pages hand the control the channels of an uploaded
-// trace; their trace data managers build the channels on the unit, type and value sets): the first commit holds no
-// declaration. The control keeps the delivered traces (a trace per page, or several on one plot, as the view mode
-// says), draws the channels of the shown trace over time, and keeps the traces in a file between sessions.
+// The trace control of the drive plug-ins' trace pages: they hand it the channels of an uploaded trace, built on the
+// unit, type and value sets. The control keeps the delivered traces (a trace per page, or several on one plot, as the
+// view mode says), draws the channels of the shown trace over time, and keeps the traces in a file between sessions.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

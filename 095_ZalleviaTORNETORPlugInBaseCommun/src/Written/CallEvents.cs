@@ -1,5 +1,4 @@
-// Written for this build from their callers (the drive comm managers and the file transfer workers of the plug-ins
-// handle these events of a method call and of the interface): the first commit holds no declaration.
+// Events of a method call and of the interface, handled by the drive comm managers and the file transfer workers of the plug-ins.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Communication

@@ -1,7 +1,6 @@
-// Written for this build: the communication channel the methods send through. The first commit's methods hand their
-// characters to a channel through the encode/decode queues, the Send event and the handlers of SetEncodeQueue and
-// SetDecodeQueue (ICommunicationMethod); the channel itself (the host's serial and Ethernet drivers) is not in the
-// checkout. This one runs a method over a byte stream, for example a TCP connection.
+// The channel the communication methods send through: the methods hand their characters to it through the encode/decode
+// queues, the Send event and the handlers of SetEncodeQueue and SetDecodeQueue (ICommunicationMethod). This one runs a
+// method over a byte stream, for example a TCP connection.
 using System;
 using System.Collections;
 using System.IO;

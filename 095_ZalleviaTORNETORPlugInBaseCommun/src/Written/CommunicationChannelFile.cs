@@ -1,6 +1,5 @@
-// Written for this build: the methods of a drive are configured in its XML channel file (the CMMX rule set's and the
-// generic methods' job); the first commit reads InternalCommunicationMethod objects but holds neither the file nor its
-// reader. This reads the file and creates the method objects the way the comm managers' MethodList holds them.
+// The methods of a drive are configured in its XML channel file (the CMMX rule set's and the generic methods' job).
+// This reads the file and creates the method objects the way the comm managers' MethodList holds them.
 using System;
 using System.Collections.Generic;
 using System.IO;

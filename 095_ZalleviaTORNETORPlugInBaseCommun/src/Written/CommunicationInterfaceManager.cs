@@ -1,6 +1,6 @@
-// Written for this build from its callers (the drive comm managers and their file transfer workers run methods on a
-// device's connection through the CommunicationInterfaceManager and get its log lines): the first commit holds no
-// declaration. A device's connection is a CommunicationChannel registered under its DeviceDescriptor.
+// The drive comm managers and their file transfer workers run methods on a device's connection through the
+// CommunicationInterfaceManager and get its log lines. A device's connection is a CommunicationChannel registered under
+// its DeviceDescriptor.
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,3 @@
-// Written for this build from its callers (the generic methods of this assembly and the plug-ins' methods, which derive
-// from it and use its queues, events, end signs and timeouts): the first commit holds no declaration.
 using System;
 using System.Collections;
 using System.Text;

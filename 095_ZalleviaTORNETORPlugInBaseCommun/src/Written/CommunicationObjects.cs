@@ -1,7 +1,6 @@
-// Written for this build from its implementers and callers (FedpCommunicationObjects, PNUCommunicationObjects,
-// CICommunicationObjects, KOCommunicationObjects implement the interface and build FirmwareVersion from the
-// DeviceFirmwareVersion of their files; the generic methods take their addresses from it): the first commit holds no
-// declaration.
+// FedpCommunicationObjects, PNUCommunicationObjects, CICommunicationObjects and KOCommunicationObjects implement the
+// interface and build FirmwareVersion from the DeviceFirmwareVersion of their files; the generic methods take their
+// addresses from it.
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;

@@ -1,6 +1,3 @@
-// Written for this build from its callers (P_RootSequence of the generic methods: Reset, Entry, DoneOnce, Proceed,
-// Rule, ItemType, ValueVariable, Address, Argument0..2, GetCurrentItem, GetItemCount): the first commit holds no
-// declaration.
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Communication.CommunicationObjectsInterface;

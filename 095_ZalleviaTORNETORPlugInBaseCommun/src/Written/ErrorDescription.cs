@@ -1,5 +1,3 @@
-// Written for this build from its callers (the communication methods and rules of this assembly and the plug-ins): the
-// first commit holds no declaration.
 namespace Zallevia.TORNETOR.PlugInBase.Communication
 {
     /// <summary>Kind of a communication error, as the methods report it to the host.</summary>

@@ -1,6 +1,3 @@
-// Written for this build from its callers (GenericCICommunicationMethod, GenericMultiParameterFedpCommunicationMethod and
-// GenericPARCommunicationMethod derive from it; their P_Protocol and StartRule show how it walks a method): the first
-// commit holds no declaration.
 using System;
 using System.Globalization;
 using System.Reflection;

@@ -1,6 +1,3 @@
-// Written for this build from its callers (GenericCMMPPARCommunicationMethod and GenericCPXPARCommunicationMethod derive
-// from it, override P_SendReceive, use Retries and fall back to the base send/receive): the first commit holds no
-// declaration.
 using System;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Communication.CommunicationObjectsInterface;

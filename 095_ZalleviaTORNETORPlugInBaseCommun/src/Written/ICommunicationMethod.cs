@@ -1,5 +1,3 @@
-// Written for this build from its implementers (CommunicationMethod here; InitServiceModeCommunicationMethod and
-// FirmwareSequenceCommunicationMethod of the plug-ins): the first commit holds no declaration.
 using System.Collections;
 
 namespace Zallevia.TORNETOR.PlugInBase.Communication

@@ -1,6 +1,4 @@
-// Written for this build from its callers (the generic methods of this assembly read P_Method.Id, ProgressCount,
-// ProgressCountSpecified and Items1; P_RootSequence walks the items): the first commit holds no declaration and no
-// channel file. This is the plainest form of a method of the XML channel file (see CommunicationChannelFile).
+// The plainest form of a method of the XML channel file (see CommunicationChannelFile).
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;

@@ -1,5 +1,3 @@
-// Written for this build from its callers (the communication methods of this assembly and of the plug-ins): the first
-// commit holds no declaration.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Communication

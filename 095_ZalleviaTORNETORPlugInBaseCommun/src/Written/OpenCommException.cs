@@ -1,5 +1,3 @@
-// Written for this build from its callers (the communication methods, CIProtocolException, AnswerFormatException,
-// FedpException, PollingTimeoutException and the plug-ins' methods): the first commit holds no declaration.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Communication

@@ -1,5 +1,5 @@
-// Written for this build from its callers (the rule sets 103, 160, 167, 185, 214, 301 and the communication methods 095, 136):
-// the first commit holds no declaration. The rule sets spell the same results in several ways; the aliases share one value.
+// The rule sets spell the same results in several ways; the aliases share one value. The numbers are chosen because
+// no file names them.
 namespace Zallevia.TORNETOR.PlugInBase.Communication
 {
     /// <summary>

@@ -1,5 +1,3 @@
-// Written for this build from its callers (the rule sets 103, 160, 167, 185, 214, 301 derive from it and use its value
-// stack; 136 and GenericCommunicationMethod start its built-in rules): the first commit holds no declaration.
 using System;
 using System.Collections.Generic;
 using System.Threading;

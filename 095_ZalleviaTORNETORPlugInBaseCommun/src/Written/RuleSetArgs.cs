@@ -1,5 +1,3 @@
-// Written for this build from its callers (the rule sets and communication methods of this assembly): the first commit
-// holds no declaration.
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;
 

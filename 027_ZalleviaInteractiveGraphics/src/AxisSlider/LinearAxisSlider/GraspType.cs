@@ -7,6 +7,7 @@ namespace Zallevia.InteractiveGraphics.AxisSlider.LinearAxisSlider
     {
         Sqare, Target, Circle, AxisCross, Reference, Scala,
         // Grips the axis page of the drives UI (067) gives its thumbs: at the right or left end of the stroke, or centred
+        // (values chosen because no file names them)
         RightEnd,
         LeftEnd,
         Center,

@@ -9,7 +9,7 @@ using Zallevia.RawCommunication.Exceptions;
 namespace Zallevia.RawCommunication.Connections.Usb
 {
     /// <summary>
-    /// Body of RawUsbCommunication (not in the first commit): the USB device shows up as a virtual
+    /// Body of RawUsbCommunication: the USB device shows up as a virtual
     /// serial port "COM&lt;Port&gt;". String commands end with a carriage return, as in the UDP
     /// datagrams, and the reply is read up to its carriage return.
     /// </summary>
