@@ -10,9 +10,8 @@ using SharpPcap;
 
 namespace Zallevia.Profinet.DotNet
 {
-    // The checkout holds only the interface (IDCPApi.cs, whose usings name SharpPcap and the concurrent collections
-    // of its implementation); written from its callers (251's ProfinetServiceWrapper): the PROFINET discovery and
-    // configuration protocol (DCP) over raw Ethernet frames of one network adapter, through SharpPcap.
+    // The PROFINET discovery and configuration protocol (DCP) over raw Ethernet frames of one network adapter,
+    // through SharpPcap.
 
     /// <summary>
     /// DCP on one adapter: Identify All to find the devices (their name of station, vendor, device id, role, IP

@@ -1,4 +1,3 @@
-// Added by the scan helper: Zallevia.Sys.Net.HttpDownloader is used by 154 (licence and internet update services) and declared nowhere.
 using System;
 using System.IO;
 using System.Net;

@@ -17,7 +17,7 @@ namespace Zallevia.EngineeringData.Contract
     {
         /// <summary>
         /// Creates a new instance without semantic references and children (the form the drives engineering-data services
-        /// call; written for this build).
+        /// call).
         /// </summary>
         public EngineeringAttribute(Guid id, string name, string value, string description, string unit, string defaultValue, string dataType)
             : this(id, name, value, description, unit, defaultValue, dataType, null, null)

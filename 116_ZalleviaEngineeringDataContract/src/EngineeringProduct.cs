@@ -68,8 +68,7 @@ namespace Zallevia.EngineeringData.Contract
         }
 
         /// <summary>
-        /// Creates a new instance with its attributes (the form the drives engineering-data services call; written for this
-        /// build).
+        /// Creates a new instance with its attributes (the form the drives engineering-data services call).
         /// </summary>
         public EngineeringProduct(string name, string[] supportedRoles, params EngineeringAttribute[] attributes)
             : this(name, supportedRoles, attributes, null, null, null, null)

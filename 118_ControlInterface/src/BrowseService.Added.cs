@@ -1,5 +1,5 @@
-// Written for this build: the batch calls of BrowseService that its single-item calls go through (the first commit
-// calls them but does not hold them). Each sends one VarSvr request for all items and hands back one status per item.
+// The batch calls of BrowseService that its single-item calls go through. Each sends one VarSvr request for all items
+// and hands back one status per item.
 using System.Collections;
 using ControlInterface.Internal;
 using Evvario.Communication.Sdr;

@@ -1,5 +1,5 @@
-// Written for this build: the service numbers BrowseService names in its Service attributes (the numbers of the VarSvr
-// functions each method calls).
+// The service numbers BrowseService names in its Service attributes (the numbers of the VarSvr functions each method
+// calls); the numbers are chosen because no file names them.
 namespace ControlInterface
 {
 	internal static class BrowseServiceIds

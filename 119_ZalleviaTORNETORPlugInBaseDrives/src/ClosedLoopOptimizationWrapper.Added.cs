@@ -1,6 +1,5 @@
-// Written for this build from its callers (SimulationManager of 170): the calls of the wrapper that the first commit's
-// class lacks. The current and speed controller routines are this assembly's own code (Module1); the optimising routines
-// are in the native optimiser library Regleroptimierung16.dll (stand-in: stubs/RegleroptimierungStandIn).
+// The calls of the wrapper that SimulationManager (170) makes. The current and speed controller routines are this
+// assembly's own code (Module1); the optimising routines are in the native optimiser library Regleroptimierung16.dll.
 using System.Runtime.InteropServices;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoopOptimization

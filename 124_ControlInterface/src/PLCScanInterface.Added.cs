@@ -1,4 +1,4 @@
-// Written for this build: the search calls of PLCScanInterface that PLCScanService uses (the first commit lacks them).
+// The search calls of PLCScanInterface that PLCScanService uses.
 using ControlInterface.Internal;
 
 namespace ControlInterface

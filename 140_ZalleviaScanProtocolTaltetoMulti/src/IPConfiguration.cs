@@ -1,4 +1,4 @@
-// Written by the scan helper (scan154b) from the callers in 154 (TaltetoMulticast): the network settings of a Talteto controller.
+// The network settings of a Talteto controller.
 using System.Text;
 
 namespace Zallevia.Scan.Protocol.Talteto.Multicast

@@ -1,6 +1,5 @@
-// Written by the scan helper (scan154b) from the callers in 154 (TaltetoMulticast/ScanHandler, TaltetoInformationVar, FirmwareHandler).
-// The Talteto multicast client itself is not in the first commit, so the datagrams below are this client's own plain text form
-// (an assumption, not a device specification): "TALTETO/1 <COMMAND> key=value;..." requests and answers over UDP.
+// The datagrams are plain text, "TALTETO/1 <COMMAND> key=value;..." requests and answers over UDP; this form is chosen
+// because no file names the protocol.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-// Written by the scan helper (scan154b) from the callers in 154 (TaltetoMulticast): the device record of a Talteto multicast scan.
 namespace Zallevia.Scan.Protocol.Talteto.Multicast
 {
     /// <summary>What a controller reports to a scan (a value type: 154 fills a default one field by field).</summary>

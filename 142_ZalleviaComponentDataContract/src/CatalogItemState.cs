@@ -8,7 +8,7 @@ namespace Zallevia.ComponentData.Contract
         Active,
         Inactive,
         ActiveHidden,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         Deprecated,
         Valid,
     }

@@ -18,6 +18,7 @@ public enum ConnectionAttributes
 	DisablePersist = 4,
 
 	Backplane = 8,
-	// Written for this build: the CPX-AP plug-in (031) marks a terminal's internal gateway connection with it.
+	// The CPX-AP plug-in (031) marks a terminal's internal gateway connection with it; its value is chosen because no file
+	// names it.
 	Internal = 16
 }

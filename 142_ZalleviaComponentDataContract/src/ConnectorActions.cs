@@ -18,11 +18,12 @@ public enum ConnectorActions
 	OpenToolOnParameterChanged = 4,
 	// Set by the device services (251) on the ports of a scanned IO-Link master.
 	IsConnected = 8,
-	// Written for this build: actions the CPX-AP plug-in (031) offers on its connectors.
+	// Actions the CPX-AP plug-in (031) offers on its connectors; their values are chosen because no file names them.
 	OnlineParameterComparison = 16,
 	ReadFirmwareVersion = 32,
 	ReadOrderCode = 64,
-	// Written for this build: the open-tool actions the CPX-AP connector manager (036) sets on the AP master's connectors.
+	// The open-tool actions the CPX-AP connector manager (036) sets on the AP master's connectors; their values are chosen
+	// because no file names them.
 	OpenDevicesOnlineSearch = 128,
 	OpenDeviceConfiguration = 256,
 	// Actions the AP services (022) offer on AP and EtherCAT connectors; their values are chosen because no file names them.

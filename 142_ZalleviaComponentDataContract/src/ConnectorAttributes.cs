@@ -19,12 +19,13 @@ public enum ConnectorAttributes
 	// Set and read by the device services (251): an AP connector that is optional, one that is an input.
 	IsOptional = 8,
 	IsInput = 16,
-	// Written for this build: values the suite core (171) uses.
+	// Values the suite core (171) uses; their numbers are chosen because no file names them.
 	Inverted = 32,
 	Output = 64,
 	System = 128,
 	ToDevice = 256,
-	// Written for this build: set by the CPX-AP plug-in (031) on hidden power/logic connectors and on possible sources.
+	// Set by the CPX-AP plug-in (031) on hidden power/logic connectors and on possible sources; the values are chosen
+	// because no file names them.
 	Hidden = 512,
 	PotentialSource = 1024,
 	// Set by the AP services (022) on rearward M12/M8 connectors and on connectors of unknown type; the values are chosen because no file names them.

@@ -13,6 +13,6 @@ public enum ConnectorConstraintType
 	MaxEngineeringComponentConnections = 2,
 
 	MaxConnections = 3,
-	// Written for this build: values the suite core (171) uses.
+	// Values the suite core (171) uses; their numbers are chosen because no file names them.
 	Allow = 4,
 }

@@ -26,7 +26,7 @@ public enum ConnectorRole
 	Out = 9,
 
 	MasterSlave = 10,
-	// Written for this build: values the suite core (171) uses.
+	// Values the suite core (171) uses; their numbers are chosen because no file names them.
 	AxisToControl = 11,
 	ControlToAxis = 12,
 	Controller = 13,
@@ -51,7 +51,8 @@ public enum ConnectorRole
 	SlaveSimple = 32,
 	// The IO-Link services' generic IO-Link device connector (IOLinkConnectorHelper)
 	GenericConnector = 33,
-	// Written for this build: roles the CPX-AP plug-in (031) gives its EtherCAT, AP and SEB connectors.
+	// Roles the CPX-AP plug-in (031) gives its EtherCAT, AP and SEB connectors; their values are chosen because no file
+	// names them.
 	ECIn = 34,
 	ECOut = 35,
 	Ap = 36,

@@ -11,7 +11,7 @@ namespace Zallevia.DeviceServices.Model
         NameChanged,
         SettingsChanged,
         FirmwareChanged,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         Finished,
         LoadDevicesFromProject,
     }

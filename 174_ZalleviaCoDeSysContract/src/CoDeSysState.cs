@@ -27,7 +27,7 @@ namespace Zallevia.CoDeSys.Contract
         EngineShutdown,
 
         Error,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         StartupBeforeProfileLoading,
         Disconnected,
         // The recovery mode, in which the topology designer still offers the CODESYS main window. Chosen because no

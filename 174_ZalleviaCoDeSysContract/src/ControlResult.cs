@@ -18,7 +18,7 @@ namespace Zallevia.CoDeSys.Contract
         Recall,
 
         Reinstall,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         NothingDone,
         UpdateRequired,
         DotNetComponentManagerIsNotRegistered,

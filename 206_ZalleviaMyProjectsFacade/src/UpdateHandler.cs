@@ -276,7 +276,7 @@ namespace Zallevia.MyProjects.Facade
             NoDiscSpace = 5,
             AlreadyInstalled = 6,
             CloudUnderMaintanance = 7,
-            // Written for this build: values the suite core (171) uses.
+            // Values the suite core (171) uses; their numbers are chosen because no file names them.
             ConnectionLost = 8,
             ExportRequired = 9,
             FreeDiskSpaceNeeded = 10,

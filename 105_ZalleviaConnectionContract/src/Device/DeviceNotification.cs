@@ -25,7 +25,8 @@ namespace Zallevia.Connection.Contract.Device
         /// </summary>
         Info,
 
-        // Written for this build: the acknowledged state the scan list (300) tells apart by the notification's identifier.
+        // The acknowledged state the scan list (300) tells apart by the notification's identifier; its value is chosen
+        // because no file names it.
         Acknowledge
     }
 

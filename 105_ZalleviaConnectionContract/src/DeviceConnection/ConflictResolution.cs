@@ -19,9 +19,9 @@ namespace Zallevia.Connection.Contract.DeviceConnection
         /// Read from visible device (RCGI instance will be updated).
         /// </summary>
         ReadFromDevice,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         Undefined,
-        // Written for this build: values the IO-Link logic (041) uses.
+        // Values the IO-Link logic (041) uses; their numbers are chosen because no file names them.
         Abort,
     }
 }

@@ -15,7 +15,7 @@ namespace Zallevia.Connection.Contract.DeviceConnection
         /// unpredictable behavior.
         /// </summary>
         BadConnection,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         Undefined,
     }
 }

@@ -21,7 +21,7 @@ namespace Zallevia.Connection.Contract.DeviceConnection
         /// Connection is still being disconnected.
         /// </summary>
         Disconnecting,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         Busy,
         Undefined,
     }

@@ -1,5 +1,5 @@
-// Added by the scan helper: FTP client of Zallevia.Sys.Net.FtpClient, written from its callers in 307 and 154
-// (connect/login, passive data connections, size, rename, directories, listing, read/write streams, raw commands).
+// FTP client of Zallevia.Sys.Net.FtpClient: connect/login, passive data connections, size, rename, directories,
+// listing, read/write streams, raw commands.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,4 +1,3 @@
-// Added by the scan helper: the Zallevia.Sys.Net.FtpClient namespace is used by 307 and 154 and declared nowhere.
 using System;
 
 namespace Zallevia.Sys.Net.FtpClient

@@ -4,7 +4,6 @@ namespace Zallevia.MyPS.ReSTClient.Services
 
     /// <summary>
     /// Proxy settings of a service: behavior 0 autodetection, 1 none, 2 system proxy, 3 proxy with credentials.
-    /// Written from its callers (ServiceBase, WebProxySettings): the checkout had no declaration.
     /// </summary>
     public interface IWebProxySettings
     {

@@ -4,9 +4,8 @@ using System.Threading.Tasks;
 
 namespace Zallevia.DeviceServices.DeviceFunctions
 {
-    // The class is partial and IBackupRestore.GetAvailableOptionsAsync is in no file of the checkout:
-    // written from the options BackupAsync and RestoreAsync read (User, Password) and the Headers
-    // that hold them with the device type's defaults.
+    // BackupAsync and RestoreAsync read the options (User, Password) from the Headers, which hold
+    // them with the device type's defaults.
     partial class BackupRestoreDeviceFunction
     {
         /// <summary>

@@ -23,7 +23,7 @@ namespace Zallevia.MyProjects.Datastore.Entities
         Release,
         Developer, 
         Withdrawn,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         Deprecated,
         Newest,
         Unreleased,

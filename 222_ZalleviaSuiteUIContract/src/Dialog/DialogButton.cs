@@ -35,7 +35,7 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         // Names the drives UI (067) uses for the information and warning icons
         Info = Information,
         Exclamation = Warning,
-        // Written for this build: values the IO-Link logic (041) uses.
+        // Values the IO-Link logic (041) uses; their numbers are chosen because no file names them.
         Success,
     }
 

@@ -27,7 +27,7 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         /// Status bar with error icon
         /// </summary>
         Error,
-        // Written for this build: values the IO-Link logic (041) uses.
+        // Values the IO-Link logic (041) uses; their numbers are chosen because no file names them.
         Success,
     }
 

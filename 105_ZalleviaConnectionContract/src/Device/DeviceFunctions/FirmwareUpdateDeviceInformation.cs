@@ -120,7 +120,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         /// Device firmware is already up to date
         /// </summary>
         AlreadyUpToDate,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         Error,
         NoMatchingFirmware,
         Skipped,
@@ -144,7 +144,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         /// Setting multiple devices
         /// </summary>
         MultipleDevices = 1 << 1,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         Preventive = 4,
         Similar = 8,
     }

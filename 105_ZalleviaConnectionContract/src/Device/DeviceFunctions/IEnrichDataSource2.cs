@@ -49,7 +49,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         /// Data is loaded from device.
         /// </summary>
         Device = 2,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         Local = 3,
     }
 }

@@ -34,7 +34,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceJob
         /// Internal warning happens
         /// </summary>
         InternalWarning,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         Error,
         CancelationNotAllowed,
         NotSupportedException,

@@ -39,7 +39,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceJob
         /// Device job ended with a error.
         /// </summary>
         Error,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         Canceling,
         PartlySuccessful,
         Prioritized,
