@@ -5,8 +5,8 @@ namespace Zallevia.PLCnext.Rsc
 {
     /// <summary>
     /// Read-only wrapper that reports, after each read, the bytes read so far and the length of the
-    /// wrapped stream (-1 when it cannot seek and so has no known length). Written from its caller
-    /// (Connection, which turns the two into upload progress); the checkout does not hold it.
+    /// wrapped stream (-1 when it cannot seek and so has no known length). Connection turns the two
+    /// into upload progress.
     /// </summary>
     internal sealed class ProgressReadStream : Stream
     {

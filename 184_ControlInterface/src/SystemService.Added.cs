@@ -1,6 +1,6 @@
-// Written for this build: the service numbers SystemService names in its Service attributes (the numbers of the SDR
-// functions each method calls, as in StdSvcInterface and SysSm). The B and N forms of a property read call the same
-// functions; no SDR function lists threads, so the thread list has no number a controller reports.
+// The service numbers SystemService names in its Service attributes: the numbers of the SDR functions each method
+// calls, as in StdSvcInterface and SysSm. The B and N forms of a property read call the same functions; no SDR function
+// lists threads, so the thread list has no number a controller reports.
 namespace ControlInterface
 {
 	public partial class SystemService

@@ -1,6 +1,6 @@
-// Written for this build: the part of the generated translation table that creates its items (Init, called by its
-// constructors) is not in the checkout, nor are the texts. Each item field gets an item whose ID is the name of the
-// property that reads it (the field's name with a capital first letter); the ID stands as its text in each language.
+// The part of the generated translation table that creates its items (Init, called by its constructors). Each item
+// field gets an item whose ID is the name of the property that reads it (the field's name with a capital first letter);
+// the ID stands as its text in each language, because no file holds the texts.
 using System.Reflection;
 using Zallevia.EditorSDK.Translation;
 

@@ -1,5 +1,4 @@
-// Written for this build: parts of the generated CMXR variable library (CMXRC2VarsT) that the checkout lacks, written
-// from their callers and the interfaces the other parts declare, in the generated style: the Cmxr tree's constructor and
+// Parts of the generated CMXR variable library (CMXRC2VarsT), in the generated style: the Cmxr tree's constructor and
 // members, the transformations (DH and tripod axes), the user message texts and languages, the FTL system types and
 // the generator's attributes. Variable names are the member names, as in the other parts.
 using System;

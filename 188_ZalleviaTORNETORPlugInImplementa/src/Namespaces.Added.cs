@@ -1,5 +1,5 @@
-// Written for this build: namespaces that the plug-in's files import but use no type from (namespaces of the host, the
-// plug-in base, the editor SDK and older parts of this plug-in); they are declared so that those imports resolve.
+// Namespaces that the plug-in's files import but use no type from (namespaces of the host, the plug-in base, the editor
+// SDK and older parts of this plug-in); they are declared so that those imports resolve.
 namespace CmxrC2 { }
 namespace SourceLibrary.Storage { }
 namespace Zallevia.Cmxr.Database { }

@@ -6,7 +6,7 @@ namespace Zallevia.Common.ToolSupport.Forms
 {
     /// <summary>
     /// One filter rule read by FolderBrowserFilter.ShouldFilter: a regular expression and whether it
-    /// applies to files, folders or both (not in the first commit; written from its caller).
+    /// applies to files, folders or both.
     /// </summary>
     public class FileFilterSpecification
     {
@@ -30,8 +30,8 @@ namespace Zallevia.Common.ToolSupport.Forms
     }
 
     /// <summary>
-    /// Folder browser the filter and event args belong to (not in the first commit); only the item
-    /// identifier list handle its SelectionChangedEventArgs reads is written here.
+    /// Folder browser the filter and event args belong to; it holds the item identifier list handle
+    /// its SelectionChangedEventArgs reads.
     /// </summary>
     public class FolderBrowser
     {

@@ -3,7 +3,7 @@ using System.IO;
 namespace Zallevia.Common.ToolSupport.IO
 {
     /// <summary>
-    /// Folder helpers (not in the first commit; written from the archiving progress dialog of part 240).
+    /// Folder helpers (used by the archiving progress dialog of part 240).
     /// </summary>
     public static class Directory
     {

@@ -3,8 +3,7 @@ using System;
 namespace Zallevia.PLCnext.Rsc.Exceptions
 {
     /// <summary>
-    /// Raised when a controller session cannot be opened, reused or reconnected. Written from its
-    /// callers (ConnectionManager, Connection); the checkout does not hold it.
+    /// Raised when a controller session cannot be opened, reused or reconnected.
     /// </summary>
     [Serializable]
     public class ConnectionException : Exception

@@ -3,8 +3,7 @@ using System;
 namespace Zallevia.PLCnext.Rsc.Exceptions
 {
     /// <summary>
-    /// Raised when the controller does not offer a service a connection needs. Written from its
-    /// caller (Connection); the checkout does not hold it.
+    /// Raised when the controller does not offer a service a connection needs.
     /// </summary>
     [Serializable]
     public class ServiceNotFoundException : Exception

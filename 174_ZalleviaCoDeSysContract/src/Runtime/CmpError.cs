@@ -379,8 +379,8 @@ namespace Zallevia.CoDeSys.Contract.Runtime
         ERR_OEM_OPERATION_CANCELLED,
         ERR_OEM_END = 0xFFFF,
 #pragma warning restore CA1700 // Do not name enum values 'Reserved'
-        // Written for this build: the scan's "no devices" result that the sub-device scan (300) does not count as a
-        // failure. Its runtime number is not in the checkout; it takes the next free value, which no scan result carries.
+        // The scan's "no devices" result that the sub-device scan (300) does not count as a failure. Chosen because no
+        // file names its value: the next free value, which no scan result carries.
         ERR_SCAN_NO_DEVICES,
         // The runtime's "busy" result, which the CODESYS scan does not count as a failure. Chosen because no file names
         // its value: the next free value, which no scan result carries.

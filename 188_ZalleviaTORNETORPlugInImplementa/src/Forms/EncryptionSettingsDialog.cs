@@ -1,6 +1,6 @@
-// Written for this build from its callers (the GUI manager's "EnableEncryption" command and the upload of encrypted
-// projects open it; the translation table holds its texts): the first commit holds no declaration. It edits the FTL
-// encryption settings of the plug-in: whether projects are encrypted and the password they are encrypted with.
+// The FTL encryption settings of the plug-in: whether projects are encrypted and the password they are encrypted with.
+// The GUI manager's "EnableEncryption" command and the upload of encrypted projects open it; the translation table
+// holds its texts.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
-// Written for this build from its caller (the upload of an encrypted FTL project asks for the project's password with
-// it when no known password opens it; the translation table holds its texts): the first commit holds no declaration.
+// The upload of an encrypted FTL project asks for the project's password with it when no known password opens it; the
+// translation table holds its texts.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

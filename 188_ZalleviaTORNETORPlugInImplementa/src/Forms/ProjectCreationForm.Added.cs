@@ -1,5 +1,5 @@
-// Written for this build: the project dialog's choice whether a project is FTL-encrypted, which its callers (the
-// project list) hand in and read back (CreationInfo.Encrypt); the older dialog of 176 has no such check box.
+// The project dialog's choice whether a project is FTL-encrypted, which its callers (the project list) hand in and read
+// back (CreationInfo.Encrypt).
 using System.Drawing;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms

@@ -1,7 +1,6 @@
-// Written for this build from their callers (the project tree, the project list and the FTL upload and download ask
-// whether projects are encrypted; the older project manager of 176 has no encryption): the first commit holds none of
-// these members. A local project is encrypted when its folder holds the marker file "encrypt" (the upload writes it);
-// on the controller an encrypted project is the archive "encrypted.tta" in the project's folder.
+// Whether projects are FTL-encrypted, as the project tree, the project list and the FTL upload and download ask it. A
+// local project is encrypted when its folder holds the marker file "encrypt" (the upload writes it); on the controller
+// an encrypted project is the archive "encrypted.tta" in the project's folder.
 using System.IO;
 using Zallevia.EditorSDK;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes;

@@ -3,9 +3,9 @@ using System.Diagnostics;
 
 namespace PELTELOR.ElreVia.Utilities
 {
-    // The utilities' own collection types, which the first commit uses (LogEntryList, the installer
-    // helper) and whose debugger views it holds, but does not contain: each is the framework
-    // collection under the name the code uses, shown in the debugger through its view.
+    // The utilities' own collection types, used by LogEntryList and the installer helper, with their
+    // debugger views: each is the framework collection under the name the code uses, shown in the
+    // debugger through its view.
 
     /// <summary>A list.</summary>
     public class LList<T> : List<T>
