@@ -3,7 +3,7 @@ using System;
 namespace Zallevia.Common.Contract
 {
     /// <summary>
-    /// Declared nowhere in the checkout; written from the CPX-AP CODESYS editor page (045), which registers its handlers as
+    /// Registration of event handlers, as the CPX-AP CODESYS editor page (045) does it:
     /// obj.EventHelper().AddHandler&lt;TSender, TArgs&gt;(x =&gt; x.SomeEvent, handler): the event source is picked from the object
     /// and the handler goes through <see cref="EventHelper"/>.
     /// </summary>

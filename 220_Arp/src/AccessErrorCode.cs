@@ -1,10 +1,10 @@
 namespace Arp
 {
     /// <summary>
-    /// Written from its callers (the OS control, real-time clock and UPS diagnosis services import
-    /// it from Arp.Hardware.Commons.Modules; the device control service's firmware update returns it
-    /// to Zallevia.PLCnext.Rsc, which imports Arp); the checkout does not hold it. None is the value
-    /// the callers test for; the other values are the controller's.
+    /// The OS control, real-time clock and UPS diagnosis services import it from
+    /// Arp.Hardware.Commons.Modules; the device control service's firmware update returns it to
+    /// Zallevia.PLCnext.Rsc, which imports Arp. None is the value the callers test for; the other
+    /// values are the controller's.
     /// </summary>
     public enum AccessErrorCode
     {

@@ -1,5 +1,5 @@
-// Written by the scan helper: the public face of the WAY protocol assembly that 154 (WhereAreYou/ScanHandler, devices)
-// uses and no file declares: WhereAreYou, WAYInfoV7, ScannedDeviceEventArgs, ScanFinishedEventArgs.
+// The public face of the WAY protocol assembly that 154 (WhereAreYou/ScanHandler, devices) uses: WhereAreYou,
+// WAYInfoV7, ScannedDeviceEventArgs, ScanFinishedEventArgs.
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;

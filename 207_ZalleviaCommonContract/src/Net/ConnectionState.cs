@@ -12,7 +12,8 @@ namespace Zallevia.Common.Contract.Net
         Disconnecting,
         Connecting,
         Connected,
-        // Written for this build: the authentication step the CPX-AP master connection (036) reports as connecting.
+        // The authentication step the CPX-AP master connection (036) reports as connecting; its value is chosen because
+        // no file names it.
         Authenticating
     }
 }

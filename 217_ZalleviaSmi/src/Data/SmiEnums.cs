@@ -214,7 +214,7 @@ namespace Zallevia.Smi.Data
         ShortCqIol = 0x1804,
         ShortCqDo = 0x1811,
         ShortIq = 0x1810,
-        // Written for this build: the IO-Link port event "startup parametrization error" (the port's configuration does not fit the device), which the IO-Link logic (041) treats as a lost connection.
+        // The IO-Link port event "startup parametrization error" (the port's configuration does not fit the device), which the IO-Link logic (041) treats as a lost connection.
         PortConfigurationFault = 0x1801,
     }
 

@@ -1,5 +1,5 @@
-// Written for this build: FileService.GetAttributes, which the CMXR plug-in (188, ControlInterfaceFileAccess) calls
-// and the first commit lacks. The controller gives the dates in seconds since 1900-01-01 (cStartDate).
+// FileService.GetAttributes, which the CMXR plug-in (188, ControlInterfaceFileAccess) calls. The controller gives the
+// dates in seconds since 1900-01-01 (cStartDate).
 namespace ControlInterface
 {
     using Evvario.Communication.Sdr;

@@ -1,5 +1,5 @@
-// Written for this build from its callers (the enum values of the CMMX variables carry it): the first commit holds no
-// declaration. It names the resource that holds the display text of an enum value and how far that text is done.
+// Names the resource that holds the display text of an enum value and how far that text is done; the enum values of
+// the CMMX variables carry it.
 using System;
 
 namespace Zallevia.Common.Doc

@@ -4,8 +4,8 @@ using System.IO;
 namespace Zallevia.Common.Utilities
 {
     /// <summary>
-    /// Written for this build from its callers (document download and open, the suite's file manager): keeps downloaded
-    /// files in one temporary folder of this process, under their own names, so that a program can open them.
+    /// Keeps downloaded files (document download and open, the suite's file manager) in one temporary folder of this
+    /// process, under their own names, so that a program can open them.
     /// </summary>
     public sealed class TemporaryFolderManager
     {

@@ -3,9 +3,9 @@ using Arp.Base.Rsc.Commons.Services;
 namespace Arp.Device.Interface.Services
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection starts the update of a firmware
-    /// image it copied to the controller); the checkout does not hold it. The controller reports the
-    /// update's progress as "security" notifications and restarts.
+    /// Zallevia.PLCnext.Rsc.Connection starts the update of a firmware image it copied to the
+    /// controller. The controller reports the update's progress as "security" notifications and
+    /// restarts.
     /// </summary>
     [RscService("Arp")]
     public interface IDeviceControlService

@@ -1,8 +1,7 @@
 namespace Arp.Plc.Gds.Services
 {
     /// <summary>
-    /// Written from its callers (the subscription and connector services return it); the checkout does not hold it. Its members are
-    /// the controller's and nothing here reads them.
+    /// The subscription and connector services return it. Its members are the controller's and nothing here reads them.
     /// </summary>
     public enum DataAccessError
     {

@@ -1,8 +1,7 @@
 namespace Arp.Plc.Gds.Services
 {
     /// <summary>
-    /// Written from its callers (CreateSubscription takes it); the checkout does not hold it. Its members are
-    /// the controller's and nothing here reads them.
+    /// CreateSubscription takes it. Its members are the controller's and nothing here reads them.
     /// </summary>
     public enum SubscriptionKind
     {

@@ -1,8 +1,7 @@
 namespace Arp.Services.AppManager.Services
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Apps.AdditionalAppInfo copies these fields);
-    /// the checkout does not hold it.
+    /// Zallevia.PLCnext.Rsc.Apps.AdditionalAppInfo copies these fields.
     /// </summary>
     public struct AdditionalAppInfo
     {

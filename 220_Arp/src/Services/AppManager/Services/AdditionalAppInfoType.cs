@@ -1,9 +1,8 @@
 namespace Arp.Services.AppManager.Services
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Apps.AdditionalAppInfo maps these names); the
-    /// checkout does not hold it. The public copy starts at None = 1 after its own Unknown = 0, so
-    /// these start at 0.
+    /// Zallevia.PLCnext.Rsc.Apps.AdditionalAppInfo maps these names. The public copy starts at
+    /// None = 1 after its own Unknown = 0, so these start at 0.
     /// </summary>
     public enum AdditionalAppInfoType
     {

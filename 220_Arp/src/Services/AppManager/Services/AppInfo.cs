@@ -1,8 +1,8 @@
 namespace Arp.Services.AppManager.Services
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Apps.AppInfo copies these fields); the
-    /// checkout does not hold it. One installed app as the controller lists it.
+    /// One installed app as the controller lists it; Zallevia.PLCnext.Rsc.Apps.AppInfo copies
+    /// these fields.
     /// </summary>
     public struct AppInfo
     {

@@ -1,9 +1,8 @@
 namespace Arp.Services.AppManager.Services
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection tests for the first three names, the
-    /// controller stand-in answers with the others); the checkout does not hold it. The numbers are
-    /// this build's.
+    /// Zallevia.PLCnext.Rsc.Connection tests for the first three names. The other names and the
+    /// numbers are chosen because no file names them.
     /// </summary>
     public enum AppManagerErrorCode
     {

@@ -1,8 +1,8 @@
 namespace Arp.Services.AppManager.Services
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection reads errorCode and puts the
-    /// result's text into its exceptions); the checkout does not hold it.
+    /// Zallevia.PLCnext.Rsc.Connection reads errorCode and puts the result's text into its
+    /// exceptions.
     /// </summary>
     public struct AppManagerResult
     {

@@ -3,10 +3,10 @@ using Arp.Base.Rsc.Commons.Services;
 namespace Arp.Services.AppManager.Services
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection installs, uninstalls and lists the
-    /// controller's apps through it); the checkout does not hold it. An app is installed from a
-    /// package file already copied to the controller; installing and uninstalling need the
-    /// installation mode, which a client enables under its own name and disables again.
+    /// Zallevia.PLCnext.Rsc.Connection installs, uninstalls and lists the controller's apps through
+    /// it. An app is installed from a package file already copied to the controller; installing and
+    /// uninstalling need the installation mode, which a client enables under its own name and
+    /// disables again.
     /// </summary>
     [RscService("Arp")]
     public interface IAppManagerService

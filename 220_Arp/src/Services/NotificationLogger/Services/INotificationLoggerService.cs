@@ -3,10 +3,10 @@ using Arp.Base.Rsc.Commons.Services;
 namespace Arp.Services.NotificationLogger.Services
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection follows a firmware update through
-    /// the controller's "security" notifications); the checkout does not hold it. Returns at most
-    /// maxCount stored notifications of the named archives that pass the filter, in the given order
-    /// of their time stamps; language names the language of the texts.
+    /// Zallevia.PLCnext.Rsc.Connection follows a firmware update through the controller's
+    /// "security" notifications. Returns at most maxCount stored notifications of the named
+    /// archives that pass the filter, in the given order of their time stamps; language names the
+    /// language of the texts.
     /// </summary>
     [RscService("Arp")]
     public interface INotificationLoggerService

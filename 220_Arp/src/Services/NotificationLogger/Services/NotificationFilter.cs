@@ -3,10 +3,9 @@ using System;
 namespace Arp.Services.NotificationLogger.Services
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection queries with an empty filter and with
-    /// one that keeps the notifications after a time stamp); the checkout does not hold it. A class so
-    /// that an empty filter starts at the earliest UTC time: remote calls refuse a DateTime of
-    /// unspecified kind.
+    /// Zallevia.PLCnext.Rsc.Connection queries with an empty filter and with one that keeps the
+    /// notifications after a time stamp. A class so that an empty filter starts at the earliest UTC
+    /// time: remote calls refuse a DateTime of unspecified kind.
     /// </summary>
     public class NotificationFilter
     {

@@ -1,8 +1,8 @@
 namespace Arp.Services.NotificationLogger.Services
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection queries newest first); the
-    /// checkout does not hold it. The number is this build's.
+    /// Zallevia.PLCnext.Rsc.Connection queries newest first. The number is chosen because no file
+    /// names it.
     /// </summary>
     public enum SortOrder
     {

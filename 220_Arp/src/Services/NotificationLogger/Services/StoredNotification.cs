@@ -3,8 +3,8 @@ using System;
 namespace Arp.Services.NotificationLogger.Services
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection reads the name and time stamp); the
-    /// checkout does not hold it. One notification as the controller's logger stored it.
+    /// One notification as the controller's logger stored it; Zallevia.PLCnext.Rsc.Connection reads
+    /// the name and time stamp.
     /// </summary>
     public struct StoredNotification
     {

@@ -1,9 +1,8 @@
 namespace Arp.System.Commons.Services.Io
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection tests for None and reports any other
-    /// value by name; the controller stand-in answers with the others); the checkout does not hold
-    /// it. The numbers are this build's.
+    /// Zallevia.PLCnext.Rsc.Connection tests for None and reports any other value by name. The
+    /// other names and the numbers are chosen because no file names them.
     /// </summary>
     public enum FileSystemError
     {

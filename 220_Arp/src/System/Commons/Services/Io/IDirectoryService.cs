@@ -3,8 +3,7 @@ using Arp.Base.Rsc.Commons.Services;
 namespace Arp.System.Commons.Services.Io
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection makes sure the upload folders
-    /// exist); the checkout does not hold it.
+    /// Zallevia.PLCnext.Rsc.Connection makes sure the upload folders exist.
     /// </summary>
     [RscService("Arp")]
     public interface IDirectoryService

@@ -4,9 +4,8 @@ using Arp.Base.Rsc.Commons.Services;
 namespace Arp.System.Commons.Services.Io
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection copies firmware images, app packages
-    /// and licence files to and from the controller with it); the checkout does not hold it. Paths are
-    /// the controller's.
+    /// Zallevia.PLCnext.Rsc.Connection copies firmware images, app packages and licence files to and
+    /// from the controller with it. Paths are the controller's.
     /// </summary>
     [RscService("Arp")]
     public interface IFileService

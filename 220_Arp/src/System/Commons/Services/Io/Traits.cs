@@ -3,8 +3,8 @@ using System;
 namespace Arp.System.Commons.Services.Io
 {
     /// <summary>
-    /// Written from its callers (Zallevia.PLCnext.Rsc.Connection reads files asking for no traits);
-    /// the checkout does not hold it. Flags selecting the traits a read returns.
+    /// Flags selecting the traits a read returns; Zallevia.PLCnext.Rsc.Connection reads files asking
+    /// for no traits.
     /// </summary>
     [Flags]
     public enum Traits

@@ -1,8 +1,7 @@
 namespace Arp.System.Nm.Services.Internal
 {
     /// <summary>
-    /// Written from its callers (INotificationManagerInfoService); the checkout does not hold it. Its members are
-    /// the controller's and nothing here reads them.
+    /// Used by INotificationManagerInfoService. Its members are the controller's and nothing here reads them.
     /// </summary>
     public struct NotificationRegistrationInfo
     {

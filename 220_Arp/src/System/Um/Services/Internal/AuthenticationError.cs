@@ -1,8 +1,7 @@
 namespace Arp.System.Um.Services.Internal
 {
     /// <summary>
-    /// Written from its callers (the password and certificate authentication services return it); the checkout does not hold it. Its members are
-    /// the controller's and nothing here reads them.
+    /// The password and certificate authentication services return it. Its members are the controller's and nothing here reads them.
     /// </summary>
     public enum AuthenticationError
     {

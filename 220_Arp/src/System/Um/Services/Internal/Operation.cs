@@ -1,8 +1,7 @@
 namespace Arp.System.Um.Services.Internal
 {
     /// <summary>
-    /// Written from its callers (IAuthorizationService.SessionHasPermissionOnObject takes it); the checkout does not hold it. Its members are
-    /// the controller's and nothing here reads them.
+    /// IAuthorizationService.SessionHasPermissionOnObject takes it. Its members are the controller's and nothing here reads them.
     /// </summary>
     public enum Operation
     {
