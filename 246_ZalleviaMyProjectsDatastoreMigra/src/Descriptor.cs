@@ -1,7 +1,7 @@
 namespace Zallevia.MyProjects.Datastore.Migration.Migrations
 {
-    // Declared nowhere in the checkout; written from the migration steps' attributes
-    // (Descriptor._<from>._<to>._<script>). Each constant is the path of a step's DDL script,
+    // The migration steps' attributes name these (Descriptor._<from>._<to>._<script>).
+    // Each constant is the path of a step's DDL script,
     // relative to the folder of this assembly: Scripts/<from>/<to>/<script>.sql, the versions
     // written as two digits (major, minor). The drop step has no target version.
 

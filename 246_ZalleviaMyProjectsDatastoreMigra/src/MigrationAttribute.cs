@@ -5,9 +5,8 @@ using Zallevia.MyProjects.Datastore.Migration.Attributes;
 
 namespace Zallevia.MyProjects.Datastore.Migration.Migrations
 {
-    // Declared nowhere in the checkout; written from the migration steps, which carry
-    // [Migration(nameof(step), Descriptor...)], and from MigrationBase, which reads the step's
-    // MigrationDescriptorAttribute.
+    // The migration steps carry [Migration(nameof(step), Descriptor...)]; MigrationBase reads
+    // the step's MigrationDescriptorAttribute.
 
     /// <summary>
     /// Describes a migration step by its type name and its DDL script (<see cref="Descriptor"/>):

@@ -23,8 +23,7 @@ using Zallevia.Tool.Contract;
 
 namespace Zallevia.FunctionTool.DeviceServices
 {
-    // Declared nowhere in the checkout; written from its callers: the manifest (226) names this assembly as the
-    // tool's business logic, the plug-in hosting creates the exported ITool of it, the suite asks it for its services
+    // The manifest (226) names this assembly as the tool's business logic, the plug-in hosting creates the exported ITool of it, the suite asks it for its services
     // (IDeviceScanService, IDeviceFactoryService, IDeviceJobSchedulerService, INetworkInterfaceService, IDhcpService,
     // the ENGT address resolver, the SMI TCP service, the view provider), and RepositoryHelper and the SMI sub-scan
     // reach the host through DeviceServicesFunctionTool.Host. The services and service hosts are created as their

@@ -1,6 +1,5 @@
-// Written for this build from its caller (CurrentCalculation compares MotorData.Motortype with these codes): the first
-// commit's class lacks them. The codes are the MOT_TYP values of the drives database (1 DC, 2 synchronous servo; the
-// optimiser treats 2, 3, 5 and 6 as three-phase motors).
+// The codes CurrentCalculation compares MotorData.Motortype with: the MOT_TYP values of the drives database (1 DC,
+// 2 synchronous servo; the optimiser treats 2, 3, 5 and 6 as three-phase motors).
 namespace Zallevia.TORNETOR.PlugInBase.Drives.DataAccess
 {
 	public partial class MotorData

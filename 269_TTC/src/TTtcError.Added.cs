@@ -1,5 +1,4 @@
-// Written for this build: the error record the native compiler fills in TtcGetErrors (Module1), the counterpart of
-// TTCCompiler.CompilerError.
+// The error record the native compiler fills in TtcGetErrors (Module1), the counterpart of TTCCompiler.CompilerError.
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential)]

@@ -1,7 +1,6 @@
-// Written for this build from its callers (the drives logic 066: total inertia and inertia ratio of the configured drive
-// train, open-shaft and closed-loop simulation, position-control gain) and the contract beside it
-// (Contracts.IClosedLoopSimulationManager). The suite's own optimiser is not part of the first commit; this is a plain
-// calculation in its place: the inertia of the drive train reflected to the motor, controller gains by the usual tuning
+// The simulation the drives logic (066) asks for through the contract beside it (Contracts.IClosedLoopSimulationManager):
+// total inertia and inertia ratio of the configured drive train, open-shaft and closed-loop simulation, position-control
+// gain. A plain calculation: the inertia of the drive train reflected to the motor, controller gains by the usual tuning
 // rules (current loop to its electrical time constant, velocity loop by the symmetric optimum, position loop from the
 // velocity loop's time constant) and the frequency response of the velocity loop.
 using System;

@@ -1,5 +1,5 @@
-// Written for this build from its caller (the drives UI's autotuning start page, 067, chooses the default stiffness of the
-// drive train from the axis' force transfer principle and maps the closed loop adjustment slider per stiffness).
+// The drives UI's autotuning start page (067) chooses the default stiffness of the drive train from the axis' force
+// transfer principle and maps the closed loop adjustment slider per stiffness.
 namespace Zallevia.ClosedLoopSimulation.Interfaces
 {
     /// <summary>

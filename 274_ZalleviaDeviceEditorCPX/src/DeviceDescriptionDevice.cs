@@ -6,8 +6,8 @@ using System.Xml.Serialization;
 namespace Zallevia.DeviceEditorCPX
 {
     // Classes of the device description schema (DeviceDescription-1.0.xsd) that the generated schema classes in
-    // DeviceDescription_v1_4.cs, devicedescription-1.0.cs and DeviceEditorCPX_Xsd.cs name and the checkout does not hold;
-    // written from their callers (the INI converter, DevDescTools), with the members those use.
+    // DeviceDescription_v1_4.cs, devicedescription-1.0.cs and DeviceEditorCPX_Xsd.cs name, with the members the INI
+    // converter and DevDescTools use.
 
     /// <summary>Which of the type elements an item of DeviceDescriptionTypes.Items is.</summary>
     [XmlType(Namespace = "http://www.3s-software.com/schemas/DeviceDescription-1.0.xsd", IncludeInSchema = false)]

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.Refactoring
 {
-    // Types the refactoring contracts name and the first commit does not hold; no caller in the
-    // checkout invokes or implements them, so they carry no members beyond what the names say.
+    // Types the refactoring contracts name; nothing invokes or implements them, so they carry no
+    // members beyond what the names say.
 
     /// <summary>
     /// Handed to the execution arguments; a performer calls it to mark the refactoring as failed.

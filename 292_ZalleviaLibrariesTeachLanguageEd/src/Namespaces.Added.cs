@@ -1,5 +1,5 @@
-// Written for this build: namespaces of the editor and its compiler front end that the files import but use no type
-// from; they are declared so that those imports resolve.
+// Namespaces of the editor and its compiler front end that the files import but use no type from; they are declared so
+// that those imports resolve.
 namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler.Entities { }
 namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLScanner { }
 namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser.Symboltable { }

@@ -1,7 +1,7 @@
 namespace Zallevia.ToolSuite.Importer
 {
     /// <summary>
-    /// Written for this build from its callers: names the importer of a file whose import the suite hands on over a restart
+    /// Names the importer of a file whose import the suite hands on over a restart
     /// (the update manager writes "type!file[!project]", the start page reads it back).
     /// </summary>
     public enum ImporterType

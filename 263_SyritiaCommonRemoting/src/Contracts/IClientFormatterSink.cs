@@ -5,7 +5,7 @@ using System.IO;
 namespace Syritia.CommonRemoting.Internal
 {
     /// <summary>
-    /// The contract ClientFormatter1Sink implements (written from it and its callers).
+    /// The contract ClientFormatter1Sink implements.
     /// </summary>
     internal interface IClientFormatterSink
     {

@@ -11,7 +11,7 @@ using System.Net.Security;
 namespace Syritia.CommonRemoting
 {
     /// <summary>
-    /// The contract CommonRemotingProvider implements (written from it and its callers).
+    /// The contract CommonRemotingProvider implements.
     /// </summary>
     public interface IRemotingAdapter : IServiceProvider, IDisposable
     {

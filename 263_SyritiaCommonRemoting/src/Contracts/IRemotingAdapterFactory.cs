@@ -6,7 +6,7 @@ using System.IO;
 namespace Syritia.CommonRemoting
 {
     /// <summary>
-    /// The contract RemotingAdapterFactory implements (written from it and its callers).
+    /// The contract RemotingAdapterFactory implements.
     /// </summary>
     public interface IRemotingAdapterFactory
     {

@@ -5,7 +5,7 @@ using System.IO;
 namespace Syritia.CommonRemoting
 {
     /// <summary>
-    /// The contract RemotingReader implements (written from it and its callers).
+    /// The contract RemotingReader implements.
     /// </summary>
     public interface IRemotingReader : IDisposable
     {

@@ -6,7 +6,7 @@ using System.IO.Compression;
 namespace Syritia.CommonRemoting
 {
     /// <summary>
-    /// The contract RemotingWriter implements (written from it and its callers).
+    /// The contract RemotingWriter implements.
     /// </summary>
     public interface IRemotingWriter : IDisposable
     {

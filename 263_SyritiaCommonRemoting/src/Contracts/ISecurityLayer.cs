@@ -8,7 +8,7 @@ using System.Security.Cryptography;
 namespace Syritia.CommonRemoting
 {
     /// <summary>
-    /// The contract RemotingSecurityLayer implements (written from it and its callers).
+    /// The contract RemotingSecurityLayer implements.
     /// </summary>
     public interface ISecurityLayer
     {

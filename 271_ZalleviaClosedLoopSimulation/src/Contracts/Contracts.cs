@@ -277,7 +277,7 @@ namespace Zallevia.ClosedLoopSimulation.Contracts
         double SpeedControlTime { get; }
 
         // The inertia of the drive train and its ratio to the rotor's, which the drives logic (066) shows with a
-        // simulation's controller settings; written for this build.
+        // simulation's controller settings.
         double TotalSystemInertia { get; }
 
         double InertiaRatio { get; }

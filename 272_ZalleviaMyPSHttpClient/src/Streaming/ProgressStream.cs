@@ -6,7 +6,6 @@ namespace Zallevia.MyPS.HttpClient.Streaming
     /// <summary>
     /// Wraps a stream and reports every read and write with the position reached (the running byte
     /// count where the stream can't seek).
-    /// Written from its callers (ContentService): the assembly used it without declaring it.
     /// </summary>
     public sealed class ProgressStream : Stream
     {

@@ -3,8 +3,8 @@ using _3S.CoDeSys.DeviceObject;
 
 namespace Zallevia.DeviceEditorCPX.CPXModuleEditor
 {
-    // The part of CPXModuleEnvironment that the first commit leaves out, written from its callers (Save, the channel
-    // change and ProcessDataManager): the host parameters of the module's connector, read and written by id.
+    // The host parameters of the module's connector, read and written by id (Save, the channel change and
+    // ProcessDataManager use them).
     public partial class CPXModuleEnvironment
     {
         /// <summary>

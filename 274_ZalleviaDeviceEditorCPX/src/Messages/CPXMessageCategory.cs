@@ -4,7 +4,8 @@ using _3S.CoDeSys.Core.Messages;
 
 namespace Zallevia.DeviceEditorCPX.Messages
 {
-    // Written from its caller (CPXMessage): the message category the CPX editor's messages are listed under.
+    // The message category the CPX editor's messages (CPXMessage) are listed under; its type GUID is chosen because no
+    // file names it.
     [TypeGuid("{8d0a3c57-2f61-4e0b-9b3e-4c7a5d2e91f6}")]
     public class CPXMessageCategory : IMessageCategory
     {

@@ -1,5 +1,5 @@
-// Written for this build from its callers (CmxrDatabase.CreateInstance returns it, GenericCmxrDatabase implements it, the
-// CMXR plug-in (188) disposes it and reads files and tripod configurations from it): the first commit holds no declaration.
+// CmxrDatabase.CreateInstance returns it and GenericCmxrDatabase implements it; the CMXR plug-in (188) disposes it and
+// reads files and tripod configurations from it.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Database.Interfaces

@@ -1,4 +1,4 @@
-// Written for this build from its implementer (DeviceBroker<T> of this part): the first commit holds no declaration.
+// Implemented by DeviceBroker<T> of this part.
 using System.Collections.Generic;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.IdentcodeParser

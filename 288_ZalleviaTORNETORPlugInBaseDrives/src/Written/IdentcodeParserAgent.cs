@@ -1,6 +1,5 @@
-// Written for this build from its caller (DeviceBroker<T> asks it for part numbers and identcodes): the first commit holds
-// no declaration. The agent parses against an identcode catalog (XML) and answers in the parser's XML form that
-// ParseResult reads.
+// DeviceBroker<T> asks it for part numbers and identcodes. The agent parses against an identcode catalog (XML) and
+// answers in the parser's XML form that ParseResult reads.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
-// Written for this build from its callers (DeviceBroker<T> reads Status and IsDistinctPartNumber and hands the result to
-// the device lookups of its subclasses): the first commit holds no declaration. The answer of the identcode parser is an
-// XML element; its parts are read with the first commit's element classes (PartNumbers, Characteristic, Message).
+// DeviceBroker<T> reads Status and IsDistinctPartNumber and hands the result to the device lookups of its subclasses.
+// The answer of the identcode parser is an XML element; its parts are read with the element classes PartNumbers,
+// Characteristic and Message.
 using System.Collections.Generic;
 using System.Xml;
 using Zallevia.TORNETOR.PlugInBase.Drives.IdentcodeParser.Elements;

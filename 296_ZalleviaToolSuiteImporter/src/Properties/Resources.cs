@@ -3,8 +3,8 @@ using System.Resources;
 
 namespace Zallevia.ToolSuite.Importer.Properties
 {
-    // Resources.Designer.cs and its .resx are not in the checkout; the import error messages read
-    // by the importers are given plain English texts in Resources.resx.
+    // The import error messages the importers read are plain English texts in Resources.resx,
+    // chosen because no file holds them.
 
     /// <summary>
     /// Strings of Zallevia.ToolSuite.Importer.

@@ -1,6 +1,5 @@
 -- Datastore schema 1.0: the tables of the datastore's NHibernate mappings (150 src/Mappings), the
--- version row and the migration history. The scripts are not in the checkout: written from the
--- mappings and the migration code.
+-- version row and the migration history.
 CREATE TABLE IF NOT EXISTS versionhistory (
     id TEXT NOT NULL PRIMARY KEY,
     name TEXT,

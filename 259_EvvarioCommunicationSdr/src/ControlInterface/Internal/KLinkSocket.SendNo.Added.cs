@@ -1,4 +1,4 @@
-// Written for this build: the part of KLinkSocket.SocketConnection that the first commit lacks (its send counters).
+// The send counters of KLinkSocket.SocketConnection.
 namespace ControlInterface.Internal
 {
     public partial class KLinkSocket

@@ -4,10 +4,9 @@ using Arp.Base.Rsc.Commons.Services;
 namespace Syritia.CommonRemoting.Security.Services
 {
     /// <summary>
-    /// Written from its caller (Arp.System.Rsc.ServiceManager, which asks the provider "Security"
-    /// for it on connect); the checkout does not hold it. Opens a session for a user of the
-    /// controller: the token it hands back is what the client then sends with its calls
-    /// (Authenticate), the timeout is the session's lifetime in milliseconds.
+    /// Arp.System.Rsc.ServiceManager asks the provider "Security" for it on connect. Opens a
+    /// session for a user of the controller: the token it hands back is what the client then sends
+    /// with its calls (Authenticate), the timeout is the session's lifetime in milliseconds.
     /// </summary>
     [RscService("Security")]
     public interface IPasswordAuthenticationService
@@ -19,7 +18,7 @@ namespace Syritia.CommonRemoting.Security.Services
     /// <summary>
     /// Outcome of <see cref="IPasswordAuthenticationService.CreateSession"/>. The names are the ones
     /// the callers read (the device services match "InvalidCredentials" and "SessionLimitReached" in
-    /// the error text); the numbers are this build's.
+    /// the error text); the numbers are chosen because no file names them.
     /// </summary>
     public enum AuthenticationError
     {

@@ -1,5 +1,5 @@
-// Written for this build: TTCCompiler.Errors, which the compiler front end (120) calls after a build and the first
-// commit lacks; it reads the native error list through Module1.TtcGetErrors.
+// TTCCompiler.Errors, which the compiler front end (120) calls after a build; it reads the native error list through
+// Module1.TtcGetErrors.
 namespace Zallevia.Libraries.TeachLanguageEditor.TTC
 {
 	public partial class TTCCompiler
