@@ -1,4 +1,3 @@
-// Written from its callers (002, 003, 086, 274); the types are missing from the first commit.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

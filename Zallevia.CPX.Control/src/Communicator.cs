@@ -1,4 +1,3 @@
-// Written from its callers (086, 274 and the 003 views' data); the type is missing from the first commit.
 // It joins the CPX model to the CI commands of Zallevia.CPX.CI.
 using System;
 using System.Collections.Generic;

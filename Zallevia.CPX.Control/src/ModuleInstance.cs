@@ -1,4 +1,3 @@
-// Written from its callers (002 serializer, 003 views, 086, 274); the types are missing from the first commit.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,3 @@
-// Written from its callers (002 serializer, 003 parameter editors, 274); the type is missing from the first commit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

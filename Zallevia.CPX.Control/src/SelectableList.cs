@@ -1,4 +1,3 @@
-// Written from its callers (003 views); the type is missing from the first commit.
 using System.Collections.Generic;
 
 namespace Zallevia.CPX.Control

@@ -1,7 +1,7 @@
 namespace Zallevia.Commissioning.Common.EventArgs
 {
-    // Declared nowhere in the checkout for this namespace; written after the same-named class of
-    // Zallevia.Tool.Common.EventArgs (056), with the members the commissioning code calls.
+    // The same shape as the same-named class of Zallevia.Tool.Common.EventArgs (056), with the
+    // members the commissioning code calls.
 
     /// <summary>
     /// Event arguments carrying one piece of data.

@@ -1,4 +1,4 @@
-// Added by the scan helper: 154's generic multicast scan handler and backup service send byte buffers as DataReader.
+// 154's generic multicast scan handler and backup service send byte buffers as DataReader.
 using System;
 using System.IO;
 

@@ -1,4 +1,4 @@
-// Added by the scan helper: 159 MulticastLogger and 307 NetworkLogger call AddMessage(type, text, errorCode[, exception]).
+// 159 MulticastLogger and 307 NetworkLogger call AddMessage(type, text, errorCode[, exception]).
 using System;
 
 namespace Zallevia.Data

@@ -10,9 +10,6 @@ using Zallevia.EthernetIp.Encapsulation;
 
 namespace Zallevia.EthernetIp
 {
-    // Declared nowhere in the checkout; written from its callers (251's EthernetIpServiceWrapper, which the device
-    // services' tool creates with it).
-
     /// <summary>
     /// EtherNet/IP over the encapsulation protocol: ListIdentity by UDP, sessions on TCP (RegisterSession,
     /// UnRegisterSession) and unconnected explicit messages (SendRRData) with the CIP services Get_Attribute_Single

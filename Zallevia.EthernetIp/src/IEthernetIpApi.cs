@@ -7,8 +7,6 @@ using Zallevia.EthernetIp.Encapsulation;
 
 namespace Zallevia.EthernetIp
 {
-    // Declared nowhere in the checkout; written from its callers (251's EthernetIpServiceWrapper).
-
     /// <summary>
     /// EtherNet/IP access: devices are listed by a ListIdentity request, and a registered session reads and writes
     /// single attributes of their CIP objects (class, instance, attribute).

@@ -5,9 +5,9 @@ using Zallevia.Installer.Model;
 namespace Zallevia.Installer
 {
     /// <summary>
-    /// Written for this build from its caller (the suite's bootstrapper application): the bootstrapper application the setups
-    /// derive from. It keeps the model in step with the engine's callbacks: what is installed (detect), which version the
-    /// installed bundle has, applying a finished plan, and the install state once the package is done.
+    /// The bootstrapper application the setups (the suite's bootstrapper application) derive from. It keeps the model in
+    /// step with the engine's callbacks: what is installed (detect), which version the installed bundle has, applying a
+    /// finished plan, and the install state once the package is done.
     /// </summary>
     public abstract class CustomBootstrapperApplication : BootstrapperApplication
     {

@@ -7,8 +7,7 @@ namespace Zallevia.Parameter.ViewModels
     /// <summary>
     /// The view model of a parameter sub group (ParameterSubGroup): a named group of parameter items.
     /// </summary>
-    // Written for this build from its users (the parameter array wrapper of the data model views derives from it, the
-    // plug-ins read its items).
+    // The parameter array wrapper of the data model views derives from it; the plug-ins read its items.
     public class ParameterSubGroupViewModel : INotifyPropertyChanged
     {
         private string _name;

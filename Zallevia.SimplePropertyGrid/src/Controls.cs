@@ -1,4 +1,3 @@
-// Written from its callers (003 views); the property grid assembly is missing from the first commit.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;

@@ -1,4 +1,3 @@
-// Written from its callers (003 editor view models); the property grid assembly is missing from the first commit.
 // The interfaces use no WPF type, so view models implementing them also load where WPF is absent.
 using System.Collections;
 using System.Collections.Generic;

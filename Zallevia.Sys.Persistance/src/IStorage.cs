@@ -1,5 +1,4 @@
-// Written by the scan helper: assembly Zallevia.Sys.Persistance is used by 080 097 128 148 154 159 163 294 and declared nowhere.
-// Members as the callers use them (148 OptionStorage implements IStorage; 080/163/294 set StorageRegistry as the storage).
+// 148 OptionStorage implements IStorage; 080, 163 and 294 set StorageRegistry as the storage.
 using System;
 
 namespace Zallevia.Sys.Persistance

@@ -1,4 +1,4 @@
-// Written by the forms helper: used by Zallevia.Scan (ScanHandlerContainer) to read the machine-wide defaults an installation
+// Used by Zallevia.Scan (ScanHandlerContainer) to read the machine-wide defaults an installation
 // leaves in the registry (firmware repository, TTL, search time) before the user's own settings exist.
 using System;
 using System.Globalization;

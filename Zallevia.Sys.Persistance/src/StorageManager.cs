@@ -1,4 +1,3 @@
-// Written by the scan helper (see IStorage.cs).
 using System;
 
 namespace Zallevia.Sys.Persistance

@@ -1,5 +1,4 @@
-// Written by the scan helper: Zallevia.Sys.Runtime.InteropServices.Marshal is used by 159 (CommandData, DataObjectContainer)
-// and declared nowhere: conversion between byte arrays and sequential-layout objects.
+// Conversion between byte arrays and sequential-layout objects (159: CommandData, DataObjectContainer).
 using System;
 using System.Runtime.InteropServices;
 

@@ -2,9 +2,8 @@ using System.Windows;
 
 namespace Zallevia.Theme
 {
-    // Declared nowhere in the checkout; written from the WPF controls that call it before InitializeComponent
-    // (commissioning assistant controls), so that their styles resolve also when the control is created outside
-    // the application's visual tree (for example in a plug-in host).
+    // WPF controls (the commissioning assistant controls) call it before InitializeComponent, so that their styles
+    // resolve also when the control is created outside the application's visual tree (for example in a plug-in host).
 
     public static class ApplicationResourceManager
     {

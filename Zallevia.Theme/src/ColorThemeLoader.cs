@@ -2,14 +2,14 @@ using System.Windows;
 
 namespace Zallevia.Theme
 {
-    // Declared nowhere in the checkout; written from its callers, the device editor factories of the CPX add-in (274),
-    // which load the theme before building a WPF page inside a host that may be no WPF application.
+    // The device editor factories of the CPX add-in (274) load the theme before building a WPF page inside a host that
+    // may be no WPF application.
 
     public static class ColorThemeLoader
     {
         /// <summary>
         /// Makes sure the process has a WPF application, whose resources the views merge (ApplicationResourceManager);
-        /// the build has one theme, so the name picks nothing.
+        /// there is one theme, so the name picks nothing.
         /// </summary>
         public static void LoadTheme(string themeName)
         {

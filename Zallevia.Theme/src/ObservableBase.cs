@@ -2,8 +2,7 @@ using System.ComponentModel;
 
 namespace Zallevia.ThemeLoader
 {
-    // Declared nowhere in the checkout; written from its caller (the scan dialog view model of 274), which imports only
-    // this namespace of the theme assembly for it.
+    // The scan dialog view model of 274 imports only this namespace of the theme assembly for it.
 
     /// <summary>Base of view models that tell of changed properties.</summary>
     public abstract class ObservableBase : INotifyPropertyChanged

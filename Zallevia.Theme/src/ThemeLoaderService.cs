@@ -4,8 +4,8 @@ using Zallevia.Theme;
 
 namespace Zallevia.ThemeLoader
 {
-    // Declared nowhere in the checkout; written from its callers, the WPF views of the CODESYS add-ins (086, 274), which
-    // are created inside the IDE's process rather than by a WPF application of their own.
+    // The WPF views of the CODESYS add-ins (086, 274) are created inside the IDE's process rather than by a WPF
+    // application of their own.
 
     public static class ThemeLoaderService
     {

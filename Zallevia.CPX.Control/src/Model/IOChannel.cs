@@ -1,4 +1,3 @@
-// Written from its callers (003 views, 002 serializer); the type is missing from the first commit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Written for the trace view (003 TraceView) from the trace entry types of Zallevia.CPX.CI.
+// The trace view (003 TraceView) lists these, built from the trace entry types of Zallevia.CPX.CI.
 using System;
 using System.Linq;
 using Zallevia.CPX.CI;

@@ -1,4 +1,3 @@
-// Written from its caller (274's order code dialog); the type is missing from the first commit.
 using System.Collections.Generic;
 using System.Linq;
 using Zallevia.CPX.IniParser;

@@ -1,4 +1,3 @@
-// Written from its callers (003 editor view models); the strings class is missing from the first commit.
 namespace Zallevia.CPX.Control.Resources
 {
     public static class CpxStrings

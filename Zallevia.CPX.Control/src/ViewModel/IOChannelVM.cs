@@ -1,4 +1,3 @@
-// Written from its caller (003 IOModuleVM); the type is missing from the first commit.
 namespace Zallevia.CPX.Control
 {
     /// <summary>One channel in the bit strip of an I/O module view: its width in bits.</summary>

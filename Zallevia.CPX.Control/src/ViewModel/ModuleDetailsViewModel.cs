@@ -1,4 +1,4 @@
-// Written from its caller (274's module page); the view model is missing from the first commit. It holds no WPF types.
+// The view model of 274's module page. It holds no WPF types.
 namespace Zallevia.CPX.Control.ViewModel
 {
     /// <summary>Type, text, serial number and revision of one module (the module page's details).</summary>

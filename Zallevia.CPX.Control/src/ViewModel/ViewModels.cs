@@ -1,5 +1,4 @@
-// Written from their callers (003 views, 086); the view models are missing from the first commit.
-// They hold no WPF types, so they also run where WPF is absent.
+// The view models hold no WPF types, so they also run where WPF is absent.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -5,8 +5,7 @@ using System.Text;
 
 namespace Zallevia.EthernetIp.Encapsulation
 {
-    // Declared nowhere in the checkout; written from its callers (251's EtherNet/IP scan): the identity a device
-    // answers a ListIdentity request with.
+    // The identity a device answers a ListIdentity request with (251's EtherNet/IP scan reads it).
 
     /// <summary>
     /// The CIP identity item (type 0x0C) of a ListIdentity reply.

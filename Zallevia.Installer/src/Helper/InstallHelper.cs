@@ -6,7 +6,7 @@ using Zallevia.Installer.Model;
 namespace Zallevia.Installer.Helper
 {
     /// <summary>
-    /// Written for this build from its callers: how the setup judges the chosen install folder.
+    /// How the setup judges the chosen install folder.
     /// </summary>
     public enum PathState
     {
@@ -17,8 +17,8 @@ namespace Zallevia.Installer.Helper
     }
 
     /// <summary>
-    /// Written for this build from its callers (the suite's install helper derives from it): checks the install folder the
-    /// user or the command line chose and gives the message for a rejected one.
+    /// Checks the install folder the user or the command line chose and gives the message for a rejected one (the
+    /// suite's install helper derives from it).
     /// </summary>
     public class InstallHelper
     {

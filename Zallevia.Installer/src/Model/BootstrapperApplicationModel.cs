@@ -9,8 +9,8 @@ using Zallevia.Installer.ViewModels;
 namespace Zallevia.Installer.Model
 {
     /// <summary>
-    /// Written for this build from its callers (the suite's bootstrapper application): the setup's state between the engine
-    /// and the views: versions, install folder, planned action, install state, result, and the content the root view shows.
+    /// The setup's state between the engine and the views: versions, install folder, planned action, install state, result,
+    /// and the content the root view shows.
     /// </summary>
     public class BootstrapperApplicationModel : INotifyPropertyChanged
     {

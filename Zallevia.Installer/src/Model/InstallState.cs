@@ -1,7 +1,7 @@
 namespace Zallevia.Installer.Model
 {
     /// <summary>
-    /// Written for this build from its callers: the suite's state as the setup sees it, before (detect) and after (apply).
+    /// The suite's state as the setup sees it, before (detect) and after (apply).
     /// Obsolete marks a setup that ends with a restart.
     /// </summary>
     public enum InstallState
@@ -14,7 +14,7 @@ namespace Zallevia.Installer.Model
     }
 
     /// <summary>
-    /// Written for this build from its callers: what this setup does to the installed suite, from the versions.
+    /// What this setup does to the installed suite, from the versions.
     /// </summary>
     public enum ProcessState
     {

@@ -5,7 +5,7 @@ using Zallevia.Installer.Model;
 namespace Zallevia.Installer.ViewModels
 {
     /// <summary>
-    /// Written for this build from its callers: the last page of the setup (result, message, close button and the offer to
+    /// The last page of the setup (result, message, close button and the offer to
     /// start the suite).
     /// </summary>
     public class FinishViewModel

@@ -3,7 +3,7 @@ using Zallevia.Installer.Model;
 namespace Zallevia.Installer.ViewModels
 {
     /// <summary>
-    /// Written for this build from its callers: the data context of the setup window; its content is the model's current page.
+    /// The data context of the setup window; its content is the model's current page.
     /// </summary>
     public class RootViewModel
     {

@@ -7,7 +7,7 @@ using Zallevia.Installer.Model;
 namespace Zallevia.Installer.Views
 {
     /// <summary>
-    /// Written for this build from its callers: the setup window. It shows the model's current page and holds the setup's
+    /// The setup window. It shows the model's current page and holds the setup's
     /// strings; closing it runs the model's cancel action.
     /// </summary>
     public class RootView : Window

@@ -4,9 +4,9 @@ using Zallevia.SuiteUI.Contract.Dialog;
 
 namespace Zallevia.SuiteUI.PlugInSide.Dialog
 {
-    // Declared nowhere in the checkout; written from its callers (251's EngtFirmwareTopologyUpdateFunction): a plug-in
-    // creates it with a caption, the reference of its content view and an icon, hands it to the host's
-    // ShowCustomDialogAsync, and its view model asks the host to close it through FireClosingRequired.
+    // A plug-in (251's EngtFirmwareTopologyUpdateFunction) creates it with a caption, the reference of its content view
+    // and an icon, hands it to the host's ShowCustomDialogAsync, and its view model asks the host to close it through
+    // FireClosingRequired.
 
     /// <summary>
     /// A dialog whose content is a view of the plug-in; the host shows it and closes it when ClosingRequired is raised.

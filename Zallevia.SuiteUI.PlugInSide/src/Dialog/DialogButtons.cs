@@ -2,9 +2,9 @@ namespace Zallevia.SuiteUI.PlugInSide.Dialog
 {
     using Zallevia.SuiteUI.Contract.Dialog;
 
-    // Declared nowhere in the checkout; written from its callers (the plug-ins' message dialogs: the drives logic 066 and
-    // UI 067, the device services' firmware topology update 251): the usual button sets of ShowMessageDialogAsync.
-    // A button's id is the DialogResult it stands for, which the dialog returns when it is pressed.
+    // The usual button sets of ShowMessageDialogAsync, for the plug-ins' message dialogs (the drives logic 066 and UI
+    // 067, the device services' firmware topology update 251). A button's id is the DialogResult it stands for, which
+    // the dialog returns when it is pressed.
 
     /// <summary>The ids of the buttons (those of the suite's DialogResult), which the answers are compared with (the drives
     /// tool base 059 compares a dialog's answer with them).</summary>

@@ -2,8 +2,8 @@ using Zallevia.SuiteUI.Contract.Dialog;
 
 namespace Zallevia.SuiteUI.PlugInSide.Dialog
 {
-    // Declared nowhere in the checkout; written from its callers (the data model views ask the host through their dialog
-    // service to show it as an open or save dialog and read the chosen file names from it afterwards).
+    // The data model views ask the host through their dialog service to show it as an open or save dialog and read the
+    // chosen file names from it afterwards.
 
     /// <summary>
     /// The settings of an open or save file dialog that the host shows, and the files the user chose.

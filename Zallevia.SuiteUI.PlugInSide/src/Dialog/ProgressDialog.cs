@@ -10,8 +10,8 @@ namespace Zallevia.SuiteUI.PlugInSide.Dialog
     /// The plug-in side progress dialog: the host shows it until it has completed; cancelling runs the plug-in's cancel
     /// action.
     /// </summary>
-    // Written for this build from its users (the drives UI 067 shows one for the progress its logic requests and completes
-    // it when the logic reports completion).
+    // The drives UI (067) shows one for the progress its logic requests and completes it when the logic reports
+    // completion.
     public class ProgressDialog : IProgressDialog
     {
         private readonly Action _cancelAction;

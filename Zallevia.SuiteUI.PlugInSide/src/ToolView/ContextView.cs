@@ -6,9 +6,8 @@ using Zallevia.SuiteUI.Contract.ToolView;
 
 namespace Zallevia.SuiteUI.PlugInSide.ToolView
 {
-    // Declared nowhere in the checkout; written from its callers (the commissioning plug-in essentials' ContextViewBase
-    // creates it with the context's name and navigation key and sets the workspace, toolbar, dashboard flags and issue
-    // count; the suite host reads it through IContextView3).
+    // The commissioning plug-in essentials' ContextViewBase creates it with the context's name and navigation key and
+    // sets the workspace, toolbar, dashboard flags and issue count; the suite host reads it through IContextView3.
 
     /// <summary>
     /// A context of a plug-in's tool view: its name, navigation key, workspace, toolbar and issue counts.

@@ -9,8 +9,8 @@ namespace Zallevia.SuiteUI.PlugInSide.ToolView
     /// <summary>
     /// The page tree of a tool workspace: the top level links (each with its children) and the selected one.
     /// </summary>
-    // Written for this build from its users (the workspaces of the drives UI 067 and the CMMT-AS UI 055 add, insert and
-    // remove their page links and select the page the user asks for).
+    // The workspaces of the drives UI (067) and the CMMT-AS UI (055) add, insert and remove their page links and select
+    // the page the user asks for.
     public class PageNavigation : IPageNavigation
     {
         private readonly List<IPageLink> _links = new List<IPageLink>();
@@ -82,7 +82,6 @@ namespace Zallevia.SuiteUI.PlugInSide.ToolView
     /// <summary>
     /// A link to one page in the page tree, with its child links.
     /// </summary>
-    // Written for this build from its users (see PageNavigation).
     public class PageLink : IPageLink
     {
         private readonly List<IPageLink> _children = new List<IPageLink>();

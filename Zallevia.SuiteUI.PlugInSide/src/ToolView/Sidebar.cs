@@ -9,8 +9,8 @@ namespace Zallevia.SuiteUI.PlugInSide.ToolView
     /// <summary>
     /// The plug-in side sidebar of a tool workspace: its name, icon, tool tip, the view it shows and whether it is shown.
     /// </summary>
-    // Written for this build from its users (the workspaces of the drives UI 067 and the CMMT-AS UI 055 create their real
-    // time value, page and detail sidebars and switch them on and off).
+    // The workspaces of the drives UI (067) and the CMMT-AS UI (055) create their real time value, page and detail
+    // sidebars and switch them on and off.
     public class Sidebar : ISidebar2
     {
         private string _name;

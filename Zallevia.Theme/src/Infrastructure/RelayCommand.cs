@@ -3,8 +3,8 @@ using System.Windows.Input;
 
 namespace Zallevia.Theme.Infrastructure
 {
-    // Declared nowhere in the checkout; written from its ~430 callers (view models of 012, 087,
-    // 209, ...): new RelayCommand(execute[, canExecute]), RaiseCanExecuteChanged().
+    // Used by the view models throughout (012, 087, 209, ...): new RelayCommand(execute[, canExecute]),
+    // RaiseCanExecuteChanged().
 
     /// <summary>
     /// A command that runs a delegate; it can run while the optional predicate allows it.
