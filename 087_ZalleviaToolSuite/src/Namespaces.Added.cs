@@ -18,6 +18,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.Controls { }
 namespace Zallevia.MyProjects.Contract { }
 namespace Zallevia.MyProjects.Datastore.Model { }
 namespace Zallevia.MyProjects.Facade.CoDeSys { }
+namespace Zallevia.MyProjects.Facade.Contract.DTO { }
 namespace Zallevia.Plugin.Hosting.PlugInSide { }
 namespace Zallevia.ProductImages.Interfaces { }
 namespace Zallevia.ProductImages.Interfaces.Exceptions { }
@@ -61,6 +62,7 @@ namespace Zallevia.ToolSuite.Core.Events { }
 namespace Zallevia.ToolSuite.Core.Exceptions.Extensions { }
 namespace Zallevia.ToolSuite.Core.Extensions.ComponentData { }
 namespace Zallevia.ToolSuite.Core.Files { }
+namespace Zallevia.ToolSuite.Core.Fronts { }
 namespace Zallevia.ToolSuite.Core.LogFormat { }
 namespace Zallevia.ToolSuite.Core.Logic { }
 namespace Zallevia.ToolSuite.Core.Managers.CloudConnection { }
@@ -68,6 +70,7 @@ namespace Zallevia.ToolSuite.Core.Managers.CoDeSys { }
 namespace Zallevia.ToolSuite.Core.Managers.Plugins { }
 namespace Zallevia.ToolSuite.Core.Mappers { }
 namespace Zallevia.ToolSuite.Core.PropertyModels { }
+namespace Zallevia.ToolSuite.Core.ServicesAdapter { }
 namespace Zallevia.ToolSuite.Core.Shortcuts { }
 namespace Zallevia.ToolSuite.Core.Threading { }
 namespace Zallevia.ToolSuite.EventArguments { }
@@ -111,4 +114,7 @@ namespace Zallevia.ToolSuite.ViewModels.Projects { }
 namespace Zallevia.ToolSuite.ViewModels.Settings { }
 namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace.Usb { }
 namespace Zallevia.ToolSuite.ViewModels.Telemetry.Events { }
+namespace Zallevia.ToolSuite.Workflows.Base { }
+namespace Zallevia.ToolSuite.Workflows.Import.Catalog { }
+namespace Zallevia.ToolSuite.Workflows.SuiteWorkspace { }
 namespace Zallevia.sdk { }

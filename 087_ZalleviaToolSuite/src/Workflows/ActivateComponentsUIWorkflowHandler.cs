@@ -14,7 +14,7 @@ using Zallevia.ToolSuite.Core.Properties;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
-using Zallevia.ToolSuite.ViewModels.Backstage;
+using Zallevia.ToolSuite.ViewModels.Catalog;
 using Zallevia.ToolSuite.ViewModels.SuiteWorkspace;
 using Zallevia.ToolSuite.Workflows.Base;
 using log4net;
@@ -34,14 +34,15 @@ namespace Zallevia.ToolSuite.Workflows;
 internal class ActivateComponentsUIWorkflowHandler : ActivateComponentsWorkflowHandler
 {
     private readonly IDialogService _dialogService;
-    private readonly ComponentManager _componentManager;
-    private readonly CatalogManager _catalogManager;
+    private readonly IComponentManager _componentManager;
+    private readonly ICatalogManager _catalogManager;
     private readonly IDispatcherService _dispatcherService;
     private readonly IUpdateManager _updateManager;
     private readonly IToolManager _toolManager;
     private readonly WorkSpaceViewModel _workSpaceViewModel;
     private readonly IProductHandler _productHandler;
     private readonly IAvailabilityHandler _availabilityHandler;
+    private readonly Core.ProductInstallationHelper _installationHelper;
     private readonly bool _skipUI;
     private readonly bool _resetDetails;
     /// <summary>
@@ -62,12 +63,13 @@ internal class ActivateComponentsUIWorkflowHandler : ActivateComponentsWorkflowH
         _dialogService = systemInstances.DialogService;
         _componentManager = systemInstances.ComponentManager;
         _catalogManager = systemInstances.CatalogManager;
-        _dispatcherService = systemInstances.Dispatcher;
+        _dispatcherService = new Core.DispatcherService(System.Windows.Application.Current?.Dispatcher);
         _updateManager = systemInstances.UpdateManager;
         _toolManager = systemInstances.ToolManager;
         
         _productHandler = systemInstances.Create<IProductHandler>();
         _availabilityHandler = systemInstances.Create<IAvailabilityHandler>();
+        _installationHelper = systemInstances.ProductInstallationHelper;
 
         _workSpaceViewModel = systemInstances.MainNavigator.WorkSpaceViewModel;
         _addTab = addTab;
@@ -145,10 +147,10 @@ internal class ActivateComponentsUIWorkflowHandler : ActivateComponentsWorkflowH
         var result = _dialogService.ShowMessageDialogAsync(
             string.Format(Resources.SuiteCore_MainWindowViewModelNoPluginInstalledForComponentMessage,
                 component.Name),
-            Resources.SuiteCore_CannotCreateComponent, DialogIcon.Info, DialogButtons.YesNo).ResultEx();
+            Resources.SuiteCore_CannotCreateComponent, DialogIcon.Information, DialogButtons.YesNo).ResultEx();
         
         // Nothing is searched or subscribed when the user declines.
-        if (result == (int)DialogButtons.Yes)
+        if (result == (int)Zallevia.DialogService.DialogResult.Yes)
         {
             // Reset search input properties.
             _workSpaceViewModel.ProductCatalogVm.CatalogViewModel.SearchText = null;
@@ -182,7 +184,7 @@ internal class ActivateComponentsUIWorkflowHandler : ActivateComponentsWorkflowH
             case SeverityLevel.Warning:
                 return _dialogService.ShowMessageDialogAsync(message, caption, DialogIcon.Warning, DialogButtons.Ok);
             case SeverityLevel.Info:
-                return _dialogService.ShowMessageDialogAsync(message, caption, DialogIcon.Info, DialogButtons.Ok);
+                return _dialogService.ShowMessageDialogAsync(message, caption, DialogIcon.Information, DialogButtons.Ok);
             case SeverityLevel.Success:
             default:
                 // Success and unknown severities show no dialog and report MessageBoxResult.None.
@@ -215,7 +217,7 @@ internal class ActivateComponentsUIWorkflowHandler : ActivateComponentsWorkflowH
     /// </summary>
     private void InstallProduct(ProductViewModel product)
     {
-        var workflow = new InstallProductUIWorkflow(product, _dialogService, _toolManager, _updateManager, _productHandler, _availabilityHandler, false);
+        var workflow = new InstallProductWorkflow(product.CatalogItem, product.RequiredTool, _installationHelper, false);
         Task.Run(async () => await workflow.ExecuteAsync()).WaitEx();
     }
     
@@ -223,8 +225,8 @@ internal class ActivateComponentsUIWorkflowHandler : ActivateComponentsWorkflowH
     {
         // An error ends the search: the handler unsubscribes so a later SearchReady is not treated
         // as a result for this component.
-        if (args.PropertyName.Equals(nameof(_workSpaceViewModel.ProductCatalogVm.CatalogViewModel.ErrorOccured)) &&
-            _workSpaceViewModel.ProductCatalogVm.CatalogViewModel.ErrorOccured)
+        if (args.PropertyName.Equals(nameof(_workSpaceViewModel.ProductCatalogVm.CatalogViewModel.ErrorOccurred)) &&
+            _workSpaceViewModel.ProductCatalogVm.CatalogViewModel.ErrorOccurred)
         {
             // Reset event subscription.
             _workSpaceViewModel.ProductCatalogVm.CatalogViewModel.PropertyChanged -=
@@ -285,7 +287,7 @@ internal class ActivateComponentsUIWorkflowHandler : ActivateComponentsWorkflowH
                 _component = null;
 
                 // Install plugin for the component if the user agrees.
-                if (result == (int)DialogButtons.Yes)
+                if (result == (int)Zallevia.DialogService.DialogResult.Yes)
                 {
                     InstallProduct(product);
 

@@ -21,7 +21,7 @@ internal class AddCodesysDevicesToProjectsUIWorkflowHandler : AddCodesysDevicesT
     private readonly SystemInstances _systemInstances;
 
     public AddCodesysDevicesToProjectsUIWorkflowHandler(SystemInstances systemInstances) : base(
-        systemInstances.ComponentManager, systemInstances.DataModelRunner)
+        (Core.Managers.Component.ComponentManager)systemInstances.ComponentManager, systemInstances.DataModelRunner)
     {
         _systemInstances = systemInstances;
         _dialogService = systemInstances.DialogService;
@@ -39,7 +39,7 @@ internal class AddCodesysDevicesToProjectsUIWorkflowHandler : AddCodesysDevicesT
             case SeverityLevel.Warning:
                 return _dialogService.ShowMessageDialogAsync(message, caption, DialogIcon.Warning, DialogButtons.Ok);
             case SeverityLevel.Info:
-                return _dialogService.ShowMessageDialogAsync(message, caption, DialogIcon.Info, DialogButtons.Ok);
+                return _dialogService.ShowMessageDialogAsync(message, caption, DialogIcon.Information, DialogButtons.Ok);
             case SeverityLevel.Success:
             default:
                 // Success and unknown severities fall through to the base handler instead of
@@ -52,7 +52,7 @@ internal class AddCodesysDevicesToProjectsUIWorkflowHandler : AddCodesysDevicesT
     /// Each call builds a new workflow for the given connection pairs of local and connected
     /// connectors; its task result is returned as is.
     /// </summary>
-    public override Task<bool> UpdateDataModel(List<(Connector local, Connector connected)> connectionsToAdd)
+    public override Task<bool> UpdateDataModel(List<(Connector Source, Connector Target)> connectionsToAdd)
     {
         var workflow = new UpdateDatamodelUIWorkflow(_systemInstances)
         {

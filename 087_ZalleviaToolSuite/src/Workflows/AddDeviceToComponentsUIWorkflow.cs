@@ -116,7 +116,7 @@ namespace Zallevia.ToolSuite.Workflows
                         // leaves it false, which counts as a skip.
                         bool okPressed = false;
 
-                        var productChooserVm = new ScanCodesysScanListProductChooserViewModel(matchingProducts, wrappedDevice, SystemInstances);
+                        var productChooserVm = new ScanCodesysScanListProductChooserViewModel(matchingProducts, wrappedDevice, SystemInstances, DummyFunctionViewModel.Instance, DummyScanFunctionHost.Instance);
                         // Preselects the first candidate so OK always has a product, unless the
                         // list of Devices is empty.
                         productChooserVm.SelectedItem = productChooserVm.Devices[0];
@@ -180,7 +180,7 @@ namespace Zallevia.ToolSuite.Workflows
                     var devices = validDevices.Select(d => d.Device).ToArray();
                     // Runs with CancellationToken.None, so the ct of the enclosing workflow does
                     // not stop adding the scanned devices.
-                    await new AddCodesysDevicesToProjectsWorkflow(SystemInstances.ProjectManager.CurrentToolSuiteProject, SystemInstances.ComponentManager, SystemInstances.DataModelRunner, devices, isPositionSetIntentionally, importPoint).ExecuteAsync(CancellationToken.None);
+                    await new AddCodesysDevicesToProjectsWorkflow(SystemInstances.ProjectManager.CurrentToolSuiteProject, SystemInstances.ComponentManager, SystemInstances.SettingsManager, SystemInstances.DataModelRunner, devices, isPositionSetIntentionally, importPoint).ExecuteAsync(CancellationToken.None);
                 }
                 if (invalidDevices.Length > 0)
                 {

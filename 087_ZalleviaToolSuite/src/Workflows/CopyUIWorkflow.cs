@@ -19,7 +19,7 @@ using Zallevia.ToolSuite.SDK.Services;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.SDK.Workflows;
 using Zallevia.ToolSuite.TopologyEditor.ViewModels;
-using Zallevia.ToolSuite.ViewModels.Backstage;
+using Zallevia.ToolSuite.ViewModels.Catalog;
 using Zallevia.ToolSuite.ViewModels.TopologyDesigner;
 using Zallevia.DialogService;
 using Zallevia.ToolSuite.Core.Constants;
@@ -36,7 +36,7 @@ namespace Zallevia.ToolSuite.Workflows
 
         public CopyUIWorkflow(SystemInstances systemInstances, ClipboardManager clipboardManager,
             IEnumerable<SelectableTopologyItemViewModelBase> selectedItems) :
-            base(systemInstances.ComponentManager, systemInstances.ServiceLocator, clipboardManager)
+            base((ComponentManager)systemInstances.ComponentManager, (ToolServiceLocator)systemInstances.ServiceLocator, clipboardManager)
         {
             _systemInstances = systemInstances;
 
@@ -77,7 +77,7 @@ namespace Zallevia.ToolSuite.Workflows
         {
             // The progress indicator is started before the base checks run, so later
             // OnProgressAsync updates have a dialog to update.
-            await ProgressHandler.BeginProgressAsync();
+            await ProgressHandler.BeginProgressAsync(null, null);
             return await base.PreExecuteAsync(ct);
         }
 
@@ -99,9 +99,7 @@ namespace Zallevia.ToolSuite.Workflows
                 };
                 var product = new ProductViewModel(_systemInstances.MainNavigator.WorkSpaceViewModel.ProductCatalogVm.CatalogViewModel,
                     catalogItem);
-                var productHandler = _systemInstances.Create<IProductHandler>();
-                var availabilityHandler = _systemInstances.Create<IAvailabilityHandler>();
-                var wf = new InstallProductUIWorkflow(product, _systemInstances.DialogService, _systemInstances.ToolManager, _systemInstances.UpdateManager, productHandler, availabilityHandler);
+                var wf = new InstallProductWorkflow(product.CatalogItem, product.RequiredTool, _systemInstances.ProductInstallationHelper);
                 // The install is run to completion before returning, so the copy only goes on once
                 // the user has finished installing or cancelled.
                 Task.Run(async () => await wf.ExecuteAsync()).WaitEx();
@@ -115,8 +113,8 @@ namespace Zallevia.ToolSuite.Workflows
             // The caption is formatted only when a parameter is given, so a resource holding
             // braces is not run through string.Format needlessly.
             caption = parameter == null ? caption : string.Format(caption, parameter);
-            return ProgressHandler.UpdateProgressAsync(() => caption,
-                () => message ?? Resources.SuiteCore_PleaseWait);
+            return ProgressHandler.UpdateProgressAsync(caption,
+                message ?? Resources.SuiteCore_PleaseWait);
         }
     }
 }

@@ -5,6 +5,7 @@ using Zallevia.ToolSuite.Core.Data;
 using Zallevia.ToolSuite.Core.Managers.Component;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.Managers;
+using Zallevia.ToolSuite.SDK.Threading;
 
 namespace Zallevia.ToolSuite.Workflows
 {
@@ -21,7 +22,7 @@ namespace Zallevia.ToolSuite.Workflows
             : base(hgoSystemId, systemInstances)
         {
             _mainNavigator = systemInstances.MainNavigator;
-            _componentManagerEvents = systemInstances.ComponentManager.GetAsyncEvents(systemInstances.Dispatcher);
+            _componentManagerEvents = systemInstances.ComponentManager.GetAsyncEvents(UIContext.FromCurrentThread());
         }
 
         protected override Task<bool> MainExecuteAsync(CancellationToken ct)
@@ -34,7 +35,7 @@ namespace Zallevia.ToolSuite.Workflows
 
         private void OnComponentAdding(object sender, SuiteComponent e)
         {
-            _mainNavigator.WorkSpaceViewModel.MainDiagramViewModel.ClearSelectedItemsCommand.Execute(null);
+            _mainNavigator.WorkSpaceViewModel.TopologyDesigner.ClearSelectedItemsCommand.Execute(null);
             // Unsubscribes itself, so only the first added component clears the selection.
             _componentManagerEvents.ComponentAdding -= OnComponentAdding;
         }

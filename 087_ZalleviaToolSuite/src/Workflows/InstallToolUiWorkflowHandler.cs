@@ -6,7 +6,7 @@ using Zallevia.ToolSuite.Core.Data;
 using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.Properties;
 using Zallevia.ToolSuite.SDK.Workflows;
-using Zallevia.ToolSuite.ViewModels.Backstage;
+using Zallevia.ToolSuite.ViewModels.Backstage.Repositories;
 using log4net;
 using Zallevia.Theme.Infrastructure;
 
@@ -45,7 +45,7 @@ namespace Zallevia.ToolSuite.Workflows
         /// <param name="severity">severity of message</param>
         public override Task<int> HandleMessage(string message, string caption, SeverityLevel severity)
         {
-            return _systemInstances.DialogService.ShowMessageDialogAsync(message, caption, severity, DialogButtons.Ok);
+            return _systemInstances.DialogService.ShowMessageDialogAsync(message, caption, MessageUiHandler.GetDialogIcon(severity), DialogButtons.Ok);
         }
 
         /// <summary>
@@ -62,8 +62,8 @@ namespace Zallevia.ToolSuite.Workflows
             // is called.
             _progressViewModel = new ProgressDialogViewModel
             {
-                Caption = Resources.Suite_DownloadingUpdate,
-                Message = string.Format(Resources.Suite_ToolInstallProgressMessage, _deviceToolProperties.UpdateInfo.Info.Name),
+                Caption = Core.Properties.Resources.SuiteCore_DownloadingUpdate,
+                Message = string.Format(Core.Properties.Resources.SuiteCore_ToolInstallProgressMessage, _deviceToolProperties.UpdateInfo.Info.Name),
                 CancelCommand = new RelayCommand(_ => cancel?.Cancel()),
             };
 
@@ -76,7 +76,7 @@ namespace Zallevia.ToolSuite.Workflows
             {
                 _progressViewModel.IsProgressVisible = true;
                 _progressViewModel.ProgressPercent = i;
-                _progressViewModel.Caption = string.Format(Resources.Suite_ToolInstallProgressCaptionPercent, i);
+                _progressViewModel.Caption = string.Format(Core.Properties.Resources.SuiteCore_ToolInstallProgressCaptionPercent, i);
             };
             // Cancel is made visible only after the dialog is shown; the command cancels the token
             // source passed in, if any.

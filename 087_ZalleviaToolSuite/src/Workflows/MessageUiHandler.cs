@@ -190,7 +190,7 @@ namespace Zallevia.ToolSuite.Workflows
         /// <summary>
         /// The dialog icon of a severity, as the device services tool's message handler gives it.
         /// </summary>
-        private static DialogIcon GetDialogIcon(SeverityLevel severity)
+        internal static DialogIcon GetDialogIcon(SeverityLevel severity)
         {
             switch (severity)
             {

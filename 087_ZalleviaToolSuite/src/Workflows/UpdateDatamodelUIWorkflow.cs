@@ -17,7 +17,7 @@ public class UpdateDatamodelUIWorkflow : UpdateDatamodelWorkflow
     private LazyProgressDialog? _progress;
 
     public UpdateDatamodelUIWorkflow(SystemInstances systemInstances)
-        : base(systemInstances.ComponentManager, systemInstances.DataModelRunner)
+        : base(systemInstances.ComponentManager, systemInstances.SettingsManager, systemInstances.DataModelRunner)
     {
         SystemInstances = systemInstances;
     }
@@ -35,7 +35,7 @@ public class UpdateDatamodelUIWorkflow : UpdateDatamodelWorkflow
     protected override async Task<bool> PostExecuteAsync(CancellationToken ct)
     {
         // Holds the dialog for at least a second so a fast update does not just flash it.
-        await _progress!.KeepVisibleFor(visibilityTime: 1000); //1sec
+        await _progress!.KeepVisibleFor(minProgressTime: 1000); //1sec
         return true;
     }
 
@@ -46,13 +46,13 @@ public class UpdateDatamodelUIWorkflow : UpdateDatamodelWorkflow
         return Task.CompletedTask;
     }
 
-    protected override Task OnProgressAsync(string captionKey, string message, object? parameter)
+    protected override Task OnProgressAsync(string captionKey, string message, Core.Data.SuiteComponent? parameter)
     {
         // Determine which caption to use.
         string? caption = Resources.ResourceManager.GetString(captionKey) ?? captionKey;
         // With a parameter the caption acts as a format string, e.g. "Step {0}" with 3 gives "Step
         // 3".
-        caption = parameter is not null ? string.Format(caption, parameter) : caption;
+        caption = parameter is not null ? string.Format(caption, parameter.Name) : caption;
 
         return _progress!.UpdateAsync(
             caption: caption,

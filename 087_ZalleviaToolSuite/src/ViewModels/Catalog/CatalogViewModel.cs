@@ -103,6 +103,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 
 		private int _depth;
 		private bool _errorOccurred;
+		private string _errorText;
 		private CategoryViewModel _selectedCategory;
 		private ProductViewModel _selectedProduct;
 		private CatalogPath _selectedPath = RootCatalogPath;
@@ -859,6 +860,12 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 		public bool ErrorOccurred
 		{
 			get { return _errorOccurred && !Searching; }
+		}
+
+		public string ErrorText
+		{
+			get { return _errorText; }
+			private set { SetProperty(ref _errorText, value); }
 		}
 
 		public bool Searching
