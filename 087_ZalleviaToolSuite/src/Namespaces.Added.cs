@@ -109,11 +109,13 @@ namespace Zallevia.ToolSuite.Tools { }
 namespace Zallevia.ToolSuite.TopologyEditor.ViewModels.AutomationIds { }
 namespace Zallevia.ToolSuite.UpdateManagement { }
 namespace Zallevia.ToolSuite.ViewModels.Administration { }
+namespace Zallevia.ToolSuite.ViewModels.Dialogs { }
 namespace Zallevia.ToolSuite.ViewModels.Exceptions { }
 namespace Zallevia.ToolSuite.ViewModels.Projects { }
 namespace Zallevia.ToolSuite.ViewModels.Settings { }
 namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace.Usb { }
 namespace Zallevia.ToolSuite.ViewModels.Telemetry.Events { }
+namespace Zallevia.ToolSuite.Views.Dialogs { }
 namespace Zallevia.ToolSuite.Workflows.Base { }
 namespace Zallevia.ToolSuite.Workflows.Import.Catalog { }
 namespace Zallevia.ToolSuite.Workflows.SuiteWorkspace { }

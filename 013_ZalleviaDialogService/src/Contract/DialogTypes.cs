@@ -122,6 +122,13 @@ namespace Zallevia.DialogService
             new DialogButton("Cancel", DialogResult.Cancel, false, true)
         };
 
+        public static DialogButton[] YesNoCancel => new[]
+        {
+            new DialogButton("Yes", DialogResult.Yes, true),
+            new DialogButton("No", DialogResult.No),
+            new DialogButton("Cancel", DialogResult.Cancel, false, true)
+        };
+
         // Written for this build: the buttons of the device login dialog (300).
         public static DialogButton[] LoginCancel => new[]
         {

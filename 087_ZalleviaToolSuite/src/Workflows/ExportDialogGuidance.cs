@@ -44,7 +44,7 @@ namespace Zallevia.ToolSuite.Workflows
                 {
                     var dialog = new FileDialogViewModel
                     {
-                        Title = Resources.Suite_SaveAs,
+                        Title = Core.Properties.Resources.SuiteCore_SaveAs,
                         Filter = description + " (*." + extension + ")|*." + extension,
                         DefaultExt = extension,
                         AddExtension = true,
@@ -97,7 +97,7 @@ namespace Zallevia.ToolSuite.Workflows
             {
                 var dialog = new FolderBrowserDialogViewModel
                 {
-                    Title = Resources.Suite_SelectFolder
+                    Title = Core.Properties.Resources.SuiteCore_SelectFolder
                 };
                 var result = await _dialogService.ShowFolderBrowserDialogAsync(dialog);
                 if (result == DialogResult.Cancel)
