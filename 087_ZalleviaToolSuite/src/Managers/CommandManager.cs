@@ -16,9 +16,9 @@ namespace Zallevia.ToolSuite.Managers
         {
             // Off the UI thread this re-enters through the dispatcher. Invoke blocks until the
             // save has run.
-            if (!_systemInstances.Dispatcher.CheckAccess())
+            if (!System.Windows.Application.Current.Dispatcher.CheckAccess())
             {
-                _systemInstances.Dispatcher.Invoke(SaveProject);
+                System.Windows.Application.Current.Dispatcher.Invoke(SaveProject);
                 return;
             }
 

@@ -26,7 +26,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             _top = top;
         }
 
-        public ObservableCollection<ConnectorViewModel> Connectors { get; } = new ObservableCollection<ConnectorViewModel>();
+        public ObservableCollection<ConnectorViewModelBase> Connectors { get; } = new ObservableCollection<ConnectorViewModelBase>();
 
         public virtual double Width { get; set; }
 
