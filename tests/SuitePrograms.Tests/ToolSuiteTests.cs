@@ -5,17 +5,20 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
 using Zallevia.DialogService;
+using Newtonsoft.Json.Linq;
 using Zallevia.ToolSuite;
+using Zallevia.ToolSuite.Core.Mock;
 using Zallevia.ToolSuite.Core.ProjectManagement.SuiteProject;
 using Zallevia.ToolSuite.Managers;
 using Zallevia.ToolSuite.SDK.Workflows;
+using Zallevia.ToolSuite.ViewModels;
 using Zallevia.ToolSuite.Workflows;
 
 namespace SuitePrograms.Tests
 {
     /// <summary>
-    /// The suite program (087) below its window: the project conversion the bootstrapper registers and the message
-    /// handler the suite's workflows ask the user through.
+    /// The suite program (087) below its window: the project conversion the bootstrapper registers, the message
+    /// handler the suite's workflows ask the user through and the developer's mock scan configurator.
     /// </summary>
     public class ToolSuiteTests : IDisposable
     {
@@ -62,6 +65,45 @@ namespace SuitePrograms.Tests
         }
 
         [Fact]
+        public void AnOlderProjectStaysAsItIsWhenTheUserDeclinesItsConversion()
+        {
+            var oldPath = Path.Combine(_folder, "plant", "plant.zsp");
+            var dialogs = new AnsweringDialogService(pressedId: (int)DialogResult.Cancel);
+            var systemInstances = new SystemInstances();
+            systemInstances.Register<IDialogService>(dialogs);
+            var converter = new ProjectConverterManager(systemInstances);
+
+            var converted = converter.ConversionDialogProcedureAsync(new Uri(oldPath)).Result;
+
+            Assert.Null(converted);
+            Assert.Contains("plant", dialogs.Message);
+            Assert.Equal(DialogIcon.Information, dialogs.Icon);
+            Assert.False(Directory.Exists(_folder));
+        }
+
+        [Fact]
+        public void TheMockScanConfiguratorWritesAnAddedDeviceIntoTheScanMockup()
+        {
+            var configurator = new MockScanConfiguratorViewModel
+            {
+                ScanMockup = @"[{ ""Name"": ""valves"", ""Type"": ""CPX"", ""AdditionalInformation"": { ""ProductKey"": ""CPX-AP"" },
+                                  ""ConnectionStrings"": [ { ""Name"": ""ip"", ""Type"": ""tcp"", ""Value"": ""127.0.0.1"", ""Parameters"": {} } ] }]"
+            };
+            Assert.Equal("valves", Assert.Single(configurator.MockScanConfiguratorItems).DisplayName);
+
+            configurator.SelectedMockDevice = Assert.Single(configurator.MockDeviceResources);
+            configurator.MockDeviceItemToExtend = configurator.MockScanConfiguratorItems[0];
+            configurator.AddEthernetCommand.Execute(null);
+            configurator.ConnectionString.Value = "127.0.0.2";
+
+            var top = (JObject)Assert.Single(JArray.Parse(configurator.ScanMockup));
+            Assert.Equal("127.0.0.2", (string)top["ConnectionStrings"][0]["Value"]);
+            var added = Assert.Single(top["MockSubScanDevices"].ToObject<MockDevice[]>());
+            Assert.Equal("valves", added.Name);
+            Assert.Equal("127.0.0.1", added.ConnectionStrings[0].Value);
+        }
+
+        [Fact]
         public void AWorkflowsQuestionIsAskedWithItsOptionsAndGivesThePressedOne()
         {
             var dialogs = new AnsweringDialogService(pressedId: MessageOption.No.Id);
@@ -84,6 +126,8 @@ namespace SuitePrograms.Tests
                 _pressedId = pressedId;
             }
 
+            public string Message { get; private set; }
+
             public DialogIcon Icon { get; private set; }
 
             public DialogButton[] Buttons { get; private set; }
@@ -94,6 +138,7 @@ namespace SuitePrograms.Tests
 
             public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, params DialogButton[] buttons)
             {
+                Message = message;
                 Icon = icon;
                 Buttons = buttons;
                 DialogOpening?.Invoke(this, EventArgs.Empty);
