@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Threading;
 using Xunit;
 using Zallevia.DialogService;
 using Newtonsoft.Json.Linq;
@@ -11,14 +13,17 @@ using Zallevia.ToolSuite.Core.Mock;
 using Zallevia.ToolSuite.Core.ProjectManagement.SuiteProject;
 using Zallevia.ToolSuite.Managers;
 using Zallevia.ToolSuite.SDK.Workflows;
+using Zallevia.ToolManagement;
+using Zallevia.ToolSuite.SDK.Messenger;
 using Zallevia.ToolSuite.ViewModels;
+using Zallevia.ToolSuite.ViewModels.Help;
 using Zallevia.ToolSuite.Workflows;
 
 namespace SuitePrograms.Tests
 {
     /// <summary>
     /// The suite program (087) below its window: the project conversion the bootstrapper registers, the message
-    /// handler the suite's workflows ask the user through and the developer's mock scan configurator.
+    /// handler the suite's workflows ask the user through, the Help tab and the developer's mock scan configurator.
     /// </summary>
     public class ToolSuiteTests : IDisposable
     {
@@ -79,6 +84,41 @@ namespace SuitePrograms.Tests
             Assert.Contains("plant", dialogs.Message);
             Assert.Equal(DialogIcon.Information, dialogs.Icon);
             Assert.False(Directory.Exists(_folder));
+        }
+
+        [Fact]
+        public void TheHelpTabOffersTheSuitesHelpAndTheVideoTutorials()
+        {
+            var systemInstances = new SystemInstances();
+            systemInstances.Register<IMediator>(new Mediator());
+            systemInstances.Register<IToolManager>(new ToolManager());
+            HelpViewModel help = null;
+            Exception error = null;
+
+            // the help view model takes the UI context (the dispatcher) of the thread that makes it, as the main tab's does
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    Assert.NotNull(Dispatcher.CurrentDispatcher);
+                    help = new HelpViewModel(systemInstances);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
+            Assert.Null(error);
+
+            var suiteHelp = Assert.IsType<HtmlHelpTitleViewModel>(help.MainItems[0]);
+            Assert.Equal("WelmeTor", suiteHelp.Title);
+            Assert.EndsWith(Path.Combine("Help", "Zallevia.ToolSuite", "en", "index.html"), suiteHelp.HtmlPath);
+            Assert.Equal("Video tutorials", help.MainItems[1].Title);
+            Assert.Equal(2, help.MainItems.Count);
+            Assert.Empty(help.ToolItems);
         }
 
         [Fact]
