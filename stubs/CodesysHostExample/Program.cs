@@ -2,8 +2,10 @@
 // it loads the add-ins into the SDK stand-in's in-memory IDE, lists their [TypeGuid] classes, runs a project wizard,
 // asks the device managements which devices they accept, opens the device editor with its communication page and runs
 // the commands (scan by address, network properties, firmware download, USB export). The controller is the CODESYS
-// runtime stand-in of ScanDeviceStandIn, reached at the address in the settings (App.config). With AnswerDialogs the
-// example presses OK in the dialogs the add-ins show and names the USB folder in the save dialog (the user's part).
+// runtime stand-in of ScanDeviceStandIn, reached at the address in the settings (App.config); the firmware download
+// takes the CPX-CEC firmware file the example writes into the firmware repository. With AnswerDialogs the example presses
+// OK in the dialogs the add-ins show, answers the scan library's questions, names the USB folder in the save dialog and
+// downloads the firmware in the firmware downloader (the user's part).
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -38,7 +40,7 @@ namespace CodesysHostExample
             string baseFolder = AppDomain.CurrentDomain.BaseDirectory;
             if (Setting("AnswerDialogs") == "true")
             {
-                AnswerDialogs(Path.GetFullPath(Path.Combine(baseFolder, Setting("UsbFolder"))));
+                AnswerDialogs(Path.GetFullPath(Path.Combine(baseFolder, Setting("UsbFolder"))), TimeSpan.FromSeconds(double.Parse(Setting("WaitSeconds"))));
                 Scan.SystemInstances.MessageService = new AnsweringMessageService();
             }
 
@@ -98,6 +100,11 @@ namespace CodesysHostExample
             // the commands
             Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting("FGMC.Port", typeof(int), false) { DefaultValue = int.Parse(Setting("FGMC.Port")) });
             Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting("FGMC.ScanAddress", typeof(string), false) { DefaultValue = Setting("FGMC.ScanAddress") });
+            Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting("EShell.Address", typeof(string), false) { DefaultValue = Setting("EShell.Address") });
+            Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting("EShell.Port", typeof(int), false) { DefaultValue = int.Parse(Setting("EShell.Port")) });
+            string repository = Path.Combine(baseFolder, Setting("FirmwareRepository"));
+            Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting("FirmwareRepository", typeof(string), false) { DefaultValue = repository });
+            Console.WriteLine("Firmware file: {0}", WriteFirmware(repository, new Version(Setting("FirmwareVersion"))));
             var commands = new ICommand[] { new NetworkPropertiesCommand(), new FWDownloadCommand(), new Zallevia.CECC.CreateUSBFilesCommand() };
             foreach (ICommand command in commands)
             {
@@ -111,6 +118,47 @@ namespace CodesysHostExample
                 Console.WriteLine("{0}: {1}", message.Key, message.Value);
             Console.WriteLine("USB export: {0}", string.Join(", ", Directory.GetFiles(Path.Combine(baseFolder, Setting("UsbFolder")), "*", SearchOption.AllDirectories)));
             return 0;
+        }
+
+        /// <summary>
+        /// The CPX-CEC firmware file the user keeps in the firmware repository, saved in the firmware loader's format: for the
+        /// controller's hardware (type 2, revision 1, application type 1), its image for the APPLICATION block and its version in
+        /// the ZALLEVIA CONFIG 0 block, into which the device's own MAC address and host name are copied from its current block.
+        /// </summary>
+        public static string WriteFirmware(string repository, Version version)
+        {
+            var item = new Zallevia.Firmware.Base.FirmwareItem
+            {
+                ReleaseVersion = version,
+                ReleaseDate = DateTime.Today,
+                ShortInfoTextEN = "CPX-CEC firmware " + version,
+                LongInfoTextEN = "CPX-CEC firmware " + version + " of the CODESYS host example",
+                SupportedHardwareVersions = new uint[] { 2 },
+                SupportedHardwareTypeVersions = new[] { "1" },
+                SupportedSoftwareIDs = new[] { 1 }
+            };
+            // the controller's RAM, where its boot loader takes each block before writing it to the flash
+            const uint ram = 0x00100000;
+            var image = new byte[16 * 1024];
+            new Random(version.GetHashCode()).NextBytes(image);
+            item.Add(new Zallevia.Firmware.Base.FlashBlock { Name = "APPLICATION", RAMStartAddress = ram, Data = image });
+            var config0 = new byte[52];
+            System.Text.Encoding.ASCII.GetBytes("FCB0").CopyTo(config0, 0);
+            int[] parts = { version.Major, version.Minor, Math.Max(0, version.Build), Math.Max(0, version.Revision) };
+            for (int i = 0; i < parts.Length; i++)
+                BitConverter.GetBytes((ushort)parts[i]).CopyTo(config0, 4 + 2 * i);
+            var config = new Zallevia.Firmware.Base.FlashBlock
+            {
+                Name = "ZALLEVIA CONFIG 0", RAMStartAddress = ram, Data = config0, UseCurrentDeviceDataForCopy = true, CurrentDeviceName = "ZALLEVIA CONFIG 0"
+            };
+            config.FlashBlockCopyArguments.Add(new Zallevia.Firmware.Base.FlashBlockCopyArgument(12, 40, 12));
+            item.Add(config);
+            var list = new Zallevia.Firmware.Base.FirmwareList();
+            list.Add(item);
+            Directory.CreateDirectory(repository);
+            string file = Path.Combine(repository, "CPX-CEC_V" + version + ".cecf");
+            new Zallevia.Firmware.Base.FirmwareLoader().Save(list, file);
+            return file;
         }
 
         /// <summary>The objects below the parent, as "name [type] (children)".</summary>
@@ -142,27 +190,57 @@ namespace CodesysHostExample
             }
         }
 
-        /// <summary>The user's part in the add-ins' modal dialogs: OK, and the USB folder in the save dialog.</summary>
-        private static void AnswerDialogs(string usbFolder)
+        /// <summary>
+        /// The user's part in the add-ins' modal dialogs: OK, the USB folder in the save dialog, and the firmware downloader
+        /// (connected within the given time, the firmware repository's file downloaded). Answers until the timer is stopped.
+        /// </summary>
+        public static System.Windows.Forms.Timer AnswerDialogs(string usbFolder, TimeSpan connectionWait)
         {
             var answered = new HashSet<Form>();
             var activated = new Dictionary<Form, DateTime>();
+            var downloading = new Dictionary<Form, int>();
+            var ended = new Dictionary<Form, DateTime>();
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !answered.Contains(f)).ToList())
                 {
                     // the firmware downloader: it connects when it is first activated, which a window manager does (Xvfb has
-                    // none); the user starts the download once the device is connected, or closes it when that fails
+                    // none); once the device is connected the user picks the firmware file and starts the download, and closes
+                    // the downloader when the download has ended (the scan library's message tells) or when no connection came
                     Button download = All(form).OfType<Button>().FirstOrDefault(b => b.Text == "Download Firmware");
-                    if (download != null && !download.Enabled)
+                    if (download != null)
                     {
+                        ListView files = All(form).OfType<ListView>().First(l => l.Name == "list");
                         if (!activated.ContainsKey(form))
                         {
                             activated[form] = DateTime.Now;
                             typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
                         }
-                        else if (DateTime.Now - activated[form] > TimeSpan.FromSeconds(double.Parse(Setting("WaitSeconds"))))
+                        else if (downloading.ContainsKey(form))
+                        {
+                            // the message at the download's end is read, a moment passes, then the user closes the downloader
+                            if (!ended.ContainsKey(form) && AnsweringMessageService.Informed > downloading[form])
+                                ended[form] = DateTime.Now;
+                            else if (ended.ContainsKey(form) && DateTime.Now - ended[form] > TimeSpan.FromSeconds(1))
+                            {
+                                answered.Add(form);
+                                Console.WriteLine("Dialog '{0}': download ended, closed", form.Text);
+                                form.Close();
+                            }
+                        }
+                        else if (files.Enabled && files.SelectedItems.Count == 0 && files.Items.Count > 0)
+                        {
+                            Console.WriteLine("Dialog '{0}': firmware file {1}", form.Text, files.Items[0].SubItems[2].Text);
+                            files.Items[0].Selected = true;
+                        }
+                        else if (download.Enabled)
+                        {
+                            downloading[form] = AnsweringMessageService.Informed;
+                            Console.WriteLine("Dialog '{0}': {1}", form.Text, download.Text);
+                            download.PerformClick();
+                        }
+                        else if (DateTime.Now - activated[form] > connectionWait)
                         {
                             answered.Add(form);
                             Console.WriteLine("Dialog '{0}': not connected, closed", form.Text);
@@ -171,12 +249,6 @@ namespace CodesysHostExample
                         continue;
                     }
                     answered.Add(form);
-                    if (download != null)
-                    {
-                        Console.WriteLine("Dialog '{0}': {1}", form.Text, download.Text);
-                        download.PerformClick();
-                        continue;
-                    }
                     Console.WriteLine("Dialog '{0}': OK", form.Text);
                     if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
                     {
@@ -191,16 +263,22 @@ namespace CodesysHostExample
                 }
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>The user's part in the questions the scan library asks through its message service: yes, or OK.</summary>
-        private sealed class AnsweringMessageService : Scan.IMessageService
+        public sealed class AnsweringMessageService : Scan.IMessageService
         {
+            /// <summary>The messages the user took note of (OK), as against questions answered.</summary>
+            public static int Informed;
+
             public Scan.DialogViewResult DisplayMessage(bool silent, string message, string caption, Scan.MsgBoxButtons buttons,
                 Scan.MsgBoxIcon icon, Scan.MsgBoxDefaultButton defaultButton, Scan.DialogViewResult defaultDialogResult)
             {
                 var answer = buttons == Scan.MsgBoxButtons.YesNo || buttons == Scan.MsgBoxButtons.YesNoCancel
                     ? Scan.DialogViewResult.Yes : Scan.DialogViewResult.OK;
+                if (answer == Scan.DialogViewResult.OK)
+                    Interlocked.Increment(ref Informed);
                 Console.WriteLine("Question '{0}': {1}", message, answer);
                 return answer;
             }

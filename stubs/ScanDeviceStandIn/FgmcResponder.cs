@@ -2,6 +2,8 @@
 // sent to its UDP port on 127.0.0.1 for every device of its list the request addresses (broadcast, family broadcast or MAC);
 // the same packets also over TCP connections to that port number (ExecutionProtocol.Tcp), answered on the connection.
 // Each device keeps its own network data, identify flag, reboot count, environment variables, files and diagnosis messages.
+// A device with a boot loader shell (FirmwareShellResponder) takes the firmware download command: it answers, restarts into
+// its boot loader and stays silent here until the boot loader starts the firmware in its flash again.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,6 +26,8 @@ namespace ScanDeviceStandIn
         public bool Identifying;
         public bool TestMode;
         public int Reboots;
+        public FirmwareShellDevice BootLoader;
+        public volatile bool InBootLoader;
         public readonly Dictionary<string, string> EnvVars = new Dictionary<string, string>();
         public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
         public readonly List<DiagMessage> Diagnosis = new List<DiagMessage>();
@@ -185,7 +189,7 @@ namespace ScanDeviceStandIn
             var directed = dest.Any(b => b != 0) && !dest.Take(6).All(b => b == 0xFF);
             List<FgmcDevice> targets;
             lock (devices)
-                targets = devices.Where(d => directed ? d.Mac.SequenceEqual(dest.Take(6)) && (hw == 0 || hw == d.HardwareTypeId) : hw == 0 || hw == d.HardwareTypeId).ToList();
+                targets = devices.Where(d => !d.InBootLoader).Where(d => directed ? d.Mac.SequenceEqual(dest.Take(6)) && (hw == 0 || hw == d.HardwareTypeId) : hw == 0 || hw == d.HardwareTypeId).ToList();
             foreach (var d in targets)
             {
                 short error = 0;
@@ -254,6 +258,10 @@ namespace ScanDeviceStandIn
                         return new byte[0];
                     }
                 case 4: d.Reboots++; return new byte[0];
+                case 5:
+                    if (d.BootLoader == null) { error = -1; return ErrorRecord(1, "Command unknown"); }
+                    d.InBootLoader = true;
+                    return new byte[0];
                 case 6: d.Identifying = payload.Length == 0 || payload[0] != 2; return new byte[0]; // 0 default, 1 on, 2 off
                 case 7: return Encoding.ASCII.GetBytes(d.FirmwareVersion + ";Firmware;V1.0.3;Bootloader;");
                 case 8:

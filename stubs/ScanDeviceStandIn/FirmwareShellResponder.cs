@@ -40,9 +40,11 @@ namespace ScanDeviceStandIn
         public FirmwareShellDevice(FgmcDevice device)
         {
             Device = device;
+            device.BootLoader = this;
+            // each image in erase blocks of its own, as the boot loader's image directory keeps them
             Table.Add(new FlashEntry { Name = "RedBoot", Address = FlashBase, Length = 0x20000 });
             Table.Add(new FlashEntry { Name = "ZALLEVIA CONFIG 0", Address = FlashBase + 0x20000, Length = 0x1000 });
-            Table.Add(new FlashEntry { Name = "ZALLEVIA CONFIG 1", Address = FlashBase + 0x21000, Length = 0x1000 });
+            Table.Add(new FlashEntry { Name = "ZALLEVIA CONFIG 1", Address = FlashBase + 0x30000, Length = 0x1000 });
             Table.Add(new FlashEntry { Name = "APPLICATION", Address = FlashBase + 0x40000, Length = 0x40000 });
             WriteConfigBlocks();
         }
@@ -65,6 +67,21 @@ namespace ScanDeviceStandIn
             var result = new byte[length];
             Array.Copy(Flash, Entry(name).Address - FlashBase, result, 0, length);
             return result;
+        }
+
+        /// <summary>
+        /// The device leaves its boot loader and starts the firmware in its flash, which reports the version CONFIG 0 holds.
+        /// </summary>
+        public void StartFirmware()
+        {
+            var config0 = ReadFlash("ZALLEVIA CONFIG 0", 12);
+            var version = Enumerable.Range(0, 4).Select(i => BitConverter.ToUInt16(config0, 4 + 2 * i)).ToList();
+            if (version[3] == 0)
+                version.RemoveAt(3);
+            Device.FirmwareVersion = "V" + string.Join(".", version);
+            Device.Reboots++;
+            Device.InBootLoader = false;
+            Console.WriteLine("{0} starts its firmware {1}", Device.Name, Device.FirmwareVersion);
         }
 
         /// <summary>
@@ -94,10 +111,11 @@ namespace ScanDeviceStandIn
     }
 
     /// <summary>
-    /// The device side of the shell: while no shell has taken it, the device sends boot requests ("BQ") to the host
-    /// endpoint every 100 ms; a "BY" with its id is acknowledged with "BC" and the prompt; "DI" input is run as a command
-    /// line (mem_write carries its data and a CRC-32 after the '\r'), echoed and answered in "DO" packets that end with
-    /// the prompt; "DC" ends the session and the device asks to boot again.
+    /// The device side of the shell: while the device is in its boot loader (the generic multicast protocol's firmware
+    /// download command puts it there) and no shell has taken it, it sends boot requests ("BQ") to the host endpoint every
+    /// 100 ms; a "BY" with its id is acknowledged with "BC" and the prompt; "DI" input is run as a command line (mem_write
+    /// carries its data and a CRC-32 after the '\r'), echoed and answered in "DO" packets that end with the prompt; "DC"
+    /// ends the session and the device starts the firmware in its flash.
     /// </summary>
     public sealed class FirmwareShellResponder : IDisposable
     {
@@ -137,7 +155,7 @@ namespace ScanDeviceStandIn
         {
             while (running)
             {
-                if (!taken)
+                if (!taken && Device.Device.InBootLoader)
                     Send("BQ", new byte[0]);
                 Thread.Sleep(100);
             }
@@ -178,6 +196,8 @@ namespace ScanDeviceStandIn
                             Output(Run(data));
                         break;
                     case "DC":
+                        if (taken)
+                            Device.StartFirmware();
                         taken = false;
                         break;
                 }

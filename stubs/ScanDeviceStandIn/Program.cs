@@ -8,7 +8,7 @@ namespace ScanDeviceStandIn
     {
         /// <summary>
         /// ScanDeviceStandIn [--netscan-port N] [--ftp-port N] [--fgmc-port N] [--fgmc-devices FILE] [--way-port N] [--way-devices FILE] [--sbox-devices FILE] [--talteto-port N] [--ftp-root DIR] [--telnet-port N] [--user U] [--password P] [--devices FILE]
-        ///   [--shell-port N] (boot loader shell of the first FGMC device on 127.0.0.2:N, host 127.0.0.1:N; set EShell.Address=127.0.0.2, EShell.Port=N)
+        ///   [--shell-port N] (boot loader shell of the first FGMC device, which its firmware download command starts, on 127.0.0.2:N, host 127.0.0.1:N; set EShell.Address=127.0.0.2, EShell.Port=N)
         ///   [--runtime-port N [--runtime-device NAME] [--iolink-device PORT:SERIAL]...] (CODESYS runtime PLC shell of the FGMC device NAME,
         ///   by default the last one, on 127.0.0.1:N; with IO-Link devices on the ports of its 4-port IO-Link master)
         /// </summary>
@@ -61,7 +61,7 @@ namespace ScanDeviceStandIn
             using (var runtime = runtimePort == 0 ? null : new RuntimeShellResponder(runtimeDevice == null ? fgmcDevices[fgmcDevices.Count - 1] : fgmcDevices.Find(d => d.Name == runtimeDevice), runtimePort))
             using (var way = new WayResponder(WayDevice.Load(wayFile), wayPort))
             using (var talteto = new TaltetoResponder(TaltetoDevice.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "talteto-devices.txt")), taltetoPort))
-            using (var shell = shellPort == 0 ? null : new FirmwareShellResponder(new FirmwareShellDevice(FgmcDevice.Load(fgmcFile)[0]),
+            using (var shell = shellPort == 0 ? null : new FirmwareShellResponder(new FirmwareShellDevice(fgmcDevices[0]),
                 new System.Net.IPEndPoint(System.Net.IPAddress.Parse("127.0.0.2"), shellPort), new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, shellPort)))
             {
                 if (shell != null)

@@ -239,6 +239,17 @@ namespace WeifenLuo.WinFormsUI.Docking
             IsHidden = true;
         }
 
+        /// <summary>
+        /// Docked, the content is a part of the window it is docked in, not a window of its own: it is as enabled as that
+        /// window. (Mono's ShowDialog disables every open form, the docked contents of the dialog itself among them.)
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (!Enabled && !TopLevel && DockPanel != null && Parent != null && Parent.Enabled)
+                Enabled = true;
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);

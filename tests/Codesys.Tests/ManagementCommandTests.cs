@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using _3S.CoDeSys.Core.Objects;
@@ -124,47 +125,68 @@ namespace Codesys.Tests
             }
         }
 
+        private static void Set(string key, Type type, object value)
+        {
+            if (!Zallevia.Sys.Persistance.Settings.Contains(key))
+                Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting(key, type, false));
+            Zallevia.Sys.Persistance.Settings.Get(key).SetValue(value);
+        }
+
         [Fact]
-        public void FirmwareDownloadAsksTheControllerForItsAddressAndStartsTheDownloadThere()
+        public void FirmwareDownloadAsksTheControllerForItsAddressAndDownloadsTheFirmwareThere()
         {
             using (var online = new ControllerOnline(ide))
             {
-                int port;
-                using (var probe = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
-                    port = ((System.Net.IPEndPoint)probe.Client.LocalEndPoint).Port;
-                // the scan's protocol settings point at the stand-in on loopback
-                if (!Zallevia.Sys.Persistance.Settings.Contains("FGMC.Port"))
-                    Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting("FGMC.Port", typeof(int), false) { DefaultValue = port });
-                if (!Zallevia.Sys.Persistance.Settings.Contains("FGMC.ScanAddress"))
-                    Zallevia.Sys.Persistance.Settings.Add(new Zallevia.Sys.Persistance.Setting("FGMC.ScanAddress", typeof(string), false) { DefaultValue = "127.0.0.1" });
-                var controller = online.Runtime.Device;
-                controller.Ip = System.Net.IPAddress.Loopback;
-                using (new FgmcResponder(online.Devices, Zallevia.Sys.Persistance.Settings.Get("FGMC.Port").GetIntValue()))
+                int port, shellPort;
+                using (var probe = new System.Net.Sockets.UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                using (var shellProbe = new System.Net.Sockets.UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 {
-                    // the scan asks its questions on the error output here (no message window is set): the test reads them there
-                    var console = new StringWriter();
-                    TextWriter before = Console.Error;
-                    Console.SetError(TextWriter.Synchronized(console));
+                    port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+                    shellPort = ((IPEndPoint)shellProbe.Client.LocalEndPoint).Port;
+                }
+                // the scan's protocol and the boot loader shell point at the stand-ins on loopback; the firmware repository
+                // holds the CPX-CEC firmware 2.1.0 the example writes
+                Set("FGMC.Port", typeof(int), port);
+                Set("FGMC.ScanAddress", typeof(string), "127.0.0.1");
+                Set("EShell.Address", typeof(string), "127.0.0.2");
+                Set("EShell.Port", typeof(int), shellPort);
+                string repository = Ide.NewFolder();
+                Set("FirmwareRepository", typeof(string), repository);
+                string file = CodesysHostExample.Program.WriteFirmware(repository, new Version(2, 1, 0));
+                var controller = online.Runtime.Device;
+                controller.Ip = IPAddress.Loopback;
+                Zallevia.Scan.Interfaces.IMessageService before = Zallevia.Scan.Interfaces.SystemInstances.MessageService;
+                using (new FgmcResponder(online.Devices, port))
+                using (var bootLoader = new FirmwareShellResponder(new FirmwareShellDevice(controller),
+                    new IPEndPoint(IPAddress.Parse("127.0.0.2"), shellPort), new IPEndPoint(IPAddress.Loopback, shellPort)))
+                {
+                    System.Windows.Forms.Timer user = null;
                     try
                     {
+                        // the user answers yes to the reboot question, lets the downloader connect and downloads the file
+                        Zallevia.Scan.Interfaces.SystemInstances.MessageService = new CodesysHostExample.Program.AnsweringMessageService();
                         ide.Run(() =>
                         {
-                            Host.Engine.MessageService.Clear();
+                            user = CodesysHostExample.Program.AnswerDialogs(Ide.NewFolder(), TimeSpan.FromSeconds(30));
                             var command = new FWDownloadCommand();
                             Assert.True(command.Enabled);
                             command.ExecuteBatch(new string[0]);
                         });
-                        // the download of the controller found at the shell's address starts by asking whether it may reboot
-                        // the controller (the scan's message output); nobody answers there, which declines
-                        WaitFor(() => console.ToString().Contains("restarts after the firmware download") || Host.Engine.MessageService.Messages.Count > 0);
+                        // the controller restarts with the new firmware, and the downloader is closed
+                        WaitFor(() => controller.FirmwareVersion == "V2.1.0" && !ide.Run(() => Application.OpenForms.Cast<Form>().Any(f => f.Modal)));
                     }
                     finally
                     {
-                        Console.SetError(before);
+                        ide.Run(() => user?.Dispose());
+                        Zallevia.Scan.Interfaces.SystemInstances.MessageService = before;
                     }
-                    Assert.Empty(Host.Engine.MessageService.Messages);
                     Assert.Equal(new[] { "getipaddr" }, online.Runtime.Commands);
-                    Assert.Equal(0, controller.Reboots);
+                    var image = (Zallevia.Firmware.Base.FlashBlock)((Zallevia.Firmware.Base.FirmwareItem)new Zallevia.Firmware.Base.FirmwareLoader()
+                        .Load(new Zallevia.Data.FileDataReader(file), false)[0]).FlashblockList[0];
+                    Assert.Equal(image.Data, bootLoader.Device.ReadFlash("APPLICATION", image.Data.Length));
+                    // the device keeps its own MAC address in the configuration block that carries the new version
+                    Assert.Equal(controller.Mac, bootLoader.Device.ReadFlash("ZALLEVIA CONFIG 0", 18).Skip(12));
+                    Assert.Equal(1, controller.Reboots);
                 }
             }
         }

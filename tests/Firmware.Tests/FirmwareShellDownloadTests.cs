@@ -44,6 +44,7 @@ namespace Firmware.Tests
             Set("EShell.Address", typeof(string), "127.0.0.2");
             Set("EShell.Port", typeof(int), port);
             var cmxx = FgmcDevice.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fgmc-devices.txt"))[0];
+            cmxx.InBootLoader = true; // the device waits in its boot loader
             using (var standIn = new FirmwareShellResponder(new FirmwareShellDevice(cmxx),
                 new IPEndPoint(IPAddress.Parse("127.0.0.2"), port), new IPEndPoint(IPAddress.Loopback, port)))
             using (var communicator = new Zallevia.Firmware.CMXX.FirmwareCommunicator())

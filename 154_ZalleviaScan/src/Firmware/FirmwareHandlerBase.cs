@@ -12,7 +12,7 @@ namespace Zallevia.Scan.Firmware
     /// tracks the download state from the progress the handler reports (OnProgress) and runs load and download
     /// around the handler's InnerLoadFirmware / InnerDownloadFirmware.
     /// </summary>
-    public abstract partial class FirmwareHandlerBase : IFirmwareHandler
+    public abstract partial class FirmwareHandlerBase : IFirmwareHandler, IFirmwareInformation
     {
         protected const string NoFirmwareLoaded = "No firmware loaded";
 
@@ -288,6 +288,7 @@ namespace Zallevia.Scan.Firmware
             Data = fwData;
             HeaderOnlyLoaded = headerOnly;
             LastError = null;
+            releaseDateSet = null;
             FirmwareFileLoadState = FirmwareLoadState.FirmwareFileNotLoaded;
             try
             {
@@ -473,6 +474,87 @@ namespace Zallevia.Scan.Firmware
                 Data.Dispose();
                 Data = null;
             }
+        }
+
+        #endregion
+
+        #region The handler as the information on the firmware it has loaded (the download manager hands it on so)
+
+        private FileLocation fileLocation = FileLocation.Local;
+        private DateTime? releaseDateSet;
+
+        /// <summary>
+        /// The information on the loaded firmware file as it is now.
+        /// </summary>
+        private FirmwareInformation LoadedFirmware
+        {
+            get
+            {
+                return new FirmwareInformation(FirmwareFile, Version, ((IFileInformationBase)this).ReleaseDate, ShortReleaseDescription,
+                    LongReleaseDescription, DeviceType, FirmwareFileLoadState, LastError) { FileLocation = fileLocation };
+            }
+        }
+
+        string IFileInformationBase.File
+        {
+            get { return FirmwareFile; }
+            set { LoadFirmware(value); }
+        }
+
+        DateTime IFileInformationBase.ReleaseDate
+        {
+            get { return releaseDateSet ?? ReleaseDate; }
+        }
+
+        string IFileInformationBase.Size
+        {
+            get { return LoadedFirmware.Size; }
+        }
+
+        string IFileInformationBase.MD5
+        {
+            get { return LoadedFirmware.MD5; }
+        }
+
+        string[] IFileInformationBase.Languages
+        {
+            get { return LoadedFirmware.Languages; }
+        }
+
+        FileLocation IFileInformationBase.FileLocation
+        {
+            get { return fileLocation; }
+            set { fileLocation = value; }
+        }
+
+        string IFirmwareInformation.LongReleaseNotes
+        {
+            get { return LongReleaseDescription; }
+        }
+
+        string IFirmwareInformation.ShortReleaseNotes
+        {
+            get { return ShortReleaseDescription; }
+        }
+
+        void IFirmwareInformation.SetReleaseDate(DateTime date)
+        {
+            releaseDateSet = date;
+        }
+
+        string IFileInformationBase.GetShortReleaseDescription(string language)
+        {
+            return ShortReleaseDescription;
+        }
+
+        string IFileInformationBase.GetLongReleaseDescription(string language)
+        {
+            return LongReleaseDescription;
+        }
+
+        IFileInformationBase IFileInformationBase.Clone()
+        {
+            return LoadedFirmware;
         }
 
         #endregion
