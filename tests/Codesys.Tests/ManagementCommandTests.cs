@@ -167,6 +167,7 @@ namespace Codesys.Tests
                         Zallevia.Scan.Interfaces.SystemInstances.MessageService = new CodesysHostExample.Program.AnsweringMessageService();
                         ide.Run(() =>
                         {
+                            Host.Engine.MessageService.Clear();
                             user = CodesysHostExample.Program.AnswerDialogs(Ide.NewFolder(), TimeSpan.FromSeconds(30));
                             var command = new FWDownloadCommand();
                             Assert.True(command.Enabled);
@@ -180,6 +181,7 @@ namespace Codesys.Tests
                         ide.Run(() => user?.Dispose());
                         Zallevia.Scan.Interfaces.SystemInstances.MessageService = before;
                     }
+                    Assert.Empty(Host.Engine.MessageService.Messages);
                     Assert.Equal(new[] { "getipaddr" }, online.Runtime.Commands);
                     var image = (Zallevia.Firmware.Base.FlashBlock)((Zallevia.Firmware.Base.FirmwareItem)new Zallevia.Firmware.Base.FirmwareLoader()
                         .Load(new Zallevia.Data.FileDataReader(file), false)[0]).FlashblockList[0];
