@@ -31,6 +31,8 @@ namespace CmmtAs.Tests
 
             public Online(string address)
             {
+                // the connect waits 2 s for its completion on the thread pool (see LogicTests.Connected)
+                System.Threading.ThreadPool.SetMinThreads(16, 16);
                 Drive = new CmmtAsDrive(IPAddress.Parse(address));
                 CmmtAsDescription.LoadDefaults(Drive);
                 var messenger = Messenger();
