@@ -14,37 +14,34 @@ using Zallevia.SuiteFundamentals.Application.ErrorHandling;
 using Zallevia.SuiteFundamentals.Logic.ContextMenu;
 using Zallevia.SuiteFundamentals.Logic.NavigationService;
 using Zallevia.SuiteFundamentals.Logic.RealTimeValuesDocument;
-using Zallevia.SuiteFundamentals.Presentation.DialogService;
 using Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels;
 using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteUI.Contract.ToolView;
-using Zallevia.ToolSuite.SDK.Threading;
-using ContractDialog = Zallevia.SuiteUI.Contract.Dialog;
-using SuiteDialog = Zallevia.DialogService;
 
 namespace SuitePrograms.Tests
 {
     /// <summary>
-    /// The suite's fundamentals a tool is hosted with: navigation, context menus, watched-value documents (082), the host
-    /// dialogs and page status of the tool view (083), and the crash reports of a standalone tool (134).
+    /// The suite's fundamentals a tool is hosted with: navigation, context menus, watched-value documents (082), the
+    /// page status of the tool view (083), and the crash reports of a standalone tool (134); the host dialogs run on WPF's
+    /// dispatcher, which Mono's WindowsBase does not implement, so they are not tested here.
     /// </summary>
     public class SuiteFundamentalsTests
     {
         /// <summary>Runs the test on a UI thread of its own (the view models capture its dispatcher).</summary>
-        private static void OnUiThread(Func<Task> test)
+        private static void OnUiThread(Action test)
         {
             Exception error = null;
             var thread = new Thread(() =>
             {
-                var dispatcher = Dispatcher.CurrentDispatcher;
-                SynchronizationContext.SetSynchronizationContext(new DispatcherSynchronizationContext(dispatcher));
-                dispatcher.InvokeAsync(async () =>
+                try
                 {
-                    try { await test(); }
-                    catch (Exception e) { error = e; }
-                    finally { dispatcher.InvokeShutdown(); }
-                });
-                Dispatcher.Run();
+                    Assert.NotNull(Dispatcher.CurrentDispatcher);
+                    test();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -105,59 +102,6 @@ namespace SuitePrograms.Tests
             Assert.Equal(new[] { "Axis1.Position", "Axis1.Velocity" }, opened.ObservedRealTimeValues);
         }
 
-        /// <summary>The suite's dialog backend as far as a message dialog goes: it answers with a button it was given.</summary>
-        private sealed class AnsweringDialogService : ZalleviaDialogService
-        {
-            public SuiteDialog.DialogButton[] Shown;
-            public SuiteDialog.DialogIcon ShownIcon;
-
-            public override Task<int> ShowMessageDialogAsync(string message, string caption, SuiteDialog.DialogIcon icon, params SuiteDialog.DialogButton[] buttons)
-            {
-                ShownIcon = icon;
-                Shown = buttons;
-                return Task.FromResult(buttons.Last().Id);
-            }
-        }
-
-        [Fact]
-        public void APluginsMessageDialogIsShownByTheSuiteAndAnswersWithThePressedButton()
-        {
-            OnUiThread(async () =>
-            {
-                var suiteDialogs = new AnsweringDialogService();
-                var hostDialogs = new HostDialogService(null, null, null, suiteDialogs, Task.CompletedTask, UIContext.FromCurrentThread(), null);
-
-                var pressed = await hostDialogs.ShowMessageDialogAsync("Overwrite the device?", "Download", ContractDialog.DialogIcon.Question,
-                    new ContractDialog.DialogButton("Yes", 6, true, false), new ContractDialog.DialogButton("No", 7, false, true));
-
-                Assert.Equal(7, pressed);
-                Assert.Equal(SuiteDialog.DialogIcon.Question, suiteDialogs.ShownIcon);
-                Assert.Equal(new[] { "Yes", "No" }, suiteDialogs.Shown.Select(b => b.Label));
-                Assert.True(suiteDialogs.Shown[0].IsDefault);
-                Assert.True(suiteDialogs.Shown[1].IsCancel);
-            });
-        }
-
-        [Fact]
-        public void ADeactivatedDialogAnswersWithTheStoredChoiceWithoutShowing()
-        {
-            OnUiThread(async () =>
-            {
-                var dialogId = Guid.NewGuid();
-                var suiteDialogs = new ZalleviaDialogService();
-                suiteDialogs.InitializeDeactivatedDialogs(new Dictionary<Guid, string> { { dialogId, "7" } });
-                var hostDialogs = new HostDialogService(null, null, null, suiteDialogs, Task.CompletedTask, UIContext.FromCurrentThread(), null);
-
-                var pressed = await hostDialogs.ShowMessageDialogAsync("Overwrite the device?", "Download", ContractDialog.DialogIcon.Question, dialogId,
-                    new ContractDialog.DialogButton("Yes", 6), new ContractDialog.DialogButton("No", 7));
-                var notReturned = await hostDialogs.ShowMessageDialogAsync("Overwrite the device?", "Download", ContractDialog.DialogIcon.Question, dialogId,
-                    new[] { new ContractDialog.DialogButton("Yes", 6) }, false);
-
-                Assert.Equal(7, pressed);
-                Assert.Null(notReturned);
-            });
-        }
-
         private sealed class Page : IPage2
         {
             public event PropertyChangedEventHandler PropertyChanged;
@@ -209,7 +153,6 @@ namespace SuitePrograms.Tests
                 page.Report(errors: 0, warnings: 0);
                 Assert.True(status.IsChildNotificationDisplay);
                 Assert.Equal("Warnings occurred during startup of the pages. The workspace might be incomplete", status.ToolTipMessage);
-                return Task.CompletedTask;
             });
         }
 
