@@ -1,5 +1,5 @@
-// Written for this build from its callers (IAxis, IClutch, the axis and mounting-kit wizards of 063, the limit formulas of
-// 066): the database enum table entries the contract names and the first commit does not declare.
+// The database enum table entries the contract names (axes, clutches, the axis and mounting-kit wizards and the limit
+// formulas use them).
 namespace Zallevia.Drives.Configuration.Contract
 {
     /// <summary>Force transfer principle of an axis (table entry; Id as in ForceTransferPrincipleEnum).</summary>
@@ -62,8 +62,8 @@ namespace Zallevia.Drives.Configuration.Contract
     }
 
     /// <summary>
-    /// The mechanical types of an axis (IAxis.MechanicalType); written for this build from its caller, the filter time
-    /// rules of the CMMT-AS logic (053), which compare the type with these.
+    /// The mechanical types of an axis (IAxis.MechanicalType) that the filter time rules of the CMMT-AS logic compare
+    /// the type with. The values are chosen because no file names them.
     /// </summary>
     public static class AxisMechanicalType
     {

@@ -6,7 +6,7 @@ namespace Zallevia.Drives.Configuration.Contract
     public interface IGear : IDevice
     {
         // Friction and acceleration values of the gear (the domain class holds them) the limit and loss formulas of the
-        // drives logic (066) read; written for this build.
+        // drives logic read.
         double? TorqueFriction { get; set; }
 
         double? TransitionToDynamicFriction { get; set; }

@@ -2,8 +2,7 @@ namespace Zallevia.Drives.Configuration.Contract
 {
 	public interface IMotor : IDevice
 	{
-		// The rated torque (the domain class holds it) the rated torque formula of the drives logic (066) reads; written
-		// for this build.
+		// The rated torque (the domain class holds it) the rated torque formula of the drives logic reads.
 		double? RatedTorque { get; set; }
 
 		bool Brake { get; set; }

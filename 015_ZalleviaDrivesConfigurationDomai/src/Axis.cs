@@ -143,7 +143,6 @@ namespace Zallevia.Drives.Configuration.Domain
         public int AxisImageId { get; set; }
         public bool InternalMotorPresent { get; set; }
     
-        // Written for this build (IAxis members the first commit's class lacks).
         public IAxis Clone()
         {
             return (IAxis)MemberwiseClone();

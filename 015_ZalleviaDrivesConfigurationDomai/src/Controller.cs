@@ -64,7 +64,6 @@ namespace Zallevia.Drives.Configuration.Domain
 
         public List<IMaximumCurrentCharacteristic> MaximumCurrentCharacteristics { get; set; }
     
-        // Written for this build: the IController members the first commit's class lacks.
         public IController Clone()
         {
             var clone = (Controller)MemberwiseClone();

@@ -61,7 +61,6 @@ namespace Zallevia.Drives.Configuration.Domain
         public double? TransitionToDynamicFriction { get; set; }
         public double? TorqueFriction { get; set; }
     
-        // Written for this build (IGear member the first commit's class lacks).
         public IGear Clone()
         {
             return (IGear)MemberwiseClone();

@@ -103,7 +103,6 @@ namespace Zallevia.Drives.Configuration.Domain
 
         public double? StandStillCurrent { get; set; }
     
-        // Written for this build (IMotor member the first commit's class lacks).
         public IMotor Clone()
         {
             return (IMotor)MemberwiseClone();

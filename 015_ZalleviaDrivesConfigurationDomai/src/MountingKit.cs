@@ -19,7 +19,6 @@ namespace Zallevia.Drives.Configuration.Domain
         public int? CacosId { get; set; }
         public int? MountingKitImageId { get; set; }
     
-        // Written for this build (IMountingKit member the first commit's class lacks).
         public IMountingKit Clone()
         {
             return (IMountingKit)MemberwiseClone();

@@ -1,5 +1,5 @@
-// Written for this build from its caller (the closed-loop status formula of the logic, 053, which maps the closed-loop
-// type of I24 to the closed-loop status of I30 as integers).
+// The closed-loop type of I24 and the closed-loop status of I30, which the closed-loop status formula of the logic maps
+// onto each other as integers. The values are chosen because no file names them.
 namespace Zallevia.Tool.CmmtAs.CommonLib
 {
     public static partial class Enumerations

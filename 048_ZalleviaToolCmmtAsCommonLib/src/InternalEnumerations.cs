@@ -269,8 +269,8 @@ namespace Zallevia.Tool.CmmtAs.CommonLib
         }
 
         /// <summary>
-        /// Written for this build from its caller (the calculation status formula of the logic, 053, which switches on these
-        /// values as Int32): the states of a calculation and their "edited by the user" variants.
+        /// The states of a calculation and their "edited by the user" variants, which the calculation status formula of
+        /// the logic switches on as Int32. The values are chosen because no file names them.
         /// </summary>
         public static class CalculationStatus
         {

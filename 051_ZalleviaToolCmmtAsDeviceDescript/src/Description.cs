@@ -23,8 +23,8 @@ namespace Zallevia.Tool.CmmtAs.DeviceDescription
                     using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream($"{nameSpaceRoot}.DeviceEngP.7z"))
                     using (MemoryStream ms = new MemoryStream())
                     {
-                        // This build: the checkout holds no DeviceEngP.7z to embed, so the archive is read from the
-                        // file of that name beside the assembly (null when there is none).
+                        // Without an embedded DeviceEngP.7z the archive is read from the file of that name beside the
+                        // assembly (null when there is none).
                         var file = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) ?? ".", "DeviceEngP.7z");
                         if (stream == null)
                             return new KeyValuePair<String, Byte[]>("DeviceEngP.7z", File.Exists(file) ? File.ReadAllBytes(file) : null);

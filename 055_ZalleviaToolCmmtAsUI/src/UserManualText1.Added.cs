@@ -1,5 +1,5 @@
-// Written for this build: the keys of the user manual texts that the fieldbus and notch filter pages name beside their
-// parameters (RepresentsParameter's description); each key is its own name.
+// The keys of the user manual texts that the fieldbus and notch filter pages name beside their parameters
+// (RepresentsParameter's description); each key is its own name, chosen because no file names the keys.
 namespace Zallevia.Tool.CmmtAs.UI
 {
     public static class UserManualText1

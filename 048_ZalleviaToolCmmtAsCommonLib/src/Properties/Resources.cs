@@ -3,9 +3,8 @@ using System.IO;
 namespace Zallevia.Tool.CmmtAs.CommonLib.Properties
 {
     /// <summary>
-    /// Written for this build (the checkout has no resources for this assembly): the CMMT-AS tool's name and the data its data model
-    /// (050) reads, shipped as embedded files under src/Resources: the tool's internal parameters and the
-    /// translation tables of the device description and of the internal parameters.
+    /// The CMMT-AS tool's name and the data its data model (050) reads, shipped as embedded files under src/Resources:
+    /// the tool's internal parameters and the translation tables of the device description and of the internal parameters.
     /// </summary>
     public static class Resources
     {

@@ -1,8 +1,7 @@
-// Written for this build from its caller (CmmtAsLogic.CreateConnectionManager) on the connection manager of the drives
-// logic (066). The checkout names no CMMT-AS parameters for the holder of master control and the power stage or for the
-// drive's connection table (neither the device description constants 048/051 nor the pages of 055), so none are given:
-// the manager then reports no other connection and no holder, and master control is requested and returned through the
-// device control methods only.
+// No file names CMMT-AS parameters for the holder of master control and the power stage or for the drive's connection
+// table (neither the device description constants 048/051 nor the pages of 055), so none are given: the manager reports
+// no other connection and no holder, and master control is requested and returned through the device control methods
+// only.
 using Zallevia.Tool.Drives.LogicBase;
 using Zallevia.Tool.Drives.LogicBase.ConnectionHandler;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;

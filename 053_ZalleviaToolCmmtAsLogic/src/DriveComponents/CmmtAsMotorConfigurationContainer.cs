@@ -1,6 +1,3 @@
-// Written for this build from its callers (CmmtAsDriveComponents, which creates it from the motor's tool parameters and
-// internal values; ElectricDriveComponents 066, which applies, validates and clones it; the drive configurator 063, which
-// fills it from the database and shows its values) and the other component containers of 066 it follows.
 using System.Collections.Generic;
 using Zallevia.Drives.Configuration.Contract;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;

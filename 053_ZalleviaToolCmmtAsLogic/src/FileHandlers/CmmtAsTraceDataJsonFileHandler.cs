@@ -1,5 +1,3 @@
-// Written for this build from its callers (CmmtAsTraceResultManager and CmmtAsToolDataService, which pair it with the
-// CSV handler in a CmmtAsTraceDataFileHandler) and its sibling CmmtAsTraceDataCsvFileHandler (the same position quantity).
 using Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 

@@ -1,5 +1,3 @@
-// Written for this build from its caller (CmmtAsFormulasManager, which pairs it with the encoder emulation feed constant
-// formula) and that formula's addresses (CmmtAsAxisFeedConstantEncoderEmulationFormula).
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;

@@ -1,6 +1,5 @@
-// Written for this build from its caller (CmmtAsFormulasManager) and the addresses its sibling
-// CmmtAsNegativeSoftwareLimitAdditionalExtremaFormula names: the axis zero point (P1.8416) is an offset within the working
-// stroke (P1.1196), so it lies between minus and plus one stroke; an unlimited axis (P1.2424) has no such limits.
+// The axis zero point (P1.8416) is an offset within the working stroke (P1.1196), so it lies between minus and plus one
+// stroke; an unlimited axis (P1.2424) has no such limits.
 using System.Collections.Generic;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.Logic;

@@ -315,7 +315,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
         /// <summary>
         /// MasterSlaveSource
         /// </summary>
-#if false // Left out: no file of the checkout holds this formula or names the parameters it works on (see README).
+#if false // Left out: no file holds this formula or names the parameters it works on (see README).
         public MasterSlaveSourceFormula MasterSlaveSourceFormula { get; private set; }
 #endif
 
@@ -346,7 +346,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
             CmmtAsSupplyVoltageFormula = new CmmtAsSupplyVoltageFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(CmmtAsSupplyVoltageFormula);
 
-#if false // Left out: no file of the checkout holds this formula or names the parameters it works on (see README).
+#if false // Left out: no file holds this formula or names the parameters it works on (see README).
             MasterSlaveSourceFormula = new MasterSlaveSourceFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(MasterSlaveSourceFormula);
 #endif
@@ -392,7 +392,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
             PositiveSoftwareLimitAdditionalExtremaFormula = new CmmtAsPositiveSoftwareLimitAdditionalExtremaFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(PositiveSoftwareLimitAdditionalExtremaFormula);
 
-#if false // Left out: no file of the checkout holds this formula or names the parameters it works on (see README).
+#if false // Left out: no file holds this formula or names the parameters it works on (see README).
             AutotuningStrokeAdditionalExtremaFormula = new CmmtAsAutotuningStrokeAdditionalExtremaFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(AutotuningStrokeAdditionalExtremaFormula);
 #endif
@@ -574,7 +574,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
             HomingMethodFormula = new CmmtAsHomingMethodFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(HomingMethodFormula);
 
-#if false // Left out: no file of the checkout holds this formula or names the parameters it works on (see README).
+#if false // Left out: no file holds this formula or names the parameters it works on (see README).
             WorkingstrokeAdditionalExtremaFormula = new WorkingstrokeAdditionalExtremaFormula(Messenger, Logic, FormulasAreDisabled);
             FormulaList.Add(WorkingstrokeAdditionalExtremaFormula);
 #endif

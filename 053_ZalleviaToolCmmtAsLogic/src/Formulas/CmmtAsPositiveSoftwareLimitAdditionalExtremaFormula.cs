@@ -1,5 +1,4 @@
-// Written for this build from its caller (CmmtAsFormulasManager) and its sibling CmmtAsNegativeSoftwareLimitAdditionalExtremaFormula
-// (the same addresses, with the positive limit as target).
+// The addresses of CmmtAsNegativeSoftwareLimitAdditionalExtremaFormula, with the positive limit as target.
 using Zallevia.Tool.CmmtAs.CommonLib.FormulaKnowledge;
 using Zallevia.Tool.CmmtAs.DeviceDescription;
 using Zallevia.Tool.Drives.Interfaces.Logic;

@@ -1,4 +1,3 @@
-// Written for this build from its callers (CmmtAsFormulasManager) and its siblings (CmmtAsVelocityConstantIntegrationAddress1Formula, CmmtAsCurrentIntegralTimeFormula).
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.LogicBase.Attributes;
 using Zallevia.Tool.Drives.LogicBase.Formulas;

@@ -1,5 +1,5 @@
-// Written for this build from its callers (CmmtAsParameterGroupManager, which switches on these keys, and
-// CmmtAsParameterGroupTreeFactory, which creates the tree entries under the same names): the keys of the parameter groups.
+// CmmtAsParameterGroupManager switches on these keys; CmmtAsParameterGroupTreeFactory creates the tree entries under the
+// same names.
 using Zallevia.Tool.CmmtAs.CommonLib;
 
 namespace Zallevia.Tool.CmmtAs.Logic.ParameterGroupDefinitions

@@ -1,5 +1,4 @@
-// Written for this build from its caller (CmmtAsToolDataService, which hands the loader a handler of each device CSV
-// version) and its sibling CmmtAsDeviceCsvFileHandler (the 1.0 handler with the same drive-specific addresses).
+// The drive-specific addresses of the 1.0 handler, CmmtAsDeviceCsvFileHandler.
 using System;
 using System.Collections.Generic;
 using Zallevia.Tool.CmmtAs.CommonLib;

@@ -1,7 +1,6 @@
-// Written for this build from its callers: the suite asks a tool for its tool view service (083's tool view model, 087's
-// focus manager) and shows the workspaces of its contexts; nothing in the checkout offers one for the CMMT-AS tool, so its
-// parameterisation, control, diagnosis and debug workspaces (beside this file) were created by nothing. The drives tool
-// (059) hands the service its user interface, logic and messenger when the suite asks for it.
+// The suite asks a tool for its tool view service (083's tool view model, 087's focus manager) and shows the workspaces
+// of its contexts: the CMMT-AS tool's parameterisation, control, diagnosis and debug workspaces (beside this file). The
+// drives tool (059) hands the service its user interface, logic and messenger when the suite asks for it.
 using System;
 using System.Collections.Generic;
 using System.Composition;

@@ -1,5 +1,4 @@
-// Written for this build from its caller (CmmtAsToolConnectionManager, which hands the EtherCAT master tool this connector)
-// and the addresses the CMMT-AS parts name for the same values: the NOC code P0.71 (the tool connection manager), the
+// The addresses the other CMMT-AS parts name for the same values: the NOC code P0.71 (the tool connection manager), the
 // device name P0.902 (the logic) and the point-to-point device filter of the EtherCAT fieldbus page (055).
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.LogicBase.ToolConnectionHandler;

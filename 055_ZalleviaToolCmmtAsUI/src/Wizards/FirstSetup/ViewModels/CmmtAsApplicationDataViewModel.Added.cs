@@ -1,6 +1,6 @@
-// Written for this build from its caller (the CMMT-AS first-setup wizard, CmmtAsFirstSetupWizardViewModel, makes it its
-// third page): the application data page of the first setup, on the parameters the CMMT-AS closed loop and axis pages
-// name (application mass P1.1193, rotation direction P1.1170) and the internal mounting positions (I48, I49).
+// The third page of the CMMT-AS first-setup wizard (CmmtAsFirstSetupWizardViewModel): the application data, on the
+// parameters the CMMT-AS closed loop and axis pages name (application mass P1.1193, rotation direction P1.1170) and the
+// internal mounting positions (I48, I49).
 using static Zallevia.Tool.CmmtAs.CommonLib.InternalEnumerations;
 using Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels;
 using Zallevia.Tool.Drives.Interfaces.DataModel;

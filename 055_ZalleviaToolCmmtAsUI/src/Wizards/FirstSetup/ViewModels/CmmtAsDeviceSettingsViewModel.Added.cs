@@ -1,7 +1,6 @@
-// Written for this build from its caller (the CMMT-AS first-setup wizard, CmmtAsFirstSetupWizardViewModel, makes it its
-// second page): the device settings page of the first setup, on the parameters the CMMT-AS device settings and
-// EtherNet/IP pages (CmmtAsDeviceSettingsPageViewModel, CmmtAsEtherNetIpInterfacePageViewModel,
-// CmmtAsEtherNetIpFieldbusPageViewModel) name.
+// The second page of the CMMT-AS first-setup wizard (CmmtAsFirstSetupWizardViewModel): the device settings, on the
+// parameters the CMMT-AS device settings and EtherNet/IP pages (CmmtAsDeviceSettingsPageViewModel,
+// CmmtAsEtherNetIpInterfacePageViewModel, CmmtAsEtherNetIpFieldbusPageViewModel) name.
 using Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;
 using Zallevia.Tool.Drives.UIBase.Attributes;

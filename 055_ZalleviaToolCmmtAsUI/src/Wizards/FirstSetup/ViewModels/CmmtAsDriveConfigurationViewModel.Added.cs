@@ -1,6 +1,5 @@
-// Written for this build from its caller (the CMMT-AS first-setup wizard, CmmtAsFirstSetupWizardViewModel, makes it its
-// first page), after the parameterisation's drive configuration page (CmmtAsDriveConfigurationPageViewModel): the
-// drive configuration page of the first setup, with the CMMT-AS drive configurator.
+// The first page of the CMMT-AS first-setup wizard (CmmtAsFirstSetupWizardViewModel): the drive configuration, with the
+// CMMT-AS drive configurator, as on the parameterisation's drive configuration page (CmmtAsDriveConfigurationPageViewModel).
 using Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation;
 using Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives;
 using Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels;

@@ -1,6 +1,6 @@
-// Written for this build from its caller (the CMMT-AS first-setup wizard, CmmtAsFirstSetupWizardViewModel, makes it its
-// fourth page): the hardware switches page of the first setup, on the homing switch parameter (P1.101200) and the limit
-// switch configuration (I38) the CMMT-AS logic's switch formulas (053) compute.
+// The fourth page of the CMMT-AS first-setup wizard (CmmtAsFirstSetupWizardViewModel): the hardware switches, on the
+// homing switch parameter (P1.101200) and the limit switch configuration (I38) the CMMT-AS logic's switch formulas (053)
+// compute.
 using Zallevia.Tool.CmmtAs.CommonLib;
 using Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels;
 using Zallevia.Tool.Drives.UIBase.Attributes;
