@@ -507,8 +507,8 @@ namespace Zallevia.Tool.Drives
             }
         }
 
-        // Written for this build: the message box stays in a method of its own, so the start above runs where the WPF
-        // framework is missing (Mono) and only a shown error needs it.
+        // The message box stays in a method of its own, so the start above runs where the WPF framework is missing
+        // (Mono) and only a shown error needs it.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void ShowErrorMessageBox(string text)
         {

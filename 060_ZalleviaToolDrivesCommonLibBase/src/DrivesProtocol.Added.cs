@@ -1,6 +1,6 @@
-// Written for this build from its caller (the CMMT-AS cam switch page, 055, addresses the cam switch's parameters with
-// this indexer when the page shows no single component): the drives protocol's application gateway, whose parameters
-// stand at indexer 0, the indexer of the generated parameter addresses.
+// The drives protocol's application gateway, whose parameters stand at indexer 0, the indexer of the generated parameter
+// addresses; the CMMT-AS cam switch page (055) addresses the cam switch's parameters with it when the page shows no
+// single component.
 namespace Zallevia.Tool.Drives.CommonLibBase
 {
     public static class DrivesProtocol

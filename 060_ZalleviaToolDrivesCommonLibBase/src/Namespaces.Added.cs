@@ -1,2 +1,2 @@
-// Written for this build: namespaces the files import but use no type from; declared so that those imports resolve.
+// Namespaces the files import but use no type from; declared so that those imports resolve.
 namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data.Types { }

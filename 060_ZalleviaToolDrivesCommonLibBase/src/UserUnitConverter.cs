@@ -1,7 +1,6 @@
-// Written for this build from its callers (the drives data model 062, the drives logic 066, the data type knowledge of 060):
-// the converter of positions, velocities, accelerations and jerks between the user units, made from the gearbox (motor side
-// revolutions : driving shaft revolutions) and the feed constant (numerator / denominator, metres per driving shaft
-// revolution). The first commit names the class and its interface only.
+// The converter of positions, velocities, accelerations and jerks between the user units, made from the gearbox (motor
+// side revolutions : driving shaft revolutions) and the feed constant (numerator / denominator, metres per driving shaft
+// revolution); the drives data model 062, the drives logic 066 and the data type knowledge of 060 use it.
 // Units: ROUND, RAD and DEGREE count driving shaft revolutions (1, 2 pi, 360 per revolution), METER and INCH the distance
 // through the feed constant; the increment units need the encoder resolution, which the converter is not given, so they
 // convert only to themselves. PS_PS2_PS3 units take seconds as time base, ROUND_PM_PMS_PMS2 a minute for velocity, acceleration

@@ -1,6 +1,6 @@
-// Written for this build from its callers (the data model's unit selection, 062; the compare dialog, 067): the unit of a
-// physical quantity that stands for a user unit. The user unit comes as an entry of the device's user-unit enum, whose
-// index follows the UserUnit order (0 internal increments ... 6 metre, 7 inch).
+// The unit of a physical quantity that stands for a user unit (the data model's unit selection, 062; the compare
+// dialog, 067). The user unit comes as an entry of the device's user-unit enum, whose index follows the UserUnit order
+// (0 internal increments ... 6 metre, 7 inch).
 using System.Linq;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces;

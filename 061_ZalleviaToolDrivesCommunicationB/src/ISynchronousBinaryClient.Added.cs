@@ -1,5 +1,4 @@
-// Written for this build from its callers (the binary jobs) and its implementation (SynchronousBinaryClient): what a job
-// needs of the client it runs on.
+// What a binary job needs of the client it runs on (SynchronousBinaryClient).
 using Zallevia.Tool.Drives.Interfaces.Communication;
 
 namespace Zallevia.Tool.Drives.CommunicationBase

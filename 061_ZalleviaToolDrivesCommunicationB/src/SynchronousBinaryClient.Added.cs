@@ -1,5 +1,5 @@
-// Written for this build: the synchronous step of SynchroniseTimeAsync, which the first commit calls and does not hold; it
-// is written like the client's other single-message methods (ExecuteFirmwareUpdate, StoreMotorEncoderData).
+// The synchronous step of SynchroniseTimeAsync: one message, like the client's other single-message methods
+// (ExecuteFirmwareUpdate, StoreMotorEncoderData).
 using System;
 using Zallevia.Tool.Drives.CommunicationBase.Messages;
 using Zallevia.Tool.Drives.Interfaces.Communication;

@@ -1,5 +1,5 @@
-// Written for this build: the IDataModel member the first commit's partial DataModelBase lacks (its caller is the record
-// set wizard through the logic): the record set groups of the device file, each in a container that filters its entries.
+// The record set groups of the device file, each in a container that filters its entries (the record set wizard reads
+// them through the logic).
 using System.Collections.Generic;
 using System.Linq;
 using Zallevia.Tool.Drives.Interfaces.DataModel;

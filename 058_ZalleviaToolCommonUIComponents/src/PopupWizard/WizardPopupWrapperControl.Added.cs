@@ -1,7 +1,7 @@
-// Written for this build from its callers (the drives UI 067 and the commissioning trace UI 321/326 place it in their views
-// and context menus, handle its mouse events, set its placement target and merge its resource dictionary; its data context
-// is the IWizard whose pages it shows): the control that shows a wizard in a popup beside the element it belongs to. The
-// popup is open while the wizard's ShowWizard is set.
+// The control that shows a wizard in a popup beside the element it belongs to; its data context is the IWizard whose
+// pages it shows, and the popup is open while the wizard's ShowWizard is set. The drives UI (067) and the commissioning
+// trace UI (321/326) place it in their views and context menus, handle its mouse events, set its placement target and
+// merge its resource dictionary.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;

@@ -13,7 +13,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.CustomEventArgs
         /// Error Handler called Event
         /// </summary>
         Error,
-        // The triggers the binary client (061) suspends a connection with; written for this build from its callers.
+        // The triggers the binary client (061) suspends a connection with.
         /// <summary>
         /// The connection is ended on purpose (logout, close); no error is reported.
         /// </summary>

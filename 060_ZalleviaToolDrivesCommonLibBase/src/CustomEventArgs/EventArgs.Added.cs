@@ -1,5 +1,5 @@
-// Written for this build from their callers (the drives interfaces 064, the binary client 061, the UI base 067): event
-// arguments that carry one object, one bool or the state of a connection.
+// Event arguments that carry one object, one bool or the state of a connection (the drives interfaces 064, the binary
+// client 061, the UI base 067).
 using System;
 
 namespace Zallevia.Tool.Drives.CommonLibBase.CustomEventArgs

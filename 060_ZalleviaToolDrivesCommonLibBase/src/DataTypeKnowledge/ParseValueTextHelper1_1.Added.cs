@@ -1,7 +1,6 @@
-// Written for this build from its callers (the version 1.1 CSV file handlers and the copy/paste handler of the drives logic
-// 066, which write numbers as "0x" and the big-endian hex of the value's bytes, as the knowledge classes' ValueToHexString
-// gives it, and read them back through these methods): the parsing of a number's text from such a file. Text without the
-// "0x" prefix is read as an invariant decimal number.
+// The parsing of a number's text from the version 1.1 CSV files and from the copy/paste handler of the drives logic
+// (066), which write numbers as "0x" and the big-endian hex of the value's bytes, as the knowledge classes'
+// ValueToHexString gives it. Text without the "0x" prefix is read as an invariant decimal number.
 using System;
 using System.Globalization;
 using System.Linq;

@@ -1,5 +1,4 @@
-// Written for this build from its callers (Calculator's conversions): thrown when a value is asked for in a type the
-// conversion does not support.
+// Thrown by Calculator's conversions when a value is asked for in a type the conversion does not support.
 using System;
 
 namespace Zallevia.Tool.Drives.CommonLibBase.Exceptions

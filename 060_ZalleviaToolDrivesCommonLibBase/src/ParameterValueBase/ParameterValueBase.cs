@@ -1,9 +1,8 @@
-// Written for this build: the base of the drives value containers (060 ConfigValueContainer, InternalConfigValueContainer,
+// The base of the drives value containers (060 ConfigValueContainer, InternalConfigValueContainer,
 // MethodVarValueContainer, DefinitionlessReadOnlyValueContainer, BasicParameterValue; 062 tool parameters and tool values;
-// 064 association variables; 067 method variables). The first commit holds its interface and its subclasses only; the
-// members are those the interface and the subclasses name, their behaviour worked out from them: a typed value shown as
-// text in the selected unit, the text checked and applied back, limits, additional limits and common values, unit and
-// decimal-point conversion through the data type knowledge and the user unit converter.
+// 064 association variables; 067 method variables): a typed value shown as text in the selected unit, the text checked
+// and applied back, limits, additional limits and common values, unit and decimal-point conversion through the data type
+// knowledge and the user unit converter.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Written for this build from its callers (the issue correction assistant of 067 tells the issues of a value apart by
-// these names): the value checks of ParameterValueBase as enums, named as the keys in ErrorConditions.
+// The value checks of ParameterValueBase, named as the keys in ErrorConditions; the issue correction assistant of 067
+// tells the issues of a value apart by these names.
 namespace Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase
 {
     /// <summary>The checks whose failure makes a value an error (see <see cref="ErrorConditions"/>).</summary>

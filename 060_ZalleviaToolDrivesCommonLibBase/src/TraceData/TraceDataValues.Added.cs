@@ -1,6 +1,6 @@
-// Written for this build from their callers (TraceChannelResult.Initialise, ExtractNewComputedTraceChannelResult,
-// CreateGeneralMetaInfo; the trace file handlers and trace records of 066): the values of a trace channel, the general meta
-// info of a channel and a channel computed from another. The first commit holds their interfaces only.
+// The values of a trace channel, the general meta info of a channel and a channel computed from another
+// (TraceChannelResult.Initialise, ExtractNewComputedTraceChannelResult, CreateGeneralMetaInfo; the trace file handlers and
+// trace records of 066 create them).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

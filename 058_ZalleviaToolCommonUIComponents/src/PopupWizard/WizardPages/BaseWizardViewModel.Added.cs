@@ -1,5 +1,3 @@
-// Written for this build from IWizardViewModel and the wizard steps derived from it (the drives UI's list, tree, signal,
-// record set, closed loop and trace steps of 067 and the drive configurator's steps of 063): the base of one wizard step.
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,3 @@
-// Written for this build from its callers (the drives UI's wizards build their list steps' items from enum entries,
-// groups, channels and bit numbers with a display text): one entry of a wizard list step.
 namespace Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages
 {
     /// <summary>

@@ -1,5 +1,3 @@
-// Written for this build from its callers (the trace trigger wizard's bit mask step of 067 and the multi-select behaviour
-// that syncs it with its list control): a wizard step that offers a list to choose several entries from.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,6 +1,6 @@
-// Written for this build from IWizard and the wizards derived from it (the drives UI's wizards of 067 through
-// DrivesBaseWizard, the drive configurator's popup wizards of 063): they set their steps, show or hide steps in
-// VisibleWizardViewModels, jump to steps, block applying and override Apply and AfterCurrentWizardViewModelChanged.
+// The wizards derived from it (the drives UI's wizards of 067 through DrivesBaseWizard, the drive configurator's popup
+// wizards of 063) set their steps, show or hide steps in VisibleWizardViewModels, jump to steps, block applying and
+// override Apply and AfterCurrentWizardViewModelChanged.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
