@@ -1,10 +1,10 @@
-// Written for this build from its callers: the drive configurator module (DriveConfiguratorModule) creates it over the
-// logic's drive components, its message hub, part factory and component-set validator; the configurator view
-// (DriveConfiguratorView) shows its parts and positions the open part's wizard by CurrentPart; the drive configuration
-// handler loads the configured components into it and listens to its change and clear events (IDriveConfiguratorViewModel).
-// It joins the part tiles and their wizards, which talk over the message hub, to those events. The newer generation holds an
-// abstract class of this name in ViewModels/ (the base of ElectricDriveConfiguratorViewModel); this older, concrete one
-// stands in the namespace of the module and the view that create and show it.
+// The drive configurator module (DriveConfiguratorModule) creates it over the logic's drive components, its message hub,
+// part factory and component-set validator; the configurator view (DriveConfiguratorView) shows its parts and positions
+// the open part's wizard by CurrentPart; the drive configuration handler loads the configured components into it and
+// listens to its change and clear events (IDriveConfiguratorViewModel). It joins the part tiles and their wizards, which
+// talk over the message hub, to those events. The newer generation holds an abstract class of this name in ViewModels/
+// (the base of ElectricDriveConfiguratorViewModel); this older, concrete one stands in the namespace of the module and the
+// view that create and show it.
 using System;
 using System.Collections.Generic;
 using System.Linq;

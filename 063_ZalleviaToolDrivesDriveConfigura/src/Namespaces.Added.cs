@@ -1,6 +1,6 @@
-// Written for this build: the drive configurator's files import the drive-component contracts and the popup wizard
-// framework under the namespaces of an older layout; the types stand in the configuration contract (014) and in the common
-// UI components (058), which these global imports join to them.
+// The drive configurator's files import the drive-component contracts and the popup wizard framework under the
+// namespaces of an older layout; the types stand in the configuration contract (014) and in the common UI components
+// (058), which these global imports join to them.
 global using Zallevia.Drives.Configuration.Contract;
 global using Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages;
 global using Zallevia.Tool.CommonUIComponents.PopupWizard.Wizards;

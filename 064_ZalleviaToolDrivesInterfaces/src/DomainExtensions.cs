@@ -444,7 +444,7 @@ namespace Zallevia.Tool.Drives.Interfaces
 
       public string TypeCode { get; }
 
-      // Member of the simulation's motor contract this copy lacked; the catalogue motor's value.
+      // The catalogue motor's maximum torque, which the simulation's motor contract names.
       public double? MaximumTorque => _maximumTorque;
 
       private readonly double? _maximumTorque;

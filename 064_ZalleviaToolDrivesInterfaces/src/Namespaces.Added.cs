@@ -1,4 +1,4 @@
-// Written for this build: namespaces the files import but use no type from; declared so that those imports resolve.
+// Namespaces the files import but use no type from; declared so that those imports resolve.
 namespace Zallevia.Tool.Drives.Interfaces.ParameterisationExchange { }
 namespace Zallevia.Tool.Drives.Interfaces.Factories { }
 namespace Zallevia.Tool.Drives.Interfaces.Communication.BIN0._0.Messages { }

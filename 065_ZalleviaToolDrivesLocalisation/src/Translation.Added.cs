@@ -1,6 +1,5 @@
-// Written for this build: the head of the strongly-typed resource class that the Translation*.Designer.cs parts are generated
-// with (resource manager, culture, constructor); the first commit holds only the string properties. Translation.resx beside
-// it holds the texts of the designers' summary comments.
+// The head of the strongly-typed resource class that the Translation*.Designer.cs parts are generated with (resource
+// manager, culture, constructor). Translation.resx beside it holds the texts of the designers' summary comments.
 namespace Zallevia.Tool.Drives.Localisation {
     using System;
     using System.Globalization;

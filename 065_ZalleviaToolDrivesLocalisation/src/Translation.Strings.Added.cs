@@ -1,5 +1,4 @@
-// Written for this build: strings the drives parts read from Translation that no designer part declares; their texts are
-// in Translation.resx, worded from the way the callers use them.
+// Strings the drives parts read from Translation that no designer part declares; their texts are in Translation.resx.
 namespace Zallevia.Tool.Drives.Localisation {
 
     public partial class Translation {

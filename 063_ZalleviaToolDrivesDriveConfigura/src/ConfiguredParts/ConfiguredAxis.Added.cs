@@ -1,8 +1,8 @@
-// Written for this build from its callers: the axis wizard lists the database's axes as configured axes (made by the part
-// factory), resets a newly picked one to the values of its data sheet and copies the user's settings onto the entry that
-// matches; the drive configuration handler writes its ident code, setup, user unit, working strokes, feed constant and
-// "unlimited" into the axis configuration container; a device tool (CMMT-AS, 052) gives the enumeration entries of the user
-// units and the position units of its own device description. In the form of the configured gear and motor beside it.
+// A database axis as a configured axis (made by the part factory): the axis wizard lists these, resets a newly picked one
+// to the values of its data sheet and copies the user's settings onto the entry that matches; the drive configuration
+// handler writes its ident code, setup, user unit, working strokes, feed constant and "unlimited" into the axis
+// configuration container; a device tool (CMMT-AS, 052) gives the enumeration entries of the user units and the position
+// units of its own device description.
 using System;
 using System.ComponentModel;
 using Zallevia.Drives.Configuration.Contract;

@@ -1,6 +1,6 @@
-// Written for this build from its callers: the part wizards make their list entries with it, the drive configuration handler
-// the internal motor of an axis, and a device tool's module (CMMT-AS, 052) derives its factory from it to give the parts of
-// its own kind (axis and motor with the device's enumeration entries).
+// The part wizards make their list entries with it, the drive configuration handler the internal motor of an axis; a
+// device tool's module (CMMT-AS, 052) derives its factory from it to give the parts of its own kind (axis and motor with
+// the device's enumeration entries).
 using Zallevia.Tool.Drives.Interfaces.Configuration;
 
 namespace Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts

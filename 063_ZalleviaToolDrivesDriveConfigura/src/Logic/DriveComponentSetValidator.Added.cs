@@ -1,7 +1,6 @@
-// Written for this build from its callers (the drive configurator module creates it through the device tool's module, the
-// CMMT-AS module (052) derives its validator from it and names the motor and encoder enumeration entries): the check of the
-// configured drive chain, which the logic base (066) holds as DriveComponentsValidator with the same entries; this is that
-// check under the name the older drive configurator uses.
+// The check of the configured drive chain under the name the older drive configurator uses; the logic base (066) holds
+// it as DriveComponentsValidator with the same entries. The drive configurator module creates it through the device
+// tool's module; the CMMT-AS module (052) derives its validator from it and names the motor and encoder enumeration entries.
 using Zallevia.Tool.Drives.Interfaces.Configuration;
 using Zallevia.Tool.Drives.LogicBase.DriveComponents;
 

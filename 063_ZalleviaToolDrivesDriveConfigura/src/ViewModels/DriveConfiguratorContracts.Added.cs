@@ -1,6 +1,6 @@
-// Written for this build from their callers: the contracts of the drive configurator view models. The page (DriveConfiguration-
-// PageViewModel), the first-setup step (DriveConfigurationViewModel) and the CMMT-AS page (055) hand the configurator their
-// messenger and dialog service, reload it on an online change and read its developer mode; DriveConfiguratorViewModel and
+// The contracts of the drive configurator view models. The page (DriveConfigurationPageViewModel), the first-setup step
+// (DriveConfigurationViewModel) and the CMMT-AS page (055) hand the configurator their messenger and dialog service,
+// reload it on an online change and read its developer mode; DriveConfiguratorViewModel and
 // ElectricDriveConfiguratorViewModel implement them. The part wizards tell the selected part through IHaveSelectedPart.
 using System.ComponentModel;
 using Zallevia.SuiteUI.Contract.Dialog;

@@ -1,6 +1,5 @@
-// Written for this build from its users (the older generation's configured parts and part view models derive from it, raise
-// their changes through OnPropertyChanged and set their fields through SetProperty): the drives UI base's ViewModelBase (067)
-// with the setter those callers use.
+// The drives UI base's ViewModelBase (067) with the setter of the older generation's configured parts and part view
+// models, which derive from it, raise their changes through OnPropertyChanged and set their fields through SetProperty.
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Zallevia.Tool.Drives.UIBase;

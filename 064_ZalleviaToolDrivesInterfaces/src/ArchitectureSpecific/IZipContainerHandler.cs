@@ -21,7 +21,7 @@ namespace Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific
     {
         FileFormatNotSupported,
         FileNullOrEmpty,
-        // The errors the binary client (061) tells a device description apart by; written for this build.
+        // The errors the binary client (061) tells a device description apart by.
         UnzippedFileUnrecognizable = FileFormatNotSupported,
         ZipFileEmpty = FileNullOrEmpty,
     }

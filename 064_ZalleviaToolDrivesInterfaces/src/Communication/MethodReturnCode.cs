@@ -188,7 +188,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Communication
         MRC_SESSION_EXPIRED = 9006,
         MRC_MAXIMUM_SESSION_COUNT_REACHED = 9007,
         MRC_ACCOUNT_HAS_BEEN_DEACTIVATED = 9008,
-        // Names the drives parts read the device's codes under, and the client's own codes (0xFF00 and up); written for this build.
+        // Names the drives parts read the device's codes under, and the client's own codes (0xFF00 and up, chosen because no file names them).
         Success = MRC_OK,
         SUCCESS = MRC_OK,
         success = MRC_OK,

@@ -1,4 +1,4 @@
-// Written for this build from its caller (IDriveConfigurationData<T>): the drive configuration data without its factory.
+// The drive configuration data without its factory (the base of IDriveConfigurationData<T>).
 namespace Zallevia.Tool.Drives.Interfaces.Configuration
 {
     public interface IDriveConfigurationData

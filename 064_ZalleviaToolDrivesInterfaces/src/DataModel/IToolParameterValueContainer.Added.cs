@@ -1,5 +1,4 @@
-// Written for this build from its implementation (GenericToolParameterValueContainer<TType>, 062): the typed tool
-// parameter value container.
+// The typed tool parameter value container (GenericToolParameterValueContainer<TType>, 062, implements it).
 using Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase;
 
 namespace Zallevia.Tool.Drives.Interfaces.DataModel

@@ -22,8 +22,8 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
             Value = value;
         }
 
-        // Written for this build: the form the data model (062) sends the active-role change in.
-        /// <summary>The form the live mode manager calls with the value only (written for this build).</summary>
+        // The form the data model (062) sends the active-role change in.
+        /// <summary>The form the live mode manager calls with the value only.</summary>
         public BoolMessageArgs(bool value) : this(value, LoggingLevel.Information, null)
         {
         }

@@ -12,7 +12,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         Profinet,
         DigitalIO,
         IOLink,
-        // The analogue set-point interface the CMMT-AS logic (053) asks for; written for this build.
+        // The analogue set-point interface the CMMT-AS logic (053) asks for.
         Analog,
         // Names the logic (066) and the CMMT-AS logic (053) use for the same buses
         None = Unknown,

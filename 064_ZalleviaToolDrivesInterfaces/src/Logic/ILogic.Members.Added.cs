@@ -1,6 +1,6 @@
-// Written for this build from its callers (the drives logic parts 066, the UI 067, the drive configuration 063, the tool
-// 059, the CMMT-AS logic 053): the members of the drive logic the parts reach through ILogic. Their signatures are those of LogicBase (066),
-// which implements them.
+// The members of the drive logic the parts reach through ILogic (the drives logic parts 066, the UI 067, the drive
+// configuration 063, the tool 059, the CMMT-AS logic 053). Their signatures are those of LogicBase (066), which
+// implements them.
 namespace Zallevia.Tool.Drives.Interfaces.Logic
 {
     using System;

@@ -1,6 +1,5 @@
-// Written for this build from its callers (the drives UI base 067 - the page, dialog, wizard and context menu view models -
-// reaches these members of the drive logic through ILogic): the members of the drive logic the UI uses. Their signatures
-// are those of LogicBase (066), which implements them.
+// The members of the drive logic the drives UI base (067) uses: its page, dialog, wizard and context menu view models
+// reach them through ILogic. Their signatures are those of LogicBase (066), which implements them.
 namespace Zallevia.Tool.Drives.Interfaces.Logic
 {
     using System;

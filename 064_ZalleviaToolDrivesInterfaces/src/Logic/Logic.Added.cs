@@ -1,7 +1,6 @@
-// Written for this build from their callers (the drives tool 059, communication 061, data model 062, logic 066, UI 067,
-// drive configuration 063 and the CMMT-AS parts): the logic contract the tool parts reach the drive logic through, its
-// states and the delegate that hands it out. The first commit names them and holds their implementation (LogicBase, 066)
-// only; the members are those the callers use.
+// The logic contract the tool parts (the drives tool 059, communication 061, data model 062, logic 066, UI 067, drive
+// configuration 063 and the CMMT-AS parts) reach the drive logic through, its states and the delegate that hands it out;
+// LogicBase (066) implements it.
 namespace Zallevia.Tool.Drives.Interfaces.Logic
 {
     /// <summary>The drive logic as the tool parts see it.</summary>

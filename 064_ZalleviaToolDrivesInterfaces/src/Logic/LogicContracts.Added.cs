@@ -1,5 +1,5 @@
-// Written for this build from their callers and implementations (the drives logic 066, the tool 059, the UI 067 and the
-// CMMT-AS logic 053): contracts the first commit names and holds no declaration of.
+// Contracts of the drive logic that the drives logic 066, the tool 059, the UI 067 and the CMMT-AS logic 053 use and
+// implement.
 using System;
 using System.Collections.Generic;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;

@@ -1,6 +1,5 @@
-// Written for this build from their callers (MessageTypeDefines lists them as senders or receivers of message types;
-// ToolDataService, AutotuningResultManager and the CMMT-AS logic of 053 implement or create them): the first commit names
-// them and holds no declaration.
+// The senders and receivers of message types that MessageTypeDefines lists; ToolDataService, AutotuningResultManager and
+// the CMMT-AS logic of 053 implement or create them.
 namespace Zallevia.Tool.Drives.Interfaces.Messenger
 {
     /// <summary>Marks message types whose use the messenger rule tests accept although it breaks their rules.</summary>

@@ -14,7 +14,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
         NotLoaded,
         Loaded,
         Error,
-        // States the data model (062) reports a device file in; written for this build.
+        // States the data model (062) reports a device file in.
         Undefined,
         NotSelected,
         NotImplemented,
@@ -28,7 +28,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
         NotLoaded,
         Loaded,
         Error,
-        // States the data model (062) reports a translation table in; written for this build.
+        // States the data model (062) reports a translation table in.
         Undefined,
         NotParsable,
         Present,

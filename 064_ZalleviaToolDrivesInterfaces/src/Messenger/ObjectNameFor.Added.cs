@@ -1,6 +1,6 @@
-// Written for this build: the names the message types of MessageTypeDefines are registered under. The first commit reads
-// them from ObjectNameFor (a class a name generator makes for each assembly from its [Names] attributes) and holds no
-// declaration; each name is the member's own name.
+// The names the message types of MessageTypeDefines are registered under, read from ObjectNameFor (a class a name
+// generator makes for each assembly from its [Names] attributes); each name is the member's own name, chosen because no
+// file names them.
 namespace Zallevia.Plugin
 {
     internal static class ObjectNameFor

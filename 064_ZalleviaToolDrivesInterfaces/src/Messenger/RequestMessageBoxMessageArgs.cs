@@ -25,7 +25,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
         }
 
         /// <summary>The form the drives UI (067) calls with named arguments: the logging text is given as message or as
-        /// memberName, at debug level (written for this build).</summary>
+        /// memberName, at debug level.</summary>
         public RequestMessageBoxMessageArgs(string header, string text, DialogIcon dialogIcon, DialogButton[] buttons,
             Action<DialogButton> action, string message = null, string memberName = null)
             : this(header, text, dialogIcon, buttons, action, LoggingLevel.Debug, message ?? memberName)

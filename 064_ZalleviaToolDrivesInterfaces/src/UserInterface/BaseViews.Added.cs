@@ -1,5 +1,4 @@
-// Written for this build from their callers (the lazy-loading wrappers, BaseMenu and the dialog views of 067): the menu of
-// a page and a dialog view.
+// The menu of a page and a dialog view (the lazy-loading wrappers, BaseMenu and the dialog views of 067 use them).
 namespace Zallevia.Tool.Drives.Interfaces.UserInterface
 {
     public interface IBaseMenu

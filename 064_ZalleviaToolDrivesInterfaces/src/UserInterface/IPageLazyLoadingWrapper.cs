@@ -18,8 +18,7 @@ namespace Zallevia.Tool.Drives.Interfaces.UserInterface
     /// </summary>
     public interface IPageLazyLoadingWrapper : ILazyLoadingWrapper, IPage, INotifyPropertyChanged, IDisposable, IPage2, IPage3
     {
-        // The page's name; both ILazyLoadingWrapper and IPage name it (declared here once for the callers, written for
-        // this build).
+        // The page's name; both ILazyLoadingWrapper and IPage name it (declared here once for the callers).
         new string Name { get; }
 
         string PageKey { get; }

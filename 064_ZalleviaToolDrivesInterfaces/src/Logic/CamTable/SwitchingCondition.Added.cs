@@ -1,5 +1,5 @@
-// Written for this build from its callers (CamSetDefinition, the cam set wizards of 067): what a cam set's switching
-// condition is and how a parameter of a cam table row is read.
+// What a cam set's switching condition is and how a parameter of a cam table row is read (CamSetDefinition and the cam
+// set wizards of 067 ask for them).
 namespace Zallevia.Tool.Drives.Interfaces.Logic.CamTable
 {
     public interface ISwitchingConditionInformationProvider

@@ -9,7 +9,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic.ExtendedProcessData
         ProcessChannelConfigurationElementsCountNotEqual,
         NoProcessChannelConfigurationAvailable,
         ProcessChannelConfigurationParametersMissing,
-        // The name the CMMT-AS parameter group tree (053) uses for a configuration without error; written for this build.
+        // The name the CMMT-AS parameter group tree (053) uses for a configuration without error.
         noError = None,
         // Names the UI base (067) reads: NoError is None; Untested until the configuration was read
         NoError = None,

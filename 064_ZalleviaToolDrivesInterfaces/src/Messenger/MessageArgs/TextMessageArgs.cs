@@ -7,7 +7,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger.MessageArgs
     /// </summary>
     public class TextMessageArgs : Zallevia.Tool.Sdk.Messenger.Interfaces.MessageArgs
     {
-        /// <summary>The form the drives logic calls with the text only, which is also logged (written for this build).</summary>
+        /// <summary>The form the drives logic calls with the text only, which is also logged.</summary>
         public TextMessageArgs(string text)
             : this(text, default(LoggingLevel), text)
         {

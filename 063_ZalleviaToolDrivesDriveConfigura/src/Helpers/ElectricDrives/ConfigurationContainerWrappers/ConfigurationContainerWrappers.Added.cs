@@ -1,6 +1,5 @@
-// Written for this build from their callers (the part view models of the electric drive configurator): the configured part a
-// part view model shows. A wrapper follows the configuration container of its slot and hands on its changes, errors and
-// warnings; the view binds to the container it holds.
+// The configured part a part view model of the electric drive configurator shows. A wrapper follows the configuration
+// container of its slot and hands on its changes, errors and warnings; the view binds to the container it holds.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

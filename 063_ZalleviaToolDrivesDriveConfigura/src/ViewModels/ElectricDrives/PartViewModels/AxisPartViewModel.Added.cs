@@ -1,5 +1,4 @@
-// Written for this build from its caller (ElectricDriveConfiguratorViewModel makes the axis slot of the drive train with it),
-// in the form of the motor, gear and mounting kit part view models beside it: the axis of the train, edited in the axis wizard.
+// The axis of the drive train, edited in the axis wizard; ElectricDriveConfiguratorViewModel makes the axis slot with it.
 using System.Linq;
 using Zallevia.Tool.Drives.DriveConfiguration.Helpers.ElectricDrives.ConfigurationContainerWrappers;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;

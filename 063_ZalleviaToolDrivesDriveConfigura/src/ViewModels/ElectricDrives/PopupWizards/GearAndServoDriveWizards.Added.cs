@@ -1,6 +1,6 @@
-// Written for this build from their callers (ElectricDriveConfiguratorViewModel makes the gear slots and the servo drive slot
-// with them; GearPartViewModel and ServoDrivePartViewModel open, clear and apply them), in the form of the motor wizard beside
-// them: the servo drive or gear is picked from the drive-component database in a searchable list, then applied to the drive.
+// The servo drive and gear wizards: the servo drive or gear is picked from the drive-component database in a searchable
+// list, then applied to the drive. ElectricDriveConfiguratorViewModel makes the gear slots and the servo drive slot with
+// them; GearPartViewModel and ServoDrivePartViewModel open, clear and apply them.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

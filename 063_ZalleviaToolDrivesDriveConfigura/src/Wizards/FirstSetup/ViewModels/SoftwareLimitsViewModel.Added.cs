@@ -1,6 +1,6 @@
-// Written for this build from its callers (the first-setup wizard makes it its last page and tells it whether the drive was
-// configured at the start; the CMMT-AS tool, 055, and the designer data name its parameters): the software limits page of
-// the first setup. The limits can be written only while the software limits are enabled.
+// The software limits page of the first setup, its last page: the wizard tells it whether the drive was configured at
+// the start; the CMMT-AS tool (055) and the designer data name its parameters. The limits can be written only while the
+// software limits are enabled.
 using System.Collections.Generic;
 using System.ComponentModel;
 using Zallevia.Tool.Drives.UIBase.Attributes;

@@ -1,4 +1,3 @@
-// Written for this build: the code-behind of the first-setup wizard's view (FirstSetupWizard.xaml).
 using Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels;
 using Zallevia.Tool.Drives.UIBase.Attributes;
 

@@ -1,5 +1,4 @@
-// Written for this build from their callers (ICommunicationClient) and implementations (the messages of 061): the BIN 1.0
-// messages the first commit names and holds no interface for.
+// The BIN 1.0 messages ICommunicationClient names; the messages of 061 implement them.
 namespace Zallevia.Tool.Drives.Interfaces.Communication.BIN1._0.Messages
 {
     public interface ILogoutMessage : IMessage
