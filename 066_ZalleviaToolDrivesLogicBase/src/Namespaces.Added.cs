@@ -1,4 +1,4 @@
-// Written for this build: namespaces the files import but use no type from; declared so that those imports resolve.
+// Namespaces the files import but use no type from; declared so that those imports resolve.
 namespace Zallevia.Connection.Contract.AutoDetectData { }
 namespace Zallevia.Drives.Configuration.Common { }
 namespace Zallevia.Drives.Configuration.Domain.Drive { }
@@ -233,7 +233,7 @@ namespace Docking.Tool.LogicBase { }
 namespace LanguageContract { }
 namespace ValueBindable { }
 namespace Zallevia.Tool.Drives.CommonLibBase.TraceDataValue { }
-// Leaf namespaces for using-aliases in LogicBase.cs whose targets nothing in the build uses.
+// Leaf namespaces for using-aliases in LogicBase.cs whose targets nothing uses.
 namespace Zallevia.Tool.Drives.Interfaces.Logic.Trace.ChangedTraceStateDelegate { }
 namespace Zallevia.Tool.Drives.Interfaces.Logic.Trace.ChangedTraceStateArgs { }
 namespace Zallevia.Tool.Drives.LogicBase.LiveModeHandler.FaultHandler { }

@@ -1,8 +1,7 @@
-// Written for this build from its callers (the CMMT-AS cam table and manager 053 naming the column arrays and enumeration
-// entries; the cam switch page, cam set wizard and cam set wrapper 067 reading the configured and active cam sets, copying,
-// creating, storing and removing them and asking how a cam set switches): the cam tables of the drive. A cam set is one row
-// of the column arrays (switching function, characteristic, lower and upper limit, switch-on time); a row whose
-// characteristic is "cam disabled" holds no cam set.
+// The cam tables of the drive. A cam set is one row of the column arrays (switching function, characteristic, lower and
+// upper limit, switch-on time); a row whose characteristic is "cam disabled" holds no cam set. The CMMT-AS cam table and
+// manager (053) name the column arrays and enumeration entries; the cam switch page, cam set wizard and cam set wrapper
+// (067) read the configured and active cam sets, copy, create, store and remove them and ask how a cam set switches.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,7 +1,7 @@
-// Written for this build from its callers (the CMMT-AS table 053 naming the addresses; ClosedLoopSet and its UI wrapper 067,
-// which edits a set and then asks the table to store it, to put it on the active parameters or to take the active
-// parameters; the logic handing out ClosedLoopTable and SetClosedLoopSetByDevice through ClosedLoopTableManager<T>): the
-// closed-loop table of the drive. Each set is one column index of the table arrays (and one entry of the Tn dictionary).
+// The closed-loop table of the drive. Each set is one column index of the table arrays (and one entry of the Tn
+// dictionary). The CMMT-AS table (053) names the addresses; ClosedLoopSet and its UI wrapper (067) edit a set and then ask
+// the table to store it, to put it on the active parameters or to take the active parameters; the logic hands out
+// ClosedLoopTable and SetClosedLoopSetByDevice through ClosedLoopTableManager<T>.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,8 @@
-// Written for this build from its callers (LogicBase creates it through CreateConnectionManager and tells it of connecting,
-// disconnecting and parameters changed while communicating; it checks the other connections and master control through it;
-// the UI 067 reads and requests master control and the power stage through IConnectionHandler): who is connected to the
-// drive and who holds master control and the power stage. The device names the parameters: the connection id holding
-// master control and the power stage, and the arrays of its ENGP connection table (id, active flag, source IP and port).
+// Who is connected to the drive and who holds master control and the power stage. The device names the parameters: the
+// connection id holding master control and the power stage, and the arrays of its ENGP connection table (id, active
+// flag, source IP and port). LogicBase creates it through CreateConnectionManager and tells it of connecting,
+// disconnecting and parameters changed while communicating, and checks the other connections and master control through
+// it; the UI (067) reads and requests master control and the power stage through IConnectionHandler.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
-// Written for this build from its caller (DriveComponentService, which opens the drive-component database as JSON files in
-// the "{plugin}-Model" folder beside the tool): the file-backed store of one component list, the tree of compatible parts
-// per motor and the image lists.
+// The file-backed store of one component list, the tree of compatible parts per motor and the image lists, which
+// DriveComponentService opens as JSON files in the "{plugin}-Model" folder beside the tool.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,6 +1,6 @@
-// Written for this build from its callers (the drive logics, e.g. the CMMT-AS logic 053, which create it with their drive
-// components type; LogicBase, which hands its managers the messenger and delegates and asks this one for the components
-// and to disable and enable their updates) and the other generic managers of this part (ExtendedProcessDataManager<>).
+// The drive logics (e.g. the CMMT-AS logic 053) create it with their drive components type; LogicBase hands its managers
+// the messenger and delegates and asks this one for the components and to disable and enable their updates. It follows
+// the other generic managers of this part (ExtendedProcessDataManager<>).
 using Zallevia.Tool.Drives.Interfaces.ArchitectureSpecific;
 using Zallevia.Tool.Drives.Interfaces.Communication;
 using Zallevia.Tool.Drives.Interfaces.DataModel;

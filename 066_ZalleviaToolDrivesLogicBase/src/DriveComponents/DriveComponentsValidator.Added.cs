@@ -1,7 +1,7 @@
-// Written for this build from its callers (ElectricDriveComponents.Validate, which hands each component container the
-// errors and warnings kept under its key: ServoDrive, Motor, Axis, Gear1-3, MountingKit; the CMMT-AS validator 053 naming
-// the motor and encoder enumeration entries) and the texts kept for it (the Validate* translations): the consistency check
-// of the configured drive chain. Every finding is a warning, as the texts ask the user to double check.
+// The consistency check of the configured drive chain. ElectricDriveComponents.Validate hands each component container
+// the errors and warnings kept under its key (ServoDrive, Motor, Axis, Gear1-3, MountingKit); the CMMT-AS validator (053)
+// names the motor and encoder enumeration entries. Every finding is a warning, as the texts (the Validate* translations)
+// ask the user to double check.
 using System.Collections.Generic;
 using System.Linq;
 using Zallevia.Drives.Configuration.Contract;
@@ -121,7 +121,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         }
     }
 
-    /// <summary>Helpers of the drive-component containers (members are added where the containers call them).</summary>
+    /// <summary>Helpers of the drive-component containers.</summary>
     public static class DriveComponentsHelper
     {
     }

@@ -1,5 +1,5 @@
-// Written for this build from its caller (OnGearTrainChanged, which hands a change of the gear train parameters on to
-// this handler on a worker thread): the gear train counterpart of the other components' changed handlers.
+// The gear train counterpart of the other components' changed handlers: OnGearTrainChanged hands a change of the gear
+// train parameters on to this handler on a worker thread.
 using System.ComponentModel;
 
 namespace Zallevia.Tool.Drives.LogicBase.DriveComponents

@@ -1,8 +1,8 @@
-// Written for this build from their callers (ElectricDriveComponents creates the containers from its tool parameters,
-// validates them and applies them back; the drive configurator 063 picks components into them, shows their images, names
-// and values and fills them from the database; the closed-loop simulation converts them): the containers of the drive
-// components. A container holds the database record of its component and copies of the component's parameter values,
-// so a wizard can edit it before it is applied.
+// The containers of the drive components. A container holds the database record of its component and copies of the
+// component's parameter values, so a wizard can edit it before it is applied. ElectricDriveComponents creates the
+// containers from its tool parameters, validates them and applies them back; the drive configurator (063) picks
+// components into them, shows their images, names and values and fills them from the database; the closed-loop
+// simulation converts them.
 using System;
 using Zallevia.Tool.Drives.CommonLibBase;
 using System.Collections.Generic;

@@ -1,8 +1,8 @@
-// Written for this build from their caller (LogicBase.GetParExport and GetPckExport, which hand the device's type code,
-// part number, firmware version, active user unit and parameters to ParExporter and bundle its file with the internal
-// parameters by PckExporter11): the parameter file (PAR) and the package (PCK) of a drive's parameter set. The formats are
-// the plainest that carry what the callers hand in: the PAR file is text, a header of key=value lines followed by one
-// "address=value" line per parameter; the PCK file is a zip archive with a manifest and one entry per file.
+// The parameter file (PAR) and the package (PCK) of a drive's parameter set: LogicBase.GetParExport and GetPckExport hand
+// the device's type code, part number, firmware version, active user unit and parameters to ParExporter and bundle its
+// file with the internal parameters by PckExporter11. The formats are chosen because no file names them: the PAR file is
+// text, a header of key=value lines followed by one "address=value" line per parameter; the PCK file is a zip archive
+// with a manifest and one entry per file.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

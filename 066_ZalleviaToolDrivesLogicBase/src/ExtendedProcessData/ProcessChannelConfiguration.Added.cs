@@ -1,10 +1,10 @@
-// Written for this build from its callers (ExtendedProcessDataManager<>, which creates it with the messenger and the logic
-// and initialises it; the device-specific subclass, e.g. the CMMT-AS one of 053, naming the arrays of the drive's process
-// channel mapping; the extended process data page and the process channel wizard of the UI 067, which list, add, edit,
-// move and remove the channels and ask for their byte sizes): the process channels of the extended process data.
-// The drive maps a channel by the address of a parameter (axis, data id, instance and array index, one array each) and
-// counts the mapped objects. The checkout gives no byte budget of the extended process data; the budget here is one
-// 64-bit value per channel slot the mapping arrays hold.
+// The process channels of the extended process data. The drive maps a channel by the address of a parameter (axis, data
+// id, instance and array index, one array each) and counts the mapped objects. The byte budget of the extended process
+// data is one 64-bit value per channel slot the mapping arrays hold, chosen because no file names it.
+// ExtendedProcessDataManager<> creates it with the messenger and the logic and initialises it; the device-specific
+// subclass (e.g. the CMMT-AS one of 053) names the arrays of the drive's process channel mapping; the extended process
+// data page and the process channel wizard of the UI (067) list, add, edit, move and remove the channels and ask for
+// their byte sizes.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

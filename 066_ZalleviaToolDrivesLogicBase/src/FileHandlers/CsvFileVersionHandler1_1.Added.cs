@@ -1,7 +1,7 @@
-// Written for this build from its subclasses (the 1.1 device, internal, online-snapshot and on-device handlers, which name
-// neither version nor separator and write their content through AddContentTo(StringWriter)): the base of the version 1.1
-// CSV files. The comment header (version, plug-in type and version) stays with CsvFileVersionHandlerBase; a 1.1 file adds
-// the decimal separator of the culture it was written in, which the handlers use to show the texts of numbers.
+// The 1.1 device, internal, online-snapshot and on-device handlers name neither version nor separator and write their
+// content through AddContentTo(StringWriter). The comment header (version, plug-in type and version) stays with
+// CsvFileVersionHandlerBase; a 1.1 file adds the decimal separator of the culture it was written in, which the handlers
+// use to show the texts of numbers.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

@@ -1,6 +1,5 @@
-// Written for this build from its callers (the teach formulas of this part and the conflict formulas of the CMMT-AS logic
-// 053, which create it and update its texts in place; the UI 067 shows it through IAdditionalAction): an extra action offered
-// beside a parameter value.
+// An extra action offered beside a parameter value. The teach formulas of this part and the conflict formulas of the
+// CMMT-AS logic (053) create it and update its texts in place; the UI (067) shows it through IAdditionalAction.
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

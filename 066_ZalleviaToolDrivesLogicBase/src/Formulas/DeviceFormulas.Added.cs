@@ -1,8 +1,6 @@
-// Written for this build from their callers: the formulas of the drive logics (the CMMT-AS ones of 053 derive from these
-// and name the addresses, enumeration entries and pages; CmmtAsFormulasManager creates them) and the formulas of this part
-// and of 053 they follow (AxisFeedConstantEncoder3Formula and its reverse in 053, IntegralTimeFormula, the additional
-// extrema formulas, the conflict formulas with their AdditionalAction). Each base holds the calculation; the device names
-// what it is calculated on. Texts come from the drives localisation (065) where it has one for the formula.
+// The formulas of the drive logics: the CMMT-AS ones of 053 derive from these and name the addresses, enumeration entries
+// and pages; CmmtAsFormulasManager creates them. Each base holds the calculation; the device names what it is
+// calculated on. Texts come from the drives localisation (065) where it has one for the formula.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,6 +1,6 @@
-// Written for this build from their callers (the limit formulas of the drives logic): the database and device-file values
-// the formulas compare with. The mechanical type is the axis record's (4: tooth belt, as the closed-loop model names it);
-// the data storage is the device file's storage id of the factory defaults.
+// The database and device-file values the limit formulas of the drives logic compare with. The mechanical type is the
+// axis record's (4: tooth belt, as the closed-loop model names it); the data storage is the device file's storage id of
+// the factory defaults.
 namespace Zallevia.Tool.Drives.LogicBase.Formulas
 {
     public enum MechanicalType

@@ -1,8 +1,7 @@
-// Written for this build from its caller (the CMMT-AS formulas manager of 053 creates the positive twin of the negative
-// software limit formula) and its sibling NegativeSoftwareLimitAdditionalExtremaFormula, which it mirrors: the positive
-// limit lies within one working stroke above the negative one; its default leaves the same distance to the end of the
-// stroke as the negative one. The homing-to-block cases of the negative limit are not mirrored (the code gives no rule
-// for them on the positive side).
+// The positive twin of the negative software limit formula (NegativeSoftwareLimitAdditionalExtremaFormula), which it
+// mirrors: the positive limit lies within one working stroke above the negative one; its default leaves the same distance
+// to the end of the stroke as the negative one. The homing-to-block cases of the negative limit are not mirrored (the
+// code gives no rule for them on the positive side).
 using System;
 using System.Collections.Generic;
 using Zallevia.Tool.Drives.Interfaces.DataModel;

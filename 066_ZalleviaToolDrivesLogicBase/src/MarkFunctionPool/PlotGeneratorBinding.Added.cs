@@ -1,5 +1,5 @@
-// Written for this build from its callers (the drive-component tool parameters of ElectricDriveComponents, which mark the
-// parameters a plot generator binds to): the marking attribute and the names of its targets.
+// The marking attribute and the names of its targets: the drive-component tool parameters of ElectricDriveComponents mark
+// the parameters a plot generator binds to.
 using System;
 
 namespace Zallevia.Tool.Drives.Common.Lib.MarkFunctionPool

@@ -1,5 +1,5 @@
-// Written for this build from its callers (the drive logics' parameter group managers, which give each group definition
-// one of these ids; the titles stand in the localisation as ParameterGroupEnumToTitle...Text).
+// The drive logics' parameter group managers give each group definition one of these ids; the titles stand in the
+// localisation as ParameterGroupEnumToTitle...Text.
 namespace Zallevia.Tool.Drives.LogicBase.ParameterGroupDefinitions
 {
     /// <summary>The ids of the parameter groups of a drive tool.</summary>

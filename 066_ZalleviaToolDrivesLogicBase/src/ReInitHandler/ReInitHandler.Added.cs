@@ -1,7 +1,7 @@
-// Written for this build from its callers (LogicBase.ReInitOnDevice, the CMMT-AS logic 053 which derives CmmtAsReInitHandler
-// and creates ReInitManager<CmmtAsReInitHandler>): the re-initialisation of the drive. The handler sends the re-init method
-// and reports its return code; the device's re-init parameters (in progress, requested and finished counters) are named by
-// the device-specific handler and read back after the method.
+// The re-initialisation of the drive (LogicBase.ReInitOnDevice; the CMMT-AS logic 053 derives CmmtAsReInitHandler and
+// creates ReInitManager<CmmtAsReInitHandler>). The handler sends the re-init method and reports its return code; the
+// device's re-init parameters (in progress, requested and finished counters) are named by the device-specific handler and
+// read back after the method.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,8 @@
-// Written for this build from its callers (RecordTable, which creates record sets with the logic, record type, row, the
-// index and description parameter infos, a user unit converter and the transition table, moves values between them and
-// the table arrays and sets the duplicate and active flags; RecordTableManager<,> creating the device's TransitionTable;
-// the record set and transition wizards 067): a record set (one row of the record table) with containers for the
-// variables its type defines, the transitions of the transition table and that table itself.
+// A record set (one row of the record table) with containers for the variables its type defines, the transitions of the
+// transition table and that table itself. RecordTable creates record sets with the logic, record type, row, the index
+// and description parameter infos, a user unit converter and the transition table, moves values between them and the
+// table arrays and sets the duplicate and active flags; RecordTableManager<,> creates the device's TransitionTable; the
+// record set and transition wizards (067) edit them.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

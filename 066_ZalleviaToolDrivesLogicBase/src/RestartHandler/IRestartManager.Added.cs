@@ -1,5 +1,5 @@
-// Written for this build from its callers (LogicBase holds an IRestartManager and hands RestartDevice on to it; RestartManager
-// implements it): the manager that restarts the drive.
+// The manager that restarts the drive: LogicBase holds an IRestartManager and hands RestartDevice on to it;
+// RestartManager implements it.
 using System;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 

@@ -1,7 +1,7 @@
-// Written for this build from its callers (the CMMT-AS configuration 053 naming the channel arrays and trigger parameters;
-// TraceConfigurationManager<T> creating it with messenger and logic; the trace page, the trace channel wizard and the
-// trace formulas 067/066 reading the channel rows, adding, changing and removing them): the trace channels of the drive.
-// Each channel is one index of the channel arrays: an active flag and the four address fields of the traced parameter.
+// The trace channels of the drive. Each channel is one index of the channel arrays: an active flag and the four address
+// fields of the traced parameter. The CMMT-AS configuration (053) names the channel arrays and trigger parameters;
+// TraceConfigurationManager<T> creates it with messenger and logic; the trace page, the trace channel wizard and the
+// trace formulas (067/066) read the channel rows, add, change and remove them.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

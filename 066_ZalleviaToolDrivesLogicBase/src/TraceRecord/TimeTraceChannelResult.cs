@@ -190,7 +190,7 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
         /// Initializes the values depending on the current data type.
         /// </summary>
         // Members of the trace channel contract (060) and the constructors with a name that the trace result manager and
-        // the trace CSV handler call; the time channel was written without them.
+        // the trace CSV handler call.
         public TimeTraceChannelResult(string name, IEnumerable<object> timeStamps)
             : this(timeStamps)
         {

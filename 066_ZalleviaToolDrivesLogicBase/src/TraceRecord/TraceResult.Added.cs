@@ -1,7 +1,6 @@
-// Written for this build from its callers (TraceResultManager, which fills a result from the device, the trace CSV and JSON
-// file handlers, which build and read results, the trace page and the custom channel wizard of 067, which add and remove
-// computed channels): a recorded trace with its channels, its trigger and its file name, the two kinds of trigger results,
-// and the exception a trace file that cannot be read raises.
+// A recorded trace with its channels, its trigger and its file name, the two kinds of trigger results, and the exception
+// a trace file that cannot be read raises. TraceResultManager fills a result from the device, the trace CSV and JSON file
+// handlers build and read results, the trace page and the custom channel wizard (067) add and remove computed channels.
 using System;
 using Zallevia.Tool.Drives.CommonLibBase.ParameterValueBase;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
-// Written for this build from its callers (TraceResultManager creates it with the logic and the trace file handler; the
-// logic's ImportCsvTrace/ImportFdmTrace, the tool data service and the trace page hand results to it; the trace page listens
-// to TraceResultAdded, TraceResultRemoved, LastOverPlotTraceResultChanged and SelectedTraceResultChanged): the list of
-// trace results the user sees, the selected one and the one drawn over the plot.
+// The list of trace results the user sees, the selected one and the one drawn over the plot. TraceResultManager creates
+// it with the logic and the trace file handler; the logic's ImportCsvTrace/ImportFdmTrace, the tool data service and the
+// trace page hand results to it; the trace page listens to TraceResultAdded, TraceResultRemoved,
+// LastOverPlotTraceResultChanged and SelectedTraceResultChanged.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
-// Written for this build from its callers (the drive tools' device connection services, e.g. the CMMT-AS one of 053,
-// which name the sender, the overview page, the connection string of an address and the device description; the suite,
-// which connects and disconnects a device through IDeviceConnectionService) on the connection of the drive logic (066).
+// The device connection service on the connection of the drive logic: the drive tools' services (e.g. the CMMT-AS one
+// of 053) name the sender, the overview page, the connection string of an address and the device description; the suite
+// connects and disconnects a device through IDeviceConnectionService.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,6 @@
-// Written for this build from its callers (CsvCopyPasteToolData, which writes and splits its lines and reads the NOC code and
-// user unit lines first; ToolDataService, which creates it per paste; the device-specific subclasses naming the addresses):
-// the copy/paste handler of the device parameters, beside InternalCopyPasteCsvHandler of the internal values.
+// The copy/paste handler of the device parameters, beside InternalCopyPasteCsvHandler of the internal values.
+// CsvCopyPasteToolData writes and splits its lines and reads the NOC code and user unit lines first; ToolDataService
+// creates it per paste; the device-specific subclasses name the addresses.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

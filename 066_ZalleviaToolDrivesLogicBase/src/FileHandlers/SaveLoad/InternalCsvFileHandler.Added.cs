@@ -1,6 +1,5 @@
-// Written for this build from its callers (CsvInternalParametersData and the CMMT-AS tool data service 053, which create
-// the internal-parameters file handler by this name): the current handler of the internal parameters file, which is the
-// version 1.1 handler.
+// The current handler of the internal parameters file, which is the version 1.1 handler; CsvInternalParametersData and
+// the CMMT-AS tool data service (053) create the internal-parameters file handler by this name.
 using System;
 using System.Collections.Generic;
 using Zallevia.Tool.Drives.Interfaces.DataModel;

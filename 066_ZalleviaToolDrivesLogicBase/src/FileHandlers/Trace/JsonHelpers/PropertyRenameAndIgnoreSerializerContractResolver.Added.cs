@@ -1,6 +1,6 @@
-// Written for this build from its caller (TraceDataJsonFileHandler, which leaves the members of enumeration entries and data
-// type definitions that the device description restores out of a trace file): a contract resolver of the JSON serialiser
-// that leaves out or renames the properties it is told.
+// A contract resolver of the JSON serialiser that leaves out or renames the properties it is told: TraceDataJsonFileHandler
+// leaves the members of enumeration entries and data type definitions that the device description restores out of a
+// trace file.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
