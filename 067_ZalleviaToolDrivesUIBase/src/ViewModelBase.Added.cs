@@ -6,8 +6,8 @@ namespace Zallevia.Tool.Drives.UIBase
     /// <summary>
     /// The base of a bindable view model: raises PropertyChanged for the named property.
     /// </summary>
-    // Written for this build from its users (the drives UI's message list and device view models derive from it and
-    // raise their changes through OnPropertyChanged); it stands in the UI base's own namespace, which encloses them.
+    // The drives UI's message list and device view models derive from it and raise their changes through
+    // OnPropertyChanged; it stands in the UI base's own namespace, which encloses them.
     public abstract class ViewModelBase : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;

@@ -1,7 +1,6 @@
-// Written for this build from the controls derived from it (the issue correction list, the diagnosis management list, the
-// parameters-not-present list, the trace result list and the parameter list of the pages; their code sorts through its
-// list view and selects the first row) and the pages that refresh it after a filter change: the base of the drives UI's
-// grouped lists.
+// The base of the drives UI's grouped lists (the issue correction list, the diagnosis management list, the
+// parameters-not-present list, the trace result list and the parameter list of the pages): their code sorts through its
+// list view and selects the first row; the pages refresh it after a filter change.
 using System.Collections;
 using System.ComponentModel;
 using System.Windows;

@@ -1,5 +1,5 @@
-// Written for this build from the behaviours that sync them with the wizard steps (signal step, diagnosis step, bit mask
-// step): the list controls of the drives UI's wizard steps, which report the user's selection.
+// The list controls of the drives UI's wizard steps, which report the user's selection; behaviours sync them with the
+// wizard steps (signal step, diagnosis step, bit mask step).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

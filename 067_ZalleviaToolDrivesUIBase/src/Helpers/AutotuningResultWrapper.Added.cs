@@ -1,5 +1,5 @@
-// Written for this build from its caller (AutotuningResultPageViewModel wraps the autotuning result the logic publishes,
-// draws its frequency and phase response and exports it): the chart view of an autotuning result.
+// The chart view of an autotuning result: AutotuningResultPageViewModel wraps the autotuning result the logic publishes,
+// draws its frequency and phase response and exports it.
 using System.Collections.Generic;
 using System.Linq;
 using SciChart.Charting.Model.DataSeries;

@@ -1,6 +1,6 @@
-// Written for this build from their callers (the extended process data pages list process channels, the configure trace
-// page lists trace channels; each list ends in an "add" row; the rows' template selectors tell the two apart; the pages
-// listen to a row's delete events and remove its channel): the rows of the process channel and trace channel tables.
+// The rows of the process channel and trace channel tables: the extended process data pages list process channels, the
+// configure trace page lists trace channels; each list ends in an "add" row; the rows' template selectors tell the two
+// apart; the pages listen to a row's delete events and remove its channel.
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,5 @@
-// Written for this build from its callers (BasePageViewModel creates it for properties of its type; the EtherNet/IP
-// interface page locks the address while DHCP is on): a tool parameter wrapper that the page locks and unlocks.
+// BasePageViewModel creates it for properties of its type; the EtherNet/IP interface page locks the address while DHCP
+// is on.
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Localisation;
 

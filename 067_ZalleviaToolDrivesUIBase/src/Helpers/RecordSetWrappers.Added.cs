@@ -1,7 +1,7 @@
-// Written for this build from their callers (the record table page and the execute record set page list a wrapper per
-// record set; the record set and transition wizards edit them; the record set list step picks one as a transition's
-// target; the row templates read the IRecordSetTemplateUser/IRecordTransitionTemplateUser contracts), on the pattern of
-// CamSetWrapper: a record set of the record table and its transitions.
+// A record set of the record table and its transitions, on the pattern of CamSetWrapper: the record table page and the
+// execute record set page list a wrapper per record set; the record set and transition wizards edit them; the record set
+// list step picks one as a transition's target; the row templates read the IRecordSetTemplateUser and
+// IRecordTransitionTemplateUser contracts.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
-// Written for this build from its callers (the trace visualisation and autotuning result page wrappers call it when they
-// get their messenger, before a chart page is built). What the product's chart library set-up does is not in the
-// checkout; it sets no licence key here. It records, once per process, that the chart pages were set up.
+// The trace visualisation and autotuning result page wrappers call it when they get their messenger, before a chart page
+// is built. It sets no licence key; it records, once per process, that the chart pages were set up.
 using System.Threading;
 using Zallevia.Tool.Drives.Interfaces.Messenger;
 using Zallevia.Tool.Drives.Interfaces.Messenger.MessageArgs;

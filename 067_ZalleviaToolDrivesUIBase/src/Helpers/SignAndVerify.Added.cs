@@ -1,5 +1,4 @@
-// Written for this build from its caller (the debug page's "make key pair" command): makes the RSA key pair that signed
-// files are signed and verified with.
+// Makes the RSA key pair that signed files are signed and verified with (the debug page's "make key pair" command).
 using System.IO;
 using System.Security.Cryptography;
 

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the wizards' parameter tree entries wrap their group's parameters in it; the
-// signal step lists, filters and sorts them): a read-only tool parameter wrapper offered for selection.
+// The wizards' parameter tree entries wrap their group's parameters in it; the signal step lists, filters and sorts them.
 using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Localisation;
 

@@ -1,6 +1,6 @@
-// Written for this build from its callers (the compare dialog lists a wrapper per parameter whose project and device values
-// differ, and per parameter the firmware does not have; the compare header groups them; the template selector picks the
-// value template by the parameter's value type): a parameter as the project and the device hold it.
+// The compare dialog lists a wrapper per parameter whose project and device values differ, and per parameter the
+// firmware does not have; the compare header groups them; the template selector picks the value template by the
+// parameter's value type.
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

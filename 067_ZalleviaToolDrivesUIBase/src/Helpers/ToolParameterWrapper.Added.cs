@@ -1,6 +1,6 @@
-// Written for this build from its callers (the page view models, dialogs, wizards and parameter lists of 067, 055 and 063)
-// and from its base ToolParameterWrapperBase and the IToolParameterWrapper contract: the bindable wrapper of one tool
-// parameter, built on the pattern of ParameterValueBaseWrapper.
+// The bindable wrapper of one tool parameter (on its base ToolParameterWrapperBase and the IToolParameterWrapper
+// contract, on the pattern of ParameterValueBaseWrapper), used by the page view models, dialogs, wizards and parameter
+// lists of 067, 055 and 063.
 using System;
 using System.Collections;
 using System.Collections.Generic;

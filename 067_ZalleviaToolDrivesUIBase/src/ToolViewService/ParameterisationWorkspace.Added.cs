@@ -1,6 +1,6 @@
-// Written for this build from its callers (the CMMT-AS parameterisation workspace, 055, derives from it), after the
-// diagnosis and control workspaces beside it: the parameterisation workspace, its parameter pages sidebar and the
-// fieldbus pages that follow the drive configuration's fieldbus.
+// The parameterisation workspace, its parameter pages sidebar and the fieldbus pages that follow the drive
+// configuration's fieldbus, like the diagnosis and control workspaces beside it; the CMMT-AS parameterisation workspace
+// (055) derives from it.
 using Zallevia.SuiteUI.PlugInSide.ToolView;
 using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.Interfaces.Logic.DriveComponents;

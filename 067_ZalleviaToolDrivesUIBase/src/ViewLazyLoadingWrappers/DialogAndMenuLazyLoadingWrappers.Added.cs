@@ -1,7 +1,7 @@
-// Written for this build from their callers (the tool user interfaces create a wrapper per dialog and per tool context
-// menu - DrivesUserInterface of this part, CmmtAsUserInterface of 055 - initialise it with the logic, messenger and host
-// services and show the dialog through the host's dialog service; the view provider service hands the suite their views):
-// the lazily created dialogs and tool context menus of a drives tool.
+// The lazily created dialogs and tool context menus of a drives tool. The tool user interfaces (DrivesUserInterface of
+// this part, CmmtAsUserInterface of 055) create a wrapper per dialog and per tool context menu, initialise it with the
+// logic, messenger and host services and show the dialog through the host's dialog service; the view provider service
+// hands the suite their views.
 using System;
 using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteUI.Contract.Dialog;

@@ -1,6 +1,6 @@
-// Written for this build from their callers (the tool user interfaces create a wrapper per page - DrivesUserInterface of
-// this part, CmmtAsUserInterface of 055 - and initialise it with the logic, messenger and host services; the view provider
-// service hands the suite the page and its menu; the workspaces link them): the lazily created pages of a drives tool.
+// The lazily created pages of a drives tool. The tool user interfaces (DrivesUserInterface of this part,
+// CmmtAsUserInterface of 055) create a wrapper per page and initialise it with the logic, messenger and host services;
+// the view provider service hands the suite the page and its menu; the workspaces link them.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -232,7 +232,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
 
         /// <summary>
         /// Whether the page shows its parameter list; a page that draws its own view (notch filter, drive
-        /// configuration) hides it. Written for this build from those pages.
+        /// configuration) hides it.
         /// </summary>
         public bool ShowListView
         {

@@ -1,5 +1,5 @@
-// Written for this build from the wizards derived from it (cam set, closed loop set, friction, record set, transition,
-// trace channel and trigger, process channel, rename wizards of this folder): the base of the drives UI's popup wizards.
+// The base of the drives UI's popup wizards (cam set, closed loop set, friction, record set, transition, trace channel and
+// trigger, process channel, rename wizards of this folder).
 using Zallevia.Tool.CommonUIComponents.PopupWizard.Wizards;
 using Zallevia.Tool.Drives.Localisation;
 

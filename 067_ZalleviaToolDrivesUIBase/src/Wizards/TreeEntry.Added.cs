@@ -1,6 +1,5 @@
-// Written for this build from its callers (the trace channel, trigger, process channel, record set and transition wizards
-// build it from the logic's parameter group tree; the tree step and the signal step show it): one group of the parameter
-// tree in a wizard.
+// One group of the parameter tree in a wizard: the trace channel, trigger, process channel, record set and transition
+// wizards build it from the logic's parameter group tree; the tree step and the signal step show it.
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;

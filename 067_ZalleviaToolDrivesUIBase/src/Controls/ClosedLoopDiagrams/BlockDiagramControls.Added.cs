@@ -1,6 +1,6 @@
-// Written for this build from their callers (the feed forward control diagram places a block per parameter in its XAML,
+// The blocks of the closed loop diagrams: the feed forward control diagram places a block per parameter in its XAML,
 // anchors the friction wizard at the friction block's highlight border and runs its command with the name of a clicked
-// block): the blocks of the closed loop diagrams.
+// block.
 using System;
 using System.Windows;
 using System.Windows.Controls;

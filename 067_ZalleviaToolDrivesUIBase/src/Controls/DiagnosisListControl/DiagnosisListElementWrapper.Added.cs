@@ -1,5 +1,5 @@
-// Written for this build from its callers (the trace trigger wizard lists the device's diagnosis messages in it; the
-// diagnosis management page reads the definition and data of its rows): one diagnosis message in a list.
+// The trace trigger wizard lists the device's diagnosis messages in it; the diagnosis management page reads the
+// definition and data of its rows.
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

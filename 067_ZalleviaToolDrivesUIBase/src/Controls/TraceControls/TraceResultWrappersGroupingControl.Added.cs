@@ -1,5 +1,5 @@
-// Written for this build from its caller (the list items' MouseDoubleClick setter in TraceResultWrappersGroupingControl.xaml):
-// a double-click on a row opens or closes it, as the expand and collapse commands do for all rows.
+// The list items' MouseDoubleClick setter in TraceResultWrappersGroupingControl.xaml: a double-click on a row opens or
+// closes it, as the expand and collapse commands do for all rows.
 using System.Windows.Controls;
 using System.Windows.Input;
 using Zallevia.Tool.Drives.UIBase.Helpers.Trace;

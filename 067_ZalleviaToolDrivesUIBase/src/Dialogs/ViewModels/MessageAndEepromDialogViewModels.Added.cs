@@ -1,7 +1,7 @@
-// Written for this build from their callers (DrivesUserInterface shows the EEPROM comparison dialogs through
-// GenericDialogLazyLoadingWrapper and fills them with InitialiseValues, then reads the answer from Finished;
-// AdditionalInformationMessageBoxOneTimeDialogLazyLoadingWrapper fills its dialog with InitialiseData): the view models
-// of the message box with additional text and of the two EEPROM comparison dialogs.
+// The view models of the message box with additional text and of the two EEPROM comparison dialogs.
+// DrivesUserInterface shows the EEPROM comparison dialogs through GenericDialogLazyLoadingWrapper and fills them with
+// InitialiseValues, then reads the answer from Finished; AdditionalInformationMessageBoxOneTimeDialogLazyLoadingWrapper
+// fills its dialog with InitialiseData.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

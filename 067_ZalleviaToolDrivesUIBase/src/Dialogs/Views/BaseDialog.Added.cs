@@ -1,6 +1,5 @@
-// Written for this build from its callers (the dialog lazy-loading wrappers create the tool's dialog views - password,
-// compare, additional information - and read their view model; the view provider hands the view to the host): the base of
-// the drives tool's dialog views.
+// The base of the drives tool's dialog views: the dialog lazy-loading wrappers create the tool's dialog views
+// (password, compare, additional information) and read their view model; the view provider hands the view to the host.
 using Zallevia.Theme;
 using Zallevia.Tool.Drives.Interfaces.UserInterface;
 

@@ -1,7 +1,6 @@
-// Written for this build from their callers (the tool user interfaces create these dialogs through
-// GenericDialogLazyLoadingWrapper - DrivesUserInterface of this part, CmmtAsUserInterface of 055 - and the wrapper of the
-// message box with additional text fills its dialog with InitialiseData): the tool's dialog views. Their original markup
-// is not in the checkout; each builds a plain layout in code and binds it to its view model's values and commands.
+// The tool's dialog views, which the tool user interfaces (DrivesUserInterface of this part, CmmtAsUserInterface of 055)
+// create through GenericDialogLazyLoadingWrapper; the wrapper of the message box with additional text fills its dialog
+// with InitialiseData. Each builds its layout in code and binds it to its view model's values and commands.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;

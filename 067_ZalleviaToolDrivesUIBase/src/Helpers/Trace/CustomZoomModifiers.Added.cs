@@ -1,6 +1,6 @@
-// Written for this build from their callers (the autotuning result and time measurement charts place them in XAML beside
-// the custom mouse wheel zoom modifier and the custom viewport manager of this folder): pan and rubber band zoom that
-// leave the fitted zoom modes, as the custom mouse wheel zoom does.
+// Pan and rubber band zoom that leave the fitted zoom modes, as the custom mouse wheel zoom does; the autotuning result
+// and time measurement charts place them in XAML beside the custom mouse wheel zoom modifier and the custom viewport
+// manager of this folder.
 using SciChart.Charting.ChartModifiers;
 using SciChart.Core.Utility.Mouse;
 

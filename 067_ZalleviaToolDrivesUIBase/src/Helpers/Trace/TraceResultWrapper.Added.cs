@@ -1,7 +1,6 @@
-// Written for this build from its callers (the trace visualisation page lists a wrapper per trace recording and shows the
-// selected one in its chart; the channel and trigger wrappers of this folder are its content items and raise their axis
-// and remove requests to it; the grouping control and the multi-select behaviours expand, focus and select it; the
-// over-plot wrapper derives from it): one trace recording with its channels, triggers, chart series, axes and annotations.
+// The trace visualisation page lists a wrapper per trace recording and shows the selected one in its chart; the channel
+// and trigger wrappers of this folder are its content items and raise their axis and remove requests to it; the grouping
+// control and the multi-select behaviours expand, focus and select it; the over-plot wrapper derives from it.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,7 +1,6 @@
-// Written for this build from its callers (the manual movements page names it as its view model; the CMMT-AS page of 055
-// and the designer model derive from it and supply the drive's parameters, enum entries and method addresses, the brake
-// state rules and the closed loop set rows) and from the logic's movement operations (LogicBase, 066): the page that moves
-// the axis by hand.
+// The page that moves the axis by hand, on the logic's movement operations (LogicBase, 066). The manual movements page
+// names it as its view model; the CMMT-AS page of 055 and the designer model derive from it and supply the drive's
+// parameters, enum entries and method addresses, the brake state rules and the closed loop set rows.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,6 +1,5 @@
-// Written for this build from its callers (the method list page lists an entry per device method with the page's execute
-// command; its execute handler reads the method definition and the entry's input values): a device method with its input
-// values and the command that runs it.
+// The method list page lists an entry per device method with the page's execute command; its execute handler reads the
+// method definition and the entry's input values.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
-// Written for this build from their callers (the optional device XML and communication debug pages name them as their
-// view models; the CMMT-AS pages of 055 and the designer models derive from them, the communication page's supplying the
-// parameters it reads), after the optional translation CSV page (OptionalTranslationCsvPageViewModel): debug pages of the
-// drives tool.
+// Debug pages of the drives tool, like the optional translation CSV page (OptionalTranslationCsvPageViewModel). The
+// optional device XML and communication debug pages name them as their view models; the CMMT-AS pages of 055 and the
+// designer models derive from them, the communication page's supplying the parameters it reads.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

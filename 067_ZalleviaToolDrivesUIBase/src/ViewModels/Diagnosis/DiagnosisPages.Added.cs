@@ -1,6 +1,6 @@
-// Written for this build from their callers (the diagnosis list, diagnosis memory and device state pages name them as
-// their view models; the CMMT-AS pages of 055 and the designer models derive from them and supply the method addresses of
-// their commands) and from the logic's diagnosis operations (LogicBase, 066): the diagnosis pages of the drives tool.
+// The diagnosis pages of the drives tool, on the logic's diagnosis operations (LogicBase, 066). The diagnosis list,
+// diagnosis memory and device state pages name them as their view models; the CMMT-AS pages of 055 and the designer
+// models derive from them and supply the method addresses of their commands.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

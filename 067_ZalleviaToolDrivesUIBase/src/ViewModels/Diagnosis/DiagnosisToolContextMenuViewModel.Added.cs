@@ -1,7 +1,7 @@
-// Written for this build from its callers (the diagnosis workspace's tool context menu names it as its view model; the
-// CMMT-AS menu of 055 and the designer model derive from it and supply the trace status parameter, its idle entry and the
-// method addresses), after the control workspace's menu (ControlToolContextMenuViewModel): the diagnosis ribbon, which
-// starts a trace on the device besides the common drive commands.
+// The diagnosis ribbon, which starts a trace on the device besides the common drive commands, like the control
+// workspace's menu (ControlToolContextMenuViewModel). The diagnosis workspace's tool context menu names it as its view
+// model; the CMMT-AS menu of 055 and the designer model derive from it and supply the trace status parameter, its idle
+// entry and the method addresses.
 using System.Collections.Generic;
 using System.ComponentModel;
 using Zallevia.Tool.CommonUIComponents.Helpers;

@@ -1,7 +1,7 @@
-// Written for this build from its callers (the closed loop page names it as its view model; CmmtAsClosedLoopPageViewModel
-// of 055 and the designer model derive from it and supply the controller parameters, the links of the diagram and the
-// closed loop set rows) and from the logic it drives (IElectricDriveLogic.CalculateClosedLoop, the closed loop table of
-// LogicBase, 066): the page of the position, velocity and current controllers.
+// The page of the position, velocity and current controllers, on the logic it drives (IElectricDriveLogic.
+// CalculateClosedLoop, the closed loop table of LogicBase, 066). The closed loop page names it as its view model;
+// CmmtAsClosedLoopPageViewModel of 055 and the designer model derive from it and supply the controller parameters, the
+// links of the diagram and the closed loop set rows.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

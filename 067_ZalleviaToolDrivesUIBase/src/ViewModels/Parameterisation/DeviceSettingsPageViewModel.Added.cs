@@ -1,5 +1,5 @@
-// Written for this build from its callers (the first-setup device settings page of the drive configurator, 063, shows it;
-// the CMMT-AS tool, 055, names the device's parameters and firmware download method in it): the device settings page.
+// The device settings page: the first-setup device settings page of the drive configurator (063) shows it; the CMMT-AS
+// tool (055) names the device's parameters and firmware download method in it.
 using Zallevia.Tool.Drives.UIBase.Helpers;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 

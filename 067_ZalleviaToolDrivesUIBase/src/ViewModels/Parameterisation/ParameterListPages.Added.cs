@@ -1,7 +1,6 @@
-// Written for this build from their callers (the direct mode, custom, and the CMMT-AS motor, encoder interface and
-// monitoring functions pages name them as their view models; the designer
-// models derive from them with nothing of their own), after the common parameters page (CommonParametersPageViewModel):
-// pages that list the parameters of their parameter group.
+// Pages that list the parameters of their parameter group, like the common parameters page
+// (CommonParametersPageViewModel): the direct mode, custom, and the CMMT-AS motor, encoder interface and monitoring
+// functions pages name them as their view models; the designer models derive from them with nothing of their own.
 using Zallevia.Tool.Drives.Interfaces.UserInterface;
 
 namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation

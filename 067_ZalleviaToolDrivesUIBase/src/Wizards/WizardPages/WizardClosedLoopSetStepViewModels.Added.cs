@@ -1,5 +1,5 @@
-// Written for this build from their callers (the closed loop set wizards of this part: one edits a closed loop set's
-// parameters, the other copies a set into the active parameters; each is given the set's wrapper and applies on "apply").
+// The steps of the closed loop set wizards of this part: one edits a closed loop set's parameters, the other copies a
+// set into the active parameters; each is given the set's wrapper and applies on "apply".
 using System;
 using Zallevia.Tool.CommonUIComponents.PopupWizard.WizardPages;
 using Zallevia.Tool.Drives.Interfaces.Logic;

@@ -1,5 +1,5 @@
-// Written for this build from its callers (the trace trigger wizard's diagnosis step; the behaviour that syncs its
-// selection with the diagnosis list control): a wizard step that offers the device's diagnosis messages to choose one.
+// A wizard step that offers the device's diagnosis messages to choose one (the trace trigger wizard's diagnosis step); a
+// behaviour syncs its selection with the diagnosis list control.
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;

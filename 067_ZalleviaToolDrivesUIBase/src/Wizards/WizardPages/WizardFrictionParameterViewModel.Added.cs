@@ -1,6 +1,6 @@
-// Written for this build from its callers (the friction wizard creates the tool's step, e.g. the CMMT-AS one of 055, which
-// names the first velocity and torque entry of the friction characteristic and the "device configured" parameter, gives
-// it the logic and applies it): the step that edits the friction characteristic.
+// The step that edits the friction characteristic. The friction wizard creates the tool's step (e.g. the CMMT-AS one of
+// 055, which names the first velocity and torque entry of the friction characteristic and the "device configured"
+// parameter), gives it the logic and applies it.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;

@@ -1,5 +1,5 @@
-// Written for their callers (the record set wizard edits the method and association values of a record set in the one,
-// the transition wizard the transition's values and time in the other): wizard steps that edit a list of values.
+// Wizard steps that edit a list of values: the record set wizard edits the method and association values of a record
+// set in the one, the transition wizard the transition's values and time in the other.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;

@@ -1,5 +1,4 @@
-// Written for this build from its caller (VarContainer's factory builds it for a method variable with an enum
-// definition): holds one enum variable of a device method, in the form of the other typed var containers beside it.
+// VarContainer's factory builds it for a method variable with an enum definition.
 using System.Linq;
 
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;

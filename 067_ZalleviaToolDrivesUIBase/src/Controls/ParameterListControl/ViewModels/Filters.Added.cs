@@ -1,6 +1,6 @@
-// Written for this build from their callers (the parameter list pages' filter list, the filter controls of this folder,
-// the signal step of the wizards) and beside the name and adorner filters of this folder: the base of the list filters and
-// the id, value and unit filters.
+// The base of the list filters and the id, value and unit filters, beside the name and adorner filters of this folder
+// (the parameter list pages' filter list, the filter controls of this folder and the signal step of the wizards use
+// them).
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Written for this build from its callers (the parameterisation pages place it in their XAML as ExpertsListControlView and
-// refresh it after a filter was applied; the pages of 055 and 063 do the same): the list of a page's parameters.
+// The list of a page's parameters: the parameterisation pages place it in their XAML as ExpertsListControlView and
+// refresh it after a filter was applied (the pages of 055 and 063 do the same).
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;

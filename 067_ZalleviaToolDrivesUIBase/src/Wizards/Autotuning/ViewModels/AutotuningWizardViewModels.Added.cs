@@ -1,8 +1,8 @@
-// Written for this build from their callers (the autotuning wizard and its pages name them as their view models;
-// CmmtAsAutotuningWizardViewModel and CmmtAsResultsAutotuningPageViewModel of 055 and the designer models derive from them
-// and supply the drive's parameters, status enum entries and method addresses) and from the logic's autotuning operations
-// (LogicBase, 066: ExecuteAutotuningAlgorithm, ExecuteAutotuningTestRun, AssignAutotuningParameters, RequestStopAsync;
-// IElectricDriveLogic.CalculateClosedLoop for the start values): the autotuning wizard.
+// The autotuning wizard, on the logic's autotuning operations (LogicBase, 066: ExecuteAutotuningAlgorithm,
+// ExecuteAutotuningTestRun, AssignAutotuningParameters, RequestStopAsync; IElectricDriveLogic.CalculateClosedLoop for the
+// start values). The autotuning wizard and its pages name them as their view models; CmmtAsAutotuningWizardViewModel and
+// CmmtAsResultsAutotuningPageViewModel of 055 and the designer models derive from them and supply the drive's parameters,
+// status enum entries and method addresses.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
