@@ -13,7 +13,7 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
         Aborted,
         Failed,
         Continued,
-        // Name the drives jobs (061) end a failed job with; written for this build.
+        // Name the drives jobs (061) end a failed job with.
         Error = Failed,
     }
 

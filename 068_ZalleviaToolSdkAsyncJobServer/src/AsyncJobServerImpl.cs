@@ -15,7 +15,7 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
         Suspended,
         Adjusting,
         Shutdown,
-        // Name the drives client (061) reads a shut-down server under; written for this build.
+        // Name the drives client (061) reads a shut-down server under.
         Stopped = Shutdown,
     }
 

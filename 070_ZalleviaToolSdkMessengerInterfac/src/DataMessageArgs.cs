@@ -14,7 +14,7 @@ namespace Zallevia.Tool.Sdk.Messenger.Interfaces
     /// </typeparam>
     public class DataMessageArgs<TData> : MessageArgs
     {
-        /// <summary>The form the drives logic calls with the data only (written for this build).</summary>
+        /// <summary>The form the drives logic calls with the data only.</summary>
         public DataMessageArgs(TData data)
             : this(data, default(LoggingLevel), null)
         {

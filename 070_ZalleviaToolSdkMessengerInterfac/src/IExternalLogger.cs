@@ -1,8 +1,7 @@
 namespace Zallevia.Tool.Sdk.Messenger
 {
-    // Declared nowhere in the checkout; written from the calls in Messenger.cs and from the
-    // implementing loggers of the tools (e.g. Zallevia.Tool.Drives.ExternalLogger). It stands beside IMessenger,
-    // whose Logger the drives parts log through; its namespace stays that of the messenger.
+    // Messenger.cs calls it; the tools implement it (e.g. Zallevia.Tool.Drives.ExternalLogger). It stands beside
+    // IMessenger, whose Logger the drives parts log through; its namespace stays that of the messenger.
 
     /// <summary>
     /// The host's logger that the messenger forwards its log items to.

@@ -4,8 +4,8 @@ using System.Runtime.CompilerServices;
 
 namespace Zallevia.Tool.Sdk.Messenger.Interfaces
 {
-    // Declared nowhere in the checkout; written from the members of Zallevia.Tool.Sdk.Messenger.Messenger
-    // and from what the tools call on the messenger they get through INeedMessenger.
+    // The members of Zallevia.Tool.Sdk.Messenger.Messenger that the tools call on the messenger they get through
+    // INeedMessenger.
 
     /// <summary>
     /// The in-process message bus of a tool: handlers register per message type, senders send

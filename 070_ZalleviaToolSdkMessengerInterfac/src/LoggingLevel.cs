@@ -37,7 +37,7 @@ namespace Zallevia.Tool.Sdk.Messenger.Interfaces
         /// <para>None</para>
         /// </summary>
         None = 5,
-        // Names the drives parts (059-067) log under, on the levels the messenger knows; written for this build.
+        // Names the drives parts (059-067) log under, on the levels the messenger knows.
         Debug = Default,
         Level_0 = Default,
         DEBUG = Default,

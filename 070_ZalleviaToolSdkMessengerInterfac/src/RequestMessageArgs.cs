@@ -40,8 +40,8 @@ namespace Zallevia.Tool.Sdk.Messenger.Interfaces
         /// <para>Deutsch: </para>
         /// <para>Die Logginginformation für die Logginginformation. Kann null sein.</para>
         /// </param>
-        /// <summary>The form the drives parts call: the answer method and, if given, the dialog title as logging text
-        /// (written for this build).</summary>
+        /// <summary>The form the drives parts call: the answer method and, if given, the dialog title as logging
+        /// text.</summary>
         public RequestMessageArgs(Action<TReturnType> answerMethod, string dialogTitle = null)
             : this(answerMethod, default(LoggingLevel), dialogTitle)
         {

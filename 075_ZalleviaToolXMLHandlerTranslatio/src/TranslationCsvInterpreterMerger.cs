@@ -1,7 +1,7 @@
-// Written for this build from its callers (the drives data model, 062): the merger of the device-file translation tables
-// the way DeviceXmlInterpreterMerger merges the device files: a default table (from the tool), a firmware table (from the
-// device) and an optional one (loaded by the user); an item of a later table replaces the item with the same identifier of
-// an earlier one (optional over firmware over default).
+// The merger of the device-file translation tables for the drives data model (062), the way DeviceXmlInterpreterMerger
+// merges the device files: a default table (from the tool), a firmware table (from the device) and an optional one
+// (loaded by the user); an item of a later table replaces the item with the same identifier of an earlier one (optional
+// over firmware over default).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,7 +8,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter
         ProjectData = 0,
         OnlineData = 1,
         SavedData = 2,
-        // The names the drives parts (062 and up) give the same trees; written for this build.
+        // The names the drives parts (062 and up) give the same trees.
         Project = ProjectData,
         RamData = ProjectData,
         Online = OnlineData,

@@ -7,8 +7,8 @@ using System.Runtime.CompilerServices;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces;
 
-// Written for the build of the XML handler parts, moved here from 078 (XMLInterpreterBase) for the drives parts, which name it
-// Zallevia.Tool.XMLHandler.XMLInterpreter.Data.ParameterInfo<T>: the device interpreters of this assembly create it.
+// The drives parts name it Zallevia.Tool.XMLHandler.XMLInterpreter.Data.ParameterInfo<T>; the device interpreters of this
+// assembly create it.
 namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Data
 {
     /// <summary>

@@ -3,8 +3,7 @@ using System.Xml.Serialization;
 
 namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
 {
-    // Description classes of this schema version that the first commit lacks, in the shape the
-    // readers use (same layout as the XSD 0.10 classes).
+    // Description classes of this schema version in the shape the readers use (same layout as the XSD 0.10 classes).
 
     [GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -2,8 +2,8 @@ using System.Xml.Serialization;
 
 namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
 {
-    // Description classes of XSD 0.10 that the readers use (XmlSerializer shape of the
-    // schema's AssociationList and DataList entries); the first commit lacks them.
+    // Description classes of XSD 0.10 that the readers use (XmlSerializer shape of the schema's AssociationList and
+    // DataList entries).
 
     /// <summary>
     /// One association of the device file: its id, name and tree of key/value nodes.

@@ -161,7 +161,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
 
         public int Index { get; }
 
-        // The value of the entry as the bit mask the drives logic compares user units with (written for this build).
+        // The value of the entry as the bit mask the drives logic compares user units with.
         public int BitMask => Index;
 
         public string Name { get; private set; }

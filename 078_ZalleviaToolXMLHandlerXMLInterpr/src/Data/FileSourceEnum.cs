@@ -11,7 +11,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         DefaultDevice = Default,
         OptionalDeviceXml = Optional,
         FirmwareDevice = Firmware,
-        // The names the drives data model (062) gives the three device files; written for this build.
+        // The names the drives data model (062) gives the three device files.
         FileFromFundation = Default,
         FileFromOptional = Optional,
         FileFromDevice = Firmware,

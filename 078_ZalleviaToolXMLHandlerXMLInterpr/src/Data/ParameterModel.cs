@@ -56,7 +56,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data
         public uint Id { get; }
         public uint Instance { get; }
 
-        // The names the drives trace manager (066) reads them by; written for this build.
+        // The names the drives trace manager (066) reads them by.
         public uint AxisId => Axis;
         public uint Indexer => Instance;
 

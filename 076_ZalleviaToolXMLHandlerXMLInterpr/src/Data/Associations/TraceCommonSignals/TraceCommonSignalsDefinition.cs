@@ -29,7 +29,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations.TraceCommonS
 
         public List<uint> OriginalDataIds { get; }
 
-        // The name the drives logic shows as the group of the common trace signals (written for this build).
+        // The name the drives logic shows as the group of the common trace signals.
         public string CategoryName => Name;
 
         public override string Name => _nameTranslationItem?.Value ?? XmlName ?? TraceSignalCommonListDescriptionInterpreterBase.AssociationName;
