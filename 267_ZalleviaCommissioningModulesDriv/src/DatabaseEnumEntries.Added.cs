@@ -1,5 +1,5 @@
-// Written for this build from its callers (IAxis, IClutch, IDriveSystemRepository), the same as in Zallevia.Drives.Configuration.Contract (014),
-// of which this contract is a copy: the database enum table entries the contract names and the first commit does not declare.
+// The database enum table entries the contract names (IAxis, IClutch, IDriveSystemRepository use them), the same as in
+// Zallevia.Drives.Configuration.Contract (014), of which this contract is a copy.
 namespace Zallevia.Commissioning.Modules.Drives.Configuration.Interfaces
 {
     /// <summary>Force transfer principle of an axis (table entry; Id as in ForceTransferPrincipleEnum).</summary>

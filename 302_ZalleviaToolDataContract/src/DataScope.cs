@@ -25,7 +25,7 @@ namespace Zallevia.ToolData.Contract
         Project = Component,
         SystemData = Tool,
         Settings = Global,
-        // Written for this build: values the suite core (171) uses.
+        // Values the suite core (171) uses; their numbers are chosen because no file names them.
         SuiteComponent,
         ToolSuite,
     }

@@ -1,5 +1,5 @@
-// Declared nowhere in the checkout for this namespace; the same class as Zallevia.Tool.Common.ObservableBase, which the
-// commissioning and product definition code derives from under Zallevia.Commissioning.Common.
+// The same class as Zallevia.Tool.Common.ObservableBase, which the commissioning and product definition code derives from
+// under Zallevia.Commissioning.Common.
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

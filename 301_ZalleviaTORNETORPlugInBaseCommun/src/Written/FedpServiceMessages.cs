@@ -1,6 +1,6 @@
-// Written for this build from their callers (the rules of FedpRuleSet create them and read their answers; the FEDP method
-// 136 takes uploaded file data from IFileUploadMessage): the first commit holds the message base class, the header layout
-// and the parameter messages, which these follow (14-byte header, little-endian data after it).
+// The FEDP service messages: the rules of FedpRuleSet create them and read their answers; the FEDP method 136 takes
+// uploaded file data from IFileUploadMessage. They follow the message base class, the header layout and the parameter
+// messages (14-byte header, little-endian data after it).
 using System;
 using System.IO;
 

@@ -1,5 +1,5 @@
-// Written for this build from its caller (the FEDP method 136 reads the data length of an answer from its header before
-// the rest of the answer arrives): the first commit holds no declaration. The layout is the one Message.ParseHeader reads.
+// The FEDP method 136 reads the data length of an answer from its header before the rest of the answer arrives. The
+// layout is the one Message.ParseHeader reads.
 using System;
 using System.IO;
 

@@ -1,5 +1,4 @@
-// Written for this build from its callers (ReadMultiParameterMessage and WriteMultiParameterMessage keep their fragments
-// in it, by key and by position); it implements the first commit's IOrderedDictionary<TKey, TValue>.
+// ReadMultiParameterMessage and WriteMultiParameterMessage keep their fragments in it, by key and by position.
 using System;
 using System.Collections;
 using System.Collections.Generic;

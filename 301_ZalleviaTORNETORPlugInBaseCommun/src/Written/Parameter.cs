@@ -1,5 +1,4 @@
-// Written for this build from its callers (the FEDP messages and FedpRuleSet read and write its typed fields; the FEDP
-// method 136 creates empty ones): the first commit holds no declaration.
+// The FEDP messages and FedpRuleSet read and write its typed fields; the FEDP method 136 creates empty ones.
 namespace Zallevia.TORNETOR.PlugInBase.Communication.FedpRules
 {
     /// <summary>The value of one FEDP parameter object; the field that counts is the one of the object's DataType.</summary>

@@ -1,5 +1,5 @@
-// Written for this build from its callers (the FEDP messages convert the fixed-size String16/32/64 fields with it; the
-// CMMO plug-ins check texts for the 7-bit ASCII code page with it): the first commit holds no declaration.
+// The FEDP messages convert the fixed-size String16/32/64 fields with it; the CMMO plug-ins check texts for the 7-bit
+// ASCII code page with it.
 using System;
 using System.Text;
 

@@ -1,7 +1,7 @@
-// Written for this build from its callers (FedpRuleSet.WriteParameter builds it from a WriteParameterFragment and reads
-// each object's return code back; the FEDP method 136 merges, exports and sends it): the first commit holds the read
-// counterpart (ReadMultiParameterMessage, ReadParameterFragment), which this follows: the request carries the object
-// count and per object index, subindex, data type and value; the answer per object index, subindex and return code.
+// FedpRuleSet.WriteParameter builds it from a WriteParameterFragment and reads each object's return code back; the FEDP
+// method 136 merges, exports and sends it. It follows its read counterpart (ReadMultiParameterMessage,
+// ReadParameterFragment): the request carries the object count and per object index, subindex, data type and value; the
+// answer per object index, subindex and return code.
 using System;
 using System.Globalization;
 using System.IO;

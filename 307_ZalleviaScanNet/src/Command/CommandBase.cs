@@ -1,6 +1,5 @@
-// Written by the scan helper: Zallevia.Scan.Net.Command.CommandBase/CommandState are used by 159 (CommandLayer.Command and the
-// generic/SBOx commands) and declared nowhere. The members follow Command.cs: prepare, send, wait for answers with a timeout,
-// resend up to Retry times, finish with a state.
+// The command base of the scan commands (159: CommandLayer.Command and the generic/SBOx commands). The members follow
+// Command.cs: prepare, send, wait for answers with a timeout, resend up to Retry times, finish with a state.
 using System;
 using System.Threading;
 

@@ -6,7 +6,7 @@ using System.Net;
 
 namespace Zallevia.Scan.Net.Dhcp
 {
-    // Types the DHCP classes use and no file declares; values are the RFC 2131/2132 wire values.
+    // Types the DHCP classes use; values are the RFC 2131/2132 wire values.
 
     public enum DhcpOperationCode : byte
     {

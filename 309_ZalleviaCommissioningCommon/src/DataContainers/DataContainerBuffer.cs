@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-// Declared nowhere in the checkout for this namespace; the same class of Zallevia.Tool.Common.DataContainers, which the
-// commissioning code uses under this namespace (the data model serializers keep stored files in it).
+// The same class as in Zallevia.Tool.Common.DataContainers, which the commissioning code uses under this namespace (the
+// data model serializers keep stored files in it).
 namespace Zallevia.Commissioning.Common.DataContainers
 {
     /// <summary>

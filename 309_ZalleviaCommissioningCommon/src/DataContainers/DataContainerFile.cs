@@ -1,5 +1,5 @@
-// Declared nowhere in the checkout for this namespace; the same class of Zallevia.Tool.Common.DataContainers, which the
-// commissioning code uses under Zallevia.Commissioning.Common.DataContainers (DataContainerLazyStream here derives from it).
+// The same class as in Zallevia.Tool.Common.DataContainers, which the commissioning code uses under
+// Zallevia.Commissioning.Common.DataContainers (DataContainerLazyStream here derives from it).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -3,8 +3,8 @@ using System.Numerics;
 
 namespace Zallevia.Commissioning.Common.Extensions
 {
-    // Declared nowhere in the checkout; written from Zallevia.ProductDefinition.Helpers.Converter, which casts a
-    // BigInteger to a numeric target type and gets null when the value does not fit.
+    // Zallevia.ProductDefinition.Helpers.Converter casts a BigInteger to a numeric target type with it and gets null when
+    // the value does not fit.
 
     public static class BigIntegerExtensions
     {

@@ -2,8 +2,7 @@ using System.Collections;
 
 namespace Zallevia.Commissioning.Common.Extensions
 {
-    // Declared nowhere in the checkout for this namespace; written after the same-named class of
-    // Zallevia.Tool.Common.Extensions, with the members the commissioning code calls.
+    // After the same-named class of Zallevia.Tool.Common.Extensions, with the members the commissioning code calls.
 
     /// <summary>
     /// Some useful extensions for the bit array.
@@ -43,8 +42,8 @@ namespace Zallevia.Commissioning.Common.Extensions
             return bitArray;
         }
 
-        // Written for this build (the IO-Link process data, 041, shifts a value to its offset): the counterpart of
-        // ShiftRight, as the tool library's BitArrayExtensions (056) has it.
+        // The counterpart of ShiftRight, as the tool library's BitArrayExtensions (056) has it; the IO-Link process data
+        // (041) shifts a value to its offset with it.
         public static BitArray ShiftLeft(this BitArray bitArray, int count)
         {
             for (var i = 0; i < count; i++)

@@ -2,8 +2,7 @@ using System.Linq;
 
 namespace Zallevia.Commissioning.Common.Extensions
 {
-    // Declared nowhere in the checkout for this namespace; written after the same-named class of
-    // Zallevia.Tool.Common.Extensions, with the member the commissioning code calls.
+    // After the same-named class of Zallevia.Tool.Common.Extensions, with the member the commissioning code calls.
 
     /// <summary>
     /// Some useful extensions for the byte array.

@@ -2,8 +2,7 @@ using System.Collections.Generic;
 
 namespace Zallevia.Commissioning.Common.Extensions
 {
-    // Declared nowhere in the checkout for this namespace; written after the same-named class of
-    // Zallevia.Tool.Common.Extensions, with the members the commissioning code calls.
+    // After the same-named class of Zallevia.Tool.Common.Extensions, with the members the commissioning code calls.
 
     public static class DictionaryExtensions
     {

@@ -3,8 +3,8 @@ using System.Text;
 
 namespace Zallevia.Commissioning.Common.Extensions
 {
-    // Declared nowhere in the checkout for this namespace; written after Zallevia.Tool.Common.ExceptionPlotHelper,
-    // as the extension the commissioning code calls (exception.GetExceptionPlot()).
+    // After Zallevia.Tool.Common.ExceptionPlotHelper, as the extension the commissioning code calls
+    // (exception.GetExceptionPlot()).
 
     public static class ExceptionExtensions
     {

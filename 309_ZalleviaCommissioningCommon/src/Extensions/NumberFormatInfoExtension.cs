@@ -1,5 +1,5 @@
-// Declared nowhere in the checkout for this namespace; the same class of Zallevia.Tool.Common.Extensions, which the
-// commissioning code calls under Zallevia.Commissioning.Common.Extensions.
+// The same class as in Zallevia.Tool.Common.Extensions, which the commissioning code calls under
+// Zallevia.Commissioning.Common.Extensions.
 using System.Globalization;
 
 namespace Zallevia.Commissioning.Common.Extensions

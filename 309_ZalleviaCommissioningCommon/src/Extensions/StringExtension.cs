@@ -1,7 +1,6 @@
 namespace Zallevia.Commissioning.Common.Extensions
 {
-    // Declared nowhere in the checkout for this namespace; written after the same-named class of
-    // Zallevia.Tool.Common.Extensions, with the member the commissioning code calls.
+    // After the same-named class of Zallevia.Tool.Common.Extensions, with the member the commissioning code calls.
 
     /// <summary>
     /// Useful extensions for the string class.

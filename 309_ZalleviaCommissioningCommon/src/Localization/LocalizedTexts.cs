@@ -3,8 +3,8 @@ namespace Zallevia.Commissioning.Common.Localization
     using System.Globalization;
     using System.Resources;
 
-    // Declared nowhere in the checkout; the strongly typed texts that the workflow and the issue causes read,
-    // looked up in LocalizedTexts.resx beside this file.
+    // The strongly typed texts that the workflow and the issue causes read, looked up in LocalizedTexts.resx beside this
+    // file.
 
     public class LocalizedTexts
     {

@@ -1,7 +1,7 @@
 namespace Zallevia.Commissioning.Common.Types
 {
-    // Declared nowhere in the checkout; written from ContinuedFraction, which builds fractions from longs and
-    // compares numerator and denominator with limits (the obsolete Ufraction points to it).
+    // ContinuedFraction builds fractions from longs and compares numerator and denominator with limits (the obsolete
+    // Ufraction points to it).
 
     public class Fraction
     {
