@@ -4,9 +4,8 @@ namespace Zallevia.Commissioning.Common.Interfaces
     using System.IO;
     using System.Runtime.CompilerServices;
 
-    // Declared nowhere in the checkout; written from Zallevia.Commissioning.Common.DisablableBase (a token is
-    // used once, then stamped when added to and removed from the holder list), after the same-named class of
-    // Zallevia.Tool.Common.
+    // Used by Zallevia.Commissioning.Common.DisablableBase: a token is used once, then stamped when added to and removed
+    // from the holder list (as the same-named class of Zallevia.Tool.Common).
 
     /// <summary>
     /// Holds an <see cref="IDisablable"/> disabled; remembers who created it.

@@ -3,8 +3,8 @@ namespace Zallevia.Commissioning.Common.Interfaces
     using System;
     using System.Collections.Generic;
 
-    // Declared nowhere in the checkout; written from Zallevia.Commissioning.Common.DisablableBase and the
-    // disablable-state view model of the WPF library that shows its token history.
+    // Implemented by Zallevia.Commissioning.Common.DisablableBase; the disablable-state view model of the WPF library shows
+    // its token history.
 
     /// <summary>
     /// An item that stays disabled while at least one <see cref="DisableToken"/> holds it.

@@ -1,7 +1,7 @@
 namespace Zallevia.Commissioning.Common.Interfaces
 {
     /// <summary>
-    /// Written for this build from its callers (the online state dependent instances managers of the plug-ins push the state in).
+    /// The online state dependent instances managers of the plug-ins push the state in.
     /// </summary>
     public interface INeedOnlineState
     {

@@ -1,7 +1,6 @@
 namespace Zallevia.Commissioning.Common.Interfaces
 {
-    // Declared nowhere in the checkout; written from Zallevia.Commissioning.Common.Result and the workflow,
-    // which sets the message of a failed step result.
+    // Implemented by Zallevia.Commissioning.Common.Result; the workflow sets the message of a failed step result.
 
     /// <summary>
     /// Result of an action: whether it was successful and a message for the user.

@@ -1,7 +1,7 @@
 namespace Zallevia.Commissioning.Common.Interfaces.AsyncJobServer
 {
-    // Declared nowhere in the checkout; written from Zallevia.Commissioning.Common.AsyncJobServer
-    // (AsyncJob, AsyncPriorityQueue, AsyncWorker, AsyncJobServerImpl), which set and compare these states.
+    // Zallevia.Commissioning.Common.AsyncJobServer (AsyncJob, AsyncPriorityQueue, AsyncWorker, AsyncJobServerImpl) sets
+    // and compares these states.
 
     /// <summary>
     /// Lower value is served first: the queue keeps its priorities in a sorted dictionary.

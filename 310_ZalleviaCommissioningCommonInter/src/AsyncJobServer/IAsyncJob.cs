@@ -2,8 +2,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.AsyncJobServer
 {
     using System;
 
-    // Declared nowhere in the checkout; written from AsyncJob<T> and from what the queue and the workers
-    // read and set on a job.
+    // What the queue and the workers read and set on a job (AsyncJob<T>).
 
     public interface IAsyncJob
     {

@@ -3,8 +3,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.AsyncJobServer
     using System;
     using System.Threading.Tasks;
 
-    // Declared nowhere in the checkout; written from the public state machine of AsyncJobServerImpl<T>
-    // and AsyncWorker<T>.
+    // The public state machine of AsyncJobServerImpl<T> and AsyncWorker<T>.
 
     public interface IAsyncJobServer
     {

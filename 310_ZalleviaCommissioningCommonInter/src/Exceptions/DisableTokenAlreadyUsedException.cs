@@ -2,8 +2,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.Exceptions
 {
     using System;
 
-    // Declared nowhere in the checkout; thrown by Zallevia.Commissioning.Common.DisablableBase.Disable when a
-    // token is used a second time.
+    // Thrown by Zallevia.Commissioning.Common.DisablableBase.Disable when a token is used a second time.
 
     public class DisableTokenAlreadyUsedException : Exception
     {

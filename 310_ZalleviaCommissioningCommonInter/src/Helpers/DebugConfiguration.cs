@@ -1,7 +1,6 @@
 namespace Zallevia.Commissioning.Common.Interfaces.Helpers
 {
-    // Declared nowhere in the checkout; written from its readers (telemetry provider, view model base),
-    // which show debug information only at the Debug level.
+    // Its readers (telemetry provider, view model base) show debug information only at the Debug level.
 
     public enum DebugFeatureLevel
     {

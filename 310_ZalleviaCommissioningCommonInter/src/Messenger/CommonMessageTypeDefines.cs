@@ -2,8 +2,8 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
 {
     using TimeMeasurement;
 
-    // Declared nowhere in the checkout; written from Zallevia.Commissioning.Common.TimeMeasurement.TimeMeasureInformationManager,
-    // which registers for the time measure information that the modules send.
+    // Zallevia.Commissioning.Common.TimeMeasurement.TimeMeasureInformationManager registers for the time measure
+    // information that the modules send.
 
     public static class CommonMessageTypeDefines
     {

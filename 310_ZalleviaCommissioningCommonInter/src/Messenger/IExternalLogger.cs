@@ -1,7 +1,7 @@
 namespace Zallevia.Commissioning.Common.Interfaces.Messenger
 {
-    // Declared nowhere in the checkout; written from the calls in Zallevia.Commissioning.Common.Messenger.Messenger
-    // (text with caller information) and from the callers that log a plain text through IMessenger.Logger.
+    // Zallevia.Commissioning.Common.Messenger.Messenger logs text with caller information through it; other callers log a
+    // plain text through IMessenger.Logger.
 
     public interface IExternalLogger
     {

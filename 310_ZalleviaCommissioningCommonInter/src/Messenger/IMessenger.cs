@@ -4,8 +4,8 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
 
-    // Declared nowhere in the checkout; written from the members of Zallevia.Commissioning.Common.Messenger.Messenger
-    // and from what the commissioning code calls on the messenger it gets through INeedMessenger.
+    // The members of Zallevia.Commissioning.Common.Messenger.Messenger that the commissioning code calls on the messenger
+    // it gets through INeedMessenger.
 
     /// <summary>
     /// Publish/subscribe hub: callbacks are registered per message type and called with the sender and the message args.

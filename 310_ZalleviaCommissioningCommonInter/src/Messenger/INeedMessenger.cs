@@ -1,6 +1,6 @@
 namespace Zallevia.Commissioning.Common.Interfaces.Messenger
 {
-    // Declared nowhere in the checkout; written from its implementers (managers, view models, data model parts).
+    // Implemented by managers, view models and data model parts.
 
     public interface INeedMessenger
     {

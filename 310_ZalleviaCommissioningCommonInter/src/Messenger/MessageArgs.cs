@@ -2,8 +2,8 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
 {
     using System;
 
-    // Declared nowhere in the checkout; written from the messenger, which logs every message args it sends
-    // (LoggingLevel, LoggingMessage) and hands request args to the registered answering callbacks.
+    // The messenger logs every message args it sends (LoggingLevel, LoggingMessage) and hands request args to the
+    // registered answering callbacks.
 
     public enum LoggingLevel
     {

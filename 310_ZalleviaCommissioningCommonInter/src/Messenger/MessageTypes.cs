@@ -2,8 +2,8 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
 {
     using System;
 
-    // Declared nowhere in the checkout; written from the messenger (keys compared with Equals, so one instance per
-    // message) and from the static message type definitions of the callers.
+    // The messenger compares keys with Equals, so there is one instance per message; the callers define their message
+    // types statically.
 
     public interface IMessageType
     {

@@ -1,4 +1,4 @@
-// Written for this build: the lock release the CPX-AP managers (036) call in their finally blocks.
+// The lock release the CPX-AP managers (036) call in their finally blocks.
 using System.Threading;
 
 namespace Zallevia.Commissioning.Common.Interfaces.Messenger

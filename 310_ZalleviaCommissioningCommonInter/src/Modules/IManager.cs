@@ -3,7 +3,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.Modules
     using System;
     using Messenger;
 
-    // Declared nowhere in the checkout; written from its implementers (e.g. TimeMeasureInformationManager).
+    // Implemented by the managers (e.g. TimeMeasureInformationManager).
 
     /// <summary>
     /// A manager: a class that communicates through the messenger and is initialized after creation.

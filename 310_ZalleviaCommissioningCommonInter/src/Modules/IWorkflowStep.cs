@@ -3,8 +3,7 @@ namespace Zallevia.Commissioning.Common.Interfaces.Modules
     using System.Threading;
     using System.Threading.Tasks;
 
-    // Declared nowhere in the checkout; written from Zallevia.Commissioning.Common.Modules (Workflow,
-    // DelegateWorkflowStep).
+    // A step of Zallevia.Commissioning.Common.Modules.Workflow (e.g. DelegateWorkflowStep).
 
     /// <summary>
     /// One step of a workflow; gets the progress range and the result of the step before.

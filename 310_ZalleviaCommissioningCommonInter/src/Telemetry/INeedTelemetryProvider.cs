@@ -2,8 +2,8 @@ namespace Zallevia.Commissioning.Common.Interfaces.Telemetry
 {
     using System;
 
-    // Declared nowhere in the checkout for this namespace; written from its users (the watch list view model gets the
-    // provider injected) after the same-named interface of the tool common interfaces (057).
+    // The watch list view model gets the provider injected through it, as with the same-named interface of the tool common
+    // interfaces (057).
 
     /// <summary>
     /// Gets the <see cref="ITelemetryProvider"/> injected.

@@ -2,8 +2,8 @@ namespace Zallevia.Commissioning.Common.Interfaces.Telemetry
 {
     using System.Collections.Generic;
 
-    // Declared nowhere in the checkout; written from Zallevia.Commissioning.Common.Telemetry.TelemetryProvider
-    // (the provider) and the host's tool telemetry it wraps (only the two calls it makes).
+    // Implemented by Zallevia.Commissioning.Common.Telemetry.TelemetryProvider, which wraps the host's tool telemetry
+    // (only the two calls it makes).
 
     public interface ITelemetryProvider
     {

@@ -1,6 +1,5 @@
-// Declared nowhere in the checkout for this namespace; written after Zallevia.Tool.Common.Interfaces.Types.LocalizedString.
-// The commissioning and product definition code uses it as a class (it assigns and compares null) and reads its
-// translations as (language name, text) pairs.
+// After Zallevia.Tool.Common.Interfaces.Types.LocalizedString. The commissioning and product definition code uses it as a
+// class (it assigns and compares null) and reads its translations as (language name, text) pairs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

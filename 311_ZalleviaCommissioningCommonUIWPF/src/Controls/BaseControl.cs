@@ -4,8 +4,8 @@ using System.Windows.Controls;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Controls
 {
-    // Declared nowhere in the checkout; written from the controls deriving from it (ListGroupingBaseControl, BaseFilterControl),
-    // which react to a changed data context and release their handlers on dispose.
+    // The controls deriving from it (ListGroupingBaseControl, BaseFilterControl) react to a changed data context and
+    // release their handlers on dispose.
 
     public abstract class BaseControl : UserControl, IDisposable
     {

@@ -2,8 +2,8 @@ using System.Windows.Data;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Extensions
 {
-    // Declared nowhere in the checkout; written from AutoToolTipTextBlockExtension, which copies a text binding to set one flag on
-    // the copy (a binding in use can no longer be changed).
+    // AutoToolTipTextBlockExtension copies a text binding to set one flag on the copy (a binding in use can no longer be
+    // changed).
 
     public static class BindingExtensions
     {

@@ -2,8 +2,8 @@ using MediaColor = System.Windows.Media.Color;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Extensions
 {
-    // Declared nowhere in the checkout; written from its callers (the trace views show the channel colours of the trace
-    // records, which are kept as Zallevia.Commissioning.Common.Types.Color).
+    // The trace views show the channel colours of the trace records, which are kept as
+    // Zallevia.Commissioning.Common.Types.Color.
 
     public static class ColorExtensions
     {

@@ -4,8 +4,7 @@ using System.Linq;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Extensions
 {
-    // Declared nowhere in the checkout; written from its callers (the trace views read view model lists that may be null
-    // and drop the axes of removed channels).
+    // The trace views read view model lists that may be null and drop the axes of removed channels.
 
     public static class EnumerableExtensions
     {

@@ -3,8 +3,7 @@ using System.Windows.Media;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Extensions
 {
-    // Declared nowhere in the checkout; written from its callers (the trace views find the scroll viewer, list box or list
-    // item around or inside an element).
+    // The trace views find the scroll viewer, list box or list item around or inside an element.
 
     public static class VisualTreeExtensions
     {

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
 {
     /// <summary>
-    /// Not in the first commit of this part: the filter view models of the product definition viewer (343) call it here;
-    /// the same computation as Zallevia.Tool.Drives.UIBase.Helpers.LevenshteinDistance (067).
+    /// The filter view models of the product definition viewer (343) call it; the same computation as
+    /// Zallevia.Tool.Drives.UIBase.Helpers.LevenshteinDistance (067).
     /// </summary>
     public static class LevenshteinDistance
     {

@@ -8,9 +8,8 @@ using System.Windows.Threading;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
 {
-    // Declared nowhere in the checkout; written from the view models of this library and of the product definition viewer, which
-    // bind their buttons to it (execute with the command parameter, optional can-execute check) and ask it to
-    // re-evaluate its can-execute state.
+    // The view models of this library and of the product definition viewer bind their buttons to it (execute with the
+    // command parameter, optional can-execute check) and ask it to re-evaluate its can-execute state.
 
     public class RelayCommand : ICommand, IDisposable
     {

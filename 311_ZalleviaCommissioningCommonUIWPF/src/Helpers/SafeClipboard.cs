@@ -4,8 +4,8 @@ using System.Windows;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Helpers
 {
-    // Declared nowhere in the checkout; written from its callers (the dedicated parameter list copy of the data model
-    // module UI 321 and the copy-address adorner of the plug-in essentials 331 write text to the clipboard with it).
+    // The dedicated parameter list copy of the data model module UI (321) and the copy-address adorner of the plug-in
+    // essentials (331) write text to the clipboard with it.
 
     /// <summary>
     /// Writes to the clipboard, trying again while another process holds it open.

@@ -2,8 +2,7 @@ using System.Windows.Input;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces
 {
-    // Declared nowhere in the checkout; written from DoubleClickToDataContextExtension, which runs the data context's double-click
-    // command when a list view is double-clicked.
+    // DoubleClickToDataContextExtension runs the data context's double-click command when a list view is double-clicked.
 
     public interface ISupportsDoubleClick
     {

@@ -3,8 +3,8 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Localization
     using System.Globalization;
     using System.Resources;
 
-    // Declared nowhere in the checkout; the strongly typed texts that the assistant view models and controls
-    // read, looked up in LocalizedTexts.resx beside this file.
+    // The strongly typed texts that the assistant view models and controls read, looked up in LocalizedTexts.resx beside
+    // this file.
 
     public class LocalizedTexts
     {
@@ -33,8 +33,8 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Localization
 
         public static string AssistantStepDisabledTitle => ResourceManager.GetString("AssistantStepDisabledTitle", Culture);
 
-        // Read by the trace profile name wizard (321) and the trace views (326); no designer in the checkout has its text,
-        // so the resource has none and the lookup gives null.
+        // Read by the trace profile name wizard (321) and the trace views (326); no designer names its text, so the
+        // resource has none and the lookup gives null.
         public static string EnteredTextContainsIllegalCharactersText => ResourceManager.GetString("EnteredTextContainsIllegalCharactersText", Culture);
 
         public static string EnteredTextIsTooLongText => ResourceManager.GetString("EnteredTextIsTooLongText", Culture);

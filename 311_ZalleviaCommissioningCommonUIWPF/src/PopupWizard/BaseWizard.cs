@@ -9,9 +9,9 @@ using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard
 {
-    // Declared nowhere in the checkout; written from IWizard and the wizards derived from it (signal selection, watch
-    // list, trace channel and profile wizards of the data model modules, the trace views' wizards), which set their steps,
-    // override Apply, Cancel and AfterCurrentWizardViewModelChanged and move through the steps.
+    // The wizards derived from it (signal selection, watch list, trace channel and profile wizards of the data model
+    // modules, the trace views' wizards) set their steps, override Apply, Cancel and AfterCurrentWizardViewModelChanged and
+    // move through the steps.
 
     /// <summary>
     /// A popup wizard that leads through its visible steps. A step that is done moves it on; Apply runs when all visible

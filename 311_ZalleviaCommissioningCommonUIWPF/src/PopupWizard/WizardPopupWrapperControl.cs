@@ -1,7 +1,7 @@
-// Declared nowhere in the checkout for this namespace; written from its callers (the commissioning data model module UI
-// 321 derives a focus-blocking one for the trace profile wizards, the trace UI 326 places it in its views) after the
-// same-named control of the common UI components (058): the control that shows a wizard in a popup beside the element it
-// belongs to. Its data context is the IWizard whose pages it shows; the popup is open while the wizard's ShowWizard is set.
+// The control that shows a wizard in a popup beside the element it belongs to, after the same-named control of the
+// common UI components (058). Its data context is the IWizard whose pages it shows; the popup is open while the wizard's
+// ShowWizard is set. The commissioning data model module UI (321) derives a focus-blocking one for the trace profile
+// wizards; the trace UI (326) places it in its views.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;

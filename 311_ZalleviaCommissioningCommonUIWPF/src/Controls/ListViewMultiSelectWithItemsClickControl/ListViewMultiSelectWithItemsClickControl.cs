@@ -4,8 +4,8 @@ using System.Windows.Controls;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Controls.ListViewMultiSelectWithItemsClickControl
 {
-    // Declared nowhere in the checkout; written from WizardListViewModelMultiSelectSelectedItemsBehavior, which keeps a wizard list's
-    // selected items and this list view's selection in step (settable SelectedItems, change event).
+    // WizardListViewModelMultiSelectSelectedItemsBehavior keeps a wizard list's selected items and this list view's
+    // selection in step (settable SelectedItems, change event).
 
     public class ListViewMultiSelectWithItemsClickControl : ListView
     {

@@ -5,9 +5,9 @@ using Zallevia.SuiteUI.Contract.Dialog;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService
 {
-    // Declared nowhere in the checkout; written from MultiPageAssistantControlViewModel, which closes the overlay page it is shown in
-    // through the dialog service the hosting tool hands in, from the views that ask it for message, file, progress and custom
-    // dialogs, and from its implementer HostDialogServiceCompositor (the plug-in essentials), which passes them to the suite host.
+    // MultiPageAssistantControlViewModel closes the overlay page it is shown in through the dialog service the hosting
+    // tool hands in; the views ask it for message, file, progress and custom dialogs; HostDialogServiceCompositor (the
+    // plug-in essentials) implements it and passes them to the suite host.
 
     public interface IToolHostDialogService
     {

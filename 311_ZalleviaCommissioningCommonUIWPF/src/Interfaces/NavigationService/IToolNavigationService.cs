@@ -3,9 +3,9 @@ using Zallevia.SuiteUI.Contract.Navigation;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.NavigationService
 {
-    // Declared nowhere in the checkout; written from its callers (the plug-in essentials' page view models and link items
-    // open help and web links through it, the plug-in workspaces and tool view services are handed it) and its
-    // implementer NavigationServiceCompositor (the plug-in essentials), which passes the address on to the suite host.
+    // The plug-in essentials' page view models and link items open help and web links through it, the plug-in workspaces
+    // and tool view services are handed it; NavigationServiceCompositor (the plug-in essentials) implements it and passes
+    // the address on to the suite host.
 
     /// <summary>
     /// Opens an address (a help page or a web link) for a plug-in.

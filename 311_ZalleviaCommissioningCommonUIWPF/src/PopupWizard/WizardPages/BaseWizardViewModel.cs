@@ -4,8 +4,8 @@ using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.Interfaces;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
 {
-    // Declared nowhere in the checkout; written from IWizardViewModel and the wizard steps derived from it (signal tree and
-    // signal list, lists, name and group, colour, factor steps of the data model modules and the trace views).
+    // The base of the wizard steps (signal tree and signal list, lists, name and group, colour, factor steps of the data
+    // model modules and the trace views).
 
     /// <summary>
     /// One step of a popup wizard. A step that is done asks the wizard to go on (<see cref="InvokeGoToNextStep"/>); the

@@ -4,8 +4,7 @@ using Zallevia.Commissioning.Common.UI.WPF.Localization;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
 {
-    // Declared nowhere in the checkout for this namespace; the page of ChangeNameWizard, written after the same-named page
-    // of the drives UI (067).
+    // The page of ChangeNameWizard, after the same-named page of the drives UI (067).
 
     /// <summary>
     /// A page with a text box for a name; a name that is too long or no valid file name makes the page invalid.

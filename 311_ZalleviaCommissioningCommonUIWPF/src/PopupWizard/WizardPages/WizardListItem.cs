@@ -2,8 +2,7 @@ using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.Interfaces;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
 {
-    // Declared nowhere in the checkout; written from its users (the list steps of the trace channel wizard: recording type
-    // and bits, with the tag or bit index as parent).
+    // The list steps of the trace channel wizard (recording type and bits) use it, with the tag or bit index as parent.
 
     /// <summary>
     /// An entry of a wizard list: the object it stands for and the text shown.

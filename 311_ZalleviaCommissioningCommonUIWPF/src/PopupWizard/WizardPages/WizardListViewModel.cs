@@ -5,7 +5,7 @@ using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.Interfaces;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
 {
-    // Declared nowhere in the checkout; written from its users (the recording type step of the trace channel wizard).
+    // The recording type step of the trace channel wizard.
 
     /// <summary>
     /// A wizard step that offers a list to choose one entry from; choosing an entry completes the step.

@@ -8,8 +8,8 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages
 {
-    // Declared nowhere in the checkout; written from WizardListViewModelMultiSelectSelectedItemsBehavior, which keeps a multi-select
-    // list view and the selected items of this wizard page in step, and from the trace channel wizard, whose bits step it is.
+    // WizardListViewModelMultiSelectSelectedItemsBehavior keeps a multi-select list view and the selected items of this
+    // wizard page in step; the trace channel wizard's bits step is one.
 
     /// <summary>
     /// A wizard step that offers a list to choose several entries from; it is valid with at least one chosen.

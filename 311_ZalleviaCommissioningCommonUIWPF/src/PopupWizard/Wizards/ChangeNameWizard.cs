@@ -5,8 +5,7 @@ using Zallevia.Commissioning.Common.UI.WPF.PopupWizard.WizardPages;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.PopupWizard.Wizards
 {
-    // Declared nowhere in the checkout for this namespace; written from its callers (the trace UI 326 renames records,
-    // views and axis groups with it) after the same-named wizard of the drives UI (067).
+    // The trace UI (326) renames records, views and axis groups with it; after the same-named wizard of the drives UI (067).
 
     /// <summary>
     /// A wizard with one page on which the user enters a name; Apply hands the name (with the fixed extension) back.

@@ -2,8 +2,7 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseC
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseControl
 {
-    // Declared nowhere in the checkout; written from ListGroupingBaseControl, which tells a data context implementing it about the
-    // header rows it creates and drops.
+    // ListGroupingBaseControl tells a data context implementing it about the header rows it creates and drops.
 
     public interface IRegisterHeaders
     {

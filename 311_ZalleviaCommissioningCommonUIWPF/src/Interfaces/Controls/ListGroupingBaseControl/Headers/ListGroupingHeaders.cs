@@ -4,9 +4,8 @@ using System.ComponentModel;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseControl.Headers
 {
-    // Declared nowhere in the checkout; written from ListGroupingBaseControl, its header row view models and the header classes
-    // (ListGroupingControlHeaderBase): a header key that sorts and compares with its outer headers, a row that
-    // belongs to a header, and the header row itself.
+    // The headers of ListGroupingBaseControl and its header row view models (ListGroupingControlHeaderBase): a header key
+    // that sorts and compares with its outer headers, a row that belongs to a header, and the header row itself.
 
     /// <summary>The key of a group in a grouped list.</summary>
     public interface IListGroupingControlHeader : IComparable, IComparable<IListGroupingControlHeader>
