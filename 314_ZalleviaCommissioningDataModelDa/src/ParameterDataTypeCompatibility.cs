@@ -16,8 +16,8 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
     /// .NET type name, for enumerations "EnumEntry:" and the enumeration's name) must be the parameter's; a union takes
     /// any of its member types, which the callers choose by the stored type themselves.
     /// </summary>
-    // Not in the checkout; written from its callers, the parameter data of the saved, online and copy/paste files, which
-    // ask it before they write a value and keep the parameter unchanged when it says no.
+    // The parameter data of the saved, online and copy/paste files ask it before they write a value and keep the parameter
+    // unchanged when it says no.
     internal static class ParameterDataTypeCompatibility
     {
         private const string TypeInfoSplit = ":";

@@ -9,8 +9,8 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
     /// The text form of a number in the saved files: "0x" and the hexadecimal digits of the value's bytes, highest byte
     /// first (as the data type knowledges write them, ValueToHexString), or a plain invariant number (enumeration indexes).
     /// </summary>
-    // Not in the checkout; written from its callers (the parameter data of the saved, online and copy/paste files, which
-    // write "0x" + ValueInHexText and read the values back through these methods).
+    // The parameter data of the saved, online and copy/paste files write "0x" + ValueInHexText and read the values back
+    // through these methods.
     public static class ParameterOverviewFileSerializerFormatV1
     {
         public const string HexValuePrefix = "0x";
@@ -19,8 +19,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
     /// <summary>
     /// Reads the values of the saved files back (see <see cref="ParameterOverviewFileSerializerFormatV1"/>).
     /// </summary>
-    // Not in the checkout; written from its callers, as ParameterOverviewFileSerializerFormatV1. A text that is neither
-    // throws (FormatException), which the callers report as a parameter that could not be loaded.
+    // A text that is neither throws (FormatException), which the callers report as a parameter that could not be loaded.
     public static class ParameterSavedHexValueInterpreterV1
     {
         public static byte ParseNumericByteTextValue(this string text) => IsHex(text) ? ToBytes(text, 1)[0] : byte.Parse(text, CultureInfo.InvariantCulture);

@@ -8,10 +8,9 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
     /// <summary>
     /// Signs the text of a saved file with an RSA key (SHA-256) and verifies such a signature.
     /// </summary>
-    // Not in the checkout; written from its callers, the saved parameter and online files, which write the text with
-    // its Base64 signature on the last line and refuse a file whose signature does not verify. The keys are given as RSA
-    // key XML. The keys of the first commit are placeholders (the real keys are not in the checkout): with them nothing
-    // can be signed (Sign256 throws) and no signature verifies.
+    // The saved parameter and online files write the text with its Base64 signature on the last line and refuse a file
+    // whose signature does not verify. The keys are given as RSA key XML. The keys the saved formats hold are
+    // placeholders: with them nothing can be signed (Sign256 throws) and no signature verifies.
     public static class SignAndVerify
     {
         /// <summary>

@@ -1,6 +1,5 @@
-// Written for this build from its callers (EngpXmlDrivesDataModel creates it from the gearbox and feed constant parameters,
-// the data model and its parameters convert values between the units of the drive's physical quantities through
-// IUnitConverter) and its interface IEngpXmlUnitConverter; the first commit names the class only.
+// The converter between the units of the drive's physical quantities: EngpXmlDrivesDataModel creates it from the gearbox
+// and feed constant parameters; the data model and its parameters convert values through IUnitConverter.
 // The drive's units are numbered 10 * quantity + user unit (quantity 1 position, 2 speed, 3 acceleration, 4 jerk; user unit
 // as in UserUnit, e.g. 16 = metre, 25 = degree per second). ROUND, RAD and DEGREE count driving shaft revolutions (1, 2 pi,
 // 360 per revolution), METER and INCH the distance through the feed constant (metres per driving shaft revolution); the

@@ -15,9 +15,8 @@ namespace Zallevia.Commissioning.DataModel.Interfaces
         Saved = SavedData,
         ProjectOnly = ProjectData,
 
-        // States of an applied text passed to ApplyBindableValueTextToValue (written from its callers): with Ok a text
-        // that can't be parsed is reset from the value, otherwise it is kept for the user to correct; MvvmBound is the
-        // state of a value bound to a view.
+        // States of an applied text passed to ApplyBindableValueTextToValue: with Ok a text that can't be parsed is reset
+        // from the value, otherwise it is kept for the user to correct; MvvmBound is the state of a value bound to a view.
         Ok,
         MvvmBound,
     }

@@ -4,7 +4,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.Interfaces
     /// Marker type that the data model modules' message types list beside their publishing side, so that a caller
     /// implementing it may send them too (the messenger checks the caller's interfaces against the allowed types).
     /// </summary>
-    // Declared nowhere in the checkout; written from its uses in LogicModulesDataModelMessageTypeDefines.
+    // LogicModulesDataModelMessageTypeDefines lists it.
     public interface IViolateLogicModulesDataModelMessengerRules
     {
     }

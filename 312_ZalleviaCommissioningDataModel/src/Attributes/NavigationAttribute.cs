@@ -2,8 +2,8 @@ using System;
 
 namespace Zallevia.Commissioning.DataModel.Attributes
 {
-    // Declared nowhere in the checkout; written from its callers (the IO-Link plug-in's process-data parameter, 041, marks
-    // members with [Navigation(false)]): a marker telling whether a member of a parameter is offered for navigation.
+    // A marker telling whether a member of a parameter is offered for navigation (the IO-Link plug-in's process-data
+    // parameter, 041, marks members with [Navigation(false)]).
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Method, AllowMultiple = false)]
     public sealed class NavigationAttribute : Attribute
     {

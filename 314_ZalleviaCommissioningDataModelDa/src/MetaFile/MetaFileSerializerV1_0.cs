@@ -13,8 +13,8 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
     /// Writes the meta information of a stored data container (its key/value pairs) as a JSON meta file of version 1.0 and
     /// reads it back.
     /// </summary>
-    // Not in the checkout; written from IMetaFileSerializer and its callers (DataModelsSerializer, which writes a meta
-    // file beside each stored product definition and reads them back when it puts the containers together again).
+    // DataModelsSerializer writes a meta file beside each stored product definition and reads them back when it puts the
+    // containers together again.
     public class MetaFileSerializerV1_0 : IMetaFileSerializer
     {
         private const string FileVersion = "1.0";

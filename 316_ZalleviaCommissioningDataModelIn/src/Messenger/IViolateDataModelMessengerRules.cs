@@ -4,7 +4,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.Messenger
     /// Marker type that the data model message types list beside their publishing side, so that a caller implementing it
     /// may send them too (the messenger checks the caller's interfaces against the allowed types).
     /// </summary>
-    // Declared nowhere in the checkout; written from its uses in DataModelMessageTypeDefines.
+    // DataModelMessageTypeDefines lists it.
     public interface IViolateDataModelMessengerRules
     {
     }

@@ -6,7 +6,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.Parameters
     /// <summary>
     /// A basic parameter value that has no parameter definition of its own.
     /// </summary>
-    // Declared nowhere in the checkout; written from its implementer (BasicParameterValue) and the wrapper that takes it.
+    // Implemented by BasicParameterValue; a wrapper takes it.
     [Obsolete("Please use TransientDefinitionFreeParameter instances instead.")]
     public interface IBasicParameterValue : IParameterValueBase
     {

@@ -29,9 +29,9 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
         #endregion
         #region Constructors
 
-        // Not in the checkout; written from its callers (watch list, trace configuration, their serializers): a signal
-        // of a parameter of the data model, named and addressed as the parameter, in the given signal category; it is a
-        // safety signal when the parameter is an advanced safety parameter.
+        // A signal of a parameter of the data model, named and addressed as the parameter, in the given signal category
+        // (watch list, trace configuration, their serializers); it is a safety signal when the parameter is an advanced
+        // safety parameter.
         public ParameterSignal(IDataModel dataModel, IParameter parameter, string signalCategory = null)
             : base(dataModel, parameter?.ParameterAddress, parameter?.Name?.Value, parameter?.Description?.Value, signalCategory,
                 parameter?.GetAdvancedSafetyParameterDefinition()?.isAdvancedSafetyParameterDefinition == true)

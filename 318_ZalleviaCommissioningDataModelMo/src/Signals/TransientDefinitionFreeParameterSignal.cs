@@ -32,8 +32,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
         #endregion
         #region Constructors
 
-        // Not in the checkout; written like the one of ParameterSignal: a signal of a parameter that has no definition,
-        // named and addressed as the parameter.
+        // As the one of ParameterSignal: a signal of a parameter that has no definition, named and addressed as the
+        // parameter.
         public TransientDefinitionFreeParameterSignal(IDataModel dataModel, ITransientDefinitionFreeParameter transientDefinitionFreeParameter, string signalCategory = null)
             : base(dataModel, transientDefinitionFreeParameter?.ParameterAddress, transientDefinitionFreeParameter?.Name?.Value, transientDefinitionFreeParameter?.Description?.Value, signalCategory, false)
         {

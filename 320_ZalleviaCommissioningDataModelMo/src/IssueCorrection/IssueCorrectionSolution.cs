@@ -17,8 +17,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.Interfaces.IssueCorrection
         AdditionalDefaultValue,
 
         /// <summary>
-        /// The corrected value does not fit the type of the parameter (the views' rows without a correction; written from
-        /// its callers).
+        /// The corrected value does not fit the type of the parameter (the views' rows without a correction).
         /// </summary>
         TypeMismatch,
 

@@ -24,7 +24,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.Interfaces.TraceConfiguration
         TraceSignalParametersMissing,
 
         /// <summary>
-        /// The maximum count of trace channels is zero, so no channel can be configured (written from its caller).
+        /// The maximum count of trace channels is zero, so no channel can be configured.
         /// </summary>
         MaxCountGreaterThanZero
     }

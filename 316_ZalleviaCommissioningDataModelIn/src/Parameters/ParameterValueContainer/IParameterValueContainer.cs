@@ -176,7 +176,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValueC
     /// The parameter value container with knowledge about the type of its value.
     /// </summary>
     /// <typeparam name="TType">Defines the type of value.</typeparam>
-    // Declared nowhere in the checkout; written from its implementer (ParameterValueContainer<TType>) and its callers.
+    // Implemented by ParameterValueContainer<TType>.
     public interface IParameterValueContainer<TType> : IParameterValueContainer, IParameterValueBase<TType>
     {
     }

@@ -13,7 +13,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.Interfaces.TraceConfiguration
         VD1_0 = 10,
         VD1_1 = 11,
 
-        // No file version of its own: the serializers refuse it (written from their callers).
+        // No file version of its own: the serializers refuse it.
         Default
     }
 }

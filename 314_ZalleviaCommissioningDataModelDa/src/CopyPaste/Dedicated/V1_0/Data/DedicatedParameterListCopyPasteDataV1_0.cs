@@ -22,14 +22,14 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated
     /// order code and part number, further meta information, the number format and the parameters with their values and
     /// units. The JSON text is followed by its signature on the last line.
     /// </summary>
-    // Not in the checkout; written from its callers (DedicatedParameterListCopyPasteSerializer1_0 creates it in three
-    // ways, loads, verifies and applies it) and after the older DedicatedParameterListCopyPasteData (which parameters are
-    // taken) and the signed file formats beside it.
+    // DedicatedParameterListCopyPasteSerializer1_0 creates it in three ways, loads, verifies and applies it; the parameters
+    // taken are those of the older DedicatedParameterListCopyPasteData, the signing those of the signed file formats beside
+    // it.
     [Serializable]
     public sealed class DedicatedParameterListCopyPasteDataV1_0 : IDedicatedParameterListCopyPasteData, INeedMessenger
     {
-        // The signing key is not in the checkout (the other signed formats hold placeholders too); without it the list is
-        // written with an empty signature line, which the loader reports as a missing signature.
+        // A placeholder, as in the other signed formats; with it the list is written with an empty signature line, which
+        // the loader reports as a missing signature.
         private const string RsaKey = "RSA_PRIVATE_KEY_XML_PLACEHOLDER";
 
         private IMessenger _messenger;

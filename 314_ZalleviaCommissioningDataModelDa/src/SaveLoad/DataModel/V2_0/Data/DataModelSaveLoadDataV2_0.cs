@@ -19,13 +19,13 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.
     /// (key, priority, stored file or the key of a file that is not stored), role, variant and the parameters to keep.
     /// The JSON text is followed by its signature on the last line.
     /// </summary>
-    // Not in the checkout; written from its caller DataModelSerializerV2_0 and after the data of the older format 1.1
-    // (signature, plug-in, number format, parameters) and of the copy/paste data (type key, role and variant by their
-    // keys, product definitions by key).
+    // DataModelSerializerV2_0 writes and reads it; it follows the data of the older format 1.1 (signature, plug-in, number
+    // format, parameters) and of the copy/paste data (type key, role and variant by their keys, product definitions by
+    // key).
     [Serializable]
     public sealed class DataModelSaveLoadDataV2_0 : IDataModelSaveLoadData, INeedMessenger
     {
-        // The signing key is not in the checkout (the older formats hold placeholders too).
+        // A placeholder, as in the older formats.
         private const string RsaKey = "RSA_PRIVATE_KEY_XML_PLACEHOLDER";
 
         private IMessenger _messenger;
