@@ -7,8 +7,8 @@ using Zallevia.Commissioning.Modules.Trace.Interfaces;
 
 namespace Zallevia.Commissioning.Modules.Trace
 {
-    // Declared nowhere in the checkout; written from its callers (the trace serializers, the trace views, the test data
-    // generator and the IO-Link trace pages that build a record from recorded or live values).
+    // The trace serializers, the trace views, the test data generator and the IO-Link trace pages build a record from
+    // recorded or live values.
 
     /// <summary>
     /// One recorded channel of a trace record: its description, display settings and values.

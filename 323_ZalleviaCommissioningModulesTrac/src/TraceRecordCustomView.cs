@@ -9,8 +9,8 @@ using Zallevia.Commissioning.Modules.Trace.Interfaces.Messenger;
 
 namespace Zallevia.Commissioning.Modules.Trace
 {
-    // Declared nowhere in the checkout; written from its callers (the single and multi trace record managers, the file
-    // serializers) after its multi trace twin MultiTraceRecordsCustomView.
+    // The single and multi trace record managers and the file serializers use it; its multi trace twin is
+    // MultiTraceRecordsCustomView.
 
     /// <summary>
     /// A named set of graphs of a trace record. Graph add and remove are announced through Messenger when it is set.

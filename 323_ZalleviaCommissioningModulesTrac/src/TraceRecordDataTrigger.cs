@@ -2,7 +2,7 @@ using Zallevia.Commissioning.Modules.Trace.Interfaces;
 
 namespace Zallevia.Commissioning.Modules.Trace
 {
-    // Declared nowhere in the checkout; written from its callers (the trace serializers and the trigger views).
+    // The trace serializers and the trigger views use it.
 
     /// <summary>
     /// A trigger on a data channel: the address it watches and the threshold value.

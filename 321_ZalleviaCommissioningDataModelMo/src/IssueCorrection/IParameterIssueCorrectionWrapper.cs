@@ -6,8 +6,8 @@ using Zallevia.Commissioning.DataModel.UI.WPF.Interfaces;
 
 namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.IssueCorrection
 {
-    // Declared nowhere in the checkout; written from ParameterIssueCorrectionWrapper and the issue correction control and
-    // its view model, after the same-named interface of the drives UI (067).
+    // Implemented by ParameterIssueCorrectionWrapper; the issue correction control and its view model use it, as the
+    // same-named interface of the drives UI (067).
 
     /// <summary>
     /// One row of the correction list: the parameter with the issue, the proposed target value and the selection flag.

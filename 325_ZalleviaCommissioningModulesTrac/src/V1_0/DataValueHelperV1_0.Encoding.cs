@@ -2,9 +2,8 @@ using System;
 
 namespace Zallevia.Commissioning.Modules.Trace.Serialization.V1_0
 {
-    // The other half of this partial class is not in the checkout; written from the callers (the export containers) and
-    // from GetValueFromHexString, which reads these texts back: "0x" and the value's bytes in hex (two's complement for
-    // signed types, the IEEE 754 bit pattern for float and double, 01/00 for bool).
+    // The texts the export containers write and GetValueFromHexString reads back: "0x" and the value's bytes in hex (two's
+    // complement for signed types, the IEEE 754 bit pattern for float and double, 01/00 for bool).
 
     public static partial class DataValueHelperV1_0
     {

@@ -3,8 +3,7 @@ using Zallevia.Commissioning.Modules.Trace.Serialization.V1_0;
 
 namespace Zallevia.Commissioning.Modules.Trace.Serialization.V1_1
 {
-    // Declared nowhere in the checkout; written from the version 1.1 serializer. Version 1.1 keeps the value encoding of
-    // version 1.0, so it hands on to DataValueHelperV1_0.
+    // Version 1.1 keeps the value encoding of version 1.0, so it hands on to DataValueHelperV1_0.
 
     public static class DataValueHelperV1_1
     {

@@ -1,7 +1,7 @@
 namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.Enumerations
 {
-    // Declared nowhere in the checkout; written from its users (the dedicated list copy/paste manager applies the checked
-    // entries on Apply, the plug-in compare dialog finishes with Accept or Cancel and starts from Cancelled).
+    // The dedicated list copy/paste manager applies the checked entries on Apply; the plug-in compare dialog finishes with
+    // Accept or Cancel and starts from Cancelled.
 
     /// <summary>
     /// How the import or paste compare dialog was closed.

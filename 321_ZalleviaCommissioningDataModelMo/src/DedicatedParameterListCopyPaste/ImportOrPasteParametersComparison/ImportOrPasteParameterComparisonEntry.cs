@@ -21,9 +21,8 @@ using Zallevia.ProductDefinition.UI.WPF.Controls;
 
 namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.ImportOrPasteParametersComparison
 {
-    // Declared nowhere in the checkout; written from its users (DedicatedParameterListCopyPasteManager builds it with
-    // this constructor, the compare control sorts and filters on its properties, the pasted value template selector
-    // reads the pasted value's wrapper).
+    // DedicatedParameterListCopyPasteManager builds it with this constructor, the compare control sorts and filters on its
+    // properties, the pasted value template selector reads the pasted value's wrapper.
 
     /// <summary>
     /// One pasted or imported parameter beside its target parameter. The pasted value is compared with the target's

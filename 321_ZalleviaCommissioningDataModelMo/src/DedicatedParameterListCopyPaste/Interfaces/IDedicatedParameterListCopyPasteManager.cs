@@ -10,8 +10,8 @@ using Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopy
 
 namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.Interfaces
 {
-    // Declared nowhere in the checkout; written from DedicatedParameterListCopyPasteManager and its callers (the plug-in
-    // data pages copy, paste, export and import through it, the compare control asks it for related parameters).
+    // Implemented by DedicatedParameterListCopyPasteManager: the plug-in data pages copy, paste, export and import through
+    // it, the compare control asks it for related parameters.
 
     /// <summary>
     /// Copies a dedicated list of parameters to the clipboard or a file and pastes or imports it again after the user

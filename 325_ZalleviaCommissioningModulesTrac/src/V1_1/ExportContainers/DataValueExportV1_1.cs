@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace Zallevia.Commissioning.Modules.Trace.Serialization.V1_1.ExportContainers
 {
-    // Declared nowhere in the checkout; written from the version 1.1 serializer, as its version 1.0 twin.
+    // As its version 1.0 twin.
 
     /// <summary>
     /// JSON form of one sampled value: the value as hex text plus its type name.

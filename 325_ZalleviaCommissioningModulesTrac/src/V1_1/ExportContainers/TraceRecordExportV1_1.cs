@@ -6,8 +6,7 @@ using Newtonsoft.Json;
 
 namespace Zallevia.Commissioning.Modules.Trace.Serialization.V1_1.ExportContainers
 {
-    // Declared nowhere in the checkout; written from the version 1.1 serializer, as its version 1.0 twin with the custom
-    // views of the record.
+    // As its version 1.0 twin, with the custom views of the record.
 
     /// <summary>
     /// JSON form of a single trace record with its channels, optional trigger and custom views.

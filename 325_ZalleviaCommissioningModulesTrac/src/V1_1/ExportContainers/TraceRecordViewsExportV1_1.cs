@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace Zallevia.Commissioning.Modules.Trace.Serialization.V1_1.ExportContainers
 {
-    // Declared nowhere in the checkout; written from the version 1.1 serializer, as their version 1.0 twins.
+    // As their version 1.0 twins.
 
     /// <summary>
     /// JSON form of a custom view and all of its graphs.

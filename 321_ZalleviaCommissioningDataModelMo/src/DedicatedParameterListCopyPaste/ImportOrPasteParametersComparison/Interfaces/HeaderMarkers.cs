@@ -4,8 +4,8 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseC
 
 namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.ImportOrPasteParametersComparison.Interfaces
 {
-    // Declared nowhere in the checkout; written from the import/paste compare control (it groups the entries below a
-    // second and a third header level and hides the rows of collapsed groups) and its header row view models.
+    // The import/paste compare control groups the entries below a second and a third header level and hides the rows of
+    // collapsed groups; its header row view models carry these markers.
 
     /// <summary>A row that belongs to a second-level group of the compare list.</summary>
     public interface IsSecondHeaderContentMarker : IsHeaderContentMarker

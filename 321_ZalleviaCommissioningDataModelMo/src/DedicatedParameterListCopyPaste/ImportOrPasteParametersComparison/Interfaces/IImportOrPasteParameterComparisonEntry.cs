@@ -7,9 +7,8 @@ using Zallevia.ProductDefinition.Interfaces.Addresses;
 
 namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.ImportOrPasteParametersComparison.Interfaces
 {
-    // Declared nowhere in the checkout; written from its users (the dedicated list copy/paste manager builds, filters and
-    // applies the entries, the compare control view model checks them and follows related parameters, the plug-in
-    // compare dialog hands the checked ones back).
+    // The dedicated list copy/paste manager builds, filters and applies the entries, the compare control view model checks
+    // them and follows related parameters, the plug-in compare dialog hands the checked ones back.
 
     /// <summary>
     /// One pasted or imported parameter value beside the target parameter it would be written to.

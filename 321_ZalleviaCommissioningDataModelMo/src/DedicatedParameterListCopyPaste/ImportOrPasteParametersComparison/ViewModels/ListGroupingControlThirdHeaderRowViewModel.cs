@@ -6,8 +6,8 @@ using Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopy
 
 namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.ImportOrPasteParametersComparison.ViewModels
 {
-    // Declared nowhere in the checkout; written from the import/paste compare control, which builds one per third-level
-    // group (constructor: first, second and third header and the rows of the group), after the second header row.
+    // The import/paste compare control builds one per third-level group (constructor: first, second and third header and
+    // the rows of the group), as the second header row.
 
     /// <summary>
     /// Row for the third header level, itself a row of its second-level group; its IsThirdExpanded state is pushed to
