@@ -1,7 +1,3 @@
-// The merger of the device-file translation tables for the drives data model (062), the way DeviceXmlInterpreterMerger
-// merges the device files: a default table (from the tool), a firmware table (from the device) and an optional one
-// (loaded by the user); an item of a later table replaces the item with the same identifier of an earlier one (optional
-// over firmware over default).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,6 +5,12 @@ using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 
 namespace Zallevia.Tool.XMLHandler.TranslationsCSVInterpreter
 {
+    /// <summary>
+    /// Merges the device-file translation tables for the drives data model (062), the way DeviceXmlInterpreterMerger
+    /// merges the device files: a default table (from the tool), a firmware table (from the device) and an optional one
+    /// (loaded by the user); an item of a later table replaces the item with the same identifier of an earlier one
+    /// (optional over firmware over default).
+    /// </summary>
     public class TranslationCsvInterpreterMerger : IDisposable
     {
         private string _defaultTranslationCsvText;

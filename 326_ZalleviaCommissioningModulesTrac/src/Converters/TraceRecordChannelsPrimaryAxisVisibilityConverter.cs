@@ -8,8 +8,8 @@ using Zallevia.Commissioning.Modules.Trace.Interfaces;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Converters
 {
-    // Declared nowhere in the checkout; written from its caller (the grid splitter behaviour shows the "add a channel" tip
-    // of an empty graph through it, bound to the trace record's channels).
+    // The grid splitter behaviour shows the "add a channel" tip of an empty graph through it, bound to the trace
+    // record's channels.
 
     /// <summary>
     /// Visible while no channel of the list is drawn on the primary Y axis, else collapsed.

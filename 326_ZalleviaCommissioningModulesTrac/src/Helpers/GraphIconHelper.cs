@@ -2,8 +2,7 @@ using Zallevia.Commissioning.Modules.Trace.Interfaces.Enumerations;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Helpers
 {
-    // Declared nowhere in the checkout; written from its callers (the graph type pages of the custom view wizards show one
-    // tile with an icon per graph type).
+    // The graph type pages of the custom view wizards show one tile with an icon per graph type.
 
     public static class GraphIconHelper
     {

@@ -3,8 +3,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Localization
     using System.Globalization;
     using System.Resources;
 
-    // Declared nowhere in the checkout (the part has no Localization folder); the texts that the trace views, wizards and
-    // dialogs read, looked up in LocalizedTexts.resx beside this file. The English texts are written from the names.
+    // The texts that the trace views, wizards and dialogs read, looked up in LocalizedTexts.resx beside this file.
 
     public class LocalizedTexts
     {

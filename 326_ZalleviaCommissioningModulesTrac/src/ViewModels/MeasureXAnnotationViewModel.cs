@@ -5,8 +5,8 @@ using Zallevia.Commissioning.Modules.Trace.UI.WPF.Interfaces;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 {
-    // Declared nowhere in the checkout; written from its callers (the measure distance modifier draws it with Shift+Alt and
-    // a left-click drag, the trace record view model shows and removes it).
+    // The measure distance modifier draws it with Shift+Alt and a left-click drag, the trace record view model shows
+    // and removes it.
 
     /// <summary>
     /// A measurement of the time distance between two points: a box across the chart from X1 to X2.

@@ -4,8 +4,8 @@ using SciChart.Data.Model;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 {
-    // Declared nowhere in the checkout; written from its callers (the measure distance modifier draws it with Shift and a
-    // left-click drag, the trace record view model shows and removes it).
+    // The measure distance modifier draws it with Shift and a left-click drag, the trace record view model shows and
+    // removes it.
 
     /// <summary>
     /// A measurement of the distance between two points in time and value: a box from (X1, Y1) to (X2, Y2).

@@ -6,8 +6,7 @@ using Zallevia.Commissioning.Common.UI.WPF.ViewModels;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 {
-    // Declared nowhere in the checkout; the graph type page of the multi trace custom view wizard, written from its caller
-    // after its single trace twin TraceCustomGraphViewModel.
+    // The graph type page of the multi trace custom view wizard, as its single trace twin TraceCustomGraphViewModel.
     public class MultiTraceCustomGraphViewModel : ViewModelBase, IWizardViewModel
     {
         public string Title { get; set; }

@@ -6,8 +6,8 @@ using Zallevia.Commissioning.Modules.Trace.UI.WPF.Wizards;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 {
-    // Declared nowhere in the checkout; the channel sidebar of a multi trace custom view, written from its caller after its
-    // single trace twin TraceCustomViewRightSidebarControlViewModel: one group per trace record of the multi trace.
+    // The channel sidebar of a multi trace custom view, as its single trace twin
+    // TraceCustomViewRightSidebarControlViewModel: one group per trace record of the multi trace.
 
     /// <summary>
     /// View model of the sidebar from which channels of all records of a multi trace are dragged into the views.

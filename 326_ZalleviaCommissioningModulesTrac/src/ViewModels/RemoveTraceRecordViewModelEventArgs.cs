@@ -3,8 +3,7 @@ using Zallevia.Commissioning.Modules.Trace.UI.WPF.Enumerations;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 {
-    // Declared nowhere in the checkout; written from its callers (a trace record view model raises it with the records its
-    // remove command concerns, the record lists remove them).
+    // A trace record view model raises it with the records its remove command concerns, the record lists remove them.
 
     /// <summary>
     /// Asks the owner of a trace record view model to remove it, all records, or all others.

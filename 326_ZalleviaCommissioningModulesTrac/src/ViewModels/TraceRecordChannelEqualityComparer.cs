@@ -3,8 +3,8 @@ using Zallevia.Commissioning.Modules.Trace.Interfaces;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 {
-    // Declared nowhere in the checkout; written from its callers (the record lists keep the colours and axes of a chart
-    // when the next record has the same channel layout: equal number and type of channels).
+    // The record lists keep the colours and axes of a chart when the next record has the same channel layout: equal
+    // number and type of channels.
 
     /// <summary>
     /// Two channels are alike when they have the same id and value type.

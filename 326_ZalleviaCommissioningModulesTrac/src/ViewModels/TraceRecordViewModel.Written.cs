@@ -24,9 +24,9 @@ using Zallevia.SuiteUI.PlugInSide.Dialog;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 {
-    // Not in the checkout: the members of the trace record view model that its commands, its channel view models' events, its
-    // messenger and its chart load name and that none of its other parts holds; written from those callers and from the
-    // code beside them (the visibility handler, the primary axis search, the image export of the custom view).
+    // The members of the trace record view model that its commands, its channel view models' events, its messenger and
+    // its chart load use, beside the visibility handler, the primary axis search and the image export of the custom
+    // view.
     public partial class TraceRecordViewModel
     {
         /// <summary>

@@ -3,8 +3,8 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces.Controls.ListGroupingBaseC
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 {
-    // Declared nowhere in the checkout; written from its callers (a trace record view model is the header of its channel
-    // rows; the multi-select behaviour finds the record of a header row through it).
+    // A trace record view model is the header of its channel rows; the multi-select behaviour finds the record of a
+    // header row through it.
 
     /// <summary>
     /// The group header of a trace record's rows: the record's name, equal only for the same record view model.

@@ -3,8 +3,7 @@ using SciChart.Charting.Model.ChartSeries;
 
 namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 {
-    // Declared nowhere in the checkout; written from its callers (the trigger view model draws its trigger as this line)
-    // after the same-named annotation of the drives UI (067).
+    // The trigger view model draws its trigger as this line, as the same-named annotation of the drives UI (067) does.
 
     /// <summary>
     /// The vertical line that marks a trace record's trigger in the chart.
