@@ -35,7 +35,7 @@ namespace Zallevia.Commissioning.PlugIn.ComponentData.Shared
           /// </summary>
           public static class SetConnectionDashboardState
           {
-            // Written for this build: the notification's name as the components raise it (RaiseNotify("SetConnectionDashboardState", ...)).
+            // The notification's name as the components raise it (RaiseNotify("SetConnectionDashboardState", ...)).
             public static readonly string NotificationName = nameof(SetConnectionDashboardState);
 
             public static class Arguments

@@ -3,8 +3,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.Interfaces.Localization
     using System.Globalization;
     using System.Resources;
 
-    // Declared nowhere in the checkout; the texts that the parameter comparison entries of 331 read, looked up in
-    // LocalizedTexts.resx beside this file.
+    // The texts that the parameter comparison entries of 331 read, looked up in LocalizedTexts.resx beside this file.
 
     public class LocalizedTexts
     {

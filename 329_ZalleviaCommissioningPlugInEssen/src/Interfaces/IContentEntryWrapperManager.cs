@@ -6,9 +6,8 @@ using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ContentEntr
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its callers (PluginItemDetailService lists its entries and
-    // follows their changes, PluginWpfViewProviderService shows their views, the plug-ins' item detail services add and
-    // remove entries) and its implementer ContentEntryWrapperManager.
+    // PluginItemDetailService lists its entries and follows their changes, PluginWpfViewProviderService shows their
+    // views, the plug-ins' item detail services add and remove entries; implemented by ContentEntryWrapperManager.
 
     /// <summary>
     /// Holds the content entries of the item detail service.

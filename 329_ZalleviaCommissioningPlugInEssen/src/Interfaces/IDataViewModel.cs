@@ -8,10 +8,9 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its callers (ViewContainer passes data model and role changes to
-    // it, PageBase asks it for the essential addresses of its instance, the issue reporting and essentials checks take
-    // it as the holder of the data models) and its implementers (the data page, sidebar, dialog, content entry and
-    // toolbar menu view models).
+    // ViewContainer passes data model and role changes to it, PageBase asks it for the essential addresses of its
+    // instance, the issue reporting and essentials checks take it as the holder of the data models. Implemented by the
+    // data page, sidebar, dialog, content entry and toolbar menu view models.
 
     /// <summary>
     /// A view model that shows data of the data models.

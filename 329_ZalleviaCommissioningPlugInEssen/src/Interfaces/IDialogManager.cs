@@ -11,8 +11,8 @@ using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialo
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its callers (the data view models, action and view provider services and the dialog debug page show
-    // dialogs through it) and its implementer DialogManager.
+    // The data view models, action and view provider services and the dialog debug page show dialogs through it;
+    // implemented by DialogManager.
 
     /// <summary>
     /// Shows the plug-in's own dialogs and the host's message and progress dialogs.

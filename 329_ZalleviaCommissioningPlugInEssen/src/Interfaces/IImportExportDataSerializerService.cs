@@ -5,9 +5,8 @@ using Zallevia.ComponentData.Contract;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its callers (PluginWpfViewProviderService shows and suspends the
-    // option views through it) and its implementer ImportExportDataSerializerService, the data serializer a plug-in
-    // hands to the suite.
+    // PluginWpfViewProviderService shows and suspends the option views through it. Implemented by
+    // ImportExportDataSerializerService, the data serializer a plug-in hands to the suite.
 
     /// <summary>
     /// The import and export data serializer of a plug-in with the option views of its exporters.

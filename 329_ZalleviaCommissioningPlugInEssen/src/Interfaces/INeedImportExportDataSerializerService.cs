@@ -2,7 +2,7 @@ using System;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its implementer PluginWpfViewProviderService.
+    // Implemented by PluginWpfViewProviderService.
 
     /// <summary>
     /// Handed the import and export data serializer service when its needs are resolved.

@@ -7,8 +7,8 @@ using Zallevia.SuiteUI.Contract;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its callers (the navigation and host dialog compositors, the action and view provider services and the
-    // overlay page debug page) and its implementer OverlayPageManager.
+    // Used by the navigation and host dialog compositors, the action and view provider services and the overlay page
+    // debug page; implemented by OverlayPageManager.
 
     /// <summary>
     /// Shows the plug-in's overlay pages and knows which one is open.

@@ -8,8 +8,7 @@ using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Contexts;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its callers (a workspace holds one, NeedToolViewServiceExtensions disables and enables them) and its
-    // implementer PageManager.
+    // A workspace holds one, NeedToolViewServiceExtensions disables and enables them; implemented by PageManager.
 
     /// <summary>
     /// Holds the pages of a workspace and their validation.

@@ -1,7 +1,7 @@
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its implementers (SidebarViewBase, UserControlWithDisabledInfoTextControlBase).
+    // Implemented by SidebarViewBase and UserControlWithDisabledInfoTextControlBase.
 
     /// <summary>
     /// A view of a page or sidebar.

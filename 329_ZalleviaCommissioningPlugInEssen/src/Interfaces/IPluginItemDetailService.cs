@@ -5,9 +5,8 @@ using Zallevia.Documents.Contract.ToolService;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its callers (PluginWpfViewProviderService reaches the content
-    // entries through it, the plug-ins hand it to the suite as their item detail service) and its implementer
-    // PluginItemDetailService.
+    // PluginWpfViewProviderService reaches the content entries through it, the plug-ins hand it to the suite as their
+    // item detail service; implemented by PluginItemDetailService.
 
     /// <summary>
     /// The item detail service of a plug-in with the manager of its content entries.

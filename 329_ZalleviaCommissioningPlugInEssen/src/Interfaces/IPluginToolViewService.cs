@@ -6,8 +6,8 @@ using Zallevia.SuiteUI.Contract.ToolView;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its callers (the action and view provider services and the page view models reach the workspaces through
-    // it) and its implementer PluginToolViewService.
+    // The action and view provider services and the page view models reach the workspaces through it; implemented by
+    // PluginToolViewService.
 
     /// <summary>
     /// The tool view service of a plug-in: its contexts and their workspaces.

@@ -2,7 +2,7 @@ using Zallevia.SuiteUI.Contract.ToolView;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its implementer WorkspaceBase.
+    // Implemented by WorkspaceBase.
 
     /// <summary>
     /// A standard workspace of a plug-in context.

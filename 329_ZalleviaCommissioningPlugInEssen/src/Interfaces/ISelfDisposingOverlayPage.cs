@@ -2,7 +2,7 @@ using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its implementer SelfDisposingGenericOverlayPage.
+    // Implemented by SelfDisposingGenericOverlayPage.
 
     /// <summary>
     /// An overlay page that is disposed when it is closed.

@@ -2,7 +2,7 @@ using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces
 {
-    // Declared nowhere in the checkout; written from its caller WorkspaceBase and its implementer ToolbarMenuBase.
+    // Used by WorkspaceBase; implemented by ToolbarMenuBase.
 
     /// <summary>
     /// The toolbar menu of a workspace.

@@ -1,7 +1,6 @@
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Enumerations
 {
-    // Declared nowhere in the checkout; written from its callers (the essentials check reads Single, Group and All
-    // from RepresentsParameterAttribute).
+    // The essentials check reads Single, Group and All from RepresentsParameterAttribute.
 
     /// <summary>
     /// How a parameter a property represents counts for the essentials check of its view model.

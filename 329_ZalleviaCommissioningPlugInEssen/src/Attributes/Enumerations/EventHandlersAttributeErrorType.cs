@@ -1,7 +1,6 @@
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Enumerations
 {
-    // Declared nowhere in the checkout; written from its caller (EventHandlersByAttributeHelper reports why a handler
-    // named by an attribute could not be joined to its event).
+    // EventHandlersByAttributeHelper reports why a handler named by an attribute could not be joined to its event.
 
     /// <summary>
     /// Why an event handler named by an attribute could not be attached.

@@ -1,7 +1,5 @@
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Enumerations
 {
-    // Declared nowhere in the checkout; written from its caller (ParameterAddressSourceAttribute).
-
     /// <summary>
     /// Where the parameter addresses of the attributes on a view model come from.
     /// </summary>

@@ -1,6 +1,6 @@
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Enumerations
 {
-    // Declared nowhere in the checkout; written from its callers (RequiresMethodsAttribute, RepresentsParameterAttribute).
+    // Used by RequiresMethodsAttribute and RepresentsParameterAttribute.
 
     /// <summary>
     /// How the addresses given to a parameter attribute are to be read.

@@ -8,9 +8,9 @@ using Zallevia.Parameter.ViewModels;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Helpers
 {
-    // Declared nowhere in the checkout; written from its callers (the data page, sidebar, dialog, content entry,
-    // toolbar menu and assistant view models hand their writable flag to the wrappers of their attributed properties,
-    // and after each essentials check let the commands that require device methods ask again whether they can run).
+    // The data page, sidebar, dialog, content entry, toolbar menu and assistant view models hand their writable flag to
+    // the wrappers of their attributed properties, and after each essentials check let the commands that require device
+    // methods ask again whether they can run.
 
     /// <summary>
     /// Updates the items a view model binds through its attributed properties.

@@ -5,7 +5,7 @@ using Zallevia.SuiteUI.Contract.Dialog;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.Interfaces
 {
-    // Declared nowhere in the checkout; written from its callers (the custom dialog containers and the dialog manager) and its implementer DialogViewModelBase.
+    // Used by the custom dialog containers and the dialog manager; implemented by DialogViewModelBase.
 
     /// <summary>
     /// The view model of a plug-in's custom dialog.

@@ -2,7 +2,7 @@ using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.Interfaces
 {
-    // Declared nowhere in the checkout; written from its implementer SelfDisposingGenericPluginCustomDialog.
+    // Implemented by SelfDisposingGenericPluginCustomDialog.
 
     /// <summary>
     /// A custom dialog that is disposed when it is closed.

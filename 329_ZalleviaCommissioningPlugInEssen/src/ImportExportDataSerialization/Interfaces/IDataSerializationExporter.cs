@@ -6,8 +6,8 @@ using Zallevia.ComponentData.Contract;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ImportExportDataSerialization.Interfaces
 {
-    // Declared nowhere in the checkout; written from its caller ImportExportDataSerializerService, which picks the
-    // first exporter that supports a descriptor, shows its options container and lets it write the export.
+    // ImportExportDataSerializerService picks the first exporter that supports a descriptor, shows its options
+    // container and lets it write the export.
 
     /// <summary>
     /// Writes one export format of a plug-in.

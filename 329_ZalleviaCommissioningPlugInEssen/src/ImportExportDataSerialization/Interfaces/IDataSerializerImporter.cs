@@ -6,8 +6,7 @@ using Zallevia.ComponentData.Contract;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ImportExportDataSerialization.Interfaces
 {
-    // Declared nowhere in the checkout; written from its caller ImportExportDataSerializerService, which hands the
-    // stream to the first importer that supports a descriptor.
+    // ImportExportDataSerializerService hands the stream to the first importer that supports a descriptor.
 
     /// <summary>
     /// Reads one import format of a plug-in.

@@ -1,7 +1,6 @@
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.ChangePasswordDialog.Enumerations
 {
-    // Declared nowhere in the checkout; written from its users (the change password dialog view model finishes with
-    // one of these; the dialog manager starts from Canceled).
+    // The change password dialog view model finishes with one of these; the dialog manager starts from Canceled.
 
     /// <summary>
     /// How the change password dialog was closed.

@@ -1,7 +1,7 @@
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.LoginDialog.Enumerations
 {
-    // Declared nowhere in the checkout; written from its users (the login dialog view model starts at NotTried, takes
-    // the answer of its login function and finishes with Done or Canceled; the dialog manager reads it).
+    // The login dialog view model starts at NotTried, takes the answer of its login function and finishes with Done or
+    // Canceled; the dialog manager reads it.
 
     /// <summary>
     /// How a login attempt of the login dialog ended.

@@ -1,7 +1,6 @@
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.ParametersComparisonDialog.Enumerations
 {
-    // Declared nowhere in the checkout; written from its users (the parameters comparison dialog view model finishes
-    // with one of these; the dialog manager starts from Abort).
+    // The parameters comparison dialog view model finishes with one of these; the dialog manager starts from Abort.
 
     /// <summary>
     /// How the parameters comparison dialog was closed.

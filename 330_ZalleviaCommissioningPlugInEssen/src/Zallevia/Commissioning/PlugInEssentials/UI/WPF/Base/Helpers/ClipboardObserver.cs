@@ -6,8 +6,8 @@ using System.Windows.Threading;
 
 namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.Base.Helpers
 {
-    // Declared nowhere in the checkout; written from its caller (the plug-in essentials' PluginWpfViewProviderService
-    // creates one for its whole lifetime and sends a clipboard changed message each time it calls back).
+    // The plug-in essentials' PluginWpfViewProviderService creates one for its whole lifetime and sends a clipboard
+    // changed message each time it calls back.
 
     /// <summary>
     /// Calls back each time the content of the system clipboard changes. It listens through a message-only window
