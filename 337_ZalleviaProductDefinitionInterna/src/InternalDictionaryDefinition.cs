@@ -3,9 +3,9 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefiniti
 
 namespace Zallevia.ProductDefinition.InternalParametersHandling
 {
-    // Declared nowhere in the checkout; written from InternalParametersXmlProductDefinitionFactory: a dictionary
-    // data type of the internal file with its key and value types and the texts of their default, minimum,
-    // maximum and maximum text length, from which the dynamic parameter creators are built.
+    // A dictionary data type of the internal file with its key and value types and the texts of their default, minimum,
+    // maximum and maximum text length, from which InternalParametersXmlProductDefinitionFactory builds the dynamic
+    // parameter creators.
 
     internal class InternalDictionaryDefinition
     {

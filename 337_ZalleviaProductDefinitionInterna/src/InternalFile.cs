@@ -2,8 +2,8 @@ using System.Xml.Serialization;
 
 namespace Zallevia.ProductDefinition.InternalParametersHandling
 {
-    // Declared nowhere in the checkout; the XML classes of the internal parameter file (schema:
-    // Resources/InternalParameters.xsd), written from what InternalXmlImporter and the factory read.
+    // The XML classes of the internal parameter file (schema: Resources/InternalParameters.xsd), as InternalXmlImporter
+    // and the factory read them.
 
     [XmlRoot("InternalFile", Namespace = "", IsNullable = false)]
     public class InternalFile

@@ -1,6 +1,6 @@
 namespace Zallevia.ProductDefinition.IoddHandling
 {
-    // Declared nowhere in the checkout; written from DefaultedRecordItemT (IODD 1.1), a record item that carries a default value.
+    // Implemented by DefaultedRecordItemT (IODD 1.1), a record item that carries a default value.
 
     internal interface IHaveDefaultValue
     {

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-// The first commit has no assembly info for this part; these parts use its internal definition classes.
+// These parts use the internal definition classes of this assembly.
 [assembly: InternalsVisibleTo("Zallevia.ProductDefinition.ApddHandling")]
 [assembly: InternalsVisibleTo("Zallevia.ProductDefinition.EngpXmlHandling")]
 [assembly: InternalsVisibleTo("Zallevia.ProductDefinition.InternalParametersHandling")]

@@ -1,7 +1,7 @@
 namespace Zallevia.ProductDefinition.EngpXmlHandling.Enumerations
 {
-    // Not in the first commit: the right ids of the description's access lists and the re-init group kinds, as the
-    // interpreters use them (the current interpreter compares the same numbers: 1 read or execute, 2 write).
+    // The right ids of the description's access lists and the re-init group kinds, as the interpreters use them (the
+    // current interpreter compares the same numbers: 1 read or execute, 2 write).
 
     /// <summary>The right a data access entry grants its role (DataAccess/@DataRightId).</summary>
     internal enum DataRightId : uint

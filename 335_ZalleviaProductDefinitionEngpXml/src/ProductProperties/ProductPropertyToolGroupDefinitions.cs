@@ -5,8 +5,8 @@ using Zallevia.ProductDefinition.EngpXmlHandling.Interfaces;
 namespace Zallevia.ProductDefinition.EngpXmlHandling.ProductProperties
 {
     /// <summary>
-    /// Not in the first commit: the tool groups of a device description, in the shape of the other product
-    /// properties (Zallevia.ProductDefinition.ProductProperties); the interpreters of every schema version add it.
+    /// The tool groups of a device description, in the shape of the other product properties
+    /// (Zallevia.ProductDefinition.ProductProperties); the interpreters of every schema version add it.
     /// </summary>
     public class ProductPropertyToolGroupDefinitions : IProductPropertyToolGroupDefinitions
     {

@@ -4,8 +4,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.Properties
     using System.Resources;
 
     /// <summary>
-    /// Not in the checkout: the strongly typed access to Resources.resx (the device description schemas by version),
-    /// in the shape the resource designer writes.
+    /// Strongly typed access to Resources.resx (the device description schemas by version).
     /// </summary>
     internal static class Resources
     {

@@ -1,6 +1,6 @@
-// Not in the first commit: the description classes of device description schema 0.10 that the interpreter of
-// this version reads, in the XML serializer shape of the generated classes beside them (XSD 0.9) and of the same
-// schema's classes in Zallevia.Tool.XMLHandler (076); members as this version's interpreter uses them.
+// The description classes of device description schema 0.10 that the interpreter of this version reads, in the XML
+// serializer shape of the generated classes beside them (XSD 0.9) and of the same schema's classes in
+// Zallevia.Tool.XMLHandler (076); members as this version's interpreter uses them.
 using System.ComponentModel;
 using System.Xml.Serialization;
 

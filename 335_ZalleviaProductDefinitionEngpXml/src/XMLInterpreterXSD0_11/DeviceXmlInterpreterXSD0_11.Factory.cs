@@ -8,8 +8,8 @@ using Zallevia.ProductDefinition.Interfaces.Interpreters;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
 {
-    // Not in the first commit: the constructor EngpXmlProductDefinitionFactory calls and the two members the base
-    // class leaves open (the one-argument Create and the schema validator of this version).
+    // The constructor EngpXmlProductDefinitionFactory calls and the two members the base class leaves open (the
+    // one-argument Create and the schema validator of this version).
     public partial class DeviceXmlInterpreterXSD0_11
     {
         public DeviceXmlInterpreterXSD0_11(IProductDefinitionHandlingLogger logger, Action<TimeMeasureInformation> reportTimeMeasureInformation)

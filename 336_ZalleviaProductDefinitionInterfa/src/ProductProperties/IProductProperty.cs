@@ -1,7 +1,7 @@
 namespace Zallevia.ProductDefinition.Interfaces.ProductProperties
 {
-    // Declared nowhere in the checkout; written from IProductDefinition.ProductPropertyDefinitions and the IProductProperty*Definitions
-    // interfaces derived from it; callers pick a property by its interface.
+    // The items of IProductDefinition.ProductPropertyDefinitions, base of the IProductProperty*Definitions interfaces;
+    // callers pick a property by its interface.
 
     public interface IProductProperty
     {

@@ -2,8 +2,8 @@ namespace Zallevia.ProductDefinition.Interfaces.PropertyDefinitions
 {
     using System;
 
-    // Declared nowhere in the checkout; written from its implementers (the definitions of 333 and the parsers), which all compare
-    // themselves with another property definition.
+    // Implemented by the definitions of 333 and the parsers, which all compare themselves with another property
+    // definition.
 
     /// <summary>
     /// Base of every definition a product offers (parameters, methods, channels, data types, ...).

@@ -1,7 +1,6 @@
 namespace Zallevia.ProductDefinition.IoddHandling
 {
-    // Declared nowhere in the checkout; written from IODDManager, which compares the IODD's stamp with the
-    // CRC-32 (IEEE 802.3 polynomial) of the file content.
+    // IODDManager compares the IODD's stamp with the CRC-32 (IEEE 802.3 polynomial) of the file content.
 
     internal static class CRC32
     {

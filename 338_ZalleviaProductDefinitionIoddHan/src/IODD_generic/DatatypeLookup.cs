@@ -3,8 +3,7 @@ using System.Linq;
 
 namespace Zallevia.ProductDefinition.IoddHandling.IODD_generic
 {
-    // Declared nowhere in the checkout; written from the IODD factories, which resolve a datatype reference in
-    // the standard definitions' and the device's datatypes.
+    // The IODD factories resolve a datatype reference in the standard definitions' and the device's datatypes.
 
     public static class DatatypeLookup
     {

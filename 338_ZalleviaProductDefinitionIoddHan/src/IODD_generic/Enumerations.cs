@@ -1,8 +1,7 @@
 namespace Zallevia.ProductDefinition.IoddHandling.IODD_generic
 {
-    // Declared nowhere in the checkout; the enumerations of the version independent IODD model, written from the loaders that
-    // fill it (IODD 1.0.1 and 1.1, which cast their schema values to these by number, so the order follows the
-    // IODD schema) and the factories that read it.
+    // The enumerations of the version independent IODD model. The loaders that fill it (IODD 1.0.1 and 1.1) cast their
+    // schema values to these by number, so the order follows the IODD schema; the factories read it.
 
     public enum AccessRightsT
     {

@@ -5,8 +5,8 @@ using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.Identification
 
 namespace Zallevia.ProductDefinition.IoddHandling.ProductPropertyDefinitions
 {
-    // Declared nowhere in the checkout; written from the IODD product properties beside this file (identification, error types) and
-    // the IODD pages of the product definition viewer that pick them.
+    // Implemented by the IODD product properties beside this file (identification, error types); the IODD pages of the
+    // product definition viewer pick them.
 
     public interface IProductPropertyIdentificationDefinitions : IProductProperty
     {

@@ -4,9 +4,8 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttrib
 namespace Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes
 {
     /// <summary>
-    /// Not in the first commit: written from its callers (the record set interpreters attach it,
-    /// AssociationParameterDefinitionExtensions reads it). The selector value that chose the parameter address of an
-    /// optional record set parameter.
+    /// The selector value that chose the parameter address of an optional record set parameter. The record set
+    /// interpreters attach it, AssociationParameterDefinitionExtensions reads it.
     /// </summary>
     public sealed class ParameterAddressSelectorDefinitionAttribute : IPropertyDefinitionAttribute
     {

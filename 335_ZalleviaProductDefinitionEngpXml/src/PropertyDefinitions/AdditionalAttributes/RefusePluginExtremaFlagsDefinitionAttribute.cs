@@ -3,9 +3,8 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttrib
 namespace Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes
 {
     /// <summary>
-    /// Not in the first commit: written from its callers (the record set interpreters attach it,
-    /// AssociationParameterDefinitionExtensions reads it). Whether a plug-in must refuse values below the minimum or
-    /// above the maximum of a record set parameter.
+    /// Whether a plug-in must refuse values below the minimum or above the maximum of a record set parameter. The
+    /// record set interpreters attach it, AssociationParameterDefinitionExtensions reads it.
     /// </summary>
     public sealed class RefusePluginExtremaFlagsDefinitionAttribute : IPropertyDefinitionAttribute
     {

@@ -6,10 +6,10 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttrib
 namespace Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes
 {
     /// <summary>
-    /// Not in the first commit: written from its callers (the XSD 0.15 and current interpreters fill it, the
-    /// commissioning data model reads it). The byte representations of everything a safety parameter's structure
-    /// CRC runs over, collected while the parameter definition is built: identity (axis, data, instance, component),
-    /// data type, quantity and unit, access, storage, re-init group, array size and the standard values per unit.
+    /// The byte representations of everything a safety parameter's structure CRC runs over, collected while the
+    /// parameter definition is built: identity (axis, data, instance, component), data type, quantity and unit,
+    /// access, storage, re-init group, array size and the standard values per unit. The XSD 0.15 and current
+    /// interpreters fill it, the commissioning data model reads it.
     /// </summary>
     public sealed class StructureCrcByteArraysDefinitionAttribute : IPropertyDefinitionAttribute
     {

@@ -4,8 +4,8 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.AdditionalAttrib
 namespace Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalAttributes
 {
     /// <summary>
-    /// Not in the first commit: written from its callers (the interpreters attach it, the parameter and method
-    /// extensions and the ENGP merge read it). The tool group a parameter, method or diagnosis belongs to.
+    /// The tool group a parameter, method or diagnosis belongs to. The interpreters attach it, the parameter and
+    /// method extensions and the ENGP merge read it.
     /// </summary>
     public sealed class ToolGroupDefinitionAttribute : IPropertyDefinitionAttribute
     {

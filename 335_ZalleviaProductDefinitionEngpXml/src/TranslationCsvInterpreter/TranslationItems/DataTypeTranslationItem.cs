@@ -22,9 +22,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter.T
     public string Identifier { get; }
     public string Name { get; }
 
-    // Not in the first commit: the interpreters match an enum value's translation by these three views of the
-    // identifier's part after the data type key ("DT5.3" for value 3 of data type 5): the value id as text, as a
-    // number, and as the key enum values have in the description ("EN3").
+    // The interpreters match an enum value's translation by these three views of the identifier's part after the data
+    // type key ("DT5.3" for value 3 of data type 5): the value id as text, as a number, and as the key enum values have
+    // in the description ("EN3").
 
     /// <summary>The part of the identifier after the first '.', or the whole identifier.</summary>
     public string KeyId => Identifier == null ? null : Identifier.IndexOf('.') < 0 ? Identifier : Identifier.Substring(Identifier.IndexOf('.') + 1);

@@ -16,8 +16,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11.Assoc
     /// Turns a trace signal common list association into a category name with translations and a
     /// list of signal ids.
     /// </summary>
-    // Not in the first commit: this version's interpreter calls it; the trace signal list description reads the same in
-    // every schema version, so it is the XSD 0.10 interpreter over this version's description classes.
+    // This version's interpreter calls it; the trace signal list description reads the same in every schema version, so
+    // it is the XSD 0.10 interpreter over this version's description classes.
     internal class TraceSignalCommonListDescriptionInterpreterXSD0_11 : TraceSignalCommonListDescriptionInterpreterBase
     {
         /// <summary>

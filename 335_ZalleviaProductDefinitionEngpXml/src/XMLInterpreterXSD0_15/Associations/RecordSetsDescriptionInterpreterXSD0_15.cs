@@ -23,8 +23,8 @@ using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AdditionalA
 namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Associations
 {
     // ReSharper disable once ClassNeverInstantiated.Global
-    // The node keys were nameof() expressions over the description node classes (OptionalParameter, ...), which the
-    // checkout lacks and whose names the base class's constants hide here; the keys are written as the text they give.
+    // The node keys are the member names of the description node classes (OptionalParameter, ...), given as text: the
+    // base class's constants hide those class names here.
     internal class RecordSetsDescriptionInterpreterXSD0_15 : RecordSetsDescriptionInterpreterBase
     {
         /// <summary>

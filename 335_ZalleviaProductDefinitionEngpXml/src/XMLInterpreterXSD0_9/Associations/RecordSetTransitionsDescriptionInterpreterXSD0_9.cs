@@ -25,8 +25,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9.Associ
     /// Turns one record set transition association into a definition, one entry per transition
     /// value node, each tied to an entry of the association's enum data type.
     /// </summary>
-    // Not in the first commit: the XSD 0.9 interpreter calls it; the record set transition description reads the same as in
-    // XSD 0.10, so it is the XSD 0.10 interpreter over the XSD 0.9 description classes.
+    // The XSD 0.9 interpreter calls it; the record set transition description reads the same as in XSD 0.10, so it is the
+    // XSD 0.10 interpreter over the XSD 0.9 description classes.
     internal class RecordSetTransitionsDescriptionInterpreterXSD0_9 : RecordSetTransitionsDescriptionInterpreterBase
     {
         /// <summary>

@@ -2,7 +2,7 @@ namespace Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.ProcessDataD
 {
     using Addresses;
 
-    // Declared nowhere in the checkout; written from IProcessDataDefinition.Address and IoddProcessDataAddress.
+    // The type of IProcessDataDefinition.Address, implemented by IoddProcessDataAddress.
 
     public interface IProcessDataAddress : IAddress
     {

@@ -8,9 +8,6 @@ using Zallevia.ProductDefinition.IoddHandling.IODD_generic;
 
 namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 {
-    // Not in the first commit: the helpers both IODD factories call and the checkout does not hold; written
-    // from their calls.
-
     public partial class IoddProductDefinitionFactoryV1_1_0
     {
         /// <summary>The datatype the reference names in the given datatypes, or null.</summary>

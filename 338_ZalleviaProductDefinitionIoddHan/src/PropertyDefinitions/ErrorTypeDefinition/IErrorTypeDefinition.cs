@@ -4,8 +4,8 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions;
 
 namespace Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ErrorTypeDefinition
 {
-    // Declared nowhere in the checkout; written from ErrorTypeDefinition and IoddErrorTypeAddress and the IODD factories that build
-    // the error types of a device (code and additional code, with name and description).
+    // Implemented by ErrorTypeDefinition and IoddErrorTypeAddress; the IODD factories build the error types of a device
+    // (code and additional code, with name and description).
 
     public interface IErrorTypeAddress : IAddress
     {

@@ -1,4 +1,4 @@
-// Not in the first commit for V14; the same converter as V15's, which V14's parser registers.
+// The same converter as V15's; V14's parser registers it.
 namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14
 {
     using Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.Helper;

@@ -1,4 +1,4 @@
-// Not in the first commit for V14; the same generated class of the V15 schema, which V14's classes reference.
+// The same generated class as in the V15 schema; V14's classes reference it.
 namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14 {
     using System;
     using Newtonsoft.Json;

@@ -33,7 +33,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Property
         Wireless = 60,
         VtuxParallelSize12 = 70,
         VtuxParallelSize34 = 71,
-        // Written for this build: the connector codings the CPX-AP plug-in (031) hides.
+        // The connector codings and VTUX supply connectors the CPX-AP plug-in (031) hides; their values are chosen
+        // because no file numbers them.
         M12Coding_X = 80,
         M12Coding_D = 81,
         VtuxPower = 90,

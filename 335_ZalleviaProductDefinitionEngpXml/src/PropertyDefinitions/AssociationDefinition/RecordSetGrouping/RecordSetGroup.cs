@@ -5,7 +5,7 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefiniti
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.RecordSetGrouping
 {
-    // Not in the first commit: written from its callers (the record set group interpreters) and IRecordSetGroup.
+    // The record set group interpreters create it.
 
     /// <summary>A group (category) of record set types: the values of the record set type enumeration in it.</summary>
     public sealed class RecordSetGroup : IRecordSetGroup

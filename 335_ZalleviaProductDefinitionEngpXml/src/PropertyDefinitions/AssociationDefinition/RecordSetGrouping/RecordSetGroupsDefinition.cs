@@ -5,8 +5,8 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.RecordSetGrouping
 {
-    // Not in the first commit: written from its callers (the association interpreters of every schema version create it,
-    // Zallevia.ProductDefinition.Merge.EngpXmlHandling merges it) and the interface beside it.
+    // The association interpreters of every schema version create it, Zallevia.ProductDefinition.Merge.EngpXmlHandling
+    // merges it.
     internal sealed class RecordSetGroupsDefinition : AssociationDefinition, IRecordSetGroupsDefinition
     {
         public RecordSetGroupsDefinition(uint id, IEnumerable<IRecordSetGroup> recordSetGroups)

@@ -5,8 +5,8 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.RecordSetTransition
 {
-    // Not in the first commit: written from its callers (the association interpreters of every schema version create it,
-    // Zallevia.ProductDefinition.Merge.EngpXmlHandling merges it) and the interface beside it.
+    // The association interpreters of every schema version create it, Zallevia.ProductDefinition.Merge.EngpXmlHandling
+    // merges it.
     internal sealed class RecordSetTransitionsDefinition : AssociationDefinition, IRecordSetTransitionsDefinition
     {
         public RecordSetTransitionsDefinition(uint id, IEnumerable<IRecordSetTransitionDefinition> recordSetTransitions)

@@ -6,8 +6,8 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions;
 
 namespace Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.TraceCommonSignals
 {
-    // Not in the first commit: written from its callers (the association interpreters of every schema version create it,
-    // Zallevia.ProductDefinition.Merge.EngpXmlHandling merges it) and the interface beside it.
+    // The association interpreters of every schema version create it, Zallevia.ProductDefinition.Merge.EngpXmlHandling
+    // merges it.
     internal sealed class TraceCommonSignalsDefinition : AssociationDefinition, ITraceCommonSignalsDefinition
     {
         public TraceCommonSignalsDefinition(uint id, uint categoryNameId, LocalizedString categoryName, IEnumerable<uint> dataIds)

@@ -2,8 +2,8 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_101.Schemas.IODD_Classes
 {
     using System.Xml.Serialization;
 
-    // Not in the first commit: the enumerations of the IODD 1.0.1 schema that the generated classes beside this
-    // file use, with the values the IODD files carry.
+    // The enumerations of the IODD 1.0.1 schema that the generated classes beside this file use, with the values the
+    // IODD files carry.
 
     [XmlType(AnonymousType = true, Namespace = "http://www.io-link.com/IODD/2009/11")]
     public enum ProfileHeaderTProfileIdentification

@@ -3,9 +3,8 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_11.Schemas.IODD_Classes
     using System.ComponentModel;
     using System.Xml.Serialization;
 
-    //// Not in the first commit: the rest of the classes of the IODD V1.1 schema (namespace
-    //// http://www.io-link.com/IODD/2010/10) that IODDLoader reads, written from what the loader reads, in the
-    //// style of the generated classes beside them (attributes lower case, elements upper case).
+    //// The rest of the classes of the IODD V1.1 schema (namespace http://www.io-link.com/IODD/2010/10) that IODDLoader
+    //// reads, in the style of the generated classes beside them (attributes lower case, elements upper case).
 
     [XmlType(Namespace = Ns.Iodd11)]
     [XmlRoot("IODevice", Namespace = Ns.Iodd11, IsNullable = false)]
