@@ -12,8 +12,8 @@ namespace Zallevia.ProductDefinition.UI.WPF.Controls
     public class ComponentAddressListGroupingControlHeader : ListGroupingControlHeaderBase, IComparable<ComponentAddressListGroupingControlHeader>
     {
         /// <summary>
-        /// Not in the first commit: the constructor the wrappers call. The header shows the component's path in the
-        /// current language (empty for rows without a component).
+        /// The constructor the wrappers call. The header shows the component's path in the current language (empty for
+        /// rows without a component).
         /// </summary>
         public ComponentAddressListGroupingControlHeader(IComponentAddress componentAddress)
             : base(componentAddress?.GetPath()?.Value ?? string.Empty)

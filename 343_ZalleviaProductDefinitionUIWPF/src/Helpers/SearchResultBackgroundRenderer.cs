@@ -6,8 +6,8 @@ using ICSharpCode.AvalonEdit.Rendering;
 namespace Zallevia.ProductDefinition.UI.WPF.Helpers
 {
     /// <summary>
-    /// Not in the first commit: written from its caller (ProductDescriptionViewerControl). Marks the matches of the
-    /// current search in the description text, behind the selection layer of the editor's text view.
+    /// Marks the matches of the current search in the description text, behind the selection layer of the editor's text
+    /// view. ProductDescriptionViewerControl uses it.
     /// </summary>
     public class SearchResultBackgroundRenderer : IBackgroundRenderer
     {
