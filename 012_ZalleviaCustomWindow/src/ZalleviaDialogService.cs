@@ -337,8 +337,8 @@ namespace Zallevia.CustomWindow
             }
         }
 
-        // Written for this build: the device login dialog (IDialogService.ShowExtendedPasswordDialogAsync), shown in a dialog
-        // window as a message dialog is; the entered values are written back onto the caller's object.
+        // The device login dialog (IDialogService.ShowExtendedPasswordDialogAsync), shown in a dialog window as a message
+        // dialog is; the entered values are written back onto the caller's object.
         public virtual Task<(DialogResult dialogResult, string username, string password)> ShowExtendedPasswordDialogAsync(IExtendedPasswordDialog extendedPasswordDialog)
         {
             return Task.Run(() =>

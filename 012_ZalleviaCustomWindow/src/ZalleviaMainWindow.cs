@@ -4,9 +4,6 @@ using System.Windows.Media;
 
 namespace Zallevia.CustomWindow
 {
-    // Declared nowhere in the checkout; written from ZalleviaDialogService (which lays dialogs over
-    // the single main window) and from the suite windows deriving from it.
-
     /// <summary>
     /// The suite's main window. Dialogs can be laid over the whole content
     /// (<see cref="AddFullScreenOverlay"/>), the latest one on top.

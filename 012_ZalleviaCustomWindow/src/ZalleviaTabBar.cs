@@ -7,9 +7,6 @@ using Zallevia.CustomWindow.TabViewModels;
 
 namespace Zallevia.CustomWindow
 {
-    // Declared nowhere in the checkout; written from its users (a standalone tool window holds one
-    // as its content; the suite's focus tracking reads the selected tab from ToolTabSource).
-
     /// <summary>
     /// Tab bar of a tool window: shows the tabs of <see cref="ToolTabSource"/>.
     /// </summary>

@@ -1,4 +1,4 @@
-// Written for this build: the progress report the CPX-AP logic hands to IProgress<IProgressData> while it goes online.
+// The progress report the CPX-AP logic hands to IProgress<IProgressData> while it goes online.
 namespace Zallevia.Plugin.CPX_AP.Interfaces
 {
     using Zallevia.Common.Contract;

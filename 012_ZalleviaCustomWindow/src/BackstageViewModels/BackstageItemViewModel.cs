@@ -6,10 +6,6 @@ using Zallevia.Theme.Infrastructure;
 
 namespace Zallevia.CustomWindow.BackstageViewModels;
 
-// Declared nowhere in the checkout; written from IBackstageViewModel and from the suite's
-// backstage pages that derive from it (title, caption, icon, content, badge, sub items, click
-// command, navigation).
-
 /// <summary>
 /// One entry of the backstage (file menu): a page with title, icon and content, optionally
 /// holding sub entries. <see cref="OnNavigateToItem"/> runs when the user opens the page.

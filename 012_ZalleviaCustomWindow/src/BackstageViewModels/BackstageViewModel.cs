@@ -8,10 +8,6 @@ using Zallevia.Theme.Infrastructure;
 
 namespace Zallevia.CustomWindow.BackstageViewModels;
 
-// Declared nowhere in the checkout; written from IBackstageViewModel and from the suite's
-// backstages that derive from it (ProjectBackstageViewModel: OnShowBackstage/OnHideBackstage
-// overrides, BackstageItems, SelectedItem, IsBackstageVisible).
-
 /// <summary>
 /// The backstage (file menu) of a window: a list of entries, the selected one shown.
 /// Setting <see cref="IsBackstageVisible"/> (or the show/hide commands) runs

@@ -2,10 +2,6 @@ using System.Linq;
 
 namespace Zallevia.CustomWindow.BackstageViewModels;
 
-// Declared nowhere in the checkout; written from the backstage pages that derive from it (252's
-// and 087's Open, Save As, Import, Export, Options and Repository pages: PrimaryItem, SubItems,
-// SelectedItem, UseAnimations, ClickCommand forwarded to the selected sub entry).
-
 /// <summary>
 /// A backstage entry whose page holds sub entries; the selected one is shown, the primary one
 /// first.

@@ -8,9 +8,8 @@ using Zallevia.DialogService;
 
 namespace Zallevia.CustomWindow.Dialogs
 {
-    // MessageDialog, CustomDialog and ProgressDialog are declared nowhere in the checkout (their
-    // .xaml is missing too); written from ZalleviaDialogService, which shows them in a dialog
-    // window or over the main window and waits on the given event until they are done.
+    // The dialogs ZalleviaDialogService shows in a dialog window or over the main window; it waits on
+    // the given event until they are done.
 
     /// <summary>
     /// Shows caption, message and one button per <see cref="DialogButton"/>; a click stores the

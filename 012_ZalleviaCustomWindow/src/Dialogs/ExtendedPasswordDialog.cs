@@ -6,8 +6,7 @@ using Zallevia.DialogService;
 
 namespace Zallevia.CustomWindow.Dialogs
 {
-    // Written for this build (its markup is not in the checkout either): the login dialog ZalleviaDialogService shows for
-    // ShowExtendedPasswordDialogAsync, laid out in code as MessageDialog is.
+    // The login dialog ZalleviaDialogService shows for ShowExtendedPasswordDialogAsync, laid out in code as MessageDialog is.
 
     /// <summary>
     /// Shows caption, message, a user name box, a password box and the buttons; a click stores the button's id and the

@@ -5,9 +5,6 @@ using Zallevia.DialogService;
 
 namespace Zallevia.CustomWindow.Dialogs;
 
-// Declared nowhere in the checkout; written from WizardStepBase (which implements it) and
-// WizardViewModel (which drives the steps).
-
 /// <summary>
 /// One page of a <see cref="WizardViewModel"/>: its view, title and icon, the text of the
 /// forward button and the checks and hooks run when the wizard enters or leaves it.

@@ -6,10 +6,10 @@ using Zallevia.DialogService;
 
 namespace Zallevia.CustomWindow.Dialogs
 {
-    // Written for this build: the call the device services view (300) opens its licence wizard with
-    // (dialogService.ShowWizardDialogAsync(steps)). The wizard's steps are declared here (IWizardStep), below the dialog
-    // contract, so the call is an extension of the contract: it shows WizardDialog in a dialog window of its own, which
-    // the wizard closes when it is done or cancelled.
+    // The call a wizard is opened with (dialogService.ShowWizardDialogAsync(steps)), e.g. the licence wizard of the device
+    // services view. The wizard's steps are declared here (IWizardStep), below the dialog contract, so the call is an
+    // extension of the contract: it shows WizardDialog in a dialog window of its own, which the wizard closes when it is
+    // done or cancelled.
     public static class WizardDialogExtensions
     {
         /// <summary>

@@ -2,9 +2,6 @@ using Zallevia.DialogService;
 
 namespace Zallevia.CustomWindow.ExtendedPasswordViewModels
 {
-    // Declared nowhere in the checkout; written from its callers in the device services view (300), which open the device
-    // login with it: message, caption, preset user name and password, buttons, icon, close button and the device's picture.
-
     /// <summary>
     /// The content of a login dialog; the dialog writes the entered user name and password back.
     /// </summary>

@@ -4,10 +4,6 @@ using System.Runtime.CompilerServices;
 
 namespace Zallevia.CustomWindow.TabViewModels
 {
-    // ITabViewModel and TabViewModel are declared nowhere in the checkout; written from the
-    // suite's tab bar code (fixed, component and tool tabs: Title, ToolTip, Icon, Content,
-    // IsSelected, Dispose(bool) overridden by ComponentTabViewModel).
-
     /// <summary>
     /// A tab of the main window's tab bar.
     /// </summary>

@@ -21,8 +21,6 @@ namespace Zallevia.DialogService
 
         Task ShowProgressDialogAsync(IProgressDialog progressDialog);
 
-        // Written for this build: the login dialog the device services view (300) asks a device's user name and password with.
-
         /// <summary>
         /// Asks for a user name and a password; gives the pressed button's result and what was entered.
         /// </summary>
@@ -94,12 +92,6 @@ namespace Zallevia.DialogService
     }
 
     /// <summary>
-    /// Settings and result of an open or save file dialog.
-    /// </summary>
-    // Written for this build: what the login dialog shows and gives back (300's ExtendedPasswordViewModel, 083's
-    // SuiteExtendedPasswordDialogViewModel).
-
-    /// <summary>
     /// Text, preset user name and password and look of a login dialog; the dialog writes the entered values back.
     /// </summary>
     public interface IExtendedPasswordDialog
@@ -112,6 +104,9 @@ namespace Zallevia.DialogService
         bool IsCloseButtonVisible { get; }
     }
 
+    /// <summary>
+    /// Settings and result of an open or save file dialog.
+    /// </summary>
     public interface IFileDialog
     {
         bool AddExtension { get; set; }

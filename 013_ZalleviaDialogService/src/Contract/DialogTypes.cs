@@ -2,10 +2,6 @@ using System;
 
 namespace Zallevia.DialogService
 {
-    // The dialog service contract is declared nowhere in the checkout. Written from its users:
-    // ZalleviaDialogService (012), LazyProgressDialog/DialogButtons (209) and the suite's view
-    // models; the shape follows the plug-in host dialog contract (SuiteUI.Contract.Dialog).
-
     /// <summary>
     /// The answer of a dialog. Message dialogs return the <see cref="DialogButton.Id"/> of the
     /// pressed button, which is one of these values for the predefined buttons.
@@ -39,7 +35,7 @@ namespace Zallevia.DialogService
         Success,
         MessageIcon,
         Stop,
-        // Written for this build: the licence wizard's, login and service request icons (300).
+        // The icons of the licence wizard, the device login and the service request.
         Ticket,
         Activate,
         Lock,
@@ -129,7 +125,7 @@ namespace Zallevia.DialogService
             new DialogButton("Cancel", DialogResult.Cancel, false, true)
         };
 
-        // Written for this build: the buttons of the device login dialog (300).
+        // The buttons of the device login dialog.
         public static DialogButton[] LoginCancel => new[]
         {
             new DialogButton("Login", DialogResult.Login, true),

@@ -51,8 +51,8 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Common
         AP_L = 6,
 
         /// <summary>
-        /// Written for this build: the plug-in type the logic (036) refuses to fill device data for (CODESYS EtherNet/IP master);
-        /// no product family maps to it.
+        /// The plug-in type the logic refuses to fill device data for (CODESYS EtherNet/IP master); no product family maps
+        /// to it. Its number is chosen because no file names it.
         /// </summary>
         MasterCodesysEip = 7
     }

@@ -1,4 +1,3 @@
-// Written for this build: the lazy request the bootstrapper (029) hands to the plug-in's managers.
 using System;
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Common

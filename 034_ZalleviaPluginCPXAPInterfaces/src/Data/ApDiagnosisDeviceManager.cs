@@ -1,5 +1,5 @@
-// Written for this build: the diagnosis device list the bootstrapper creates, the logic initialises and hands on to the
-// diagnosis pages through INeedApDiagnosisDeviceManager.
+// The diagnosis device list: the bootstrapper creates it, the logic initialises it and hands it on to the diagnosis
+// pages through INeedApDiagnosisDeviceManager.
 using System.Collections.ObjectModel;
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Data

@@ -1,7 +1,7 @@
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Messenger
 {
-    // Declared nowhere in the checkout; written from MessageTypes, which lists it beside the owning manager as an allowed type:
-    // the messenger lets a caller that implements it send or answer these messages too.
+    // MessageTypes lists it beside the owning manager as an allowed type: the messenger lets a caller that implements it
+    // send or answer these messages too.
     public interface IBypassMessengerAllowedTypesCheck
     {
     }

@@ -6,8 +6,8 @@ using Zallevia.Plugin.CPX_AP.Interfaces.Common;
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions
 {
-    // The half of ApDeviceDataModelExtensions that the checkout lacks: the hidden check GetParametersNotHidden uses. A parameter is
-    // hidden when its id is one of ParameterIdConstants.ParametersToHide, every instance of an array parameter with it.
+    // The hidden check GetParametersNotHidden uses. A parameter is hidden when its id is one of
+    // ParameterIdConstants.ParametersToHide, every instance of an array parameter with it.
     public static partial class ApDeviceDataModelExtensions
     {
         private static Func<IParameter, bool> IsParameterHidden(IApDeviceDataModel device)

@@ -1,8 +1,8 @@
 namespace Zallevia.Plugin.UI.Controls.Interfaces
 {
-    // Declared nowhere in the checkout; written from its users: the terminal validator (036) and the messages (034) take the
-    // terminal's modules as IModule, the terminal controls (045) implement it. It lives in this assembly, under the namespace
-    // the code names, because the UI controls (045) reference these interfaces.
+    // A module of the terminal: the terminal validator and the messages take the terminal's modules as IModule, the terminal
+    // controls implement it. It is declared here, under the UI controls' namespace, because the UI controls reference
+    // these interfaces.
     public interface IModule
     {
         string OrderCode { get; }
