@@ -3,9 +3,9 @@ using Zallevia.Common.Contract;
 
 namespace Zallevia.Plugin.IOLink.Logic
 {
-    // Declared nowhere in the checkout; written from its callers (Logic and OnlineLogic going online): one progress report,
-    // a percentage (none when a step only changes the message) and a message that the connection dialog shows. The CPX-AP
-    // logic has its own (034, beside its IProgressData), which no IO-Link part can reach.
+    // One progress report of Logic and OnlineLogic going online: a percentage (none when a step only changes the message)
+    // and a message that the connection dialog shows. The CPX-AP logic has its own, beside its IProgressData, which no
+    // IO-Link part can reach.
     internal class ProgressData
     {
         public ProgressData(int? percentageCompleted)
@@ -24,8 +24,7 @@ namespace Zallevia.Plugin.IOLink.Logic
         public LocalizedString Message { get; }
     }
 
-    // Declared nowhere in the checkout; written from its callers: links the progress of a sub-step into a part of the
-    // range of an outer progress.
+    // Links the progress of a sub-step into a part of the range of an outer progress.
     internal static class ProgressHelper
     {
         /// <summary>

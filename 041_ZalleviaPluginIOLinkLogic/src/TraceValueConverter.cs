@@ -9,9 +9,8 @@ using Zallevia.ProductDefinition.Interfaces.UnitConverter;
 
 namespace Zallevia.Plugin.IOLink.Logic
 {
-    // Declared nowhere in the checkout; written from its caller (OnlineLogic's trace recording): turns a parameter or
-    // process-data value into one trace sample. Only values a trace can draw become samples: numbers as they are,
-    // booleans as 0/1; texts, octet strings and records give none (null).
+    // Turns a parameter or process-data value into one trace sample of OnlineLogic's trace recording. Only values a trace
+    // can draw become samples: numbers as they are, booleans as 0/1; texts, octet strings and records give none (null).
     internal static class TraceValueConverter
     {
         public static IDataValue CreateDataValue(object value, IDataTypeDefinition dataTypeDefinition, string name, string unit,

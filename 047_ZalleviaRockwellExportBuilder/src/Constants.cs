@@ -111,7 +111,7 @@ namespace Zallevia.Rockwell.Export.Builder
 
         /// <summary>
         /// Communication methods of the module's connections, by input/output size and diagnosis
-        /// assembly. The code does not give their numbers; these are this build's.
+        /// assembly. Their numbers are chosen because no file names them.
         /// </summary>
         public enum CommMethods
         {

@@ -1,4 +1,4 @@
-// Written for this build: joins the force mask and force value tags read one after another (EngpOnlineDevice).
+// Joins the force mask and force value tags read one after another (EngpOnlineDevice).
 using System.Collections;
 
 namespace Zallevia.Plugin.CPX_AP.Logic.Communication

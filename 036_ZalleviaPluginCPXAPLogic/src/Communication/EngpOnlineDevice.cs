@@ -793,8 +793,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
         }
 
         /// <summary>
-        /// Written for this build: releases the given channels only, by writing their mask bits (and value bits) as
-        /// zero through the same read-modify-write as ForceImplAsync; other forced channels stay forced.
+        /// Releases the given channels only, by writing their mask bits (and value bits) as zero through the same
+        /// read-modify-write as ForceImplAsync; other forced channels stay forced.
         /// </summary>
         protected override Task<IResult> UnforceImplAsync(IEnumerable<IChannelDefinition> channelsToUnforce,
             CancellationToken ct = default)
@@ -819,7 +819,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
         }
 
         /// <summary>
-        /// Written for this build: reads a file of the device through the ENGP file workflow (open, read, close).
+        /// Reads a file of the device through the ENGP file workflow (open, read, close).
         /// </summary>
         protected override async Task<IResult<byte[]>> ReadFileImplAsync(string fileIdentifier, CancellationToken ct = default)
         {

@@ -1,4 +1,4 @@
-// Written for this build: the key/value deconstruction the online mode manager's loops use (net48's KeyValuePair has none).
+// The key/value deconstruction the online mode manager's loops use (net48's KeyValuePair has none).
 using System.Collections.Generic;
 
 namespace Zallevia.Plugin.CPX_AP.Logic.Communication

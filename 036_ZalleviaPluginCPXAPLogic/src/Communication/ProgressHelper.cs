@@ -1,5 +1,5 @@
-// Written for this build: the progress mapping the online mode manager and the device connection services call
-// (a sub-step's 0-100 % mapped into its band of the whole operation).
+// The progress mapping the online mode manager and the device connection services call (a sub-step's 0-100 % mapped
+// into its band of the whole operation).
 using System;
 using Zallevia.Plugin.CPX_AP.Interfaces;
 

@@ -1,4 +1,4 @@
-// Written for this build: the connection string manager as the logic and the bootstrapper hold it.
+// The connection string manager as the logic and the bootstrapper hold it.
 namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
 {
     public interface IConnectionStringManager : System.IDisposable

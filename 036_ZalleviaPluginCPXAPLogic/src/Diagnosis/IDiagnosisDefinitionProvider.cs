@@ -1,4 +1,4 @@
-// Written for this build: the diagnosis definitions of the error log page (implemented by DiagnosisDefinitionProvider).
+// The diagnosis definitions of the error log page (implemented by DiagnosisDefinitionProvider).
 using System.Threading.Tasks;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DiagnosisDefinition;
 

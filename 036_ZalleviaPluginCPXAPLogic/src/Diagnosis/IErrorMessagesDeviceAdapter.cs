@@ -1,4 +1,4 @@
-// Written for this build: the error log access of the diagnosis pages (implemented by ErrorMessagesDeviceAdapter).
+// The error log access of the diagnosis pages (implemented by ErrorMessagesDeviceAdapter).
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;

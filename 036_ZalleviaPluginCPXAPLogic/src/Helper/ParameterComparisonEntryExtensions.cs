@@ -5,7 +5,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Helper
     internal static class ParameterComparisonEntryExtensions
     {
         /// <summary>
-        /// Written for this build: the header the comparison entries of one device are grouped under (its display name).
+        /// The header the comparison entries of one device are grouped under (its display name).
         /// </summary>
         public static string CreateParameterComparisonEntryHeader(Zallevia.Plugin.CPX_AP.Interfaces.Data.IApDevice device)
         {

@@ -1,4 +1,4 @@
-// Written for this build: the watch list's source of the selected device (the parameter workspace of 038 implements it).
+// The watch list's source of the selected device (the parameter workspace implements it).
 using System;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 

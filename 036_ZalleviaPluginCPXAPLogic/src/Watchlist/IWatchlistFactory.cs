@@ -1,4 +1,4 @@
-// Written for this build: creates the watch list manager of a workspace (implemented by WatchlistFactory, used by 038).
+// Creates the watch list manager of a workspace (implemented by WatchlistFactory, used by the tool view service).
 using Zallevia.Commissioning.DataModel.Modules.Interfaces.WatchList;
 
 namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist

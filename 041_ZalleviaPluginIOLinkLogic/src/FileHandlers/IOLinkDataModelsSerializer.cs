@@ -12,8 +12,8 @@ using Zallevia.ProductDefinition;
 
 namespace Zallevia.Plugin.IOLink.Logic.FileHandlers
 {
-    // Declared nowhere in the checkout; written from its caller (IOLinkToolDataService) and the serializer it derives
-    // from: saves and loads the IO-Link device's data model (one IODD device) with the plug-in's data.
+    // Saves and loads the IO-Link device's data model (one IODD device) with the plug-in's data, for
+    // IOLinkToolDataService.
     internal class IOLinkDataModelsSerializer : DataModelsSerializer
     {
         public IOLinkDataModelsSerializer(IMessenger messenger, string pluginType, string pluginVersion)

@@ -8,9 +8,9 @@ using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.ParameterDefin
 
 namespace Zallevia.Plugin.IOLink.Logic.Helper
 {
-    // Declared nowhere in the checkout; written from their callers in this assembly (parameter reader and writer, online
-    // logic, diagnosis, device connection): the IO-Link encoding of parameter values (ISDU data is sent most significant
-    // byte first) and the addresses they are read and written under.
+    // The IO-Link encoding of parameter values (ISDU data is sent most significant byte first) and the addresses they are
+    // read and written under, as the parameter reader and writer, the online logic, the diagnosis and the device
+    // connection use them.
     internal static class CommunicationExtensions
     {
         /// <summary>The ISDU index of an IO-Link address (its "Id" segment).</summary>

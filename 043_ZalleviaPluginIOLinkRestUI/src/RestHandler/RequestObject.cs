@@ -4,8 +4,8 @@ using System.Linq;
 
 namespace Zallevia.Plugin.IOLink.RestUI.RestHandler
 {
-    // Declared nowhere in the checkout; written from IOLinkRestService (which builds it from the suite's request) and the
-    // handlers (raw URL, query parameters, body, base URL, method).
+    // IOLinkRestService builds it from the suite's request; the handlers read the raw URL, query parameters, body, base URL
+    // and method.
 
     /// <summary>
     /// A REST request forwarded by the suite to the IO-Link plug-in.

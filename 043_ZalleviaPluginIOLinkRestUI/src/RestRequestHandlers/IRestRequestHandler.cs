@@ -1,7 +1,7 @@
 namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers
 {
-    // Declared nowhere in the checkout; the contract the REST handlers export themselves under ([Export(typeof(IRestRequestHandler))]).
-    // The RestManager builds its handlers itself; no caller uses a member through it.
+    // The contract the REST handlers export themselves under ([Export(typeof(IRestRequestHandler))]). The RestManager builds
+    // its handlers itself; no caller uses a member through it.
 
     /// <summary>
     /// A handler of the IO-Link plug-in's REST requests.

@@ -5,8 +5,8 @@ using GongSolutions.Wpf.DragDrop;
 namespace Zallevia.Plugin.UI.Controls.Terminal
 {
     /// <summary>
-    /// Declared nowhere in the checkout; written from the terminal's drop handlers: a catalog entry dragged onto the terminal
-    /// is copied in, a module of the terminal is moved, anything else is not taken.
+    /// Drags onto the terminal: a catalog entry dragged onto the terminal is copied in, a module of the terminal is moved,
+    /// anything else is not taken.
     /// </summary>
     public static class DragHandler
     {

@@ -8,9 +8,8 @@ using Zallevia.Plugin.UI.Controls.ModuleCatalog.ViewModels;
 namespace Zallevia.Plugin.UI.Controls.Terminal
 {
     /// <summary>
-    /// Declared nowhere in the checkout; written from its users (the terminal controls of this part and the terminal view model
-    /// of 038): one module of the terminal as the terminal shows it. Its image is built from the module's XAML markup; a
-    /// module whose image holds an element tagged "Placeholder" can take a slot-in there.
+    /// One module of the terminal as the terminal controls and the terminal view model show it. Its image is built from the
+    /// module's XAML markup; a module whose image holds an element tagged "Placeholder" can take a slot-in there.
     /// </summary>
     public class Module : IModule, INotifyPropertyChanged
     {

@@ -1,4 +1,4 @@
-// Written for this build: creates the parameter reader of an ENGP device (implemented by EngpParameterReaderFactory).
+// Creates the parameter reader of an ENGP device (implemented by EngpParameterReaderFactory).
 using Zallevia.Engp.Workflows;
 using Zallevia.Plugin.CPX_AP.Interfaces.Communication;
 

@@ -1,4 +1,4 @@
-// Written for this build: the stored-parameter commands of the parameter toolbar (implemented by StoredParametersOperations).
+// The stored-parameter commands of the parameter toolbar (implemented by StoredParametersOperations).
 using System;
 using System.Threading.Tasks;
 

@@ -1,5 +1,5 @@
-// Written for this build: reads a device's channel force masks (parameter 20081) and force values (20082), every
-// instance in order as EngpOnlineDevice writes them, and applies them to the device's process data channels.
+// Reads a device's channel force masks (parameter 20081) and force values (20082), every instance in order as
+// EngpOnlineDevice writes them, and applies them to the device's process data channels.
 using System;
 using System.Collections.Generic;
 using System.Linq;

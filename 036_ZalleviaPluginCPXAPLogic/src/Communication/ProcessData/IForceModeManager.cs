@@ -1,4 +1,4 @@
-// Written for this build: the force data refresh the vacuum and process data pages (038) call after a force command.
+// The force data refresh the vacuum and process data pages call after a force command.
 using System.Threading.Tasks;
 using Zallevia.Plugin.CPX_AP.Interfaces.Data;
 

@@ -9,8 +9,8 @@ using Newtonsoft.Json;
 
 namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.DeviceErrorHandling
 {
-    // Declared nowhere in the checkout; written from the RestManager, which registers it first, and from the plug-in's
-    // messenger request for the current diagnosis items (MessageTypes.OnlineFeatures.DiagnosisDataItemsRequest).
+    // The RestManager registers it first; it asks the plug-in's messenger for the current diagnosis items
+    // (MessageTypes.OnlineFeatures.DiagnosisDataItemsRequest).
 
     /// <summary>
     /// GET "ReadCurrentDiagnosis": the device's current diagnosis events.

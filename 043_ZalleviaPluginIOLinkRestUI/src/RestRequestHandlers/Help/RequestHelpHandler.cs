@@ -2,8 +2,7 @@ using Zallevia.Plugin.IOLink.RestUI.RestHandler;
 
 namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.Help
 {
-    // Declared nowhere in the checkout; written from the RestManager, which pairs each parameter handler with one, and the
-    // HelpHandler, which links "HELP.<help URL>" of a handler to it.
+    // The RestManager pairs each parameter handler with one; the HelpHandler links "HELP.<help URL>" of a handler to it.
 
     /// <summary>
     /// Answers GET "HELP.&lt;help URL&gt;" with the help of one handler (the URL must match exactly).

@@ -2,8 +2,7 @@ using Zallevia.Plugin.IOLink.RestUI.RestHandler;
 
 namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.Help
 {
-    // Declared nowhere in the checkout; written from the RestManager, which pairs every command handler but the parameter
-    // ones with one.
+    // The RestManager pairs every command handler but the parameter ones with one.
 
     /// <summary>
     /// Answers GET requests whose URL starts with "HELP.&lt;help URL&gt;" (case-insensitive) with the help of one handler.

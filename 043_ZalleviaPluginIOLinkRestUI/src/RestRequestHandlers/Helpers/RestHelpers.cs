@@ -5,8 +5,8 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefiniti
 
 namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.Helpers
 {
-    // Declared nowhere in the checkout; written from the REST handlers, which read and write these JSON bodies (members as
-    // the handlers set and read them) and number their errors with the plug-in's custom response codes.
+    // The JSON bodies the REST handlers read and write, and the plug-in's custom response codes they number their errors
+    // with.
 
     /// <summary>
     /// JSON in and out of the REST requests (nulls left out).

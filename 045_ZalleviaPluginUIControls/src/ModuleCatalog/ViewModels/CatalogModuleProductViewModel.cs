@@ -3,8 +3,8 @@ using Zallevia.Plugin.UI.Controls.Interfaces;
 namespace Zallevia.Plugin.UI.Controls.ModuleCatalog.ViewModels
 {
     /// <summary>
-    /// Declared nowhere in the checkout; written from its users: a catalog entry as the catalog list shows it and as it is
-    /// dragged onto the terminal, where it is validated and placed as a module (Module(catalogItem)).
+    /// A catalog entry as the catalog list shows it and as it is dragged onto the terminal, where it is validated and placed
+    /// as a module (Module(catalogItem)).
     /// </summary>
     public class CatalogModuleProductViewModel : IModule
     {

@@ -1,4 +1,4 @@
-// Written for this build: the neighbour lookup of the cable quality analyzer (a module's left and right neighbour).
+// The neighbour lookup of the cable quality analyzer (a module's left and right neighbour).
 using Zallevia.ComponentData;
 
 namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQualityAnalysis
