@@ -1,6 +1,6 @@
-// Written by the forms helper: the designer part of DeviceDataGrid (InitializeComponent), from the fields and callers of
-// DeviceDataGrid.cs: favourite, connection and diagnosis image columns (image indices 15-16, 0-8, 9-14 of SmallImageList)
-// and the text columns of a ScanInformationVar (the address sorted by its number through DataCellComparer).
+// The designer part of DeviceDataGrid (InitializeComponent): favourite, connection and diagnosis image columns (image
+// indices 15-16, 0-8, 9-14 of SmallImageList) and the text columns of a ScanInformationVar (the address sorted by its
+// number through DataCellComparer).
 namespace Zallevia.Scan.Forms
 {
     internal partial class DeviceDataGrid

@@ -1,5 +1,5 @@
-// Written for the build from its callers (ScanHandlerContainer's device properties action, the version information of the
-// generic multicast scan handler), which open it by name through the view factory: the checkout had no view of that name.
+// ScanHandlerContainer's device properties action and the version information of the generic multicast scan handler
+// open it by name through the view factory.
 using System.Linq;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;

@@ -1,5 +1,5 @@
-// Written for the build from its caller (FavoriteDialogModel, behind the Favorite button of the device tool's window), which
-// opens it by name through the view factory: the checkout had no view of that name.
+// FavoriteDialogModel, behind the Favorite button of the device tool's window, opens it by name through the view
+// factory.
 using System.Linq;
 using System.Windows.Forms;
 using Zallevia.Scan.Forms.View;

@@ -113,7 +113,7 @@ namespace Zallevia.Scan
         /// </summary>
         RestoreCheck = 20,
 
-        // Names the 128 scan views use (appended).
+        // Names the scan views use; their numbers are chosen because no file names them.
         NoCommand = 21,
         Reset = 22,
     }

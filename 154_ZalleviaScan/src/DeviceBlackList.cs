@@ -1,4 +1,3 @@
-// Written by the forms helper from the callers (DeviceType.IsReserved; 080 Startup writes the setting "DeviceBlackList").
 using System;
 using Zallevia.Sys.Persistance;
 

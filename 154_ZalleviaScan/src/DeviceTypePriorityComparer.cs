@@ -1,4 +1,3 @@
-// Written by the forms helper from the callers (ScanHandlerContainer.GetScanHandlerDevices: "highest priority matching type first").
 using System.Collections.Generic;
 
 namespace Zallevia.Scan

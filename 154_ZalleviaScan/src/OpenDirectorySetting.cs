@@ -1,4 +1,3 @@
-// Written by the forms helper from the callers (ScanHandlerContainer: firmware repository and report directories).
 using System;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;

@@ -944,7 +944,7 @@ namespace Zallevia.Scan
             ActionDiagnoseClear,
             ActionSetResetFavorite,
 
-            // Names the 128 views send for the same actions (registered and parsed by name like the others).
+            // Names the scan views send for the same actions (registered and parsed by name like the others).
             ChangeIpPropertiesOfDevice = ActionDeviceNetworkProperties,
             SettingAddress = ActionDeviceNetworkProperties,
             ViewDeviceInfo = ActionDeviceProperties,

@@ -1,4 +1,3 @@
-// Written by the forms helper from the callers (ScanHandlerContainer: Ttl, DiagnoseActive, PingActive).
 using System;
 using Zallevia.EditorSDK;
 using Zallevia.Sys.Persistance;

@@ -1,5 +1,5 @@
-// Written by the forms helper: the resources of the Forms folder (namespace Zallevia.Scan.Forms.Properties) that the 128 views read;
-// the images are blank placeholders in Resources.resx beside this file.
+// The resources of the Forms folder (namespace Zallevia.Scan.Forms.Properties) that its views read; the images are
+// blank placeholders in Resources.resx beside this file.
 namespace Zallevia.Scan.Forms.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.

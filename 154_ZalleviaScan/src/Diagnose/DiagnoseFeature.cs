@@ -1,4 +1,3 @@
-// Written by the forms helper from the callers (ScanHandlerContainer.GetFeatures / DiagnoseService_ValueChanged), beside PingFeature.
 using System;
 using System.Drawing;
 using System.IO;

@@ -1,5 +1,3 @@
-// Written by the forms helper from the callers (ScanHandlerContainer.CommandActionDiagnose) and the view it opens
-// (128 Diagnose/DiagnosisDialog, an IDiagnoseGui over an IDiagnoseManager model).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,3 @@
-// Written by the forms helper from the callers (ScanInformationVar.OnDiagnoseStateChanged).
 using Zallevia.Scan.Protocol.Multicast.Packet.Generic;
 
 namespace Zallevia.Scan

@@ -1,6 +1,6 @@
-// Written by the forms helper from the callers: the diagnosis states of a device as ScanInformationVar.DiagnoseState keeps them
-// (image index = value + ScanInformationVar.DiagnoseImageListOffset), shared by ScanInformationVar.DiagState, DeviceType.eDiagState
-// and DiagnosisOverview.GetDiagnoseState.
+// The diagnosis states of a device as ScanInformationVar.DiagnoseState keeps them (image index = value +
+// ScanInformationVar.DiagnoseImageListOffset), shared by ScanInformationVar.DiagState, DeviceType.eDiagState and
+// DiagnosisOverview.GetDiagnoseState.
 namespace Zallevia.Scan
 {
     public static class ProtocolConstants

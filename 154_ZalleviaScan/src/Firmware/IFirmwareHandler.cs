@@ -31,7 +31,7 @@ namespace Zallevia.Scan.Firmware
         /// </summary>
         Undefinied,
 
-        // Names the 128 internet update dialog uses.
+        // Names the internet update dialog uses; the number of OnlineNotRelevant is chosen because no file names it.
         Online = UpdateAvailable,
         LocalUpToDate = NoUpdateAvailable,
         Local = LocalOnly,

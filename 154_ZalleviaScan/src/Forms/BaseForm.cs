@@ -105,7 +105,7 @@ namespace Zallevia.Scan.Forms
         }
 
         /// <summary>
-        /// The form as the view of a model (the 128 dialogs are created by the view factory with their model).
+        /// The form as the view of a model (the scan dialogs are created by the view factory with their model).
         /// </summary>
         public BaseForm(IModel model)
         {

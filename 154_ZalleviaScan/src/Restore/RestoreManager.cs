@@ -26,7 +26,7 @@ namespace Zallevia.Scan.Restore
 
         private Timer waitingForRebootTimer;
 
-        // The backup view (128's Backup) is the restore view too: it implements IRestoreGui.
+        // The backup view (Backup) is the restore view too: it implements IRestoreGui.
         public RestoreManager(IEditorServiceProvider serviceProvider) : base("Backup")
         {
             restoreGui = (IRestoreGui)Model.View;

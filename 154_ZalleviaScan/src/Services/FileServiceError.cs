@@ -14,7 +14,8 @@ namespace Zallevia.Scan.Services
         BootAppFileNotFound            = 06,
         TimeOutOccured                 = 07,
         DeviceStateWrong               = 08,
-        // Names the device services (148) handle; nothing in the scan library raises them yet.
+        // Names the device services handle (numbers chosen because no file names them); nothing in the scan library raises
+        // them yet.
         AuthenticationFailed           = 09,
         TransferCanceled               = 10
     }

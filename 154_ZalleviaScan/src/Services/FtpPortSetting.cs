@@ -1,12 +1,13 @@
-// Added by the ftpjob helper: the ports of the devices' FTP servers and Telnet shells as settings, in the style of the other settings
-// of the scan (KillCoDeSys, FGMC.Port). The FTP clients take a host given as "host:port"; with the default port 21
-// the device address is passed on unchanged.
+// The ports of the devices' FTP servers and Telnet shells as settings, in the style of the other settings of the scan
+// (KillCoDeSys, FGMC.Port). The FTP clients take a host given as "host:port"; with the default port 21 the device
+// address is passed on unchanged.
 using Zallevia.Sys.Persistance;
 
 namespace Zallevia.Scan.Services
 {
     public static class FtpPortSetting
     {
+        // The key is chosen because no file names it.
         public const string Key = "FTP.Port";
 
         public const int DefaultPort = 21;
@@ -31,6 +32,7 @@ namespace Zallevia.Scan.Services
     /// </summary>
     public static class TelnetPortSetting
     {
+        // The key is chosen because no file names it.
         public const string Key = "Telnet.Port";
 
         public const int DefaultPort = 23;

@@ -1,5 +1,5 @@
-// Written by the mcast helper: the command scheduler 154's generic multicast scan handler runs its follow-up commands with
-// (one scanned device: unicast scan, firmware version, supported commands) and that no file declares.
+// The command scheduler the generic multicast scan handler runs its follow-up commands with (one scanned device:
+// unicast scan, firmware version, supported commands).
 using System;
 using System.Collections.Generic;
 using System.Threading;

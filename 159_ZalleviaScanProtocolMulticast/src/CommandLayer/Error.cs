@@ -1,5 +1,5 @@
-// Written by the scan helper: the error record of an error answer (CommandData.Error, CommandHandlerEventArgs.Error), declared
-// nowhere. Native layout: errorCode u32, description char[128] (ANSI), so Marshal.ToObject reads it from the answer's data.
+// The error record of an error answer (CommandData.Error, CommandHandlerEventArgs.Error). Native layout: errorCode u32,
+// description char[128] (ANSI), so Marshal.ToObject reads it from the answer's data.
 using System.Runtime.InteropServices;
 
 namespace Zallevia.Scan.Protocol.Multicast.CommandLayer

@@ -1,5 +1,5 @@
-// Written by the scan helper: the packet layer (PacketData, PacketHandler, ClientPacketHandler) that IPacketHandler,
-// ClientSegmentHandler and MulticastLogger use and no file declares. A packet is one datagram: header + data.
+// The packet layer (PacketData, PacketHandler, ClientPacketHandler) that IPacketHandler, ClientSegmentHandler and
+// MulticastLogger use. A packet is one datagram: header + data.
 using System;
 using System.Collections.Generic;
 using System.Net;

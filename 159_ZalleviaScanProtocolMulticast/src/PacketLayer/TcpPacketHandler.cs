@@ -1,4 +1,4 @@
-// Written by the mcast helper: the TCP path of the packet layer (ExecutionProtocol.Tcp), beside the datagram PacketHandler.
+// The TCP path of the packet layer (ExecutionProtocol.Tcp), beside the datagram PacketHandler.
 // The packets of one command go over one connection to the device (its address and the protocol port); each packet is the
 // same header + data as a datagram, an answer is read as one header and then the data length that header gives.
 using System;

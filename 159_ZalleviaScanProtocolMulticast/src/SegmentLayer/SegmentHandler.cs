@@ -1,6 +1,6 @@
-// Written by the scan helper: the segment layer (SegmentHandler, SegmentData, SegmentHandlerEventArgs, Request) that Command,
-// ClientSegmentHandler and MulticastLogger use and no file declares. Data larger than one packet is sent as numbered segments
-// (SegmentIndex/SegmentCount in the header); received segments of one answer are joined before DataReceived is raised.
+// The segment layer (SegmentHandler, SegmentData, SegmentHandlerEventArgs, Request) that Command, ClientSegmentHandler
+// and MulticastLogger use. Data larger than one packet is sent as numbered segments (SegmentIndex/SegmentCount in the
+// header); received segments of one answer are joined before DataReceived is raised.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

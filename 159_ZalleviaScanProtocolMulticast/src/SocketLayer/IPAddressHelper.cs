@@ -1,4 +1,3 @@
-// Written by the scan helper: IPAddressHelper.ToLong is used by MulticastSocket and declared nowhere.
 using System;
 using System.Net;
 

@@ -1,5 +1,4 @@
-// Written by the mcast helper: the socket error texts 154's generic multicast scan handler shows when the scan cannot open its
-// socket; no file declares them.
+// The socket error texts the generic multicast scan handler shows when the scan cannot open its socket.
 using System.Net.Sockets;
 
 namespace Zallevia.Scan.Protocol.Multicast.SocketLayer

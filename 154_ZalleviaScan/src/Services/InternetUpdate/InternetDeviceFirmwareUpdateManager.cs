@@ -175,7 +175,7 @@ namespace Zallevia.Scan.Services.InternetUpdate
             Skipped,
             Undefined,
             OnlyLocal,
-            // Names the 128 internet update dialog uses.
+            // Names the internet update dialog uses; the number of Exclude is chosen because no file names it.
             Update = UpdateAvailable,
             UpToDate = NoUpdateAvailable,
             Exclude = OnlyLocal + 1

@@ -1,7 +1,7 @@
-// Written by the scan helper (scan154b): generic device information records of the CECC controllers that 154's DeviceCECC and
-// DeviceCECC_X read and no file declares. The CECC record follows the 12-byte layout of GenericCECCUploadDeviceInformation
-// (marker 0xAA, CPU/IO PCB revisions, password flag, FPGA version, hash). The CECC-X record's layout (marker, device byte,
-// product key status and text) and the CPX-IOT record's are assumptions: no source or device documents them.
+// Generic device information records of the CECC controllers that the device types DeviceCECC and DeviceCECC_X read.
+// The CECC record follows the 12-byte layout of GenericCECCUploadDeviceInformation (marker 0xAA, CPU/IO PCB revisions,
+// password flag, FPGA version, hash). The CECC-X record's layout (marker, device byte, product key status and text) and
+// the CPX-IOT record's are chosen because no file names them.
 using System;
 using System.Text;
 
@@ -47,8 +47,9 @@ namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
     }
 
     /// <summary>
-    /// Product key part of a generic device information record (ASSUMED layout): marker 0xAA at byte 0, the device's product
-    /// key status (signed, ValidityStatus) at StatusOffset and the product key as ASCII up to the first 0 after it.
+    /// Product key part of a generic device information record (layout chosen because no file names it): marker 0xAA at
+    /// byte 0, the device's product key status (signed, ValidityStatus) at StatusOffset and the product key as ASCII up to
+    /// the first 0 after it.
     /// </summary>
     public abstract class GenericProductKeyDeviceInformation : GenericDeviceInformation
     {

@@ -1,6 +1,5 @@
-// Written by the scan helper (scan154b): the generic device information of the CPX-CEC and CMXX devices as 154's device types read
-// it from a scan answer; same layout as GenericCECandCMXXUploadDeviceInformation (marker 0xAA, C-bus hardware and software
-// revision counts).
+// The generic device information of the CPX-CEC and CMXX devices as their device types read it from a scan answer;
+// same layout as GenericCECandCMXXUploadDeviceInformation (marker 0xAA, C-bus hardware and software revision counts).
 namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
 {
     public class GenericCECandCMXXDeviceInformation : GenericDeviceInformation

@@ -1,5 +1,5 @@
-// Written by the scan helper (scan154b): the protocol support flags 154's CEPE/CECC-AX/CPX-AP device types read from the generic
-// device information. Layout (ASSUMED, nothing documents it): byte 0 holds the flags, bit 0 ENGP, bit 1 ENGP over ENGT, bit 2 RSC.
+// The protocol support flags the CEPE/CECC-AX/CPX-AP device types read from the generic device information. Layout
+// (chosen because no file names it): byte 0 holds the flags, bit 0 ENGP, bit 1 ENGP over ENGT, bit 2 RSC.
 namespace Zallevia.Scan.Protocol.Multicast.Packet.Generic
 {
     public class GenericProtocolDeviceInformation : GenericDeviceInformation

@@ -1,7 +1,7 @@
-// Written by the scan helper: the generic protocol header (IHeader) that Command/GenericCommand/MulticastLogger use and no file
-// declares. Wire layout (little endian, 48 bytes): name[4] "FGMC", id u32, hardwareTypeId u32, destinationId[16] (device MAC in the
-// first 6 bytes; all zero = broadcast), command i16, commandVersion u16, errorCode i16, segmentIndex u16, segmentCount u16,
-// flowControl u16, dataLength u32, reserved u32. An answer carries the request id with the top bit set.
+// The generic protocol header (IHeader) that Command/GenericCommand/MulticastLogger use. Wire layout (little endian,
+// 48 bytes): name[4] "FGMC", id u32, hardwareTypeId u32, destinationId[16] (device MAC in the first 6 bytes; all zero =
+// broadcast), command i16, commandVersion u16, errorCode i16, segmentIndex u16, segmentCount u16, flowControl u16,
+// dataLength u32, reserved u32. An answer carries the request id with the top bit set.
 using System;
 using System.Collections.Generic;
 using System.IO;

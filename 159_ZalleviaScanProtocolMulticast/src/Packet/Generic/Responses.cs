@@ -1,5 +1,5 @@
-// Written by the scan helper: response records of the generic protocol that 159 (CommandList, DiagnosisDetailList, IHeader,
-// GenericFB36DeviceInfo/GenericVEMDDeviceInfo) and 148/154 use and no file declares. Layouts are little endian.
+// Response records of the generic protocol that CommandList, DiagnosisDetailList, IHeader, GenericFB36DeviceInfo,
+// GenericVEMDDeviceInfo, the device services and the scan library use. Layouts are little endian.
 using System;
 using System.Globalization;
 using System.IO;

@@ -1,4 +1,4 @@
-// Written by the scan helper: the SBOx header used by SBOxCommand; the generic layout under the name "SBOX".
+// The SBOx header used by SBOxCommand; the generic layout under the name "SBOX".
 namespace Zallevia.Scan.Protocol.Multicast.Packet.SBOx
 {
     public class Header : Generic.Header

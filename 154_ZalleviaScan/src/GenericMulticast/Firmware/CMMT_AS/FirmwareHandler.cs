@@ -12,7 +12,7 @@ using Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Managers;
 namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS
 {
     /// <summary>
-    /// Firmware handler of the CMMT-AS, CMMT-ST and HEPP drives (single protocol, .pck files with a FWPCK header). Written beside the
+    /// Firmware handler of the CMMT-AS, CMMT-ST and HEPP drives (single protocol, .pck files with a FWPCK header). Like the
     /// CMMT-AS-MP handler, it runs the update through the CMMT_AS managers on the EngP port 7507:
     /// load reads the FWPCK header (CmmtCompatibilityManager.ParseFirmwareFile); connect reads NOC code and compatibility index from
     /// the controller (CmmtMessageManager.GatherControllerInfo); the compatibility check compares both (CheckCompatibility); the
