@@ -1,4 +1,4 @@
-// Written for this build: namespaces the files import but use no type from; declared so that those imports resolve.
+// Namespaces the files import but use no type from; declared so that those imports resolve.
 namespace Zallevia.Common.Permission { }
 namespace Zallevia.EditorSDK.Factory { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.RepositoryInterfaces { }

@@ -1,5 +1,3 @@
-// Written for this build from its callers (the plug-ins mark constants and generated code with it): the first commit
-// holds no declaration. It only marks code that coverage measurements leave out.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase

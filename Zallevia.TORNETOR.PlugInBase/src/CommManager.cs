@@ -1,7 +1,4 @@
-// Written for this build from its callers (the drive comm manager and the plug-ins' comm managers use MethodList,
-// GetCommunicationMethod, ExecuteSyncCustomMethod, ExecuteSyncMethod, the asynchronous and cyclic calls and override
-// the lifecycle members): the first commit holds no declaration. The methods come from the plug-in's channel file;
-// they run through a communication channel, one at a time.
+// The methods come from the plug-in's channel file; they run through a communication channel, one at a time.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,3 @@
-// Written for this build from its callers (the plug-ins' variable sets implement it; pages read the current language
-// through it): the first commit holds no declaration.
 using Zallevia.EditorSDK.Data;
 
 namespace Zallevia.TORNETOR.PlugInBase

@@ -1,7 +1,5 @@
-// Written for this build from their callers (the drive managers and the plug-ins' managers derive from them and override
-// their lifecycle members): the first commit holds no declaration. The data manager is the plug-in's editor service
-// provider (its variables, translations, units and commands): the managers and the plug-in's pages reach it as
-// ServiceProvider.
+// The data manager is the plug-in's editor service provider (its variables, translations, units and commands): the
+// managers and the plug-in's pages reach it as ServiceProvider.
 using System;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;

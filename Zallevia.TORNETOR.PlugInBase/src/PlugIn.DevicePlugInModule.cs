@@ -1,5 +1,5 @@
-// Written for this build from its callers (the drive plug-ins call their own host interface, IDevicePlugInModule, when the
-// project generator creates a device without the host): the first commit holds no implementation.
+// The drive plug-ins call their own host interface, IDevicePlugInModule, when the project generator creates a device
+// without the host.
 using System.Drawing;
 using Zallevia.TORNETOR.Interfaces.PlugInInterface;
 

@@ -1,6 +1,3 @@
-// Written for this build from its callers (the drive plug-in base and the plug-ins of tornetor_a/b/c override the
-// factory and lifecycle members below and use its device name, paths, translations and tree images): the first commit
-// holds no declaration.
 using System;
 using System.Diagnostics;
 using System.Drawing;

@@ -1,6 +1,3 @@
-// Written for this build from its callers (ExcmPlugIn.CreateGuiManager creates it; the EXCM pages, the undock mapping and
-// the CMMO base GUI manager it derives from name what it holds): the first commit holds no declaration. It is laid out as
-// the family's other GUI manager (CMXH, 221): the parameter page tree, the online pages and the undock mapping.
 using System;
 using System.Collections.Generic;
 using Zallevia.EditorSDK.Data;

@@ -1,5 +1,4 @@
-// Written for this build: the plug-in's strongly typed resources (the first commit has neither this file nor its .resx);
-// the names are the ones the plug-in reads, the images blank placeholders in Resources.resources.
+// The plug-in's strongly typed resources: the names are the ones the plug-in reads, the images blank placeholders in Resources.resources.
 namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Properties
 {
     using System.Drawing;

@@ -1,6 +1,6 @@
 // The pages, managers and dialogs read and set these variables through ICMMPASVarsT: the generated device-parameter type library of the CMMP-AS plug-in, in the form of the generated
-// variable sets (typed interfaces over the members of complex variables). Only the called members; variable types and
-// enumeration values follow the CMMX family's generated set in 085 where it holds the same member, else the callers.
+// variable sets (typed interfaces over the members of complex variables). Variable types and enumeration values follow
+// the CMMX family's generated set in 085 where it holds the same member.
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;
 

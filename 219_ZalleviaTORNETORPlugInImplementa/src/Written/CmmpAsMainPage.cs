@@ -1,5 +1,4 @@
-// The bases of the parameter pages of the plug-in (the pages derive from these and override their setup steps). Laid out
-// as the CMMX base's main pages (085).
+// The bases of the parameter pages of the plug-in (the pages derive from these and override their setup steps).
 using System.ComponentModel;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;

@@ -1,5 +1,5 @@
 // The managers of the CMMP-AS plug-in: the pages, dialogs, filters and synchronisation units reach the data manager as
-// their service provider, the communication manager through the plug-in. Laid out as the CMMX base's managers (085).
+// their service provider, the communication manager through the plug-in.
 using System;
 using System.Drawing;
 using System.IO;

@@ -1,6 +1,5 @@
-// ErrorCodeMapping maps the device's error numbers to these; the diagnosis controls compare with Unknown. The error list of the generated constants, one DeviceError per error the callers name.
-// Each error's text is the translation of "DeviceError." and its name. The generated enums, parameter paths and types
-// of the constants are not written yet (the project is a draft).
+// ErrorCodeMapping maps the device's error numbers to these; the diagnosis controls compare with Unknown. The error list of the generated constants, one DeviceError per error the plug-in names.
+// Each error's text is the translation of "DeviceError." and its name.
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs

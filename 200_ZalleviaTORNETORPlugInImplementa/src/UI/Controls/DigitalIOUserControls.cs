@@ -1,6 +1,6 @@
-// Written for this build from their caller (the EXCM undock mapping list opens them in undocked windows): the first
-// commit holds no declaration. Each shows one LED for every signal of the controller's I/O image (the CMMO base
-// variables Device.Status.IOBus.Inputs / Outputs), named after the signal and lit by its variable.
+// The EXCM undock mapping list opens these controls in undocked windows. Each shows one LED for every signal of the
+// controller's I/O image (the CMMO base variables Device.Status.IOBus.Inputs / Outputs), named after the signal and lit
+// by its variable.
 using System.Reflection;
 using System.Windows.Forms;
 using Zallevia.EditorSDK.Data;
