@@ -51,8 +51,6 @@ namespace Zallevia.ToolSuite.SDK
             return true;
         }
 
-        // Written for this build: the form the suite's view models (300, 087) call, with the old and the new value.
-
         /// <summary>
         /// As the overload above; onChanged gets the old and the new value.
         /// </summary>
@@ -86,8 +84,7 @@ namespace Zallevia.ToolSuite.SDK
         }
 
         /// <summary>
-        /// Raise <see cref="PropertyChanged"/> event for the named property (the form the
-        /// other BindableBase copy, 299_ZalleviaToolSuiteSDK/src/BindableBase.cs, offers).
+        /// Raise <see cref="PropertyChanged"/> event for the named property.
         /// </summary>
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {

@@ -90,8 +90,6 @@ namespace Zallevia.ToolSuite.SDK
             return -1;
         }
 
-        // Written for this build: the call form the device functions view (300) uses on a device function it may not have.
-
         /// <summary>
         /// Runs the action with the object; with the null-conditional call it runs only for an object that is there.
         /// </summary>

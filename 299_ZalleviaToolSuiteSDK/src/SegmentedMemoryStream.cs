@@ -4,10 +4,6 @@ using System.IO;
 
 namespace Zallevia.ToolSuite.SDK
 {
-    // Declared nowhere in the checkout; written from its callers (150's SegmentedMemoryBuffer, 251's
-    // firmware updates, 024's IO extensions): new SegmentedMemoryStream([capacity,] [segmentSize]),
-    // then used as a seekable read/write stream.
-
     /// <summary>
     /// A memory stream that keeps its data in segments of a fixed size instead of one large array,
     /// so large contents do not need one block of the large object heap.

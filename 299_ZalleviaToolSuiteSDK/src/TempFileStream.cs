@@ -3,10 +3,6 @@ using System.IO;
 
 namespace Zallevia.ToolSuite.SDK
 {
-    // Declared nowhere in the checkout; written from its callers (148's firmware data loader, 251's firmware update):
-    // new TempFileStream([prefix,] keepFile), then used as a seekable read/write stream for contents too large for
-    // a SegmentedMemoryStream.
-
     /// <summary>
     /// A read/write file stream on a new file in the temporary folder; unless the file is kept, it is deleted when
     /// the stream is closed.

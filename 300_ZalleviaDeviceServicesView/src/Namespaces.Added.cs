@@ -1,4 +1,4 @@
-// Written for this build: namespaces the files import but use no type from; declared so that those imports resolve.
+// Namespaces the files import but use no type from; declared so that those imports resolve.
 namespace Zallevia.Cloud.Interfaces.Model { }
 namespace Zallevia.Common.Contract.WPF { }
 namespace Zallevia.Common.Utilities.Extensions { }

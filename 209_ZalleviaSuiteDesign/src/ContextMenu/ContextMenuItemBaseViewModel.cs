@@ -8,10 +8,6 @@ using System.Windows.Media;
 
 namespace Zallevia.Suite.Design.ContextMenu
 {
-    // ContextMenuItemBaseViewModel and ToggleContextMenuItemViewModel are declared nowhere in this
-    // namespace; written from AttachedContextMenuProperty (which builds the menu from them) and from
-    // the suite's view models that create them (label, order, command, context, automation id).
-
     /// <summary>
     /// One entry of a context menu built by <see cref="AttachedProperties.AttachedContextMenuProperty"/>:
     /// entries are ordered by <see cref="OrderId"/>, hidden ones are left out and

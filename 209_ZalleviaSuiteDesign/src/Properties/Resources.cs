@@ -3,8 +3,8 @@ using System.Resources;
 
 namespace Zallevia.Suite.Design.Properties
 {
-    // Resources.Designer.cs and its .resx are not in the checkout; the button labels read by
-    // DialogButtons (and the suite's dialogs) are given plain English texts in Resources.resx.
+    // The button labels read by DialogButtons (and the suite's dialogs) are plain English texts in
+    // Resources.resx.
 
     /// <summary>
     /// Strings of Zallevia.Suite.Design.

@@ -7,10 +7,6 @@ using System.Threading.Tasks;
 
 namespace Zallevia.ToolSuite.SDK.Messenger
 {
-    // IMediator and Mediator are declared nowhere in the checkout; written from their callers in
-    // the suite (Register(this) of view models whose methods carry [MediatorMessageSink(key)],
-    // NotifyColleagues(key, argument), NotifyColleaguesAsync, Unregister).
-
     /// <summary>
     /// Message broker between view models that do not know each other.
     /// </summary>

@@ -6,10 +6,6 @@ using System.Threading;
 
 namespace Zallevia.ToolSuite.SDK.Busy
 {
-    // The SDK.Busy types are declared nowhere in the checkout; written from the suite's callers
-    // (BusyService/IBusyService on the app, components and connections; reasons derived from
-    // AppReason such as NetworkReason; BusyExtensions.GetAppConstraints before saving/closing).
-
     /// <summary>
     /// What the application must not do while a busy reason is set.
     /// </summary>

@@ -5,7 +5,7 @@ using Zallevia.ToolSuite.SDK.Busy;
 namespace Zallevia.ToolSuite.SDK
 {
     /// <summary>
-    /// Written for this build from its callers (the component manager waits for its components before it clears them).
+    /// Waiting on a busy service (the component manager waits for its components before it clears them).
     /// </summary>
     public static class BusyServiceExtensions
     {

@@ -1,8 +1,7 @@
 namespace Zallevia.ToolSuite.SDK.Clipboard
 {
     /// <summary>
-    /// Written for this build from its callers (the suite's copy and paste workflows): clipboard access by data type; the
-    /// clipboard format is the type's full name.
+    /// Clipboard access by data type (the suite's copy and paste workflows); the clipboard format is the type's full name.
     /// </summary>
     public static class ClipboardManagerExtensions
     {

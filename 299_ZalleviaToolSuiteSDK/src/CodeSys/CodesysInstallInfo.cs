@@ -5,8 +5,7 @@ using Microsoft.Win32;
 namespace Zallevia.ToolSuite.SDK.CodeSys
 {
     /// <summary>
-    /// Written for this build from its callers (the suite's installation manager and selector): one CODESYS installation as
-    /// its uninstall entry in the registry describes it.
+    /// One CODESYS installation as its uninstall entry in the registry describes it.
     /// </summary>
     public class CodesysInstallInfo
     {

@@ -8,8 +8,7 @@ using Microsoft.Win32;
 namespace Zallevia.ToolSuite.SDK.CodeSys
 {
     /// <summary>
-    /// Written for this build from its callers (the suite's CodesysInstallationManagerSuite): finds the CODESYS installations
-    /// in the uninstall entries of both registry views. A derived manager decides which entries count (CreateInstallInfo
+    /// Finds the CODESYS installations in the uninstall entries of both registry views. A derived manager decides which entries count (CreateInstallInfo
     /// returns null to reject one) and in which order they are offered.
     /// </summary>
     public abstract class CodesysInstallationManager

@@ -7,10 +7,6 @@ using System.Linq;
 
 namespace Zallevia.ToolSuite.SDK.Collections
 {
-    // TreeItem<T>, TreeBase<T>, TreeItemCollection<T> and TreeItemCollectionView<T> are declared
-    // nowhere in the checkout; written from their subclasses (the graph tree and tree nodes of
-    // Zallevia.ToolSuite.Graph, the scan list of the device services view).
-
     /// <summary>
     /// A node of a tree of view models. Its children live in <see cref="InnerItems"/>; adding a
     /// node there makes this node its <see cref="Parent"/>. Changes of any collection below are
@@ -51,7 +47,7 @@ namespace Zallevia.ToolSuite.SDK.Collections
                 Parent?.InnerItems.Remove(self);
         }
 
-        // Written for this build: the neighbours in the parent's list that the scan tree (300) inserts a new node beside,
+        // The neighbours in the parent's list that the scan tree (300) inserts a new node beside,
         // and the topmost node of a type above a node (the device row of a sub-device row).
 
         /// <summary>

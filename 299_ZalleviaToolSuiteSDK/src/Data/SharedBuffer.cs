@@ -3,9 +3,6 @@ using System.IO;
 
 namespace Zallevia.ToolSuite.SDK.Data
 {
-    // Declared nowhere in the checkout; written from its callers (171's firmware repository manager and its app and
-    // firmware install workflows): new SharedBuffer(buffer) is handed on as an IBuffer and opened by its readers.
-
     /// <summary>
     /// Shares one buffer between its owner and the streams opened on it: the inner buffer is disposed when the shared
     /// buffer and every stream opened from it are disposed, whichever comes last.

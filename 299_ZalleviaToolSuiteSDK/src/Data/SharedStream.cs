@@ -3,9 +3,6 @@ using System.IO;
 
 namespace Zallevia.ToolSuite.SDK.Data
 {
-    // Declared nowhere in the checkout; written from its callers (150's SegmentedMemoryBuffer,
-    // the memory files of 022, 024 and 251): new SharedStream(inner[, onDisposed]).
-
     /// <summary>
     /// A view of a stream that other views share: each view keeps its own position, reads and
     /// writes go to the common stream under its lock. Disposing a view leaves the common stream

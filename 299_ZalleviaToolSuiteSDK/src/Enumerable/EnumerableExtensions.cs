@@ -3,9 +3,6 @@ using System.Collections.Generic;
 
 namespace Zallevia.ToolSuite.SDK.Enumerable
 {
-    // Declared nowhere in the checkout; written from their callers (the tool management's token
-    // list, the suite's selection manager, the calculation tool importers).
-
     public static class EnumerableExtensions
     {
         /// <summary>

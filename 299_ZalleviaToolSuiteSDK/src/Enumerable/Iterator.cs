@@ -5,10 +5,6 @@ using System.Threading;
 
 namespace Zallevia.ToolSuite.SDK.Enumerable
 {
-    // Iterator, SingleItemIterator, BreadthFirstIterator and DepthFirstIterator are declared
-    // nowhere in the checkout; written from their subclasses (RootedIterator here, the graph and
-    // network iterators of Zallevia.ToolSuite.Graph, the visual tree iterators of Suite.Design).
-
     /// <summary>
     /// Base of the hand-written iterators: an enumerable that is its own enumerator for the first
     /// GetEnumerator on the creating thread and a fresh copy (<see cref="Clone"/>) for every other.

@@ -4,8 +4,7 @@ using System.Diagnostics;
 namespace Zallevia.ToolSuite.SDK.Logging
 {
     /// <summary>
-    /// Written for this build from its callers (the suite's update manager logs through it without a logger instance): the
-    /// SDK's static log, whose levels follow the <see cref="LogHelper"/> switches; the lines go to <see cref="Trace"/>.
+    /// The SDK's static log (the suite's update manager logs through it without a logger instance), whose levels follow the <see cref="LogHelper"/> switches; the lines go to <see cref="Trace"/>.
     /// </summary>
     public static class Log
     {

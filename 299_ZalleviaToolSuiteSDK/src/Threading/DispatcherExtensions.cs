@@ -14,7 +14,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
             dispatcher.Invoke(new Action(() => { }), priority);
         }
 
-        // Written for this build: the dispatcher calls of the suite's view models (083, 300) that run at once on the
+        // The dispatcher calls of the suite's view models (083, 300) that run at once on the
         // dispatcher's own thread and are queued from any other thread.
 
         /// <summary>

@@ -5,8 +5,8 @@ using System.Windows.Input;
 namespace Zallevia.ToolSuite.SDK.Workflows
 {
     /// <summary>
-    /// Written for this build from its callers (the install workflows hand it to their progress view): cancels the
-    /// workflow's token source; it can run until the token is cancelled.
+    /// Cancels the workflow's token source (the install workflows hand it to their progress view); it can run until the
+    /// token is cancelled.
     /// </summary>
     public class CancelCommand : ICommand
     {

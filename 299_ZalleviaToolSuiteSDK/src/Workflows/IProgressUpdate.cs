@@ -3,8 +3,7 @@ using System.Threading.Tasks;
 namespace Zallevia.ToolSuite.SDK.Workflows
 {
     /// <summary>
-    /// Written for this build from its callers and implementations (the suite's progress UI handler, the component progress
-    /// handler): changes the text, the percentage or the visibility of a progress that runs.
+    /// Changes the text, the percentage or the visibility of a progress that runs.
     /// </summary>
     public interface IProgressUpdate
     {

@@ -17,7 +17,7 @@ namespace Zallevia.ToolSuite.SDK.Workflows
         /// </summary>
         protected Workflow(THandler handler = null)
         {
-            // Workflow<THandler> is declared nowhere (Workflow<TResult> holds that name): the handler is kept here.
+            // The base (Workflow<TResult>) holds no handler: it is kept here.
             Handler = handler;
         }
 
@@ -26,7 +26,7 @@ namespace Zallevia.ToolSuite.SDK.Workflows
         /// </summary>
         protected THandler Handler { get; }
 
-        // The handler hooks of the (missing) Workflow<THandler> base, joined to the run of Workflow:
+        // The handler's hooks, joined to the run of Workflow:
         // pre and main notifications before the main routine, post after it, the exception hook
         // decides whether an error is handled, and finalize always runs.
         protected override async Task<bool> PreExecuteAsync(CancellationToken ct)

@@ -1288,7 +1288,7 @@ namespace Zallevia.DeviceServices.View.Properties {
             }
         }
     
-        // Written for this build: names the view models and workflows read and this designer lacks (no text is known).
+        // Names the view models and workflows read (no text is known for them).
         public static string Suite_DeviceServicesViewFirmwareTransferFailed {
             get {
                 return ResourceManager.GetString("Suite_DeviceServicesViewFirmwareTransferFailed", resourceCulture);

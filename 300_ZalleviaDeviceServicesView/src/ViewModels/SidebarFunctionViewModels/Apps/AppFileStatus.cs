@@ -19,7 +19,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
         CompatibilityCheckPending = 1 << 3,
         InstalledOnDevice = 1 << 4,
         FileIsCorrupted = 1 << 5,
-        // Written for this build: the mask of the bits that mark a running operation, which the status icon converter
+        // The mask of the bits that mark a running operation, which the status icon converter
         // clears; no value of this enum marks one, so the mask is empty.
         AnyOperationRunningMask = 0
     }
