@@ -10,7 +10,7 @@ namespace Zallevia.ToolSuite.Core
 		Downloading,
 		TransferPending,
 		Transferring,
-		// Written for this build: the state after a successful app transfer that the device services view (300) locks
+		// The state after a successful app transfer that the device services view (300) locks
 		// the device tree on; no workflow of the core sets it yet.
 		Transferred
 	}

@@ -6,8 +6,7 @@ using Zallevia.ToolManagement;
 namespace Zallevia.ToolSuite.Core
 {
     /// <summary>
-    /// Written for this build from its callers (the suite's App.OnStartup, BootstrapperBase, the REST server's Startup): what
-    /// the suite was started with.
+    /// What the suite was started with (the suite's App.OnStartup, BootstrapperBase and the REST server's Startup read it).
     /// </summary>
     public class CommandLineArguments
     {
@@ -31,7 +30,7 @@ namespace Zallevia.ToolSuite.Core
     }
 
     /// <summary>
-    /// Written for this build from its callers: reads the suite's command line. Switches start with "-" or "/" and are not
+    /// Reads the suite's command line. Switches start with "-" or "/" and are not
     /// case sensitive; a value follows its switch as the next argument or after "=" or ":". Switches it does not know are
     /// kept, in order, for the optional debug parser.
     /// </summary>

@@ -6,8 +6,8 @@ using Zallevia.ToolSuite.SDK.Threading;
 namespace Zallevia.ToolSuite.Core
 {
     /// <summary>
-    /// Written for this build from its caller ComponentManager, which hands it to a component's tool among its host
-    /// services: the component data service of one component. It works on the component manager's graph, through
+    /// The component data service of one component; ComponentManager hands it to the component's tool among its host
+    /// services. It works on the component manager's graph, through
     /// the manager's data model runner, and names the component it was created for.
     /// </summary>
     public class ComponentDataService : ComponentDataServiceBase, IComponentDataService2

@@ -14,8 +14,7 @@ using ManagerConnectionResult = Zallevia.ToolSuite.Core.Managers.Component.Conne
 namespace Zallevia.ToolSuite.Core
 {
     /// <summary>
-    /// Written for this build from its caller ExtensionComponentDataService: the component data service an extension (the
-    /// CODESYS tool) is handed. Every call goes to the suite's component manager on the data model runner; the derived
+    /// The component data service an extension (the CODESYS tool) is handed (see ExtensionComponentDataService). Every call goes to the suite's component manager on the data model runner; the derived
     /// service keeps the graph the connectors are looked up in.
     /// </summary>
     public abstract class ComponentDataServiceBase : IExtensionComponentDataService

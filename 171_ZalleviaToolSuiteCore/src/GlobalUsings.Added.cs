@@ -1,5 +1,5 @@
-// Written for this build: the project-model types that 171's ProjectManagement copy uses without holding them; they stand,
-// with the same members, in 198 (Zallevia.ProjectModel.Core), which the copy's callers are joined to here.
+// The project-model types the ProjectManagement namespace uses stand, with the same members, in 198
+// (Zallevia.ProjectModel.Core).
 global using IFileAccess = Zallevia.ProjectModel.Core.DataAccess.IFileAccess;
 global using ProjectDestinationStatus = Zallevia.ProjectModel.Core.DataAccess.ProjectDestinationStatus;
 global using IsDirtyChangedEventArgs = Zallevia.ProjectModel.Core.IsDirtyChangedEventArgs;

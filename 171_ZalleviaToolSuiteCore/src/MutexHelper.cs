@@ -21,7 +21,7 @@ namespace Zallevia.ToolSuite.Core
 			}
 		}
 
-		/// <summary>Written for this build from its callers: the value-returning form of Run.</summary>
+		/// <summary>The value-returning form of Run.</summary>
 		public static T Run<T>(this MutexSlim mutex, Func<T> func)
 		{
 			mutex.Wait();

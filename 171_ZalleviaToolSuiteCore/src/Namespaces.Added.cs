@@ -1,4 +1,4 @@
-// Written for this build: namespaces the files import but use no type from; declared so that those imports resolve.
+// Namespaces the files import but use no type from; declared so that those imports resolve.
 namespace Zallevia.Common.Contract.Localization { }
 namespace Zallevia.ComponentData.Catalog { }
 namespace Zallevia.ComponentData.Contract.Device.Communication { }

@@ -20,9 +20,9 @@ using UpdateInfo = Zallevia.Cloud.Interfaces.UpdateInfo;
 namespace Zallevia.ToolSuite.Core
 {
     /// <summary>
-    /// Written for this build from its callers (the install, import, copy and activate workflows; the suite's bootstrapper
-    /// registers one): the managers and cloud handlers those workflows install products with, the availability query, and
-    /// the choice of what an import or copy must install first.
+    /// The managers and cloud handlers the install, import, copy and activate workflows install products with, the
+    /// availability query, and the choice of what an import or copy must install first (the suite's bootstrapper registers
+    /// one).
     /// </summary>
     public class ProductInstallationHelper
     {

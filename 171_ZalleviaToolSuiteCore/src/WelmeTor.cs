@@ -50,7 +50,7 @@ namespace Zallevia.ToolSuite
         }
 
         /// <summary>
-        /// Written for this build: whether a catalog product matching the device (by its identification, else by part
+        /// Whether a catalog product matching the device (by its identification, else by part
         /// number and order code) has a connector whose CODESYS device identification ("type;idRegex;versionRegex", as
         /// the catalog manager reads it) names the given CODESYS device type (64: EtherCAT master).
         /// </summary>

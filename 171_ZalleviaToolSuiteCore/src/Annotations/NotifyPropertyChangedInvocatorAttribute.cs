@@ -3,7 +3,7 @@ using System;
 namespace Zallevia.ToolSuite.Core.Annotations
 {
     /// <summary>
-    /// Written for this build: marks a method that raises PropertyChanged for the property named by its argument (a code
+    /// Marks a method that raises PropertyChanged for the property named by its argument (a code
     /// analysis hint only).
     /// </summary>
     [AttributeUsage(AttributeTargets.Method)]

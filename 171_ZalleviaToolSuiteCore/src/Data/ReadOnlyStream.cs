@@ -3,8 +3,7 @@ using System.IO;
 
 namespace Zallevia.ToolSuite.Core.Data
 {
-    // Declared nowhere in the checkout; written from its caller (MemoryDataSet hands each reader a view of its one
-    // memory stream).
+    // MemoryDataSet hands each reader a view of its one memory stream.
 
     /// <summary>
     /// A read-only view of another stream: reading and seeking go to the inner stream, writing is refused, and

@@ -24,8 +24,8 @@ namespace Zallevia.ToolSuite.Core.Data
   public class SuiteComponent : SuiteComponentBase
   {
     /// <summary>
-    /// Written for this build from its callers (the component graph watches these metadata entries): the names of the
-    /// metadata entries a component announces changes of as "MetaData.&lt;name&gt;".
+    /// The names of the metadata entries a component announces changes of as "MetaData.&lt;name&gt;" (the component graph
+    /// watches these entries).
     /// </summary>
     public static class MetaDataDictionary
     {

@@ -4,7 +4,7 @@ using Zallevia.Connection.Contract.Device;
 namespace Zallevia.ToolSuite.Core.Mock
 {
     /// <summary>
-    /// Written for this build from its implementation MockDevice: a device read from a JSON test file, with the sub-devices a
+    /// A device read from a JSON test file, with the sub-devices a
     /// scan below it finds.
     /// </summary>
     public interface IMockDevice : IDevice

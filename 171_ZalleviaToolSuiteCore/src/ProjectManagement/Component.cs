@@ -5,8 +5,7 @@ using System;
 namespace Zallevia.ToolSuite.Core.ProjectManagement
 {
     /// <summary>
-    /// Written for this build from its callers (Project, the folder source handler) and its sibling element Tool: a component
-    /// stored in the project under "Components", named by the device tool's Guid and the component's instance Guid.
+    /// A component stored in the project under "Components", named by the device tool's Guid and the component's instance Guid.
     /// </summary>
     public class Component : ProjectElement
     {

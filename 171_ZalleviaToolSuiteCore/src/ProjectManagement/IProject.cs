@@ -11,9 +11,6 @@ using Zallevia.ToolSuite.SDK.Threading;
 
 namespace Zallevia.ToolSuite.Core.ProjectManagement
 {
-    /// <summary>
-    /// Written for this build from its callers and its implementation Project.
-    /// </summary>
     public interface IProject
     {
         event EventHandler<IsDirtyChangedEventArgs> IsDirtyChanged;

@@ -23,9 +23,6 @@ using Newtonsoft.Json;
 
 namespace Zallevia.ToolSuite.Core.ProjectManagement
 {
-    /// <summary>
-    /// Written for this build from its callers and its implementation ProjectManager.
-    /// </summary>
     public interface IProjectManager
     {
         IAsyncEvent<ProjectPreviewEventArgs> PreviewLoaded { get; }

@@ -4,9 +4,8 @@ using System.IO;
 namespace Zallevia.ToolSuite.Core.ProjectManagement
 {
     /// <summary>
-    /// Written for this build from its callers and its implementation Project: what the start page and the project lists show
-    /// of a project without loading it. (198's project model has the same list plus a change event; in this copy the project
-    /// manager raises the metadata changes.)
+    /// What the start page and the project lists show of a project without loading it. (198's project model has the same
+    /// list plus a change event; here the project manager raises the metadata changes.)
     /// </summary>
     public interface IProjectMetadata
     {

@@ -1,8 +1,7 @@
 namespace Zallevia.ToolSuite.Core.Properties
 {
     /// <summary>
-    /// Written for this build from its callers (the settings manager; the designer file of the application settings is not
-    /// in the checkout): the suite's settings. Application-scoped ones are read only; the user-scoped ones are saved per user.
+    /// The suite's settings (the settings manager reads and saves them). Application-scoped ones are read only; the user-scoped ones are saved per user.
     /// </summary>
     [global::System.Configuration.SettingsProvider(typeof(global::System.Configuration.LocalFileSettingsProvider))]
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase

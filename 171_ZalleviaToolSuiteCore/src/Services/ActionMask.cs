@@ -3,8 +3,8 @@ using System;
 namespace Zallevia.ToolSuite.Core.Services
 {
     /// <summary>
-    /// Written for this build from its callers: what a licence entry of a ticket allows (the licence service gives it as a
-    /// number, read as these flags).
+    /// What a licence entry of a ticket allows (the licence service gives it as a number, read as these flags). The bit
+    /// values are chosen because no file names them.
     /// </summary>
     [Flags]
     public enum ActionMask

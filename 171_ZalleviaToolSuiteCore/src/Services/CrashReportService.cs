@@ -5,8 +5,7 @@ using System.Linq;
 namespace Zallevia.ToolSuite.Core.Services
 {
     /// <summary>
-    /// Written for this build from its callers (the suite's bootstrapper creates it with the user and the application data
-    /// folder): the files a crash report carries are the log files in the "Logs" folder below either of them.
+    /// The suite's bootstrapper creates it with the user and the application data folder: the files a crash report carries are the log files in the "Logs" folder below either of them.
     /// </summary>
     public class CrashReportService : ICrashReportService
     {

@@ -10,8 +10,8 @@ using Zallevia.SuiteUI.Contract.Navigation;
 
 namespace Zallevia.ToolSuite.Core
 {
-    // Written for this build from their caller (BootstrapperBase.CreateHostServices hands them to every plug-in the core
-    // starts without a user interface, as the REST server does; the WPF suite hands its own). Nothing is shown: each
+    // BootstrapperBase.CreateHostServices hands these to every plug-in the core starts without a user interface, as the
+    // REST server does; the WPF suite hands its own. Nothing is shown: each
     // request is logged and answered as a user who closes the dialog would answer it.
 
     /// <summary>

@@ -8,8 +8,8 @@ using Zallevia.ToolSuite.Core.Managers.Catalog;
 namespace Zallevia.ToolSuite.Core
 {
     /// <summary>
-    /// Written for this build from its callers (the bootstrappers hand it to every plug-in among the host services): the
-    /// catalog service of the plug-in contract, answered from the suite's catalog manager. A search text filters as the
+    /// The catalog service of the plug-in contract, answered from the suite's catalog manager (the bootstrappers hand it to
+    /// every plug-in among the host services). A search text filters as the
     /// manager's own search does; CatalogRefreshed is raised whenever the manager refreshed its catalog.
     /// </summary>
     public class HostCatalogService : ICatalogService, IDisposable

@@ -6,8 +6,7 @@ using Zallevia.ToolSuite.Core.IO;
 namespace Zallevia.ToolSuite.Core.Services
 {
     /// <summary>
-    /// Written for this build from its caller (BootstrapperBase hands it to each plug-in): each device repository keeps its
-    /// files in a folder of its name below the suite's device repository folder.
+    /// BootstrapperBase hands it to each plug-in: each device repository keeps its files in a folder of its name below the suite's device repository folder.
     /// </summary>
     public class HostDeviceRepositoryRootService : IDeviceRepositoryRootService
     {

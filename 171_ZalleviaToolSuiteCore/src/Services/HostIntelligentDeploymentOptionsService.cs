@@ -4,8 +4,8 @@ using Zallevia.ComponentData.Contract;
 namespace Zallevia.ToolSuite.Core.Services
 {
     /// <summary>
-    /// Written for this build from its caller (BootstrapperBase hands it to each plug-in): where and how a plug-in reaches the
-    /// vendor's intelligent deployment web service.
+    /// Where and how a plug-in reaches the vendor's intelligent deployment web service (BootstrapperBase hands it to each
+    /// plug-in).
     /// </summary>
     public class HostIntelligentDeploymentOptionsService : IIntelligentDeploymentOptionsService
     {

@@ -5,9 +5,8 @@ using Zallevia.ToolManagement;
 namespace Zallevia.ToolSuite.Core.Services
 {
     /// <summary>
-    /// Written for this build from its callers (087's bootstrapper hands one to each plug-in host; the notification
-    /// manager stores the host tool's resource service beside what it sends): the notification service of one plug-in
-    /// host. Its notifications go to the suite's notification manager with this service as their sender, so disposing it
+    /// The notification service of one plug-in host (087's bootstrapper hands one to each plug-in host; the notification
+    /// manager stores the host tool's resource service beside what it sends). Its notifications go to the suite's notification manager with this service as their sender, so disposing it
     /// removes them all.
     /// </summary>
     public class HostNotificationService : INotificationService, IDisposable

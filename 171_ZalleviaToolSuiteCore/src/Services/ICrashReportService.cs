@@ -4,7 +4,7 @@ using System.IO;
 namespace Zallevia.ToolSuite.Core.Services
 {
     /// <summary>
-    /// Written for this build from its callers: names the files that go with a crash report.
+    /// Names the files that go with a crash report.
     /// </summary>
     public interface ICrashReportService
     {

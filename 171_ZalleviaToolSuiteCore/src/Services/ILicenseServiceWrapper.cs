@@ -12,9 +12,6 @@ using Zallevia.ToolSuite.Core.Properties;
 
 namespace Zallevia.ToolSuite.Core.Services
 {
-    /// <summary>
-    /// Written for this build from its callers and its implementation LicenseServiceWrapper.
-    /// </summary>
     public interface ILicenseServiceWrapper
     {
         Func<bool, Task<string>> RefreshTokenHandler { get; }

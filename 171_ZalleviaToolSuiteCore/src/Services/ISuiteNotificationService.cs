@@ -5,9 +5,6 @@ using Zallevia.ToolSuite.Core.Remoting;
 
 namespace Zallevia.ToolSuite.Core.Services
 {
-    /// <summary>
-    /// Written for this build from its callers and its implementation SuiteNotificationService.
-    /// </summary>
     public interface ISuiteNotificationService : INotificationService
     {
         event EventHandler<string> NotificationDeleted;

@@ -1,7 +1,7 @@
 namespace Zallevia.ToolSuite.Core.Workflows
 {
     /// <summary>
-    /// Written for this build from its callers: the install state of a tool that the install workflow sets while it waits
+    /// The install state of a tool that the install workflow sets while it waits
     /// (the repository view models show it).
     /// </summary>
     public interface IInstallToolState

@@ -11,9 +11,6 @@ using Zallevia.ToolSuite.SDK;
 
 namespace Zallevia.ToolSuite.Core.Workflows
 {
-    /// <summary>
-    /// Written for this build from its callers and its implementation RscLicenseStatus.
-    /// </summary>
     public interface IRscLicenseStatus
     {
         ObservableCollection<LicensingWorkflowStep> Steps { get; }

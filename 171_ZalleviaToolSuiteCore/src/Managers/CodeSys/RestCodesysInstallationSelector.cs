@@ -6,8 +6,8 @@ using Zallevia.ToolSuite.Core.Managers.Configuration;
 namespace Zallevia.ToolSuite.Core.Managers.CodeSys
 {
     /// <summary>
-    /// Written for this build from its caller (BootstrapperBase when a CODESYS product code is given, as the REST server
-    /// does): chooses the CODESYS installation without asking anybody: the one with that product code, else the suite's own
+    /// Chooses the CODESYS installation without asking anybody (BootstrapperBase uses it when a CODESYS product code is
+    /// given, as the REST server does): the one with that product code, else the suite's own
     /// first choice.
     /// </summary>
     public class RestCodesysInstallationSelector : IInstallationSelector

@@ -64,7 +64,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
 		/// The given <see cref="Tool"/> is not compatible with this <see cref="Component"/>'s type.
 		/// </summary>
 		ToolIncompatible = 11,
-		// Written for this build: values the component manager and the workflows use.
+		// Values the component manager and the workflows use; their numbers are chosen because no file names them.
 		NotCreated = 12,
 		PlugInAlreadyStarted = 13,
 		Canceled = 14,

@@ -1,8 +1,8 @@
 namespace Zallevia.ToolSuite.Core.Managers.Component
 {
     /// <summary>
-    /// Written for this build from its callers (the component manager and the workflows that ask it): whether two connectors
-    /// can be connected or a connection removed, and why not.
+    /// Whether two connectors can be connected or a connection removed, and why not (the component manager answers, the
+    /// workflows ask it).
     /// </summary>
     public enum ConnectionResult
     {

@@ -3,8 +3,8 @@ using Zallevia.ComponentData.Contract;
 
 namespace Zallevia.ToolSuite.Core.Managers.Component
 {
-    // Declared nowhere in the checkout; written from their caller (ComponentManager.RaiseConnectorEvents hands them to
-    // the connectors' network, descendant and root-path events, whose contract names the interfaces).
+    // ComponentManager.RaiseConnectorEvents hands these to the connectors' network, descendant and root-path events, whose
+    // contract names the interfaces.
 
     /// <summary>
     /// A connection was added to or removed from the component graph.

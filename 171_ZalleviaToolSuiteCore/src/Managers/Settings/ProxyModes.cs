@@ -1,7 +1,7 @@
 namespace Zallevia.ToolSuite.Core.Managers.Settings
 {
     /// <summary>
-    /// Written for this build from its callers: the proxy modes as the settings keep them (the number of the options view's
+    /// The proxy modes as the settings keep them (the number of the options view's
     /// ProxyMode: Auto, None, System, UserDefined).
     /// </summary>
     public static class ProxyModes

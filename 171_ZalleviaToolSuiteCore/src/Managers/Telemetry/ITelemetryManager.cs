@@ -22,9 +22,6 @@ using ITelemetryHandler = Zallevia.MyProjects.Facade.Interfaces.ITelemetryHandle
 namespace Zallevia.ToolSuite.Core.Managers.Telemetry
 {
     using Configuration = Zallevia.Cloud.Interfaces.Configuration;
-    /// <summary>
-    /// Written for this build from its callers and its implementation TelemetryManager.
-    /// </summary>
     public interface ITelemetryManager
     {
         Task<List<Configuration>> ApplicationConfigurationForStartupEventTask { get; set; }

@@ -1,7 +1,7 @@
 namespace Zallevia.ToolSuite.Core.Managers.Telemetry
 {
     /// <summary>
-    /// Written for this build from its caller TelemetryManager: the state of the telemetry channel.
+    /// The state of the telemetry channel of the TelemetryManager.
     /// </summary>
     public enum TelemetryProviderStateEnum
     {

@@ -5,9 +5,6 @@ using System.Globalization;
 
 namespace Zallevia.ToolSuite.Core.Managers.Timer
 {
-    /// <summary>
-    /// Written for this build from its callers and its implementation TimerManager.
-    /// </summary>
     public interface ITimerManager
     {
         DateTimeOffset ApplicationStartTimeStamp { get; }

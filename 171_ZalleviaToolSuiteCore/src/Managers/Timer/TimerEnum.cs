@@ -1,7 +1,7 @@
 namespace Zallevia.ToolSuite.Core.Managers.Timer
 {
     /// <summary>
-    /// Written for this build from its callers: the stopwatches the timer manager keeps.
+    /// The stopwatches the timer manager keeps.
     /// </summary>
     public enum TimerEnum
     {

@@ -40,9 +40,6 @@ using IUpdateHandler = Zallevia.MyProjects.Facade.Interfaces.IUpdateHandler;
 namespace Zallevia.ToolSuite.Core.Managers.Updating
 {
     using Configuration = Zallevia.Cloud.Interfaces.Configuration;
-    /// <summary>
-    /// Written for this build from its callers and its implementation UpdateManager.
-    /// </summary>
     public interface IUpdateManager
     {
         bool OnlySecurePackages { get; set; }

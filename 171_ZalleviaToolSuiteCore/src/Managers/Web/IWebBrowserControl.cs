@@ -3,8 +3,7 @@ using System;
 namespace Zallevia.ToolSuite.Core.Managers.Web
 {
     /// <summary>
-    /// Written for this build from its callers (WebBrowserControlManager) and its implementation (083's WebWorkspaceViewModel):
-    /// a browser view that plug-ins steer through the manager by its id.
+    /// A browser view that plug-ins steer through the WebBrowserControlManager by its id (083's WebWorkspaceViewModel is one).
     /// </summary>
     public interface IWebBrowserControl
     {

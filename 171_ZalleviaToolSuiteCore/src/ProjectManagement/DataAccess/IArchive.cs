@@ -6,9 +6,6 @@ using ICSharpCode.SharpZipLib.Zip.Compression;
 
 namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
 {
-    /// <summary>
-    /// Written for this build from its callers and its implementation ZipArchive.
-    /// </summary>
     public interface IArchive
     {
         void Extract(Uri source, Uri destinationDir, FilesToRename filesToRename);

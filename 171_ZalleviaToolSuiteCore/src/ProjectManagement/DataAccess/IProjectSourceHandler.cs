@@ -10,9 +10,6 @@ using Zallevia.ToolSuite.Core.ProjectManagement.ToolProject;
 
 namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
 {
-    /// <summary>
-    /// Written for this build from its callers and its implementation FolderBasedProjectSourceHandler.
-    /// </summary>
     public interface IProjectSourceHandler
     {
         bool IsCompatibleUriPattern(Uri uri);

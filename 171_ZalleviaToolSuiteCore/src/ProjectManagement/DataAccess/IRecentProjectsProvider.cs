@@ -4,8 +4,7 @@ using System.Threading.Tasks;
 namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
 {
     /// <summary>
-    /// Written for this build: the recent-projects list of 198 (Zallevia.ProjectModel.Core) under the name this copy of the
-    /// project management uses for it.
+    /// The recent-projects list of 198 (Zallevia.ProjectModel.Core) under the name the project management here uses for it.
     /// </summary>
     public interface IRecentProjectsProvider : Zallevia.ProjectModel.Core.DataAccess.IRecentProjectsProvider
     {

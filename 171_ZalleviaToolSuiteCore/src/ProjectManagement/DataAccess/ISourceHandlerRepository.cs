@@ -5,9 +5,6 @@ using Zallevia.ToolSuite.Core.ProjectManagement.Exceptions;
 
 namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
 {
-    /// <summary>
-    /// Written for this build from its callers and its implementation SourceHandlerRepository.
-    /// </summary>
     public interface ISourceHandlerRepository
     {
         IEnumerable<IProjectSourceHandler> ProjectSourceHandlers { get; }

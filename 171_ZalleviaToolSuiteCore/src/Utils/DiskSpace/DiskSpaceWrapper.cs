@@ -4,7 +4,7 @@ using System.IO;
 namespace Zallevia.ToolSuite.Core.Utils.DiskSpace
 {
     /// <summary>
-    /// Written for this build from its callers (the update manager checks the room an update needs).
+    /// The free space of a drive (the update manager checks the room an update needs).
     /// </summary>
     public interface IDiskSpaceWrapper
     {
@@ -13,7 +13,7 @@ namespace Zallevia.ToolSuite.Core.Utils.DiskSpace
     }
 
     /// <summary>
-    /// Written for this build: reads the drive's space through DriveInfo.
+    /// Reads the drive's space through DriveInfo.
     /// </summary>
     public class DiskSpaceWrapper : IDiskSpaceWrapper
     {

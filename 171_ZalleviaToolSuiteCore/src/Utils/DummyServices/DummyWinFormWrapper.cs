@@ -4,7 +4,7 @@ using Zallevia.CoDeSys.Contract.View;
 namespace Zallevia.ToolSuite.Core.Utils.DummyServices
 {
     /// <summary>
-    /// Written for this build from its callers: the main window handle CODESYS and the update manager get where the suite
+    /// The main window handle CODESYS and the update manager get where the suite
     /// core runs without a window (the REST server). There is no window: the handle is zero and the calls change only the
     /// kept state.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace Zallevia.ToolSuite.Core.Utils.FluentProcess
 {
     /// <summary>
-    /// Written for this build from its callers (the update manager starts the packager, installers and system tools through it).
+    /// Process set-ups (the update manager starts the packager, installers and system tools through it).
     /// </summary>
     public interface IFluentProcessFactory
     {
@@ -9,7 +9,7 @@ namespace Zallevia.ToolSuite.Core.Utils.FluentProcess
     }
 
     /// <summary>
-    /// Written for this build: hands out a new process set-up of Zallevia.Common each time.
+    /// Hands out a new process set-up of Zallevia.Common each time.
     /// </summary>
     public class FluentProcessFactory : IFluentProcessFactory
     {

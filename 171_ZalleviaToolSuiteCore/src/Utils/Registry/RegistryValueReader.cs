@@ -1,7 +1,7 @@
 namespace Zallevia.ToolSuite.Core.Utils.Registry
 {
     /// <summary>
-    /// Written for this build from its callers (the update manager reads system information from the registry).
+    /// Registry values (the update manager reads system information from the registry).
     /// </summary>
     public interface IRegistryValueReader
     {
@@ -9,7 +9,7 @@ namespace Zallevia.ToolSuite.Core.Utils.Registry
     }
 
     /// <summary>
-    /// Written for this build: reads a value by its full key name ("HKEY_LOCAL_MACHINE\...").
+    /// Reads a value by its full key name ("HKEY_LOCAL_MACHINE\...").
     /// </summary>
     public class RegistryValueReader : IRegistryValueReader
     {
