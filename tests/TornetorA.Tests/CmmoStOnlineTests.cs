@@ -326,8 +326,9 @@ namespace TornetorA.Tests
         public void ABackupOfTheDevicesDataIsWrittenToAFileAndRestoredIntoTheDevice()
         {
             GoOnlineWithTheDevicesData();
-            // the project's controller and motor, as its configuration names them (the upload leaves the CMMO-ST's motor id -1)
-            plugin.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value = "CMMO-ST-C5-1-DIOP";
+            // the upload names the device's full controller type, which the parameter file is typed by
+            Assert.Equal("CMMO-ST-C5-1-DIOP", plugin.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value);
+            // the project's motor, as its configuration names it (the upload leaves the CMMO-ST's motor id -1)
             plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 701;
             const int Jog = 8448;
             double projectVelocity = plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value;

@@ -1048,7 +1048,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 						String motorTypeCode = motorDevice.TypeCode;
 
 						Params.CmmoBase.Runtime.Configuration.MotorDescription.Value = motorTypeCode;
-						Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value = controllerTypeCodeDevice;
+						Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value = this.GetControllerType();
 
 						if (gearDevice != null)
 						{
