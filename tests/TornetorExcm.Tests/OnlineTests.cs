@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using FedpDriveStandIn;
 using Xunit;
@@ -223,6 +224,38 @@ namespace TornetorExcm.Tests
                 standIn.StandardInput.WriteLine();
                 Assert.True(standIn.WaitForExit(10000));
             }
+        }
+
+        [Fact]
+        public void ABackupOfTheExcmsDataIsRestoredIntoTheDevice()
+        {
+            DeviceIsTheProjectsExcm();
+            var firmware = new byte[16];
+            System.Text.Encoding.ASCII.GetBytes("1.2.0.0").CopyTo(firmware, 0);
+            drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
+            plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1].TargetX.Value = 55;
+            answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Download;
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fpf");
+            plugin.DataManager.SendCommand("BackupDeviceData", new Zallevia.EditorSDK.CommandEventArgs(file));
+            drive.SetObject(0x2121, 1, FedpDrive.SInt32, BitConverter.GetBytes(1));
+            // the recovery writes the file's data into the device and asks whether to upload them (closed: no)
+            EventHandler close = (sender, e) =>
+            {
+                foreach (var dialog in System.Windows.Forms.Application.OpenForms.OfType<Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.RecoverySuccessDialog>().ToList()) dialog.Close();
+            };
+            System.Windows.Forms.Application.Idle += close;
+            try
+            {
+                plugin.DataManager.SendCommand("RestoreDeviceData", new Zallevia.EditorSDK.CommandEventArgs(file));
+            }
+            finally
+            {
+                System.Windows.Forms.Application.Idle -= close;
+                File.Delete(file);
+            }
+            Assert.Empty(messages);
+            Assert.Equal(55, BitConverter.ToInt32(drive.GetObject(0x2121, 1), 0));
         }
     }
 }

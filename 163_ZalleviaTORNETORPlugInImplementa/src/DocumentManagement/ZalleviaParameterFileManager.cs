@@ -195,9 +195,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     throw new Exception(reason);
                 }
 
-                // Only the undefined, this integrated type and the stepper controller type are
-                // accepted on import; any other device type throws ArgumentOutOfRangeException
-                // before the repository lookup.
+                // The undefined type and every device type the export writes are accepted on
+                // import; any other device type throws ArgumentOutOfRangeException before the
+                // repository lookup.
                 switch (importResult.Document.Type)
                 {
                     case DeviceType.Undefined:
@@ -270,6 +270,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                                 break; default:
                                 throw new ArgumentOutOfRangeException();
                         }
+                        break;
+
+                    case DeviceType.Excm:
+
+                        importResult.Controller = "EXCM-2ST-C3-1";
+                        break;
+
+                    case DeviceType.Cmxh:
+
+                        importResult.Controller = TypeCodes.GetCmxhTypeCode(importResult.Document.Protocol, importResult.Document.Io);
                         break;
 
                     default:
