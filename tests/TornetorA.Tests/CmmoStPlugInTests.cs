@@ -11,8 +11,10 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.WizardSteps;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.DocumentManagement;
@@ -209,6 +211,49 @@ namespace TornetorA.Tests
             {
                 generated.Dispose();
             }
+        }
+
+        public static IEnumerable<object[]> ParameterFileFamilies()
+        {
+            yield return new object[] { "Epco", typeof(EpcoParameterFileCreationDialog), (Func<string, object>)(path => new EpcoParameterFileGenerationInformation { Dialog = new EpcoParameterFileCreationDialog(), ExportPath = path }) };
+            yield return new object[] { "Elgr", typeof(ElgrParameterFileCreationDialog), (Func<string, object>)(path => new ElgrParameterFileGenerationInformation { Dialog = new ElgrParameterFileCreationDialog(), ExportPath = path }) };
+            yield return new object[] { "Ermo", typeof(ErmoParameterFileCreationDialog), (Func<string, object>)(path => new ErmoParameterFileGenerationInformation { Dialog = new ErmoParameterFileCreationDialog(), ExportPath = path }) };
+        }
+
+        [Theory, MemberData(nameof(ParameterFileFamilies))]
+        public void AParameterFileMenuCommandShowsItsDialogWhoseGenerationRunsTheFamilysCreator(string family, Type dialog, Func<string, object> information)
+        {
+            using (var window = new Form())
+            {
+                Gui.FrameworkForm = window;
+                bool shown = false;
+                EventHandler close = (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == dialog).ToList())
+                    {
+                        shown = true;
+                        form.Close();
+                    }
+                };
+                Application.Idle += close;
+                try
+                {
+                    plugin.DataManager.SendCommand("Show" + family + "ParameterFileCreationDialog", Zallevia.EditorSDK.CommandEventArgs.Empty);
+                }
+                finally
+                {
+                    Application.Idle -= close;
+                }
+                Assert.True(shown);
+            }
+
+            // the dialog's generation runs the family's creator, which logs into the folder chosen; a project in the metric
+            // system (in revolutions for rotation) passes its check of the measurement system
+            plugin.Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.Value = CMMOBaseVarsT.LinearMeasurementsEnum.Metric;
+            plugin.Params.CmmoBase.Plugin.SystemOfMeasurements.Rotative.Value = CMMOBaseVarsT.RotativeMeasurementsEnum.Revolutions;
+            plugin.DataManager.SendCommand("Create" + family + "ParameterFiles", new Zallevia.EditorSDK.CommandEventArgs(information(dir)));
+            string log = Assert.Single(Directory.GetFiles(dir, "log_" + family.ToUpperInvariant() + "_ParameterFileCreation_*.log"));
+            Assert.DoesNotContain("Parameter files must be created in the", File.ReadAllText(log));
         }
     }
 }

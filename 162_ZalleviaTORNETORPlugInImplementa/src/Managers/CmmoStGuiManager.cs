@@ -8,7 +8,9 @@ using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Controller;
@@ -382,6 +384,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
 
             // register command event handler
             ServiceProvider.RegCommandHandler("OpenConfigurationParameterPage", this.OpenConfigurationParameterPage);
+            ServiceProvider.RegCommandHandler("ShowEpcoParameterFileCreationDialog", this.ShowEpcoParameterFileCreationDialog);
+            ServiceProvider.RegCommandHandler("ShowElgrParameterFileCreationDialog", this.ShowElgrParameterFileCreationDialog);
+            ServiceProvider.RegCommandHandler("ShowErmoParameterFileCreationDialog", this.ShowErmoParameterFileCreationDialog);
+            ServiceProvider.RegCommandHandler("CreateEpcoParameterFiles", this.CreateEpcoParameterFiles);
+            ServiceProvider.RegCommandHandler("CreateElgrParameterFiles", this.CreateElgrParameterFiles);
+            ServiceProvider.RegCommandHandler("CreateErmoParameterFiles", this.CreateErmoParameterFiles);
 
             // Register for undock mapping
             _undockMapping = new UndockMappingList(ServiceProvider, Plugin);
@@ -408,6 +416,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
 
             // unregister command event handler
             ServiceProvider.UnregCommandHandler("OpenConfigurationParameterPage", this.OpenConfigurationParameterPage);
+            ServiceProvider.UnregCommandHandler("ShowEpcoParameterFileCreationDialog", this.ShowEpcoParameterFileCreationDialog);
+            ServiceProvider.UnregCommandHandler("ShowElgrParameterFileCreationDialog", this.ShowElgrParameterFileCreationDialog);
+            ServiceProvider.UnregCommandHandler("ShowErmoParameterFileCreationDialog", this.ShowErmoParameterFileCreationDialog);
+            ServiceProvider.UnregCommandHandler("CreateEpcoParameterFiles", this.CreateEpcoParameterFiles);
+            ServiceProvider.UnregCommandHandler("CreateElgrParameterFiles", this.CreateElgrParameterFiles);
+            ServiceProvider.UnregCommandHandler("CreateErmoParameterFiles", this.CreateErmoParameterFiles);
 
             // dispose the undock mapping
             _undockMapping.Dispose();
@@ -453,6 +467,61 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
         {
             // click on configuration parameter tree node
             DeviceTreeNode.TreeView.SelectedNode = _configurationNode;
+        }
+
+        private void ShowEpcoParameterFileCreationDialog(string command, CommandEventArgs e)
+        {
+            ShowParameterFileCreationDialog(new EpcoParameterFileCreationDialog());
+        }
+
+        private void ShowElgrParameterFileCreationDialog(string command, CommandEventArgs e)
+        {
+            ShowParameterFileCreationDialog(new ElgrParameterFileCreationDialog());
+        }
+
+        private void ShowErmoParameterFileCreationDialog(string command, CommandEventArgs e)
+        {
+            ShowParameterFileCreationDialog(new ErmoParameterFileCreationDialog());
+        }
+
+        private void ShowParameterFileCreationDialog(CmmoBaseDialog dialog)
+        {
+            using (dialog)
+            {
+                dialog.ServiceProvider = ServiceProvider;
+                dialog.ShowDialog(FrameworkForm);
+            }
+        }
+
+        /// <summary>
+        /// The creation dialogs' commands: the parameter files of the family are generated into the dialog's folder; a
+        /// failure is handed back to the dialog as the command's return value.
+        /// </summary>
+        private void CreateEpcoParameterFiles(string command, CommandEventArgs e)
+        {
+            CreateParameterFiles(e, () => new EpcoParameterFileCreator(ServiceProvider, (EpcoParameterFileGenerationInformation)e.Parameter).Generate());
+        }
+
+        private void CreateElgrParameterFiles(string command, CommandEventArgs e)
+        {
+            CreateParameterFiles(e, () => new ElgrParameterFileCreator(ServiceProvider, (ElgrParameterFileGenerationInformation)e.Parameter).Generate());
+        }
+
+        private void CreateErmoParameterFiles(string command, CommandEventArgs e)
+        {
+            CreateParameterFiles(e, () => new ErmoParameterFileCreator(ServiceProvider, (ErmoParameterFileGenerationInformation)e.Parameter).Generate());
+        }
+
+        private static void CreateParameterFiles(CommandEventArgs e, Action generate)
+        {
+            try
+            {
+                generate();
+            }
+            catch (Exception ex)
+            {
+                e.ReturnValue = ex;
+            }
         }
 
         private void UpdateDigitalIoPage()

@@ -608,10 +608,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         {
             Metric = 0,
             Inch = 1,
-            Millimeters = 2,
             SI = 3,
             Imperial = 4,
             Metrical = Metric,
+            // the parameter file creators' name
+            Millimeters = Metric,
             // the EMCA's name
             US = Imperial,
             // the names the CMXH plug-in gives them
@@ -3800,7 +3801,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 ParaEnum enumEntries = new ParaEnum(false);
                 enumEntries.Add("Enum_LinearMeasurementsEnum_Metric", (int)LinearMeasurementsEnum.Metric);
                 enumEntries.Add("Enum_LinearMeasurementsEnum_Inch", (int)LinearMeasurementsEnum.Inch);
-                enumEntries.Add("Enum_LinearMeasurementsEnum_Millimeters", (int)LinearMeasurementsEnum.Millimeters);
                 enumEntries.Add("Enum_LinearMeasurementsEnum_SI", (int)LinearMeasurementsEnum.SI);
                 enumEntries.Add("Enum_LinearMeasurementsEnum_Imperial", (int)LinearMeasurementsEnum.Imperial);
                 EnumEntries = enumEntries;
