@@ -2,20 +2,28 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Threading;
 using Xunit;
 using Zallevia.DialogService;
+using Newtonsoft.Json.Linq;
 using Zallevia.ToolSuite;
+using Zallevia.ToolSuite.Core.Mock;
 using Zallevia.ToolSuite.Core.ProjectManagement.SuiteProject;
 using Zallevia.ToolSuite.Managers;
 using Zallevia.ToolSuite.SDK.Workflows;
+using Zallevia.ToolManagement;
+using Zallevia.ToolSuite.SDK.Messenger;
+using Zallevia.ToolSuite.ViewModels;
+using Zallevia.ToolSuite.ViewModels.Help;
 using Zallevia.ToolSuite.Workflows;
 
 namespace SuitePrograms.Tests
 {
     /// <summary>
-    /// The suite program (087) below its window: the project conversion the bootstrapper registers and the message
-    /// handler the suite's workflows ask the user through.
+    /// The suite program (087) below its window: the project conversion the bootstrapper registers, the message
+    /// handler the suite's workflows ask the user through, the Help tab and the developer's mock scan configurator.
     /// </summary>
     public class ToolSuiteTests : IDisposable
     {
@@ -62,6 +70,80 @@ namespace SuitePrograms.Tests
         }
 
         [Fact]
+        public void AnOlderProjectStaysAsItIsWhenTheUserDeclinesItsConversion()
+        {
+            var oldPath = Path.Combine(_folder, "plant", "plant.zsp");
+            var dialogs = new AnsweringDialogService(pressedId: (int)DialogResult.Cancel);
+            var systemInstances = new SystemInstances();
+            systemInstances.Register<IDialogService>(dialogs);
+            var converter = new ProjectConverterManager(systemInstances);
+
+            var converted = converter.ConversionDialogProcedureAsync(new Uri(oldPath)).Result;
+
+            Assert.Null(converted);
+            Assert.Contains("plant", dialogs.Message);
+            Assert.Equal(DialogIcon.Information, dialogs.Icon);
+            Assert.False(Directory.Exists(_folder));
+        }
+
+        [Fact]
+        public void TheHelpTabOffersTheSuitesHelpAndTheVideoTutorials()
+        {
+            var systemInstances = new SystemInstances();
+            systemInstances.Register<IMediator>(new Mediator());
+            systemInstances.Register<IToolManager>(new ToolManager());
+            HelpViewModel help = null;
+            Exception error = null;
+
+            // the help view model takes the UI context (the dispatcher) of the thread that makes it, as the main tab's does
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    Assert.NotNull(Dispatcher.CurrentDispatcher);
+                    help = new HelpViewModel(systemInstances);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
+            Assert.Null(error);
+
+            var suiteHelp = Assert.IsType<HtmlHelpTitleViewModel>(help.MainItems[0]);
+            Assert.Equal("WelmeTor", suiteHelp.Title);
+            Assert.EndsWith(Path.Combine("Help", "Zallevia.ToolSuite", "en", "index.html"), suiteHelp.HtmlPath);
+            Assert.Equal("Video tutorials", help.MainItems[1].Title);
+            Assert.Equal(2, help.MainItems.Count);
+            Assert.Empty(help.ToolItems);
+        }
+
+        [Fact]
+        public void TheMockScanConfiguratorWritesAnAddedDeviceIntoTheScanMockup()
+        {
+            var configurator = new MockScanConfiguratorViewModel
+            {
+                ScanMockup = @"[{ ""Name"": ""valves"", ""Type"": ""CPX"", ""AdditionalInformation"": { ""ProductKey"": ""CPX-AP"" },
+                                  ""ConnectionStrings"": [ { ""Name"": ""ip"", ""Type"": ""tcp"", ""Value"": ""127.0.0.1"", ""Parameters"": {} } ] }]"
+            };
+            Assert.Equal("valves", Assert.Single(configurator.MockScanConfiguratorItems).DisplayName);
+
+            configurator.SelectedMockDevice = Assert.Single(configurator.MockDeviceResources);
+            configurator.MockDeviceItemToExtend = configurator.MockScanConfiguratorItems[0];
+            configurator.AddEthernetCommand.Execute(null);
+            configurator.ConnectionString.Value = "127.0.0.2";
+
+            var top = (JObject)Assert.Single(JArray.Parse(configurator.ScanMockup));
+            Assert.Equal("127.0.0.2", (string)top["ConnectionStrings"][0]["Value"]);
+            var added = Assert.Single(top["MockSubScanDevices"].ToObject<MockDevice[]>());
+            Assert.Equal("valves", added.Name);
+            Assert.Equal("127.0.0.1", added.ConnectionStrings[0].Value);
+        }
+
+        [Fact]
         public void AWorkflowsQuestionIsAskedWithItsOptionsAndGivesThePressedOne()
         {
             var dialogs = new AnsweringDialogService(pressedId: MessageOption.No.Id);
@@ -84,6 +166,8 @@ namespace SuitePrograms.Tests
                 _pressedId = pressedId;
             }
 
+            public string Message { get; private set; }
+
             public DialogIcon Icon { get; private set; }
 
             public DialogButton[] Buttons { get; private set; }
@@ -94,6 +178,7 @@ namespace SuitePrograms.Tests
 
             public Task<int> ShowMessageDialogAsync(string message, string caption, DialogIcon icon, params DialogButton[] buttons)
             {
+                Message = message;
                 Icon = icon;
                 Buttons = buttons;
                 DialogOpening?.Invoke(this, EventArgs.Empty);
