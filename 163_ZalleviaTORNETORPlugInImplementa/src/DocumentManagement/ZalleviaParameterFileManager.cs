@@ -195,9 +195,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     throw new Exception(reason);
                 }
 
-                // Only the undefined, this integrated type and the stepper controller type are
-                // accepted on import; any other device type throws ArgumentOutOfRangeException
-                // before the repository lookup.
+                // The undefined, the integrated, the stepper controller and the EXCM type (which
+                // the CMXH's files carry too) are accepted on import; any other device type throws
+                // ArgumentOutOfRangeException before the repository lookup.
                 switch (importResult.Document.Type)
                 {
                     case DeviceType.Undefined:
@@ -270,6 +270,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                                 break; default:
                                 throw new ArgumentOutOfRangeException();
                         }
+                        break;
+
+                    case DeviceType.Excm:
+
+                        importResult.Controller = "EXCM-2ST-C3-1";
                         break;
 
                     default:
