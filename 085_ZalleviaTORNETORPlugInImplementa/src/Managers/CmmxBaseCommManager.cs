@@ -1,8 +1,8 @@
 // Written for this build from its callers: the CMMX plug-in creates it (CreateCommManager), the data manager runs the
 // TORNETOR control methods through it with their own timeout (ExecuteMethodSync), the CMMS-ST plug-in (194) derives
 // from it and checks the firmware when going online (IsFirmwareCompatible), and the online pages send it their device
-// commands (TORNETOR control, acknowledge, homing, jog and stop, profile modes, CI terminal, trace, device data). The
-// first commit holds no declaration.
+// commands (TORNETOR control, acknowledge, homing, jog and stop, profile modes, CI terminal, trace, device data), the
+// firmware dialog and the firmware wizard's download page their firmware downloads. The first commit holds no declaration.
 // The methods come from the plug-in's channel file (Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Channel.xml beside
 // the assembly, loaded by the drives base); the device is reached over TCP at the interface settings' address.
 using System;
@@ -125,7 +125,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
                 { "SendTerminalCommand", (c, e) => SendTerminalCommand(e) },
                 { "TraceEnable", (c, e) => EnableTrace(true) },
                 { "TraceDisable", (c, e) => EnableTrace(false) },
-                { "ReadDeviceData", (c, e) => ReadDeviceData() }
+                { "ReadDeviceData", (c, e) => ReadDeviceData() },
+                { "DownloadFirmware", (c, e) => DownloadFirmware(e != null ? e.Parameter as string : null, "DownloadFirmwareProgress", "DownloadFirmwareFinished") },
+                { "WizardDownloadFirmware", (c, e) => ThreadPool.QueueUserWorkItem(state => DownloadFirmware(WizardFirmwareFile(), "WizardDownloadFirmwareProgress", "WizardDownloadFirmwareFinished")) }
             };
         }
 
@@ -206,11 +208,70 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
             if (ExecuteSyncMethod(method).Success) e.ReturnValue = answer;
         }
 
-        /// <summary>Reads the device's information (the firmware wizard's first page waits for ReadDeviceDataCompleted).</summary>
+        /// <summary>
+        /// Reads the device's information (the firmware wizard's first page waits for ReadDeviceDataCompleted and goes on
+        /// to the available firmware when FirmwareDownload.Success is set).
+        /// </summary>
         private void ReadDeviceData()
         {
-            if (MethodList["ReadDeviceInformation"] != null) Run("ReadDeviceInformation");
+            Params.Runtime.Device.FirmwareDownload.Success.Value = MethodList["ReadDeviceInformation"] != null && Run("ReadDeviceInformation");
             ServiceProvider.SendCommand("ReadDeviceDataCompleted", CommandEventArgs.Empty);
+        }
+
+        /// <summary>The firmware the wizard chose: its raw data file, else its firmware file.</summary>
+        private string WizardFirmwareFile()
+        {
+            var firmwareDownload = Params.Runtime.Device.FirmwareDownload;
+            return firmwareDownload.RawDataFile.Value != string.Empty ? firmwareDownload.RawDataFileFullPath.Value : firmwareDownload.FirmwareFile.Value;
+        }
+
+        /// <summary>
+        /// Downloads a firmware file (S-records) into the device: the device goes offline, its boot loader is put into service
+        /// mode, then every record of the file is sent and acknowledged. The progress (percent) and the end (success) are
+        /// sent as the two commands.
+        /// </summary>
+        private void DownloadFirmware(string fileName, string progressCommand, string finishedCommand)
+        {
+            bool success = false;
+            try
+            {
+                string[] records = fileName != null && System.IO.File.Exists(fileName)
+                    ? Array.FindAll(System.IO.File.ReadAllLines(fileName), line => line.Trim().Length > 0)
+                    : new string[0];
+                if (records.Length > 0)
+                {
+                    if (IsOnline()) GoOffline();
+                    OpenInterface();
+                    try
+                    {
+                        success = RunFirmwareMethod(new InitServiceModeCommunicationMethod(Params.Drives.Plugin.Configuration.Baudrate.Value));
+                        int percent = 0;
+                        for (int i = 0; success && i < records.Length; i++)
+                        {
+                            success = RunFirmwareMethod(new FirmwareSequenceCommunicationMethod(records[i].Trim()));
+                            if ((i + 1) * 100 / records.Length > percent)
+                            {
+                                percent = (i + 1) * 100 / records.Length;
+                                ServiceProvider.SendCommand(progressCommand, new CommandEventArgs(percent));
+                            }
+                        }
+                    }
+                    finally
+                    {
+                        CloseInterface();
+                    }
+                }
+            }
+            catch (OpenCommException)
+            {
+                success = false;
+            }
+            ServiceProvider.SendCommand(finishedCommand, new CommandEventArgs(success));
+        }
+
+        private bool RunFirmwareMethod(ICommunicationMethod method)
+        {
+            return CommunicationInterfaceManager.Singleton.ExecuteMethodSync(DeviceDescriptor, method, null, MethodTimeout) == null;
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for a CMMP-AS servo drive on its MTX/UDP service port (8802): answers the MTX object
 // commands (OR/OW/ON/OX/OI), the CAN object commands (?IIIISS / =IIIISS:V), BOOT?, SAVE!, RESET!
-// and the firmware download commands FWDS/FWDT/FWDE/FWDC from a small state of its own.
+// and the firmware download commands FWDS/FWDT/FWDE/FWDC from a small state of its own; on its parameter text channel
+// also the boot loader's service mode that takes S-record firmware (AnswerBootLoader).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -520,6 +521,61 @@ namespace CmmpAsDriveStandIn
                     return "OK!";
                 default:
                     return "FWDERR:00FF";
+            }
+        }
+
+        // The boot loader on the parameter text channel: null (the application answers), WAITING after RESET!, SERVICE.
+        private string _parBootLoader;
+
+        /// <summary>
+        /// The boot loader's dialogue on the parameter text channel (the CMMX firmware download): RESET! restarts the drive,
+        /// whose boot loader answers "Waiting..." and takes "service"; in service mode BOOT? answers SERVICE, "b" + baud rate
+        /// is taken, and every valid S-record is acknowledged with '*' (another answer: '?'); the end record (S7/S8/S9)
+        /// flashes the firmware (its version from the S0 header) and restarts the application. Null for a line the
+        /// application answers (AnswerParTelegram); else the answer as it is sent (no CR after '*').
+        /// </summary>
+        public string AnswerBootLoader(string line)
+        {
+            lock (_lock)
+            {
+                if (line == "RESET!")
+                {
+                    Requests++;
+                    Restart();
+                    _parBootLoader = "WAITING";
+                    return "Waiting...\r";
+                }
+                if (line == "service" && _parBootLoader == "WAITING")
+                {
+                    _parBootLoader = "SERVICE";
+                    _downloadS0 = null;
+                    _downloadRecords.Clear();
+                    return string.Empty;
+                }
+                if (line == "BOOT?")
+                    return (_parBootLoader == "SERVICE" ? "SERVICE" : "APPLICATION") + "\r";
+                if (_parBootLoader != "SERVICE")
+                {
+                    _parBootLoader = null;
+                    return null;
+                }
+                if (line.Length > 1 && line[0] == 'b' && line.Substring(1).All(char.IsDigit))
+                    return string.Empty;
+                if (!RecordIsValid(line) || (_downloadS0 == null && !line.StartsWith("S0", StringComparison.Ordinal)))
+                    return "?";
+                if (line.StartsWith("S0", StringComparison.Ordinal))
+                    _downloadS0 = line;
+                else
+                    _downloadRecords.Add(line);
+                if (line[1] == '7' || line[1] == '8' || line[1] == '9')
+                {
+                    _values[734] = _saved[734] = long.Parse(_downloadS0.Substring(52, 8), NumberStyles.AllowHexSpecifier);
+                    _values[733] = _saved[733] = long.Parse(_downloadS0.Substring(60, 8), NumberStyles.AllowHexSpecifier);
+                    _values[732] = _saved[732] = long.Parse(_downloadS0.Substring(68, 8), NumberStyles.AllowHexSpecifier);
+                    FlashedRecords = _downloadRecords.Count;
+                    _parBootLoader = null;
+                }
+                return "*";
             }
         }
 

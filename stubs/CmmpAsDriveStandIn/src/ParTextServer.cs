@@ -1,5 +1,5 @@
 // Stand-in for the parameter text channel of a CMMP-AS drive (the serial PAR line, here over TCP on loopback): telegrams
-// end with CR, so do the answers; the object table is the drive's own (CmmpAsDrive).
+// end with CR, so do the answers; the object table is the drive's own (CmmpAsDrive), the boot loader's dialogue too.
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -66,7 +66,8 @@ namespace CmmpAsDriveStandIn
                                     line.Append(c);
                                     continue;
                                 }
-                                byte[] answer = Encoding.ASCII.GetBytes(drive.AnswerParTelegram(line.ToString()) + "\r");
+                                string bootLoader = drive.AnswerBootLoader(line.ToString());
+                                byte[] answer = Encoding.ASCII.GetBytes(bootLoader ?? drive.AnswerParTelegram(line.ToString()) + "\r");
                                 line.Clear();
                                 stream.Write(answer, 0, answer.Length);
                             }
