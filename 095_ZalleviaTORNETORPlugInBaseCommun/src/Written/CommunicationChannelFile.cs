@@ -15,7 +15,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
     /// <summary>
     /// The channel file: &lt;CommunicationMethods&gt;&lt;Method Id=".." Class="GenericPARCommunicationMethod"
     /// RuleSet="full name of the rule set" [SendEndSign, RecvEndSign (character codes), timeouts]&gt;&lt;Item Type="ast"
-    /// Rule=".." Variable=".." Address=".." /&gt;...&lt;/Method&gt;...&lt;/CommunicationMethods&gt;.
+    /// Rule=".." Variable=".." Address=".." /&gt;...&lt;/Method&gt;...&lt;/CommunicationMethods&gt;. Items may be grouped:
+    /// &lt;Sequence Count=".." Index="r" Condition=".."&gt;&lt;Item .. /&gt;...&lt;/Sequence&gt; (InternalCommunicationSequence).
     /// </summary>
     [XmlRoot("CommunicationMethods")]
     public class CommunicationChannelFile

@@ -50,6 +50,27 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
         public string Argument2 { get; set; }
     }
 
+    /// <summary>
+    /// Items run as a group: Count times (an expression over the global variables, once when omitted), each time only
+    /// while Condition (an expression) holds. In the group's items "$" followed by the Index name stands for the number of
+    /// the repetition (0, 1, ...), so one group walks the records of a table.
+    /// </summary>
+    public class InternalCommunicationSequence : InternalCommunicationItem
+    {
+        [XmlAttribute]
+        public string Count { get; set; }
+
+        [XmlAttribute]
+        public string Index { get; set; }
+
+        [XmlAttribute]
+        public string Condition { get; set; }
+
+        [XmlElement("Item", typeof(InternalCommunicationItem))]
+        [XmlElement("Sequence", typeof(InternalCommunicationSequence))]
+        public InternalCommunicationItem[] Items { get; set; }
+    }
+
     /// <summary>A method of the channel file: its name, the class that runs it, the rule set and its items.</summary>
     public class InternalCommunicationMethod
     {
@@ -87,7 +108,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
         [XmlIgnore]
         public bool ProgressCountSpecified { get; set; }
 
-        [XmlElement("Item")]
+        [XmlElement("Item", typeof(InternalCommunicationItem))]
+        [XmlElement("Sequence", typeof(InternalCommunicationSequence))]
         public InternalCommunicationItem[] Items1 { get; set; }
     }
 }

@@ -557,7 +557,8 @@ namespace CpxTerminalStandIn
 
         /// <summary>
         /// Gives the CMAX module every parameter of a PNU object list (PNU, Index, Type) that it lacks, for both axes: a char
-        /// parameter empty, the others zero. Returns the number of parameters added.
+        /// parameter empty, the others zero. An object whose index the method gives (Index -1, a table such as the drive
+        /// records) is given every index a telegram can address (1 to 255). Returns the number of parameters added.
         /// </summary>
         public int LoadCmaxParameters(string pnuObjectList)
         {
@@ -570,11 +571,14 @@ namespace CpxTerminalStandIn
                 int pnu = int.Parse(data["PNU"], CultureInfo.InvariantCulture), index = int.Parse(data["Index"], CultureInfo.InvariantCulture);
                 foreach (int axis in new[] { 1, 2 })
                 {
-                    int key = PnuKey(axis, pnu, index);
-                    if (cmax.PnuTexts.ContainsKey(key) || cmax.PnuValues.ContainsKey(key)) continue;
-                    if (data["Type"] == "Char") cmax.PnuTexts[key] = string.Empty;
-                    else cmax.PnuValues[key] = 0;
-                    count++;
+                    foreach (int i in index < 0 ? Enumerable.Range(1, 255) : new[] { index })
+                    {
+                        int key = PnuKey(axis, pnu, i);
+                        if (cmax.PnuTexts.ContainsKey(key) || cmax.PnuValues.ContainsKey(key)) continue;
+                        if (data["Type"] == "Char") cmax.PnuTexts[key] = string.Empty;
+                        else cmax.PnuValues[key] = 0;
+                        count++;
+                    }
                 }
             }
             return count;
