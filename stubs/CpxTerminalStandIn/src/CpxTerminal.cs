@@ -470,7 +470,8 @@ namespace CpxTerminalStandIn
         /// <summary>
         /// The CMAX's own commands beside the PNU ones: application name (0AN), file transfer status (F, none running), FHPP
         /// input bytes (0DE, 16 hex digits) and output bytes (0MA with 16 hex digits), firmware checksums by segment (0SR
-        /// nominal, 0SC actual, 8 hex digits), trace status of axis 1 or 2 (1TR3, 2TR3). The answer, or null for another command.
+        /// nominal, 0SC actual, 8 hex digits), trace status of axis 1 or 2 (1TR3, 2TR3), force mode (nDF, two hex digits;
+        /// nMF0, nMF1 switch its bit 0). The answer, or null for another command.
         /// </summary>
         static string CmaxOwnCommand(StandInModule m, string payload)
         {
@@ -486,6 +487,12 @@ namespace CpxTerminalStandIn
             if (payload.StartsWith("0SR")) { m.NominalChecksums.TryGetValue(int.Parse(payload.Substring(3)), out checksum); return "R" + checksum.ToString("X8"); }
             if (payload.StartsWith("0SC")) { m.ActualChecksums.TryGetValue(int.Parse(payload.Substring(3)), out checksum); return "R" + checksum.ToString("X8"); }
             if (payload == "1TR3" || payload == "2TR3") return "R" + m.TraceStatus;
+            if (payload.Length == 3 && payload.Substring(1) == "DF") return "R" + m.ForceMode.ToString("X2");
+            if (payload.Length == 4 && payload.Substring(1, 2) == "MF" && (payload[3] == '0' || payload[3] == '1'))
+            {
+                m.ForceMode = (m.ForceMode & ~1) | (payload[3] - '0');
+                return "R";
+            }
             return null;
         }
 

@@ -86,6 +86,8 @@ namespace CpxTerminalStandIn
         /// <summary>The firmware checksums of the CMAX by segment: nominal (SR) and actual (SC).</summary>
         public Dictionary<int, uint> NominalChecksums = new Dictionary<int, uint>();
         public Dictionary<int, uint> ActualChecksums = new Dictionary<int, uint>();
+        /// <summary>The CMAX's force mode (DF, MF: bit 0 set while the I/O data are forced from the CI, TORNETOR control).</summary>
+        public int ForceMode;
         /// <summary>The CMAX's trace status (0: waiting for start).</summary>
         public int TraceStatus;
         /// <summary>Number of BR2 polls the CMAX module answers "busy" before its answer is ready.</summary>
