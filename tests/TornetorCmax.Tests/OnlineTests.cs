@@ -92,8 +92,7 @@ namespace TornetorCmax.Tests
             cmax.ServiceProvider.SendCommand("UploadSinglePageCommand", new CommandEventArgs(page));
             Assert.Equal("Gripper", cmax.Params.CMAX.Axis[0].Name.Value);
 
-            // going offline ends the polling at once (the rest is posted to the window: under Mono a posted base call runs
-            // the override again, so the window's messages are not run here)
+            // going offline ends the polling at once (the rest is posted to the window, whose messages are not run here)
             var comm = (DrivesCommManager)cmax.PlugIn.CommManager;
             Assert.Contains("ReadDeviceWarningErrorAsync", comm.CyclicAsyncCalls);
             comm.GoOffline();

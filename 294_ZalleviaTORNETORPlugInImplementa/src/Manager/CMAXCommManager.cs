@@ -889,13 +889,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
               new MethodInvoker(SendCloseOnlineDialogs));
 
           Plugin.DrivesGuiManager.FrameworkForm.BeginInvoke(
-              new MethodInvoker(base.GoOffline));
+              new MethodInvoker(BaseGoOffline));
         }
       }
       catch (CommunicationMethodErrorException ex)
       {
         logger.Error("Method GoOffline aborted because of communication error.", ex);
       }
+    }
+
+    /// <summary>
+    /// The base's going offline, posted by GoOffline. A delegate made of base.GoOffline itself is called virtually under
+    /// Mono (the override again, which posts it again); this call is not.
+    /// </summary>
+    private void BaseGoOffline()
+    {
+      base.GoOffline();
     }
   }
 }

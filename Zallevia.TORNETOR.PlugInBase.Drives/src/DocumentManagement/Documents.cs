@@ -88,16 +88,65 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DocumentManagement
 
         public virtual Document OpenDocument(Stream stream)
         {
-            Document document = GetDocument(ExtractVersion(stream));
+            Document document = GetDocument(ExtractVersion(new UnclosedStream(stream)));
             document.OpenDocument(stream);
             return document;
         }
 
         public virtual Document OpenDocument(Stream stream, string path)
         {
-            Document document = GetDocument(ExtractVersion(stream));
+            Document document = GetDocument(ExtractVersion(new UnclosedStream(stream)));
             document.OpenDocument(stream, path);
             return document;
+        }
+
+        /// <summary>
+        /// The stream as the version reader gets it: a reader it disposes (the CMAX's trace templates' do) leaves it open
+        /// for the document that reads it next.
+        /// </summary>
+        private sealed class UnclosedStream : Stream
+        {
+            private readonly Stream inner;
+
+            public UnclosedStream(Stream inner)
+            {
+                this.inner = inner;
+            }
+
+            public override bool CanRead { get { return inner.CanRead; } }
+            public override bool CanSeek { get { return inner.CanSeek; } }
+            public override bool CanWrite { get { return false; } }
+            public override long Length { get { return inner.Length; } }
+
+            public override long Position
+            {
+                get { return inner.Position; }
+                set { inner.Position = value; }
+            }
+
+            public override void Flush()
+            {
+            }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return inner.Read(buffer, offset, count);
+            }
+
+            public override long Seek(long offset, SeekOrigin origin)
+            {
+                return inner.Seek(offset, origin);
+            }
+
+            public override void SetLength(long value)
+            {
+                throw new NotSupportedException();
+            }
+
+            public override void Write(byte[] buffer, int offset, int count)
+            {
+                throw new NotSupportedException();
+            }
         }
     }
 

@@ -145,7 +145,7 @@ namespace CpxTerminalStandIn
         string Dispatch(string cmd)
         {
             if (cmd == "\x14") return string.Format("\r\n{0} CI console\r\nModules: {1}\r\n", Name, Modules.Count);
-            if (cmd == "\x01sr0") { Reset(); return null; }
+            if (cmd == "\x01sr0" || cmd == "\x01SR0") { Reset(); return null; }
             if (cmd == "DV") return string.Format("2,0x01A4,R25,V3.1 {0}", Name);
             if (cmd.StartsWith("DME")) { var m = Mod(cmd.Substring(3)); return Join(m.InputCount, m.InputWidth, m.InputFormat); }
             if (cmd.StartsWith("DMA")) { var m = Mod(cmd.Substring(3)); return Join(m.OutputCount, m.OutputWidth, m.OutputFormat); }
@@ -468,15 +468,24 @@ namespace CpxTerminalStandIn
             new System.Text.RegularExpressions.Regex("^(?<type>\\d)PC(?<index>[0-9A-Fa-f]{2})(?<request>[68])(?<pnu>[0-9A-Fa-f]{3})(?<value>.*)$");
 
         /// <summary>
-        /// The CMAX's own commands beside the PNU ones: application name (0AN), file transfer status (F, none running), FHPP
-        /// input bytes (0DE, 16 hex digits) and output bytes (0MA with 16 hex digits), firmware checksums by segment (0SR
-        /// nominal, 0SC actual, 8 hex digits), trace status of axis 1 or 2 (1TR3, 2TR3), force mode (nDF, two hex digits;
-        /// nMF0, nMF1 switch its bit 0). The answer, or null for another command.
+        /// The CMAX's own commands beside the PNU ones: application name (0AN), file transfer (<see cref="CmaxFileTransfer"/>),
+        /// trace (<see cref="CmaxTrace"/>), FHPP input bytes (0DE, 16 hex digits) and output bytes (0MA with 16 hex digits),
+        /// firmware checksums by segment (0SR nominal, 0SC actual, 8 hex digits), force mode (nDF, two hex digits; nMF0,
+        /// nMF1 switch its bit 0), the boot loader (0EF: it runs after the terminal's next reset; 0JO: back to the
+        /// application). The answer, or null for another command.
         /// </summary>
         static string CmaxOwnCommand(StandInModule m, string payload)
         {
             if (payload == "0AN") return "R" + m.ApplicationName;
-            if (payload == "F") return "RN";
+            string answer = m.FileTransfer.Answer(payload) ?? m.Trace.Answer(m, payload);
+            if (answer != null) return answer;
+            if (payload == "0EF") { m.BootLoaderRequested = true; return "R"; }
+            if (payload == "0JO")
+            {
+                if (m.ApplicationNameBeforeBoot != null) m.ApplicationName = m.ApplicationNameBeforeBoot;
+                m.ApplicationNameBeforeBoot = null;
+                return "R";
+            }
             if (payload == "0DE") return "R" + string.Concat(m.FhppInputs.Select(b => b.ToString("X2")));
             if (payload.StartsWith("0MA") && payload.Length == 3 + 16)
             {
@@ -486,7 +495,6 @@ namespace CpxTerminalStandIn
             uint checksum;
             if (payload.StartsWith("0SR")) { m.NominalChecksums.TryGetValue(int.Parse(payload.Substring(3)), out checksum); return "R" + checksum.ToString("X8"); }
             if (payload.StartsWith("0SC")) { m.ActualChecksums.TryGetValue(int.Parse(payload.Substring(3)), out checksum); return "R" + checksum.ToString("X8"); }
-            if (payload == "1TR3" || payload == "2TR3") return "R" + m.TraceStatus;
             if (payload.Length == 3 && payload.Substring(1) == "DF") return "R" + m.ForceMode.ToString("X2");
             if (payload.Length == 4 && payload.Substring(1, 2) == "MF" && (payload[3] == '0' || payload[3] == '1'))
             {
@@ -497,17 +505,25 @@ namespace CpxTerminalStandIn
         }
 
         /// <summary>
-        /// A CMAX command: "S" (status) leaves the pending answer, "C" (cancel) makes the module ready with no value,
+        /// A CMAX command: "S" (status) leaves the pending answer (or answers a file transfer's status, ending it after
+        /// its last block), "C" (cancel) makes the module ready with no value (and cancels a file transfer),
         /// "<type>PC<index>6<pnu>" reads and "<type>PC<index>8<pnu><value>" writes a parameter (answer R<index>5<pnu><value>,
         /// or R<index>7<pnu><error code> for an unknown parameter); anything else ends in the error state E10.01.
         /// </summary>
         string CmaxCommand(int number, StandInModule m, string payload)
         {
-            if (payload == "S") return "OK";
+            if (payload == "S")
+            {
+                // the status of a file transfer (its end after the last block)
+                string status = m.FileTransfer.Answer(payload);
+                if (status != null) pendingBr2 = string.Format("0,{0},{1}", number, status);
+                return "OK";
+            }
             busyModule = m;
             m.BusyPollsLeft = m.BusyPolls;
             if (payload == "C")
             {
+                m.FileTransfer.Cancel();
                 m.BusyPollsLeft = 0;
                 pendingBr2 = string.Format("0,{0},R", number);
                 return "OK";
@@ -710,7 +726,16 @@ namespace CpxTerminalStandIn
             ResetCount++;
             ForceMode = 0;
             pendingBr2 = null;
-            foreach (var m in Modules) m.ResetRuntime();
+            foreach (var m in Modules)
+            {
+                m.ResetRuntime();
+                if (m.BootLoaderRequested && m.ApplicationNameBeforeBoot == null)
+                {
+                    m.ApplicationNameBeforeBoot = m.ApplicationName;
+                    m.ApplicationName = StandInModule.BootLoaderName;
+                }
+                m.BootLoaderRequested = false;
+            }
             uptime.Restart();
             firstAfterPowerOn = true;
             AddGlobalTraceEntry(true, 0);

@@ -90,6 +90,17 @@ namespace CpxTerminalStandIn
         public int ForceMode;
         /// <summary>The CMAX's trace status (0: waiting for start).</summary>
         public int TraceStatus;
+        /// <summary>The CMAX's file transfer (its files, the replacement table) and its trace.</summary>
+        public CmaxFileTransfer FileTransfer = new CmaxFileTransfer();
+        public CmaxTrace Trace = new CmaxTrace();
+        /// <summary>
+        /// The CMAX's boot loader asked for (EF): it runs after the terminal's next reset, named so (version 1.00 after
+        /// "BOOT", as the plug-in reads it; the name is this build's choice).
+        /// </summary>
+        public bool BootLoaderRequested;
+        public const string BootLoaderName = "CMAXBOOT100";
+        /// <summary>The application's name while the boot loader runs (JO jumps back to it).</summary>
+        public string ApplicationNameBeforeBoot;
         /// <summary>Number of BR2 polls the CMAX module answers "busy" before its answer is ready.</summary>
         public int BusyPolls;
         public int BusyPollsLeft;

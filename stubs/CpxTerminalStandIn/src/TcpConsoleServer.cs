@@ -9,12 +9,15 @@ namespace CpxTerminalStandIn
 {
     /// <summary>
     /// The CI console: a command ends with CR; the terminal echoes it, adds "=" and the reply when there is one, then the
-    /// prompt "\r\n>" and XON (0x11). A leading "!49" (the CPX routing prefix) is echoed and not passed on. Ctrl+T alone
-    /// (the CI mode) is answered at once.
+    /// prompt "\r\n>" and XON (0x11), each character one byte (Latin-1). A leading "!49" (the CPX routing prefix) is
+    /// echoed and not passed on. Ctrl+T alone (the CI mode) is answered at once.
     /// </summary>
     public class TcpConsoleServer : IDisposable
     {
         public const string Prompt = "\r\n>\x11";
+
+        /// <summary>A character is a byte both ways (the file transfer's blocks carry bytes up to 0xFF).</summary>
+        static readonly Encoding Latin1 = Encoding.GetEncoding(28591);
 
         readonly CpxTerminal terminal;
         readonly TcpListener listener;
@@ -63,7 +66,7 @@ namespace CpxTerminalStandIn
                                 string routed = command.StartsWith(UdpTerminalServer.Prefix) ? command.Substring(UdpTerminalServer.Prefix.Length) : command;
                                 string reply = terminal.Answer(routed);
                                 if (reply == null) continue;
-                                byte[] answer = Encoding.ASCII.GetBytes(command + (reply.Length > 0 ? "=" + reply : string.Empty) + Prompt);
+                                byte[] answer = Latin1.GetBytes(command + (reply.Length > 0 ? "=" + reply : string.Empty) + Prompt);
                                 stream.Write(answer, 0, answer.Length);
                             }
                         }
