@@ -1,5 +1,5 @@
-// Written for this build: namespaces that the plug-in's files import but use no type from (namespaces of the host, the
-// plug-in base, the editor SDK and older parts of this plug-in); they are declared so that those imports resolve.
+// Namespaces that the plug-in's files import but use no type from (namespaces of the host, the plug-in base, the editor
+// SDK and older parts of this plug-in); they are declared so that those imports resolve.
 namespace CmxrC2 { }
 namespace SourceLibrary.Storage { }
 namespace Zallevia.Cmxr.Database { }
@@ -33,9 +33,11 @@ namespace Zallevia.EditorSDK.Checker.Messages { }
 namespace Zallevia.EditorSDK.CodeGeneration { }
 namespace Zallevia.EditorSDK.Collections { }
 namespace Zallevia.EditorSDK.Common { }
+namespace Zallevia.EditorSDK.Communication { }
 namespace Zallevia.EditorSDK.Controllers { }
 namespace Zallevia.EditorSDK.ErrorHandling { }
 namespace Zallevia.EditorSDK.Forms.Extensions { }
+namespace Zallevia.EditorSDK.Forms.PlugIn { }
 namespace Zallevia.EditorSDK.Forms.Tree { }
 namespace Zallevia.EditorSDK.Forms.VariableBinding { }
 namespace Zallevia.EditorSDK.GlobalVariables { }
@@ -59,6 +61,7 @@ namespace Zallevia.Libraries.Forms.Property.Controls.Cmxr { }
 namespace Zallevia.ObjectModel { }
 namespace Zallevia.TORNETOR.Interfaces.Gui { }
 namespace Zallevia.TORNETOR.Interfaces.PlugInInterface.Drive { }
+namespace Zallevia.TORNETOR.Interfaces.PlugInInterface.Drives { }
 namespace Zallevia.TORNETOR.Interfaces.Plugins.CMXR { }
 namespace Zallevia.TORNETOR.Interfaces.Plugins.Drivers { }
 namespace Zallevia.TORNETOR.PlugInBase.BackEnd.Forms { }
@@ -66,11 +69,17 @@ namespace Zallevia.TORNETOR.PlugInBase.BackEnd.Helper { }
 namespace Zallevia.TORNETOR.PlugInBase.Core { }
 namespace Zallevia.TORNETOR.PlugInBase.Dialogs { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Core.DataManagement { }
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Diagnosis { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.DynamicsEditors.Tools.ProgramEditor { }
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Firmware { }
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.BaseFormControls { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.Controls.Manage { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.Grid.DataModels { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.Tree.BindingSource { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Interface { }
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Kinematics { }
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Signals { }
+namespace Zallevia.TORNETOR.PlugInBase.Drives.Tracing { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.VariableGroups { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Variables { }
 namespace Zallevia.TORNETOR.PlugInBase.Exchange { }
@@ -83,13 +92,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Project.DataItems.VarDefinitions { }
 namespace Zallevia.TORNETOR.PlugInBase.VarRemanence { }
 namespace Zallevia.TORNETOR.PlugInBase.Watch { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.CMXRC2Access.Database { }
+namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Calculations { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes.CmdClasses { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes.CmdResponseHandler { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Classes.LoopControl { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Communication.CodesysAccess { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls.CMXRUIElementsForDownload { }
+namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Core { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Devices { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Dialogs { }
+namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Firmware { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Hmi.Forms { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.MotionProfileInfo { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.OnlineView { }
@@ -103,6 +115,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Services { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Services.Model { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Services.Mvc { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.UserControls { }
+namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Util { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CMXRC2.Communication.ControlInterface { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmxrC2.Database.Database { }
 namespace Zallevia.TORNETOR.PlugInInterface.Enums { }

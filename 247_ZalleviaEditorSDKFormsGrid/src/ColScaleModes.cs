@@ -59,12 +59,23 @@
         /// </summary>
         Manual = None,
         /// <summary>
+        /// All columns stretched to the grid's width (the CMXR plug-in's peripherals pages' names for Linear).
+        /// </summary>
+        StretchAllColumns = Linear,
+        AutoScale = Linear,
+        /// <summary>
         /// The columns keep their widths, the last one fills the width (the CMMX plug-in's name for LastColumn).
         /// </summary>
         FixedWidthExtended = LastColumn,
         /// <summary>
         /// The columns share the width in the ratio of their widths (the CMMX plug-in's name for Linear).
         /// </summary>
-        FitSameFlex = Linear
+        FitSameFlex = Linear,
+        // the CMMP-AS pages' names: the columns share the width (Linear), keep their widths with the last one filling it
+        // (LastColumn), or keep the widths they are given (None)
+        AllAndOptimalSizes = Linear,
+        ScaleWholeData = Linear,
+        FirstUntilEnd = LastColumn,
+        DraggableBoth = None
     }
 }

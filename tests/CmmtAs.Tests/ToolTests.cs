@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Threading.Tasks;
 using System.Windows.Threading;
+using Suite.Tests;
+using CmmtAsDriveStandIn;
 using Xunit;
-using Zallevia.Plugin.Hosting.Portable;
+using Zallevia.ParameterObserver.Contract;
 using Zallevia.Tool.CmmtAs;
 using Zallevia.Tool.CmmtAs.Communication;
 using Zallevia.Tool.CmmtAs.DataModelRepository;
@@ -23,25 +26,24 @@ namespace CmmtAs.Tests
     public class ToolTests
     {
         [Fact]
-        public async Task TheToolManagementFindsTheCmmtAsToolByItsManifestAndStartsItThroughThePluginProcess()
+        public async Task TheToolManagementStartsTheCmmtAsToolFromItsManifestAndItAnswersTheSuite()
         {
-            var errors = new List<Exception>();
-            using (var manager = new ToolManager())
-            {
-                manager.Initialize(null, null, null, ex => { errors.Add(ex); return true; });
+            var manifest = new CmmtAsToolManifest();
+            Assert.Equal("Zallevia.Tool.CmmtAs.BusinessLogic.dll", System.IO.Path.GetFileName(manifest.BusinessLogicAssemblyPath));
 
-                Assert.Empty(errors);
-                var manifest = new CmmtAsToolManifest();
-                var token = manager.DeviceToolTokens.Single(t => t.Manifest.ToolGuid == manifest.ToolGuid);
+            // isolated in a domain of its own: in a plug-in process Mono's remoting refuses the tool's request for the
+            // host's services (IHost.GetServicesAsync, an overloaded generic method)
+            using (var hosted = await HostedTool.StartAsync(manifest.ToolGuid, IsolationType.AppDomain))
+            {
+                var token = hosted.Manager.GetToolToken(manifest.ToolGuid);
                 Assert.Equal(manifest.Id, token.Manifest.Id);
-                Assert.Equal("Zallevia.Tool.CmmtAs.BusinessLogic.dll", System.IO.Path.GetFileName(manifest.BusinessLogicAssemblyPath));
                 Assert.Contains("CMMT-AS-C2-3A-PN-S1", token.Manifest.Metadata["Products_V0.1"]);
 
-                // the plug-in process connects back and is told to load the tool; under Mono its loader stops there
-                // (no WPF dispatcher, no add-in pipeline) and the failure comes back over the link
-                var error = await Assert.ThrowsAsync<PluginActivationException>(() => manager.CreateToolAsync(manifest.ToolGuid, IsolationType.ProcessAny));
-                Assert.Contains("PluginLoader.LoadPlugin", error.InnerException.StackTrace);
-                Assert.Empty(manager.DeviceToolMonitors);
+                // the tool's parameter observer, asked across the boundary as the suite asks it
+                var observer = await hosted.Tool.GetServiceAsync<IParameterObserverService>();
+                Assert.NotNull(await observer.GetObservableParametersAsync());
+                await hosted.StopAsync();
+                Assert.Equal(new[] { ToolState.Started, ToolState.Stopped, ToolState.Unloaded }, hosted.States.ToArray());
             }
         }
 
@@ -61,6 +63,27 @@ namespace CmmtAs.Tests
             tool.Dispose();
             Assert.Equal(new[] { ToolState.Started, ToolState.Stopped, ToolState.Unloaded }, states.ToArray());
             host.DestroyHost();
+        }
+
+        [Fact]
+        public async Task TheComposedToolConnectsToTheDrive()
+        {
+            var address = CmmtAsDrive.LoopbackAddress(22);
+            using (var drive = new CmmtAsDrive(IPAddress.Parse(address)))
+            {
+                CmmtAsDescription.LoadDefaults(drive);
+                var tool = new CmmtAsTool(Dispatcher.CurrentDispatcher);
+                var host = new Host(new ToolServiceLocator(new ToolManager()));
+                await tool.InitializeAsync(host);
+                Assert.IsType<CmmtAsArchitectureSpecific>(tool.GetArchitectureSpecific());
+
+                // the communication the tool composed checks the drive's description against the versions the
+                // architecture-specific services support
+                var communication = tool.GetCommunication();
+                Assert.True(communication.Connection.Connect(address, null, null).IsOnline);
+                communication.Connection.Disconnect();
+                host.DestroyHost();
+            }
         }
     }
 }

@@ -21,6 +21,7 @@ using Zallevia.Shortcuts.Contract.ActionService;
 using Zallevia.Shortcuts.PlugInSide.ActionService;
 using Zallevia.SuiteFundamentals.Presentation.ViewModels;
 using Zallevia.ToolSuite.Shortcuts;
+using KeyData = Zallevia.Shortcuts.Contract.KeyData;
 
 namespace Zallevia.ToolSuite.Shortcuts
 {
@@ -69,15 +70,15 @@ namespace Zallevia.ToolSuite.Shortcuts
             // A null or empty mode list means the action runs in Normal mode only.
             if (executeModes == null || executeModes.Length == 0)
             {
-                executeModes = new[] { OperationMode.Normal };
+                executeModes = new[] { OperationMode.Full };
             }
             else
             {
-                if (!executeModes.Contains(OperationMode.Normal))
+                if (!executeModes.Contains(OperationMode.Full))
                 {
                     // Normal is always added to the allowed modes, so every action can run in
                     // Normal mode. For example, {StartPage} becomes {StartPage, Normal}.
-                    executeModes = executeModes.Concat(new[] { OperationMode.Normal }).ToArray();
+                    executeModes = executeModes.Concat(new[] { OperationMode.Full }).ToArray();
                 }
             }
             Action<KeyData> wrappedAction = kd =>
@@ -262,7 +263,7 @@ namespace Zallevia.ToolSuite.Shortcuts
 
         private void ChangeTabAction(KeyData keyData)
         {
-            if (_systemInstances.SuiteContext.ActiveContext.NavigationUrl.IsNavigationKeyInNavigationUrls(WorkSpaceViewModel.AllWorkspaceNavigationKeys))
+            if (ViewModelExtension.IsNavigationKeyInNavigationUrls(_systemInstances.SuiteContext.ActiveContext.NavigationUrl, WorkSpaceViewModel.AllWorkspaceNavigationKeys))
             {
                 // The flag gives the direction: true moves forward and false moves backward. The
                 // tab only changes when a workspace navigation key is active.
@@ -272,7 +273,7 @@ namespace Zallevia.ToolSuite.Shortcuts
 
         private void ChangeTabBackwardsAction(KeyData keyData)
         {
-            if (_systemInstances.SuiteContext.ActiveContext.NavigationUrl.IsNavigationKeyInNavigationUrls(WorkSpaceViewModel.AllWorkspaceNavigationKeys))
+            if (ViewModelExtension.IsNavigationKeyInNavigationUrls(_systemInstances.SuiteContext.ActiveContext.NavigationUrl, WorkSpaceViewModel.AllWorkspaceNavigationKeys))
             {
                 _systemInstances.Mediator.NotifyColleagues("ChangeTabInCurrentSidebar", false);
             }
@@ -323,7 +324,7 @@ namespace Zallevia.ToolSuite.Shortcuts
         private void CloseStartPage(KeyData obj)
         {
             // Closing the start page means switching the operation mode back to Normal.
-            _operationModeManager.SetOperationMode(OperationMode.Normal);
+            _operationModeManager.SetOperationMode(OperationMode.Full);
         }
 
         private void CloseBackstage(KeyData obj)
@@ -333,7 +334,7 @@ namespace Zallevia.ToolSuite.Shortcuts
 
         private void ChangePanesAction(KeyData keyData)
         {
-            if (_systemInstances.SuiteContext.ActiveContext.NavigationUrl.IsNavigationKeyInNavigationUrls(
+            if (ViewModelExtension.IsNavigationKeyInNavigationUrls(_systemInstances.SuiteContext.ActiveContext.NavigationUrl, 
                 WorkSpaceViewModel.AllWorkspaceNavigationKeys))
             {
                 _systemInstances.Mediator.NotifyColleagues("FocusNextArea", true);
@@ -348,7 +349,7 @@ namespace Zallevia.ToolSuite.Shortcuts
 
         private void ChangePanesBackwardsAction(KeyData keyData)
         {
-            if (_systemInstances.SuiteContext.ActiveContext.NavigationUrl.IsNavigationKeyInNavigationUrls(
+            if (ViewModelExtension.IsNavigationKeyInNavigationUrls(_systemInstances.SuiteContext.ActiveContext.NavigationUrl, 
                 WorkSpaceViewModel.AllWorkspaceNavigationKeys))
             {
                 _systemInstances.Mediator.NotifyColleagues("FocusNextArea", false);

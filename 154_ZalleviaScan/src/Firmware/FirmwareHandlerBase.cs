@@ -12,7 +12,7 @@ namespace Zallevia.Scan.Firmware
     /// tracks the download state from the progress the handler reports (OnProgress) and runs load and download
     /// around the handler's InnerLoadFirmware / InnerDownloadFirmware.
     /// </summary>
-    public abstract partial class FirmwareHandlerBase : IFirmwareHandler
+    public abstract partial class FirmwareHandlerBase : IFirmwareHandler, IFirmwareInformation
     {
         protected const string NoFirmwareLoaded = "No firmware loaded";
 
@@ -126,6 +126,34 @@ namespace Zallevia.Scan.Firmware
         }
 
         public FirmwareLoadState FirmwareFileLoadState { get; protected set; }
+
+        public FirmwareLoadStatus FirmwareFileLoadStatus
+        {
+            get
+            {
+                switch (FirmwareFileLoadState)
+                {
+                    case FirmwareLoadState.FirmwareFileLoaded:
+                    case FirmwareLoadState.FirmwareFileMatch:
+                        return FirmwareLoadStatus.FirmwareLoaded;
+                    case FirmwareLoadState.FirmwareFileNotLoaded:
+                        return FirmwareLoadStatus.NoFirmwareFileLoaded;
+                    case FirmwareLoadState.FirmwareFileNotFound:
+                        return FirmwareLoadStatus.FirmwareFileNotFound;
+                    case FirmwareLoadState.FirmwareFileMismatch:
+                        return FirmwareLoadStatus.FirmwareMismatch;
+                    default:
+                        return FirmwareLoadStatus.OtherLoadingError;
+                }
+            }
+        }
+
+        public string FirmwareFile
+        {
+            get { return Data != null && Data.Path != null ? Data.Path : string.Empty; }
+        }
+
+        public System.Windows.Forms.IWin32Window ParentWindow { get; set; }
 
         public string LastError { get; protected set; }
 
@@ -260,6 +288,7 @@ namespace Zallevia.Scan.Firmware
             Data = fwData;
             HeaderOnlyLoaded = headerOnly;
             LastError = null;
+            releaseDateSet = null;
             FirmwareFileLoadState = FirmwareLoadState.FirmwareFileNotLoaded;
             try
             {
@@ -269,6 +298,33 @@ namespace Zallevia.Scan.Firmware
             {
                 LastError = exception.Message;
                 FirmwareFileLoadState = FirmwareLoadState.OtherLoadingError;
+            }
+        }
+
+        public FirmwareLoadStatus LoadFirmware(string firmwareFile)
+        {
+            LoadFirmware(new FileDataReader(firmwareFile), false);
+            return FirmwareFileLoadStatus;
+        }
+
+        public string BrowseFirmware(out FirmwareLoadStatus status)
+        {
+            string filter = string.Empty;
+            foreach (string extension in GetFirmwareFileExtensions())
+            {
+                if (!string.IsNullOrEmpty(filter))
+                    filter += "|";
+                filter += string.Format("{0}|*.{1}", extension.ToUpperInvariant(), extension);
+            }
+            using (System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog { Filter = filter, RestoreDirectory = true })
+            {
+                if (dialog.ShowDialog(ParentWindow) != System.Windows.Forms.DialogResult.OK)
+                {
+                    status = FirmwareFileLoadStatus;
+                    return FirmwareFile;
+                }
+                status = LoadFirmware(dialog.FileName);
+                return dialog.FileName;
             }
         }
 
@@ -418,6 +474,87 @@ namespace Zallevia.Scan.Firmware
                 Data.Dispose();
                 Data = null;
             }
+        }
+
+        #endregion
+
+        #region The handler as the information on the firmware it has loaded (the download manager hands it on so)
+
+        private FileLocation fileLocation = FileLocation.Local;
+        private DateTime? releaseDateSet;
+
+        /// <summary>
+        /// The information on the loaded firmware file as it is now.
+        /// </summary>
+        private FirmwareInformation LoadedFirmware
+        {
+            get
+            {
+                return new FirmwareInformation(FirmwareFile, Version, ((IFileInformationBase)this).ReleaseDate, ShortReleaseDescription,
+                    LongReleaseDescription, DeviceType, FirmwareFileLoadState, LastError) { FileLocation = fileLocation };
+            }
+        }
+
+        string IFileInformationBase.File
+        {
+            get { return FirmwareFile; }
+            set { LoadFirmware(value); }
+        }
+
+        DateTime IFileInformationBase.ReleaseDate
+        {
+            get { return releaseDateSet ?? ReleaseDate; }
+        }
+
+        string IFileInformationBase.Size
+        {
+            get { return LoadedFirmware.Size; }
+        }
+
+        string IFileInformationBase.MD5
+        {
+            get { return LoadedFirmware.MD5; }
+        }
+
+        string[] IFileInformationBase.Languages
+        {
+            get { return LoadedFirmware.Languages; }
+        }
+
+        FileLocation IFileInformationBase.FileLocation
+        {
+            get { return fileLocation; }
+            set { fileLocation = value; }
+        }
+
+        string IFirmwareInformation.LongReleaseNotes
+        {
+            get { return LongReleaseDescription; }
+        }
+
+        string IFirmwareInformation.ShortReleaseNotes
+        {
+            get { return ShortReleaseDescription; }
+        }
+
+        void IFirmwareInformation.SetReleaseDate(DateTime date)
+        {
+            releaseDateSet = date;
+        }
+
+        string IFileInformationBase.GetShortReleaseDescription(string language)
+        {
+            return ShortReleaseDescription;
+        }
+
+        string IFileInformationBase.GetLongReleaseDescription(string language)
+        {
+            return LongReleaseDescription;
+        }
+
+        IFileInformationBase IFileInformationBase.Clone()
+        {
+            return LoadedFirmware;
         }
 
         #endregion

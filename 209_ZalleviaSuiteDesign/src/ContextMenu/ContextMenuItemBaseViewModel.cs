@@ -81,6 +81,16 @@ namespace Zallevia.Suite.Design.ContextMenu
             }
         }
 
+        /// <summary>
+        /// Makes the menu read the entry's state again, its command's availability included (the suite's scan list
+        /// before it shows a device's menu).
+        /// </summary>
+        public void Refresh()
+        {
+            OnPropertyChanged(string.Empty);
+            CommandManager.InvalidateRequerySuggested();
+        }
+
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));

@@ -1,4 +1,5 @@
 using Zallevia.EditorSDK;
+using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement;
@@ -9,6 +10,7 @@ using System.Collections;
 using System.Windows.Forms;
 using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
+using UserDefinedMotor = Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement.UserDefinedMotor;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 {

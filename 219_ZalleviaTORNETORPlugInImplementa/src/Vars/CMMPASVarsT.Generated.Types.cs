@@ -1,5 +1,4 @@
-// Written for this build from its callers (the pages, managers and dialogs of 219 read and set these variables through
-// ICMMPASVarsT): the generated device-parameter type library of the CMMP-AS plug-in, in the form of the generated
+// The pages, managers and dialogs read and set these variables through ICMMPASVarsT: the generated device-parameter type library of the CMMP-AS plug-in, in the form of the generated
 // variable sets (typed interfaces over the members of complex variables). Only the called members; variable types and
 // enumeration values follow the CMMX family's generated set in 085 where it holds the same member, else the callers.
 using Zallevia.Common.Parameter;
@@ -9,6 +8,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 {
     public partial class CMMPASVarsT
     {
+        public enum ValidCourseEnum
+        {
+            None = 0,
+            Modified = 1,
+            Course = 2,
+        }
+
         public enum CamListMaskEnum
         {
             CycleTime = 0,
@@ -106,13 +112,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             BlockWithZeroPulseNegative = -1,
             ZeroPulsePositive = 34,
             ZeroPulseNegative = 33,
-        }
-
-        public enum AxisSetupEnum
-        {
-            Standard = 0x00,
-            Guided = 0x01,
-            Synchronized = 0x02,
         }
 
         public enum ControllerCycleTimeCurrentEnum
@@ -622,11 +621,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
         {
         }
 
-        public enum SynchronizationConstructionTypeEnum
-        {
-            Linear = 0,
-        }
-
         public enum ParameterisationInterfaceEnum
         {
             AuxiliaryModul = 0,
@@ -667,22 +661,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DIN5AndModbusTcp = 6,
         }
 
+        // The values are the durations in 0.1 ms (the trace page divides them by 10000 for seconds); chosen here: no
+        // file names them.
         public enum TraceDurationEnum
         {
-            Entry10ms = 0,
-            Entry20ms = 1,
-            Entry50ms = 2,
-            Entry100ms = 3,
-            Entry200ms = 4,
-            Entry500ms = 5,
-            Entry1s = 6,
-            Entry2s = 7,
-            Entry5s = 8,
-            Entry10s = 9,
-            Entry20s = 10,
-            Entry50s = 11,
-            Entry100s = 12,
-            Entry200s = 13,
+            Entry10ms = 100,
+            Entry20ms = 200,
+            Entry50ms = 500,
+            Entry100ms = 1000,
+            Entry200ms = 2000,
+            Entry500ms = 5000,
+            Entry1s = 10000,
+            Entry2s = 20000,
+            Entry5s = 50000,
+            Entry10s = 100000,
+            Entry20s = 200000,
+            Entry50s = 500000,
+            Entry100s = 1000000,
+            Entry200s = 2000000,
         }
 
         public enum DeviceNetBaudrateEnum
@@ -1548,9 +1544,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             {
                 DefaultSaveData = true;
                 ParaEnum enumEntries = new ParaEnum(false);
-                enumEntries.Add("Enum_AxisSetupEnum_Standard", (int)AxisSetupEnum.Standard);
-                enumEntries.Add("Enum_AxisSetupEnum_Guided", (int)AxisSetupEnum.Guided);
-                enumEntries.Add("Enum_AxisSetupEnum_Synchronized", (int)AxisSetupEnum.Synchronized);
+                enumEntries.Add("Enum_AxisSetupEnum_Load", (int)Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup.Load);
+                enumEntries.Add("Enum_AxisSetupEnum_Hanging", (int)Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup.Hanging);
+                enumEntries.Add("Enum_AxisSetupEnum_Driven", (int)Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup.Driven);
                 EnumEntries = enumEntries;
             }
 
@@ -1564,9 +1560,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             {
             }
 
-            public new AxisSetupEnum Value
+            public new Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup Value
             {
-                get { return (AxisSetupEnum)base.Value; }
+                get { return (Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data.AxisSetup)base.Value; }
                 set { base.Value = (int)value; }
             }
 
@@ -2277,25 +2273,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class SimpleVar : IntVar
-        {
-            public SimpleVar(string name, VariantFactory varFactory)
-                : base(name)
-            {
-                DefaultSaveData = true;
-            }
-
-            public SimpleVar(SimpleVar source)
-                : base(source)
-            {
-            }
-
-            protected SimpleVar(SimpleVar source, bool beginInit, bool excludeExpressions)
-                : base(source, beginInit, excludeExpressions)
-            {
-            }
-        }
-
         public class TypeEthernetIpPortConfigurationModeT : IntVar
         {
             public TypeEthernetIpPortConfigurationModeT(string name, VariantFactory varFactory)
@@ -2488,9 +2465,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class DigitalInputsT : IntVar
+        public class TypeDigitalInputsT : IntVar
         {
-            public DigitalInputsT(string name, VariantFactory varFactory)
+            public TypeDigitalInputsT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
@@ -2529,12 +2506,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 EnumEntries = enumEntries;
             }
 
-            public DigitalInputsT(DigitalInputsT source)
+            public TypeDigitalInputsT(TypeDigitalInputsT source)
                 : base(source)
             {
             }
 
-            protected DigitalInputsT(DigitalInputsT source, bool beginInit, bool excludeExpressions)
+            protected TypeDigitalInputsT(TypeDigitalInputsT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
             }
@@ -4237,22 +4214,216 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public class TypePositionTriggerT : TypePositionT
+        public class ControllerEnableLogicT : IntVar
         {
-            public TypePositionTriggerT(string name, VariantFactory varFactory)
-                : base(name, varFactory)
+            public ControllerEnableLogicT(string name, VariantFactory varFactory)
+                : base(name)
             {
                 DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_OnlyDIN5", (int)ControllerEnableLogicEnum.OnlyDIN5);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndTORNETOR", (int)ControllerEnableLogicEnum.DIN5AndTORNETOR);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndProfibusOrPROFINET", (int)ControllerEnableLogicEnum.DIN5AndProfibusOrPROFINET);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndDeviceNetOrEtherNetIp", (int)ControllerEnableLogicEnum.DIN5AndDeviceNetOrEtherNetIp);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndCANBus", (int)ControllerEnableLogicEnum.DIN5AndCANBus);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndSERCOS", (int)ControllerEnableLogicEnum.DIN5AndSERCOS);
+                enumEntries.Add("Enum_ControllerEnableLogicEnum_DIN5AndModbusTcp", (int)ControllerEnableLogicEnum.DIN5AndModbusTcp);
+                EnumEntries = enumEntries;
             }
 
-            public TypePositionTriggerT(TypePositionTriggerT source)
+            public ControllerEnableLogicT(ControllerEnableLogicT source)
                 : base(source)
             {
             }
 
-            protected TypePositionTriggerT(TypePositionTriggerT source, bool beginInit, bool excludeExpressions)
+            protected ControllerEnableLogicT(ControllerEnableLogicT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            public new ControllerEnableLogicEnum Value
+            {
+                get { return (ControllerEnableLogicEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+        }
+
+        public class TraceUnitTypeT : IntVar
+        {
+            public TraceUnitTypeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_TraceUnitTypeEnum_Numeric", (int)TraceUnitTypeEnum.Numeric);
+                EnumEntries = enumEntries;
+            }
+
+            public TraceUnitTypeT(TraceUnitTypeT source)
+                : base(source)
+            {
+            }
+
+            protected TraceUnitTypeT(TraceUnitTypeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new TraceUnitTypeEnum Value
+            {
+                get { return (TraceUnitTypeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+        }
+
+        public class PositionEncoderCommutationTypeT : IntVar
+        {
+            public PositionEncoderCommutationTypeT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_CommutationTypeEnum_SelfAdjustment", (int)CmmpAsT.MotorT.PositionEncoderT.CommutationTypeEnum.SelfAdjustment);
+                EnumEntries = enumEntries;
+            }
+
+            public PositionEncoderCommutationTypeT(PositionEncoderCommutationTypeT source)
+                : base(source)
+            {
+            }
+
+            protected PositionEncoderCommutationTypeT(PositionEncoderCommutationTypeT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new CmmpAsT.MotorT.PositionEncoderT.CommutationTypeEnum Value
+            {
+                get { return (CmmpAsT.MotorT.PositionEncoderT.CommutationTypeEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+        }
+
+        public class AnalogMonitorT : IntVar
+        {
+            public AnalogMonitorT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_AnalogMonitorEnum_FixedVoltageValue", (int)AnalogMonitorEnum.FixedVoltageValue);
+                enumEntries.Add("Enum_AnalogMonitorEnum_SpeedSetpoint", (int)AnalogMonitorEnum.SpeedSetpoint);
+                enumEntries.Add("Enum_AnalogMonitorEnum_SpeedActualValue", (int)AnalogMonitorEnum.SpeedActualValue);
+                enumEntries.Add("Enum_AnalogMonitorEnum_SpeedActualValueFiltered", (int)AnalogMonitorEnum.SpeedActualValueFiltered);
+                enumEntries.Add("Enum_AnalogMonitorEnum_PositionSetpoint", (int)AnalogMonitorEnum.PositionSetpoint);
+                enumEntries.Add("Enum_AnalogMonitorEnum_PositionActualValue", (int)AnalogMonitorEnum.PositionActualValue);
+                enumEntries.Add("Enum_AnalogMonitorEnum_RealCurrentSetpoint", (int)AnalogMonitorEnum.RealCurrentSetpoint);
+                enumEntries.Add("Enum_AnalogMonitorEnum_RealCurrentActualValue", (int)AnalogMonitorEnum.RealCurrentActualValue);
+                enumEntries.Add("Enum_AnalogMonitorEnum_ReactiveCurrentSetpoint", (int)AnalogMonitorEnum.ReactiveCurrentSetpoint);
+                enumEntries.Add("Enum_AnalogMonitorEnum_ReactiveCurrentActualValue", (int)AnalogMonitorEnum.ReactiveCurrentActualValue);
+                enumEntries.Add("Enum_AnalogMonitorEnum_PhaseCurrent", (int)AnalogMonitorEnum.PhaseCurrent);
+                enumEntries.Add("Enum_AnalogMonitorEnum_RotorPosition", (int)AnalogMonitorEnum.RotorPosition);
+                enumEntries.Add("Enum_AnalogMonitorEnum_DCBusVoltage", (int)AnalogMonitorEnum.DCBusVoltage);
+                EnumEntries = enumEntries;
+            }
+
+            public AnalogMonitorT(AnalogMonitorT source)
+                : base(source)
+            {
+            }
+
+            protected AnalogMonitorT(AnalogMonitorT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new AnalogMonitorEnum Value
+            {
+                get { return (AnalogMonitorEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+        }
+
+        public class ParameterisationInterfaceT : IntVar
+        {
+            public ParameterisationInterfaceT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_ParameterisationInterfaceEnum_AuxiliaryModul", (int)ParameterisationInterfaceEnum.AuxiliaryModul);
+                EnumEntries = enumEntries;
+            }
+
+            public ParameterisationInterfaceT(ParameterisationInterfaceT source)
+                : base(source)
+            {
+            }
+
+            protected ParameterisationInterfaceT(ParameterisationInterfaceT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new ParameterisationInterfaceEnum Value
+            {
+                get { return (ParameterisationInterfaceEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
+            }
+        }
+
+        public class TraceDurationT : IntVar
+        {
+            public TraceDurationT(string name, VariantFactory varFactory)
+                : base(name)
+            {
+                DefaultSaveData = true;
+                ParaEnum enumEntries = new ParaEnum(false);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry10ms", (int)CMMPASVarsT.TraceDurationEnum.Entry10ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry20ms", (int)CMMPASVarsT.TraceDurationEnum.Entry20ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry50ms", (int)CMMPASVarsT.TraceDurationEnum.Entry50ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry100ms", (int)CMMPASVarsT.TraceDurationEnum.Entry100ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry200ms", (int)CMMPASVarsT.TraceDurationEnum.Entry200ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry500ms", (int)CMMPASVarsT.TraceDurationEnum.Entry500ms);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry1s", (int)CMMPASVarsT.TraceDurationEnum.Entry1s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry2s", (int)CMMPASVarsT.TraceDurationEnum.Entry2s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry5s", (int)CMMPASVarsT.TraceDurationEnum.Entry5s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry10s", (int)CMMPASVarsT.TraceDurationEnum.Entry10s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry20s", (int)CMMPASVarsT.TraceDurationEnum.Entry20s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry50s", (int)CMMPASVarsT.TraceDurationEnum.Entry50s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry100s", (int)CMMPASVarsT.TraceDurationEnum.Entry100s);
+                enumEntries.Add("Enum_TraceDurationEnum_Entry200s", (int)CMMPASVarsT.TraceDurationEnum.Entry200s);
+                EnumEntries = enumEntries;
+                // a new device records 100 ms (chosen here: no file names the default)
+                base.Value = (int)CMMPASVarsT.TraceDurationEnum.Entry100ms;
+            }
+
+            public TraceDurationT(TraceDurationT source)
+                : base(source)
+            {
+            }
+
+            protected TraceDurationT(TraceDurationT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            public new CMMPASVarsT.TraceDurationEnum Value
+            {
+                get { return (CMMPASVarsT.TraceDurationEnum)base.Value; }
+                set { base.Value = (int)value; }
+            }
+
+            public int IntValue
+            {
+                get { return base.Value; }
+                set { base.Value = value; }
             }
         }
 

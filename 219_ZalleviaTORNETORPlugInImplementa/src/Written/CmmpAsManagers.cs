@@ -1,9 +1,9 @@
-// Written for this build from its callers (the pages, dialogs, filters and synchronisation units of the plug-in reach the
-// data manager as their service provider, the communication manager through the plug-in): the first commit holds no
-// declaration of the CMMP-AS managers. Members only as the callers use them; laid out as the CMMX base's managers (085).
+// The managers of the CMMP-AS plug-in: the pages, dialogs, filters and synchronisation units reach the data manager as
+// their service provider, the communication manager through the plug-in. Laid out as the CMMX base's managers (085).
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
@@ -15,7 +15,9 @@ using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
+using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.DataManagerExtensions;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.DataManagerExtensions.ParameterPageExtensions;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.ManagerExtensions;
@@ -32,11 +34,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
         public CmmpAsDataManager(CmmpAsPlugIn plugin)
         {
+            // the pages read the plug-in's data (its device family) through their service provider
+            SetService(typeof(IPlugInBaseData), plugin);
             calculatorFactory = new DrivesCalculatorFactory(this);
-            // every concrete FunctionCalc of the plug-in is registered under its type name
-            foreach (Type type in Assembly.GetExecutingAssembly().GetTypes())
+            // every concrete FunctionCalc of the plug-in is registered under its type name; where the part holds two
+            // generations of a calculator (folders Calculator and Calculators), the fuller Calculator one is taken
+            foreach (Type type in Assembly.GetExecutingAssembly().GetTypes()
+                                          .Where(t => t.IsSubclassOf(typeof(FunctionCalc)) && !t.IsAbstract)
+                                          .OrderBy(t => t.Namespace == typeof(Calculator.MapToDeviceValue).Namespace ? 0 : 1))
             {
-                if (type.IsSubclassOf(typeof(FunctionCalc)) && !type.IsAbstract)
+                if (calculatorFactory.GetFunction(type.Name) == null)
                 {
                     calculatorFactory.AddFunction(type.Name, type);
                 }
@@ -58,7 +65,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         protected override void AfterOpen()
         {
             base.AfterOpen();
+            ReadCamDataFiles();
             foreach (ManagerExtension extension in extensions) extension.AfterOpen();
+            Params.CmmpAs.Configuration.Controller.Id.ValueChanged += ConfigurationValueChanged;
+            Params.CmmpAs.Configuration.Motor.Id.ValueChanged += ConfigurationValueChanged;
+            Params.CmmpAs.Configuration.Axis.Id.ValueChanged += ConfigurationValueChanged;
+            UpdateDatabaseRecords();
+            // the defaults' rules run from now on (the project's values are loaded)
+            if (Plugin.DefaultsManager != null) Plugin.DefaultsManager.EnableTriggers();
+        }
+
+        private void ConfigurationValueChanged(object sender, EventArgs e)
+        {
+            UpdateDatabaseRecords();
+        }
+
+        /// <summary>The defaults manager takes the configuration's controller, motor and axis from the drives database.</summary>
+        private void UpdateDatabaseRecords()
+        {
+            CmmpAsDefaultsManager defaults = Plugin.DefaultsManager;
+            if (defaults == null || RepositoryFactory == null) return;
+            defaults.UpdateControllerFromDataBase();
+            defaults.UpdateMotorDataFromDatabase();
+            defaults.UpdateAxisDataFromDatabase();
         }
 
         /// <summary>The drives database of the plug-in's device family (created when the project opens).</summary>
@@ -72,6 +101,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         {
             get { return camDesigner ?? (camDesigner = new CamDesigner(this)); }
         }
+
+        /// <summary>The project's controller (from the drives database, by the configuration's controller id).</summary>
+        public Controller Controller
+        {
+            get { return RepositoryFactory != null ? RepositoryFactory.GetControllerRepository().GetControllerById(Params.CmmpAs.Configuration.Controller.Id.Value) : null; }
+        }
+
+        public new CmmpAsPlugIn Plugin
+        {
+            get { return (CmmpAsPlugIn)base.Plugin; }
+        }
+
+        /// <summary>Whether the switches of a cam disc were changed in its view.</summary>
+        public bool CamSwitchesModified { get; set; }
 
         /// <summary>The firmware chosen in the firmware download wizard.</summary>
         public FirmwareHeader FirmwareHeader { get; set; }
@@ -89,6 +132,55 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         public CMMPASTranslationTable Translations
         {
             get { return (CMMPASTranslationTable)TransTable; }
+        }
+
+        /// <summary>The file of a cam disc's data points in the device folder (Cam&lt;index&gt;.cam).</summary>
+        private string CamDataFilePath(int index)
+        {
+            return Path.Combine(Plugin.DevicePath, "Cam" + index + ".cam");
+        }
+
+        /// <summary>Writes the data points of the cam disc into its file (the disc's positions and the switches' lobes).</summary>
+        public void CreateCamDataFile(int index)
+        {
+            CamData.DataPoints points = CamData.CamDataPoints[index];
+            using (var writer = new BinaryWriter(File.Create(CamDataFilePath(index))))
+            {
+                writer.Write(points.CamDiscPoints.Length);
+                foreach (long point in points.CamDiscPoints) writer.Write(point);
+                writer.Write(points.LobePoints.Length);
+                writer.Write(points.LobePoints);
+            }
+        }
+
+        /// <summary>Deletes the file of the cam disc (the disc is not shown).</summary>
+        public void DeleteCamDataFile(int index)
+        {
+            string path = CamDataFilePath(index);
+            if (File.Exists(path))
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>Reads the data points of the cam discs whose files the device folder holds.</summary>
+        private void ReadCamDataFiles()
+        {
+            for (int index = 0; index < CamData.MaxNumberOfCams; index++)
+            {
+                string path = CamDataFilePath(index);
+                if (!File.Exists(path))
+                {
+                    continue;
+                }
+                using (var reader = new BinaryReader(File.OpenRead(path)))
+                {
+                    var discPoints = new long[reader.ReadInt32()];
+                    for (int i = 0; i < discPoints.Length; i++) discPoints[i] = reader.ReadInt64();
+                    CamData.CamDataPoints[index].CamDiscPoints = discPoints;
+                    CamData.CamDataPoints[index].LobePoints = reader.ReadBytes(reader.ReadInt32());
+                }
+            }
         }
 
         /// <summary>Creates the folder (and its parents) when it does not exist yet.</summary>
@@ -122,7 +214,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         }
 
         /// <summary>Fills a cam list row with the defaults of its kind the first time it is displayed.</summary>
-        public static void SetDefaultsForCamListRow(ICMMPASVarsT vars, CMMPASVarsT.ICamListItemT entry, int kind)
+        public static void SetDefaultsForCamListRow(ICMMPASVarsT vars, CMMPASVarsT.ITypeCamListItemT entry, int kind)
         {
             if (entry.DisplayEnable.Value)
             {
@@ -167,7 +259,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
         protected override TranslationTable CreateTransTable()
         {
-            return new CMMPASTranslationTable(new[] { "EN", "DE" });
+            var table = new CMMPASTranslationTable(new[] { "EN", "DE" });
+            table.AddLookedUpItems();
+            return table;
         }
 
         protected override void BeforeOpen()
@@ -178,6 +272,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
         protected override void AfterClose()
         {
+            if (Plugin.DefaultsManager != null) Plugin.DefaultsManager.DisableTriggers();
+            Params.CmmpAs.Configuration.Controller.Id.ValueChanged -= ConfigurationValueChanged;
+            Params.CmmpAs.Configuration.Motor.Id.ValueChanged -= ConfigurationValueChanged;
+            Params.CmmpAs.Configuration.Axis.Id.ValueChanged -= ConfigurationValueChanged;
             foreach (ManagerExtension extension in extensions) extension.AfterClose();
             if (RepositoryFactory != null)
             {
@@ -193,27 +291,50 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
         }
     }
 
-    /// <summary>The GUI manager of the plug-in: its parameter tree and online pages.</summary>
-    public class CmmpAsGuiManager : DrivesGuiManager
-    {
-        /// <summary>Colours the text boxes directly on a value panel (a warning shown on the value).</summary>
-        public static void ChangeColorForValuePanel(ValuePanel panel, Color color)
-        {
-            foreach (Control control in panel.Controls)
-            {
-                if (control is Zallevia.EditorSDK.Forms.TextBox)
-                {
-                    control.BackColor = color;
-                }
-            }
-        }
-    }
-
     /// <summary>The communication manager of the plug-in: the drive's channel and the online state.</summary>
-    public class CmmpAsCommManager : DrivesCommManager
+    public partial class CmmpAsCommManager : DrivesCommManager
     {
+        private readonly CmmpAsPlugIn plugin;
+        private CamLoader loader;
+
         public CmmpAsCommManager(CmmpAsPlugIn plugin)
         {
+            this.plugin = plugin;
+        }
+
+        /// <summary>Loads the project's cam discs into the drive (created on first use).</summary>
+        public CamLoader camLoader
+        {
+            get { return loader ?? (loader = new CamLoader(plugin.DataManager)); }
+        }
+
+        /// <summary>Loads the project's cam discs into the drive.</summary>
+        public bool DownloadCamData()
+        {
+            return camLoader.DownloadCamData(plugin.DataManager.CamDesigner);
+        }
+
+        /// <summary>The interface the drive is reached through (serial, USB or Ethernet), by the active port.</summary>
+        public SendReceiveInterfaceMode SendReceiveMode
+        {
+            get { return CmmpAsLogic.GetSendReceiveMode(((IDrivesVarsT)ServiceProvider.GlobalVariables).Drives.Plugin.Configuration.ActiveComport.Value); }
+        }
+
+        /// <summary>The timeouts (ms) of a raw command sent to the drive.</summary>
+        public new int DeviceValidationSendTimeout
+        {
+            get { return base.DeviceValidationSendTimeout; }
+        }
+
+        public new int DeviceValidationReceiveTimeout
+        {
+            get { return base.DeviceValidationReceiveTimeout; }
+        }
+
+        /// <summary>A method that sends the command text to the drive as it is and takes its answer.</summary>
+        public RawDataCommunicationMethod CreateRawDataCommunicationMethod(string command, int sendTimeout, int receiveTimeout)
+        {
+            return new RawDataCommunicationMethod(command, sendTimeout, receiveTimeout);
         }
 
         /// <summary>Whether the plug-in is connected to the drive.</summary>

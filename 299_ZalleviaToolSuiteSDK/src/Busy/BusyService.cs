@@ -85,6 +85,11 @@ namespace Zallevia.ToolSuite.SDK.Busy
         IDisposable SetBusy(BusyReason reason);
 
         BusyReason[] GetReasons();
+
+        /// <summary>
+        /// How long the service has been busy without a pause; zero while it is not busy.
+        /// </summary>
+        TimeSpan BusyTime { get; }
     }
 
     /// <summary>
@@ -118,6 +123,7 @@ namespace Zallevia.ToolSuite.SDK.Busy
 
         private readonly BusyReason _defaultReason;
         private readonly List<Handle> _handles = new List<Handle>();
+        private DateTime _busySince;
 
         public BusyService() : this(null)
         {
@@ -148,10 +154,17 @@ namespace Zallevia.ToolSuite.SDK.Busy
             {
                 _handles.Add(handle);
                 changed = _handles.Count == 1;
+                if (changed)
+                    _busySince = DateTime.UtcNow;
             }
             if (changed)
                 OnIsBusyChanged();
             return handle;
+        }
+
+        public TimeSpan BusyTime
+        {
+            get { lock (_handles) return _handles.Count > 0 ? DateTime.UtcNow - _busySince : TimeSpan.Zero; }
         }
 
         public BusyReason[] GetReasons()
@@ -180,7 +193,7 @@ namespace Zallevia.ToolSuite.SDK.Busy
         /// <summary>
         /// All constraints of the given reasons together.
         /// </summary>
-        public static AppConstraints GetAppConstraints(IEnumerable<BusyReason> reasons)
+        public static AppConstraints GetAppConstraints(this IEnumerable<BusyReason> reasons)
         {
             return (reasons ?? System.Linq.Enumerable.Empty<BusyReason>())
                 .OfType<AppReason>()

@@ -44,6 +44,15 @@ namespace Zallevia.ToolSuite.SDK.Enumerable
         }
 
         /// <summary>
+        /// The first item of each key where a key matches another only when all its members match (the suite's
+        /// CODESYS version check passes an anonymous type of the members to compare).
+        /// </summary>
+        public static IEnumerable<T> DistinctAND<T, TKey>(this IEnumerable<T> source, Func<T, TKey> keySelector)
+        {
+            return DistinctBy(source, keySelector);
+        }
+
+        /// <summary>
         /// Runs <paramref name="action"/> for every item, at most <paramref name="maxDegreeOfParallelism"/> at a time, and
         /// returns the results in the order of the items (171's component activation); the first failure is thrown. A
         /// cancelled token stops starting further items. <paramref name="name"/> names the run for its callers' logs.

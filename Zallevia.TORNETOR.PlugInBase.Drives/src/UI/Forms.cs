@@ -111,6 +111,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             deviceStateUserControl.ControllerEnabledVar = (Zallevia.EditorSDK.Data.BoolVar)variables[DrivesConstants.Params.Drives.Device.Status.EnableOperation.FullName];
             deviceStateUserControl.ErrorVar = (Zallevia.EditorSDK.Data.BoolVar)variables["Drives.Device.Status.Error"];
             SetupLEDs();
+            SetupStates();
         }
 
         protected override void CleanupSP()
@@ -123,6 +124,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
 
         /// <summary>Binds the LEDs to the device state variables.</summary>
         protected virtual void SetupLEDs()
+        {
+        }
+
+        /// <summary>Adds the further states (value panels beside the LEDs).</summary>
+        protected virtual void SetupStates()
         {
         }
 
@@ -209,6 +215,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             /// <summary>Width and height up to the parent's borders (the CMAX plug-in's names).</summary>
             Fill,
             ExpandToFit,
+            /// <summary>Width and height up to the parent's borders (the CMXR plug-in's peripherals page's name).</summary>
+            FillAllSpace,
             /// <summary>The size set stays; rows are not deleted (the CMAX plug-in's name).</summary>
             DisableDelete,
             /// <summary>The size set stays; the columns keep their widths (the CMXR plug-in's names).</summary>
@@ -220,7 +228,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             /// <summary>The size set stays; the last column takes the width that is left (the CMXR plug-in's names).</summary>
             AutoSize,
             Auto,
-            Adjust
+            Adjust,
+            /// <summary>The size set stays (the CMMP-AS's name).</summary>
+            Animated = PreferableAuto
         }
 
         private readonly ContextMenuStrip rowMenu = new ContextMenuStrip();
@@ -387,6 +397,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
                 case SizeModeType.FitSameFlex:
                 case SizeModeType.Fill:
                 case SizeModeType.ExpandToFit:
+                case SizeModeType.FillAllSpace:
                     Size = new System.Drawing.Size(width, height);
                     break;
                 case SizeModeType.OptimalWidth:

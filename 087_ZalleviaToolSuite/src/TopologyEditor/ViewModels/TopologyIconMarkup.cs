@@ -23,6 +23,8 @@ using Zallevia.ToolSuite.TopologyEditor.Views;
 using Zallevia.Tool.ToolToToolContractAgreements;
 using Connector = Zallevia.ComponentData.Connector;
 using ConnectorView = Zallevia.ToolSuite.TopologyEditor.Views.Connector;
+using EngineeringComponent = Zallevia.ComponentData.EngineeringComponent;
+using ParameterSet = Zallevia.ComponentData.ParameterSet;
 
 namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 {
@@ -399,7 +401,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         private static void SetTechAddressParameterLabel(ParameterSet parameterSet, Label apLabel)
         {
             if (parameterSet.ContainsParameter(ParameterName.TechAddress)
-                && parameterSet[ParameterName.TechAddress].TryGetValue(out string techAddress))
+                && Zallevia.ComponentData.Extensions.ParameterSetExtensions.TryGetValue(parameterSet, ParameterName.TechAddress, out string techAddress))
             {
                 if (!String.IsNullOrEmpty(techAddress))
                 {
@@ -417,7 +419,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             {
                 foreach (var modulePlaceholder in element.ModulePlaceholderElements)
                 {
-                    Guid slotInEngineeringComponentId = Guid.Parse(modulePlaceholder.GetModulePlaceHolder());
+                    Guid slotInEngineeringComponentId = Guid.Parse(SuiteProps.GetModulePlaceHolder(modulePlaceholder));
 
                     //find module in the current level
                     var module = resolvedEngineeringComponentTree
@@ -455,7 +457,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             placeholder.ReplaceWithInVisualTree(newElement);
             try
             {
-                TranslateTransform tt = new TranslateTransform(placeholder.GetTranslateTransformX(), placeholder.GetTranslateTransformY());
+                TranslateTransform tt = new TranslateTransform(SuiteProps.GetTranslateTransformX(placeholder), SuiteProps.GetTranslateTransformY(placeholder));
                 newElement.RenderTransform = tt;
             }
             catch (Exception)
@@ -557,21 +559,21 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         {
             switch (e.Action)
             {
-                case ItemListChangeAction.Added:
+                case ItemListChangeAction.Add:
                     foreach (var item in e.NewItems)
                     {
                         item.PropertyChanged += EngineeringComponentOnPropertyChanged;
                     }
                     break;
-                case ItemListChangeAction.Cleared:
-                case ItemListChangeAction.Removed:
+                case ItemListChangeAction.Clear:
+                case ItemListChangeAction.Remove:
                     foreach (var item in e.OldItems)
                     {
                         item.PropertyChanged -= EngineeringComponentOnPropertyChanged;
                         RemovePossibleApConnectorEventHandlers(item);
                     }
                     break;
-                case ItemListChangeAction.Replaced:
+                case ItemListChangeAction.Replace:
                     foreach (var item in (e.OldItems))
                     {
                         item.PropertyChanged -= EngineeringComponentOnPropertyChanged;

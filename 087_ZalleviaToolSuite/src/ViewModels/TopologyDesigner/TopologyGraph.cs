@@ -10,6 +10,7 @@ using Zallevia.ToolSuite.Core.Managers.Component;
 using Zallevia.ToolSuite.Graph;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.TopologyEditor.ViewModels;
+using IComponent = Zallevia.ComponentData.Contract.IComponent;
 
 namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 {
@@ -57,7 +58,7 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
             foreach (var suiteComponent in suiteComponents)
             {
                 // Connectors are matched by reference, not by equality.
-                var outputConnectors = suiteComponent.GetConnectors(ConnectorRole.Output).Where(c => eligibleConnections.Exists(d => ReferenceEquals(d.SourceConnector, c) || ReferenceEquals(d.TargetConnector, c))).ToList();
+                var outputConnectors = suiteComponent.GetConnectors(ConnectorRole.Out).Where(c => eligibleConnections.Exists(d => ReferenceEquals(d.SourceConnector, c) || ReferenceEquals(d.TargetConnector, c))).ToList();
 
                 if (!outputConnectors.Any())
                 {
