@@ -1,8 +1,8 @@
-// Written for this build from its callers: the CMMX plug-in creates it (CreateCommManager), the data manager runs the
-// TORNETOR control methods through it with their own timeout (ExecuteMethodSync), the CMMS-ST plug-in (194) derives
-// from it and checks the firmware when going online (IsFirmwareCompatible), and the online pages send it their device
-// commands (TORNETOR control, acknowledge, homing, jog and stop, profile modes, CI terminal, trace, device data), the
-// firmware dialog and the firmware wizard's download page their firmware downloads. The first commit holds no declaration.
+// The CMMX plug-in creates it (CreateCommManager), the data manager runs the TORNETOR control methods through it with
+// their own timeout (ExecuteMethodSync), the CMMS-ST plug-in (194) derives from it and checks the firmware when going
+// online (IsFirmwareCompatible), and the online pages send it their device commands (TORNETOR control, acknowledge,
+// homing, jog and stop, profile modes, CI terminal, trace, device data), the firmware dialog and the firmware wizard's
+// download page their firmware downloads.
 // The methods come from the plug-in's channel file (Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Channel.xml beside
 // the assembly, loaded by the drives base); the device is reached over TCP at the interface settings' address.
 using System;

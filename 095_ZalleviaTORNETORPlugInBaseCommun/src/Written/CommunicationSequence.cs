@@ -1,11 +1,5 @@
-<<<<<<< HEAD
-// Written for this build from its callers (P_RootSequence of the generic methods: Reset, Entry, DoneOnce, Proceed,
-// Rule, ItemType, ValueVariable, Address, Argument0..2, GetCurrentItem, GetItemCount): the first commit holds no
-// declaration.
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-=======
->>>>>>> main
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Communication.CommunicationObjectsInterface;
