@@ -157,5 +157,24 @@ namespace TornetorCmmsSt.Tests
                 Assert.Equal(80, Object(drive, 0x2026));
             }
         }
+
+        [Fact]
+        public void AFirmwareOlderThan1401KeepsTheTransfersOff()
+        {
+            using (var drive = new CmmpAsDrive(IPAddress.Loopback, 0))
+            using (var par = new ParTextServer(drive, IPAddress.Loopback, 0))
+            {
+                drive.LoadCanObjects(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cmmx-objects.txt"));
+                drive.LoadCanObjectLine("2F2200 0");   // firmware 1.4.0.0
+                plugin.DataManager.GlobalVariables[DrivesDataManager.DefaultComSettingsVariableName + ".Port"].Value = par.Port;
+                Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+                Application.DoEvents();
+                Assert.True(Params.Runtime.Plugin.Status.FirmwareOutdated.Value);
+                Assert.Single(messages);
+                var commands = ((DrivesGuiManager)plugin.GUIManager).MainControlPanel.CommandUserControl;
+                Assert.False(commands.DownloadButtonEnabled);
+                Assert.False(commands.UploadButtonEnabled);
+            }
+        }
     }
 }

@@ -63,9 +63,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
             return true;
         }
 
-        protected override bool IsPluginVersionCompatible()
+        /// <summary>
+        /// Goes online, then checks the device's firmware (IsFirmwareCompatible: it may keep off the transfers that the
+        /// online status has just enabled); a device whose firmware can't be used is left.
+        /// </summary>
+        public override bool GoOnline()
         {
-            return base.IsPluginVersionCompatible() && IsFirmwareCompatible();
+            if (!base.GoOnline()) return false;
+            if (IsFirmwareCompatible()) return true;
+            GoOffline();
+            return false;
         }
 
         /// <summary>
