@@ -215,5 +215,23 @@ namespace TornetorCmax.Tests
             Send("ReadOptimizeRecordCommand", 1);
             Assert.Equal(4, optimize.PositionData.PositionTableEntry.AuxiliaryMass.Value, 6);
         }
+
+        [Fact]
+        public void TheVariableTableWritesAndReadsTheParametersItNames()
+        {
+            var table = cmax.Params.CMAX.VariableTable;
+            table[0].PNU.Value = 1132;
+            table[0].Index.Value = 1;
+            table[0].PNUWriteValue.Value = "000001F4";
+            table[1].PNU.Value = 404;
+            table[1].Index.Value = 2;
+            SetDevice(404, 2, 0x2A);
+            Send("WriteVariablesCommand");
+            Assert.Equal(0x1F4u, Device(1132, 1));
+            Assert.Equal(0x2Au, Device(404, 2));
+            Assert.Equal("000001F4", table[0].PNUReadValue.Value);
+            Assert.Equal("0000002A", table[1].PNUReadValue.Value);
+            Assert.Equal(string.Empty, table[1].PNUWriteValue.Value);   // a row without a value to write is only read
+        }
     }
 }
