@@ -1,5 +1,6 @@
-// Written for this build: the debug-only checks of the CPX-AP plug-in's files.
+// The debug-only checks of the CPX-AP plug-in's files.
 using System;
+using System.IO;
 using System.Linq;
 
 namespace Zallevia.Plugin.CPX_AP.Common
@@ -11,7 +12,7 @@ namespace Zallevia.Plugin.CPX_AP.Common
     public static class DebugHelper
     {
         private static readonly string[] BuildServerVariables = { "CI", "TF_BUILD", "BUILD_NUMBER" };
-        private static readonly string[] TestAssemblyPrefixes = { "xunit", "nunit", "Microsoft.VisualStudio.TestPlatform" };
+        private static readonly string[] TestAssemblyPrefixes = { "xunit", "nunit", "Microsoft.VisualStudio.TestPlatform", "testhost" };
 
         public static void IfDebugAndNotBuildServerOrUnitTest(Action action)
         {
@@ -28,8 +29,13 @@ namespace Zallevia.Plugin.CPX_AP.Common
         private static bool IsBuildServer =>
             BuildServerVariables.Any(name => !string.IsNullOrEmpty(Environment.GetEnvironmentVariable(name)));
 
+        /// <summary>
+        /// A test assembly in this domain, or a test host as the process's program: a plug-in the test starts in a domain
+        /// of its own loads no test assembly there.
+        /// </summary>
         private static bool IsUnitTest =>
-            AppDomain.CurrentDomain.GetAssemblies().Any(a =>
-                TestAssemblyPrefixes.Any(p => a.GetName().Name.StartsWith(p, StringComparison.OrdinalIgnoreCase)));
+            AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetName().Name)
+                .Concat(new[] { Path.GetFileName(Environment.GetCommandLineArgs()[0]) })
+                .Any(name => TestAssemblyPrefixes.Any(p => name.StartsWith(p, StringComparison.OrdinalIgnoreCase)));
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Zallevia.Common.Contract.IO;
 using Zallevia.ComponentData.Contract.Device;
 using Zallevia.ComponentData.Device;
 
@@ -36,6 +37,11 @@ namespace Zallevia.FunctionTool.APServices.Repository
         /// The module codes the description is for.
         /// </summary>
         public IReadOnlyCollection<uint> ModuleCodes { get; set; }
+
+        /// <summary>
+        /// The APDD file the description was read from.
+        /// </summary>
+        public IFileInfo File { get; set; }
 
         public bool CanSave => IsLocal;
 
